@@ -56,6 +56,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools
     using System.Threading;
     using System.Windows;
     using System.Windows.Controls;
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
+    using ISproutWindowManager = Alrinor.Sprout.ComponentModel.Contracts.ISproutWindowManager;
+    using DialogStyle = Alrinor.Sprout.ComponentModel.DialogStyle;
 
     #endregion
 
@@ -335,9 +338,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools
             {
                 ServiceProvider.Current.GetExport<ISproutWindowManager>().Value.ShowRadWindow(ProcoreAuthorizeApplicationViewModel.Value, new Dictionary<string, object>
                 {
-                    { Resources.Width, 700 },
-                    { Resources.Height, 300 },
-                    { Resources.CanResize, false }
+                    { "Width", 700 },
+                    { "Height", 300 },
+                    { "CanResize", false }
                 });
             }
             catch (Exception ex)
@@ -349,37 +352,37 @@ namespace Alrinor.Sprout.Windows.Components.Tools
 
         private static void RegisterCommands()
         {
-            DelegateCommand.CreateAndRegister(Resources.GNSSManager_Show, ShowGNSSManager, CanShowManager);
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.GNSSManager, ShowGNSSManager, CanShowManager);
 
-            DelegateCommand.CreateAndRegister(Resources.GNSSManager_CenterToReferenceStation, CenterToReferenceStation);
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.GNSSReferenceStationCenterTo, CenterToReferenceStation);
 
-            DelegateCommand.CreateAndRegister(Resources.CoordinateSystemManager_Show, ShowCoordinateSystemManager, CanShowManager);
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.CoordinateSystemManager, ShowCoordinateSystemManager, CanShowManager);
 
-            DelegateCommand.CreateAndRegister(Resources.RegionalData_Show, ShowRegionalData);
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.RegionalData, ShowRegionalData);
 
-            DelegateCommand.CreateAndRegister(Resources.Telematics_ShowMain, ToogleTelematicsMainView);
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.TelematicsShowMainView, ToogleTelematicsMainView);
 
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Telematics_Show, ShowTelematicsCredentialsView);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.TelematicsShowCredentialsView, ShowTelematicsCredentialsView);
 
-            ProjectCommandEnforcer.CreateAndRegister(Resources.LayerManager_Show, ToggleLayerManager, CanShowManager);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.LayerManager, ToggleLayerManager, CanShowManager);
 
-            ProjectCommandEnforcer.CreateAndRegister(Resources.BimManager_Show, ToggleBimManager, CanShowManager);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.BimManager, ToggleBimManager, CanShowManager);
 
-            ProjectCommandEnforcer.CreateAndRegister(Resources.CodeManager_Show, ShowCodeManager, CanShowManager);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.CodeManager, ShowCodeManager, CanShowManager);
 
             // The can-execute check depends on the current selection and on the global imaging
             // query cache. The two async delegates make sure that cache has been built before the
             // synchronous check reads it, and the command is re-evaluated on every selection
             // change.
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(
-                Resources.ImageManager_CopyImageToGlobalCatalog,
+                ApplicationCommandKeys.CopyImageToGlobalCatalog,
                 CopyImageToGlobalCatalog,
                 CanCopyImageToGlobalCatalog,
                 (command, cancellationToken) => AsyncCommandParametersHelper.PrepareCanExecute(DocumentContextManager.Value.GetGlobalImagingDocumentContext(), cancellationToken, new Func<IQueryCache, bool>[] { queryCache => queryCache.Images.Any() }),
                 command => AsyncCommandParametersHelper.IsCanExecutePrepared(DocumentContextManager.Value.GetGlobalImagingDocumentContext(), new Func<IQueryCache, bool>[] { queryCache => queryCache.Images.IsCreated })));
 
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(
-                Resources.CoordinateSystemManager_CopyCscsModels,
+                ApplicationCommandKeys.CopyCscsModelsToGlobalCatalog,
                 command =>
                 {
                     // A direct cast is used here, so a parameter of another type throws. A null
@@ -393,7 +396,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools
                 command => AsyncCommandParametersHelper.IsCanExecutePrepared((command as CopyCoordinateComponentsParameter<CscsModel>)?.TargetPerspective, new Func<IQueryCache, bool>[] { queryCache => queryCache.CscsModels.IsCreated })));
 
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(
-                Resources.CoordinateSystemManager_CopyGeoidModels,
+                ApplicationCommandKeys.CopyGeoidModelsToGlobalCatalog,
                 command =>
                 {
                     var parameter = (CopyCoordinateComponentsParameter<GeoidModel>)command;
@@ -403,21 +406,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools
                 (command, cancellationToken) => AsyncCommandParametersHelper.PrepareCanExecute((command as CopyCoordinateComponentsParameter<GeoidModel>)?.TargetPerspective, cancellationToken, new Func<IQueryCache, bool>[] { queryCache => queryCache.GeoidModels.Any() }),
                 command => AsyncCommandParametersHelper.IsCanExecutePrepared((command as CopyCoordinateComponentsParameter<GeoidModel>)?.TargetPerspective, new Func<IQueryCache, bool>[] { queryCache => queryCache.GeoidModels.IsCreated })));
 
-            DelegateCommand.CreateAndRegister(Resources.GNSSManager_ImportAlmanac, ImportGNSSAlmanac, CanImportGNSSAlmanac);
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.ImportGNSSAlmanac, ImportGNSSAlmanac, CanImportGNSSAlmanac);
 
-            ProjectCommandEnforcer.CreateAndRegister(Resources.TaskManager_Show, ToogleTaskManagerView);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.ToogleTaskManagerView, ToogleTaskManagerView);
 
-            ProjectCommandEnforcer.CreateAndRegister(Resources.TaskManager_ShowManager, ShowTaskManager, command => LicenseMonitor.Instance.TryCheckOut(Product.Features.Photogrammetry));
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.ShowTaskManager, ShowTaskManager, command => LicenseMonitor.Instance.TryCheckOut(Product.Features.Photogrammetry));
 
-            ProjectCommandEnforcer.CreateAndRegister(Resources.AuditLog_Show, ShowAuditLogView);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.ShowAuditLog, ShowAuditLogView);
 
-            DelegateCommand.CreateAndRegister(Resources.AutodeskBim360_AuthorizeApplication, command => AutodeskBim360AuthorizeApplication());
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.AutodeskBim360AuthorizeApplication, command => AutodeskBim360AuthorizeApplication());
 
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.CoordinateConversion_Show, ShowCoordinateConversion, CanShowCoordinateConversion));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.CoordinateConversion, ShowCoordinateConversion, CanShowCoordinateConversion));
 
-            ProjectCommandEnforcer.CreateAndRegister(Resources.WalkthroughCreator_Show, ShowWalkthroughCreator, CanShowWalkthroughCreator);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.ShowWalkthroughCreator, ShowWalkthroughCreator, CanShowWalkthroughCreator);
 
-            DelegateCommand.CreateAndRegister(Resources.Procore_AuthorizeApplication, command => ProcoreAuthorizeApplication());
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.ProcoreAuthorizeApplication, command => ProcoreAuthorizeApplication());
         }
 
         private static void RegisterExports()
@@ -446,7 +449,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools
 
             var auditLogView = new AuditLog.ViewModels.AuditLogViewModel();
 
-            DockPaneManagerProvider.Instance.ShowToolWindow(auditLogView, Pt.Tools, Pm.AuditLog);
+            DockPaneManagerProvider.Instance.ShowToolWindow(auditLogView, Pt.Tools, Pm.AuditLog, false);
         }
 
         private static void ShowCodeManager(object obj)
@@ -660,7 +663,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools
 
             var taskManagerViewModel = new TaskManagerViewModel<JobViewModel>();
 
-            DockPaneManagerProvider.Instance.ShowToolWindow(taskManagerViewModel, Pt.Tools, Pm.TaskManager);
+            DockPaneManagerProvider.Instance.ShowToolWindow(taskManagerViewModel, Pt.Tools, Pm.TaskManager, false);
         }
 
         private static void ShowTelematicsCredentialsView(object obj)
@@ -711,7 +714,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools
                 return;
             }
 
-            DockPaneManagerProvider.Instance.ShowToolWindow(new WalkthroughCreatorViewModel(documentContext, ProjectDocumentProvider.Value), Pt.Tools, Pm.WalkthroughCreator);
+            DockPaneManagerProvider.Instance.ShowToolWindow(new WalkthroughCreatorViewModel(documentContext, ProjectDocumentProvider.Value), Pt.Tools, Pm.WalkthroughCreator, false);
         }
 
         private static void ToggleBimManager(object obj)
@@ -743,7 +746,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools
                 return;
             }
 
-            DockPaneManagerProvider.Instance.ShowToolWindow(new BimManagerViewModel(documentContext), Pt.Tools, Pm.BimManager);
+            DockPaneManagerProvider.Instance.ShowToolWindow(new BimManagerViewModel(documentContext), Pt.Tools, Pm.BimManager, false);
         }
 
         private static void ToggleLayerManager(object obj)
@@ -775,7 +778,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools
                 return;
             }
 
-            DockPaneManagerProvider.Instance.ShowToolWindow(new LayerManagerViewModel(documentContext), Pt.Tools, Pm.LayerManager);
+            DockPaneManagerProvider.Instance.ShowToolWindow(new LayerManagerViewModel(documentContext), Pt.Tools, Pm.LayerManager, false);
         }
 
         private static void ToogleTaskManagerView(object obj)
@@ -797,7 +800,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools
 
             var taskManagerViewModel = new TaskManagerViewModel<JobViewModel>();
 
-            DockPaneManagerProvider.Instance.ShowToolWindow(taskManagerViewModel, Pt.Tools, Pm.TaskManager);
+            DockPaneManagerProvider.Instance.ShowToolWindow(taskManagerViewModel, Pt.Tools, Pm.TaskManager, false);
         }
 
         private static void ToogleTelematicsMainView(object obj)
@@ -819,7 +822,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools
 
             var telematicsService = ServiceProvider.Current.GetExport<ITelematicsService>().Value;
 
-            DockPaneManagerProvider.Instance.ShowToolWindow(new TelematicsMainViewModel(documentContext, telematicsService), Pt.Tools, Pm.Telematics);
+            DockPaneManagerProvider.Instance.ShowToolWindow(new TelematicsMainViewModel(documentContext, telematicsService), Pt.Tools, Pm.Telematics, false);
         }
 
         /// <summary>

@@ -147,10 +147,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools
                     return "CsvReportIcon";
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (exporterName == ExportFlowEnvironment.GeoRepRegularExporter)
                 {
                     return "ExportGeoRepReportIcon";
                 }
+#endif
 
                 if (exporterName == "CustomRtgReportExporter")
                 {

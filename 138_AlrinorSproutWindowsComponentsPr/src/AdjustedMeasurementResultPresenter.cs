@@ -40,16 +40,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 // Only the first selected item is checked, so a mixed multi-selection shows these
                 // rows based on whichever item is first; an empty or null selection skips them.
-                definitions.Add(this.GetPropertyDefinition(Measurement.PropertyNames.RelativeErrorEllipse));
-                definitions.Add(this.GetPropertyDefinition(Measurement.PropertyNames.RelativeErrorEllipsoid));
+                definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.RelativeErrorEllipse));
+                definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.RelativeErrorEllipsoid));
             }
 
             // Adjusted measurement result
-            definitions.Add(this.GetPropertyDefinition(Measurement.PropertyNames.Values));
+            definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.Values));
             // These four rows are always shown, whatever the selection state.
-            definitions.Add(this.GetPropertyDefinition(Measurement.PropertyNames.Sigmas));
-            definitions.Add(this.GetPropertyDefinition(Measurement.PropertyNames.RedundancyNumbers));
-            definitions.Add(this.GetPropertyDefinition(Measurement.PropertyNames.NormalizedResiduals));
+            definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.Sigmas));
+            definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.RedundancyNumbers));
+            definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.NormalizedResiduals));
 
             // The returned list is never null and always holds at least the four result rows.
             return definitions;
@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             // The display name is the relative error ellipse resource regardless of the item or
             // perspective passed in.
-            return new EntityRepresentation(Resources.PropertyDefinitionName_RelativeErrorEllipse, AdjustedMeasurementResult.EntityTypeName);
+            return new EntityRepresentation(Resources.PropertyDefinitionName_RelativeErrorEllipse, nameof(AdjustedMeasurementResult));
         }
     }
 }

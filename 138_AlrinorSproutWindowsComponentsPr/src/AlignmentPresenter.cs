@@ -184,7 +184,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                 if (this.CanEditAlignment())
                 {
-                    this.RegisterCategoryButton(new DelegateCommand(this.EditAlignment), tooltip: Resources.Tooltip_EditAlignment);
+                    this.RegisterCategoryButton(new DelegateCommand(this.EditAlignment), null, 1, tooltip: Resources.Tooltip_EditAlignment);
                 }
             }
             else if (alignmentViewModel.IsStringLine())

@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // another type, leaves the list empty.
             if (viewModel is ArchiveAuditLogEntryViewModel it) //add header
             {
-                if (it.AuditLogEntryKind == AuditLogEntryKind.Export)
+                if (it.AuditLogEntryKind == AuditLogEntryMetadata.ArchiveAuditLogEntryKind.Export)
                 {
                     var exportResult = ExportResult.FromAuditLogEntry(it);
                     // The result is stored on the view model before the definitions are picked, so
@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         result.AddRange(GetPropertyDefinitions("AuditLogEntryExport"));
                     }
                 }
-                else if (it.AuditLogEntryKind == AuditLogEntryKind.Report)
+                else if (it.AuditLogEntryKind == AuditLogEntryMetadata.ArchiveAuditLogEntryKind.Report)
                 {
                     var reportResult = ReportResult.FromAuditLogEntry(it);
                     // When the template is known to the report directory, the result is rebuilt to

@@ -60,8 +60,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // "CodeAttributeViewModel" definition set must always contain ValueRegion, ValueX and
             // ValueY.
             var valueRegionPropertyDefinition = properties.First(pd => Equals(SproutPropertyDefinion.GetKey(pd), $"{nameof(CodeAttributeViewModel)}.{nameof(CodeAttributeViewModel.ValueRegion)}"));
-            var valueRegionXPropertyDefinition = properties.First(pd => Equals(SproutPropertyDefinion.GetKey(pd), $"{nameof(CodeAttributeViewModel)}.{nameof(CodeAttributeViewModel.ValueX)}"));
-            var valueRegionYPropertyDefinition = properties.First(pd => Equals(SproutPropertyDefinion.GetKey(pd), $"{nameof(CodeAttributeViewModel)}.{nameof(CodeAttributeViewModel.ValueY)}"));
+            var valueRegionXPropertyDefinition = properties.First(pd => Equals(SproutPropertyDefinion.GetKey(pd), $"{nameof(CodeAttributeViewModel)}.{"ValueX"}"));
+            var valueRegionYPropertyDefinition = properties.First(pd => Equals(SproutPropertyDefinion.GetKey(pd), $"{nameof(CodeAttributeViewModel)}.{"ValueY"}"));
 
             // The region editor is kept only for the Text region, and the X and Y editors only for
             // the Graphics region; any other region removes all three.

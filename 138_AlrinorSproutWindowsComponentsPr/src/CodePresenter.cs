@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var additionalPropeties = new List<PropertyDefinition>();
             // Permanent rows are left out only for a permanent code whose string setting is True.
             if (codeViewModel.CodeKind != CodeKind.Permanent ||
-                codeViewModel.StringableCode != StringableCode.True)
+                codeViewModel.StringableCode != StringableCode.Stringable)
             {
                 additionalPropeties.AddRange(this.GetPropertyDefinitions("PermanentProperties"));
             }
@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // example, a permanent code set to True gets neither this nor the permanent rows.
             if (codeViewModel.CodeKind == CodeKind.Rule ||
                 (codeViewModel.CodeKind == CodeKind.Permanent &&
-                 codeViewModel.StringableCode == StringableCode.False))
+                 codeViewModel.StringableCode == StringableCode.NonStringable))
             {
                 additionalPropeties.Add(this.GetPropertyDefinition("Z"));
             }

@@ -40,11 +40,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var definitions = new List<PropertyDefinition>();
 
             // Only reference-plane references get rows; every other kind returns an empty list.
-            if (viewModel.ReferenceKind is ComparisonMapReferenceKind.ReferencePlane)
+            if (viewModel.ReferenceKind is ComparisonMapReferenceKind.Plane)
             {
                 // The plane kind row is always first so the user can switch kinds before editing
                 // plane values.
-                definitions.Add(this.GetPropertyDefinition(SpatialReferencePlane.PropertyNames.PlaneKind));
+                definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.PlaneKind));
 
                 // Each plane kind adds only the point and direction components listed in its case
                 // below.
@@ -52,18 +52,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 {
                     // An XY plane adds only the Z of its point.
                     case ComparisonMapReferencePlaneKind.XY:
-                        definitions.Add(this.GetPropertyDefinition(SpatialReferencePlane.PropertyNames.PlanePointZ));
+                        definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.PlanePointZ));
                         break;
                     // An XZ plane adds the point Y and the direction Z.
                     case ComparisonMapReferencePlaneKind.XZ:
-                        definitions.Add(this.GetPropertyDefinition(SpatialReferencePlane.PropertyNames.PlanePointY));
-                        definitions.Add(this.GetPropertyDefinition(SpatialReferencePlane.PropertyNames.PlaneDirZ));
+                        definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.PlanePointY));
+                        definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.PlaneDirZ));
                         break;
                     // A YZ plane adds the point Y plus direction Z and Y.
                     case ComparisonMapReferencePlaneKind.YZ:
-                        definitions.Add(this.GetPropertyDefinition(SpatialReferencePlane.PropertyNames.PlanePointY));
-                        definitions.Add(this.GetPropertyDefinition(SpatialReferencePlane.PropertyNames.PlaneDirZ));
-                        definitions.Add(this.GetPropertyDefinition(SpatialReferencePlane.PropertyNames.PlaneDirY));
+                        definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.PlanePointY));
+                        definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.PlaneDirZ));
+                        definitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.PlaneDirY));
                         break;
                     // Unlisted plane kinds show the plane kind row alone.
                     default:

@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         ProjectionParam = (IProjectionParam) new ObliqueMercator()
         {
           // The skew angle is given as an azimuth by default.
-          AngleKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.AngleKind.Azimuth,
+          AngleKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.AngleKind.AlphaC,
           Scale = 1.0
         }
       };
@@ -281,7 +281,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       entity.ProjectionParam = (IProjectionParam) new RectifiedSkewedOrthometric()
       {
         // Starts as rectified, with an azimuth angle and unit scale.
-        AngleKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.AngleKind.Azimuth,
+        AngleKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.AngleKind.AlphaC,
         Rectify = true,
         Scale = 1.0
       };

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         public override List<PropertyDefinition> GetPropertyDefinitions()
         {
-            return GetPropertyDefinitions(PropertyViewerResourceKeys.CrossSectionComponentTemplate);
+            return GetPropertyDefinitions(PropertyDefinitionKeys.CrossSectionComponentTemplate);
         }
     }
 }

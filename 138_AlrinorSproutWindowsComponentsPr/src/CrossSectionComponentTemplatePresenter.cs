@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             // The template is described by reference line property names, passed up to the lateral
             // relative accuracy.
-            return GetPropertyDefinitions(CogoReferenceLine.PropertyNames.LateralRelativeAccuracy);
+            return GetPropertyDefinitions(PropertyDefinitionKeys.LateralRelativeAccuracy);
         }
     }
 }

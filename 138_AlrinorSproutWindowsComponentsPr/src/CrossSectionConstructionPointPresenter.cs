@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 }
             }
 
-            return GetPropertyDefinitions(PropertyViewerResourceKeys.CrossSectionConstructionPointTemplate);
+            return GetPropertyDefinitions(PropertyDefinitionKeys.CrossSectionConstructionPointTemplate);
         }
 
         protected override ICrossSectionConstructionPoint CreateViewModel(PropertyGridItem item)

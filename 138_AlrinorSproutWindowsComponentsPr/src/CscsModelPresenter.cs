@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         throw new ActiveSessionRequiredException();
                     }
 
-                    return (GlobalPerspective)session[Perspective.Names.GlobalPerspective];
+                    return (GlobalPerspective)session["global"];
                 });
         }
 
@@ -104,7 +104,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 !CscsModelManager.Instance.TryGetCscsModel(this.DocumentContext.QueryCache.CscsModels, this.cscsModelViewModel, out validCscsModel))
             {
                 this.cscsModelViewModel.Commit();
-                operations.Add(new ImportCscsModelOperation(this.cscsModelViewModel.BoxedObject));
+                operations.Add(new ImportCscsModelOperation((ICscsModel)this.cscsModelViewModel.BoxedObject));
             }
 
             return operations;
@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             else
             {
                 propertyDefinitions.Add(
-                    this.GetPropertyDefinition(nameof(this.cscsModelViewModel.FullFileName)));
+                    this.GetPropertyDefinition("FullFileName"));
             }
 
             propertyDefinitions.AddRange(
@@ -159,12 +159,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // The grid and geodetic groups are kept in fields because UpdateCscsDimensionDisplay
             // toggles their visibility whenever the model kind changes.
             this.gridProperties = this.GetPropertyDefinitions(
-                nameof(CscsModelViewModel.GridModelKind));
+                "GridModelKind");
 
             propertyDefinitions.AddRange(this.gridProperties);
 
             this.geodeticProperties = this.GetPropertyDefinitions(
-                nameof(CscsModelViewModel.GeodeticModelKind));
+                "GeodeticModelKind");
 
             propertyDefinitions.AddRange(this.geodeticProperties);
 
@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 this.cscsModelViewModel.BoxingContext.ValidationContext.ClearValidationsOnTarget(
                     this.extendedCscsModel,
-                    nameof(this.cscsModelViewModel.FullFileName));
+                    "FullFileName");
             }
 
             return propertyDefinitions;
@@ -204,11 +204,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 this.coordinateSystemPerspective.Value,
                 new List<CscsModel>
                 {
-                    this.cscsModelViewModel.BoxedObject.Clone() as CscsModel
+                    ((CscsModel)this.cscsModelViewModel.BoxedObject).CreateWritableClone()
                 });
 
             canExecuteRoutedEventArgs.ContinueRouting = false;
-            var applicationCommand = ApplicationCommand.Create(Controls.Commands.SendCoordinateSystemToGlobalCatalog, true);
+            var applicationCommand = ApplicationCommand.Create(Controls.Commands.SendCoordinateSystemToGlobalCatalog.Name, true);
 
             canExecuteRoutedEventArgs.CanExecute = applicationCommand.CanExecute(parameter);
         }
@@ -291,10 +291,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 this.coordinateSystemPerspective.Value,
                 new List<CscsModel>
                 {
-                    this.cscsModelViewModel.BoxedObject.Clone() as CscsModel
+                    ((CscsModel)this.cscsModelViewModel.BoxedObject).CreateWritableClone()
                 });
 
-            var applicationCommand = ApplicationCommand.Create(Controls.Commands.SendCoordinateSystemToGlobalCatalog, true);
+            var applicationCommand = ApplicationCommand.Create(Controls.Commands.SendCoordinateSystemToGlobalCatalog.Name, true);
 
             applicationCommand.Execute(parameter);
         }
@@ -332,7 +332,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 case CscsModelKind.Cartesian2D:
                 case CscsModelKind.Cartesian3D:
                     {
-                        this.PropertyViewModel.SetPropertyVisibility(this.gridProperties, visibility: true);
+                        this.PropertyViewModel.SetPropertyVisibility(this.gridProperties, visible: true);
                         break;
                     }
 
@@ -340,7 +340,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 case CscsModelKind.Geographic:
                 case CscsModelKind.Map:
                     {
-                        this.PropertyViewModel.SetPropertyVisibility(this.geodeticProperties, visibility: true);
+                        this.PropertyViewModel.SetPropertyVisibility(this.geodeticProperties, visible: true);
                         break;
                     }
 

@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // therefore be built without an active session, and the ActiveSessionRequiredException
             // is only raised when the global catalog is first read.
             coordinateSystemPerspective = new Lazy<GlobalPerspective>(() => (SessionManager.Instance.ActiveSession
-                ?? throw new ActiveSessionRequiredException())[GlobalProperties.GlobalCatalogId]);
+                ?? throw new ActiveSessionRequiredException())["global"]);
         }
 
         private GlobalPerspective CoordinateSystemPerspective
@@ -301,12 +301,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // setup.
             if (this.dataSourceViewModel.DataFormat == DataSourceFormatConstants.Dws)
             {
-                return GetPropertyDefinitions(PropertyViewerConstants.DataSourcePropertyDefinitionList3);
+                return GetPropertyDefinitions(PropertyDefinitionKeys.DataSourcePropertyDefinitionList3);
             }
 
             var properties = new List<PropertyDefinition>();
 
-            properties.AddRange(GetPropertyDefinitions(PropertyViewerConstants.DataSourcePropertyDefinitionList1));
+            properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.DataSourcePropertyDefinitionList1));
 
             //Render Target System for Dc format
             if (this.dataSourceViewModel.DataFormat == DataSourceFormatConstants.Dc)
@@ -314,7 +314,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // Slot 5 of DataSourcePropertyDefinitionList1 is replaced for Dc. This relies on
                 // that list's order, so inserting or removing entries in it shifts what gets
                 // replaced.
-                properties[5] = GetPropertyDefinition(PropertyViewerConstants.TargetSystem);
+                properties[5] = GetPropertyDefinition(PropertyDefinitionKeys.TargetSystem);
             }
 
             // Validation left over from a previously shown set is cleared before rules are added
@@ -331,7 +331,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     //Add the property definition for following directly calculated from CurrentCoordinateSystem
 
                     properties.AddRange(
-                        GetPropertyDefinitions(PropertyViewerConstants.DataSourcePropertyForCoordinateSystem));
+                        GetPropertyDefinitions(PropertyDefinitionKeys.DataSourcePropertyForCoordinateSystem));
 
                     //Transformation
 
@@ -346,7 +346,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     // followed by DataSourcePropertyForCoordinateSystem. Reordering either
                     // constant list attaches the flyouts to the wrong rows.
                     this.RegisterPropertyFlyout(
-                        PropertyViewerConstants.EditTransformation,
+                        PropertyDefinitionKeys.EditTransformation,
                         transformationFlyout,
                         this.transformationFlyoutViewModel,
                         properties[8]);
@@ -361,7 +361,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         new EllipsoidFlyoutViewModel(this.dataSourceViewModel.CurrentTransformationSet.Value.Ellipsoid, this.DocumentContext);
 
                     this.RegisterPropertyFlyout(
-                        PropertyViewerConstants.EditEllipsoid,
+                        PropertyDefinitionKeys.EditEllipsoid,
                         ellipsoidFlyout,
                         this.ellipsoidFlyoutViewModel,
                         properties[11]);
@@ -389,7 +389,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     }
 
                     this.RegisterPropertyFlyout(
-                        PropertyViewerConstants.EditProjection,
+                        PropertyDefinitionKeys.EditProjection,
                         projectionFlyout,
                         this.projectionFlyoutViewModel,
                         properties[12]);
@@ -403,7 +403,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         new GeoidModelFlyoutViewModel(this.dataSourceViewModel.CurrentTransformationSet.Value, this.DocumentContext);
 
                     this.RegisterPropertyFlyout(
-                        PropertyViewerConstants.EditGeoidModel,
+                        PropertyDefinitionKeys.EditGeoidModel,
                         geoidModelFlyout,
                         this.geoidModelFlyoutViewModel,
                         properties[14]);
@@ -417,7 +417,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         new CscsModelFlyoutViewModel(this.dataSourceViewModel.CurrentTransformationSet.Value, this.DocumentContext);
 
                     this.RegisterPropertyFlyout(
-                        PropertyViewerConstants.EditCscsModel,
+                        PropertyDefinitionKeys.EditCscsModel,
                         cscsModelFlyout,
                         this.cscsModelFlyoutViewModel,
                         properties[15]);
@@ -563,7 +563,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         /// </summary>
         void IHandle<GlobalCatalogChangedEventArgs>.Handle(GlobalCatalogChangedEventArgs message)
         {
-            if (message.GlobalCatalogId == GlobalProperties.GlobalCatalogId)
+            if (message.GlobalCatalogId == "global")
             {
                 if (message.AnyChangesOfType<TransformationSet>())
                 {
@@ -701,7 +701,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         private EntitySet<ITransformationSet> LoadGlobalCoordinateSystems()
         {
             return
-                CoordinateSystemPerspective.QueryCache.TransformationSets.OfType<ITransformationSet>().ToEntitySet();
+                Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(CoordinateSystemPerspective.QueryCache.TransformationSets.OfType<ITransformationSet>());
         }
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -714,7 +714,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // A switch of the whole set refreshes every flyout. The other property names refresh
             // only the flyout they concern.
-            if (string.Equals(e.PropertyName, PropertyViewerConstants.CurrentTransformationSet))
+            if (string.Equals(e.PropertyName, PropertyDefinitionKeys.CurrentTransformationSet))
             {
                 this.transformationFlyoutViewModel?.Update(transformationSetViewModel);
                 this.ellipsoidFlyoutViewModel?.Update(transformationSetViewModel.Ellipsoid);
@@ -737,23 +737,23 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // handler. The handler on the previous set is not removed here.
                 transformationSetViewModel.PropertyChanged += this.OnPropertyChanged;
             }
-            else if (string.Equals(e.PropertyName, PropertyViewerConstants.CurrentCscsModel))
+            else if (string.Equals(e.PropertyName, PropertyDefinitionKeys.CurrentCscsModel))
             {
                 this.cscsModelFlyoutViewModel?.Update((ICscsModel)transformationSetViewModel.CurrentCscsModel);
             }
-            else if (string.Equals(e.PropertyName, PropertyViewerConstants.CurrentGeoidModel))
+            else if (string.Equals(e.PropertyName, PropertyDefinitionKeys.CurrentGeoidModel))
             {
                 this.geoidModelFlyoutViewModel?.Update((IGeoidModel)transformationSetViewModel.CurrentGeoidModel);
             }
-            else if (string.Equals(e.PropertyName, PropertyViewerConstants.CurrentEllipsoid))
+            else if (string.Equals(e.PropertyName, PropertyDefinitionKeys.CurrentEllipsoid))
             {
                 this.ellipsoidFlyoutViewModel?.Update(transformationSetViewModel.CurrentEllipsoid);
             }
-            else if (string.Equals(e.PropertyName, PropertyViewerConstants.CurrentProjection))
+            else if (string.Equals(e.PropertyName, PropertyDefinitionKeys.CurrentProjection))
             {
                 this.projectionFlyoutViewModel?.Update(transformationSetViewModel.CurrentProjection);
             }
-            else if (string.Equals(e.PropertyName, PropertyViewerConstants.CurrentTransformation))
+            else if (string.Equals(e.PropertyName, PropertyDefinitionKeys.CurrentTransformation))
             {
                 this.transformationFlyoutViewModel?.Update(this.dataSourceViewModel.CurrentTransformationSet.Value);
 
@@ -788,7 +788,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 return;
             }
 
-            using (BusyManager.Instance.GetTicket(GetType(), CommonStrings.PleaseWait,
+            using (BusyManager.Instance.GetTicket(GetType(), Resources.PleaseWait,
                 Resources.Tooltip_ExportToGlobal))
             {
                 if (this.dataSourceViewModel.CurrentTransformationSet.Value is TransformationSetViewModel
@@ -801,7 +801,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     newTransformationSet.Owners.Clear();
                     if (newTransformationSet.IsMaster())
                     {
-                        newTransformationSet.TransformationSetFlags &= ~TransformationSetFlags.IsMaster;
+                        newTransformationSet.TransformationSetFlags &= ~TransformationSetFlags.Master;
                     }
 
                     // The copy runs through the global catalog's history, which makes it an
@@ -821,7 +821,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // disables validation. The rules are therefore registered without errors being shown
             // immediately.
             validationContext.TryAddValidationRule(transformationSetViewModel);
-            validationContext.ClearValidationsOnTarget(transformationSetViewModel, PropertyViewerConstants.TransformationSetValidationTarget);
+            validationContext.ClearValidationsOnTarget(transformationSetViewModel, PropertyDefinitionKeys.TransformationSetValidationTarget);
             validationContext.DisableValidation();
         }
     }

@@ -28,8 +28,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Predefined ellipsoids get their own set of definitions; every other ellipsoid gets
             // the common set.
             return !EllipsoidManager.Instance.IsPredefined(ellipsoidViewModel)
-                ? GetPropertyDefinitions(PropertyNames.Ellipsoid_Common)
-                : GetPropertyDefinitions(PropertyNames.Ellipsoid_PreDefined);
+                ? GetPropertyDefinitions(PropertyDefinitionKeys.Ellipsoid_Common)
+                : GetPropertyDefinitions(PropertyDefinitionKeys.Ellipsoid_PreDefined);
         }
     }
 }

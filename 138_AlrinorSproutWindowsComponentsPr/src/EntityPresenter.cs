@@ -1270,7 +1270,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                     switch (coordinateKind)
                     {
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Grid:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid:
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalCartesianProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalEllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalGridProperties, false);
@@ -1278,7 +1278,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             this.PropertyViewModel.SetVisibility(standardDeviationLocalEllipsoidalProperties, false);
                             // The easting/northing list is shown only for EastingNorthingUp. Every
                             // other coordinate order shows the northing/easting list.
-                            if (this.DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder == CoordinateOrder.EastingNorthingUp)
+                            if (this.DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder == CoordinateOrder.EastingNorthing)
                             {
                                 this.PropertyViewModel.SetVisibility(standardDeviationLocalGridPropertiesEastingNorthing, true);
                                 this.PropertyViewModel.SetVisibility(standardDeviationLocalGridPropertiesNorthingEasting, false);
@@ -1335,7 +1335,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84EllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84CartesianProperties, false);
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Geodetic:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalCartesianProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalEllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalGridProperties, false);
@@ -1353,7 +1353,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84EllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84CartesianProperties, false);
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Cartesian:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalCartesianProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalEllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalGridProperties, false);
@@ -1379,7 +1379,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 case QualityDisplayManager.QualityDisplayKind.StandardDeviation:
                     switch (coordinateKind)
                     {
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Grid:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid:
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalCartesianProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalEllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalGridProperties, true);
@@ -1433,7 +1433,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84EllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84CartesianProperties, false);
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Geodetic:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalCartesianProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalEllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalGridProperties, false);
@@ -1451,7 +1451,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84EllipsodialProperties, true);
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84CartesianProperties, false);
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Cartesian:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalCartesianProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalEllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalGridProperties, false);
@@ -1474,10 +1474,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     break;
 
                 // Stochastics
-                case QualityDisplayManager.QualityDisplayKind.Stochastics:
+                case QualityDisplayManager.QualityDisplayKind.Quality:
                     switch (coordinateKind)
                     {
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Grid:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid:
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalCartesianProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalEllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalGridProperties, false);
@@ -1531,7 +1531,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84EllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84CartesianProperties, false);
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Geodetic:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalCartesianProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalEllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalGridProperties, false);
@@ -1549,7 +1549,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84EllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityWgs84CartesianProperties, false);
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Cartesian:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalCartesianProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalEllipsodialProperties, false);
                             this.PropertyViewModel.SetVisibility(coordinateQualityLocalGridProperties, false);

@@ -34,7 +34,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 		public override void Uninitialize()
 		{
+#if OTHER_DOMAIN_VERSION
 			DetachFromPresenter();
+#endif
 			featureViewModel = null;
 		}
 
@@ -46,12 +48,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 		public void UpdateShape(IShape shape)
 		{
 			((IFeature)featureViewModel).Shape = shape;
-			featureViewModel.Refresh();
+			((Caliburn.Micro.INotifyPropertyChangedEx)featureViewModel).Refresh();
 
 			if(featureViewModel is FeatureEntityViewModel featureEntityViewModel)
 			{
 				UpdatePoints(featureEntityViewModel);
+#if OTHER_DOMAIN_VERSION
 				featureEntityViewModel.SelectedPoint = featureEntityViewModel.Points.LastOrDefault();
+#endif
 			}
 		}
 
@@ -62,10 +66,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 		/// </summary>
 		void IHandle<ModelChangedEventArgs>.Handle(ModelChangedEventArgs message)
 		{
+#if OTHER_DOMAIN_VERSION
 			if(message.IsEmpty)
 			{
 				return;
 			}
+#endif
 
 			if(message.AnyChangesOfType<Layer>() ||
 				message.AnyChangesOfType<CodeLookupTable>() ||
@@ -87,13 +93,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 		/// </summary>
 		internal static void SetCustomShadingColor(IFeatureViewModel featureViewModel)
 		{
+#if OTHER_DOMAIN_VERSION
 			featureViewModel.SelectedShadingColor = featureViewModel.FeatureStyle.ShadingColor;
+#endif
 			featureViewModel.ShadingColorValueSource = SelectorValueSource.Feature;
 		}
 
 		internal static void SetCustomStrokeColor(IFeatureViewModel featureViewModel)
 		{
+#if OTHER_DOMAIN_VERSION
 			featureViewModel.SelectedStrokeColor = featureViewModel.FeatureStyle.StrokeColor;
+#endif
 			featureViewModel.StrokeColorValueSource = SelectorValueSource.Feature;
 		}
 
@@ -105,7 +115,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			var context = base.CreateBoxingContext(item);
 
 			context.IgnoredProperties.Add(
-				TypeMetadataProvider.Instance.GetProperty<ISurface, List<IBoundary>>(
+				TypeMetadataProvider.Instance.GetProperty<ISurface, List<Alrinor.Sprout.Dom.Features.IBoundary>>(
 					p => p.Boundaries));
 
 			context.IgnoredProperties.Add(
@@ -121,7 +131,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 		/// </summary>
 		protected override void OnPresenterAttached()
 		{
+#if OTHER_DOMAIN_VERSION
 			UpdateIsSupportedFeature();
+#endif
 
 			if(!isSupportedFeature)
 			{
@@ -135,7 +147,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			// The style selectors are filled on a worker task so that attaching does not block.
 			// Faults only go to the log, so a failure leaves the selectors unfilled and does not
 			// surface to the caller.
+#if OTHER_DOMAIN_VERSION
 			Task.Factory.StartNew(InitializeStyleSelectors).ContinueWithErrorLogging();
+#endif
 
 			if(featureViewModel is ILine ||
 				featureViewModel is IArea)
@@ -201,7 +215,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			eventAggregator.Unsubscribe(this);
 			geoidSeparationProperty = null;
 			ellipsoidalHeightProperty = null;
+#if OTHER_DOMAIN_VERSION
 			ShapeManager.Instance.ClearTemporaryShapes();
+#endif
 		}
 
 		/// <summary>
@@ -222,7 +238,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 		private static void ClearPreview()
 		{
+#if OTHER_DOMAIN_VERSION
 			ShapeManager.Instance.ClearTemporaryShapes();
+#endif
 		}
 
 		/// <summary>
@@ -314,27 +332,37 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			{
 				case FeatureStyleSource.CollectionStyle:
 					{
+#if OTHER_DOMAIN_VERSION
 						((IFeatureViewModel)featureViewModel).StrokePatternValueSource = SelectorValueSource.CollectionStyle;
+#endif
 						break;
 					}
 
 				case FeatureStyleSource.Layer:
 				default:
 					{
+#if OTHER_DOMAIN_VERSION
 						((IFeatureViewModel)featureViewModel).StrokePatternValueSource = SelectorValueSource.ByLayer;
+#endif
 						break;
 					}
 
 				case FeatureStyleSource.Feature:
 					{
+#if OTHER_DOMAIN_VERSION
 						((IFeatureViewModel)featureViewModel).StrokePatternValueSource = SelectorValueSource.Feature;
+#endif
 
+#if OTHER_DOMAIN_VERSION
 						((IFeatureViewModel)featureViewModel).SelectedLineStyle =
 							LineStyles.GetLineStyleInfo(((IFeature)featureViewModel).Style);
+#endif
 
+#if OTHER_DOMAIN_VERSION
 						((IFeatureViewModel)featureViewModel).StrokePattern = ((IFeature)featureViewModel).Style.StrokePattern.IsDefaultLineStyle()
 																				  ? ((IFeature)featureViewModel).FeatureStyle.LineStyleName
 																				  : ((IFeature)featureViewModel).Style.StrokePattern?.Name;
+#endif
 						break;
 					}
 			}
@@ -371,7 +399,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				case FeatureStyleSource.Feature:
 					{
 						((IFeatureViewModel)featureViewModel).ThicknessValueSource = SelectorValueSource.Feature;
+#if OTHER_DOMAIN_VERSION
 						((IFeatureViewModel)featureViewModel).SelectedThickness = ((IFeatureViewModel)featureViewModel).FeatureStyle.StrokeThickness;
+#endif
 						break;
 					}
 			}
@@ -393,10 +423,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				return;
 			}
 
+#if OTHER_DOMAIN_VERSION
 			if(!surfaceViewModel.ShowContours)
 			{
 				return;
 			}
+#endif
 
 			surfaceViewModel.Contours.ForEach(ApplyStyleChangesToContours);
 		}

@@ -26,8 +26,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var layer = ((LayerFactory)this.ActiveProject.LayerFactory).GetLayer(
                 feature,
                 LayerSource.Default,
-                ref resolvedSource,
-                ref resolvedCodeInfo);
+                out resolvedSource,
+                out resolvedCodeInfo);
 
             // With no layer on the view model, only the source flag is settled. A predefined
             // resolved layer counts as Default, and anything else counts as Automatic.
@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (!hasStylePicker)
             {
                 // Get shape style and compare with selection.
-                this.ActiveProject.ShapeStyleFactory.GetShapeStyle(contour, ref queryResult);
+                this.ActiveProject.ShapeStyleFactory.GetShapeStyle(contour, out queryResult);
             }
 
             // Update color source.
@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (!hasStylePicker)
             {
                 // Get shape style and compare with selection.
-                this.ActiveProject.ShapeStyleFactory.GetShapeStyle(contour, ref queryResult);
+                this.ActiveProject.ShapeStyleFactory.GetShapeStyle(contour, out queryResult);
             }
 
             // Update color source.

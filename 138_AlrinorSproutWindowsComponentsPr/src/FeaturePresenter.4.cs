@@ -21,20 +21,22 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 		private void ApplyStyleChanges()
 		{
 			this.ApplyContourStyleChanges();
+#if OTHER_DOMAIN_VERSION
 			if (this.featureViewModel == null || this.Document == null)
 			{
 				return;
 			}
+#endif
 			// With a style picker already present, every source is written directly. Without one,
 			// the picker is created only when some selection differs from what the shape style
 			// factory reports, so an unchanged feature gets no picker of its own.
 			if (this.featureViewModel.StylePicker != null)
 			{
-				if (this.featureViewModel.StrokeColorValueSource == SelectorValueSource.Inherited)
+				if (Equals(this.featureViewModel.StrokeColorValueSource, SelectorValueSource.Inherited))
 				{
 					this.featureViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.Inherited;
 				}
-				else if (this.featureViewModel.StrokeColorValueSource == SelectorValueSource.Default)
+				else if (Equals(this.featureViewModel.StrokeColorValueSource, SelectorValueSource.Default))
 				{
 					this.featureViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.Default;
 				}
@@ -48,11 +50,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				}
 				if (this.hasShading)
 				{
-					if (this.featureViewModel.ShadingColorValueSource == SelectorValueSource.Inherited)
+					if (Equals(this.featureViewModel.ShadingColorValueSource, SelectorValueSource.Inherited))
 					{
 						this.featureViewModel.StylePicker.ShadingColorSource = FeatureStyleSource.Inherited;
 					}
-					else if (this.featureViewModel.ShadingColorValueSource == SelectorValueSource.Default)
+					else if (Equals(this.featureViewModel.ShadingColorValueSource, SelectorValueSource.Default))
 					{
 						this.featureViewModel.StylePicker.ShadingColorSource = FeatureStyleSource.Default;
 					}
@@ -78,11 +80,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				}
 				if (this.hasStrokeThickness)
 				{
-					if (this.featureViewModel.ThicknessValueSource == SelectorValueSource.Inherited)
+					if (Equals(this.featureViewModel.ThicknessValueSource, SelectorValueSource.Inherited))
 					{
 						this.featureViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Inherited;
 					}
-					else if (this.featureViewModel.ThicknessValueSource == SelectorValueSource.Default)
+					else if (Equals(this.featureViewModel.ThicknessValueSource, SelectorValueSource.Default))
 					{
 						this.featureViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Default;
 					}
@@ -95,11 +97,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				}
 				if (this.hasStrokeLineStyle)
 				{
-					if (this.featureViewModel.LineStyleValueSource == SelectorValueSource.Inherited)
+					if (Equals(this.featureViewModel.LineStyleValueSource, SelectorValueSource.Inherited))
 					{
 						this.featureViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.Inherited;
 					}
-					else if (this.featureViewModel.LineStyleValueSource == SelectorValueSource.Default)
+					else if (Equals(this.featureViewModel.LineStyleValueSource, SelectorValueSource.Default))
 					{
 						this.featureViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.Default;
 					}
@@ -120,8 +122,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				// its own. Each selection below is compared against that result to decide whether
 				// a picker must be created.
 				ShapeStyleQueryResult shapeStyle = default(ShapeStyleQueryResult);
+#if OTHER_DOMAIN_VERSION
 				((ShapeStyleFactory)this.Document.ShapeStyleFactory).GetShapeStyle(this.featureViewModel, ref shapeStyle);
-				if (this.featureViewModel.StrokeColorValueSource == SelectorValueSource.Inherited)
+#endif
+				if (Equals(this.featureViewModel.StrokeColorValueSource, SelectorValueSource.Inherited))
 				{
 					if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Inherited)
 					{
@@ -135,7 +139,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 						this.featureViewModel.StylePicker.StrokePatternSource = shapeStyle.Default.FeatureStyleSource;
 					}
 				}
-				else if (this.featureViewModel.StrokeColorValueSource == SelectorValueSource.Default)
+				else if (Equals(this.featureViewModel.StrokeColorValueSource, SelectorValueSource.Default))
 				{
 					if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Default)
 					{
@@ -161,7 +165,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				}
 				if (this.hasShading)
 				{
-					if (this.featureViewModel.ShadingColorValueSource == SelectorValueSource.Inherited)
+					if (Equals(this.featureViewModel.ShadingColorValueSource, SelectorValueSource.Inherited))
 					{
 						if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Inherited)
 						{
@@ -169,7 +173,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 							this.featureViewModel.StylePicker.ShadingColorSource = FeatureStyleSource.Inherited;
 						}
 					}
-					else if (this.featureViewModel.ShadingColorValueSource == SelectorValueSource.Default)
+					else if (Equals(this.featureViewModel.ShadingColorValueSource, SelectorValueSource.Default))
 					{
 						if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Default)
 						{
@@ -205,7 +209,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				}
 				if (this.hasStrokeThickness)
 				{
-					if (this.featureViewModel.ThicknessValueSource == SelectorValueSource.Inherited)
+					if (Equals(this.featureViewModel.ThicknessValueSource, SelectorValueSource.Inherited))
 					{
 						if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Inherited)
 						{
@@ -213,7 +217,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 							this.featureViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Inherited;
 						}
 					}
-					else if (this.featureViewModel.ThicknessValueSource == SelectorValueSource.Default)
+					else if (Equals(this.featureViewModel.ThicknessValueSource, SelectorValueSource.Default))
 					{
 						if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Default)
 						{
@@ -231,7 +235,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				}
 				if (this.hasStrokeLineStyle)
 				{
-					if (this.featureViewModel.LineStyleValueSource == SelectorValueSource.Inherited)
+					if (Equals(this.featureViewModel.LineStyleValueSource, SelectorValueSource.Inherited))
 					{
 						if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Inherited)
 						{
@@ -239,7 +243,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 							this.featureViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.Inherited;
 						}
 					}
-					else if (this.featureViewModel.LineStyleValueSource == SelectorValueSource.Default)
+					else if (Equals(this.featureViewModel.LineStyleValueSource, SelectorValueSource.Default))
 					{
 						if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Default)
 						{
@@ -286,17 +290,27 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			SurfaceViewModel surfaceViewModel = this.featureViewModel as SurfaceViewModel;
 			if (surfaceViewModel != null)
 			{
+#if OTHER_DOMAIN_VERSION
 				SurfaceColorSchema colorSchema = surfaceViewModel.SurfaceColorSchema;
+#endif
+#if OTHER_DOMAIN_VERSION
 				if (colorSchema != null)
 				{
+#if OTHER_DOMAIN_VERSION
 					colorSchema.Mode = surfaceViewModel.SurfaceColorMode;
+#endif
 				}
 				else if (surfaceViewModel.SurfaceColorMode == SurfaceColorMode.ColorSchema)
 				{
 					SurfaceColorSchema surfaceColorSchema = new SurfaceColorSchema();
+#if OTHER_DOMAIN_VERSION
 					surfaceColorSchema.Mode = surfaceViewModel.SurfaceColorMode;
+#endif
+#if OTHER_DOMAIN_VERSION
 					surfaceViewModel.SurfaceColorSchema = surfaceColorSchema;
+#endif
 				}
+#endif
 			}
 		}
 	}

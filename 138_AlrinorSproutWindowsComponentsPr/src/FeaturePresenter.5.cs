@@ -27,13 +27,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             switch (contour.ContourKind)
             {
-                case ContourKind.Major:
+                case ContourKind.MajorContour:
                     ApplyMajorContourChanges(contour);
                     break;
 
                 // Any kind other than Major, including values added later, is handled as a minor
                 // contour.
-                case ContourKind.Minor:
+                case ContourKind.MinorContour:
                 default:
                     ApplyMinorContourChanges(contour);
                     break;
@@ -46,8 +46,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             canExecuteRoutedEventArgs.CanExecute = false;
             // The first assignment is overwritten at once. Deleting needs a current point, a
             // library object with points to spare, and a writable document.
+#if OTHER_DOMAIN_VERSION
             canExecuteRoutedEventArgs.CanExecute = (activeItem != null && activeItem.CurrentPoint != null)
                                                    && (CanRemovePoint(featureViewModel) && !IsDocumentReadOnly);
+#endif
         }
 
         private bool CanRemovePoint(IFeatureViewModel entity)
@@ -81,7 +83,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     RemovePoint(indexedPoint.Point, pointItem.SelectedPointIndex);
                     // The snapshot is taken after the removal, so it records the state without the
                     // point.
+#if OTHER_DOMAIN_VERSION
                     UndoRedoOperations.TakeSnapshot(model);
+#endif
                 }
             }
         }
@@ -94,13 +98,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             }
 
             // Both kinds currently get the same style built from the project style.
-            if (contour.ContourKind == ContourKind.Major)
+            if (contour.ContourKind == ContourKind.MajorContour)
             {
+#if OTHER_DOMAIN_VERSION
                 contour.Style = new FeatureStyle(ActiveProject.Style);
+#endif
             }
             else
             {
+#if OTHER_DOMAIN_VERSION
                 contour.Style = new FeatureStyle(ActiveProject.Style);
+#endif
             }
         }
 
@@ -306,12 +314,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var featureViewModelEntityViewModel = featureViewModel as FeatureEntityViewModel;
             if (featureViewModelEntityViewModel != null)
             {
+#if OTHER_DOMAIN_VERSION
                 var point = featureViewModelEntityViewModel.CurrentPoint?.LocalPosition;
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (point != null)
                 {
                     // The project style is cast to a predefined layer; a style of another type
                     // throws here.
+#if OTHER_DOMAIN_VERSION
                     var curLayer = (IPredefinedLayer)ActiveProject.Style;
+#endif
 
                     // The highlight is a 10 by 10 rectangle at the point's local position, drawn
                     // with the layer's own style.
@@ -320,6 +333,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         new OverlayRectangle(10, 10, point, curLayer, curLayer.Style)
                     });
                 }
+#endif
             }
         }
     }

@@ -37,6 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     /// <param name="e">The <see cref="PropertyChangedEventArgs">PropertyChangedEventArgs</see> instance containing the event data.</param>
     private void OnFeaturePropertyChanged(object sender, PropertyChangedEventArgs e)
     {
+#if OTHER_DOMAIN_VERSION
       if (e.PropertyName == Resources.s0("3842"))
       {
         // Detach from the previously selected layer first, so that its lock and visibility changes
@@ -59,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         // the panel always has a name to show.
         this.featureViewModel.ByLayerLineStyleName = string.IsNullOrEmpty(selectedLayer.Layer.Style.LineStyleName) ? StrokePattern.GetPatternName(selectedLayer.Layer.Style.StrokePattern) : selectedLayer.Layer.Style.LineStyleName;
         Alrinor.Sprout.Windows.Components.ViewModels.CodeInfoViewModel codeInfoModel = (Alrinor.Sprout.Windows.Components.ViewModels.CodeInfoViewModel) this.featureViewModel.CodeInfoModel;
-        LayerFactory layerFactory = ((ProjectPerspective) this.Perspective).LayerFactory;
+        LayerFactory layerFactory = ((ProjectPerspective) this.ActiveProject).LayerFactory;
         CodeInfoFactory codeInfoFactory = (CodeInfoFactory) this.ActiveProject.CodeInfoFactory;
         // The code view model's CodeInfo wins; the factory lookup from the model is used only when
         // the view model has none.
@@ -72,11 +73,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         this.featureViewModel.LayerSource = layer.IsIdentical(selectedLayer.Layer.Id()) ? LayerSource.Code : LayerSource.Manual;
         return;
       }
+#endif
 
+#if OTHER_DOMAIN_VERSION
       if (e.PropertyName == Resources.s0("3872"))
       {
         Alrinor.Sprout.Windows.Components.ViewModels.CodeInfoViewModel codeInfoModel = (Alrinor.Sprout.Windows.Components.ViewModels.CodeInfoViewModel) this.featureViewModel.CodeInfoModel;
-        ShapeStyleFactory shapeStyleFactory = ((ProjectPerspective) this.Perspective).ShapeStyleFactory;
+        ShapeStyleFactory shapeStyleFactory = ((ProjectPerspective) this.ActiveProject).ShapeStyleFactory;
         LayerFactory layerFactory = this.ActiveProject.LayerFactory;
         CodeInfoFactory codeInfoFactory = (CodeInfoFactory) this.ActiveProject.CodeInfoFactory;
         CodeInfo codeInfo = codeInfoModel?.CodeInfo ?? codeInfoFactory.GetCode((IFeature) this.featureViewModel.Model);
@@ -165,17 +168,23 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         Alrinor.Sprout.Windows.Components.ViewModels.CodeInfoViewModel.RefreshCodeAttributeSummary((ICodeContainer) this.featureViewModel);
         return;
       }
+#endif
 
+#if OTHER_DOMAIN_VERSION
       if (e.PropertyName == Resources.s0("36818"))
       {
         this.HighlightCurrentPoint();
         return;
       }
+#endif
 
+#if OTHER_DOMAIN_VERSION
       if (e.PropertyName != Resources.s0("19856") || !(this.featureViewModel is SurfaceViewModel surfaceViewModel))
         return;
+#endif
       // Only CurrentColor and ByLayer change the shading colour row; Disabled and other modes
       // leave its visibility as it is.
+#if OTHER_DOMAIN_VERSION
       switch (surfaceViewModel.ShadingMode)
       {
         case SurfaceColorMode.Disabled:
@@ -192,6 +201,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         default:
           return;
       }
+#endif
     }
 
     /// <summary>
@@ -205,15 +215,19 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       // ignored.
       if (!(sender is LayerViewModelProvider.LayerPropertyViewModel layerPropertyViewModel))
       {
+#if OTHER_DOMAIN_VERSION
         Logger.Fatal(Resources.s0("4066"));
+#endif
         return;
       }
       // A read-only layer is cloned so that the flags can be set on a writable copy before saving.
       ILayer clone = layerPropertyViewModel.Layer.CloneIfReadOnly<ILayer>();
       clone.IsVisible = layerPropertyViewModel.IsVisible;
       clone.IsLocked = layerPropertyViewModel.IsLocked;
+#if OTHER_DOMAIN_VERSION
       Logger.Fatal(Resources.s0("3960"));
-      ((ProjectPerspective) this.Perspective).LayerProvider.SaveChanges((IList<ILayer>) null, (IList<ILayer>) new List<ILayer>()
+#endif
+      ((ProjectPerspective) this.ActiveProject).LayerProvider.SaveChanges((IList<ILayer>) null, (IList<ILayer>) new List<ILayer>()
       {
         clone
       }, (IList<ILayer>) null);
@@ -230,13 +244,27 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       // A null surface is ignored.
       if (surfaceViewModel == null)
         return;
-      PredefinedLayers predefinedLayers = ((ProjectPerspective) this.Perspective).ActiveLayers;
+#if OTHER_DOMAIN_VERSION
+      PredefinedLayers predefinedLayers = ((ProjectPerspective) this.ActiveProject).ActiveLayers;
+#endif
+#if OTHER_DOMAIN_VERSION
       surfaceViewModel.MinorContourColorByLayer = predefinedLayers.MinorSurfaceContour.Style.StrokeColor;
+#endif
+#if OTHER_DOMAIN_VERSION
       surfaceViewModel.MajorContourColorByLayer = predefinedLayers.MajorSurfaceContour.Style.StrokeColor;
+#endif
+#if OTHER_DOMAIN_VERSION
       surfaceViewModel.MinorContourThicknessByLayer = predefinedLayers.MinorSurfaceContour.Style.StrokeThickness;
+#endif
+#if OTHER_DOMAIN_VERSION
       surfaceViewModel.MinorContourLineStyleByLayer = predefinedLayers.MinorSurfaceContour.Style.StrokePattern;
+#endif
+#if OTHER_DOMAIN_VERSION
       surfaceViewModel.MajorContourThicknessByLayer = predefinedLayers.MajorSurfaceContour.Style.StrokeThickness;
+#endif
+#if OTHER_DOMAIN_VERSION
       surfaceViewModel.MajorContourLineStyleByLayer = predefinedLayers.MajorSurfaceContour.Style.StrokePattern;
+#endif
     }
   }
 }

@@ -33,39 +33,51 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // A feature with no survey feature behind it is treated as user defined, which decides
             // below whether reference layers or the survey and thematic layers are offered.
+#if OTHER_DOMAIN_VERSION
             bool isUserDefined = entity.SurveyFeature() == null;
+#endif
 
-            ShapeStyleFactory factory = ((ProjectPerspective)WorkingPerspective).ShapeStyleFactory;
-            var layerFactory = ((ProjectPerspective)WorkingPerspective).LayerFactory;
+            ShapeStyleFactory factory = ((ProjectPerspective)this.ActiveProject).ShapeStyleFactory;
+            var layerFactory = ((ProjectPerspective)this.ActiveProject).LayerFactory;
 
             ILayer defaultLayer = layerFactory.GetDefaultLayer(entity);
 
+#if OTHER_DOMAIN_VERSION
             ILayer layer = layerFactory.GetLayer(
                 featureViewModel.Model,
                 out LayerSource source);
+#endif
 
             // Swap the looked-up layer for the matching instance held by the layer provider, so
             // that later identity comparisons against the layer view models succeed.
+#if OTHER_DOMAIN_VERSION
             layer =
-                ((ProjectPerspective)WorkingPerspective).LayerProvider.Layers.FirstOrDefault(
+                ((ProjectPerspective)this.ActiveProject).LayerProvider.Layers.FirstOrDefault(
                     candidate => candidate == layer);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (layer == null)
             {
                 // Without a provider layer, fall back to the layer already chosen in the view
                 // model, but only when the layer can be edited.
+#if OTHER_DOMAIN_VERSION
                 if (!IsLayerEditable || featureViewModel.Layer == null)
                 {
                     return;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 layer = (Layer)((LayerViewModel)featureViewModel.Layer).Model;
+#endif
             }
+#endif
 
             // The default layer must also be known to the provider; otherwise nothing further is
             // prepared.
             defaultLayer =
-                ((ProjectPerspective)WorkingPerspective).LayerProvider.Layers.FirstOrDefault(
+                ((ProjectPerspective)this.ActiveProject).LayerProvider.Layers.FirstOrDefault(
                     candidate => candidate == defaultLayer);
 
             if (defaultLayer == null)
@@ -73,18 +85,28 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             featureViewModel.ByLayerStrokeColor = layer.Style.StrokeColor;
+#endif
+#if OTHER_DOMAIN_VERSION
             featureViewModel.ByLayerShadingColor = layer.Style.ShadingColor;
+#endif
+#if OTHER_DOMAIN_VERSION
             featureViewModel.ByLayerThickness = layer.Style.StrokeThickness;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             featureViewModel.ByLayerLineStyle =
                 layer.Style.StrokePattern;
+#endif
 
             // A blank line style name falls back to the name derived from the stroke pattern.
+#if OTHER_DOMAIN_VERSION
             featureViewModel.ByLayerLineStyleName =
                 string.IsNullOrWhiteSpace(layer.Style.LineStyleName) ?
                     layer.Style.StrokePattern.GetPatternName() :
                     layer.Style.LineStyleName;
+#endif
 
             ShapeStyleQueryResult shapeStyle;
             factory.GetShapeStyle(entity, out shapeStyle);
@@ -110,7 +132,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // pattern 0 with no name.
                 featureViewModel.ByCodeStrokeColor = new Color();
                 featureViewModel.ByCodeShadingColor = new Color();
+#if OTHER_DOMAIN_VERSION
                 featureViewModel.ByCodeThickness = ToDisplayThickness(1);
+#endif
                 featureViewModel.ByCodeLineStyle = 0;
                 featureViewModel.ByCodeLineStyleName = null;
             }
@@ -118,17 +142,21 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 featureViewModel.ByCodeStrokeColor = codeStyle.StrokeColor;
                 featureViewModel.ByCodeShadingColor = codeStyle.ShadingColor;
+#if OTHER_DOMAIN_VERSION
                 featureViewModel.ByCodeThickness = ToDisplayThickness(codeStyle.StrokeThickness);
+#endif
                 featureViewModel.ByCodeLineStyle = codeStyle.StrokePattern;
 
                 // Only feature styles carry a line style name; any other style is named from its
                 // stroke pattern.
+#if OTHER_DOMAIN_VERSION
                 featureViewModel.ByCodeLineStyleName =
                     codeStyle is IFeatureStyle featureStyle ?
                         (string.IsNullOrWhiteSpace(featureStyle.LineStyleName) ?
                         featureStyle.StrokePattern.GetPatternName() :
                         featureStyle.LineStyleName) :
                         codeStyle.StrokePattern.GetPatternName();
+#endif
             }
 
             // The code list is built only once per view model; later calls keep the existing list,
@@ -149,24 +177,30 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // general feature codes.
                 if (entity is ILine)
                 {
+#if OTHER_DOMAIN_VERSION
                     availableCodes.AddRange(
                         CodeViewModelProvider.Instance.LineCodes.OrderBy(
                             c => c.Code,
                             NaturalComparer.Instance));
+#endif
                 }
                 else if (entity is IArea)
                 {
+#if OTHER_DOMAIN_VERSION
                     availableCodes.AddRange(
                         CodeViewModelProvider.Instance.AreaCodes.OrderBy(
                             c => c.Code,
                             NaturalComparer.Instance));
+#endif
                 }
                 else
                 {
+#if OTHER_DOMAIN_VERSION
                     availableCodes.AddRange(
                         CodeViewModelProvider.Instance.FeatureCodes.OrderBy(
                             c => c.Code,
                             NaturalComparer.Instance));
+#endif
                 }
 
                 if (codeInstance == null)
@@ -175,9 +209,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 }
                 else
                 {
+#if OTHER_DOMAIN_VERSION
                     featureViewModel.SelectedCode =
                         featureViewModel.AvailableCodes.FirstOrDefault(
                             code => (code as CodeInfoViewModel)?.CodeId == codeInstance.CodeId);
+#endif
 
                     // A code instance whose id is not among the offered codes is appended as its
                     // own entry, so the selection never ends up null.
@@ -198,7 +234,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 SetStrokeColor(featureViewModel, shapeStyle);
                 SetShadingColor(featureViewModel, shapeStyle);
                 SetStrokeThickness(featureViewModel, shapeStyle);
+#if OTHER_DOMAIN_VERSION
                 SetLineStyle(featureViewModel, shapeStyle);
+#endif
             }
 
             surveyLayer = new LayerViewModelProvider.LayerPropertyViewModel(defaultLayer);
@@ -208,6 +246,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             featureViewModel.Layers.IsNotifying = false;
             featureViewModel.Layers.Clear();
 
+#if OTHER_DOMAIN_VERSION
             if (isUserDefined)
             {
                 var entityDataSource = entity.DataSource();
@@ -221,10 +260,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 {
                     // When the feature has a data source, only reference layers from that same
                     // source are offered.
+#if OTHER_DOMAIN_VERSION
                     featureViewModel.Layers.AddRange(
                         LayerViewModelProvider.Instance.ReferenceLayers
                             .Where(candidate => candidate.DataSource == entityDataSource)
                             .ToList());
+#endif
                 }
 
                 // If no reference layer matches, the survey default layer is offered so the list
@@ -240,27 +281,34 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                 // The feature's own reference layer is added only when the layer can be edited; it
                 // follows the survey layer and comes before the thematic layers.
+#if OTHER_DOMAIN_VERSION
                 if (IsLayerEditable && layer.IsReference)
                 {
                     featureViewModel.Layers.Add(
                         new LayerViewModelProvider.LayerPropertyViewModel(layer));
                 }
+#endif
 
                 featureViewModel.Layers.AddRange(
                     LayerViewModelProvider.Instance.ThematicLayers.ToList());
             }
+#endif
 
             featureViewModel.Layers.IsNotifying = true;
             featureViewModel.Layers.Refresh();
 
             // Select the entry wrapping the resolved layer, falling back to the survey default
             // layer when the list has none.
+#if OTHER_DOMAIN_VERSION
             featureViewModel.Layer =
                 featureViewModel.Layers
                     .OfType<LayerViewModelProvider.LayerPropertyViewModel>()
                     .FirstOrDefault(candidate => candidate.Layer == layer) ?? surveyLayer;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             KeepChangeStatusOnContours(featureViewModel);
+#endif
         }
 
         private void PrepareContours()
@@ -268,7 +316,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Only surfaces that have contours are prepared.
             if(featureViewModel is SurfaceViewModel surface)
             {
-                if (!surface.HasContours)
+                if (!surface.HasContours())
                 {
                     return;
                 }
@@ -280,23 +328,31 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 if (surface.HasNativeContours())
                 {
                     // The major contour
+#if OTHER_DOMAIN_VERSION
                     var major = surface.Contours.FirstOrDefault(
                         contour => contour.ContourType == ContourType.Major);
+#endif
 
                     // The minor contour
+#if OTHER_DOMAIN_VERSION
                     var minor = surface.Contours.FirstOrDefault(
                         contour => contour.ContourType == ContourType.Minor);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (minor != null)
                     {
                         // The minor contour is prepared before the major one.
                         PrepareMinorContour(minor, surface);
                     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (major != null)
                     {
                         PrepareMajorContour(major, surface);
                     }
+#endif
                 }
                 else
                 {

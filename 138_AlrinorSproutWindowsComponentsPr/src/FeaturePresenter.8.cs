@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // The query is a value filled in by the style factory through the ref argument, so it
             // must start at its default.
             var query = default(ShapeStyleQueryResult);
-            this.ActiveProject.ShapeStyleFactory().GetShapeStyle(majorContour, ref query);
+            this.ActiveProject.ShapeStyleFactory.GetShapeStyle(majorContour, out query);
 
             var shapeStyleQueryInfo = query.StrokeColor;
             // When the colour has no entry of its own, its source is taken from the query's
@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 case FeatureStyleSource.Feature:
                     surfaceViewModel.MajorContourThicknessValueSource = SelectorValueSource.Specified;
-                    surfaceViewModel.SelectedMajorContourThickness = (double)query.StrokeColor.Value.FeatureStyle.StrokeThickness;
+                    surfaceViewModel.SelectedMajorContourThickness = (int)query.StrokeColor.Value.FeatureStyle.StrokeThickness;
                     break;
                 case FeatureStyleSource.FeatureSet:
                     surfaceViewModel.MajorContourThicknessValueSource = SelectorValueSource.Inherited;
@@ -115,7 +115,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         private void PrepareMinorContour(IContour minorContour, SurfaceViewModel surfaceViewModel)
         {
             var query = default(ShapeStyleQueryResult);
-            this.ActiveProject.ShapeStyleFactory().GetShapeStyle(minorContour, ref query);
+            this.ActiveProject.ShapeStyleFactory.GetShapeStyle(minorContour, out query);
 
             var shapeStyleQueryInfo = query.StrokeColor;
             var featureStyleSource = shapeStyleQueryInfo == null
@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 case FeatureStyleSource.Feature:
                     surfaceViewModel.MinorContourThicknessValueSource = SelectorValueSource.Specified;
-                    surfaceViewModel.SelectedMinorContourThickness = (double)query.StrokeColor.Value.FeatureStyle.StrokeThickness;
+                    surfaceViewModel.SelectedMinorContourThickness = (int)query.StrokeColor.Value.FeatureStyle.StrokeThickness;
                     break;
                 case FeatureStyleSource.FeatureSet:
                     surfaceViewModel.MinorContourThicknessValueSource = SelectorValueSource.Inherited;
@@ -205,7 +205,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 // Every point gets its own freshly sorted list, so the code appended below for one
                 // point never shows up in another point's list.
+#if OTHER_DOMAIN_VERSION
                 point.AvailableCodes = new List<object>(CodeViewModelProvider.Instance.PointCodes.OrderBy(item => item.Id));
+#endif
 
                 // A null list and an empty list are treated alike and both show the explicit
                 // no-code entry.
@@ -220,9 +222,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 var code = point.CodeInstances.First();
                 // A match needs both the language and the id, so the same id under another
                 // language does not count.
+#if OTHER_DOMAIN_VERSION
                 point.SelectedCode =
                     CodeViewModelProvider.Instance.PointCodes.FirstOrDefault(
                         item => item.Language == code.Description.Language && item.Id == code.Description.Id);
+#endif
                 if (point.SelectedCode != null)
                 {
                     continue;
@@ -231,9 +235,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // The point's code is not among the project's point codes, so a view model is
                 // built from its name and appended, letting the selector still show the current
                 // value instead of an empty choice.
+#if OTHER_DOMAIN_VERSION
                 var codeViewModel = new CodeInfoViewModel(code.Name);
+#endif
+#if OTHER_DOMAIN_VERSION
                 ((IList<object>)point.AvailableCodes).Add(codeViewModel);
+#endif
+#if OTHER_DOMAIN_VERSION
                 point.SelectedCode = codeViewModel;
+#endif
             }
         }
 
@@ -254,12 +264,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // The rule is bound to this feature view model, so it only checks these properties on
             // this feature.
+#if OTHER_DOMAIN_VERSION
             var validationRuleContainer = new ValidationRuleContainer(
                 this.featureViewModel,
                 new Func<string>(this.GetValidationMessage),
                 new[] { validationTargetPath });
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ((ISproutDomainViewModel)this.featureViewModel).BoxingContext.ValidationContext.ValidationRules.Add(validationRuleContainer);
+#endif
         }
 
         /// <summary>
@@ -275,15 +289,21 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (settings.Coordinates.Display != CoordinateDisplay.GeodeticWithGeoidHeight)
             {
                 ((PropertyGridViewModel)this.Root).SetPropertyVisibility((IEntityPresenter)this, this.geoidSeparationProperty, false);
                 ((PropertyGridViewModel)this.Root).SetPropertyVisibility((IEntityPresenter)this, this.ellipsoidalHeightProperty, false);
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ((PropertyGridViewModel)this.Root).SetPropertyVisibility((IEntityPresenter)this, this.geoidSeparationProperty, true);
+#endif
+#if OTHER_DOMAIN_VERSION
             ((PropertyGridViewModel)this.Root).SetPropertyVisibility((IEntityPresenter)this, this.ellipsoidalHeightProperty, true);
+#endif
         }
     }
 }

@@ -19,7 +19,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
   {
     static FeaturePresenter()
     {
+#if OTHER_DOMAIN_VERSION
       Logger = ServiceProvider.Current.Resolve<Logger>();
+#endif
     }
 
     private void RemovePoint(IPoint3 point, int index)
@@ -54,29 +56,36 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       // the feature stays unchanged.
       if (featureViewModel is ILine)
       {
+#if OTHER_DOMAIN_VERSION
         if (shape is ICurve && shape.QueryPoints().Count() >= 2)
           featureViewModel.Initialize(shape);
         else
           Logger.Warn("Line cannot be rebuilt because it would have less than 2 points after point removal.");
+#endif
       }
       else if (featureViewModel is IArea)
       {
+#if OTHER_DOMAIN_VERSION
         if (shape is IFace && shape.QueryPoints().Count() >= 3)
           featureViewModel.Initialize(shape);
         else
           Logger.Warn("Area cannot be rebuilt because it would have less than 3 points after point removal.");
+#endif
       }
       else
       {
         // Other feature kinds accept any non-null shape.
+#if OTHER_DOMAIN_VERSION
         featureViewModel.Initialize(shape);
+#endif
       }
     }
 
     private void UpdateCoordinateOrder(ProjectSettings settings)
     {
       // NEH puts easting before northing; every other order puts northing first.
-      if (settings.CoordinateSystem.CoordinateOrder == CoordinateOrder.NEH)
+#if OTHER_DOMAIN_VERSION
+      if (settings.CoordinateSystem.CoordinateOrder == CoordinateOrder.NorthingEasting)
       {
         EnsurePropertyOrder(pointEastingProperty, pointNorthingProperty);
       }
@@ -84,6 +93,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       {
         EnsurePropertyOrder(pointNorthingProperty, pointEastingProperty);
       }
+#endif
     }
 
     private void RefreshImages()
@@ -93,7 +103,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
     private string GetCodeSummary()
     {
+#if OTHER_DOMAIN_VERSION
       return featureViewModel?.GetCodeAttributeSummary();
+#else
+      return default;
+#endif
     }
 
     private void UpdatePoints(Alrinor.Sprout.Dom.Windows.Features.FeatureEntityViewModel featureEntityViewModel)
@@ -103,7 +117,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
       var result = featureEntityViewModel
         .QueryPoints()
-        .Select((p, i) => new IndexedPointViewModel(p, i));
+        .Select((p, i) => IndexedPointViewModel.Create(this.DocumentContext, i, (Alrinor.Sprout.Dom.Features.IFeature)featureEntityViewModel, p));
 
       featureEntityViewModel.Points.AddRange(result);
 

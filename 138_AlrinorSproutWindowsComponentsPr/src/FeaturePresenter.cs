@@ -93,10 +93,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             CodeInfoViewModel selectedCode = null;
 
             // Any flyout other than the contained-code one may always open.
+#if OTHER_DOMAIN_VERSION
             if (!string.Equals(parameter, FeatureContainedCodeFlyout.ParameterName))
             {
                 return true;
             }
+#endif
 
             selectedCode = (featureViewModel as ICodeContainer)?.SelectedCode as CodeInfoViewModel;
 
@@ -128,19 +130,19 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             ISproutDomainViewModel viewModel = (ISproutDomainViewModel)ViewModel;
             // Pending edits are committed first so the operation is built from the final
             // view-model values.
-            viewModel.EndEdit();
+            viewModel.Commit();
 
             // Create and convert modes remember the create operation and the entity id so
             // OnOperationExecuted can announce the new feature once it runs.
             if(this.IsCreateObjectMode || this.IsConvertObjectMode)
             {
-                lastOperation = childOperation = OperationFactory.Instance.NewCreateEntityOperation((IEntity)viewModel.BoxedObject);
-                lastOperationEntity = viewModel.Id;
+                lastOperation = childOperation = Operation.Factory.NewCreateOperation((IEntity)viewModel.BoxedObject);
+                lastOperationEntity = (IEntity)viewModel.BoxedObject;
                 operations.Add(childOperation);
             }
             else
             {
-                compositeOperation = OperationFactory.Instance.NewModifyEntityOperation(viewModel);
+                compositeOperation = Operation.Factory.NewModifyOperation(viewModel);
 
                 // The modify operation can be null, presumably when nothing changed; then the list
                 // stays empty and the factory receives no operations.
@@ -150,13 +152,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 }
             }
 
-            return OperationFactory.Instance.NewSingleOrCompositeOperation(operations);
+            return Operation.Factory.NewSingleOrCompositeOperation(operations);
         }
 
         public override IEnumerable<CommandBinding> GetCommandBindings()
         {
+#if OTHER_DOMAIN_VERSION
             yield return new CommandBinding(FeatureContainedCodeFlyout.OpenPropertyFlyoutCommand,
                 (o, e) => this.OpenPropertyFlyout(FeatureContainedCodeFlyout.ParameterName));
+#else
+                return default;
+#endif
         }
 
         public override List<PropertyDefinition> GetPropertyDefinitions()
@@ -258,13 +264,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // The Codes row goes after the last RequiredPath or SummaryPath row; if there is none,
             // FindLastIndex returns -1 and the row is inserted at position 0.
+#if OTHER_DOMAIN_VERSION
             var index = propertyDefinitions.FindLastIndex(x =>
                                                           x.PropertyViewModel?.Context as FeatureDefinition != null
                                                           && (((FeatureDefinition)x.PropertyViewModel.Context).FeatureType == FeatureType.RequiredPath
                                                               || ((FeatureDefinition)x.PropertyViewModel.Context).FeatureType == FeatureType.SummaryPath));
+#endif
 
 
+#if OTHER_DOMAIN_VERSION
             propertyDefinitions.Insert(index + 1, codePropertyDefinition);
+#endif
 
 
             //While creating new OBJ or touching up an existing OBJ, its required to show attributes of codes as well
@@ -284,9 +294,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // The flyout is anchored to the last row added, which is the last code-attribute
                 // or code-instance row just appended; anything appended between the two steps
                 // would move the anchor.
+#if OTHER_DOMAIN_VERSION
                 RegisterPropertyFlyout(FeatureContainedCodeFlyout.ParameterName, flyout,
                                        isCreatingLineOrArea ? (PropertyChangedBase)new EditCodeAttributesFlyoutViewModel((ICodeContainer)featureViewModel) :
                                                               new CodeAttributesInfoFlyoutViewModel((ICodeContainer)featureViewModel), propertyDefinitions[propertyDefinitions.Count - 1]);
+#endif
             }
 
             propertyDefinitions.AddRange(this.GetFeatureDetailProperties(feature));
@@ -382,6 +394,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             // After the code-attribute flyout is accepted, validation is rerun and each validated
             // property is reported so the panel reflects the new attribute values.
+#if OTHER_DOMAIN_VERSION
             if(flyoutId == FeatureContainedCodeFlyout.ParameterName)
             {
                 featureViewModel.UpdateValidation();
@@ -396,6 +409,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     }
                 }
             }
+#endif
         }
 
         /// <summary>
@@ -440,6 +454,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // below, possibly before the queued action runs.
             IEntity localEntity = lastOperationEntity;  // Local access to avoid null on attempts to this.lastOperationEntity in asynchrony calls!
 
+#if OTHER_DOMAIN_VERSION
             InvokeAsyncAction(() =>
             {
                 eventAggregator.PublishEvent(
@@ -448,6 +463,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         EntityRootId = localEntity,
                     });
             });
+#endif
 
             // Cleared so a later operation that does not contain this create operation cannot
             // announce the same entity again.

@@ -126,7 +126,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         /// </summary>
         private void UpdateCoordinateOrder(ProjectSettings settings)
         {
-            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EN)
+            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastingNorthing)
             {
                 EnsurePropertyOrder(eastingProperty, northingProperty);
             }

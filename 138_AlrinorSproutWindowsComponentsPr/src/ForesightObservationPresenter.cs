@@ -24,17 +24,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             TPSMeasureForesightObservationViewModel observationVM = (TPSMeasureForesightObservationViewModel)ViewModel;
             List<PropertyDefinition> properties = new List<PropertyDefinition>();
 
-            properties.AddRange(GetPropertyDefinitions(PropertyGridResources.PropertyGrid_General));
+            properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.PropertyGrid_General));
 
             // A null face means that face was not measured, so its section is left out.
             if (observationVM.FaceOne != null)
             {
-                properties.AddRange(GetPropertyDefinitions(PropertyGridResources.PropertyGrid_FaceOne));
+                properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.PropertyGrid_FaceOne));
             }
 
             if (observationVM.FaceTwo != null)
             {
-                properties.AddRange(GetPropertyDefinitions(PropertyGridResources.PropertyGrid_FaceTwo));
+                properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.PropertyGrid_FaceTwo));
             }
 
             return properties;

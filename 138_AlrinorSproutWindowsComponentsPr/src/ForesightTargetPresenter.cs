@@ -62,9 +62,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 list.AddRange(coordinatesProperties);
 
                 this.geoidSeparationProperty =
-                    this.GetPropertyDefinition(nameof(tpsMeasureForesightTargetViewModel.GeoidSeparation));
+                    this.GetPropertyDefinition("GeoidSeparation");
                 this.ellipsoidalHeightProperty =
-                    this.GetPropertyDefinition(nameof(tpsMeasureForesightTargetViewModel.EllipsoidalHeight));
+                    this.GetPropertyDefinition("EllipsoidalHeight");
                 list.Add(this.geoidSeparationProperty);
                 list.Add(this.ellipsoidalHeightProperty);
             }
@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         private void UpdateCoordinateOrder(ICoordinateSystemSettings settings)
         {
             // Only EN puts easting before northing; every other order value puts northing first.
-            if (settings.CoordinateOrder == CoordinateOrder.EN)
+            if (settings.CoordinateOrder == CoordinateOrder.EastingNorthing)
             {
                 EnsurePropertyOrder(this.eastingProperty, this.northingProperty);
             }

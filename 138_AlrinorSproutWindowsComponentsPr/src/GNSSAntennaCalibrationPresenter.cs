@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         /// <summary>
         /// Only the Parameters flyout can be opened from this presenter.
         /// </summary>
-        public override bool CanOpenPropertyFlyout(string parameter) => string.Equals(parameter, Labels.FlyoutTitle_Parameters);
+        public override bool CanOpenPropertyFlyout(string parameter) => string.Equals(parameter, PropertyDefinitionKeys.FlyoutTitle_Parameters);
 
         public override Operation CreateOperation()
         {
@@ -154,16 +154,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var additionalCorrectionsFlyout = new EnhancedFlyout { Title = Resources.FlyoutTitle_AdditionalCorrections };
             // The flyout's read-only state follows the same rule as the grid, so the two never
             // disagree.
+#if OTHER_DOMAIN_VERSION
             gnssAntennaCalibrationFlyoutViewModel = new GNSSAntennaCalibrationFlyoutViewModel(gnssAntennaCalibrationViewModel, this.DocumentContext) { IsReadOnly = readOnly };
-            this.RegisterCategoryFlyout(Labels.FlyoutTitle_Parameters, additionalCorrectionsFlyout,
+#endif
+            this.RegisterCategoryFlyout(PropertyDefinitionKeys.FlyoutTitle_Parameters, additionalCorrectionsFlyout,
                                         gnssAntennaCalibrationFlyoutViewModel,
                                         Resources.PropertyCategoryName_Parameters,
-                                        readOnly ? UIResources.FlyoutImageSource_ShowGNSSAdditionalCorrections : UIResources.FlyoutImageSource_EditGNSSAdditionalCorrections,
+                                        readOnly ? Resources.FlyoutImageSource_ShowGNSSAdditionalCorrections : Resources.FlyoutImageSource_EditGNSSAdditionalCorrections,
                                         readOnly ? Resources.Tooltip_Show_AdditionalCorrections : Resources.Tooltip_Edit_AdditionalCorrections);
 
             // Once a correction kind is chosen, Undefined is no longer offered as a choice.
-            if (gnssAntennaCalibrationViewModel.CorrectionKind != AntennaCorrectionKind.Undefined)
-                gnssAntennaCalibrationViewModel.CorrectionKindViewModel.DisplayPredicate = o => (AntennaCorrectionKind)o != AntennaCorrectionKind.Undefined;
+            if (gnssAntennaCalibrationViewModel.CorrectionKind != AntennaCorrectionKind.Unknown)
+                gnssAntennaCalibrationViewModel.CorrectionKindViewModel.DisplayPredicate = o => (AntennaCorrectionKind)o != AntennaCorrectionKind.Unknown;
 
 
             // Determine existing set names for existing agencies
@@ -195,18 +197,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (this.gnssAntennaCalibrationViewModel is null) return;
-            if (string.Equals(e.PropertyName, nameof(GNSSAntennaCalibrationViewModel.UseSubCorrectionTable)))
+            if (string.Equals(e.PropertyName, "UseSubCorrectionTable"))
             {
                 // Refreshing the Count paths makes the grid rebind table sizes that depend on the
                 // sub correction switch.
-                this.gnssAntennaCalibrationViewModel.Refresh($"{nameof(GNSSAntennaCalibrationViewModel.CalibrationValuesOriginal)}.{nameof(GNSSAntennaCalibrationViewModel.CalibrationValuesOriginal.Count)}");
+                this.gnssAntennaCalibrationViewModel.Refresh($"{"CalibrationValuesOriginal"}.{"Count"}");
                 this.gnssAntennaCalibrationViewModel.Refresh($"{nameof(GNSSAntennaCalibrationViewModel.CalibrationValues)}.{nameof(GNSSAntennaCalibrationViewModel.CalibrationValues.Count)}");
             }
-            else if (string.Equals(e.PropertyName, nameof(GNSSAntennaCalibrationViewModel.AzimuthIntervalText)))
+            else if (string.Equals(e.PropertyName, "AzimuthIntervalText"))
             {
                 // A changed azimuth interval changes the table's column count and value count, so
                 // both bindings are refreshed.
-                this.gnssAntennaCalibrationViewModel.Refresh($"{nameof(GNSSAntennaCalibrationViewModel.CalibrationValues)}.{nameof(GNSSAntennaCalibrationViewModel.CalibrationValues.SortedDoubleTableValues.ColumnCount)}");
+                this.gnssAntennaCalibrationViewModel.Refresh($"{nameof(GNSSAntennaCalibrationViewModel.CalibrationValues)}.{"ColumnCount"}");
                 this.gnssAntennaCalibrationViewModel.Refresh($"{nameof(GNSSAntennaCalibrationViewModel.CalibrationValues)}.{nameof(GNSSAntennaCalibrationViewModel.CalibrationValues.Count)}");
             }
             else
@@ -228,7 +230,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             int newM_rowsCount;
             // A zero azimuth interval means no azimuth dependence, so a single row is used and the
             // division below is skipped.
-            if (MathPrecision.AlmostZero(this.gnssAntennaCalibrationViewModel.AzimuthInterval.ToAngle(AngularUnit.Radian)))
+            if (MathPrecision.AlmostZero(this.gnssAntennaCalibrationViewModel.AzimuthInterval.ToAngle(AngularUnit.Radians)))
                 newM_rowsCount = 1;
             else
                 newM_rowsCount = (int)(System.Math.Ceiling(System.Math.PI * 2 / this.gnssAntennaCalibrationViewModel.AzimuthInterval) + 1); // at the end the sub correction has to have the same values as at the beginning!

@@ -145,9 +145,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             UpdateAvailableAntennas();
 
-            List<PropertyDefinition> propertyDefinitions = GetPropertyDefinitions(ComponentModel.CodingCategory.Attachment);
-            propertyDefinitions.AddRange(GetPropertyDefinitions(ComponentModel.CodingCategory.Measurement));
-            propertyDefinitions.AddRange(GetPropertyDefinitions(ComponentModel.CodingCategory.Rtk));
+            List<PropertyDefinition> propertyDefinitions = GetPropertyDefinitions(PropertyDefinitionKeys.Attachment);
+            propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.Measurement));
+            propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.Rtk));
 
             var targetGNSSInstrumentSetup = gnssBaselineViewModel.TargetGNSSInstrumentSetup;
 
@@ -173,7 +173,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // In case of GNSS measurement created via DB parsing we may have attitude info available in ProcessCollector extended state.
                 if (targetGNSSInstrumentSetup.AttitudeInfo != null)
                 {
-                    propertyDefinitions.AddRange(GetPropertyDefinitions(ComponentModel.CodingCategory.Tilt));
+                    propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.Tilt));
                 }
                 else
                 {
@@ -222,7 +222,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // their positions according to the project coordinate order.
             propertyDefinitions.AddRange(coordinateProperties.AllOrderedProperties);
 
-            propertyDefinitions.AddRange(GetPropertyDefinitions(ComponentModel.CodingCategory.Convention));
+            propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.Convention));
 
             var editCodeAttributesFlyout = new EnhancedFlyout
                                                {
@@ -240,9 +240,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 propertyDefinitions.Add(GetPropertyDefinition(Resources.FlyoutId_PositionQualityDisplayType));
 
-                standardDeviationProperties = GetPropertyDefinitions(ComponentModel.CodingCategory.StdDev);
-                coordinateQualityProperties = GetPropertyDefinitions(ComponentModel.CodingCategory.Confidence);
-                coordinateQxxProperties = GetPropertyDefinitions(ComponentModel.CodingCategory.Covariance);
+                standardDeviationProperties = GetPropertyDefinitions(PropertyDefinitionKeys.StdDev);
+                coordinateQualityProperties = GetPropertyDefinitions(PropertyDefinitionKeys.Confidence);
+                coordinateQxxProperties = GetPropertyDefinitions(PropertyDefinitionKeys.Covariance);
                 propertyDefinitions.AddRange(standardDeviationProperties);
                 propertyDefinitions.AddRange(coordinateQualityProperties);
                 propertyDefinitions.AddRange(coordinateQxxProperties);
@@ -306,8 +306,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 };
                 RegisterCategoryFlyout(Resources.FlyoutId_DOP,
                                        flyoutDop,
-                                       new GNSSDopFlyoutViewModel(gnssBaselineViewModel.DOP, gnssBaselineViewModel.MinDOP, gnssBaselineViewModel.MaxDOP),
-                                       Resources.PropertyCategoryName_Baseline_Quality, ComponentModel.CodingCategory.MetaInformation,
+                                       new GNSSDopFlyoutViewModel(gnssBaselineViewModel.DOP, gnssBaselineViewModel.MinDOP, gnssBaselineViewModel.MaxDOP, null),
+                                       Resources.PropertyCategoryName_Baseline_Quality, PropertyDefinitionKeys.MetaInformation,
                                        Resources.Tooltip_Show_GNSS_DOP);
             }
 
@@ -320,7 +320,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // them in the background once the presenter is attached.
             if (!IsCreateObjectMode)
             {
-                imageProperties = GetPropertyDefinitions(ComponentModel.CodingCategory.Image);
+                imageProperties = GetPropertyDefinitions(PropertyDefinitionKeys.Image);
                 PropertyViewModel.SetPropertyVisibility(imageProperties, false);
                 propertyDefinitions.AddRange(imageProperties);
             }
@@ -506,7 +506,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 DocumentContext.QueryCache.GNSSAntennas.WhereNotNull().Select(a =>
                                                                                   {
                                                                                       var antennaInfo = new GNSSAntennaInfo { IGSName = a.IGSName, SerialNumber = a.SerialNumber };
-                                                                                      return gnssIntervalViewModel.TryBoxAdditional((IGNSSAntennaInfo)antennaInfo);
+                                                                                      return gnssIntervalViewModel.TryBoxAdditional<IGNSSAntennaInfo>((IGNSSAntennaInfo)antennaInfo);
                                                                                   }), GNSSAntennaInfoComparer.Instance);
         }
 
@@ -623,13 +623,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // Sorted by IGS name with natural ordering, so for example "ANT2" comes before
             // "ANT10".
-            this.gnssBaselineViewModel.AvailableAntennas = availableAntennasSet.OrderBy(a => a.IGSName, Comparer.NaturalStringComparer.DefaultInstance);
+            this.gnssBaselineViewModel.AvailableAntennas = availableAntennasSet.OrderBy(a => a.IGSName, Alrinor.Sprout.Utility.Comparer.NaturalStringComparer.DefaultInstance);
         }
 
         private void UpdateCoordinateOrder(ProjectSettings settings)
         {
             // EN puts easting first; every other order puts northing first.
-            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EN)
+            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastingNorthing)
             {
                 EnsurePropertyOrder(eastingProperty, northingProperty);
                 return;

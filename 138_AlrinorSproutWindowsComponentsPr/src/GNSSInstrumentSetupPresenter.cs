@@ -339,7 +339,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             switch (localPositionDisplayKind)
             {
-                case LocalPositionDisplayKind.LocalCartesian:
+                case LocalPositionDisplayKind.Cartesian:
                     if (this.technicalPointViewModel.Position.IsLocalCartesian())
                     {
                         return;
@@ -363,7 +363,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     // new form.
                     this.RefreshExtendedDomainObject(this.technicalPointViewModel);
                     break;
-                case LocalPositionDisplayKind.LocalEllipsoidal:
+                case LocalPositionDisplayKind.Geodetic:
                     if (this.technicalPointViewModel.Position.IsLocalEllipsoidal())
                     {
                         return;
@@ -385,7 +385,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     ((IPosition)this.technicalPointViewModel.Position).Undulation = double.NaN;
                     this.RefreshExtendedDomainObject(this.technicalPointViewModel);
                     break;
-                case LocalPositionDisplayKind.LocalGrid:
+                case LocalPositionDisplayKind.Grid:
                     if (!this.technicalPointViewModel.Position.IsLocalGrid())
                     {
                         var localGridPosition = new ExtendedPosition(this.technicalPointViewModel, this.DocumentContext.Perspective).LocalGridPosition;
@@ -544,7 +544,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     ((IPosition)this.technicalPointViewModel.Position).Undulation = double.NaN;
                     this.RefreshExtendedDomainObject(this.technicalPointViewModel);
                     break;
-                case WGS84PositionDisplayKind.Ellipsoidal:
+                case WGS84PositionDisplayKind.Geodetic:
                     if (technicalPointViewModel.Position.IsWGS84Ellipsoidal())
                     {
                         return;
@@ -585,13 +585,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // disabled button. An unknown kind enables it.
                 switch ((LocalPositionDisplayKind)localPositionDisplayKind)
                 {
-                    case LocalPositionDisplayKind.LocalCartesian:
+                    case LocalPositionDisplayKind.Cartesian:
                         result = !this.technicalPointViewModel.Position.IsLocalCartesian();
                         break;
-                    case LocalPositionDisplayKind.LocalEllipsoidal:
+                    case LocalPositionDisplayKind.Geodetic:
                         result = !this.technicalPointViewModel.Position.IsLocalEllipsoidal();
                         break;
-                    case LocalPositionDisplayKind.LocalGrid:
+                    case LocalPositionDisplayKind.Grid:
                         result = !this.technicalPointViewModel.Position.IsLocalGrid();
                         break;
                     default:
@@ -624,7 +624,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     }
 
                     break;
-                case WGS84PositionDisplayKind.Ellipsoidal:
+                case WGS84PositionDisplayKind.Geodetic:
                     if (this.technicalPointViewModel.Position.IsWGS84Ellipsoidal())
                     {
                         return false;

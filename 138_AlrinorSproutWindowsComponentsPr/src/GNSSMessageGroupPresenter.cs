@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             if (gnssMessageGroupViewModel.HasAlmanacs())
             {
-                propertyDefinitions.AddRange(this.GetPropertyDefinitions(typeof(IGNSSAlmanacGroup).Name));
+                propertyDefinitions.AddRange(this.GetPropertyDefinitions("IGNSSAlmanacGroup"));
             }
 
             // The null-conditional comparison is false when the collection is null, so a missing

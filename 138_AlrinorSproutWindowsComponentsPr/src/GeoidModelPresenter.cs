@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 if (activeSession == null)
                     throw new ActiveSessionRequiredException();
 
-                return (GlobalPerspective)activeSession[WorkspaceObjectId.CoordinateSystemPerspective];
+                return (GlobalPerspective)activeSession["global"];
             });
         }
 
@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // Commit before the operation captures BoxedObject so the import carries the
                 // edited values.
                 geoidModelViewModel.Commit();
-                operations.Add(new ImportGeoidModelOperation(geoidModelViewModel.BoxedObject));
+                operations.Add(new ImportGeoidModelOperation((IGeoidModel)geoidModelViewModel.BoxedObject));
             }
 
             return operations;
@@ -117,15 +117,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (this.DocumentContext?.Perspective is ProjectPerspective && !IsCreateObjectMode) // When in SDB just show the name in the far left column of the RceGrid
                 props.Add(GetPropertyDefinition(nameof(ViewModel.Name))); // Name is being treated specially here.
             else // we are in a create mode (use the Name editor)
-                props.Add(GetPropertyDefinition(nameof(IGeoidModel.Code)));
+                props.Add(GetPropertyDefinition("Code"));
 
             // Grid and geodetic lists are kept in fields so their visibility can be toggled later
             // without rebuilding the definitions.
             props.AddRange(GetPropertyDefinitions("PropertyViewModel")); // Base Model Properties: ID,LastModified etc.
-            gridProperties = GetPropertyDefinitions(nameof(GeoidModelViewModel.Grid));
+            gridProperties = GetPropertyDefinitions("Grid");
             props.AddRange(gridProperties);
 
-            geodeticProperties = GetPropertyDefinitions(nameof(GeoidModelViewModel.Geodetic));
+            geodeticProperties = GetPropertyDefinitions("Geodetic");
             props.AddRange(geodeticProperties);
             // This handler is added on every call to this method and is never removed here.
             geoidModelViewModel.CoordinateSystemViewModel.PropertyChanged += OnCoordinateSystemPropertyChanged;
@@ -216,10 +216,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var copyParameters = new CopyCoordinateComponentsParameter<GeoidModel>(
                 DocumentContext.Perspective,
                 coordinateSystemPerspective.Value,
-                new List<GeoidModel> { geoidModelViewModel.BoxedObject.Clone() as GeoidModel });
+                new List<GeoidModel> { ((GeoidModel)geoidModelViewModel.BoxedObject).CreateWritableClone() });
             // The same command is created here only to ask whether it may run for these
             // parameters.
-            var validateCommand = Alrinor.Sprout.Windows.ApplicationCommand.Create(Alrinor.Sprout.Windows.Controls.Commands.SendCoordinateSystemToGlobalCatalog, true);
+            var validateCommand = Alrinor.Sprout.Windows.ApplicationCommand.Create(Alrinor.Sprout.Windows.Controls.Commands.SendCoordinateSystemToGlobalCatalog.Name, true);
             canExecuteRoutedEventArgs.CanExecute = validateCommand.CanExecute(copyParameters);
         }
 
@@ -228,8 +228,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var copyParameters = new CopyCoordinateComponentsParameter<GeoidModel>(
                 DocumentContext.Perspective,
                 coordinateSystemPerspective.Value,
-                new List<GeoidModel> { geoidModelViewModel.BoxedObject.Clone() as GeoidModel });
-            var sendCommand = Alrinor.Sprout.Windows.ApplicationCommand.Create(Alrinor.Sprout.Windows.Controls.Commands.SendCoordinateSystemToGlobalCatalog, true);
+                new List<GeoidModel> { ((GeoidModel)geoidModelViewModel.BoxedObject).CreateWritableClone() });
+            var sendCommand = Alrinor.Sprout.Windows.ApplicationCommand.Create(Alrinor.Sprout.Windows.Controls.Commands.SendCoordinateSystemToGlobalCatalog.Name, true);
             sendCommand.Execute(copyParameters);
         }
 

@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         public override List<PropertyDefinition> GetPropertyDefinitions()
         {
-            return GetPropertyDefinitions(Strings.Presenter_Horizontal_Alignment);
+            return GetPropertyDefinitions(PropertyDefinitionKeys.Presenter_Horizontal_Alignment);
         }
     }
 }

@@ -65,10 +65,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             List<PropertyDefinition> propertyDefinitions = new List<PropertyDefinition>
             {
-                GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment)
+                GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment)
             };
 
-            startPointChainageOrStationProperty = GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_start_point_chainage);
+            startPointChainageOrStationProperty = GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_start_point_chainage);
             propertyDefinitions.Add(startPointChainageOrStationProperty);
 
             // Without an alignment from the root view model, no extended factory is set and the
@@ -83,15 +83,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // equation; a null list counts as none.
                 if (alignment.StationEquations?.Count > 0)
                 {
-                    startModifiedPointChainageOrStationProperty = GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_start_point_modified_chainage);
+                    startModifiedPointChainageOrStationProperty = GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_start_point_modified_chainage);
                     // The end modified row is only created here and is added later, after the end
                     // station row, to keep the start rows before the end rows.
-                    endModifiedPointChainageOrStationProperty = GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_end_point_modified_chainage);
+                    endModifiedPointChainageOrStationProperty = GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_end_point_modified_chainage);
                     propertyDefinitions.Add(startModifiedPointChainageOrStationProperty);
                 }
             }
 
-            List<PropertyDefinition> startPointCoordinates = GetPropertyDefinitions(Strings.Startpoint);
+            List<PropertyDefinition> startPointCoordinates = GetPropertyDefinitions(PropertyDefinitionKeys.Startpoint);
 
             // Index 0 is taken as easting and index 1 as northing, and UpdateCoordinateOrder
             // relies on this pairing.
@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // An approach segment shows only its start station and start coordinates.
                 if (segmentKind != HorizontalAlignmentSegmentKind.Approach)
                 {
-                    endPointChainageOrStationProperty = GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_end_point_chainage);
+                    endPointChainageOrStationProperty = GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_end_point_chainage);
                     propertyDefinitions.Add(endPointChainageOrStationProperty);
 
                     if (endModifiedPointChainageOrStationProperty != null)
@@ -115,7 +115,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         propertyDefinitions.Add(endModifiedPointChainageOrStationProperty);
                     }
 
-                    List<PropertyDefinition> endPointCoordinates = GetPropertyDefinitions(Strings.Endpoint);
+                    List<PropertyDefinition> endPointCoordinates = GetPropertyDefinitions(PropertyDefinitionKeys.Endpoint);
 
                     endPointEastingProperty = endPointCoordinates[0];
                     endPointNorthingProperty = endPointCoordinates[1];
@@ -123,40 +123,40 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     propertyDefinitions.AddRange(endPointCoordinates);
 
                     propertyDefinitions.Add(
-                        GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_start_azimuth));
+                        GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_start_azimuth));
 
                     propertyDefinitions.Add(
-                        GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_end_azimuth));
+                        GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_end_azimuth));
 
                     // A cusp gets no radius, length or design speed rows; a spiral gets a spiral
                     // length and center coordinates instead of start and end lengths.
                     if (segmentKind != HorizontalAlignmentSegmentKind.Cusp)
                     {
                         propertyDefinitions.Add(
-                            GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_start_radius));
+                            GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_start_radius));
 
                         propertyDefinitions.Add(
-                            GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_end_radius));
+                            GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_end_radius));
                     }
 
                     if (segmentKind != HorizontalAlignmentSegmentKind.Cusp && segmentKind != HorizontalAlignmentSegmentKind.Spiral)
                     {
                         propertyDefinitions.Add(
-                            GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_start_length));
+                            GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_start_length));
 
                         propertyDefinitions.Add(
-                            GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_end_length));
+                            GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_end_length));
                     }
 
                     if (segmentKind == HorizontalAlignmentSegmentKind.Spiral)
                     {
                         propertyDefinitions.Add(
-                            GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_spiral_length));
+                            GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_spiral_length));
                     }
 
                     if (segmentKind == HorizontalAlignmentSegmentKind.Spiral)
                     {
-                        List<PropertyDefinition> centerPointCoordinates = GetPropertyDefinitions(Strings.Presenter_Horizontal_Alignment_Segment_center_coordinates);
+                        List<PropertyDefinition> centerPointCoordinates = GetPropertyDefinitions(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_center_coordinates);
                         centerPointEastingProperty = centerPointCoordinates[0];
                         centerPointNorthingProperty = centerPointCoordinates[1];
 
@@ -167,13 +167,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         segmentKind == HorizontalAlignmentSegmentKind.CurveUsingDeltaAndDistances)
                     {
                         propertyDefinitions.Add(
-                            GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_curve_delta_angle));
+                            GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_curve_delta_angle));
                     }
 
                     if (segmentKind != HorizontalAlignmentSegmentKind.Cusp)
                     {
                         propertyDefinitions.Add(
-                            GetPropertyDefinition(Strings.Presenter_Horizontal_Alignment_Segment_design_speed));
+                            GetPropertyDefinition(PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_design_speed));
                     }
                 }
             }
@@ -279,7 +279,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                 if (startModifiedPointChainageOrStationProperty != null)
                 {
-                    startModifiedPointChainageOrStationProperty.DisplayName = settings.StationLabel(this, Strings.Presenter_Horizontal_Alignment_Segment_start_point_modified_chainage);
+                    startModifiedPointChainageOrStationProperty.DisplayName = settings.StationLabel(this, PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_start_point_modified_chainage);
                 }
 
                 if (endPointChainageOrStationProperty != null)
@@ -291,7 +291,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 {
                     // The end row reuses the start modified-station string as its label source, so
                     // both rows get the same text.
-                    endModifiedPointChainageOrStationProperty.DisplayName = settings.StationLabel(this, Strings.Presenter_Horizontal_Alignment_Segment_start_point_modified_chainage);
+                    endModifiedPointChainageOrStationProperty.DisplayName = settings.StationLabel(this, PropertyDefinitionKeys.Presenter_Horizontal_Alignment_Segment_start_point_modified_chainage);
                 }
             });
         }
@@ -302,7 +302,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         /// </summary>
         private void UpdateCoordinateOrder(IProjectSettings settings)
         {
-            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastNorth)
+            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastingNorthing)
             {
                 EnsurePropertyOrder(startPointEastingProperty, startPointNorthingProperty);
                 EnsurePropertyOrder(endPointEastingProperty, endPointNorthingProperty);

@@ -42,6 +42,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 		bool IsCancelButtonVisible { get; }
 
 		/// <summary>
+		/// False vetoes a cancel of the grid (the grid then keeps the presented object).
+		/// </summary>
+		bool CanCancel { get; }
+
+		/// <summary>
 		/// The two mode flags choose between create, convert and normal editing.
 		/// </summary>
 		void Initialize(PropertyGridItem propertyGridItem, bool isCreateObjectMode, bool isConvertObjectMode);

@@ -62,9 +62,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // Order of these additions is the order the rows appear in the grid.
             definitions.Add(this.GetPropertyDefinition(nameof(this.imageGroupViewModel.MvsApplication)));
-            definitions.Add(this.GetPropertyDefinition(nameof(this.imageGroupViewModel.MetadataDetectorApplication)));
-            definitions.Add(this.GetPropertyDefinition(nameof(this.imageGroupViewModel.AutoMeasureApplication)));
-            definitions.Add(this.GetPropertyDefinition(nameof(this.imageGroupViewModel.AltemiTargetingApplication)));
+            definitions.Add(this.GetPropertyDefinition("MetadataDetectorApplication"));
+            definitions.Add(this.GetPropertyDefinition("AutoMeasureApplication"));
+            definitions.Add(this.GetPropertyDefinition("AltemiTargetingApplication"));
 
             // Checking out the imaging feature is a condition for the viewer button; without the
             // license the grid shows the definitions but no button. The null test here always
@@ -73,10 +73,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 // Add a command-based button item with a tooltip
                 this.RegisterCategoryButton(
-                    ApplicationCommand.Create(OpenDefault, false),
+                    ApplicationCommand.Create(ComponentContracts.ApplicationCommandKeys.OpenImageGroupViewer, false),
                     new ComponentContracts.CommandParameters.ImageGroupViewerParameters(this.DocumentContext, ObjectProvider<IImageGroup>.TryCreate(this.imageGroupViewModel.BoxedObject), false),
                     0,
-                    propertyId: "OpenImageGroupViewer",
+                    imageKey: "OpenImageGroupViewer",
                     tooltip: Properties.Resources.Tooltip_OpenImageGroupViewer);
             }
 

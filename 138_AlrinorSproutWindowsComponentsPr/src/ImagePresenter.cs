@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     /// and listens on the event aggregator for model changes that affect the georeferenced image's
     /// display layer.
     /// </summary>
-    internal class ImagePresenter : EntityPresenter<IImage>, Caliburn.Micro.IHandle<ModelChangedEventArgs>
+    internal partial class ImagePresenter : EntityPresenter<IImage>, Caliburn.Micro.IHandle<ModelChangedEventArgs>
     {
         #region Fields
 
@@ -125,22 +125,22 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // A transient image takes the group that is transient-or-not-read-only. Any other
             // image starts from the header group.
-            List<TelerikGrid.PropertyDefinition> propertyDefinitions = ViewModel.IsTransientNoThrow() ? this.GetPropertyDefinitions(nameof(ImageViewModel.TransientOrNotReadOnly)) : this.GetPropertyDefinitions(nameof(ImageViewModel.Header));
+            List<TelerikGrid.PropertyDefinition> propertyDefinitions = ViewModel.IsTransientNoThrow() ? this.GetPropertyDefinitions("TransientOrNotReadOnly") : this.GetPropertyDefinitions("Header");
 
 
 
             if (isGeoreferencedImage)
             {
-                propertyDefinitions.Add(this.GetPropertyDefinition(nameof(ImageViewModel.CreatorLicenseNumber)));
+                propertyDefinitions.Add(this.GetPropertyDefinition("CreatorLicenseNumber"));
 
                 // The wizard button sits on the category with index 1 and gets no extra argument
                 // beyond the image parameters.
-                this.RegisterCategoryButton(Windows.ApplicationCommand.Create("OpenGeoreferencingWizard", executeRelatedUiAction: false), this.imageParameters, 1, null, Resources.Tooltip_OpenGeoreferencingWizard);
+                this.RegisterCategoryButton(Windows.ApplicationCommand.Create("OpenGeoreferencingWizard" /* executeRelatedUiAction: false — the built Create has no such parameter */), this.imageParameters, 1, null, Resources.Tooltip_OpenGeoreferencingWizard);
             }
 
             if (isCameraPoseSetup)
             {
-                propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(ImageViewModel.CameraPoseReadOnly)));
+                propertyDefinitions.AddRange(this.GetPropertyDefinitions("CameraPoseReadOnly"));
             }
 
             if (hasOwners)
@@ -148,14 +148,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(ImageViewModel.Owners)));
             }
 
-            propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(ImageViewModel.ResolutionUnit)));
-            propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(ImageViewModel.RawWidth)));
+            propertyDefinitions.AddRange(this.GetPropertyDefinitions("ResolutionUnit"));
+            propertyDefinitions.AddRange(this.GetPropertyDefinitions("RawWidth"));
           
             // A georeferenced image shows layer and processing data instead of the camera section.
             // The two are exclusive.
             if (isGeoreferencedImage)
             {
-                propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(ImageViewModel.LayerGroup)));
+                propertyDefinitions.AddRange(this.GetPropertyDefinitions("LayerGroup"));
                 if (this.georeferencedImageViewModel.MvsProcessingResult != null)
                 {
                     propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(ImageViewModel.MvsProcessingResult)));
@@ -171,7 +171,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // neither the camera rows nor the calibration flyout appear.
                 if (extendedImage != null && !MathPrecision.AlmostZero(extendedImage.FocalLength))
                 {
-                    var cameraProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.CameraReadOnly));
+                    var cameraProperties = this.GetPropertyDefinitions("CameraReadOnly");
                     propertyDefinitions.AddRange(cameraProperties);
                     if (imageViewModel.InteriorOrientation != null)
                     {
@@ -183,7 +183,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             && !MathPrecision.AlmostZero(imageViewModel.InteriorOrientation.PrincipalPoint.Y)
                             && imageViewModel.HasValidCameraCalibration())
                         {
-                            this.RegisterCategoryFlyout(nameof(ImageViewModel.CameraCalibrationValues), new EnhancedFlyout() { Title = Resources.FlyoutTitle_CameraCalibrationValues }, new CameraDetailsFlyoutViewModel(this.DocumentContext, this.ViewModel), Resources.Image_GroupName_Camera, nameof(ImageViewModel.ShowCameraCalibrationFlyout), Resources.Tooltip_Show_CameraCalibrationValues);
+                            this.RegisterCategoryFlyout("CameraCalibrationValues", new EnhancedFlyout() { Title = Resources.FlyoutTitle_CameraCalibrationValues }, new CameraDetailsFlyoutViewModel(this.DocumentContext, this.ViewModel), Resources.Image_GroupName_Camera, "ShowCameraCalibrationFlyout", Resources.Tooltip_Show_CameraCalibrationValues);
                         }
                     }
                 }
@@ -191,7 +191,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             if (hasAttitude)
             {
-                propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(ImageViewModel.InstrumentSetupReadOnly)));
+                propertyDefinitions.AddRange(this.GetPropertyDefinitions("InstrumentSetupReadOnly"));
             }
             
             if (setupHasTechnicalPoint)
@@ -200,24 +200,24 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // staying null when the setup has no technical point, and then skips the ordinate
                 // refresh.
                 this.coordinateProperties = new CoordinatePropertyDefinitions();
-                this.eastingProperty = this.GetPropertyDefinition(nameof(ImageViewModel.ImageSetupTPLocalGridEasting));
-                this.northingProperty = this.GetPropertyDefinition(nameof(ImageViewModel.ImageSetupTPLocalGridNorthing));
-                this.coordinateProperties.LocalGridGeoidSeparationProperty = this.GetPropertyDefinition(nameof(ImageViewModel.ImageSetupTPLocalGridGeoidSeparation));
-                this.coordinateProperties.LocalGridEllipsoidalHeightProperty = this.GetPropertyDefinition(nameof(ImageViewModel.ImageSetupTPLocalGridEllipsoidalHeight));
+                this.eastingProperty = this.GetPropertyDefinition("ImageSetupTPLocalGridEasting");
+                this.northingProperty = this.GetPropertyDefinition("ImageSetupTPLocalGridNorthing");
+                this.coordinateProperties.LocalGridGeoidSeparationProperty = this.GetPropertyDefinition("ImageSetupTPLocalGridGeoidSeparation");
+                this.coordinateProperties.LocalGridEllipsoidalHeightProperty = this.GetPropertyDefinition("ImageSetupTPLocalGridEllipsoidalHeight");
                 this.coordinateProperties.LocalGridProperties = new List<TelerikGrid.PropertyDefinition>()
                 {
                     eastingProperty,
                     northingProperty,
-                    this.GetPropertyDefinition(nameof(ImageViewModel.ImageSetupTPLocalGridHeight))
+                    this.GetPropertyDefinition("ImageSetupTPLocalGridHeight")
                 };
 
-                this.coordinateProperties.LocalPositionSelector = this.GetPropertyDefinition(nameof(ImageViewModel.ImageSetupTPLocalPositionSelector));
-                this.coordinateProperties.LocalGeodeticProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.ImageSetupTPLocalGeodetic));
-                this.coordinateProperties.LocalCartesianProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.ImageSetupTPLocalCartesian));
+                this.coordinateProperties.LocalPositionSelector = this.GetPropertyDefinition("ImageSetupTPLocalPositionSelector");
+                this.coordinateProperties.LocalGeodeticProperties = this.GetPropertyDefinitions("ImageSetupTPLocalGeodetic");
+                this.coordinateProperties.LocalCartesianProperties = this.GetPropertyDefinitions("ImageSetupTPLocalCartesian");
 
-                this.coordinateProperties.WGS84PositionSelector = this.GetPropertyDefinition(nameof(ImageViewModel.ImageSetupTPWGS84PositionSelector));
-                this.coordinateProperties.WGS84GeodeticProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.ImageSetupTPWGS84Geodetic));
-                this.coordinateProperties.WGS84CartesianProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.ImageSetupTPWGS84Cartesian));
+                this.coordinateProperties.WGS84PositionSelector = this.GetPropertyDefinition("ImageSetupTPWGS84PositionSelector");
+                this.coordinateProperties.WGS84GeodeticProperties = this.GetPropertyDefinitions("ImageSetupTPWGS84Geodetic");
+                this.coordinateProperties.WGS84CartesianProperties = this.GetPropertyDefinitions("ImageSetupTPWGS84Cartesian");
 
                 // The setup position is display-only in this panel, so every coordinate row is
                 // made read-only before the rows are added.
@@ -241,32 +241,32 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // it, none of these lists or the output selector are created in this call.
                 if (technicalPoint?.Position.Quality != null)
                 {
-                    this.standardDeviationLocalGridPropertiesNorthingEasting = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPSdEnhancedImageLocalGrid));
-                    this.standardDeviationLocalGridPropertiesEastingNorthing = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPSdEnhancedImageLocalGrid));
+                    this.standardDeviationLocalGridPropertiesNorthingEasting = this.GetPropertyDefinitions("SetupTPSdEnhancedImageLocalGrid");
+                    this.standardDeviationLocalGridPropertiesEastingNorthing = this.GetPropertyDefinitions("SetupTPSdEnhancedImageLocalGrid");
 
-                    this.standardDeviationLocalCartesianProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPSdEnhancedImageLocalCartesian));
-                    this.standardDeviationLocalEllipsoidalProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPSdEnhancedImageLocalGeographic));
-                    this.standardDeviationWgs84EllipsoidalProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPSdEnhancedImageWGS84Geographic));
-                    this.standardDeviationWgs84CartesianProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPSdEnhancedImageWGS84Cartesian));
+                    this.standardDeviationLocalCartesianProperties = this.GetPropertyDefinitions("SetupTPSdEnhancedImageLocalCartesian");
+                    this.standardDeviationLocalEllipsoidalProperties = this.GetPropertyDefinitions("SetupTPSdEnhancedImageLocalGeographic");
+                    this.standardDeviationWgs84EllipsoidalProperties = this.GetPropertyDefinitions("SetupTPSdEnhancedImageWGS84Geographic");
+                    this.standardDeviationWgs84CartesianProperties = this.GetPropertyDefinitions("SetupTPSdEnhancedImageWGS84Cartesian");
 
-                    this.coordinateQualityLocalGridProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPEnhancedImageLocalGrid));
-                    this.coordinateQualityLocalCartesianProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPEnhancedImageLocalCartesian));
-                    this.coordinateQualityLocalEllipsodialProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPEnhancedImageLocalGeographic));
-                    this.coordinateQualityWgs84EllipsodialProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPEnhancedImageWGS84Geographic));
-                    this.coordinateQualityWgs84CartesianProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPEnhancedImageWGS84Cartesian));
+                    this.coordinateQualityLocalGridProperties = this.GetPropertyDefinitions("SetupTPEnhancedImageLocalGrid");
+                    this.coordinateQualityLocalCartesianProperties = this.GetPropertyDefinitions("SetupTPEnhancedImageLocalCartesian");
+                    this.coordinateQualityLocalEllipsodialProperties = this.GetPropertyDefinitions("SetupTPEnhancedImageLocalGeographic");
+                    this.coordinateQualityWgs84EllipsodialProperties = this.GetPropertyDefinitions("SetupTPEnhancedImageWGS84Geographic");
+                    this.coordinateQualityWgs84CartesianProperties = this.GetPropertyDefinitions("SetupTPEnhancedImageWGS84Cartesian");
 
-                    this.stochasticsLocalGridProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPStochasticImageLocalGrid));
-                    this.stochasticsWgs84EllipsoidalProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPStochasticImageWGS84Geographic));
-                    this.stochasticsWgs84CartesianProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPStochasticImageWGS84Cartesian));
-                    this.stochasticsLocalEllipsoidalProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPStochasticImageLocalGeographic));
-                    this.stochasticsLocalCartesianProperties = this.GetPropertyDefinitions(nameof(ImageViewModel.SetupTPStochasticImageLocalCartesian));
+                    this.stochasticsLocalGridProperties = this.GetPropertyDefinitions("SetupTPStochasticImageLocalGrid");
+                    this.stochasticsWgs84EllipsoidalProperties = this.GetPropertyDefinitions("SetupTPStochasticImageWGS84Geographic");
+                    this.stochasticsWgs84CartesianProperties = this.GetPropertyDefinitions("SetupTPStochasticImageWGS84Cartesian");
+                    this.stochasticsLocalEllipsoidalProperties = this.GetPropertyDefinitions("SetupTPStochasticImageLocalGeographic");
+                    this.stochasticsLocalCartesianProperties = this.GetPropertyDefinitions("SetupTPStochasticImageLocalCartesian");
 
-                    this.positionQualityOutputSelector = this.GetPropertyDefinition(nameof(ImageViewModel.ImageSetupTPImageQualityOutputSelector));
+                    this.positionQualityOutputSelector = this.GetPropertyDefinition("ImageSetupTPImageQualityOutputSelector");
                     propertyDefinitions.Add(this.positionQualityOutputSelector);
 
                     // The bore-sight row is added next to the output selector, ahead of the
                     // quality rows.
-                    PropertyDefinition boreSightErrorSupport = this.GetPropertyDefinition(nameof(ImageViewModel.BoreSightErrorSupport));
+                    PropertyDefinition boreSightErrorSupport = this.GetPropertyDefinition("BoreSightErrorSupport");
                     propertyDefinitions.Add(boreSightErrorSupport);
 
                     propertyDefinitions.AddRange(this.standardDeviationLocalGridPropertiesNorthingEasting);

@@ -179,7 +179,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             /// The linework role depends on the point's place in the feature, which is why Index is
             /// passed rather than read from the point.
             /// </summary>
-            public override string LineworksRole => Point.LineworkRole(Feature, Index).ToDisplayLineworksRole();
+            public override string LineworksRole => DisplayLineworksRole.ToDisplayLineworksRole(Point.LineworkRole(Feature, Index));
 
             public override IPoint3 LocalPosition => extendedPosition.Value.LocalGridPosition;
 
@@ -234,7 +234,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             public override double GeoidSeparation => extended.Value.Position.GeoidSeparation;
 
-            public override string LineworksRole => Point.LineworkRole(Feature, Index).ToDisplayLineworksRole();
+            public override string LineworksRole => DisplayLineworksRole.ToDisplayLineworksRole(Point.LineworkRole(Feature, Index));
 
             public override IPoint3 LocalPosition => extended.Value.Position.LocalGridPosition;
 

@@ -170,7 +170,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 selectSourceFlyout = new SelectTechnicalPointFlyoutViewModel();
                 UpdateSourcePointFilter(instrumentSetup);
 
-                list.Add(GetPropertyDefinition(nameof(ITPSInstrumentSetup.TechnicalPointSource)));
+                list.Add(GetPropertyDefinition("TechnicalPointSource"));
                 var flyout = new EnhancedFlyout { Title = Resources.FlyoutTitle_SelectPositionSource };
                 // The flyout is registered under the TechnicalPoint key, because
                 // HandleAcceptedFlyout matches on that id, not on TechnicalPointSource. The flyout
@@ -186,17 +186,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // If both ID and source are editable, one combined editor is used. It is offered
                 // only when the setup method is not Manual; otherwise the read-only branch below
                 // applies.
-                list.Add(GetPropertyDefinition(nameof(ITPSInstrumentSetup.TechnicalPointCombined)));
+                list.Add(GetPropertyDefinition("TechnicalPointCombined"));
                 var flyout = new EnhancedFlyout { Title = Resources.FlyoutTitle_SelectPositionSource };
                 RegisterPropertyFlyout(nameof(ITPSInstrumentSetup.TechnicalPoint), flyout, selectSourceFlyout, list[0]);
             }
             else
             {
-                list.Add(GetPropertyDefinition(nameof(ITPSInstrumentSetup.TechnicalPointReadOnly)));
+                list.Add(GetPropertyDefinition("TechnicalPointReadOnly"));
             }
 
             // Create a read-write property for position.
-            list.AddRange(GetPropertyDefinitions(nameof(ITPSInstrumentSetup.Position)));
+            list.AddRange(GetPropertyDefinitions("Position"));
 
             // The station height entry is found by its localized display name. Renaming that
             // resource stops the read-only flag from being applied.
@@ -208,13 +208,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // mode. Later code that touches these fields must tolerate them staying null.
             if (IsCreateObjectMode == false)
             {
-                ordinateProperties = GetPropertyDefinitions(nameof(TPSInstrumentSetupViewModel.Ordinates));
+                ordinateProperties = GetPropertyDefinitions("Ordinates");
                 // The first two ordinate definitions are taken as easting and then northing.
                 // UpdateCoordinateOrder relies on this when it reorders them.
                 stationEastingProperty = ordinateProperties[0];
                 stationNorthingProperty = ordinateProperties[1];
-                stationGeoidSeparationProperty = GetPropertyDefinition(nameof(TPSInstrumentSetupViewModel.StationGeoidSeparation));
-                stationEllipsoidalHeightProperty = GetPropertyDefinition(nameof(TPSInstrumentSetupViewModel.StationEllipsoidalHeight));
+                stationGeoidSeparationProperty = GetPropertyDefinition("StationGeoidSeparation");
+                stationEllipsoidalHeightProperty = GetPropertyDefinition("StationEllipsoidalHeight");
 
                 // The isCreateObjectMode flag is always false here, because this block runs only
                 // outside create mode.
@@ -225,7 +225,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 list.Add(stationGeoidSeparationProperty);
             }
 
-            var deltaProperty = GetPropertyDefinition(nameof(TPSInstrumentSetupViewModel.DeltaOrdinates));
+            var deltaProperty = GetPropertyDefinition("DeltaOrdinates");
             list.Add(deltaProperty);
 
             if (viewModel.SetupApplication != null && viewModel.SetupApplication.SetupMethod == TPSSetupMethod.ResectionHorizontalVerticalOrientToObject)
@@ -234,7 +234,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 var transformationViewModel = new OrientToObjectTransformationParamFlyoutViewModel(DocumentContext, viewModel.SetupApplication);
                 // The transformation flyout is attached to the delta entry and is shown only for
                 // the orient-to-object resection method.
-                RegisterPropertyFlyout(nameof(TPSInstrumentSetupViewModel.OrientToObjectTransformation), transformationFlyout, transformationViewModel, deltaProperty);
+                RegisterPropertyFlyout("OrientToObjectTransformation", transformationFlyout, transformationViewModel, deltaProperty);
             }
 
             if (instrumentSetup.SetupApplication != null)
@@ -270,7 +270,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                 if (instrumentSetup.SetupApplication.SetupMethod != TPSSetupMethod.Unknown)
                 {
-                    list.Add(GetPropertyDefinition(nameof(TPSInstrumentSetupViewModel.ComputationMode)));
+                    list.Add(GetPropertyDefinition("ComputationMode"));
                 }
 
                 if (instrumentSetup.SetupApplication.SetupMethod == TPSSetupMethod.ResectionHorizontal ||
@@ -280,7 +280,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     if (instrumentSetup.OrientationAzimuthSource == OrientationAzimuthSource.FirstMeasurement)
                     {
                         // Create "Azimuth" and/or "Elevation" property if we are in Horizontal Resection Mode and auto azimuth compute is set.
-                        list.Add(GetPropertyDefinition(nameof(TPSInstrumentSetup.OrientationAzimuthElevation)));
+                        list.Add(GetPropertyDefinition("OrientationAzimuthElevation"));
                     }
                 }
 
@@ -311,7 +311,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     var properties = GetPropertyDefinitions(nameof(TPSInstrumentSetupViewModel.TechnicalPoint));
                     list.AddRange(properties);
 
-                    var targetPropDefs = GetPropertyDefinitions(nameof(TPSInstrumentSetupViewModel.TechnicalPointTargetIdFirstObservation));
+                    var targetPropDefs = GetPropertyDefinitions("TechnicalPointTargetIdFirstObservation");
                     // Like the station ordinates, index 0 is easting and index 1 is northing for
                     // the coordinate-order swap.
                     targetEastingProperty = targetPropDefs[0];
@@ -319,8 +319,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                     list.AddRange(targetPropDefs);
 
-                    targetGeoidSeparationProperty = GetPropertyDefinition(nameof(TPSInstrumentSetupViewModel.TargetGeoidSeparationFirstObservation));
-                    targetEllipsoidalHeightProperty = GetPropertyDefinition(nameof(TPSInstrumentSetupViewModel.TargetEllipsoidalHeightFirstObservation));
+                    targetGeoidSeparationProperty = GetPropertyDefinition("TargetGeoidSeparationFirstObservation");
+                    targetEllipsoidalHeightProperty = GetPropertyDefinition("TargetEllipsoidalHeightFirstObservation");
 
                     list.Add(targetEllipsoidalHeightProperty);
                     list.Add(targetGeoidSeparationProperty);
@@ -331,10 +331,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     var flyout = new EnhancedFlyout { Title = Resources.FlyoutTitle_SelectTargetPoint };
                     // This flyout is registered under OrientationExpectedAzimuth, the id that
                     // HandleAcceptedFlyout uses to set the first observation's TargetSource.
-                    RegisterPropertyFlyout(nameof(TPSInstrumentSetupViewModel.OrientationExpectedAzimuth), flyout, selectTargetFlyout, properties[0]);
+                    RegisterPropertyFlyout("OrientationExpectedAzimuth", flyout, selectTargetFlyout, properties[0]);
 
                     // Create Ordinates PropertyDefinitions for Target coordinates of first observation.
-                    var targetOrdinateProperties1 = GetPropertyDefinitions(nameof(TPSInstrumentSetupViewModel.TargetOrdinatesFirstObservation));
+                    var targetOrdinateProperties1 = GetPropertyDefinitions("TargetOrdinatesFirstObservation");
                     foreach (var pd in targetOrdinateProperties1)
                     {
                         // The first observation's target ordinates are shown for reference only;
@@ -346,15 +346,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 }
                 else
                 {
-                    list.AddRange(GetPropertyDefinitions(nameof(TPSInstrumentSetupViewModel.OrientationExpectedAzimuth)));
+                    list.AddRange(GetPropertyDefinitions("OrientationExpectedAzimuth"));
 
-                    var targetPropDefs = GetPropertyDefinitions(nameof(TPSInstrumentSetupViewModel.TechnicalPointTargetIdFirstObservation));
+                    var targetPropDefs = GetPropertyDefinitions("TechnicalPointTargetIdFirstObservation");
                     targetEastingProperty = targetPropDefs[0];
                     targetNorthingProperty = targetPropDefs[1];
                     list.AddRange(targetPropDefs);
 
-                    targetGeoidSeparationProperty = GetPropertyDefinition(nameof(TPSInstrumentSetupViewModel.TargetGeoidSeparationFirstObservation));
-                    targetEllipsoidalHeightProperty = GetPropertyDefinition(nameof(TPSInstrumentSetupViewModel.TargetEllipsoidalHeightFirstObservation));
+                    targetGeoidSeparationProperty = GetPropertyDefinition("TargetGeoidSeparationFirstObservation");
+                    targetEllipsoidalHeightProperty = GetPropertyDefinition("TargetEllipsoidalHeightFirstObservation");
 
                     list.Add(targetEllipsoidalHeightProperty);
                     list.Add(targetGeoidSeparationProperty);
@@ -370,7 +370,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             if (IsCreateObjectMode == false)
             {
-                imageProperties = GetPropertyDefinitions(nameof(TPSInstrumentSetup.Images));
+                imageProperties = GetPropertyDefinitions("Images");
                 // Image entries start hidden. RefreshImages loads their content in the background.
                 PropertyViewModel.SetPropertyVisibility(imageProperties, false);
                 list.AddRange(imageProperties);
@@ -379,9 +379,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // The wizard button is added only when a TPS processing license can be checked out.
             if (LicenseManager.Instance.TryCheckOut(Product.Features.Processing_TPS))
             {
+#if OTHER_DOMAIN_VERSION
                 RegisterCategoryButton(ApplicationCommand.Create(Commands.Commands.TPSInstrumentSetupOpen, false),
                     new TPSInstrumentSetupParameters(DocumentContext, new[] { ObjectProvider<TPSInstrumentSetup>.TryCreate(viewModel.BoxedObject) }),
                     2, null, Resources.Tooltip_OpenSetupWizard);
+#endif
             }
 
             if (instrumentSetup.SetupApplication != null)
@@ -448,7 +450,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     // current value again.
                     instrumentSetupViewModel.NotifyOfPropertyChange(nameof(TPSInstrumentSetupViewModel.TechnicalPoint));
                 }
-                else if (string.Equals(flyoutId, nameof(TPSInstrumentSetupViewModel.OrientationExpectedAzimuth)))
+                else if (string.Equals(flyoutId, "OrientationExpectedAzimuth"))
                 {
                     var tp = (SelectTechnicalPointFlyoutViewModel)viewModel;
 
@@ -560,9 +562,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var colorValueSource = viewModel.ColorValueSource as SelectorValueSource?;
 
             if (setupStyle == null)
-                return colorValueSource == SelectorValueSource.Custom;
+                return Equals(colorValueSource, SelectorValueSource.Custom);
 
-            if (colorValueSource == SelectorValueSource.Custom)
+            if (Equals(colorValueSource, SelectorValueSource.Custom))
                 return setupStyle.StrokeColor != viewModel.SelectedColor;
 
             return true;
@@ -732,7 +734,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (viewModel?.TechnicalPoint != null &&
                 viewModel.IsPositionReadOnly == false &&
                 viewModel.SetupApplicationMethod() != TPSSetupMethod.Manual &&
-                Alrinor.Sprout.Extensions.ArrayExtensions.Contains(WritablePointRoles, viewModel.TechnicalPoint.PointRole))
+                System.Linq.Enumerable.Contains(WritablePointRoles, viewModel.TechnicalPoint.PointRole))
             {
                 foreach (var pd in ordinateProperties)
                 {
@@ -908,7 +910,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 ISetupStyle style = viewModel.SetupStyle;
                 var colorValueSource = viewModel.ColorValueSource as SelectorValueSource?;
 
-                if (style == null && colorValueSource == SelectorValueSource.Custom)
+                if (style == null && Equals(colorValueSource, SelectorValueSource.Custom))
                 {
                     style = new SetupStyle { StrokeColor = setupViewModel.SelectedColor };
                     // A Custom color without a style creates one, so the check below passes and
@@ -919,7 +921,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 if (style == null)
                     return;
 
-                if (colorValueSource == SelectorValueSource.Custom)
+                if (Equals(colorValueSource, SelectorValueSource.Custom))
                 {
                     viewModel.SetupStyle.StrokeColor = viewModel.SelectedColor;
                 }

@@ -96,7 +96,7 @@ internal class LayerPresenter : EntityPresenter<ILayer>
         // Map layers hide the line-style row; the rest of the Features definitions stay.
         if (this.layerViewModel.LayerKind == LayerKind.MapLayer)
         {
-            var lineStylePd = list.FindIndex(pd => SproutPropertyDefinion.GetKey(pd) == ResourceKeys.LineStyle);
+            var lineStylePd = list.FindIndex(pd => SproutPropertyDefinion.GetKey(pd) == PropertyDefinitionKeys.LineStyle);
             if (lineStylePd >= 0)
             {
                 list.RemoveAt(lineStylePd);

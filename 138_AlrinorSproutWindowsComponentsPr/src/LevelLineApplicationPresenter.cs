@@ -50,8 +50,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var result = this.GetPropertyDefinitions(levelLineMethod == LevelMethod.Height ? "GroupName_LevelLineWithHeight" : "GroupName_LevelLineWithoutHeight");
             // Both pickers list only points with an orthometric height in the active project. They
             // are rebuilt every time the definitions are rebuilt.
+#if OTHER_DOMAIN_VERSION
             this.selectStartPointFlyout = new SelectTechnicalPointFlyoutViewModel(p => p.HasOrthometricHeight(this.ActiveProject));
             this.selectEndPointFlyout = new SelectTechnicalPointFlyoutViewModel(p => p.HasOrthometricHeight(this.ActiveProject));
+#endif
             // Without the levelling processing licence, the definitions are shown without flyouts
             // or the wizard button.
             if(!LicenseManager.Instance.TryCheckOut(Product.Features.Processing_Level))
@@ -86,6 +88,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 default:
                     // Any method other than height gets a wizard button instead of point pickers.
                     // The button's parameters carry this single levelling line.
+#if OTHER_DOMAIN_VERSION
                     this.RegisterCategoryButton(
                         ApplicationCommand.Create(ApplicationCommandActions.Processing.Wizards.LongitudinalLevelLine.OpenLongitudinalLevelLineProcessingWizard, false),
                         new LevelLineApplicationParameters(
@@ -94,6 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         1,
                         null,
                         Resources.Tooltip_OpenLevelLineProcessingWizard);
+#endif
                     break;
             }
             return result;

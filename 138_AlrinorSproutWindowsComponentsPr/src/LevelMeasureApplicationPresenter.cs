@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             // All rows are derived from the strip points property name; this presenter adds
             // nothing conditional.
-            return this.GetPropertyDefinitions(LevelMeasureApplication.PropertyNames.StripPoints);
+            return this.GetPropertyDefinitions(PropertyDefinitionKeys.StripPoints);
         }
     }
 }

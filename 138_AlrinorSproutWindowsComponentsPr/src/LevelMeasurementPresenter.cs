@@ -700,7 +700,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         private void UpdateCoordinateOrder(ProjectSettings settings)
         {
-            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EN)
+            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastingNorthing)
                 EntityPresenter<ILevelMeasurement>.EnsurePropertyOrder(this.eastingProperty, this.northingProperty);
             else
                 EntityPresenter<ILevelMeasurement>.EnsurePropertyOrder(this.northingProperty, this.eastingProperty);
@@ -716,7 +716,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (activeDisplayKind == QualityDisplayManager.QualityDisplayKind.StandardDeviation)
             {
                 this.PropertyViewModel.SetPropertyVisibility(this.coordinateQualityProperties, false);
-                if (this.DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder == CoordinateOrder.EN)
+                if (this.DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder == CoordinateOrder.EastingNorthing)
                 {
                     this.PropertyViewModel.SetPropertyVisibility(this.standardDeviationPropertiesEastingNorthing, true);
                     this.PropertyViewModel.SetPropertyVisibility(this.standardDeviationPropertiesNorthingEasting, false);

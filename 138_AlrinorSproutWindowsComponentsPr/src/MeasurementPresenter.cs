@@ -256,7 +256,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			{
 				definitions.AddRange(GetPropertyDefinitions("ReducedMeasurement"));
 				var flyout = new EnhancedFlyout { Title = Resources.FlyoutTitle_ReducedMeasurement };
-				RegisterCategoryFlyout(Category.Target, flyout, new ReducedMeasurementFlyoutViewModel((ITPSReducedMeasurement)entity, this.DocumentContext), 1, "SlopeAngle", null);
+				RegisterCategoryFlyout(PropertyDefinitionKeys.Target, flyout, new ReducedMeasurementFlyoutViewModel((ITPSReducedMeasurement)entity, this.DocumentContext), 1, "SlopeAngle", null);
 			}
 			
 			//Setting up the coordinate properties
@@ -508,7 +508,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 			measurementViewModel = (TPSMeasurementViewModel)ViewModel;
 
+#if OTHER_DOMAIN_VERSION
 			RefreshReflectors();
+#endif
 
 			// A selection from an adjustment result in read-only mode disables editing.
 			var result = DocumentContext.SelectionManager.SelectedItems?.FirstOrDefault()?.SelectionExtension as AdjustmentResultSelectionExtension;
@@ -770,8 +772,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			if (!((IMetadataProvider)viewModel.Correction).IsTransient() &&
 				this.DocumentContext.QueryCache.TPSCorrectionToTPSMeasurement[measurementViewModel.Correction].Count > 1)
 			{
+#if OTHER_DOMAIN_VERSION
 				measurementViewModel.Correction = (ITPSCorrection)SproutDomainViewModel.TryBox<TPSCorrectionViewModel>(
 					new TPSCorrection(measurementViewModel.Correction), measurementViewModel.BoxingContext);
+#endif
 			}
 		}
 
@@ -788,7 +792,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 		{
 			var displayOrder = settings.CoordinateSystemSettings.CoordinateOrder;
 			// XFirst puts easting before northing. Any other order puts northing first.
-			if (displayOrder == CoordinateOrder.XFirst)
+			if (displayOrder == CoordinateOrder.EastingNorthing)
 			{
 				EnsurePropertyOrder(eastingProperty, northingProperty);
 				return;
@@ -812,7 +816,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 				// The standard deviation group shown follows the coordinate order. Any order other
 				// than XFirst uses the northing-first rows.
-				if (this.DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder != CoordinateOrder.XFirst)
+				if (this.DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder != CoordinateOrder.EastingNorthing)
 				{
 					PropertyViewModel.SetPropertyVisibility(standardDeviationPropertiesEastingNorthing, false);
 					PropertyViewModel.SetPropertyVisibility(standardDeviationPropertiesNorthingEasting, true);

@@ -140,11 +140,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             this.meshViewModel.Surface = this.surfaceViewModel;
 
             // Collect surface common parameters
-            runDefinitions.AddRange(this.GetPropertyDefinitions(ResourceCategories.ResourceCategory_MeshAppearance));
+            runDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.ResourceCategory_MeshAppearance));
 
             if (!surface.IsIndividualColored())
             {
-                runDefinitions.AddRange(this.GetPropertyDefinitions(ResourceCategories.ResourceCategory_Color));
+                runDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.ResourceCategory_Color));
 
                 this.surfaceShadingColorPropertyDefinition = runDefinitions.FirstOrDefault(pd => pd.DisplayName.Equals(Resources.PropertyDefinitionName_ShadingColor));
                 // Shading color is shown only for a fixed color mode or when there is no schema;
@@ -161,7 +161,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // Collect surface scan meshing parameters
 
-            var scanMeshingDefinitions = this.GetPropertyDefinitions(ResourceCategories.ResourceCategory_Scan);
+            var scanMeshingDefinitions = this.GetPropertyDefinitions(PropertyDefinitionKeys.ResourceCategory_Scan);
             runDefinitions.AddRange(scanMeshingDefinitions);
             // When the meshing method is not supported, the scan input and method rows are removed
             // by display name; when it is supported and scan points exist, the options for the
@@ -188,17 +188,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 if (surface.MeshingMethod == MeshingMethod.TinMesher)
                 {
-                    runDefinitions.AddRange(this.GetPropertyDefinitions(ResourceCategories.ResourceCategory_MeshingTinMesher));
+                    runDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.ResourceCategory_MeshingTinMesher));
                 }
                 else if (surface.MeshingMethod == MeshingMethod.UnconstrainedDelaunay)
                 {
-                    runDefinitions.AddRange(this.GetPropertyDefinitions(ResourceCategories.ResourceCategory_MeshingProDelaunay));
+                    runDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.ResourceCategory_MeshingProDelaunay));
                 }
             }
 
             // Collect surface mesh parameters
-            runDefinitions.AddRange(this.GetPropertyDefinitions(ResourceCategories.ResourceCategory_Modification));
-            runDefinitions.AddRange(this.GetPropertyDefinitions(ResourceCategories.ResourceCategory_Statistics));
+            runDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.ResourceCategory_Modification));
+            runDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.ResourceCategory_Statistics));
             // Validations raised by referenced features are cleared each time the grid is rebuilt.
             if (surface.References != null)
             {
@@ -252,12 +252,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 // Interpolation is offered only when an orthophoto processing mode other than None
                 // is set.
-                runDefinitions.Add(this.GetPropertyDefinition(ResourceCategories.ResourceCategory_OrthophotoProcessingMode));
+                runDefinitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.ResourceCategory_OrthophotoProcessingMode));
 
                 var extendedSurface = (this.surfaceViewModel?.Extended as ExtendedSurface);
                 if (extendedSurface != null && extendedSurface.OrthophotoProcessingMode != ProcessingMode.None)
                 {
-                    runDefinitions.Add(this.GetPropertyDefinition(ResourceCategories.ResourceCategory_OrthophotoInterpolationMethod));
+                    runDefinitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.ResourceCategory_OrthophotoInterpolationMethod));
                 }
             }
 

@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         /// </summary>
         public override List<PropertyDefinition> GetPropertyDefinitions()
         {
-            var definitions = this.GetPropertyDefinitions(Dom.IOperationAuditLogEntry.PropertyNames.Tapeline);
+            var definitions = this.GetPropertyDefinitions(PropertyDefinitionKeys.Tapeline);
 
             // A view model of another type, or a failed extension, leaves extended null and the
             // image row is omitted.
@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // With no image store there is nothing to display, so the image row is left out.
             if (extended != null && extended.ImageDataStoreKind != ImageDataStoreKind.None)
             {
-                definitions.Add(this.GetPropertyDefinition(nameof(ExtendedOperationAuditLogEntry.Image)));
+                definitions.Add(this.GetPropertyDefinition("Image"));
             }
 
             return definitions;

@@ -295,7 +295,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         /// </summary>
         protected override void EnsurePropertyGridVisible()
         {
-            DockPaneManagerProvider.Instance.SetPaneVisibility(Dockable.PropertyGrid.Id, true, true);
+            DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.PropertyGridPaneKey, true, true);
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             TechnicalPoint point = new TechnicalPoint
                                    {
                                        Position = new Position(selectedPoint.Position),
-                                       PointRole = PointRole.ControlPoint,
+                                       PointRole = PointRole.Control,
                                        DataSource = DataSource.UserEntered,
                                        DateTime = DateTime.Now
                                    };
@@ -466,7 +466,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var position = point.Position;
             // Only the copy's position is changed here, because the position was cloned with new
             // Position above.
-            if (position.Quality != null && selectedPoint.PointRole == PointRole.CrossSectionConstructionPoint)
+            if (position.Quality != null && selectedPoint.PointRole == PointRole.CrossSectionConstruction)
             {
                 //
                 // remove quality so adjustments are updated
@@ -492,7 +492,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         private void OnDockPaneStateChanged(object sender, PaneStateChangedEventArgs e)
         {
-            if (e.PaneKey != Dockable.PropertyGrid.Id)
+            if (e.PaneKey != DockPaneKeys.PropertyGridPaneKey)
             {
                 return;
             }
@@ -545,7 +545,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             TechnicalPoint point = new TechnicalPoint
                                    {
                                        Position = new Position(CoordinateReferenceSystem.LocalGrid, selectedScan.PickedPoint),
-                                       PointRole = PointRole.ControlPoint,
+                                       PointRole = PointRole.Control,
                                        AbstractPoint = new AbstractPoint(activeProject.NameBuilder.CreateNewPointId(null)),
                                        DataSource = DataSource.UserEntered,
                                        DateTime = DateTime.Now
@@ -779,7 +779,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // user edits it in the grid.
             TechnicalPoint reflectorlessPoint = new TechnicalPoint
                                                 {
-                                                    Position = new Position(0, 0, 0, DimensionKind.Horizontal)
+                                                    Position = new Position(0, 0, 0, DimensionKind.XY)
                                                                {
                                                                    CRS = CoordinateReferenceSystem.LocalGrid
                                                                },
@@ -900,7 +900,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                                                 Position = new Position
                                                            {
                                                                CRS = CoordinateReferenceSystem.LocalGrid,
-                                                               Dimension = DimensionKind.Planimetric,
+                                                               Dimension = DimensionKind.XY,
                                                                Quality = new Quality
                                                                          {
                                                                              MeanError = double.NaN,

@@ -79,15 +79,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			}
 
 			List<PropertyDefinition> propertyDefs = new List<PropertyDefinition>();
-			PropertyDefinition nameDefinition = GetPropertyDefinition(PropertyIdentifiers.Name);
+			PropertyDefinition nameDefinition = GetPropertyDefinition(PropertyDefinitionKeys.Name);
 			nameDefinition.IsReadOnly = projectionViewModel.IsPredefined;
 			propertyDefs.Add(nameDefinition);
-			propertyDefs.Add(GetPropertyDefinition(ExtendedEntityProperty.IsProtected));
+			propertyDefs.Add(GetPropertyDefinition(PropertyDefinitionKeys.IsProtected));
 			// While creating an object, a non-Custom kind is picked from the predefined list;
 			// otherwise the raw kind is edited directly.
-			propertyDefs.Add(IsCreateObjectMode && projectionViewModel.ProjectionKind != ProjectionKind.Custom
-				? GetPropertyDefinition(PropertyIdentifiers.PredefinedProjection)
-				: GetPropertyDefinition(ProjectionProp.ProjectionKind));
+			propertyDefs.Add(IsCreateObjectMode && projectionViewModel.ProjectionKind != ProjectionKind.Customized
+				? GetPropertyDefinition(PropertyDefinitionKeys.PredefinedProjection)
+				: GetPropertyDefinition(PropertyDefinitionKeys.ProjectionKind));
 
 			falseEastingNorthingDefinitions = new List<PropertyDefinition>();
 
@@ -96,13 +96,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			var coordinateOrder = DocumentContext.CoordinateSystemSettings?.Current.CoordinateOrder;
 			if (coordinateOrder.HasValue && coordinateOrder == CoordinateOrder.YX)
 			{
-				falseEastingNorthingDefinitions.Add(GetPropertyDefinition(PropertyIdentifiers.FalseEasting));
-				falseEastingNorthingDefinitions.Add(GetPropertyDefinition(PropertyIdentifiers.FalseNorthing));
+				falseEastingNorthingDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.FalseEasting));
+				falseEastingNorthingDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.FalseNorthing));
 			}
 			else
 			{
-				falseEastingNorthingDefinitions.Add(GetPropertyDefinition(PropertyIdentifiers.FalseNorthing));
-				falseEastingNorthingDefinitions.Add(GetPropertyDefinition(PropertyIdentifiers.FalseEasting));
+				falseEastingNorthingDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.FalseNorthing));
+				falseEastingNorthingDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.FalseEasting));
 			}
 
 			propertyDefs.AddRange(falseEastingNorthingDefinitions);
@@ -114,37 +114,37 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 			// Every group is added to the grid regardless of kind; visibility, not membership,
 			// decides what the user sees, so switching kind needs no rebuild of the definitions.
-			paramCassiniSoldner = GetPropertyDefinitions(ProjectionPropertiesNames.CassiniSoldnerOriginCoordinateGroup);
+			paramCassiniSoldner = GetPropertyDefinitions(PropertyDefinitionKeys.CassiniSoldnerOriginCoordinateGroup);
 			propertyDefs.AddRange(paramCassiniSoldner);
 
-			paramDoubleStereographic = GetPropertyDefinitions(ProjectionPropertiesNames.DoubleStereographicOriginCoordinateGroup);
+			paramDoubleStereographic = GetPropertyDefinitions(PropertyDefinitionKeys.DoubleStereographicOriginCoordinateGroup);
 			propertyDefs.AddRange(paramDoubleStereographic);
 
-			paramLambert = GetPropertyDefinitions(ProjectionPropertiesNames.LambertOriginCoordinateGroup);
+			paramLambert = GetPropertyDefinitions(PropertyDefinitionKeys.LambertOriginCoordinateGroup);
 			propertyDefs.AddRange(paramLambert);
 
-			paramLambert2 = GetPropertyDefinitions(ProjectionPropertiesNames.Lambert2OriginCoordinateGroup);
+			paramLambert2 = GetPropertyDefinitions(PropertyDefinitionKeys.Lambert2OriginCoordinateGroup);
 			propertyDefs.AddRange(paramLambert2);
 
-			paramMercator = GetPropertyDefinitions(ProjectionPropertiesNames.MercatorOriginCoordinateGroup);
+			paramMercator = GetPropertyDefinitions(PropertyDefinitionKeys.MercatorOriginCoordinateGroup);
 			propertyDefs.AddRange(paramMercator);
 
-			paramObliqueMercator = GetPropertyDefinitions(ProjectionPropertiesNames.ObliqueMercatorOriginCoordinateGroup);
+			paramObliqueMercator = GetPropertyDefinitions(PropertyDefinitionKeys.ObliqueMercatorOriginCoordinateGroup);
 			propertyDefs.AddRange(paramObliqueMercator);
 
-			paramPolarStereographic = GetPropertyDefinitions(ProjectionPropertiesNames.PolarStereographicOriginCoordinateGroup);
+			paramPolarStereographic = GetPropertyDefinitions(PropertyDefinitionKeys.PolarStereographicOriginCoordinateGroup);
 			propertyDefs.AddRange(paramPolarStereographic);
 
-			paramRectifiedSkewedOrthometric = GetPropertyDefinitions(ProjectionPropertiesNames.RectifiedSkewedOrthometricOriginCoordinateGroup);
+			paramRectifiedSkewedOrthometric = GetPropertyDefinitions(PropertyDefinitionKeys.RectifiedSkewedOrthometricOriginCoordinateGroup);
 			propertyDefs.AddRange(paramRectifiedSkewedOrthometric);
 
-			paramTransverseMercator = GetPropertyDefinitions(ProjectionPropertiesNames.TransverseMercatorOriginCoordinateGroup);
+			paramTransverseMercator = GetPropertyDefinitions(PropertyDefinitionKeys.TransverseMercatorOriginCoordinateGroup);
 			propertyDefs.AddRange(paramTransverseMercator);
 
-			paramTransverseMercatorSrs = GetPropertyDefinitions(ProjectionPropertiesNames.TransverseMercatorSrsOriginCoordinateGroup);
+			paramTransverseMercatorSrs = GetPropertyDefinitions(PropertyDefinitionKeys.TransverseMercatorSrsOriginCoordinateGroup);
 			propertyDefs.AddRange(paramTransverseMercatorSrs);
 
-			paramUtm = GetPropertyDefinitions(ProjectionPropertiesNames.UtmOriginCoordinateGroup);
+			paramUtm = GetPropertyDefinitions(PropertyDefinitionKeys.UtmOriginCoordinateGroup);
 			propertyDefs.AddRange(paramUtm);
 
 			// Visibility must be set after all group fields are assigned, because it touches each
@@ -170,7 +170,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			// Predefined projections and Custom projections can be neither applied nor created
 			// from this panel; before GetPropertyDefinitions has run, projectionViewModel is null
 			// and both are refused too.
-			if (projectionViewModel.IsPredefined || projectionViewModel.ProjectionKind == ProjectionKind.Custom)
+			if (projectionViewModel.IsPredefined || projectionViewModel.ProjectionKind == ProjectionKind.Customized)
 			{
 				return false;
 			}
@@ -247,12 +247,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				case ProjectionKind.CassiniSoldner:
 				case ProjectionKind.PolarStereographic:
 				case ProjectionKind.TransverseMercator:
-				case ProjectionKind.TransverseMercatorSrs:
+				case ProjectionKind.TransverseMercatorSRS:
 				case ProjectionKind.RectifiedSkewedOrthometric:
 					PropertyViewModel.SetVisibility(falseEastingNorthingDefinitions, true);
 					return;
 				case ProjectionKind.Utm:
-				case ProjectionKind.Custom:
+				case ProjectionKind.Customized:
 				default:
 					PropertyViewModel.SetVisibility(falseEastingNorthingDefinitions, false);
 					return;
@@ -305,7 +305,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				case ProjectionKind.TransverseMercator:
 					PropertyViewModel.SetVisibility(paramTransverseMercator, true);
 					return;
-				case ProjectionKind.TransverseMercatorSrs:
+				case ProjectionKind.TransverseMercatorSRS:
 					PropertyViewModel.SetVisibility(paramTransverseMercatorSrs, true);
 					return;
 

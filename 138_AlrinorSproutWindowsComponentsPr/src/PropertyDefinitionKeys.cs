@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 	/// lookups stop matching. Lookups compare the exact text, so the spelling of a value matters
 	/// more than the member name.
 	/// </summary>
-	public static class PropertyDefinitionKeys
+	public static partial class PropertyDefinitionKeys
 	{
 		/// <summary>
 		/// Check road keys use the "pdCheckRoad" prefix with no separator. Road stakeout keys use

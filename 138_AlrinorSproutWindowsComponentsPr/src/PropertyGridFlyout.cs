@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       // Only the flyout is checked; a null id or view model is stored unchanged.
       if (flyout == null)
       {
-        throw new ArgumentNullException(Resources.Text.PropertyGridFlyout_CTor_FlyoutNull);
+        throw new ArgumentNullException(Properties.Resources.PropertyGridFlyout_CTor_FlyoutNull);
       }
 
       this.enhancedFlyout = flyout;
@@ -146,7 +146,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         return this.viewModel;
       }
 
-      private set
+      internal set
       {
         this.viewModel = value;
       }

@@ -46,13 +46,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             IEntityPresenter presenter = FindPresenter(propertyGridItem);
 
-            EntityRepresentation representation = presenter != null ? presenter.GetRepresentation(propertyGridItem, ActivePerspective) : null;
+            EntityRepresentation representation = presenter != null ? presenter.GetEntityRepresentation(propertyGridItem, ActivePerspective) : null;
 
             // Both values are cleared when no presenter or representation is found, so stale image
             // and colour from an earlier binding do not remain.
             propertyGridItem.ImageKey = representation != null ? representation.ImageKey : null;
+#if OTHER_DOMAIN_VERSION
             propertyGridItem.Foreground = representation != null ? representation.Foreground : null;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             // Root items have only the presenter representation; overlay images apply only to
             // child items.
             if (propertyGridItem.ParentItem == null)
@@ -88,6 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 propertyGridItem.ImageKey = NotificationCenter.Instance.GetOverlayedImageKey(DocumentContext, identifyable, propertyGridItem.PropertyName);
             }
+#endif
         }
 
         void IHandle<EscPressedEventArgs>.Handle(EscPressedEventArgs message)
@@ -260,11 +264,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 // The Name property of a design file entity is never changed by this call: nulling
                 // the definition makes the inner overload return without touching it.
+#if OTHER_DOMAIN_VERSION
                 if (presenter != null && presenter.Entity.ReferenceCategoryNumber == ReferenceCategoryNumbers.DesignFile &&
                     property.SortMemberPath == "Name")
                 {
                     property = null;
                 }
+#endif
 
                 this.SetPropertyVisibility(property, visible);
             });
@@ -431,8 +437,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Base activation runs first, then view hooks are attached; OnDeactivate removes them
             // in reverse before calling the base.
             base.OnActivate();
+#if OTHER_DOMAIN_VERSION
             EnableMouseWheelForwarding();
             RegisterAccordionMouseDownHandler();
+#endif
         }
 
         protected virtual void OnCreateOperationExecuted(IOperation operation)
@@ -442,13 +450,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 // Only CreateOperation results are selected; any other operation is logged and
                 // ignored.
-                Logger.Error(Strings.Message_WrongHandler);
+                Logger.Error(Properties.Resources.Message_WrongHandler);
 
                 return;
             }
 
             // Newly created objects become the selection, with this view model as sender.
-            this.SelectionManager.Select(this, new SelectedItem(createOperation.CreatedObject));
+            this.SelectionManager.Select(this, new SelectedItem(createOperation.Context.Entity));
         }
 
         /// <summary>
@@ -459,8 +467,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             // Handlers are removed and the grid detached before base deactivation, mirroring
             // OnActivate.
+#if OTHER_DOMAIN_VERSION
             UnregisterAccordionMouseDownHandler();
-            DetachPropertyGrid();
+#endif
+            ClearPropertyGrid();
             base.OnDeactivate(close);
         }
 
@@ -476,13 +486,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             List<SelectedItem> selectedItems;
             // Materialized here so the deferred UI-thread callback works on a fixed snapshot;
             // entries whose Item is null are dropped.
-            selectedItems = e.SelectedItems.Where(si => si.Item != null).ToList();
+            selectedItems = e.SelectedItems.Where(si => si.Value != null).ToList();
 
             // Loaded priority lets pending layout and binding work finish before buttons and
             // panels react to the new selection.
-            Execute.OnUIThreadAsync(() =>
+            Execute.BeginOnUIThread(() =>
             {
-                this.RefreshButtons(selectedItems);
+                this.RefreshCommands();
 
                 // Create mode is checked again because it may have been entered between the event
                 // and this deferred callback; buttons are still refreshed in that case, only the
@@ -492,7 +502,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     return;
                 }
 
-                CheckPanelState(selectedItems);
+                UpdateEntities(selectedItems);
             }, DispatcherPriority.Loaded);
         }
 

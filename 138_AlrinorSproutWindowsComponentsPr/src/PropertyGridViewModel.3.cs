@@ -46,6 +46,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       {
         // Single throws if a toggle holds no tagged button or more than one, so the null check
         // below never sees null.
+#if OTHER_DOMAIN_VERSION
         RadButton button = toggles[index].ChildrenOfType<RadButton>().Single(o => o.Tag as string == Alrinor.Sprout.Windows.Controls.Constants.Internal + "/Button");
 
         CategoryButton categoryButton;
@@ -69,9 +70,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         }
 
         button.CommandParameter = categoryButton.CommandParameter;
-        button.Command = categoryButton.ExecutionCommand;
+        button.Command = categoryButton.Command;
         button.Visibility = Visibility.Visible;
         button.Content = categoryButton.GetCategoryButtonOptionsBinding(button);
+#endif
       }
 
       // The flag is cleared even when toggles exist but none matched an entry. It stays set when
@@ -95,9 +97,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     /// </summary>
     protected void RefreshFlyoutTargetsAndAutomationIds()
     {
-      List<RadToggleButton> toggles = this.PropertyGrid.ChildrenOfType<RadToggleButton>().Where(r => r.Tag as string == Sprout.Windows.Controls.PropertyViewer.PropertyFlyoutButtonGrid).ToList();
-
       int index;
+
+#if OTHER_DOMAIN_VERSION
+      List<RadToggleButton> toggles = this.PropertyGrid.ChildrenOfType<RadToggleButton>().Where(r => r.Tag as string == Sprout.Windows.Controls.PropertyViewer.PropertyFlyoutButtonGrid).ToList();
 
       for (index = 0; index < toggles.Count; ++index)
       {
@@ -132,7 +135,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
           continue;
         }
 
-        flyout.Target = toggle;
+        flyout.FlyoutPlacementTarget = toggle;
 
         if (button.Command != Alrinor.Sprout.Windows.Controls.Commands.OpenCategoryFlyout)
         {
@@ -151,6 +154,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         // headers share the same id.
         button.SetValue(AutomationProperties.AutomationIdProperty, Sprout.Windows.Controls.PropertyViewer.FlyoutToggle + (name == null ? string.Empty : name.ToCamel()));
       }
+#endif
 
       List<PropertyGridField> fields = this.PropertyGrid.ChildrenOfType<PropertyGridField>().ToList();
 
@@ -171,7 +175,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
           continue;
         }
 
-        keyValuePair.Value.Target = fields[index];
+        keyValuePair.Value.FlyoutPlacementTarget = fields[index];
       }
 
       // Cleared only after both toggle buttons and property flyouts are refreshed.
@@ -283,6 +287,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       }
     }
 
+#if OTHER_DOMAIN_VERSION
     private static Alrinor.Sprout.Windows.Controls.UsageKind ToUsageKind(object imageKey)
     {
       // The cast throws if imageKey is a non-string. Null or empty maps to Default, and so does
@@ -310,6 +315,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       return Alrinor.Sprout.Windows.Controls.UsageKind.Default;
     }
 
+#endif
     private void CanOpenPropertyFlyout(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e)
     {
       // Defaults to false, so other commands and a missing presenter both disable execution.
@@ -319,7 +325,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       {
         if (e.Command == Alrinor.Sprout.Windows.Controls.Commands.OpenPropertyFlyout)
         {
-          e.CanExecute = this.ActivePresenter.CanCreateFlyout((string)e.Parameter);
+          e.CanExecute = this.ActivePresenter.CanOpenPropertyFlyout((string)e.Parameter);
         }
       }
     }

@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var propertyGrid = PropertyGrid;
             if (propertyGrid == null) return;
 
-            var presenter = PropertyGrid.ChildrenOfType<PropertyGridPresenter>().FirstOrDefault();
+            var presenter = PropertyGrid.ChildrenOfType<PropertyGridField>().FirstOrDefault();
             if (presenter != null) presenter.LostFocus -= OnPresenterLostFocus;
 
             propertyGrid.Loaded -= PropertyGridLoaded;
@@ -74,20 +74,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         private void ConfigureFlyout(EnhancedFlyout flyout, PropertyChangedBase viewModel)
         {
-            flyout.ClosingBehavior = FlyoutClosingBehavior.ClickOutside;
-            flyout.Placement = FlyoutPlacement.Left | FlyoutPlacement.VerticalCenter;
+            flyout.ClosingBehavior = FlyoutClosingBehavior.Default;
+            flyout.Placement = FlyoutPlacement.Left;
 
             var cavm = viewModel as IConditionalAcceptFlyoutViewModel;
             if (cavm != null)
             {
-                var fcac = cavm.ConditionalAcceptCommand;
+                var fcac = cavm.AcceptCommand;
                 // A conditional-accept view model must supply an accept command; a cancel command
                 // is optional and falls back to CancelFlyout.
                 if (fcac == null) throw new NotSupportedException();
 
                 flyout.AcceptCommand = new DelegateCommand(item => fcac.Execute(item), fcac.CanExecute);
 
-                var fccc = cavm.ConditionalCancelCommand;
+                var fccc = cavm.CancellationCommand;
                 if (fccc != null) flyout.CancelCommand = new DelegateCommand(item => fccc.Execute(item), fccc.CanExecute);
             }
 
@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // With neither an accept nor a cancel command, clicking outside would have nothing to
             // run, so closing by outside click is turned off.
-            if (flyout.CancelCommand == null && flyout.AcceptCommand == null) flyout.ClosingBehavior = FlyoutClosingBehavior.None;
+            if (flyout.CancelCommand == null && flyout.AcceptCommand == null) flyout.ClosingBehavior = FlyoutClosingBehavior.Modal;
         }
 
         private void CreateOperationExecuted(IOperation o, IEntityPresenter presenter)
@@ -115,7 +115,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var operation = o as Operation;
             // Create and convert modes end only when the operation completed. The creating flag is
             // reset whatever the outcome, so a new create can be started after a failure.
-            if (operation?.State == OperationState.Completed)
+            if (operation?.State == OperationState.Finalized)
             {
                 Logger.Info("Operation completed");
                 IsCreateObjectMode = false;
@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         private IEntityPresenter FindPresenter(PropertyGridItem propertyGridItem)
         {
-            return Presenters.FirstOrDefault(item => item.DoesPresentItem(propertyGridItem));
+            return Presenters.FirstOrDefault(item => item.CanPresentItem(propertyGridItem));
         }
 
         private void HandleChangedEntities(bool reloaded, IEnumerable<IEntity> changedEntities, IEnumerable<IEntity> removedEntities)
@@ -141,7 +141,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // If the selected root still exists, the first item is re-selected in the background.
             // Otherwise the stale selection is resolved against the perspective, and nothing
             // happens if it no longer resolves.
-            if (selectedItem?.Root != null && (removedEntities == null || !removedEntities.ToEntitySet().Contains(selectedItem.Root)))
+            if (selectedItem?.Root != null && (removedEntities == null || !Operations.EntityCollectionExtensions.ToEntitySet(removedEntities).Contains(selectedItem.Root)))
                 Task.Factory.StartNew(() => TrySelectFirstItem());
             else
             {
@@ -154,7 +154,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     // The extension is copied into a local so the background task uses the value
                     // from this moment, not a later change to the field.
                     var se = selectedExtension;
+#if OTHER_DOMAIN_VERSION
                     Task.Factory.StartNew(() => TrySelectItem(x => SelectionItem.ExtensionEquals((ISelectionItem)x)?.Invoke(se), false, false));
+#endif
                 }
                 else if (changedEntities != null && changedEntities.Any())
                 {
@@ -168,7 +170,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     {
                         var se = SelectedItem?.SelectionItem?.SelectionExtension;
 
+#if OTHER_DOMAIN_VERSION
                         Task.Factory.StartNew(() => TrySelectItem(x => SelectionItem.ExtensionEquals((ISelectionItem)x)?.Invoke(se)));
+#endif
                     }
                 }
             }
@@ -249,11 +253,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (operation != null)
             {
                 var state = operation.State;
-                if (state == OperationState.Completed) Logger.Info("Operation completed");
+                if (state == OperationState.Finalized) Logger.Info("Operation completed");
                 else if (state == OperationState.Failed) Logger.Info("completed with errors");
             }
 
-            if (presenter != null) presenter.HandleModifyOperationExecuted(o);
+            if (presenter != null) presenter.OnOperationExecuted(o);
             // CanCreateObject is re-evaluated after every modify operation, whether or not it was
             // an Operation and whatever its final state.
             NotifyOfPropertyChange(nameof(CanCreateObject));

@@ -76,8 +76,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // The sender is cast to PropertyGridPresenter without a check, so this handler is only
             // attached to presenters; PropertyGridLoaded is where that happens.
-            var propertyDefinition = (PropertyDefinition)((PropertyGridPresenter)sender).PropertyDefinition;
-            ActivePresenter.OnPropertyLostFocus(propertyDefinition);
+            var propertyDefinition = (PropertyDefinition)((PropertyGridField)sender).DataContext;
+            ActivePresenter.RaiseDefinitionLostFocus(propertyDefinition);
         }
 
         /// <summary>
@@ -98,12 +98,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (e.Parameter is int && categoryFlyoutsByIndex.TryGetValue((int)e.Parameter, out flyout)
                 || e.Parameter is string && categoryFlyoutsByHeader.TryGetValue((string)e.Parameter, out flyout))
             {
-                flyout.IsOpen = true;
+                flyout.FlyoutIsOpen = true;
                 activeFlyout = flyout;
 
                 // The flyout's item source is activated when its flyout opens, if it is an
                 // IActivate.
-                IActivate activatable = activeFlyout?.PropertyGridItem?.ItemsSource as IActivate;
+                IActivate activatable = activeFlyout?.ViewModel as IActivate;
 
                 activatable?.Activate();
             }
@@ -129,7 +129,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                 activeFlyout = flyout;
 
-                var activatable = activeFlyout?.PropertyGridItem?.ItemsSource as IActivate;
+                var activatable = activeFlyout?.ViewModel as IActivate;
                 activatable?.Activate();
             }
         }
@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Only the first presenter found in the visual tree gets the LostFocus handler; a grid
             // with no presenter yet skips the hookup but still attaches the active presenter
             // below.
-            var presenter = PropertyGrid.ChildrenOfType<PropertyGridPresenter>().FirstOrDefault();
+            var presenter = PropertyGrid.ChildrenOfType<PropertyGridField>().FirstOrDefault();
 
             if (presenter != null)
             {
@@ -163,8 +163,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             ActivePresenter.Attach();
 
             // Update button visibility
-            IsApplyButtonVisible = ActivePresenter.HasApplyButton();
-            IsCancelButtonVisible = ActivePresenter.HasCancelButton();
+            IsApplyButtonVisible = ActivePresenter.IsApplyButtonVisible;
+            IsCancelButtonVisible = ActivePresenter.IsCancelButtonVisible;
 
             UpdateButtons();
         }
@@ -274,7 +274,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             }
 
             ActivePresenter = presenter;
-            ActivePresenter.Configure(SelectedItem, IsCreateObjectMode, IsConvertObjectMode);
+            ActivePresenter.Initialize(SelectedItem, IsCreateObjectMode, IsConvertObjectMode);
 
             return true;
         }
@@ -286,7 +286,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             if (ActivePresenter != null)
             {
-                ActivePresenter.Unconfigure();
+                ActivePresenter.Uninitialize();
                 ActivePresenter = null;
             }
 
@@ -336,7 +336,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // view models. The PropertyGrid will fail to find a suitable resource for generic types
             // when it is ready to construct the requested template (which we reuse). If the resource
             // dictionary is added here then that issue is resolved.
-            propertyGrid.Resources.MergedDictionaries.Add(ResourceDictionary);
+            propertyGrid.Resources.MergedDictionaries.Add(this.propertyResourceDictionary);
 
             if (propertyGridItem == null)
             {
@@ -384,7 +384,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     propertyGrid.CommandBindings.Add(new CommandBinding(Commands.OpenPropertyFlyout, OpenPropertyFlyout, CanOpenPropertyFlyout));
                     propertyGrid.CommandBindings.Add(new CommandBinding(Commands.OpenCategoryFlyout, OpenCategoryFlyout));
 
-                    ICollection commandBindings = GetCommandBindings();
+                    ICollection commandBindings = GetPropertyGridCommandBindings();
                     if (commandBindings != null)
                     {
                         propertyGrid.CommandBindings.AddRange(commandBindings);

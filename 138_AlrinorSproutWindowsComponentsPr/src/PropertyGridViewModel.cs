@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
       // The session is captured once, at construction, so the view model stays bound to the
       // session that was active at that moment.
-      this.activeSession = (Session)SessionService.ActiveSession;
+      this.activeSession = SessionManager.Instance.ActiveSession;
 
       // A panel cannot exist without an active session. Construction fails before subscribing to
       // events, so no half-built instance is registered.
@@ -108,7 +108,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       this.DocumentContext = documentContext;
       this.IsApplyButtonVisible = false;
       this.IsCancelButtonVisible = false;
+#if OTHER_DOMAIN_VERSION
       this.DisplayName = PropertyGridHandler.GraphicalNotVisible;
+#endif
     }
     #endregion
 
@@ -365,9 +367,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
           // The extension is kept only when the first selected item refers to the same object. If
           // the selection manager is absent, the selection is empty or a different object is
           // first, the extension stays null.
-          if (item != null && this.selectedReference.Equals(item.ERef))
+          if (item != null && this.selectedReference.Equals(item.ObjectReference))
           {
-            this.selectedExtension = item.Item;
+            this.selectedExtension = item.SelectionExtension;
           }
         }
 
@@ -376,7 +378,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         this.UpdatePropertyPanel(delegate
         {
           UserControl userControl = new UserControl();
+#if OTHER_DOMAIN_VERSION
           SetupPropertyGrid(userControl);
+#endif
           this.IsCreateObjectMode = false;
           // The panel title is derived from the runtime type name with every "Screen" replaced by
           // a space. For example, "FooScreen" becomes "Foo ".
@@ -445,7 +449,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
           return null;
         }
 
-        return this.DocumentContext.Workspace.ActivePerspective;
+        return this.DocumentContext.Perspective;
       }
     }
     #endregion
@@ -532,11 +536,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
       // Loading runs later through InvokeService instead of inline, so the caller is not blocked
       // and the current selection is read at execution time.
-      InvokeService.BeginInvoke(() =>
+      Execute.BeginOnUIThread(() =>
       {
         if (this.SelectedItem != null && reference.Equals(this.SelectedItem.ERef))
         {
+#if OTHER_DOMAIN_VERSION
           PropertyGridHandler.LoadCompleteProperties(this.SelectedItem.Root, this.SelectedItem.Item as PropertyGroupDescription);
+#endif
         }
       });
     }

@@ -47,11 +47,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         component.Feature = (Dom.Features.IFeature)roadElementViewModel.LocatedBy;
                         roadElementViewModel.Components.Add(component);
                     }
+#if OTHER_DOMAIN_VERSION
                     roadViewModel.SetLocatedBy(roadElementViewModel, roadElementViewModel.SelectedLocatedBy, DocumentContext.Perspective);
+#endif
                 }
                 else
                 {
+#if OTHER_DOMAIN_VERSION
                     roadViewModel.SetCenterline(roadElementViewModel.SelectedLocatedBy, DocumentContext.Perspective);
+#endif
                 }
             }
 
@@ -102,7 +106,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             List<Telerik.Windows.Controls.Data.PropertyGrid.PropertyDefinition> propertyDefinitions = new List<Telerik.Windows.Controls.Data.PropertyGrid.PropertyDefinition>();
             propertyDefinitions.AddRange(GetPropertyDefinitions(nameof(SurfaceElement)));
-            propertyDefinitions.Add(GetPropertyDefinition(nameof(roadElementViewModel.Materials)));
+            propertyDefinitions.Add(GetPropertyDefinition("Materials"));
 
             var centerlineDefinition = propertyDefinitions.FirstOrDefault(p => string.Equals(p.DisplayName, Resources.PropertyDefinitionName_Centerline));
             if (centerlineDefinition != null)

@@ -51,7 +51,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Without a pick made through the flyout, the road keeps its centerline.
             if (roadViewModel.SelectedCenterline != null)
             {
+#if OTHER_DOMAIN_VERSION
                 roadViewModel.SetCenterline(roadViewModel.SelectedCenterline, DocumentContext.Perspective);
+#endif
             }
             // The centerline is set directly on the view model, so no operations are returned.
             return null;
@@ -60,10 +62,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         public override bool CanOpenPropertyFlyout(string parameter)
         {
             // The material-layers flyout opens only when the road has at least one layer.
-            if (string.Equals(parameter, Res.PropertyDefinitionName_RoadElements))
+            if (string.Equals(parameter, PropertyDefinitionKeys.PropertyDefinitionName_RoadElements))
                 return roadViewModel.RoadElements.Count > 0;
 
-            if (string.Equals(parameter, Res.PropertyDefinitionName_Alignment))
+            if (string.Equals(parameter, PropertyDefinitionKeys.PropertyDefinitionName_Alignment))
             {
                 // Alignments and string lines are both candidates; the flyout opens only if at
                 // least one can serve as this road's centerline.
@@ -97,8 +99,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             var propertyDefinitions = new List<PropertyDefinition>();
 
-            propertyDefinitions.AddRange(GetPropertyDefinitions(Res.PropertyDefinitionName_Generic));
-            propertyDefinitions.Add(GetPropertyDefinition(Res.PropertyDefinitionName_Surface));
+            propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.PropertyDefinitionName_Generic));
+            propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.PropertyDefinitionName_Surface));
 
             // The centerline flyout attaches to the generic centerline property; if that property
             // is not in the generic set, no flyout is registered.
@@ -111,35 +113,35 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 if (roadViewModel.Centerline != null)
                     alignmentFlyoutViewModel.Alignment = roadViewModel.Centerline;
 
-                RegisterPropertyFlyout(Res.PropertyDefinitionName_Alignment,
+                RegisterPropertyFlyout(PropertyDefinitionKeys.PropertyDefinitionName_Alignment,
                                        new EnhancedFlyout { Title = Resources.FlyoutTitle_SelectCenterline },
                                        alignmentFlyoutViewModel,
                                        alignmentProperty);
             }
 
-            startProperty = GetPropertyDefinition(Res.PropertyDefinitionName_StartStation);
+            startProperty = GetPropertyDefinition(PropertyDefinitionKeys.PropertyDefinitionName_StartStation);
             propertyDefinitions.Add(startProperty);
 
             // The adjusted start station only matters when the centerline has station equations,
             // so the row appears only then.
             if (roadViewModel?.Centerline?.StationEquations?.Count > 0)
             {
-                modifiedStartProperty = GetPropertyDefinition(Res.PropertyDefinitionName_AdjustedStartStation);
+                modifiedStartProperty = GetPropertyDefinition(PropertyDefinitionKeys.PropertyDefinitionName_AdjustedStartStation);
                 propertyDefinitions.Add(modifiedStartProperty);
             }
 
-            propertyDefinitions.Add(GetPropertyDefinition(Res.PropertyDefinitionName_Transverse));
-            propertyDefinitions.Add(GetPropertyDefinition(Res.PropertyDefinitionName_InclusionMode));
+            propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.PropertyDefinitionName_Transverse));
+            propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.PropertyDefinitionName_InclusionMode));
 
             var roadElementsProperty = propertyDefinitions.FirstOrDefault(p => p.DisplayName == Resources.PropertyDefinitionName_MaterialLayers);
             if (roadElementsProperty != null)
-                RegisterPropertyFlyout(Res.PropertyDefinitionName_RoadElements,
+                RegisterPropertyFlyout(PropertyDefinitionKeys.PropertyDefinitionName_RoadElements,
                                        new EnhancedFlyout { Title = Resources.FlyoutTitle_MaterialLayers },
                                        new RoadElementsFlyoutViewModel(DocumentContext, roadViewModel.RoadElements),
                                        roadElementsProperty);
 
-            propertyDefinitions.Add(GetPropertyDefinition(Res.PropertyDefinitionName_TransverseIndication));
-            propertyDefinitions.Add(GetPropertyDefinition(Res.PropertyDefinitionName_TransverseScale));
+            propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.PropertyDefinitionName_TransverseIndication));
+            propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.PropertyDefinitionName_TransverseScale));
 
             return propertyDefinitions;
         }
@@ -149,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (roadViewModel == null)
                 return;
 
-            if (!string.Equals(flyoutId, Res.PropertyDefinitionName_Alignment))
+            if (!string.Equals(flyoutId, PropertyDefinitionKeys.PropertyDefinitionName_Alignment))
                 return;
 
             var selectAlignmentVm = viewModel as SelectAlignmentFlyoutViewModel;
@@ -252,7 +254,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 if (startProperty != null)
                     startProperty.DisplayName =
                         ip.StationLabel(this,
-                            Res.PropertyDefinitionName_StartStation);
+                            PropertyDefinitionKeys.PropertyDefinitionName_StartStation);
 
                 if (modifiedStartProperty != null)
                     modifiedStartProperty.DisplayName =

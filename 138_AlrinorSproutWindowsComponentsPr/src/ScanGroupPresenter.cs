@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     /// An entity presenter for <see cref="IScanGroup"/> entities that lets a user modify the 
     /// style, color mode, color ramps, etc of the <see cref="IScan"/> wrapped in the <see cref="ScanGroupViewModel"/>.
     /// </summary>
-    internal class ScanGroupPresenter : EntityPresenter<IScanGroup>, IHandle<ModelChangedEventArgs>
+    internal partial class ScanGroupPresenter : EntityPresenter<IScanGroup>, IHandle<ModelChangedEventArgs>
     {
         private readonly IEventAggregator eventAggregator;
         private List<PropertyDefinition> currentScanImageProperty;
@@ -80,21 +80,21 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     IFeatureStyle style;
                     switch (colorMode)
                     {
-                        case PointCloudColorMode.Single:
+                        case PointCloudColorMode.SingleColor:
                             style = scanViewModel.Style;
                             // A value source that is not a SelectorValueSource (for example a
                             // mixed or unset value) is treated as the enum default, so neither the
                             // ByLayer nor the Custom branch below runs for it.
                             var selectedStrokeColorValueSource = this.scanGroupViewModel.StrokeColorValueSource is SelectorValueSource ? (SelectorValueSource)this.scanGroupViewModel.StrokeColorValueSource : default(SelectorValueSource);
 
-                            if (selectedStrokeColorValueSource == SelectorValueSource.ByLayer)
+                            if (Equals(selectedStrokeColorValueSource, SelectorValueSource.ByLayer))
                             {
                                 pointCloud.ColorSchema.SingleColorSource = FeatureStyleSource.Layer;
                             }
 
                             // A scan without a style only gets a new one when the group asks for a
                             // custom colour; for ByLayer it stays style-less.
-                            if (style == null && selectedStrokeColorValueSource == SelectorValueSource.Custom)
+                            if (style == null && Equals(selectedStrokeColorValueSource, SelectorValueSource.Custom))
                             {
                                 style = new FeatureStyle()
                                 {
@@ -110,7 +110,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                             if (style != null)
                             {
-                                if (selectedStrokeColorValueSource == SelectorValueSource.Custom)
+                                if (Equals(selectedStrokeColorValueSource, SelectorValueSource.Custom))
                                 {
                                     // This writes through scanViewModel.Style rather than the
                                     // local style, so when a style was just created it updates the
@@ -200,27 +200,27 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // ColorMode selector the colour-mode properties bind to.
             this.PrepareViewModel(this.scanGroupViewModel);
 
-            var properties = this.GetPropertyDefinitions(Strings.CategoryGeneral);
+            var properties = this.GetPropertyDefinitions(PropertyDefinitionKeys.CategoryGeneral);
 
             // The colour-mode properties are only offered when the scanning feature can be checked
             // out; without it the single/multiple properties stay null and later visibility calls
             // receive null.
             if (LicenseManager.Instance.TryCheckOut(Product.Features.Scanning))
             {
-                properties.Add(this.GetPropertyDefinition(Strings.ColorModeProperty));
+                properties.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.ColorModeProperty));
 
-                this.singleColorModeProperty = this.GetPropertyDefinition(Strings.SingleColorModeProperty);
+                this.singleColorModeProperty = this.GetPropertyDefinition(PropertyDefinitionKeys.SingleColorModeProperty);
                 properties.Add(this.singleColorModeProperty);
-                this.multipleColorModeProperty = this.GetPropertyDefinition(Strings.MultipleColorModeProperty);
+                this.multipleColorModeProperty = this.GetPropertyDefinition(PropertyDefinitionKeys.MultipleColorModeProperty);
                 properties.Add(this.multipleColorModeProperty);
             }
 
-            properties.Add(this.GetPropertyDefinition(Strings.SelectedColorRamp));
+            properties.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.SelectedColorRamp));
 
             if (this.scanGroupViewModel.HasScans)
             {
                 // start a new category (ScanGroup)
-                var selectionProperties = this.GetPropertyDefinitions(Strings.CategoryScanGroup);
+                var selectionProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.CategoryScanGroup);
                 properties.AddRange(selectionProperties);
 
                 // Select the setup for this flyout
@@ -229,9 +229,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // selectionProperties[2] is taken by position, so the order of the ScanGroup
                 // category definitions must keep the setup property third. The filter only offers
                 // setups without transformation parameters.
-                this.RegisterPropertyFlyout(Strings.NameSelectionSetup, flyout, new SelectSetupFlyoutViewModel(this.DocumentContext, s => !s.HasTransformationParam()), selectionProperties[2]);
+                this.RegisterPropertyFlyout(PropertyDefinitionKeys.NameSelectionSetup, flyout, new SelectSetupFlyoutViewModel(this.DocumentContext, s => !s.HasTransformationParam()), selectionProperties[2]);
 
-                this.currentScanImageProperty = this.GetPropertyDefinitions(Strings.LocationScanImage);
+                this.currentScanImageProperty = this.GetPropertyDefinitions(PropertyDefinitionKeys.LocationScanImage);
                 // Scan images start hidden; OnPropertyChanged shows them once the current scan is
                 // found to have images.
                 PropertyViewModel.SetPropertyVisibility(this.currentScanImageProperty, false);
@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 return;
             }
 
-            if (flyoutId != Strings.NameSelectionSetup)
+            if (flyoutId != PropertyDefinitionKeys.NameSelectionSetup)
             {
                 return;
             }
@@ -407,7 +407,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             PointCloudColorMode colorMode = (PointCloudColorMode)this.scanGroupViewModel.ColorMode.SelectedItem.Value;
             switch (colorMode)
             {
-                case PointCloudColorMode.Single:
+                case PointCloudColorMode.SingleColor:
                     this.InitializeSingleColorRamp();
                     break;
                 case PointCloudColorMode.Intensity:
@@ -467,7 +467,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     // The direct cast assumes every non-null scan shape is a PointCloud; any other
                     // shape type throws. A mode is offered if at least one scan supports it.
                     return ((IScanGroup)scanGroup).Scans.Any(scan => scan.Shape != null && ((PointCloud)scan.Shape).HasColor);
-                case PointCloudColorMode.Single:
+                case PointCloudColorMode.SingleColor:
                     // Makes no sense to exclude single if available
                     return true;
                 case PointCloudColorMode.Intensity:
@@ -658,14 +658,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 // The default value source returns false at the first style, so a mixed group
                 // never reports a style change here.
-                if (selectorValueSource == SelectorValueSource.ByLayer)
+                if (Equals(selectorValueSource, SelectorValueSource.ByLayer))
                 {
                     if (style != null)
                     {
                         return true;
                     }
                 }
-                else if (selectorValueSource == SelectorValueSource.Custom)
+                else if (Equals(selectorValueSource, SelectorValueSource.Custom))
                 {
                     // Special handling of null style pretty nasty but needed from a short term perspective
                     if (style == null)
@@ -705,7 +705,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 switch((PointCloudColorMode)this.scanGroupViewModel.ColorMode.SelectedItem.Value)
                 {
-                    case PointCloudColorMode.Single:
+                    case PointCloudColorMode.SingleColor:
                         this.InitializeSingleColorRamp();
                         break;
                     case PointCloudColorMode.Intensity:

@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             switch (pointCloudColorMode)
             {
-                case PointCloudColorMode.FixedColor:
+                case PointCloudColorMode.SingleColor:
                 case PointCloudColorMode.FeatureHierarchy:
                     var style   = scanViewModel.Style;
                     var strokeColorSource = scanViewModel.StrokeColorValueSource as SelectorValueSource?;
@@ -538,7 +538,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 case PointCloudColorMode.LayerColor:
                     return pointCloud.HasColor;
 
-                case PointCloudColorMode.FixedColor:
+                case PointCloudColorMode.SingleColor:
                     return true;
             }
 
@@ -633,7 +633,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             switch ((PointCloudColorMode)scanViewModel.ColorMode.SelectedItem.Value)
             {
-                case PointCloudColorMode.FixedColor:
+                case PointCloudColorMode.SingleColor:
                 case PointCloudColorMode.FeatureHierarchy:
                     InitializeSingleColorRamp();
                     break;
@@ -787,7 +787,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 case PointCloudColorMode.Intensity:
                     return !selectedColorRamp.SequenceEqual(GetColorRamp(pointCloud.ColorSchema.IntensityColorRamp));
 
-                case PointCloudColorMode.FixedColor:
+                case PointCloudColorMode.SingleColor:
                     // This compares against the cached scanViewModel field, not the viewModel
                     // argument.
                     return pointCloud.ColorSchema.SingleColor != scanViewModel.SelectedStrokeColor;
@@ -857,11 +857,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // set from that task.
             Task.Run(() =>
                      {
-                         using (BusyManager.Instance.GetTicket(GetType(), TechnicalResources.Busy_Generic))
+                         using (BusyManager.Instance.GetTicket(GetType(), Resources.Busy_Generic))
                          {
                              switch (pointCloudColorMode)
                              {
-                                 case PointCloudColorMode.FixedColor:
+                                 case PointCloudColorMode.SingleColor:
                                  case PointCloudColorMode.FeatureHierarchy:
                                      InitializeSingleColorRamp();
                                      break;
@@ -951,7 +951,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         private void UpdateCoordinateOrder(ProjectSettings settings)
         {
             // Every setting other than NorthEast puts northing first.
-            if (settings.CoordinateSystemSettings.CoordinateOrder != CoordinateOrder.NorthEast)
+            if (settings.CoordinateSystemSettings.CoordinateOrder != CoordinateOrder.NorthingEasting)
             {
                 EnsurePropertyOrder(stationNorthingProperty, stationEastingProperty);
                 EnsurePropertyOrder(scanPointNorthingProperty, scanPointEastingProperty);

@@ -52,16 +52,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Rebuilt on every call so visibility and order updates act on the definitions most
             // recently returned.
             coordinateProperties = new CoordinatePropertyDefinitions();
-            eastingProperty = GetPropertyDefinition(nameof(Alrinor.Sprout.Dom.INamedCoordinates.Easting));
-            northingProperty = GetPropertyDefinition(nameof(Alrinor.Sprout.Dom.INamedCoordinates.Northing));
-            coordinateProperties.LocalGridGeoidSeparationProperty = GetPropertyDefinition(nameof(Alrinor.Sprout.Dom.IGeoidSeparationValues.LocalGridGeoidSeparation));
-            coordinateProperties.LocalGridEllipsoidalHeightProperty = GetPropertyDefinition(nameof(Alrinor.Sprout.Dom.IEllipsoidalHeightValues.LocalGridEllipsoidalHeight));
+            eastingProperty = GetPropertyDefinition("Easting");
+            northingProperty = GetPropertyDefinition("Northing");
+            coordinateProperties.LocalGridGeoidSeparationProperty = GetPropertyDefinition("LocalGridGeoidSeparation");
+            coordinateProperties.LocalGridEllipsoidalHeightProperty = GetPropertyDefinition("LocalGridEllipsoidalHeight");
             // Easting and northing are also kept in fields so UpdateCoordinateOrder can swap them
             // without searching this list.
             coordinateProperties.LocalGridProperties = new List<PropertyDefinition>() {
                 eastingProperty,
                 northingProperty,
-                GetPropertyDefinition(nameof(Alrinor.Sprout.Dom.INamedCoordinates.Height))
+                GetPropertyDefinition("Height")
             };
 
             // Order of adding sets the initial grid order: general, local grid coordinates,
@@ -77,11 +77,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (Licensing.LicenseManager.Instance.TryCheckOut(Branding.Product.Features.Processing_TPS))
             {
                 var setup = (TPSInstrumentSetupViewModel)appViewModel.TPSInstrumentSetup;
+#if OTHER_DOMAIN_VERSION
                 RegisterCategoryButton(
                     ApplicationCommand.Create("SetsOfAnglesDataEditor", false),
                     new TPSInstrumentSetupParameters(DocumentContext, new[] { ObjectProvider<Dom.Tps.TPSInstrumentSetup>.TryCreate(setup.BoxedObject) }),
                     WizardWindow.FirstStep,
                     tooltip: Properties.Resources.Tooltip_OpenSetsOfAnglesWizard);
+#endif
             }
 
             return result;

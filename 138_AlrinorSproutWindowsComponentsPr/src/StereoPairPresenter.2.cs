@@ -46,6 +46,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
       // Intersection-mode handling and the edit-observations button both require the imaging
       // licence; without it neither the selector nor the button appears.
+#if OTHER_DOMAIN_VERSION
       if (LicenseManager.Instance.TryCheckOut(Product.Features.Imaging))
       {
         this.stereoPairViewModel.CanSelectIntersectionMode = this.IsCreateObjectMode;
@@ -79,12 +80,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         ((PropertyChangedBase)this.stereoPairViewModel.IntersectionMode)
           .PropertyChanged += this.OnIntersectionModeChanged;
       }
+#endif
 
       // Transient groups show the automatic panorama row, others the combined panorama row; a
       // missing definition is skipped rather than added as null.
       result.AddIfNotNull(this.GetPropertyDefinition(imageGroupViewModel.IsTransientNoThrow()
-        ? nameof(this.stereoPairViewModel.AutomaticPanorama)
-        : nameof(this.stereoPairViewModel.CombinedPanorama)));
+        ? "AutomaticPanorama"
+        : "CombinedPanorama"));
 
       result.AddRange(this.GetPropertyDefinitions("Image Properties"));
       // The image group is assigned after the image properties are added and before the technical
@@ -96,6 +98,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
       // A stereo pair matches when its observation for this view-model's image station is the same
       // object as the view-model's observation.
+#if OTHER_DOMAIN_VERSION
       var stereoPair =
         imageGroupViewModel.StereoPairApplication?.StereoPairs.FirstOrDefault(app =>
           Equals(
@@ -107,7 +110,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       {
         // A pair that belongs to a stereo-pair application drops the intersection-mode row added
         // earlier, so the mode cannot be changed for application results.
-        result.RemoveWhere(propertyDefinition => Equals(propertyDefinition.ReferencedProperty,
+        result.RemoveWhere(propertyDefinition => Equals(PropertyDefinitionIdentifier.GetKey(propertyDefinition),
           nameof(this.stereoPairViewModel.IntersectionMode)));
 
         if (LicenseManager.Instance.TryCheckOut(Product.Features.Imaging))
@@ -126,19 +129,21 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         result.AddRange(this.GetPropertyDefinitions("Results"));
         if (justMatching == false)
         {
-          result.RemoveWhere(definition => Equals(definition.ReferencedProperty,
-            nameof(this.stereoPairViewModel.ProjectedCoordinateDependencies)));
-          result.RemoveWhere(definition => Equals(definition.ReferencedProperty,
-            nameof(this.stereoPairViewModel.MaximumParallax)));
-          result.RemoveWhere(definition => Equals(definition.ReferencedProperty,
-            nameof(this.stereoPairViewModel.AverageBaseline)));
+          result.RemoveWhere(definition => Equals(PropertyDefinitionIdentifier.GetKey(definition),
+            "ProjectedCoordinateDependencies"));
+          result.RemoveWhere(definition => Equals(PropertyDefinitionIdentifier.GetKey(definition),
+            "MaximumParallax"));
+          result.RemoveWhere(definition => Equals(PropertyDefinitionIdentifier.GetKey(definition),
+            "AverageBaseline"));
         }
 
         this.isStereoPairApplicationResult = true;
       }
+#endif
 
       // The ground-control lookup runs only when no stereo-pair application result matched; a
       // match from line 93 suppresses the ground-control results entirely.
+#if OTHER_DOMAIN_VERSION
       if (this.isStereoPairApplicationResult == false &&
           imageGroupViewModel.MvsApplication != null)
       {
@@ -186,23 +191,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
           if (pair != null)
           {
             this.errorEastingProperty =
-              this.GetPropertyDefinition(nameof(this.stereoPairViewModel.ErrorEasting));
+              this.GetPropertyDefinition("ErrorEasting");
             this.errorNorthingProperty =
-              this.GetPropertyDefinition(nameof(this.stereoPairViewModel.ErrorNorthing));
+              this.GetPropertyDefinition("ErrorNorthing");
             residualDeviationDefinition =
-              this.GetPropertyDefinition(nameof(this.stereoPairViewModel.ResidualDeviation));
+              this.GetPropertyDefinition("ResidualDeviation");
           }
           else
           {
             this.errorEastingProperty =
-              this.GetPropertyDefinition(nameof(this.stereoPairViewModel
-                .ErrorEastingVerification));
+              this.GetPropertyDefinition("ErrorEastingVerification");
             this.errorNorthingProperty =
-              this.GetPropertyDefinition(nameof(this.stereoPairViewModel
-                .ErrorNorthingVerification));
+              this.GetPropertyDefinition("ErrorNorthingVerification");
             residualDeviationDefinition =
-              this.GetPropertyDefinition(nameof(this.stereoPairViewModel
-                .ResidualDeviationVerification));
+              this.GetPropertyDefinition("ResidualDeviationVerification");
           }
 
           result.AddIfNotNull(this.errorEastingProperty);
@@ -212,32 +214,32 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
           result.AddRange(this.GetPropertyDefinitions("Results Image Measurements"));
         }
       }
+#endif
 
       result.AddRange(imageGroupViewModel.IsTransientNoThrow()
         ? this.GetPropertyDefinitions("Point Data")
         : this.GetPropertyDefinitions("Object Data"));
 
       this.eastingProperty =
-        this.GetPropertyDefinition(nameof(this.stereoPairViewModel.Easting));
+        this.GetPropertyDefinition("Easting");
       this.northingProperty =
-        this.GetPropertyDefinition(nameof(this.stereoPairViewModel.Northing));
+        this.GetPropertyDefinition("Northing");
 
       // Coordinate definitions are grouped per system so visibility can later switch whole groups;
       // the same easting and northing definitions are kept in fields for that purpose.
       this.coordinateProperties = new CoordinatePropertyDefinitions();
       //Local Grid.
       this.coordinateProperties.LocalGridGeoidSeparationProperty =
-        this.GetPropertyDefinition(nameof(this.technicalPointViewModel.GeoidSeparation));
+        this.GetPropertyDefinition("GeoidSeparation");
       this.coordinateProperties.LocalGridEllipsoidalHeightProperty =
-        this.GetPropertyDefinition(nameof(this.technicalPointViewModel.Height));
+        this.GetPropertyDefinition("Height");
 
       this.coordinateProperties.LocalGridProperties =
         new List<PropertyDefinition> {this.eastingProperty, this.northingProperty,
-          this.GetPropertyDefinition(nameof(this.technicalPointViewModel.Elevation))};
+          this.GetPropertyDefinition("Elevation")};
 
       this.coordinateProperties.LocalPositionSelector =
-        this.GetPropertyDefinition(nameof(this.stereoPairViewModel
-          .LocalCoordinatePositionSystem));
+        this.GetPropertyDefinition("LocalCoordinatePositionSystem");
 
       //Local Geodetic.
       this.coordinateProperties.LocalGeodeticProperties =
@@ -249,8 +251,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
       //Wgs84 Geodetic.
       this.coordinateProperties.WGS84PositionSelector =
-        this.GetPropertyDefinition(nameof(this.stereoPairViewModel
-          .WGS84CoordinatePositionSystem));
+        this.GetPropertyDefinition("WGS84CoordinatePositionSystem");
       this.coordinateProperties.WGS84GeodeticProperties =
         this.GetPropertyDefinitions("WGS84Geodetic");
 
@@ -262,20 +263,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
       //Position Quality.
       this.positionQualityOutputSelector =
-        this.GetPropertyDefinition(nameof(this.stereoPairViewModel
-          .PositionQualityOutputSelector));
+        this.GetPropertyDefinition("PositionQualityOutputSelector");
       result.Add(this.positionQualityOutputSelector);
 
-      result.Add(this.GetPropertyDefinition(nameof(this.stereoPairViewModel
-        .PositionQualityOutputSelector)));
+      result.Add(this.GetPropertyDefinition("PositionQualityOutputSelector"));
 
       //Local Grid.
       this.standardDeviationLocalGridPropertiesNorthingEasting =
         this.GetPropertyDefinitions("LocalGridStandardDeviations"
-          + nameof(StereoPairViewModel.Easting) + "_" + nameof(StereoPairViewModel.Northing));
+          + "Easting" + "_" + "Northing");
       this.standardDeviationLocalGridPropertiesEastingNorthing =
         this.GetPropertyDefinitions("LocalGridStandardDeviations"
-          + nameof(StereoPairViewModel.Northing) + "_" + nameof(StereoPairViewModel.Easting));
+          + "Northing" + "_" + "Easting");
 
       this.coordinateQualityLocalGridProperties =
         this.GetPropertyDefinitions("LocalGridCoordinateQualities");
@@ -353,7 +352,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         // The flyout attaches to whichever definition for Code is already in the list; if none is
         // there, a null definition is passed.
         var codingPropertyDefinition =
-          result.FirstOrDefault(definition => Equals(definition.ReferencedProperty, nameof(this.technicalPointViewModel.Code)));
+          result.FirstOrDefault(definition => Equals(PropertyDefinitionIdentifier.GetKey(definition), "Code"));
         this.RegisterPropertyFlyout("Code", codingFlyout, this.editCodeAttributesFlyoutViewModel,
           codingPropertyDefinition);
 
@@ -366,8 +365,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
           this.editAnnotationsFlyoutViewModel =
             new EditPointAnnotationsFlyoutViewModel(pointAbstraction);
           var annotationPropertyDefinition =
-            result.FirstOrDefault(definition => Equals(definition.ReferencedProperty,
-              nameof(this.technicalPointViewModel.Annotation)));
+            result.FirstOrDefault(definition => Equals(PropertyDefinitionIdentifier.GetKey(definition),
+              "Annotation"));
           this.RegisterPropertyFlyout("Annotation", pointAnnotationFlyout,
             this.editAnnotationsFlyoutViewModel, annotationPropertyDefinition);
         }

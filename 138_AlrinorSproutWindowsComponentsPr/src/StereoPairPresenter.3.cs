@@ -43,6 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (flyoutId.EqualsIgnoreCase(UIExtensions.ValidateCoordinateFlyout))
             {
                 // 1st validate the data.
@@ -75,6 +76,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     tpvm.RaisePropertyChanged(StereoPairPresenter.CoordinateOrderProperty);
                 }
             }
+#endif
         }
         #endregion
         #region Save/Cancel
@@ -86,16 +88,21 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             var entity = this.ViewModel;
             var technicalPoint = entity?.TechnicalPoint;
+#if OTHER_DOMAIN_VERSION
             var curCode = technicalPoint?.CodeViewModel;
+#endif
             // Only the first code instance is compared; any further instances never affect the
             // result.
+#if OTHER_DOMAIN_VERSION
             var initialCodeInstance = technicalPoint?.CodeInstances?.FirstOrDefault();
+#endif
 
             if (technicalPoint == null)
             {
                 return false;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (initialCodeInstance == null)
             {
                 // With no initial code instance, the point counts as modified as soon as any code
@@ -108,9 +115,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // return true, so clearing an existing code always counts as a change.
                 if ((curCode != null) && (curCode != CodeInfoViewModel.NoCode))
                 {
+#if OTHER_DOMAIN_VERSION
                     return !Dom.Coding.CodeableExtensions.Equals(curCode, initialCodeInstance);
+#endif
                 }
             }
+#endif
 
             return true;
         }
@@ -132,6 +142,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Only image-group changes that IsRelevantImageGroup accepts trigger a selection
             // refresh; the else-branch is skipped in that case, even if layers or code tables
             // changed in the same message.
+#if OTHER_DOMAIN_VERSION
             if (message.ChangedEntitiesOfType<ImageGroup>().Any(this.IsRelevantImageGroup))
             {
                 try
@@ -161,6 +172,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // We need to refresh the layer list.
                 this.RefreshLayer();
             }
+#endif
         }
         #endregion
         #region Creation
@@ -207,7 +219,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (this.IsCreateObjectMode)
             {
                 // Create-object mode is only ever switched on here, never switched off.
+#if OTHER_DOMAIN_VERSION
                 this.coordinator.IsCreateObjectMode = true;
+#endif
             }
 
             if (technicalPointViewModel != null)
@@ -216,9 +230,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 {
                     // Coordinate values and the local and WGS84 display handlers are set up only
                     // when a display manager exists.
+#if OTHER_DOMAIN_VERSION
                     this.WritePropertyValues(technicalPointViewModel, coordinateProperties);
+#endif
+#if OTHER_DOMAIN_VERSION
                     technicalPointViewModel.Output.ToLocalDisplay().ValuesChanged += this.OnLocalDisplayChanged;
+#endif
+#if OTHER_DOMAIN_VERSION
                     technicalPointViewModel.CoordinateDisplayManager.Output.ToWgs84().ValuesChanged += OnWgs84DisplayChanged;
+#endif
                 }
 
                 this.RegisterQualityDisplayManagerEvents();

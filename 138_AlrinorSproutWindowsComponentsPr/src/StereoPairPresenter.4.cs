@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (coordinateDisplayManager != null)
             {
                 coordinateDisplayManager.LocalDisplayChanged -= this.OnLocalDisplayChanged;
-                coordinateDisplayManager.Wgs84DisplayChanged -= this.OnWgs84DisplayChanged;
+                coordinateDisplayManager.WGS84DisplayChanged -= this.OnWgs84DisplayChanged;
             }
 
             this.UnregisterQualityDisplayManagerEvents();
@@ -79,7 +79,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                 this.coordinator.ActiveStereoPair = null;
 
+#if OTHER_DOMAIN_VERSION
                 this.coordinator.SetIntersectionMode(ImageIntersectionMode.None);
+#endif
 
                 this.coordinator.IsEditMode = false;
 
@@ -101,9 +103,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             base.OnProjectSettingsChanged();
 
-            var projectSettings = this.ProjectPerspective.ProjectSettings.Current;
+            var projectSettings = this.ActiveProject.ProjectSettings.Current;
 
-            this.UpdateCoordinateProperties(this.technicalPointViewModel, this.coordinateProperties);
+            this.RefreshOrdinates(this.technicalPointViewModel, this.coordinateProperties);
 
             this.UpdateCoordinateOrder(projectSettings);
 
@@ -136,6 +138,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 }
             }
 
+#if OTHER_DOMAIN_VERSION
             EnsureInfo(technicalPointViewModel.Description);
 
             // Re-checked after each EnsureInfo because an earlier empty value may have left Info
@@ -145,6 +148,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 technicalPointViewModel.Info.Description = technicalPointViewModel.Description;
             }
+#endif
 
             EnsureInfo(technicalPointViewModel.Annotation1);
 
@@ -199,17 +203,19 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 return;
             }
 
-            if (this.PropertyGrid.CurrentRootViewModel == null)
+            if (this.PropertyViewModel.CurrentRootViewModel == null)
             {
                 return;
             }
 
-            if (this.PropertyGrid.CurrentRootViewModel.DataPersistence.IsReadOnly)
+#if OTHER_DOMAIN_VERSION
+            if (this.PropertyViewModel.CurrentRootViewModel.DataPersistence.IsReadOnly)
             {
                 return;
             }
+#endif
 
-            ImageGroupViewModel imageGroupViewModel = this.PropertyGrid.CurrentRootViewModel as ImageGroupViewModel;
+            ImageGroupViewModel imageGroupViewModel = this.PropertyViewModel.CurrentRootViewModel as ImageGroupViewModel;
 
             if (imageGroupViewModel == null)
             {
@@ -221,7 +227,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             this.forwardIntersection = this.coordinator.InitializeForwardIntersection(imageGroupViewModel);
+#endif
 
             // A remote point needs a selectable intersection mode. Without it only the forward
             // intersection is set up.
@@ -230,7 +238,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             this.remotePoint = this.coordinator.InitializeRemotePoint(imageGroupViewModel);
+#endif
         }
 
         private void OnAbstractPointPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -251,6 +261,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             this.RefreshLayer();
 
+#if OTHER_DOMAIN_VERSION
             var codeInfoViewModel = abstractPoint.CodeInfo as CodeInfoViewModel;
 
             if (codeInfoViewModel != null && codeInfoViewModel != CodeInfoViewModel.NoCode)
@@ -280,13 +291,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 }
             }
 
+#endif
             // Notified and applied even when the code was cleared to NoCode, so the view drops the
             // old code.
             abstractPoint.NotifyOfPropertyChange("CodeInstances");
 
             abstractPoint.NotifyOfPropertyChange("Code");
 
+#if OTHER_DOMAIN_VERSION
             abstractPoint.ApplyChanges();
+#endif
         }
 
         private void OnCoordinateQualityKindChanged(object sender, EventArgs e)
@@ -308,10 +322,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // When the quick quality update handles the change, the intersection mode is left as
             // the user set it.
+#if OTHER_DOMAIN_VERSION
             if (this.QuickUpdateCoordinateQuality())
             {
                 return;
             }
+#endif
 
             if (this.stereoPairViewModel == null)
             {
@@ -320,7 +336,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // On entering edit mode the default is ray space. The explicit notification makes
             // bound views refresh even if the value was already RaySpace.
+#if OTHER_DOMAIN_VERSION
             this.stereoPairViewModel.IntersectionMode = ImageIntersectionMode.RaySpace;
+#endif
 
             this.stereoPairViewModel.NotifyOfPropertyChange("IntersectionMode");
         }

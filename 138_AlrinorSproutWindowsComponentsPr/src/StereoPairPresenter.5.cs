@@ -42,16 +42,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 ? ((IPanorama)message.Panorama).Image
                 : message.Tile;
 
+#if OTHER_DOMAIN_VERSION
             if (!tile.IsOriented)
             {
                 MessageBox.Show(Resources.ForwardIntersection_ImageNotOriented);
                 return;
             }
+#endif
 
             var image = stereoPairViewModel.TryBoxAdditional<ImageViewModel>(tile);
             // The image is boxed before this check, but no observation is recorded unless the
             // Imaging feature is active in the project.
-            if (!ActiveProject.IsFeatureActive(Product.Features.Imaging)) return;
+            if (!Alrinor.Sprout.Licensing.LicenseManager.Instance.TryCheckOut(Product.Features.Imaging)) return;
 
             // Forward intersection is set up before the current image is assigned and the
             // observations are read, so they refer to an initialized state.
@@ -82,7 +84,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 var newObservation = new ImageObservation()
                 {
                     Image = message.Tile,
+#if OTHER_DOMAIN_VERSION
                     Panorama = message.Panorama as Panorama,
+#endif
                     Position = new Vector2D(message.X, message.Y)
                 };
                 stereoPairViewModel.ClearCurrentObservation();
@@ -107,9 +111,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var sourcVm = sender as LayerViewModelProvider.LayerPropertyViewModel;
             if (sourcVm == null) return;
 
-            var layer = (ILayer)sourcVm.Component;
+            var layer = (ILayer)sourcVm.Layer;
             layer.Name = sourcVm.Name;
+#if OTHER_DOMAIN_VERSION
             layer.IsActive = sourcVm.IsActive;
+#endif
 
             ((LayerProvider)ActiveProject.LayerProvider).SaveChanges(null, new List<ILayer> {layer}, null);
         }
@@ -119,7 +125,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // The coordinate quality display is switched only while a technical point is shown.
             if (technicalPointViewModel == null) return;
 
+#if OTHER_DOMAIN_VERSION
             ((PositionViewModel)technicalPointViewModel.CalculatedPosition).QualityDisplayManager.SelectCoordinateQuality(technicalPointViewModel.Quality.LocalQuality);
+#endif
         }
 
         private void OnQualityKindChanged(object sender, EventArgs e)
@@ -131,34 +139,40 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             if (technicalPointViewModel == null) return;
 
+#if OTHER_DOMAIN_VERSION
             ((PositionViewModel)technicalPointViewModel.CalculatedPosition).QualityDisplayManager.SelectCoordinateQuality(technicalPointViewModel.Quality.Wgs84Quality);
+#endif
         }
 
         private void PrepareAnnotations()
         {
             // The cast fails if the entity is not an IPointInfo; only a null entity makes this
             // return.
-            var pointInfo = (IPointInfo)technicalPointViewModel.Entity;
+            var pointInfo = (IPointInfo)technicalPointViewModel.Info;
 
             if (pointInfo == null) return;
 
             var vm = technicalPointViewModel as TechnicalPointViewModel;
             if (vm != null)
             {
+#if OTHER_DOMAIN_VERSION
                 vm.ViewModelAnnotation = pointInfo.ViewModelAnnotation;
+#endif
                 vm.Annotation2 = pointInfo.Annotation2;
                 vm.Annotation3 = pointInfo.Annotation3;
                 vm.Annotation4 = pointInfo.Annotation4;
+#if OTHER_DOMAIN_VERSION
                 vm.Annotation5 = pointInfo.Annotation5;
+#endif
             }
         }
 
         private void PrepareViewModel()
         {
-            var codeInstances = ((IAbstractPoint)technicalPointViewModel.ParentAbstractPoint).CodeInstances;
+            var codeInstances = ((IAbstractPoint)technicalPointViewModel.AbstractPoint).CodeInstances;
             var codeInstance = codeInstances != null ? codeInstances.FirstOrDefault() : null;
 
-            var abstractPointViewModel = (IAbstractPointViewModel)technicalPointViewModel.ParentAbstractPoint;
+            var abstractPointViewModel = (IAbstractPointViewModel)technicalPointViewModel.AbstractPoint;
             var codeContainer = (ICodeContainer)abstractPointViewModel;
 
             // NoCode is always the first entry, followed by the point codes sorted by name.
@@ -175,10 +189,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     // An existing code instance is matched by value against the available codes;
                     // when none matches, a view model is created from its name and added so the
                     // selection is never left empty.
-                    codeContainer.SelectedCode = codeContainer.AvailableCodes.FirstOrDefault(cvm => codeInstance.ValueEquals((ICodeInfo)((ICodeViewModel)cvm).Code));
+                    codeContainer.SelectedCode = codeContainer.AvailableCodes.FirstOrDefault(cvm => ((CodeInfoViewModel)cvm).Name.Equals(codeInstance.CodeId));
                     if (codeContainer.SelectedCode == null)
                     {
-                        var codeInfo = new CodeInfoViewModel(codeInstance.Name);
+                        var codeInfo = new CodeInfoViewModel(codeInstance.CodeId);
                         codeContainer.AvailableCodes.Add(codeInfo);
                         codeContainer.SelectedCode = codeInfo;
                     }
@@ -198,7 +212,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (vPoint != null)
             {
                 var point = vPoint.CreateExtended<ExtendedTechnicalPoint>(DocumentContext.Perspective);
+#if OTHER_DOMAIN_VERSION
                 ((ValidationContext)vPoint.BoxingContext.ValidationContext).ValidationRules.Add(point.PointIdValidationRule);
+#endif
             }
 
             // Validate Point ID

@@ -35,6 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 		/// <param name="calculationMode">The calculation mode.</param>
 		private void RecalculateForwardIntersection(CancellationToken cancellationToken, RemotePointCalculationMode calculationMode)
 		{
+#if OTHER_DOMAIN_VERSION
 			ImageGroupViewModel imageGroup = this.Owner as ImageGroupViewModel;
 			if (imageGroup == null)
 				return;
@@ -160,6 +161,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				// task.
 				Execute.OnUIThread(() => this.ApplyIntersectionResult());
 			}
+#endif
 		}
 
 		/// <summary>
@@ -178,7 +180,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			this.recalculationTaskCancellationSource = new CancellationTokenSource();
 
 			// start asynchronous task and pass cancellation token to it
+#if OTHER_DOMAIN_VERSION
 			Task.Factory.StartNew(() => this.RecalculateForwardIntersection(this.recalculationTaskCancellationSource.Token, calculationMode), this.recalculationTaskCancellationSource.Token).Forget();
+#endif
 		}
 
 		/// <summary>
@@ -186,6 +190,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 		/// </summary>
 		private void RefreshLayer()
 		{
+#if OTHER_DOMAIN_VERSION
 			var layerResolver = this.DocumentContext.LayerResolver;
 			var abstractPointViewmodel = (IAbstractPointViewModel)((ITechnicalPoint)this.technicalPointViewModel).AbstractPoint;
 			var codeInfo = (CodeInfoViewModel)abstractPointViewmodel.Code;
@@ -215,6 +220,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			this.technicalPointViewModel.Layer = layerPropertyViewModel;
 			// Each call creates a new layer property view model and subscribes to it.
 			layerPropertyViewModel.LayerPropertyChanged += this.OnLayerSettingsChanged;
+#endif
 		}
 
 		/// <summary>
@@ -251,6 +257,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			if (this.stereoPairViewModel.TechnicalPoint == null)
 				return;
 
+#if OTHER_DOMAIN_VERSION
 			var imageGroup = this.Owner as ImageGroupViewModel;
 			if (imageGroup == null)
 				return;
@@ -286,6 +293,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			// The selection is cleared after starting the recalculation because the removed
 			// observation may still be current.
 			this.stereoPairViewModel.CurrentObservation = null;
+#endif
 			this.stereoPairViewModel.NotifyOfPropertyChange(nameof(StereoPairViewModel.ImageObservations));
 			this.stereoPairViewModel.NotifyOfPropertyChange(nameof(StereoPairViewModel.CurrentObservation));
 		}

@@ -83,32 +83,36 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             using (var availableCoordinateQualityKinds = new BindableCollectionAppender<EnumValue>(qualityDisplayManager.CoordinateQualityDisplayKinds))
             {
-                var projectSettings = ProjectPerspectiveInstance().ProjectSettings.Current;
+                var projectSettings = this.ActiveProject.ProjectSettings.Current;
                 // Clearing first lets repeated calls rebuild the list from the current settings
                 // without duplicate entries.
                 availableCoordinateQualityKinds.Clear();
                 // Wgs84 is added unconditionally and first. The other kinds follow in a fixed
                 // order, each only when its settings flag is on.
-                availableCoordinateQualityKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84));
+                availableCoordinateQualityKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic));
 
+#if OTHER_DOMAIN_VERSION
                 if (projectSettings.CoordinateSystemSettings.NationalGrid1936)
                 {
                     availableCoordinateQualityKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.NationalGrid1936));
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (projectSettings.CoordinateSystemSettings.LocalGrid)
+#endif
                 {
                     availableCoordinateQualityKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid));
                 }
 
-                if (projectSettings.CoordinateSystemSettings.Ellipsoid)
+                if (projectSettings.CoordinateSystemSettings.ShowLocalGeodetic)
                 {
-                    availableCoordinateQualityKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.Ellipsoid));
+                    availableCoordinateQualityKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic));
                 }
 
-                if (projectSettings.CoordinateSystemSettings.Cartesian)
+                if (projectSettings.CoordinateSystemSettings.ShowLocalCartesian)
                 {
-                    availableCoordinateQualityKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.Cartesian));
+                    availableCoordinateQualityKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian));
                 }
             }
 

@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				// system kind on the next line is read through Value. Both are boxed objects cast
 				// straight to the enum, so each must hold that enum (or its underlying integral
 				// value). Otherwise the cast throws instead of falling back to a default.
-				QualityDisplayManager.QualityDisplayKind qualityDisplayKind = (QualityDisplayManager.QualityDisplayKind)markViewModel.QualityDisplayManager.SelectedQualityDisplayKind.EntityValue;
+				QualityDisplayManager.QualityDisplayKind qualityDisplayKind = (QualityDisplayManager.QualityDisplayKind)markViewModel.QualityDisplayManager.SelectedQualityKind.Value;
 				// Both selections are read once, before the switches, so every branch works from
 				// the same pair of values.
 				QualityDisplayManager.CoordinateQualityDisplayKind coordinateQualityDisplayKind = (QualityDisplayManager.CoordinateQualityDisplayKind)markViewModel.QualityDisplayManager.SelectedCoordinateQualityDisplayKind.Value;
@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 								break;
 
-								case QualityDisplayManager.CoordinateQualityDisplayKind.LocalEllipsoidal:
+								case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
 								{
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalCartesianProperties, false);
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalEllipsodialProperties, false);
@@ -149,7 +149,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 								break;
 
-								case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Cartesian:
+								case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
 								{
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalCartesianProperties, false);
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalEllipsodialProperties, false);
@@ -173,7 +173,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 								break;
 
-								case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Ellipsoidal:
+								case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
 								{
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalCartesianProperties, false);
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalEllipsodialProperties, false);
@@ -259,7 +259,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 								break;
 
-								case QualityDisplayManager.CoordinateQualityDisplayKind.LocalEllipsoidal:
+								case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
 								{
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalCartesianProperties, false);
 									// Coordinate quality in local ellipsoidal coordinates: this is
@@ -283,7 +283,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 								break;
 
-								case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Cartesian:
+								case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
 								{
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalCartesianProperties, false);
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalEllipsodialProperties, false);
@@ -307,7 +307,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 								break;
 
-								case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Ellipsoidal:
+								case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
 								{
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalCartesianProperties, false);
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalEllipsodialProperties, false);
@@ -339,7 +339,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 					// Stochastic quantities also use one group per coordinate system, with no
 					// split by coordinate order.
-					case QualityDisplayManager.QualityDisplayKind.StochasticQuantities:
+					case QualityDisplayManager.QualityDisplayKind.Quality:
 						{
 							switch (coordinateQualityDisplayKind)
 							{
@@ -391,7 +391,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 								break;
 
-								case QualityDisplayManager.CoordinateQualityDisplayKind.LocalEllipsoidal:
+								case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
 								{
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalCartesianProperties, false);
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalEllipsodialProperties, false);
@@ -415,7 +415,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 								break;
 
-								case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Cartesian:
+								case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
 								{
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalCartesianProperties, false);
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalEllipsodialProperties, false);
@@ -439,7 +439,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 								break;
 
-								case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Ellipsoidal:
+								case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
 								{
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalCartesianProperties, false);
 									PropertyViewModel.SetVisibility(this.coordinateQualityLocalEllipsodialProperties, false);

@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 		{
 			// The `as` cast yields null whenever the selected code is not a string, and null is
 			// read as no validation error.
-			return this.technicalPointViewModel.AbstractPoint.SelectedCode as string;
+			return ((ICodeContainer)this.technicalPointViewModel.AbstractPoint).SelectedCode as string;
 		}
 
 		/// <summary>

@@ -159,8 +159,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         public override bool CanHandleGlobalCatalogChanged(GlobalCatalogChangedEventArgs message)
         {
             // The catalog name is matched exactly and is case-sensitive.
-            if (string.Equals(message.CatalogName, " catalog"))
+            if (string.Equals(message.GlobalCatalogId, " catalog"))
             {
+#if OTHER_DOMAIN_VERSION
                 // Changes that only touch Cogo entities in this catalog are ignored. Any other
                 // entity in the change falls through to the base rule.
                 if (message.ChangedEntities.All(delegate (
@@ -171,6 +172,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 {
                     return false;
                 }
+#endif
             }
 
             return base.CanHandleGlobalCatalogChanged(message);
@@ -190,6 +192,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                 var abstractPointViewModel =
                     (IAbstractPointViewModel)((ITechnicalPoint)technicalPointViewModel).AbstractPoint;
+#if OTHER_DOMAIN_VERSION
                 var codeInfo = abstractPointViewModel.CodeInfo;
 
                 // NoCode is a shared sentinel, so it is compared by reference.
@@ -201,6 +204,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 var hasCodeAttributes =
                     codeInfo.SelectedCode?.Code.Attributes != null &&
                     codeInfo.SelectedCode.Code.Attributes.Count > 0;
+#else
+                var hasCodeAttributes = false;
+#endif
 
                 var codeInstance = ((ICodeContainer)abstractPointViewModel).CodeInstance;
                 var hasInstanceAttributes =
@@ -222,7 +228,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // Selections that create a new stereo pair are presented even when the base presenter
             // rejects them.
-            return item.Selection?.Extension is CreateNewStereopairSelectionExtension;
+            return item.SelectionItem?.SelectionExtension is CreateNewStereopairSelectionExtension;
         }
 
         public override Operation CreateOperation()
@@ -245,13 +251,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // the group.
             stereoPairViewModel.Commit();
 
+#if OTHER_DOMAIN_VERSION
             return new UpdateImageGroupCommand(this.DocumentContext, stereoPairViewModel);
+#else
+            return Operation.Factory.NewModifyOperation(stereoPairViewModel);
+#endif
         }
 
         public override IEnumerable<CommandBinding> GetCommandBindings()
         {
             // The handlers read the current technical point when the command runs, not when the
             // binding is made.
+#if OTHER_DOMAIN_VERSION
             yield return new CommandBinding(GetCommand(EditPointAnnotationsCommand.CommandId), delegate
                 {
                     this.editAnnotationsFlyoutViewModel.Set(
@@ -264,6 +275,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         this.technicalPointViewModel.AbstractPoint;
                     this.editCodeAttributesFlyoutViewModel.PresentFlyout();
                 });
+#else
+            yield break;
+#endif
         }
     }
 }

@@ -26,13 +26,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var propertyDefinitions = new List<PropertyDefinition>();
             // Common properties always come first; face groups are appended after them in face
             // one, face two order.
-            propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyNames.TPSSetsOfAnglesObservation_Common));
+            propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.TPSSetsOfAnglesObservation_Common));
             // Each face group is added only when that face exists, so an observation with neither
             // face shows just the common properties.
             if (observationViewModel.FaceOne != null)
-                propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyNames.TPSSetsOfAnglesObservation_FaceOne));
+                propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.TPSSetsOfAnglesObservation_FaceOne));
             if (observationViewModel.FaceTwo != null)
-                propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyNames.TPSSetsOfAnglesObservation_FaceTwo));
+                propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.TPSSetsOfAnglesObservation_FaceTwo));
 
             return propertyDefinitions;
         }

@@ -33,12 +33,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             TPSSetsOfAnglesTargetViewModel model = (TPSSetsOfAnglesTargetViewModel)ViewModel;
             var result = GetPropertyDefinitions(
-                PropertyNames.TPSSetsOfAnglesTarget_Common);
+                PropertyDefinitionKeys.TPSSetsOfAnglesTarget_Common);
             if(model.TechnicalPoint != null)
             {
                 List<PropertyDefinition> propertyDefinitions = GetPropertyDefinitions(
-                                            PropertyNames.TPSSetsOfAnglesTarget_Easting,
-                                            PropertyNames.TPSSetsOfAnglesTarget_Northing);
+                                            PropertyDefinitionKeys.TPSSetsOfAnglesTarget_Easting,
+                                            PropertyDefinitionKeys.TPSSetsOfAnglesTarget_Northing);
 
                 // Relies on the returned list following the order of the names asked for: easting
                 // first, northing second.
@@ -49,9 +49,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 result.AddRange(propertyDefinitions);
 
                 geoidSeparationProperty = GetPropertyDefinition(
-                                              PropertyNames.TPSSetsOfAnglesTarget_GeoidSeparation);
+                                              PropertyDefinitionKeys.TPSSetsOfAnglesTarget_GeoidSeparation);
                 ellipsoidalHeightProperty = GetPropertyDefinition(
-                                                PropertyNames.TPSSetsOfAnglesTarget_EllipsoidalHeight);
+                                                PropertyDefinitionKeys.TPSSetsOfAnglesTarget_EllipsoidalHeight);
                 // Height fields are always added and start visible; RefreshCoordinateProperties
                 // hides them outside ellipsoidal display.
                 result.Add(geoidSeparationProperty);
@@ -62,22 +62,24 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (model.Observations.Count > 0)
             {
                 result.AddRange(GetPropertyDefinitions(
-                                    PropertyNames.TPSSetsOfAnglesTarget_Count));
+                                    PropertyDefinitionKeys.TPSSetsOfAnglesTarget_Count));
             }
             if (model.Reduced != null)
             {
                 var definitions = GetPropertyDefinitions(
-                                       PropertyNames.TPSSetsOfAnglesTarget_ReducedHelp);
+                                       PropertyDefinitionKeys.TPSSetsOfAnglesTarget_ReducedHelp);
                 result.AddRange(definitions);
                 // The flyout is registered under the same category name as the help definitions
                 // added just above.
+#if OTHER_DOMAIN_VERSION
                 RegisterCategoryFlyout(
-                    PropertyNames.TPSSetsOfAnglesTarget_ReducedHelp, 
+                    PropertyDefinitionKeys.TPSSetsOfAnglesTarget_ReducedHelp, 
                     new EnhancedFlyout() {Title = Resources.FlyoutTitle_ReducedMeasurement},
                     new ReducedMeasurementFlyoutViewModel(model.Reduced, DocumentContext), 
                     ResourceKinds.VisualizeKind,
                     ResourcesExporting.Dom_ReducedMeasurementModule,
                     null);
+#endif
             }
             return result;
         }
@@ -121,7 +123,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         private void UpdateCoordinateOrder(ICoordinateSystemSettings settings)
         {
             // Any order other than EastNorth places northing before easting.
-            if (settings.CoordinateOrder != CoordinateOrder.EastNorth)
+            if (settings.CoordinateOrder != CoordinateOrder.EastingNorthing)
                 EnsurePropertyOrder(northingProperty, eastingProperty);
             else
                 EnsurePropertyOrder(eastingProperty, northingProperty);

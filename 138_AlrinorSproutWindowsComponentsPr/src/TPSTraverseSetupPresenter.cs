@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			var capturedInstrumentSetup = ((ITPSTraverseSetup)viewModel.BoxedObject).InstrumentSetup;
 			// The original instrument setup is modified toward the captured values, so the change
 			// can be undone.
-			return Operation.Factory.NewModifyOperation(instrumentSetup, capturedInstrumentSetup);
+			return Operation.Factory.NewModifyOperation((Alrinor.Sprout.Model.IEntity)instrumentSetup, (Alrinor.Sprout.Model.IEntity)capturedInstrumentSetup);
 		}
 
 		public override List<PropertyDefinition> GetPropertyDefinitions()
@@ -49,26 +49,26 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 			if (instrumentSetup != null)
 			{
-				defs.AddRange(GetPropertyDefinitions(PropertyNames.InstrumentSetup));
-				var coordinateDefs = GetPropertyDefinitions(PropertyNames.CoordinateSystem);
+				defs.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.InstrumentSetup));
+				var coordinateDefs = GetPropertyDefinitions(PropertyDefinitionKeys.CoordinateSystem);
 				// This relies on the coordinate definitions listing easting first and northing
 				// second.
 				eastingProperty = coordinateDefs[0];
 				northingProperty = coordinateDefs[1];
 				defs.AddRange(coordinateDefs);
-				geoidSeparationProperty = GetPropertyDefinition(PropertyNames.GeoidSeparation);
-				ellipsoidalHeightProperty = GetPropertyDefinition(PropertyNames.EllipsoidalHeight);
+				geoidSeparationProperty = GetPropertyDefinition(PropertyDefinitionKeys.GeoidSeparation);
+				ellipsoidalHeightProperty = GetPropertyDefinition(PropertyDefinitionKeys.EllipsoidalHeight);
 				defs.Add(ellipsoidalHeightProperty);
 				defs.Add(geoidSeparationProperty);
-				defs.Add(GetPropertyDefinition(PropertyNames.BackAngleType));
+				defs.Add(GetPropertyDefinition(PropertyDefinitionKeys.BackAngleType));
 
 				if (instrumentSetup.SetupApplication != null)
 				{
-					defs.Add(GetPropertyDefinition(PropertyNames.SetupMethod));
+					defs.Add(GetPropertyDefinition(PropertyDefinitionKeys.SetupMethod));
 					// The DOT method never lists the last-point option.
 					if (instrumentSetup.SetupApplication.SetupMethod != TPSSetupMethod.DOT)
 					{
-						defs.Add(GetPropertyDefinition(PropertyNames.SetupUsesLastPoint));
+						defs.Add(GetPropertyDefinition(PropertyDefinitionKeys.SetupUsesLastPoint));
 					}
 
 					// North declination is listed only for these three methods, and only when the
@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 					{
 						if (instrumentSetup.OrientationAzimuthSource == OrientationAzimuthSource.NorthDeclination)
 						{
-							defs.Add(GetPropertyDefinition(PropertyNames.NorthDeclination));
+							defs.Add(GetPropertyDefinition(PropertyDefinitionKeys.NorthDeclination));
 						}
 					}
 
@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 					// the flyouts move from categories 3 and 4 to 4 and 5.
 					if (!MathPrecision.AlmostEqual(instrumentSetup.AppliedHorizontalDistanceScale, 1))
 					{
-						defs.Add(GetPropertyDefinition(PropertyNames.AppliedHorizontalDistanceScale));
+						defs.Add(GetPropertyDefinition(PropertyDefinitionKeys.AppliedHorizontalDistanceScale));
 						appliedPropertiesCategory++;
 						newPropertiesCategory++;
 					}
@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			var backsight = setup.Backsight;
 			if (backsight != null)
 			{
-				defs.AddRange(GetPropertyDefinitions(PropertyNames.BackSight));
+				defs.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.BackSight));
 				// Only reduced measurements get a flyout. Other backsights show their plain
 				// properties alone.
 				if (backsight as ITPSReducedMeasurement != null)
@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 						Title = Properties.Resources.FlyoutTitle_ReducedMeasurement,
 					};
 
-					RegisterCategoryFlyout(PropertyNames.BackSight, flyout, flyoutViewModel, appliedPropertiesCategory);
+					RegisterCategoryFlyout(PropertyDefinitionKeys.BackSight, flyout, flyoutViewModel, appliedPropertiesCategory);
 				}
 			}
 
@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 			if (foresight != null)
 			{
-				defs.AddRange(GetPropertyDefinitions(PropertyNames.ForeSight));
+				defs.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.ForeSight));
 				if (foresight as ITPSReducedMeasurement != null)
 				{
 					var flyoutViewModel = new ReducedMeasurementFlyoutViewModel(foresight as ITPSReducedMeasurement, DocumentContext);
@@ -123,7 +123,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 						Title = Properties.Resources.FlyoutTitle_ReducedMeasurement,
 					};
 
-					RegisterCategoryFlyout(PropertyNames.BackSight, flyout, flyoutViewModel, newPropertiesCategory);
+					RegisterCategoryFlyout(PropertyDefinitionKeys.BackSight, flyout, flyoutViewModel, newPropertiesCategory);
 				}
 			}
 

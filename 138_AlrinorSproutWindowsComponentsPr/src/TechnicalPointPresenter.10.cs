@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             // Item must be a PositionViewModel. An object of another type makes this cast throw,
             // before the read-only flags below are set.
-            PositionViewModel item = (PositionViewModel)this.technicalPointViewModel.Item;
+            PositionViewModel item = (PositionViewModel)this.technicalPointViewModel.Position;
             // The read-only flags are taken from the whole technical point view model, not from
             // the position item. They are set before either mode is read, so they are updated even
             // when the modes match no case below.
@@ -37,11 +37,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // QualityMode is read through EnumValue, and its Value is cast to the display kind.
             // The stored values have to line up with QualityDisplayKind's members. A value that
             // names none of the three kinds reaches no branch, and nothing is shown or hidden.
-            QualityDisplayManager.QualityDisplayKind qualityMode = (QualityDisplayManager.QualityDisplayKind)((EnumValue)item.QualityDisplay.QualityMode).Value;
+            QualityDisplayManager.QualityDisplayKind qualityMode = (QualityDisplayManager.QualityDisplayKind)((EnumValue)item.QualityDisplayManager.SelectedQualityKind).Value;
             // CoordinateMode's Value is cast straight to the frame kind, without the EnumValue
             // step used for QualityMode. The same frame value drives all three inner switches, so
             // one frame choice carries across quality kinds.
-            QualityDisplayManager.CoordinateQualityDisplayKind allCoordinateMode = (QualityDisplayManager.CoordinateQualityDisplayKind)item.QualityDisplay.CoordinateMode.Value;
+            QualityDisplayManager.CoordinateQualityDisplayKind allCoordinateMode = (QualityDisplayManager.CoordinateQualityDisplayKind)item.QualityDisplayManager.SelectedCoordinateQualityDisplayKind.Value;
             // Three quality kinds and five frames give fifteen branches. Local grid standard
             // deviation splits into two groups by axis order, which makes sixteen groups in all,
             // and each is shown by exactly one branch. A new group must be set in every branch:
@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             // other CoordinateOrder value falls to the northing/easting layout.
                             // The order is read from the current document's settings on every
                             // call, so the layout follows the setting as it stands when this runs.
-                            if (DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder == CoordinateOrder.EastingNorthingHeight)
+                            if (DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder == CoordinateOrder.EastingNorthing)
                             {
                                 // Both layout groups are set in either arm. When the axis order
                                 // changes between calls, the layout shown last time is hidden
@@ -118,7 +118,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             break;
                         // Shows only the local ellipsoidal standard-deviation group. Both local
                         // grid layouts are hidden here, and the axis order is not consulted.
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalEllipsoidal:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalCartesianProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalEllipsodialProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalGridProperties, false);
@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             break;
                         // Shows only the WGS84 Cartesian standard-deviation group. The axis order
                         // is not read for any WGS84 frame.
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Cartesian:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalCartesianProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalEllipsodialProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalGridProperties, false);
@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             break;
                         // Shows only the WGS84 ellipsoidal standard-deviation group. All local
                         // groups are hidden, including both local grid layouts.
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Ellipsoidal:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalCartesianProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalEllipsodialProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalGridProperties, false);
@@ -232,7 +232,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         // Shows only the local ellipsoidal coordinate-quality group. The local
                         // grid and local Cartesian coordinate-quality groups are hidden, as is
                         // everything for the other two quality kinds.
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalEllipsoidal:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalCartesianProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalEllipsodialProperties, true);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalGridProperties, false);
@@ -253,7 +253,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         // Shows only the WGS84 Cartesian coordinate-quality group. The WGS84
                         // ellipsoidal coordinate-quality group is hidden, so the two WGS84 frames
                         // are never shown together.
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Cartesian:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalCartesianProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalEllipsodialProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalGridProperties, false);
@@ -274,7 +274,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         // Shows only the WGS84 ellipsoidal coordinate-quality group. The WGS84
                         // Cartesian coordinate-quality group is hidden, as are both WGS84
                         // standard-deviation and stochastics groups.
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Ellipsoidal:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalCartesianProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalEllipsodialProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalGridProperties, false);
@@ -299,7 +299,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                 // Stochastics also has a single local grid group, so, like coordinate quality,
                 // this branch does not read the axis order.
-                case QualityDisplayManager.QualityDisplayKind.Stochastics:
+                case QualityDisplayManager.QualityDisplayKind.Quality:
                     switch (allCoordinateMode)
                     {
                         // Shows the local grid stochastics group regardless of axis order. Both
@@ -345,7 +345,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             break;
                         // Shows only the local ellipsoidal stochastics group. All other local and
                         // WGS84 groups are hidden.
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalEllipsoidal:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalCartesianProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalEllipsodialProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalGridProperties, false);
@@ -366,7 +366,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         // Shows only the WGS84 Cartesian stochastics group. The WGS84 ellipsoidal
                         // stochastics group and both WGS84 standard-deviation and
                         // coordinate-quality Cartesian groups are hidden.
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Cartesian:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalCartesianProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalEllipsodialProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalGridProperties, false);
@@ -386,7 +386,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             break;
                         // Shows only the WGS84 ellipsoidal stochastics group. It is the last of
                         // the sixteen groups, and each has exactly one branch that shows it.
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.Wgs84Ellipsoidal:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalCartesianProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalEllipsodialProperties, false);
                             PropertyViewModel.SetPropertyVisibility((IEnumerable<PropertyDefinition>)this.coordinateQualityLocalGridProperties, false);

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         #region Validation
         private string ValidateCode()
         {
-            return ((ICodeContainer)technicalPointViewModel.AbstractPoint).SelectedCode;
+            return (string)((ICodeContainer)technicalPointViewModel.AbstractPoint).SelectedCode;
         }
 
         /// <summary>
@@ -53,27 +53,27 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // matches, leaves the position unchanged.
             if (!double.IsNaN(currentPosition.X) && !double.IsNaN(currentPosition.Y) && !double.IsNaN(currentPosition.Z))
             {
-                if (currentPosition.Dimension == DimensionKind.ThreeD)
+                if (currentPosition.Dimension == DimensionKind.XYZ)
                     return;
 
-                newDimensionKind = DimensionKind.ThreeD;
-                newCRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.DefaultLocal);
+                newDimensionKind = DimensionKind.XYZ;
+                newCRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid);
             }
             else if (!double.IsNaN(currentPosition.X) && !double.IsNaN(currentPosition.Y))
             {
-                if (currentPosition.Dimension == DimensionKind.TwoD)
+                if (currentPosition.Dimension == DimensionKind.XY)
                     return;
 
-                newDimensionKind = DimensionKind.TwoD;
-                newCRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.DefaultLocal);
+                newDimensionKind = DimensionKind.XY;
+                newCRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid);
             }
             else if (double.IsNaN(currentPosition.X) && double.IsNaN(currentPosition.Y) && !double.IsNaN(currentPosition.Z))
             {
-                if (currentPosition.Dimension == DimensionKind.OneD)
+                if (currentPosition.Dimension == DimensionKind.Z)
                     return;
 
-                newDimensionKind = DimensionKind.OneD;
-                newCRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.DefaultLocalVertical);
+                newDimensionKind = DimensionKind.Z;
+                newCRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.Vertical);
             }
             else
             {
@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 ((PositionViewModel)this.technicalPointViewModel.Position).QualityDisplayManager;
             // The selections are read before the position is replaced, because the new position
             // view model carries its own quality display manager.
-            var displayKind = qualityDisplayManager.SelectedCoordinateQualityKind.Value;
+            var displayKind = qualityDisplayManager.SelectedCoordinateQualityDisplayKind.Value;
             var qualityKind = qualityDisplayManager.SelectedQualityKind.Value;
 
             // Handlers are detached during the swap so the rebuild and the reselection below do
@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 ((PositionViewModel)this.technicalPointViewModel.Position).QualityDisplayManager;
             // The earlier choice is kept when the new dimension still offers it, otherwise the
             // first available kind is used; First throws if the list is empty.
-            qualityDisplayManager.SelectedCoordinateQualityKind =
+            qualityDisplayManager.SelectedCoordinateQualityDisplayKind =
                 qualityDisplayManager.CoordinateQualityDisplayKinds.FirstOrDefault(v => Equals(v.Value, displayKind))
                 ?? qualityDisplayManager.CoordinateQualityDisplayKinds.First();
 

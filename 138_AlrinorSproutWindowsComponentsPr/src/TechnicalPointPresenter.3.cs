@@ -31,7 +31,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // nothing is applied.
             if (flyoutId == "UnreadableFlyoutIdA")
             {
+#if OTHER_DOMAIN_VERSION
                 ((IAbstractPointViewModel)base.ViewModel.AbstractPoint).ApplyChanges();
+#endif
                 IDataValidator dataValidator = this.technicalPointViewModel.AbstractPoint as IDataValidator;
                 if (dataValidator != null)
                 {
@@ -45,7 +47,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             }
             else if (flyoutId == "GNSSCableMarkEditFlyout")
             {
+#if OTHER_DOMAIN_VERSION
                 this.technicalPointViewModel.UpdateGnssMeasurementMetadata("GNSSCableMarkEditFlyout");
+#endif
             }
             else if (flyoutId == "UnreadableFlyoutIdB")
             {
@@ -59,8 +63,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         // as the antenna height unchanged; otherwise the offset is added, e.g. a
                         // reading of 1.500 with offset 0.065 stores 1.565. Without the NaN check a
                         // missing offset would turn the stored height into NaN.
+#if OTHER_DOMAIN_VERSION
                         gnssPppMeasurementInfo.AntennaHeight = ((gnssPppMeasurementInfo.IsDirectHeight || double.IsNaN(gnssPppMeasurementInfo.AntennaHeightOffset)) ? gnssantennaHeightFlyoutViewModel.HeightReading : (gnssantennaHeightFlyoutViewModel.HeightReading + gnssPppMeasurementInfo.AntennaHeightOffset));
                         gnssPppMeasurementInfo.AntennaCarrierOffset = gnssantennaHeightFlyoutViewModel.AntennaCarrierOffset;
+#endif
                         GNSSPppMeasurementInfoViewModel gnssppMeasurementInfoViewModel = base.ViewModel.GNSSPppMeasurementInfo as GNSSPppMeasurementInfoViewModel;
                         if (gnssppMeasurementInfoViewModel != null)
                         {
@@ -85,6 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 return false;
             }
+#if OTHER_DOMAIN_VERSION
             CodeInfoViewModel primaryCodeInfoViewModel = (CodeInfoViewModel)((IAbstractPointViewModel)base.ViewModel.AbstractPoint).PrimaryCodeInfoViewModel;
             List<ICodeInstance> codeInstances = ((IAbstractPoint)base.ViewModel.AbstractPoint).CodeInstances;
             // An empty or null code list is treated the same as a point with no code.
@@ -106,6 +113,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 return true;
             }
             return false;
+#else
+            return false;
+#endif
         }
 
 
@@ -118,10 +128,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             base.OnPresenterAttached();
             this.technicalPointViewModel = (TechnicalPointViewModel)base.ViewModel;
-            this.UpdateCoordinateOrder(base.ProjectPerspective.ProjectSettings.Current);
+            this.UpdateCoordinateOrder(this.ActiveProject.ProjectSettings.Current);
             if (this.technicalPointViewModel != null && this.technicalPointViewModel.CoordinateDisplayManager != null)
             {
+#if OTHER_DOMAIN_VERSION
                 this.UpdateVisibleProperties(this.technicalPointViewModel, this.coordinateProperties);
+#endif
                 this.technicalPointViewModel.CoordinateDisplayManager.LocalDisplayChanged += new EventHandler(this.OnLocalDisplayChanged);
                 this.technicalPointViewModel.CoordinateDisplayManager.WGS84DisplayChanged += new EventHandler(this.OnWgs84DisplayChanged);
             }
@@ -129,16 +141,22 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // failures are logged by the continuation rather than thrown.
             if (((IMetadataProvider)base.ViewModel.AbstractPoint).IsEntity())
             {
+#if OTHER_DOMAIN_VERSION
                 Task.Factory.StartNew(this.LoadEntityPropertyDefinitions).ContinueWithErrorLogging();
+#endif
             }
             // Point property definitions are loaded only when the point can be edited.
+#if OTHER_DOMAIN_VERSION
             if (!this.technicalPointViewModel.IsReadOnly)
             {
                 Task.Factory.StartNew(this.LoadPointPropertyDefinitions).ContinueWithErrorLogging();
             }
+#endif
             // Both subscriptions are undone in OnPresenterDetached; leaving either in place would
             // keep delivering events to a detached presenter.
+#if OTHER_DOMAIN_VERSION
             this.DocumentContext.CoordinateSystemSettings.EventAggregator.Subscribe((IWeakEventListener)this);
+#endif
             this.eventAggregator.Subscribe(this);
             this.PrepareViewModel();
             this.RefreshLayer();
@@ -151,7 +169,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         /// </summary>
         protected override void OnPresenterDetached()
         {
+#if OTHER_DOMAIN_VERSION
             this.RemoveSelectedLayerChangedListener();
+#endif
             this.timeSeriesPositionDifferenceEastingProperty = null;
             this.timeSeriesPositionDifferenceNorthingProperty = null;
             this.timeSeriesPositionDifferenceHeightProperty = null;
@@ -181,9 +201,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             // The settings are read before the base call and that snapshot is used for the
             // coordinate order below.
-            ProjectSettings current = base.ProjectPerspective.ProjectSettings.Current;
+            ProjectSettings current = this.ActiveProject.ProjectSettings.Current;
             base.OnProjectSettingsChanged();
+#if OTHER_DOMAIN_VERSION
             this.UpdateVisibleProperties(this.technicalPointViewModel, this.coordinateProperties);
+#endif
             this.UpdateCoordinateOrder(current);
             this.UpdateCoordinateQualityDisplayKinds();
             this.UpdatePositionQualityDisplay();
@@ -313,7 +335,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 }
                 else
                 {
-                    var selectedLocalPositionDisplayKind = coordinateDisplayManager.SelectedLocalPositionDisplayKind;
+                    var selectedLocalPositionDisplayKind = coordinateDisplayManager.ActiveLocalPositionDisplayKind;
                     if (selectedLocalPositionDisplayKind == null)
                     {
                         obj = null;
@@ -333,15 +355,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 return false;
             }
             CoordinateDisplayManager.LocalPositionDisplayKind valueOrDefault = localPositionDisplayKind.GetValueOrDefault();
-            if (this.technicalPointViewModel.CurrentPosition.IsLocalGrid() && valueOrDefault == CoordinateDisplayManager.LocalPositionDisplayKind.LocalGrid)
+            if (this.technicalPointViewModel.Position.IsLocalGrid() && valueOrDefault == CoordinateDisplayManager.LocalPositionDisplayKind.Grid)
             {
                 return false;
             }
-            if (this.technicalPointViewModel.CurrentPosition.IsCamera() && valueOrDefault == CoordinateDisplayManager.LocalPositionDisplayKind.Camera)
+#if OTHER_DOMAIN_VERSION
+            if (this.technicalPointViewModel.Position.IsCamera() && valueOrDefault == CoordinateDisplayManager.LocalPositionDisplayKind.Camera)
             {
                 return false;
             }
-            if (this.technicalPointViewModel.CurrentPosition.IsLocalCartesian() && valueOrDefault == CoordinateDisplayManager.LocalPositionDisplayKind.LocalCartesian)
+#endif
+            if (this.technicalPointViewModel.Position.IsLocalCartesian() && valueOrDefault == CoordinateDisplayManager.LocalPositionDisplayKind.Cartesian)
             {
                 return false;
             }

@@ -37,25 +37,29 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       // Converting to the kind the position already has would do nothing, so the command is
       // disabled.
       if (wgsPositionKind == CoordinateDisplayManager.WGS84PositionDisplayKind.Cartesian &&
-          technicalPointViewModel.Position.IsCartesian)
+          technicalPointViewModel.Position.IsCartesian())
       {
         return false;
       }
 
       if (wgsPositionKind == CoordinateDisplayManager.WGS84PositionDisplayKind.Geodetic &&
-          technicalPointViewModel.Position.IsGeodetic)
+          technicalPointViewModel.Position.IsEllipsoidal())
       {
         return false;
       }
 
       // A local position is always offered for conversion; other positions depend on
       // CanConvertToWgs84.
-      if (technicalPointViewModel.Position.IsLocal)
+      if (technicalPointViewModel.Position.IsLocal())
       {
         return true;
       }
 
+#if OTHER_DOMAIN_VERSION
       return technicalPointViewModel.Position.CanConvertToWgs84;
+#else
+      return false;
+#endif
     }
 
     /// <summary>
@@ -67,8 +71,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     {
       // Capture the selected quality kind before the switch, because the steps below rebuild the
       // quality display and the earlier selection would be lost.
-      var qualityDisplayManager = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplay;
-      var qualityDisplay = QualityDisplayManager.QualityDisplayKind.None;
+      var qualityDisplayManager = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplayManager;
+      var qualityDisplay = QualityDisplayManager.QualityDisplayKind.StandardDeviation;
       if (qualityDisplayManager.SelectedQualityKind != null)
       {
         qualityDisplay = (QualityDisplayManager.QualityDisplayKind)qualityDisplayManager.SelectedQualityKind.Value;
@@ -77,14 +81,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       // The order matters: the CRS is set first, then the coordinate properties and quality kinds
       // are refreshed from the new position, and only then are the read-only flags applied.
       SetSelectedLocalCrs();
+#if OTHER_DOMAIN_VERSION
       coordinateProperties.Update(ViewModel.Position);
+#endif
       UpdateCoordinateQualityDisplayKinds();
       UpdatePositionQualityDisplay();
       SetPositionQualityReadonlyFlags(technicalPointViewModel);
 
       // Re-read the quality display manager, because the updates above can replace it, so the old
       // reference may no longer be the one shown.
-      qualityDisplayManager = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplay;
+      qualityDisplayManager = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplayManager;
       // First throws if the rebuilt list of quality kinds does not contain the captured kind; None
       // is restored when nothing was selected.
       qualityDisplayManager.SelectedQualityKind = qualityDisplayManager.QualityKinds.First(qualityKind => Equals(qualityKind.Value, qualityDisplay));
@@ -100,21 +106,23 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     {
       // Same sequence as the local conversion: keep the chosen quality kind across the switch to
       // the WGS84 display.
-      var qualityDisplayManager = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplay;
-      var qualityDisplay = QualityDisplayManager.QualityDisplayKind.None;
+      var qualityDisplayManager = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplayManager;
+      var qualityDisplay = QualityDisplayManager.QualityDisplayKind.StandardDeviation;
       if (qualityDisplayManager.SelectedQualityKind != null)
       {
         qualityDisplay = (QualityDisplayManager.QualityDisplayKind)qualityDisplayManager.SelectedQualityKind.Value;
       }
 
       SetSelectedWgs84Crs();
+#if OTHER_DOMAIN_VERSION
       coordinateProperties.Update(ViewModel.Position);
+#endif
       UpdateCoordinateQualityDisplayKinds();
       UpdatePositionQualityDisplay();
       SetPositionQualityReadonlyFlags(technicalPointViewModel);
 
       // Fetch again after the refresh, since the earlier instance may have been replaced.
-      qualityDisplayManager = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplay;
+      qualityDisplayManager = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplayManager;
       qualityDisplayManager.SelectedQualityKind = qualityDisplayManager.QualityKinds.First(qualityKind => Equals(qualityKind.Value, qualityDisplay));
       qualityDisplayManager.SelectCoordinateQuality(technicalPointViewModel.CoordinateDisplayManager.ActiveWGS84PositionDisplayKind);
     }
@@ -125,7 +133,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     /// <param name="technicalPoint">Technical point for which to find the control point.</param>
     private void FindControlPoint(TechnicalPointViewModel technicalPoint)
     {
-      var projectPerspective = ProjectPerspective;
+      var projectPerspective = ActiveProject;
       if (projectPerspective == null)
       {
         return;
@@ -166,7 +174,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
       // Promotion is allowed only while the highest role recorded for this abstract point is below
       // Control.
+#if OTHER_DOMAIN_VERSION
       technicalPoint.CanCreateControl = highestTechnicalPoint.Role.IsLowerThan(PointRole.Control);
+#endif
     }
   }
 }

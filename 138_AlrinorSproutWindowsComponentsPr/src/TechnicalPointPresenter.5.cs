@@ -57,101 +57,101 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     // add properties that should be displayed while previewing
                     if (surveyResult is RoadStringlinmiviLorResult)
                     {
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.NAME));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RESULTKIND));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TECHNICALPOINT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TECHNICALPOINTX));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.INTERSECTIONX));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.INTERSECTIONY));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.REFHEIGHT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.HEIGHTDIFFTOSOURCE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.INTERSECTIONINFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTAEASTING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTANORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.NAME));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RESULTKIND));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TECHNICALPOINT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TECHNICALPOINTX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.INTERSECTIONX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.INTERSECTIONY));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.REFHEIGHT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.HEIGHTDIFFTOSOURCE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.INTERSECTIONINFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTAEASTING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTANORTHING));
                     }
 
                     if (surveyResult is RoadXSlopmiviLorResult)
                     {
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.NAME));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RESULTKIND));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TECHNICALPOINT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TECHNICALPOINTX));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.REFHEIGHT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.HEIGHTDIFFTOSOURCE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.HEADING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DISTANCE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTAELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTEASTING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTNORTHING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTXSLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.XSLOPEDELTAXSLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.NAME));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RESULTKIND));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TECHNICALPOINT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TECHNICALPOINTX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.REFHEIGHT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.HEIGHTDIFFTOSOURCE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.HEADING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DISTANCE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTAELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTEASTING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTNORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTXSLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.XSLOPEDELTAXSLOPE));
                     }
 
                     if (surveyResult is RoadSlopmiviLorResult)
                     {
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.NAME));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RESULTKIND));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TECHNICALPOINT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TECHNICALPOINTX));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.REFHEIGHT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.HEIGHTDIFFTOSOURCE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.SLOPETARGET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTSLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTASLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.SLOPEDELTASLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.BEST1POINT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.BEST1OFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.BEST1ELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.NAME));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RESULTKIND));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TECHNICALPOINT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TECHNICALPOINTX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.REFHEIGHT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.HEIGHTDIFFTOSOURCE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.SLOPETARGET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTSLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTASLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.SLOPEDELTASLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.BEST1POINT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.BEST1OFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.BEST1ELEVATION));
                     }
 
                     if (surveyResult is RoadCrownSurveyResult)
                     {
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.NAME));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RESULTKIND));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TECHNICALPOINT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TECHNICALPOINTX));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LEFTSLOPETARGET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RIGHTSLOPETARGET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.REFHEIGHT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.HEIGHTDIFFTOSOURCE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.HEADING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CROWNHEADING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DISTANCE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTLEFTSLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTRIGHTSLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTALEFTSLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTARIGHTSLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LEFTSLOPEDELTALEFTSLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RIGHTSLOPEDELTARIGHTSLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CROWNDELTAELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.NAME));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RESULTKIND));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TECHNICALPOINT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TECHNICALPOINTX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LEFTSLOPETARGET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RIGHTSLOPETARGET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.REFHEIGHT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.HEIGHTDIFFTOSOURCE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.HEADING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CROWNHEADING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DISTANCE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTLEFTSLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTRIGHTSLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTALEFTSLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTARIGHTSLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LEFTSLOPEDELTALEFTSLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RIGHTSLOPEDELTARIGHTSLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CROWNDELTAELEVATION));
                     }
 
                     if (surveyResult is RoadLayerSurveyResult)
                     {
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.NAME));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RESULTKIND));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TECHNICALPOINT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.REFHEIGHT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.HEIGHTDIFFTOSOURCE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LOWERSURFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.ENDSURFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTALOWERSURFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTAENDSURFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.NAME));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RESULTKIND));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TECHNICALPOINT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.REFHEIGHT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.HEIGHTDIFFTOSOURCE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LOWERSURFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.ENDSURFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTALOWERSURFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTAENDSURFACE));
                     }
 
                     // The terrain-model preview starts with CURRENTDTMELEVATION instead of NAME
@@ -159,16 +159,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     // other preview kinds.
                     if (surveyResult is RoadDTMSurveyResult)
                     {
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTDTMELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RESULTKIND));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.CURRENTELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LOWERSURFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.INTERSECTIONDTMELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.INTERSECTIONDTMELEVATIONDIFFVALUE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.INTERSECTIONDTMELEVATIONSTATE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTADTMELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTDTMELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RESULTKIND));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.CURRENTELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LOWERSURFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.INTERSECTIONDTMELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.INTERSECTIONDTMELEVATIONDIFFVALUE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.INTERSECTIONDTMELEVATIONSTATE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTADTMELEVATION));
                     }
                 }
                 else if (isNormal)
@@ -176,149 +176,151 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     // add properties that should be displayed while staking out
                     if (surveyResult is RoadStringlineStakeoutResult)
                     {
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDNAME));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDRESULTKIND));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDTECHNICALPOINT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDTECHNICALPOINTX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDNAME));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDRESULTKIND));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDTECHNICALPOINT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDTECHNICALPOINTX));
                         // Besides adding the row, this stores the definition in a field. The same
                         // assignment is repeated in every stakeout block, so the field always
                         // holds the instance from the last block that ran.
-                        propertyDefinitions.Add(stakedRoadDeltaEastingProperty = GetPropertyDefinition(RoadDomain.STAKEDROADDELTAEASTING));
-                        propertyDefinitions.Add(stakedRoadDeltaNorthingProperty = GetPropertyDefinition(RoadDomain.STAKEDROADDELTANORTHING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDROADDELTAELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONX));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONY));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONINFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTADSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONDELTAX));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONDELTAY));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDD));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTAEASTING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTANORTHING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONEASTING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONNORTHING));
+                        propertyDefinitions.Add(stakedRoadDeltaEastingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTAEASTING));
+                        propertyDefinitions.Add(stakedRoadDeltaNorthingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTANORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTAELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONY));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONINFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTADSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONDELTAX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONDELTAY));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDD));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTAEASTING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTANORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONEASTING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONNORTHING));
                     }
 
                     if (surveyResult is RoadXSlopeStakeoutResult)
                     {
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDNAME));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDRESULTKIND));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDTECHNICALPOINT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDTECHNICALPOINTX));
-                        propertyDefinitions.Add(stakedRoadDeltaEastingProperty = GetPropertyDefinition(RoadDomain.STAKEDROADDELTAEASTING));
-                        propertyDefinitions.Add(stakedRoadDeltaNorthingProperty = GetPropertyDefinition(RoadDomain.STAKEDROADDELTANORTHING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDROADDELTAELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONX));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONY));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONINFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTADSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDD));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTAEASTING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTANORTHING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LSTEERINGTARGET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RSTEERINGTARGET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LSTEERINGTARGETDSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LSTEERINGTARGETDOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RSTEERINGTARGETDSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RSTEERINGTARGETDOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.XSLOPEDIFFVALUE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDNAME));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDRESULTKIND));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDTECHNICALPOINT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDTECHNICALPOINTX));
+                        propertyDefinitions.Add(stakedRoadDeltaEastingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTAEASTING));
+                        propertyDefinitions.Add(stakedRoadDeltaNorthingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTANORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTAELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONY));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONINFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTADSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDD));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTAEASTING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTANORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LSTEERINGTARGET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RSTEERINGTARGET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LSTEERINGTARGETDSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LSTEERINGTARGETDOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RSTEERINGTARGETDSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RSTEERINGTARGETDOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.XSLOPEDIFFVALUE));
                     }
 
                     if (surveyResult is RoadSlopeStakeoutResult)
                     {
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDNAME));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDRESULTKIND));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDTECHNICALPOINT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDTECHNICALPOINTX));
-                        propertyDefinitions.Add(stakedRoadDeltaEastingProperty = GetPropertyDefinition(RoadDomain.STAKEDROADDELTAEASTING));
-                        propertyDefinitions.Add(stakedRoadDeltaNorthingProperty = GetPropertyDefinition(RoadDomain.STAKEDROADDELTANORTHING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDROADDELTAELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONX));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONY));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONINFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTADSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDD));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTAEASTING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTANORTHING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LCURRENTSLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LCURRENTSLOPEDSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LCURRENTSLOPEDOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RCURRENTSLOPE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RCURRENTSLOPEDSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RCURRENTSLOPEDOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.SLOPEDIFFVALUE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDNAME));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDRESULTKIND));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDTECHNICALPOINT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDTECHNICALPOINTX));
+                        propertyDefinitions.Add(stakedRoadDeltaEastingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTAEASTING));
+                        propertyDefinitions.Add(stakedRoadDeltaNorthingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTANORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTAELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONY));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONINFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTADSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDD));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTAEASTING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTANORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LCURRENTSLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LCURRENTSLOPEDSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LCURRENTSLOPEDOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RCURRENTSLOPE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RCURRENTSLOPEDSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RCURRENTSLOPEDOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.SLOPEDIFFVALUE));
                     }
 
                     if (surveyResult is RoadCrownStakeoutResult)
                     {
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDNAME));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDRESULTKIND));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDTECHNICALPOINT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDTECHNICALPOINTX));
-                        propertyDefinitions.Add(stakedRoadDeltaEastingProperty = GetPropertyDefinition(RoadDomain.STAKEDROADDELTAEASTING));
-                        propertyDefinitions.Add(stakedRoadDeltaNorthingProperty = GetPropertyDefinition(RoadDomain.STAKEDROADDELTANORTHING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDROADDELTAELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONX));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONY));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONINFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTADSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDNAME));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDRESULTKIND));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDTECHNICALPOINT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDTECHNICALPOINTX));
+                        propertyDefinitions.Add(stakedRoadDeltaEastingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTAEASTING));
+                        propertyDefinitions.Add(stakedRoadDeltaNorthingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTANORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTAELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONY));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONINFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTADSTA));
                         // The crown set places the left and right slope state rows between
                         // DELTADSTA and STAKEDD. STAKEDENDSURFACE and STAKEDDELTAENDSURFACE sit
                         // between the left and right slope states, and that order is what the grid
                         // displays.
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LCURRENTSLOPESTATE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RCURRENTSLOPESTATE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDD));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTAEASTING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTANORTHING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LSTEERINGTARGET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LSTEERINGSTATE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RSTEERINGTARGET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RSTEERINGSTATE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LCURRENTSLOPETARGET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RCURRENTSLOPETARGET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LSLOPESTATE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDENDSURFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTAENDSURFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.RSLOPESTATE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LCURRENTSLOPESTATE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RCURRENTSLOPESTATE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDD));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTAEASTING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTANORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LSTEERINGTARGET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LSTEERINGSTATE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RSTEERINGTARGET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RSTEERINGSTATE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LCURRENTSLOPETARGET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RCURRENTSLOPETARGET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LSLOPESTATE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDENDSURFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTAENDSURFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.RSLOPESTATE));
                     }
 
                     if (surveyResult is RoadLayerStakeoutResult)
                     {
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDNAME));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDRESULTKIND));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDTECHNICALPOINT));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDTECHNICALPOINTX));
-                        propertyDefinitions.Add(stakedRoadDeltaEastingProperty = GetPropertyDefinition(RoadDomain.STAKEDROADDELTAEASTING));
-                        propertyDefinitions.Add(stakedRoadDeltaNorthingProperty = GetPropertyDefinition(RoadDomain.STAKEDROADDELTANORTHING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDROADDELTAELEVATION));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONX));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONY));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDINTERSECTIONINFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDOFFSET));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.DELTADSTA));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDD));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTAEASTING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTANORTHING));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LOWERSTAKEDSURFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.LOWERSTAKEDDELTASURFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDENDSURFACE));
-                        propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDDELTAENDSURFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDNAME));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDRESULTKIND));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDTECHNICALPOINT));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDTECHNICALPOINTX));
+                        propertyDefinitions.Add(stakedRoadDeltaEastingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTAEASTING));
+                        propertyDefinitions.Add(stakedRoadDeltaNorthingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTANORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDROADDELTAELEVATION));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONX));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONY));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDINTERSECTIONINFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDOFFSET));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.DELTADSTA));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDD));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTAEASTING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTANORTHING));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LOWERSTAKEDSURFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.LOWERSTAKEDDELTASURFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDENDSURFACE));
+                        propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDDELTAENDSURFACE));
                     }
                 }
 
                 // The point result is matched on PlanarPoint rather than TechnicalPoint. This
                 // lookup runs whether or not a preview or stakeout branch matched above.
+#if OTHER_DOMAIN_VERSION
                 pointResult = stakeoutApplication.Results.OfType<IPointStakeoutResult>().FirstOrDefault(r => r.PlanarPoint == viewModel);
+#endif
 
                 // Extra-line rows are appended after the type-specific rows when either result
                 // carries an extra line. Because of the null-conditional operators, a missing
@@ -340,42 +342,42 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // These two definitions are created and stored in fields every time this point is
             // reached. Only the reference-line branch and the final else branch add them to the
             // grid, but the fields are still set when the terrain-height branch runs.
-            stakedDeltaEastingProperty = GetPropertyDefinition(RoadDomain.STAKEDPOINTDELTAEASTING);
-            stakedDeltaNorthingProperty = GetPropertyDefinition(RoadDomain.STAKEDPOINTDELTANORTHING);
+            stakedDeltaEastingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDPOINTDELTAEASTING);
+            stakedDeltaNorthingProperty = GetPropertyDefinition(PropertyDefinitionKeys.STAKEDPOINTDELTANORTHING);
 
             // The point delta-elevation row comes first in every case, ahead of the rows chosen by
             // the branch below.
-            propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.STAKEDPOINTDELTAELEVATION));
+            propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.STAKEDPOINTDELTAELEVATION));
 
             // Reference-line results get the direction rows, the easting and northing deltas, the
             // elevation delta and the station rows. The hinge rows follow only when a hinge value
             // exists.
             if (pointResult is IReferenceLineStakeoutResult referenceLine)
             {
-                propertyDefinitions.AddRange(GetPropertyDefinitions(RoadDomain.TALLYPOINTDELTADIRECTION));
+                propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.TALLYPOINTDELTADIRECTION));
                 propertyDefinitions.Add(stakedDeltaEastingProperty);
                 propertyDefinitions.Add(stakedDeltaNorthingProperty);
-                propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TALLYPOINTDELTAELEVATION));
-                propertyDefinitions.AddRange(GetPropertyDefinitions(RoadDomain.TALLYPOINTDSTA));
+                propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TALLYPOINTDELTAELEVATION));
+                propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.TALLYPOINTDSTA));
 
                 // NaN means a hinge value is absent. The hinge rows are shown if at least one of
                 // the three distances is a real number, so a hinge with only a height difference
                 // still shows them.
                 if (!double.IsNaN(referenceLine.HorizontalDistanceHinge) || !double.IsNaN(referenceLine.SlopeDistanceHinge) || !double.IsNaN(referenceLine.HeightDifferenceHinge))
                 {
-                    propertyDefinitions.AddRange(GetPropertyDefinitions(RoadDomain.HINGE));
+                    propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.HINGE));
                 }
             }
             else if (pointResult.UseDTMHeight && double.IsNaN(pointResult.HorizontalDistance))
             {
-                propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TALLYPOINTDELTAELEVATION));
+                propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TALLYPOINTDELTAELEVATION));
             }
             else
             {
-                propertyDefinitions.AddRange(GetPropertyDefinitions(RoadDomain.TALLYPOINTDELTADIRECTION));
+                propertyDefinitions.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.TALLYPOINTDELTADIRECTION));
                 propertyDefinitions.Add(stakedDeltaEastingProperty);
                 propertyDefinitions.Add(stakedDeltaNorthingProperty);
-                propertyDefinitions.Add(GetPropertyDefinition(RoadDomain.TALLYPOINTDELTAELEVATION));
+                propertyDefinitions.Add(GetPropertyDefinition(PropertyDefinitionKeys.TALLYPOINTDELTAELEVATION));
             }
 
             return propertyDefinitions;

@@ -38,22 +38,22 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
     internal sealed partial class TechnicalPointPresenter : EntityPresenter<ITechnicalPoint>, IHandle<ModelChangedEventArgs> {
         IEnumerable<PropertyDefinition> GetExtraLinePropertyDefinitions() {
             return new List<PropertyDefinition> {
-                GetPropertyDefinition(PropertyId.Chainage),
-                GetPropertyDefinition(PropertyId.PlanimetricDistance),
-                GetPropertyDefinition(PropertyId.Radius),
-                GetPropertyDefinition(PropertyId.Direction),
-                GetPropertyDefinition(PropertyId.Bearing),
-                GetPropertyDefinition(PropertyId.VerticalAngle)
+                GetPropertyDefinition(PropertyDefinitionKeys.Chainage),
+                GetPropertyDefinition(PropertyDefinitionKeys.PlanimetricDistance),
+                GetPropertyDefinition(PropertyDefinitionKeys.Radius),
+                GetPropertyDefinition(PropertyDefinitionKeys.Direction),
+                GetPropertyDefinition(PropertyDefinitionKeys.Bearing),
+                GetPropertyDefinition(PropertyDefinitionKeys.VerticalAngle)
             };
         }
 
         IEnumerable<PropertyDefinition> GetExtraDTMPropertyDefinitions() {
             return new List<PropertyDefinition> {
-                GetPropertyDefinition(PropertyId.SlopeDistance),
-                GetPropertyDefinition(PropertyId.AspectAngle),
-                GetPropertyDefinition(PropertyId.GradientPercent),
-                GetPropertyDefinition(PropertyId.FallAngle),
-                GetPropertyDefinition(PropertyId.FallPercent)
+                GetPropertyDefinition(PropertyDefinitionKeys.SlopeDistance),
+                GetPropertyDefinition(PropertyDefinitionKeys.AspectAngle),
+                GetPropertyDefinition(PropertyDefinitionKeys.GradientPercent),
+                GetPropertyDefinition(PropertyDefinitionKeys.FallAngle),
+                GetPropertyDefinition(PropertyDefinitionKeys.FallPercent)
             };
         }
 
@@ -65,9 +65,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
             var layer = settings.Layer;
             // The layer is updated from the edited settings before saving. Only this one layer is
             // passed to SaveChanges.
+#if OTHER_DOMAIN_VERSION
             layer.RefreshFrom(settings);
 
             ((LayerProvider)this.ActiveProject).SaveChanges(null, new List<ILayer> { layer }, null);
+#endif
         }
 
         void OnAbstractPointPropertyChanged(object sender, PropertyChangedEventArgs e) {
@@ -76,10 +78,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
 
             // Only a change of CodeInfo triggers the work below. The layer is refreshed before the
             // code instances are rebuilt.
-            if (!string.Equals(e.PropertyName, PropertyId.CodeInfo)) return;
+            if (!string.Equals(e.PropertyName, PropertyDefinitionKeys.CodeInfo)) return;
 
             RefreshLayer();
 
+#if OTHER_DOMAIN_VERSION
             var codeInfo = (CodeInfoViewModel)point.CodeInfo;
             if (codeInfo != null && codeInfo != CodeInfoViewModel.NoCode) {
                 // An empty or missing instance list gets one instance named after the new code.
@@ -98,12 +101,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
                     CodeInstance.ApplyFixedAttributes(codeInfo.CodeInfo.Code, point.CodeInstance);
                 }
             }
+#endif
 
             // These notifications run even for NoCode or a null code, so the display text and code
             // rows always follow the change.
-            point.NotifyOfPropertyChange(PropertyId.CodeInstance);
-            point.NotifyOfPropertyChange(PropertyId.DisplayText);
+            point.NotifyOfPropertyChange(PropertyDefinitionKeys.CodeInstance);
+            point.NotifyOfPropertyChange(PropertyDefinitionKeys.DisplayText);
+#if OTHER_DOMAIN_VERSION
             point.RefreshCodeProperties();
+#endif
             UpdateBlockVisibility();
         }
 
@@ -116,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
             if (technicalPointViewModel == null) return;
             // The extended point depends on the current Perspective. Validation runs only when
             // both the extended point and its position exist.
-            var extendedTechnicalPoint = technicalPointViewModel.CreateExtended<ExtendedTechnicalPoint>(Perspective);
+            var extendedTechnicalPoint = technicalPointViewModel.CreateExtended<ExtendedTechnicalPoint>(this.DocumentContext.Perspective);
             if (extendedTechnicalPoint == null) return;
             var position = extendedTechnicalPoint.Position;
             if (position == null) return;
@@ -127,7 +133,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
         void OnLocalDisplayChanged(object sender, EventArgs e) {
             // The position display is enabled according to the local-system flag. Any change to it
             // goes through the same display object as the WGS84 handler.
+#if OTHER_DOMAIN_VERSION
             technicalPointViewModel.Position.Display.IsEnabled = technicalPointViewModel.CoordinateDisplayManager.IsLocalSystemCoordinateDisplayEnabled;
+#endif
         }
 
         void OnQualityKindChanged(object sender, EventArgs e) {
@@ -135,12 +143,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
         }
 
         void OnWgs84DisplayChanged(object sender, EventArgs e) {
+#if OTHER_DOMAIN_VERSION
             technicalPointViewModel.Position.Display.IsEnabled = technicalPointViewModel.CoordinateDisplayManager.IsWgs84CoordinateDisplayEnabled;
+#endif
         }
 
         void PrepareAnnotations() {
             // When the extended point info is unavailable, the annotation fields keep their
             // current values.
+#if OTHER_DOMAIN_VERSION
             var pointInfo = technicalPointViewModel.TryCreateExtended<IPointInfo>();
             if (pointInfo != null) {
                 technicalPointViewModel.Annotation1 = pointInfo.Annotation1;
@@ -150,6 +161,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
                 technicalPointViewModel.UserNotes = pointInfo.Annotation4;
                 technicalPointViewModel.Description = pointInfo.Description;
             }
+#endif
         }
 
         void PrepareStakeoutProperties(TechnicalPointViewModel viewModel) {
@@ -162,7 +174,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
             IPointSurveyResult surveyResult = null;
             IStakeoutParameter param = null;
             if (stakeoutApplication.Results != null) {
-                surveyResult = stakeoutApplication.Results.OfType<IPointSurveyResult>().FirstOrDefault(it => it.Point == viewModel);
+                surveyResult = stakeoutApplication.Results.OfType<IPointSurveyResult>().FirstOrDefault(it => it.TechnicalPoint == viewModel);
                 param = stakeoutApplication.Parameter;
             }
             // Without a result for this exact point there is nothing to show, so the view model
@@ -173,6 +185,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
             viewModel.StakeoutResult = stakeoutResult;
 
             var p = stakeoutResult as PointStakeoutResultViewModel;
+#if OTHER_DOMAIN_VERSION
             if (p != null) {
                 var result = surveyResult as IPointStakeoutResult;
                 if (result != null) p.FeatureId = result.Name;
@@ -210,13 +223,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
                     if (arcParameter != null) p.FeatureId = string.IsNullOrEmpty(itemIndex) ? arcParameter.PointName : arcParameter.PointName + itemIndex;
                 }
             }
+#endif
 
             // Only the road result view model takes the parameter. It is reached only when the
             // point result branch above did not return, and it needs a parameter from the
             // application.
             var roadResult = stakeoutResult as RoadSurveyResultViewModel;
             if (roadResult == null || param == null) return;
+#if OTHER_DOMAIN_VERSION
             roadResult.Parameter = roadResult.TryBoxAdditional<IStakeoutRoadParameter>(param) as StakeoutRoadParameterViewModel;
+#endif
         }
     }
 }

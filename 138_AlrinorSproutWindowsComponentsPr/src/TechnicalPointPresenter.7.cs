@@ -37,7 +37,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       ICodeInstance codeInstance = technicalPoint.AbstractPoint.CodeInstances?.FirstOrDefault();
       var viewModel = (IAbstractPointViewModel) technicalPoint.AbstractPoint;
       technicalPointViewModel = (TechnicalPointViewModel) technicalPoint;
+#if OTHER_DOMAIN_VERSION
       ((EnumViewModel) technicalPointViewModel.Role).DisplayPredicate = PointRolePredicate;
+#endif
       // The "no code" entry is placed first, ahead of the known codes sorted in natural order, so
       // that for example "P2" sorts before "P10".
       var availableCodes = new List<object> { CodeInfoViewModel.NoCode };
@@ -45,6 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       ((ICodeContainer) viewModel).AvailableCodes = availableCodes;
       // An existing code selection is kept; only an unset one is derived from the first code
       // instance.
+#if OTHER_DOMAIN_VERSION
       if (viewModel.CodeViewModel == null)
       {
         if (codeInstance == null)
@@ -65,30 +68,41 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         }
       }
       looseCodes = CodeInfoViewModel.GetLooseCodes(codeInstance, (CodeInfoViewModel) viewModel.CodeViewModel);
+#endif
       PrepareAnnotations();
+#if OTHER_DOMAIN_VERSION
       if (technicalPoint.IsStakeout())
         PrepareStakeoutProperties(technicalPointViewModel);
+#endif
       var targetPath = new ValidationTargetPath(ObjectPath.Create<ITechnicalPoint, IAbstractPoint>(point => point.AbstractPoint));
       targetPath.AddProperty("Property1");
       targetPath.AddProperty("Property2");
+#if OTHER_DOMAIN_VERSION
       targetPath.AddCollection("Collection1");
       targetPath.AddCollection("Collection2");
       targetPath.AddCollection("Collection3");
+#endif
       targetPath.AddProperty("Property3");
       var validationRules = new ValidationRuleContainer(technicalPointViewModel, ValidateCode, new[] { targetPath });
+#if OTHER_DOMAIN_VERSION
       ((ValidationContext) viewModel.Validation.Context).ValidationRules.Add(validationRules);
+#endif
       // A default quality with mean error 1 is only supplied for a position view model that has no
       // model and no quality view model yet; anything else keeps its existing quality.
+#if OTHER_DOMAIN_VERSION
       if (!(technicalPointViewModel.Position is PositionViewModel positionViewModel) || positionViewModel.Model != null || positionViewModel.Quality is QualityViewModel)
         return;
       positionViewModel.Quality = positionViewModel.TryBoxAdditional<IQuality>(new Quality { MeanError = 1d });
+#endif
     }
 
     private void RecalculateQuality(object sender, PropertyChangedEventArgs propertyChangedEventArgs)
     {
       if (technicalPointViewModel == null)
         return;
+#if OTHER_DOMAIN_VERSION
       ((ExtendedPosition) technicalPointViewModel.CreateExtended<ExtendedTechnicalPoint>(this.DocumentContext.Perspective).Position).Quality.Update();
+#endif
     }
 
     /// <summary>
@@ -97,13 +111,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     /// </summary>
     private void RefreshExtendedDomainObject(TechnicalPointViewModel technicalPointViewModel)
     {
+#if OTHER_DOMAIN_VERSION
       technicalPointViewModel.BoxingContext.Context.RemoveDomainObject(technicalPointViewModel.CreateExtended<ExtendedTechnicalPoint>(this.DocumentContext.Perspective));
       technicalPointViewModel.ClearExtended(this.DocumentContext.Perspective);
+#endif
       technicalPointViewModel.NotifyOfPropertyChange("Extended");
     }
 
     private void RefreshLayer()
     {
+#if OTHER_DOMAIN_VERSION
       var layerDefaults = this.ActiveProject.LayerDefaults;
       var viewModel = (IAbstractPointViewModel) ViewModel.AbstractPoint;
       CodeInfoViewModel codeInfoViewModel = (CodeInfoViewModel) viewModel.CodeViewModel;
@@ -140,10 +157,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       viewModel.SelectedLayer = viewModel.Layers.OfType<LayerViewModelProvider.LayerPropertyViewModel>().FirstOrDefault<LayerViewModelProvider.LayerPropertyViewModel>(l => Equals(l.Layer, layer)) ?? viewModel.Layers[0];
       viewModel.PropertyChanged += new PropertyChangedEventHandler(this.SetLayerToSource);
       this.AddSelectedLayerChangedListener();
+#endif
     }
 
     private void RegisterCategoryFlyout(Presenter.FlyoutSettings.FlyoutSettings settings)
     {
+#if OTHER_DOMAIN_VERSION
       string category = "";
       // Only info flyouts get a category; every other flyout is registered with an empty category.
       if (settings.FlyoutViewModel is IInfoFlyoutViewModel)
@@ -151,6 +170,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       EnhancedFlyout enhancedFlyout = new EnhancedFlyout();
       enhancedFlyout.Content = settings.ViewModel;
       this.RegisterFlyout(settings.FlyoutId, enhancedFlyout, settings.FlyoutViewModel, Theme, category, settings.WidthVoter);
+#endif
     }
 
     private bool TryRegisterCategoryFlyouts()
@@ -158,11 +178,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       // Averaged points in read-only mode get no category flyouts.
       if (this.ViewModel.IsAveraged() && this.isReadOnlyMode)
         return false;
+#if OTHER_DOMAIN_VERSION
       Presenter.FlyoutSettings.FlyoutSettings flyoutSettings = (Presenter.FlyoutSettings.FlyoutSettings) this.ViewModel.GetFlyoutSettings(this.DocumentContext);
       if (flyoutSettings == null)
         return false;
       this.RegisterCategoryFlyout(flyoutSettings);
       return true;
+#else
+      return false;
+#endif
     }
 
     private void RegisterQualityDisplayManagerEvents()

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         /// </summary>
         private void SetPositionQualityReadonlyFlags(ITechnicalPoint technicalPoint)
         {
-            var position = technicalPoint?.GetPosition();
+            var position = technicalPoint?.Position;
             // With no point or no position, the flags are left exactly as they were.
             if (position == null) return;
 
@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 SetReadOnlyFlagValue(coordinateQualityLocalGridProperties, false);
                 SetReadOnlyFlagValue(stochasticsLocalGridProperties, false);
             }
-            else if (position.IsLocalEllipsodial())
+            else if (position.IsLocalEllipsoidal())
             {
                 SetReadOnlyFlagValue(standardDeviationLocalEllipsoidalProperties, false);
                 SetReadOnlyFlagValue(coordinateQualityLocalEllipsodialProperties, false);
@@ -76,13 +76,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 SetReadOnlyFlagValue(coordinateQualityLocalCartesianProperties, false);
                 SetReadOnlyFlagValue(stochasticsLocalCartesianProperties, false);
             }
-            else if (position.IsWgs84Ellipsodial())
+            else if (position.IsWGS84Ellipsoidal())
             {
                 SetReadOnlyFlagValue(standardDeviationWgs84EllipsoidalProperties, false);
                 SetReadOnlyFlagValue(coordinateQualityWgs84EllipsodialProperties, false);
                 SetReadOnlyFlagValue(stochasticsWgs84EllipsoidalProperties, false);
             }
-            else if (position.IsWgs84Cartesian())
+            else if (position.IsWGS84Cartesian())
             {
                 SetReadOnlyFlagValue(standardDeviationWgs84CartesianProperties, false);
                 SetReadOnlyFlagValue(coordinateQualityWgs84CartesianProperties, false);
@@ -100,7 +100,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var displayMode = technicalPointViewModel.CoordinateDisplayManager;
             // While the display manager is updating, a change of the active kind is not a user
             // choice, so no conversion is done.
+#if OTHER_DOMAIN_VERSION
             if (displayMode.IsUpdating) return;
+#endif
 
             var localCrsSelectedCrsStandard = technicalPointViewModel?.CoordinateDisplayManager?.ActiveLocalPositionDisplayKind?.Value;
 
@@ -180,10 +182,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         RefreshExtendedDomainObject(technicalPointViewModel);
                     }
                     break;
-                case CoordinateDisplayManager.LocalPositionDisplayKind.Ellipsodial:
-                    if (!technicalPointViewModel.Position.IsLocalEllipsodial())
+                case CoordinateDisplayManager.LocalPositionDisplayKind.Geodetic:
+                    if (!technicalPointViewModel.Position.IsLocalEllipsoidal())
                     {
-                        var ellipsodialPos = new ExtendedPosition(technicalPointViewModel, DocumentContext.Perspective).LocalEllipsodialPosition;
+                        var ellipsodialPos = new ExtendedPosition(technicalPointViewModel, DocumentContext.Perspective).LocalEllipsoidalPosition;
 
                         if (ellipsodialPos != null)
                         {
@@ -196,7 +198,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             technicalPointViewModel.Position.Z = double.NaN;
                             // Clearing to local ellipsoidal uses the plus-undulation CRS, and
                             // undulation is then set to NaN below.
-                            technicalPointViewModel.Position.CRS = CoordinateReferenceSystem.LocalEllipsodialPlusUndulation;
+                            technicalPointViewModel.Position.CRS = CoordinateReferenceSystem.LocalEllipsoid;
                         }
 
                         technicalPointViewModel.Position.Undulation = double.NaN;
@@ -218,7 +220,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         private void SetSelectedWgs84Crs()
         {
             var wgs84CrsDisplayMode = technicalPointViewModel.CoordinateDisplayManager;
+#if OTHER_DOMAIN_VERSION
             if (wgs84CrsDisplayMode.IsUpdating) return;
+#endif
 
             if (!(wgs84CrsDisplayMode.ActiveWGS84PositionDisplayKind?.Value is CoordinateDisplayManager.WGS84PositionDisplayKind key)) return;
 
@@ -226,10 +230,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             switch (key)
             {
-                case CoordinateDisplayManager.WGS84PositionDisplayKind.Ellipsodial:
-                    if (!technicalPointViewModel.Position.IsWgs84Ellipsodial())
+                case CoordinateDisplayManager.WGS84PositionDisplayKind.Geodetic:
+                    if (!technicalPointViewModel.Position.IsWGS84Ellipsoidal())
                     {
-                        var ellipsodialPos = new ExtendedPosition(technicalPointViewModel, DocumentContext.Perspective).Wgs84EllipsodialPosition;
+                        var ellipsodialPos = new ExtendedPosition(technicalPointViewModel, DocumentContext.Perspective).WGS84EllipsoidalPosition;
 
                         if (ellipsodialPos != null)
                         {
@@ -241,7 +245,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                             technicalPointViewModel.Position.Y = double.NaN;
                             technicalPointViewModel.Position.Z = double.NaN;
                             // Clearing to WGS84 ellipsoidal uses the plus-height CRS.
-                            technicalPointViewModel.Position.CRS = CoordinateReferenceSystem.WGS84EllipsodialPlusHeight;
+                            technicalPointViewModel.Position.CRS = CoordinateReferenceSystem.WGS84;
                         }
 
                         technicalPointViewModel.Position.Undulation = double.NaN;
@@ -250,9 +254,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     }
                     break;
                 case CoordinateDisplayManager.WGS84PositionDisplayKind.Cartesian:
-                    if (!technicalPointViewModel.Position.IsWgs84Cartesian())
+                    if (!technicalPointViewModel.Position.IsWGS84Cartesian())
                     {
-                        var cartesianPos = new ExtendedPosition(technicalPointViewModel, DocumentContext.Perspective).Wgs84CartesianPosition;
+                        var cartesianPos = new ExtendedPosition(technicalPointViewModel, DocumentContext.Perspective).WGS84CartesianPosition;
 
                         if (cartesianPos != null)
                         {
@@ -282,7 +286,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (technicalPointViewModel.Position.Quality != null)
                 ((QualityViewModel)technicalPointViewModel.Position.Quality).PropertyChanged -= RecalculateQuality;
 
-            var coordinateDisplayManager = technicalPointViewModel.Position.CoordinateDisplayManager();
+            var coordinateDisplayManager = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplayManager;
             coordinateDisplayManager.CoordinateQualityKindChanged -= OnCoordinateQualityKindChanged;
             coordinateDisplayManager.QualityKindChanged -= OnQualityKindChanged;
         }
@@ -293,7 +297,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // available.
             if (blockProperty == null || technicalPointViewModel == null) return;
 
-            UpdatePropertyVisibility(DataTypeKind, blockProperty, HasBlock);
+            this.PropertyViewModel.SetPropertyVisibility(this, blockProperty, HasBlock);
 
         }
     }

@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         {
             // EnsurePropertyOrder is called with the same pairs in both branches, only with the
             // arguments swapped, so each coordinate pair follows the project order.
-            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NortingEasting)
+            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthingEasting)
             {
                 EnsurePropertyOrder(eastingProperty, northingProperty);
                 EnsurePropertyOrder(stakedDeltaEastingProperty, stakedDeltaNorthingProperty);
@@ -53,6 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                 // None is added first and unconditionally; the later kinds depend on independent
                 // flags, so several can appear together.
+#if OTHER_DOMAIN_VERSION
                 coordinates.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.None));
 
                 if (project.CoordinateSystemSettings.IsGeocentric)
@@ -74,22 +75,23 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 {
                     coordinates.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.Stdev95EnuText));
                 }
+#endif
             }
 
             // With only None in the list there is nothing to pick, so the selector is hidden; any
             // added kind makes it visible.
             if (positionViewModel.QualityDisplayManager.CoordinateQualityDisplayKinds.Count == 1)
             {
-                ViewModel.SetPropertyVisibility(positionQualityOutputSelector, false);
+                this.PropertyViewModel.SetPropertyVisibility(this, positionQualityOutputSelector, false);
             }
             else
             {
-                ViewModel.SetPropertyVisibility(positionQualityOutputSelector, true);
+                this.PropertyViewModel.SetPropertyVisibility(this, positionQualityOutputSelector, true);
             }
 
             // The list always holds at least None, so First() cannot throw; this resets the
             // selection to None after every rebuild.
-            positionViewModel.QualityDisplayManager.CoordinateQualityDisplayKind = positionViewModel.QualityDisplayManager.CoordinateQualityDisplayKinds.First();
+            positionViewModel.QualityDisplayManager.SelectedCoordinateQualityDisplayKind = positionViewModel.QualityDisplayManager.CoordinateQualityDisplayKinds.First();
         }
     }
 }

@@ -6,6 +6,7 @@ using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Coding;
+using Alrinor.Sprout.Dom.Windows.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Dom.Windows;
@@ -32,7 +33,7 @@ internal sealed partial class TechnicalPointPresenter : EntityPresenter<ITechnic
     /// <summary>
     /// Contains the NLog log instance
     /// </summary>
-    private static readonly NLog.Logger Logger = LogUtility.GetLogger();
+    private static readonly NLog.Logger Logger = NLog.LogManager.GetCurrentClassLogger();
     /// <summary>
     /// Only base and uncontrolled points are treated as writable.
     /// </summary>
@@ -94,11 +95,13 @@ internal sealed partial class TechnicalPointPresenter : EntityPresenter<ITechnic
         {
             // True only when the point has a code whose definition lists at least one block
             // reference; a null reference list counts as no block.
+#if OTHER_DOMAIN_VERSION
             if (technicalPointViewModel?.AbstractPoint is AbstractPointViewModel { Code: CodeInfoViewModel { Code: not null } codeInfo }
                 && ((ICode)codeInfo.Code.OriginalObject).BlockReferences != null)
             {
                 return ((ICode)codeInfo.Code.OriginalObject).BlockReferences.Any();
             }
+#endif
 
             return false;
         }
@@ -109,7 +112,7 @@ internal sealed partial class TechnicalPointPresenter : EntityPresenter<ITechnic
     {
         // Loose codes are written back before annotations and the Q-matrix check, so the view
         // model holds the final code edits when the save operation is built.
-        CodeInfoViewModel.UpdateCode(ViewModel.AbstractPoint, this.looseCodes);
+        CodeInfoViewModel.UpdateCode((ICodeContainer)ViewModel.AbstractPoint, this.looseCodes);
         this.ApplyAnnotations();
 
         // remove Q-matrix if all its entries are NaN
@@ -137,12 +140,12 @@ internal sealed partial class TechnicalPointPresenter : EntityPresenter<ITechnic
     public override bool CanOpenPropertyFlyout(string parameter)
     {
         // Only the code attribute flyout is gated; every other flyout may always open.
-        if (parameter != CodeAttributeFlyoutViewModel.ViewName)
+        if (parameter != "CodeAttributes")
         {
             return true;
         }
 
-        var abstractPoint = this.ViewModel.AbstractPoint;
+        var abstractPoint = (AbstractPointViewModel)this.ViewModel.AbstractPoint;
         var codeInfo = (CodeInfoViewModel)abstractPoint.SelectedCode;
         // With no selected code, or the NoCode placeholder, there are no attributes to edit.
         if (codeInfo == null || codeInfo == CodeInfoViewModel.NoCode)
@@ -152,7 +155,7 @@ internal sealed partial class TechnicalPointPresenter : EntityPresenter<ITechnic
 
         var list = codeInfo.CodeInfo == null
                        ? null
-                       : ((ICode)codeInfo.CodeInfo.OriginalObject).Attributes;
+                       : codeInfo.CodeInfo.Code.Attributes;
 
         var hasCodeAttributes = list != null && list.Count > 0;
         var hasInstanceAttributes = abstractPoint.CodeInstance?.Attributes != null && abstractPoint.CodeInstance.Attributes.Count > 0;
@@ -171,7 +174,7 @@ internal sealed partial class TechnicalPointPresenter : EntityPresenter<ITechnic
             return base.CreateOperation();
         }
 
-        var abstractPoint = this.technicalPointViewModel.AbstractPoint;
+        var abstractPoint = (AbstractPointViewModel)this.technicalPointViewModel.AbstractPoint;
         // A clean abstract point yields no operation at all, so callers must accept null here.
         if (!abstractPoint.IsDirty)
         {
@@ -180,7 +183,7 @@ internal sealed partial class TechnicalPointPresenter : EntityPresenter<ITechnic
 
         // EndEdit commits the pending edits before the point ID is compared, so the comparison
         // sees the edited value.
-        abstractPoint.EndEdit();
+        abstractPoint.Commit();
         var pointId = abstractPoint.PointId;
         var originalPoint = (IAbstractPoint)abstractPoint.OriginalObject;
 
@@ -194,7 +197,7 @@ internal sealed partial class TechnicalPointPresenter : EntityPresenter<ITechnic
         // The new point ID is already used by another abstract point, so every technical point of
         // the original abstract point is re-pointed at the edited one and saved together in one
         // composite operation.
-        if (this.Model.QueryCache.AbstractPoints.All(point => point.PointId != pointId))
+        if (this.DocumentContext.QueryCache.AbstractPoints.All(point => point.PointId != pointId))
         {
             return Operation.Factory.NewModifyOperation(abstractPoint);
         }
@@ -203,7 +206,7 @@ internal sealed partial class TechnicalPointPresenter : EntityPresenter<ITechnic
         var tpBoxingContext = new BoxingContext();
         // One boxing context is shared across the loop so all technical points box against the
         // same context while being rebound to the edited abstract point.
-        foreach (var technicalPoint in this.Model.QueryCache.AbstractPointToTechnicalPoints[originalPoint])
+        foreach (var technicalPoint in this.DocumentContext.QueryCache.AbstractPointToTechnicalPoints[originalPoint])
         {
             var tp = SproutDomainViewModel.TryBox<TechnicalPointViewModel>(technicalPoint, tpBoxingContext);
             tp.AbstractPoint = abstractPoint;
@@ -217,10 +220,14 @@ internal sealed partial class TechnicalPointPresenter : EntityPresenter<ITechnic
     /// <inheritdoc />
     public override void FilterProperties()
     {
+#if OTHER_DOMAIN_VERSION
         this.ModifyCommonProperties();
+#endif
+#if OTHER_DOMAIN_VERSION
         var tp = this.ViewModel.AbstractPoint;
         // Refresh after the common properties are adjusted so the grid reflects the filtered
         // state.
         tp.Refresh();
+#endif
     }
 }

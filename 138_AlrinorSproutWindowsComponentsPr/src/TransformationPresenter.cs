@@ -189,11 +189,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Switching to the seven-parameter model resets the rotation origin to the zero
             // vector; switching back to Bursa10Param restores the origin stored on the underlying
             // Helmert 3D object.
-            if (transformationModelKind == TransformationModelKind.Helmert7Param)
+            if (transformationModelKind == TransformationModelKind.BursaWolf)
             {
                 transEditableItem.RotationOrigin = Vector3D.Zero;
             }
-            else if (transformationModelKind == TransformationModelKind.Bursa10Param)
+            else if (transformationModelKind == TransformationModelKind.MolodenskyBadekas)
             {
                 // If the boxed object is not an IHelmert3D, the current rotation origin is kept as
                 // it is.
@@ -204,7 +204,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         private void UpdateHelmert3DDisplay(TransformationModelKind transformationModelKind)
         {
-            this.PropertyViewModel.SetVisibility(this.rotationOriginPropertyDefinitions, transformationModelKind == TransformationModelKind.Bursa10Param);
+            this.PropertyViewModel.SetVisibility(this.rotationOriginPropertyDefinitions, transformationModelKind == TransformationModelKind.MolodenskyBadekas);
         }
 
         /// <summary>

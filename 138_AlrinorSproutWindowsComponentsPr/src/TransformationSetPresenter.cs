@@ -229,7 +229,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     && transformationSetViewModel.Projection != null
                     && transformationSetViewModel.Ellipsoid != null)
                 {
-                    transformationSetViewModel.TransformationSetKind = TransformationSetKind.Twostep;
+                    transformationSetViewModel.TransformationSetKind = TransformationSetKind.TwoStep;
                 }
                  
                 // DetermineTargetDatum is only used while no datum has been chosen, so an explicit
@@ -519,7 +519,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         private EntitySet<ITransformationSet> LoadGlobalCoordinateSystems()
         {
-            return CoordinateSystemPerspective.QueryCache.TransformationSets.Cast<ITransformationSet>().ToEntitySet();
+            return Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(CoordinateSystemPerspective.QueryCache.TransformationSets.Cast<ITransformationSet>());
         }
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -45,54 +45,54 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 		public override List<PropertyDefinition> GetPropertyDefinitions()
 		{
-			var allPropertyDefinitions = this.GetPropertyDefinitions( PropertyResources.PropertyGroup_Output );
+			var allPropertyDefinitions = this.GetPropertyDefinitions( PropertyDefinitionKeys.PropertyGroup_Output );
 
 			switch( this.ViewModel.Parameter.AdjustmentMethod )
 			{
 				case TPSTraverseAdjustmentMethod.Helmert2D:
-					allPropertyDefinitions.AddRange( this.GetPropertyDefinitions( PropertyResources.PropertyGroup_Helmert2D ) );
+					allPropertyDefinitions.AddRange( this.GetPropertyDefinitions( PropertyDefinitionKeys.PropertyGroup_Helmert2D ) );
 					break;
 
 				case TPSTraverseAdjustmentMethod.Helmert3D:
-					allPropertyDefinitions.AddRange( this.GetPropertyDefinitions( PropertyResources.PropertyGroup_Helmert3D ) );
+					allPropertyDefinitions.AddRange( this.GetPropertyDefinitions( PropertyDefinitionKeys.PropertyGroup_Helmert3D ) );
 					break;
 
 				case TPSTraverseAdjustmentMethod.CompassRule:
-				case TPSTraverseAdjustmentMethod.LeastSquare:
-					allPropertyDefinitions.AddRange( this.GetPropertyDefinitions( PropertyResources.PropertyGroup_Adjustment ) );
+				case TPSTraverseAdjustmentMethod.LeastSquares:
+					allPropertyDefinitions.AddRange( this.GetPropertyDefinitions( PropertyDefinitionKeys.PropertyGroup_Adjustment ) );
 					break;
 
 				// Any method not listed above, including values added to the enum later, falls
 				// back to the origin group.
 				default:
-					allPropertyDefinitions.AddRange( this.GetPropertyDefinitions( PropertyResources.PropertyGroup_Origin ) );
+					allPropertyDefinitions.AddRange( this.GetPropertyDefinitions( PropertyDefinitionKeys.PropertyGroup_Origin ) );
 					break;
 			}
 
 			// These lookups return null when the chosen method's group has no such key, so the
 			// shift and origin fields are only set for the methods whose groups define them.
-			this.shiftEastingProperty = allPropertyDefinitions.FirstOrDefault( d => PropertyDefinitionIdentifier.GetKey( d )?.Equals( PropertyResources.PropertyKey_Shift_Easting ) == true );
-			this.shiftNorthingProperty = allPropertyDefinitions.FirstOrDefault( d => PropertyDefinitionIdentifier.GetKey( d )?.Equals( PropertyResources.PropertyKey_Shift_Northing ) == true );
-			this.orginEast = allPropertyDefinitions.FirstOrDefault( d => PropertyDefinitionIdentifier.GetKey( d )?.Equals( PropertyResources.PropertyKey_Origin_East ) == true );
-			this.orginNorth = allPropertyDefinitions.FirstOrDefault( d => PropertyDefinitionIdentifier.GetKey( d )?.Equals( PropertyResources.PropertyKey_Origin_North ) == true );
+			this.shiftEastingProperty = allPropertyDefinitions.FirstOrDefault( d => PropertyDefinitionIdentifier.GetKey( d )?.Equals( PropertyDefinitionKeys.PropertyKey_Shift_Easting ) == true );
+			this.shiftNorthingProperty = allPropertyDefinitions.FirstOrDefault( d => PropertyDefinitionIdentifier.GetKey( d )?.Equals( PropertyDefinitionKeys.PropertyKey_Shift_Northing ) == true );
+			this.orginEast = allPropertyDefinitions.FirstOrDefault( d => PropertyDefinitionIdentifier.GetKey( d )?.Equals( PropertyDefinitionKeys.PropertyKey_Origin_East ) == true );
+			this.orginNorth = allPropertyDefinitions.FirstOrDefault( d => PropertyDefinitionIdentifier.GetKey( d )?.Equals( PropertyDefinitionKeys.PropertyKey_Origin_North ) == true );
 
 			// The scale row is shown only when a scale other than 1 was applied, and never for
 			// Helmert3D.
 			if( !MathPrecision.AlmostEqual( this.ViewModel.AppliedHorizontalDistanceScale, 1.0 ) &&
 				( this.ViewModel.Parameter.AdjustmentMethod != TPSTraverseAdjustmentMethod.Helmert3D ) )
-				allPropertyDefinitions.Add( this.GetPropertyDefinition( PropertyResources.PropertyGroup_Scale ) );
+				allPropertyDefinitions.Add( this.GetPropertyDefinition( PropertyDefinitionKeys.PropertyGroup_Scale ) );
 
-			allPropertyDefinitions.AddRange( this.GetPropertyDefinitions( PropertyResources.PropertyGroup_FinalPoint ) );
+			allPropertyDefinitions.AddRange( this.GetPropertyDefinitions( PropertyDefinitionKeys.PropertyGroup_FinalPoint ) );
 
-			var finalCoordinateProperties = this.GetPropertyDefinitions( PropertyResources.PropertyGroup_FinalCoordinate ); 
+			var finalCoordinateProperties = this.GetPropertyDefinitions( PropertyDefinitionKeys.PropertyGroup_FinalCoordinate ); 
 			// The final coordinate group is assumed to hold at least two definitions, easting
 			// first and northing second; a shorter group throws here.
 			this.eastingProperty = finalCoordinateProperties[ 0 ];
 			this.northingProperty = finalCoordinateProperties[ 1 ];
             allPropertyDefinitions.AddRange( finalCoordinateProperties );
 
-			this.geoidSeparationProperty = this.GetPropertyDefinition( PropertyResources.PropertyGroup_GeoidSeparation );
-			this.ellipsoidalHeightProperty = this.GetPropertyDefinition( PropertyResources.PropertyGroup_EllipsoidalHeight );
+			this.geoidSeparationProperty = this.GetPropertyDefinition( PropertyDefinitionKeys.PropertyGroup_GeoidSeparation );
+			this.ellipsoidalHeightProperty = this.GetPropertyDefinition( PropertyDefinitionKeys.PropertyGroup_EllipsoidalHeight );
 			allPropertyDefinitions.Add( this.ellipsoidalHeightProperty );
 			allPropertyDefinitions.Add( this.geoidSeparationProperty );
 
@@ -100,7 +100,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 			// out, so without that license the category has no button.
 			if( LicenseManager.Instance.TryCheckOut( Product.Features.Processing_TPS ) )
             {
+#if OTHER_DOMAIN_VERSION
 				this.RegisterCategoryButton( ApplicationCommand.Create( ApplicationCommands.TPSAdjustCommand ), new TPSTraverseApplicationParameters( this.DocumentContext, new[] { ObjectProvider<TPSTraverseApplication>.TryCreate( ( (DomainViewModelBase)(TPSTraverseApplicationViewModel)this.ViewModel ).BoxedObject ) } ), tooltip: Resources.Tooltip_OpenTraverseWizard );
+#endif
 			}
 
 			//Clear the initial validation that was created when the ViewModel was created

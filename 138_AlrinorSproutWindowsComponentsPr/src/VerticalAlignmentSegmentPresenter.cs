@@ -45,10 +45,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             var propertiesDefinitions = new List<PropertyDefinition>()
             {
-                this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.PvIndex))
+                this.GetPropertyDefinition("PvIndex")
             };
 
-            this.startPointChainageOrStationProperty = this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.ChainageOrStationStart));
+            this.startPointChainageOrStationProperty = this.GetPropertyDefinition("ChainageOrStationStart");
             propertiesDefinitions.Add(this.startPointChainageOrStationProperty);
             // A road contributes its centerline; with no alignment, the extended factory and the
             // modified station fields are skipped.
@@ -60,15 +60,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // equation; a null collection counts as none.
                 if (alignment.StationEquations?.Count > 0)
                 {
-                    this.startModifiedPointChainageOrStationProperty = this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.ChainageOrStationStartModified));
+                    this.startModifiedPointChainageOrStationProperty = this.GetPropertyDefinition("ChainageOrStationStartModified");
                     // The end modified field is created here but added later, only for segment
                     // kinds other than ZeroTangent.
-                    this.endModifiedPointChainageOrStationProperty = this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.ChainageOrStationEndModified));
+                    this.endModifiedPointChainageOrStationProperty = this.GetPropertyDefinition("ChainageOrStationEndModified");
 
                     propertiesDefinitions.Add(this.startModifiedPointChainageOrStationProperty);
                 }
             }
-            propertiesDefinitions.Add(this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.ChainageOrStationEndRequired)));
+            propertiesDefinitions.Add(this.GetPropertyDefinition("ChainageOrStationEndRequired"));
 
             // Without an AlignmentSegmentSelectionExtension the kind is unknown, so only the
             // index, start and required end fields are listed.
@@ -80,37 +80,37 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // A ZeroTangent segment shows no end station, variations, grades or curve fields.
                 if (irregularPointStyleKind != VerticalAlignmentSegmentKind.ZeroTangent)
                 {
-                    this.endPointChainageOrStationProperty = this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.ChainageOrStationEnd));
+                    this.endPointChainageOrStationProperty = this.GetPropertyDefinition("ChainageOrStationEnd");
                     propertiesDefinitions.Add(this.endPointChainageOrStationProperty);
 
                     if (this.endModifiedPointChainageOrStationProperty is not null)
                         propertiesDefinitions.Add(this.endModifiedPointChainageOrStationProperty);
-                    propertiesDefinitions.Add(this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.EnVariation)));
-                    propertiesDefinitions.Add(this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.ExVariation)));
-                    propertiesDefinitions.Add(this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.GradeStart)));
+                    propertiesDefinitions.Add(this.GetPropertyDefinition("EnVariation"));
+                    propertiesDefinitions.Add(this.GetPropertyDefinition("ExVariation"));
+                    propertiesDefinitions.Add(this.GetPropertyDefinition("GradeStart"));
 
                     // Kind One lists GradeEnd and PvKind only when this check passes, so it shows
                     // neither.
                     if (irregularPointStyleKind != VerticalAlignmentSegmentKind.One)
                     {
-                        propertiesDefinitions.Add(this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.GradeEnd)));
+                        propertiesDefinitions.Add(this.GetPropertyDefinition("GradeEnd"));
                     }
 
                     // Only kind Two lists Gradient, and only kind Three lists K and Radius.
                     if (irregularPointStyleKind == VerticalAlignmentSegmentKind.Two)
                     {
-                        propertiesDefinitions.Add(this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.Gradient)));
+                        propertiesDefinitions.Add(this.GetPropertyDefinition("Gradient"));
                     }
 
                     if (irregularPointStyleKind != VerticalAlignmentSegmentKind.One)
                     {
-                        propertiesDefinitions.Add(this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.PvKind)));
+                        propertiesDefinitions.Add(this.GetPropertyDefinition("PvKind"));
                     }
 
                     if (irregularPointStyleKind == VerticalAlignmentSegmentKind.Three)
                     {
-                        propertiesDefinitions.Add(this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.K)));
-                        propertiesDefinitions.Add(this.GetPropertyDefinition(nameof(IVerticalAlignmentSegment.Radius)));
+                        propertiesDefinitions.Add(this.GetPropertyDefinition("K"));
+                        propertiesDefinitions.Add(this.GetPropertyDefinition("Radius"));
                     }
                 }
             }
@@ -182,7 +182,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 }
                 if (this.startModifiedPointChainageOrStationProperty != null)
                 {
-                    this.startModifiedPointChainageOrStationProperty.DisplayName = settings.StationLabel(this, nameof(Labels.ModifiedStationLabel));
+                    this.startModifiedPointChainageOrStationProperty.DisplayName = settings.StationLabel(this, nameof(PropertyDefinitionKeys.ModifiedStationLabel));
                 }
                 if (this.endPointChainageOrStationProperty != null)
                 {
@@ -190,7 +190,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 }
                 if (this.endModifiedPointChainageOrStationProperty != null)
                 {
-                    this.endModifiedPointChainageOrStationProperty.DisplayName = settings.StationLabel(this, nameof(Labels.ModifiedStationLabel));
+                    this.endModifiedPointChainageOrStationProperty.DisplayName = settings.StationLabel(this, nameof(PropertyDefinitionKeys.ModifiedStationLabel));
                 }
             });
         }

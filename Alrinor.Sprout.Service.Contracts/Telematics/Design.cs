@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace Alrinor.Sprout.Service.Contracts.Telematics
@@ -13,6 +14,9 @@ namespace Alrinor.Sprout.Service.Contracts.Telematics
         public string Name { get; set; }
 
         public byte[] Content { get; set; }
+
+        // Ids of the equipment the design is assigned to (016 and 122 telematics views).
+        public HashSet<Guid> Permissions { get; set; } = new HashSet<Guid>();
 
         /// <summary>
         /// Writes the design's content to <paramref name="stream"/>.

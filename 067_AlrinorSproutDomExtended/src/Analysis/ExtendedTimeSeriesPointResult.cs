@@ -29,6 +29,18 @@ namespace Alrinor.Sprout.Dom.Extended.Analysis
 
         #endregion private fields
 
+        /// <summary>
+        /// The result seen from a perspective: its ordinates follow the perspective's coordinate order, and the kernel result is read
+        /// from the perspective's catalog on first use (142's time-series result rows call it).
+        /// </summary>
+        public ExtendedTimeSeriesPointResult(ITimeSeriesPointResult timeSeriesPointResult, Alrinor.Sprout.Workspace.IPerspective perspective)
+            : base(perspective)
+        {
+            this.timeSeriesPointResult = timeSeriesPointResult ?? throw new ArgumentNullException(nameof(timeSeriesPointResult));
+            this.coordinateOrder = perspective?.OrdinateProvider?.CoordinateOrder ?? CoordinateOrder.EastingNorthing;
+            this.timeSeriesPointKernelResult = new Lazy<ITimeSeriesPointKernelResult>(CreateTimeSeriesPointKernelResult);
+        }
+
         #region public properties
 
         /// <summary>

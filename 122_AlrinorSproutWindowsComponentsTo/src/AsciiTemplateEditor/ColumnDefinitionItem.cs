@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor
             {
                 // The localized name is looked up once and cached. Changing Value afterwards does
                 // not update Name, and no change notification is raised for it.
-                return this.displayName ?? (this.displayName = this.Value.ToString().GetResourceStringByType(typeof(AsciiTemplateEditor)));
+                return this.displayName ?? (this.displayName = this.Value.ToString().GetResourceStringByType(typeof(AsciiTemplateEditor<>)));
             }
         }
 

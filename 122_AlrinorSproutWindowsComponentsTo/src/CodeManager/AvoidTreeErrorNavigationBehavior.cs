@@ -19,13 +19,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 
             // Subscribing to the preview event lets the change be cancelled before the tree
             // commits the new selection.
+#if OTHER_DOMAIN_VERSION
             this.AssociatedObject.PreviewSelectionChanged += this.AssociatedObject_PreviewSelectionChanged;
+#endif
         }
 
         protected override void OnDetaching()
         {
             // Unsubscribe so the detached tree no longer holds a reference to this behavior.
+#if OTHER_DOMAIN_VERSION
             base.AssociatedObject.PreviewSelectionChanged -= this.AssociatedObject_PreviewSelectionChanged;
+#endif
 
             base.OnDetaching();
         }

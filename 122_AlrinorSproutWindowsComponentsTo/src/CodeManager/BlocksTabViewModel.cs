@@ -29,6 +29,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
     public sealed class BlocksTabViewModel : CodeManagerTabViewModel
 
     {
+        public BlocksTabViewModel(CodeManagerContext context, CodeTableViewModel codeTableViewModel)
+            : base(context)
+        {
+            this.blocks = new BindableCollection<BlockGridViewModel>();
+            this.selectedBlockAttributes = new List<BlockAttributeDefinitionGridViewModel>();
+            this.selectedBlocks = new List<BlockGridViewModel>();
+        }
+
 
         private object selectedBlock;
 

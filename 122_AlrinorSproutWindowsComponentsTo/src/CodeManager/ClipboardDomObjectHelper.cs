@@ -10,17 +10,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager {
     /// The Code type's full name serves as a private clipboard format, so paste only matches data
     /// written by CopyToClipboard.
     /// </summary>
-    private static readonly string TEXTFORMAT = typeof(Code).FullName;
+    private static readonly string TEXTFORMAT = typeof(Alrinor.Sprout.Dom.Coding.Code).FullName;
 
     public static void CopyToClipboard(IEnumerable<IMetadataProvider> objects) {
       var myDataObject = new DataObject();
 
+#if OTHER_DOMAIN_VERSION
       var idsToString = objects.Select(obj => obj.Id.ToString()).ToArray();
+#endif
 
       // With no objects, the empty data object still replaces the clipboard, and a later paste
       // finds no matching format.
+#if OTHER_DOMAIN_VERSION
       if(idsToString != null && idsToString.Length > 0)
         myDataObject.SetData(TEXTFORMAT, idsToString);
+#endif
 
       Clipboard.Clear();
       // Passing true keeps the data on the clipboard after the application exits.
@@ -50,8 +54,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager {
           var id = (uint) 0;
           if(!uint.TryParse(idAsString, out id))
             continue;
+#if OTHER_DOMAIN_VERSION
           else
             objects.Add(id.GetInstanceById() as IMetadataProvider);
+#endif
         }
 
         return true;

@@ -46,7 +46,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
                 DisplayName = Properties.Resources.CodeManager_Code_Manager
             };
 
-            sproutWindowManager.ShowRadWindow(viewmodel, DialogStyle.WindowModal);
+#if OTHER_DOMAIN_VERSION
+            sproutWindowManager.ShowRadWindow(viewmodel, DialogStyle.Modal);
+#endif
         }
 
         /// <summary>
@@ -94,12 +96,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 
             {
                 var sproutWindowManager = ServiceProvider.Current.GetExport<ISproutWindowManager>().Value;
+#if OTHER_DOMAIN_VERSION
                 var viewmodel = new CodeManagerViewModel(codeLookupTable, documentContext)
                 {
                     DisplayName = Properties.Resources.WindowsTitle_ProjectCodeManager
                 };
+#endif
 
-                sproutWindowManager.ShowRadWindow(viewmodel, DialogStyle.WindowModal);
+#if OTHER_DOMAIN_VERSION
+                sproutWindowManager.ShowRadWindow(viewmodel, DialogStyle.Modal);
+#endif
             }
         }
     }

@@ -155,11 +155,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 
 			// Only code table exporters are listed, ordered by their order index, and the built-in
 			// code table file export is always appended last.
+#if OTHER_DOMAIN_VERSION
 			exporter = exporterInstances.Where(i => i is ICodeTableExport).OrderBy(t => t.OrderIndex).Select(i => new ExporterViewModel(i.Name, i.DisplayName, () => ExportCodeTable(i))).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
 			exporter.Add(new ExporterViewModel(InfinityCodeTableFile.Default.Name, InfinityCodeTableFile.Default.DisplayName, ExportCodeTableFile));
+#endif
 
 			// Only readers that accept the block, layer and line style types become importers.
+#if OTHER_DOMAIN_VERSION
 			filteredEntityImporter = filteredEntityReaders.Where(i => i.IsTypeFilterSupported(new[] { typeof(Block), typeof(ILayer), typeof(LineStyle) })).OfType<IDataImport>().Select(i => new ImporterViewModel<IList<Type>>(i.Name, i.Name, i.SupportedFileTypes, (f, typeFilter) => ImportFilteredEntities(f, (IFilteredEntityReader)i, typeFilter))).ToList();
+#endif
 		}
 
 		public bool CanConvertLineAreaCodeToPointCode => ActiveItem.CanConvertLineAreaCodeToPointCode;
@@ -355,7 +361,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 
 				context.CodeClassification = value?.CodeClassification;
 				NotifyOfPropertyChange(() => SelectedCodeClassification);
+#if OTHER_DOMAIN_VERSION
 				codeTableTab.NotifyOfPropertyChange(nameof(CodeTableTabViewModel.BlockDefinitionsAvailable));
+#endif
 			}
 		}
 
@@ -371,7 +379,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 
 		public void CloseWithoutSave()
 		{
-			this.CloseScreen();
+			this.CloseScreen(null);
 		}
 
 		public void ConvertLineAreaCodeToPointCode()
@@ -401,7 +409,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 		{
 			if (codeTableTab.IsActive)
 			{
+#if OTHER_DOMAIN_VERSION
 				ImportCodeTables();
+#endif
 				return;
 			}
 
@@ -414,7 +424,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 		public void NewCode()
 		{
 			var codeGroupVM = context.CurrentCodeGroup;
+#if OTHER_DOMAIN_VERSION
 			codeGroupVM?.AddNewCode();
+#endif
 		}
 
 		public void NewCodeAttribute()
@@ -460,7 +472,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 
 			// Only the regular code tables are committed to the own catalog; field code tables are skipped.
 			catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
-			this.CloseScreen();
+			this.CloseScreen(null);
 		}
 
 		public void ToggleGrouping()
@@ -547,7 +559,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 						var codeTableDomainViewModel = context.CurrentCodeTable.CodeTableDomainViewModel;
 						// Duplicate layer names left in the domain object are resolved by name
 						// after adding.
+#if OTHER_DOMAIN_VERSION
 						codeTableDomainViewModel.FixDuplicates(new GenericComparer<ILayer>(layer => layer.Name));
+#endif
 						AddLineStyles(autoCadComponents.OfType<LineStyle>());
 					}
 				}
@@ -614,7 +628,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 				// values through a partial clone before it is compared with the table.
 				if (queryCache.TryGetValue(lineStyle.Name, out var origLineStyle))
 				{
+#if OTHER_DOMAIN_VERSION
 					CloneFactory.Default.PartialCloneFrom(new CloningContext(), lineStyle, origLineStyle);
+#endif
 				}
 
 				if (ls.TryGetValue(lineStyle.Name, out var lineStyleGridViewModel))
@@ -625,7 +641,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 						lineStyle.MakeTransient();
 					}
 
+#if OTHER_DOMAIN_VERSION
 					lineStyleGridViewModel.UpdateLineStyle(lineStyle);
+#endif
 					// Codes whose style uses this line style are refreshed after the update so
 					// their display picks up the change.
 					selectedCodes.AddRange(context.CurrentCodeTable.AllCodes.Where(c => c.CodeViewModel?.Style != null && string.Equals(c.CodeViewModel.Style.LineStyleName, lineStyle.Name)));
@@ -786,10 +804,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 						Message = $"{string.Format(Resources.ExportToGlobl_Confirm_Exits, context.CurrentCodeTable.Name)}",
 						Kind = TaskDialogKind.WarningOkCancel
 					};
+#if OTHER_DOMAIN_VERSION
 					if (Notification.ShowQuestion(taskDialogParameters) != TaskDialogResult.Ok)
 					{
 						return;
 					}
+#endif
 				}
 
 				// The export runs on a background task after the confirmation; its errors are
@@ -816,7 +836,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 		{
 			var openFileLocationPicker = new OpenFileLocationPicker
 			{
+#if OTHER_DOMAIN_VERSION
 				FileSystemTreeCustomizer = new FileSystemTreeCustomizer($@"/{CodeManagerConstants.CodeTable.DefinitionName}/"),
+#endif
 				ActionButtonText = Resources.Import
 			};
 
@@ -902,20 +924,28 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 		{
 			foreach (var codeTableVM in CodeTables)
 			{
+#if OTHER_DOMAIN_VERSION
 				validationContext.RaiseErrorsChanged(codeTableVM);
+#endif
 				codeTableVM.NotifyOfPropertyChange(null);
 				foreach (var codeGroup in codeTableVM.CodeGroups)
 				{
+#if OTHER_DOMAIN_VERSION
 					validationContext.RaiseErrorsChanged(codeGroup);
+#endif
 					codeTableVM.NotifyOfPropertyChange(null);
 					foreach (var code in codeGroup.Codes)
 					{
 						code.NotifyOfPropertyChange(null);
+#if OTHER_DOMAIN_VERSION
 						validationContext.RaiseErrorsChanged(code);
+#endif
 						foreach (var attribute in code.Attributes)
 						{
 							attribute.NotifyOfPropertyChange(null);
+#if OTHER_DOMAIN_VERSION
 							validationContext.RaiseErrorsChanged(attribute);
+#endif
 						}
 					}
 				}

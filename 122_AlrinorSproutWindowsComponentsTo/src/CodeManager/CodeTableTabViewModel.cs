@@ -492,11 +492,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 				{
 					case StringableCode.Line:
 						codeGridVM.CodeKind = CodeKind.Area;
-						codeGridVM.StringableCode = StringableCode.Undefined;
+						codeGridVM.StringableCode = StringableCode.Unspecified;
 						break;
 					case StringableCode.Arc:
 						codeGridVM.CodeKind = CodeKind.Line;
-						codeGridVM.StringableCode = StringableCode.Undefined;
+						codeGridVM.StringableCode = StringableCode.Unspecified;
 						break;
 				}
 			}
@@ -561,7 +561,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 					objectsToCopy.Add((IMetadataProvider)codeGridVm.DomainViewModel.BoxedObject);
 					if (deleteInSource && !this.Context.CurrentCodeTable.IsFieldCodeTable)
 					{
+#if OTHER_DOMAIN_VERSION
 						this.Context.CurrentCodeGroup.RemoveCode(codeGridVm);
+#endif
 						this.Context.ValidationContext.ClearValidationsOnTarget(codeGridVm);
 					}
 				}
@@ -645,7 +647,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 			{
 				foreach (var code in this.SelectedCodes.ToArray())
 				{
+#if OTHER_DOMAIN_VERSION
 					codeGroupModel.RemoveCode(code);
+#endif
 				}
 			}
 
@@ -721,8 +725,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 								if (!this.Context.CurrentCodeGroup.Codes.Any(c =>
 									string.Equals(c.Name, code.Name) && c.CodeKind == code.CodeKind))
 								{
+#if OTHER_DOMAIN_VERSION
 									var codeGridViewModel = new CodeGridViewModel(this.Context, code, this.Context.CurrentCodeGroup);
+#endif
+#if OTHER_DOMAIN_VERSION
 									this.Context.CurrentCodeGroup.AddCode(codeGridViewModel);
+#endif
 								}
 							}
 						}

@@ -123,8 +123,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
             {
                 // A load that throws still reports true and carries the exception, so the caller
                 // gets the error instead of the file being silently rejected.
+#if OTHER_DOMAIN_VERSION
                 return new CheckFileResult(this, e, true);
+#endif
             }
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         /// <summary>

@@ -234,24 +234,35 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
 
             // The files themselves are written by the registered exporter named "Sprout archive
             // TRF set". If none is registered, null is returned and nothing is written.
+#if OTHER_DOMAIN_VERSION
             var export = ServiceProvider.Current.GetExports<IDataExport>()
                 .Select(e => e.Value)
                 .OfType<ITransformationSetExport>()
                 .FirstOrDefault(e => string.Equals(e.Name, "Sprout archive TRF set"));
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (export == null)
             {
                 return null;
             }
+#endif
 
             ((DataContext)dataContext).CreateExportAuditLogEntry = false;
             // The audit flag is switched off just above and back on just below so the delegated
             // exporter writes no audit entry of its own; the public methods record a single entry
             // for the whole archive. An exception here skips the reset and leaves the flag off.
+#if OTHER_DOMAIN_VERSION
             var result = export.ExportTransformationSets(((ExportFolderAttendant)exportFolderAttendant).ExportPath, transformationSets, (DataContext)dataContext);
+#endif
             ((DataContext)dataContext).CreateExportAuditLogEntry = true;
 
+#if OTHER_DOMAIN_VERSION
             return result;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
     }
 }

@@ -271,7 +271,7 @@ public sealed class CoordinateSystemDataManager
             // Multinational the file name alone is used, e.g. "grid" rather than "grid - Country".
             var newCscsModel = new CscsModel
             {
-                Name = info.Country == CscsCountryKind.None || info.Country == CscsCountryKind.Multinational
+                Name = info.Country == CscsCountryKind.Undefined || info.Country == CscsCountryKind.Multinational
                     ? name
                     : string.Format(CultureInfo.InvariantCulture, "{0} - {1}", name, info.Country.GetTranslation()),
                 ModelKind = info.ModelKind,
@@ -342,13 +342,18 @@ public sealed class CoordinateSystemDataManager
 
         // The chosen file is stored with no expiry. CreateSaveFileLocationPicker and Import read
         // it back as the default location, but only while that file still exists.
+#if OTHER_DOMAIN_VERSION
         userFileSystem.Set(SoftwarePaths.CoordinateSystemManager_ExportSelectedPath, savePicker.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
+#endif
 
         // When the descriptor yields no attendant, a plain ExportFolderAttendant on the target
         // folder is used instead, so the using block always has something to dispose.
+#if OTHER_DOMAIN_VERSION
         var exportFolderAttendant = selectedDataExport.OverwritingDescriptor.CreateAttendant(() => System.Windows.Application.Current.MainWindow, string.Empty, Path.GetDirectoryName(savePicker.SelectedFile))
                                     ?? new ExportFolderAttendant(Path.GetDirectoryName(savePicker.SelectedFile));
+#endif
 
+#if OTHER_DOMAIN_VERSION
         using (exportFolderAttendant)
         using (BusyManager.Instance.GetTicket(typeof(CoordinateSystemDataManager), Properties.Resources.CoordinateSystemManager_BusyIndicator_ExportTransformationSet))
         {
@@ -375,6 +380,7 @@ public sealed class CoordinateSystemDataManager
                 Logger.Error(ex, ex.Message);
             }
         }
+#endif
     }
 
     /// <summary>
@@ -451,6 +457,7 @@ public sealed class CoordinateSystemDataManager
         // file's sets only; callers holding the list see it emptied.
         TransformationSets.Clear();
 
+#if OTHER_DOMAIN_VERSION
         return DataManager.Import(
             dataImporters,
             (fileName, dataImporter) => ImportCoordinateSystem(fileName, (ITransformationSetImport)dataImporter, persistenceCatalog),
@@ -458,6 +465,11 @@ public sealed class CoordinateSystemDataManager
             Properties.Resources.CoordinateSystemDataManager_Import_CoordinateSystems,
             SoftwarePaths.CoordinateSystemManager_ExportSelectedPath,
             out selectedFile);
+#endif
+#if !OTHER_DOMAIN_VERSION
+        selectedFile = default;
+        return default;
+#endif
     }
 
     /// <summary>
@@ -561,12 +573,16 @@ public sealed class CoordinateSystemDataManager
         }
 
         // The cache argument must be a FileSystemCache, or this cast throws.
+#if OTHER_DOMAIN_VERSION
         var lastExportSelectedPath = ((FileSystemCache)cache).Get(SoftwarePaths.CoordinateSystemManager_ExportSelectedPath) as string;
+#endif
 
+#if OTHER_DOMAIN_VERSION
         if (lastExportSelectedPath != null && File.Exists(lastExportSelectedPath))
         {
             savePicker.SelectedFile = lastExportSelectedPath;
         }
+#endif
 
         FeedbackProvider.AttachFeedback(savePicker);
 

@@ -135,7 +135,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
                     .ToList();
                 // The Infinity file importer is always added next to the importers found through
                 // the service provider that implement ITransformationSetImport.
+#if OTHER_DOMAIN_VERSION
                 coordinateSystemImporters.Add(new InfinityCoordinateSystemsFileImporter());
+#endif
                 var importResult = coordinateSystemDataManager.Import(perspective.Catalog, coordinateSystemImporters,
                                                          out filename);
 
@@ -271,14 +273,20 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
                 var coordinateSystemDataManager = CoordinateSystemDataManager.Instance;
                 coordinateSystemDataManager.TransformationSets.Clear();
 
+#if OTHER_DOMAIN_VERSION
                 var coordinateSystemImporters = new List<IDataImport> { new InfinityCoordinateSystemsFileImporter() };
+#endif
+#if OTHER_DOMAIN_VERSION
                 var importResult = coordinateSystemDataManager.Import(perspective.Catalog, coordinateSystemImporters,
                                                          out filename);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (importResult == null)
                 {
                     return;
                 }
+#endif
 
                 #region record import info
 
@@ -289,10 +297,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
                     return;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (!DataManager.ShowDataAuditInfo(importResult) || !importResult.HasDataImported)
                 {
                     return;
                 }
+#endif
 
                 #endregion
 

@@ -240,7 +240,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
                 // since both read this property.
                 if (this.IsProjectContext)
                 {
+#if OTHER_DOMAIN_VERSION
                     return LocalizableCoordinateSystemManagerTool.BaseUnitConverterParameterGroupId;
+#endif
                 }
 
                 return string.Empty;

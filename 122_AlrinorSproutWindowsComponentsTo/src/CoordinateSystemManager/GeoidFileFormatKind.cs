@@ -15,6 +15,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
 		GrFormat,
 		PolandGeoid2011,
 		NaturalResourcesCanada,
-		FranceMnt
+		FranceMnt,
+		// Names this part's callers use.
+		None,
+		AsciiFormat
 	}
 }

@@ -6,6 +6,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
 	public enum GeoidFileInstrumentKind
 	{
 		System500,
-		System1200
+		System1200,
+		// Names this part's callers use.
+		GlobalLand41
 	}
 }

@@ -192,6 +192,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
 
       // Disposal runs in reverse order, so the read/write unit and the read unit close before the
       // target catalog.
+#if OTHER_DOMAIN_VERSION
       using (GlobalCatalog target = new GlobalCatalog(Settings.Default.CoordinateSystemExportName, storageReference, Settings.Default.CoordinateSystemExportName))
       using (ICatalogOperationUnit source = ((ICatalogOperationUnitProvider) ((DataContext) context).Catalog).BeginRead())
       using (ICatalogOperationUnit target2 = ((CatalogOperationUnitProvider) target).BeginReadWrite())
@@ -216,6 +217,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
       }
 
       return exportingSomething;
+#endif
+#if !OTHER_DOMAIN_VERSION
+        return default;
+#endif
     }
 
     /// <summary>
@@ -306,6 +311,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
 
       StorageReference storageReference = StorageReference.CreateFromFilename((String) path);
 
+#if OTHER_DOMAIN_VERSION
       using (GlobalCatalog target = new GlobalCatalog(Settings.Default.CoordinateSystemExportName, storageReference, Settings.Default.CoordinateSystemExportName))
       using (ICatalogOperationUnit source = ((ICatalogOperationUnitProvider) sourceCatalog).BeginRead())
       using (ICatalogOperationUnit target2 = ((CatalogOperationUnitProvider) target).BeginReadWrite())
@@ -321,6 +327,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
 
         return ExportEntities(writableTransformationSets, cscsModels, geoidModels, Enumerable.Empty<Entity>(), source, target2);
       }
+#endif
+#if !OTHER_DOMAIN_VERSION
+        return default;
+#endif
     }
   }
 }

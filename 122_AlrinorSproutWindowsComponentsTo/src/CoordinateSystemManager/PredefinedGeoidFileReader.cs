@@ -747,18 +747,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
                 spacingEastWest = reader.ReadInt16(byteOrder); // in sec
                 reader.ReadInt16(byteOrder); // Absent point grid value.
                 var gridType = reader.ReadInt16(byteOrder); // Grid type (geoid: 1).
+#if OTHER_DOMAIN_VERSION
                 if (gridType != 1)
                 {
                     return results;
                 }
+#endif
 
                 var zComponentConversion = reader.ReadDouble(byteOrder);
 
                 // Do not accept 0.
+#if OTHER_DOMAIN_VERSION
                 if (MathPrecision.AlmostZero(zComponentConversion))
                 {
                     zComponentConversion = 1.0;
                 }
+#endif
 
                 // A value of 2 means heights are stored as Int16 values and absent points carry
                 // the internal invalid marker. Any other value means Int32 values and an absent
@@ -771,10 +775,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
                 reader.ReadInt16(byteOrder);
                 reader.ReadInt16(byteOrder);
                 var typeOfVerticalDatum = reader.ReadInt16(byteOrder);
+#if OTHER_DOMAIN_VERSION
                 if (typeOfVerticalDatum == 0)
                 {
                     ellipsoidName = "CLARK_1866_07";
                 }
+#endif
 
                 reader.ReadInt16(byteOrder);
                 reader.ReadInt16(byteOrder);
@@ -799,7 +805,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
                 // Parse data.
                 var rows = ((int)((maxX - minX) / spacingNorthSouth + 0.5)) + 1;
                 var columns = ((int)((maxY - minY) / spacingEastWest + 0.5)) + 1;
+#if OTHER_DOMAIN_VERSION
                 var invalidValue = geoidValuesData == 2 ? InvalidGeoidSeparation : 9999.0 * zComponentConversion;
+#endif
                 var heights = new List<List<Vector3D>>();
                 for (int i = 0; i < rows; i++)
                 {
@@ -808,16 +816,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
                     for (int j = 0; j < columns; j++)
                     {
                         double height = geoidValuesData == 2 ? reader.ReadInt16(byteOrder) : reader.ReadInt32(byteOrder);
+#if OTHER_DOMAIN_VERSION
                         if (MathPrecision.AlmostEqual(height, invalidValue))
                         {
                             height = InvalidGeoidSeparation;
                         }
+#endif
 
                         // Stored heights are divided by 1000 when read.
+#if OTHER_DOMAIN_VERSION
                         height /= 1000.0;
+#endif
                         var latitude = minX + (i * spacingNorthSouth);
                         var longitude = minY + (j * spacingEastWest);
+#if OTHER_DOMAIN_VERSION
                         points.Add(new Vector3D(latitude, longitude, height));
+#endif
                     }
 
                     // The read stops after a full row once the stream is used up, so a short file
@@ -935,14 +949,18 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
                         double geoidSeparation = reader.ReadSingle(byteOrder);
 
                         // Invalid.
+#if OTHER_DOMAIN_VERSION
                         if (MathPrecision.AlmostZero(geoidSeparation) || MathPrecision.AlmostEqual(geoidSeparation, 9999.0))
                         {
                             geoidSeparation = InvalidGeoidSeparation;
                         }
+#endif
 
                         var latitude = minX + (i * spacingNorthSouth);
                         var longitude = minY + (j * spacingEastWest);
+#if OTHER_DOMAIN_VERSION
                         points.Add(new Vector3D(latitude, longitude, geoidSeparation));
+#endif
                     }
 
                     // Skip rest of the block.

@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
 				{
 					return DataExportFileOverwritingKind.Overwrite;
 				}
-				return DataExportFileOverwritingKind.Undefined;
+				return DataExportFileOverwritingKind.Unknown;
 			}
 			if (l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(31858).Equals(fileName, System.StringComparison.InvariantCultureIgnoreCase))
 			{
@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
 				}
 				return DataExportFileOverwritingKind.None;
 			}
-			return DataExportFileOverwritingKind.Undefined;
+			return DataExportFileOverwritingKind.Unknown;
 		}
 
 		public override void Clear(string fileName, string folder)

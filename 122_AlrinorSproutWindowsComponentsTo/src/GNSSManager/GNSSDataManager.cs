@@ -101,10 +101,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
                 // SuppressVeto passes the caller's notification through without letting it veto
                 // the copy.
+#if OTHER_DOMAIN_VERSION
                 _ = toPerspective.Catalog.History.Do(
                     operation: Operation.Factory.NewSingleOrCompositeOperation(operations),
                     notification: notification,
                     notificationOptions: OperationNotificationOptions.SuppressVeto);
+#endif
             }
         }
 
@@ -122,11 +124,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
             // Message groups and messages of these types are deleted as whole entities, unlike
             // antennas, which are only stripped of calibrations.
+#if OTHER_DOMAIN_VERSION
             operations.AddIfNotNull(GetDeleteOperation(objectReferences, perspective, confirm, new HashSet<Type> { typeof(IGNSSMessageGroup), typeof(IGNSSBroadcastedConstellation), typeof(IGNSSMessageIonoModel), typeof(IGNSSBroadcastedEphemeris), typeof(IGNSSMeteorologicalMessage) }));
+#endif
 
             // Each helper may have asked for and been refused confirmation, in which case it adds
             // nothing and only the other kind is deleted.
+#if OTHER_DOMAIN_VERSION
             _ = perspective.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
+#endif
         }
 
         public static void Export(IEnumerable<IGNSSAntenna> gnssAntennas, IPerspective perspective)
@@ -188,7 +194,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
                 // A composite is built even when every group already exists, so an empty list
                 // still reaches the history.
+#if OTHER_DOMAIN_VERSION
                 _ = perspective.Catalog.History.Do(Operation.Factory.NewCompositeOperation(operations));
+#endif
             }
             catch (Exception ex)
             {
@@ -279,7 +287,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
                 // All imported models go into one new message group carrying the single data
                 // source from the import.
+#if OTHER_DOMAIN_VERSION
                 _ = perspective.Catalog.History.Do(Operation.Factory.NewCreateOperation(new GNSSMessageGroup { DataSource = dataSource, GlobalRegionalIonoModels = gnssGlobalRegionalIonoModels.ToList() }));
+#endif
             }
             catch (Exception ex)
             {
@@ -315,7 +325,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                     operations.Add(Operation.Factory.NewCreateOperation(new GNSSMessageGroup { DataSource = data.Key, PreciseEphemeris = data.Value }));
                 }
 
+#if OTHER_DOMAIN_VERSION
                 _ = perspective.Catalog.History.Do(Operation.Factory.NewCompositeOperation(operations));
+#endif
             }
             catch (Exception ex)
             {
@@ -376,10 +388,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                     }
                 }
 
+#if OTHER_DOMAIN_VERSION
                 _ = toPerspective.Catalog.History.Do(
                     operation: Operation.Factory.NewSingleOrCompositeOperation(operations),
                     notification: notification,
                     notificationOptions: OperationNotificationOptions.SuppressVeto);
+#endif
             }
         }
 
@@ -405,7 +419,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 {
                     var filter = new ExtensionFilter(fileType.DisplayName, "*" + fileType.PrimaryFileExtension);
 
+#if OTHER_DOMAIN_VERSION
                     _ = filePicker.ExtensionFilters.Add(filter);
+#endif
 
                     if (dataExporter.IsFixFilename)
                     {
@@ -424,7 +440,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 filePicker.SelectedFile = cachedFilename;
             }
 
+#if OTHER_DOMAIN_VERSION
             _ = FeedbackProvider.AttachFeedback(filePicker);
+#endif
 
             if (true == filePicker.ShowDialog(Application.Current.MainWindow)
                 && !string.IsNullOrEmpty(filePicker.SelectedFile)
@@ -442,7 +460,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                     // clean export that wrote data.
                     if (perspective is ProjectPerspective && result.HasDataExported && result.Exception is null)
                     {
+#if OTHER_DOMAIN_VERSION
                         _ = ExportResult.CreateAuditLogEntry(context, result);
+#endif
                     }
                 }
                 catch (Exception ex)
@@ -452,7 +472,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 }
 
                 // The file is remembered even when the export threw.
+#if OTHER_DOMAIN_VERSION
                 _ = fileSystemCache.Set("SelectedFile", filePicker.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
+#endif
             }
         }
 
@@ -503,10 +525,18 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 FileSystemTreeCustomizer = new FileSystemTreeCustomizer("GNSSObstructionOpenImportData"),
             };
 
+#if OTHER_DOMAIN_VERSION
             _ = filePicker.ExtensionFilters.Add(new ExtensionFilter(Resources.Export_GNSSObstructions_Format_Obstruct, "*.obstruct"));
+#endif
+#if OTHER_DOMAIN_VERSION
             _ = filePicker.ExtensionFilters.Add(new ExtensionFilter(Resources.Export_GNSSObstructions_Format_Txt, "*.txt"));
+#endif
+#if OTHER_DOMAIN_VERSION
             _ = filePicker.ExtensionFilters.Add(new ExtensionFilter(Resources.Export_GNSSObstructions_Format_Asc, "*.asc"));
+#endif
+#if OTHER_DOMAIN_VERSION
             _ = filePicker.ExtensionFilters.Add(new ExtensionFilter(Resources.GNSSManager_AllSupportedGNSSObstructionFiles, "*.obstruct", "*.txt", "*.asc"));
+#endif
 
             var fileSystemCache = UserFileSystemCache.Default;
             if (fileSystemCache.Get("ImportSelectedFile") is string cachedFilename && File.Exists(cachedFilename))
@@ -514,7 +544,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 filePicker.SelectedFile = cachedFilename;
             }
 
+#if OTHER_DOMAIN_VERSION
             _ = FeedbackProvider.AttachFeedback(filePicker);
+#endif
             if (true != filePicker.ShowDialog(Application.Current.MainWindow))
             {
                 return result;
@@ -582,7 +614,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
             // The chosen file is remembered even if reading failed, so the next dialog opens on
             // it.
+#if OTHER_DOMAIN_VERSION
             _ = fileSystemCache.Set("ImportSelectedFile", filePicker.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
+#endif
 
             return result;
         }
@@ -667,7 +701,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                     // instance.
                     if (perspective is ProjectPerspective && result.Exception is null && result.HasDataExported)
                     {
+#if OTHER_DOMAIN_VERSION
                         _ = ExportResult.CreateAuditLogEntry(context, result);
+#endif
                     }
 
                     return result.HasDataExported;
@@ -743,10 +779,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 }
 
                 // In the global perspective the prompt adds that the change cannot be undone.
+#if OTHER_DOMAIN_VERSION
                 if (TaskDialog.ShowWarning(Application.Current.MainWindow, message, perspective is Workspace.GlobalPerspective ? Resources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine + Resources.Press_OK_to_continue : Resources.Press_OK_to_continue, primaryButton: null, secondaryButton: null) != TaskDialogResult.Ok)
                 {
                     return null;
                 }
+#endif
             }
 
             // Modify GNSS Antenna
@@ -802,10 +840,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                     message = string.Format(CultureInfo.CurrentCulture, Resources.GNSSManager_Delete_Multiple_GNSSMessage_Question, items.Count);
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (TaskDialog.ShowWarning(Application.Current.MainWindow, message, perspective2 is Workspace.GlobalPerspective ? Resources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine + Resources.Press_OK_to_continue : Resources.Press_OK_to_continue, primaryButton: null, secondaryButton: null) != TaskDialogResult.Ok)
                 {
                     return null;
                 }
+#endif
             }
 
             var operation = Operation.Factory.NewDeleteOperation(items);
@@ -859,15 +899,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                     return false;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var result = ((IGNSSAlmanacImport)gnssAlmanacImport).ImportGNSSAlmanac((string)fileName, ref gnssMessageGroups);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (result.Exception is not null)
                 {
                     Logger.Error(result.Exception, "Importmessage to ImportLog");
                 }
+#endif
 
                 // Data with an error counts as failure, so partly read almanac files are
                 // discarded.
+#if OTHER_DOMAIN_VERSION
                 return result.HasDataImported && result.Exception is null;
+#endif
             }
             catch (Exception ex)
             {
@@ -1044,7 +1090,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 {
                     var filter = new ExtensionFilter(fileType.DisplayName, "*" + fileType.PrimaryFileExtension);
 
+#if OTHER_DOMAIN_VERSION
                     _ = gnssAntennaSaveData.ExtensionFilters.Add(filter);
+#endif
 
                     if (dataExporter.IsFixFilename)
                     {
@@ -1059,7 +1107,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 gnssAntennaSaveData.SelectedFile = cachedFilename;
             }
 
+#if OTHER_DOMAIN_VERSION
             _ = FeedbackProvider.AttachFeedback(gnssAntennaSaveData);
+#endif
 
             if (true != gnssAntennaSaveData.ShowDialog(Application.Current.MainWindow) || string.IsNullOrEmpty(gnssAntennaSaveData.SelectedFile))
             {
@@ -1074,7 +1124,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
             // The file is remembered before exporting, so a failed export still preselects it next
             // time.
+#if OTHER_DOMAIN_VERSION
             _ = fileSystemCache.Set("SelectedFile", gnssAntennaSaveData.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
+#endif
 
             var ret = ExportGNSSAntenna(gnssAntennaSaveData.SelectedFile, selectedProvider, perspective, gnssAntennas);
             if (!ret)
@@ -1126,15 +1178,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
             // The options view and view model are shown by the import dialog, and options are read
             // again for each file.
             var view = new GNSSAntennaImportOptionsView();
+#if OTHER_DOMAIN_VERSION
             var viewModel = new GNSSAntennaImportOptionsViewModel((IPerspective)perspective);
+#endif
 
             // The lambda overwrites gnssAntennas for each file, so only the list from the last
             // imported file is collected below.
+#if OTHER_DOMAIN_VERSION
             var importResult = DataManager.Import(dataImporters, (f, i) => ImportGNSSAntenna(f, i, perspective, viewModel.GetImportOptions(), out gnssAntennas), "GNSSManager_HistoryCategory_GNSS", Resources.GNSSManager_Import_All_FileTypes, "GNSSAntennaOpenData", out var unsupportedFiles, viewModel, view);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (importResult is null || !importResult.HasDataImported || importResult.Exception is not null)
             {
                 return false;
             }
+#endif
 
             if (gnssAntennas is not null)
             {
@@ -1146,7 +1204,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
             if (importedGNSSAntennas.Count == 0)
             {
+#if OTHER_DOMAIN_VERSION
                 DataManager.NotifyEmptyImport(unsupportedFiles);
+#endif
             }
 
             // A successful import that produced no antennas still tells the user and returns

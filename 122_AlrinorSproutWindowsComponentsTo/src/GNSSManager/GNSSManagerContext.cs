@@ -44,6 +44,26 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
     /// </summary>
     public sealed class GNSSManagerContext
     {
+        internal GNSSManagerContext(IDocumentContext documentContext, BaseCommandParameters baseCommandParameters)
+        {
+            this.documentContext = documentContext ?? throw new ArgumentNullException(nameof(documentContext));
+            this.predefinedDocumentContext = documentContext;
+            this.selectionManager = documentContext.SelectionManager;
+            this.baseCommandParameters = baseCommandParameters;
+            this.eventAggregator = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IEventAggregator>().Value;
+#if OTHER_DOMAIN_VERSION
+            this.dockPaneManager = Alrinor.Sprout.Windows.DockPaneManagerProvider.Instance;
+#endif
+            this.domainItemViewModelContext = new DomainItemViewModelContext(documentContext);
+            this.gnssDataRepository = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IGNSSDataRepository>().Value;
+            this.serviceSettingsGovernor = SettingGovernor.Get<ServiceSettings>();
+#if OTHER_DOMAIN_VERSION
+            this.unitSettingsGovernor = SettingGovernor.Get<UnitSettings>();
+#endif
+            this.deleteCommand = (ICommand)Alrinor.Sprout.Windows.ApplicationCommand.Create(ApplicationCommandKeys.Delete, true);
+            this.initializeDataTemplate = GetDataTemplate(baseCommandParameters);
+        }
+
         #region Static Fields
 
         private static readonly double DefaultLatitudeInDecimalDegrees = 47.4167;
@@ -57,7 +77,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                                                                                        typeof (IGNSSMessageGroup),
                                                                                        typeof (GNSSAntenna),
                                                                                        typeof (GNSSAntennaCalibration),
+#if OTHER_DOMAIN_VERSION
                                                                                        typeof (GNSSAntennaCollection),
+#endif
                                                                                        typeof (IGNSSObstruction)
                                                                                    };
 
@@ -391,11 +413,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
             {
                 double elevation = 0.0;
                 VerticalDatum verticalDatum = default(VerticalDatum);
+#if OTHER_DOMAIN_VERSION
                 if (ElevationProvider.Instance.TryGetElevation(latitude, longitude, DEMInterpolationKind.Linear,
                         cancellationToken, ref verticalDatum, ref elevation))
                 {
                     return elevation;
                 }
+#endif
 
                 return 0.0;
             }, cancellationToken);
@@ -556,7 +580,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 using (var operationUnit = this.PredefinedDocumentContext.Catalog.BeginRead())
                 {
                     IPosition position = defaultPosition;
+#if OTHER_DOMAIN_VERSION
                     var settings = operationUnit.Get<GenericSettings, string>(This.PersonalPosition);
+#endif
+#if OTHER_DOMAIN_VERSION
                     if (settings != null && settings.Properties.ContainsKey(This.PersonalPositionKey))
                     {
                         // The stored value is the byte array written by
@@ -569,6 +596,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                             position = defaultPosition;
                         }
                     }
+#endif
 
                     return position;
                 }
@@ -591,6 +619,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
             // For the known service ids, the configured name is shown when it is set, otherwise
             // the resource name. Any other id is returned unchanged as its own display name.
+#if OTHER_DOMAIN_VERSION
             if (gnssDataProvider == This.SmartNetServiceId)
             {
                 if (string.IsNullOrEmpty(smartnetName))
@@ -600,7 +629,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
                 return smartnetName;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (gnssDataProvider == This.SmartNetCorserServiceId)
             {
                 if (string.IsNullOrEmpty(smartnetCorserName))
@@ -610,6 +641,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
                 return smartnetCorserName;
             }
+#endif
 
             return gnssDataProvider;
         }
@@ -645,7 +677,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                     // Without filtering, each whole antenna is returned once, even if several of
                     // its calibrations are selected. References whose antenna is no longer in the
                     // cache are dropped.
-                    result.AddRange(objectReferncesToProcess.Select(objectReference => gnssAntennas.Find(objectReference.RootId)).WhereNotNull().ToEntitySet());
+                    result.AddRange(Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(objectReferncesToProcess.Select(objectReference => gnssAntennas.Find(objectReference.RootId)).WhereNotNull()));
                     return result;
                 }
 
@@ -761,17 +793,29 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
             using (var operationUnit = this.PredefinedDocumentContext.Catalog.BeginReadWrite())
             {
+#if OTHER_DOMAIN_VERSION
                 GenericSettings settings = operationUnit.Get<GenericSettings, string>(This.PersonalPosition);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (settings == null)
                 {
+#if OTHER_DOMAIN_VERSION
                     settings = new GenericSettings(This.PersonalPosition) { Properties = new Dictionary<string, object>() };
+#endif
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 byte[] array = position.ToByteArray(PersistenceSerializerEncoding.Default);
+#endif
+#if OTHER_DOMAIN_VERSION
                 settings.Properties[This.PersonalPositionKey] = array;
+#endif
                 // An existing settings entry is updated in place, and a missing one is created
                 // first. Other properties of the entry are kept.
+#if OTHER_DOMAIN_VERSION
                 operationUnit.Put(settings, true);
+#endif
             }
         }
 
@@ -843,7 +887,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
             if (baseCommandParameters is CreateGNSSPlanningParameters ||
                 baseCommandParameters is CreateGNSSSiteParameters)
             {
+#if OTHER_DOMAIN_VERSION
                 return This.GNSSVRSDownloadDataTemplateKey;
+#endif
             }
 
             return "#Aexp {ళ{ᴺㄇc;⪞★俞";
@@ -875,6 +921,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 // Only predefined services of the MapBox kind are added. If two of them share a
                 // name that differs only in case, the second Add throws because the lowercased
                 // keys collide.
+#if OTHER_DOMAIN_VERSION
                 foreach (var serviceSettings in predefinedServiceSettings.Where(t => string.Equals(t.ServiceKind, This.MapBoxServiceKind)))
                 {
                     if (this.genericMapServers == null)
@@ -889,6 +936,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                         serviceSettings.Name.ToLower(),
                         new Pair<IGeospatialServiceSettings, GenericMapServer>(serviceSettings, new GenericMapServer(serviceSettings.Name, serviceSettings.Url, credential.UserName, credential.SecurePassword)));
                 }
+#endif
 
                 // This guard catches the case where predefined services exist but none is of the
                 // MapBox kind, so the loop never created the dictionary.
@@ -900,6 +948,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
             }
 
             Pair<IGeospatialServiceSettings, GenericMapServer> serviceServerPair;
+#if OTHER_DOMAIN_VERSION
             if (this.genericMapServers.TryGetValue(useStreetMap ? This.StreetMapServiceDefaultKey : "Ħޱ൨গ౟؊ɒלՈ工̓屲曋槪ValE๯Դ঎ᬅਖ਴ヮኀ⑯⬭↾扦汩䤅䪧⏩ⅸ ㊅殪㾍榠ḟּࠋ≏⨲൘൐楰ւڱծᾭˏᢍ磒㭆Ἠ⍜灙宯햃釽∥̱᳐和ẳᯏ㸷᜺㏶椀Ω䝜晞䵋⯈૚敽◧kgعŻeᴞᴮ乘䒂╇돌塑烛Þ఑", out serviceServerPair))
             {
                 Copyright = serviceServerPair.First.Copyright;
@@ -910,6 +959,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 Copyright = null;
                 this.ServiceServer = null;
             }
+#endif
         }
         #endregion
     }

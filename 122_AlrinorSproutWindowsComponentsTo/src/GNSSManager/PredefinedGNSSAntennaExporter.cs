@@ -11,6 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
     using Alrinor.Sprout.Dom.Gnss.Xml;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Windows.Components.Tools.Properties;
+    using GNSSAntenna = Alrinor.Sprout.Dom.Gnss.Xml.GNSSAntenna;
 
     /// <summary>
     /// Class PredefinedGNSSAntennaExporter.

@@ -104,7 +104,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
 
             var filePicker = new OpenFileLocationPicker()
             {
+#if OTHER_DOMAIN_VERSION
                 FileSystemTreeCustomizer = new FileSystemTreeCustomizer("{201B4122-E869-4D6F-BA4D-33148196E68A}".ToGuid()),
+#endif
                 ActionButtonText = Properties.Resources.Import,
                 MultiSelection = true
             };
@@ -260,7 +262,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
                 throw new ActiveSessionRequiredException();
             }
 
+#if OTHER_DOMAIN_VERSION
             var globalCatalogPerspective = (GlobalCatalogPerspective)activeSession[GlobalCatalogPerspective.PerspectiveName];
+#endif
+#if OTHER_DOMAIN_VERSION
             using (var opUnit = (ICatalogOperationUnit)globalCatalogPerspective.Catalog.BeginRead())
             {
                 var settings = opUnit.Get<GenericSettings, String>("ALRINOR_IMAGE_IMPORT_OPTIONS");
@@ -275,6 +280,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
                     }
                 }
             }
+#endif
 
             return importOptions;
         }
@@ -325,8 +331,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
                 throw new ActiveSessionRequiredException();
             }
 
+#if OTHER_DOMAIN_VERSION
             var globalCatalogPerspective = (GlobalCatalogPerspective)activeSession[GlobalCatalogPerspective.PerspectiveName];
+#endif
 
+#if OTHER_DOMAIN_VERSION
             using (var opUnit = (ICatalogOperationUnit)globalCatalogPerspective.Catalog.BeginReadWrite())
             {
                 var settings = opUnit.Get<GenericSettings, String>("ALRINOR_IMAGE_IMPORT_OPTIONS");
@@ -345,6 +354,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
                 // new entry is added and an existing one is replaced.
                 opUnit.Put(settings, !created);
             }
+#endif
         }
          #endregion
 

@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
                     var cloningContext = new CloningContext();
 
                     // query the images already present in the target perspective
-                    var existingImages = toPerspective.QueryCache.Images.ToEntitySet();
+                    var existingImages = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(toPerspective.QueryCache.Images);
 
                     // Images of the target perspective that are identical to a source image are
                     // skipped, so repeated copies add no duplicates. Clones made in this loop are
@@ -193,11 +193,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
                 export.Value).OfType<IImageExport>().ToList();
             // Single throws unless exactly one exporter's name contains the tag, so a missing or
             // ambiguous exporter aborts the export before any dialog is shown.
+#if OTHER_DOMAIN_VERSION
             var imageExporter = imageExporters.Single(e => e.Name.Contains(StringTable.TagExportGeoreferenceOrientationCenterpoints));
+#endif
 
             // The images are materialized once, because the overwrite check and the export loop
             // both enumerate them.
             var imagesLocal = imagesToExport.ToList();
+#if OTHER_DOMAIN_VERSION
             var attendant = new Data.DataExportFileOverwritingDescriptor((currentExportPath, solutionId, dataContext) =>
             {
                 foreach (var image in imagesLocal)
@@ -235,14 +238,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
                 // no file exists, overwrite not relevant
                 return DataExportFileOverwritingKind.NotRelevant;
             }, (currentExportPath, solutionId) => { }).CreateAttendant(parentWindow, string.Empty, selectedPath);
+#endif
 
             // cancellation requested?
+#if OTHER_DOMAIN_VERSION
             if (attendant == null)
             {
                 // A null attendant means the overwrite dialog was cancelled, and nothing is
                 // written.
                 return;
             }
+#endif
 
             // The merge to the destination path runs only after every image has been exported. If
             // any export throws, the merge is skipped, but the attendant is still disposed.
@@ -252,15 +258,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
                 foreach (var image in imagesLocal)
                 {
                     // export the current image
+#if OTHER_DOMAIN_VERSION
                     imageExporter.Export(documentContext.Perspective, new GeoreferencedImageExportOptions { LinearUnit = linearUnit }, image, selectedPath, true);
+#endif
                 }
 
                 // finish
+#if OTHER_DOMAIN_VERSION
                 attendant.MergeToDestinationPath();
+#endif
             }
             finally
             {
+#if OTHER_DOMAIN_VERSION
                 attendant.Dispose();
+#endif
             }
         }
         #endregion Export

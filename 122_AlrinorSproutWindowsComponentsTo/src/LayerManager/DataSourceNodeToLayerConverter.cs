@@ -14,8 +14,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
+#if OTHER_DOMAIN_VERSION
             var node = value as DataSourceNode;
+#endif
+#if OTHER_DOMAIN_VERSION
             return node == null ? value : node.Name;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         /// <summary>

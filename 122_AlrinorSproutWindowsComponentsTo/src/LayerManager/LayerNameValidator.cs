@@ -61,16 +61,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
         {
             // Registering the same id again replaces the earlier layer rather than adding a
             // duplicate.
+#if OTHER_DOMAIN_VERSION
             _layers[layerGridViewModel.Id] = layerGridViewModel.Layer;
+#endif
         }
 
         internal void UnregisterLayer(string id)
         {
             // Matches on the layer's own Id, not on the dictionary key; only the first match is
             // removed.
+#if OTHER_DOMAIN_VERSION
             var key = _layers.Where((w) => w.Value.Id == id).Select(k => k.Key).FirstOrDefault();
+#endif
+#if OTHER_DOMAIN_VERSION
             if (key != null)
                 _layers.Remove(key);
+#endif
         }
 
         #endregion

@@ -181,5 +181,39 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Properties
         public static string ValidateAsciiItems_coordinates_for_geocentric_geodetic_or_cartesian_type => ResourceManager.GetString("ValidateAsciiItems_coordinates_for_geocentric_geodetic_or_cartesian_type", resourceCulture);
 
         public static string WaitingText_WorkingBusyAnimation => ResourceManager.GetString("WaitingText_WorkingBusyAnimation", resourceCulture);
+    
+
+        public static string Busy_Almanacs => ResourceManager.GetString("Busy_Almanacs", resourceCulture);
+
+        public static string DownloadKind => ResourceManager.GetString("DownloadKind", resourceCulture);
+
+        public static string GNSSManager_DownloadTool_ValidationError_DownloadPathIsRequired => ResourceManager.GetString("GNSSManager_DownloadTool_ValidationError_DownloadPathIsRequired", resourceCulture);
+
+        public static string GNSSManager_DownloadTool_ValidationError_EndTimeDateInFuture => ResourceManager.GetString("GNSSManager_DownloadTool_ValidationError_EndTimeDateInFuture", resourceCulture);
+
+        public static string GNSSManager_DownloadTool_ValidationError_NonExistingPath => ResourceManager.GetString("GNSSManager_DownloadTool_ValidationError_NonExistingPath", resourceCulture);
+
+        public static string GNSSManager_DownloadTool_ValidationError_StartTimeBeforeEndTime => ResourceManager.GetString("GNSSManager_DownloadTool_ValidationError_StartTimeBeforeEndTime", resourceCulture);
+
+        public static string GNSSManager_GNSSReport => ResourceManager.GetString("GNSSManager_GNSSReport", resourceCulture);
+
+        public static string GNSSManager_SatelliteAvailability_Library => ResourceManager.GetString("GNSSManager_SatelliteAvailability_Library", resourceCulture);
+
+        public static string GNSSManager_SatelliteAvailability_Project => ResourceManager.GetString("GNSSManager_SatelliteAvailability_Project", resourceCulture);
+
+        public static string GNSSTOOLS_GNSS_PANEL => ResourceManager.GetString("GNSSTOOLS_GNSS_PANEL", resourceCulture);
+
+        public static string GNSSTOOLS_VIRTUAL_REFERENCE_STATION => ResourceManager.GetString("GNSSTOOLS_VIRTUAL_REFERENCE_STATION", resourceCulture);
+
+        public static string GnssIconGlobeZoom => ResourceManager.GetString("GnssIconGlobeZoom", resourceCulture);
+
+        public static string GuidanceConceptView_Usage => ResourceManager.GetString("GuidanceConceptView_Usage", resourceCulture);
+
+        public static string Telematics_NoGeospatialServicePredef => ResourceManager.GetString("Telematics_NoGeospatialServicePredef", resourceCulture);
+    
+
+        public static string FlyAlongSelectionTabItemTargetOffset => ResourceManager.GetString("FlyAlongSelectionTabItemTargetOffset", resourceCulture);
+
+        public static string FlyAlongSelectionTabItemTrajectory => ResourceManager.GetString("FlyAlongSelectionTabItemTrajectory", resourceCulture);
     }
 }

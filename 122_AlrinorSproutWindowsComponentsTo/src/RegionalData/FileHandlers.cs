@@ -19,7 +19,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData
 	/// When a file handler runs: for each downloaded item, once after completion, or after
 	/// cancellation.
 	/// </summary>
-	public enum HandlerTrigger { PerItem, OnCompleted, OnCancelled }
+	public enum HandlerTrigger { PerItem, OnCompleted, OnCancelled,
+ // Names this part's callers use.
+ OnDownload }
 }
 
 namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels

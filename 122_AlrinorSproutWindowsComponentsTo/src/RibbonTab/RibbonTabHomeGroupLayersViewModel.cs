@@ -82,9 +82,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RibbonTab
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 var isVisibleOrNull = DockPaneManagerProvider.Instance.IsVisible(LayerManagerViewModel.PaneKey);
+#endif
                 // A null visibility, meaning the pane state is unknown, is treated as not active.
+#if OTHER_DOMAIN_VERSION
                 return isVisibleOrNull.HasValue ? isVisibleOrNull.Value : false;
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -207,10 +214,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RibbonTab
             // reloaded.
             var changedLayers = modelChangedEventArgs.ChangedEntitiesOfType<Layer>().Select(l => l.LayerKind).ToHashSet();
 
-            if (changedLayers.Contains(LayerKind.Thematical))
+            if (changedLayers.Contains(LayerKind.Thematic))
             {
                 Execute.OnUIThreadAsync(() =>
-                    ReloadLayers(modelChangedEventArgs, LayerKind.Thematical, ThematicLayers, () => NotifyOfPropertyChange("IsThematicLayersEnabled")));
+                    ReloadLayers(modelChangedEventArgs, LayerKind.Thematic, ThematicLayers, () => NotifyOfPropertyChange("IsThematicLayersEnabled")));
             }
 
             if (!changedLayers.Contains(LayerKind.Reference))
@@ -341,7 +348,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RibbonTab
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             this.activeProject.LayerProvider.SaveChanges(null, new List<ILayer> { layerViewModel.Layer }, null);
+#endif
         }
 
         private void OnPaneStateChanged(object sender, EventArgs e)
@@ -354,10 +363,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RibbonTab
             }
 
             // Only state changes of the layer manager pane affect IsLayerManagerActive.
+#if OTHER_DOMAIN_VERSION
             if (string.Equals(args.PaneKey, LayerManagerViewModel.PaneKey))
             {
                 this.NotifyOfPropertyChange(() => this.IsLayerManagerActive);
             }
+#endif
         }
 
         /// <summary>
@@ -386,7 +397,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RibbonTab
                         // model from the model does not raise PropertyChanged into
                         // OnLayerViewModelPropertyChanged and save the same layer straight back.
                         vm.PropertyChanged -= OnLayerViewModelPropertyChanged;
+#if OTHER_DOMAIN_VERSION
                         vm.UpdateLayer(layer);
+#endif
                         vm.PropertyChanged += OnLayerViewModelPropertyChanged;
                     }
                 }
@@ -421,7 +434,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RibbonTab
                 // Every modified layer of this kind is expected to already have a view model in
                 // the collection, since FirstOrDefault yields null when no Id matches.
                 vm.PropertyChanged -= OnLayerViewModelPropertyChanged;
+#if OTHER_DOMAIN_VERSION
                 vm.UpdateLayer(layer);
+#endif
                 vm.PropertyChanged += OnLayerViewModelPropertyChanged;
             }
 

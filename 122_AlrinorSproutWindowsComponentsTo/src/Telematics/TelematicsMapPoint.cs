@@ -8,6 +8,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics
   /// </summary>
   internal class TelematicsMapPoint : MapPoint
   {
+    public TelematicsMapPoint(Unit unit, double latitude, double longitude, System.Windows.Media.Color color)
+      : base(unit.Name, latitude, longitude, color)
+    {
+      this.unit = unit;
+    }
+
     /// <summary>
     /// The associated unit.
     /// </summary>

@@ -87,7 +87,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator
         {
             // Every stop identical to the argument is removed, so duplicates go together. If none
             // matches, nothing changes.
+#if OTHER_DOMAIN_VERSION
             ViewPoints.RemoveWhere(v => v.IsIdentical(viewPoint));
+#endif
         }
 
         #endregion

@@ -21,6 +21,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator
     /// </summary>
     internal sealed class WalkthroughStyledShapeFactory : StyledShapeFactory
     {
+        internal WalkthroughStyledShapeFactory(ShapeManagerContext context, Func<Alrinor.Sprout.Graphics.Xna.Contracts.XnaDrawTransformation> drawTransformationProvider)
+            : base(context, drawTransformationProvider)
+        {
+        }
+
         /// <summary>
         /// Returns an empty list when either point lacks XY or Z, so callers get no handles for a
         /// partly placed view point. The camera handle comes first, then the target.

@@ -217,6 +217,12 @@ namespace Alrinor.Sprout.Windows.ViewModels
             Clear(destroy, syncUpdate, true);
         }
 
+        /// <summary>Clears without destroying the children; with suppressCollectionChangedNotification the views clear silently (142 TPS tree).</summary>
+        public void Clear(bool suppressCollectionChangedNotification)
+        {
+            Clear(false, false, !suppressCollectionChangedNotification);
+        }
+
         public bool Contains(NodeViewModel item)
         {
             if (item == null)

@@ -168,14 +168,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             {
                 // Normal direction uses the OnlyNormal variant of the tolerance colour settings.
                 // Every other direction uses the general set.
-                definitions.AddRange(comparisonMapViewModel.DirectionKind() == ComparisonMapDirectionKind.Normal ?
+                definitions.AddRange(comparisonMapViewModel.DirectionKind() == ComparisonMapDirectionKind.Perpendicualr ?
                     GetPropertyDefinitions(Resources.PropertyDefinitionName_ColorSettings_ToleranceOnlyNormal) :
                     GetPropertyDefinitions(Resources.PropertyDefinitionName_ColorSettings_Tolerance));
 
                 if(comparisonMapViewModel.CanShowToleranceValues)
                 { 
                     definitions.AddRange(GetPropertyDefinitions(Resources.PropertyDefinitionName_ColorSettingsToleranceCommonValue));
-                    definitions.AddRange(comparisonMapViewModel.DirectionKind() == ComparisonMapDirectionKind.Normal ?
+                    definitions.AddRange(comparisonMapViewModel.DirectionKind() == ComparisonMapDirectionKind.Perpendicualr ?
                         GetPropertyDefinitions(Resources.PropertyDefinitionName_ColorSettingsToleranceCommonValue_Surface_OnlyNormal) :
                         GetPropertyDefinitions(Resources.PropertyDefinitionName_ColorSettingsToleranceCommonValue_Surface));
                 }
@@ -199,7 +199,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
             // This runs after all groups have been added, so it also removes volume rows that
             // those groups brought in. Normal direction against a flat plane never shows volumes.
-            if (comparisonMapViewModel.DirectionKind() == ComparisonMapDirectionKind.Normal && referencePlaneKind == ComparisonMapReferencePlaneKind.Plane)
+            if (comparisonMapViewModel.DirectionKind() == ComparisonMapDirectionKind.Perpendicualr && referencePlaneKind == ComparisonMapReferencePlaneKind.Plane)
             {
                 definitions.RemoveWhere(pd => pd.DisplayName == Resources.PropertyDefinitionName_VolumeAbove);
                 definitions.RemoveWhere(pd => pd.DisplayName == Resources.PropertyDefinitionName_VolumeBelow);

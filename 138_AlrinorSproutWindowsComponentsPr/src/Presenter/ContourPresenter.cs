@@ -106,42 +106,42 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 			surfaceViewModel = PropertyViewModel.CurrentRootViewModel as SurfaceViewModel;
 			if (surfaceViewModel != null)
 			{
-				retVal.AddRange(GetPropertyDefinitions(nameof(surfaceViewModel.ContourInterval)));
+				retVal.AddRange(GetPropertyDefinitions("ContourInterval"));
 
 				// Surfaces with native contours show the native and interpolated toggles; other
 				// surfaces show only the interpolated labelling option.
 				if (surfaceViewModel.HasNativeContours())
 				{
-					retVal.AddRange(GetPropertyDefinitions(nameof(surfaceViewModel.IsNativeContourAvailable)));
-					retVal.AddRange(GetPropertyDefinitions(nameof(surfaceViewModel.ShouldShowInterpolatedContours)));
+					retVal.AddRange(GetPropertyDefinitions("IsNativeContourAvailable"));
+					retVal.AddRange(GetPropertyDefinitions("ShouldShowInterpolatedContours"));
 				}
 				else
 				{
-					retVal.AddRange(GetPropertyDefinitions(nameof(surfaceViewModel.ShouldLabelInterpolatedContours)));
+					retVal.AddRange(GetPropertyDefinitions("ShouldLabelInterpolatedContours"));
 				}
 
 				// Stale SSOT validation results on the surface are cleared before the grid shows
 				// it again.
-				validationContext.ClearValidationsOnTarget(surfaceViewModel, PropertyDefinitions.Ssot);
+				validationContext.ClearValidationsOnTarget(surfaceViewModel, PropertyDefinitionKeys.Ssot);
 			}
 
 			cutFillMapViewModel = PropertyViewModel.CurrentRootViewModel as CutFillMapViewModel;
 			if (cutFillMapViewModel != null)
 			{
-				retVal.AddRange(GetPropertyDefinitions(nameof(cutFillMapViewModel.ContourInterval)));
+				retVal.AddRange(GetPropertyDefinitions("ContourInterval"));
 				// Only the style for the selected contour's kind is listed; any other kind adds
 				// only the interval.
 				switch (contourViewModel.ContourKind)
 				{
 					case ContourKind.CutContour:
 						{
-							retVal.AddRange(GetPropertyDefinitions(nameof(cutFillMapViewModel.CutContourStyle)));
+							retVal.AddRange(GetPropertyDefinitions("CutContourStyle"));
 							break;
 						}
 
 					case ContourKind.FillContour:
 						{
-							retVal.AddRange(GetPropertyDefinitions(nameof(cutFillMapViewModel.FillContourStyle)));
+							retVal.AddRange(GetPropertyDefinitions("FillContourStyle"));
 							break;
 						}
 				}
@@ -150,18 +150,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 			comparisonMapViewModel = PropertyViewModel.CurrentRootViewModel as ComparisonMapViewModel;
 			if (comparisonMapViewModel != null)
 			{
-				retVal.AddRange(GetPropertyDefinitions(nameof(cutFillMapViewModel.ContourInterval)));
+				retVal.AddRange(GetPropertyDefinitions("ContourInterval"));
 				switch (contourViewModel.ContourKind)
 				{
 					case ContourKind.CutContour:
 						{
-							retVal.AddRange(GetPropertyDefinitions(nameof(cutFillMapViewModel.CutContourStyle)));
+							retVal.AddRange(GetPropertyDefinitions("CutContourStyle"));
 							break;
 						}
 
 					case ContourKind.FillContour:
 						{
-							retVal.AddRange(GetPropertyDefinitions(nameof(cutFillMapViewModel.FillContourStyle)));
+							retVal.AddRange(GetPropertyDefinitions("FillContourStyle"));
 							break;
 						}
 				}
@@ -281,7 +281,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 			var shapeStyle = default(ShapeStyleQueryResult);
 			if (contour.StylePicker == null)
 			{
-				ActiveProject.ShapeStyleFactory.GetShapeStyle(contour, ref shapeStyle);
+				ActiveProject.ShapeStyleFactory.GetShapeStyle(contour, out shapeStyle);
 			}
 
 			if ((SelectorValueSource)contourStyleViewModel.StrokeColorSource == SelectorValueSource.ByLayer)
@@ -365,7 +365,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 			switch (contour.ContourKind)
 			{
-				case ContourKind.MinorSurfaceContour:
+				case ContourKind.MinorContour:
 					{
 						contour.Style = new FeatureStyle(ActiveProject.PredefinedLayers.MinorSurfaceContour.Style);
 						break;
@@ -377,7 +377,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 						break;
 					}
 
-				case ContourKind.MajorSurfaceContour:
+				case ContourKind.MajorContour:
 					{
 						contour.Style = new FeatureStyle(ActiveProject.PredefinedLayers.MajorSurfaceContour.Style);
 						break;
@@ -417,7 +417,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 		{
 			switch (contourKind)
 			{
-				case ContourKind.MinorSurfaceContour:
+				case ContourKind.MinorContour:
 					{
 						return ActiveProject.PredefinedLayers.MinorSurfaceContour;
 					}
@@ -427,7 +427,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 						return ActiveProject.PredefinedLayers.CutContour;
 					}
 
-				case ContourKind.MajorSurfaceContour:
+				case ContourKind.MajorContour:
 					{
 						return ActiveProject.PredefinedLayers.MajorSurfaceContour;
 					}
@@ -503,11 +503,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 				{
 					var minorContourByLayer =
 						surfaceViewModel.Contours.FirstOrDefault(c =>
-							c.ContourKind == ContourKind.MinorSurfaceContour);
+							c.ContourKind == ContourKind.MinorContour);
 					if (minorContourByLayer != null)
 					{
 						var minorContourByFeature = contourViewModel.ContourStyles.GetOrAdd(
-							ContourKind.MinorSurfaceContour,
+							ContourKind.MinorContour,
 							k => new ContourStyleViewModel());
 						PrepareContourStyleViewModel(
 							minorContourByFeature, minorContourByLayer,
@@ -516,11 +516,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 					var majorContourByLayer =
 						surfaceViewModel.Contours.FirstOrDefault(c =>
-							c.ContourKind == ContourKind.MajorSurfaceContour);
+							c.ContourKind == ContourKind.MajorContour);
 					if (majorContourByLayer != null)
 					{
 						var majorContourByFeature = contourViewModel.ContourStyles.GetOrAdd(
-							ContourKind.MajorSurfaceContour,
+							ContourKind.MajorContour,
 							k => new ContourStyleViewModel());
 						PrepareContourStyleViewModel(
 							majorContourByFeature, majorContourByLayer,
@@ -573,7 +573,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 			// Get the style with the features' style overridden and the style source the
 			// feature wants to display it with.
 			var strokeColorInfo = default(ShapeStyleQueryResult);
-			ActiveProject.ShapeStyleFactory.GetShapeStyle(contour, ref strokeColorInfo);
+			ActiveProject.ShapeStyleFactory.GetShapeStyle(contour, out strokeColorInfo);
 
 			var strokeColor = strokeColorInfo.StrokeColor;
 			// The per-property result wins when present; otherwise the source falls back to the

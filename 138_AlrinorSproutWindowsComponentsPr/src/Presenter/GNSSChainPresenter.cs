@@ -35,10 +35,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
             // Definitions are appended category by category, so this call order sets their order
             // in the returned list.
-            properties.AddRange(GetPropertyDefinitions(PropertyViewerModuleConstants.GeneralCategory));
-            properties.AddRange(GetPropertyDefinitions(PropertyViewerModuleConstants.BaseInformationCategory));
-            properties.AddRange(GetPropertyDefinitions(PropertyViewerModuleConstants.TimeCategory));
-            properties.AddRange(GetPropertyDefinitions(PropertyViewerModuleConstants.GeometryCategory));
+            properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.GeneralCategory));
+            properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.BaseInformationCategory));
+            properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.TimeCategory));
+            properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.GeometryCategory));
 
             return properties;
         }
@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                         .ToList();
                     // Antenna height and carrier offset come from the earliest static stop in time
                     // order. Without one, both show NaN.
-                    var intervalTrack = intervals.FirstOrDefault(i => i.OccupationKind == OccupationKind.StaticStop);
+                    var intervalTrack = intervals.FirstOrDefault(i => i.OccupationKind == OccupationKind.Static);
                     ((GNSSTrackViewModel)viewModel.Track).HeightReading =
                         intervalTrack?.AntennaHeight ?? Double.NaN;
                     ((GNSSTrackViewModel)viewModel.Track).CarrierOffset =

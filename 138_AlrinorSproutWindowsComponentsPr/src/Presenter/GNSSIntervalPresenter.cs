@@ -832,7 +832,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
     /// </summary>
     private void UpdateCoordinateOrder(ProjectSettings settings)
     {
-      if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastingNorth)
+      if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastingNorthing)
       {
         EnsurePropertyOrder(this.eastingProperty, this.northingProperty);
       }

@@ -155,18 +155,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
                 // Time period rows are added before the statistic groups, so they appear ahead of
                 // them in the definitions list.
-                definitons.AddRange(GetPropertyDefinitions(TimePeriod));
+                definitons.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.TimePeriod));
 
 
-                staticAsKinematicStaticSolutionStandardDeviationEastingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicStaticSolutionStandardDeviationEasting));
-                staticAsKinematicStaticSolutionStandardDeviationNorthingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicStaticSolutionStandardDeviationNorthing));
-                staticAsKinematicStaticSolutionStandardDeviationHeightProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicStaticSolutionStandardDeviationHeight));
-                staticAsKinematicStaticSolutionAverageEastingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicStaticSolutionAverageEasting));
-                staticAsKinematicStaticSolutionAverageNorthingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicStaticSolutionAverageNorthing));
-                staticAsKinematicStaticSolutionAverageHeightProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicStaticSolutionAverageHeight));
-                staticAsKinematicStaticSolutionRootMeanSquareErrorEastingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicStaticSolutionRootMeanSquareErrorEasting));
-                staticAsKinematicStaticSolutionRootMeanSquareErrorNorthingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicStaticSolutionRootMeanSquareErrorNorthing));
-                staticAsKinematicStaticSolutionRootMeanSquareErrorHeightProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicStaticSolutionRootMeanSquareErrorHeight));
+                staticAsKinematicStaticSolutionStandardDeviationEastingProperty = GetPropertyDefinition("StaticAsKinematicStaticSolutionStandardDeviationEasting");
+                staticAsKinematicStaticSolutionStandardDeviationNorthingProperty = GetPropertyDefinition("StaticAsKinematicStaticSolutionStandardDeviationNorthing");
+                staticAsKinematicStaticSolutionStandardDeviationHeightProperty = GetPropertyDefinition("StaticAsKinematicStaticSolutionStandardDeviationHeight");
+                staticAsKinematicStaticSolutionAverageEastingProperty = GetPropertyDefinition("StaticAsKinematicStaticSolutionAverageEasting");
+                staticAsKinematicStaticSolutionAverageNorthingProperty = GetPropertyDefinition("StaticAsKinematicStaticSolutionAverageNorthing");
+                staticAsKinematicStaticSolutionAverageHeightProperty = GetPropertyDefinition("StaticAsKinematicStaticSolutionAverageHeight");
+                staticAsKinematicStaticSolutionRootMeanSquareErrorEastingProperty = GetPropertyDefinition("StaticAsKinematicStaticSolutionRootMeanSquareErrorEasting");
+                staticAsKinematicStaticSolutionRootMeanSquareErrorNorthingProperty = GetPropertyDefinition("StaticAsKinematicStaticSolutionRootMeanSquareErrorNorthing");
+                staticAsKinematicStaticSolutionRootMeanSquareErrorHeightProperty = GetPropertyDefinition("StaticAsKinematicStaticSolutionRootMeanSquareErrorHeight");
 
                 // Each group is added as standard deviation, then average, then RMS error, each as
                 // easting, northing, height. UpdateCoordinateOrder later swaps easting and
@@ -188,15 +188,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 });
 
 
-                staticAsKinematicFirstSolutionStandardDeviationEastingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicFirstSolutionStandardDeviationEasting));
-                staticAsKinematicFirstSolutionStandardDeviationNorthingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicFirstSolutionStandardDeviationNorthing));
-                staticAsKinematicFirstSolutionStandardDeviationHeightProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicFirstSolutionStandardDeviationHeight));
-                staticAsKinematicFirstSolutionAverageEastingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicFirstSolutionAverageEasting));
-                staticAsKinematicFirstSolutionAverageNorthingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicFirstSolutionAverageNorthing));
-                staticAsKinematicFirstSolutionAverageHeightProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicFirstSolutionAverageHeight));
-                staticAsKinematicFirstSolutionRootMeanSquareErrorEastingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicFirstSolutionRootMeanSquareErrorEasting));
-                staticAsKinematicFirstSolutionRootMeanSquareErrorNorthingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicFirstSolutionRootMeanSquareErrorNorthing));
-                staticAsKinematicFirstSolutionRootMeanSquareErrorHeightProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicFirstSolutionRootMeanSquareErrorHeight));
+                staticAsKinematicFirstSolutionStandardDeviationEastingProperty = GetPropertyDefinition("StaticAsKinematicFirstSolutionStandardDeviationEasting");
+                staticAsKinematicFirstSolutionStandardDeviationNorthingProperty = GetPropertyDefinition("StaticAsKinematicFirstSolutionStandardDeviationNorthing");
+                staticAsKinematicFirstSolutionStandardDeviationHeightProperty = GetPropertyDefinition("StaticAsKinematicFirstSolutionStandardDeviationHeight");
+                staticAsKinematicFirstSolutionAverageEastingProperty = GetPropertyDefinition("StaticAsKinematicFirstSolutionAverageEasting");
+                staticAsKinematicFirstSolutionAverageNorthingProperty = GetPropertyDefinition("StaticAsKinematicFirstSolutionAverageNorthing");
+                staticAsKinematicFirstSolutionAverageHeightProperty = GetPropertyDefinition("StaticAsKinematicFirstSolutionAverageHeight");
+                staticAsKinematicFirstSolutionRootMeanSquareErrorEastingProperty = GetPropertyDefinition("StaticAsKinematicFirstSolutionRootMeanSquareErrorEasting");
+                staticAsKinematicFirstSolutionRootMeanSquareErrorNorthingProperty = GetPropertyDefinition("StaticAsKinematicFirstSolutionRootMeanSquareErrorNorthing");
+                staticAsKinematicFirstSolutionRootMeanSquareErrorHeightProperty = GetPropertyDefinition("StaticAsKinematicFirstSolutionRootMeanSquareErrorHeight");
 
                 definitons.AddRange(new List<PropertyDefinition>
                 {
@@ -216,17 +216,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 
 
-                staticAsKinematicPreviousSolutionStandardDeviationEastingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicPreviousSolutionStandardDeviationEasting));
-                staticAsKinematicPreviousSolutionStandardDeviationNorthingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicPreviousSolutionStandardDeviationNorthing));
-                staticAsKinematicPreviousSolutionStandardDeviationHeightProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicPreviousSolutionStandardDeviationHeight));
+                staticAsKinematicPreviousSolutionStandardDeviationEastingProperty = GetPropertyDefinition("StaticAsKinematicPreviousSolutionStandardDeviationEasting");
+                staticAsKinematicPreviousSolutionStandardDeviationNorthingProperty = GetPropertyDefinition("StaticAsKinematicPreviousSolutionStandardDeviationNorthing");
+                staticAsKinematicPreviousSolutionStandardDeviationHeightProperty = GetPropertyDefinition("StaticAsKinematicPreviousSolutionStandardDeviationHeight");
 
-                staticAsKinematicPreviousSolutionAverageEastingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicPreviousSolutionAverageEasting));
-                staticAsKinematicPreviousSolutionAverageNorthingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicPreviousSolutionAverageNorthing));
-                staticAsKinematicPreviousSolutionAverageHeightProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicPreviousSolutionAverageHeight));
+                staticAsKinematicPreviousSolutionAverageEastingProperty = GetPropertyDefinition("StaticAsKinematicPreviousSolutionAverageEasting");
+                staticAsKinematicPreviousSolutionAverageNorthingProperty = GetPropertyDefinition("StaticAsKinematicPreviousSolutionAverageNorthing");
+                staticAsKinematicPreviousSolutionAverageHeightProperty = GetPropertyDefinition("StaticAsKinematicPreviousSolutionAverageHeight");
 
-                staticAsKinematicPreviousSolutionRootMeanSquareErrorEastingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicPreviousSolutionRootMeanSquareErrorEasting));
-                staticAsKinematicPreviousSolutionRootMeanSquareErrorNorthingProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicPreviousSolutionRootMeanSquareErrorNorthing));
-                staticAsKinematicPreviousSolutionRootMeanSquareErrorHeightProperty = GetPropertyDefinition(nameof(GNSSKernelResultViewModel.StaticAsKinematicPreviousSolutionRootMeanSquareErrorHeight));
+                staticAsKinematicPreviousSolutionRootMeanSquareErrorEastingProperty = GetPropertyDefinition("StaticAsKinematicPreviousSolutionRootMeanSquareErrorEasting");
+                staticAsKinematicPreviousSolutionRootMeanSquareErrorNorthingProperty = GetPropertyDefinition("StaticAsKinematicPreviousSolutionRootMeanSquareErrorNorthing");
+                staticAsKinematicPreviousSolutionRootMeanSquareErrorHeightProperty = GetPropertyDefinition("StaticAsKinematicPreviousSolutionRootMeanSquareErrorHeight");
 
                 definitons.AddRange(new List<PropertyDefinition>
                 {
@@ -470,12 +470,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                             EnsurePropertyOrder(staticAsKinematicStaticSolutionRootMeanSquareErrorEastingProperty, staticAsKinematicStaticSolutionRootMeanSquareErrorNorthingProperty);
                             EnsurePropertyOrder(staticAsKinematicStaticSolutionStandardDeviationEastingProperty, staticAsKinematicStaticSolutionStandardDeviationNorthingProperty);
                             break;
-                        case StaticAsKinematicReferenceSolutionKind.KinematicFirstStaticSolution:
+                        case StaticAsKinematicReferenceSolutionKind.First:
                             EnsurePropertyOrder(staticAsKinematicFirstSolutionAverageEastingProperty, staticAsKinematicFirstSolutionAverageNorthingProperty);
                             EnsurePropertyOrder(staticAsKinematicFirstSolutionRootMeanSquareErrorEastingProperty, staticAsKinematicFirstSolutionRootMeanSquareErrorNorthingProperty);
                             EnsurePropertyOrder(staticAsKinematicFirstSolutionStandardDeviationEastingProperty, staticAsKinematicFirstSolutionStandardDeviationNorthingProperty);
                             break;
-                        case StaticAsKinematicReferenceSolutionKind.KinematicPreviousIteration:
+                        case StaticAsKinematicReferenceSolutionKind.Previous:
                             EnsurePropertyOrder(staticAsKinematicPreviousSolutionAverageEastingProperty, staticAsKinematicPreviousSolutionAverageNorthingProperty);
                             EnsurePropertyOrder(staticAsKinematicPreviousSolutionRootMeanSquareErrorEastingProperty, staticAsKinematicPreviousSolutionRootMeanSquareErrorNorthingProperty);
                             EnsurePropertyOrder(staticAsKinematicPreviousSolutionStandardDeviationEastingProperty, staticAsKinematicPreviousSolutionStandardDeviationNorthingProperty);
@@ -492,12 +492,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                             EnsurePropertyOrder(staticAsKinematicStaticSolutionRootMeanSquareErrorNorthingProperty, staticAsKinematicStaticSolutionRootMeanSquareErrorEastingProperty);
                             EnsurePropertyOrder(staticAsKinematicStaticSolutionStandardDeviationNorthingProperty, staticAsKinematicStaticSolutionStandardDeviationEastingProperty);
                             break;
-                        case StaticAsKinematicReferenceSolutionKind.KinematicFirstStaticSolution:
+                        case StaticAsKinematicReferenceSolutionKind.First:
                             EnsurePropertyOrder(staticAsKinematicFirstSolutionAverageNorthingProperty, staticAsKinematicFirstSolutionAverageEastingProperty);
                             EnsurePropertyOrder(staticAsKinematicFirstSolutionRootMeanSquareErrorNorthingProperty, staticAsKinematicFirstSolutionRootMeanSquareErrorEastingProperty);
                             EnsurePropertyOrder(staticAsKinematicFirstSolutionStandardDeviationNorthingProperty, staticAsKinematicFirstSolutionStandardDeviationEastingProperty);
                             break;
-                        case StaticAsKinematicReferenceSolutionKind.KinematicPreviousIteration:
+                        case StaticAsKinematicReferenceSolutionKind.Previous:
                             EnsurePropertyOrder(staticAsKinematicPreviousSolutionAverageNorthingProperty, staticAsKinematicPreviousSolutionAverageEastingProperty);
                             EnsurePropertyOrder(staticAsKinematicPreviousSolutionRootMeanSquareErrorNorthingProperty, staticAsKinematicPreviousSolutionRootMeanSquareErrorEastingProperty);
                             EnsurePropertyOrder(staticAsKinematicPreviousSolutionStandardDeviationNorthingProperty, staticAsKinematicPreviousSolutionStandardDeviationEastingProperty);
@@ -529,7 +529,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // all three. Any other kind falls through to default and leaves visibility as it was.
             switch (staticAsKinematicReferenceSolutionKind)
             {
-                case StaticAsKinematicReferenceSolutionKind.None:
+                case StaticAsKinematicReferenceSolutionKind.Undefined:
                     // Each call passes a full group of nine rows: average, RMS error and standard
                     // deviation for easting, northing and height.
                     PropertyViewModel.SetVisibility(new[]
@@ -578,7 +578,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 
                     return;
-                case StaticAsKinematicReferenceSolutionKind.KinematicFirstStaticSolution:
+                case StaticAsKinematicReferenceSolutionKind.First:
                     PropertyViewModel.SetVisibility(new[]
                     {
                         staticAsKinematicStaticSolutionAverageEastingProperty, staticAsKinematicStaticSolutionAverageNorthingProperty, staticAsKinematicStaticSolutionAverageHeightProperty,
@@ -601,7 +601,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                     }, false);
                     
                     return;
-                case StaticAsKinematicReferenceSolutionKind.KinematicPreviousIteration:
+                case StaticAsKinematicReferenceSolutionKind.Previous:
                     PropertyViewModel.SetVisibility(new[]
                     {
                         staticAsKinematicStaticSolutionAverageEastingProperty, staticAsKinematicStaticSolutionAverageNorthingProperty, staticAsKinematicStaticSolutionAverageHeightProperty,

@@ -42,34 +42,34 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             var result = new List<PropertyDefinition>();
 
             coordinateProperties = new CoordinatePropertyDefinitions();
-            result.AddRange(GetPropertyDefinitions(PropertyGroupTitle.Coordinates));
+            result.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.Coordinates));
 
             // This set is kept in the field and later given to RefreshOrdinateVisibility and
             // TrackCoordinateDisplayChanges.
             coordinateProperties = new CoordinatePropertyDefinitions()
             {
-                LocalPositionSelector = GetPropertyDefinition(PropertyTitle.LocalPosition),
+                LocalPositionSelector = GetPropertyDefinition(PropertyDefinitionKeys.LocalPosition),
             };
 
             // Easting and northing are kept separately so UpdateCoordinateOrder can swap their
             // order without rebuilding the definitions.
-            eastingProperty = GetPropertyDefinition(PropertyTitle.Easting);
-            northingProperty = GetPropertyDefinition(PropertyTitle.Northing);
+            eastingProperty = GetPropertyDefinition(PropertyDefinitionKeys.Easting);
+            northingProperty = GetPropertyDefinition(PropertyDefinitionKeys.Northing);
             
-            coordinateProperties.LocalGridGeoidSeparationProperty = GetPropertyDefinition(PropertyTitle.LocalGridGeoidSeparation);
-            coordinateProperties.LocalGridEllipsoidalHeightProperty = GetPropertyDefinition(PropertyTitle.LocalGridEllipsoidalHeight);
+            coordinateProperties.LocalGridGeoidSeparationProperty = GetPropertyDefinition(PropertyDefinitionKeys.LocalGridGeoidSeparation);
+            coordinateProperties.LocalGridEllipsoidalHeightProperty = GetPropertyDefinition(PropertyDefinitionKeys.LocalGridEllipsoidalHeight);
 
             coordinateProperties.LocalGridProperties = new List<PropertyDefinition>
                 {
                     eastingProperty,
                     northingProperty,
-                    GetPropertyDefinition(PropertyTitle.LocalGridElevation),
+                    GetPropertyDefinition(PropertyDefinitionKeys.LocalGridElevation),
                 };
-            coordinateProperties.LocalGeodeticProperties = GetPropertyDefinitions(PropertyTitle.LocalEllipsoidal);
-            coordinateProperties.LocalCartesianProperties = GetPropertyDefinitions(PropertyTitle.LocalCartesian);
-            coordinateProperties.WGS84PositionSelector = GetPropertyDefinition(PropertyTitle.WGS84Position);
-            coordinateProperties.WGS84GeodeticProperties = GetPropertyDefinitions(PropertyTitle.WGS84Ellipsoidal);
-            coordinateProperties.WGS84CartesianProperties = GetPropertyDefinitions(PropertyTitle.WGS84Cartesian);
+            coordinateProperties.LocalGeodeticProperties = GetPropertyDefinitions(PropertyDefinitionKeys.LocalEllipsoidal);
+            coordinateProperties.LocalCartesianProperties = GetPropertyDefinitions(PropertyDefinitionKeys.LocalCartesian);
+            coordinateProperties.WGS84PositionSelector = GetPropertyDefinition(PropertyDefinitionKeys.WGS84Position);
+            coordinateProperties.WGS84GeodeticProperties = GetPropertyDefinitions(PropertyDefinitionKeys.WGS84Ellipsoidal);
+            coordinateProperties.WGS84CartesianProperties = GetPropertyDefinitions(PropertyDefinitionKeys.WGS84Cartesian);
 
             // All position values are shown read-only. The grid only displays the measurement.
             coordinateProperties.SetAllReadOnly();
@@ -79,14 +79,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             result.AddRange(coordinateProperties.AllOrderedProperties);
 
             // The selector is kept so it can be hidden when only one coordinate system is offered.
-            positionQualityOutputSelector = GetPropertyDefinition(PropertyTitle.PositionQualityOutputSelector);
+            positionQualityOutputSelector = GetPropertyDefinition(PropertyDefinitionKeys.PositionQualityOutputSelector);
             result.Add(positionQualityOutputSelector);
-            result.Add(GetPropertyDefinition(PropertyTitle.PrecisionKind));
-            coordinateQualityLocalGridProperties = GetPropertyDefinitions(PropertyTitle.CoordinateQualityLocalGrid);
-            coordinateQualityLocalCartesianProperties = GetPropertyDefinitions(PropertyTitle.CoordinateQualityLocalCartesian);
-            coordinateQualityLocalEllipsodialProperties = GetPropertyDefinitions(PropertyTitle.CoordinateQualityLocalEllipsodial);
-            coordinateQualityWgs84EllipsodialProperties = GetPropertyDefinitions(PropertyTitle.CoordinateQualityWGS84Ellipsodial);
-            coordinateQualityWgs84CartesianProperties = GetPropertyDefinitions(PropertyTitle.CoordinateQualityWGS84Cartesian);
+            result.Add(GetPropertyDefinition(PropertyDefinitionKeys.PrecisionKind));
+            coordinateQualityLocalGridProperties = GetPropertyDefinitions(PropertyDefinitionKeys.CoordinateQualityLocalGrid);
+            coordinateQualityLocalCartesianProperties = GetPropertyDefinitions(PropertyDefinitionKeys.CoordinateQualityLocalCartesian);
+            coordinateQualityLocalEllipsodialProperties = GetPropertyDefinitions(PropertyDefinitionKeys.CoordinateQualityLocalEllipsodial);
+            coordinateQualityWgs84EllipsodialProperties = GetPropertyDefinitions(PropertyDefinitionKeys.CoordinateQualityWGS84Ellipsodial);
+            coordinateQualityWgs84CartesianProperties = GetPropertyDefinitions(PropertyDefinitionKeys.CoordinateQualityWGS84Cartesian);
             result.AddRange(coordinateQualityLocalGridProperties);
             result.AddRange(coordinateQualityLocalCartesianProperties);
             result.AddRange(coordinateQualityLocalEllipsodialProperties);
@@ -94,24 +94,24 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             result.AddRange(coordinateQualityWgs84CartesianProperties);
             // Both local grid standard deviation orders are registered. Only one of them is ever
             // shown, depending on the coordinate order.
-            standardDeviationLocalGridPropertiesNorthingEasting = GetPropertyDefinitions(PropertyTitle.StandardDeviationLocalGridNorthingEasting);
-            standardDeviationLocalGridPropertiesEastingNorthing = GetPropertyDefinitions(PropertyTitle.StandardDeviationLocalGridEastingNorthing);
-            standardDeviationLocalCartesianProperties = GetPropertyDefinitions(PropertyTitle.StandardDeviationLocalCartesian);
-            standardDeviationLocalEllipsoidalProperties = GetPropertyDefinitions(PropertyTitle.StandardDeviationLocalEllipsodial);
+            standardDeviationLocalGridPropertiesNorthingEasting = GetPropertyDefinitions(PropertyDefinitionKeys.StandardDeviationLocalGridNorthingEasting);
+            standardDeviationLocalGridPropertiesEastingNorthing = GetPropertyDefinitions(PropertyDefinitionKeys.StandardDeviationLocalGridEastingNorthing);
+            standardDeviationLocalCartesianProperties = GetPropertyDefinitions(PropertyDefinitionKeys.StandardDeviationLocalCartesian);
+            standardDeviationLocalEllipsoidalProperties = GetPropertyDefinitions(PropertyDefinitionKeys.StandardDeviationLocalEllipsodial);
             result.AddRange(standardDeviationLocalGridPropertiesNorthingEasting);
             result.AddRange(standardDeviationLocalGridPropertiesEastingNorthing);
             result.AddRange(standardDeviationLocalEllipsoidalProperties);
             result.AddRange(standardDeviationLocalCartesianProperties);
 
-            standardDeviationWgs84EllipsoidalProperties = GetPropertyDefinitions(PropertyTitle.StandardDeviationWGS84Ellipsodial);
-            standardDeviationWgs84CartesianProperties = GetPropertyDefinitions(PropertyTitle.StandardDeviationWGS84Cartesian);
+            standardDeviationWgs84EllipsoidalProperties = GetPropertyDefinitions(PropertyDefinitionKeys.StandardDeviationWGS84Ellipsodial);
+            standardDeviationWgs84CartesianProperties = GetPropertyDefinitions(PropertyDefinitionKeys.StandardDeviationWGS84Cartesian);
             result.AddRange(standardDeviationWgs84EllipsoidalProperties);
             result.AddRange(standardDeviationWgs84CartesianProperties);
-            stochasticsLocalGridProperties = GetPropertyDefinitions(PropertyTitle.StochasticsLocalGrid);
-            stochasticsWgs84EllipsoidalProperties = GetPropertyDefinitions(PropertyTitle.StochasticsWGS84Ellipsodial);
-            stochasticsWgs84CartesianProperties = GetPropertyDefinitions(PropertyTitle.StochasticsWGS84Cartesian);
-            stochasticsLocalEllipsoidalProperties = GetPropertyDefinitions(PropertyTitle.StochasticsLocalEllipsodial);
-            stochasticsLocalCartesianProperties = GetPropertyDefinitions(PropertyTitle.StochasticsLocalCartesian);
+            stochasticsLocalGridProperties = GetPropertyDefinitions(PropertyDefinitionKeys.StochasticsLocalGrid);
+            stochasticsWgs84EllipsoidalProperties = GetPropertyDefinitions(PropertyDefinitionKeys.StochasticsWGS84Ellipsodial);
+            stochasticsWgs84CartesianProperties = GetPropertyDefinitions(PropertyDefinitionKeys.StochasticsWGS84Cartesian);
+            stochasticsLocalEllipsoidalProperties = GetPropertyDefinitions(PropertyDefinitionKeys.StochasticsLocalEllipsodial);
+            stochasticsLocalCartesianProperties = GetPropertyDefinitions(PropertyDefinitionKeys.StochasticsLocalCartesian);
             result.AddRange(stochasticsLocalGridProperties);
             result.AddRange(stochasticsWgs84EllipsoidalProperties);
             result.AddRange(stochasticsWgs84CartesianProperties);
@@ -229,7 +229,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
         private void UpdateCoordinateOrder(IProjectSettings settings)
         {
             // Any order other than EastNorth shows northing before easting.
-            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastNorth)
+            if (settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastingNorthing)
             {
                 EnsurePropertyOrder(eastingProperty, northingProperty);
             }
@@ -259,7 +259,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 coordinateQualityDisplayItems.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid));
                 if (currentSettings.CoordinateSystemSettings.ShowLocalGeodetic)
                 {
-                    coordinateQualityDisplayItems.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalEllipsodial));
+                    coordinateQualityDisplayItems.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic));
                 }
                 if (currentSettings.CoordinateSystemSettings.ShowLocalCartesian)
                 {
@@ -267,7 +267,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 }
                 if (currentSettings.CoordinateSystemSettings.ShowWGS84Geodetic)
                 {
-                    coordinateQualityDisplayItems.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Ellipsodial));
+                    coordinateQualityDisplayItems.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic));
                 }
                 if (currentSettings.CoordinateSystemSettings.ShowWGS84Cartesian)
                 {
@@ -316,13 +316,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                         case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid:
                             visibleProperties = coordinateQualityLocalGridProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Ellipsodial:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             visibleProperties = coordinateQualityWgs84EllipsodialProperties;
                             break;
                         case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             visibleProperties = coordinateQualityWgs84CartesianProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalEllipsodial:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
                             visibleProperties = coordinateQualityLocalEllipsodialProperties;
                             break;
                         case QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian:
@@ -344,7 +344,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                             // Local grid standard deviations come in two lists that differ only in
                             // axis order. The one shown follows the coordinate order setting, so
                             // both must stay in the hide list below.
-                            if (DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder == CoordinateOrder.EastNorth)
+                            if (DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder == CoordinateOrder.EastingNorthing)
                             {
                                 visibleProperties = standardDeviationLocalGridPropertiesEastingNorthing;
                             }
@@ -353,13 +353,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                                 visibleProperties = standardDeviationLocalGridPropertiesNorthingEasting;
                             }
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Ellipsodial:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             visibleProperties = standardDeviationWgs84EllipsoidalProperties;
                             break;
                         case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             visibleProperties = standardDeviationWgs84CartesianProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalEllipsodial:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
                             visibleProperties = standardDeviationLocalEllipsoidalProperties;
                             break;
                         case QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian:
@@ -371,20 +371,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                     break;
                 }
                     
-                case QualityDisplayManager.QualityDisplayKind.Stochastics:
+                case QualityDisplayManager.QualityDisplayKind.Quality:
                 {
                     switch (coordinateQuality)
                     {
                         case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid:
                             visibleProperties = stochasticsLocalGridProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Ellipsodial:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             visibleProperties = stochasticsWgs84EllipsoidalProperties;
                             break;
                         case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             visibleProperties = stochasticsWgs84CartesianProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalEllipsodial:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
                             visibleProperties = stochasticsLocalEllipsoidalProperties;
                             break;
                         case QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian:

@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return null;
             }
 
-            return this.GetPropertyDefinitions(Resources._40064040);
+            return this.GetPropertyDefinitions(Properties.Resources._40064040);
         }
 
         protected override void OnPresenterDetached()

@@ -35,8 +35,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
             // Definitions are appended in display order: base, islands, coordinates, output, then
             // secondary sites.
-            List<PropertyDefinition> properties = GetPropertyDefinitions(BaseFullName);
-            properties.AddRange(GetPropertyDefinitions(IslandsFullName));
+            List<PropertyDefinition> properties = GetPropertyDefinitions(PropertyDefinitionKeys.BaseFullName);
+            properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.IslandsFullName));
             IPosition siteCenter = planningviewmodel.Parameters?.Site?.Shape as IPosition;
             // The coordinate section is added only when the site shape is a position with a CRS
             // that is WGS84; otherwise the list goes straight from islands to output.
@@ -49,33 +49,35 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 {
                     case CoordinateSystemKind.Cartesian:
                         {
-                            properties.AddRange(GetPropertyDefinitions(GeographicFullName));
+                            properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.GeographicFullName));
                         }
                         break;
                     case CoordinateSystemKind.Geographic:
                         {
-                            properties.AddRange(GetPropertyDefinitions(CartesianFullName));
+                            properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.CartesianFullName));
                         }
                         break;
                 }
             }
 
-            properties.AddRange(GetPropertyDefinitions(OutputFullName));
+            properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.OutputFullName));
 
             if (planningviewmodel.HasSecondarySites)
             {
                 // The first secondary site is selected before its section is listed, so that
                 // section opens on a site. An empty collection leaves the selection null.
                 planningviewmodel.SelectedSecondarySite= planningviewmodel.SecondarySites.FirstOrDefault();
-                properties.AddRange(GetPropertyDefinitions(SecondarySiteFullName));
+                properties.AddRange(GetPropertyDefinitions(PropertyDefinitionKeys.SecondarySiteFullName));
             }
 
             // Old errors on the planning area, plan duration and ephemeris cutoff angle are
             // cleared each time the definitions are rebuilt.
             var validationContext = planningviewmodel.BoxingContext.ValidationContext;
+#if OTHER_DOMAIN_VERSION
             validationContext.ClearValidationsOnTarget(planningviewmodel, PropertyPath.PathToString(BaseFullName, GNSSPlanningViewModel.PlanningAreaPropertyName));
             validationContext.ClearValidationsOnTarget(planningviewmodel, PropertyPath.PathToString(BaseFullName, GNSSPlanningViewModel.PlanDaysDurationPropertyName));
             validationContext.ClearValidationsOnTarget(planningviewmodel, PropertyPath.PathToString(OutputFullName, GNSSPlanningViewModel.EphCutoffAngle));
+#endif
 
             return properties;
         }

@@ -166,17 +166,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // quality or flyout properties are built.
             if (gnssPositionSelectionExtension != null && gnssPositionSelectionExtension.IsPositionGroup)
             {
-                var positionGroupPropertyDefinitions = this.GetPropertyDefinitions(GnssPositionUtilsKeys.PositionGroupDefinitions);
+                var positionGroupPropertyDefinitions = this.GetPropertyDefinitions(PropertyDefinitionKeys.PositionGroupDefinitions);
                 if (gnssPositionSelectionExtension?.GnssKernelResult != null)
                 {
-                    positionGroupPropertyDefinitions.AddRange(this.GetPropertyDefinitions(GnssPositionUtilsKeys.ProcessingParameters));
-                    positionGroupPropertyDefinitions.AddRange(this.GetPropertyDefinitions(GnssPositionUtilsKeys.CoordinateSystemDefinition));
+                    positionGroupPropertyDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.ProcessingParameters));
+                    positionGroupPropertyDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.CoordinateSystemDefinition));
                 }
 
                 return positionGroupPropertyDefinitions;
             }
 
-            var propertyDefinitions = this.GetPropertyDefinitions(GnssPositionUtilsKeys.Descriptions);
+            var propertyDefinitions = this.GetPropertyDefinitions(PropertyDefinitionKeys.Descriptions);
 
             // goToProcessedButtonIndex is the category position for the processing-messages
             // flyout. It moves one slot further when the processed button is added for a non-SPP
@@ -185,11 +185,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             var goToProcessedButtonIndex = propertyListIndex;
             if (gnssPositionSelectionExtension?.GnssPosition?.IsSPP() == false)
             {
-                propertyDefinitions.AddRange(this.GetPropertyDefinitions(GnssPositionUtilsKeys.ProcessedButton));
+                propertyDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.ProcessedButton));
                 goToProcessedButtonIndex++;
             }
 
-            propertyDefinitions.AddRange(this.GetPropertyDefinitions(GnssPositionUtilsKeys.ProcessingParameters));
+            propertyDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.ProcessingParameters));
 
             // The coordinate definitions are rebuilt on every call, so the
             // TrackCoordinateDisplayChanges call below attaches to this fresh set.
@@ -206,17 +206,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
                 // easting and northing are kept in fields so UpdateCoordinateOrder can reorder
                 // them when the project settings change.
-                this.eastingProperty = this.GetPropertyDefinition(GnssPositionUtilsKeys.Easting);
-                this.northingProperty = this.GetPropertyDefinition(GnssPositionUtilsKeys.Northing);
-                this.coordinateProperties.LocalGridGeoidSeparationProperty = this.GetPropertyDefinition(GnssPositionUtilsKeys.SourcePointGeoidSeparation);
-                this.coordinateProperties.LocalGridEllipsoidalHeightProperty = this.GetPropertyDefinition(GnssPositionUtilsKeys.SourcePointEllipsoidalHeigt);
-                this.coordinateProperties.LocalGridProperties = new List<PropertyDefinition> { this.eastingProperty, this.northingProperty, this.GetPropertyDefinition(GnssPositionUtilsKeys.SourcePointHeight) };
-                this.coordinateProperties.LocalPositionSelector = this.GetPropertyDefinition(GnssPositionUtilsKeys.SourcePositionSelector);
-                this.coordinateProperties.LocalGeodeticProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.SourceGeodeticPropertyDefinitions);
-                this.coordinateProperties.LocalCartesianProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.SourceCartesianPropertyDefinitions);
-                this.coordinateProperties.WGS84PositionSelector = this.GetPropertyDefinition(GnssPositionUtilsKeys.SourcePositionSelectorWGS84);
-                this.coordinateProperties.WGS84GeodeticProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.SourceGeodeticPropertyDefinitionsWGS84);
-                this.coordinateProperties.WGS84CartesianProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.SourceCartesianPropertyDefinitionsWGS84);
+                this.eastingProperty = this.GetPropertyDefinition(PropertyDefinitionKeys.Easting);
+                this.northingProperty = this.GetPropertyDefinition(PropertyDefinitionKeys.Northing);
+                this.coordinateProperties.LocalGridGeoidSeparationProperty = this.GetPropertyDefinition(PropertyDefinitionKeys.SourcePointGeoidSeparation);
+                this.coordinateProperties.LocalGridEllipsoidalHeightProperty = this.GetPropertyDefinition(PropertyDefinitionKeys.SourcePointEllipsoidalHeigt);
+                this.coordinateProperties.LocalGridProperties = new List<PropertyDefinition> { this.eastingProperty, this.northingProperty, this.GetPropertyDefinition(PropertyDefinitionKeys.SourcePointHeight) };
+                this.coordinateProperties.LocalPositionSelector = this.GetPropertyDefinition(PropertyDefinitionKeys.SourcePositionSelector);
+                this.coordinateProperties.LocalGeodeticProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.SourceGeodeticPropertyDefinitions);
+                this.coordinateProperties.LocalCartesianProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.SourceCartesianPropertyDefinitions);
+                this.coordinateProperties.WGS84PositionSelector = this.GetPropertyDefinition(PropertyDefinitionKeys.SourcePositionSelectorWGS84);
+                this.coordinateProperties.WGS84GeodeticProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.SourceGeodeticPropertyDefinitionsWGS84);
+                this.coordinateProperties.WGS84CartesianProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.SourceCartesianPropertyDefinitionsWGS84);
             }
             else
             {
@@ -224,17 +224,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 var vmTargetTechnicalPoint = gnssPositionViewModel.TryBoxAdditional<ITechnicalPoint>(targetTechnicalPoint);
                 gnssPositionViewModel.TargetTechnicalPoint = vmTargetTechnicalPoint;
 
-                this.eastingProperty = this.GetPropertyDefinition(GnssPositionUtilsKeys.EastingTarget);
-                this.northingProperty = this.GetPropertyDefinition(GnssPositionUtilsKeys.NorthingTarget);
-                this.coordinateProperties.LocalGridGeoidSeparationProperty = this.GetPropertyDefinition(GnssPositionUtilsKeys.TargetPointGeoidSeparation);
-                this.coordinateProperties.LocalGridEllipsoidalHeightProperty = this.GetPropertyDefinition(GnssPositionUtilsKeys.TargetPointEllipsoidalHeigt);
-                this.coordinateProperties.LocalGridProperties = new List<PropertyDefinition> { this.eastingProperty, this.northingProperty, this.GetPropertyDefinition(GnssPositionUtilsKeys.TargetPointHeight) };
-                this.coordinateProperties.LocalPositionSelector = this.GetPropertyDefinition(GnssPositionUtilsKeys.TargetPositionSelector);
-                this.coordinateProperties.LocalGeodeticProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.TargetGeodeticPropertyDefinitions);
-                this.coordinateProperties.LocalCartesianProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.TargetCartesianPropertyDefinitions);
-                this.coordinateProperties.WGS84PositionSelector = this.GetPropertyDefinition(GnssPositionUtilsKeys.TargetPositionSelectorWGS84);
-                this.coordinateProperties.WGS84GeodeticProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.TargetGeodeticPropertyDefinitionsWGS84);
-                this.coordinateProperties.WGS84CartesianProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.TargetCartesianPropertyDefinitionsWGS84);
+                this.eastingProperty = this.GetPropertyDefinition(PropertyDefinitionKeys.EastingTarget);
+                this.northingProperty = this.GetPropertyDefinition(PropertyDefinitionKeys.NorthingTarget);
+                this.coordinateProperties.LocalGridGeoidSeparationProperty = this.GetPropertyDefinition(PropertyDefinitionKeys.TargetPointGeoidSeparation);
+                this.coordinateProperties.LocalGridEllipsoidalHeightProperty = this.GetPropertyDefinition(PropertyDefinitionKeys.TargetPointEllipsoidalHeigt);
+                this.coordinateProperties.LocalGridProperties = new List<PropertyDefinition> { this.eastingProperty, this.northingProperty, this.GetPropertyDefinition(PropertyDefinitionKeys.TargetPointHeight) };
+                this.coordinateProperties.LocalPositionSelector = this.GetPropertyDefinition(PropertyDefinitionKeys.TargetPositionSelector);
+                this.coordinateProperties.LocalGeodeticProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.TargetGeodeticPropertyDefinitions);
+                this.coordinateProperties.LocalCartesianProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.TargetCartesianPropertyDefinitions);
+                this.coordinateProperties.WGS84PositionSelector = this.GetPropertyDefinition(PropertyDefinitionKeys.TargetPositionSelectorWGS84);
+                this.coordinateProperties.WGS84GeodeticProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.TargetGeodeticPropertyDefinitionsWGS84);
+                this.coordinateProperties.WGS84CartesianProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.TargetCartesianPropertyDefinitionsWGS84);
             }
 
             this.coordinateProperties.SetAllReadOnly();
@@ -248,10 +248,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
             if (gnssPositionViewModel.Quality != null)
             {
-                propertyDefinitions.Add(this.GetPropertyDefinition(GnssPositionUtilsKeys.QualityDisplaySelector));
-                this.standardDeviationProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.StandardDeviations);
-                this.coordinateQualityProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.CoordinateQuality);
-                this.coordinateQxxProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.CovarianceXXComponents);
+                propertyDefinitions.Add(this.GetPropertyDefinition(PropertyDefinitionKeys.QualityDisplaySelector));
+                this.standardDeviationProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.StandardDeviations);
+                this.coordinateQualityProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.CoordinateQuality);
+                this.coordinateQxxProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.CovarianceXXComponents);
                 propertyDefinitions.AddRange(this.standardDeviationProperties);
                 propertyDefinitions.AddRange(this.coordinateQualityProperties);
                 propertyDefinitions.AddRange(this.coordinateQxxProperties);
@@ -262,11 +262,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 gnssPositionViewModel.QualityDisplayManager.QualityKindChanged += (s, a) => this.UpdatePositionQualityDisplay(gnssPositionViewModel);
             }
 
-            propertyDefinitions.AddRange(this.GetPropertyDefinitions(GnssPositionUtilsKeys.TroposphericModelSettings));
+            propertyDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.TroposphericModelSettings));
 
             if (gnssPositionViewModel.HasImages)
             {
-                propertyDefinitions.AddRange(this.GetPropertyDefinitions(GnssPositionUtilsKeys.Images));
+                propertyDefinitions.AddRange(this.GetPropertyDefinitions(PropertyDefinitionKeys.Images));
             }
 
             gnssPositionViewModel.HasObservationStatistics = HasKernelResultStatistics(gnssPositionSelectionExtension?.GnssKernelResult);
@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 var statisticFlyout = new EnhancedFlyout { Title = Resources.FlyoutTitle_ObservationStatistic };
 
                 var vm = new GNSSObservationStatisticFlyoutViewModel(gnssPositionSelectionExtension.GnssKernelResult.ObservationStatistic, gnssPositionViewModel.SystemUsed);
-                this.RegisterPropertyFlyout(GnssPositionUtilsKeys.StatisticFlyout, statisticFlyout, vm, statisticPropDefinition);
+                this.RegisterPropertyFlyout(PropertyDefinitionKeys.StatisticFlyout, statisticFlyout, vm, statisticPropDefinition);
             }
 
             IList<IGNSSProcessingError> gnssProcessingErrors = null;
@@ -291,7 +291,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             if (satelliteNumberPropDefinition != null)
             {
                 var switchFlyout = new EnhancedFlyout { Title = Resources.FlyoutTitle_GNSS_SatelliteSystems };
-                this.RegisterPropertyFlyout(GnssPositionUtilsKeys.SatelliteSystemsFlyout, switchFlyout, new GNSSSvInfoFlyoutViewModel(gnssPositionViewModel, gnssPositionViewModel.SystemUsed), satelliteNumberPropDefinition);
+                this.RegisterPropertyFlyout(PropertyDefinitionKeys.SatelliteSystemsFlyout, switchFlyout, new GNSSSvInfoFlyoutViewModel(gnssPositionViewModel, gnssPositionViewModel.SystemUsed), satelliteNumberPropDefinition);
             }
 
             // Only public processing errors are shown. The flyout is registered only when at least
@@ -301,12 +301,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 var processingErrorsFlyout = new EnhancedFlyout { Title = Resources.FlyoutTitle_ProcessingMessages };
                 var gnssProcessingErrorsList = gnssProcessingErrors.Where(e => e.IsPublic()).ToList();
                 string gnssProcessingErrorImage = GetGNSSProcessingErrorImageKey(gnssProcessingErrorsList);
-                this.RegisterCategoryFlyout(GnssPositionUtilsKeys.ProcessingMessagesFlyout, processingErrorsFlyout, new GNSSProcessingErrorFlyoutViewModel(gnssProcessingErrorsList), goToProcessedButtonIndex, gnssProcessingErrorImage, Resources.Tooltip_Show_ProcessingMessages);
+                this.RegisterCategoryFlyout(PropertyDefinitionKeys.ProcessingMessagesFlyout, processingErrorsFlyout, new GNSSProcessingErrorFlyoutViewModel(gnssProcessingErrorsList), goToProcessedButtonIndex, gnssProcessingErrorImage, Resources.Tooltip_Show_ProcessingMessages);
             }
 
             if (!this.IsCreateObjectMode)
             {
-                this.imageProperties = this.GetPropertyDefinitions(GnssPositionUtilsKeys.Image);
+                this.imageProperties = this.GetPropertyDefinitions(PropertyDefinitionKeys.Image);
                 // Image properties start hidden. RefreshImages loads the images in the background
                 // on attach.
                 this.PropertyViewModel.SetPropertyVisibility(this.imageProperties, false);
@@ -322,14 +322,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             var dopFlyout = new EnhancedFlyout { Title = Resources.FlyoutTitle_DOP };
             var doptypes = new HashSet<DOPKind>
                            {
-                               DOPKind.Pdop,
-                               DOPKind.Hdop,
-                               DOPKind.Vdop,
-                               DOPKind.Tdop
+                               DOPKind.PDOP,
+                               DOPKind.HDOP,
+                               DOPKind.VDOP,
+                               DOPKind.TDOP
                            };
 
             // Register DOP Flyout
-            this.RegisterCategoryFlyout(GnssPositionUtilsKeys.DOPFlyout, dopFlyout, new GNSSDopFlyoutViewModel(gnssPositionViewModel.DOP, gnssPositionViewModel.MinDOP, gnssPositionViewModel.MaxDOP, doptypes), gnssQualityCategoryIndex, CoordinateSystemImageKeyConverter.MissingCoordinateSystemsImageKey, Resources.Tooltip_Show_GNSS_DOP);
+            this.RegisterCategoryFlyout(PropertyDefinitionKeys.DOPFlyout, dopFlyout, new GNSSDopFlyoutViewModel(gnssPositionViewModel.DOP, gnssPositionViewModel.MinDOP, gnssPositionViewModel.MaxDOP, doptypes), gnssQualityCategoryIndex, CoordinateSystemImageKeyConverter.MissingCoordinateSystemsImageKey, Resources.Tooltip_Show_GNSS_DOP);
 
             return propertyDefinitions;
         }
@@ -340,7 +340,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // There is no null guard on item or SelectionItem, unlike GetEntityRepresentation.
             GnssPositionSelectionExtension gnssPositionSelectionExtension = item.SelectionItem.SelectionExtension as GnssPositionSelectionExtension;
             var gnssPosition = gnssPositionSelectionExtension?.GnssPosition;
-            var createViewModel = SproutDomainViewModel.Box(gnssPosition) as GNSSPositionViewModel;
+            var createViewModel = SproutDomainViewModel.Box((IDomainObject)gnssPosition) as GNSSPositionViewModel;
 
             if (createViewModel != null)
             {
@@ -536,17 +536,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // OccupationKind.None shows as an empty string. The event and auto-point checks below
             // then replace the translated kind, with event taking precedence.
             var occupationKind = instrumentSetup.OccupationKind;
-            ((GNSSPositionViewModel)position).OccupationMode = occupationKind != OccupationKind.None ? EnumTranslationProvider.GetTranslation(occupationKind) : string.Empty;
+            ((GNSSPositionViewModel)position).OccupationMode = occupationKind != OccupationKind.Unknown ? EnumTranslationProvider.GetTranslation(occupationKind) : string.Empty;
 
             if (((IGNSSMeasurement)position).IsEvent())
             {
-                ((GNSSPositionViewModel)position).OccupationMode = EnumTranslationProvider.GetTranslation(OccupationMode.DMI);
+                ((GNSSPositionViewModel)position).OccupationMode = EnumTranslationProvider.GetTranslation(OccupationMode.Event);
                 return;
             }
 
             if (((IGNSSMeasurement)position).IsAutoPoint())
             {
-                ((GNSSPositionViewModel)position).OccupationMode = EnumTranslationProvider.GetTranslation(OccupationMode.Auto);
+                ((GNSSPositionViewModel)position).OccupationMode = EnumTranslationProvider.GetTranslation(OccupationMode.Automatic);
             }
         }
 
@@ -686,11 +686,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                     string solutionInformation = null;
                     GNSSKernelResultViewModel.AggregateProcessingInformation(
                         kernelResult,
-                        ref positionsInformation,
-                        ref frequenciesInformation,
-                        ref systemInformation,
-                        ref ephemerisInformation,
-                        ref solutionInformation);
+                        out positionsInformation,
+                        out frequenciesInformation,
+                        out systemInformation,
+                        out ephemerisInformation,
+                        out solutionInformation);
 
                     gnssPositionViewModel.SolutionType = positionsInformation;
                     gnssPositionViewModel.Frequency = frequenciesInformation;
@@ -707,8 +707,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 gnssPositionViewModel.Frequency = FrequencyBandExtensions.ToString(gnssPositionViewModel.FrequencyBand, gnssPositionViewModel.SystemUsed);
                 gnssPositionViewModel.SatelliteSystem = EnumTranslationProvider.GetFlagsTranslation(gnssPositionViewModel.SystemUsed);
 
-                // When the broadcast flag is missing, the ephemeris is reported as precise.
-                var ephemerisKind = gnssPositionViewModel.BaselineFlags.HasFlag(GNSSBaselineFlags.BroadcastEphemeris) ? EphemerisKind.Broadcast : EphemerisKind.Precise;
+                // When the precise-ephemeris flag is missing, the ephemeris is reported as broadcast.
+                var ephemerisKind = gnssPositionViewModel.BaselineFlags.HasFlag(GNSSBaselineFlags.PreciseEphemeris) ? EphemerisKind.Precise : EphemerisKind.Broadcast;
 
                 gnssPositionViewModel.EphemerisType = EnumTranslationProvider.GetFlagsTranslation(ephemerisKind);
                 gnssPositionViewModel.SolutionKind = gnssPositionViewModel.FormattedSolutionKind();
@@ -722,7 +722,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 gnssPositionViewModel.IonosphericModel = EnumTranslationProvider.GetTranslation(processingParameters.IonosphericModel);
             }
 
-            gnssPositionViewModel.AmbiguityStatus = gnssPositionViewModel.BaselineFlags.HasFlag(GNSSBaselineFlags.AmbiguitiesFixed) ? Resources.Yes : Resources.No;
+            gnssPositionViewModel.AmbiguityStatus = gnssPositionViewModel.BaselineFlags.HasFlag(GNSSBaselineFlags.AmbiguityResolved) ? Resources.Yes : Resources.No;
 
             // Single positions stop here, and only non-SPP ones get the observation fields. The
             // track lookup below applies to position groups only.
@@ -748,7 +748,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
             // The indexer on GNSSTrackToGNSSIntervals requires that the track is present in the
             // query cache map.
-            gnssPositionViewModel.OccupationMode = EnumTranslationProvider.GetTranslation<GNSSTrackKind>(track.TrackKind(this.DocumentContext.QueryCache.GNSSTrackToGNSSIntervals[track]));
+            gnssPositionViewModel.OccupationMode = EnumTranslationProvider.GetTranslation(track.TrackKind(this.DocumentContext.QueryCache.GNSSTrackToGNSSIntervals[track]));
 
             if (!gnssPositionViewModel.IsSPP() && gnssPositionViewModel.Source != null)
             {
@@ -770,10 +770,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
         private void UpdateCoordinateOrder(IProjectSettings settings)
         {
-            // Any order other than EastNorthUpDefault puts northing before easting.
+            // Any order other than EastingNorthing puts northing before easting.
             switch (settings.CoordinateSystemSettings.CoordinateOrder)
             {
-                case CoordinateOrder.EastNorthUpDefault:
+                case CoordinateOrder.EastingNorthing:
                 {
                     EnsurePropertyOrder(this.eastingProperty, this.northingProperty);
                     break;
@@ -788,8 +788,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
         }
 
         /// <summary>
-        /// Exactly one quality group is visible at a time. Simple shows the standard deviations,
-        /// Advanced shows the coordinate quality, and any other kind shows the covariance
+        /// Exactly one quality group is visible at a time. StandardDeviation shows the standard deviations,
+        /// CoordinateQuality shows the coordinate quality, and any other kind shows the covariance
         /// components.
         /// </summary>
         private void UpdatePositionQualityDisplay(IHaveQualityDisplayManager positionViewModel)
@@ -799,14 +799,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // Enable/disable quality categories based on QualityDisplayKind
             switch (kind)
             {
-                case QualityDisplayManager.QualityDisplayKind.Simple:
+                case QualityDisplayManager.QualityDisplayKind.StandardDeviation:
                     {
                         this.PropertyViewModel.SetPropertyVisibility(this.standardDeviationProperties, true);
                         this.PropertyViewModel.SetPropertyVisibility(this.coordinateQualityProperties, false);
                         this.PropertyViewModel.SetPropertyVisibility(this.coordinateQxxProperties, false);
                         break;
                     }
-                case QualityDisplayManager.QualityDisplayKind.Advanced:
+                case QualityDisplayManager.QualityDisplayKind.CoordinateQuality:
                     {
                         this.PropertyViewModel.SetPropertyVisibility(this.standardDeviationProperties, false);
                         this.PropertyViewModel.SetPropertyVisibility(this.coordinateQualityProperties, true);

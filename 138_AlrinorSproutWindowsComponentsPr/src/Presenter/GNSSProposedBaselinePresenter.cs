@@ -38,7 +38,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
         {
             // Only items whose reference leads to a position delta vector qualify, on top of
             // whatever the base check requires.
+#if OTHER_DOMAIN_VERSION
             return base.CanPresentItem(item) && item.ERef.LeafType == typeof(IGNSSPositionDeltaVector);
+#else
+            // IGNSSPositionDeltaVector is in no part; the item's reference resolves to the proposed baseline itself.
+            return base.CanPresentItem(item) && item.ERef.LeafType == typeof(GNSSProposedBaseline);
+#endif
         }
 
         public override EntityRepresentation GetEntityRepresentation(PropertyGridItem item, IPerspective perspective)
@@ -53,7 +58,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
         public override List<PropertyDefinition> GetPropertyDefinitions()
         {
-            return base.GetPropertyDefinitions(PropertyDefinitionNames.DerivationStatus);
+            return base.GetPropertyDefinitions(PropertyDefinitionKeys.DerivationStatus);
         }
 
         void IHandle<ModelChangedEventArgs>.Handle(ModelChangedEventArgs message)
@@ -83,7 +88,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             ISproutDomainViewModel boxedViewModel = SproutDomainViewModel.Box(
                      DocumentContext.Resolver.Find<GNSSProposedBaseline>(item.ERef)
                   ?? throw new InvalidOperationException(),
-                     context: this.CreateBoxingContext(item));
+                     boxingContext: this.CreateBoxingContext(item));
 
             // The boxed view model is published before the extended position data is prepared.
             PropertyViewModel.CurrentViewModel = boxedViewModel;
@@ -128,9 +133,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             layer.IsLocked = layerPropertyViewModel.IsLocked;
 
             // At last save...
-            ActiveProject.LayerProvider.SaveChanges(returnedLayers: null,
-                                                    updatedLayers: new List<ILayer>() { layer },
-                                                    deletedLayers: null);
+            ActiveProject.LayerProvider.SaveChanges(newLayers: null,
+                                                    modifiedLayers: new List<ILayer>() { layer },
+                                                    removedLayers: null);
         }
 
         private void RefreshLayer()

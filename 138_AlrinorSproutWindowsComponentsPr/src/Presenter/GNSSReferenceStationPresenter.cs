@@ -60,16 +60,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
       {
         // Only the position for the active display kind is written back. Edits made in the hidden
         // view are discarded, and an unmatched kind leaves Position unchanged.
-        case WGS84PositionDisplayKind.WGS84:
+        case WGS84PositionDisplayKind.Geodetic:
           gnssReferenceStationViewModel.Position = gnssReferenceStationViewModel.WGS84EllipsoidalPosition;
           break;
-        case WGS84PositionDisplayKind.WGS84Geocentric:
+        case WGS84PositionDisplayKind.Cartesian:
           gnssReferenceStationViewModel.Position = gnssReferenceStationViewModel.WGS84CartesianPosition;
           break;
       }
 
       // Apply the password to the viewmodel
-      var passwordBox = Telerik.Windows.Controls.ChildrenOfTypeExtensions.FindChildByType<System.Windows.Controls.PasswordBox>(VisualTreeHelper.GetParent(PropertyViewModel.PropertyGrid));
+      var passwordBox = Telerik.Windows.Controls.ParentOfTypeExtensions.FindChildByType<System.Windows.Controls.PasswordBox>(VisualTreeHelper.GetParent(PropertyViewModel.PropertyGrid));
       // The password is read straight from the PasswordBox next to the grid, not through binding,
       // so it is copied into the credential info before commit. If the box cannot be found, the
       // whole apply is abandoned and nothing is saved.
@@ -214,9 +214,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
       // Make a library of the coordinate display kinds to support display changes
       gnssReferenceStationViewModel.WGS84PositionDisplayKinds.Add(
-        new EnumValue(WGS84PositionDisplayKind.WGS84));
+        new EnumValue(WGS84PositionDisplayKind.Geodetic));
       gnssReferenceStationViewModel.WGS84PositionDisplayKinds.Add(
-        new EnumValue(WGS84PositionDisplayKind.WGS84Geocentric));
+        new EnumValue(WGS84PositionDisplayKind.Cartesian));
 
       // Validation is only enabled when the changes are applied
       var currentViewModel = PropertyViewModel.CurrentViewModel;
@@ -234,7 +234,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
       gnssReferenceStationViewModel.CoordinateDisplayChanged += this.OnCoordinateDisplayChanged;
 
-      var passwordBox = Telerik.Windows.Controls.ChildrenOfTypeExtensions.FindChildByType<System.Windows.Controls.PasswordBox>(VisualTreeHelper.GetParent(PropertyViewModel.PropertyGrid));
+      var passwordBox = Telerik.Windows.Controls.ParentOfTypeExtensions.FindChildByType<System.Windows.Controls.PasswordBox>(VisualTreeHelper.GetParent(PropertyViewModel.PropertyGrid));
       if (passwordBox != null)
       {
         // The stored password is copied into the PasswordBox because that control does not bind. A
@@ -293,11 +293,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
       {
         switch (kind)
         {
-          case WGS84PositionDisplayKind.WGS84:
+          case WGS84PositionDisplayKind.Geodetic:
             this.PropertyViewModel.SetPropertyVisibility(cartesianDefinitions, false);
             this.PropertyViewModel.SetPropertyVisibility(ellipsoidalDefinitions, true);
             break;
-          case WGS84PositionDisplayKind.WGS84Geocentric:
+          case WGS84PositionDisplayKind.Cartesian:
             this.PropertyViewModel.SetPropertyVisibility(cartesianDefinitions, true);
             this.PropertyViewModel.SetPropertyVisibility(ellipsoidalDefinitions, false);
             break;

@@ -47,6 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             var pointRepresentation = (EntityRepresentation)this.DocumentContext.QueryCache.GetSproutDomainObject(this.PresentedItem.PointId);
             
             // ApplyChanges may replace or modify the presented item, so the point representation
@@ -70,6 +71,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 // published only when ApplyChanges reported a change.
                 Execute.BeginOnUIThread(() => this.eventAggregator.PublishOnUIThread(new ModifiedEventArgs(pointRepresentation.Id, pointRepresentation.EntityType)));                 
             }
+#endif
         }
 
         /// <summary>
@@ -98,7 +100,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 // The coordinate order is taken from the current project settings before the
                 // coordinates are filled, so the values land in the order the settings define.
                 UpdateCoordinateOrder(this.ActiveProject.ProjectSettings.Current);
-                this.UpdateViewModelCoordinates(this.technicalPointViewModel, this.coordinateProperties);
+                this.RefreshOrdinates(this.technicalPointViewModel, this.coordinateProperties);
             }
         }
 
@@ -127,7 +129,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 // Coordinates, order, quality display kinds and position quality are only
                 // refreshed when a technical point is shown; without one there is nothing to
                 // redraw.
-                this.UpdateViewModelCoordinates(this.technicalPointViewModel, this.coordinateProperties);
+                this.RefreshOrdinates(this.technicalPointViewModel, this.coordinateProperties);
                 this.UpdateCoordinateOrder(projectSettings);
                 this.UpdateCoordinateQualityDisplayKinds();
                 this.UpdatePositionQualityDisplay();
@@ -144,7 +146,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // position is just re-raised so the view shows the current error state.
             if (((IDataErrorInfo)technicalPointViewModel).Error == null)
             {
+#if OTHER_DOMAIN_VERSION
                 technicalPointViewModel.BoxingContext.ValidationContext.AddResults(technicalPointViewModel.CreateExtended<ExtendedTechnicalPoint>(this.DocumentContext));
+#else
+                technicalPointViewModel.CreateExtended<ExtendedTechnicalPoint>(this.DocumentContext.Perspective);
+#endif
             }
             else
             {
@@ -301,7 +307,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                     // point get the edited technical point, so every epoch of the point stays
                     // consistent. The setup being edited is left out by reference, since its own
                     // operation was added above.
-                    var abstractPointSetups = queryCache.AbstractPointToTechnicalPoints[originalGNSSInstrumentSetupEntity.AbstractPoint()].SelectMany(tp => queryCache.TechnicalPointTo<IGNSSInstrumentSetup>(tp))
+                    var abstractPointSetups = queryCache.AbstractPointToTechnicalPoints[originalGNSSInstrumentSetupEntity.AbstractPoint()].SelectMany(tp => queryCache.TechnicalPointToGNSSInstrumentSetup[tp])
                                                              .Where(setup => !ReferenceEquals(setup, originalGNSSInstrumentSetupEntity));
 
                     foreach (var setup in abstractPointSetups)
@@ -366,6 +372,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return false;
             }
 
+#if OTHER_DOMAIN_VERSION
             var metadata = this.technicalPointViewModel.CoordinateDisplayManager?.GetMetadataFromContext(arg);
             // The display kind comes from the context metadata when the display manager has one;
             // otherwise the argument itself must be the enum value, or the cast throws.
@@ -406,6 +413,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             }
 
             return true;
+#else
+            return false;
+#endif
         }
 
         /// <summary>
@@ -425,6 +435,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return false;
             }
 
+#if OTHER_DOMAIN_VERSION
             var metadata = this.technicalPointViewModel.CoordinateDisplayManager?.GetMetadataFromContext(arg);
             // As for the local case, the argument is used directly when no metadata is found.
             var kind = (Dom.Windows.CoordinateDisplayManager.WGS84PositionDisplayKind)(metadata?.Value ?? arg);
@@ -452,6 +463,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // Even when the kind is allowed, a position that is already local cannot be shown as a
             // WGS84 position.
             return !this.technicalPointViewModel.Position.IsLocal();
+#else
+            return false;
+#endif
         }
     }
 }

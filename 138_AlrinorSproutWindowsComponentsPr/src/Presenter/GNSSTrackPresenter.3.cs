@@ -30,9 +30,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
         /// </summary>
         private void ConvertToSelectedLocalPosition(object parameter)
         {
-            // Falls back to field operation quality when nothing is selected yet.
-            var qualityDisplay = QualityDisplayManager.QualityDisplayKind.FIELDOPERATION;
-            var activeOutputQualityDisplay = technicalPointViewModel.Position.QualityDisplayManager;
+            // Falls back to the manager's default (standard deviation) quality when nothing is selected yet.
+            var qualityDisplay = QualityDisplayManager.QualityDisplayKind.StandardDeviation;
+            var activeOutputQualityDisplay = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplayManager;
             if (activeOutputQualityDisplay.SelectedQualityKind != null)
             {
                 qualityDisplay =
@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // The CRS must change before the properties, quality kinds and read-only flags are
             // rebuilt, since each of them reads the position in its new system.
             SetSelectedLocalCrs();
-            coordinateProperties.UpdateProperties(technicalPointViewModel.Position);
+            RefreshOrdinates(technicalPointViewModel, coordinateProperties);
             UpdateCoordinateQualityDisplayKinds();
             UpdatePositionQualityDisplay();
             SetPositionQualityReadonlyFlags(technicalPointViewModel);
@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return;
             }
 
-            var qualityDisplayDefinition = technicalPointViewModel.Position.QualityDisplayManager;
+            var qualityDisplayDefinition = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplayManager;
             // First throws if the rebuilt list no longer offers the remembered kind.
             qualityDisplayDefinition.SelectedQualityKind = qualityDisplayDefinition.QualityKinds.First(
                 qualityKind => (QualityDisplayManager.QualityDisplayKind) qualityKind.Value == qualityDisplay);
@@ -66,8 +66,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
         /// </summary>
         private void ConvertToSelectedWgs84Position(object parameter)
         {
-            var qualityDisplay = QualityDisplayManager.QualityDisplayKind.FIELDOPERATION;
-            var activeOutputQualityDisplay = technicalPointViewModel.Position.QualityDisplayManager;
+            var qualityDisplay = QualityDisplayManager.QualityDisplayKind.StandardDeviation;
+            var activeOutputQualityDisplay = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplayManager;
             if (activeOutputQualityDisplay.SelectedQualityKind != null)
             {
                 qualityDisplay =
@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             }
 
             SetSelectedWgs84Crs();
-            coordinateProperties.UpdateProperties(technicalPointViewModel.Position);
+            RefreshOrdinates(technicalPointViewModel, coordinateProperties);
             UpdateCoordinateQualityDisplayKinds();
             UpdatePositionQualityDisplay();
             SetPositionQualityReadonlyFlags(technicalPointViewModel);
@@ -84,7 +84,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return;
             }
 
-            var positionQualityDisplayDefinition = technicalPointViewModel.Position.QualityDisplayManager;
+            var positionQualityDisplayDefinition = ((PositionViewModel)technicalPointViewModel.Position).QualityDisplayManager;
             positionQualityDisplayDefinition.SelectedQualityKind =
                 positionQualityDisplayDefinition.QualityKinds.First(qualityKind =>
                     (QualityDisplayManager.QualityDisplayKind) qualityKind.Value == qualityDisplay);
@@ -137,22 +137,26 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
             if (gnssTrackViewModel.AutoPointCount == 0)
             {
+#if OTHER_DOMAIN_VERSION
                 var propertyDefinition =
                     properties.Find(p => p.DisplayName == gnssTrackViewModel.AutoPointCountProperty.DisplayName);
                 if (propertyDefinition != null)
                 {
                     properties.Remove(propertyDefinition);
                 }
+#endif
             }
 
             if (gnssTrackViewModel.EventCount == 0)
             {
+#if OTHER_DOMAIN_VERSION
                 var propertyDefinition =
                     properties.Find(p => p.DisplayName == gnssTrackViewModel.EventCountProperty.DisplayName);
                 if (propertyDefinition != null)
                 {
                     properties.Remove(propertyDefinition);
                 }
+#endif
             }
         }
 
@@ -236,7 +240,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return false;
             }
 
-            if (gnssInstrumentSetupEntityViewModel.IsModified())
+            if (gnssInstrumentSetupEntityViewModel.IsDirty)
             {
                 return true;
             }
@@ -282,7 +286,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return;
             }
 
-            technicalPointViewModel.Position.QualityDisplayManager.SelectCoordinateQuality(
+            ((PositionViewModel)technicalPointViewModel.Position).QualityDisplayManager.SelectCoordinateQuality(
                 technicalPointViewModel.CoordinateDisplayManager.ActiveLocalPositionDisplayKind);
         }
 
@@ -298,7 +302,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return;
             }
 
-            var positionViewModel = technicalPointViewModel.Position;
+            var positionViewModel = (PositionViewModel)technicalPointViewModel.Position;
             positionViewModel.QualityDisplayManager.SelectCoordinateQuality(
                 technicalPointViewModel.CoordinateDisplayManager.ActiveWGS84PositionDisplayKind);
         }
@@ -323,17 +327,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             };
             // TryBoxAdditional may return a type other than the setup entity view model; then the
             // casts below give null.
-            gnssTrackViewModel.InitialInstrumentSetup =
+            gnssTrackViewModel.GNSSInstrumentSetup =
                 gnssTrackViewModel.TryBoxAdditional<IGNSSInstrumentSetup>(gnssInstrumentSetupEntity);
 
             gnssInstrumentSetupEntityViewModel =
-                gnssTrackViewModel.InitialInstrumentSetup as GNSSInstrumentSetupEntityViewModel;
+                gnssTrackViewModel.GNSSInstrumentSetup as GNSSInstrumentSetupEntityViewModel;
             technicalPointViewModel =
-                gnssTrackViewModel.InitialInstrumentSetup.TechnicalPoint as TechnicalPointViewModel;
+                gnssTrackViewModel.GNSSInstrumentSetup.TechnicalPoint as TechnicalPointViewModel;
             // Quality is created before the buttons so that the conversion commands have a quality
             // display to restore.
             TryCreateCoordinateQuality();
-            var document = Document;
+            var document = ActiveProject;
             var coordinateSystemSettings = document?.ProjectSettings?.Current.CoordinateSystemSettings;
             if (coordinateSystemSettings == null)
             {
@@ -346,7 +350,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 new DelegateCommand(ConvertToSelectedLocalPosition, CanConvertToSelectedLocalPosition), null, 4, null,
                 Resources.TechnicalPointPresenter_ConvertToSelectedLocalPosition_Tooltip);
 
-            if (coordinateSystemSettings.CoordinateDisplay != CoordinateDisplay.WGS84)
+            if (coordinateSystemSettings.CoordinateDisplay != CoordinateDisplay.LocalAndWGS84)
             {
                 return;
             }

@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // With no intervals the loop never runs, so the offset stays 0 and is not NaN.
             double newCarrierOffset;
             var heterogeneousOffsets = false;
-            for (var i = 0; i < this.gnssIntervals.Length; i++)
+            for (var i = 0; i < this.gnssIntervals.Count; i++)
             {
                 var gnssInterval = this.gnssIntervals[i];
                 
@@ -59,8 +59,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // Only a mixed track offers applying the antenna height to the whole track. Static and
             // moving tracks hide this option.
             this.antennaHeightFlyout.ShowApplyToTrack = true;
+#if OTHER_DOMAIN_VERSION
             this.antennaHeightFlyout.ShowApplyToAutoPoints = this.gnssTrackViewModel.CountOfMovingIntervals > 0;
-            this.antennaHeightFlyout.ShowApplyToEvents = this.gnssTrackViewModel.TotalCountOfEvents > 0;
+#endif
+            this.antennaHeightFlyout.ShowApplyToEvents = this.gnssTrackViewModel.EventCount > 0;
 
             this.PrepareViewModelForInitialPosition();
         }
@@ -83,8 +85,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
             this.antennaHeightFlyout.IsStaticInterval = false;
             this.antennaHeightFlyout.ShowApplyToTrack = false;
+#if OTHER_DOMAIN_VERSION
             this.antennaHeightFlyout.ShowApplyToAutoPoints = this.gnssTrackViewModel.CountOfMovingIntervals > 0;
-            this.antennaHeightFlyout.ShowApplyToEvents = this.gnssTrackViewModel.TotalCountOfEvents > 0;
+#endif
+            this.antennaHeightFlyout.ShowApplyToEvents = this.gnssTrackViewModel.EventCount > 0;
 
             this.PrepareViewModelForInitialPosition();
         }
@@ -127,17 +131,19 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             this.gnssInstrumentSetupEntityViewModel =
                 this.gnssTrackViewModel.GNSSInstrumentSetup as GNSSInstrumentSetupEntityViewModel;
             this.technicalPointViewModel =
-                this.gnssInstrumentSetupEntityViewModel?.GNSSInstrumentSetup as TechnicalPointViewModel;
+                this.gnssInstrumentSetupEntityViewModel?.TechnicalPoint as TechnicalPointViewModel;
 
             this.TryCreateCoordinateQuality();
 
+#if OTHER_DOMAIN_VERSION
             this.assignControlPointToGNSSInstrumentSetupCommand = new DelegateCommand(this.AssignControlPointToGNSSInstrumentSetup, this.CanAssignControlPointToGNSSInstrumentSetup);
+#endif
 
             // The assign command is given the interval as its parameter, so the control point is
             // assigned to this interval's setup.
             this.assignControlPointToGNSSInstrumentSetupParameters = new GNSSIntervalParameters((IDocumentContext)this.DocumentContext, new[] { ObjectProvider<IGNSSInterval>.TryCreate(gnssInterval) });
 
-            var project = this.DocumentContext as ProjectPerspective;
+            var project = this.ActiveProject;
 
             var settings = project?.ProjectSettings?.Current as ICoordinateSystemSettings;
             // Without coordinate system settings, no conversion commands are offered at all.
@@ -146,19 +152,21 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return;
             }
 
-            this.AddCommand(
+            this.RegisterCategoryButton(
                 new DelegateCommand(
                     this.ConvertToSelectedLocalPosition,
-                    this.CanConvertToSelectedLocalPosition));
+                    this.CanConvertToSelectedLocalPosition), null, 4, null,
+                Properties.Resources.TechnicalPointPresenter_ConvertToSelectedLocalPosition_Tooltip);
 
-            // The WGS84 conversion is only offered while coordinates are displayed as Cartesian
+            // The WGS84 conversion is only offered while WGS84 coordinates are displayed
             // and at least one WGS84 representation is shown.
-            if (settings.CoordinateDisplay == CoordinateDisplay.Cartesian && (settings.ShowWGS84Cartesian || settings.ShowWGS84Ellipsoidal))
+            if (settings.CoordinateDisplay == CoordinateDisplay.LocalAndWGS84 && (settings.ShowWGS84Cartesian || settings.ShowWGS84Geodetic))
             {
-                this.AddCommand(
+                this.RegisterCategoryButton(
                     new DelegateCommand(
                         this.ConvertToSelectedWgs84Position,
-                        this.CanConvertToSelectedWgs84Position));
+                        this.CanConvertToSelectedWgs84Position), null, 5, null,
+                    Properties.Resources.TechnicalPointPresenter_ConvertToSelectedWgs84Position_Tooltip);
             }
         }
 
@@ -177,7 +185,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
             this.UpdateAvailableAntennas();
 
-            this.gnssTrackViewModel.TimePeriod = GNSSIntervalViewModel.GetOccupationModeString(this.gnssIntervals);
+            this.gnssTrackViewModel.OccupationMode = GNSSIntervalViewModel.GetOccupationModeString(this.gnssIntervals);
 
             this.gnssTrackViewModel.LoggingRate =
                 $"{GNSSIntervalViewModel.GetLoggingRateString(this.gnssIntervals)}{Properties.Resources.Abbreviation_Second}";
@@ -186,8 +194,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // antenna height and height reading.
             if (this.antennaHeightFlyout != null)
             {
+#if OTHER_DOMAIN_VERSION
                 this.antennaHeightFlyout.AntennaHeight = this.gnssTrackViewModel.AntennaHeight;
                 this.antennaHeightFlyout.AntennaHeightType = this.gnssTrackViewModel.HeightReading;
+#endif
             }
         }
 
@@ -195,7 +205,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
         {
             // Quality is recalculated on the extended domain point whenever a quality property
             // changes. There is no effect without a technical point.
+#if OTHER_DOMAIN_VERSION
             this.technicalPointViewModel?.CreateExtended(this.DomainModel).CalculateQuality();
+#endif
         }
 
         private void RegisterQualityDisplayManagerEvents()
@@ -224,12 +236,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             {
                 if (GNSSInstrumentSetupPresenter.WritablePointRoles.Contains(this.technicalPointViewModel.PointRole))
                 {
-                    this.coordinateProperties.ChangeOrdinateReadOnlyFlags(this.technicalPointViewModel.Position);
+                    this.coordinateProperties.SetReadOnlyFlags(this.technicalPointViewModel.Position);
                     return;
                 }
             }
 
-            this.coordinateProperties.UnRegisterAll();
+            this.coordinateProperties.SetAllReadOnly();
         }
 
         /// <summary>
@@ -273,32 +285,32 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
             // The branches are exclusive, and the order decides precedence if more than one flag
             // is set. Both grid axis orders share the same quality and stochastics fields.
-            if (position.IsLocalGridEastingNorthing || position.IsLocalGridNorthingEasting)
+            if (position.IsLocalGrid())
             {
                 this.SetReadOnlyFlagValue(this.standardDeviationLocalGridPropertiesEastingNorthing, false);
                 this.SetReadOnlyFlagValue(this.standardDeviationLocalGridPropertiesNorthingEasting, false);
                 this.SetReadOnlyFlagValue(this.coordinateQualityLocalGridProperties, false);
                 this.SetReadOnlyFlagValue(this.stochasticsLocalGridProperties, false);
             }
-            else if (position.IsLocalEllipsoidal)
+            else if (position.IsLocalEllipsoidal())
             {
                 this.SetReadOnlyFlagValue(this.standardDeviationLocalEllipsoidalProperties, false);
                 this.SetReadOnlyFlagValue(this.coordinateQualityLocalEllipsodialProperties, false);
                 this.SetReadOnlyFlagValue(this.stochasticsLocalEllipsoidalProperties, false);
             }
-            else if (position.IsLocalCartesian)
+            else if (position.IsLocalCartesian())
             {
                 this.SetReadOnlyFlagValue(this.standardDeviationLocalCartesianProperties, false);
                 this.SetReadOnlyFlagValue(this.coordinateQualityLocalCartesianProperties, false);
                 this.SetReadOnlyFlagValue(this.stochasticsLocalCartesianProperties, false);
             }
-            else if (position.IsWgs84Ellipsoidal)
+            else if (position.IsWGS84Ellipsoidal())
             {
                 this.SetReadOnlyFlagValue(this.standardDeviationWgs84EllipsoidalProperties, false);
                 this.SetReadOnlyFlagValue(this.coordinateQualityWgs84EllipsodialProperties, false);
                 this.SetReadOnlyFlagValue(this.stochasticsWgs84EllipsoidalProperties, false);
             }
-            else if (position.IsWgs84Cartesian)
+            else if (position.IsWGS84Cartesian())
             {
                 this.SetReadOnlyFlagValue(this.standardDeviationWgs84CartesianProperties, false);
                 this.SetReadOnlyFlagValue(this.coordinateQualityWgs84CartesianProperties, false);

@@ -20,6 +20,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
     {
         private void SetSelectedLocalCrs()
         {
+#if OTHER_DOMAIN_VERSION
             // A point that already has a creation CRS keeps its representation; nothing is
             // converted or rewired for it.
             if (this.technicalPointViewModel.Configuration.IsCreatePointCrsSet)
@@ -138,6 +139,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             }
 
             this.RegisterQualityDisplayManagerEvents();
+#endif
         }
 
         /// <summary>
@@ -146,6 +148,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
         /// </summary>
         private void SetSelectedWgs84Crs()
         {
+#if OTHER_DOMAIN_VERSION
             if (this.technicalPointViewModel.Configuration.IsCreatePointCrsSet)
             {
                 return;
@@ -220,6 +223,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             }
 
             this.RegisterQualityDisplayManagerEvents();
+#endif
         }
 
         /// <summary>
@@ -236,7 +240,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             }
 
             var quality = new Quality();
+#if OTHER_DOMAIN_VERSION
             quality.LatLongErrorCircle = 1;
+#endif
             positionViewModel.Quality = positionViewModel.TryBoxAdditional<IQuality>(quality);
         }
 

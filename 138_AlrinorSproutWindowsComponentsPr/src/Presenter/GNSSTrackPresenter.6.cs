@@ -33,13 +33,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return;
             }
 
-            var positionViewModel = this.technicalPointViewModel.Position;
+            var positionViewModel = (PositionViewModel)this.technicalPointViewModel.Position;
             // The read-only flags are refreshed before the groups are chosen, and this runs even
             // if an unknown kind makes the method return early below.
             this.SetPositionQualityReadonlyFlags(this.technicalPointViewModel);
             // Both selected values are cast straight to the enums; a value outside their members
             // falls through to a default branch.
-            var positionQualityDisplayKind = (QualityDisplayManager.QualityDisplayKind)positionViewModel.QualityDisplayManager.SelectedQualityDisplayKind.Value;
+            var positionQualityDisplayKind = (QualityDisplayManager.QualityDisplayKind)positionViewModel.QualityDisplayManager.SelectedQualityKind.Value;
             var coordinateQualityDisplayKind = (QualityDisplayManager.CoordinateQualityDisplayKind)positionViewModel.QualityDisplayManager.SelectedCoordinateQualityDisplayKind.Value;
 
             IEnumerable<PropertyDefinition> visibleProperties;
@@ -47,15 +47,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // group within it.
             switch (positionQualityDisplayKind)
             {
-                case QualityDisplayManager.QualityDisplayKind.StandardDeviationQualityDisplayKind:
+                case QualityDisplayManager.QualityDisplayKind.StandardDeviation:
                     switch (coordinateQualityDisplayKind)
                     {
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGridDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid:
                             // Only the local grid standard deviations come in two orderings; the
                             // project's coordinate order setting picks easting-first or
                             // northing-first. The RMS and stochastic local grid groups have a
                             // single ordering.
-                            if (this.Context.CoordinateSystemSettings.Current.CoordinateOrder == CoordinateOrder.EastingFirst)
+                            if (this.DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder == CoordinateOrder.EastingNorthing)
                             {
                                 visibleProperties = this.standardDeviationLocalGridPropertiesEastingNorthing;
                             }
@@ -65,16 +65,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                             }
 
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesianDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian:
                             visibleProperties = this.standardDeviationLocalCartesianProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.GridEllipsoidalDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
                             visibleProperties = this.standardDeviationLocalEllipsoidalProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.CartesianDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             visibleProperties = this.standardDeviationWgs84CartesianProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.EllipsoidalDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             visibleProperties = this.standardDeviationWgs84EllipsoidalProperties;
                             break;
                         default:
@@ -84,22 +84,22 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                     }
 
                     break;
-                case QualityDisplayManager.QualityDisplayKind.RmsQualityDisplayKind:
+                case QualityDisplayManager.QualityDisplayKind.CoordinateQuality:
                     switch (coordinateQualityDisplayKind)
                     {
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGridDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid:
                             visibleProperties = this.coordinateQualityLocalGridProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesianDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian:
                             visibleProperties = this.coordinateQualityLocalCartesianProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.GridEllipsoidalDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
                             visibleProperties = this.coordinateQualityLocalEllipsodialProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.CartesianDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             visibleProperties = this.coordinateQualityWgs84CartesianProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.EllipsoidalDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             visibleProperties = this.coordinateQualityWgs84EllipsodialProperties;
                             break;
                         default:
@@ -109,22 +109,22 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                     }
 
                     break;
-                case QualityDisplayManager.QualityDisplayKind.StochasticQualityDisplayKind:
+                case QualityDisplayManager.QualityDisplayKind.Quality:
                     switch (coordinateQualityDisplayKind)
                     {
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGridDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid:
                             visibleProperties = this.stochasticsLocalGridProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesianDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian:
                             visibleProperties = this.stochasticsLocalCartesianProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.GridEllipsoidalDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic:
                             visibleProperties = this.stochasticsLocalEllipsoidalProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.CartesianDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian:
                             visibleProperties = this.stochasticsWgs84CartesianProperties;
                             break;
-                        case QualityDisplayManager.CoordinateQualityDisplayKind.EllipsoidalDisplayKind:
+                        case QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic:
                             visibleProperties = this.stochasticsWgs84EllipsoidalProperties;
                             break;
                         default:

@@ -35,9 +35,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 			// Placeholder points carrying the initial dataless names are never offered as a
 			// source.
-			Func<ITechnicalPoint, bool> filter = p => p.Name != IGNSSTrackConstants.INITIAL_CEH_DATALESS_NAME
-			                                          && p.Name != IGNSSTrackConstants.INITIAL_CEV_DATALESS_NAME
-			                                          && p.Name != IGNSSTrackConstants.INITIAL_CE_DATALESS_NAME;
+			Func<ITechnicalPoint, bool> filter = p => p.PointId() != PropertyDefinitionKeys.INITIAL_CEH_DATALESS_NAME
+			                                          && p.PointId() != PropertyDefinitionKeys.INITIAL_CEV_DATALESS_NAME
+			                                          && p.PointId() != PropertyDefinitionKeys.INITIAL_CE_DATALESS_NAME;
 
 			selectSourceFlyout.TechnicalPointFilter = excludeMeasurementPoints != null
 				                                          ? new Func<ITechnicalPoint, bool>(p => excludeMeasurementPoints(p) && filter(p))
@@ -56,9 +56,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 			var localPosition = technicalPointViewModel.Position as PositionViewModel;
 
-			if (localPosition == null || !localPosition.IsLocal)
+			if (localPosition == null || !localPosition.IsLocal())
 				return;
 
+#if OTHER_DOMAIN_VERSION
 			if (!localPosition.IsCRSUndefined && !localPosition.IsCRSInvalid)
 				return;
 
@@ -154,13 +155,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 				qualityDisplayManager.SelectedQualityKind = qualityDisplayManager.QualityKinds.First();
 
 			RegisterQualityDisplayManagerEvents();
+#endif
 		}
 		
 		private void PublishSelectedTrack()
 		{
 			// The track is looked up again by id so the announced item is the cached domain
 			// object.
+#if OTHER_DOMAIN_VERSION
 			PropertyChangeTracker.TrackChanges(DocumentContext.EventAggregator, this, new SelectedItem(((IQueryCache) DocumentContext.Perspective).GNSSTracks.Find(gnssTrackViewModel.Id)));
+#endif
 		}
 
 		private bool HasDifferentCarrierOffset(IGNSSInterval i)
@@ -173,7 +177,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 		{
 			return gnssTrackViewModel.TryBoxAdditional<IGNSSAntennaInfo>(new GNSSAntennaInfo
 			                                                             {
-				                                                             Antenna = a.Device,
+				                                                             IGSName = a.IGSName,
 				                                                             SerialNumber = a.SerialNumber
 			                                                             });
 		}

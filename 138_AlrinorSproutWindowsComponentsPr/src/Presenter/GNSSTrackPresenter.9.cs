@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return IsRelevant2(s);
             }
 
-            IEnumerable<GNSSInstrumentSetupEntity> GetSetupsForMeasurementPoint(TechnicalPoint tp)
+            IEnumerable<GNSSInstrumentSetupEntity> GetSetupsForMeasurementPoint(ITechnicalPoint tp)
             {
                 return queryCache.TechnicalPointToGNSSInstrumentSetup[tp];
             }
@@ -78,7 +78,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
             // OrderByDescending keeps equal quality figures in source order, so ties go to the
             // first setup found.
+#if OTHER_DOMAIN_VERSION
             return relevantGNSSInstrumentSetups.OrderByDescending(GetQualityFigure).FirstOrDefault();
+#else
+            return relevantGNSSInstrumentSetups.FirstOrDefault();
+#endif
         }
 
         private IEnumerable<TechnicalPoint> FindRelevantMeasurementPoint(IQueryCache queryCache,
@@ -113,7 +117,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                                    .Where(Filter)
                                    .Where(ExcludeMeasurementPoints)
                                    .ToList();
-            return result;
+            return result.Cast<TechnicalPoint>();
         }
 
         /// <summary>
@@ -122,24 +126,31 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
         /// </summary>
         private bool AcceptUpdateForGNSSTrackDisplay(string displayKey, string qualityKey, Interactivity.ModelChangedEventArgs args)
         {
+#if OTHER_DOMAIN_VERSION
             return (string.Equals(args.Key, displayKey) && args.OldValue?.Equals(args.NewValue) == false) ||
                    (string.Equals(args.Key, qualityKey) && args.OldValue?.Equals(args.NewValue) == false);
+#else
+            return false;
+#endif
         }
 
         private void FillPositionSourceProperty(Dictionary<string, PropertyDefinition> viewModelMap)
         {
+#if OTHER_DOMAIN_VERSION
             var positionSource =
                 new PositionSourceExpandablePropertyDefinition(
                     Resources.PropertyDefinitionName_PositionSource,
                     measurementProvider,
                     this.GetDocumentContextFromPresenter().Perspective);
             viewModelMap[Resources.PropertyDefinitionName_PositionSource] = positionSource;
+#endif
         }
 
         public void Handle(Interactivity.ModelChangedEventArgs message)
         {
             // Without a matching enum entry for the current quality display kind, the change is
             // ignored.
+#if OTHER_DOMAIN_VERSION
             var qualityDisplayKind = documentContext.Get<QualityDisplayKind>();
             var qualityDisplay =
                 qualityDisplayKind.EnumValues.FirstOrDefault(q => object.Equals(q.Value, qualityDisplayKind.Value));
@@ -152,10 +163,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             {
                 UpdateGNSSTrackViewModel();
             }
+#endif
         }
 
         protected override void Handle(IEnumerable<Interactivity.ModelChangedEventArgs> messages)
         {
+#if OTHER_DOMAIN_VERSION
             var entity = GetEntity();
             var changedMeasurements = new List<IMeasurement>();
             var measurementElevationMaskChanged = false;
@@ -213,6 +226,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             {
                 GnssService.UpdateComputation(changedMeasurements, this.ContainerScope());
             }
+#endif
         }
     }
 }

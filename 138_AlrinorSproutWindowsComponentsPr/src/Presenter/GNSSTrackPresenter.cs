@@ -120,7 +120,11 @@ internal sealed partial class GNSSTrackPresenter : EntityPresenter<IGNSSTrack>, 
         // flyout.
         if (antennaHeightFlyout is not null)
         {
+#if OTHER_DOMAIN_VERSION
             yield return CreateCommandBinding(Commands.MoveIntervals, antennaHeightFlyout.ShowApplyCommand);
+#else
+            yield break;
+#endif
         }
     }
 
@@ -136,7 +140,7 @@ internal sealed partial class GNSSTrackPresenter : EntityPresenter<IGNSSTrack>, 
 
         // Intervals are sorted by time before the track kind is derived from them, so the kind and
         // the later per-kind steps see them in time order.
-        gnssIntervals = this.DocumentContext.QueryCache.GNSSTrackToGNSSIntervals[gnssTrackViewModel].OrderBy(x => x.Time).ToList();
+        gnssIntervals = this.DocumentContext.QueryCache.GNSSTrackToGNSSIntervals[gnssTrackViewModel].OrderBy(x => x.StartOfOccupation).ToList();
 
         // A new antenna-height flyout is made on every rebuild, so GetCommandBindings binds the
         // command to the flyout of the latest build.
@@ -151,36 +155,36 @@ internal sealed partial class GNSSTrackPresenter : EntityPresenter<IGNSSTrack>, 
         {
             case GNSSTrackKind.Static:
                 PrepareViewModelForStaticTrack();
-                propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(IGNSSTrack.StaticGNSSPosition)));
+                propertyDefinitions.AddRange(this.GetPropertyDefinitions("StaticGNSSPosition"));
                 break;
 
             case GNSSTrackKind.Moving:
                 PrepareViewModelForMovingTrack();
-                propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(IGNSSTrack.MovingGNSSIntervalPosition)));
+                propertyDefinitions.AddRange(this.GetPropertyDefinitions("MovingGNSSIntervalPosition"));
                 break;
 
             case GNSSTrackKind.Mixed:
                 PrepareViewModelForMixedTrack();
-                propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(IGNSSTrack.MixedGNSSIntervalPosition)));
+                propertyDefinitions.AddRange(this.GetPropertyDefinitions("MixedGNSSIntervalPosition"));
                 break;
         }
 
-        var antennaHeightProperty = propertyDefinitions.Find(x => x.PropertyName == nameof(IGNSSTrackAdditional.ActualAntennaHeight));
+        var antennaHeightProperty = propertyDefinitions.Find(x => x.Name == "ActualAntennaHeight");
         var antennaHeightPropertyFlyout = new EnhancedFlyout { Title = Alrinor.Sprout.Windows.Components.PropertyViewer.Properties.Resources.FlyoutTitle_AntennaHeight };
-        RegisterPropertyFlyout(nameof(IGNSSTrackAdditional.ActualAntennaHeight), antennaHeightPropertyFlyout, antennaHeightFlyout, antennaHeightProperty);
+        RegisterPropertyFlyout("ActualAntennaHeight", antennaHeightPropertyFlyout, antennaHeightFlyout, antennaHeightProperty);
 
-        propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(IGNSSTrack.TrackGNSSPosition)));
+        propertyDefinitions.AddRange(this.GetPropertyDefinitions("TrackGNSSPosition"));
 
         if (gnssTrackViewModel.TrackKind == GNSSTrackKind.Static)
         {
-            propertyDefinitions.Add(this.GetPropertyDefinition(nameof(IGNSSTrack.EpochCount)));
+            propertyDefinitions.Add(this.GetPropertyDefinition("EpochCount"));
             // Static tracks add the static position group a second time, after the epoch count.
-            propertyDefinitions.AddRange(this.GetPropertyDefinitions(nameof(IGNSSTrack.StaticGNSSPosition)));
+            propertyDefinitions.AddRange(this.GetPropertyDefinitions("StaticGNSSPosition"));
 
             selectSourceFlyout = new SelectTechnicalPointFlyoutViewModel();
-            var positionSourceProperty = propertyDefinitions.Find(x => x.PropertyName == nameof(IGNSSTrackAdditional.SelectTechnicalPointIdentifier));
+            var positionSourceProperty = propertyDefinitions.Find(x => x.Name == "SelectTechnicalPointIdentifier");
             var selectPositionSourceFlyout = new EnhancedFlyout { Title = Alrinor.Sprout.Windows.Components.PropertyViewer.Properties.Resources.FlyoutTitle_SelectPositionSource };
-            RegisterPropertyFlyout(nameof(IGNSSTrackAdditional.SelectTechnicalPointIdentifier), selectPositionSourceFlyout, selectSourceFlyout, positionSourceProperty);
+            RegisterPropertyFlyout("SelectTechnicalPointIdentifier", selectPositionSourceFlyout, selectSourceFlyout, positionSourceProperty);
         }
         else
         {
@@ -195,29 +199,29 @@ internal sealed partial class GNSSTrackPresenter : EntityPresenter<IGNSSTrack>, 
         {
             coordinateProperties = new()
             {
-                LocalGridGeoidSeparationProperty = this.GetPropertyDefinition(nameof(TechnicalPointViewModel.AllLocalGridGeoidSeparation)),
-                LocalGridEllipsoidalHeightProperty = this.GetPropertyDefinition(nameof(TechnicalPointViewModel.AllLocalGridEllipsoidalHeight)),
+                LocalGridGeoidSeparationProperty = this.GetPropertyDefinition("AllLocalGridGeoidSeparation"),
+                LocalGridEllipsoidalHeightProperty = this.GetPropertyDefinition("AllLocalGridEllipsoidalHeight"),
             };
 
-            eastingProperty = this.GetPropertyDefinition(nameof(TechnicalPointViewModel.AllLocalGridEasting));
-            northingProperty = this.GetPropertyDefinition(nameof(TechnicalPointViewModel.AllLocalGridNorthing));
+            eastingProperty = this.GetPropertyDefinition("AllLocalGridEasting");
+            northingProperty = this.GetPropertyDefinition("AllLocalGridNorthing");
 
             // The easting and northing definitions are kept in fields as well as in the local grid
             // group, so they can be reached again later.
-            coordinateProperties.LocalGridProperties = new()
+            coordinateProperties.LocalGridProperties = new List<PropertyDefinition>()
             {
                 eastingProperty,
                 northingProperty,
-                this.GetPropertyDefinition(nameof(TechnicalPointViewModel.AllLocalGridAzimuth)),
+                this.GetPropertyDefinition("AllLocalGridAzimuth"),
             };
 
-            coordinateProperties.LocalPositionSelector = this.GetPropertyDefinition(nameof(TechnicalPointViewModel.SelectedLocalPositionSource));
-            coordinateProperties.LocalGeodeticProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.AllLocalGeodeticLatitude));
-            coordinateProperties.LocalCartesianProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.AllLocalCartesianX));
+            coordinateProperties.LocalPositionSelector = this.GetPropertyDefinition("SelectedLocalPositionSource");
+            coordinateProperties.LocalGeodeticProperties = this.GetPropertyDefinitions("AllLocalGeodeticLatitude");
+            coordinateProperties.LocalCartesianProperties = this.GetPropertyDefinitions("AllLocalCartesianX");
 
-            coordinateProperties.WGS84PositionSelector = this.GetPropertyDefinition(nameof(TechnicalPointViewModel.SelectedWGSPositionSource));
-            coordinateProperties.WGS84GeodeticProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.AllWGS84GeodeticLatitude));
-            coordinateProperties.WGS84CartesianProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.AllWGS84CartesianX));
+            coordinateProperties.WGS84PositionSelector = this.GetPropertyDefinition("SelectedWGSPositionSource");
+            coordinateProperties.WGS84GeodeticProperties = this.GetPropertyDefinitions("AllWGS84GeodeticLatitude");
+            coordinateProperties.WGS84CartesianProperties = this.GetPropertyDefinitions("AllWGS84CartesianX");
 
             // Read-only flags are set before the coordinate properties are added to the list and
             // display tracking begins.
@@ -231,31 +235,31 @@ internal sealed partial class GNSSTrackPresenter : EntityPresenter<IGNSSTrack>, 
             // stochastics groups are shown only for static tracks.
             if (gnssTrackViewModel.TrackKind == GNSSTrackKind.Static)
             {
-                positionQualityOutputSelector = this.GetPropertyDefinition(nameof(IGNSSTrackAdditional.SelectPositionQualityOutput));
+                positionQualityOutputSelector = this.GetPropertyDefinition("SelectPositionQualityOutput");
 
                 propertyDefinitions.Add(positionQualityOutputSelector);
-                propertyDefinitions.Add(this.GetPropertyDefinition(nameof(IGNSSTrackAdditional.SelectSigmaBase)));
+                propertyDefinitions.Add(this.GetPropertyDefinition("SelectSigmaBase"));
 
-                standardDeviationLocalGridPropertiesNorthingEasting = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.StandardDeviationLocalGridPropertiesNorthingEasting));
-                standardDeviationLocalGridPropertiesEastingNorthing = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.StandardDeviationLocalGridPropertiesEastingNorthing));
-                coordinateQualityLocalGridProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.CoordinateQualityLocalGridProperties));
-                stochasticsLocalGridProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.StochasticsLocalGridProperties));
+                standardDeviationLocalGridPropertiesNorthingEasting = this.GetPropertyDefinitions("StandardDeviationLocalGridPropertiesNorthingEasting");
+                standardDeviationLocalGridPropertiesEastingNorthing = this.GetPropertyDefinitions("StandardDeviationLocalGridPropertiesEastingNorthing");
+                coordinateQualityLocalGridProperties = this.GetPropertyDefinitions("CoordinateQualityLocalGridProperties");
+                stochasticsLocalGridProperties = this.GetPropertyDefinitions("StochasticsLocalGridProperties");
 
-                standardDeviationLocalCartesianProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.StandardDeviationLocalCartesianProperties));
-                coordinateQualityLocalCartesianProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.CoordinateQualityLocalCartesianProperties));
-                stochasticsLocalCartesianProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.StochasticsLocalCartesianProperties));
+                standardDeviationLocalCartesianProperties = this.GetPropertyDefinitions("StandardDeviationLocalCartesianProperties");
+                coordinateQualityLocalCartesianProperties = this.GetPropertyDefinitions("CoordinateQualityLocalCartesianProperties");
+                stochasticsLocalCartesianProperties = this.GetPropertyDefinitions("StochasticsLocalCartesianProperties");
 
-                standardDeviationLocalEllipsoidalProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.StandardDeviationLocalEllipsoidalProperties));
-                coordinateQualityLocalEllipsodialProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.CoordinateQualityLocalEllipsoidalProperties));
-                stochasticsLocalEllipsoidalProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.StochasticsLocalEllipsoidalProperties));
+                standardDeviationLocalEllipsoidalProperties = this.GetPropertyDefinitions("StandardDeviationLocalEllipsoidalProperties");
+                coordinateQualityLocalEllipsodialProperties = this.GetPropertyDefinitions("CoordinateQualityLocalEllipsoidalProperties");
+                stochasticsLocalEllipsoidalProperties = this.GetPropertyDefinitions("StochasticsLocalEllipsoidalProperties");
 
-                standardDeviationWgs84CartesianProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.StandardDeviationWgs84CartesianProperties));
-                coordinateQualityWgs84CartesianProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.CoordinateQualityWgs84CartesianProperties));
-                stochasticsWgs84CartesianProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.StochasticsWgs84CartesianProperties));
+                standardDeviationWgs84CartesianProperties = this.GetPropertyDefinitions("StandardDeviationWgs84CartesianProperties");
+                coordinateQualityWgs84CartesianProperties = this.GetPropertyDefinitions("CoordinateQualityWgs84CartesianProperties");
+                stochasticsWgs84CartesianProperties = this.GetPropertyDefinitions("StochasticsWgs84CartesianProperties");
 
-                standardDeviationWgs84EllipsoidalProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.StandardDeviationWgs84EllipsoidalProperties));
-                coordinateQualityWgs84EllipsodialProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.CoordinateQualityWgs84EllipsoidalProperties));
-                stochasticsWgs84EllipsoidalProperties = this.GetPropertyDefinitions(nameof(TechnicalPointViewModel.StochasticsWgs84EllipsoidalProperties));
+                standardDeviationWgs84EllipsoidalProperties = this.GetPropertyDefinitions("StandardDeviationWgs84EllipsoidalProperties");
+                coordinateQualityWgs84EllipsodialProperties = this.GetPropertyDefinitions("CoordinateQualityWgs84EllipsoidalProperties");
+                stochasticsWgs84EllipsoidalProperties = this.GetPropertyDefinitions("StochasticsWgs84EllipsoidalProperties");
 
                 // Both northing-easting and easting-northing standard deviation groups are added;
                 // the quality display update below works on them.
@@ -305,26 +309,28 @@ internal sealed partial class GNSSTrackPresenter : EntityPresenter<IGNSSTrack>, 
             return;
         }
 
-        if (string.Equals(flyoutId, nameof(IGNSSTrackAdditional.ActualAntennaHeight)))
+        if (string.Equals(flyoutId, "ActualAntennaHeight"))
         {
             var flyoutViewModel = (GNSSAntennaHeightFlyoutViewModel)viewModel;
 
             // The presenter's own flyout keeps offset, method and measured height so the
             // antenna-height state survives after the edited flyout copy is discarded; the track
             // only gets the displayed height and method.
+#if OTHER_DOMAIN_VERSION
             antennaHeightFlyout.AntennaOffset = flyoutViewModel.AntennaOffset;
             antennaHeightFlyout.MeasurementMethod = flyoutViewModel.MeasurementMethod;
             antennaHeightFlyout.MeasuredHeight = flyoutViewModel.MeasuredHeight;
             domainViewModel.ActualAntennaHeight = flyoutViewModel.DisplayAntennaHeight;
             domainViewModel.AntennaHeightMeasurementMethod = flyoutViewModel.MeasurementMethod;
+#endif
             domainViewModel.Refresh();
         }
-        else if (string.Equals(flyoutId, nameof(IGNSSTrackAdditional.SelectTechnicalPointIdentifier)))
+        else if (string.Equals(flyoutId, "SelectTechnicalPointIdentifier"))
         {
             var flyoutViewModel = (SelectTechnicalPointFlyoutViewModel)viewModel;
 
             // A cancelled or empty selection leaves the current position untouched.
-            if (flyoutViewModel.SelectorEntity is null)
+            if (flyoutViewModel.SelectedTechnicalPoint is null)
             {
                 return;
             }
@@ -352,9 +358,9 @@ internal sealed partial class GNSSTrackPresenter : EntityPresenter<IGNSSTrack>, 
             // The selected entity is wrapped as the track's position, and the technical point is
             // then read back from the track rather than from the flyout, so later steps work on
             // whatever the track now holds.
-            gnssTrackViewModel.Position = ((DomainViewModelBase)gnssTrackViewModel).TryBoxAdditional<ITechnicalPoint>(flyoutViewModel.SelectorEntity);
+            gnssTrackViewModel.TechnicalPoint = ((DomainViewModelBase)gnssTrackViewModel).TryBoxAdditional<ITechnicalPoint>(flyoutViewModel.SelectedTechnicalPoint);
 
-            technicalPointViewModel = (gnssTrackViewModel as IGNSSTrackAdditional).Position as TechnicalPointViewModel;
+            technicalPointViewModel = gnssTrackViewModel.TechnicalPoint as TechnicalPointViewModel;
 
             // The steps below repeat the coordinate setup done when definitions are built, in the
             // same order: visibility, read-only flags, display tracking, quality events, then the

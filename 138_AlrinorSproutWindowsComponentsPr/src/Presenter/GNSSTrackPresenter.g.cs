@@ -5,6 +5,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
     using Caliburn.Micro;
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.ComponentModel.ViewModels;
+    using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Cache;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Dom.Persistence;
@@ -33,12 +34,13 @@ using Telerik.Windows.Controls.Data.PropertyGrid;
             PositionViewModel position;
 
             projectSettings = ActiveProject.ProjectSettings.Current;
-            position = this.technicalPointViewModel.Position;
+            position = (PositionViewModel)this.technicalPointViewModel.Position;
 
 
             using (var coordinateQualityDisplayKinds = new BindableCollectionAppender<EnumValue>(position.QualityDisplayManager.CoordinateQualityDisplayKinds))
             {
                 coordinateQualityDisplayKinds.Clear();
+#if OTHER_DOMAIN_VERSION
                 coordinateQualityDisplayKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.HorizontalAndHeight));
 
                 if (projectSettings.QualitySettings.ShowThreeDimensionalQuality)
@@ -52,6 +54,19 @@ using Telerik.Windows.Controls.Data.PropertyGrid;
 
                 if (projectSettings.QualitySettings.ShowApparentThreeDimensionalQuality)
                     coordinateQualityDisplayKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.ApparentThreeDimensional));
+#else
+                // The built quality display manager offers one kind per coordinate frame, in the
+                // order GNSSMeasurementPresenter uses: local grid, then the frames shown.
+                coordinateQualityDisplayKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid));
+                if (projectSettings.CoordinateSystemSettings.ShowLocalGeodetic)
+                    coordinateQualityDisplayKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic));
+                if (projectSettings.CoordinateSystemSettings.ShowLocalCartesian)
+                    coordinateQualityDisplayKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian));
+                if (projectSettings.CoordinateSystemSettings.ShowWGS84Geodetic)
+                    coordinateQualityDisplayKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic));
+                if (projectSettings.CoordinateSystemSettings.ShowWGS84Cartesian)
+                    coordinateQualityDisplayKinds.Add(new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian));
+#endif
             }
 
             this.PropertyViewModel.SetPropertyVisibility(this.positionQualityOutputSelector, ((QualityDisplayManager)position.QualityDisplayManager).CoordinateQualityDisplayKinds.Count != 1);
@@ -68,24 +83,28 @@ using Telerik.Windows.Controls.Data.PropertyGrid;
 
             this.gnssTrackViewModel.AutoPointCount = 0;
             this.gnssTrackViewModel.EventCount = 0;
+#if OTHER_DOMAIN_VERSION
             this.gnssTrackViewModel.ObservationCount = 0;
+#endif
             this.gnssTrackViewModel.StaticPointCount = 0;
 
+#if OTHER_DOMAIN_VERSION
             this.gnssTrackViewModel.ObservationCount = this.gnssTrackViewModel.Observations?.Count() ?? 0;
+#endif
 
-            queryCache = this.DocumentContext.GetFeature<IQueryCache>();
+            queryCache = this.DocumentContext.QueryCache;
             foreach (var gnssInterval in gnssIntervals)
             {
                 foreach (var gnssInstrumentSetup in queryCache.GNSSIntervalToGNSSInstrumentSetups[gnssInterval])
                 {
-                    if (gnssInstrumentSetup.IsEvent)
+                    if (gnssInstrumentSetup.IsEvent())
                         this.gnssTrackViewModel.EventCount++;
 
-                    if (gnssInstrumentSetup.IsAutoPoint)
+                    if (gnssInstrumentSetup.IsAutomatic())
                         this.gnssTrackViewModel.AutoPointCount++;
                 }
 
-                if (gnssInterval.Occupation != OccupationKind.Static)
+                if (gnssInterval.OccupationKind != OccupationKind.Static)
                     continue;
 
                 this.gnssTrackViewModel.StaticPointCount++;

@@ -18,6 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
     using System.Windows.Markup;
     using Telerik.Windows.Controls.Data.PropertyGrid;
     using PropertyDefinition = Telerik.Windows.Controls.Data.PropertyGrid.PropertyDefinition;
+    using Area = Alrinor.Sprout.Model.Measures.Area;
 
     internal sealed class IfcObjectPresenter : EntityPresenter<IIfcObject>, IHandle<ModelChangedEventArgs>
     {
@@ -222,7 +223,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                         </StackPanel>";
             }
 
-            if (physicalQuantity == IfcPhysicalQuantity.Unknown)
+            if (physicalQuantity == IfcPhysicalQuantity.Undefined)
             {
                 return $@"<StackPanel xmlns=""http://schemas.microsoft.com/winfx/2006/xaml/presentation"">
                     {"{Binding " + valueBindingPath + "}"}
@@ -251,7 +252,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 // For example, the third quantity of the second set gives
                 // "CurrentViewModel.QuantitySets[1].Quantities[2].Measure".
                 string valueBindingPath = "CurrentViewModel.QuantitySets[" + indexIfcQuantitySet.ToString() + "].Quantities[" + i.ToString() + "].Measure";
-                string editorTemplateString = GetTemplateString(ifcQuantity, IfcPhysicalQuantity.Unknown, valueBindingPath, string.Empty);
+                string editorTemplateString = GetTemplateString(ifcQuantity, IfcPhysicalQuantity.Undefined, valueBindingPath, string.Empty);
 
                 propertyDefinitions.Add(new PropertyDefinition
                 {

@@ -15,9 +15,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
         public override List<PropertyDefinition> GetPropertyDefinitions()
         {
-            List<PropertyDefinition> definitions = base.GetPropertyDefinitions(PropertyDefinitionNames.DerivationStatus);
+            List<PropertyDefinition> definitions = base.GetPropertyDefinitions(PropertyDefinitionKeys.DerivationStatus);
 
-            definitions.Add(base.GetPropertyDefinition(PropertyDefinitionNames.ProcessingTask));
+            definitions.Add(base.GetPropertyDefinition(PropertyDefinitionKeys.ProcessingTask));
 
             // Aggregated tasks from the statistics win when present; otherwise the single
             // processing task decides which properties are shown.
@@ -28,15 +28,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             if (mvsProcessingTask.HasFlag(MvsProcessingTask.MeshProcessing) ||
                 mvsProcessingTask.HasFlag(MvsProcessingTask.ImageMatching))
             {
-                definitions.Add(base.GetPropertyDefinition(PropertyDefinitionNames.EvrilixResolution));
+                definitions.Add(base.GetPropertyDefinition(PropertyDefinitionKeys.EvrilixResolution));
 
                 // Ground sampling distance is hidden only in the ShalePipe mode; a missing
                 // parameter still shows it.
                 if (ViewModel.Parameter?.SfmProcessingMode != ProcessingMode.ShalePipe)
-                    definitions.Add(base.GetPropertyDefinition(PropertyDefinitionNames.GroundSamplingDistance));
+                    definitions.Add(base.GetPropertyDefinition(PropertyDefinitionKeys.GroundSamplingDistance));
 
                 // If ImageMatching succeeded then a MatchingAltitude is available
-                definitions.AddRange(base.GetPropertyDefinitions(PropertyDefinitionNames.MatchingAltitudeMin, PropertyDefinitionNames.MatchingAltitudeMax));
+                definitions.AddRange(base.GetPropertyDefinitions(PropertyDefinitionKeys.MatchingAltitudeMin, PropertyDefinitionKeys.MatchingAltitudeMax));
             }
 
             // Either texture packing or flipping protection is enough to show the camera height
@@ -44,12 +44,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             if (mvsProcessingTask.HasFlag(MvsProcessingTask.TexturePacking) ||
                 mvsProcessingTask.HasFlag(MvsProcessingTask.FlippingProtection))
             {
-                definitions.AddRange(base.GetPropertyDefinitions(PropertyDefinitionNames.CameraHeightMin, PropertyDefinitionNames.CameraHeightMax));
+                definitions.AddRange(base.GetPropertyDefinitions(PropertyDefinitionKeys.CameraHeightMin, PropertyDefinitionKeys.CameraHeightMax));
             }
 
             if (mvsProcessingTask.HasFlag(MvsProcessingTask.RectModelCreation))
             {
-                definitions.AddRange(base.GetPropertyDefinitions(PropertyDefinitionNames.TriangleSize));
+                definitions.AddRange(base.GetPropertyDefinitions(PropertyDefinitionKeys.TriangleSize));
 
                 var orthoProcessingMode = this.ViewModel?.Parameter?.OrthophotoProcessingMode;
 

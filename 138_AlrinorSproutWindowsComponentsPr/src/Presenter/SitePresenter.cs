@@ -114,11 +114,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             // Exactly one of the two groups ends up visible.
             switch (positionDisplayKind)
             {
-                case CoordinateDisplayManager.WGS84PositionDisplayKind.EllipsoidalCoordinates:
+                case CoordinateDisplayManager.WGS84PositionDisplayKind.Geodetic:
                     showCartesian = false;
                     showEllipsoidal = true;
                     break;
-                case CoordinateDisplayManager.WGS84PositionDisplayKind.CartesianCoordinates:
+                case CoordinateDisplayManager.WGS84PositionDisplayKind.Cartesian:
                     showCartesian = true;
                     showEllipsoidal = false;
                     break;

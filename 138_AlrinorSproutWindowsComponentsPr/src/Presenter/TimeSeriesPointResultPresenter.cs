@@ -108,43 +108,43 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 			// IsConstrained is shown for every result, before the statistics.
 			result.AddRange(
-				base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.IsConstrained)));
+				base.GetPropertyDefinitions("IsConstrained"));
 
 			this.standardDeviationEastingProperty
 				= base.GetPropertyDefinition(
-				  nameof(this.timeSeriesPointResultViewModel.StandardDeviationEasting));
+				  "StandardDeviationEasting");
 
 			this.standardDeviationNorthingProperty
 				= base.GetPropertyDefinition(
-				  nameof(this.timeSeriesPointResultViewModel.StandardDeviationNorthing));
+				  "StandardDeviationNorthing");
 
 			this.standardDeviationHeightProperty
 				= base.GetPropertyDefinition(
-				  nameof(this.timeSeriesPointResultViewModel.StandardDeviationHeight));
+				  "StandardDeviationHeight");
 
 			this.averageEastingProperty
 				= base.GetPropertyDefinition(
-				  nameof(this.timeSeriesPointResultViewModel.AverageEasting));
+				  "AverageEasting");
 
 			this.averageNorthingProperty
 				= base.GetPropertyDefinition(
-				  nameof(this.timeSeriesPointResultViewModel.AverageNorthing));
+				  "AverageNorthing");
 
 			this.averageHeightProperty
 				= base.GetPropertyDefinition(
-				  nameof(this.timeSeriesPointResultViewModel.AverageHeight));
+				  "AverageHeight");
 
 			this.rootMeanSquareErrorEastingProperty
 				= base.GetPropertyDefinition(
-				  nameof(this.timeSeriesPointResultViewModel.RootMeanSquareErrorEasting));
+				  "RootMeanSquareErrorEasting");
 
 			this.rootMeanSquareErrorNorthingProperty
 				= base.GetPropertyDefinition(
-				  nameof(this.timeSeriesPointResultViewModel.RootMeanSquareErrorNorthing));
+				  "RootMeanSquareErrorNorthing");
 
 			this.rootMeanSquareErrorHeightProperty
 				= base.GetPropertyDefinition(
-				  nameof(this.timeSeriesPointResultViewModel.RootMeanSquareErrorHeight));
+				  "RootMeanSquareErrorHeight");
 
 			result.AddRange(
 				new List<PropertyDefinition>
@@ -171,43 +171,43 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 				new CoordinatePropertyDefinitions
 				{
 					LocalGridGeoidSeparationProperty =
-						base.GetPropertyDefinition(nameof(VirtualTechnicalPointViewModel.LocalGridGeoidSeparation)),
+						base.GetPropertyDefinition("LocalGridGeoidSeparation"),
 
 					LocalGridEllipsoidalHeightProperty =
-						base.GetPropertyDefinition(nameof(VirtualTechnicalPointViewModel.LocalGridEllipsoidalHeight))
+						base.GetPropertyDefinition("LocalGridEllipsoidalHeight")
 				};
 
 				this.eastingProperty =
-					base.GetPropertyDefinition(nameof(VirtualTechnicalPointViewModel.LocalEasting));
+					base.GetPropertyDefinition("LocalEasting");
 
 				this.northingProperty =
-					base.GetPropertyDefinition(nameof(VirtualTechnicalPointViewModel.LocalNorthing));
+					base.GetPropertyDefinition("LocalNorthing");
 
 				this.coordinateProperties.LocalGridProperties =
 					new List<PropertyDefinition>
 						{
 							this.eastingProperty,
 							this.northingProperty,
-							base.GetPropertyDefinition(nameof(VirtualTechnicalPointViewModel.LocalHeight))
+							base.GetPropertyDefinition("LocalHeight")
 						};
 
 				this.coordinateProperties.LocalPositionSelector =
-					base.GetPropertyDefinition(nameof(VirtualTechnicalPointViewModel.LocalPositionSelector));
+					base.GetPropertyDefinition("LocalPositionSelector");
 
 				this.coordinateProperties.LocalGeodeticProperties =
-					base.GetPropertyDefinitions(nameof(VirtualTechnicalPointViewModel.LocalGeodeticPosition));
+					base.GetPropertyDefinitions("LocalGeodeticPosition");
 
 				this.coordinateProperties.LocalCartesianProperties =
-					base.GetPropertyDefinitions(nameof(VirtualTechnicalPointViewModel.LocalCartesianPosition));
+					base.GetPropertyDefinitions("LocalCartesianPosition");
 
 				this.coordinateProperties.WGS84PositionSelector =
-					base.GetPropertyDefinition(nameof(VirtualTechnicalPointViewModel.WGS84PositionSelector));
+					base.GetPropertyDefinition("WGS84PositionSelector");
 
 				this.coordinateProperties.WGS84GeodeticProperties =
-					base.GetPropertyDefinitions(nameof(VirtualTechnicalPointViewModel.WGS84GeodeticPosition));
+					base.GetPropertyDefinitions("WGS84GeodeticPosition");
 
 				this.coordinateProperties.WGS84CartesianProperties =
-					base.GetPropertyDefinitions(nameof(VirtualTechnicalPointViewModel.WGS84CartesianPosition));
+					base.GetPropertyDefinitions("WGS84CartesianPosition");
 
 				// AllOrderedProperties supplies the coordinate properties in their display order.
 				// TrackCoordinateDisplayChanges then keeps that order in step with the display
@@ -220,21 +220,21 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 				// The selector field also acts as the flag that the quality properties were built.
 				// Several handlers check it before doing anything.
-				this.positionQualityOutputSelector = base.GetPropertyDefinition(nameof(PositionViewModel.ActiveQualityResult));
+				this.positionQualityOutputSelector = base.GetPropertyDefinition("ActiveQualityResult");
 				result.Add(this.positionQualityOutputSelector);
-				result.Add(base.GetPropertyDefinition(nameof(PositionViewModel.ActiveCoordinateQuality)));
+				result.Add(base.GetPropertyDefinition("ActiveCoordinateQuality"));
 
 				// The local grid standard deviations come in two lists, one in northing/easting
 				// order and one in easting/northing order. Only one of them is ever made visible,
 				// which is how the coordinate order is applied to these values.
 				this.standardDeviationLocalGridPropertiesNorthingEasting =
-					base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.StandardDeviationNorthingEastingLocalGridPosition));
+					base.GetPropertyDefinitions("StandardDeviationNorthingEastingLocalGridPosition");
 
 				this.standardDeviationLocalGridPropertiesEastingNorthing =
-					base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.StandardDeviationEastingNorthingLocalGridPosition));
+					base.GetPropertyDefinitions("StandardDeviationEastingNorthingLocalGridPosition");
 
 				this.coordinateQualityLocalGridProperties =
-					base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.CoordinateQualityLocalGridPosition));
+					base.GetPropertyDefinitions("CoordinateQualityLocalGridPosition");
 
 				// These stochastics lists are looked up by literal name instead of nameof. A
 				// rename on the view model side will not be caught by the compiler.
@@ -242,37 +242,37 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 					base.GetPropertyDefinitions("LocalGridStochastics");
 
 				this.standardDeviationLocalCartesianProperties =
-					base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.StandardDeviationLocalCartesianPosition));
+					base.GetPropertyDefinitions("StandardDeviationLocalCartesianPosition");
 
 				this.coordinateQualityLocalCartesianProperties =
-					base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.CoordinateQualityLocal3DPosition));
+					base.GetPropertyDefinitions("CoordinateQualityLocal3DPosition");
 
 				this.stochasticsLocalCartesianProperties =
 					base.GetPropertyDefinitions("LocalCartesianStochastics");
 
 				this.standardDeviationLocalEllipsoidalProperties =
-					base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.StandardDeviationLocalGeodeticPosition));
+					base.GetPropertyDefinitions("StandardDeviationLocalGeodeticPosition");
 
 				this.coordinateQualityLocalEllipsodialProperties =
-					base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.CoordinateQualityLocalGeodeticPosition));
+					base.GetPropertyDefinitions("CoordinateQualityLocalGeodeticPosition");
 
 				this.stochasticsLocalEllipsoidalProperties =
 					base.GetPropertyDefinitions("LocalGeodeticStochastics");
 
 				this.standardDeviationWgs84CartesianProperties =
-					base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.StandardDeviationWGS84CartesianPosition));
+					base.GetPropertyDefinitions("StandardDeviationWGS84CartesianPosition");
 
 				this.coordinateQualityWgs84CartesianProperties =
-					base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.CoordinateQualityWGS84Cartesian3DPosition));
+					base.GetPropertyDefinitions("CoordinateQualityWGS84Cartesian3DPosition");
 
 				this.stochasticsWgs84CartesianProperties =
 					base.GetPropertyDefinitions("WGS84CartesianStochastics");
 
 				this.standardDeviationWgs84EllipsoidalProperties =
-					base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.StandardDeviationWgs84GeodeticPosition));
+					base.GetPropertyDefinitions("StandardDeviationWgs84GeodeticPosition");
 
 				this.coordinateQualityWgs84EllipsodialProperties =
-					base.GetPropertyDefinitions(nameof(ITimeSeriesPointResult.CoordinateQualityWGS84GeodeticPosition));
+					base.GetPropertyDefinitions("CoordinateQualityWGS84GeodeticPosition");
 
 				this.stochasticsWgs84EllipsoidalProperties =
 					base.GetPropertyDefinitions("WGS84GeodeticStochastics");
@@ -437,7 +437,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 			// detaching, so a late event does nothing.
 			if (this.positionQualityOutputSelector != null)
 			{
-				this.technicalPointViewModel.Position.QualityDisplayManager.SelectCoordinateQuality(
+				((PositionViewModel)this.technicalPointViewModel.Position).QualityDisplayManager.SelectCoordinateQuality(
 					this.technicalPointViewModel.CoordinateDisplayManager.ActiveLocalPositionDisplayKind);
 			}
 		}
@@ -464,7 +464,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 			// becomes the selected quality frame.
 			if (this.positionQualityOutputSelector != null)
 			{
-				this.technicalPointViewModel.Position.QualityDisplayManager.SelectCoordinateQuality(
+				((PositionViewModel)this.technicalPointViewModel.Position).QualityDisplayManager.SelectCoordinateQuality(
 					this.technicalPointViewModel.CoordinateDisplayManager.ActiveWGS84PositionDisplayKind);
 			}
 		}
@@ -479,7 +479,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 			// UnregisterQualityDisplayManagerEvents must read the same technicalPointViewModel to
 			// detach them.
 			QualityDisplayManager qualityDisplayManager =
-				this.technicalPointViewModel.Position.QualityDisplayManager;
+				((PositionViewModel)this.technicalPointViewModel.Position).QualityDisplayManager;
 			
 			qualityDisplayManager.CoordinateQualityKindChanged +=
 				this.OnCoordinateQualityKindChanged;
@@ -495,7 +495,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 		private void UnregisterQualityDisplayManagerEvents()
 		{
 			QualityDisplayManager qualityDisplayManager =
-				this.technicalPointViewModel.Position.QualityDisplayManager;
+				((PositionViewModel)this.technicalPointViewModel.Position).QualityDisplayManager;
 		
 			qualityDisplayManager.CoordinateQualityKindChanged -= 
 				this.OnCoordinateQualityKindChanged;
@@ -519,18 +519,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 			switch (settings.CoordinateSystemSettings.CoordinateOrder)
 			{
 				case CoordinateOrder.EastingNorthing:
-					base.EnsurePropertyOrder(this.eastingProperty, this.northingProperty);
-					base.EnsurePropertyOrder(this.averageEastingProperty, this.averageNorthingProperty);
-					base.EnsurePropertyOrder(this.standardDeviationEastingProperty, this.standardDeviationNorthingProperty);
-					base.EnsurePropertyOrder(this.rootMeanSquareErrorEastingProperty, this.rootMeanSquareErrorNorthingProperty);
+					EnsurePropertyOrder(this.eastingProperty, this.northingProperty);
+					EnsurePropertyOrder(this.averageEastingProperty, this.averageNorthingProperty);
+					EnsurePropertyOrder(this.standardDeviationEastingProperty, this.standardDeviationNorthingProperty);
+					EnsurePropertyOrder(this.rootMeanSquareErrorEastingProperty, this.rootMeanSquareErrorNorthingProperty);
 
 					break;
 
 				default:
-					base.EnsurePropertyOrder(this.northingProperty, this.eastingProperty);
-					base.EnsurePropertyOrder(this.averageNorthingProperty, this.averageEastingProperty);
-					base.EnsurePropertyOrder(this.standardDeviationNorthingProperty, this.standardDeviationEastingProperty);
-					base.EnsurePropertyOrder(this.rootMeanSquareErrorNorthingProperty, this.rootMeanSquareErrorEastingProperty);
+					EnsurePropertyOrder(this.northingProperty, this.eastingProperty);
+					EnsurePropertyOrder(this.averageNorthingProperty, this.averageEastingProperty);
+					EnsurePropertyOrder(this.standardDeviationNorthingProperty, this.standardDeviationEastingProperty);
+					EnsurePropertyOrder(this.rootMeanSquareErrorNorthingProperty, this.rootMeanSquareErrorEastingProperty);
 
 					break;
 			}
@@ -542,7 +542,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 		/// </summary>
 		private void UpdateCoordinateQualityDisplayKinds()
 		{
-			PositionViewModel positionViewModel = this.technicalPointViewModel.Position;
+			PositionViewModel positionViewModel = (PositionViewModel)this.technicalPointViewModel.Position;
 
 			Alrinor.Sprout.Dom.Persistence.Settings.ProjectSettings projectSettings = this.ActiveProject.ProjectSettings.Current;
 
@@ -554,26 +554,26 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 				weakCollection.Clear();
 
 				// the local grid is always available
-				weakCollection.Add(new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGridStdDev));
+				weakCollection.Add(new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid));
 
 				if (projectSettings.CoordinateSystemSettings.ShowLocalGeodetic)
 				{
-					weakCollection.Add(new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodeticStdDev));
+					weakCollection.Add(new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic));
 				}
 
 				if (projectSettings.CoordinateSystemSettings.ShowLocalCartesian)
 				{
-					weakCollection.Add(new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesianStdDev));
+					weakCollection.Add(new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian));
 				}
 
 				if (projectSettings.CoordinateSystemSettings.ShowWGS84Geodetic)
 				{
-					weakCollection.Add(new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84EllipsoidalStdDev));
+					weakCollection.Add(new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic));
 				}
 
 				if (projectSettings.CoordinateSystemSettings.ShowWGS84Cartesian)
 				{
-					weakCollection.Add(new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84CartesianStdDev));
+					weakCollection.Add(new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian));
 				}
 			}
 
@@ -612,7 +612,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 			}
 
 			PositionViewModel positionViewModel =
-				this.technicalPointViewModel.Position;
+				(PositionViewModel)this.technicalPointViewModel.Position;
 
 			// Both selected values are cast straight to the enum types. The method assumes the
 			// selectors hold these enums and that a selection is always present.
@@ -624,7 +624,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 			bool showStandardDeviation = qualityKind == QualityDisplayManager.QualityDisplayKind.StandardDeviation;
 			bool showCoordinateQuality = qualityKind == QualityDisplayManager.QualityDisplayKind.CoordinateQuality;
-			bool showStochastics = qualityKind == QualityDisplayManager.QualityDisplayKind.Stochastics;
+			bool showStochastics = qualityKind == QualityDisplayManager.QualityDisplayKind.Quality;
 
 			// If the selected quality kind is none of the three handled kinds, the method returns
 			// before touching visibility, so the properties keep their previous state.
@@ -633,11 +633,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 				return;
 			}
 
-			bool localGrid = coordinateQualityDisplayKind == QualityDisplayManager.CoordinateQualityDisplayKind.LocalGridStdDev;
-			bool localCartesian = coordinateQualityDisplayKind == QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesianStdDev;
-			bool localGeodetic = coordinateQualityDisplayKind == QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodeticStdDev;
-			bool wgs84Cartesian = coordinateQualityDisplayKind == QualityDisplayManager.CoordinateQualityDisplayKind.WGS84CartesianStdDev;
-			bool wgs84Geodetic = coordinateQualityDisplayKind == QualityDisplayManager.CoordinateQualityDisplayKind.WGS84EllipsoidalStdDev;
+			bool localGrid = coordinateQualityDisplayKind == QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid;
+			bool localCartesian = coordinateQualityDisplayKind == QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian;
+			bool localGeodetic = coordinateQualityDisplayKind == QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic;
+			bool wgs84Cartesian = coordinateQualityDisplayKind == QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian;
+			bool wgs84Geodetic = coordinateQualityDisplayKind == QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic;
 
 			// An unrecognised coordinate quality kind also leaves visibility unchanged rather than
 			// hiding everything.

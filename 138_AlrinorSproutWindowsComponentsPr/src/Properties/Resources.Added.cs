@@ -268,5 +268,21 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Properties
         public static string TransformationPropertyCategory_RotationOrigin => ResourceManager.GetString("TransformationPropertyCategory_RotationOrigin", resourceCulture);
 
         public static string Txt_ReadingCscs => ResourceManager.GetString("Txt_ReadingCscs", resourceCulture);
+
+        public static string Message_WrongHandler => ResourceManager.GetString("Message_WrongHandler", resourceCulture);
+
+        public static string PropertyGridFlyout_CTor_FlyoutNull => ResourceManager.GetString("PropertyGridFlyout_CTor_FlyoutNull", resourceCulture);
+
+        // GNSSObstructionPresenter reads its definition key under this (obfuscated) name; looked up under the same name, not decoded.
+        public static string _40064040 => ResourceManager.GetString("_40064040", resourceCulture);
+
+        // Texts the entity presenters read (P2): busy-ticket captions and the additional-corrections flyout image keys.
+        public static string PleaseWait => ResourceManager.GetString("PleaseWait", resourceCulture);
+
+        public static string Busy_Generic => ResourceManager.GetString("Busy_Generic", resourceCulture);
+
+        public static string FlyoutImageSource_EditGNSSAdditionalCorrections => ResourceManager.GetString("FlyoutImageSource_EditGNSSAdditionalCorrections", resourceCulture);
+
+        public static string FlyoutImageSource_ShowGNSSAdditionalCorrections => ResourceManager.GetString("FlyoutImageSource_ShowGNSSAdditionalCorrections", resourceCulture);
     }
 }

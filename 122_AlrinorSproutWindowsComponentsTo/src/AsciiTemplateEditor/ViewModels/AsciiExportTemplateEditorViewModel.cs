@@ -876,9 +876,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
       // precision.
       template.LatLongPrecision = 6;
       template.TimePrecision = this.timePrecision;
+#if OTHER_DOMAIN_VERSION
       template.PointRoles = PointRoleCategoryExtensions.PointRoles(
         this.PointRolesCategories.Where(item => item.IsChecked)
           .Select(item => item.Value)).ToList();
+#endif
       template.RowOrder = new List<string>
                             {
                               this.SelectedSortedByItem.Value
@@ -1141,6 +1143,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
         var gridColumns = new List<GridColumn>();
         for (var i = 0; i < data.Columns.Count; i++)
         {
+#if OTHER_DOMAIN_VERSION
           var gridViewColumn = data.ColumnFromDisplayIndex(i);
           gridColumns.Add(new GridColumn
           {
@@ -1149,6 +1152,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
             Index = gridViewColumn.DisplayIndex,
             IsVisible = gridViewColumn.IsVisible
           });
+#endif
         }
 
         var nullable = AdvancedGridConfiguration.Instance.ShowGridConfig(window, gridColumns, false);

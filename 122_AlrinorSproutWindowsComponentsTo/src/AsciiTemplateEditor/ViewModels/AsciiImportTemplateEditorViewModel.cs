@@ -77,6 +77,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
         {
         }
 
+        public AsciiImportTemplateEditorViewModel(EditorMode mode, IAsciiImportTemplate template, string fullFileName, GlobalPerspective templatePerspective, DataContext context)
+            : base(mode, template, templatePerspective)
+        {
+            this.context = context ?? throw new ArgumentNullException(nameof(context));
+            this.templates = new Lazy<List<AsciiImportTemplate>>(() => templatePerspective.QueryCache.AsciiImportTemplates.ToList());
+            this.File = string.IsNullOrEmpty(fullFileName) ? null : new FileInfo(fullFileName);
+        }
+
         /// <summary>
         ///     Occurs when column selections have been removed or replaced.
         /// </summary>
@@ -134,7 +142,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
             }
         }
 
-        public EnumViewModel PointRoles { get; } = new EnumViewModel(typeof(PointRole));
+        public EnumViewModel PointRoles { get; } = new EnumViewModel(typeof(PointRole), PointRole.Unknown);
 
         public PointRole SelectedPointRole
         {
@@ -229,9 +237,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
 
             switch (dmsKind)
             {
-                case DMSKind.DDD:
-                case DMSKind.DDM:
-                case DMSKind.DMS:
+                case DMSKind.Degrees:
+                case DMSKind.DegreesMinutes:
+                case DMSKind.DegreesMinutesSeconds:
 
                     return true;
 
@@ -253,7 +261,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
                 return true;
             }
 
-            return pointRole == PointRole.GeometricPoint;
+            return pointRole == PointRole.Geometric;
         }
 
         public ColumnDefinitionItem GetDefinitionItem(int index)
@@ -662,10 +670,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
         {
             // Any kind other than Delimited reads by fixed widths, and the file path is not
             // passed.
+#if OTHER_DOMAIN_VERSION
             if (this.ColumnSeparationKind != ColumnSeparationKind.Delimited)
             {
                 return this.importTemplateEditorModel.CreateAsciiReader(this.fieldWidths, this.TreatAsOne, 0);
             }
+#endif
 
             return this.importTemplateEditorModel
                     .CreateAsciiReader(fileInfo.FullName, this.ColumnDelimiter, this.TreatAsOne, 0);

@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
             // The first default culture is preselected. This requires DefaultCultures to hold at
             // least one entry, otherwise First throws.
             selectedDecimalSeparator = DecimalSeparators.First();
-            dmsKinds = new EnumViewModel(typeof(DMSKind), DMSKind.DegreeMinuteSecond, FilterDMSKinds);
+            dmsKinds = new EnumViewModel(typeof(DMSKind), DMSKind.DegreesMinutesSeconds, FilterDMSKinds);
             // SelectedHeightKind reads from the crs field. That field is set by its initializer
             // before this constructor body runs, so the combo starts at the height kind of a fresh
             // local-grid CRS.
@@ -649,7 +649,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
                     // Decimal degrees imply degree units; every other DMS kind switches the unit
                     // to radian. The unit is set before LoadPreview so the preview uses the
                     // matching unit.
-                    this.SelectedLatLongUnit = value == DMSKind.DecimalDegree ? AngularUnit.Degree : AngularUnit.Radians;
+                    this.SelectedLatLongUnit = value == DMSKind.DecimalDegrees ? AngularUnit.Degree : AngularUnit.Radians;
 
                     this.NotifyOfPropertyChange();
 

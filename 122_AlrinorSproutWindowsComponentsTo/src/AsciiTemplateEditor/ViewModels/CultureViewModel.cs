@@ -55,9 +55,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
         {
             return new List<CultureViewModel>
             {
+#if OTHER_DOMAIN_VERSION
                 new CultureViewModel(string.Format(Properties.Resources.CultureViewModel_LocalFormat, CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), Alrinor.Sprout.Extensions.szYFfaRusv0C2DjDJ0yV.XdGEQHb2uKHgB4ubt12D("\u0005")),
                 new CultureViewModel(Alrinor.Sprout.Extensions.szYFfaRusv0C2DjDJ0yV.XdGEQHb2uKHgB4ubt12D("\"C\u0013"), Alrinor.Sprout.Extensions.szYFfaRusv0C2DjDJ0yV.XdGEQHb2uKHgB4ubt12D("\u0012V!!T")),
                 new CultureViewModel(Alrinor.Sprout.Extensions.szYFfaRusv0C2DjDJ0yV.XdGEQHb2uKHgB4ubt12D("(T56I"), Alrinor.Sprout.Extensions.szYFfaRusv0C2DjDJ0yV.XdGEQHb2uKHgB4ubt12D("&?7(,")),
+#endif
             };
         }
     }

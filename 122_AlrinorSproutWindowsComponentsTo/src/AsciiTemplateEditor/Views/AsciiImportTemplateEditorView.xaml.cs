@@ -30,6 +30,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Views
 
             // The point column gets a plain header, while every other column gets a content
             // chooser.
+#if OTHER_DOMAIN_VERSION
             if (header.Equals(nameof(ImportPoint.PointColumn)))
             {
                 e.Column.Header = new TextBlock { Text = "", TextAlignment = TextAlignment.Center, HorizontalAlignment = HorizontalAlignment.Stretch, VerticalAlignment = VerticalAlignment.Center };
@@ -40,6 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Views
                 // characters; a shorter or non-numeric header throws here.
                 e.Column.Header = new ColumnContentSelectorComboBox { Index = int.Parse(header.Substring(3)), ColumnDefinitionProvider = columnDefinitionProvider, DataContext = columnDefinitionProvider };
             }
+#endif
         }
         private void OnRadGridViewColumnWidthChanging(object sender, ColumnWidthChangingEventArgs e)
         {

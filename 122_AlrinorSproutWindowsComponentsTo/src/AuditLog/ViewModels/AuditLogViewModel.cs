@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels {
     private bool historyEventsSubscribed;
     private string searchText;
 
-    public NodeViewModel AuditLogEntries { get; } = new();
+    public NodeViewModel AuditLogEntries { get; } = new NodeViewModel<Alrinor.Sprout.ComponentModel.ViewModels.IBaseViewModel>(new Alrinor.Sprout.ComponentModel.ViewModels.BaseViewModel(string.Empty));
 
     public NodeViewModel<ContextMenuItemViewModel> AuditLogReportMenuItem
     {
@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels {
       // match the one used when the node was added. Other modes leave the list unchanged.
       switch (message.Mode)
       {
-        case OperationMode.Do:
+        case OperationMode.Execute:
         case OperationMode.Redo:
           this.AddOperation(message.AuditLogEntry);
           break;

@@ -16,6 +16,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
     /// </summary>
     public sealed class AssetViewModel : BaseViewModel
     {
+        public AssetViewModel(Asset asset)
+            : base(asset.Name, asset.Name, GetImageKey(asset.Name, asset.AssetKind))
+        {
+            this.Asset = asset;
+            this.dataFormat = new FastLazy<string>(() => GetDataFormat(asset));
+            this.version = new FastLazy<string>(() => GetVersion(asset));
+            this.storageSize = new FastLazy<string>(() => GetStorageSize(asset));
+        }
+
         private readonly FastLazy<string> dataFormat;
 
         private readonly FastLazy<string> storageSize;
@@ -53,18 +62,26 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
             // file extension.
             switch (assetKind)
             {
+#if OTHER_DOMAIN_VERSION
                 case AssetKind.Folder:
                     return EntityRepresentationProvider.ImageKeyFolder;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case AssetKind.RefersTo:
                     return EntityRepresentationProvider.ImageKeyRefersTo;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case AssetKind.Version:
                     return EntityRepresentationProvider.ImageKeyFile;
+#endif
                 case AssetKind.Mixed:
                 case AssetKind.None:
                 {
                     if (string.IsNullOrEmpty((string)name))
                     {
+#if OTHER_DOMAIN_VERSION
                         return EntityRepresentationProvider.ImageKeyFile;
+#endif
                     }
 
                     var extension = Path.GetExtension((string)name);
@@ -82,7 +99,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
                 }
             }
 
+#if OTHER_DOMAIN_VERSION
             return EntityRepresentationProvider.ImageKeyFile;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         private static string GetDataFormat(

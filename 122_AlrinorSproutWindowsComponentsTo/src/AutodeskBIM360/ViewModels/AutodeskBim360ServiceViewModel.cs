@@ -225,9 +225,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
             if (AutodeskBim360Client.HasValidAuthorization() == false)
                 return false;
 
+#if OTHER_DOMAIN_VERSION
             return SelectedAssets.Any(selectedAsset => (selectedAsset.Value.Asset.AssetKind == AssetKind.Item ||
                                                         selectedAsset.Value.Asset.AssetKind == AssetKind.ItemVersion) &&
                                                        !selectedAsset.Value.Asset.IsFusionFile());
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         /// <summary>
@@ -248,16 +253,20 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
 
             // This uses the same filter as CanDownload: items or item versions that are not Fusion
             // files. Anything else in the selection is ignored without a message.
+#if OTHER_DOMAIN_VERSION
             var selectedAssets = SelectedAssets.Where(selectedAsset => (selectedAsset.Value.Asset.AssetKind == AssetKind.Item ||
                                                                         selectedAsset.Value.Asset.AssetKind == AssetKind.ItemVersion) &&
                                                                        !selectedAsset.Value.Asset.IsFusionFile())
                                                .ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (selectedAssets.Count == 0)
             {
                 TaskDialog.ShowInfo(Properties.Resources.AutodeskBim360_Message_NoDataWasDownloaded);
                 return;
             }
+#endif
 
             // The busy ticket is held until every download has finished, because the await happens
             // inside the using block.
@@ -287,6 +296,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
                 // path is the download directory followed by the node names from the top of the
                 // tree down to the file. For example, Hub > Project > Plans > a.pdf becomes
                 // CloudData\Hub\Project\Plans\a.pdf.
+#if OTHER_DOMAIN_VERSION
                 var selectedNodeViewModels = selectedAssets.ToDictionary(selectedAsset => selectedAsset.Value.Asset,
                                                                          selectedAsset => FileUtils.GetSafeShortenFilePath(
                                                                                               Path.Combine(downloadDirectory, 
@@ -295,11 +305,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
                                                                                                                                      .Reverse()
                                                                                                                                      .ToArray())),
                                                                                               Path.Combine(downloadDirectory, "CloudData")));
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 await AutodeskBim360Client.Download(selectedNodeViewModels,
                                                     s => TaskDialog.ShowWarning(string.Format(Properties.Resources.AutodeskBim360_Message_OverwriteFile, s)) ==
                                                          TaskDialogResult.Yes,
                                                     onDownloadCompleted);
+#endif
             }
         }
 

@@ -12,6 +12,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.BentleyProjectWise.ViewModels
 
   public sealed class AssetViewModel : BaseViewModel
   {
+    public AssetViewModel(Asset asset)
+      : base(asset.Name, asset.Name, GetImageKey(asset.Name, asset.AssetKind))
+    {
+      this.asset = asset;
+      this.dataFormat = new FastLazy<String>(() => EntityRepresentationProvider.GetDataFormatLabel(DataSourceMetadata.DataFormatFromExtension(Path.GetExtension(asset.Name ?? string.Empty))));
+      this.storageSize = new FastLazy<String>(() => string.Empty);
+      this.version = new FastLazy<String>(() => string.Empty);
+    }
+
     /// <summary>
     /// Folders and any kind other than Document always get an empty key.
     /// </summary>
@@ -75,7 +84,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.BentleyProjectWise.ViewModels
       get
       {
         // Read straight from the asset each time, so it follows later changes to the asset.
+#if OTHER_DOMAIN_VERSION
         return this.Asset.UserName;
+#endif
+#if !OTHER_DOMAIN_VERSION
+          return default;
+#endif
       }
     }
 

@@ -337,19 +337,25 @@ namespace Alrinor.Sprout.Windows.Components.Tools.BentleyProjectWise.ViewModels
                 // The callback runs once per existing target file and returns true to overwrite.
                 // Both Yes and Ok count as consent, since the warning dialog may offer either
                 // button.
+#if OTHER_DOMAIN_VERSION
                 await this.BentleyWebServicesGatewayClient.Download(assetsToDownload, cancellationTokenSource.Token, (s) =>
                 {
                     var taskDialogResult = TaskDialog.ShowWarning(string.Format(Properties.Resources.BentleyProjectWise_Message_OverwriteFile, s));
                     return taskDialogResult == TaskDialogResult.Yes || taskDialogResult == TaskDialogResult.Ok;
 
                 });
+#endif
 
                 // onDownloadCompleted receives the folder of the last entry in the dictionary. The
                 // dictionary is never empty here, because an empty selection returns earlier.
                 Execute.BeginOnUIThread(() =>
                 {
+#if OTHER_DOMAIN_VERSION
                     var lastOrDefault = assetsToDownload.LastOrDefault();
+#endif
+#if OTHER_DOMAIN_VERSION
                     onDownloadCompleted?.Invoke(Path.GetDirectoryName(lastOrDefault.Value));
+#endif
                 });
             }
         }

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.BimManager.ViewModels
        : base(bimManagerContext)
     {
       this.NodeViewModel = new NodeViewModel<IBaseViewModel>(
-        new BaseViewModel(Properties.BimManager_Header_Structure),
+        new BaseViewModel(Properties.Resources.BimManager_Header_Structure),
         "BimManagerStructure");
     }
 
@@ -149,7 +149,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.BimManager.ViewModels
       if ((ifcModel.Objects != null) && (ifcModel.Objects.Count > 0))
       {
         var ifcObjectsNodeViewModel = this.CreateIfcCategoryNodeViewModel(
-          string.Format(Properties.BimManager_Objects, ifcModel.Name),
+          string.Format(Properties.Resources.BimManager_Objects, ifcModel.Name),
           -1,
           ifcModel,
           ifcModel.Id(),

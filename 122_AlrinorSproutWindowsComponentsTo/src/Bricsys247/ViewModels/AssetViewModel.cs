@@ -15,6 +15,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Bricsys247.ViewModels
   /// </summary>
   public sealed class AssetViewModel : BaseViewModel
   {
+    public AssetViewModel(Asset asset)
+      : base(asset.Name, asset.Name, GetImageKey(asset.Name, asset.ItemType))
+    {
+      this.dbm = asset;
+      this.dataFormat = new FastLazy<string>(() => GetDataFormat(asset));
+      this.version = new FastLazy<string>(() => GetVersion(asset));
+      this.storageSize = new FastLazy<string>(() => GetStorageSize(asset));
+    }
+
     #region Static Fields
 
     /// <summary>
@@ -198,14 +207,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Bricsys247.ViewModels
     private static string GetVersion(Asset asset)
     {
       // Zero or negative version numbers show as blank rather than as a version label.
+#if OTHER_DOMAIN_VERSION
       if (asset.VersionNumber <= 0L)
       {
         return string.Empty;
       }
+#endif
 
       // Invariant culture keeps the number free of culture-specific formatting; version 3 shows as
       // the abbreviation followed by "3".
+#if OTHER_DOMAIN_VERSION
       return Resources.AutodeskBim360_Asset_Version_Abbreviation + asset.VersionNumber.ToString(CultureInfo.InvariantCulture);
+#endif
+#if !OTHER_DOMAIN_VERSION
+        return default;
+#endif
     }
 
     /// <summary>
@@ -217,12 +233,19 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Bricsys247.ViewModels
     {
       // Zero or negative sizes show as blank, so an unknown size never appears as a zero-byte
       // file.
+#if OTHER_DOMAIN_VERSION
       if (asset.StorageSize <= 0L)
       {
         return string.Empty;
       }
+#endif
 
+#if OTHER_DOMAIN_VERSION
       return FileSizeConverter.ToDisplayString(asset.StorageSize);
+#endif
+#if !OTHER_DOMAIN_VERSION
+        return default;
+#endif
     }
     #endregion
   }

@@ -292,18 +292,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Bricsys247.ViewModels
 
                 CancellationTokenSource cancellationTokenSource = this.cancellationTokenSource = new CancellationTokenSource();
 
+#if OTHER_DOMAIN_VERSION
                 await this.Bricsys247Client.Download(assetFileNames, cancellationTokenSource.Token, s =>
                 {
                     // The client calls this callback for each file that already exists. The file
                     // is overwritten only when the user answers Yes to the warning.
                     return TaskDialog.ShowWarning(string.Format(Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.Bricsys247_Message_OverwriteFile, s)) == TaskDialogResult.Yes;
                 });
+#endif
 
                 // The folder reported back is the one holding the last entry of the dictionary,
                 // not a folder shared by all downloaded files. If the dictionary were empty,
                 // Path.GetDirectoryName would receive null and return null. That case is prevented
                 // by the earlier check that at least one document is selected.
+#if OTHER_DOMAIN_VERSION
                 onDownloadCompleted?.Invoke(Path.GetDirectoryName(assetFileNames.LastOrDefault().Value));
+#endif
             }
         }
 

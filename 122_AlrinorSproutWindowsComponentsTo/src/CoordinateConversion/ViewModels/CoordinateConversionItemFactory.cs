@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
       var ap = tp?.AbstractPoint;
       // Returns null when the item has no measurement or the measurement has no point to key the
       // node by.
-      return ap is null ? null : new NodeViewModel<CoordinateConversionItemViewModel>(ap.Id(), nodeViewModel.Value, SortKind.CreationDate, CoordinateConversionItemComparerField.Value);
+      return ap is null ? null : new NodeViewModel<CoordinateConversionItemViewModel>(ap.Id(), nodeViewModel.Value, SortKind.DateTime, CoordinateConversionItemComparerField.Value);
     }
 
     #endregion
@@ -65,19 +65,30 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
     private static CoordinateConversionItemViewModel CreateCoordinateConversionItemViewModel(object domainItemViewModelContext,
       object technicalPoint)
     {
+#if OTHER_DOMAIN_VERSION
       EntityRepresentation er;
+#endif
 
       // Without a document context, perspective, representation provider or a non-null
       // representation, the item falls back to the undefined representation for label, tooltip and
       // image.
+#if OTHER_DOMAIN_VERSION
       if (!(((DomainItemViewModelContext)domainItemViewModelContext).DocumentContext is IDocumentContext docCtx && docCtx.Perspective is IPerspective perspective &&
           perspective.RepresentationProvider is EntityRepresentationProvider erProvider && (er = erProvider.GetRepresentation((ITechnicalPoint)technicalPoint)) != null))
       {
+#if OTHER_DOMAIN_VERSION
         er = EntityRepresentation.Undefined;
+#endif
       }
+#endif
 
+#if OTHER_DOMAIN_VERSION
       return new CoordinateConversionItemViewModel((DomainItemViewModelContext)domainItemViewModelContext, (ITechnicalPoint)technicalPoint, er.Label, er.ToolTip, er.ImageKey,
         ((ITechnicalPoint)technicalPoint).DateTime, ((ITechnicalPoint)technicalPoint).PointRole);
+#endif
+#if !OTHER_DOMAIN_VERSION
+        return default;
+#endif
     }
 
     private static NodeViewModel<CoordinateConversionItemViewModel> CreateNodeViewModel(object domainItemViewModelContext,
@@ -127,7 +138,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
     {
       return new NodeViewModel<CoordinateConversionItemViewModel>(((IAbstractPoint)abstractPoint).Id(),
         CreateCoordinateConversionItemViewModel(vmContext, technicalPoint),
-        SortKind.CreationDate,
+        SortKind.DateTime,
         CoordinateConversionItemComparerField.Value);
     }
 

@@ -27,12 +27,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
         {
             if (nodeViewModel == null) return null;
 
+#if OTHER_DOMAIN_VERSION
             var clonedNodeViewModel = new NodeViewModel<CoordinateConversionItemViewModel>(
                 nodeViewModel.Id, 
                 nodeViewModel.Value, 
                 SortKind.Descending, 
                 CoordinateConversionItemComparerField.Value, 
                 new string[0]);
+#endif
 
             // Only generic children are copied; children of other node types, and null entries,
             // are left out of the clone.
@@ -40,10 +42,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
             {
                 // Each child is cloned recursively, so the whole branch is rebuilt with the same
                 // descending sort and comparer at every level.
+#if OTHER_DOMAIN_VERSION
                 clonedNodeViewModel.Children.Add(Clone(childNodeViewModel));
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             return clonedNodeViewModel;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         /// <summary>

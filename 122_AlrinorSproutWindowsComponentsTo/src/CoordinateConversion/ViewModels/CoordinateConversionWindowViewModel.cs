@@ -569,7 +569,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
 
             // First looks for an identical node, then falls back to matching point ids so the same
             // point is never listed twice at top level.
+#if OTHER_DOMAIN_VERSION
             var node0 = ((NodeViewModel)this.targetPointsNode).Children.OfType<NodeViewModel<CoordinateConversionItemViewModel>>().FirstOrDefault(p => p.IsIdentical(nodeViewModel));
+#endif
+#if OTHER_DOMAIN_VERSION
             if (node0 is null)
             {
                 var technicalPoint = nodeViewModel.Value.TechnicalPoint;
@@ -578,7 +581,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
                     node0 = ((NodeViewModel)this.targetPointsNode).Children.OfType<NodeViewModel<CoordinateConversionItemViewModel>>().Where(node => node.Value.TechnicalPoint != null).FirstOrDefault(n => string.Equals(technicalPoint.PointId(), n.Value.TechnicalPoint.PointId()));
                 }
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (node0 is null)
             {
                 ((NodeViewModel)this.TargetPointsNode).Children.Add(CoordinateConversionItemMediator.Clone(nodeViewModel));
@@ -642,6 +647,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
                     this.TargetPointsNode.Children.Add(ancestor);
                 }
             }
+#endif
         }
 
         bool CanAdd(NodeViewModel nodeViewModel)

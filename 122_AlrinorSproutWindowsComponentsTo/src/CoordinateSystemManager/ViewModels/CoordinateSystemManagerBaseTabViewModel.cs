@@ -13,6 +13,7 @@ using Alrinor.Sprout.Windows.Components.DocumentContext;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
+using Ellipsoid = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewModels
 {
@@ -21,6 +22,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
     /// </summary>
     public abstract class CoordinateSystemManagerBaseTabViewModel : Screen, ITabItemViewModel, IHandle<GlobalCatalogChangedEventArgs>, IHandle<ModelChangedEventArgs>
     {
+        internal CoordinateSystemManagerBaseTabViewModel(CoordinateSystemManagerContext coordinateSystemManagerContext)
+        {
+            this.coordinateSystemManagerContext = coordinateSystemManagerContext ?? throw new ArgumentNullException(nameof(coordinateSystemManagerContext));
+            this.navigationTreeItems = new BindableCollection<NodeViewModel<IBaseViewModel>>();
+        }
+
         /// <summary>
         /// Selection back interaction problem.
         /// </summary>
@@ -383,22 +390,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
             if (isPredefined && isLinked)
             {
-                return Alrinor.Sprout.Windows.Constants.ResourceKeys.Embedded;
+                return Constants.ResourceKeys.Embedded;
             }
 
             if (isPredefined)
             {
-                return Alrinor.Sprout.Windows.Constants.ResourceKeys.Predefined;
+                return Constants.ResourceKeys.Predefined;
             }
 
             if (isLinked)
             {
-                return Alrinor.Sprout.Windows.Constants.ResourceKeys.Linked;
+                return Constants.ResourceKeys.Linked;
             }
 
             // No Predefined and no Linked bit, for example a usage of zero, is treated as a
             // user-defined component.
-            return Alrinor.Sprout.Windows.Constants.ResourceKeys.User;
+            return Constants.ResourceKeys.User;
         }
 
         /// <summary>

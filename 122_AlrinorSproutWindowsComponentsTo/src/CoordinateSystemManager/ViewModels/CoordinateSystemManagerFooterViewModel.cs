@@ -110,14 +110,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             get
             {
                 // IsVisible may report no value for the pane; that is shown as hidden.
+#if OTHER_DOMAIN_VERSION
                 return this.coordinateSystemManagerContext.DockPaneManager.IsVisible(nameof(CoordinateSystemManagerDockPaneLink.CoordinateSystemManagerPropertyGrid)) ?? false;
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
 
             set
             {
                 // Visibility comes from the dock pane manager, not a field, so the getter reads
                 // back whatever state the manager now has.
+#if OTHER_DOMAIN_VERSION
                 this.coordinateSystemManagerContext.DockPaneManager.SetPaneVisibility(nameof(CoordinateSystemManagerDockPaneLink.CoordinateSystemManagerPropertyGrid), value, true);
+#endif
                 this.NotifyOfPropertyChange(() => this.IsCsysMgrPropertyGridVisible);
             }
         }

@@ -174,6 +174,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
             // In these templates, switching category selects the first tree item of the new tab,
             // so the content shown matches the new tab.
+#if OTHER_DOMAIN_VERSION
             if (string.Equals(dataType, ContentTemplateNavigationFeedback)
                 || string.Equals(dataType, ContentTemplateSearch)
                 || string.Equals(dataType, ContentTemplateEdit)
@@ -190,6 +191,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     activeItem.SelectedTreeItem = activeItem.NavigationTreeItems.FirstOrDefault();
                 }
             }
+#endif
 
             NotifyOfPropertyChange("SelectedTabIndex");
         }

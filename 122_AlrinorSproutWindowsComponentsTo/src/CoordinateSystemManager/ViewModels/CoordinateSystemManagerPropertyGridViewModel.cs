@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         /// Initializes a new instance of the <see cref="CoordinateSystemManagerPropertyGridViewModel"/> class.
         /// </summary>
         internal CoordinateSystemManagerPropertyGridViewModel(CoordinateSystemManagerContext coordinateSystemManagerContext)
-            : base(coordinateSystemManagerContext.DocumentContext, coordinateSystemManagerContext.SelectionManger)
+            : base(coordinateSystemManagerContext.DocumentContext, coordinateSystemManagerContext.SelectionManger, new Alrinor.Sprout.Windows.Components.PropertyViewer.CoordinateSystemManagerPropertyGridViewModel(coordinateSystemManagerContext.DocumentContext))
         {
         }
 

@@ -523,13 +523,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             // are passed through to the pane manager.
             coordinateSystemManagerContext.SelectedTabIndex = 5;
 
+#if OTHER_DOMAIN_VERSION
             DockPaneManagerProvider.Instance.SetPaneVisibility(ToolsPaneIds.ConvertPanelId, true, true);
+#endif
         }
 
         private void CreateGeoidFieldFile(object arg)
         {
             coordinateSystemManagerContext.SelectedTabIndex = 4;
+#if OTHER_DOMAIN_VERSION
             DockPaneManagerProvider.Instance.SetPaneVisibility(ToolsPaneIds.GeoidPanelId, true, true);
+#endif
         }
 
         /// <summary>
@@ -541,7 +545,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             coordinateSystemManagerContext.SelectedTabIndex = 4;
 
             var factory = ServiceProvider.Current.GetExport<ISproutWindowManager>();
-            factory.Value.ShowRadWindow(new CreateGeoidFileViewModel(coordinateSystemManagerContext), DialogStyle.Standard, null, true);
+#if OTHER_DOMAIN_VERSION
+            factory.Value.ShowRadWindow(new CreateGeoidFileViewModel(coordinateSystemManagerContext), DialogStyle.Default, null, true);
+#endif
         }
 
         private void InitializeCreateGeoidFileDropDownContent()

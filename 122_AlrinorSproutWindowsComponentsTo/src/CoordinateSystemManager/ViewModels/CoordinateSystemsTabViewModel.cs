@@ -21,11 +21,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         internal CoordinateSystemsTabViewModel(CoordinateSystemManagerContext coordinateSystemManagerContext)
             : base(coordinateSystemManagerContext)
         {
+#if OTHER_DOMAIN_VERSION
             this.coordinateSystemTreeItem =
                 new NodeViewModel<ComponentModel.ViewModels.IBaseViewModel>(
                     new ComponentModel.ViewModels.BaseViewModel(
                         Properties.Resources.CsysManager_Inspector_CoordinateSystemsTab_Title),
                     CoordinateSystemManagerTreeItemKeys.Instance.CoordinateSystemsTreeItemKeyName);
+#endif
 
             this.NavigationTreeItems.Add(this.coordinateSystemTreeItem);
         }
@@ -101,11 +103,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         /// </summary>
         private NodeViewModel<TransformationSetGridViewModel> CreateNodeViewModel(Dom.CoordinateSystems.ITransformationSet transformationSet)
         {
+#if OTHER_DOMAIN_VERSION
             return new NodeViewModel<TransformationSetGridViewModel>(
                 new TransformationSetGridViewModel(
                     DomainItemViewModelContext.Empty,
                     transformationSet,
                     transformationSet.Representation(this.CoordinateSystemManagerContext.Perspective)));
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
     }
 }

@@ -369,8 +369,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             NorthEastCornerX = double.NaN;
             NorthEastCornerY = double.NaN;
 
+#if OTHER_DOMAIN_VERSION
             MaxSpacingEastWest = this.MaxSpacing;
+#endif
+#if OTHER_DOMAIN_VERSION
             MaxSpacingNorthSouth = this.MaxSpacing;
+#endif
 
             // A spacing of 200 is the starting minimum and value. UpdateGridRepresentation
             // overrides it with the source file spacing.
@@ -383,7 +387,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             CentrePointY = double.NaN;
 
             MinRadius = 200;
+#if OTHER_DOMAIN_VERSION
             MaxRadius = this.MaxSpacing;
+#endif
             Radius = 200;
 
             // None and Default read as Unknown in the validation getters, so a reset form cannot
@@ -480,12 +486,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             CentrePointX = Latitude.Add(SouthWestCornerX, latitudeDifference / 2);
             CentrePointY = Longitude.Add(SouthWestCornerY, longitudeDifference / 2);
 
+#if OTHER_DOMAIN_VERSION
             double a = Ellipsoid.WGS84Ellipsoid.SemiMajorAxis;
+#endif
 
             // This is half the latitude span plus the longitude span scaled by cos, averaged and
             // then multiplied by the WGS84 semi-major axis. It turns an angular extent into an
             // approximate length.
+#if OTHER_DOMAIN_VERSION
             MaxRadius = ((latitudeDifference / 2) + (longitudeDifference * System.Math.Abs(System.Math.Cos(CentrePointY)))) / 2 * a;
+#endif
 
             Radius = MinRadius;
         }
@@ -534,7 +544,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             // Cancel reloads the values from the current model, which discards the user's edits,
             // and then hides the pane.
             Update(cscsModel);
-            DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneIds.CoordinateSystemManager, false, true);
+#if OTHER_DOMAIN_VERSION
+            DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.CreateCscsFieldFilePaneKey, false, true);
+#endif
         }
 
         public void Create()
@@ -551,6 +563,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                         {
                             // The busy ticket is bound to CreatingStarted and shows progress while
                             // the conversion runs.
+#if OTHER_DOMAIN_VERSION
                             using (BusyManager.Instance.GetTicket(this.GetType(), PropertyPath.CreateFrom(() => CreatingStarted), Properties.Resources.CsysManager_Ribbon_CreateCscsFieldFile))
                             {
                                 // The parameters read view model properties on the worker thread,
@@ -576,12 +589,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                                     CoordinateSystemDataManager.TryImportCscsFieldFile(TargetFileName, this.CoordinateSystemManagerContext.Perspective);
                                 }
                             }
+#endif
 
                             // Update is called with the same model so that the form reloads and
                             // CreatingStarted is cleared for the next run.
                             Update(cscsModel);
                         })
-                        .ContinueWith(t => Execute.OnUIThreadAsync(() => DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneIds.CoordinateSystemManager, false, true)))
+                        .ContinueWith(t => Execute.OnUIThreadAsync(() => DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.CreateCscsFieldFilePaneKey, false, true)))
                         .ContinueWithErrorLogging();
 
                     // The flag is set after the task has been queued but still inside the lock, so
@@ -595,7 +609,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         {
             SaveFileLocationPicker fileLocationPicker = new SaveFileLocationPicker();
 
+#if OTHER_DOMAIN_VERSION
             fileLocationPicker.FileSystemTreeCustomizer = new FileSystemTreeCustomizer(PropertyPath.CreateFrom(() => this.TargetFileName));
+#endif
 
             fileLocationPicker.ActionButtonText = Properties.Resources.FieldFile_OK;
             fileLocationPicker.DefaultExtension = Properties.Resources.CscsFieldFile_FileExtension;

@@ -90,6 +90,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             validationContext = new ValidationContext();
         }
 
+        internal CreateFieldFileViewModel(CoordinateSystemManagerContext coordinateSystemManagerContext)
+            : this()
+        {
+            this.coordinateSystemManagerContext = coordinateSystemManagerContext;
+        }
+
         #endregion Constructors
 
         #region Events
@@ -1000,12 +1006,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
             if (type == typeof(Latitude))
             {
+#if OTHER_DOMAIN_VERSION
                 return string.Format(Alrinor.Sprout.Windows.Controls.Properties.Resources.ValidRangeIsMinMax, minValue.ToLatitudeString(UnitSettings.LatLongUnit, UnitSettings.LatLongUnitPrecision), maxValue.ToLatitudeString(UnitSettings.LatLongUnit, UnitSettings.LatLongUnitPrecision));
+#endif
             }
 
             if (type == typeof(Longitude))
             {
+#if OTHER_DOMAIN_VERSION
                 return string.Format(Alrinor.Sprout.Windows.Controls.Properties.Resources.ValidRangeIsMinMax, minValue.ToLongitudeString(UnitSettings.LatLongUnit, UnitSettings.LatLongUnitPrecision), maxValue.ToLongitudeString(UnitSettings.LatLongUnit, UnitSettings.LatLongUnitPrecision));
+#endif
             }
 
             return string.Empty;
@@ -1085,12 +1095,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
             if (type == typeof(Latitude))
             {
+#if OTHER_DOMAIN_VERSION
                 return string.Format(Alrinor.Sprout.Windows.Controls.Properties.Resources.MaxRangeIsMax, maxValue.ToLatitudeString(UnitSettings.LatLongUnit, UnitSettings.LatLongUnitPrecision));
+#endif
             }
 
             if (type == typeof(Longitude))
             {
+#if OTHER_DOMAIN_VERSION
                 return string.Format(Alrinor.Sprout.Windows.Controls.Properties.Resources.MaxRangeIsMax, maxValue.ToLongitudeString(UnitSettings.LatLongUnit, UnitSettings.LatLongUnitPrecision));
+#endif
             }
 
             return string.Empty;

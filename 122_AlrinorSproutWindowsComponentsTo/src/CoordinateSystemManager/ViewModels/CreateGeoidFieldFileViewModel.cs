@@ -28,6 +28,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Windows.Controls.Telerik;
     using Alrinor.Sprout.Windows.UserControls.TaskDialog;
+    using Ellipsoid = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid;
+    using IDockPaneManager = Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager;
 
     /// <summary>
     /// The 'CreateGeoidFieldFile' dialog view model implementation.
@@ -335,7 +337,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             this.Update(this.geoidModel);
 
             IDockPaneManager dockPaneManager = DockPaneManagerProvider.Instance;
+#if OTHER_DOMAIN_VERSION
             dockPaneManager.SetPaneVisibility(DomInteractivity.GetPaneViewName(typeof(CoordinateSystemTreeViewModel)), false, true);
+#endif
         }
 
         /// <summary>
@@ -347,6 +351,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             // while a conversion is pending. The flag is set inside the lock, after the task is
             // queued, so two clicks cannot both pass the check. It is cleared again only by
             // Update, which runs at the end of CreateGeoidFieldFile.
+#if OTHER_DOMAIN_VERSION
             lock (CreateGeoidFieldFileViewModel.SyncRoot)
             {
                 if (this.CreatingStarted)
@@ -374,6 +379,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
                 this.CreatingStarted = true;
             }
+#endif
         }
 
         /// <summary>
@@ -577,7 +583,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         /// <summary>Gets the ellipsoids.</summary>
         private void GetEllipsoids()
         {
-            using (var ellipsoids = new BindableCollectionAppender<IEllipsoid>(this.Ellipsoids))
+            using (var ellipsoids = new Alrinor.Sprout.ComponentModel.BindableCollectionAppender<IEllipsoid>(this.Ellipsoids))
             {
                 ellipsoids.Clear();
                 // The empty placeholder must stay first. Update relies on FirstOrDefault returning
@@ -590,7 +596,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         /// <summary>Gets the geoid models.</summary>
         private void GetGeoidModels()
         {
-            using (var geoidModels = new BindableCollectionAppender<IGeoidModel>(this.GeoidModels))
+            using (var geoidModels = new Alrinor.Sprout.ComponentModel.BindableCollectionAppender<IGeoidModel>(this.GeoidModels))
             {
                 geoidModels.Clear();
                 geoidModels.AddRange(this.CoordinateSystemManagerContext.DocumentContext.QueryCache.GeoidModels.OrderBy(g => g.Name));
@@ -650,8 +656,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             this.NorthEastCornerY = double.NaN;
             // The defaults are 200 for minimum and current spacing and radius, and MaxSpacing for
             // the upper bounds. NaN corners mean no region is set yet.
+#if OTHER_DOMAIN_VERSION
             this.MaxSpacingEastWest = this.MaxSpacing;
+#endif
+#if OTHER_DOMAIN_VERSION
             this.MaxSpacingNorthSouth = this.MaxSpacing;
+#endif
             this.MinSpacingEastWest = 200;
             this.MinSpacingNorthSouth = 200;
             this.SpacingEastWest = 200;
@@ -659,7 +669,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             this.CentrePointX = double.NaN;
             this.CentrePointY = double.NaN;
             this.MinRadius = 200;
+#if OTHER_DOMAIN_VERSION
             this.MaxRadius = this.MaxSpacing;
+#endif
             this.Radius = 200;
             this.SystemKind = CoordinateSystemKind.Grid;
         }

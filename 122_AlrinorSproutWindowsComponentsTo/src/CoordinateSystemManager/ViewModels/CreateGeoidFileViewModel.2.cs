@@ -37,7 +37,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 selectedEllipsoid = value;
                 NotifyOfPropertyChange(() => SelectedEllipsoid);
+#if OTHER_DOMAIN_VERSION
                 NotifyOfPropertyChange(() => ViewLabelSelectedEllipsoid);
+#endif
             }
         }
 
@@ -54,7 +56,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     // Editing any input turns validation off again, so stale error messages vanish
                     // until the user presses Create, which re-enables validation and re-checks
                     // everything.
+#if OTHER_DOMAIN_VERSION
                     ValidationContext.DisableValidation();
+#endif
                 }
             }
         }
@@ -73,7 +77,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 spacingEastWest = value;
                 NotifyOfPropertyChange(() => SpacingEastWest);
 
+#if OTHER_DOMAIN_VERSION
                 ValidationContext.DisableValidation();
+#endif
             }
         }
 
@@ -89,7 +95,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 spacingNorthSouth = value;
                 NotifyOfPropertyChange(() => SpacingNorthSouth);
 
+#if OTHER_DOMAIN_VERSION
                 ValidationContext.DisableValidation();
+#endif
             }
         }
 
@@ -130,10 +138,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 // cast throws if CoordinateSystem does not implement IEllipsoid.
                 if (SystemKind == CoordinateSystemKind.Box)
                 {
+#if OTHER_DOMAIN_VERSION
                     SelectedEllipsoid = (IEllipsoid)CoordinateSystem;
+#endif
                 }
                 NotifyOfPropertyChange(() => SystemKind);
+#if OTHER_DOMAIN_VERSION
                 NotifyOfPropertyChange(() => ViewLabelSelectedEllipsoid);
+#endif
 
                 // The selectable column meanings depend on the coordinate system kind, so the list
                 // is rebuilt after every kind change.
@@ -159,7 +171,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 targetFileName = value;
                 NotifyOfPropertyChange(() => TargetFileName);
 
+#if OTHER_DOMAIN_VERSION
                 ValidationContext.DisableValidation();
+#endif
             }
         }
 
@@ -177,9 +191,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
                 // Treating consecutive delimiters as one changes how the source rows split into
                 // columns, so the preview is rebuilt.
+#if OTHER_DOMAIN_VERSION
                 RefreshDataView();
+#endif
             }
         }
+
+        private EnumViewModel chv;
+
+        private readonly List<string> chw = new List<string>();
+
+        private static IEllipsoid chx;
 
         public List<string> Values => chw;
 
@@ -187,8 +209,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
         public void Cancel()
         {
+#if OTHER_DOMAIN_VERSION
             ValidationContext.DisableValidation();
-            this.CloseScreen();
+#endif
+            this.CloseScreen(null);
         }
 
         /// <summary>
@@ -197,17 +221,23 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         /// </summary>
         public void Create()
         {
+#if OTHER_DOMAIN_VERSION
             ValidationContext.EnableValidation();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!ValidationContext.IsValid)
             {
                 return;
             }
+#endif
             // The file is built on a thread-pool thread so the screen stays responsive;
             // completion, including a faulted task, is handled in OnCreateTaskCompleted.
+#if OTHER_DOMAIN_VERSION
             Task
                 .Run(CreateGeoidFileAsync)
                 .ContinueWith(OnCreateTaskCompleted);
+#endif
         }
 
         /// <summary>
@@ -287,7 +317,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             // refreshed after each change.
             UpdateDefinitionItemsIsEnabled();
 
+#if OTHER_DOMAIN_VERSION
             ValidationContext.DisableValidation();
+#endif
         }
 
         protected override void OnActivate()
@@ -403,11 +435,18 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         {
             var hemisphere = (Hemisphere)o;
 
+#if OTHER_DOMAIN_VERSION
             if (hemisphere == Hemisphere.Northern)
             {
                 return true;
             }
+#endif
+#if OTHER_DOMAIN_VERSION
             return hemisphere == Hemisphere.Southern;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         private static bool FilterInterpolationKind(object o)

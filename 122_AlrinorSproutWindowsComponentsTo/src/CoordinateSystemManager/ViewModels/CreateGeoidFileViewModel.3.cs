@@ -33,22 +33,32 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
       {
         var readFileLocationPicker = new OpenFileLocationPicker()
                                        {
+#if OTHER_DOMAIN_VERSION
                                          FileSystemTreeCustomizer =
                                            new FileSystemTreeCustomizer(GenericSproutBranding.Default.ProductName)
+#endif
                                        };
 
+#if OTHER_DOMAIN_VERSION
         readFileLocationPicker.ExtensionFilters.Add(
           new ExtensionFilter(LocalizeFileDescription((string)fileExtension), fileExtension.ToString()));
+#endif
         fileLocationPicker = readFileLocationPicker;
       }
       else
       {
         var writeFileLocationPicker = new SaveFileLocationPicker();
+#if OTHER_DOMAIN_VERSION
         writeFileLocationPicker.FileSystemTreeCustomizer =
           new FileSystemTreeCustomizer(GenericSproutBranding.Default.ProductName);
+#endif
+#if OTHER_DOMAIN_VERSION
         writeFileLocationPicker.Title = Text.Save;
+#endif
+#if OTHER_DOMAIN_VERSION
         writeFileLocationPicker.ExtensionFilters.Add(
           new ExtensionFilter(LocalizeFileDescription((string)fileExtension), fileExtension.ToString()));
+#endif
         fileLocationPicker = writeFileLocationPicker;
       }
 
@@ -56,12 +66,19 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
       // the extension.
       if (!string.IsNullOrEmpty(fileName.ToString()))
       {
+#if OTHER_DOMAIN_VERSION
         fileLocationPicker.FileName = Path.GetFileNameWithoutExtension(fileName.ToString());
+#endif
       }
 
       bool? isModalResultTrue = fileLocationPicker.ShowDialog(Caliburn.Micro.Execute.ActiveWindow);
       // A cancelled or closed dialog gives an empty string rather than null.
+#if OTHER_DOMAIN_VERSION
       return isModalResultTrue == true ? fileLocationPicker.FileName : string.Empty;
+#endif
+#if !OTHER_DOMAIN_VERSION
+        return default;
+#endif
     }
 
     private static void UpdateExtends(
@@ -98,8 +115,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
       using (var appender = new BindableCollectionAppender<IEllipsoid>(Ellipsoids))
       {
         // WGS84 always comes first, followed by the document's ellipsoids sorted by name.
+#if OTHER_DOMAIN_VERSION
         appender.Add(CommonEllipsoids.WGS84);
+#endif
+#if OTHER_DOMAIN_VERSION
         appender.AddRange(coordinateSystemManagerContext.DocumentContext.Ellipsoids.OrderBy(item => item.Name));
+#endif
       }
     }
 
@@ -210,7 +231,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
             case ColumnContentKind.X:
               {
+#if OTHER_DOMAIN_VERSION
                 x = !double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, cultureInfo, out x) ? double.NaN : Alrinor.Sprout.Math.Units.Extensions.ToDistance(x, LinearUnit);
+#endif
                 break;
               }
 
@@ -218,7 +241,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
               {
                 // In the southern hemisphere the sign is flipped before unit conversion, so a file
                 // value of 12.5 is read as -12.5.
+#if OTHER_DOMAIN_VERSION
                 y = !double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, cultureInfo, out y) ? double.NaN : Alrinor.Sprout.Math.Units.Extensions.ToDistance(hemisphere == Hemisphere.South ? -y : y, LinearUnit);
+#endif
                 break;
               }
 
@@ -226,19 +251,25 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
               {
                 // An unparsable height becomes NaN, not the 0x7FFF marker, and the row is still
                 // kept because only x and y are checked below.
+#if OTHER_DOMAIN_VERSION
                 z = !double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, cultureInfo, out z) ? double.NaN : Alrinor.Sprout.Math.Units.Extensions.ToDistance(z, LinearUnit);
+#endif
                 break;
               }
 
             case ColumnContentKind.Longitude:
               {
+#if OTHER_DOMAIN_VERSION
                 x = !double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, cultureInfo, out x) ? double.NaN : Alrinor.Sprout.Math.Units.Extensions.ToLongitude(x, AngularUnit);
+#endif
                 break;
               }
 
             case ColumnContentKind.Latitude:
               {
+#if OTHER_DOMAIN_VERSION
                 y = !double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, cultureInfo, out y) ? double.NaN : Alrinor.Sprout.Math.Units.Extensions.ToLatitude(hemisphere == Hemisphere.South ? -y : y, AngularUnit);
+#endif
                 break;
               }
 
@@ -301,7 +332,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
       // No action is sent before the view is attached or while no rows are loaded.
       if (DataView != null && Values.Count > 0)
       {
+#if OTHER_DOMAIN_VERSION
         DataView.PerformAction(string.Format(CultureInfo.InvariantCulture, "@ViewModel", value));
+#endif
       }
     }
   }

@@ -48,8 +48,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     // FirstOrDefault yields null when Ellipsoids holds no International1924Hayford
                     // entry, so selectedEllipsoid can end up empty and later code must allow for
                     // that.
+#if OTHER_DOMAIN_VERSION
                     this.selectedEllipsoid = this.Ellipsoids.FirstOrDefault(
                         model => model.Kind == EllipsoidKind.International1924Hayford);
+#endif
                     break;
                 }
                 case GeoidFileFormatKind.Norway:
@@ -63,8 +65,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     this.hemisphere = Hemisphere.North;
                     this.interpolationKind = GeoidInterpolationKind.NoneOrCubicTensionSpline;
                     this.coordinateSystemKind = CoordinateSystemKind.Datum;
+#if OTHER_DOMAIN_VERSION
                     this.selectedEllipsoid = this.Ellipsoids.FirstOrDefault(
                         model => model.Kind == EllipsoidKind.International1924Hayford);
+#endif
                     break;
                 }
                 case GeoidFileFormatKind.Switzerland:
@@ -81,8 +85,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     this.hemisphere = Hemisphere.North;
                     this.interpolationKind = GeoidInterpolationKind.NoneOrCubicTensionSpline;
                     this.coordinateSystemKind = CoordinateSystemKind.Current;
+#if OTHER_DOMAIN_VERSION
                     this.selectedEllipsoid = this.Ellipsoids.FirstOrDefault(
                         model => model.Kind == EllipsoidKind.International1924Hayford);
+#endif
                     break;
                 }
                 case GeoidFileFormatKind.Italy:
@@ -96,8 +102,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     this.hemisphere = Hemisphere.North;
                     this.interpolationKind = GeoidInterpolationKind.NoneOrCubicTensionSpline;
                     this.coordinateSystemKind = CoordinateSystemKind.Datum;
+#if OTHER_DOMAIN_VERSION
                     this.selectedEllipsoid = this.Ellipsoids.FirstOrDefault(
                         model => model.Kind == EllipsoidKind.Wgs1984);
+#endif
                     break;
                 }
                 case GeoidFileFormatKind.LaReunion:
@@ -114,8 +122,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     this.hemisphere = Hemisphere.South;
                     this.interpolationKind = GeoidInterpolationKind.NoneOrCubicTensionSpline;
                     this.coordinateSystemKind = CoordinateSystemKind.Datum;
+#if OTHER_DOMAIN_VERSION
                     this.selectedEllipsoid = this.Ellipsoids.FirstOrDefault(
                         model => model.Kind == EllipsoidKind.Wgs1984);
+#endif
                     break;
                 }
                 case GeoidFileFormatKind.Norway2011:
@@ -130,8 +140,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     this.hemisphere = Hemisphere.North;
                     this.interpolationKind = GeoidInterpolationKind.NoneOrCubicTensionSpline;
                     this.coordinateSystemKind = CoordinateSystemKind.Datum;
+#if OTHER_DOMAIN_VERSION
                     this.selectedEllipsoid = this.Ellipsoids.FirstOrDefault(
                         model => model.Kind == EllipsoidKind.International1967);
+#endif
                     break;
                 }
                 case GeoidFileFormatKind.GrFormat:
@@ -147,8 +159,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     this.hemisphere = Hemisphere.North;
                     this.interpolationKind = GeoidInterpolationKind.NoneOrCubicTensionSpline;
                     this.coordinateSystemKind = CoordinateSystemKind.Datum;
+#if OTHER_DOMAIN_VERSION
                     this.selectedEllipsoid = this.Ellipsoids.FirstOrDefault(
                         model => model.Kind == EllipsoidKind.Grs1980);
+#endif
                     break;
                 }
                 case GeoidFileFormatKind.PolandGeoid2011:
@@ -162,8 +176,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     this.hemisphere = Hemisphere.North;
                     this.interpolationKind = GeoidInterpolationKind.NoneOrCubicTensionSpline;
                     this.coordinateSystemKind = CoordinateSystemKind.Datum;
+#if OTHER_DOMAIN_VERSION
                     this.selectedEllipsoid = this.Ellipsoids.FirstOrDefault(
                         model => model.Kind == EllipsoidKind.GrsIas80);
+#endif
                     break;
                 }
                 case GeoidFileFormatKind.NaturalResourcesCanada:
@@ -177,8 +193,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     this.hemisphere = Hemisphere.North;
                     this.interpolationKind = GeoidInterpolationKind.NoneOrCubicTensionSpline;
                     this.coordinateSystemKind = CoordinateSystemKind.Datum;
+#if OTHER_DOMAIN_VERSION
                     this.selectedEllipsoid = this.Ellipsoids.FirstOrDefault(
                         model => model.Kind == EllipsoidKind.Grs1980);
+#endif
                     break;
                 }
                 case GeoidFileFormatKind.FranceMnt:
@@ -192,8 +210,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     this.hemisphere = Hemisphere.North;
                     this.interpolationKind = GeoidInterpolationKind.NoneOrCubicTensionSpline;
                     this.coordinateSystemKind = CoordinateSystemKind.Datum;
+#if OTHER_DOMAIN_VERSION
                     this.selectedEllipsoid = this.Ellipsoids.FirstOrDefault(
                         model => model.Kind == EllipsoidKind.Wgs1984);
+#endif
                     break;
                 }
                 default:

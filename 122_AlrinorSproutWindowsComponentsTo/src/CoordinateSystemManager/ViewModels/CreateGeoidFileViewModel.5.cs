@@ -37,7 +37,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         {
             var selectionChanged = false;
 
+#if OTHER_DOMAIN_VERSION
             var availableDestinations = columnDefinitionItems.Select(c => c.ColumnContentKind).ToHashSet();
+#endif
             var columnSelectionKeys = columnSelections.Keys.ToArray();
 
             // DataView.Table.Columns.Count - 2 is the highest index kept. With 5 table columns,
@@ -50,10 +52,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 if (lastSelectionIndex == null || selectedColumnIndex <= lastSelectionIndex)
                 {
                     var selectedDestination = columnSelections[selectedColumnIndex];
+#if OTHER_DOMAIN_VERSION
                     if (availableDestinations.Contains(selectedDestination))
                     {
                         continue;
                     }
+#endif
 
                     var replacedByBuddy = false;
                     foreach (var columnPair in ColumnContentPairs.Value)
@@ -65,15 +69,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
                         // Pairs with no offered member cannot supply a replacement, so the search
                         // goes on. If every pair fails, the selection is removed below.
+#if OTHER_DOMAIN_VERSION
                         if (!columnPair.Any(availableDestinations.Contains))
                         {
                             continue;
                         }
+#endif
 
                         // A selection whose kind is no longer offered moves to the first offered
                         // kind of its pair, keeping the column assigned instead of clearing it.
+#if OTHER_DOMAIN_VERSION
                         var missingBuddyColumnKind = columnPair.First(availableDestinations.Contains);
+#endif
+#if OTHER_DOMAIN_VERSION
                         columnSelections[selectedColumnIndex] = missingBuddyColumnKind;
+#endif
 
                         replacedByBuddy = true;
                         selectionChanged = true;
@@ -97,7 +107,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             {
                 // Raised only when a selection was replaced or removed, so listeners are not
                 // notified for a pass that changed nothing.
+#if OTHER_DOMAIN_VERSION
                 chl?.Invoke(this, EventArgs.Empty);
+#endif
             }
         }
 
@@ -123,7 +135,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             {
                 // A kind already chosen for one column is disabled, so it cannot be picked for a
                 // second column.
+#if OTHER_DOMAIN_VERSION
                 columnDefinitionItem.IsEnabled = !selectedDestinations.Contains(columnDefinitionItem.ColumnContentKind);
+#endif
             }
         }
 
@@ -136,6 +150,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             }
             switch (coordinateSystemKind)
             {
+#if OTHER_DOMAIN_VERSION
                 case CoordinateSystemKind.Projected:
                     // In projected srs mode, there must be at least either a latitude or a longitude.
                     if (!columnSelections.Values.Contains(ColumnContentKind.Latitude) && !columnSelections.Values.Contains(ColumnContentKind.LeastEasting))
@@ -143,6 +158,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                         return Properties.Resources.FieldFile_ColumnSelection_Error_LackOfLatitudeOrLongitude;
                     }
                     break;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case CoordinateSystemKind.Geocentric:
                     // In geocentric mode, there must be latitude, longitude and height columns.
                     if (!columnSelections.Values.Contains(ColumnContentKind.Latitude))
@@ -158,6 +175,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                         return Properties.Resources.FieldFile_ColumnSelection_Error_LackOfHeight;
                     }
                     break;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case CoordinateSystemKind.Geodetic:
                     // In geodetic mode, there must be at least either a latitude or a longitude, and a height.
                     if (!columnSelections.Values.Contains(ColumnContentKind.Latitude) && !columnSelections.Values.Contains(ColumnContentKind.LeastEasting))
@@ -169,6 +188,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                         return Properties.Resources.FieldFile_ColumnSelection_Error_LackOfHeight;
                     }
                     break;
+#endif
                 default:
                     // Any coordinate system kind not handled above is rejected instead of being
                     // treated as valid.
@@ -184,16 +204,20 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             {
                 return string.Empty;
             }
+#if OTHER_DOMAIN_VERSION
             if (coordinateSystemKind != CoordinateSystemKind.Geocentric)
             {
                 return string.Empty;
             }
+#endif
             // Reference comparison against the shared "none" entry. Only geocentric ASCII input
             // requires a real ellipsoid.
+#if OTHER_DOMAIN_VERSION
             if (selectedEllipsoid == chx)
             {
                 return Properties.Resources.RTH_ErrorTx_NoEllipsoidSelected;
             }
+#endif
             return string.Empty;
         }
 
@@ -209,7 +233,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             // recognised by reference comparison, never by its values.
             noEllipsoid.SemiMajorAxis = Ellipsoid.WGS84Ellipsoid.SemiMajorAxis;
             noEllipsoid.Flattening = Ellipsoid.WGS84Ellipsoid.Flattening;
+#if OTHER_DOMAIN_VERSION
             chx = noEllipsoid;
+#endif
         }
 
         /// <summary>
@@ -220,6 +246,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             BusyTicket busyTicket = null;
             try
             {
+#if OTHER_DOMAIN_VERSION
                 busyTicket = UserDialogService.StartNotification(
                     CoordinateSystemManagerService,
                     this,
@@ -227,6 +254,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     string.Empty,
                     PrintProgressKind.Indeterminate,
                     CancellationToken.None);
+#endif
 
                 // Every early return still reaches the finally block, which ends the busy
                 // notification. In those cases no file is written and nothing is imported.
@@ -259,13 +287,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     ApplyOnLocalSide = applyOnLocalSide,
                     Description = description,
                     Ellipsoid = selectedEllipsoid == chx ? null : selectedEllipsoid,
+#if OTHER_DOMAIN_VERSION
                     Interpolator = interpolationKind,
                     LowerRight = new Vector2D(lowerRightX, lowerRightY),
                     UpperLeft = new Vector2D(upperLeftX, upperLeftY),
+#endif
                     SpacingEastWest = SpacingEastWest,
                     SpacingNorthSouth = SpacingNorthSouth,
+#if OTHER_DOMAIN_VERSION
                     System = SystemKind,
                     TargetFileName = TargetFileName
+#endif
                 };
 
                 var converter = new GeoidFieldFileConverter();
@@ -276,7 +308,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 // Import runs only when the converter actually produced the target file.
                 if (File.Exists(TargetFileName))
                 {
+#if OTHER_DOMAIN_VERSION
                     GeoidModelImporter.Import(TargetFileName, coordinateSystemManagerContext.GeoidModels);
+#endif
                 }
             }
             finally
@@ -293,7 +327,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         /// </summary>
         private void CreateCallback(Task t)
         {
-            this.CloseScreen();
+            this.CloseScreen(null);
         }
 
         /// <summary>
@@ -302,7 +336,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         /// </summary>
         private Task CreateAsync(Task _)
         {
+#if OTHER_DOMAIN_VERSION
             return RefreshDataView();
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         private string GetTargetFilePathErrorMessage()

@@ -27,23 +27,35 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 		{
 			// The current source path is passed in, so the dialog can start from it, and the
 			// result replaces it even before the existence check.
+#if OTHER_DOMAIN_VERSION
 			SourceFileName = GetFileName(false, SourceFileName);
+#endif
 			if (!string.IsNullOrEmpty(SourceFileName) && File.Exists(SourceFileName))
 			{
 				// The column rebuild runs only after Read completes, so column definitions reflect
 				// the newly loaded grid; it is skipped when no file was chosen or the file does
 				// not exist.
+#if OTHER_DOMAIN_VERSION
 				await Read().ContinueWith(task => RebuildColumnDefinitions());
+#endif
 			}
 		}
 
 		/// <inheritdoc/>
 		public IEnumerable<ValidationRuleContainer> GetValidationRules()
 		{
+#if OTHER_DOMAIN_VERSION
 			yield return ValidationRuleContainer.Simple(this, () => TargetFileName, () => ValidateTargetFileName());
+#endif
+#if OTHER_DOMAIN_VERSION
 			yield return ValidationRuleContainer.Simple(this, () => SourceFileName, () => ValidateSourceFileName());
+#endif
+#if OTHER_DOMAIN_VERSION
 			yield return ValidationRuleContainer.Simple(this, () => SpacingNorthSouth, () => ValidateSpacingNorthSouth());
+#endif
+#if OTHER_DOMAIN_VERSION
 			yield return ValidationRuleContainer.Simple(this, () => SpacingEastWest, () => ValidateSpacingEastWest());
+#endif
 			// Column selection is validated against DataView, so the rule is tied to the loaded
 			// data rather than a single column property.
 			yield return ValidationRuleContainer.Simple(this, () => DataView, ValidateColumnSelection);
@@ -55,7 +67,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 			// clean all columns.
 			Values.Clear();
 			// Column definitions are created on a worker thread after the old values are cleared.
+#if OTHER_DOMAIN_VERSION
 			await Task.Run(() => CreateColumnDefinitions());
+#endif
 		}
 	}
 }

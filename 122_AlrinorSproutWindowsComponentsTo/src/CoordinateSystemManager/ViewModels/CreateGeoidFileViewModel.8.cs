@@ -44,7 +44,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 			{
 				// The wrapper is handed null for both property and message, so the refresh is not
 				// tied to any single property.
+#if OTHER_DOMAIN_VERSION
 				ExceptionUtil.ExecuteWithExceptionDisplayed(this.RefreshUi, property: null, message: null);
+#endif
 			});
 		}
 

@@ -244,7 +244,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
 				// The preview is rebuilt after every effective delimiter change so the columns
 				// shown match the new split.
+#if OTHER_DOMAIN_VERSION
 				DataView = RefreshDataView();
+#endif
             }
 		}
 

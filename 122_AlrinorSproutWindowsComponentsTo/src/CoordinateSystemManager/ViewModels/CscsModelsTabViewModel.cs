@@ -163,13 +163,20 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         {
             // The node starts with the representation and usage icon as they stand in the current
             // perspective. Reload keeps both up to date afterwards.
+#if OTHER_DOMAIN_VERSION
             var cscsModelVM =
                 new CscsModelGridViewModel(DomainItemViewModelContext.Empty, cscsModel, cscsModel.Representation(this.CoordinateSystemManagerContext.Perspective))
                 {
                     ImageKey = GetUsageImageKey(cscsModel, this.CoordinateSystemManagerContext.Perspective.QueryCache)
                 };
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return new NodeViewModel<CscsModelGridViewModel>(cscsModelVM);
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
     }
 }

@@ -15,6 +15,7 @@ using Alrinor.Sprout.Windows.UserControls;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
 using NLog;
+using Ellipsoid = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewModels
 {
@@ -24,9 +25,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
         internal EllipsoidsTabViewModel(CoordinateSystemManagerContext coordinateSystemManagerContext) : base(coordinateSystemManagerContext)
         {
+#if OTHER_DOMAIN_VERSION
             ellipsoidsNode = new NodeViewModel<IBaseViewModel>(
                 new BaseViewModel(Properties.Resources.CsysManager_Inspector_EllipsoidsTab_Title),
                 EllipsoidManager.Instance.NamedTemplate);
+#endif
             NavigationTreeItems.Add(ellipsoidsNode);
         }
 
@@ -138,12 +141,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         /// </summary>
         private NodeViewModel<EllipsoidGridViewModel> CreateNodeViewModel(IEllipsoid ellipsoid)
         {
+#if OTHER_DOMAIN_VERSION
             return new NodeViewModel<EllipsoidGridViewModel>(
                 new EllipsoidGridViewModel(DomainItemViewModelContext.Empty, ellipsoid,
                     ellipsoid.Representation((IPerspective) CoordinateSystemManagerContext.Perspective))
                 {
                     ImageKey = GetUsageImageKey(ellipsoid, CoordinateSystemManagerContext.Perspective.QueryCache)
                 });
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
     }
 }

@@ -80,24 +80,32 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
       // DisplayName and the Name property both go through it.
       this.geoidFieldFileViewModel = new GeoidFieldFileViewModel();
       // Starts clean so the header shows no "*" until something changes the field file.
+#if OTHER_DOMAIN_VERSION
       this.GeoidFieldFileViewModel.IsDirty = false;
+#endif
 
       // A transformation set view model is built here only to read the kind and geoid usage of the
       // set for the flag below.
+#if OTHER_DOMAIN_VERSION
       var transformationSetViewModel = new TransformationSetViewModel(transformationSet);
+#endif
 
       // The geoid flag is set only when the set maps local to global coordinates and also uses a
       // geoid model; any other kind leaves it false.
+#if OTHER_DOMAIN_VERSION
       this.GeoidFieldFileViewModel.IsGeoid = 
         (transformationSetViewModel.Kind == TransformationSetKind.LocalToGlobal && 
         transformationSetViewModel.UsesGeoidModel);
+#endif
 
       // The field file name starts as the name of the transformation set and is replaced once the
       // user picks a file.
       this.GeoidFieldFileViewModel.Name = transformationSet.Name;
 
+#if OTHER_DOMAIN_VERSION
       if (this.GeoidFieldFileViewModel.IsGeoid)
         this.GeoidFieldFileViewModel.IsGeoid = true;
+#endif
     }
     #endregion
 
@@ -124,6 +132,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         // Builds the header with geoid flag G and unsaved marker *, e.g. "Title(G, *)" when both
         // are set, "Title(G)" for geoid only, "Title(*)" for unsaved only, and the bare title when
         // neither is set.
+#if OTHER_DOMAIN_VERSION
         return
           String.Concat(
             Properties.Resources.CoordinateSystemManagerWindow_GeoidFieldFileManagerTabHeader_Title,
@@ -132,6 +141,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             (this.GeoidFieldFileViewModel.IsGeoid) && (!this.GeoidFieldFileViewModel.IsDirty) ? "G" : String.Empty,
             (this.GeoidFieldFileViewModel.IsDirty) ? "*" : String.Empty,
             ((this.GeoidFieldFileViewModel.IsGeoid) || (this.GeoidFieldFileViewModel.IsDirty)) ? ")" : String.Empty);
+#endif
+#if !OTHER_DOMAIN_VERSION
+          return default;
+#endif
       }
     }
     #endregion
@@ -265,7 +278,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         string result = null;
         // The check runs for its effect only; the indexer always returns null, so no column ever
         // reports an error through this path.
+#if OTHER_DOMAIN_VERSION
         this.IsViewValid(columnName);
+#endif
         return result;
       }
     }
@@ -281,7 +296,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
       // The page is marked finished before the close request, so close handling sees the finished
       // state.
       this.PageFinished = true;
+#if OTHER_DOMAIN_VERSION
       this.RequestClose();
+#endif
     }
 
     /// <summary>
@@ -293,7 +310,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
       // Accepting follows the same order as cancelling: mark finished, then ask to close.
       this.PageFinished = true;
 
+#if OTHER_DOMAIN_VERSION
       this.RequestClose();
+#endif
     }
 
     /// <summary>
@@ -303,6 +322,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
     {
       // Only one file can be picked, and the filter and default extension both use the geoid model
       // file extension; the dialog context repeats the current field file name.
+#if OTHER_DOMAIN_VERSION
       var openFileDialogViewModel = new OpenInputFileDialogViewModel()
       {
         AllowMultiSelect = false,
@@ -312,9 +332,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         Prompt = Properties.Resources.CoordinateSystemManagerWindow_GeoidFieldFileManagerWindow_PromptForFieldFile,
         Title = Properties.Resources.CoordinateSystemManagerWindow_GeoidFieldFileManagerWindow_GetFieldFile_Title
       };
+#endif
 
       // The handler runs only when the user opens a file, so cancelling the dialog leaves the path
       // and name as they were.
+#if OTHER_DOMAIN_VERSION
       openFileDialogViewModel.Open += new EventHandler((sender, args) =>
       {
         // Record the file the user chose:
@@ -323,8 +345,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         // changes.
         this.GeoidFieldFileViewModel.Name = openFileDialogViewModel.SelectedFileName;
       });
+#endif
 
+#if OTHER_DOMAIN_VERSION
       this.OpenFileDialog(openFileDialogViewModel);
+#endif
     }
     #endregion
     #endregion

@@ -28,10 +28,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             : base(coordinateSystemManagerContext)
         {
             // The single root node; every geoid model node is added under it.
+#if OTHER_DOMAIN_VERSION
             geoidModelsNode = new NodeViewModel<IBaseViewModel>(
                 new BaseViewModel(Properties.Resources.CsysManager_Inspector_GeoidModelsTab_Title),
                 IconKeys.Measurup
                 );
+#endif
             NavigationTreeItems.Add(geoidModelsNode);
         }
 
@@ -160,8 +162,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         {
             // The icon is set when the node is built, so a new node shows its usage at once
             // without waiting for a modification.
+#if OTHER_DOMAIN_VERSION
             return new NodeViewModel<GeoidModelGridViewModel>(new GeoidModelGridViewModel(DomainItemViewModelContext.Empty, geoidModel, ((IMetadataProvider)geoidModel).Representation(CoordinateSystemManagerContext.Perspective))
                 { ImageKey = GetUsageImageKey(geoidModel, CoordinateSystemManagerContext.Perspective.QueryCache) });
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         #endregion Methods

@@ -202,8 +202,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 else if (transformation.TransformationParam is IAffine2D)
                 {
+#if OTHER_DOMAIN_VERSION
                     affine2DNode.Children.Add(new NodeViewModel<TransformationAffine2DGridViewModel>(
                         new TransformationAffine2DGridViewModel(DomainItemViewModelContext.Empty, transformation, representation) { ImageKey = imageKey }));
+#endif
                 }
                 else if (transformation.TransformationParam is IAffineCollocation3D)
                 {

@@ -28,6 +28,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
     internal class GNSSManagerAddCalibrationViewModel : ActivityItemViewModel, IHandle<GlobalCatalogChangedEventArgs>,
         IHandle<ModelChangedEventArgs>
     {
+        public GNSSManagerAddCalibrationViewModel(GNSSManagerContext gnssManagerContext, GNSSManagerActivityToolViewModel conductor, string commandKey)
+            : base(gnssManagerContext, conductor, commandKey)
+        {
+        }
+
         #region Private Fields
 
         private readonly Dictionary<Dom.Gnss.AntennaCorrectionKind, HashSet<string>> gnssAntennaCalibrationSetNames =
@@ -242,16 +247,20 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             // Hiding the workbench pane raises PaneStateChanged, whose handler clears the
             // selection while this view model is active.
+#if OTHER_DOMAIN_VERSION
             DockPaneManager.Instance.SetPaneVisibility(
                 WellKnownPaneKeys.GNSSCategoryWorkbench, false, true);
+#endif
         }
 
         /// <inheritdoc />
         public override void Cancel()
         {
             base.Cancel();
+#if OTHER_DOMAIN_VERSION
             DockPaneManager.Instance.SetPaneVisibility(
                 WellKnownPaneKeys.GNSSCategoryWorkbench, false, true);
+#endif
         }
 
         /// <summary>
@@ -439,7 +448,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         protected override void OnDeactivate(bool close)
         {
             base.OnDeactivate(close);
+#if OTHER_DOMAIN_VERSION
             DockPaneManager.Instance.PaneStateChanged -= this.OnPaneStateChanged;
+#endif
         }
 
         #endregion
@@ -474,10 +485,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!string.Equals(paneArgs.PaneKey, WellKnownPaneKeys.GNSSCategoryWorkbench))
             {
                 return;
             }
+#endif
 
             // Only hiding the GNSS workbench clears the selection; showing it leaves the selection
             // untouched.

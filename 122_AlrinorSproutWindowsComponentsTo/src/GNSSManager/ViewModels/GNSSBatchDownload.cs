@@ -254,11 +254,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     this.importContext,
                     ProcessingTool.GrafDown,
                     gnssIntervals.ToArray());
+#if OTHER_DOMAIN_VERSION
                 var command = ApplicationCommand.Create(CommandStrings.SetGNSSMode, true);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (command.CanExecute(parameter))
                 {
                     command.Execute(parameter);
                 }
+#endif
             }
         }
 
@@ -293,7 +297,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             var parameter = new GNSSIntervalParameters(
                 this.importContext,
                 controlPointIntervals.Select(ObjectProvider<IGNSSInterval>.TryCreate).WhereNotNull());
+#if OTHER_DOMAIN_VERSION
             CommandProvider.Instance.ExecuteCommand(CommandStrings.FindMatchingMarksAndAssignControlPoints, parameter);
+#endif
         }
 
         private IDataImport GetImporter(string dataFileName)
@@ -483,7 +489,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
                         using (FileStream fileStream = new FileStream(outputFilePath, FileMode.Create))
                         {
+#if OTHER_DOMAIN_VERSION
                             extractor.ExtractFile(entry.Index, fileStream);
+#endif
                         }
 
                         Logger.Info("Completed extracting " + outputFilePath + " ...");
@@ -505,7 +513,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             {
                 try
                 {
+#if OTHER_DOMAIN_VERSION
                     SevenZip.Formats.FormatByFileName(filePath, false);
+#endif
                 }
                 catch (System.Collections.Generic.KeyNotFoundException)
                 {

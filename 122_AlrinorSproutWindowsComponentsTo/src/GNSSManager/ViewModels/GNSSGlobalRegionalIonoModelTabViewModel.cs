@@ -131,11 +131,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             return new NodeViewModel<GNSSGlobalRegionalIonoModelGridViewModel>(
                 new GNSSGlobalRegionalIonoModelGridViewModel(
                     (DomainItemViewModelContext)domainItemViewModelContext,
                     (IGNSSMessageGroup)gnssMessageGroup,
                     EntityRepresentation.Undefined));
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
     }
 }

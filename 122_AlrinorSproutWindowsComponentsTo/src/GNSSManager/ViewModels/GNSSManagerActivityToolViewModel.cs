@@ -56,7 +56,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             ActiveItem.Initialize(o);
             // The pane is shown after initialization, so opening a step always brings the panel
             // into view.
+#if OTHER_DOMAIN_VERSION
             DockPaneManagerProvider.Instance.SetPaneVisibility(GNSSManagerContext.DockActivityPaneNameID, true, true);
+#endif
         }
 
         /// <summary>

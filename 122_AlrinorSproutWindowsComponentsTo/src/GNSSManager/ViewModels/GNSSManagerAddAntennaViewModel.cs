@@ -39,6 +39,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
   using Alrinor.Sprout.ComponentModel.Validation;
   using Alrinor.Sprout.Windows.ViewModels;
   using ModuleNames = Alrinor.Sprout.Windows.Components.Tools.ModuleNames;
+  using Alrinor.Sprout.Dom.Extensions;
 
   internal class GNSSManagerAddAntennaViewModel : ActivityItemViewModel, IHandle<GlobalCatalogChangedEventArgs>, IHandle<ModelChangedEventArgs>
   {
@@ -116,7 +117,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
           this.NotifyOfPropertyChange(() => this.GNSSAntennaCalibrationAgency);
 
+#if OTHER_DOMAIN_VERSION
           this.NotifyOfErrorChange(() => this.GNSSAntennaCalibrationAgency);
+#endif
         }
       }
     }
@@ -133,7 +136,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
           this.gnssAntennaViewModel.IgsCode = value;
           this.NotifyOfPropertyChange(() => this.IGSCode);
 
+#if OTHER_DOMAIN_VERSION
           this.NotifyOfErrorChange(() => this.IGSCode);
+#endif
         }
       }
     }
@@ -166,7 +171,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
           this.NotifyOfPropertyChange(() => this.Radome);
           // Radome is part of the antenna identity, so the IGS code error state is re-evaluated
           // when it changes.
+#if OTHER_DOMAIN_VERSION
           this.NotifyOfErrorChange(() => this.IGSCode);
+#endif
         }
       }
     }
@@ -206,8 +213,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
           this.NotifyOfPropertyChange(() => this.GNSSAntennaCalibration);
           this.NotifyOfPropertyChange(() => this.GNSSAntennaCalibrationAgency);
 
+#if OTHER_DOMAIN_VERSION
           this.NotifyOfErrorChange(() => this.GNSSAntennaCalibrationAgency);
+#endif
+#if OTHER_DOMAIN_VERSION
           this.NotifyOfErrorChange(() => this.IGSCode);
+#endif
         }
       }
     }
@@ -312,7 +323,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
       this.DocumentContext.SelectionManager.SelectionChanged += this.OnSelectionChanged;
 
+#if OTHER_DOMAIN_VERSION
       this.GNSSManagerContext.SelectTab(typeof(GNSSManagerAntennasTabViewModel));
+#endif
 
       // A non-empty selection of object references opens the screen for adding a calibration to
       // the selected antenna; anything else starts creating a new antenna.
@@ -337,6 +350,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
       // touch antennas.
       if (this.DocumentContext is PredefinedDocumentContext)
       {
+#if OTHER_DOMAIN_VERSION
         if (string.Equals(message.GlobalCatalogId, GlobalCatalogExtensions.GetIdName()))
         {
           if (!message.Reload && !message.AnyChangesOfType<GNSSAntenna>())
@@ -346,6 +360,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
           this.ReloadCalibrationSets();
         }
+#endif
       }
     }
 
@@ -724,10 +739,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
       // The flyout is built once and afterwards retargeted to the current calibration.
       if (this.GNSSAntennaCalibrationFlyoutViewModel == null)
       {
+#if OTHER_DOMAIN_VERSION
         this.GNSSAntennaCalibrationFlyoutViewModel = new GNSSAntennaCalibrationFlyoutViewModel(this.gnssAntennaCalibrationViewModel, this.DocumentContext)
                                                         {
                                                           IsReadOnly = false
                                                         };
+#endif
 
         return;
       }
@@ -757,7 +774,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
       // Azimuth grid covers a full turn; the extra row for the closing azimuth is dropped only
       // when the interval is almost zero in radians. With the default 360 degree interval,
       // ceil(2pi/2pi) + 1 = 2 rows.
-      int azimuthCorrections = (int)Math.Ceiling(Math.PI * 2 / this.gnssAntennaCalibrationViewModel.AzimuthInterval) + ((MathPrecision.AlmostZero(this.gnssAntennaCalibrationViewModel.AzimuthInterval.ToAngle(AngularUnit.Radian))) ? 0 : 1);
+      int azimuthCorrections = (int)Math.Ceiling(Math.PI * 2 / this.gnssAntennaCalibrationViewModel.AzimuthInterval) + ((MathPrecision.AlmostZero(this.gnssAntennaCalibrationViewModel.AzimuthInterval.ToAngle(AngularUnit.Radians))) ? 0 : 1);
 
       // Grids already at the required size are kept so existing correction values are not
       // discarded.

@@ -313,9 +313,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             this.ReferenceStationViewModel.Commit();
 
             // Record the operation in the history
+#if OTHER_DOMAIN_VERSION
             this.GNSSManagerContext.PredefinedDocumentContext.Catalog.History.Do(Operation.Factory.NewCreateOperation(this.ReferenceStationViewModel.BoxedObject), this.OnOperationExecuted, OperationNotificationOptions.Executed);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             DockPaneManagerProvider.Instance.SetPaneVisibility(PaneNameConstants.GnssReferenceStationsPane, false, true);
+#endif
         }
 
         /// <summary>
@@ -325,7 +329,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             base.Cancel();
 
+#if OTHER_DOMAIN_VERSION
             DockPaneManagerProvider.Instance.SetPaneVisibility(PaneNameConstants.GnssReferenceStationsPane, false, true);
+#endif
         }
 
         /// <summary>
@@ -502,7 +508,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             this.SetDefaultReferenceStationViewModel();
 
             // initialize the flyout too
+#if OTHER_DOMAIN_VERSION
             this.GNSSReferenceStationEditUrlFlyoutViewModel.UrlExpression = string.IsNullOrWhiteSpace(this.ReferenceStationViewModel.DownloadUrl) ? GNSSReferenceStation_URLBasePathDefault : this.ReferenceStationViewModel.DownloadUrl;
+#endif
 
             // There is a passwordbox
             if (this.passwordBox != null)
@@ -538,7 +546,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             this.IsURLFlyoutOpen = ActivityItemViewModel.DeactivateFlyout(this.GNSSReferenceStationEditUrlFlyoutViewModel);
 
             // We only want to save the base url as a default for a newly created station
+#if OTHER_DOMAIN_VERSION
             this.GNSSReferenceStationEditUrlFlyoutViewModel.UrlExpression = string.IsNullOrWhiteSpace(this.ReferenceStationViewModel.DownloadUrl) ? GNSSReferenceStation_URLBasePathDefault : this.ReferenceStationViewModel.DownloadUrl;
+#endif
         }
 
         /// <summary>

@@ -286,7 +286,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
                 // 30 degrees in radians (π/6). Twelve steps give azimuths 0, 30, ... 330 degrees,
                 // so 360 is never added and the outline does not repeat its start point.
+#if OTHER_DOMAIN_VERSION
                 currentAngle += 30.0 / 180.0 * Math.PI;
+#endif
             }
 
             return elevationAzimuthValues;

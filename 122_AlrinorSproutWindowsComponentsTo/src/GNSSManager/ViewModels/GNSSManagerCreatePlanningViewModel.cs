@@ -38,6 +38,7 @@ using Alrinor.Sprout.Windows.Components.Tools.Properties;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
+using ISite = Alrinor.Sprout.Dom.Features.ISite;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 {
@@ -54,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         private List<CheckStateItem<IGNSSObstruction>> siteGNSSObstructions;
         private SiteViewModel siteViewModel;
         private DateTime almanacDateTime;
-        private GNSSPlanningViewModel gnssPlanningViewModel;
+        private Alrinor.Sprout.Dom.Windows.Gnss.GNSSPlanningViewModel gnssPlanningViewModel;
         private bool isAlmanacDateTimeAvailable;
         private readonly BindableCollection<SiteViewModel> secondarySitesViewModels;
         private readonly BindableCollection<SiteViewModel> sitesViewModels;
@@ -97,7 +98,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
         public IGNSSPlanningParameters GNSSPlanningParameters => this.GNSSPlanningViewModel?.Parameters;
 
-        public GNSSPlanningViewModel GNSSPlanningViewModel
+        public Alrinor.Sprout.Dom.Windows.Gnss.GNSSPlanningViewModel GNSSPlanningViewModel
         {
             get { return this.gnssPlanningViewModel; }
             private set
@@ -276,7 +277,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             // The epoch is stored as GPS time, and the duration is taken from the two picked
             // times.
+#if OTHER_DOMAIN_VERSION
             this.GNSSPlanningViewModel.Parameters.Epoch = this.GNSSPlanningViewModel.StartTime.DateTimeToGPSTime();
+#endif
             this.GNSSPlanningViewModel.Parameters.Duration =
                 this.GNSSPlanningViewModel.EndTime - this.GNSSPlanningViewModel.StartTime;
 
@@ -558,29 +561,37 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             {
                 // The import entry is a pseudo-source with no almanacs of its own. Returning empty
                 // here makes Apply show the no-almanac validation errors.
-                if (this.GNSSPlanningViewModel.SelectedDataSource == GNSSPlanningViewModel.ImportDataSource)
+                if (this.GNSSPlanningViewModel.SelectedDataSource == Alrinor.Sprout.Dom.Windows.Gnss.GNSSPlanningViewModel.ImportDataSource)
                     return Enumerable.Empty<IGNSSMessageGroup>();
 
                 // A concrete data source is served from the query cache, with no download and no
                 // date-window filtering.
-                if (this.GNSSPlanningViewModel.SelectedDataSource != GNSSPlanningViewModel.DefaultDataSource)
+                if (this.GNSSPlanningViewModel.SelectedDataSource != Alrinor.Sprout.Dom.Windows.Gnss.GNSSPlanningViewModel.DefaultDataSource)
                     return this.DocumentContext.QueryCache.DataSourceToGNSSAlmanacMessageGroups[
                         this.GNSSPlanningViewModel.SelectedDataSource];
 
                 var startTime = this.GNSSPlanningViewModel.Parameters.Epoch;
+#if OTHER_DOMAIN_VERSION
                 var today = DateTime.Today.DateTimeToGPSTime();
+#endif
+#if OTHER_DOMAIN_VERSION
                 var offsetFromToday = startTime - today;
+#endif
                 var duration = this.GNSSPlanningViewModel.Parameters.Duration;
                 const double maxAlmanacValidityInDays = 1;
 
                 // A start 1 to 30 days ahead is pulled back to today and the duration grows by the
                 // same offset, so the end of the query window stays put. Example: start today+5
                 // days, duration 1 day, becomes start today, duration 6 days.
+#if OTHER_DOMAIN_VERSION
                 if (offsetFromToday.Days > 0 && offsetFromToday.Days <= 30)
                 {
+#if OTHER_DOMAIN_VERSION
                     startTime = today;
+#endif
                     duration = duration + offsetFromToday;
                 }
+#endif
 
                 // The query window is padded by one day of almanac validity on each side.
                 // Continuing the example, the fetch covers today−1 day for 7 days.
@@ -644,12 +655,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             using (var hierarchy = new BindableCollectionAppender<IDataSource>(this.GNSSPlanningViewModel.DataSources))
             {
                 hierarchy.Clear();
-                hierarchy.Add(GNSSPlanningViewModel.DefaultDataSource);
+                hierarchy.Add(Alrinor.Sprout.Dom.Windows.Gnss.GNSSPlanningViewModel.DefaultDataSource);
 
                 foreach (var ds in this.DocumentContext.QueryCache.DataSourceToGNSSAlmanacMessageGroups.Keys.OrderBy(d => d.Name, NaturalStringComparer.DefaultInstance))
                     hierarchy.Add(ds);
 
-                hierarchy.Add(GNSSPlanningViewModel.ImportDataSource);
+                hierarchy.Add(Alrinor.Sprout.Dom.Windows.Gnss.GNSSPlanningViewModel.ImportDataSource);
             }
 
             if (selectFirstDataSource)
@@ -668,12 +679,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             var almanacDateTime = DateTime.MinValue;
             var planningDataSource =
-                this.GNSSPlanningViewModel.SelectedDataSource != GNSSPlanningViewModel.ImportDataSource
-                && this.GNSSPlanningViewModel.SelectedDataSource != GNSSPlanningViewModel.DefaultDataSource
+                this.GNSSPlanningViewModel.SelectedDataSource != Alrinor.Sprout.Dom.Windows.Gnss.GNSSPlanningViewModel.ImportDataSource
+                && this.GNSSPlanningViewModel.SelectedDataSource != Alrinor.Sprout.Dom.Windows.Gnss.GNSSPlanningViewModel.DefaultDataSource
                 && this.GNSSPlanningViewModel.SelectedDataSource != null;
 
             // Selecting the import entry starts an almanac import straight away.
-            if (this.GNSSPlanningViewModel.SelectedDataSource == GNSSPlanningViewModel.ImportDataSource)
+            if (this.GNSSPlanningViewModel.SelectedDataSource == Alrinor.Sprout.Dom.Windows.Gnss.GNSSPlanningViewModel.ImportDataSource)
                 GNSSDataManager.ImportGNSSAlmanac(this.DocumentContext.Perspective);
 
             if (planningDataSource)
@@ -764,7 +775,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 Name = DateTimeFormatter.Default.ToString(DateTime.Now)
             };
 
+#if OTHER_DOMAIN_VERSION
             this.GNSSPlanningViewModel = (GNSSPlanningViewModel) SproutDomainViewModel.Box(gnssPlanning);
+#endif
             // Unset times default to the span from yesterday to today.
             if (this.GNSSPlanningViewModel.StartTime == DateTime.MinValue)
                 this.GNSSPlanningViewModel.StartTime = DateTime.Today.AddDays(-1);

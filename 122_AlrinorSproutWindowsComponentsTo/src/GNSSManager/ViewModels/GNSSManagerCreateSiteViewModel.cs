@@ -98,7 +98,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             ((IPersistenceCatalog)DocumentContext.Catalog).History.Do(Operation.Factory.NewCreateOperation(SiteViewModel.BoxedObject as IEntity), OnOperationFinalized, OperationNotificationOptions.Finalized);
 
+#if OTHER_DOMAIN_VERSION
             ((IDockPaneManager)DockPaneManagerProvider.Instance).SetPaneVisibility(ViewModelDockProviderNames.GNSSManager_PaneName, false, true);
+#endif
         }
 
         /// <inheritdoc/>
@@ -120,7 +122,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             SetDefaultSiteViewModel();
 
+#if OTHER_DOMAIN_VERSION
             ((IDockPaneManager)DockPaneManagerProvider.Instance).SetPaneVisibility(ViewModelDockProviderNames.GNSSManager_PaneName, false, true);
+#endif
         }
 
         /// <inheritdoc/>
@@ -245,8 +249,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             {
                 ((IEventAggregator)GNSSManagerContext.EventAggregator).Publish(new SiteCreatingEventArgs(SiteViewModel, SiteViewModel.WGS84EllipsoidalPosition, false));
             }
-            else if (string.Equals(e.PropertyName, nameof(SiteViewModel.Location))
-                || string.Equals(e.PropertyName, nameof(SiteViewModel.Point))
+            else if (string.Equals(e.PropertyName, "Location")
+                || string.Equals(e.PropertyName, "Point")
                 || string.Equals(e.PropertyName, nameof(SiteViewModel.WGS84CartesianPosition)))
             {
                 Position position = new Position(SiteViewModel.WGS84CartesianPosition);

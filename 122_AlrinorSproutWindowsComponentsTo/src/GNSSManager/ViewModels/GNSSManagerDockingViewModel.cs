@@ -59,15 +59,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             base.OnActivate();
 
+#if OTHER_DOMAIN_VERSION
             ((IWindowPersistence)Assembly.WindowPersistence).LoadDockingLayout(WindowPersistenceIds.GlobalNavSatDockingPanes);
+#endif
         }
 
         protected override void OnDeactivate(bool close)
         {
             // The property grid is hidden silently before the layout is saved, so it is stored as
             // hidden and does not reappear when another screen restores the layout.
+#if OTHER_DOMAIN_VERSION
             DockPaneManagerProvider.Instance.SetSilentPaneVisibility(PaneIds.PropertyGrid, false);
+#endif
+#if OTHER_DOMAIN_VERSION
             ((IWindowPersistence)Assembly.WindowPersistence).SaveDockingLayout(WindowPersistenceIds.GlobalNavSatDockingPanes);
+#endif
 
             // Base deactivation runs last, after the layout is saved, so the panes are still
             // conducted while their state is captured.

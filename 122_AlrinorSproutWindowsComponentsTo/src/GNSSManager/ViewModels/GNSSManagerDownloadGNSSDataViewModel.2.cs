@@ -40,7 +40,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 			this.CanDownloadVirtualRinex = this.CanDownloadSmartNetVirtualRinex || this.CanDownloadSmartNetOnPremiseVirtualRinex;
 			// Virtual RINEX download is preselected whenever either provider allows it.
 			this.DownloadVirtualRinex = this.CanDownloadVirtualRinex;
+#if OTHER_DOMAIN_VERSION
 			this.DownloadNavigationFile = CanDownloadNavigationFile(this.gnssManagerContext.Device, Constants.GNSSLEICAGEOOFFICE_ID);
+#endif
 			// MinValue means the time has not been set yet. Only then is the default applied, the
 			// last 24 hours, so a range the user chose survives reactivation.
 			if (StartTime == DateTime.MinValue)
@@ -51,7 +53,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 			{
 				this.EndTime = DateTime.Now;
 			}
+#if OTHER_DOMAIN_VERSION
 			((IDockPaneManager)GnssManagerPanelViewModelBootstrap.GetDockPaneManager(this)).PaneStateChanged += this.OnPaneStateChanged;
+#endif
 			this.virtualReferenceStationNameBase = Resources.GNSSTOOLS_VIRTUAL_REFERENCE_STATION;
 			// The name is regenerated on each activation so it stays unique against setups added
 			// in the meantime.
@@ -66,7 +70,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
 		protected override void OnDeactivate(bool close)
 		{
+#if OTHER_DOMAIN_VERSION
 			((IDockPaneManager)GnssManagerPanelViewModelBootstrap.GetDockPaneManager(this)).PaneStateChanged -= this.OnPaneStateChanged;
+#endif
 			// Pending downloads are cancelled before the base deactivation runs.
 			this.CancelPendingDownloads();
 			base.OnDeactivate(close);
@@ -101,11 +107,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 		{
 			// A saved location is used only if the folder still exists. Otherwise the system
 			// Downloads folder is used.
+#if OTHER_DOMAIN_VERSION
 			string downloadFolder = Settings.Default["CorsFilesSaveLocation"] as string;
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (!string.IsNullOrEmpty(downloadFolder) && Directory.Exists(downloadFolder))
 			{
 				return downloadFolder;
 			}
+#endif
 
 			string downloadPath;
 			try
@@ -147,7 +157,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
 			// Reset the tree nodes and the downloading flag only after cancelling, so the UI does
 			// not show items as idle while their tasks are still running.
+#if OTHER_DOMAIN_VERSION
 			WalkTree(this.NodeViewModel.Children, ResetTreeNode);
+#endif
 			IsDownloading = false;
 			activeDownloads.Clear();
 		}
@@ -164,6 +176,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 			var allItems = new List<DownloadItemBaseViewModel>();
 			foreach (var station in stations)
 			{
+#if OTHER_DOMAIN_VERSION
 				if (downloadOptions.DownloadRinexObservationFiles)
 				{
 					var url = station?.DownloadUrl;
@@ -174,19 +187,31 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 						allItems.Add(baseDownloadItem);
 					}
 				}
+#endif
 
 				if (DownloadNavigationFile)
 				{
+#if OTHER_DOMAIN_VERSION
 					var downloadUrl = station.DownloadUrlNTripNavigationFile;
+#endif
+#if OTHER_DOMAIN_VERSION
 					var urls = GetUrls(downloadUrl, gpsStartTime, duration);
+#endif
+#if OTHER_DOMAIN_VERSION
 					foreach (var url in urls)
 					{
+#if OTHER_DOMAIN_VERSION
 						var navigationDownloadItem = new DownloadItemBaseViewModel(url, null, gpsStartTime, station.StationId);
+#endif
+#if OTHER_DOMAIN_VERSION
 						allItems.Add(navigationDownloadItem);
+#endif
 					}
+#endif
 				}
 			}
 
+#if OTHER_DOMAIN_VERSION
 			if (IsSmartNetGnssDataProvider(downloadOptions.GnssDataProviderId))
 			{
 				var username = string.Empty;
@@ -244,37 +269,54 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 					}
 				}
 			}
+#endif
 
 			return allItems;
 		}
 
 		private string GetDownloadPathInProject()
 		{
+#if OTHER_DOMAIN_VERSION
 			var projectFolder = this.DocumentContext.Storage.StoragePath as string;
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			if (string.IsNullOrEmpty(projectFolder))
 			{
 				return GetWindowsDefaultDownloadPath();
 			}
+#endif
 
 			// The first subfolder of the project whose name ends in "-data" receives the files.
 			// Without one, the default download path is used.
+#if OTHER_DOMAIN_VERSION
 			var directoryInfo = new DirectoryInfo(projectFolder).EnumerateDirectories().FirstOrDefault(di => di.Name.EndsWith("-data"));
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (directoryInfo == null)
 			{
 				return (string)GetWindowsDefaultDownloadPath();
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			if (!directoryInfo.Exists)
 			{
 				directoryInfo.Create();
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			return directoryInfo.FullName;
+#endif
+#if !OTHER_DOMAIN_VERSION
+			return default;
+#endif
 		}
 
 		private string GetNewVirtualReferenceStationName(string baseVrsStationName)
 		{
+#if OTHER_DOMAIN_VERSION
 			if (gnssManagerContext.Project is ProjectPerspective)
 			{
 				var instrumentSetupIds = gnssManagerContext.DataCache.GNSSInstrumentSetups.Where(x => x.SetupKind == GNSSInstrumentSetupKind.VirtualReferenceStation)
@@ -284,6 +326,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 				// reference station setup description.
 				return NumberedNameBuilder.GetThisOrNextName(baseVrsStationName, instrumentSetupIds);
 			}
+#endif
 
 			return baseVrsStationName;
 		}
@@ -303,7 +346,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 				var end = dateTime.Add(duration);
 				// Start one second past the aligned boundary so the time parsed into each address
 				// falls inside its 15-minute slice rather than on its edge.
+#if OTHER_DOMAIN_VERSION
 				dateTime = dateTime.AlignToQuarter().AddSeconds(1);
+#endif
 				var urlStartTime = new GPSTime(dateTime);
 				var gnssReferenceStationUrlParser = new GNSSReferenceStationUrlParser();
 				// Walks the window in 15-minute steps. A 1-hour duration gives four slices, and
@@ -334,31 +379,54 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
 			// Built with an empty name and an open start, then initialised asynchronously before
 			// it is handed back.
+#if OTHER_DOMAIN_VERSION
 			var gnssSmartNetVirtualRinexBatchViewModel = new GnssSmartNetVirtualRinexBatchViewModel("", System.DateTime.MinValue, DateTime.Now, gnssDataProvider);
+#endif
+#if OTHER_DOMAIN_VERSION
 			await gnssSmartNetVirtualRinexBatchViewModel.InitializeAsync();
+#endif
+#if OTHER_DOMAIN_VERSION
 			return gnssSmartNetVirtualRinexBatchViewModel;
+#endif
+#if !OTHER_DOMAIN_VERSION
+			return default;
+#endif
 		}
 
 		private void InitDownloadPositionSiteViewModel(IPosition position)
 		{
+#if OTHER_DOMAIN_VERSION
 			gnssVRSDownloadPositionSiteViewModel = new SiteViewModel(this, this.DocumentContext.Perspective);
+#endif
 			if (gnssVRSDownloadPositionSiteViewModel != null)
 			{
 				gnssVRSDownloadPositionSiteViewModel.PropertyChanged += OnGnssvrsDownloadPositionSiteViewModelPropertyChanged;
 			}
 
+#if OTHER_DOMAIN_VERSION
 			gnssVRSDownloadPositionSiteViewModel.PositionViewModel =
 				gnssVRSDownloadPositionSiteViewModel.PositionViewModels.FirstOrDefault(m => m is PositionViewModel) as PositionViewModel;
+#endif
 
 			var model = new Site();
+#if OTHER_DOMAIN_VERSION
 			model.ProjectId = this.DocumentContext.Perspective.ProjectId;
+#endif
 			// The entered position is stored as Cartesian X, Y, Z.
+#if OTHER_DOMAIN_VERSION
 			model.Position = new Position(AlrinorReferenceSystem.Cartesian, position.X, position.Y, position.Z, DimensionKind.Cube);
+#endif
 			model.Purpose = Resources.GNSSTOOLS_GNSS_PANEL;
 			model.DataSource = DataSource.UserEntered;
+#if OTHER_DOMAIN_VERSION
 			model.State = State.Emphasised;
+#endif
+#if OTHER_DOMAIN_VERSION
 			model.DisplayName = AlrinorReferenceSystem.Cartesian.DisplayName;
+#endif
+#if OTHER_DOMAIN_VERSION
 			gnssVRSDownloadPositionSiteViewModel.Model = model;
+#endif
 		}
 
 		private void OnGnssvrsDownloadPositionSiteViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -369,43 +437,53 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 			{
 				return;
 			}
+#if OTHER_DOMAIN_VERSION
 			var position = new Position(gnssVRSDownloadPositionSiteViewModel.ModelPosition);
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (position != null)
 			{
 				// A copy is published so that receivers do not share the instance built here.
 				this.GNSSManagerContext.EventAggregator.Publish(new GNSSVRSDownloadPositionEventArgs(new Position(position)));
 			}
+#endif
 		}
 
 		private void OnPaneStateChanged(object sender, EventArgs e)
 		{
 			var paneStateChangedEventArgs = e as PaneStateChangedEventArgs;
+#if OTHER_DOMAIN_VERSION
 			if (paneStateChangedEventArgs == null ||
 				!string.Equals(paneStateChangedEventArgs.PaneKey, Constants.DOWNLOADGNSS_PANE_ID) ||
 				paneStateChangedEventArgs.IsActive)
 			{
 				return;
 			}
+#endif
 		}
 
 		private void OpenLink(object obj)
 		{
 			var baseDownloadItem = obj as DownloadItemBaseViewModel;
+#if OTHER_DOMAIN_VERSION
 			if (baseDownloadItem != null && baseDownloadItem.DownloadTaskResult != null)
 			{
 				// DownloadTaskResult must be an absolute URI. A relative value makes the Uri
 				// constructor throw.
 				Process.Start(new ProcessStartInfo(new Uri(baseDownloadItem.DownloadTaskResult, UriKind.Absolute).AbsoluteUri));
 			}
+#endif
 		}
 
 		private void RefreshVirtualReferenceStationName()
 		{
+#if OTHER_DOMAIN_VERSION
 			if (gnssManagerContext.Project is ProjectPerspective)
 			{
 			    this.virtualReferenceStationName = GetNewVirtualReferenceStationName(virtualReferenceStationNameBase);
 			    this.NotifyOfPropertyChange("RefreshVirtualReferenceStationName");
 			}
+#endif
 		}
 	}
 }

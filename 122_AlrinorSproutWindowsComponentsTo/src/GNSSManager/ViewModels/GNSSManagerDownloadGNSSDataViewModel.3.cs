@@ -29,13 +29,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
     {
         public async void Download(object parameters)
         {
+#if OTHER_DOMAIN_VERSION
             ValidateParameters();
+#endif
             if (ValidationContext.HasAnyErrors)
             {
                 return;
             }
             ((NodeViewModelList)NodeViewModel.Children).Clear(true, false);
+#if OTHER_DOMAIN_VERSION
             base.IsDownloading = false;
+#endif
             List<GNSSReferenceStation> stations = ((ISelectionManager)base.DocumentContext.SelectionManager).SelectedEntities.OfType<GNSSReferenceStation>().ToList();
             GPSTime startTime = new GPSTime(StartTime);
             // Duration is taken from the entered times, e.g. 08:00 to 10:30 gives 2.5 hours.
@@ -72,7 +76,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 // the site view-model's values are taken as they stand.
                 ValidationContext.DisableValidation();
                 IPosition position = null;
-                if (GNSSVRSDownloadPositionSiteViewModel.ActiveWGS84PositionDisplayKind == CoordinateDisplayManager.WGS84PositionDisplayKind.Ellipsoidal)
+                if (GNSSVRSDownloadPositionSiteViewModel.ActiveWGS84PositionDisplayKind == CoordinateDisplayManager.WGS84PositionDisplayKind.Geodetic)
                 {
                     position = new Position(GNSSVRSDownloadPositionSiteViewModel.WGS84EllipsoidalPosition);
                 }
@@ -117,10 +121,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         /// </summary>
         private static bool IsLL1Index(GNSSReferenceStation s)
         {
+#if OTHER_DOMAIN_VERSION
             if (!IsSmartNetGnssDataProvider(((GNSSDataSource)s).GnssDataProvider))
             {
                 return false;
             }
+#endif
             return !s.IsUserEntered();
         }
     }

@@ -60,42 +60,53 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
           var downloadItemWebClientViewModel = new DownloadItemWebClientViewModel(this.DownloadPath, Path.GetFileName(observationFile.LocalPath), observationFile)
           {
+#if OTHER_DOMAIN_VERSION
             Kind = Observation.Code,
+#endif
             DownloadProgressMaximum = 80
           };
           return downloadItemWebClientViewModel;
         }));
       }
 
-      if (downloadOptions.HasFlag(DownloadOptions.DownloadEphemeris))
+      if (downloadOptions.HasFlag(DownloadOptions.OrbitFiles))
       {
         // Each dictionary entry becomes exactly one download item, built by
         // CreateEphemerisDownloadItemAsync from its key and value.
         var ephemerisFilesDictionary = await Task.Run(() => this.GNSSManagerContext.GNSSDataRepository.GetEphemerisDataUrls(gpsStartTime, duration));
         foreach (var ephemerisFiles in ephemerisFilesDictionary)
         {
+#if OTHER_DOMAIN_VERSION
           var downloadItemViewModel = await this.CreateEphemerisDownloadItemAsync(ephemerisFiles.Key, ephemerisFiles.Value);
+#endif
+#if OTHER_DOMAIN_VERSION
           downloadItemBaseViewModels.Add(downloadItemViewModel);
+#endif
         }
       }
 
-      if (downloadOptions.HasFlag(DownloadOptions.DownloadNavigation))
+      if (downloadOptions.HasFlag(DownloadOptions.NavigationFiles))
       {
         var navigationFiles = await Task.Run(() => this.GNSSManagerContext.GNSSDataRepository.GetNavigationDataUrls(gpsStartTime, duration));
         downloadItemBaseViewModels.AddRange(navigationFiles.Select(navigationFile => 
         {
           var downloadItemWebClientViewModel = new DownloadItemWebClientViewModel(this.DownloadPath, Path.GetFileName(navigationFile.LocalPath), navigationFile)
           {
+#if OTHER_DOMAIN_VERSION
             Kind = Navigation.Code,
+#endif
             DownloadProgressMaximum = 80
           };
           return downloadItemWebClientViewModel;
         }));
       }
 
+#if OTHER_DOMAIN_VERSION
       var smartNetStations = stations.Where(s => s.IsSmartNetIntegration()).ToList();
+#endif
       // The cancellable busy ticket covers only the SmartNet part. The internet station URL
       // lookups above run before it is created.
+#if OTHER_DOMAIN_VERSION
       using (var ticket = IocContainer.BusyTicketService.CreateActive(
         ResourceLookup.GetString("StringDownloadGNSSDataActivityDownloadingFromInternet"), BusyTicketFlags.CanCancel))
       {
@@ -174,19 +185,19 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     switch (fileInfo.FileType)
                     {
                       case SmartNetFileType.Observation:
-                        if ((downloadOptions.HasFlag(DownloadOptions.DownloadObservation)))
+                        if ((downloadOptions.HasFlag(DownloadOptions.ObservationFiles)))
                         {
                           return downloadItemSmartNetWebClientViewModel;
                         }
                         break;
                       case SmartNetFileType.Ephemeris:
-                        if ((downloadOptions.HasFlag(DownloadOptions.DownloadEphemeris)))
+                        if ((downloadOptions.HasFlag(DownloadOptions.OrbitFiles)))
                         {
                           return downloadItemSmartNetWebClientViewModel;
                         }
                         break;
                       case SmartNetFileType.Navigation:
-                        if ((downloadOptions.HasFlag(DownloadOptions.DownloadNavigation)))
+                        if ((downloadOptions.HasFlag(DownloadOptions.NavigationFiles)))
                         {
                           return downloadItemSmartNetWebClientViewModel;
                         }
@@ -214,6 +225,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
           }
         }
       }
+#endif
       return downloadItemBaseViewModels;
     }
 

@@ -47,10 +47,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             // Stations are split by download source up front so each source is handled by its own
             // block below; a station lands in at most one list.
+#if OTHER_DOMAIN_VERSION
             var smartNetStations = stations.Where(station => station.DownloadSource == GNSSDownloadSource.SmartNet).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
             var otherStations = stations.Where(station => station.DownloadSource == GNSSDownloadSource.Internet).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
             var urlStations = stations.Where(station => station.DownloadSource == GNSSDownloadSource.Url).ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             using (var busyTicket = BusyService.GetTicket(Resources.ConfiguringDownloads))
             {
                 // Clients are cached per data provider so stations sharing a provider look up the
@@ -228,9 +235,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     }
                 }
             }
+#endif
 
             // A second busy ticket covers the virtual reference station items, after the first
             // ticket has been released.
+#if OTHER_DOMAIN_VERSION
             using (var busyTicket = BusyService.GetTicket(Resources.ConfiguringDownloads))
             {
                 // Two virtual items are requested one after the other; either may come back null,
@@ -258,6 +267,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     }
                 }
             }
+#endif
 
             // The list may be empty when no station or option produced an item; IsDownloading is
             // then left unchanged.

@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     serviceResult.Result.FileName,
                     smartNetClientContext.GNSSDataProvider)
                 {
-                    Kind = Resources.DownloadKind,
+                    Kind = Properties.Resources.DownloadKind,
                     FileDetails = new List<Service.Clients.SmartNet.ISmartNetFileInfo> { serviceResult.Result },
                     DownloadProgressMaximum = 80,
                     DataProviderDisplayName = GNSSManagerContext.GetGNSSDataProviderDisplayName(smartNetClientContext.GNSSDataProvider)
@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     serviceResult.Result?.FileName ?? string.Empty,
                     smartNetClientContext.GNSSDataProvider)
             {
-                Kind = Resources.DownloadKind,
+                Kind = Properties.Resources.DownloadKind,
                 FileDetails = new List<Service.Clients.SmartNet.ISmartNetFileInfo>(),
                 DownloadProgressMaximum = 80,
                 DataProviderDisplayName = GNSSManagerContext.GetGNSSDataProviderDisplayName(smartNetClientContext.GNSSDataProvider)

@@ -36,6 +36,7 @@ using Alrinor.Sprout.Windows.ViewModels;
 using NLog;
 
 using Enumerable = System.Linq.Enumerable;
+using Application = System.Windows.Application;
 // (namespace in no part, unused) using ModelBaseCatalog = Alrinor.Sprout.Model.Catalogs.BaseCatalog;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
@@ -232,7 +233,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 this.downloadPath = value;
                 // The chosen folder is cached with no expiry, under the key used for the displayed
                 // download path. The cache is written only when the value actually changes.
+#if OTHER_DOMAIN_VERSION
                 this.GetCache().Set(Constants.CACHE_GNSS_MANAGER_DOWNLOAD_PATH_DISPLAYED, this.downloadPath, ObjectCache.InfiniteAbsoluteExpiration);
+#endif
                 NotifyOfPropertyChange();
             }
         }
@@ -419,7 +422,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             base.Apply();
             // IsExecuting stays true for the whole awaited download and is cleared only in the
             // finally block, even on failure.
+#if OTHER_DOMAIN_VERSION
             IsExecuting = true;
+#endif
             try
             {
                 // A fresh token source is made for each Apply so that a cancel left over from an
@@ -434,16 +439,26 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 // reset.
                 foreach (GNSSBatchDownload download in this.activeDownloads)
                 {
+#if OTHER_DOMAIN_VERSION
                     download.Reset();
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 await DownloadGNSSDataAsync(cancellationToken);
+#endif
             }
             finally
             {
+#if OTHER_DOMAIN_VERSION
                 IsExecuting = false;
+#endif
+#if OTHER_DOMAIN_VERSION
                 RequestClose();
+#endif
+#if OTHER_DOMAIN_VERSION
                 ((IDockPaneManager) this.gnssManagerContext.DockPaneManager).SetPaneVisibility(ManagerPanes.GNSSManagerToolExpander, false, true);
+#endif
             }
         }
 
@@ -452,7 +467,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             base.Cancel();
             CancelPendingDownloads();
 
+#if OTHER_DOMAIN_VERSION
             ((IDockPaneManager) this.gnssManagerContext.DockPaneManager).SetPaneVisibility(ManagerPanes.GNSSManagerToolExpander, false, true);
+#endif
         }
 
         /// <summary>
@@ -465,8 +482,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             string? initialDirectory = string.IsNullOrEmpty(DownloadPath) ? null : (Directory.Exists(DownloadPath) ? DownloadPath : null);
             FolderPicker folderPicker = new FolderPicker
                                         {
+#if OTHER_DOMAIN_VERSION
                                             InitialDirectory = initialDirectory,
                                             ForceFileSystem = true
+#endif
                                         };
             var result = folderPicker.ShowDialog(Application.Current.MainWindow);
             // ShowDialog returns a nullable bool. Only an explicit true, meaning the user
@@ -503,10 +522,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                                                                              // The end is compared with the data service's UTC
                                                                              // "now". EndTime is therefore expected to be in UTC,
                                                                              // or the future check is off by the local offset.
+#if OTHER_DOMAIN_VERSION
                                                                              if (this.EndTime > this.gnssManagerContext.DataService.GetUtcDateTimeNow())
                                                                              {
                                                                                  return Resources.GNSSManager_DownloadTool_ValidationError_EndTimeDateInFuture;
                                                                              }
+#endif
 
                                                                              // This rule mirrors the StartTime rule. Equal times
                                                                              // pass here but fail on StartTime, so a zero-length
@@ -556,7 +577,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // handler, pick up the same position.
             if (parameterLocation != null)
             {
+#if OTHER_DOMAIN_VERSION
                 SetDownloadPositionSiteViewModel(parameterLocation);
+#endif
                 GNSSVRSDownloadPositionEventArgs gnssVRSDownloadPositionEventArgs =
                     new GNSSVRSDownloadPositionEventArgs((IPosition)downloadParameters!.Location);
                 gnssManagerContext.EventAggregator.PublishOnUIThread(gnssVRSDownloadPositionEventArgs);
@@ -580,7 +603,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // 10:00.
             StartTime = (DateTime)downloadParameters.StartTime;
 
+#if OTHER_DOMAIN_VERSION
             EndTime = this.StartTime.AddHours(downloadParameters.DurationHours);
+#endif
             isInitialized = true;
         }
 
@@ -602,7 +627,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 this.GNSSVRSDownloadPositionSiteViewModel.PropertyChanged -= OnGnssvrsDownloadPositionSiteViewModelPropertyChanged;
             }
 
+#if OTHER_DOMAIN_VERSION
             SetDownloadPositionSiteViewModel((IPosition)message.GNSSVRSDownloadPosition);
+#endif
             // This relies on SetDownloadPositionSiteViewModel having set a non-null site view
             // model. The null-forgiving operator assumes that, and there is no check here.
             this.GNSSVRSDownloadPositionSiteViewModel!.PropertyChanged += OnGnssvrsDownloadPositionSiteViewModelPropertyChanged;
@@ -621,12 +648,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             // The station name is refreshed only when a modified GNSSInstrumentSetupEntity equals
             // the entity behind the current position. Any other model changes are ignored.
+#if OTHER_DOMAIN_VERSION
             if (!message.ModifiedEntities.OfType<GNSSInstrumentSetupEntity>()
                         .Any(x => this.GNSSVRSDownloadPositionSiteViewModel.Position.As<GNSSInstrumentSetupEntity>()
                                       .Equals(x)))
             {
                 return;
             }
+#endif
 
             RefreshVirtualReferenceStationName();
         }

@@ -125,13 +125,20 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             get
             {
                 // A visibility that is not yet known reads as false.
+#if OTHER_DOMAIN_VERSION
                 return gnssManagerContext.DockPaneManager.IsVisible(PaneIds.PropertyGrid).GetValueOrDefault();
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
             set
             {
                 // The pane manager does not notify back through this property, so the change is
                 // raised here directly.
+#if OTHER_DOMAIN_VERSION
                 gnssManagerContext.DockPaneManager.SetPaneVisibility(PaneIds.PropertyGrid, value, true);
+#endif
                 NotifyOfPropertyChange("IsPropertyGridVisible");
             }
         }
@@ -236,10 +243,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             // Other panes changing state are ignored. Only the property grid affects the footer
             // toggle.
+#if OTHER_DOMAIN_VERSION
             if(string.Equals(args.PaneKey, PaneIds.PropertyGrid))
             {
                 NotifyOfPropertyChange("IsPropertyGridVisible");
             }
+#endif
         }
 
         private void UnitSettingsChanged()

@@ -9,5 +9,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
     /// </summary>
     public class GNSSManagerPropertyGridViewModel : PropertyGridConductorViewModel
     {
+    internal GNSSManagerPropertyGridViewModel(GNSSManagerContext gnssManagerContext)
+        : base(gnssManagerContext.DocumentContext, gnssManagerContext.SelectionManger, new Alrinor.Sprout.Windows.Components.PropertyViewer.GNSSManagerPropertyGridViewModel(gnssManagerContext.DocumentContext))
+    {
+    }
+
     }
 }

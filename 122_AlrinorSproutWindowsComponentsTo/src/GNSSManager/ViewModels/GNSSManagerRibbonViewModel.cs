@@ -127,7 +127,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // activation and deactivation listeners.
             this.projectPerspective = (ProjectPerspective)activeSession.ProjectManager.ActiveProject;
 
+#if OTHER_DOMAIN_VERSION
             this.globalPerspective = (GlobalPerspective)activeSession[SproutConstants.GloalProject];
+#endif
 
             this.addGNSSAntennaCalibrationSetCommand = ApplicationCommand.Create(Properties.Resources.GNSSManager_CommandNew, false);
             this.importGNSSAntennaCommand = new DelegateCommand(this.ExecuteImportGNSSAntennaCommand);
@@ -271,12 +273,19 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             {
                 // Download is allowed when no template is set or the template is TsoSeed; any
                 // other template disables it.
+#if OTHER_DOMAIN_VERSION
                 if (String.Equals(this.gnssManagerContext.CurrentDataTemplate, WorkspaceTemplateFilter.NotSet))
                 {
                     return true;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 return String.Equals(this.gnssManagerContext.CurrentDataTemplate, WorkspaceTemplateFilter.TsoSeed);
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -551,17 +560,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         public void Update()
         {
             var commandParameter = new GenericCommandParameters(this.gnssManagerContext.PredefinedDocumentContext);
+#if OTHER_DOMAIN_VERSION
             CommandProvider.Instance.ExecuteCommand(CommandProvider.ExecutePerspectiveUpdateDueToGNSSDataDownloadCommand, commandParameter);
+#endif
         }
 
         void IHandle<GlobalCatalogChangedEventArgs>.Handle(GlobalCatalogChangedEventArgs message)
         {
             // Check only if we are in pre-defined view!
+#if OTHER_DOMAIN_VERSION
             if (this.DocumentContext is Components.DocumentContext.PredefinedDocumentContext &&
                 message.GlobalCatalogId == SproutConstants.GloalProject)
             {
                 this.UpdateGNSSAntennaCalibrations();
             }
+#endif
         }
 
         void IHandle<ModelChangedEventArgs>.Handle(ModelChangedEventArgs message)

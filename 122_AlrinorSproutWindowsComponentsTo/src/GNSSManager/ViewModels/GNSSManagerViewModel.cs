@@ -4,6 +4,7 @@ using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 // (namespace in no part) using Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Services;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
+using Alrinor.Sprout.Windows.Components.Contracts;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 {
@@ -13,6 +14,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
     /// </summary>
     public class GNSSManagerViewModel : Conductor<Screen>.Collection.AllActive
     {
+        public GNSSManagerViewModel(Alrinor.Sprout.Windows.Components.Contracts.IDocumentContext documentContext, BaseCommandParameters parameters)
+        {
+            this.gnssManagerContext = new GNSSManagerContext(documentContext, parameters);
+            this.gnssManagerRibbonViewModel = new GNSSManagerRibbonViewModel(this.gnssManagerContext);
+            this.gnssManagerDockingViewModel = new GNSSManagerDockingViewModel(this.gnssManagerContext);
+            this.gnssManagerFooterViewModel = new GNSSManagerFooterViewModel(this.gnssManagerContext);
+            this.Items.Add(this.gnssManagerRibbonViewModel);
+            this.Items.Add(this.gnssManagerDockingViewModel);
+            this.Items.Add(this.gnssManagerFooterViewModel);
+        }
+
         private readonly GNSSManagerContext gnssManagerContext;
         private readonly GNSSManagerDockingViewModel gnssManagerDockingViewModel;
         private readonly GNSSManagerFooterViewModel gnssManagerFooterViewModel;
@@ -64,7 +76,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
                 // CanExecute is checked first so a disallowed command is skipped silently instead
                 // of executing.
-                downloadGNSSDataCommand = (ICommand)Alrinor.Sprout.Windows.ApplicationCommand.Create(Commands.Download, true);
+                downloadGNSSDataCommand = (ICommand)Alrinor.Sprout.Windows.ApplicationCommand.Create(ApplicationCommandKeys.GNSSDownload, true);
                 if (downloadGNSSDataCommand.CanExecute(downloadGNSSDataCommandParameters))
                 {
                     downloadGNSSDataCommand.Execute(downloadGNSSDataCommandParameters);
@@ -76,7 +88,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             if (createGNSSPlanningParameters != null)
             {
-                createGNSSPlanningCommand = (ICommand)Alrinor.Sprout.Windows.ApplicationCommand.Create(Commands.CreateGNSSPlanning, true);
+                createGNSSPlanningCommand = (ICommand)Alrinor.Sprout.Windows.ApplicationCommand.Create(ApplicationCommandKeys.CreateGNSSPlanning, true);
                 if (createGNSSPlanningCommand.CanExecute(createGNSSPlanningParameters))
                 {
                     createGNSSPlanningCommand.Execute(createGNSSPlanningParameters);

@@ -12,6 +12,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
     /// </summary>
     public sealed class GNSSObstructionGridViewModel : DomainItemViewModel
     {
+        public GNSSObstructionGridViewModel(DomainItemViewModelContext context, Alrinor.Sprout.Dom.Features.ISite site, IGNSSObstruction gnssObstruction, int index)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)gnssObstruction)
+        {
+            this.SetGNSSObstruction(gnssObstruction);
+#if OTHER_DOMAIN_VERSION
+            this.objectReference = new FastLazy<IObjectReference>(() => site.ERef());
+#endif
+        }
+
         private IGNSSObstruction gnssObstruction;
         private FastLazy<IObjectReference> objectReference;
 

@@ -15,6 +15,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
     /// </summary>
     public sealed class GNSSPlanningViewModel : DomainItemViewModel
     {
+        public GNSSPlanningViewModel(DomainItemViewModelContext context, IGNSSPlanning gnssPlanning)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)gnssPlanning)
+        {
+            this.SetGNSSPlanning(gnssPlanning);
+        }
+
         private IGNSSPlanning gnssPlanning;
 
         public IGNSSPlanning GNSSPlanning

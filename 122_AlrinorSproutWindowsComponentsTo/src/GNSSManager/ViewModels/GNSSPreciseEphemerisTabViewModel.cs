@@ -430,8 +430,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 				return null;
 			}
 
+#if OTHER_DOMAIN_VERSION
 			return new NodeViewModel<GNSSPreciseEphemerisGridViewModel>(
 					new GNSSPreciseEphemerisGridViewModel((DomainItemViewModelContext)domainItemViewModelContext, messageGroup, EntityRepresentation.Undefined));
+#endif
+#if !OTHER_DOMAIN_VERSION
+			return default;
+#endif
 		}
 
 		/// <summary>
@@ -672,8 +677,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 			{
 				// Disposing the appenders pushes the batched additions into the bound collections.
 				// This happens even on an early return, after the collections were cleared.
+#if OTHER_DOMAIN_VERSION
 				satellitePositionBindableFiller?.Dispose();
+#endif
+#if OTHER_DOMAIN_VERSION
 				satelliteTrackBindableFiller?.Dispose();
+#endif
 			}
 		}
 	}

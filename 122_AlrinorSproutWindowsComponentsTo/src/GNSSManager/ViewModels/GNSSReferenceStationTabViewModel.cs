@@ -32,6 +32,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Media;
 using Color = System.Windows.Media.Color;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 {
@@ -266,7 +267,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         public void Listen(object sender, ISettingsChangedEventArgs<UnitSettings> message)
         {
             this.NotifyOfPropertyChange("BaseMultipleUnit");
+#if OTHER_DOMAIN_VERSION
             this.NotifyOfPropertyChange(nameof(this.DistanceLabel));
+#endif
             this.UpdateScaleUnit(this.UnitSettings);
         }
 

@@ -26,7 +26,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return bti;
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -39,9 +44,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             MapSites.Clear();
             MapTrajectories.Clear();
             OverlayMapSites.Clear();
+#if OTHER_DOMAIN_VERSION
             ClearChildren(GetChildren(SitesNodeViewModel), destroy, syncUpdate);
+#endif
             SelectedMapSites.Clear();
+#if OTHER_DOMAIN_VERSION
             ClearChildren(GetChildren(ReportsNodeViewModel), destroy, syncUpdate);
+#endif
         }
 
         /// <summary>
@@ -51,8 +60,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         public void OnChartDataItemVisibilityChanged(ChartDataItemVisibilityChangedEventArgs args)
         {
             GNSSPlanning gNSSPlanning = GNSSKernelResult as GNSSPlanning;
+#if OTHER_DOMAIN_VERSION
             if (gNSSPlanning == null || GetPlanningData(gNSSPlanning) == null)
                 return;
+#endif
 
             // Starts from every satellite with an almanac in any message group, so a system whose
             // satellites all end up hidden can be found afterwards.
@@ -78,7 +89,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                         {
                             // Showing a whole system stands for showing each of its almanac
                             // satellites, so they are also removed from the disabled list.
+#if OTHER_DOMAIN_VERSION
                             shown.AddRange(messageGroup.GNSSSatelliteIdsInAlmanacs().Where((GNSSSatelliteId s) => s.SatelliteSystem == satelliteSystem));
+#endif
                         }
                     }
                     else if (shownItem is GNSSSatelliteId gNSSSatelliteId)
@@ -96,7 +109,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                         hiddenSystems.Add(satelliteSystem3);
                         foreach (IGNSSMessageGroup messageGroup in gNSSPlanning.Parameters.MessageGroups)
                         {
+#if OTHER_DOMAIN_VERSION
                             hidden.AddRange(messageGroup.GNSSSatelliteIdsInAlmanacs().Where((GNSSSatelliteId s) => s.SatelliteSystem == satelliteSystem3));
+#endif
                         }
                     }
                     else if (hiddenItem is GNSSSatelliteId gNSSSatelliteId3)
@@ -108,14 +123,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             // The edit is made on a clone so the original plan can act as the undo state of the
             // operation.
+#if OTHER_DOMAIN_VERSION
             GNSSPlanning planningCopy = (GNSSPlanning)gNSSPlanning.Clone();
+#endif
+#if OTHER_DOMAIN_VERSION
             IGNSSPlanningParameters parameters = planningCopy.Parameters;
+#endif
             // Showing a single satellite also enables its system, or the satellite would stay
             // filtered out.
+#if OTHER_DOMAIN_VERSION
             shownSystems.AddRange(shown.Select((GNSSSatelliteId s) => s.SatelliteSystem));
+#endif
             foreach (SatelliteSystem satelliteSystem2 in shownSystems)
             {
+#if OTHER_DOMAIN_VERSION
                 parameters.SatelliteSystem |= satelliteSystem2;
+#endif
             }
 
             svs.RemoveRange(hidden);
@@ -125,22 +148,31 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             {
                 // A system with at least one almanac satellite left after removing hidden ones
                 // stays enabled; only systems with none are added to the hidden set.
+#if OTHER_DOMAIN_VERSION
                 if (svs.Count(((GNSSSatelliteId s) => s.SatelliteSystem == satelliteSystem5)) != 0)
                     continue;
+#endif
                 hiddenSystems.Add(satelliteSystem5);
             }
             foreach (SatelliteSystem satelliteSystem4 in hiddenSystems)
             {
                 // Disabling runs after enabling, so a system both shown and hidden in one event
                 // ends up disabled.
+#if OTHER_DOMAIN_VERSION
                 parameters.SatelliteSystem &= ~satelliteSystem4;
+#endif
             }
 
             // Removing shown satellites before adding hidden ones makes the hidden state win for a
             // satellite that appears in both.
+#if OTHER_DOMAIN_VERSION
             parameters.DisabledSatellites.RemoveRange(shown);
+#endif
+#if OTHER_DOMAIN_VERSION
             parameters.DisabledSatellites.AddRange(hidden);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (GetPlanningSite(parameters) != null)
             {
                 // The site shape is rebuilt from the copy's own source so it refers to the cloned
@@ -148,18 +180,29 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 object siteSource = GetSiteSource(planningCopy);
                 ((IGNSSPlanningSite)GetPlanningSite(parameters)).Shape = (IShape)(siteSource == null ? null : GetShape(siteSource));
             }
+#endif
 
-            IGNSSSatelliteAvailabilityResult iGNSSSatelliteAvailabilityResult = (IGNSSSatelliteAvailabilityResult)planningCopy.GetResult(EphemerisKind.Almanac);
+#if OTHER_DOMAIN_VERSION
+            IGNSSSatelliteAvailabilityResult iGNSSSatelliteAvailabilityResult = (IGNSSSatelliteAvailabilityResult)planningCopy.GetResult(EphemerisKind.Almanach);
+#endif
             // When no almanac result is returned, nothing is recorded and the displayed plan stays
             // as it was.
+#if OTHER_DOMAIN_VERSION
             if (!(iGNSSSatelliteAvailabilityResult is null))
             {
                 GNSSPlanning tP = planningCopy;
                 GNSSPlanningResult tS = new GNSSPlanningResult();
+#if OTHER_DOMAIN_VERSION
                 SetSatelliteAvailabilityResult(tS, iGNSSSatelliteAvailabilityResult);
+#endif
+#if OTHER_DOMAIN_VERSION
                 SetPlanningResult(tP, tS);
+#endif
+#if OTHER_DOMAIN_VERSION
                 ((IOperationHistory)GetOperationHistory(GetDocument(DocumentContext.Perspective))).Do((IOperation)CreatePlanningOperation(Operation.Factory, gNSSPlanning, planningCopy), OnPlanningOperationDone, OperationNotificationOptions.Undo);
+#endif
             }
+#endif
         }
     }
 }

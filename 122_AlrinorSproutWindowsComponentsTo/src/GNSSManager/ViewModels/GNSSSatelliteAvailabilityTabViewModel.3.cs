@@ -34,15 +34,25 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             {
                 appender.Clear();
 
+#if OTHER_DOMAIN_VERSION
                 var selectedEntityIds = SelectedMapSites.Select(p => p.Id);
+#endif
                 // A site node matches when any entity it reports as selected has an id among the
                 // selected map sites; the null argument and the resulting list are taken as given.
+#if OTHER_DOMAIN_VERSION
                 var domainItemViewModels = SitesNodeViewModel.Children.Where(n => n.Data.SelectedEntitiesProvider(null).Select(e => e.Id()).Any(selectedEntityIds.Contains)).ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var firstNode = domainItemViewModels.FirstOrDefault();
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (firstNode == null)
                 {
+#if OTHER_DOMAIN_VERSION
                     var selectedPoints = SelectedMapSites.Where(p => p.IsSelected).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
                     if (selectedPoints.Count == 1)
                     {
                         // Only one point is selected here, so FirstOrDefault returns it; the cast
@@ -63,12 +73,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                             CoordinateReferenceSystem = CoordinateReferenceSystems.WGS84
                         };
 
+#if OTHER_DOMAIN_VERSION
                         appender.Add(new NodeViewModel<ContextMenuItemViewModel>(
                             ContextMenuItemFactory.NewPropertiesMenuItem(site)));
+#endif
                         appender.Add(new NodeViewModel<ContextMenuItemViewModel>(
                             ContextMenuItemFactory.NewZoomToMenuItem(site)));
+#if OTHER_DOMAIN_VERSION
                         appender.Add(new NodeViewModel<ContextMenuItemViewModel>(
                             ContextMenuItemFactory.NewSeparator()));
+#endif
 
                         appender.Add(EntityContextMenuFactory.NewCreateGNSSObstructionMenuItem(DocumentContext, site));
                         appender.Add(EntityContextMenuFactory.NewCreateGNSSPlanningMenuItem(DocumentContext, site));
@@ -77,8 +91,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     {
                         // Mouse X and Y go in as WGS84 coordinates with no height, hence NaN and a
                         // two-dimensional position.
+#if OTHER_DOMAIN_VERSION
                         var mousePosition = new Position(CoordinateReferenceSystems.WGS84, MapMouseLocation.X, MapMouseLocation.Y, double.NaN, DimensionKind.TwoD);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                         appender.Add(new NodeViewModel<ContextMenuItemViewModel>(
                             new ContextMenuItemViewModel(
                                 StringResources.CreateSite,
@@ -87,29 +104,44 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                                 CommandRegistry.GetCommand("", false),
                                 CreateSiteCommandParameter(DocumentContext, mousePosition),
                                 null)));
+#endif
                     }
+#endif
                     return;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var first = domainItemViewModels.First().As<DomainItemViewModel>();
+#endif
+#if OTHER_DOMAIN_VERSION
                 var domainViewModel = first.DomainViewModel;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var contextMenuFactory = domainViewModel.EntityContextMenuFactory().As<EntityContextMenuFactory>();
+#endif
 
                 // A single node gets its own menu unless its domain view model is one of the types
                 // that always use the multi-selection menu.
+#if OTHER_DOMAIN_VERSION
                 if (domainItemViewModels.Count == 1 && !EntityContextMenuFactory.ForceMultiContextMenuTypes.Any(t => t.IsInstanceOfType(domainViewModel)))
                 {
                     contextMenuFactory.Build(firstNode);
                 }
                 else
                 {
+#if OTHER_DOMAIN_VERSION
                     contextMenuFactory.Add(domainItemViewModels).Build();
+#endif
                 }
+#endif
 
                 // The factory is itself enumerable as menu items, so its built contents go
                 // straight into the menu.
+#if OTHER_DOMAIN_VERSION
                 appender.AddRange(contextMenuFactory);
+#endif
             }
         }
     }

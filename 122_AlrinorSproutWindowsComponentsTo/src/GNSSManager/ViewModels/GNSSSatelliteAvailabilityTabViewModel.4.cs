@@ -53,14 +53,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 {
                     // Every planning exists once under each non-subtree site node, so removing,
                     // adding and updating are repeated for each of those nodes.
+#if OTHER_DOMAIN_VERSION
                     foreach (var item in SitesNodeViewModel.Children.Where(a => !a.IsSubTree))
                     {
                         item.Children.Remove(removedGNSSPlanning.Id);
                     }
+#endif
                 }
 
                 foreach (var newGNSSPlanning in message.NewEntitiesOfType<GNSSPlanning>().Where(p => p != null))
                 {
+#if OTHER_DOMAIN_VERSION
                     foreach (var item in SitesNodeViewModel.Children.Where(a => !a.IsSubTree))
                     {
                         // Each site node gets its own GNSSPlanningViewModel instance, so an update
@@ -68,10 +71,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                         // Id.
                         item.Children.Add(new NodeViewModel<GNSSPlanningViewModel>(new GNSSPlanningViewModel(GNSSManagerContext, newGNSSPlanning)));
                     }
+#endif
                 }
 
                 foreach (var modifiedGNSSPlanning in message.ModifiedEntitiesOfType<GNSSPlanning>().Where(p => p != null))
                 {
+#if OTHER_DOMAIN_VERSION
                     foreach (var item in SitesNodeViewModel.Children.Where(a => !a.IsSubTree))
                     {
                         foreach (var planningItem in item.Children.OfType<NodeViewModel<GNSSPlanningViewModel>>().Where(a => a.Id == modifiedGNSSPlanning.Id))
@@ -81,13 +86,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                             planningItem.Value.UpdateGNSSPlanning(modifiedGNSSPlanning, DocumentContext.EntityRepresentationProvider().GetRepresentation(modifiedGNSSPlanning));
                         }
                     }
+#endif
                 }
             }
 
             if (message.AnyChangesOfType<GNSSMessageGroup>())
             {
+#if OTHER_DOMAIN_VERSION
                 foreach (GNSSMessageGroup removedCollection in message.RemovedEntitiesOfType<GNSSMessageGroup>())
                     AlmanacsNodeViewModel.Children.Remove(removedCollection.Id);
+#endif
 
                 AddGNSSAlmanacs(message.NewEntitiesOfType<GNSSMessageGroup>());
 
@@ -95,19 +103,25 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 {
                     foreach (var item in AlmanacsNodeViewModel.Children.OfType<NodeViewModel<GNSSAlmanacGridViewModel>>().Where(a => a.Id == modifiedGNSSMessageGroup.Id))
                     {
+#if OTHER_DOMAIN_VERSION
                         item.Value.UpdateGNSSMesageGroup(modifiedGNSSMessageGroup, DocumentContext.EntityRepresentationProvider().GetRepresentation(modifiedGNSSMessageGroup));
+#endif
                     }
                 }
             }
 
             if (message.AnyChangesOfType<ArchiveAuditLogEntry>())
             {
+#if OTHER_DOMAIN_VERSION
                 foreach (var removedObject in message.RemovedEntitiesOfType<ArchiveAuditLogEntry>())
                     ReportsNodeViewModel.Children.Remove(removedObject.Id);
+#endif
                 // A modified report is removed here and re-added from its new state below, so
                 // there is no in-place update path for reports.
+#if OTHER_DOMAIN_VERSION
                 foreach (var modifiedReport in message.ModifiedEntitiesOfType<ArchiveAuditLogEntry>())
                     ReportsNodeViewModel.Children.Remove(modifiedReport.Id);
+#endif
 
                 AddReports(message.NewEntitiesOfType<ArchiveAuditLogEntry>());
                 // Must run after the removals above; otherwise the node would be added next to the

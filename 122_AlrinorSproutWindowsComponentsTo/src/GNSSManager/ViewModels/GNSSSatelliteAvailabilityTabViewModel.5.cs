@@ -43,7 +43,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         /// <inheritdoc />
         public override void ToggleDetails()
         {
+#if OTHER_DOMAIN_VERSION
             IsProjectDataVisible = !IsProjectDataVisible;
+#endif
         }
 
         void IHandle<SiteCreatingEventArgs>.Handle(SiteCreatingEventArgs message)
@@ -52,10 +54,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // points leave the overlay empty.
             OverlayMapSites.Clear();
 
+#if OTHER_DOMAIN_VERSION
             if (message.Entity is IPoint2 point)
             {
                 OverlayMapSites.Add(new MapPoint(message.Entity, point, SelectionColor, "marker-star-small"));
             }
+#endif
         }
 
         void IWeakEventListener<ISettingsChangedEventArgs<UnitSettings>>.Listen(object sender, ISettingsChangedEventArgs<UnitSettings> message)
@@ -76,9 +80,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         /// <inheritdoc />
         protected override void CreateNodes()
         {
+#if OTHER_DOMAIN_VERSION
             AddSites(((QueryCache)GNSSManagerContext.Perspective).Sites.OrderBy(i => i.Name, new NaturalSortComparer()), true);
+#endif
+#if OTHER_DOMAIN_VERSION
             AddGNSSAlmanacs(((QueryCache)GNSSManagerContext.QueryCache).GNSSMessageGroups);
+#endif
+#if OTHER_DOMAIN_VERSION
             AddReports(((QueryCache)GNSSManagerContext.Perspective).ArchiveAuditLogEntries);
+#endif
             ToggleProjectData();
             // The overlay holds only the site currently being created, so it is emptied each time
             // the nodes are rebuilt.
@@ -100,7 +110,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             CreateAndRegisterGlobalCommands();
 
+#if OTHER_DOMAIN_VERSION
             this.DockPaneManager.PaneStateChanged += OnPaneStateChanged;
+#endif
         }
 
         /// <inheritdoc />
@@ -110,7 +122,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             UnregisterGlobalCommands();
 
+#if OTHER_DOMAIN_VERSION
             this.DockPaneManager.PaneStateChanged -= OnPaneStateChanged;
+#endif
 
             // The coordinator may never have been assigned, so the handler is only detached when
             // one exists.
@@ -135,12 +149,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // centres there.
             this.ZoomLevel = 2;
 
+#if OTHER_DOMAIN_VERSION
             var position = GetInitialPosition(GNSSManagerContext);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (position != null)
             {
                 this.CurrentLocation = position;
                 this.ZoomLevel = 15;
             }
+#endif
         }
 
         /// <inheritdoc />
@@ -157,7 +175,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                         this.DocumentContext.QueryCache.GNSSPlannings.Find(gNSSPlanningVM.Id);
             }
 
+#if OTHER_DOMAIN_VERSION
             var removedSites = e.RemovedItems.Select(n => n.UntypedObject).WhereNotNull().ToEntitySet();
+#endif
 
             // Disable notification temporarily to avoid unnecessary redraw of all MapSites
             this.SelectedMapSites.IsNotifying = false;
@@ -167,16 +187,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // instead of one event per point.
             using (var selectionAppender = new BindableCollectionAppender<MapPoint>(this.SelectedMapSites))
             {
+#if OTHER_DOMAIN_VERSION
                 foreach (var removedSite in removedSites.OfType<Site>())
                 {
+#if OTHER_DOMAIN_VERSION
                     foreach (var mapPoint in this.MapSites.Where(pair => pair.CollectionId.EqualsUnicode(removedSite.Id)))
                     {
                         mapPoint.MarkerStyleId = this.defaultColor;
                     }
+#endif
                 }
+#endif
 
                 foreach (var addedSite in e.SelectedEntities.OfType<Site>())
                 {
+#if OTHER_DOMAIN_VERSION
                     foreach (var mapPoint in this.MapSites.Where(pair => pair.CollectionId.EqualsUnicode(addedSite.Id)))
                     {
                         mapPoint.MarkerStyleId = this.SelectionColor;
@@ -191,10 +216,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
                         selectionAppender.Add(mapPoint);
                     }
+#endif
                 }
 
                 // remove points of sites that are no longer selected
+#if OTHER_DOMAIN_VERSION
                 selectionAppender.RemoveRange(this.SelectedMapSites.Where(mapPoint => removedSites.Any(entity => entity.Id.EqualsUnicode(mapPoint.CollectionId))));
+#endif
             }
 
             this.SelectedMapSites.IsNotifying = true;
@@ -204,7 +232,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             {
                 // The obstruction is only replaced while the property viewer pane is hidden; with
                 // the pane open the current obstruction stays as it is.
-                var isGNSSObstructionPaneVisible = this.DockPaneManager.IsVisible(WindowIdentityConstants.PropertyViewer);
+                var isGNSSObstructionPaneVisible = DockPaneManagerProvider.Instance.IsVisible(DockPaneKeys.PropertyGridPaneKey);
                 if (isGNSSObstructionPaneVisible == false)
                 {
                     this.GNSSObstruction = gridVM.Value.DomainObject as IGNSSObstruction;

@@ -49,7 +49,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             IMetadataProvider metadataProvider;
             if (objectReference != null)
             {
+#if OTHER_DOMAIN_VERSION
                 metadataProvider = DocumentContext.QueryCache.Find(objectReference);
+#endif
             }
             else
             {
@@ -58,6 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             // IsAssignableFrom returns false for a null type, so a null reference or an uncached
             // object skips this branch.
+#if OTHER_DOMAIN_VERSION
             if (typeof(IGNSSPlanning).IsAssignableFrom(metadataProvider?.MetatypeInfo.Type))
             {
                 var gnssPlanning = (IGNSSPlanning)metadataProvider;
@@ -79,7 +82,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     }
                 }
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (typeof(IGNSSObstruction).IsAssignableFrom(metadataProvider?.MetatypeInfo.Type))
             {
                 var obstruction = (IGNSSObstruction)metadataProvider;
@@ -103,6 +108,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     }
                 }
             }
+#endif
 
             // Almanac and report matches test the reference's leaf type instead of the cache
             // entry, so they apply even when the cache lookup above returned nothing.
@@ -123,15 +129,19 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             if (typeof(IArchiveAuditLogEntry).IsAssignableFrom(objectReference?.LeafType))
             {
+#if OTHER_DOMAIN_VERSION
                 var reportNodeViewModel = ReportsNodeViewModel.Children
                     .Where(x => (x.Id == objectReference.Id))
                     .FirstOrDefault();
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (reportNodeViewModel != null)
                 {
                     reportNodeViewModel.Parent.IsExpanded = true;
                     SelectedItem = reportNodeViewModel;
                     return;
                 }
+#endif
             }
 
             // Reached when nothing matches or the reference is null, which clears any earlier
@@ -177,7 +187,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 // Plans are added in natural name order, so "Plan 2" comes before "Plan 10".
                 foreach (var gpanningItem in documentContext.QueryCache.SiteToGNSSPlanning[site].OrderBy(x => x.Name, NaturalStringComparer.DefaultInstance))
                 {
+#if OTHER_DOMAIN_VERSION
                     gnssSiteNodeViewModel.Children.AddIfNotNull(new NodeViewModel<GNSSPlanningViewModel>(new GNSSPlanningViewModel(gnssSiteNodeViewModel.Value.Context, gpanningItem)));
+#endif
                 }
             }
         }
@@ -225,6 +237,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         /// </summary>
         private static NodeViewModel<BaseViewModel> CreateReportNodeViewModel(object domainItemViewModelContext, object archiveAuditLogEntry)
         {
+#if OTHER_DOMAIN_VERSION
             if ((archiveAuditLogEntry != null) &&
                 (((IAuditLogEntry)archiveAuditLogEntry).AuditLogEntryKind == AuditLogEntryKind.ComputeReport))
             {
@@ -238,6 +251,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     return new NodeViewModel<BaseViewModel>(((IMetadataProvider)archiveAuditLogEntry).Id(), new DomainItemViewModel((DomainItemViewModelContext)domainItemViewModelContext, (IDomainObject)archiveAuditLogEntry, reportResult.Name, string.Empty, "Report", ((IArchiveAuditLogEntry)archiveAuditLogEntry).Created));
                 }
             }
+#endif
 
             return null;
         }
@@ -246,7 +260,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             foreach (var gnssMessageGroup in gnssMessageGroups)
             {
+#if OTHER_DOMAIN_VERSION
                 AlmanacsNodeViewModel.Children.AddIfNotNull(CreateGNSSAlmanacNodeViewModel(GNSSManagerContext.DomainItemViewModelContext, gnssMessageGroup));
+#endif
             }
         }
 
@@ -254,7 +270,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             foreach (var archiveAuditLogEntry in archiveAuditLogEntries)
             {
+#if OTHER_DOMAIN_VERSION
                 ReportsNodeViewModel.Children.AddIfNotNull(CreateReportNodeViewModel(GNSSManagerContext.DomainItemViewModelContext, archiveAuditLogEntry));
+#endif
             }
         }
 
@@ -265,8 +283,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         /// </summary>
         private void AddSites(IEnumerable<ISite> sites, bool resetMapItems)
         {
-            using (var mapPointsAppender = new BindableCollectionAppender<MapPoint>(MapSites))
-            using (var mapPolylinesAppender = new BindableCollectionAppender<MapPolyline>(MapTrajectories))
+            using (var mapPointsAppender = new BindableCollectionAppender<Alrinor.Sprout.Windows.Components.Geospatial.ViewModels.MapPoint>(MapSites))
+            using (var mapPolylinesAppender = new BindableCollectionAppender<Alrinor.Sprout.Windows.Components.Geospatial.ViewModels.MapPolyline>(MapTrajectories))
             {
                 if (resetMapItems)
                 {
@@ -278,19 +296,25 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 {
                     // Every site is drawn on the map by its shape even when it is not a planning
                     // site and gets no tree node.
+#if OTHER_DOMAIN_VERSION
                     SitesNodeViewModel.Children.AddIfNotNull(CreateGNSSSiteNodeViewModel(GNSSManagerContext.DomainItemViewModelContext, site));
+#endif
 
                     // Point shapes become map points and curve shapes become polylines; a site
                     // with any other shape or none is not drawn.
                     if (site.Shape is IPoint2 point)
                     {
                         // Add MapPoint.
+#if OTHER_DOMAIN_VERSION
                         mapPointsAppender.Add(Alrinor.Sprout.Windows.Components.Geospatial.MapItemFactory.CreateMapPoint(site, point, defaultColor, "site.element"));
+#endif
                     }
                     else if (site.Shape is ICurve curve)
                     {
                         // Add MapPolyline.
+#if OTHER_DOMAIN_VERSION
                         mapPolylinesAppender.Add(Alrinor.Sprout.Windows.Components.Geospatial.MapItemFactory.CreateMapPolyline(site, curve, defaultColor));
+#endif
                     }
                 }
             }

@@ -50,8 +50,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     return true;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (SelectedMapSites.FirstOrDefault(i => i.IsSelected) != null)
                 return true;
+#endif
 
             return false;
         }
@@ -76,8 +78,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             if (point3 == null)
             {
+#if OTHER_DOMAIN_VERSION
                 var mapSite = SelectedMapSites.FirstOrDefault(i => i.IsSelected);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (mapSite != null)
                 {
                     var location = mapSite.Location;
@@ -86,6 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     var latitude = location.Latitude.Convert(AngularUnit.Degree);
                     point3 = new Point3(latitude, location.Longitude.Convert(AngularUnit.Degree), 0);
                 }
+#endif
             }
 
             // When nothing usable is selected, CurrentLocation is left unchanged.
@@ -97,8 +103,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
         private void CreateAndRegisterGlobalCommands()
         {
+#if OTHER_DOMAIN_VERSION
             CommandProvider.RegisterCommand("GORToolsZoomTo", new DelegateCommand(ZoomTo, CanZoomTo));
+#endif
+#if OTHER_DOMAIN_VERSION
             CommandProvider.RegisterCommand("GORToolsCenterTo", new DelegateCommand(CenterTo, CanCenterTo));
+#endif
             // Set after both registrations so the flag is true only when both commands exist.
             areGlobalCommandsRegistered = true;
         }
@@ -112,10 +122,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // when that fails no map point is created and null is returned.
             var extendedPosition = new Dom.Extended.ExtendedPosition(technicalPoint, GNSSManagerContext.Perspective);
 
+#if OTHER_DOMAIN_VERSION
             if (extendedPosition.ConvertWGS84CartesianToEllipsoidal())
                 return MapItemFactory.CreateMapPoint(technicalPoint, extendedPosition, defaultColor, GNSSManagerContext.Perspective.RepresentationProvider);
             else
                 return null;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         private void ExportGNSSObstruction(object obj)
@@ -150,6 +165,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             {
                 // The first technical point that has a position and converts successfully is used;
                 // later points are not examined.
+#if OTHER_DOMAIN_VERSION
                 foreach (var technicalPoint in DocumentContext.Cache.TechnicalPoints)
                 {
                     if (technicalPoint.Position != null)
@@ -159,6 +175,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                             return new Position(position);
                     }
                 }
+#endif
             }
 
             return null;
@@ -206,6 +223,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 {
                     var modifiedSite = enumerator.Current;
 
+#if OTHER_DOMAIN_VERSION
                     foreach (var node in SitesNodeViewModel.Children.OfType<NodeViewModel<GNSSSiteViewModel>>().Where(m => m.Value.Site.UniqueID == modifiedSite.UniqueID))
                     {
                         node.Value.UpdateSite(modifiedSite, DocumentContext.Perspective.RepresentationProvider.GetRepresentation(modifiedSite));
@@ -231,6 +249,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                             mapTrajectoryAppender.Add(MapItemFactory.CreateMapPolyline(node.Value.Site, curve, defaultColor));
                         }
                     }
+#endif
                 }
             }
         }

@@ -30,14 +30,23 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
     {
       // NewItems is used only when it is a List<MapPoint>; otherwise the whole current selection
       // counts as added, so a reset event re-selects every selected site.
+#if OTHER_DOMAIN_VERSION
       IEnumerable<string> addedSitesIds = (args.NewItems as List<MapPoint>)?.Select(p => p.Id) ?? this.SelectedMapSites.Select(p => p.Id);
+#endif
+#if OTHER_DOMAIN_VERSION
       List<NodeViewModel> list1 = this.SitesNodeViewModel.Children.Where(x => addedSitesIds.Contains(x.Id)).ToList();
+#endif
       // Without a usable OldItems list, every map site outside the added set is treated as
       // removed, so tree selection is rebuilt from the map selection alone.
+#if OTHER_DOMAIN_VERSION
       IEnumerable<string> removedSitesIds = (args.OldItems as List<MapPoint>)?.Select(p => p.Id) ?? this.MapSites.Where(p => !addedSitesIds.Contains(p.Id)).Select(p => p.Id);
+#endif
+#if OTHER_DOMAIN_VERSION
       List<NodeViewModel> list2 = this.SitesNodeViewModel.Children.Where(x => removedSitesIds.Contains(x.Id)).ToList();
+#endif
       // With an IViewModelSelectionManager, additions and removals go through it in a single call;
       // otherwise each node is told directly and the returned tasks are not awaited.
+#if OTHER_DOMAIN_VERSION
       if (this.GNSSManagerContext.SelectionManager is IViewModelSelectionManager selectionManager)
         selectionManager.AppendAndRemoveSelection(this, list1, list2);
       else
@@ -45,6 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         list1.ForEach(x => x.OnSelectedAsync(true));
         list2.ForEach(x => x.OnSelectedAsync(false));
       }
+#endif
       // The overlay is cleared and rebuilt from the full selection on every change, so it never
       // holds points for sites that are no longer selected.
       using (BindableCollectionAppender<MapPoint> overlayAppender = new BindableCollectionAppender<MapPoint>(this.OverlayMapSites))
@@ -52,6 +62,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         overlayAppender.Clear();
         // Only selected points backed by an ITechnicalPoint get an overlay point; a null result
         // from CreateMapPoint is skipped.
+#if OTHER_DOMAIN_VERSION
         foreach (MapPoint mapSite in this.SelectedMapSites.Where(s => s.ModelContext is { ContextProvider: ITechnicalPoint }))
         {
           MapPoint mapPoint = this.CreateMapPoint(mapSite.ModelContext?.ContextProvider as ITechnicalPoint);
@@ -61,6 +72,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             overlayAppender.Add(mapPoint);
           }
         }
+#endif
       }
     }
 
@@ -70,8 +82,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
       // pane leaves the overlay as it is.
       if (!(e is PaneStateChangedEventArgs stateChangedEventArgs) || stateChangedEventArgs.PaneKey != "Sites")
         return;
+#if OTHER_DOMAIN_VERSION
       if (stateChangedEventArgs.IsExpanded)
         return;
+#endif
       this.OverlayMapSites.Clear();
     }
 
@@ -92,12 +106,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
               {
                 // The shape picks the collection: point shapes live in MapSites, curve shapes in
                 // MapTrajectories, and other shapes have no map item.
+#if OTHER_DOMAIN_VERSION
                 case IPoint2 _:
                   mapSitesAppender.RemoveRange(this.MapSites.Where<MapPoint>((Func<MapPoint, bool>) (s => s.Id == item.Id())));
                   continue;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case ICurve _:
                   mapTrajectories.RemoveRange(this.MapTrajectories.Where<MapPolyline>((Func<MapPolyline, bool>) (t => t.Id == item.Id())));
                   continue;
+#endif
                 default:
                   continue;
               }
@@ -114,7 +132,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         using (BindableCollectionAppender<MapPoint> selectedMapSites = new BindableCollectionAppender<MapPoint>(this.SelectedMapSites))
         {
           // Project points are always removed first, so toggling on twice does not add them twice.
+#if OTHER_DOMAIN_VERSION
           projectDataAppender.RemoveRange(this.MapSites.Where<MapPoint>((Func<MapPoint, bool>) (t => t.ModelContext is { ContextProvider: ITechnicalPoint })));
+#endif
           if (this.showProjectData)
           {
             foreach (TechnicalPoint technicalPoint in ((IDictionary<IAbstractPoint, TechnicalPoint>) this.DocumentContext.QueryCache.AbstractPointToHighestDisplayTechnicalPoint).Values)
@@ -126,7 +146,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
           }
           // Project points are dropped from the selection as well, both when hiding and when
           // re-adding, so the selection holds no point whose map item was replaced.
+#if OTHER_DOMAIN_VERSION
           selectedMapSites.RemoveRange(this.SelectedMapSites.Where<MapPoint>((Func<MapPoint, bool>) (t => t.ModelContext is { ContextProvider: ITechnicalPoint })));
+#endif
         }
       }
     }

@@ -56,7 +56,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             IPoint3? point3 = feature as IPoint3;
             if (point3 is null)
             {
+#if OTHER_DOMAIN_VERSION
                 MapPoint? selectedMapPoint = SelectedMapSites.FirstOrDefault(x => x.IsSelected);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (selectedMapPoint is not null)
                 {
                     var location = selectedMapPoint.Location;
@@ -67,6 +70,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     double lon = location.Longitude.ToLongitude(AngularUnit.Degree);
                     point3 = new Point3(lat, lon, 0, DimensionKind.TwoD);
                 }
+#endif
             }
 
             if (point3 is not null)

@@ -69,16 +69,20 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             // The default selection color is captured once here, so later color changes do not
             // reach SelectionColor outside a project.
+#if OTHER_DOMAIN_VERSION
             defaultColor = GetColor();
+#endif
             showProjectData = true;
             MapSites = new BindableCollection<MapPoint>();
             MapTrajectories = new BindableCollection<MapPolyline>();
             OverlayMapSites = new BindableCollection<MapPoint>();
             SelectedMapSites = new BindableCollection<MapPoint>();
 
+#if OTHER_DOMAIN_VERSION
             NodeViewModel = new NodeViewModel<IBaseViewModel>(
                 new BaseViewModel(GetString(ViewModelIDs.ViewModelIDs_GNSS)),
                 "GNSSManager");
+#endif
 
             LibraryNodeViewModel = new NodeViewModel<IBaseViewModel>(
                 new BaseViewModel(
@@ -92,6 +96,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // Sites, almanacs and reports are attached under the root GNSS node in this order,
             // each expanded. The library, project and archive nodes are built but are not added to
             // the root here.
+#if OTHER_DOMAIN_VERSION
             SitesNodeViewModel = new NodeViewModel<IBaseViewModel>(
                 new BaseViewModel(
                     Resources.GNSSManager_SatelliteAvailability_Sites,
@@ -102,32 +107,38 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             {
                 IsExpanded = true,
             };
+#endif
 
             NodeViewModel.Children.Add(SitesNodeViewModel);
 
+#if OTHER_DOMAIN_VERSION
             AlmanacsNodeViewModel = new NodeViewModel<IBaseViewModel>(
                 new BaseViewModel(
                     Resources.GNSSManager_SatelliteAvailability_Almanacs,
                     string.Empty,
                     GetString(ViewModelIDs.ViewModelIDs_Almanacs)),
-                SortKind.Alphabetical)
+                SortKind.Name)
             {
                 IsExpanded = true,
             };
+#endif
 
             NodeViewModel.Children.Add(AlmanacsNodeViewModel);
 
+#if OTHER_DOMAIN_VERSION
             ReportsNodeViewModel = new NodeViewModel<IBaseViewModel>(
                 new BaseViewModel(GetString(ViewModelIDs.ViewModelIDs_ReportSettings), string.Empty, "Gnss"),
                 SortKind.UserTypes)
             {
                 IsExpanded = true,
             };
+#endif
 
             NodeViewModel.Children.Add(ReportsNodeViewModel);
 
             // The add-site entry passes the map's mouse location at the time it is invoked, not at
             // construction, so a site is placed where the user right-clicked.
+#if OTHER_DOMAIN_VERSION
             MapContextMenuItems = new BindableCollection<NodeViewModel>
             {
                 new NodeViewModel<ContextMenuItemViewModel>(
@@ -139,9 +150,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                         actionClosure: () => this.DocumentContext.MapMouseLocation))
             };
 
+#endif
             // Registers this tab for unit settings change notifications through the document's
             // unit settings aggregator.
+#if OTHER_DOMAIN_VERSION
             this.DocumentContext.UnitSettings.EventAggregator.Listen(this);
+#endif
 
             exportGNSSObstructionCommand = new DelegateCommand(ExportGNSSObstruction, CanExportGNSSObstruction);
             importGNSSObstructionCommand = new DelegateCommand(ImportGNSSObstruction, CanImportGNSSObstruction);
@@ -149,8 +163,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // The obstruction coordinator is optional. When no export is registered, obstruction
             // change events are never received. SingleOrDefault throws when more than one export
             // is registered.
+#if OTHER_DOMAIN_VERSION
             var coordinatorLazy = ServiceLocator.GetExports<IGNSSObstructionCoordinator>().SingleOrDefault();
+#endif
+#if OTHER_DOMAIN_VERSION
             coordinator = coordinatorLazy != null ? coordinatorLazy.Value : null;
+#endif
             if (coordinator != null) 
             {
                 coordinator.ActiveGNSSObstructionChanged += OnActiveGNSSObstructionChanged;
@@ -171,7 +189,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             // Deleting is allowed whenever the selection manager holds at least one selected
             // entity.
-            get { return Enumerable.Any(GNSSManagerContext.SelectionManager.SelectedEntities); }
+            get { return Enumerable.Any(GNSSManagerContext.SelectionManger.SelectedEntities); }
         }
 
         public bool CanShowChart
@@ -218,10 +236,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 // named Base and a plan named Morning it reads " - Base - Morning". A site result
                 // without a source leaves an empty name between the separators.
                 var gnssPlanning = this.gnssKernelResult as IGNSSPlanning;
+#if OTHER_DOMAIN_VERSION
                 if (gnssPlanning != null && gnssPlanning.SiteResult != null)
                 {
                     return string.Concat(" - ", gnssPlanning.SiteResult.Src?.Name, " - ", gnssPlanning.Name);
                 }
+#endif
                 return string.Empty;
             }
         }
@@ -314,23 +334,32 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 var viewSettingsCache = (ViewSettingsCache)GridSplitterSettingsCache.Instance;
                 // A stored height of exactly 100 means star sizing, so the detail row fills the
                 // remaining space instead of using a fixed pixel height.
+#if OTHER_DOMAIN_VERSION
                 return 100.0.Equals(viewSettingsCache.RowHeight)
                     ? new GridLength(1, GridUnitType.Star) :
                     new GridLength(viewSettingsCache.RowHeight);
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
             set
             {
                 var viewSettingsCache = (ViewSettingsCache)GridSplitterSettingsCache.Instance;
                 // Returns early when the cached height already matches, so re-setting the same
                 // value raises no change notification.
+#if OTHER_DOMAIN_VERSION
                 if (Math.Abs(viewSettingsCache.RowHeight - (double)value.Value) < double.Epsilon) return;
+#endif
 
                 // The cached height is written only when it differs from the height stored in the
                 // satellite availability grid settings; the notification below is raised either
                 // way.
                 if (!Equals(GNSSSatelliteAvailabilityGridSettingCache.Instance.RowHeight, (double) value.Value))
                 {
+#if OTHER_DOMAIN_VERSION
                     viewSettingsCache.RowHeight = (double) value.Value;
+#endif
                 }
                 NotifyOfPropertyChange("RowHeight");
             }
@@ -347,8 +376,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 // layer.
                 var color = defaultColor;
                 var projectPerspective = this.DocumentContext.Perspective as ProjectPerspective;
+#if OTHER_DOMAIN_VERSION
                 if (projectPerspective != null)
                     color = SproutColorConversion.ConvertColor(projectPerspective.PredefinedLayers.Satellites.Color);
+#endif
                 return Color.FromArgb(color.A, color.R, color.G, color.B);
             }
         }

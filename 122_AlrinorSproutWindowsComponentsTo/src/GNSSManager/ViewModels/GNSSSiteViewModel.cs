@@ -10,6 +10,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
     /// </summary>
     public sealed class GNSSSiteViewModel : DomainItemViewModel
     {
+        public GNSSSiteViewModel(DomainItemViewModelContext context, ISite site)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)site)
+        {
+            this.SetGNSSSite(site);
+        }
+
         private ISite site;
 
         public ISite Site

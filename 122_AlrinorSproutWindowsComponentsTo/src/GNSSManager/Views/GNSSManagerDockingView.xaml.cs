@@ -23,7 +23,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Views
             InitializeComponent();
 
             // Register the docking manager with the assembly window persistence. 
+#if OTHER_DOMAIN_VERSION
             Assembly.WindowPersistence.Register(this.GNSSManagerDocking, Constants.GNSSManagerDockingKey);
+#endif
             // Subscribe after registering, so the load that follows registration reaches this
             // handler.
             Assembly.WindowPersistence.DockingLayoutLoaded += OnDockingLayoutLoaded;
@@ -41,12 +43,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Views
             if (string.IsNullOrEmpty(e.DockingKey))
             {
                 // Register the Property Grid pane.
+#if OTHER_DOMAIN_VERSION
                 DockPaneManagerProvider.Instance.RegisterPane(
                     this.GNSSManagerPropertyGrid, Constants.GNSSManagerPropertyGridKey, false, false);
+#endif
 
                 // Register the Tool pane.
+#if OTHER_DOMAIN_VERSION
                 DockPaneManagerProvider.Instance.RegisterPane(
                     this.GNSSManagerToolViewModel, Constants.GNSSManagerToolViewkey, false, false);
+#endif
 
                 // Unsubscribe the handler since we registered what we needed when there is no config. 
                 Assembly.WindowPersistence.DockingLayoutLoaded -= OnDockingLayoutLoaded;
@@ -62,12 +68,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Views
                 }
 
                 // Register the Property Grid pane.
+#if OTHER_DOMAIN_VERSION
                 DockPaneManagerProvider.Instance.RegisterPane(
                     this.GNSSManagerPropertyGrid, Constants.GNSSManagerPropertyGridKey, false, false);
+#endif
 
                 // Register the Tool pane.
+#if OTHER_DOMAIN_VERSION
                 DockPaneManagerProvider.Instance.RegisterPane(
                     this.GNSSManagerToolViewModel, Constants.GNSSManagerToolViewkey, false, false);
+#endif
 
                 // Unsubscribe the handler since we registered what we needed. 
                 Assembly.WindowPersistence.DockingLayoutLoaded -= OnDockingLayoutLoaded;

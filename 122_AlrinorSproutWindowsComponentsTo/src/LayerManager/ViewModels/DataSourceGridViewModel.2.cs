@@ -124,9 +124,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
         internal void RemoveVirtualLayers()
         {
             // ToList snapshots the matches because RemoveLayers mutates the list being queried.
+#if OTHER_DOMAIN_VERSION
             var virtualLayers = layers.Where(l => l.IsVirtual).ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             RemoveLayers(virtualLayers);
+#endif
         }
         #endregion [API Methods]
     }

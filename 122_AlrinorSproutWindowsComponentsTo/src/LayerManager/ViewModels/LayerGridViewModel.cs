@@ -16,6 +16,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
 {
   public sealed class LayerGridViewModel : DomainItemViewModel, INotifyDataErrorInfo, Alrinor.Sprout.Windows.Controls.Telerik.Behaviors.IAutoEditElement
   {
+    public LayerGridViewModel(DomainItemViewModelContext context, ILayer layer)
+      : base(context, (Alrinor.Sprout.Model.IDomainObject)layer)
+    {
+#if OTHER_DOMAIN_VERSION
+      this.layerId = layer.Id;
+#endif
+      this.SetLayer(layer);
+    }
+
     private bool isOverlay;
 
     private string layerName;
@@ -146,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
     {
       get
       {
-        return !this.Layer.IsApplicable(ApplicableLayerAttributes.Exportable);
+        return !this.Layer.IsApplicable(ApplicableLayerAttributes.IsExportable);
       }
     }
 
@@ -245,7 +254,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
     {
       get
       {
-        return !this.Layer.IsApplicable(ApplicableLayerAttributes.Visibility);
+        return !this.Layer.IsApplicable(ApplicableLayerAttributes.IsVisible);
       }
     }
 

@@ -509,7 +509,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
             layerGridViewModel = layerGridViewModel ?? throw new ArgumentNullException(nameof(layerGridViewModel));
             // Each node registers its layer with the context and subscribes
             // OnLayerPropertyChanged, so grid edits lead to model updates.
+#if OTHER_DOMAIN_VERSION
             LayerManagerContext.RegisterLayer(layerGridViewModel, notify);
+#endif
             layerGridViewModel.PropertyChanged += OnLayerPropertyChanged;
             return new NodeViewModel<LayerGridViewModel>(layerGridViewModel);
         }
@@ -588,7 +590,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
             LayerGridViewModel layerGridViewModel = new LayerGridViewModel(DomainItemViewModelContext, layer);
             // The new layer is put in the context's pending collection. It reaches the model on
             // the next SaveModelChanges, and the tree then gets the node through UpdateTrees.
+#if OTHER_DOMAIN_VERSION
             LayerManagerContext.NewLayerGridViewModels.TryAdd(layerGridViewModel.Id, layerGridViewModel);
+#endif
 
             LayerManagerContext.SaveModelChanges(OnCreateExecuted);
         }
@@ -677,20 +681,28 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
             {
                 foreach (var removedItem in selectionChangedEventArgs.RemovedItems.Select(i => i.Entity).WhereNotNull().OfType<ILayer>())
                 {
+#if OTHER_DOMAIN_VERSION
                     var item = SelectedItems.FirstOrDefault(i => i.IsIdentical(removedItem.Id()));
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (item != null)
                         appender.Remove(item);
+#endif
                 }
 
                 foreach (var addedItem in selectionChangedEventArgs.NewItems.Select(i => i.Entity).WhereNotNull().OfType<ILayer>())
                 {
                     // Only layers that this tab's tree holds are added, so selections of other
                     // kinds are skipped.
+#if OTHER_DOMAIN_VERSION
                     if (!(NodeViewModel.Children.FirstOrDefault(e => e.IsIdentical(addedItem.Id())) is NodeViewModel<LayerGridViewModel> layerToAdd))
                         continue;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     appender.Add(layerToAdd);
+#endif
                 }
             }
 
@@ -710,7 +722,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
             if (MetadataProviderExtensions.IsReadOnly(layerGridViewModel.Layer))
                 return;
 
+#if OTHER_DOMAIN_VERSION
             LayerManagerContext.ModifiedLayerGridViewModels.AddOrUpdate(layerGridViewModel.Id, layerGridViewModel);
+#endif
         }
 
         private void Update(string propertyName, LayerGridViewModel layerGridViewModel, ICollection<NodeViewModel<LayerGridViewModel>> selectedItems)

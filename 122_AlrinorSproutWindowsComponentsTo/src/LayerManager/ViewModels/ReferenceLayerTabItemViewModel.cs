@@ -13,6 +13,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
     /// </summary>
     internal sealed class ReferenceLayerTabItemViewModel : LayerTabItemViewModel
     {
+        internal ReferenceLayerTabItemViewModel(LayerManagerContext layerManagerContext)
+            : base(layerManagerContext)
+        {
+        }
+
         #region Public Properties
 
         #region LayerKind

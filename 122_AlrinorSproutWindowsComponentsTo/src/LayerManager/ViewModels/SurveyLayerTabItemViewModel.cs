@@ -25,11 +25,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
         public SurveyLayerTabItemViewModel(LayerManagerContext layerManagerContext)
             : base(layerManagerContext)
         {
+#if OTHER_DOMAIN_VERSION
             this.NodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.LayerManager_Header_Survey), Tools.Properties.NodeSetTags.PredefinedLayers);
+#endif
         }
 
         public override bool CanForwardSelection => false;
-        public override LayerKind LayerKind => LayerKind.Predefined;
+        public override LayerKind LayerKind => LayerKind.PredefinedLayer;
         /// <summary>
         /// The tooltip names the view the toggle switches to: while details are shown it offers all
         /// layers, otherwise grouping by layer group.

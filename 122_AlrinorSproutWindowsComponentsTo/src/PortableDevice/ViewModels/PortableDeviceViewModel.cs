@@ -211,7 +211,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.PortableDevice.ViewModels
             if (args is null)
                 return;
 
-            using (var appender = new BindableCollectionAppender<NodeViewModel<PortableDeviceObjectViewModel>>(this.SelectedAssets))
+            using (var appender = new Alrinor.Sprout.ComponentModel.BindableCollectionAppender<NodeViewModel<PortableDeviceObjectViewModel>>(this.SelectedAssets))
             {
                 // Removed items are applied before added items, so an item that is both deselected
                 // and reselected in one change ends up in the list.
@@ -373,21 +373,34 @@ namespace Alrinor.Sprout.Windows.Components.Tools.PortableDevice.ViewModels
             if (string.IsNullOrEmpty(deviceObjectIdentifier))
                 return null;
 
+#if OTHER_DOMAIN_VERSION
             var nodeViewModel = new NodeViewModel<PortableDeviceObjectViewModel>(deviceObjectIdentifier, new PortableDeviceObjectViewModel(deviceObject));
+#endif
 
             var folder = deviceObject as PortableDeviceFolder;
 
             // Files are leaf nodes, and only folders receive a lazy load function.
+#if OTHER_DOMAIN_VERSION
             if (folder == null)
                 return nodeViewModel;
+#endif
 
             // The node shows as expandable before its children exist, which lets the user open it
             // and trigger the lazy load.
+#if OTHER_DOMAIN_VERSION
             nodeViewModel.OverrideHasItems = true;
+#endif
             // Children are loaded only when the node is first expanded. The closure captures this
             // node and its folder, so each folder reads its own contents from the device.
+#if OTHER_DOMAIN_VERSION
             nodeViewModel.AddLazyChildrenLoadFunction((a) => this.LoadChildren(nodeViewModel, folder), (o) => { });
+#endif
+#if OTHER_DOMAIN_VERSION
             return nodeViewModel;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         // --------------------------------------------------------------------

@@ -19,6 +19,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
     /// </summary>
     public sealed class AssetViewModel : BaseViewModel
     {
+        public AssetViewModel(Asset asset)
+            : base(asset.Name, asset.Name, GetImageKey(asset.Name, asset.AssetKind))
+        {
+            this.asset = asset;
+            this.dataFormat = new FastLazy<string>(this.GetDataFormat);
+            this.storageSize = new FastLazy<string>(this.GetStorageSize);
+        }
+
         /// <summary>
         ///     Field storing the data format.
         /// </summary>

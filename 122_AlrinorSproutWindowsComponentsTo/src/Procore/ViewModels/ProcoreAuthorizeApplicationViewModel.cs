@@ -37,7 +37,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
         {
             procoreClient = ServiceProvider.Current.GetExport<IProcoreClient>();
 
+#if OTHER_DOMAIN_VERSION
             this.DisplayImageKey = ResourceImageKeys.HubService;
+#endif
             this.DisplayName = Properties.Resources.Procore_AuthorizeApplication_DisplayName;
         }
         #endregion
@@ -57,7 +59,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
             if (procoreClient.Value == null)
             {
                 navigatingCancelEventArgs.Cancel = true;
-                this.CloseScreen();
+                this.CloseScreen(null);
                 return;
             }
 
@@ -89,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
                     serviceSettingsGovernor.Update(serviceSettings);
                 },
                 CancellationToken.None);
-            this.CloseScreen();
+            this.CloseScreen(null);
         }
 
 
@@ -103,13 +105,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
             }
 
             ServiceSettings currentSettings = null;
+#if OTHER_DOMAIN_VERSION
             SettingGovernor.Get<ServiceSettings>(ref currentSettings);
+#endif
             // Earlier access is revoked and the browser cache cleared before the sign-in page is
             // shown, so a stale session cannot sign in again silently.
             if (currentSettings?.Procore != null)
             {
                 await procoreClient.Value.RevokeToken(currentSettings.Procore, CancellationToken.None);
+#if OTHER_DOMAIN_VERSION
                 WebBrowserUtils.ClearCache();
+#endif
             }
             Uri = procoreClient.Value.GetGrantAppAuthorizationUri();
             NotifyOfPropertyChange(Properties.Resources.Procore_AuthorizeApplicationViewModel_UserMessage);

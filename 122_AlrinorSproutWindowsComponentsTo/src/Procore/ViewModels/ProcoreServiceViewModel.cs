@@ -271,15 +271,19 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
 
                 // The callback runs once for each file that already exists locally. Only a Yes or
                 // Ok answer allows that file to be overwritten.
+#if OTHER_DOMAIN_VERSION
                 await this.ProcoreClient.Download(assetsToDownload, this.cancellationTokenSource.Token, fileName =>
                 {
                     var result = TaskDialog.ShowWarning(string.Format(Properties.Resources.Procore_Message_OverwriteFile, fileName));
                     return result == TaskDialogResult.Yes || result == TaskDialogResult.Ok;
                 });
+#endif
 
                 // The callback gets the folder of the last dictionary entry. This is only meant as
                 // a place to open after the download, not as a record of every file.
+#if OTHER_DOMAIN_VERSION
                 Execute.BeginOnUIThread(() => onDownloadCompleted?.Invoke(Path.GetDirectoryName(assetsToDownload.LastOrDefault().Value)));
+#endif
             }
         }
 

@@ -38,32 +38,44 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
 
             switch (containerType)
             {
+#if OTHER_DOMAIN_VERSION
                 case DataItemType.CoordinateSystem:
                     headerText = Resources.RegionalData_CoordinateSystems;
                     // The key chosen here is read back by RegionalDataDataTemplateSelector, which
                     // is why it is a shared constant.
                     template = NodeViewModelFactory.CoordinatesSystemTemplateKey;
                     break;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case DataItemType.CSCSModel:
                     headerText = Resources.RegionalData_CSCSModels;
                     template = NodeViewModelFactory.CSCSModelTemplateKey;
                     break;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case DataItemType.GeoidModel:
                     headerText = Resources.RegionalData_GeoidModels;
                     template = NodeViewModelFactory.GeoidTemplateKey;
                     break;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case DataItemType.Document:
                     headerText = Resources.RegionalData_Documents;
                     template = NodeViewModelFactory.BasicContentTemplateKey;
                     break;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case DataItemType.TrainingMaterial:
                     headerText = Resources.RegionalData_TrainingMaterials;
                     template = NodeViewModelFactory.BasicContentTemplateKey;
                     break;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case DataItemType.StyleSheet:
                     headerText = Resources.RegionalData_StyleSheets;
                     template = NodeViewModelFactory.BasicContentTemplateKey;
                     break;
+#endif
                 default:
                     return null;
             }
@@ -81,22 +93,30 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
 
             switch (data.DataType)
             {
+#if OTHER_DOMAIN_VERSION
                 case DataItemType.CoordinateSystem:
                     // The derived view models expose the extra metadata fields that the type
                     // specific templates bind to.
                     contentNodeVM = new NodeViewModel<RegionalDataContentViewModel>(new CoordinateSystemViewModel(data));
                     break;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case DataItemType.CSCSModel:
                     contentNodeVM = new NodeViewModel<RegionalDataContentViewModel>(new CSCSViewModel(data));
                     break;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case DataItemType.GeoidModel:
                     contentNodeVM = new NodeViewModel<RegionalDataContentViewModel>(new GeoidViewModel(data));
                     break;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case DataItemType.Document:
                 case DataItemType.StyleSheet:
                 case DataItemType.TrainingMaterial:
                     contentNodeVM = new NodeViewModel<RegionalDataContentViewModel>(new RegionalDataContentViewModel(data));
                     break;
+#endif
             }
 
             return contentNodeVM;
@@ -119,6 +139,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
 
             // Coordinate systems, CSCS models and geoid models all import through the global
             // coordinate system manager context.
+#if OTHER_DOMAIN_VERSION
             if (type == DataItemType.CoordinateSystem || type == DataItemType.CSCSModel || type == DataItemType.GeoidModel)
             {
                 fileHandlers.Add(new FileHandlers.CoordinateSystemImportFileHandler(documentContextManager.GetGlobalCoordinateSystemManagerDocumentContext()));
@@ -128,8 +149,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
                 // Documents and training materials get no import step, so they end after cleanup.
                 fileHandlers.Add(new FileHandlers.StyleSheetFileHandler(documentContextManager.GetGlobalPredefinedDocumentContext()));
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return new RegionalDataFileViewModel(item, fileHandlers);
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
     }
 }

@@ -13,6 +13,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
 	/// </summary>
 	internal class RegionalDataContentViewModel : BaseViewModel
 	{
+		public RegionalDataContentViewModel(DataItem item)
+			: base(item.Name)
+		{
+			this.expandoObject = new Dictionary<string, string>();
+			this.Id = item.Id;
+			this.FileSize = item.FileSize;
+			this.LastModified = item.LastModified;
+		}
+
 		private readonly Dictionary<string, string> expandoObject;
 
 		private bool use;

@@ -19,7 +19,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.GetExpandoValue(DataItemMetadataFields.AssociatedCscsModel);
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -27,7 +32,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.GetExpandoValue(DataItemMetadataFields.Ellipsoid);
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -35,7 +45,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.GetExpandoValue(DataItemMetadataFields.AssociatedGeoidModel);
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -43,7 +58,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.GetExpandoValue(DataItemMetadataFields.Projection);
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -53,7 +73,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
             {
                 // Falls back to Unknown shown with the unknown kind label when the metadata value
                 // does not give a kind.
+#if OTHER_DOMAIN_VERSION
                 return this.GetEnumValue<Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections.ProjectionKind>(this.GetExpandoValue(DataItemMetadataFields.ProjectionType), new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections.ProjectionKind.Unknown, Sprout.Windows.Components.Tools.Properties.Resources.RegionalData_UnknownKind));
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -61,7 +86,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.GetExpandoValue(DataItemMetadataFields.TransformationKind);
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -72,7 +102,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
                 // The fallback carries TransformationSetKind.Ttt as its value but still shows the
                 // unknown kind label, so the label alone does not tell a real Ttt apart from a
                 // missing one.
+#if OTHER_DOMAIN_VERSION
                 return this.GetEnumValue<Alrinor.Sprout.Dom.CoordinateSystems.TransformationSetKind>(this.GetExpandoValue(DataItemMetadataFields.TransformationType), new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(Alrinor.Sprout.Dom.CoordinateSystems.TransformationSetKind.Ttt, Sprout.Windows.Components.Tools.Properties.Resources.RegionalData_UnknownKind));
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
     }
@@ -94,7 +129,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
                 // The fallback value is Geocentric and the label is the unknown kind text, so
                 // bindings that read the value cannot tell a parsed Geocentric from a missing
                 // field.
+#if OTHER_DOMAIN_VERSION
                 return this.GetEnumValue<Alrinor.Sprout.Dom.CoordinateSystemKind>(this.GetExpandoValue(DataItemMetadataFields.CoordinateType), new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(Alrinor.Sprout.Dom.CoordinateSystemKind.Geocentric, Sprout.Windows.Components.Tools.Properties.Resources.RegionalData_UnknownKind));
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -102,7 +142,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.GetEnumValue<Alrinor.Sprout.Dom.GeodeticDatumKind>(this.GetExpandoValue(DataItemMetadataFields.GeodeticDatumKind), new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(Alrinor.Sprout.Dom.GeodeticDatumKind.Unknown, Sprout.Windows.Components.Tools.Properties.Resources.RegionalData_UnknownKind));
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -111,7 +156,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
             get
             {
                 // Fallback value Foursquare, labelled as unknown kind.
+#if OTHER_DOMAIN_VERSION
                 return this.GetEnumValue<Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems.CscsInterpolationKind>(this.GetExpandoValue(DataItemMetadataFields.InterpolationKind), new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems.CscsInterpolationKind.Foursquare, Properties.Resources.RegionalData_UnknownKind));
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -120,7 +170,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
             get
             {
                 // Fallback value Cscs2005, labelled as unknown kind.
+#if OTHER_DOMAIN_VERSION
                 return this.GetEnumValue<Alrinor.Sprout.Dom.CoordinateSystems.CscsModelKind>(this.GetExpandoValue(DataItemMetadataFields.ModelKind), new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(Alrinor.Sprout.Dom.CoordinateSystems.CscsModelKind.Cscs2005, Sprout.Windows.Components.Tools.Properties.Resources.RegionalData_UnknownKind));
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
     }
@@ -140,7 +195,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.GetEnumValue<Alrinor.Sprout.Dom.CoordinateSystemKind>(this.GetExpandoValue(DataItemMetadataFields.CoordinateType), new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(Alrinor.Sprout.Dom.CoordinateSystemKind.Geocentric, Sprout.Windows.Components.Tools.Properties.Resources.RegionalData_UnknownKind));
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -148,7 +208,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.GetExpandoValue(DataItemMetadataFields.Ellipsoid);
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -156,7 +221,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.GetEnumValue<Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems.GeoidInterpolationKind>(this.GetExpandoValue(DataItemMetadataFields.InterpolationMethod), new Alrinor.Sprout.ComponentModel.ViewModels.EnumValue(Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems.GeoidInterpolationKind.Unknown, Sprout.Windows.Components.Tools.Properties.Resources.RegionalData_UnknownKind));
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
     }

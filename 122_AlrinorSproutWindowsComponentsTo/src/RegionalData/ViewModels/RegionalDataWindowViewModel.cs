@@ -296,13 +296,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
                 {
                     var properties = new Dictionary<string, string>
                     {
+#if OTHER_DOMAIN_VERSION
                         [TelemetryConstants.TelemetryPropertyFeatureAction] = TelemetryConstants.TelemetryActionFileDownload,
+#endif
                         [nameof(file.DataFormat)] = file.DataFormat,
                         [nameof(file.Name)] = file.Name,
                         [nameof(file.Id)] = file.Id.ToString(),
                         [nameof(file.Size)] = file.Size.ToString()
                     };
+#if OTHER_DOMAIN_VERSION
                     TelemetryClient.Instance.TrackFeature(TelemetryConstants.TelemetryGroupWindowsComponentsTools, TelemetryConstants.TelemetryActionDataDownload, properties);
+#endif
                     await file.ProcessAsync(this.downloadPath, cancellationTokenSource.Token);
                 }
             }
@@ -387,19 +391,27 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
             foreach (var bundle in bundles)
             {
                 loadedItems.AddRange(bundle.Items);
+#if OTHER_DOMAIN_VERSION
                 var vm = new NodeViewModel<RegionalDataLocationViewModel>(
                     bundle.Id.ToString(),
                     new RegionalDataLocationViewModel(bundle),
                     SortKind.Ascending
                     );
+#endif
+#if OTHER_DOMAIN_VERSION
                 BuildLocationTree(vm, bundle.Children);
+#endif
+#if OTHER_DOMAIN_VERSION
                 node.Children.Add(vm);
+#endif
                 // A bundle requested through SelectedItem before or during loading is selected as
                 // soon as its node exists. Assigning SelectedLocation here also builds the content
                 // tree immediately.
                 if (pendingBundleIdToSelect.HasValue && bundle.Id == pendingBundleIdToSelect.Value)
                 {
+#if OTHER_DOMAIN_VERSION
                     this.SelectedLocation = vm;
+#endif
                 }
             }
         }
@@ -666,7 +678,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
             {
                 Logger.Error(ex);
             }
+#if OTHER_DOMAIN_VERSION
             return path;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
     }
 }

@@ -18,6 +18,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
 {
     public sealed class AdvancedRenameTabViewModel : RenameToolTabViewModel
     {
+        public AdvancedRenameTabViewModel()
+            : base(Properties.Resources.RenameTool_AdvancedRename)
+        {
+            this.avaliableTemplates = new BindableCollection<string>();
+        }
+
         #region Fields
 
         ICommand acceptFlyoutCommand;
@@ -111,11 +117,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
                 // equality check above keeps this from running twice.
                 if (this.isPartialIdOpen)
                 {
+#if OTHER_DOMAIN_VERSION
                     this.RenamePartialId.Activate();
+#endif
                 }
                 else
                 {
+#if OTHER_DOMAIN_VERSION
                     this.RenamePartialId.Deactivate(false);
+#endif
                 }
 
                 NotifyOfPropertyChange(() => this.IsPartialIdOpen);
@@ -142,7 +152,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
                 this.renameExpression = value;
                 // The counter options are enabled only while the template contains the counter
                 // placeholder.
+#if OTHER_DOMAIN_VERSION
                 this.IsCountingSectionEnabled = this.renameExpression.Contains(Structures.CounterStructure);
+#endif
 
                 this.CalculatePreviewDataSource();
                 NotifyOfPropertyChange(() => this.RenameExpression);
@@ -202,12 +214,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
             {
                 case Expressions.AppendCounter:
                     {
+#if OTHER_DOMAIN_VERSION
                         this.RenameExpression += Structures.CounterStructure;
+#endif
                         break;
                     }
                 case Expressions.AppendId:
                     {
+#if OTHER_DOMAIN_VERSION
                         this.RenameExpression += Structures.OriginalItemStructure;
+#endif
                         break;
                     }
                 // A part of the name cannot be appended directly. The flyout is opened instead,
@@ -227,24 +243,32 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
 
         public override void LoadSettings(ICatalogOperationUnit unit)
         {
+#if OTHER_DOMAIN_VERSION
             var settings = unit.Get<GenericSettings, string>(Settings.AvailableTemplatesSettingKey);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (settings == null)
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!settings.Properties.ContainsKey(Settings.DataKey))
             {
                 return;
             }
+#endif
 
             // The list is cleared and refilled inside the appender's scope. A missing record or
             // data key leaves the current list unchanged.
             using (var target = new BindableCollectionAppender<string>(this.AvailableTemplates))
             {
                 target.Clear();
+#if OTHER_DOMAIN_VERSION
                 target.AddRange(BinaryConverter.FromByteArray<List<string>>((byte[])settings.Properties[Settings.DataKey]));
+#endif
             }
         }
 
@@ -264,6 +288,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
             // per element, because only this overload knows the position.
             returnValue = this.PerformRename(toRename);
 
+#if OTHER_DOMAIN_VERSION
             if (this.RenameExpression.Contains(Structures.CounterStructure))
             {
                 // The arithmetic is unsigned and unchecked, so large values wrap around instead of
@@ -274,6 +299,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
                 // full.
                 returnValue = returnValue.Replace(Structures.CounterStructure, counterValue.ToString().PadLeft(this.Digits, '0'));
             }
+#endif
 
             return returnValue;
         }
@@ -288,8 +314,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
 
             // The original-name placeholder is substituted before the regex runs, so the matches
             // are found in the partly built result, not in the template.
+#if OTHER_DOMAIN_VERSION
             var returnValue = this.RenameExpression.Replace(Structures.OriginalItemStructure, toRename);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             foreach (Match match in Regex.Matches(returnValue, regexPattern))
             {
                 var startIndex = int.Parse(match.Groups[1].Value);
@@ -307,8 +336,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
                 // tokens are all handled in the first pass.
                 returnValue = returnValue.Replace(match.Value, subset);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return returnValue;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         public override void SaveSettings(ICatalogOperationUnit unit)
@@ -318,14 +353,20 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
 
             #region Writing and creating available templates settings
 
+#if OTHER_DOMAIN_VERSION
             var settings = unit.Get<GenericSettings, string>(Settings.AvailableTemplatesSettingKey);
+#endif
 
             // if settings are not present in DB we create it -> otherwise the settings must have the right value
+#if OTHER_DOMAIN_VERSION
             if (settings == null)
             {
+#if OTHER_DOMAIN_VERSION
                 settings = new GenericSettings(Settings.AvailableTemplatesSettingKey) { Properties = new Dictionary<string, object>() };
+#endif
                 addNew = true;
             }
+#endif
 
             // if the value is not available in the list, we should insert it
             if (!this.AvailableTemplates.Contains(this.renameExpression))
@@ -335,11 +376,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
 
             // Only the first ten templates are persisted. The in-memory list itself keeps any
             // extra entries until the next load.
+#if OTHER_DOMAIN_VERSION
             var writeValue = BinaryConverter.ToByteArray(this.AvailableTemplates.Take(10).ToList(), PersistenceSerializerEncoding.Flatbuffer);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             settings.Properties[Settings.DataKey] = writeValue;
+#endif
             // The second argument is false only when the settings record was created above.
+#if OTHER_DOMAIN_VERSION
             unit.Put(settings, !addNew);
+#endif
 
             #endregion
         }

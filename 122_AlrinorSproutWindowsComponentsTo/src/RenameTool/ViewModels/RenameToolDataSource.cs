@@ -49,8 +49,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
 
                 foreach (var selectedItem in items)
                 {
+#if OTHER_DOMAIN_VERSION
                     var itemsForSelection = DataSourceItemFactory.BuildDataSourceItem(this.Context, selectedItem);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     foreach (var dataSourceItem in itemsForSelection)
                     {
                         // A second item with an ItemId already present is dropped, because
@@ -60,6 +63,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
                             retainedData.Add(dataSourceItem.ItemId, dataSourceItem);
                         }
                     }
+#endif
                 }
 
                 // Mark for deletion if not compatible (previously removed)
@@ -74,12 +78,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
                     }
 
                     // Also remove transient items
+#if OTHER_DOMAIN_VERSION
                     if (item.IsTransient())
                     {
                         // An item that is both incompatible and transient is added twice; removing
                         // a key that is already gone does nothing.
                         removeItems.Add(item.ItemId);
                     }
+#endif
                 }
 
                 // Removal waits until the loop ends, because changing the dictionary while its

@@ -47,9 +47,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
             validationContext = new ValidationContext();
             // The item registers itself as the rule provider, so its own rules and those of the
             // wrapped view model feed this context.
+#if OTHER_DOMAIN_VERSION
             validationContext.TryAddValidationRule(this);
+#endif
             // Items are sorted by their current name, not by their new name.
+#if OTHER_DOMAIN_VERSION
             SetSorting(CompareTo);
+#endif
         }
 
         #endregion

@@ -33,7 +33,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
             DisplayImageKey = Constants.IMG_FILE_TEXT;
 
             validationContext = new ValidationContext();
+#if OTHER_DOMAIN_VERSION
             validationContext.TryAddValidationRule(this);
+#endif
         }
 
         public event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;

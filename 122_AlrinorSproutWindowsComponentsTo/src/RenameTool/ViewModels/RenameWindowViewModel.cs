@@ -49,6 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
         /// </summary>
         private static readonly HashSet<string> NotSupportedDataSources = new HashSet<string>
         {
+#if OTHER_DOMAIN_VERSION
             FeatureCatalog.DataFormatGSI,
             FeatureCatalog.DataFormatMag,
             FeatureCatalog.DataFormatSisscoRue,
@@ -57,6 +58,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
             FeatureCatalog.DataFormatStaffelPltSca,
             FeatureCatalog.DataFormatStaffelPlt,
             FeatureCatalog.DataFormatStaffelWld,
+#endif
         };
         
         private readonly IDocumentContextManager documentContextManager;
@@ -108,17 +110,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
 
 			// The enforcer decides whether the rename command is enabled through CanActivate and
 			// runs Activate when it is invoked.
+#if OTHER_DOMAIN_VERSION
 			ProjectCommandEnforcer.CreateAndRegister(UiCommands.RenameName, this.Activate, this.CanActivate);
+#endif
 
             this.selectedItems = new BindableCollection<RenameToolDataSourceItem>();
             this.deleteCommand = new DelegateCommand(obj => this.RemoveFromPreview(), obj => this.CanRemoveFromPreview());
 
             // When no report descriptions are found the list stays null; HasMultipleReports then
             // returns false and OpenRenameReport returns early because no description is selected.
+#if OTHER_DOMAIN_VERSION
             if (ReportDirectory.Instance.TryGetReportDescriptions(Workspace.Project.ProjectPerspective.NamespaceUri,out this.reportDescriptions))
             {
                 this.selectedReportDescription = this.reportDescriptions.FirstOrDefault();
             }
+#endif
         }
 
         #endregion
@@ -385,7 +391,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
 		{
             // The pane is made visible even if the parameters are not usable, so invoking the
             // command always shows the tool.
+#if OTHER_DOMAIN_VERSION
             DockPaneManagerProvider.Instance.SetPaneVisibility(UiDockPanes.RenameToolDockPane, true, true);
+#endif
 
             if (!(parameters is RenameToolParameters renameToolParameters))
                 return;
@@ -436,17 +444,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
 
 		private void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
+#if OTHER_DOMAIN_VERSION
 			bool? isVisible = DockPaneManagerProvider
 				.Instance
 				.IsVisible(UiDockPanes.RenameToolDockPane);
+#endif
 
 			var selectedItems = e.SelectedItems?.Where(this.CanRename).ToList();
 			this.currentSelection = selectedItems;
 			// The filtered selection is always remembered, but the preview is rebuilt only while
 			// the pane is visible, so hidden panes skip the work and pick it up on activation or
 			// view attach.
+#if OTHER_DOMAIN_VERSION
 			if (isVisible == true)
 				this.SetActiveItemDataSource(this.currentSelection);
+#endif
 		}
 
         private void OpenRenameReport()

@@ -14,6 +14,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
     /// </summary>
     public sealed class SearchAndReplaceTabViewModel : RenameToolTabViewModel
     {
+        public SearchAndReplaceTabViewModel()
+            : base(Properties.Resources.RenameToool_SearchAndReplace)
+        {
+            this.availableNewStrings = new BindableCollection<string>();
+            this.availableOldStrings = new BindableCollection<string>();
+        }
+
         private string newString;
         private string oldString;
         private readonly BindableCollection<string> availableNewStrings;
@@ -50,7 +57,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
                 {
                     newString = value;
                     CalculatePreviewDataSource();
+#if OTHER_DOMAIN_VERSION
                     NotifyOfPropertyChange(PropertyName.RenameToolTabViewModelNewString);
+#endif
                 }
             }
         }
@@ -70,7 +79,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
                     // The preview is rebuilt before the change notification, so listeners see the
                     // updated preview when they react.
                     CalculatePreviewDataSource();
+#if OTHER_DOMAIN_VERSION
                     NotifyOfPropertyChange(PropertyName.RenameToolTabViewModelOldString);
+#endif
                 }
             }
         }
@@ -83,11 +94,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
         /// <param name="unit"> The unit. </param>
         public override void LoadSettings(ICatalogOperationUnit unit)
         {
+#if OTHER_DOMAIN_VERSION
             GenericSettings settings = unit.Get<GenericSettings, string>(Operation.SettingsKey);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (settings != null)
             {
                 // Each history is replaced only when its key is stored; a missing key leaves the
                 // current list as it is.
+#if OTHER_DOMAIN_VERSION
                 if (settings.Properties.ContainsKey(Operation.TxtOldKey))
                 {
                     // The appender wraps the clear and refill so the bound collection is updated
@@ -99,7 +114,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
                             .AddRange(BinaryConverter.FromByteArray<List<string>>((byte[]) settings.Properties[Operation.TxtOldKey]));
                     }
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (settings.Properties.ContainsKey(Operation.TxtNewKey))
                 {
                     using (var collectionAppenderNew = new BindableCollectionAppender<string>(AvailableNewStrings))
@@ -109,7 +126,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
                             .AddRange(BinaryConverter.FromByteArray<List<string>>((byte[]) settings.Properties[Operation.TxtNewKey]));
                     }
                 }
+#endif
             }
+#endif
         }
 
         /// <summary>
@@ -152,15 +171,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
         {
             bool saveGlobal = false;
 
+#if OTHER_DOMAIN_VERSION
             GenericSettings settings = unit.Get<GenericSettings, string>(Operation.SettingsKey);
+#endif
 
             // A fresh settings object is built with an empty dictionary so the two keys below can
             // be assigned without a null check.
+#if OTHER_DOMAIN_VERSION
             if (settings == null)
             {
                 saveGlobal = true;
+#if OTHER_DOMAIN_VERSION
                 settings = new GenericSettings(Operation.SettingsKey) {Properties = new Dictionary<string, object>()};
+#endif
             }
+#endif
 
             // Only texts not yet in the list are put at the front; a text already present keeps
             // its place, so reusing it does not move it up the history.
@@ -186,11 +211,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
                     AvailableOldStrings.Take(10)
                         .ToList());
 
+#if OTHER_DOMAIN_VERSION
             settings.Properties[Operation.TxtNewKey] = newStringsArray;
+#endif
+#if OTHER_DOMAIN_VERSION
             settings.Properties[Operation.TxtOldKey] = oldStringsArray;
+#endif
             // The second argument is false only when no catalog settings existed, so first-time
             // settings go to the global store rather than the catalog.
+#if OTHER_DOMAIN_VERSION
             unit.Put(settings, !saveGlobal);
+#endif
         }
 
         #endregion

@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
             orthophotoProcessingMode =
                 new FastLazy<string>(() => mvsProcessingParameter.Value != null &&
                                            job.Arguments.TryGetValue(Strings.CoereOrthoProcessingMode, out var v) &&
-                                           (MvsProcessingTask)v == MvsProcessingTask.OrthophotoGeneration
+                                           (MvsProcessingTask)v == MvsProcessingTask.CreateOrthophoto
                     ? Alrinor.Sprout.Utility.EnumTranslationProvider.GetTranslation(mvsProcessingParameter.Value
                         .OrthophotoProcessingMode)
                     : Windows.Components.Properties.Resources.Dash);
@@ -211,7 +211,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
                 case JobState.Aborted:
                 case JobState.Completed:
                 case JobState.Failed:
-                case JobState.Cancelled:
+                case JobState.Canceled:
                     return false;
                 default:
                     if (action != JobAction.Resume)

@@ -247,9 +247,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                 this.ProgressViewModel.IsBusy = true;
                 this.ProgressViewModel.BusyContent = Properties.Resources.Telematics_Loading;
 
+#if OTHER_DOMAIN_VERSION
                 List<Equipment> selectedEquipment = selectedUnits
                     .SelectMany(x => x.Equipment)
                     .ToList();
+#endif
 
                 // Designs are updated one at a time, in order. If one update throws, the earlier
                 // ones stay saved on the service, and the reload and tree refresh below are
@@ -261,10 +263,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                     // Only equipment ids not already in the design's permissions are added, so
                     // assigning again does not create duplicates. Equipment that appears under two
                     // selected units is not filtered out here, though.
+#if OTHER_DOMAIN_VERSION
                     var permissions = selectedEquipment.WhereNot(equipment =>
                         design.Permissions.Contains(equipment.Id));
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     design.Permissions.AddRange(permissions.Select(x => x.Id));
+#endif
 
                     Task task = this.TelematicsService.UpdateDesignAsync(design, CancellationToken.None);
                     await task;
@@ -322,8 +328,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
         {
             // This is false when no designs are selected, or when none of the selected units has
             // any equipment.
+#if OTHER_DOMAIN_VERSION
             return this.SelectedDesigns.Any() &&
                 selectedUnits.SelectMany(x => x.Equipment).Any();
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         /// <summary>
@@ -352,12 +363,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                 var designs = this.SelectedNodes.OfType<NodeViewModel<BaseViewModel<Design>>>().ToList();
 
                 // Get the units to unassign the designs from
+#if OTHER_DOMAIN_VERSION
                 var selectedEquipment = designs
                     .Select(x => x.Parent)
                     .OfType<NodeViewModel<BaseViewModel<Unit>>>()
                     .SelectMany(x => x.Value.Value.Equipment)
                     .Distinct()
                     .ToList();
+#endif
 
                 // The same design may be selected under several units. Distinct ensures each
                 // design is updated only once.
@@ -367,7 +380,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
 
                     // Every permission matching the collected equipment is removed. Permissions
                     // for other units are left unchanged.
+#if OTHER_DOMAIN_VERSION
                     design.Permissions.RemoveWhere(permission => selectedEquipment.Any(x => x.Id == permission));
+#endif
 
                     Task task = this.TelematicsService.UpdateDesignAsync(design, CancellationToken.None);
                     await task;
@@ -547,15 +562,19 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                 Properties.Resources.Press_OK_to_continue);
 
             // Nothing is sent to the service unless the user confirms with OK.
+#if OTHER_DOMAIN_VERSION
             var result = global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowWarning(
                 Application.Current.MainWindow,
                 Properties.Resources.Telematics_DeleteDesignQuestion,
                 text);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (result != TaskDialog.TaskDialogResult.Ok)
             {
                 return;
             }
+#endif
 
             try
             {
@@ -663,18 +682,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                             Environment.NewLine,
                             Properties.Resources.Press_OK_to_continue);
 
+#if OTHER_DOMAIN_VERSION
                         var result = global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowWarning(
                             Application.Current.MainWindow,
                             message,
                             text);
+#endif
 
                         // Cancelling the overwrite prompt returns from the whole method, so later
                         // selected designs are not downloaded either. Designs already downloaded
                         // in this run stay on disk. The finally block still clears the busy flag.
+#if OTHER_DOMAIN_VERSION
                         if (result != TaskDialog.TaskDialogResult.Ok)
                         {
                             return;
                         }
+#endif
                     }
 
                     this.ProgressViewModel.BusyContent = string.Format(
@@ -732,10 +755,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
         {
             // This lists every loaded design whose permissions include the id of any of the unit's
             // equipment. A unit with no equipment gets no children.
+#if OTHER_DOMAIN_VERSION
             return this.Designs?
                 .Where(x => x.Permissions.Any(permission => unit.Equipment.Select(equipment => equipment.Id).Contains(permission)))
                 .Select(design => new NodeViewModel<BaseViewModel<Design>>(
                     new BaseViewModel<Design>(design, design.Name, design.Name, string.Empty)));
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         /// <summary>
@@ -763,12 +791,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                     return;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var result = await this.TelematicsService.GetDataListAsync(
                     projectId,
                     ObjectType.Design,
                     CancellationToken.None);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 designsAppender.AddRange(result);
+#endif
             }
 
             // The selection is refilled from the freshly loaded list, which keeps SelectedDesigns
@@ -800,8 +832,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
 
             // Units are grouped into folder nodes by display type, with the folders sorted by that
             // key.
+#if OTHER_DOMAIN_VERSION
             var groups = result.GroupBy(x => x.DisplayType).OrderBy(x => x.Key);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             foreach (var group in groups)
             {
                 var folderNode = new NodeViewModel<BaseViewModel>(new BaseViewModel(group.Key));
@@ -809,6 +844,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
 
                 this.RootUnitsTree.Children.Add(folderNode);
             }
+#endif
         }
 
         /// <summary>

@@ -9,9 +9,20 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
 	using Alrinor.Sprout.Windows.Components.Tools.Properties;
 	using Alrinor.Sprout.Windows.UserControls.TaskDialog;
 	using NLog;
+	using LogManager = NLog.LogManager;
 
 	internal sealed class TelematicsMainViewModel : Conductor<TelematicsTabViewModel>.Collection.OneActive
 	{
+		public TelematicsMainViewModel(Alrinor.Sprout.Windows.Components.Contracts.IDocumentContext documentContext, ITelematicsService telematicsService)
+		{
+			this.telematicsService = telematicsService;
+			this.progressViewModel = new TelematicsProgressViewModel();
+			this.dataTab = new TelematicsDataTabViewModel(documentContext, telematicsService, this.progressViewModel);
+			this.unitsTab = new TelematicsUnitsTabViewModel(documentContext, telematicsService, this.progressViewModel);
+			this.Items.Add(this.dataTab);
+			this.Items.Add(this.unitsTab);
+		}
+
 		static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 		private readonly ITelematicsService telematicsService;
 		private int selectedIndex;

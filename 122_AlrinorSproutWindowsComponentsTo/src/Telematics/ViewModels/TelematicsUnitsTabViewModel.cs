@@ -238,10 +238,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
 
                 foreach (var unit in unitsList)
                 {
+#if OTHER_DOMAIN_VERSION
                     var latitude = unit.Status?.LastPosition?.Latitude ?? 0d;
+#endif
+#if OTHER_DOMAIN_VERSION
                     var longitude = unit.Status?.LastPosition?.Longitude ?? 0d;
+#endif
                     // Units without a last position fall back to 0,0 and are created hidden rather
                     // than skipped, so Units keeps one point per unit returned by the service.
+#if OTHER_DOMAIN_VERSION
                     var unitPoint = new TelematicsMapPoint(unit, latitude, longitude, System.Windows.Media.Colors.Transparent)
                     {
                         ToolTip = unit.Name,
@@ -249,12 +254,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                         IsVisible = !Math.MathPrecision.AlmostEqual(latitude, 0d) || !Math.MathPrecision.AlmostEqual(longitude, 0d),
                         Tag = unit
                     };
+#endif
                     // Colour depends on selection membership; a freshly created point is never in
                     // SelectedUnits, so it starts blue until the selection changes.
+#if OTHER_DOMAIN_VERSION
                     unitPoint.Color = this.GetColor(unitPoint);
+#endif
 
                     // add unitPoint to Units
+#if OTHER_DOMAIN_VERSION
                     bindableCollectionAppender.Add(unitPoint);
+#endif
                 }
             }
         }

@@ -43,6 +43,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
     /// <seealso cref="Alrinor.Sprout.Interactivity.IViewModeHandler" />
     public sealed class CameraFlightByViewPointsItemViewModel : CameraFlightItemViewModel, IViewModeHandler
     {
+        public CameraFlightByViewPointsItemViewModel(IDocumentContext documentContext, IShapeManager shapeManager, ICamera camera)
+            : base(documentContext, shapeManager, camera)
+        {
+            this.eventAggregator = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IEventAggregator>().Value;
+        }
+
         private readonly IEventAggregator eventAggregator;
 
         private Cursor cursor;
@@ -185,7 +191,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
         public override CameraFlightTemplate CreateCameraFlightTemplate(CameraFlightTemplate selectedCameraFlightTemplate)
         {
             var cameraFlightTemplate = selectedCameraFlightTemplate.CreateWritableClone();
-            cameraFlightTemplate.Method = CameraFlightMethod.ByViewPoints;
+            cameraFlightTemplate.Method = CameraFlightMethod.ViewPoints;
             // Only points with X, Y and Z set are written. Camera and target lists are filtered
             // separately, and Update rebuilds view points only when both lists have the same
             // length.
@@ -274,9 +280,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             {
                 // The factory asks for the draw transformation through a callback, so it always
                 // uses the ShapeManager's current transformation.
+#if OTHER_DOMAIN_VERSION
                 this.shapeStyleFactory = new WalkthroughStyledShapeFactory(
                     this.DocumentContext,
                     GetXnaDrawTransformation);
+#endif
                 this.walkthroughPath = new WalkthroughPath();
             }
 
@@ -590,11 +598,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             {
                 LookAtTrajectory = new Spline(
                     InterpolationKind.Cubic,
-                    FlightDirection == FlightDirection.Forward ? lookAtPoints : lookAtPoints.Reverse(),
+                    FlightDirection == FlightDirectionKind.Forward ? lookAtPoints : lookAtPoints.Reverse(),
                     DimensionKind.XYZ),
                 CameraTrajectory = new Spline(
                     InterpolationKind.Cubic,
-                    FlightDirection == FlightDirection.Forward ? cameraPoints : cameraPoints.Reverse(),
+                    FlightDirection == FlightDirectionKind.Forward ? cameraPoints : cameraPoints.Reverse(),
                     DimensionKind.XYZ),
                 Duration = TimeSpan.FromSeconds(Duration),
                 FramesPerSecond = FramesPerSecond,
@@ -702,10 +710,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             }
 
             // Renaming does not change geometry, so shapes and the flight are left alone.
+#if OTHER_DOMAIN_VERSION
             if (string.Equals(e.PropertyName, nameof(Identifyable.Name)))
             {
                 return;
             }
+#endif
 
             // Overlays are rebuilt for the changed point, and the point and path shapes are
             // redrawn, before the flight is recomputed from the new positions.

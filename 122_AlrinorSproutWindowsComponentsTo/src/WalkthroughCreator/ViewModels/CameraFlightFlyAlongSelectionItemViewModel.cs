@@ -19,11 +19,12 @@ using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
 using Alrinor.Sprout.Workspace;
 using System.Windows.Input;
+using MetadataProviderExtensions = Alrinor.Sprout.Model.MetadataProviderExtensions;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
 {    
     /// <summary>
-    /// View model for creating camera flight (walkthrough). Camera flight of type <see cref="CameraFlightMethod.FlyAlongSelection"/>.
+    /// View model for creating camera flight (walkthrough). Camera flight of type <see cref="CameraFlightMethod.FlyAlong"/>.
     /// </summary>
     public sealed class CameraFlightFlyAlongSelectionItemViewModel : CameraFlightItemViewModel
     {
@@ -423,7 +424,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             // The selected template is cloned as writable so it is not modified. Its other
             // settings are kept and only the fields below are overwritten.
             var result = selectedCameraFlightTemplate.CreateWritableClone();
-            result.Method = CameraFlightMethod.FlyAlongSelection;
+            result.Method = CameraFlightMethod.FlyAlong;
 
             // The current flight's vertices are stored, so the template replays the computed path
             // even without the features. This assumes CameraFlight was built before the call.
@@ -724,26 +725,40 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             var result = new CameraFlight(Camera);
+#endif
             // For any FlightDirection other than 0, both point lists are reversed, so the target
             // and camera travel the same way along their paths.
+#if OTHER_DOMAIN_VERSION
             result.LookAtTrajectory = new LineSegmentStrip(
                 FlightDirection == 0 ? lookAtTrajectoryPoints : lookAtTrajectoryPoints.Reverse(),
                 DimensionKind.Euclidean2D);
+#endif
+#if OTHER_DOMAIN_VERSION
             result.CameraTrajectory = new LineSegmentStrip(
                 FlightDirection == 0 ? cameraTrajectoryPoints : cameraTrajectoryPoints.Reverse(),
                 DimensionKind.Euclidean2D);
+#endif
+#if OTHER_DOMAIN_VERSION
             result.Duration = TimeSpan.FromSeconds(Duration);
+#endif
+#if OTHER_DOMAIN_VERSION
             result.FramesPerSecond = FramesPerSecond;
+#endif
             // Each camera vertex is passed through the shape manager's draw transformation, so the
             // flight is expressed in the same space as the drawn shapes.
+#if OTHER_DOMAIN_VERSION
             result.Transformation = (c, v) =>
                 {
                     ShapeManager.DrawTransformation.Apply(ref v);
 
                     return v;
                 };
+#endif
+#if OTHER_DOMAIN_VERSION
             CameraFlight = result;
+#endif
             Refresh();
         }
 

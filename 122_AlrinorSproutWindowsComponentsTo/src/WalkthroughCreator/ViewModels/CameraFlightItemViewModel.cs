@@ -38,6 +38,19 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             , IContainsCameraFlight
             , IWeakEventListener<ISettingsChangedEventArgs<UnitSettings>>
     {
+        protected CameraFlightItemViewModel(IDocumentContext documentContext, IShapeManager shapeManager, ICamera camera)
+        {
+            this.documentContext = documentContext;
+            this.shapeManager = shapeManager as ShapeManager;
+            this.camera = camera;
+            this.acceptSelectCameraTechnicalPointFlyoutCommand = new Alrinor.Sprout.Windows.DelegateCommand(this.OnAcceptSelectCameraTechnicalPointFlyout);
+            this.acceptSelectTargetTechnicalPointFlyoutCommand = new Alrinor.Sprout.Windows.DelegateCommand(this.OnAcceptSelectTargetTechnicalPointFlyout);
+            this.cancelSelectCameraTechnicalPointFlyoutCommand = new Alrinor.Sprout.Windows.DelegateCommand(this.OnCancelSelectCameraTechnicalPointFlyout);
+            this.cancelSelectTargetTechnicalPointFlyoutCommand = new Alrinor.Sprout.Windows.DelegateCommand(this.OnCancelSelectTargetTechnicalPointFlyout);
+            this.directionEnumViewModel = new EnumViewModel(typeof(PredefinedDirection), this.predefinedDirection);
+            this.flightDirectionEnumViewModel = new EnumViewModel(typeof(FlightDirectionKind), this.flightDirection);
+        }
+
         #region Private Fields
 
         private CameraFlight cameraFlight;

@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
         {
             get
             {
-                return CameraFlightMethod.LookAroundViewPoint;
+                return CameraFlightMethod.LookAround;
             }
         }
 

@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
 
         public virtual CameraFlightMethod CameraFlightMethod
         {
-            get { return CameraFlightMethod.Orbit; }
+            get { return CameraFlightMethod.OrbitView; }
         }
 
         /// <summary>

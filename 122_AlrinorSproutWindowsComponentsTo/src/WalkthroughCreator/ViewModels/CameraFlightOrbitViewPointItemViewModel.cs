@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
         /// </value>
         public override CameraFlightMethod CameraFlightMethod
         {
-            get { return CameraFlightMethod.ViewPoint; }
+            get { return CameraFlightMethod.ViewPoints; }
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                     // The orbit takes its height from the zenith angle seen from the camera to the
                     // look-at point, so Distance and Angle are only replaced when that computation
                     // succeeds. Otherwise the earlier values are kept.
-                    if (Numerics.ComputeAzimuthDistanceZenith(new Position(CoordinateReferenceSystem.LocalGrid, currentCameraPosition.X, currentCameraPosition.Y, currentCameraPosition.Z), new Position(CoordinateReferenceSystem.LocalGrid, currentCameraLookAt.X, currentCameraLookAt.Y, currentCameraLookAt.Z), ref azimuth, ref slopeDistance, ref zenith))
+                    if (Numerics.ComputeAzimuthDistanceZenith(new Position(CoordinateReferenceSystem.LocalGrid, currentCameraPosition.X, currentCameraPosition.Y, currentCameraPosition.Z), new Position(CoordinateReferenceSystem.LocalGrid, currentCameraLookAt.X, currentCameraLookAt.Y, currentCameraLookAt.Z), azimuth: out azimuth, distance: out slopeDistance, zenith: out zenith))
                     {
                         // Distance holds the horizontal radius, not the slope distance. Together
                         // with the zenith in GetOffset it rebuilds the vertical offset, e.g. dx 3,

@@ -98,7 +98,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             this.framesPerSecond = 20;
             this.resolutionHeight = 1080;
             this.resolutionWidth = 1920;
+#if OTHER_DOMAIN_VERSION
             this.videoFormat = VideoFormat.MP4;
+#endif
             this.videoResolutionKind = VideoResolutionKind.Resolution1920X1080;
 
             this.DocumentContext = documentContext ?? throw new ArgumentNullException(nameof(documentContext));
@@ -117,11 +119,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
 
             this.camera = this.projectDocumentProvider.Camera;
 
+#if OTHER_DOMAIN_VERSION
             this.videoFormatEnumViewModel = new EnumViewModel(
                 typeof(VideoFormat),
                 VideoFormat.MP4,
                 o => WalkthroughCreatorViewModel.IsExportable((VideoFormat)o),
                 o => WalkthroughCreatorViewModel.FileExtensionDescription((VideoFormat)o));
+#endif
 
             this.videoResolutionKindEnumViewModel = new EnumViewModel(typeof(VideoResolutionKind), VideoResolutionKind.Resolution1920X1080);
 
@@ -241,7 +245,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return DockPosition.Maximized;
+#endif
+#if !OTHER_DOMAIN_VERSION
+                return default;
+#endif
             }
         }
 
@@ -378,7 +387,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                     return;
                 }
                 this.selectedCameraFlightTemplate = value;
+#if OTHER_DOMAIN_VERSION
                 this.OnSelectedCameraFlightChanged();
+#endif
             }
         }
 
@@ -505,7 +516,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
         {
             // Cancelling reapplies the selected template, which throws away unsaved edits to the
             // settings.
+#if OTHER_DOMAIN_VERSION
             this.OnSelectedCameraFlightChanged();
+#endif
         }
 
         /// <summary>
@@ -528,13 +541,19 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             filePicker.FileSystemTreeCustomizer = new FileSystemTreeCustomizer(Resources.WalkthroughCreator_SaveAs);
             ((FilePicker)filePicker).DialogHeader = Resources.WalkthroughCreator_SaveAs;
 
+#if OTHER_DOMAIN_VERSION
             FileSystemCache sugListDDataFileCache = UserFileSystemCache.Default;
+#endif
+#if OTHER_DOMAIN_VERSION
             String fileName = sugListDDataFileCache.Get("exportPath") as String;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (fileName != null && File.Exists(fileName))
             {
                 // Start with the latest path
                 ((FilePicker)filePicker).SelectedFile = fileName;
             }
+#endif
 
             FeedbackProvider.AttachFeedback(filePicker);
 
@@ -549,19 +568,28 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             // The extension comes from the view-model's current video format, so choosing MP4
             // gives the MP4 resource extension. FileExtension throws for a value outside its
             // switch.
+#if OTHER_DOMAIN_VERSION
             fileName = FileUtils.TryAddFileExtension(((FilePicker)filePicker).SelectedFile, FileExtension(this.videoFormat));
+#endif
 
             // Remember latest path for later
+#if OTHER_DOMAIN_VERSION
             sugListDDataFileCache.Set("exportPath", fileName, ObjectCache.InfiniteAbsoluteExpiration);
+#endif
 
             // Record
+#if OTHER_DOMAIN_VERSION
             var cameraFlightRecorder =
                 this.projectDocumentProvider.CreateCameraFlightRecorder(this.ActiveItem.CameraFlight, fileName, this.videoFormat);
+#endif
+#if OTHER_DOMAIN_VERSION
             cameraFlightRecorder.Progress += this.OnCameraFlightRecorderProgressChanged;
+#endif
             this.IsRecordProgressVisible = true;
             // The first continuation always runs, whatever the outcome of the recording, so the
             // progress handler is detached and the progress bar hidden even when recording fails.
             // The second continuation then writes the audit entry.
+#if OTHER_DOMAIN_VERSION
             cameraFlightRecorder.RecordAsync(this.ResolutionWidth, this.ResolutionHeight)
                 .ContinueWith(
                     o =>
@@ -572,7 +600,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                 .ContinueWith(
                     o =>
                         {
+#if OTHER_DOMAIN_VERSION
                             var exportResult = new ExportResult(Path.GetDirectoryName(fileName), fileName);
+#endif
                             exportResult.DataFormat = Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.DataFormat_WalkthroughVideo;
 
                             // The audit log entry is written only when the current perspective is
@@ -591,6 +621,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                             ExportResult.CreateAuditLogEntry(DataContextFactory.FromCatalog(this.DocumentContext.Catalog), exportResult);
                         })
                 .ContinueWithErrorLogging();
+#endif
         }
 
         /// <summary>
@@ -646,7 +677,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                     // A newly created template becomes the selection, so storing a new template
                     // selects it. Transient entries, such as the default, are skipped because they
                     // cannot match a persisted entity.
-                    EntitySet<CameraFlightTemplate> newCameraFlightTemplates = message.NewEntitiesOfType<CameraFlightTemplate>().ToEntitySet();
+                    EntitySet<CameraFlightTemplate> newCameraFlightTemplates = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(message.NewEntitiesOfType<CameraFlightTemplate>());
 
                     this.SelectedCameraFlightTemplate =
                         this.cameraFlightTemplates.FirstOrDefault(
@@ -656,7 +687,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                 }
                 else if (message.AnyModifiedEntityOfType<CameraFlightTemplate>())
                 {
-                    EntitySet<CameraFlightTemplate> modifiedCameraFlightTemplates = message.ModifiedEntitiesOfType<CameraFlightTemplate>().ToEntitySet();
+                    EntitySet<CameraFlightTemplate> modifiedCameraFlightTemplates = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(message.ModifiedEntitiesOfType<CameraFlightTemplate>());
 
                     this.SelectedCameraFlightTemplate =
                         this.cameraFlightTemplates.FirstOrDefault(
@@ -666,7 +697,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                 }
                 else if (message.AnyRemovedEntityOfType<CameraFlightTemplate>())
                 {
-                    EntitySet<CameraFlightTemplate> removedCameraFlightTemplates = message.RemovedEntitiesOfType<CameraFlightTemplate>().ToEntitySet();
+                    EntitySet<CameraFlightTemplate> removedCameraFlightTemplates = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(message.RemovedEntitiesOfType<CameraFlightTemplate>());
 
                     // The selection is replaced only when nothing is selected or the selected
                     // template was removed. Any other removal leaves the current selection as it
@@ -839,17 +870,25 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
         {
             switch (videoFormat)
             {
+#if OTHER_DOMAIN_VERSION
                 case VideoFormat.None:
                     return String.Empty;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case VideoFormat.AVI:
                     return Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.VideoFormat_Extension_AVI;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case VideoFormat.MP4:
                     return Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.VideoFormat_Extension_MP4;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case VideoFormat.WindowsMedia:
                 case VideoFormat.WMV1:
                 case VideoFormat.WMV2:
                 case VideoFormat.WVC1:
                     return Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.VideoFormat_Extension_WMV;
+#endif
             }
             // Enum values not listed in the switch throw.
             throw new ArgumentOutOfRangeException(nameof(videoFormat), videoFormat, null);
@@ -859,14 +898,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
         {
             switch (videoFormat)
             {
+#if OTHER_DOMAIN_VERSION
                 case VideoFormat.None:
                     return String.Empty;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case VideoFormat.AVI:
                     return Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.VideoFormat_RGB32;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case VideoFormat.MP4:
                     return Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.VideoFormat_H264;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case VideoFormat.WindowsMedia:
                     return Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.VideoFormat_WMV1;
+#endif
                 case VideoFormat.WMV1:
                     return Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.VideoFormat_WMV2;
                 case VideoFormat.WMV2:
@@ -901,7 +948,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
 
         private static Boolean IsExportable(VideoFormat videoFormat)
         {
+#if OTHER_DOMAIN_VERSION
             return videoFormat != VideoFormat.None;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         private static Boolean IsLayerModified(object message)
@@ -1024,7 +1076,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             DefaultCameraFlightTemplate = new CameraFlightTemplate
             {
                 Name = Resources.WalkthroughCreator_DefaultCameraFlightTemplate,
-                Method = CameraFlightMethod.ByViewPoints,
+                Method = CameraFlightMethod.ViewPoints,
             };
         }
 

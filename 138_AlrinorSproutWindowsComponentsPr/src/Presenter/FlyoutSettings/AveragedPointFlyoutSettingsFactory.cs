@@ -29,6 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter.FlyoutSetti
         {
             // The cast relies on CanCreateSettings having returned true first; any other provider
             // throws InvalidCastException here.
+#if OTHER_DOMAIN_VERSION
             var settings = new FlyoutSettings
             {
                 Title = Resources.FlyoutTitle_Compute_Average_Point,
@@ -38,6 +39,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter.FlyoutSetti
             };
 
             return settings;
+#else
+            // ComputeAveragePointFlyoutViewModel is in no built part (097 leaves it out: it is built on 070's
+            // AveragePointViewModel, which 070 leaves out), so no flyout is offered.
+            return null;
+#endif
         }
     }
 }

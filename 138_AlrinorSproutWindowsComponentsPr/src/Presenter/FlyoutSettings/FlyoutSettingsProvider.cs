@@ -135,7 +135,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter.FlyoutSetti
 
             // Title and tooltip depend only on the application source, not on the calculation
             // method, so every method shares the same two texts.
-            if (application.ApplicationSource == CogoApplicationSource.HiddenPoint)
+            if (application.ApplicationSource == CogoApplicationSource.COGOHiddenPoint)
             {
                 toolTip = Resources.FlyoutTitle_EditHiddenPoint;
                 title = Resources.FlyoutTitle_EditHiddenPoint;
@@ -208,7 +208,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter.FlyoutSetti
         /// </summary>
         private PropertyChangedBase CreateandInitializeFlyoutViewModel(ComputePointsMethodBaseViewModel innerModel, CogoApplication application)
         {
-            if (application.ApplicationSource == CogoApplicationSource.HiddenPoint)
+            if (application.ApplicationSource == CogoApplicationSource.COGOHiddenPoint)
             {
                 return new CogoHiddenPointInputFlyoutViewModel(innerModel, application);
             }
@@ -242,20 +242,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter.FlyoutSetti
             var method = parameter.Method;
 
             var cogoCalculation = new CogoCalculation();
-            // The enum value names do not match the view model names one to one
-            // (ForwardIntersection maps to the distance-and-bearing view model, BearingBearing to
-            // the four-points view model), so check these pairs before you reorder or rename them.
+            // Each method maps to the view model that stores that method in its parameter.
             switch (method)
             {
-                case CogoIntersectionMethod.IntersectionBearings:
+                case CogoIntersectionMethod.BearingAndBearing:
                     return new IntersectionBearingsMethodViewModel(documentContext, cogoCalculation, shapeManager);
-                case CogoIntersectionMethod.ForwardIntersection:
+                case CogoIntersectionMethod.BearingAndDistance:
                     return new IntersectionDistanceAndBearingViewModel(documentContext, cogoCalculation, shapeManager);
-                case CogoIntersectionMethod.ReverseIntersection:
+                case CogoIntersectionMethod.Measurements:
                     return new IntersectionTpsObservationsViewModel(documentContext, cogoCalculation, shapeManager);
-                case CogoIntersectionMethod.BearingBearing:
+                case CogoIntersectionMethod.Points:
                     return new IntersectionFourPointsMethodViewModel(documentContext, cogoCalculation, shapeManager);
-                case CogoIntersectionMethod.DistanceDistance:
+                case CogoIntersectionMethod.DistanceAndDistance:
                     return new IntersectionDistanceToDistanceMethodViewModel(documentContext, cogoCalculation, shapeManager);
                 default:
                     throw new System.NotSupportedException();

@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter.FlyoutSetti
             var flyoutSettings = new FlyoutSettings();
 
             flyoutSettings.Title = Resources.FlyoutTitle_ImagePoint;
-            flyoutSettings.FlyoutId = FlyoutId.ImagePointFlyout;
+            flyoutSettings.FlyoutId = FlyoutId.ImagePoint;
             // The cast assumes CanCreateSettings returned true first; another provider type throws
             // here.
             flyoutSettings.ViewModel = new ImagePointFlyoutViewModel((ITechnicalPoint)metadataProvider, context);

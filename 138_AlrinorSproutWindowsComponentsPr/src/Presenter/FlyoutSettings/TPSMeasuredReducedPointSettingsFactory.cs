@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter.FlyoutSetti
             {
                 // The role check runs first, so the cache lookup only happens for points measured
                 // for reporting.
-                return technicalPointViewModel.PointRole == PointRole.MeasuredForReporting &&
+                return technicalPointViewModel.PointRole == PointRole.TPSMeasuredReduced &&
                     documentContext.QueryCache.TechnicalPointToTPSReducedMeasurement[technicalPointViewModel] != null;
             }
 
@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter.FlyoutSetti
                                          Title = Resources.FlyoutTitle_ReducedMeasurement
                                      };
 
-            flyoutSettings.FlyoutId = FlyoutId.ReducedMeasurementFlyout;
+            flyoutSettings.FlyoutId = FlyoutId.ReducedMeasurement;
             // The cached measurement is looked up again, so it must still be non-null after
             // CanCreateSettings ran.
             flyoutSettings.ViewModel =

@@ -290,7 +290,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 // The operation goes through the history so the creation can be undone;
                 // Synchronous means OnOperationExecuted has run by the time Do returns, so the
                 // drawing command starts before UnInitialize clears the selection.
-                this.DocumentContext.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations), this.OnOperationExecuted, OperationNotificationOptions.Synchronous);
+                this.DocumentContext.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations), this.OnOperationExecuted, OperationNotificationOptions.Synchronized);
 
                 // Clears the finished alignment; a later Initialize builds a fresh one with the
                 // next numbered name.

@@ -324,7 +324,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         internal static void SetHasErrors(object viewModel, bool value)
         {
-            ((CreateObjectViewModel)viewModel).HasErrors = value;
+            ((CreateComparisonMapViewModel)viewModel).HasErrors = value;
         }
 
         internal static bool GetHasErrors(object viewModel)

@@ -89,10 +89,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
                 // DoubleEquals is used so that tiny float differences do not raise needless
                 // notifications.
+#if OTHER_DOMAIN_VERSION
                 if (comparisonMapViewModel.MaxCutTolerance.DoubleEquals(value))
                 {
                     return;
                 }
+#endif
 
                 comparisonMapViewModel.MaxCutTolerance = value;
                 this.NotifyOfPropertyChange(() => this.MaxCutTolerance);
@@ -120,10 +122,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     return;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (comparisonMapViewModel.MaxFillTolerance.DoubleEquals(value))
                 {
                     return;
                 }
+#endif
 
                 comparisonMapViewModel.MaxFillTolerance = value;
                 this.NotifyOfPropertyChange(() => this.MaxFillTolerance);
@@ -132,8 +136,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         public EnumViewModel MeasuredInputTypes
         {
-            get { return this.ahm; }
-            private set { this.ahm = value; }
+            get { return this.measuredTypeViewModel; }
+            private set { this.measuredTypeViewModel = value; }
         }
 
         public int MeasuredObjectsCount
@@ -186,14 +190,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         public EnumViewModel PlaneMethods
         {
-            get { return this.ahn; }
-            private set { this.ahn = value; }
+            get { return this.planeMethodViewModel; }
+            private set { this.planeMethodViewModel = value; }
         }
 
         public EnumViewModel ReferenceInputTypes
         {
-            get { return this.aho; }
-            private set { this.aho = value; }
+            get { return this.referenceTypeViewModel; }
+            private set { this.referenceTypeViewModel = value; }
         }
 
         public int ReferenceObjectsCount
@@ -255,7 +259,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 this.InitializeLayer(this.selectedComparisonMapViewModel);
                 // The tooltip text depends on the map now selected, so it is refreshed on every
                 // change of selection.
+#if OTHER_DOMAIN_VERSION
                 this.SelectedItemsMeasuredToolTipUpdate();
+#endif
             }
         }
 
@@ -268,7 +274,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     return string.Empty;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 return this.SelectedComparisonMapViewModel.Name;
+#else
+                return default;
+#endif
             }
 
             set
@@ -280,7 +290,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
                 // Setting the name has no effect when no map is selected. The getter then reads an
                 // empty string.
+#if OTHER_DOMAIN_VERSION
                 this.SelectedComparisonMapViewModel.Name = value;
+#endif
                 this.NotifyOfPropertyChange(() => this.SelectedComparisonMapViewModelName);
             }
         }
@@ -304,7 +316,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 // The direction selector is kept in step with this property before the map is
                 // updated. The change notification comes last, after the map already holds the new
                 // direction.
+#if OTHER_DOMAIN_VERSION
                 this.DirectionKindViewModel.SetSelectedValue(this.selectedDirectionKind);
+#endif
 
                 this.UpdateComparisonMapDirection(value);
                 this.NotifyOfPropertyChange(() => this.SelectedDirectionKind);
@@ -320,10 +334,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             set
             {
+#if OTHER_DOMAIN_VERSION
                 if (this.selectedHorizontalPlaneHeight.DoubleEquals(value))
                 {
                     return;
                 }
+#endif
 
                 this.selectedHorizontalPlaneHeight = value;
 
@@ -350,33 +366,47 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 switch (this.selectedMeasuredType)
                 {
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.FeatureLine:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Line;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.FeatureCircle:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Circle;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.FeatureCone:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Cone;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.FeatureCylinder:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Cylinder;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.FeaturePlane:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Plane;
 
                     // Point cloud groups and spheres share the generic tooltip on the measured
                     // side. On the reference side, point cloud groups have a tooltip of their own.
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.PointCloudGroup:
                     case ComparisonMapReferenceKind.FeatureSphere:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.IfcColumnClass:
                     case ComparisonMapReferenceKind.IfcBeamClass:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_IfcColumBeamClass;
 
                     // Measured kinds not listed here fall back to the Ifc tooltip. The reference
                     // side falls back to the feature tooltip instead.
+#endif
                     default:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Ifc;
                 }
@@ -391,31 +421,47 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 var selectedMeasuredType = this.selectedReferenceType;
                 switch (selectedMeasuredType)
                 {
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.FeatureLine:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Line;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.FeatureCircle:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Circle;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.FeatureCone:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Cone;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.FeatureCylinder:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Cylinder;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.FeaturePlane:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Plane;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.PointCloudGroup:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_PointCloudGroup;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.FeatureSphere:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems;
 
+#endif
+#if OTHER_DOMAIN_VERSION
                     case ComparisonMapReferenceKind.IfcColumnClass:
                     case ComparisonMapReferenceKind.IfcBeamClass:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_IfcColumBeamClass;
 
+#endif
                     default:
                         return Properties.Resources.ToolTip_ComparisonMap_SelectedItems_Feature;
                 }
@@ -433,11 +479,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 // A new query cache is built on every read of this label. With no document context
                 // the cache is null, and with no map the targets are null. Both nulls are passed
                 // on to the label helper.
+#if OTHER_DOMAIN_VERSION
                 var cache = (dc == null) ? null : dc.Document.CreateQueryCache();
+#endif
 
                 // The getter builds the label from the map's targets. The value stored by the
                 // setter is never returned here; setting it only raises the change notification.
+#if OTHER_DOMAIN_VERSION
                 return ExtendedComparisonMap.GetReferencesLabel(targets, cache);
+#else
+                return default;
+#endif
             }
 
             set
@@ -523,11 +575,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 var references = (viewModel == null) ? null : viewModel.References;
 
                 var documentContext = this.DocumentContext;
+#if OTHER_DOMAIN_VERSION
                 var cache = (documentContext == null) ? null : documentContext.Document.CreateQueryCache();
+#endif
 
                 // The label comes from the map's references, not from the stored field, the same
                 // way as the measured id.
+#if OTHER_DOMAIN_VERSION
                 return ExtendedComparisonMap.GetReferencesLabel(references, cache);
+#else
+                return default;
+#endif
             }
 
             set

@@ -67,6 +67,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
                 // Point picking stays active only for manual input; any other kind turns the pick
                 // handler off.
+#if OTHER_DOMAIN_VERSION
                 if (selectedReferenceType != ComparisonMapReferenceKind.ManualInput)
                 {
                     DeactivatePickPointHandler();
@@ -76,6 +77,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 {
                     ActivatePickPointHandler();
                 }
+#endif
                 // Visibility, plane display and input type display are refreshed last, after the
                 // pick mode has been set.
                 UpdateVisibility();
@@ -112,10 +114,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         public SelectTechnicalPointFlyoutViewModel SelectTechnicalPointFlyout
         {
-            get => ahp;
+            get => selectTechnicalPointFlyoutViewModel;
             private set
             {
-                ahp = value;
+                selectTechnicalPointFlyoutViewModel = value;
             }
         }
 
@@ -147,30 +149,44 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     return false;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 return SelectedComparisonMapViewModel.CalculationOptions.HasFlag(ComparisonMapCalculationOptions.IgnoreRangeLimitation);
+#else
+                return default;
+#endif
             }
 
             set
             {
                 var options = SelectedComparisonMapViewModel.CalculationOptions;
+#if OTHER_DOMAIN_VERSION
                 var check = options.HasFlag(ComparisonMapCalculationOptions.IgnoreRangeLimitation);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (value == check)
                 {
                     return;
                 }
+#endif
 
                 // The IgnoreRangeLimitation flag is set or cleared on its own; other calculation
                 // option flags keep their values.
+#if OTHER_DOMAIN_VERSION
                 if (!check)
                 {
                     var vm = SelectedComparisonMapViewModel;
+#if OTHER_DOMAIN_VERSION
                     vm.CalculationOptions |= Dom.Features.ComparisonMapCalculationOptions.IgnoreRangeLimitation;
+#endif
                 }
                 else
                 {
+#if OTHER_DOMAIN_VERSION
                     SelectedComparisonMapViewModel.CalculationOptions &= ~Dom.Features.ComparisonMapCalculationOptions.IgnoreRangeLimitation;
+#endif
                 }
+#endif
 
                 NotifyOfPropertyChange(nameof(UseIgnoreDistancesGreaterThan));
             }
@@ -184,6 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             // Plane method variables are reset only when the mode actually changes, so repeated
             // calls keep the points already picked.
+#if OTHER_DOMAIN_VERSION
             if (ProjectGraphicalViewModeManager.Instance.GraphicalViewMode != GraphicalViewMode.PickTechnicalPoint)
             {
                 ResetPlaneMethodVariables();
@@ -191,6 +208,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
                 this.NotifyOfPropertyChange(nameof(SelectTechnicalPointFlyout));
             }
+#endif
         }
 
         public override bool CanPickItem(IIntersectionResult item)
@@ -210,12 +228,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             // The root type is checked by assignability, so references to types derived from
             // GeometricVirtualPoint also qualify.
+#if OTHER_DOMAIN_VERSION
             if (item.RootObject() is IObjectReference objRef && typeof(GeometricVirtualPoint).IsAssignableFrom(objRef.RootType))
             {
                 return true;
             }
+#endif
             
+#if OTHER_DOMAIN_VERSION
             return item.RootObject() is IPoint2;
+#else
+            return default;
+#endif
         }
 
         /// <summary>
@@ -224,12 +248,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         public override void Create()
         {
             // Without the surface volumes licence nothing is created and no busy ticket is taken.
+#if OTHER_DOMAIN_VERSION
             if (!LicenseManager.Instance.IsLicensed(Branding.Product.Features.SurfaceVolumes))
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var ticket = documentContext?.BusyManager.DoWork($"{nameof(Create)} {nameof(ComparisonMap)}");
+#endif
             // The busy ticket is released in finally, so every early return and any exception
             // still ends the busy state.
             try
@@ -255,13 +283,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
                 // Pending edits are pushed to the domain object before it is unwrapped, so the
                 // operation sees the current values.
+#if OTHER_DOMAIN_VERSION
                 selectedComparisonMapViewModel.ApplyChanges();
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var comparisonMap = selectedComparisonMapViewModel.UnwrapDomainObject() as ComparisonMap;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var provider = ServiceLocatorSingleton.Instance.GetExport<IProjectDocumentProvider>().Value;
+#endif
 
                 List<Plane3> planes = null;
+#if OTHER_DOMAIN_VERSION
                 if (provider != null)
                 {
                     // Active clip planes are copied into a list once, so the count check and the
@@ -272,8 +307,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                         planes = activePlanes.ToList();
                     }
                 }
+#endif
 
                 var useRegion = false;
+#if OTHER_DOMAIN_VERSION
                 if (selectedComparisonMapViewModel.TargetsKind() == ComparisonMapReferenceKind.MeasurementDataPoint ||
                     selectedComparisonMapViewModel.TargetsKind() == ComparisonMapReferenceKind.ScanPoints)
                 {
@@ -282,6 +319,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     // plane is active; other target kinds always take the unfiltered path.
                     useRegion = selectedFrustum?.Frustum != null || (planes != null && planes.Count > 0);
                 }
+#endif
 
                 if (useRegion)
                 {
@@ -291,19 +329,24 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                         frustum = selectedFrustum.Frustum as Frustum;
                     }
 
+#if OTHER_DOMAIN_VERSION
                     var regionType = RegionFilterKind.Interior;
+#endif
                     // The region kind is Interior unless the targets form a scan region, in which
                     // case Scan is used for both the references and the filter.
+#if OTHER_DOMAIN_VERSION
                     if (TargetsIsScanRegion())
                     {
                         regionType = RegionFilterKind.Scan;
                     }
+#endif
 
                     if (frustum != null)
                     {
                         // Only targets whose rule is disabled get the region stamped into their
                         // properties, and only when a frustum exists; with clip planes alone no
                         // per-reference data is written.
+#if OTHER_DOMAIN_VERSION
                         foreach (Alrinor.Sprout.Dom.Features.IComparisonMapReference reference in comparisonMap.Targets.Where(r => !r.Rule.IsEnabled))
                         {
                             if (reference.Properties == null)
@@ -317,34 +360,45 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                             reference.Properties["RegionKind"] = regionType;
                             reference.Properties["IdentificationData"] = frustum;
                         }
+#endif
                     }
 
                     // Creation goes through the history so it can be undone, and the new map is
                     // selected once the operation runs.
+#if OTHER_DOMAIN_VERSION
                     documentContext.PersistenceCatalog.History.Do(
                          new CreateComparisonMapOperation(comparisonMap,
                              new RegionFilter { Region = frustum, RegionKind = regionType, ClipPlanes = planes?.ToList() }),
                          OnOperationExecuted,
                          OperationNotificationOptions.SelectResult);
+#endif
                 }
                 else
                 {
+#if OTHER_DOMAIN_VERSION
                     documentContext.PersistenceCatalog.History.Do(
                         new CreateComparisonMapOperation(comparisonMap),
                         OnOperationExecuted,
                         OperationNotificationOptions.SelectResult);
+#endif
                 }
 
                 // The tool resets only after the operation has been submitted; the validation and
                 // missing-map returns leave the inputs as they are.
+#if OTHER_DOMAIN_VERSION
                 ResetTool();
+#endif
             }
             finally
             {
+#if OTHER_DOMAIN_VERSION
                 if (ticket != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     documentContext.BusyManager.DoneWork(ticket);
+#endif
                 }
+#endif
             }
         }
 
@@ -355,19 +409,25 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         public VirtualTechnicalPoint CreateConstructionVirtualTechnicalPoint(IPoint3 point, string pointId)
         {
             VirtualTechnicalPoint technicalPoint = new VirtualTechnicalPoint();
+#if OTHER_DOMAIN_VERSION
             technicalPoint.Id = new VirtualAbstractPoint(pointId);
+#endif
             technicalPoint.PointRole = PointRole.Control;
 
             // the point has to have a position
             Position p = new Position(point);
             // The coordinate system is copied into a new instance, so the point does not share the
             // frame manager's object.
+#if OTHER_DOMAIN_VERSION
             p.DefinedIn = new CoordinateReferenceSystem((CoordinateReferenceSystem)
                                                         documentContext.ReferenceFrameManager.DefaultCssOfWorkingReferenceFrame);
+#endif
             technicalPoint.Position = p;
 
             // the point has to have a tolerance
+#if OTHER_DOMAIN_VERSION
             technicalPoint.Tolerance = documentContext.MeasurementTolerances.AngularThreeDeviationTolerance;
+#endif
 
             return technicalPoint;
         }

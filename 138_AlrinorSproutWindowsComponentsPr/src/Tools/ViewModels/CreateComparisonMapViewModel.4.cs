@@ -50,11 +50,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                         // Surfaces are keyed by the selection's object reference id, not by a
                         // resolved object. Items whose object cannot be resolved still produce a
                         // reference.
+#if OTHER_DOMAIN_VERSION
                         return DocumentContext.SelectionManager.SelectedItems?.Where(s => s.TypeInformation.HasKeyAssignableFrom<Surface>()).Select(s => new ComparisonMapReference
                         {
                             EntityKey = s.ObjectReference.ObjectId,
                             ReferenceKind = ComparisonMapReferenceKind.Surface
                         });
+#endif
                     }
                     else if (DocumentContext.SelectionManager.IsTypeSelected<IUnconstrainedMesh>())
                     {
@@ -62,12 +64,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                         // Only meshes that are also Surface instances are kept. Other
                         // unconstrained meshes are dropped silently, so the sequence can be empty
                         // even though a mesh is selected.
+#if OTHER_DOMAIN_VERSION
                         return DocumentContext.SelectionManager.SelectedItems?.Where(si => si.TypeInformation.HasKeyAssignableFrom<IUnconstrainedMesh>())
                             .Select(s => s.GetObject<IUnconstrainedMesh>()).WhereNotNull().Select(s => s as Surface).Where(s => s != null).Select(surface => new ComparisonMapReference
                         {
                             EntityKey = surface.Id,
                             ReferenceKind = ComparisonMapReferenceKind.Surface
                         });
+#endif
                     }
                     break;
 
@@ -77,11 +81,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                         // GetObject results are not filtered for null here, unlike the Surface and
                         // Area cases. An item that fails to resolve would throw when the sequence
                         // is enumerated.
+#if OTHER_DOMAIN_VERSION
                         return DocumentContext.SelectionManager.SelectedItems?.Where(s => s.TypeInformation.HasKeyAssignableFrom<TechnicalPoint>()).Select(s => s.GetObject<TechnicalPoint>()).Select(tp => new ComparisonMapReference
                         {
                             EntityKey = tp.Id,
                             ReferenceKind = ComparisonMapReferenceKind.Point
                         });
+#endif
                     }
                     break;
 
@@ -90,18 +96,22 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     {
                         // When scans themselves are selected, they take precedence over a frustum
                         // selection. The frustum branch below runs only when no Scan is selected.
+#if OTHER_DOMAIN_VERSION
                         return DocumentContext.SelectionManager.SelectedItems?.Where(s => s.TypeInformation.HasKeyAssignableFrom<Scan>())
                             .Select(s => s.GetObject<Scan>()).Select(scan => new ComparisonMapReference
                             {
                                 EntityKey = scan.Id,
                                 ReferenceKind = ComparisonMapReferenceKind.Scan
                             });
+#endif
                     }
                     else if (DocumentContext.SelectionManager.IsTypeSelected<SelectedFrustum>())
                     {
 
                         // select by limiting factor
+#if OTHER_DOMAIN_VERSION
                         selectedFrustum = DocumentContext.SelectionManager.SelectedItems?.FirstOrDefault(sl => sl.TypeInformation.HasKeyAssignableFrom<SelectedFrustum>())?.Value as SelectedFrustum;
+#endif
                         // A frustum type can be reported as selected while its value is not a
                         // SelectedFrustum. In that case the caller gets null rather than an empty
                         // sequence.
@@ -115,6 +125,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
 
                         // return
+#if OTHER_DOMAIN_VERSION
                         return DocumentContext.QueryCache.Scans.ToList()
                             .Where(scan => scan.FrustumMatches(selectedFrustum.Frustum))
                             .Where(scan => scan.FrustumNonMatches(selectedFrustum.Frustum))
@@ -123,6 +134,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                                 EntityKey = scan.Id,
                                 ReferenceKind = ComparisonMapReferenceKind.Scan
                             });
+#endif
                     }
                     // Scans are snapshotted with ToList, then filtered lazily. A scan must pass
                     // both the FrustumMatches and the FrustumNonMatches test to be kept.
@@ -131,18 +143,22 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 case ComparisonMapReferenceKind.ScanGroup:
                     if (DocumentContext.SelectionManager.IsTypeSelected<ScanGroup>())
                     {
+#if OTHER_DOMAIN_VERSION
                         return DocumentContext.SelectionManager.SelectedItems?.Where(s => s.TypeInformation.HasKeyAssignableFrom<ScanGroup>())
                             .Select(s => s.GetObject<ScanGroup>()).Select(scan => new ComparisonMapReference
                             {
                                 EntityKey = scan.Id,
                                 ReferenceKind = ComparisonMapReferenceKind.ScanGroup
                             });
+#endif
                     }
                     else if (DocumentContext.SelectionManager.IsTypeSelected<SelectedFrustum>())
                     {
 
                         // select by limiting factor
+#if OTHER_DOMAIN_VERSION
                         selectedFrustum = DocumentContext.SelectionManager.SelectedItems?.FirstOrDefault(sl => sl.TypeInformation.HasKeyAssignableFrom<SelectedFrustum>())?.Value as SelectedFrustum;
+#endif
                         // Same frustum fallback as for scans, but groups are filtered by
                         // FrustumMatches alone.
                         if (selectedFrustum == null)
@@ -152,6 +168,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
 
                         // return
+#if OTHER_DOMAIN_VERSION
                         return DocumentContext.QueryCache.ScanGroups.ToList()
                             .Where(scan => scan.FrustumMatches(selectedFrustum.Frustum))
                             .Select(scan => new ComparisonMapReference
@@ -159,9 +176,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                                 EntityKey = scan.Id,
                                 ReferenceKind = ComparisonMapReferenceKind.ScanGroup
                             });
+#endif
                     }
                     break;
 
+#if OTHER_DOMAIN_VERSION
                 case ComparisonMapReferenceKind.Model:
                     if (DocumentContext.SelectionManager.IsTypeSelected<IIfcObject>())
                     {
@@ -198,17 +217,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     }
                     break;
 
+#endif
                 case ComparisonMapReferenceKind.IfcObject:
                     if (DocumentContext.SelectionManager.IsTypeSelected<IIfcObject>())
                     {
                         // This uses the same IIfcObject gate as Model, but keeps IfcAbstractObject
                         // items and uses their object ids directly.
+#if OTHER_DOMAIN_VERSION
                         return DocumentContext.SelectionManager.SelectedItems?.Where(s => s.TypeInformation.HasKeyAssignableFrom<IfcAbstractObject>())
                             .Select(s => new ComparisonMapReference
                             {
                                 EntityKey = s.ObjectReference.ObjectId,
                                 ReferenceKind = ComparisonMapReferenceKind.IfcObject
                             });
+#endif
                     }
                     break;
 
@@ -216,12 +238,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     if (DocumentContext.SelectionManager.IsTypeSelected<Area>())
                     {
                         // WhereNotNull drops selection items whose Area cannot be resolved.
+#if OTHER_DOMAIN_VERSION
                         return DocumentContext.SelectionManager.SelectedItems?.Where(s => s.TypeInformation.HasKeyAssignableFrom<Area>())
                             .Select(s => s.GetObject<Area>()).WhereNotNull().Select(area => new ComparisonMapReference
                             {
                                 EntityKey = area.Id,
                                 ReferenceKind = ComparisonMapReferenceKind.Area
                             });
+#endif
                     }
                     break;
 
@@ -230,15 +254,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     {
                         // Lines without references are excluded, so a selection made only of such
                         // lines returns an empty sequence, not null.
+#if OTHER_DOMAIN_VERSION
                         return DocumentContext.SelectionManager.SelectedItems?.Where(s => s.TypeInformation.HasKeyAssignableFrom<Line>())
                             .Select(s => s.GetObject<Line>()).Where(l => !l.References.IsNullOrEmpty()).Select(area => new ComparisonMapReference
                             {
                                 EntityKey = area.Id,
                                 ReferenceKind = ComparisonMapReferenceKind.Line
                             });
+#endif
                     }
                     break;
 
+#if OTHER_DOMAIN_VERSION
                 case ComparisonMapReferenceKind.Phase:
                     if (DocumentContext.SelectionManager.IsTypeSelected<Plane3>())
                     {
@@ -252,6 +279,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     }
                     break;
 
+#endif
                 default:
                     return null;
             }

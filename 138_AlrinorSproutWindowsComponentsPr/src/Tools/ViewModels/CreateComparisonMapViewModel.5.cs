@@ -47,12 +47,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 if (item.Reference != null && (typeof(Alrinor.Sprout.Dom.TechnicalPoint).IsAssignableFrom(item.Reference.GetType())))
                 {
+#if OTHER_DOMAIN_VERSION
                     point = this.DocumentContext.QueryCache.TechnicalPoints.Find((string)item.Reference);
+#endif
                 }
                 else
                 {
+#if OTHER_DOMAIN_VERSION
                     var pt3 = item.PickPosition as Alrinor.Sprout.Geometry.Contracts.IPoint3;
+#endif
+#if OTHER_DOMAIN_VERSION
                     point = pt3 != null ? new Point3(pt3) : new Point3((Alrinor.Sprout.Geometry.Contracts.IPoint2)item.PickPosition);
+#endif
                 }
             }
 
@@ -64,34 +70,46 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 // A picked position that is not already a technical point is wrapped as a
                 // construction point named after its slot, so every stored point is a technical
                 // point of some kind.
+#if OTHER_DOMAIN_VERSION
                 if (!(point is Alrinor.Sprout.Dom.TechnicalPoint))
                 {
                     point = CreateConstructionVirtualTechnicalPoint(point, Resources.PropertyDefinitionName_FirstPoint);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 this.FirstPoint = point;
+#endif
                 return;
             }
 
             if (this.SecondPoint == null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (!(point is Alrinor.Sprout.Dom.TechnicalPoint))
                 {
                     point = CreateConstructionVirtualTechnicalPoint(point, Resources.PropertyDefinitionName_SecondPoint);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 this.SecondPoint = point;
+#endif
                 return;
             }
 
             if (this.ThirdPoint == null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (!(point is Alrinor.Sprout.Dom.TechnicalPoint))
                 {
                     point = CreateConstructionVirtualTechnicalPoint(point, Resources.PropertyDefinitionName_ThirdPoint);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 this.ThirdPoint = point;
+#endif
                 return;
             }
         }
@@ -108,7 +126,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             var comparisonMapReferences = GetSelectedItemsAsComparisonMapReferences(measuredComparisonMapReferenceKind);
             SetMeasuredComparisonMapReference(comparisonMapReferences);
             NotifyOfPropertyChange(() => IsSelectMeasuredComparisonMapReferenceFlyoutOpen);
+#if OTHER_DOMAIN_VERSION
             NotifyOfPropertyChange(() => AreAllInputsValid);
+#endif
         }
 
         public void SetSelectedItemsAsReferenceFeature()
@@ -119,7 +139,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             var comparisonMapReferences = GetSelectedItemsAsComparisonMapReferences(referenceComparisonMapReferenceKind);
             SetReferenceComparisonMapReference(comparisonMapReferences);
             NotifyOfPropertyChange(() => IsSelectReferenceComparisonMapReferenceFlyoutOpen);
+#if OTHER_DOMAIN_VERSION
             NotifyOfPropertyChange(() => AreAllInputsValid);
+#endif
         }
 
         public override void UnInitialize()
@@ -145,7 +167,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 if (IsSelectReferenceComparisonMapReferenceFlyoutOpen)
                 {
+#if OTHER_DOMAIN_VERSION
                     DeactivateItem(SelectReferenceComparisonMapReferenceFlyoutViewModel, true);
+#endif
                 }
 
                 SelectReferenceComparisonMapReferenceFlyoutViewModel = null;
@@ -155,7 +179,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 if (IsSelectMeasuredComparisonMapReferenceFlyoutOpen)
                 {
+#if OTHER_DOMAIN_VERSION
                     DeactivateItem(SelectMeasuredComparisonMapReferenceFlyoutViewModel, true);
+#endif
                 }
 
                 SelectMeasuredComparisonMapReferenceFlyoutViewModel = null;
@@ -163,7 +189,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             // Backing fields are assigned directly, so property setters do not run during
             // teardown. These are the same defaults a fresh tool starts with.
+#if OTHER_DOMAIN_VERSION
             selectedPlaneMethod = ComparisonMapReferencePlaneKind.Best3PointsPlane;
+#endif
             invertDirection = false;
             selectedReferenceType = ComparisonMapReferenceKind.Plane;
             selectedMeasuredType = ComparisonMapReferenceKind.Plane;
@@ -171,12 +199,19 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             secondPoint = null;
             thirdPoint = null;
             selectedHorizontalPlaneHeight = double.NaN;
+#if OTHER_DOMAIN_VERSION
             selectedDirectionKind = ComparisonMapDirectionKind.Normal;
+#endif
 
             DeactivatePickPointHandler();
+#if OTHER_DOMAIN_VERSION
             DocumentContext.ShapeManager.ClearTemporaryShapes();
+#endif
             ShapeManager activeShapeMgr = ProjectDisplayManager.ShapeManager;
+#if OTHER_DOMAIN_VERSION
             PerspectiveWorkspaceComponent workspace = DocumentContext.GetWorkspace<PerspectiveWorkspaceComponent>();
+#endif
+#if OTHER_DOMAIN_VERSION
             if (workspace != null)
             {
                 // Shapes shown while the tool was active are removed from the active template
@@ -184,6 +219,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 workspace.RemovePreviouslyActiveShapesFromActiveTemplate(activeShapeMgr);
                 workspace.Hosting.ResumeModifyingObjectsInContext(activeShapeMgr, this);
             }
+#endif
         }
 
         void IHandle<EscPressedEventArgs>.Handle(EscPressedEventArgs message)
@@ -191,7 +227,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // Escape clears only the plane method inputs, not the chosen features; validity is
             // raised again because the inputs have changed.
             ResetPlaneMethodVariables();
+#if OTHER_DOMAIN_VERSION
             NotifyOfPropertyChange(() => AreAllInputsValid);
+#endif
         }
 
         void IHandle<ModelChangedEventArgs>.Handle(ModelChangedEventArgs message)
@@ -199,10 +237,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // Returns early unless layers, comparison maps or settings changed. The later checks
             // narrow this further: only a settings change under the project perspective key leads
             // to any work.
+#if OTHER_DOMAIN_VERSION
             if (!message.AnyChangesWithin(@"/CatalogSnapshot/GraphicsSection/Layers") && !message.AnyChangesOfType<ComparisonMap>() && message.ModifiedSettings == null)
             {
                 return;
             }
+#endif
 
             if (projectPerspective == null)
             {
@@ -248,10 +288,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // The command is offered only when the surface volumes feature is licensed, the
             // parameters carry a document context, a project exists and that project is not
             // read-only.
+#if OTHER_DOMAIN_VERSION
             if (!Product.Current.Is(Product.Features.SurfaceVolumes))
             {
                 return false;
             }
+#endif
 
             if (!(o is CreateComparisonMapParameters createComparisonMapParameters))
             {
@@ -265,14 +307,22 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 return false;
             }
 
+#if OTHER_DOMAIN_VERSION
             var project = WorkspaceExtensions.GetProject(documentContext);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (project == null)
             {
                 return false;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return !project.IsReadOnly;
+#else
+            return default;
+#endif
         }
 
         private static void AddContructionPointToComparisonMapReference(object comparisonMapReference, object propertyKey, object point)
@@ -299,12 +349,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // A kind with no tooltip case yields null, so no tooltip is shown for it.
             switch (methods)
             {
+#if OTHER_DOMAIN_VERSION
                 case ComparisonMapReferencePlaneKind.Best3PointsPlane:
                     return Resources.ComparisonMapReference_Best3PointsPlane_ToolTip;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case ComparisonMapReferencePlaneKind.HorizontalPlane:
                     return Resources.ComparisonMapReference_HorizontalPlane_ToolTip;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case ComparisonMapReferencePlaneKind.FreePlane:
                     return Resources.ComparisonMapReference_FreePlane_ToolTip;
+#endif
             }
 
             return null;

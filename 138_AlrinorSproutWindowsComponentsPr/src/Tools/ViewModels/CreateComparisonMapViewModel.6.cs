@@ -51,20 +51,26 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // Create new map
             ComparisonMap newMap = new ComparisonMap
             {
-                Name = name, 
-                Source = DataSource.UserEntered, 
-                Date = DateTime.Now,
+                FeatureId = name, 
+                DataSource = DataSource.UserEntered, 
+                DateTime = DateTime.Now,
                 Shape = new TinMesh(), 
+#if OTHER_DOMAIN_VERSION
                 Accuracy = 9
+#endif
             };
 
             if (createComparisonMapParameters.References != null)
             {
                 // Reference kinds other than Measured go to References and only Measured ones go
                 // to Targets, so one mixed list passed as both is split without overlap.
+#if OTHER_DOMAIN_VERSION
                 IEnumerable<IComparisonMapReference> references =
                     createComparisonMapParameters.References.Where(r => r.Kind != ComparisonMapReferenceKind.Measured);
+#endif
+#if OTHER_DOMAIN_VERSION
                 newMap.References.AddRange(references);
+#endif
                 // The selected reference type is derived from the map after the add. It is only
                 // updated when References is non-null, so a null list leaves the previous
                 // selection.
@@ -73,8 +79,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             if (createComparisonMapParameters.Targets != null)
             {
+#if OTHER_DOMAIN_VERSION
                 IEnumerable<IComparisonMapReference> targets = createComparisonMapParameters.Targets.Where(r => r.Kind == ComparisonMapReferenceKind.Measured);
+#endif
+#if OTHER_DOMAIN_VERSION
                 newMap.Targets.AddRange(targets);
+#endif
                 SelectedMeasuredType = newMap.TargetsKind();
             }
 
@@ -83,8 +93,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             var boxingMetadata = new BoxingContext();
 
             // Ignore the shape property when boxing the map.
+#if OTHER_DOMAIN_VERSION
             boxingMetadata.IgnoredProperties.Add(
                 TypeMetadataProvider.Current.GetProperty<IFeature, IShape>(feature => feature.Shape));
+#endif
 
             this.SelectedComparisonMapViewModel = SproutDomainViewModel.TryBox<ComparisonMapViewModel>(newMap, boxingMetadata);
 
@@ -105,18 +117,30 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             // Set settings
             this.SelectedComparisonMapViewModel.ColorMode = mappingSettings.ColorMode;
+#if OTHER_DOMAIN_VERSION
             this.SelectedComparisonMapViewModel.ContourInterval = mappingSettings.ContourInterval;
+#endif
+#if OTHER_DOMAIN_VERSION
             this.SelectedComparisonMapViewModel.SetMinContourLength(mappingSettings.MinContourLength);
+#endif
+#if OTHER_DOMAIN_VERSION
             this.SelectedComparisonMapViewModel.SetMaxFillTolerance(mappingSettings.MaxFillTolerance);
+#endif
+#if OTHER_DOMAIN_VERSION
             this.SelectedComparisonMapViewModel.ShowContours = mappingSettings.ShowContours;
+#endif
 
             // Set calculation options
+#if OTHER_DOMAIN_VERSION
             this.SelectedComparisonMapViewModel.CalculationOptions |=
                 mappingSettings.CalculationOptions.HasFlag(CutFillMapCalculationOptions.Volumes)
                     ? ComparisonMapCalculationOptions.Volumes
                     : ComparisonMapCalculationOptions.None;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             this.SelectedComparisonMapViewModel.Transparency = mappingSettings.Transparency;
+#endif
 
             // Set color ramp
             if (mappingSettings.ColorRamps != null)
@@ -138,10 +162,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             // This is built after ColorMode was copied from the settings, so the selector starts
             // on the project's color mode. Moving it above the settings would show the old mode.
+#if OTHER_DOMAIN_VERSION
             ColorModeViewModel = new EnumViewModel(
                 typeof(ComparisonMapColorMode),
                 this.SelectedComparisonMapViewModel.ColorMode,
                 this.ColorModeFilter);
+#endif
 
             // Additional settings
             this.SelectedComparisonMapViewModel.PropertyChanged += this.OnPropertyChanged;
@@ -177,21 +203,35 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             ComparisonMapReference comparisonMapReference = new ComparisonMapReference { Kind = ComparisonMapReferenceKind.Plane, Properties = new Dictionary<string, object>()};
+#endif
 
             // Swapping the first two points reverses the winding of the three points, which flips
             // the plane's normal. The plane's position stays the same.
+#if OTHER_DOMAIN_VERSION
             comparisonMapReference.Plane = invertDirection ?
                 new Plane3(worldPoint2.ToVector3(), worldPoint1.ToVector3(), worldPoint3.ToVector3())
                 : new Plane3(worldPoint1.ToVector3(), worldPoint2.ToVector3(), worldPoint3.ToVector3());
+#endif
 
             // The originally picked points are stored, not their local grid positions, so the
             // construction points keep the coordinates as they were picked.
+#if OTHER_DOMAIN_VERSION
             this.AddContructionPointToComparisonMapReference(comparisonMapReference, StandardKeys.PropertyPlaneLeftPoint, point1);
+#endif
+#if OTHER_DOMAIN_VERSION
             this.AddContructionPointToComparisonMapReference(comparisonMapReference, StandardKeys.PropertyPlaneRightPoint, point2);
+#endif
+#if OTHER_DOMAIN_VERSION
             this.AddContructionPointToComparisonMapReference(comparisonMapReference, StandardKeys.PropertyPlaneOrthogonalPoint, point3);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return comparisonMapReference;
+#else
+            return default;
+#endif
         }
 
         /// <summary>
@@ -206,17 +246,27 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             ComparisonMapReference comparisonMapReference = new ComparisonMapReference { EntityKey = null, Kind = ComparisonMapReferenceKind.Plane, Properties = new Dictionary<string, object>()};
+#endif
 
             // (UnitZ, -h) and (-UnitZ, h) are negations of each other, so both describe the same
             // height with opposite normals. For h = 5 they are (UnitZ, -5) and (-UnitZ, 5). A NaN
             // height is rejected above because it would make every plane term NaN.
+#if OTHER_DOMAIN_VERSION
             comparisonMapReference.Plane = invertDirection ? new Plane3(Vector3D.UnitZ, -horizontalPlaneHeight) : new Plane3(Vector3D.UnitZ.Invert(), horizontalPlaneHeight);
+#endif
             // Only the first picked point is stored, because a horizontal plane is fully defined
             // by its height.
+#if OTHER_DOMAIN_VERSION
             this.AddContructionPointToComparisonMapReference(comparisonMapReference, StandardKeys.PropertyPlaneLeftPoint, this.firstPoint);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return comparisonMapReference;
+#else
+            return default;
+#endif
         }
 
         /// <summary>
@@ -252,16 +302,28 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // degenerate.
             Vector3D vectorToZ = point2Vector + ((point2Vector - point1Vector).Length() * Vector3D.UnitZ);
 
+#if OTHER_DOMAIN_VERSION
             ComparisonMapReference comparisonMapReference = new ComparisonMapReference { EntityKey = null, Kind = ComparisonMapReferenceKind.Plane, Properties = new Dictionary<string, object>()};
+#endif
 
             // The inverted order reverses the winding of the three points, which flips the normal,
             // just as in the free plane.
+#if OTHER_DOMAIN_VERSION
             comparisonMapReference.Plane = invertDirection ? new Plane3(vectorToZ, point2Vector, point1Vector) : new Plane3(point1Vector, point2Vector, vectorToZ);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             this.AddContructionPointToComparisonMapReference(comparisonMapReference, StandardKeys.PropertyPlaneLeftPoint, point1);
+#endif
+#if OTHER_DOMAIN_VERSION
             this.AddContructionPointToComparisonMapReference(comparisonMapReference, StandardKeys.PropertyPlaneRightPoint, point2);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return comparisonMapReference;
+#else
+            return default;
+#endif
         }
 
         /// <summary>
@@ -276,12 +338,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             // The newest map by Date serves as the base for the next number. When no maps exist it
             // is null, and the name is built from the default name alone.
+#if OTHER_DOMAIN_VERSION
             ComparisonMap newest = this.documentContext.QueryCache.ComparisonMaps.OrderByDescending(p => p.Date).FirstOrDefault();
+#endif
             // Names are compared ignoring case, so "Map 1" and "map 1" count as taken by each
             // other.
+#if OTHER_DOMAIN_VERSION
             HashSet<string> names = this.documentContext.QueryCache.ComparisonMaps.Select(feature => feature.Name).ToHashSet(StringComparer.OrdinalIgnoreCase);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return NumberedNameBuilder.GetNextName(newest?.Name, names, defaultName);
+#else
+            return default;
+#endif
         }
 
         /// <summary>
@@ -291,11 +361,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             // The interaction mode is only reset while point picking is active, so other modes
             // stay untouched. IsPickingPoint is raised only when the mode actually changed.
+#if OTHER_DOMAIN_VERSION
             if (IoC.Get<IInteractionContext>().InteractionMode == GraphicalViewMode.Pointing)
             {
                 IoC.Get<IInteractionContext>().ResetInteractionMode();
                 this.NotifyOfPropertyChange(nameof(this.IsPickingPoint));
             }
+#endif
         }
 
         /// <summary>
@@ -308,14 +380,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             ComparisonMapDirectionKind comparisonMapDirectionKind = (ComparisonMapDirectionKind)o;
 
             // A horizontal plane method only allows the Vertical direction kind.
+#if OTHER_DOMAIN_VERSION
             if (comparisonMapDirectionKind != ComparisonMapDirectionKind.Vertical
                 && SelectedPlaneMethod == ComparisonMapReferencePlaneKind.HorizontalPlane)
             {
                 return false;
             }
+#endif
 
             // OrthogonalPoint is never offered for selection, whatever the plane method.
+#if OTHER_DOMAIN_VERSION
             return comparisonMapDirectionKind != ComparisonMapDirectionKind.OrthogonalPoint;
+#else
+            return default;
+#endif
         }
 
         /// <summary>
@@ -329,18 +407,26 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
                 // A null view model or a layer the factory does not create leaves the map without
                 // a layer, and nothing is subscribed.
+#if OTHER_DOMAIN_VERSION
                 ILayer layer = this.layerFactory.CreateLayer(featureViewModel);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (layer != null)
                 {
                     LayerViewModelProvider.LayerPropertyViewModel layerPropertyViewModel = new LayerViewModelProvider.LayerPropertyViewModel(layer);
 
                     // The handler stays attached to this layer view model, so layer setting
                     // changes are reported back here.
+#if OTHER_DOMAIN_VERSION
                     layerPropertyViewModel.LayerSettingsChanged += this.LayerSettingsChanged;
+#endif
 
                     // Request layer view model provider to initialize the layer
+#if OTHER_DOMAIN_VERSION
                     LayerViewModelProvider.Current.InitializeLayer(featureViewModel, layerPropertyViewModel);
+#endif
                 }
+#endif
             }
         }
 
@@ -355,15 +441,21 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             // Feature references always allow multiple selection. Raster allows it only on the
             // measured side.
+#if OTHER_DOMAIN_VERSION
             if (comparisonMapReferenceKind == ComparisonMapReferenceKind.Feature 
                 || (comparisonMapReferenceKind == ComparisonMapReferenceKind.Raster  && isMeasuredReference))
             {
                 return true;
             }
+#endif
 
             // Map also allows several references. Every other kind, such as Plane, allows a single
             // one.
+#if OTHER_DOMAIN_VERSION
             return comparisonMapReferenceKind == ComparisonMapReferenceKind.Map;
+#else
+            return default;
+#endif
         }
 
         #endregion

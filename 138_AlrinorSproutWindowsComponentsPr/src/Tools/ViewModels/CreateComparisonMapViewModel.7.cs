@@ -70,20 +70,30 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             }
 
             // The flyout is told first so its selection is final before it is read back below.
+#if OTHER_DOMAIN_VERSION
             activeSelectComparisonMapReferenceFlyout.OnAccept();
+#endif
             // Which target list receives the selection depends on which flyout was active; the
             // open flags are copied back from the flyout so the bound state follows it.
             if (activeSelectComparisonMapReferenceFlyout == selectMeasuredComparisonMapReferenceFlyoutViewModel)
             {
                 SetMeasuredComparisonMapReference(activeSelectComparisonMapReferenceFlyout.GetSelectedComparisonMapReferences());
+#if OTHER_DOMAIN_VERSION
                 IsSelectMeasuredComparisonMapReferenceFlyoutOpen = SelectMeasuredComparisonMapReferenceFlyoutViewModel.IsOpen;
+#endif
+#if OTHER_DOMAIN_VERSION
                 this.NotifyOfPropertyChange(nameof(SelectedComparisonMapReferences));
+#endif
             }
             else if (activeSelectComparisonMapReferenceFlyout == selectReferenceComparisonMapReferenceFlyoutViewModel)
             {
                 SetReferenceComparisonMapReference(activeSelectComparisonMapReferenceFlyout.GetSelectedComparisonMapReferences());
+#if OTHER_DOMAIN_VERSION
                 IsSelectReferenceComparisonMapReferenceFlyoutOpen = SelectReferenceComparisonMapReferenceFlyoutViewModel.IsOpen;
+#endif
+#if OTHER_DOMAIN_VERSION
                 this.NotifyOfPropertyChange(nameof(SelectedComparisonMapReferences));
+#endif
             }
 
             // Cleared so a second accept or cancel without a newly opened flyout does nothing.
@@ -97,11 +107,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 activeSelectComparisonMapReferenceFlyout.OnCancel();
                 if (activeSelectComparisonMapReferenceFlyout == selectMeasuredComparisonMapReferenceFlyoutViewModel)
                 {
+#if OTHER_DOMAIN_VERSION
                     IsSelectMeasuredComparisonMapReferenceFlyoutOpen = SelectMeasuredComparisonMapReferenceFlyoutViewModel.IsOpen;
+#endif
                 }
                 else if (activeSelectComparisonMapReferenceFlyout == selectReferenceComparisonMapReferenceFlyoutViewModel)
                 {
+#if OTHER_DOMAIN_VERSION
                     IsSelectReferenceComparisonMapReferenceFlyoutOpen = SelectReferenceComparisonMapReferenceFlyoutViewModel.IsOpen;
+#endif
                 }
                 activeSelectComparisonMapReferenceFlyout = null;
             }
@@ -113,6 +127,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 return;
             }
+#if OTHER_DOMAIN_VERSION
             if (e.PropertyName == nameof(ComparisonMapViewModelExtension.CanSetToleranceLimits))
             {
                 // Tolerance colouring is only chosen when tolerance values can be shown; otherwise
@@ -130,6 +145,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 Busy = true;
             }
+#endif
         }
 
         private void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -141,7 +157,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             // A null argument is ignored; otherwise the project reference system shown may have
             // changed with the selection.
+#if OTHER_DOMAIN_VERSION
             NotifyOfPropertyChange(nameof(ProjectReferenceSystem));
+#endif
         }
 
         private void ResetMeasuredVariables()
@@ -159,6 +177,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             SelectedHorizontalPlaneHeight = double.NaN;
 
             // Both of these plane methods restore the non-inverted best-fit normal direction.
+#if OTHER_DOMAIN_VERSION
             if (selectedPlaneMethod == ComparisonMapReferencePlaneKind.HorizontalAtHeight)
             {
                 SelectedDirectionKind = ComparisonMapDirectionKind.BestFitPlaneNormal;
@@ -167,13 +186,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 SelectedDirectionKind = ComparisonMapDirectionKind.BestFitPlaneNormal;
             }
+#endif
         }
 
         private void ResetReferenceVariables()
         {
             // Setting the property rather than the field so the plane method change is processed
             // like a user change before the references are cleared.
+#if OTHER_DOMAIN_VERSION
             SelectedPlaneMethod = ComparisonMapReferencePlaneKind.HorizontalAtHeight;
+#endif
             SetReferenceComparisonMapReference(null);
             invertDirection = false;
             UpdateSelectReferenceFeatureFlyoutFilter();
@@ -188,6 +210,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             var comparisonMapReferenceKind = (ComparisonMapReferenceKind) o;
             switch (comparisonMapReferenceKind)
             {
+#if OTHER_DOMAIN_VERSION
                 case ComparisonMapReferenceKind.Frustum:
                 case ComparisonMapReferenceKind.FrustumPair:
                     {
@@ -195,6 +218,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                         // point cloud; mesh and point cloud targets are always offered.
                         return selectedReferenceType != ComparisonMapReferenceKind.Mesh && selectedReferenceType != ComparisonMapReferenceKind.PointCloud;
                     }
+#endif
                 case ComparisonMapReferenceKind.Mesh:
                 case ComparisonMapReferenceKind.PointCloud:
                     {
@@ -216,18 +240,24 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             var comparisonMapReferenceKind = (ComparisonMapReferenceKind) o;
             switch (comparisonMapReferenceKind)
             {
+#if OTHER_DOMAIN_VERSION
                 case ComparisonMapReferenceKind.PointSets:
                     {
                         return false;
                     }
+#endif
+#if OTHER_DOMAIN_VERSION
                 case ComparisonMapReferenceKind.Levels:
                     {
                         return false;
                     }
+#endif
+#if OTHER_DOMAIN_VERSION
                 case ComparisonMapReferenceKind.FrustumPair:
                 {
                     return false;
                 }
+#endif
                 default:
                     {
                         return true;
@@ -274,8 +304,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 {
                     return null;
                 }
+#if OTHER_DOMAIN_VERSION
                 var position = new ExtendedTechnicalPoint(technicalPoint, documentContext.Perspective)?.LocalGridPosition;
+#endif
+#if OTHER_DOMAIN_VERSION
                 return position;
+#endif
             }
             return point;
         }
@@ -293,7 +327,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             // Only the inverted best-fit normal maps to an inverted direction; every other kind
             // uses the default.
+#if OTHER_DOMAIN_VERSION
             selectedComparisonMapViewModel.Direction = comparisonMapDirectionKind == ComparisonMapDirectionKind.InvertedBestFitPlaneNormal ? ComparisonMapDirection.Inverted : ComparisonMapDirection.Default;
+#endif
         }
 
         /// <summary>
@@ -302,10 +338,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         /// </summary>
         private void UpdateFirstPointComparisonMapReference()
         {
+#if OTHER_DOMAIN_VERSION
             if (SelectedPlaneMethod != ComparisonMapReferencePlaneKind.HorizontalAtHeight)
             {
                 return;
             }
+#endif
 
             // Picking stops once the first point is taken, since this plane method needs no
             // further points.
@@ -313,11 +351,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             var localGridPosition = ToLocalGridPosition(firstPoint);
             // A point with no usable local grid position keeps the previous height instead of
             // clearing it, so the height may still be NaN after a reset.
+#if OTHER_DOMAIN_VERSION
             selectedHorizontalPlaneHeight = localGridPosition != null ? localGridPosition.Z : selectedHorizontalPlaneHeight;
+#endif
             var comparisonMapReference = CreateComparisonMapReferenceForHorizontalPlane(selectedHorizontalPlaneHeight);
             // A null reference clears the reference list rather than leaving a stale plane in it.
             SetReferenceComparisonMapReference(comparisonMapReference != null ? new[] {comparisonMapReference} : null);
+#if OTHER_DOMAIN_VERSION
             NotifyOfPropertyChange(nameof(CanCreatePlane));
+#endif
             UpdateReferencePlaneDisplay();
         }
 
@@ -339,7 +381,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // still allows.
             if (!SelectedMeasuredTypeFilter(selectedMeasuredType))
             {
-                SelectedMeasuredType = MeasuredInputTypes.Values.Select(x => (ComparisonMapReferenceKind) x).FirstOrDefault(x => SelectedMeasuredTypeFilter(x));
+                SelectedMeasuredType = MeasuredInputTypes.Values.Select(x => (ComparisonMapReferenceKind) x.Value).FirstOrDefault(x => SelectedMeasuredTypeFilter(x));
             }
         }
     }

@@ -33,12 +33,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 	{
 		private void UpdatePointMarkers()
 		{
-			var shapeManager = (ShapeManager)ShapeManager;
+			var shapeManager = (ShapeManager)GetShapeManager();
 			var layer = (IPredefinedLayer)shapeManager.PredefinedLayers.ReferencePlaneNormals;
 			// Earlier markers and temporary shapes are cleared first. Without this, each update
 			// would add spheres on top of the old ones.
 			shapeManager.ClearVirtualOverlayShapes();
+#if OTHER_DOMAIN_VERSION
 			shapeManager.DeactivateDisplayTemporaryShapes(layer);
+#endif
 
 			var overlayShapes = new List<OverlayShape>();
 
@@ -47,7 +49,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
 			Action<IPoint3, string> addAndShowPoint = (point, label) =>
 			{
+#if OTHER_DOMAIN_VERSION
 				overlayShapes.Add(OverlayShapeFactory.CreateOverlayShapeSphere(point, MarkerRadius));
+#endif
 			};
 
 			if (firstPoint != null)
@@ -87,21 +91,25 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
 		private void UpdateReferencePlaneDisplay()
 		{
-			var shapeManager = (ShapeManager)ShapeManager;
+			var shapeManager = (ShapeManager)GetShapeManager();
 
 			Plane3? plane = selectedComparisonMapViewModel?.References.FirstOrDefault()?.Plane;
 
+#if OTHER_DOMAIN_VERSION
 			var layer = (IPredefinedLayer)shapeManager.PredefinedLayers.CreateObjectOverlay;
+#endif
 			var style = shapeManager.PredefinedLayers.ReferencePlaneNormals;
 
 			// The plane is drawn only for a custom map whose first reference has a plane. In every
 			// other case the overlay layer is cleared so that an earlier plane does not stay on
 			// screen.
+#if OTHER_DOMAIN_VERSION
 			if (SelectedReferenceType != ComparisonMapReferenceKind.CustomMap || !plane.HasValue)
 			{
 				shapeManager.DeactivateDisplayTemporaryShapes(layer);
 				return;
 			}
+#endif
 
 			switch (SelectedPlaneMethod)
 			{
@@ -109,33 +117,48 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 					{
 						// A height containing NaN clears the plane instead of drawing it at an
 						// undefined height.
+#if OTHER_DOMAIN_VERSION
 						if (selectedHorizontalPlaneHeight.HasNaN())
 						{
 							shapeManager.DeactivateDisplayTemporaryShapes(layer);
 							break;
 						}
+#endif
 
 						var shapes = new List<LayeredStyledShape>();
-						var boundedBox = selectedComparisonMapViewModel.GetTargetsBoundingBox(documentContext.QueryCache, ShapeManager.GetShapes);
+						var boundedBox = selectedComparisonMapViewModel.GetTargetsBoundingBox(documentContext.QueryCache, shapeManager.GetShapes);
 						// If the targets give no bounding box, the plane is sized to the bounding
 						// box of the whole scene.
 						var box = boundedBox.HasValue ? boundedBox.GetValueOrDefault() : shapeManager.BoundingBox;
 
+#if OTHER_DOMAIN_VERSION
 						var refHorizontalDisplay = ReferenceDisplayPlane.CreateHorizontalPlane(selectedHorizontalPlaneHeight, box);
+#endif
+#if OTHER_DOMAIN_VERSION
 						refHorizontalDisplay.SetDisplayStatus(invertDirection);
+#endif
 
 						// The horizontal plane is anchored at the first picked point only when
 						// that point converts. Otherwise it is drawn without an anchor.
+#if OTHER_DOMAIN_VERSION
 						var anchor = ToLocalGridVector(firstPoint);
+#endif
+#if OTHER_DOMAIN_VERSION
 						if (anchor.HasValue)
 						{
 							refHorizontalDisplay.AddAnchor(anchor.Value);
 						}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 						shapes.AddRange(refHorizontalDisplay.GetShapes(layer, GetNormalsLayerStyle(layer), ((ILayer)style).Style));
+#endif
+#if OTHER_DOMAIN_VERSION
 						shapeManager.ShowTemporaryShapes(shapes, layer);
+#endif
 						break;
 					}
+#if OTHER_DOMAIN_VERSION
 				case ComparisonMapReferencePlaneKind.ThreePoint:
 					{
 						var point1 = ToLocalGridVector(firstPoint);
@@ -150,7 +173,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 						}
 
 						var shapes = new List<LayeredStyledShape>();
-						var boundedBox = selectedComparisonMapViewModel.GetTargetsBoundingBox(documentContext.QueryCache, ShapeManager.GetShapes);
+						var boundedBox = selectedComparisonMapViewModel.GetTargetsBoundingBox(documentContext.QueryCache, shapeManager.GetShapes);
 
 						var refDisplay = ReferenceDisplayPlane.CreateThreePoint(point1.Value, point2.Value, point3.Value, boundedBox);
 						refDisplay.SetDisplayStatus(invertDirection);
@@ -163,6 +186,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 						break;
 					}
 
+#endif
+#if OTHER_DOMAIN_VERSION
 				case ComparisonMapReferencePlaneKind.TwoPointVertical:
 					{
 						var point1 = ToLocalGridVector(firstPoint);
@@ -176,7 +201,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 						}
 
 						var shapes = new List<LayeredStyledShape>();
-						var boundedBox = selectedComparisonMapViewModel.GetTargetsBoundingBox(documentContext.QueryCache, ShapeManager.GetShapes);
+						var boundedBox = selectedComparisonMapViewModel.GetTargetsBoundingBox(documentContext.QueryCache, shapeManager.GetShapes);
 
 						var refDisplay = ReferenceDisplayPlane.CreateTwoPoint(point2.Value, point1.Value, boundedBox);
 						refDisplay.SetDisplayStatus(invertDirection);
@@ -187,9 +212,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 						shapeManager.ShowTemporaryShapes(shapes, layer);
 						break;
 					}
+#endif
 				default:
 					{
+#if OTHER_DOMAIN_VERSION
 						shapeManager.DeactivateDisplayTemporaryShapes(layer);
+#endif
 						break;
 					}
 			}
@@ -199,10 +227,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 		{
 			// This runs only for the two-point vertical method. For other methods the second point
 			// is not the final pick.
+#if OTHER_DOMAIN_VERSION
 			if (SelectedPlaneMethod != ComparisonMapReferencePlaneKind.TwoPointVertical)
 			{
 				return;
 			}
+#endif
 
 			// The pick handler is turned off before the reference is built, so no further point is
 			// picked once the last one needed for this method is set.
@@ -221,24 +251,30 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 			// The filter is not applied while the flyout does not exist.
 			if (selectMeasuredComparisonMapReferenceFlyoutViewModel == null) return;
 
+#if OTHER_DOMAIN_VERSION
 			selectMeasuredComparisonMapReferenceFlyoutViewModel.ReferenceType = selectedMeasuredType;
+#endif
 		}
 
 		private void UpdateSelectReferenceFeatureFlyoutFilter()
 		{
 			if (selectReferenceComparisonMapReferenceFlyoutViewModel == null) return;
 
+#if OTHER_DOMAIN_VERSION
 			selectReferenceComparisonMapReferenceFlyoutViewModel.ReferenceType = selectedReferenceType;
+#endif
 		}
 
 		private void UpdateThirdPointComparisonMapReference()
 		{
 			// This runs only for the three-point method, where the third point completes the
 			// plane.
+#if OTHER_DOMAIN_VERSION
 			if (SelectedPlaneMethod != ComparisonMapReferencePlaneKind.ThreePoint)
 			{
 				return;
 			}
+#endif
 
 			DeactivatePickPointHandler();
 
@@ -253,17 +289,39 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 		{
 			// Each Show property is raised so the view re-reads its visibility. A new Show
 			// property must also be raised here.
+#if OTHER_DOMAIN_VERSION
 			NotifyOfPropertyChange(nameof(ShowCutCheck));
+#endif
+#if OTHER_DOMAIN_VERSION
 			NotifyOfPropertyChange(nameof(ShowCutCheckDifferenceMap));
+#endif
+#if OTHER_DOMAIN_VERSION
 			NotifyOfPropertyChange(nameof(ShowCutCheckMaxTolerance));
+#endif
+#if OTHER_DOMAIN_VERSION
 			NotifyOfPropertyChange(nameof(ShowCutCheckWarningTolerance));
+#endif
+#if OTHER_DOMAIN_VERSION
 			NotifyOfPropertyChange(nameof(ShowHorizontalPlaneHeight));
+#endif
+#if OTHER_DOMAIN_VERSION
 			NotifyOfPropertyChange(nameof(ShowIgnoreNoDataAreas));
+#endif
+#if OTHER_DOMAIN_VERSION
 			NotifyOfPropertyChange(nameof(ShowInvertDirection));
+#endif
+#if OTHER_DOMAIN_VERSION
 			NotifyOfPropertyChange(nameof(ShowReferencePickerHint));
+#endif
+#if OTHER_DOMAIN_VERSION
 			NotifyOfPropertyChange(nameof(ShowSelectMeasuredFeatureFlyout));
+#endif
+#if OTHER_DOMAIN_VERSION
 			NotifyOfPropertyChange(nameof(ShowSelectPlaneMethod));
+#endif
+#if OTHER_DOMAIN_VERSION
 			NotifyOfPropertyChange(nameof(ShowSelectReferenceFeatureFlyout));
+#endif
 		}
 
 		private string ValidateHorizontalPlanePoint()
@@ -275,12 +333,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 			}
 
 			// The height is required only for a custom map that uses the horizontal plane method.
+#if OTHER_DOMAIN_VERSION
 			if (SelectedReferenceType == ComparisonMapReferenceKind.CustomMap
 				&& SelectedPlaneMethod == ComparisonMapReferencePlaneKind.Horizontal
 				&& SelectedHorizontalPlaneHeight.HasNaN())
 			{
 				return Properties.Resources.ErrorMessages_NoValidInputGiven;
 			}
+#endif
 
 			return string.Empty;
 		}
@@ -294,10 +354,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
 			// The cut tolerances are checked only when cut check is enabled. Otherwise any value
 			// is accepted.
+#if OTHER_DOMAIN_VERSION
 			if (!SelectedComparisonMapViewModel.IsCutCheckEnabled)
 			{
 				return string.Empty;
 			}
+#endif
 
 			// NaN stands for an empty or unparsable input here.
 			if (double.IsNaN(MaxCutTolerance))
@@ -306,10 +368,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 			}
 
 			// The maximum cut tolerance must not be below the maximum fill tolerance.
+#if OTHER_DOMAIN_VERSION
 			if (MaxCutTolerance.IsLess(MaxFillTolerance))
 			{
 				return Properties.Resources.CreateComparisonMap_Messages_MaxCutToleranceModeHigherThanMaxFill;
 			}
+#endif
 
 			return string.Empty;
 		}

@@ -58,14 +58,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             if (this.SelectedComparisonMapViewModel != null)
             {
+#if OTHER_DOMAIN_VERSION
                 IEnumerable<string> tokenInMeasured = this.SelectedComparisonMapViewModel.References.Select(x => x.Token);
+#endif
                 List<IComparisonMapReference> tokenInTarget = this.SelectedComparisonMapViewModel.Targets;
                 // Any reference token missing from the targets means the sets differ, so the
                 // measured field is valid.
+#if OTHER_DOMAIN_VERSION
                 if (tokenInMeasured.Except(tokenInTarget.Select(x => x.Token)).Any())
                 {
                     return string.Empty;
                 }
+#endif
                 // Same token set but different counts still counts as different inputs.
                 if (this.SelectedComparisonMapViewModel.References.Count != this.SelectedComparisonMapViewModel.Targets.Count)
                 {
@@ -89,6 +93,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             // A zero contour length is allowed only while no tolerances are set; with tolerances
             // it must be positive.
+#if OTHER_DOMAIN_VERSION
             if (this.SelectedComparisonMapViewModel != null && this.SelectedComparisonMapViewModel.CalculationOptions.Tolerances.Count != 0)
             {
                 if (this.MinContourLength == 0)
@@ -96,6 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     return Resources.ToolTip_ComparisonMap_MinContourLengthMinError;
                 }
             }
+#endif
 
             return string.Empty;
         }
@@ -125,10 +131,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 {
                     // Two-point and three-point planes both need the first and second points; the
                     // best-fit plane needs none.
+#if OTHER_DOMAIN_VERSION
                     if (this.SelectedPlaneMethod == ComparisonMapReferencePlaneKind.TwoPoints || this.SelectedPlaneMethod == ComparisonMapReferencePlaneKind.ThreePoints)
                     {
                         return this.FirstPoint == null ? Resources.ToolTip_Field_Must_Not_Be_Empty : string.Empty;
                     }
+#endif
                 }
             }
 
@@ -141,10 +149,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 if (this.SelectedReferenceType == ComparisonMapReferenceKind.Plane)
                 {
+#if OTHER_DOMAIN_VERSION
                     if (this.SelectedPlaneMethod == ComparisonMapReferencePlaneKind.TwoPoints || this.SelectedPlaneMethod == ComparisonMapReferencePlaneKind.ThreePoints)
                     {
                         return this.SecondPoint == null ? Resources.ToolTip_ComparisonMap_InvalidSecondPoint : string.Empty;
                     }
+#endif
                 }
             }
 
@@ -241,42 +251,62 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             // The IFC model is taken from the provider's parent first, then looked up by the
             // item's parent id; with neither, the identity transform is used.
+#if OTHER_DOMAIN_VERSION
             IIfcModel ifcModel = item.ObjectProvider.Parent as IIfcModel;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (ifcModel == null)
             {
+#if OTHER_DOMAIN_VERSION
                 string ifcModelFeatureId = item.Parent?.Id;
+#endif
+#if OTHER_DOMAIN_VERSION
                 ifcModel = string.IsNullOrEmpty(ifcModelFeatureId) ? null : this.DocumentContext.QueryCache.IfcModels.Find(item.Parent?.Id);
+#endif
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             Matrix4D transform = ifcModel != null ? ifcModel.Transform : Matrix4D.Identity;
+#endif
 
             // The flag is true when the transform is NOT identity, despite its name; only then is
             // the shape cloned and moved into model coordinates.
+#if OTHER_DOMAIN_VERSION
             bool transformIdentity = !transform.Equals(Matrix4D.Identity);
+#endif
 
             IIfcObject ifcObject = (IIfcObject)item.ObjectProvider.GetObject(this.DocumentContext.Resolver);
             IShape shape = ifcObject != null ? ifcObject.Shape : null;
 
+#if OTHER_DOMAIN_VERSION
             if (ifcObject != null && shape != null && transformIdentity)
             {
                 // Clone before transforming so the shared IFC object's shape is not moved in
                 // place; Transform mutates the shape it is called on.
                 shape = shape.Clone();
+#if OTHER_DOMAIN_VERSION
                 shape.Transform(ref transform);
+#endif
             }
+#endif
 
             var ifcObjectProperties = new Dictionary<string, object>();
             if (ifcObject != null)
             {
+#if OTHER_DOMAIN_VERSION
                 ifcObjectProperties.Add(DefinedType.GlobalId, ifcObject.GlobalId);
+#endif
             }
 
             // FeatureId is null unless the provider's parent is a described model object;
             // Properties stays null when no IFC object was resolved.
             return new ComparisonMapReference()
             {
+#if OTHER_DOMAIN_VERSION
                 FeatureId = item.ObjectProvider.Parent is ModelDescribedObject itemParentModel ? itemParentModel.FeatureId : null,
                 Kind = ComparisonMapReferenceKind.Bim,
+#endif
                 Shape = shape,
                 Properties = ifcObject == null ? null : ifcObjectProperties
             };
@@ -296,16 +326,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             // A best-fit plane takes no picked point, so a null point counts as inside the volume
             // in that mode only.
+#if OTHER_DOMAIN_VERSION
             if (this.selectedReferenceType == ComparisonMapReferenceKind.Plane && this.selectedPlaneMethod == ComparisonMapReferencePlaneKind.BestFitPlane && tp == null)
             {
                 return true;
             }
+#endif
 
             if (tp != null)
             {
                 // A point is inside the user volume only if it has a position in the local grid of
                 // the current perspective.
+#if OTHER_DOMAIN_VERSION
                 return ExtendedTechnicalPoint.HasLocalGridPosition(tp, this.documentContext.Perspective);
+#endif
             }
 
             // A null point outside best-fit plane mode is rejected.
@@ -321,7 +355,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         private bool ModeDisplayPredicate(object o)
         {
+#if OTHER_DOMAIN_VERSION
             return ComparisonMapViewModel.ModeDisplayPredicate(o, this.SelectedComparisonMapViewModel.CalculationOptions);
+#else
+            return default;
+#endif
         }
 
         private bool MeasuredTypeFilter(ComparisonMapReferenceKind v)
@@ -336,16 +374,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         private static void AddPoint(IPoint3 point, string label, ref (List<OverlayShape> overlayShapes, List<LayeredStyledShape> labelShapes, ILayer layer, ShapeManager shapeManager) a)
         {
             // The marker is a 10 by 10 overlay rectangle at the point, in the layer's style.
+#if OTHER_DOMAIN_VERSION
             a.overlayShapes.Add(new OverlayRectangle(10, 10, point, a.layer, a.layer.Style));
+#endif
             // The label offset comes from the predefined point-id overlay style, so labels sit
             // where point ids do elsewhere.
             var displacement = new Vector2D(a.shapeManager.Context.PredefinedOverlays.PointId.OverlayStyle.OffsetX, a.shapeManager.Context.PredefinedOverlays.PointId.OverlayStyle.OffsetY);
             // The label is not screen-aligned, so it stays in the scene's orientation.
+#if OTHER_DOMAIN_VERSION
             a.labelShapes.Add(new LayeredStyledShape(new Text(label, point, displacement)
             {
                 Active = true,
                 ScreenAligned = false
             }, a.layer.GetEffectiveStyle(), a.layer));
+#endif
         }
 
         private Vector3D? GetLocalGridPositionOfPoint(IPoint3 point)

@@ -133,6 +133,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         // returns early without raising a change notification. This branch dereferences
         // SelectedComparisonMapViewModel with no null check, unlike the getter, which returns None
         // when no map is selected.
+#if OTHER_DOMAIN_VERSION
         if (value == ComparisonMapCalculationOptions.ShortestDistance)
         {
           var comparisonMap = this.SelectedComparisonMapViewModel;
@@ -147,6 +148,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
           return;
         }
+#endif
 
         this.NotifyOfPropertyChange(nameof(this.CalculationType));
       }
@@ -166,7 +168,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         // Picking plane points needs the plane reference type, and it is refused in image view,
         // where there is no 3D scene to pick from.
+#if OTHER_DOMAIN_VERSION
         return InteractionContext.Current.ViewMode != GraphicalViewMode.Image;
+#else
+        return default;
+#endif
       }
     }
 
@@ -308,12 +314,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
       get
       {
         // Image and frustum references are never chosen through the reference selection flyout.
+#if OTHER_DOMAIN_VERSION
         if (this.SelectedReferenceType == ComparisonMapReferenceKind.Image)
         {
           return false;
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         return this.SelectedReferenceType != ComparisonMapReferenceKind.Frustum;
+#else
+        return default;
+#endif
       }
     }
 
@@ -327,11 +339,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         var comparisonMap = this.SelectedComparisonMapViewModel;
         // With no selected map this is false, so the minimum segment distance is hidden. It is
         // shown only for technical point measured data with UseMinSegmentDistance set.
+#if OTHER_DOMAIN_VERSION
         var useMinSegmentDistance = comparisonMap != null && comparisonMap.UseMinSegmentDistance;
+#endif
+#if OTHER_DOMAIN_VERSION
         if (!useMinSegmentDistance)
         {
           return false;
         }
+#endif
 
         return this.SelectedMeasuredType == ComparisonMapReferenceKind.TechnicalPoint;
       }
@@ -447,7 +463,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
           return double.NaN;
         }
 
+#if OTHER_DOMAIN_VERSION
         return comparisonMap.IgnoreDistancesGreaterThan;
+#else
+        return default;
+#endif
       }
 
       set
@@ -455,12 +475,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         // Unlike the getter, which returns NaN when no comparison map is selected, the setter
         // assumes a selected map. Equals is used rather than == so that NaN set over NaN counts as
         // unchanged and raises no notification.
+#if OTHER_DOMAIN_VERSION
         if (this.SelectedComparisonMapViewModel.IgnoreDistancesGreaterThan.Equals(value))
         {
           return;
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         this.SelectedComparisonMapViewModel.IgnoreDistancesGreaterThan = value;
+#endif
         this.NotifyOfPropertyChange(nameof(this.IgnoreDistancesGreaterThan));
       }
     }

@@ -205,7 +205,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                                     cross,
                                     c => c.Components[insertIndex])));
                     },
-                    OperationNotificationOptions.SuppressSelection);
+                    OperationNotificationOptions.NoSelectionChange);
             }
         }
 

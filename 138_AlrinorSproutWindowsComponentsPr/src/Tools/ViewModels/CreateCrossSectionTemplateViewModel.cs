@@ -245,7 +245,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 this.selectedCrossSectionTemplateViewModel.Commit();
 
                 this.DocumentContext.Catalog.History.Do(
-                    Operation.Factory.NewCreateOperation(this.selectedCrossSectionTemplateViewModel.BoxedObject),
+                    Operation.Factory.NewCreateOperation((IEntity)this.selectedCrossSectionTemplateViewModel.BoxedObject),
                     this.OnOperationExecuted,
                     OperationNotificationOptions.Always);
             }
@@ -301,13 +301,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // neither a road nor a template was passed and CanRunCommand found the tool visible.
             if (parameters.SelectedRoad != null)
             {
-                this.selectedRoadViewModel = parameters.SelectedRoad.GetObject(this.DocumentContext.Resolver).TryBox<RoadViewModel>();
+                this.selectedRoadViewModel = SproutDomainViewModel.TryBox<RoadViewModel>(parameters.SelectedRoad.GetObject(this.DocumentContext.Resolver));
             }
             else if (parameters.SelectedCrossSectionTemplate == null && this.isInfrastructureToolVisible == true)
             {
                 var road = GetInfrastructureToolEntity() as IRoad;
 
-                this.selectedRoadViewModel = road != null ? road.TryBox<RoadViewModel>() : null;
+                this.selectedRoadViewModel = road != null ? SproutDomainViewModel.TryBox<RoadViewModel>(road) : null;
             }
 
             // With no template to start from, a new one is made. Its name is derived from the most
@@ -326,7 +326,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 };
             }
 
-            this.SelectedCrossSectionTemplateViewModel = selectedCrossSectionTemplate.TryBox<CrossSectionTemplateViewModel>();
+            this.SelectedCrossSectionTemplateViewModel = SproutDomainViewModel.TryBox<CrossSectionTemplateViewModel>(selectedCrossSectionTemplate);
 
             // Must run after SelectedCrossSectionTemplateViewModel is set, since it reads and
             // fills that view model.
@@ -443,7 +443,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 return;
             }
 
-            IObject createdObject = createOperation.Context != null
+            IEntity createdObject = createOperation.Context != null
                 ? createOperation.Context.Entity
                 : null;
             CrossSectionTemplate crossSectionTemplate = createdObject as CrossSectionTemplate;

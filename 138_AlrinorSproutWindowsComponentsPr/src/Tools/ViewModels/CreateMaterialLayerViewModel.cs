@@ -228,7 +228,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         /// </summary>
         public override void Create()
         {
-            using (BusyManager.Instance.GetTicket(GetType(), WaitMessages.CreatingEntities))
+            using (BusyManager.Instance.GetTicket(GetType(), Properties.Resources.Busy_Busy_Creating))
             {
                 base.Create();
 
@@ -256,7 +256,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
                 // Running the change through History makes the creation undoable.
                 // SelectCreatedRoadElement runs as the completion callback.
-                DocumentContext.Catalog.History.Do(Operation.Factory.NewModifyOperation(selectedRoadViewModel), SelectCreatedRoadElement, OperationNotificationOptions.Completed);
+                DocumentContext.Catalog.History.Do(Operation.Factory.NewModifyOperation(selectedRoadViewModel), SelectCreatedRoadElement, OperationNotificationOptions.OnCompleted);
             }
         }
 
@@ -466,7 +466,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         private static bool? IsInfrastructureToolVisible()
         {
-            bool? isVisible = DockPaneManagerProvider.Instance.IsVisible(ToolbarCommandKeys.InfrastructureToolbar);
+            bool? isVisible = DockPaneManagerProvider.Instance.IsVisible(Constants.InfrastructureToolDockPaneKey);
             // Only an explicit true counts as visible. A null from the dock manager becomes false.
             return isVisible == true;
         }

@@ -25,6 +25,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         private readonly IDocumentContextManager documentContextManager;
         private IDocumentContext documentContext;
 
+        /// <summary>
+        /// The shell makes one conductor for its dock (new CreateObjectConductorViewModel()); as the project property grid
+        /// does, it takes the document context manager from the service provider, hears project activation through the
+        /// session's project event aggregator and closes when its pane is hidden.
+        /// </summary>
+        public CreateObjectConductorViewModel()
+        {
+            this.documentContextManager = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
+            Alrinor.Sprout.Workspace.Session.SessionManager.Instance.ActiveSession.ProjectManager.EventAggregator.Subscribe(this);
+            DockPaneManagerProvider.Instance.PaneStateChanged += this.OnPaneStateChanged;
+        }
+
         public bool CanCancel
         {
             get
@@ -74,7 +86,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             }
 
             DockPaneManagerProvider.Instance.SetPaneVisibility(
-                ResourceStore.CreateObjectViewToolId(), 
+                DockPaneKeys.CreateObjectPaneKey, 
                 false, 
                 true);
         }
@@ -84,7 +96,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             if (this.ActiveItem == null)
             {
                 DockPaneManagerProvider.Instance.SetPaneVisibility(
-                    ResourceStore.CreateObjectViewToolId(), 
+                    DockPaneKeys.CreateObjectPaneKey, 
                     false, 
                     true);
                 return;
@@ -100,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             }
 
             DockPaneManagerProvider.Instance.SetPaneVisibility(
-                ResourceStore.CreateObjectViewToolId(), 
+                DockPaneKeys.CreateObjectPaneKey, 
                 false, 
                 true);
         }
@@ -112,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             Execute.BeginOnUIThread(() =>
             {
                 DockPaneManagerProvider.Instance.SetPaneVisibility(
-                    ResourceStore.CreateObjectViewToolId(),
+                    DockPaneKeys.CreateObjectPaneKey,
                     false,
                     true);
             });
@@ -148,7 +160,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             this.ActiveItem.Initialize(o);
             DockPaneManagerProvider.Instance.SetPaneVisibility(
-                ResourceStore.CreateObjectViewToolId(),
+                DockPaneKeys.CreateObjectPaneKey,
                 true,
                 true);
             // The second notification repeats the first with the same property name.
@@ -199,7 +211,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             // Hiding this pane counts as closing the conductor; other panes and becoming visible
             // are ignored.
-            if (string.Equals(e.PaneKey, ResourceStore.CreateObjectViewToolId()) && !e.IsVisible)
+            if (string.Equals(e.PaneKey, DockPaneKeys.CreateObjectPaneKey) && !e.IsVisible)
             {
                 this.OnDeactivate(true);
             }

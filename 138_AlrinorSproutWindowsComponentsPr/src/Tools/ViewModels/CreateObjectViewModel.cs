@@ -143,7 +143,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             CoordinateDisplayManager.LocalPositionDisplayKinds.Any(k =>
                 k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.Cartesian)) &&
             QualityDisplayManager?.SelectedCoordinateQualityDisplayKind?.Value.Equals(QualityDisplayManager
-                .CoordinateQualityDisplayKind.Simple) == true &&
+                .CoordinateQualityDisplayKind.LocalCartesian) == true &&
             QualityDisplayManager?.SelectedQualityKind?.Value.Equals(QualityDisplayManager.QualityDisplayKind
                 .CoordinateQuality) == true;
 
@@ -152,16 +152,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             CoordinateDisplayManager.LocalPositionDisplayKinds.Any(
                 k => k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.Cartesian)) &&
             Equals(QualityDisplayManager?.SelectedCoordinateQualityDisplayKind?.Value,
-                QualityDisplayManager.CoordinateQualityDisplayKind.Simple) &&
+                QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian) &&
             Equals(QualityDisplayManager?.SelectedQualityKind?.Value,
-                QualityDisplayManager.QualityDisplayKind.Simple);
+                QualityDisplayManager.QualityDisplayKind.Quality);
 
         public bool CanShowLocalCartesianPositionStandardDeviation =>
             CoordinateDisplayManager != null &&
             CoordinateDisplayManager.LocalPositionDisplayKinds.Any(
                 k => k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.Cartesian)) &&
             QualityDisplayManager?.SelectedCoordinateQualityDisplayKind?.Value.Equals(QualityDisplayManager
-                .CoordinateQualityDisplayKind.Simple) == true &&
+                .CoordinateQualityDisplayKind.LocalCartesian) == true &&
             QualityDisplayManager?.SelectedQualityKind?.Value.Equals(QualityDisplayManager.QualityDisplayKind
                 .StandardDeviation) == true;
 
@@ -174,7 +174,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             CoordinateDisplayManager.LocalPositionDisplayKinds.Any(k =>
                 k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.Geodetic)) &&
             QualityDisplayManager?.SelectedCoordinateQualityDisplayKind?.Value.Equals(QualityDisplayManager
-                .CoordinateQualityDisplayKind.StandardDeviation) == true &&
+                .CoordinateQualityDisplayKind.LocalGeodetic) == true &&
             QualityDisplayManager?.SelectedQualityKind?.Value.Equals(QualityDisplayManager.QualityDisplayKind
                 .CoordinateQuality) == true;
 
@@ -183,16 +183,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             CoordinateDisplayManager.LocalPositionDisplayKinds.Any(
                 k => k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.Geodetic)) &&
             Equals(QualityDisplayManager?.SelectedCoordinateQualityDisplayKind?.Value,
-                QualityDisplayManager.CoordinateQualityDisplayKind.StandardDeviation) &&
+                QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic) &&
             Equals(QualityDisplayManager?.SelectedQualityKind?.Value,
-                QualityDisplayManager.QualityDisplayKind.Simple);
+                QualityDisplayManager.QualityDisplayKind.Quality);
 
         public bool CanShowLocalGeodeticPositionStandardDeviation =>
             CoordinateDisplayManager != null &&
             CoordinateDisplayManager.LocalPositionDisplayKinds.Any(
                 k => k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.Geodetic)) &&
             QualityDisplayManager?.SelectedCoordinateQualityDisplayKind?.Value.Equals(QualityDisplayManager
-                .CoordinateQualityDisplayKind.StandardDeviation) == true &&
+                .CoordinateQualityDisplayKind.LocalGeodetic) == true &&
             QualityDisplayManager?.SelectedQualityKind?.Value.Equals(QualityDisplayManager.QualityDisplayKind
                 .StandardDeviation) == true;
 
@@ -203,32 +203,32 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         public bool CanShowLocalGridPosition =>
             CoordinateDisplayManager == null ||
             Equals(CoordinateDisplayManager.ActiveLocalPositionDisplayKind?.Value,
-                CoordinateDisplayManager.LocalPositionDisplayKind.ProjectGrid);
+                CoordinateDisplayManager.LocalPositionDisplayKind.Grid);
 
         public bool CanShowLocalGridPositionCoordinateQuality =>
             CoordinateDisplayManager != null &&
             CoordinateDisplayManager.LocalPositionDisplayKinds.Any(k =>
-                k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.ProjectGrid)) &&
+                k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.Grid)) &&
             QualityDisplayManager?.SelectedCoordinateQualityDisplayKind?.Value.Equals(QualityDisplayManager
-                .CoordinateQualityDisplayKind.ProjectGrid) == true &&
+                .CoordinateQualityDisplayKind.LocalGrid) == true &&
             QualityDisplayManager?.SelectedQualityKind?.Value.Equals(QualityDisplayManager.QualityDisplayKind
                 .CoordinateQuality) == true;
 
         public bool CanShowLocalGridPositionQuality =>
             CoordinateDisplayManager != null &&
             CoordinateDisplayManager.LocalPositionDisplayKinds.Any(
-                k => k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.ProjectGrid)) &&
+                k => k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.Grid)) &&
             Equals(QualityDisplayManager?.SelectedCoordinateQualityDisplayKind?.Value,
-                QualityDisplayManager.CoordinateQualityDisplayKind.ProjectGrid) &&
+                QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid) &&
             Equals(QualityDisplayManager?.SelectedQualityKind?.Value,
-                QualityDisplayManager.QualityDisplayKind.Simple);
+                QualityDisplayManager.QualityDisplayKind.Quality);
 
         public bool CanShowLocalGridPositionStandardDeviation =>
             CoordinateDisplayManager != null &&
             CoordinateDisplayManager.LocalPositionDisplayKinds.Any(
-                k => k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.ProjectGrid)) &&
+                k => k.Value.Equals(CoordinateDisplayManager.LocalPositionDisplayKind.Grid)) &&
             QualityDisplayManager?.SelectedCoordinateQualityDisplayKind?.Value.Equals(QualityDisplayManager
-                .CoordinateQualityDisplayKind.ProjectGrid) == true &&
+                .CoordinateQualityDisplayKind.LocalGrid) == true &&
             QualityDisplayManager?.SelectedQualityKind?.Value.Equals(QualityDisplayManager.QualityDisplayKind
                 .StandardDeviation) == true;
 
@@ -252,7 +252,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             CoordinateDisplayManager.WGS84PositionDisplayKinds.Any(k =>
                 k.Value.Equals(CoordinateDisplayManager.WGS84PositionDisplayKind.Cartesian)) &&
             Equals(QualityDisplayManager.SelectedCoordinateQualityDisplayKind?.Value,
-                QualityDisplayManager.CoordinateQualityDisplayKind.Global) &&
+                QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian) &&
             Equals(QualityDisplayManager.SelectedQualityKind?.Value,
                 QualityDisplayManager.QualityDisplayKind.CoordinateQuality);
 
@@ -261,16 +261,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             CoordinateDisplayManager.WGS84PositionDisplayKinds.Any(k =>
                 k.Value.Equals(CoordinateDisplayManager.WGS84PositionDisplayKind.Cartesian)) &&
             Equals(QualityDisplayManager.SelectedCoordinateQualityDisplayKind?.Value,
-                QualityDisplayManager.CoordinateQualityDisplayKind.Global) &&
+                QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian) &&
             Equals(QualityDisplayManager.SelectedQualityKind?.Value,
-                QualityDisplayManager.QualityDisplayKind.Simple);
+                QualityDisplayManager.QualityDisplayKind.Quality);
 
         public bool CanShowWGS84CartesianPositionStandardDeviation =>
             CoordinateDisplayManager != null &&
             CoordinateDisplayManager.WGS84PositionDisplayKinds.Any(k =>
                 k.Value.Equals(CoordinateDisplayManager.WGS84PositionDisplayKind.Cartesian)) &&
             QualityDisplayManager?.SelectedCoordinateQualityDisplayKind?.Value.Equals(QualityDisplayManager
-                .CoordinateQualityDisplayKind.Global) == true &&
+                .CoordinateQualityDisplayKind.WGS84Cartesian) == true &&
             QualityDisplayManager?.SelectedQualityKind?.Value.Equals(QualityDisplayManager.QualityDisplayKind
                 .StandardDeviation) == true;
 
@@ -284,7 +284,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             CoordinateDisplayManager.WGS84PositionDisplayKinds.Any(k =>
                 k.Value.Equals(CoordinateDisplayManager.WGS84PositionDisplayKind.Geodetic)) &&
             Equals(QualityDisplayManager.SelectedCoordinateQualityDisplayKind?.Value,
-                QualityDisplayManager.CoordinateQualityDisplayKind.GlobalGeodetic) &&
+                QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic) &&
             Equals(QualityDisplayManager.SelectedQualityKind?.Value,
                 QualityDisplayManager.QualityDisplayKind.CoordinateQuality);
 
@@ -293,16 +293,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             CoordinateDisplayManager.WGS84PositionDisplayKinds.Any(k =>
                 k.Value.Equals(CoordinateDisplayManager.WGS84PositionDisplayKind.Geodetic)) &&
             Equals(QualityDisplayManager.SelectedCoordinateQualityDisplayKind?.Value,
-                QualityDisplayManager.CoordinateQualityDisplayKind.GlobalGeodetic) &&
+                QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic) &&
             Equals(QualityDisplayManager.SelectedQualityKind?.Value,
-                QualityDisplayManager.QualityDisplayKind.Simple);
+                QualityDisplayManager.QualityDisplayKind.Quality);
 
         public bool CanShowWGS84GeodeticPositionStandardDeviation =>
             CoordinateDisplayManager != null &&
             CoordinateDisplayManager.WGS84PositionDisplayKinds.Any(k =>
                 k.Value.Equals(CoordinateDisplayManager.WGS84PositionDisplayKind.Geodetic)) &&
             QualityDisplayManager?.SelectedCoordinateQualityDisplayKind?.Value.Equals(QualityDisplayManager
-                .CoordinateQualityDisplayKind.GlobalGeodetic) == true &&
+                .CoordinateQualityDisplayKind.WGS84Geodetic) == true &&
             Equals(QualityDisplayManager.SelectedQualityKind?.Value,
                 QualityDisplayManager.QualityDisplayKind.StandardDeviation);
 
@@ -386,7 +386,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         public bool ResetOnOperationComplete => true;
 
-        public ViewModeRightClickBehavior RightClickBehavior => ViewModeRightClickBehavior.ContextMenu;
+        public ViewModeRightClickBehavior RightClickBehavior => ViewModeRightClickBehavior.CustomContextMenu;
 
         public string SecondLocalGridHeader
         {
@@ -499,7 +499,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         public virtual NodeViewModel<ContextMenuItemViewModel> GetCustomContextMenu(Ray3 position,
             IEnumerable<IIntersectionResult> intersectedItems) =>
-            new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Test", "Test", null));
+            new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Test", "Test", (System.Windows.Input.ICommand)null));
 
         /// <summary>
         /// The base class has no rules; derived tools supply them.
@@ -592,11 +592,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 CoordinateDisplayManager = new CoordinateDisplayManager();
                 CoordinateDisplayManager.LocalPositionDisplayKinds.Add(
-                    new EnumValue(CoordinateDisplayManager.LocalPositionDisplayKind.ProjectGrid));
+                    new EnumValue(CoordinateDisplayManager.LocalPositionDisplayKind.Grid));
 
                 QualityDisplayManager = new QualityDisplayManager();
                 QualityDisplayManager.CoordinateQualityDisplayKinds.Add(
-                    new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.ProjectGrid));
+                    new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid));
             }
             else
             {
@@ -616,30 +616,30 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     // ShowLocalGeodetic and ShowWGS84Cartesian set, the local list is
                     // [ProjectGrid, Geodetic], the WGS84 list is [Cartesian] and the quality list
                     // is [ProjectGrid, StandardDeviation, Global].
-                    localDisplayKinds.Add(new EnumValue(CoordinateDisplayManager.LocalPositionDisplayKind.ProjectGrid));
+                    localDisplayKinds.Add(new EnumValue(CoordinateDisplayManager.LocalPositionDisplayKind.Grid));
                     coordinateQualityDisplayKinds.Add(
-                        new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.ProjectGrid));
+                        new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid));
 
                     // Each display kind added here has a paired quality kind: local Geodetic goes
                     // with StandardDeviation, local Cartesian with Simple, WGS84 Geodetic with
                     // GlobalGeodetic and WGS84 Cartesian with Global. The same pairs are used by
                     // the display-changed handlers and the CanShow properties, so a change to one
                     // pair must be made in all three places.
-                    if (coordinateSystemSettings.CoordinateDisplay == CoordinateDisplay.Both)
+                    if (coordinateSystemSettings.CoordinateDisplay == CoordinateDisplay.LocalAndWGS84)
                     {
                         if (coordinateSystemSettings.ShowLocalGeodetic)
                         {
                             localDisplayKinds.Add(
                                 new EnumValue(CoordinateDisplayManager.LocalPositionDisplayKind.Geodetic));
                             coordinateQualityDisplayKinds.Add(
-                                new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.StandardDeviation));
+                                new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGeodetic));
                         }
 
                         if (coordinateSystemSettings.ShowLocalCartesian)
                         {
                             localDisplayKinds.Add(new EnumValue(CoordinateDisplayManager.LocalPositionDisplayKind.Cartesian));
                             coordinateQualityDisplayKinds.Add(
-                                new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.Simple));
+                                new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian));
                         }
                     }
 
@@ -648,14 +648,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     // panels.
                     wGS84DisplayKinds.Clear();
 
-                    if (coordinateSystemSettings.CoordinateDisplay == CoordinateDisplay.Both)
+                    if (coordinateSystemSettings.CoordinateDisplay == CoordinateDisplay.LocalAndWGS84)
                     {
                         if (coordinateSystemSettings.ShowWGS84Geodetic)
                         {
                             wGS84DisplayKinds.Add(
                                 new EnumValue(CoordinateDisplayManager.WGS84PositionDisplayKind.Geodetic));
                             coordinateQualityDisplayKinds.Add(
-                                new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.GlobalGeodetic));
+                                new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic));
                         }
 
                         if (coordinateSystemSettings.ShowWGS84Cartesian)
@@ -663,7 +663,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                             wGS84DisplayKinds.Add(
                                 new EnumValue(CoordinateDisplayManager.WGS84PositionDisplayKind.Cartesian));
                             coordinateQualityDisplayKinds.Add(
-                                new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.Global));
+                                new EnumValue(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian));
                         }
                     }
                 }
@@ -874,14 +874,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             switch ((CoordinateDisplayManager.LocalPositionDisplayKind)selectedDisplay.Value)
             {
                 case CoordinateDisplayManager.LocalPositionDisplayKind.Cartesian:
-                    SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.Simple);
+                    SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian);
                     break;
                 case CoordinateDisplayManager.LocalPositionDisplayKind.Geodetic:
                     SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind
-                        .StandardDeviation);
+                        .LocalGeodetic);
                     break;
-                case CoordinateDisplayManager.LocalPositionDisplayKind.ProjectGrid:
-                    SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.ProjectGrid);
+                case CoordinateDisplayManager.LocalPositionDisplayKind.Grid:
+                    SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.LocalGrid);
                     break;
             }
         }
@@ -900,10 +900,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             switch ((CoordinateDisplayManager.WGS84PositionDisplayKind)selectedDisplay.Value)
             {
                 case CoordinateDisplayManager.WGS84PositionDisplayKind.Cartesian:
-                    SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.Global);
+                    SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Cartesian);
                     break;
                 case CoordinateDisplayManager.WGS84PositionDisplayKind.Geodetic:
-                    SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.GlobalGeodetic);
+                    SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.WGS84Geodetic);
                     break;
             }
         }

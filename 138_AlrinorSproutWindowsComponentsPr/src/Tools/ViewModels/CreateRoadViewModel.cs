@@ -55,6 +55,19 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         #endregion Fields
 
+        #region Constructors
+
+        internal CreateRoadViewModel(CreateObjectConductorViewModel conductor, string commandKey)
+            : base(conductor, commandKey)
+        {
+            this.defaultRoadName = Resources.PropertyGrid_New_Road;
+            this.DisplayName = Resources.PropertyGrid_Create_New_Road;
+            this.acceptSelectAlignmentFlyoutCommand = new Alrinor.Sprout.Windows.DelegateCommand(this.OnAcceptSelectAlignmentsFlyout);
+            this.cancelSelectAlignmentFlyoutCommand = new Alrinor.Sprout.Windows.DelegateCommand(this.OnCancelSelectAlignmentsFlyout);
+        }
+
+        #endregion Constructors
+
         #region Properties
 
         public DelegateCommand AcceptSelectAlignmentFlyoutCommand => acceptSelectAlignmentFlyoutCommand;
@@ -230,16 +243,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 // Create the road.
                 if (selectedRoadViewModel.SelectedCenterline != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     selectedRoadViewModel.SetCenterline(
                         selectedRoadViewModel.SelectedCenterline,
                         DocumentContext.Perspective);
+#endif
                 }
 
                 // Commit writes the edited values into the boxed entity, so it must run before
                 // BoxedObject is read and wrapped in the create operation.
                 selectedRoadViewModel.Commit();
 
-                IEntity objectCreated = selectedRoadViewModel.BoxedObject;
+                IEntity objectCreated = (IEntity)selectedRoadViewModel.BoxedObject;
 
                 List<Operations.Operation> operations = new List<Operations.Operation>
                 {
@@ -251,7 +266,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 DocumentContext.Catalog.History.Do(
                     Operations.Operation.Factory.NewSingleOrCompositeOperation(operations),
                     this.OnOperationExecuted,
-                    Operations.Contracts.OperationNotificationOptions.All);
+                    Operations.Contracts.OperationNotificationOptions.Always);
             }
         }
 

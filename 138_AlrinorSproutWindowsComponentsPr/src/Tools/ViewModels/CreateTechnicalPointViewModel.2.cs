@@ -73,7 +73,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             get
             {
                 var tp = this.SelectedExtendedTechnicalPoint;
+#if OTHER_DOMAIN_VERSION
                 return tp?.GetExtendedPosition();
+#else
+                return default;
+#endif
             }
         }
 
@@ -84,7 +88,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 var model = this.SelectedTechnicalPointViewModel;
                 // A new extended wrapper is built from the query cache on every get, so callers
                 // that need one consistent instance should keep the result.
-                return model?.CreateExtended<ExtendedTechnicalPoint>(this.DocumentContext.QueryCache);
+                return model?.CreateExtended<ExtendedTechnicalPoint>(this.DocumentContext.Perspective);
             }
         }
 
@@ -115,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         public BindableCollection<TechnicalPointViewModel> TechnicalPointViewModels
         {
-            get { return this.asz; }
+            get { return this.technicalPointViewModels; }
         }
   
         public override void Cancel()
@@ -128,8 +132,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             // Scan points and image tile points can always be picked. Any other hit needs a first
             // snap intersection whose point is an IPoint2.
+#if OTHER_DOMAIN_VERSION
             return item is IScanPointIntersectionResult || item is IImageTilePointIntersectionResult
                    || item?.SnapIntersections.FirstOrDefault()?.Point is IPoint2;
+#else
+                   return default;
+#endif
         }
 
         public override void Create()
@@ -160,7 +168,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     {
                         this.CommitAnnotations(technicalPointViewModel);
 
+#if OTHER_DOMAIN_VERSION
                         technicalPointsOperationList.Add(Operation.Factory.Add(technicalPointViewModel.Model));
+#endif
                     }
                 }
             }
@@ -169,18 +179,26 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 // The finally block always runs Do, even when committing a point throws or every
                 // point fails validation, so a partial list still becomes one undoable step. An
                 // empty list is handed to NewSingleOrCompositeOperation as is.
+#if OTHER_DOMAIN_VERSION
                 this.DocumentContext.OperationHistory.Do(Operation.Factory.NewSingleOrCompositeOperation(technicalPointsOperationList), this.OnOperationExecuted, OperationNotificationOptions.NotifyCurrentOperationChanged | OperationNotificationOptions.IncludeModelChanges);
+#endif
                 // UnInitialize runs after the operation is queued and before a fresh point is
                 // created, so the old view model is detached before the new one is initialized.
                 this.UnInitialize();
+#if OTHER_DOMAIN_VERSION
                 this.CreateAndSelectTechnicalPoint(new TechnicalPoint()); // create new emtpy one
+#endif
+#if OTHER_DOMAIN_VERSION
                 this.IsSoftwareKeyboardVisible = this.SelectedTechnicalPointViewModel?.IsAutomaticallyStaked ?? false;
+#endif
             }
         }
 
         public override void Initialize(object o)
         {
+#if OTHER_DOMAIN_VERSION
             this.projectPerspective = this.DocumentContext.BoxingContext as ProjectPerspective;
+#endif
             if (this.projectPerspective != null)
             {
                 this.layerFactory = this.projectPerspective.LayerFactory;
@@ -204,12 +222,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             this.InitializeCoordinateOrder(this.DocumentContext?.CoordinateSystemSettings?.Current);
 
             // Sets AddTechPoint as the active mode only when no handler for it is registered yet.
+#if OTHER_DOMAIN_VERSION
             if (!ProjectGraphicalViewModeManager.Instance.Handlers.ContainsKey(GraphicalViewMode.AddTechPoint))
             {
                 ProjectGraphicalViewModeManager.Instance.ActiveMode = GraphicalViewMode.AddTechPoint;
             }
+#endif
             ProjectGraphicalViewModeManager.Instance.OnViewModeChanged += this.OnViewModeChanged;
+#if OTHER_DOMAIN_VERSION
             ManagerLocator.ShapeManager.ClearVirtualOverlayShapes();
+#endif
 
 	        var technicalPoint = o as TechnicalPoint;
 

@@ -43,43 +43,55 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 				return;
 
 			IPoint3 pos = null;
+#if OTHER_DOMAIN_VERSION
 			ICoordinateReferenceSystem crs = this.DocumentContext.CoordinateSystemQuery.DefaultHWCrs();
+#endif
 
 			IScanPointIntersectionResult scanPointIntersectionResult = item as IScanPointIntersectionResult;
 			if (scanPointIntersectionResult != null)
 			{
+#if OTHER_DOMAIN_VERSION
 				pos = (IPoint3)scanPointIntersectionResult.Position;
+#endif
 			}
 			else
 			{
 				IImageTilePointIntersectionResult imageTilePointIntersectionResult = item as IImageTilePointIntersectionResult;
 				if (imageTilePointIntersectionResult != null)
 				{
+#if OTHER_DOMAIN_VERSION
 					pos = (IPoint3)imageTilePointIntersectionResult.Position;
+#endif
 
 					// An image pick gets its height from the selected point when that point has
 					// one, so the new point stays at the same height as the one being worked on.
+#if OTHER_DOMAIN_VERSION
 					if (pos != null
 						&& this.selectedTechnicalPointViewModel?.Position != null
 						&& this.selectedTechnicalPointViewModel.Position.HasHeight())
 					{
 						pos = new Point3(pos.GetX(), pos.GetY(), this.selectedTechnicalPointViewModel.Height, DimensionKind.IsDefined);
 					}
+#endif
 
-					IPosition wgs84Position = new ExtendedPosition(new Position(this.DocumentContext.CoordinateSystemQuery.DefaultHWCrs(), pos), dataSource: null, perspective: this.DocumentContext.Perspective()).WGS84FromHWPosition();
+#if OTHER_DOMAIN_VERSION
+					IPosition wgs84Position = new ExtendedPosition(new Position(this.DocumentContext.CoordinateSystemQuery.DefaultHWCrs(), pos), dataSource: null, perspective: this.DocumentContext.Perspective).WGS84FromHWPosition();
+#endif
 
 					// Terrain heights are used only when relief is enabled in the user settings
 					// and the position could be converted to WGS84. Otherwise the image position
 					// is kept as it is.
+#if OTHER_DOMAIN_VERSION
 					if (wgs84Position != null && SettingGovernor.Get<UserSettings>().Current.ReliefEnabled)
 					{
 						VerticalDatum datum;
 						double gridElevation;
 
 						//get the height from the new interpolation method
+#if OTHER_DOMAIN_VERSION
 						if (SRTM.Instance.TryGetElevation(wgs84Position.GetX(), wgs84Position.GetY(), DEMInterpolationKind.LinearInterpolation, default(CancellationToken), out datum, out gridElevation))
 						{
-							var extendedPosition = new Alrinor.Sprout.Dom.Extended.ExtendedPosition(new Position(this.DocumentContext.CoordinateSystemQuery.DefaultHWCrs(), wgs84Position.GetX(), wgs84Position.GetY(), gridElevation, DimensionKind.IsDefined), dataSource: null, perspective: this.DocumentContext.Perspective());
+							var extendedPosition = new Alrinor.Sprout.Dom.Extended.ExtendedPosition(new Position(this.DocumentContext.CoordinateSystemQuery.DefaultHWCrs(), wgs84Position.GetX(), wgs84Position.GetY(), gridElevation, DimensionKind.IsDefined), dataSource: null, perspective: this.DocumentContext.Perspective);
 
 							// When the grid elevation cannot be computed and is NaN, the elevation
 							// is used instead.
@@ -89,32 +101,46 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
 							pos = new Point3(extendedPosition.LocalGridPosition.GetX(), extendedPosition.CartesianPosition.GetY(), height, DimensionKind.IsDefined);
 						}
+#endif
 					}
+#endif
 				}
 				else
 				{
+#if OTHER_DOMAIN_VERSION
 					object target = item.Target;
+#endif
+#if OTHER_DOMAIN_VERSION
 					if (target != null && typeof(ITechnicalPoint).IsAssignableFrom(target.GetType()))
 					{
+#if OTHER_DOMAIN_VERSION
 						TechnicalPoint accuracyPoint = this.DocumentContext.QueryCache.TechnicalPoints.Find(((ITechnicalPoint)target).Id) as TechnicalPoint;
+#endif
 						// Only technical points whose position is a VirtualAbstractPoint can be
 						// picked. For those the point's own reference system is used, falling back
 						// to the default when it is null.
 						if (accuracyPoint?.Position is VirtualAbstractPoint)
 						{
 							pos = accuracyPoint;
+#if OTHER_DOMAIN_VERSION
 							crs = accuracyPoint.CoordinateReferenceSystem ?? crs;
+#endif
 						}
 					}
 					else
 					{
 						// Model data that is not a 3D point is treated as a 2D point.
+#if OTHER_DOMAIN_VERSION
 						IPoint3 p3 = item.ModelData as IPoint3;
+#endif
 						if (p3 != null)
 							pos = new Point3(p3);
+#if OTHER_DOMAIN_VERSION
 						else
 							pos = new Point3((IPoint2)item.ModelData);
+#endif
 					}
+#endif
 				}
 			}
 
@@ -125,6 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
 			// A point that has no position yet and has not been edited takes the first pick as its
 			// own location instead of creating a new point, and the method returns.
+#if OTHER_DOMAIN_VERSION
 			if (!this.SelectedTechnicalPointViewModel.HasPosition && !this.SelectedTechnicalPointViewModel.IsEdited)
 			{
 				// The view model is uninitialized before its position is set and initialized again
@@ -142,13 +169,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 				this.InitializeTechnicalPointViewModel(this.SelectedTechnicalPointViewModel);
 				return;
 			}
+#endif
 
 			if (!this.ValidateTechnicalPoint(this.SelectedTechnicalPointViewModel))
 				return;
 
 			// Once the selected point has a position, each further pick creates a new point, but
 			// only if the current one passes validation. A failed validation ignores the pick.
+#if OTHER_DOMAIN_VERSION
 			CreateAndSelectTechnicalPoint(pos, crs, this.CreateNewPointId(this.defaultPointId), defaultPointRole);
+#endif
 		}
 
 		void IHandle<ModelChangedEventArgs>.Handle(ModelChangedEventArgs message)
@@ -175,17 +205,27 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 			base.UnInitialize();
 			defaultCodeInfoViewModel = CodeInfoViewModel.NoCode;
 			defaultCodeInstanceViewModel = null;
+#if OTHER_DOMAIN_VERSION
 			defaultCoordinateReferenceSystem = this.DocumentContext.CoordinateSystemQuery.DefaultHWCrs();
+#endif
 			defaultLayer = null;
+#if OTHER_DOMAIN_VERSION
 			defaultPointId = this.DocumentContext.DefaultPointId();
+#endif
+#if OTHER_DOMAIN_VERSION
 			defaultPointRole = PointRole.Mutable;
+#endif
 
 			this.TechnicalPointViewModels.Clear();
 			this.SelectedTechnicalPointViewModel = null;
+#if OTHER_DOMAIN_VERSION
 			ProjectSelectionManager.Instance.ClearSelection();
+#endif
 			((GraphicalViewModeManager)ProjectGraphicalViewModeManager.Instance).OnViewModeChanged -= new EventHandler<ViewModeChangedEventArgs>(this.OnViewModeChanged);
 			((GraphicalViewModeManager)ProjectGraphicalViewModeManager.Instance).UnregisterHandler(this);
+#if OTHER_DOMAIN_VERSION
 			ProjectGraphicalViewModeManager.Instance.RestoreDefaultViewMode();
+#endif
 		}
 
 		protected override bool CanConvertToSelectedLocalPosition(object arg)
@@ -200,12 +240,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 			// form. Any form not listed here is always offered.
 			switch ((CoordinateDisplayManager.LocalPositionDisplayKind)CoordinateDisplayManager.ActiveLocalPositionDisplayKind.Value)
 			{
+#if OTHER_DOMAIN_VERSION
 				case CoordinateDisplayManager.LocalPositionDisplayKind.UTM:
 					return !this.SelectedTechnicalPointViewModel.Position.IsDefined();
+#endif
 				case CoordinateDisplayManager.LocalPositionDisplayKind.Cartesian:
 					return !this.SelectedTechnicalPointViewModel.Position.IsLocalCartesian();
+#if OTHER_DOMAIN_VERSION
 				case CoordinateDisplayManager.LocalPositionDisplayKind.CHx03:
 					return !this.SelectedTechnicalPointViewModel.Position.IsCHx03();
+#endif
 				default:
 					return true;
 			}
@@ -224,8 +268,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 			var selectedFormat = (CoordinateDisplayManager.WGS84PositionDisplayKind)CoordinateDisplayManager.ActiveWGS84PositionDisplayKind.Value;
 			switch (selectedFormat)
 			{
+#if OTHER_DOMAIN_VERSION
 				case CoordinateDisplayManager.WGS84PositionDisplayKind.LLA:
 					return !this.SelectedTechnicalPointViewModel.Position.IsWGS84();
+#endif
 				case CoordinateDisplayManager.WGS84PositionDisplayKind.Cartesian:
 					return !this.SelectedTechnicalPointViewModel.Position.IsWGS84Cartesian();
 				default:
@@ -240,25 +286,31 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 			var format = (CoordinateDisplayManager.LocalPositionDisplayKind) CoordinateDisplayManager.ActiveLocalPositionDisplayKind.Value;
 			switch (format)
 			{
+#if OTHER_DOMAIN_VERSION
 				case CoordinateDisplayManager.LocalPositionDisplayKind.UTM:
 					// The first argument tells SetPosition whether the position is not already in
 					// the target form. Each conversion also switches the quality display to the
 					// kind that matches the new system.
 					this.SetPosition(!this.SelectedTechnicalPointViewModel.Position.IsDefined(),
-						(new ExtendedPosition(this.SelectedTechnicalPointViewModel, this.DocumentContext.Perspective())).DefaultHWPosition(), this.DocumentContext.CoordinateSystemQuery.DefaultHWCrs());
+						(new ExtendedPosition(this.SelectedTechnicalPointViewModel, this.DocumentContext.Perspective)).DefaultHWPosition(), this.DocumentContext.CoordinateSystemQuery.DefaultHWCrs());
 					this.SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.Grid);
 					return;
+#endif
 				case CoordinateDisplayManager.LocalPositionDisplayKind.Cartesian:
+#if OTHER_DOMAIN_VERSION
 					this.SetPosition(!this.SelectedTechnicalPointViewModel.Position.IsLocalCartesian(),
-								(new ExtendedPosition(this.SelectedTechnicalPointViewModel, this.DocumentContext.Perspective())).LocalFromHWPosition(), CoordinateReferenceSystem.LocalCartesian);
+								(new ExtendedPosition(this.SelectedTechnicalPointViewModel, this.DocumentContext.Perspective)).LocalFromHWPosition(), CoordinateReferenceSystem.LocalCartesian);
+#endif
 					this.SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.LocalCartesian);
 					return;
+#if OTHER_DOMAIN_VERSION
 				case CoordinateDisplayManager.LocalPositionDisplayKind.CHx03:
 					this.SetPosition(!this.SelectedTechnicalPointViewModel.Position.IsCHx03(),
-						(new ExtendedPosition(this.SelectedTechnicalPointViewModel, this.DocumentContext.Perspective()))
+						(new ExtendedPosition(this.SelectedTechnicalPointViewModel, this.DocumentContext.Perspective))
 						.CHx03FromHWPosition(), this.DocumentContext.Workspace().CoordinateSystemQuery.CHx03Crs());
 					this.SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.CHx03);
 					return;
+#endif
 			}
 		}
 
@@ -269,15 +321,21 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 			var format = (CoordinateDisplayManager.WGS84PositionDisplayKind)CoordinateDisplayManager.ActiveWGS84PositionDisplayKind.Value;
 			switch (format)
 			{
+#if OTHER_DOMAIN_VERSION
 				case CoordinateDisplayManager.WGS84PositionDisplayKind.LLA:
 					this.SetPosition(!this.SelectedTechnicalPointViewModel.Position.IsWGS84(),
-						(new ExtendedPosition(this.SelectedTechnicalPointViewModel, this.DocumentContext.Perspective())).WGS84FromHWPosition(), CoordinateReferenceSystem.WGS84);
+						(new ExtendedPosition(this.SelectedTechnicalPointViewModel, this.DocumentContext.Perspective)).WGS84FromHWPosition(), CoordinateReferenceSystem.WGS84);
 					this.SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.Delta);
 					break;
+#endif
 				case CoordinateDisplayManager.WGS84PositionDisplayKind.Cartesian:
+#if OTHER_DOMAIN_VERSION
 					this.SetPosition(!this.SelectedTechnicalPointViewModel.Position.IsWGS84Cartesian(),
-						(new ExtendedPosition(this.SelectedTechnicalPointViewModel, this.DocumentContext.Perspective())).LocalCartesianFromHWPosition(), this.DocumentContext.Workspace().CoordinateSystemQuery.WGS84EllipsoidCrs());
+						(new ExtendedPosition(this.SelectedTechnicalPointViewModel, this.DocumentContext.Perspective)).LocalCartesianFromHWPosition(), this.DocumentContext.Workspace().CoordinateSystemQuery.WGS84EllipsoidCrs());
+#endif
+#if OTHER_DOMAIN_VERSION
 					this.SetCoordinateQualityDisplayKind(QualityDisplayManager.CoordinateQualityDisplayKind.Sigma);
+#endif
 					break;
 			}
 

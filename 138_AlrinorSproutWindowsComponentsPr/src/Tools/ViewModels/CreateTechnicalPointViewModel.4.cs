@@ -42,6 +42,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             // Only a change to the coordinate format affects these bindings. Other coordinate
             // system changes are left to the base class.
+#if OTHER_DOMAIN_VERSION
             if (message.ModifiedProperties.Contains(nameof(CoordinateSystemSettings.Format)))
             {
                 this.NotifyOfPropertyChange(nameof(this.CoordinateFormats));
@@ -50,6 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 // This is a string literal, so renaming the property will not update it.
                 this.NotifyOfPropertyChange("SelectedDisplayPositionComponents");
             }
+#endif
         }
         #endregion
 
@@ -68,15 +70,23 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 return false;
             }
 
+#if OTHER_DOMAIN_VERSION
             var selectedDefinedCode = selectedCode?.DefinedCode;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var canEditCodeAttributes = selectedDefinedCode?.Attributes?.Count() > 0;
+#endif
 
             // Attributes that the code definition does not declare also count, so a defined code
             // without attributes can still be editable.
             var canEditLooseCodeAttributes = abstractPointViewModel?.As<ICodeContainer>()?.CodeInstance.Attributes?.Count() > 0;
 
+#if OTHER_DOMAIN_VERSION
             return canEditCodeAttributes || canEditLooseCodeAttributes;
+#else
+            return default;
+#endif
         }
 
         /// <summary>
@@ -93,20 +103,30 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 return false;
             }
 
+#if OTHER_DOMAIN_VERSION
             var permanentCode = selectedCode?.DefinedCode;
+#endif
 
             // Only an ICode definition carries block references. Any other kind of definition
             // counts as having no block.
+#if OTHER_DOMAIN_VERSION
             var code = permanentCode as ICode;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (code == null)
             {
                 return false;
             }
+#endif
 
             // A null BlockReferences makes the comparison false, so the result is a non-null
             // false.
+#if OTHER_DOMAIN_VERSION
             return code.BlockReferences?.Count > 0;
+#else
+            return default;
+#endif
         }
 
         /// <summary>
@@ -117,12 +137,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // The argument must be a boxed PointRole, otherwise the cast throws. Only the two
             // listed roles are accepted.
             var pointRole = (PointRole)arg;
+#if OTHER_DOMAIN_VERSION
             if (pointRole == PointRole.LevelBenchmarkTemporaryPoint)
             {
                 return true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return pointRole == PointRole.NonOrientedPoint;
+#else
+            return default;
+#endif
         }
 
         /// <summary>
@@ -180,8 +206,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             // The existing domain point is located by metadata key. If none matches, a new one is
             // built from the boxed view-model and carries over its PointUid.
+#if OTHER_DOMAIN_VERSION
             Alrinor.Sprout.Dom.AbstractPoint abstractPoint = DocumentContext.AbstractPoints.FirstOrDefault(ati => ati.MetadataKey == technicalPointViewModel.AbstractPoint.AbstractPointMetadataKey);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (abstractPoint == null)
             {
                 abstractPoint = new Alrinor.Sprout.Dom.AbstractPoint(abstractPointViewModel.BoxedObject<IAbstractPoint>())
@@ -189,14 +218,19 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     PointUid = abstractPointViewModel.PointUid
                 };
             }
+#endif
             
+#if OTHER_DOMAIN_VERSION
             technicalPointViewModel.AbstractPoint = technicalPointViewModel.TryBoxAdditional<IAbstractPoint>(abstractPoint);
+#endif
 
             technicalPointViewModel.AbstractPoint.Layer = layer != null ? technicalPointViewModel.TryBoxAdditional<ILayer>(layer) : null;
 
             // With no layer, the source is forced to NotAssigned so that it cannot claim a source
             // for a layer that is absent.
+#if OTHER_DOMAIN_VERSION
             technicalPointViewModel.AbstractPoint.LayerSource = layer != null ? ((IAbstractPoint)abstractPointViewModel).LayerSource : LayerSource.NotAssigned;
+#endif
 
             // Only the first code instance is copied. If the point has none, any code instances it
             // already holds stay as they are.
@@ -267,14 +301,18 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 technicalPointViewModel.Info.Annotation3 = technicalPointViewModel.Annotation3;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!string.IsNullOrEmpty(technicalPointViewModel.Description) && technicalPointViewModel.Info == null)
             {
                 technicalPointViewModel.Info = technicalPointViewModel.TryBoxAdditional<IPointInfo>(new PointInfo());
             }
+#endif
 
             if (technicalPointViewModel.Info != null)
             {
+#if OTHER_DOMAIN_VERSION
                 technicalPointViewModel.Info.Description = technicalPointViewModel.Description;
+#endif
             }
         }
 
@@ -284,35 +322,48 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         private void CommitCoordinateQuality(TechnicalPointViewModel technicalPointViewModel)
         {
             IQuality coordinateQuality;
+#if OTHER_DOMAIN_VERSION
             PositionViewModel settingsPositionViewModel = technicalPointViewModel.PositionViewModel as PositionViewModel;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (settingsPositionViewModel == null)
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if ((coordinateQuality = settingsPositionViewModel.CoordinateQuality) == null)
             {
                 return;
             }
+#endif
 
             // Any quality component that is set keeps the whole quality object. It is cleared only
             // when Q11 through Q33 are all null.
+#if OTHER_DOMAIN_VERSION
             if (!ReferenceEquals(coordinateQuality.Q11, null))
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!ReferenceEquals(coordinateQuality.Q12, null))
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!ReferenceEquals(coordinateQuality.Q13, null))
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!ReferenceEquals(coordinateQuality.Q22, null))
             {
                 return;
@@ -327,9 +378,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 return;
             }
+#endif
 
             // If no quality component is initialized, clear the coordinate quality.
+#if OTHER_DOMAIN_VERSION
             settingsPositionViewModel.CoordinateQuality = null;
+#endif
         }
 
         /// <summary>
@@ -351,7 +405,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 // With no position, a NaN placeholder in the default reference system is used, so
                 // later steps always have a position and a reference system to read.
+#if OTHER_DOMAIN_VERSION
                 position = new Position(DomainViewModel.DomainContext.GetDefaultCoordinateReferenceSystem(), double.NaN, double.NaN, double.NaN, DimensionKind.All);
+#endif
             }
 
             if (position.Quality == null)
@@ -361,11 +417,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 position.Quality = new Quality { Q11 = 1 };
             }
 
+#if OTHER_DOMAIN_VERSION
             var crs = position.CoordinateReferenceSystem;
+#endif
             // A null reference system leaves the previous default in place rather than clearing
             // it.
+#if OTHER_DOMAIN_VERSION
             if (crs != null)
                 defaultCoordinateReferenceSystem = crs;
+#endif
 
             SelectedTechnicalPointViewModel = SproutDomainViewModel.TryBox<TechnicalPointViewModel>(technicalPoint);
 

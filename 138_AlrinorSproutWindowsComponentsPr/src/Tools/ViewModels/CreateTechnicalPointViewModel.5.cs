@@ -38,11 +38,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 Position = new Position(coordinateReferenceSystem, point)
                 {
+#if OTHER_DOMAIN_VERSION
                     DimensionKind = DimensionKind.Z,
                     Quality = new Quality()
                     {
                         MeanError = 1D
                     }
+#endif
                 },
                 PointRole = pointRole,
                 AbstractPoint = new AbstractPoint(pointId),
@@ -73,10 +75,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 // Newest by DateTime wins. With no library points baseName stays null, and
                 // GetNextName is given CreatePoint_NewPointOne as its fallback.
+#if OTHER_DOMAIN_VERSION
                 TechnicalPoint lastCreatedPoint = DocumentContext.LibraryTechnicalPoints
                     .OrderByDescending(p => p.DateTime)
                     .FirstOrDefault();
+#endif
+#if OTHER_DOMAIN_VERSION
                 baseName = lastCreatedPoint?.Name;
+#endif
             }
 
             string nextName = NumberedNameBuilder.GetNextName(baseName, existingPointNames,
@@ -110,20 +116,32 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // SingleOrDefault throws if more than one layer matches. The rectangle constructor
             // dereferences drawingTemplateLayer, so a project without a drawing template layer
             // fails here.
+#if OTHER_DOMAIN_VERSION
             IPredefinedLayer drawingTemplateLayer = projectPerspective.PredefinedLayers.SingleOrDefault(q => PredefinedLayerDefinitions.IsDrawingTemplateLayer(q.Id));
+#endif
 
+#if OTHER_DOMAIN_VERSION
             IPredefinedLayer labelLayer =
                 (IPredefinedLayer)projectPerspective.AvailableLayerDefinitions.SingleOrDefault(q => q.Id == PredefinedLayerDefinitions.Label);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ShapeManager shapeManager = ShapeManager.Instance;
+#endif
             List<OverlayShape> overlayShapes = new List<OverlayShape>();
+#if OTHER_DOMAIN_VERSION
             overlayShapes.Add(new OverlayRectangle(width, height, position, drawingTemplateLayer,
                 drawingTemplateLayer.GetStyle())
             { Id = id });
+#endif
             // Rectangle and label share the same Id so that they are shown together as one virtual
             // preview.
+#if OTHER_DOMAIN_VERSION
             overlayShapes.Add(new OverlayLabel(string.IsNullOrEmpty(label) ? WorkspaceResources.EntityLabel_Unknown : label, position, labelLayer) { Id = id });
+#endif
+#if OTHER_DOMAIN_VERSION
             shapeManager.ShowVirtualOverlayShapes(overlayShapes);
+#endif
         }
 
         private void InitializeCode(TechnicalPointViewModel technicalPointViewModel)
@@ -134,8 +152,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // NoCode is always first, followed by the point codes sorted by code.
             BindableCollection<object> availableCodes = new BindableCollection<object> { CodeInfoViewModel.NoCode };
 
+#if OTHER_DOMAIN_VERSION
             availableCodes.AddRange(
                 GetInstance<CodeViewModelProvider>().PointCodes.OrderBy(code => code.Code));
+#endif
 
             ICodeContainer codeContainer = (ICodeContainer)abstractPointViewModel;
             codeContainer.AvailableCodes = availableCodes;
@@ -143,6 +163,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // An existing code choice is kept. Otherwise the first code instance is matched by
             // CodeId. When no listed code matches, a placeholder for that CodeId is added to the
             // list so the stored code is not lost.
+#if OTHER_DOMAIN_VERSION
             if (CodeInfoViewModel.GetCode(abstractPointViewModel) == null)
             {
                 if (codeInstance != null)
@@ -161,15 +182,23 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     codeContainer.Code = defaultCodeInfoViewModel;
                 }
             }
+#endif
 
             // TryAdd keeps the first entry for a view model, so loose codes from a repeated
             // initialization are ignored.
+#if OTHER_DOMAIN_VERSION
             looseCodes.TryAdd(technicalPointViewModel, CodeInfoViewModel.GetLooseCodes(codeInstance, CodeInfoViewModel.GetCode(abstractPointViewModel)));
+#endif
             // This runs after Code is settled, so the reprocessing sees the final choice.
+#if OTHER_DOMAIN_VERSION
             abstractPointViewModel.ReprocessCodeInfoForCurrentCode();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             IPointInfo pointInfo = technicalPointViewModel.PointInfo;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (pointInfo != null)
             {
                 technicalPointViewModel.Annotation1 = pointInfo.Annotation1;
@@ -178,17 +207,30 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 technicalPointViewModel.Annotation4 = pointInfo.Annotation4;
                 technicalPointViewModel.Note = pointInfo.Note;
             }
+#endif
 
             // PointInfo is added again before each leaf property, so the path holds three parallel
             // branches, Name, DateTime and Remark, rather than one nested chain.
             ValidationTargetPath validationTargetPath = new ValidationTargetPath(ObjectPath.Create<ITechnicalPoint, IAbstractPoint>(point => point.AbstractPoint));
 
+#if OTHER_DOMAIN_VERSION
             validationTargetPath.AddProperty(nameof(IAbstractPoint.PointInfo));
+#endif
+#if OTHER_DOMAIN_VERSION
             validationTargetPath.AddProperty(nameof(PointInfo.Name));
+#endif
+#if OTHER_DOMAIN_VERSION
             validationTargetPath.AddProperty(nameof(IAbstractPoint.PointInfo));
+#endif
+#if OTHER_DOMAIN_VERSION
             validationTargetPath.AddProperty(nameof(PointInfo.DateTime));
+#endif
+#if OTHER_DOMAIN_VERSION
             validationTargetPath.AddProperty(nameof(IAbstractPoint.PointInfo));
+#endif
+#if OTHER_DOMAIN_VERSION
             validationTargetPath.AddProperty(nameof(PointInfo.Remark));
+#endif
 
             ValidationRuleContainer validationRuleContainer = new ValidationRuleContainer(technicalPointViewModel, () => Resources.CreatePoint_Validation_InvalidName, validationTargetPath);
 
@@ -196,16 +238,22 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             abstractPointViewModel.ValidationContext.ValidationRules.Add(ValidationRuleContainer.Simple(technicalPointViewModel, nameof(technicalPointViewModel.DateTime), () => Resources.CreatePoint_Validation_InvalidDate));
 
+#if OTHER_DOMAIN_VERSION
             CanOpenEditCodeAttributesFlyout =
                 abstractPointViewModel.HasAttributesToShowInEditor();
+#endif
             EditCodeAttributesFlyoutViewModel = new EditCodeAttributesFlyoutViewModel(codeContainer);
+#if OTHER_DOMAIN_VERSION
             CanShowBlock = abstractPointViewModel.IsBlockShowable();
+#endif
         }
 
         private void InitializeLayer(TechnicalPointViewModel technicalPointViewModel, bool ignoreSelection)
         {
             IAbstractPointViewModel abstractPointViewModel = (IAbstractPointViewModel)technicalPointViewModel.AbstractPoint;
+#if OTHER_DOMAIN_VERSION
             CodeInfoViewModel code = CodeInfoViewModel.GetCode(abstractPointViewModel);
+#endif
             ILayer technicalPointLayer = layerFactory.GetDefaultLayer(technicalPointViewModel);
             ILayer layer = (abstractPointViewModel.SelectedLayer as LayerViewModelProvider.LayerPropertyViewModel)?.Layer;
 
@@ -215,6 +263,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // default layer.
             if (ignoreSelection || layer == null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (abstractPointViewModel.LayerId != null)
                 {
                     layer = layerProvider.Layers.FirstOrDefault(l => l.Id == abstractPointViewModel.LayerId) ?? defaultLayer ?? technicalPointLayer;
@@ -227,6 +276,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 {
                     layer = defaultLayer ?? technicalPointLayer;
                 }
+#endif
             }
 
             BindableCollection<object> thematicLayers = (BindableCollection<object>)abstractPointViewModel.Layers;
@@ -238,7 +288,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // The technical point layer always sits at index 0, so thematicLayers[0] is a valid
             // fallback.
             thematicLayers.Add(new LayerViewModelProvider.LayerPropertyViewModel(technicalPointLayer));
+#if OTHER_DOMAIN_VERSION
             thematicLayers.AddRange(GetInstance<LayerViewModelProvider>().ThematicLayers.ToList());
+#endif
             thematicLayers.IsNotifying = true;
             thematicLayers.Refresh();
 
@@ -248,7 +300,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             LayerViewModelProvider.LayerPropertyViewModel layerPropertyViewModel = (LayerViewModelProvider.LayerPropertyViewModel)abstractPointViewModel.SelectedLayer;
             // The handler is attached on every call and is never detached here, so repeated calls
             // on the same selection subscribe it more than once.
+#if OTHER_DOMAIN_VERSION
             layerPropertyViewModel.SettingsChanged += LayerSettingsChanged;
+#endif
         }
     }
 }

@@ -23,7 +23,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // Raise a change for Name so bindings read the name again after the edit is cancelled.
             EditPointAnnotationsFlyoutViewModel.Point?.Refresh("Name");
             // Keep the flag in step with the flyout's own state after OnCancel.
+#if OTHER_DOMAIN_VERSION
             IsEditPointAnnotationsFlyoutOpen = EditPointAnnotationsFlyoutViewModel.IsOpen;
+#endif
         }
 
         private void OnCoordinateQualityPropertyChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs, ExtendedQuality extendedCoordinateQuality)
@@ -35,12 +37,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             // Skip while the quality is already updating, so a change raised by Update does not
             // start Update again.
+#if OTHER_DOMAIN_VERSION
             if (extendedCoordinateQuality.IsUpdating)
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             extendedCoordinateQuality.Update();
+#endif
         }
 
         private void OnExtendedPositionPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -51,7 +57,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // The selected point's marker is always removed first. It is redrawn at 15 by 15 only
             // when the position has a local grid X, Y or Z, so a cleared position leaves no marker
             // on the map.
+#if OTHER_DOMAIN_VERSION
             OverlayShapeRegistry.Instance.Remove(SelectedTechnicalPointViewModel.OverlayShapeId);
+#endif
 
             var extendedPosition = sender as ExtendedPosition;
             if (extendedPosition == null)
@@ -71,7 +79,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             if (extendedPosition.LocalGridPosition.HasXYOrZ())
             {
+#if OTHER_DOMAIN_VERSION
                 this.CreateOverlayShape(SelectedTechnicalPointViewModel.Name, SelectedTechnicalPointViewModel.OverlayShapeId, extendedPosition.LocalGridPosition, 15, 15);
+#endif
             }
         }
 
@@ -96,14 +106,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             var selectedValue = pointRoleViewModel.SelectedEnum?.Value;
+#endif
             // A null or non-PointRole value leaves defaultPointRole as it was.
+#if OTHER_DOMAIN_VERSION
             if (!(selectedValue is PointRole))
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             this.defaultPointRole = (PointRole)pointRoleViewModel.SelectedEnum?.Value;
+#endif
         }
 
         private void OnViewModeChanged(object sender, ViewModeChangedEventArgs e)
@@ -121,18 +137,24 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             }
 
             // Already in TemporaryPoints, so there is nothing to switch.
+#if OTHER_DOMAIN_VERSION
             if (graphicalViewModeManager.CurrentViewMode == GraphicalViewMode.TemporaryPoints)
             {
                 return;
             }
+#endif
 
             // Register this handler only once. Later switches reuse the existing registration.
+#if OTHER_DOMAIN_VERSION
             if (!graphicalViewModeManager.Handlers.ContainsKey(GraphicalViewMode.TemporaryPoints))
             {
                 graphicalViewModeManager.RegisterHandler(this);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             graphicalViewModeManager.SwitchTo(GraphicalViewMode.TemporaryPoints);
+#endif
         }
 
         private void RegisterExtendedPropertyChanged(ExtendedTechnicalPoint extendedTechnicalPoint)
@@ -170,7 +192,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // points SelectedTechnicalPointViewModel at another item.
             string id = SelectedTechnicalPointViewModel.OverlayShapeId;
             var index = TechnicalPointViewModels.IndexOf(SelectedTechnicalPointViewModel);
+#if OTHER_DOMAIN_VERSION
             var pointId = SelectedTechnicalPointViewModel.Name;
+#endif
 
             if (!TechnicalPointViewModels.Remove(SelectedTechnicalPointViewModel))
             {
@@ -191,13 +215,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             // More than one point can carry the same name, so the name is released only when no
             // remaining point uses it.
+#if OTHER_DOMAIN_VERSION
             if (!TechnicalPointViewModels.Any(x => x.Name == pointId))
             {
                 existingPointNames.Remove(pointId);
             }
+#endif
 
             // Remove map shape from all views showing that point.
+#if OTHER_DOMAIN_VERSION
             OverlayShapeRegistry.Instance.Remove(id);
+#endif
         }
 
         private void SetPosition(bool canSet, IPosition position, ICoordinateReferenceSystem coordinateReferenceSystem)
@@ -217,7 +245,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // Unsubscribe from the current extended point before its position is replaced, so
             // handlers do not stay attached to the old objects.
             UnRegisterExtendedPropertyChanged(SelectedExtendedTechnicalPoint);
+#if OTHER_DOMAIN_VERSION
             technicalPointViewModel.BoxingContext.Instances.Remove(SelectedExtendedPosition);
+#endif
             // Remembered as the default only once a point is really updated. A false canSet or no
             // selection leaves the previous default unchanged.
             defaultCoordinateReferenceSystem = coordinateReferenceSystem;
@@ -229,18 +259,23 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 technicalPointViewModel.Position.X = double.NaN;
                 technicalPointViewModel.Position.Y = double.NaN;
                 technicalPointViewModel.Position.Z = double.NaN;
+#if OTHER_DOMAIN_VERSION
                 technicalPointViewModel.Position.CoordinateReferenceSystem = technicalPointViewModel.TryBoxAdditional<ICoordinateReferenceSystem>(coordinateReferenceSystem);
+#endif
             }
             else
             {
                 technicalPointViewModel.Position = technicalPointViewModel.TryBoxAdditional<IPosition>(position);
 
                 var technicalPointCrs = technicalPointViewModel.CRS();
+#if OTHER_DOMAIN_VERSION
                 var crsNotNullEquals = technicalPointCrs.NotNullEquals(coordinateReferenceSystem);
+#endif
                 var heightKindEquals = technicalPointCrs.HeightKindEquals(coordinateReferenceSystem);
                 // A different CRS makes the stored X and Y meaningless, so they are set to NaN. A
                 // different height kind does the same for Z only. In both cases the new CRS is
                 // then assigned.
+#if OTHER_DOMAIN_VERSION
                 if (!crsNotNullEquals || !heightKindEquals)
                 {
                     if (!crsNotNullEquals)
@@ -254,23 +289,32 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                         technicalPointViewModel.Position.Z = double.NaN;
                     }
 
+#if OTHER_DOMAIN_VERSION
                     technicalPointViewModel.Position.CoordinateReferenceSystem = technicalPointViewModel.TryBoxAdditional<ICoordinateReferenceSystem>(coordinateReferenceSystem);
+#endif
                 }
+#endif
             }
 
             // Undulation is reset on every set, whichever branch ran.
             technicalPointViewModel.Position.Undulation = double.NaN;
+#if OTHER_DOMAIN_VERSION
             technicalPointViewModel.UpdateExtended(this.DocumentContext.Perspective);
+#endif
             // UpdateExtended builds a new extended point, so handlers are attached again only
             // after it.
             RegisterExtendedPropertyChanged(SelectedExtendedTechnicalPoint);
 
             if (technicalPointViewModel.Position.Quality != null)
             {
+#if OTHER_DOMAIN_VERSION
                 ((QualityViewModel)technicalPointViewModel.Position.Quality).PropertyChanged += OnQualityViewModelPropertyChanged;
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             RefreshCommands();
+#endif
         }
 
         private void UnInitializeTechnicalPointViewModel(TechnicalPointViewModel technicalPointViewModel)
@@ -291,28 +335,40 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 var localGridPosition = extendedTechnicalPoint.Position?.LocalGridPosition;
                 if (localGridPosition != null && localGridPosition.HasXYOrZ())
                 {
+#if OTHER_DOMAIN_VERSION
                     OverlayShapeRegistry.Instance.Remove(technicalPointViewModel.OverlayShapeId);
+#endif
                     // Redraw at 8 by 8, the smaller size, replacing the 15 by 15 marker used while
                     // the point is selected.
+#if OTHER_DOMAIN_VERSION
                     this.CreateOverlayShape(technicalPointViewModel.Name, technicalPointViewModel.OverlayShapeId, localGridPosition, 8, 8);
+#endif
                 }
             }
 
             technicalPointViewModel.PointRoleViewModel.PropertyChanged -= OnPointRoleViewModelPropertyChanged;
 
+#if OTHER_DOMAIN_VERSION
             var abstractPointViewModel = technicalPointViewModel.PointType as IAbstractPointViewModel;
+#endif
             // Points whose PointType is not an IAbstractPointViewModel have no layer or extended
             // handlers to detach, so the method ends here.
+#if OTHER_DOMAIN_VERSION
             if (abstractPointViewModel == null)
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             abstractPointViewModel.PropertyChanged -= OnAbstractPointPropertyChanged;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (abstractPointViewModel.LayerProperty is LayerViewModelProvider.LayerPropertyViewModel layerPropertyViewModel)
             {
                 layerPropertyViewModel.LayerChanged -= LayerSettingsChanged;
             }
+#endif
 
             UnRegisterExtendedPropertyChanged(extendedTechnicalPoint);
 

@@ -66,7 +66,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         private string ValidateCode(TechnicalPointViewModel technicalPointViewModel)
         {
             // The cast throws if the point does not implement ICodeContainer.
-            return ((ICodeContainer)technicalPointViewModel.AbstractPoint).SelectedCode();
+            return CodeInfoViewModel.ValidateCode((ICodeContainer)technicalPointViewModel.AbstractPoint);
         }
 
         private string ValidatePointId(TechnicalPointViewModel vm)
@@ -94,16 +94,22 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 {
                     // Comparing by rule equality keeps a rule that fails on several properties
                     // from appearing more than once in the log line.
+#if OTHER_DOMAIN_VERSION
                     var violatedRules = validationContext.GetViolatedRules().Distinct(ValidationRuleEqualityComparer.Default).ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     Logger.Debug("ValidationContext {0} {1}: {2}", validationContext.HasValidationErrors(), validationContext.HasViewErrors, string.Join("; ", violatedRules));
+#endif
                 }
 
                 return false;
             }
 
             // Errors are cleared only after a passing run; on failure they stay in the context.
+#if OTHER_DOMAIN_VERSION
             validationContext.Clear();
+#endif
 
             return true;
         }

@@ -82,12 +82,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // role.
             this.defaultCodeInfoViewModel = CodeInfoViewModel.NoCode;
             this.defaultCoordinateReferenceSystem = CoordinateReferenceSystem.LocalGrid;
+#if OTHER_DOMAIN_VERSION
             this.defaultPointId = PointId.EmptyPreferment.ToString();
+#endif
             this.defaultPointRole = PointRole.None;
 
             this.technicalPointViewModels = new BindableCollection<TechnicalPointViewModel>();
 
-            this.DisplayImageKey = ImageKeys.TechnicalPointCreateNewNew;
+            this.DisplayImageKey = Constants.TechnicalPointCreateNewNew;
 
             this.acceptEditCodeAttributesFlyoutCommand = new DelegateCommand(this.OnAcceptEditCodeAttributesFlyout);
             this.acceptEditPointAnnotationsFlyoutCommand = new DelegateCommand(this.OnAcceptEditPointAnnotationsFlyout);
@@ -104,7 +106,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             // The cursor is loaded through ThreadSafeAction because a Cursor object belongs to the
             // UI thread, and this constructor may run elsewhere.
+#if OTHER_DOMAIN_VERSION
             this.ThreadSafeAction(this.LoadCursor);
+#endif
         }
 
         #endregion Constructors and Destructors
@@ -267,10 +271,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
                 if (this.CoordinateOrder == CoordinateOrder.XY)
                 {
+#if OTHER_DOMAIN_VERSION
                     return this.SelectedExtendedPosition.XLocalGridPosition;
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 return this.SelectedExtendedPosition.YLocalGridPosition;
+#else
+                return default;
+#endif
             }
 
             // Ignored while no point is selected, so a value typed with an empty selection is
@@ -422,7 +432,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.SelectedTechnicalPointViewModel?.GetStochasticModel()?.IsLocalGrid() == true;
+#else
+                return default;
+#endif
             }
         }
 
@@ -430,7 +444,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.SelectedTechnicalPointViewModel?.GetStochasticModel()?.IsWGS84Cartesian() == true;
+#else
+                return default;
+#endif
             }
         }
 
@@ -438,7 +456,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             get
             {
+#if OTHER_DOMAIN_VERSION
                 return this.SelectedTechnicalPointViewModel?.GetStochasticModel()?.IsWGS84Ellipsoidal() == true;
+#else
+                return default;
+#endif
             }
         }
 
@@ -465,10 +487,16 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
                 if (this.CoordinateOrder == CoordinateOrder.XY)
                 {
+#if OTHER_DOMAIN_VERSION
                     return this.SelectedExtendedPosition.YLocalGridPosition;
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 return this.SelectedExtendedPosition.XLocalGridPosition; 
+#else
+                return default;
+#endif
             }
 
             set

@@ -35,6 +35,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
     {
         #region constructor/destructor
 
+        internal CreateVerticalAlignmentViewModel(CreateObjectConductorViewModel conductor, string commandKey)
+            : base(conductor, commandKey)
+        {
+            this.DisplayName = Resources.PropertyGrid_Create_New_Vertical_Alignment;
+        }
+
         public override void Initialize(object o)
         {
             // Only the backing field is cleared, so no change notification is raised. The old
@@ -348,7 +354,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     // callback may run on another thread.
                     Execute.OnUIThread(() =>
                     {
-                        var commandExecutor = ApplicationCommand.Create(ApplicationCommands.DUMMY1, true);
+                        var commandExecutor = ApplicationCommand.Create(Constants.EditInfrastructureCommand, true);
                         if (commandExecutor == null)
                         {
                             return;

@@ -22,7 +22,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels.DataSour
             this.technicalPoint = item as TechnicalPoint;
             if (this.technicalPoint == null)
             {
+#if OTHER_DOMAIN_VERSION
                 throw new ArgumentException(string.Format(Properties.Resources.ExceptionMsg_AllItemsMustHaveSameType, ExceptionStrings.ItemsMustBeOfTypeTechnicalPoints));
+#endif
             }
 
             this.SourceValue = this.technicalPoint.AbstractPoint.PointId;

@@ -13,6 +13,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels.DataSour
 	/// </summary>
 	internal class FeatureDataSourceItem : RenameToolDataSourceItem
 	{
+		public FeatureDataSourceItem(DomainItemViewModelContext context, Alrinor.Sprout.Model.Entity item)
+			: base(context, item)
+		{
+		}
+
 		public override string DisplayTypeName
 		{
 			get

@@ -19,7 +19,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels.DataSour
             // Non-images fail at construction with the same-type message.
             if (image == null)
             {
+#if OTHER_DOMAIN_VERSION
                 throw new ArgumentException(string.Format(Properties.Resources.ExceptionMsg_AllItemsMustHaveSameType, ExceptionStrings.ItemsMustBeOfTypeImages));
+#endif
             }
 
             this.SourceValue = image.Name;

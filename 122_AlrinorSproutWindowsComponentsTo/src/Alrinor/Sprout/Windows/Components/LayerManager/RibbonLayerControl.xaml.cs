@@ -99,7 +99,9 @@ namespace Alrinor.Sprout.Windows.Components.LayerManager
             // The cast holds because the callback is registered only on this control type.
             var ctrl = (RibbonLayerControl)d;
             // A null new value clears the combo box's empty content as well.
+#if OTHER_DOMAIN_VERSION
             ctrl.layerComboBox.EmptyContent = e.NewValue;
+#endif
         }
 
         /// <summary>
