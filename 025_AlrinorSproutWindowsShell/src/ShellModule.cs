@@ -27,10 +27,18 @@ namespace Alrinor.Sprout.Windows.Shell
             Components.Scanning.Assembly.Initialize();
             Components.Adjustment.Assembly.Initialize();
             Components.Cogo.Assembly.Initialize();
+            Components.Gnss.Assembly.Initialize();
+            Components.Wizards.Assembly.Initialize();
+            Components.PropertyViewer.Assembly.Initialize();
+            Components.Geospatial.Assembly.Initialize();
+            Components.Imaging.Assembly.Initialize();
         }
 
         public override void Uninitialize()
         {
+            Components.Geospatial.Assembly.Uninitialize();
+            Components.PropertyViewer.Assembly.Uninitialize();
+            Components.Gnss.Assembly.Uninitialize();
             Components.Cogo.Assembly.Uninitialize();
             Components.Adjustment.Assembly.Uninitialize();
             Components.Scanning.Assembly.Uninitialize();

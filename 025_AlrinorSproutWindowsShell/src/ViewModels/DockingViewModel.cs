@@ -54,14 +54,18 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
     /// </summary>
     private readonly HashSet<string> paneKeysToSave = new HashSet<string>
     {
-      DockPaneNames.ImageGroupViewer,
+      DockPaneKeys.ImageGroupViewerPaneKey,
+#if OTHER_DOMAIN_VERSION // panes no part names (031's DockPaneKeys has no measure, software update or script output pane)
       DockPaneNames.MeasurePane,
-      DockPaneNames.ObjectInspector,
-      DockPaneNames.ProjectNavigator,
-      DockPaneNames.PropertyGrid,
-      DockPaneNames.ReportPane,
+#endif
+      DockPaneKeys.InspectorPaneKey,
+      DockPaneKeys.NavigatorPaneKey,
+      DockPaneKeys.PropertyGridPaneKey,
+      DockPaneKeys.ReportPaneKey,
+#if OTHER_DOMAIN_VERSION
       DockPaneNames.SoftwareUpdate,
       DockPaneNames.UserScriptOutput
+#endif
     };
 
     private readonly ProjectDocumentProvider graphicalViewProvider;
@@ -168,7 +172,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
       documentWindows.ActivateItem(this.graphicalViewProvider);
 
       // Dispose is driven by dispatcher shutdown and not by the conductor closing.
-      Application.Current.Dispatcher.ShutdownStarted += this.OnShutdownStarted;
+      System.Windows.Application.Current.Dispatcher.ShutdownStarted += this.OnShutdownStarted;
     }
 
     /// <summary>
@@ -450,6 +454,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
     private void OnDockingLayoutSaving(object sender, DockingLayoutSavingEventArgs e)
     {
+#if OTHER_DOMAIN_VERSION // Session.IsVisibleSerializationTag and RadSplitContainer.EnumeratePanes exist in no part
       if (!string.IsNullOrEmpty(e.AffectedElementSerializationTag) &&
           this.paneKeyConfiguredAsVisibility.TryGetValue(e.AffectedElementSerializationTag, out var value) &&
           value.HasValue)
@@ -487,6 +492,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
           return;
         }
       }
+#endif
     }
 
     private void OnDockingLayoutLoaded(object sender, EventArgs e)

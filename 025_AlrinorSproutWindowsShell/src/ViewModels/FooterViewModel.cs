@@ -40,8 +40,8 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         /// Resolved on first use rather than at type load. The shared instance is reused by every
         /// FooterViewModel.
         /// </summary>
-        private static readonly Lazy<IDocumentContextManager> DocumentContextManager = new Lazy<IDocumentContextManager>(() => ServiceProvider.Current.GetExport<IDocumentContextManager>().Value);
-        private readonly IDockPaneManager m_PaneManager;
+        private static readonly Lazy<IDocumentContextManager> DocumentContextManager = new Lazy<IDocumentContextManager>(() => Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value);
+        private readonly Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager m_PaneManager;
         private readonly ITelematicsService m_TelematicsService;
         private Session m_Session;
         private UnitViewModel<AngularUnit> m_SelectedAngularUnit;
@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         /// <summary>
         /// Initializes a new instance of the <see cref="FooterViewModel"/> class.
         /// </summary>
-        public FooterViewModel(IDockPaneManager paneManager, ITelematicsService telematicsService)
+        public FooterViewModel(Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager paneManager, ITelematicsService telematicsService)
         {
             this.m_PaneManager = paneManager;
             this.m_TelematicsService = telematicsService;
@@ -264,14 +264,16 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             {
                 // A null answer from the pane manager, meaning the pane's state is unknown, is
                 // shown as hidden.
-                return this.m_PaneManager.IsVisible(WellknownPaneKeys.IfcBimManager) ?? false;
+                return this.m_PaneManager.IsVisible(DockPaneKeys.BimManagerPaneKey) ?? false;
             }
             set
             {
                 // The property's value is sent to the command as its parameter. Raising the
                 // notification afterwards makes the view read the pane manager's actual state
                 // back.
+#if OTHER_DOMAIN_VERSION // no part registers or names the footer's pane commands (WellknownCommandNames)
                 CommandProvider.Instance.ExecuteCommand(WellknownCommandNames.ShowIfcBimManager, value);
+#endif
                 this.NotifyOfPropertyChange(nameof(this.IsBimManagerVisible));
             }
         }
@@ -283,11 +285,13 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             get
             {
-                return this.m_PaneManager.IsVisible(WellknownPaneKeys.Inspector) ?? false;
+                return this.m_PaneManager.IsVisible(DockPaneKeys.InspectorPaneKey) ?? false;
             }
             set
             {
+#if OTHER_DOMAIN_VERSION // no part registers or names the footer's pane commands (WellknownCommandNames)
                 CommandProvider.Instance.ExecuteCommand(WellknownCommandNames.ShowInspectorPane, value);
+#endif
                 this.NotifyOfPropertyChange(nameof(this.IsInspectorVisible));
             }
         }
@@ -299,11 +303,13 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             get
             {
-                return this.m_PaneManager.IsVisible(WellknownPaneKeys.LayerManager) ?? false;
+                return this.m_PaneManager.IsVisible(DockPaneKeys.LayerManagerPaneKey) ?? false;
             }
             set
             {
+#if OTHER_DOMAIN_VERSION // no part registers or names the footer's pane commands (WellknownCommandNames)
                 CommandProvider.Instance.ExecuteCommand(WellknownCommandNames.ShowLayerManager, value);
+#endif
                 this.NotifyOfPropertyChange(nameof(this.IsLayerManagerVisible));
             }
         }
@@ -315,11 +321,13 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             get
             {
-                return this.m_PaneManager.IsVisible(WellknownPaneKeys.Navigator) ?? false;
+                return this.m_PaneManager.IsVisible(DockPaneKeys.NavigatorPaneKey) ?? false;
             }
             set
             {
+#if OTHER_DOMAIN_VERSION // no part registers or names the footer's pane commands (WellknownCommandNames)
                 CommandProvider.Instance.ExecuteCommand(WellknownCommandNames.ShowProjectNavigatorPane, value);
+#endif
                 this.NotifyOfPropertyChange(nameof(this.IsNavigatorVisible));
             }
         }
@@ -331,11 +339,13 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             get
             {
-                return this.m_PaneManager.IsVisible(WellknownPaneKeys.PropertyGrid) ?? false;
+                return this.m_PaneManager.IsVisible(DockPaneKeys.PropertyGridPaneKey) ?? false;
             }
             set
             {
+#if OTHER_DOMAIN_VERSION // no part registers or names the footer's pane commands (WellknownCommandNames)
                 CommandProvider.Instance.ExecuteCommand(WellknownCommandNames.ShowPropertyViewerPane, value);
+#endif
                 this.NotifyOfPropertyChange(nameof(this.IsPropertyGridVisible));
             }
         }
@@ -366,15 +376,17 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             get
             {
-                return this.m_PaneManager.IsVisible(WellknownPaneKeys.WalkthroughCreator) ?? false;
+                return this.m_PaneManager.IsVisible(DockPaneKeys.WalkthroughCreatorPaneKey) ?? false;
             }
             set
             {
                 // Unlike the other pane toggles, this one passes the project's document context
                 // rather than the requested value, so the value is ignored. If no project is
                 // active, that context is null.
+#if OTHER_DOMAIN_VERSION // no part registers or names the footer's pane commands (WellknownCommandNames)
                 CommandProvider.Instance.ExecuteCommand(WellknownCommandNames.ShowWalkthroughCreator,
                 new GenericCommandParameters(this.m_ProjectDocumentContext));
+#endif
                 this.NotifyOfPropertyChange(nameof(this.IsWalkthroughCreatorVisible));
             }
         }
@@ -484,7 +496,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             {
                 if (this.m_TelematicsService.CurrentUser != null)
                 {
-                    return string.Format(Resources.Telematics_ConnectedToolTip, this.m_TelematicsService.CurrentUser.UserName);
+                    return string.Format(Resources.Telematics_ConnectedToolTip, this.m_TelematicsService.CurrentUser.Name);
                 }
 
                 return Resources.Telematics_NotConnectedToolTip;
@@ -560,32 +572,32 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 return;
             }
 
-            if (string.Equals(paneStateChangedEventArgs.PaneKey, WellknownPaneKeys.IfcBimManager))
+            if (string.Equals(paneStateChangedEventArgs.PaneKey, DockPaneKeys.BimManagerPaneKey))
             {
                 this.NotifyOfPropertyChange(nameof(this.IsBimManagerVisible));
             }
 
-            if (string.Equals(paneStateChangedEventArgs.PaneKey, WellknownPaneKeys.WalkthroughCreator))
+            if (string.Equals(paneStateChangedEventArgs.PaneKey, DockPaneKeys.WalkthroughCreatorPaneKey))
             {
                 this.NotifyOfPropertyChange(nameof(this.IsWalkthroughCreatorVisible));
             }
 
-            if (string.Equals(paneStateChangedEventArgs.PaneKey, WellknownPaneKeys.LayerManager))
+            if (string.Equals(paneStateChangedEventArgs.PaneKey, DockPaneKeys.LayerManagerPaneKey))
             {
                 this.NotifyOfPropertyChange(nameof(this.IsLayerManagerVisible));
             }
 
-            if (string.Equals(paneStateChangedEventArgs.PaneKey, WellknownPaneKeys.Navigator))
+            if (string.Equals(paneStateChangedEventArgs.PaneKey, DockPaneKeys.NavigatorPaneKey))
             {
                 this.NotifyOfPropertyChange(nameof(this.IsNavigatorVisible));
             }
 
-            if (string.Equals(paneStateChangedEventArgs.PaneKey, WellknownPaneKeys.PropertyGrid))
+            if (string.Equals(paneStateChangedEventArgs.PaneKey, DockPaneKeys.PropertyGridPaneKey))
             {
                 this.NotifyOfPropertyChange(nameof(this.IsPropertyGridVisible));
             }
 
-            if (string.Equals(paneStateChangedEventArgs.PaneKey, WellknownPaneKeys.Inspector))
+            if (string.Equals(paneStateChangedEventArgs.PaneKey, DockPaneKeys.InspectorPaneKey))
             {
                 this.NotifyOfPropertyChange(nameof(this.IsInspectorVisible));
             }
@@ -766,7 +778,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             if (this.m_PaneManager != null)
                 this.m_PaneManager.PaneStateChanged += this.PerspectiveChangedEventHandler;
 
-            var xEventAggregator = ServiceProvider.Current.GetExport<IEventAggregator>().Value;
+            var xEventAggregator = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IEventAggregator>().Value;
             xEventAggregator.Subscribe(this);
 
             AlrinorExchangeConnectionManager.Instance.StatusChanged += this.StatusChanged;

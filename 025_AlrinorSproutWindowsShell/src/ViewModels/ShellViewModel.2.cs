@@ -25,11 +25,15 @@ using Alrinor.Sprout.Windows.Components.Cogo.ViewModels;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs;
 using Alrinor.Sprout.Windows.Components.Imaging.RibbonTab;
+#if OTHER_DOMAIN_VERSION // only the guarded ribbon code of the other generation names it
 using Alrinor.Sprout.Windows.Components.Infrastructure.RibbonTabs;
+#endif
 using Alrinor.Sprout.Windows.Components.Level.RibbonTab;
 using Alrinor.Sprout.Windows.Components.Meshing.RibbonTab;
 using Alrinor.Sprout.Windows.Components.Scanning.RibbonTab;
+#if OTHER_DOMAIN_VERSION // only the guarded ribbon code of the other generation names it
 using Alrinor.Sprout.Windows.Components.Tools.RibbonTab;
+#endif
 using Alrinor.Sprout.Windows.Controls.Telerik;
 using Alrinor.Sprout.Windows.Shell.Instancing;
 using Alrinor.Sprout.Windows.Shell.Views;
@@ -49,9 +53,10 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         /// <summary>
         /// Saves the current project as a project template.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // another version's template save: StructuredFile, IProjectCatalog.Metadata, SaveFileLocationPicker.Header, KeyDictionary exist in no part; nothing calls it
         public void SaveAsProjectTemplate()
         {
-            IProjectCatalog projectCatalog = DRPm89MM8O();
+            IProjectCatalog projectCatalog = ActiveCatalog;
 
             if (projectCatalog == null)
             {
@@ -106,19 +111,20 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             {
                 // The path is remembered only when the save returns a result, so a failed save
                 // does not replace the previous location.
-                if (nZemBoLsdS.ProjectManager.SaveAsProjectTemplate(projectCatalog, saveFileLocationPicker.SelectedFile) != null)
+                if (session.ProjectManager.SaveAsProjectTemplate(projectCatalog, saveFileLocationPicker.SelectedFile) != null)
                 {
                     //Save last selected file to the user profile
                     userCache.Add(KeyDictionary.Key_Backstage_LastSelectedFolderForSaveAs, saveFileLocationPicker.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
                 }
             }
         }
+#endif
 
         void IHandle<LicenseInformationChangedEventArgs>.Handle(LicenseInformationChangedEventArgs message)
         {
             // A licence change reruns the same method used at initialization, so licence-dependent
             // state stays in step.
-            NTXmEgVUul();
+            RefreshRibbonTabs();
         }
 
         void IHandle<ProjectEventArgs>.Handle(ProjectEventArgs message)
@@ -128,16 +134,16 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             {
                 // Only a value already evaluated needs attention; if nothing has read it yet, the
                 // lazy delegate will run later against the current projects anyway.
-                if (krTmeRLH8p.IsValueCreated == false)
+                if (hasProjects.IsValueCreated == false)
                 {
                     return;
                 }
 
                 // A false cached value is replaced by a fresh lazy using the registration
                 // delegate, so the next read re-evaluates; a true value is kept as is.
-                if (krTmeRLH8p.Value == false)
+                if (hasProjects.Value == false)
                 {
-                    krTmeRLH8p = new Lazy<bool>(Sg6mMXU9ZR);
+                    hasProjects = new Lazy<bool>(HasProjectsCallback);
                 }
 
                 return;
@@ -148,7 +154,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             {
                 // Deletion or unregistration always discards the cached value, whether or not it
                 // was evaluated, because it may no longer hold once a project is gone.
-                krTmeRLH8p = new Lazy<bool>(DRImT1JA7i);
+                hasProjects = new Lazy<bool>(HasProjectsCallback);
                 return;
             }
 
@@ -157,8 +163,8 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             {
                 // Activation and deactivation change which project is current, so bound views are
                 // told to re-read it before the title is rebuilt from it.
-                NotifyOfPropertyChange(KeyDictionary.ShellProjectPropertyName);
-                DisplayName = LAXmiXIRCZ();
+                NotifyOfPropertyChange(nameof(this.HasActiveProject));
+                DisplayName = WindowTitle;
                 return;
             }
 
@@ -166,7 +172,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             {
                 // An update keeps the same project active, so only the window title is refreshed;
                 // no project property change is raised.
-                DisplayName = LAXmiXIRCZ();
+                DisplayName = WindowTitle;
             }
         }
 
@@ -194,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
         void IShellViewModel.UpdateJumpList()
         {
-            JumpListProvider.Instance.Update();
+            JumpListProvider.Instance.UpdateJumpList();
         }
 
         void IWeakEventListener<SessionClosingEventArgs>.Listen(
@@ -202,7 +208,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             // The field is copied to a local once so the null check and the unsubscribe act on the
             // same session.
-            Session session = nZemBoLsdS;
+            Session session = this.session;
             if (session != null)
             {
                 session.EventAggregator.Unsubscribe(this);
@@ -218,14 +224,14 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
             // Subscribing on activation and unsubscribing on deactivation keeps this handler
             // paired with the window's active lifetime; both calls must stay balanced.
-            lQrmYIJ0E1.Subscribe(this);
+            eventAggregator.Subscribe(this);
 
             // A disposed session is not subscribed to, so reactivating after the session ends does
             // not attach to a dead aggregator; its unsubscribe happens when the session closes
             // instead.
-            if (!nZemBoLsdS.IsDisposed)
+            if (!session.IsDisposed)
             {
-                nZemBoLsdS.EventAggregator.Subscribe(this);
+                session.EventAggregator.Subscribe(this);
             }
         }
 
@@ -236,7 +242,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             base.OnDeactivate(close);
 
-            lQrmYIJ0E1.Unsubscribe(this);
+            eventAggregator.Unsubscribe(this);
         }
 
         /// <summary>
@@ -248,11 +254,11 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
             // The three child screens are added before the licence-dependent state is computed,
             // and as an AllActive conductor they are activated together with the shell.
-            Items.Add(VYNm0ha361);
+            Items.Add(DockingViewModel);
             Items.Add(Backstage);
             Items.Add(FooterViewModel);
 
-            NTXmEgVUul();
+            RefreshRibbonTabs();
         }
 
         /// <summary>
@@ -262,14 +268,16 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             // The base view-loaded logic is deferred until the splash screen has ended. As an
             // async void override, an exception here is not observed by the caller.
+#if OTHER_DOMAIN_VERSION // no part holds the splash screen this waits for
             await LN8zfgHx3().WaitForShellSplashScreenEnd();
+#endif
 
             base.OnViewLoaded(view);
         }
 
         static string GetProjectTemplateFolder()
         {
-            string templateFolder = Path.Combine(Product.ApplicationDataFolder, KeyDictionary.ProjectTemplatesFolderName);
+            string templateFolder = Product.Folders.ProjectTemplatesDataPath;
 
             // Creating the folder when it is missing means callers always get an existing
             // directory; this is called twice in the save flow, so the check runs each time.
@@ -281,6 +289,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             return templateFolder;
         }
 
+#if OTHER_DOMAIN_VERSION // groups of the other ribbon generation, for the tab methods of ShellViewModel.4 (guarded there); the exported groups join their tabs through RibbonTabViewModel.Initialize
         /// <summary>
         /// Each call builds new group instances; the array order is the order in which groups
         /// appear on the tab.
@@ -289,10 +298,10 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             return new RibbonGroupViewModel[]
             {
-                new RibbonTabHomeGroupDataViewModel(lQrmYIJ0E1),
+                new RibbonTabHomeGroupDataViewModel(eventAggregator),
                 new RibbonTabHomeGroupNewViewModel(),
-                new RibbonTabHomeGroupLayersViewModel(lQrmYIJ0E1),
-                new RibbonTabHomeGroupBaseMapViewModel(lQrmYIJ0E1),
+                new RibbonTabHomeGroupLayersViewModel(eventAggregator),
+                new RibbonTabHomeGroupBaseMapViewModel(eventAggregator),
                 new RibbonTabImagingGroupImagesViewModel(),
                 new RibbonTabHomeGroupCogoViewModel(),
                 new RibbonTabHomeGroupCoordinatesViewModel()
@@ -322,10 +331,10 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             return new RibbonGroupViewModel[]
 {
-                new RibbonTabScanningGroupScanGroupsViewModel(lQrmYIJ0E1),
+                new RibbonTabScanningGroupScanGroupsViewModel(eventAggregator),
                 new RibbonTabScanningGroupEditViewModel(),
-                new RibbonTabScanningGroupViewViewModel(lQrmYIJ0E1),
-                new RibbonTabAlrinorJetStreamGroupViewModel(lQrmYIJ0E1)
+                new RibbonTabScanningGroupViewViewModel(eventAggregator),
+                new RibbonTabAlrinorJetStreamGroupViewModel(eventAggregator)
 };
         }
 
@@ -333,10 +342,10 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             return new RibbonGroupViewModel[]
 {
-                new RibbonTabAdjustmentsGroupAdjustmentViewModel(lQrmYIJ0E1),
-                new RibbonTabAdjustmentsGroupReportsViewModel(lQrmYIJ0E1),
+                new RibbonTabAdjustmentsGroupAdjustmentViewModel(eventAggregator),
+                new RibbonTabAdjustmentsGroupReportsViewModel(eventAggregator),
                 new RibbonTabAdjustmentsGroupSettingsViewModel(),
-                new RibbonTabAdjustmentsGroupToolsViewModel(lQrmYIJ0E1)
+                new RibbonTabAdjustmentsGroupToolsViewModel(eventAggregator)
 };
         }
 
@@ -344,9 +353,9 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             return new RibbonGroupViewModel[]
 {
-                new RibbonTabProcessingGroupTPSViewModel(lQrmYIJ0E1),
+                new RibbonTabProcessingGroupTPSViewModel(eventAggregator),
                 new RibbonTabProcessingGroupGNSSViewModel(),
-                new RibbonTabProcessingGroupLevelViewModel(lQrmYIJ0E1)
+                new RibbonTabProcessingGroupLevelViewModel(eventAggregator)
 };
         }
 
@@ -356,7 +365,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 {
                 new RibbonTabFeaturesGroupNewViewModel(),
                 new RibbonTabFeaturesGroupEditViewModel(),
-                new RibbonTabFeaturesGroupCadViewModel(lQrmYIJ0E1),
+                new RibbonTabFeaturesGroupCadViewModel(eventAggregator),
                 new RibbonTabFeaturesGroupToolsViewModel()
 };
         }
@@ -365,9 +374,9 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             return new RibbonGroupViewModel[]
 {
-                new RibbonTabExternalServicesGroupTelematicsViewModel(lQrmYIJ0E1,
+                new RibbonTabExternalServicesGroupTelematicsViewModel(eventAggregator,
                     ServiceProvider.Current.GetExport<ITelematicsService>().Value),
-                new RibbonTabAlrinorJetStreamGroupViewModel(lQrmYIJ0E1)
+                new RibbonTabAlrinorJetStreamGroupViewModel(eventAggregator)
 };
         }
 
@@ -378,27 +387,30 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 new RibbonTabImagingGroupImageGroupsViewModel(),
                 new RibbonTabImagingGroupViewViewModel(),
                 new RibbonTabImagingGroupImagesViewModel(),
-                new RibbonTabImagingGroupMvsProcessingViewModel(lQrmYIJ0E1)
+                new RibbonTabImagingGroupMvsProcessingViewModel(eventAggregator)
 };
         }
 
+#endif
         void DumpProject(object obj)
         {
             // The task is discarded, so the caller never waits for the dump and never sees its
             // exceptions.
+#if OTHER_DOMAIN_VERSION // the dump action is in no version
             _ = Task.Factory.StartNew(QLJmscTdBZ);
+#endif
         }
 
         void PublishEnterPressed(object arg)
         {
             // Publishing on the UI thread lets handlers touch UI elements no matter which thread
             // raised the key press.
-            lQrmYIJ0E1.PublishOnUIThread(new EnterPressedEventArgs());
+            eventAggregator.PublishOnUIThread(new EnterPressedEventArgs());
         }
 
         void PublishEscPressed(object arg)
         {
-            lQrmYIJ0E1.PublishOnUIThread(new EscPressedEventArgs());
+            eventAggregator.PublishOnUIThread(new EscPressedEventArgs());
         }
     }
 }

@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             // Finalizers run only after the collection has queued them; the memory they release is
             // reclaimed by a later collection, not this one.
             GC.WaitForPendingFinalizers();
-            Logger.Info(() => "Forced garbage collection completed.");
+            logger.Info(() => "Forced garbage collection completed.");
         }
 
         /// <summary>
@@ -75,6 +75,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             }
 
             // Ticket scope.
+#if OTHER_DOMAIN_VERSION // BusyManager.Enter and Session.ActiveProject exist in no part
             using (BusyTicket ticket = BusyManager.Instance.Enter(this, Resources.Shell_Status_ReCalculating))
             {
                 // Both recalculations run as one composite operation, synchronously, while the
@@ -82,6 +83,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 // geometry applications.
                 this.session.ActiveProject.Tag.Synchronous(Operation.Factory.NewCompositeOperation(new ReCalculateAveragedPointsOperation(), new ReCalculateCogoApplicationsOperation()));
             }
+#endif
         }
 
         /// <summary>
@@ -89,6 +91,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         /// </summary>
         private void Automation(object a)
         {
+#if OTHER_DOMAIN_VERSION // Application has no ServiceLocator() in any part
             var automationClients = Application.Current.ServiceLocator().GetExports<IAutomationClient>();
             foreach (var client in automationClients)
             {
@@ -99,6 +102,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                     client.Value.Disconnect();
                 }
             }
+#endif
         }
 
         /// <summary>
@@ -106,6 +110,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         /// </summary>
         /// <param name="files">The files.</param>
         /// <returns>Collection of file paths found at the given paths.</returns>
+#if OTHER_DOMAIN_VERSION // another version's drop handling: FileExtensionHelper exists in no part (the built Drop is ShellViewModel.cs's)
         private IEnumerable<string> GetPathsFromData(IEnumerable<string> files)
         {
             foreach (var path in files)
@@ -118,7 +123,9 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 }
             }
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION // another version's drop handling: FileExtensionHelper, OpenBackstageViewAndSetProjectArchiveAsync, ISproutWindowManager.OpenProjectFilesFromPathsAsync exist in no part
         private async Task OpenDroppedFilesAsync(IEnumerable<string> files)
         {
             // Archives take precedence: if any dropped item is a project archive, only archives
@@ -139,10 +146,12 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 await this.windowManager.OpenProjectFilesFromPathsAsync(files);
             }
         }
+#endif
 
         /// <summary>
         ///     Save Project As Method Delegate
         /// </summary>
+#if OTHER_DOMAIN_VERSION // another version of ProjectSaveAs (built from ShellViewModel.8.cs); ISproutWindowManager has no SaveCurrentProjectAsyncAsUsingSaveDialog
         private async void ProjectSaveAs()
         {
             // Ticket scope.
@@ -151,10 +160,12 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 await this.windowManager.SaveCurrentProjectAsyncAsUsingSaveDialog();
             }
         }
+#endif
 
         /// <summary>
         ///     Saves the active project to a location chosen in the location browser.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // another version's advanced save: LocationBrowserViewModel.OwnerName/CurrentDownload, ProjectManager.CreateProject/AddToInventory/LocalInventory, TransferProjectData, CopyProjectDirectory exist in no part
         [Conditional("DEBUG")]
         private void ProjectSaveAsAdvanced()
         {
@@ -226,7 +237,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                                 Logger,
                                 LogLevel.Info);
 
-                            Logger.Info(() => $"Transferred {transferredCount} items.");
+                            logger.Info(() => $"Transferred {transferredCount} items.");
                         }
 
                         // The active catalog is closed only after the target perspective has been
@@ -273,6 +284,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 }
             }
         }
+#endif
 
         /// <summary>Manages the ribbon bar area.</summary>
         /// <typeparam name="T">The Type of the raibbon tab.</typeparam>
@@ -280,6 +292,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         /// <param name="index"> The Zero-Based Index Of The Ribbon Tab.</param>
         /// <param name="areAllAvailableFeaturesNeeded"> If Set To <see langword="true" /> [Are All Available Features Needed].</param>
         /// <param name="requiredFeatures">The required feature definitions.</param>
+#if OTHER_DOMAIN_VERSION // another version's ribbon: licenseService, RibbonTabs, CreateRibbonTab, HideEmptyTab, RibbonGroupViewModel.RequiredFeatureDefinitions exist in no part; the built ribbon is ShellViewModel.Ribbon.cs
         private async Task ManageRibbonBarAreaAsync<T>(Func<IEnumerable<RibbonGroupViewModel>> createGroups, int index, bool areAllAvailableFeaturesNeeded, params FeatureDefinition[] requiredFeatures) where T : RibbonTabViewModel, new()
         {
             // When the tab's required features are not licensed, the tab is not created at all.
@@ -320,8 +333,10 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
             this.RibbonTabs.Add(tab);
         }
+#endif
 
         /// <summary> Refreshes the ribbon bar.</summary> 
+#if OTHER_DOMAIN_VERSION // another version's ribbon: the Manage*RibbonTabAsync methods exist in no part; the built ribbon is ShellViewModel.Ribbon.cs (RefreshRibbonTabs)
         private void RibbonBarRefresh()
         {
             // Unlike the other tabs, the home tab task has no error logging attached, so a fault
@@ -336,5 +351,6 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             Task.Run(new Func<Task>(this.ManageGnssCsRibbonTabAsync)).ContinueWithErrorLogging();
             Task.Run(new Func<Task>(this.ManageViewRibbonTabAsync)).ContinueWithErrorLogging();
         }
+#endif
     }
 }

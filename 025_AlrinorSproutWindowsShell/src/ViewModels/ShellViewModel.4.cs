@@ -28,7 +28,9 @@ using Telerik.Windows.Controls.Docking;
 using Alrinor.Sprout.Windows.Components;
 using Alrinor.Sprout.Operations.Mvs;
 using System.ComponentModel.Composition;
+#if OTHER_DOMAIN_VERSION // only the guarded ribbon code of the other generation names it
 using Alrinor.Sprout.Windows.Components.Infrastructure.RibbonTabs;
+#endif
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Model;
@@ -42,7 +44,6 @@ using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.ComponentModel.Contracts;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Workspace.Session;
-using Alrinor.Sprout.Windows.Components.Backstage.Misc.Views;
 
 namespace Alrinor.Sprout.Windows.Shell.ViewModels
 {
@@ -66,6 +67,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
     /// Reloads the current project.
     /// </summary>
     /// <param name="obj">The object.</param>
+#if OTHER_DOMAIN_VERSION // another version's reload: L10N, ProjectPerspective.Reload/OnModelChanged, ModelChangedEventArgs.IsObjectDeleted/IsRefListHasChanged/ModelChange exist in no part; nothing registers it (its command key is guarded in ShellViewModel.cs)
     private void Reload(object obj)
       {
         if (!HasActiveProject)
@@ -78,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         var ticket = BusyManager.Instance.GetTicket(GetType(), L10N.Text.BusyReload);
         try
         {
-          ProjectPerspective currentProject = GetActiveProject();
+          ProjectPerspective currentProject = ActiveProject;
 
           try
           {
@@ -106,6 +108,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
           if (ticket != null) ticket.Dispose();
         }
       }
+#endif
 
 
       /// <summary>
@@ -130,6 +133,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
     /// <param name="theDraggedObject">data/files to be extracted from dataobject</param>
     /// <param name="theFilenameList">list of filenames extracted</param>
     /// <returns></returns>
+#if OTHER_DOMAIN_VERSION // another version's drag data: Globals, FileGroupDescriptorDataItem.DataFormat/Contents, L10N exist in no part; nothing calls it
     private bool CollectInternalFiles(object theDraggedObject, out List<string> theFilenameList)
     {
       bool retMe = false;
@@ -174,7 +178,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
           // Any failure ends the whole copy and returns false. theFilenameList still holds the
           // files copied before the failure, and those files stay on disk.
-          lYMmNSrOUV.Error(ex, L10N.Text.CreateAndCopyDraggedFOR, theFileDirectory);
+          logger.Error(ex, L10N.Text.CreateAndCopyDraggedFOR, theFileDirectory);
           return false;
         }
 
@@ -185,14 +189,15 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
       // no FileDrop entries still returns true with an empty list.
       return retMe;
     }
+#endif
 
-    static ShellViewModel() { lYMmNSrOUV = LogManager.GetCurrentClassLogger(); }
+    static ShellViewModel() { logger = NLog.LogManager.GetCurrentClassLogger(); }
 
-    private bool CanReload() { return nZemBoLsdS.ProjectManager.HasProjects; }
+    private bool CanReload() { return session.ProjectManager.HasProjects; }
 
-    private bool CanReloadUi() { return nZemBoLsdS.ProjectManager.HasProjects; }
+    private bool CanReloadUi() { return session.ProjectManager.HasProjects; }
 
-    private bool CanSaveDebug() { return nZemBoLsdS.ProjectManager.HasProjects; }
+    private bool CanSaveDebug() { return session.ProjectManager.HasProjects; }
 
     [System.Diagnostics.DebuggerHidden]
     private void InvokeSetBackStageViewState(object obj)
@@ -200,6 +205,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         SetBackStageViewState(obj);
     }
 
+#if OTHER_DOMAIN_VERSION // another version's debug save: L10N, ProjectViewModelProvider, IDomProviderEx, ProjectPerspective.DomProvider/Metadata exist in no part; nothing calls it
     private void SaveDebug()
     {
         try
@@ -211,7 +217,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 // without one.
                 if (this.ProjectViewModelProvider.HasActiveProject)
                 {
-                    var project = GetActiveProject();
+                    var project = ActiveProject;
 
                     var dumpTo = ((IDomProviderEx)project.DomProvider).DumpMetadataToString();
 
@@ -227,10 +233,12 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         }
         catch (Exception err)
         {
-            lYMmNSrOUV.Error(err, "SaveDebug");
+            logger.Error(err, "SaveDebug");
         }
     }
+#endif
 
+#if OTHER_DOMAIN_VERSION // the other ribbon generation's tabs built one by one: AddRibbonTab and CreateRibbonGroup* exist in no version; the shell composes the exported tabs (ShellViewModel.Ribbon.cs)
     private Task HomeRibbon()
     {
       // Each tab's index fixes its position in the ribbon, Home through External Services numbered
@@ -288,6 +296,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
       const int tabIndex = 8;
       return AddRibbonTab<RibbonTabExternalServicesViewModel>(CreateRibbonGroupExternalServices, tabIndex, true, RibbonTabExternalServicesViewModel.RequiredFeatures);
     }
+#endif
     #endregion //Private Methods
   }
 }

@@ -24,6 +24,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         /// Opens the files that were dropped onto the shell.
         /// </summary>
         /// <param name="dropDetails">The details of the drop operation.</param>
+#if OTHER_DOMAIN_VERSION // another version of Drop (built from ShellViewModel.cs); TryGetFileNames/GetSupportedFileNames/CanOpenFiles/OpenFilesAsync exist in no version
         public async void Drop(DropDetails dropDetails)
         {
             List<string> fileNames;
@@ -44,6 +45,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             // caller.
             await OpenFilesAsync(supportedFileNames);
         }
+#endif
 
         /// <summary>
         /// Closes the active project in the background and shows the backstage afterwards.
@@ -54,7 +56,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             Task.Run(
                     () =>
                     {
-                        var perspective = GetProjectPerspective();
+                        var perspective = ActiveProject;
                         if (perspective != null)
                         {
                             perspective.Close();

@@ -24,21 +24,23 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             // Runs before the update check so the view is set up before any update dialog can
             // appear over it.
+#if OTHER_DOMAIN_VERSION // InitializeView exists in no version
             InitializeView(view);
+#endif
 
             // Both exports are resolved even when the startup check is off.
-            var updateDetector = ServiceProvider.Current.GetExport<IProductUpdateDetection>().Value;
-            var updateLoader = ServiceProvider.Current.GetExport<IProductUpdateLoading>().Value;
+            var updateDetector = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IProductUpdateDetection>().Value;
+            var updateLoader = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IProductUpdateLoading>().Value;
 
             if (Alrinor.Sprout.Workspace.SettingGovernor.Current<UserSettings>().CheckForUpdateOnStartup)
             {
-                Logger.Info(@"Checking for updates on startup.");
+                logger.Info(@"Checking for updates on startup.");
                 await CheckForUpdatesAsync(updateDetector, updateLoader);
             }
 
             // Runs after the awaited update check, so command-line processing waits until the user
             // closes the modal update dialog. When the setting is off it runs straight away.
-            ApplicationCommandLineChecker.Instance.CheckCommandLine(Environment.GetCommandLineArgs(), ProcessCommandLine);
+            ApplicationCommandLineChecker.Instance.CheckCommandLine(Environment.GetCommandLineArgs(), this.session);
         }
 
         /// <summary>
@@ -63,7 +65,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             }
             catch (Exception ex)
             {
-                Logger.Warn(ex, @"Unable to read the update check setting.");
+                logger.Warn(ex, @"Unable to read the update check setting.");
             }
 
             try
@@ -72,7 +74,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
                 if (info == null)
                 {
-                    Logger.Info(@"No update information available.");
+                    logger.Info(@"No update information available.");
                     return;
                 }
 
@@ -85,32 +87,32 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                     // throws, which the general catch below logs, so no dialog is shown.
                     if (!string.IsNullOrEmpty(configuredEndDate))
                     {
-                        Logger.Info(string.Format(@"Maintenance date is {0} and configured maintenance date is {1}.", maintenanceEndDate, configuredEndDate));
+                        logger.Info(string.Format(@"Maintenance date is {0} and configured maintenance date is {1}.", maintenanceEndDate, configuredEndDate));
                         maintenanceEndDate = Convert.ToDateTime(configuredEndDate);
                     }
 
                     var productUpdateVM = new ProductUpdateViewModel(info, updateLoader, maintenanceEndDate);
 
-                    dialogService.ShowRadWindow(productUpdateVM,
-                                                DialogStyle.Modal, null, false);
+                    this.windowManager.ShowRadWindow(productUpdateVM,
+                                                Alrinor.Sprout.ComponentModel.DialogStyle.Modal, null, false);
                 }
                 else
                 {
-                    Logger.Info(@"Current version is " + info.CurrentVersion + @" and update version is " + info.LatestVersion + ".");
+                    logger.Info(@"Current version is " + info.CurrentVersion + @" and update version is " + info.LatestVersion + ".");
                 }
             }
             catch (WebException webEx)
             {
                 // WebException.Response is null when no response arrived, for example on a name
                 // lookup or connection failure. Only a received response has a URI to report.
-                Logger.Warn(webEx.Response == null
+                logger.Warn(webEx.Response == null
                                 ? @"Unable to get the update data: " + webEx.Message
                                 : string.Format(@"Unable to get the data from the URL ( {0} ): {1}", webEx.Response.ResponseUri, webEx.Message));
             }
             catch (Exception ex)
             {
                 // Any failure here is only logged, so startup continues without an update prompt.
-                Logger.Warn(ex, @"Unable to check for updates in Central while opening the Sprout.");
+                logger.Warn(ex, @"Unable to check for updates in Central while opening the Sprout.");
             }
         }
     }

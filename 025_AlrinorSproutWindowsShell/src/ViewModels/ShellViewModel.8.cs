@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 projectSaveAsFileChooser.SelectedFile = Path.Combine(oldDirectory, oldFilename);
             }
 
-            var res = projectSaveAsFileChooser.ShowDialog(Application.Current.MainWindow);
+            var res = projectSaveAsFileChooser.ShowDialog(System.Windows.Application.Current.MainWindow);
 
             // ShowDialog returns a nullable bool, so a null result is treated the same as a
             // cancel.
@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
                 // The recent-projects entry is stored with DateTimeOffset.MaxValue, so time alone
                 // never expires it.
-                UserFileSystemCache.Default.Add(CacheKeys.RecentProjects, MetadataProviderExtensions.Id(projectReference), DateTimeOffset.MaxValue);
+                UserFileSystemCache.Default.Add(CacheKeys.RecentProjects, Alrinor.Sprout.Model.MetadataProviderExtensions.Id(projectReference), DateTimeOffset.MaxValue);
 
                 await Task.Run(() => this.OpenSavedProject(projectManager, projectReference));
             }

@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
     public sealed partial class ShellViewModel : global::Caliburn.Micro.Conductor<global::Caliburn.Micro.Screen>.Collection.AllActive, IShell, IPartImportsSatisfiedNotification, IHandle<ProjectEventArgs>,
         IHandle, IHandle<LicenseInformationChangedEventArgs>, IWeakEventListener<SessionClosingEventArgs>, global::Alrinor.Sprout.Utility.Events.IWeakEventListener, IShellViewModel, IDragDropHandler
     {
-        static readonly Logger logger = LogManager.GetCurrentClassLogger();
+        static readonly Logger logger = NLog.LogManager.GetCurrentClassLogger();
 
         readonly Session session;
 
@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
         readonly ICommand f7PressedCommand;
 
-        readonly ISproutWindowManager windowManager;
+        readonly Alrinor.Sprout.ComponentModel.Contracts.ISproutWindowManager windowManager;
 
         [Import]
         DockingViewModel dockingViewModel;
@@ -97,7 +97,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         /// <param name="eventAggregator">The event aggregator.</param>
         /// <param name="windowManager">The window manager.</param>
         [ImportingConstructor]
-        public ShellViewModel(IEventAggregator eventAggregator, ISproutWindowManager windowManager)
+        public ShellViewModel(IEventAggregator eventAggregator, Alrinor.Sprout.ComponentModel.Contracts.ISproutWindowManager windowManager)
         {
             if (eventAggregator == null)
             {
@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             // The constructor depends on an active session existing before MEF composes the shell;
             // without one it throws rather than leaving every project-related member to fail later
             // on a null session.
-            this.session = (Session)SessionManager.Instance.Session;
+            this.session = (Session)SessionManager.Instance.ActiveSession;
 
             if (this.session == null)
             {
@@ -130,21 +130,27 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             this.backstageViewModel = new BackstageViewModel(eventAggregator, windowManager, this);
             this.windowManager = windowManager;
 
-            this.footerViewModel = new FooterViewModel(ServiceLocator.Instance.PrimaryControlRepository, ServiceLocator.Instance.GetExport<ITelematicsService>().Value);
+            this.footerViewModel = new FooterViewModel(DockPaneManagerProvider.Instance, ServiceProvider.Current.GetExport<ITelematicsService>().Value);
 
             // commands
-            this.enterPressedCommand = new DelegateCommand(this.EnterPressed);
+            this.enterPressedCommand = new DelegateCommand(this.PublishEnterPressed);
+#if OTHER_DOMAIN_VERSION // F4Pressed exists in no version
             this.f4PressedCommand = new DelegateCommand(this.F4Pressed);
+#endif
             this.f6PressedCommand = new DelegateCommand(this.F6Pressed);
+#if OTHER_DOMAIN_VERSION // F7Pressed exists in no version
             this.f7PressedCommand = new DelegateCommand(this.F7Pressed);
-            this.escPressedCommand = new DelegateCommand(this.EscPressed);
+#endif
+            this.escPressedCommand = new DelegateCommand(this.PublishEscPressed);
 
             this.dumpProjectCommand = new DelegateCommand(this.DumpProject);
 
             // These registrations run during construction, so the save and close handlers are
             // bound before the shell is shown and for as long as the registries keep them.
+#if OTHER_DOMAIN_VERSION // the command keys (Resources.CommandKey_LocalSave, Interactivity.Commands) and CloseBackground exist in no part
             ProjectCommandEnforcer.CreateAndRegister(Properties.Resources.CommandKey_LocalSave, this.Reload);
             DelegateCommand.CreateAndRegister(Interactivity.Commands.CommandKeyClose, this.CloseBackground);
+#endif
 
             // data
             this.progressViewModel = new ProgressViewModel();
@@ -177,18 +183,20 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         /// </summary>
         public async void Drop(DropDetails dropDetails)
         {
-            var dropData = dropDetails.DropData as DataObject;
+            var dropData = dropDetails.DraggedItem as DataObject;
 
             // Each dropped file passes its containing directory, not the file path itself, to
             // ImportOrOpenProject, so several files in one folder repeat the same call once per
             // file.
             foreach (var ee01Fileroute in (IEnumerable<String>)dropData.GetData(DataFormats.FileDrop))
             {
+#if OTHER_DOMAIN_VERSION // the catalog is no DataContext in the built parts, and DataContext has no ImportOrOpenProject
                 DataContext dataContext;
                 // Casting the active project's catalog requires an open project; with none,
                 // ActiveProject is null and this line throws.
                 dataContext = (DataContext)this.ActiveProject.Catalog;
                 dataContext.ImportOrOpenProject(null, Path.GetDirectoryName(ee01Fileroute), false);
+#endif
             }
         }
         #endregion
@@ -197,7 +205,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
         public void LaunchHelpIndex()
         {
-            ServiceLocator.Instance.GetExport<IHelpBrowser>().Value.Open(null);
+            ServiceProvider.Current.GetExport<IHelpBrowser>().Value.Open();
         }
 
         /// <summary>
@@ -208,8 +216,10 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             this.CloseBackstage();
             // The export runs against the active project's catalog, so this requires an open
             // project; with none, ActiveProject is null and the line throws.
+#if OTHER_DOMAIN_VERSION // the catalog is no DataContext in the built parts
             DataContext project = (DataContext)this.ActiveProject.Catalog;
-            ImportExportManager.Instance.OpenExport(project, null, null);
+            ImportExportManager.DefaultInstance.OpenExport(project, null, null);
+#endif
         }
 
         /// <summary>
@@ -218,7 +228,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         public void OnClickImportProject()
         {
             this.CloseBackstage();
-            ImportExportManager.Instance.ImportFiles(null);
+            ImportExportManager.DefaultInstance.OpenImport();
         }
 
         /// <summary>
@@ -257,11 +267,15 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             // The busy ticket is released in a continuation that runs whether or not CloseProject
             // faults, so the busy state always clears; any exception from the close is left on the
             // task and not observed here.
-            BusyTicket busyTicket = BusyManager.Instance.Add(this.GetType(), "Closing...");
+            BusyTicket busyTicket = BusyManager.Instance.GetTicket(this.GetType(), "Closing...");
             // The close runs on a thread-pool task to keep the UI thread responsive while the busy
             // indicator is displayed.
+#if OTHER_DOMAIN_VERSION // ProjectManager.CloseProject and BusyManager.Remove exist in no part; CloseActiveProject (ShellViewModel.5) closes it and releases the ticket
             Task.Factory.StartNew(() => this.session.ProjectManager.CloseProject())
                 .ContinueWith(task => BusyManager.Instance.Remove(busyTicket));
+#else
+            this.CloseActiveProject(busyTicket);
+#endif
         }
 
         #endregion
@@ -399,7 +413,9 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
                 // Opening or closing the backstage clears the shell's busy entry before the view
                 // updates.
+#if OTHER_DOMAIN_VERSION // BusyManager holds tickets, no Remove by job
                 BusyManager.Instance.Remove(this.GetType(), "ShellViewModel");
+#endif
                 this.isBackstageOpen = value;
                 ((global::Caliburn.Micro.PropertyChangedBase)this).NotifyOfPropertyChange("IsBackstageOpen");
                 // HasProjects is re-announced only on opening, so bindings re-read it when the
@@ -425,10 +441,12 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             {
                 // While the session is closing, the shell reports no active project, whatever the
                 // project manager still holds.
+#if OTHER_DOMAIN_VERSION // Session has no IsClosing
                 if (this.session.IsClosing)
                 {
                     return false;
                 }
+#endif
 
                 return this.session.ProjectManager.HasActiveProject;
             }
@@ -449,14 +467,16 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             {
                 // Any tab change clears the shell's busy entry first, even when the same tab is
                 // reassigned.
+#if OTHER_DOMAIN_VERSION // BusyManager holds tickets, no Remove by job
                 BusyManager.Instance.Remove(this.GetType(), "ShellViewModel");
+#endif
 
                 // The event captures the old tab before the field is overwritten; reordering these
                 // steps would make both values equal.
                 RibbonTabChangedEvent tabChangedEvent = new RibbonTabChangedEvent
                 {
                     NewSelectedTab = value,
-                    OldSelectedTab = this.selectedTab
+                    PreviousSelectedTab = this.selectedTab
                 };
 
                 this.selectedTab = value;
@@ -610,6 +630,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 }
 
                 String readOnlySuffix;
+#if OTHER_DOMAIN_VERSION // 048's InfoAndSettingViewModel has no IsReadOnly
                 if (this.Backstage.InfoAndSettings.IsReadOnly)
                 {
                     // The suffix carries its own closing bracket, and the format adds another one
@@ -617,6 +638,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                     readOnlySuffix = string.Concat("- ", Alrinor.Sprout.Windows.Shell.Properties.Resources.Window_Title_ReadOnly, "]");
                 }
                 else
+#endif
                 {
                     readOnlySuffix = string.Empty;
                 }
@@ -624,7 +646,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 // Example: a catalog at C:\Jobs\Site12.cogo yields the file name "Site12"; the
                 // read-only suffix then goes inside the brackets after it, followed by the product
                 // name.
-                String fileName = Path.GetFileNameWithoutExtension(this.ActiveProject.Catalog.Location.LocalPath);
+                String fileName = Path.GetFileNameWithoutExtension(Alrinor.Sprout.Dom.StorageReferenceExtensions.LocalDatabasePath(this.ActiveProject.Catalog.Storage));
 
                 return string.Format(CultureInfo.CurrentCulture, "{0} [{1}] {2}", fileName, readOnlySuffix, productName);
             }

@@ -23,11 +23,13 @@ namespace Alrinor.Sprout.Windows.Shell.Views
         private void AdjustInstrumentControl_Unloaded(object sender, RoutedEventArgs e)
         {
             // A sender of any other type gets no teardown.
+#if OTHER_DOMAIN_VERSION // MeasuredReflectorsTabletCtrl exists in no part
             var ctrl = sender as MeasuredReflectorsTabletCtrl;
             if (ctrl != null)
             {
                 ctrl.TearDown();
             }
+#endif
         }
     }
 }
