@@ -31,6 +31,8 @@ namespace Alrinor.Sprout.Dom
         None = 10,
         Geometric = 11,
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        NotAvailable = 12
+        NotAvailable = 12,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        MaximumValue = 13
     }
 }

@@ -232,6 +232,10 @@ namespace Alrinor.Sprout.Dom
         CrossingReference = 2134,
         ConstructedPoint = 2135,
         BridgeControl = 2136,
-        EccentricReference = 2137
+        EccentricReference = 2137,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        RefelectionPoint = 2138,
+        StackPoint = 2139,
+        CollimationPlugic = 2140
     }
 }

@@ -74,6 +74,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector
         {
             var result = new Dictionary<string, DataTemplate>();
             foreach (string url in new string[] { 
+#if OTHER_DOMAIN_VERSION // the extension template dictionaries (ObjectInspectorExtension, CodeViewModelExtension, ...) are in no part
                 ObjectInspectorExtension.DataTemplatesPath, 
                 CodeViewModelExtension.DataTemplatesPath, 
                 CodeAttributeViewModelExtension.DataTemplatesPath,
@@ -88,6 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector
                 FreeCodesViewModelExtension.DataTemplatesPath,
                 FreeCodesConflictViewModelExtension.DataTemplatesPath,
                 PointGridViewModelExtension.DataTemplatesPath
+#endif
             })
             {
                 var resourceDictionary = new SharedResourceDictionary() { Source = new Uri(url) };

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector
     /// <summary>
     /// Carries the set of data types whose change should trigger a tree refresh.
     /// </summary>
-    public sealed class TreeBuilderRefreshEventArgs : EventArgs
+    public sealed partial class TreeBuilderRefreshEventArgs : EventArgs
     {
         private readonly HashSet<Type> changedTypes;
 

@@ -26,5 +26,22 @@ namespace Alrinor.Sprout.Utility.Parser
                 value = expression.Parse(value, argument);
             return value;
         }
+
+        /// <summary>
+        /// The expressions that occur in the value, each once, in priority order (016's LandXML
+        /// export options count them to decide whether a list separator is needed).
+        /// </summary>
+        public IEnumerable<ParserExpression<T>> ExtractExpressions(string value)
+        {
+            var found = new List<ParserExpression<T>>();
+            foreach (var expression in this.expressions)
+            {
+                var rest = value;
+                if (expression.CanParse(ref rest))
+                    found.Add(expression);
+            }
+
+            return found;
+        }
     }
 }

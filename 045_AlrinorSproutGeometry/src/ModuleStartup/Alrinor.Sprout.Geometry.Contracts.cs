@@ -284,7 +284,12 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         Euclidean2D = 25,
         TwoD = 26,
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        Volume = 27
+        Volume = 27,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        Original = 28,
+        ZFromGeometry = 29,
+        OneAndAHalfD = 30,
+        ThreeD = 31
     }
 
     /// <summary>
@@ -1730,7 +1735,12 @@ namespace Alrinor.Sprout.Geometry.Shapes {
         /// <summary>
         /// A shape made of straight segments only.
         /// </summary>
-        Straight
+        Straight,
+
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        Line,
+        InterpolationPolyline,
+        BezierPolyline
     }
 }
 namespace Alrinor.Sprout.Geometry.Tessellator {

@@ -86,6 +86,10 @@ namespace Alrinor.Sprout.Dom.Data
         /// <summary>
         /// All content.
         /// </summary>
-        All = ulong.MaxValue
+        All = ulong.MaxValue,
+
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses (DBX import content choice).
+        ExcludeReferencedGnssFiles = 32768,
+        OnlyReferencedGnssFiles = 65536
     }
 }

@@ -21,6 +21,10 @@ namespace Alrinor.Sprout.Dom.Data
         Free,
 
         // Name that 106's AlrinorXml import uses (coding blocks after the measured points).
-        Iso19452
+        Iso19452,
+
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        SignOnly,
+        SignAttribute
     }
 }

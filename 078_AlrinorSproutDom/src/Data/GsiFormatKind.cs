@@ -23,6 +23,11 @@ namespace Alrinor.Sprout.Dom.Data
         /// <summary>
         /// Contains information about level measurements (Level Instrument).
         /// </summary>
-        LevelMeasurements
+        LevelMeasurements,
+
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        XYZC,
+        LGENO,
+        COMMANDS
     }
 }

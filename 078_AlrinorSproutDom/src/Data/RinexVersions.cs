@@ -60,5 +60,15 @@ namespace Alrinor.Sprout.Dom.Data {
         /// 304-Version
         /// </summary>
         Version304 = 10,
+
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        V211_APE = 11,
+        V211_APN = 12,
+        V211_MET = 13,
+        V211_MRN = 14,
+        V212_gMAP = 15,
+        V212_TAR = 16,
+        V212_TRA = 17,
+        V220_Navigation = 18,
     }
 }

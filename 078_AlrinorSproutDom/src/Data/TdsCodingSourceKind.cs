@@ -20,5 +20,8 @@ namespace Alrinor.Sprout.Dom.Data {
         /// Use only the description.
         /// </summary>
         Description = 2,
+
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        NegateSignInFaceLeft = 3,
     }
 }

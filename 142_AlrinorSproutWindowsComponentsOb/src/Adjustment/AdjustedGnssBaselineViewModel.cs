@@ -11,7 +11,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
 {
-  internal sealed class
+  internal sealed partial class
     AdjustedGnssBaselineViewModel : BaseViewModel,
       IDomainObjectContainer,
       ISelectionExtensionProvider
@@ -338,7 +338,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
         // The slant height test sets only the w test value and MDB; redundancy and BNR have no
         // properties for the antenna.
         if (wTests.TryGetValue(
-          ObservationKind.GnssSlantHeight,
+          ObservationKind.AntennaHeight,
           out wTest)
           && System.Math.Abs(wTest.RedundancyValue) > 1e-5
           && System.Math.Abs(wTest.BNR) < 1000)
@@ -369,6 +369,6 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
     }
 
     private IObjectReference CreateObjectReference() =>
-      ObjectReference.Create(gnssBaseline);
+      ObjectReference.Create((Alrinor.Sprout.Model.IEntity)gnssBaseline);
   }
 }

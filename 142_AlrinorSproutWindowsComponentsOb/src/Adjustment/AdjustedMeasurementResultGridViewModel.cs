@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
     /// One grid row for an adjusted measurement. A row with no usable adjusted result still binds,
     /// showing empty point ids and NaN ellipse values.
     /// </summary>
-    public sealed class AdjustedMeasurementResultGridViewModel : DomainItemViewModel, ISelectionExtensionProvider
+    public sealed partial class AdjustedMeasurementResultGridViewModel : DomainItemViewModel, ISelectionExtensionProvider
     {
         private IAdjustedMeasurementResult adjustedMeasurementResult;
         private FastLazy<IObjectReference> objectReference;

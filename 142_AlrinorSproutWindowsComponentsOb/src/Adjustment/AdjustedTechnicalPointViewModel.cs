@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
   /// Read-only inspector model for one adjusted point. Display coordinates come from a private copy
   /// of the point in which ordinates that do not apply to its role are set to NaN.
   /// </summary>
-  internal sealed class AdjustedTechnicalPointViewModel : BaseViewModel, IDomainObjectContainer, ISelectionExtensionProvider
+  internal sealed partial class AdjustedTechnicalPointViewModel : BaseViewModel, IDomainObjectContainer, ISelectionExtensionProvider
   {
     readonly DomainItemViewModelContext context;
 
@@ -172,10 +172,10 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
             default:
             return double.NaN;
             
-            case Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.Ey:
+            case Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.EastingNorthing:
             return ResidualX;
             
-            case Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.Ye:
+            case Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.NorthingEasting:
             break;
           }
           return ResidualY;
@@ -195,10 +195,10 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
             default:
             break;
             
-            case Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.Ey:
+            case Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.EastingNorthing:
             return ResidualY;
             
-            case Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.Ye:
+            case Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.NorthingEasting:
             return ResidualX;
           }
           return double.NaN;
@@ -464,15 +464,15 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
       residuals = ((IAdjustedPointResult)technicalPoint.AdjustedResult).Residuals;
       if (residuals != null)
       {
-        if (residuals.TryGetValue(ObservationKind.NorthingY, out residual))
+        if (residuals.TryGetValue(ObservationKind.Northing, out residual))
         {
           ResidualX = residual.Value;
         }
-        if (residuals.TryGetValue(ObservationKind.EastingX, out residual))
+        if (residuals.TryGetValue(ObservationKind.Easting, out residual))
         {
           ResidualY = residual.Value;
         }
-        if (residuals.TryGetValue(ObservationKind.HeightZ, out residual))
+        if (residuals.TryGetValue(ObservationKind.Height, out residual))
         {
           ResidualZ = residual.Value;
         }

@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
             this.dimensionKind = dimensionKind;
             this.wTestLimit = wTestLimit;
             // The object reference is built lazily, on first access.
-            objectReference = new FastLazy<IObjectReference>(() => ObjectReference.Create(tpsMeasurement));
+            objectReference = new FastLazy<IObjectReference>(() => ObjectReference.Create((Alrinor.Sprout.Model.IEntity)tpsMeasurement));
 
             Update();
         }
@@ -295,11 +295,11 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 // distance columns stay NaN.
                 if (residuals.TryGetValue(ObservationKind.Distance, out residual))
                 {
-                    if (dimensionKind == DimensionKind.Horizontal)
+                    if (dimensionKind == DimensionKind.XY)
                     {
                         ResidualHorizontalDistance = residual.Value;
                     }
-                    else if (dimensionKind == DimensionKind.HorizontalAndVertical)
+                    else if (dimensionKind == DimensionKind.XYH)
                     {
                         ResidualSlopeDistance = residual.Value;
                     }
@@ -349,7 +349,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 if (adjustedMeasurementResult.WTests.TryGetValue(ObservationKind.Distance, out wTest) &&
                     System.Math.Abs(wTest.RedundancyValue) > 0.00001 && System.Math.Abs(wTest.BNR) < 1000)
                 {
-                    if (dimensionKind == DimensionKind.Horizontal)
+                    if (dimensionKind == DimensionKind.XY)
                     {
                         WTestHorizontalDistance = wTest.WTestValue;
                         MdbHorizontalDistance = wTest.MDB;
@@ -360,7 +360,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                             EstimatedErrorHorizontalDistance = wTest.WTestEstimatedError;
                         }
                     }
-                    else if (dimensionKind == DimensionKind.HorizontalAndVertical)
+                    else if (dimensionKind == DimensionKind.XYH)
                     {
                         WTestSlopeDistance = wTest.WTestValue;
                         MdbSlopeDistance = wTest.MDB;

@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 .OfType<LevelLineApplication>()
                 .ToList();
 
-            return GetCheckStateByCount(adjustableApplications.Count(m => !m.LevelLineFlags.HasFlag(LevelLineFlags.AdjustmentDisabled)),
+            return GetCheckStateByCount(adjustableApplications.Count(m => !m.LevelLineFlags.HasFlag(LevelLineFlags.DisabledAdjustment)),
                 adjustableApplications.Count);
         }
 
@@ -45,8 +45,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
 
             // When IsUsed is true the applications move from None to AdjustmentDisabled; otherwise
             // from AdjustmentDisabled back to None.
-            LevelLineFlags oldAdjustmentFlags = isUsed == true ? LevelLineFlags.None : LevelLineFlags.AdjustmentDisabled;
-            LevelLineFlags newAdjustmentFlags = isUsed == true ? LevelLineFlags.AdjustmentDisabled : LevelLineFlags.None;
+            LevelLineFlags oldAdjustmentFlags = isUsed == true ? LevelLineFlags.None : LevelLineFlags.DisabledAdjustment;
+            LevelLineFlags newAdjustmentFlags = isUsed == true ? LevelLineFlags.DisabledAdjustment : LevelLineFlags.None;
 
             IEnumerable<LevelLineApplication> children = Children
                 .Select(node => node.ValueViewModel)

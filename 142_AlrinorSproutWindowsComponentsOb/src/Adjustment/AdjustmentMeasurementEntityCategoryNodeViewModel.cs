@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 .ToList();
 
             return GetCheckStateByCount(
-                adjustableApplications.Count(m => !m.MeasurementFlags.HasFlag(MeasurementFlags.AdjustmentDisabled)),
+                adjustableApplications.Count(m => !m.MeasurementFlags.HasFlag(MeasurementFlags.DisabledAdjustment)),
                 adjustableApplications.Count);
         }
 
@@ -46,9 +46,9 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
             // When IsUsed is true the measurements move from None to AdjustmentDisabled; otherwise
             // from AdjustmentDisabled back to None.
             MeasurementFlags oldAdjustmentFlags =
-                isUsed == true ? MeasurementFlags.None : MeasurementFlags.AdjustmentDisabled;
+                isUsed == true ? MeasurementFlags.None : MeasurementFlags.DisabledAdjustment;
             MeasurementFlags newAdjustmentFlags =
-                isUsed == true ? MeasurementFlags.AdjustmentDisabled : MeasurementFlags.None;
+                isUsed == true ? MeasurementFlags.DisabledAdjustment : MeasurementFlags.None;
 
             IEnumerable<MeasurementEntity> children = Children
                 .Select(node => node.ValueViewModel)

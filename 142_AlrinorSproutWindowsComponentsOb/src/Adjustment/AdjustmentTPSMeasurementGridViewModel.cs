@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 (this.Context.DocumentContext.Catalog as IPersistenceCatalog).History.Do(
                     Operation.Factory.NewSingleOrCompositeOperation(new Operation[] { new ChangeMeasurementFlagsOperation(before, after, new[] { measurement }) }),
                     Operation.LogFailedOperation,
-                    OperationNotificationOptions.LogError);
+                    OperationNotificationOptions.OnFailure);
 
                 this.useTPSMeasurement = value;
                 this.NotifyOfPropertyChange("UseTPSMeasurement");

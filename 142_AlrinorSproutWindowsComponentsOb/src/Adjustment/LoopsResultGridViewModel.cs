@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
     /// Grid row for a loop adjustment result, showing its creation date, dimension and w-test
     /// limit.
     /// </summary>
-    internal sealed class LoopsResultGridViewModel : DomainItemViewModel
+    internal sealed partial class LoopsResultGridViewModel : DomainItemViewModel
     {
         #region Fields
 

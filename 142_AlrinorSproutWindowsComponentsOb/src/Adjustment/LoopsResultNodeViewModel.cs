@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
     /// <summary>
     /// Tree node that wraps a loop result grid row.
     /// </summary>
-    internal sealed class LoopsResultNodeViewModel : NodeViewModel<LoopsResultGridViewModel>
+    internal sealed partial class LoopsResultNodeViewModel : NodeViewModel<LoopsResultGridViewModel>
     {
     }
 }

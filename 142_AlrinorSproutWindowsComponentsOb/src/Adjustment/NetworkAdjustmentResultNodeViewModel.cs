@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
     /// categories (coordinates, observations, relative ellipses), and their contents are filled
     /// once, on first load.
     /// </summary>
-    internal sealed class NetworkAdjustmentResultNodeViewModel : NodeViewModel<NetworkAdjustmentResultViewModel>
+    internal sealed partial class NetworkAdjustmentResultNodeViewModel : NodeViewModel<NetworkAdjustmentResultViewModel>
     {
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
             string standardDeviationHeightHeader;
             string relativeEllipsesHeader;
 
-            if (Value.LevelOfConfidence2D == LevelOfConfidence2D.None && Value.LevelOfConfidence1D == LevelOfConfidence1D.None)
+            if (Value.LevelOfConfidence2D == LevelOfConfidence2D.Undefined && Value.LevelOfConfidence1D == LevelOfConfidence1D.Undefined)
             {
                 semiMajorAxisHeader           = Properties.Resources.Inspector_Adjustment_Results_Coordinates_Semi_Major_Axis_Absolute_Error_Ellipse;
                 semiMinorAxisHeader           = Properties.Resources.Inspector_Adjustment_Results_Coordinates_Semi_Minor_Axis_Absolute_Error_Ellipse;
@@ -283,8 +283,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                     {
                         // UsedInAdjustmentResultContext is set so that the grid view model can
                         // tell this instance belongs to a result, and is not a plain level line.
-                        lvm.Add(new NodeViewModel<LevelLineApplicationGridViewModel>(
-                            new LevelLineApplicationGridViewModel(
+                        lvm.Add(new NodeViewModel<Alrinor.Sprout.Windows.Components.ViewModels.LevelLineApplicationGridViewModel>(
+                            new Alrinor.Sprout.Windows.Components.ViewModels.LevelLineApplicationGridViewModel(
                                 context,
                                 line,
                                 Value.AdjustmentResult.Statistics.WTestLimit)

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
 	/// Object inspector view model that flattens one adjustment result into bindable display
 	/// properties.
 	/// </summary>
-	internal sealed class NetworkAdjustmentResultViewModel : DomainItemViewModel
+	internal sealed partial class NetworkAdjustmentResultViewModel : DomainItemViewModel
 	{
 		public AdjustmentResult AdjustmentResult
 		{
@@ -169,9 +169,9 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
 			this.type = FastLazy.Empty;
 			this.dateTime = DateTime.MinValue;
 			this.dimension = FastLazy.Empty;
-			this.LevelOfConfidence1D = LevelOfConfidence1D.Empty;
+			this.LevelOfConfidence1D = LevelOfConfidence1D.Undefined;
 			this.levelOfConfidence1DDisplayName = FastLazy.Empty;
-			this.LevelOfConfidence2D = LevelOfConfidence2D.Empty;
+			this.LevelOfConfidence2D = LevelOfConfidence2D.Undefined;
 			this.levelOfConfidence2DDisplayName = FastLazy.Empty;
 			this.DegreeOfFreedom = 0L;
 			// NaN rather than zero marks the F-test as unavailable, since zero would read as a
@@ -216,7 +216,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
 			}
 
 			// True when the IsStored bit is set, whatever other flags are present.
-			this.IsStored = (result.Flags & AdjustmentResultFlags.IsStored) > 0;
+			this.IsStored = (result.Flags & AdjustmentResultFlags.Stored) > 0;
 			this.StoredStatus = IsStored ? Resources.Stored : Resources.Not_Stored;
 			this.Created = AdjustmentResult.Created;
             // DateTime is read-only and overrides the base property, so the backing field is set

@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
     /// Grid row for a pre-analysis result. It adds degrees of freedom and the known-station
     /// stochastics type to the loop result columns.
     /// </summary>
-    internal sealed class PreAnalysisResultGridViewModel : DomainItemViewModel
+    internal sealed partial class PreAnalysisResultGridViewModel : DomainItemViewModel
     {
         #region Fields
 

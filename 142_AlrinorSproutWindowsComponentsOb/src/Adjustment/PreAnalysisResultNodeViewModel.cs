@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
     /// <summary>
     /// Tree node that wraps a pre-analysis result grid row.
     /// </summary>
-    internal sealed class PreAnalysisResultNodeViewModel : NodeViewModel<PreAnalysisResultGridViewModel>
+    internal sealed partial class PreAnalysisResultNodeViewModel : NodeViewModel<PreAnalysisResultGridViewModel>
     {
     }
 }

@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Coding
     /// <summary>
     /// Node for a code grid; it adds nothing to the generic node type.
     /// </summary>
-    internal sealed class CodeNodeViewModel : NodeViewModel<CodeGridViewModel>
+    internal sealed partial class CodeNodeViewModel : NodeViewModel<CodeGridViewModel>
     {
     }
 }

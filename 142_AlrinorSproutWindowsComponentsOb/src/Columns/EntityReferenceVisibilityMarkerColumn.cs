@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Columns
             typeof(EntityReferenceVisibilityMarkerColumn),
             new PropertyMetadata(null));
 
-        private static readonly Logger Logger = (Logger)LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = (Logger)NLog.LogManager.GetCurrentClassLogger();
 
         private static readonly IList Visualizations;
 
@@ -67,7 +67,9 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Columns
             // here.
             ServiceProvider.Current.GetExport<IEventAggregator>().Value.Subscribe(this);
             // UniqueName is taken from SceneInteractionColumn's type name, not this class.
+#if OTHER_DOMAIN_VERSION // SceneInteractionColumn and SceneVisibility are in no part
             this.UniqueName = typeof(SceneInteractionColumn).Name;
+#endif
         }
 
         public override bool IsReadOnly => true;
@@ -92,7 +94,9 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Columns
 
             var checkbox = new EnumVisualizationControl();
             checkbox.IsEnabled = true;
+#if OTHER_DOMAIN_VERSION // SceneInteractionColumn and SceneVisibility are in no part
             checkbox.EnumType = typeof(SceneVisibility);
+#endif
             checkbox.Visualizations = Visualizations;
             checkbox.SwitchMode = SwitchMode.OpenClosed;
             checkbox.HorizontalAlignment = HorizontalAlignment.Center;

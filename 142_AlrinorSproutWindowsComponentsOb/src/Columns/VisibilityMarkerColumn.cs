@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Columns
     {
         public static readonly DependencyProperty ConnectedEntitiesProperty = DependencyProperty.RegisterAttached("ConnectedEntities", typeof(IList<IEntity>), typeof(EnumVisualizationControl), new PropertyMetadata(null));
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private static readonly IList Visualizations;
 
@@ -189,15 +189,15 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Columns
 
             if (set.Count == 0)
             {
-                return EntityVisibilityState.Invisible;
+                return EntityVisibilityState.Hidden;
             }
 
-            if (set.Count == 1 && set.First() == EntityVisibilityState.Invisible)
+            if (set.Count == 1 && set.First() == EntityVisibilityState.Hidden)
             {
-                return EntityVisibilityState.Invisible;
+                return EntityVisibilityState.Hidden;
             }
 
-            set.Remove(EntityVisibilityState.Invisible);
+            set.Remove(EntityVisibilityState.Hidden);
             if (set.Count == 1)
             {
                 return set.First();

@@ -23,7 +23,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ComparisonMaps
 {
-  internal sealed class ComparisonMapGridViewModel : DomainItemViewModel<ComparisonMap>
+  internal sealed partial class ComparisonMapGridViewModel : DomainItemViewModel<ComparisonMap>
   {
     #region Fields
 

@@ -14,6 +14,7 @@ using Alrinor.Sprout.Windows.Components.ObjectInspector.Surfaces;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
+using SurfaceGridViewModel = Alrinor.Sprout.Windows.Components.ObjectInspector.Surfaces.SurfaceGridViewModel;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ComparisonMaps
 {
@@ -58,10 +59,12 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ComparisonMaps
       {
         // A change to the naming rule alters every map's displayed name, so it forces a full
         // rebuild even when the base class sees nothing relevant.
+#if OTHER_DOMAIN_VERSION // ProjectSettings.ComparisonMapNamingRule is in no part (075's ProjectSettings has no naming rule)
         if (differences.Any(d => d.NewInstance is Dom.Persistence.Settings.ProjectSettings && d.ModifiedProperty.Property.Name == nameof(Dom.Persistence.Settings.ProjectSettings.ComparisonMapNamingRule)))
         {
           return true;
         }
+#endif
       }
 
       // All other changes are left to the base class's decision.
@@ -138,7 +141,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ComparisonMaps
     {
       // The node gets no explicit id, so the id used below for the two child nodes comes from
       // whatever NodeViewModel derives from the grid viewmodel.
-      var node = new NodeViewModel<ComparisonMapGridViewModel>(new ComparisonMapGridViewModel((DomainItemViewModelContext)context, (ComparisonMap)comparisonMap), nodeImageResources: NodeImageResources.TransformationGroup);
+      var node = new NodeViewModel<ComparisonMapGridViewModel>(new ComparisonMapGridViewModel((DomainItemViewModelContext)context, (ComparisonMap)comparisonMap), NodeImageResources.TransformationGroup);
 
       // The reference side is added first and the measured side second, so the children always
       // appear in that order.

@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.CoordinateSystems
 		private void SetTransformationSet(ITransformationSet newTransformationSet)
 		{
 			// Master wins over Used: a master set that also has owners is shown as Master.
-			usage = TransformationSetExtensions.IsMaster(newTransformationSet) ? CoordinateSystemUsage.Master : (TransformationSetExtensions.HasOwners(newTransformationSet) ? CoordinateSystemUsage.Used : CoordinateSystemUsage.Unused);
+			usage = TransformationSetExtensions.IsMaster(newTransformationSet) ? CoordinateSystemUsage.Master : (TransformationSetExtensions.HasOwners(newTransformationSet) ? CoordinateSystemUsage.InUse : CoordinateSystemUsage.NotInUse);
 			usageName = EnumTranslationProvider.GetLazyTranslation(usage);
 		}
 	}

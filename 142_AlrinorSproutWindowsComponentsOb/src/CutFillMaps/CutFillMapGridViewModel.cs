@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.CutFillMaps
     /// The grid view model implementation for the cut/fill map object.
     /// </summary>
     /// <seealso cref="Alrinor.Sprout.Windows.Components.ViewModels.DomainItemViewModel{Alrinor.Sprout.Dom.Features.CutFillMap}" />
-    internal sealed class CutFillMapGridViewModel : DomainItemViewModel<CutFillMap>
+    internal sealed partial class CutFillMapGridViewModel : DomainItemViewModel<CutFillMap>
     {
         /// <summary>
         /// Represents a visual tolerance component.
@@ -708,7 +708,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.CutFillMaps
             // HeightDifference takes its text from the domain resources, and every other option
             // goes through the enum translation.
             calculationOptions = new FastLazy<string>(() =>
-                cutFillMap.CalculationOptions != CutFillMapCalculationOptions.HeightDifference ? 
+                cutFillMap.CalculationOptions != CutFillMapCalculationOptions.Difference ? 
                 EnumTranslationProvider.GetTranslation(cutFillMap.CalculationOptions) : Alrinor.Sprout.Dom.Properties.Resources.CutFillMapCalculationOptions_HeightDifference);
 
             // Tolerance figures are filled in only when the Tolerance flag is set among the

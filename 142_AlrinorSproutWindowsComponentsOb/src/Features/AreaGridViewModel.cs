@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
     /// Grid row for an area feature; it shows area codes and the code instances of the area it
     /// currently holds.
     /// </summary>
-    internal sealed class AreaGridViewModel : FeatureGridViewModel
+    internal sealed partial class AreaGridViewModel : FeatureGridViewModel
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="AreaGridViewModel"/> class.
@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
             if (area == null)
                 return;
 
-            FeatureCodeKind = CodeKind.AreaCode;
+            FeatureCodeKind = CodeKind.Area;
 
             CodeInstances = area.CodeInstances;
         }

@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
     /// Grid row for a line feature; it shows line codes and the code instances of the line it
     /// currently holds.
     /// </summary>
-    internal sealed class LineGridViewModel : FeatureGridViewModel
+    internal sealed partial class LineGridViewModel : FeatureGridViewModel
     {
         #region Construction and Destruction
 
@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
             if (line == null)
                 return;
 
-            FeatureCodeKind = CodeKind.LineCode;
+            FeatureCodeKind = CodeKind.Line;
 
             CodeInstances = line.CodeInstances;
         }

@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
             NodeViewModel<LineGridViewModel> lineNode = new NodeViewModel<LineGridViewModel>(
                         ((Line)line).Id,
                         new LineGridViewModel((DomainItemViewModelContext)context, (ILine)line),
-                        Telerik.NodeViewModelContainerTypes.LineNode);
+                        NodeViewModelContainerTypes.LineNode);
 
             ((DomainItemViewModelContext)context).PointCache().AddLazyPointLoadHandler(lineNode);
             // The point cache gets a lazy load handler for this node, so a line's points load when

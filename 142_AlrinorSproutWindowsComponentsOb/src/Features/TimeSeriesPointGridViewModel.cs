@@ -36,13 +36,13 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
             {
                 // Any missing link in the context chain falls back to easting-northing-height
                 // order.
-                var order = this.Context?.DocumentContext?.Perspective?.OrdinateProvider?.CoordinateOrder ?? CoordinateOrder.EastingNorthingHeight;
+                var order = this.Context?.DocumentContext?.Perspective?.OrdinateProvider?.CoordinateOrder ?? CoordinateOrder.EastingNorthing;
 
                 switch (order)
                 {
-                    case CoordinateOrder.NorthingEastingHeight:
+                    case CoordinateOrder.NorthingEasting:
                         return this.DeltaNorthing;
-                    case CoordinateOrder.EastingNorthingHeight:
+                    case CoordinateOrder.EastingNorthing:
                         return this.DeltaEasting;
                     default:
                         // An axis order other than the two handled ones shows NaN rather than
@@ -65,13 +65,13 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
         {
             get
             {
-                var order = this.Context?.DocumentContext?.Perspective?.OrdinateProvider?.CoordinateOrder ?? CoordinateOrder.EastingNorthingHeight;
+                var order = this.Context?.DocumentContext?.Perspective?.OrdinateProvider?.CoordinateOrder ?? CoordinateOrder.EastingNorthing;
 
                 switch (order)
                 {
-                    case CoordinateOrder.NorthingEastingHeight:
+                    case CoordinateOrder.NorthingEasting:
                         return this.DeltaEasting;
-                    case CoordinateOrder.EastingNorthingHeight:
+                    case CoordinateOrder.EastingNorthing:
                         return this.DeltaNorthing;
                     default:
                         return double.NaN;

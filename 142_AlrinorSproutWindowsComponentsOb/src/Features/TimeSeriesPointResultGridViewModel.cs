@@ -311,7 +311,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
         {
             // The command may not be available; when Create returns null the wizard is silently
             // not opened.
-            var editTimeSeriesPoint = ApplicationCommand.Create(AdministrativeCommandNames.EditTimeSeriesPoint, false);
+            var editTimeSeriesPoint = ApplicationCommand.Create(ApplicationCommandKeys.EditTimeSeriesPoint, false);
             if (editTimeSeriesPoint != null)
             {
                 editTimeSeriesPoint.Execute(new EditTimeSeriesPointParameters(this.Context.DocumentContext, Workspace.ObjectProvider<Dom.Analysis.ITimeSeriesPointResult>.TryCreate(this.TimeSeriesPointResult)));

@@ -42,9 +42,9 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
         {
             return new TimeSeriesPointResultNodeViewModel(
                 (DomainItemViewModelContext)context,
-                (string)((ITimeSeriesPointResult)timeSeriesPointResult).Id,
+                (string)((ITimeSeriesPointResult)timeSeriesPointResult).Id(),
                 new TimeSeriesPointResultGridViewModel((DomainItemViewModelContext)context, (ITimeSeriesPointResult)timeSeriesPointResult),
-                Telerik.NodeViewModelContainerTypes.TimeSeriesPointResultNode);
+                NodeViewModelContainerTypes.TimeSeriesPointResultNode);
         }
 
         private void CreateTimeSeriesPointResultsTree(DomainItemViewModelContext context, CancellationToken cancellationToken)

@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 	/// Base for interval rows. The descriptive properties raise no change notice, so they must be
 	/// filled before the view binds to them. The display flags notify and raise their events.
 	/// </summary>
-	public abstract class GNSSBaseViewModel : DomainItemViewModel, INodeAttachable
+	public abstract partial class GNSSBaseViewModel : DomainItemViewModel, INodeAttachable
 	{
 		private bool canExpand;
 
@@ -625,13 +625,13 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 				throw new ArgumentNullException("intervalToGNSSInstrumentSetups");
 			}
 
-			if (interval.OccupationKind == GnssOccupationKind.Move)
+			if (interval.OccupationKind == GnssOccupationKind.Moving)
 			{
 				// The indexer throws KeyNotFoundException when the interval has no entry.
 				// SingleOrDefault throws when more than one Move setup is in the set. When there
 				// is none, it yields null and the default kind is returned.
 				var gnssInstrumentSetup = intervalToGNSSInstrumentSetups[interval]
-					.SingleOrDefault(gnssInstrumentSetup1 => gnssInstrumentSetup1.OccupationKind == GnssOccupationKind.Move);
+					.SingleOrDefault(gnssInstrumentSetup1 => gnssInstrumentSetup1.OccupationKind == GnssOccupationKind.Moving);
 				return gnssInstrumentSetup != null ? gnssInstrumentSetup.AntennaHeightKind : default(AntennaHeightKind);
 			}
 
@@ -662,7 +662,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 
 			// The map is looked up only for Move intervals, so for other kinds a null map is not
 			// checked here.
-			if (interval.OccupationKind == GnssOccupationKind.Move)
+			if (interval.OccupationKind == GnssOccupationKind.Moving)
 			{
 				if (intervalToGNSSInstrumentSetups == null)
 				{
@@ -672,7 +672,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 				// Same lookup rules as for the height kind: a missing key or two Move setups
 				// throw, and no setup gives an offset of 0.
 				var gnssInstrumentSetup = intervalToGNSSInstrumentSetups[interval]
-					.SingleOrDefault(gnssInstrumentSetup1 => gnssInstrumentSetup1.OccupationKind == GnssOccupationKind.Move);
+					.SingleOrDefault(gnssInstrumentSetup1 => gnssInstrumentSetup1.OccupationKind == GnssOccupationKind.Moving);
 				return gnssInstrumentSetup != null ? gnssInstrumentSetup.AntennaCarrierOffset : 0f;
 			}
 
@@ -703,7 +703,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 				throw new ArgumentNullException("interval");
 			}
 
-			if (interval.OccupationKind == GnssOccupationKind.Move)
+			if (interval.OccupationKind == GnssOccupationKind.Moving)
 			{
 				if (intervalToGNSSInstrumentSetups == null)
 				{
@@ -711,7 +711,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 				}
 
 				var gnssInstrumentSetup = intervalToGNSSInstrumentSetups[interval]
-					.SingleOrDefault(gnssInstrumentSetup1 => gnssInstrumentSetup1.OccupationKind == GnssOccupationKind.Move);
+					.SingleOrDefault(gnssInstrumentSetup1 => gnssInstrumentSetup1.OccupationKind == GnssOccupationKind.Moving);
 				// No Move setup yields NaN rather than 0. AntennaHeight then shows 0 for this
 				// interval.
 				return gnssInstrumentSetup != null ? gnssInstrumentSetup.AntennaHeight : double.NaN;

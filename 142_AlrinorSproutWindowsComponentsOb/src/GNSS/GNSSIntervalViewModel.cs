@@ -5,6 +5,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
     using System.Collections.Generic;
     using System.Linq;
     using Alrinor.Sprout.Dom;
+    using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
@@ -157,7 +158,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
                     this.processingTool = value;
                     // The processing result and the colour depend on the tool, so both are
                     // refreshed whenever it changes.
-                    this.NotifyOfPropertyChange(nameof(this.ProcessingResult));
+                    this.NotifyOfPropertyChange("ProcessingResult");
                     this.RaiseColorViewChanged();
                 }
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Extended.GNSS;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Math.Units;
@@ -357,7 +358,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
             this.extendedGNSSKernelResult = new Lazy<ExtendedGNSSKernelResult>(
                 () => new ExtendedGNSSKernelResult(
                     this.ParentGNSSKernelResult,
-                    this.Context.DocumentContext.Perspective,
+                    this.Context.DocumentContext.Perspective.OrdinateProvider,
+                    this.Context.DocumentContext.Perspective.TransformationSetProvider,
                     this.staticAsKinematic));
 
             // Each residual set is computed once, on first access, from the shared extended

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Extended.GNSS;
@@ -19,7 +20,7 @@ using Alrinor.Sprout.Workspace;
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 {
     [ContextMenu.ForceMultiContextMenu]
-    internal sealed class GNSSPositionGridViewModel : DomainItemViewModel, IGNSSPositionGridViewModel
+    internal sealed partial class GNSSPositionGridViewModel : DomainItemViewModel, IGNSSPositionGridViewModel
     {
         #region Private Fields
 
@@ -1758,7 +1759,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
                 string gnssType = null;
                 string ephemerisType = null;
                 string solutionOptimization = null;
-                Alrinor.Sprout.Dom.Windows.Gnss.GNSSKernelResultViewModel.AggregateProcessingInformation(this.GNSSKernelResult, ref solutionType, ref frequency, ref gnssType, ref ephemerisType, ref solutionOptimization);
+                Alrinor.Sprout.Dom.Windows.Gnss.GNSSKernelResultViewModel.AggregateProcessingInformation(this.GNSSKernelResult, out solutionType, out frequency, out gnssType, out ephemerisType, out solutionOptimization);
                 this.solutionType = new FastLazy<string>(solutionType);
                 this.frequency = new FastLazy<string>(frequency);
                 this.gnssType = new FastLazy<string>(gnssType);
@@ -1876,7 +1877,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
                 }
                 else
                 {
-                    this.occupationKind = setup.OccupationKind != Alrinor.Sprout.Dom.Gnss.OccupationKind.Undefined ? setup.OccupationKind.GetLazyTranslation() : FastLazy.Empty;
+                    this.occupationKind = setup.OccupationKind != Alrinor.Sprout.Dom.Gnss.OccupationKind.Unknown ? setup.OccupationKind.GetLazyTranslation() : FastLazy.Empty;
                 }
 
                 this.AntennaType = setup.Interval?.Track?.AntennaInfo?.GetDisplayIGSName();
@@ -1917,15 +1918,15 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
             this.StoredStatus = this.ParentGNSSKernelResult == null ? NotStored : null;
             // An RTK baseline is labelled with predicted ephemerides and every other baseline with
             // broadcast ones.
-            this.ephemerisType = (this.GNSSPosition.BaselineFlags.HasFlag(GNSSBaselineFlags.RTK) ? EphemerisKind.Predicted : EphemerisKind.Broadcast).GetLazyFlagsTranslation();
+            this.ephemerisType = (this.GNSSPosition.BaselineFlags.HasFlag(GNSSBaselineFlags.Rtk) ? EphemerisKind.Predicted : EphemerisKind.Broadcast).GetLazyFlagsTranslation();
             this.solutionType = new FastLazy<string>(() => this.GNSSPosition.FormattedPositionKind());
             this.solutionOptimization = new FastLazy<string>(() => this.GNSSPosition.FormattedSolutionKind());
             this.frequency = new FastLazy<string>(() => FrequencyBandExtensions.ToString(this.GNSSPosition.FrequencyBand, this.GNSSPosition.SystemUsed));
             this.gnssType = this.GNSSPosition.SystemUsed.GetLazyFlagsTranslation();
-            this.gdop = GetDOPInfo(this.GNSSPosition.DOP, this.GNSSPosition.MinDOP, this.GNSSPosition.MaxDOP, DOPKind.GDOP);
-            this.hdop = GetDOPInfo(this.GNSSPosition.DOP, this.GNSSPosition.MinDOP, this.GNSSPosition.MaxDOP, DOPKind.HDOP);
-            this.pdop = GetDOPInfo(this.GNSSPosition.DOP, this.GNSSPosition.MinDOP, this.GNSSPosition.MaxDOP, DOPKind.PDOP);
-            this.vdop = GetDOPInfo(this.GNSSPosition.DOP, this.GNSSPosition.MinDOP, this.GNSSPosition.MaxDOP, DOPKind.VDOP);
+            this.gdop = GetDOPInfo(this.GNSSPosition.DOP as GNSSDOP, this.GNSSPosition.MinDOP as GNSSDOP, this.GNSSPosition.MaxDOP as GNSSDOP, DOPKind.GDOP);
+            this.hdop = GetDOPInfo(this.GNSSPosition.DOP as GNSSDOP, this.GNSSPosition.MinDOP as GNSSDOP, this.GNSSPosition.MaxDOP as GNSSDOP, DOPKind.HDOP);
+            this.pdop = GetDOPInfo(this.GNSSPosition.DOP as GNSSDOP, this.GNSSPosition.MinDOP as GNSSDOP, this.GNSSPosition.MaxDOP as GNSSDOP, DOPKind.PDOP);
+            this.vdop = GetDOPInfo(this.GNSSPosition.DOP as GNSSDOP, this.GNSSPosition.MinDOP as GNSSDOP, this.GNSSPosition.MaxDOP as GNSSDOP, DOPKind.VDOP);
 
             if (this.GNSSPosition.Source != null)
             {
@@ -1981,7 +1982,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
             // is only needed when one of its columns is read.
             this.extendedGnssPosition = new FastLazy<ExtendedGNSSPosition>(() => new ExtendedGNSSPosition(this.GNSSPosition, this.Context.DocumentContext.Perspective));
 
-            this.AmbiguityStatus = this.GNSSPosition.BaselineFlags.HasFlag(GNSSBaselineFlags.Ambiguity) ? Yes : No;
+            this.AmbiguityStatus = this.GNSSPosition.BaselineFlags.HasFlag(GNSSBaselineFlags.AmbiguityResolved) ? Yes : No;
             this.targetPointRole = this.GNSSPosition.EstablishPostProcessedPointRole().GetLazyTranslation();
             this.ImageKey = EntityRepresentationProvider.GetImageKeyForGNSSPosition(this.Context.QueryCache, this.GNSSPosition);
 

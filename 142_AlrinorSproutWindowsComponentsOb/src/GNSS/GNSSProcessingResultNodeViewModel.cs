@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 
 	internal sealed class GNSSProcessingResultNodeViewModel : GNSSProcessingContainsDetailNodeViewModel<GNSSProcessingResultGridViewModel>, ICurrentNodeViewModel
 	{
-		private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+		private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
 		private readonly DomainItemViewModelContext context;
 		private readonly object syncRoot = new object();
@@ -163,7 +163,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 
 						gpsObservationsAvailable += s.Value.Values.Select(v => v.NumberOfAvailableObservations).Sum();
 					}
-					else if (s.Key.System == SatelliteSystem.GLONASS)
+					else if (s.Key.System == SatelliteSystem.Glonass)
 					{
 						var num = s.Value.Values.Select(v => v.NumberOfUsedObservations).Sum();
 
@@ -189,7 +189,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 
 						galileoObservationsAvailable += s.Value.Values.Select(v => v.NumberOfAvailableObservations).Sum();
 					}
-					else if (s.Key.System == SatelliteSystem.BeiDou)
+					else if (s.Key.System == SatelliteSystem.Beidou)
 					{
 						var num = s.Value.Values.Select(v => v.NumberOfUsedObservations).Sum();
 
@@ -239,7 +239,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 			var pos = gnssPositions.First();
 			var priSetup = pos.IsSPP() ? pos.Source : pos.TargetGNSSInstrumentSetup();
 
-			return priSetup is IGNSSInstrumentSetup i && i.OccupationKind == OccupationKind.STATIC;
+			return priSetup is IGNSSInstrumentSetup i && i.OccupationKind == OccupationKind.Static;
 		}
 
 		/// <summary>
@@ -382,7 +382,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 
 										PositionDifference residuals = null;
 
-										if (!Alrinor.Sprout.Geomatics.Math.Numerics.ComputePositionDifference(staticSolutionWGS84CartesianPosition, staticAsKinematicGNSSPosition.CreatePosition(), ref residuals))
+										if (!Alrinor.Sprout.Geomatics.Math.Numerics.ComputePositionDifference(staticSolutionWGS84CartesianPosition, staticAsKinematicGNSSPosition.CreatePosition(), out residuals))
 											return null;
 
 										return residuals;

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
     /// One satellite row in the GNSS timeline. The row never expands, but its exclusion windows can
     /// be edited.
     /// </summary>
-    public sealed class GNSSSatelliteInfoViewModel : PropertyChangedBase, ISatelliteInfoViewModel
+    public sealed partial class GNSSSatelliteInfoViewModel : PropertyChangedBase, ISatelliteInfoViewModel
     {
         #region Public События и методы
 

@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
         {
             if (e.Context == null)
                 return;
-            if (!e.Context.Expando.TryGetValue(SproutXmlValidation.CurrentGnssNode, out var value))
+            if (!e.Context.Expando.TryGetValue(ModelChangedEventArgs.ModelChangedEventArgsKey, out var value))
                 return;
 
             var args = value as ModelChangedEventArgs;
@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
         {
             // Deferred to idle priority so the timeline is looked up after the view has been laid
             // out.
-            Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, new System.Action(GetTimelineControl));
+            System.Windows.Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, new System.Action(GetTimelineControl));
         }
 
         private void GetTimelineControl()

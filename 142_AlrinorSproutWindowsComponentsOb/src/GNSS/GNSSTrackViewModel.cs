@@ -229,7 +229,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 
             // The domain object is replaced before SetData, which reads from GNSSTrack, and
             // Refresh runs last so the view sees the finished data.
-            ReplaceDomainObject(track);
+            ReplaceDomainObject(track, track.Representation());
             GNSSTrack = track;
             SetData(intervalToGNSSInstrumentSetups, gnssIntervals);
             Refresh();
@@ -280,7 +280,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
                     // Once any interval differs from the first one's offset by more than
                     // double.Epsilon, the flag stays set; offsets are always compared against the
                     // first interval, not the previous one.
-                    isCarrierOffsetMixed = isCarrierOffsetMixed || Math.Abs(carrierOffset - GetCarrierOffset(interval, intervalToGNSSInstrumentSetups)) > double.Epsilon;
+                    isCarrierOffsetMixed = isCarrierOffsetMixed || System.Math.Abs(carrierOffset - GetCarrierOffset(interval, intervalToGNSSInstrumentSetups)) > double.Epsilon;
                 }
             }
 
@@ -296,25 +296,25 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
             // offsets 0.1 and 0.2 display as 0.
             CarrierOffset = isCarrierOffsetMixed ? 0d : double.IsNaN(carrierOffset) ? 0d : carrierOffset;
 
-            OccupationKind = GNSSIntervalViewModel.GetOccupationModeString(intervals);
+            OccupationKind = Alrinor.Sprout.Dom.Windows.Gnss.GNSSIntervalViewModel.GetOccupationModeString(intervals);
 
-            LoggingRate = GNSSIntervalViewModel.GetLoggingRateString(intervals);
+            LoggingRate = Alrinor.Sprout.Dom.Windows.Gnss.GNSSIntervalViewModel.GetLoggingRateString(intervals);
 
             // Kinds are collected in a set and sorted, so each kind appears once in a stable
             // order, e.g. two kinds join as "A/B".
-            MovingAntennaHeightKind = string.Join("/", antennaHeightKinds.OrderBy(o => o).Select(EnumTranslationProvider.GetTranslation));
+            MovingAntennaHeightKind = string.Join("/", antennaHeightKinds.OrderBy(o => o).Select(k => EnumTranslationProvider.GetTranslation(k)));
 
             IntervalCount = intervals.Count;
 
             var representation = GNSSTrack.Representation();
 
-            UpdateRepresentation(representation.Label, representation.ImageKey);
+            UpdateRepresentation(representation.Label, representation.ImageKey, false);
 
             if (intervals.Count == 1)
             {
                 var interval = intervals[0];
 
-                if (interval.OccupationKind == OccupationKind.Static)
+                if (interval.OccupationKind == Alrinor.Sprout.Dom.Gnss.OccupationKind.Static)
                 {
                     // The indexer throws if the interval has no entry in the map, and
                     // SingleOrDefault throws if it holds more than one setup; an empty set yields

@@ -408,7 +408,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 
             // Positions are loaded at once only for results that the current model change newly
             // added. All other results load their children lazily, when expanded.
-            var addPositions = modelChangedEventArgs != null && modelChangedEventArgs.NewEntitiesOfType<GNSSProcessingResult>().ToEntitySet().Contains<IGNSSProcessingResult>((IGNSSProcessingResult)gnssProcessingResult);
+            var addPositions = modelChangedEventArgs != null && DomExtensions.ToEntitySet(modelChangedEventArgs.NewEntitiesOfType<GNSSProcessingResult>()).Contains<IGNSSProcessingResult>((IGNSSProcessingResult)gnssProcessingResult);
 
             var node = new GNSSProcessingResultNodeViewModel((DomainItemViewModelContext)context, ((IMetadataProvider)gnssProcessingResult).Id(), vm, new[] { "Dashboard/Root/Results/Gnss/Result" })
             {

@@ -447,7 +447,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
         {
             // Resolved once per type; the export is lazy, so the manager is only obtained on the
             // first save.
-            DocumentContextManager = ServiceProvider.Current.GetExport<IDocumentContextManager>();
+            DocumentContextManager = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>();
         }
     }
 }

@@ -1233,12 +1233,12 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
             // The six transformation values are filled through ref parameters. The returned flag
             // becomes IsGeoreferenced, which the visibility-marker lazy reads later.
             this.IsGeoreferenced = this.Image.GetTransformationInfo(
-                ref this.shiftX,
-                ref this.shiftY,
-                ref this.rotationX,
-                ref this.rotationY,
-                ref this.pixelSizeX,
-                ref this.pixelSizeY);
+                out this.shiftX,
+                out this.shiftY,
+                out this.rotationX,
+                out this.rotationY,
+                out this.pixelSizeX,
+                out this.pixelSizeY);
 
             this.cameraKind = EnumTranslationProvider.GetLazyTranslation(this.Image.CameraKind);
 

@@ -169,7 +169,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
             this.TotalOrientedImages = 0;
             this.TotalPoints = 0;
             // Until a group is set the kind reads as the translation of Unspecified.
-            this.acquisitionKind = EnumTranslationProvider.GetLazyTranslation(Alrinor.Sprout.Dom.Imaging.AcquisitionKind.Unspecified);
+            this.acquisitionKind = EnumTranslationProvider.GetLazyTranslation(Alrinor.Sprout.Dom.Imaging.AcquisitionKind.Undefined);
         }
 
         private void SetImageGroup(IImageGroup newImageGroup)

@@ -168,7 +168,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
                 {
                     // The orientation entry can sit at any depth, so the nested view is searched
                     // rather than the direct children.
-                    NodeViewModel orientationNodeViewModel = this.MvsProcessingResultsGrid.Root?.NestedChildrenView?.FirstOrDefault(n => n.IsIdentical(orientationResult));
+                    NodeViewModel orientationNodeViewModel = (this.MvsProcessingResultsGrid.Root as MvsProcessingNodeViewModel<Alrinor.Sprout.ComponentModel.ViewModels.BaseViewModel>)?.NestedChildrenView?.FirstOrDefault(n => n.IsIdentical(orientationResult));
 
                     if (orientationNodeViewModel != null)
                     {

@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
             // neither a scan nor a geometry.
             this.notAssignedImagesNodeViewModel = new ImageCategoryNodeViewModel(nameof(this.MvsProcessingResultsRoot), Resources.Inspector_Imaging_Not_Assigned_Images, ControlImagePaths.PictureQuestionMark, ControlImagePaths.AllImages)
             {
-                IsNotAssignedCategory = true
+                IsUnAssigned = true
             };
 
             // The linked/unlinked root wraps a container of categories rather than a single image
@@ -284,6 +284,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
             // Each task fills a different node, so the tasks can run in parallel without sharing a
             // child collection. The same cancellation token is passed both to the task manager and
             // to every Create call, so both can observe an abort.
+#if OTHER_DOMAIN_VERSION // the category nodes' Create is in no part (the imaging tree-creation pieces .2-.8 are another generation, left out)
             TreeBuilderTaskManager.RunTasks(cancellationToken,
             () => this.allImagesNodeViewModel.Create(vmContext, cancellationToken),
             () => this.geometryImagesNodeViewModel.Create(vmContext, cancellationToken),
@@ -292,6 +293,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
             () => this.scanImagesCategoryNodeViewModel.Create(vmContext, cancellationToken),
             () => this.tpsSetupImagesNodeViewModel.Create(vmContext, cancellationToken),
             () => this.mvsProcessingNodeViewModel.Create(vmContext, cancellationToken));
+#endif
         }
     }
 }

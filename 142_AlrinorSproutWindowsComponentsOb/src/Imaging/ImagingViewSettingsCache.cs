@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
         /// and write the same view settings.
         /// </summary>
         private static readonly Lazy<ViewSettingsCache> InstanceField = new Lazy<ViewSettingsCache>(() => 
-            new ViewSettingsCache(Res.KeyImaging, false));
+            new ViewSettingsCache("Imaging", false));
 
         public new static ViewSettingsCache Instance
         {

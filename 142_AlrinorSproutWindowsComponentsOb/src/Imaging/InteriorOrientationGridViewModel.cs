@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 	/// ISelectionExtensionProvider. Setters are private, so values change only through SetImage,
 	/// SetInteriorOrientation and UpdateMvsProcessingResult.
 	/// </summary>
-	internal sealed class InteriorOrientationGridViewModel : DomainItemViewModel, ISelectionExtensionProvider
+	internal sealed partial class InteriorOrientationGridViewModel : DomainItemViewModel, ISelectionExtensionProvider
 	{
 		public double CameraConstantXInMillimeter
 		{
@@ -498,8 +498,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 			// K1 and K2 are forced to NaN when the distortion model is No, so the grid shows them
 			// as unset rather than whatever the calibration reports. K3 and later are always read
 			// from the calibration.
-			this.RadialDistortionK1 = ((cameraCalibration.DistortionModel == Alrinor.Sprout.Dom.Imaging.CameraDistortionModel.No) ? double.NaN : cameraCalibration.RadialDistortionK1());
-			this.RadialDistortionK2 = ((cameraCalibration.DistortionModel == Alrinor.Sprout.Dom.Imaging.CameraDistortionModel.No) ? double.NaN : cameraCalibration.RadialDistortionK2());
+			this.RadialDistortionK1 = ((cameraCalibration.DistortionModel == Alrinor.Sprout.Dom.Imaging.CameraDistortionModel.None) ? double.NaN : cameraCalibration.RadialDistortionK1());
+			this.RadialDistortionK2 = ((cameraCalibration.DistortionModel == Alrinor.Sprout.Dom.Imaging.CameraDistortionModel.None) ? double.NaN : cameraCalibration.RadialDistortionK2());
 			this.RadialDistortionK3 = cameraCalibration.RadialDistortionK3();
 			this.RadialDistortionK4 = cameraCalibration.RadialDistortionK4();
 			this.RadialDistortionK5 = cameraCalibration.RadialDistortionK5();

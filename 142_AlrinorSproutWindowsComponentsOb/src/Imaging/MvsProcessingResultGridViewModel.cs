@@ -298,7 +298,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 
                 // Without statistics the mode is still shown; it is dashed only when statistics
                 // exist and record that neither Sfm nor PointCloud ran.
-                if (MvsProcessingResult.Statistics != null && (MvsProcessingResult.Statistics.AggregatedProcessingTasks & (MvsProcessingTask.Sfm | MvsProcessingTask.PointCloud)) == 0)
+                if (MvsProcessingResult.Statistics != null && (MvsProcessingResult.Statistics.AggregatedProcessingTasks & (MvsProcessingTask.SfM | MvsProcessingTask.DensePointCloud)) == 0)
                 {
                     return Resources.Grid_Dash;
                 }
@@ -322,7 +322,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
                 }
 
                 // Same rule as the Sfm mode, but keyed on the Orthophoto task alone.
-                if (MvsProcessingResult.Statistics != null && (MvsProcessingResult.Statistics.AggregatedProcessingTasks & MvsProcessingTask.Orthophoto) == 0)
+                if (MvsProcessingResult.Statistics != null && (MvsProcessingResult.Statistics.AggregatedProcessingTasks & MvsProcessingTask.CreateOrthophoto) == 0)
                 {
                     return Resources.Grid_Dash;
                 }
@@ -341,7 +341,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 
             // True only for a finished job whose statistics include Sfm or PointCloud; a Done job
             // with no statistics has no items.
-            HasItems = MvsProcessingResult.State == JobResultState.Done && MvsProcessingResult.Statistics != null && (MvsProcessingResult.Statistics.AggregatedProcessingTasks & (MvsProcessingTask.Sfm | MvsProcessingTask.PointCloud)) > 0;
+            HasItems = MvsProcessingResult.State == JobResultState.Completed && MvsProcessingResult.Statistics != null && (MvsProcessingResult.Statistics.AggregatedProcessingTasks & (MvsProcessingTask.SfM | MvsProcessingTask.DensePointCloud)) > 0;
         }
         #endregion
     }

@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
     /// </summary>
     internal sealed class MvsProcessingResultNodeViewModel : NodeViewModel<MvsProcessingResultGridViewModel>, INotifyTreeMerged
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly DomainItemViewModelContext context;
         private readonly ImageCategoryNodeViewModel externalOrientationResultsCategory;
@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
         private BindableCollection<NodeViewModel> nestedChildrenView;
 
         public MvsProcessingResultNodeViewModel(DomainItemViewModelContext context, string id, MvsProcessingResultGridViewModel valueViewModel, params string[] dataTemplateKeys)
-            : base(id, valueViewModel, SortKind.BySortOrder, dataTemplateKeys)
+            : base(id, valueViewModel, Alrinor.Sprout.Windows.SortKind.None /* BySortOrder: the categories stay in the order they are added */, dataTemplateKeys)
         {
             this.syncRoot = new object();
 

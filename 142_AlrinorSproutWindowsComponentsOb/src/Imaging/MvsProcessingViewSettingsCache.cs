@@ -13,8 +13,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 		/// </summary>
 		private static readonly Lazy<ViewSettingsCache> InstanceField = new Lazy<ViewSettingsCache>(() =>
 			new ViewSettingsCache(
-				nameof(Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging.MvsProcessingNodeViewModel<IManagedMvsProcessingNodeViewModel>),
-				showPreview: true));
+				nameof(Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging.MvsProcessingNodeViewModel<Alrinor.Sprout.ComponentModel.ViewModels.BaseViewModel>),
+				true));
 
 		public static ViewSettingsCache Instance { get => InstanceField.Value; }
 

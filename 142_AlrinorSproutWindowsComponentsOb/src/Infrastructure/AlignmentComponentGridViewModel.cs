@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
     /// This view model shows one horizontal or vertical alignment component. Each Set call replaces
     /// the previous content entirely.
     /// </summary>
-    internal sealed class AlignmentComponentGridViewModel : BaseViewModel, IDomainObjectContainer
+    internal sealed partial class AlignmentComponentGridViewModel : BaseViewModel, IDomainObjectContainer
     {
         private readonly FastLazy<IObjectReference> objectReference;
         private IDomainObject domainObject;

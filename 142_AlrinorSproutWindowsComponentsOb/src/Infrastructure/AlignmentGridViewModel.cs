@@ -161,8 +161,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
                     () =>
                         new ExtendedAlignment(
                             this.alignment,
-                            this.Context.DocumentContext.Perspective,
-                            ignoreHeightChanges: true));
+                            this.Context.DocumentContext.Perspective /* ignoreHeightChanges: the built ExtendedAlignment (067) has no such option */));
 
             const CodeKind CenterlineCode = CodeKind.Alignment;
             this.FeatureCodeKind = CenterlineCode;

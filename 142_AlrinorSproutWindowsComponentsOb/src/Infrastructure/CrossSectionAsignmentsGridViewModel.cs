@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
     /// <summary>
     /// Its only flag is read-only and is never assigned here, so it stays false.
     /// </summary>
-    internal sealed class CrossSectionAsignmentsGridViewModel : BaseViewModel
+    internal sealed partial class CrossSectionAsignmentsGridViewModel : BaseViewModel
     {
         private readonly bool hasNoStationEquations;
 

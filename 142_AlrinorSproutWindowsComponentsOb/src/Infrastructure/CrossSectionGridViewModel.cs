@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
             // slot when it is resolved.
             this.objectReference = new FastLazy<IObjectReference>(delegate
             {
-                return ObjectReference.Create((Road)road, (Expression<Func<Road, ICrossSection>>)((Road p) => p.CrossSections[index]));
+                return ObjectReference.Create((Road)road, (Func<Road, ICrossSection>)((Road p) => p.CrossSections[index]));
             });
             // Runs after the lazy reference is set up, so every value the grid shows is filled in
             // before the row is bound.

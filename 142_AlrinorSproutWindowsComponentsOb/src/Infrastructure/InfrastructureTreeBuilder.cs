@@ -478,7 +478,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
 
       // The category nodes are refreshed only after all results have been added. This lets each
       // category update its state from its final children.
-      using (IEnumerator<NodeViewModel> enumerator = this.RoadSurveyNode.Children.GetEnumerator())
+      using (IEnumerator<NodeViewModel> enumerator = ((IEnumerable<NodeViewModel>)this.RoadSurveyNode.Children).GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -487,7 +487,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
         }
       }
 
-      using (IEnumerator<NodeViewModel> enumerator = this.StakeoutNode.Children.GetEnumerator())
+      using (IEnumerator<NodeViewModel> enumerator = ((IEnumerable<NodeViewModel>)this.StakeoutNode.Children).GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -605,8 +605,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
                 string.Empty,
                 imageKey,
                 i,
-                HorizontalAlignmentSegmentKind.Start,
-                startDistanceAlong)));
+                HorizontalAlignmentSegmentKind.Start /* the built row computes its own distance along (097) */)));
         }
 
         // The previous delta starts at 0, so a first segment with delta 0 keeps the plain
@@ -625,8 +624,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
           string.Empty,
           imageKey,
           i,
-          default(HorizontalAlignmentSegmentKind),
-          startDistanceAlong);
+          default(HorizontalAlignmentSegmentKind) /* the built row computes its own distance along (097) */);
         // The length is read from the view model after it is built, and it is added after
         // construction. The segment's own start distance is the one before its length is added.
         startDistanceAlong += segmentViewModel.Length;
@@ -776,7 +774,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
       {
         IVerticalAlignmentSegment segment = ((Alignment)alignment).Vertical.Segments[i];
         string name = EnumTranslationProvider.GetTranslation(VerticalAlignmentSegmentBuilder.GetSegmentKind(segment));
-        string imageKey = segment.GetImageKeyForVerticalAlignmentSegment();
+        string imageKey = EntityRepresentationProvider.GetImageKeyForVerticalAlignmentSegment(segment);
 
         // As with the horizontal segments, an extra Start node comes first, so the vertical node
         // has segment count plus one children.
@@ -786,7 +784,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
           // The configured start abbreviation is used when the document is a project document and
           // it has one. Otherwise the Start node reuses the first segment's translated name.
           string firstPointName = projectDocumentContext?.InfrastructureSettings.Current
-                                    .GetVerticalPointOfInterestAbbreviation(PointOfInterest.Start)
+                                    .GetVerticalPointOfInterestAbbreviation(PointOfInterest.POB)
                                   ?? name;
 
           node.Children.Add(

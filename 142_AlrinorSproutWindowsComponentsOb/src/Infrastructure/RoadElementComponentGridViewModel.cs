@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
     /// Inspector panel for one road element part: shows its lengths and role, and toggles whether
     /// it is excluded from the material surface.
     /// </summary>
-    internal sealed class RoadElementComponentGridViewModel : FeatureGridViewModel
+    internal sealed partial class RoadElementComponentGridViewModel : FeatureGridViewModel
     {
         private readonly FastLazy<IObjectReference> objectReference;
         private readonly IRoad road;
@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
 
                 this.use = value;
 
-                var command = ApplicationCommand.Create(CommandNames.ExcludeFromMaterialSurface, true);
+                var command = ApplicationCommand.Create("TabExcludeFromMaterialSurface" /* the command 097 registers under CommandIds.TabExcludeFromMaterialSurface (internal there) */, true);
                 // The command takes the exclude flag, so the value is negated; missing alignment,
                 // element or road are passed through TryCreate.
                 var commandParameters = new ExcludeFromMaterialSurfaceParameters(
@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
 
             // Role and lengths are computed lazily on first read; lengths stay NaN when the
             // feature is not an alignment.
-            this.role = new FastLazy<string>(() => GetFlagsTranslation(this.alignment.AlignmentFlags));
+            this.role = new FastLazy<string>(() => this.alignment.AlignmentFlags.GetFlagsTranslation());
             this.extendedAligment =
                 new FastLazy<ExtendedAlignment>(() => new ExtendedAlignment(this.alignment, this.Context.DocumentContext?.Perspective, true));
         }

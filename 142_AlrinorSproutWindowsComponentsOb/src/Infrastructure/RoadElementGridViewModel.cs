@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
             // position in RoadElements when the reference is resolved.
             this.objectReference = new FastLazy<IObjectReference>(delegate
             {
-                return ObjectReference.Create((Road)road, (Expression<Func<Road, IRoadElement>>)((Road p) => p.RoadElements[index]));
+                return ObjectReference.Create((Road)road, (Func<Road, IRoadElement>)((Road p) => p.RoadElements[index]));
             });
         }
         #endregion

@@ -6,7 +6,7 @@ using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Level
 {
-    public sealed class LevelNodeWithDetails : NodeViewModel<BaseViewModel>, IContainsDetail
+    public sealed partial class LevelNodeWithDetails : NodeViewModel<BaseViewModel>, IContainsDetail
     {
         #region Fields
 

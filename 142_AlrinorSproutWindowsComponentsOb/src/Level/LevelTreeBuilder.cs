@@ -153,7 +153,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Level
                     // With a multiple-sight method the second foresight marks the turning point; a
                     // plain foresight marks it in any method. When several qualify, the last one
                     // in the setup wins, because each match overwrites the pending node.
-                    if ((application.Method.HasMultipleSights() && levelMeasurement.Kind == LevelMeasurementKind.Foresight2) || levelMeasurement.Kind == LevelMeasurementKind.Foresight)
+                    if ((application.Method.HasMultipleSights() && levelMeasurement.Kind == LevelMeasurementKind.ForesightTwo) || levelMeasurement.Kind == LevelMeasurementKind.Foresight)
                     {
                         var levelTarget = ((IMeasurement)levelMeasurement).Target as LevelTarget;
                         if (levelTarget != null)
@@ -213,7 +213,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Level
         {
             // The wizard is offered only with a leveling license and a concrete method; the Other
             // and None methods have no wizard to open.
-            var canOpenWizard = isLevelLicenseAvailable && ((LevelLineApplication)levelLineApplication).Method != LevelMethod.Other && ((LevelLineApplication)levelLineApplication).Method != LevelMethod.None;
+            var canOpenWizard = isLevelLicenseAvailable && ((LevelLineApplication)levelLineApplication).Method != LevelMethod.Other && ((LevelLineApplication)levelLineApplication).Method != LevelMethod.Unknown;
             // NaN is passed in place of a numeric value for the line grid.
             var levelLineApplicationNodeViewModel = new LevelLineApplicationNodeViewModel(new LevelLineApplicationGridViewModel((DomainItemViewModelContext)context, (LevelLineApplication)levelLineApplication, double.NaN)
             {

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Level
         /// Lazy with default mode builds the cache once, on first access, even when several threads
         /// read Instance together.
         /// </summary>
-        static readonly Lazy<ViewSettingsCache> InstanceField = new Lazy<ViewSettingsCache>(() => new ViewSettingsCache((string)ViewIds.LevelNavigator, true));
+        static readonly Lazy<ViewSettingsCache> InstanceField = new Lazy<ViewSettingsCache>(() => new ViewSettingsCache("LevelNavigator", true));
         /// <summary>
         /// Every caller shares this one instance, keyed by the level navigator view id.
         /// </summary>

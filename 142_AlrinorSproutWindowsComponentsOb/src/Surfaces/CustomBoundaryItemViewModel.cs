@@ -10,7 +10,7 @@ using Alrinor.Sprout.Workspace;
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Surfaces
 {
     [SuppressMessage("StyleCop.CSharp.DocumentationRules", "CA1753:SA1514:ElementDocumentationMustHaveSummary", Justification = "Reviewed. Suppression is OK here.")]
-    internal sealed class CustomBoundaryItemViewModel : FeatureGridViewModel
+    internal sealed partial class CustomBoundaryItemViewModel : FeatureGridViewModel
     {
         private readonly BoundaryKind boundaryKind;
 

@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Surfaces
     ///   hosts the instance of the surface there is no need for notifying the view about all
     ///   the properties of this class. This is done for the details view.
     /// </summary>
-    internal sealed class SurfaceGridViewModel : DomainItemViewModel<Surface>
+    internal sealed partial class SurfaceGridViewModel : DomainItemViewModel<Surface>
     {
         private DateTime dateTime;
         private Surface surface;

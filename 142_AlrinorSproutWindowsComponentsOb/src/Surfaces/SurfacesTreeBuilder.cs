@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Surfaces
                 // Only Exterior boundaries are listed as exclusion areas; Area features are added
                 // first, then Line features (below), so areas always precede lines.
                 exclusionAreas.AddRange(
-                    surfaceFeature.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.Exterior)
+                    surfaceFeature.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.Outer)
                      .Select(area => area.Feature)
                      .OfType<Area>()
                      .Select(
@@ -165,7 +165,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Surfaces
                 // Same Exterior filter as above, taking the Line features instead; a boundary
                 // whose feature is neither Area nor Line is dropped and not counted.
                 exclusionAreas.AddRange(
-                    surfaceFeature.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.Exterior)
+                    surfaceFeature.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.Outer)
                      .Select(line => line.Feature)
                      .OfType<Line>()
                      .Select(
@@ -193,7 +193,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Surfaces
                 // Every non-Exterior boundary goes to the Boundaries node instead; those whose
                 // feature is not a FeatureEntity are skipped, so the count can be lower than the
                 // number of such boundaries.
-                foreach (var boundary in surfaceFeature.Boundaries.Where(b => b.BoundaryKind != BoundaryKind.Exterior))
+                foreach (var boundary in surfaceFeature.Boundaries.Where(b => b.BoundaryKind != BoundaryKind.Outer))
                 {
                     if (boundary.Feature is FeatureEntity featureEntity)
                     {

@@ -285,7 +285,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
             // Manual or inherited orientation has no setup method of its own, so the orientation
             // source itself is shown; every other source shows the method of the setup
             // application.
-            if (InstrumentSetup.OrientationAzimuthSource == OrientationAzimuthSource.EnteredManually || InstrumentSetup.OrientationAzimuthSource == OrientationAzimuthSource.FromPreviousSetup)
+            if (InstrumentSetup.OrientationAzimuthSource == OrientationAzimuthSource.EnteredUserAzimuth || InstrumentSetup.OrientationAzimuthSource == OrientationAzimuthSource.FromPreviousSetup)
             {
                 setupMethod = EnumTranslationProvider.GetLazyTranslation(InstrumentSetup.OrientationAzimuthSource);
             }

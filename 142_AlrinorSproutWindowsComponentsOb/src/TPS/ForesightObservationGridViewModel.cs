@@ -12,7 +12,7 @@ using Alrinor.Sprout.Windows.Components.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
 {
-    internal sealed class ForesightObservationGridViewModel : DomainItemViewModel
+    internal sealed partial class ForesightObservationGridViewModel : DomainItemViewModel
     {
         #region Fields
 
@@ -76,9 +76,9 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
             // A plus-face row points at FaceOne and a minus-face row at FaceTwo; any other kind
             // points at the combined observation. The lambda is wrapped lazily, so the path is
             // only built when ERef is first read.
-            if (kind == FaceKind.PlusFace)
+            if (kind == FaceKind.One)
                 objectReference = new FastLazy<IObjectReference>(CreateFaceOneReference);
-            else if (kind == FaceKind.MinusFace)
+            else if (kind == FaceKind.Two)
                 objectReference = new FastLazy<IObjectReference>(CreateFaceTwoReference);
             else
                 objectReference = new FastLazy<IObjectReference>(CreateObservationReference);

@@ -205,7 +205,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
 		{
 			// The reference is recreated on every update so ERef reflects the current measurement.
 			// It resolves lazily, and it yields null when the measurement is not a TPSMeasurement.
-			objectReference = new FastLazy<IObjectReference>(() => (Measurement as TPSMeasurement)?.Reference());
+			objectReference = new FastLazy<IObjectReference>(() => Measurement is TPSMeasurement tpsMeasurement ? (IObjectReference)ObjectReference.Create(tpsMeasurement) : null);
 			// With no measurement, every numeric field becomes NaN and the label becomes empty, so
 			// the row shows blank cells instead of values left over from an earlier measurement.
 			if (Measurement == null)
@@ -234,11 +234,11 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
 			// about half a circle.
 			if (Measurement.IsFace2())
 			{
-				horizontalAngleResidual = base.ReducedHorizontalAngle.RelativeDifferenceWithSign(horizontalAngle.HorizontalAngleToFaceOne());
+				horizontalAngleResidual = Angle.RelativeDifferenceWithSign(base.ReducedHorizontalAngle, Numerics.HorizontalAngleToFaceOne(horizontalAngle));
 			}
 			else
 			{
-				horizontalAngleResidual = ReducedHorizontalAngle.RelativeDifferenceWithSign(horizontalAngle);
+				horizontalAngleResidual = Angle.RelativeDifferenceWithSign(ReducedHorizontalAngle, horizontalAngle);
 			}
 			if (base.SetsOfAnglesObservation != null)
 			{
@@ -269,11 +269,11 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
 			// both faces give residuals on one scale.
 			if (Measurement.IsFace2())
 			{
-				verticalAngleResidual = ReducedVerticalAngle.RelativeDifferenceWithSign(verticalAngle.VerticalAngleToFaceOne());
+				verticalAngleResidual = Angle.RelativeDifferenceWithSign(ReducedVerticalAngle, Numerics.VerticalAngleToFaceOne(verticalAngle));
 			}
 			else
 			{
-				verticalAngleResidual = ReducedVerticalAngle.RelativeDifferenceWithSign(verticalAngle);
+				verticalAngleResidual = Angle.RelativeDifferenceWithSign(ReducedVerticalAngle, verticalAngle);
 			}
 			verticalDistance = Measurement.VerticalDistance;
 		}

@@ -445,7 +445,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
             // Measurements that belong to the setup application are collected so that their
             // representation can be chosen differently below; the value is null when there is no
             // setup application or no setup observations.
-            var setupMeasurements = ((TPSInstrumentSetup)tpsInstrumentSetup).SetupApplication?.SetupObservations?.Select(so => (ITPSMeasurement)so.Measurement).ToEntitySet();
+            var setupMeasurements = DomExtensions.ToEntitySet(((TPSInstrumentSetup)tpsInstrumentSetup).SetupApplication?.SetupObservations?.Select(so => (ITPSMeasurement)so.Measurement));
 
             var result = new NodeViewModel<TPSInstrumentSetupGridViewModel>(
                 viewModel,

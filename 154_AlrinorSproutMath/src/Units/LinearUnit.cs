@@ -29,6 +29,12 @@ namespace Alrinor.Sprout.Math.Units
         SurveyFoot,
         SurveyInch,
         SurveyYard,
-        BarleyCorn
+        BarleyCorn,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        International_Foot_5ft,
+        Fathom,
+        ScotFoot,
+        BeninInch,
+        Latitude
     }
 }
