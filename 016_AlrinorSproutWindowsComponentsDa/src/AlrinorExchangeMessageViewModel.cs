@@ -21,7 +21,7 @@ using Alrinor.Sprout.Media;
 
 namespace Alrinor.Sprout.Windows.Components.Data
 {
-    internal class AlrinorExchangeMessageViewModel : PropertyChangedBase
+    internal partial class AlrinorExchangeMessageViewModel : PropertyChangedBase
     {
         #region Private Fields
         private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();

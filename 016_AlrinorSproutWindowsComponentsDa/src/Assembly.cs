@@ -130,7 +130,9 @@ namespace Alrinor.Sprout.Windows.Components.Data
             ServiceProvider.Current.RegisterExport<IImportExportManager>(ImportExportManager.DefaultInstance, null);
 
             // register worldfile preview
+#if OTHER_DOMAIN_VERSION
             FilePreviewManager.Instance.AddProvider(new WorldFilePreviewProvider());
+#endif
 
             // add the portable device special export node
             DirectoryTreeSpecialNodeFactory.Instance.Register("portable_device", (data) =>

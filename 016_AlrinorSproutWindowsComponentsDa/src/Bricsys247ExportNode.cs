@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
    /// <summary>
    /// Special node for Bricsys247 Export
    /// </summary>
-   public class Bricsys247ExportNode : IDirectoryTreeSpecialNode
+   public partial class Bricsys247ExportNode : IDirectoryTreeSpecialNode
    {
       /// <summary>
       /// Fields of Bricsys export node

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
             InstanceField = new Lazy<Cache>(() => new Cache());
 
             ObjectCache = new Lazy<System.Runtime.Caching.ObjectCache>(() =>
-                UserFileSystemCache.GetChildCache(Strings.ImportExportCheckFileResultCacheID));
+                new System.Runtime.Caching.MemoryCache(Strings.ImportExportCheckFileResultCacheID));
         }
 
         /// <summary>

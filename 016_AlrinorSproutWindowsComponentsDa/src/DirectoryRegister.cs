@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Windows.Components.Data {
         internal void AddFolder(FolderViewModel d) {
             // For "C:\Data\Logs" the key is "C:\Data". A drive root has no parent, so this yields
             // null and the dictionary rejects it.
-            var parentPath = Path.GetDirectoryName(d.DirectoryPath.FullPath);
+            var parentPath = Path.GetDirectoryName(d.FullPath);
             if (_referenceMap.ContainsKey(parentPath)) {
                 // The HashSet ignores a view model that is already registered.
                 _referenceMap[parentPath].Add(d);
@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Windows.Components.Data {
         /// <summary>Removes view model from the hashset of value's parent path.</summary>
         /// <param name="d"></param>
         internal void RemoveFolder(FolderViewModel d) {
-            var parentPath = Path.GetDirectoryName(d.DirectoryPath.FullPath);
+            var parentPath = Path.GetDirectoryName(d.FullPath);
             // Throws if nothing was ever added under this parent. An emptied set stays in the map.
             _referenceMap[parentPath].Remove(d);
         }

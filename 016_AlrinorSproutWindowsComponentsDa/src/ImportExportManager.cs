@@ -32,7 +32,6 @@ using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Data.Properties;
 using Alrinor.Sprout.Windows.Components.Data.Views;
 using Alrinor.Sprout.Windows.Components.Tools;
-using Alrinor.Sprout.Windows.Components.Tools.Algorithms;
 using Alrinor.Sprout.Workspace.Project;
 using NLog;
 using Alrinor.Sprout.Windows.Components.Data.ViewModels;
@@ -579,7 +578,9 @@ namespace Alrinor.Sprout.Windows.Components.Data
             // it derives from.
             if (importer == "ASPRS User-Defined" || importer == "OBJ" || importer == "PLY" || importer == "POD")
             {
+#if OTHER_DOMAIN_VERSION
                 return GetCustomizedErrorMessage(importResult, typeof(Pcv.LasReader));
+#endif
             }
 
             if (importer == "ASPRS LAS")
@@ -782,7 +783,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
                                 ImportExportManager.ApplyPostImportSettings(documentContext, dataSources);
                                 ImportExportManager.ShowDataSourceReport(generalImportOptionsViewModel, documentContext, validImportResults);
                             },
-                        OperationNotificationOptions.Silent);
+                        OperationNotificationOptions.None);
                 }
             }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Core.Modularity;
 
@@ -7,28 +8,35 @@ namespace Alrinor.Sprout.Windows.Components.Data
     internal sealed class ImporterDictionary : ImporterSource
     {
         public ImporterDictionary()
+            : base(ServiceProvider.Current.GetExports<IDataImport>().Select(e => e.Value))
         {
+#if OTHER_DOMAIN_VERSION
             foreach (var loader in ServiceProvider.Current.GetAllInstances<Lazy<IDataImport>>())
             {
                 DataImportEntries.Add(loader.Value);
             }
+#endif
 
             try
             {
                 // One try wraps the whole loop, so a failing registration skips every importer
                 // after it.
-                foreach (IDataImport dataImportEntry in DataImportEntries)
+                foreach (IDataImport dataImportEntry in DataImporters)
                 {
-                    ServiceProvider.Current.AddService<IDataConnector>(dataImportEntry);
+                    ServiceProvider.Current.RegisterExport<IDataConnector>(dataImportEntry);
                 }
             }
             catch (Exception e)
             {
+#if OTHER_DOMAIN_VERSION
                 ServiceProvider.Current.ServiceExceptionHandler.HandleException(e);
+#endif
             }
 
             // LeadingIndex is set after registration, so it is set even when registration fails.
+#if OTHER_DOMAIN_VERSION
             LeadingIndex = 4;
+#endif
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
    /// <summary>
    /// Special node for Procore Import Package
    /// </summary>
-   public sealed class ProcoreImportNode : IDirectoryTreeSpecialNode
+   public sealed partial class ProcoreImportNode : IDirectoryTreeSpecialNode
    {
       /// <summary>
       /// Fields of Procore import node

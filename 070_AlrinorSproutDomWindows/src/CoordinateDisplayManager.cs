@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Dom.Windows
         public event EventHandler WGS84DisplayChanged;
 
         public enum LocalPositionDisplayKind { Grid, Cartesian, Geodetic }
-        public enum WGS84PositionDisplayKind { Geodetic, Cartesian }
+        public enum WGS84PositionDisplayKind { Geodetic, Cartesian, /* Names that 016 (Components.Data) uses. */ None, DoNotExport }
 
         private EnumValue activeLocalPositionDisplayKind;
         private EnumValue activeWGS84PositionDisplayKind;

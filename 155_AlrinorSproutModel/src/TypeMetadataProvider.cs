@@ -144,7 +144,7 @@ namespace Alrinor.Sprout.Model
 
         /// <summary>
         /// The view model type that boxes the type: a loaded class that names the same metadata and
-        /// whose constructor takes the type; else the bare type the metadata names, or the type itself.
+        /// whose constructor takes the type (one taking exactly the type before one taking an interface of it); else the bare type the metadata names, or the type itself.
         /// A miss is looked up again once more assemblies are loaded.
         /// </summary>
         public Type GetBoxedType(Type type)
@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Model
             var assemblies = AppDomain.CurrentDomain.GetAssemblies();
             if (!this.boxingTypes.TryGetValue(type, out var found) || (found.Item2 == null && found.Item1 != assemblies.Length))
             {
-                found = Tuple.Create(assemblies.Length, assemblies.Where(a => !a.IsDynamic).SelectMany(LoadableTypes).FirstOrDefault(t => IsBoxingType(t, type, metadata.GetType())));
+                found = Tuple.Create(assemblies.Length, assemblies.Where(a => !a.IsDynamic).SelectMany(LoadableTypes).Where(t => IsBoxingType(t, type, metadata.GetType())).OrderBy(t => !t.GetConstructors().Any(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType == type)).FirstOrDefault());
                 this.boxingTypes[type] = found;
             }
 

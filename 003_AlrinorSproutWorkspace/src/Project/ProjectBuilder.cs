@@ -238,9 +238,9 @@ namespace Alrinor.Sprout.Workspace.Project
 
         SettingGovernor.Create(perspective.ImagingSettings, projectTransaction, projectSettingsTemplate.ImagingSettings);
 
-        var workspace = (GlobalPerspective)session["Workspace"];
-
-        perspective.LayerProvider.LoadDefaultLayers(workspace.Catalog);
+        // The default layer settings come from the workspace catalog where the session has one.
+        if (session.TryGetGlobalCatalog("Workspace", out var workspace))
+          perspective.LayerProvider.LoadDefaultLayers(workspace.Catalog);
 
         var maintenanceManager = perspective.MaintenanceManager;
 

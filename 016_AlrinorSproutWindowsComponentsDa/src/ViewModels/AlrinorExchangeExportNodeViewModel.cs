@@ -352,18 +352,18 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             // format argument.
             switch (resultCode)
             {
-                case ServiceResultCode.None:
-                case ServiceResultCode.Success:
+                case ServiceResultCode.S_OK:
+                case ServiceResultCode.S_FALSE:
                     return string.Format(CultureInfo.CurrentCulture, Resources.AlrinorExchangeMessage_NoError, resultCode);
-                case ServiceResultCode.LicenceIsMissingOrInvalid:
+                case ServiceResultCode.E_MESSAGE_SIZE:
                     return string.Format(CultureInfo.CurrentCulture, Resources.AlrinorExchangeMessage_MessageSize, resultCode);
-                case ServiceResultCode.LexErrorPackingFileToSmall:
+                case ServiceResultCode.E_COMMUNICATION:
                     return string.Format(CultureInfo.CurrentCulture, Resources.AlrinorExchangeMessage_CommunicationError, resultCode);
-                case ServiceResultCode.LexErrorPackingFileToBig:
+                case ServiceResultCode.E_UNZIP:
                     return string.Format(CultureInfo.CurrentCulture, Resources.AlrinorExchangeMessage_UncrompressingFileError, resultCode);
-                case ServiceResultCode.LexErrorDestination:
+                case ServiceResultCode.E_ZIP:
                     return string.Format(CultureInfo.CurrentCulture, Resources.AlrinorExchangeMessage_CompressingFileError, resultCode);
-                case ServiceResultCode.InvalidUser:
+                case ServiceResultCode.E_SBC_NO_USER:
                     return string.Format(CultureInfo.CurrentCulture, Resources.AlrinorExchangeMessage_UserUnknown, resultCode);
                 default:
                     return string.Format(CultureInfo.CurrentCulture, Resources.AlrinorExchangeMessage_UnknownError, resultCode);

@@ -2,7 +2,7 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
-    public sealed class AlrinorJetStreamAssetViewModel : BaseViewModel
+    public sealed partial class AlrinorJetStreamAssetViewModel : BaseViewModel
     {
         internal const string AlrinorJetStreamProject = "Project";
         internal const string AlrinorJetStreamStorage = "Storage";

@@ -203,7 +203,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
                 if (alrinorJetStreamAssetViewModel != null)
                 {
-                    return alrinorJetStreamAssetViewModel.Kind == nameof(FolderEntryKind.Storage);
+                    return alrinorJetStreamAssetViewModel.Kind == AlrinorJetStreamAssetViewModel.AlrinorJetStreamStorage;
                 }
 
                 return false;
@@ -331,7 +331,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 storage = storages[0];
             }
             else if (this.selectedNodeViewModel.ValueViewModel is AlrinorJetStreamAssetViewModel selectedAlrinorJetStreamAssetViewModel &&
-                selectedAlrinorJetStreamAssetViewModel.Kind == nameof(FolderEntryKind.Storage))
+                selectedAlrinorJetStreamAssetViewModel.Kind == AlrinorJetStreamAssetViewModel.AlrinorJetStreamStorage)
             {
                 storage = selectedAlrinorJetStreamAssetViewModel.Name;
             }
@@ -401,7 +401,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
             NodeViewModel<AlrinorJetStreamAssetViewModel> nodeViewModel = new NodeViewModel<AlrinorJetStreamAssetViewModel>(name, new AlrinorJetStreamAssetViewModel(name, kind, parent));
 
-            if (string.Equals(kind, nameof(FolderEntryKind.Storage)))
+            if (string.Equals(kind, AlrinorJetStreamAssetViewModel.AlrinorJetStreamStorage))
             {
                 nodeViewModel.OverrideHasItems = true;
                 nodeViewModel.AddLazyChildrenLoadFunction(delegate
@@ -417,7 +417,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                         // as each project node's parent.
                         foreach (var secondaryProject in this.JetStreamClient.Projects)
                         {
-                            nodeViewModel.Children.AddIfNotNull(this.CreateNodeViewModel(secondaryProject, nameof(FolderEntryKind.Project), name));
+                            nodeViewModel.Children.AddIfNotNull(this.CreateNodeViewModel(secondaryProject, AlrinorJetStreamAssetViewModel.AlrinorJetStreamProject, name));
                         }
                     }
 
@@ -478,7 +478,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                         {
                             foreach (string project in this.JetStreamClient.Projects)
                             {
-                                this.rootNodeViewModel.Children.AddIfNotNull(this.CreateNodeViewModel(project, nameof(FolderEntryKind.Project), storages[0]));
+                                this.rootNodeViewModel.Children.AddIfNotNull(this.CreateNodeViewModel(project, AlrinorJetStreamAssetViewModel.AlrinorJetStreamProject, storages[0]));
                             }
 
                             // CanUpload depends on the root having children. The selection did not
@@ -489,7 +489,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                         {
                             foreach (var storage in this.JetStreamClient.Storages)
                             {
-                                this.rootNodeViewModel.Children.AddIfNotNull(this.CreateNodeViewModel(storage, nameof(FolderEntryKind.Storage)));
+                                this.rootNodeViewModel.Children.AddIfNotNull(this.CreateNodeViewModel(storage, AlrinorJetStreamAssetViewModel.AlrinorJetStreamStorage));
                             }
                         }
                     }

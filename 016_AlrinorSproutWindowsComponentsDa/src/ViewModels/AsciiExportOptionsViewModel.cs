@@ -12,7 +12,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
-    public sealed class AsciiExportOptionsViewModel : AsciiOptionsViewModelBase
+    public sealed partial class AsciiExportOptionsViewModel : AsciiOptionsViewModelBase
     {
         #region Fields
 

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     /// <summary>
     ///     Provides a concrete presentation model for the <see cref="AsciiImportOptions" />.
     /// </summary>
-    public sealed class AsciiImportOptionsViewModel : AsciiOptionsViewModelBase, IDataImportOptionViewModel
+    public sealed partial class AsciiImportOptionsViewModel : AsciiOptionsViewModelBase, IDataImportOptionViewModel
     {
         private string fileName;
         private AsciiTemplateViewModel selectedTemplate;

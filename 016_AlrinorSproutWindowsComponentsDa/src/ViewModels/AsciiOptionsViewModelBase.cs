@@ -57,12 +57,12 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             this.templatePerspective = new Lazy<GlobalPerspective>(() =>
             {
                 SessionManager sessionManager = SessionManager.Instance;
-                Session.Session session = sessionManager.ActiveSession;
+                Session session = sessionManager.ActiveSession;
 
                 if (session == null)
                     throw new ActiveSessionRequiredException();
 
-                GlobalPerspective sessionTemplates = (GlobalPerspective)session["Templates"];
+                GlobalPerspective sessionTemplates = (GlobalPerspective)session["templates"];
                 return sessionTemplates;
             });
 			 
@@ -154,7 +154,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 			OpenFileLocationPicker openFilePicker = new OpenFileLocationPicker
 			{
 				DialogHeader = Resources.Header_ImportAsciiTemplate,
-				FileSystemTreeCustomizer = new FileSystemTreeCustomizer(typeof(PersistFlags).Name),
+				FileSystemTreeCustomizer = new FileSystemTreeCustomizer("PersistFlags"),
 				MultiSelection = false,
 			};
 			openFilePicker.ExtensionFilters.Add(new ExtensionFilter(Resources.FilteType_AsciiTemplate, this.templateEditor.TemplateFileSuffix));
@@ -177,11 +177,11 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 					// carries the returned name, null is passed to the callback.
 					setSelectedTemplate(this.Templates.FirstOrDefault(t => t.Name == newTemplate));
 					break;
-				case ImportTemplateResult.UnsupportedFormat:
+				case ImportTemplateResult.InvalidFileFormat:
 					TaskDialog.ShowWarning(Application.Current.MainWindow, Resources.Message_CouldNotImportTemplate,
 										   Resources.Message_FormatIsInvalid, string.Empty);
 					break;
-				case ImportTemplateResult.Failure_NewerVersion:
+				case ImportTemplateResult.InvalidFileVersion:
 					TaskDialog.ShowWarning(Application.Current.MainWindow, Resources.Message_CouldNotImportTemplate,
 						Resources.Message_TemplateWasCreatedWithNewerInfinity, string.Empty);
 					break;
@@ -227,14 +227,14 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 			SaveFileLocationPicker saveFilePicker = new SaveFileLocationPicker
 			{
 				DialogHeader = Resources.Header_ExportAsciiTemplate,
-				FileSystemTreeCustomizer = new FileSystemTreeCustomizer(typeof(PersistFlags).Name),
+				FileSystemTreeCustomizer = new FileSystemTreeCustomizer("PersistFlags"),
 			};
 			saveFilePicker.ExtensionFilters.Add(new ExtensionFilter(Resources.FilteType_AsciiTemplate, this.templateEditor.TemplateFileSuffix));
             FeedbackProvider.AttachFeedback(saveFilePicker);
 
 			// Substring(1) drops the first character of the suffix before it is appended to the
 			// file name.
-			saveFilePicker.SelectedFile = FileUtils.GetValidFileSystemName(selectedAsciiTemplateViewModel.Name) + this.templateEditor.TemplateFileSuffix.Substring(1);
+			saveFilePicker.SelectedFile = FileUtils.ReplaceInvalidFileNameChars(selectedAsciiTemplateViewModel.Name, '_') + this.templateEditor.TemplateFileSuffix.Substring(1);
 
 
 			if (saveFilePicker.ShowDialog(Application.Current.MainWindow) != true) return;

@@ -144,7 +144,9 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         protected override void OnSelectedNodeViewModelChanged()
         {
             base.OnSelectedNodeViewModelChanged();
+#if OTHER_DOMAIN_VERSION
             this.NotifyOfPropertyChange(() => this.ExportFolderPath);
+#endif
         }
     }
 }

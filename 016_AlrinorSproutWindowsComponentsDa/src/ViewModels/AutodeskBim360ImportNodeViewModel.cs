@@ -41,7 +41,9 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 if (value == this.downloadText) return;
                 this.downloadText = value;
                 this.NotifyOfPropertyChange(nameof(this.DownloadText));
+#if OTHER_DOMAIN_VERSION
                 this.NotifyOfPropertyChange(nameof(this.ExportFolderPath));
+#endif
             }
         }
 

@@ -12,7 +12,7 @@ using NLog;
 
 namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
-  public class Bricsys247ExportNodeViewModel : Bricsys247ServiceViewModel, ISpecialExportDestination
+  public partial class Bricsys247ExportNodeViewModel : Bricsys247ServiceViewModel, ISpecialExportDestination
   {
     private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 

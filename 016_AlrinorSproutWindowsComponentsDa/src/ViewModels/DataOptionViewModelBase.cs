@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             {
                 var session = SessionManager.Instance.ActiveSession ??
                               throw new ActiveSessionRequiredException();
-                return (GlobalPerspective)session[SessionPerspectives.GlobalPerspective];
+                return (GlobalPerspective)session[Alrinor.Sprout.Workspace.GlobalCatalogId.Predefined];
             });
 
             // The file name starts out editable until a derived panel turns it off.

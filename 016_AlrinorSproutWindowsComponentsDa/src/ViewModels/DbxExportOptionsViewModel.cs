@@ -18,6 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     public sealed class DbxExportOptionsViewModel : GeneralExportOptionsViewModel
     {
         #region Fields
+        private const string KDbAccessDataExporter = "DbxExportOptions";
         private readonly string dbxExportOptionsSettingsKey;
 
         private readonly BindableCollection<CheckStateItem<PointRoleCategory>> pointRoleCategories;
@@ -50,9 +51,13 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             // Settings are stored per exporter. The exporter whose name matches the licence name,
             // compared without case, uses the bare key. Any other exporter gets the key with its
             // upper-cased name appended, so a name that differs only in case maps to the same key.
+#if OTHER_DOMAIN_VERSION
             dbxExportOptionsSettingsKey = StringComparer.OrdinalIgnoreCase.Equals(exporterName, LicenseId.Sprout.Name)
                                               ? KDbAccessDataExporter
                                               : KDbAccessDataExporter + exporterName.ToUpperInvariant();
+#else
+            dbxExportOptionsSettingsKey = KDbAccessDataExporter + exporterName.ToUpperInvariant();
+#endif
 
             // Loading runs on a worker task, so the constructor returns before the saved options
             // are applied. Until LoadOptions finishes, JobKindSelectionViewModel and

@@ -201,6 +201,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
 			foreach (FileViewModel item in selectedFileSystemItems.OfType<FileViewModel>().Where(f => f.FileDetails != null))
 			{
+#if OTHER_DOMAIN_VERSION
 				FileDetail firstDataDetail = item.FileDetails.FirstOrDefault(fileDetail => string.Equals(fileDetail.OriginalKey, Keys.FirstDataDateKey));
 				if (firstDataDetail != null)
 				{
@@ -219,6 +220,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 						maxTime = new DateTime(System.Math.Max(maxTime.Ticks, dt.Ticks));
 					}
 				}
+#endif
 			}
 			// If no file has a first date that can be parsed, the minimum is still MaxValue and
 			// the current StartTime is kept.

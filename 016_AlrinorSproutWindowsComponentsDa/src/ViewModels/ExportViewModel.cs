@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
       if (startupNode != null)
       {
-        var nodeIndex = Storage.SpecialNodes.IndexOf(startupNode);
+        var nodeIndex = Array.IndexOf(Storage.SpecialNodes, startupNode);
         // The second tuple value is 0, which selects the first entry below the node.
         Storage.StartupIndex = new Tuple<int, int>(nodeIndex, 0);
       }
@@ -861,7 +861,9 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
       customizer.SpecialNodes = specialNodes.ToArray();
       // The file-hub server directory is the startup folder whatever nodes were added.
+#if OTHER_DOMAIN_VERSION
       customizer.SetProjectDirectoryAsStartup(FileHubLocations.FileHubServerDirectory);
+#endif
 
       return customizer;
     }

@@ -9,6 +9,8 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
 	public sealed class FileExtensionViewModel : PropertyChangedBase
 	{
+		public const string AllFilesFilterPattern = "*.*";
+
 		private static readonly Regex AllFilesExclusionFilter;
 
 		private readonly SupportedFileType[] supportedFileTypes;

@@ -538,7 +538,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                             Logger.Warn(ex, "Error importing file");
                             // A thrown check becomes a non-permanent, unsupported result, so it is
                             // neither cached nor treated as a stop condition.
-                            newCheckFileResult = new CheckFileResult(importer, ex, false);
+                            newCheckFileResult = new CheckFileResult(importer, ex.Message, false) { Exception = ex };
                         }
 
                         // Only supported results are cached. A transient failure is never cached,

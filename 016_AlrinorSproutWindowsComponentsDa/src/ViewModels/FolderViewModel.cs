@@ -655,7 +655,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
                     // Optical drives are skipped so the default choice does not land on a drive
                     // that may have no disc.
-                    if (item.GetDrive().DriveType == DriveType.CD)
+                    if (item.GetDrive().DriveType == DriveType.CDRom)
                     {
                         continue;
                     }

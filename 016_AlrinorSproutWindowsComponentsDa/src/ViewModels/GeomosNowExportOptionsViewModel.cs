@@ -16,6 +16,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
     public sealed class GeomosNowExportOptionsViewModel : DataOptionViewModelBase
     {
+        private const string SettingsKey = "GeomosNowExportOptions";
 
         private readonly BindableCollection<CheckStateItem<PointRoleCategory>> pointRoleCategories;
 

@@ -195,7 +195,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
         public void ShowContentFlyout()
         {
-            ContentFlyoutViewModel?.Activate();
+            (ContentFlyoutViewModel as IActivate)?.Activate();
             IsContentFlyoutOpen = true;
         }
 
@@ -261,7 +261,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             {
                 // Disposed in finally so the appender is released even if building the items
                 // throws.
-                observer.Dispose();
+                ((IDisposable)observer).Dispose();
             }
 
             // The field is assigned directly rather than through PointRoleSelection. Going through
@@ -295,14 +295,14 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         private void OnAcceptContentFlyout(object obj)
         {
             ContentFlyoutViewModel.OnOk();
-            ContentFlyoutViewModel.Deactivate(false);
+            ((IDeactivate)ContentFlyoutViewModel).Deactivate(false);
             IsContentFlyoutOpen = false;
         }
 
         private void OnCancelContentFlyout(object obj)
         {
             ContentFlyoutViewModel.OnCancel();
-            ContentFlyoutViewModel.Deactivate(false);
+            ((IDeactivate)ContentFlyoutViewModel).Deactivate(false);
             IsContentFlyoutOpen = false;
         }
 

@@ -19,6 +19,8 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     /// </summary>
     public sealed class GsiImportOptionsViewModel : DataOptionViewModelBase, IDataImportOptionViewModel
     {
+        private const string SettingsKey = "GsiImportOptions";
+
         public GsiImportOptionsViewModel()
         {
             // Placeholder until the saved settings load; the default Meter entry is labelled as
@@ -61,7 +63,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 // None just locks it, others let the user choose.
                 switch (gsiCodingKind)
                 {
-                    case GsiCodingKind.None:
+                    case GsiCodingKind.Undefined:
                         IsGsiCodingStoreKindEnabled = false;
                         break;
                     case GsiCodingKind.SignOnly:
@@ -160,11 +162,13 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
             foreach (var file in selectedFileSystemItems.OfType<FileViewModel>().Where(x => x.FileDetails != null))
             {
+#if OTHER_DOMAIN_VERSION
                 if (file.FileDetails.Any(x => string.Equals(x.OriginalKey, CompatibilityKeys.GSICodingKind) && string.Equals(x.OriginalValue, CompatibilityValues.GSICodingKind.GSICode)))
                 {
                     CanShowCodingOptions = true;
                     return;
                 }
+#endif
             }
 
             CanShowCodingOptions = false;
@@ -191,7 +195,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             var options = this.LoadSettings<GsiImportOptions>(SettingsKey) ?? new GsiImportOptions();
             GsiCodingKindViewModel = new EnumViewModel(typeof(GsiCodingKind), gsiCodingKind = options.CodingKind);
             // None is hidden from the store kind choices.
-            GsiCodingStoreKindViewModel = new EnumViewModel(typeof(GsiCodingStoreKind), gsiCodingStoreKind = options.CodingStoreKind, t => (GsiCodingStoreKind)t != GsiCodingStoreKind.None);
+            GsiCodingStoreKindViewModel = new EnumViewModel(typeof(GsiCodingStoreKind), gsiCodingStoreKind = options.CodingStoreKind, t => (GsiCodingStoreKind)t != GsiCodingStoreKind.Undefined);
             // Unlike the GsiCodingKind setter, this enables the store kind only for SignAttribute.
             IsGsiCodingStoreKindEnabled = gsiCodingKind == GsiCodingKind.SignAttribute;
             // Replaces the placeholder; here Foot is relabelled as international feet rather than

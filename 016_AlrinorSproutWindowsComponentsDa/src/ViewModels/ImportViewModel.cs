@@ -32,7 +32,7 @@ using Telerik.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
-    public sealed class ImportViewModel
+    public sealed partial class ImportViewModel
     : ImportExportBaseViewModel,
       ILazyDetailSourceView,
       IFileSortingSource
@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
       {
         get
         {
-          var projectName = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.GetProjectDocumentContext().Perspective.ProjectMetadata.Name;
+          var projectName = ((Alrinor.Sprout.Workspace.Project.ProjectPerspective)Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.GetProjectDocumentContext().Perspective).ProjectMetadata.Name;
           return string.Format(CultureInfo.InvariantCulture, Resources.OpenFileControlViewModel_Importing_data_to_0, projectName);
         }
       }
@@ -674,7 +674,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
       /// </summary>
       private static IFileSystemTreeCustomizer GetCustomizer()
       {
-        var fileSystemTreeCustomizer = new FileSystemTreeCustomizer(typeof(FileTreeViewModel).Name);
+        var fileSystemTreeCustomizer = new FileSystemTreeCustomizer("FileTreeViewModel");
 
         var specialNodes = new List<IDirectoryTreeSpecialNode>();
         if (fileSystemTreeCustomizer.SpecialNodes != null)

@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             NGSDataSheetPointIdSourceKindViewModel = new EnumViewModel( typeof( NGSDataSheetPointIdSourceKind ),
                                                                         ngsDataSheetPointIdSourceKind,
                                                                         e => (NGSDataSheetPointIdSourceKind) e !=
-                                                                             NGSDataSheetPointIdSourceKind.None );
+                                                                             NGSDataSheetPointIdSourceKind.Undefined );
 
             // Refresh raises change notification for every property, which covers the backing
             // field set directly above and the list setter that raises none.

@@ -9,6 +9,8 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
   public sealed class NgsBlueBookExportOptionsViewModel : DataOptionViewModelBase
   {
+    private const string SettingsFileName = "NgsBlueBookExportOptions";
+
     private bool exportBFile;
     private string jobCode;
     private bool launchBFileEditor;

@@ -167,8 +167,8 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
 		private static bool DimensionKindDisplayPredicate(object arg)
 		{
-			if ((DimensionKind)arg != DimensionKind._3D)
-				return (DimensionKind)arg == DimensionKind._2D;
+			if ((DimensionKind)arg != DimensionKind.ThreeD)
+				return (DimensionKind)arg == DimensionKind.TwoD;
 			return true;
 		}
 
@@ -178,7 +178,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 		/// </summary>
 		private static string DimensionKindNameSelector(object arg)
 		{
-			if ((DimensionKind)arg != DimensionKind._2D)
+			if ((DimensionKind)arg != DimensionKind.TwoD)
 				return Resources.ExportOptions_Dimension_3D;
 			return Resources.ExportOptions_Dimension_2D;
 		}

@@ -8,7 +8,7 @@ using Alrinor.Sprout.Windows.Components.Data.Properties;
 
 namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
-    public sealed class OdaImportOptionsViewModel : UnitAwareDataOptionViewModel, IDataImportOptionViewModel
+    public sealed partial class OdaImportOptionsViewModel : UnitAwareDataOptionViewModel, IDataImportOptionViewModel
     {
         private readonly string dataFormat;
         private bool reverseEastAxis;

@@ -56,6 +56,11 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
         public event EventHandler<NavigateToPathEventArgs> NavigateToPathRequested;
 
+        public bool CanCreateSubDirectory(string directoryName)
+        {
+            return true;
+        }
+
         public bool CanCreateArchive
         {
             get

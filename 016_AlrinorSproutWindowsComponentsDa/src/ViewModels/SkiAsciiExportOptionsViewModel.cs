@@ -948,7 +948,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
             // Settings are saved each time options are created, so the next screen opens with the
             // last choices.
-            SaveSetting(options);
+            SaveSetting(options, SettingsKey);
 
             return options;
         }

@@ -131,7 +131,11 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             }
         }
 
+#if OTHER_DOMAIN_VERSION
         public string PreferredExporter => DataExport.DataExportId;
+#else
+        public string PreferredExporter => string.Empty;
+#endif
 
         public string ProgressText => Resources.Telematics_ExportProgress;
 
@@ -244,7 +248,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
             // The returned task is not awaited, so the export completes without waiting for this
             // notification.
-            var designsCreatedTask = this.telematicsService.NotifyNewDesignsCreated();
+            this.telematicsService.NotifyNewDesignsCreated();
         }
 
         public void OnSelectionChanged(RoutedEventArgs args)

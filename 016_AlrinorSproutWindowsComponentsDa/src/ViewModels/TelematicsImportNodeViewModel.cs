@@ -204,7 +204,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                         // Design already downloaded, possibly allow to overwrite
                         string caption = string.Format(CultureInfo.CurrentCulture, ToolsResources.Telematics_DesignAlreadyExists, fileName, exportFolderPath);
                         string content = ToolsResources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine + ToolsResources.Press_OK_to_continue;
-                        if (TaskDialog.ShowWarning(System.Windows.Application.Current.MainWindow, caption, content) != TaskDialogResult.Ok)
+                        if (TaskDialog.ShowWarning(System.Windows.Application.Current.MainWindow, caption, content, null) != TaskDialogResult.Ok)
                         {
                             // Declining stops the remaining downloads and skips opening the
                             // folder. Designs already written in this run stay on disk, and the

@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 	/// Two instances are equal when their file names match, compared with ordinal, case-sensitive
 	/// rules.
 	/// </summary>
-	internal sealed class TemplateExportViewModel : IEquatable<TemplateExportViewModel>
+	internal sealed partial class TemplateExportViewModel : IEquatable<TemplateExportViewModel>
 	{
 		#region properties
 		public string DisplayName

@@ -145,8 +145,8 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
                 // These units are listed explicitly next to default so the hidden set is visible
                 // at a glance; any enum value not named above is also hidden.
-                case LinearUnit.DeciMeter:
-                case LinearUnit.Yards:
+                case LinearUnit.Decimeter:
+                case LinearUnit.Yard:
                 case LinearUnit.Kilometer:
                 case LinearUnit.Mile:
                 default:

@@ -127,7 +127,8 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             this.hasProjects = new Lazy<Boolean>(this.HasProjectsCallback);
 
             // view models
-            this.backstageViewModel = new BackstageViewModel(eventAggregator, windowManager, this);
+            // The program's one window manager (097's SproutWindowManager) serves both window manager contracts.
+            this.backstageViewModel = new BackstageViewModel(eventAggregator, (Alrinor.Sprout.Windows.ISproutWindowManager)windowManager, this);
             this.windowManager = windowManager;
 
             this.footerViewModel = new FooterViewModel(DockPaneManagerProvider.Instance, ServiceProvider.Current.GetExport<ITelematicsService>().Value);

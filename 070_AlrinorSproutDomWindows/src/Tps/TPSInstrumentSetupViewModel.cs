@@ -339,6 +339,8 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
 
                 return ((ITPSInstrumentSetup)this.BoxedObject).SetupOrientationAzimuth;
             }
+
+            protected set { }
         }
 
         public string SetupOrientationMethodDisplayName
@@ -358,13 +360,13 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
             }
         }
         
-        public IPosition SetupPosition => this.TryBoxAdditional<IPosition>(((ITPSInstrumentSetup)this.BoxedObject).SetupPosition);
+        public IPosition SetupPosition { get => this.TryBoxAdditional<IPosition>(((ITPSInstrumentSetup)this.BoxedObject).SetupPosition); protected set { } }
 
-        public ITechnicalPoint SetupTechnicalPoint => this.TryBoxAdditional<ITechnicalPoint>(((ITPSInstrumentSetup)this.BoxedObject).SetupTechnicalPoint);
+        public ITechnicalPoint SetupTechnicalPoint { get => this.TryBoxAdditional<ITechnicalPoint>(((ITPSInstrumentSetup)this.BoxedObject).SetupTechnicalPoint); protected set { } }
 
-        public IPosition SourcePosition => this.TryBoxAdditional<IPosition>(((ITPSInstrumentSetup)this.BoxedObject).SourcePosition);
+        public IPosition SourcePosition { get => this.TryBoxAdditional<IPosition>(((ITPSInstrumentSetup)this.BoxedObject).SourcePosition); protected set { } }
 
-        public ITechnicalPoint SourceTechnicalPoint => this.TryBoxAdditional<ITechnicalPoint>(((ITPSInstrumentSetup)this.BoxedObject).SourceTechnicalPoint);
+        public ITechnicalPoint SourceTechnicalPoint { get => this.TryBoxAdditional<ITechnicalPoint>(((ITPSInstrumentSetup)this.BoxedObject).SourceTechnicalPoint); protected set { } }
 
         public override void Commit()
         {

@@ -28,6 +28,14 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
             this.BoxedObject = boxedObject ?? throw new ArgumentNullException(nameof(boxedObject));
         }
 
+        /// <summary>
+        /// The constructor boxing looks up: it asks for one taking the metadata's bare type, ITPSInstrumentSetup.
+        /// </summary>
+        public TPSInstrumentSetupViewModel(ITPSInstrumentSetup boxedObject)
+            : this((TPSInstrumentSetup)boxedObject)
+        {
+        }
+
         protected TPSInstrumentSetupViewModel()
         {
             // The enum view models and their change handlers are created only when a view first

@@ -12,6 +12,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         {
             EqualsBuilder = new EqualsBuilder<MeshingSettings>().IncludeAllPublic(false).Compile();
             HashCodeBuilder = new HashCodeBuilder<MeshingSettings>().IncludeAllPublic(false);
+            DefaultSettingsField = new MeshingSettings().AsReadOnly();
         }
     }
 }

@@ -58,9 +58,9 @@ namespace Alrinor.Sprout.Dom.Coding
                 EnforcedConstraints<List<ICodeTable>>.Empty,
                 false)
             },
-              {@"Version",
+              {@"FieldCodeTables",
               new PropertyMetadata<ICodeLookupTable, List<ICodeTable>>(
-                @"Version",
+                @"FieldCodeTables",
                 default(MeasureBase),
                 CheckedConstraints<List<ICodeTable>>.Empty,
                 EnforcedConstraints<List<ICodeTable>>.Empty,

@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
         /// A setup row of the update-setups wizard, with the flyout that picks another station or target point.
         /// </summary>
         public TPSInstrumentSetupGridViewModel(DomainItemViewModelContext context, TPSInstrumentSetupViewModel tpsInstrumentSetupViewModel)
-            : base(context, tpsInstrumentSetupViewModel as IDomainObject)
+            : base(context, tpsInstrumentSetupViewModel?.BoxedObject)
         {
             this.transformationSetProvider = new Lazy<ITransformationSetProvider>(() => context.DocumentContext.Perspective.TransformationSetProvider);
             this.selectTechnicalPointFlyout = new SelectTechnicalPointFlyoutViewModel();

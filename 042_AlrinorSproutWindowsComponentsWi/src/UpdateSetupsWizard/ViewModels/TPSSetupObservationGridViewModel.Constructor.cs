@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
         /// An observation row under a setup of the update-setups wizard, with the flyout that picks its target point.
         /// </summary>
         public TPSSetupObservationGridViewModel(DomainItemViewModelContext context, TPSSetupObservationViewModel tpsSetupObservationViewModel)
-            : base(context, tpsSetupObservationViewModel as IDomainObject)
+            : base(context, tpsSetupObservationViewModel?.BoxedObject)
         {
             this.SelectTechnicalPointFlyout = new SelectTechnicalPointFlyoutViewModel();
             this.AcceptSelectTechnicalPointCommand = new DelegateCommand(this.OnAcceptSelectTechnicalPoint);

@@ -433,7 +433,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         /// <summary>
         /// The id of the global catalog whose code tables this view model lists (the one UpdateCodeTables follows).
         /// </summary>
-        internal string GlobalCatalogId => "SampleGlobalCatalog";
+        internal string GlobalCatalogId => global::Alrinor.Sprout.Workspace.GlobalCatalogId.CodeTables;
 
         /// <summary>
         /// Assigning always overwrites every form field from the metadata, or with empty strings
@@ -551,7 +551,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             if (message == null)
                 throw new ArgumentNullException("message");
 
-            if (!string.Equals(message.GlobalCatalogId, "SampleGlobalCatalog"))
+            if (!string.Equals(message.GlobalCatalogId, global::Alrinor.Sprout.Workspace.GlobalCatalogId.CodeTables))
                 return;
 
             if (!message.AnyChangesOfType<CodeTable>())
@@ -726,7 +726,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             {
                 collectionAppender.Add(CodeTableViewModel.Empty);
                 collectionAppender.AddRange(
-                    Enumerable.Select<CodeTable, CodeTableViewModel>((IEnumerable<CodeTable>)((Perspective<IGlobalCatalog>)this.activeSession["SampleGlobalCatalog"])
+                    Enumerable.Select<CodeTable, CodeTableViewModel>((IEnumerable<CodeTable>)((Perspective<IGlobalCatalog>)this.activeSession[global::Alrinor.Sprout.Workspace.GlobalCatalogId.CodeTables])
                             .QueryCache.CodeTables,
                         (Func<CodeTable, CodeTableViewModel>)(ctm => CodeTableViewModel.FromInventory(ctm))));
             }

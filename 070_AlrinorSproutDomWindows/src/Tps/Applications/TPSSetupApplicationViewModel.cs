@@ -109,6 +109,15 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         /// Initializes a new instance of the
         /// <see cref="Alrinor.Sprout.Dom.Windows.Tps.Applications.TPSSetupApplicationViewModel"/> class.
         /// </summary>
+        /// <summary>
+        /// Boxes the setup application (the constructor boxing looks up, as its sibling view models have).
+        /// </summary>
+        public TPSSetupApplicationViewModel(TPSSetupApplication boxedObject)
+            : this()
+        {
+            this.BoxedObject = boxedObject ?? throw new System.ArgumentNullException(nameof(boxedObject));
+        }
+
         protected TPSSetupApplicationViewModel()
             : base()
         {

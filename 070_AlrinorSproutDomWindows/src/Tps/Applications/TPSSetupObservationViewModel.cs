@@ -17,6 +17,8 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
 			{
 				return this.TryBoxAdditional<IPosition>(((ITPSSetupObservation)((DomainViewModelBase)this).BoxedObject).TargetPosition);
 			}
+
+			protected set { }
 		}
 
 		// TargetSource
@@ -41,6 +43,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
 
 		protected TPSSetupObservationViewModel()
 		{
+			freeStationTargetUsageViewModel = new System.Lazy<Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel>(CreateFreeStationTargetUsageViewModel);
 		}
 
 		public TPSSetupObservationViewModel(TPSSetupObservation boxedObject) 
