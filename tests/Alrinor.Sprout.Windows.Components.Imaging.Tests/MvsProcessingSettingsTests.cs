@@ -2,7 +2,7 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Windows.Components;
 using Alrinor.Sprout.Windows.Components.Imaging.ViewModels;
 using Xunit;
-using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
+using TempWorkspace = Alrinor.Sprout.Windows.Components.Tests.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Imaging.Tests
 {

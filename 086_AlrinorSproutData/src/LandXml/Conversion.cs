@@ -22,6 +22,7 @@ using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace.Project;
 using Point3 = Alrinor.Sprout.Geometry.Shapes.Point3;
+using Hemisphere = Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere;
 
 namespace Alrinor.Sprout.Data.LandXml
 {

@@ -10,6 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml
     using System.Xml.Serialization;
     using Alrinor.Sprout.Data.LandXml.Export;
     using Alrinor.Sprout.Data.LandXml.Import;
+    using Alrinor.Sprout.Data.LandXml.Models;
     using Alrinor.Sprout.Dom.Coding;
     using Alrinor.Sprout.Dom.CoordinateSystems;
     using Alrinor.Sprout.Workspace;

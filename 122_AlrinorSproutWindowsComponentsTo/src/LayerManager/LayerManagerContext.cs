@@ -24,6 +24,9 @@ using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
 {
+    // 097's Alrinor.Sprout.Windows.Components.LayerGridViewModel, from an enclosing namespace, would take the name.
+    using LayerGridViewModel = Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels.LayerGridViewModel;
+
     /// <summary>
     /// Layer manager context
     /// </summary>
@@ -195,9 +198,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
             var names = new HashSet<string>();
             foreach (var layerGridViewModel in this.layerDictionary.Values)
             {
-#if OTHER_DOMAIN_VERSION
                 names.Add(layerGridViewModel.LayerName);
-#endif
             }
 
             // Names come from every registered layer, so the proposed default name does not match
@@ -214,9 +215,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
         {
             // The validator is handed to each layer so its name check runs against this context's
             // registry.
-#if OTHER_DOMAIN_VERSION
             layerGridViewModel.UniqueNameValidator = this.uniqueNameValidator;
-#endif
 
             // Removing any earlier entry for the same Id first (without notify, so nothing is
             // queued as removed) lets a layer be registered again, replacing the old view model.
@@ -239,15 +238,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
         {
             // New, modified and removed layers go into one operation, so saving is a single
             // undoable history step.
-#if OTHER_DOMAIN_VERSION
             IOperation createSaveChangesOperation = this.Perspective.LayerProvider.CreateSaveChangesOperation(this.NewLayerGridViewModels.Select(l => l.Value.Layer).ToList(), this.ModifiedLayerGridViewModels.Select(l => l.Value.Layer).ToList(), this.RemovedLayerGridViewModels.Select(l => l.Value.Layer).ToList());
-#endif
 
             // Pending changes are cleared before the operation runs, so a later save cannot submit
             // the same layers again even if the notification arrives late.
             this.ClearModelChanges();
 
-#if OTHER_DOMAIN_VERSION
             if (createSaveChangesOperation != null)
             {
                 // The callback runs when the operation completes, not when it is queued.
@@ -259,7 +255,6 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
                 // completion are always answered.
                 notification?.Invoke(null);
             }
-#endif
         }
 
         /// <summary>
@@ -297,12 +292,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
             {
                 // A transient layer is only queued for removal when it is not transient; one that
                 // was never stored needs no delete.
-#if OTHER_DOMAIN_VERSION
                 if (!layerGridViewModel.Layer.IsTransientNoThrow())
                 {
                     this.RemovedLayerGridViewModels.TryAdd(layerId, layerGridViewModel);
                 }
-#endif
 
                 // Dropping pending add and modify entries stops a removed layer from also being
                 // saved as new or changed.
@@ -327,20 +320,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
             {
                 // Without a layer to exclude, every registered name counts, which suits checking a
                 // name before the layer exists.
-#if OTHER_DOMAIN_VERSION
                 return this.layerDictionary.Values.Select(v => v.LayerName).ContainsTrimmed(name, StringComparison.CurrentCultureIgnoreCase);
-#endif
             }
 
             // The edited layer's own entry is skipped by Id, so renaming a layer to its current
             // name (or a case or whitespace variant of it) is not reported as a clash; null names
             // are dropped before the trimmed, culture-aware, case-insensitive comparison.
-#if OTHER_DOMAIN_VERSION
             return this.layerDictionary.Where((k, v) => k.Key != layerGridViewModel.Id).Select(i => i.Value.LayerName).WhereNotNull().ContainsTrimmed(name, StringComparison.CurrentCultureIgnoreCase);
-#endif
-#if !OTHER_DOMAIN_VERSION
-            return default;
-#endif
         }
 
         #endregion

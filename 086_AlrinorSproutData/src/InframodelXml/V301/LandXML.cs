@@ -4,6 +4,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V301 {
     using System.Xml.Serialization;
 
     using AutoMapper;
+    using Alrinor.Sprout.Data.LandXml.Models;
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]

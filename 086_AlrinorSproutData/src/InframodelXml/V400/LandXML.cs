@@ -7,6 +7,7 @@ using System.Reflection;
 
 using AutoMapper;
 
+using Alrinor.Sprout.Data.LandXml.Models;
 using v12 = Alrinor.Sprout.Data.LandXml.V12;
 
 namespace Alrinor.Sprout.Data.InframodelXml.V400

@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Data.InframodelXml.V401
 {
+    using Alrinor.Sprout.Data.LandXml.Models;
     using AutoMapper;
     using System.Collections.Generic;
     using System.Linq;

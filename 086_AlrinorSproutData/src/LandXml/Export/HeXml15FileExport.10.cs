@@ -13,7 +13,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using System.Globalization;
     using System.IO;
     using System.Linq;
-    using Time = V12.Time;
 
 
     internal sealed partial class HeXml15FileExport : LandXml12FileExport

@@ -14,7 +14,6 @@ using Alrinor.Sprout.Utility.Comparer;
 using ATRMode = Alrinor.Sprout.Data.LandXml.HeXml.V15.ATRMode;
 using Corrections = Alrinor.Sprout.Data.LandXml.V12.Corrections;
 using EDMMode = Alrinor.Sprout.Data.LandXml.HeXml.V15.EDMMode;
-using PointType = Alrinor.Sprout.Data.LandXml.V12.PointType;
 using RawObservation = Alrinor.Sprout.Data.LandXml.V12.RawObservation;
 using TargetSetup = Alrinor.Sprout.Data.LandXml.V12.TargetSetup;
 using Tps = Alrinor.Sprout.Dom.Tps;

@@ -18,19 +18,11 @@ using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace;
-using TraversAdjustmentMethod = Alrinor.Sprout.Data.LandXml.V12.TraversAdjustmentMethod;
-using HexagonBitmapData = Alrinor.Sprout.Data.LandXml.HeXml.V15.HexagonLandXMLSurveyDominanceCoverageImageBitmap;
 using System.Xml;
 using Alrinor.Sprout.Persistence.Contracts;
 using DateTime = System.DateTime;
-using GeodeticDatum = Alrinor.Sprout.Data.LandXml.V12.GeodeticDatum;
 using System.IO.Compression;
-using PointType = Alrinor.Sprout.Data.LandXml.HeXml.V15.PointType;
-using XmlAttribute = Alrinor.Sprout.Data.LandXml.HeXml.V15.XmlAttribute;
-using ApplicationType = Alrinor.Sprout.Dom.Pts.ApplicationType;
 using Alrinor.Sprout.Math.Units;
-using AntennaHeightMethod = Alrinor.Sprout.Data.LandXml.HeXml.V15.AntennaHeightMethod;
-using HexagonLandXMLSurveyImporterFile = Alrinor.Sprout.Data.LandXml.HeXml.V15.HexagonLandXMLSurveyImporterFile;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using AutoMapper;
-using AutoMapper.XmlExtensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
@@ -18,7 +17,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
-using Point = Alrinor.Sprout.Model.Point;
 #pragma warning disable 618
 
 namespace Alrinor.Sprout.Data.LandXml.Export

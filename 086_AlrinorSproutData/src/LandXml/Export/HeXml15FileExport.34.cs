@@ -13,10 +13,7 @@ using Alrinor.Sprout.Dom.Stakeout;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Math.Units;
-using DefinedStation = Alrinor.Sprout.Dom.Tps.Applications.DefinedStation;
-using Geospatial=Alrinor.Sprout.Dom.Math.Geospatial;
 using Alrinor.Sprout.Utility;
-using AlrinorHeDomReset = Alrinor.Sprout.Data.LandXml.Mapping.AutoMapper.Modules.HeXml15.AlrinorHeDomReset;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

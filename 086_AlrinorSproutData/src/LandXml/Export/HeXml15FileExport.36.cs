@@ -366,7 +366,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// The class name is left off the call, which resolves to the inherited static helper on
         /// LandXml12FileExport.
         /// </summary>
-        internal static GeodeticDatumKindType ConvertGeodeticDatumKind(GeodeticDatumKind geodeticDatumKind)
+        internal static GeodeticDatumKindType ConvertGeodeticDatumKind(Alrinor.Sprout.Dom.GeodeticDatumKind geodeticDatumKind)
         {
             return ToGeodeticDatumKindType(geodeticDatumKind);
         }

@@ -18,11 +18,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Workspace;
-    using HexagonLandXMLCountryCode = Alrinor.Sprout.Data.LandXml.HeXml.V12_HEXML1_2.HexagonLandXMLCountryCode;
-    using HexagonLandXMLCountryCodeCivil = Alrinor.Sprout.Data.LandXml.HeXml.V12_HEXML1_2.HexagonLandXMLCountryCodeCivil;
-    using HexagonLandXMLProject__Unit = Alrinor.Sprout.Data.LandXml.HeXml.V12_HEXML1_2.HexagonLandXMLProject__Unit;
-    using HexagonLandXMLSource = Alrinor.Sprout.Data.LandXml.HeXml.V12_HEXML1_2.HexagonLandXMLSource;
-    using HexagonLandXMLSourceData__Unit = Alrinor.Sprout.Data.LandXml.HeXml.V12_HEXML1_2.HexagonLandXMLSourceData__Unit;
 
     internal sealed partial class HeXml15FileExport : LandXml12FileExport
     {

@@ -8,30 +8,7 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model.Cache;
-using AntennaMountingHeights = Alrinor.Sprout.Data.LandXml.HeXml.V15.GNSSAntennaMountingHeightsType;
-using AntennaType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GNSSAntennaTypeType;
-using CameraMetadata = Alrinor.Sprout.Data.LandXml.HeXml.V15.CameraMetadataType;
-using CameraType = Alrinor.Sprout.Data.LandXml.HeXml.V15.CameraTypeType;
-using ClockType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GNSSClockType;
-using DataFormatType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GNSSNetRTKCorrectionTypeType;
-using DistanceUnitType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GNSSConventionalDistanceUnitType;
-using GpsSettings = Alrinor.Sprout.Data.LandXml.HeXml.V15.GPSSettingsType;
-using GPSStatusType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GPSStatusTypeEpochStatusFlag;
-using GpsUnitType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GPSAntennaOrientationTypeOrientationReferenceUnitType;
-using HeImageDataType = Alrinor.Sprout.Data.LandXml.HeXml.V15.CameraMetadataTypeImageData;
-using HeIntervalType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GNSSRAPIDStaticTypeInterval;
-using HeStoreRateType = Alrinor.Sprout.Data.LandXml.HeXml.V15.RTKExTypeStoreRate;
 using Id = Alrinor.Sprout.Model.Id;
-using ImageType = Alrinor.Sprout.Data.LandXml.HeXml.V15.ImageTypeType;
-using InstrumentTypeType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GNSSInstrumentTypeType;
-using LatencyModeType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GNSSNetRTKLatencyModeType;
-using ObservationType = Alrinor.Sprout.Data.LandXml.HeXml.V15.ObservationsTypeInclude;
-using PositionMethodType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GPSMethodType;
-using RtkNetwork = Alrinor.Sprout.Data.LandXml.HeXml.V15.RTKNetworkType;
-using RtkProvider = Alrinor.Sprout.Data.LandXml.HeXml.V15.RTKProviderType;
-using RtkSettings = Alrinor.Sprout.Data.LandXml.HeXml.V15.RTKSettingsType;
-using Update = Alrinor.Sprout.Data.LandXml.HeXml.V15.ImageTypeTypeUpdateFlag;
-using VelocityFilterType = Alrinor.Sprout.Data.LandXml.HeXml.V15.RTKExVelocityFilterType;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -23,8 +23,6 @@ using Alrinor.Sprout.Utility.Collections;
 using Code = Alrinor.Sprout.Dom.Coding.Code;
 using CodeAttribute = Alrinor.Sprout.Dom.Coding.CodeAttribute;
 using Image = Alrinor.Sprout.Dom.Imaging.Image;
-using Point = Alrinor.Sprout.Dom.Point;
-using Vector3D = Alrinor.Sprout.Dom.Primitives.Vector3D;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -7,13 +7,9 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;
-using Action = Alrinor.Sprout.Data.LandXml.HeXml.V16.Action;
 using AngularUnit = Alrinor.Sprout.Dom.Units.AngularUnit;
 using LinearUnit = Alrinor.Sprout.Dom.Units.LinearUnit;
-using Observation = Alrinor.Sprout.Data.LandXml.HeXml.V16.Observation;
-using RoverType = Alrinor.Sprout.Data.LandXml.HeXml.V16.RoverType;
 using SubClassType = Alrinor.Sprout.Data.LandXml.HeXml.V16.SubClassType;
-using TPSReadingSet = Alrinor.Sprout.Data.LandXml.HeXml.V16.TPSReadingSet;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

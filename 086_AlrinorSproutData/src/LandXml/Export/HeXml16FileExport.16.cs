@@ -13,11 +13,9 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Math.Units;
-using ArcCoordinateSystem = Alrinor.Sprout.Data.LandXml.V12.ArcCoordinateSystem;
 using HexagonLandXMLApplicationResultsApplicationTraverse =
     Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLApplicationResultsApplicationTraverse;
 using Measurement = Alrinor.Sprout.Dom.Measurement;
-using Target = Alrinor.Sprout.Dom.Target;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -20,13 +20,10 @@ using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
 
-using DomGradingPointType = Alrinor.Sprout.Dom.Infrastructure.PointType;
 using HexagonLandXMLAlignment = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLAlignmentsAlignment;
 using HexagonLandXMLAlignmentDisplayAttributes = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLAlignmentsAlignmentDisplayAttributes;
 using HexagonLandXMLPointPointQuality = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLPointPointQuality;
 using HexagonLandXMLRoadRunnerStringLineLayer = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLAlignmentsRRStringLineLayer;
-using HexagonLandXMLTinFace = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLSurfacesSurfaceTinFace;
-using HexagonLandXMLTinVertex = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLSurfacesSurfaceTinVertex;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -192,11 +192,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             throw new ArgumentOutOfRangeException("coordinateSystemKind");
         }
 
+#if OTHER_VERSION // another version of ToGeodeticDatumKind(Dom.GeodeticDatumKind); the one built is in HeXml16FileExport.36.cs
         /// <summary>
         /// This maps to the GeodeticDatumKind enum of the format. ToGeodeticDatumKindType maps to a
         /// separate type and must be kept in step with it. Only Local and Wgs84 are accepted.
         /// </summary>
-        static HeXml16.GeodeticDatumKind ToGeodeticDatumKind(GeodeticDatumKind geodeticDatumKind)
+        static HeXml16.GeodeticDatumKind ToGeodeticDatumKind(Alrinor.Sprout.Dom.GeodeticDatumKind geodeticDatumKind)
         {
             switch(geodeticDatumKind)
             {
@@ -209,8 +210,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             Logger.Warn("ToGeodeticDatumKind {0}", geodeticDatumKind);
             throw new ArgumentOutOfRangeException("geodeticDatumKind");
         }
+#endif
 
-        static HeXml16.GeodeticDatumKindType ToGeodeticDatumKindType(GeodeticDatumKind geodeticDatumKind)
+        static HeXml16.GeodeticDatumKindType ToGeodeticDatumKindType(Alrinor.Sprout.Dom.GeodeticDatumKind geodeticDatumKind)
         {
             switch (geodeticDatumKind)
             {

@@ -11,7 +11,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
-    using Extensions = Alrinor.Sprout.Math.Units.Extensions;
 
     /// <summary>
     ///     The HeXml16 file export.

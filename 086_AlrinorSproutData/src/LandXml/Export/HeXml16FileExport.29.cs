@@ -362,12 +362,12 @@ internal static void SetGeoidModelCoordinateSystemKind(object a, CoordinateKindT
 ((HexagonLandXMLCoordinateSystemGeoidModel)a).coordinateSystemKind = value;
 }
 
-internal static GeodeticDatumKind GetGeoidModelGeodeticDatum(object a)
+internal static Alrinor.Sprout.Dom.GeodeticDatumKind GetGeoidModelGeodeticDatum(object a)
 {
 return ((IGeoidModel)a).GeodeticDatum;
 }
 
-internal static GeodeticDatumKindType ConvertGeodeticDatumKind(GeodeticDatumKind geodeticDatumKind)
+internal static GeodeticDatumKindType ConvertGeodeticDatumKind(Alrinor.Sprout.Dom.GeodeticDatumKind geodeticDatumKind)
 {
 return ToGeodeticDatumKindType(geodeticDatumKind);
 }

@@ -12,12 +12,7 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
-using datetime = Alrinor.Sprout.Dom.Persistence.datetime;
 
-using Unit = Alrinor.Sprout.Dom.Settings.Unit;
-using PointType = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLCgPoint1PointType;
-using Targets = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLCgPoint1Targets;
-using Management = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLCgPoint1Management;
 using Point = Alrinor.Sprout.Dom.Points.Point;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -14,16 +14,7 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
-using Camera = Alrinor.Sprout.Dom.Imaging.Camera;
-using ConfigurationPoints = Alrinor.Sprout.Data.LandXml.HeXml.V16.ConfigurationPoints;
-using CoordinateSystemInfo = Alrinor.Sprout.Data.LandXml.HeXml.V16.CoordinateSystemInfo;
 using Image = Alrinor.Sprout.Dom.Imaging.Image;
-using ImagesGroupsGroup = Alrinor.Sprout.Data.LandXml.HeXml.V16.ImagesGroupsGroup;
-using InstrumentSetups = Alrinor.Sprout.Data.LandXml.HeXml.V16.InstrumentSetups;
-using PrismChoice = Alrinor.Sprout.Data.LandXml.HeXml.V16.PrismChoice;
-using RedDotPoint = Alrinor.Sprout.Data.LandXml.HeXml.V16.RedDotPoint;
-using ReferencePoint = Alrinor.Sprout.Data.LandXml.HeXml.V16.ReferencePoint;
-using ReferencePoints = Alrinor.Sprout.Data.LandXml.HeXml.V16.ReferencePoints;
 using Units = Alrinor.Sprout.Data.LandXml.HeXml.V16.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         #region ResidualDistrKindType Mapping
 
         private static ResidualDistrKindType ToResidualDistrKindType(
-            ResidualDistributionKind residualDistributionKind)
+            Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind residualDistributionKind)
         {
             // Unknown distribution kinds fall back to nodistribution instead of failing, so any
             // enum value can be exported.

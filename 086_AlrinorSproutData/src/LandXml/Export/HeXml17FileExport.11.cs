@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using HeXml17 = Alrinor.Sprout.Data.LandXml.HeXml.V17;
-using Gis = Alrinor.Sprout.Geometry.Gis;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.Extended.Features;

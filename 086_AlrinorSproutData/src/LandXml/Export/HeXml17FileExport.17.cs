@@ -343,7 +343,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// <summary>
         /// Maps the domain ATR mode to the schema enum. Values with no mapping become unknown.
         /// </summary>
-        private static ATRMode ToAtrMode(Alrinor.Sprout.Dom.Tps.ATRMode atrMode)
+        private static Alrinor.Sprout.Data.LandXml.HeXml.V17.ATRMode ToAtrMode(Alrinor.Sprout.Dom.Tps.ATRMode atrMode)
         {
             switch (atrMode)
             {

@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// Maps the domain EDM mode onto the schema enum. Any mode without a case here is exported
         /// as unknown rather than failing.
         /// </summary>
-        private static EDMMode ToEdmMode(Dom.Tps.EDMMode edmMode)
+        private static Alrinor.Sprout.Data.LandXml.HeXml.V17.EDMMode ToEdmMode(Dom.Tps.EDMMode edmMode)
         {
             switch (edmMode)
             {

@@ -16,15 +16,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Workspace;
 
-    using BacksightResultsType_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.BacksightResultsType;
-    using ControlFormatType_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.ControlFormatType;
     using HeightResultsType_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.HeightResultsType;
     using HexagonLandXMLApplicationResultsApplicationTraverse_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLApplicationResultsApplicationTraverse;
     using HexagonLandXMLSurveyInstrumentSetupTPSSetupResult_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLSurveyInstrumentSetupTPSSetupResult;
     using HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults;
     using HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults;
     using HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults;
-    using HexagonLandXMLSurveyInstrumentSetupTPSSetupResultTransferResults_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLSurveyInstrumentSetupTPSSetupResultTransferResults;
     using OrientationResultsType_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.OrientationResultsType;
     using ResectionType_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.ResectionType;
     using StationResultsType_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.StationResultsType;

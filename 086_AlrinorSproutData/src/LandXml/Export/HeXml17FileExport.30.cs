@@ -19,17 +19,8 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
-using Alignments = Alrinor.Sprout.Data.LandXml.V12.Alignments;
-using Appearance = Alrinor.Sprout.Data.LandXml.V12.Appearance;
 using Application = Alrinor.Sprout.Data.LandXml.V12.Application;
-using FeatureNote = Alrinor.Sprout.Data.LandXml.V12.FeatureNote;
 using Project = Alrinor.Sprout.Dom.Project;
-using SkyplotCoordinateSystem = Alrinor.Sprout.Data.LandXml.V12.SkyplotSystem;
-using SkyplotType = Alrinor.Sprout.Data.LandXml.V12.SkyplotType;
-using SpatialFeatures = Alrinor.Sprout.Data.LandXml.V12.SpatialFeatures;
-using StatusLevel = Alrinor.Sprout.Data.LandXml.V12.StatusLevel;
-using UnitsType = Alrinor.Sprout.Data.LandXml.V12.UnitsType;
-using Version = Alrinor.Sprout.Data.LandXml.V12.Version;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

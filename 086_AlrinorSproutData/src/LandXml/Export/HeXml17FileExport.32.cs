@@ -92,7 +92,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return ToCoordinateKindType(coordinateSystemKind);
         }
 
-        internal static GeodeticDatumKind GetGeoidGeodeticDatum(IGeoidModel geoidModel)
+        internal static Alrinor.Sprout.Dom.GeodeticDatumKind GetGeoidGeodeticDatum(IGeoidModel geoidModel)
         {
             return geoidModel.GeodeticDatum;
         }

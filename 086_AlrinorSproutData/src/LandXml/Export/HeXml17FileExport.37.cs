@@ -455,7 +455,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// Converts the domain datum kind to the V17 XML enum; the converted value is meaningful
         /// only if StakeoutDatumKindSpecified is also set true.
         /// </summary>
-        internal static HeXml.V17.GeodeticDatumKindType ConvertGeodeticDatumKind(GeodeticDatumKind geodeticDatumKind) =>
+        internal static HeXml.V17.GeodeticDatumKindType ConvertGeodeticDatumKind(Alrinor.Sprout.Dom.GeodeticDatumKind geodeticDatumKind) =>
             ToGeodeticDatumKindType(geodeticDatumKind);
 
         internal static void SetStakeoutDatumKind(object stakeout, HeXml.V17.GeodeticDatumKindType value) =>

@@ -280,7 +280,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         /// <param name="geodeticDatumKind">The input</param>
         /// <returns>The output</returns>
-        private static GeodeticDatumKind ToGeodeticDatumKind(Dom.GeodeticDatumKind geodeticDatumKind)
+        private static Alrinor.Sprout.Data.LandXml.HeXml.V17.GeodeticDatumKind ToGeodeticDatumKind(Dom.GeodeticDatumKind geodeticDatumKind)
         {
             // Only WGS84 and Local are supported; any other datum kind is logged and throws.
             switch (geodeticDatumKind)

@@ -11,13 +11,7 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
 using CustomizedProjectionKind = Alrinor.Sprout.Data.LandXml.HeXml.V18.CustomizedProjectionKind;
 using DocFileRef = Alrinor.Sprout.Data.LandXml.V12.DocFileRef;
-using GeodmEllipsoidParams = Alrinor.Sprout.Data.Rsc.Tps.GeodmEllipsoidParams;
 using HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection;
-using HexagonLandXMLCoordinateSystemProjectionLambert2SP = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLCoordinateSystemProjectionLambert2SP;
-using HexagonLandXMLCoordinateSystemProjectionRSO = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLCoordinateSystemProjectionRSO;
-using HexagonLandXMLCoordinateSystemProjectionTransverseMercator = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLCoordinateSystemProjectionTransverseMercator;
-using HexagonLandXMLHorizontalCoordinateSystemOptions = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLHorizontalCoordinateSystemOptions;
-using HexagonLandXMLHorizontalCoordinateSystemOptionsOptionsSRSDefinition = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLHorizontalCoordinateSystemOptionsOptionsSRSDefinition;
 using ResidualDistributionKind = Alrinor.Sprout.Data.LandXml.HeXml.V18.ResidualDistributionKind;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -14,11 +14,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Math.Units;
 
-    using PlaneSettings = Alrinor.Sprout.Data.LandXml.V12.PlaneSettings;
-    using ProjectType = Alrinor.Sprout.Data.LandXml.HeXml.V18.ProjectType;
-    using Surface = Alrinor.Sprout.Data.LandXml.V12.Surface;
     using SurveyHeader = Alrinor.Sprout.Data.LandXml.V12.SurveyHeader;
-    using SurveyInstrumentSetup = Alrinor.Sprout.Data.LandXml.V12.SurveyInstrumentSetup;
 
     using Units = Alrinor.Sprout.Data.LandXml.V12.Units;
 

@@ -3,7 +3,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Math.Units;
-using Supan = Alrinor.Sprout.Data.LandXml.HeXml.V18.SupanType;
 using Survey = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurvey;
 using SurveyInstrumentSetup = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyInstrumentSetup;
 using SurveyInstrumentSetupRawObservation = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyInstrumentSetupRawObservation;
@@ -14,28 +13,9 @@ using SurveyInstrumentSetupTPSSetupResultKnownBacksightResults = Alrinor.Sprout.
 using SurveyInstrumentSetupTPSSetupResultMultipleBacksightResults = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults;
 using SurveyInstrumentSetupTPSSetupResultOrientateObjectResults = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyInstrumentSetupTPSSetupResultOrientateObjectResults;
 using SurveyTpsCorrection = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyTPSCorrection;
-using SupanConstants = Alrinor.Sprout.Data.LandXml.DataConstants.SupanConstants;
-using XmlDateTime = Alrinor.Sprout.Data.LandXml.Datatype.XmlDateTime;
-using SurveyApplicationResult = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResult;
-using SurveyApplicationResultTraverse = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResultTraverse;
 using Alrinor.Sprout.Dom.Tps;
-using LandmarkRef = Alrinor.Sprout.Data.LandXml.HeXml.V18.LandmarkRefType;
-using LandmarkRef11v2 = Alrinor.Sprout.Data.LandXml.Land.V11.LandmarkRefType;
-using SurveyInstrumentSetupRawObservationStations = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyInstrumentSetupRawObservationStations;
-using SurveyInstrumentSetupRawObservationTargets = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyInstrumentSetupRawObservationTargets;
 using Alrinor.Sprout.Math;
-using UnitsExtensions = Alrinor.Sprout.Math.Units.Extensions;
-using CoordinateReferenceSystem = Alrinor.Sprout.Dom.CoordinateSystems.Xml.Dtos.CoordinateReferenceSystemLandXMLName;
 using Alrinor.Sprout.Dom.Extended;
-using SpatialReference = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSpatialReference;
-using SurveyApplicationResultTraverseNetworkExtended = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResultTraverseNetworkExtended;
-using SurveyApplicationResultTraverseNetworkExtendedLineExtended = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResultTraverseNetworkExtendedLineExtended;
-using SurveyApplicationResultTraverseNetworkExtendedLineExtendedPoint = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResultTraverseNetworkExtendedLineExtendedPoint;
-using SurveyApplicationResultTraverseNetworkExtendedCoordinate = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResultTraverseNetworkExtendedCoordinate;
-using SurveyApplicationResultTraverseNetworkLine = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResultTraverseNetworkLine;
-using SurveyInstrumentSetupRawObservationAttitudeInclination = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyInstrumentSetupRawObservationAttitudeInclination;
-using Point2D = Alrinor.Sprout.Geometry.Point2D;
-using SurveyApplicationResultTraverseNetworkLineRawAngles = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResultTraverseNetworkLineRawAngles;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -7,18 +7,9 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V12;
 using Alrinor.Sprout.Data.LandXml.Import;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Math.Units;
-using ModelSource = Alrinor.Sprout.Geomatics.Contracts.Extensions.ModelSource;
-using DwgLayerCoding = Alrinor.Sprout.Data.LandXml.CoordRef.DwgLayerCoding;
-using CoordSystem = Alrinor.Sprout.Data.LandXml.HeXml.V12.CoordinateSystem;
-using Feature = Alrinor.Sprout.Dom.Extended.Feature;
-using Instrument = Alrinor.Sprout.Data.LandXml.HeXml.V12.Instrument;
 using AutoMapper;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using ReferenceFeatureType = Alrinor.Sprout.Data.LandXml.HeXml.V12.ReferenceFeatureType;
 using m = Alrinor.Sprout.Data.LandXml.HeXml.V12;
-using CalculationMode = Alrinor.Sprout.Dom.Stakeout.Applications.CalculationMode;
-using BitArcParameterKind = Alrinor.Sprout.Dom.Stakeout.ConfigurationDb.Contracts.BitArcParameterKind;
-using TemplateEntityParameterKindNullableId = Alrinor.Sprout.Dom.Workspace.Entities.TemplateEntityParameterKindNullableId;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -14,8 +14,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility.Collections;
 using Feature = Alrinor.Sprout.Dom.Features.Feature;
-using Helix = Alrinor.Sprout.Geometry.Features.Alignments.Helix.Helix;
-using StakeoutGridParameter = Alrinor.Sprout.Dom.Stakeout.Applications.StakeoutGridParameter;
 using StakeOutRoadParameter = Alrinor.Sprout.Dom.Stakeout.Applications.StakeoutRoadParameter;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -16,7 +16,6 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using ItemChoiceType1 = Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemChoiceType1;
-using ItemsChoiceType = Alrinor.Sprout.Data.LandXml.V12.ItemsChoiceType;
 using ItemsChoiceType2 = Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType2;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

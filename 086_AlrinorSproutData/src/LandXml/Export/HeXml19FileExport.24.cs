@@ -3,7 +3,6 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Math.Units;
-using Point = Alrinor.Sprout.Geometry.Spatial.Point;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -2,7 +2,6 @@ using System;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
-using AngleInDegrees = Alrinor.Sprout.Dom.AngleInDegrees;
 using HA = Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Math.Units;

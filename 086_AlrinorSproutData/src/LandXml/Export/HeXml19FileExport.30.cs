@@ -16,7 +16,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Utility.Comparer;
     using V12;
     using ApplicationEntity = Dom.ApplicationEntity;
-    using Constants = SelviZa.Constants;
 
     /// <summary>
     /// Handles exports of pure Hexagon LandXML files.

@@ -7,8 +7,6 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
-using Visitor = Alrinor.Sprout.Geometry.Curve.StationTraverser.Visitor;
-using IFileFormatReferer = Alrinor.Sprout.Dom.Administration.File.IFileFormatReferer;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -656,7 +656,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// <summary>
         /// The datum kind is assigned directly with no Specified flag, so it is always written.
         /// </summary>
-        internal static void iCcfg5Mfqg0HkAJ3NE1K(object a, GeodeticDatumKind value)
+        internal static void iCcfg5Mfqg0HkAJ3NE1K(object a, Alrinor.Sprout.Data.LandXml.HeXml.V19.GeodeticDatumKind value)
         {
             ((RefLineCommon)a).RefLineDatumKind = value;
         }

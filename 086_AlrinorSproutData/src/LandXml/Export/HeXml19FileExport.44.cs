@@ -279,6 +279,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             instrumentSetup.useKind = ToUseKind(setup.FreeStationTargetUsage);
         }
 
+#if OTHER_VERSION // another version of ToUseKind(FreeStationTargetUsage); the one built is in HeXml19FileExport.31.cs
         /// <summary>
         /// Converts FreeStationTargetUsage to equivalent LandXml UseKind
         /// </summary>
@@ -299,6 +300,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return UseKind.other;
             }
         }
+#endif
 
         /// <summary>
         /// Sets the setup attributes

@@ -357,7 +357,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         /// <param name="residualDistributionKind">Kind of the residual distribution.</param>
         /// <returns></returns>
-        private static ResidualDistrKindType ToResidualDistrKindType(ResidualDistributionKind residualDistributionKind)
+        private static ResidualDistrKindType ToResidualDistrKindType(Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind residualDistributionKind)
         {
             // Unhandled distribution kinds silently become no distribution rather than throwing.
             switch (residualDistributionKind)

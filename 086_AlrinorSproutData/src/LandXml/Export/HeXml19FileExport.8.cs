@@ -4,17 +4,8 @@ using System.Linq;
 using AutoMapper;
 
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
-using HLXE = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLEntry;
-using HLXL = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLLaserScan;
-using HLXR = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLReflection;
-using HLXT = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLTotalStation;
-using HGNSSP = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLGNSSPoint;
-using HGNSSC = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLGNSSCanceled;
-using HLXI = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLInstrument;
 using HLXA = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLApplicationResultsApplicationTraverse;
-using HLXMT = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLTraverse;
 using HLXCO = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLCodelist;
-using HLXFC = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLFreeCode;
 using HLXAG = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLAlignments;
 using Alrinor.Sprout.Data.LandXml.HeXml;
 using Alrinor.Sprout.Data.LandXml.V12;
@@ -30,21 +21,11 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Workspace;
 using CoordinateSystemKind = Alrinor.Sprout.Dom.CoordinateSystemKind;
-using ScanPointCollection = Alrinor.Sprout.Geomatics.Scanning.CloudLogic.ScanPointCollection;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Geomatics.Contracts;
 using NLog;
-using CalculationCheckKind = Alrinor.Sprout.Geomatics.Tps.CalculationCheckKind;
-using CalculationCsnType = Alrinor.Sprout.Geomatics.Tps.CalculationCsnType;
-using CalculationDensityType = Alrinor.Sprout.Geomatics.Tps.CalculationDensityType;
-using CalculationElevationRefType = Alrinor.Sprout.Geomatics.Tps.CalculationElevationRefType;
-using CalculationLDCType = Alrinor.Sprout.Geomatics.Tps.CalculationLDCType;
-using CalculationProjectionType = Alrinor.Sprout.Geomatics.Tps.CalculationProjectionType;
-using CalculationScaleType = Alrinor.Sprout.Geomatics.Tps.CalculationScaleType;
-using CalculationTrackLaserStatus = Alrinor.Sprout.Geomatics.Tps.CalculationTrackLaserStatus;
-using ScanFillingMethodKind = Alrinor.Sprout.Geomatics.Scanning.ScanFillingMethodKind;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

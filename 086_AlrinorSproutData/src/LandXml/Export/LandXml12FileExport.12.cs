@@ -14,10 +14,10 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
-using LandXml = Alrinor.Sprout.Data.LandXml.V12;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
+    using LandXml = Alrinor.Sprout.Data.LandXml.V12;
     internal partial class LandXml12FileExport : LandXmlFileExport
     {
         private LandXml.Profile CreateProfile(IVerticalAlignment verticalAlignment)

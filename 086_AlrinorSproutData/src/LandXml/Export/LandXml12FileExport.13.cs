@@ -11,25 +11,11 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility.Comparer;
 
-using CircleType = Alrinor.Sprout.Data.LandXml.V12.CircleType;
-using ControlPointObservationGroup = Alrinor.Sprout.Data.LandXml.V12.ControlPointObservationGroup;
-using CoordinateId = Alrinor.Sprout.Math.Geometry.Vector2DExtensions.CoordinateId;
-using CoordinateSystem = Alrinor.Sprout.Dom.Tps.CoordinateSystem.CoordinateSystem;
 using Corrections = Alrinor.Sprout.Data.LandXml.V12.Corrections;
 using InstrumentDetails = Alrinor.Sprout.Data.LandXml.V12.InstrumentDetails;
 using InstrumentSetup = Alrinor.Sprout.Data.LandXml.V12.InstrumentSetup;
 using ObservationGroup = Alrinor.Sprout.Data.LandXml.V12.ObservationGroup;
-using Parcel = Alrinor.Sprout.Dom.Tps.Feature.Parcel;
-using Parcels = Alrinor.Sprout.Dom.Tps.Feature.Parcels;
-using Point = Alrinor.Sprout.Data.LandXml.V12.Point;
-using PointPair = Alrinor.Sprout.Dom.Tps.Feature.PointPair;
-using PointString = Alrinor.Sprout.Dom.Tps.Feature.PointString;
-using Points = Alrinor.Sprout.Dom.Tps.Feature.Points;
-using Polygon = Alrinor.Sprout.Dom.Tps.Feature.Polygon;
-using Polyline = Alrinor.Sprout.Dom.Tps.Feature.Polyline;
 using TargetSetup = Alrinor.Sprout.Data.LandXml.V12.TargetSetup;
-using Unit = Alrinor.Sprout.Dom.Tps.Feature.Unit;
-using Vector3 = Alrinor.Sprout.Math.Geometry.Vector3;
 
 #pragma warning disable 1591
 

@@ -20,8 +20,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Workspace.Project;
-using Version = Alrinor.Sprout.Utility.Version;
-using surveyRoleType = Alrinor.Sprout.Data.LandXml.V12.surveyRoleType;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
@@ -112,7 +110,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 .ToList();
         }
 
-        private IEnumerable<Feature> IterateFeatures(FreeCode fc)
+        private IEnumerable<V12.Feature> IterateFeatures(FreeCode fc)
         {
             return fc.CodeInstances.Select(c => c.ToFeature());
         }

@@ -16,6 +16,7 @@ using Alrinor.Sprout.Workspace;
 using Feature = Alrinor.Sprout.Data.LandXml.V12.Feature;
 using Surface = Alrinor.Sprout.Data.LandXml.V12.Surface;
 using FeatureSurface = Alrinor.Sprout.Dom.Features.Surface;
+using IBoundary = Alrinor.Sprout.Dom.Features.IBoundary;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -14,13 +14,8 @@ using Alrinor.Sprout.Workspace;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CoordinateSystem2D = Alrinor.Sprout.Geometry.Shapes.CoordinateSystem2D;
 using Curve = Alrinor.Sprout.Data.LandXml.V12.Curve;
-using DailyStatistic = Alrinor.Sprout.Dom.DailyStatistic;
-using Surface = Alrinor.Sprout.Dom.Plans.Decorators.Surface;
-using Point = Alrinor.Sprout.Geometry.Shapes.Point;
-using PolyhedronData = Alrinor.Sprout.Dom.Plans.PolyhedronData;
-using Version = Alrinor.Sprout.Core.Version;
+using IBoundary = Alrinor.Sprout.Dom.Features.IBoundary;
 
 namespace Alrinor.Sprout.Data.LandXml.Export;
 
@@ -32,7 +27,7 @@ internal partial class LandXml12FileExport : LandXmlFileExport
     /// Returns null when the boundary or its feature is missing, or when there are no points and no
     /// name. A polygon contributes points only when its feature has an id.
     /// </summary>
-    private Boundary CreateBoundary(IBoundary boundary)
+    private V12.Boundary CreateBoundary(IBoundary boundary)
     {
         var feature = boundary?.GetFeatureOrNull();
         if (feature is null)
@@ -94,7 +89,7 @@ internal partial class LandXml12FileExport : LandXmlFileExport
         return landXmlBoundary;
     }
 
-    private Breakline CreateBreakline(IBreakline breakline)
+    private V12.Breakline CreateBreakline(IBreakline breakline)
     {
         IFeature feature;
         IGeometry geometry;
@@ -199,7 +194,7 @@ internal partial class LandXml12FileExport : LandXmlFileExport
         return curve;
     }
 
-    private Contour CreateContour(ContourLine2? contourLine)
+    private V12.Contour CreateContour(ContourLine2? contourLine)
     {
         if (contourLine is null)
             return null;

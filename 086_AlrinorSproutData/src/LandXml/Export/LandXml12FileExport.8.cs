@@ -9,11 +9,8 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
-using Gradient = Alrinor.Sprout.Data.LandXml.V12.Gradient;
 using IContainsLineSegments = Alrinor.Sprout.Geometry.Contracts.IContainsLineSegments;
-using IntersectionType = Alrinor.Sprout.Data.LandXml.V12.IntersectionType;
 using Start = Alrinor.Sprout.Geometry.Shapes.Start;
-using Station = Alrinor.Sprout.Data.LandXml.V12.Station;
 using Surface = Alrinor.Sprout.Dom.Features.Surface;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -21,14 +21,6 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
-using BoundaryNature = Alrinor.Sprout.Data.LandXml.V12.BoundaryNature;
-using BoundaryRequest = Alrinor.Sprout.Data.LandXml.V12.BoundaryRequest;
-using DescriptionCode = Alrinor.Sprout.Data.Semantics.DescriptionCode;
-using DistanceType = Alrinor.Sprout.Data.LandXml.V12.DistanceType;
-using LandXmlException = Alrinor.Sprout.Data.LandXml.V12.LandXmlException;
-using LandXmlUnit = Alrinor.Sprout.Data.LandXml.V12.Unit;
-using PointedCoordinate2D = Alrinor.Sprout.Coordinates.Conventional.Coordinate2D;
-using PointedCoordinate3D = Alrinor.Sprout.Coordinates.Conventional.Coordinate3D;
 using Survey = Alrinor.Sprout.Data.LandXml.V12.Survey;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
@@ -287,7 +279,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// <returns>
         ///     The new application element.
         /// </returns>
-        protected static Application CreateApplication(DataContext context)
+        protected static V12.Application CreateApplication(DataContext context)
         {
             if (context == null)
             {

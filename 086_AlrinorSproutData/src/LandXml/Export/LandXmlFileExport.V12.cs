@@ -12,8 +12,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
     using Math.Units;
 
-    using AngularUnit = V12.metAngular;
-    using DistanceUnit = V12.metDistance;
 
     /// <summary>
     /// The LandXML 1.2 file export.

@@ -194,9 +194,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
         }
 
-        private Contour CreateContour(Contours contours)
+        private Alrinor.Sprout.Dom.Features.Contour CreateContour(Contours contours)
         {
-            Contour contour = new Contour();
+            Alrinor.Sprout.Dom.Features.Contour contour = new Alrinor.Sprout.Dom.Features.Contour();
             contour.ContourLines.AddRange(contours.Contour.Select(c => new ContourLine2(c.Points, c.Elevation)));
             return contour;
         }

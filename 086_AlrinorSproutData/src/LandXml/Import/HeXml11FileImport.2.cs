@@ -12,7 +12,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using LandXmlNS = Alrinor.Sprout.Data.LandXml.V12;
-using Point = Alrinor.Sprout.Data.LandXml.V12.Point;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -289,7 +288,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return CscsModelKind.Undefined;
     }
 
-    private static CustomizedProjectionKind ToCustomizedProjectionKind(Alrinor.Sprout.Data.LandXml.HeXml.V11.CustomizedProjectionKind haexagonCustomizedProjectionKind)
+    private static Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind ToCustomizedProjectionKind(Alrinor.Sprout.Data.LandXml.HeXml.V11.CustomizedProjectionKind haexagonCustomizedProjectionKind)
     {
         switch (haexagonCustomizedProjectionKind)
         {

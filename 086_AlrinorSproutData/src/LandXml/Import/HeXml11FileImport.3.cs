@@ -10,7 +10,6 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Workspace;
-using CoordinateSystem = Alrinor.Sprout.Dom.CoordinateSystems.CoordinateSystem;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

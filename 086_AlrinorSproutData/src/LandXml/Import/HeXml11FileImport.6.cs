@@ -15,9 +15,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using EnumerableExtensions = Alrinor.Sprout.Extensions.EnumerableExtensions;
-using LandXml12 = Alrinor.Sprout.Data.LandXml.V12.LandXml;
-using GeodeticSystem = Alrinor.Sprout.Dom.GeodeticSystem;
-using LengthUnit = Alrinor.Sprout.Model.LengthUnit;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 	using System.Collections.Generic;
 	using System.Xml.Serialization;
 
-	using M = Sprout.Math.Geospatial;
 	using G = Sprout.Geomatics;
 	using H = HeXml.V11;
 

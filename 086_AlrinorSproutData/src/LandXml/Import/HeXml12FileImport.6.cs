@@ -16,7 +16,6 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Model;
 
-using Lexicon = Alrinor.Sprout.Data.LandXml.V12.GeodeticWorkFlow;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -15,7 +15,6 @@ using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Extensions;
-using PropertyType = Alrinor.Sprout.Data.LandXml.HeXml.V13.PropertyType;
 using ATRMode = Alrinor.Sprout.Dom.Tps.ATRMode;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

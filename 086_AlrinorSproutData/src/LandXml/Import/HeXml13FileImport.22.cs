@@ -171,7 +171,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// overload forwards to the shared base factory, so each flag must travel with its own
         /// value.
         /// </summary>
-        internal static object CreateRefLineCoordinateReferenceSystem(CoordSysKind coordinateKindType, bool isCoordinateKindTypeSpecified, GeodeticDatumKind geodeticDatumKindType, bool isGeodeticDatumKindTypeSpecified, HeightKindType heightKindType, bool isHeightKindTypeSpecified)
+        internal static object CreateRefLineCoordinateReferenceSystem(CoordSysKind coordinateKindType, bool isCoordinateKindTypeSpecified, Alrinor.Sprout.Data.LandXml.HeXml.V13.GeodeticDatumKind geodeticDatumKindType, bool isGeodeticDatumKindTypeSpecified, HeightKindType heightKindType, bool isHeightKindTypeSpecified)
         {
             return CreateCoordinateReferenceSystem(coordinateKindType, isCoordinateKindTypeSpecified, geodeticDatumKindType, isGeodeticDatumKindTypeSpecified, heightKindType, isHeightKindTypeSpecified);
         }
@@ -359,7 +359,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return refLine.RefLineCoordSysKind;
         }
 
-        internal static GeodeticDatumKind GetRefLineDatumKind(RefLineCommon refLine)
+        internal static Alrinor.Sprout.Data.LandXml.HeXml.V13.GeodeticDatumKind GetRefLineDatumKind(RefLineCommon refLine)
         {
             return refLine.RefLineDatumKind;
         }

@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// <summary>
         /// Values other than north and south map to Hemisphere.Unknown.
         /// </summary>
-        private static Hemisphere ToHemisphere(HemisphereType hemisphere)
+        private static Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere ToHemisphere(HemisphereType hemisphere)
         {
             switch (hemisphere)
             {

@@ -11,7 +11,6 @@ using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using CrossSection = Alrinor.Sprout.Dom.Infrastructure.Road.CrossSection;
-using Point = Alrinor.Sprout.Geometry.Point;
 using RRVertexConnections = Alrinor.Sprout.Data.LandXml.HeXml.V15.HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurfRRVertexConnections;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -14,7 +14,6 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
-using LantmaterietSE = Alrinor.Sprout.Data.LandXml.LantmaterietSE;
 using V12 = Alrinor.Sprout.Data.LandXml.V12;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -9,20 +9,10 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using System.Globalization;
 using System.Linq;
-using CoordinateReferenceSystemIdentifier = Alrinor.Sprout.Data.LandXml.HeXml.V15.CoordinateReferenceSystemIdentifier;
 using CoordinateType = Alrinor.Sprout.Data.LandXml.HeXml.V15.CoordinateType;
-using DegreeOfReadability = Alrinor.Sprout.Data.LandXml.HeXml.V15.DegreeOfReadability;
-using GeodeticCoordinate = Alrinor.Sprout.Data.LandXml.HeXml.V15.GeodeticCoordinate;
 using HexagonLandXMLApplicationResults = Alrinor.Sprout.Data.LandXml.HeXml.V15.HexagonLandXMLApplicationResults;
 using HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad = Alrinor.Sprout.Data.LandXml.HeXml.V15.HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad;
-using ModelLinearUnit = Alrinor.Sprout.Data.LandXml.HeXml.V15.ModelLinearUnit;
-using ModelLocalPlanarCorrectionSystem = Alrinor.Sprout.Data.LandXml.HeXml.V15.ModelLocalPlanarCorrectionSystem;
-using ModelPlanarCorrectionSystem = Alrinor.Sprout.Data.LandXml.HeXml.V15.ModelPlanarCorrectionSystem;
-using ModelSystemOrientationType = Alrinor.Sprout.Data.LandXml.HeXml.V15.ModelSystemOrientationType;
-using NorthEast = Alrinor.Sprout.Data.LandXml.HeXml.V15.NorthEast;
 using Position = Alrinor.Sprout.Dom.Position;
-using ProjectionCrsIdentifier = Alrinor.Sprout.Data.LandXml.HeXml.V15.ProjectionCrsIdentifier;
-using ProjectStatus = Alrinor.Sprout.Data.LandXml.HeXml.V15.ProjectStatus;
 using RefLineCommon = Alrinor.Sprout.Data.LandXml.HeXml.V15.RefLineCommon;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// Values outside the listed modes map to None instead of throwing, so unexpected file
         /// content still imports.
         /// </summary>
-        private static EDMMode ToEdmMode(HeXml.V15.EDMMode hexagonEdmMode)
+        private static Alrinor.Sprout.Dom.Tps.EDMMode ToEdmMode(HeXml.V15.EDMMode hexagonEdmMode)
         {
             switch (hexagonEdmMode)
             {

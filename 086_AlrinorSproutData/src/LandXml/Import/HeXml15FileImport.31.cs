@@ -821,7 +821,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// The unit passed in decides the conversion done by ToTemperature. Dry and wet
         /// temperatures must go through this with the same unit so the two stay comparable.
         /// </summary>
-        internal static double ConvertTemperature(double a, Math.Units.TemperatureUnit b)
+        internal static double ConvertTemperature(double a, Alrinor.Sprout.Math.Units.TemperatureUnit b)
         {
             return Math.Units.Extensions.ToTemperature(a, b);
         }

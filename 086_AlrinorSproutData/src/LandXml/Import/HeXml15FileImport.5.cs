@@ -134,7 +134,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// A hemisphere that is neither north nor south becomes None instead of defaulting to
         /// north.
         /// </summary>
-        private static Hemisphere ToHemisphere(HemisphereType hemisphere)
+        private static Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere ToHemisphere(HemisphereType hemisphere)
         {
             return hemisphere == HemisphereType.north
                 ? Hemisphere.North

@@ -11,7 +11,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math.Units;
 
-using StakeoutReferenceLine = Alrinor.Sprout.Dom.Stakeout.Offsets.ReferenceLine;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -12,10 +12,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using EdmType = Alrinor.Sprout.Data.LandXml.HeXml.V16.EDMType;
-using FaceKindType = Alrinor.Sprout.Data.LandXml.HeXml.V16.FaceKindType;
-using PressureUnitType = Alrinor.Sprout.Math.PressureUnitType;
-using TPSPoint = Alrinor.Sprout.Dom.Tps.TPSPoint;
-using TemperatureUnitType = Alrinor.Sprout.Math.TemperatureUnitType;
 
 namespace Alrinor.Sprout.Data.LandXml.Import {
     internal sealed partial class HeXml16FileImport : LandXml12FileImport {

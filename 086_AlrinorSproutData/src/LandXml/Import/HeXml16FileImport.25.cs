@@ -14,12 +14,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
     using Model;
 
-    using Drawing = HeXml.V16.Drawing;
     using GeodeticDatumKind = Dom.GeodeticDatumKind;
-    using Geometry = HeXml.V16.Geometry;
-    using Line = HeXml.V16.Line;
-    using Point = HeXml.V16.Point;
-    using Project = HeXml.V16.Project;
 
     /// <summary>
     /// Import class for file format Hexagon 1.6

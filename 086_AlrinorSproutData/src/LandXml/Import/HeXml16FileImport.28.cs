@@ -171,7 +171,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ((TransformationSet)instance).CscsModel = (ICscsModel)value;
         }
 
-        internal static ResidualDistributionKind GetTransformationSetResidualDistributionKind(object instance)
+        internal static Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind GetTransformationSetResidualDistributionKind(object instance)
         {
             return ((TransformationSet)instance).ResidualDistributionKind;
         }
@@ -180,12 +180,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// Plain forwarder kept with this signature so it can be used wherever the other accessors
         /// are used.
         /// </summary>
-        internal static ResidualDistributionKind ConvertResidualDistributionKind(ResidualDistrKindType hexagonResidualDistributionKind)
+        internal static Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind ConvertResidualDistributionKind(ResidualDistrKindType hexagonResidualDistributionKind)
         {
             return ToResidualDistributionKind(hexagonResidualDistributionKind);
         }
 
-        internal static void SetTransformationSetResidualDistributionKind(object instance, ResidualDistributionKind value)
+        internal static void SetTransformationSetResidualDistributionKind(object instance, Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind value)
         {
             ((TransformationSet)instance).ResidualDistributionKind = value;
         }

@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 _ => DomCustomizedProjectionKind.Unknown,
             };
 
-        private static Hemisphere ToHemisphere(HemisphereType hemisphere)
+        private static Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere ToHemisphere(HemisphereType hemisphere)
         {
             if (hemisphere == HemisphereType.north)
             {

@@ -268,6 +268,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       };
     }
 
+#if OTHER_VERSION // another version of CreateControlPointPair(...Helmert3DTransformationCommonPointPairCart); the one built is in HeXml17FileImport.5.cs
     /// <summary>
     /// Builds a control point pair from a Helmert 3D common point pair, resolving each side to a
     /// stored point where possible.
@@ -330,5 +331,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       controlPointPair.Residual = new Alrinor.Sprout.Math.Vector3D(SproutXmlPlainDistance.GetValue(hexagonControlPointPair.residualX, this.LinearUnit), SproutXmlPlainDistance.GetValue(hexagonControlPointPair.residualY, this.LinearUnit), SproutXmlPlainDistance.GetValue(hexagonControlPointPair.residualZ, this.LinearUnit));
       return (IControlPointPair) controlPointPair;
     }
+#endif
   }
 }

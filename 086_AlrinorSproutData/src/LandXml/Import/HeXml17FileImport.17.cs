@@ -7,8 +7,6 @@ using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions.Collections;
 using Alrinor.Sprout.Math.Units;
-using InternalConstants = Alrinor.Sprout.Dom.InternalConstants;
-using ObjectFactory = Alrinor.Sprout.Dom.Domain.ObjectFactory;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Geometry.Contracts;
 

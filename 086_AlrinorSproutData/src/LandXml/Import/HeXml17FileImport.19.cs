@@ -15,9 +15,6 @@ using Ns = Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Ns12 = Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using LandXml = Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Math.Units;
-using Point = Alrinor.Sprout.Geometry.Point;
-using Surface = Alrinor.Sprout.Geometry.Surface;
-using Alignment = Alrinor.Sprout.Geometry.Alignment;
 using Alrinor.Sprout.Data.LandXml.V12;
 
 // ReSharper disable once CheckNamespace

@@ -20,7 +20,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Math.Units;
 
     using NLog;
-    using ObjectId = Alrinor.Sprout.Data.LandXml.V12.ObjectId;
 
     internal sealed partial class HeXml17FileImport : LandXml12FileImport
     {

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		/// <summary>
 		/// Mode values without a match, including new ones, map to Unknown instead of failing.
 		/// </summary>
-		private static EDMMode ToEdmMode(HeXml.V17.EDMMode hexagonEdmMode)
+		private static Alrinor.Sprout.Dom.Tps.EDMMode ToEdmMode(HeXml.V17.EDMMode hexagonEdmMode)
 		{
 			switch (hexagonEdmMode)
 			{

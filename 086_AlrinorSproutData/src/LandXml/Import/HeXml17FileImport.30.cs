@@ -13,8 +13,6 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Persistence.Contracts;
 using NLog;
-using Curve = Alrinor.Sprout.Dom.Cogo.Geometry.Curve;
-using Attribute = Alrinor.Sprout.Data.LandXml.HeXml.V17.AttributeType;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -10,8 +10,6 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using CoordinateSystemsFactory = Alrinor.Sprout.Dom.CoordinateSystems.Factory;
-using ProjectionsFactory = Alrinor.Sprout.Dom.CoordinateSystems.Projections.Factory;
-using TransformationsFactory = Alrinor.Sprout.Dom.CoordinateSystems.Transformations.Factory;
 using CscsModel = Alrinor.Sprout.Dom.CoordinateSystems.CscsModel;
 using Ellipsoid = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid;
 using Alrinor.Sprout.Model;
@@ -35,7 +33,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using HexagonExternal = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemDatumTransformationExternalTransformation;
     using HexagonHelmert2D = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemDatumTransformationHelmert2DTransformation;
     using HexagonHelmert3D = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformation;
-    using HexagonKind = Alrinor.Sprout.Data.LandXml.HeXml.V17.CscsModelKindType;
     using HeXmlModel = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemModel;
     using HexagonCoordinateSystemProjectionCassiniSoldner = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection;
     using HexagonCoordinateSystemProjectionDoubleStereographic = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection;
@@ -44,7 +41,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using HexagonCoordinateSystemProjectionMercator = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemProjectionMercatorProjection;
     using HexagonCoordinateSystemProjectionProjectedTransformationHybrid3D = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformation;
     using HexagonCoordinateSystemProjectionProjectedTransformationObliqueMercator = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemProjectionObliqueMercator;
-    using HexagonCoordinateSystemProjectionSurveyingProjection = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemProjectionSurveyingProjection;
     using HexagonCoordinateSystemProjectionUTM = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemProjectionUTMProjection;
     using HexagonCscsDatumTransformationApproximation = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemDatumTransformationApproximation;
 

@@ -170,6 +170,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
         }
 
+#if OTHER_VERSION // another version of ToGeodeticDatumKind(GeodeticDatumKindType); the one built is in HeXml17FileImport.31.cs
         private static GeodeticDatumKind ToGeodeticDatumKind(
             GeodeticDatumKindType hexagonGeodeticDatumKind) {
             switch (hexagonGeodeticDatumKind) {
@@ -181,6 +182,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                     return GeodeticDatumKind.Unknown;
             }
         }
+#endif
 
 #if OTHER_VERSION // another version of ToHeightKind; the fuller one is built from HeXml17FileImport.31.cs
         private static HeightKind ToHeightKind(

@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using System.IO;
     using System.Linq;
     using Dom;
-    using Imaging;
     using Alrinor.Sprout.Utility.Collections;
     using Math;
     using Media;
@@ -15,10 +14,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using LandXmlHex = HeXml.V18.HexagonLandXML;
     using LandXmlHexAlignments = HeXml.V18.HexagonLandXMLAlignments;
     using LandXmlHexAlignmentsAlignmentDisplayAttributes = HeXml.V18.HexagonLandXMLAlignmentsAlignmentDisplayAttributes;
-    using LandXmlHexAlignmentsRRStringLineLayer = HeXml.V18.HexagonLandXMLAlignmentsRRStringLineLayer;
     using LandXmlHexTPSCalibration = HeXml.V18.HexagonLandXMLSurveyTPSCalibration;
     using LandXmlHexTPSCalibrationCameraInfo = HeXml.V18.HexagonLandXMLSurveyTPSCalibrationCameraInfo;
-    using LandXmlHexTPSCalibrationChipWindow = HeXml.V18.HexagonLandXMLSurveyTPSCalibrationChipWindow;
     using LandXmlHexTPSCalibrationInteriorOrientation = HeXml.V18.HexagonLandXMLSurveyTPSCalibrationInteriorOrientation;
     using LandXmlHexInstrumentSetupPanoramaImage = HeXml.V18.HexagonLandXMLSurveyInstrumentSetupPanoramaImage;
     using LandXmlHexTPSImage = HeXml.V18.TPSImage;

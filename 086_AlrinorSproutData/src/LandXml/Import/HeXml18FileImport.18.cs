@@ -14,8 +14,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
-using AngleLevelResidual = Alrinor.Sprout.Dom.Level.Applications.Tso.LevelContours.AngleLevelResidual;
-using DistanceLevelResidual = Alrinor.Sprout.Dom.Level.Applications.Tso.LevelContours.DistanceLevelResidual;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

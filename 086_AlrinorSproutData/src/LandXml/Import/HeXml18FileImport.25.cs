@@ -6,7 +6,6 @@ using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Workspace;
-using Angle = Alrinor.Sprout.Math.Angle;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     /// <seealso cref="Alrinor.Sprout.Data.LandXml.Import.LandXml12FileImport" />

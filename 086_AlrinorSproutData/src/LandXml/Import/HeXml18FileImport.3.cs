@@ -6,7 +6,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using CodeKind = Alrinor.Sprout.Dom.Coding.CodeKind;
-using PerspectiveType = Alrinor.Sprout.Media.CameraPerspectiveType;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
 

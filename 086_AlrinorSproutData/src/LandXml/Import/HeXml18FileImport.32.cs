@@ -794,7 +794,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// GetCoordinateSystemResidualDistributionKind returns the file's ResidualDistrKindType, so
         /// the two values must be mapped before they can be compared.
         /// </summary>
-        internal static ResidualDistributionKind GetResidualDistributionKind(TransformationSet transformationSet)
+        internal static Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind GetResidualDistributionKind(TransformationSet transformationSet)
         {
             return transformationSet.ResidualDistributionKind;
         }

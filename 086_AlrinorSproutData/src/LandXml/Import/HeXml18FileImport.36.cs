@@ -12,7 +12,6 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
-using StakeoutStateKind = Alrinor.Sprout.Data.LandXml.HeXml.V18.StakeoutStateKind;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

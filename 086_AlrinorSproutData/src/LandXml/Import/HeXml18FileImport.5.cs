@@ -17,9 +17,7 @@ using Alrinor.Sprout.Utility;
 using HeightKind = Alrinor.Sprout.Dom.HeightKind;
 using LatLonAngularUnit = Alrinor.Sprout.Math.Units.AngularUnit;
 using LatLongAngularUnit = Alrinor.Sprout.Math.Units.AngularUnit;
-using PointReductionMethod = Alrinor.Sprout.Dom.GroundModel.PointReductionMethod;
 using LinearUnit = Alrinor.Sprout.Math.Units.LinearUnit;
-using AccuracyKind = Alrinor.Sprout.Dom.AccuracyKind;
 using CustomizedProjectionKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind;
 using ResidualDistributionKind = Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind;
 
@@ -252,7 +250,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// Values other than north and south map to NotSpecified. This is what the UTM builder
         /// stores when the file gives no usable hemisphere.
         /// </summary>
-        private static Hemisphere ToHemisphere(HemisphereType hemisphere)
+        private static Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere ToHemisphere(HemisphereType hemisphere)
         {
             switch (hemisphere)
             {

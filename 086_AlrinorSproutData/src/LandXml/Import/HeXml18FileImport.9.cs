@@ -10,7 +10,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
-using CLRMathExtensions = Alrinor.Sprout.Math.Extensions;
 using Alrinor.Sprout.Math.Units;
 using PointSubClassType = Alrinor.Sprout.Data.LandXml.HeXml.V18.SubClassType;
 using PointClassType = Alrinor.Sprout.Data.LandXml.HeXml.V18.PointClassType;

@@ -16,7 +16,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
-using AngularUnits = Alrinor.Sprout.Math.Units.AngularUnits;
 using Angle = Alrinor.Sprout.Math.Units.Angle;
 using ImageKind = Alrinor.Sprout.Dom.Imaging.ImageKind;
 using DocFileRef = Alrinor.Sprout.Data.LandXml.V12.DocFileRef;
@@ -26,8 +25,6 @@ using InteriorOrientation = Alrinor.Sprout.Dom.Imaging.InteriorOrientation;
 using ExteriorOrientation = Alrinor.Sprout.Dom.Imaging.ExteriorOrientation;
 using CameraCalibration = Alrinor.Sprout.Dom.Imaging.CameraCalibration;
 using ChipWindow = Alrinor.Sprout.Dom.Imaging.ChipWindow;
-using Network = Alrinor.Sprout.Data.LandXml.HeXml.V19.Network;
-using LandXMLProject = Alrinor.Sprout.Data.LandXml.HeXml.V19.LandXMLProject;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

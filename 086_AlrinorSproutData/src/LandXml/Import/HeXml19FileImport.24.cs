@@ -8,23 +8,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math.Units;
 using ApplicationType = Alrinor.Sprout.Data.LandXml.HeXml.V19.ApplicationType;
-using CalculationType = Alrinor.Sprout.Geometry.Contracts.CalculationType;
-using CustomParameterType = Alrinor.Sprout.Data.LandXml.HeXml.V19.CustomParameterType;
-using FieldOrganization = Alrinor.Sprout.Dom.FieldOrganization;
-using LandXmlCoordinateSystem = Alrinor.Sprout.Data.LandXml.HeXml.V19.CoordinateSystem;
-using LandXmlEndTargetRelated = Alrinor.Sprout.Data.LandXml.HeXml.V19.EndTargetRelated;
-using LandXmlHeightMode = Alrinor.Sprout.Data.LandXml.HeXml.V19.HeightMode;
-using LandXmlStakeoutDirection = Alrinor.Sprout.Data.LandXml.HeXml.V19.StakeoutDirection;
-using LandXmlStakeoutPointType = Alrinor.Sprout.Data.LandXml.HeXml.V19.StakeoutPointType;
-using LandXmlTargetHeightMethod = Alrinor.Sprout.Data.LandXml.HeXml.V19.TargetHeightMethod;
-using LandXmlTargetHeightType = Alrinor.Sprout.Data.LandXml.HeXml.V19.TargetHeightType;
-using LandXmlTiltMethod = Alrinor.Sprout.Data.LandXml.HeXml.V19.TiltMethod;
-using RawPointFormation = Alrinor.Sprout.Dom.Measurement.RawPointFormation;
-using StakeoutDistanceKind = Alrinor.Sprout.Dom.Stakeout.Applications.StakeoutDistanceKind;
-using StakeoutDistanceNullableResult = Alrinor.Sprout.Dom.Stakeout.Applications.StakeoutDistanceNullableResult;
-using StakeoutTargetMode = Alrinor.Sprout.Dom.Stakeout.Applications.StakeoutTargetMode;
-using TargetHeightMethodKind = Alrinor.Sprout.Dom.TargetHeightMethodKind;
-using TargetHeightType = Alrinor.Sprout.Dom.TargetHeightType;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

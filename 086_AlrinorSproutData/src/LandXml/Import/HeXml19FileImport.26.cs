@@ -6,7 +6,6 @@ using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using NLog;
-using HexagonCoordinateSystem = Alrinor.Sprout.Data.LandXml.HeXml.V19.CoordinateSystem;
 using ISproutCoordinateSystem = Alrinor.Sprout.Dom.ICoordinateReferenceSystem;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -6,12 +6,6 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Math.Units;
-using AttachmentPoint = Alrinor.Sprout.Dom.Scene.Points.AttachmentPoint;
-using AttachmentPointContainer = Alrinor.Sprout.Dom.Scene.Points.AttachmentPointContainer;
-using PointCloud = Alrinor.Sprout.Dom.Scene.PointCloud.PointCloud;
-using PointCloudContainer = Alrinor.Sprout.Dom.Scene.PointCloud.PointCloudContainer;
-using Survey = Alrinor.Sprout.Dom.Scene.Measurement.Survey;
-using SurveyContainer = Alrinor.Sprout.Dom.Scene.Measurement.SurveyContainer;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

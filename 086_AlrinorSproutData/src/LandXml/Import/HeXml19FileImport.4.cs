@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
        /// Hemisphere values other than north and south give Undefined. A UTM projection can
        /// therefore carry an undefined hemisphere.
        /// </summary>
-       private static Hemisphere ToHemisphere(HeXml.HemisphereType hemisphere) {
+       private static Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere ToHemisphere(HeXml.HemisphereType hemisphere) {
             if (hemisphere == HeXml.HemisphereType.north) {
                 return Hemisphere.Northern;
             }

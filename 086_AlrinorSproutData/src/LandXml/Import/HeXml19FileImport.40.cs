@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// As with the coordinate kind, this value is only meaningful when
         /// IsRefLineDatumKindSpecified returns true. Otherwise it holds the enum default.
         /// </summary>
-        internal static GeodeticDatumKind GetRefLineDatumKind(object a) =>
+        internal static Alrinor.Sprout.Data.LandXml.HeXml.V19.GeodeticDatumKind GetRefLineDatumKind(object a) =>
             ((RefLineCommon)a).RefLineDatumKind;
 
         internal static bool IsRefLineDatumKindSpecified(object a) =>
@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static object CreateCoordinateReferenceSystemFromRefLine(
                 CoordSysKind coordinateKindType, bool isCoordinateKindTypeSpecified,
-                GeodeticDatumKind geodeticDatumKindType, bool isGeodeticDatumKindTypeSpecified,
+                Alrinor.Sprout.Data.LandXml.HeXml.V19.GeodeticDatumKind geodeticDatumKindType, bool isGeodeticDatumKindTypeSpecified,
                 HeightKindType heightKindType, bool isHeightKindTypeSpecified) =>
             CreateCoordinateReferenceSystem(
                 coordinateKindType, isCoordinateKindTypeSpecified,

@@ -24,7 +24,6 @@ using Setup = Alrinor.Sprout.Dom.Tps.TPSSetup;
 using Station = Alrinor.Sprout.Dom.Tps.TPSStation;
 using TPSCalibration = Alrinor.Sprout.Dom.Imaging.TPSCalibration;
 using TPSInstrumentSetup = Alrinor.Sprout.Dom.Tps.TPSInstrumentSetup;
-using Unit = Alrinor.Sprout.Math.Units.Unit;
 using Alignment = Alrinor.Sprout.Dom.Alignment.Alignment;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -12,7 +12,6 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using GridCoordinateType = Alrinor.Sprout.Data.LandXml.HeXml.V19.GridCoordinateType;
-using GridSetupCoordinatesGridCoordinate = Alrinor.Sprout.Data.LandXml.HeXml.V19.GridSetupCoordinatesGridCoordinate;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -17,14 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Alignment = Alrinor.Sprout.Dom.LandXml.Alignments.Alignment;
-using Angle = Alrinor.Sprout.Geometry.Math.Angle;
-using ClosedTraverse = Alrinor.Sprout.Dom.CloseTraverse.ClosedTraverse;
-using CoordinateSystem = Alrinor.Sprout.Dom.LandXml.CoordinateSystem;
-using DbObjectMapping = Alrinor.Sprout.Dom.LandXml.DbObjectMapping;
 using Feature = Alrinor.Sprout.Dom.Features.Feature;
-using IProjectMetadata = Alrinor.Sprout.Dom.LandXml.IProjectMetadata;
-using LandXmlExportMapping = Alrinor.Sprout.Dom.LandXml.LandXmlExportMapping;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

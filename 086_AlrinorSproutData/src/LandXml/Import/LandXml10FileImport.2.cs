@@ -9,7 +9,6 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
-using LengthUnitType = Alrinor.Sprout.Data.LandXml.V10.LengthUnitType;
 using LinearUnit = Alrinor.Sprout.Math.Units.LinearUnit;
 
 // ReSharper disable once CheckNamespace

@@ -168,9 +168,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         /// <param name="contours">Represents the contour node containing the contour lines</param>
         /// <returns>Newly created contour</returns>
-        private Contour CreateContour(Contours contours)
+        private Alrinor.Sprout.Dom.Features.Contour CreateContour(Contours contours)
         {
-            var contour = new Contour();
+            var contour = new Alrinor.Sprout.Dom.Features.Contour();
             // Each contour line keeps its elevation as Value; its coordinates are built with the
             // parcel geometry kind and null curves removed.
             contour.ContourLines.AddRange(contours.Contour.Select(c => new ContourLine2() { Value = c.elev, Coordinates = CreateCurve(c.CoordLists, c.CenterLine, c.spiral, CoordGeomKind.Parcel).WhereNotNull() }));

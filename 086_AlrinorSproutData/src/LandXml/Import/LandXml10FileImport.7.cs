@@ -16,8 +16,6 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Workspace.Properties;
-using Path = Alrinor.Sprout.Data.LandXml.V10.Path;
-using ProfileSurf = Alrinor.Sprout.Data.LandXml.V10.ProfileSurf;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -25,12 +23,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
         #region Alignments
 
-        private IList<Alignment> CreateAlignments(Alignment landXmlAlignment)
+        private IList<Alrinor.Sprout.Dom.Infrastructure.Alignment> CreateAlignments(V10.Alignment landXmlAlignment)
         {
             if (string.IsNullOrEmpty(landXmlAlignment?.name) || landXmlAlignment.Items == null)
                 return null;
 
-            Alignment alignment = new Alignment
+            Alrinor.Sprout.Dom.Infrastructure.Alignment alignment = new Alrinor.Sprout.Dom.Infrastructure.Alignment
             {
                 FeatureId = landXmlAlignment.name,
                 Description = landXmlAlignment.desc,

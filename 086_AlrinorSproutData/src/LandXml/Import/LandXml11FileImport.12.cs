@@ -15,7 +15,6 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace;
 using Angle = Alrinor.Sprout.Math.Units.Angle;
-using Document = Alrinor.Sprout.Dom.Document;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -11,7 +11,6 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Tools;
 
 using ChainCoordGeom     = Alrinor.Sprout.Geometry.Shapes.LineSegmentStrip;
 using LxmlArc            = Alrinor.Sprout.Data.LandXml.V11.Curve;

@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
-using Units = Alrinor.Sprout.Math.Units.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

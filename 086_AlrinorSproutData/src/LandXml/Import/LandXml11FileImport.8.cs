@@ -10,7 +10,6 @@ using Alrinor.Sprout.Data.LandXml.V11;
 
 using NLog;
 
-using Uom = Alrinor.Sprout.Dom.Uom;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

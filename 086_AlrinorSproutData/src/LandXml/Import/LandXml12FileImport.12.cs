@@ -7,7 +7,6 @@ using Alrinor.Sprout.Utility.Collections;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Axis = Alrinor.Sprout.Dom.Axis;
 using FeatureKind = Alrinor.Sprout.Data.LandXml.V12.FeatureKind;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -20,9 +20,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Geometry.Shapes;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
-    using CommonSurveyMethodKind = Alrinor.Sprout.Dom.Tps.CommonSurveyMethodKind;
     using LinearQuantityExtensions = Alrinor.Sprout.Math.Units.Extensions;
-    using TemporaryPoint = Alrinor.Sprout.Dom.TemporaryPoint;
 
     /// <summary>
     ///   LandXML 1.2 <see cref="IFileImport"/> implementation.
@@ -269,7 +267,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return this.CreateCurves(c, CoordGeomKind.Parcel);
         }
 
-        private ContourLine2 GetContourLine(Contour countourLine)
+        private ContourLine2 GetContourLine(V12.Contour countourLine)
         {
             // The elevation is converted with the elevation unit, not the linear unit used for
             // plan coordinates.
@@ -296,7 +294,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return stationEquation;
         }
 
-        private KeyValuePair<string, TechnicalPoint> GetControlPoint(Feature controlPoint)
+        private KeyValuePair<string, TechnicalPoint> GetControlPoint(V12.Feature controlPoint)
         {
             return this.GetTPSTraverseControlPoint(controlPoint.ToDictionary());
         }

@@ -328,7 +328,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         internal static bool GetDirectFace(object a) => ((V12.RawObservationType) a).directFace;
 
-        internal static void SetFaceKind(object a, FaceKind b)
+        internal static void SetFaceKind(object a, Alrinor.Sprout.Dom.Tps.FaceKind b)
         {
             ((TPSInstrumentMeasurement) a).FaceKind = b;
         }

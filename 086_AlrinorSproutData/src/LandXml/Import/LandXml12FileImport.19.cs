@@ -401,10 +401,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return qCaeraMCK8ds5xrPqDnB(CQ2c7XMCddk89TIQKCEG(f), Wet5GiMC3dYDIABa2Pj1(17816));
         }
 
+#if OTHER_VERSION // another version of GetSurfaces(Surfaces); the one built is in LandXml12FileImport.20.cs
         private IEnumerable<Surface> GetSurfaces(Surfaces s)
         {
             return s.Surface;
         }
+#endif
 
         private IEnumerable<F> GetFaces(Faces f)
         {

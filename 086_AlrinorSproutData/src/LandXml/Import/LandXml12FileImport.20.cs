@@ -16,9 +16,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using ExtendedDom = Alrinor.Sprout.Dom.Extended;
-using ExtendedDomConstants = Alrinor.Sprout.Dom.Extended.Constants;
 using LandXmlDom = Alrinor.Sprout.Data.LandXml.V12;
-using Matrix3 = Alrinor.Sprout.Math.Transformations.Affine3D.Matrix3;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -82,9 +82,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
         }
 
-        private Contour CreateContour(Contours contours)
+        private Alrinor.Sprout.Dom.Features.Contour CreateContour(Contours contours)
         {
-            var contour = new Contour();
+            var contour = new Alrinor.Sprout.Dom.Features.Contour();
             // Every curve of a contour level is cast to Arc, so a non-arc curve in a contour makes
             // the cast throw.
             contour.ContourLines.AddRange(contours.Contour.Select(c => new ContourLine2(c.Level, c.CoordGeom

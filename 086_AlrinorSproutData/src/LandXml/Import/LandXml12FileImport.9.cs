@@ -104,7 +104,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
         }
 
-        private void CreateRoadElementComponents(List<IAlignment> alignments, List<IAlignment> stringLines, List<Feature> rrStringlineLayersItems, List<ICrossSection> crossSections, out List<IAlignment> newRoadCenterlines, out List<IAlignment> stringLinesByCrossSections, out List<IRoadElement> newRoadElements)
+        private void CreateRoadElementComponents(List<IAlignment> alignments, List<IAlignment> stringLines, List<V12.Feature> rrStringlineLayersItems, List<ICrossSection> crossSections, out List<IAlignment> newRoadCenterlines, out List<IAlignment> stringLinesByCrossSections, out List<IRoadElement> newRoadElements)
         {
             // Centerlines are collected in an identity set because several string-line layers can
             // reference the same centerline object. Adding it twice keeps one entry.
@@ -127,7 +127,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Only layers with the road string-line code define road elements. Their value is a
             // comma-separated list of names, trimmed before splitting.
-            foreach (Feature item in rrStringlineLayersItems.Where((Feature stringlineLayer) => stringlineLayer.code == StringLine.LrStringLineCode))
+            foreach (V12.Feature item in rrStringlineLayersItems.Where((V12.Feature stringlineLayer) => stringlineLayer.code == StringLine.LrStringLineCode))
             {
                 CreateRoadElementComponents(item.Value.Trim().Split(','), GetStringLineLayers(item), centerlines, stringlines, crossSections, out List<IAlignment> components, out List<IAlignment> stringLinesComponent, out List<IRoadElement> components2);
                 // Each result list may be null, and its entries may be null; both are filtered
@@ -201,14 +201,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return CreateVerticalAlignment(profAlign.name, profAlign.desc, profAlign.stateSpecified ? MapAlignmentState(profAlign.state) : AlignmentState.Normal, list);
         }
 
-        private StringIdSet GetCenterlineDefinition(List<Feature> rrStringlineLayersItems)
+        private StringIdSet GetCenterlineDefinition(List<V12.Feature> rrStringlineLayersItems)
         {
             // Starts from the default centerline definition, then adds names from each road
             // string-line layer. A null feature list returns the default alone.
             StringIdSet stringIdSet = GetCenterlineDefinition();
             if (rrStringlineLayersItems != null)
             {
-                foreach (Feature item in rrStringlineLayersItems.Where((Feature stringlineLayer) => stringlineLayer.code == StringLine.LrStringLineCode))
+                foreach (V12.Feature item in rrStringlineLayersItems.Where((V12.Feature stringlineLayer) => stringlineLayer.code == StringLine.LrStringLineCode))
                 {
                     List<string> centerlineDefinition = GetCenterlineDefinition(GetStringLineLayers(item));
                     if (centerlineDefinition != null)

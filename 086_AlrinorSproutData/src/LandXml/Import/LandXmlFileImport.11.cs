@@ -14,8 +14,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using Point = Alrinor.Sprout.Dom.Point;
-using TPSPoint = Alrinor.Sprout.Dom.Tps.TPSPoint;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -12,6 +12,7 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Boundary = Alrinor.Sprout.Dom.Features.Boundary;
+using IBoundary = Alrinor.Sprout.Dom.Features.IBoundary;
 
 namespace Alrinor.Sprout.Data.LandXml.Import {
     internal partial class LandXmlFileImport : LandXmlFile {

@@ -17,7 +17,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Utility;
 
-    using Point3D = Dom.Geometry.Point3D;
     using Properties = Alrinor.Sprout.Data.LandXml.Properties;
 
     internal partial class LandXmlFileImport

@@ -19,7 +19,7 @@ using Alrinor.Sprout.Utility.Collections;
 namespace Alrinor.Sprout.Data.LandXml.Import {
     internal partial class LandXmlFileImport : LandXmlFile {
 
-        protected partial struct CurveInfo {
+        protected internal partial struct CurveInfo {
             public override string ToString() {
                 // Curve may be null, in which case the text starts with the localized label.
                 return this.Curve?.GetType().ToString() + ReadOnlyLocalizables.MiriNorResources.Alignment_Start + FastConvert.ToString(this.StartDistanceAlong, 4);
@@ -113,7 +113,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         /// Value type: copies made by assignment carry their own settings, so changes to a copy are
         /// not seen by the original.
         /// </summary>
-        protected struct LevelInstrumentDetail {
+        protected internal struct LevelInstrumentDetail {
             public bool ApplyEarthCurvature {
                 get { return this.applyEarthCurvature; }
                 set { this.applyEarthCurvature = value; }

@@ -36,6 +36,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
     using Utility.Collections;
     using Utility.Comparer;
+    using Area = Alrinor.Sprout.Dom.Features.Area;
 
     /// <summary>
     /// The <see cref="LandXmlFileImport"/> implements a reader to import LandXML

@@ -1451,7 +1451,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 		#endregion
 
-		protected partial struct CurveInfo
+		protected internal partial struct CurveInfo
 		{
 			private ICurve curve;
 

@@ -30,6 +30,7 @@ using GeoidModel = Alrinor.Sprout.Dom.CoordinateSystems.GeoidModel;
 using Line = Alrinor.Sprout.Dom.Features.Line;
 using Panorama = Alrinor.Sprout.Dom.Imaging.Panorama;
 using TechnicalPoint = Alrinor.Sprout.Dom.TechnicalPoint;
+using Area = Alrinor.Sprout.Dom.Features.Area;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -102,6 +102,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             pointInfo.Annotation1 = annotations?.annotation2 ?? annotations?.annotation3 ?? annotations?.annotation4;
         }
 
+#if OTHER_VERSION // another version of ToPointRole(PointClassType, SubClassType); the one built is in HeXml12FileImport.12.cs
         private static PointRole ToPointRole(PointClassType hexagonPointClass, SubClassType hexagonPointSubClass)
         {
             // The class decides the role. The subclass is used only when the class gives no role,
@@ -113,7 +114,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         ? ToPointRole(hexagonPointSubClass)
                         : fallback;
         }
+#endif
 
+#if OTHER_VERSION // another version of ToPointRole(PointClassType); the one built is in HeXml12FileImport.12.cs
         private static PointRole ToPointRole(PointClassType hexagonPointClass)
         {
             switch (hexagonPointClass)
@@ -136,6 +139,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     return PointRole.Default;
             }
         }
+#endif
 
         private static PointRole ToPointRole(SubClassType hexagonPointSubClass)
         {

@@ -354,29 +354,18 @@ namespace Alrinor.Sprout.Windows.Components.Tools.BimManager.ViewModels
 		{
 			// Caching is off, so each call may yield a separate grid view model even for the same
 			// type name.
-#if OTHER_DOMAIN_VERSION
-			var gridViewModel = this.BimManagerContext.GetOrCreateIfcCategoryGridViewModel(typeName, typeId, ifcModel, isCachable: false);
-#endif
+			var gridViewModel = this.BimManagerContext.GetOrCreateIfcCategoryGridViewModel(typeName, typeId, ifcModel, isCached: false);
 
 			// A type node stores the name as its type and an empty category. Any other node stores
 			// it as the category and an empty type.
-#if OTHER_DOMAIN_VERSION
 			gridViewModel.ResetCategory(isType ? string.Empty : typeName, isType ? typeName : string.Empty);
-#endif
 
 			// The key is the type name plus the instance id. A null instance id adds nothing, so
 			// category and type nodes are keyed by the name alone. The node's visibility is
 			// decided only by its children.
-#if OTHER_DOMAIN_VERSION
 			var node = new VisibilityMarkerNodeViewModel<IfcObjectGridViewModel>(typeName + instanceId, gridViewModel, new string[] { }) { ExclusivelyByChildren = true };
-#endif
 
-#if OTHER_DOMAIN_VERSION
 			return node;
-#endif
-#if !OTHER_DOMAIN_VERSION
-			return default;
-#endif
 		}
 
 		/// <summary>

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
@@ -65,30 +66,19 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
     private static CoordinateConversionItemViewModel CreateCoordinateConversionItemViewModel(object domainItemViewModelContext,
       object technicalPoint)
     {
-#if OTHER_DOMAIN_VERSION
       EntityRepresentation er;
-#endif
 
       // Without a document context, perspective, representation provider or a non-null
       // representation, the item falls back to the undefined representation for label, tooltip and
       // image.
-#if OTHER_DOMAIN_VERSION
       if (!(((DomainItemViewModelContext)domainItemViewModelContext).DocumentContext is IDocumentContext docCtx && docCtx.Perspective is IPerspective perspective &&
           perspective.RepresentationProvider is EntityRepresentationProvider erProvider && (er = erProvider.GetRepresentation((ITechnicalPoint)technicalPoint)) != null))
       {
-#if OTHER_DOMAIN_VERSION
         er = EntityRepresentation.Undefined;
-#endif
       }
-#endif
 
-#if OTHER_DOMAIN_VERSION
       return new CoordinateConversionItemViewModel((DomainItemViewModelContext)domainItemViewModelContext, (ITechnicalPoint)technicalPoint, er.Label, er.ToolTip, er.ImageKey,
         ((ITechnicalPoint)technicalPoint).DateTime, ((ITechnicalPoint)technicalPoint).PointRole);
-#endif
-#if !OTHER_DOMAIN_VERSION
-        return default;
-#endif
     }
 
     private static NodeViewModel<CoordinateConversionItemViewModel> CreateNodeViewModel(object domainItemViewModelContext,

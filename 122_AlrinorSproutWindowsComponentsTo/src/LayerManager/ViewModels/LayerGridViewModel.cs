@@ -19,9 +19,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
     public LayerGridViewModel(DomainItemViewModelContext context, ILayer layer)
       : base(context, (Alrinor.Sprout.Model.IDomainObject)layer)
     {
-#if OTHER_DOMAIN_VERSION
-      this.layerId = layer.Id;
-#endif
+      this.layerId = layer.IdNoThrow();
       this.SetLayer(layer);
     }
 

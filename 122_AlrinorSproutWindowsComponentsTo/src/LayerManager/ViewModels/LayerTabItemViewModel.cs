@@ -509,9 +509,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
             layerGridViewModel = layerGridViewModel ?? throw new ArgumentNullException(nameof(layerGridViewModel));
             // Each node registers its layer with the context and subscribes
             // OnLayerPropertyChanged, so grid edits lead to model updates.
-#if OTHER_DOMAIN_VERSION
             LayerManagerContext.RegisterLayer(layerGridViewModel, notify);
-#endif
             layerGridViewModel.PropertyChanged += OnLayerPropertyChanged;
             return new NodeViewModel<LayerGridViewModel>(layerGridViewModel);
         }
@@ -590,9 +588,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
             LayerGridViewModel layerGridViewModel = new LayerGridViewModel(DomainItemViewModelContext, layer);
             // The new layer is put in the context's pending collection. It reaches the model on
             // the next SaveModelChanges, and the tree then gets the node through UpdateTrees.
-#if OTHER_DOMAIN_VERSION
             LayerManagerContext.NewLayerGridViewModels.TryAdd(layerGridViewModel.Id, layerGridViewModel);
-#endif
 
             LayerManagerContext.SaveModelChanges(OnCreateExecuted);
         }
@@ -722,9 +718,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
             if (MetadataProviderExtensions.IsReadOnly(layerGridViewModel.Layer))
                 return;
 
-#if OTHER_DOMAIN_VERSION
             LayerManagerContext.ModifiedLayerGridViewModels.AddOrUpdate(layerGridViewModel.Id, layerGridViewModel);
-#endif
         }
 
         private void Update(string propertyName, LayerGridViewModel layerGridViewModel, ICollection<NodeViewModel<LayerGridViewModel>> selectedItems)

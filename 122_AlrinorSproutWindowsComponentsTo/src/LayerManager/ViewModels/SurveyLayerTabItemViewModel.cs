@@ -25,9 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
         public SurveyLayerTabItemViewModel(LayerManagerContext layerManagerContext)
             : base(layerManagerContext)
         {
-#if OTHER_DOMAIN_VERSION
             this.NodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.LayerManager_Header_Survey), Tools.Properties.NodeSetTags.PredefinedLayers);
-#endif
         }
 
         public override bool CanForwardSelection => false;

@@ -21,9 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
         public ThematicLayerTabItemViewModel(LayerManagerContext layerManagerContext)
             : base(layerManagerContext)
         {
-#if OTHER_DOMAIN_VERSION
             this.NodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.LayerManager_Header_Thematic), Tools.Properties.NodeSetTags.ThematicLayers);
-#endif
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
         /// <summary>
         /// Gets the data.
         /// </summary>
-        public BindableCollection<RenameToolDataSourceItem> Data { get; }
+        public BindableCollection<RenameToolDataSourceItem> Data { get; } = new BindableCollection<RenameToolDataSourceItem>();
 
         /// <summary>
         /// Gets the operation to be executed when renaming the items.

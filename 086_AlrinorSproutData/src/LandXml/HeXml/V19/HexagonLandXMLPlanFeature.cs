@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     public class HexagonLandXMLPlanFeature
     {
         private HexagonLandXMLPlanFeatureLineCode lineCodeField;
-        private V12.DocFileRef[] onboardImagesField;
+        private Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] onboardImagesField;
         private HexagonLandXMLPlanFeatureCoordGeom coordGeomField;
         private string nameField;
         private string lineColorField;
@@ -54,8 +54,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
         /// Gets or sets the OnboardImages element.
         /// </summary>
         [XmlArray(Order=1)]
-        [XmlArrayItem("DocFileRef", typeof(V12.DocFileRef), Namespace="http://www.landxml.org/schema/LandXML-1.2", IsNullable=false)]
-        public V12.DocFileRef[] OnboardImages
+        [XmlArrayItem("DocFileRef", typeof(Alrinor.Sprout.Data.LandXml.V12.DocFileRef), Namespace="http://www.landxml.org/schema/LandXML-1.2", IsNullable=false)]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] OnboardImages
         {
             get
             {

@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
         [XmlElement("PntList3D", typeof(string), Namespace="http://www.landxml.org/schema/LandXML-1.2", Order=0)]
         [XmlElement("PntList2D", typeof(string), Namespace="http://www.landxml.org/schema/LandXML-1.2", Order=0)]
         [XmlChoiceIdentifier("ItemElementName")]
-        [XmlElement("Chain", typeof(V12.Chain), Namespace="http://www.landxml.org/schema/LandXML-1.2", Order=0)]
+        [XmlElement("Chain", typeof(Alrinor.Sprout.Data.LandXml.V12.Chain), Namespace="http://www.landxml.org/schema/LandXML-1.2", Order=0)]
         public object Item
         {
             get

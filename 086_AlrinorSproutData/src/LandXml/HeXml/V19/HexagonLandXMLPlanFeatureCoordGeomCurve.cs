@@ -16,18 +16,18 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
     public class HexagonLandXMLPlanFeatureCoordGeomCurve
     {
-        private V12.PointType[] itemsField;
+        private Alrinor.Sprout.Data.LandXml.V12.PointType[] itemsField;
         private ItemsChoiceType1[] itemsElementNameField;
         private string oIDField;
 
         /// <summary>
         /// Gets or sets the Items element.
         /// </summary>
-        [XmlElement("Mid", typeof(V12.PointType), Order=0)]
-        [XmlElement("Start", typeof(V12.PointType), Namespace="http://www.landxml.org/schema/LandXML-1.2", Order=0)]
+        [XmlElement("Mid", typeof(Alrinor.Sprout.Data.LandXml.V12.PointType), Order=0)]
+        [XmlElement("Start", typeof(Alrinor.Sprout.Data.LandXml.V12.PointType), Namespace="http://www.landxml.org/schema/LandXML-1.2", Order=0)]
         [XmlChoiceIdentifier("ItemsElementName")]
-        [XmlElement("End", typeof(V12.PointType), Namespace="http://www.landxml.org/schema/LandXML-1.2", Order=0)]
-        public V12.PointType[] Items
+        [XmlElement("End", typeof(Alrinor.Sprout.Data.LandXml.V12.PointType), Namespace="http://www.landxml.org/schema/LandXML-1.2", Order=0)]
+        public Alrinor.Sprout.Data.LandXml.V12.PointType[] Items
         {
             get
             {

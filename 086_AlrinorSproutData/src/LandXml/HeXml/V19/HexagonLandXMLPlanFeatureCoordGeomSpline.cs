@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     public class HexagonLandXMLPlanFeatureCoordGeomSpline
     {
-        private V12.Chain chainField;
+        private Alrinor.Sprout.Data.LandXml.V12.Chain chainField;
         private string oIDField;
         private string methodField;
 
@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
         /// Gets or sets the LandXML 1.2 Chain element.
         /// </summary>
         [XmlElement(Namespace="http://www.landxml.org/schema/LandXML-1.2")]
-        public V12.Chain Chain
+        public Alrinor.Sprout.Data.LandXml.V12.Chain Chain
         {
             get
             {

@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class HexagonLandXMLSurveyInstrumentSetupPanoramaImage {
         
-        private V12.DocFileRef docFileRefField;
+        private Alrinor.Sprout.Data.LandXml.V12.DocFileRef docFileRefField;
         
         private HexagonLandXMLSurveyInstrumentSetupPanoramaImagePanoramaSequences[] panoramaSequencesField;
         
@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
         private bool overlapVFieldSpecified;
 
         [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.2", Order=0)]
-        public V12.DocFileRef DocFileRef {
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef DocFileRef {
             get {
                 return this.docFileRefField;
             }

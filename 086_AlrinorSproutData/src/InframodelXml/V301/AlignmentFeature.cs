@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V301
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-3.0.1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-3.0.1", IsNullable=false)]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class AlignmentFeature : InframodelAbstractFeatureType
+    {
+    }
+}

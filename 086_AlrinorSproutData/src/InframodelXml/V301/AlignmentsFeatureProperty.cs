@@ -1,0 +1,18 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V301
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [Serializable]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-3.0.1")]
+    public class AlignmentsFeatureProperty
+    {
+        [XmlAttribute]
+        public string label { get; set; }
+
+        [XmlAttribute]
+        public string value { get; set; }
+    }
+}

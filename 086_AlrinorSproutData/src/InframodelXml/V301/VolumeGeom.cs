@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V301
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.Serializable()]
+    [XmlType(AnonymousType = true, Namespace="http://www.inframodel.fi/inframodel-3.0.1")]
+    [XmlRoot(Namespace="http://www.inframodel.fi/inframodel-3.0.1", IsNullable = false)]
+    [System.ComponentModel.DesignerCategory("code")]
+    public class VolumeGeom
+    {
+    }
+}

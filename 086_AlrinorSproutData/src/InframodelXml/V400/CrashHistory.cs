@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V400
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.0", IsNullable=false)]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class CrashHistory
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V400
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace="http://www.inframodel.fi/inframodel-4.0.0")]
+    [XmlRoot(Namespace="http://www.inframodel.fi/inframodel-4.0.0", IsNullable = false)]
+    [Serializable]
+    public class CrossSectFeature : InframodelAbstractFeatureType
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V401
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [XmlType(AnonymousType = true, Namespace="http://www.inframodel.fi/inframodel-4.0.1")]
+    [DesignerCategory("code")]
+    [Serializable]
+    [XmlRoot(Namespace="http://www.inframodel.fi/inframodel-4.0.1", IsNullable = false)]
+    public class AlignmentCoordGeomLine
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V402
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [Serializable]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.2")]
+    [XmlRoot(Namespace="http://www.inframodel.fi/inframodel-4.0.2", IsNullable=false)]
+    public class Annotation
+    {
+    }
+}

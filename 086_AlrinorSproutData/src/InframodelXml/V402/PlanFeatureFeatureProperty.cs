@@ -1,0 +1,18 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V402
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [Serializable]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.2")]
+    public class PlanFeatureFeatureProperty
+    {
+        [XmlAttribute]
+        public string label { get; set; }
+
+        [XmlAttribute]
+        public string value { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
+    public enum TPSSetupMethodType
+    {
+        setOrientation,
+        knownBacksight,
+        multipleBacksights,
+        heightTransfer,
+        resection,
+        orientateLine,
+        unknown,
+    }
+}

@@ -1,0 +1,21 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
+    public enum UseKind
+    {
+        [System.Xml.Serialization.XmlEnumAttribute("1d")]
+        Item1d,
+        [System.Xml.Serialization.XmlEnumAttribute("2d")]
+        Item2d,
+        [System.Xml.Serialization.XmlEnumAttribute("3d")]
+        Item3d,
+        none,
+    }
+}

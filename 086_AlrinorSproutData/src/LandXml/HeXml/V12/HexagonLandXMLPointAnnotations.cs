@@ -1,0 +1,26 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.2", IsNullable=false)]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class HexagonLandXMLPointAnnotations
+    {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string annotation1 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string annotation2 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string annotation3 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string annotation4 { get; set; }
+    }
+}

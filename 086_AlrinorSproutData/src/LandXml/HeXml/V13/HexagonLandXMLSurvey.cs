@@ -1,0 +1,23 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
+    public class HexagonLandXMLSurvey
+    {
+        [System.Xml.Serialization.XmlElementAttribute("TPSCorrection")]
+        public HexagonLandXMLSurveyTPSCorrection[] TPSCorrection { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("InstrumentSetup")]
+        public HexagonLandXMLSurveyInstrumentSetup[] InstrumentSetup { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("GPSSetup")]
+        public HexagonLandXMLSurveyGPSSetup[] GPSSetup { get; set; }
+    }
+}

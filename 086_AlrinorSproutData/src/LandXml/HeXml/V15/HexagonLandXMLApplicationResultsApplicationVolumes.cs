@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
+    public class HexagonLandXMLApplicationResultsApplicationVolumes : ApplicationType
+    {
+    }
+}

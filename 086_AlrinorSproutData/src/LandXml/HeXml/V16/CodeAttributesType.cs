@@ -1,0 +1,34 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [DesignerCategory("code")]
+    [XmlType(Namespace="http://xml.hexagon.com/schema/HeXML-1.6")]
+    [Serializable]
+    [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.6", IsNullable = true)]
+    public class CodeAttributesType
+    {
+        [XmlElement("real", typeof(CodeAttributesTypeReal))]
+        [XmlElement("text", typeof(CodeAttributesTypeText))]
+        [XmlElement("integer", typeof(CodeAttributesTypeInteger))]
+        public object Item { get; set; }
+
+        [XmlAttribute]
+        public string attributeName { get; set; }
+
+        [XmlAttribute]
+        public CodeAttributesTypeValueType valueType { get; set; }
+
+        [XmlIgnore]
+        public bool valueTypeSpecified { get; set; }
+
+        [XmlAttribute]
+        public CodeAttributesTypeValueRegion valueRegion { get; set; }
+
+        [XmlIgnore]
+        public bool valueRegionSpecified { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [XmlType(AnonymousType = true, Namespace="http://xml.hexagon.com/schema/HeXML-1.6")]
+    [DesignerCategory("code")]
+    [Serializable]
+    [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.6")]
+    public class CodeAttributesTypeRealRealChoiceList
+    {
+        [XmlElement("realList")]
+        public CodeAttributesTypeRealRealChoiceListRealList[] realList { get; set; }
+    }
+}

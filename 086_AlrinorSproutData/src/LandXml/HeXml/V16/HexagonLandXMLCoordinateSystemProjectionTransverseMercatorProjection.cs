@@ -1,0 +1,32 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [Serializable]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace="http://xml.hexagon.com/schema/HeXML-1.6")]
+    [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.6", IsNullable = false)]
+    public class HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection
+    {
+        [XmlAttribute]
+        public double falseE { get; set; }
+
+        [XmlAttribute]
+        public double falseN { get; set; }
+
+        [XmlAttribute]
+        public double lambda0 { get; set; }
+
+        [XmlAttribute]
+        public double phi0 { get; set; }
+
+        [XmlAttribute]
+        public double zoneWidth { get; set; }
+
+        [XmlAttribute]
+        public double scale0 { get; set; }
+    }
+}

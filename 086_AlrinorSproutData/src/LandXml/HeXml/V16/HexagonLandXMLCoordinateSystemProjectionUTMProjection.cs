@@ -1,0 +1,20 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.6")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.6", IsNullable=false)]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class HexagonLandXMLCoordinateSystemProjectionUTMProjection
+    {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HemisphereType hemisphere { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="integer")]
+        public string zoneNumber { get; set; }
+    }
+}

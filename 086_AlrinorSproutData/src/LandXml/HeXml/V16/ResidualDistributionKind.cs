@@ -1,0 +1,27 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.6")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.6", IsNullable=false)]
+    public enum ResidualDistributionKind
+    {
+        /// <remarks/>
+        None,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1/s")]
+        Item1s,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1/s^3/2")]
+        Item1s32,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1/s^2")]
+        Item1s2,
+        /// <remarks/>
+        Multiquatratic,
+    }
+}

@@ -1,0 +1,20 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
+    [XmlType(AnonymousType = true, Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
+    [DesignerCategory("code")]
+    [Serializable]
+    public class CodeAttributesTypeIntegerIntegerRange
+    {
+        [XmlAttribute(DataType = "integer")]
+        public string integerRangeFrom { get; set; }
+
+        [XmlAttribute(DataType = "integer")]
+        public string integerRangeTo { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [XmlType(AnonymousType = true, Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
+    [Serializable]
+    [DesignerCategory("code")]
+    [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
+    public class CodeAttributesTypeTextTextChoiceList
+    {
+        [XmlElement("textList")]
+        public CodeAttributesTypeTextTextChoiceListTextList[] textList { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.7", IsNullable = false)]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class CoordinateTypeCoordinates
+    {
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public CoordinateTypeCoordinatesWGS84 WGS84 { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public CoordinateTypeCoordinatesLocal Local { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CoordSysKind originalCoordSysKind { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKind originalGeodeticDatumKind { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HeightKindType originalHeightKind { get; set; }
+    }
+}

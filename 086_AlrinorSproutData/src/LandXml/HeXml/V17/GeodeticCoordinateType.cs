@@ -1,0 +1,38 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.7", IsNullable = true)]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class GeodeticCoordinateType
+    {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double lat { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool latSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double lon { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool lonSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double hghtE { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hghtESpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double hghthO { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hghthOSpecified { get; set; }
+    }
+}

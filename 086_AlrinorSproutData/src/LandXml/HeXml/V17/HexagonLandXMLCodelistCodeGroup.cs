@@ -1,0 +1,23 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [Serializable]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
+    [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.7", IsNullable = false)]
+    public class HexagonLandXMLCodelistCodeGroup
+    {
+        [XmlElement("Code")]
+        public HexagonLandXMLCodelistCodeGroupCode[] Code { get; set; }
+
+        [XmlAttribute]
+        public string codeGroupName { get; set; }
+
+        [XmlAttribute]
+        public bool activatedOnInstrument { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false, Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.7", IsNullable=false)]
+    public enum ItemsChoiceType
+    {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.landxml.org/schema/LandXML-1.2:End")]
+        End,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.landxml.org/schema/LandXML-1.2:Start")]
+        Start,
+        /// <remarks/>
+        LevelSetup,
+    }
+}

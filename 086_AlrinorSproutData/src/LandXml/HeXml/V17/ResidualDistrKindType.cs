@@ -1,0 +1,29 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.7", IsNullable=false)]
+    public enum ResidualDistrKindType
+    {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("no distribution")]
+        nodistribution,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("distribution with 1/distance")]
+        distributionwith1distance,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("distribution with 1/distance^2")]
+        distributionwith1distance2,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("distribution with 1/distance^(3/2)")]
+        distributionwith1distance32,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("multi quadratic distribution")]
+        multiquadraticdistribution,
+    }
+}

@@ -1,0 +1,44 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.8")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.8", IsNullable=true)]
+    public class BacksightResultsType
+    {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public UseKind useKind { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double deltaHz { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool deltaHzSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double deltaHzDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool deltaHzDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double deltaHgt { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool deltaHgtSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double deltaSlopeDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool deltaSlopeDistSpecified { get; set; }
+    }
+}

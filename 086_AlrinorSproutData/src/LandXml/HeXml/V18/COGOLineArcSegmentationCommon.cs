@@ -1,0 +1,15 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.8")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.8", IsNullable=true)]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class COGOLineArcSegmentationCommon : COGOCommon
+    {
+    }
+}

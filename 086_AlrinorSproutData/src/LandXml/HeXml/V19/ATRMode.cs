@@ -1,0 +1,21 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
+    public enum ATRMode
+    {
+        [System.Xml.Serialization.XmlEnumAttribute("ATR on")]
+        ATRon,
+        [System.Xml.Serialization.XmlEnumAttribute("ATR off")]
+        ATRoff,
+        [System.Xml.Serialization.XmlEnumAttribute("ATR lock")]
+        ATRlock,
+        unknown,
+    }
+}

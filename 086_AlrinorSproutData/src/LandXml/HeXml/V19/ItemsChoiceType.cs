@@ -1,0 +1,22 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
+    public enum ItemsChoiceType
+    {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.landxml.org/schema/LandXML-1.2:End")]
+        End,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.landxml.org/schema/LandXML-1.2:Start")]
+        Start,
+        /// <remarks/>
+        LevelSetup,
+    }
+}

@@ -1,0 +1,28 @@
+namespace Alrinor.Sprout.Data.LandXml.V10
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.landxml.org/schema/LandXML-1.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.0", IsNullable=false)]
+    public class CrossSectSurf
+    {
+        [System.Xml.Serialization.XmlElementAttribute("PntList2D")]
+        public string[] PntList2D { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Feature")]
+        public Feature[] Feature { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public stateType state { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool stateSpecified { get; set; }
+    }
+}

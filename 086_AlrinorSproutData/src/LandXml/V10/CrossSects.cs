@@ -1,0 +1,22 @@
+namespace Alrinor.Sprout.Data.LandXml.V10
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [XmlType(AnonymousType = true, Namespace="http://www.landxml.org/schema/LandXML-1.0")]
+    [DesignerCategory("code")]
+    [Serializable]
+    [XmlRoot(Namespace="http://www.landxml.org/schema/LandXML-1.0", IsNullable = false)]
+    public class CrossSects
+    {
+        [XmlElement("CrossSect")]
+        public CrossSect[] CrossSect { get; set; }
+
+        [XmlAttribute]
+        public string desc { get; set; }
+
+        [XmlAttribute]
+        public string name { get; set; }
+    }
+}

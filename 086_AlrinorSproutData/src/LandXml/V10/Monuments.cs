@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Data.LandXml.V10
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace="http://www.landxml.org/schema/LandXML-1.0")]
+    [XmlRoot(Namespace="http://www.landxml.org/schema/LandXML-1.0", IsNullable = false)]
+    [Serializable]
+    public class Monuments
+    {
+    }
+}

@@ -1,0 +1,25 @@
+namespace Alrinor.Sprout.Data.LandXml.V10
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.0", IsNullable=false)]
+    public enum laneTaperType
+    {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("straight-line")]
+        straightline,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("partial-tangent")]
+        partialtangent,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("symmetrical-reverse-curve")]
+        symmetricalreversecurve,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("asymmetrical-reverse-curve")]
+        asymmetricalreversecurve,
+    }
+}

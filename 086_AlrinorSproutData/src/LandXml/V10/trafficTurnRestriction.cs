@@ -1,0 +1,22 @@
+namespace Alrinor.Sprout.Data.LandXml.V10
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.0", IsNullable=false)]
+    public enum trafficTurnRestriction
+    {
+        none,
+        [System.Xml.Serialization.XmlEnumAttribute("no-left-turn")]
+        noleftturn,
+        [System.Xml.Serialization.XmlEnumAttribute("no-right-turn")]
+        norightturn,
+        [System.Xml.Serialization.XmlEnumAttribute("no-U-turn ")]
+        noUturn,
+        [System.Xml.Serialization.XmlEnumAttribute("no-turn ")]
+        noturn,
+    }
+}

@@ -1,0 +1,22 @@
+namespace Alrinor.Sprout.Data.LandXml.V11
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [Serializable]
+    [XmlType(AnonymousType = true, Namespace="http://www.landxml.org/schema/LandXML-1.1")]
+    [XmlRoot(Namespace="http://www.landxml.org/schema/LandXML-1.1", IsNullable = false)]
+    [DesignerCategory("code")]
+    public class Application
+    {
+        [XmlAttribute]
+        public string name { get; set; }
+
+        [XmlAttribute]
+        public string desc { get; set; }
+
+        [XmlAttribute]
+        public string manufacturer { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Alrinor.Sprout.Data.LandXml.V11
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [Serializable]
+    [XmlType(AnonymousType = true, Namespace="http://www.landxml.org/schema/LandXML-1.1")]
+    [XmlRoot(Namespace="http://www.landxml.org/schema/LandXML-1.1", IsNullable = false)]
+    [DesignerCategory("code")]
+    public class CgPoints
+    {
+        [XmlElement("CgPoint")]
+        public CgPoint[] CgPoint { get; set; }
+
+        [XmlElement("CgPoints")]
+        public CgPoints[] CgPoints1 { get; set; }
+
+        [XmlElement("Feature")]
+        public Feature[] Feature { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Alrinor.Sprout.Data.LandXml.V11
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.landxml.org/schema/LandXML-1.1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.1", IsNullable=false)]
+    public class Corrections
+    {
+        [System.Xml.Serialization.XmlElementAttribute("FieldNote", typeof(FieldNote))]
+        public object[] Items { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double refractionCoefficient { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool refractionCoefficientSpecified { get; set; }
+    }
+}

@@ -1,0 +1,31 @@
+namespace Alrinor.Sprout.Data.LandXml.V11
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.1", IsNullable=false)]
+    public enum GPSSolutionFrequencyEnum
+    {
+        /// <remarks/>
+        Unknown,
+        /// <remarks/>
+        L1,
+        /// <remarks/>
+        L2,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("L2 Squared")]
+        L2Squared,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Wide Lane")]
+        WideLane,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Narrow Lane")]
+        NarrowLane,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Iono Free")]
+        IonoFree,
+    }
+}

@@ -1,0 +1,29 @@
+namespace Alrinor.Sprout.Data.LandXml.V11
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace="http://www.landxml.org/schema/LandXML-1.1")]
+    [XmlRoot(Namespace="http://www.landxml.org/schema/LandXML-1.1", IsNullable = false)]
+    [Serializable]
+    public class Profile
+    {
+        [XmlElement("ProfAlign", typeof(ProfAlign))]
+        [XmlElement("ProfSurf", typeof(ProfSurf))]
+        public object[] Items { get; set; }
+
+        [XmlAttribute]
+        public stateType state { get; set; }
+
+        [XmlIgnore]
+        public bool stateSpecified { get; set; }
+
+        [XmlAttribute]
+        public string desc { get; set; }
+
+        [XmlAttribute]
+        public string name { get; set; }
+    }
+}

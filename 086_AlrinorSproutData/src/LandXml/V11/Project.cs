@@ -1,0 +1,16 @@
+namespace Alrinor.Sprout.Data.LandXml.V11
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [Serializable]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType=true, Namespace="http://www.landxml.org/schema/LandXML-1.1")]
+    [XmlRoot(Namespace="http://www.landxml.org/schema/LandXML-1.1", IsNullable=false)]
+    public class Project
+    {
+        [XmlAttribute()]
+        public string desc { get; set; }
+    }
+}

@@ -1,0 +1,28 @@
+namespace Alrinor.Sprout.Data.LandXml.V11
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [Serializable]
+    [XmlType(AnonymousType = true, Namespace="http://www.landxml.org/schema/LandXML-1.1")]
+    [XmlRoot(Namespace="http://www.landxml.org/schema/LandXML-1.1", IsNullable = false)]
+    [DesignerCategory("code")]
+    public class StaEquation
+    {
+        [XmlAttribute]
+        public double staAhead { get; set; }
+
+        [XmlAttribute]
+        public double staBack { get; set; }
+
+        [XmlAttribute]
+        public double staInternal { get; set; }
+
+        [XmlAttribute]
+        public string desc { get; set; }
+
+        [XmlIgnore]
+        public bool staBackSpecified { get; set; }
+    }
+}

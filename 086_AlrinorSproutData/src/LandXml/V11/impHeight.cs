@@ -1,0 +1,19 @@
+namespace Alrinor.Sprout.Data.LandXml.V11
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.1", IsNullable=false)]
+    public enum impHeight
+    {
+        /// <remarks/>
+        foot,
+        /// <remarks/>
+        USSurveyFoot,
+        /// <remarks/>
+        inch,
+    }
+}

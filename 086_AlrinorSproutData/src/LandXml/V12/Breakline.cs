@@ -1,0 +1,25 @@
+namespace Alrinor.Sprout.Data.LandXml.V12
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [Serializable]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(AnonymousType = true, Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+    [XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    public class Breakline
+    {
+        [XmlElement("PntList2D", typeof(string))]
+        [XmlElement("PntList3D", typeof(string))]
+        [XmlChoiceIdentifierAttribute("ItemElementName")]
+        public string Item { get; set; }
+
+        [XmlIgnoreAttribute()]
+        [XmlElementAttribute("ItemElementName")]
+        public ItemChoiceType ItemElementName { get; set; }
+
+        [XmlAttributeAttribute()]
+        public string name { get; set; }
+    }
+}

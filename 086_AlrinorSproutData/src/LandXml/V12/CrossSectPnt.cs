@@ -1,0 +1,17 @@
+namespace Alrinor.Sprout.Data.LandXml.V12
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [XmlType(AnonymousType = true, Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+    [DesignerCategory("code")]
+    [XmlRoot(Namespace="http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    [Serializable]
+    public class CrossSectPnt : PointType
+    {
+        [XmlAttribute]
+        [DefaultValue(dataFormatType.OffsetElevation)]
+        public dataFormatType dataFormat { get; set; }
+    }
+}

@@ -1,0 +1,33 @@
+namespace Alrinor.Sprout.Data.LandXml.V12
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.2", IsNullable=false)]
+    public enum GPSSolutionTypeEnum
+    {
+        /// <remarks/>
+        Unknown,
+        /// <remarks/>
+        Code,
+        /// <remarks/>
+        Float,
+        /// <remarks/>
+        Fixed,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Network Float")]
+        NetworkFloat,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Network Fixed")]
+        NetworkFixed,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("WAAS Float")]
+        WAASFloat,
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("WAAS Fixed")]
+        WAASFixed,
+    }
+}

@@ -1,0 +1,58 @@
+namespace Alrinor.Sprout.Data.LandXml.V12
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.2", IsNullable=false)]
+    public class InstrumentDetails
+    {
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public Corrections Corrections { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="ID")]
+        public string id { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double horizAnglePrecision { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool horizAnglePrecisionSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string manufacturer { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string model { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string serialNumber { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double zenithAnglePrecision { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool zenithAnglePrecisionSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double horizCollimation { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool horizCollimationSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double vertCollimation { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool vertCollimationSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double stadiaFactor { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool stadiaFactorSpecified { get; set; }
+    }
+}

@@ -1,0 +1,37 @@
+namespace Alrinor.Sprout.Data.LandXml.V12
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [XmlType(AnonymousType = true, Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+    [XmlRoot(Namespace="http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    [DesignerCategory("code")]
+    [Serializable]
+    public class IrregularLine
+    {
+        [XmlElement()]
+        public PointType Start { get; set; }
+
+        [XmlElement()]
+        public PointType End { get; set; }
+
+        [XmlElement("PntList3D")]
+        [XmlElement("PntList2D")]
+        [XmlChoiceIdentifier("ItemElementName")]
+        public string Item { get; set; }
+
+        [XmlIgnore]
+        [XmlElement()]
+        public ItemChoiceType ItemElementName { get; set; }
+
+        [XmlAttribute]
+        public double staStart { get; set; }
+
+        [XmlIgnore]
+        public bool staStartSpecified { get; set; }
+
+        [XmlAttribute]
+        public string oID { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Alrinor.Sprout.Data.LandXml.V12
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.2", IncludeInSchema=false)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.2", IsNullable=false)]
+    public enum ItemChoiceType
+    {
+        /// <remarks/>
+        PntList2D,
+        /// <remarks/>
+        PntList3D,
+    }
+}

@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Data.LandXml.V12
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [Serializable]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(AnonymousType = true, Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+    [XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    public class PointFiles
+    {
+    }
+}

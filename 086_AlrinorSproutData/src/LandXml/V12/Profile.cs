@@ -1,0 +1,23 @@
+namespace Alrinor.Sprout.Data.LandXml.V12
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+    [XmlRoot(Namespace="http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    [Serializable]
+    public class Profile
+    {
+        [XmlElement("ProfAlign", typeof(ProfAlign))]
+        [XmlElement("ProfSurf", typeof(ProfSurf))]
+        public object[] Items { get; set; }
+
+        [XmlAttribute]
+        public stateType state { get; set; }
+
+        [XmlIgnore]
+        public bool stateSpecified { get; set; }
+    }
+}

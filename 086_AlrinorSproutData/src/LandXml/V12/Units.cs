@@ -1,0 +1,17 @@
+namespace Alrinor.Sprout.Data.LandXml.V12
+{
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    [global::System.SerializableAttribute()]
+    [global::System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+    [global::System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.2", IsNullable=false)]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class Units
+    {
+        [global::System.Xml.Serialization.XmlElementAttribute("Imperial", typeof(Imperial))]
+        [global::System.Xml.Serialization.XmlElementAttribute("Metric", typeof(Metric))]
+        public object Item { get; set; }
+    }
+}
