@@ -156,6 +156,7 @@ namespace Alrinor.Sprout.Shell
 
             SettingGovernor.Register<UserSettings>("user");
             SettingGovernor.Register<ServiceSettings>("user");
+            SettingGovernor.Register<RecentNewProjectSettings>("user");
             PendingJobResultObserver.Instance.Initialize();
 
             // delay call before all plugins have registered export of co templates

@@ -11,15 +11,11 @@ namespace Alrinor.Sprout.Windows.Reporting
   using Data;
   using Dom.Persistence.Settings;
   using HtmlAgilityPack;
-  using Localization.Properties;
   using Alrinor.Sprout.Reporting;
-  using mshtml;
   using Telemetry;
-  using Utility.SystemKnownFolders;
-  using Windows.Input;
   using Workspace;
 
-  public sealed class ReportViewModel : Screen, ISelectable
+  public sealed partial class ReportViewModel : Screen, ISelectable
   {
     #region Fields
 
@@ -44,11 +40,13 @@ namespace Alrinor.Sprout.Windows.Reporting
       // runs last because it reads parameters.
       this.reportDescription = reportDescription;
       this.dataContext = dataContext;
-      DisplayName = reportDescription.Title;
+      DisplayName = reportDescription.DisplayName;
       settings = new ReportSettings();
+#if OTHER_DOMAIN_VERSION
       settingsGovernor = dataContext.SettingsRepository.Acquire<ReportSettings>(settings);
       settings.SetSource(settingsGovernor.Source);
       settings.Load();
+#endif
       this.parameters = parameters;
       RegenerateReport();
     }
@@ -89,10 +87,12 @@ namespace Alrinor.Sprout.Windows.Reporting
 
         NotifyOfPropertyChange(() => IsSelected);
 
+#if OTHER_DOMAIN_VERSION
         if (Parent is ISelectableManager)
         {
           ((ISelectableManager)Parent).SelectItem(this);
         }
+#endif
       }
     }
 
@@ -115,7 +115,7 @@ namespace Alrinor.Sprout.Windows.Reporting
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        return reportDescription.Title;
+        return reportDescription.DisplayName;
       }
     }
 
@@ -128,6 +128,7 @@ namespace Alrinor.Sprout.Windows.Reporting
     {
       // This starts as the current header file, so cancelling the dialog re-applies the current
       // header instead of doing nothing.
+#if OTHER_DOMAIN_VERSION
       var selectedFile = ReportTemplatePath.GetReportTemplateFullSelectedPath();
       var ofd = new Microsoft.Win32.OpenFileDialog
                   {
@@ -156,6 +157,7 @@ namespace Alrinor.Sprout.Windows.Reporting
       {
         ReplaceReportHeaderImage(selectedFile);
       }
+#endif
     }
 
     /// <summary>
@@ -171,13 +173,16 @@ namespace Alrinor.Sprout.Windows.Reporting
     public void Print()
     {
       // The writer gets a Uri rebuilt from the local file path of the generated report.
-      reportDescription.Printer.PrintUrl(new Uri(ReportUri.LocalPath), "");
+      Printer.PrintUrl(new Uri(ReportUri.LocalPath), "");
+#if OTHER_DOMAIN_VERSION
       this.TraceEvent("Print");
+#endif
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void ResetHeader()
     {
+#if OTHER_DOMAIN_VERSION
       ReportTemplatePath.ResetHeader();
 
       if (ReportTemplatePath.IsHtml)
@@ -189,6 +194,7 @@ namespace Alrinor.Sprout.Windows.Reporting
       {
         ReportTemplateManager.ReportHeaderImage = null;
       }
+#endif
       RegenerateReport();
     }
 
@@ -204,29 +210,39 @@ namespace Alrinor.Sprout.Windows.Reporting
     public ReportResult Save(string filename)
     {
       // With no loaded browser the writer gets a null document.
-      var reportResult = reportDescription.ReportWriter.Save(filename,
-                                                             reportDescription.File,
+      var reportResult = ReportWriter.Save(filename,
+                                                             reportDescription.Name,
                                                              parameters,
                                                              webBrowser != null
+#if OTHER_DOMAIN_VERSION
                                                                ? webBrowser.Document as HTMLDocument
+#else
+                                                               ? webBrowser.Document
+#endif
                                                                : null);
+#if OTHER_DOMAIN_VERSION
       this.TraceReportResult("Save",
                              reportResult);
+#endif
       return reportResult;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void SetHeader(string header)
     {
+#if OTHER_DOMAIN_VERSION
       settings.Header = header;
+#endif
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void ViewInBrowser()
     {
+#if OTHER_DOMAIN_VERSION
       var htmlView = new HtmlView(ReportUri);
       htmlView.ShowView();
       this.TraceEvent("View In Browser");
+#endif
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -275,26 +291,30 @@ namespace Alrinor.Sprout.Windows.Reporting
       return false;
     }
 
+#if OTHER_DOMAIN_VERSION
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private static string LoadHtmlHeader(string inputFile)
     {
       return new HtmlToImage().GetImage(inputFile);
     }
+#endif
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void RegenerateReport()
     {
       // With empty data nothing is generated: only the title changes, and ReportUri keeps its
       // previous value.
+#if OTHER_DOMAIN_VERSION
       if (dataContext.Data.IsEmpty)
       {
         DisplayName = string.Format(Resources.ReportDataIsEmpty_DisplayTitle,
-                                    reportDescription.Title);
+                                    reportDescription.DisplayName);
         return;
       }
+#endif
 
-      DisplayName = reportDescription.Title;
-      var selectedReportUrl = reportDescription.ReportWriter.Generate(reportDescription.File,
+      DisplayName = reportDescription.DisplayName;
+      var selectedReportUrl = ReportWriter.Generate(reportDescription.Name,
                                                                       parameters);
 
       // The URI is assigned before the notifications so bound views read the new report.
@@ -303,6 +323,7 @@ namespace Alrinor.Sprout.Windows.Reporting
       NotifyOfPropertyChange(() => ReportUri);
     }
 
+#if OTHER_DOMAIN_VERSION
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void ReplaceReportHeaderHtml(string selectedFile)
     {
@@ -336,11 +357,14 @@ namespace Alrinor.Sprout.Windows.Reporting
       File.Copy(imagePath, ReportTemplatePath.GetReportTemplateFullSelectedPath(), true);
     }
 
+#endif
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void StoreSettings()
     {
+#if OTHER_DOMAIN_VERSION
       settings.StoreIn(dataContext.SettingsRepository);
       settingsGovernor.Save();
+#endif
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -376,7 +400,7 @@ namespace Alrinor.Sprout.Windows.Reporting
         this.supportedFileTypes = new[] { supportedFileType };
         // The export name is the report file without its extension; "summary.html" gives
         // "summary".
-        name = Path.ChangeExtension(reportViewModel.reportDescription.File,
+        name = Path.ChangeExtension(reportViewModel.reportDescription.Name,
                                     null);
       }
 
@@ -393,7 +417,7 @@ namespace Alrinor.Sprout.Windows.Reporting
           // ".html".
           return new[]
                    {
-                     Path.GetExtension(reportViewModel.reportDescription.File)
+                     Path.GetExtension(reportViewModel.reportDescription.Name)
                    };
         }
       }
@@ -403,9 +427,13 @@ namespace Alrinor.Sprout.Windows.Reporting
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get
         {
+#if OTHER_DOMAIN_VERSION
           return string.Format(Resources.ReportExport_Caption,
                                name,
-                               reportViewModel.reportDescription.File);
+                               reportViewModel.reportDescription.Name);
+#else
+          return name;
+#endif
         }
       }
 
@@ -481,6 +509,7 @@ namespace Alrinor.Sprout.Windows.Reporting
                                         string folder,
                                         DataContext context)
       {
+#if OTHER_DOMAIN_VERSION
         var exportResult = new ExportResult
                              {
                                Errors = new List<Error>()
@@ -495,11 +524,16 @@ namespace Alrinor.Sprout.Windows.Reporting
 
         if (reportResult.Errors.Count > 0)
         {
-          exportResult.Errors.Add(new Error(reportViewModel.reportDescription.File,
+          exportResult.Errors.Add(new Error(reportViewModel.reportDescription.Name,
                                             reportResult));
         }
 
         return exportResult;
+#else
+        // 094's ExportResult names the file produced; a failed save throws out of Save.
+        var reportResult = reportViewModel.Save(Path.Combine(folder, fileName));
+        return new ExportResult(reportResult.Path, reportResult.FileName);
+#endif
       }
 
       #endregion Methods

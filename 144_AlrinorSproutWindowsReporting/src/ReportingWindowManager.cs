@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Windows.Reporting
     using System.Linq;
     using System.Windows;
     using CommonServiceLocator;
-    using Alrinor.Sprout.Caliburn;
     using Alrinor.Sprout.Data;
     using Alrinor.Sprout.Reporting;
     using Alrinor.Sprout.Windows.Components.Contracts;

@@ -148,6 +148,7 @@ namespace Alrinor.Sprout.Workspace.Cache
 			AbstractPointToRoadStakedTechnicalPoints = this.RegisterRule(new AbstractPointToRoadStakedTechnicalPointsCacheRule(this, () => From<StakeoutApplication>().ProvideForAll()));
 			AbstractPointToTechnicalPoints = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideForAll(), technicalPoint => technicalPoint.AbstractPoint));
 			AbstractPointToStakedTechnicalPoints = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideAll().Where(technicalPoint => technicalPoint.IsStaked()), technicalPoint => technicalPoint.AbstractPoint));
+			AbstractPointToLibraryTechnicalPoints = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideAll().Where(technicalPoint => !technicalPoint.IsStaked()), technicalPoint => technicalPoint.AbstractPoint));
 			AbstractPointToLevelLineApplication = this.RegisterRule(new AbstractPointToLevelLineApplicationCacheRule(this, () => From<LevelLineApplication>().ProvideForAll()));
 			AlignmentToFacilityPart = this.RegisterRule(new AlignmentToFacilityPartCacheRule(this, () => From<FacilityPart>().ProvideForAll()));
 			AlignmentToRoadElement = this.RegisterRule(new AlignmentToRoadElementCacheRule(this, () => From<Road>().ProvideForAll()));

@@ -26,6 +26,19 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.RibbonTab
 
 		private bool isProjectActive;
 
+		/// <summary>
+		/// Takes the exported coordinator and the user settings governor, and listens to the active group, the
+		/// user settings changes and the project activations of the active session.
+		/// </summary>
+		public RibbonTabImagingGroupViewViewModel()
+		{
+			this.imageCoordinator = global::Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IImageObservationCoordinator>().Value;
+			this.imageCoordinator.ImageGroupChanged += this.OnImageGroupChanged;
+			this.settingsGovernor = SettingGovernor.Get<UserSettings>();
+			this.settingsGovernor.EventAggregator.Subscribe(this);
+			SessionManager.Instance.ActiveSession?.ProjectManager.EventAggregator.Subscribe(this);
+		}
+
 		public bool IsFourStationView
 		{
 			get
@@ -111,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.RibbonTab
 		{
 			// Refreshes only when the saved arrangement setting changed, so changes made elsewhere
 			// show up in the toggles; other setting changes are ignored.
-			if (message.ModifiedProperties.Contains("ImageGroupViewer_WindowArrangement"))
+			if (message.ModifiedProperties.Contains("ImageGroupViewerWindowArrangement"))
 			{
 				base.Refresh();
 			}

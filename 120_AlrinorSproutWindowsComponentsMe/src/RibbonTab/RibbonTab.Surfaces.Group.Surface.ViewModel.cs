@@ -37,6 +37,31 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.RibbonTab
 		private bool isAreaSelected;
 		private bool isLineSelected;
 
+		/// <summary>
+		/// Takes the surface commands by the ids the entity context menus use (their parameters are the same), and builds
+		/// the surface menus when first shown; the base subscribes the group to the event aggregator.
+		/// </summary>
+		public RibbonTabSurfacesGroupSurfaceViewModel()
+		{
+			this.Text = Resources.RibbonTab_Surfaces_Group_Surface;
+			this.ImageKey = "RibbonTabSurfacesGroupSurfaceIcon32";
+			this.addToSurfaceCommand = ApplicationCommand.Create(ApplicationCommandKeys.AddToSurface, true);
+			this.addToSurfaceAsBoundaryCommand = ApplicationCommand.Create(ApplicationCommandKeys.AddBoundaryToSurface, true);
+			this.addToSurfaceAsExclusionCommand = ApplicationCommand.Create(ApplicationCommandKeys.AddExclusionAreaToSurface, true);
+			this.removeFromSurfaceCommand = ApplicationCommand.Create(ApplicationCommandKeys.RemoveFromSurface, true);
+			this.newSurfaceCommand = new DelegateCommand(this.NewSurface);
+			this.addToSurfaceItems = new Lazy<BindableCollection<NodeViewModel<ContextMenuItemViewModel>>>(() => new BindableCollection<NodeViewModel<ContextMenuItemViewModel>>());
+			this.removeFromSurfaceItems = new Lazy<BindableCollection<NodeViewModel<ContextMenuItemViewModel>>>(() => new BindableCollection<NodeViewModel<ContextMenuItemViewModel>>());
+			this.meshingMethodItems = new Lazy<BindableCollection<NodeViewModel<ContextMenuItemViewModel>>>(() => new BindableCollection<NodeViewModel<ContextMenuItemViewModel>>
+			{
+				new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.RibbonTab_Surfaces_Group_Surface_Regular, "NewSurfaceRegular", this.newSurfaceCommand, MeshingMethod.Regular)),
+				new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.RibbonTab_Surfaces_Group_Surface_Refined, "NewSurfaceRefined", this.newSurfaceCommand, MeshingMethod.Refined)),
+				new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.RibbonTab_Surfaces_Group_Surface_Interpolated, "NewSurfaceInterpolated", this.newSurfaceCommand, MeshingMethod.Interpolated)),
+				new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.RibbonTab_Surfaces_Group_Surface_Triangulate2D, "NewSurfaceTriangulate2D", this.newSurfaceCommand, MeshingMethod.Triangulate2D)),
+			});
+			this.Bind();
+		}
+
 		public BindableCollection<NodeViewModel<ContextMenuItemViewModel>> AddToSurfaceItems =>
 			this.addToSurfaceItems.Value;
 

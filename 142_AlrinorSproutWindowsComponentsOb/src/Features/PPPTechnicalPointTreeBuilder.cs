@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
             => new NodeViewModel<PPPTechnicalPointGridViewModel>(
                 abstractPoint.Id(),
                 context.PointCache().CreatePPPTechnicalPointViewModel(technicalPoint),
-                Windows.SortKind.Comparer,
+                Windows.SortKind.Custom,
                 PointRoleVmComparerField.Value);
 
         /// <inheritdoc />
@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
             => new NodeViewModel<PPPTechnicalPointGridViewModel>(
                 abstractPoint.Id(),
                 (PPPTechnicalPointGridViewModel)this.CreateViewModel(context, technicalPoint),
-                Windows.SortKind.Comparer,
+                Windows.SortKind.Custom,
                 PointRoleVmComparerField.Value);
 
         /// <inheritdoc />

@@ -21,12 +21,12 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
 
         protected virtual NodeViewModel CreateAbstractPointGroupNodeViewModel(DomainItemViewModelContext context, IAbstractPoint abstractPoint, ITechnicalPoint technicalPoint)
         {
-            return new NodeViewModel<PointGridViewModel>(abstractPoint.Id(), new PointGridViewModel(context, technicalPoint), SortKind.Comparer, PointRoleVmComparerField.Value);
+            return new NodeViewModel<PointGridViewModel>(abstractPoint.Id(), new PointGridViewModel(context, technicalPoint), SortKind.Custom, PointRoleVmComparerField.Value);
         }
 
         protected virtual NodeViewModel CreateAbstractPointNodeViewModel(DomainItemViewModelContext context, IAbstractPoint abstractPoint, ITechnicalPoint technicalPoint)
         {
-            return new NodeViewModel<PointGridViewModel>(abstractPoint.Id(), CreateViewModel(context, technicalPoint), SortKind.Comparer, PointRoleVmComparerField.Value);
+            return new NodeViewModel<PointGridViewModel>(abstractPoint.Id(), CreateViewModel(context, technicalPoint), SortKind.Custom, PointRoleVmComparerField.Value);
         }
 
         protected virtual NodeViewModel CreateNodeViewModel(DomainItemViewModelContext context, ITechnicalPoint technicalPoint)

@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
             return new NodeViewModel<StakedTechnicalPointGridViewModel>(
                 abstractPoint.Id(),
                 context.PointCache().CreateStackedTechnicalPointViewModel(technicalPoint),
-                SortKind.Comparer,
+                SortKind.Custom,
                 PointRoleVmComparerField.Value);
         }
 
@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
             return new NodeViewModel<StakedTechnicalPointGridViewModel>(
                 abstractPoint.Id(),
                 (StakedTechnicalPointGridViewModel)CreateViewModel(context, technicalPoint),
-                SortKind.Comparer,
+                SortKind.Custom,
                 PointRoleVmComparerField.Value
                 );
         }

@@ -24,6 +24,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 
 		protected CogoTraverseParameterViewModel()
 		{
+			this.methodViewModel = new Lazy<EnumViewModel>(this.CreateMethodViewModel);
 		}
 
 		public CogoTraverseParameterViewModel(CogoTraverseParameter boxedObject) : this()
