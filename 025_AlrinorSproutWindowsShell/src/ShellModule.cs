@@ -32,10 +32,19 @@ namespace Alrinor.Sprout.Windows.Shell
             Components.PropertyViewer.Assembly.Initialize();
             Components.Geospatial.Assembly.Initialize();
             Components.Imaging.Assembly.Initialize();
+            Components.Data.Assembly.Initialize();
+            Components.Tools.Assembly.Initialize();
+            Components.Infrastructure.Assembly.Initialize();
+
+            // 097 and 120 open report windows through this export; 144's manager has no module of its own.
+            ServiceProvider.Current.RegisterExport<Components.Contracts.IReportingWindowManager>(new Reporting.ReportingWindowManager());
         }
 
         public override void Uninitialize()
         {
+            Components.Infrastructure.Assembly.Uninitialize();
+            Components.Tools.Assembly.Uninitialize();
+            Components.Data.Assembly.Uninitialize();
             Components.Geospatial.Assembly.Uninitialize();
             Components.PropertyViewer.Assembly.Uninitialize();
             Components.Gnss.Assembly.Uninitialize();
