@@ -280,7 +280,7 @@ namespace Alrinor.Sprout.Data.LandXml
             return gnssDOP;
         }
 
-        internal static TechnicalPoint CreateTechnicalPoint(IAbstractPoint abstractPoint, Position position, PointRole pointRole, DateTime dateTime, DataSource dataSource, Averaging.AveragingUsage averagingUsage)
+        internal static TechnicalPoint CreateTechnicalPoint(IAbstractPoint abstractPoint, Position position, PointRole pointRole, DateTime dateTime, DataSource dataSource, Alrinor.Sprout.Dom.Averaging.AveragingUsage averagingUsage)
         {
             var technicalPoint = new TechnicalPoint
             {

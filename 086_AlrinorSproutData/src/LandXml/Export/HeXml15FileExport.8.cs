@@ -8,7 +8,9 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model.Cache;
+#if OTHER_DOMAIN_VERSION // Alrinor.Sprout.Model.Id (with NaId) stands in no part
 using Id = Alrinor.Sprout.Model.Id;
+#endif
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -7,8 +7,6 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;
-using AngularUnit = Alrinor.Sprout.Dom.Units.AngularUnit;
-using LinearUnit = Alrinor.Sprout.Dom.Units.LinearUnit;
 using SubClassType = Alrinor.Sprout.Data.LandXml.HeXml.V16.SubClassType;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

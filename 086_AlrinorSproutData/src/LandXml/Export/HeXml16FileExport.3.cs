@@ -13,7 +13,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 
-using Point = Alrinor.Sprout.Dom.Points.Point;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

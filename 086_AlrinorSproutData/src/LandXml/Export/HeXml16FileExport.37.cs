@@ -15,7 +15,6 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Image = Alrinor.Sprout.Dom.Imaging.Image;
-using Units = Alrinor.Sprout.Data.LandXml.HeXml.V16.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -15,7 +15,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Model;
-    using AngleBalanceMethod = HeXml.V17.AngleBalanceMethod;
     using HexagonLandXMLApplicationResults = HeXml.V17.HexagonLandXMLApplicationResults;
     using HexagonLandXMLApplicationResultsApplicationTraverse = HeXml.V17.HexagonLandXMLApplicationResultsApplicationTraverse;
     using HexagonLandXMLPoint = HeXml.V17.HexagonLandXMLPoint;
@@ -25,7 +24,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using HexagonLandXMLSurveyInstrumentSetupRawObservation = HeXml.V17.HexagonLandXMLSurveyInstrumentSetupRawObservation;
     using HexagonLandXMLSurveyInstrumentSetupScan = HeXml.V17.HexagonLandXMLSurveyInstrumentSetupScan;
     using HexagonLandXMLSurveyInstrumentSetupTPSImage = HeXml.V17.HexagonLandXMLSurveyInstrumentSetupTPSImage;
-    using Session = HeXml.V17.Session;
 
     /// <summary>
     /// Claims LandXML version 1.7.Hex file handling.

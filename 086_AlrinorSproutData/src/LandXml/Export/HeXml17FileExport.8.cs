@@ -17,6 +17,8 @@ using CustomizedProjectionKind = Alrinor.Sprout.Data.LandXml.HeXml.V17.Customize
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
+	// Inside the namespace, so that it wins over the namespace Alrinor.Sprout.Data.LandXml.Models.
+	using Models = Alrinor.Sprout.Dom.CoordinateSystems;
 	internal sealed partial class HeXml17FileExport : LandXml12FileExport
 	{
         #region private

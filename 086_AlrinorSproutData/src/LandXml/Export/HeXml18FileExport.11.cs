@@ -14,10 +14,8 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using MathNet.Numerics.LinearAlgebra.Double;
-using MathNet.Spatial.Euclidean;
 using CodeAttributeType = Alrinor.Sprout.Dom.Coding.CodeAttributeType;
 using CodeKind = Alrinor.Sprout.Dom.Coding.CodeKind;
-using Point = Alrinor.Sprout.GeoMath.Point;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

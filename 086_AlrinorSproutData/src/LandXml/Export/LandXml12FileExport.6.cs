@@ -218,7 +218,7 @@ internal partial class LandXml12FileExport : LandXmlFileExport
     /// <summary>
     /// Method to generate the coordinate geometry items of an alignment for a curve.
     /// </summary>
-    private IEnumerable<object> CreateCoordGeom(string? featureId, ICurve? curve, ref int index, ref double stationStart, DimensionKind dimensionKind = DimensionKind.Horizontal, bool stationStartSpecified = false)
+    private IEnumerable<object> CreateCoordGeom(string? featureId, ICurve? curve, ref int index, ref double stationStart, DimensionKind dimensionKind = DimensionKind.XY, bool stationStartSpecified = false)
     {
         var results = new List<object>();
         switch (curve)

@@ -10,7 +10,6 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using IContainsLineSegments = Alrinor.Sprout.Geometry.Contracts.IContainsLineSegments;
-using Start = Alrinor.Sprout.Geometry.Shapes.Start;
 using Surface = Alrinor.Sprout.Dom.Features.Surface;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     [Serializable]
     [MetadataType(typeof(LandXmlExportOptionsMetadata))]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.1-SNAPSHOT")]
-    public sealed partial class LandXmlExportOptions : SproutDomainObject, ILandXmlExportOptions
+    public sealed partial class LandXmlExportOptions : DomainObject, ILandXmlExportOptions
     {
         private bool m_allData;
         private bool m_pointsLinesAreas;

@@ -159,6 +159,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             return CreateCustomizedProjectionParameters(hexagonCrs);
         }
 
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
         protected override IEllipsoid Read_Ellipsoid(XElement container, bool onlyFileProperties = false) {
             HexagonLandXMLCoordinateSystemEllipsoid hexagonEllipsoid = new HexagonLandXMLCoordinateSystemEllipsoid();
 
@@ -174,7 +175,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 Name = hexagonEllipsoid.name
             };
         }
+#endif
 
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
         protected override IHelmert2D Read_Helmert2D(XElement container) {
             HexagonLandXMLCoordinateSystemDatumTransformation hexagonDatumTransformation = new HexagonLandXMLCoordinateSystemDatumTransformation();
 
@@ -194,7 +197,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 ModelKind = ToTransformationModelKind(hexagonHelmert2D.transformationModel),
             };
         }
+#endif
 
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
         protected override IHelmert3D Read_Helmert3D(XElement container) {
             HexagonLandXMLCoordinateSystemDatumTransformation hexagonDatumTransformation = new HexagonLandXMLCoordinateSystemDatumTransformation();
 
@@ -216,7 +221,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 ModelKind = ToTransformationModelKind(hexagonHelmert3D.transformationModel),
             };
         }
+#endif
 
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
         /// <summary>
         /// Reads a projected transformation element and keeps only its projection and name.
         /// </summary>
@@ -232,7 +239,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 hexagonProjectedTransformation.name
             );
         }
+#endif
 
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
         protected override ITransformationSet Read_CoordinateSystem(XElement container) {
             HexagonLandXMLCoordinateSystem hexagonCrs = new HexagonLandXMLCoordinateSystem();
 
@@ -268,7 +277,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
 
             return crs;
         }
+#endif
 
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
         protected override IProjectionParam Read_Projection(XElement container, out AngleKind angleKind) {
             HexagonLandXMLCoordinateSystemProjection hexagonProjection = new HexagonLandXMLCoordinateSystemProjection();
 
@@ -280,6 +291,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
 
             return this.Read_Projection(hexagonProjection);
         }
+#endif
 
         private IProjectionParam Read_Projection(HexagonLandXMLCoordinateSystemProjection hexagonProjection) {
             // The Create methods take a whole coordinate system, so the bare projection is wrapped
@@ -296,6 +308,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 : CreateCustomizedProjectionParameters(crs);
         }
 
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
         /// <summary>
         /// Loads the datum transformation element and wraps the converted transformation together
         /// with the element's name.
@@ -310,5 +323,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 hexagonDatumTransformation.name
             );
         }
+#endif
     }
 }

@@ -2,7 +2,9 @@ using System;
 using NLog;
 using Alrinor.Sprout.Data.LandXml.HeXml.V11;
 using Alrinor.Sprout.Math.Units;
+#if OTHER_DOMAIN_VERSION // Dom.Units.LinearUnit.getDistanceUnitByName stands in no part
 using PlainDistance = Alrinor.Sprout.Dom.Units.LinearUnit;
+#endif
 using SproutDom = Alrinor.Sprout.Dom;
 using SproutProjection = Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using SproutTransformation = Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
@@ -275,7 +277,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The unit is looked up by the text name of the enum value, so the file's unit
                 // names must match the names that the lookup knows.
+#if OTHER_DOMAIN_VERSION // Dom.Units.LinearUnit.getDistanceUnitByName stands in no part
                 transformationSet.DistanceUnit = PlainDistance.getDistanceUnitByName(hexagonCoordinateSystem.LinearUnit.ToString());
+#endif
 
             }
             return transformationSet;

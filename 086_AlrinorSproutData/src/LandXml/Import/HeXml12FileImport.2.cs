@@ -219,7 +219,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return geoidModel;
         }
 
-#if OTHER_VERSION // another version of CreateCustomizedProjectionParameters; the fuller one is built from HeXml12FileImport.14.cs
         /// <summary>
         /// Returns null for a null input rather than throwing.
         /// </summary>
@@ -235,7 +234,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             return null;
         }
-#endif
 
         /// <summary>
         /// Returns null for a null input. centLong is parsed with the invariant culture, so "12.5"

@@ -3,7 +3,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using System.Globalization;
-using UnitExtensions = Alrinor.Sprout.Math.Units.Extensions;
+using UnitExtensions = Alrinor.Sprout.Math.Units.UnitExtensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -1,11 +1,11 @@
 using Alrinor.Sprout.Dom;
-using HeXml = Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Math.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
+    using HeXml = Alrinor.Sprout.Data.LandXml.HeXml.V15;
 	internal sealed partial class HeXml15FileImport : LandXml12FileImport
     {
         /// <summary>

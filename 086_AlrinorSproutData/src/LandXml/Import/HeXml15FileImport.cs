@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 	using Alrinor.Sprout.Geometry;
 	using Alrinor.Sprout.Media;
 
-	using Conversion = Alrinor.Sprout.Dom.Persistence.Conversion;
+	using Conversion = Alrinor.Sprout.Data.LandXml.Conversion;
 
 	/// <summary>
 	/// HeXml 15 file import routines.

@@ -12,7 +12,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using ControlPoint = Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPoint;
 using CRS = Alrinor.Sprout.Dom.CoordinateReferenceSystem;
-using HeightKind = Alrinor.Sprout.Dom.CoordinateSystems.HeightKind;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

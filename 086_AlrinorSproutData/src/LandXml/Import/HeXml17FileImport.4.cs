@@ -19,7 +19,6 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace;
 using System.Linq;
 using File = System.IO.File;
-using Point = Alrinor.Sprout.Math.Geometry.Point; 
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

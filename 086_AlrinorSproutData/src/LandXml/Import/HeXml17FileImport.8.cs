@@ -170,7 +170,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
         }
 
-#if OTHER_VERSION // another version of ToGeodeticDatumKind(GeodeticDatumKindType); the one built is in HeXml17FileImport.31.cs
         private static GeodeticDatumKind ToGeodeticDatumKind(
             GeodeticDatumKindType hexagonGeodeticDatumKind) {
             switch (hexagonGeodeticDatumKind) {
@@ -182,9 +181,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                     return GeodeticDatumKind.Unknown;
             }
         }
-#endif
 
-#if OTHER_VERSION // another version of ToHeightKind; the fuller one is built from HeXml17FileImport.31.cs
         private static HeightKind ToHeightKind(
             HeightKindType hexagonHeightKind) {
             switch (hexagonHeightKind) {
@@ -199,7 +196,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                     return HeightKind.Undefined;
             }
         }
-#endif
 
         private static PointRole ToPointRole(
             Data.LandXml.HeXml.V17.PointClassType hexagonPointClass) {

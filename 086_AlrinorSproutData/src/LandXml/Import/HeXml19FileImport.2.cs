@@ -5,6 +5,9 @@ using System.Linq;
 
 using AutoMapper;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
+// The code-list element types of the HeXML 1.9 schema, under the short names this file uses.
+using HexagonFreeCode = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLCodelistCodeGroupCodeFreeCode;
+using HexagonLineCode = Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLCodelistCodeGroupCodeLineCode;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 

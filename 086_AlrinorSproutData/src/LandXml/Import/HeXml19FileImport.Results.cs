@@ -9,7 +9,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Dom.Stakeout.Applications;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Math.Units;
-    using ParseInfo = Common.ParseInfo<V19.HexagonLandXMLParsed>;
 
     /// <content>
     /// This file contains the LandXML device export related import implementation.

@@ -10,7 +10,6 @@ using CoordGeom = Alrinor.Sprout.Data.LandXml.V10.CoordGeom;
 using Curve = Alrinor.Sprout.Data.LandXml.V10.Curve;
 using CurveInfo = Alrinor.Sprout.Data.LandXml.Import.LandXmlFileImport.CurveInfo;
 using IrregularLine = Alrinor.Sprout.Data.LandXml.V10.IrregularLine;
-using LinearUnit = Alrinor.Sprout.Data.LandXml.V10.LinearUnit;
 using Line = Alrinor.Sprout.Data.LandXml.V10.Line;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -268,7 +268,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// <param name="coordGeom">The coord geom.</param>
     /// <param name="coordGeomKind">Kind of the coord geom.</param>
     /// <returns></returns>
-    private IEnumerable<CurveInfo> CreateCurves(CoordGeom coordGeom, CoordGeomKind coordGeomKind)
+    private IEnumerable<CurveInfo> CreateCurves(CoordGeom coordGeom, Base.CoordGeomKind coordGeomKind)
     {
 
       // A tolerance or minimum length of zero or less disables that limit; with both disabled no

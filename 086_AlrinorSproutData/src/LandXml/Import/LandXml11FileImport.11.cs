@@ -14,7 +14,6 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 
-using EntityCollection = System.Collections.Generic.List<Alrinor.Sprout.Dom.Entity>;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

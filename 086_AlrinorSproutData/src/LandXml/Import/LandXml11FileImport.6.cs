@@ -11,7 +11,6 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Utility.Collections;
 using Feature = Alrinor.Sprout.Data.LandXml.V11.Feature;
-using Breakline = Alrinor.Sprout.Dom.Infrastructure.Breakline;
 using Alignment = Alrinor.Sprout.Dom.Infrastructure.Alignment;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

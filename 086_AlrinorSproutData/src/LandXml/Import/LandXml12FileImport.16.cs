@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Geometry.Shapes;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
-    using LinearQuantityExtensions = Alrinor.Sprout.Math.Units.Extensions;
+    using LinearQuantityExtensions = Alrinor.Sprout.Math.Units.UnitExtensions;
 
     /// <summary>
     ///   LandXML 1.2 <see cref="IFileImport"/> implementation.

@@ -8,10 +8,12 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
+using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    internal sealed partial class TorvoRia17FileImport : LandXml12FileImport
+    // The class name was obfuscator-renamed: HeXml17FileImport.24.cs calls these members on HeXml17FileImport.
+    internal sealed partial class HeXml17FileImport : LandXml12FileImport
     {
         #region ProcessTraverses
 
