@@ -520,7 +520,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
                 return null;
             }
 
-            NodeViewModel<ExtendedTechnicalPointGridViewModel> cloneNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(nodeViewModel.Id, nodeViewModel.Value, SortKind.ComparerDescending, PointRoleVmComparerField.Value);
+            NodeViewModel<ExtendedTechnicalPointGridViewModel> cloneNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(nodeViewModel.Id, nodeViewModel.Value, SortKind.CustomDescending, PointRoleVmComparerField.Value);
             foreach (NodeViewModel<ExtendedTechnicalPointGridViewModel> child in nodeViewModel.Children.OfType<NodeViewModel<ExtendedTechnicalPointGridViewModel>>())
             {
                 cloneNodeViewModel.Children.Add(Clone(child));
@@ -776,7 +776,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
                     // A leaf cannot hold siblings, so it is wrapped in a new group node. The group
                     // uses the abstract point's id and the new point's value, and is sorted
                     // descending by role. The group replaces the leaf at the top level.
-                    targetNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(pointNodeViewModel.Value.TechnicalPoint.AbstractPoint.Id(), nodeViewModel.Value, SortKind.ComparerDescending, PointRoleVmComparerField.Value);
+                    targetNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(pointNodeViewModel.Value.TechnicalPoint.AbstractPoint.Id(), nodeViewModel.Value, SortKind.CustomDescending, PointRoleVmComparerField.Value);
                     targetNodeViewModel.Children.Add(pointNodeViewModel);
                     this.pointsNode.Children.Remove(pointNodeViewModel);
                     this.pointsNode.Children.Add(targetNodeViewModel);
@@ -802,7 +802,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
 
                 if (nodeViewModel.Children.Count == 0)
                 {
-                    targetNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(pointNodeViewModel.Value.TechnicalPoint.AbstractPoint.Id(), nodeViewModel.Value, SortKind.ComparerDescending, PointRoleVmComparerField.Value);
+                    targetNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(pointNodeViewModel.Value.TechnicalPoint.AbstractPoint.Id(), nodeViewModel.Value, SortKind.CustomDescending, PointRoleVmComparerField.Value);
                     targetNodeViewModel.Children.Add(nodeViewModel);
                 }
 
