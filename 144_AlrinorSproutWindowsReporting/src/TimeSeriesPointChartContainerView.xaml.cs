@@ -3,10 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using HtmlAgilityPack;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.Dom.Repository.Modeling;
-using Alrinor.Sprout.Modularity;
-using Alrinor.Sprout.Windows.Extensions;
-using Alrinor.Sprout.Windows.Reporting.Templates;
 
 namespace Alrinor.Sprout.Windows.Reporting
 {
