@@ -101,12 +101,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
                 // SuppressVeto passes the caller's notification through without letting it veto
                 // the copy.
-#if OTHER_DOMAIN_VERSION
-                _ = toPerspective.Catalog.History.Do(
+                toPerspective.Catalog.History.Do(
                     operation: Operation.Factory.NewSingleOrCompositeOperation(operations),
                     notification: notification,
                     notificationOptions: OperationNotificationOptions.SuppressVeto);
-#endif
             }
         }
 
@@ -130,9 +128,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
             // Each helper may have asked for and been refused confirmation, in which case it adds
             // nothing and only the other kind is deleted.
-#if OTHER_DOMAIN_VERSION
-            _ = perspective.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
-#endif
+            perspective.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
         }
 
         public static void Export(IEnumerable<IGNSSAntenna> gnssAntennas, IPerspective perspective)
@@ -194,9 +190,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
                 // A composite is built even when every group already exists, so an empty list
                 // still reaches the history.
-#if OTHER_DOMAIN_VERSION
-                _ = perspective.Catalog.History.Do(Operation.Factory.NewCompositeOperation(operations));
-#endif
+                perspective.Catalog.History.Do(Operation.Factory.NewCompositeOperation(operations));
             }
             catch (Exception ex)
             {
@@ -287,9 +281,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 
                 // All imported models go into one new message group carrying the single data
                 // source from the import.
-#if OTHER_DOMAIN_VERSION
-                _ = perspective.Catalog.History.Do(Operation.Factory.NewCreateOperation(new GNSSMessageGroup { DataSource = dataSource, GlobalRegionalIonoModels = gnssGlobalRegionalIonoModels.ToList() }));
-#endif
+                perspective.Catalog.History.Do(Operation.Factory.NewCreateOperation(new GNSSMessageGroup { DataSource = dataSource, GlobalRegionalIonoModels = gnssGlobalRegionalIonoModels.ToList() }));
             }
             catch (Exception ex)
             {
@@ -325,9 +317,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                     operations.Add(Operation.Factory.NewCreateOperation(new GNSSMessageGroup { DataSource = data.Key, PreciseEphemeris = data.Value }));
                 }
 
-#if OTHER_DOMAIN_VERSION
-                _ = perspective.Catalog.History.Do(Operation.Factory.NewCompositeOperation(operations));
-#endif
+                perspective.Catalog.History.Do(Operation.Factory.NewCompositeOperation(operations));
             }
             catch (Exception ex)
             {
@@ -899,21 +889,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                     return false;
                 }
 
-#if OTHER_DOMAIN_VERSION
-                var result = ((IGNSSAlmanacImport)gnssAlmanacImport).ImportGNSSAlmanac((string)fileName, ref gnssMessageGroups);
-#endif
-#if OTHER_DOMAIN_VERSION
+                var result = ((IGNSSAlmanacImport)gnssAlmanacImport).ImportGNSSAlmanac((string)fileName, out gnssMessageGroups);
                 if (result.Exception is not null)
                 {
                     Logger.Error(result.Exception, "Importmessage to ImportLog");
                 }
-#endif
 
                 // Data with an error counts as failure, so partly read almanac files are
                 // discarded.
-#if OTHER_DOMAIN_VERSION
                 return result.HasDataImported && result.Exception is null;
-#endif
             }
             catch (Exception ex)
             {

@@ -105,9 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 #endif
 
                 // The point along the curve is built lazily and read inside the callback below.
-#if OTHER_DOMAIN_VERSION
-                this.currentPointAlongCurve = new Lazy<PointAlongCurve>(() => this.CreatePointAlongCurve(this.currentCrossSection));
-#endif
+                this.currentPointAlongCurve = new Alrinor.Sprout.Utility.FastLazy<PointAlongCurve>(() => this.CreatePointAlongCurve(this.currentCrossSection));
                 // Matching is by identity, not equality, so an equal but distinct section object
                 // is not taken as the current one; a miss leaves this null and the dereference in
                 // the callback fails.

@@ -394,36 +394,26 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
         public void GoToFirstCrossSection()
         {
-#if OTHER_DOMAIN_VERSION
-            this.CurrentCrossSection = ((INodeViewModelCollectionView)((NodeViewModel)this.NodeViewModel).Children).GetItemsSorted().OfType<NodeViewModel<CrossSectionGridViewModel>>().FirstOrDefault();
-#endif
+            this.CurrentCrossSection = this.NodeViewModel.Children.ChildrenView.GetItemsSorted().OfType<NodeViewModel<CrossSectionGridViewModel>>().FirstOrDefault();
         }
 
         public void GoToLastCrossSection()
         {
-#if OTHER_DOMAIN_VERSION
-            this.CurrentCrossSection = ((INodeViewModelCollectionView)((NodeViewModel)this.NodeViewModel).Children).GetItemsSorted().OfType<NodeViewModel<CrossSectionGridViewModel>>().LastOrDefault();
-#endif
+            this.CurrentCrossSection = this.NodeViewModel.Children.ChildrenView.GetItemsSorted().OfType<NodeViewModel<CrossSectionGridViewModel>>().LastOrDefault();
         }
 
         public void GoToNextCrossSection()
         {
-#if OTHER_DOMAIN_VERSION
-            var sortedChildViewModels = ((INodeViewModelCollectionView)((NodeViewModel)this.NodeViewModel).Children).GetItemsSorted().ToList();
-#endif
+            var sortedChildViewModels = this.NodeViewModel.Children.ChildrenView.GetItemsSorted().ToList();
             // Without a current cross section, the search starts from the typed distance. For
             // example, at 120 with sections at 100 and 150, the next one is found relative to 120.
-#if OTHER_DOMAIN_VERSION
-            this.CurrentCrossSection = this.GetNextCrossSection(sortedChildViewModels, this.currentCrossSectionNodeViewModel != null ? this.currentCrossSectionNodeViewModel.Value.DistanceAlong : this.distanceAlong);
-#endif
+            this.CurrentCrossSection = GetNextCrossSection(sortedChildViewModels, this.currentCrossSectionNodeViewModel != null ? this.currentCrossSectionNodeViewModel.Value.DistanceAlong : this.distanceAlong);
         }
 
         public void GoToPreviousCrossSection()
         {
-#if OTHER_DOMAIN_VERSION
-            var sortedChildViewModels = ((INodeViewModelCollectionView)((NodeViewModel)this.NodeViewModel).Children).GetItemsSorted().ToList();
-            this.CurrentCrossSection = this.GetPreviousCrossSection(sortedChildViewModels, this.currentCrossSectionNodeViewModel != null ? this.currentCrossSectionNodeViewModel.Value.DistanceAlong : this.distanceAlong);
-#endif
+            var sortedChildViewModels = this.NodeViewModel.Children.ChildrenView.GetItemsSorted().ToList();
+            this.CurrentCrossSection = GetPreviousCrossSection(sortedChildViewModels, this.currentCrossSectionNodeViewModel != null ? this.currentCrossSectionNodeViewModel.Value.DistanceAlong : this.distanceAlong);
         }
     }
 }

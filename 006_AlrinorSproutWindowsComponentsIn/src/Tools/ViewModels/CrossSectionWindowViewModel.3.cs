@@ -169,9 +169,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // range check is needed here.
             NodeViewModel selected = currentCrossSectionNodeViewModel?.Children.ElementAtOrDefault(SelectedIndex);
             if (selected == null) return false;
-#if OTHER_DOMAIN_VERSION
-            if (!selected.HasChildren) return false;
-#endif
+            if (!selected.HasItems) return false;
             // Points built from components are excluded, so they never count toward the Mid-link
             // check.
 #if OTHER_DOMAIN_VERSION
@@ -260,11 +258,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             ICrossSection cs = currentCrossSection;
             // With no current cross section, the region's begin section is saved instead; its
             // value is cast to ICrossSection.
-#if OTHER_DOMAIN_VERSION
             if (cs == null && crossSectionRegionBegin != null)
                 // Fallback: When connecting we default to current
-                cs = (ICrossSection)crossSectionRegionBegin.Value;
-#endif
+                cs = crossSectionRegionBegin.Value.CrossSection;
 
             // Check
             if (cs == null) return;

@@ -28,12 +28,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             var nodeViewModel = currentCrossSectionNodeViewModel?.Children.ElementAtOrDefault(SelectedIndex);
 
-#if OTHER_DOMAIN_VERSION
-            if (nodeViewModel is null || !nodeViewModel.HasChildren)
+            if (nodeViewModel is null || !nodeViewModel.HasItems)
             {
                 return;
             }
-#endif
 
 #if OTHER_DOMAIN_VERSION
             var crossSectionblockNodeViewModel = nodeViewModel.Children.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().FirstOrDefault(x => x.Value == CrossSectionConstructionPointGridViewModel.PointOnCrossSection);
@@ -192,11 +190,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // Sorting by Position means each cross section gets the next one along the alignment
             // as its connection partner. With A at 10, B at 20 and C at 30, the pairs are A→B and
             // B→C.
-#if OTHER_DOMAIN_VERSION
             var crossSections = road.CrossSections
                 .Where(x => IdentityComparer.Instance.Equals(x.LocatedAlong, alignment))
-                .OrderBy(x => x.Position).ToList();
-#endif
+                .OrderBy(x => x.DistanceAlong).ToList();
 
 #if OTHER_DOMAIN_VERSION
             if (crossSections.Count > 1)

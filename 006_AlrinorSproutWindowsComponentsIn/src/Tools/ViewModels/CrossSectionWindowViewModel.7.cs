@@ -93,9 +93,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
             modifiedCrossSections.Add(currentCrossSection);
 
             // Provide a busy ticket that's observed via the busy manager
-#if OTHER_DOMAIN_VERSION
-            var busyTicket = BusyManager.GetTicket(typeof(CrossSectionWindowViewModel), "Creating cross section");
-#endif
+            var busyTicket = BusyManager.Instance.GetTicket(typeof(CrossSectionWindowViewModel), "Creating cross section");
 
             try {
                 // The task is not awaited, so the finally block disposes the busy ticket as soon
@@ -109,11 +107,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
 #endif
                 });
             } finally {
-#if OTHER_DOMAIN_VERSION
                 if (busyTicket != null) {
                     busyTicket.Dispose();
                 }
-#endif
             }
         }
 

@@ -170,19 +170,15 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
 		private void RemoveCrossSectionAssignment()
 		{
-#if OTHER_DOMAIN_VERSION
-			var index           = this.CurrentCrossSection.Value.GetIndex();
-#endif
+			var index           = this.CurrentCrossSection.Value.Index;
 			var distance        = this.CurrentCrossSection.Value.DistanceAlong;
 
 			// The assignment is nulled in place rather than removed, so the indices of the other
 			// cross sections on the road stay the same.
-#if OTHER_DOMAIN_VERSION
 			if (road.CrossSections.Count() < index)
 			{
 				return;
 			}
-#endif
 
 			this.NodeViewModel.Children.RemoveById(CurrentCrossSection.Id);
 #if OTHER_DOMAIN_VERSION
@@ -260,29 +256,20 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 			var nodeList = this.NodeViewModel.Children.ChildrenView.GetItemsSorted().ToList();
 			// Cross sections match when their distances differ by less than 0.0001. For example,
 			// 120.00005 matches a section at 120.0, but 120.0002 does not.
-#if OTHER_DOMAIN_VERSION
-			var crossSection = this.NodeViewModel.Children.ChildrenView.GetItemsSorted().OfType<NodeViewModel<CrossSectionGridViewModel>>().FirstOrDefault(c => Math.Abs(c.Value.DistanceAlong - value) < 0.0001);
-#endif
+			var crossSection = this.NodeViewModel.Children.ChildrenView.GetItemsSorted().OfType<NodeViewModel<CrossSectionGridViewModel>>().FirstOrDefault(c => System.Math.Abs(c.Value.DistanceAlong - value) < 0.0001);
 			// In the point connections editor a position between two cross sections selects the
 			// one before it. It returns null when there is no next cross section, because the
 			// editor needs a pair.
-#if OTHER_DOMAIN_VERSION
 			if (crossSection == null && showPointConnectionsEditor)
 			{
-				crossSection = this.GetPreviousCrossSection(nodeList, distanceAlong);
-				if (this.GetNextCrossSection(nodeList, distanceAlong) == null)
+				crossSection = GetPreviousCrossSection(nodeList, distanceAlong);
+				if (GetNextCrossSection(nodeList, distanceAlong) == null)
 				{
 					return null;
 				}
 			}
-#endif
 
-#if OTHER_DOMAIN_VERSION
 			return crossSection;
-#endif
-#if !OTHER_DOMAIN_VERSION
-            return default;
-#endif
 		}
 
 		private void SetCurrentCrossSection(NodeViewModel<CrossSectionGridViewModel> nodeViewModel)

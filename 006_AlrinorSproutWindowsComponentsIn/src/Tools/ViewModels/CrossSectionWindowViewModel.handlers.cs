@@ -132,19 +132,15 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             // Adds above the selected point with the lowest index; with nothing selected, null is
             // passed.
-#if OTHER_DOMAIN_VERSION
-            var node = AddCrossSectionConstructionPoint(SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().OrderBy(v => v.Value.IndexCrossSectionConstructionPoint).FirstOrDefault()?.Value, isAddAboveCommand: true);
+            var node = AddCrossSectionConstructionPoint(SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().OrderBy(v => v.Value.IndexCrossSectionConstructionPoint).FirstOrDefault()?.Value, above: true);
             Select(node);
-#endif
         }
 
         protected internal override void EditInfrastructureAddBelow(object o)
         {
             // Adds below the selected point with the highest index.
-#if OTHER_DOMAIN_VERSION
-            var node = AddCrossSectionConstructionPoint(SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().OrderBy(v => v.Value.IndexCrossSectionConstructionPoint).LastOrDefault()?.Value, isAddAboveCommand: false);
+            var node = AddCrossSectionConstructionPoint(SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().OrderBy(v => v.Value.IndexCrossSectionConstructionPoint).LastOrDefault()?.Value, above: false);
             Select(node);
-#endif
         }
 
         protected internal override void EditInfrastructureAddNewItem()
@@ -166,10 +162,8 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 .LastOrDefault()?
                 .Value;
 
-#if OTHER_DOMAIN_VERSION
-            var viewModel = AddCrossSectionConstructionPoint(lastSelectedViewModel, isAddAboveCommand: false);
+            var viewModel = AddCrossSectionConstructionPoint(lastSelectedViewModel, above: false);
             Select(viewModel);
-#endif
         }
     }
 }

@@ -27,23 +27,19 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 // Inserts above the earliest selected segment, ordered by start station and then
                 // by kind; with nothing selected the builder gets null.
-#if OTHER_DOMAIN_VERSION
                 node = CreateHorizontalAlignmentSegment(
                     SelectedItems.OfType<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>>()
                         .OrderBy(sv => sv.Value.StartChainage)
-                        .ThenBy(sv => sv.Value.Kind)
+                        .ThenBy(sv => sv.Value.HorizontalAlignmentSegmentKind)
                         .FirstOrDefault()?.Value, true);
-#endif
             }
             else if (selectedIndex == 1)
             {
                 // Inserts above the selected equation with the lowest back station.
-#if OTHER_DOMAIN_VERSION
                 node = CreateStationEquation(
                     SelectedItems.OfType<NodeViewModel<StationEquationGridViewModel>>()
-                        .OrderBy(sv => sv.Value.GlobalStationBack)
+                        .OrderBy(sv => sv.Value.Distance)
                         .FirstOrDefault()?.Value, true);
-#endif
             }
 
             Select(node);
@@ -65,11 +61,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             }
             else if (selectedIndex == 1)
             {
-#if OTHER_DOMAIN_VERSION
                 node = CreateStationEquation(
                     SelectedItems.OfType<NodeViewModel<StationEquationGridViewModel>>()
-                        .OrderBy(sv => sv.Value.GlobalStationBack).LastOrDefault()?.Value, false);
-#endif
+                        .OrderBy(sv => sv.Value.Distance).LastOrDefault()?.Value, false);
             }
 
             Select(node);
@@ -93,23 +87,19 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 // Appends after the last segment in the whole list, not the selection, ordered the
                 // same way as adding above.
-#if OTHER_DOMAIN_VERSION
                 node = CreateHorizontalAlignmentSegment(
                     GeometryBySegmentsNodeViewModel.Children.OfType<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>>().
                         OrderBy(sv => sv.Value.StartChainage)
-                        .ThenBy(sv => sv.Value.Kind)
+                        .ThenBy(sv => sv.Value.HorizontalAlignmentSegmentKind)
                         .LastOrDefault()?.Value, false);
-#endif
             }
             else if (selectedIndex == 1)
             {
                 // Appends after the equation with the highest back station in the whole list.
-#if OTHER_DOMAIN_VERSION
                 node = CreateStationEquation(
                     StationEquationsNodeViewModel.Children.OfType<NodeViewModel<StationEquationGridViewModel>>()
-                        .OrderBy(sv => sv.Value.GlobalStationBack)
+                        .OrderBy(sv => sv.Value.Distance)
                         .LastOrDefault()?.Value, false);
-#endif
             }
 
             Select(node);

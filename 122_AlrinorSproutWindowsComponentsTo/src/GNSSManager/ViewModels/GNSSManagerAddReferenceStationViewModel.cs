@@ -313,9 +313,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             this.ReferenceStationViewModel.Commit();
 
             // Record the operation in the history
-#if OTHER_DOMAIN_VERSION
-            this.GNSSManagerContext.PredefinedDocumentContext.Catalog.History.Do(Operation.Factory.NewCreateOperation(this.ReferenceStationViewModel.BoxedObject), this.OnOperationExecuted, OperationNotificationOptions.Executed);
-#endif
+            this.GNSSManagerContext.PredefinedDocumentContext.Catalog.History.Do(Operation.Factory.NewCreateOperation((IEntity)this.ReferenceStationViewModel.BoxedObject), this.OnOperationExecuted, OperationNotificationOptions.Executed);
 
 #if OTHER_DOMAIN_VERSION
             DockPaneManagerProvider.Instance.SetPaneVisibility(PaneNameConstants.GnssReferenceStationsPane, false, true);

@@ -291,18 +291,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 			// The query runs on the thread pool so the UI thread is not blocked. Null jobs, jobs
 			// without status, and cancelled jobs are skipped. The select is lazy, so
 			// GetOrCreateJobViewModel only runs at ToList below.
-#if OTHER_DOMAIN_VERSION
-			var enumerable = from job in (await Task.Run(() => jobClient.QueryJobs(this.SelfIssuedJobsOnly))) where job?.Status != null && job.Status.State != JobState.Canceled select this.GetOrCreateJobViewModel(job);
-#endif
+			var enumerable = from job in (await Task.Run(() => this.SelfIssuedJobsOnly ? observer.GetPendingJobs() : jobClient.GetJobs(null))) where job?.Status != null && job.Status.State != JobState.Canceled select this.GetOrCreateJobViewModel(job);
 			// Ids are captured before the list is rebuilt, because removing items from Jobs can
 			// change SelectedJobs through the binding.
 			var selection = new HashSet<Guid>(from job in this.SelectedJobs select job.JobId);
 
 			// This is materialized outside the lock, so the cache lookups and creation do not hold
 			// syncObject.
-#if OTHER_DOMAIN_VERSION
 			var newJobs = enumerable.ToList();
-#endif
 
 			var jobsToDelete = this.SelectedJobs.Where(job => selection.Contains(job.JobId)).ToList();
 			lock (this.syncObject)
@@ -314,12 +310,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 						a.Remove(job);
 					}
 
-#if OTHER_DOMAIN_VERSION
 					foreach (var job in newJobs)
 					{
 						a.Add(job);
 					}
-#endif
 				}
 
 				// Every job that is still listed is told the service answered, which undoes any
