@@ -80,10 +80,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 				var cscsModel = (ICscsModel)TransformationWizardContext.TransformationSettings.SelectedCscsModel;
 				// hasCartesianShiftsCscsModel is only set when a real model is present. With the
 				// empty model, it keeps the value from the previous activation.
-#if OTHER_DOMAIN_VERSION
 				if (!object.Equals(cscsModel, TransformationWizardContext.EmptyCscsModel))
-					hasCartesianShiftsCscsModel = cscsModel.Kind == CscsModelKind.CartesianShifts;
-#endif
+					hasCartesianShiftsCscsModel = cscsModel.ModelKind == CscsModelKind.CartesianShifts;
 			}
 
 			// These handlers are removed again in OnDeactivate. The pair keeps the subscription

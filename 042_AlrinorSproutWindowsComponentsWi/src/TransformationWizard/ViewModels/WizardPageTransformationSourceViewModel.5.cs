@@ -224,9 +224,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                         Projection = projection,
                                         GeoidModel = geoidModel,
                                         CscsModel = cscsModel,
-#if OTHER_DOMAIN_VERSION
-                                        Kind = TransformationSetKind.IndirectToFixedSet
-#endif
+                                        TransformationSetKind = TransformationSetKind.IndirectToFixedSet
                                     };
 
             this.transformationSetEvaluator = new TransformationSetEvaluator(transformationSet);
