@@ -37,9 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       ICodeInstance codeInstance = technicalPoint.AbstractPoint.CodeInstances?.FirstOrDefault();
       var viewModel = (IAbstractPointViewModel) technicalPoint.AbstractPoint;
       technicalPointViewModel = (TechnicalPointViewModel) technicalPoint;
-#if OTHER_DOMAIN_VERSION
-      ((EnumViewModel) technicalPointViewModel.Role).DisplayPredicate = PointRolePredicate;
-#endif
+      ((EnumViewModel) technicalPointViewModel.PointRoleViewModel).DisplayPredicate = PointRolePredicate;
       // The "no code" entry is placed first, ahead of the known codes sorted in natural order, so
       // that for example "P2" sorts before "P10".
       var availableCodes = new List<object> { CodeInfoViewModel.NoCode };
