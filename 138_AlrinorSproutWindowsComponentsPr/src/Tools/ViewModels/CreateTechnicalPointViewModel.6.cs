@@ -37,12 +37,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 return;
             }
-#if OTHER_DOMAIN_VERSION
-            technicalPointViewModel.Role.DisplayPredicate = PointRolePredicate;
-#endif
-#if OTHER_DOMAIN_VERSION
-            technicalPointViewModel.Role.PropertyChanged += this.OnPointRoleViewModelPropertyChanged;
-#endif
+            technicalPointViewModel.PointRoleViewModel.DisplayPredicate = PointRolePredicate;
+            technicalPointViewModel.PointRoleViewModel.PropertyChanged += this.OnPointRoleViewModelPropertyChanged;
             ((IAbstractPointViewModel) technicalPointViewModel).PropertyChanged +=
                 this.OnAbstractPointPropertyChanged;
             this.InitializeCode(technicalPointViewModel);
