@@ -230,6 +230,8 @@ namespace Alrinor.Sprout.Persistence.Contracts
         Remove,
         // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
         Created,
-        Deleted
+        Deleted,
+        Commit,
+        Reset
     }
 }

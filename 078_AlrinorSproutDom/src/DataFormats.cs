@@ -12,6 +12,7 @@ namespace Alrinor.Sprout.Dom
         public const string RaveStaticLdmData = "RaveStaticLdmData";
         public const string TIFF = "TIFF";
         // DataSource.UserEntered carries the empty GUID as its format.
+        public const string LandXml = "LandXml";
         public const string UserEntered = "00000000-0000-0000-0000-000000000000";
     }
 }

@@ -45,6 +45,13 @@ namespace Alrinor.Sprout.Dom
         None = 23,
         Unknown = 24,
         Utm = 25,
-        Vertical = 26
+        Vertical = 26,
+        Clarke1866 = 27,
+        MeasurementFrame = 28,
+        UserDefined = 29,
+        World = 30,
+        NAD27 = 31,
+        European1950 = 32,
+        Satellite = 33
     }
 }

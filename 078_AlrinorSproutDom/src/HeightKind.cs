@@ -33,6 +33,26 @@ namespace Alrinor.Sprout.Dom
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
         NotAvailable = 12,
         // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
-        MaximumValue = 13
+        MaximumValue = 13,
+        Local = 14,
+        Unknown = 15,
+        ElevationAboveMeanSeaLevel = 16,
+        Ellipsoid2LevelCorrection = 17,
+        EllipsoidHeight = 18,
+        WGS84 = 19,
+        Default = 20,
+        EllipsoidalGeodetic = 21,
+        HeightFromEllipsoid = 22,
+        Normal = 23,
+        OrthometricOrElevational = 24,
+        ElevationAboveMsl = 25,
+        EllipsoidalWgs84 = 26,
+        UndefinedHeight = 27,
+        Fixed = 28,
+        Elevation = 29,
+        Native = 30,
+        NoHeight = 31,
+        OrthometricLocal = 32,
+        OrthometricNN = 33
     }
 }

@@ -28,6 +28,7 @@ namespace Alrinor.Sprout.Dom
         EndThreePtCurve = 16,
         ReopenLastArea = 17,
         ReopenLastLine = 18,
-        CloseLine = 19
+        CloseLine = 19,
+        Close = 20
     }
 }

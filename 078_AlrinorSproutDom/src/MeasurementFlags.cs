@@ -16,6 +16,7 @@ namespace Alrinor.Sprout.Dom
         DisabledReducedMeasurement = 2,
 
         // Name that 081 (Alrinor.Sprout.Reporting) uses.
-        Excluded = 4
+        Excluded = 4,
+        WasFromFile = 8
     }
 }

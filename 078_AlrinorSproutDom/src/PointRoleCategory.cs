@@ -20,6 +20,12 @@ namespace Alrinor.Sprout.Dom
         Instruments = 9,
         Any = 10,
         // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
-        Main = 11
+        Main = 11,
+        Accuracy = 12,
+        AlternativeFace = 13,
+        InstrumentalHeight = 14,
+        PlusCenter = 15,
+        Target = 16,
+        TargetHeight = 17
     }
 }

@@ -31,6 +31,18 @@ namespace Alrinor.Sprout.Dom
         IsStakeoutPosition = 2048,
         RoadStakeoutResult = 4096,
         // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
-        PreferPositionForImageTiePoints = 8192
+        PreferPositionForImageTiePoints = 8192,
+        DTMHelper = 16384,
+        HasNotBeenCollected = 32768,
+        Stakeout = 65536,
+        UsedAsStakeout = 131072,
+        DerivedSolution = 262144,
+        IsCalculated = 524288,
+        StakeoutResult = 1048576,
+        MustBeKept = 2097152,
+        Stake = 4194304,
+        DesignLine = 8388608,
+        Used = 16777216,
+        CreateAsMeasured = 33554432
     }
 }

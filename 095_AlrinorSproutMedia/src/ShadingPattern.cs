@@ -15,5 +15,7 @@ namespace Alrinor.Sprout.Media
     Diacross,
     // Name that 136 (Alrinor.Sprout.Data.Gml) uses.
     Stipple,
+    ForwardDiagonal,
+    BackwardDiagonal
   }
 }

@@ -46,6 +46,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard
             this.domainItemViewModelContext = new Lazy<DomainItemViewModelContext>(() => DomainItemViewModelContextProvider.Instance.GetViewModelContext(documentContext));
             this.ImageGroupViewModel = imageGroupViewModel;
             this.wizardInformationAreaViewModel = wizardInformationAreaViewModel;
+
+            // Projects the points into the images that don't show them yet (TryProjectPoint), as 032's image observation
+            // coordinator makes its forward intersection; Finish disposes it.
+            var imagingSettings = documentContext.ImagingSettings;
+            this.ForwardIntersection = new ForwardIntersection(new Lazy<ITransformationSetProvider>(() => documentContext.Perspective.TransformationSetProvider), (imagingSettings.Current ?? imagingSettings.Default).MaxAccuracy3D);
         }
     }
 }

@@ -142,7 +142,11 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         /// <summary>
         /// A hard break line of a triangle mesh.
         /// </summary>
-        HardBreak
+        HardBreak,
+        Hole = 1,
+        Island = 2,
+        Polyline = 3,
+        Regular = 4
     }
 
     /// <summary>
@@ -289,7 +293,50 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         Original = 28,
         ZFromGeometry = 29,
         OneAndAHalfD = 30,
-        ThreeD = 31
+        ThreeD = 31,
+        D1 = 32,
+        D2 = 33,
+        One = 34,
+        Position3DWithUncertainty = 35,
+        Spatial3D = 36,
+        Three = 37,
+        Two = 38,
+        Volumetric = 39,
+        Full = 40,
+        Height = 41,
+        Horizontal = 42,
+        HorizontalAndVertical = 43,
+        Planar = 44,
+        ThreeDimension = 45,
+        Xyz = 46,
+        Point3d = 47,
+        Vector1d = 48,
+        Vector2d = 49,
+        Vector3d = 50,
+        Dim3 = 51,
+        Dimension3d = 52,
+        OneD = 53,
+        Plane = 54,
+        Plane3D = 55,
+        Planimetric = 56,
+        Point2 = 57,
+        Point3 = 58,
+        Spatial = 59,
+        TwoAndAHalf = 60,
+        X = 61,
+        Y = 62,
+        _3D = 63,
+        Xyzm = 64,
+        Planimetry3D = 65,
+        Dim3d = 66,
+        Position0D = 67,
+        Position1D = 68,
+        Position2D = 69,
+        Position3D = 70,
+        D4 = 71,
+        Point1D = 72,
+        Point2D = 73,
+        SpatialCurve = 74
     }
 
     /// <summary>
@@ -1117,7 +1164,10 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         // Name that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses: the points are joined by straight segments.
         ControlPolygon,
         // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
-        None
+        None,
+        CubicParabola = 1,
+        Straight = 2,
+        Polyline = 3
     }
 
     /// <summary>
@@ -1171,7 +1221,11 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         PerTriangle,
 
         // Name that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses: face normals weighted by face area and corner angle.
-        FaceAreaAndAngle
+        FaceAreaAndAngle,
+        AreaWeighted,
+        Smooth,
+        Vertex,
+        Vertical
     }
 
     /// <summary>
@@ -1740,7 +1794,17 @@ namespace Alrinor.Sprout.Geometry.Shapes {
         // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
         Line,
         InterpolationPolyline,
-        BezierPolyline
+        BezierPolyline,
+        All = 1,
+        Arcline = 2,
+        CompoundCurve = 3,
+        Closed = 4,
+        Polygon2D = 5,
+        Area = 6,
+        ControlPolygon = 7,
+        ClosedCurve = 8,
+        PolyLine3D = 9,
+        CubicSpline2X = 10
     }
 }
 namespace Alrinor.Sprout.Geometry.Tessellator {

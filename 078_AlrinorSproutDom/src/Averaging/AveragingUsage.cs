@@ -52,7 +52,15 @@ public enum AveragingUsage
         /// Ignore point completely
         /// </summary>
         Ignore = 16,
-
+        Exclude = 32,
+        Include = 64,
+        AlwaysUseForNetwork = 128,
+        Default = 256,
+        InclAndMeanPoints = 512,
+        InclNotMeanPoints = 1024,
+        None = 2048,
+        UsedForAveraging = 4096,
+        Excluded = 8192
 }
 
 }

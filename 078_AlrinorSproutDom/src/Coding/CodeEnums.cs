@@ -81,7 +81,42 @@ namespace Alrinor.Sprout.Dom.Coding
         UnknownCode,
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
         Permanent,
-        Rule
+        Rule,
+        CodeList,
+        CodeledFeature,
+        EmbeddedCode,
+        Family,
+        ReferencedCode,
+        ThreeD,
+        Api,
+        ClosedLine,
+        CurveAbstract,
+        CurveArc,
+        CurveCircular,
+        OpenLine,
+        Surface,
+        Text,
+        EndOfLine,
+        Entity,
+        General,
+        boolean,
+        integer,
+        real,
+        FreeCode,
+        Polygon,
+        Volume,
+        AllTypes,
+        LogicalOperator,
+        Measurement,
+        Attribute,
+        Lines,
+        Id,
+        Unknown,
+        Domain,
+        Dynamic,
+        LineCode,
+        PointCode,
+        PossibleFeature
     }
 
     /// <summary>
@@ -107,7 +142,21 @@ namespace Alrinor.Sprout.Dom.Coding
         Alphanumeric,
         Numeric,
         // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
-        Arc
+        Arc,
+        Count,
+        Normal,
+        OpenArea,
+        OpenLine,
+        Text,
+        LineString,
+        LineWork,
+        Symbol,
+        Polygon,
+        Start,
+        End,
+        Closed,
+        Code,
+        Open
     }
 
     public enum CodeAttributeKind
@@ -126,7 +175,13 @@ namespace Alrinor.Sprout.Dom.Coding
         User,
 
         // Name that 136 (Alrinor.Sprout.Data.Gml) uses: a value computed from the geometry, not edited.
-        DerivedFromGeometry
+        DerivedFromGeometry,
+        AppendOnce,
+        PickList,
+        Read,
+        Optional,
+        Required,
+        Constant
     }
     /// <summary>
     /// Undefined comes first and is 0, so an unset field of this type reads as Undefined.
@@ -152,8 +207,20 @@ namespace Alrinor.Sprout.Dom.Coding
 
         // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
         Ascii,
-        Float
-
+        Float,
+        Double,
+        NumericArea,
+        NumericLine,
+        FloatingElement,
+        Integer,
+        IntegerElement,
+        StringElement,
+        tInt,
+        tReal,
+        tText,
+        tVoid,
+        Unsupported,
+        Unknown
     }
     public enum CodeAttributePhysicalQuantity
     {
@@ -209,6 +276,10 @@ namespace Alrinor.Sprout.Dom.Coding
         Text,
         // Names that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
         Identifier,
-        FieldCode
+        FieldCode,
+        Unspecified,
+        Unknown,
+        List,
+        Choiced
     }
 }

@@ -16,6 +16,7 @@ namespace Alrinor.Sprout.Dom.Data
         Custom = 1,
         // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
         Description = 2,
-        Expression = 3
+        Expression = 3,
+        Always = 4
     }
 }

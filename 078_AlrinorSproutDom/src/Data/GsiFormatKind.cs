@@ -28,6 +28,9 @@ namespace Alrinor.Sprout.Dom.Data
         // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
         XYZC,
         LGENO,
-        COMMANDS
+        COMMANDS,
+        Format16 = 1,
+        Format16PowerSearch = 2,
+        Format8 = 3
     }
 }

@@ -18,6 +18,7 @@ namespace Alrinor.Sprout.Dom.Data
         /// <summary>
         /// Version is 16 characters.
         /// </summary>
-        Version16
+        Version16,
+        Version1 = 1
     }
 }

@@ -20,5 +20,10 @@ namespace Alrinor.Sprout.Dom.Features {
         /// Data outside the boundary is trimmed away.
         /// </summary>
         Outside = 2,
+        NoTrimming = 3,
+        Silhouette = 4,
+        SingleEdgeTrim = 5,
+        SliverSum = 6,
+        Area = 7
     }
 }

@@ -47,6 +47,8 @@ namespace Alrinor.Sprout.Dom.Features
 		ConverterInfinity = 12,
 		TinMesher = 13,
 		UnconstrainedDelaunay = 14,
-		WorkflowAlgorithm = 15
+		WorkflowAlgorithm = 15,
+		Breaklines = 16,
+		Explicit = 17
 	} // MeshingMethod
 } // Alrinor.Sprout.Dom.Features

@@ -17,5 +17,8 @@ namespace Alrinor.Sprout.Dom.Gnss
 		/// The slope distance
 		/// </summary>
 		SlopeDistance = 2,
+		AntennaHeightToCenterOfGround = 3,
+		None = 4,
+		VerticalHeight = 5
 	} // AntennaHeightKind
 } // Alrinor.Sprout.Dom.Gnss

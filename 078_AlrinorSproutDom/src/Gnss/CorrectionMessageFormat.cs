@@ -40,5 +40,27 @@ namespace Alrinor.Sprout.Dom.Gnss
 		/// The SBAS
 		/// </summary>
 		SBAS = 9,
+		CMRCMR = 10,
+		CMR_CMRPlus = 11,
+		AlrinorCORS4G = 12,
+		AlrinorCORSLegacyFormat = 13,
+		CMR_CMR = 14,
+		None = 15,
+		RTCM2_18_19 = 16,
+		RTCM2_1_2 = 17,
+		RTCM2_20_21 = 18,
+		RTCM2_9_2 = 19,
+		RTCMv30 = 20,
+		AlrinorFormat = 21,
+		AlrinorFormat4G = 22,
+		CmrPlus = 23,
+		Undefined = 24,
+		Invalid = 25,
+		RTCMv2_21 = 26,
+		RTCMv2_29 = 27,
+		Alrinor1218 = 28,
+		Alrinor20_21_V32 = 29,
+		Rtcm21 = 30,
+		Rtcm22 = 31
 	} // CorrectionMessageFormat
 } // Alrinor.Sprout.Dom.Gnss

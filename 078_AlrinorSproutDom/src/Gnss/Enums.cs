@@ -398,7 +398,10 @@ namespace Alrinor.Sprout.Dom.Gnss
         // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
         Approximate,
         // Name that 106's TDS import uses for a base or rover set up over a staked point.
-        Stakeout
+        Stakeout,
+        CoordinateSystem = 1,
+        EllipsoidHeightReference = 2,
+        StaticPoint = 3
     }
 
     /// <summary>
@@ -555,7 +558,15 @@ namespace Alrinor.Sprout.Dom.Gnss
         // Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
         Phase = 8,
         CodePhase = 9,
-        SProcessing = 10
+        SProcessing = 10,
+        CodeAndPhase = 11,
+        Fixed = 12,
+        Float = 13,
+        SingleFrequency = 14,
+        Calculated = 15,
+        RTKBase = 16,
+        RTKRover = 17,
+        SBAS = 18
     }
 
     /// <summary>

@@ -62,6 +62,12 @@ namespace Alrinor.Sprout.Dom.Gnss
         // geometry-free combinations its residual charts plot.
         F9 = 1 << 12,
         IonoFree = 1 << 13,
-        GeomFree = 1 << 14
+        GeomFree = 1 << 14,
+        Band1,
+        Band2,
+        Composite,
+        IonosphereFree,
+        Undefined,
+        Undetermined
     } // FrequencyBand
 } // Alrinor.Sprout.Dom.Gnss

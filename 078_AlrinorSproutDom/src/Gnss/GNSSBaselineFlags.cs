@@ -57,6 +57,27 @@ namespace Alrinor.Sprout.Dom.Gnss
         Rejected = 1 << 17,
         SlopeDistanceOnly = 1 << 18,
         // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
-        Motion = 1 << 19
+        Motion = 1 << 19,
+        Averaging,
+        Fixed,
+        FixedSolution,
+        Localization,
+        NetworkRtk,
+        RealTime,
+        kBASEFixWarningLateObs,
+        kBASEFixWarningUnacceptableObsM,
+        InRTKNetwork,
+        InsiteRTKNetwork,
+        CalculatedAverage,
+        HasRtkInfo,
+        IsUpdating,
+        EnableLBL,
+        EnableMsas,
+        FixedPToA,
+        IsNetworkOff,
+        IsNetworkSolution,
+        PositiveGlonass,
+        Single,
+        SolutionTypeSpecified
     } // GNSSBaselineFlags
 } // Alrinor.Sprout.Dom.Gnss

@@ -64,7 +64,25 @@ public enum NetworkCorrectionKind
     FlexPro,
 
     [EnumMember]
-    Null
+    Null,
+    Fkp,
+    IMaxNetworkRtk,
+    Mac,
+    MasterAuxilaryConcept,
+    MaxI,
+    RtkFlootedKinematicPeakFilter,
+    RtkVirtualReferenceStation,
+    FKP,
+    FlachenKorrekturParameter,
+    MAC,
+    MAX,
+    MasterAuxilary,
+    None,
+    VirtualReferenceStation,
+    iMAX,
+    Undefined,
+    Other,
+    Unspecified
 }
 
 [MetadataType(typeof(GNSSNetworkConnectionMetadata))]

@@ -57,6 +57,33 @@ namespace Alrinor.Sprout.Dom.Imaging
         // Name that 076 (Alrinor.Sprout.Windows.Components.Geospatial) uses for a web (Mapillary) image.
         Standard = 16,
         // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
-        MVS = 17
+        MVS = 17,
+        AdvancedOverview = 18,
+        Fastcam = 19,
+        Guidance = 20,
+        Overview = 21,
+        Telescope = 22,
+        Unknown = 23,
+        External = 24,
+        Fisheye = 25,
+        Internal = 26,
+        Selfcalibrating = 27,
+        Telecam = 28,
+        Batch = 29,
+        KindNone = 30,
+        MetricDigital = 31,
+        NonMetricDigital = 32,
+        NonMetricFilm = 33,
+        SingleObservation = 34,
+        VideoMode = 35,
+        Tps = 36,
+        Nikon = 37,
+        Olympus = 38,
+        Primary = 39,
+        Secondary = 40,
+        DualPurpose = 41,
+        Metric = 42,
+        MetricPsp = 43,
+        Panorama = 44
     }
 }

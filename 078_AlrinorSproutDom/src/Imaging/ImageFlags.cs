@@ -16,6 +16,11 @@ namespace Alrinor.Sprout.Dom.Imaging
         /// <summary>
         /// The PanoramaTile flag.
         /// </summary>
-        PanoramaTile = 1                
+        PanoramaTile = 1,
+        UseAsTile = 2,
+        UsedAsTile = 4,
+        PanoramaImage = 8,
+        ProtectedDontDelete = 16,
+        AssignColourOnRender = 32
     }
 }

@@ -93,8 +93,8 @@ public sealed class ImageGroupMetadata : MetadataObject
                     )
             },
             {
-                "GroupType",
-                new PropertyMetadata<IImageGroup, double>("GroupType",
+                "OrientationQuality",
+                new PropertyMetadata<IImageGroup, double>("OrientationQuality",
                     null,
                     CheckedConstraints<double>.Empty,
                     EnforcedConstraints<double>.Empty

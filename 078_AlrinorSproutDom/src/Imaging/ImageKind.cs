@@ -72,6 +72,9 @@ namespace Alrinor.Sprout.Dom.Imaging
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
         Flat,
         // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
-        Computed
+        Computed,
+        Panorama360 = 1,
+        CameraPanoramaOriginal = 2,
+        Original = 3
     }
 }

@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Dom.Imaging
 
             var equalsBuilder = new EqualsBuilder<IImageStation>();
             var a = Expression.Parameter(typeof(IImageStation), "a");
-            // Setup is the only property compared. LinkedImages appears in Properties but has no
+            // Setup is the only property compared. Images appears in Properties but has no
             // effect on AreEqual.
             equalsBuilder = equalsBuilder.Include(Expression.Lambda<Func<IImageStation, ISetup>>(Expression.Property(a, typeof(IImageStation).GetMethod("get_Setup", new Type[] { }) ), new[] { a }));
 
@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Dom.Imaging
         }
 
         /// <summary>
-        /// Lists both Setup and LinkedImages for lookup by name. Each key matches the name given to
+        /// Lists both Setup and Images for lookup by name. Each key matches the name given to
         /// its PropertyMetadata.
         /// </summary>
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Dom.Imaging
             var result = new Dictionary<string, IPropertyMetadata>
             {
                 { "Setup", new PropertyMetadata<IImageStation, ISetup>("Setup", null, CheckedConstraints<ISetup>.Empty, EnforcedConstraints<ISetup>.Empty, false)},
-                { "LinkedImages", new PropertyMetadata<IImageStation, System.Collections.Generic.List<IImage>>("LinkedImages", null, CheckedConstraints<System.Collections.Generic.List<IImage>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IImage>>.Empty, false)},
+                { "Images", new PropertyMetadata<IImageStation, System.Collections.Generic.List<IImage>>("Images", null, CheckedConstraints<System.Collections.Generic.List<IImage>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IImage>>.Empty, false)},
             };
 
             return result;

@@ -32,6 +32,8 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         /// <summary>
         /// Value 8 is the fourth bit of the set and can be combined with the others.
         /// </summary>
-        DerivedBySideSlope = 8
+        DerivedBySideSlope = 8,
+        Breakline = 16,
+        UseArcs = 32
     }
 }

@@ -29,6 +29,16 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         /// <summary>
         /// The alignment was destroyed.
         /// </summary>
-        Destroyed
+        Destroyed,
+        Active = 1,
+        Auto = 2,
+        Definitive = 3,
+        Designed = 4,
+        None = 5,
+        Normal = 6,
+        Original = 7,
+        Removed = 8,
+        Unknown = 9,
+        Working = 10
     }
 }

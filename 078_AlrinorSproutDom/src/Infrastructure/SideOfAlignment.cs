@@ -26,6 +26,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         Center = 1 << 2,
 
         // Name that 006 (Alrinor.Sprout.Windows.Components.Infrastructure) uses.
-        OnConstructionSurface = 1 << 3
+        OnConstructionSurface = 1 << 3,
+        NoSide
     }
 }

@@ -25,6 +25,19 @@ namespace Alrinor.Sprout.Dom.Level
         // Name that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
         ByAlrinor,
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        LevelingPoints
+        LevelingPoints,
+        Standard,
+        AllSetups,
+        AsMeasured,
+        Direct,
+        Level,
+        LsAdjustment,
+        NoBalancing,
+        Balancing,
+        DistributeRemainingErrorToSetups,
+        DistributeRemainingErrorToLineStations,
+        FromTotalActive,
+        HeightBalance,
+        StationBalance
     }
 }

@@ -21,5 +21,14 @@ namespace Alrinor.Sprout.Dom.Level
 
         // Names that 106's AlrinorXml import uses.
         Sight,
+        Average,
+        AverageByTarget,
+        Double,
+        DoubleWithSprintLevel,
+        None,
+        RepeatedSingle,
+        RepetitionSingle,
+        RepSingle,
+        Undefined
     }
 }

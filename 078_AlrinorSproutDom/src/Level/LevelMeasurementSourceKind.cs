@@ -13,5 +13,10 @@ namespace Alrinor.Sprout.Dom.Level
 
         // Names that 106's AlrinorXml import uses.
         Probagated,
+        Manual,
+        Manually,
+        Totally,
+        Auto,
+        InputManual
     }
 }

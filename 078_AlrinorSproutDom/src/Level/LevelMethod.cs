@@ -74,6 +74,30 @@ namespace Alrinor.Sprout.Dom.Level
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
         Height,
         // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
-        Other
+        Other,
+        ABF,
+        ABFFB,
+        AFBBF,
+        Si,
+        Si_FB,
+        User,
+        AverageBackForward,
+        AverageBackForward_ForwardBack,
+        AverageForwardBack_BackForward,
+        BackBackForward_ForwardForwardBack,
+        BackForward,
+        BackForward_BackForward,
+        BackForward_ForwardBack,
+        None,
+        SimBF,
+        SimBFFB,
+        SimultaneousBackForward,
+        SimultaneousBackForward_ForwardBack,
+        Single,
+        UserDefined,
+        UserDefined_UserDefined,
+        BFFB_ABF,
+        ABFFB_BF,
+        BackFore
     }
 }

@@ -17,5 +17,12 @@ namespace Alrinor.Sprout.Dom.Level
 
         // Names that 106's AlrinorXml import uses.
         DeltaValue,
+        StakePoint,
+        StakingResult,
+        TotalDistance,
+        Undefined,
+        Coordinate,
+        BacksightOut,
+        BacksightIn
     }
 }

@@ -28,7 +28,11 @@ namespace Alrinor.Sprout.Dom.Scanning
     {
         Undefined = 0,
         Horizontal,
-        Vertical
+        Vertical,
+        Invalid = 1,
+        None = 2,
+        BottomUp = 3,
+        TopDown = 4
     }
 
     public enum ScanDistanceFilterKind
@@ -50,14 +54,40 @@ namespace Alrinor.Sprout.Dom.Scanning
         Polygonal,
         Dome,
         PointList,
-        Line
+        Line,
+        Automatic,
+        Full2D,
+        Full3D,
+        FullDome,
+        ScanAreaFullDome,
+        ScanAreaLine,
+        ScanAreaPolygon,
+        ScanAreaRectangular,
+        ScanCustomized,
+        ScanFullDome,
+        ScanLines,
+        Unknown,
+        Simple,
+        QuickScan,
+        Polygon,
+        FullArea,
+        HzV,
+        RECTANGLE,
+        SQUARE
     }
 
     public enum ScanMode
     {
         Undefined,
         StopAndGo,
-        Continuous
+        Continuous,
+        Invalid,
+        None,
+        Scanning,
+        StopGo,
+        StopNGo,
+        Unknown,
+        StaticMode
     }
 
     public enum ScanRate
@@ -67,6 +97,14 @@ namespace Alrinor.Sprout.Dom.Scanning
         Middle,
         Low,
         Adaptive,
-        Invalid
+        Invalid,
+        UserDefined,
+        Fast,
+        Slow,
+        Standard,
+        Coarse,
+        Fine,
+        Medium,
+        None
     }
 }

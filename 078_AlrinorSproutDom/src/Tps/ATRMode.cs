@@ -9,5 +9,14 @@ namespace Alrinor.Sprout.Dom.Tps
         Off = 1,
         On = 2,
         Lock = 3,
+        Disabled = 4,
+        Enabled = 5,
+        ATRlock = 6,
+        ATRoff = 7,
+        ATRon = 8,
+        Ignored = 9,
+        ATRQuad = 10,
+        Search = 11,
+        Track = 12
     }
 }

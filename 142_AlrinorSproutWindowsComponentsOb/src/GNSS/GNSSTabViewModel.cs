@@ -20,6 +20,7 @@ using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.ViewModels;
 using Telerik.Windows.Controls;
+using Alrinor.Sprout.Model.Identifyables;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 {

@@ -10,6 +10,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
     using Alrinor.Sprout.Windows.ViewModels;
     using Operations;
     using Remoting.Jobs;
+    using Alrinor.Sprout.Model.Identifyables;
 
     internal sealed partial class ImagingTabViewModel : TabViewModelBase
     {

@@ -25,6 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels
     using System.Collections.Generic;
     using System.Threading.Tasks;
     using System.Windows.Threading;
+    using Alrinor.Sprout.Model.Identifyables;
 
     [SproutExport(typeof(IDockableProvider))]
     public sealed class ObjectInspectorViewModel : 

@@ -14,6 +14,22 @@ namespace Alrinor.Sprout.Math.Units
         RiseOverRun,
         Percentage,
         Permil,
-        Unitless
+        Unitless,
+        Fraction,
+        HorizontalToVertical,
+        None,
+        Ratio,
+        Inclination,
+        NotDefined,
+        Percent,
+        Ratio1,
+        AbsoluteRatio,
+        InclinedRatio1Per100,
+        SourceUnit,
+        Unit00To01,
+        Radians,
+        Ratio000,
+        HEdV,
+        OneInN
     }
 }

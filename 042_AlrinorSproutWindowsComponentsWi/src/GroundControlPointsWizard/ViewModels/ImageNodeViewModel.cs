@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.ViewModels;
+using Alrinor.Sprout.Model.Identifyables;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.ViewModels
 {

@@ -13,6 +13,7 @@ using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Windows.ViewModels;
+using Alrinor.Sprout.Model.Identifyables;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.ViewModels;
 

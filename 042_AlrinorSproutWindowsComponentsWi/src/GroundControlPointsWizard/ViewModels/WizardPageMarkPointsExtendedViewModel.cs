@@ -18,6 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
     using Alrinor.Sprout.Windows.Components.Wizards.Properties;
     using Alrinor.Sprout.Windows.ViewModels;
     using NLog;
+    using Alrinor.Sprout.Model.Identifyables;
     using LogManager = NLog.LogManager;
 
     /// <summary>

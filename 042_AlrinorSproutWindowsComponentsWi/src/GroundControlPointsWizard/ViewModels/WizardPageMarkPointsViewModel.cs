@@ -19,6 +19,7 @@ using Alrinor.Sprout.Windows.UserControls.Wizard;
 using Alrinor.Sprout.Windows.ViewModels;
 using Telerik.Windows.Controls;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
+using Alrinor.Sprout.Model.Identifyables;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.ViewModels
 {

@@ -33,6 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
 {
     using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     using Alrinor.Sprout.Model;
+    using Alrinor.Sprout.Model.Identifyables;
     /// <summary>
     /// Wizard page that moves survey points from the selector tree into this page's control point
     /// tree and keeps the image group's GroundControlPoints and VerificationGroundControlPoints

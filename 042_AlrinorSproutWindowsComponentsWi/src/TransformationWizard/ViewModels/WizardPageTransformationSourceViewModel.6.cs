@@ -140,9 +140,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                 HeightScaleDeterminationParam = new ScaleDeterminationParam()
                                 {
                                     Kind = ScaleDeterminationKind.PointScale,
-#if OTHER_DOMAIN_VERSION
-                                    Point = (controlPointPairs.FirstOrDefault()?.SourcePoint).GetTechnicalPoint()
-#endif
+                                    Point = TransformationWizardContext.ToTechnicalPoint(controlPointPairs.FirstOrDefault()?.SourcePoint)
                                 }
                             },
                             destinationGeoidModel,
@@ -168,16 +166,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                 GridScaleDeterminationParam = new ScaleDeterminationParam()
                                 {
                                     Kind = Geomatics.Contracts.CoordinateSystems.ScaleDeterminationKind.PointScale,
-#if OTHER_DOMAIN_VERSION
-                                    Point = (controlPointPairs.FirstOrDefault()?.DestinationPoint).GetTechnicalPoint()
-#endif
+                                    Point = TransformationWizardContext.ToTechnicalPoint(controlPointPairs.FirstOrDefault()?.DestinationPoint)
                                 },
                                 HeightScaleDeterminationParam = new ScaleDeterminationParam()
                                 {
                                     Kind = Geomatics.Contracts.CoordinateSystems.ScaleDeterminationKind.PointScale,
-#if OTHER_DOMAIN_VERSION
-                                    Point = (controlPointPairs.FirstOrDefault()?.DestinationPoint).GetTechnicalPoint()
-#endif
+                                    Point = TransformationWizardContext.ToTechnicalPoint(controlPointPairs.FirstOrDefault()?.DestinationPoint)
                                 }
                             },
                             destinationGeoidModel,

@@ -72,7 +72,9 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         Geodetic,
         Ellipsoidal,
         // Name that 121 (Alrinor.Sprout.Windows.Components.Cogo) uses.
-        Normal3D
+        Normal3D,
+        Slope,
+        Measured
     }
 }
 
@@ -103,7 +105,11 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         DistanceFromCurve,
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
         DistanceOffset,
-        PointToArc
+        PointToArc,
+        OffsetAndDistance,
+        ChainageAndOffset,
+        LineRadiusAndArcLength,
+        Distance
     }
 
     /// <summary>
@@ -156,7 +162,11 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         Manual,
         Lined,
         FirstMeasurement,
-        LastMeasurement
+        LastMeasurement,
+        NivellEleve,
+        Botfromtop,
+        Hgtfromished,
+        Topfrombot
     }
 
     /// <summary>
@@ -188,7 +198,14 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         /// <summary>
         /// Intersection Method of measurement and measurement.
         /// </summary>
-        Measurements
+        Measurements,
+        DistancesElevationAngles,
+        FourPoints,
+        DirectionDirection,
+        DistanceDistance,
+        FourPoint,
+        BearingPointBearingPoint,
+        BearingBearing
     }
 
     /// <summary>
@@ -202,7 +219,10 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         // Names that 121 (Alrinor.Sprout.Windows.Components.Cogo) uses.
         InsideClockWise,
         InsideCounterClockWise,
-        OutsideClockWise
+        OutsideClockWise,
+        Cogoall,
+        Cogoleft,
+        Cogoright
     }
 
     /// <summary>
@@ -212,7 +232,11 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
     {
         Undefined,
         TwoPoints,
-        BearingAndDistance
+        BearingAndDistance,
+        Length,
+        Chord,
+        Line,
+        ByPoints
     }
 
     /// <summary>
@@ -255,6 +279,12 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         Bearing,
         AngleRight,
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
-        Offset
+        Offset,
+        Distance,
+        Direction,
+        Angle_Distance,
+        Azimuth_Distance,
+        Angle,
+        CalculatedPoint
     }
 }

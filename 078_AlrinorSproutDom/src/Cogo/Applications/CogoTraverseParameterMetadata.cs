@@ -65,54 +65,54 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
       return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(ICogoCalculationParameter))
 )
       {
-        { "InitialMethod", new PropertyMetadata<ICogoTraverseParameter, CogoTraverseMethod>
+        { "Method", new PropertyMetadata<ICogoTraverseParameter, CogoTraverseMethod>
           (
-            "InitialMethod",
+            "Method",
             null,
             CheckedConstraints<CogoTraverseMethod>.Empty,
             EnforcedConstraints<CogoTraverseMethod>.Empty,
             false
           )
         },
-        { "StartPoint", new PropertyMetadata<ICogoTraverseParameter, IPoint3>
+        { "Point", new PropertyMetadata<ICogoTraverseParameter, IPoint3>
           (
-            "StartPoint",
+            "Point",
             null,
             CheckedConstraints<IPoint3>.Empty,
             EnforcedConstraints<IPoint3>.Empty,
             false
           )
         },
-        { "EndPoint", new PropertyMetadata<ICogoTraverseParameter, IPoint3>
+        { "BacksightPoint", new PropertyMetadata<ICogoTraverseParameter, IPoint3>
           (
-            "EndPoint",
+            "BacksightPoint",
             null,
             CheckedConstraints<IPoint3>.Empty,
             EnforcedConstraints<IPoint3>.Empty,
             false
           )
         },
-        { "HorizontalAngleClosure", new PropertyMetadata<ICogoTraverseParameter, Double>
+        { "Angle", new PropertyMetadata<ICogoTraverseParameter, Double>
           (
-            "HorizontalAngleClosure",
+            "Angle",
             new Angle(true),
             CheckedConstraints<Double>.Empty,
             EnforcedConstraints<Double>.Empty,
             false
           )
         },
-        { "DistanceCorrection", new PropertyMetadata<ICogoTraverseParameter, Double>
+        { "Distance", new PropertyMetadata<ICogoTraverseParameter, Double>
           (
-            "DistanceCorrection",
+            "Distance",
             new Distance(),
             CheckedConstraints<Double>.Empty,
             EnforcedConstraints<Double>.Empty,
             false
           )
         },
-        { "CoordinatesCorrection", new PropertyMetadata<ICogoTraverseParameter, Double>
+        { "Offset", new PropertyMetadata<ICogoTraverseParameter, Double>
           (
-            "CoordinatesCorrection",
+            "Offset",
             new Distance(),
             CheckedConstraints<Double>.Empty,
             EnforcedConstraints<Double>.Empty,

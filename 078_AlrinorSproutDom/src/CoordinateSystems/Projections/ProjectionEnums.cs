@@ -31,7 +31,33 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         // Angle units that 106's SBG localization import and export name for an oblique Mercator.
         Degrees,
         Gon,
-        Arcseconds
+        Arcseconds,
+        Alpha,
+        Gamma,
+        None,
+        Tilt,
+        Beta,
+        Unknown,
+        GenericPolar,
+        PolarReferredToMeridian,
+        Raw,
+        Reduced,
+        SphericalNadir,
+        ProjectionAngle,
+        SignedArc,
+        Gms,
+        Degree,
+        DMS,
+        DecimalDegrees,
+        Azimuth,
+        Direction,
+        Grads,
+        AngleAlpha,
+        AngleRight,
+        AngleUnknown,
+        ArcDecimalDegree,
+        AzimuthGrid,
+        AzimuthNorth
     }
 
     /// <summary>
@@ -145,7 +171,35 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         RomanianStereo70 = 80,
         SoldnerCassini = 81,
         SwedishRt90 = 82,
-        SwissObliqueMercator = 83
+        SwissObliqueMercator = 83,
+        None = 84,
+        CzechSJTSK = 85,
+        DKBornholm = 86,
+        DKJylland = 87,
+        DKS34Bornholm = 88,
+        DKS34Jylland = 89,
+        DKS34Sjelland = 90,
+        DKSjelland = 91,
+        RomaniaST70 = 92,
+        Unknown = 93,
+        ChineseNationalGrid = 94,
+        CzechAtlasCoordinateSystem = 95,
+        Equidistant = 96,
+        GreatBritainIreland = 97,
+        Iraq = 98,
+        LambertBonne = 99,
+        LambertEqualArea = 100,
+        NetherlandsDutchRD = 101,
+        NetherlandsGauss = 102,
+        South_Oriented_Gauss = 103,
+        SwedenTM_N00gon = 104,
+        TransverseMercatorRT38_07_5Gon = 105,
+        TransverseMercatorRT90_0 = 106,
+        TransverseMercatorRT90_25_5gon_W = 107,
+        TransverseMercatorRT90_95_2_Gon = 108,
+        UTMNorth = 109,
+        UTMSouth = 110,
+        UtrechtConformal = 111
     }
 
     /// <summary>
@@ -164,6 +218,8 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         /// <summary>
         /// South.
         /// </summary>
-        South
+        South,
+        Unknown,
+        None
     }
 }

@@ -42,6 +42,23 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         UseAsControlPoint = 14,
         UseAsHeightCheckPoint = 15,
         UseAsHeightControlPoint = 16,
-        Used = 17
+        Used = 17,
+        Horizontal = 18,
+        HorizontalPosition = 19,
+        HorizontalVertical = 20,
+        Spatial = 21,
+        Vertical = 22,
+        Both = 23,
+        PositionX = 24,
+        PositionY = 25,
+        PositionZ = 26,
+        AboveOrEllipsoidHeight = 27,
+        EastingOrLong = 28,
+        FullyInControl = 29,
+        NorthingOrGrid = 30,
+        NotSpecified = 31,
+        XOnly = 32,
+        XYOnly = 33,
+        Full = 34
     }
 }

@@ -42,6 +42,22 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         Rigid = 15,
         ShiftOnly = 16,
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        NotAvailable = 17
+        NotAvailable = 17,
+        Bursa = 18,
+        BursaWolfTransformation = 19,
+        Helmert = 20,
+        MolodenskyTransformation = 21,
+        Default = 22,
+        Transformation = 23,
+        HelmertMolodensky = 24,
+        Unknown = 25,
+        molodenski = 26,
+        AbridgedMolodensky = 27,
+        Unspecified = 28,
+        Abridged = 29,
+        Full = 30,
+        None = 31,
+        ThreeParameter = 32,
+        ScaleAndRotate = 33
     }
 }

@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
             {
                 {  "TechnicalPoint" , new PropertyMetadata<IStereoPair, ITechnicalPoint>("TechnicalPoint", checkedConstraints: CheckedConstraints<ITechnicalPoint>.Empty, enforcedConstraints: EnforcedConstraints<ITechnicalPoint>.Empty, measure: null) },
                 {  "IsActive" , new PropertyMetadata<IStereoPair, bool>("IsActive", checkedConstraints: CheckedConstraints<bool>.Empty, enforcedConstraints: EnforcedConstraints<bool>.Empty, measure: null) },
-                {  "InternalObservations" , new PropertyMetadata<IStereoPair, List<IImageObservation>>("InternalObservations", checkedConstraints: CheckedConstraints<List<IImageObservation>>.Empty, enforcedConstraints: EnforcedConstraints<List<IImageObservation>>.Empty, measure: null) },
+                {  "ImageObservations" , new PropertyMetadata<IStereoPair, List<IImageObservation>>("ImageObservations", checkedConstraints: CheckedConstraints<List<IImageObservation>>.Empty, enforcedConstraints: EnforcedConstraints<List<IImageObservation>>.Empty, measure: null) },
                 {  "ControlPointError" , new PropertyMetadata<IStereoPair, Vector3D>("ControlPointError", checkedConstraints: CheckedConstraints<Vector3D>.Empty, enforcedConstraints: EnforcedConstraints<Vector3D>.Empty, measure: null) },
                 {  "MeanReprojectionError" , new PropertyMetadata<IStereoPair, double>("MeanReprojectionError", checkedConstraints: CheckedConstraints<double>.Empty, enforcedConstraints: EnforcedConstraints<double>.Empty, measure: null) },
             };

@@ -21,5 +21,8 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
 
         // Name that 136 (Alrinor.Sprout.Data.Gml) sets on interior top-surface string lines of imported roads.
         ImmuneToLoadingAssignment = 1 << 2,
+        Header,
+        IsBaseOrSubBase,
+        StationingChanged
     }
 }

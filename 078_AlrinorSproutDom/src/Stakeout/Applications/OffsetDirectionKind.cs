@@ -8,5 +8,9 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
         Undefined = 0,
         Left = 1,
         Right = 2,
+        Horizontal = 3,
+        Perpendicular = 4,
+        Radial = 5,
+        Vertical = 6
     }
 }

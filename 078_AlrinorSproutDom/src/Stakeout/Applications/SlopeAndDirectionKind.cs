@@ -10,5 +10,9 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
         UpRight = 2,
         DownLeft = 3,
         DownRight = 4,
+        Flat = 5,
+        GradeFalling = 6,
+        GradeRising = 7,
+        Left = 8
     }
 }

@@ -8,5 +8,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
         Undefined = 0,
         Left = 1,
         Right = 2,
+        Downhill = 3,
+        Uphill = 4
     }
 }

@@ -7,5 +7,9 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
     {
         LeastSquare = 0,
         Robust = 1,
+        Standard = 2,
+        LeastSquares = 3,
+        Normal = 4,
+        HELMERT = 5
     }
 }

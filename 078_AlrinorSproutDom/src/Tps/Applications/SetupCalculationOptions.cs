@@ -40,6 +40,16 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         RetainDirection = 64,
         RetainScale = 128,
         RetainScaleAndDirection = 256,
-        SkipZCalculation = 512
+        SkipZCalculation = 512,
+        ScaleCalculation,
+        StationScale,
+        Preset,
+        SetStationToFixedOrientation,
+        ComputeScale,
+        FixedScale,
+        CheckPointSurveyTreatmentMode,
+        CalculateScale,
+        FreeStationSolutionDistanceScaleSetByUser,
+        orientationAdjustment
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

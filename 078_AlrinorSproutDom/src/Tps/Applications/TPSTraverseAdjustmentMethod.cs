@@ -48,6 +48,16 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         UniformDistribution,
         WeightedMean1D,
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        Helmert3D
+        Helmert3D,
+        NoAdjustment,
+        Direct,
+        HelmertTransformation,
+        NotDefined,
+        ClosedLoop,
+        Progressive,
+        Replicate,
+        EastNorthHeightRotation,
+        EastNorthRotation,
+        NotAdjusted
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

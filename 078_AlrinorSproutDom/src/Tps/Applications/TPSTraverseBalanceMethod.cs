@@ -41,6 +41,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         NoHeightDistribution,
         Proportional,
         Transit,
-        Weighted
+        Weighted,
+        Bowditch,
+        Stephens
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

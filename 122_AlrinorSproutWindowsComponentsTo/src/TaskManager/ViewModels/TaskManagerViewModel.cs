@@ -498,9 +498,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 			{
 				try
 				{
-#if OTHER_DOMAIN_VERSION
-					await Task.Run(() => jobClient.Execute(action, job.JobId));
-#endif
+					await Task.Run(() => job.ExecuteAction(action));
 				}
 				catch (Exception e)
 				{
