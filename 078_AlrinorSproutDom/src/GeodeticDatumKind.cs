@@ -52,6 +52,7 @@ namespace Alrinor.Sprout.Dom
         World = 30,
         NAD27 = 31,
         European1950 = 32,
-        Satellite = 33
+        Satellite = 33,
+        SixParameter = 34
     }
 }

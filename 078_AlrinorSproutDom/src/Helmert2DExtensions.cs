@@ -24,11 +24,11 @@ namespace Alrinor.Sprout.Dom {
 
 			// Reached only for plain 2D parameters; height shift is never applied, so Z stays
 			// unchanged.
-			var translationToOrigin = Matrix4D.CreateTranslation(new Vector3D(-helmert2D.RotationOrigin));
+			var translationToOrigin = Matrix4D.CreateTranslation(new Vector3D(-helmert2D.RotationOrigin, 0));
 			var rotation = Matrix4D.CreateRotationZ(helmert2D.Rotation);
 			var scaling = Matrix4D.CreateScale(helmert2D.Scale, helmert2D.Scale, 1.0);
-			var rotationOrigin = Matrix4D.CreateTranslation(new Vector3D(helmert2D.RotationOrigin));
-			var translation = Matrix4D.CreateTranslation(new Vector3D(helmert2D.Shift));
+			var rotationOrigin = Matrix4D.CreateTranslation(new Vector3D(helmert2D.RotationOrigin, 0));
+			var translation = Matrix4D.CreateTranslation(new Vector3D(helmert2D.Shift, 0));
 
 			// Product order is the application order, e.g. origin (10,0), rotation 90°, scale 2
 			// maps point (11,0) to (10,2) before shifting.

@@ -87,6 +87,17 @@ namespace Alrinor.Sprout.Dom.Tests
         }
 
         [Fact]
+        public void CoordinateSystems_StoringAControlPointWalksToItsPosition()
+        {
+            var point = new ControlPoint { PointId = "CP1", PointRole = PointRole.ControlPoint, Position = new Position(1, 2, 3) };
+
+            // Storing an entity flattens it through its metadata's property names.
+            var reached = Alrinor.Sprout.Model.DomainObject.FlattenDomainObject<IPosition>(point);
+
+            Assert.Same(point.Position, Assert.Single(reached).Value);
+        }
+
+        [Fact]
         public void Roads_RoadWithNamedSurfaceHasSurfaces()
         {
             var road = new Road();

@@ -41,6 +41,15 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard
             this.coordinateSystemSettings = new Lazy<ISettingGovernor<CoordinateSystemSettings>>(() => documentContext.CoordinateSystemSettings);
             this.reportDescriptions = new List<ReportDescription>();
             this.UnitConverterParameterKey = documentContext.UnitConverterParameterKey;
+
+            // The settings lists, read from the project when first shown; the optional choices lead with their "none" entry.
+            var perspective = documentContext.Perspective;
+            this.Ellipsoids = new Lazy<BindableCollection<IEllipsoid>>(() => new BindableCollection<IEllipsoid>(GetEllipsoids(perspective)));
+            this.Projections = new Lazy<BindableCollection<SprouProjection>>(() => new BindableCollection<SprouProjection>(new[] { EmptyProjection }.Concat(GetProjections(perspective))));
+            this.GeoidModels = new Lazy<BindableCollection<IGeoidModel>>(() => new BindableCollection<IGeoidModel>(new[] { EmptyGeoidModel }.Concat(GetGeoidModels(perspective))));
+            this.CSCSModels = new Lazy<BindableCollection<ICscsModel>>(() => new BindableCollection<ICscsModel>(new[] { EmptyCscsModel }.Concat(GetCscsModels(perspective))));
+            this.DatumTransformations = new Lazy<BindableCollection<ITransformation>>(() => new BindableCollection<ITransformation>(new[] { EmptyTransformation }.Concat(GetDatumTransformations(perspective))));
+            this.TransformationSets = new Lazy<BindableCollection<ITransformationSet>>(() => new BindableCollection<ITransformationSet>(new[] { EmptyTransformationSet }.Concat(GetTransformationSets(perspective))));
             if (transformationViewModel != null)
             {
                 this.TransformationViewModel = transformationViewModel;

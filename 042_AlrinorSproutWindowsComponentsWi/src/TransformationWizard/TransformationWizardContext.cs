@@ -127,9 +127,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard
             get
             {
                 // Read once into a local so the null check and member access use the same
-                // instance.
+                // instance. The settings page stores the parameters already boxed, and boxing takes
+                // only plain domain objects.
                 var viewModel = TransformationViewModel;
-                return viewModel != null ? Alrinor.Sprout.Model.Windows.SproutDomainViewModel.TryBox<TransformationParamViewModel>(viewModel.TransformationParam) : null;
+                return viewModel != null ? viewModel.TransformationParam as TransformationParamViewModel ?? Alrinor.Sprout.Model.Windows.SproutDomainViewModel.TryBox<TransformationParamViewModel>(viewModel.TransformationParam) : null;
             }
         }
 

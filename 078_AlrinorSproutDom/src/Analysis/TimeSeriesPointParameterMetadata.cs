@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Dom.Analysis
     {
       return new Dictionary<string, IPropertyMetadata>
       {
-        { "cRS", new PropertyMetadata<ITimeSeriesPointParameter, ICoordinateReferenceSystem>("cRS", (MeasureBase) null, CheckedConstraints<ICoordinateReferenceSystem>.Empty, EnforcedConstraints<ICoordinateReferenceSystem>.Empty, false) }
+        { "CRS", new PropertyMetadata<ITimeSeriesPointParameter, ICoordinateReferenceSystem>("CRS", (MeasureBase) null, CheckedConstraints<ICoordinateReferenceSystem>.Empty, EnforcedConstraints<ICoordinateReferenceSystem>.Empty, false) }
       };
     }
   }

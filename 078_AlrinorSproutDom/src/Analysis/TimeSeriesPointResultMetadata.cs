@@ -89,9 +89,9 @@ namespace Alrinor.Sprout.Dom.Analysis
         {
             return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IResult)))
             {
-                {"Equipment",
+                {"Parameter",
 			        new PropertyMetadata<ITimeSeriesPointResult, ITimeSeriesPointParameter>(
-                        "Equipment",
+                        "Parameter",
                         (MeasureBase)null,
                         CheckedConstraints<ITimeSeriesPointParameter>.Empty,
                         EnforcedConstraints<ITimeSeriesPointParameter>.Empty,

@@ -116,8 +116,8 @@ namespace Alrinor.Sprout.Dom.Bim
           (IPropertyMetadata) new PropertyMetadata<IIfcModel, List<string>>("Metadata", (MeasureBase) null, Alrinor.Sprout.Model.Constraints.CheckedConstraints<List<string>>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<List<string>>.Empty, false)
         },
         {
-          "IfcObjectCollection",
-          (IPropertyMetadata) new PropertyMetadata<IIfcModel, List<IIfcObject>>("IfcObjectCollection", (MeasureBase) null, Alrinor.Sprout.Model.Constraints.CheckedConstraints<List<IIfcObject>>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<List<IIfcObject>>.Empty, false)
+          "Objects",
+          (IPropertyMetadata) new PropertyMetadata<IIfcModel, List<IIfcObject>>("Objects", (MeasureBase) null, Alrinor.Sprout.Model.Constraints.CheckedConstraints<List<IIfcObject>>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<List<IIfcObject>>.Empty, false)
         }
       };
     }

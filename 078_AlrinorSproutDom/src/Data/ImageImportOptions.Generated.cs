@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Dom.Data
 
 		/// <summary>
 		/// Every property here has empty checked and enforced constraints, so this table rejects no
-		/// value, including null for TiffCoordinateReferenceSystem. Each key must match the name
+		/// value, including null for CRS. Each key must match the name
 		/// passed inside its entry. A duplicate key would make the dictionary initializer throw on
 		/// first access.
 		/// </summary>
@@ -91,10 +91,10 @@ namespace Alrinor.Sprout.Dom.Data
 			        )
               	}, 
               	{
-              	    "HeightUnit", 
+              	    "LinearUnit", 
               	    new PropertyMetadata<IImageImportOptions, LinearUnit>
                	    (
-               		    "HeightUnit",
+               		    "LinearUnit",
                		    null,
                	    	Alrinor.Sprout.Model.Constraints.CheckedConstraints<LinearUnit>.Empty,
 						Alrinor.Sprout.Model.Constraints.EnforcedConstraints<LinearUnit>.Empty,
@@ -102,10 +102,10 @@ namespace Alrinor.Sprout.Dom.Data
 			        )
               	}, 
               	{
-              	    "HeadingUnit", 
+              	    "AngularUnit", 
               	    new PropertyMetadata<IImageImportOptions, AngularUnit>
                	    (
-               		    "HeadingUnit",
+               		    "AngularUnit",
                		    null,
                	    	Alrinor.Sprout.Model.Constraints.CheckedConstraints<AngularUnit>.Empty,
 						Alrinor.Sprout.Model.Constraints.EnforcedConstraints<AngularUnit>.Empty,
@@ -113,10 +113,10 @@ namespace Alrinor.Sprout.Dom.Data
 			        )
               	}, 
               	{
-              	    "Kind", 
+              	    "StoreKind", 
               	    new PropertyMetadata<IImageImportOptions, ImageDataStoreKind>
                	    (
-               		    "Kind",
+               		    "StoreKind",
                		    null,
                	    	Alrinor.Sprout.Model.Constraints.CheckedConstraints<ImageDataStoreKind>.Empty,
 						Alrinor.Sprout.Model.Constraints.EnforcedConstraints<ImageDataStoreKind>.Empty,
@@ -124,10 +124,10 @@ namespace Alrinor.Sprout.Dom.Data
 			        )
               	}, 
               	{
-              	    "TiffCoordinateReferenceSystem", 
+              	    "CRS", 
               	    new PropertyMetadata<IImageImportOptions, ICoordinateReferenceSystem>
                	    (
-               		    "TiffCoordinateReferenceSystem",
+               		    "CRS",
                		    null,
                	    	Alrinor.Sprout.Model.Constraints.CheckedConstraints<ICoordinateReferenceSystem>.Empty,
 						Alrinor.Sprout.Model.Constraints.EnforcedConstraints<ICoordinateReferenceSystem>.Empty,

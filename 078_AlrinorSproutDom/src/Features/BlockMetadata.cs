@@ -82,8 +82,8 @@ namespace Alrinor.Sprout.Dom.Features
                             CheckedConstraints<string>.Empty,
                             EnforcedConstraints<string>.Empty,
                             false) },               {    
- "Attributes",   new PropertyMetadata<IBlock, List<IBlockAttributeDefinition> >(
-                     		"Attributes",
+ "AttributeDefinitions",   new PropertyMetadata<IBlock, List<IBlockAttributeDefinition> >(
+                     		"AttributeDefinitions",
                      		null,
                             CheckedConstraints<List<IBlockAttributeDefinition> >.Empty,
                             EnforcedConstraints<List<IBlockAttributeDefinition> >.Empty,
@@ -94,8 +94,8 @@ namespace Alrinor.Sprout.Dom.Features
                             CheckedConstraints<Vector3D>.Empty,
                             EnforcedConstraints<Vector3D>.Empty,
                             false) },               {   
- "Geometry",   new PropertyMetadata<IBlock, IShape>(
-                     		"Geometry",
+ "Shape",   new PropertyMetadata<IBlock, IShape>(
+                     		"Shape",
                      		null,
                             new CheckedConstraints<IShape>(
                                 new NotNullConstraint()),
@@ -114,8 +114,8 @@ namespace Alrinor.Sprout.Dom.Features
                             CheckedConstraints<IFeatureStyle>.Empty,
                             EnforcedConstraints<IFeatureStyle>.Empty,
                             false) },               { 
- "PreviewImage",   new PropertyMetadata<IBlock, byte[]>(
-                     		"PreviewImage",
+ "PreviewThumbnail",   new PropertyMetadata<IBlock, byte[]>(
+                     		"PreviewThumbnail",
                      		null,
                             CheckedConstraints<byte[]>.Empty,
                             EnforcedConstraints<byte[]>.Empty,

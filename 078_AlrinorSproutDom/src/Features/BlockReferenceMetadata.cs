@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Dom.Features {
         private static Dictionary<string, Model.IPropertyMetadata> CreateProperties() {
             Dictionary<string, Model.IPropertyMetadata> d1 = new(TypeMetadataProvider.Instance.GetMergedProperties(new Type[] { typeof(FeatureMetadata) })) {
                 {"AttributeTransformations", new PropertyMetadata<IBlockReference, IBlockAttributeTransformations>("AttributeTransformations", null, CheckedConstraints<IBlockAttributeTransformations>.Empty, EnforcedConstraints<IBlockAttributeTransformations>.Empty, false)},
-                {"BlockAttributes", new PropertyMetadata<IBlockReference, List<IBlockAttribute>>("BlockAttributes", null, CheckedConstraints<List<IBlockAttribute>>.Empty, EnforcedConstraints<List<IBlockAttribute>>.Empty, false)},
+                {"Attributes", new PropertyMetadata<IBlockReference, List<IBlockAttribute>>("Attributes", null, CheckedConstraints<List<IBlockAttribute>>.Empty, EnforcedConstraints<List<IBlockAttribute>>.Empty, false)},
                 {"Block", new PropertyMetadata<IBlockReference, IBlock>("Block", null, CheckedConstraints<IBlock>.Empty, EnforcedConstraints<IBlock>.Empty, false)},
                 {"BlockTransform", new PropertyMetadata<IBlockReference, Alrinor.Sprout.Math.Matrix4D>("BlockTransform", null, CheckedConstraints<Alrinor.Sprout.Math.Matrix4D>.Empty, EnforcedConstraints<Alrinor.Sprout.Math.Matrix4D>.Empty, false)}
             };

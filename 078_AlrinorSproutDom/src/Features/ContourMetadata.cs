@@ -70,16 +70,16 @@ namespace Alrinor.Sprout.Dom.Features
             return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new Type[] { typeof(IFeature) }))
             {
                 {
-                    "PROPERTY_1",
-                    new PropertyMetadata<IContour, ContourKind>("PROPERTY_1", (MeasureBase)null, CheckedConstraints<ContourKind>.Empty, EnforcedConstraints<ContourKind>.Empty, false)
+                    "ContourKind",
+                    new PropertyMetadata<IContour, ContourKind>("ContourKind", (MeasureBase)null, CheckedConstraints<ContourKind>.Empty, EnforcedConstraints<ContourKind>.Empty, false)
                 },
                 {
-                    "PROPERTY_2",
-                    new PropertyMetadata<IContour, double>("PROPERTY_2", (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false)
+                    "Level",
+                    new PropertyMetadata<IContour, double>("Level", (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false)
                 },
                 {
-                    "PROPERTY_3",
-                    new PropertyMetadata<IContour, List<ICurve>>("PROPERTY_3", (MeasureBase)null, CheckedConstraints<List<ICurve>>.Empty, EnforcedConstraints<List<ICurve>>.Empty, false)
+                    "ContourLines",
+                    new PropertyMetadata<IContour, List<ICurve>>("ContourLines", (MeasureBase)null, CheckedConstraints<List<ICurve>>.Empty, EnforcedConstraints<List<ICurve>>.Empty, false)
                 }
             };
         }

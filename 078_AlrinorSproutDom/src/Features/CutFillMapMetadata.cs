@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Dom.Features
       mergedProperties.Add("ContourSmoothingFactor", new PropertyMetadata<ICutFillMap, double>("ContourSmoothingFactor", null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
       mergedProperties.Add("ColorMode", new PropertyMetadata<ICutFillMap, ColorMode>("ColorMode", null, CheckedConstraints<ColorMode>.Empty, EnforcedConstraints<ColorMode>.Empty, false));
       mergedProperties.Add("ColorDistributionKind", new PropertyMetadata<ICutFillMap, ColorDistributionKind>("ColorDistributionKind", null, CheckedConstraints<ColorDistributionKind>.Empty, EnforcedConstraints<ColorDistributionKind>.Empty, false));
-      mergedProperties.Add("CustomColorRamps", new PropertyMetadata<ICutFillMap, IDictionary<ColorMode, ColorRamp>>("CustomColorRamps", null, CheckedConstraints<IDictionary<ColorMode, ColorRamp>>.Empty, EnforcedConstraints<IDictionary<ColorMode, ColorRamp>>.Empty, false));
+      mergedProperties.Add("ColorRamps", new PropertyMetadata<ICutFillMap, IDictionary<ColorMode, ColorRamp>>("ColorRamps", null, CheckedConstraints<IDictionary<ColorMode, ColorRamp>>.Empty, EnforcedConstraints<IDictionary<ColorMode, ColorRamp>>.Empty, false));
       mergedProperties.Add("ColorDistributionGradientOffset", new PropertyMetadata<ICutFillMap, List<Bucket>>("ColorDistributionGradientOffset", null, CheckedConstraints<List<Bucket>>.Empty, EnforcedConstraints<List<Bucket>>.Empty, false));
 
       return mergedProperties;

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Dom.Gnss
     /// Flags describing how a baseline was processed.
     /// </summary>
     [Flags]
-    public enum GNSSBaselineFlags
+    public enum GNSSBaselineFlags : long
     {
         /// <summary>The none</summary>
         None = 0,
@@ -58,26 +58,26 @@ namespace Alrinor.Sprout.Dom.Gnss
         SlopeDistanceOnly = 1 << 18,
         // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
         Motion = 1 << 19,
-        Averaging,
-        Fixed,
-        FixedSolution,
-        Localization,
-        NetworkRtk,
-        RealTime,
-        kBASEFixWarningLateObs,
-        kBASEFixWarningUnacceptableObsM,
-        InRTKNetwork,
-        InsiteRTKNetwork,
-        CalculatedAverage,
-        HasRtkInfo,
-        IsUpdating,
-        EnableLBL,
-        EnableMsas,
-        FixedPToA,
-        IsNetworkOff,
-        IsNetworkSolution,
-        PositiveGlonass,
-        Single,
-        SolutionTypeSpecified
+        Averaging = 1 << 20,
+        Fixed = 1 << 21,
+        FixedSolution = 1 << 22,
+        Localization = 1 << 23,
+        NetworkRtk = 1 << 24,
+        RealTime = 1 << 25,
+        kBASEFixWarningLateObs = 1 << 26,
+        kBASEFixWarningUnacceptableObsM = 1 << 27,
+        InRTKNetwork = 1 << 28,
+        InsiteRTKNetwork = 1 << 29,
+        CalculatedAverage = 1 << 30,
+        HasRtkInfo = 1L << 31,
+        IsUpdating = 1L << 32,
+        EnableLBL = 1L << 33,
+        EnableMsas = 1L << 34,
+        FixedPToA = 1L << 35,
+        IsNetworkOff = 1L << 36,
+        IsNetworkSolution = 1L << 37,
+        PositiveGlonass = 1L << 38,
+        Single = 1L << 39,
+        SolutionTypeSpecified = 1L << 40
     } // GNSSBaselineFlags
 } // Alrinor.Sprout.Dom.Gnss

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Dom.Gnss
             return new Dictionary<string, IPropertyMetadata>
             {
                 { "Reference", new PropertyMetadata<IGNSSInterval, Alrinor.Sprout.Math.Units.GPSTime>("Reference", new Alrinor.Sprout.Model.Measures.GPSTime(), CheckedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, false) },
-                { "RecordingInterval", new PropertyMetadata<IGNSSInterval, System.TimeSpan>("RecordingInterval", new Alrinor.Sprout.Model.Measures.TimeSpan(TimeSpanFormat.sec), CheckedConstraints<System.TimeSpan>.Empty, EnforcedConstraints<System.TimeSpan>.Empty, false) },
+                { "LoggingRate", new PropertyMetadata<IGNSSInterval, System.TimeSpan>("LoggingRate", new Alrinor.Sprout.Model.Measures.TimeSpan(TimeSpanFormat.sec), CheckedConstraints<System.TimeSpan>.Empty, EnforcedConstraints<System.TimeSpan>.Empty, false) },
                 { "OccupationKind", new PropertyMetadata<IGNSSInterval, OccupationKind>("OccupationKind", null, CheckedConstraints<OccupationKind>.Empty, EnforcedConstraints<OccupationKind>.Empty, false) },
                 { "Track", new PropertyMetadata<IGNSSInterval, IGNSSTrack>("Track", null, CheckedConstraints<IGNSSTrack>.Empty, EnforcedConstraints<IGNSSTrack>.Empty, false) },
                 { "TechnicalPoint", new PropertyMetadata<IGNSSInterval, ITechnicalPoint>("TechnicalPoint", null, CheckedConstraints<ITechnicalPoint>.Empty, EnforcedConstraints<ITechnicalPoint>.Empty, false) },
@@ -32,8 +32,8 @@ namespace Alrinor.Sprout.Dom.Gnss
                 { "AntennaHeightKind", new PropertyMetadata<IGNSSInterval, AntennaHeightKind>("AntennaHeightKind", null, CheckedConstraints<AntennaHeightKind>.Empty, EnforcedConstraints<AntennaHeightKind>.Empty, false) },
                 { "HeightOffset", new PropertyMetadata<IGNSSInterval, System.TimeSpan>("HeightOffset", new Alrinor.Sprout.Model.Measures.TimeSpan(TimeSpanFormat.sec), CheckedConstraints<System.TimeSpan>.Empty, EnforcedConstraints<System.TimeSpan>.Empty, false) },
                 { "AzimuthOffset", new PropertyMetadata<IGNSSInterval, double>("AzimuthOffset", new Alrinor.Sprout.Model.Measures.Angle(true), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
-                { "MeteoSensors", new PropertyMetadata<IGNSSInterval, List<IMeteoSensor>>("MeteoSensors", null, CheckedConstraints<List<IMeteoSensor>>.Empty, EnforcedConstraints<List<IMeteoSensor>>.Empty, false) },
-                { "TiltSensors", new PropertyMetadata<IGNSSInterval, List<ITiltSensor>>("TiltSensors", null, CheckedConstraints<List<ITiltSensor>>.Empty, EnforcedConstraints<List<ITiltSensor>>.Empty, false) }
+                { "Meteo", new PropertyMetadata<IGNSSInterval, List<IMeteoSensor>>("Meteo", null, CheckedConstraints<List<IMeteoSensor>>.Empty, EnforcedConstraints<List<IMeteoSensor>>.Empty, false) },
+                { "Tilt", new PropertyMetadata<IGNSSInterval, List<ITiltSensor>>("Tilt", null, CheckedConstraints<List<ITiltSensor>>.Empty, EnforcedConstraints<List<ITiltSensor>>.Empty, false) }
             };
         }
         #endregion // Methods & Constructors

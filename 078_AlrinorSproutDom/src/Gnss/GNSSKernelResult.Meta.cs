@@ -55,31 +55,31 @@ namespace Alrinor.Sprout.Dom.Gnss
             return new Dictionary<string, IPropertyMetadata>
             {
                 { 
-				"PositionStamps", new PropertyMetadata<IGNSSKernelResult, List<IGNSSPosition>>("PositionStamps", null, CheckedConstraints<List<IGNSSPosition>>.Empty, EnforcedConstraints<List<IGNSSPosition>>.Empty, false)
+				"Positions", new PropertyMetadata<IGNSSKernelResult, List<IGNSSPosition>>("Positions", null, CheckedConstraints<List<IGNSSPosition>>.Empty, EnforcedConstraints<List<IGNSSPosition>>.Empty, false)
                 }
 
 
             ,
                 { 
-				"AntennaStamps", new PropertyMetadata<IGNSSKernelResult, List<IGNSSAntenna>>("AntennaStamps", null, CheckedConstraints<List<IGNSSAntenna>>.Empty, EnforcedConstraints<List<IGNSSAntenna>>.Empty, false)
+				"Antennas", new PropertyMetadata<IGNSSKernelResult, List<IGNSSAntenna>>("Antennas", null, CheckedConstraints<List<IGNSSAntenna>>.Empty, EnforcedConstraints<List<IGNSSAntenna>>.Empty, false)
                 }
 
 
             ,
                 { 
-				"ProcessingParameters", new PropertyMetadata<IGNSSKernelResult, IGNSSProcessingParameters>("ProcessingParameters", null, CheckedConstraints<IGNSSProcessingParameters>.Empty, EnforcedConstraints<IGNSSProcessingParameters>.Empty, false)
+				"UsedProcessingParameters", new PropertyMetadata<IGNSSKernelResult, IGNSSProcessingParameters>("UsedProcessingParameters", null, CheckedConstraints<IGNSSProcessingParameters>.Empty, EnforcedConstraints<IGNSSProcessingParameters>.Empty, false)
                 }
 
 
             ,
                 { 
-				"KernelStatistics", new PropertyMetadata<IGNSSKernelResult, IGNSSKernelStatistic>("KernelStatistics", null, CheckedConstraints<IGNSSKernelStatistic>.Empty, EnforcedConstraints<IGNSSKernelStatistic>.Empty, false)
+				"KernelStatistic", new PropertyMetadata<IGNSSKernelResult, IGNSSKernelStatistic>("KernelStatistic", null, CheckedConstraints<IGNSSKernelStatistic>.Empty, EnforcedConstraints<IGNSSKernelStatistic>.Empty, false)
                 }
 
 
             ,
                 { 
-				"AmbiguityStatistics", new PropertyMetadata<IGNSSKernelResult, IGNSSAmbiguityStatistic>("AmbiguityStatistics", null, CheckedConstraints<IGNSSAmbiguityStatistic>.Empty, EnforcedConstraints<IGNSSAmbiguityStatistic>.Empty, false)
+				"AmbiguityStatistic", new PropertyMetadata<IGNSSKernelResult, IGNSSAmbiguityStatistic>("AmbiguityStatistic", null, CheckedConstraints<IGNSSAmbiguityStatistic>.Empty, EnforcedConstraints<IGNSSAmbiguityStatistic>.Empty, false)
                 }
 
 
@@ -91,25 +91,25 @@ namespace Alrinor.Sprout.Dom.Gnss
 
             ,
                 { 
-				"TrackingStatuses", new PropertyMetadata<IGNSSKernelResult, Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSTrackingStatus>>>>("TrackingStatuses", null, CheckedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSTrackingStatus>>>>.Empty, EnforcedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSTrackingStatus>>>>.Empty, false)
+				"TrackingStatus", new PropertyMetadata<IGNSSKernelResult, Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSTrackingStatus>>>>("TrackingStatus", null, CheckedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSTrackingStatus>>>>.Empty, EnforcedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSTrackingStatus>>>>.Empty, false)
                 }
 
 
             ,
                 { 
-				"Dops", new PropertyMetadata<IGNSSKernelResult, List<IGNSSDOP>>("Dops", null, CheckedConstraints<List<IGNSSDOP>>.Empty, EnforcedConstraints<List<IGNSSDOP>>.Empty, false)
+				"DOPs", new PropertyMetadata<IGNSSKernelResult, List<IGNSSDOP>>("DOPs", null, CheckedConstraints<List<IGNSSDOP>>.Empty, EnforcedConstraints<List<IGNSSDOP>>.Empty, false)
                 }
 
 
             ,
                 { 
-				"ElevationAzimuths", new PropertyMetadata<IGNSSKernelResult, Dictionary<GNSSSatelliteId, List<GNSSElevationAzimuth>>>("ElevationAzimuths", null, CheckedConstraints<Dictionary<GNSSSatelliteId, List<GNSSElevationAzimuth>>>.Empty, EnforcedConstraints<Dictionary<GNSSSatelliteId, List<GNSSElevationAzimuth>>>.Empty, false)
+				"ElevationAzimuth", new PropertyMetadata<IGNSSKernelResult, Dictionary<GNSSSatelliteId, List<GNSSElevationAzimuth>>>("ElevationAzimuth", null, CheckedConstraints<Dictionary<GNSSSatelliteId, List<GNSSElevationAzimuth>>>.Empty, EnforcedConstraints<Dictionary<GNSSSatelliteId, List<GNSSElevationAzimuth>>>.Empty, false)
                 }
 
 
             ,
                 { 
-				"ObservationNumerations", new PropertyMetadata<IGNSSKernelResult, Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, GNSSObservationNumeration>>>("ObservationNumerations", null, CheckedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, GNSSObservationNumeration>>>.Empty, EnforcedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, GNSSObservationNumeration>>>.Empty, false)
+				"ObservationStatistic", new PropertyMetadata<IGNSSKernelResult, Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, GNSSObservationNumeration>>>("ObservationStatistic", null, CheckedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, GNSSObservationNumeration>>>.Empty, EnforcedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, GNSSObservationNumeration>>>.Empty, false)
                 }
 
 
@@ -121,13 +121,13 @@ namespace Alrinor.Sprout.Dom.Gnss
 
             ,
                 { 
-				"ProcessingErrors", new PropertyMetadata<IGNSSKernelResult, List<IGNSSProcessingError>>("ProcessingErrors", null, CheckedConstraints<List<IGNSSProcessingError>>.Empty, EnforcedConstraints<List<IGNSSProcessingError>>.Empty, false)
+				"Errors", new PropertyMetadata<IGNSSKernelResult, List<IGNSSProcessingError>>("Errors", null, CheckedConstraints<List<IGNSSProcessingError>>.Empty, EnforcedConstraints<List<IGNSSProcessingError>>.Empty, false)
                 }
 
 
             ,
                 { 
-				"ComputedIonoModels", new PropertyMetadata<IGNSSKernelResult, List<IGNSSComputedIonoModel>>("ComputedIonoModels", null, CheckedConstraints<List<IGNSSComputedIonoModel>>.Empty, EnforcedConstraints<List<IGNSSComputedIonoModel>>.Empty, false)
+				"CompoutedIonoModels", new PropertyMetadata<IGNSSKernelResult, List<IGNSSComputedIonoModel>>("CompoutedIonoModels", null, CheckedConstraints<List<IGNSSComputedIonoModel>>.Empty, EnforcedConstraints<List<IGNSSComputedIonoModel>>.Empty, false)
                 }
 
 

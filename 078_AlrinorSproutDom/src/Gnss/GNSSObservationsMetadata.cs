@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         #region Constructor(s)
         /// <summary>
-        /// Only the fields listed here take part in AreEqual: SatelliteIds and BlobData are
+        /// Only the fields listed here take part in AreEqual: Satellites and BlobData are
         /// described below but never compared, so two records differing only there count as equal.
         /// </summary>
         static GNSSObservationsMetadata()
@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Dom.Gnss
             properties.Add("EpochCount", new PropertyMetadata<IGNSSObservations, int>("EpochCount", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false));
             properties.Add("ByteCount", new PropertyMetadata<IGNSSObservations, int>("ByteCount", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false));
             properties.Add("System", new PropertyMetadata<IGNSSObservations, SatelliteSystem>("System", null, CheckedConstraints<SatelliteSystem>.Empty, EnforcedConstraints<SatelliteSystem>.Empty, false));
-            properties.Add("SatelliteIds", new PropertyMetadata<IGNSSObservations, ISet<GNSSSatelliteId>>("SatelliteIds", null, CheckedConstraints<ISet<GNSSSatelliteId>>.Empty, EnforcedConstraints<ISet<GNSSSatelliteId>>.Empty, false));
+            properties.Add("Satellites", new PropertyMetadata<IGNSSObservations, ISet<GNSSSatelliteId>>("Satellites", null, CheckedConstraints<ISet<GNSSSatelliteId>>.Empty, EnforcedConstraints<ISet<GNSSSatelliteId>>.Empty, false));
             properties.Add("BlobData", new PropertyMetadata<IGNSSObservations, byte[]>("BlobData", null, CheckedConstraints<byte[]>.Empty, EnforcedConstraints<byte[]>.Empty, false));
             properties.Add("BlobKeys", new PropertyMetadata<IGNSSObservations, List<string>>("BlobKeys", null, CheckedConstraints<List<string>>.Empty, EnforcedConstraints<List<string>>.Empty, false));
 

@@ -83,7 +83,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 				},
 				{ "Description", new PropertyMetadata<IGNSSObstruction, string>("Description", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false)
 				},
-				{ "ElevationAzimuthList", new PropertyMetadata<IGNSSObstruction, List<GNSSElevationAzimuth>>("ElevationAzimuthList", null, CheckedConstraints<List<GNSSElevationAzimuth>>.Empty, EnforcedConstraints<List<GNSSElevationAzimuth>>.Empty, false)
+				{ "ElevationAzimuth", new PropertyMetadata<IGNSSObstruction, List<GNSSElevationAzimuth>>("ElevationAzimuth", null, CheckedConstraints<List<GNSSElevationAzimuth>>.Empty, EnforcedConstraints<List<GNSSElevationAzimuth>>.Empty, false)
 				}
 			};
 		}

@@ -321,8 +321,8 @@ namespace Alrinor.Sprout.Dom.Gnss
 					new PropertyMetadata<IGNSSProcessingParameters, bool>("ComputeBaselinesBetweenControlPoints", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false)
 				},
 				{
-					"SatellitesToExclude",
-					new PropertyMetadata<IGNSSProcessingParameters, ISet<GNSSSatelliteId>>("SatellitesToExclude", null, CheckedConstraints<ISet<GNSSSatelliteId>>.Empty, EnforcedConstraints<ISet<GNSSSatelliteId>>.Empty, false)
+					"DisabledSatellites",
+					new PropertyMetadata<IGNSSProcessingParameters, ISet<GNSSSatelliteId>>("DisabledSatellites", null, CheckedConstraints<ISet<GNSSSatelliteId>>.Empty, EnforcedConstraints<ISet<GNSSSatelliteId>>.Empty, false)
 				},
 				{
 					"ResultFlags",

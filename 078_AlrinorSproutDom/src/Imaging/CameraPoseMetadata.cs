@@ -70,8 +70,8 @@ namespace Alrinor.Sprout.Dom.Imaging
       return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(Setup)))
         {
         { "Attitude", new PropertyMetadata<ICameraPose, Matrix4D>("Attitude", (MeasureBase)null, CheckedConstraints<Matrix4D>.Empty, EnforcedConstraints<Matrix4D>.Empty, false) },
-        { "Quality", new PropertyMetadata<ICameraPose, IQuality>("Quality", (MeasureBase)null, CheckedConstraints<IQuality>.Empty, EnforcedConstraints<IQuality>.Empty, false) },
-        { "CoordinateReferenceSystem", new PropertyMetadata<ICameraPose, ICoordinateReferenceSystem>("CoordinateReferenceSystem", (MeasureBase)null, CheckedConstraints<ICoordinateReferenceSystem>.Empty, EnforcedConstraints<ICoordinateReferenceSystem>.Empty, false) },
+        { "AttitudeQuality", new PropertyMetadata<ICameraPose, IQuality>("AttitudeQuality", (MeasureBase)null, CheckedConstraints<IQuality>.Empty, EnforcedConstraints<IQuality>.Empty, false) },
+        { "AttitudeCRS", new PropertyMetadata<ICameraPose, ICoordinateReferenceSystem>("AttitudeCRS", (MeasureBase)null, CheckedConstraints<ICoordinateReferenceSystem>.Empty, EnforcedConstraints<ICoordinateReferenceSystem>.Empty, false) },
         { "OmegaPhiKappa", new PropertyMetadata<ICameraPose, Vector3D>("OmegaPhiKappa", (MeasureBase)null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },
         { "StandardDeviationOmegaPhiKappa", new PropertyMetadata<ICameraPose, Vector3D>("StandardDeviationOmegaPhiKappa", (MeasureBase)null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },
         { "SPCCenteroid", new PropertyMetadata<ICameraPose, Vector3D>("SPCCenteroid", (MeasureBase)null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },

@@ -49,8 +49,8 @@ namespace Alrinor.Sprout.Dom.Imaging
 					new PropertyMetadata<IMultiScaleImage, int>("TileOverlap", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false)
 				},
 				{
-					"TilesUriFormat",
-					new PropertyMetadata<IMultiScaleImage, Dictionary<ImageTileId, string>>("TilesUriFormat", null, CheckedConstraints<Dictionary<ImageTileId, string>>.Empty, EnforcedConstraints<Dictionary<ImageTileId, string>>.Empty, false)
+					"ImageTiles",
+					new PropertyMetadata<IMultiScaleImage, Dictionary<ImageTileId, string>>("ImageTiles", null, CheckedConstraints<Dictionary<ImageTileId, string>>.Empty, EnforcedConstraints<Dictionary<ImageTileId, string>>.Empty, false)
 				}
 			};
 		}

@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Dom.Project
 				{ "UseExtraSpecialCodeStartOfLineIdentifier", new PropertyMetadata<IAsciiExportTemplate, bool>("UseExtraSpecialCodeStartOfLineIdentifier", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, setProtected: false)},
 				{ "ExportFreeCodes", new PropertyMetadata<IAsciiExportTemplate, bool>("ExportFreeCodes", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, setProtected: false)},
 				{ "ExportPointRecords", new PropertyMetadata<IAsciiExportTemplate, List<string>>("ExportPointRecords", null, CheckedConstraints<List<string>>.Empty, EnforcedConstraints<List<string>>.Empty, setProtected: false)},
-				{ "PointFilter", new PropertyMetadata<IAsciiExportTemplate, List<PointRole>>("PointFilter", null, CheckedConstraints<List<PointRole>>.Empty, EnforcedConstraints<List<PointRole>>.Empty, setProtected: false)},
+				{ "PointRoles", new PropertyMetadata<IAsciiExportTemplate, List<PointRole>>("PointRoles", null, CheckedConstraints<List<PointRole>>.Empty, EnforcedConstraints<List<PointRole>>.Empty, setProtected: false)},
 				{ "LinearPrecision", new PropertyMetadata<IAsciiExportTemplate, int>("LinearPrecision", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, setProtected: false)},
 				{ "LatLongPrecision", new PropertyMetadata<IAsciiExportTemplate, int>("LatLongPrecision", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, setProtected: false)},
 				{ "TimePrecision", new PropertyMetadata<IAsciiExportTemplate, int>("TimePrecision", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, setProtected: false)},

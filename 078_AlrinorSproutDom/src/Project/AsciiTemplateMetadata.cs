@@ -98,12 +98,12 @@ namespace Alrinor.Sprout.Dom.Project
             return new Dictionary<string, IPropertyMetadata>
             {
                 { "Name", new PropertyMetadata<IAsciiTemplate, string>("Name", null, new CheckedConstraints<string>(new ICheckableConstraint<string>[] { new NotNullConstraint() }), EnforcedConstraints<string>.Empty, false) },
-                { "DefaultHeightReference", new PropertyMetadata<IAsciiTemplate, GeodeticDatumKind>("DefaultHeightReference", null, CheckedConstraints<GeodeticDatumKind>.Empty, EnforcedConstraints<GeodeticDatumKind>.Empty, false) },
-                { "DefaultCoordSystem", new PropertyMetadata<IAsciiTemplate, CoordinateSystemKind>("DefaultCoordSystem", null, CheckedConstraints<CoordinateSystemKind>.Empty, EnforcedConstraints<CoordinateSystemKind>.Empty, false) },
-                { "DefaultLocalHeight", new PropertyMetadata<IAsciiTemplate, HeightKind>("DefaultLocalHeight", null, CheckedConstraints<HeightKind>.Empty, EnforcedConstraints<HeightKind>.Empty, false) },
-                { "DefaultDistUnit", new PropertyMetadata<IAsciiTemplate, LinearUnit>("DefaultDistUnit", null, CheckedConstraints<LinearUnit>.Empty, EnforcedConstraints<LinearUnit>.Empty, false) },
-                { "DefaultDirUnit", new PropertyMetadata<IAsciiTemplate, AngularUnit>("DefaultDirUnit", null, CheckedConstraints<AngularUnit>.Empty, EnforcedConstraints<AngularUnit>.Empty, false) },
-                { "DefaultAngUnit", new PropertyMetadata<IAsciiTemplate, DMSKind>("DefaultAngUnit", null, CheckedConstraints<DMSKind>.Empty, EnforcedConstraints<DMSKind>.Empty, false) },
+                { "GeodeticDatumKind", new PropertyMetadata<IAsciiTemplate, GeodeticDatumKind>("GeodeticDatumKind", null, CheckedConstraints<GeodeticDatumKind>.Empty, EnforcedConstraints<GeodeticDatumKind>.Empty, false) },
+                { "CoordinateSystemKind", new PropertyMetadata<IAsciiTemplate, CoordinateSystemKind>("CoordinateSystemKind", null, CheckedConstraints<CoordinateSystemKind>.Empty, EnforcedConstraints<CoordinateSystemKind>.Empty, false) },
+                { "HeightKind", new PropertyMetadata<IAsciiTemplate, HeightKind>("HeightKind", null, CheckedConstraints<HeightKind>.Empty, EnforcedConstraints<HeightKind>.Empty, false) },
+                { "LinearUnit", new PropertyMetadata<IAsciiTemplate, LinearUnit>("LinearUnit", null, CheckedConstraints<LinearUnit>.Empty, EnforcedConstraints<LinearUnit>.Empty, false) },
+                { "LatLongUnit", new PropertyMetadata<IAsciiTemplate, AngularUnit>("LatLongUnit", null, CheckedConstraints<AngularUnit>.Empty, EnforcedConstraints<AngularUnit>.Empty, false) },
+                { "DmsKind", new PropertyMetadata<IAsciiTemplate, DMSKind>("DmsKind", null, CheckedConstraints<DMSKind>.Empty, EnforcedConstraints<DMSKind>.Empty, false) },
                 { "DefaultTimeFormat", new PropertyMetadata<IAsciiTemplate, string>("DefaultTimeFormat", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
                 { "TimeFormat", new PropertyMetadata<IAsciiTemplate, string>("TimeFormat", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
                 { "JLog", new PropertyMetadata<IAsciiTemplate, string>("JLog", null, new CheckedConstraints<string>(new ICheckableConstraint<string>[] { new NotNullConstraint() }), EnforcedConstraints<string>.Empty, false) }

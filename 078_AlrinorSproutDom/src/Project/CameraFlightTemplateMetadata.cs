@@ -56,20 +56,20 @@ namespace Alrinor.Sprout.Dom.Project
             return new Dictionary<string, IPropertyMetadata>
             {
                  {"Name", new PropertyMetadata<ICameraFlightTemplate, System.String>("Name", null, new CheckedConstraints<System.String>(new NotNullConstraint(), new NotEmptyConstraint()), null, false)},
-                 {"CreationDate", new PropertyMetadata<ICameraFlightTemplate, System.DateTime>("CreationDate", new Model.Measures.DateTime(), null, null, false)},
-                 {"CameraFlightMethod", new PropertyMetadata<ICameraFlightTemplate, CameraFlightMethod>("CameraFlightMethod", null, null, null, false)},
-                 {"PointOfInterestTrajectory", new PropertyMetadata<ICameraFlightTemplate, System.Collections.Generic.List<Vector3D>>("PointOfInterestTrajectory", null, null, null, false)},
+                 {"Created", new PropertyMetadata<ICameraFlightTemplate, System.DateTime>("Created", new Model.Measures.DateTime(), null, null, false)},
+                 {"Method", new PropertyMetadata<ICameraFlightTemplate, CameraFlightMethod>("Method", null, null, null, false)},
+                 {"LookAtTrajectory", new PropertyMetadata<ICameraFlightTemplate, System.Collections.Generic.List<Vector3D>>("LookAtTrajectory", null, null, null, false)},
                  {"CameraTrajectory", new PropertyMetadata<ICameraFlightTemplate, System.Collections.Generic.List<Vector3D>>("CameraTrajectory", null, null, null, false)},
-                 {"AreaOfInterest", new PropertyMetadata<ICameraFlightTemplate, Alrinor.Sprout.Dom.Features.IFeature>("AreaOfInterest", null, null, null, false)},
-                 {"CameraLocation", new PropertyMetadata<ICameraFlightTemplate, Alrinor.Sprout.Dom.Features.IFeature>("CameraLocation", null, null, null, false)},
-                 {"PointOfInterestOffset", new PropertyMetadata<ICameraFlightTemplate, IOffset>("PointOfInterestOffset", null, null, null, false)},
-                 {"CameraPositionOffset", new PropertyMetadata<ICameraFlightTemplate, IOffset>("CameraPositionOffset", null, null, null, false)},
+                 {"LookAtFeature", new PropertyMetadata<ICameraFlightTemplate, Alrinor.Sprout.Dom.Features.IFeature>("LookAtFeature", null, null, null, false)},
+                 {"CameraFeature", new PropertyMetadata<ICameraFlightTemplate, Alrinor.Sprout.Dom.Features.IFeature>("CameraFeature", null, null, null, false)},
+                 {"LookAtOffset", new PropertyMetadata<ICameraFlightTemplate, IOffset>("LookAtOffset", null, null, null, false)},
+                 {"CameraOffset", new PropertyMetadata<ICameraFlightTemplate, IOffset>("CameraOffset", null, null, null, false)},
                  {"Distance", new PropertyMetadata<ICameraFlightTemplate, System.Double>("Distance", new Alrinor.Sprout.Model.Measures.Distance(), null, null, false)},
                  {"Angle", new PropertyMetadata<ICameraFlightTemplate, System.Double>("Angle", new Alrinor.Sprout.Model.Measures.Angle(true), null, null, false)},
                  {"Duration", new PropertyMetadata<ICameraFlightTemplate, System.TimeSpan>("Duration", new Model.Measures.TimeSpan(), null, null, false)},
-                 {"Fps", new PropertyMetadata<ICameraFlightTemplate, System.Int32>("Fps", null, new CheckedConstraints<System.Int32>(new StrictlyPositiveConstraint<System.Int32>()), null, false)},
+                 {"FramesPerSeconds", new PropertyMetadata<ICameraFlightTemplate, System.Int32>("FramesPerSeconds", null, new CheckedConstraints<System.Int32>(new StrictlyPositiveConstraint<System.Int32>()), null, false)},
                  {"VideoFormat", new PropertyMetadata<ICameraFlightTemplate, VideoFormat>("VideoFormat", null, null, null, false)},
-                 {"Dimensions", new PropertyMetadata<ICameraFlightTemplate, Vector2D>("Dimensions", null, null, null, false)}
+                 {"VideoResolution", new PropertyMetadata<ICameraFlightTemplate, Vector2D>("VideoResolution", null, null, null, false)}
             };
         }
 

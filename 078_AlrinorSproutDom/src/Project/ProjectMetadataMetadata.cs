@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Dom.Project {
             // Expression.Property throws. That exception surfaces as a TypeInitializationException
             // the first time this type is used.
             var p = Expression.Parameter(typeof(IProjectMetadata));
-            // Equality covers 19 properties: every entry in CreateProperties except Thumbnail and
+            // Equality covers 19 properties: every entry in CreateProperties except PreviewImage and
             // Anchors. Two projects that differ only in thumbnail bytes or anchors therefore
             // compare equal. Adding a property to the dictionary does not add it here; it has to
             // be included explicitly.
@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Dom.Project {
         /// <summary>
         /// Each key matches the name passed to its PropertyMetadata, and the two must stay in step.
         /// Created and LastModified are the only entries with a measure, a date-and-time format.
-        /// All others pass null, and none carries checked or enforced constraints. Thumbnail and
+        /// All others pass null, and none carries checked or enforced constraints. PreviewImage and
         /// Anchors are described here but are not part of equality.
         /// </summary>
         private static Dictionary<String, IPropertyMetadata> CreateProperties() {
@@ -115,7 +115,7 @@ namespace Alrinor.Sprout.Dom.Project {
                   {{"Name", new PropertyMetadata<IProjectMetadata, String>("Name", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false)},
 {"ApplicationVersion", new PropertyMetadata<IProjectMetadata, String>("ApplicationVersion", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false)},
 {"Description", new PropertyMetadata<IProjectMetadata, String>("Description", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false)},
-{"Thumbnail", new PropertyMetadata<IProjectMetadata, Byte[]>("Thumbnail", null, CheckedConstraints<Byte[]>.Empty, EnforcedConstraints<Byte[]>.Empty, false)},
+{"PreviewImage", new PropertyMetadata<IProjectMetadata, Byte[]>("PreviewImage", null, CheckedConstraints<Byte[]>.Empty, EnforcedConstraints<Byte[]>.Empty, false)},
 {"IsPinned", new PropertyMetadata<IProjectMetadata, Boolean>("IsPinned", null, CheckedConstraints<Boolean>.Empty, EnforcedConstraints<Boolean>.Empty, false)},
 {"Bounds", new PropertyMetadata<IProjectMetadata, AxisAlignedBox>("Bounds", null, CheckedConstraints<AxisAlignedBox>.Empty, EnforcedConstraints<AxisAlignedBox>.Empty, false)},
 {"Created", new PropertyMetadata<IProjectMetadata, DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), CheckedConstraints<DateTime>.Empty, EnforcedConstraints<DateTime>.Empty, false)},

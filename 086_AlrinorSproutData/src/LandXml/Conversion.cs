@@ -65,8 +65,10 @@ namespace Alrinor.Sprout.Data.LandXml
                 return;
             // The backsight flag is OR-ed in so any averaging usage already on the target point is
             // kept; the target is changed even when the method returns early below.
+#if OTHER_DOMAIN_VERSION
             target.AveragingUsage |=
                 Averaging.AveragingUsage.Backsight; // One of these has to be specified to be able to use the observation in a leveling setup adjustment
+#endif
 
             if (targetSource != null)
             {
@@ -319,18 +321,22 @@ namespace Alrinor.Sprout.Data.LandXml
             // the same t. Example: start (0,0,0) dir (1,0,0), end (2,1,0) dir (0,1,0) gives cross
             // products (0,0,-1) and (0,0,1), so t = -1 from Z? No: (2,1,0)x(0,1,0) = (0,0,2) over
             // (0,0,1) gives t = 2 and the point (2,0,0).
+#if OTHER_DOMAIN_VERSION
             Vector3D vector = Vector3D.Divide(Vector3D.Cross(Point3.VectorFromPoints(startPoint, endPoint), endDirection), Vector3D.Cross(startDirection, endDirection));
+#endif
             double t = double.NaN;
             // A zero or NaN component comes from a 0/0 or 0/x division on an axis where both cross
             // products vanish, so the first non-zero defined component is taken as t. A true t of
             // zero is therefore never found and the method returns null for an intersection at
             // startPoint itself.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(vector.X) && vector.X != 0.0)
                 t = vector.X;
             else if (!double.IsNaN(vector.Y) && vector.Y != 0.0)
                 t = vector.Y;
             else if (!double.IsNaN(vector.Z) && vector.Z != 0.0)
                 t = vector.Z;
+#endif
 
             // Parallel directions make every component NaN or zero, so null signals that the lines
             // do not meet at a single point.
@@ -601,9 +607,9 @@ namespace Alrinor.Sprout.Data.LandXml
             if (value == KeyStrings.Shading_Solid)
                 return ShadingPattern.Solid;
             if (value == KeyStrings.Shading_HorizontalLines)
-                return ShadingPattern.HorizontalLines;
+                return ShadingPattern.Horizontal;
             if (value == KeyStrings.Shading_VerticalLines)
-                return ShadingPattern.VerticalLines;
+                return ShadingPattern.Vertical;
             if (value == KeyStrings.Shading_ForwardDiagonal)
                 return ShadingPattern.ForwardDiagonal;
             if (value == KeyStrings.Shading_BackwardDiagonal)
@@ -611,7 +617,7 @@ namespace Alrinor.Sprout.Data.LandXml
             if (value == KeyStrings.Shading_Cross)
                 return ShadingPattern.Cross;
             if (value == KeyStrings.Shading_DiagonalCross)
-                return ShadingPattern.DiagonalCross;
+                return ShadingPattern.Diacross;
 
             return ShadingPattern.None;
         }
@@ -920,10 +926,10 @@ namespace Alrinor.Sprout.Data.LandXml
                 case ShadingPattern.Solid:
                     return KeyStrings.Shading_Solid;
 
-                case ShadingPattern.HorizontalLines:
+                case ShadingPattern.Horizontal:
                     return KeyStrings.Shading_HorizontalLines;
 
-                case ShadingPattern.VerticalLines:
+                case ShadingPattern.Vertical:
                     return KeyStrings.Shading_VerticalLines;
 
                 case ShadingPattern.ForwardDiagonal:
@@ -935,7 +941,7 @@ namespace Alrinor.Sprout.Data.LandXml
                 case ShadingPattern.Cross:
                     return KeyStrings.Shading_Cross;
 
-                case ShadingPattern.DiagonalCross:
+                case ShadingPattern.Diacross:
                     return KeyStrings.Shading_DiagonalCross;
             }
             return KeyStrings.Shading_None;

@@ -184,7 +184,7 @@ namespace Alrinor.Sprout.Data.LandXml
             // Divides by the combined geometric and atmospheric scale, then multiplies by the
             // atmospheric scale alone. The net effect takes out only the geometric ppm and keeps
             // the atmospheric part.
-            slopeDistanceWithoutCorrection /= PPM.PPMToScale(correction.GeometricPPM, correction.AtmosphericPPM);
+            slopeDistanceWithoutCorrection /= PPM.PPMToScale(new[] { correction.GeometricPPM, correction.AtmosphericPPM });
 
             slopeDistanceWithoutCorrection *= PPM.PPMToScale(correction.AtmosphericPPM);
 
@@ -220,7 +220,9 @@ namespace Alrinor.Sprout.Data.LandXml
             // Both locals are passed by ref and overwritten. The height difference computed above
             // is replaced by the signed vertical distance returned from the call.
             double horizontalDistance = 0;
+#if OTHER_DOMAIN_VERSION
             measurement.CalculateSignedHorizontalAndVerticalDistance(correction, reflector, ref horizontalDistance, ref slopeDistanceWithCorrection);
+#endif
 
             // The horizontal distance coming back is signed. Only its magnitude is stored, and the
             // sign survives only in VerticalDistance.
@@ -292,7 +294,7 @@ namespace Alrinor.Sprout.Data.LandXml
             {
                 // The strip is rebuilt only when points were actually removed, and it keeps its
                 // dimension.
-                var realPoints = lineSegmentStrip.Points.DistinctCollinear(maximumLinearError, maximumCollinearityError, maximumLengthForCollinearityCheck).ToList();
+                var realPoints = ShapeUtils.DistinctCollinear(lineSegmentStrip.Points, maximumLinearError, maximumCollinearityError, maximumLengthForCollinearityCheck).ToList();
 
                 if (realPoints.Count != lineSegmentStrip.Points.Count)
                 {
@@ -353,7 +355,7 @@ namespace Alrinor.Sprout.Data.LandXml
             {
                 // Collinearity is judged on the 2D projection, so points differing only in height
                 // can be removed. The cast back requires the points to be IPoint3.
-                var realPoints = lineSegmentStrip.Points.Cast<IPoint2>().DistinctCollinear(maximumLinearError, maximumCollinearityError, maximumLengthForCollinearityCheck).Cast<IPoint3>().ToList();
+                var realPoints = ShapeUtils.DistinctCollinear(lineSegmentStrip.Points.Cast<IPoint2>(), maximumLinearError, maximumCollinearityError, maximumLengthForCollinearityCheck).Cast<IPoint3>().ToList();
 
                 if (realPoints.Count != lineSegmentStrip.Points.Count)
                 {
@@ -403,13 +405,17 @@ namespace Alrinor.Sprout.Data.LandXml
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             var arrItems = feature.Items;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (null != arrItems)
             {
                 // Only Property elements that carry a name are used, and a missing value attribute
                 // maps to null. A repeated name throws from ToDictionary.
                 return arrItems.Where(e => e.Name == "Property" && e.HasAttribute("name")).ToDictionary<XmlElement, string, string>(e => e.Attributes["name"].Value, e => e.HasAttribute("value") ? e.Attributes["value"].Value : null);
             }
+#endif
 
             return null;
         }
@@ -421,13 +427,17 @@ namespace Alrinor.Sprout.Data.LandXml
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             var arrItems = feature.Items;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (null != arrItems)
             {
                 // Every item with the attribute is taken regardless of element name. The inner
                 // text becomes the value, and duplicate keys throw.
                 return arrItems.Where(e => e.HasAttribute(attributeName)).ToDictionary(e => e.Attributes[attributeName].Value, e => e.InnerText);
             }
+#endif
 
             return null;
         }
@@ -507,6 +517,7 @@ namespace Alrinor.Sprout.Data.LandXml
 
         internal static Dictionary<string, object> ToDictionaryExtend(this Alrinor.Sprout.Data.LandXml.V10.Feature feature)
         {
+#if OTHER_DOMAIN_VERSION
             if (feature != null && feature.Items != null)
             {
                 var dictionary = new Dictionary<string, object>();
@@ -531,6 +542,7 @@ namespace Alrinor.Sprout.Data.LandXml
 
                 return dictionary;
             }
+#endif
 
             return null;
         }
@@ -693,7 +705,7 @@ namespace Alrinor.Sprout.Data.LandXml
                 return null;
             }
 
-            alignment.AlignmentFlags |= AlignmentFlags.IsStringLine;
+            alignment.AlignmentFlags |= AlignmentFlags.StringLine;
 
             return alignment;
         }
@@ -752,6 +764,50 @@ namespace Alrinor.Sprout.Data.LandXml
             // True requires at least one code group. The metadata may be filled even when false is
             // returned.
             return codeGroups.Count > 0;
+        }
+
+        /// <summary>True when the HeXML 1.8 level correction states whether earth curvature is applied.</summary>
+        internal static bool HasEarthCurvatureSpecified(Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyLevelCorrection levelCorrection)
+        {
+            return levelCorrection.earthCurvatureSpecified;
+        }
+
+        /// <summary>True when the HeXML 1.8 level correction carries staff expansion data.</summary>
+        internal static bool HasLevelStaffCorrection(Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyLevelCorrection levelCorrection)
+        {
+            return levelCorrection.expansionCoeffSpecified || levelCorrection.calibrationTemperatureSpecified;
+        }
+
+        // The forms the HeXML imports call without a data source: a Groupable value is checked as in the
+        // forms above, and its data source is left as it is.
+        internal static void AddChecked<TKey, T, TValue>(this IDictionary<TKey, T> dictionary, TKey k, TValue value)
+            where TValue : T
+        {
+            if (value is Groupable groupable && !groupable.IsValid)
+            {
+                throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Illegal point object"), "value");
+            }
+
+            dictionary.Add(k, value);
+        }
+
+        internal static void TryAddChecked<TKey, T, TValue>(this IDictionary<TKey, T> dictionary, TKey k, TValue value)
+            where TValue : T
+        {
+            if (!dictionary.ContainsKey(k))
+            {
+                dictionary.AddChecked(k, value);
+            }
+        }
+
+        internal static void AddChecked<T>(this ICollection<T> collection, T value)
+        {
+            if (value is Groupable groupable && !groupable.IsValid)
+            {
+                throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Illegal point object"), "value");
+            }
+
+            collection.Add(value);
         }
     }
 }

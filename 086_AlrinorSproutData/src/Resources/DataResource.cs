@@ -1,4 +1,4 @@
-namespace Alrinor.Sprout.Data.Resources
+namespace Alrinor.Sprout.Data.LandXml.Properties
 {
     /// <summary>
     /// Plain texts of the data exports (the resource class HeXml19FileExport names). The default coordinate

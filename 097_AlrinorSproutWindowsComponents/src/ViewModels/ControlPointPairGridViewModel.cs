@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         readonly EnumViewModel controlPointUsages;
 
         public ControlPointPairGridViewModel(DomainItemViewModelContext context, IControlPointPair controlPointPair, string name)
-            : base(context, (IDomainObject)controlPointPair, name)
+            : base(context, controlPointPair as IDomainObject ?? (controlPointPair as ISproutDomainViewModel)?.BoxedObject, name)
         {
             this.SetControlPointPair(controlPointPair);
             this.controlPointUsages = new EnumViewModel(typeof(ControlPointUsage), controlPointPair.ControlPointUsage);

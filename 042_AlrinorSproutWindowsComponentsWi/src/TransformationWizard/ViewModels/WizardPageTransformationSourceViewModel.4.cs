@@ -115,8 +115,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     }
 
                 default:
-                    // Reached only for a usage value added to the enum but not handled above.
-                    throw new ArgumentOutOfRangeException(nameof(controlPointUsage));
+                    // The shared enum also holds the usages of other pair lists; this wizard offers none of them.
+                    return false;
             }
         }
 

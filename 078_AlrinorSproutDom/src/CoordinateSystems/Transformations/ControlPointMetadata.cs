@@ -53,10 +53,10 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
     {
       var properties =
         new Dictionary<string, IPropertyMetadata>();
-      properties.Add("ExternalId", new PropertyMetadata<IControlPoint, string>("ExternalId",null,CheckedConstraints<string>.Empty,EnforcedConstraints<string>.Empty,false));
-      properties.Add("Role", new PropertyMetadata<IControlPoint, PointRole>("Role",null,CheckedConstraints<PointRole>.Empty,EnforcedConstraints<PointRole>.Empty,false));
-      properties.Add("Timestamp", new PropertyMetadata<IControlPoint, System.DateTime>("Timestamp",new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime),CheckedConstraints<System.DateTime>.Empty,EnforcedConstraints<System.DateTime>.Empty,false));
-      properties.Add("Value", new PropertyMetadata<IControlPoint, IPosition>("Value",new Ordinate(),new CheckedConstraints<IPosition>(new ICheckableConstraint<IPosition>[] {
+      properties.Add("PointId", new PropertyMetadata<IControlPoint, string>("PointId",null,CheckedConstraints<string>.Empty,EnforcedConstraints<string>.Empty,false));
+      properties.Add("PointRole", new PropertyMetadata<IControlPoint, PointRole>("PointRole",null,CheckedConstraints<PointRole>.Empty,EnforcedConstraints<PointRole>.Empty,false));
+      properties.Add("DateTime", new PropertyMetadata<IControlPoint, System.DateTime>("DateTime",new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime),CheckedConstraints<System.DateTime>.Empty,EnforcedConstraints<System.DateTime>.Empty,false));
+      properties.Add("Position", new PropertyMetadata<IControlPoint, IPosition>("Position",new Ordinate(),new CheckedConstraints<IPosition>(new ICheckableConstraint<IPosition>[] {
         new NotNullConstraint()
       }),EnforcedConstraints<IPosition>.Empty,false));
       return properties;

@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         {
             return new Dictionary<string, IPropertyMetadata>
             {
-                { "Value", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ITransformationParam, double>("Value", null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) }
+                { "Variance", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ITransformationParam, double>("Variance", null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) }
             };
         }
 

@@ -66,14 +66,14 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
             return new Dictionary<string, IPropertyMetadata>(
                 TypeMetadataProvider.Instance.GetMergedProperties(new Type[] { typeof(ITransformationParam) }))
             {
-                { "Property1", new PropertyMetadata<ITwostep, ITransformationParam>("Property1", (MeasureBase)null, CheckedConstraints<ITransformationParam>.Empty, EnforcedConstraints<ITransformationParam>.Empty, false) },
-                { "Property2", new PropertyMetadata<ITwostep, ITransformationParam>("Property2", (MeasureBase)null, CheckedConstraints<ITransformationParam>.Empty, EnforcedConstraints<ITransformationParam>.Empty, false) },
-                { "Property3", new PropertyMetadata<ITwostep, HeightKind>("Property3", (MeasureBase)null, CheckedConstraints<HeightKind>.Empty, EnforcedConstraints<HeightKind>.Empty, false) },
-                { "Property4", new PropertyMetadata<ITwostep, IEllipsoid>("Property4", (MeasureBase)null, CheckedConstraints<IEllipsoid>.Empty, EnforcedConstraints<IEllipsoid>.Empty, false) },
-                { "Property5", new PropertyMetadata<ITwostep, IHelmert3D>("Property5", (MeasureBase)null, CheckedConstraints<IHelmert3D>.Empty, EnforcedConstraints<IHelmert3D>.Empty, false) },
-                { "Property6", new PropertyMetadata<ITwostep, string>("Property6", (MeasureBase)null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
-                { "Property7", new PropertyMetadata<ITwostep, IProjectionParam>("Property7", (MeasureBase)null, CheckedConstraints<IProjectionParam>.Empty, EnforcedConstraints<IProjectionParam>.Empty, false) },
-                { "Property8", new PropertyMetadata<ITwostep, string>("Property8", (MeasureBase)null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) }
+                { "PositionTransformation", new PropertyMetadata<ITwostep, ITransformationParam>("PositionTransformation", (MeasureBase)null, CheckedConstraints<ITransformationParam>.Empty, EnforcedConstraints<ITransformationParam>.Empty, false) },
+                { "HeightTransformation", new PropertyMetadata<ITwostep, ITransformationParam>("HeightTransformation", (MeasureBase)null, CheckedConstraints<ITransformationParam>.Empty, EnforcedConstraints<ITransformationParam>.Empty, false) },
+                { "HeightKind", new PropertyMetadata<ITwostep, HeightKind>("HeightKind", (MeasureBase)null, CheckedConstraints<HeightKind>.Empty, EnforcedConstraints<HeightKind>.Empty, false) },
+                { "Ellipsoid", new PropertyMetadata<ITwostep, IEllipsoid>("Ellipsoid", (MeasureBase)null, CheckedConstraints<IEllipsoid>.Empty, EnforcedConstraints<IEllipsoid>.Empty, false) },
+                { "DatumTransformation", new PropertyMetadata<ITwostep, IHelmert3D>("DatumTransformation", (MeasureBase)null, CheckedConstraints<IHelmert3D>.Empty, EnforcedConstraints<IHelmert3D>.Empty, false) },
+                { "OriginalDatumTransformationName", new PropertyMetadata<ITwostep, string>("OriginalDatumTransformationName", (MeasureBase)null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
+                { "Projection", new PropertyMetadata<ITwostep, IProjectionParam>("Projection", (MeasureBase)null, CheckedConstraints<IProjectionParam>.Empty, EnforcedConstraints<IProjectionParam>.Empty, false) },
+                { "OriginalProjectionName", new PropertyMetadata<ITwostep, string>("OriginalProjectionName", (MeasureBase)null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) }
             };
         }
     }

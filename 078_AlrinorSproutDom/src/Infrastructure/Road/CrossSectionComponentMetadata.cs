@@ -81,28 +81,28 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
          return new Dictionary<string, IPropertyMetadata>
          {
             {
-               "ConstructionTemplate",
-               new PropertyMetadata<ICrossSectionComponent, ICrossSectionComponentTemplate>(@"ConstructionTemplate", null, CheckedConstraints<ICrossSectionComponentTemplate>.Empty, EnforcedConstraints<ICrossSectionComponentTemplate>.Empty, false)
+               "Template",
+               new PropertyMetadata<ICrossSectionComponent, ICrossSectionComponentTemplate>(@"Template", null, CheckedConstraints<ICrossSectionComponentTemplate>.Empty, EnforcedConstraints<ICrossSectionComponentTemplate>.Empty, false)
             },
             {
                "RoadElement",
                new PropertyMetadata<ICrossSectionComponent, IRoadElement>(@"RoadElement", null, CheckedConstraints<IRoadElement>.Empty, EnforcedConstraints<IRoadElement>.Empty, false)
             },
             {
-               "AlignmentState",
-               new PropertyMetadata<ICrossSectionComponent, AlignmentState>(@"AlignmentState", null, CheckedConstraints<AlignmentState>.Empty, EnforcedConstraints<AlignmentState>.Empty, false)
+               "State",
+               new PropertyMetadata<ICrossSectionComponent, AlignmentState>(@"State", null, CheckedConstraints<AlignmentState>.Empty, EnforcedConstraints<AlignmentState>.Empty, false)
             },
             {
-               "SideOfAlignment",
-               new PropertyMetadata<ICrossSectionComponent, SideOfAlignment>(@"SideOfAlignment", null, CheckedConstraints<SideOfAlignment>.Empty, EnforcedConstraints<SideOfAlignment>.Empty, false)
+               "Side",
+               new PropertyMetadata<ICrossSectionComponent, SideOfAlignment>(@"Side", null, CheckedConstraints<SideOfAlignment>.Empty, EnforcedConstraints<SideOfAlignment>.Empty, false)
             },
             {
-               "OrderId",
-               new PropertyMetadata<ICrossSectionComponent, int>(@"OrderId", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false)
+               "SidePosition",
+               new PropertyMetadata<ICrossSectionComponent, int>(@"SidePosition", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false)
             },
             {
-               "_ ",
-               new PropertyMetadata<ICrossSectionComponent, List<ICrossSectionPoint>>(@"_ ", null, CheckedConstraints<List<ICrossSectionPoint>>.Empty, EnforcedConstraints<List<ICrossSectionPoint>>.Empty, false)
+               "Points",
+               new PropertyMetadata<ICrossSectionComponent, List<ICrossSectionPoint>>(@"Points", null, CheckedConstraints<List<ICrossSectionPoint>>.Empty, EnforcedConstraints<List<ICrossSectionPoint>>.Empty, false)
             }
          };
       }

@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Dom.Level.Applications
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
             var dictionary = new Dictionary<string, IPropertyMetadata>();
-            dictionary.Add("BalanceMethod", new PropertyMetadata<ILevelLineResult, LevelLineBalanceMethod>("BalanceMethod", null, CheckedConstraints<LevelLineBalanceMethod>.Empty, EnforcedConstraints<LevelLineBalanceMethod>.Empty, false));
+            dictionary.Add("UsedBalanceMethod", new PropertyMetadata<ILevelLineResult, LevelLineBalanceMethod>("UsedBalanceMethod", null, CheckedConstraints<LevelLineBalanceMethod>.Empty, EnforcedConstraints<LevelLineBalanceMethod>.Empty, false));
             dictionary.Add("Distance", new PropertyMetadata<ILevelLineResult, double>("Distance", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
             dictionary.Add("DeltaE", new PropertyMetadata<ILevelLineResult, double>("DeltaE", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
             dictionary.Add("DeltaH", new PropertyMetadata<ILevelLineResult, double>("DeltaH", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));

@@ -71,8 +71,8 @@ namespace Alrinor.Sprout.Dom.Level.Applications
                                         new PropertyMetadata<ILevelMeasureApplication, String>("Uuid", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false)
                                     },
                 {
-                                        "_Measurements",
-                                        new PropertyMetadata<ILevelMeasureApplication, List<ILevelMeasurement>>("_Measurements", null, CheckedConstraints<List<ILevelMeasurement>>.Empty, EnforcedConstraints<List<ILevelMeasurement>>.Empty, false)
+                                        "Measurements",
+                                        new PropertyMetadata<ILevelMeasureApplication, List<ILevelMeasurement>>("Measurements", null, CheckedConstraints<List<ILevelMeasurement>>.Empty, EnforcedConstraints<List<ILevelMeasurement>>.Empty, false)
                                     }
             };
         }

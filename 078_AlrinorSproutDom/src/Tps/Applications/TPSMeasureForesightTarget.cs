@@ -340,16 +340,16 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 			return new Dictionary<string, IPropertyMetadata>
 			{
 				{
-					"isActive", 
-					new PropertyMetadata<ITPSMeasureForesightTarget, Boolean>("isActive", null, CheckedConstraints<Boolean>.Empty, EnforcedConstraints<Boolean>.Empty, false) 
+					"IsActive", 
+					new PropertyMetadata<ITPSMeasureForesightTarget, Boolean>("IsActive", null, CheckedConstraints<Boolean>.Empty, EnforcedConstraints<Boolean>.Empty, false) 
 				},
 				{
-					"observations", 
-					new PropertyMetadata<ITPSMeasureForesightTarget, List<ITPSMeasureForesightObservation>>("observations", null, CheckedConstraints<List<ITPSMeasureForesightObservation>>.Empty, EnforcedConstraints<List<ITPSMeasureForesightObservation>>.Empty, false) 
+					"Observations", 
+					new PropertyMetadata<ITPSMeasureForesightTarget, List<ITPSMeasureForesightObservation>>("Observations", null, CheckedConstraints<List<ITPSMeasureForesightObservation>>.Empty, EnforcedConstraints<List<ITPSMeasureForesightObservation>>.Empty, false) 
 				},
 				{
-					"reduced",
-					new PropertyMetadata<ITPSMeasureForesightTarget, ITPSReducedMeasurement>("reduced", null, CheckedConstraints<ITPSReducedMeasurement>.Empty, EnforcedConstraints<ITPSReducedMeasurement>.Empty, false) 
+					"Reduced",
+					new PropertyMetadata<ITPSMeasureForesightTarget, ITPSReducedMeasurement>("Reduced", null, CheckedConstraints<ITPSReducedMeasurement>.Empty, EnforcedConstraints<ITPSReducedMeasurement>.Empty, false) 
 				}
 			};
 		}

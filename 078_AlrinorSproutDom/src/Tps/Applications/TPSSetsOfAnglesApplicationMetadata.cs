@@ -131,8 +131,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
             properties.Add("Parameter", new PropertyMetadata<ITPSSetsOfAnglesApplication, ITPSSetsOfAnglesParameter>(
                 "Parameter", null, CheckedConstraints<ITPSSetsOfAnglesParameter>.Empty, EnforcedConstraints<ITPSSetsOfAnglesParameter>.Empty, false));
 
-            properties.Add("SetsOfAngles", new PropertyMetadata<ITPSSetsOfAnglesApplication, List<ITPSSetsOfAngles>>(
-                "SetsOfAngles", null, CheckedConstraints<List<ITPSSetsOfAngles>>.Empty, EnforcedConstraints<List<ITPSSetsOfAngles>>.Empty, false));
+            properties.Add("Sets", new PropertyMetadata<ITPSSetsOfAnglesApplication, List<ITPSSetsOfAngles>>(
+                "Sets", null, CheckedConstraints<List<ITPSSetsOfAngles>>.Empty, EnforcedConstraints<List<ITPSSetsOfAngles>>.Empty, false));
 
             properties.Add("Targets", new PropertyMetadata<ITPSSetsOfAnglesApplication, List<ITPSSetsOfAnglesTarget>>(
                 "Targets", null, CheckedConstraints<List<ITPSSetsOfAnglesTarget>>.Empty, EnforcedConstraints<List<ITPSSetsOfAnglesTarget>>.Empty, false));

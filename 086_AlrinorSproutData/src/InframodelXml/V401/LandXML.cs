@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401
 
         public object ToLandXml()
         {
-            var mapper = new Mapper(new MapperConfiguration(cfg =>
+            IMapper mapper = new Mapper(new MapperConfiguration(cfg =>
             {
                 var customMapping = new HashSet<System.Type>
                 {

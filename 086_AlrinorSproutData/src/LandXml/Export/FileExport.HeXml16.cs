@@ -43,7 +43,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var point = new HexagonLandXMLPoint
             {
                 CgPointReference = cgPointReference,
+#if OTHER_DOMAIN_VERSION
                 Class = technicalPoint.Class.ToClassType(),
+#endif
                 isFixed = true,
                 isControl = !technicalPoint.IsAveragingUsageForceExclude(),
                 isBenchMark = false,
@@ -51,7 +53,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             };
 
             // The class gives a first subclass, which the position dimension below may override.
+#if OTHER_DOMAIN_VERSION
             var subClass = technicalPoint.Class.ToSubClassType();
+#endif
 
             // Point code
             var abstractPoint = technicalPoint.AbstractPoint;
@@ -72,15 +76,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     point.Comment.Text = technicalPoint.Info.Note;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (technicalPoint.Info.HasAnnotations()) {
                     point.Note = technicalPoint.Info.Note;
                 }
+#endif
             }
 
             var position = technicalPoint.Position;
             if (position != null) {
                 // Dimension Full is written like HorizontalAndVertical, so the file cannot tell
                 // them apart.
+#if OTHER_DOMAIN_VERSION
                 if (technicalPoint.HasDimension()) {
                     switch (position.Dimension) {
                         case DimensionKind.Horizontal:
@@ -95,19 +102,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             break;
                     }
                 }
+#endif
 
                 var crs = position.CRS;
                 // Coordinates and quality are written only when the position has a horizontal or
                 // height part and a reference system.
                 if ((position.HasXY() || position.HasZ()) && crs != null) {
+#if OTHER_DOMAIN_VERSION
                     point.CoordinateSystemName = crs.Name;
+#endif
 
-                    if (point.CoordinateTypeCoordinates != null) {
+                    if (point.Coordinates != null) {
                         CoordinateTypeCoordinatesWGS84 wgs84Coordinates = null;
                         CoordinateTypeCoordinatesLocal localCoordinates = null;
 
                         switch (crs.GeodeticDatum) {
-                            case GeodeticDatumKind.Wgs84:
+                            case Alrinor.Sprout.Dom.GeodeticDatumKind.Wgs84:
                                 wgs84Coordinates = new CoordinateTypeCoordinatesWGS84();
 
                                 switch (crs.CoordinateSystem) {
@@ -147,7 +157,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                         return null;
                                 }
                                 break;
-                            case GeodeticDatumKind.Local:
+                            case Alrinor.Sprout.Dom.GeodeticDatumKind.Local:
                                 localCoordinates = new CoordinateTypeCoordinatesLocal();
 
                                 switch (crs.CoordinateSystem) {
@@ -181,8 +191,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                         // For a local datum WGS84 stays null, and for a datum outside the cases
                         // above both blocks are written as null.
-                        point.CoordinateTypeCoordinates.WGS84 = wgs84Coordinates;
-                        point.CoordinateTypeCoordinates.Local = localCoordinates;
+                        point.Coordinates.WGS84 = wgs84Coordinates;
+                        point.Coordinates.Local = localCoordinates;
                     }
 
                     point.PointQuality = CreatePointQuality(technicalPoint);
@@ -191,10 +201,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The subclass is marked as specified only when it is not the enum default, so the
             // default value is never written to the file.
+#if OTHER_DOMAIN_VERSION
             if (subClass != default(SubClassType)) {
-                point.subClassSpecified = true;
-                point.subClass = subClass;
+                point.subclassSpecified = true;
+                point.subclass = subClass;
             }
+#endif
 
             // Images
             if (this.assignedImages != null && this.assignedImages.TryGetValue((IMetadataProvider)technicalPoint, out var images)) {
@@ -218,30 +230,38 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 coordinateTypeCoordinatesLocal = new CoordinateTypeCoordinatesLocal();
             }
 
+#if OTHER_DOMAIN_VERSION
             var extendedPosition = new ExtendedPosition(technicalPoint, this.DataContext.OrdinateProvider, this.DataContext.GeomaticsProject.TransformationSetProvider);
+#endif
 
             if (coordinateTypeCoordinatesLocal.Grid == null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (extendedPosition.LocalGridPosition != null)
                 {
                     coordinateTypeCoordinatesLocal.Grid = CreateGridCoordinateType(extendedPosition.LocalGridPosition);
                 }
+#endif
             }
 
             if (coordinateTypeCoordinatesLocal.Cartesian == null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (extendedPosition.LocalCartesianPosition != null)
                 {
                     coordinateTypeCoordinatesLocal.Cartesian = CreateCartesianCoordinateType(extendedPosition.LocalCartesianPosition);
                 }
+#endif
             }
 
             if (coordinateTypeCoordinatesLocal.Geodetic == null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (extendedPosition.LocalEllipsoidalPosition != null)
                 {
                     coordinateTypeCoordinatesLocal.Geodetic = CreateGeodeticCoordinateType(extendedPosition.LocalEllipsoidalPosition);
                 }
+#endif
             }
         }
 
@@ -254,10 +274,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             CoordinateTypeCoordinatesLocal coordinateTypeCoordinatesLocal = null;
 
+#if OTHER_DOMAIN_VERSION
             var extendedPosition = new ExtendedPosition(technicalPoint, this.DataContext.OrdinateProvider, this.DataContext.GeomaticsProject.TransformationSetProvider);
+#endif
 
             // The container is created lazily by whichever form comes first, so an empty local
             // block is never returned.
+#if OTHER_DOMAIN_VERSION
             if (extendedPosition.LocalGridPosition != null)
             {
                 coordinateTypeCoordinatesLocal = new CoordinateTypeCoordinatesLocal
@@ -265,7 +288,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     Grid = CreateGridCoordinateType(extendedPosition.LocalGridPosition)
                 };
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (extendedPosition.LocalCartesianPosition != null)
             {
                 if(coordinateTypeCoordinatesLocal == null)
@@ -275,7 +300,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 coordinateTypeCoordinatesLocal.Cartesian = CreateCartesianCoordinateType(extendedPosition.LocalCartesianPosition);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (extendedPosition.LocalEllipsoidalPosition != null)
             {
                 if (coordinateTypeCoordinatesLocal == null)
@@ -285,6 +312,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 coordinateTypeCoordinatesLocal.Geodetic = CreateGeodeticCoordinateType(extendedPosition.LocalEllipsoidalPosition);
             }
+#endif
 
             return coordinateTypeCoordinatesLocal;
         }
@@ -302,9 +330,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // descending and then deduplicated by reference identity, so when two points resolve
             // to the same reference the first kept is the one with the highest record.
             foreach (var technicalPoint in DataContext.GetFiltered(
-                    QueryCache.TechnicalPoints.Where(tp => tp.IsActive && !tp.IsDeleted))
+                    QueryCache.TechnicalPoints
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.IsActive/IsDeleted, IPointInfo.Measurement
+                    .Where(tp => tp.IsActive && !tp.IsDeleted)
+#endif
+                    )
                     .WhereNotNull().Select(GetCgPointReference)
-                    .OrderByDescending(ele => ele.Info.Measurement.Record).ToHashSet(IdentityComparer<ITechnicalPoint>.Instance))
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.IsActive/IsDeleted, IPointInfo.Measurement
+                    .OrderByDescending(ele => ele.Info.Measurement.Record)
+#endif
+                    .ToHashSet(IdentityComparer<ITechnicalPoint>.Instance))
             {
 
                 if (technicalPoint.AbstractPoint != null)

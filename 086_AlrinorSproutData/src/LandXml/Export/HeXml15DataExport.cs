@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             var sw = Stopwatch.StartNew();
 
-            var exportResult = new ExportResult(folder, fileName.TryAddFileExtension(this.SupportedFileTypes.Select(e => e.PrimaryFileExtension)));
+            var exportResult = new ExportResult(folder, FileUtils.TryAddFileExtension(fileName, this.SupportedFileTypes.Select(e => e.PrimaryFileExtension)));
             exportResult.DataFormat = Properties.Resources.SupportedFileTypeExportHeXml15;
 
             try
@@ -147,7 +147,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The extension is added before the result is built, so the result and the file both
             // use the full name.
-            fileName = fileName.TryAddFileExtension(this.SupportedFileTypes.Select(e => e.PrimaryFileExtension));
+            fileName = FileUtils.TryAddFileExtension(fileName, this.SupportedFileTypes.Select(e => e.PrimaryFileExtension));
 
             var exportResult = new ExportResult(path, fileName);
             exportResult.DataFormat = Alrinor.Sprout.Data.LandXml.Properties.Resources.SupportedFileTypeExportHeXml15;

@@ -254,12 +254,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return ((DataContext)a).Catalog;
         }
 
+#if OTHER_DOMAIN_VERSION // CS0161
         internal static object CreateProjectForCatalog(object a)
         {
             // Builds the project element through the base exporter, so the project header matches
             // the LandXML 1.2 output.
             return LandXml12FileExport.CreateProject((Alrinor.Sprout.Workspace.IPersistenceCatalog)a);
         }
+#endif
 
         internal static object GetOptions(object a)
         {
@@ -290,7 +292,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         internal static void CallCreateSurfaces(object a, object b)
         {
+#if OTHER_DOMAIN_VERSION // CS1540
             ((LandXml12FileExport)a).CreateSurfaces((Alrinor.Sprout.Persistence.Contracts.ICatalogOperationUnit)b);
+#endif
         }
 
         internal static int GetSurfaceCount(object a)
@@ -569,10 +573,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// Used to decide whether an Annotations element is created at all. Points without
         /// annotations get no empty element.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CS0161
         internal static bool HasPointAnnotations(object a)
         {
             return Alrinor.Sprout.Dom.Extensions.PointInfoExtensions.HasAnnotations((Alrinor.Sprout.Dom.IPointInfo)a);
         }
+#endif
 
         internal static object CallCreatePointAnnotations(object a)
         {

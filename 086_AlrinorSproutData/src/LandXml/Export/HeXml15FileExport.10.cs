@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using Alrinor.Sprout.Data.LandXml.HeXml.V15;
@@ -117,8 +118,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
             }
 
+#if OTHER_DOMAIN_VERSION // IInteriorOrientation.CrossHairPosition
             var crossHairPos = interiorOrientation.CrossHairPosition;
+#endif
 
+#if OTHER_DOMAIN_VERSION // crossHairPos (guarded above)
             if (!crossHairPos.IsPartialNaN)
             {
                 if (!double.IsNaN(interiorOrientation.CrossHairPosition.X))
@@ -131,12 +135,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     interiorOrientationResult.CrossHairPosY = interiorOrientation.CrossHairPosition.Y;
                 }
             }
+#endif
 
             // The focal length is converted to the export's linear unit; the principal point and
             // cross-hair position are written as they stand.
             if (!double.IsNaN(interiorOrientation.FocalLength))
             {
-                interiorOrientationResult.FocalLength = interiorOrientation.FocalLength.ToLinearUnit(this.LinearUnit);
+                interiorOrientationResult.FocalLength = interiorOrientation.FocalLength.ToDistanceInUnit(this.LinearUnit);
             }
 
             return interiorOrientationResult;
@@ -147,7 +152,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var landXmlPanorama = new HexagonLandXMLSurveyInstrumentSetupPanoramaImage()
             {
                 uniqueID = this.GetUniqueId(),
+#if OTHER_DOMAIN_VERSION // IPanorama.DocFileRef
                 DocFileRef = panorama.DocFileRef is null ? ToDocFileRef(panorama) : panorama.DocFileRef.ToDocFileRef(),
+#endif
             };
 
             if (panorama.Tiles.Any())
@@ -196,7 +203,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             var calibration = new HexagonLandXMLSurveyTPSCalibration();
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLSurveyTPSCalibration.SetInstrumentDetailKey
             calibration.SetInstrumentDetailKey(instrumentDetailKey);
+#endif
 
             // Every camera calibration, chip window and interior orientation collected so far is
             // attached to this calibration, whatever instrument detail key it carries, so this

@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             switch (scanDirection)
             {
-                case ScanDirection.HORIZONTAL:
+                case ScanDirection.Horizontal:
                     return ScanDirectionType.Horizontal;
 
                 default:
@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             switch (scanMode)
             {
-                case ScanMode.STOP_N_GO:
+                case ScanMode.StopNGo:
                     return ScanModeType.StopNGo;
 
                 default:
@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return ScanRateType.Low;
                 case ScanRate.Adaptive:
                     return ScanRateType.Adaptive;
-                case ScanRate.invalid:
+                case ScanRate.Invalid:
                 default:
                     return ScanRateType.Invalid;
             }
@@ -92,20 +92,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private HexagonLandXMLSurveyInstrumentSetupScan CreateScan(IScan scan)
         {
+#if OTHER_DOMAIN_VERSION // IScan.Name
             if (string.IsNullOrEmpty(scan.Name))
             {
                 return null;
             }
+#endif
 
             var xmlScan = new HexagonLandXMLSurveyInstrumentSetupScan
             {
+#if OTHER_DOMAIN_VERSION // IScan.Name
                 name = scan.Name
+#endif
             };
 
+#if OTHER_DOMAIN_VERSION // IScan.State
             if (!string.IsNullOrEmpty(scan.State))
             {
-                xmlScan.state = scan.State;
+                xmlScan.State = scan.State;
             }
+#endif
 
             // DateTime.MinValue counts as "not set", and the element is then left out instead of
             // carrying that date.
@@ -126,12 +132,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             xmlScan.DocFileRef = ToDocFileRef(scan);
 
+#if OTHER_DOMAIN_VERSION // IScan.ScanDefinition
             if (scan.ScanDefinition != null)
             {
                 xmlScan.ScanDefinition = CreateScanDefinition(scan.ScanDefinition);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // CS0039
             var pointCloud = scan as PointCloud;
+#endif
+#if OTHER_DOMAIN_VERSION // pointCloud (guarded above)
             if (pointCloud != null)
             {
                 // The reduced and source counts are both set from the same raw count.
@@ -162,6 +173,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var transformationMatrix = (Matrix4D.SwapXY(pointCloud.RawTransform * pointCloud.InverseRawTransform));
                 xmlScan.Scan3DTransformationType = Alrinor.Sprout.Geomatics.Tps.MatrixConverter.ToStringSpacer(transformationMatrix);
             }
+#endif
 
             // Only the first linked panorama is referenced, even when the scan has several.
             var panorama = DataContext.QueryCache.ScanToPanorama[scan].FirstOrDefault();
@@ -171,7 +183,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // No link is added when the panorama element could not be produced.
                 if (imageElement != null)
                 {
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLSurveyInstrumentSetupScan.Add_Item
                     xmlScan.Add_Item(imageElement.href);
+#endif
                 }
             }
 
@@ -191,11 +205,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var rangeLines = new ScanArea();
 
+#if OTHER_DOMAIN_VERSION // IScanParameters.ScanDefinitionOrigin
             if (!scanParameters.ScanDefinitionOrigin.IsPartialNaN)
             {
                 rangeLines.originPointX = scanParameters.ScanDefinitionOrigin.X.ToDistanceInUnit(LinearUnit);
                 rangeLines.originPointY = scanParameters.ScanDefinitionOrigin.Y.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!LandXmlMath.IsNaN(scanParameters.HorizontalResolution))
             {
@@ -211,10 +227,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             rangeLines.ScanMode = ToScanMode(scanParameters.ScanMode);
             rangeLines.ScanRate = ToScanRate(scanParameters.ScanRate);
 
+#if OTHER_DOMAIN_VERSION // IScanParameters.MeasurementRate
             if (!LandXmlMath.IsNaN(scanParameters.MeasurementRate))
             {
                 rangeLines.ScanVelocity = scanParameters.MeasurementRate;
             }
+#endif
 
             // A null point list leaves ScanDefPoints unset. An empty list gives an empty array.
             if (scanParameters.ScanDefinitionPoints != null)
@@ -229,17 +247,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var scanKind = scanParameters.ScanKind;
             switch (scanKind)
             {
-                case ScanKind.POLYGON:
+                case ScanKind.Polygon:
                     {
                         scanDefinition.ItemElementName = ItemChoiceType.ScanAreaPolygon;
                         break;
                     }
-                case ScanKind.FULL_DOME:
+                case ScanKind.FullDome:
                     {
                         scanDefinition.ItemElementName = ItemChoiceType.ScanAreaFullDome;
                         break;
                     }
-                case ScanKind.LINE:
+                case ScanKind.Line:
                     {
                         scanDefinition.ItemElementName = ItemChoiceType.ScanAreaLine;
                         break;
@@ -263,18 +281,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private void CreateScans(ICatalogOperationUnit workUnit)
         {
             // Raw files go into a fixed subfolder under the export path.
+#if OTHER_DOMAIN_VERSION // Resource (guarded above)
             var path = System.IO.Path.Combine(Path, Resource.ScanFolderName);
+#endif
+#if OTHER_DOMAIN_VERSION // path (guarded above)
             var directory = new DirectoryInfo(path);
+#endif
+#if OTHER_DOMAIN_VERSION // CS0120
             var scanUtils = ServiceLocator.GetExport<IScanUtils>().Value;
+#endif
 
             foreach (var scan in scans)
             {
                 // The folder is created on the first registered scan, even when that scan is not a
                 // point cloud. With no registered scans, no folder is created.
+#if OTHER_DOMAIN_VERSION // directory (guarded above)
                 if (!directory.Exists)
                 {
                     directory.Create();
                 }
+#endif
 
                 // Only point clouds have a raw form. Other scans appear only in the XML.
                 if (!(scan.Value is PointCloud))
@@ -284,13 +310,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 // The file name comes from the scan's XML name, so it matches the name written in
                 // the document.
+#if OTHER_DOMAIN_VERSION // IScanUtils.ExportRawFormat, Resource (guarded above)
                 var exportResult = (ExportResult)scanUtils.ExportRawFormat(scan.Key, path, string.Format(CultureInfo.InvariantCulture, Resource.RawFormatPattern, Resource.RawFormatExtension), workUnit, scan.Value);
+#endif
                 // A failed export is logged and the loop moves on, so one bad scan does not stop
                 // the others.
+#if OTHER_DOMAIN_VERSION // exportResult (guarded above)
                 if (exportResult.Exception != null)
                 {
                     LandXmlFileExport.Logger.Error(exportResult.Exception, Resource.ScanExportFailedPrefix + scan.Value.Name + Resource.ScanExportFailedSuffix);
                 }
+#endif
             }
         }
 

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -305,7 +306,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 case Tps.EDMMode.Averaging:
                     return EDMMode.averaging;
 
-                case Tps.EDMMode.Syncrotrack:
+                case Tps.EDMMode.SynchroTrack:
                     return EDMMode.syncrotrack;
 
                 case Tps.EDMMode.Precise:

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using Alrinor.Sprout.Data.LandXml.HeXml;
@@ -24,13 +25,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             hexagonApplicationTraverseResult.TravAdjustedError1SecSpecified = true;
             if (!double.IsNaN(traverseResult.DirectionOfError))
             {
-                hexagonApplicationTraverseResult.TravClosedDircError = traverseResult.DirectionOfError.ToUnit(AngularUnit);
+                hexagonApplicationTraverseResult.TravClosedDircError = traverseResult.DirectionOfError.ToRawAngleInUnit(AngularUnit);
                 hexagonApplicationTraverseResult.TravClosedDircErrorSpecified = true;
             }
 
             if (!double.IsNaN(traverseResult.AngularMisclosure))
             {
-                hexagonApplicationTraverseResult.TravAngularMisclosure = traverseResult.AngularMisclosure.ToUnit(AngularUnit);
+                hexagonApplicationTraverseResult.TravAngularMisclosure = traverseResult.AngularMisclosure.ToRawAngleInUnit(AngularUnit);
                 hexagonApplicationTraverseResult.TravAngularMisclosureSpecified = true;
             }
 
@@ -60,12 +61,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The factor sqrt(5.991), about 2.448, scales the error to the reported level. This
             // runs before the adjustment-method check, so the position accuracy is written
             // whatever method was used.
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.ToCircularError
             circularError90 = traverseResult.ToCircularError(Math.Sqrt((double)5.991));
+#endif
+#if OTHER_DOMAIN_VERSION // CS0165
             if (!double.IsNaN(circularError90))
             {
                 hexagonApplicationTraverseResult.TravError90PosAccuracy = circularError90.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
                 hexagonApplicationTraverseResult.TravError90PosAccuracySpecified = true;
             }
+#endif
 
             // Only these two adjustment methods give a TravHzAdjustMethod value. A null parameter
             // or any other method returns at this point, so the rotation, height and Helmert
@@ -83,6 +88,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.AngularError, ITPSTraverseResult.ToAngularError
             if (!double.IsNaN(traverseResult.AngularError))
             {
                 hexagonApplicationTraverseResult.TravError90RotErrorSpecified = true;
@@ -90,8 +96,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // factor. The result is an angle, so it is converted with AngularUnit, not
                 // LinearUnit.
                 circularError90 = traverseResult.ToAngularError(Math.Sqrt((double)5.991));
-                hexagonApplicationTraverseResult.TravError90RotError = circularError90.ToUnit(AngularUnit).ToString(CultureInfo.InvariantCulture);
+                hexagonApplicationTraverseResult.TravError90RotError = circularError90.ToRawAngleInUnit(AngularUnit).ToString(CultureInfo.InvariantCulture);
             }
+#endif
 
             if (!double.IsNaN(traverseResult.HeightError))
             {
@@ -127,7 +134,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (!double.IsNaN(helmertTransformation.Rotation))
             {
-                hexagonApplicationTraverseResult.Trav2DHlmrtRotAngle = helmertTransformation.Rotation.ToUnit(AngularUnit);
+                hexagonApplicationTraverseResult.Trav2DHlmrtRotAngle = helmertTransformation.Rotation.ToRawAngleInUnit(AngularUnit);
                 hexagonApplicationTraverseResult.Trav2DHlmrtRotAngleSpecified = true;
             }
 
@@ -148,12 +155,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Only an ITechnicalPoint can give the unique ID. Any other backsight point type leads
             // to a null result.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.BacksightPoint
             var backsightPoint = tpsSetupObservation.BacksightPoint as ITechnicalPoint;
+#endif
             string backsightUniqueID;
             BacksightResultsType backsightResultsType = null;
 
             // Returns null when there is no usable backsight point or no unique ID. Callers must
             // handle a null result.
+#if OTHER_DOMAIN_VERSION // backsightPoint (guarded above)
             if (backsightPoint != null && TryGetUniqueId(backsightPoint, out backsightUniqueID))
             {
                 backsightResultsType = new BacksightResultsType { backsightPntId = backsightUniqueID };
@@ -177,6 +187,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     backsightResultsType.deltaVertSpecified = true;
                 }
             }
+#endif
 
             return backsightResultsType;
         }
@@ -250,6 +261,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     hexagonLandXMLSurveyTPSCorrection.hasWetTemperature = true;
                 }
 
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.HeightReductionPPM
                 if (!double.IsNaN(tpsCorrection.HeightReductionPPM))
                 {
                     hexagonLandXMLSurveyTPSCorrection.heightReductionPPM = tpsCorrection.HeightReductionPPM;
@@ -260,6 +272,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     hexagonLandXMLSurveyTPSCorrection.hasHeightReductionPPM = false;
                     hexagonLandXMLSurveyTPSCorrection.heightReductionPPM = 0d;
                 }
+#endif
 
                 if (!double.IsNaN(tpsCorrection.AtmosphericPPM))
                 {

@@ -29,14 +29,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // An explicit technical point takes precedence over the measurement's own. Without a
             // unique id the observation cannot reference its station, so it is dropped and null is
             // returned.
+#if OTHER_DOMAIN_VERSION // CS0122, ITPSMeasurement.TechnicalPoint
             if (!TryGetUniqueId(technicalPoint ?? tpsMeasurement.TechnicalPoint(), out code))
             {
                 LandXmlFileExport.Logger.Warn(Strings.Provenanceidentifierisempty, tpsMeasurement.TechnicalPoint());
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // CS0165
             result.staID = code;
+#endif
 
+#if OTHER_DOMAIN_VERSION // ITPSMeasurement.TPSSetupApplication
             if (tpsMeasurement.TPSSetupApplication() != null && key != null)
             {
                 // The lookup has two levels, first by key and then by setup application id. A miss
@@ -49,6 +54,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     }
                 }
             }
+#endif
 
             TPSInstrumentMeasurement tpsInstrumentMeasurement = tpsMeasurement as TPSInstrumentMeasurement;
             if (tpsInstrumentMeasurement != null)
@@ -56,16 +62,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Each optional value is paired with its Specified flag; the XML serializer omits
                 // the element while that flag is false.
                 result.measurementModeSpecified = true;
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLSurveyInstrumentSetupRawObservation.measurementMode, TPSInstrumentMeasurement.MeasurementMode, ToMeasurementMode (guarded above)
                 result.measurementMode = ToMeasurementMode(tpsInstrumentMeasurement.MeasurementMode);
+#endif
                 result.edmModeSpecified = true;
                 result.edmMode = ToEdmMode(tpsInstrumentMeasurement.EDMMode);
                 result.atrModeSpecified = true;
-                result.atrMode = ToAtrMode(tpsInstrumentMeasurement.AtrMode);
+                result.atrMode = ToAtrMode(tpsInstrumentMeasurement.ATRMode);
 
                 if (tpsInstrumentMeasurement.Inclination != null)
                 {
                     result.inclinationCross = tpsInstrumentMeasurement.Inclination.Cross;
+#if OTHER_DOMAIN_VERSION // CS1955
                     result.inclinationLength = tpsInstrumentMeasurement.Inclination.Length();
+#endif
                 }
 
                 // Only mean-face observations are flagged; for any other face meanFace stays
@@ -79,27 +89,37 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Targets that are not a TPSTarget, or that have no reflector, end the method here
             // with no prism data.
+#if OTHER_DOMAIN_VERSION // ITPSMeasurement.NextTargetUsed
             ITPSReflector tpsReflector = (tpsMeasurement.NextTargetUsed() as TPSTarget)?.TPSReflector();
+#endif
+#if OTHER_DOMAIN_VERSION // tpsReflector (guarded above)
             if (tpsReflector == null)
             {
                 return result;
             }
+#endif
 
             // An empty type code leaves reflectorType unset rather than writing an empty
             // attribute.
+#if OTHER_DOMAIN_VERSION // HeReflectorTypeCodeExtension (guarded above), HexagonLandXMLSurveyInstrumentSetupRawObservation.reflectorType
             if (!string.IsNullOrEmpty(HeReflectorTypeCodeExtension.ToHeReflectorTypeCode(tpsReflector)))
             {
                 result.reflectorType = HeReflectorTypeCodeExtension.ToHeReflectorTypeCode(tpsReflector);
             }
+#endif
 
             // A NaN constant means it is unknown, so the reflector constant element is omitted.
+#if OTHER_DOMAIN_VERSION // tpsReflector (guarded above)
             if (double.IsNaN(tpsReflector.Constant))
             {
                 return result;
             }
+#endif
 
             result.reflectorConstantSpecified = true;
+#if OTHER_DOMAIN_VERSION // tpsReflector (guarded above)
             result.reflectorConstant = tpsReflector.Constant.ToDistanceInUnit(LinearUnit);
+#endif
 
             return result;
         }
@@ -112,10 +132,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             List<ITPSSetupObservation> tpsSetupObservations = tpsSetupApplication.SetupObservations;
             // Height transfer results exist only when at least one observation is a station setup.
+#if OTHER_DOMAIN_VERSION // ITPSStationSetup
             if (!tpsSetupObservations.Any(x => x is ITPSStationSetup))
             {
                 return null;
             }
+#endif
 
             var result = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResults();
             if (!double.IsNaN(tpsSetupApplication.SdHeight))
@@ -132,7 +154,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Only observations with a finite scale-corrected target height become backsight
             // results. This can yield an empty array.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.TargetHeightScaleCorrected
             result.BacksightResults = tpsSetupObservations.Where(o => !double.IsNaN(o.TargetHeightScaleCorrected)).Select(this.CreateBacksightResultsType).ToArray();
+#endif
             return result;
         }
 
@@ -144,18 +168,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // ITPSStationSetup
             ITPSSetupObservation stationSetup = tpsSetupObservations.FirstOrDefault(so => so is ITPSStationSetup);
+#endif
             var knownBacksightResults = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults();
             // A NaN height leaves the element at its default value.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.TargetHeightScaleCorrected
             if (!double.IsNaN(stationSetup.TargetHeightScaleCorrected))
             {
                 knownBacksightResults.height = stationSetup.TargetHeightScaleCorrected.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.HeightResiduals
             if (!double.IsNaN(stationSetup.HeightResiduals))
             {
                 knownBacksightResults.deltaHgt = stationSetup.HeightResiduals.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             return knownBacksightResults;
         }
@@ -175,7 +205,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.calcScale = tpsSetupApplication.Scale;
                 // useScale is true only when the HeightScaleMeasuredValues bits are all set in the
                 // settings.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.TPSSetupApplicationSettings, TPSSetupApplicationSettings (guarded above)
                 result.useScale = (tpsSetupApplication.TPSSetupApplicationSettings() & TPSSetupApplicationSettings.HeightScaleMeasuredValues) == TPSSetupApplicationSettings.HeightScaleMeasuredValues;
+#endif
             }
 
             if (!double.IsNaN(tpsSetupApplication.SdHeight))
@@ -196,7 +228,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Backsights with a NaN scale-corrected height are excluded, as in the height transfer
             // export.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.TargetHeightScaleCorrected
             result.BacksightResults = tpsSetupObservations.Where(o => !double.IsNaN(o.TargetHeightScaleCorrected)).Select(this.CreateBacksightResultsType).ToArray();
+#endif
             return result;
         }
     }

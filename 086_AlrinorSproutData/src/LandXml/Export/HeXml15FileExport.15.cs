@@ -34,34 +34,47 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.scale = tpsSetupApplication.Scale;
                 // The scale-used flag is set only when a scale value exists; a NaN scale leaves
                 // all three scale fields unset, whatever the options say.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.SetupOptions, TPSSetupOptions (guarded above)
                 result.scaleUsed = (tpsSetupApplication.SetupOptions & TPSSetupOptions.SetupOptionScaleApplied) == TPSSetupOptions.SetupOptionScaleApplied;
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.StationPosition
             var stationPosition = tpsSetupApplication.StationPosition;
+#endif
             result.Height = new HeightResultsType
             {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.SdElevation
                 sd = double.IsNaN(tpsSetupApplication.SdElevation)
                     ? "NaN"
                     : tpsSetupApplication.SdElevation.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture),
+#endif
+#if OTHER_DOMAIN_VERSION // stationPosition (guarded above)
                 height = stationPosition != null && stationPosition.HasElevation
                     ? stationPosition.Elevation.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture)
                     : "NaN",
+#endif
             };
 
             result.Orientation = new OrientationResultsType
             {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.MeanAzimuthAdjustment
                 rotation = double.IsNaN(tpsSetupApplication.MeanAzimuthAdjustment) == false
                     ? tpsSetupApplication.MeanAzimuthAdjustment.ToRawAngleInUnit(AngularUnit)
                     : 0d,
+#endif
             };
 
             // Only active setup observations become backsight results, so a setup whose
             // observations are all inactive still produces a result with an empty backsight list.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.IsActive
             result.BacksightResults = setupObservations.Where(item => item.IsActive).Select(CreateBacksightResultsType).ToArray();
+#endif
 
             // The station block is written when either both horizontal deviations or the height
             // deviation exist. A lone northing or easting deviation without a height deviation
             // writes no block at all.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.SdElevation
             if ((double.IsNaN(tpsSetupApplication.SdNorthing) == false && double.IsNaN(tpsSetupApplication.SdEasting) == false) ||
                 double.IsNaN(tpsSetupApplication.SdElevation) == false)
             {
@@ -80,15 +93,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.StationResults.sdz = tpsSetupApplication.SdElevation.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
                 }
             }
+#endif
 
-            result.ResectionType = tpsSetupApplication.SetupMethod.ToResectionType();
+#if OTHER_DOMAIN_VERSION // TPSSetupMethod.ToResectionType
+            result.resectionType = tpsSetupApplication.SetupMethod.ToResectionType();
+#endif
 
             // ResectionXYZ is always written as a Helmert resection with its height weighting,
             // replacing whatever ToResectionType gave for it; the other resection methods keep the
             // mapped type.
             if (tpsSetupApplication.SetupMethod == TPSSetupMethod.ResectionXYZ)
             {
-                result.ResectionType = ResectionType.Helmert;
+                result.resectionType = ResectionType.Helmert;
                 result.helmertHgtMethodSpecified = true;
                 result.helmertHgtMethod = tpsSetupApplication.FreeStationHeightWeightingKind.ToCalculationType();
             }
@@ -117,7 +133,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // unknown methods, which are logged.
                 case TPSSetupMethod.Resection2D:
                     return null;
-                case TPSSetupMethod.KnownBackSight:
+                case TPSSetupMethod.KnownBacksight:
                     hexagonLandXMLSurveyInstrumentSetupTpsSetupResult.Item = CreateHexagonTPSSetupKnownBacksightResults(tpsSetupApplication);
                     return hexagonLandXMLSurveyInstrumentSetupTpsSetupResult;
                 case TPSSetupMethod.HeightTransferHeightOnly:
@@ -221,6 +237,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Inactive setups are skipped here but can still supply the start and end values taken
             // above.
+#if OTHER_DOMAIN_VERSION // ITPSTraverseSetup.IsActive
             foreach (var tpsSetup in tpsTraverseApplication.TraverseSetups.Where(item => item.IsActive))
             {
                 var hexagonTraverse = CreateMeasurementTraverseResult(tpsTraverseApplication, key,
@@ -242,6 +259,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     hexagonTraverses.Add(hexagonTraverseFs);
                 }
             }
+#endif
             return hexagonTraverses;
         }
         #endregion

@@ -55,7 +55,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // the Hexagon extension setups are not attached to any survey.
             if (surveyResult == null)
             {
+#if OTHER_DOMAIN_VERSION // SproutEn (guarded above)
                 Logger.Warn(CultureInfo.InvariantCulture, SproutEn.Unexpected_Parent_Type, parent);
+#endif
 
             }
            
@@ -70,20 +72,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Only Normal, Distance and FreeStation measurements are exported. They are sorted
                 // by date so that target setups, the instrument setup and the observation group
                 // all work from the same ordered list.
+#if OTHER_DOMAIN_VERSION // MeasurementMode (guarded above), TPSMeasurement.MeasurementMode
                 var measurements = QueryCache.SetupToMeasurement[tpsInstrumentSetup].OfType<TPSMeasurement>()
                     .Where(m => m.MeasurementMode == MeasurementMode.Normal || m.MeasurementMode == MeasurementMode.Distance || m.MeasurementMode == MeasurementMode.FreeStation)
                     .OrderBy(m => m.MeasurementDate).ToList();
+#endif
 
                 // SetupId is advanced for every TPS setup, even when no LandXML setup is produced
                 // for it. Ids can therefore have gaps. The same id is passed to the target setups
                 // and to the instrument setup so they stay linked.
                 var id = "S" + SetupId++;
+#if OTHER_DOMAIN_VERSION // CS1503
                 var targetsSetups = CreateTargetSetups(id, measurements);
+#endif
 
                 // A null result skips this TPS setup completely, including its observation group,
                 // images, panoramas and scans.
+#if OTHER_DOMAIN_VERSION // CS1503
                 var landXmlSetup = CreateInstrumentSetup(id, instrumentDetailsKey, tpsInstrumentSetup, measurements, targetsSetups);
+#endif
 
+#if OTHER_DOMAIN_VERSION // landXmlSetup (guarded above), observationGroup (guarded above)
                 if (landXmlSetup != null)
                 {
                     landXmlSetups.Add(landXmlSetup);
@@ -181,6 +190,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         //End fix #44150
                     }
                 }
+#endif
             }
 
             //Fix No 44150 Custom Site Datum and TPS coord system results both null in HeXML file
@@ -206,7 +216,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             HexagonLandXMLApplicationResultsApplicationTraverse hexagonLandXMLApplicationResultsApplicationTraverse = null;
 
             // Product name and version are taken from the application that created the traverse
+#if OTHER_DOMAIN_VERSION // SproutKeys (guarded above), SproutXML (guarded above)
             var aiProductVersion = context[SproutKeys.SourceAIProductVersion] as ApplicationInformation ?? SproutXML.Instance.ApplicationInformation;
+#endif
 
             // This is a direct cast, so a Parameter of another type throws here. A null Parameter
             // passes through and is checked below.
@@ -216,25 +228,37 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             hexagonLandXMLApplicationResultsApplicationTraverse = new HexagonLandXMLApplicationResultsApplicationTraverse
             {
+#if OTHER_DOMAIN_VERSION // aiProductVersion (guarded above)
                 ApplicationName = aiProductVersion.ProductName
+#endif
             };
 
             if (parameter != null)
             {
+#if OTHER_DOMAIN_VERSION // ITPSTraverseParameter.ScaleFactor
                 hexagonLandXMLApplicationResultsApplicationTraverse.AdjustPlanKnownScale = parameter.ScaleFactor.ToDoubleString();
+#endif
             }
 
             hexagonLandXMLApplicationResultsApplicationTraverse.AppliID = applicationId;
+#if OTHER_DOMAIN_VERSION // aiProductVersion (guarded above)
             hexagonLandXMLApplicationResultsApplicationTraverse.AppliVersion = aiProductVersion.Version;
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.Start
             hexagonLandXMLApplicationResultsApplicationTraverse.ApplicationStartDateTime = tpsTraverseApplication.Start;
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.IsSetupForAntennaOnTop
             hexagonLandXMLApplicationResultsApplicationTraverse.TPSWHECapability = tpsTraverseApplication.IsSetupForAntennaOnTop;
+#endif
             hexagonLandXMLApplicationResultsApplicationTraverse.TravID = tpsTraverseApplication.TraverseId;
             hexagonLandXMLApplicationResultsApplicationTraverse.TravDesc = tpsTraverseApplication.Description;
             // IncludeSlopeReduction has to be marked as specified to be serialized, including when
             // its value is false.
             hexagonLandXMLApplicationResultsApplicationTraverse.IncludeSlopeReductionSpecified = true;
 
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.IsSlopeToAveragePlane
             hexagonLandXMLApplicationResultsApplicationTraverse.IncludeSlopeReduction = tpsTraverseApplication.IsSlopeToAveragePlane;
+#endif
             if (!string.IsNullOrEmpty(startStationId))
             {
                 hexagonLandXMLApplicationResultsApplicationTraverse.TravStartStationID = startStationId;
@@ -246,10 +270,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 hexagonLandXMLApplicationResultsApplicationTraverse.TravStartAzimuthPointID = startAzimuthPointId;
 
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.StartAzimuthInverse
                 if (tpsTraverseApplication.Result != null && tpsTraverseApplication.Result.StartAzimuthInverse != null)
                 {
                     hexagonLandXMLApplicationResultsApplicationTraverse.TravStartAzimuth = tpsTraverseApplication.Result.StartAzimuthInverse.Angle.ToAngleInUnit(AngularUnit);
                 }
+#endif
             }
             else if (!startAzimuth.IsNaN())
             {
@@ -258,17 +284,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Station and end heights are converted to LinearUnit; angles are converted to
             // AngularUnit.
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.STHeight
             hexagonLandXMLApplicationResultsApplicationTraverse.TravStartHR = tpsTraverseApplication.STHeight.ToDistanceInUnit(LinearUnit);
+#endif
             // The end azimuth follows the same rule as the start: the point inverse takes
             // precedence over the endAzimuth argument.
             if (!string.IsNullOrEmpty(endAzimuthPointId))
             {
                 hexagonLandXMLApplicationResultsApplicationTraverse.TravEndAzimuthPointID = endAzimuthPointId;
 
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.EndAzimuthInverse
                 if (tpsTraverseApplication.Result != null && tpsTraverseApplication.Result.EndAzimuthInverse != null)
                 {
                     hexagonLandXMLApplicationResultsApplicationTraverse.TravEndAzimuth = tpsTraverseApplication.Result.EndAzimuthInverse.Angle.ToAngleInUnit(AngularUnit);
                 }
+#endif
             }
             else if (!endAzimuth.IsNaN())
             {
@@ -278,7 +308,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 hexagonLandXMLApplicationResultsApplicationTraverse.TravEndStationID = endStationId;
             }
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.EndHeight
             hexagonLandXMLApplicationResultsApplicationTraverse.TravEndHR = tpsTraverseApplication.EndHeight.ToDistanceInUnit(LinearUnit);
+#endif
 
             bool areAngularAdjusted = false, areLinearAdjusted = false, areHeightsAdjusted = false;
             if (parameter != null)
@@ -290,28 +322,36 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     //The traverse adjustment: Compass / Bowditch / Transit, since these occur AFTER all inverses and after all leveling adjustments, must be calculated and set last!!!
                     areAngularAdjusted = areLinearAdjusted = true;
                     // Adjustments from level computations for height related TPS traverse
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.CountAdjustedHeights, TPSTraverseApplication.BaseStation
                     if (traverseResult != null && traverseResult.CountAdjustedHeights > 0 && traverseSetup != null && tpsTraverseApplication.BaseStation != null)
                     {
                         // Heights are only reported as adjusted when the result holds at least one
                         // adjusted height and both the traverse setup and the base station exist.
                         areHeightsAdjusted = true;
                     }
+#endif
                 }
                 var heightBalanceAdjustmentMethod = parameter.HeightBalanceMethod;
                 // NotSet is written as None, so the exported method always has a defined value.
+#if OTHER_DOMAIN_VERSION // TPSTraverseHeightBalanceMethod (guarded above)
                 if (heightBalanceAdjustmentMethod == TPSTraverseHeightBalanceMethod.NotSet)
                 {
                     heightBalanceAdjustmentMethod = TPSTraverseHeightBalanceMethod.None;
                 }
+#endif
                 // All adjustment flags are written only when a parameter exists. Without one they
                 // stay at their defaults.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationTraverse.TravHRAdjustMethod, TPSTraverseBalanceMethod.ToHeightBalanceMethodType
                 hexagonLandXMLApplicationResultsApplicationTraverse.TravHRAdjustMethod = heightBalanceAdjustmentMethod.ToHeightBalanceMethodType();
+#endif
                 hexagonLandXMLApplicationResultsApplicationTraverse.TravAdjustedAngular = areAngularAdjusted;
                 hexagonLandXMLApplicationResultsApplicationTraverse.TravAdjustedLinear = areLinearAdjusted;
                 hexagonLandXMLApplicationResultsApplicationTraverse.TravAdjustedHR = areHeightsAdjusted;
                 // Deflection compensation is reported for both the HorizontalAngle and TotalAngle
                 // correction methods.
+#if OTHER_DOMAIN_VERSION // AngularCorrectionMethod (guarded above), ITPSTraverseParameter.DeflectionAngleCorrection
                 hexagonLandXMLApplicationResultsApplicationTraverse.TravApplyDeflectionComp = (parameter.DeflectionAngleCorrection == AngularCorrectionMethod.HorizontalAngle || parameter.DeflectionAngleCorrection == AngularCorrectionMethod.TotalAngle);
+#endif
             }
 
             if (traverseResult != null)
@@ -335,7 +375,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             traverse.TravPointRole = traversePointRole;
 
             // This is a direct cast, so a CgPoint that is not an ITechnicalPoint throws.
+#if OTHER_DOMAIN_VERSION // ITPSMeasurement.CgPoint
             var technicalPoint = (ITechnicalPoint)measurement.CgPoint;
+#endif
+#if OTHER_DOMAIN_VERSION // technicalPoint (guarded above)
             if (technicalPoint != null)
             {
                 // The point is passed by ref, so the lookup may replace the local reference.
@@ -345,6 +388,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     traverse.TravPointID = refPointId;
                 }
             }
+#endif
 
             // Each value is written only when it is not NaN, with its Specified flag set so the
             // serializer emits it.
@@ -380,11 +424,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var reducedMeasurement = measurement as TPSReducedMeasurement;
             if (reducedMeasurement != null)
             {
+#if OTHER_DOMAIN_VERSION // CS0119
                 if (!reducedMeasurement.InstrumentHeight.IsNaN())
                 {
                     traverse.TravSetHiObjectSpecified = true;
                     traverse.TravSetHiObject = reducedMeasurement.InstrumentHeight.ToDistanceInUnit(LinearUnit);
                 }
+#endif
                 // The count is formatted with the invariant culture, so the output does not depend
                 // on the machine locale.
                 traverse.TravSetObjectHt = reducedMeasurement.Measurements.Count.ToString(GenericConverter.Instance.InvariantCulture);

@@ -63,19 +63,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The creator and description fields are set only when the components can be read.
             // Otherwise they keep their defaults.
+#if OTHER_DOMAIN_VERSION // TryGetSurveyHeaderComponents (guarded above)
             if (TryGetSurveyHeaderComponents(dataSource, out creator, out description1, out description2)) {
                 hexagonXmlSurvey.Creator = creator;
                 hexagonXmlSurvey.Description1 = description1;
                 hexagonXmlSurvey.Description2 = description2;
             }
+#endif
 
             List<TPSMeasurement> tpsMeasurements = new List<TPSMeasurement>();
 
             foreach (TPSInstrumentSetup tpsInstrumentSetup in tpsInstrumentSetups) {
                 // Only used measurements go into the equipment. Every setup must be present in
                 // SetupToMeasurement, or the indexer lookup fails.
+#if OTHER_DOMAIN_VERSION // TPSMeasurement.IsUsed
                 tpsMeasurements.AddRange(
                     QueryCache.SetupToMeasurement[tpsInstrumentSetup].OfType<TPSMeasurement>().Where(measurement => measurement.IsUsed));
+#endif
             }
 
             instrumentSetupCollectionV12.Equipment = CreateTpsEquipment(headerName, tpsMeasurements, tpsInstrumentInfo, hexagonXmlSurvey);
@@ -103,6 +107,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private IEnumerable<V12.Survey> CreateTpsSurveys(ICatalogOperationUnit workUnit)
         {
+#if OTHER_DOMAIN_VERSION // TPSInstrumentSetup.TimeStamp
             IEnumerable<IGrouping<ITPSInstrumentInfo, TPSInstrumentSetup>> instrumentSetupsGroupedByTpsInstrumentInfo =
                 DataContext
                     .GetFiltered(workUnit.Get<TPSInstrumentSetup>())
@@ -110,9 +115,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     .GroupBy(
                         setup => setup.TpsInstrumentInfo,
                         EntityIdComparer<ITPSInstrumentInfo>.Instance);
+#endif
 
             List<V12.Survey> surveys = new List<V12.Survey>();
 
+#if OTHER_DOMAIN_VERSION // instrumentSetupsGroupedByTpsInstrumentInfo (guarded above)
             foreach (IGrouping<ITPSInstrumentInfo, TPSInstrumentSetup> tpsInstrumentSetupGroup in instrumentSetupsGroupedByTpsInstrumentInfo)
             {
                 IEnumerable<IGrouping<IDataSource, TPSInstrumentSetup>> instrumentSetupsGroupedByDataSource =
@@ -130,15 +137,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             instrumentSetups.ToList()));
                 }
             }
+#endif
 
             return surveys;
         }
 
+#if OTHER_DOMAIN_VERSION // CS0161
         private HexagonLandXMLAlignments CreateAlignments()
         {
             // Only alignments that implement IChainage are exported as standalone alignments.
             return CreateHexagonAlignments(GetFilteredAlignments().Where(a => a is IChainage));
         }
+#endif
 
         private HexagonLandXMLAlignmentsAlignment CreateHexagonAlignment(IAlignment feature)
         {
@@ -148,7 +158,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             HexagonLandXMLAlignmentsAlignment alignment = new HexagonLandXMLAlignmentsAlignment
                                                               {
+#if OTHER_DOMAIN_VERSION // GetOrAddAlignmentName (guarded above)
                                                                   name = GetOrAddAlignmentName(feature),
+#endif
                                                                   DisplayAttributes = CreateHexagonDisplayAttributes(feature)
                                                               };
 
@@ -166,9 +178,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             return new HexagonLandXMLAlignments
                        {
+#if OTHER_DOMAIN_VERSION // GetProjectName (guarded above)
                            name = NumberedNameBuilder.AppendNumberIfNameExits(
                                       GetProjectName(DataContext.Catalog),
                                       roadNames),
+#endif
                            Alignment = alignments.Select(
                                            CreateHexagonAlignment)
                                        .ToArray()
@@ -215,24 +229,38 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (feature == null)
                 return null;
 
+#if OTHER_DOMAIN_VERSION // GetFeatureStyle (guarded above)
             FeatureStyle style = GetFeatureStyle(feature);
+#endif
 
+#if OTHER_DOMAIN_VERSION // style (guarded above)
             if (style == null)
                 return null;
+#endif
 
             HexagonLandXMLAlignmentsAlignmentDisplayAttributes displayAttributes =
                 new HexagonLandXMLAlignmentsAlignmentDisplayAttributes
                     {
+#if OTHER_DOMAIN_VERSION // IFeature.Name
                         lineName = feature.Name
+#endif
                     };
 
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Color, ObjectColorConverter (guarded above)
             displayAttributes.lineColor = ObjectColorConverter.ToHexString(style.Color);
+#endif
             // The priority level goes through the same hex conversion as the colour, while the
             // width is written as a decimal using invariant culture.
+#if OTHER_DOMAIN_VERSION // FeatureStyle.GraphicsPriorityLevel, ObjectColorConverter (guarded above)
             displayAttributes.graphicsPriorityLevel = ObjectColorConverter.ToHexString(style.GraphicsPriorityLevel);
+#endif
 
+#if OTHER_DOMAIN_VERSION // FeatureStyle.LineWidth
             int lineWidth = style.LineWidth;
+#endif
+#if OTHER_DOMAIN_VERSION // lineWidth (guarded above)
             displayAttributes.lineWidth = lineWidth.ToString(CultureInfo.InvariantCulture);
+#endif
 
             return displayAttributes;
         }
@@ -253,21 +281,31 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (roadElement.LocatedBy != null)
             {
+#if OTHER_DOMAIN_VERSION // GetOrAddAlignmentName (guarded above)
                 string alignmentElementName = GetOrAddAlignmentName(roadElement.LocatedBy);
+#endif
 
+#if OTHER_DOMAIN_VERSION // alignmentElementName (guarded above)
                 alignmentNames.Add(alignmentElementName);
+#endif
             }
 
             foreach (IRoadElementComponent component in roadElement.Components)
             {
+#if OTHER_DOMAIN_VERSION // GetOrAddAlignmentName (guarded above), IRoadElementComponent.LocatedBy
                 string alignmentComponentName = GetOrAddAlignmentName(component.LocatedBy);
+#endif
 
+#if OTHER_DOMAIN_VERSION // alignmentComponentName (guarded above)
                 alignmentNames.Add(alignmentComponentName);
+#endif
 
                 // Connection components are listed in both the included and the excluded name
                 // lists.
+#if OTHER_DOMAIN_VERSION // IRoadConnection
                 if (component is IRoadConnection)
                     alignmentExcludeNames.Add(alignmentComponentName);
+#endif
             }
 
             // Names are joined with commas and no spaces. With no components and no LocatedBy,
@@ -292,10 +330,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (Options.IncludeAlignments)
             {
+#if OTHER_DOMAIN_VERSION // CS7036
                 HexagonLandXMLAlignments hexagonXmlAlignments = CreateAlignments();
+#endif
 
+#if OTHER_DOMAIN_VERSION // hexagonXmlAlignments (guarded above)
                 if (hexagonXmlAlignments != null && hexagonXmlAlignments.Alignment.Length > 0)
                     alignments.Add(hexagonXmlAlignments);
+#endif
             }
 
             return alignments;

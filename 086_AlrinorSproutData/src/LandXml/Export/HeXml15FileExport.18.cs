@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // element is dropped and a warning is logged instead of writing an unlinked result.
             if (!TryGetUniqueId(technicalPoint , out string uniqueId))
             {
-                LandXmlFileExport.Logger.Warn(Resources.noTPIndexForPoint ,technicalPoint);
+                LandXmlFileExport.Logger.Warn(Properties.Resources.noTPIndexForPoint ,technicalPoint);
                 return null;
             }
 
@@ -72,7 +72,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             IStakeoutRoadParameter stakeoutRoadParameter = stakeoutApplication.Parameter as IStakeoutRoadParameter;
             if (stakeoutRoadParameter != null)
             {
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadParameter.RoadName
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadName = stakeoutRoadParameter.RoadName;
+#endif
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadCentrelineName = stakeoutRoadParameter.RoadElementName;
             }
 
@@ -86,6 +88,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Design coordinates are written only when the position is horizontal or vertical; a
             // null position or one that is neither leaves all three Specified flags false.
+#if OTHER_DOMAIN_VERSION // IPosition.Easting, IPosition.HasN, IPosition.Height, IPosition.IsHorizontal, IPosition.Northing
             if (roadSurveyResult.CurrentDesignPosition != null
                 && (roadSurveyResult.CurrentDesignPosition.IsHorizontal() || roadSurveyResult.CurrentDesignPosition.IsVertical()))
             {
@@ -96,6 +99,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCurrentDesignHeightSpecified = roadSurveyResult.CurrentDesignPosition.HasZ();
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCurrentDesignHeight = roadSurveyResult.CurrentDesignPosition.Height.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             // NaN marks a value that was not measured or computed. Such values leave their
             // Specified flag false so the attribute is omitted instead of being written as NaN.
@@ -130,7 +134,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Stake side has no NaN guard and no Specified flag, so it is always written from the
             // enum mapping.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.StakeSide, IRoadSurveyResult.StakeSide
             hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.StakeSide = roadSurveyResult.StakeSide.ToHexagonStakeSide();
+#endif
 
             if (!double.IsNaN(roadSurveyResult.VerticalOffsetReferenceFeature))
             {
@@ -144,28 +150,36 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.CheckChainageBeginHorizontalAlignmentSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.RoadOffsetToLeftEdge
             if (!double.IsNaN(roadSurveyResult.RoadOffsetToLeftEdge))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCheckOffsetToLeftEdge = roadSurveyResult.RoadOffsetToLeftEdge.ToDistanceInUnit(LinearUnit);
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCheckOffsetToLeftEdgeSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.RoadOffsetToRightEdge
             if (!double.IsNaN(roadSurveyResult.RoadOffsetToRightEdge))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCheckOffsetToRightEdge = roadSurveyResult.RoadOffsetToRightEdge.ToDistanceInUnit(LinearUnit);
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCheckOffsetToRightEdgeSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CurrentCrossfall
             if (!double.IsNaN(roadSurveyResult.CurrentCrossfall))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCurrentCrossfall = roadSurveyResult.CurrentCrossfall.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.StakeCheckOffset
             if (!double.IsNaN(roadSurveyResult.StakeCheckOffset))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRStakeCheckOffset = roadSurveyResult.StakeCheckOffset.ToDistanceInUnit(LinearUnit);
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRStakeCheckOffsetSpecified = true;
             }
+#endif
 
             // The height at the end of the vertical alignment is exported as RoadActualHeight,
             // separately from the measured height below, so both can be compared.
@@ -175,11 +189,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadActualHeightSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.MeasuredHeight
             if (!double.IsNaN(roadSurveyResult.MeasuredHeight))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadMeasuredHeight = roadSurveyResult.MeasuredHeight.ToDistanceInUnit(LinearUnit);
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadMeasuredHeightSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(roadSurveyResult.LengthOnVerticalAlignment))
             {
@@ -187,28 +203,36 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadLengthVerticalAlignmentSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.RRCentreLineRadius
             if (!double.IsNaN(roadSurveyResult.RRCentreLineRadius))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCentreLineRadius = roadSurveyResult.RRCentreLineRadius.ToDistanceInUnit(LinearUnit);
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCentreLineRadiusSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.RRChainageIncrement
             if (!double.IsNaN(roadSurveyResult.RRChainageIncrement))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRChainageIncrement = roadSurveyResult.RRChainageIncrement.ToDistanceInUnit(LinearUnit);
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRChainageIncrementSpecified = true;
             }
+#endif
 
             // The tangent bearing is an angle, so it is converted with AngularUnit like the offset
             // angles above.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.RoadCentreLineTangentBearing
             if (!double.IsNaN(roadSurveyResult.RoadCentreLineTangentBearing))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCentreLineTangent = roadSurveyResult.RoadCentreLineTangentBearing.ToAngleInUnit(AngularUnit);
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCentreLineTangentSpecified = true;
             }
+#endif
 
             // Like stake side, the element type is always written with no availability check.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CentreLineElementType
             hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCentreLineElementType = roadSurveyResult.CentreLineElementType.ToHexagonElementType();
+#endif
 
             if (!double.IsNaN(roadSurveyResult.CenterlineHeight))
             {
@@ -218,15 +242,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (!double.IsNaN(roadSurveyResult.VerticalAlignmentOffset))
             {
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.VerticalAlignmentSquareOffset
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadVerticalAlignmentSquareOffset = roadSurveyResult.VerticalAlignmentSquareOffset.ToDistanceInUnit(LinearUnit);
+#endif
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadVerticalAlignmentSquareOffsetSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.RoadHeightAtCurrentPosition
             if (!double.IsNaN(roadSurveyResult.RoadHeightAtCurrentPosition))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCentreLineGrade = (1/roadSurveyResult.RoadHeightAtCurrentPosition).ToSlopeInUnit().ToAngleInUnit(AngularUnit);
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCentreLineGradeSpecified = true;
             }
+#endif
 
             return hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad;
         }
@@ -258,7 +286,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // because it could not be linked to its point.
             if (!TryGetUniqueId(technicalPoint , out string uniqueId))
             {
-                LandXmlFileExport.Logger.Warn(Resources.noTPIndexForPoint ,technicalPoint);
+                LandXmlFileExport.Logger.Warn(Properties.Resources.noTPIndexForPoint ,technicalPoint);
                 return null;
             }
 

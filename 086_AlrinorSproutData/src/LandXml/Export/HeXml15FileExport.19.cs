@@ -21,6 +21,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// staked point or the application is missing, or when the staked point has no unique id,
         /// so callers must handle a null record.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CS0161
         private HexagonLandXMLApplicationResultsApplicationRefLineStakeout CreateHexagonApplicationRefLineStakeout(IReferenceLineStakeoutResult referenceLineStakeoutResult, IStakeoutApplication stakeoutApplication)
         {
             ITechnicalPoint technicalPoint = referenceLineStakeoutResult?.StakedPoint;
@@ -73,7 +74,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.RefLineCoordinateSystemType = ToCoordinateSystemKindType(crs.Kind);
                 }
 
-                if (crs.GeodeticDatum != GeodeticDatumKind.Unknown)
+                if (crs.GeodeticDatum != Alrinor.Sprout.Dom.GeodeticDatumKind.Unknown)
                 {
                     result.RefLinePlanimetricTypeSpecified = true;
                     result.RefLinePlanimetricType = ToGeodeticDatumKindType(crs.GeodeticDatum);
@@ -149,6 +150,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             return result;
         }
+#endif
 
         /// <summary>
         /// Dispatches on the concrete road survey type and then adds the second-layer DTM and
@@ -206,29 +208,37 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 IRoadReferenceDTMSurveyResult roadSurveyResultExtraDTM = roadSurveyResult.ExtraDTM;
 
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.LayerName
                 if (!string.IsNullOrEmpty(roadSurveyResultExtraDTM.LayerName))
                 {
                     roadRunnerRoad.RRDTM2ndLayerName = roadSurveyResultExtraDTM.LayerName;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.Height
                 if (!double.IsNaN(roadSurveyResultExtraDTM.Height))
                 {
                     roadRunnerRoad.RRDTMHeight2ndLayer = roadSurveyResultExtraDTM.Height.ToDistanceInUnit(LinearUnit);
                     roadRunnerRoad.RRDTMHeight2ndLayerSpecified = true;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.HeightDifferenceFromReferenceSurface
                 if (!double.IsNaN(roadSurveyResultExtraDTM.HeightDifferenceFromReferenceSurface))
                 {
                     roadRunnerRoad.RRDTMHeightDiff2ndLayer = roadSurveyResultExtraDTM.HeightDifferenceFromReferenceSurface.ToDistanceInUnit(LinearUnit);
                     roadRunnerRoad.RRDTMHeightDiff2ndLayerSpecified = true;
                 }
+#endif
 
                 // The flow direction is stored as a string. It is converted to the job's angular
                 // unit and formatted with round-trip invariant number formatting, so the decimal
                 // separator and full precision do not depend on the culture.
                 if (!double.IsNaN(roadSurveyResultExtraDTM.FlowDirection))
                 {
+#if OTHER_DOMAIN_VERSION // CreateRoundTripInvariantNumberFormatInfo (guarded above)
                     roadRunnerRoad.LRDSideFacing = roadSurveyResultExtraDTM.FlowDirection.ToAngleInUnit(AngularUnit).ToString(CreateRoundTripInvariantNumberFormatInfo());
+#endif
                 }
 
                 // The stored value is the reciprocal of the flow ratio, expressed in percent, so a
@@ -241,6 +251,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ReferenceLine
             if (roadSurveyResult.ReferenceLine != null)
             {
                 // This is a direct cast rather than an "as" cast. A reference line of any other
@@ -284,6 +295,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     roadRunnerRoad.Road2ndLineDefinedVertOffsetSpecified = true;
                 }
             }
+#endif
 
             return roadRunnerRoad;
         }

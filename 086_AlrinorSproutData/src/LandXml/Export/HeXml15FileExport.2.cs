@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.codeQuickCode = ((ICode)code).QuickCode;
                 }
 
-                CodeKind codeKind = ((ICode)code).Kind;
+                CodeKind codeKind = ((ICode)code).CodeKind;
                 // The enum name is written as codeType for every kind. Kinds not handled in the
                 // switch below still get a codeType, but no nested Code element.
                 String codeType = codeKind.ToString();
@@ -76,22 +76,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result = new CodeAttributesType
                 {
                     attributeName = ((ICodeAttribute)codeAttribute).Name,
-                    attributeType = ToAttributeTypes(((ICodeAttribute)codeAttribute).Kind),
+                    attributeType = ToAttributeTypes(((ICodeAttribute)codeAttribute).AttributeKind),
                     attributeTypeSpecified = true,
+#if OTHER_DOMAIN_VERSION // ToValueRegion (guarded above)
                     valueRegion = ToValueRegion(((ICodeAttribute)codeAttribute).ValueRegion),
+#endif
                     valueRegionSpecified = true
                 };
 
                 // valueType is set only for a typed attribute. With None, valueTypeSpecified stays
                 // false and the attribute is left out.
-                if (((ICodeAttribute)codeAttribute).Type != CodeAttributeType.None)
+                if (((ICodeAttribute)codeAttribute).AttributeType != CodeAttributeType.None)
                 {
-                    result.valueType = ToValueTypes(((ICodeAttribute)codeAttribute).Type);
+#if OTHER_DOMAIN_VERSION // ToValueTypes (guarded above)
+                    result.valueType = ToValueTypes(((ICodeAttribute)codeAttribute).AttributeType);
+#endif
                     result.valueTypeSpecified = true;
                 }
 
                 // Only Integer, Double and String values are copied into Item. Any other type
                 // leaves Item null.
+#if OTHER_DOMAIN_VERSION // ICodeAttribute.DoubleValue, ICodeAttribute.IntegerValue, ICodeAttribute.StringValue, ICodeAttribute.Type
                 switch (((ICodeAttribute)codeAttribute).Type)
                 {
                     case CodeAttributeType.Integer:
@@ -106,6 +111,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     default:
                         break;
                 }
+#endif
             }
 
             return result;
@@ -166,7 +172,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.lineType = style.StrokePattern.ToString();
                 // Invariant culture keeps the decimal point independent of the machine locale. A
                 // width of 0.5 is written as "0.5", never "0,5".
-                result.lineWidth = style.StrokeWidth.ToString(CultureInfo.InvariantCulture);
+                result.lineWidth = style.StrokeThickness.ToString(CultureInfo.InvariantCulture);
 
                 // A transparent stroke leaves lineColor unset, so the attribute is omitted instead
                 // of exporting an invisible colour.
@@ -199,7 +205,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (style != null)
             {
                 result.lineType = style.StrokePattern.ToString();
-                result.lineWidth = style.StrokeWidth.ToString(CultureInfo.InvariantCulture);
+                result.lineWidth = style.StrokeThickness.ToString(CultureInfo.InvariantCulture);
 
                 if (!ColorExtensions.IsTransparent(style.StrokeColor))
                 {
@@ -212,19 +218,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (((ICode)code).StringableCode == StringableCode.Code)
                 {
                     result.areaBorderType = style.StrokePattern.ToString();
-                    result.areaBorderWidth = style.StrokeWidth.ToString(CultureInfo.InvariantCulture);
+                    result.areaBorderWidth = style.StrokeThickness.ToString(CultureInfo.InvariantCulture);
 
                     if (!ColorExtensions.IsTransparent(style.StrokeColor))
                     {
                         result.areaBorderColor = style.StrokeColor.ToString();
                     }
 
-                    if (!ColorExtensions.IsTransparent(style.FillColor))
+                    if (!ColorExtensions.IsTransparent(style.ShadingColor))
                     {
-                        result.areaColor = style.FillColor.ToString();
+                        result.areaColor = style.ShadingColor.ToString();
                     }
 
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Symbol
                     result.symbolName = style.Symbol.ToString();
+#endif
                 }
             }
 

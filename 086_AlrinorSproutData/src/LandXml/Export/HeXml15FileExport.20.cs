@@ -56,7 +56,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       if (landXmlRoad == null)
         return null;
 
+#if OTHER_DOMAIN_VERSION // L10N (guarded above)
       landXmlRoad.RoadTaskType = L10N.Constants.RoadXSlopeResultName;
+#endif
 
       if (double.IsNaN(roadXSlopmiviLorResult.DeltaHeightLeftStringline) == false)
       {
@@ -81,12 +83,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
           roadXSlopmiviLorResult.DeltaHeightReferenceStringline.ToDistanceInUnit(LinearUnit);
       }
 
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.RoadHeightDifferenceCrossSlope
       if (double.IsNaN(roadXSlopmiviLorResult.RoadHeightDifferenceCrossSlope) == false)
       {
         landXmlRoad.RoadHeightDifferenceCrossSlopeSpecified = true;
         landXmlRoad.RoadHeightDifferenceCrossSlope =
           roadXSlopmiviLorResult.RoadHeightDifferenceCrossSlope.ToDistanceInUnit(LinearUnit);
       }
+#endif
 
       if (double.IsNaN(roadXSlopmiviLorResult.OffsetLeftStringline) == false)
       {
@@ -107,38 +111,50 @@ namespace Alrinor.Sprout.Data.LandXml.Export
           roadXSlopmiviLorResult.OffsetReferenceStringline.ToDistanceInUnit(LinearUnit);
       }
 
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.RoadOffsetCrossSlope
       if (double.IsNaN(roadXSlopmiviLorResult.RoadOffsetCrossSlope) == false)
       {
         landXmlRoad.RoadOffsetCrossSlopeSpecified = true;
         landXmlRoad.RoadOffsetCrossSlope = roadXSlopmiviLorResult.RoadOffsetCrossSlope.
           ToDistanceInUnit(LinearUnit);
       }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.DeltaHeightHinge
       if (double.IsNaN(roadXSlopmiviLorResult.DeltaHeightHinge) == false)
       {
         landXmlRoad.RoadHeightDiffHingeSpecified = true;
         landXmlRoad.RoadHeightDiffHinge = roadXSlopmiviLorResult.DeltaHeightHinge.ToDistanceInUnit(LinearUnit);
       }
+#endif
 
       // Cross Slope Errors
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.Ratio
       double referenceSlope = 1.0d / roadXSlopmiviLorResult.Ratio;
+#endif
       // Ratio is run over rise, so a ratio of 50 gives 1/50 = 0.02. A NaN ratio is left out. A
       // zero ratio gives infinity, not NaN, so it still passes this check.
+#if OTHER_DOMAIN_VERSION // referenceSlope (guarded above)
       if (double.IsNaN(referenceSlope) == false)
       {
         landXmlRoad.RoadCrossSlopeSpecified = true;
         // The cross slope is always written in percent, whatever the job's slope unit is.
         landXmlRoad.RoadCrossSlope = 
-          Alrinor.Sprout.Math.Units.Extensions.ToSlopeInUnit(referenceSlope, SlopeUnit.Percent);
+          Alrinor.Sprout.Math.Units.UnitExtensions.ToSlopeInUnit(referenceSlope, SlopeUnit.Percent);
       }
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.RoadCrossSlopeWidth
       if (double.IsNaN(roadXSlopmiviLorResult.RoadCrossSlopeWidth) == false)
       {
         landXmlRoad.RoadCrossSlopeWidthSpecified = true;
         landXmlRoad.RoadCrossSlopeWidth = roadXSlopmiviLorResult.RoadCrossSlopeWidth.ToDistanceInUnit(LinearUnit);
       }
+#endif
 
       // Written unconditionally; this is a flag, not a measured value.
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.BaseHeightManual
       landXmlRoad.BaseHeightManual = roadXSlopmiviLorResult.BaseHeightManual;
+#endif
 
       // stakeoutApplication must not be null here, because its Parameter is read. The reference
       // line names are written only when the parameter has the cross slope type.
@@ -170,7 +186,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       if (landXmlRoad == null)
         return null;
 
+#if OTHER_DOMAIN_VERSION // L10N (guarded above)
       landXmlRoad.RoadTaskType = L10N.Constants.RoadXSlopeStringlinmiviLorResultName;
+#endif
 
       // This field is a string with no Specified flag, so it stays unset when the offset is NaN.
       // The invariant culture keeps a decimal point whatever the machine's locale.
@@ -209,7 +227,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       if (landXmlRoad == null)
         return null;
 
+#if OTHER_DOMAIN_VERSION // L10N (guarded above)
       landXmlRoad.RoadTaskType = L10N.Constants.RoadSlopeResultName;
+#endif
       // Written unconditionally, even when the ratio is NaN.
       landXmlRoad.SlopeManualDesign = roadSlopmiviLorResult.SlopeManualDesign;
 
@@ -220,13 +240,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       {
         landXmlRoad.InputByPercentSpecified = true;
         landXmlRoad.InputByPercent =
-          Alrinor.Sprout.Math.Units.Extensions.ToSlopeInUnit(referenceSlope, SlopeUnit.Percent);
+          Alrinor.Sprout.Math.Units.UnitExtensions.ToSlopeInUnit(referenceSlope, SlopeUnit.Percent);
 
         landXmlRoad.InputBySlopeSpecified = true;
         // The angle form is derived from the same percent value as InputByPercent, so the two
         // fields always come from one ratio.
         landXmlRoad.InputBySlope =
-          (Alrinor.Sprout.Math.Units.Extensions.ToSlopeInUnit(referenceSlope, SlopeUnit.Percent)).
+          (Alrinor.Sprout.Math.Units.UnitExtensions.ToSlopeInUnit(referenceSlope, SlopeUnit.Percent)).
           ToAngleInUnit(AngularUnit);
       }
 
@@ -249,11 +269,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
           ToDistanceInUnit(LinearUnit);
       }
 
+#if OTHER_DOMAIN_VERSION // IRoadSlopmiviLorResult.OffsetDefinedHinge
       if (double.IsNaN(roadSlopmiviLorResult.OffsetDefinedHinge) == false)
       {
         landXmlRoad.RoadDefinedHingeOffsetSpecified = true;
         landXmlRoad.RoadDefinedHingeOffset = roadSlopmiviLorResult.OffsetDefinedHinge.ToDistanceInUnit(LinearUnit);
       }
+#endif
 
       if (double.IsNaN(roadSlopmiviLorResult.OffsetSlope) == false)
       {
@@ -289,22 +311,30 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
       // Always written, unlike the NaN-guarded values, so the manual flag appears even when no
       // traveller height is given.
+#if OTHER_DOMAIN_VERSION // IRoadSlopmiviLorResult.TravellerHeightMode
       landXmlRoad.RoadTravellerHeightManual = roadSlopmiviLorResult.TravellerHeightMode.IsManual();
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSlopmiviLorResult.DirectionToPoint
       if (double.IsNaN(roadSlopmiviLorResult.DirectionToPoint) == false)
       {
         landXmlRoad.RoadDirectionToPointSpecified = true;
         // Direction is converted to the job's angular unit, not the linear one.
         landXmlRoad.RoadDirectionToPoint = roadSlopmiviLorResult.DirectionToPoint.ToAngleInUnit(AngularUnit);
       }
+#endif
 
       // Names are set only for a slope parameter; otherwise both stay empty.
       var parameter = stakeoutApplication.Parameter as IStakeoutRoadSlopeParameter;
       if (parameter != null)
       {
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadSlopeParameter.StringlineName
         landXmlRoad.RoadStringLineName1 = parameter.StringlineName;
+#endif
         // The same stringline name fills both the first line name and the defined hinge.
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadSlopeParameter.StringlineName
         landXmlRoad.RoadDefinedHinge = parameter.StringlineName;
+#endif
       }
 
       return landXmlRoad;

@@ -31,21 +31,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				roadRunnerRoad.RoadHeightDiffRightStringline = roadLayerSurveyResult.DeltaHeightRightStringline.ToDistanceInUnit(LinearUnit);
 				roadRunnerRoad.RoadHeightDiffRightStringlineSpecified = true;
 			}
+#if OTHER_DOMAIN_VERSION // IRoadLayerSurveyResult.DeltaHeightDesign
 			if (!double.IsNaN(roadLayerSurveyResult.DeltaHeightDesign))
 			{
 				roadRunnerRoad.RoadHeightDiff = roadLayerSurveyResult.DeltaHeightDesign.ToDistanceInUnit(LinearUnit);
 				roadRunnerRoad.RoadHeightDiffSpecified = true;
 			}
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadLayerSurveyResult.DistanceOffset
 			if (!double.IsNaN(roadLayerSurveyResult.DistanceOffset))
 			{
 				roadRunnerRoad.RoadMeasuredDistanceOffset = roadLayerSurveyResult.DistanceOffset.ToDistanceInUnit(LinearUnit);
 				roadRunnerRoad.RoadMeasuredDistanceOffsetSpecified = true;
 			}
+#endif
 			if (!double.IsNaN(roadLayerSurveyResult.PerpendicularOffset))
 			{
 				roadRunnerRoad.RoadSquareOffset = roadLayerSurveyResult.PerpendicularOffset.ToDistanceInUnit(LinearUnit);
 				roadRunnerRoad.RoadSquareOffsetSpecified = true;
 			}
+#if OTHER_DOMAIN_VERSION // IRoadLayerSurveyResult.DistanceHorizontalMonitor
 			if (!double.IsNaN(roadLayerSurveyResult.DistanceHorizontalMonitor))
 			{
 				// This element is a string with no Specified flag. An unmeasured value leaves it
@@ -53,6 +58,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				// locale.
 				roadRunnerRoad.RoadHorDistMon = roadLayerSurveyResult.DistanceHorizontalMonitor.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
 			}
+#endif
 			if (!double.IsNaN(roadLayerSurveyResult.SurfaceGradeRatio))
 			{
 				roadRunnerRoad.RoadLayerCrossSlopeSpecified = true;
@@ -83,7 +89,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			roadRunnerRoad.RoadTaskType = "4756";
 			// The active cross slope records which stringline served as the reference for this
 			// crown measurement.
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.RoadReferenceStringline
 			roadRunnerRoad.RoadActiveCrossSlope = ToCrossSlopeType(roadCrownSurveyResult.RoadReferenceStringline);
+#endif
 			if (!double.IsNaN(roadCrownSurveyResult.DeltaHeightLeftStringline))
 			{
 				roadRunnerRoad.RoadHeightDiffLeftStringline = roadCrownSurveyResult.DeltaHeightLeftStringline.ToDistanceInUnit(LinearUnit);
@@ -109,16 +117,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				roadRunnerRoad.RoadOffsetRightStringline = roadCrownSurveyResult.OffsetRightStringline.ToDistanceInUnit(LinearUnit);
 				roadRunnerRoad.RoadOffsetRightStringlineSpecified = true;
 			}
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.DeltaHeightDesign
 			if (!double.IsNaN(roadCrownSurveyResult.DeltaHeightDesign))
 			{
 				roadRunnerRoad.RoadHeightDiff = roadCrownSurveyResult.DeltaHeightDesign.ToDistanceInUnit(LinearUnit);
 				roadRunnerRoad.RoadHeightDiffSpecified = true;
 			}
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.DistanceOffset
 			if (!double.IsNaN(roadCrownSurveyResult.DistanceOffset))
 			{
 				roadRunnerRoad.RoadMeasuredDistanceOffset = roadCrownSurveyResult.DistanceOffset.ToDistanceInUnit(LinearUnit);
 				roadRunnerRoad.RoadMeasuredDistanceOffsetSpecified = true;
 			}
+#endif
 			if (!double.IsNaN(roadCrownSurveyResult.OffsetMiddleStringline))
 			{
 				roadRunnerRoad.RoadOffsetMidStringline = roadCrownSurveyResult.OffsetMiddleStringline.ToDistanceInUnit(LinearUnit);
@@ -136,11 +148,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				roadRunnerRoad.RoadActiveCrossSlopeRight = (1.0 / roadCrownSurveyResult.RightSurfaceGradeRatio).ToSlopeInUnit(SlopeUnit.Percent);
 				roadRunnerRoad.RoadActiveCrossSlopeRightSpecified = true;
 			}
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.PerpendicularOffset
 			if (!double.IsNaN(roadCrownSurveyResult.PerpendicularOffset))
 			{
 				roadRunnerRoad.RoadSquareOffset = roadCrownSurveyResult.PerpendicularOffset.ToDistanceInUnit(LinearUnit);
 				roadRunnerRoad.RoadSquareOffsetSpecified = true;
 			}
+#endif
 			// The middle stringline name exists only for crowns. All three names are skipped when
 			// the parameter is not a crown parameter.
 			IStakeoutRoadCrownParameter crownParameter = stakeoutApplication.Parameter as IStakeoutRoadCrownParameter;
@@ -171,17 +185,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				roadRunnerRoad.RRDTMDeltaHeight = roadDtmSurveyResult.DeltaHeightDTM.ToDistanceInUnit(LinearUnit);
 				roadRunnerRoad.RRDTMDeltaHeightSpecified = true;
 			}
+#if OTHER_DOMAIN_VERSION // IRoadDTMSurveyResult.DeltaHeightDesign
 			if (!double.IsNaN(roadDtmSurveyResult.DeltaHeightDesign))
 			{
 				roadRunnerRoad.RRDTMHeightDiff = roadDtmSurveyResult.DeltaHeightDesign.ToDistanceInUnit(LinearUnit);
 				roadRunnerRoad.RRDTMHeightDiffSpecified = true;
 			}
+#endif
 			if (!double.IsNaN(roadDtmSurveyResult.FlowDirection))
 			{
 				// The flow direction is written as text with InvariantCulture, so files read the
 				// same on any locale. A NaN direction leaves the element unset.
 				roadRunnerRoad.RRDTMFlowDirection = roadDtmSurveyResult.FlowDirection.ToAngleInUnit(AngularUnit).ToString(CultureInfo.InvariantCulture);
 			}
+#if OTHER_DOMAIN_VERSION // IRoadDTMSurveyResult.TriangleFlowRatio
 			if (!double.IsNaN(roadDtmSurveyResult.TriangleFlowRatio))
 			{
 				roadRunnerRoad.RRDTMTriangleFlowRatioSpecified = true;
@@ -190,13 +207,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				// order, because converting to an angle first would change the result.
 				roadRunnerRoad.RRDTMTriangleFlowRatio = (1.0 / roadDtmSurveyResult.TriangleFlowRatio).ToSlopeInUnit(SlopeUnit.Percent).ToAngleInUnit(AngularUnit);
 			}
+#endif
 			// The job and model names identify the terrain model the heights were compared
 			// against. They are left unset for any other parameter type.
 			IStakeoutRoadDTMParameter dtmParameter = stakeoutApplication.Parameter as IStakeoutRoadDTMParameter;
 			if (dtmParameter != null)
 			{
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadDTMParameter.TriangleJobName
 				roadRunnerRoad.RRDTMJobName = dtmParameter.TriangleJobName;
+#endif
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadDTMParameter.TriangleModelName
 				roadRunnerRoad.RRDTMModelName = dtmParameter.TriangleModelName;
+#endif
 			}
 			return roadRunnerRoad;
 		}

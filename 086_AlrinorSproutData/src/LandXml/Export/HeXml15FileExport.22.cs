@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Globalization;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
@@ -58,32 +59,43 @@ internal sealed partial class HeXml15FileExport : LandXml12FileExport
 
     private HexagonLandXMLApplicationResultsApplicationStakeout? CreateHexagonApplicationStakeout(IPointStakeoutResult? pointStakeoutResult, IStakeoutApplication? stakeoutApplication)
     {
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.Point
         if (pointStakeoutResult?.Point is null || stakeoutApplication is null)
         {
             return null;
         }
+#endif
 
         // A point without a unique id cannot be linked to its design point, so the whole result is
         // skipped with a warning rather than exported half-filled.
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.Point
         if (!TryGetUniqueId(pointStakeoutResult.Point, out string? uniqueId))
         {
             LandXmlFileExport.Logger.Warn("No unique identification for the stakeout point {Point}, skipping...", pointStakeoutResult.Point);
 
             return null;
         }
+#endif
 
         var hexagonStakeout = new HexagonLandXMLApplicationResultsApplicationStakeout();
 
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationStakeout.SetDesignPointId
         hexagonStakeout.SetDesignPointId(uniqueId);
+#endif
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationStakeout.SetApplicationSoftware, HexagonXMlFileExport (guarded above)
         hexagonStakeout.SetApplicationSoftware(HexagonXMlFileExport.SoftwareName);
+#endif
         int version = 1;
         hexagonStakeout.ApplicationVersionNumber = version.ToString(CultureInfo.InvariantCulture);
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationStakeout.SetApplicationNumber
         hexagonStakeout.SetApplicationNumber(GetApplicationNumber(stakeoutApplication));
+#endif
 
         var result = hexagonStakeout;
         // Each coordinate system attribute is emitted only when its source is meaningful: an
         // Ignored kind, the SixParameter datum and HeightKind.None each leave their element
         // unspecified.
+#if OTHER_DOMAIN_VERSION // GetGeoidModelKind (guarded above), HexagonLandXMLApplicationResultsApplicationStakeout.SetDesignPointOrthoHeightSpecified, HexagonLandXMLApplicationRe
         if (pointStakeoutResult.DesignPosition?.CoordinateReferenceSystem is { } cs)
         {
             if (cs.Kind is not CoordinateSystemKind.Ignored)
@@ -92,7 +104,7 @@ internal sealed partial class HeXml15FileExport : LandXml12FileExport
                 result.CoordinateKind = ToCoordinateKindType(cs.Kind);
             }
 
-            if (cs.GeodeticDatum != GeodeticDatumKind.SixParameter)
+            if (cs.GeodeticDatum != Alrinor.Sprout.Dom.GeodeticDatumKind.SixParameter)
             {
                 result.StakeoutDatumKindSpecified = true;
                 result.StakeoutDatumKind = ToStakeoutDatumKind(cs.GeodeticDatum);
@@ -125,6 +137,7 @@ internal sealed partial class HeXml15FileExport : LandXml12FileExport
                 }
             }
         }
+#endif
 
         // NaN marks an unmeasured azimuth or height offset, and those elements are then left out
         // instead of written as NaN.
@@ -145,17 +158,23 @@ internal sealed partial class HeXml15FileExport : LandXml12FileExport
         // Terrain height is always flagged as present; when no elevation exists the value comes
         // from GetElevationOrDefault rather than being left out.
         result.StakeoutDTMHeightSpecified = true;
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.GetElevationOrDefault
         result.StakeoutDTMHeight = pointStakeoutResult.GetElevationOrDefault().ToDistanceInUnit(LinearUnit);
+#endif
         // DesignPointID is assigned after SetDesignPointId(uniqueId) ran, so the point's own
         // PointId replaces whatever that call stored in this property.
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.PointId
         result.DesignPointID = pointStakeoutResult.PointId;
+#endif
         // DateTime.MinValue stands for an unset execution date, so no start time is exported for
         // it.
+#if OTHER_DOMAIN_VERSION // IStakeoutApplication.ExecutionCreationDate
         if (stakeoutApplication.ExecutionCreationDate != DateTime.MinValue)
         {
             result.ApplicationStartDateTimeSpecified = true;
             result.ApplicationStartDateTime = stakeoutApplication.ExecutionCreationDate;
         }
+#endif
 
         return result;
     }

@@ -19,7 +19,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Actually there are times we don't want to export the information based on an application, but rather export the survey results, eg. IReferenceLinmiviLorResult
 
             // this list will only contain the relevant techPoints included in each application in this WSP (applications are for example stakeouts) not all tech points in the WSP.
+#if OTHER_DOMAIN_VERSION // HeXml15FileExport.getTechPointFromApplicationsInWsp
             var techPointsInApp = this.getTechPointFromApplicationsInWsp(catalogOperationUnit);
+#endif
 
             var applicationRefLineStakeouts = new List<HexagonLandXMLApplicationResultsApplicationRefLineStakeout>();
             var applicationStakeouts = new List<HexagonLandXMLApplicationResultsApplicationStakeout>();
@@ -28,11 +30,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Returning here means the application-results section is never created when no
             // technical point belongs to an application.
+#if OTHER_DOMAIN_VERSION // techPointsInApp (guarded above)
             if (techPointsInApp.Count == 0)
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // applications (guarded above), techPointsInApp (guarded above)
             foreach (var techPoint in techPointsInApp)
             {
                 // DataContext must implement IQueryCache or this cast throws InvalidCastException.
@@ -74,6 +79,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     }
                 }
             }
+#endif
 
             // Each list is written only when it is non-empty, so empty element arrays are never
             // assigned. CreateHexagonApplicationResults is called in every branch so the section

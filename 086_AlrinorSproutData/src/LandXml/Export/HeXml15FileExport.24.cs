@@ -18,8 +18,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // A null Position skips all reference-system output. The distance and slope fields
             // below are still written independently.
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.Position
             var coordinateReferenceSystem = referenceLinmiviLorResult.Position?.CoordinateReferenceSystem;
+#endif
 
+#if OTHER_DOMAIN_VERSION // coordinateReferenceSystem (guarded above)
             if (coordinateReferenceSystem != null)
             {
                 // The default enum value counts as unset. Leaving the Specified flag false keeps
@@ -30,7 +33,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     refLineCommon.RefLineCoordSysKind = ToCoordSysKind(coordinateReferenceSystem.CoordinateSystem);
                 }
 
-                if (coordinateReferenceSystem.GeodeticDatum != default(GeodeticDatumKind))
+                if (coordinateReferenceSystem.GeodeticDatum != default(Alrinor.Sprout.Dom.GeodeticDatumKind))
                 {
                     refLineCommon.RefLineDatumKindSpecified = true;
                     refLineCommon.RefLineDatumKind = coordinateReferenceSystem.GeodeticDatum.ToDatumKind();
@@ -38,7 +41,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 // HeightKind.NONE means no height reference is known, so the height kind is
                 // omitted.
-                if (coordinateReferenceSystem.HeightKind != HeightKind.NONE)
+                if (coordinateReferenceSystem.HeightKind != HeightKind.None)
                 {
                     refLineCommon.RefLineCoordSysHeightKindSpecified = true;
                     refLineCommon.RefLineCoordSysHeightKind =
@@ -63,9 +66,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         referenceLinmiviLorResult.Position.Y.ToDistanceInUnit(LinearUnit);
                 }
             }
+#endif
 
             // Each measured or design value is emitted only when known. Its Specified flag is set
             // alongside it so the serializer includes it.
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.MeasuredHorizontalDistanceReferenceLineStart
             if (!referenceLinmiviLorResult.MeasuredHorizontalDistanceReferenceLineStart.IsUnknown())
             {
                 refLineCommon.RefLineMeasStkDistStart =
@@ -74,7 +79,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 refLineCommon.RefLineMeasStkDistStartSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.MeasuredHorizontalDistance
             if (!referenceLinmiviLorResult.MeasuredHorizontalDistance.IsUnknown())
             {
                 // The measured end distance is the total measured horizontal distance minus the
@@ -86,15 +93,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 refLineCommon.RefLineMeasStkDistEndSpecified = true;
             }
+#endif
 
             if (!referenceLinmiviLorResult.HorizontalDistanceHinge.IsUnknown())
             {
                 refLineCommon.RefLineMeasHDHingeSpecified = true;
 
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.MeasuredHorizontalDistanceHinge
                 refLineCommon.RefLineMeasHDHinge =
                     referenceLinmiviLorResult.MeasuredHorizontalDistanceHinge.ToDistanceInUnit(LinearUnit);
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.VerticalOffset
             if (!referenceLinmiviLorResult.VerticalOffset.IsUnknown())
             {
                 refLineCommon.RefLineMeasStkOffsetSpecified = true;
@@ -102,6 +113,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineCommon.RefLineMeasStkOffset = referenceLinmiviLorResult.VerticalOffset.ToDistanceInUnit(
                     LinearUnit);
             }
+#endif
 
             if (!referenceLinmiviLorResult.HorizontalDistanceEndPoint.IsUnknown())
             {
@@ -127,18 +139,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     referenceLinmiviLorResult.VerticalOffsetHinge.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.EndOffsetHorizontalDistance
             if (!referenceLinmiviLorResult.EndOffsetHorizontalDistance.IsUnknown())
             {
                 refLineCommon.RefLineDesignEndOffsetHD =
                     referenceLinmiviLorResult.EndOffsetHorizontalDistance.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.BackSlopeRatio
             if (!referenceLinmiviLorResult.BackSlopeRatio.IsUnknown())
             {
                 refLineCommon.RefLineDesignSlopeRatioSpecified = true;
                 // The slope ratio is unitless, so it is copied without conversion to LinearUnit.
                 refLineCommon.RefLineDesignSlopeRatio = referenceLinmiviLorResult.BackSlopeRatio;
             }
+#endif
         }
 
         private void ProcessRefLineCommon(
@@ -184,8 +200,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The start position's reference system is preferred. The end position's is used only
             // when the start position, or its reference system, is null. If both are missing, no
             // coordinate system, datum or height kind is written.
-            var coordinateReferenceSystem = stakeoutLineSegmentParameter.StartPosition?.CoordinateReferenceSystem
-                                            ?? stakeoutLineSegmentParameter.EndPosition?.CoordinateReferenceSystem;
+            var coordinateReferenceSystem = stakeoutLineSegmentParameter.StartPosition?.CRS
+                                            ?? stakeoutLineSegmentParameter.EndPosition?.CRS;
 
             if (coordinateReferenceSystem != null)
             {
@@ -195,24 +211,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     refLineCommon.RefLineCoordSysKind = ToCoordSysKind(coordinateReferenceSystem.CoordinateSystem);
                 }
 
-                if (coordinateReferenceSystem.GeodeticDatum != default(GeodeticDatumKind))
+                if (coordinateReferenceSystem.GeodeticDatum != default(Alrinor.Sprout.Dom.GeodeticDatumKind))
                 {
                     refLineCommon.RefLineDatumKindSpecified = true;
                     refLineCommon.RefLineDatumKind = coordinateReferenceSystem.GeodeticDatum.ToDatumKind();
                 }
 
-                if (coordinateReferenceSystem.HeightKind != HeightKind.NONE)
+                if (coordinateReferenceSystem.HeightKind != HeightKind.None)
                 {
                     refLineCommon.RefLineCoordSysHeightKindSpecified = true;
+#if OTHER_DOMAIN_VERSION // HeightKind.ToCoordSysHeightKind
                     refLineCommon.RefLineCoordSysHeightKind =
                         coordinateReferenceSystem.HeightKind.ToCoordSysHeightKind();
+#endif
                 }
             }
 
             // The point ids are copied even when the matching position is null, so an id can
             // appear without coordinates.
-            refLineCommon.RefLineStartPointId = stakeoutLineSegmentParameter.StartPointId;
-            refLineCommon.RefLineEndPointId = stakeoutLineSegmentParameter.EndPointId;
+            refLineCommon.RefLineStartPointID = stakeoutLineSegmentParameter.StartPointId;
+            refLineCommon.RefLineEndPointID = stakeoutLineSegmentParameter.EndPointId;
 
             if (stakeoutLineSegmentParameter.StartPosition != null)
             {
@@ -236,9 +254,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     refLineCommon.RefLineStartPointOrthoHeightSpecified = true;
 
+#if OTHER_DOMAIN_VERSION // IPosition.ToOrthometricHeight
                     refLineCommon.RefLineStartPointOrthoHeight =
                         stakeoutLineSegmentParameter.StartPosition
                                                     .ToOrthometricHeight().Value.ToDistanceInUnit(LinearUnit);
+#endif
                 }
             }
 
@@ -263,9 +283,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     refLineCommon.RefLineEndPointOrthoHtSpecified =
                         stakeoutLineSegmentParameter.EndPosition.IsHeightOrthometric();
 
+#if OTHER_DOMAIN_VERSION // IPosition.ToOrthometricHeight
                     refLineCommon.RefLineEndPointOrthoHeight =
                         stakeoutLineSegmentParameter.EndPosition
                                                     .ToOrthometricHeight().Value.ToDistanceInUnit(LinearUnit);
+#endif
                 }
             }
 
@@ -277,12 +299,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineCommon.RefLineLengthSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IStakeoutLineSegmentParameter.Direction
             if (!stakeoutLineSegmentParameter.Direction.IsUnknown())
             {
                 refLineCommon.RefLineAzimuthSpecified = true;
                 // Direction is exported as the azimuth, converted to the export's AngularUnit.
                 refLineCommon.RefLineAzimuth = stakeoutLineSegmentParameter.Direction.ToAngleInUnit(AngularUnit);
             }
+#endif
 
             // The cast is needed so overload resolution picks the point-parameter method. Without
             // it, this call binds back to the line-segment overload and recurses without end. It

@@ -29,7 +29,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             refLineCommon.RefLineType = "";
+#if OTHER_DOMAIN_VERSION // IStakeoutArcParameter.Name
             refLineCommon.RefLineFeatureRef = stakeoutArcParameter.Name;
+#endif
 
             // Takes the CRS from the first of start, end and mid position that exists, so the
             // three positions are expected to share one CRS.
@@ -44,10 +46,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     refLineCommon.RefLineCSKind = ToCoordSysKind(crs.CoordinateSystem);
                 }
 
-                if (crs.GeodeticDatum != GeodeticDatumKind.Undefined)
+                if (crs.GeodeticDatum != Alrinor.Sprout.Dom.GeodeticDatumKind.Undefined)
                 {
                     refLineCommon.RefLineDatumKindSpecified = true;
+#if OTHER_DOMAIN_VERSION // GeodeticDatumKind.ToText
                     refLineCommon.RefLineDatumKind = crs.GeodeticDatum.ToText();
+#endif
                 }
 
                 if (crs.HeightKind != Alrinor.Sprout.Dom.HeightKind.Undefined)
@@ -57,15 +61,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
             }
 
+#if OTHER_DOMAIN_VERSION // IStakeoutArcParameter.StartPointName
             refLineCommon.RefLineArcStartPointName = stakeoutArcParameter.StartPointName;
+#endif
             if (stakeoutArcParameter.StartPosition is not null)
             {
                 // Easting and northing are flagged from IsValid(), so an invalid position still
                 // gets its values assigned but they are not serialized. Easting comes from Y and
                 // northing from X.
+#if OTHER_DOMAIN_VERSION // IPosition.IsValid
                 refLineCommon.RefLineArcStartPointEastingSpecified = stakeoutArcParameter.StartPosition.IsValid();
+#endif
                 refLineCommon.RefLineArcStartPointEasting = stakeoutArcParameter.StartPosition.Y.ToDistanceInUnit(this.LinearUnit);
+#if OTHER_DOMAIN_VERSION // IPosition.IsValid
                 refLineCommon.RefLineArcStartPointNorthingSpecified = stakeoutArcParameter.StartPosition.IsValid();
+#endif
                 refLineCommon.RefLineArcStartPointNorthing = stakeoutArcParameter.StartPosition.X.ToDistanceInUnit(this.LinearUnit);
                 // Only an orthometric height is written for arc points. Any other height kind
                 // leaves the height out.
@@ -76,12 +86,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
             }
 
+#if OTHER_DOMAIN_VERSION // IStakeoutArcParameter.MidPointName
             refLineCommon.RefLineArcMidPointName = stakeoutArcParameter.MidPointName;
+#endif
             if (stakeoutArcParameter.MidPosition is not null)
             {
+#if OTHER_DOMAIN_VERSION // IPosition.IsValid
                 refLineCommon.RefLineArcMidPointEastingSpecified = stakeoutArcParameter.MidPosition.IsValid();
+#endif
                 refLineCommon.RefLineArcMidPointEasting = stakeoutArcParameter.MidPosition.Y.ToDistanceInUnit(this.LinearUnit);
+#if OTHER_DOMAIN_VERSION // IPosition.IsValid
                 refLineCommon.RefLineArcMidPointNorthingSpecified = stakeoutArcParameter.MidPosition.IsValid();
+#endif
                 refLineCommon.RefLineArcMidPointNorthing = stakeoutArcParameter.MidPosition.X.ToDistanceInUnit(this.LinearUnit);
                 if (stakeoutArcParameter.MidPosition.IsHeightOrthometric())
                 {
@@ -90,12 +106,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
             }
 
+#if OTHER_DOMAIN_VERSION // IStakeoutArcParameter.EndPointName
             refLineCommon.RefLineArcEndPointName = stakeoutArcParameter.EndPointName;
+#endif
             if (stakeoutArcParameter.EndPosition is not null)
             {
+#if OTHER_DOMAIN_VERSION // IPosition.IsValid
                 refLineCommon.RefLineArcEndPointEastingSpecified = stakeoutArcParameter.EndPosition.IsValid();
+#endif
                 refLineCommon.RefLineArcEndPointEasting = stakeoutArcParameter.EndPosition.Y.ToDistanceInUnit(this.LinearUnit);
+#if OTHER_DOMAIN_VERSION // IPosition.IsValid
                 refLineCommon.RefLineArcEndPointNorthingSpecified = stakeoutArcParameter.EndPosition.IsValid();
+#endif
                 refLineCommon.RefLineArcEndPointNorthing = stakeoutArcParameter.EndPosition.X.ToDistanceInUnit(this.LinearUnit);
                 if (stakeoutArcParameter.EndPosition.IsHeightOrthometric())
                 {
@@ -134,10 +156,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             refLineCommon.RefLineType = "ReferenceFeature";
+#if OTHER_DOMAIN_VERSION // IStakeoutReferenceFeatureParameter.Id
             if (stakeoutReferenceFeatureParameter.Id is not null)
             {
                 refLineCommon.RefLineFeatureRef = stakeoutReferenceFeatureParameter.Id.ToString();
             }
+#endif
 
             // Same cast as in the arc overload, so that the shared chainage and offset values are
             // added.
@@ -234,7 +258,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             applicationRoadRunnerRoad.RoadDirectionToPointSpecified = true;
             // The direction is converted into the project's AngularUnit.
             applicationRoadRunnerRoad.RoadDirectionToPoint = stakeoutRoadResult.Azimuth
-                .ToDirectionBaseTypeInUnit(this.AngularUnit);
+                .ToAngleInUnit(this.AngularUnit);
         }
 
         #endregion

@@ -44,16 +44,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
       DataContext = context;
 
-      QueryCache = context.GetCommand<IQueryCache>();
+      QueryCache = context.QueryCache;
 
       LandXmlItems.Add(this.CreateUnits(context));
 
+#if OTHER_DOMAIN_VERSION // DataContext.GetCommand, ICodeListProvider
       LandXmlItems.Add(context.GetCommand<ICodeListProvider>());
+#endif
 
-      Options = this.DataContext.CreateExportOptionsFromContext<LandXmlExportOptions>() as LandXmlExportOptions
+      Options = this.DataContext.Options as LandXmlExportOptions
                 ?? new LandXmlExportOptions();
 
-      ICatalogOperationUnit catalogOperationUnit = BeginExport(context.GetCommand<IPersistenceCatalog>());
+      ICatalogOperationUnit catalogOperationUnit = BeginExport(context.Catalog);
       try
       {
         var coordinateSystem = CreateCoordinateSystem(catalogOperationUnit);
@@ -165,19 +167,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
           CreateScans(catalogOperationUnit);
         }
 
+#if OTHER_DOMAIN_VERSION // CS1501
         var hexagonCodeList = this.CreateHexagonCodeList();
+#endif
 
+#if OTHER_DOMAIN_VERSION // hexagonCodeList (guarded above)
         if (hexagonCodeList != null)
         {
           this.rawHexagonLandXml.Codelist = new HexagonLandXMLCodelist[] { hexagonCodeList };
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION // HeXml15FileExport.CreateHexagonFreeCodes
         var freeCodes = this.CreateHexagonFreeCodes();
+#endif
 
+#if OTHER_DOMAIN_VERSION // freeCodes (guarded above)
         if (freeCodes != null)
         {
-          this.rawHexagonLandXml.FreeCode = freeCodes.ToArray();
+          this.rawHexagonLandXml.FreeCodes = freeCodes.ToArray();
         }
+#endif
 
         if (this.hexagonXmlPoints.Any())
         {
@@ -226,9 +236,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                                  {
                                                    type =
                                                      ToCoordSysKind(
-                                                       crs.CoordinateSystemKind),
+                                                       crs.CoordinateSystem),
+#if OTHER_DOMAIN_VERSION // CS0428
                                                    epsg = crs.Id,
+#endif
+#if OTHER_DOMAIN_VERSION // CoordinateReferenceSystem.OriginalString
                                                    crsName = crs.OriginalString
+#endif
                                                  };
       return coordinateTypeCoordinates;
     }

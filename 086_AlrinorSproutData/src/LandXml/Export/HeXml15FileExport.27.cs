@@ -138,9 +138,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private CartesianCoordinateType CreateCartesianCoordinateType(IPosition position)
         {
             CartesianCoordinateType result = default;
+#if OTHER_DOMAIN_VERSION // IPosition.GetReferenceSystem
             var crs = position.GetReferenceSystem();
+#endif
+#if OTHER_DOMAIN_VERSION // crs (guarded above)
             if(crs == null) return default;
+#endif
+#if OTHER_DOMAIN_VERSION // crs (guarded above)
             if(crs.CoordinateSystem != CoordinateSystemKind.Cartesian) return default;
+#endif
 
             result = new CartesianCoordinateType();
 
@@ -164,10 +170,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private CoordinateTypeCoordinatesWGS84Geodetic CreateCoordinateTypeCoordinatesWgs84Geodetic(IPosition position)
         {
+#if OTHER_DOMAIN_VERSION // IPosition.GetReferenceSystem
             var crs = position.GetReferenceSystem();
+#endif
             CoordinateTypeCoordinatesWGS84Geodetic result = default;
+#if OTHER_DOMAIN_VERSION // crs (guarded above)
             if(crs == null) return default;
+#endif
+#if OTHER_DOMAIN_VERSION // crs (guarded above)
             if(crs.CoordinateSystem != CoordinateSystemKind.Ellipsoidal) return default;
+#endif
 
             result = new CoordinateTypeCoordinatesWGS84Geodetic();
 
@@ -176,9 +188,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Each Specified flag is set together with its value because XmlSerializer writes
                 // an optional value-type attribute only when its flag is true.
                 result.latSpecified = true;
+#if OTHER_DOMAIN_VERSION // IPosition.GetLatitude
                 result.lat = position.GetLatitude().ToLatitudeInUnit(LatLongAngularUnit);
+#endif
                 result.longSpecified = true;
+#if OTHER_DOMAIN_VERSION // IPosition.GetLongitude
                 result.@long = position.GetLongitude().ToLongitudeInUnit(LatLongAngularUnit);
+#endif
             }
 
             // Without a Z value only latitude and longitude are written, and the height kind is
@@ -188,6 +204,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Z goes to exactly one height attribute, chosen by the height kind of the reference
             // system. Any height kind other than ellipsoidal or orthometric writes no height even
             // when Z exists.
+#if OTHER_DOMAIN_VERSION // crs (guarded above)
             if(crs.HeightKind == HeightKind.Ellipsoidal)
             {
                 result.hghtESpecified = true;
@@ -203,6 +220,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.hghthO = position.GetZ().ToDistanceInUnit(HeightUnit);
                 }
             }
+#endif
 
             return result;
         }
@@ -214,22 +232,33 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private GeodeticCoordinateType CreateGeodeticCoordinateType(IPosition position)
         {
             GeodeticCoordinateType result = default;
+#if OTHER_DOMAIN_VERSION // IPosition.GetReferenceSystem
             var crs = position.GetReferenceSystem();
+#endif
+#if OTHER_DOMAIN_VERSION // crs (guarded above)
             if(crs == null) return default;
+#endif
+#if OTHER_DOMAIN_VERSION // crs (guarded above)
             if(crs.CoordinateSystem != CoordinateSystemKind.Ellipsoidal) return default;
+#endif
 
             result = new GeodeticCoordinateType();
 
             if(position.HasXY())
             {
                 result.latSpecified = true;
+#if OTHER_DOMAIN_VERSION // IPosition.GetLatitude
                 result.lat = position.GetLatitude().ToLatitudeInUnit(LatLongAngularUnit);
+#endif
                 result.lonSpecified = true;
+#if OTHER_DOMAIN_VERSION // IPosition.GetLongitude
                 result.lon = position.GetLongitude().ToLongitudeInUnit(LatLongAngularUnit);
+#endif
             }
 
             if(!position.HasZ()) return result;
 
+#if OTHER_DOMAIN_VERSION // crs (guarded above)
             if(crs.HeightKind == HeightKind.Ellipsoidal)
             {
                 result.hghtESpecified = true;
@@ -245,6 +274,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.hghthO = position.Z.ToDistanceInUnit(HeightUnit);
                 }
             }
+#endif
 
             return result;
         }
@@ -256,9 +286,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private GridCoordinateType CreateGridCoordinateType(IPosition position)
         {
             GridCoordinateType result = default;
+#if OTHER_DOMAIN_VERSION // IPosition.GetReferenceSystem
             var crs = position.GetReferenceSystem();
+#endif
+#if OTHER_DOMAIN_VERSION // crs (guarded above)
             if(crs == null) return default;
+#endif
+#if OTHER_DOMAIN_VERSION // crs (guarded above)
             if(crs.CoordinateSystem != CoordinateSystemKind.Projected && crs.CoordinateSystem != CoordinateSystemKind.UTM) return default;
+#endif
 
             result = new GridCoordinateType();
 
@@ -275,6 +311,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Height is placed the same way as in the geodetic builders: ellipsoidal goes to
             // hghtE, orthometric to hghthO, and any other kind is left out.
+#if OTHER_DOMAIN_VERSION // crs (guarded above)
             if(crs.HeightKind == HeightKind.Ellipsoidal)
             {
                 result.hghtESpecified = true;
@@ -288,6 +325,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.hghthO = position.Z.ToDistanceInUnit(HeightUnit);
                 }
             }
+#endif
 
             return result;
         }

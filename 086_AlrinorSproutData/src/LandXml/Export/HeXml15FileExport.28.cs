@@ -21,8 +21,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private void CreateHexagonApplicationResults()
         {
-            if (this.rawHexagonLandXml.hexagonApplicationResults == null)
-                this.rawHexagonLandXml.hexagonApplicationResults = new HexagonLandXMLApplicationResults();
+            if (this.rawHexagonLandXml.ApplicationResults == null)
+                this.rawHexagonLandXml.ApplicationResults = new HexagonLandXMLApplicationResults();
         }
 
         /// <summary>
@@ -31,8 +31,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private HexagonLandXMLPoint CreateHexagonLandXMLPoint(ITechnicalPoint technicalPoint)
         {
+#if OTHER_DOMAIN_VERSION // LandXmlNamespace (guarded above)
             if (technicalPoint == null)
                 throw new ArgumentNullException(LandXmlNamespace.CoordinateGeometry);
+#endif
 
             string cgPointRef;
             // The point is passed by ref and may be replaced by this call, so every later read,
@@ -47,7 +49,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             HexagonLandXMLPoint hexagonLandXMLPoint = new HexagonLandXMLPoint
             {
                 cgPointRef = cgPointRef,
+#if OTHER_DOMAIN_VERSION // ToPointClass (guarded above)
                 @class = ToPointClass(technicalPoint.PointRole),
+#endif
                 lineworkFlag = GetDisplayLinework(technicalPoint)
             };
 
@@ -55,6 +59,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Without technical data the point falls back to position-only, though a
             // reduced-dimension position below can still change this.
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.TechnicalData, ToHexagonPointCategory (guarded above)
             if (technicalPoint.TechnicalData != null)
             {
                 subClass = ToHexagonPointCategory(technicalPoint.TechnicalData.PointCategory);
@@ -63,6 +68,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 subClass = SubClassType.positionOnly;
             }
+#endif
 
             IAbstractPoint abstractPoint = technicalPoint as IAbstractPoint;
             var codeInstances = abstractPoint != null ? abstractPoint.CodeInstances : null;
@@ -87,7 +93,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 if (!string.IsNullOrEmpty(technicalPoint.Info.Note))
                 {
+#if OTHER_DOMAIN_VERSION // HeXml15FileExport.currentDataContext, HexagonLandXMLPoint.Info, IPointInfo.ToLandXmlInfo
                     hexagonLandXMLPoint.Info = technicalPoint.Info.ToLandXmlInfo(this.currentDataContext);
+#endif
                 }
             }
 
@@ -103,6 +111,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // For reduced-dimension points the dimension overrides the category: D1 becomes
                 // position-only and D4 becomes height-only. Any other dimension keeps the category
                 // found above.
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.IsReducedDimension
                 if (technicalPoint.IsReducedDimension())
                 {
                     DimensionKind dimension = position.GetDimension();
@@ -116,6 +125,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             break;
                     }
                 }
+#endif
 
                 var geodeticCrs = position.CRS;
 
@@ -127,10 +137,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                     if (hexagonLandXMLPoint.Coordinates != null)
                     {
-                        if (geodeticCrs.GeodeticDatum == GeodeticDatumKind.Wgs84)
+                        if (geodeticCrs.GeodeticDatum == Alrinor.Sprout.Dom.GeodeticDatumKind.Wgs84)
                         {
                             coordinateTypeCoordinatesWGS84 = new CoordinateTypeCoordinatesWGS84();
 
+#if OTHER_DOMAIN_VERSION // CKxel (guarded above), ICoordinateReferenceSystem.CoordinateSystemKind
                             switch (geodeticCrs.CoordinateSystemKind)
                             {
                                 case CoordinateSystemKind.Cartesian:
@@ -169,15 +180,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                     LandXmlFileExport.Logger.Warn(CKxel.I18N.LandXmlExportGeodeticDatumWarning, technicalPoint, geodeticCrs.GeodeticDatum, geodeticCrs.CoordinateSystemKind);
                                     return null;
                             }
+#endif
 
                             // WGS84 points also get local values, derived through the workspace
                             // transformations. This is null when none can be derived.
                             coordinateTypeCoordinatesLocal = CreateLocalCoordinateType(technicalPoint);
                         }
-                        else if (geodeticCrs.GeodeticDatum == GeodeticDatumKind.Local)
+                        else if (geodeticCrs.GeodeticDatum == Alrinor.Sprout.Dom.GeodeticDatumKind.Local)
                         {
                             coordinateTypeCoordinatesLocal = new CoordinateTypeCoordinatesLocal();
 
+#if OTHER_DOMAIN_VERSION // I18N (guarded above), ICoordinateReferenceSystem.CoordinateSystemKind, LandXmlNamespace (guarded above)
                             switch (geodeticCrs.CoordinateSystemKind)
                             {
                                 case CoordinateSystemKind.Undefined:
@@ -207,12 +220,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                     throw new ArgumentOutOfRangeException(LandXmlNamespace.CoordinateGeometry,
                                         I18N.LandXml.Message.MSG_8796.FormatWith());
                             }
+#endif
                         }
 
                         // For a datum other than WGS84 or Local, both blocks stay null and the
                         // record carries no coordinate values.
                         hexagonLandXMLPoint.Coordinates.WGS84 = coordinateTypeCoordinatesWGS84;
-                        hexagonLandXMLPoint.Coordinates.LOCAL = coordinateTypeCoordinatesLocal;
+                        hexagonLandXMLPoint.Coordinates.Local = coordinateTypeCoordinatesLocal;
                     }
 
                     SetPointQuality(hexagonLandXMLPoint, CreatePointQuality(technicalPoint));
@@ -221,11 +235,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The default value is not written. Setting the Specified flag is what makes the
             // serializer emit subClass.
+#if OTHER_DOMAIN_VERSION // CS0165
             if (subClass != default(SubClassType))
             {
-                hexagonLandXMLPoint.subClassSpecified = true;
-                hexagonLandXMLPoint.subClass = subClass;
+                hexagonLandXMLPoint.subclassSpecified = true;
+                hexagonLandXMLPoint.subclass = subClass;
             }
+#endif
 
             // Images are looked up by the point returned from the reference lookup. Points without
             // entries get no image list.
@@ -250,27 +266,35 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (coordinateTypeCoordinatesLocal == null)
                 coordinateTypeCoordinatesLocal = new CoordinateTypeCoordinatesLocal();
 
+#if OTHER_DOMAIN_VERSION // CS1503, DataContext.Workspace
             ExtendedPosition extendedPosition =
                 new ExtendedPosition(technicalPoint, this.DataContext.OrdinateProvider,
                     DataContext.Workspace);
+#endif
 
+#if OTHER_DOMAIN_VERSION // ExtendedPosition.LocalProjectedPosition
             if (coordinateTypeCoordinatesLocal.Grid == null && extendedPosition.LocalProjectedPosition != null)
             {
                 var coor = CreateGridCoordinateType(extendedPosition.LocalProjectedPosition);
                 coordinateTypeCoordinatesLocal.Grid = coor;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // extendedPosition (guarded above)
             if (coordinateTypeCoordinatesLocal.Geodetic == null && extendedPosition.LocalEllipsoidalPosition != null)
             {
                 coordinateTypeCoordinatesLocal.Geodetic =
                     CreateGeodeticCoordinateType(extendedPosition.LocalEllipsoidalPosition);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // extendedPosition (guarded above)
             if (coordinateTypeCoordinatesLocal.Cartesian == null && extendedPosition.LocalCartesianPosition != null)
             {
                 coordinateTypeCoordinatesLocal.Cartesian =
                     CreateCartesianCoordinateType(extendedPosition.LocalCartesianPosition);
             }
+#endif
         }
 
         /// <summary>
@@ -280,10 +304,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private CoordinateTypeCoordinatesLocal CreateLocalCoordinateType(ITechnicalPoint technicalPoint)
         {
             CoordinateTypeCoordinatesLocal coordinateTypeCoordinatesLocal = null;
+#if OTHER_DOMAIN_VERSION // DataContext.Workspace
             ExtendedPosition extendedPosition =
                 new ExtendedPosition(technicalPoint, (OrdinateProvider) this.DataContext.OrdinateProvider,
                     (ITransformationSetProvider) this.DataContext.Workspace);
+#endif
 
+#if OTHER_DOMAIN_VERSION // ExtendedPosition.LocalProjectedPosition
             if (extendedPosition.LocalProjectedPosition != null)
             {
                 CoordinateTypeCoordinatesLocal coordinateTypeCoordinatesLocal2 =
@@ -292,7 +319,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 coordinateTypeCoordinatesLocal2.Grid = coor;
                 coordinateTypeCoordinatesLocal = coordinateTypeCoordinatesLocal2;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // extendedPosition (guarded above)
             if (extendedPosition.LocalEllipsoidalPosition != null)
             {
                 if (coordinateTypeCoordinatesLocal == null)
@@ -300,7 +329,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 coordinateTypeCoordinatesLocal.Geodetic =
                     CreateGeodeticCoordinateType(extendedPosition.LocalEllipsoidalPosition);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // extendedPosition (guarded above)
             if (extendedPosition.LocalCartesianPosition != null)
             {
                 if (coordinateTypeCoordinatesLocal == null)
@@ -308,6 +339,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 coordinateTypeCoordinatesLocal.Cartesian =
                     CreateCartesianCoordinateType(extendedPosition.LocalCartesianPosition);
             }
+#endif
 
             return coordinateTypeCoordinatesLocal;
         }

@@ -30,17 +30,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Only quality attributes that implement IQuality can give covariance terms; any other
             // kind yields no quality element.
+#if OTHER_DOMAIN_VERSION // IPosition.QualityAttributes
             IQuality qualityAttributes3D = technicalPoint.Position?.QualityAttributes as IQuality;
+#endif
 
+#if OTHER_DOMAIN_VERSION // qualityAttributes3D (guarded above)
             if (qualityAttributes3D is null)
             {
                 return null;
             }
+#endif
 
             HexagonLandXMLPointPointQuality pointQuality = new HexagonLandXMLPointPointQuality();
 
             // The Q terms are written scaled by the mean error, so a NaN mean error leaves every
             // covariance field unset even when the Q values exist.
+#if OTHER_DOMAIN_VERSION // qualityAttributes3D (guarded above)
             if (!double.IsNaN(qualityAttributes3D.MeanError))
             {
                 if (!double.IsNaN(qualityAttributes3D.Q11))
@@ -73,6 +78,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     pointQuality.Qzz = qualityAttributes3D.MeanError * qualityAttributes3D.Q33;
                 }
             }
+#endif
 
             // When the coordinate quality can't be computed, the covariance terms set above are
             // still returned rather than discarded.
@@ -114,10 +120,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Null points are dropped before filtering and again after, and points stored in the
             // data context come first, so the identity-based set keeps one entry per resolved
             // reference and no point is written twice.
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.StoredInDataContext
             foreach (ITechnicalPoint technicalPoint in DataContext.GetFiltered<TechnicalPoint>(QueryCache.TechnicalPoints.Where(pt => pt is not null))
                                                                  .WhereNotNull()
                                                                  .Select<TechnicalPoint, ITechnicalPoint>(GetCgPointReference)
-                                                                 .OrderByDescending(pt => pt.StoredInDataContext).ToHashSet(IdentityComparer<ITechnicalPoint>.Instance))
+                                                                 .OrderByDescending(pt => pt.StoredInDataContext)
+                                                                 .ToHashSet(IdentityComparer<ITechnicalPoint>.Instance))
             {
                 if (technicalPoint.AbstractPoint is null)
                 {
@@ -134,6 +142,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     hexagonXmlPoints.Add(CreateHexagonLandXMLPoint(technicalPoint));
                 }
             }
+#endif
 
             // All points go into a single CgPoints element, which is emitted even when the list is
             // empty.
@@ -183,9 +192,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // attribute values.
             return fc.CodeInstances.Select(codeInstance => new HexagonLandXMLFreeCode
             {
+#if OTHER_DOMAIN_VERSION // ICodeInstance.Code
                 codeName = codeInstance.Code.Name,
+#endif
+#if OTHER_DOMAIN_VERSION // ICodeInstance.Code
                 codeType = ToCodeType(codeInstance.Code.CodeKind),
+#endif
+#if OTHER_DOMAIN_VERSION // CS1503
                 codeValue = Conversion.ToString(codeInstance, CultureInfo.InvariantCulture),
+#endif
+#if OTHER_DOMAIN_VERSION // CS1061, CodeAttributeValueReference, HexagonLandXMLFreeCodeCodeAttrValue
                 Item = codeInstance.Attributes.Select(x => new HexagonLandXMLFreeCodeCodeAttrValue
                 {
                     codeAttrValue = new CodeAttributeValueReference()
@@ -194,14 +210,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         attrValue = x.ToLandXml(),
                     }
                 }).ToArray()
+#endif
             });
         }
 
+#if OTHER_DOMAIN_VERSION // CS0161
         private bool IsNewTpsCorrection(ITPSCorrection tpsCorrection)
         {
             // Corrections are matched by name, so two corrections with the same name count as one.
             return !TPSCorrections.ContainsKey(tpsCorrection.CorrectionName());
         }
+#endif
 
         private bool IsNewAlignment(IAlignment alignment)
         {

@@ -120,9 +120,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         return areaCode;
       if (codeInfo == null)
         return (HeXml.V15.HexagonLandXMLParcelAreaCode) null;
+#if OTHER_DOMAIN_VERSION // CodeInfo.Feature
       ICode code = codeInfo.Feature;
+#endif
       // Description, group and attributes are copied only when the feature code has a name; style
       // is handled below even without one.
+#if OTHER_DOMAIN_VERSION // code (guarded above), codeGroup (guarded above)
       if (!string.IsNullOrEmpty(code?.Name))
       {
         areaCode.code = code.Name;
@@ -139,12 +142,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             value = a.Value != null ? a.Value.ToString() : string.Empty
           })).ToArray<HeXml.V15.AttributeType>();
       }
+#endif
       // Without a style, colour and line style stay unset; an empty colour is likewise left out.
+#if OTHER_DOMAIN_VERSION // code (guarded above)
       if (code?.Style == null)
         return areaCode;
+#endif
+#if OTHER_DOMAIN_VERSION // IFeatureStyle.Color
       if (!code.Style.Color.IsEmpty)
         areaCode.color = code.Style.Color.ToString();
+#endif
+#if OTHER_DOMAIN_VERSION // IFeatureStyle.LineType
       areaCode.lineStyle = ToLineStyleType(code.Style.LineType);
+#endif
       return areaCode;
     }
 
@@ -186,12 +196,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         hexagonLandXmlCodelist.codelistCreator = creatorName;
       // Groups the converter turns into null are dropped; when none remain, CodeGroup stays unset
       // instead of holding an empty array.
-      List<HeXml.V15.HexagonLandXMLCodelistCodeGroup> list = codeGroups.Select<ICodeGroup, HeXml.V15.HexagonLandXMLCodelistCodeGroup>(new Func<ICodeGroup, HeXml.V15.HexagonLandXMLCodelistCodeGroup>(this.CreateHexagonCodeGroup)).Where<HeXml.V15.HexagonLandXMLCodelistCodeGroup>((Func<HeXml.V15.HexagonLandXMLCodelistCodeGroup, bool>) (x => x != null)).ToList<HeXml.V15.HexagonLandXMLCodelistCodeGroup>();
+      List<HeXml.V15.HexagonLandXMLCodelistCodeGroup> list = codeGroups.Select<ICodeGroup, HeXml.V15.HexagonLandXMLCodelistCodeGroup>(new Func<ICodeGroup, HeXml.V15.HexagonLandXMLCodelistCodeGroup>(CreateHexagonCodeGroup)).Where<HeXml.V15.HexagonLandXMLCodelistCodeGroup>((Func<HeXml.V15.HexagonLandXMLCodelistCodeGroup, bool>) (x => x != null)).ToList<HeXml.V15.HexagonLandXMLCodelistCodeGroup>();
       if (list.Any<HeXml.V15.HexagonLandXMLCodelistCodeGroup>())
         hexagonLandXmlCodelist.CodeGroup = list.ToArray();
       return hexagonLandXmlCodelist;
     }
 
+#if OTHER_DOMAIN_VERSION // CS0161
     private HeXml.V15.HexagonLandXMLCodelist CreateHexagonCodeList()
     {
       string name;
@@ -203,25 +214,36 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       // metadata; otherwise it builds the list from the values returned.
       return !LandXmlFileExtensions.TryGetCodeGroups(this.CodeLookupTable, (IProjectMetadata) (this.DataContext as IProjectDataContext), out name, out description, out created, out str, out groups) ? (HeXml.V15.HexagonLandXMLCodelist) null : this.CreateHexagonCodeList(name, description, created, str, (IEnumerable<ICodeGroup>) groups);
     }
+#endif
 
     private HeXml.V15.HexagonLandXMLFreeCode CreateHexagonFreeCode(
       FreeCode fc,
       ICodeInstance ci)
     {
       HeXml.V15.HexagonLandXMLFreeCode hexagonLandXmlFreeCode = new HeXml.V15.HexagonLandXMLFreeCode();
+#if OTHER_DOMAIN_VERSION // FreeCode.Name
       hexagonLandXmlFreeCode.code = fc.Name;
+#endif
       // The alias is the code instance's own text form, while the code is the free code's name.
       hexagonLandXmlFreeCode.codeAlias = ci.ToString();
       CodeInfo codeInfo;
       // Free codes are always looked up as feature codes, whatever the owning feature is.
       if (this.CodeLookupTable != null && this.CodeLookupTable.TryGet(ci, CodeKind.Feature, out codeInfo))
       {
+#if OTHER_DOMAIN_VERSION // CodeInfo.Feature
         object obj1 = (codeInfo != null ? codeInfo.Feature : (ICode) null)?.Description;
+#endif
+#if OTHER_DOMAIN_VERSION // obj1 (guarded above)
         if (!string.IsNullOrEmpty((string) obj1))
           hexagonLandXmlFreeCode.codeDesc = (string) obj1;
+#endif
+#if OTHER_DOMAIN_VERSION // CodeInfo.Group
         object obj2 = (codeInfo != null ? codeInfo.Group : (ICodeGroup) null)?.Name;
+#endif
+#if OTHER_DOMAIN_VERSION // obj2 (guarded above)
         if (!string.IsNullOrEmpty((string) obj2))
           hexagonLandXmlFreeCode.codeGroup = (string) obj2;
+#endif
       }
       // Unlike area codes, an empty attribute dictionary still produces an empty attribute array
       // here.
@@ -234,6 +256,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       return hexagonLandXmlFreeCode;
     }
 
+#if OTHER_DOMAIN_VERSION // CS0161
     private IEnumerable<HeXml.V15.HexagonLandXMLFreeCode> CreateHexagonFreeCodes()
     {
       // Free codes are written in order of their modification time stamp, so the file keeps the
@@ -244,5 +267,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       // produces one entry per code instance, so a code with three instances gives three entries.
       return !source.Any<FreeCode>() ? (IEnumerable<HeXml.V15.HexagonLandXMLFreeCode>) null : source.Where<FreeCode>((Func<FreeCode, bool>) (fc => fc.NumberOfInstances > 0)).SelectMany<FreeCode, HeXml.V15.HexagonLandXMLFreeCode>((Func<FreeCode, IEnumerable<HeXml.V15.HexagonLandXMLFreeCode>>) (fc => ((IEnumerable<ICodeInstance>) fc.CodeInstances).Select<ICodeInstance, HeXml.V15.HexagonLandXMLFreeCode>((Func<ICodeInstance, HeXml.V15.HexagonLandXMLFreeCode>) (ci => this.CreateHexagonFreeCode(fc, ci)))));
     }
+#endif
   }
 }

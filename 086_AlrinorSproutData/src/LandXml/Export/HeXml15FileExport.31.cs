@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using AutoMapper;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Dom;
@@ -75,7 +76,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// extensions; callers must pass the unit the XML attribute expects, because the setters
         /// store the double exactly as given.
         /// </summary>
-        internal static double ConvertAngleToUnit(double a, Alrinor.Sprout.Math.Units.AngularUnit b) { return Alrinor.Sprout.Math.Units.Extensions.ToAngleInUnit(a, b); }
+        internal static double ConvertAngleToUnit(double a, Alrinor.Sprout.Math.Units.AngularUnit b) { return Alrinor.Sprout.Math.Units.UnitExtensions.ToAngleInUnit(a, b); }
         internal static void SetRectifiedSkewedOrthometricAngle(object a, double value) { ((Alrinor.Sprout.Data.LandXml.HeXml.V15.HexagonLandXMLCoordinateSystemProjectionRectifiedSkewedOrthometricProjection)(a)).angle = value; }
         internal static Alrinor.Sprout.Dom.CoordinateSystems.Projections.AngleKind GetRectifiedSkewedOrthometricAngleKind(object a) { return (((Alrinor.Sprout.Dom.CoordinateSystems.Projections.IRectifiedSkewedOrthometric)(a)).AngleKind); }
         internal static void SetRectifiedSkewedOrthometricAngleChoice(object a, Alrinor.Sprout.Data.LandXml.HeXml.V15.AngleChoiceType value) { ((Alrinor.Sprout.Data.LandXml.HeXml.V15.HexagonLandXMLCoordinateSystemProjectionRectifiedSkewedOrthometricProjection)(a)).angleChoice = value; }

@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		/// </summary>
 		internal static double ConvertToDistance(double a, Alrinor.Sprout.Math.Units.LinearUnit b)
 		{
-			return Alrinor.Sprout.Math.Units.Extensions.ToDistance(a, b);
+			return Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(a, b);
 		}
 
 		internal static void SetTravClosedTotalDist(object a, double value)

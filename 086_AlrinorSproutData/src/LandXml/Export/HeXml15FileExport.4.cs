@@ -88,8 +88,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
             }
 
+#if OTHER_DOMAIN_VERSION // ICode.Symbology
             var symbology = code.Symbology;
+#endif
 
+#if OTHER_DOMAIN_VERSION // symbology (guarded above)
             if (symbology != null)
             {
                 // An empty colour is left unset, so no colour attribute is written rather than an
@@ -103,6 +106,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // code text was filled in.
                 lineCode.style = symbology.LineStyle.ToStyleEnum();
             }
+#endif
 
             return lineCode;
         }
@@ -158,7 +162,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The xxxSpecified flag is required for the serializer to write this optional
             // value-type member; without it codeLinework would be omitted from the output even
             // when false.
+#if OTHER_DOMAIN_VERSION // ICode.IsLineWork
             point.codeLinework = code.IsLineWork.ToCodeLinework();
+#endif
             point.codeLineworkSpecified = true;
 
             return point;
@@ -175,7 +181,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // is produced with a default kind.
             return new HexagonLandXMLCoordinateSystemProjectionCustomizedProjection
             {
+#if OTHER_DOMAIN_VERSION // Projection.CustomizedKind
                 kind = ToCustomizedProjectionKind(projectionParam.CustomizedKind)
+#endif
             };
         }
 
@@ -190,11 +198,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // being written without one.
             var HexagonLandXmlUTMProjection = new HexagonLandXMLCoordinateSystemProjectionUTMProjection
             {
+#if OTHER_DOMAIN_VERSION // Projection.Hemisphere
                 hemisphere = ToHemisphereType(projectionParam.Hemisphere)
+#endif
             };
             // Formatted with the invariant culture so the zone number is written the same way
             // whatever the machine's regional settings.
+#if OTHER_DOMAIN_VERSION // Projection.ZoneNumber
             HexagonLandXmlUTMProjection.zoneNumber = projectionParam.ZoneNumber.ToString(CultureInfo.InvariantCulture);
+#endif
 
             return HexagonLandXmlUTMProjection;
         }
@@ -360,10 +372,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 case ResidualDistributionKind.DistributionWithTwoMultiquadraticAndOneLinearfunction:
                     return ResidualDistrKindType.distributionwith1distance2;
 
-                case ResidualDistributionKind.Distributionwith1distance32:
+                case ResidualDistributionKind.DistributionWith1Distance32:
                     return ResidualDistrKindType.distributionwith1distance32;
 
-                case ResidualDistributionKind.MultiQuadraticDistribution:
+                case ResidualDistributionKind.MultiquadraticDistribution:
                     return ResidualDistrKindType.multiquadraticdistribution;
 
                 // Unlike the other mappers, an unlisted kind does not throw; it falls back to no

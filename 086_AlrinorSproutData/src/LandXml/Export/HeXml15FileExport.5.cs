@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return (Approx1DTransformationType) null;
             // Only the barycentre's X and Y are converted to the linear unit; A, B and C are
             // written unconverted.
-            return new Approx1DTransformationType().PopulateParameterA(transformationParam.A).PopulateParameterB(transformationParam.B).PopulateParameterC(transformationParam.C).PopulateX0(transformationParam.Barycentre.X.ToDistanceInUnit(LinearUnit)).PopulateY0(transformationParam.Barycentre.Y.ToDistanceInUnit(LinearUnit)).PopulateHeightKind(transformationParam.HeightKind.ToHeightKindType());
+            return new Approx1DTransformationType().PopulateParameterA(transformationParam.A).PopulateParameterB(transformationParam.B).PopulateParameterC(transformationParam.C).PopulateX0(transformationParam.Barycentre.X.ToDistanceInUnit(LinearUnit)).PopulateY0(transformationParam.Barycentre.Y.ToDistanceInUnit(LinearUnit)).PopulateHeightKind(ToHeightKindType(transformationParam.HeightKind));
         }
 
         /// <summary>
@@ -58,6 +58,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return (object) new HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection().PopulateFalseE(projectionParam.FalseE.ToDistanceInUnit(LinearUnit)).PopulateFalseN(projectionParam.FalseN.ToDistanceInUnit(LinearUnit)).PopulateLambda0(projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit)).PopulatePhi0(projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit));
         }
 
+#if OTHER_DOMAIN_VERSION // CS0161
         private HexagonLandXMLCoordinateSystemCsCsModel CreateCscsModel(
           ICscsModel cscsModel,
           ICatalogOperationUnit workUnit)
@@ -83,6 +84,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 docFileRef = (V12::DocFileRef) null;
             return new HexagonLandXMLCoordinateSystemCsCsModel().PopulateReference(cscsModel.Reference).PopulateModelKind(cscsModel.ModelKind.ToCscsModelKindType()).PopulateFile(docFileRef);
         }
+#endif
 
         private HexagonLandXMLCoordinateSystemDatumTransformation CreateDatumTransformation(
           ITransformation transformation)
@@ -91,13 +93,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return (HexagonLandXMLCoordinateSystemDatumTransformation) null;
             // Only Helmert 3D parameters produce a datum transformation; any other parameter type,
             // like a null transformation, leaves the section out rather than failing.
+#if OTHER_DOMAIN_VERSION // ITransformation.Parameters
             IHelmert3D helmert3D = transformation.Parameters as IHelmert3D;
+#endif
+#if OTHER_DOMAIN_VERSION // helmert3D (guarded above)
             if (helmert3D == null)
                 return (HexagonLandXMLCoordinateSystemDatumTransformation) null;
+#endif
             return new HexagonLandXMLCoordinateSystemDatumTransformation()
             {
                 name = transformation.Name,
+#if OTHER_DOMAIN_VERSION // helmert3D (guarded above)
                 Helmert3DTransformation = this.CreateHelmert3DTransformationType(helmert3D)
+#endif
             };
         }
 
@@ -112,7 +120,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 falseN = projectionParam.FalseN.ToDistanceInUnit(LinearUnit),
                 lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit),
                 phi0 = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION // IDoubleStereographic.ReductionPointScaleFactor
                 reductionPointScaleFactor = projectionParam.ReductionPointScaleFactor
+#endif
             };
         }
 
@@ -128,6 +138,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return new HexagonLandXMLCoordinateSystemEllipsoid().PopulateName(ellipsoid.Name).PopulateInverseFlattening((1.0 / ellipsoid.Flattening).ToDistanceInUnit(LinearUnit)).PopulateSemiMajorAxis(ellipsoid.SemiMajorAxis.ToDistanceInUnit(LinearUnit));
         }
 
+#if OTHER_DOMAIN_VERSION // CS0161, str (guarded above)
         private HexagonLandXMLCoordinateSystemGeoidModel CreateGeoidModel(
           IGeoidModel geoidModel,
           ICatalogOperationUnit workUnit)
@@ -150,6 +161,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 docFileRef = (V12::DocFileRef) null;
             return new HexagonLandXMLCoordinateSystemGeoidModel().PopulateMetaFileRef(geoidModel.MetaFileRef).PopulateCoordinateKind(ToCoordinateKindType(geoidModel.CoordinateSystem)).PopulateGeodeticDatum(ToGeodeticDatumKindType(geoidModel.GeoidGridCoordinateSystem)).PopulateGeoidFile(docFileRef);
         }
+#endif
 
         /// <summary>
         /// Returns null when absent so the hybrid element omits its 2D part. Shifts use the linear
@@ -162,16 +174,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return (Helmert2DTransformationType) null;
             return new Helmert2DTransformationType()
             {
+#if OTHER_DOMAIN_VERSION // IHelmert2D.ShiftBetweenTwoPoints
                 shiftX = transformationParam.ShiftBetweenTwoPoints.X.ToDistanceInUnit(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // IHelmert2D.ShiftBetweenTwoPoints
                 shiftY = transformationParam.ShiftBetweenTwoPoints.Y.ToDistanceInUnit(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // IHelmert2D.ShiftInDelta
                 shiftdX = transformationParam.ShiftInDelta.X.ToDistanceInUnit(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // IHelmert2D.ShiftInDelta
                 shiftdY = transformationParam.ShiftInDelta.Y.ToDistanceInUnit(LinearUnit),
+#endif
                 scale = transformationParam.Scale,
                 rotation = transformationParam.Rotation.ToRawAngleInUnit(AngularUnit),
                 modelKind = ToTransformationModelType(transformationParam.ModelKind)
             };
         }
 
+#if OTHER_DOMAIN_VERSION // CS0161
         private Helmert3DTransformationType CreateHelmert3DTransformationType(
           IHelmert3D transformationParam)
         {
@@ -179,8 +200,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // and delta shifts keep X, Y and Z. The parameter is dereferenced without a null
             // check, so callers must pass a non-null value; CreateDatumTransformation does so
             // after its type test.
-            return new Helmert3DTransformationType().PopulateRotationX(transformationParam.Rotation.X.ToRawAngleInUnit(AngularUnit)).PopulateRotationY(transformationParam.Rotation.Y.ToRawAngleInUnit(AngularUnit)).PopulateRotationZ(transformationParam.Rotation.Z.ToRawAngleInUnit(AngularUnit)).PopulateShiftX(transformationParam.ShiftBetweenTwoPoints.X.ToDistanceInUnit(LinearUnit)).PopulateShiftY(transformationParam.ShiftBetweenTwoPoints.Y.ToDistanceInUnit(LinearUnit)).PopulateRotationZCenterOfRotation(transformationParam.RotationOrigin.Z.ToDistanceInUnit(LinearUnit)).PopulateShiftdX(transformationParam.ShiftInDelta.X.ToDistanceInUnit(LinearUnit)).PopulateShiftdY(transformationParam.ShiftInDelta.Y.ToDistanceInUnit(LinearUnit)).PopulateShiftdZ(transformationParam.ShiftInDelta.Z.ToDistanceInUnit(LinearUnit)).PopulateScale(transformationParam.Scale).PopulateHeightKind(transformationParam.HeightKind.ToHeightKindType()).PopulateModelKind(ToTransformationModelType(transformationParam.ModelKind));
+            return new Helmert3DTransformationType().PopulateRotationX(transformationParam.Rotation.X.ToRawAngleInUnit(AngularUnit)).PopulateRotationY(transformationParam.Rotation.Y.ToRawAngleInUnit(AngularUnit)).PopulateRotationZ(transformationParam.Rotation.Z.ToRawAngleInUnit(AngularUnit)).PopulateShiftX(transformationParam.ShiftBetweenTwoPoints.X.ToDistanceInUnit(LinearUnit)).PopulateShiftY(transformationParam.ShiftBetweenTwoPoints.Y.ToDistanceInUnit(LinearUnit)).PopulateRotationZCenterOfRotation(transformationParam.RotationOrigin.Z.ToDistanceInUnit(LinearUnit)).PopulateShiftdX(transformationParam.ShiftInDelta.X.ToDistanceInUnit(LinearUnit)).PopulateShiftdY(transformationParam.ShiftInDelta.Y.ToDistanceInUnit(LinearUnit)).PopulateShiftdZ(transformationParam.ShiftInDelta.Z.ToDistanceInUnit(LinearUnit)).PopulateScale(transformationParam.Scale).PopulateHeightKind(ToHeightKindType(transformationParam.HeightKind)).PopulateModelKind(ToTransformationModelType(transformationParam.ModelKind));
         }
+#endif
 
         /// <summary>
         /// The Hybrid3D, Onestep and Twostep overloads all map to the same hybrid element. Approx1D
@@ -192,8 +214,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             return new HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformation()
             {
+#if OTHER_DOMAIN_VERSION // IHybrid3D.Approx1D
                 Approx1DTransformation = this.CreateApprox1DTransformationType(transformationParam.Approx1D as IApprox1D),
+#endif
+#if OTHER_DOMAIN_VERSION // IHybrid3D.Approx2D
                 Helmert2DTransformation = this.CreateHelmert2DTransformationType(transformationParam.Approx2D as IHelmert2D)
+#endif
             };
         }
 
@@ -202,8 +228,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             return new HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformation()
             {
+#if OTHER_DOMAIN_VERSION // IOnestep.Approx1D
                 Approx1DTransformation = this.CreateApprox1DTransformationType(transformationParam.Approx1D as IApprox1D),
+#endif
+#if OTHER_DOMAIN_VERSION // IOnestep.Approx2D
                 Helmert2DTransformation = this.CreateHelmert2DTransformationType(transformationParam.Approx2D as IHelmert2D)
+#endif
             };
         }
 
@@ -212,8 +242,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             return new HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformation()
             {
+#if OTHER_DOMAIN_VERSION // ITwostep.Approx1D
                 Approx1DTransformation = this.CreateApprox1DTransformationType(transformationParam.Approx1D as IApprox1D),
+#endif
+#if OTHER_DOMAIN_VERSION // ITwostep.Approx2D
                 Helmert2DTransformation = this.CreateHelmert2DTransformationType(transformationParam.Approx2D as IHelmert2D)
+#endif
             };
         }
 

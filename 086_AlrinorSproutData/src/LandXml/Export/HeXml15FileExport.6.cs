@@ -40,7 +40,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 phi0 = projectionParam.Phi0.ToLatitudeInUnit(this.LatLongAngularUnit),
                 skew = projectionParam.Angle.ToAngleInUnit(this.AngularUnit),
                 scale = projectionParam.Scale,
+#if OTHER_DOMAIN_VERSION // IObliqueMercator.No_Off
                 no_off = projectionParam.No_Off
+#endif
             };
 
             return projection;
@@ -155,7 +157,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ICustomized customizedParameters = projectionParam as ICustomized;
             if (customizedParameters != null)
             {
+#if OTHER_DOMAIN_VERSION // CS1503
                 return this.CreateCustomizedProjectionParameters(customizedParameters);
+#endif
             }
 
             IDoubleStereographic doubleStereographicParameters = projectionParam as IDoubleStereographic;
@@ -211,7 +215,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             IUtm utmParameters = projectionParam as IUtm;
             if (utmParameters != null)
             {
+#if OTHER_DOMAIN_VERSION // CS1503
                 return this.CreateUtmProjectionParameters(utmParameters);
+#endif
             }
 
             return null;
@@ -236,8 +242,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 falseN = projectionParam.FalseN.ToDistanceInUnit(this.LinearUnit),
                 lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(this.LatLongAngularUnit),
                 phi0 = projectionParam.Phi0.ToLatitudeInUnit(this.LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION // IRectifiedSkewedOrthometric.Alpha
                 skew = projectionParam.Alpha.ToAngleInUnit(this.AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // IRectifiedSkewedOrthometric.AngleChoice
                 skewAngleChoiceType = this.ToAngleChoiceType(projectionParam.AngleChoice),
+#endif
                 rectify = projectionParam.Rectify,
                 scale = projectionParam.Scale
             };
@@ -259,13 +269,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 name = transformationSet.Name
             };
 
-            TransformationSetKind transformationSetKind = transformationSet.Kind;
+            TransformationSetKind transformationSetKind = transformationSet.TransformationSetKind;
 
             // Only these three kinds get an explicit coordinate system type; for every other kind
             // the type attribute keeps its default.
             if (transformationSetKind == TransformationSetKind.Classical3D ||
-                transformationSetKind == TransformationSetKind.Onestep ||
-                transformationSetKind == TransformationSetKind.Twostep)
+                transformationSetKind == TransformationSetKind.OneStep ||
+                transformationSetKind == TransformationSetKind.TwoStep)
             {
                 transformationSetLandXML.type = ToCoordinateSystemType(transformationSetKind);
             }
@@ -273,9 +283,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // One-step and two-step sets carry their ellipsoid, projection and datum
             // transformation inside the transformation parameters, so these are rebuilt from there
             // instead of from the set's own properties.
-            if (transformationSetKind == TransformationSetKind.Onestep ||
-                transformationSetKind == TransformationSetKind.Twostep)
+            if (transformationSetKind == TransformationSetKind.OneStep ||
+                transformationSetKind == TransformationSetKind.TwoStep)
             {
+#if OTHER_DOMAIN_VERSION // IOnestep.ProjectionName, ITransformationSet.Transformation, ITwostep.OriginalDatumTransformationParam, ITwostep.OriginalEllipsoid, ITwostep.OriginalPr
                 if (transformationSet.Transformation != null)
                 {
                     transformationSetLandXML.ProjectedTransformation =
@@ -370,6 +381,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     transformationSetLandXML.ProjectedTransformation = null;
                     transformationSetLandXML.DatumTransformation = null;
                 }
+#endif
             }
             else
             {
@@ -389,16 +401,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Geoid and CSCS models are written for every kind of set and need the work unit; a
             // null model leaves the element out.
+#if OTHER_DOMAIN_VERSION // HeXml15FileExport.CreateGeoidModel
             transformationSetLandXML.GeoidModel = transformationSet.GeoidModel != null
                 ? this.CreateGeoidModel(transformationSet.GeoidModel, workUnit)
                 : null;
+#endif
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystem.CscsModel
             transformationSetLandXML.CscsModel = transformationSet.CscsModel != null
                 ? this.CreateCscsModel(transformationSet.CscsModel, workUnit)
                 : null;
+#endif
             // The residual distribution is written for every kind, regardless of which branch ran
             // above.
+#if OTHER_DOMAIN_VERSION // ITransformationSet.ResidualDistribution, ToResidualDistributionKind (guarded above)
             transformationSetLandXML.residualDistributionKind =
                 ToResidualDistributionKind(transformationSet.ResidualDistribution);
+#endif
 
             return transformationSetLandXML;
         }
@@ -423,7 +441,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(this.LatLongAngularUnit),
                 phi0 = projectionParam.Phi0.ToLatitudeInUnit(this.LatLongAngularUnit),
                 ellwidth = projectionParam.ZoneWidth.ToAngleInUnit(this.AngularUnit),
+#if OTHER_DOMAIN_VERSION // ITransverseMercator.ScaleFactor
                 scale0 = projectionParam.ScaleFactor
+#endif
             };
             return projection;
         }
@@ -439,7 +459,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // name.
             Parcel parcel = new Parcel
             {
+#if OTHER_DOMAIN_VERSION // IFeature.Name
                 name = feature.Name
+#endif
             };
             parcel.Items = new List<object>
             {

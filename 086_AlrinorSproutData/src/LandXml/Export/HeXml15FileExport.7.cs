@@ -23,8 +23,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     {
         protected override PlanFeature CreateLine(IFeature feature)
         {
-            var planFeature = new PlanFeature { OID = feature.FeatureId };
+            var planFeature = new PlanFeature { oID = feature.FeatureId };
+#if OTHER_DOMAIN_VERSION // CS1955
             planFeature.Items = new List<object> { CreateCoordGeom(string.Empty, feature.Shape()) }.ToArray();
+#endif
             // The extended record is queued as a side effect, so every call adds exactly one entry
             // to the extended list.
             hexagonXmlPlanFeatures.Add(CreateHexagonLandXMLPlanFeature(feature));
@@ -58,7 +60,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // A closed line is treated like an area here. Open lines are left to CreateLines.
                 if (extendedLine.IsClosed)
                 {
+#if OTHER_DOMAIN_VERSION // Null (guarded above)
                     hexPlanFeatures.Add(CreateParcel(line, extendedLine.LocalGridShape.Value, false, Null));
+#endif
                     hexagonXmlParcels.Add(CreateHexagonLandXMLParcel(line));
                 }
             }
@@ -76,7 +80,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var planFeature = new HexagonLandXMLParcel
             {
+#if OTHER_DOMAIN_VERSION // IFeature.Name, Resources.StringResources, StringResourcesHelper (guarded above)
                 name = StringResourcesHelper.GetTextForStringId(feature.Name, Properties.Resources.StringResources.Culture),
+#endif
                 AreaCode = CreateAreaCode(feature),
             };
 
@@ -105,8 +111,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var planFeature = new HexagonLandXMLPlanFeature
             {
+#if OTHER_DOMAIN_VERSION // IFeature.Name, Resources.StringResources, StringResourcesHelper (guarded above)
                 name = StringResourcesHelper.GetTextForStringId(feature.Name, Properties.Resources.StringResources.Culture),
+#endif
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLPlanFeature.lineCode
                 lineCode = CreateLineCode(feature),
+#endif
             };
 
             if (assignedImages != null)
@@ -148,7 +158,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 foreach (var area in DataContext.GetFiltered(QueryCache.LibraryAreas))
                 {
                     var extendedArea = new ExtendedArea(area, DataContext.TransformationSetProvider);
+#if OTHER_DOMAIN_VERSION // Null (guarded above)
                     hexPlanFeatures.Add(CreatePlanFeature(area, extendedArea.LocalGridShape.Value, false, Null));
+#endif
                     hexagonXmlPlanFeatures.Add(CreateHexagonLandXMLPlanFeature(area));
                 }
             }
@@ -200,11 +212,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             switch (networkCorrectionKind)
             {
-                case NetworkCorrectionKind.VRS:
+                case NetworkCorrectionKind.Vrs:
                     return GNSSNetworkType.VRS;
                 case NetworkCorrectionKind.FKP:
                     return GNSSNetworkType.FKP;
-                case NetworkCorrectionKind.IMax:
+                case NetworkCorrectionKind.iMAX:
                     return GNSSNetworkType.iMAX;
                 case NetworkCorrectionKind.Mac:
                     return GNSSNetworkType.MAC;
@@ -221,23 +233,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             switch (correctionMessageFormat)
             {
-                case CorrectionMessageFormat.Alrinor4G:
+                case CorrectionMessageFormat.ALRINOR4G:
                     return GNSSRTKFormat.Alrinor4G;
-                case CorrectionMessageFormat.Alrinor:
+                case CorrectionMessageFormat.ALRINOR:
                     return GNSSRTKFormat.Alrinor;
-                case CorrectionMessageFormat.RTCMv3:
+                case CorrectionMessageFormat.RTCM_V3:
                     return GNSSRTKFormat.RTCMv3;
-                case CorrectionMessageFormat.Cmr:
+                case CorrectionMessageFormat.CMR:
                     return GNSSRTKFormat.CMRCMR;
                 case CorrectionMessageFormat.RTCMv2_21:
                     return GNSSRTKFormat.RTCMv212;
                 case CorrectionMessageFormat.RTCMv2_29:
                     return GNSSRTKFormat.RTCMv292;
-                case CorrectionMessageFormat.RTCMv2_18_19:
+                case CorrectionMessageFormat.RTCM_V2_18_19:
                     return GNSSRTKFormat.RTCMv21819;
-                case CorrectionMessageFormat.RTCMv2_20_21:
+                case CorrectionMessageFormat.RTCM_V2_20_21:
                     return GNSSRTKFormat.RTCMv22021;
-                case CorrectionMessageFormat.Sbas:
+                case CorrectionMessageFormat.SBAS:
                     return GNSSRTKFormat.SBAS;
                 default:
                     return GNSSRTKFormat.None;

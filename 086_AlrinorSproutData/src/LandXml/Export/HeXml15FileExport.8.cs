@@ -8,7 +8,7 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model.Cache;
-#if OTHER_DOMAIN_VERSION // Alrinor.Sprout.Model.Id (with NaId) stands in no part
+#if OTHER_DOMAIN_VERSION  // the alias names Alrinor.Sprout.Model.Id, which stands nowhere
 using Id = Alrinor.Sprout.Model.Id;
 #endif
 
@@ -29,8 +29,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private void CreateGNSSHexagonLandXMLSurveys()
         {
             // Setups are ordered by local time so surveys are added in time order.
+#if OTHER_DOMAIN_VERSION // GNSSInstrumentSetupEntity.LocalTime
             var gnssBaseLines = this.DataContext.GetFiltered(QueryCache.GNSSInstrumentSetups).OrderBy(entity => entity.LocalTime).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION // DataContext.GetQueryCache
             var setupToBaseLine = this.DataContext.GetQueryCache().SetupToGNSSBaseline;
+#endif
+#if OTHER_DOMAIN_VERSION // gnssBaseLines (guarded above), setupToBaseLine (guarded above), sprouts (guarded above), surveyName (guarded above)
             foreach (var instrumentSetupEntity in gnssBaseLines)
             {
                 if (!setupToBaseLine.TryGetValue(instrumentSetupEntity, out var baseLines))
@@ -85,6 +90,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 hexagonXmlSurveys.Add(hexagonSurvey);
             }
+#endif
         }
 
         /// <summary>
@@ -94,36 +100,50 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality CreateHexagonLandXMLGPSQuality([CanBeNull] GNSSBaseline gnssBaseline)
         {
+#if OTHER_DOMAIN_VERSION // GNSSBaseline.BaselineDOP
             var gnssDOP = gnssBaseline?.BaselineDOP;
+#endif
+#if OTHER_DOMAIN_VERSION // gnssDOP (guarded above)
             if(gnssDOP == null)
                 return null;
+#endif
 
             var hexagonQuality=new HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality();
+#if OTHER_DOMAIN_VERSION // gnssDOP (guarded above)
             if (!double.IsNaN(gnssDOP.PDOP))
             {
                 hexagonQuality.PDOP = gnssDOP.PDOP;
                 hexagonQuality.PDOPSpecified = true;
             }
+#endif
+#if OTHER_DOMAIN_VERSION // gnssDOP (guarded above)
             if (!double.IsNaN(gnssDOP.HDOP))
             {
                 hexagonQuality.HDOP = gnssDOP.HDOP;
                 hexagonQuality.HDOPSpecified = true;
             }
+#endif
+#if OTHER_DOMAIN_VERSION // gnssDOP (guarded above)
             if (!double.IsNaN(gnssDOP.VDOP))
             {
                 hexagonQuality.VDOP = gnssDOP.VDOP;
                 hexagonQuality.VDOPSpecified = true;
             }
+#endif
+#if OTHER_DOMAIN_VERSION // gnssDOP (guarded above)
             if (!double.IsNaN(gnssDOP.TDOP))
             {
                 hexagonQuality.TDOP = gnssDOP.TDOP;
                 hexagonQuality.TDOPSpecified = true;
             }
+#endif
+#if OTHER_DOMAIN_VERSION // gnssDOP (guarded above)
             if (!double.IsNaN(gnssDOP.GDOP))
             {
                 hexagonQuality.GDOP = gnssDOP.GDOP;
                 hexagonQuality.GDOPSpecified = true;
             }
+#endif
 
             return hexagonQuality;
         }
@@ -134,20 +154,30 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo CreateHexagonLandXMLRTKInfo(IGNSSMeasurement gnssBaseline)
         {
+#if OTHER_DOMAIN_VERSION // IGNSSMeasurement.Setup
             var setup = (IGNSSInstrumentSetup)gnssBaseline.Setup;
+#endif
+#if OTHER_DOMAIN_VERSION // setup (guarded above)
             if (setup == null)
                 return null;
+#endif
             var receiver = gnssBaseline.TargetGNSSInstrumentSetup();
             if (receiver == null)
                 return null;
+#if OTHER_DOMAIN_VERSION // IGNSSInstrumentSetup.TargetTechnicalPoint
             ITechnicalPoint targetPoint = setup.TargetTechnicalPoint();
+#endif
             // The point reference is required: without one the method returns no RTK info at all,
             // not even the reference station details.
+#if OTHER_DOMAIN_VERSION // targetPoint (guarded above)
             if (!TryGetCgPointReference(ref targetPoint, out var targetPntRef))
                 return null;
+#endif
 
             var result = new HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo();
+#if OTHER_DOMAIN_VERSION // targetPntRef (guarded above)
             result.targetPntRef = targetPntRef;
+#endif
 
             // With no rover info the result still carries the target point reference, just without
             // any correction details.
@@ -157,11 +187,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Zero or a negative reference station id counts as absent, so refStationID stays
             // unspecified and is not written.
+#if OTHER_DOMAIN_VERSION // IGNSSRtkRoverInfo.ReferenceStationId
             if (rtk.ReferenceStationId > 0)
             {
                 result.refStationIDSpecified = true;
                 result.refStationID = rtk.ReferenceStationId;
             }
+#endif
 
             if (rtk.ReferenceStationCount > 0)
             {
@@ -169,11 +201,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.numRefStationUsedSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IGNSSRtkRoverInfo.DataFormat
             if (rtk.DataFormat != CorrectionMessageFormat.Invalid)
             {
                 result.dataFormat = rtk.DataFormat.ToDataFormatTypeLandXml();
                 result.dataFormatSpecified = true;
             }
+#endif
 
             var connection = rtk.NetworkConnection;
             if (connection != null)
@@ -185,12 +219,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.ipAddress = connection.IPAddress;
 
                 if (!string.IsNullOrEmpty(connection.MountPoint))
-                    result.MountPoint = connection.MountPoint;
+                    result.mountpoint = connection.MountPoint;
 
                 // Unlike the other connection fields, sendRate is marked specified whenever a
                 // connection exists, so a zero rate is still written.
                 result.sendRateSpecified = true;
+#if OTHER_DOMAIN_VERSION // IGNSSNetworkConnection.SendRate
                 result.sendRate = connection.SendRate;
+#endif
 
                 if (connection.NetworkCorrection != NetworkCorrectionKind.Unknown)
                 {
@@ -201,17 +237,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The flags are tested as a bit set, so each extended flag is checked on its own and
             // several can apply to one measurement.
+#if OTHER_DOMAIN_VERSION // GnssRtkFlagsExtendedKind (guarded above), IGNSSMeasurement.FlagsExtended
             if ((gnssBaseline.FlagsExtended & GnssRtkFlagsExtendedKind.ClaimOfTheRate) > 0)
             {
                 result.claimOfTheRateSpecified = true;
                 result.claimOfTheRate = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // GnssRtkFlagsExtendedKind (guarded above), IGNSSMeasurement.FlagsExtended
             if ((gnssBaseline.FlagsExtended & GnssRtkFlagsExtendedKind.RTKOverNtripInsideNetwork) > 0)
             {
                 result.insideRTKNetworkSpecified = true;
                 result.insideRTKNetwork = GNSSInsideNetwork.Inside;
             }
+#endif
 
             return result;
         }
@@ -229,7 +269,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 targetPntRef = calcPointReference,
                 GPSQuality = CreateHexagonLandXMLGPSQuality(gnssBaseline),
+#if OTHER_DOMAIN_VERSION // GNSSBaseline.EndTime
                 calculatedAt = gnssBaseline.EndTime,
+#endif
                 RTKInfo = CreateHexagonLandXMLRTKInfo(gnssBaseline)
             };
 

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System.Globalization;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Dom;
@@ -48,8 +49,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		        result.Width = cameraCalibration.Width.ToString(CultureInfo.InvariantCulture);
 		    if (!double.IsNaN(cameraCalibration.XPixelSize))
 		        result.PixelSize = cameraCalibration.XPixelSize.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
+#if OTHER_DOMAIN_VERSION // ICameraCalibration.FieldOfView
 		    if (!double.IsNaN(cameraCalibration.FieldOfView))
 		        result.FOV = cameraCalibration.FieldOfView.ToString(CultureInfo.InvariantCulture);
+#endif
 
             var eo = cameraCalibration.ExteriorOrientation;
 		    // Without an exterior orientation, the orientation angles and projection centre stay
@@ -57,8 +60,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		    if (eo == null)
 		        return result;
 
+#if OTHER_DOMAIN_VERSION // IExteriorOrientation.Omega
 		    if (!double.IsNaN(eo.Omega))
 		        result.Omega = eo.Omega.ToRawAngleInUnit(this.AngularUnit);
+#endif
 		    if (!double.IsNaN(eo.Phi))
 		        result.Phi = eo.Phi.ToRawAngleInUnit(this.AngularUnit);
 		    if (!double.IsNaN(eo.Theta))
@@ -91,10 +96,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 		    var hexChip = new HexagonLandXMLSurveyTPSCalibrationChipWindow{uniqueID=GetUniqueId()};
 		    hexChip.Width = chipWindow.Width.ToString(CultureInfo.InvariantCulture);
+#if OTHER_DOMAIN_VERSION // IChipWindow.XMin
 		    if (!double.IsNaN(chipWindow.XMin))
 		        hexChip.XMin = chipWindow.XMin.ToString(CultureInfo.InvariantCulture);
+#endif
+#if OTHER_DOMAIN_VERSION // IChipWindow.XMax
             if (!double.IsNaN(chipWindow.XMax))
                 hexChip.XMax = chipWindow.XMax.ToString(CultureInfo.InvariantCulture);
+#endif
             if (!double.IsNaN(chipWindow.Position.X))
                 hexChip.PositionX = chipWindow.Position.X.ToString(CultureInfo.InvariantCulture);
             var position = chipWindow.Position;
@@ -142,7 +151,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 		    var result = new HexagonLandXMLSurveyInstrumentSetupTPSImage(){uniqueID=GetUniqueId()};
 
+#if OTHER_DOMAIN_VERSION // IImage.ImageFileName
 		    result.fileName = image.ImageFileName;
+#endif
 		    // Azimuth and zenith angle use ToAngleInUnit rather than the raw conversion used for
 		    // orientation angles.
 		    if (double.IsNaN(image.HorizontalAngle) == false)
@@ -151,10 +162,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.zenithAngle = image.VerticalAngle.ToAngleInUnit( this.AngularUnit);
 			// Column and row numbers equal to int.MaxValue after the cast are treated as unset and
 			// left out of the record.
+#if OTHER_DOMAIN_VERSION // IImage.ColumnNumber
 			if ((int)image.ColumnNumber!=int.MaxValue)
 				result.ColumnNumber=((int)image.ColumnNumber).ToString(CultureInfo.InvariantCulture);
+#endif
+#if OTHER_DOMAIN_VERSION // IImage.RowNumber
 			if ((int)image.RowNumber != int.MaxValue)
 				result.RowNumber = ((int)image.RowNumber).ToString(CultureInfo.InvariantCulture);
+#endif
 			result.cameraType = ToCameraType(image.CameraKind);
 		    if (image.ChipWindow != null)
 		    {
@@ -174,7 +189,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			        result.interiorOrientationRef = interiorOrientation.uniqueID;
 		    }
 
+#if OTHER_DOMAIN_VERSION // IImage.InclinationCorrection
 			var c = image.InclinationCorrection;
+#endif
+#if OTHER_DOMAIN_VERSION // c (guarded above)
 			if (c != null)
 			{
                 // Unlike the other angles, a NaN inclination component is written as 0 rather than
@@ -185,16 +203,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     Length = !double.IsNaN(c.Length) ? c.Length.ToRawAngleInUnit(this.AngularUnit) : 0d,
                 };
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // IImage.CameraCalibration
 			var cc = image.CameraCalibration as ICameraCalibration;
+#endif
+#if OTHER_DOMAIN_VERSION // cc (guarded above)
 			if (cc != null)
 			{
 				var camera = this.GetOrCreateCamerCalibration(cc);
                 if (camera != null)
 				    result.CameraCalibrationRef = result.CameraCalibrationRef = camera.uniqueID;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // IImage.ExteriorOrientation
 			var eo = image.ExteriorOrientation;
+#endif
+#if OTHER_DOMAIN_VERSION // eo (guarded above)
 			if (eo != null)
 			{
 				var tpsEo = new TPSImageExteriorOrientation();
@@ -237,6 +263,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				    : 0d;
                 result.ExteriorOrientation = tpsEo;
 			}
+#endif
 
 		    return result;
 		}

@@ -55,9 +55,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The data context and query cache are set before any item is built, because the
             // units, coordinate system and code list builders may rely on them.
             this.DataContext = context;
+#if OTHER_DOMAIN_VERSION // DataContext.CreateDomQueryCache
             this.QueryCache = context.CreateDomQueryCache();
+#endif
             LandXmlItems.Add(CreateUnits(context));
+#if OTHER_DOMAIN_VERSION // CreateHexagonCoordinateSystem (guarded above)
             LandXmlItems.Add(CreateHexagonCoordinateSystem(context));
+#endif
             var hexagonLandXmlCodelist = CreateHexagonCodeList(codeTable);
             // If the code list cannot be built, nothing is saved and false is returned, although
             // units and coordinate system have already been added to LandXmlItems.
@@ -70,7 +74,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // the saved item order.
             LandXmlItems.Add(this.rawHexagonLandXml);
 
+#if OTHER_DOMAIN_VERSION // SaveLandXml (guarded above)
             SaveLandXml(RawLandXml, LandXmlItems.ToArray());
+#endif
             return true;
         }
 
@@ -139,7 +145,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 List<CodeAttributesTypeRealRealChoiceListRealList> list = attribute.Choicelist
                     .Select(value => new CodeAttributesTypeRealRealChoiceListRealList
                     {
+#if OTHER_DOMAIN_VERSION // CS0029
                         Value = Convert.ToDouble(value, CultureInfo.InvariantCulture)
+#endif
                     }).ToList();
                 if (list.Any())
                     attributesTypeReal.Item = new CodeAttributesTypeRealRealChoiceList
@@ -206,17 +214,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // style, hatch, colours and classification unset while attributes are still exported.
             if (((ICode) code).Style is FeatureStyle featureStyle)
             {
-                groupCodeAreaCode.LineStyle = ToHexagonLineStyle(featureStyle.LineStyle);
+#if OTHER_DOMAIN_VERSION // FeatureStyle.LineStyle, ToHexagonLineStyle (guarded above)
+                groupCodeAreaCode.lineStyle = ToHexagonLineStyle(featureStyle.LineStyle);
+#endif
                 // The hatch pattern is written as the numeric value of the enum, so renumbering
                 // HatchStyle members changes the exported file.
+#if OTHER_DOMAIN_VERSION // FeatureStyle.HatchStyle
                 groupCodeAreaCode.HatchStyle = ((int)featureStyle.HatchStyle).ToString(CultureInfo.InvariantCulture);
+#endif
                 // Transparent colours are omitted rather than written, so a reader falls back to
                 // its own default colour.
+#if OTHER_DOMAIN_VERSION // CS0023, ToCss (guarded above)
                 if (!featureStyle.StrokeColor.IsTransparent)
                     groupCodeAreaCode.Color = ToCss(featureStyle.StrokeColor);
+#endif
+#if OTHER_DOMAIN_VERSION // CS0023, ToCss (guarded above)
                 if (!featureStyle.ShadingColor.IsTransparent)
                     groupCodeAreaCode.FillColor = ToCss(featureStyle.ShadingColor);
+#endif
+#if OTHER_DOMAIN_VERSION // FeatureStyle.ClassificationStyle
                 groupCodeAreaCode.Classification = featureStyle.ClassificationStyle.Name;
+#endif
             }
 
             if (((ICode) code).Attributes.Any())

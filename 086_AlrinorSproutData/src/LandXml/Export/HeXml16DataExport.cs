@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // the file itself is opened below with the caller's fileName as given.
             exportResult = new ExportResult(folder, FileUtils.TryAddFileExtension(fileName, this.SupportedFileTypes.Select(e => e.PrimaryFileExtension)))
             {
-                DataFormat = LandXmlResources.DataFormatIdentifier
+                DataFormat = Alrinor.Sprout.Data.LandXml.Properties.Resources.DataFormat_LandXml
             };
 
             try
@@ -88,7 +88,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     stopwatch.Restart();
                     exportResult.HasDataExported = landXmlFile.Export(context);
                     stopwatch.Stop();
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     HeXml16DataExport.Logger.Info(CultureInfo.InvariantCulture, LandXmlResources.LogTimeForExport, stopwatch.ElapsedMilliseconds);
+#endif
                 }
             }
 
@@ -134,7 +136,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // the file.
             fileName = FileUtils.TryAddFileExtension(fileName, this.SupportedFileTypes.Select(e => e.PrimaryFileExtension));
 
-            ExportResult exportResult = new ExportResult(path, fileName) { DataFormat = LandXmlResources.DataFormatIdentifier };
+            ExportResult exportResult = new ExportResult(path, fileName) { DataFormat = Alrinor.Sprout.Data.LandXml.Properties.Resources.DataFormat_LandXml };
 
             // There is no pre-check for exportable data here, so a file is always created for a
             // valid code table.

@@ -27,9 +27,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 		    var tpsImageExteriorOrientation = new TPSImageExteriorOrientation();
 
+#if OTHER_DOMAIN_VERSION
             var point = exteriorOrientation.ProjectionCenter;
+#endif
             // When any coordinate of the projection centre is NaN, no centre coordinate is written
             // at all, so a partial point never appears.
+#if OTHER_DOMAIN_VERSION
             if (!point.IsPartialNaN)
             {
                 if (!double.IsNaN(point.X))
@@ -45,14 +48,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     tpsImageExteriorOrientation.ProjectionCenterZ = exteriorOrientation.PrincipalPoint.Z.ToDistanceInUnit(this.LinearUnit);
                 }
             }
+#endif
             if (!double.IsNaN(exteriorOrientation.Phi))
             {
                 tpsImageExteriorOrientation.Phi = exteriorOrientation.Phi.ToAngleInUnit(this.AngularUnit);
             }
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(exteriorOrientation.Omega))
             {
                 tpsImageExteriorOrientation.Omega = exteriorOrientation.Omega.ToAngleInUnit(this.AngularUnit);
             }
+#endif
 		    if (!double.IsNaN(exteriorOrientation.Theta))
 		    {
 		        tpsImageExteriorOrientation.Theta = exteriorOrientation.Theta.ToAngleInUnit(this.AngularUnit);
@@ -80,12 +86,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonLandXMLSurveyInstrumentSetupTPSImage.InteriorOrientationRef = this.GetOrCreateInteriorOrientation(interiorOrientation).Id;
             }
 		    // The cast to IPhotoLog throws if the image does not implement it.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 		    if (!double.IsNaN(((IPhotoLog) image).Angle))
 		    {
 		        hexagonLandXMLSurveyInstrumentSetupTPSImage.HzAngle = ((IPhotoLog) image).Angle.ToAngleInUnit(this.AngularUnit);
 		    }
+#endif
             // A null calibration passes the cast and skips the calibration part.
+#if OTHER_DOMAIN_VERSION
             var cameraCalibration = (ICameraCalibration) image.Calibration;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (cameraCalibration != null)
             {
                 var imageExteriorOrientation = cameraCalibration.ExteriorOrientation;
@@ -98,16 +109,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var cameraInfo = this.GetOrCreateCamerCalibration(cameraCalibration);
                 if (cameraInfo != null)
                 {
-                    cameraInfo.CameraId = Alrinor.Sprout.Math.Units.Extensions.ToDistanceInUnit(((Alrinor.Sprout.Math.Vector5D) cameraCalibration.Distortion).GetValue(0u), this.LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                    cameraInfo.CameraId = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(((Alrinor.Sprout.Math.Vector5D) cameraCalibration.Distortion).GetValue(0u), this.LinearUnit);
+#endif
                     hexagonLandXMLSurveyInstrumentSetupTPSImage.CameraRef = cameraInfo.Id;
                 }
             }
+#endif
 		    // A missing or non-positive size drops the whole image record: null is returned even
 		    // though an id was already taken and orientation refs were set. Sizes are floored, so
 		    // 1919.7 is written as 1919.
 		    if (image.Width > 0)
 		    {
-		        hexagonLandXMLSurveyInstrumentSetupTPSImage.Width = (int) System.Math.Floor(image.Width);
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
+		        hexagonLandXMLSurveyInstrumentSetupTPSImage.Width = (int) System.Math.Floor((double)image.Width);
+#endif
 		    }
             else
             {
@@ -115,22 +131,30 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 		    if (image.Height > 0)
 		    {
-		        hexagonLandXMLSurveyInstrumentSetupTPSImage.Height = (int) System.Math.Floor(image.Height);
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
+		        hexagonLandXMLSurveyInstrumentSetupTPSImage.Height = (int) System.Math.Floor((double)image.Height);
+#endif
 		    }
 		    else
 		    {
 		        return null;
 		    }
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             var inclination = (IInclination) image.VerticalAngle;
+#endif
             // A zero inclination component is treated as absent and not written.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (!inclination.Length.IsZero())
             {
                 hexagonLandXMLSurveyInstrumentSetupTPSImage.VaAngle = inclination.Length.ToAngleInUnit(this.AngularUnit);
             }
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
 		    if (!inclination.Cross.IsZero())
 		    {
 		        hexagonLandXMLSurveyInstrumentSetupTPSImage.HAAngle = inclination.Cross.ToAngleInUnit(this.AngularUnit);
 		    }
+#endif
             var chipWindow = (HexagonLandXMLSurveyTPSCalibrationChipWindow)this.GetOrCreateChipWindow((IChipWindow)image.ChipWindow);
             if (chipWindow != null)
             {
@@ -152,6 +176,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Without an eye point the image cannot be placed, so it is not exported.
                 return null;
             }
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(image.WindowPosition.X))
             {
                 tpsImageExteriorOrientation.Phi = image.WindowPosition.Y.ToAngleInUnit(AngularUnit);
@@ -160,27 +185,36 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 return null;
             }
+#endif
             // A NaN roll angle is written as 0, not left out.
+#if OTHER_DOMAIN_VERSION
             tpsImageExteriorOrientation.Theta = !double.IsNaN(image.RollAngle)
                 ? image.RollAngle.ToAngleInUnit(AngularUnit)
                 : 0;
+#endif
             tpsImageExteriorOrientation.Omega = 0;
 		    tpsImageExteriorOrientation.Kappa = 0;
             
 		    // A positive focal length is required. It is written as the nominal system constant of
 		    // the shared camera entry.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 		    if (image.FocalLength > 0)
             {
+#if OTHER_DOMAIN_VERSION
                 var cameraInfo = this.GetOrCreateCamerCalibration(cameraCalibration);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (cameraInfo != null)
                 {
                     cameraInfo.NominalSystemConstant = image.FocalLength.ToDistanceInUnit(this.LinearUnit);
                 }
+#endif
             }
             else
             {
                 return null;
             }
+#endif
 			hexagonLandXMLSurveyInstrumentSetupTPSImage.ExteriorOrientation = tpsImageExteriorOrientation;
             return hexagonLandXMLSurveyInstrumentSetupTPSImage;
 		}
@@ -218,7 +252,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     // "P01.<IMAGE_EXTENSION>".
                     if (!System.IO.Path.HasExtension(image.Name))
                     {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                         name = string.Format(CultureInfo.InvariantCulture, "{0}.{1}", image.Name, Alrinor.Sprout.Data.LandXml.Constants.IMAGE_EXTENSION);
+#endif
                     }
                     var str2 = System.IO.Path.Combine(path, name);
                     // An existing file is never overwritten, so images that resolve to the same
@@ -265,10 +301,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     hexagonLandXMLSurveyTPSCalibrationInteriorOrientation.PrincipalPntY = vector.Y;
                 }
             }
+#if OTHER_DOMAIN_VERSION
 		    if (!double.IsNaN(interiorOrientation.Torsion))
 		    {
 		        hexagonLandXMLSurveyTPSCalibrationInteriorOrientation.Torsion = interiorOrientation.Torsion.ToDistanceInUnit(this.LinearUnit);
 		    }
+#endif
 
 		    return hexagonLandXMLSurveyTPSCalibrationInteriorOrientation;
 		}
@@ -276,9 +314,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 		    // The panorama's own image is referenced when present; otherwise the file reference is
 		    // built from the panorama itself.
-		    var hexagonLandXMLSurveyInstrumentSetupPanoramaImage = new HexagonLandXMLSurveyInstrumentSetupPanoramaImage { Id = this.GetUniqueId(), DocFileRef = panorama.Image != null ? this.ToDocFileRef(panorama.Image) : ToDocFileRef(panorama) };
+		    var hexagonLandXMLSurveyInstrumentSetupPanoramaImage = new HexagonLandXMLSurveyInstrumentSetupPanoramaImage { Id = this.GetUniqueId(), DocFileRef = panorama.Image != null ? ToDocFileRef(panorama.Image) : ToDocFileRef(panorama) };
 
+#if OTHER_DOMAIN_VERSION
 		    hexagonLandXMLSurveyInstrumentSetupPanoramaImage.PanoramaSetupRef = panorama.PanoramaId.ToString();
+#endif
 
 		    if (panorama.Tiles.Any())
             {

@@ -40,11 +40,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // DateTime.MinValue marks an unset time; the matching Specified flag stays false so
             // the element is omitted.
+#if OTHER_DOMAIN_VERSION
             if (scan.CreationDateTime != DateTime.MinValue)
             {
                 heScan.TimeCreated = scan.CreationDateTime;
                 heScan.TimeCreatedSpecified = true;
             }
+#endif
 
             if (scan.StartDateTime != DateTime.MinValue)
             {
@@ -60,7 +62,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Unlike the other times, the modification time is assigned unconditionally with no
             // Specified flag.
-            heScan.TimeModified = scan.LastModified;
+            heScan.TimeModified = scan.LastModified();
 
             if (scan.Parameters != null)
             {
@@ -90,9 +92,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return heScan;
             }
 
+#if OTHER_DOMAIN_VERSION
             heScan.NoPts = cloud.NumPoints;
+#endif
             heScan.NoPtsSpecified = true;
 
+#if OTHER_DOMAIN_VERSION
             if (cloud.Header.HasSNR)
             {
                 // Casting to long truncates any fractional part of the header ranges.
@@ -101,7 +106,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 heScan.MinSNR = (long)cloud.Header.MinSNR;
                 heScan.MinSNRSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (cloud.Header.HasIntensity)
             {
                 heScan.MaxIntensity = (long)cloud.Header.MaxIntensity;
@@ -109,10 +116,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 heScan.MinIntensity = (long)cloud.Header.MinIntensity;
                 heScan.MinIntensitySpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var bbox = cloud.GetBounds();
+#endif
             // The box is written only when every corner coordinate is a number; one NaN component
             // skips all six values.
+#if OTHER_DOMAIN_VERSION
             if (!bbox.IsNaN)
             {
                 var min = bbox.Min;
@@ -137,12 +148,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     heScan.MaxElevationSpecified = true;
                 }
             }
+#endif
 
             // Cloud transform applied after the header transformation, then X and Y swapped to
             // match the easting/northing swap used for the bounding box.
+#if OTHER_DOMAIN_VERSION
             var transformation = cloud.Transform * cloud.Header.Transformation;
+#endif
+#if OTHER_DOMAIN_VERSION
             var transform = Matrix4D.SwapXY(transformation);
+#endif
+#if OTHER_DOMAIN_VERSION
             heScan.TransformationMatrix = CreateTranformationMatrix(transform);
+#endif
 
             return heScan;
         }
@@ -184,20 +202,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             scanArea.ScanMode = ToScanMode(scanParameters.ScanMode);
             // Convert.ToInt32 rounds to the nearest integer and throws OverflowException when the
             // rate is outside the Int32 range.
-            scanArea.ScanRate = Convert.ToInt32(scanParameters.ScanRate);
+            scanArea.ScanRate = (ScanRateType)Convert.ToInt32(scanParameters.ScanRate);
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(scanParameters.Duration))
             {
                 scanArea.Duration = scanParameters.Duration;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var firstPoint = scanParameters.FirstPoint;
+#endif
             // X and Y are written together only when no component is NaN.
+#if OTHER_DOMAIN_VERSION
             if (!firstPoint.IsPartialNaN)
             {
                 scanArea.FirstPointX = firstPoint.X.ToDistanceInUnit(LinearUnit);
                 scanArea.FirstPointY = firstPoint.Y.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (scanParameters.ScanDefinitionPoints != null)
             {
@@ -215,28 +239,38 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
         private void CreateScans(ICatalogOperationUnit workUnit)
         {
+#if OTHER_DOMAIN_VERSION // hidden-string table of the obfuscator, which stands nowhere in 086
             var scanDir = Path + l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(5360);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             var targetDir = new DirectoryInfo(scanDir);
+#endif
             var scanUtils = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IScanUtils>().Value;
             foreach (var scan in scans)
             {
                 // Checked per scan, so the folder is created only when at least one scan is
                 // queued.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 if (!targetDir.Exists)
                 {
                     targetDir.Create();
                 }
+#endif
 
                 // Only point-cloud scans have files exported; other queued scans are skipped.
                 if (scan.Value.Shape is PointCloud)
                 {
+#if OTHER_DOMAIN_VERSION
                     var exportResult = scanUtils.Export(scan.Key, scanDir, String.Format(CultureInfo.InvariantCulture, l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(13704), l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(5350)), workUnit, scan.Value);
+#endif
                     // A failed file export is logged as a warning and the remaining scans are
                     // still exported.
+#if OTHER_DOMAIN_VERSION
                     if (exportResult.Exception != null)
                     {
                         LandXmlFileExport.Logger.Warn(exportResult.Exception, l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(13716) + scan.Value.Id() + l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(13738));
                     }
+#endif
                 }
             }
         }
@@ -268,15 +302,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var heVer5Parent = parent as HexagonLandXMLSurvey;
             if (heVer5Parent == null)
             {
+#if OTHER_DOMAIN_VERSION // hidden-string table of the obfuscator, which stands nowhere in 086
                 LandXmlFileExport.Logger.Warn(System.Globalization.CultureInfo.InvariantCulture, l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(13788), parent);
+#endif
                 return null;
             }
 
             var heVer5TPSCorrections = new List<HexagonLandXMLSurveyTPSCorrection>();
             // Distinct compares by identity via IdentityComparer, so each correction object shared
             // by several measurements is emitted once.
-            var tpsCorrections = tpsMeasurements.Where(m => m.TPSCorrection != null).Select(m => m.TPSCorrection as ITPSCorrection)
+#if OTHER_DOMAIN_VERSION
+            var tpsCorrections = tpsMeasurements.Where(m => m.Correction != null).Select(m => m.TPSCorrection as ITPSCorrection)
                 .Distinct(new IdentityComparer<ITPSCorrection>());
+#endif
 
             int correctionID = 0;
             if (TPSCorrections.Count > 0)
@@ -296,6 +334,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The `as` cast above yields null for corrections not implementing ITPSCorrection;
             // those are dropped here and consume no ID.
+#if OTHER_DOMAIN_VERSION
             foreach (var tpsCorrection in tpsCorrections.Where(t => t != null))
             {
                 ++correctionID;
@@ -305,6 +344,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // objects sharing an Id.
                 correctionsForKey.Add(tpsCorrection.Id(), correctionID);
             }
+#endif
 
             if (heVer5TPSCorrections.Count > 0)
             {

@@ -151,7 +151,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
          List<Object> results = new List<Object>();
          List<Dom.Tps.Applications.ITPSSetupObservation> observations = new List<Dom.Tps.Applications.ITPSSetupObservation>();
 
+#if OTHER_DOMAIN_VERSION
          observations.AddRange(setupApplication.SetupObservations.Where(o => o.IsTPSMeasurement));
+#endif
 
          // Each branch below adds only its own items, so a method not listed in the switch returns
          // an empty list rather than null.
@@ -379,7 +381,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       {
          switch (freeStationSolutionKind)
          {
-            case Dom.Tps.Applications.FreeStationSolutionKind.LeastSquares:
+            case Dom.Tps.Applications.FreeStationSolutionKind.LeastSquare:
                return ResectionType.LeastSqare;
             case Dom.Tps.Applications.FreeStationSolutionKind.Robust:
                return ResectionType.Robust;

@@ -131,16 +131,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 tpsTraverseParameter.AdjustmentMethod == TPSTraverseAdjustmentMethod.HelmertTransformation)
             {
                 hexagonApplicationTraverseResult.TravHzAdjustMethod = "Helmert";
+#if OTHER_DOMAIN_VERSION
                 if (!double.IsNaN(transforamtion.HorizontalShift.X))
                 {
                     hexagonApplicationTraverseResult.Item1Specified = true;
                     hexagonApplicationTraverseResult.Item1 = transforamtion.HorizontalShift.X.ToDistanceInUnit(LinearUnit);
                 }
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (!double.IsNaN(transforamtion.HorizontalShift.Y))
                 {
                     hexagonApplicationTraverseResult.Item2Specified = true;
                     hexagonApplicationTraverseResult.Item2 = transforamtion.HorizontalShift.Y.ToDistanceInUnit(LinearUnit);
                 }
+#endif
                 // The third value comes from Shift.Y, not from HorizontalShift.
                 if (!double.IsNaN(transforamtion.Shift.Y))
                 {
@@ -195,11 +199,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             // The absolute balanced angular misclosure is written to the angular tolerance field.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(traverseResult.AbsoluteBalancedAngularMisclosure))
             {
                 hexagonApplicationTraverseResult.TravClosedAngToleranceSpecified = true;
                 hexagonApplicationTraverseResult.TravClosedAngTolerance = traverseResult.AbsoluteBalancedAngularMisclosure.ToAngleInUnit(AngularUnit);
             }
+#endif
             
             var northError = traverseResult.NorthError;
             if(!double.IsNaN(northError))
@@ -224,17 +230,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private BacksightResultsType CreateBacksightResultsType(ITPSSetupObservation tpsSetupObservation)
         {
+#if OTHER_DOMAIN_VERSION
             var fromTechnicalPoint = tpsSetupObservation.TargetPoint as ITechnicalPoint;
+#endif
             
+#if OTHER_DOMAIN_VERSION
             if (fromTechnicalPoint == null ||
                 !TryGetUniqueId(fromTechnicalPoint, out var fromPointId))
             {
                 return null;
             }
+#endif
 
             var result = new BacksightResultsType
             {
+#if OTHER_DOMAIN_VERSION
                 startPointRef = fromPointId
+#endif
             };
 
             result.use = ToUseKind(tpsSetupObservation.FreeStationTargetUsage);

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using System;
@@ -56,14 +57,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults r = multipleBacksightResults;
                     var heightResults = new HeightResultsType()
                     {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                         stdDevHgt = tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit)
                             .ToString(AutomationFormatter.Provider)
+#endif
                     };
                     // When the source position is missing or has no height, the literal "0" is
                     // written instead of leaving the value empty.
+#if OTHER_DOMAIN_VERSION
                     heightResults.Value = sourcePosition is not null && sourcePosition.HasHeight()
                         ? sourcePosition.Z.ToDistanceInUnit(LinearUnit).ToString(AutomationFormatter.Provider)
                         : "0";
+#endif
                     r.HeightResults = heightResults;
                 }
             }
@@ -74,17 +79,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // the target angular unit.
                 var defaultMultipleBacksightResults = new OrientationResultsType()
                 {
+#if OTHER_DOMAIN_VERSION
                     Value = !double.IsNaN(tpsSetupApplication.SetupAzimuth) ? tpsSetupApplication.SetupAzimuth.ToAngleInUnit(AngularUnit) : 0d
+#endif
                 };
                 r.OrientationResults = defaultMultipleBacksightResults;
             }
 
             // Station setup observations are excluded, so only the backsight observations become
             // BacksightResults.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             multipleBacksightResults.BacksightResults = setupObservations
                     .Where(o => !(o is Sprout.Dom.Tps.Applications.ITPSStationSetupObservation))
                     .Select(CreateBacksightResultsType)
                     .ToArray();
+#endif
 
             return multipleBacksightResults;
         }
@@ -123,9 +132,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 heightResults.stdDevHgt = double.IsNaN(tpsSetupApplication.SdHeight)
                     ? "0"
                     : tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
+#if OTHER_DOMAIN_VERSION
                 heightResults.Value = sourcePosition is not null && sourcePosition.HasHeight()
                     ? sourcePosition.Z.ToDistanceInUnit(LinearUnit).ToString(AutomationFormatter.Provider)
                     : "0";
+#endif
                 r.HeightResults = heightResults;
             }
 
@@ -133,15 +144,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults r = resectionResults;
                 var defaultResectionResults = new OrientationResultsType()
                 {
+#if OTHER_DOMAIN_VERSION
                     Value = !double.IsNaN(tpsSetupApplication.SdHorizontalAngle) ? tpsSetupApplication.SetupAzimuth.ToAngleInUnit(AngularUnit) : 0d
+#endif
                 };
                 r.OrientationResults = defaultResectionResults;
             }
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             resectionResults.BacksightResults = setupObservations
                 .Where(o => !(o is Sprout.Dom.Tps.Applications.ITPSStationSetupObservation))
                 .Select(CreateBacksightResultsType)
                 .ToArray();
+#endif
 
             // StationResults is created when both horizontal deviations exist or when the height
             // deviation exists. Each individual deviation that is NaN is left unset inside it.
@@ -152,12 +167,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 if (!double.IsNaN(tpsSetupApplication.SdNorthing))
                 {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     resectionResults.StationResults.stdDevNorth = tpsSetupApplication.SdNorthing.ToDistanceInUnit(LinearUnit).ToString(AutomationFormatter.Provider);
+#endif
                 }
 
                 if (!double.IsNaN(tpsSetupApplication.SdEasting))
                 {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     resectionResults.StationResults.stdDevEast = tpsSetupApplication.SdEasting.ToDistanceInUnit(LinearUnit).ToString(AutomationFormatter.Provider);
+#endif
                 }
 
                 if (!double.IsNaN(tpsSetupApplication.SdHeight))
@@ -168,7 +187,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The adjustment type comes from the resection method by default and is overwritten
             // below for traverse adjustments.
+#if OTHER_DOMAIN_VERSION
             resectionResults.AdjustmentType = tpsSetupApplication.ResectionMethod.ToResectionType();
+#endif
 
             if (tpsSetupApplication.SetupMethod != TPSSetupMethod.TraverseAdjustment)
             {
@@ -180,7 +201,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // AdjustmentSpecified is set so that field is serialized.
             resectionResults.AdjustmentType = ResectionType.Helmert;
             resectionResults.AdjustmentSpecified = true;
+#if OTHER_DOMAIN_VERSION
             resectionResults.Adjustment = tpsSetupApplication.AdjustmentMethod.ToAdjustmentType();
+#endif
 
             return resectionResults;
         }
@@ -340,6 +363,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Only station setups produce entries. Each one yields a traverse result that is
             // passed as the base for its backsight and foresight entries.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             foreach (var setup in tpsTraverseApplication.TraverseSetups.Where(setup => setup is ITPSStationSetup))
             {
                 var xmltraverse = this.CreateMeasurementTraverseResult(
@@ -376,6 +400,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     hexagonLandXMLApplicationResultsApplicationTraverses.Add(xmlptraverse);
                 }
             }
+#endif
 
             return hexagonLandXMLApplicationResultsApplicationTraverses;
         }

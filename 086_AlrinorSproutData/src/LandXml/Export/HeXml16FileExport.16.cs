@@ -44,29 +44,38 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Ignored measurements are dropped and the rest are ordered by RecordedAt, so raw
                 // observations come out in recording order. The indexer on SetupToMeasurement is
                 // expected to return a sequence for every setup passed in.
+#if OTHER_DOMAIN_VERSION
                 List<TPSMeasurement> tpsMeasurements = QueryCache.SetupToMeasurement[tempTpsInstrumentSetup]
                     .OfType<TPSMeasurement>()
                     .Where(m => m.ValidityDomain != ValidityDomain.Ignored)
                     .OrderBy(m => m.RecordedAt)
                     .ToList();
+#endif
 
                 // SetupId is a shared counter that is never reset here, so ids keep increasing
                 // across calls, for example ISE_0, ISE_1, ISE_2 for three setups. The same id
                 // links the target setups, the instrument setup, the observation group and the
                 // hexagon setup.
                 var id = "ISE_" + (SetupId++);
+#if OTHER_DOMAIN_VERSION
                 var tpsMeasurementTargetSetupDict = this.CreateTargetSetups(id, tpsMeasurements);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 InstrumentSetup instrumentSetup = this.CreateInstrumentSetup(id, instrumentDetailsKey, tempTpsInstrumentSetup, tpsMeasurements, tpsMeasurementTargetSetupDict);
+#endif
                 // A setup that yields no V12 instrument setup gets no observation group and no
                 // hexagon record, so every hexagon record has a matching uniqueID in the returned
                 // list.
+#if OTHER_DOMAIN_VERSION
                 if (instrumentSetup != null)
                 {
                     ret.Add(instrumentSetup);
 
+#if OTHER_DOMAIN_VERSION
                     ObservationGroup observationGroup = this.CreateObservationGroup(instrumentSetup.id,
                         instrumentDetailsKey, tempTpsInstrumentSetup, tpsMeasurements, tpsMeasurementTargetSetupDict);
+#endif
 
                     if (observationGroup != null)
                     {
@@ -77,7 +86,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     if (tpsInstrumentSetup != null)
                     {
                         List<ITPSMeasurement> setupMeasurements;
+#if OTHER_DOMAIN_VERSION
                         List<TPSMeasurement> measurements = tpsMeasurements;
+#endif
 
                         HexagonLandXMLSurveyInstrumentSetup hexInstrumentSetup = new HexagonLandXMLSurveyInstrumentSetup
                         {
@@ -101,7 +112,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         setupMeasurements = new List<ITPSMeasurement>();
                         if (tpsInstrumentSetup.SetupApplication != null && tpsInstrumentSetup.SetupApplication.SetupObservations.Any())
                         {
+#if OTHER_DOMAIN_VERSION
                             setupMeasurements.AddRange(tpsInstrumentSetup.SetupApplication.SetupObservations.Where(m => m.ValidityDomain != ValidityDomain.Ignored).Select(m => m as ITPSMeasurement));
+#endif
                         }
 
                         // Raw observations are the setup's measurements minus those already
@@ -132,9 +145,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         // Panorama tiles are added to the same TPSImage list as the plain images,
                         // after them. GetOrCreateImage may return null, and those entries are
                         // skipped.
+#if OTHER_DOMAIN_VERSION
                         tpsImages.AddRange(QueryCache.SetupToImage[tpsInstrumentSetup]
                             .Where(i => i.ValidityDomain != ValidityDomain.Ignored)
                             .Select(this.GetOrCreateImage).WhereNotNull());
+#endif
 
                         List<HexagonLandXMLSurveyInstrumentSetupPanoramaImage> hexPanoramaImages =
                             new List<HexagonLandXMLSurveyInstrumentSetupPanoramaImage>();
@@ -169,6 +184,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         hexInstrumentSetups.Add(hexInstrumentSetup);
                     }
                 }
+#endif
             }
 
             // Nothing is assigned when no setup produced a hexagon record, so InstrumentSetup
@@ -193,7 +209,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             HexagonLandXMLApplicationResultsApplicationTraverse applicationTraverseResult;
             string setupId;
             // A null context leaves WeightingMethod null, and it is then left out of the file.
+#if OTHER_DOMAIN_VERSION
             ApplicationInformation appInfo = context?.GetApplicationInformation(tpsTraverseApplication);
+#endif
 
             ITPSTraverseParameter parameter = tpsTraverseApplication.Parameter as ITPSTraverseParameter;
             ITPSTraverseResult results = tpsTraverseApplication.Result as ITPSTraverseResult;
@@ -201,17 +219,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             applicationTraverseResult = new HexagonLandXMLApplicationResultsApplicationTraverse()
             {
                 ApplicationID = applicationId,
+#if OTHER_DOMAIN_VERSION
                 WeightingMethod = appInfo?.SurveyConstraint.ToString(),
-                TravID = tpsTraverseApplication.ID.ToString(),
+#endif
+                TravID = tpsTraverseApplication.Id.ToString(),
+#if OTHER_DOMAIN_VERSION
                 TravRelativeError = tpsTraverseApplication.RelativeError.ToString(),
+#endif
             };
 
             // TPSSetupID is set only when the setup name was registered in TpsSetupIds earlier;
             // otherwise the attribute is left out.
+#if OTHER_DOMAIN_VERSION
             if (TpsSetupIds.TryGetValue(traverseSetup.TpsSetupApplication.TpsSetup.Name, out setupId))
             {
                 applicationTraverseResult.TPSSetupID = setupId;
             }
+#endif
 
             if (!string.IsNullOrEmpty(startStationId))
             {
@@ -233,11 +257,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 applicationTraverseResult.TravEndAzimuthPointID = endAzimuthPointId;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(tpsTraverseApplication.ErrorOfClosure))
             {
                 applicationTraverseResult.TravErrorOfClosureSpecified = true;
                 applicationTraverseResult.TravErrorOfClosure = tpsTraverseApplication.ErrorOfClosure.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(startAzimuth))
             {
@@ -254,8 +280,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (parameter != null)
             {
                 // Readings count as angle-adjusted for any method except Direct and NotDefined.
+#if OTHER_DOMAIN_VERSION
                 applicationTraverseResult.AngAdjustReadings = (parameter.TraverseAngularCorrectionMethod != TPSTraverseAdjustmentMethod.Direct && parameter.TraverseAngularCorrectionMethod != TPSTraverseAdjustmentMethod.NotDefined) ? true : false;
+#endif
+#if OTHER_DOMAIN_VERSION
                 applicationTraverseResult.TravAnglAdjustMethod = parameter.TraverseAngularCorrectionMethod.ToLegacyString();
+#endif
                 // Only the Specified flag is set here; AngCorrectionApplied keeps its default
                 // value.
                 applicationTraverseResult.AngCorrectionAppliedSpecified = true;
@@ -338,21 +368,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
 
                 newMeasurementTraverseResult.TravNumberSets =
-                    tpsReducedMeasurement.Measurements.Count.ToString(LandXmlFileExport.ExportCultureInfo);
+                    tpsReducedMeasurement.Measurements.Count.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
+#if OTHER_DOMAIN_VERSION
                 if (double.IsNaN(tpsReducedMeasurement.HzAngleStdDev) == false)
                 {
                     newMeasurementTraverseResult.TravHzArcStdDevSpecified = true;
                     newMeasurementTraverseResult.TravHzArcStdDev =
                         tpsReducedMeasurement.HzAngleStdDev.ToAngleInUnit(AngularUnit);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (double.IsNaN(tpsReducedMeasurement.VerticalAngleStdDev) == false)
                 {
                     newMeasurementTraverseResult.TravVertAngleStdDevSpecified = true;
                     newMeasurementTraverseResult.TravVertAngleStdDev =
                         tpsReducedMeasurement.VerticalAngleStdDev.ToAngleInUnit(AngularUnit);
                 }
+#endif
             }
 
             return newMeasurementTraverseResult;

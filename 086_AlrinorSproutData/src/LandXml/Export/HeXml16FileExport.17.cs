@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -57,7 +58,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			// Specified so the serializer emits it.
 			if (!double.IsNaN(quality.MeanError))
 			{
-				hexPointQuality.MeanError = quality.MeanError.AsUnit(LinearUnit);
+				hexPointQuality.MeanError = quality.MeanError.ToDistanceInUnit(LinearUnit);
 				hexPointQuality.MeanErrorSpecified = true;
 
 				if (!double.IsNaN(quality.Q11))
@@ -135,16 +136,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			{
 				name = name
 			};
+#if OTHER_DOMAIN_VERSION // calls a base member that no part holds (TryGetSurveyHeaderComponents/GetProjectName/GetFeatureColor)
 			if (TryGetSurveyHeaderComponents(dataSource, out string creator, out string description1, out string description2))
 			{
 				hexSurvey.Creator = creator;
 				hexSurvey.Description1 = description1;
 				hexSurvey.Description2 = description2;
 			}
+#endif
 			var tpsMeasurements =
 			  new List<TPSMeasurement>();
+#if OTHER_DOMAIN_VERSION
 			foreach (var tpsInstrumentSetup in tpsInstrumentSetups)
 				tpsMeasurements.AddRange(QueryCache.SetupToMeasurement[tpsInstrumentSetup].OfType<TPSMeasurement>().Where(tpsMeasurement => tpsMeasurement.MeasurementType == MeasurementType.TPSMeasurement));
+#endif
 			// Exports equipment (instruments)
 			survey.Equipment = CreateTpsEquipment(id, tpsMeasurements, tpsInstrumentInfo, hexSurvey);
 			// Exports instrument setups properties (setups, offsets, backsights)
@@ -168,11 +173,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 			// Setups are ordered by time before grouping, so within each instrument and data
 			// source group they stay chronological. Grouping compares entity ids, not references.
+#if OTHER_DOMAIN_VERSION
 			var tpsInstrumentSetupsGroupedByTPSInstrumentInfo = this.DataContext.GetFiltered(workUnit.Get<TPSInstrumentSetup>()).OrderBy(
 			tpsInstrumentSetup => tpsInstrumentSetup.TimeUtc).GroupBy( tpsInstrumentSetup => tpsInstrumentSetup.TPSInstrumentInfo, EntityIdComparer<ITPSInstrumentInfo>.Instance);
+#endif
 
 			var surveys = new List<V12.Survey>();
 			
+#if OTHER_DOMAIN_VERSION
 			foreach (var tpsInstrumentSetupsGroup in tpsInstrumentSetupsGroupedByTPSInstrumentInfo)
 			{
 				foreach (var dataSourceGroup in tpsInstrumentSetupsGroup.GroupBy(
@@ -186,6 +194,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 						dataSourceGroup.ToList()));
 				}
 			}
+#endif
 
 			return surveys;
 		}
@@ -204,7 +213,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			processedHexagonAlignments.Add(feature);
 			return new HexagonLandXMLAlignment()
 			{
+#if OTHER_DOMAIN_VERSION // calls a base member that is guarded in the base files (GetOrAddAlignmentName/GetFeatureStyle)
 				name = GetOrAddAlignmentName(feature),
+#endif
 				DisplayAttributes = CreateHexagonDisplayAttributes(feature)
 			};
 		}
@@ -221,7 +232,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			var roadsNamesInUse = RoadNames.Values.ToHashSet();
 			return new HexagonLandXMLAlignments()
 			{
+#if OTHER_DOMAIN_VERSION // calls a base member that no part holds (TryGetSurveyHeaderComponents/GetProjectName/GetFeatureColor)
 				name = GetProjectName(DataContext.Catalog).AppendNumberIfNameExits(roadsNamesInUse),
+#endif
 				Alignment = alignments.Select(CreateHexagonAlignment).ToArray()
 			};
 		}
@@ -261,18 +274,30 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			if (feature is null)
 				return null;
 
+#if OTHER_DOMAIN_VERSION // calls a base member that is guarded in the base files (GetOrAddAlignmentName/GetFeatureStyle)
 			var featureStyle = GetFeatureStyle(feature);
+#endif
 			// Without a style no display attributes are written; GetFeatureColor is then assumed
 			// to have a value, since .Value throws otherwise.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
 			if (featureStyle is null)
 				return null;
+#endif
 
 			return new HexagonLandXMLAlignmentDisplayAttributes()
 			{
+#if OTHER_DOMAIN_VERSION // calls a base member that no part holds (TryGetSurveyHeaderComponents/GetProjectName/GetFeatureColor)
 				color = GetFeatureColor(feature).Value.ToHtmlColorStringWithoutAlpha(),
+#endif
+#if OTHER_DOMAIN_VERSION
 				opacity = featureStyle.Color.Alpha,
+#endif
+#if OTHER_DOMAIN_VERSION
 				lineStyle = (HexagonLandXMLAlignmentDisplayAttributesLineStyle)featureStyle.LineType.Type,
+#endif
+#if OTHER_DOMAIN_VERSION
 				lineweight = featureStyle.LineWeight.Value.ToString(CultureInfo.InvariantCulture)
+#endif
 			};
 		}
 	}

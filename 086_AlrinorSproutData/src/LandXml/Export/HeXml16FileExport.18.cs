@@ -39,6 +39,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // A road element without a feature gets no centreLine, and the string-line list then
             // starts with its first component. The centre line, when there is one, always comes
             // first.
+#if OTHER_DOMAIN_VERSION
             if (roadElement.Feature != null)
             {
                 var centreLine = GetOrAddAlignmentName(roadElement.Feature);
@@ -46,25 +47,36 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 stringLineLayer.centreLine = centreLine;
             }
+#endif
 
             foreach (var component in roadElement.Components)
             {
                 // GetOrAddAlignmentName runs for every component, whether it is included or not.
                 // That way an excluded feature still gets an alignment name that the excluded list
                 // can point to.
+#if OTHER_DOMAIN_VERSION // calls a base member that is guarded in the base files (GetOrAddAlignmentName/GetFeatureStyle)
                 var name = GetOrAddAlignmentName(component.Feature);
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 inclStringlines.Add(name);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!component.IsIncluded)
                     excludedStringlines.Add(name);
+#endif
             }
 
             // Every feature, including the excluded ones, is listed in inclStringlines, and the
             // excluded list is a subset of it. With useExcl set, a reader takes the excluded names
             // out of the included set instead of reading a separate list of active lines.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             stringLineLayer.inclStringlines = string.Join(LandXmlElementDescriptions.AlignmentsNamesSeparator, inclStringlines);
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             stringLineLayer.excluded = string.Join(LandXmlElementDescriptions.AlignmentsNamesSeparator, excludedStringlines);
+#endif
 
             return stringLineLayer;
         }
@@ -150,18 +162,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 roadRunnerRoad.RoadSquareSlopeDist = roadSurveyResult.PerpendicularSlopeDistance.ToDistanceInUnit(unit);
                 roadRunnerRoad.RoadSquareSlopeDistSpecified = true;
             }
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.PerpendicularOffsetReferenceFeature))
             {
                 roadRunnerRoad.RoadVerticalAlignmentSquareOffset = roadSurveyResult.PerpendicularOffsetReferenceFeature.ToDistanceInUnit(unit);
                 roadRunnerRoad.RoadVerticalAlignmentSquareOffsetSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.SlopeDistance))
             {
                 roadRunnerRoad.RoadSlopeDist = roadSurveyResult.SlopeDistance.ToDistanceInUnit(unit);
                 roadRunnerRoad.RoadSlopeDistSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.OffsetDistance))
             {
                 // This offset goes into a string field that has no Specified flag. It is formatted
@@ -169,13 +186,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // the machine locale. For example, 1.5 is written as "1.5", never "1,5".
                 roadRunnerRoad.RROffsetCentreLine = roadSurveyResult.OffsetDistance.ToDistanceInUnit(unit).ToString(CultureInfo.InvariantCulture);
             }
+#endif
 
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.HeightOfTargetInVerticalAlignment))
             {
                 roadRunnerRoad.RoadTargetHeight = roadSurveyResult.HeightOfTargetInVerticalAlignment.ToDistanceInUnit(unit);
                 roadRunnerRoad.RoadTargetHeightSpecified = true;
             }
+#endif
 
 
             // The offset direction is always written as the enum name, even when no offset
@@ -183,17 +203,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             roadRunnerRoad.RROffsetDirection = roadSurveyResult.OffsetDirection.ToString();
 
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.HorizontalAlignmentTangentTravelledFromStart))
             {
                 roadRunnerRoad.RoadBackCentreLineDistance = roadSurveyResult.HorizontalAlignmentTangentTravelledFromStart.ToDistanceInUnit(unit);
                 roadRunnerRoad.RoadBackCentreLineDistanceSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.HeightOfReferenceContinousFeature))
             {
                 roadRunnerRoad.RoadReferenceContinousFeature = roadSurveyResult.HeightOfReferenceContinousFeature.ToDistanceInUnit(unit);
                 roadRunnerRoad.RoadReferenceContinousFeatureSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(roadSurveyResult.CenterlineTangent))
             {
@@ -207,11 +231,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 roadRunnerRoad.RRCentreLineRadiusSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.HeightOfCenterLineReferenceElement))
             {
                 roadRunnerRoad.RRStakeCheckHeightDiff = roadSurveyResult.HeightOfCenterLineReferenceElement.ToDistanceInUnit(unit);
                 roadRunnerRoad.RRStakeCheckHeightDiffSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(roadSurveyResult.CurrentChainage))
             {
@@ -219,25 +245,32 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 roadRunnerRoad.RRCurrentChainageSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.SuperelevationBanking))
             {
                 roadRunnerRoad.RRSuperElevationValue = roadSurveyResult.SuperelevationBanking.ToRawAngleInUnit(AngularUnit);
                 roadRunnerRoad.RRSuperElevationValueSpecified = true;
             }
+#endif
 
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.AngleAlongCenterline))
             {
                 roadRunnerRoad.RoadDefinedAngleToAlignment = roadSurveyResult.AngleAlongCenterline.ToRawAngleInUnit(AngularUnit);
                 roadRunnerRoad.RoadDefinedAngleToAlignmentSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.AngleToApproachHorizontalAboutCenterline))
             {
                 roadRunnerRoad.RRToApproachHorizontalCentreLineAngle = roadSurveyResult.AngleToApproachHorizontalAboutCenterline.ToRawAngleInUnit(AngularUnit);
                 roadRunnerRoad.RRToApproachHorizontalCentreLineAngleSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.SuperelevationProfile))
             {
                 // The superelevation profile goes through the distance conversion, not the angle
@@ -245,6 +278,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 roadRunnerRoad.RRSuperElevationProfile = roadSurveyResult.SuperelevationProfile.ToDistanceInUnit(unit);
                 roadRunnerRoad.RRSuperElevationProfileSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(roadSurveyResult.DeltaChainageToHorizontalTangentPoint))
             {
@@ -252,23 +286,29 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 roadRunnerRoad.RRNearestTangentPointSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.HeightOfVerticalChainageTangentPoint))
             {
                 roadRunnerRoad.RRNearestVerticalTangentPoint = roadSurveyResult.HeightOfVerticalChainageTangentPoint.ToDistanceInUnit(unit);
                 roadRunnerRoad.RRNearestVerticalTangentPointSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.RemainingDistanceSinceEvaluationError))
             {
                 roadRunnerRoad.RREvaluatedDistance = roadSurveyResult.RemainingDistanceSinceEvaluationError.ToDistanceInUnit(unit);
                 roadRunnerRoad.RREvaluatedDistanceSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.HeightDifferenceCenterline))
             {
                 roadRunnerRoad.RRHeightDiffCentreLine = roadSurveyResult.HeightDifferenceCenterline.ToDistanceInUnit(unit);
                 roadRunnerRoad.RRHeightDiffCentreLineSpecified = true;
             }
+#endif
             if (roadSurveyResult.CurrentDesignPosition != null)
             {
                 // The X and Y swap is deliberate: East is written from Y and North from X, so the
@@ -289,11 +329,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 roadRunnerRoad.RoadActualHeightSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadSurveyResult.DistanceToRoadEdge))
             {
                 roadRunnerRoad.RoadDistanceToNearestKerb = roadSurveyResult.DistanceToRoadEdge.ToDistanceInUnit(unit);
                 roadRunnerRoad.RoadDistanceToNearestKerbSpecified = true;
             }
+#endif
 
             roadRunnerRoad.RoadSideName = GetApplicationNumber(stakeoutApplication);
 

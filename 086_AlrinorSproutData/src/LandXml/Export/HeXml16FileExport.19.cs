@@ -40,11 +40,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             applicationReflineMeasure.ApplicationNumber = GetApplicationNumber(stakeoutApplication);
             // DateTime.MinValue is taken to mean "no start time"; leaving the Specified flag false
             // keeps the serializer from writing the element.
+#if OTHER_DOMAIN_VERSION
             if (stakeoutApplication.StartDateTime != DateTime.MinValue)
             {
                 applicationReflineMeasure.ApplicationStartDateTimeSpecified = true;
                 applicationReflineMeasure.ApplicationStartDateTime = stakeoutApplication.StartDateTime;
             }
+#endif
             // The survey result is applied first and the application parameter second, so for any
             // field both calls set, the parameter's value is the one written.
             ProcessRefLineCommon(referenceLinmiviLorResult, applicationReflineMeasure);
@@ -65,7 +67,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             // The CRS is read with a null-conditional, so it stays null rather than throwing when
             // the technical point is missing; the null check just below then ends the method.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             ICoordinateReferenceSystem coordinateReferenceSystem = referenceLineStakeoutResult.TechnicalPoint?.CRS;
+#endif
             ITechnicalPoint technicalPoint = referenceLineStakeoutResult.TechnicalPoint;
             if (technicalPoint == null)
             {
@@ -88,15 +92,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             applicationRefLineStakeout.ApplicationVersion = 1.ToString(System.Globalization.CultureInfo.InvariantCulture);
             applicationRefLineStakeout.ApplicationNumber = GetApplicationNumber(stakeoutApplication);
 
+#if OTHER_DOMAIN_VERSION
             if (stakeoutApplication.StartDateTime != DateTime.MinValue)
             {
                 applicationRefLineStakeout.ApplicationStartDateTimeSpecified = true;
                 applicationRefLineStakeout.ApplicationStartDateTime = stakeoutApplication.StartDateTime;
             }
+#endif
+#if OTHER_DOMAIN_VERSION
             applicationRefLineStakeout.RefLineDesignPointName = referenceLineStakeoutResult.DesignPointName;
+#endif
 
             // With no CRS, every coordinate-system kind, datum, height kind and position field
             // stays unspecified and is left out of the file.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (coordinateReferenceSystem != null)
             {
                 // Each Undefined kind is skipped so the element is omitted instead of being
@@ -104,7 +113,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (coordinateReferenceSystem.CoordinateSystem != CoordinateSystemKind.Undefined)
                 {
                     applicationRefLineStakeout.RefLineCoordSysKindSpecified = true;
-                    applicationRefLineStakeout.RefLineCoordSysKind = ToCoordinateSystemKind(coordinateReferenceSystem.CoordinateSystem);
+                    applicationRefLineStakeout.RefLineCoordSysKind = ToCoordSysKind(coordinateReferenceSystem.CoordinateSystem);
                 }
                 if (coordinateReferenceSystem.GeodeticDatum != GeodeticDatumKind.Undefined)
                 {
@@ -117,6 +126,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     applicationRefLineStakeout.RefLineDesignPointPlanKind = ToHeightKindType(coordinateReferenceSystem.HeightKind);
                 }
                 // Point names and positions are written only for a horizontal or vertical CRS.
+#if OTHER_DOMAIN_VERSION
                 if (coordinateReferenceSystem.IsHorizontal() || coordinateReferenceSystem.IsVertical())
                 {
                     applicationRefLineStakeout.RefLineMeasPointName = referenceLineStakeoutResult.TechnicalPoint.Name;
@@ -138,22 +148,28 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             referenceLineStakeoutResult.TechnicalPoint.Z.ToDistanceInUnit(LinearUnit);
                     }
                 }
+#endif
             }
+#endif
 
             // NaN marks a design or measured value that is absent; each such field keeps its
             // Specified flag false and is omitted. Present values are converted from internal
             // units to the job's units.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.DesignDistance))
             {
                 applicationRefLineStakeout.RefLineDesignDistSpecified = true;
                 applicationRefLineStakeout.RefLineDesignDist = referenceLineStakeoutResult.DesignDistance.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.DesignDistanceEnd))
             {
                 applicationRefLineStakeout.RefLineDesignDistEndSpecified = true;
                 applicationRefLineStakeout.RefLineDesignDistEnd = referenceLineStakeoutResult.DesignDistanceEnd.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(referenceLineStakeoutResult.DesignOffsetHeight))
             {
@@ -165,6 +181,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             applicationRefLineStakeout.RefLineUseDTMHeightSpecified = true;
             applicationRefLineStakeout.RefLineUseDTMHeight = referenceLineStakeoutResult.UseDTMHeight;
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.OrthometricHeightDiff))
             {
                 applicationRefLineStakeout.RefLine1DDiffSpecified = true;
@@ -172,12 +189,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // for plan distances.
                 applicationRefLineStakeout.RefLine1DDiff = referenceLineStakeoutResult.OrthometricHeightDiff.ToDistanceInUnit(HeightUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.EastingDiff))
             {
                 applicationRefLineStakeout.RefLineEastingDiffSpecified = true;
                 applicationRefLineStakeout.RefLineEastingDiff = referenceLineStakeoutResult.EastingDiff.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(referenceLineStakeoutResult.SlopeDistance))
             {
@@ -192,17 +212,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 applicationRefLineStakeout.RefLine3DDiff = referenceLineStakeoutResult.DeltaEasting.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.NorthingDiff))
             {
                 applicationRefLineStakeout.RefLineNorthingDiffSpecified = true;
                 applicationRefLineStakeout.RefLineNorthingDiff = referenceLineStakeoutResult.NorthingDiff.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.HeightDiff))
             {
                 applicationRefLineStakeout.RefLineHeightDiffSpecified = true;
                 applicationRefLineStakeout.RefLineHeightDiff = referenceLineStakeoutResult.HeightDiff.ToDistanceInUnit(HeightUnit);
             }
+#endif
 
             if (!double.IsNaN(((IReferenceLinmiviLorResult)referenceLineStakeoutResult).Offset))
             {

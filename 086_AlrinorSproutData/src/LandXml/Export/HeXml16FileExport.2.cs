@@ -40,12 +40,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonCode.lineStyle = featureStyle.StrokePattern.ToString();
                 // Invariant culture keeps the decimal point regardless of machine locale, e.g. 0.5
                 // stays "0.5" instead of "0,5".
+#if OTHER_DOMAIN_VERSION
                 hexagonCode.lineWidth = featureStyle.LineWidth.ToString(CultureInfo.InvariantCulture);
+#endif
 
                 // A transparent stroke colour is left out so the instrument falls back to its own
                 // default.
+#if OTHER_DOMAIN_VERSION
                 if (!featureStyle.StrokeColor.IsTransparent())
                     hexagonCode.lineColor = featureStyle.StrokeColor.ToCssString();
+#endif
             }
 
             // Returns early when there are no attributes; the filtered check below would give the
@@ -62,21 +66,28 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             var hexagonCode = new HexagonLandXMLCodelistCodeGroupCodePointCode
             {
+#if OTHER_DOMAIN_VERSION
                 codeLinework = ToCodeLineWork(((ICode)code).Linework)
+#endif
             };
 
             var featureStyle = ((ICode)code).Style as FeatureStyle;
             if (featureStyle != null)
             {
                 hexagonCode.lineStyle = featureStyle.StrokePattern.ToString();
+#if OTHER_DOMAIN_VERSION
                 hexagonCode.lineWidth = featureStyle.LineWidth.ToString(CultureInfo.InvariantCulture);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!featureStyle.StrokeColor.IsTransparent())
                     hexagonCode.lineColor = featureStyle.StrokeColor.ToCssString();
+#endif
 
                 // Only an open-area linework code gets the area fields; they reuse the stroke
                 // width and stroke pattern as border width and shading style, so changing the line
                 // style also changes how the area border and shading are written.
+#if OTHER_DOMAIN_VERSION
                 if (((ICode)code).Linework == StringableCode.OpenArea)
                 {
                     hexagonCode.areaBorderWidth = featureStyle.LineWidth.ToString(CultureInfo.InvariantCulture);
@@ -89,6 +100,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                     hexagonCode.areaShadingStyle = featureStyle.StrokePattern.ToString();
                 }
+#endif
             }
 
             var attributesType =
@@ -127,21 +139,29 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The exported name, not the code's own name, decides whether the code is written at
             // all; an empty export name drops the code.
+#if OTHER_DOMAIN_VERSION
             string foreignCodeName = ((ICode)code).ExportForeignName();
+#endif
+#if OTHER_DOMAIN_VERSION
             if (string.IsNullOrEmpty(foreignCodeName)) return null;
+#endif
 
             var hexagonCode = new HexagonLandXMLCodelistCodeGroupCode
             {
+#if OTHER_DOMAIN_VERSION
                 name = foreignCodeName
+#endif
             };
 
+#if OTHER_DOMAIN_VERSION
             if (!string.IsNullOrEmpty(((ICode)code).ExportForeignCode()))
                 hexagonCode.StandardizedCode = ((ICode)code).ExportForeignCode();
+#endif
 
             if (!string.IsNullOrEmpty(((ICode)code).QuickCode))
                 hexagonCode.quickCodeValue = ((ICode)code).QuickCode;
 
-            switch (((ICode)code).Kind)
+            switch (((ICode)code).CodeKind)
             {
                 case CodeKind.Line:
                     hexagonCode.Item = CreateHexagonLineCode(code);
@@ -174,7 +194,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var codeAttributesType = new CodeAttributesType
             {
                 name = ((ICodeAttribute)codeAttribute).Name,
-                type = ToAttributeTypes(((ICodeAttribute)codeAttribute).Kind),
+                type = ToAttributeTypes(((ICodeAttribute)codeAttribute).AttributeKind),
                 typeSpecified = true,
                 valueRegion = ToTypeValueRegion(((ICodeAttribute)codeAttribute).ValueRegion),
                 mustValidateSpecified = true
@@ -193,22 +213,30 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 case CodeAttributeType.StringElement:
                     // The string element carries the attribute's Name as its value, not a separate
                     // default value.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     codeAttributesType.Item = new CodeAttributesTypeString
                     {
                         Item = ((ICodeAttribute)codeAttribute).Name
                     };
+#endif
                     break;
 
                 case CodeAttributeType.IntegerElement:
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     codeAttributesType.Item = CreateCodeAttributesTypeInteger(codeAttribute);
+#endif
                     break;
 
                 case CodeAttributeType.FloatingElement:
                     // The float element carries the VisualizationFactor as its value.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     codeAttributesType.Item = new CodeAttributesTypeFloat
                     {
+#if OTHER_DOMAIN_VERSION
                         Item = ((ICodeAttribute)codeAttribute).VisualizationFactor
+#endif
                     };
+#endif
                     break;
             }
 

@@ -79,10 +79,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			if (roadSurveyResult.ExtraDTM != null)
 			{
 				IRoadReferenceDTMSurveyResult roadReferenceDTMSurveyResult = roadSurveyResult.ExtraDTM;
+#if OTHER_DOMAIN_VERSION
 				if (!string.IsNullOrEmpty(roadReferenceDTMSurveyResult.ReferenceStringlineName))
 				{
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceDTMStringlineName = roadReferenceDTMSurveyResult.ReferenceStringlineName;
 				}
+#endif
+#if OTHER_DOMAIN_VERSION
 				if (!double.IsNaN(roadReferenceDTMSurveyResult.ReferenceSlope) && !Math.MathPrecision.AlmostZero(roadReferenceDTMSurveyResult.ReferenceSlope))
 				{
 					// Stored as the reciprocal because the ratio unit expects its input the other
@@ -92,16 +95,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceDTMGrade = (1.0 / roadReferenceDTMSurveyResult.ReferenceSlope).ToSlopeInUnit(SlopeUnit.Ratio);
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceDTMGradeSpecified = true;
 				}
+#endif
+#if OTHER_DOMAIN_VERSION
 				if (!double.IsNaN(roadReferenceDTMSurveyResult.DeltaHeightReferenceStringline))
 				{
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceDTMHeightDifference = roadReferenceDTMSurveyResult.DeltaHeightReferenceStringline.ToLinearInUnit(LinearUnit);
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceDTMHeightDifferenceSpecified = true;
 				}
+#endif
+#if OTHER_DOMAIN_VERSION
 				if (!double.IsNaN(roadReferenceDTMSurveyResult.OffsetReferenceStringline))
 				{
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceDTMOOS = roadReferenceDTMSurveyResult.OffsetReferenceStringline.ToLinearInUnit(LinearUnit);
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceDTMOOSSpecified = true;
 				}
+#endif
+#if OTHER_DOMAIN_VERSION
 				if (!double.IsNaN(roadReferenceDTMSurveyResult.ReferenceDirection))
 				{
 					// The direction has no Specified flag. It is converted to the job's angular
@@ -109,40 +118,56 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					// not depend on the machine's locale.
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceDTMDirection = roadReferenceDTMSurveyResult.ReferenceDirection.ToAngleInUnit(AngularUnit).ToString(CultureInfo.InvariantCulture);
 				}
+#endif
 			}
 
 			// The second-line block runs after the reference-terrain block and is independent of
 			// it. The early return below leaves any reference-terrain values already set in place.
+#if OTHER_DOMAIN_VERSION
 			IRoadReferenceLinmiviLorResult roadReferenceLinmiviLorResult = roadSurveyResult.ExtraReferenceLine;
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (roadReferenceLinmiviLorResult == null)
 			{
 				return hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadReferenceLinmiviLorResult.DefinedHorizontalOffset))
 			{
-				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineDefinedHzOffset = roadReferenceLinmiviLorResult.DefinedHorizontalOffset.ToLinearInUnit(LinearUnit);
+				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineDefinedHzOffset = roadReferenceLinmiviLorResult.DefinedHorizontalOffset.ToDistanceInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineDefinedHzOffsetSpecified = true;
 			}
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadReferenceLinmiviLorResult.DefinedVerticalOffset))
 			{
-				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineDefinedVertOffset = roadReferenceLinmiviLorResult.DefinedVerticalOffset.ToLinearInUnit(LinearUnit);
+				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineDefinedVertOffset = roadReferenceLinmiviLorResult.DefinedVerticalOffset.ToDistanceInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineDefinedVertOffsetSpecified = true;
 			}
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadReferenceLinmiviLorResult.ActualVerticalOffset))
 			{
-				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineActualVertOffset = roadReferenceLinmiviLorResult.ActualVerticalOffset.ToLinearInUnit(LinearUnit);
+				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineActualVertOffset = roadReferenceLinmiviLorResult.ActualVerticalOffset.ToDistanceInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineActualVertOffsetSpecified = true;
 			}
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadReferenceLinmiviLorResult.ActualHorizontalOffset))
 			{
-				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineActualHzOffset = roadReferenceLinmiviLorResult.ActualHorizontalOffset.ToLinearInUnit(LinearUnit);
+				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineActualHzOffset = roadReferenceLinmiviLorResult.ActualHorizontalOffset.ToDistanceInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineActualHzOffsetSpecified = true;
 			}
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (!string.IsNullOrEmpty(roadReferenceLinmiviLorResult.Road2ndLineName))
 			{
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineName = roadReferenceLinmiviLorResult.Road2ndLineName;
 			}
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadReferenceLinmiviLorResult.PolylineDistance))
 			{
 				// Polyline distance goes through the distance conversion, while the other offsets
@@ -150,6 +175,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLinePolylineDistance = roadReferenceLinmiviLorResult.PolylineDistance.ToDistanceInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLinePolylineDistanceSpecified = true;
 			}
+#endif
 			return hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad;
 		}
 
@@ -221,29 +247,33 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadCrossSlopeRatio = (1.0 / roadXSlopmiviLorResult.SurfaceGradeRatio).ToSlopeInUnit(SlopeUnit.Ratio);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadCrossSlopeRatioSpecified = true;
 			}
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadXSlopmiviLorResult.DesignHeightSurfaceGrade))
 			{
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadDesignHeightCrossSlope = roadXSlopmiviLorResult.DesignHeightSurfaceGrade.ToLinearInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadDesignHeightCrossSlopeSpecified = true;
 			}
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadXSlopmiviLorResult.DeltaCrossSlope))
 			{
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadDeltaCrossSlope = roadXSlopmiviLorResult.DeltaCrossSlope.ToLinearInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadDeltaCrossSlopeSpecified = true;
 			}
+#endif
 			if (!double.IsNaN(roadXSlopmiviLorResult.OffsetSurfaceGrade))
 			{
-				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetCrossSlope = roadXSlopmiviLorResult.OffsetSurfaceGrade.ToLinearInUnit(LinearUnit);
+				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetCrossSlope = roadXSlopmiviLorResult.OffsetSurfaceGrade.ToDistanceInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetCrossSlopeSpecified = true;
 			}
 			if (!double.IsNaN(roadXSlopmiviLorResult.DeltaHeightSurfaceGrade))
 			{
-				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceCrossSlope = roadXSlopmiviLorResult.DeltaHeightSurfaceGrade.ToLinearInUnit(LinearUnit);
+				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceCrossSlope = roadXSlopmiviLorResult.DeltaHeightSurfaceGrade.ToDistanceInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceCrossSlopeSpecified = true;
 			}
 			if (!double.IsNaN(roadXSlopmiviLorResult.DeltaHeightReferenceStringline))
 			{
-				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceReferenceStringline = roadXSlopmiviLorResult.DeltaHeightReferenceStringline.ToLinearInUnit(LinearUnit);
+				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceReferenceStringline = roadXSlopmiviLorResult.DeltaHeightReferenceStringline.ToDistanceInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceReferenceStringlineSpecified = true;
 			}
 			if (!double.IsNaN(roadXSlopmiviLorResult.OffsetReferenceStringline))
@@ -258,12 +288,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceStringlineName = roadXSlopmiviLorResult.ReferenceStringlineName;
 			if (!double.IsNaN(roadXSlopmiviLorResult.OffsetLeftStringline))
 			{
-				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetLeftStringline = roadXSlopmiviLorResult.OffsetLeftStringline.ToLinearInUnit(LinearUnit);
+				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetLeftStringline = roadXSlopmiviLorResult.OffsetLeftStringline.ToDistanceInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetLeftStringlineSpecified = true;
 			}
 			if (!double.IsNaN(roadXSlopmiviLorResult.DeltaHeightLeftStringline))
 			{
-				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceLeftStringline = roadXSlopmiviLorResult.DeltaHeightLeftStringline.ToLinearInUnit(LinearUnit);
+				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceLeftStringline = roadXSlopmiviLorResult.DeltaHeightLeftStringline.ToDistanceInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceLeftStringlineSpecified = true;
 			}
 			if (!double.IsNaN(roadXSlopmiviLorResult.OffsetRightStringline))
@@ -273,19 +303,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			}
 			if (!double.IsNaN(roadXSlopmiviLorResult.DeltaHeightRightStringline))
 			{
-				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceRightStringline = roadXSlopmiviLorResult.DeltaHeightRightStringline.ToLinearInUnit(LinearUnit);
+				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceRightStringline = roadXSlopmiviLorResult.DeltaHeightRightStringline.ToDistanceInUnit(LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDifferenceRightStringlineSpecified = true;
 			}
 
 			// Left and right stringline names come from the application's parameters rather than
 			// from the result. When the parameters are not cross-slope parameters, these names are
 			// left as the common record set them.
+#if OTHER_DOMAIN_VERSION
 			IStakeoutRoadXSlopeParameter stakeoutRoadXSlopeParameter = stakeoutApplication.Parameters as IStakeoutRoadXSlopeParameter;
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (stakeoutRoadXSlopeParameter != null)
 			{
+#if OTHER_DOMAIN_VERSION
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadLeftStringlineName = stakeoutRoadXSlopeParameter.LeftData;
+#endif
+#if OTHER_DOMAIN_VERSION
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadRightStringlineName = stakeoutRoadXSlopeParameter.RightData;
+#endif
 			}
+#endif
 			return hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad;
 		}
 

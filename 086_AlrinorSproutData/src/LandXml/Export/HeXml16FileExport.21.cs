@@ -30,9 +30,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			{
 				// SchemeIndex is cast to Scheme and mapped to the exported task type, so the index
 				// must be a valid Scheme value for the mapping.
+#if OTHER_DOMAIN_VERSION
 				roadRunnerRoad.RoadTaskType = (taskType)EnumHelper.SchemeToTaskType((Scheme)roadStringlinmiviLorResult.SchemeIndex);
+#endif
 
 				// 道路標線
+#if OTHER_DOMAIN_VERSION
 				if (System.Double.IsNaN(roadStringlinmiviLorResult.DistanceStringline) == false)
 				{
 					// RoadStringLine is a string and has no Specified flag. The converted distance
@@ -41,6 +44,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					roadRunnerRoad.RoadStringLine = roadStringlinmiviLorResult.DistanceStringline.ToDistanceInUnit(LinearUnit)
 						.ToString(CultureInfo.InvariantCulture);
 				}
+#endif
 
 				// NaN marks a value that was not measured. It is skipped, and its Specified flag
 				// stays false so the element is left out of the output.
@@ -52,12 +56,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 				// The design line name is written only when the application's parameter is a
 				// stringline parameter; for any other parameter type the name stays unset.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 				var stakeOutParameter =
 					HeXml16CommonFileExport.GetApplicationParameter(stakeoutApplication) as IStakeoutRoadStringlineParameter;
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
 				if (stakeOutParameter != null)
 				{
+#if OTHER_DOMAIN_VERSION
 					roadRunnerRoad.RoadStringLineName = stakeOutParameter.SelectedDistanceStringlineName;
+#endif
 				}
+#endif
 			}
 
 			return roadRunnerRoad;
@@ -77,7 +87,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				this.CreateCommonHexagonApplicationRoadRunnerRoad(roadSlopmiviLorResult, stakeoutApplication);
 			if (roadRunnerRoad != null)
 			{
+#if OTHER_DOMAIN_VERSION
 				roadRunnerRoad.RoadTaskType = (taskType)EnumHelper.SchemeToTaskType((Scheme)roadSlopmiviLorResult.SchemeIndex);
+#endif
 
 				// 道路邊坡
 				if (System.Double.IsNaN(roadSlopmiviLorResult.VerticalDistance) == false)
@@ -93,11 +105,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					roadRunnerRoad.RRStake2DDiffSpecified = true;
 				}
 
+#if OTHER_DOMAIN_VERSION
 				if (System.Double.IsNaN(roadSlopmiviLorResult.DeltaHeightPoint) == false)
 				{
 					roadRunnerRoad.RRStakeHeightDiff = roadSlopmiviLorResult.DeltaHeightPoint.ToDistanceInUnit(LinearUnit);
 					roadRunnerRoad.RRStakeHeightDiffSpecified = true;
 				}
+#endif
 
 				if (System.Double.IsNaN(roadSlopmiviLorResult.PerpendicularOffset) == false)
 				{
@@ -105,17 +119,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					roadRunnerRoad.RoadSquareOffsetSpecified = true;
 				}
 
+#if OTHER_DOMAIN_VERSION
 				if (System.Double.IsNaN(roadSlopmiviLorResult.DeltaHeightSlopeHinge) == false)
 				{
 					roadRunnerRoad.RoadHeightDiffSlopeHinge = roadSlopmiviLorResult.DeltaHeightSlopeHinge.ToDistanceInUnit(LinearUnit);
 					roadRunnerRoad.RoadHeightDiffSlopeHingeSpecified = true;
 				}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 				if (System.Double.IsNaN(roadSlopmiviLorResult.DistanceSlopeHinge) == false)
 				{
 					roadRunnerRoad.RoadDirectionSlopeHinge = roadSlopmiviLorResult.DistanceSlopeHinge.ToDistanceInUnit(LinearUnit);
 					roadRunnerRoad.RoadDirectionSlopeHingeSpecified = true;
 				}
+#endif
 
 				if (System.Double.IsNaN(roadSlopmiviLorResult.OffsetHinge) == false)
 				{
@@ -128,9 +146,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				// infinite inclination, because only NaN is filtered out.
 				if (double.IsNaN(roadSlopmiviLorResult.Ratio) == false)
 				{
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 					roadRunnerRoad.RoadCurrentRatioSlopeHinge =
 						GetAngleLinearAngle(
 							(1.0 / roadSlopmiviLorResult.Ratio).ToSlopeInUnit(SlopeUnit.Inclination), AngularUnit);
+#endif
 					roadRunnerRoad.RoadCurrentRatioSlopeHingeSpecified = true;
 				}
 
@@ -154,11 +174,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 				// RatioSlope is inverted in the same way, but it stays an inclination slope value
 				// and is not converted to an angle. A RatioSlope of 4 gives 0.25.
+#if OTHER_DOMAIN_VERSION
 				if (double.IsNaN(roadSlopmiviLorResult.RatioSlope) == false)
 				{
 					roadRunnerRoad.RoadSlopeRatio = (1.0 / roadSlopmiviLorResult.RatioSlope).ToSlopeInUnit(SlopeUnit.Inclination);
 					roadRunnerRoad.RoadSlopeRatioSpecified = true;
 				}
+#endif
 
 				if (System.Double.IsNaN(roadSlopmiviLorResult.SlopeDistanceHinge) == false)
 				{
@@ -166,11 +188,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					roadRunnerRoad.RoadSlopeDistHingeSpecified = true;
 				}
 
+#if OTHER_DOMAIN_VERSION
 				if (System.Double.IsNaN(roadSlopmiviLorResult.Offset2ndLine) == false)
 				{
 					roadRunnerRoad.RoadOffset2ndLine = roadSlopmiviLorResult.Offset2ndLine.ToDistanceInUnit(LinearUnit);
 					roadRunnerRoad.RoadOffset2ndLineSpecified = true;
 				}
+#endif
 
 				if (System.Double.IsNaN(roadSlopmiviLorResult.TravellerHeight) == false)
 				{
@@ -180,39 +204,55 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 				// The slope type is written on every call, whether or not any measured value is
 				// present.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 				roadRunnerRoad.RoadSlopeType = GetSlopeType(roadSlopmiviLorResult.SlopeType);
+#endif
 
 				// The azimuth is expressed in the angular unit, not the linear unit.
 				if (System.Double.IsNaN(roadSlopmiviLorResult.Azimuth) == false)
 				{
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 					roadRunnerRoad.RoadDirectionToPoint = GetAngleLinearAngle(roadSlopmiviLorResult.Azimuth, AngularUnit);
+#endif
 					roadRunnerRoad.RoadDirectionToPointSpecified = true;
 				}
 
 				// 設計坡度
 				roadRunnerRoad.RoadSlopeDesignRatio = roadSlopmiviLorResult.SlopeManualDesign;
 
+#if OTHER_DOMAIN_VERSION
 				if (System.Double.IsNaN(roadSlopmiviLorResult.DeltaHeightStakePoint) == false)
 				{
 					roadRunnerRoad.RoadDesignHeightDiff = roadSlopmiviLorResult.DeltaHeightStakePoint.ToDistanceInUnit(LinearUnit);
 					roadRunnerRoad.RoadDesignHeightDiffSpecified = true;
 				}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 				if (System.Double.IsNaN(roadSlopmiviLorResult.DistanceStakePoint) == false)
 				{
 					roadRunnerRoad.RoadDesignStakeDistance = roadSlopmiviLorResult.DistanceStakePoint.ToDistanceInUnit(LinearUnit);
 					roadRunnerRoad.RoadDesignStakeDistanceSpecified = true;
 				}
+#endif
 
 				// The slope name and the hinge stringline name are set only for a slope parameter.
 				// Otherwise both stay unset.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 				var stakeOutParameter =
 					HeXml16CommonFileExport.GetApplicationParameter(stakeoutApplication) as IStakeoutRoadSlopeParameter;
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
 				if (stakeOutParameter != null)
 				{
+#if OTHER_DOMAIN_VERSION
 					roadRunnerRoad.RoadSlopeDesignSymbol = stakeOutParameter.SelectedSlopeName;
+#endif
+#if OTHER_DOMAIN_VERSION
 					roadRunnerRoad.RoadHingeStringlineName = stakeOutParameter.SelectedHingeStringlineName;
+#endif
 				}
+#endif
 			}
 
 			return roadRunnerRoad;
@@ -232,7 +272,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				this.CreateCommonHexagonApplicationRoadRunnerRoad(roadLayerSurveyResult, stakeoutApplication);
 			if (roadRunnerRoad != null)
 			{
+#if OTHER_DOMAIN_VERSION
 				roadRunnerRoad.RoadTaskType = (taskType)EnumHelper.SchemeToTaskType((Scheme)roadLayerSurveyResult.SchemeIndex);
+#endif
 
 				// 道路堆填
 				if (System.Double.IsNaN(roadLayerSurveyResult.OffsetLayer) == false)
@@ -279,21 +321,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 				// Only the left stringline ratio feeds the cross slope. It is inverted first, so a
 				// RatioLeftStringline of 50 becomes 0.02 as an inclination.
+#if OTHER_DOMAIN_VERSION
 				if (double.IsNaN(roadLayerSurveyResult.RatioLeftStringline) == false)
 				{
 					roadRunnerRoad.RoadCrossSlopeRatio =
 						(1.0 / roadLayerSurveyResult.RatioLeftStringline).ToSlopeInUnit(SlopeUnit.Inclination);
 					roadRunnerRoad.RoadCrossSlopeRatioSpecified = true;
 				}
+#endif
 
 				// The right and left stringline names are filled in only for a layer parameter.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 				var stakeOutParameter =
 					HeXml16CommonFileExport.GetApplicationParameter(stakeoutApplication) as IStakeoutRoadLayerParameter;
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
 				if (stakeOutParameter != null)
 				{
-					roadRunnerRoad.RoadRightStringlineName = stakeOutParameter.SelectedRightStringlineName;
-					roadRunnerRoad.RoadLeftStringlineName = stakeOutParameter.SelectedLeftStringlineName;
+					roadRunnerRoad.RoadRightStringlineName = stakeOutParameter.RightStringlineName;
+					roadRunnerRoad.RoadLeftStringlineName = stakeOutParameter.LeftStringlineName;
 				}
+#endif
 			}
 
 			return roadRunnerRoad;

@@ -50,18 +50,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // DateTime.MinValue means no date was recorded, so the date is left unspecified. Note
             // that the application's end time is written into the start-time field.
+#if OTHER_DOMAIN_VERSION
             if (stakeoutApplication.ApplicationEndDateTime != DateTime.MinValue)
             {
                 applicationStakeout.ApplicationStartDateTimeSpecified = true;
                 applicationStakeout.ApplicationStartDateTime = stakeoutApplication.ApplicationEndDateTime;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             applicationStakeout.PointName = pointStakeoutResult.PointName;
+#endif
 
             // Coordinates and their system are written only when the design position carries a
             // reference system. Each part that is Unknown is left out on its own, so a partly
             // known system still exports what it can.
+#if OTHER_DOMAIN_VERSION
             var coordinateReferenceSystem = pointStakeoutResult.DesignPosition?.CoordinateReferenceSystem;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (coordinateReferenceSystem != null)
             {
                 if (coordinateReferenceSystem.CoordinateSystem != CoordinateSystemKind.Unknown)
@@ -106,15 +113,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     }
                 }
             }
+#endif
 
             // The nullable offsets follow one rule: a field is written only when the value is not
             // null and not NaN. A missing measurement is left out rather than written as NaN.
+#if OTHER_DOMAIN_VERSION
             if (pointStakeoutResult.HorizontalAngleOffset != null &&
                 !double.IsNaN((double) pointStakeoutResult.HorizontalAngleOffset))
             {
                 applicationStakeout.StakeoutAngleDiffSpecified = true;
                 applicationStakeout.StakeoutAngleDiff = pointStakeoutResult.HorizontalAngleOffset.ToAngleInUnit(AngularUnit);
             }
+#endif
 
             // DeltaHeight is a plain double, so only NaN is checked before it is written.
             if (!double.IsNaN(pointStakeoutResult.DeltaHeight))
@@ -129,19 +139,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The 1D and potential offsets are vertical, so they are converted with HeightUnit.
             // The horizontal and 3D distances use LinearUnit.
+#if OTHER_DOMAIN_VERSION
             if (pointStakeoutResult.OneDDistanceOffset != null &&
                 !double.IsNaN((double) pointStakeoutResult.OneDDistanceOffset))
             {
                 applicationStakeout.Stakeout1DCoordDiffSpecified = true;
                 applicationStakeout.Stakeout1DCoordDiff = pointStakeoutResult.OneDDistanceOffset.ToDistanceInUnit(HeightUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (pointStakeoutResult.HorizontalPointOffset != null &&
                 !double.IsNaN((double) pointStakeoutResult.HorizontalPointOffset))
             {
                 applicationStakeout.StakeoutCoordDiffSpecified = true;
                 applicationStakeout.StakeoutCoordDiff = pointStakeoutResult.HorizontalPointOffset.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (pointStakeoutResult.SlopeDistance != null &&
                 !double.IsNaN((double) pointStakeoutResult.SlopeDistance))
@@ -164,12 +178,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 applicationStakeout.StakeoutNorthingDiff = pointStakeoutResult.DeltaNorthing.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (pointStakeoutResult.PotentialOffset != null &&
                 !double.IsNaN((double) pointStakeoutResult.PotentialOffset))
             {
                 applicationStakeout.StakeoutPotentialGlobalDiffSpecified = true;
                 applicationStakeout.StakeoutPotentialGlobalDiff = pointStakeoutResult.PotentialOffset.ToDistanceInUnit(HeightUnit);
             }
+#endif
 
             return applicationStakeout;
         }

@@ -24,26 +24,35 @@ internal sealed partial class HeXml16FileExport : LandXml12FileExport
   /// </summary>
   private void CreateHexagonStakeoutApplicationResults(ICatalogOperationUnit catalogOperationUnit)
   {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
     List<TechnicalPoint> technicalPointList1 = this.DataContext.GetFiltered<TechnicalPoint>(catalogOperationUnit.Get<TechnicalPoint>().Where<TechnicalPoint>((Func<TechnicalPoint, bool>) (technicalPoint => !LandXml12FileExporter.IsStakeoutOrientationPoint(technicalPoint)))).ToList<TechnicalPoint>();
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
     if (technicalPointList1.Count == 0)
       return;
+#endif
     List<HexagonLandXMLApplicationResultsApplicationStakeout> stakeoutList = new List<HexagonLandXMLApplicationResultsApplicationStakeout>();
     List<HexagonLandXMLApplicationResultsApplicationReflineMeasure> reflineMeasureList = new List<HexagonLandXMLApplicationResultsApplicationReflineMeasure>();
     List<HexagonLandXMLApplicationResultsApplicationRefLineStakeout> refLineStakeoutList = new List<HexagonLandXMLApplicationResultsApplicationRefLineStakeout>();
     List<HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad> roadRunnerRoadList = new List<HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad>();
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
     using (List<TechnicalPoint>.Enumerator enumerator1 = technicalPointList1.GetEnumerator())
     {
       while (enumerator1.MoveNext())
       {
         TechnicalPoint current = enumerator1.Current;
         // The cache is read for every point; a point with no stakeout applications is skipped.
-        ISet<StakeoutApplication> stakeoutApplications = this.DataContext.Cache.TechnicalPointToStakeoutApplication[(ITechnicalPoint) current];
+        ISet<StakeoutApplication> stakeoutApplications = this.DataContext.QueryCache.TechnicalPointToStakeoutApplication[(ITechnicalPoint) current];
+#if OTHER_DOMAIN_VERSION
         if (stakeoutApplications.Count == 0)
           continue;
+#endif
+#if OTHER_DOMAIN_VERSION
         foreach (StakeoutApplication stakeoutApplication in (IEnumerable<StakeoutApplication>) stakeoutApplications)
         {
           // Only results with PointIndex 0 to 3 are exported; any higher index is dropped without
           // notice.
+#if OTHER_DOMAIN_VERSION
           foreach (IPointSurveyResult pointSurveyResult in stakeoutApplication.Results.OfType<IPointSurveyResult>().Where<IPointSurveyResult>((Func<IPointSurveyResult, bool>) (result => result.PointIndex < 4)))
           {
             // The casts run from most to least specific, so a result implementing several of these
@@ -72,9 +81,12 @@ internal sealed partial class HeXml16FileExport : LandXml12FileExport
             if (roadSurveyResult != null)
               roadRunnerRoadList.AddIfNotNull<HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad>(this.CreateHexagonApplicationRoadRunnerRoad(roadSurveyResult, (IStakeoutApplication) stakeoutApplication));
           }
+#endif
         }
+#endif
       }
     }
+#endif
     if (stakeoutList.Count > 0)
     {
       // This runs before each assignment so the application results section exists whenever any

@@ -20,21 +20,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ICoordinateReferenceSystem coordinateReferenceSystem = referenceLinmiviLorResult.BasePoint?.CRS;
             if (coordinateReferenceSystem != null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (coordinateReferenceSystem.CoordinateSystem.CoordinateSystemKind != CoordinateSystemKind.Unknown)
                 {
                     refLineCommon.RefLineCoordSysKindSpecified = true;
                     refLineCommon.RefLineCoordSysKind = coordinateReferenceSystem.CoordinateSystem.ToCoordSysKind();
                 }
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (coordinateReferenceSystem.GeodeticDatum.GeodeticDatumKind != GeodeticDatumKind.Unknown)
                 {
                     refLineCommon.RefLineDatumKindSpecified = true;
                     refLineCommon.RefLineDatumKind = coordinateReferenceSystem.GeodeticDatum.GeodeticDatumKind.ToCoordinateDatumKind();
                 }
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (coordinateReferenceSystem.HeightKind.HeightKind != HeightKind.Unknown)
                 {
                     refLineCommon.RefLineHeightKindSpecified = true;
                     refLineCommon.RefLineHeightKind = coordinateReferenceSystem.HeightKind.HeightKind.ToCoordHeightKind();
                 }
+#endif
                 // Base point coordinates are exported only for a local grid. East takes Y and
                 // North takes X, so the swap is deliberate; both Specified flags follow HasXY
                 // while the values are assigned regardless.
@@ -47,16 +53,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
             }
             // NaN marks an absent measurement throughout; zero is a real value and is written.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLinmiviLorResult.HorizontalOffset))
             {
                 refLineCommon.RefLineDesignOffsetSpecified = true;
                 refLineCommon.RefLineDesignOffset = referenceLinmiviLorResult.HorizontalOffset.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLinmiviLorResult.LineShift))
             {
                 refLineCommon.RefLineDesignShiftSpecified = true;
                 refLineCommon.RefLineDesignShift = referenceLinmiviLorResult.LineShift.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
             if (!double.IsNaN(referenceLinmiviLorResult.HeightOffset))
             {
                 refLineCommon.RefLineDesignHeightOffsetSpecified = true;
@@ -141,12 +151,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             // The type is set to an empty string rather than left null.
             refLineCommon.RefLineType = "";
+#if OTHER_DOMAIN_VERSION
             refLineCommon.RefLineName = stakeoutLineSegmentParameter.Name;
+#endif
             // CRS is taken from the start position, falling back to the end position when the
             // start is missing or has no CRS.
             ICoordinateReferenceSystem coordinateReferenceSystem = stakeoutLineSegmentParameter.StartPosition?.CRS ?? stakeoutLineSegmentParameter.EndPosition?.CRS;
             if (coordinateReferenceSystem != null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (coordinateReferenceSystem.CoordinateSystem.CoordinateSystemKind != CoordinateSystemKind.Unknown)
                 {
                     refLineCommon.RefLineCoordSysKindSpecified = true;
@@ -155,18 +168,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     // both feed the same field.
                     refLineCommon.RefLineCoordSysKind = ToCoordSysKind(coordinateReferenceSystem.CoordinateSystem.CoordinateSystemKind);
                 }
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (coordinateReferenceSystem.GeodeticDatum.GeodeticDatumKind != GeodeticDatumKind.Unknown)
                 {
                     refLineCommon.RefLineDatumKindSpecified = true;
                     refLineCommon.RefLineDatumKind = coordinateReferenceSystem.GeodeticDatum.GeodeticDatumKind.ToCoordinateDatumKind();
                 }
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (coordinateReferenceSystem.HeightKind.HeightKind != HeightKind.Unknown)
                 {
                     refLineCommon.RefLineHeightKindSpecified = true;
                     refLineCommon.RefLineHeightKind = coordinateReferenceSystem.HeightKind.HeightKind.ToCoordHeightKind();
                 }
+#endif
             }
-            refLineCommon.RefLineStartPointId = stakeoutLineSegmentParameter.StartPointId;
+            refLineCommon.RefLineStartPointID = stakeoutLineSegmentParameter.StartPointId;
             if (stakeoutLineSegmentParameter.StartPosition != null)
             {
                 // As with the base point, East is Y and North is X. Values are assigned even when
@@ -184,7 +202,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             // The end point id is assigned even when EndPosition is null, so an id can appear
             // without coordinates.
-            refLineCommon.RefLineEndPointId = stakeoutLineSegmentParameter.EndPointId;
+            refLineCommon.RefLineEndPointID = stakeoutLineSegmentParameter.EndPointId;
             if (stakeoutLineSegmentParameter.EndPosition != null)
             {
                 refLineCommon.RefLineEndPointEastSpecified = stakeoutLineSegmentParameter.EndPosition.HasXY();

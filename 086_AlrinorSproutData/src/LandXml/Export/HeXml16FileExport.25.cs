@@ -27,7 +27,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Item is set before any other field, so even an arc with no usable positions is
             // exported with this label.
             refLineCommon.Item = "Not defined";
+#if OTHER_DOMAIN_VERSION
             refLineCommon.RefLineArcDirection = stakeoutArcParameter.Direction;
+#endif
 
             // The first position that carries a CRS decides the reference system for the whole
             // line, checked in the order start, end, mid. So a mid point in a different system is
@@ -45,10 +47,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (coordinateReferenceSystem.CoordinateSystem != CoordinateSystemKind.Unknown)
                 {
                     refLineCommon.RefLineCoordSysKindSpecified = true;
+#if OTHER_DOMAIN_VERSION
                     refLineCommon.RefLineCoordSysKind = coordinateReferenceSystem.CoordinateSystem.ToCoordinateSystemKind();
+#endif
                 }
 
-                if (coordinateReferenceSystem.GeodeticDatum != GeodeticDatumKind.Unknown)
+                if (coordinateReferenceSystem.GeodeticDatum != Alrinor.Sprout.Dom.GeodeticDatumKind.Unknown)
                 {
                     refLineCommon.geodeticDatumSpecified = true;
                     refLineCommon.geodeticDatum = ToGeodeticDatumKind(coordinateReferenceSystem.GeodeticDatum);
@@ -57,7 +61,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (coordinateReferenceSystem.HeightKind != HeightKind.Unknown)
                 {
                     refLineCommon.RefLineHeightKindSpecified = true;
+#if OTHER_DOMAIN_VERSION
                     refLineCommon.RefLineHeightKind = coordinateReferenceSystem.HeightKind.FromHeightKind();
+#endif
                 }
             }
 
@@ -156,7 +162,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (null != stakeoutReferenceFeatureParameter.ReferenceFeature)
             {
-                refLineCommon.RefLine_ID = (string)stakeoutReferenceFeatureParameter.ReferenceFeature.Id;
+                refLineCommon.RefLine_ID = (string)stakeoutReferenceFeatureParameter.ReferenceFeature.FeatureId;
             }
 
             ProcessRefLineCommon((IStakeoutPointParameter)stakeoutReferenceFeatureParameter, refLineCommon);
@@ -230,6 +236,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     }
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (!double.IsNaN(stakeoutRoadResult.DesignBearing))
                 {
                     applicationRoadRunnerRoad.RRDesignPointBearingSpecified = true;
@@ -238,13 +245,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     applicationRoadRunnerRoad.RRDesignPointBearing =
                         stakeoutRoadResult.DesignBearing.ToAngleInUnit(AngularUnit);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!double.IsNaN(stakeoutRoadResult.Station))
                 {
                     applicationRoadRunnerRoad.RRStakeChainageSpecified = true;
                     applicationRoadRunnerRoad.RRStakeChainage =
                         stakeoutRoadResult.Station.ToDistanceInUnit(LinearUnit);
                 }
+#endif
 
                 // The horizontal distance is exported as the offset difference.
                 if (!double.IsNaN(stakeoutRoadResult.HorizontalDistance))
@@ -275,12 +285,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         stakeoutRoadResult.DeltaNorthing.ToDistanceInUnit(LinearUnit);
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (!double.IsNaN(stakeoutRoadResult.Height))
                 {
                     applicationRoadRunnerRoad.RRStakeHeightDiffSpecified = true;
                     applicationRoadRunnerRoad.RRStakeHeightDiff =
                         stakeoutRoadResult.Height.ToDistanceInUnit(LinearUnit);
                 }
+#endif
             }
         }
     }

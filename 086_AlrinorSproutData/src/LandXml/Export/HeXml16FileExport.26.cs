@@ -25,16 +25,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 throw new ArgumentNullException(nameof(context));
 
             DataContext = context;
-            QueryCache = DataContext.QueryCache();
+            QueryCache = DataContext.QueryCache;
 
             LandXmlItems.Add(CreateUnits(context));
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             LandXmlItems.Add(CreateInventory(context));
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             LandXmlItems.Add(CreateKinematicSurveyInformation(context));
+#endif
 
             // Units, inventory and kinematic survey information are built before this line, so
             // they cannot depend on Options. Missing or non-LandXML export options fall back to
             // defaults.
-            Options = DataContext.Export as LandXmlExportOptions ?? new LandXmlExportOptions();
+            Options = DataContext.Options as LandXmlExportOptions ?? new LandXmlExportOptions();
 
             // The catalog unit stays open for everything built from the catalog. It is disposed
             // before RawLandXml.Items is set, so it must not be needed after this block.
@@ -79,12 +83,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 // These extended collections are read only after lines, areas and surfaces have
                 // been created. Keep this order so their contents are in place.
-                if (hexagonXmlPlanFeatures.Any()) rawHexagonLandXml.HexagonPlanFeatures = hexagonXmlPlanFeatures.ToArray();
+                if (hexagonXmlPlanFeatures.Any()) rawHexagonLandXml.PlanFeature = hexagonXmlPlanFeatures.ToArray();
 
-                if (hexagonXmlParcels.Any()) rawHexagonLandXml.HexagonParcels = hexagonXmlParcels.ToArray();
+                if (hexagonXmlParcels.Any()) rawHexagonLandXml.Parcel = hexagonXmlParcels.ToArray();
 
                 HexagonLandXMLAlignments[] hexagonXmlAlignments = CreateHexagonXmlAlignments().ToArray();
-                if (hexagonXmlAlignments.Any()) rawHexagonLandXml.HexagonAlignments = hexagonXmlAlignments;
+                if (hexagonXmlAlignments.Any()) rawHexagonLandXml.Alignments = hexagonXmlAlignments;
 
                 List<Survey> surveys = CreateTpsSurveys(operationUnit).ToList();
                 if (surveys.Any()) LandXmlItems.AddRange(surveys);
@@ -100,7 +104,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 // This runs after both the instrument and GNSS survey steps, so it can take the
                 // extended surveys from either.
-                if (hexagonXmlSurveys.Any()) rawHexagonLandXml.HexagonSurveys = hexagonXmlSurveys.ToArray();
+                if (hexagonXmlSurveys.Any()) rawHexagonLandXml.Survey = hexagonXmlSurveys.ToArray();
 
                 List<HexagonLandXMLApplicationResultsApplicationTraverse> traverseApplicationResults =
                     CreateHexagonTraverseApplicationResults(context).ToList();
@@ -116,19 +120,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (scans.Any())
                     CreateScans(operationUnit);
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 HexagonLandXMLCodelist codeList = CreateHexagonCodeList();
+#endif
                 // The code list is written as a single-element array. A null result leaves
                 // Codelists unset.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 if (codeList != null)
-                    rawHexagonLandXml.Codelists = [codeList];
+                    rawHexagonLandXml.Codelist = [codeList];
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 IEnumerable<HexagonLandXMLFreeCode> freeCodes = CreateHexagonFreeCodes();
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 if (freeCodes != null)
                     rawHexagonLandXml.FreeCodes = freeCodes.ToArray();
+#endif
 
                 // Extended points are collected last, after scans, code lists and free codes have
                 // run.
-                if (hexagonXmlPoints.Any()) rawHexagonLandXml.HexagonPoints = hexagonXmlPoints.ToArray();
+                if (hexagonXmlPoints.Any()) rawHexagonLandXml.Point = hexagonXmlPoints.ToArray();
 
                 CreateHexagonStakeoutApplicationResults(operationUnit);
 
@@ -142,33 +154,53 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return LandXmlItems.Count > 0;
         }
 
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
         static HexagonLandXMLPointAnnotations CreatePointAnnotations(object pointInfo)
         {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             HexagonLandXMLPointAnnotations annotations = new() { freeCode = pointInfo.FreeCode() };
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             annotations.startTime = pointInfo.StartTime();
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             annotations.endTime = pointInfo.EndTime();
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             annotations.HexagonAnnotation = pointInfo.ExtendedAttributes();
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             return annotations;
+#endif
         }
+#endif
 
         /// <summary>
         /// Returns null for a null system. A non-null argument that is not an
         /// ICoordinateReferenceSystem fails the cast with InvalidCastException. A kind or datum
         /// with no mapping throws ArgumentOutOfRangeException.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
         static CoordinateTypeCoordinates CreateCoordinateTypeCoordinates(object coordinateReferenceSystem)
         {
             if (coordinateReferenceSystem == null)
                 return null;
 
             // Kind, datum and EPSG are all taken from the same reference system.
-            CoordinateTypeCoordinates result = new() { CoordSysKind = ToCoordSysKind(((ICoordinateReferenceSystem)coordinateReferenceSystem).CoordinateSystemKind) };
+            CoordinateTypeCoordinates result = new() { coordSys = ToCoordSysKind(((ICoordinateReferenceSystem)coordinateReferenceSystem).CoordinateSystem) };
+#if OTHER_DOMAIN_VERSION
             result.Datum = ToGeodeticDatumKindType(((ICoordinateReferenceSystem)coordinateReferenceSystem).GeodeticDatum);
+#endif
+#if OTHER_DOMAIN_VERSION
             result.Epsg = GetEpsg(coordinateReferenceSystem);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return result;
+#endif
         }
+#endif
 
         /// <summary>
         /// Every mapping below logs a warning for a value it does not know, then throws
@@ -192,7 +224,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             throw new ArgumentOutOfRangeException("coordinateSystemKind");
         }
 
-#if OTHER_VERSION // another version of ToGeodeticDatumKind(Dom.GeodeticDatumKind); the one built is in HeXml16FileExport.36.cs
         /// <summary>
         /// This maps to the GeodeticDatumKind enum of the format. ToGeodeticDatumKindType maps to a
         /// separate type and must be kept in step with it. Only Local and Wgs84 are accepted.
@@ -201,24 +232,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             switch(geodeticDatumKind)
             {
-                case GeodeticDatumKind.Local:
+                case Alrinor.Sprout.Dom.GeodeticDatumKind.Local:
                     return HeXml16.GeodeticDatumKind.Local;
-                case GeodeticDatumKind.Wgs84:
+                case Alrinor.Sprout.Dom.GeodeticDatumKind.Wgs84:
                     return HeXml16.GeodeticDatumKind.WGS84;
             }
 
             Logger.Warn("ToGeodeticDatumKind {0}", geodeticDatumKind);
             throw new ArgumentOutOfRangeException("geodeticDatumKind");
         }
-#endif
 
         static HeXml16.GeodeticDatumKindType ToGeodeticDatumKindType(Alrinor.Sprout.Dom.GeodeticDatumKind geodeticDatumKind)
         {
             switch (geodeticDatumKind)
             {
-                case GeodeticDatumKind.Local:
+                case Alrinor.Sprout.Dom.GeodeticDatumKind.Local:
                     return HeXml16.GeodeticDatumKindType.Local;
-                case GeodeticDatumKind.Wgs84:
+                case Alrinor.Sprout.Dom.GeodeticDatumKind.Wgs84:
                     return HeXml16.GeodeticDatumKindType.WGS84;
             }
 

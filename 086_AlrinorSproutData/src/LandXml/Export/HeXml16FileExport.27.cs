@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Emits a Cartesian block only when the position's CRS is Cartesian. For any other or
             // missing CRS it returns null, so the caller can try the next coordinate form.
             var crs = position.CRS;
-            if (crs == null || crs.CoordinateSystemKind != CoordinateSystemKind.Cartesian)
+            if (crs == null || crs.CoordinateSystem != CoordinateSystemKind.Cartesian)
             {
                 return null;
             }
@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Only a spherical CRS produces a geographic element. Other kinds, or a position
             // without a CRS, return null.
             var crs = position.CRS;
-            if (crs == null || crs.CoordinateSystemKind != CoordinateSystemKind.Spherical)
+            if (crs == null || crs.CoordinateSystem != CoordinateSystemKind.Spherical)
             {
                 return null;
             }
@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // This mirrors the WGS84 variant for the general geodetic element. Both accept only a
             // spherical CRS and read X as latitude and Y as longitude.
             var crs = position.CRS;
-            if (crs == null || crs.CoordinateSystemKind != CoordinateSystemKind.Spherical)
+            if (crs == null || crs.CoordinateSystem != CoordinateSystemKind.Spherical)
             {
                 return null;
             }
@@ -155,8 +155,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Map-projected and local CRS kinds both produce grid coordinates. Every other kind
             // returns null.
             if (crs == null ||
-                (crs.CoordinateSystemKind != CoordinateSystemKind.MapProjected &&
-                 crs.CoordinateSystemKind != CoordinateSystemKind.Local))
+                (crs.CoordinateSystem != CoordinateSystemKind.MapProjected &&
+                 crs.CoordinateSystem != CoordinateSystemKind.Local))
             {
                 return null;
             }
@@ -166,9 +166,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Grid northing comes from X and easting from Y. Both are converted with the
                 // linear unit, while heights use the height unit.
                 gridCoordinateType.nSpecified = true;
-                gridCoordinateType.N = position.X.ToDistanceInUnit(this.LinearUnit);
+                gridCoordinateType.n = position.X.ToDistanceInUnit(this.LinearUnit);
                 gridCoordinateType.eSpecified = true;
-                gridCoordinateType.E = position.Y.ToDistanceInUnit(this.LinearUnit);
+                gridCoordinateType.e = position.Y.ToDistanceInUnit(this.LinearUnit);
             }
             if (position.HasZ())
             {

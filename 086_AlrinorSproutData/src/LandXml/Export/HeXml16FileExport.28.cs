@@ -24,6 +24,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     return true;
                 }
+#if OTHER_DOMAIN_VERSION
                 if (technicalPoint.CgPoint != null)
                 {
                     var cgPoint = CreateCgPoint(technicalPoint, out uniqueId);
@@ -41,6 +42,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         return true;
                     }
                 }
+#endif
             }
 
             // Null input or no CgPoint yields an empty id and false.
@@ -56,21 +58,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 timeStamp = fc.AbsoluteDateTime(),
                 code = codeInstance.CodeId,
+#if OTHER_DOMAIN_VERSION
                 codeGroup = fc.CodeTable.Name,
+#endif
                 codeDesc = codeInstance.CodeId,
-                Attribute = codeInstance.CodeAttributes.Select(codeAttribute => new AttributeType
+                Attribute = codeInstance.Attributes.Select(codeAttribute => new AttributeType
                 {
-                    name = codeAttribute.Name,
+                    name = codeAttribute.Key,
                 }).ToArray()
             });
         }
 
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
         private bool IsNewTPSCorrection(ITPSCorrection tpsCorrection)
         {
             // A correction counts as written when its transformation ID is already a key in
             // TPSCorrections.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             return !TPSCorrections.ContainsKey(CreateTPSCorrectionTransformationID(tpsCorrection));
+#endif
         }
+#endif
 
         private bool IsUnprocessedAlignment(IAlignment a)
         {

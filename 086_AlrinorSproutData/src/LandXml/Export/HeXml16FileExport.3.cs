@@ -33,19 +33,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             switch (codeKind)
             {
                 case CodeKind.Point:
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     return NmeaCodes.PointHydraulic;
+#endif
                 case CodeKind.CurveCircular:
                 case CodeKind.CurveArc:
                     // Circular curves, arcs and unknown kinds get an empty code type, so the
                     // caller must treat an empty string as "no type".
                     return string.Empty;
                 case CodeKind.CurveAbstract:                // map directly to circular arcs
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     return NmeaCodes.ArcHydraulic;
+#endif
                 case CodeKind.Line:
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     return NmeaCodes.LineHydraulic;
+#endif
                 case CodeKind.Surface:
                     // Surface codes map to AddData, not to a geometric type.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     return NmeaCodes.AddData;
+#endif
                 default:
                     return string.Empty;
             }
@@ -82,7 +90,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private static CodeAttributesTypeValueRegion ToTypeValueRegion(CodeAttributeRegion region)
         {
             // Any region other than Range or ChoiceList, including future values, maps to None.
-            return region == CodeAttributeRegion.Range ? CodeAttributesTypeValueRegion.Range : (region == CodeAttributeRegion.ChoiceList ? CodeAttributesTypeValueRegion.ChoiceList : CodeAttributesTypeValueRegion.None);
+            return region == CodeAttributeRegion.Range ? CodeAttributesTypeValueRegion.Range : (region == CodeAttributeRegion.Choicelist ? CodeAttributesTypeValueRegion.ChoiceList : CodeAttributesTypeValueRegion.None);
         }
 
         /// <summary>
@@ -107,21 +115,28 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // With no lookup table, or no entry for this instance, an area code with an empty
             // codelist is still returned. Only a lookup entry that is null gives null.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if (CodeLookupTable == null || !CodeLookupTable.TryGet(ci, feature.CodeKind, out CodeInfo codeInfo))
             {
                 return result;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (codeInfo == null)
             {
                 return null;
             }
+#endif
 
             // This cast throws if CodeObject is set to something other than an ICode.
+#if OTHER_DOMAIN_VERSION
             var code = (ICode)codeInfo.CodeObject;
+#endif
 
             // Group, description and attributes are only copied when the code has a name.
             // Otherwise codelist stays empty.
+#if OTHER_DOMAIN_VERSION
             if (!string.IsNullOrEmpty(code?.Name))
             {
                 result.codelist = code.Name;
@@ -152,19 +167,28 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     }).ToArray();
                 }
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (code.Style == default(IFeatureStyle))
             {
                 return result;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if (!string.IsNullOrEmpty(feature.Style.StrokeColor))
             {
+#if OTHER_DOMAIN_VERSION
                 result.FillStyle = ToFillStyleType(code.Style.FillColor);
+#endif
             }
+#endif
 
             // for HeXML 1.6, always write the LineStyle, as the implicit value might have been altered since this code instance was imported initially.
+#if OTHER_DOMAIN_VERSION
             result.LineStyle = ToLineStyleType(code.Style.StrokeColor);
+#endif
 
             return result;
         }
@@ -173,6 +197,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// Create a HexagonLandXMLCodelist from current code instance iteration definition
         /// </summary>
         /// <returns></returns>
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
         private HexagonLandXMLCodelist CreateHexagonCodeList(ICodeTable codeTable)
         {
             // If CodeTable or no CodeGroup available, return Null.
@@ -183,8 +208,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The table is read through IProjectMetadata for description, creation date and
             // creator. A missing creator gives a null creator name, which is then left out.
+#if OTHER_DOMAIN_VERSION
             return CreateHexagonCodeList(codeTable.Name, ((IProjectMetadata)codeTable).Description, ((IProjectMetadata)codeTable).Created, ((IProjectMetadata)codeTable).Creator?.Name, codeTable.CodeGroups);
+#endif
         }
+#endif
 
         /// <summary>
         /// Create a HexagonLandXMLCodelist from available information
@@ -238,16 +266,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// Extract all properties of all groups from the CodeLookupTable
         /// </summary>
         /// <returns></returns>
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
         private HexagonLandXMLCodelist CreateHexagonCodeList()
         {
             // The CodeLookupTable contains all the legend information
+#if OTHER_DOMAIN_VERSION
             if (!LandXmlFileExtensions.TryGetCodeGroups(CodeLookupTable, DataContext.GetFiltered(DataContext.QueryCache.ProjectMetadataSet).SingleOrDefault(), out string codeTableName, out string codeTableDescription, out DateTime created, out string creatorName, out List<ICodeGroup> codeGroups))
             {
                 // No code list is written when the lookup table yields no code groups.
                 return null;
             }
+#endif
+#if OTHER_DOMAIN_VERSION
             return CreateHexagonCodeList(codeTableName, codeTableDescription, created, creatorName, codeGroups);
+#endif
         }
+#endif
         #endregion Code Export
 
 
@@ -263,8 +297,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // table.
             var result = new HexagonLandXMLFreeCode
             {
+#if OTHER_DOMAIN_VERSION
                 FreeCodeName = fc.Name,
+#endif
+#if OTHER_DOMAIN_VERSION
                 codelist = ci.CodeTableName
+#endif
             };
 
             //Try find the Point data in code lookup table
@@ -280,12 +318,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.codeGroupReference = codeGroup.Name;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var code = (ICode)codeInfo.CodeObject;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!string.IsNullOrEmpty(code?.Description))
                 {
                     result.codelistName = code.Description;
                 }
+#endif
             }
 
             var attributes = ci.Attributes;
@@ -294,7 +336,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Attributes array here. Only null leaves it unset.
             if (attributes != null)
             {
-                result.Attributes = attributes.Select(att => new AttributeType
+                result.Attribute = attributes.Select(att => new AttributeType
                 {
                     id = att.Key,
                     Item = att.Value,
@@ -309,15 +351,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// Create an Enumerable collection of HexagonLandXML FreeCode's
         /// </summary>
         /// <returns></returns>
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
         private IEnumerable<HexagonLandXMLFreeCode> CreateHexagonFreeCodes()
         {
+#if OTHER_DOMAIN_VERSION
             var fcList = DataContext.GetFiltered(this.DataContext.QueryCache.FreeCodes).OrderBy(fc => fc.Created);
+#endif
 
             // Returns null only when no free codes exist at all. If every free code lacks code
             // instances, the result is an empty sequence instead. The sequence is lazy, so each
             // enumeration builds new free-code objects, in order of creation time.
+#if OTHER_DOMAIN_VERSION
             return !fcList.Any() ? null : fcList.Where(fc => fc.CodeInstances.Any()).SelectMany(fc => fc.CodeInstances.Select(ci => CreateHexagonFreeCode(fc, ci)));
+#endif
         }
+#endif
         #endregion
     }
 }

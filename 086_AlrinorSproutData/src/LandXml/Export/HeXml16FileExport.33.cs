@@ -357,7 +357,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 		internal static double ConvertToDistance(double a, Alrinor.Sprout.Math.Units.LinearUnit b)
 		{
-			return Alrinor.Sprout.Math.Units.Extensions.ToDistance(a, b);
+			return Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(a, b);
 		}
 
 		internal static void SetTraverseClosedTotalDist(object a, double value)
@@ -788,7 +788,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		/// </summary>
 		internal static double ConvertToSlopeInUnit(double a, Alrinor.Sprout.Math.Units.SlopeUnit b)
 		{
-			return Alrinor.Sprout.Math.Units.Extensions.ToSlopeInUnit(a, b);
+			return Alrinor.Sprout.Math.Units.UnitExtensions.ToSlopeInUnit(a, b);
 		}
 
 		internal static void SetCentreLineGrade(object a, double value)

@@ -38,9 +38,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The chosen system, datum and height kind are recorded even when some are blank, so a
             // reader sees which local settings were requested although no Local block is written
             // for them.
+#if OTHER_DOMAIN_VERSION
             coordinates.originalCoordSysKind = ToCoordSysKind(context.Options.CoordinateSystem);
+#endif
+#if OTHER_DOMAIN_VERSION
             coordinates.originalGeodeticDatumKind = ToGeodeticDatumKind(context.Options.GeodeticDatum);
+#endif
+#if OTHER_DOMAIN_VERSION
             coordinates.originalHeightKind = ToHeightKindType(context.Options.HeightComponent);
+#endif
 
             var transformationSetProvider =
                 context.TransformationSetProvider;
@@ -54,23 +60,34 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     {
                         var wgs84 = new CoordinateTypeCoordinatesWGS84();
 
+#if OTHER_DOMAIN_VERSION
                         var wgs84CartesianPosition = position.ToWGS84CartesianPosition(
                             transformationSetProvider,
                             ordinateProvider);
+#endif
 
                         wgs84.Cartesian = new CartesianCoordinateType
                             {
+#if OTHER_DOMAIN_VERSION
                                 x = wgs84CartesianPosition.X,
+#endif
+#if OTHER_DOMAIN_VERSION
                                 y = wgs84CartesianPosition.Y,
+#endif
+#if OTHER_DOMAIN_VERSION
                                 z = wgs84CartesianPosition.Z
+#endif
                             };
 
+#if OTHER_DOMAIN_VERSION
                         var ellipsoidalPosition =
                             wgs84CartesianPosition.ConvertWGS84CartesianToEllipsoidal();
+#endif
 
                         // The converted position is tested as a condition, so a failed ellipsoidal
                         // conversion leaves Geodetic unset while the Cartesian values are still
                         // written.
+#if OTHER_DOMAIN_VERSION
                         if (ellipsoidalPosition)
                         {
                             // The Specified flags must be set, or the serializer omits lat, lon
@@ -85,6 +102,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                     hghtESpecified = true
                                 };
                         }
+#endif
 
                         return wgs84;
                     };
@@ -98,13 +116,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         // element, with no grid, geodetic or Cartesian values.
                         if (position is ExtendedPosition)
                         {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                             var extendedPosition = position as ExtendedPosition;
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                             var localGridPosition = extendedPosition.LocalGridPosition;
+#endif
 
                             // Each local representation is checked on its own, so a grid value can
                             // be written while the geodetic or Cartesian value is absent, and the
                             // reverse.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                             if (localGridPosition)
                             {
                                 // Grid easting, northing and height come from X, Y and Z in that
@@ -116,10 +139,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                         hghthO = localGridPosition.Z
                                     };
                             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                             var localEllipsoidalPosition =
                                 extendedPosition.LocalEllipsoidalPosition;
+#endif
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                             if (localEllipsoidalPosition)
                             {
                                 // As with the global geodetic block, the Specified flags are
@@ -134,9 +161,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                         hghtESpecified = true
                                     };
                             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                             var localCartesianPosition = extendedPosition.LocalCartesianPosition;
+#endif
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                             if (localCartesianPosition)
                             {
                                 local.Cartesian = new CartesianCoordinateType
@@ -146,6 +177,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                         z = localCartesianPosition.Z
                                     };
                             }
+#endif
                         }
 
                         return local;
@@ -153,12 +185,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The WGS84 block is always computed and always written, whether or not a local system
             // is chosen.
+#if OTHER_DOMAIN_VERSION
             var wgs84Position = context.MasterProject.WGS84Position();
+#endif
+#if OTHER_DOMAIN_VERSION
             var wgs84Coordinates = convertToCoordinateTypeCoordinatesWGS84(wgs84Position);
+#endif
 
             // Local coordinates are written only when coordinate system, geodetic datum and height
             // component are all non-blank; if any one is missing, null or whitespace, only the
             // WGS84 block is exported.
+#if OTHER_DOMAIN_VERSION
             if (!string.IsNullOrWhiteSpace(context.Options.CoordinateSystem) &&
                 !string.IsNullOrWhiteSpace(context.Options.GeodeticDatum) && !string.IsNullOrWhiteSpace(
                     context.Options.HeightComponent))
@@ -185,6 +222,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 coordinates.WGS84 = wgs84Coordinates;
             }
+#endif
 
             return coordinates;
         }

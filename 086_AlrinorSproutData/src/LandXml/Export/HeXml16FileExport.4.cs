@@ -18,23 +18,33 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private HeXml.V16.HexagonLandXMLPlanFeatureLineCode CreateLineCode(Dom.Features.IFeature feature)
         {
             // Only the child code instances of the feature can supply its line code.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             var codeKindEvaluator = new ChildCodeInstanceCodeKindEvaluator(feature.CodeInstances);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             var codeInstances = codeKindEvaluator.ChildInstances;
+#endif
             // A feature with no child code instance gets no line code element at all.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (codeInstances == null || !codeInstances.Any())
             {
                 return null;
             }
+#endif
 
             // When several child instances exist, only the first one is exported.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             var codeInstance = codeInstances.First();
+#endif
             var lineCode = new HeXml.V16.HexagonLandXMLPlanFeatureLineCode();
 
             // A code that the lookup table resolves but that is not an ILineCode falls through, so
             // an empty line code element is returned instead of null.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (CodeLookupTable != null && CodeLookupTable.TryGet(codeInstance, out var codeInfo))
             {
                 var code = codeInfo.Code;
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 if (code is ILineCode)
                 {
                     lineCode.code = code.Name;
@@ -61,6 +71,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         }).ToArray();
                     }
                 }
+#endif
             }
             else
             {
@@ -76,6 +87,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 lineCode.code = lineCodeText.Text;
             }
+#endif
 
             return lineCode;
         }
@@ -91,6 +103,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
             HeXml.V16.HexagonLandXMLPointPointCode pointCode = new HeXml.V16.HexagonLandXMLPointPointCode();
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if (CodeLookupTable != null && CodeLookupTable.TryGet(codeInstance, out var codeInfo))
             {
                 var codes = codeInfo.Code as Dom.Coding.ICodeGroup;
@@ -129,6 +142,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     workType = HeXml.V16.CodeLineWorkTypes.Create
                 };
             }
+#endif
 
             // Attributes come from the code instance itself, not from the lookup result, and so
             // are exported on both paths.
@@ -153,12 +167,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // A direct cast rather than 'as': any non-null argument that is not an
             // ICustomizedProjection throws InvalidCastException instead of returning null.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             var projectionParams = (Dom.CoordinateSystems.Projections.ICustomizedProjection)projectionParam;
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             var customizedProjectionKind = ToCustomizedProjectionKind(projectionParams.ProjectionKind);
+#endif
             return new HeXml.V16.HexagonLandXMLCoordinateSystemProjectionCustomizedProjection
             {
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 customizedProjectionKind = customizedProjectionKind
+#endif
             };
         }
 
@@ -321,7 +341,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 case Dom.CoordinateSystems.ResidualDistributionKind.Linear: return HeXml.V16.ResidualDistributionKind.Item1s;
                 case Dom.CoordinateSystems.ResidualDistributionKind.Quadratic: return HeXml.V16.ResidualDistributionKind.Item1s2;
                 case Dom.CoordinateSystems.ResidualDistributionKind.Cubic: return HeXml.V16.ResidualDistributionKind.Item1s32;
-                case Dom.CoordinateSystems.ResidualDistributionKind.Multiquadratic: return HeXml.V16.ResidualDistributionKind.Multiquatratic;
+                case Dom.CoordinateSystems.ResidualDistributionKind.MultiQuadratic: return HeXml.V16.ResidualDistributionKind.Multiquatratic;
             }
             // Values outside the five listed kinds export as None, and unlike the other converters
             // nothing is logged.

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using System;
@@ -26,15 +27,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // enum value can be exported.
             switch (residualDistributionKind)
             {
-                case ResidualDistributionKind.NoDistribution:
+                case Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind.NoDistribution:
                     return ResidualDistrKindType.nodistribution;
-                case ResidualDistributionKind.DistributionWith1Distance:
+                case Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind.DistributionWith1Distance:
                     return ResidualDistrKindType.distributionwith1distance;
-                case ResidualDistributionKind.DistributionWith1Distance2:
+                case Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind.DistributionWith1Distance2:
                     return ResidualDistrKindType.distributionwith1distance2;
-                case ResidualDistributionKind.DistributionWith1Distance32:
+                case Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind.DistributionWith1Distance32:
                     return ResidualDistrKindType.distributionwith1distance32;
-                case ResidualDistributionKind.MultiQuadraticDistribution:
+                case Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind.MultiQuadraticDistribution:
                     return ResidualDistrKindType.multiquadraticdistribution;
                 default:
                     return ResidualDistrKindType.nodistribution;
@@ -113,7 +114,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The output's coordinate system settings come only from the transformation set. The
             // workUnit is passed on so referenced model files can be resolved to their full names.
-            this.rawHexagonLandXml.TransformationSet = this.CreateTransformationSet(
+            this.rawHexagonLandXml.CoordinateSystem = this.CreateTransformationSet(
                 this.TransformationSet, workUnit);
         }
 
@@ -135,16 +136,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // current culture.
             var rawTransformationParam = new Approx1DTransformationType()
                                              {
+#if OTHER_DOMAIN_VERSION
                                                  horDeformationModel = transformationParam.HorizontalDeformationModel,
+#endif
+#if OTHER_DOMAIN_VERSION
                                                  horRefDate = transformationParam.HorizontalReferenceDate.ToString(),
+#endif
                                                  parA = transformationParam.A,
                                                  parB = transformationParam.B
                                              };
 
             // Only the lower-left corner is exported as the origin point, converted to the
             // export's linear unit.
+#if OTHER_DOMAIN_VERSION
             rawTransformationParam.pnt1OrigX = transformationParam.LowerLeft.X.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             rawTransformationParam.pnt1OrigY = transformationParam.LowerLeft.Y.ToDistanceInUnit(this.LinearUnit);
+#endif
 
             return rawTransformationParam;
         }
@@ -169,14 +178,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 = new HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection()
                       {
                           falseE =
-                              projectionParam.FalseEasting.ToDistanceInUnit(
+                              projectionParam.FalseE.ToDistanceInUnit(
                               this.LinearUnit)
                       };
 
-            rawProjectionParam.falseN = projectionParam.FalseNorthing.ToDistanceInUnit(this.LinearUnit);
+            rawProjectionParam.falseN = projectionParam.FalseN.ToDistanceInUnit(this.LinearUnit);
+#if OTHER_DOMAIN_VERSION
             rawProjectionParam.latOrigin = projectionParam.OriginLatitude.ToLatitudeInUnit(this.LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             rawProjectionParam.longOriginCentral
                 = projectionParam.CentralMeridian.ToLongitudeInUnit(this.LatLongAngularUnit);
+#endif
 
             return rawProjectionParam;
         }
@@ -193,13 +206,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 = new HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection()
                       {
                           falseE =
-                              projectionParam.FalseEasting.ToDistanceInUnit(this.LinearUnit)
+                              projectionParam.FalseE.ToDistanceInUnit(this.LinearUnit)
                       };
 
-            rawProjectionParam.falseN = projectionParam.FalseNorthing.ToDistanceInUnit(this.LinearUnit);
+            rawProjectionParam.falseN = projectionParam.FalseN.ToDistanceInUnit(this.LinearUnit);
+#if OTHER_DOMAIN_VERSION
             rawProjectionParam.latOrigin = projectionParam.OriginLatitude.ToLatitudeInUnit(this.LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             rawProjectionParam.longOriginCentral
                 = projectionParam.CentralMeridian.ToLongitudeInUnit(this.LatLongAngularUnit);
+#endif
             // The scale factor is unitless and is copied unchanged.
             rawProjectionParam.scale0 = projectionParam.Scale;
 
@@ -246,7 +263,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var rawCscsModel = new HexagonLandXMLCoordinateSystemCsCsModel();
             rawCscsModel.name = cscsModel.Name;
             // This call throws for model kinds other than Bursa-Wolf or Molodensky.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             rawCscsModel.modelType = ToTransformationModelType(cscsModel.ModelKind);
+#endif
             rawCscsModel.DocFileRef = docFileRef;
 
             return rawCscsModel;
@@ -269,9 +288,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                    {
                                        name = ellipsoid.Name
                                    };
+#if OTHER_DOMAIN_VERSION
             rawEllipsoid.polarRadius = 1.0D / ellipsoid.InverseFlattening;
+#endif
             // The semi-major axis is a distance and follows the export's linear unit.
-            rawEllipsoid.semiMajorAxis = ellipsoid.SemiMajorAxis.ToDistanceInUnit(this.LinearUnit);
+            rawEllipsoid.SemiMajorAxis = ellipsoid.SemiMajorAxis.ToDistanceInUnit(this.LinearUnit);
 
             return rawEllipsoid;
         }
@@ -310,8 +331,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var rawGeoidModel = new HexagonLandXMLCoordinateSystemGeoidModel();
             rawGeoidModel.name = geoidModel.Name;
+#if OTHER_DOMAIN_VERSION
             rawGeoidModel.modelType = ToGeoidModelType(geoidModel.ModelKind);
+#endif
+#if OTHER_DOMAIN_VERSION
             rawGeoidModel.interpolation = ToInterpolationType(geoidModel.Interpolation);
+#endif
             rawGeoidModel.DocFileRef = docFileRef;
 
             return rawGeoidModel;
@@ -332,7 +357,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var rawTransformationParam = new Helmert2DTransformationType();
             // The rotation uses the general AngularUnit, not the latitude and longitude unit.
-            rawTransformationParam.rotationAngle = transformationParam.RotationAngle.ToAngleInUnit(this.AngularUnit);
+            rawTransformationParam.rotationAngle = transformationParam.Rotation.ToAngleInUnit(this.AngularUnit);
             rawTransformationParam.rotationOriginalX =
                 transformationParam.RotationOrigin.X.ToDistanceInUnit(this.LinearUnit);
             rawTransformationParam.rotationOriginalY =
@@ -342,8 +367,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The scale is unitless and is copied unchanged.
             rawTransformationParam.scale = transformationParam.Scale;
             // The nested 3D Helmert is built by the same helper used for datum transformations.
+#if OTHER_DOMAIN_VERSION
             rawTransformationParam.helmert3DTransformation =
                 this.CreateHelmert3DTransformationType(transformationParam.Helmert3D);
+#endif
 
             return rawTransformationParam;
         }
@@ -397,7 +424,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var item =
                 new HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformationCommonPointPairCart
                     {
+#if OTHER_DOMAIN_VERSION
                         Item = controlPointPair.ID
+#endif
                     };
 
             var controlPoint = controlPointPair.SourcePoint;
@@ -414,51 +443,87 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The IL84 position is read as an IPosition so that X, Y, Z and CRS are available. If
             // the source point has no IL84 position, the pair is skipped.
+#if OTHER_DOMAIN_VERSION
             var il84Position = (IPosition)controlPoint.PositionIL84;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (il84Position == null)
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             item.systemAPtId = controlPoint.ID;
+#endif
+#if OTHER_DOMAIN_VERSION
             item.systemAX = il84Position.X.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             item.systemAY = il84Position.Y.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             item.systemAZ = il84Position.Z.ToDistanceInUnit(this.LinearUnit);
+#endif
 
             // The height kind is written only when a CRS is attached; otherwise the attribute
             // keeps its default.
+#if OTHER_DOMAIN_VERSION
             if (il84Position.CRS != null)
             {
                 item.heightKindA = il84Position.CRS.ToString();
             }
+#endif
 
             // The destination point was already checked for null above, so only its position can
             // still be missing here.
+#if OTHER_DOMAIN_VERSION
             var position = (IPosition)controlPointPair.DestinationPoint.PositionIL84;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (position == null)
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             item.systemBPtId = controlPoint.ID;
+#endif
+#if OTHER_DOMAIN_VERSION
             item.systemBX = position.X.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             item.systemBY = position.Y.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             item.systemBZ = position.Z.ToDistanceInUnit(this.LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (position.CRS != null)
             {
                 item.heightKindB = position.CRS.ToString();
             }
+#endif
 
             // Residuals are copied as they are, without the unit conversion applied to the
             // coordinates.
+#if OTHER_DOMAIN_VERSION
             var pointResidual = controlPointPair.PointResidual;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             item.residualX = pointResidual.X;
+#endif
+#if OTHER_DOMAIN_VERSION
             item.residualY = pointResidual.Y;
+#endif
+#if OTHER_DOMAIN_VERSION
             item.residualZ = pointResidual.Z;
+#endif
 
             return item;
         }

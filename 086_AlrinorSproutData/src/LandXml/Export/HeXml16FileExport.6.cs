@@ -107,6 +107,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // A null pair, or one missing either coordinate, yields null, and the WhereNotNull in
             // the callers drops it, so the exported list can be shorter than the input.
+#if OTHER_DOMAIN_VERSION
             if (controlPointPair?.SourceCoordinate != null && controlPointPair.DestinationCoordinate != null)
             {
                 var commonPointPairType = new HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformationCommonPointPair
@@ -161,6 +162,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 
                 return commonPointPairType;
             }
+#endif
             return null;
         }
 
@@ -174,12 +176,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 var lambert2Projection = new HexagonLandXMLCoordinateSystemProjectionLambertProjectionWithoutScale();
 
+#if OTHER_DOMAIN_VERSION
                 lambert2Projection.radius = projectionParam.LAEQRadiusOfSphereOfReference().ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 lambert2Projection.falseN = projectionParam.LAEQFalseNorthing().ToDistanceInUnit(LinearUnit);
+#endif
                 lambert2Projection.lon0 = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit);
+#if OTHER_DOMAIN_VERSION
                 lambert2Projection.phi0 = projectionParam.LAEQLatitudeOfNaturalOrigin().ToLatitudeInUnit(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 lambert2Projection.phi1 = projectionParam.ellipsoidalLatitudeOfFirstStandardParallel().ToLatitudeInUnit(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 lambert2Projection.phi2 = projectionParam.ellipsoidalLatitudeOfSecondStandardParallel().ToLatitudeInUnit(LatLongAngularUnit);
+#endif
 
                 return lambert2Projection;
             }
@@ -195,12 +207,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 var lambertProjection = new HexagonLandXMLCoordinateSystemProjectionLambertConformalConicProjection();
 
+#if OTHER_DOMAIN_VERSION
                 lambertProjection.radius = projectionParam.LambertRadiusOfSphereOfReference().ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 lambertProjection.falseN = projectionParam.LambertFalseNorthing().ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 lambertProjection.lambda0 = projectionParam.LambertLongitudeOfNaturalOrigin().ToLongitudeInUnit(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 lambertProjection.phi0 = projectionParam.LambertLatitudeOfNaturalOrigin().ToLatitudeInUnit(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 lambertProjection.phi1 = projectionParam.ellipsoidalLatitudeOfFirstStandardParallel().ToLatitudeInUnit(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 lambertProjection.phi2 = projectionParam.ellipsoidalLatitudeOfSecondStandardParallel();
+#endif
 
                 return lambertProjection;
             }
@@ -217,8 +241,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var mercatorProjection = new HexagonLandXMLCoordinateSystemProjectionMercatorProjection();
 
                 mercatorProjection.falseN = projectionParam.FalseE.ToDistanceInUnit(LinearUnit);
+#if OTHER_DOMAIN_VERSION
                 mercatorProjection.radius = projectionParam.MercatorRadiusOfSphereOfReference().ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 mercatorProjection.lon0 = projectionParam.MercatorLongitudeOfNaturalOrigin().ToLongitudeInUnit(LatLongAngularUnit);
+#endif
 
                 return mercatorProjection;
             }
@@ -236,11 +264,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var obliqueMercatorProjection = new HexagonLandXMLCoordinateSystemProjectionObliqueMercator();
 
                 obliqueMercatorProjection.radius = projectionParam.FalseE.ToDistanceInUnit(LinearUnit);
+#if OTHER_DOMAIN_VERSION
                 obliqueMercatorProjection.falseN = projectionParam.OMRadiusOfSphereOfReference().ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 obliqueMercatorProjection.lambda0 = projectionParam.OMLongitudeOfNaturalOrigin().ToLongitudeInUnit(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 obliqueMercatorProjection.phi0 = projectionParam.OMLatitudeOfNaturalOrigin().ToLatitudeInUnit(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 obliqueMercatorProjection.alphaC = projectionParam.CentralLineAzimuth().ToAzimuthInUnit(AngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 obliqueMercatorProjection.angleChoice = ToAngleChoiceType(projectionParam.AngleChoice());
+#endif
                 obliqueMercatorProjection.scale0 = projectionParam.Scale;
 
                 return obliqueMercatorProjection;
@@ -258,11 +296,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 var polarStereographicProjection = new HexagonLandXMLCoordinateSystemProjectionPolarStereographicProjection();
 
+#if OTHER_DOMAIN_VERSION
                 polarStereographicProjection.radius = projectionParam.PolarRadiusOfSphereOfReference().ToDistanceInUnit(LinearUnit);
+#endif
                 polarStereographicProjection.falseN = projectionParam.FalseN.ToDistanceInUnit(LinearUnit);
+#if OTHER_DOMAIN_VERSION
                 polarStereographicProjection.lambda0 = projectionParam.PolarLongitudeOfNaturalOrigin().ToLongitudeInUnit(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 polarStereographicProjection.phi0 = projectionParam.PolarLatitudeOfNaturalOrigin().ToLatitudeInUnit(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 polarStereographicProjection.scale0 = projectionParam.PolarScaleFactor();
+#endif
 
                 return polarStereographicProjection;
             }
@@ -312,7 +358,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private HexagonLandXMLCoordinateSystemProjection CreateProjection(IProjection projection)
 		{
-            return new HexagonLandXMLCoordinateSystemProjection() { name = projection.Name, Item = CreateProjectionParameters(projection.ProjectionParameters) };
+            return new HexagonLandXMLCoordinateSystemProjection() { name = projection.Name, Item = CreateProjectionParameters(projection.ProjectionParam) };
         }
 	}
 }

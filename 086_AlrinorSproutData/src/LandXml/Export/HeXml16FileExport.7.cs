@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,7 +39,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var customized = projectionParam as ICustomized;
             if (customized != null)
             {
-                return CreateUserDefinedProjectionParameters(customized);
+                return CreateCustomizedProjectionParameters(customized);
             }
 
             var doubleStereographic = projectionParam as IDoubleStereographic;
@@ -92,7 +93,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var utm = projectionParam as IUtm;
             if (utm != null)
             {
-                return CreateUTMProjectionParameters(utm);
+                return CreateUtmProjectionParameters(utm);
             }
 
             #endregion
@@ -111,8 +112,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             #region LandXML 1.2
 
             var doubleStereographic = new HexagonLandXMLCoordinateSystemProjectionRectifiedSkewedOrthometricProjection();
-            doubleStereographic.falseEasting = projectionParam.FalseEasting.ToDistanceInUnit(LinearUnit);
-            doubleStereographic.falseNorthing = projectionParam.FalseNorthing.ToDistanceInUnit(LinearUnit);
+            doubleStereographic.falseEasting = projectionParam.FalseE.ToDistanceInUnit(LinearUnit);
+            doubleStereographic.falseNorthing = projectionParam.FalseN.ToDistanceInUnit(LinearUnit);
 
             // Lambda0 and Phi0 use the lat/long angular unit, while the azimuth below uses the
             // general angular unit; the two units can differ.
@@ -123,7 +124,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The angle kind and the delta X axis are converted by helpers of this class, not by
             // unit extensions.
             doubleStereographic.angleChoice = ToAngleChoice(projectionParam.AngleKind);
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             doubleStereographic.deltaXaxis = ToDoubleInUnit(projectionParam);
+#endif
 
             doubleStereographic.scaleFactor = projectionParam.Scale;
 
@@ -134,7 +137,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
         private HexagonLandXMLCoordinateSystem CreateTransformationSet(ITransformationSet transformationSet, ICatalogOperationUnit workUnit)
         {
-            var xmlCoordinateSystem = new HexagonLandXMLCoordinateSystem {Name = transformationSet.Name};
+            var xmlCoordinateSystem = new HexagonLandXMLCoordinateSystem {name = transformationSet.Name};
 
             var transformationSetKind = transformationSet.TransformationSetKind;
 
@@ -146,7 +149,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 transformationSetKind == TransformationSetKind.Projected ||
                 transformationSetKind == TransformationSetKind.ProjectedDatum)
             {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 xmlCoordinateSystem.HeightKind = ToHeightKind(transformationSet.TransformationSetKind);
+#endif
                 xmlCoordinateSystem.BaseRefPlane = true;
             }
 
@@ -160,6 +165,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (transformationSetKind == TransformationSetKind.Projected ||
                 transformationSetKind == TransformationSetKind.ProjectedDatum)
             {
+#if OTHER_DOMAIN_VERSION
                 if (transformationSet.Transformation == null)
                 {
                     //Must be in order due to Xml Schema validation
@@ -248,6 +254,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         }
                     }
                 }
+#endif
             }
             else
             {
@@ -274,12 +281,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 ? CreateGeoidModel(transformationSet.GeoidModel, workUnit)
                 : null;
 
-            xmlCoordinateSystem.CscsModel = transformationSet.CscsModel != null
+            xmlCoordinateSystem.CsCsModel = transformationSet.CscsModel != null
                 ? CreateCscsModel(transformationSet.CscsModel, workUnit)
                 : null;
 
             // The check correction is created for every set, whether or not CheckPoint is set.
+#if OTHER_DOMAIN_VERSION
             xmlCoordinateSystem.CheckCorrection = CreateCheckCorrection(transformationSet.CheckPoint);
+#endif
 
             return xmlCoordinateSystem;
         }
@@ -292,12 +301,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var doubleStereographic = new HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection();
 
-            doubleStereographic.falseEasting = projectionParam.FalseEasting.ToDistanceInUnit(LinearUnit);
-            doubleStereographic.falseNorthing = projectionParam.FalseNorthing.ToDistanceInUnit(LinearUnit);
+            doubleStereographic.falseEasting = projectionParam.FalseE.ToDistanceInUnit(LinearUnit);
+            doubleStereographic.falseNorthing = projectionParam.FalseN.ToDistanceInUnit(LinearUnit);
             doubleStereographic.centralMeridian = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit);
             doubleStereographic.latOfProjOrigin = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit);
+#if OTHER_DOMAIN_VERSION
             doubleStereographic.scalingFactor = projectionParam.K0.ToAngleInUnit(AngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             doubleStereographic.meridianProjection = projectionParam.LaborMeridianProjection;
+#endif
 
             return doubleStereographic;
         }
@@ -306,7 +319,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             var parcel = new Parcel
             {
+#if OTHER_DOMAIN_VERSION
                 name = feature.Name,
+#endif
             };
 
             // The parcel holds a single CoordGeom built from the feature shape with an empty name.
@@ -400,8 +415,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var hexagonParcel = new HexagonLandXMLParcel
             {
+#if OTHER_DOMAIN_VERSION
                 name = feature.Name,
-                HexagonLandXMLParcelAreaCode = CreateAreaCode(feature),
+#endif
+                AreaCode = CreateAreaCode(feature),
             };
 
             //assigned images create docfilerefs

@@ -30,7 +30,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         throw new ArgumentNullException(nameof(feature));
 
       var result = new HexagonLandXMLPlanFeature();
+#if OTHER_DOMAIN_VERSION
       SetCommonProperties(result, feature.Name);
+#endif
       result.LineCode = CreateLineCode(feature);
 
       IList<Dom.Imaging.Image> imageList = null;
@@ -96,14 +98,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
       // A null baseline leaves every per-constellation value null, so no count below is marked
       // specified and the satellite info is written empty.
-      Dom.Gnss.IGNSSSvInfo gpsSvInfo = gnssBaseline == null ? null : ((Dom.Gnss.GNSSBaseline)gnssBaseline).GPSSvInfo;
-      Dom.Gnss.IGNSSSvInfo glonassSvInfo = gnssBaseline == null ? null : ((Dom.Gnss.GNSSBaseline)gnssBaseline).GLONASSSvInfo;
+      Dom.Gnss.IGNSSSvInfo gpsSvInfo = gnssBaseline == null ? null : ((Dom.Gnss.GNSSBaseline)gnssBaseline).GpsSvInfo;
+      Dom.Gnss.IGNSSSvInfo glonassSvInfo = gnssBaseline == null ? null : ((Dom.Gnss.GNSSBaseline)gnssBaseline).GlonassSvInfo;
       Dom.Gnss.IGNSSSvInfo beidouSvInfo = gnssBaseline == null ? null : ((Dom.Gnss.GNSSBaseline)gnssBaseline).BeidouSvInfo;
       Dom.Gnss.IGNSSSvInfo galileoSvInfo = gnssBaseline == null ? null : ((Dom.Gnss.GNSSBaseline)gnssBaseline).GalileoSvInfo;
+#if OTHER_DOMAIN_VERSION
       Dom.Gnss.IGNSSSvInfo availableSvInfo = gnssBaseline == null ? null : ((Dom.Gnss.GNSSBaseline)gnssBaseline).AvailableSvInfo;
+#endif
 
       // Each count is written only with its Specified flag set, so a missing constellation is left
       // out of the XML rather than written as zero.
+#if OTHER_DOMAIN_VERSION
       if (availableSvInfo != null)
       {
         // Counts are cast to ulong for the schema fields; a negative count would wrap to a very
@@ -111,16 +116,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         result.Available = (ulong)availableSvInfo.SvAvailableCount;
         result.AvailableSpecified = true;
       }
+#endif
+#if OTHER_DOMAIN_VERSION
       if (gpsSvInfo != null)
       {
         result.GPSSatsUsed = (ulong)gpsSvInfo.SvUsedCount;
         result.GPSSatsUsedSpecified = true;
       }
+#endif
+#if OTHER_DOMAIN_VERSION
       if (glonassSvInfo != null)
       {
         result.GLOSatUsed = (ulong)glonassSvInfo.SvUsedCount;
         result.GLOSatUsedSpecified = true;
       }
+#endif
       if (beidouSvInfo != null)
       {
         result.BEIDOUSatUsed = (ulong)beidouSvInfo.SvUsedCount;
@@ -133,24 +143,36 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       }
       // Tracked counts follow the used counts and hinge on the same per-constellation info being
       // present.
+#if OTHER_DOMAIN_VERSION
       if (gpsSvInfo != null)
       {
+#if OTHER_DOMAIN_VERSION
         result.GPSSatTracked = (ulong)gpsSvInfo.SvTrackedCount;
+#endif
         result.GPSSatTrackedSpecified = true;
       }
+#endif
+#if OTHER_DOMAIN_VERSION
       if (glonassSvInfo != null)
       {
+#if OTHER_DOMAIN_VERSION
         result.GLOSatTracked = (ulong)glonassSvInfo.SvTrackedCount;
+#endif
         result.GLOSatTrackedSpecified = true;
       }
+#endif
       if (beidouSvInfo != null)
       {
+#if OTHER_DOMAIN_VERSION
         result.BEIDOUSatTracked = (ulong)beidouSvInfo.SvTrackedCount;
+#endif
         result.BEIDOUSatTrackedSpecified = true;
       }
       if (galileoSvInfo != null)
       {
+#if OTHER_DOMAIN_VERSION
         result.GALILEOSatTracked = (ulong)galileoSvInfo.SvTrackedCount;
+#endif
         result.GALILEOSatTrackedSpecified = true;
       }
       return result;
@@ -170,7 +192,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
           return GNSSNetworkType.iMAX;
         case Dom.Gnss.NetworkCorrectionKind.MAC:
           return GNSSNetworkType.MAC;
-        case Dom.Gnss.NetworkCorrectionKind.VRS:
+        case Dom.Gnss.NetworkCorrectionKind.Vrs:
           return GNSSNetworkType.VRS;
         case Dom.Gnss.NetworkCorrectionKind.FKP:
           return GNSSNetworkType.FKP;
@@ -195,7 +217,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
           return GNSSRTKFormat.Alrinor;
         case Dom.Gnss.CorrectionMessageFormat.AlrinorCORS4G:
           return GNSSRTKFormat.Alrinor4G;
-        case Dom.Gnss.CorrectionMessageFormat.RTCMv3:
+        case Dom.Gnss.CorrectionMessageFormat.RTCM_V3:
           return GNSSRTKFormat.RTCMv3;
         case Dom.Gnss.CorrectionMessageFormat.CMR_CMR:
           return GNSSRTKFormat.CMRCMR;
@@ -223,6 +245,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     private void CreateGNSSHexagonLandXMLSurveys()
     {
       // Setups are visited in TimeId order, so surveys are appended to the list in that order.
+#if OTHER_DOMAIN_VERSION
       foreach (var gnssInstrumentSetup in DataContext.GetFiltered(QueryCache.GNSSInstrumentSetups).OrderBy(ss => ss.TimeId))
       {
         string surveyMethod;
@@ -245,7 +268,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
           surveyHeader = new HexagonLandXMLSurvey();
           surveyHeader.Creator = creator;
-          surveyHeader.Name = projectName;
+          surveyHeader.name = projectName;
           surveyHeader.TimeStamp = dateTimeText;
 
           List<HexagonLandXMLSurveyGPSSetup> gpsSetupList = new List<HexagonLandXMLSurveyGPSSetup>();
@@ -292,6 +315,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
           hexagonXmlSurveys.Add(surveyHeader);
         }
       }
+#endif
     }
     #endregion
   }

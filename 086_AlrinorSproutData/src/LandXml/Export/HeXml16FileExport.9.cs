@@ -16,115 +16,158 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Returns null when either the baseline or its DOP set is missing. The GPSQuality
             // element is then left out of the position.
+#if OTHER_DOMAIN_VERSION
             var gnssDop = gnssBaseline?.Dop;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (gnssDop == null)
             {
                 return null;
             }
+#endif
 
             var gpsQuality = new HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality();
 
             // NaN marks an unknown DOP value. Each value is only emitted when its Specified flag
             // is set, so unknown values are left out rather than written as NaN.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(gnssDop.PDOP))
             {
                 gpsQuality.PDOP = gnssDop.PDOP;
 
                 gpsQuality.PDOPSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(gnssDop.TDOP))
             {
                 gpsQuality.TDOP = gnssDop.TDOP;
 
                 gpsQuality.TDOPSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(gnssDop.HDOP))
             {
                 gpsQuality.HDOP = gnssDop.HDOP;
 
                 gpsQuality.HDOPSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(gnssDop.GDOP))
             {
                 gpsQuality.GDOP = gnssDop.GDOP;
 
                 gpsQuality.GDOPSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(gnssDop.VDOP))
             {
                 gpsQuality.VDOP = gnssDop.VDOP;
 
                 gpsQuality.VDOPSpecified = true;
             }
+#endif
 
             return gpsQuality;
         }
 
         private HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo CreateHexagonLandXMLRTKInfo(IGNSSMeasurement gnssBaseline)
         {
+#if OTHER_DOMAIN_VERSION
             var gnssInstrumentSetup = (IGNSSInstrumentSetup)gnssBaseline.InstrumentSetup;
+#endif
+#if OTHER_DOMAIN_VERSION
             var roverSetup = (IGNSSInstrumentSetup)gnssBaseline.RoverInstrumentSetup;
+#endif
             // Both the base setup and the rover setup must be present. If either is missing, the
             // RTK element is left out rather than written half-filled.
+#if OTHER_DOMAIN_VERSION
             if (gnssInstrumentSetup == null || roverSetup == null)
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var technicalPoint = (ITechnicalPoint)gnssInstrumentSetup.CommonTargetTechnicalPoint;
+#endif
             string cgPointReference;
             // TryGetCgPointReference takes the point by ref and may replace it. If it returns
             // false, no RTK element is written at all, even when rover data exists.
+#if OTHER_DOMAIN_VERSION
             if (!TryGetCgPointReference(ref technicalPoint, out cgPointReference))
             {
                 return null;
             }
+#endif
 
             var rtkInfo = new HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo()
             {
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 cgPoint = cgPointReference
+#endif
             };
 
+#if OTHER_DOMAIN_VERSION
             var roverInfo = (IGNSSRtkRoverInfo)roverSetup.CustomData;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (roverInfo == null)
             {
                 // Without rover custom data, the element still carries the point reference, so a
                 // consumer can tell RTK was used even when the counts and format are unknown.
                 return rtkInfo;
             }
+#endif
 
             // A count of zero or less is treated as unknown and left out by not setting
             // posCountSpecified. The same rule applies to epochCount below.
+#if OTHER_DOMAIN_VERSION
             if (roverInfo.PositionCount > 0)
             {
                 rtkInfo.posCount = roverInfo.PositionCount;
                 rtkInfo.posCountSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (roverInfo.EpochCount > 0)
             {
                 rtkInfo.epochCount = roverInfo.EpochCount;
                 rtkInfo.epochCountSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (roverInfo.MessageFormat != CorrectionMessageFormat.Unknown)
             {
+#if OTHER_DOMAIN_VERSION
                 rtkInfo.format = roverInfo.MessageFormat.FormatEnum();
+#endif
 
                 rtkInfo.formatSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var networkInfo = (IGNSSNetworkConnection)roverInfo.NetworkInfo;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (networkInfo != null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (!string.IsNullOrEmpty(networkInfo.Serial))
                 {
                     rtkInfo.serialNumber = networkInfo.Serial;
                 }
+#endif
 
                 if (!string.IsNullOrEmpty(networkInfo.IPAddress))
                 {
@@ -141,13 +184,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 rtkInfo.port = networkInfo.Port;
                 rtkInfo.portSpecified = true;
 
+#if OTHER_DOMAIN_VERSION
                 if (networkInfo.SourceType != NetworkCorrectionKind.Unknown)
                 {
                     rtkInfo.sourceType = networkInfo.SourceType.FormatEnum();
 
                     rtkInfo.sourceTypeSpecified = true;
                 }
+#endif
             }
+#endif
 
             // Each flag is tested on its own bit. A baseline can therefore set networkRTK,
             // insideRTKNetwork, both or neither.
@@ -182,7 +228,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 cgPoint = pointReference,
                 GPSQuality = CreateHexagonLandXMLGPSQuality(gnssBaseline),
+#if OTHER_DOMAIN_VERSION
                 totalMeasurementCount = gnssBaseline.ObservationCount,
+#endif
                 RTKInfo = CreateHexagonLandXMLRTKInfo(gnssBaseline)
             };
 
@@ -193,12 +241,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             switch (cameraKind)
             {
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
                 case CameraKind.External:
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     return LocalText.IoLx_Camera_Type_External;
+#endif
                 case CameraKind.Internal:
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     return LocalText.IoLx_Camera_Type_Exposure;
+#endif
                 case CameraKind.Selfcalibrating:
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     return LocalText.IoLx_Camera_Type_Selfcalibrating;
+#endif
             }
             // Camera kinds with no case here produce an empty type string.
             return string.Empty;
@@ -221,11 +277,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 cameraInfo.YPixelScale = cameraCalibration.YPixelScale;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(cameraCalibration.XPixelScale))
             {
                 cameraInfo.PixelSize = cameraCalibration.XPixelScale.ToRawLinear(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(cameraCalibration.CalibratedChipDimensionWidth))
             {
                 var dimensionWidth = cameraCalibration.CalibratedChipDimensionWidth;
@@ -233,15 +292,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // locale is. For example, 6.4 is always written as "6.4" and never as "6,4".
                 cameraInfo.ChipDimensionWidth = dimensionWidth.ToString(CultureInfo.InvariantCulture);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(cameraCalibration.CalibratedChipDimensionHeight))
             {
                 var dimensionHeight = cameraCalibration.CalibratedChipDimensionHeight;
                 cameraInfo.ChipDimensionHeight = dimensionHeight.ToString(CultureInfo.InvariantCulture);
             }
+#endif
 
             // Both distances must be known. If either is NaN, neither NominalFocalLength nor
             // TargetRange is written.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(cameraCalibration.NominalPrincipalDistance))
             {
                 if (!double.IsNaN(cameraCalibration.PrincipalDistance))
@@ -250,6 +313,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     cameraInfo.TargetRange = cameraCalibration.PrincipalDistance;
                 }
             }
+#endif
 
             // The camera record points to the chip window through its uniqueID. With no chip
             // window, orgObject is set to an empty string.
@@ -278,17 +342,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     if (!double.IsNaN(point.X))
                     {
-                        cameraInfo.ProjectionCenterX = point.X.ToRawLinear(LinearUnit);
+                        cameraInfo.ProjectionCenterX = point.X.ToDistanceInUnit(LinearUnit);
                     }
 
                     if (!double.IsNaN(point.Y))
                     {
-                        cameraInfo.ProjectionCenterY = point.Y.ToRawLinear(LinearUnit);
+                        cameraInfo.ProjectionCenterY = point.Y.ToDistanceInUnit(LinearUnit);
                     }
 
                     if (!double.IsNaN(point.Z))
                     {
-                        cameraInfo.ProjectionCenterZ = point.Z.ToRawLinear(LinearUnit);
+                        cameraInfo.ProjectionCenterZ = point.Z.ToDistanceInUnit(LinearUnit);
                     }
                 }
 
@@ -324,9 +388,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 uniqueID = GetUniqueId()
             };
 
+#if OTHER_DOMAIN_VERSION
             var coordinate = chipWindow.Center;
+#endif
 
             // The anchor coordinates are written only when the centre has no NaN component.
+#if OTHER_DOMAIN_VERSION
             if (!coordinate.IsPartialNaN)
             {
                 if (!double.IsNaN(coordinate.X))
@@ -339,6 +406,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     chipInfo.YAnchor = coordinate.Y.ToString(CultureInfo.InvariantCulture);
                 }
             }
+#endif
 
             if (!double.IsNaN(chipWindow.Height))
             {

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
@@ -51,17 +52,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Humidity, temperatures and pressure use NaN to mean "not measured", so a real
             // reading of 0 is still exported.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(tpsCorrection.ReferenceHumidity))
             {
                 hexagonTpsCorrection.relativeHumiditySpecified = true;
                 hexagonTpsCorrection.relativeHumidity = tpsCorrection.ReferenceHumidity;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(tpsCorrection.ReferenceTemperature))
             {
                 hexagonTpsCorrection.dryTemperatureSpecified = true;
                 hexagonTpsCorrection.dryTemperature = tpsCorrection.ReferenceTemperature.ToTemperatureInUnit(TemperatureUnit);
             }
+#endif
 
             if (!double.IsNaN(tpsCorrection.WetTemperature))
             {
@@ -69,26 +74,31 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonTpsCorrection.wetTemperature = tpsCorrection.WetTemperature.ToTemperatureInUnit(TemperatureUnit);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(tpsCorrection.ReferencePressure))
             {
                 hexagonTpsCorrection.atmosphericPressureSpecified = true;
                 hexagonTpsCorrection.atmosphericPressure = tpsCorrection.ReferencePressure.ToPressureInUnit(PressureUnit);
             }
+#endif
 
             if (!tpsCorrection.RefractionCoefficient.MinimumUandZero())
             {
                 hexagonTpsCorrection.refractionCoefficientSpecified = true;
-                hexagonTpsCorrection.refractionCoefficient = tpsCorrection.RefractionCoefficient;
+                hexagonTpsCorrection.refractionCoefficient = (decimal)tpsCorrection.RefractionCoefficient;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!tpsCorrection.PartialVaporPressure.MinimumUandZero())
             {
                 hexagonTpsCorrection.partialWaterVaporPressureSpecified = true;
                 hexagonTpsCorrection.partialWaterVaporPressure = tpsCorrection.PartialVaporPressure;
             }
+#endif
 
             // A set ellipsoid ppm goes to heightReductionPPM. projectionPPM is written as 0 with
             // its flag raised, and individualPPM stays omitted.
+#if OTHER_DOMAIN_VERSION
             if (!tpsCorrection.PpmEllipsoid.MinimumUandZero())
             {
                 hexagonTpsCorrection.heightReductionPPMSpecified = false;
@@ -98,6 +108,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonTpsCorrection.projectionPPMSpecified = true;
                 hexagonTpsCorrection.heightReductionPPM = tpsCorrection.PpmEllipsoid;
             }
+#endif
 
             return hexagonTpsCorrection;
         }
@@ -121,22 +132,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             hexagonLandXmlSurveyInstrumentSetupRawObservation = new HexagonLandXMLSurveyInstrumentSetupRawObservation();
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if (!TryGetUniqueId(technicalPoint ?? tpsMeasurement, out forwardId))
             {
                 LandXmlFileExport.Logger.Warn("The TPSMeasurement {0} is not exported since the TPS Correction for it is not defined", tpsMeasurement);
                 return null;
             }
+#endif
 
             hexagonLandXmlSurveyInstrumentSetupRawObservation.forwardID = forwardId;
 
             // The correction reference is written only when the key maps to a set of corrections
             // that holds this measurement's metadata id. The stored index becomes the "correction"
             // attribute.
+#if OTHER_DOMAIN_VERSION
             if (tpsMeasurement.Correction != null && key != null && TPSCorrections.TryGetValue(key, out pairDictionary)
                 && pairDictionary.TryGetValue(tpsMeasurement.MetadataProvider.Id(), out var correctionIndex))
             {
                 hexagonLandXmlSurveyInstrumentSetupRawObservation.correction = correctionIndex.ToString(CultureInfo.InvariantCulture);
             }
+#endif
 
             // Target type, EDM mode and ATR mode exist only on instrument measurements. Other
             // measurement types leave these attributes out.
@@ -144,12 +159,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (tpsObservation != null)
             {
                 hexagonLandXmlSurveyInstrumentSetupRawObservation.targetTypeSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXmlSurveyInstrumentSetupRawObservation.targetType = tpsObservation.TargetType.ToTargetTypeKind();
+#endif
                 hexagonLandXmlSurveyInstrumentSetupRawObservation.edmModeSpecified = true;
-                hexagonLandXmlSurveyInstrumentSetupRawObservation.edmMode = ToEdmMode(tpsObservation.EdmMode);
+                hexagonLandXmlSurveyInstrumentSetupRawObservation.edmMode = ToEdmMode(tpsObservation.EDMMode);
                 hexagonLandXmlSurveyInstrumentSetupRawObservation.atrModeSpecified = true;
-                hexagonLandXmlSurveyInstrumentSetupRawObservation.atrMode = tpsObservation.AtrMode.ToAtrModeKind();
+#if OTHER_DOMAIN_VERSION
+                hexagonLandXmlSurveyInstrumentSetupRawObservation.atrMode = tpsObservation.ATRMode.ToAtrModeKind();
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (tpsObservation.EdmType != null)
                 {
                     hexagonLandXmlSurveyInstrumentSetupRawObservation.edmTypeSpecified = true;
@@ -159,10 +179,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     hexagonLandXmlSurveyInstrumentSetupRawObservation.numberOfRepetitionsSpecified = true;
                     hexagonLandXmlSurveyInstrumentSetupRawObservation.numberOfRepetitions = tpsObservation.Inclination.Length;
                 }
+#endif
 
                 // An unknown face means the observation is flagged as uncertain. A known face
                 // leaves the attribute out.
-                if (tpsObservation.Face == FaceKind.Unknown)
+                if (tpsObservation.FaceKind == FaceKind.Unknown)
                 {
                     hexagonLandXmlSurveyInstrumentSetupRawObservation.uncertainSpecified = true;
                     hexagonLandXmlSurveyInstrumentSetupRawObservation.uncertain = true;
@@ -175,10 +196,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ITPSReflector tpsReflector = tpsTarget?.Reflector;
             if (tpsReflector != null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (!string.IsNullOrEmpty(tpsReflector.ConstantName))
                 {
                     hexagonLandXmlSurveyInstrumentSetupRawObservation.reflectorName = tpsReflector.ConstantName;
                 }
+#endif
 
                 if (!tpsReflector.Constant.MinimumUandZero())
                 {
@@ -197,6 +220,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private object CreateHexagonTPSSetupHeightTransferResults(ITPSSetupApplication tpsSetupApplication)
         {
             var setupObservations = tpsSetupApplication.SetupObservations;
+#if OTHER_DOMAIN_VERSION
             if (setupObservations.Any(o =>
                     o.IsDistanceMeasurement() && (o.TPSObservation?.Correction != null || o.TargetObservation?.Target.Correction != null)))
             {
@@ -223,6 +247,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 return heXmlHeightTransferResults;
             }
+#endif
 
             return null;
         }
@@ -238,16 +263,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // knownBS is null when observations exist but none is a known backsight. Each
                 // height is written only when it passes the MinimumUandZero check.
+#if OTHER_DOMAIN_VERSION
                 var knownBS = setupObservations.FirstOrDefault(o => o.IsKnownBacksight());
+#endif
                 var knownBacksightResults = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults();
+#if OTHER_DOMAIN_VERSION
                 if (!knownBS.KnownBacksightZObservedHeight.MinimumUandZero())
                 {
                     knownBacksightResults.observedheight = knownBS.KnownBacksightZObservedHeight.ToDistanceInUnit(LinearUnit);
                 }
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (!knownBS.KnownBacksightZHeight.MinimumUandZero())
                 {
                     knownBacksightResults.theoreticalheight = knownBS.KnownBacksightZHeight.ToDistanceInUnit(LinearUnit);
                 }
+#endif
                 return knownBacksightResults;
             }
             return null;

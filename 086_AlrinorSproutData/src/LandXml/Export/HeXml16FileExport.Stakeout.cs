@@ -18,7 +18,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 return null;
             }
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             result.RoadTaskType = HexagonLandXMLApplicationResultsApplicationRoadRunnerRoadRoadTaskType.Crown;
+#endif
             if (!double.IsNaN(roadCrownSurveyResult.OffsetLeftStringline))
             {
                 result.RoadOffsetLeftStringlineSpecified =true;
@@ -29,10 +31,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.RoadOffsetRightStringlineSpecified=true;
                 result.RoadOffsetRightStringline= roadCrownSurveyResult.OffsetRightStringline.ToDistanceInUnit(this.LinearUnit); 
             }
-            if (!double.IsNaN(roadCrownSurveyResult.DeltaHeightMidStringline))
+            if (!double.IsNaN(roadCrownSurveyResult.DeltaHeightMiddleStringline))
             {
                 result.RoadHeightDiffMidStringlineSpecified=true; 
-                result.RoadHeightDiffMidStringline =roadCrownSurveyResult.DeltaHeightMidStringline.ToDistanceInUnit(this.LinearUnit);
+                result.RoadHeightDiffMidStringline =roadCrownSurveyResult.DeltaHeightMiddleStringline.ToDistanceInUnit(this.LinearUnit);
             }
             if (!double.IsNaN(roadCrownSurveyResult.DeltaHeightLeftStringline))
             {
@@ -45,13 +47,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.RoadHeightDiffRightStringline = roadCrownSurveyResult.DeltaHeightRightStringline.ToDistanceInUnit(this.LinearUnit);
 
             }
+#if OTHER_DOMAIN_VERSION
             var parameter = stakeoutApplication.StakeoutParameter as IStakeoutRoadCrownParameter;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (parameter != null)
             {
                 result.LeftStringlineName = parameter.LeftStringlineName;
                 result.MiddleStringlineName = parameter.MiddleStringlineName;
                 result.RightStringlineName = parameter.RightStringlineName;
             }
+#endif
             if (!double.IsNaN(roadCrownSurveyResult.LeftSurfaceGradeWidth))
             {
                 result.RoadLeftCrossSlopeRatioSpecified =true;;
@@ -59,12 +65,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.RoadLeftCrossSlopeWidthSpecified=true;;
                 result.RoadLeftCrossSlopeWidth = roadCrownSurveyResult.LeftSurfaceGradeWidth.ToDistanceInUnit(this.LinearUnit);
             }
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadCrownSurveyResult.LeftSurfaceGradeHeightDiff))
             {
                 result.RoadLeftCrossSlopeHeightDiffSpecified = true;;
                 result.RoadLeftCrossSlopeHeightDiff = roadCrownSurveyResult.LeftSurfaceGradeHeightDiff.ToDistanceInUnit(this.LinearUnit);
 
             }
+#endif
             if (!double.IsNaN(roadCrownSurveyResult.RightSurfaceGradeWidth))
             {
                 result.RoadRightCrossSlopeRatioSpecified=true;
@@ -72,12 +80,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.RoadRightCrossSlopeWidthSpecified = true;
                 result.RoadRightCrossSlopeWidth = roadCrownSurveyResult.RightSurfaceGradeWidth.ToDistanceInUnit(this.LinearUnit);
             }
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadCrownSurveyResult.RightSurfaceGradeHeightDiff))
             {
                 result.RoadRightCrossSlopeHeightDiffSpecified = true;
                 result.RoadRightCrossSlopeHeightDiff = roadCrownSurveyResult.RightSurfaceGradeHeightDiff.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             result.RoadCrossSlopeType = ToCrossSlopeType(roadCrownSurveyResult.RightSurfaceGradeWidth);
+#endif
 
             return result;
         }
@@ -90,7 +102,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 return null;
             }
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             result.RoadTaskType = HexagonLandXMLApplicationResultsApplicationRoadRunnerRoadRoadTaskType.DTM;
+#endif
 
             if (!double.IsNaN(roadDtmSurveyResult.DeltaHeightDTM))
             {
@@ -112,25 +126,37 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadDtmSurveyResult.RoadAngle))
             {
                 result.RoadCrossSlopeAngle = roadDtmSurveyResult.RoadAngle.ToDMSangle(AngularUnit)
                     .ToString(CultureInfo.InvariantCulture);
             }
+#endif
 
             if (!double.IsNaN(roadDtmSurveyResult.FlowRatio))
             {
                 result.RoadLongSlopeRatioSpecified=true;
+#if OTHER_DOMAIN_VERSION
                 result.RoadLongSlopeRatio =(1 / roadDtmSurveyResult.RoadGradeRatio).ToSlopeInUnit(SlopeUnit.Ratio1).ToDMSangle(AngularUnit);
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             var parameter = stakeoutApplication.StakeoutParameter as IStakeoutRoadDTMParameter;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (parameter != null)
             {
+#if OTHER_DOMAIN_VERSION
                 result.RoadDeltaElevation =
                     parameter.RoadDeltaElevation;
+#endif
+#if OTHER_DOMAIN_VERSION
                 result.RoadDirection = parameter.RoadDirection;
+#endif
             }
+#endif
 
             return result;
         }
@@ -151,7 +177,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             hexagonApplicationRoadRunnerRoad.RoadTaskType = HexagonLandXMLApplicationResultsApplicationRoadRunnerRoadRoadTaskType.XSlope;
+#endif
 
             this.ProcessRoadStakeoutResult(roadXSlopeStakeoutResult, hexagonApplicationRoadRunnerRoad);
             return hexagonApplicationRoadRunnerRoad;
@@ -175,7 +203,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             hexagonApplicationRoadRunnerRoad.RoadTaskType = HexagonLandXMLApplicationResultsApplicationRoadRunnerRoadRoadTaskType.Stringline;
+#endif
 
             this.ProcessRoadStakeoutResult(roadStringlineStakeoutResult, hexagonApplicationRoadRunnerRoad);
 
@@ -198,7 +228,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             hexagonApplicationRoadRunnerRoad.RoadTaskType = HexagonLandXMLApplicationResultsApplicationRoadRunnerRoadRoadTaskType.Slope;
+#endif
 
             this.ProcessRoadStakeoutResult(roadSlopeStakeoutResult, hexagonApplicationRoadRunnerRoad);
 
@@ -221,7 +253,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             hexagonApplicationRoadRunnerRoad.RoadTaskType = HexagonLandXMLApplicationResultsApplicationRoadRunnerRoadRoadTaskType.Layer;
+#endif
 
             this.ProcessRoadStakeoutResult(roadLayerStakeoutResult, hexagonApplicationRoadRunnerRoad);
 
@@ -244,7 +278,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             hexagonApplicationRoadRunnerRoad.RoadTaskType = HexagonLandXMLApplicationResultsApplicationRoadRunnerRoadRoadTaskType.Crown;
+#endif
 
             this.ProcessRoadStakeoutResult(roadCrownStakeoutResult, hexagonApplicationRoadRunnerRoad);
 

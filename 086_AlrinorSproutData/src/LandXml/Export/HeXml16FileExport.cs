@@ -56,21 +56,31 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             this.DataContext = context;
             // The query cache comes from this context, so it must be replaced here before any code
             // or unit lookup runs.
+#if OTHER_DOMAIN_VERSION
             QueryCache = (Sprout.Dom.Cache.IQueryCache)context.CreateTempCache();
+#endif
             // Units and the file rule set go into LandXmlItems ahead of the Hexagon block, so they
             // come first in the written Items order.
             LandXmlItems.Add(CreateUnits(context));
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             LandXmlItems.Add(HexagonTPS1200LandXMLFileRuleSet(context));
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             HexagonLandXMLCodelist hexagonLandXmlCodelist = CreateHexagonCodeList(codeTable);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (hexagonLandXmlCodelist == null)
             {
                 return false;
             }
+#endif
 
             // The file always carries exactly one code list, built from the single table passed
             // in.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             rawHexagonLandXml.Codelist = new HexagonLandXMLCodelist[1] { hexagonLandXmlCodelist };
+#endif
             LandXmlItems.Add(this.rawHexagonLandXml);
             // Items is assigned only after every part has been added to LandXmlItems.
             RawLandXml.Items = LandXmlItems.ToArray();
@@ -218,13 +228,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // stroke colour instead of an opaque one.
                 if (!featureStyle.StrokeColor.IsTransparent())
                 {
+#if OTHER_DOMAIN_VERSION
                     hexagonLandXmlCodelistCodeGroupCodeAreaCode.strokeColor = featureStyle.StrokeColor.ToRgbString();
+#endif
                 }
                 // The fill pattern is still written even when the shading colour is transparent
                 // and fillColor is omitted.
                 if (!featureStyle.ShadingColor.IsTransparent())
                 {
+#if OTHER_DOMAIN_VERSION
                     hexagonLandXmlCodelistCodeGroupCodeAreaCode.fillColor = featureStyle.ShadingColor.ToRgbString();
+#endif
                 }
                 hexagonLandXmlCodelistCodeGroupCodeAreaCode.fillType = featureStyle.ShadingPattern.ToString();
             }

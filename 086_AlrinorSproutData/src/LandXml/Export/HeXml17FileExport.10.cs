@@ -36,12 +36,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // is.
             var hexagonProjectParam = new HexagonLandXMLCoordinateSystemProjectionObliqueMercator
             {
-                falseE = projectionParam.FalseE.ToLengthInUnit(this.LinearUnit),
+                falseE = projectionParam.FalseE.ToDistanceInUnit(this.LinearUnit),
+#if OTHER_DOMAIN_VERSION // IObliqueMercator.FalseEPrime stands in no part
                 falseEPrime = projectionParam.FalseEPrime.ToLengthInUnit(this.LinearUnit),
+#endif
                 lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(this.LatLongAngularUnit),
                 phi0 = projectionParam.Phi0.ToLatitudeInUnit(this.LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION // IObliqueMercator.Alpha stands in no part
                 alpha = projectionParam.Alpha.ToRawAngleInUnit(this.AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // IObliqueMercator.ProjAngleType stands in no part
                 angleChoice = ToAngleChoiceType(projectionParam.ProjAngleType),
+#endif
                 scale0 = projectionParam.Scale,
             };
 
@@ -61,8 +67,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             var hexagonProjectParam = new HexagonLandXMLCoordinateSystemProjectionPolarStereographicProjection();
-            hexagonProjectParam.falseE = projectionParam.FalseE.ToLengthInUnit(this.LinearUnit);
-            hexagonProjectParam.falseN = projectionParam.FalseN.ToLengthInUnit(this.LinearUnit);
+            hexagonProjectParam.falseE = projectionParam.FalseE.ToDistanceInUnit(this.LinearUnit);
+            hexagonProjectParam.falseN = projectionParam.FalseN.ToDistanceInUnit(this.LinearUnit);
             hexagonProjectParam.lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(this.LatLongAngularUnit);
             hexagonProjectParam.phi0 = projectionParam.Phi0.ToLatitudeInUnit(this.LatLongAngularUnit);
             hexagonProjectParam.scale0 = projectionParam.Scale;
@@ -89,7 +95,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         HexagonLandXMLCoordinateSystemProjectedTransformation result =
                             new HexagonLandXMLCoordinateSystemProjectedTransformation
                             {
+#if OTHER_DOMAIN_VERSION // ITransformation.OriginalHybrid3DTransName stands in no part
                                 name = transformation.OriginalHybrid3DTransName,
+#endif
                                 Item = this.CreateHybrid3DTransformation(
                                     hybrid3D,
                                     transformation.ControlPointPairs)
@@ -132,7 +140,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
            return new HexagonLandXMLCoordinateSystemProjection
                 {
                     name = projection.Name,
+#if OTHER_DOMAIN_VERSION // IProjection.Param stands in no part
                     Item = this.CreateProjectionParameters((IProjectionParam)projection.Param),
+#endif
                 };
         }
 
@@ -151,7 +161,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return this.CreateCassiniSoldnerProjectionParameters(cassiniSoldner);
 
                 case ICustomized customized:
-                    return this.CreateCustomized(customized);
+                    return CreateCustomizedProjectionParameters(customized);
 
                 case IDoubleStereographic doubleStereographic:
                     return this.CreateDoubleStereographicProjectionParameters(doubleStereographic);
@@ -180,7 +190,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return this.CreateTraverseMercatorProjectionParameters(transverseMercator);
 
                 case IUtm utm:
-                    return this.CreateUtmProjectionParameters(utm);
+                    return CreateUtmProjectionParameters(utm);
 
                 default:
                     return default;
@@ -200,16 +210,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             var hexagonProjectParam = new HexagonLandXMLCoordinateSystemProjectionRectifiedSkewedOrthometricProjection();
-            hexagonProjectParam.falseE = projectionParam.FalseE.ToLengthInUnit(this.LinearUnit);
-            hexagonProjectParam.falseN = projectionParam.FalseN.ToLengthInUnit(this.LinearUnit);
+            hexagonProjectParam.falseE = projectionParam.FalseE.ToDistanceInUnit(this.LinearUnit);
+            hexagonProjectParam.falseN = projectionParam.FalseN.ToDistanceInUnit(this.LinearUnit);
             hexagonProjectParam.lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(this.LatLongAngularUnit);
             hexagonProjectParam.phi0 = projectionParam.Phi0.ToLatitudeInUnit(this.LatLongAngularUnit);
+#if OTHER_DOMAIN_VERSION // IRectifiedSkewedOrthometric.Alpha stands in no part
             hexagonProjectParam.alpha = projectionParam.Alpha.ToRawAngleInUnit(this.AngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRectifiedSkewedOrthometric.AngleChoice stands in no part
             hexagonProjectParam.angleChoice = ToAngleChoiceType(projectionParam.AngleChoice);
+#endif
             // Azimuth and k are copied without unit conversion, unlike alpha, which is converted
             // to the angular unit.
+#if OTHER_DOMAIN_VERSION // IRectifiedSkewedOrthometric.Azimuth stands in no part
             hexagonProjectParam.azimuth = projectionParam.Azimuth;
+#endif
+#if OTHER_DOMAIN_VERSION // IRectifiedSkewedOrthometric.K stands in no part
             hexagonProjectParam.k = projectionParam.K;
+#endif
 
             return hexagonProjectParam;
         }
@@ -277,7 +295,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             Projection oneStepProjection = new Projection()
                             {
                                 Name = string.IsNullOrEmpty(oneStep.OriginalProjectionName) ? $"{transformationSet.Name}_Projection" : oneStep.OriginalProjectionName,
+#if OTHER_DOMAIN_VERSION // Projection.Param stands in no part
                                 Param = oneStep.Projection,
+#endif
                             };
 
                             result.Projection = this.CreateProjection(oneStepProjection);
@@ -312,12 +332,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             Projection baseProjection = new Projection()
                             {
                                 Name = string.IsNullOrEmpty(twoStep.OriginalProjectionName) ? $"{transformationSet.Name}_Projection" : twoStep.OriginalProjectionName,
+#if OTHER_DOMAIN_VERSION // Projection.Param stands in no part
                                 Param = twoStep.Projection,
+#endif
                             };
 
                             result.Projection = this.CreateProjection(baseProjection);
                         }
 
+#if OTHER_DOMAIN_VERSION // ITwostep.ActualDatumParameters, ITwostep.OriginalName stand in no part
                         if (twoStep.ActualDatumParameters is null)
                         {
                             result.DatumTransformation = null;
@@ -332,6 +355,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                             result.DatumTransformation = this.CreateDatumTransformation(baseDatumTransformation);
                         }
+#endif
                     }
 
                     break;
@@ -363,7 +387,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 null :
                 this.CreateCscsModel(transformationSet.CscsModel, workUnit);
 
-            result.residualDistrKind = this.ToResidualDistrKindType(transformationSet.ResidualDistributionKind);
+            result.residualDistrKind = ToResidualDistrKindType(transformationSet.ResidualDistributionKind);
 
             return result;
         }

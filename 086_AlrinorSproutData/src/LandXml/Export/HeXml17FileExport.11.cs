@@ -36,12 +36,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // in the lat-long angular unit, and rotation uses the general angular unit.
             var returnVal = new HeXml17.HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection
             {
-                falseE = projectionParam.FalseE.InUnitsK(LinearUnit),
-                falseN = projectionParam.FalseN.InUnitsK(LinearUnit),
-                lambda0 = projectionParam.Lambda0.InUnitsK(LatLongAngularUnit).ToString(),
-                phi0 = projectionParam.Phi0.InUnitsK(LatLongAngularUnit).ToString(),
+                falseE = projectionParam.FalseE.ToDistanceInUnit(LinearUnit),
+                falseN = projectionParam.FalseN.ToDistanceInUnit(LinearUnit),
+                lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit),
+                phi0 = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION // ITransverseMercator.Rotation stands in no part
                 rotation = projectionParam.Rotation.ToAngleInUnit(AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // ITransverseMercator.ScaleFactor stands in no part
                 scaleFactor = projectionParam.ScaleFactor
+#endif
             };
 
             return returnVal;
@@ -49,9 +53,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
         protected override V12.Parcel CreateArea(IFeature feature)
         {
-            var returnVal = new V12.Parcel { name = (string)feature.Id };
+            var returnVal = new V12.Parcel { name = feature.FeatureId };
 
-            returnVal.Items = new List<object> { CreateCoordGeom((string)feature.Id, feature.Shape) }.ToArray();
+            returnVal.Items = new List<object> { CreateCoordGeom(feature.FeatureId, feature.Shape) }.ToArray();
             // Besides returning the standard parcel, this records an extended parcel for the same
             // feature in the shared collection.
             hexagonXmlParcels.Add(CreateHexagonLandXMLParcel(feature, (IShape)feature.Shape));
@@ -61,8 +65,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
         protected override V12.PlanFeature CreateLine(IFeature feature)
         {
-            var returnVal = new V12.PlanFeature{ name = (string)feature.Id };
-            returnVal.Items = new List<object> {CreateCoordGeom((string)feature.Id, (IShape) feature.Shape)}.ToArray();
+            var returnVal = new V12.PlanFeature{ name = feature.FeatureId };
+            returnVal.Items = new List<object> {CreateCoordGeom(feature.FeatureId, (IShape) feature.Shape)}.ToArray();
             // The extended plan feature is recorded as a side effect, alongside the standard one
             // that is returned.
             hexagonXmlPlanFeatures.Add(CreateHexagonLandXMLPlanFeature(feature, (IShape) feature.Shape));
@@ -131,13 +135,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             HeXml17.HexagonLandXMLParcel returnVal;
 
             if (feature == null)
-                throw new ArgumentNullException(feature?.Id.ToString(Options.Culture));
+                throw new ArgumentNullException(feature?.FeatureId);
 
-            returnVal = new HeXml17.HexagonLandXMLParcel {name = (string)feature.Id};
+            returnVal = new HeXml17.HexagonLandXMLParcel {name = feature.FeatureId};
 
             returnVal.Attributes = CreateAreaCode(feature);
 
+#if OTHER_DOMAIN_VERSION // needs GetFeatureStyle (base item still guarded or missing in LandXmlFile* / LandXmlValueExtensions)
             var featureStyle = GetFeatureStyle(feature);
+#endif
+#if OTHER_DOMAIN_VERSION // needs featureStyle (guarded above)
             if (featureStyle != null)
             {
                 // A transparent stroke omits only the border color. The border style and width are
@@ -163,9 +170,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     returnVal.addFillColor = true;
                 }
             }
+#endif
 
             if (shape != null)
-                returnVal.Item = CreateHexagonLandXMLParcelCoordGeom((string)feature.Id, shape);
+                returnVal.Item = CreateHexagonLandXMLParcelCoordGeom(feature.FeatureId, shape);
 
             if (assignedImages != null)
             {
@@ -174,9 +182,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     // References from CreateDocFileRef come first, followed by one reference per
                     // assigned image.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS7036)
                     var tmpDocFileRefs = new List<V12.DocFileRef>(CreateDocFileRef(images));
+#endif
+#if OTHER_DOMAIN_VERSION // needs tmpDocFileRefs (guarded above)
                     tmpDocFileRefs.AddRange(images.Select(ToDocFileRef));
+#endif
+#if OTHER_DOMAIN_VERSION // needs tmpDocFileRefs (guarded above)
                     returnVal.DocFileRef = tmpDocFileRefs.ToArray();
+#endif
                 }
             }
 
@@ -220,7 +234,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     // Only outer boundaries are exported. They share one subIndex counter starting
                     // at 0, so oIDs run on across boundaries.
-                    if (polygon.OuterBoundaries.Count > 0)
+                    if (polygon.OuterBoundaries.Count() > 0)
                     {
                         var items = new List<object>();
                         var subIndex = 0;
@@ -357,7 +371,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 switch (Options?.SplineExportKind ?? ShapeKind.Spline)
                 {
                     case ShapeKind.Arcline:
+#if OTHER_DOMAIN_VERSION // Numerics (no part)
                         Numerics.TryCalculateCompoundCurve(spline.FitPoints, ref convertedSplineCurve);
+#endif
                         break;
                     case ShapeKind.Polyline:
                         convertedSplineCurve = Conversion.ToPolyline(spline);

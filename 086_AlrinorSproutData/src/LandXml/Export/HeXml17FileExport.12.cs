@@ -37,12 +37,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var hexagonPlanFeature = new HexagonLandXMLPlanFeature
                                      {
+#if OTHER_DOMAIN_VERSION // IFeature.Name stands in no part
                                          name = feature.Name,
+#endif
                                          LineCode = CreateLineCode(feature)
                                      };
 
+#if OTHER_DOMAIN_VERSION // needs GetFeatureStyle (base item still guarded or missing in LandXmlFile* / LandXmlValueExtensions)
             var style = GetFeatureStyle(feature);
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs style (guarded above)
             if (style != null)
             {
                 // Packs the fill colour as ARGB into one int. The cast makes any colour with alpha
@@ -53,7 +58,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                        (style.FillColor.G << 8) +
                                        (style.FillColor.B << 0));
 
+#if OTHER_DOMAIN_VERSION // Internals (no part)
                 hexagonPlanFeature.FillColor = fillColor.ToString(Internals.Context);
+#endif
 
                 if (style.StrokeColor != null)
                 {
@@ -64,31 +71,42 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                              (style.StrokeColor.Value.G << 8) +
                                              (style.StrokeColor.Value.B << 0));
 
+#if OTHER_DOMAIN_VERSION // Internals (no part)
                     hexagonPlanFeature.LineColor = strokeColor.ToString(Internals.Context);
+#endif
                 }
 
                 // Each dash-array entry maps to one lineStyle entry in order. An empty dash array
                 // gives an empty array, not null.
+#if OTHER_DOMAIN_VERSION // ToLineStyle (no part)
                 hexagonPlanFeature.lineStyle = style.StrokeDashArray
                     .Select(ToLineStyle)
                     .ToArray();
+#endif
 
                 // Only write out if actually set.
+#if OTHER_DOMAIN_VERSION // CoordinateHelper (no part)
                 if (System.Math.Abs(style.StrokeThickness - 75) > CoordinateHelper.Eps)
                 {
                     hexagonPlanFeature.lineWt = style.StrokeThickness;
                 }
+#endif
             }
+#endif
 
             if (shape != null)
             {
                 hexagonPlanFeature.CoordGeom = CreateHexagonLandXMLPlanFeatureCoordGeom(feature.FeatureId, shape);
             }
 
+#if OTHER_DOMAIN_VERSION // LandXmlExportOptions.IncludeFeatureDescriptions stands in no part
             if (Options.IncludeFeatureDescriptions)
             {
+#if OTHER_DOMAIN_VERSION // CreateFeatureDescription (no part)
                 hexagonPlanFeature.desc = CreateFeatureDescription(feature);
+#endif
             }
+#endif
 
             // assignedImages may be null when no images were assigned. A feature with no entry
             // gets no DocFileRef at all rather than an empty one.
@@ -193,7 +211,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // the polyline branch instead.
                 if (Options != null && Options.SimplifyGeometry)
                 {
+#if OTHER_DOMAIN_VERSION // LineSegmentStrip.ToPolyline stands in no part
                     coordGeoms.AddRange(CreateHexagonLandXMLPlanFeatureCoordGeom(featureId, strip.ToPolyline(), ref index));
+#endif
                     return coordGeoms;
                 }
 
@@ -332,12 +352,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                         // If the compound-curve fit fails, polylineCurve stays null and the code
                         // falls through to the native spline element below.
+#if OTHER_DOMAIN_VERSION // Numerics (no part)
                         Numerics.TryCalculateCompoundCurve(spline.FitPoints, ref polylineCurve);
+#endif
                         break;
 
                     case ShapeKind.Polyline:
 
+#if OTHER_DOMAIN_VERSION // Spline.ToPolyline stands in no part
                         polylineCurve = spline.ToPolyline();
+#endif
                         break;
                 }
 
@@ -405,9 +429,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                },
                        ItemsElementName = new[]
                                           {
-                                              ItemsChoiceType1.Start,
-                                              ItemsChoiceType1.Mid,
-                                              ItemsChoiceType1.End
+                                              Alrinor.Sprout.Data.LandXml.HeXml.V17.ItemsChoiceType1.Start,
+                                              Alrinor.Sprout.Data.LandXml.HeXml.V17.ItemsChoiceType1.Mid,
+                                              Alrinor.Sprout.Data.LandXml.HeXml.V17.ItemsChoiceType1.End
                                           }
                    };
         }
@@ -464,7 +488,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                     // Areas exported as lines go under LinesNamespace, while ordinary lines use an
                     // empty namespace.
+#if OTHER_DOMAIN_VERSION // LinesNamespace (no part)
                     planFeatures.Add(CreatePlanFeature(area, extendedArea.LocalGridShape.Value, false, LinesNamespace));
+#endif
                     hexagonXmlPlanFeatures.Add(CreateHexagonLandXMLPlanFeature(area, extendedArea.LocalGridShape.Value));
                 }
             }
@@ -481,7 +507,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             switch (networkCorrectionKind)
             {
-                case NetworkCorrectionKind.VRS:
+                case NetworkCorrectionKind.Vrs:
 
                     return GNSSNetworkType.VRS;
 
@@ -510,15 +536,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             switch (correctionMessageFormat)
             {
-                case CorrectionMessageFormat.Alrinor_4G:
+                case CorrectionMessageFormat.ALRINOR4G:
 
                     return GNSSRTKFormat.Alrinor4G;
 
-                case CorrectionMessageFormat.Alrinor:
+                case CorrectionMessageFormat.ALRINOR:
 
                     return GNSSRTKFormat.Alrinor;
 
-                case CorrectionMessageFormat.RtcmV3:
+                case CorrectionMessageFormat.RTCM_V3:
 
                     return GNSSRTKFormat.RTCMv3;
 
@@ -526,19 +552,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                     return GNSSRTKFormat.CMRCMR;
 
-                case CorrectionMessageFormat.RtcmV2_12:
+                case CorrectionMessageFormat.RTCM_V2_1_2:
 
                     return GNSSRTKFormat.RTCMv212;
 
-                case CorrectionMessageFormat.RtcmV2_9_2:
+                case CorrectionMessageFormat.RTCM_V2_9_2:
 
                     return GNSSRTKFormat.RTCMv292;
 
-                case CorrectionMessageFormat.RtcmV2_18_19:
+                case CorrectionMessageFormat.RTCM_V2_18_19:
 
                     return GNSSRTKFormat.RTCMv21819;
 
-                case CorrectionMessageFormat.RtcmV2_20_21:
+                case CorrectionMessageFormat.RTCM_V2_20_21:
 
                     return GNSSRTKFormat.RTCMv22021;
 

@@ -1,4 +1,5 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
+using Alrinor.Sprout.Data.LandXml.Properties;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Extensions;
@@ -30,7 +31,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 fileRef = LandXml12FileExport.ToDocFileRef(image)
             };
 
-            IInteriorOrientation io = image.GetInteriorOrientation();
+            IInteriorOrientation io = image.InteriorOrientation;
             if (io == null)
             {
                 return null;
@@ -41,12 +42,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             HexagonLandXMLSurveyTPSCalibrationInteriorOrientation or = this.GetOrCreateInteriorOrientation(io);
             if (or != null)
             {
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLSurveyInstrumentSetupTPSImage.calibration: a HeXML element of another schema generation
                 lx_image.calibration = or.ToCalibrationInteriorOrientationRef();
+#endif
             }
 
             // Without a camera calibration the record is still written, but with no camera info
             // and no exterior orientation.
-            D.Imaging.ICameraCalibration calib = io.Calibration();
+            D.Imaging.ICameraCalibration calib = io.CameraCalibration;
+#if OTHER_DOMAIN_VERSION // needs calib, position (guarded above)
             if (calib != null)
             {
                 HexagonLandXMLSurveyTPSCalibrationCameraInfo info = this.GetOrCreateCamerCalibration(calib);
@@ -57,24 +61,36 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 // The serial number is written onto the shared camera info each time, so the last
                 // image that uses that calibration sets it.
+#if OTHER_DOMAIN_VERSION // IImage.Camera stands in no part
                 info.serialNumber = image.Camera().SerialNumber;
+#endif
                 lx_image.cameraInfo = info.ToCameraInfoRef();
 
                 // This check runs after cameraInfo is assigned, but returning null still discards
                 // the record.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1929)
                 if (calib.PrincipalPoint() == null)
                 {
                     return null;
                 }
+#endif
 
                 TPSImageExteriorOrientation ext_or = new TPSImageExteriorOrientation();
                 // A missing position is written as the origin (0, 0, 0), not omitted.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1501)
                 Geometry.Contracts.IPoint3 position = image.Position(false);
+#endif
                 if (position != null)
                 {
+#if OTHER_DOMAIN_VERSION // IPoint3.X stands in no part
                     ext_or.X = position.X.ToMetricUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IPoint3.Y stands in no part
                     ext_or.Y = position.Y.ToMetricUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IPoint3.Z stands in no part
                     ext_or.Z = position.Z.ToMetricUnit(this.LinearUnit);
+#endif
                 }
                 else
                 {
@@ -91,8 +107,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 ext_or.Kappa = 0d;
                 lx_image.exteriorOrientation = ext_or;
             }
+#endif
 
-            D.Imaging.IChipWindow chip = image.ChipWindow();
+            D.Imaging.IChipWindow chip = image.ChipWindow;
             if (chip == null)
             {
                 return null;
@@ -101,10 +118,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             HexagonLandXMLSurveyTPSCalibrationChipWindow lx_chipWindow = this.GetOrCreateChipWindow(chip);
             if (lx_chipWindow != null)
             {
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLSurveyTPSCalibrationChipWindow.ToChipWindowCollectionRef: a HeXML element of another schema generation
                 lx_image.chipWindow = lx_chipWindow.ToChipWindowCollectionRef();
+#endif
             }
 
-            D.IInclination inclination = image.Inclination();
+            D.IInclination inclination = image.Inclination;
             if (inclination == null)
             {
                 return null;
@@ -112,12 +131,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Both components must be numbers. Length is converted with the angular unit, like
             // Longitudinal.
+#if OTHER_DOMAIN_VERSION // IInclination.Longitudinal, IInclination.Transversal stand in no part
             if (double.IsNaN(inclination.Longitudinal) || double.IsNaN(inclination.Transversal))
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IInclination.Longitudinal stands in no part
             lx_image.inclinationLongitudinal = inclination.Longitudinal.ToRawAngleInUnit(this.AngularUnit);
+#endif
             lx_image.inclinationLength = inclination.Length.ToRawAngleInUnit(this.AngularUnit);
 
             if (double.IsNaN(image.Height))
@@ -223,17 +246,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (!double.IsNaN(interiorOrientation.PrincipalPoint.Y))
                     interiorOrientation1.y = interiorOrientation.PrincipalPoint.Y;
             }
+#if OTHER_DOMAIN_VERSION // IInteriorOrientation.MeasurementCorrection stands in no part
             M.Vector2D measurementCorrection = interiorOrientation.MeasurementCorrection;
+#endif
+#if OTHER_DOMAIN_VERSION // needs measurementCorrection (guarded above)
             if (!measurementCorrection.IsPartialNaN)
             {
+#if OTHER_DOMAIN_VERSION // IInteriorOrientation.MeasurementCorrection stands in no part
                 if (!double.IsNaN(interiorOrientation.MeasurementCorrection.X))
                     interiorOrientation1.CrossHairPosX = interiorOrientation.MeasurementCorrection.X;
+#endif
+#if OTHER_DOMAIN_VERSION // IInteriorOrientation.MeasurementCorrection stands in no part
                 if (!double.IsNaN(interiorOrientation.MeasurementCorrection.Y))
                     interiorOrientation1.CrossHairPosY = interiorOrientation.MeasurementCorrection.Y;
+#endif
             }
+#endif
             // A NaN camera constant is left unset rather than written.
+#if OTHER_DOMAIN_VERSION // IInteriorOrientation.CameraConstant stands in no part
             if (!double.IsNaN(interiorOrientation.CameraConstant))
                 interiorOrientation1.CameraConstant = interiorOrientation.CameraConstant.ToMetricUnit(this.LinearUnit);
+#endif
             return interiorOrientation1;
         }
 
@@ -244,7 +277,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // When the panorama has no image of its own, it is referenced through the panorama
             // itself.
             instrumentSetupPanoramaImage.fileRef = panorama.Image != null ? LandXml12FileExport.ToDocFileRef(panorama.Image) : LandXml12FileExport.ToDocFileRef(panorama);
+#if OTHER_DOMAIN_VERSION // IPanorama.HorizontalTilesCount stands in no part
             instrumentSetupPanoramaImage.numCols = panorama.HorizontalTilesCount;
+#endif
             if (System.Linq.Enumerable.Any(panorama.Tiles))
             {
                 // The array is sized to all tiles, and each entry keeps its tile index. Skipped
@@ -268,7 +303,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     }                   
                 }
             }
+#if OTHER_DOMAIN_VERSION // IPanorama.Order stands in no part
             instrumentSetupPanoramaImage.order = panorama.Order;
+#endif
             return instrumentSetupPanoramaImage;
         }
     }

@@ -222,12 +222,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// <summary>
         /// Creates the alignments.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // whole CreateAlignments(): its result needs statements guarded for missing domain members
         private HexagonLandXMLAlignments CreateAlignments()
         {
             // Only alignments that belong to no road go into the standalone block. Road alignments
             // are exported with their road.
+#if OTHER_DOMAIN_VERSION // IAlignment.RoadID stands in no part
             return this.CreateHexagonAlignments(GetFilteredAlignments().Where(x => x.RoadID == null));
+#endif
         }
+#endif
 
         /// <summary>
         ///     Creates single Alignment.
@@ -242,9 +246,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var alignment = new HexagonLandXMLAlignmentsAlignment
             {
+#if OTHER_DOMAIN_VERSION // needs GetOrAddAlignmentName (base item still guarded or missing in LandXmlFile* / LandXmlValueExtensions)
                 name = this.GetOrAddAlignmentName(feature)
+#endif
             };
-            alignment.AddDisplay(this.CreateHexagonDisplayAttributes(feature));
+            alignment.DisplayAttributes = this.CreateHexagonDisplayAttributes(feature);
             return alignment;
         }
 
@@ -265,7 +271,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var nameOfAllAlignments = RoadNames.Values.ToHashSet();
             var alignmentsList = new HexagonLandXMLAlignments
             {
+#if OTHER_DOMAIN_VERSION // needs GetProjectName (base item still guarded or missing in LandXmlFile* / LandXmlValueExtensions)
                 name = GetProjectName(this.DataContext.Catalog).AppendNumberIfNameExits(nameOfAllAlignments),
+#endif
                 Alignment = alignments.Select(this.CreateHexagonAlignment).ToArray()
             };
             return alignmentsList;
@@ -291,8 +299,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             var alignmentList = new HexagonLandXMLAlignments();
-            alignmentList.SetAttributeName(this.GetOrAddRoadName(road));
-            alignmentList.AddAlignment(alignments.Select(this.CreateHexagonAlignment).ToArray());
+            alignmentList.name = this.GetOrAddRoadName(road);
+            alignmentList.Alignment = alignments.Select(this.CreateHexagonAlignment).ToArray();
             // Elements that produce no string-line layer are left out, and RoadRunners stays null
             // when none remain.
             List<HexagonLandXMLAlignmentsRRStringLineLayer> roadRunners = new();
@@ -319,21 +327,33 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // needs GetFeatureStyle (base item still guarded or missing in LandXmlFile* / LandXmlValueExtensions)
             var featureStyle = this.GetFeatureStyle(feature);
+#endif
             // A feature without a style gets no display attributes, and the alignment is written
             // without styling.
+#if OTHER_DOMAIN_VERSION // needs featureStyle (guarded above)
             if (featureStyle == null)
             {
                 return null;
             }
+#endif
 
             var attributes = new HexagonLandXMLAlignmentsAlignmentDisplayAttributes();
-            attributes.SetColor(FormatColor(feature));
+#if OTHER_DOMAIN_VERSION // needs FormatColor (guarded above)
+            attributes.lineColor = FormatColor(feature);
+#endif
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLAlignmentsAlignmentDisplayAttributes.SetScale: a HeXML element of another schema generation
             attributes.SetScale(Conversion.ToString(featureStyle.LineScale));
-            attributes.SetStyleType(ToLineStyleType(featureStyle.Dashing));
+#endif
+#if OTHER_DOMAIN_VERSION // needs featureStyle (guarded above)
+            attributes.lineStyle = ToLineStyleType(featureStyle.Dashing);
+#endif
             // The width uses the invariant culture so the XML always has a '.' decimal separator
             // whatever the machine's locale; 1.5 is written as "1.5", never "1,5".
-            attributes.SetWidth(featureStyle.LineWidth.ToString(CultureInfo.InvariantCulture));
+#if OTHER_DOMAIN_VERSION // needs featureStyle (guarded above)
+            attributes.lineWidth = featureStyle.LineWidth.ToString(CultureInfo.InvariantCulture);
+#endif
 
             return attributes;
         }

@@ -27,17 +27,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var exclude = new List<string>();
             if (roadElement.LocatedBy is not null)
             {
+#if OTHER_DOMAIN_VERSION // needs GetOrAddAlignmentName (base item still guarded or missing in LandXmlFile* / LandXmlValueExtensions)
                 var alignmentName = GetOrAddAlignmentName(roadElement.LocatedBy);
+#endif
+#if OTHER_DOMAIN_VERSION // needs alignmentName (guarded above)
                 alignmentNames.Add(alignmentName);
+#endif
             }
             foreach (var component in roadElement.Components)
             {
                 // Every component contributes an alignment name, and the same name can also be
                 // listed as an exclusion. The order follows the locating alignment first, then the
                 // components.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1929)
                 var name = GetOrAddAlignmentName(component.OfType<IFeature>());
+#endif
+#if OTHER_DOMAIN_VERSION // needs name (guarded above)
                 alignmentNames.Add(name);
+#endif
+#if OTHER_DOMAIN_VERSION // needs name (guarded above)
                 if (component.ExcludeFromSurface()) { exclude.Add(name); }
+#endif
             }
             // A road without a name gets a generated unique id, so the layer always has a name.
             // The design surface and side-slope exclusion sources are space-separated lists of
@@ -66,10 +76,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             if (Options.IncludeAlignments)
             {
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS7036)
                 var alignments = CreateAlignments();
+#endif
                 // The project alignment group is added only when it contains at least one
                 // alignment.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1503)
                 if (alignments is not null && alignments.Alignment.Length > 0) { list.Add(alignments); }
+#endif
             }
             return list;
         }
@@ -104,7 +118,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private static ScanModeType ToScanMode(ScanMode scanMode)
         {
             // Every value other than StopNGo maps to Continuous.
-            return scanMode == ScanMode.StopNGo
+            return scanMode == ScanMode.StopAndGo
               ? ScanModeType.StopNGo
               : ScanModeType.Continuous;
         }
@@ -122,41 +136,64 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             };
         }
 
+#if OTHER_DOMAIN_VERSION // whole CreateScan(IScan): its result needs statements guarded for missing domain members
         private HexagonLandXMLSurveyInstrumentSetupScan CreateScan(IScan scan)
         {
             // A null scan yields null, which is the default for this reference type.
             if (scan is null) return default;
 
             // The start station is always written, converted to the export's linear unit.
+#if OTHER_DOMAIN_VERSION // IScan.ToStationInUnit stands in no part
             HexagonLandXMLSurveyInstrumentSetupScan result = new() { staStart = scan.ToStationInUnit(LinearUnit) };
+#endif
 
             if (scan.Parameters is not null)
             {
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                 result.ScanDefinition = CreateScanDefinition(scan.Parameters);
+#endif
             }
             // DateTime.MinValue marks a missing time. In that case the Specified flag stays false
             // and the time attribute is omitted.
             if (scan.StartDateTime != DateTime.MinValue) {
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                 result.TimeStarted = scan.StartDateTime;
+#endif
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                 result.TimeStartedSpecified = true;
+#endif
             }
             if (scan.EndDateTime != DateTime.MinValue)
             {
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                 result.TimeModified = scan.EndDateTime;
+#endif
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                 result.TimeModifiedSpecified = true;
+#endif
             }
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
             result.FileRef = ToDocFileRef(scan);
+#endif
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
             scans.Add(((DocFileRef)result.FileRef).name, scan);
+#endif
             // Only the first panorama linked to the scan is referenced. With no linked image,
             // panoramaImage is left unset.
             var imageId = DataContext.QueryCache.ScanToPanorama[scan].FirstOrDefault();
             var panorama = imageId is null ? null : GetOrCreatePanorama(imageId);
             if ((panorama is not null) == true) {
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                 result.panoramaImage = panorama.uid;
+#endif
             }
             if (scan is PointCloud pointCloud) {
+#if OTHER_DOMAIN_VERSION // PointCloud.Count stands in no part
                 result.NumberPoints = pointCloud.Count;
+#endif
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                 result.NumberPointsSpecified = true;
+#endif
                 
                 // Each statistic is written only when its value, cast to uint, is below
                 // uint.MaxValue. A value that casts to uint.MaxValue counts as unset, and its
@@ -164,26 +201,47 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // MaxIntensity, MinSNR and MaxSNR below.
                 if ((uint)pointCloud.MinIntensity < uint.MaxValue)
                 {
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                     result.MinIntensity = (long)pointCloud.MinIntensity;
+#endif
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                     result.MinIntensitySpecified = true;
+#endif
                 }
                 if ((uint)pointCloud.MaxIntensity < uint.MaxValue)
                 {
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                     result.MaxIntensity = (long)pointCloud.MaxIntensity;
+#endif
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                     result.MaxIntensitySpecified = true;
+#endif
                 }
-                if ((uint)pointCloud.MinSNR < uint.MaxValue)
+                if ((uint)pointCloud.MinSnr < uint.MaxValue)
                 {
-                    result.MinSNR = (long)pointCloud.MinSNR;
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
+                    result.MinSNR = (long)pointCloud.MinSnr;
+#endif
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                     result.MinSNRSpecified = true;
+#endif
                 }
-                if ((uint)pointCloud.MaxSNR < uint.MaxValue)
+                if ((uint)pointCloud.MaxSnr < uint.MaxValue)
                 {
-                    result.MaxSNR = (long)pointCloud.MaxSNR;
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
+                    result.MaxSNR = (long)pointCloud.MaxSnr;
+#endif
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                     result.MaxSNRSpecified = true;
+#endif
                 }
+#if OTHER_DOMAIN_VERSION // PointCloud.Pose stands in no part
                 var transformedPointCloud = pointCloud.Transform * pointCloud.Pose.DisplayMatrix;
+#endif
+#if OTHER_DOMAIN_VERSION // PointCloud.TransformedBox stands in no part
                 var axAl = pointCloud.TransformedBox;
+#endif
+#if OTHER_DOMAIN_VERSION // needs axAl, result (guarded above)
                 if (!axAl.IsNaN)
                 {
                     var min = axAl.Min;
@@ -207,13 +265,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         result.MaxEastingSpecified = true;
                     }
                 }
+#endif
                 // The point cloud's transform is combined with the pose display matrix and reduced
                 // to a non-skewed matrix before it is written.
+#if OTHER_DOMAIN_VERSION // needs transformedPointCloud (guarded above)
                 var matrix = transformedPointCloud.CoerceToNonSkewedMatrix();
+#endif
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
                 result.TransformationMatrix = CreateTranformationMatrix(matrix);
+#endif
             }
+#if OTHER_DOMAIN_VERSION // needs result (guarded above)
             return result;
+#endif
         }
+#endif
         #endregion
     }
 }

@@ -41,41 +41,55 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 scanArea.HorizontalResolution = scanParameters.HorizontalResolution.ToAngleInUnit(this.AngularUnit);
             if (!scanParameters.VerticalResolution.IsNaN())
                 scanArea.VerticalResolution = scanParameters.VerticalResolution.ToAngleInUnit(this.AngularUnit);
+#if OTHER_DOMAIN_VERSION // IScanParameters.HorizontalWindow stands in no part
             scanArea.HorizontalWindow = scanParameters.HorizontalWindow.ToAngleInUnit(this.AngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IScanParameters.VerticalWindow stands in no part
             scanArea.VerticalWindow = scanParameters.VerticalWindow.ToAngleInUnit(this.AngularUnit);
+#endif
             // Only the X component of Distance is exported.
+#if OTHER_DOMAIN_VERSION // IScanParameters.Distance stands in no part
             scanArea.Distance = scanParameters.Distance.X.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // ScanRate.ToFrequencyInUnit stands in no part
             scanArea.ScanRate = scanParameters.ScanRate.ToFrequencyInUnit(FrequencyUnit.Hertz);
+#endif
+#if OTHER_DOMAIN_VERSION // IScanParameters.PointDistance stands in no part
             scanArea.PointDistance = scanParameters.PointDistance.ToDistanceInUnit(this.LinearUnit);
+#endif
             // The min and max filter distances are written only when both range ends are numbers.
             if (!scanParameters.FilterDistanceRange.IsPartialNaN)
             {
                 scanArea.MinDistance = scanParameters.FilterDistanceRange.X.ToDistanceInUnit(this.LinearUnit);
                 scanArea.MaxDistance = scanParameters.FilterDistanceRange.Y.ToDistanceInUnit(this.LinearUnit);
             }
+#if OTHER_DOMAIN_VERSION // IScanParameters.AtrMode stands in no part
             scanArea.ScanMode = ToAtrMode(scanParameters.AtrMode);
+#endif
+#if OTHER_DOMAIN_VERSION // IScanParameters.NumberOfPoints stands in no part
             scanArea.NumberOfPoints = this.ToIntUoM(scanParameters.NumberOfPoints);
+#endif
             // Full3D, Full2D, Automatic and any unknown kind are written as a rectangular area,
             // because the schema choice has no element for them.
             switch (scanParameters.ScanKind)
             {
                 case ScanKind.Rectangular:
-                    scanDef.ItemElementName = ItemChoiceType.ScanAreaRectangular;
+                    scanDef.ItemElementName = Alrinor.Sprout.Data.LandXml.HeXml.V17.ItemChoiceType.ScanAreaRectangular;
                     break;
-                case ScanKind.Polygon:
-                    scanDef.ItemElementName = ItemChoiceType.ScanAreaPolygon;
+                case ScanKind.Polygonal:
+                    scanDef.ItemElementName = Alrinor.Sprout.Data.LandXml.HeXml.V17.ItemChoiceType.ScanAreaPolygon;
                     break;
                 case ScanKind.FullDome:
-                    scanDef.ItemElementName = ItemChoiceType.ScanAreaFullDome;
+                    scanDef.ItemElementName = Alrinor.Sprout.Data.LandXml.HeXml.V17.ItemChoiceType.ScanAreaFullDome;
                     break;
                 case ScanKind.Full3D:
                 case ScanKind.Full2D:
                 case ScanKind.Automatic:
                 default:
-                    scanDef.ItemElementName = ItemChoiceType.ScanAreaRectangular;
+                    scanDef.ItemElementName = Alrinor.Sprout.Data.LandXml.HeXml.V17.ItemChoiceType.ScanAreaRectangular;
                     break;
                 case ScanKind.Line:
-                    scanDef.ItemElementName = ItemChoiceType.ScanAreaLine;
+                    scanDef.ItemElementName = Alrinor.Sprout.Data.LandXml.HeXml.V17.ItemChoiceType.ScanAreaLine;
                     break;
             }
 
@@ -95,26 +109,40 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
         private void CreateScans(ICatalogOperationUnit workUnit)
         {
+#if OTHER_DOMAIN_VERSION // FileTarget (no part)
             string directoryPath = ((FileTarget)this.Path).RootDirectory;
+#endif
+#if OTHER_DOMAIN_VERSION // needs directoryPath (guarded above)
             var directory = new DirectoryInfo(directoryPath);
+#endif
+#if OTHER_DOMAIN_VERSION // ServiceLocator (no part)
             IScanUtils scanUtils = ServiceLocator.GetExport<IScanUtils>().Value;
+#endif
             foreach (KeyValuePair <string, IScan> item in this.scans)
             {
                 // The target directory is created lazily inside the loop, so it appears only when
                 // at least one scan exists. The check runs once per scan.
+#if OTHER_DOMAIN_VERSION // needs directory (guarded above)
                 if (!directory.Exists)
                     directory.Create();
+#endif
                 // Only point-cloud scans are exported. Other scan kinds are skipped without
                 // logging.
                 if (!(item.Value is PointCloud))
                     continue;
+#if OTHER_DOMAIN_VERSION // IScanUtils.Export stands in no part
                 ExportResult expres = scanUtils.Export(item.Key, directoryPath, Constants.ScanExportPropertiesSections.HeXML17entityName + Constants.FeatureName.FeatureCatalogMD009 + ".lssewf", workUnit, item.Value);
+#endif
                 // A failed scan export is logged and the loop continues, so one bad scan does not
                 // stop the others.
+#if OTHER_DOMAIN_VERSION // needs expres (guarded above)
                 if (expres.Exception != null)
                 {
+#if OTHER_DOMAIN_VERSION // IScan.Name stands in no part
                     LandXmlFileExport.Logger.Error(expres.Exception, $"Exporting scan {item.Value} ({item.Value.Name}) failed.");
+#endif
                 }
+#endif
             }
         }
 
@@ -126,8 +154,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var point = new ScanAreaScanDefPoints();
             if (!scanDefinitionPoint.HorizontalAngle.IsNaN()) point.horizAngle = scanDefinitionPoint.HorizontalAngle.ToAngleInUnit(this.AngularUnit);
             if (!scanDefinitionPoint.VerticalAngle.IsNaN()) point.zenithAngle = scanDefinitionPoint.VerticalAngle.ToAngleInUnit(this.AngularUnit);
+#if OTHER_DOMAIN_VERSION // IScanDefinitionPoint.SlopeDistance stands in no part
             if (!double.IsNaN(scanDefinitionPoint.SlopeDistance))
                 point.distance = scanDefinitionPoint.SlopeDistance.ToDistanceInUnit(this.LinearUnit);
+#endif
             return point;
         }
 
@@ -148,10 +178,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var tempCorrections = new List<HexagonLandXMLSurveyTPSCorrection>();
             // Offsets are deduplicated by identity, so one correction object shared by several
             // measurements is written once.
+#if OTHER_DOMAIN_VERSION // IOffset.IsEmpty stands in no part
             var tpsCorrections = tpsMeasurements
                 .Where(x => x.Offset != null && !x.Offset.IsEmpty)
                 .Select(x => x.Offset)
                 .Distinct(new IdentityComparer<ITPSCorrection>());
+#endif
             int id = 0;
 
             // Correction ids continue from the highest id already issued under any key, so ids
@@ -169,12 +201,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Each distinct correction gets the next id, and its Id() is mapped to that id under
             // this key. Dictionary.Add throws if the same Id() was already stored for this key by
             // an earlier call.
+#if OTHER_DOMAIN_VERSION // needs tpsCorrections (guarded above)
             foreach (ITPSCorrection tpsCorrection in tpsCorrections.Where(tpsCorrection => !tpsCorrection.IsEmpty))
             {
                 ++id;
                 tempCorrections.Add(this.CreateHexagonLandXMLSurveyTPSCorrection(key, id, tpsCorrection));
                 storedTpsCorrections.Add(tpsCorrection.Id(), id);
             }
+#endif
             // The element is only assigned when at least one correction exists, so an empty list
             // leaves any existing TPSCorrection array as it was.
             if(tempCorrections.Count > 0)
@@ -210,13 +244,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // A reflector with an empty name is matched under Constants.ReflectorNameIfNone. This
             // must agree with the key used when targetSetups was built, or no targetSetupID is
             // written.
+#if OTHER_DOMAIN_VERSION // LandXmlFileExport.Constants (not accessible here)
             string hexReflectorName = tpsTarget?.Reflector != null ? string.IsNullOrEmpty(tpsTarget.Reflector.Name) ? Constants.ReflectorNameIfNone : tpsTarget.Reflector.Name : null;
+#endif
             // The lookup key is (reflector name, reflector height, reflector constant). The height
             // and constant are compared as exact doubles.
+#if OTHER_DOMAIN_VERSION // needs hexReflectorName (guarded above)
             if ((tpsTarget?.Reflector != null) && targetSetups.TryGetValue(new Tuple<string, double, double> (hexReflectorName, tpsTarget.ReflectorHeight, tpsTarget.ReflectorConstant()), out var targetSetup))
             {
                 hexRawObservation.targetSetupID = targetSetup.id;
             }
+#endif
             if(!double.IsNaN(tpsMeasurement.ReflectorHeight()))
             {
                 hexRawObservation.targetHeightSpecified = true;
@@ -329,11 +367,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     case TPSSetupMethod.HorizontalOrientation:
                     case TPSSetupMethod.ResectionHorizontalOrientation:
                     case TPSSetupMethod.ResectionHeightOnly:
+#if OTHER_DOMAIN_VERSION // purposeType.point stands in no part
                         setupItems.AddRange(setupObservations.Select(observation => this.CreateRawObservation (key, setupId, observation.Measurement, targetSetups, purposeType.point, observation.TargetTechnicalPoint())));
+#endif
                         break;
                     case TPSSetupMethod.ResectionDistances:
                     case TPSSetupMethod.NoCoordinates:
+#if OTHER_DOMAIN_VERSION // purposeType.object  stands in no part
                         setupItems.AddRange(setupObservations.Select(observation => this.CreateRawObservation (key, setupId, observation.Measurement, targetSetups, purposeType.object_)));
+#endif
                         break;
             }
 
@@ -347,16 +389,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             switch (atrMode)
             {
-                case Alrinor.Sprout.Dom.Tps.ATRMode.ATROff:
-                    return ATRMode.ATRoff;
-                case Alrinor.Sprout.Dom.Tps.ATRMode.ATROn:
-                    return ATRMode.ATRon;
-                case Alrinor.Sprout.Dom.Tps.ATRMode.ATRLock:
-                    return ATRMode.ATRlock;
+                case Alrinor.Sprout.Dom.Tps.ATRMode.Off:
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.ATRMode.ATRoff;
+                case Alrinor.Sprout.Dom.Tps.ATRMode.On:
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.ATRMode.ATRon;
+                case Alrinor.Sprout.Dom.Tps.ATRMode.Lock:
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.ATRMode.ATRlock;
                 case Alrinor.Sprout.Dom.Tps.ATRMode.Unknown:
-                    return ATRMode.unknown;
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.ATRMode.unknown;
             }
-            return ATRMode.unknown;
+            return Alrinor.Sprout.Data.LandXml.HeXml.V17.ATRMode.unknown;
         }
     }
 }

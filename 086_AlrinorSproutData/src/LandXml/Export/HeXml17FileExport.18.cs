@@ -25,21 +25,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             switch (edmMode)
             {
                 case Dom.Tps.EDMMode.Standard:
-                    return EDMMode.standard;
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.EDMMode.standard;
                 case Dom.Tps.EDMMode.Fast:
-                    return EDMMode.fast;
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.EDMMode.fast;
                 case Dom.Tps.EDMMode.Tracking:
-                    return EDMMode.tracking;
-                case Dom.Tps.EDMMode.Rapidtracking:
-                    return EDMMode.rapidtracking;
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.EDMMode.tracking;
+                case Dom.Tps.EDMMode.RapidTracking:
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.EDMMode.rapidtracking;
                 case Dom.Tps.EDMMode.Averaging:
-                    return EDMMode.averaging;
-                case Dom.Tps.EDMMode.SyncroTrack:
-                    return EDMMode.syncrotrack;
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.EDMMode.averaging;
+                case Dom.Tps.EDMMode.SynchroTrack:
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.EDMMode.syncrotrack;
                 case Dom.Tps.EDMMode.Precise:
-                    return EDMMode.precise;
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.EDMMode.precise;
                 default:
-                    return EDMMode.unknown;
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.EDMMode.unknown;
             }
         }
 
@@ -74,9 +74,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private static HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResultsHelmertHgtMethod ToFreeStationHeightWeightingKind(FreeStationHeightWeightingKind freeStationHeightWeightingKind)
         {
-            if (freeStationHeightWeightingKind == FreeStationHeightWeightingKind.Item1Distance)
+            if (freeStationHeightWeightingKind == FreeStationHeightWeightingKind.Distance)
                 return HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResultsHelmertHgtMethod.Item1Distance;
-            else if (freeStationHeightWeightingKind == FreeStationHeightWeightingKind.Item1Distance2)
+            else if (freeStationHeightWeightingKind == FreeStationHeightWeightingKind.SquareDistance)
                 return HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResultsHelmertHgtMethod.Item1Distance2;
             return HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResultsHelmertHgtMethod.Item1Distance;
         }
@@ -89,10 +89,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             switch (freeStationSolutionKind)
             {
 
-                case FreeStationSolutionKind.LeastSquareSolution:
+                case FreeStationSolutionKind.LeastSquare:
                     return ResectionType.LeastSqare;
 
-                case FreeStationSolutionKind.RobustSolution:
+                case FreeStationSolutionKind.Robust:
                     return ResectionType.Robust;
             }
             return ResectionType.LeastSqare;
@@ -107,9 +107,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 case Dom.Tps.Applications.TPSSetupMethod.SetOrientation:
                     return TPSSetupMethodType.setOrientation;
-                case Dom.Tps.Applications.TPSSetupMethod.KnownBackSight:
+                case Dom.Tps.Applications.TPSSetupMethod.KnownBacksight:
                     return TPSSetupMethodType.knownBacksight;
-                case Dom.Tps.Applications.TPSSetupMethod.MultipleBackSights:
+                case Dom.Tps.Applications.TPSSetupMethod.MultipleBacksights:
                     return TPSSetupMethodType.multipleBacksights;
                 case Dom.Tps.Applications.TPSSetupMethod.HeightTransfer:
                     return TPSSetupMethodType.heightTransfer;
@@ -215,7 +215,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return;
             // Helmert rotation, shift and scale are only exported for the Transit adjustment. For
             // any other method, or with no parameters, only the misclosure values above appear.
-            if (tpsTraverseParameter.AdjustmentMethod != TPSTraverseAdjustmentMethod.Transit)
+            if (tpsTraverseParameter.AdjustmentMethod != TPSTraverseAdjustmentMethod.TransitRule)
                 return;
 
             hexagonApplicationTraverseResult.TravAdjMthd = "Transit";
@@ -249,33 +249,43 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // caller gets null back in that case.
             BacksightResultsType backSightResultType = null;
             // The explicit cast throws if Point is set but does not implement ITechnicalPoint.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.Point stands in no part
             var technicalPoint = (ITechnicalPoint)tpsSetupObservation.Point;
+#endif
+#if OTHER_DOMAIN_VERSION // needs technicalPoint (guarded above)
             if (technicalPoint != null && TryGetUniqueId(technicalPoint, out string pointKey))
             {
                 backSightResultType = new BacksightResultsType { id = pointKey };
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.Distance stands in no part
                 if (!double.IsNaN(tpsSetupObservation.Distance))
                 {
                     // Distance is a string attribute in the schema, so it is converted to the
                     // linear unit and formatted with the invariant culture.
                     backSightResultType.distance = tpsSetupObservation.Distance.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.MeasuredHz stands in no part
                 if (!double.IsNaN(tpsSetupObservation.MeasuredHz))
                 {
                     // Set hzSpecified before or with hz, otherwise the serializer drops the angle.
                     backSightResultType.hzSpecified = true;
                     backSightResultType.hz = tpsSetupObservation.MeasuredHz.ToAngleInUnit(AngularUnit);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.MeasuredHeight stands in no part
                 if (!double.IsNaN(tpsSetupObservation.MeasuredHeight))
                 {
                     backSightResultType.deltaHgt = tpsSetupObservation.MeasuredHeight.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
                 }
+#endif
 
                 // Usage is always written for a resolved point, with NotUsed and unmapped values
                 // becoming none.
                 backSightResultType.use = ToUseKind(tpsSetupObservation.FreeStationTargetUsage);
             }
+#endif
 
             return backSightResultType;
         }

@@ -57,11 +57,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				correction.geometricPPMSpecified = false;
 			}
 
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.HeightReduction stands in no part
 			if (!double.IsNaN(tpsCorrection.HeightReduction))
 			{
 				// Height reduction, individual ppm, radius and offset go through the linear unit
 				// conversion. Geometric and atmospheric ppm are copied unchanged.
-				correction.heightReductionPPM = Extensions.ToDistanceInUnit(tpsCorrection.HeightReduction, LinearUnit);
+				correction.heightReductionPPM = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(tpsCorrection.HeightReduction, LinearUnit);
 				correction.heightReductionPPMSpecified = true;
 			}
 			else
@@ -69,54 +70,59 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				correction.heightReductionPPM = 0.0;
 				correction.heightReductionPPMSpecified = false;
 			}
+#endif
 
-			if (!double.IsNaN(tpsCorrection.Atmospheric))
+			if (!double.IsNaN(tpsCorrection.AtmosphericPPM))
 			{
-				correction.atmosphericPPM = tpsCorrection.Atmospheric;
+				correction.atmosphericPPM = tpsCorrection.AtmosphericPPM;
 				correction.atmosphericPPMSpecified = true;
 			}
 
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.IndividualPPM stands in no part
 			if (!double.IsNaN(tpsCorrection.IndividualPPM))
 			{
-				correction.individualPPM = Extensions.ToDistanceInUnit(tpsCorrection.IndividualPPM, LinearUnit);
+				correction.individualPPM = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(tpsCorrection.IndividualPPM, LinearUnit);
 				correction.individualPPMSpecified = true;
 			}
+#endif
 
 			if (!double.IsNaN(tpsCorrection.ReferenceRadius))
 			{
-				correction.referenceRadius = Extensions.ToDistanceInUnit(tpsCorrection.ReferenceRadius, LinearUnit);
+				correction.referenceRadius = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(tpsCorrection.ReferenceRadius, LinearUnit);
 				correction.referenceRadiusSpecified = true;
 			}
 
 			if (!double.IsNaN(tpsCorrection.OffsetCentralMeridian))
 			{
-				correction.centralMeridianOffset = Extensions.ToDistanceInUnit(tpsCorrection.OffsetCentralMeridian, LinearUnit);
+				correction.centralMeridianOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(tpsCorrection.OffsetCentralMeridian, LinearUnit);
 				correction.centralMeridianOffsetSpecified = true;
 			}
 
 			if (!double.IsNaN(tpsCorrection.WetTemperature))
 			{
-				correction.wetTemperature = Extensions.ToTemperatureInUnit(tpsCorrection.WetTemperature, TemperatureUnit);
+				correction.wetTemperature = Alrinor.Sprout.Math.Units.UnitExtensions.ToTemperatureInUnit(tpsCorrection.WetTemperature, TemperatureUnit);
 				correction.wetTemperatureSpecified = true;
 			}
 
 			if (!double.IsNaN(tpsCorrection.DryTemperature))
 			{
-				correction.temperature = Extensions.ToTemperatureInUnit(tpsCorrection.DryTemperature, TemperatureUnit);
+				correction.temperature = Alrinor.Sprout.Math.Units.UnitExtensions.ToTemperatureInUnit(tpsCorrection.DryTemperature, TemperatureUnit);
 				correction.temperatureSpecified = true;
 			}
 
 			if (!double.IsNaN(tpsCorrection.Pressure))
 			{
-				correction.atmPressure = Extensions.ToPressureInUnit(tpsCorrection.Pressure, PressureUnit);
+				correction.atmPressure = Alrinor.Sprout.Math.Units.UnitExtensions.ToPressureInUnit(tpsCorrection.Pressure, PressureUnit);
 				correction.atmPressureSpecified = true;
 			}
 
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.RefractionIndexNoAtm stands in no part
 			if (!double.IsNaN(tpsCorrection.RefractionIndexNoAtm))
 			{
 				correction.refractionIndex = tpsCorrection.RefractionIndexNoAtm;
 				correction.refractionIndexSpecified = true;
 			}
+#endif
 
 			return correction;
 		}
@@ -135,13 +141,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 			// The technical point takes priority over the measurement when looking up the device
 			// id. Without an id, no observation is produced at all.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0019)
 			if (!TryGetUniqueId(technicalPoint ?? tpsMeasurement, out var deviceId))
 			{
 				Logger.Warn("deviceId does not exist for object '{0}'.", tpsMeasurement);
 				return null;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs deviceId (guarded above)
 			observation.deviceId = deviceId;
+#endif
 
 			// The correction reference is set only when the correction is registered under this
 			// key with its own id. Otherwise it is left out.
@@ -156,13 +166,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			if (instrumentMeasurement != null)
 			{
 				observation.edmTypeSpecified = true;
+#if OTHER_DOMAIN_VERSION // TPSInstrumentMeasurement.EdmType stands in no part
 				observation.edmType = ToHexagonEdmType(instrumentMeasurement.EdmType);
+#endif
 
 				observation.edmModeSpecified = true;
-				observation.edmMode = ToHexagonEdmMode(instrumentMeasurement.EdmMode);
+				observation.edmMode = ToEdmMode(instrumentMeasurement.EDMMode);
 
 				observation.measurementTypeSpecified = true;
+#if OTHER_DOMAIN_VERSION // TPSInstrumentMeasurement.MeasurementType stands in no part
 				observation.measurementType = ToHexagonMeasurementType(instrumentMeasurement.MeasurementType);
+#endif
 
 				if (instrumentMeasurement.Inclination != null)
 				{
@@ -174,11 +188,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 				// meanFace is emitted only for mean face measurements. Other faces leave it
 				// unspecified.
+#if OTHER_DOMAIN_VERSION // TPSInstrumentMeasurement.Face stands in no part
 				if (instrumentMeasurement.Face == FaceKind.Mean)
 				{
 					observation.meanFaceSpecified = true;
 					observation.meanFace = true;
 				}
+#endif
 			}
 
 			// Reflector data comes only from a TPSTarget. Any other target returns the observation
@@ -193,7 +209,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			if (!double.IsNaN(reflector.Constant))
 			{
 				observation.reflectorConstantSpecified = true;
-				observation.reflectorConstant = Extensions.ToDistanceInUnit(reflector.Constant, LinearUnit);
+				observation.reflectorConstant = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(reflector.Constant, LinearUnit);
 			}
 
 			return observation;
@@ -214,17 +230,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			{
 				retVal.heightResults = new HeXml.V17.HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResultsHeightResults
 				{
-					stdDevHgt = Extensions.ToDistanceInUnit(tpsSetupApplication.SdHeight, LinearUnit)
+					stdDevHgt = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(tpsSetupApplication.SdHeight, LinearUnit)
 						.ToString(CultureInfo.InvariantCulture)
 				};
 
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.StationInfoInOriginalSystem stands in no part
 				var stationHeightPoint = (IPositionDom)tpsSetupApplication.StationInfoInOriginalSystem;
+#endif
 				// calcHgt is a string, so a station without a height is written as the text "not
 				// available" rather than omitted.
+#if OTHER_DOMAIN_VERSION // IPosition.HasHeight, IPosition.Height stand in no part
 				retVal.heightResults.calcHgt = stationHeightPoint?.HasHeight() == true
-					? Extensions.ToDistanceInUnit(stationHeightPoint.Height(), LinearUnit)
+					? Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(stationHeightPoint.Height(), LinearUnit)
 						.ToString(CultureInfo.InvariantCulture)
 					: "not available";
+#endif
 			}
 
 			// Only observations with a known height difference become backsight results, in their
@@ -249,11 +269,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			var setup = setups.FirstOrDefault(s => double.IsNaN(s.DeltaHeight));
 
 			var retVal = new HeXml.V17.HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults();
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.ReferenceHeight stands in no part
 			if (!double.IsNaN(setup.ReferenceHeight))
-				retVal.lastReferenceHgt = Extensions.ToDistanceInUnit(setup.ReferenceHeight, LinearUnit);
+				retVal.lastReferenceHgt = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(setup.ReferenceHeight, LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.StationHeight stands in no part
 			if (!double.IsNaN(setup.DeltaHeight))
-				retVal.lastStationHgt = Extensions.ToDistanceInUnit(setup.StationHeight, LinearUnit);
+				retVal.lastStationHgt = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(setup.StationHeight, LinearUnit);
+#endif
 
 			return retVal;
 		}

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System.Xml.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Persistence;
@@ -195,8 +196,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 coordinateTypeCoordinatesWgs84Geodetic.lonSpecified = true;
                 // X holds latitude and Y holds longitude. Both are converted with the angular
                 // unit, even though the helper method is named for distances.
-                coordinateTypeCoordinatesWgs84Geodetic.lat = position.X.ToDistanceInUnit(this.LatLongAngularUnit);
-                coordinateTypeCoordinatesWgs84Geodetic.lon = position.Y.ToDistanceInUnit(this.LatLongAngularUnit);
+                coordinateTypeCoordinatesWgs84Geodetic.lat = position.X.ToLatitudeInUnit(this.LatLongAngularUnit);
+                coordinateTypeCoordinatesWgs84Geodetic.lon = position.Y.ToLongitudeInUnit(this.LatLongAngularUnit);
             }
 
             // Each height goes to exactly one field chosen by the CRS height kind. If the height
@@ -237,8 +238,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 geodeticCoordinateType.nSpecified = true;
                 // n takes X and e takes Y, which matches the lat and lon order of the WGS84
                 // builder.
-                geodeticCoordinateType.n = position.X.ToDistanceInUnit(this.LatLongAngularUnit);
-                geodeticCoordinateType.e = position.Y.ToDistanceInUnit(this.LatLongAngularUnit);
+                geodeticCoordinateType.n = position.X.ToLatitudeInUnit(this.LatLongAngularUnit);
+                geodeticCoordinateType.e = position.Y.ToLongitudeInUnit(this.LatLongAngularUnit);
             }
 
             if (position.HasZ() && crs.HeightKind == HeightKind.Ellipsoidal)

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using System;
@@ -39,7 +40,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults_SESSIAN CreateHexagonTPSSetupMultipleBacksightResults(ITPSSetupApplication tpsSetupApplication)
         {
             var multipleBacksightResults = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults_SESSIAN();
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.InstrumentSetupPoint stands in no part
             var stationPoint = tpsSetupApplication.InstrumentSetupPoint as IPosition;
+#endif
             var results = tpsSetupApplication.SetupObservations;
             // No observations means no result at all, which matches the resection builder.
             if (results.Any())
@@ -50,7 +53,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     multipleBacksightResults.scaleSpecified = true;
                     multipleBacksightResults.scale = tpsSetupApplication.Scale;
                     // The flag test needs all bits of UseScale to be set, not just one of them.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.SetupOptions stands in no part
                     multipleBacksightResults.scaleUsed = (tpsSetupApplication.SetupOptions & TPSSetupOptions.UseScale) == TPSSetupOptions.UseScale;
+#endif
                 }
 
                 // Station Result...
@@ -60,16 +65,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     multipleBacksightResults.StationResults = new HeightResultsType_SESSIAN
                     {
                         Height =
-                            tpsSetupApplication.SdHeight.GetDistanceInUnit(LinearUnit)
+                            tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit)
                                 .ToString(CultureInfo.InvariantCulture),
+#if OTHER_DOMAIN_VERSION // needs stationPoint (guarded above)
                         Item = stationPoint == null || !stationPoint.HasZ() ? null : stationPoint.Z.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture)
+#endif
                     };
                 }
 
                 multipleBacksightResults.OrientationResults = new OrientationResultsType_SESSIAN
                     {
                         Orientation =
-                            double.IsNaN(tpsSetupApplication.SdHorizontalAngle) ? 0.0 : tpsSetupApplication.SdHorizontalAngle.GetAngleInUnit(AngularUnit)
+                            double.IsNaN(tpsSetupApplication.SdHorizontalAngle) ? 0.0 : tpsSetupApplication.SdHorizontalAngle.ToAngleInUnit(AngularUnit)
                     };
 
                 // Null measurements are skipped, matching the resection backsight list.
@@ -100,17 +107,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.calcScale = tpsSetupApplication.Scale;
                 // The scale is reported even when it was not applied; scaleUsed tells a reader
                 // which case holds.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.SetupOptions stands in no part
                 result.scaleUsed = (tpsSetupApplication.SetupOptions & TPSSetupOptions.UseScale) == TPSSetupOptions.UseScale;
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.InstrumentSetupPoint stands in no part
             var stationPoint = tpsSetupApplication.InstrumentSetupPoint as IPosition;
+#endif
 
             // Height results are always written; a missing height deviation becomes an empty
             // string instead of leaving the element out.
             result.HeightResults = new HeightResultsType_SESSIAN
                 {
-                    Height = double.IsNaN(tpsSetupApplication.SdHeight) ? string.Empty : tpsSetupApplication.SdHeight.GetDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture),
-                    Item = stationPoint != null && stationPoint.HasZ() ? stationPoint.Z.GetDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture) : null
+                    Height = double.IsNaN(tpsSetupApplication.SdHeight) ? string.Empty : tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture),
+#if OTHER_DOMAIN_VERSION // needs stationPoint (guarded above)
+                    Item = stationPoint != null && stationPoint.HasZ() ? stationPoint.Z.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture) : null
+#endif
                 };
 
             // A missing orientation deviation is written as zero, so zero does not mean the
@@ -131,7 +144,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 if (!double.IsNaN(tpsSetupApplication.SdNorthing))
                 {
-                    result.StationResults.SDnorthing = tpsSetupApplication.SdNorthing.GetDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
+                    result.StationResults.SDnorthing = tpsSetupApplication.SdNorthing.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
                 }
 
                 if (!double.IsNaN(tpsSetupApplication.SdEasting))
@@ -145,7 +158,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
             }
 
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.ResectionMethod stands in no part
             result.resectionType = ToResectionType(tpsSetupApplication.ResectionMethod);
+#endif
 
             // Helmert overrides the type mapped from the resection method, because the setup
             // method has the final say.

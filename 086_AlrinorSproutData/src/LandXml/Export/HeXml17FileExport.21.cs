@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using System;
+    using Alrinor.Sprout.Data.LandXml.Properties;
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
@@ -135,39 +136,48 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // get the measurements
 
+#if OTHER_DOMAIN_VERSION // TPSMeasurement.IsTLBStartupValue stands in no part
                 List<TPSMeasurement> measurements = QueryCache
                     .SetupToMeasurement[tpsSetup]
                     .OfType<TPSMeasurement>()
                     .Where(x => !x.IsTLBStartupValue)
                     .OrderBy(x => x.CaptureTime)
                     .ToList();
+#endif
                     
                 // The counter advances for every setup, even one later rejected. Ids therefore
                 // stay unique within the export but may have gaps.
                 string instrumentSetupId = "is" + SetupId++;
                 // Target setups are built before the instrument setup because both the setup's
                 // Items and the observation group need the same dictionary.
+#if OTHER_DOMAIN_VERSION // needs measurements (guarded above)
                 Dictionary<Tuple<string, double, double>, TargetSetup> targetSetups = CreateTargetSetups(instrumentSetupId, measurements);
+#endif
                 
                 // create the datum object
+#if OTHER_DOMAIN_VERSION // needs measurements (guarded above)
                 InstrumentSetup instrumentSetup = CreateInstrumentSetup(
                     instrumentSetupId,
                     instrumentDetailsKey,
                     tpsSetup,
                     measurements,
                     targetSetups);
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs instrumentSetup, observationGroup (guarded above)
                 if (instrumentSetup != null)
                 {
                     exportedSetups.Add(instrumentSetup);
                     // The observation group reuses the instrument setup id so both elements point
                     // to the same station.
+#if OTHER_DOMAIN_VERSION // needs measurements (guarded above)
                     ObservationGroup observationGroup = CreateObservationGroup(
                         instrumentSetup.id,
                         instrumentDetailsKey,
                         tpsSetup,
                         measurements,
                         targetSetups);
+#endif
 
                     if (observationGroup != null)
                     {
@@ -200,15 +210,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         // collected here, for exclusion from the plain raw observations below.
                         if (tpsSetup.SetupApplication != null && tpsSetup.SetupApplication.SetupObservations.Any())
                         {
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.Valid stands in no part
                             setupMeasurements.AddRange(tpsSetup.SetupApplication.SetupObservations.Where(o => o.Valid).Select(o => o.ReferenceMeasurement()));
+#endif
                         }
 
                         // Measurements already represented by a setup observation are removed.
                         // Otherwise the same measurement would appear twice among the raw
                         // observations.
+#if OTHER_DOMAIN_VERSION // needs measurements (guarded above)
                         List<TPSMeasurement> rawObservationMeasurements = measurements
                             .Where(m => !setupMeasurements.Contains(m))
                             .ToList();
+#endif
                         
                         var rawObservations = new List<HexagonLandXMLSurveyInstrumentSetupRawObservation>();
 
@@ -270,6 +284,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         exportedHexInstrumentSetups.Add(hexInstrumentSetup);
                     }
                 }
+#endif
             }
 
             // The survey's InstrumentSetup array is replaced, not appended to, and only when at
@@ -312,32 +327,46 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // The session's application information is preferred. The current application's
             // information is used only when there is no context or session.
+#if OTHER_DOMAIN_VERSION // Session.ApplicationInformation stands in no part
             var applicationInformation = context?.Session?.ApplicationInformation ?? GetCurrentApplicationInformation();
+#endif
             var traverseApplication = new HexagonLandXMLApplicationResultsApplicationTraverse
             {
+#if OTHER_DOMAIN_VERSION // needs applicationInformation (guarded above)
                 SoftwareName = applicationInformation.ProductName,
+#endif
+#if OTHER_DOMAIN_VERSION // needs applicationInformation (guarded above)
                 ApplicationVersionNumber = applicationInformation.ApplicationVersion,
+#endif
                 appID = applicationId,
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.ParentSession stands in no part
                 SessionNumber = CleanSessionTitle(tpsTraverseApplication.ParentSession().Title),
+#endif
                 Time = tpsTraverseApplication.LastModified,
                 name = tpsTraverseApplication.TraverseId,
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.ParentSession stands in no part
                 IdentificationUser = tpsTraverseApplication.ParentSession().OperatorName,
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.ParentSession stands in no part
                 Company = tpsTraverseApplication.ParentSession().CompanyName
+#endif
             };
 
             string setupId;
             // setupID is set only if the traverse setup was already exported by
             // CreateInstrumentSetup. Instrument setups must therefore be created before traverse
             // results, or the attribute stays empty.
+#if OTHER_DOMAIN_VERSION // ITPSTraverseSetup.Setup stands in no part
             if (TpsSetupIds.TryGetValue(traverseSetup.Setup.Id(), out setupId))
             {
                 traverseApplication.setupID = setupId;
             }
+#endif
 
-            ITPSTraverseResult traverseResult = tpsTraverseApplication.TPSTraverseResult();
+            ITPSTraverseResult traverseResult = tpsTraverseApplication.TraverseResult;
             // The parameter is optional. Without it, TravAdjusted, the tolerances and the angle
             // balance keep their defaults.
-            ITPSTraverseParameter traverseParameter = tpsTraverseApplication.TraverseParameter() as ITPSTraverseParameter;
+            ITPSTraverseParameter traverseParameter = tpsTraverseApplication.TraverseParameter as ITPSTraverseParameter;
 
             if (traverseParameter != null)
             {
@@ -374,13 +403,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // The manifold-loop tolerances are converted into the file's angular and linear
                 // units.
+#if OTHER_DOMAIN_VERSION // ITPSTraverseParameter.AngularToleranceInManifoldLoop stands in no part
                 traverseApplication.TravToleranceAngle = traverseParameter.AngularToleranceInManifoldLoop.ToRawAngleInUnit(AngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationTraverse.TravToleranceDistance: a HeXML element of another schema generation
                 traverseApplication.TravToleranceDistance = new Distance
                 {
+#if OTHER_DOMAIN_VERSION // Distance.val, ITPSTraverseParameter.DistanceToleranceInManifoldLoop stand in no part
                     val = traverseParameter.DistanceToleranceInManifoldLoop.ToDistanceInUnit(LinearUnit)
+#endif
                 };
+#endif
 
-                traverseApplication.TravAngleBalance = Conversion.ToString(traverseParameter.AngleBalanceMethod);
+                traverseApplication.TravAngleBalance = Alrinor.Sprout.Data.LandXml.Conversion.ToString(traverseParameter.AngleBalanceMethod);
             }
 
             // Empty point and station ids are not written, so the optional attributes are left out

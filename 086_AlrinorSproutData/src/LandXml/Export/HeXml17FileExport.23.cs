@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using Alrinor.Sprout.Data.LandXml.HeXml.V17;
+    using Alrinor.Sprout.Data.LandXml.Properties;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Stakeout.Applications;
     using Alrinor.Sprout.Math.Units;
@@ -91,7 +92,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // a grade of 0.05 becomes 20 horizontal per 1 vertical before conversion to an
                 // angle. A grade of zero gives an infinite ratio rather than an exception, since
                 // floating-point division does not throw.
-                applicationResultsApplicationRoadRunnerRoad.CenterlineGrade = (1.0 / roadSurveyResult.CenterlineGrade).SlopeToAngle(SlopeUnit.HorizontalToVertical).ToRawAngleInUnit(AngularUnit);
+                applicationResultsApplicationRoadRunnerRoad.CenterlineGrade = (1.0 / roadSurveyResult.CenterlineGrade).ToSlopeInUnit(SlopeUnit.HorizontalToVertical).ToRawAngleInUnit(AngularUnit);
                 applicationResultsApplicationRoadRunnerRoad.CenterlineGradeSpecified = true;
             }
 
@@ -127,12 +128,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // This is written for every result with no NaN check, because the offset direction
             // method is an enum and always has a name.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.OffsetDirectionMethod stands in no part
             applicationResultsApplicationRoadRunnerRoad.RROffsetDirectionMethod = roadSurveyResult.OffsetDirectionMethod.ToString();
+#endif
             if (stakeoutApplication.Parameter is IStakeoutRoadParameter stakeoutParameter)
             {
                 // ToOffset is set only when the application parameter is a road stakeout
                 // parameter; otherwise the element keeps its default.
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadParameter.ToOffset stands in no part
                 applicationResultsApplicationRoadRunnerRoad.ToOffset = stakeoutParameter.ToOffset;
+#endif
             }
 
             IPosition currentDesignPosition = roadSurveyResult.CurrentDesignPosition;
@@ -149,11 +154,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 applicationResultsApplicationRoadRunnerRoad.RRCurrentDesignZ = currentDesignPosition.GetZ().ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.DistanceCheck stands in no part
             if (!double.IsNaN(roadSurveyResult.DistanceCheck))
             {
                 applicationResultsApplicationRoadRunnerRoad.RRStakeCheckSquareOffset = roadSurveyResult.DistanceCheck.ToDistanceInUnit(LinearUnit);
                 applicationResultsApplicationRoadRunnerRoad.RRStakeCheckSquareOffsetSpecified = true;
             }
+#endif
 
             if (!(roadSurveyResult.CenterlineRadius.IsNaN()))
             {
@@ -161,17 +168,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 applicationResultsApplicationRoadRunnerRoad.RRCentreLineRadiusSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.HeightDiffCenterLine stands in no part
             if (!double.IsNaN(roadSurveyResult.HeightDiffCenterLine))
             {
                 applicationResultsApplicationRoadRunnerRoad.RRHeightDiffCentreLine = roadSurveyResult.HeightDiffCenterLine.ToDistanceInUnit(LinearUnit);
                 applicationResultsApplicationRoadRunnerRoad.RRHeightDiffCentreLineSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.NearestVerticalTangentPoint stands in no part
             if (!(roadSurveyResult.NearestVerticalTangentPoint.IsNaN()))
             {
                 applicationResultsApplicationRoadRunnerRoad.RRNearestVerticalTangentPoint = roadSurveyResult.NearestVerticalTangentPoint.ToDistanceInUnit(LinearUnit);
                 applicationResultsApplicationRoadRunnerRoad.RRNearestVerticalTangentPointSpecified = true;
             }
+#endif
 
             return applicationResultsApplicationRoadRunnerRoad;
         }
@@ -230,11 +241,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The square offset is computed twice, once for the NaN test and once for the value,
             // so it must return the same result on both calls.
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.GetSquareOffsetToReferenceLine stands in no part
             if (!double.IsNaN(referenceLinmiviLorResult.GetSquareOffsetToReferenceLine()))
             {
                 applicationResultsApplicationReflineMeasure.RefLineMeasSquareOffset = referenceLinmiviLorResult.GetSquareOffsetToReferenceLine().ToDistanceInUnit(LinearUnit);
                 applicationResultsApplicationReflineMeasure.RefLineMeasSquareOffsetSpecified = true;
             }
+#endif
 
             // Shared reference-line values are copied first from the survey result and then from
             // the application parameter. When both supply the same field, the parameter's value is

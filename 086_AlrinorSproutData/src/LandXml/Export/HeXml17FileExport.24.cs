@@ -68,6 +68,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 						road.RoadReferenceLineName = roadReferenceLinmiviLorResult.Name;
 					}
 
+#if OTHER_DOMAIN_VERSION // IRoadReferenceLinmiviLorResult.MeasuredHorizontalOffset stands in no part
 					if (!double.IsNaN(roadReferenceLinmiviLorResult.MeasuredHorizontalOffset))
 					{
 						// NaN means no value, so the field and its Specified flag stay unset.
@@ -77,12 +78,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 						road.Road2ndLineActualHzOffset = roadReferenceLinmiviLorResult.MeasuredHorizontalOffset.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
 						road.Road2ndLineActualHzOffsetSpecified = true;
 					}
+#endif
 
 					// Nullable values need both the null check and the NaN check before they are
 					// written.
-					if (roadReferenceLinmiviLorResult.ActualVerticalOffset != null && !double.IsNaN(roadReferenceLinmiviLorResult.ActualVerticalOffset.Value))
+					if (!double.IsNaN(roadReferenceLinmiviLorResult.ActualVerticalOffset))
 					{
-						road.Road2ndLineActualVertOffset = roadReferenceLinmiviLorResult.ActualVerticalOffset.Value.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
+						road.Road2ndLineActualVertOffset = roadReferenceLinmiviLorResult.ActualVerticalOffset.ToDistanceInUnit(this.LinearUnit);
 						road.Road2ndLineActualVertOffsetSpecified = true;
 					}
 
@@ -94,13 +96,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 					if (!double.IsNaN(roadReferenceLinmiviLorResult.DefinedHorizontalOffset))
 					{
-						road.Road2ndLineDefinedHzOffset = roadReferenceLinmiviLorResult.DefinedHorizontalOffset.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
+						road.Road2ndLineDefinedHzOffset = roadReferenceLinmiviLorResult.DefinedHorizontalOffset.ToDistanceInUnit(this.LinearUnit);
 						road.Road2ndLineDefinedHzOffsetSpecified = true;
 					}
 
 					if (!double.IsNaN(roadReferenceLinmiviLorResult.DefinedVerticalOffset))
 					{
-						road.Road2ndLineDefinedVertOffset = roadReferenceLinmiviLorResult.DefinedVerticalOffset.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
+						road.Road2ndLineDefinedVertOffset = roadReferenceLinmiviLorResult.DefinedVerticalOffset.ToDistanceInUnit(this.LinearUnit);
 						road.Road2ndLineDefinedVertOffsetSpecified = true;
 					}
 				}
@@ -119,13 +121,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 						road.RRDTMHeightDiff2ndLayerSpecified = true;
 					}
 
-					if (roadReferenceDTMSurveyResult.DTMHeight != null && !double.IsNaN(roadReferenceDTMSurveyResult.DTMHeight.Value))
+					if (!double.IsNaN(roadReferenceDTMSurveyResult.DTMHeight))
 					{
-						road.RRDTMHeight = roadReferenceDTMSurveyResult.DTMHeight.Value.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
+						road.RRDTMHeight = roadReferenceDTMSurveyResult.DTMHeight.ToDistanceInUnit(this.LinearUnit);
 						road.RRDTMHeightSpecified = true;
 					}
 
 					// A zero or near-zero difference is handled by the inner check, not here.
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.DeltaHeightDTM2ndLayer stands in no part
 					if (roadReferenceDTMSurveyResult.DeltaHeightDTM2ndLayer != null && !double.IsNaN(roadReferenceDTMSurveyResult.DeltaHeightDTM2ndLayer.Value))
 					{
 						if (!MathPrecision.AlmostZero(roadReferenceDTMSurveyResult.DeltaHeightDTM2ndLayer.Value))
@@ -138,11 +141,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 							road.RRDTMFlowRatio2ndLayerSpecified = true;
 						}
 					}
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.FlowDirection2ndLayer stands in no part
 					if (roadReferenceDTMSurveyResult.FlowDirection2ndLayer != null && !double.IsNaN(roadReferenceDTMSurveyResult.FlowDirection2ndLayer.Value))
 					{
 						road.RRDTMFlowDir2ndLayer = roadReferenceDTMSurveyResult.FlowDirection2ndLayer.Value.ToAngularUnit(this.AngularUnit).ToString(NumberFormatInfo.InvariantInfo);
 					}
+#endif
 				}
 			}
 
@@ -200,19 +206,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			{
 				if (!double.IsNaN(roadXSlopmiviLorResult.SurfaceGradeWidth))
 				{
-					road.RoadCrossSlopeWidth = roadXSlopmiviLorResult.SurfaceGradeWidth.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
+					road.RoadCrossSlopeWidth = roadXSlopmiviLorResult.SurfaceGradeWidth.ToDistanceInUnit(this.LinearUnit);
 					road.RoadCrossSlopeWidthSpecified = true;
 				}
 
 				if (!double.IsNaN(roadXSlopmiviLorResult.DeltaHeightLeftStringline))
 				{
-					road.RoadHeightDiffLeftStringline = roadXSlopmiviLorResult.DeltaHeightLeftStringline.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
+					road.RoadHeightDiffLeftStringline = roadXSlopmiviLorResult.DeltaHeightLeftStringline.ToDistanceInUnit(this.LinearUnit);
 					road.RoadHeightDiffLeftStringlineSpecified = true;
 				}
 
-				if (roadXSlopmiviLorResult.DeltaHeightRightStringline != null && !double.IsNaN(roadXSlopmiviLorResult.DeltaHeightRightStringline.Value))
+				if (!double.IsNaN(roadXSlopmiviLorResult.DeltaHeightRightStringline))
 				{
-					road.RoadHeightDiffRightStringline = roadXSlopmiviLorResult.DeltaHeightRightStringline.Value.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
+					road.RoadHeightDiffRightStringline = roadXSlopmiviLorResult.DeltaHeightRightStringline.ToDistanceInUnit(this.LinearUnit);
 					road.RoadHeightDiffRightStringlineSpecified = true;
 				}
 
@@ -220,13 +226,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				// stringline offset field below.
 				if (!double.IsNaN(roadXSlopmiviLorResult.OffsetReferenceStringline))
 				{
-					road.RoadHeightDiffReferenceStringline = roadXSlopmiviLorResult.OffsetReferenceStringline.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
+					road.RoadHeightDiffReferenceStringline = roadXSlopmiviLorResult.OffsetReferenceStringline.ToDistanceInUnit(this.LinearUnit);
 					road.RoadHeightDiffReferenceStringlineSpecified = true;
 				}
 
-				if (roadXSlopmiviLorResult.DeltaHeightSurfaceGrade != null && !double.IsNaN(roadXSlopmiviLorResult.DeltaHeightSurfaceGrade.Value))
+				if (!double.IsNaN(roadXSlopmiviLorResult.DeltaHeightSurfaceGrade))
 				{
-					road.RoadHeightDifferenceCrossSlope = roadXSlopmiviLorResult.DeltaHeightSurfaceGrade.Value.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
+					road.RoadHeightDifferenceCrossSlope = roadXSlopmiviLorResult.DeltaHeightSurfaceGrade.ToDistanceInUnit(this.LinearUnit);
 					road.RoadHeightDifferenceCrossSlopeSpecified = true;
 				}
 
@@ -234,7 +240,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				{
 					// Inverted like the flow ratio: a surface grade ratio of 0.04 is passed on as
 					// 1/0.04 = 25.
-					road.RoadCrossSlopeRatio = (1d / roadXSlopmiviLorResult.SurfaceGradeRatio).ToSlopeRation(SlopeUnit.Ratio);
+					road.RoadCrossSlopeRatio = (1d / roadXSlopmiviLorResult.SurfaceGradeRatio).ToSlopeInUnit(SlopeUnit.Ratio);
 					road.RoadCrossSlopeRatioSpecified = true;
 				}
 
@@ -250,7 +256,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				// The right stringline name comes from the stakeout parameters, not from the
 				// result. It is only set when the stakeout is a road stakeout with cross-slope
 				// parameters.
+#if OTHER_DOMAIN_VERSION // IStakeoutApplication.Stakeout stands in no part
 				var roadStakeout = stakeoutApplication.Stakeout as IRoadStakeout;
+#endif
+#if OTHER_DOMAIN_VERSION // needs roadStakeout (guarded above)
 				if (roadStakeout != null && roadStakeout.StakeoutRoadParameter != null)
 				{
 					var roadXSlopeStakeoutParameter = roadStakeout.StakeoutRoadParameter as IStakeoutRoadXSlopeParameter;
@@ -259,6 +268,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 						road.RoadRightStringlineName = roadXSlopeStakeoutParameter.RightStringlineName;
 					}
 				}
+#endif
 			}
 
 			return road;

@@ -22,7 +22,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // Hx (no part)
             result.RoadTaskType = Hx.Strings.Label.xml_Application_RoadStringline_TaskType_SurveyStringlineOnX;
+#endif
 
             // NaN marks a value that was not measured. Each field is assigned and flagged as
             // Specified only when its value is a number, so missing values are left out of the
@@ -33,6 +35,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.RoadHeightDiffStringlineSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadStringlinmiviLorResult.Offset stands in no part
             if (!double.IsNaN(roadStringlinmiviLorResult.Offset))
             {
                 // This field is a string, so it has no Specified flag, and it is formatted with
@@ -40,13 +43,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // still writes a point separator, for example "1.25" rather than "1,25".
                 result.RoadOffsetStringline = roadStringlinmiviLorResult.Offset.ToDistanceInUnit(this.LinearUnit).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
+#endif
 
             // The stringline name is filled in only when the application also carries stringline
             // parameters. Otherwise the name stays at whatever the common builder set.
             var stakeoutRoadStringlineParameter = stakeoutApplication as IStakeoutRoadStringlineParameter;
             if (stakeoutRoadStringlineParameter != null)
             {
-                result.RoadStringlineName = stakeoutRoadStringlineParameter.RoadStringlineName;
+                result.RoadStringlineName = stakeoutRoadStringlineParameter.StringlineName;
             }
 
             return result;
@@ -70,19 +74,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The slope type is set without a NaN check, so it is always written for a slope
             // result.
             result.RoadSlopeType = ToRoadRunnerSlopeType(roadSlopmiviLorResult.SlopeType);
+#if OTHER_DOMAIN_VERSION // Hx (no part)
             result.RoadTaskType = Hx.Strings.Label.xml_Application_RoadSlope_TaskType_SurveySlopeOnX_2;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSlopmiviLorResult.StationInfo stands in no part
             if (!double.IsNaN(roadSlopmiviLorResult.StationInfo))
             {
                 result.RoadStationLayer = roadSlopmiviLorResult.StationInfo.ToDistanceInUnit(this.LinearUnit);
                 result.RoadStationLayerSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSlopmiviLorResult.OffsetHorizontal stands in no part
             if (!double.IsNaN(roadSlopmiviLorResult.OffsetHorizontal))
             {
                 result.RRStake1DDiff = roadSlopmiviLorResult.OffsetHorizontal.ToDistanceInUnit(this.LinearUnit);
                 result.RRStake1DDiffSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(roadSlopmiviLorResult.DeltaHeight))
             {
@@ -102,11 +112,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.RRStakeNorthingDiffSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSlopmiviLorResult.CutFillAmount stands in no part
             if (!double.IsNaN(roadSlopmiviLorResult.CutFillAmount))
             {
                 result.RoadCutFillAmount = roadSlopmiviLorResult.CutFillAmount.ToDistanceInUnit(this.LinearUnit);
                 result.RoadCutFillAmountSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(roadSlopmiviLorResult.SlopeDistance))
             {
@@ -114,11 +126,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.RRStake3DDiffSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSlopmiviLorResult.SlopeAngle stands in no part
             if (!double.IsNaN(roadSlopmiviLorResult.SlopeAngle))
             {
                 result.RoadSlopeAngle = roadSlopmiviLorResult.SlopeAngle.ToDirectionInUnit(this.AngularUnit);
                 result.RoadSlopeAngleSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(roadSlopmiviLorResult.SlopeRatio))
             {
@@ -126,10 +140,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // ToSlope. For example, a ratio of 2 gives 1 / 2 = 0.5 before conversion. A ratio
                 // of zero gives an infinite input, not NaN, so the guard above does not exclude
                 // it.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1929)
                 result.RoadSlopeRatio = AngleExtensions.ToSlope(1 / roadSlopmiviLorResult.SlopeRatio);
+#endif
                 result.RoadSlopeRatioSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSlopmiviLorResult.CurrentRatioSlopeHinge stands in no part
             if (!double.IsNaN(roadSlopmiviLorResult.CurrentRatioSlopeHinge))
             {
                 // The hinge ratio is inverted the same way as the slope ratio, but it is then
@@ -138,6 +155,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.RoadCurrentRatioSlopeHinge = AngleExtensions.ToSlope(1 / roadSlopmiviLorResult.CurrentRatioSlopeHinge).ToDirectionInUnit(this.AngularUnit);
                 result.RoadCurrentRatioSlopeHingeSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(roadSlopmiviLorResult.SlopeDistanceHinge))
             {
@@ -145,6 +163,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.RoadSlopeDistHingeSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSlopmiviLorResult.HorizontalDistanceHinge stands in no part
             if (!double.IsNaN(roadSlopmiviLorResult.HorizontalDistanceHinge))
             {
                 result.RoadHorizDistHinge = roadSlopmiviLorResult.HorizontalDistanceHinge.ToDistanceInUnit(this.LinearUnit);
@@ -152,12 +171,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // marks RoadHorizDistHinge as present.
                 result.RoadHorizDistHingedSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSlopmiviLorResult.RadialOffset stands in no part
             if (!double.IsNaN(roadSlopmiviLorResult.RadialOffset))
             {
                 result.RoadRadialOffset = roadSlopmiviLorResult.RadialOffset.ToDistanceInUnit(this.LinearUnit);
                 result.RoadRadialOffsetSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(roadSlopmiviLorResult.PerpendicularOffset))
             {
@@ -176,8 +198,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var stakeoutRoadSlopeParameter = stakeoutApplication as IStakeoutRoadSlopeParameter;
             if (stakeoutRoadSlopeParameter != null)
             {
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadSlopeParameter.RoadHinge stands in no part
                 result.RoadHingeName = stakeoutRoadSlopeParameter.RoadHinge;
+#endif
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadSlopeParameter.RoadCross stands in no part
                 result.Road2ndLineName = stakeoutRoadSlopeParameter.RoadCross;
+#endif
             }
 
             return result;
@@ -197,13 +223,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // Hx (no part)
             result.RoadTaskType = Hx.Strings.Label.xml_Application_RoadLayer_TaskType_SurveyLayerOnFGrade;
+#endif
 
             if (!double.IsNaN(roadLayerSurveyResult.SurfaceGradeRatio))
             {
                 // The surface grade ratio is inverted before ToSlope in the same way as the slope
                 // ratio in the slope overload, and it also stays unconverted to the angular unit.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1929)
                 result.RoadSlopeRatio = AngleExtensions.ToSlope(1 / roadLayerSurveyResult.SurfaceGradeRatio);
+#endif
                 result.RoadSlopeRatioSpecified = true;
             }
 
@@ -231,18 +261,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.RoadOffsetLeftStringlineSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadLayerSurveyResult.DeltaHeight stands in no part
             if (!double.IsNaN(roadLayerSurveyResult.DeltaHeight))
             {
                 result.RoadHeightDiffLayer = roadLayerSurveyResult.DeltaHeight.ToDistanceInUnit(this.LinearUnit);
                 result.RoadHeightDiffLayerSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadLayerSurveyResult.OffsetHorizontal stands in no part
             if (!double.IsNaN(roadLayerSurveyResult.OffsetHorizontal))
             {
                 // As with the stringline offset, this string field is formatted with the invariant
                 // culture and has no Specified flag. A NaN offset leaves it unset.
                 result.RoadHzOffsetLayer = roadLayerSurveyResult.OffsetHorizontal.ToDistanceInUnit(this.LinearUnit).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
+#endif
 
             // Both stringline names are copied only when the application exposes layer parameters.
             var stakeoutRoadLayerParameter = stakeoutApplication as IStakeoutRoadLayerParameter;

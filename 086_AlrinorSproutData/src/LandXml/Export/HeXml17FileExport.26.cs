@@ -18,29 +18,38 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
 
             applicationResultsApplicationRoadRunnerRoad.RoadMethod = "";
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.ActiveCrossSlope stands in no part
             applicationResultsApplicationRoadRunnerRoad.RoadActiveCrossSlope = roadCrownSurveyResult.ActiveCrossSlope.ToString();
+#endif
 
-            if (!MathHelper.IsNaN(roadCrownSurveyResult.RightSurfaceGradeRatio))
+            if (!double.IsNaN(roadCrownSurveyResult.RightSurfaceGradeRatio))
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadRightCrossSlopeRatioSpecified = true;
                 // The grade ratio is inverted before formatting. For example, a ratio of 0.02 is
                 // written as 50, and a ratio of 0.5 as 2. A ratio of zero passes the NaN check and
                 // gives float infinity.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1503)
                 applicationResultsApplicationRoadRunnerRoad.RoadRightCrossSlopeRatio = (1f / roadCrownSurveyResult.RightSurfaceGradeRatio).ToString(SlopeUnit.None);
+#endif
             }
 
-            if (!MathHelper.IsNaN(roadCrownSurveyResult.LeftSurfaceGradeRatio))
+            if (!double.IsNaN(roadCrownSurveyResult.LeftSurfaceGradeRatio))
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadLeftCrossSlopeRatioSpecified = true;
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1503)
                 applicationResultsApplicationRoadRunnerRoad.RoadLeftCrossSlopeRatio = (1f / roadCrownSurveyResult.LeftSurfaceGradeRatio).ToString(SlopeUnit.None);
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.StakeoutDeltaRightStringlineToCenterline stands in no part
             if (!double.IsNaN(roadCrownSurveyResult.StakeoutDeltaRightStringlineToCenterline))
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadRightCrossSlopeHeightDiffSpecified = true;
                 applicationResultsApplicationRoadRunnerRoad.RoadRightCrossSlopeHeightDiff = roadCrownSurveyResult.StakeoutDeltaRightStringlineToCenterline.ToDistance(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.ElevationOfPointOnLeftSurfaceGradeWidth stands in no part
             if (!double.IsNaN(roadCrownSurveyResult.ElevationOfPointOnLeftSurfaceGradeWidth))
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadHeightDiffMidStringlineSpecified = true;
@@ -50,8 +59,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // not the source property.
                 applicationResultsApplicationRoadRunnerRoad.RoadHeightDiffMidStringline = roadCrownSurveyResult.ElevationOfPointOnLeftSurfaceGradeWidth.ToDistance(LinearUnit);
             }
+#endif
 
-            if (!MathHelper.IsNaN(roadCrownSurveyResult.ElevationOfPointOnSurfaceGradeWidth))
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.ElevationOfPointOnSurfaceGradeWidth stands in no part
+            if (!double.IsNaN(roadCrownSurveyResult.ElevationOfPointOnSurfaceGradeWidth))
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadLevelSpecified = true;
                 // RoadLevel uses ToDistanceInUnit while the neighbouring fields use ToDistance.
@@ -59,20 +70,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // changes the written text.
                 applicationResultsApplicationRoadRunnerRoad.RoadLevel = roadCrownSurveyResult.ElevationOfPointOnSurfaceGradeWidth.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
-            if (!MathHelper.IsNaN(roadCrownSurveyResult.StakeoutDeltaLeftStringlineToCenterline))
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.StakeoutDeltaLeftStringlineToCenterline stands in no part
+            if (!double.IsNaN(roadCrownSurveyResult.StakeoutDeltaLeftStringlineToCenterline))
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadLeftCrossSlopeHeightDiffSpecified = true;
                 applicationResultsApplicationRoadRunnerRoad.RoadLeftCrossSlopeHeightDiff = roadCrownSurveyResult.StakeoutDeltaLeftStringlineToCenterline.ToDistance(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.Offset stands in no part
             if (!double.IsNaN(roadCrownSurveyResult.Offset))
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadOffsetMidStringline = roadCrownSurveyResult.Offset.ToDistance(LinearUnit);
                 applicationResultsApplicationRoadRunnerRoad.RoadOffsetMidStringlineSpecified = true;
             }
+#endif
 
-            if (!MathHelper.IsNaN(roadCrownSurveyResult.StakeoutOffsetRightStringlineTo2d))
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.StakeoutOffsetRightStringlineTo2d stands in no part
+            if (!double.IsNaN(roadCrownSurveyResult.StakeoutOffsetRightStringlineTo2d))
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadOffsetLeftStringlineSpecified = true;
                 // The left-stringline offset element takes the right-stringline 2D stakeout
@@ -80,20 +97,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // left/right values.
                 applicationResultsApplicationRoadRunnerRoad.RoadOffsetLeftStringline = roadCrownSurveyResult.StakeoutOffsetRightStringlineTo2d.ToDistance(LinearUnit);
             }
+#endif
 
-            if (!MathHelper.IsNaN(roadCrownSurveyResult.OffsetRightStringline))
+            if (!double.IsNaN(roadCrownSurveyResult.OffsetRightStringline))
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadOffsetRightStringlineSpecified = true;
                 applicationResultsApplicationRoadRunnerRoad.RoadOffsetRightStringline = roadCrownSurveyResult.OffsetRightStringline.ToDistance(LinearUnit);
             }
 
-            if (!MathHelper.IsNaN(roadCrownSurveyResult.DeltaHeightToDesignHeight))
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.DeltaHeightToDesignHeight stands in no part
+            if (!double.IsNaN(roadCrownSurveyResult.DeltaHeightToDesignHeight))
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadDeltaZ = roadCrownSurveyResult.DeltaHeightToDesignHeight.ToDistance(LinearUnit);
                 applicationResultsApplicationRoadRunnerRoad.RoadDeltaZSpecified = true;
             }
+#endif
 
-            if (!MathHelper.IsNaN(roadCrownSurveyResult.RightSurfaceGradeWidth))
+            if (!double.IsNaN(roadCrownSurveyResult.RightSurfaceGradeWidth))
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadSurfaceGradeWidth = roadCrownSurveyResult.RightSurfaceGradeWidth.ToDistance(LinearUnit);
                 applicationResultsApplicationRoadRunnerRoad.RoadSurfaceGradeWidthSpecified = true;
@@ -101,14 +121,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Stringline names are added only when the application's parameters are crown
             // parameters. Otherwise these three elements stay unset.
+#if OTHER_DOMAIN_VERSION // IStakeoutApplication.Parameters stands in no part
             var istakeoutParam = stakeoutApplication.Parameters as IStakeoutRoadCrownParameter;
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs istakeoutParam (guarded above)
             if (istakeoutParam != null)
             {
                 applicationResultsApplicationRoadRunnerRoad.RoadLeftStringline = istakeoutParam.LeftStringlineName;
                 applicationResultsApplicationRoadRunnerRoad.RoadRightStringline = istakeoutParam.RightStringlineName;
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadCrownParameter.CrownStringlineName stands in no part
                 applicationResultsApplicationRoadRunnerRoad.RoadCrownStringline = istakeoutParam.CrownStringlineName;
+#endif
             }
+#endif
 
             return applicationResultsApplicationRoadRunnerRoad;
         }
@@ -125,36 +151,45 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             applicationResultsApplicationRoadRunnerRoad.RoadMethod = "";
 
-            if (!MathHelper.IsNaN(roadDtmSurveyResult.FlowDirection))
+            if (!double.IsNaN(roadDtmSurveyResult.FlowDirection))
             {
                 // The flow direction is written without a Specified flag, so this element depends
                 // only on whether it is assigned. The angle is formatted in the export's angular
                 // unit and then in the culture given by LandXmlSpecificationRules.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1503)
                 applicationResultsApplicationRoadRunnerRoad.RRDTMTriangleFlowDirection = roadDtmSurveyResult.FlowDirection.ToString(AngularUnit).ToString(LandXmlSpecificationRules.CurrentCultureProvider);
+#endif
             }
 
-            if (!MathHelper.IsNaN(roadDtmSurveyResult.FlowRatio))
+            if (!double.IsNaN(roadDtmSurveyResult.FlowRatio))
             {
                 applicationResultsApplicationRoadRunnerRoad.RRDTMTriangleFlowRatioSpecified = true;
                 // The flow ratio is inverted as a reciprocal, like the cross-slope ratios. For
                 // example, 0.25 becomes 4.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1503)
                 applicationResultsApplicationRoadRunnerRoad.RRDTMTriangleFlowRatio = (1f / roadDtmSurveyResult.FlowRatio).ToString(SlopeUnit.None).ToString(AngularUnit);
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadDTMSurveyResult.CurrentGradeBlue stands in no part
             if (!double.IsNaN(roadDtmSurveyResult.CurrentGradeBlue))
             {
                 applicationResultsApplicationRoadRunnerRoad.RRDTMTriangleSlope = roadDtmSurveyResult.CurrentGradeBlue.ToDistance(LinearUnit);
                 applicationResultsApplicationRoadRunnerRoad.RRDTMTriangleSlopeSpecified = true;
             }
+#endif
 
-            if (!MathHelper.IsNaN(roadDtmSurveyResult.DeltaHeightToDesignHeight))
+#if OTHER_DOMAIN_VERSION // IRoadDTMSurveyResult.DeltaHeightToDesignHeight stands in no part
+            if (!double.IsNaN(roadDtmSurveyResult.DeltaHeightToDesignHeight))
             {
                 // The triangle offset element carries the height difference to the design height,
                 // not a horizontal offset.
                 applicationResultsApplicationRoadRunnerRoad.RRDTMTriangleOffset = roadDtmSurveyResult.DeltaHeightToDesignHeight.ToDistance(LinearUnit);
                 applicationResultsApplicationRoadRunnerRoad.RRDTMTriangleOffsetSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadDTMSurveyResult.CurrentGradeRed stands in no part
             if (!double.IsNaN(roadDtmSurveyResult.CurrentGradeRed))
             {
                 // The second slope uses ToDistanceInUnit and the first uses ToDistance. This
@@ -162,14 +197,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 applicationResultsApplicationRoadRunnerRoad.RRDTMTriangleSlope2 = roadDtmSurveyResult.CurrentGradeRed.ToDistanceInUnit(LinearUnit);
                 applicationResultsApplicationRoadRunnerRoad.RRDTMTriangleSlope2Specified = true;
             }
+#endif
 
             // Job and surface names are copied only when the parameters are DTM parameters.
+#if OTHER_DOMAIN_VERSION // IStakeoutApplication.Parameters stands in no part
             var istakeoutParam = stakeoutApplication.Parameters as IStakeoutRoadDTMParameter;
+#endif
+#if OTHER_DOMAIN_VERSION // needs istakeoutParam (guarded above)
             if (istakeoutParam != null)
             {
                 applicationResultsApplicationRoadRunnerRoad.RRDTMJobName = istakeoutParam.DTMJobName;
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadDTMParameter.DTMSurfaceName stands in no part
                 applicationResultsApplicationRoadRunnerRoad.RRDTMSurfaceName = istakeoutParam.DTMSurfaceName;
+#endif
             }
+#endif
 
             return applicationResultsApplicationRoadRunnerRoad;
         }

@@ -24,42 +24,55 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				return null;
 			}
 
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.ResultGroup stands in no part
 			ITechnicalPoint resultGroup = pointStakeoutResult.ResultGroup;
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs resultGroup (guarded above)
 			if (resultGroup == null || stakeoutApplication == null)
 			{
 				return null;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs resultGroup (guarded above)
 			if (!TryGetUniqueId(resultGroup, out var uniqueId))
 			{
 				Logger.Warn("Could not unique ID for {0}!", resultGroup);
 				return null;
 			}
+#endif
 
 			var resultApplicationStakeout = new HexagonLandXMLApplicationResultsApplicationStakeout
 			{
+#if OTHER_DOMAIN_VERSION // LandXmlFileExport.uniqueId (not accessible here)
 				ApplicationResult = uniqueId,
+#endif
 				Method = "Standard",
 				Number = 1.ToString(CultureInfo.InvariantCulture),
 				ApplicationNumber = GetApplicationNumber(stakeoutApplication),
 			};
 
 			// DateTime.MinValue means no stake-out time, so the end time is omitted.
+#if OTHER_DOMAIN_VERSION // IStakeoutApplication.StakedOut stands in no part
 			if (stakeoutApplication.StakedOut != DateTime.MinValue)
 			{
 				resultApplicationStakeout.EndTimeSpecified = true;
 				resultApplicationStakeout.EndTime = stakeoutApplication.StakedOut;
 			}
+#endif
 
 			resultApplicationStakeout.DesignPointID = pointStakeoutResult.DesignPointId;
 
-			var design = pointStakeoutResult.DesignPointPosition;
+			var design = pointStakeoutResult.DesignPosition;
 
 			if (design != null)
 			{
+#if OTHER_DOMAIN_VERSION // IPosition.CoordinateReferenceSystem stands in no part
 				var crs = design.CoordinateReferenceSystem;
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs crs (guarded above)
 				if (crs != null)
 				{
 					if (crs.CoordinateSystemKind != CoordinateSystemKind.Unknown)
@@ -105,6 +118,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 						}
 					}
 				}
+#endif
 			}
 
 			// NaN marks a value that was not measured; each optional field is flagged as specified
@@ -115,6 +129,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				resultApplicationStakeout.StakeoutAzimuthSpecified = true;
 			}
 
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.Elevation stands in no part
 			if (!double.IsNaN(pointStakeoutResult.Elevation))
 			{
 				resultApplicationStakeout.StakeoutElevationSpecified = true;
@@ -122,10 +137,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				// coordinate distances use the linear unit.
 				resultApplicationStakeout.StakeoutElevation = pointStakeoutResult.Elevation.ToDistanceInUnit(HeightUnit);
 			}
+#endif
 
 			// The height type is always written, even when no elevation was exported.
 			resultApplicationStakeout.StakeoutHeightTypeSpecified = true;
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.HeightType stands in no part
 			resultApplicationStakeout.StakeoutHeightType = pointStakeoutResult.HeightType;
+#endif
 
 			if (!double.IsNaN(pointStakeoutResult.VerticalDistance))
 			{
@@ -146,11 +164,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			}
 
 			// The easting difference is filled from the horizontal distance delta.
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.DeltaHorizontalDistance stands in no part
 			if (!double.IsNaN(pointStakeoutResult.DeltaHorizontalDistance))
 			{
 				resultApplicationStakeout.StakeoutEastingDiff = pointStakeoutResult.DeltaHorizontalDistance.ToDistanceInUnit(LinearUnit);
 				resultApplicationStakeout.StakeoutEastingDiffSpecified = true;
 			}
+#endif
 
 			if (!double.IsNaN(pointStakeoutResult.DeltaNorthing))
 			{

@@ -28,12 +28,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     private void CreateHexagonStakeoutApplicationResults(ICatalogOperationUnit catalogOperationUnit)
     {
       //required for stakeout applications
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.TechnicalPointType stands in no part
       List<TechnicalPoint> technicalPoints = DataContext.GetFiltered<TechnicalPoint>(catalogOperationUnit.Get<TechnicalPoint>().Where(t => t.TechnicalPointType != TechnicalPointType.VirtualPoint)).ToList();
+#endif
       // With no points there is nothing to export, and ApplicationResults is left untouched.
+#if OTHER_DOMAIN_VERSION // needs technicalPoints (guarded above)
       if (technicalPoints.Count == 0)
       {
         return;
       }
+#endif
 
       List<HexagonLandXMLApplicationResultsApplicationStakeout> exportStakeoutApplications =
         new List<HexagonLandXMLApplicationResultsApplicationStakeout>();
@@ -43,9 +47,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         new List<HexagonLandXMLApplicationResultsApplicationRefLineStakeout>();
       var exportRoadRunners = new List<HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad>();
 
+#if OTHER_DOMAIN_VERSION // needs technicalPoints (guarded above)
       foreach (TechnicalPoint technicalPoint in technicalPoints)
       {
-        ISet<StakeoutApplication> stakeoutApplications = DataContext.GetQueryCache().TechnicalPointToStakeoutApplication[technicalPoint];
+        ISet<StakeoutApplication> stakeoutApplications = DataContext.QueryCache.TechnicalPointToStakeoutApplication[technicalPoint];
         if (stakeoutApplications != null && stakeoutApplications.Count > 0)
         {
           foreach (StakeoutApplication stakeoutApplication in stakeoutApplications)
@@ -87,6 +92,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
           }
         }
       }
+#endif
 
       // CreateHexagonApplicationResults is called before each group assignment, because any single
       // non-empty group may be the first to need the ApplicationResults container.

@@ -45,7 +45,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             refLineCommon.RefLineType = "";
+#if OTHER_DOMAIN_VERSION // IStakeoutLineSegmentParameter.Name stands in no part
             refLineCommon.RefLineName = stakeoutLineSegmentParameter.Name;
+#endif
 
             // The CRS comes from the start position, or from the end position when there is no
             // start. Both ends are assumed to share one system.
@@ -54,13 +56,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // An Unknown kind leaves its *Specified flag false. XmlSerializer then omits the
                 // element instead of writing a default enum value.
+#if OTHER_DOMAIN_VERSION // ICoordinateReferenceSystem.CoordinateSystemKind stands in no part
                 if (coordinateReferenceSystem.CoordinateSystemKind != CoordinateSystemKind.Unknown)
                 {
                     refLineCommon.RefLineCoordinateSystemKindSpecified = true;
                     refLineCommon.RefLineCoordinateSystemKind = ToCoordinateSystemKindType(coordinateReferenceSystem.CoordinateSystemKind);
                 }
+#endif
 
-                if (coordinateReferenceSystem.GeodeticDatum != GeodeticDatumKind.Unknown)
+                if (coordinateReferenceSystem.GeodeticDatum != Alrinor.Sprout.Dom.GeodeticDatumKind.Unknown)
                 {
                     refLineCommon.RefLineDatumKindSpecified = true;
                     refLineCommon.RefLineDatumKind = ToGeodeticDatumKind(coordinateReferenceSystem.GeodeticDatum);
@@ -120,6 +124,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineCommon.RefLineLength = stakeoutLineSegmentParameter.Length.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // IStakeoutLineSegmentParameter.Direction stands in no part
             if (!stakeoutLineSegmentParameter.Direction.IsNaN())
             {
                 refLineCommon.RefLineBasePointAzimuthSpecified = true;
@@ -127,6 +132,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // LinearUnit.
                 refLineCommon.RefLineBasePointAzimuth = stakeoutLineSegmentParameter.Direction.ToAngleInUnit(AngularUnit);
             }
+#endif
 
             if (!double.IsNaN(stakeoutLineSegmentParameter.Grade))
             {
@@ -142,8 +148,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
         private void ProcessRefLineCommon(IReferenceLinmiviLorResult referenceLinmiviLorResult, RefLineCommon refLineCommon)
         {
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.Position stands in no part
             var coordinateReferenceSystem = referenceLinmiviLorResult.Position?.CRS;
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs coordinateReferenceSystem (guarded above)
             if (coordinateReferenceSystem != null)
             {
                 if (coordinateReferenceSystem.CoordinateSystemKind != CoordinateSystemKind.Unknown)
@@ -169,12 +178,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (coordinateReferenceSystem.IsLocalGrid())
                 {
                     // BEGIN POINT
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.Position stands in no part
                     refLineCommon.RefLineBasePointEastSpecified = referenceLinmiviLorResult.Position.HasXY();
+#endif
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.Position stands in no part
                     refLineCommon.RefLineBasePointEast = referenceLinmiviLorResult.Position.Y.ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.Position stands in no part
                     refLineCommon.RefLineBasePointNorthSpecified = referenceLinmiviLorResult.Position.HasXY();
+#endif
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.Position stands in no part
                     refLineCommon.RefLineBasePointNorth = referenceLinmiviLorResult.Position.X.ToDistanceInUnit(LinearUnit);
+#endif
                 }
             }
+#endif
 
             // Every measurement below follows one rule: a NaN value leaves its Specified flag
             // false, and a real value is converted to LinearUnit.
@@ -190,17 +208,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineCommon.RefLineMeasSDHinge = referenceLinmiviLorResult.SlopeDistanceHinge.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.VerticalDistanceHinge stands in no part
             if (!referenceLinmiviLorResult.VerticalDistanceHinge.IsNaN())
             {
                 refLineCommon.RefLineMeasVDHingeSpecified = true;
                 refLineCommon.RefLineMeasVDHinge = referenceLinmiviLorResult.VerticalDistanceHinge.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.OffsetHeight stands in no part
             if (!double.IsNaN(referenceLinmiviLorResult.OffsetHeight))
             {
                 refLineCommon.RefLineDesignHingeHorSpecified = true;
                 refLineCommon.RefLineDesignHingeHor = referenceLinmiviLorResult.OffsetHeight.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!referenceLinmiviLorResult.HorizontalDistance.IsNaN())
             {
@@ -208,6 +230,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineCommon.RefLineMeasHD = referenceLinmiviLorResult.HorizontalDistance.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.Chainage stands in no part
             if (!double.IsNaN(referenceLinmiviLorResult.Chainage))
             {
                 refLineCommon.RefLineMeasStkDistStartSpecified = true;
@@ -228,6 +251,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     refLineCommon.RefLineMeasStkDesignChainage = (referenceLinmiviLorResult.Chainage - referenceLinmiviLorResult.DeltaChainage).ToDistanceInUnit(LinearUnit);
                 }
             }
+#endif
 
             if (!double.IsNaN(referenceLinmiviLorResult.SlopeDistance))
             {

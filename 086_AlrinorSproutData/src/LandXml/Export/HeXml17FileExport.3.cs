@@ -50,14 +50,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var point = new HexagonLandXMLPoint
             {
                 name = id,
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.PointClass stands in no part
                 pointClass = ToPointClassType(technicalPoint.PointClass),
+#endif
                 averageUsageSpecified = true,
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.IsExcludedFromAverage stands in no part
                 averageUsage = !technicalPoint.IsExcludedFromAverage,
+#endif
                 locked = false,
                 displayLinework = GetDisplayLinework(technicalPoint)
             };
 
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.PointClass stands in no part
             var hexagonSubclassType = ToSubClassType(technicalPoint.PointClass);
+#endif
 
             var abstractPoint = technicalPoint as IAbstractPoint;
             if (abstractPoint?.CodeInstances != null && abstractPoint.CodeInstances.Any())
@@ -80,15 +86,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 if (technicalPoint.Info.HasAnnotations())
                 {
-                    point.PointAnnotations = this.CreatePointAnnotations(technicalPoint.Info);
+                    point.PointAnnotations = CreatePointAnnotations(technicalPoint.Info);
                 }
             }
 
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.GetDesignPosition stands in no part
             var position = technicalPoint.GetDesignPosition();
+#endif
+#if OTHER_DOMAIN_VERSION // needs position (guarded above)
             if (position != null)
             {
                 // Only design points have their subclass overridden by the position's dimension.
                 // Any dimension not listed here keeps the value taken from the point class.
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.IsDesign stands in no part
                 if (technicalPoint.IsDesign)
                 {
                     switch (position.Dimension)
@@ -107,6 +117,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             break;
                     }
                 }
+#endif
 
                 var crs = position.CoordinateReferenceSystem;
                 if ((position.HasXY() || position.HasZ()) && crs != null)
@@ -130,19 +141,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                 var geodeticPosition = new Position(position);
                                 // If the geodetic conversion fails, Geod stays unset and only the
                                 // Cartesian form is exported.
+#if OTHER_DOMAIN_VERSION // Position.TryConvertToGeodetic stands in no part
                                 if (geodeticPosition.TryConvertToGeodetic())
                                 {
                                     coordinateTypeCoordinatesWgs84.Geod = CreateCoordinateTypeCoordinatesWgs84Geodetic(geodeticPosition);
                                 }
+#endif
                             }
                             else if (coordinateSystemKind == CoordinateSystemKind.Ellipsoidal)
                             {
                                 coordinateTypeCoordinatesWgs84.Geod = CreateCoordinateTypeCoordinatesWgs84Geodetic(position);
                                 var cartesianPosition = new Position(position);
+#if OTHER_DOMAIN_VERSION // Position.TryConvertToCartesian stands in no part
                                 if (cartesianPosition.TryConvertToCartesian())
                                 {
                                     coordinateTypeCoordinatesWgs84.Cartesian = CreateCartesianCoordinateType(cartesianPosition);
                                 }
+#endif
                             }
                             else
                             {
@@ -217,14 +232,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     point.PointQuality = this.CreatePointQuality(technicalPoint);
                 }
             }
+#endif
 
             // The subclass is only written when it differs from the enum default.
             // subClassSpecified must be set with it, or the serializer leaves subClass out.
+#if OTHER_DOMAIN_VERSION // needs hexagonSubclassType (guarded above)
             if (hexagonSubclassType != default(SubClassType))
             {
                 point.subClassSpecified = true;
                 point.subClass = hexagonSubclassType;
             }
+#endif
 
             // The image map is optional. Without it, no point gets document references.
             if (this.assignedImages == null)
@@ -260,7 +278,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 coordinateTypeCoordinatesLocal = new CoordinateTypeCoordinatesLocal();
             }
 
-            var extendedPosition = new ExtendedPosition(technicalPoint, this.DataContext.OrdinateProvider, this.DataContext.TransformationSetProvider());
+            var extendedPosition = new ExtendedPosition(technicalPoint, this.DataContext.OrdinateProvider, this.DataContext.TransformationSetProvider);
 
             // Each slot is only filled when it is still empty, so values the caller already set
             // are never overwritten.
@@ -298,7 +316,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // This returns null when no local grid, ellipsoidal or Cartesian position can be
             // derived. The container is only created once a first value exists.
             CoordinateTypeCoordinatesLocal coordinateTypeCoordinatesLocal = null;
-            var extendedPosition = new ExtendedPosition(technicalPoint, this.DataContext.OrdinateProvider, this.DataContext.TransformationSetProvider());
+            var extendedPosition = new ExtendedPosition(technicalPoint, this.DataContext.OrdinateProvider, this.DataContext.TransformationSetProvider);
             if (extendedPosition.LocalGridPosition != null)
             {
                 coordinateTypeCoordinatesLocal = new CoordinateTypeCoordinatesLocal();

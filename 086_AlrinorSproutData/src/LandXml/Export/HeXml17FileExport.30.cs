@@ -48,17 +48,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (coordinateReferenceSystem.HeightKind != HeightKind.Unknown)
                 {
                     refLineCommon.RefLineHeightKindSpecified = true;
+#if OTHER_DOMAIN_VERSION // HeightKind.ToHexagonHeightKind stands in no part
                     refLineCommon.RefLineHeightKind =
                         coordinateReferenceSystem.HeightKind.ToHexagonHeightKind();
+#endif
                 }
 
                 if (coordinateReferenceSystem.CoordinateSystem != CoordinateSystemKind.Unknown)
                 {
+#if OTHER_DOMAIN_VERSION // CoordinateSystemKind.ToHexagonCoordinateSystemKind stands in no part
                     refLineCommon.RefLineCoordinateSystem =
                         coordinateReferenceSystem.CoordinateSystem.ToHexagonCoordinateSystemKind();
+#endif
                     refLineCommon.RefLineCoordinateSystemSpecified = true;
                 }
-                if (coordinateReferenceSystem.GeodeticDatum != GeodeticDatumKind.Unknown)
+                if (coordinateReferenceSystem.GeodeticDatum != Alrinor.Sprout.Dom.GeodeticDatumKind.Unknown)
                 {
                     refLineCommon.RefLineGeodeticDatumSpecified = true;
                     refLineCommon.RefLineGeodeticDatum =
@@ -75,11 +79,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Heights are written only for 3D positions. Northing and easting are always
                 // converted, but their Specified flags stay false when X or Y is NaN, so a NaN
                 // value is never serialized.
+#if OTHER_DOMAIN_VERSION // IPosition.Is3D stands in no part
                 if (stakeoutArcParameter.StartPosition.Is3D())
                 {
                     refLineCommon.RefLineHeightStart = stakeoutArcParameter.StartPosition.Z.ToDistanceInUnit(LinearUnit);
                     refLineCommon.RefLineHeightStartSpecified = true;
                 }
+#endif
 
                 // X maps to northing and Y to easting throughout this file.
                 refLineCommon.RefLineNorthingStart =
@@ -113,11 +119,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (stakeoutArcParameter.EndPosition != null)
             {
+#if OTHER_DOMAIN_VERSION // IPosition.Is3D stands in no part
                 if (stakeoutArcParameter.EndPosition.Is3D())
                 {
                     refLineCommon.RefLineArcEndPointOrthoHt = stakeoutArcParameter.EndPosition.Z.ToDistanceInUnit(LinearUnit);
                     refLineCommon.RefLineArcEndPointOrthoHtSpecified = true;
                 }
+#endif
 
                 refLineCommon.RefLineArcEndPointNorthing = stakeoutArcParameter.EndPosition.X.ToDistanceInUnit(LinearUnit);
                 refLineCommon.RefLineArcEndPointNorthingSpecified = !double.IsNaN(stakeoutArcParameter.EndPosition.X);
@@ -131,7 +139,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineCommon.RefLineArcRadius = stakeoutArcParameter.Radius.ToDistanceInUnit(LinearUnit);
                 refLineCommon.RefLineArcRadiusSpecified = true;
             }
+#if OTHER_DOMAIN_VERSION // IStakeoutArcParameter.Clockwise stands in no part
             refLineCommon.RefLineArcIsClockwise = stakeoutArcParameter.Clockwise;
+#endif
             // The arc overload ends by handing the same object to the point overload, so offsets
             // and height offsets are written for arcs too; the type name set above stays
             // "HexagonArc".
@@ -148,10 +158,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             refLineCommon.RefLineType = (string)"HexagonPoint";
 
             // A null ID keeps the existing RefLine_ID rather than clearing it.
+#if OTHER_DOMAIN_VERSION // IStakeoutReferenceFeatureParameter.Id stands in no part
             if (stakeoutReferenceFeatureParameter.Id != null)
             {
                 refLineCommon.RefLine_ID = (string)stakeoutReferenceFeatureParameter.Id;
             }
+#endif
 
             // The point overload writes only the offset fields, so the type name and ID chosen
             // here are kept; this cast assumes every reference feature parameter is also a point
@@ -194,31 +206,35 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             // The chainage difference is converted as a distance even when the source value is a
             // percent.
+#if OTHER_DOMAIN_VERSION // IRoadStakeoutResult.DeltaChainageOrPercent stands in no part
             if (!double.IsNaN(stakeoutRoadResult.DeltaChainageOrPercent))
             {
                 applicationRoadRunnerRoad.RRChainageDifferenceSpecified = true;
                 applicationRoadRunnerRoad.RRChainageDifference = stakeoutRoadResult.DeltaChainageOrPercent.ToDistanceInUnit(LinearUnit);
             }
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadStakeoutResult.CrossfallBySide stands in no part
             if (!double.IsNaN(stakeoutRoadResult.CrossfallBySide))
             {
                 applicationRoadRunnerRoad.RRCarriagewayCrossFallSpecified = true;
                 applicationRoadRunnerRoad.RRCarriagewayCrossFall = stakeoutRoadResult.CrossfallBySide.ToAngleInUnit(AngularUnit);
             }
+#endif
             // Design easting and northing are flagged as present whenever a design point exists,
             // without a NaN check, unlike the other fields here.
-            if (stakeoutRoadResult.DesignPoint != null)
+            if (stakeoutRoadResult.DesignPosition != null)
             {
                 applicationRoadRunnerRoad.RRDesignPointEastingSpecified = true;
-                applicationRoadRunnerRoad.RRDesignPointEasting = stakeoutRoadResult.DesignPoint.Y.ToDistanceInUnit(LinearUnit);
+                applicationRoadRunnerRoad.RRDesignPointEasting = stakeoutRoadResult.DesignPosition.Y.ToDistanceInUnit(LinearUnit);
                 applicationRoadRunnerRoad.RRDesignPointNorthingSpecified = true;
-                applicationRoadRunnerRoad.RRDesignPointNorthing = stakeoutRoadResult.DesignPoint.X.ToDistanceInUnit(LinearUnit);
+                applicationRoadRunnerRoad.RRDesignPointNorthing = stakeoutRoadResult.DesignPosition.X.ToDistanceInUnit(LinearUnit);
             }
             // The design height is written only when the design point's CRS reports an orthometric
             // height.
-            if (stakeoutRoadResult.DesignPoint?.CRS.IsHeightOrthometric() == true)
+            if (stakeoutRoadResult.DesignPosition?.CRS.IsHeightOrthometric() == true)
             {
                 applicationRoadRunnerRoad.RRDesignPointOrthoHeightSpecified = true;
-                applicationRoadRunnerRoad.RRDesignPointOrthoHeight = stakeoutRoadResult.DesignPoint.Z.ToDistanceInUnit(LinearUnit);
+                applicationRoadRunnerRoad.RRDesignPointOrthoHeight = stakeoutRoadResult.DesignPosition.Z.ToDistanceInUnit(LinearUnit);
             }
 
             // Each stake difference is exported only when it is not NaN, so missing measurements
@@ -244,18 +260,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 applicationRoadRunnerRoad.RRVerticalDistance = stakeoutRoadResult.VerticalDistance.ToDistanceInUnit(LinearUnit);
             }
             // The slope-or-eccentricity difference is converted with the linear unit.
+#if OTHER_DOMAIN_VERSION // IRoadStakeoutResult.DeltaSlopeOrEcc stands in no part
             if (!double.IsNaN(stakeoutRoadResult.DeltaSlopeOrEcc))
             {
                 applicationRoadRunnerRoad.RRSlopeDifferenceSpecified = true;
                 applicationRoadRunnerRoad.RRSlopeDifference = stakeoutRoadResult.DeltaSlopeOrEcc.ToDistanceInUnit(LinearUnit);
             }
+#endif
         }
 
         /// <summary>
         /// Each code instance becomes one free code entry; null content is written as an empty
         /// string so the value attribute is always present.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // ICodeInstance.Content, ICodeInstance.Id stand in no part
         private IEnumerable<HexagonLandXMLFreeCode> CreateHexagonFreeCodes(FreeCode fc) { return from ci in fc.CodeInstances let nci = new HexagonLandXMLFreeCode() { FieldCode = ci.Id, FieldCodeValue = ci.Content ?? "" }  select nci; }
+#endif
         /// <summary>
         /// True while the alignment is not yet in processedHexagonAlignments.
         /// </summary>

@@ -774,10 +774,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// A one-step set carries its own projection, which can differ from the one returned by
         /// GetProjection for the transformation set.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // whole GetOnestepProjection(IOnestep): its result needs statements guarded for missing domain members
         internal static IProjection GetOnestepProjection(IOnestep onestep)
         {
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0266)
             return onestep.Projection;
+#endif
         }
+#endif
 
         /// <summary>
         /// The suffix is read from the assembly resources, so its text can change with the current

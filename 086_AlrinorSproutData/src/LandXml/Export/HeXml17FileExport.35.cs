@@ -332,7 +332,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         internal static object CombinePaths(object a, object b)
         {
-            return Path.Combine((string) a, (string) b);
+            return System.IO.Path.Combine((string) a, (string) b);
         }
 
         /// <summary>
@@ -615,7 +615,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         internal static void SetBacksightDeltaHzDist(object a, object b)
         {
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0029)
             ((BacksightResultsType) a).deltaHzDist = (string) b;
+#endif
         }
 
         internal static double GetObservationDeltaHeight(object a)

@@ -18,58 +18,76 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     {
         private HexagonLandXMLPointPointQuality CreatePointQuality(ITechnicalPoint technicalPoint)
         {
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Coordinate stands in no part
             var quality = technicalPoint?.Coordinate?.Quality;
+#endif
+#if OTHER_DOMAIN_VERSION // needs quality (guarded above)
             if (quality == null)
             {
                 return null;
             }
+#endif
 
             var pointQuality = new HexagonLandXMLPointPointQuality();
 
             // NaN marks an unknown value; each field is set together with its Specified flag so
             // the serializer emits only the values that exist, and an absent value is left out
             // rather than written as NaN.
+#if OTHER_DOMAIN_VERSION // needs quality (guarded above)
             if (!double.IsNaN(quality.MeanError))
             {
                 pointQuality.MeanError = quality.MeanError.ToString(this.LinearUnit);
                 pointQuality.MeanErrorSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs quality (guarded above)
             if (!double.IsNaN(quality.Q11))
             {
                 pointQuality.Qxx = quality.Q11;
                 pointQuality.QxxSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs quality (guarded above)
             if (!double.IsNaN(quality.Q12))
             {
                 pointQuality.Qxy = quality.Q12;
                 pointQuality.QxySpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs quality (guarded above)
             if (!double.IsNaN(quality.Q13))
             {
                 pointQuality.Qxz = quality.Q13;
                 pointQuality.QxzSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs quality (guarded above)
             if (!double.IsNaN(quality.Q22))
             {
                 pointQuality.Qyy = quality.Q22;
                 pointQuality.QyySpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs quality (guarded above)
             if (!double.IsNaN(quality.Q23))
             {
                 pointQuality.Qyz = quality.Q23;
                 pointQuality.QyzSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs quality (guarded above)
             if (!double.IsNaN(quality.Q33))
             {
                 pointQuality.Qzz = quality.Q33;
                 pointQuality.QzzSpecified = true;
             }
+#endif
 
             // The coordinate-quality values are written only when the computation succeeds, and
             // each one is still dropped on its own if it comes back NaN, so a point can carry any
@@ -111,7 +129,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             foreach (var cgPointTp in this.DataContext.GetFiltered(QueryCache.TechnicalPoints.Where(tp => tp != null))
                 .WhereNotNull()
                 .Select(GetCgPointReference)
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Timestamp stands in no part
                 .OrderByDescending(tp => tp.Timestamp)
+#endif
                 .ToHashSet(IdentityComparer<ITechnicalPoint>.Instance))
             {
                 // A reference without an abstract point is skipped, so the point list can be
@@ -168,7 +188,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return false;
                 }
 
-                uniqueId = cgPoint.Name;
+                uniqueId = cgPoint.name;
 
                 var cgPoints = new V12.CgPoints()
                 {
@@ -197,11 +217,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             this.DataContext = context;
+#if OTHER_DOMAIN_VERSION // DataContext.CreateNewInstance stands in no part
             this.QueryCache = context.CreateNewInstance<IQueryCache>();
+#endif
             this.LandXmlItems.Add(this.CreateUnits(context));
+#if OTHER_DOMAIN_VERSION // needs CreateProject (base item still guarded or missing in LandXmlFile* / LandXmlValueExtensions)
             this.LandXmlItems.Add(CreateProject(context));
+#endif
 
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS7036)
             var codeList = this.CreateHexagonCodeList(codeTable);
+#endif
+#if OTHER_DOMAIN_VERSION // needs codeList (guarded above)
             if (codeList != null)
             {
                 // The root object is assigned only after the extended element is added, so the
@@ -209,10 +236,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 this.rawHexagonLandXml.Codelist = new[] { codeList };
                 this.LandXmlItems.Add(this.rawHexagonLandXml);
 
-                this.RawLandXml.RootObject = this.LandXmlItems.ToArray();
+                this.RawLandXml.Items = this.LandXmlItems.ToArray();
 
                 return true;
             }
+#endif
 
             return false;
         }
@@ -235,16 +263,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (((ICodeAttribute)codeAttribute).Choicelist != null && ((ICodeAttribute)codeAttribute).Choicelist.Any())
             {
                 var newChoiceList = new CodeAttributesTypeIntegerIntegerChoiceList();
+#if OTHER_DOMAIN_VERSION // CodeAttributesTypeIntegerIntegerChoiceListIntegerList.ValueDescription: a HeXML element of another schema generation
                 var choices = ((ICodeAttribute)codeAttribute).Choicelist.Select(c => new CodeAttributesTypeIntegerIntegerChoiceListIntegerList
                     { Value = c.ToString(), ValueDescription = ((Choice)c).Description });
+#endif
 
                 // If list contains any items at all.
+#if OTHER_DOMAIN_VERSION // needs choices (guarded above)
                 var codeAttributesTypeIntegerIntegerChoiceListIntegerLists = choices as List<CodeAttributesTypeIntegerIntegerChoiceListIntegerList> ?? choices.ToList();
+#endif
+#if OTHER_DOMAIN_VERSION // needs codeAttributesTypeIntegerIntegerChoiceListIntegerLists (guarded above)
                 if (codeAttributesTypeIntegerIntegerChoiceListIntegerLists.Any())
                 {
                     newChoiceList.IntegerList = codeAttributesTypeIntegerIntegerChoiceListIntegerLists.ToArray();
                     newCodeAttribute.Item = newChoiceList;
                 }
+#endif
 
                 return newCodeAttribute;
             }
@@ -282,12 +316,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // If list is defined.
             if (((ICodeAttribute)codeAttribute).Choicelist != null && ((ICodeAttribute)codeAttribute).Choicelist.Any())
             {
+#if OTHER_DOMAIN_VERSION // CodeAttributesTypeRealRealChoiceListRealList.ValueDescription: a HeXML element of another schema generation
                 var codeAttributesTypeRealRealChoiceListRealLists = ((ICodeAttribute)codeAttribute)
                     .Choicelist
                     .Select(c => new CodeAttributesTypeRealRealChoiceListRealList
                     { Value = c.ToString(), ValueDescription = ((Choice)c).Description })
                     .ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs codeAttributesTypeRealRealChoiceListRealLists (guarded above)
                 if (codeAttributesTypeRealRealChoiceListRealLists.Any())
                 {
                     var newChoiceList = new CodeAttributesTypeRealRealChoiceList
@@ -297,6 +334,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                     newCodeAttribute.Item = newChoiceList;
                 }
+#endif
 
                 return newCodeAttribute;
             }

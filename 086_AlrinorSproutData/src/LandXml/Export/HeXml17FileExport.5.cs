@@ -31,15 +31,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var hexAttribute = new Aras.CodeAttributesTypeText();
 
             // check textdefault
+#if OTHER_DOMAIN_VERSION // ICodeAttribute.TextDefault stands in no part
             var textDefault = codeAttribute is ICodeAttribute ? ((ICodeAttribute)codeAttribute).TextDefault : null;
+#endif
             // Converts with the invariant culture so numeric or date defaults are written the same
             // on every machine; an empty result is treated as no default.
+#if OTHER_DOMAIN_VERSION // needs textDefault (guarded above)
             var textDefaultString = textDefault != null ? Convert.ToString(textDefault, CultureInfo.InvariantCulture) : null;
+#endif
+#if OTHER_DOMAIN_VERSION // needs textDefaultString (guarded above)
             if (!string.IsNullOrEmpty(textDefaultString))
             {
                 // code attribute  has a text default
                 hexAttribute.Item = textDefaultString;
             }
+#endif
 
             // When both a text default and a non-empty choice list exist, the choice list
             // overwrites Item, so the default is dropped from the output.
@@ -49,7 +55,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var textList = ((ICodeAttribute)codeAttribute).Choicelist.Select(listItem => new Aras.CodeAttributesTypeTextTextChoiceListTextList { Text = listItem.ToString() }).ToList();
                 if (textList.Any())
                 {
+#if OTHER_DOMAIN_VERSION // CodeAttributesTypeTextTextChoiceList.Items: a HeXML element of another schema generation
                     hexAttribute.Item = new Aras.CodeAttributesTypeTextTextChoiceList { Items = textList.ToArray() };
+#endif
                 }
             }
 
@@ -70,24 +78,30 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 if (!style.ShadingColor.IsTransparent())
                 {
+#if OTHER_DOMAIN_VERSION // Color.ToHexRGBString stands in no part
                     areaCode.areaColor = style.ShadingColor.ToHexRGBString();
+#endif
                 }
 
                 if (!style.StrokeColor.IsTransparent())
                 {
+#if OTHER_DOMAIN_VERSION // Color.ToHexRGBString stands in no part
                     areaCode.areaBorderColor = style.StrokeColor.ToHexRGBString();
+#endif
                 }
 
                 // A non-empty dash array is written as space-separated values, for example {4, 2}
                 // becomes "4 2"; an empty array means a continuous border, written as "none".
+#if OTHER_DOMAIN_VERSION // FeatureStyle.StrokeDashArray stands in no part
                 areaCode.areaBorderStyle = style.StrokeDashArray.Count > 0 ? style.StrokeDashArray.ToStringDelimited(" ") : "none";
+#endif
                 // Thickness is written in 1/7200 inch units with the invariant culture, so the
                 // decimal separator is always a point.
                 areaCode.areaBorderThickness = style.GetStrokeThickness7200Dpi().ToString(CultureInfo.InvariantCulture);
                 // Fill style follows the shading colour: transparent means "none", anything else
                 // "solid". This compares against Colors.Transparent exactly, while the colour test
                 // above uses IsTransparent(), so the two checks may not agree for every colour.
-                areaCode.areaStyle = style.ShadingColor == Colors.Transparent ? "none" : "solid";
+                areaCode.areaStyle = style.ShadingColor == Alrinor.Sprout.Media.Color.Transparent ? "none" : "solid";
             }
 
             // code attributes
@@ -131,28 +145,34 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
 
                 // symbol
+#if OTHER_DOMAIN_VERSION // ICode.Symbol stands in no part
                 var symbolName = Convert.ToString(((ICode)code).Symbol);
+#endif
+#if OTHER_DOMAIN_VERSION // needs symbolName (guarded above)
                 if (!string.IsNullOrEmpty(symbolName))
                 {
                     hexagonCode.symbol = symbolName;
                 }
+#endif
 
                 // code type
                 switch (((ICode)code).CodeKind)
                 {
                     case CodeKind.CodeList:
+#if OTHER_DOMAIN_VERSION // CreateCodeType (no part)
                         hexagonCode.Item = CreateCodeType(code);
+#endif
                         break;
 
-                    case CodeKind.FreeCode:
+                    case CodeKind.Free:
                         hexagonCode.Item = CreateHexagonFreeCode(code);
                         break;
 
-                    case CodeKind.LineCode:
+                    case CodeKind.Line:
                         hexagonCode.Item = CreateHexagonLineCode(code);
                         break;
 
-                    case CodeKind.AreaCode:
+                    case CodeKind.Area:
                         hexagonCode.Item = CreateHexagonAreaCode(code);
                         break;
                 }
@@ -179,9 +199,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             hexagonCodeAttributes = new Aras.CodeAttributesType
                 {
                     name = ((ICodeAttribute)codeAttribute).Name,
+#if OTHER_DOMAIN_VERSION // CodeAttributeKind.ToValueType stands in no part
                     attributeType = ((ICodeAttribute)codeAttribute).AttributeKind.ToValueType(),
+#endif
                     apply = true,
-                    valueRegion = ((ICodeAttribute)codeAttribute).GetValueRegion().ToValueType(),
+#if OTHER_DOMAIN_VERSION // CodeAttributeRegion.ToValueType stands in no part
+                    valueRegion = ((ICodeAttribute)codeAttribute).ValueRegion.ToValueType(),
+#endif
                     valueRegionSpecified = true
                 };
 
@@ -204,12 +228,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 case CodeAttributeType.NumericLine:
                     // The Numeric attribute types assume the object also implements the line or
                     // area attribute interface; otherwise this cast throws InvalidCastException.
+#if OTHER_DOMAIN_VERSION // ILineCodeAttribute (no part)
                     hexagonCodeAttributes.Item = ((ILineCodeAttribute)codeAttribute).LineNumber;
+#endif
                     break;
 
                 // area number
                 case CodeAttributeType.NumericArea:
+#if OTHER_DOMAIN_VERSION // IAreaCodeAttribute (no part)
                     hexagonCodeAttributes.Item = ((IAreaCodeAttribute)codeAttribute).AreaNumber;
+#endif
                     break;
             }
 
@@ -273,12 +301,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var style = ((ICode)code).Style as FeatureStyle;
             if (style != null)
             {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.StrokeDashArray stands in no part
                 lineCode.lineStyle = style.StrokeDashArray.Count > 0 ? style.StrokeDashArray.ToStringDelimited(" ") : "none";
+#endif
                 lineCode.lineThickness = style.GetStrokeThickness7200Dpi().ToString(CultureInfo.InvariantCulture);
 
                 if (!style.StrokeColor.IsTransparent())
                 {
+#if OTHER_DOMAIN_VERSION // Color.ToHexRGBString stands in no part
                     lineCode.lineColor = style.StrokeColor.ToHexRGBString();
+#endif
                 }
             }
 

@@ -45,12 +45,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 						result.areaBorderColor = Conversion.ToString(style.StrokeColor);
 					}
 
+#if OTHER_DOMAIN_VERSION // FeatureStyle.FillColor stands in no part
 					if (style.FillColor.IsTransparent() == false)
 					{
 						result.areaColor = Conversion.ToString(style.FillColor);
 					}
+#endif
 
+#if OTHER_DOMAIN_VERSION // FeatureStyle.FillPattern stands in no part
 					result.areaShadingStyle = Conversion.ToShadingStyle(style.FillPattern);
+#endif
 				}
 			}
 
@@ -138,7 +142,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 			switch (region)
 			{
-				case CodeAttributeRegion.ChoiceList:
+				case CodeAttributeRegion.Choicelist:
 					return CodeAttributesTypeValueRegion.ChoiceList;
 				case CodeAttributeRegion.Range:
 					return CodeAttributesTypeValueRegion.Range;
@@ -156,7 +160,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					return CodeAttributesTypeValueType.Text;
 				case CodeAttributeType.Double:
 					return CodeAttributesTypeValueType.Real;
-				case CodeAttributeType.Integer:
+				case CodeAttributeType.Int:
 					return CodeAttributesTypeValueType.Integer;
 				default:
 					throw new ArgumentOutOfRangeException("codeAttributeType");
@@ -180,29 +184,43 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 			// With no lookup table or no match, the area code is still exported with an empty code
 			// index rather than dropped; only a matched code without a name yields null.
+#if OTHER_DOMAIN_VERSION // IFeature.Uuid stands in no part
 			if (CodeLookupTable == null || CodeLookupTable.TryGet(firstCodeInstance, feature.Uuid, out var codeInformation) == false)
 			{
 				return parcelAreaCode;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs codeInformation (guarded above)
 			var code = (ICode)codeInformation?.Node;
+#endif
+#if OTHER_DOMAIN_VERSION // needs code (guarded above)
 			if (string.IsNullOrEmpty(code?.Name))
 			{
 				return null;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs code (guarded above)
 			parcelAreaCode.codeIndex = code.Name;
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs code (guarded above)
 			if (string.IsNullOrEmpty(code.Description) == false)
 			{
 				parcelAreaCode.codeDescription = code.Description;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs codeInformation (guarded above)
 			var codeGroup = (ICodeGroup)codeInformation.Parent;
+#endif
+#if OTHER_DOMAIN_VERSION // needs codeGroup (guarded above)
 			if (string.IsNullOrEmpty(codeGroup?.Name) == false)
 			{
 				parcelAreaCode.codeGroup = codeGroup.Name;
 			}
+#endif
 
 			IDictionary<string, object> attributes = firstCodeInstance.Attributes;
 			if (attributes != null && attributes.Count > 0)
@@ -213,20 +231,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					attributes.Select(a => new AttributeType {name = a.Key, value = a.Value.ToString()}).ToArray();
 			}
 
+#if OTHER_DOMAIN_VERSION // needs code (guarded above)
 			if (code.Style != null)
 			{
 				var style = (IFeatureStyle)code.Style;
+#if OTHER_DOMAIN_VERSION // IFeatureStyle.FillColor stands in no part
 				if (style.FillColor.IsTransparent() == false)
 				{
 					parcelAreaCode.areaColor = Conversion.ToString(style.FillColor);
 				}
+#endif
 
+#if OTHER_DOMAIN_VERSION // IFeatureStyle.FillPattern stands in no part
 				parcelAreaCode.areaShadingStyle = Conversion.ToShadingStyle(style.FillPattern);
+#endif
 			}
+#endif
 
 			return parcelAreaCode;
 		}
 
+#if OTHER_DOMAIN_VERSION // whole CreateHexagonCodeList(ICodeTable): its result needs statements guarded for missing domain members
 		private HexagonLandXMLCodelist CreateHexagonCodeList(ICodeTable codeTable)
 		{
 			// A table with no code groups produces no code list at all rather than an empty one.
@@ -235,9 +260,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				return null;
 			}
 
+#if OTHER_DOMAIN_VERSION // IContact.DisplayName stands in no part
 			return CreateHexagonCodeList(codeTable.Name, codeTable.Description, codeTable.Created,
 				codeTable.Creator?.DisplayName, codeTable.CodeGroups);
+#endif
 		}
+#endif
 
 		private HexagonLandXMLCodelist CreateHexagonCodeList(string name, string description, DateTime created,
 			string creatorName, IEnumerable<ICodeGroup> codeGroups)

@@ -19,11 +19,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// starts as the free code's display name and is replaced only when the lookup table
         /// supplies a non-empty group name.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // whole CreateHexagonFreeCode(FreeCode, ICodeInstance): its result needs statements guarded for missing domain members
         private HexagonLandXMLFreeCode CreateHexagonFreeCode(FreeCode fc, ICodeInstance ci)
         {
             CodeInfo codeInfo;
+#if OTHER_DOMAIN_VERSION // FreeCode.DisplayName stands in no part
             var hexagonCode = new HexagonLandXMLFreeCode { codeGroup = fc.DisplayName };
+#endif
+#if OTHER_DOMAIN_VERSION // needs hexagonCode (guarded above)
             hexagonCode.name = ci.CodeId;
+#endif
 
             // The lookup is optional. Without a table or a match, the record keeps only the
             // display name, the code id and the attributes.
@@ -31,13 +36,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 if (!string.IsNullOrEmpty(codeInfo.CodeGroup?.Name))
                 {
+#if OTHER_DOMAIN_VERSION // needs hexagonCode (guarded above)
                     hexagonCode.makeGroup(codeInfo.CodeGroup.Name);
+#endif
                 }
 
                 string description = codeInfo.Code?.Description;
                 if (!string.IsNullOrEmpty(description))
                 {
+#if OTHER_DOMAIN_VERSION // needs hexagonCode (guarded above)
                     hexagonCode.description = codeInfo.Code.Description;
+#endif
                 }
             }
 
@@ -45,13 +54,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // Each attribute value is cast to string, so a non-string value throws
                 // InvalidCastException and aborts the export. A null value passes through as null.
+#if OTHER_DOMAIN_VERSION // needs hexagonCode (guarded above)
                 hexagonCode.attributes = (from attribute in ci.Attributes
                                           select new AttributeType() { name = attribute.Key, value = (string)attribute.Value }).ToArray<AttributeType>();
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // needs hexagonCode (guarded above)
             return hexagonCode;
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION // whole CreateHexagonFreeCodes(): its result needs statements guarded for missing domain members
         private IEnumerable<HexagonLandXMLFreeCode> CreateHexagonFreeCodes()
         {
             // The LastModified ordering fixes the order of the free code records in the output.
@@ -65,9 +80,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Free codes with no instances produce nothing. The result is lazy, so records are
             // built only when the caller enumerates it, and again on each enumeration.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0411)
             return freeCodes.Where(fc => fc.Any()).SelectMany(fc => (from ci in fc
                                                                      select CreateHexagonFreeCode(fc, ci)));
+#endif
         }
+#endif
 
         /// <summary>
         /// Only the first code instance of the feature is exported. The return value means three
@@ -89,29 +107,43 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // An unresolved code still yields a record, unlike CreatePointCode, which returns null
             // in the same case.
+#if OTHER_DOMAIN_VERSION // IFeature.FeatureKind stands in no part
             if (CodeLookupTable == null || !CodeLookupTable.TryGet(codeInstance, feature.FeatureKind, out codeInfo))
             {
                 return featureLineCode;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs codeInfo (guarded above)
             ICode code = codeInfo?.Code;
+#endif
+#if OTHER_DOMAIN_VERSION // needs code (guarded above)
             if (string.IsNullOrEmpty(code?.Name))
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs code (guarded above)
             featureLineCode.name = code.Name;
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs code (guarded above)
             if (!string.IsNullOrEmpty(code.Description))
             {
                 featureLineCode.codeDesc = code.Description;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs codeInfo (guarded above)
             var codeGroup = codeInfo.CodeGroup as ICodeGroup;
+#endif
+#if OTHER_DOMAIN_VERSION // needs codeGroup (guarded above)
             if (!string.IsNullOrEmpty(codeGroup?.Name))
             {
                 featureLineCode.codeGroup = codeGroup.Name;
             }
+#endif
 
             IDictionary<string, object> attributes = codeInstance.Attributes;
             if (attributes != null && attributes.Count > 0)
@@ -121,18 +153,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             // Without a style, no colour or linework is written, and the record is still valid.
+#if OTHER_DOMAIN_VERSION // needs code (guarded above)
             if (code.Style == null)
             {
                 return featureLineCode;
             }
+#endif
 
             // An empty border colour is left unset so that no colour attribute appears.
+#if OTHER_DOMAIN_VERSION // IFeatureStyle.BorderColor stands in no part
             if (!code.Style.BorderColor.IsEmpty)
             {
                 featureLineCode.color = code.Style.BorderColor.ToNamedColorString();
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IFeatureStyle.LineStyle stands in no part
             featureLineCode.codeLinework = ToLineStyleType(code.Style.LineStyle);
+#endif
 
             return featureLineCode;
         }
@@ -191,7 +229,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Linework is always written and marked as specified, even when the code keeps its
             // default linework.
+#if OTHER_DOMAIN_VERSION // ICode.Linework stands in no part
             pointCode.codeLinework = code.Linework.ToCodeLineworkType();
+#endif
             pointCode.codeLineworkSpecified = true;
 
             return pointCode;
@@ -226,7 +266,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var utmProjection = projectionParam as UtmProjection;
             return new HexagonLandXMLCoordinateSystemProjectionUTMProjection
             {
+#if OTHER_DOMAIN_VERSION // Hemisphere.ToUtmHemisphereType stands in no part
                 kind = utmProjection.Hemisphere.ToUtmHemisphereType(),
+#endif
                 zoneNumber = utmProjection.ZoneNumber.ToString(CultureInfo.InvariantCulture)
             };
         }

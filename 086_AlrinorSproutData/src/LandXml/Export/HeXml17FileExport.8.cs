@@ -49,23 +49,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return CustomizedProjectionKind.FinishKKJ;
                 case Models.Projections.CustomizedProjectionKind.Swiss95:
                     return CustomizedProjectionKind.Swiss95;
-                case Models.Projections.CustomizedProjectionKind.DanishBornholm:
+                case Models.Projections.CustomizedProjectionKind.DenmarkBornholm:
                     return CustomizedProjectionKind.DKBornholm;
-                case Models.Projections.CustomizedProjectionKind.DanishJylland:
+                case Models.Projections.CustomizedProjectionKind.DenmarkJylland:
                     return CustomizedProjectionKind.DKJylland;
-                case Models.Projections.CustomizedProjectionKind.DanishSjelland:
+                case Models.Projections.CustomizedProjectionKind.DenmarkSjelland:
                     return CustomizedProjectionKind.DKSjelland;
-                case Models.Projections.CustomizedProjectionKind.SlovakKrovak:
+                case Models.Projections.CustomizedProjectionKind.SKKrovak:
                     return CustomizedProjectionKind.SKKrovak;
-                case Models.Projections.CustomizedProjectionKind.RomaniaST70:
+                case Models.Projections.CustomizedProjectionKind.RomaniaStereo70:
                     return CustomizedProjectionKind.RomaniaST70;
-                case Models.Projections.CustomizedProjectionKind.DanishS34Bornholm:
+                case Models.Projections.CustomizedProjectionKind.DenmarkBornholmS34:
                     return CustomizedProjectionKind.DKS34Bornholm;
-                case Models.Projections.CustomizedProjectionKind.DanishS34Jylland:
+                case Models.Projections.CustomizedProjectionKind.DenmarkJyllandS34:
                     return CustomizedProjectionKind.DKS34Jylland;
-                case Models.Projections.CustomizedProjectionKind.DanishS34Sjelland:
+                case Models.Projections.CustomizedProjectionKind.DenmarkSjellandS34:
                     return CustomizedProjectionKind.DKS34Sjelland;
-                case Models.Projections.CustomizedProjectionKind.CzechSJTSK:
+                case Models.Projections.CustomizedProjectionKind.SKCzechJTSK:
                     return CustomizedProjectionKind.CzechSJTSK;
                 default:
                     LandXmlFileExport.Logger.Warn("Value '{0}' is not supported.", customizedProjectionKind);
@@ -101,13 +101,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 case Models.ResidualDistributionKind.None:
                     return ResidualDistributionKind.None;
-                case Models.ResidualDistributionKind.Item1S:
+                case Models.ResidualDistributionKind.Distance:
                     return ResidualDistributionKind.Item1s;
-                case Models.ResidualDistributionKind.Item1S2:
+                case Models.ResidualDistributionKind.SquareDistance:
                     return ResidualDistributionKind.Item1s2;
-                case Models.ResidualDistributionKind.Item1S32:
+                case Models.ResidualDistributionKind.SquareRootDistancePow3:
                     return ResidualDistributionKind.Item1s32;
-                case Models.ResidualDistributionKind.Multiquatratic:
+                case Models.ResidualDistributionKind.MultiQuadratic:
                     return ResidualDistributionKind.Multiquatratic;
                 default:
                     return ResidualDistributionKind.None;
@@ -126,13 +126,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 case Models.ResidualDistributionKind.None:
                     return ResidualDistrKindType.nodistribution;
-                case Models.ResidualDistributionKind.Item1S:
+                case Models.ResidualDistributionKind.Distance:
                     return ResidualDistrKindType.distributionwith1distance;
-                case Models.ResidualDistributionKind.Item1S2:
+                case Models.ResidualDistributionKind.SquareDistance:
                     return ResidualDistrKindType.distributionwith1distance2;
-                case Models.ResidualDistributionKind.Item1S32:
+                case Models.ResidualDistributionKind.SquareRootDistancePow3:
                     return ResidualDistrKindType.distributionwith1distance32;
-                case Models.ResidualDistributionKind.Multiquatratic:
+                case Models.ResidualDistributionKind.MultiQuadratic:
                     return ResidualDistrKindType.multiquadraticdistribution;
                 default:
                     return ResidualDistrKindType.nodistribution;
@@ -197,10 +197,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 name = LandXmlConstants.DefaultCoordinateSystemName,
                 CsCsModel = null,
                 DatumTransformation = null,
-                ellipsoid = null,
-                geoidModel = null,
+                Ellipsoid = null,
+                GeoidModel = null,
                 ProjectedTransformation = null,
-                projection = null,
+                Projection = null,
             };
             rawHexagonLandXml.CoordinateSystem = hexagonLandXmlCoordinateSystem;
         }
@@ -223,9 +223,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             approx1DTransformation.parC = transformationParam.C;
             // Positions are written as comma-decimal metre strings converted from the export's
             // linear unit.
-            approx1DTransformation.posBaryX = transformationParam.Barycentre.X.ToMeterCommaDecimalNotationString(LinearUnit);
+            approx1DTransformation.posBaryX = transformationParam.Barycentre.X.ToDistanceInUnit(LinearUnit);
+#if OTHER_DOMAIN_VERSION // IApprox1D.ApproximationKernel stands in no part
             approx1DTransformation.posBaryY = transformationParam.ApproximationKernel.Y.ToMeterCommaDecimalNotationString(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IApprox1D.Residual stands in no part
             approx1DTransformation.varB = transformationParam.Residual.Count;
+#endif
 
             return approx1DTransformation;
         }
@@ -243,14 +247,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var cassiniSoldnerProjection = new HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection();
             // False northing and false easting are written as comma-decimal metre strings in the
             // export's linear unit.
+#if OTHER_DOMAIN_VERSION // ICassiniSoldner.Northing stands in no part
             cassiniSoldnerProjection.falseN = projectionParam.Northing.ToMeterCommaDecimalNotationString(
                 LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // ICassiniSoldner.Easting stands in no part
             cassiniSoldnerProjection.falseE = projectionParam.Easting.ToMeterCommaDecimalNotationString(
                 LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // ICassiniSoldner.PoleScale stands in no part
             cassiniSoldnerProjection.scaleFactor = projectionParam.PoleScale.NormalizedRatioString(
                 LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // ICassiniSoldner.LatitudeOfPole stands in no part
             cassiniSoldnerProjection.pole_Lat = projectionParam.LatitudeOfPole.ToAngularUnitString(
                 LatLongAngularUnit);
+#endif
             return cassiniSoldnerProjection;
         }
 
@@ -269,6 +281,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // A residuals reference is written only when the model names a residuals file and the
             // catalog also resolves a non-empty path for it. If either is missing, Residuals stays
             // null and no empty reference is emitted.
+#if OTHER_DOMAIN_VERSION // ICscsModel.ResidualsUri, ICatalogOperationUnit.FileIOCatalog stand in no part
             if (!String.IsNullOrEmpty(cscsModel.ResidualsUri))
             {
                 // The path comes from the catalog entry for the model, not from ResidualsUri
@@ -283,12 +296,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     tmpResidualsUri = fileRef;
                 }
             }
+#endif
 
             var hexagonLandXmlCoordinateSystemCsCsModel = new HexagonLandXMLCoordinateSystemCsCsModel();
             // The kind and the residual target are converted by shared extension mappers and are
             // written even when there is no residuals file.
+#if OTHER_DOMAIN_VERSION // ICscsModel.Kind stands in no part
             hexagonLandXmlCoordinateSystemCsCsModel.csType = cscsModel.Kind.ToCommonCsModelKind();
+#endif
+#if OTHER_DOMAIN_VERSION // ICscsModel.ResidualsFor stands in no part
             hexagonLandXmlCoordinateSystemCsCsModel.ResidualsFor = cscsModel.ResidualsFor.ToCommonResidualsForKind();
+#endif
             hexagonLandXmlCoordinateSystemCsCsModel.Residuals = tmpResidualsUri;
             return hexagonLandXmlCoordinateSystemCsCsModel;
         }
@@ -298,17 +316,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Only Helmert 3D parameters are exported. A null transformation, null parameters, or
             // any other parameter kind all yield a null datum transformation rather than an error.
+#if OTHER_DOMAIN_VERSION // ITransformation.Parameters stands in no part
             var helmert = transformation?.Parameters as Models.Transformations.IHelmert3D;
+#endif
+#if OTHER_DOMAIN_VERSION // needs helmert (guarded above)
             if (helmert == null)
             {
                 return null;
             }
+#endif
 
             var datumTransformation = new HexagonLandXMLCoordinateSystemDatumTransformation();
             // The residual model is taken from NormalRedistribution, and the control point pairs
             // travel with the Helmert block.
+#if OTHER_DOMAIN_VERSION // ITransformation.NormalRedistribution stands in no part
             datumTransformation.Model = transformation.NormalRedistribution.ToResidualModelKind();
+#endif
+#if OTHER_DOMAIN_VERSION // needs helmert (guarded above)
             datumTransformation.Helmert3D = CreateHelmert3DTransformationType(helmert, transformation.ControlPointPairs);
+#endif
             return datumTransformation;
         }
 
@@ -324,16 +350,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             var doubleStereographicProjection =
                 new HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection();
+#if OTHER_DOMAIN_VERSION // IDoubleStereographic.Northing stands in no part
             doubleStereographicProjection.falseN = projectionParam.Northing.ToMeterCommaDecimalNotationString(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IDoubleStereographic.Easting stands in no part
             doubleStereographicProjection.falseE = projectionParam.Easting.ToMeterCommaDecimalNotationString(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IDoubleStereographic.ScaleAtCenterPoint stands in no part
             doubleStereographicProjection.scaleFactor = projectionParam.ScaleAtCenterPoint.NormalizedRatioString(
                 LatLongAngularUnit);
+#endif
             // Only the latitude of the centre point is written, in the export's latitude/longitude
             // unit.
+#if OTHER_DOMAIN_VERSION // IDoubleStereographic.CenterPoint stands in no part
             doubleStereographicProjection.latOfCenter = projectionParam.CenterPoint.Latitude.ToLatitudeInUnit(LatLongAngularUnit);
+#endif
             // The "specified" flag is driven directly by whether the scale factor applies to the
             // central line.
+#if OTHER_DOMAIN_VERSION // IDoubleStereographic.IsScaleFactorApplicableToCentralLine stands in no part
             doubleStereographicProjection.scaleFactorOnCenterLineSpecified = projectionParam.IsScaleFactorApplicableToCentralLine;
+#endif
 
             return doubleStereographicProjection;
         }
@@ -354,8 +390,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // For example, an inverse flattening of 298.257223563 is written as about 0.0033528.
             // This is double division, so an inverse flattening of zero produces infinity rather
             // than an exception.
+#if OTHER_DOMAIN_VERSION // IEllipsoid.InverseFlattening stands in no part
             hexagonLandXmlCoordinateSystemEllipsoid.flat = 1d / ellipsoid.InverseFlattening;
-            hexagonLandXmlCoordinateSystemEllipsoid.semiMajorAxis = ellipsoid.SemiMajorAxis.ToMeterCommaDecimalNotationString(
+#endif
+            hexagonLandXmlCoordinateSystemEllipsoid.semiMajorAxis = ellipsoid.SemiMajorAxis.ToDistanceInUnit(
                 LinearUnit);
 
             return hexagonLandXmlCoordinateSystemEllipsoid;
@@ -371,15 +409,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             var hexagonLandXmlCoordinateSystemGeoidModel = new HexagonLandXMLCoordinateSystemGeoidModel();
             hexagonLandXmlCoordinateSystemGeoidModel.name = geoidModel.Name;
+#if OTHER_DOMAIN_VERSION // CoordinateSystemKind.ToCoordinateSystemKindType stands in no part
             hexagonLandXmlCoordinateSystemGeoidModel.coordinateSystemKind = geoidModel.CoordinateSystem.ToCoordinateSystemKindType();
+#endif
             // The geodetic datum kind is derived from the model's AdditionalInformation, not from
             // a dedicated datum property.
+#if OTHER_DOMAIN_VERSION // IGeoidModel.AdditionalInformation stands in no part
             hexagonLandXmlCoordinateSystemGeoidModel.geodeticDatumKind = ToGeodeticDatumKindType(geoidModel.AdditionalInformation);
+#endif
 
             V12.DocFileRef tmpGridUri = null;
             // This follows the same rule as the residuals reference. A grid reference is emitted
             // only when both the external file name and the catalog path are non-empty, and the
             // path written is the catalog's.
+#if OTHER_DOMAIN_VERSION // IGeoidModel.ExternalFileName, ICatalogOperationUnit.FileIOCatalog stand in no part
             if (!String.IsNullOrEmpty(geoidModel.ExternalFileName))
             {
                 var gridPath = (String)workUnit.FileIOCatalog.Find(geoidModel).Path;
@@ -391,6 +434,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     tmpGridUri = fileRef;
                 }
             }
+#endif
 
             hexagonLandXmlCoordinateSystemGeoidModel.GridFileRef = tmpGridUri;
             return hexagonLandXmlCoordinateSystemGeoidModel;

@@ -35,7 +35,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 shiftdX = transformationParam.Shift.X.ToDistanceInUnit(LinearUnit),
                 shiftdY = transformationParam.Shift.Y.ToDistanceInUnit(LinearUnit),
                 scale = transformationParam.Scale,
+#if OTHER_DOMAIN_VERSION // IHelmert2D.ScaleApprox stands in no part
                 scaleapprox = transformationParam.ScaleApprox,
+#endif
             };
         }
         /// <summary>
@@ -50,10 +52,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // IControlPointPair.CartesianControlPointFrom, IControlPointPair.CartesianControlPointTo stand in no part
             if (controlPointPair.CartesianControlPointFrom == null || controlPointPair.CartesianControlPointTo == null)
             {
                 return null;
             }
+#endif
 
             var pointPair = new Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformationCommonPointPairCart
             {
@@ -63,13 +67,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Point id and coordinates are read through separate type checks, so a control point
             // that is not also a position is written with an id but no coordinates, and a bare
             // position gets coordinates but no id.
+#if OTHER_DOMAIN_VERSION // IControlPointPair.CartesianControlPointFrom stands in no part
             if (controlPointPair.CartesianControlPointFrom is IControlPoint controlPointFrom)
             {
                 // The "as string" cast leaves the id null for any non-string PointId, which omits
                 // the attribute and does not throw.
                 pointPair.systemAPtId = controlPointFrom.PointId as string;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IControlPointPair.CartesianControlPointFrom stands in no part
             if (controlPointPair.CartesianControlPointFrom is IPosition posFrom)
             {
                 pointPair.systemAX = posFrom.X.ToDistanceInUnit(LinearUnit);
@@ -82,12 +89,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     pointPair.heightKindA = ToHeightKindType(refSystemFrom.HeightKind);
                 }
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IControlPointPair.CartesianControlPointTo stands in no part
             if (controlPointPair.CartesianControlPointTo is IControlPoint controlPointTo)
             {
                 pointPair.systemBPtId = controlPointTo.PointId as string;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IControlPointPair.CartesianControlPointTo stands in no part
             if (controlPointPair.CartesianControlPointTo is IPosition posTo)
             {
                 pointPair.systemBX = posTo.X.ToDistanceInUnit(LinearUnit);
@@ -98,15 +109,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     pointPair.heightKindB = ToHeightKindType(refSystemTo.HeightKind);
                 }
             }
+#endif
 
             // Residuals are taken from UserData only when it holds a Vector3D. They are copied
             // raw, not converted to the linear unit like the coordinates are.
+#if OTHER_DOMAIN_VERSION // IControlPointPair.UserData stands in no part
             if (controlPointPair.UserData is Alrinor.Sprout.Math.Vector3D pointPairVector)
             {
                 pointPair.systemErrX = pointPairVector.X;
                 pointPair.systemErrY = pointPairVector.Y;
                 pointPair.systemErrZ = pointPairVector.Z;
             }
+#endif
 
             return pointPair;
         }
@@ -209,21 +223,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // IControlPointPair.PositionControlPointFrom, IControlPointPair.PositionControlPointTo stand in no part
             if (controlPointPair.PositionControlPointFrom == null || controlPointPair.PositionControlPointTo == null)
             {
                 return null;
             }
+#endif
 
             var pointPair = new Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformationCommonPointPair()
             {
                 useKind = ToUseKind(controlPointPair.ControlPointUsage),
             };
 
+#if OTHER_DOMAIN_VERSION // IControlPointPair.PositionControlPointFrom stands in no part
             if (controlPointPair.PositionControlPointFrom is IControlPoint controlPointFrom)
             {
                 pointPair.systemAPtId = controlPointFrom.PointId as string;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IControlPointPair.PositionControlPointFrom stands in no part
             if (controlPointPair.PositionControlPointFrom is IPosition posFrom)
             {
                 pointPair.systemAX = posFrom.X.ToDistanceInUnit(LinearUnit);
@@ -236,12 +255,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     pointPair.heightKindA = ToHeightKindType(posFrom.CRS.HeightKind);
                 }
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IControlPointPair.PositionControlPointTo stands in no part
             if (controlPointPair.PositionControlPointTo is IControlPoint controlPointTo)
             {
                 pointPair.systemBPtId = controlPointTo.PointId as string;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IControlPointPair.PositionControlPointTo stands in no part
             if (controlPointPair.PositionControlPointTo is IPosition posTo)
             {
                 pointPair.systemBX = posTo.X.ToDistanceInUnit(LinearUnit);
@@ -252,13 +275,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     pointPair.heightKindB = ToHeightKindType(posTo.CRS.HeightKind);
                 }
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IControlPointPair.UserData stands in no part
             if (controlPointPair.UserData is Alrinor.Sprout.Math.Vector3D pointPairVector)
             {
                 pointPair.systemErrX = pointPairVector.X;
                 pointPair.systemErrY = pointPairVector.Y;
                 pointPair.systemErrZ = pointPairVector.Z;
             }
+#endif
 
             return pointPair;
         }
@@ -305,7 +331,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 centralMeridian = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit),
                 latitudeOfOrigin = projectionParam.Phi0.ToRawAngleInUnit(LatLongAngularUnit),
                 phi = projectionParam.Phi.ToRawAngleInUnit(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION // ILambert.Scale0 stands in no part
                 scale0 = projectionParam.Scale0,
+#endif
             };
 
             return param;

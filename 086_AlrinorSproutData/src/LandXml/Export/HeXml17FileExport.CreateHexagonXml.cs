@@ -29,16 +29,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var satelliteInfo = new HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo();
             // A null baseline gives a SatelliteInfo with no counts set. The optional GLONASS,
             // BeiDou and Galileo elements then stay unspecified.
+#if OTHER_DOMAIN_VERSION // GNSSBaseline.GnssSvInfo stands in no part
             var gpsSvInfo = gnssBaseline?.GnssSvInfo;
+#endif
             var glonassSvInfo = gnssBaseline?.GlonassSvInfo;
-            var bddsSvInfo = gnssBaseline?.BeiDouSvInfo;
+            var bddsSvInfo = gnssBaseline?.BeidouSvInfo;
             var galSvInfo = gnssBaseline?.GalileoSvInfo;
 
+#if OTHER_DOMAIN_VERSION // needs gpsSvInfo (guarded above)
             if (gpsSvInfo != null)
             {
                 satelliteInfo.GPSSatUsed = (ulong)gpsSvInfo.SvUsedCount;
                 satelliteInfo.GPSSatTracked = (ulong)gpsSvInfo.SvAvailableCount;
             }
+#endif
 
             // Each navigation system is handled on its own. A baseline with only some systems
             // writes only those counts.
@@ -80,20 +84,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // The point is passed by ref, so TryGetCgPointReference may replace it with the point
             // the reference was resolved from.
+#if OTHER_DOMAIN_VERSION // GNSSBaseline.RoverPoint stands in no part
             ITechnicalPoint point = gnssBaseline.RoverPoint;
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs point (guarded above)
             if (!this.TryGetCgPointReference(ref point, out var cgPointReference))
             {
                 // Without a CgPoint reference the position cannot be tied to a point. No GPS
                 // position is produced, and callers must handle a null result.
                 return null;
             }
+#endif
 
             // Quality, satellite and RTK details all come from the same baseline, so they describe
             // the same measurement.
             var hexagonLandXMLSurveyGPSSetupGPSPosition = new HexagonLandXMLSurveyGPSSetupGPSPosition()
             {
+#if OTHER_DOMAIN_VERSION // needs cgPointReference (guarded above)
                 cgPntRef = cgPointReference,
+#endif
                 GPS_QUALITY = this.CreateHexagonLandXMLGPSQuality(gnssBaseline),
                 SATELLITE_INFO = this.CreateHexagonLandXMLSatelliteInfo(gnssBaseline),
                 RTK_INFO = this.CreateHexagonLandXMLRTKInfo(gnssBaseline),
@@ -143,7 +153,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (!double.IsNaN(cameraCalibration.XPixelSize))
             {
-                cameraCalibrationEntity.XPixelSize = cameraCalibration.XPixelSize.ToRawDistanceInUnit(this.LinearUnit);
+                cameraCalibrationEntity.XPixelSize = cameraCalibration.XPixelSize.ToDistanceInUnit(this.LinearUnit);
             }
 
             if (!double.IsNaN(cameraCalibration.Height))
@@ -155,11 +165,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (!double.IsNaN(cameraCalibration.Width))
             {
-                cameraCalibrationEntity.Width = cameraCalibration.Width.ToString(IResourceAccessorExtension.CachedCultureInfoInvariant);
+                cameraCalibrationEntity.Width = cameraCalibration.Width.ToString(CultureInfo.InvariantCulture);
             }
 
             // The distortion coefficients are written only as a pair. If either K1 or K2 is NaN,
             // neither is exported.
+#if OTHER_DOMAIN_VERSION // ICameraCalibration.DistortionK1 stands in no part
             if (!double.IsNaN(cameraCalibration.DistortionK1))
             {
                 if (!double.IsNaN(cameraCalibration.K2))
@@ -168,6 +179,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     cameraCalibrationEntity.DistortionK2 = cameraCalibration.K2;
                 }
             }
+#endif
 
             // A present chip window is linked by its generated uid, not embedded.
             if (cameraCalibration.ChipWindow != null)
@@ -198,17 +210,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     {
                         // Distances are converted from internal values into the project's linear
                         // unit.
-                        cameraCalibrationEntity.ProjectionCenterX = position.X.ToRawDistanceInUnit(this.LinearUnit);
+                        cameraCalibrationEntity.ProjectionCenterX = position.X.ToDistanceInUnit(this.LinearUnit);
                     }
 
                     if (!double.IsNaN(position.Y))
                     {
-                        cameraCalibrationEntity.ProjectionCenterY = position.Y.ToRawDistanceInUnit(this.LinearUnit);
+                        cameraCalibrationEntity.ProjectionCenterY = position.Y.ToDistanceInUnit(this.LinearUnit);
                     }
 
                     if (!double.IsNaN(position.Z))
                     {
-                        cameraCalibrationEntity.ProjectionCenterZ = position.Z.ToRawDistanceInUnit(this.LinearUnit);
+                        cameraCalibrationEntity.ProjectionCenterZ = position.Z.ToDistanceInUnit(this.LinearUnit);
                     }
                 }
 
@@ -247,30 +259,34 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // Width and height are written as invariant-culture strings, e.g. 640.5 becomes
                 // "640.5".
-                chipWindowEntity.ChipWindowWidth = chipWindow.Width.ToString(IResourceAccessorExtension.CachedCultureInfoInvariant);
+                chipWindowEntity.ChipWindowWidth = chipWindow.Width.ToString(CultureInfo.InvariantCulture);
             }
 
             if (!double.IsNaN(chipWindow.Height))
             {
-                chipWindowEntity.ChipWindowHeight = chipWindow.Height.ToString(IResourceAccessorExtension.CachedCultureInfoInvariant);
+                chipWindowEntity.ChipWindowHeight = chipWindow.Height.ToString(CultureInfo.InvariantCulture);
             }
 
+#if OTHER_DOMAIN_VERSION // IChipWindow.Origin stands in no part
             Vector2D coordinates = chipWindow.Origin;
+#endif
 
             // The origin is written only when both X and Y are known. One NaN coordinate drops
             // both.
+#if OTHER_DOMAIN_VERSION // needs coordinates (guarded above)
             if (!coordinates.IsPartialNaN)
             {
                 if (double.IsNaN(coordinates.X) == false)
                 {
-                    chipWindowEntity.Xposition = coordinates.X.ToString(IResourceAccessorExtension.CachedCultureInfoInvariant);
+                    chipWindowEntity.Xposition = coordinates.X.ToString(CultureInfo.InvariantCulture);
                 }
 
                 if (double.IsNaN(coordinates.Y) == false)
                 {
-                    chipWindowEntity.Yposition = coordinates.Y.ToString(IResourceAccessorExtension.CachedCultureInfoInvariant);
+                    chipWindowEntity.Yposition = coordinates.Y.ToString(CultureInfo.InvariantCulture);
                 }
             }
+#endif
 
             return chipWindowEntity;
         }
@@ -292,12 +308,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 if (!double.IsNaN(position.X))
                 {
-                    exteriorOrientationEntity.ProjectionCenterX = position.X.ToRawDistanceInUnit(this.LinearUnit);
+                    exteriorOrientationEntity.ProjectionCenterX = position.X.ToDistanceInUnit(this.LinearUnit);
                 }
 
                 if (!double.IsNaN(position.Y))
                 {
-                    exteriorOrientationEntity.ProjectionCenterY = position.Y.ToRawDistanceInUnit(this.LinearUnit);
+                    exteriorOrientationEntity.ProjectionCenterY = position.Y.ToDistanceInUnit(this.LinearUnit);
                 }
 
                 if (!double.IsNaN(position.Z))

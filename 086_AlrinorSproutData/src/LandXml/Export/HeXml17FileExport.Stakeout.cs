@@ -56,7 +56,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The kind attributes are set only when the design position carries a reference
             // system, and each one only when its kind is not Unknown, so unknown kinds are omitted
             // rather than exported.
+#if OTHER_DOMAIN_VERSION // IPosition.CoordinateReferenceSystem stands in no part
             var coordinateReferenceSystem = referenceLineStakeoutResult.DesignPosition?.CoordinateReferenceSystem;
+#endif
+#if OTHER_DOMAIN_VERSION // needs coordinateReferenceSystem (guarded above)
             if (null != coordinateReferenceSystem)
             {
                 if (coordinateReferenceSystem.CoordinateSystemKind != CoordinateSystemKind.Unknown)
@@ -90,16 +93,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                     // The height and map presence flags are always written in this branch, even
                     // when false, while the height value itself is written only when present.
+#if OTHER_DOMAIN_VERSION // IPosition.HasHeight stands in no part
                     model.RefLineDesignHtPresent = referenceLineStakeoutResult.DesignPosition.HasHeight();
+#endif
                     model.RefLineDesignMapPresent = referenceLineStakeoutResult.DesignPosition.HasXY();
 
+#if OTHER_DOMAIN_VERSION // IPosition.HasHeight stands in no part
                     if (referenceLineStakeoutResult.DesignPosition.HasHeight())
                     {
                         model.RefLineDesignPointOrthoHt = GetLinearValueInDefaultUnit(referenceLineStakeoutResult.DesignPosition.Z);
                         model.RefLineDesignPointOrthoHtSpecified = true;
                     }
+#endif
                 }
             }
+#endif
 
             if (null != referenceLineStakeoutResult.DesignOffsetAlongStart)
             {
@@ -121,7 +129,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The out-of-DTM flag is always marked as specified, so false is exported explicitly
             // rather than omitted.
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.IsOutOfDtm stands in no part
             model.RefLineDTM = referenceLineStakeoutResult.IsOutOfDtm();
+#endif
             model.RefLineDTMSpecified = true;
 
             // The casts select members of the base interfaces, because these values come from the
@@ -150,11 +160,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 model.RefLineInOutDiffSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.RightOffset stands in no part
             if (null != referenceLineStakeoutResult.RightOffset)
             {
                 model.RefLineLeftRightDiff = referenceLineStakeoutResult.RightOffset.ToDistanceInUnit(LinearUnit);
                 model.RefLineLeftRightDiffSpecified = true;
             }
+#endif
 
             if (null != ((IReferenceLinmiviLorResult)referenceLineStakeoutResult).HorizontalDistancePerpendicular)
             {
@@ -164,11 +176,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // This offset and the across distance are converted with the height unit, while the
             // other distances use the linear unit; changing the unit changes the exported numbers.
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.StakeoutOffsetHeight stands in no part
             if (null != referenceLineStakeoutResult.StakeoutOffsetHeight)
             {
                 model.RefLineMeasStkOffset = referenceLineStakeoutResult.StakeoutOffsetHeight.ToDistanceInUnit(HeightUnit);
                 model.RefLineMeasStkOffsetSpecified = true;
             }
+#endif
 
             if (null != referenceLineStakeoutResult.DesignOffsetAcross)
             {
@@ -181,8 +195,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // remain.
             ProcessRefLineCommon((IReferenceLinmiviLorResult)referenceLineStakeoutResult, model);
 
+#if OTHER_DOMAIN_VERSION // IStakeoutApplication.Parameters stands in no part
             IStakeoutParameter stakeoutParameter = stakeoutApplication.Parameters;
+#endif
+#if OTHER_DOMAIN_VERSION // needs stakeoutParameter (guarded above)
             ProcessRefLineCommon(stakeoutParameter, model);
+#endif
 
             return model;
         }

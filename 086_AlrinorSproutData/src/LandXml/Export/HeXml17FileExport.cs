@@ -53,10 +53,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 throw new ArgumentNullException("context");
 
             DataContext = context;
-            QueryCache = context.Cache();
+            QueryCache = context.QueryCache;
 
             LandXmlItems.Add(CreateUnits(context));
+#if OTHER_DOMAIN_VERSION // needs CreateProject (base item still guarded or missing in LandXmlFile* / LandXmlValueExtensions)
             LandXmlItems.Add(CreateProject(context.Catalog));
+#endif
             LandXmlItems.Add(CreateApplication(context));
 
             // Options are read only after the units, project and application items are created, so
@@ -64,7 +66,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // options object falls back to defaults.
             Options = DataContext.Options as LandXmlExportOptions ?? new LandXmlExportOptions();
 
-            using (var unit = BeginExport(context.Catalog()))
+            using (var unit = BeginExport(context.Catalog))
             {
                 CoordinateSystem coordinateSystem = CreateCoordinateSystem(unit);
 
@@ -119,8 +121,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // The vendor plan features, parcels and alignments are only filled in after lines,
                 // areas and alignments have been created above, so moving these blocks earlier
                 // would leave them empty.
+#if OTHER_DOMAIN_VERSION // OrderNamespaces (no part)
                 if (hexagonXmlPlanFeatures.Any())
                     rawHexagonLandXml.PlanFeature = OrderNamespaces(hexagonXmlPlanFeatures);
+#endif
 
                 if (hexagonXmlParcels.Any())
                     rawHexagonLandXml.Parcel = hexagonXmlParcels.ToArray();
@@ -129,7 +133,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Only the first alignments group is kept, because the extension holds a single
                 // Alignments element.
                 if (alignments01.Any())
-                    rawHexagonLandXml.Alignments = alignments01.FirstOrDefault();
+                    rawHexagonLandXml.Alignments = alignments01.Take(1).ToArray();
 
                 List<Survey> tpsSurveys = CreateTpsSurveys(unit).ToList();
                 if (tpsSurveys.Any())
@@ -163,11 +167,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (codeList != null)
                     rawHexagonLandXml.Codelist = new[] { codeList };
 
+#if OTHER_DOMAIN_VERSION // needs CreateHexagonFreeCodes (guarded above)
                 IEnumerable<HexagonLandXMLFreeCode> codes = CreateHexagonFreeCodes();
+#endif
                 // A null result leaves FreeCode unset, while an empty sequence sets an empty
                 // array.
+#if OTHER_DOMAIN_VERSION // needs codes (guarded above)
                 if (codes != null)
                     rawHexagonLandXml.FreeCode = codes.ToArray();
+#endif
                 if (hexagonXmlPoints.Any())
                     rawHexagonLandXml.Point = hexagonXmlPoints.ToArray();
 
@@ -193,9 +201,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
 
             var coordinates = new CoordinateTypeCoordinates();
+#if OTHER_DOMAIN_VERSION // object.GetEasting stands in no part
             coordinates.SetEasting(coordinateReferenceSystem.GetEasting());
+#endif
+#if OTHER_DOMAIN_VERSION // object.GetNorthing stands in no part
             coordinates.SetNorthing(coordinateReferenceSystem.GetNorthing());
+#endif
+#if OTHER_DOMAIN_VERSION // object.GetHeight stands in no part
             coordinates.SetHeight(coordinateReferenceSystem.GetHeight());
+#endif
             return coordinates;
         }
 
@@ -207,11 +221,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             var annotations = new HexagonLandXMLPointAnnotations
             {
+#if OTHER_DOMAIN_VERSION // object.GetCodeFeature stands in no part
                 annotation1 = (string)pointInfo.GetCodeFeature(),
+#endif
+#if OTHER_DOMAIN_VERSION // object.GetCodeCategory stands in no part
                 annotation2 = (string)pointInfo.GetCodeCategory(),
+#endif
+#if OTHER_DOMAIN_VERSION // object.GetCodeAttributes stands in no part
                 annotation3 = (string)pointInfo.GetCodeAttributes()
+#endif
             };
+#if OTHER_DOMAIN_VERSION // object.GetCodeEnumId stands in no part
             annotations.annotation4 = pointInfo.GetCodeEnumId();
+#endif
             return annotations;
         }
 
@@ -286,10 +308,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             switch (geodeticDatumKind)
             {
                 case Dom.GeodeticDatumKind.WGS84:
-                    return GeodeticDatumKind.WGS84;
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.GeodeticDatumKind.WGS84;
 
                 case Dom.GeodeticDatumKind.Local:
-                    return GeodeticDatumKind.Local;
+                    return Alrinor.Sprout.Data.LandXml.HeXml.V17.GeodeticDatumKind.Local;
 
                 default:
                     LandXmlFileExport.Logger.Warn(Messages.UnsupportedConversionType, geodeticDatumKind);

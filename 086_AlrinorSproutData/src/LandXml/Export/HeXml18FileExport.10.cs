@@ -30,7 +30,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var roadNames = new HashSet<string>(RoadNames.Values);
             return new HexagonLandXMLAlignments
             {
+#if OTHER_DOMAIN_VERSION
                 name = NumberedNameBuilder.AppendNumberIfNameExits(GetProjectName(this.DataContext.Catalog), roadNames),
+#endif
                 Alignment = alignments.Select(CreateHexagonAlignment).ToArray()
             };
         }
@@ -62,7 +64,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // serialized.
             if (rrStringlineLayers.Count > 0)
             {
-                hexagonAlignments.RRStringLineLayer = rrStringlineLayers.ToArray();
+                hexagonAlignments.RRStringLineLayers = rrStringlineLayers.ToArray();
             }
 
             return hexagonAlignments;
@@ -75,20 +77,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             var featureStyle = GetFeatureStyle(feature);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (featureStyle is null)
             {
                 return null;
             }
+#endif
 
             var hexagonAlignmentsAlignmentDisplayAttributes =
                 new HexagonLandXMLAlignmentsAlignmentDisplayAttributes
                 {
+#if OTHER_DOMAIN_VERSION
                     name = feature.Name,
                     lineColor = featureStyle.Color.ToColorHex(),
                     width = featureStyle.Width.ToMetric(),
                     overrideScale = featureStyle.OverrideScale.ToString(ConstantValues.CultureInfo)
+#endif
                 };
 
             return hexagonAlignmentsAlignmentDisplayAttributes;
@@ -113,23 +121,29 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var excludedLayerNames = new List<string>();
             // The centerline, when present, comes first in the layer list and also names the
             // station list.
+#if OTHER_DOMAIN_VERSION
             if (roadElement.GetCenterline() != null)
             {
                 var segmentName = GetOrAddAlignmentName(roadElement.GetCenterline());
                 layerNames.Add(segmentName);
                 hexagonAlignmentsRRStringLineLayer.stationListName = segmentName;
             }
+#endif
 
             foreach (var roadElementComponent in roadElement.Components)
             {
+#if OTHER_DOMAIN_VERSION
                 var layerName = GetOrAddAlignmentName(roadElementComponent.Strip);
                 layerNames.Add(layerName);
+#endif
 
                 // Excluded strips are still listed in LayerNames. They are additionally named in
                 // ExcludedLayerNames.
                 if (roadElementComponent.ExcludeFromSurface())
                 {
+#if OTHER_DOMAIN_VERSION
                     excludedLayerNames.Add(layerName);
+#endif
                 }
             }
 
@@ -206,9 +220,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return false;
             }
 
-            rawHexagonLandXml.CodeLists = new[] { hexagonCodeList };
+            rawHexagonLandXml.Codelist = new[] { hexagonCodeList };
             LandXmlItems.Add(rawHexagonLandXml);
-            RawLandXml.Project = LandXmlItems.ToArray();
+            RawLandXml.Items = LandXmlItems.ToArray();
 
             return true;
         }
@@ -261,13 +275,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var items = ((ICodeAttribute) codeAttribute).Choicelist?
                 .Select(x => new CodeAttributesTypeIntegerIntegerChoiceListIntegerList
                 {
+#if OTHER_DOMAIN_VERSION
                     Text = ((Sample) x).Name,
                     value = ((Sample) x).Code?.ToString(ConstantValues.CultureInfo)
+#endif
                 }).ToList();
 
             var codeAttributesTypeInteger = new CodeAttributesTypeInteger
             {
-                @default = ((ICodeAttribute) codeAttribute).DefaultValue?.ToString(ConstantValues.CultureInfo),
+                integerDefaultValue = ((ICodeAttribute) codeAttribute).DefaultValue?.ToString(ConstantValues.CultureInfo),
             };
 
             // A non-empty choice list takes precedence, and its range is then not written. An
@@ -276,7 +292,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 codeAttributesTypeInteger.Item = new CodeAttributesTypeIntegerIntegerChoiceList
                 {
-                    IntegerList = items.ToArray(),
+                    integerList = items.ToArray(),
                 };
                 return codeAttributesTypeInteger;
             }

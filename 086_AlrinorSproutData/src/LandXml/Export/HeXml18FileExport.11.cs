@@ -75,13 +75,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // A range needs both bounds; with only one bound set, the result carries at most the
             // default value.
+#if OTHER_DOMAIN_VERSION
             if (((ICodeAttribute)codeAttribute).MinValue == null || ((ICodeAttribute)codeAttribute).MaxValue == null)
                 return result;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             rangeFrom = (double)((ICodeAttribute)codeAttribute).MinValue;
             rangeTo = (double)((ICodeAttribute)codeAttribute).MaxValue;
+#endif
 
             // If either bound is NaN, no range is written at all. There is no partial range.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(rangeFrom) && !double.IsNaN(rangeTo))
             {
                 // The upper bound is marked inclusive, while only the lower bound gets its
@@ -95,6 +100,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     realRangeToInclusive = true
                 };
             }
+#endif
 
             return result;
         }
@@ -148,23 +154,35 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             List<HeXml.V18.CodeAttributesType> codeAttributesTypes = null;
 
+#if OTHER_DOMAIN_VERSION
             FeatureStyle featureStyle = ((ICode)code).Symbology as FeatureStyle;
             if (featureStyle != null)
             {
+#if OTHER_DOMAIN_VERSION
                 result.areaBorderStyle = ToHexagonLineStyle(featureStyle.StrokeStyle);
+#endif
                 // Truncates the stroke width toward zero, so a width of 1.9 is written as "1".
+#if OTHER_DOMAIN_VERSION
                 result.areaBorderWidth = ((int)featureStyle.StrokeWidth).ToString(CultureInfo.InvariantCulture);
+#endif
 
                 // An empty stroke colour and a transparent fill are omitted rather than written as
                 // values.
+#if OTHER_DOMAIN_VERSION
                 if (!featureStyle.StrokeColor.IsEmpty())
                     result.areaBorderColor = (string)featureStyle.StrokeColor.ToDarkerShade();
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!featureStyle.FillColor.IsTransparent())
                     result.areaColor = (string)featureStyle.FillColor.ToDarkerShade();
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 result.areaShadingStyle = (string)ToHexagonShadingStyle(featureStyle.FillStyle);
+#endif
             }
+#endif
 
             // Attributes that come back null (null or unnamed) are dropped. If none remain,
             // AttributeObservationMode stays null instead of becoming an empty array.
@@ -199,8 +217,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.codeDesc = ((ICode)code).Description;
 
                 // RawValue is cast to string, so a non-string raw value throws here.
+#if OTHER_DOMAIN_VERSION
                 if (!string.IsNullOrEmpty((string)((ICode)code).RawValue))
                     result.codeValue = (string)((ICode)code).RawValue;
+#endif
 
                 // The codeType is only set when the mapping yields a non-empty string.
                 string codeType = (string)ToHexagonCodeType(((ICode)code).CodeKind);
@@ -251,7 +271,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 codeAttributesType.attributeKindSpecified = true;
                 // RegularExpression is dereferenced without a check, so it must not be null for
                 // any named attribute.
+#if OTHER_DOMAIN_VERSION
                 codeAttributesType.valueRegion = ((ICodeAttribute)codeAttribute).RegularExpression.ToString();
+#endif
                 // This flag is set for every named attribute, regardless of whether a default
                 // value exists.
                 codeAttributesType.defaultValueSpecified = true;

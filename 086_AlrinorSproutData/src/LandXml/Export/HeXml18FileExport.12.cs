@@ -52,10 +52,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // The invariant culture keeps the decimal separator a period whatever the
                 // machine's locale, so 0.5 is written as "0.5" and not "0,5".
+#if OTHER_DOMAIN_VERSION
                 hexagonCode.weight = style.StrokeWidth.ToString(CultureInfo.InvariantCulture);
                 if (style.StrokeColor.HasValue)
                     hexagonCode.color = style.StrokeColor.Value.ToHexInt();
                 hexagonCode.pattern = style.StrokeDashPattern.ToString();
+#endif
             }
 
             // A code with no attributes returns here, so CodeAttributes stays unset and is left
@@ -81,21 +83,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Create a pointcode element;
             var hexagonCode = new HexagonLandXMLCodelistCodeGroupCodePointCode();
 
-            hexagonCode.type = Conversion.ToString(((ICode)code).StringableCode);
+            hexagonCode.type = ((ICode)code).StringableCode.ToString();
 
             if (((ICode)code).Style is FeatureStyle style)
             {
+#if OTHER_DOMAIN_VERSION
                 hexagonCode.pattern = style.StrokeDashPattern.ToString();
                 hexagonCode.weight = style.StrokeWidth.ToString(CultureInfo.InvariantCulture);
+#endif
                 // This color goes through Conversion.ToString, while the line code and the symbol
                 // color use ToHexInt.
+#if OTHER_DOMAIN_VERSION
                 if (style.StrokeColor.HasValue)
                     hexagonCode.color = Conversion.ToString(style.StrokeColor);
+#endif
 
                 // Only LineString codes get the symbol fields; they repeat the stroke pattern,
                 // width and color, and add the shading color and the icon style as a fill style.
                 if (((ICode)code).StringableCode == StringableCode.LineString)
                 {
+#if OTHER_DOMAIN_VERSION
                     hexagonCode.symbolPattern = style.StrokeDashPattern.ToString();
                     hexagonCode.symbolWeight = style.StrokeWidth.ToString(CultureInfo.InvariantCulture);
                     if (style.StrokeColor.HasValue)
@@ -103,6 +110,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     if (style.ShadingColor.HasValue)
                         hexagonCode.symbolFillColor = style.ShadingColor.Value.ToHexInt();
                     hexagonCode.symbolStyle = Conversion.ToShadingStyle(style.IconStyle);
+#endif
                 }
             }
 
@@ -202,7 +210,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private static CodeAttributesTypeValueRegion ToTypeValueRegion(CodeAttributeRegion region)
         {
-            if (region == CodeAttributeRegion.ChoiceList)
+            if (region == CodeAttributeRegion.Choicelist)
             {
                 return CodeAttributesTypeValueRegion.ChoiceList;
             }
@@ -270,43 +278,63 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The lookup depends on the feature's local coordinate system, so the same instance
             // can resolve differently for each feature.
+#if OTHER_DOMAIN_VERSION
             if (!CodeLookupTable.TryGet(codeInstance, feature.GetLocalCoordinateSystem(), out codeInfo))
             {
                 return hexagonCode;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var code = codeInfo?.Code;
+#endif
 
             // A resolved code with a blank name returns null, which drops the element, unlike an
             // unresolved code that still yields the bare element.
+#if OTHER_DOMAIN_VERSION
             if (code is null || string.IsNullOrWhiteSpace(code.Name))
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             hexagonCode.code = code.Name;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!string.IsNullOrWhiteSpace(code.Description))
             {
                 hexagonCode.desc = code.Description;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var codeGroup = codeInfo.CodeGroup;
+#endif
 
             // The group name is written only when a group exists and its name is not blank.
+#if OTHER_DOMAIN_VERSION
             if (!(codeGroup is null || string.IsNullOrWhiteSpace(codeGroup.Name)))
             {
                 hexagonCode.codeGroup = codeGroup.Name;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             hexagonCode.CodeAttributes = CreateHexagonCodeAttributes(codeInstance, code);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (code.Style != null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (code.Style.StrokeColor.HasValue)
                     hexagonCode.color  = code.Style.StrokeColor.ToHexInt();
                 hexagonCode.style  = Conversion.ToLandXmlAreaStyle(code.Style.FillPattern);
+#endif
             }
+#endif
 
             return hexagonCode;
         }

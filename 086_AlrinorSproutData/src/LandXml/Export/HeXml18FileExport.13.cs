@@ -66,7 +66,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Groups that map to null are dropped; if none remain, CodeGroup stays unset instead
             // of becoming an empty array.
-            var codeGroup = codeGroups.Select(this.CreateHexagonCodeGroup).Where(g => g != null).ToList();
+            var codeGroup = codeGroups.Select(CreateHexagonCodeGroup).Where(g => g != null).ToList();
             if (codeGroup.Any())
             {
                 codeList.CodeGroup = codeGroup.ToArray();
@@ -92,10 +92,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // Returns null when no code groups can be read from the lookup table and project
                 // metadata, so no code list is written.
+#if OTHER_DOMAIN_VERSION
                 if (LandXmlFileExtensions.TryGetCodeGroups(this.CodeLookupTable, this.DataContext.GetProjectMetadata(), out name, out description, out created, out creatorName, out codeGroups))
                 {
                     return this.CreateHexagonCodeList(name, description, created, creatorName, codeGroups);
                 }
+#endif
             }
 
             return null;
@@ -120,7 +122,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // The description slot holds the free code's unique id, not its text; the code's
                 // own description goes into codeDesc.
                 var fCode = new HexagonLandXMLFreeCode { desc = this.GetUniqueId(fc) };
+#if OTHER_DOMAIN_VERSION
                 fCode.code = codeInstance.Name;
+#endif
                 landXmlfcCodeType = fCode;
             }
 
@@ -131,14 +135,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 ICodeGroup group;
                 {
+#if OTHER_DOMAIN_VERSION
                     group = codeInfo.GetCodeGroup();
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (group != null && !string.IsNullOrEmpty(group.Name))
                 {
                     landXmlfcCodeType.codeFolder = group.Name;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var codeDescription = (ICode)codeInfo.GetCodeDescription();
                 if (codeDescription != null)
                 {
@@ -148,17 +157,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         landXmlfcCodeType.codeDesc = codeDecription;
                     }
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var attributes = codeInstance.ToHexagon(codeDescription);
                 if (attributes != null)
                 {
                     landXmlfcCodeType.Attribute = (AttributeType[])attributes;
                 }
+#endif
             }
 
             return landXmlfcCodeType;
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// The create hexagon free codes.
         /// </summary>
@@ -177,10 +190,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return fcodes.Any() ? fcodes.Where(fcode => fcode != null).SelectMany(
                     fc =>
                         {
+#if OTHER_DOMAIN_VERSION
                             var codeInstances = new List<ICodeInstance> { new CodeInstance(fc.Name) };
                             return codeInstances.Select(ci => this.CreateHexagonFreeCode(fc, ci));
+#endif
                         }) : null;
         }
+#endif
 
         /// <summary>
         /// The create line code.
@@ -210,6 +226,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // resolve differently for a line and an area feature. When the lookup fails, the
                 // line code is still returned, with an empty code string and no folder,
                 // description or style.
+#if OTHER_DOMAIN_VERSION
                 if (this.CodeLookupTable != null && this.CodeLookupTable.TryGet(codeInstance, feature.GeometryKind, out CodeInfo code))
                 {
                     ICode icode;
@@ -258,6 +275,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         lineCode.codeLinetype = icode.Style.StrokePattern.ToLinetype();
                     }
                 }
+#endif
             }
 
             return lineCode;
@@ -291,41 +309,57 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 pointCode = new HexagonLandXMLPointPointCode { code = string.Empty };
             }
 
+#if OTHER_DOMAIN_VERSION
             var code = (ICode)codeInfo.GetCodeDescription();
+#endif
             // A code without a name cannot be written, so the whole point code is dropped rather
             // than exported with an empty code attribute.
+#if OTHER_DOMAIN_VERSION
             if (code == null || string.IsNullOrEmpty(code.Name))
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             pointCode.code = code.Name;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var codeDescription = code.Description;
             if (!string.IsNullOrEmpty(codeDescription))
             {
                 pointCode.codeDesc = codeDescription;
             }
+#endif
 
             ICodeGroup group;
             {
+#if OTHER_DOMAIN_VERSION
                 group = codeInfo.GetCodeGroup();
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             if (group != null && !string.IsNullOrEmpty(group.Name))
             {
                 pointCode.codeFolder = group.Name;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var attributes = codeInstance.ToHexagon(code);
             if (attributes != null)
             {
                 pointCode.Attribute = (AttributeType[])attributes;
             }
+#endif
 
             // Linework is always written as specified for point codes, even when the mapped value
             // is the enumeration's default.
+#if OTHER_DOMAIN_VERSION
             pointCode.codeLinework = ToCodeLineWorkType(code.StringableCode);
+#endif
             pointCode.codeLineworkSpecified = true;
 
             return pointCode;
@@ -383,7 +417,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var zoneNumber = projectionParam.GetZoneArg();
 
                 {
-                    utmp.zone = zoneNumber.ToString(HeXml18FileExtensions.Uk);
+                    utmp.zoneNumber = zoneNumber.ToString(HeXml18FileExtensions.Uk);
                 }
 
                 return utmp;

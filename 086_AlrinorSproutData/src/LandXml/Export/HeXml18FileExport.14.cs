@@ -245,8 +245,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             rawApprox1DTransformationType.b = transformationParam.C;
             // The two components of A are written as lengths in the export linear unit under
             // aziMod and tilt. B and C are copied without unit conversion.
+#if OTHER_DOMAIN_VERSION
             rawApprox1DTransformationType.aziMod = transformationParam.A.X.ToDistanceInUnit(LinearUnit);
             rawApprox1DTransformationType.tilt = transformationParam.A.Y.ToDistanceInUnit(LinearUnit);
+#endif
             rawApprox1DTransformationType.coordinateSystemKind = ToCoordinateSystemKindType(transformationParam.HeightKind);
             return rawApprox1DTransformationType;
         }
@@ -286,6 +288,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             
             DocFileRef rawFileRef = null;
+#if OTHER_DOMAIN_VERSION
             if (cscsModel.IsEmbedded)
             {
                 // Just the filename of the cscs-model is needed.
@@ -293,17 +296,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (!string.IsNullOrEmpty(path3))
                 {
                     var rawDocFileRef1 = new DocFileRef();
-                    rawDocFileRef1.path = path3;
+                    rawDocFileRef1.location = path3;
                     rawDocFileRef1.desc = string.Empty;
                     rawFileRef = rawDocFileRef1;
                 }
             }
+#endif
             
             var rawHexagonCscsModel1 = new HexagonLandXMLCoordinateSystemCsCsModel();
             // The element name is the model's FileName, which is separate from the resolved
             // embedded path.
             rawHexagonCscsModel1.name = cscsModel.FileName;
-            rawHexagonCscsModel1.modelKind = ToCscsModelKindType(cscsModel.ModelKind);
+            rawHexagonCscsModel1.csCsModelKind = ToCscsModelKindType(cscsModel.ModelKind);
             rawHexagonCscsModel1.DocFileRef = rawFileRef;
             return rawHexagonCscsModel1;
         }
@@ -354,7 +358,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             rawDoubleStereographicProjection.phi0 = projectionParam.Phi0.ToAngleInUnit(LatLongAngularUnit);
             // Scale is a dimensionless factor and is written unconverted, unlike the false offsets
             // and the origin angles.
-            rawDoubleStereographicProjection.scale = projectionParam.Scale;
+            rawDoubleStereographicProjection.scale0 = projectionParam.Scale;
             return rawDoubleStereographicProjection;
         }
         
@@ -378,7 +382,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             rawHexagonLandXMLCoordinateSystemEllipsoid1.inverseFlattening = 1 / ellipsoid.Flattening;
             // The semi-major axis is converted to the export linear unit, so its unit matches the
             // other lengths in the file.
-            rawHexagonLandXMLCoordinateSystemEllipsoid1.semiMajorAxis = ellipsoid.SemiMajorAxis.ToDistanceInUnit(LinearUnit);
+            rawHexagonLandXMLCoordinateSystemEllipsoid1.SemiMajorAxis = ellipsoid.SemiMajorAxis.ToDistanceInUnit(LinearUnit);
             return rawHexagonLandXMLCoordinateSystemEllipsoid1;
         }
         
@@ -394,6 +398,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             
             DocFileRef rawFileRef = null;
+#if OTHER_DOMAIN_VERSION
             if (geoidModel.IsEmbedded)
             {
                 // Just the filename of the geoid-model is needed.
@@ -401,17 +406,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (!string.IsNullOrEmpty(path2))
                 {
                     var rawDocFileRef1 = new DocFileRef();
-                    rawDocFileRef1.path = path2;
+                    rawDocFileRef1.location = path2;
                     rawDocFileRef1.desc = string.Empty;
                     rawFileRef = rawDocFileRef1;
                 }
             }
+#endif
             
             var rawHexagonLandXMLCoordinateSystemGeoidModel1 = new HexagonLandXMLCoordinateSystemGeoidModel();
             rawHexagonLandXMLCoordinateSystemGeoidModel1.name = geoidModel.Name;
+#if OTHER_DOMAIN_VERSION
             rawHexagonLandXMLCoordinateSystemGeoidModel1.coordinateSystemKind = ToGeoidModelKindType(geoidModel.ModelKind);
+#endif
             // This flag is taken from the model whether or not it is embedded.
+#if OTHER_DOMAIN_VERSION
             rawHexagonLandXMLCoordinateSystemGeoidModel1.haveGeoidModelWorldFile = geoidModel.HasWorldFile();
+#endif
             rawHexagonLandXMLCoordinateSystemGeoidModel1.DocFileRef = rawFileRef;
             return rawHexagonLandXMLCoordinateSystemGeoidModel1;
         }
@@ -429,13 +439,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             
             var rawHelmert2DTransformationType = new Helmert2DTransformationType();
-            rawHelmert2DTransformationType.Rotation = transformationParam.Rotation.ToAngleInUnit(AngularUnit);
+            rawHelmert2DTransformationType.rotation = transformationParam.Rotation.ToAngleInUnit(AngularUnit);
             rawHelmert2DTransformationType.RotOrigX = transformationParam.RotationOrigin.X.ToDistanceInUnit(LinearUnit);
             rawHelmert2DTransformationType.RotOrigY = transformationParam.RotationOrigin.Y.ToDistanceInUnit(LinearUnit);
+#if OTHER_DOMAIN_VERSION
             rawHelmert2DTransformationType.shiftdX = transformationParam.ShiftVector.X.ToDistanceInUnit(LinearUnit);
             rawHelmert2DTransformationType.shiftdY = transformationParam.ShiftVector.Y.ToDistanceInUnit(LinearUnit);
+#endif
             rawHelmert2DTransformationType.scale = transformationParam.Scale;
+#if OTHER_DOMAIN_VERSION
             rawHelmert2DTransformationType.ResidualDistrKind = ToResidualDistrKindType(transformationParam.ResidualDistributionKind);
+#endif
             return rawHelmert2DTransformationType;
         }
     }

@@ -269,9 +269,9 @@ internal sealed partial class HeXml18FileExport : LandXml12FileExport
 		// Longitudes and latitudes use LatLongAngularUnit, which can differ from the AngularUnit
 		// used for other angles.
 		projection.lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit);
-		projection.phi1 = projectionParam.Phi1.ToLatInUnit(LatLongAngularUnit);
-		projection.phi2 = projectionParam.Phi2.ToLatInUnit(LatLongAngularUnit);
-		projection.phi0 = projectionParam.Phi0.ToLatInUnit(LatLongAngularUnit);
+		projection.phi1 = projectionParam.Phi1.ToLatitudeInUnit(LatLongAngularUnit);
+		projection.phi2 = projectionParam.Phi2.ToLatitudeInUnit(LatLongAngularUnit);
+		projection.phi0 = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit);
 		return projection;
 	}
 
@@ -288,8 +288,10 @@ internal sealed partial class HeXml18FileExport : LandXml12FileExport
 		projection.falseE = projectionParam.FalseE.ToDistanceInUnit(LinearUnit);
 		projection.falseN = projectionParam.FalseN.ToDistanceInUnit(LinearUnit);
 		projection.lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit);
+#if OTHER_DOMAIN_VERSION
 		projection.phi1 = projectionParam.Phi1.ToLatInUnit(LatLongAngularUnit);
 		projection.phi2 = projectionParam.Phi2.ToLatInUnit(LatLongAngularUnit);
+#endif
 		// Scale is a ratio and is copied without unit conversion.
 		projection.scale0 = projectionParam.Scale;
 		return projection;
@@ -325,13 +327,17 @@ internal sealed partial class HeXml18FileExport : LandXml12FileExport
 		projection.falseE = projectionParam.FalseE.ToDistanceInUnit(LinearUnit);
 		projection.falseN = projectionParam.FalseN.ToDistanceInUnit(LinearUnit);
 		projection.lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit);
-		projection.phi0 = projectionParam.Phi0.ToLatInUnit(LatLongAngularUnit);
+		projection.phi0 = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit);
 		// The azimuth is a plain angle, so it uses AngularUnit and not the latitude/longitude
 		// unit.
+#if OTHER_DOMAIN_VERSION
 		projection.azimuth = projectionParam.Azimuth.ToRawAngleInUnit(AngularUnit);
+#endif
 		// ToXmlValue maps the angle choice to its XML representation.
+#if OTHER_DOMAIN_VERSION
 		projection.angleChoice = ToXmlValue(projectionParam.ChoiceOfAngle);
-		projection.scale = projectionParam.Scale;
+#endif
+		projection.scale0 = projectionParam.Scale;
 		return projection;
 	}
 }

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Data.LandXml.Properties;
 using Alrinor.Sprout.Dom.CoordinateSystems;
@@ -28,17 +29,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             hmCoordinateSystem.name = transformationSet.Name;
             hmCoordinateSystem.residualDistributionKind = UnifyResidualDistributionKind(transformationSet.ResidualDistributionKind);
 
+#if OTHER_DOMAIN_VERSION
             TransformationSetKind transformationSetKind = transformationSet.Kind;
+#endif
             // The type attribute and its typeSpecified flag are written only for these three
             // kinds. For every other kind the type attribute is left out of the XML.
+#if OTHER_DOMAIN_VERSION
             if (transformationSetKind == TransformationSetKind.Parametric3d
                 || transformationSetKind == TransformationSetKind.Parametric2d
                 || transformationSetKind == TransformationSetKind.DateRecorded)
             {
+#if OTHER_DOMAIN_VERSION
                 hmCoordinateSystem.type = UnifyCoordinateSystemType(transformationSet.Kind);
+#endif
                 hmCoordinateSystem.typeSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             switch (transformationSetKind)
             {
                 case TransformationSetKind.Parametric2d:
@@ -48,16 +56,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         // null and the switch is left. Ellipsoid and Projection are left
                         // unassigned. The geoid and CSCS models after the switch are still
                         // written.
+#if OTHER_DOMAIN_VERSION
                         if (transformationSet.Transformation == null)
                         {
                             hmCoordinateSystem.Item = null;
                             hmCoordinateSystem.DatumTransformation = null;
                             break;
                         }
+#endif
 
                         // This is a hard cast, so a non-null Transformation of another type throws
                         // InvalidCastException instead of being skipped.
+#if OTHER_DOMAIN_VERSION
                         ITransformation transformation = (ITransformation)transformationSet.Transformation;
+#endif
                         hmCoordinateSystem.Item = CreateProjectedTransformation(transformation);
 
                         // A onestep parameter set carries no ellipsoid of its own, so the WGS84
@@ -77,8 +89,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                 // An empty projection name falls back to the set name plus the
                                 // resource suffix. For example, a set named "Site A" with suffix
                                 // "_Proj" exports as "Site A_Proj".
+#if OTHER_DOMAIN_VERSION
                                 projection.Name = string.IsNullOrEmpty(onestep.ProjectionName) ? (transformationSet.Name + Resources.ProjectionNameSuffix) : onestep.ProjectionName;
                                 projection.ProjectionParam = onestep.ProjectionParam;
+#endif
                                 hmCoordinateSystem.Projection = CreateProjection(projection);
                             }
                             hmCoordinateSystem.DatumTransformation = null;
@@ -97,11 +111,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             else
                             {
                                 var projection = new Alrinor.Sprout.Dom.CoordinateSystems.Projections.Projection();
+#if OTHER_DOMAIN_VERSION
                                 projection.Name = string.IsNullOrEmpty(twostep.ProjectionName) ? (transformationSet.Name + Resources.ProjectionNameSuffix) : twostep.ProjectionName;
                                 projection.ProjectionParam = twostep.ProjectionParam;
+#endif
                                 hmCoordinateSystem.Projection = CreateProjection(projection);
                             }
 
+#if OTHER_DOMAIN_VERSION
                             if (twostep.DatumTransformationParam == null)
                             {
                                 hmCoordinateSystem.DatumTransformation = null;
@@ -116,6 +133,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                 transformation1.TransformationParam = (ITransformationParam)twostep.DatumTransformationParam;
                                 hmCoordinateSystem.DatumTransformation = CreateDatumTransformation(transformation1);
                             }
+#endif
                         }
                     }
                     break;
@@ -131,6 +149,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     }
                     break;
             }
+#endif
 
             // The geoid and CSCS models are exported for every kind, independently of the switch
             // above. The work unit is passed only to these two.
@@ -152,7 +171,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             return new HexagonLandXMLCoordinateSystemProjection()
             {
+#if OTHER_DOMAIN_VERSION
                 type = projection.ToHexgonLandXmlProjectionType(),
+#endif
                 Item = CreateProjectionParameters(projection.ProjectionParam),
             };
         }
@@ -175,7 +196,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var customized = projectionParam as ICustomized;
             if (customized != null)
             {
-                return this.CreateCustomizedProjectionParameters(customized);
+                return CreateCustomizedProjectionParameters(customized);
             }
             var doubleStereographic = projectionParam as IDoubleStereographic;
             if (doubleStereographic != null)
@@ -220,7 +241,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var utm = projectionParam as IUtm;
             if (utm != null)
             {
-                return this.CreateUtmProjectionParameters(utm);
+                return CreateUtmProjectionParameters(utm);
             }
 
             return null;
@@ -242,7 +263,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 falseN = projectionParam.FalseN.ToDistanceInUnit(LinearUnit),
                 lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit),
                 phi0 = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                 scale0 = projectionParam.Scale0,
+#endif
             };
         }
 
@@ -264,9 +287,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit),
                 phi0 = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit),
                 angle = projectionParam.Angle.ToAngleInUnit(AngularUnit),
+#if OTHER_DOMAIN_VERSION
                 angleChoice = this.ToAngleChoiceType(projectionParam.AngleChoice),
                 scale0 = projectionParam.Scale0,
                 falseNortherly = projectionParam.FalseNortherly,
+#endif
             };
         }
 
@@ -286,8 +311,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 falseN = projectionParam.FalseN.ToDistanceInUnit(LinearUnit),
                 lambda0 = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit),
                 phi0 = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                 angle = projectionParam.Angle.ToAngleInUnit(AngularUnit),
-                scale = projectionParam.Scale,
+#endif
+                scale0 = projectionParam.Scale,
             };
         }
         #endregion Projection Kind
@@ -317,7 +344,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 return new HexagonLandXMLCoordinateSystemProjectedTransformation()
                 {
+#if OTHER_DOMAIN_VERSION
                     type = transformation.ToHexgonLandXmlTransformationType(),
+#endif
                     Hybrid3DTransformation = this.CreateHybrid3DTransformation(
                         hybrid3D, transformation.ControlPointPairs),
                 };
@@ -327,7 +356,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 return new HexagonLandXMLCoordinateSystemProjectedTransformation()
                 {
+#if OTHER_DOMAIN_VERSION
                     type = transformation.ToHexgonLandXmlTransformationType(),
+#endif
                     Hybrid3DTransformation = this.CreateHybrid3DTransformation(
                         onestep, transformation.ControlPointPairs),
                 };
@@ -337,7 +368,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 return new HexagonLandXMLCoordinateSystemProjectedTransformation()
                     {
+#if OTHER_DOMAIN_VERSION
                     type = transformation.ToHexgonLandXmlTransformationType(),
+#endif
                     Hybrid3DTransformation = this.CreateHybrid3DTransformation(
                     twostep, transformation.ControlPointPairs),
                 };

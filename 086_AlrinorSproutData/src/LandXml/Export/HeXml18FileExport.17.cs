@@ -29,17 +29,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 throw new ArgumentNullException("context");
             }
             DataContext = context;
-            QueryCache = (IQueryCache)context.Catalog.GetProvider(typeof(IQueryCache));
+            QueryCache = context.QueryCache;
             // Add the unit information
             LandXmlItems.Add(CreateUnits(context));
             // Add the application information
-            LandXmlItems.Add(CreateApplication(context.Catalog));
+            LandXmlItems.Add(CreateApplication(context));
             // Add the project information
+#if OTHER_DOMAIN_VERSION
             LandXmlItems.Add(CreateProject(context));
+#endif
             // Options are read from the context's export options and fall back to a default
             // instance, so the code that follows never sees a null Options even when another
             // options type was supplied.
-            Options = DataContext.ExportOptions as LandXmlExportOptions ?? new LandXmlExportOptions();
+            Options = DataContext.Options as LandXmlExportOptions ?? new LandXmlExportOptions();
             // Held outside the try so the finally block can tell whether BeginExport returned a
             // unit; a failure before or inside BeginExport leaves it null and EndExport is
             // skipped.
@@ -128,7 +130,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // empty array.
                 var hexagonXmlSurveysArray = hexagonXmlSurveys.ToList();
                 if (hexagonXmlSurveysArray.Any())
-                    rawHexagonLandXml.Surveys = hexagonXmlSurveysArray.ToArray();
+                    rawHexagonLandXml.Survey = hexagonXmlSurveysArray.ToArray();
 
                 var hexagonXmlTraverseApplicationResults = CreateHexagonTraverseApplicationResults(context).ToList();
                 if (hexagonXmlTraverseApplicationResults.Any())
@@ -152,16 +154,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     rawHexagonLandXml.Codelist = new[] { hexagonCodeList };
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var hexagonFreeCodes = CreateHexagonFreeCodes();
                 if (hexagonFreeCodes != null)
                 {
                     rawHexagonLandXml.FreeCodes = hexagonFreeCodes.ToArray();
                 }
+#endif
 
                 // Points are assigned late so that points collected by the earlier survey and scan
                 // steps are included.
                 if (hexagonXmlPoints.Any())
-                    rawHexagonLandXml.Points = hexagonXmlPoints.ToArray();
+                    rawHexagonLandXml.Point = hexagonXmlPoints.ToArray();
 
                 CreateHexagonStakeoutApplicationResults(operationUnit);
                 // The raw extension block is always added last, after all extension sections are
@@ -196,7 +200,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // non-null type throws InvalidCastException.
             var vertex = new CoordinateTypeCoordinates
             {
+#if OTHER_DOMAIN_VERSION
                 originalCoordSysKind = ToCoordSysKind(((ICoordinateReferenceSystem)coordinateReferenceSystem).CoordinateSystemKind),
+#endif
                 originalGeodeticDatumKind = ToGeodeticDatumKind(((ICoordinateReferenceSystem)coordinateReferenceSystem).GeodeticDatum),
             };
             // HeightKind values that are not mapped become undefined instead of throwing.
@@ -209,11 +215,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // InvalidCastException.
             var annotations = new HexagonLandXMLPointAnnotations
             {
+#if OTHER_DOMAIN_VERSION
                 annotation1 = ((ITargetType)pointInfo).Annotation
+#endif
             };
+#if OTHER_DOMAIN_VERSION
             annotations.annotation2 = ((ITargetType)pointInfo).MarkAnnotation;
             annotations.annotation3 = ((ITargetType)pointInfo).CodeAnnotation;
             annotations.annotation4 = ((ITargetType)pointInfo).FeatureName;
+#endif
             return annotations;
         }
         /// <summary>

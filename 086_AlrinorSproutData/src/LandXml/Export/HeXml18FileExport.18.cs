@@ -203,7 +203,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     wgs84.hghtESpecified = true;
                     wgs84.hghtE = position.Z.ToDistanceInUnit(this.HeightUnit);
                 }
-                else if (crs.HeightKind == HeightKind.Normal)
+                else if (crs.HeightKind == HeightKind.NormalHeight)
                 {
                     wgs84.hghtHSpecified = true;
                     wgs84.hghtH = position.Z.ToDistanceInUnit(this.HeightUnit);
@@ -244,7 +244,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.hghtESpecified = true;
                     result.hghtE = position.Z.ToDistanceInUnit(HeightUnit);
                 }
-                else if (crs.HeightKind == HeightKind.Normal)
+                else if (crs.HeightKind == HeightKind.NormalHeight)
                 {
                     result.hghtHSpecified = true;
                     result.hghtH = position.Z.ToDistanceInUnit(HeightUnit);

@@ -36,6 +36,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Easting and northing are written only when the position has a horizontal part; a
             // height-only point yields a grid element with just a height.
+#if OTHER_DOMAIN_VERSION
             if (position.HasPosition)
             {
                 gridCoordinateType.eSpecified = true;
@@ -43,13 +44,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 gridCoordinateType.nSpecified = true;
                 gridCoordinateType.n = position.Y.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             // Without a height the element stays 2D; otherwise the height goes to the ellipsoidal
             // or orthometric attribute depending on the CRS height reference, and any other
             // reference writes no height at all.
+#if OTHER_DOMAIN_VERSION
             if (!position.HasHeight)
                 return gridCoordinateType;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (iCoordinateReferenceSystem.HeightReference == HeightKind.Ellipsoidal)
             {
                 gridCoordinateType.hghtESpecified = true;
@@ -60,6 +65,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 gridCoordinateType.hghthOSpecified = true;
                 gridCoordinateType.hghthO = position.Z.ToDistanceInUnit(HeightUnit);
             }
+#endif
 
             return gridCoordinateType;
         }
@@ -123,11 +129,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // The description can only be stored on the point code, so it is lost when the
                 // point has no code.
+#if OTHER_DOMAIN_VERSION
                 if (result.PointCode != null && !string.IsNullOrEmpty(technicalPoint.Annotations.Description))
                     result.PointCode.desc = technicalPoint.Annotations.Description;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (technicalPoint.Annotations.HasValues)
                     result.Annotations = (LandXmlVersion18.HexagonLandXMLPointAnnotations)CreateHexagonLandXMLPointAnnotations(technicalPoint.Annotations);
+#endif
             }
 
             deviceProviderPosition = technicalPoint.Position;
@@ -161,6 +171,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Coordinates and quality are written only when there is something to place and a
                 // CRS to interpret it; otherwise the point keeps its codes, flags and images but
                 // has no coordinates.
+#if OTHER_DOMAIN_VERSION
                 if ((deviceProviderPosition.HasPosition || deviceProviderPosition.HasHeight) && iCoordinateReferenceSystem != null)
                 {
                     result.Coordinates = CreateCoordinateTypeCoordinates(iCoordinateReferenceSystem);
@@ -256,6 +267,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                     result.PointQuality = CreatePointQuality(technicalPoint);
                 }
+#endif
             }
 
             // The default enum value counts as not set, so the subclass attribute is only emitted
@@ -290,16 +302,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The extended position takes its values from the data context's ordinate and
             // transformation providers; any part it cannot supply is null and is skipped.
+#if OTHER_DOMAIN_VERSION
             ExtendedPosition extendedPosition = new ExtendedPosition(technicalPoint, DataContext.OrdinateProvider, (ITransformationSetProvider)DataContext.TransformationProvider);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (coordinateTypeCoordinatesLocal.Grid is null && extendedPosition.GridPosition != null)
                 coordinateTypeCoordinatesLocal.Grid = CreateGridCoordinateType(extendedPosition.GridPosition);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (coordinateTypeCoordinatesLocal.Geodetic is null && extendedPosition.GeodeticPosition != null)
                 coordinateTypeCoordinatesLocal.Geodetic = CreateGeodeticCoordinateType(extendedPosition.GeodeticPosition);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (coordinateTypeCoordinatesLocal.Cartesian is null && extendedPosition.CartesianPosition != null)
                 coordinateTypeCoordinatesLocal.Cartesian = CreateCartesianCoordinateType(extendedPosition.CartesianPosition);
+#endif
         }
     }
 }

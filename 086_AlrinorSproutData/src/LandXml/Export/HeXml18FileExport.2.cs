@@ -62,15 +62,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // DateTime.MinValue is treated as "no time recorded". While timeStampSpecified stays
             // false, XmlSerializer leaves the timeStamp element out, so no placeholder date is
             // written.
+#if OTHER_DOMAIN_VERSION
             if (stakeoutApplication.TimeStamp != DateTime.MinValue)
             {
                 hApplication.timeStampSpecified = true;
                 hApplication.timeStamp = stakeoutApplication.TimeStamp;
             }
+#endif
 
             // The name is assigned as is. A null name leaves the element out of the XML, because
             // XmlSerializer skips null strings.
+#if OTHER_DOMAIN_VERSION
             hApplication.RefLineName = referenceLineStakeoutResult.ReferenceLineName;
+#endif
 
             // A missing design position or CRS skips the whole coordinate system and design point
             // block. The offsets and differences below are still exported.
@@ -80,11 +84,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // An Unknown coordinate system kind, datum or height kind is never exported. Each
                 // of the three is written independently of the others.
+#if OTHER_DOMAIN_VERSION
                 if (crs.Kind != DomCoordinateSystemKind.Unknown)
                 {
                     hApplication.CoordinateSystemStateSpecified = true;
                     hApplication.CoordinateSystemState = crs.Kind.ToHeXmStructure();
                 }
+#endif
 
                 if (crs.GeodeticDatum != DomGeodeticDatumKind.Unknown)
                 {
@@ -95,12 +101,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (crs.HeightKind != DomHeightKind.Unknown)
                 {
                     hApplication.RefLineHeightKindSpecified = true;
+#if OTHER_DOMAIN_VERSION
                     hApplication.RefLineHeightKind = crs.HeightKind.ToHeXmStructure();
+#endif
                 }
 
                 // Design grid coordinates and heights are written only for a local grid or
                 // projected system. A geographic or unknown system leaves these elements unset,
                 // and so does a missing design position.
+#if OTHER_DOMAIN_VERSION
                 if (crs.IsLocalGrid() || crs.IsProjected())
                 {
                     hApplication.RefLineDesignVerticalPoint = referenceLineStakeoutResult.DesignVerticalPosition.ToHeXmStructure();
@@ -120,6 +129,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             referenceLineStakeoutResult.DesignVerticalPosition.OrthometricHeight.ToDistanceInUnit(LinearUnit);
                     }
                 }
+#endif
             }
 
             // NaN marks an unknown value here and in every check below. The matching *Specified
@@ -137,34 +147,44 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hApplication.EndOffsetNorthEqualsRefLineOffsetNorth = referenceLineStakeoutResult.DesignOffsetAlongEnd.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.DesignHeightOffset))
             {
                 hApplication.RefLineDesignHtOffsetSpecified = true;
                 hApplication.RefLineDesignHtOffset = referenceLineStakeoutResult.DesignHeightOffset.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             // This flag is always written, because a bool has no unknown state. A result that
             // never used a DTM is exported as false, not omitted.
             hApplication.RefLineDTMSpecified = true;
+#if OTHER_DOMAIN_VERSION
             hApplication.RefLineDTM = referenceLineStakeoutResult.IsDtmUsed;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.Difference1D))
             {
                 hApplication.RefLine1DDiffSpecified = true;
                 hApplication.RefLine1DDiff = referenceLineStakeoutResult.Difference1D.ToDistanceInUnit(HeightUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.Difference2D))
             {
                 hApplication.RefLine2DDiffSpecified = true;
                 hApplication.RefLine2DDiff = referenceLineStakeoutResult.Difference2D.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.Difference3D))
             {
                 hApplication.RefLine3DDiffSpecified = true;
                 hApplication.RefLine3DDiff = referenceLineStakeoutResult.Difference3D.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(referenceLineStakeoutResult.DeltaEasting))
             {
@@ -178,23 +198,29 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hApplication.RefLineDeltaNorth = referenceLineStakeoutResult.DeltaNorthing.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.HeightDifference))
             {
                 hApplication.RefLineHeightDiffSpecified = true;
                 hApplication.RefLineHeightDiff = referenceLineStakeoutResult.HeightDifference.ToDistanceInUnit(HeightUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.InOutDifference))
             {
                 hApplication.RefLineInOutDiffSpecified = true;
                 hApplication.RefLineInOutDiff = referenceLineStakeoutResult.InOutDifference.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.OffsetDifference))
             {
                 hApplication.RefLineOffsetDiffSpecified = true;
                 hApplication.RefLineOffsetDiff = referenceLineStakeoutResult.OffsetDifference.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(referenceLineStakeoutResult.HeightDifferenceSlope))
             {
@@ -202,11 +228,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hApplication.RefLineDeltaHtSlope = referenceLineStakeoutResult.HeightDifferenceSlope.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.DistancePerpendicular))
             {
                 hApplication.RefLineDeltaPerpDistSpecified = true;
                 hApplication.RefLineDeltaPerpDist = referenceLineStakeoutResult.DistancePerpendicular.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(referenceLineStakeoutResult.HeightDifferenceStart))
             {
@@ -220,11 +248,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hApplication.RefLineDeltaPerpHtLine = referenceLineStakeoutResult.HeightDifferencePerpendicular.ToDistanceInUnit(HeightUnit);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLineStakeoutResult.MeasuredOffset))
             {
                 hApplication.RefLineMeasStkOffsetSpecified = true;
                 hApplication.RefLineMeasStkOffset = referenceLineStakeoutResult.MeasuredOffset.ToDistanceInUnit(HeightUnit);
             }
+#endif
 
             if (!double.IsNaN(referenceLineStakeoutResult.DesignOffsetAcross))
             {

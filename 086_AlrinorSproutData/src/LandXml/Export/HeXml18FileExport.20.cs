@@ -38,6 +38,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Each outer boundary is numbered with one shared index, so ids keep counting up from
             // one boundary to the next. A polygon with no outer boundaries falls through to the
             // checks below.
+#if OTHER_DOMAIN_VERSION
             if(shapeFace is Polygon polygon && polygon.OuterBoundaries.Count > 0)
             {
                 int index = 0;
@@ -51,6 +52,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 parcel.Items = result.ToArray();
                 return parcel;
             }
+#endif
 
             // Plane faces are skipped like meshes.
             if (shapeFace is PlaneFace)
@@ -192,7 +194,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 switch (splineKind)
                 {
                     case ShapeKind.Polyline:
+#if OTHER_DOMAIN_VERSION
                         Numerics.TryCalculateCompoundCurve(spline.FitPoints, out result);
+#endif
                         break;
 
                     case ShapeKind.ControlPolygon:
@@ -299,15 +303,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The feature id doubles as the element name and as the base for element ids.
             feat.code = CreateLineCode(feature);
 
+#if OTHER_DOMAIN_VERSION
             var style = GetFeatureStyle(feature);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (style != null)
             {
+#if OTHER_DOMAIN_VERSION
                 feat.lineStyle = style.LineType.ToString();
+#endif
                 feat.lineStyleSpecified = true;
                 // Invariant culture keeps the decimal separator the same on every machine.
+#if OTHER_DOMAIN_VERSION
                 feat.scale = style.Scale.ToString(System.Globalization.CultureInfo.InvariantCulture);
+#endif
             }
+#endif
 
             // assign the CoordGeom
             var coordGeom = CreateHexagonLandXMLPlanFeatureCoordGeom(feature.FeatureId, shape);
@@ -345,10 +357,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (bestFitArc.Mid == null)
             {
                 return null;
             }
+#endif
 
             if (bestFitArc.End == null)
             {
@@ -512,7 +526,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 switch (splineKind)
                 {
                     case ShapeKind.Polyline:
+#if OTHER_DOMAIN_VERSION
                         Numerics.TryCalculateCompoundCurve(spline.FitPoints, out result);
+#endif
                         break;
 
                     case ShapeKind.ControlPolygon:

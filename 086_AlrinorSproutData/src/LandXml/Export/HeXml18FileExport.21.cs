@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         case NetworkCorrectionKind.MAC:
           return GNSSNetworkType.MAC;
 
-        case NetworkCorrectionKind.VRS:
+        case NetworkCorrectionKind.Vrs:
           return GNSSNetworkType.VRS;
       }
     }
@@ -176,31 +176,31 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         case CorrectionMessageFormat.None:
           return GNSSRTKFormat.None;
 
-        case CorrectionMessageFormat.Alrinor4G:
+        case CorrectionMessageFormat.ALRINOR4G:
           return GNSSRTKFormat.Alrinor4G;
 
-        case CorrectionMessageFormat.Alrinor:
+        case CorrectionMessageFormat.ALRINOR:
           return GNSSRTKFormat.Alrinor;
 
-        case CorrectionMessageFormat.RTCMv3:
+        case CorrectionMessageFormat.RTCM_V3:
           return GNSSRTKFormat.RTCMv3;
 
         case CorrectionMessageFormat.CMR_CMRPlus:
           return GNSSRTKFormat.CMRCMR;
 
-        case CorrectionMessageFormat.RTCMv2_1_2:
+        case CorrectionMessageFormat.RTCM_V2_1_2:
           return GNSSRTKFormat.RTCMv212;
 
-        case CorrectionMessageFormat.RTCMv2_9_2:
+        case CorrectionMessageFormat.RTCM_V2_9_2:
           return GNSSRTKFormat.RTCMv292;
 
-        case CorrectionMessageFormat.RTCMv2_18_19:
+        case CorrectionMessageFormat.RTCM_V2_18_19:
           return GNSSRTKFormat.RTCMv21819;
 
-        case CorrectionMessageFormat.RTCMv2_20_21:
+        case CorrectionMessageFormat.RTCM_V2_20_21:
           return GNSSRTKFormat.RTCMv22021;
 
-        case CorrectionMessageFormat.Sbas:
+        case CorrectionMessageFormat.SBAS:
           return GNSSRTKFormat.SBAS;
       }
     }
@@ -209,12 +209,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     {
       // Setups are processed by creation time, so surveys are added in the order they were
       // recorded.
+#if OTHER_DOMAIN_VERSION
       var gnssInstrumentSetups = DataContext.GetFiltered(QueryCache.GNSSInstrumentSetups)
                                             .OrderBy(s => s.CreationDateTime)
                                             .ToList();
+#endif
 
       var setupToGnssBaseline = DataContext.QueryCache.SetupToGNSSBaseline;
 
+#if OTHER_DOMAIN_VERSION
       foreach (GNSSInstrumentSetupEntity gnssInstrumentSetup in gnssInstrumentSetups)
       {
         string surveyName;
@@ -227,13 +230,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         if (!setupToGnssBaseline.TryGetValue(gnssInstrumentSetup, out setupGnssBaselines))
           continue;
 
+#if OTHER_DOMAIN_VERSION
         var transferBaselines = setupGnssBaselines.Where(gnssBaseline => gnssBaseline.BaselineKind == BaselineKind.Transfer).ToList();
+#endif
         if (transferBaselines.Count == 0)
           continue;
 
         List<HexagonLandXMLSurveyGPSSetup> hexagonXmlGPSSetups = new List<HexagonLandXMLSurveyGPSSetup>();
         // Baselines are ordered by creation time so GPS setups appear in recording order within
         // the survey.
+#if OTHER_DOMAIN_VERSION
         foreach (var gnssBaseline in transferBaselines.OrderBy(baseline => baseline.CreationDateTime))
         {
           IGNSSInstrumentSetup instrumentSetup = gnssBaseline.TargetGNSSInstrumentSetup();
@@ -252,6 +258,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             GPSPosition = CreateHexagonLandXMLSurveyGPSSetupGPSPosition(gnssBaseline)
           });
         }
+#endif
 
         HexagonLandXMLSurvey hexagonXmlSurvey = new HexagonLandXMLSurvey
         {
@@ -271,6 +278,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
         hexagonXmlSurveys.Add(hexagonXmlSurvey);
       }
+#endif
     }
   }
 }

@@ -18,27 +18,40 @@ namespace Alrinor.Sprout.Data.LandXml.Export
   {
     private HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo CreateHexagonLandXMLRTKInfo(Alrinor.Sprout.Dom.Gnss.GNSSBaseline gnssBaseline)
     {
+#if OTHER_DOMAIN_VERSION
       IGNSSInstrumentSetup fix = (IGNSSInstrumentSetup) gnssBaseline.Local;
       IGNSSInstrumentSetup gnssInstrumentSetup = (IGNSSInstrumentSetup) gnssBaseline.Remote;
+#endif
       // The local setup and its technical point are needed for the point reference, and the remote
       // setup is needed for the correction data. Without any of them, no RTK info is written.
+#if OTHER_DOMAIN_VERSION
       if (fix == null || ((ISetup) fix).TechnicalPoint == null || gnssInstrumentSetup == null)
         return (HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo) null;
       ITechnicalPoint technicalPoint = ((ISetup) fix).TechnicalPoint;
+#endif
       string point;
       // A technical point that cannot be resolved to a CgPoint reference suppresses the whole RTK
       // block.
+#if OTHER_DOMAIN_VERSION
       if (!this.TryGetCgPointReference(ref technicalPoint, out point))
         return (HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo) null;
+#endif
       HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo surveyGpsPositionRtkInfo = new HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo()
       {
+#if OTHER_DOMAIN_VERSION
         pointReference = point
+#endif
       };
+#if OTHER_DOMAIN_VERSION
       IGNSSRtkRoverInfo correctionInfo = (IGNSSRtkRoverInfo) gnssInstrumentSetup.CorrectionInfo;
+#endif
       // Without correction info, only the point reference is exported.
+#if OTHER_DOMAIN_VERSION
       if (correctionInfo == null)
         return surveyGpsPositionRtkInfo;
+#endif
       // Zero or negative counts are treated as not available and are left unspecified.
+#if OTHER_DOMAIN_VERSION
       if (correctionInfo.PositionCount > 0)
       {
         surveyGpsPositionRtkInfo.positionTypeSpecified = true;
@@ -57,24 +70,30 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       IGNSSNetworkConnection source = (IGNSSNetworkConnection) correctionInfo.NetworkConnection;
       if (source != null)
       {
+#if OTHER_DOMAIN_VERSION
         if (!string.IsNullOrEmpty(source.IpAddress))
           surveyGpsPositionRtkInfo.ipAddress = source.IpAddress;
         if (!string.IsNullOrEmpty(source.PhoneNumber))
           surveyGpsPositionRtkInfo.phoneNumber = source.PhoneNumber;
+#endif
         if (!string.IsNullOrEmpty(source.MountPoint))
-          surveyGpsPositionRtkInfo.mountPoint = source.MountPoint;
+          surveyGpsPositionRtkInfo.mountpoint = source.MountPoint;
         // The port is written whenever a connection exists, even if it is zero. The other
         // connection fields are written only when they are non-empty or known.
         surveyGpsPositionRtkInfo.portSpecified = true;
         surveyGpsPositionRtkInfo.port = source.Port;
+#if OTHER_DOMAIN_VERSION
         if (source.NetworkType != NetworkCorrectionKind.Unknown)
         {
           surveyGpsPositionRtkInfo.networkTypeSpecified = true;
           surveyGpsPositionRtkInfo.networkType = NetworkCorrectionKindToStringConvert.Convert(source.NetworkType);
         }
+#endif
       }
+#endif
       // Bit 32 of the baseline type maps to the network-solution flag and bit 64 to the
       // inside-network flag. Each bit is tested on its own, so both can be set together.
+#if OTHER_DOMAIN_VERSION
       if (((int) gnssBaseline.Type & 32) > 0)
       {
         surveyGpsPositionRtkInfo.networkSolutionSpecified = true;
@@ -85,6 +104,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         surveyGpsPositionRtkInfo.insideRTKNetworkSpecified = true;
         surveyGpsPositionRtkInfo.insideRTKNetwork = GNSSInsideNetwork.Inside;
       }
+#endif
       return surveyGpsPositionRtkInfo;
     }
 
@@ -101,8 +121,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       }
       else
       {
+#if OTHER_DOMAIN_VERSION
         GNSSSvInfo glonasSvInfo = gnssBaseline.GlonasSvInfo;
         ignssSvInfo2 = (IGNSSSvInfo) glonasSvInfo;
+#endif
       }
       IGNSSSvInfo ignssSvInfo3 = gnssBaseline?.GalileoSvInfo;
       IGNSSSvInfo ignssSvInfo4 = (IGNSSSvInfo) (gnssBaseline != null ? gnssBaseline.QzssSvInfo : (GNSSSvInfo) null);
@@ -114,6 +136,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         satelliteInfo.GPSTracked = (ulong) ignssSvInfo1.SvAvailableCount;
         satelliteInfo.GPSUsed = (ulong) ignssSvInfo1.SvUsedCount;
       }
+#if OTHER_DOMAIN_VERSION
       if (ignssSvInfo2 != null)
       {
         satelliteInfo.GLONASSSatTracked = (ulong) ignssSvInfo2.SvAvailableCount;
@@ -121,12 +144,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         satelliteInfo.GLONASSSatUsed = (ulong) ignssSvInfo2.SvUsedCount;
         satelliteInfo.GLONASSSatUsedSpecified = true;
       }
+#endif
       if (ignssSvInfo3 != null)
       {
-        satelliteInfo.GalileoSatTracked = (ulong) ignssSvInfo3.SvAvailableCount;
-        satelliteInfo.GalileoSatTrackedSpecified = true;
-        satelliteInfo.GalileoSatUsed = (ulong) ignssSvInfo3.SvUsedCount;
-        satelliteInfo.GalileoSatUsedSpecified = true;
+        satelliteInfo.GALILEOSatTracked = (ulong) ignssSvInfo3.SvAvailableCount;
+        satelliteInfo.GALILEOSatTrackedSpecified = true;
+        satelliteInfo.GALILEOSatUsed = (ulong) ignssSvInfo3.SvUsedCount;
+        satelliteInfo.GALILEOSatUsedSpecified = true;
       }
       if (ignssSvInfo4 != null)
       {
@@ -140,15 +164,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
     private HexagonLandXMLSurveyGPSSetupGPSPosition CreateHexagonLandXMLSurveyGPSSetupGPSPosition(Alrinor.Sprout.Dom.Gnss.GNSSBaseline gnssBaseline)
     {
+#if OTHER_DOMAIN_VERSION
       ITechnicalPoint technicalPoint = (ITechnicalPoint) gnssBaseline.Local;
+#endif
       string point;
       // A baseline whose local point has no CgPoint reference produces no GPS position, so its
       // quality, satellite and RTK info are dropped as well.
+#if OTHER_DOMAIN_VERSION
       if (!this.TryGetCgPointReference(ref technicalPoint, out point))
         return (HexagonLandXMLSurveyGPSSetupGPSPosition) null;
+#endif
       return new HexagonLandXMLSurveyGPSSetupGPSPosition()
       {
+#if OTHER_DOMAIN_VERSION
         pointReference = point,
+#endif
         GPSQuality = this.CreateHexagonLandXMLGPSQuality(gnssBaseline),
         SatelliteInfo = this.CreateHexagonLandXMLSatelliteInfo(gnssBaseline),
         RTKInfo = this.CreateHexagonLandXMLRTKInfo(gnssBaseline)
@@ -200,6 +230,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       }
       // A missing data window is written as an empty chip window string. If the data window exists
       // but CreateChipWindow returns null, ChipWindow is left unset instead.
+#if OTHER_DOMAIN_VERSION
       if (cameraCalibration.DataWindow != null)
       {
         HexagonLandXMLSurveyTPSCalibrationChipWindow chipWindow = this.CreateChipWindow((IChipWindow) cameraCalibration.DataWindow);
@@ -208,32 +239,43 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       }
       else
         calibrationCameraInfo.ChipWindow = string.Empty;
+#endif
       // Without a camera, only the intrinsic values above are written, and the orientation angles
       // stay unset.
+#if OTHER_DOMAIN_VERSION
       IExteriorOrientation exteriorOrientation = (IExteriorOrientation) cameraCalibration.Camera;
       if (exteriorOrientation == null)
         return calibrationCameraInfo;
       Vector3D principalPoint = exteriorOrientation.PrincipalPoint;
+#endif
       // If any of the three components is NaN, the whole principal point is skipped, focal length
       // included, even when the other components are valid.
+#if OTHER_DOMAIN_VERSION
       if (!principalPoint.IsPartialNaN)
       {
+#if OTHER_DOMAIN_VERSION
         if (!double.IsNaN(exteriorOrientation.PrincipalPoint.X))
           calibrationCameraInfo.PrincipalPointX = exteriorOrientation.PrincipalPoint.X.ToDistanceInUnit(this.LinearUnit);
         if (!double.IsNaN(exteriorOrientation.PrincipalPoint.Y))
           calibrationCameraInfo.PrincipalPointY = exteriorOrientation.PrincipalPoint.Y.ToDistanceInUnit(this.LinearUnit);
+#endif
         // The Z component of the principal point is exported as the focal length.
+#if OTHER_DOMAIN_VERSION
         if (!double.IsNaN(exteriorOrientation.PrincipalPoint.Z))
           calibrationCameraInfo.FocalLength = exteriorOrientation.PrincipalPoint.Z.ToDistanceInUnit(this.LinearUnit);
+#endif
       }
+#endif
       // The angles are converted into the export's angular unit. The distances above use the
       // export's linear unit.
+#if OTHER_DOMAIN_VERSION
       if (!double.IsNaN(exteriorOrientation.Phi))
         calibrationCameraInfo.Phi = exteriorOrientation.Phi.ToRawAngleInUnit(this.AngularUnit);
       if (!double.IsNaN(exteriorOrientation.Omega))
         calibrationCameraInfo.Omega = exteriorOrientation.Omega.ToRawAngleInUnit(this.AngularUnit);
       if (!double.IsNaN(exteriorOrientation.Kappa))
         calibrationCameraInfo.Kappa = exteriorOrientation.Kappa.ToRawAngleInUnit(this.AngularUnit);
+#endif
       return calibrationCameraInfo;
     }
   }

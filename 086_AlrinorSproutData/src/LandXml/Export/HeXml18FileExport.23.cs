@@ -28,24 +28,28 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 if (!double.IsNaN(chipWindow.Position.X))
                 {
+#if OTHER_DOMAIN_VERSION
                     if (!double.IsNaN(chipWindow.XCount))
                     {
                         // The invariant culture keeps the decimal point fixed whatever the machine
                         // locale is, so the file can be read anywhere.
                         chipWindowOfLandXml.xCount = chipWindow.XCount.ToString(CultureInfo.InvariantCulture);
                     }
+#endif
 
-                    chipWindowOfLandXml.xPosition = chipWindow.Position.X.ToString(CultureInfo.InvariantCulture);
+                    chipWindowOfLandXml.Xposition = chipWindow.Position.X.ToString(CultureInfo.InvariantCulture);
                 }
 
                 if (!double.IsNaN(chipWindow.Position.Y))
                 {
+#if OTHER_DOMAIN_VERSION
                     if (!double.IsNaN(chipWindow.YCount))
                     {
                         chipWindowOfLandXml.yCount = chipWindow.YCount.ToString(CultureInfo.InvariantCulture);
                     }
+#endif
 
-                    chipWindowOfLandXml.yPosition = chipWindow.Position.Y.ToString(CultureInfo.InvariantCulture);
+                    chipWindowOfLandXml.Yposition = chipWindow.Position.Y.ToString(CultureInfo.InvariantCulture);
                 }
             }
 
@@ -69,29 +73,39 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private TPSImageExteriorOrientation CreateExteriorOrientation(IExteriorOrientation exteriorOrientation)
         {
             var orientation = new TPSImageExteriorOrientation();
+#if OTHER_DOMAIN_VERSION
             var projectionCenter = exteriorOrientation.ProjectionCenter;
             if (!projectionCenter.IsPartialNaN)
             {
                 if (!double.IsNaN(projectionCenter.X))
                 {
+#if OTHER_DOMAIN_VERSION
                     orientation.ProjectionCenterX = exteriorOrientation.ProjectionCenter.X.ToDistanceInUnit(LinearUnit);
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (!double.IsNaN(exteriorOrientation.ProjectionCenter.Y))
                 {
                     orientation.ProjectionCenterY = exteriorOrientation.ProjectionCenter.Y.ToDistanceInUnit(LinearUnit);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!double.IsNaN(exteriorOrientation.ProjectionCenter.Z))
                 {
                     orientation.ProjectionCenterZ = exteriorOrientation.ProjectionCenter.Z.ToDistanceInUnit(LinearUnit);
                 }
+#endif
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(exteriorOrientation.Omega))
             {
                 orientation.Omega = exteriorOrientation.Omega.ToRawAngleInUnit(AngularUnit);
             }
+#endif
 
             if (!double.IsNaN(exteriorOrientation.Phi))
             {
@@ -126,15 +140,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             #region Create Image
             // A fresh unique id is issued for each image, so the same image exported twice gets
             // two different ids.
-            var tpsImage = new HexagonLandXMLSurveyInstrumentSetupTPSImage { uniqueID = GetUniqueId(), DocFileRef = image.CreateLandXmlDocFileRef() };
+            var tpsImage = new HexagonLandXMLSurveyInstrumentSetupTPSImage { uniqueID = GetUniqueId(), DocFileRef = ToDocFileRef(image) };
             if (!double.IsNaN(image.HorizontalAngle))
             {
-                tpsImage.horizAngle = image.HorizontalAngle.ToRawAngleInUnit(AngularUnit).ToString(CultureInfo.InvariantCulture);
+                tpsImage.horizAngle = image.HorizontalAngle.ToRawAngleInUnit(AngularUnit);
             }
 
             if (!double.IsNaN(image.VerticalAngle))
             {
-                tpsImage.zenithAngle = image.VerticalAngle.ToRawAngleInUnit(AngularUnit).ToString(CultureInfo.InvariantCulture);
+                tpsImage.zenithAngle = image.VerticalAngle.ToRawAngleInUnit(AngularUnit);
             }
 
             #region Inclination
@@ -161,6 +175,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             else
             {
                 tpsImage.horizAngleSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 if (double.IsNaN(image.HorizontalStdev))
                 {
                     tpsImage.horizAngleStdVSpecified = false;
@@ -170,6 +185,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     tpsImage.horizAngleStdVSpecified = true;
                     tpsImage.horizAngleStdV = image.HorizontalStdev.ToRawAngleInUnit(AngularUnit).ToString(CultureInfo.InvariantCulture);
                 }
+#endif
             }
 
             if (double.IsNaN(image.VerticalAngle))
@@ -179,6 +195,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             else
             {
                 tpsImage.zenithAngleSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 if (double.IsNaN(image.VerticalStdev))
                 {
                     tpsImage.zenithAngleStdVSpecified = false;
@@ -188,10 +205,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     tpsImage.zenithAngleStdVSpecified = true;
                     tpsImage.zenithAngleStdV = image.VerticalStdev.ToRawAngleInUnit(AngularUnit).ToString(CultureInfo.InvariantCulture);
                 }
+#endif
             }
 
             // The index and tilt values are written as they are, without converting to the angular
             // unit, and this replaces any inclination values that were set above.
+#if OTHER_DOMAIN_VERSION
             if (double.IsNaN(image.InclinationIndex))
             {
                 tpsImage.inclinationIndexSpecified = false;
@@ -201,7 +220,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 tpsImage.inclinationIndexSpecified = true;
                 tpsImage.inclinationIndex = image.InclinationIndex.ToString(CultureInfo.InvariantCulture);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (double.IsNaN(image.InclinationIndex))
             {
                 tpsImage.inclinationIndexSpecified = false;
@@ -221,7 +242,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     tpsImage.inclinationIndexStdV = image.InclinationLongitudinalStdev.ToRawAngle().ToString(CultureInfo.InvariantCulture);
                 }
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (double.IsNaN(image.TiltIndex))
             {
                 tpsImage.tiltOrientAngleSpecified = false;
@@ -231,7 +254,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 tpsImage.tiltOrientAngleSpecified = true;
                 tpsImage.tiltOrientAngle = image.TiltIndex.ToString(CultureInfo.InvariantCulture);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (double.IsNaN(image.TiltIndex))
             {
                 tpsImage.tiltOrientAngleSpecified = false;
@@ -249,8 +274,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     tpsImage.tiltOrientAngleStdV = image.InclinationLateralStdev.ToRawAngle().ToString(CultureInfo.InvariantCulture);
                 }
             }
+#endif
 
-            tpsImage.ChipWindow = chipWindow;
+            tpsImage.ChipWindow = chipWindow.uniqueID;
             // The first owner chain goes from the image to its interior orientation and then on to
             // the camera calibration. Each step may be null, and that only leaves out the parts
             // that depend on it.
@@ -263,6 +289,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     tpsImage.InteriorOrientation = interiorOrientationOfLandXml;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var cameraCalibration = (ICameraCalibration)interiorOrientation.Owners();
                 if (cameraCalibration != null)
                 {
@@ -272,16 +299,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         // The camera type comes from the image, but the calibration object is
                         // shared, so the last image exported sets the type for every image that
                         // uses it.
+#if OTHER_DOMAIN_VERSION
                         cameraInfo.CameraType = ToCameraType(image.CameraType);
+#endif
                         tpsImage.CameraInfoID = cameraInfo.uniqueID;
                     }
 
+#if OTHER_DOMAIN_VERSION
                     var calibrationConstant = cameraCalibration.CalibrationConstant;
+#endif
                     if (!double.IsNaN(calibrationConstant))
                     {
                         tpsImage.cameraConstant = calibrationConstant.ToDistanceInUnit(LinearUnit);
                         // The deviation is written only when the constant itself exists, and a NaN
                         // deviation clears its Specified flag.
+#if OTHER_DOMAIN_VERSION
                         if (double.IsNaN(((IStdevable)cameraCalibration).CalibrationConstantStdev))
                         {
                             tpsImage.cameraConstantStdVSpecified = false;
@@ -289,42 +321,58 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         else
                         {
                             tpsImage.cameraConstantStdVSpecified = true;
+#if OTHER_DOMAIN_VERSION
                             tpsImage.cameraConstantStdV = cameraCalibration.CalibrationConstantStdevInUnit(LinearUnit);
+#endif
                         }
+#endif
                     }
                 }
+#endif
             }
 
             // A reference point takes priority as the projection center. Otherwise the position of
             // the interior orientation is used, and its principal point offsets are set to zero.
+#if OTHER_DOMAIN_VERSION
             var referencePoint = (IPoint3)image.ReferencePoint(false);
+#endif
             var exteriorOrientation = new TPSImageExteriorOrientation();
+#if OTHER_DOMAIN_VERSION
             if (null != referencePoint)
             {
                 exteriorOrientation.ProjectionCenterX = referencePoint.GetY().ToDistanceInUnit(LinearUnit);
                 exteriorOrientation.ProjectionCenterY = referencePoint.GetX().ToDistanceInUnit(LinearUnit);
                 // A missing height becomes 0 through GetValueOrDefault, so the Z value is always
                 // written.
+#if OTHER_DOMAIN_VERSION
                 exteriorOrientation.ProjectionCenterZ = referencePoint.Height().GetValueOrDefault().ToDistanceInUnit(LinearUnit);
+#endif
             }
             else
             {
                 exteriorOrientation.PrincipalPointX = 0d;
                 exteriorOrientation.PrincipalPointY = 0d;
+#if OTHER_DOMAIN_VERSION
                 exteriorOrientation.ProjectionCenterX = interiorOrientation.Position.X.ToDistanceInUnit(LinearUnit);
                 exteriorOrientation.ProjectionCenterY = interiorOrientation.Position.Y.ToDistanceInUnit(LinearUnit);
                 exteriorOrientation.ProjectionCenterZ = interiorOrientation.Height().GetValueOrDefault().ToDistanceInUnit(LinearUnit);
+#endif
             }
+#endif
 
             // Kappa is left unset when it is not finite, while omega and phi fall back to 0 when
             // they are NaN, so those two are always written.
+#if OTHER_DOMAIN_VERSION
             if (image.Kappa.IsFinite())
             {
                 exteriorOrientation.Kappa = image.Kappa.ToRawAngleInUnit(AngularUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             exteriorOrientation.Omega = !double.IsNaN(image.Omega) ? image.Omega.ToRawAngleInUnit(AngularUnit) : 0d;
             exteriorOrientation.Phi = !double.IsNaN(image.Phi) ? image.Phi.ToRawAngleInUnit(AngularUnit) : 0d;
+#endif
             tpsImage.ExteriorOrientation = exteriorOrientation;
             #endregion Create Image
             return tpsImage;
@@ -399,9 +447,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var interiorOrientationOfLandXml = new Hsp.HexagonLandXMLSurveyTPSCalibrationInteriorOrientation
             { uniqueID = GetUniqueId() };
 
+#if OTHER_DOMAIN_VERSION
             var affineParameter = interiorOrientation.AffineParameter;
+#endif
             // When any part is NaN, both affine attributes are left out, even if the other part
             // holds a valid number.
+#if OTHER_DOMAIN_VERSION
             if (!affineParameter.IsPartialNaN)
             {
                 if (!double.IsNaN(affineParameter.X))
@@ -414,6 +465,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     interiorOrientationOfLandXml.affinityRotation = affineParameter.Y;
                 }
             }
+#endif
 
             if (!double.IsNaN(interiorOrientation.FocalLength))
             {

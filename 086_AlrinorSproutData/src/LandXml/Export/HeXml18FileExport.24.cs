@@ -19,7 +19,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var panoramaResult = new HexagonLandXMLSurveyInstrumentSetupPanoramaImage
                                  {
                                      ID = GetUniqueId(),
+#if OTHER_DOMAIN_VERSION
                                      Camera = panorama.Image != null ? panorama.Image.Uid : panorama.CameraKey
+#endif
                                  };
             if (panorama.Tiles.Any())
             {
@@ -167,7 +169,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var result = GetImage(image);
             if (result == null)
             {
+#if OTHER_DOMAIN_VERSION
                 result = CreateImage(image);
+#endif
                 // Unlike the other caches, TryAdd keeps an existing entry instead of throwing if
                 // the key is already present.
                 images.TryAdd(image, result);
@@ -227,7 +231,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private static ScanModeType ToScanMode(Dom.Scanning.ScanMode scanMode)
         {
-            return scanMode == Dom.Scanning.ScanMode.StopNGo ? ScanModeType.StopNGo : ScanModeType.Continuous;
+            return scanMode == Dom.Scanning.ScanMode.StopAndGo ? ScanModeType.StopNGo : ScanModeType.Continuous;
         }
         private static ScanRateType ToScanRate(Dom.Scanning.ScanRate scanRate)
         {

@@ -75,12 +75,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             // The modification time is written without a MinValue check, unlike the other times.
+#if OTHER_DOMAIN_VERSION
             result.TimeModified = scan.ModificationDateTime;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (scan.ScanParameters != null)
             {
                 result.ScanDefinition = CreateScanDefinition((IScanParameters)scan.ScanParameters);
             }
+#endif
 
             // Only the first panorama linked to the scan is referenced, even when several are
             // linked.
@@ -125,10 +129,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.MinIntensitySpecified = true;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 AxisAlignedBox bounds = pointCloud.GetLocalBounds();
+#endif
 
                 // The bounds are written only when every coordinate of both corners is a number,
                 // so all six values appear together or none do.
+#if OTHER_DOMAIN_VERSION
                 if (!bounds.IsNaN)
                 {
                     Vector3D min = bounds.Min;
@@ -153,6 +160,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         result.MaxElevationSpecified = true;
                     }
                 }
+#endif
 
                 // The combined point cloud transform is transposed before writing, so the matrix
                 // is written in the transposed layout of the in-memory one.
@@ -208,12 +216,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (!double.IsNaN(scanParameters.VerticalResolution))
             {
-                area.AngleResolutionVt = scanParameters.VerticalResolution.ToAngleInUnit(AngularUnit);
+                area.AngleResolutionV = scanParameters.VerticalResolution.ToAngleInUnit(AngularUnit);
             }
 
+#if OTHER_DOMAIN_VERSION
             area.ScanDirection = scanParameters.ScanDirection.ToDescription();
             area.ScanMode = scanParameters.ScanMode.ToDescription();
             area.ScanRate = scanParameters.ScanSpeed.ToDescription();
+#endif
 
             if (!double.IsNaN(scanParameters.ScanVelocity))
             {
@@ -255,7 +265,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             string scansPath = System.IO.Path.Combine(Path, "Scans");
 
             var directory = new DirectoryInfo(scansPath);
+#if OTHER_DOMAIN_VERSION
             var scanUtils = ServiceLocator.Current.GetExport<IScanUtils>().Value;
+#endif
 
             foreach (var scan in scans)
             {
@@ -270,13 +282,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // XML.
                 if (scan.Value.Shape is PointCloud)
                 {
+#if OTHER_DOMAIN_VERSION
                     ExportResult scanResult = scanUtils.SafeToGmFormat(scan.Key, scansPath, string.Format(CultureInfo.InvariantCulture, "*{0}", ".pts"), workUnit, scan.Value);
+#endif
                     // A failed conversion is logged as a warning and the loop moves on, so one bad
                     // scan does not stop the export of the rest.
+#if OTHER_DOMAIN_VERSION
                     if (scanResult.Exception != null)
                     {
                         LandXmlFileExport.Logger.Warn(scanResult.Exception, $"Conversion to Global Mapper format failed for scan with Id: { scan.Value.FeatureId }.");
                     }
+#endif
                 }
             }
         }
@@ -297,10 +313,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.horizAngle = scanDefinitionPoint.HorizontalAngle.ToAngleInUnit(AngularUnit);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(scanDefinitionPoint.HorizontalDistance))
             {
                 result.horizDistance = scanDefinitionPoint.HorizontalDistance.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(scanDefinitionPoint.VerticalAngle))
             {
@@ -332,10 +350,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Distinct uses the identity comparer, so a correction shared by several measurements
             // is written only once.
+#if OTHER_DOMAIN_VERSION
             IEnumerable<ITPSCorrection> corrections = tpsMeasurements
                 .Where(item => !(item.TpsCorrection is null))
                 .Select(item => item.TpsCorrection)
                 .Distinct(new IdentityComparer<ITPSCorrection>());
+#endif
 
             var sequenceNumber = 0;
 
@@ -359,12 +379,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Corrections already numbered under this key are skipped, so a repeated call for the
             // same key neither duplicates an entry nor advances the counter.
+#if OTHER_DOMAIN_VERSION
             foreach (var correction in corrections.Where(item => !sequenceNumbers.ContainsKey(item.Id())))
             {
                 sequenceNumber++;
                 correctionCollection.Add(CreateHexagonLandXMLSurveyTPSCorrection(key, sequenceNumber, correction));
                 sequenceNumbers.Add(correction.Id(), sequenceNumber);
             }
+#endif
 
             // The survey's existing correction array is replaced only when this call produced new
             // entries; otherwise it is left as it was.

@@ -120,7 +120,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var listSetupObservations = new List<ITPSSetupObservation>();
             // Only observations used for transformation are collected here. The free station,
             // line, object, multiple backsight and height transfer methods export just these.
+#if OTHER_DOMAIN_VERSION
             listSetupObservations.AddRange(setupApplication.SetupObservations.Where(x => x.Usage == TPSSetupUsage.Transformation));
+#endif
             ITPSMeasurement tpsMeasurement;
             // The backsight record always comes from the first setup observation, whatever its
             // usage.
@@ -225,7 +227,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return EDMMode.rapidtracking;
                 case Dom.Tps.EDMMode.Averaging:
                     return EDMMode.averaging;
-                case Dom.Tps.EDMMode.SyncroTrack:
+                case Dom.Tps.EDMMode.SynchroTrack:
                     return EDMMode.syncrotrack;
                 case Dom.Tps.EDMMode.Precise:
                     return EDMMode.precise;

@@ -36,6 +36,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             HexagonLandXMLApplicationResultsApplicationTraverse hexagonApplicationTraverseResult)
         {
             // Traverse closing errors.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(traverseResult.ClosedAzimuthError))
             {
                 // Every optional numeric field follows one pattern: NaN means "not computed", and
@@ -46,34 +47,43 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonApplicationTraverseResult.TravClosedAzimuthError =
                     traverseResult.ClosedAzimuthError.ToAngleInUnit(this.AngularUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(traverseResult.ClosedAngularError))
             {
                 hexagonApplicationTraverseResult.TravClosedDircError =
                     traverseResult.ClosedAngularError.ToAngleInUnit(this.AngularUnit);
                 hexagonApplicationTraverseResult.TravClosedDircErrorSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(traverseResult.ClosedLengthError))
             {
                 hexagonApplicationTraverseResult.TravClosedLengthError =
                     traverseResult.ClosedLengthError.ToDistanceInUnit(this.LinearUnit);
                 hexagonApplicationTraverseResult.TravClosedLengthErrorSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(traverseResult.ClosedEastError))
             {
                 hexagonApplicationTraverseResult.TravClosedEastError =
                     traverseResult.ClosedEastError.ToDistanceInUnit(this.LinearUnit);
                 hexagonApplicationTraverseResult.TravClosedEastErrorSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(traverseResult.ClosedNorthError))
             {
                 hexagonApplicationTraverseResult.TravClosedNorthError =
                     traverseResult.ClosedNorthError.ToDistanceInUnit(this.LinearUnit);
                 hexagonApplicationTraverseResult.TravClosedNorthErrorSpecified = true;
             }
+#endif
 
             // The height closing error is converted with HeightUnit, while the other closing
             // errors use LinearUnit.
@@ -144,12 +154,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (!double.IsNaN(transformation.Scale))
             {
-                hexagonApplicationTraverseResult.Trav2DHlmrtScaleSpecified = true;
-                hexagonApplicationTraverseResult.Trav2DHlmrtScale =
+                hexagonApplicationTraverseResult.Trav2DHlmrtScaleFactSpecified = true;
+                hexagonApplicationTraverseResult.Trav2DHlmrtScaleFact =
                     transformation.Shift.Y.ToDistanceInUnit(this.LinearUnit);
             }
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Gets the backsight result.
         /// </summary>
@@ -159,22 +170,30 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Only a technical point can be referenced as a backsight. Any other point type, or a
             // null point, yields no backsight results element.
+#if OTHER_DOMAIN_VERSION
             if (tpsSetupObservation.BackSightPoint is not ITechnicalPoint technicalBackSightPoint)
             {
                 return null;
             }
+#endif
 
             // A backsight result must point at an existing observation id. Without a unique id for
             // the point, nothing is emitted rather than writing a dangling reference.
+#if OTHER_DOMAIN_VERSION
             if (!this.TryGetUniqueId(technicalBackSightPoint, out var uniqueId))
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var hexagonBacksightResultsType = new BacksightResultsType { observationId = uniqueId };
+#endif
             // The use kind is always written. The measured deltas below are optional and depend on
             // NaN.
+#if OTHER_DOMAIN_VERSION
             hexagonBacksightResultsType.useKind = this.ToUseKind(tpsSetupObservation.ToUse);
+#endif
 
             if (!double.IsNaN(tpsSetupObservation.DeltaHorizontalDistance))
             {
@@ -182,11 +201,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonBacksightResultsType.deltaHorizDistSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(tpsSetupObservation.BackSightAzimuth))
             {
                 hexagonBacksightResultsType.observedAzimuth = tpsSetupObservation.BackSightAzimuth.ToAngleInUnit(this.AngularUnit);
                 hexagonBacksightResultsType.observedAzimuthSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(tpsSetupObservation.DeltaSlopeDistance))
             {
@@ -203,6 +224,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             return hexagonBacksightResultsType;
         }
+#endif
 
         /// <summary>
         /// Create a hexagon land xml survey TPS correction.
@@ -234,6 +256,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                          };
             hexagonCorrections.name = key;
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(tpsCorrection.Temperature))
             {
                 // Temperatures, both dry and wet, are converted into the project's
@@ -241,6 +264,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonCorrections.temperature = tpsCorrection.Temperature.ToTemperatureInUnit(this.TemperatureUnit);
                 hexagonCorrections.temperatureSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(tpsCorrection.Pressure))
             {
@@ -249,6 +273,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonCorrections.atmosphericPressureSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(tpsCorrection.RelativeHumidity))
             {
                 // Relative humidity has no unit conversion. It is cast straight to decimal for the
@@ -256,6 +281,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonCorrections.humidity = (decimal)tpsCorrection.RelativeHumidity;
                 hexagonCorrections.humiditySpecified = true;
             }
+#endif
 
             if (!double.IsNaN(tpsCorrection.WetTemperature))
             {
@@ -266,6 +292,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // A constant ppm value is exported as the individual ppm. The height-reduction and
             // projection ppm values are explicitly zeroed and marked unspecified, so only the
             // individual value is carried.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(tpsCorrection.ConstantPPM))
             {
                 hexagonCorrections.heightReductionPPMSpecified = false;
@@ -275,6 +302,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonCorrections.individualPPM = tpsCorrection.ConstantPPM;
                 hexagonCorrections.individualPPMSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(tpsCorrection.ScaleFactorCentralMeridian))
             {
@@ -291,12 +319,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonCorrections.atmosphericPPM = tpsCorrection.AtmosphericPPM;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(tpsCorrection.ReferenceHeight))
             {
                 // Reference height and radius are both lengths and use LinearUnit.
                 hexagonCorrections.referenceHeight = tpsCorrection.ReferenceHeight.ToDistanceInUnit(this.LinearUnit);
                 hexagonCorrections.referenceHeightSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(tpsCorrection.ReferenceRadius))
             {

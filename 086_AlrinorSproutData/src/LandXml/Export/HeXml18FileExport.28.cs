@@ -40,6 +40,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // method returns null, so callers have to handle a null observation.
             string targetPntRef;
             // Set the UniqueId of the point as the targetPntRef. Without a unique ID no raw observation is created.
+#if OTHER_DOMAIN_VERSION
             if (TryGetUniqueId(technicalPoint ?? tpsMeasurement.TechnicalPoint, out targetPntRef))
             {
                 rawObservation.targetPntRef = targetPntRef;
@@ -49,6 +50,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 LandXmlFileExport.Logger.Warn("The point has no unique ID (is not in a networkbook). Using the PointId instead of a PntRef (pointer to the unique PntRef). Exported LandXML may not be conform. Point = {0}", tpsMeasurement.TechnicalPoint);
                 return null;
             }
+#endif
 
             // If we had a correction, attach its reference to the raw observation
             Dictionary<string, int> list;
@@ -58,10 +60,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // identifying code. In every other case tpsCorrectionRef stays unset.
             if (tpsMeasurement.Correction != null && key != null && TPSCorrections.TryGetValue(key, out list))
             {
+#if OTHER_DOMAIN_VERSION
                 if (list.TryGetValue(tpsMeasurement.OwnerInstrument.IdentifyingCode, out value))
                 {
                     rawObservation.tpsCorrectionRef = value.ToString(Info);
                 }
+#endif
             }
 
             // Target type, EDM mode, ATR mode, atmosphere and face information exist only on
@@ -73,15 +77,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Each optional value type needs its Specified flag set to true, or the XML
                 // serializer leaves the attribute out.
                 rawObservation.targetTypeSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 rawObservation.targetType = XML.StringTargetType(instrumentMeasurement.TargetType);
+#endif
 
                 rawObservation.edmModeSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 rawObservation.edmMode = XML.StringDistanceMode(instrumentMeasurement.EdmMode);
+#endif
 
                 rawObservation.atrModeSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 rawObservation.atrMode = XML.StringATRMode(instrumentMeasurement.AtrMode);
+#endif
 
                 // export the atmosphere parameters
+#if OTHER_DOMAIN_VERSION
                 if (instrumentMeasurement.AtmosphericParameters != null)
                 {
                     rawObservation.pressureSpecified = true;
@@ -89,6 +100,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     rawObservation.temperatureSpecified = true;
                     rawObservation.temperature = instrumentMeasurement.AtmosphericParameters.Temperature;
                 }
+#endif
 
                 // Only a mean face writes meanFace; for any other face the attribute is left out
                 // instead of being written as false.
@@ -114,11 +126,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // A NaN or infinite additive constant is left out so that no invalid number is
             // written.
+#if OTHER_DOMAIN_VERSION
             if (!reflector.AdditiveConstant.IsInfinityOrNaN())
             {
                 rawObservation.prismConstantSpecified = true;
                 rawObservation.prismConstant = reflector.AdditiveConstant.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             return rawObservation;
         }
@@ -127,7 +141,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // return null if there are no height transfer setup observations
             IList<ITPSSetupObservation> observations = tpsSetupApplication.SetupObservations;
+#if OTHER_DOMAIN_VERSION
             if (!observations.Any(x => x.IsHeightTransfer)) return null;
+#endif
 
             HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResults result =
               new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResults();
@@ -142,13 +158,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result.HeightResults = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResultsHeightResults
                 {
                     calcHeight = tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit).ToString(Info),
+#if OTHER_DOMAIN_VERSION
                     calcHgt = leftSide != null && leftSide.HasHeight ? leftSide.Z.ToDistanceInUnit(LinearUnit).ToString(Info) : "infinity"
+#endif
                 };
             }
 
             // Only height-transfer observations become backsight results here; the
             // multiple-backsight results take the rest.
+#if OTHER_DOMAIN_VERSION
             result.BacksightResults = observations.Where(x => x.IsHeightTransfer).Select(CreateBacksightResultsType).ToArray();
+#endif
 
             return result;
         }
@@ -161,27 +181,35 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // obs is null when no setup observation is a height transfer, so the dereference
                 // on the next lines needs at least one height-transfer observation even though the
                 // guard above only checks that the list is non-empty.
+#if OTHER_DOMAIN_VERSION
                 var obs = observations.FirstOrDefault(x => x.IsHeightTransfer); // Height transfer
+#endif
                 HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults result =
                     new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults();
 
                 // Every delta is written only when it is not NaN. deltaSlopeDist is the only one
                 // with a Specified flag to set.
+#if OTHER_DOMAIN_VERSION
                 if (!double.IsNaN(obs.DeltaHorizontalDistance))
                 {
                     result.deltaHorDist = obs.DeltaHorizontalDistance.ToDistanceInUnit(LinearUnit);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!double.IsNaN(obs.DeltaHeight))
                 {
                     result.deltaStationHeight = obs.DeltaHeight.ToDistanceInUnit(LinearUnit);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!double.IsNaN(obs.DeltaSlopeDistance))
                 {
                     result.deltaSlopeDist = obs.DeltaSlopeDistance.ToDistanceInUnit(LinearUnit);
                     result.deltaSlopeDistSpecified = true;
                 }
+#endif
 
                 return result;
             }
@@ -201,6 +229,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults result = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults();
 
+#if OTHER_DOMAIN_VERSION
                 if (!tpsSetupApplication.AdjustedScale.IsInfinityOrNaN())
                 {
                     result.calcScaleSpecified = true;
@@ -209,6 +238,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     // options; a finite scale is written either way.
                     result.scaleCalculated = (tpsSetupApplication.ComputationOptions & TPSSetupComputationOptions.Scale) == TPSSetupComputationOptions.Scale;
                 }
+#endif
 
                 // This checks only for NaN, so an infinite SdHeight still writes station height
                 // results, unlike the finite check used for the height transfer.
@@ -219,18 +249,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     result.StationHeightResults = new HeightResultsType
                     {
                         calcHeight = tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit).ToString(Info),
+#if OTHER_DOMAIN_VERSION
                         refPosRef = sourcePosition != null && sourcePosition.HasHeight ? sourcePosition.Z.ToDistanceInUnit(LinearUnit).ToString(Info) : "infinity"
+#endif
                     };
                 }
 
                 // export the common and classic backsight results
                 result.OrientationResults = new OrientationResultsType
                 {
+#if OTHER_DOMAIN_VERSION
                     orientationAngle = !tpsSetupApplication.SdHorizontalAngle.IsInfinityOrNaN() ? tpsSetupApplication.ApproximateBackPointAzimuth.ToAngleInUnit(AngularUnit) : 0d
+#endif
                 };
 
                 // Backsight Results
+#if OTHER_DOMAIN_VERSION
                 result.BacksightResults = observations.Where(x => !x.IsHeightTransfer).Select(CreateBacksightResultsType).ToArray();
+#endif
                 return result;
             }
 

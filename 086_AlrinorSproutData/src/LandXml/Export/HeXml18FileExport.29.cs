@@ -42,16 +42,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // acceptStationScale is written only when a scale accuracy exists. Bit value 8 of
             // SetupCalculationOptions is read as the accept flag, so an options value of 9 gives
             // true and 6 gives false.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(tpsSetupApplication.SdScale))
             {
                 orientateObjectResults.acceptStationScale = (((int)tpsSetupApplication.SetupCalculationOptions & 8) == 8);
             }
+#endif
 
             // 3D Transformation
+#if OTHER_DOMAIN_VERSION
             var helmert = tpsSetupApplication.TransformationResult as IHelmert3D;
+#endif
             // Shift, rotation origin, rotation and scale are written only when the transformation
             // result is an IHelmert3D. Any other result type leaves all of these fields at their
             // defaults.
+#if OTHER_DOMAIN_VERSION
             if (helmert != null)
             {
                 orientateObjectResults.shiftdX = helmert.Shift.X.ToDistanceInUnit(LinearUnit);
@@ -116,6 +121,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     orientateObjectResults.stdDevScale = helmert.StandardDeviationScale;
                 }
             }
+#endif
 
             // Orientation residuals
             orientateObjectResults.OrientationResults = new OrientationResultsType
@@ -125,12 +131,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             };
 
             // Residuals
+#if OTHER_DOMAIN_VERSION
             orientateObjectResults.BacksightResults = setupObservations
                 .Where(r => r.Setp != 1)
                 .Select(CreateBacksightResultsType)
                 .ToArray();
+#endif
 
             // Station results
+#if OTHER_DOMAIN_VERSION
             if ((!double.IsNaN(tpsSetupApplication.SdNorthing) && !double.IsNaN(tpsSetupApplication.SdEast))
                 || !double.IsNaN(tpsSetupApplication.SdHeight))
             {
@@ -158,6 +167,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
                 }
             }
+#endif
 
             return orientateObjectResults;
         }
@@ -180,16 +190,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The scale fields are written only when a scale accuracy exists. In that case
             // computeScale is always true and the scale comes from the application, not from a
             // Helmert result.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(tpsSetupApplication.SdScale))
             {
                 resectionResults.computeScale = true;
                 resectionResults.scale = tpsSetupApplication.Scale;
                 resectionResults.acceptStationScale = (((int)tpsSetupApplication.SetupCalculationOptions & 8) == 8);
             }
+#endif
 
             // Height residuals
+#if OTHER_DOMAIN_VERSION
             var station =
                 tpsSetupApplication.Station as IPosition;
+#endif
 
             // These fields are strings, so a missing value is written as an empty string rather
             // than being omitted. The height residual is taken from the Z of the station's 3D unit
@@ -198,7 +212,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             resectionResults.HeightResults = new HeightResultsType
             {
                 stdDevHgt = tpsSetupApplication.SdHeight.IsNaN() ? "" : tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture),
+#if OTHER_DOMAIN_VERSION
                 residual = station != null ? station.IsVectorPositionUnit3D() ? station.VectorPosition3DUnit.Z.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture) : "" : ""
+#endif
             };
 
             // Orientation residuals
@@ -209,10 +225,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             };
 
             // Position residuals
+#if OTHER_DOMAIN_VERSION
             resectionResults.pointResults = setupObservations.Where(r => r.Setp != 1).Select(CreateBacksightResultsType).ToArray();
+#endif
 
             // Uses the same creation rule as the station block in the orientation results. Note
             // that this height accuracy is also already written in HeightResults above.
+#if OTHER_DOMAIN_VERSION
             if ((!double.IsNaN(tpsSetupApplication.SdNorthing) && !double.IsNaN(tpsSetupApplication.SdEast))
                 || !double.IsNaN(tpsSetupApplication.SdHeight))
             {
@@ -236,17 +255,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
                 }
             }
+#endif
 
             // The transform-coordinate-system method is exported under the Helmert resection type
             // name. Every other method is exported under its own enum name, so renaming those enum
             // members changes the output file.
             if (tpsSetupApplication.SetupMethod == TPSSetupMethod.TransformCoordinateSystem)
             {
-                resectionResults.resectionType = ResectionType.Helmert.ToString();
+                resectionResults.resectionType = ResectionType.Helmert;
             }
             else
             {
-                resectionResults.resectionType = tpsSetupApplication.SetupMethod.ToString();
+                resectionResults.resectionType = System.Enum.TryParse(tpsSetupApplication.SetupMethod.ToString(), true, out ResectionType resectionType) ? resectionType : ResectionType.Helmert;
             }
 
             return resectionResults;

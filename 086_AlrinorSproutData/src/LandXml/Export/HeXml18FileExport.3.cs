@@ -46,6 +46,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				Alrinor.Sprout.Dom.Stakeout.Applications.IRoadReferenceDTMSurveyResult iroadReferenceDtmSurveyResult = roadSurveyResult.ExtraDTM;
 				if (!string.IsNullOrEmpty(iroadReferenceDtmSurveyResult.Name))
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RRDTMName2ndLayer = iroadReferenceDtmSurveyResult.Name;
+#if OTHER_DOMAIN_VERSION
 				if (!double.IsNaN(iroadReferenceDtmSurveyResult.NaturalGroundPlan))
 				{
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RRDTMHeight2ndLayer = HeXmlToDistanceInUnit(iroadReferenceDtmSurveyResult.NaturalGroundPlan, this.LinearUnit);
@@ -66,8 +67,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					string str = withUnit.ToString(LandXml11FileExport.MyCulture.Culture);
 					runnerRoad1.RRDTMFlowDir2ndLayer = str;
 				}
+#endif
 				// Infinity is rejected as well as NaN because the value is inverted below. A slope
 				// of exactly zero is not excluded, and 1.0 / 0 gives infinity.
+#if OTHER_DOMAIN_VERSION
 				if (!double.IsNaN(iroadReferenceDtmSurveyResult.NaturalGroundSlope) && !double.IsInfinity(iroadReferenceDtmSurveyResult.NaturalGroundSlope))
 				{
 					// The stored slope is inverted before it is written as a ratio. For example, a
@@ -75,6 +78,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RRDTMSlope2ndLayer = (1.0 / iroadReferenceDtmSurveyResult.NaturalGroundSlope).ApplyUnit(SlopeUnit.Ratio);
 					hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RRDTMSlope2ndLayerSpecified = true;
 				}
+#endif
 			}
 
 			// Without a secondary line the record is complete. The secondary surface values, if
@@ -87,6 +91,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			Alrinor.Sprout.Dom.Stakeout.Applications.IRoadReferenceLinmiviLorResult iroadReferenceLinmiviLorResult = (Alrinor.Sprout.Dom.Stakeout.Applications.IRoadReferenceLinmiviLorResult)roadSurveyResult.ExtraLine;
 			if (!string.IsNullOrEmpty(iroadReferenceLinmiviLorResult.Name))
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineName = iroadReferenceLinmiviLorResult.Name;
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(iroadReferenceLinmiviLorResult.ActualScalarOffset))
 			{
 				// Chainage is converted with ToDistanceInUnit, while the other distances in this
@@ -94,6 +99,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineChainage = iroadReferenceLinmiviLorResult.ActualScalarOffset.ToDistanceInUnit(this.LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineChainageSpecified = true;
 			}
+#endif
 			if (!double.IsNaN(iroadReferenceLinmiviLorResult.ActualHorizontalOffset))
 			{
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineActualHzOffset = HeXmlToDistanceInUnit(iroadReferenceLinmiviLorResult.ActualHorizontalOffset, this.LinearUnit);
@@ -109,12 +115,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineDefinedHzOffset = HeXmlToDistanceInUnit(iroadReferenceLinmiviLorResult.DefinedHorizontalOffset, this.LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineDefinedHzOffsetSpecified = true;
 			}
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(iroadReferenceLinmiviLorResult.ReferenceHeight))
 			{
 				// The secondary line cut field takes the reference line's ReferenceHeight.
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineCut = HeXmlToDistanceInUnit(iroadReferenceLinmiviLorResult.ReferenceHeight, this.LinearUnit);
 				hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.Road2ndLineCutSpecified = true;
 			}
+#endif
 			return hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad;
 		}
 
@@ -175,6 +183,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				runnerRoad1.RoadDeltaHeightRightStringlineSpecified = true;
 				runnerRoad1.RoadDeltaHeightRightStringline = roadXSlopmiviLorResult.DeltaHeightRightStringline.ToDistanceInUnit(this.LinearUnit);
 			}
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadXSlopmiviLorResult.TwoDDistanceLeftStringline))
 			{
 				runnerRoad1.Road2DDistanceLeftStringlineSpecified = true;
@@ -185,6 +194,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				runnerRoad1.Road2DDistanceRightStringlineSpecified = true;
 				runnerRoad1.Road2DDistanceRightStringline = HeXmlToDistanceInUnit(roadXSlopmiviLorResult.TwoDDistanceRightStringline, this.LinearUnit);
 			}
+#endif
 			if (!double.IsNaN(roadXSlopmiviLorResult.OffsetLeftStringline))
 			{
 				runnerRoad1.RoadOffsetLeftStringlineSpecified = true;
@@ -218,15 +228,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				runnerRoad1.RoadCrossSlopeRatioSpecified = true;
 				// As with the secondary surface slope, the ratio is inverted before writing. For
 				// example, 0.25 becomes 4.0.
-				runnerRoad1.RoadCrossSlopeRatio = (1.0 / roadXSlopmiviLorResult.SurfaceGradeRatio).ApplyUnit(SlopeUnit.Ratio);
+				runnerRoad1.RoadCrossSlopeRatio = (1.0 / roadXSlopmiviLorResult.SurfaceGradeRatio).ToSlopeInUnit(SlopeUnit.Ratio);
 			}
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadXSlopmiviLorResult.TwoDDistanceReferenceStringline))
 			{
 				runnerRoad1.Road2DDistanceReferenceStringlineSpecified = true;
 				runnerRoad1.Road2DDistanceReferenceStringline = HeXmlToDistanceInUnit(roadXSlopmiviLorResult.TwoDDistanceReferenceStringline, this.LinearUnit);
 			}
+#endif
 			// SideSlopeRatio is copied without a NaN check or unit conversion.
+#if OTHER_DOMAIN_VERSION
 			runnerRoad1.RoadSideSlopeRatio = roadXSlopmiviLorResult.SideSlopeRatio;
+#endif
 
 			// Stringline names come from the application parameters, not from the result. They are
 			// written only when the parameter is a cross-slope parameter; otherwise they stay

@@ -227,7 +227,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // Only on-target measurements are exported, ordered by edit date so observations
                 // keep their recording order.
+#if OTHER_DOMAIN_VERSION
                 var tpsMeasurements = QueryCache.SetupToMeasurement[tpsInstrumentSetup].OfType<TPSMeasurement>().Where(static it => it.MeasurementConfiguration is IOnTargetMeasurementConfiguration).OrderBy(static it => it.EditDate).ToList();
+#endif
 
                 // SetupId is incremented before the setup is validated, so a skipped setup still
                 // uses up a number. With a prefix P, ids can run P1, P3 if the second setup is
@@ -236,22 +238,30 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Target setups are built once and passed to both the instrument setup and the
                 // observation group, so the observations refer to the same target setup ids
                 // written under the setup.
+#if OTHER_DOMAIN_VERSION
                 var targetSetups = CreateTargetSetups(setupId, tpsMeasurements);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var instrumentSetup = CreateInstrumentSetup(setupId, instrumentDetailsKey, tpsInstrumentSetup, tpsMeasurements, targetSetups);
                 if (instrumentSetup is null)
                 {
                     continue;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 instrumentSetups.Add(instrumentSetup);
+#endif
                 // The observation group is placed directly after its instrument setup in the
                 // returned list.
+#if OTHER_DOMAIN_VERSION
                 var observationGroup = CreateObservationGroup(instrumentSetup.id, instrumentDetailsKey, tpsInstrumentSetup, tpsMeasurements, targetSetups);
                 if (observationGroup is not null)
                 {
                     instrumentSetups.Add(observationGroup);
                 }
+#endif
 
                 if (tpsInstrumentSetup is null)
                 {
@@ -260,14 +270,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 var currentHexagonInstrumentSetup = new HexagonLandXMLSurveyInstrumentSetup
                 {
+#if OTHER_DOMAIN_VERSION
                     uniqueID = instrumentSetup.id
+#endif
                 };
 
                 if (tpsInstrumentSetup.SetupApplication is not null)
                 {
                     currentHexagonInstrumentSetup.tpsSetupMethodSpecified = true;
                     currentHexagonInstrumentSetup.tpsSetupMethod = ToTpsSetupMethod(tpsInstrumentSetup.SetupApplication.SetupMethod);
+#if OTHER_DOMAIN_VERSION
                     currentHexagonInstrumentSetup.TPSSetupResult = CreateHexagonTPSSetupResult(instrumentSetup.id, tpsInstrumentSetup.SetupApplication);
+#endif
                 }
                 else
                 {
@@ -283,7 +297,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     currentMeasurementsToDelete.AddRange(tpsInstrumentSetup.SetupApplication.SetupObservations.Where(x => x.Measurement is not null).Select(x => x.Measurement));
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var observations = tpsMeasurements.Where(it => !currentMeasurementsToDelete.Contains(it)).ToList();
+#endif
 
                 // Add raw observations to the xml
                 var rawObservations = new List<HexagonLandXMLSurveyInstrumentSetupRawObservation>();
@@ -292,23 +308,29 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     // Setup observations come first in RawObservation, followed by the remaining
                     // measurements in edit-date order.
+#if OTHER_DOMAIN_VERSION
                     rawObservations.AddRange(tpsInstrumentSetup.SetupApplication.SetupObservations
                         .Select(x => HexagonLandXMLSurveyInstrumentSetupRawObservation.Create(x.Measurement, x.GetMeasurementTarget(x.Measurement))));
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 rawObservations.AddRange(observations.Select(HexagonLandXMLSurveyInstrumentSetupRawObservation.Create));
+#endif
 
                 currentHexagonInstrumentSetup.RawObservation = rawObservations.ToArray();
 
                 var images = new List<HexagonLandXMLSurveyInstrumentSetupTPSImage>();
 
                 // Add all images
+#if OTHER_DOMAIN_VERSION
                 images.AddRange(
                     QueryCache
                         .SetupToImage[tpsInstrumentSetup]
                         .Where(static tpsImage => tpsImage.Format != ImageFormat.Unknown)
                         .Select(GetOrCreateImage)
                         .WhereNotNull());
+#endif
 
                 // Add panoramas
                 var panoramas = new List<HexagonLandXMLSurveyInstrumentSetupPanoramaImage>();

@@ -36,13 +36,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var hexagonApplicationTraverse = new TPSTraverseToApplicationsType
                                                  {
+#if OTHER_DOMAIN_VERSION
                                                      ApplicationInfoRefOfEarthModel =  application.ApplicationId,
+#endif
                                                      ApplicationId = applicationId,
+#if OTHER_DOMAIN_VERSION
                                                      ApplicationVersionNumber = application.VersionNumber,
                                                      ApplicationStartDateTime = tpsTraverseApplication.ApplicationStartTime,
                                                      ApplicationEndDateTime = tpsTraverseApplication.ApplicationEndTime,
                                                      NameOfProcessor = tpsTraverseApplication.User,
                                                      Computer = tpsTraverseApplication.ComputerName
+#endif
                                                  };
 
             if (!string.IsNullOrEmpty(endAzimuthPointId))
@@ -79,16 +83,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The instrument reference is set only when the setup already has an id assigned, so
             // the instrument setups must be exported before this is called.
+#if OTHER_DOMAIN_VERSION
             if (TpsSetupIds.TryGetValue(traverseSetup.InstrumentSetup, out string instrumentId))
             {
                 hexagonApplicationTraverse.TravInstrumentRef = instrumentId;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!IsInvalidDouble(tpsTraverseApplication.ErrorOfClosure))
             {
                 hexagonApplicationTraverse.TravClosedTotalDist = ConvertToTargetUnit(tpsTraverseApplication.ErrorOfClosure, LinearUnit);
                 hexagonApplicationTraverse.TravClosedTotalDistSpecified = true;
             }
+#endif
 
             var parameter = (ITPSTraverseParameter)tpsTraverseApplication.Parameter;
             if (parameter != null)
@@ -96,9 +104,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonApplicationTraverse.TravVertAdjustMethod = parameter.HeightBalanceMethod.ToString();
                 // Only Bowditch and Transit count as not adjusted; every other adjustment method
                 // is flagged as adjusted.
-                hexagonApplicationTraverse.TravAdjust = parameter.Adjustment != TPSTraverseAdjustmentMethod.Bowditch &&
+#if OTHER_DOMAIN_VERSION
+                hexagonApplicationTraverse.TravAdjust = parameter.Adjustment != TPSTraverseAdjustmentMethod.CompassRule &&
                                                         parameter.Adjustment !=
-                                                        TPSTraverseAdjustmentMethod.Transit;
+                                                        TPSTraverseAdjustmentMethod.TransitRule;
+#endif
             }
 
             var tpsResult = (ITPSTraverseResult)tpsTraverseApplication.TraverseResult;
@@ -129,13 +139,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             hexagonApplicationMeasurement.TravTarget = traversePointRole;
 
+#if OTHER_DOMAIN_VERSION
             ITechnicalPoint technicalPoint = measurement.TargetPoint;
+#endif
             // The target's referenced station name replaces the cloned end azimuth point, so each
             // row names its own target rather than the traverse's end azimuth point.
+#if OTHER_DOMAIN_VERSION
             if (technicalPoint != null && TryGetCgPointReference(ref technicalPoint, out var referredStationName))
             {
                 hexagonApplicationMeasurement.TravEndAzimuthPointID = referredStationName;
             }
+#endif
 
             if (!IsInvalidDouble(measurement.HorizontalAngle))
             {
@@ -145,25 +159,33 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var azimuth = measurement.Azimuth;
 
+#if OTHER_DOMAIN_VERSION
             if (!IsInvalidDouble(azimuth))
             {
                 hexagonApplicationMeasurement.TravAllSetsMeanAzimuthSpecified = true;
                 hexagonApplicationMeasurement.TravAllSetsMeanAzimuth = ConvertToTargetUnit(azimuth, AngularUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var vertical = measurement.ZenithAngle;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!IsInvalidDouble(vertical))
             {
                 hexagonApplicationMeasurement.TravVSpecified = true;
                 hexagonApplicationMeasurement.TravV = vertical.ToAngleInUnit(AngularUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!IsInvalidDouble(measurement.SpatialDistance))
             {
                 hexagonApplicationMeasurement.TravSlopeDistSpecified = true;
                 hexagonApplicationMeasurement.TravSlopeDist = measurement.SpatialDistance.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (measurement is TPSReducedMeasurement reducedMeasurement)
             {
@@ -179,12 +201,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     hexagonApplicationMeasurement.TravVStdDev = ConvertToTargetUnit(reducedMeasurement.SdVerticalAngle, AngularUnit);
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (!IsInvalidDouble(reducedMeasurement.SdSpatialDistance))
                 {
                     hexagonApplicationMeasurement.TravSlopeDistStdDevSpecified = true;
                     hexagonApplicationMeasurement.TravSlopeDistStdDev =
                         ConvertToTargetUnit(reducedMeasurement.SdSpatialDistance, LinearUnit);
                 }
+#endif
 
                 // The set count comes from the reduced measurement's underlying measurements and
                 // is written with the invariant culture, so it does not depend on the machine
@@ -225,6 +249,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 name = surveyHeaderName
             };
 
+#if OTHER_DOMAIN_VERSION
             if (TryGetSurveyHeaderComponents(dataSource, out var creator, out var description1,
                     out var description2))
             {
@@ -232,6 +257,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonXmlSurvey.Description1 = description1;
                 hexagonXmlSurvey.Description2 = description2;
             }
+#endif
 
 
             var list = new List<TPSMeasurement>();
@@ -239,7 +265,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // Virtual associated measurements are left out, so only real observations feed the
                 // equipment description.
+#if OTHER_DOMAIN_VERSION
                 list.AddRange(QueryCache.SetupToMeasurement[instrumentSetup].OfType<TPSMeasurement>().Where(x => !x.IsVirtualAssociatedMeasurement));
+#endif
             }
 
             survey.Equipment = CreateTpsEquipment(surveyId, list, tpsInstrumentInfo, hexagonXmlSurvey);
@@ -275,11 +303,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Instrument configurations and data sources are matched by entity id, so separate
             // instances of the same entity fall into one group.
+#if OTHER_DOMAIN_VERSION
             var instrumentSetupsGroupedByInstrumentConfiguration = DataContext.GetFiltered(workUnit.Get<TPSInstrumentSetup>())
                 .OrderBy(x => x.SetupTime)
                 .GroupBy(x => x.InstrumentInfo, EntityIdComparer<ITPSInstrumentInfo>.Instance);
+#endif
 
             var surveys = new List<Survey>();
+#if OTHER_DOMAIN_VERSION
             foreach (var instrumentSetupGroup in instrumentSetupsGroupedByInstrumentConfiguration)
             {
                 foreach (var dataSourceGroupedInstrumentSetups in instrumentSetupGroup.GroupBy(x => x.DataSource, EntityIdComparer<IDataSource>.Instance))
@@ -291,6 +322,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         dataSourceGroupedInstrumentSetups.ToList()));
                 }
             }
+#endif
 
             return surveys;
         }
@@ -308,6 +340,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 name = surveyId
             };
 
+#if OTHER_DOMAIN_VERSION
             if (TryGetSurveyHeaderComponents(dataSource, out var creator, out var description1,
                     out var description2))
             {
@@ -315,6 +348,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonXmlSurvey.Description1 = description1;
                 hexagonXmlSurvey.Description2 = description2;
             }
+#endif
 
             var setups = new List<HX.HexagonLandXMLSurveyLevelSetups>();
 

@@ -7,6 +7,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Math.Units;
+using Alrinor.Sprout.Data.LandXml.Properties;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
@@ -86,7 +87,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // sideshots; every other kind falls back to normal.
             switch (levelMeasurementKind)
             {
-                case LevelMeasurementKind.BackSight:
+                case LevelMeasurementKind.Backsight:
                     return V12.purposeType.backsight;
                 case LevelMeasurementKind.BackSightHub:
                     return V12.purposeType.backsight;
@@ -127,11 +128,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // DateTime.MinValue stands for an unset start time; the attribute is only written for
             // a real time.
+#if OTHER_DOMAIN_VERSION
             if (levelLineApplication.ApplicationStartDateTime != DateTime.MinValue)
             {
                 applicationsResultsApplicationGeneric.ApplicationStartDateTime = levelLineApplication.ApplicationStartDateTime;
                 applicationsResultsApplicationGeneric.ApplicationStartDateTimeSpecified = true;
             }
+#endif
 
             var genericApplResults = new List<HexagonLandXMLApplicationResultsApplicationGenericGenericApplResult>();
 
@@ -149,10 +152,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (levelLineParameter != null)
             {
                 string defaultHeight = null;
+#if OTHER_DOMAIN_VERSION
                 LevelLineBalanceMethod method = LevelLineBalanceMethodExtensions.ToLevelLineBalanceMethod(levelLineParameter);
+#endif
 
                 // Only least-squares and direct balancing have an exported keyword; for any other
                 // method the balance result is left out.
+#if OTHER_DOMAIN_VERSION
                 switch (method)
                 {
                     case LevelLineBalanceMethod.LsAdjustment:
@@ -162,6 +168,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         defaultHeight = "DefHeightFull";
                         break;
                 }
+#endif
 
                 if (!string.IsNullOrEmpty(defaultHeight))
                 {
@@ -178,6 +185,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // The tolerance is written only when an estimation is set and the tolerance is a
                 // real number; it is converted to the height unit and formatted with the neutral
                 // culture so that, for example, 0.0015 keeps a dot as decimal separator.
+#if OTHER_DOMAIN_VERSION
                 if (LevelEstimation.IsNotNone(levelLineParameter) && !double.IsNaN(levelLineParameter.MaxLevelLineTolerance))
                 {
                     genericApplResults.Add(new HexagonLandXMLApplicationResultsApplicationGenericGenericApplResult
@@ -189,6 +197,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         value = levelLineParameter.MaxLevelLineTolerance.ToDistanceInUnit(HeightUnit).ToString(LandXml12FileExport.NeutralFormatInfo)
                     });
                 }
+#endif
             }
 
             applicationsResultsApplicationGeneric.GenericApplResult = genericApplResults.ToArray();
@@ -223,11 +232,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonLevelCorrection.collimationError = (levelInstrument.CollimationError).ToAngleInUnit(AngularUnit);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(levelStaffCorrection.RefractionCoefficient))
             {
                 hexagonLevelCorrection.refractionCoefSpecified = true;
                 hexagonLevelCorrection.refractionCoef = levelStaffCorrection.RefractionCoefficient;
             }
+#endif
 
             if (!double.IsNaN(levelStaffCorrection.Temperature))
             {

@@ -127,10 +127,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Raw readings are sorted by time only when every measurement has one; if any time
                 // is null the source order is kept, because ordering with a mix of null and set
                 // times would put the unset ones first and scramble the sequence.
+#if OTHER_DOMAIN_VERSION
                 var measurements = levelSetup.Measurements.All(m => m.Time != null)
                     ? levelSetup.Measurements.OrderBy(m => m.Time).ToList()
                     : levelSetup.Measurements;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 foreach (var levelMeasurement in measurements)
                 {
                     hexagonLevelRawObservations.AddIfNotNull(
@@ -141,6 +144,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             hexagonLevelCorrections,
                             ref levelLineApplicationHexagonLevelCorrection));
                 }
+#endif
             }
 
             // Left null when there are no readings, so an empty element list is not serialized.
@@ -318,14 +322,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 var result = new HexagonLandXMLFreeCode
                 {
+#if OTHER_DOMAIN_VERSION
                     pntRef = ci.Point.Id,
+#endif
                 };
+#if OTHER_DOMAIN_VERSION
                 if (ci.Point.DateTime != DateTime.MinValue)
                 {
                     result.timeStamp = ci.Point.DateTime;
                     result.timeStampSpecified = true;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var items = ci
                     .Descriptions
                     .Select(d => new HexagonLandXMLFreeCodeDescription
@@ -335,10 +344,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     })
                     .Cast<object>()
                     .ToList();
+#endif
 
                 // Descriptions come before attributes in Items. For the value, an IProperty's
                 // inner Value is used when it is non-null; otherwise the raw value's ToString is
                 // used, and a null value becomes an empty string.
+#if OTHER_DOMAIN_VERSION
                 items
                     .AddRange(ci
                     .Properties
@@ -352,8 +363,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                 : p.Value?.ToString() ?? string.Empty
                         }
                     }));
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 result.Items = items.ToArray();
+#endif
 
                 return result;
             });

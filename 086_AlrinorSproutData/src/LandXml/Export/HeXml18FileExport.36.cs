@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             /// </summary>
             private void AddRefLineCommonAttributes(IReferenceLinmiviLorResult sr, RefLineCommon lineCommon)
             {
-                lineCommon.RefLineHeightKind = HeightKindType.Orthometric;
+                lineCommon.RefLineHeightKind = HeightKindType.orthometric;
                 lineCommon.RefLineHeightKindSpecified = true;
 
                 // The base point coordinates are fixed at zero. Only the northing has its

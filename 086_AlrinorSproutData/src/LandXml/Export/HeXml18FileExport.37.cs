@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Data.LandXml.V12;
@@ -811,7 +812,7 @@ internal sealed partial class HeXml18FileExport : LandXml12FileExport
     /// </summary>
     internal static double ConvertLongitudeToUnit(double value, Alrinor.Sprout.Math.Units.AngularUnit unit)
     {
-        return Alrinor.Sprout.Math.Units.Extensions.ToLongitudeInUnit(value, unit);
+        return Alrinor.Sprout.Math.Units.UnitExtensions.ToLongitudeInUnit(value, unit);
     }
 
     /// <summary>
@@ -820,7 +821,7 @@ internal sealed partial class HeXml18FileExport : LandXml12FileExport
     /// </summary>
     internal static double ConvertLatitudeToUnit(double value, Alrinor.Sprout.Math.Units.AngularUnit unit)
     {
-        return Alrinor.Sprout.Math.Units.Extensions.ToLatitudeInUnit(value, unit);
+        return Alrinor.Sprout.Math.Units.UnitExtensions.ToLatitudeInUnit(value, unit);
     }
 
     internal static void SetCassiniPhi0(object projection, double value)

@@ -13,6 +13,7 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Persistence.Contracts;
+using Alrinor.Sprout.Data.LandXml.Properties;
 using DomProjection = Alrinor.Sprout.Dom.CoordinateSystems.Projections.Projection;
 using DomTransformation = Alrinor.Sprout.Dom.CoordinateSystems.Transformations.Transformation;
 
@@ -406,7 +407,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 pairTran.systemAZ = pair.SourcePoint.Position.ZWgs84;
                 // Both sides are always labelled ellipsoidal heights. No height kind is read from
                 // the points.
-                pairTran.heightKindA = HeightKindType.Ellipsoidal;
+                pairTran.heightKindA = HeightKindType.ellipsoidal;
 
                 // The system A point id is written only when the position is also local cartesian.
                 // Otherwise the pair carries coordinates without a source id.
@@ -418,7 +419,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 pairTran.systemBPtId = pair.DestinationPoint.PointId;
                 pairTran.systemBX = pair.DestinationPoint.Position.X;
                 pairTran.systemBY = pair.DestinationPoint.Position.Y;
-                pairTran.heightKindB = HeightKindType.Ellipsoidal;
+                pairTran.heightKindB = HeightKindType.ellipsoidal;
 
                 // Residuals are optional, and their attributes stay unset when the pair has none.
                 if (pair.DestinationResidual != null)

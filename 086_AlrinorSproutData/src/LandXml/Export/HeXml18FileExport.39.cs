@@ -158,6 +158,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return System.IO.Path.GetDirectoryName((string)path);
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// This delegates to the base export, so version 1.2 and this extended export build the
         /// project the same way.
@@ -166,6 +167,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             return LandXml12FileExport.CreateProject((Alrinor.Sprout.Workspace.IPersistenceCatalog)catalog);
         }
+#endif
 
         internal static object CreateApplicationFromContext(object context)
         {
@@ -197,14 +199,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         }
 
         /// <summary>
-        /// The base export builds the surfaces. The export object must be a LandXml12FileExport or
-        /// a subclass.
+        /// The base export builds the surfaces. The export object must be a HeXml18FileExport, since
+        /// the protected base method is reached through it.
         /// </summary>
         internal static void CreateSurfacesOf(
             object export,
             object operationUnit)
         {
-            ((LandXml12FileExport)export).CreateSurfaces((ICatalogOperationUnit)operationUnit);
+            ((HeXml18FileExport)export).CreateSurfaces((ICatalogOperationUnit)operationUnit);
         }
 
         internal static int GetSurfaceCount(object dictionary)
@@ -587,6 +589,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ((HexagonLandXMLPointPointCode)target).codeInformation = (string)text;
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Annotations are created only when the point info reports any. Calling
         /// CreateAnnotationsFor without this check may produce an empty element.
@@ -595,6 +598,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             return Alrinor.Sprout.Dom.Extensions.PointInfoExtensions.HasAnnotations((Alrinor.Sprout.Dom.IPointInfo)pointInfo);
         }
+#endif
 
         internal static object CreateAnnotationsFor(object pointInfo)
         {

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // The shared fields come from the common builder; when it returns null there is no
             // record to fill and null is passed on to the caller.
-            HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad hexagonRoadRunnerRoad = base.CreateCommonHexagonApplicationRoadRunnerRoad(roadLayerSurveyResult, stakeoutApplication);
+            HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad hexagonRoadRunnerRoad = this.CreateCommonHexagonApplicationRoadRunnerRoad(roadLayerSurveyResult, stakeoutApplication);
             if (hexagonRoadRunnerRoad == null)
             {
                 return null;
@@ -67,6 +67,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The stringline names come from the application parameters, not the result. If the
             // parameters are of another kind, both names stay unset while the measurements are
             // still written.
+#if OTHER_DOMAIN_VERSION
             IStakeoutRoadLayerParameter roadParamters = stakeoutApplication.Parameters as IStakeoutRoadLayerParameter;
             if (roadParamters != null)
             {
@@ -75,6 +76,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonRoadRunnerRoad.RoadStringLineName1 = roadParamters.LeftStringlineName;
                 hexagonRoadRunnerRoad.RoadStringLineName2 = roadParamters.RightStringlineName;
             }
+#endif
             return hexagonRoadRunnerRoad;
         }
 
@@ -84,7 +86,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad CreateHexagonApplicationRoadRunnerRoad(IRoadSlopmiviLorResult roadSlopmiviLorResult, IStakeoutApplication stakeoutApplication)
         {
-            HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad hexagonRoadRunnerRoad = base.CreateCommonHexagonApplicationRoadRunnerRoad(roadSlopmiviLorResult, stakeoutApplication);
+            HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad hexagonRoadRunnerRoad = this.CreateCommonHexagonApplicationRoadRunnerRoad(roadSlopmiviLorResult, stakeoutApplication);
             if (hexagonRoadRunnerRoad == null)
             {
                 return null;
@@ -97,6 +99,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The slope type is always written, unlike the guarded values, so it appears even when
             // no measurement is available.
             hexagonRoadRunnerRoad.SlopeType = GetSlopeType(roadSlopmiviLorResult.SlopeType);
+#if OTHER_DOMAIN_VERSION
             if (roadSlopmiviLorResult.SlopeAngle.IsNotNaN())
             {
                 hexagonRoadRunnerRoad.RoadSlopeAngleSpecified = true;
@@ -112,6 +115,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonRoadRunnerRoad.RRStakeNorthingDiff = roadSlopmiviLorResult.HorizontalDifference.ToDistanceInUnit(base.LinearUnit);
                 hexagonRoadRunnerRoad.RRStakeNorthingDiffSpecified = true;
             }
+#endif
             if (roadSlopmiviLorResult.HorizontalDistance.IsNotNaN())
             {
                 hexagonRoadRunnerRoad.HorzCutFillSpecified = true;
@@ -137,11 +141,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonRoadRunnerRoad.RoadDefinedHingeHeightDiffSpecified = true;
                 hexagonRoadRunnerRoad.RoadDefinedHingeHeightDiff = roadSlopmiviLorResult.DeltaHeightHinge.ToDistanceInUnit(base.LinearUnit);
             }
+#if OTHER_DOMAIN_VERSION
             if (roadSlopmiviLorResult.HingeOffset.IsNotNaN())
             {
                 hexagonRoadRunnerRoad.RoadHingeOffsetSpecified = true;
                 hexagonRoadRunnerRoad.RoadHingeOffset = roadSlopmiviLorResult.HingeOffset.ToDistanceInUnit(base.LinearUnit);
             }
+#endif
             if (roadSlopmiviLorResult.TravellerHeight.IsNotNaN())
             {
                 hexagonRoadRunnerRoad.RRStakeHeightDiff1 = roadSlopmiviLorResult.TravellerHeight.ToDistanceInUnit(base.LinearUnit);
@@ -152,6 +158,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonRoadRunnerRoad.Stake3VerticalSpecified = true;
                 hexagonRoadRunnerRoad.Stake3Vertical = roadSlopmiviLorResult.VerticalDistance.ToDistanceInUnit(base.LinearUnit);
             }
+#if OTHER_DOMAIN_VERSION
             if (roadSlopmiviLorResult.V2IPHeight.IsNotNaN())
             {
                 hexagonRoadRunnerRoad.RRStake3DDiffSpecified = true;
@@ -180,6 +187,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // have the same zero-ratio behaviour as the layer grade.
                 hexagonRoadRunnerRoad.RoadMeasuredSlope = (1.0 / roadSlopmiviLorResult.MeasuredSlopeRatio).ToSlopeInUnit(SlopeUnit.SourceUnit).ToAngleInUnit(base.AngularUnit);
             }
+#endif
             if (roadSlopmiviLorResult.SlopeRatio.IsNotNaN())
             {
                 hexagonRoadRunnerRoad.RoadSlopeRatioSpecified = true;
@@ -188,12 +196,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Side and hinge stringline name are only written when the parameters are
             // slope-staking parameters; otherwise those elements keep whatever the common builder
             // left.
+#if OTHER_DOMAIN_VERSION
             IStakeoutRoadSlopeParameter roadParameters = stakeoutApplication.Parameters as IStakeoutRoadSlopeParameter;
             if (roadParameters != null)
             {
+#if OTHER_DOMAIN_VERSION
                 hexagonRoadRunnerRoad.RoadSide = roadParameters.Side;
                 hexagonRoadRunnerRoad.RoadHingeStringlineName = roadParameters.HingeStringlineName;
+#endif
             }
+#endif
             // Copied without a NaN check or unit conversion, since it is not passed through a
             // distance conversion.
             hexagonRoadRunnerRoad.StakeTrvPlnDistance = roadSlopmiviLorResult.SlopeManualDesign;
@@ -209,18 +221,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad CreateHexagonApplicationRoadRunnerRoad(IRoadStringlinmiviLorResult roadStringlinmiviLorResult, IStakeoutApplication stakeoutApplication)
         {
-            HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad hexagonRoadRunnerRoad = base.CreateCommonHexagonApplicationRoadRunnerRoad(roadStringlinmiviLorResult, stakeoutApplication);
+            HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad hexagonRoadRunnerRoad = this.CreateCommonHexagonApplicationRoadRunnerRoad(roadStringlinmiviLorResult, stakeoutApplication);
             if (hexagonRoadRunnerRoad == null)
             {
                 return null;
             }
             hexagonRoadRunnerRoad.RoadTaskType = RRApplication.Stringline_Staking;
+#if OTHER_DOMAIN_VERSION
             if (roadStringlinmiviLorResult.OffsetStringline.IsNotNaN())
             {
                 // The offset is a string element without a Specified flag, formatted with the
                 // invariant culture for a locale-independent decimal separator.
                 hexagonRoadRunnerRoad.RoadStringlineOffset = roadStringlinmiviLorResult.OffsetStringline.ToDistanceInUnit(base.LinearUnit).ToString(CultureInfo.InvariantCulture);
             }
+#endif
             if (roadStringlinmiviLorResult.DeltaHeightStringline.IsNotNaN())
             {
                 hexagonRoadRunnerRoad.RRHeightDiffStringLineSpecified = true;
@@ -228,11 +242,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             // Only the one stringline name is written, into Name1; Name2 is left as the common
             // builder set it.
+#if OTHER_DOMAIN_VERSION
             IStakeoutRoadStringlineParameter roadParameters = stakeoutApplication.Parameters as IStakeoutRoadStringlineParameter;
             if (roadParameters != null)
             {
                 hexagonRoadRunnerRoad.RoadStringLineName1 = roadParameters.StringlineName;
             }
+#endif
             return hexagonRoadRunnerRoad;
         }
     }

@@ -334,7 +334,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var scanSetup = new HexagonLandXMLSurveyInstrumentSetupScan
                 {
                     name = scan.Attributes["Name"] as string,
-                    Description = scan.Description,
+                    description = scan.Description,
                     TimeCreated = scan.DateTime,
                     TimeCreatedSpecified = true,
                     TimeStarted = scan.StartDateTime,
@@ -359,7 +359,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                                                         AngleResolutionV = scan.Parameters.VerticalResolution,
                                                                         ScanDirection = ToScanDirection(scan.Parameters.ScanDirection),
                                                                         ScanMode = ToScanMode(scan.Parameters.ScanMode),
-                                                                        scanRate = ToScanRate(scan.Parameters.ScanRate),
+                                                                        ScanRate = ToScanRate(scan.Parameters.ScanRate),
                                                                         speedOfScan = scan.Parameters.ScanVelocity
                                                                     };
                                 // ItemElementName has to match the type of Item so the choice

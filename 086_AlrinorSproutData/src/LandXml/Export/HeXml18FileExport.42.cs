@@ -262,7 +262,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         internal static double ConvertTemperatureToUnit(double temperature, Alrinor.Sprout.Math.Units.TemperatureUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToTemperatureInUnit(temperature, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToTemperatureInUnit(temperature, unit);
         }
         internal static void SetCorrectionDryTemperature(object target, double value)
         {
@@ -298,7 +298,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         internal static double ConvertPressureToUnit(double pressure, Alrinor.Sprout.Math.Units.PressureUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToPressureInUnit(pressure, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToPressureInUnit(pressure, unit);
         }
         internal static void SetCorrectionPressure(object target, double value)
         {

@@ -27,7 +27,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Stakeout overloads overwrite this task type later, so it only survives for plain
             // survey results.
             hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadTaskType   = LandXml_SchemaConstants.HEX_CROWN_ROAD;
+#if OTHER_DOMAIN_VERSION
             hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadActiveSide = roadCrownSurveyResult.ActiveSurfaceGrade.ToXmlRoadSide();
+#endif
 
             // Plain double members use NaN for "not measured", while nullable members use
             // HasValue. An unmeasured value leaves both the field and its Specified flag unset.
@@ -38,53 +40,78 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadHeightDiffLeftStringlineSpecified = true;
                 // Lengths are held in metres and written in the job's linear unit. The shared
                 // format provider keeps the number format independent of the machine's culture.
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadHeightDiffLeftStringline          = this.LinearUnit.ValueFromMeter(roadCrownSurveyResult.DeltaHeightLeftStringline).ToString(DataContainerExtensions.FormatProvider);
+#endif
             }
 
             if (!double.IsNaN(roadCrownSurveyResult.DeltaHeightRightStringline))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadHeightDiffRightStringlineSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadHeightDiffRightStringline          = this.LinearUnit.ValueFromMeter(roadCrownSurveyResult.DeltaHeightRightStringline).ToString(DataContainerExtensions.FormatProvider);
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             if (roadCrownSurveyResult.DeltaHeightMiddleStringline.HasValue)
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadHeightDiffMidStringlineSpecified = true;
                 // HasValue was checked just above, so the `?? new Distance()` fallback only
                 // unwraps the nullable and is never used here.
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadHeightDiffMidStringline          = this.LinearUnit.ValueFromMeter(roadCrownSurveyResult.DeltaHeightMiddleStringline ?? new Distance()).ToString(DataContainerExtensions.FormatProvider);
+#endif
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (roadCrownSurveyResult.DeltaHeightLeftSurfaceGrade.HasValue)
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadLeftCrossSlopeHeightDiffSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadLeftCrossSlopeHeightDiff          = this.LinearUnit.ValueFromMeter(roadCrownSurveyResult.DeltaHeightLeftSurfaceGrade ?? new Distance()).ToString(DataContainerExtensions.FormatProvider);
+#endif
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (roadCrownSurveyResult.DeltaHeightRightSurfaceGrade.HasValue)
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadRightCrossSlopeHeightDiffSpecified = true;
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadRightCrossSlopeHeightDiff          = roadCrownSurveyResult.DeltaHeightRightSurfaceGrade.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (roadCrownSurveyResult.OffsetLeftStringline.HasValue)
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadOffsetLeftStringlineSpecified = true;
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadOffsetLeftStringline          = roadCrownSurveyResult.OffsetLeftStringline.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (roadCrownSurveyResult.OffsetRightStringline.HasValue)
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadOffsetRightStringlineSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadOffsetRightStringline          = this.LinearUnit.ValueFromMeter(roadCrownSurveyResult.OffsetRightStringline ?? new Distance()).ToString(DataContainerExtensions.FormatProvider);
+#endif
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (roadCrownSurveyResult.OffsetMiddleStringline.HasValue)
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadOffsetMidStringlineSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadOffsetMidStringline          = this.LinearUnit.ValueFromMeter(roadCrownSurveyResult.OffsetMiddleStringline ?? new Distance()).ToString(DataContainerExtensions.FormatProvider);
+#endif
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (roadCrownSurveyResult.LeftSurfaceGrade.HasValue)
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadSlopeLeftSpecified = true;
@@ -92,7 +119,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // value of 50 becomes 0.02.
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadSlopeLeft          = (1d / roadCrownSurveyResult.LeftSurfaceGrade).ToSlopeInUnit(SlopeUnit.Percent);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadCrownSurveyResult.RightSurfaceGrade))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadSlopeRightSpecified = true;
@@ -100,12 +129,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // double, so NaN marks it as absent.
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadSlopeRight          = (1d / roadCrownSurveyResult.RightSurfaceGrade).ToSlopeInUnit(SlopeUnit.Percent);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (roadCrownSurveyResult.RightSurfaceGradeWidth.HasValue)
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadRightCrossSlopeWidthSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadRightCrossSlopeWidth          = this.LinearUnit.ValueFromMeter(roadCrownSurveyResult.RightSurfaceGradeWidth ?? new Distance()).ToString(DataContainerExtensions.FormatProvider);
+#endif
             }
+#endif
 
             // The design values are copied only when the application's parameter is the crown
             // type. Otherwise these three fields stay unset.
@@ -113,9 +147,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (parameter != null)
             {
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadWayTypeId         = parameter.RoadWayTypeId;
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadLeftCrossSlope    = parameter.LeftCrossSlope;
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadRightCrossSlope   = parameter.RightCrossSlope;
+#endif
             }
 
             return hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad;
@@ -138,17 +174,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadTaskType = "Hex_DTMRoad";
 
+#if OTHER_DOMAIN_VERSION
             if (roadDtmSurveyResult.OffsetDTM.HasValue)
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadOffsetActualMeasuredSpecified = true;
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadOffsetActualMeasured          = this.LinearUnit.ValueFromMeter(roadDtmSurveyResult.OffsetDTM ?? new Distance()).ToString(DataContainerExtensions.FormatProvider);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (roadDtmSurveyResult.DeltaHeightDTM.HasValue)
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadHeightDiffActualMeasuredSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadHeightDiffActualMeasured          = this.LinearUnit.ValueFromMeter(roadDtmSurveyResult.DeltaHeightDTM ?? new Distance()).ToString(DataContainerExtensions.FormatProvider);
+#endif
             }
+#endif
 
             // HeightDifference is read through IRoadSurveyResult, and NaN there means it was not
             // measured.
@@ -160,9 +202,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The surface grade has no Specified flag. The field is simply left unset when no
             // grade is present.
+#if OTHER_DOMAIN_VERSION
             if (roadDtmSurveyResult.SurfaceGrade.HasValue)
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadSurfaceGrade = roadDtmSurveyResult.SurfaceGrade.ToAngleInUnit(AngularUnit).ToString(DataContainerExtensions.FormatProvider);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(roadDtmSurveyResult.SlopeRatio))
             {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadSlopeSpecified = true;
@@ -170,6 +215,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // job's angular unit. For example, a ratio of 4 becomes 0.25 before conversion.
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadSlope          = (1d / roadDtmSurveyResult.SlopeRatio).ToSlopeInUnit(SlopeUnit.Percent).ToAngleInUnit(AngularUnit);
             }
+#endif
 
             // The model name and height offset are copied only when the parameter is the
             // terrain-model type.
@@ -177,8 +223,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (parameter != null)
             {
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadDtmName         = parameter.DtmName;
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadDtmHeightOffset = parameter.HeightOffset;
+#endif
             }
 
             return hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad;

@@ -1,12 +1,14 @@
 using System;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Data.LandXml.Properties;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using Dom;
     using Dom.Stakeout.Applications;
     using HeXml.V18;
+    using GeodeticDatumKind = Alrinor.Sprout.Dom.GeodeticDatumKind;
 
     internal sealed partial class HeXml18FileExport : LandXml12FileExport
     {
@@ -42,10 +44,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             applicationStakeout.ApplicationNumber = GetApplicationNumber(stakeoutApplication);
             // DateTime.MinValue stands for an unset start time; the element is then left out
             // rather than written with that value.
+#if OTHER_DOMAIN_VERSION
             if (stakeoutApplication.StartDateTime != DateTime.MinValue)
             {
                 applicationStakeout.ApplicationStartDateTime = stakeoutApplication.StartDateTime;
             }
+#endif
 
             // Unknown and Local datums name no global frame, so no horizontal transform is flagged
             // for them.
@@ -61,6 +65,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             // Local grid is checked before projected, so a CRS that reports both is written as
             // grid only; anything neither grid nor projected falls back to local.
+#if OTHER_DOMAIN_VERSION
             if (crs.IsLocalGrid() || crs.CoordinateSystem == CoordinateSystemKind.LocalGrid)
             {
                 applicationStakeout.GridCoord = true;
@@ -74,8 +79,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 applicationStakeout.LocalCoord = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             applicationStakeout.StakeoutDescription = stakeoutApplication.Name;
+#endif
 
             applicationStakeout.StakeoutMethod = Resources.lx20explicitApplicationStakeoutStakeoutMethod_Versus3DPoints;
             applicationStakeout.DesignCoordLinearUnit = LinearUnit;
@@ -88,14 +96,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // NaN marks a height difference that was not measured; the value and its Specified
             // flag are then both omitted.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(pointStakeoutResult.HelmertHeightDiff))
             {
                 applicationStakeout.StakeoutHeightDiffSpecified = true;
                 applicationStakeout.StakeoutHeightDiff = pointStakeoutResult.HelmertHeightDiff.ToDistanceInUnit(HeightUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             applicationStakeout.StakeoutHeightKind = crs.HeightKind.ToHexagonAppStakeoutHeightKind();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (pointStakeoutResult.TechnicalPoint is IBorePoint borePoint)
             {
                 // Instead of pointStakeoutResult.DesignPosition we use borePoint.Position since it is more reliable if one is using reference targets
@@ -106,6 +119,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     applicationStakeout.StakeoutDTMHeight = borePoint.Position.Z.ToDistanceInUnit(LinearUnit);
                 }
             }
+#endif
 
             if (!double.IsNaN(pointStakeoutResult.HeightOffset))
             {
@@ -120,11 +134,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             // This element is filled from the measured point's Z, not from a coordinate
             // difference.
+#if OTHER_DOMAIN_VERSION
             if (pointStakeoutResult.TechnicalPoint.TechnicalPosition.HasZ())
             {
                 applicationStakeout.Stakeout3DCoordDiffSpecified = true;
                 applicationStakeout.Stakeout3DCoordDiff = pointStakeoutResult.TechnicalPoint.TechnicalPosition.Z.ToDistanceInUnit(LinearUnit);
             }
+#endif
             return applicationStakeout;
         }
     }

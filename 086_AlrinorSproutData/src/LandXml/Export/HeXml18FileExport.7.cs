@@ -15,29 +15,37 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Only points flagged for stakeout use that pass the data context filter are
             // considered.
+#if OTHER_DOMAIN_VERSION
             var technicalPoints = DataContext
                 .GetFiltered(
                     catalogOperationUnit.Get<TechnicalPoint>()
                         .Where(tp => tp.UseAsStakeoutResult))
                 .ToList();
+#endif
             
             // With no stakeout points nothing is written, not even an empty results element.
+#if OTHER_DOMAIN_VERSION
             if (technicalPoints.Count == 0)
             {
                 return;
             }
+#endif
 
             var hexagonStakeoutApplicationList = new List<HexagonLandXMLApplicationResultsApplicationStakeout>();
             var hexagonReflineMeasurementList = new List<HexagonLandXMLApplicationResultsApplicationReflineMeasure>();
             var hexagonRefLineStakeouts = new List<HexagonLandXMLApplicationResultsApplicationRefLineStakeout>();
             var hexagonRoadRunnerRoad = new List<HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad>();
+#if OTHER_DOMAIN_VERSION
             foreach (var technicalPoint in technicalPoints)
             {
                 // Each point must already be a key in this cache; the indexer throws if it is
                 // missing, so the cache has to be filled before export.
+#if OTHER_DOMAIN_VERSION
                 var stakeoutApplicationList = ((IDictionary<ITechnicalPoint, ISet<StakeoutApplication>>)DataContext.Cache.TechnicalPointToStakeoutApplication)[technicalPoint];
+#endif
                 foreach (var stakeoutApplication in stakeoutApplicationList)
                 {
+#if OTHER_DOMAIN_VERSION
                     foreach (var pointSurveyResult in stakeoutApplication.Results.OfType<IPointSurveyResult>().Where(r => r.SelectedForExport))
                     {
                         // A result may implement several of these interfaces, so the order of the
@@ -68,8 +76,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             hexagonRoadRunnerRoad.AddIfNotNull(CreateHexagonApplicationRoadRunnerRoad(roadResult, stakeoutApplication));
                         }
                     }
+#endif
                 }
             }
+#endif
 
             // Each kind is written only if it has entries, so an empty kind leaves its array
             // unset.

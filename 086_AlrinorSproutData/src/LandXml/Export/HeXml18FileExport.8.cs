@@ -24,27 +24,36 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // A missing base point or reference system skips only the coordinate-system, datum,
             // height and base-point fields. The measured distances below are still written.
+#if OTHER_DOMAIN_VERSION
             ICoordinateReferenceSystem referenceSystem = referenceLinmiviLorResult.BasePoint?.ReferenceSystem;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (referenceSystem != null)
             {
                 if (referenceSystem.CoordinateSystem != CoordinateSystemKind.None)
                 {
                     refLineCommon.RefLineCoordSysKindSpecified = true;
+#if OTHER_DOMAIN_VERSION
                     refLineCommon.RefLineCoordSysKind = referenceSystem.CoordinateSystem.ToHeXmlCoordinateSystemKind();
+#endif
                 }
 
                 if (referenceSystem.GeodeticDatum != GeodeticDatumKind.NONE)
                 {
                     refLineCommon.RefLineDatumKindSpecified = true;
+#if OTHER_DOMAIN_VERSION
                     refLineCommon.RefLineDatumKind = referenceSystem.GeodeticDatum.ToHeXmlGeodeticDatumKind();
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (referenceSystem.Height != HeightKind.None)
                 {
                     refLineCommon.RefLineHeightKindSpecified = true;
                     refLineCommon.RefLineHeightKind = referenceSystem.Height.ToHeXmlHeightKind();
                 }
+#endif
 
                 // Base-point coordinates are written only for a local grid. The values are always
                 // assigned, but the Specified flags follow HasXY(), so a point without XY is not
@@ -59,6 +68,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     refLineCommon.RefLineBasePointNorth = referenceLinmiviLorResult.BasePoint.X.ToDistanceInUnit(LinearUnit);
                 }
             }
+#endif
 
             // NaN marks a distance that was not measured. Each block below follows the same rule
             // and converts the stored value into the export's LinearUnit.
@@ -86,11 +96,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineCommon.RefLineMeasDeltaHt = referenceLinmiviLorResult.DeltaHeight.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLinmiviLorResult.VerticalDistanceHinge))
             {
                 refLineCommon.RefLineDesignHingeVertSpecified = true;
                 refLineCommon.RefLineDesignHingeVert = referenceLinmiviLorResult.VerticalDistanceHinge.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(referenceLinmiviLorResult.HorizontalDistanceStartPoint))
             {
@@ -119,11 +131,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The design gradient is written as a ratio without unit conversion, because a slope
             // ratio is dimensionless.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLinmiviLorResult.DesignGradient))
             {
                 refLineCommon.RefLineDesignGradeSpecified = true;
                 refLineCommon.RefLineDesignSlopeRatio = referenceLinmiviLorResult.DesignGradient;
             }
+#endif
         }
 
         /// <summary>
@@ -162,12 +176,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (stakeoutLineSegmentParameter == null) { return; }
 
             refLineCommon.RefLineType = "";
+#if OTHER_DOMAIN_VERSION
             refLineCommon.RefLineName = stakeoutLineSegmentParameter.Name;
+#endif
 
             // The start point's reference system takes precedence. The end point's is used only
             // when the start position or its system is null.
+#if OTHER_DOMAIN_VERSION
             var referenceSystem = stakeoutLineSegmentParameter.StartPosition?.ReferenceSystem ?? stakeoutLineSegmentParameter.EndPosition?.ReferenceSystem;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (referenceSystem != null)
             {
                 if (referenceSystem.CoordinateSystem != CoordinateSystemKind.None)
@@ -188,6 +207,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     refLineCommon.RefLineHeightKind = ToHeightKindType(referenceSystem.Height);
                 }
             }
+#endif
 
             refLineCommon.RefLineStartPointID = stakeoutLineSegmentParameter.StartPointId;
 

@@ -4,6 +4,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Math.Units;
+using GeodeticDatumKind = Alrinor.Sprout.Dom.GeodeticDatumKind;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
@@ -20,7 +21,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				return;
 			}
 			refLineCommon.RefLineType = RefLineType.Arc;
+#if OTHER_DOMAIN_VERSION
 			refLineCommon.RefLineName = stakeoutArcParameter.Name;
+#endif
 			// The first non-null CRS among start, end and mid positions is used for the whole arc;
 			// the other positions are assumed to share it.
 			ICoordinateReferenceSystem coordinateReferenceSystem = (stakeoutArcParameter.StartPosition?.CRS ?? stakeoutArcParameter.EndPosition?.CRS ?? stakeoutArcParameter.MidPosition?.CRS) as ICoordinateReferenceSystem;
@@ -45,7 +48,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					refLineCommon.RefLineCoordSysHeightKind = ToCoordSysHtKind(coordinateReferenceSystem.HeightKind);
 				}
 			}
+#if OTHER_DOMAIN_VERSION
 			refLineCommon.RefLineArcStartPointID = (string)stakeoutArcParameter.StartPointID;
+#endif
 			if (stakeoutArcParameter.StartPosition != null)
 			{
 				// The flag follows HasXY while the value is always assigned, so a position without
@@ -64,7 +69,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					refLineCommon.RefLineArcStartPointOrthoHt = stakeoutArcParameter.StartPosition.Z.ToDistanceInUnit(LinearUnit);
 				}
 			}
+#if OTHER_DOMAIN_VERSION
 			refLineCommon.RefLineArc2ndPointIsOnCurve = stakeoutArcParameter.IsMidPointOnCurve;
+#endif
 			if (stakeoutArcParameter.MidPosition != null)
 			{
 				refLineCommon.RefLineArc2ndPointEastingSpecified = stakeoutArcParameter.MidPosition.HasXY();
@@ -77,7 +84,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					refLineCommon.RefLineArc2ndPointOrthoHt = stakeoutArcParameter.MidPosition.Z.ToDistanceInUnit(LinearUnit);
 				}
 			}
+#if OTHER_DOMAIN_VERSION
 			refLineCommon.RefLineArcEndPointID = (string)stakeoutArcParameter.EndPointID;
+#endif
 			if (stakeoutArcParameter.EndPosition != null)
 			{
 				refLineCommon.RefLineArcEndPointEastingSpecified = stakeoutArcParameter.EndPosition.HasXY();
@@ -97,11 +106,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				refLineCommon.RefLineArcRadiusSpecified = true;
 				refLineCommon.RefLineArcRadius = stakeoutArcParameter.Radius.ToDistanceInUnit(LinearUnit);
 			}
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(stakeoutArcParameter.ArcLength))
 			{
 				refLineCommon.RefLineArcLengthSpecified = true;
 				refLineCommon.RefLineArcLength = stakeoutArcParameter.ArcLength.ToDistanceInUnit(LinearUnit);
 			}
+#endif
 			// Arc parameters are also point parameters, so chainage, offset and height offset are
 			// written by the point overload after the arc geometry.
 			this.ProcessRefLineCommon((IStakeoutPointParameter)stakeoutArcParameter, refLineCommon);
@@ -120,7 +131,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			refLineCommon.RefLineType = RefLineType.Normal;
 			if (stakeoutReferenceFeatureParameter.ReferenceFeature != null)
 			{
+#if OTHER_DOMAIN_VERSION
 				refLineCommon.RefLineName = stakeoutReferenceFeatureParameter.ReferenceFeature.Name;
+#endif
 			}
 			this.ProcessRefLineCommon((IStakeoutPointParameter)stakeoutReferenceFeatureParameter, refLineCommon);
 		}
@@ -193,13 +206,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			if (!double.IsNaN(stakeoutRoadResult.VerticalDistance))
 			{
 				applicationRoadRunnerRoad.RRStake1DDiffSpecified = true;
+#if OTHER_DOMAIN_VERSION
 				applicationRoadRunnerRoad.RRStake1DDiff = stakeoutRoadResult.Stake1DDiffInNAE.ToDistanceInUnit(LinearUnit);
+#endif
 			}
 			if (!double.IsNaN(stakeoutRoadResult.HorizontalDistance))
 			{
 				applicationRoadRunnerRoad.RRStakeHorizDiffSpecified = true;
 				applicationRoadRunnerRoad.RRStakeHorizDiff = stakeoutRoadResult.HorizontalDistance.ToDistanceInUnit(LinearUnit);
 			}
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(stakeoutRoadResult.Stake3DDiffInNAE))
 			{
 				applicationRoadRunnerRoad.RRStake3DDiffSpecified = true;
@@ -210,6 +226,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				applicationRoadRunnerRoad.RRChainageAlongSpecified = true;
 				applicationRoadRunnerRoad.RRChainageAlong = stakeoutRoadResult.ChainageAlong.ToDistanceInUnit(LinearUnit);
 			}
+#endif
 			// DeltaNorthing is written as the ortho distance and DeltaEasting as the along
 			// distance.
 			if (!double.IsNaN(stakeoutRoadResult.DeltaNorthing))
@@ -231,7 +248,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		private HexagonLandXMLAlignments CreateAlignments()
 		{
 			return CreateHexagonAlignments(from alignment in GetFilteredAlignments()
-			where IsAlignmentToExport(alignment)
+			where CanProcessAlignment(alignment)
 			select alignment);
 		}
 
@@ -241,7 +258,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			processedHexagonAlignments.Add(feature);
 			return new HexagonLandXMLAlignmentsAlignment
 			{
+#if OTHER_DOMAIN_VERSION
 				name = GetOrAddAlignmentName(feature),
+#endif
 				DisplayAttributes = CreateHexagonDisplayAttributes(feature),
 			};
 		}

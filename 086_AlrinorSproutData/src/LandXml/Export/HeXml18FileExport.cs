@@ -85,11 +85,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				result.RefLineMeasHdHinge = referenceLinmiviLorResult.HorizontalDistanceHinge.ToDistanceInUnit(LinearUnit);
 			}
 
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(referenceLinmiviLorResult.VerticalDistanceHinge))
 			{
 				result.RefLineMeasVdHingeSpecified = true;
-				result.RefLineMeasVdHinge = Math.ApplyLinearScaling(referenceLinmiviLorResult.VerticalDistanceHinge, LinearUnit);
+				result.RefLineMeasVdHinge = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(referenceLinmiviLorResult.VerticalDistanceHinge, LinearUnit);
 			}
+#endif
 
 			// The survey result is applied first and the stakeout parameter second, both onto the
 			// same element. Any field that both of them set ends up holding the parameter's value.
@@ -134,6 +136,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				result.ApplicationStartDateTime = stakeoutApplication.DateTime;
 			}
 
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadSurveyResult.SlopeHinge))
 			{
 				result.RRCentreLineGradeSpecified = true;
@@ -142,11 +145,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				// throw in C#.
 				result.RRCentreLineGrade = (1.0 / roadSurveyResult.SlopeHinge).ToAngleInUnit(SlopeUnit.InclinedRatio1Per100).ToAngleInUnit(AngularUnit);
 			}
+#endif
 
 			if (!double.IsNaN(roadSurveyResult.CenterlineHeight))
 			{
 				result.RRCentreLineHeightSpecified = true;
-				result.RRCentreLineHeight = Math.ApplyLinearScaling(roadSurveyResult.CenterlineHeight, LinearUnit);
+				result.RRCentreLineHeight = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.CenterlineHeight, LinearUnit);
 			}
 
 			if (!double.IsNaN(roadSurveyResult.CenterlineOffset))
@@ -154,109 +158,127 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				// The offset field is a string and has no Specified flag, so the scaled value is
 				// formatted with the invariant culture. This keeps a period as the decimal mark
 				// whatever the user's locale, for example "1.25" and never "1,25".
-				result.RRCentreLineOffset = Math.ApplyLinearScaling(roadSurveyResult.CenterlineOffset, LinearUnit).ToString(CultureInfo.InvariantCulture);
+				result.RRCentreLineOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.CenterlineOffset, LinearUnit).ToString(CultureInfo.InvariantCulture);
 			}
 
 			if (!double.IsNaN(roadSurveyResult.CenterlineRadius))
 			{
 				result.RRCentreLineRadiusSpecified = true;
-				result.RRCentreLineRadius = Math.ApplyLinearScaling(roadSurveyResult.CenterlineRadius, LinearUnit);
+				result.RRCentreLineRadius = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.CenterlineRadius, LinearUnit);
 			}
 
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadSurveyResult.CenterlineAzimuth))
 			{
 				result.RRCentreLineAzimuthSpecified = true;
 				result.RRCentreLineAzimuth = roadSurveyResult.CenterlineAzimuth.ToAngleInUnit(AngularUnit);
 			}
+#endif
 
 			// The element type and the offset direction are always assigned, since they are
 			// enumerations with no NaN check.
+#if OTHER_DOMAIN_VERSION
 			result.RRCentreLineElementType = ToRoadRunnerElementKind(roadSurveyResult.CenterlineElementType);
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadSurveyResult.HorizontalTangentPointChainageIncrement))
 			{
 				result.RRChainageIncrementSpecified = true;
 				result.RRChainageIncrement = roadSurveyResult.HorizontalTangentPointChainageIncrement.ToDistanceInUnit(LinearUnit);
 			}
+#endif
 
 			if (!double.IsNaN(roadSurveyResult.CurrentChainage))
 			{
 				result.RRCurrentChainageSpecified = true;
-				result.RRCurrentChainage = Math.ApplyLinearScaling(roadSurveyResult.CurrentChainage, LinearUnit);
+				result.RRCurrentChainage = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.CurrentChainage, LinearUnit);
 			}
 
 			// Design coordinates are written only for a local grid or for engineering coordinates.
 			// Each group of Specified flags follows HasPosition and HasHeight, so a position
 			// without a height still exports its easting and northing.
+#if OTHER_DOMAIN_VERSION
 			if (roadSurveyResult.CurrentDesignPosition != null &&
 				(roadSurveyResult.CurrentDesignPosition.IsLocalGrid() || roadSurveyResult.CurrentDesignPosition.HasEngineeringCoordinates))
 			{
 				result.RRCurrentDesignEastingSpecified = roadSurveyResult.CurrentDesignPosition.HasPosition;
-				result.RRCurrentDesignEasting = Math.ApplyLinearScaling(roadSurveyResult.CurrentDesignPosition.Easting, LinearUnit);
+				result.RRCurrentDesignEasting = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.CurrentDesignPosition.Easting, LinearUnit);
 				result.RRCurrentDesignNorthSpecified = roadSurveyResult.CurrentDesignPosition.HasPosition;
 				result.RRCurrentDesignNorth = roadSurveyResult.CurrentDesignPosition.Northing.ToDistanceInUnit(LinearUnit);
 				result.RRCurrentDesignHeightSpecified = roadSurveyResult.CurrentDesignPosition.HasHeight;
-				result.RRCurrentDesignHeight = Math.ApplyLinearScaling(roadSurveyResult.CurrentDesignPosition.Height, LinearUnit);
+				result.RRCurrentDesignHeight = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.CurrentDesignPosition.Height, LinearUnit);
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadSurveyResult.DefinedStationChainage))
 			{
 				result.RRStakeDefinedChainageSpecified = true;
-				result.RRStakeDefinedChainage = Math.ApplyLinearScaling(roadSurveyResult.DefinedStationChainage, LinearUnit);
+				result.RRStakeDefinedChainage = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.DefinedStationChainage, LinearUnit);
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadSurveyResult.LengthOnHorizontalAlignment))
 			{
 				result.RoadLengthHorizontalSpecified = true;
-				result.RoadLengthHorizontal = Math.ApplyLinearScaling(roadSurveyResult.LengthOnHorizontalAlignment, LinearUnit);
+				result.RoadLengthHorizontal = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.LengthOnHorizontalAlignment, LinearUnit);
 			}
+#endif
 
 			if (!double.IsNaN(roadSurveyResult.LengthOnVerticalAlignment))
 			{
 				result.RoadLengthVerticalAlignmentSpecified = true;
-				result.RoadLengthVerticalAlignment = Math.ApplyLinearScaling(roadSurveyResult.LengthOnVerticalAlignment, LinearUnit);
+				result.RoadLengthVerticalAlignment = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.LengthOnVerticalAlignment, LinearUnit);
 			}
 
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadSurveyResult.SlopeDistanceHinge))
 			{
 				result.RRSquareSlopeDistSpecified = true;
 				result.RRSquareSlopeDist = roadSurveyResult.SlopeDistanceHinge.ToDistanceInUnit(LinearUnit);
 			}
+#endif
 
 			if (!double.IsNaN(roadSurveyResult.HeightDifference))
 			{
 				result.RRHeightDiffCentreLineSpecified = true;
-				result.RRHeightDiffCentreLine = Math.ApplyLinearScaling(roadSurveyResult.HeightDifference, LinearUnit);
+				result.RRHeightDiffCentreLine = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.HeightDifference, LinearUnit);
 			}
 
 			if (!double.IsNaN(roadSurveyResult.DeltaChainageToHorizontalTangentPoint))
 			{
 				result.RRNearestTangentPointSpecified = true;
-				result.RRNearestTangentPoint = Math.ApplyLinearScaling(roadSurveyResult.DeltaChainageToHorizontalTangentPoint, LinearUnit);
+				result.RRNearestTangentPoint = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.DeltaChainageToHorizontalTangentPoint, LinearUnit);
 			}
 
 			if (!double.IsNaN(roadSurveyResult.DeltaChainageToVerticalTangentPoint))
 			{
 				result.RRNearestVerticalTangentPointSpecified = true;
-				result.RRNearestVerticalTangentPoint = Math.ApplyLinearScaling(roadSurveyResult.DeltaChainageToVerticalTangentPoint, LinearUnit);
+				result.RRNearestVerticalTangentPoint = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.DeltaChainageToVerticalTangentPoint, LinearUnit);
 			}
 
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadSurveyResult.SlopeDistanceReferenceFeature))
 			{
 				result.RoadSquareSlopeDistSpecified = true;
 				result.RoadSquareSlopeDist = roadSurveyResult.SlopeDistanceReferenceFeature.ToDistanceInUnit(LinearUnit);
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadSurveyResult.OffsetToAlignment))
 			{
 				result.RRStakeCheckOffsetSpecified = true;
-				result.RRStakeCheckOffset = Math.ApplyLinearScaling(roadSurveyResult.OffsetToAlignment, LinearUnit);
+				result.RRStakeCheckOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.OffsetToAlignment, LinearUnit);
 			}
+#endif
 
 			if (!double.IsNaN(roadSurveyResult.VerticalOffsetReferenceFeature))
 			{
 				result.RRStakeCheckHeightDiffSpecified = true;
-				result.RRStakeCheckHeightDiff = Math.ApplyLinearScaling(roadSurveyResult.VerticalOffsetReferenceFeature, LinearUnit);
+				result.RRStakeCheckHeightDiff = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(roadSurveyResult.VerticalOffsetReferenceFeature, LinearUnit);
 			}
 
 			if (!double.IsNaN(roadSurveyResult.ActualOffsetAngletoAlignment))
@@ -265,19 +287,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				result.RRStakeCheckOffsetAngle = roadSurveyResult.ActualOffsetAngletoAlignment.ToAngleInUnit(AngularUnit);
 			}
 
+#if OTHER_DOMAIN_VERSION
 			if (!double.IsNaN(roadSurveyResult.BearingToAlignment))
 			{
 				result.RRStakeCheckBearingSpecified = true;
 				result.RRStakeCheckBearing = roadSurveyResult.BearingToAlignment.ToAngleInUnit(AngularUnit);
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			result.RRStakeCheckOffsetDirection = ToRoadRunnerOffSetDirectionKind(roadSurveyResult.OffsetToAlignmentDirection);
+#endif
 
 			// Layer and road element names are copied only when the parameter is a road parameter.
 			// For any other parameter type they stay unset.
 			if (stakeoutApplication.Parameter is IStakeoutRoadParameter parameter)
 			{
+#if OTHER_DOMAIN_VERSION
 				result.RoadLayerName = parameter.LayerName;
+#endif
 				result.RoadElementName = parameter.RoadElementName;
 			}
 

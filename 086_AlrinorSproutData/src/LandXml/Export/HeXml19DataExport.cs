@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // This first reading covers the emptiness check and the file creation.
             var stopwatch = Stopwatch.StartNew();
-            ExportResult result = new ExportResult(folder, fileName.TryAddFileExtension(SupportedFileTypes.Select(e => e.PrimaryFileExtension))) { DataFormat = Properties.Resources.DataFormatXML };
+            ExportResult result = new ExportResult(folder, fileName.TryAddFileExtension(SupportedFileTypes.Select(e => e.PrimaryFileExtension).ToArray())) { DataFormat = Properties.Resources.DataFormatXML };
 
             try
             {
@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The adjusted name is used for both the result and the file, so they refer to the
             // same file.
-            fileName = fileName.TryAddFileExtension(SupportedFileTypes.Select(e => e.PrimaryFileExtension));
+            fileName = fileName.TryAddFileExtension(SupportedFileTypes.Select(e => e.PrimaryFileExtension).ToArray());
             ExportResult result = new ExportResult(path, fileName) { DataFormat = Properties.Resources.DataFormatXML };
 
             try

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -26,7 +27,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             GridCoordinateType gridType;
 
-            ICoordinateReferenceSystem crs = (ICoordinateReferenceSystem)position.CoordinateReferenceSystem();
+            ICoordinateReferenceSystem crs = (ICoordinateReferenceSystem)position.CRS;
 
             if (crs == null) return null;
 
@@ -49,12 +50,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Height goes to elevation for heights above mean sea level and to hghthO for WGS84
             // ellipsoidal heights. Any other height kind is left out, while easting and northing
             // are kept.
-            if (crs.HeightKind() == HeightKind.ElevationAboveMsl)
+            if (crs.HeightKind == HeightKind.ElevationAboveMsl)
             {
                 gridType.elevationSpecified = true;
                 gridType.elevation = position.GetZ().ToDistanceInUnit(HeightUnit);
             }
-            else if (crs.HeightKind() == HeightKind.EllipsoidalWgs84)
+            else if (crs.HeightKind == HeightKind.EllipsoidalWgs84)
             {
                 gridType.hghthOSpecified = true;
                 gridType.hghthO = position.GetZ().ToDistanceInUnit(HeightUnit);
@@ -95,18 +96,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             HexagonLandXMLPoint point = new HexagonLandXMLPoint();
             point.objName = uniqueId;
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Averaging
             point.averageUsage = ToAverageUsage(technicalPoint.Averaging());
+#endif
             point.averageUsageSpecified = true;
             // The state is computed as the inverse of DoNotUpdate, but the Specified flag stays
             // false, so the value is not written out.
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.DoNotUpdate
             point.averageState = !technicalPoint.DoNotUpdate();
+#endif
             point.averageStateSpecified = false;
             point.lineworkFlag = GetDisplayLinework(technicalPoint);
 
             // This is the default subclass taken from averaging. A control point with a known
             // dimension overrides it further down.
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Averaging
             SubClassType subClass = ToSubClassType(technicalPoint.Averaging());
+#endif
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Abstract
             IAbstractPoint abstractPoint = (IAbstractPoint)technicalPoint.Abstract();
+#endif
+#if OTHER_DOMAIN_VERSION // abstractPoint guarded above
             if (abstractPoint?.CodeInstances != null && abstractPoint.CodeInstances.Any())
             {
                 // Only the first code instance is exported. The other instances are dropped.
@@ -116,7 +126,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 point.PointCode = null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.PointInfo
             if (technicalPoint.PointInfo() != null)
             {
                 // A note is only written as the code's comment, so a point without a code loses
@@ -131,17 +143,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     point.Annotations = CreatePointAnnotations(technicalPoint.PointInfo());
                 }
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Position
             IPosition position = technicalPoint.Position();
+#endif
+#if OTHER_DOMAIN_VERSION // position guarded above
             if (position != null)
             {
                 if (technicalPoint.IsControl())
                 {
                     // A control point's subclass follows its stored dimensions. For example, Xyzm
                     // is treated like Xyz, and the M value has no effect.
+#if OTHER_DOMAIN_VERSION // CS1955 Non-invocable member 'IPosition.Dimension' cannot be used like a metho
                     switch (position.Dimension())
                     {
-                        case DimensionKind.Xy:
+                        case DimensionKind.XY:
                             subClass = SubClassType.positionOnly;
                             break;
                         case DimensionKind.Xyz:
@@ -152,9 +169,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             subClass = SubClassType.heightOnly;
                             break;
                     }
+#endif
                 }
 
-                ICoordinateReferenceSystem crs = (ICoordinateReferenceSystem)position.CoordinateReferenceSystem();
+                ICoordinateReferenceSystem crs = (ICoordinateReferenceSystem)position.CRS;
                 // Coordinates and quality are only written when there is a horizontal or height
                 // component and a reference system. A point without them still goes out with name
                 // and code.
@@ -245,14 +263,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     point.PointQuality = CreatePointQuality(technicalPoint);
                 }
             }
+#endif
 
             // The default enum value means no subclass, so the flag and the attribute are left
             // unset.
+#if OTHER_DOMAIN_VERSION // subClass guarded above
             if (subClass != default(SubClassType))
             {
-                point.subClassSpecified = true;
-                point.subClass = subClass;
+                point.subclassSpecified = true;
+                point.subclass = subClass;
             }
+#endif
 
             // The images are looked up with the point cast to IMetadataProvider. A point that does
             // not implement that interface throws an InvalidCastException here.
@@ -281,28 +302,36 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The derived local grid, ellipsoidal and Cartesian positions are worked out from the
             // data context's Ordin and TransSet. Any of them may be null, and a null one leaves
             // its block empty.
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'ITechnicalPoint' to 'IPosition', DataContext.Ordin, DataContext.TransSet
             var extPos = new ExtendedPosition(technicalPoint, DataContext.Ordin(), DataContext.TransSet());
+#endif
 
             if (coordinateTypeCoordinatesLocal.Grid == null)
             {
+#if OTHER_DOMAIN_VERSION // extPos guarded above
                 if (extPos.LocalGridPosition != null)
                 {
                     coordinateTypeCoordinatesLocal.Grid = CreateGridCoordinateType(extPos.LocalGridPosition);
                 }
+#endif
             }
             if (coordinateTypeCoordinatesLocal.Geodetic == null)
             {
+#if OTHER_DOMAIN_VERSION // extPos guarded above
                 if (extPos.LocalEllipsoidalPosition != null)
                 {
                     coordinateTypeCoordinatesLocal.Geodetic = CreateGeodeticCoordinateType(extPos.LocalEllipsoidalPosition);
                 }
+#endif
             }
             if (coordinateTypeCoordinatesLocal.Cartesian == null)
             {
+#if OTHER_DOMAIN_VERSION // extPos guarded above
                 if (extPos.LocalCartesianPosition != null)
                 {
                     coordinateTypeCoordinatesLocal.Cartesian = CreateCartesianCoordinateType(extPos.LocalCartesianPosition);
                 }
+#endif
             }
         }
     }

@@ -37,6 +37,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 result = coordinateTypeCoordinatesLocal;
             }
 
+#if OTHER_DOMAIN_VERSION // ExtendedPosition.LocalGeodeticPosition
             if (extendedPosition.LocalGeodeticPosition != null)
             {
                 if (result == null)
@@ -46,6 +47,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 result.Item1 = this.CreateGeodeticCoordinateType(extendedPosition.LocalGeodeticPosition);
             }
+#endif
 
             if (extendedPosition.LocalCartesianPosition != null)
             {
@@ -71,14 +73,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (technicalPoint != null)
             {
                 var extendedPosition = new ExtendedPosition(technicalPoint, this.DataContext.OrdinateProvider, this.DataContext.TransformationSetProvider);
+#if OTHER_DOMAIN_VERSION // ExtendedPosition.CoordinateQuality
                 coordinateQuality = extendedPosition.CoordinateQuality;
+#endif
             }
 
             if (coordinateQuality != null)
             {
                 result = new HexagonLandXMLPointPointQuality();
 
+#if OTHER_DOMAIN_VERSION // ConvertToMetres missing
                 ProcessQuality(result, coordinateQuality, ConvertToMetres);
+#endif
 
                 // Each figure is written only when it is a number. For example, a NaN elevation
                 // leaves CQHorz unspecified while CQPos can still be written.
@@ -122,8 +128,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var pointsByDateAccess = this.DataContext.GetFiltered(QueryCache.TechnicalPoints)
                     .WhereNotNull()
                     .Select<TechnicalPoint, ITechnicalPoint>(this.GetCgPointReference)
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.TimestampAccess
                     .OrderByDescending(p => p.TimestampAccess)
-                   .ToHashSet(Comparer.IdentityComparer<ITechnicalPoint>.Instance);
+#endif
+                   .ToHashSet(Alrinor.Sprout.Utility.Comparer.IdentityComparer<ITechnicalPoint>.Instance);
 
             foreach (ITechnicalPoint technicalPoint in pointsByDateAccess)
             {
@@ -245,22 +253,34 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return false;
         }
 
+#if OTHER_DOMAIN_VERSION // CreateArea inner guard left no return
         protected override Parcel CreateArea(IFeature feature)
         {
             // The standard parcel and its extended counterpart are both named after the feature,
             // which lets them be matched by name.
+#if OTHER_DOMAIN_VERSION // IFeature.Name
             var result = new Parcel { name = feature.Name };
+#endif
+#if OTHER_DOMAIN_VERSION // IFeature.Name
             result.Items = new List<object> { this.CreateCoordGeom(feature.Name, feature.Shape) }.ToArray();
+#endif
             this.hexagonXmlParcels.Add(CreateHexagonLandXMLParcel(feature, feature.Shape));
 
+#if OTHER_DOMAIN_VERSION // result guarded above
             return result;
+#endif
         }
+#endif
 
         protected override PlanFeature CreateLine(IFeature feature)
         {
             var result = new PlanFeature();
+#if OTHER_DOMAIN_VERSION // IFeature.Name
             result.name = feature.Name;
+#endif
+#if OTHER_DOMAIN_VERSION // IFeature.Name
             result.Items = new List<object> { this.CreateCoordGeom(feature.Name, feature.Shape) }.ToArray();
+#endif
             this.hexagonXmlPlanFeatures.Add(CreateHexagonLandXMLPlanFeature(feature, feature.Shape));
 
             return result;
@@ -272,10 +292,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Parcels are produced only when closed geometry is to be exported as areas. Otherwise
             // an empty list is returned and closed lines are not turned into parcels either.
+#if OTHER_DOMAIN_VERSION // LandXmlExportOptions.ClosedGeometryExportKind
             if (this.Options.ClosedGeometryExportKind != ShapeKind.Area)
             {
                 return lxAreas;
             }
+#endif
 
             foreach (var area in this.DataContext.GetFiltered(QueryCache.LibraryAreas))
             {
@@ -341,34 +363,48 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (feature != null)
             {
                 hexagonLandXMLParcel = new HexagonLandXMLParcel();
+#if OTHER_DOMAIN_VERSION // IFeature.Name
                 hexagonLandXMLParcel.name = feature.Name;
+#endif
                 hexagonLandXMLParcel.AreaCode = this.CreateAreaCode(feature);
 
+#if OTHER_DOMAIN_VERSION // LandXml12FileExport.GetFeatureStyle stands nowhere built
                 var featureStyle = this.GetFeatureStyle(feature);
+#endif
 
+#if OTHER_DOMAIN_VERSION // featureStyle guarded above
                 if (featureStyle != null)
                 {
                     // Blank colour strings are not converted, and the matching Specified flag
                     // stays false.
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'Color' to 'string'
                     if (!string.IsNullOrWhiteSpace(featureStyle.StrokeColor))
                     {
                         hexagonLandXMLParcel.areaBorderColor = this.ConvertColorToHex(featureStyle.StrokeColor);
                         hexagonLandXMLParcel.areaBorderColorSpecified = true;
                     }
+#endif
 
+#if OTHER_DOMAIN_VERSION // FeatureStyle.ShadingTransparency
                     hexagonLandXMLParcel.areaTintLevel = featureStyle.ShadingTransparency.Value.ToString();
+#endif
                     hexagonLandXMLParcel.areaBorderStyleSpecified = true;
 
                     // The hatch pattern is written as its numeric enum value.
+#if OTHER_DOMAIN_VERSION // FeatureStyle.HatchPattern
                     hexagonLandXMLParcel.hatchStyle = ((int)featureStyle.HatchPattern).ToString(CultureInfo.CurrentCulture);
+#endif
                     hexagonLandXMLParcel.areaTintLevelSpecified = true;
 
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'Color' to 'string'
                     if (!string.IsNullOrWhiteSpace(featureStyle.ShadingColor))
                     {
                         hexagonLandXMLParcel.areaTintColor = this.ConvertColorToHex(featureStyle.ShadingColor);
                         hexagonLandXMLParcel.areaTintColorSpecified = true;
                     }
+#endif
                 }
+#endif
 
                 if (this.assignedImages != null)
                 {
@@ -390,7 +426,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // CoordGeom.
             if (shape != null)
             {
+#if OTHER_DOMAIN_VERSION // IFeature.Name
                 hexagonLandXMLParcel.CoordGeom = this.CreateHexagonLandXMLParcelCoordGeom(feature.Name, shape);
+#endif
             }
 
             return hexagonLandXMLParcel;

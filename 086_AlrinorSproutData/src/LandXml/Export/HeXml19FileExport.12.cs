@@ -42,6 +42,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
           // Inner boundaries (holes) are not written; only the outer boundaries go to the parcel
           // geometry.
+#if OTHER_DOMAIN_VERSION // Polygon.Count
           if (containsTriangles is Polygon polygon && polygon.Count > 0)
           {
             var parcelCoordGeom = new HexagonLandXMLParcelCoordGeom();
@@ -53,6 +54,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             parcelCoordGeom.Items = itemsList.ToArray();
             return parcelCoordGeom;
           }
+#endif
 
           if (containsTriangles is PlaneFace)
             return null;
@@ -80,11 +82,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       switch (curve)
       {
         case LineSegmentStrip lineSegmentStrip:
+#if OTHER_DOMAIN_VERSION // LandXmlExportOptions.SimplifyGeometry
           if (Options != null && Options.SimplifyGeometry)
           {
+#if OTHER_DOMAIN_VERSION // LineSegmentStrip.ToPolyline
             items.AddRange(CreateHexagonLandXMLParcelCoordGeom(featureId, lineSegmentStrip.ToPolyline(), ref index));
+#endif
             return items;
           }
+#endif
 
           // Only the index counter changes in this branch: straight runs add no items to the
           // output, but each run between technical points still uses one segment number so later
@@ -162,6 +168,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
           // With no options the kind defaults to Spline, so neither case runs, smoothedPolyline
           // stays null and the spline is written as a chain of its fit points.
+#if OTHER_DOMAIN_VERSION // LandXmlExportOptions.SplineExportKind, Numerics missing
           switch (Options?.SplineExportKind ?? ShapeKind.Spline)
           {
             case ShapeKind.CubicSpline2X:
@@ -171,9 +178,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
               break;
 
             case ShapeKind.Polyline:
+#if OTHER_DOMAIN_VERSION // Spline.ToPolyline
               smoothedPolyline = spline.ToPolyline();
+#endif
               break;
           }
+#endif
 
           if (smoothedPolyline != null)
           {
@@ -214,13 +224,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
       // All three points are needed to write the Start, Mid and End elements; the caller counts a
       // null result as one segment.
+#if OTHER_DOMAIN_VERSION // Arc.MidPoint
       if (arc.Start == null || arc.MidPoint == null || arc.End == null)
         return null;
+#endif
 
       parcelGeometryCurvePoints = new HexagonLandXMLParcelCoordGeomCurve
       {
         ItemsElementName = new[] { ItemsChoiceType2.Start, ItemsChoiceType2.Mid, ItemsChoiceType2.End },
+#if OTHER_DOMAIN_VERSION // Arc.MidPoint
         Items = new[] { CreatePointType(arc.Start), CreatePointType(arc.MidPoint), CreatePointType(arc.End) }
+#endif
       };
 
       return parcelGeometryCurvePoints;
@@ -247,32 +261,48 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
       HexagonLandXMLPlanFeature supFeature = new HexagonLandXMLPlanFeature
       {
+#if OTHER_DOMAIN_VERSION // IFeature.Name
         name = feature.Name,
+#endif
+#if OTHER_DOMAIN_VERSION // CS0029 Cannot implicitly convert type 'HexagonLandXMLPlanFeatureLineCode' to 
         desc = CreateLineCode(feature)
+#endif
       };
 
+#if OTHER_DOMAIN_VERSION // LandXml12FileExport.GetFeatureStyle stands nowhere built
       FeatureStyle featureStyle = GetFeatureStyle(feature);
+#endif
+#if OTHER_DOMAIN_VERSION // featureStyle guarded above
       if (featureStyle != null)
       {
         // A line weight is only written when there is a stroke colour. Line style and colour are
         // always written once a style exists.
+#if OTHER_DOMAIN_VERSION // Color.IsNull, FeatureStyle.StrokeWidth
         if (!featureStyle.StrokeColor.IsNull())
         {
           supFeature.lineWeight = featureStyle.StrokeWidth.ToLineWeight();
           supFeature.lineWeightSpecified = true;
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'Color' to 'int'
         supFeature.lineStyle = ToLineStyleType(featureStyle.StrokeColor);
+#endif
         supFeature.lineStyleSpecified = true;
 
+#if OTHER_DOMAIN_VERSION // CS0030 Cannot convert type 'Color' to 'int'
         supFeature.color = ((int)featureStyle.StrokeColor).ToString(CultureInfo.InvariantCulture);
+#endif
         // Sets the displaysymbol flag rather than a colour flag; the colour string is written from
         // the colour's integer value using invariant culture.
         supFeature.displaysymbolSpecified = true;
       }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IFeature.Name
       if (shape != null)
-        supFeature.coordGeom = CreateHexagonLandXMLPlanFeatureCoordGeom(feature.Name, shape);
+        supFeature.CoordGeom = CreateHexagonLandXMLPlanFeatureCoordGeom(feature.Name, shape);
+#endif
 
       // Images are linked only when a map is present and this feature has an entry in it.
       if (assignedImages == null)
@@ -346,11 +376,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       switch (curve)
       {
         case LineSegmentStrip lineSegmentStrip:
+#if OTHER_DOMAIN_VERSION // LandXmlExportOptions.SimplifyGeometry
           if (Options != null && Options.SimplifyGeometry)
           {
+#if OTHER_DOMAIN_VERSION // LineSegmentStrip.ToPolyline
             items.AddRange(CreateHexagonLandXMLPlanFeatureCoordGeom(featureId, lineSegmentStrip.ToPolyline(), ref index));
+#endif
             return items;
           }
+#endif
 
           // As in the parcel builder, straight runs write no items here but each one still uses a
           // segment number.
@@ -416,6 +450,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
           // Same spline choice as for parcels: by default the spline is written directly,
           // otherwise as a smoothed or plain polyline.
+#if OTHER_DOMAIN_VERSION // LandXmlExportOptions.SplineExportKind, Numerics missing
           switch (Options?.SplineExportKind ?? ShapeKind.Spline)
           {
             case ShapeKind.CubicSpline2X:
@@ -423,9 +458,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
               break;
 
             case ShapeKind.Polyline:
+#if OTHER_DOMAIN_VERSION // Spline.ToPolyline
               smoothedPolyline = spline.ToPolyline();
+#endif
               break;
           }
+#endif
 
           if (smoothedPolyline != null)
           {

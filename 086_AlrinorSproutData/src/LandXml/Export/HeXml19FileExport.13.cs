@@ -24,25 +24,29 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		private HexagonLandXMLPlanFeatureCoordGeomCurve CreateHexagonLandXMLPlanFeatureCurve(Arc arc)
 		{
 			// All three arc points are needed for a start-mid-end curve; a partial arc gives null.
+#if OTHER_DOMAIN_VERSION // Arc.Middle
 			if (arc.Start == null || arc.Middle == null || arc.End == null)
 			{
 				return null;
 			}
+#endif
 
 			HexagonLandXMLPlanFeatureCoordGeomCurve curve = new HexagonLandXMLPlanFeatureCoordGeomCurve();
+#if OTHER_DOMAIN_VERSION // Arc.Middle
 			curve.CoordPair = new V12.PointType[]
 			{
 				CreatePointType((IPoint3)arc.Start),
 				CreatePointType((IPoint3)arc.Middle),
 				CreatePointType((IPoint3)arc.End),
 			};
+#endif
 			// This array pairs by index with CoordPair, so both must keep the start, middle, end
 			// order.
-			curve.ItemsElementName = new ItemsChoiceType1[]
+			curve.ItemsElementName = new Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType1[]
 			{
-				ItemsChoiceType1.Start,
-				ItemsChoiceType1.Mid,
-				ItemsChoiceType1.End,
+				Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType1.Start,
+				Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType1.Mid,
+				Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType1.End,
 			};
 
 			return curve;
@@ -66,11 +70,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		private IEnumerable<PlanFeature> CreateLines()
 		{
 			List<PlanFeature> result = new List<PlanFeature>();
-			foreach (Line line in this.DataContext.GetFiltered(QueryCache.LibraryLines))
+			foreach (Alrinor.Sprout.Dom.Features.Line line in this.DataContext.GetFiltered(QueryCache.LibraryLines))
 			{
 				ExtendedLine extendedLine = new ExtendedLine(line, this.DataContext.TransformationSetProvider);
 				// Open lines are always written; closed lines only when closed geometry is
 				// exported as areas.
+#if OTHER_DOMAIN_VERSION // CS7036 There is no argument given that corresponds to the required parameter , LandXmlExportOptions.ClosedGeometryExportKind
 				if (!extendedLine.IsClosed || Options.ClosedGeometryExportKind == ShapeKind.Area)
 				{
 					// Each written line goes both to the returned plan features and to
@@ -78,18 +83,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					result.Add(CreatePlanFeature(line, extendedLine.LocalGridShape.Value));
 					hexagonXmlPlanFeatures.Add(CreateHexagonLandXMLPlanFeature(line, extendedLine.LocalGridShape.Value));
 				}
+#endif
 			}
 
 			// Areas are exported only in area mode; in any other mode they are left out.
+#if OTHER_DOMAIN_VERSION // LandXmlExportOptions.ClosedGeometryExportKind
 			if (Options.ClosedGeometryExportKind == ShapeKind.Area)
 			{
-				foreach (Area area in this.DataContext.GetFiltered(QueryCache.LibraryAreas))
+				foreach (Alrinor.Sprout.Dom.Features.Area area in this.DataContext.GetFiltered(QueryCache.LibraryAreas))
 				{
 					ExtendedArea extendedArea = new ExtendedArea(area, this.DataContext.TransformationSetProvider);
 					result.Add(CreatePlanFeature(area, extendedArea.LocalGridShape.Value, false, "Area"));
 					hexagonXmlPlanFeatures.Add(CreateHexagonLandXMLPlanFeature(area, extendedArea.LocalGridShape.Value));
 				}
 			}
+#endif
 		
 			return result;
 		}
@@ -105,11 +113,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			{
 				case NetworkCorrectionKind.Vrs:
 					return GNSSNetworkType.VRS;
-				case NetworkCorrectionKind.Fkp:
+				case NetworkCorrectionKind.FKP:
 					return GNSSNetworkType.FKP;
-				case NetworkCorrectionKind.Imax:
+				case NetworkCorrectionKind.iMAX:
 					return GNSSNetworkType.iMAX;
-				case NetworkCorrectionKind.Mac:
+				case NetworkCorrectionKind.MAC:
 					return GNSSNetworkType.MAC;
 				case NetworkCorrectionKind.None:
 				// Any value without its own case, including future enum members, maps to None.
@@ -127,7 +135,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 			switch (correctionMessageFormat)
 			{
-				case CorrectionMessageFormat.RtcmV3:
+				case CorrectionMessageFormat.RTCM_V3:
 					return GNSSRTKFormat.RTCMv3;
 				case CorrectionMessageFormat.AlrinorFormat:
 					return GNSSRTKFormat.Alrinor;
@@ -135,15 +143,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					return GNSSRTKFormat.Alrinor4G;
 				case CorrectionMessageFormat.CmrPlus:
 					return GNSSRTKFormat.CMRCMR;
-				case CorrectionMessageFormat.RtcmV212:
+				case CorrectionMessageFormat.RTCM_V2_1_2:
 					return GNSSRTKFormat.RTCMv212;
-				case CorrectionMessageFormat.RtcmV292:
+				case CorrectionMessageFormat.RTCM_V2_9_2:
 					return GNSSRTKFormat.RTCMv292;
-				case CorrectionMessageFormat.RtcmV21819:
+				case CorrectionMessageFormat.RTCM_V2_18_19:
 					return GNSSRTKFormat.RTCMv21819;
-				case CorrectionMessageFormat.RtcmV22021:
+				case CorrectionMessageFormat.RTCM_V2_20_21:
 					return GNSSRTKFormat.RTCMv22021;
-				case CorrectionMessageFormat.Sbas:
+				case CorrectionMessageFormat.SBAS:
 					return GNSSRTKFormat.SBAS;
 				case CorrectionMessageFormat.None:
 				// Any format without its own case maps to None.
@@ -156,9 +164,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 			// Setups are sorted by GPSTime first, so surveys are appended to hexagonXmlSurveys in
 			// time order.
+#if OTHER_DOMAIN_VERSION // GNSSInstrumentSetupEntity.GPSTime
 			List<GNSSInstrumentSetupEntity> gnssInstrumentSetups = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OrderBy(this.DataContext.GetFiltered(QueryCache.GNSSInstrumentSetups), (GNSSInstrumentSetupEntity gis) => gis.GPSTime));
+#endif
 			IMultiLookupCacheRule<ISetup, GNSSBaseline> setupToGnssBaseline = this.DataContext.QueryCache.SetupToGNSSBaseline;
 			
+#if OTHER_DOMAIN_VERSION // gnssInstrumentSetups guarded above, surveyName assigned in a guarded statement
 			foreach (GNSSInstrumentSetupEntity gnssInstrumentSetup in gnssInstrumentSetups)
 			{
 				// A setup with no baselines gives no survey at all.
@@ -178,13 +189,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				string surveyName;
 				// A setup whose survey id has no entry in GnssSurveyNames is skipped, even when it
 				// has baselines.
+#if OTHER_DOMAIN_VERSION // GNSSInstrumentSetupEntity.GetSurveyId
 				if (!GnssSurveyNames.TryGetValue(gnssInstrumentSetup.GetSurveyId(), out surveyName))
 				{
 					continue;
 				}
+#endif
 
 				List<HexagonLandXMLSurveyGPSSetup> hexagonXmlSurveyGpsSetups = new List<HexagonLandXMLSurveyGPSSetup>();
 				// Positions within one survey are written in GPSTime order.
+#if OTHER_DOMAIN_VERSION // GNSSBaseline.GPSTime, GNSSBaseline.Setup, IGNSSInstrumentSetup.DSV, ITechnicalPoint.Name
 				foreach (GNSSBaseline gpsPosition in System.Linq.Enumerable.OrderBy(gpsPositions, (GNSSBaseline gps) => gps.GPSTime))
 				{
 					IGNSSInstrumentSetup setup = (IGNSSInstrumentSetup)gpsPosition.Setup;
@@ -207,6 +221,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 						GPSPosition          = CreateHexagonLandXMLSurveyGPSSetupGPSPosition(gpsPosition),
 					});
 				}
+#endif
 
 				// A survey is still written when every position was skipped, with an empty
 				// GPSSetup array.
@@ -219,15 +234,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				string description;
 				// Operator and descriptions are set only when the source header can be split;
 				// otherwise they stay unset.
+#if OTHER_DOMAIN_VERSION // GNSSInstrumentSetupEntity.Source
 				if (TryGetSurveyHeaderComponents(gnssInstrumentSetup.Source, out operatorName, out field, out description))
 				{
 					hexagonXmlSurvey.Operator = operatorName;
 					hexagonXmlSurvey.Description1 = field;
 					hexagonXmlSurvey.Description2 = description;
 				}
+#endif
 
 				hexagonXmlSurveys.Add(hexagonXmlSurvey);
 			}
+#endif
 		}
 
 		private HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfoAngularVelocity CreateHexagonLandXMLAngularVelocity(double angularVelocityNorthing, double angularVelocityEasting, double angularVelocityUp, IQuality quality)
@@ -235,7 +253,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfoAngularVelocity hexagonXmlAngularVelocity = new HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfoAngularVelocity();
 			// Components are rates per second in AngularUnit, for example one value per second in
 			// that unit.
-			hexagonXmlAngularVelocity.velocityUnitKind = AngularVelocityType.angularUnitPerSecond;
+			hexagonXmlAngularVelocity.angularVelocityUnit = AngularVelocityType.angularUnitPerSecond;
 			// NaN marks a missing component; the Specified flag stays false, so XmlSerializer
 			// omits that attribute.
 			if (!double.IsNaN(angularVelocityNorthing))
@@ -271,39 +289,51 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		private HexagonLandXMLSurveyGPSSetupGPSPositionGPSPositionVelocity CreateHexagonLandXMLGPSPositionVelocity(GNSSBaseline gnssBaseline)
 		{
 			// A null baseline or a baseline without velocity gives no velocity element.
+#if OTHER_DOMAIN_VERSION // GNSSBaseline.GNSSVelocity
 			IGNSSVelocity gnssVelocity = (gnssBaseline == null) ? null : gnssBaseline.GNSSVelocity;
+#endif
+#if OTHER_DOMAIN_VERSION // gnssVelocity guarded above
 			if (gnssVelocity == null)
 			{
 				return null;
 			}
+#endif
 
 			HexagonLandXMLSurveyGPSSetupGPSPositionGPSPositionVelocity hexagonXmlVelocity = new HexagonLandXMLSurveyGPSSetupGPSPositionGPSPositionVelocity();
 			// Velocities are written in LinearUnit per second, using the same NaN and Specified
 			// rule as the angular velocity.
-			hexagonXmlVelocity.velocityUnitKind = LinearVelocityType.linearUnitPerSecond;
+			hexagonXmlVelocity.linearVelocityUnit = LinearVelocityType.linearUnitPerSecond;
+#if OTHER_DOMAIN_VERSION // gnssVelocity guarded above
 			if (!double.IsNaN(gnssVelocity.VelocityNorthing))
 			{
-				hexagonXmlVelocity.velocityX = gnssVelocity.VelocityNorthing.ToDefault(LinearUnit);
+				hexagonXmlVelocity.velocityX = gnssVelocity.VelocityNorthing.ToDistanceInUnit(LinearUnit);
 				hexagonXmlVelocity.velocityXSpecified = true;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // gnssVelocity guarded above
 			if (!double.IsNaN(gnssVelocity.VelocityEasting))
 			{
-				hexagonXmlVelocity.velocityY = gnssVelocity.VelocityEasting.ToDefault(LinearUnit);
+				hexagonXmlVelocity.velocityY = gnssVelocity.VelocityEasting.ToDistanceInUnit(LinearUnit);
 				hexagonXmlVelocity.velocityYSpecified = true;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // gnssVelocity guarded above
 			if (!double.IsNaN(gnssVelocity.VelocityUp))
 			{
-				hexagonXmlVelocity.velocityZ = gnssVelocity.VelocityUp.ToDefault(LinearUnit);
+				hexagonXmlVelocity.velocityZ = gnssVelocity.VelocityUp.ToDistanceInUnit(LinearUnit);
 				hexagonXmlVelocity.velocityZSpecified = true;
 			}
+#endif
 			
+#if OTHER_DOMAIN_VERSION // gnssVelocity guarded above
 			if (gnssVelocity.Quality != null)
 			{
 				hexagonXmlVelocity.VelocityQuality = new QualityType();
-				ProcessQuality(hexagonXmlVelocity.VelocityQuality, gnssBaseline.Quality, value => value.ToDefault(LinearUnit));
+				ProcessQuality(hexagonXmlVelocity.VelocityQuality, gnssBaseline.Quality, value => value.ToDistanceInUnit(LinearUnit));
 			}
+#endif
 
 			return hexagonXmlVelocity;
 		}

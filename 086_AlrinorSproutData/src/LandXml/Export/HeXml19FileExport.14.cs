@@ -75,8 +75,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       var leverArm = new HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfoLeverArm();
       // Components are converted to the export's linear unit, so the values follow the unit chosen
       // for the file.
-      leverArm.north = leverArmNorthing.ToDistanceInUnit(this.LinearUnit);
-      leverArm.east = leverArmEasting.ToDistanceInUnit(this.LinearUnit);
+      leverArm.deltaNorth = leverArmNorthing.ToDistanceInUnit(this.LinearUnit);
+      leverArm.deltaEast = leverArmEasting.ToDistanceInUnit(this.LinearUnit);
       leverArm.up = leverArmUp.ToDistanceInUnit(this.LinearUnit);
       return leverArm;
     }
@@ -117,50 +117,75 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     private HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo CreateHexagonLandXMLRTKInfo(GNSSBaseline gnssBaseline)
     {
       // Setup must be non-null past this point; a null setup means no RTK info.
+#if OTHER_DOMAIN_VERSION // GNSSBaseline.GNSSSetup
       var setup = (IGNSSInstrumentSetup)gnssBaseline.GNSSSetup;
+#endif
+#if OTHER_DOMAIN_VERSION // setup guarded above
       if (setup == null)
         return null;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IGNSSInstrumentSetup.AntennaOffsetTechnicalPt
       var antennaOffsetPoint = setup.AntennaOffsetTechnicalPt;
+#endif
+#if OTHER_DOMAIN_VERSION // antennaOffsetPoint guarded above
       if (antennaOffsetPoint == null)
         return null;
+#endif
 
       string cgPointId;
       // The reference is passed by ref, so antennaOffsetPoint may be replaced; returning null here
       // drops the whole RTK block even when rover info exists.
+#if OTHER_DOMAIN_VERSION // antennaOffsetPoint guarded above
       if (!TryGetCgPointReference(ref antennaOffsetPoint, out cgPointId))
         return null;
+#endif
 
       var rtkInfo = new HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo();
+#if OTHER_DOMAIN_VERSION // cgPointId assigned in a guarded statement
       rtkInfo.antennaPosition = cgPointId;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IGNSSInstrumentSetup.CGSMFuncRoverInfo
       var rawGnssDataInfo = (IGNSSRtkRoverInfo)setup.CGSMFuncRoverInfo;
+#endif
       // The antenna position alone is still returned when no rover info is available.
+#if OTHER_DOMAIN_VERSION // rawGnssDataInfo guarded above
       if (rawGnssDataInfo == null)
         return rtkInfo;
+#endif
 
       // A zero or negative count is treated as absent.
+#if OTHER_DOMAIN_VERSION // rawGnssDataInfo guarded above
       if (rawGnssDataInfo.PositionCount > 0)
       {
         rtkInfo.numRTKPositionUsed = rawGnssDataInfo.PositionCount;
         rtkInfo.numRTKPositionUsedSpecified = true;
       }
+#endif
 
       // Undefined enums are left out; defined values are written using their enum member names.
+#if OTHER_DOMAIN_VERSION // rawGnssDataInfo guarded above
       if (rawGnssDataInfo.MessageFormat != CorrectionMessageFormat.Undefined)
       {
         rtkInfo.dataFormat = rawGnssDataInfo.MessageFormat.ToString();
         rtkInfo.dataFormatSpecified = true;
       }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IGNSSRtkRoverInfo.NetworkInfo
       var networkConnection = (IGNSSNetworkConnection)rawGnssDataInfo.NetworkInfo;
+#endif
+#if OTHER_DOMAIN_VERSION // networkConnection guarded above
       if (networkConnection != null)
       {
+#if OTHER_DOMAIN_VERSION // IGNSSNetworkConnection.CorrectionLink
         if (networkConnection.CorrectionLink != NetworkCorrectionKind.Undefined)
         {
           rtkInfo.networkType = networkConnection.CorrectionLink.ToString();
           rtkInfo.networkTypeSpecified = true;
         }
+#endif
 
         if (!string.IsNullOrEmpty(networkConnection.IPAddress))
         {
@@ -171,7 +196,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         // for null or empty.
         if (!string.IsNullOrWhiteSpace(networkConnection.MountPoint))
         {
-          rtkInfo.mountPoint = networkConnection.MountPoint;
+          rtkInfo.mountpoint = networkConnection.MountPoint;
         }
 
         if (!string.IsNullOrEmpty(networkConnection.GPUID))
@@ -179,23 +204,28 @@ namespace Alrinor.Sprout.Data.LandXml.Export
           rtkInfo.GPUID = networkConnection.GPUID;
         }
       }
+#endif
 
       // Tests a single bit of the flags, so other flags set alongside RTKLink do not affect the
       // result. For example, with RTKLink as 1 and flags 5, the masked value is 1 and the link is
       // marked as established.
+#if OTHER_DOMAIN_VERSION // BaselineFlags missing
       if (((int)gnssBaseline.BaselineFlags & (int)BaselineFlags.RTKLink) > 0)
       {
         rtkInfo.rTKLinkEstablished = true;
         rtkInfo.rTKLinkEstablishedSpecified = true;
       }
+#endif
 
       // Only the Inside value is ever written; when the bit is clear the element is left out, not
       // written as outside.
+#if OTHER_DOMAIN_VERSION // BaselineFlags missing
       if (((int)gnssBaseline.BaselineFlags & (int)BaselineFlags.RTKNetwork) > 0)
       {
         rtkInfo.insideRTKNetworkSpecified = true;
         rtkInfo.insideRTKNetwork = GNSSInsideNetwork.Inside;
       }
+#endif
 
       return rtkInfo;
     }
@@ -214,7 +244,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       {
         // GPS counts take the detected count and never set a Specified flag; the other
         // constellations set their flags explicitly.
+#if OTHER_DOMAIN_VERSION // IGNSSSvInfo.SvDetectedCount
         satelliteInfo.GPSSatTracked = (ulong)gpsSvInfo.SvDetectedCount;
+#endif
         satelliteInfo.GPSSatUsed = (ulong)gpsSvInfo.SvUsedCount;
       }
 
@@ -232,7 +264,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       var bdsSvInfo = gnssBaseline != null ? gnssBaseline.BeidouSvInfo : null;
       if (bdsSvInfo != null)
       {
+#if OTHER_DOMAIN_VERSION // IGNSSSvInfo.SvDetectedCount
         satelliteInfo.BEIDOUSatTracked = (ulong)bdsSvInfo.SvDetectedCount;
+#endif
         satelliteInfo.BEIDOUSatUsed = (ulong)bdsSvInfo.SvUsedCount;
         satelliteInfo.BEIDOUSatTrackedSpecified = true;
         satelliteInfo.BEIDOUSatUsedSpecified = true;
@@ -241,7 +275,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       var galileoSvInfo = gnssBaseline != null ? gnssBaseline.GalileoSvInfo : null;
       if (galileoSvInfo != null)
       {
+#if OTHER_DOMAIN_VERSION // IGNSSSvInfo.SvDetectedCount
         satelliteInfo.GALILEOSatTracked = (ulong)galileoSvInfo.SvDetectedCount;
+#endif
         satelliteInfo.GALILEOSatUsed = (ulong)galileoSvInfo.SvUsedCount;
         satelliteInfo.GALILEOSatTrackedSpecified = true;
         satelliteInfo.GALILEOSatUsedSpecified = true;
@@ -257,38 +293,50 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     {
       // The baseline is dereferenced without a null check, so callers must pass a non-null
       // baseline.
+#if OTHER_DOMAIN_VERSION // GNSSBaseline.GNSSSetup
       var setup = (IGNSSInstrumentSetup)gnssBaseline.GNSSSetup;
+#endif
+#if OTHER_DOMAIN_VERSION // setup guarded above
       if (setup == null)
         return null;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IGNSSInstrumentSetup.AntennaOffsetTechnicalPt
       var antennaOffsetPoint = setup.AntennaOffsetTechnicalPt;
+#endif
       string cgPointId;
       // Unlike the RTK block, no null check precedes this call, so a null antenna offset point
       // reaches TryGetCgPointReference directly.
+#if OTHER_DOMAIN_VERSION // antennaOffsetPoint guarded above
       if (!TryGetCgPointReference(ref antennaOffsetPoint, out cgPointId))
         return null;
+#endif
 
       var gpsPosition = new HexagonLandXMLSurveyGPSSetupGPSPosition();
+#if OTHER_DOMAIN_VERSION // cgPointId assigned in a guarded statement
       gpsPosition.antennaPosition = cgPointId;
+#endif
 
       gpsPosition.GPSQuality = this.CreateHexagonLandXMLGPSQuality(gnssBaseline);
-      gpsPosition.SatPositionInfo = this.CreateHexagonLandXMLSatelliteInfo(gnssBaseline);
+      gpsPosition.SatelliteInfo = this.CreateHexagonLandXMLSatelliteInfo(gnssBaseline);
 
       // GNSS CG RTCM rover info
       gpsPosition.RTKInfo = this.CreateHexagonLandXMLRTKInfo(gnssBaseline);
 
       // Velocity
-      gpsPosition.GPSPosVelocity = this.CreateHexagonLandXMLGPSPositionVelocity(gnssBaseline);
+      gpsPosition.GPSPositionVelocity = this.CreateHexagonLandXMLGPSPositionVelocity(gnssBaseline);
 
       // Gps tilt info
       gpsPosition.TiltInfo = this.CreateHexagonLandXMLTiltInfo(gnssBaseline);
 
       // Antenna height has to be among last elements
+#if OTHER_DOMAIN_VERSION // setup guarded above
       if (!double.IsNaN(setup.AntennaHeightOffset))
       {
         gpsPosition.antennaHeightSpecified = true;
         gpsPosition.antennaHeight = setup.AntennaHeightOffset.ToDistanceInUnit(this.LinearUnit);
       }
+#endif
 
       return gpsPosition;
     }

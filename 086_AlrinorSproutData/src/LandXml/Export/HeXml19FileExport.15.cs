@@ -26,44 +26,82 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Returns null for a missing baseline, setup or attitude, so the caller can leave the
             // tilt element out.
+#if OTHER_DOMAIN_VERSION // GNSSBaseline.InstrumentSetup
             IGNSSInstrumentSetup setup = gnssBaseline?.InstrumentSetup;
+#endif
+#if OTHER_DOMAIN_VERSION // setup guarded above
             if (setup is null) return null;
+#endif
 
+#if OTHER_DOMAIN_VERSION // setup guarded above
             IGNSSAttitudeInfo attitudeInfo = setup.AttitudeInfo;
+#endif
+#if OTHER_DOMAIN_VERSION // attitudeInfo guarded above
             if (attitudeInfo is null) return null;
+#endif
 
+#if OTHER_DOMAIN_VERSION // setup guarded above
             ITechnicalPoint referencePoint = setup.TechnicalPoint;
+#endif
             // Returns null when no tilt can be derived from the attitude at the setup's technical
             // point, so the position carries no tilt element at all.
-            if (Numerics.TryCalculateTiltInfo(DataContext as ITransformationSetProvider, new DataSourcedPosition(referencePoint), attitudeInfo.Attitude, attitudeInfo.AttitudeInfoQuality, out TiltInfo tiltInfo) == false)
+#if OTHER_DOMAIN_VERSION // DataContext is no ITransformationSetProvider, attitudeInfo guarded above, referencePoint guarded above
+            if (Numerics.TryCalculateTiltInfo(DataContext as ITransformationSetProvider, new DataSourcedPosition(referencePoint), attitudeInfo.Attitude, attitudeInfo.AttitudeQuality, out TiltInfo tiltInfo) == false)
             {
                 return null;
             }
+#endif
 
             // Each has...StdDev flag is true only when the standard deviation is a number; the
             // converted value is assigned in every case and the flag decides whether it counts.
             HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfo tiltInfoType = new HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfo()
             {
-                Tilt = tiltInfo.Tilt.ToRawAngleInUnit(AngularUnit),
+#if OTHER_DOMAIN_VERSION // tiltInfo guarded above
+                tilt = tiltInfo.Tilt.ToRawAngleInUnit(AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // tiltInfo guarded above
                 hasTiltStdDev = !Double.IsNaN(tiltInfo.TiltStandardDeviation),
+#endif
+#if OTHER_DOMAIN_VERSION // tiltInfo guarded above
                 tiltStdDev = tiltInfo.TiltStandardDeviation.ToRawAngleInUnit(AngularUnit),
-                TiltDirection = tiltInfo.TiltDirection.ToRawAngleInUnit(AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // tiltInfo guarded above
+                tiltDirection = tiltInfo.TiltDirection.ToRawAngleInUnit(AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // tiltInfo guarded above
                 hasDirectionStdDev = Double.IsNaN(tiltInfo.TiltDirectionStandardDeviation) == false,
+#endif
+#if OTHER_DOMAIN_VERSION // tiltInfo guarded above
                 DirectionStdDev = tiltInfo.TiltDirectionStandardDeviation.ToRawAngleInUnit(AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // tiltInfo guarded above
                 heading = tiltInfo.Heading.ToRawAngleInUnit(AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // tiltInfo guarded above
                 hasHeadingStdDev = Double.IsNaN(tiltInfo.HeadingStandardDeviation) == false,
+#endif
+#if OTHER_DOMAIN_VERSION // tiltInfo guarded above
                 HeadingStdDev = tiltInfo.HeadingStandardDeviation.ToRawAngleInUnit(AngularUnit),
-                Quaternion = CreateHexagonLandXMLQuaternionType(attitudeInfo.Attitude, attitudeInfo.AttitudeInfoQuality),
+#endif
+#if OTHER_DOMAIN_VERSION // attitudeInfo guarded above
+                AttitudeQuaternion = CreateHexagonLandXMLQuaternionType(attitudeInfo.Attitude, attitudeInfo.AttitudeQuality),
+#endif
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'Quaternion4D' to 'double'
                 AngularVelocity = CreateHexagonLandXMLAngularVelocity(attitudeInfo.Attitude, attitudeInfo.AngularVelocityEasting, attitudeInfo.AngularVelocityUp, attitudeInfo.AngularVelocityQuality),
+#endif
+#if OTHER_DOMAIN_VERSION // attitudeInfo guarded above
                 LeverArm = CreateHexagonLandXMLLeverArm(attitudeInfo.LeverArmEasting, attitudeInfo.LeverArmNorthing, attitudeInfo.LeverArmUp),
+#endif
             };
 
             // The maximum tilt is written only when it is a number, and the heading offset is
             // nested under it, so a heading offset without a maximum tilt is never exported.
+#if OTHER_DOMAIN_VERSION // attitudeInfo guarded above
             if (Double.IsNaN(attitudeInfo.MaximumTilt) == false)
             {
                 tiltInfoType.maxTilt = attitudeInfo.MaximumTilt.ToRawAngleInUnit(AngularUnit);
 
+#if OTHER_DOMAIN_VERSION // IGNSSAttitudeInfo.HeadingOffset
                 if (Double.IsNaN(attitudeInfo.HeadingOffset) == false)
                 {
                     tiltInfoType.HeadingOffset = attitudeInfo.HeadingOffset.ToRawAngleInUnit(AngularUnit);
@@ -71,7 +109,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     // marked present only when both maximum tilt and heading offset are numbers.
                     tiltInfoType.hasHeadingOffset = true;
                 }
+#endif
             }
+#endif
 
             return tiltInfoType;
         }
@@ -111,13 +151,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // PixelScale out even if other scale parts are set.
             if (!Double.IsNaN(cameraCalibration.YPixelScale))
             {
+#if OTHER_DOMAIN_VERSION // ICameraCalibration.PixelScale
                 camera.PixelScale = cameraCalibration.PixelScale;
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // ICameraCalibration.FocalLength
             if (!Double.IsNaN(cameraCalibration.FocalLength))
             {
                 camera.FocalLength = cameraCalibration.FocalLength.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
             if (!Double.IsNaN(cameraCalibration.Height))
             {
@@ -190,10 +234,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     camera.Theta = exteriorOrientation.Theta.ToRawAngleInUnit(this.AngularUnit);
                 }
 
+#if OTHER_DOMAIN_VERSION // IExteriorOrientation.Psi
                 if (!Double.IsNaN(exteriorOrientation.Psi))
                 {
                     camera.Psi = exteriorOrientation.Psi.ToRawAngleInUnit(this.AngularUnit);
                 }
+#endif
             }
 
             return camera;
@@ -209,9 +255,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             Vector2D offset;
             HexagonLandXMLSurveyTPSCalibrationChipWindow window = new HexagonLandXMLSurveyTPSCalibrationChipWindow() { Id = GetUniqueId() };
 
+#if OTHER_DOMAIN_VERSION // IChipWindow.Offset
             offset = chipWindow.Offset;
+#endif
             // An offset with any NaN component is left out completely, as with the principal
             // point.
+#if OTHER_DOMAIN_VERSION // offset assigned in a guarded statement
             if (!offset.IsPartialNaN)
             {
                 if (!Double.IsNaN(offset.X))
@@ -224,6 +273,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     window.YOffset = offset.Y.ToString(CultureInfo.InvariantCulture);
                 }
             }
+#endif
 
             if (!Double.IsNaN(chipWindow.Height))
             {
@@ -276,10 +326,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 exteriorOrientationOut.Theta = exteriorOrientation.Theta.ToRawAngleInUnit(AngularUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // IExteriorOrientation.Psi
             if (!Double.IsNaN(exteriorOrientation.Psi))
             {
                 exteriorOrientationOut.Psi = exteriorOrientation.Psi.ToRawAngleInUnit(AngularUnit);
             }
+#endif
 
             return exteriorOrientationOut;
         }

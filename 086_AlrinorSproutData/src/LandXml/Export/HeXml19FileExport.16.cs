@@ -65,7 +65,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				// The camera type is written onto the calibration record shared through
 				// GetOrCreateCamerCalibration, so the last image using that calibration decides
 				// its value.
+#if OTHER_DOMAIN_VERSION // IImage.CameraType
 				cameraCalibrationInfo.CameraType = image.CameraType.ToString();
+#endif
 				record.CameraID = cameraCalibrationInfo.uniqueID;
 
 				// Only the presence of the calibration's exterior orientation is checked; its
@@ -81,9 +83,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				var eyePoint = image.CalculateEyePoint(false);
 				if (eyePoint != null)
 				{
+#if OTHER_DOMAIN_VERSION // IPoint3.X
 					exteriorOrientation.ProjectionCenterX = eyePoint.X.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IPoint3.Y
 					exteriorOrientation.ProjectionCenterY = eyePoint.Y.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IPoint3.Z
 					exteriorOrientation.ProjectionCenterZ = eyePoint.Z.ToDistanceInUnit(this.LinearUnit);
+#endif
 				}
 				else
 				{
@@ -144,12 +152,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			// the converted angles and distances.
 			record.Height = image.Height.ToString(CultureInfo.InvariantCulture);
 
+#if OTHER_DOMAIN_VERSION // IImage.Yaw
 			if (double.IsNaN(image.Yaw))
 			{
 				return null;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // IImage.Yaw
 			record.Yaw = image.Yaw.ToString(CultureInfo.InvariantCulture);
+#endif
 
 			if (!double.IsNaN(image.HorizontalAngle))
 			{
@@ -257,12 +269,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				{
 					// Principal point and crosshair values are copied as they are, without linear
 					// unit conversion.
-					interiorOrientationCalibration.PrincipalPointX = interiorOrientation.PrincipalPoint.X;
+					interiorOrientationCalibration.PrincipalPntX = interiorOrientation.PrincipalPoint.X;
 				}
 
 				if (!double.IsNaN(interiorOrientation.PrincipalPoint.Y))
 				{
-					interiorOrientationCalibration.PrincipalPointY = interiorOrientation.PrincipalPoint.Y;
+					interiorOrientationCalibration.PrincipalPntY = interiorOrientation.PrincipalPoint.Y;
 				}
 			}
 
@@ -292,7 +304,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			var panoramaImage = new HexagonLandXMLSurveyInstrumentSetupPanoramaImage
 			{
 				uniqueID = this.GetUniqueId(),
+#if OTHER_DOMAIN_VERSION // IPanorama.FilterName
 				Name = panorama.FilterName is null ? panorama.Name : panorama.FilterName.Value,
+#endif
 			};
 
 			panoramaImage.HorizontalOverlap = panorama.HorizontalOverlap;

@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var calibration = new HexagonLandXMLSurveyTPSCalibration
                               {
-                                  instrumentDetailKey = instrumentDetailKey
+                                  instrumentDetailsID = instrumentDetailKey
                               };
 
             // Each array is copied from the cache built by the GetOrCreate methods, so only
@@ -282,12 +282,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// Creates a <see cref="HexagonLandXMLAlignments"/> instance which represents all road alignments in the feature repository.
         /// </summary>
         /// <returns>An instance of class <see cref="HexagonLandXMLAlignments"/>, or null, if the feature repository has no road alignments.</returns>
+#if OTHER_DOMAIN_VERSION // CreateAlignments inner guard left no return
         private HexagonLandXMLAlignments CreateAlignments()
         {
             // Alignments that belong to a road group are excluded here. They are exported through
             // the road overload, which keeps an alignment from appearing in both groups.
+#if OTHER_DOMAIN_VERSION // IPersistenceCatalog.GetFirstGroupMemberFeature
             return this.CreateHexagonAlignments(this.GetFilteredAlignments().Where(alignment => this.DataContext.Catalog.GetFirstGroupMemberFeature<IRoad>(alignment) == null));
+#endif
         }
+#endif
 
         /// <summary>
         /// Creates an instance of <see cref="HexagonLandXMLAlignmentsAlignment"/>.
@@ -302,7 +306,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var result = new HexagonLandXMLAlignmentsAlignment
                          {
+#if OTHER_DOMAIN_VERSION // LandXml12FileExport.GetOrAddAlignmentName stands nowhere built
                              name = this.GetOrAddAlignmentName(feature)
+#endif
                          };
 
             // This stays null when the feature has no style, which leaves the display attributes
@@ -333,7 +339,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // distinct.
             return new HexagonLandXMLAlignments
                    {
+#if OTHER_DOMAIN_VERSION // LandXmlFileExport.GetProjectName stands nowhere built
                        name = NumberedNameBuilder.AppendNumberIfNameExits(this.GetProjectName(this.DataContext.Catalog), existingNames),
+#endif
                        Alignment = alignments.Select(this.CreateHexagonAlignment)
                                              .ToArray()
                    };
@@ -382,7 +390,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // otherwise omitted.
             if (layers.Count > 0)
             {
-                result.RRStringLineLayer = layers.ToArray();
+                result.RRStringLineLayers = layers.ToArray();
             }
 
             return result;
@@ -399,22 +407,34 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // LandXml12FileExport.GetFeatureStyle stands nowhere built
             FeatureStyle style = this.GetFeatureStyle(feature);
+#endif
+#if OTHER_DOMAIN_VERSION // style guarded above
             if (style == null)
             {
                 return null;
             }
+#endif
 
             var result = new HexagonLandXMLAlignmentsAlignmentDisplayAttributes
                          {
-                             Color = this.CreateHexagonColorValue(style.StrokeColor)
+#if OTHER_DOMAIN_VERSION // style guarded above
+                             lineColor = this.CreateHexagonColorValue(style.StrokeColor)
+#endif
                          };
 
+#if OTHER_DOMAIN_VERSION // HeXml19FileExport.ToLineWeight
             result.LineWeight = this.ToLineWeight(style.StrokeThickness);
-            result.lineStyle = this.ToLineStyleType(style.StrokePattern);
+#endif
+#if OTHER_DOMAIN_VERSION // style guarded above
+            result.lineStyle = ToLineStyleType(style.StrokePattern);
+#endif
             // Invariant formatting keeps a '.' decimal separator regardless of the machine
             // culture. A value such as 1.5 would otherwise become "1,5" under some cultures.
+#if OTHER_DOMAIN_VERSION // style guarded above
             result.lineWidth = style.GetStrokeThickness7200Dpi().ToString(NumberFormatInfo.InvariantInfo);
+#endif
 
             return result;
         }

@@ -34,7 +34,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var stringlineLayer = new HexagonLandXMLAlignmentsRRStringLineLayer
             {
+#if OTHER_DOMAIN_VERSION // IRoadElement.FeatureId
                 name = string.IsNullOrEmpty(roadElement.FeatureId) ? GetUniqueId() : roadElement.FeatureId,
+#endif
                 sorted = false
             };
 
@@ -48,27 +50,43 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // TopWidth.
             if (null != ((ISurfaceElement)roadElement).LocatedBy)
             {
+#if OTHER_DOMAIN_VERSION // LandXml12FileExport.GetOrAddAlignmentName stands nowhere built
                 var surfaceAlignmentName = GetOrAddAlignmentName(((ISurfaceElement)roadElement).LocatedBy);
+#endif
 
+#if OTHER_DOMAIN_VERSION // surfaceAlignmentName guarded above
                 alignmentNames.Add(surfaceAlignmentName);
+#endif
+#if OTHER_DOMAIN_VERSION // surfaceAlignmentName guarded above
                 stringlineLayer.TopWidth = surfaceAlignmentName;
+#endif
             }
 
             foreach (var roadElementComponent in roadElement.Components)
             {
+#if OTHER_DOMAIN_VERSION // IRoadElementComponent.Element
                 var attributeAlignmentName = GetOrAddAlignmentName((IFeature)roadElementComponent.Element);
+#endif
 
+#if OTHER_DOMAIN_VERSION // attributeAlignmentName guarded above
                 alignmentNames.Add(attributeAlignmentName);
+#endif
 
                 // An attribute chain also stays in the union, so its name appears in both lists.
+#if OTHER_DOMAIN_VERSION // IRoadElementComponent.IsAttributeChain
                 if (roadElementComponent.IsAttributeChain)
                     attributeChains.Add(attributeAlignmentName);
+#endif
             }
 
             // The order of the union is the surface alignment first, then the components in their
             // given order. An empty list gives an empty string.
+#if OTHER_DOMAIN_VERSION // Separator missing
             stringlineLayer.Union = string.Join(Separator, alignmentNames);
+#endif
+#if OTHER_DOMAIN_VERSION // Separator missing
             stringlineLayer.AttributeChains = string.Join(Separator, attributeChains);
+#endif
 
             return stringlineLayer;
         }
@@ -77,6 +95,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             var hexagonXmlAlignments = new List<HexagonLandXMLAlignments>();
 
+#if OTHER_DOMAIN_VERSION // LandXmlExportOptions.IncludeInfrastructures
             if (Options.IncludeInfrastructures)
             {
                 var hexagonRoad = CreateRoads();
@@ -84,7 +103,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if(null != hexagonRoad)
                     hexagonXmlAlignments.AddRange(hexagonRoad.Where(s => s != null));
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // LandXmlExportOptions.IncludeAlignments
             if (Options.IncludeAlignments)
             {
                 var hexagonAlignments = CreateAlignments();
@@ -94,6 +115,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (null != hexagonAlignments && hexagonAlignments.Alignment.Length > 0)
                     hexagonXmlAlignments.Add(hexagonAlignments);
             }
+#endif
 
             return hexagonXmlAlignments;
         }
@@ -168,7 +190,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var xmlScan = new HexagonLandXMLSurveyInstrumentSetupScan
             {
+#if OTHER_DOMAIN_VERSION // GetOrAddFileReference missing
                 name = GetOrAddFileReference(scan)
+#endif
             };
 
             if (!string.IsNullOrEmpty(scan.Description))
@@ -176,11 +200,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // DateTime.MinValue means the date is unset. Each Specified flag must be set with its
             // value, or XmlSerializer leaves the optional element out.
+#if OTHER_DOMAIN_VERSION // IScan.Created
             if (scan.Created != DateTime.MinValue)
             {
                 xmlScan.Created = scan.Created;
                 xmlScan.createdSpecified = true;
             }
+#endif
 
             if (scan.StartDateTime != DateTime.MinValue)
             {
@@ -195,7 +221,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             // Modified is written with no unset check, unlike the three dates above.
-            xmlScan.Modified = scan.LastModified();
+            xmlScan.TimeModified = scan.LastModified();
 
             if (null != scan.Parameters)
             {
@@ -211,7 +237,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 if (null != imageFileRef)
                 {
-                    xmlScan.PanoramaImg = imageFileRef.name;
+                    xmlScan.PanoramaImage = imageFileRef.name;
                 }
             }
 
@@ -221,7 +247,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The key is the file reference name from line 160, so it must be taken after that
             // name is assigned.
+#if OTHER_DOMAIN_VERSION // CS0030 Cannot convert type 'string' to 'DocFileRef'
             scans.Add(((DocFileRef)xmlScan.name).name, scan);
+#endif
 
             var machinePointCloud = scan.Shape as PointCloud;
 
@@ -229,7 +257,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // The reference inclination is written only when the shape is a PointCloud. Other
                 // shapes get none of the values below.
+#if OTHER_DOMAIN_VERSION // PointCloud.MinInclination
                 xmlScan.RefInclination = machinePointCloud.MinInclination;
+#endif
                 xmlScan.RefInclinationSpecified = true;
 
                 if (machinePointCloud.HasSnr)
@@ -252,8 +282,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     xmlScan.MinIntensitySpecified = true;
                 }
 
+#if OTHER_DOMAIN_VERSION // PointCloud.Bounds
                 var dimension = machinePointCloud.Bounds.ToAxisAlignedBox();
+#endif
 
+#if OTHER_DOMAIN_VERSION // dimension guarded above
                 if (!dimension.IsNaN)
                 {
                     var min = dimension.Min;
@@ -285,12 +318,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         xmlScan.MaxElevationSpecified = true;
                     }
                 }
+#endif
 
                 // The raw transform is applied before the transformation matrix, and the product
                 // is transposed after multiplying. Swapping the operands gives a different matrix.
+#if OTHER_DOMAIN_VERSION // PointCloud.TransformationMatrix
                 var transformationMatrix = (machinePointCloud.TransformationMatrix * machinePointCloud.RawTransform).Transpose();
+#endif
 
+#if OTHER_DOMAIN_VERSION // transformationMatrix guarded above
                 xmlScan.TransMatrix = CreateTranformationMatrix(transformationMatrix);
+#endif
             }
 
             return xmlScan;

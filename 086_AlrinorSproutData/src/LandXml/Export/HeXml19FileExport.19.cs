@@ -34,14 +34,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 scanDefinitionScanArea.AngleResolutionHz = scanParameters.HorizontalResolution.ToAngleInUnit(AngularUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // ScanMode.ToLandXmlEnum
             scanDefinitionScanArea.ScanType = scanParameters.ScanMode.ToLandXmlEnum();
+#endif
 
+#if OTHER_DOMAIN_VERSION // IScanParameters.ProfileName
             scanDefinitionScanArea.ScannerSelected = scanParameters.ProfileName.ProfileNameToLandXmlEnum();
+#endif
 
+#if OTHER_DOMAIN_VERSION // IScanParameters.ScanDistanceMax
             if (!double.IsNaN(scanParameters.ScanDistanceMax))
             {
                 scanDefinitionScanArea.ScanDistanceMax = scanParameters.ScanDistanceMax;
             }
+#endif
 
             scanDefinitionScanArea.ScanDirection = ToScanDirection(scanParameters.ScanDirection);
 
@@ -60,19 +66,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // A null point list leaves ScanDefPoints unset. An empty list gives an empty array.
             if (scanParameters.ScanDefinitionPoints != null)
             {
+#if OTHER_DOMAIN_VERSION // IScanDefinitionPoint>.Length
                 scanDefinitionScanArea.ScanDefPoints = new ScanAreaScanDefPoints[scanParameters.ScanDefinitionPoints.Length];
+#endif
 
+#if OTHER_DOMAIN_VERSION // IScanDefinitionPoint>.Length
                 for (var index = 0; index < scanParameters.ScanDefinitionPoints.Length; index++)
                 {
                     scanDefinitionScanArea.ScanDefPoints[index] = ToScanDefPoint(scanParameters.ScanDefinitionPoints[index]);
                 }
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // IScanParameters.GetScanKind
             var scanKind = scanParameters.GetScanKind();
+#endif
 
             // The element name selects which scan-area element the shared ScanArea object is
             // written as. Simple, QuickScan and any unlisted kind all fall back to a rectangular
             // area.
+#if OTHER_DOMAIN_VERSION // scanKind guarded above
             switch (scanKind)
             {
                 case ScanKind.Simple:
@@ -94,6 +107,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     scanDefinition.ItemElementName = ItemChoiceType.ScanAreaRectangular;
                     break;
             }
+#endif
 
             scanDefinition.Item = scanDefinitionScanArea;
             return scanDefinition;
@@ -105,20 +119,28 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private void CreateScans(ICatalogOperationUnit workUnit)
         {
+#if OTHER_DOMAIN_VERSION // Bootstrapper missing
             var scanUtils = Bootstrapper.ServiceLocator.GetExport<IScanUtils>().Value;
+#endif
 
+#if OTHER_DOMAIN_VERSION // Text missing
             var scanFolder = Path + Properties.Text.ScanFolderName;
+#endif
 
+#if OTHER_DOMAIN_VERSION // scanFolder guarded above
             var scanFolderInfo = new DirectoryInfo(scanFolder);
+#endif
 
             foreach (var featureScan in scans)
             {
                 // The folder is created inside the loop, so it appears as soon as there is any
                 // scan, even when none of the scans is a point cloud.
+#if OTHER_DOMAIN_VERSION // scanFolderInfo guarded above
                 if (!scanFolderInfo.Exists)
                 {
                     scanFolderInfo.Create();
                 }
+#endif
 
                 // Scans whose shape is not a point cloud have no file to export and are skipped.
                 if (!(featureScan.Value.Shape is PointCloud))
@@ -126,14 +148,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     continue;
                 }
 
+#if OTHER_DOMAIN_VERSION // Text missing
                 var exportResult = scanUtils.ExportPointCloud(featureScan.Key, scanFolder, Properties.Text.ScanFileNamePrefix + Text.ScanFileNameSeparator + Properties.Text.ScanFileExtension, workUnit, featureScan.Value);
+#endif
 
                 // Failures are reported through the result rather than thrown, so one bad scan
                 // does not stop the rest of the export.
+#if OTHER_DOMAIN_VERSION // exportResult guarded above
                 if (exportResult.Exception != null)
                 {
+#if OTHER_DOMAIN_VERSION // Text missing
                     LandXmlFileExport.Logger.Error(exportResult.Exception, Properties.Text.ScanExportFailedPrefix + featureScan.Value.FeatureId + Properties.Text.ScanExportFailedSuffix);
+#endif
                 }
+#endif
             }
         }
 
@@ -157,7 +185,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (!double.IsNaN(scanDefinitionPoint.VerticalAngle))
             {
-                scanDefPoints.vertAngle = scanDefinitionPoint.VerticalAngle.ToAngleInUnit(AngularUnit);
+                scanDefPoints.zenithAngle = scanDefinitionPoint.VerticalAngle.ToAngleInUnit(AngularUnit);
             }
 
             return scanDefPoints;

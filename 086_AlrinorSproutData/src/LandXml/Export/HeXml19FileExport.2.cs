@@ -21,7 +21,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var style = code.Style as FeatureStyle;
             if (style != null)
             {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.StrokeDashStyle
                 areaCode.lineType = ToLineType(style.StrokeDashStyle);
+#endif
                 // Width is written with the invariant culture so the decimal separator stays a
                 // point whatever the machine's locale.
                 areaCode.lineWidth = style.GetStrokeThickness7200Dpi().ToString(CultureInfo.InvariantCulture);
@@ -32,12 +34,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     areaCode.lineColor = ToHexColor(style.StrokeColor);
                 }
 
+#if OTHER_DOMAIN_VERSION // FeatureStyle.FillColor
                 if (!style.FillColor.IsTransparent())
                 {
                     areaCode.areaColor = ToHexColor(style.FillColor);
                 }
+#endif
 
-                areaCode.areaShadingStyle = ToAreaShadingStyle(style.FillPattern);
+#if OTHER_DOMAIN_VERSION // ToAreaShadingStyle missing
+                areaCode.areaShadingStyle = ToAreaShadingStyle(style.ShadingPattern);
+#endif
             }
 
             if (!code.Attributes.Any())
@@ -124,7 +130,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             attributeType = new CodeAttributesType
             {
-                name = codeAttribute.Name,
+                attributeName = codeAttribute.Name,
                 attributeType = ToAttributeTypes(codeAttribute.AttributeKind),
                 attributeTypeSpecified = true,
                 valueRegion = ToValueRegion(codeAttribute.ValueRegion),
@@ -213,7 +219,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var style = code.Style as FeatureStyle;
             if (style != null)
             {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.StrokeDashStyle
                 lineCode.lineType = ToLineType(style.StrokeDashStyle);
+#endif
                 lineCode.lineWidth = style.GetStrokeThickness7200Dpi().ToString(CultureInfo.InvariantCulture);
                 if (!style.StrokeColor.IsTransparent())
                 {

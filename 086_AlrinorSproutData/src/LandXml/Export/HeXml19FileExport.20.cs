@@ -36,6 +36,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 measure.ApplicationStartDateTime = stakeoutApplication.DateTime;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CenterlineShift
             if (!double.IsNaN(roadSurveyResult.CenterlineShift))
             {
                 measure.RRCentreLineGradeSpecified = true;
@@ -44,6 +45,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // infinity rather than an exception, because the division is floating point.
                 measure.RRCentreLineGrade = (1 / roadSurveyResult.CenterlineShift).ToSlopeInUnit(SlopeUnit.Unit00To01).ToAngleInUnit(AngularUnit);
             }
+#endif
 
             if (!double.IsNaN(roadSurveyResult.CenterlineHeight))
             {
@@ -56,7 +58,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // This offset is a string field with no Specified flag. It is written with the
                 // invariant culture so the decimal separator does not depend on the machine
                 // locale.
+#if OTHER_DOMAIN_VERSION // RRCentreLineOffset is a number in HeXML 1.9
                 measure.RRCentreLineOffset = roadSurveyResult.CenterlineOffset.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
+#endif
             }
 
             if (!double.IsNaN(roadSurveyResult.CenterlineRadius))
@@ -65,11 +69,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 measure.RRCentreLineRadius = roadSurveyResult.CenterlineRadius.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.AngleFromCenterLineToToSetOutPoint
             if (!double.IsNaN(roadSurveyResult.AngleFromCenterLineToToSetOutPoint))
             {
                 measure.AngleFromCenterLineSpecified = true;
                 measure.AngleFromCenterLine = roadSurveyResult.AngleFromCenterLineToToSetOutPoint.ToAngleInUnit(AngularUnit);
             }
+#endif
 
             // The centerline type is always written, whether or not it was measured, using the
             // shared mapping from the base class.
@@ -90,46 +96,66 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var currentDesignPosition = roadSurveyResult.CurrentDesignPosition;
             if (currentDesignPosition != null)
             {
+#if OTHER_DOMAIN_VERSION // IPosition.Easting, IPosition.Northing
                 var hasDesignHorizontal = !double.IsNaN(currentDesignPosition.Easting) && !double.IsNaN(currentDesignPosition.Northing);
+#endif
+#if OTHER_DOMAIN_VERSION // IPosition.Height
                 var hasDesignHeight = !double.IsNaN(currentDesignPosition.Height);
+#endif
                 // Both horizontal values must be present to count as a horizontal position,
                 // because a lone easting or northing is treated as missing. The raw values are
                 // still assigned below, including NaN. Only the Specified flags decide which ones
                 // are serialized.
+#if OTHER_DOMAIN_VERSION // hasDesignHeight guarded above, hasDesignHorizontal guarded above
                 if (hasDesignHorizontal || hasDesignHeight)
                 {
                     measure.RRCurrentDesignEastingSpecified = hasDesignHorizontal;
+#if OTHER_DOMAIN_VERSION // IPosition.Easting
                     measure.RRCurrentDesignEasting = currentDesignPosition.Easting.ToDistanceInUnit(LinearUnit);
+#endif
                     measure.RRCurrentDesignNorthingSpecified = hasDesignHorizontal;
+#if OTHER_DOMAIN_VERSION // IPosition.Northing
                     measure.RRCurrentDesignNorthing = currentDesignPosition.Northing.ToDistanceInUnit(LinearUnit);
+#endif
                     measure.RRCurrentDesignElevSpecified = hasDesignHeight;
+#if OTHER_DOMAIN_VERSION // IPosition.Height
                     measure.RRCurrentDesignElev = currentDesignPosition.Height.ToDistanceInUnit(LinearUnit);
+#endif
                 }
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CurrentDesignStation
             if (!double.IsNaN(roadSurveyResult.CurrentDesignStation))
             {
                 measure.RRCurrentDesignStationSpecified = true;
                 measure.RRCurrentDesignStation = roadSurveyResult.CurrentDesignStation.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CurrentDesignOffset
             if (!double.IsNaN(roadSurveyResult.CurrentDesignOffset))
             {
                 measure.RRCurrentDesignOffsetSpecified = true;
                 measure.RRCurrentDesignOffset = roadSurveyResult.CurrentDesignOffset.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.LineOffset
             if (!double.IsNaN(roadSurveyResult.LineOffset))
             {
                 measure.RoadMeasOffsetSpecified = true;
                 measure.RoadMeasOffset = roadSurveyResult.LineOffset.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.MeasuredStation
             if (!double.IsNaN(roadSurveyResult.MeasuredStation))
             {
                 measure.RoadMeasStationSpecified = true;
                 measure.RoadMeasStation = roadSurveyResult.MeasuredStation.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(roadSurveyResult.DeltaHeightCenterline))
             {
@@ -137,41 +163,53 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 measure.RRCurrentDesignOffsetElevation = roadSurveyResult.DeltaHeightCenterline.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.NearestTangentPoint
             if (!double.IsNaN(roadSurveyResult.NearestTangentPoint))
             {
                 measure.RRNearestTangentPointSpecified = true;
                 measure.RRNearestTangentPoint = roadSurveyResult.NearestTangentPoint.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.StartChainage
             if (!double.IsNaN(roadSurveyResult.StartChainage))
             {
                 measure.BeginChainageSpecified = true;
                 measure.BeginChainage = roadSurveyResult.StartChainage.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.SquareSlopeDistance
             if (!double.IsNaN(roadSurveyResult.SquareSlopeDistance))
             {
                 measure.RoadSquareSlopeDistSpecified = true;
                 measure.RoadSquareSlopeDist = roadSurveyResult.SquareSlopeDistance.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ProjectedDeltaHeightRoad
             if (!double.IsNaN(roadSurveyResult.ProjectedDeltaHeightRoad))
             {
                 measure.RoadMeasElevSpecified = true;
                 measure.RoadMeasElev = roadSurveyResult.ProjectedDeltaHeightRoad.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.HubHeight
             if (!double.IsNaN(roadSurveyResult.HubHeight))
             {
                 measure.RRHubMarkerHeightSpecified = true;
                 measure.RRHubMarkerHeight = roadSurveyResult.HubHeight.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.DeflectionAngle
             if (!double.IsNaN(roadSurveyResult.DeflectionAngle))
             {
                 measure.RoadAngleToApplySpecified = true;
                 measure.RoadAngleToApply = roadSurveyResult.DeflectionAngle.ToAngleInUnit(AngularUnit);
             }
+#endif
 
             if (!double.IsNaN(roadSurveyResult.DefinedOffsetAngletoAlignment))
             {
@@ -181,15 +219,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The offset direction is always written, using the shared mapping from the base
             // class.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.OffSetDirectionKind
             measure.RoadMeasTo = LandXml12FileExport.ToRoadRunnerOffSetDirectionKind(roadSurveyResult.OffSetDirectionKind);
+#endif
 
             // Alignment names are exported only when the application was run with road parameters.
             // Any other parameter type leaves both descriptions empty.
             var stakeoutRoadParameter = stakeoutApplication.Parameter as Alrinor.Sprout.Dom.Stakeout.Applications.IStakeoutRoadParameter;
             if (stakeoutRoadParameter != null)
             {
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadParameter.HorizontalAlignment
                 measure.HorAlignDescrip = stakeoutRoadParameter.HorizontalAlignment.Name;
+#endif
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadParameter.VerticalAlignment
                 measure.VerAlignDescrip = stakeoutRoadParameter.VerticalAlignment.Name;
+#endif
             }
 
             return measure;

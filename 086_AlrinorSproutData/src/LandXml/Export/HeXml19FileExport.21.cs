@@ -47,11 +47,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             HexagonLandXMLApplicationResultsApplicationRefLineStakeout refLineStakeout = new HexagonLandXMLApplicationResultsApplicationRefLineStakeout();
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationRefLineStakeout setter methods (setPointId, setName, setRefLineStakeoutCount) stand nowhere
             refLineStakeout.setPointId(uniqueId);
+#endif
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationRefLineStakeout setter methods (setPointId, setName, setRefLineStakeoutCount) stand nowhere
             refLineStakeout.setName("RefLineStakeout");
+#endif
             // This record always holds exactly one reference line stakeout, so the count is fixed
             // at one.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationRefLineStakeout setter methods (setPointId, setName, setRefLineStakeoutCount) stand nowhere
             refLineStakeout.setRefLineStakeoutCount("1".ToString(CultureInfo.InvariantCulture));
+#endif
 
             refLineStakeout.ApplicationNumber = this.GetApplicationNumber(stakeoutApplication);
 
@@ -63,7 +69,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineStakeout.ApplicationStartDateTime = stakeoutApplication.DateTime;
             }
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.ReferenceLineName
             refLineStakeout.RefLineName = referenceLineStakeoutResult.ReferenceLineName;
+#endif
 
             // A missing design position gives no CRS, which skips every coordinate-system field
             // and all design coordinates, while the chainage and difference values below are still
@@ -74,27 +82,32 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // Unknown coordinate-system and datum kinds and a height kind of None are left
                 // unset, so these optional fields are omitted.
-                if (crs.CoordinateSystemKind != CoordinateSystemKind.Unknown)
+                if (crs.CoordinateSystem != CoordinateSystemKind.Unknown)
                 {
                     refLineStakeout.CoordinateSystemKindSpecified = true;
-                    refLineStakeout.CoordinateSystemKind = crs.CoordinateSystemKind.ToHexagonCoordinateSystemKind();
+#if OTHER_DOMAIN_VERSION // CoordinateSystemKind.ToHexagonCoordinateSystemKind
+                    refLineStakeout.CoordinateSystemKind = crs.CoordinateSystem.ToHexagonCoordinateSystemKind();
+#endif
                 }
 
-                if (crs.GeodeticDatumKind != GeodeticDatumKind.Unknown)
+                if (crs.GeodeticDatum != Alrinor.Sprout.Dom.GeodeticDatumKind.Unknown)
                 {
                     refLineStakeout.RefLineDatumKindSpecified = true;
-                    refLineStakeout.RefLineDatumKind = this.ToGeodeticDatumKind(crs.GeodeticDatumKind);
+                    refLineStakeout.RefLineDatumKind = ToGeodeticDatumKind(crs.GeodeticDatum);
                 }
 
                 if (crs.HeightKind != HeightKind.None)
                 {
                     refLineStakeout.HeightKindSpecified = true;
+#if OTHER_DOMAIN_VERSION // HeightKind.ToHexagonHeightKind
                     refLineStakeout.HeightKind = crs.HeightKind.ToHexagonHeightKind();
+#endif
                 }
 
                 // Design point names and coordinates are written only for projected or local
                 // systems, where X and Y are planar distances that can be converted to the linear
                 // unit.
+#if OTHER_DOMAIN_VERSION // ICoordinateReferenceSystem.IsProjected, IPosition.HasHeight, IPosition.HeightKind, IPosition.Name, IReferenceLineStakeoutResult.MeasuredPosition
                 if (crs.IsProjected || crs.IsLocal)
                 {
                     refLineStakeout.RefLineDesignPointName = ((IPointStakeoutResult)referenceLineStakeoutResult).DesignPosition.Name;
@@ -112,22 +125,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         refLineStakeout.RefLineDesignPointElevation = referenceLineStakeoutResult.DesignPosition.Z.ToDistanceInUnit(this.LinearUnit);
                     }
                 }
+#endif
             }
 
             // Each measured value below uses NaN as "not available": the value and its Specified
             // flag are set only for real numbers, so missing figures are left out of the record
             // instead of being written as NaN.
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.Chainage
             if (!double.IsNaN(referenceLineStakeoutResult.Chainage))
             {
                 refLineStakeout.RefLineChainageSpecified = true;
                 refLineStakeout.RefLineChainage = referenceLineStakeoutResult.Chainage.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.DesignChainage
             if (!double.IsNaN(referenceLineStakeoutResult.DesignChainage))
             {
                 refLineStakeout.RefLineDesignChainageSpecified = true;
                 refLineStakeout.RefLineDesignChainage = referenceLineStakeoutResult.DesignChainage.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(referenceLineStakeoutResult.DeltaHeight))
             {
@@ -140,6 +158,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             refLineStakeout.UseDTMHeightSpecified = true;
             refLineStakeout.UseDTMHeight = ((IPointStakeoutResult)referenceLineStakeoutResult).UseDTMHeight;
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.HeightDifference1D
             if (!double.IsNaN(referenceLineStakeoutResult.HeightDifference1D))
             {
                 refLineStakeout.RefLine1DDiffSpecified = true;
@@ -147,6 +166,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // the horizontal and 3D differences use the linear unit.
                 refLineStakeout.RefLine1DDiff = referenceLineStakeoutResult.HeightDifference1D.ToDistanceInUnit(this.HeightUnit);
             }
+#endif
 
             if (!double.IsNaN(((IPointStakeoutResult)referenceLineStakeoutResult).HorizontalDistance))
             {
@@ -154,29 +174,37 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineStakeout.RefLineHorizDist = ((IPointStakeoutResult)referenceLineStakeoutResult).HorizontalDistance.ToDistanceInUnit(this.LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.Height3DDifferenceToDesign
             if (!double.IsNaN(referenceLineStakeoutResult.Height3DDifferenceToDesign))
             {
                 refLineStakeout.RefLine3DDiffSpecified = true;
                 refLineStakeout.RefLine3DDiff = referenceLineStakeoutResult.Height3DDifferenceToDesign.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.EastingDifference
             if (!double.IsNaN(referenceLineStakeoutResult.EastingDifference))
             {
                 refLineStakeout.RefLineEastingDiffSpecified = true;
                 refLineStakeout.RefLineEastingDiff = referenceLineStakeoutResult.EastingDifference.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.NorthingDifference
             if (!double.IsNaN(referenceLineStakeoutResult.NorthingDifference))
             {
                 refLineStakeout.RefLineNorthingDiffSpecified = true;
                 refLineStakeout.RefLineNorthingDiff = referenceLineStakeoutResult.NorthingDifference.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.HeightDifference
             if (!double.IsNaN(referenceLineStakeoutResult.HeightDifference))
             {
                 refLineStakeout.RefLineHeightDiffSpecified = true;
                 refLineStakeout.RefLineHeightDiff = referenceLineStakeoutResult.HeightDifference.ToDistanceInUnit(this.HeightUnit);
             }
+#endif
 
             if (!double.IsNaN(((IPointStakeoutResult)referenceLineStakeoutResult).DifferenceLength))
             {
@@ -184,17 +212,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineStakeout.RefLineInOutDiff = ((IPointStakeoutResult)referenceLineStakeoutResult).DifferenceLength.ToDistanceInUnit(this.LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.DifferenceOffset
             if (!double.IsNaN(referenceLineStakeoutResult.DifferenceOffset))
             {
                 refLineStakeout.RefLineOffsetDiffSpecified = true;
                 refLineStakeout.RefLineOffsetDiff = referenceLineStakeoutResult.DifferenceOffset.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.SlopeDeltaHeight
             if (!double.IsNaN(referenceLineStakeoutResult.SlopeDeltaHeight))
             {
                 refLineStakeout.RefLineSlopeDeltaHtSpecified = true;
                 refLineStakeout.RefLineSlopeDeltaHt = referenceLineStakeoutResult.SlopeDeltaHeight.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(((IReferenceLinmiviLorResult)referenceLineStakeoutResult).HorizontalDistancePerpendicular))
             {
@@ -202,11 +234,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineStakeout.RefLinePerpOffset = ((IReferenceLinmiviLorResult)referenceLineStakeoutResult).HorizontalDistancePerpendicular.ToDistanceInUnit(this.LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.DeltaHeightAtStart
             if (!double.IsNaN(referenceLineStakeoutResult.DeltaHeightAtStart))
             {
                 refLineStakeout.RefLineDeltaHtStartSpecified = true;
                 refLineStakeout.RefLineDeltaHtStart = referenceLineStakeoutResult.DeltaHeightAtStart.ToDistanceInUnit(this.HeightUnit);
             }
+#endif
 
             if (!double.IsNaN(((IReferenceLinmiviLorResult)referenceLineStakeoutResult).HeightDifferencePerpendicular))
             {
@@ -216,25 +250,33 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Measured and design offsets are converted with the height unit, unlike the other
             // offset values in this method.
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.MeasuredOffset
             if (!double.IsNaN(referenceLineStakeoutResult.MeasuredOffset))
             {
                 refLineStakeout.RefLineMeasStkOffsetSpecified = true;
                 refLineStakeout.RefLineMeasStkOffset = referenceLineStakeoutResult.MeasuredOffset.ToDistanceInUnit(this.HeightUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.DesignOffset
             if (!double.IsNaN(referenceLineStakeoutResult.DesignOffset))
             {
                 refLineStakeout.RefLineDesignOffsetSpecified = true;
                 refLineStakeout.RefLineDesignOffset = referenceLineStakeoutResult.DesignOffset.ToDistanceInUnit(this.HeightUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IReferenceLineStakeoutResult.DesignPointAxisType
             refLineStakeout.RefLineAxisPOI = referenceLineStakeoutResult.DesignPointAxisType;
+#endif
             refLineStakeout.RefLineVertPOI = referenceLineStakeoutResult.DesignPointVerticalType;
 
             // Fields shared by reference line surveys are filled from the result, then from the
             // stakeout parameters; both calls write into the same record.
             this.ProcessRefLineCommon((IReferenceLinmiviLorResult)referenceLineStakeoutResult, refLineStakeout);
+#if OTHER_DOMAIN_VERSION // IStakeoutApplication.StakeoutParameter
             this.ProcessRefLineCommon((IStakeoutParameter)stakeoutApplication.StakeoutParameter, refLineStakeout);
+#endif
 
             return refLineStakeout;
         }

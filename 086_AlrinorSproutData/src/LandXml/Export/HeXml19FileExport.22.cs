@@ -123,11 +123,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
 
                 // DTM height
+#if OTHER_DOMAIN_VERSION // IRoadReferenceLinmiviLorResult.DTMHeight
                 if (!double.IsNaN(roadReferenceLineResult.DTMHeight))
                 {
                     hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceLineActualDTMHeight = roadReferenceLineResult.DTMHeight.ToDistanceInUnit(this.LinearUnit);
                     hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceLineActualDTMHeightSpecified = true;
                 }
+#endif
 
                 // Defined vertical offset
                 if (!double.IsNaN(roadReferenceLineResult.DefinedVerticalOffset))
@@ -154,13 +156,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 // The guard and the written value come from different properties. The height
                 // difference is exported whenever the interpolated DTM height is a number.
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.DTMHeightInterpolated
                 if (!double.IsNaN(roadReferenceDTMResult.DTMHeightInterpolated))
                 {
                     hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RRDTMHeightDiff2ndLayer = roadReferenceDTMResult.DeltaHeightDTM.ToDistanceInUnit(this.LinearUnit);
                     hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RRDTMHeightDiff2ndLayerSpecified = true;
                 }
+#endif
 
                 // DTM slope
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.DTMSlope
                 if (!double.IsNaN(roadReferenceDTMResult.DTMSlope))
                 {
                     // This is written as text, not as a typed member, and it has no Specified
@@ -168,8 +173,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     // thread culture is.
                     hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceLineDTMSlope = Convert.ToString(roadReferenceDTMResult.DTMSlope.ToAngleInUnit(this.AngularUnit), CultureInfo.InvariantCulture);
                 }
+#endif
 
                 // Height difference scale
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.DeltaHorizontalDistance
                 if (!double.IsNaN(roadReferenceDTMResult.DeltaHorizontalDistance) && roadReferenceDTMResult.DeltaHorizontalDistance != 0d)
                 {
                     // The scale is the reciprocal of the horizontal distance difference, so 4
@@ -178,6 +185,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHorizontalHeightDifferenceScale = (1d / roadReferenceDTMResult.DeltaHorizontalDistance).ToSlopeIn(SlopeUnit.Radians);
                     hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHorizontalHeightDifferenceScaleSpecified = true;
                 }
+#endif
             }
 
             return hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad;
@@ -276,13 +284,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             // Cross slope height difference
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.DeltaHeightCrossSlope
             if (!double.IsNaN(roadXSlopmiviLorResult.DeltaHeightCrossSlope))
             {
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDiffCrossSlopeSpecified = true;
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadHeightDiffCrossSlope = roadXSlopmiviLorResult.DeltaHeightCrossSlope.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
             // Final slope height difference
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.DeltaHeightSlopeSurface
             if (!double.IsNaN(roadXSlopmiviLorResult.DeltaHeightSlopeSurface))
             {
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadActualVerticalOffsetSpecified = true;
@@ -290,15 +301,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // offset field, not in a cross-slope specific one.
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadActualVerticalOffset = roadXSlopmiviLorResult.DeltaHeightSlopeSurface.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
             // Right stringline horizontal offset
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.StringlineOffsetRight
             if (!double.IsNaN(roadXSlopmiviLorResult.StringlineOffsetRight))
             {
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetRightStringlineSpecified = true;
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetRightStringline = roadXSlopmiviLorResult.StringlineOffsetRight.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
             // Reference stringline horizontal offset
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.StringlineOffsetLeft
             if (!double.IsNaN(roadXSlopmiviLorResult.StringlineOffsetLeft))
             {
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetReferenceStringlineSpecified = true;
@@ -306,14 +321,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // the target field name shows.
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetReferenceStringline = roadXSlopmiviLorResult.StringlineOffsetLeft.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
             // Cross slope offset
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.StringlinePosition
             if (!double.IsNaN(roadXSlopmiviLorResult.StringlinePosition))
             {
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetCrossSlopeSpecified = true;
                 // The stringline position is exported as the cross-slope offset.
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadOffsetCrossSlope = roadXSlopmiviLorResult.StringlinePosition.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
             // Left stringline horizontal offset
             if (!double.IsNaN(roadXSlopmiviLorResult.PerpendicularOffset))
@@ -330,10 +348,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadSlopeRatioSpecified = true;
                 // The grade ratio is inverted before conversion. For example, a ratio of 2 is
                 // written as the slope 0.5. Only NaN is filtered here, not zero.
-                hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadSlopeRatio = (1d / roadXSlopmiviLorResult.SurfaceGradeRatio).ToSlopeIn(SlopeUnit.Radians);
+                hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadSlopeRatio = (1d / roadXSlopmiviLorResult.SurfaceGradeRatio).ToSlopeInUnit(SlopeUnit.Radians);
             }
 
             // Final slope width
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.SurfaceGradeHorizontalOffset
             if (!double.IsNaN(roadXSlopmiviLorResult.SurfaceGradeHorizontalOffset))
             {
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadCrossSlopeWidthSpecified = true;
@@ -341,20 +360,31 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // converted to the job's linear unit like the other distances.
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadCrossSlopeWidth = roadXSlopmiviLorResult.SurfaceGradeHorizontalOffset.ToDistanceInUnit(this.LinearUnit);
             }
+#endif
 
             // The name is copied unconditionally, unlike the NaN-guarded numeric fields, so a null
             // or empty name is passed through as is.
+#if OTHER_DOMAIN_VERSION // IRoadXSlopmiviLorResult.StringlineName
             hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadReferenceStringlineName = roadXSlopmiviLorResult.StringlineName;
+#endif
 
             // The current stakeout parameter supplies settings that are not carried on the result
             // itself. When it is of another parameter type, these two fields keep their defaults.
+#if OTHER_DOMAIN_VERSION // IStakeoutApplication.CurrentStakeoutParameter
             var roadXSlopeStakeoutParameter = stakeoutApplication.CurrentStakeoutParameter as IStakeoutRoadXSlopeParameter;
+#endif
 
+#if OTHER_DOMAIN_VERSION // roadXSlopeStakeoutParameter guarded above
             if (roadXSlopeStakeoutParameter != null)
             {
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadXSlopeParameter.SlopeCalculatedFromSurface
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadSlopeCalculatedFromSurface = roadXSlopeStakeoutParameter.SlopeCalculatedFromSurface;
+#endif
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadXSlopeParameter.SlopingObjectCode
                 hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadSurfaceObjectCode = roadXSlopeStakeoutParameter.SlopingObjectCode;
+#endif
             }
+#endif
 
             return hexagonLandXMLApplicationResultsApplicationRoadRunnerRoad;
         }

@@ -33,8 +33,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (parameter != null)
             {
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadCrownParameter.HorizontalOffsetDirection
                 hexagonApplicationRoadRunnerRoad.RoadOffsetDirectionHorizontal = parameter.HorizontalOffsetDirection.ToString();
+#endif
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadCrownParameter.VerticalOffsetDirection
                 hexagonApplicationRoadRunnerRoad.RoadOffsetDirectionVertical = parameter.VerticalOffsetDirection.ToString();
+#endif
             }
 
             if (!double.IsNaN(roadCrownSurveyResult.RightSurfaceGradeWidth))
@@ -53,7 +57,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // than NaN, so it still passes the NaN check above.
                 hexagonApplicationRoadRunnerRoad.RoadGradientRightSlopeSurface =
                     (1d / roadCrownSurveyResult.RightSurfaceGradeRatio)
-                    .ToSlopeInUnit(SlopeUnit.PERCENT);
+                    .ToSlopeInUnit(SlopeUnit.Percent);
                 // The right gradient sets the general RoadGradientSpecified flag. The left
                 // gradient further down uses its own flag.
                 hexagonApplicationRoadRunnerRoad.RoadGradientSpecified = true;
@@ -66,7 +70,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             // The active cross slope is always written as its enum name, with no NaN check.
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.SideSlope
             hexagonApplicationRoadRunnerRoad.RoadActiveCrossSlope = roadCrownSurveyResult.SideSlope.ToString();
+#endif
 
             if (!double.IsNaN(roadCrownSurveyResult.OffsetLeftStringline))
             {
@@ -96,15 +102,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 hexagonApplicationRoadRunnerRoad.RoadGradientLeftSlopeSurface =
                     (1d / roadCrownSurveyResult.LeftSurfaceGradeRatio)
-                    .ToSlopeInUnit(SlopeUnit.PERCENT);
+                    .ToSlopeInUnit(SlopeUnit.Percent);
                 hexagonApplicationRoadRunnerRoad.RoadGradientLeftSlopeSurfaceSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.SurfaceGradeWidth
             if (!double.IsNaN(roadCrownSurveyResult.SurfaceGradeWidth))
             {
                 hexagonApplicationRoadRunnerRoad.RoadWidthLeftSlopeSurface = roadCrownSurveyResult.SurfaceGradeWidth.ToDistanceInUnit(LinearUnit);
                 hexagonApplicationRoadRunnerRoad.RoadOffsetLeftSlopeSurfaceSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(roadCrownSurveyResult.DeltaHeightLeftSurfaceGrade))
             {
@@ -112,17 +120,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonApplicationRoadRunnerRoad.RoadHeightDiffLeftSlopeSurfaceSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.ActiveVerticalCenterOffset
             if (!double.IsNaN(roadCrownSurveyResult.ActiveVerticalCenterOffset))
             {
                 hexagonApplicationRoadRunnerRoad.RoadSurfaceVerticalOffsetToAlignment = roadCrownSurveyResult.ActiveVerticalCenterOffset.ToDistanceInUnit(LinearUnit);
                 hexagonApplicationRoadRunnerRoad.RoadSurfaceVerticalOffsetToAlignmentSpecified = true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadCrownSurveyResult.ActiveHorizontalCenterOffset
             if (!double.IsNaN(roadCrownSurveyResult.ActiveHorizontalCenterOffset))
             {
                 hexagonApplicationRoadRunnerRoad.RoadSurfaceHorizontalOffsetToAlignment = roadCrownSurveyResult.ActiveHorizontalCenterOffset.ToDistanceInUnit(LinearUnit);
                 hexagonApplicationRoadRunnerRoad.RoadSurfaceHorizontalOffsetToAlignmentSpecified = true;
             }
+#endif
 
             return hexagonApplicationRoadRunnerRoad;
         }
@@ -145,7 +157,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (parameter != null)
             {
                 hexagonApplicationRoadRunnerRoad.RRDTMName = parameter.DTMJobName;
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadDTMParameter.DTMJobType
                 hexagonApplicationRoadRunnerRoad.RRDTMType = parameter.DTMJobType.ToString();
+#endif
             }
 
             if (!double.IsNaN(roadDtmSurveyResult.DTMHeight))
@@ -160,21 +174,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonApplicationRoadRunnerRoad.RRDTMDeltaHeightSpecified = true;
             }
 
+#if OTHER_DOMAIN_VERSION // IRoadDTMSurveyResult.TriangleFlowRatio
             if (!double.IsNaN(roadDtmSurveyResult.TriangleFlowRatio))
             {
                 // The flow ratio is inverted to rise over run, expressed as a percent slope and
                 // then turned into an angle in the project's angular unit. For example, a ratio of
                 // 4 gives 0.25, which is 25 %, or an inclination of about 14.04 degrees.
                 hexagonApplicationRoadRunnerRoad.RRDTMTriangleFlowRatio = (1d / roadDtmSurveyResult.TriangleFlowRatio)
-                    .ToSlopeInUnit(SlopeUnit.PERCENT)
+                    .ToSlopeInUnit(SlopeUnit.Percent)
                     .ToAngleInUnit(AngularUnit);
                 hexagonApplicationRoadRunnerRoad.RRDTMTriangleFlowRatioSpecified = true;
             }
+#endif
 
             // This field is a string formatted with the invariant culture, so it has no Specified
             // flag. When the direction is NaN the field is simply left unset.
+#if OTHER_DOMAIN_VERSION // IRoadDTMSurveyResult.TriangleFlowDirection
             if (!double.IsNaN(roadDtmSurveyResult.TriangleFlowDirection))
                 hexagonApplicationRoadRunnerRoad.RRDTMTriangleFlowDirection = roadDtmSurveyResult.TriangleFlowDirection.ToAngleInUnit(AngularUnit).ToString(InvariantCulture);
+#endif
 
             // HeightDifference is read through IRoadSurveyResult explicitly. The DTM result type
             // may expose a member with the same name in more than one interface, and the cast

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Globalization;
 using System.Xml.Linq;
@@ -50,8 +51,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The reference-system kinds and design coordinates come only from the computed mapped
             // position; without it none of them are written.
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.ComputedMappedPosition
             var coordinateReferenceSystem = pointStakeoutResult.ComputedMappedPosition?.CoordinateReferenceSystem;
+#endif
 
+#if OTHER_DOMAIN_VERSION // coordinateReferenceSystem guarded above
             if (coordinateReferenceSystem != null)
             {
                 // A None kind leaves its Specified flag false, so the element is left out instead
@@ -85,18 +89,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     // otherwise ellipsoidal.
                     if (coordinateReferenceSystem.HasOrthometricHeight)
                     {
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.ComputedMappedPosition
                         stakedoutPoint.DesignPointOrthoHeightSpecified = pointStakeoutResult.ComputedMappedPosition != null;
+#endif
                         stakedoutPoint.DesignPointOrthoHeight = pointStakeoutResult.DesignPosition.Z.ToDistanceInUnit(LinearUnit);
                     }
                     else if (coordinateReferenceSystem.HasEllipsoidalHeight)
                     {
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.ComputedMappedPosition
                         stakedoutPoint.DesignPointEllHeightSpecified = pointStakeoutResult.ComputedMappedPosition != null;
+#endif
                         // The ellipsoidal height is taken from the computed mapped position, not
                         // from the design position as the orthometric height is.
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.ComputedMappedPosition
                         stakedoutPoint.DesignPointEllHeight = pointStakeoutResult.ComputedMappedPosition.Z.ToDistanceInUnit(LinearUnit);
+#endif
                     }
                 }
             }
+#endif
 
             // NaN marks a value that was not measured; such values are left out of the entry.
             if (!double.IsNaN(pointStakeoutResult.DeltaNorthing))
@@ -142,20 +153,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             stakedoutPoint.UseDTMHeightSpecified = true;
             stakedoutPoint.UseDTMHeight = pointStakeoutResult.UseDTMHeight;
 
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.DesignHeight
             if (!double.IsNaN(pointStakeoutResult.DesignHeight))
             {
                 stakedoutPoint.DesignHeightSpecified = true;
                 stakedoutPoint.DesignHeight = pointStakeoutResult.DesignHeight.ToDistanceInUnit(HeightUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IPointStakeoutResult.DesignDistance
             if (!double.IsNaN(pointStakeoutResult.DesignDistance))
             {
                 stakedoutPoint.StakeoutHzBearingDiffSpecified = true;
                 // This value is converted as an angle into the angular unit, not as a distance.
                 stakedoutPoint.StakeoutHzBearingDiff = pointStakeoutResult.DesignDistance.ToAngleInUnit(AngularUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // GetApplicationUId missing
             stakedoutPoint.ApplicationUId = GetApplicationUId(stakeoutApplication);
+#endif
 
             // DateTime.MinValue stands for an unknown start time, which is then left out.
             if (stakeoutApplication != null && stakeoutApplication.DateTime != DateTime.MinValue)

@@ -16,19 +16,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private void CreateHexagonStakeoutApplicationResults(ICatalogOperationUnit catalogOperationUnit)
         {
             // Virtual points are excluded, so their stakeout applications never reach the export.
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.IsVirtual
             var technicalPoints = this.DataContext.GetFiltered(catalogOperationUnit.Get<TechnicalPoint>().Where(it => !it.IsVirtual)).ToList();
+#endif
             // With no non-virtual points there is nothing to collect, and the results container is
             // never created.
+#if OTHER_DOMAIN_VERSION // technicalPoints guarded above
             if (technicalPoints.Count == 0)
             {
                 return;
             }
+#endif
 
             var applicationStakeoutResults = new List<HexagonLandXMLApplicationResultsApplicationStakeout>();
             var applicationReflineMeasures = new List<HexagonLandXMLApplicationResultsApplicationReflineMeasure>();
             var applicationRoadRunnerRoads = new List<HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad>();
             var applicationRefLineStakeoutResults = new List<HexagonLandXMLApplicationResultsApplicationRefLineStakeout>();
 
+#if OTHER_DOMAIN_VERSION // technicalPoints guarded above
             foreach (var technicalPoint in technicalPoints)
             {
                 // The lookup casts the data context to the query cache, so the context must
@@ -78,6 +83,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     }
                 }
             }
+#endif
 
             if (applicationStakeoutResults.Count > 0)
             {

@@ -39,8 +39,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 			// A position without a CRS, or whose CRS is not an ICoordinateReferenceSystem, skips
 			// the coordinate-system, datum and measured-point fields entirely.
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.MeasuredPosition
 			var crsKind = referenceLinmiviLorResult.MeasuredPosition?.CRS as ICoordinateReferenceSystem;
+#endif
 
+#if OTHER_DOMAIN_VERSION // crsKind guarded above
 			if (crsKind != null)
 			{
 				if (crsKind.CoordinateSystem != CoordinateSystemKind.Unknown)
@@ -63,12 +66,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				// will not be emitted.
 				if (crsKind.IsGrid)
 				{
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.MeasuredPosition
 					refLineCommon.RefLineMeasPointEastSpecified = referenceLinmiviLorResult.MeasuredPosition.HasPlanarCoordinates;
+#endif
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.MeasuredPosition
 					refLineCommon.RefLineMeasPointEast = referenceLinmiviLorResult.MeasuredPosition.Easting.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.MeasuredPosition
 					refLineCommon.RefLineMeasPointNorthSpecified = referenceLinmiviLorResult.MeasuredPosition.HasPlanarCoordinates;
+#endif
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.MeasuredPosition
 					refLineCommon.RefLineMeasPointNorth = referenceLinmiviLorResult.MeasuredPosition.Northing.ToDistanceInUnit(this.LinearUnit);
+#endif
 				}
 			}
+#endif
 
 			// Each measured value is written only when it is not NaN; NaN marks a value the survey
 			// result does not carry, and its Specified flag then stays false so the element is
@@ -130,12 +142,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				refLineCommon.RefLineMeasStkDistEnd = referenceLinmiviLorResult.HorizontalDistanceEndPoint.ToDistanceInUnit(this.LinearUnit);
 			}
 
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.Slope
 			if (!double.IsNaN(referenceLinmiviLorResult.Slope))
 			{
 				refLineCommon.RefLineMeasSlopeSpecified = true;
 				// Slope is copied unconverted, unlike the distances, which go through LinearUnit.
 				refLineCommon.RefLineMeasSlope = referenceLinmiviLorResult.Slope;
 			}
+#endif
 		}
 
 		void ProcessRefLineCommon (IStakeoutLineSegmentParameter stakeoutLineSegmentParameter, RefLineCommon refLineCommon)
@@ -145,7 +159,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 			// The line type is written as an empty string for line segments.
 			refLineCommon.RefLineType = "";
+#if OTHER_DOMAIN_VERSION // IStakeoutLineSegmentParameter.Name
 			refLineCommon.RefLineName = stakeoutLineSegmentParameter.Name;
+#endif
 
 			// The start position's CRS takes precedence; the end position's CRS is used only when
 			// the start position or its CRS is null, and both points are assumed to share it.
@@ -158,7 +174,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					refLineCommon.RefLineCoordSysKindSpecified = true;
 					refLineCommon.RefLineCoordSysKind = ToCoordSysKind(crs.CoordinateSystem);
 				}
-				if (crs.GeodeticDatum != GeodeticDatumKind.Unknown)
+				if (crs.GeodeticDatum != Alrinor.Sprout.Dom.GeodeticDatumKind.Unknown)
 				{
 					refLineCommon.RefLineDatumKindSpecified = true;
 					refLineCommon.RefLineDatumKind = ToGeodeticDatumKind(crs.GeodeticDatum);
@@ -175,31 +191,51 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			{
 				// Easting and northing are always assigned, but only emitted when the position has
 				// planar coordinates.
+#if OTHER_DOMAIN_VERSION // IPosition.HasPlanarCoordinates
 				refLineCommon.RefLineStartPointEastSpecified = stakeoutLineSegmentParameter.StartPosition.HasPlanarCoordinates;
+#endif
+#if OTHER_DOMAIN_VERSION // IPosition.Easting
 				refLineCommon.RefLineStartPointEast = stakeoutLineSegmentParameter.StartPosition.Easting.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IPosition.HasPlanarCoordinates
 				refLineCommon.RefLineStartPointNorthSpecified = stakeoutLineSegmentParameter.StartPosition.HasPlanarCoordinates;
+#endif
+#if OTHER_DOMAIN_VERSION // IPosition.Northing
 				refLineCommon.RefLineStartPointNorth = stakeoutLineSegmentParameter.StartPosition.Northing.ToDistanceInUnit(this.LinearUnit);
+#endif
 				// Height is flagged independently of the planar coordinates, so a point can export
 				// height without easting and northing or the reverse.
+#if OTHER_DOMAIN_VERSION // IPosition.HasHeight, IPosition.Height
 				if (stakeoutLineSegmentParameter.StartPosition.HasHeight)
 				{
 					refLineCommon.RefLineStartPointHeightSpecified = true;
 					refLineCommon.RefLineStartPointHeight = stakeoutLineSegmentParameter.StartPosition.Height.ToDistanceInUnit(this.LinearUnit);
 				}
+#endif
 			}
 
 			refLineCommon.RefLineEndPointID = stakeoutLineSegmentParameter.EndPointId;
 			if (stakeoutLineSegmentParameter.EndPosition != null)
 			{
+#if OTHER_DOMAIN_VERSION // IPosition.HasPlanarCoordinates
 				refLineCommon.RefLineEndPointEastSpecified = stakeoutLineSegmentParameter.EndPosition.HasPlanarCoordinates;
+#endif
+#if OTHER_DOMAIN_VERSION // IPosition.Easting
 				refLineCommon.RefLineEndPointEast = stakeoutLineSegmentParameter.EndPosition.Easting.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IPosition.HasPlanarCoordinates
 				refLineCommon.RefLineEndPointNorthSpecified = stakeoutLineSegmentParameter.EndPosition.HasPlanarCoordinates;
+#endif
+#if OTHER_DOMAIN_VERSION // IPosition.Northing
 				refLineCommon.RefLineEndPointNorth = stakeoutLineSegmentParameter.EndPosition.Northing.ToDistanceInUnit(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IPosition.HasHeight, IPosition.Height
 				if (stakeoutLineSegmentParameter.EndPosition.HasHeight)
 				{
 					refLineCommon.RefLineEndPointHeightSpecified = true;
 					refLineCommon.RefLineEndPointHeight = stakeoutLineSegmentParameter.EndPosition.Height.ToDistanceInUnit(this.LinearUnit);
 				}
+#endif
 			}
 
 			if (!double.IsNaN(stakeoutLineSegmentParameter.Length))
@@ -213,7 +249,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				refLineCommon.RefLineAzimuthSpecified = true;
 				// The azimuth is written in degrees-minutes-seconds form according to AngularUnit
 				// rather than as a distance-style unit conversion.
-				refLineCommon.RefLineAzimuth =  (stakeoutLineSegmentParameter.Azimuth).ToDegreesMinutesSeconds(this.AngularUnit);
+				refLineCommon.RefLineAzimuth =  (stakeoutLineSegmentParameter.Azimuth).ToAngleInUnit(this.AngularUnit);
 			}
 
 			if (!double.IsNaN(stakeoutLineSegmentParameter.Chainage))

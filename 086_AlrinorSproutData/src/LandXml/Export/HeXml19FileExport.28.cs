@@ -34,30 +34,36 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // A fixed ID is used for arcs. The reference feature overload takes its ID from a
                 // resource string instead.
-                refLineCommon.RefLineID = "Common";
+                refLineCommon.RefLine_ID = "Common";
+#if OTHER_DOMAIN_VERSION // IStakeoutArcParameter.Name
                 refLineCommon.RefLineName = stakeoutArcParameter.Name;
+#endif
 
                 // Process coordinate reference system
                 ICoordinateReferenceSystem coordinateReferenceSystem =
-                    stakeoutArcParameter.StartPosition?.CoordinateReferenceSystem ??
-                    stakeoutArcParameter.EndPosition?.CoordinateReferenceSystem ??
-                    stakeoutArcParameter.MidPosition?.CoordinateReferenceSystem;
+                    stakeoutArcParameter.StartPosition?.CRS ??
+                    stakeoutArcParameter.EndPosition?.CRS ??
+                    stakeoutArcParameter.MidPosition?.CRS;
 
                 if (coordinateReferenceSystem != null)
                 {
                     // Each kind is written only when it is known. An Unknown value leaves its
                     // Specified flag false, so the attribute is left out rather than written with
                     // a default.
-                    if (coordinateReferenceSystem.CoordinateSystemKind != CoordinateSystemKind.Unknown)
+                    if (coordinateReferenceSystem.CoordinateSystem != CoordinateSystemKind.Unknown)
                     {
                         refLineCommon.RefLineCoordSysKindSpecified = true;
-                        refLineCommon.RefLineCoordSysKind = ToRefLineCoordSysKind(coordinateReferenceSystem.CoordinateSystemKind);
+#if OTHER_DOMAIN_VERSION // ToRefLineCoordSysKind missing
+                        refLineCommon.RefLineCoordSysKind = ToRefLineCoordSysKind(coordinateReferenceSystem.CoordinateSystem);
+#endif
                     }
 
-                    if (coordinateReferenceSystem.GeodeticDatumKind != GeodeticDatumKind.Unknown)
+                    if (coordinateReferenceSystem.GeodeticDatum != Alrinor.Sprout.Dom.GeodeticDatumKind.Unknown)
                     {
                         refLineCommon.RefLineDatumKindSpecified = true;
-                        refLineCommon.RefLineDatumKind = ToRefLineDatumKind(coordinateReferenceSystem.GeodeticDatumKind);
+#if OTHER_DOMAIN_VERSION // ToRefLineDatumKind missing
+                        refLineCommon.RefLineDatumKind = ToRefLineDatumKind(coordinateReferenceSystem.GeodeticDatum);
+#endif
                     }
 
                     if (coordinateReferenceSystem.HeightKind != HeightKind.Unknown)
@@ -124,11 +130,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
 
                 // Process arc length
+#if OTHER_DOMAIN_VERSION // IStakeoutArcParameter.ArcLength
                 if (!stakeoutArcParameter.ArcLength.IsNullOrNaNOrInfinity())
                 {
                     refLineCommon.RefLineArcLength = stakeoutArcParameter.ArcLength.ToDistanceInUnit(this.LinearUnit);
                     refLineCommon.RefLineArcLengthSpecified = true;
                 }
+#endif
 
                 // Process radius
                 if (!stakeoutArcParameter.Radius.IsNullOrNaNOrInfinity())
@@ -151,7 +159,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             if (stakeoutReferenceFeatureParameter != null)
             {
+#if OTHER_DOMAIN_VERSION // Properties.Resources.Strings missing
                 refLineCommon.RefLineID = Properties.Resources.Strings.Dom_Workspace_Exporter_LandXml12_DefaultReferenceFeatureName;
+#endif
 
                 // Without a reference feature the name stays unset, and only the ID and the shared
                 // values are written.
@@ -178,11 +188,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (stakeoutPointParameter != null)
             {
                 // Process heights
+#if OTHER_DOMAIN_VERSION // IStakeoutPointParameter.AverageOrthoHeight
                 if (!double.IsNaN(stakeoutPointParameter.AverageOrthoHeight))
                 {
                     refLineCommon.RefLineAverageOrthoHt = stakeoutPointParameter.AverageOrthoHeight.ToDistanceInUnit(this.LinearUnit);
                     refLineCommon.RefLineAverageOrthoHtSpecified = true;
                 }
+#endif
 
                 // Process height offset
                 if (!stakeoutPointParameter.HeightOffset.IsNullOrNaNOrInfinity())
@@ -190,16 +202,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     // The height offset is converted with HeightUnit, while the average height and
                     // all other distances in this method use LinearUnit, so the two can come out
                     // in different units when the units differ.
-                    refLineCommon.RefLineHeightOffset = stakeoutPointParameter.HeightOffset.ToDistanceInUnit(this.HeightUnit);
-                    refLineCommon.RefLineHeightOffsetSpecified = true;
+                    refLineCommon.RefLineHtOffset = stakeoutPointParameter.HeightOffset.ToDistanceInUnit(this.HeightUnit);
+                    refLineCommon.RefLineHtOffsetSpecified = true;
                 }
                 
                 // Process offset distance
+#if OTHER_DOMAIN_VERSION // IStakeoutPointParameter.OffsetDistance
                 if (!stakeoutPointParameter.OffsetDistance.IsNullOrNaNOrInfinity())
                 {
                     refLineCommon.RefLineOffset = stakeoutPointParameter.OffsetDistance.ToDistanceInUnit(this.LinearUnit);
                     refLineCommon.RefLineOffsetSpecified = true;
                 }
+#endif
             }
         }
 
@@ -240,18 +254,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
 
                 // Process 1D difference
+#if OTHER_DOMAIN_VERSION // IRoadStakeoutResult.Delta1D
                 if (!stakeoutRoadResult.Delta1D.IsNullOrNaNOrInfinity())
                 {
                     applicationRoadRunnerRoad.RRStake1DDiff = stakeoutRoadResult.Delta1D.ToDistanceInUnit(this.LinearUnit);
                     applicationRoadRunnerRoad.RRStake1DDiffSpecified = true;
                 }
+#endif
 
                 // Process station difference
+#if OTHER_DOMAIN_VERSION // IRoadStakeoutResult.DeltaStation
                 if (!double.IsNaN(stakeoutRoadResult.DeltaStation))
                 {
                     applicationRoadRunnerRoad.RRStakeStationDiff = stakeoutRoadResult.DeltaStation.ToDistanceInUnit(this.LinearUnit);
                     applicationRoadRunnerRoad.RRStakeStationDiffSpecified = true;
                 }
+#endif
 
                 // Process offset difference
                 if (!stakeoutRoadResult.DeltaOffset.IsNullOrNaNOrInfinity())
@@ -275,6 +293,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
 
                 // Process height difference
+#if OTHER_DOMAIN_VERSION // IRoadStakeoutResult.DeltaOrthoHeight
                 if (!stakeoutRoadResult.DeltaOrthoHeight.IsNullOrNaNOrInfinity())
                 {
                     // The orthometric height difference is written to the generic height
@@ -282,8 +301,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     applicationRoadRunnerRoad.RRStakeHeightDiff = stakeoutRoadResult.DeltaOrthoHeight.ToDistanceInUnit(this.LinearUnit);
                     applicationRoadRunnerRoad.RRStakeHeightDiffSpecified = true;
                 }
+#endif
 
                 // Process heading difference
+#if OTHER_DOMAIN_VERSION // IRoadStakeoutResult.DeltaHeading
                 if (!stakeoutRoadResult.DeltaHeading.IsNullOrNaNOrInfinity())
                 {
                     // This is the only angular value in the result. It is converted with
@@ -291,6 +312,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     applicationRoadRunnerRoad.RRStakeHDiff = stakeoutRoadResult.DeltaHeading.ToAngleInUnit(this.AngularUnit);
                     applicationRoadRunnerRoad.RRStakeHDiffSpecified = true;
                 }
+#endif
             }
         }
     }

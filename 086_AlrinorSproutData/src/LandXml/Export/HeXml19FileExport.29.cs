@@ -10,6 +10,7 @@ using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Utility.Collections;
+using Alrinor.Sprout.Math.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
@@ -37,12 +38,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 			var hexagonLandXMLSurvey = new HexagonLandXMLSurvey { name = surveyId };
 
+#if OTHER_DOMAIN_VERSION // LandXmlFileExport.TryGetSurveyHeaderComponents stands nowhere built
 			if (TryGetSurveyHeaderComponents (dataSource, out var creator, out var description1, out var description2))
 			{
 				hexagonLandXMLSurvey.Creator = creator;
 				hexagonLandXMLSurvey.Description1 = description1;
 				hexagonLandXMLSurvey.Description2 = description2;
 			}
+#endif
 
 			// Export level line applications:
 
@@ -107,7 +110,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				case LevelMeasureMode.Mean:
 					return LevelMeasModeType.Mean;
 
-				case LevelMeasureMode.Mean_S:
+				case LevelMeasureMode.MeanS:
 					return LevelMeasModeType.Mean_S;
 
 				case LevelMeasureMode.Median:
@@ -266,6 +269,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 			// The final reduced level is written only when accuracy is known and the level is
 			// defined, so an unset value is never exported.
+#if OTHER_DOMAIN_VERSION // ILevelLineParameter.CalculatedReducedLevelOfLastPoint, ILevelLineParameter.IsKnownAccuracy
 			if (llParameter != null && llParameter.IsKnownAccuracy && llParameter.CalculatedReducedLevelOfLastPoint.IsDefined ())
 			{
 				var resultHeightDifference = new HexagonLandXMLApplicationResultsApplicationGenericGenericApplResult
@@ -281,6 +285,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				resultHeightDifference.value = height.ToString (Geodesy.CurrentCulture);
 				appresSetups.Add (resultHeightDifference);
 			}
+#endif
 
 			appresGeneric.GenericApplResult = appresSetups.ToArray ();
 
@@ -303,15 +308,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				uniqueID = GetUniqueId ()
 			};
 			// InstrumentDetailsUID
-			hexagonLandXMLSurveyLevelCorrection.InstrumentDetailsUID = instrumentDetailsId;
+			hexagonLandXMLSurveyLevelCorrection.instrumentDetailsID = instrumentDetailsId;
 
 			// Check if instrumentinfos has list "LevelInstrumentInfos"
 			if (LevelInstrumentInfos.TryGetValue (instrumentDetailsId, out var levelInstrumentInfo))
 			{
 				if (levelInstrumentInfo.CollimationError.IsDefined())
 				{
-					hexagonLandXMLSurveyLevelCorrection.CollimationErrorSpecified = true;
-					hexagonLandXMLSurveyLevelCorrection.CollimationError = levelInstrumentInfo.CollimationError.ConvertTo (AngularUnit);
+					hexagonLandXMLSurveyLevelCorrection.collimationErrorSpecified = true;
+					hexagonLandXMLSurveyLevelCorrection.collimationError = levelInstrumentInfo.CollimationError.ToRawAngleInUnit (AngularUnit);
 				}
 			}
 
@@ -322,15 +327,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				// TemperatureAccuracySpecified
 				hexagonLandXMLSurveyLevelCorrection.TemperatureAccuracySpecified = true;
 				// TemperatureAccuracy
-				hexagonLandXMLSurveyLevelCorrection.TemperatureAccuracy = levelStaffCorrection.Temperature.ConvertTo (TemperatureUnit);
+				hexagonLandXMLSurveyLevelCorrection.TemperatureAccuracy = levelStaffCorrection.Temperature.ToTemperatureInUnit (TemperatureUnit);
 			}
 
+#if OTHER_DOMAIN_VERSION // ILevelStaffCorrection.Expansion
 			if (levelStaffCorrection.Expansion.IsDefined())
 			{
 				// ExpansionCoeffSpecified
 				hexagonLandXMLSurveyLevelCorrection.expansionCoeffSpecified = true;
-				hexagonLandXMLSurveyLevelCorrection.ExpansionCoeff = levelStaffCorrection.Expansion;
+				hexagonLandXMLSurveyLevelCorrection.expansionCoeff = levelStaffCorrection.Expansion;
 			}
+#endif
 
 			return hexagonLandXMLSurveyLevelCorrection;
 		}

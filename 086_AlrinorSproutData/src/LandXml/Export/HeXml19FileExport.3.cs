@@ -22,22 +22,33 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var _style = ((ICode)code).Style as FeatureStyle;
             if (_style != null)
             {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Name
                 codeatt.lineStyle = Convert.ToString(_style.Name);
+#endif
                 // The cast to int truncates rather than rounds. For example, a size of 2.7 is
                 // written as "2".
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Size
                 codeatt.lineWeight = ((int)_style.Size).ToString(CultureInfo.InvariantCulture);
+#endif
                 // A transparent stroke leaves lineColor unset, so the attribute is omitted instead
                 // of carrying a transparent colour.
                 if (!_style.StrokeColor.IsTransparent())
                 {
+#if OTHER_DOMAIN_VERSION // CS0030 Cannot convert type 'Color' to 'string'
                     codeatt.lineColor = (string)_style.StrokeColor;
+#endif
                 }
                 // Symbol fields are filled only for symbol codes. Line and polygon codes get only
                 // the line styling above.
+#if OTHER_DOMAIN_VERSION // CS0030 Cannot convert type 'Color' to 'string', object.AsUnderlyingType
                 if (code.AsUnderlyingType() == StringableCode.Symbol)
                 {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Name
                     codeatt.symbolID = Convert.ToString(_style.Name);
+#endif
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Size
                     codeatt.symbolSize = ((int)_style.Size).ToString(CultureInfo.InvariantCulture);
+#endif
                     if (!_style.StrokeColor.IsTransparent())
                     {
                         codeatt.symbolColor = (string)_style.StrokeColor;
@@ -48,15 +59,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     }
                     // Convert.ToInt32 rounds to the nearest even number, unlike the truncating
                     // casts above. For example, 2.5 gives 2 and 3.5 gives 4.
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Scale
                     codeatt.drawingSize = Convert.ToInt32(_style.Scale);
+#endif
                 }
+#endif
             }
+#if OTHER_DOMAIN_VERSION // object.AsUnderlyingType
             codeatt.linework = ToCodeLineWork(code.AsUnderlyingType());
+#endif
             // Attributes whose keyName comes back null are dropped. When none remain,
             // CodeAttribute stays null so that no empty element is written.
             var list = ((ICode)code).Attributes.Select(CreateHexagonCodeAttributesType).Where(x => x.keyName != null).ToList();
             if (list.Any())
-                codeatt.CodeAttribute = list.ToArray();
+                codeatt.CodeAttributes = list.ToArray();
             return codeatt;
         }
 
@@ -185,13 +201,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 hexagonParcelAreaCode.codeDesc = _code.Description;
             }
+#if OTHER_DOMAIN_VERSION // CodeInfo.Group
             var codeGroup = codeInfo.Group;
+#endif
+#if OTHER_DOMAIN_VERSION // codeGroup guarded above
             var groupName = codeGroup != null ? codeGroup.Name : null;
+#endif
+#if OTHER_DOMAIN_VERSION // groupName guarded above
             if (!string.IsNullOrEmpty(groupName))
             {
+#if OTHER_DOMAIN_VERSION // codeGroup guarded above
                 hexagonParcelAreaCode.codeGroup = codeGroup.Name;
+#endif
             }
+#endif
+#if OTHER_DOMAIN_VERSION // CreateHexagonCodeAttributes missing
             hexagonParcelAreaCode.CodeAttribute = CreateHexagonCodeAttributes(instance, _code);
+#endif
             if (_code.Style != null)
             {
                 // A transparent stroke colour is skipped so that no colour attribute is written
@@ -270,29 +296,47 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// The free code always keeps its time stamp and raw code text. Group, description and
         /// attributes are added only when the lookup succeeds.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CreateHexagonFreeCode inner guard left no return, groupName guarded above
         private HexagonLandXMLFreeCode CreateHexagonFreeCode(FreeCode fc, ICodeInstance codeInstance)
         {
+#if OTHER_DOMAIN_VERSION // FreeCode.TimeStamp, ICodeInstance.Code
             var hexagonFreeCode = new HexagonLandXMLFreeCode {timeStamp = fc.TimeStamp, code = codeInstance.Code};
+#endif
             CodeInfo codeInfo;
             if (CodeLookupTable == null || !CodeLookupTable.TryGet(codeInstance, CodeKind.FreeCode, out codeInfo))
             {
+#if OTHER_DOMAIN_VERSION // hexagonFreeCode guarded above
                 return hexagonFreeCode;
+#endif
             }
+#if OTHER_DOMAIN_VERSION // CodeInfo.Group
             var codeGroup = codeInfo.Group;
+#endif
+#if OTHER_DOMAIN_VERSION // codeGroup guarded above
             var groupName = codeGroup != null ? codeGroup.Name : null;
+#endif
             // An empty group name is treated like a missing group, and codeGroup stays unset.
             if (!string.IsNullOrEmpty(groupName))
             {
+#if OTHER_DOMAIN_VERSION // CodeInfo.Group
                 hexagonFreeCode.codeGroup = codeInfo.Group.Name;
+#endif
             }
             var _code = codeInfo.Code;
             var description = _code != null ? _code.Description : null;
             if (!string.IsNullOrEmpty(description))
             {
+#if OTHER_DOMAIN_VERSION // hexagonFreeCode guarded above
                 hexagonFreeCode.codeDesc = codeInfo.Code.Description;
+#endif
             }
+#if OTHER_DOMAIN_VERSION // hexagonFreeCode guarded above
             hexagonFreeCode.CodeAttribute = CreateHexagonCodeAttributes(codeInstance, codeInfo.Code);
+#endif
+#if OTHER_DOMAIN_VERSION // hexagonFreeCode guarded above
             return hexagonFreeCode;
+#endif
         }
+#endif
     }
 }

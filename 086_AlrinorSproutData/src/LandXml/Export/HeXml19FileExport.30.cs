@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using Dom;
@@ -41,7 +42,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // kind.
             levelRawObservation.bReducedSpecified = true;
             levelRawObservation.bReduced = levelMeasurement is ILevelReducedMeasurement;
-            levelRawObservation.purpose = this.ToPurposeType(levelMeasurement.Kind);
+            levelRawObservation.purpose = ToPurposeType(levelMeasurement.Kind);
             levelRawObservation.timeStamp = levelMeasurement.DateTime;
 
             // The manual flag is omitted for automatic measurements. For any other source that is
@@ -55,7 +56,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (levelMeasurement.Mode != LevelMeasureMode.Undefined)
             {
                 levelRawObservation.measuredModeSpecified = true;
-                levelRawObservation.measuredMode = this.ToLevelMeasModeType(levelMeasurement.Mode);
+                levelRawObservation.measuredMode = ToLevelMeasModeType(levelMeasurement.Mode);
             }
 
             // NaN marks a missing value. In that case both the value and its Specified flag are
@@ -349,7 +350,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 uniqueID = this.GetUniqueId(),
                 name = levelLineApplication.LineId,
-                levelMethod = this.ToLevelMethod(levelLineApplication.Method),
+                levelMethod = ToLevelMethod(levelLineApplication.Method),
                 staff1 = levelLineApplication.StaffOneId,
                 staff2 = levelLineApplication.StaffTwoId
             };
@@ -393,7 +394,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             var setupElementList = new List<object>();
-            var itemsChoiceTypeList = new List<ItemsChoiceType>();
+            var itemsChoiceTypeList = new List<Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType>();
 
             // Start point, setups and end point go into the output in this order. Each item is
             // paired with its choice type at the same index, so the two lists must be added to in
@@ -404,7 +405,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (startPoint != null)
                 {
                     setupElementList.Add(startPoint);
-                    itemsChoiceTypeList.Add(ItemsChoiceType.Start);
+                    itemsChoiceTypeList.Add(Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType.Start);
 
                     if (!this.hexagonXmlPoints.Any(item => item.ptNumRef == startPoint.pntRef))
                     {
@@ -422,7 +423,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (hexagonLevelSetup != null)
                 {
                     setupElementList.Add(hexagonLevelSetup);
-                    itemsChoiceTypeList.Add(ItemsChoiceType.LevelSetup);
+                    itemsChoiceTypeList.Add(Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType.LevelSetup);
                 }
             }
 
@@ -432,7 +433,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (endPoint != null)
                 {
                     setupElementList.Add(endPoint);
-                    itemsChoiceTypeList.Add(ItemsChoiceType.End);
+                    itemsChoiceTypeList.Add(Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType.End);
 
                     if (!this.hexagonXmlPoints.Any(item => item.ptNumRef == endPoint.pntRef))
                     {
@@ -464,7 +465,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var hexagonLandXmlSurvey = parent as HexagonLandXMLSurvey;
             if (null == hexagonLandXmlSurvey)
             {
+#if OTHER_DOMAIN_VERSION // HeXml19FileExport.FileVersion
                 LandXmlFileExport.Logger.Warn(CultureInfo.InvariantCulture, $"{nameof(this.FileVersion)} {nameof(this.CreateCorrections)} {Resources.TheParameterIsNotOfExpectedType}", parent);
+#endif
                 return null;
             }
 
@@ -536,11 +539,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // A reflector with no name uses the default reflector name, so this key lines up
                 // with the key under which the target setups were registered. The key is the
                 // reflector name, its height and its reflector constant.
+#if OTHER_DOMAIN_VERSION // Dom.Resources missing
                 var targetSetupKey = new Tuple<string, double, double>(string.IsNullOrEmpty(tpsMeasurementTpsTarget.Reflector.Name) ? Dom.Resources.ReflectorNameDefault : tpsMeasurementTpsTarget.Reflector.Name, tpsMeasurementTpsTarget.ReflectorHeight, tpsMeasurementTpsTarget.ReflectorConstant());
+#endif
+#if OTHER_DOMAIN_VERSION // targetSetupKey guarded above
                 if (targetSetups.TryGetValue(targetSetupKey, out var targetSetup))
                 {
                     rawObservation.targetSetupID = targetSetup.id;
                 }
+#endif
             }
 
             if (!double.IsNaN(tpsMeasurement.ReflectorHeight()))

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
@@ -39,7 +40,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       // Only observations in the Default state become raw observations for the multi-target
       // methods; the backsight and the single-target methods read the first observation whatever
       // its state.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.State
       setupObservations.AddRange(setupApplication.SetupObservations.Where(so => so.State == Dom.MeasurementState.Default));
+#endif
       // Taken from the unfiltered list, so the backsight can come from an observation that the
       // filtered list leaves out.
       ITPSSetupObservation firstSetupObservation = setupApplication.SetupObservations.FirstOrDefault();
@@ -120,7 +123,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       return applicationItems;
     }
 
-#if OTHER_VERSION // another version of ToAtrMode; the fuller one is built from HeXml19FileExport.44.cs
     private static ATRMode ToAtrMode(Dom.Tps.ATRMode atrMode)
     => atrMode switch
       {
@@ -129,10 +131,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         Dom.Tps.ATRMode.Lock => ATRMode.ATRlock,
         _ => ATRMode.unknown,
       };
-#endif
 
 
-#if OTHER_VERSION // another version of ToEdmMode; the fuller one is built from HeXml19FileExport.44.cs
     private static EDMMode ToEdmMode(Dom.Tps.EDMMode edmMode)
     => edmMode switch
       {
@@ -141,14 +141,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         Dom.Tps.EDMMode.Tracking => EDMMode.tracking,
         Dom.Tps.EDMMode.RapidTracking => EDMMode.rapidtracking,
         Dom.Tps.EDMMode.Averaging => EDMMode.averaging,
-        Dom.Tps.EDMMode.Synchrotrack => EDMMode.syncrotrack,
+        Dom.Tps.EDMMode.SynchroTrack => EDMMode.syncrotrack,
         Dom.Tps.EDMMode.Precise => EDMMode.precise,
         _ => EDMMode.unknown,
       };
-#endif
 
 
-#if OTHER_VERSION // another version of ToEdmType; the fuller one is built from HeXml19FileExport.44.cs
     private static EDMType ToEdmType(Dom.Tps.EDMKind edmKind)
     => edmKind switch
       {
@@ -157,7 +155,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         Dom.Tps.EDMKind.LongRange => EDMType.longRange,
         _ => EDMType.unknown,
       };
-#endif
 
 
     /// <summary>
@@ -230,11 +227,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         hexagonApplicationTraverseResult.TravAngMisclosure = traverseResult.AngularMisclosure.ToAngleInUnit(AngularUnit);
       }
 
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.DirectionMisclosure
       if (!double.IsNaN(traverseResult.DirectionMisclosure))
       {
         hexagonApplicationTraverseResult.TravClosedDircErrorSpecified = true;
         hexagonApplicationTraverseResult.TravClosedDircError = traverseResult.DirectionMisclosure.ToAngleInUnit(AngularUnit);
       }
+#endif
 
       if (!double.IsNaN(traverseResult.LengthOfError))
       {
@@ -285,18 +284,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
           hexagonApplicationTraverseResult.TravBalancingWeightType = "E1tE2s3";
 
+#if OTHER_DOMAIN_VERSION // IHelmert2D.RotationXy
           if (!double.IsNaN(transformation.RotationXy))
           {
             hexagonApplicationTraverseResult.Trav2DHlmrtRotAngleSpecified = true;
             hexagonApplicationTraverseResult.Trav2DHlmrtRotAngle = transformation.RotationXy.ToAngleInUnit(AngularUnit);
           }
+#endif
 
           if (!double.IsNaN(transformation.Shift.X))
           {
-            hexagonApplicationTraverseResult.Trav2DHlmrtNrthShftSpecified = true;
+            hexagonApplicationTraverseResult.Trav2DHlmrtNorthShftSpecified = true;
             // Shift X goes to the north field and Shift Y to the east field; swapping them would
             // exchange the written north and east shifts.
-            hexagonApplicationTraverseResult.Trav2DHlmrtNrthShft = transformation.Shift.X.ToDistanceInUnit(LinearUnit);
+            hexagonApplicationTraverseResult.Trav2DHlmrtNorthShft = transformation.Shift.X.ToDistanceInUnit(LinearUnit);
           }
 
           if (!double.IsNaN(transformation.Shift.Y))
@@ -305,12 +306,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             hexagonApplicationTraverseResult.Trav2DHlmrtEastShft = transformation.Shift.Y.ToDistanceInUnit(LinearUnit);
           }
 
+#if OTHER_DOMAIN_VERSION // IHelmert2D.ScaleXy
           if (!double.IsNaN(transformation.ScaleXy))
           {
             hexagonApplicationTraverseResult.Trav2DHlmrtScaleFactSpecified = true;
             // The scale factor has no unit, so it is written as is.
             hexagonApplicationTraverseResult.Trav2DHlmrtScaleFact = transformation.ScaleXy;
           }
+#endif
         }
       }
     }

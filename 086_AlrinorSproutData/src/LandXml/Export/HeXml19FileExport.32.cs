@@ -26,24 +26,30 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // An explicit technical point takes priority over the measurement's instrument point.
             // Without a unique id there is nothing for pointRef to point at, so the whole
             // observation is dropped.
+#if OTHER_DOMAIN_VERSION // ITPSMeasurement.InstrumentPoint
             if (!TryGetUniqueId((ITechnicalPoint)(technicalPoint ?? tpsMeasurement.InstrumentPoint),
                 out string uniqueIdInstrumentPoint))
             {
                 Logger.Warn("PointId is null for a measurement for point: {0}", tpsMeasurement.InstrumentPoint);
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // uniqueIdInstrumentPoint guarded above
             rawObs.pointRef = uniqueIdInstrumentPoint;
+#endif
 
             // The correction reference is written only when the key, the correction and both
             // dictionary lookups all succeed. Otherwise tpsCorrectionRef stays unset and the
             // observation is still exported.
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.Name
             if (tpsMeasurement.Correction != null && key != null &&
                 TPSCorrections.TryGetValue(key, out var corrections) &&
                 corrections.TryGetValue(tpsMeasurement.Correction.Name, out var uniqueIdCorrection))
             {
                 rawObs.tpsCorrectionRef = uniqueIdCorrection.ToString(CultureInfo.InvariantCulture);
             }
+#endif
 
             TPSInstrumentMeasurement instrumentMeasurement = tpsMeasurement as TPSInstrumentMeasurement;
             if (instrumentMeasurement != null)
@@ -51,11 +57,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Each "Specified" flag must be set, or the serializer omits the value type even
                 // though it was assigned.
                 rawObs.edmKindSpecified = true;
-                rawObs.edmKind = GetEDMKind(instrumentMeasurement.EDMKind);
+                rawObs.edmKind = ToEdmType(instrumentMeasurement.EDMKind);
                 rawObs.edmModeSpecified = true;
-                rawObs.edmMode = GetEDMMode(instrumentMeasurement.EDMMode);
+                rawObs.edmMode = ToEdmMode(instrumentMeasurement.EDMMode);
                 rawObs.atrModeSpecified = true;
-                rawObs.atrMode = GetATRMode(instrumentMeasurement.ATRMode);
+                rawObs.atrMode = ToAtrMode(instrumentMeasurement.ATRMode);
 
                 if (instrumentMeasurement.Inclination != null)
                 {
@@ -67,7 +73,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 // Only the second face is written. A face-1 measurement leaves face unspecified,
                 // so the serializer omits it.
-                if (instrumentMeasurement.FaceKind == FaceKind.Face2)
+                if (instrumentMeasurement.FaceKind == FaceKind.Face_2)
                 {
                     rawObs.faceSpecified = true;
                     rawObs.face = true;
@@ -82,11 +88,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // A missing reflector yields NaN here, so the same test covers both "no reflector" and
             // "constant not set".
+#if OTHER_DOMAIN_VERSION // ITPSReflector.AdditionalConstantCorrection
             if (!double.IsNaN(reflector?.AdditionalConstantCorrection ?? double.NaN))
             {
                 rawObs.reflectorConstantSpecified = true;
+#if OTHER_DOMAIN_VERSION // ITPSReflector.AdditionalConstantCorrection
                 rawObs.reflectorConstant = reflector.AdditionalConstantCorrection.ToDistanceInUnit(LinearUnit);
+#endif
             }
+#endif
 
             return rawObs;
 
@@ -117,11 +127,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 correction.referenceRadius = tpsCorrection.ReferenceRadius.ToDistanceInUnit(LinearUnit);
             }
 
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.ReferenceHeight
             if (!double.IsNaN(tpsCorrection.ReferenceHeight))
             {
                 correction.referenceHeightSpecified = true;
                 correction.referenceHeight = tpsCorrection.ReferenceHeight.ToDistanceInUnit(LinearUnit);
             }
+#endif
 
             if (!double.IsNaN(tpsCorrection.ScaleFactorCentralMeridian))
             {
@@ -155,15 +167,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 correction.refractionCoefficient = Convert.ToDecimal(tpsCorrection.RefractionCoefficient);
             }
 
-            if (!double.IsNaN(tpsCorrection.AtmosphericPpm))
+            if (!double.IsNaN(tpsCorrection.AtmosphericPPM))
             {
                 correction.atmosphericPPMSpecified = true;
-                correction.atmosphericPPM = tpsCorrection.AtmosphericPpm;
+                correction.atmosphericPPM = tpsCorrection.AtmosphericPPM;
             }
 
             // When an individual ppm is given, it is written alone: the height-reduction and
             // projection ppm are explicitly reset and flagged as unspecified, so the file never
             // carries both kinds at once.
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.IndividualPpm
             if (!double.IsNaN(tpsCorrection.IndividualPpm))
             {
                 correction.heightReductionPPMSpecified = false;
@@ -173,6 +186,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 correction.individualPPMSpecified = true;
                 correction.individualPPM = tpsCorrection.IndividualPpm;
             }
+#endif
 
             return correction;
         }
@@ -185,21 +199,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             var uniqueId = string.Empty;
             ITechnicalPoint backsightPoint;
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.BacksightPoint
             if ((backsightPoint = tpsSetupObservation.BacksightPoint as ITechnicalPoint) == null ||
                 !TryGetUniqueId(backsightPoint, out uniqueId))
             {
                 return null;
             }
+#endif
 
             var backResult = new BacksightResultsType
             {
                 pntRef = uniqueId
             };
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.DeltaDistance
             if (!double.IsNaN(tpsSetupObservation.DeltaDistance))
             {
                 backResult.deltaHzDist = tpsSetupObservation.DeltaDistance.ToDistanceInUnit(LinearUnit);
                 backResult.deltaHzDistSpecified = true;
             }
+#endif
 
             if (!double.IsNaN(tpsSetupObservation.DeltaHeight))
             {
@@ -222,7 +240,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The enum member name is written as is, so renaming a UseType member changes the file
             // content.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.UseType
             backResult.useType = tpsSetupObservation.UseType.ToString();
+#endif
 
             return backResult;
             
@@ -233,10 +253,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             List<ITPSSetupObservation> observations = tpsSetupApplication.SetupObservations;
             // Without any observation that has a backsight point, there is nothing to report, so
             // no height-transfer element is produced.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.BacksightPoint
             if (!observations.Any(m => m.BacksightPoint != null))
             {
                 return null;
             }
+#endif
 
             var results = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResults();
 
@@ -245,18 +267,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // This cast throws InvalidCastException if Position is not null and does not
                 // implement IPosition.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.Position
                 var position = (IPosition)tpsSetupApplication.Position;
-                results.heightResults = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResultsHeightResults
+#endif
+                results.HeightResults = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResultsHeightResults
                 {
                     stdDevHgt = tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture),
+#if OTHER_DOMAIN_VERSION // IPosition.TestWarning, IPosition.Warning
                     warning = (position != null && position.TestWarning()) ? position.Warning.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture) :
                     "N/A"
+#endif
                 };
             }
 
             // CreateBacksightResultsType returns null for a backsight without a technical point or
             // unique id, so this array can hold null entries.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.BacksightPoint
             results.backResults = observations.Where(m => m.BacksightPoint != null).Select(CreateBacksightResultsType).ToArray();
+#endif
 
             return results;
         }

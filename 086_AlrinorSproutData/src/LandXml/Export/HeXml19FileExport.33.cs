@@ -24,27 +24,35 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // FirstOrDefault yields null when observations exist but none is backsighted; the
                 // property reads below assume at least one backsighted observation.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.Backsighted
                 var firstBacksightObservation = tpsSetupObservations.FirstOrDefault(item => item.Backsighted);
+#endif
                 var setupResults = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults();
 
                 // The slope distance of the backsight is what is exported as the misclosure value.
+#if OTHER_DOMAIN_VERSION // firstBacksightObservation guarded above
                 if (firstBacksightObservation.SlopeDistance.IsValid())
                 {
                     setupResults.misclosure = firstBacksightObservation.SlopeDistance.ToDistanceInUnit(LinearUnit);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION // firstBacksightObservation guarded above
                 if (!double.IsNaN(firstBacksightObservation.DeltaHeight))
                 {
                     setupResults.deltaHgt = firstBacksightObservation.DeltaHeight.ToDistanceInUnit(LinearUnit);
                 }
+#endif
 
                 // Only this optional value has a Specified flag; without setting it the serializer
                 // omits deltaSlopeDist even when a value was assigned.
+#if OTHER_DOMAIN_VERSION // firstBacksightObservation guarded above
                 if (!double.IsNaN(firstBacksightObservation.DeltaSlopeDistance))
                 {
                     setupResults.deltaSlopeDist = firstBacksightObservation.DeltaSlopeDistance.ToDistanceInUnit(LinearUnit);
                     setupResults.deltaSlopeDistSpecified = true;
                 }
+#endif
                 
                 return setupResults;
             }
@@ -71,7 +79,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     setupResults.scale = tpsSetupApplication.Scale;                
                     // True only when the DoNotUseExtendedStatistics bit is set, regardless of
                     // other option bits.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.OptionsFlags
                     setupResults.disableExtendedStats = (tpsSetupApplication.OptionsFlags & TPSOptionFlags.DoNotUseExtendedStatistics) == TPSOptionFlags.DoNotUseExtendedStatistics;
+#endif
                 }
 
                 // A height standard deviation marks the height as pegged; the height itself may
@@ -80,20 +90,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     // A cast rather than "as": a Result that is not an IPosition throws here,
                     // while a null Result falls through to the not-available text.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.Result
                     var centerPoint = (IPosition)tpsSetupApplication.Result;
+#endif
                     setupResults.isHeightPegged = true;
 
                     // Invariant culture keeps the decimal point fixed, e.g. 0.0015 stays "0.0015"
                     // and never "0,0015" on a comma-decimal machine.
                     var heightStdDev = tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
+#if OTHER_DOMAIN_VERSION // IPosition.HasHeight, IPosition.Height
                     var height = centerPoint != null && centerPoint.HasHeight()
                                      ? centerPoint.Height.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture)
                                      : NotAvailableString;
+#endif
 
                     setupResults.peggedPosition = new HeightResultsType
                     {
                         heightStdDev = heightStdDev,
+#if OTHER_DOMAIN_VERSION // height guarded above
                         Item = height
+#endif
                     };
                 }
                     
@@ -106,10 +122,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 // Only backsighted observations appear; an empty array results when none are
                 // backsighted.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.Backsighted
                 setupResults.BacksightResults = (from tpsSetupObservation in tpsSetupObservations
                                                  where tpsSetupObservation.Backsighted
                                                  select
                                                      CreateBacksightResultsType(tpsSetupObservation)).ToArray();
+#endif
                 return setupResults;
             }
 
@@ -131,12 +149,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     // Unlike the multiple-backsight case, scale is not copied from the application
                     // here; it comes from the transformation below.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.OptionsFlags
                     setupResults.disableExtendedStats = (tpsSetupApplication.OptionsFlags & TPSOptionFlags.DoNotUseExtendedStatistics) == TPSOptionFlags.DoNotUseExtendedStatistics;
+#endif
                 }
 
                 // Shift, rotation and scale fields are only filled when the orientation is a 3D
                 // Helmert transformation; otherwise they keep their defaults.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.Orientation
                 var transformation = tpsSetupApplication.Orientation as IHelmert3D;
+#endif
+#if OTHER_DOMAIN_VERSION // transformation guarded above
                 if (transformation != null)
                 {
                     setupResults.shiftdX = transformation.Shift.X.ToDistanceInUnit(LinearUnit);
@@ -185,6 +208,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         setupResults.stdDevScale = transformation.StandardDeviationScale;
                     }
                 }
+#endif
                 
                 setupResults.PeggedOrientationResults = new OrientationResultsType {hzDirStdDev =
                                                                          tpsSetupApplication.SdHorizontalAngle.IsValid()
@@ -192,9 +216,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                                                              : 0.0
                 };
                 
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.Backsighted
                 setupResults.BacksightResults = (from tpsSetupObservation in tpsSetupObservations
                                                  where tpsSetupObservation.Backsighted
                                                  select CreateBacksightResultsType(tpsSetupObservation)).ToArray();
+#endif
 
                 // The pegged point is written when both horizontal deviations exist or the height
                 // deviation is valid; each coordinate is then checked on its own, so absent ones

@@ -44,10 +44,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     tPSSetupResectionResults.calcScaleSpecified = true;
                     // SetHelmertFlag is set only when a scale was computed; with a NaN scale it
                     // keeps its default and neither scale field is written.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.Parameters
                     tPSSetupResectionResults.SetHelmertFlag = (tpsSetupApplication.Parameters & ResectionParameters.SetHelmert) == ResectionParameters.SetHelmert;
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.SetupTargetPosition
                 IPosition position = tpsSetupApplication.SetupTargetPosition as IPosition;
+#endif
 
                 // Unknown height or standard deviation is written as an empty string rather than
                 // NaN, so the element is present but blank.
@@ -56,18 +60,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     stdDev = double.IsNaN(tpsSetupApplication.SdHeight)
                                  ? string.Empty
                                  : tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture),
+#if OTHER_DOMAIN_VERSION // position guarded above
                     value = position != null && position.IsValid()
                                 ? position.Z.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture)
                                 : string.Empty
+#endif
                 };
 
                 // A NaN orientation is exported as 0 in the angular unit, which cannot be told
                 // apart from a real zero orientation.
                 tPSSetupResectionResults.OrientationResults = new OrientationResultsType
                 {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.StationOrientation
                     value = Double.IsNaN(tpsSetupApplication.StationOrientation)
                                 ? 0
                                 : tpsSetupApplication.StationOrientation.ToRawAngleInUnit(AngularUnit)
+#endif
                 };
 
                 // Null observations are dropped, so the backsight array can be shorter than
@@ -78,6 +86,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 // StationResults is created only if at least one residual is known; each field
                 // inside is then filled only when its own value is not NaN.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.DistanceRMS, ITPSSetupApplication.ElevationRMS
                 if (!double.IsNaN(tpsSetupApplication.ElevationRMS()) || !double.IsNaN(tpsSetupApplication.DistanceRMS()) || !double.IsNaN(tpsSetupApplication.SdHeight))
                 {
                     tPSSetupResectionResults.StationResults = new StationResultsType();
@@ -97,14 +106,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         tPSSetupResectionResults.StationResults.sdHeight = tpsSetupApplication.SdHeight.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
                     }
                 }
+#endif
 
-                tPSSetupResectionResults.ResectionType = ToResectionType(tpsSetupApplication.ResectionMethod);
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.ResectionMethod
+                tPSSetupResectionResults.resectionType = ToResectionType(tpsSetupApplication.ResectionMethod);
+#endif
 
                 // Free station always overrides the resection type derived from ResectionMethod,
                 // so this check must come after that assignment or Helmert would be lost.
-                if (tpsSetupApplication.TPSSetupMethod == TPSSetupMethod.FreeStation)
+                if (tpsSetupApplication.SetupMethod == TPSSetupMethod.FreeStation)
                 {
-                    tPSSetupResectionResults.ResectionType = ResectionType.Helmert;
+                    tPSSetupResectionResults.resectionType = ResectionType.Helmert;
 
                     tPSSetupResectionResults.ApplyBasicTransfo = true;
 
@@ -123,12 +135,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             if (string.IsNullOrEmpty(key))
             {
+#if OTHER_DOMAIN_VERSION // Resources.Exception_NullReference missing
                 LandXmlFileExport.Logger.Warn(CultureInfo.InvariantCulture, Resources.Exception_NullReference, key);
+#endif
                 return null;
             }
 
             HexagonLandXMLSurveyInstrumentSetupTPSSetupResult tpsSetupResult = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResult() { key = key };
-            TPSSetupMethod tpsSetupMethod = tpsSetupApplication.TPSSetupMethod;
+            TPSSetupMethod tpsSetupMethod = tpsSetupApplication.SetupMethod;
+#if OTHER_DOMAIN_VERSION // tpsSetupMethod guarded above
             switch (tpsSetupMethod)
             {
                 // Orientation-only setups produce no result element at all.
@@ -157,6 +172,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     LandXmlFileExport.Logger.Warn("Unsupported TPS setup method for {0}", tpsSetupApplication);
                     return null;
             }
+#endif
             return tpsSetupResult;
         }
 
@@ -168,11 +184,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             List<HexagonLandXMLApplicationResultsApplicationTraverse> results = new List<HexagonLandXMLApplicationResultsApplicationTraverse>();
 
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplications missing
             TPSTraverseApplications traverseApplications = QueryCache.TPSTraverseApplications;
+#endif
+#if OTHER_DOMAIN_VERSION // traverseApplications guarded above
             foreach (TPSTraverseApplication tpsTraverseApplication in traverseApplications)
             {
                 results.AddRange(CreateHexagonTraverseApplicationResults(tpsTraverseApplication, context));
             }
+#endif
             return results;
         }
 

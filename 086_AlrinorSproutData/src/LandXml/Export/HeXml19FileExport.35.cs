@@ -94,15 +94,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 						if (setupMeasurements.Any())
 						{
+#if OTHER_DOMAIN_VERSION // CreateSetupRawObsAndMeasurements missing
 							rawObsAndMeasurements.AddRange(tpsInstrumentSetup.SetupApplication.SetupObservations
 								.Select(
 									setupObs =>
 									CreateSetupRawObsAndMeasurements(setupObs)));
+#endif
 						}
 
+#if OTHER_DOMAIN_VERSION // CreateSetupRawObsAndMeasurements missing
 						rawObsAndMeasurements.AddRange(measurements
 							.Select(
 								traverseMeasurement => CreateSetupRawObsAndMeasurements(traverseMeasurement)));
+#endif
 
 						hexagonInstrumentSetup.RawObservation = rawObsAndMeasurements.ToArray();
 
@@ -169,26 +173,40 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 			// A default ApplicationInformation stands in when the context has none, so creator and
 			// version keep their defaults and the lookup does not fail.
+#if OTHER_DOMAIN_VERSION // CS7036 There is no argument given that corresponds to the required parameter 
 			var appInfo = context.ApplicationInformation ?? new ApplicationInformation();
+#endif
 			var applicationTraverse = new HexagonLandXMLApplicationResultsApplicationTraverse
 			{
+#if OTHER_DOMAIN_VERSION // appInfo guarded above
 				creator = appInfo.Creator,
+#endif
 				applicationID = applicationId,
+#if OTHER_DOMAIN_VERSION // appInfo guarded above
 				softwareVersion = appInfo.SoftwareVersion,
+#endif
 				ApplicationStartDateTime = ((ApplicationEntity)tpsTraverseApplication).DateTime,
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.GetLatestDateTime
 				ApplicationEndDateTime = tpsTraverseApplication.GetLatestDateTime(),
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.ApplicationInformation
 				Comment = tpsTraverseApplication.ApplicationInformation,
+#endif
 				Description = tpsTraverseApplication.Description,
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.Analogy
 				ApplicationUserID = tpsTraverseApplication.Analogy,
+#endif
 			};
 
 			string startStationIdReference;
 			// The setup reference is written only if this instrument setup was given an id earlier
 			// in TpsSetupIds.
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentSetup.Id
 			if (TpsSetupIds.TryGetValue(traverseSetup.InstrumentSetup.Id, out startStationIdReference))
 			{
 				applicationTraverse.TravSetupRef = startStationIdReference;
 			}
+#endif
 
 			if (!string.IsNullOrWhiteSpace(startStationId))
 			{
@@ -215,7 +233,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			if (!double.IsNaN(tpsTraverseApplication.TotalDistance))
 			{
 				applicationTraverse.TravDistanceSpecified = true;
-				applicationTraverse.TravDistance = tpsTraverseApplication.TotalDistance.ToLengthInUnit(LinearUnit);
+				applicationTraverse.TravDistance = tpsTraverseApplication.TotalDistance.ToDistanceInUnit(LinearUnit);
 			}
 
 			if (!double.IsNaN(startAzimuth))
@@ -233,16 +251,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			ITPSTraverseParameter tpsTraverseParameter = tpsTraverseApplication.Parameter;
 			if (tpsTraverseParameter != null)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSTraverseParameter.HorizontalAdjustment
 				applicationTraverse.TravHzAdjustMethod = tpsTraverseParameter.HorizontalAdjustment.ToString();
+#endif
+#if OTHER_DOMAIN_VERSION // ITPSTraverseParameter.AngularAdjustment
 				applicationTraverse.TravAngAdjustMethod = tpsTraverseParameter.AngularAdjustment.ToString();
+#endif
+#if OTHER_DOMAIN_VERSION // ITPSTraverseParameter.VerticalAdjustment
 				applicationTraverse.TravVertAdjustMethod = tpsTraverseParameter.VerticalAdjustment.ToString();
+#endif
 				applicationTraverse.TravPropagateErrorsSpecified = true;
 				// Errors count as propagated only when the horizontal adjustment is a real method,
 				// neither None nor Undefined.
+#if OTHER_DOMAIN_VERSION // ITPSTraverseParameter.HorizontalAdjustment
 				applicationTraverse.TravPropagateErrors = tpsTraverseParameter.HorizontalAdjustment != TPSTraverseAdjustmentMethod.None && tpsTraverseParameter.HorizontalAdjustment != TPSTraverseAdjustmentMethod.Undefined;
+#endif
 			}
 
-			ITPSTraverseResult tpsTraverseResult = tpsTraverseApplication.TPSTraverseResult;
+			ITPSTraverseResult tpsTraverseResult = tpsTraverseApplication.TraverseResult;
+#if OTHER_DOMAIN_VERSION // tpsTraverseResult guarded above
 			if (tpsTraverseResult != null)
 			{
 				// Any traverse result marks the traverse as having height data and adjusted
@@ -253,6 +280,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 				applicationTraverse.TravResidualsAdjusted = true;
 				AddTraverseResult(tpsTraverseResult, tpsTraverseParameter, applicationTraverse);
 			}
+#endif
 
 			return applicationTraverse;
 		}
@@ -262,9 +290,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			// The shared template is cloned so that per-measurement fields such as the point role
 			// do not leak into other records.
 			var resultTraverse =Utility.CloneFactoryExtensions.Clone(hexagonApplicationTraverseResult);
-			resultTraverse.travPointRole = traversePointRole;
+			resultTraverse.TravPointRole = traversePointRole;
 
+#if OTHER_DOMAIN_VERSION // TryGetTechnicalPoint missing
 			ITechnicalPoint technicalPoint = TryGetTechnicalPoint(measurement);
+#endif
+#if OTHER_DOMAIN_VERSION // technicalPoint guarded above
 			if (technicalPoint != null)
 			{
 				// The point reference is set only when the technical point resolves to a CG point.
@@ -273,11 +304,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					resultTraverse.obsPointRef = cgPointReference;
 				}
 			}
+#endif
 
 			if (!double.IsNaN(measurement.HorizontalAngle))
 			{
 				resultTraverse.ObsHorizAngleSpecified = true;
-				resultTraverse.ObsHorizAngle = Alrinor.Sprout.Math.Units.Extensions.ToAngleInUnit(measurement.HorizontalAngle, AngularUnit);
+				resultTraverse.ObsHorizAngle = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngleInUnit(measurement.HorizontalAngle, AngularUnit);
 			}
 
 			// The zenith angle is taken from the helper and not read straight from the
@@ -286,19 +318,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			if (!double.IsNaN(z))
 			{
 				resultTraverse.ObsZenithAngleSpecified = true;
-				resultTraverse.ObsZenithAngle = Alrinor.Sprout.Math.Units.Extensions.ToAngleInUnit(z, AngularUnit);
+				resultTraverse.ObsZenithAngle = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngleInUnit(z, AngularUnit);
 			}
 
 			if (!double.IsNaN(measurement.VerticalAngle))
 			{
 				resultTraverse.ObsVertAngleSpecified = true;
-				resultTraverse.ObsVertAngle = Alrinor.Sprout.Math.Units.Extensions.ToAngleInUnit(measurement.VerticalAngle, AngularUnit);
+				resultTraverse.ObsVertAngle = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngleInUnit(measurement.VerticalAngle, AngularUnit);
 			}
 
 			if (!double.IsNaN(measurement.SlopeDistance))
 			{
 				// The slope distance is written as the mean over all sets.
-				resultTraverse.TravAllSetsMeanDist = measurement.SlopeDistance.ToLengthInUnit(LinearUnit);
+				resultTraverse.TravAllSetsMeanDist = measurement.SlopeDistance.ToDistanceInUnit(LinearUnit);
 				resultTraverse.TravAllSetsMeanDistSpecified = true;
 			}
 
@@ -315,14 +347,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 				if (!double.IsNaN(tpsReducedMeasurement.HorizontalAngle))
 				{
-					resultTraverse.TravAllSetsMeanHzAngleSpecified = true;
-					resultTraverse.TravAllSetsMeanHzAngle = tpsReducedMeasurement.HorizontalAngle.ToAngleInUnit(AngularUnit);
+					resultTraverse.TravAllSetsMeanHzSpecified = true;
+					resultTraverse.TravAllSetsMeanHz = tpsReducedMeasurement.HorizontalAngle.ToAngleInUnit(AngularUnit);
 				}
 
 				if (!double.IsNaN(tpsReducedMeasurement.SdSlopeDistance))
 				{
 					resultTraverse.TravDistStdDevSpecified = true;
-					resultTraverse.TravDistStdDev = tpsReducedMeasurement.SdSlopeDistance.ToLengthInUnit(LinearUnit);
+					resultTraverse.TravDistStdDev = tpsReducedMeasurement.SdSlopeDistance.ToDistanceInUnit(LinearUnit);
 				}
 
 				// The set count is the number of underlying measurements, written in invariant

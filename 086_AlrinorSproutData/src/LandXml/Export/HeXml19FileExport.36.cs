@@ -34,27 +34,37 @@ namespace Alrinor.Sprout.Data.LandXml.Export {
             // The data source name, followed by the separator, is the prefix when it is non-empty;
             // otherwise defaultNammiviLor is used. The entity ID below always uses
             // defaultNammiviLor.
+#if OTHER_DOMAIN_VERSION // defaultNammiviLor guarded above, separator guarded above
             string surveyHeaderName = GetSurveyHeaderName((dataSource?.Name is string dataSourceName && !string.IsNullOrEmpty(dataSourceName) ? dataSourceName + separator : defaultNammiviLor) + key);
+#endif
+#if OTHER_DOMAIN_VERSION // defaultNammiviLor guarded above
             string tpsEntityId = defaultNammiviLor + key;
+#endif
             V12.Survey survey = new V12.Survey()
             {
                 SurveyHeader = new V12.SurveyHeader()
                 {
+#if OTHER_DOMAIN_VERSION // surveyHeaderName guarded above
                     name = surveyHeaderName
+#endif
                 }
             };
             HexagonLandXMLSurvey surveyHeader = new HexagonLandXMLSurvey()
             {
+#if OTHER_DOMAIN_VERSION // surveyHeaderName guarded above
                 name = surveyHeaderName
+#endif
             };
 
             // The creator and description fields are set only when the data source supplies them.
+#if OTHER_DOMAIN_VERSION // LandXmlFileExport.TryGetSurveyHeaderComponents stands nowhere built
             if (TryGetSurveyHeaderComponents(dataSource, out string creator, out string description1, out string description2))
             {
                 surveyHeader.Creator = creator;
                 surveyHeader.Description1 = description1;
                 surveyHeader.Description2 = description2;
             }
+#endif
 
             var tpsMeasurements = new List<TPSMeasurement>();
 
@@ -62,21 +72,33 @@ namespace Alrinor.Sprout.Data.LandXml.Export {
             {
                 // Face 2 non-moving targets are left out of the measurements used to build the
                 // equipment.
+#if OTHER_DOMAIN_VERSION // TPSFace2NonMovingTarget missing
                 tpsMeasurements.AddRange(QueryCache.SetupToMeasurement[tpsInstrumentSetup].OfType<TPSMeasurement>().Where(m => m is not TPSFace2NonMovingTarget));
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // tpsEntityId guarded above
             var tpsEquipment = CreateTpsEquipment(tpsEntityId, tpsMeasurements, tpsInstrumentInfo, surveyHeader);
+#endif
             var tpsInstrumentSetupList = new List<object>();
+#if OTHER_DOMAIN_VERSION // tpsEntityId guarded above
             tpsInstrumentSetupList.AddRange(CreateInstrumentSetups(tpsEntityId, tpsInstrumentSetups, surveyHeader));
+#endif
+#if OTHER_DOMAIN_VERSION // tpsEquipment guarded above
             survey.Equipment = tpsEquipment;
+#endif
             survey.Items = tpsInstrumentSetupList.ToArray();
 
             // Every survey gets the same calibration block whenever any interior orientation, chip
             // window or camera calibration exists, whatever its instrument.
             if (interiorOrientations.Any() || chipWindows.Any() || cameraCalibrations.Any())
             {
+#if OTHER_DOMAIN_VERSION // tpsEntityId guarded above
                 HexagonLandXMLSurveyTPSCalibration[] tpsCalibrations = new HexagonLandXMLSurveyTPSCalibration[] { CreateTpsCalibration(tpsEntityId) };
+#endif
+#if OTHER_DOMAIN_VERSION // tpsCalibrations guarded above
                 surveyHeader.TPSCalibration = tpsCalibrations;
+#endif
             }
 
             // The Hexagon header is collected separately, in the same order as the returned
@@ -91,11 +113,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export {
             // Sorting by the instrument timestamp before grouping matters because GroupBy keeps
             // the order in which each key first appears. Surveys, and the keys taken from
             // IndexSurvey, therefore follow the earliest setup of each instrument.
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentInfo.Timestamp
             var queryableTpsInstrumentSetups = DataContext.GetFiltered(workUnit.Get<TPSInstrumentSetup>())
                 .OrderBy(x => x.InstrumentInfo.Timestamp)
                 .GroupBy(x => x.InstrumentInfo, EntityIdComparer<ITPSInstrumentInfo>.Instance);
+#endif
             List<V12.Survey> surveys = new List<V12.Survey>();
 
+#if OTHER_DOMAIN_VERSION // queryableTpsInstrumentSetups guarded above
             foreach (var queryableTpsInstrument in queryableTpsInstrumentSetups)
             {
                 // Each instrument and data source pair becomes its own survey. Entities are
@@ -109,15 +134,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export {
                     surveys.Add(CreatmiviLor(key, queryableDataSource.Key, queryableTpsInstrument.Key, queryableDataSource.ToList()));
                 }
             }
+#endif
 
             return surveys;
         }
 
+#if OTHER_DOMAIN_VERSION // geometry guarded above, rotationValue guarded above, sample guarded above
         private IEnumerable<HexagonLandXMLFreeCode> CreateHexagonFreeCode(FreeCode fc) => fc.CodeInstances.Select(ci =>
         {
+#if OTHER_DOMAIN_VERSION // Angle.FromRadian
             var sample = 360m / Angle.FromRadian(1).ToDegreeInUnit(AngularUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // ICodeInstance.Rotation
             var rotationValue = ci.Rotation;
+#endif
             // Wrapping is applied only when sample differs from 360; otherwise the rotation is
             // written unchanged.
             if (rotationValue != null && rotationValue != double.NaN && sample != 360m)
@@ -134,22 +165,35 @@ namespace Alrinor.Sprout.Data.LandXml.Export {
             string[] attributes = ci.Attributes != null ? ci.Attributes.Select(a => $"{a.First().Key}{a.Key.Name}{a.First().Value}").ToArray() : new string[] { };
             // Only the first geometry is used below. If it is not a line string, an empty line
             // string is written.
+#if OTHER_DOMAIN_VERSION // ICodeInstance.Geometry
             IEnumerable<WktGeometry> geometry = ci.Geometry.FirstOrDefault() != null ? ci.Geometry.Select(x => new WktGeometry(FeatureGeometryTransformer.Transform(x, PositionUnitTransformation))) : new WktGeometry[] { };
+#endif
 
             return new HexagonLandXMLFreeCode()
             {
+#if OTHER_DOMAIN_VERSION // ICodeInstance.AnnotationHeight
                 annotationHeight = ci.AnnotationHeight != double.NaN ? ci.AnnotationHeight is double annHeight ? ToStringRoundTrip(CoordinateUnitConversion(annHeight)) : null : null,
+#endif
                 attributeList = attributes.Length > 0 ? string.Join(",", attributes) : null,
+#if OTHER_DOMAIN_VERSION // ICodeInstance.Text
                 codeText = ci.Text ?? null,
+#endif
                 Wkt = new WktLineString(geometry.FirstOrDefault() is WktLineString lineString ? lineString.Points : new List<WktPoint>())
             };
         });
+#endif
 
+#if OTHER_DOMAIN_VERSION // NumericalTranslation missing
         private double CoordinateUnitConversion(double o) => NumericalTranslation.ConversionLinearToFeet(o, LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // AngularTranslation missing
         private double DirectionUnitConversion(double o) => AngularTranslation.ConversionAngularToDegree(o, AngularUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // CoordinateUnitConversion guarded
         private double CoordinateUnitTransformation(double o) => CoordinateUnitConversion(o);
+#endif
 
         private double DirectionUnitTransformation(double o) => o.ToRawAngleInUnit(AngularUnit);
 
@@ -161,6 +205,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export {
         /// <summary>
         /// Returns true when no correction with this ID has been recorded.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.GetID
         private bool HandleSkipTPSCorrection(ITPSCorrection tpsCorrection) => !TPSCorrections.ContainsKey(tpsCorrection.GetID().ToString());
+#endif
     }
 }

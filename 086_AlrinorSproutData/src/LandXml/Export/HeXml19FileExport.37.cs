@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using System;
@@ -106,7 +107,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// These wrappers expose the parameter factories through the same `object`-in, `object`-out
         /// signature as the other helpers.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CreateCustomizedProjectionParameters guarded
         internal static object CallCreateCustomizedProjectionParameters(object a) { return CreateCustomizedProjectionParameters(a); }
+#endif
         internal static object CallCreateUtmProjectionParameters(object a) { return CreateUtmProjectionParameters(a); }
         internal static double GetRsoFalseEasting(object a) { return ((Alrinor.Sprout.Dom.CoordinateSystems.Projections.IRectifiedSkewedOrthometric)a).FalseE; }
         internal static double GetRsoFalseNorthing(object a) { return ((Alrinor.Sprout.Dom.CoordinateSystems.Projections.IRectifiedSkewedOrthometric)a).FalseN; }
@@ -119,7 +122,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// This converts an angle value into the given AngularUnit through the shared units
         /// extension. The target unit is supplied by the caller.
         /// </summary>
-        internal static double ConvertAngleToUnit(double a, Alrinor.Sprout.Math.Units.AngularUnit b) { return Alrinor.Sprout.Math.Units.Extensions.ToAngleInUnit(a, b); }
+        internal static double ConvertAngleToUnit(double a, Alrinor.Sprout.Math.Units.AngularUnit b) { return Alrinor.Sprout.Math.Units.UnitExtensions.ToAngleInUnit(a, b); }
         internal static void SetRsoAngle(object a, double value) { ((Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXMLCoordinateSystemProjectionRectifiedSkewedOrthometricProjection)a).angle = value; }
         /// <summary>
         /// Rectify is a plain bool, so it is always written. There is no Specified flag to leave it
@@ -193,20 +196,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// Path.GetDirectoryName returns null for a root path or a null input. Callers combining
         /// the result must allow for that.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CS0120 An object reference is required for the non-static field, method, or p
         internal static object GetDirectoryName(object a) { return Path.GetDirectoryName((string)a); }
+#endif
         internal static object GetCatalog(object a) { return ((Alrinor.Sprout.Data.DataContext)a).Catalog; }
         /// <summary>
         /// The argument must be an IPersistenceCatalog, for example the value returned by
         /// GetCatalog.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CreateProject missing
         internal static object CallCreateProject(object a) { return CreateProject((Alrinor.Sprout.Workspace.IPersistenceCatalog)a); }
+#endif
         internal static object GetOptions(object a) { return ((Alrinor.Sprout.Data.DataContext)a).Options; }
         internal static void SetPlanFeatures(object a, object b) { ((Alrinor.Sprout.Data.LandXml.V12.PlanFeatures)a).PlanFeature = (Alrinor.Sprout.Data.LandXml.V12.PlanFeature[])b; }
         /// <summary>
         /// This calls the base LandXml12FileExport implementation through a cast. Surfaces are
         /// built in the 1.2 model and then attached through SetSurfaces.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CS1540 Cannot access protected member 'LandXml12FileExport.CreateSurfaces(ICa
         internal static void CallCreateSurfaces(object a, object b) { ((Alrinor.Sprout.Data.LandXml.Export.LandXml12FileExport)a).CreateSurfaces((Alrinor.Sprout.Persistence.Contracts.ICatalogOperationUnit)b); }
+#endif
         /// <summary>
         /// Surfaces are held in a dictionary keyed by string, so each key appears at most once and
         /// the count covers unique keys.

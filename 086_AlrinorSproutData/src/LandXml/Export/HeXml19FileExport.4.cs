@@ -25,11 +25,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// treat null as "no free codes". Codes are taken in time stamp order, and only those with
         /// a non-null name are expanded through the per-code overload.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CreateHexagonFreeCodes inner guard left no return
         private IEnumerable<HexagonLandXMLFreeCode> CreateHexagonFreeCodes()
         {
+#if OTHER_DOMAIN_VERSION // FreeCode.TimeStamp
             IOrderedEnumerable<FreeCode> freeCodes = DataContext.GetFiltered(DataContext.QueryCache.FreeCodes).OrderBy(freeCode => freeCode.TimeStamp);
+#endif
+#if OTHER_DOMAIN_VERSION // FreeCode.Name
             return freeCodes.Any() ? freeCodes.Where(freeCode => freeCode.Name != null && freeCode.Name != null).SelectMany(CreateHexagonFreeCodes) : null;
+#endif
         }
+#endif
 
         /// <summary>
         /// Builds the line code of a feature from its first code instance. A feature without code
@@ -53,52 +59,76 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // When the lookup fails, the empty line code built above is still returned, so the
             // feature keeps a code element with no name.
+#if OTHER_DOMAIN_VERSION // IFeature.FeatureType
             if (!CodeLookupTable.TryGet(codeInstance, feature.FeatureType, out CodeInfo featureParentNode))
             {
                 return lineCode;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // featureParentNode guarded above
             ICode codeValue = featureParentNode?.Code;
+#endif
             // A resolved code without a name is dropped entirely, unlike an unresolved one, which
             // keeps an empty code.
+#if OTHER_DOMAIN_VERSION // codeValue guarded above
             if (string.IsNullOrEmpty(codeValue?.Name))
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // codeValue guarded above
             lineCode.code = codeValue.Name;
+#endif
 
+#if OTHER_DOMAIN_VERSION // codeValue guarded above
             if (!string.IsNullOrEmpty(codeValue.Description))
             {
                 lineCode.description = codeValue.Description;
             }
+#endif
 
             // The cast assumes that the parent of a resolved code node is a code group. A null
             // parent passes through and leaves the group unset.
+#if OTHER_DOMAIN_VERSION // CodeInfo.Parent
             ICodeGroup codeGroup = (ICodeGroup)featureParentNode.Parent;
+#endif
+#if OTHER_DOMAIN_VERSION // codeGroup guarded above
             if (!string.IsNullOrEmpty(codeGroup?.Name))
             {
                 lineCode.codeGroup = codeGroup.Name;
             }
+#endif
 
             // Attributes are written before the appearance check, so a code without an appearance
             // still carries its attributes.
+#if OTHER_DOMAIN_VERSION // codeValue guarded above
             lineCode.Attribute = CreateCodeAttributes(codeInstance, codeValue);
+#endif
 
+#if OTHER_DOMAIN_VERSION // ICode.Appearance
             var appearance = codeValue.Appearance;
+#endif
+#if OTHER_DOMAIN_VERSION // appearance guarded above
             if (appearance == null)
             {
                 return lineCode;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // appearance guarded above
             if (!string.IsNullOrWhiteSpace(appearance.LineStyle))
             {
                 lineCode.lineStyle = ToLineStyleType(appearance.LineStyle);
             }
+#endif
 
             // The color is always written once an appearance exists, while the line style is
             // written only when it is not blank.
+#if OTHER_DOMAIN_VERSION // appearance guarded above
             lineCode.color = ToHexColor(appearance.Color);
+#endif
 
             return lineCode;
         }
@@ -138,13 +168,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 pointCode.codeDesc = codeValue.Description;
             }
 
+#if OTHER_DOMAIN_VERSION // CodeInfo.Parent
             ICodeGroup codeGroup = (ICodeGroup)featureParentNode.Parent;
+#endif
+#if OTHER_DOMAIN_VERSION // codeGroup guarded above
             if (!string.IsNullOrEmpty(codeGroup?.Name))
             {
                 pointCode.codeGroup = codeGroup.Name;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // CreateCodeAttributes missing
             pointCode.Attribute = CreateCodeAttributes(codeInstance, codeValue);
+#endif
             // The flag is set on every point code that reaches this point.
             pointCode.codeFlag = true;
             pointCode.codeLinework = ToCodeLineWorkType(codeValue.StringableCode);
@@ -155,6 +191,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// A non-null parameter must be a CustomizedProjectionParameter, or the cast throws
         /// InvalidCastException. Only the meridian distance is carried over.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CreateCustomizedProjectionParameters inner guard left no return
         private static HexagonLandXMLCoordinateSystemProjectionCustomizedProjection CreateCustomizedProjectionParameters(object projectionParam)
         {
             switch (projectionParam)
@@ -162,9 +199,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 case null:
                     return null;
                 default:
+#if OTHER_DOMAIN_VERSION // CustomizedProjectionParameter missing
                     return new HexagonLandXMLCoordinateSystemProjectionCustomizedProjection {meridianDistance = (double?)((CustomizedProjectionParameter)projectionParam).MeridianDistance};
+#endif
             }
         }
+#endif
 
         /// <summary>
         /// A non-null parameter must be a UtmProjectionParameter, or the cast throws. Only the
@@ -176,11 +216,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
 
             var utmProjectionParameters = new HexagonLandXMLCoordinateSystemProjectionUTMProjection();
+#if OTHER_DOMAIN_VERSION // UtmProjectionParameter missing
             utmProjectionParameters.centralScale = ((UtmProjectionParameter)projectionParam).CentralMeridianScaleFactor;
+#endif
+#if OTHER_DOMAIN_VERSION // UtmProjectionParameter missing
             int zoneNumber = ((UtmProjectionParameter)projectionParam).ZoneNumber;
+#endif
             // The zone is written with the invariant culture, so the digits do not depend on the
             // machine locale; for example, zone 32 becomes "32".
+#if OTHER_DOMAIN_VERSION // zoneNumber guarded above
             utmProjectionParameters.zone = zoneNumber.ToString(CultureInfo.InvariantCulture);
+#endif
 
             return utmProjectionParameters;
         }

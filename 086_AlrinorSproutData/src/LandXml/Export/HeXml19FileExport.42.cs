@@ -49,8 +49,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             count++;
             // These checks are made once, outside the lambda, and each field below is guarded by
             // them, so a missing layer or line never dereferences null.
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.ExtraDTM
             bool hasExtraDtm = result.ExtraDTM != null;
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.ExtraLine
             bool hasExtraLine = result.ExtraLine != null;
+#endif
             AddSimpleElement<HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad>(
                 applicationResults,
                 "Road",

@@ -13,7 +13,7 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 
-using DataResource = Alrinor.Sprout.Data.Resources.DataResource;
+using DataResource = Alrinor.Sprout.Data.LandXml.Properties.DataResource;
 using AngularUnit = Alrinor.Sprout.Math.Units.AngularUnit;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
@@ -38,13 +38,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // usage both fall through to none instead of throwing.
             switch (controlPointUsage)
             {
-                case ControlPointUsage.horizontal:
+                case ControlPointUsage.Horizontal:
                     return UseKind.Item2d;
-                case ControlPointUsage.vertical:
+                case ControlPointUsage.Vertical:
                     return UseKind.Item1d;
-                case ControlPointUsage.spatial:
+                case ControlPointUsage.Spatial:
                     return UseKind.Item3d;
-                case ControlPointUsage.none:
+                case ControlPointUsage.None:
                 default:
                     return UseKind.none;
             }
@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             if (TransformationSet != null)
             {
-                rawHexagonLandXml.CoordinateSystems =
+                rawHexagonLandXml.CoordinateSystem =
                     CreateTransformationSet(TransformationSet, workUnit);
             }
             else
@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonLandXmlCoordinateSystems.Projection = null;
                 hexagonLandXmlCoordinateSystems.CsCsModel = null;
                 hexagonLandXmlCoordinateSystems.DatumTransformation = null;
-                rawHexagonLandXml.CoordinateSystems = hexagonLandXmlCoordinateSystems;
+                rawHexagonLandXml.CoordinateSystem = hexagonLandXmlCoordinateSystems;
             }
         }
 
@@ -89,12 +89,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
             return new Approx1DTransformationType
             {
+#if OTHER_DOMAIN_VERSION // IApprox1D.Hk
                 A = transformationParam.Hk,
+#endif
+#if OTHER_DOMAIN_VERSION // IApprox1D.Gk
                 B = transformationParam.Gk,
+#endif
+#if OTHER_DOMAIN_VERSION // IApprox1D.W0
                 C = transformationParam.W0,
+#endif
                 H0 = transformationParam.Barycentre.X.ToDistanceInUnit(LinearUnit),
                 N0 = transformationParam.Barycentre.Y.ToDistanceInUnit(LinearUnit),
+#if OTHER_DOMAIN_VERSION // IApprox1D.RotationAngle
                 parC = transformationParam.RotationAngle
+#endif
             };
         }
 
@@ -134,23 +142,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // exported.
             if (!cscsModel.Name.IsEmptyString())
             {
+#if OTHER_DOMAIN_VERSION // GeometricPersistence missing
                 var xmlModelFilePath = GeometricPersistence.GetFullCsCsGridFileName(workUnit, cscsModel).Path;
+#endif
+#if OTHER_DOMAIN_VERSION // xmlModelFilePath guarded above
                 if (!xmlModelFilePath.IsEmptyString())
                 {
                     DocFileRef outer = new DocFileRef
                     {
                         name = xmlModelFilePath
                     };
-                    outer.Description = string.Empty;
+                    outer.desc = string.Empty;
                     outerFile = outer;
                 }
+#endif
             }
 
             HexagonLandXMLCoordinateSystemCsCsModel result = new HexagonLandXMLCoordinateSystemCsCsModel
             {
                 name = cscsModel.Name,
-                cscsModelKind = ToCscsModelKindType(cscsModel.ModelKind),
-                FileRef = outerFile
+                csCsModelKind = ToCscsModelKindType(cscsModel.ModelKind),
+                DocFileRef = outerFile
             };
             return result;
         }
@@ -177,7 +189,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return new HexagonLandXMLCoordinateSystemDatumTransformation
             {
                 name = transformation.Name,
-                Item = CreateHelmert3DTransformationType(transformationParam, transformation.ControlPointPairs)
+                Helmert3DTransformation = CreateHelmert3DTransformationType(transformationParam, transformation.ControlPointPairs)
             };
         }
 
@@ -217,8 +229,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 };
             // The file stores inverse flattening, so for a flattening of 0.0033528 this writes
             // about 298.257. A flattening of zero gives positive infinity, not an exception.
-            hexagonLandXmlCoordinateSystemEllipsoid.invFlattening = 1.0 / ellipsoid.Flattening;
-            hexagonLandXmlCoordinateSystemEllipsoid.semiMajorAxis =
+            hexagonLandXmlCoordinateSystemEllipsoid.ReciprocFlattening = 1.0 / ellipsoid.Flattening;
+            hexagonLandXmlCoordinateSystemEllipsoid.SemiMajorAxis =
                 ellipsoid.SemiMajorAxis.ToDistanceInUnit(LinearUnit);
 
             return hexagonLandXmlCoordinateSystemEllipsoid;
@@ -235,25 +247,31 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // A file reference is added only for a named model whose resolved path is not empty.
             if (!geoidModel.Name.IsEmptyString())
             {
+#if OTHER_DOMAIN_VERSION // string.Path
                 var xmlModelFilePath = GeoidModelManager.GetFullGeoidModelFileName(workUnit, geoidModel).Path;
+#endif
+#if OTHER_DOMAIN_VERSION // xmlModelFilePath guarded above
                 if (!xmlModelFilePath.IsEmptyString())
                 {
                     DocFileRef ourerFile = new DocFileRef()
                     {
                         name = xmlModelFilePath
                     };
-                    ourerFile.Description = string.Empty;
+                    ourerFile.desc = string.Empty;
                     outerFile = ourerFile;
                 }
+#endif
             }
             HexagonLandXMLCoordinateSystemGeoidModel outerGeoidModel = new HexagonLandXMLCoordinateSystemGeoidModel();
             outerGeoidModel.name = geoidModel.Name;
             // The stored datum kind is cast to GeodeticDatumKindEnum before conversion, so both
             // enums must keep matching underlying values.
+#if OTHER_DOMAIN_VERSION // GeodeticDatumKindFromHexXml19Converter missing
             outerGeoidModel.geodeticDatumKind =
                 ((LandXml.Import.GeodeticDatumKindFromHexXml19Converter) sGeodeticDatumKindFromHexXml19Converter)
-                .Convert((GeodeticDatumKindEnum) geoidModel.GeodeticDatumKind);
-            outerGeoidModel.FileRef = outerFile;
+                .Convert((GeodeticDatumKindEnum) geoidModel.GeodeticDatum);
+#endif
+            outerGeoidModel.DocFileRef = outerFile;
             return outerGeoidModel;
         }
 
@@ -271,13 +289,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             Helmert2DTransformationType helmert2DTransformation = new Helmert2DTransformationType
             {
+#if OTHER_DOMAIN_VERSION // IHelmert2D.RotationAngle
                 Alpha = transformationParam.RotationAngle.ToAngleInUnit(AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // IHelmert2D.Displacement
                 H0 = transformationParam.Displacement.X.ToDistanceInUnit(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // IHelmert2D.Displacement
                 N0 = transformationParam.Displacement.Y.ToDistanceInUnit(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // IHelmert2D.CentroidOfRotationScale
                 HBary = transformationParam.CentroidOfRotationScale.X.ToDistanceInUnit(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // IHelmert2D.CentroidOfRotationScale
                 NBary = transformationParam.CentroidOfRotationScale.Y.ToDistanceInUnit(LinearUnit),
-                Scale = transformationParam.Scale,
+#endif
+                scale = transformationParam.Scale,
+#if OTHER_DOMAIN_VERSION // IHelmert2D.TransformationModelKind
                 transformationModel = ToTransformationModelType(transformationParam.TransformationModelKind)
+#endif
             };
             return helmert2DTransformation;
         }
@@ -287,6 +317,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // A pair is exported only when both points exist and both positions are Cartesian;
             // otherwise null is returned and the caller must handle that.
+#if OTHER_DOMAIN_VERSION // IControlPointPair.StartPoint, IControlPointPair.VResidual
             if (controlPointPair != null && controlPointPair.StartPoint != null &&
                 controlPointPair.DestinationPoint != null)
             {
@@ -345,6 +376,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return result;
                 }
             }
+#endif
             return null;
         }
 
@@ -362,15 +394,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Unhandled distribution kinds silently become no distribution rather than throwing.
             switch (residualDistributionKind)
             {
-                case ResidualDistributionKind.nodistribution:
+                case Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind.None:
                     return ResidualDistrKindType.nodistribution;
-                case ResidualDistributionKind.distributionwith1distance:
+                case Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind.Distance:
                     return ResidualDistrKindType.distributionwith1distance;
-                case ResidualDistributionKind.distributionwith1distance2:
+                case Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind.SquareDistance:
                     return ResidualDistrKindType.distributionwith1distance2;
-                case ResidualDistributionKind.distributionwith1distance32:
+                case Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind.SquareRootDistancePow3:
                     return ResidualDistrKindType.distributionwith1distance32;
-                case ResidualDistributionKind.multiquadraticdistribution:
+                case Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind.MultiQuadratic:
                     return ResidualDistrKindType.multiquadraticdistribution;
                 default:
                     return ResidualDistrKindType.nodistribution;
@@ -389,7 +421,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // instead of defaulting.
             switch (transformationModelKind)
             {
-                case TransformationModelKind.bursawolf:
+                case TransformationModelKind.BursaWolf:
                     return TransformationModelType.bursaWolf;
                 case TransformationModelKind.molodenski:
                     return TransformationModelType.molodensky;

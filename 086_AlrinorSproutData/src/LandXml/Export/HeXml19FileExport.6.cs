@@ -137,22 +137,28 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // IControlPointPair.TargetPoint
             if (controlPointPair.TargetPoint is null)
             {
                 return null;
             }
+#endif
 
             var hybrid3DTransformationCommonPointPair =
                 new HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformationCommonPointPair();
+#if OTHER_DOMAIN_VERSION // IControlPointPair.Usage
             hybrid3DTransformationCommonPointPair.usage = ToUsageType(controlPointPair.Usage);
+#endif
 
             var sourcePosition = controlPoint.Position;
             // An invalid source position drops the whole pair, even though usage has already been
             // set on the new object; nothing partial is returned.
+#if OTHER_DOMAIN_VERSION // IPosition.IsValid
             if (!sourcePosition.IsValid())
             {
                 return null;
             }
+#endif
 
             hybrid3DTransformationCommonPointPair.pntRef = controlPoint.PointId;
             hybrid3DTransformationCommonPointPair.systemAX = sourcePosition.X.ToDistanceInUnit(LinearUnit);
@@ -168,31 +174,55 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The cast to IPosition lets the target point be read through the same X, Y, Z and CRS
             // members as the source.
+#if OTHER_DOMAIN_VERSION // IControlPointPair.TargetPoint
             var targetPosition = (IPosition) controlPointPair.TargetPoint.Position;
+#endif
             // Both positions must be valid before the pair is emitted; a valid source with an
             // invalid target still yields null.
+#if OTHER_DOMAIN_VERSION // targetPosition guarded above
             if (!targetPosition.IsValid())
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IControlPoint.Code
             hybrid3DTransformationCommonPointPair.code = controlPoint.Code;
+#endif
+#if OTHER_DOMAIN_VERSION // targetPosition guarded above
             hybrid3DTransformationCommonPointPair.systemBX = targetPosition.X.ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // targetPosition guarded above
             hybrid3DTransformationCommonPointPair.systemBY = targetPosition.Y.ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // targetPosition guarded above
             hybrid3DTransformationCommonPointPair.systemBZ = targetPosition.Z.ToDistanceInUnit(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // targetPosition guarded above
             var targetCRS = targetPosition.CRS;
+#endif
+#if OTHER_DOMAIN_VERSION // targetCRS guarded above
             if (targetCRS != null)
             {
                 hybrid3DTransformationCommonPointPair.systemBHeightKind = ToHeightKindType(targetCRS.HeightKind);
             }
+#endif
 
             // Residuals are copied as they stand, with no conversion to LinearUnit, unlike the
             // coordinates above.
+#if OTHER_DOMAIN_VERSION // IControlPointPair.Residuals
             var residuals = controlPointPair.Residuals;
+#endif
+#if OTHER_DOMAIN_VERSION // residuals guarded above
             hybrid3DTransformationCommonPointPair.residualX = residuals.X;
+#endif
+#if OTHER_DOMAIN_VERSION // residuals guarded above
             hybrid3DTransformationCommonPointPair.residualY = residuals.Y;
+#endif
+#if OTHER_DOMAIN_VERSION // residuals guarded above
             hybrid3DTransformationCommonPointPair.residualZ = residuals.Z;
+#endif
 
             return hybrid3DTransformationCommonPointPair;
         }
@@ -209,8 +239,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             var lambert2ProjectionType = new HexagonLandXMLCoordinateSystemProjectionLambertProjectionWithoutScale();
+#if OTHER_DOMAIN_VERSION // ILambert2.E0
             lambert2ProjectionType.falseE = projectionParam.E0.ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // ILambert2.N0
             lambert2ProjectionType.falseN = projectionParam.N0.ToDistanceInUnit(LinearUnit);
+#endif
             lambert2ProjectionType.lambda0 = projectionParam.Lambda0.ToRawAngleInUnit(LatLongAngularUnit);
             lambert2ProjectionType.phi0 = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit);
             lambert2ProjectionType.phi1 = projectionParam.Phi1.ToLatitudeInUnit(LatLongAngularUnit);
@@ -230,8 +264,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             var lambertProjectionType = new HexagonLandXMLCoordinateSystemProjectionLambertConformalConicProjection();
+#if OTHER_DOMAIN_VERSION // ILambert.E0
             lambertProjectionType.falseE = projectionParam.E0.ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // ILambert.N0
             lambertProjectionType.falseN = projectionParam.N0.ToDistanceInUnit(LinearUnit);
+#endif
             lambertProjectionType.lambda0 = projectionParam.Lambda0.ToRawAngleInUnit(LatLongAngularUnit);
             lambertProjectionType.phi0 = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit);
             lambertProjectionType.phi = projectionParam.Phi.ToLatitudeInUnit(LatLongAngularUnit);
@@ -251,8 +289,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             var mercatorProjectionMType = new HexagonLandXMLCoordinateSystemProjectionMercatorProjection();
+#if OTHER_DOMAIN_VERSION // IMercator.E0
             mercatorProjectionMType.falseE = projectionParam.E0.ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IMercator.N0
             mercatorProjectionMType.falseN = projectionParam.N0.ToDistanceInUnit(LinearUnit);
+#endif
             mercatorProjectionMType.lambda0 = projectionParam.Lambda0.ToRawAngleInUnit(LatLongAngularUnit);
             return mercatorProjectionMType;
         }
@@ -269,13 +311,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             var obliqueMercatorType = new HexagonLandXMLCoordinateSystemProjectionObliqueMercator();
+#if OTHER_DOMAIN_VERSION // IObliqueMercator.E0
             obliqueMercatorType.falseE = projectionParam.E0.ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IObliqueMercator.N0
             obliqueMercatorType.falseN = projectionParam.N0.ToDistanceInUnit(LinearUnit);
+#endif
             obliqueMercatorType.lambda0 = projectionParam.Lambda0.ToRawAngleInUnit(LatLongAngularUnit);
             obliqueMercatorType.phi0 = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit);
+#if OTHER_DOMAIN_VERSION // IObliqueMercator.Alpha0
             obliqueMercatorType.alpha0 = projectionParam.Alpha0.ToAngleInUnit(AngularUnit);
+#endif
             // lambdac is read from Value with no unit conversion applied.
+#if OTHER_DOMAIN_VERSION // IObliqueMercator.LambdaC
             obliqueMercatorType.lambdac = projectionParam.LambdaC.Value;
+#endif
             obliqueMercatorType.scale = projectionParam.Scale;
             return obliqueMercatorType;
         }
@@ -290,8 +340,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var polarStereographicProjectionType =
                 new HexagonLandXMLCoordinateSystemProjectionPolarStereographicProjection();
 
+#if OTHER_DOMAIN_VERSION // IPolarStereographic.E0
             polarStereographicProjectionType.falseE = projectionParam.E0.ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IPolarStereographic.N0
             polarStereographicProjectionType.falseN = projectionParam.N0.ToDistanceInUnit(LinearUnit);
+#endif
             polarStereographicProjectionType.lambda0 = projectionParam.Lambda0.ToRawAngleInUnit(LatLongAngularUnit);
             polarStereographicProjectionType.phi0 = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit);
             polarStereographicProjectionType.scale = projectionParam.Scale;

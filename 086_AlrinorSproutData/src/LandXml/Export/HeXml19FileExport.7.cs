@@ -40,7 +40,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (projectionParam is ICustomized)
             {
+#if OTHER_DOMAIN_VERSION // CreateCustomizedProjectionParameters guarded
                 return CreateCustomizedProjectionParameters(projectionParam as ICustomized);
+#endif
             }
 
             if (projectionParam is IDoubleStereographic)
@@ -113,13 +115,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // culture.
             return new HexagonLandXMLCoordinateSystemProjectionRectifiedSkewedOrthometricProjection
             {
+#if OTHER_DOMAIN_VERSION // IRectifiedSkewedOrthometric.FalseEasting
                 falseE = ValueWithAutoUnitConverting(projectionParam.FalseEasting, this.LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // IRectifiedSkewedOrthometric.FalseNorthing
                 falseN = ValueWithAutoUnitConverting(projectionParam.FalseNorthing, this.LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // IRectifiedSkewedOrthometric.Azimuth
                 alpha = XmlConvert.ToString(ValueWithAutoUnitConverting(projectionParam.Azimuth, this.AngularUnit)),
+#endif
                 phi = XmlConvert.ToString(ValueWithAutoUnitConverting(projectionParam.Phi0, this.LatLongAngularUnit)),
+#if OTHER_DOMAIN_VERSION // CS0029 Cannot implicitly convert type 'string' to 'double'
                 lambda0 = XmlConvert.ToString(ValueWithAutoUnitConverting(projectionParam.Lambda0, this.LatLongAngularUnit)),
-                angleChoice = ToExchangeModel(projectionParam.AngleKind),
+#endif
+                angleChoice = ToAngleChoiceType(projectionParam.AngleKind),
+#if OTHER_DOMAIN_VERSION // IRectifiedSkewedOrthometric.ApplyToEasting
                 B = projectionParam.ApplyToEasting,
+#endif
                 scale = projectionParam.Scale,
             };
         }
@@ -133,29 +145,40 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private HexagonLandXMLCoordinateSystem CreateTransformationSet(ITransformationSet transformationSet, ICatalogOperationUnit workUnit)
         {
             HexagonLandXMLCoordinateSystem coordinateSystem = new HexagonLandXMLCoordinateSystem();
-            coordinateSystem.Name = transformationSet.Name;
+            coordinateSystem.name = transformationSet.Name;
 
+#if OTHER_DOMAIN_VERSION // ITransformationSet.CoordinateSystemKind
             TransformationSetKind transformationSetKind = transformationSet.CoordinateSystemKind;
+#endif
             // A missing CSCS model is written as null rather than passed on for conversion.
-            coordinateSystem.cscsModel = transformationSet.CscsModel == null ? null : this.CreateCscsModel(transformationSet.CscsModel, workUnit);
+            coordinateSystem.CsCsModel = transformationSet.CscsModel == null ? null : this.CreateCscsModel(transformationSet.CscsModel, workUnit);
+#if OTHER_DOMAIN_VERSION // ITransformationSet.EpsgCode
             coordinateSystem.EpsgCode = Convert.ToString(transformationSet.EpsgCode);
+#endif
             // CoordinateSystemType is written only for grid and WGS84 kinds. The Specified flag is
             // the XmlSerializer switch for an optional value-type attribute, so without it the
             // type is not emitted.
+#if OTHER_DOMAIN_VERSION // transformationSetKind guarded above
             if (transformationSetKind == TransformationSetKind.Grid
-                || transformationSetKind == TransformationSetKind.Wgs84
+                || transformationSetKind == TransformationSetKind.WGS84
                 || transformationSetKind == TransformationSetKind.Wgs84Normal)
             {
+#if OTHER_DOMAIN_VERSION // ITransformationSet.CoordinateSystemKind
                 coordinateSystem.CoordinateSystemType = this.ToCoordinateSystemType(transformationSet.CoordinateSystemKind);
+#endif
                 coordinateSystem.CoordinateSystemTypeSpecified = true;
             }
+#endif
 
-            if (transformationSetKind == TransformationSetKind.Wgs84
+#if OTHER_DOMAIN_VERSION // transformation guarded above, transformationSetKind guarded above
+            if (transformationSetKind == TransformationSetKind.WGS84
                 || transformationSetKind == TransformationSetKind.Wgs84Normal)
             {
                 // Because of the `as` cast, a transformation that is not an ITransformation is
                 // treated like a missing one, and both transformation elements are cleared.
+#if OTHER_DOMAIN_VERSION // ITransformationSet.Transformation
                 ITransformation transformation = transformationSet.Transformation as ITransformation;
+#endif
 
                 if (transformation == null)
                 {
@@ -181,8 +204,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             Projection projection = new Projection();
                             // Without its own name, the projection is named after the set, with
                             // Resources.Suffix appended.
+#if OTHER_DOMAIN_VERSION // IOnestep.Name
                             projection.Name = string.IsNullOrEmpty(onestep.Name) ? transformationSet.Name + Resources.Suffix : onestep.Name;
+#endif
+#if OTHER_DOMAIN_VERSION // Projection.ProjectionSep
                             projection.ProjectionSep = onestep.Projection;
+#endif
                             coordinateSystem.Projection = this.CreateProjection(projection);
                         }
                         else
@@ -202,8 +229,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         if (twostep.Projection != null)
                         {
                             Projection projection = new Projection();
+#if OTHER_DOMAIN_VERSION // ITwostep.Name
                             projection.Name = string.IsNullOrEmpty(twostep.Name) ? transformationSet.Name + Resources.Suffix : twostep.Name;
+#endif
+#if OTHER_DOMAIN_VERSION // Projection.ProjectionSep
                             projection.ProjectionSep = twostep.Projection;
+#endif
                             coordinateSystem.Projection = this.CreateProjection(projection);
                         }
                         else
@@ -211,6 +242,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             coordinateSystem.Projection = null;
                         }
 
+#if OTHER_DOMAIN_VERSION // ITwostep.TranslationModel, ITwostep.TranslationModelName, Transformation.TranslationMode
                         if (twostep.TranslationModel == null)
                         {
                             coordinateSystem.DatumTransformation = null;
@@ -224,6 +256,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             trans.TranslationMode = twostep.TranslationModel;
                             coordinateSystem.DatumTransformation = this.CreateDatumTransformation(trans);
                         }
+#endif
                     }
                 }
             }
@@ -238,6 +271,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // other kind.
                 coordinateSystem.Transformation = null;
             }
+#endif
 
             // The geoid model is exported for every set kind, after the kind-specific branches. It
             // shares workUnit with the CSCS model.
@@ -263,9 +297,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 falseE = ValueWithAutoUnitConverting(projectionParam.FalseE, this.LinearUnit),
                 falseN = ValueWithAutoUnitConverting(projectionParam.FalseN, this.LinearUnit),
+#if OTHER_DOMAIN_VERSION // CS0029 Cannot implicitly convert type 'string' to 'double'
                 lambda0 = XmlConvert.ToString(ValueWithAutoUnitConverting(projectionParam.Lambda0, this.LatLongAngularUnit)),
+#endif
                 phi = XmlConvert.ToString(ValueWithAutoUnitConverting(projectionParam.Phi0, this.LatLongAngularUnit)),
+#if OTHER_DOMAIN_VERSION // ITransverseMercator.Azimuth
                 azimuth = XmlConvert.ToString(ValueWithAutoUnitConverting(projectionParam.Azimuth, this.AngularUnit)),
+#endif
                 scale0 = projectionParam.Scale
             };
         }

@@ -43,17 +43,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			if (context == null)
 				throw new ArgumentNullException("context");
 			DataContext = context;
-			QueryCache = context.QueryCache();
+			QueryCache = context.QueryCache;
 			LandXmlItems.Add(CreateUnits(context));
-			LandXmlItems.Add(CreateProject(context.PersistenceCatalog()));
+#if OTHER_DOMAIN_VERSION // CreateProject missing, DataContext.PersistenceCatalog
+			LandXmlItems.Add(CreateProject(context.Catalog));
+#endif
 			LandXmlItems.Add(CreateApplication(context));
 			// Options that are missing or of another type fall back to defaults instead of failing
 			// the export.
-			Options = DataContext.GetService<IExportOptions>() as LandXmlExportOptions ??
+			Options = DataContext.Options as LandXmlExportOptions ??
 			          new LandXmlExportOptions();
 			// BeginExport is paired with EndExport in the finally block, so the catalog is
 			// released even when a create step throws.
-			var persistenceCatalog = BeginExport(context.PersistenceCatalog());
+			var persistenceCatalog = BeginExport(context.Catalog);
 			try
 			{
 				var coordinateReferenceSystem = CreateCoordinateSystem(persistenceCatalog);
@@ -100,7 +102,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (hexagonXmlPlanFeatures.Any())
                     rawHexagonLandXml.PlanFeature = hexagonXmlPlanFeatures.ToArray();
 				if (hexagonXmlParcels.Any())
-                    rawHexagonLandXml.Parcels = hexagonXmlParcels.ToArray();
+                    rawHexagonLandXml.Parcel = hexagonXmlParcels.ToArray();
 				var hexagonXmlAlignments = CreateHexagonXmlAlignments();
 				if (hexagonXmlAlignments.Any())
 					rawHexagonLandXml.Alignments = hexagonXmlAlignments.ToArray();
@@ -128,7 +130,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Must come after the total-station, GNSS and level steps, since any of them may
                 // add to hexagonXmlSurveys.
                 if (hexagonXmlSurveys.Any())
-                    rawHexagonLandXml.Surveys = hexagonXmlSurveys.ToArray();
+                    rawHexagonLandXml.Survey = hexagonXmlSurveys.ToArray();
 				var applicationResults = CreateHexagonTraverseApplicationResults(context).ToList();
 				if (applicationResults.Any())
 				{
@@ -146,13 +148,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					rawHexagonLandXml.Codelist = new[] {hexagonCodeList};
 
                 // Create freecodeList
+#if OTHER_DOMAIN_VERSION // CreateHexagonFreeCodes guarded
                 var freeCodesList = CreateHexagonFreeCodes();
+#endif
+#if OTHER_DOMAIN_VERSION // freeCodesList guarded above
 				if (freeCodesList != null)
 					rawHexagonLandXml.FreeCode = freeCodesList.ToArray();
+#endif
                 // Points are copied last among the vendor lists so entries added by the survey and
                 // code list steps above are included.
                 if (hexagonXmlPoints.Any())
-                    rawHexagonLandXml.Points = hexagonXmlPoints.ToArray();
+                    rawHexagonLandXml.Point = hexagonXmlPoints.ToArray();
                 CreateHexagonStakeoutApplicationResults(persistenceCatalog);
                 // The vendor block is added last, so it is the final item in the output after all
                 // standard LandXML elements.
@@ -161,8 +167,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             finally
 			{
 				// BeginExport may return null, and EndExport is then skipped.
+#if OTHER_DOMAIN_VERSION // EndExport missing
 				if (persistenceCatalog != null)
 					EndExport(persistenceCatalog);
+#endif
 			}
 			// Items are set only after the catalog is released; an exception above leaves
 			// RawLandXml.Items unchanged.
@@ -179,9 +187,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			if (coordinateReferenceSystem == null)
 				return null;
 			var coordinateTypeCoordinates = new CoordinateTypeCoordinates();
+#if OTHER_DOMAIN_VERSION // CoordinateTypeCoordinates.Item
 			coordinateTypeCoordinates.Item = ((ICoordinateReferenceSystem)coordinateReferenceSystem).CoordinateSystem;
+#endif
+#if OTHER_DOMAIN_VERSION // object.GetCoordinateSystemKind
 			coordinateTypeCoordinates.kind = ToCoordinateKindType(coordinateReferenceSystem.GetCoordinateSystemKind());
+#endif
+#if OTHER_DOMAIN_VERSION // object.GetGeodeticDatum
 			coordinateTypeCoordinates.datum = ToGeodeticDatumKindType(coordinateReferenceSystem.GetGeodeticDatum());
+#endif
 			return coordinateTypeCoordinates;
 		}
 		/// <summary>

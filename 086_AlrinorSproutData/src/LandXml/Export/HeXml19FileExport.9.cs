@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private CartesianCoordinateType CreateCartesianCoordinateType(IPosition position)
         {
-            var cs = position.CoordinateReferenceSystem as ICoordinateReferenceSystem;
+            var cs = position.CRS as ICoordinateReferenceSystem;
 
             if (cs == null || cs.CoordinateSystem != CoordinateSystemKind.Cartesian)
             {
@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private CoordinateTypeCoordinatesWGS84Geodetic CreateCoordinateTypeCoordinatesWgs84Geodetic(IPosition position)
         {
-            var cs = position.CoordinateReferenceSystem as ICoordinateReferenceSystem;
+            var cs = position.CRS as ICoordinateReferenceSystem;
             if (cs == null || cs.CoordinateSystem != CoordinateSystemKind.Geographic)
             {
                 return null;
@@ -113,7 +113,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private GeodeticCoordinateType CreateGeodeticCoordinateType(IPosition position)
         {
-            ICoordinateReferenceSystem cs = position.CoordinateReferenceSystem as ICoordinateReferenceSystem;
+            ICoordinateReferenceSystem cs = position.CRS as ICoordinateReferenceSystem;
             if (cs == null || cs.CoordinateSystem != CoordinateSystemKind.Geographic)
             {
                 return null;

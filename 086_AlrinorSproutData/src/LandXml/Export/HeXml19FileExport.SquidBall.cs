@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 
 #region Resharper Directives
@@ -224,7 +225,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		/// </summary>
 		internal static double ConvertDistanceToUnit(double value, Alrinor.Sprout.Math.Units.LinearUnit unit)
 		{
-			return Alrinor.Sprout.Math.Units.Extensions.ToDistanceInUnit(value, unit);
+			return Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(value, unit);
 		}
 		internal static void SetApprox1DX0(object target, double value)
 		{
@@ -280,7 +281,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		/// </summary>
 		internal static double ConvertLatitudeToUnit(double value, Alrinor.Sprout.Math.Units.AngularUnit unit)
 		{
-			return Alrinor.Sprout.Math.Units.Extensions.ToLatitudeInUnit(value, unit);
+			return Alrinor.Sprout.Math.Units.UnitExtensions.ToLatitudeInUnit(value, unit);
 		}
 		internal static void SetCassiniSoldnerPhi0(object target, double value)
 		{
@@ -382,7 +383,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		}
 		internal static double ConvertLongitudeToUnit(double value, Alrinor.Sprout.Math.Units.AngularUnit unit)
 		{
-			return Alrinor.Sprout.Math.Units.Extensions.ToLongitudeInUnit(value, unit);
+			return Alrinor.Sprout.Math.Units.UnitExtensions.ToLongitudeInUnit(value, unit);
 		}
 		internal static void SetDoubleStereographicLambda0(object target, double value)
 		{
@@ -461,7 +462,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		/// </summary>
 		internal static double ConvertRawAngleToUnit(double value, Alrinor.Sprout.Math.Units.AngularUnit unit)
 		{
-			return Alrinor.Sprout.Math.Units.Extensions.ToRawAngleInUnit(value, unit);
+			return Alrinor.Sprout.Math.Units.UnitExtensions.ToRawAngleInUnit(value, unit);
 		}
 		internal static void SetHelmert2DRotation(object target, double value)
 		{

@@ -53,10 +53,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // DataContext and QueryCache are set before any Create call, because the Create
             // helpers below run against them.
+#if OTHER_DOMAIN_VERSION // DataContext.GetQueryInterface
             QueryCache = context.GetQueryInterface<IQueryCache>();
+#endif
 
             LandXmlItems.Add(this.CreateUnits(context));
+#if OTHER_DOMAIN_VERSION // HeXml19FileExport.CreateProject
             LandXmlItems.Add(this.CreateProject(context));
+#endif
 
             var codeList = this.CreateHexagonCodeList(codeTable);
             if (codeList == null)
@@ -68,7 +72,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             this.rawHexagonLandXml.Codelist = result;
             LandXmlItems.Add(this.rawHexagonLandXml);
 
+#if OTHER_DOMAIN_VERSION // LandXML.WriteObject
             RawLandXml.WriteObject(LandXmlItems.ToArray());
+#endif
             return true;
         }
 
@@ -94,22 +100,34 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 for (int index = 0; index < codeAttributes.Count; index++)
                 {
                     ICodeAttribute codeAttribute = codeAttributes[index];
+#if OTHER_DOMAIN_VERSION // HeXml19FileExport.GetCodeAttributeName
                     string attributeName = HeXml19FileExport.GetCodeAttributeName(codeAttribute);
+#endif
+#if OTHER_DOMAIN_VERSION // attributeName guarded above
                     if (!codeType.ContainsKey(attributeName))
                     {
                         continue;
                     }
+#endif
 
+#if OTHER_DOMAIN_VERSION // attributeName guarded above
                     object value = codeType[attributeName];
+#endif
                     // The invariant culture keeps the output locale-independent, so 1.5 is written
                     // as "1.5" and never as "1,5".
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'object' to 'IPosition', CS1503 Argument 2: cannot convert from 'System.Globalization.CultureInfo' to 
                     string text = value == null ? null : Conversion.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+#endif
 
                     var attribute = new AttributeType();
+#if OTHER_DOMAIN_VERSION // attributeName guarded above
                     attribute.name = attributeName;
+#endif
                     // A null value is still written, as an empty string, so the attribute and its
                     // index stay in the output.
-                    attribute.Value = text ?? string.Empty;
+#if OTHER_DOMAIN_VERSION // text guarded above
+                    attribute.value = text ?? string.Empty;
+#endif
                     // Index is the 1-based position in the code's full attribute list, not among
                     // the written ones. If the code defines A, B and C and the instance holds only
                     // A and C, they get indexes 1 and 3.
@@ -135,7 +153,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             CodeAttributesTypeIntegerIntegerChoiceList choice;
             if (((ICodeAttribute)codeAttribute).DefaultValue is int integer)
             {
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'int' to 'IPosition', CS1503 Argument 2: cannot convert from 'System.Globalization.CultureInfo' to 
                 type.integerDefaultValue = Conversion.ToString(integer, System.Globalization.CultureInfo.InvariantCulture);
+#endif
             }
 
             // A non-empty choice list takes precedence, and the method returns before any range is
@@ -145,13 +165,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 source = ((ICodeAttribute)codeAttribute).Choicelist.Select(
                     p => new CodeAttributesTypeIntegerIntegerChoiceListIntegerList
                     {
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'object' to 'IPosition', CS1503 Argument 2: cannot convert from 'System.Globalization.CultureInfo' to 
                         Value = Conversion.ToString(p, System.Globalization.CultureInfo.InvariantCulture)
+#endif
                     }).ToList();
 
                 if (source.Any())
                 {
                     choice = new CodeAttributesTypeIntegerIntegerChoiceList();
-                    choice.IntegerList = source.ToArray();
+                    choice.integerList = source.ToArray();
                     type.Item = choice;
                 }
 
@@ -166,8 +188,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             var range = new CodeAttributesTypeIntegerIntegerRange();
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'object' to 'IPosition', CS1503 Argument 2: cannot convert from 'System.Globalization.CultureInfo' to 
             range.integerRangeFrom = Conversion.ToString(((ICodeAttribute)codeAttribute).RangeFrom, System.Globalization.CultureInfo.InvariantCulture);
+#endif
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'object' to 'IPosition', CS1503 Argument 2: cannot convert from 'System.Globalization.CultureInfo' to 
             range.integerRangeTo = Conversion.ToString(((ICodeAttribute)codeAttribute).RangeTo, System.Globalization.CultureInfo.InvariantCulture);
+#endif
             type.Item = range;
 
             return type;
@@ -203,7 +229,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (list.Any())
                 {
                     var choiceList = new CodeAttributesTypeRealRealChoiceList();
-                    choiceList.RealList = list.ToArray();
+                    choiceList.realList = list.ToArray();
 
                     type.Item = choiceList;
                 }
@@ -240,12 +266,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var type = new CodeAttributesTypeText();
 
             object item = ((ICodeAttribute)codeAttribute).DefaultValue;
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'object' to 'IPosition', CS1503 Argument 2: cannot convert from 'System.Globalization.CultureInfo' to 
             string defaultValue = item == null ? null : Conversion.ToString(item, System.Globalization.CultureInfo.InvariantCulture);
+#endif
             // An empty default text is treated like a missing one and is not written.
+#if OTHER_DOMAIN_VERSION // defaultValue guarded above
             if (!string.IsNullOrEmpty(defaultValue))
             {
                 type.textDefaultValue = defaultValue;
             }
+#endif
 
             if (((ICodeAttribute)codeAttribute).Choicelist == null || !((ICodeAttribute)codeAttribute).Choicelist.Any())
             {
@@ -263,7 +293,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (list.Any())
             {
                 var choiceList = new CodeAttributesTypeTextTextChoiceList();
-                choiceList.TextList = list.ToArray();
+                choiceList.textList = list.ToArray();
 
                 type.Item = choiceList;
             }

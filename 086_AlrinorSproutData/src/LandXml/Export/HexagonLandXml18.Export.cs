@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -41,12 +42,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Local, Geodetic and Cartesian each overwrite Item, so the last one present wins. The
             // priority order is Cartesian, then Geodetic, then Local. The result is null when none
             // is set.
+#if OTHER_DOMAIN_VERSION
             if (position.Local != null)
             {
                 retVal = new CoordinateTypeCoordinatesLocal();
                 retVal.Item = this.CreateGridCoordinateType(position.Local);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (position.Geodetic != null)
             {
                 if (retVal == null)
@@ -56,7 +60,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 retVal.Item = this.CreateGeodeticCoordinateType(position.Geodetic);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (position.Cartesian != null)
             {
                 if (retVal == null)
@@ -66,6 +72,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 retVal.Item = this.CreateCartesianCoordinateType(position.Cartesian);
             }
+#endif
 
             return retVal;
         }
@@ -86,7 +93,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // Only the mean error is converted to the linear unit. The cofactors are written
                 // unconverted.
-                pointQuality.MeanError = Conversion.ToDouble(quality.MeanError, this.LinearUnit);
+                pointQuality.MeanError = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(quality.MeanError, this.LinearUnit);
                 pointQuality.MeanErrorSpecified = true;
 
                 if (double.IsNaN(quality.Q11) == false)
@@ -171,7 +178,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Points are ordered newest first before deduplication. Whether the newest copy of a
             // repeated point is the one kept depends on the hash set keeping the first of equal
             // items.
-            var technicalPoints = allTechnicalPoints.OrderByDescending(tp => tp.ModificationTime);
+            var technicalPoints = allTechnicalPoints
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.ModificationTime
+                .OrderByDescending(tp => tp.ModificationTime)
+#endif
+                ;
             // Deduplication is by identity, so distinct objects with equal content are each
             // exported.
             var hashSetTechnicalPoints = technicalPoints.ToHashSet(Utility.Comparer.IdentityComparer<ITechnicalPoint>.Instance);
@@ -261,7 +272,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             var planFeature = new XmlPlanFeature();
             planFeature.name = feature.FeatureId;
+#if OTHER_DOMAIN_VERSION
             planFeature.Items = new List<object> { this.CreateCoordGeom(feature.Name, feature.Shape) }.ToArray();
+#endif
 
             this.hexagonXmlPlanFeatures.Add(this.CreateHexagonLandXMLPlanFeature(feature, feature.Shape));
 
@@ -345,39 +358,53 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (feature != null)
             {
                 hexagonLandXMLParcel = new HexagonLandXMLParcel();
+#if OTHER_DOMAIN_VERSION
                 hexagonLandXMLParcel.name = feature.Name;
+#endif
                 hexagonLandXMLParcel.code = this.CreateAreaCode(feature);
+#if OTHER_DOMAIN_VERSION
                 var featureStyle = this.GetFeatureStyle(feature);
                 if (featureStyle != null)
                 {
                     hexagonLandXMLParcel.areaBorderStyleSpecified = true;
                     // The indexer throws if the line style has no entry in the map.
+#if OTHER_DOMAIN_VERSION
                     var areaBorderStyle = HexagonMapping.HexagonAreaLineStyleTypeMap[featureStyle.OutlineStyle.ColorAndPattern.LineStyle.ToString()];
                     hexagonLandXMLParcel.areaBorderStyle = areaBorderStyle.ToString();
+#endif
 
                     // Set area border color.
+#if OTHER_DOMAIN_VERSION
                     if (!featureStyle.OutlineStyle.ColorAndPattern.Color.IsEmpty)
                     {
                         hexagonLandXMLParcel.areaBorderColorSpecified = true;
                         hexagonLandXMLParcel.areaBorderColor = HexagonMapping.GetHexColorFromSproutColor(featureStyle.OutlineStyle.ColorAndPattern.Color).Item1;
                     }
+#endif
 
                     // Set area shading color.
+#if OTHER_DOMAIN_VERSION
                     if (!featureStyle.FillStyle.ColorAndPattern.Color.IsEmpty)
                     {
                         hexagonLandXMLParcel.areaShadingColor = HexagonMapping.GetHexColorFromSproutColor(featureStyle.FillStyle.ColorAndPattern.Color).Item1;
                         hexagonLandXMLParcel.areaShadingColorSpecified = true;
                     }
+#endif
 
                     // Alpha is always written whenever a style exists, even if the fill colour is
                     // empty and no shading colour is set.
                     hexagonLandXMLParcel.areaShadingAlphaSpecified = true;
+#if OTHER_DOMAIN_VERSION
                     hexagonLandXMLParcel.areaShadingAlpha = featureStyle.FillStyle.ColorAndPattern.Color.A.ToString(CultureInfo.InvariantCulture);
+#endif
                 }
+#endif
 
                 if (shape != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     hexagonLandXMLParcel.CoordGeom = this.CreateHexagonLandXMLParcelCoordGeom(feature.Name, shape);
+#endif
                 }
 
                 if (this.assignedImages != null)

@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             Stopwatch watch = Stopwatch.StartNew();
             // The file name gets the primary extension of a supported file type added, so the
             // result points at the file that is written.
-            var result = new ExportResult(folder, fileName.TryAddFileExtension(SupportedFileTypes.Select(e => e.PrimaryFileExtension)));
+            var result = new ExportResult(folder, Alrinor.Sprout.Utility.FileUtils.TryAddFileExtension(fileName, SupportedFileTypes.Select(e => e.PrimaryFileExtension)));
             result.DataFormat = SproutDataExport.NameOrDefault<IconFieldDataExport>();
             try
             {

@@ -18,8 +18,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		/// <inheritdoc />
 		public override string DisplayName => Properties.Resources.SupportedFileTypeExportLandXml12;
 
+#if OTHER_DOMAIN_VERSION
 		/// <inheritdoc />
 		public override string Name => mEqmoE9UxRmX9ogcto.qZdWvqGMnV(16092);
+#endif
         /// <inheritdoc />
 		public override int OrderIndex => 10;
 
@@ -32,7 +34,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 			ExportResult result = new ExportResult(folder, FileUtils.TryAddFileExtension(fileName, SupportedFileTypes.Select(e => e.PrimaryFileExtension)))
 			{
+#if OTHER_DOMAIN_VERSION
 				DataFormat = mEqmoE9UxRmX9ogcto.qZdWvqGMnV(6114)
+#endif
 			};
 
 			try
@@ -53,14 +57,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					stopwatch.Stop();
 					// This first timing covers the item check and the creation of the file, not
 					// the export itself.
+#if OTHER_DOMAIN_VERSION
 					Logger.Info(mEqmoE9UxRmX9ogcto.qZdWvqGMnV(15776), Path.GetFileName(fileName), stopwatch.ElapsedMilliseconds);
+#endif
 
                     // Restarting here makes the second log entry measure only the export.
                     stopwatch.Restart();
 					result.HasDataExported = landXmlFile.Export(context);
 					stopwatch.Stop();
 
+#if OTHER_DOMAIN_VERSION
 					Logger.Info(System.Globalization.CultureInfo.InvariantCulture, mEqmoE9UxRmX9ogcto.qZdWvqGMnV(15818), stopwatch.ElapsedMilliseconds);
+#endif
 				}
 			}
 			catch (Exception e)

@@ -18,28 +18,38 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			var docFileRef = new DocFileRef();
 			// An image without a location gives no file reference; the name is the location
 			// itself, while a panorama uses its own name.
+#if OTHER_DOMAIN_VERSION
 			if (string.IsNullOrEmpty(GetLocation(image)))
 			{
 				// ReSharper disable once ReturnNull
 				return null;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			docFileRef.name = GetLocation(image);
+#endif
+#if OTHER_DOMAIN_VERSION
 			docFileRef.location = nameof(LandXml12);
+#endif
 			return docFileRef;
 		}
 
 		protected static DocFileRef ToDocFileRef(IPanorama panorama)
 		{
 			var docFileRef = new DocFileRef();
+#if OTHER_DOMAIN_VERSION
 			if (string.IsNullOrEmpty(GetLocation(panorama)))
 			{
 				// ReSharper disable once ReturnNull
 				return null;
 			}
+#endif
 
 			docFileRef.name = panorama.Name;
+#if OTHER_DOMAIN_VERSION
 			docFileRef.location = nameof(LandXml12);
+#endif
 			return docFileRef;
 		}
 
@@ -136,7 +146,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			// The group is named after the project, with a number appended when that name is
 			// already taken by a road, so the alignment group never shares a name with a road
 			// group.
+#if OTHER_DOMAIN_VERSION
 			landXmlAlignments.name = Utility.NumberedNameBuilder.AppendNumberIfNameExits(GetProjectName(this.DataContext.DataSource), roadNames);
+#endif
 
 			return landXmlAlignments;
 		}
@@ -177,7 +189,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			foreach (var road in roads)
 			{
 				GetExportableObjects(road, out var exportableAlignments, out var exportableRoadElements);
+#if OTHER_DOMAIN_VERSION
 				landXmlAlignments.AddIfNotNull(CreateAlignments(road, exportableAlignments, exportableRoadElements, createRoadRunnerFeatures));
+#endif
 
 				foreach (var surfaceId in road.Surfaces)
 				{
@@ -192,6 +206,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 				if (Options.IncludeMaterialSurfaces)
 				{
+#if OTHER_DOMAIN_VERSION
 					foreach (var element in exportableRoadElements.Where(e => e.MaterialSurface != null))
 					{
 						// ReSharper disable once PossibleUnintendedReferenceComparison
@@ -218,6 +233,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 							this.ProcessedSurfaces.Add(element.Id, landXmlSurface);
 						}
 					}
+#endif
 				}
 			}
 
@@ -231,24 +247,35 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 			// Without a reference filter the whole road is exported; otherwise only the road
 			// elements whose per-index object reference passes the filter are kept.
+#if OTHER_DOMAIN_VERSION
 			var exportRoad = this.DataContext.ObjectReferenceFilter != null ? this.DataContext.ObjectReferenceFilter(road) : true;
+#endif
 
 			exportableAlignments = new Model.EntitySet<IAlignment>();
 			exportableRoadElements = [];
 
+#if OTHER_DOMAIN_VERSION
 			if (exportRoad)
 			{
-				exportableAlignments.AddRange(road.Alignments());
-				exportableAlignments.AddRange(road.StringLines());
+#if OTHER_DOMAIN_VERSION
+				exportableAlignments.AddRange(road.Alignments);
+#endif
+#if OTHER_DOMAIN_VERSION
+				exportableAlignments.AddRange(road.StringLines);
+#endif
 				exportableRoadElements.AddRange(road.RoadElements);
 				return;
 			}
+#endif
 
 			for (var i = 0; i < road.RoadElements.Count; i++)
 			{
 				// This cast assumes every road reaching this branch is the concrete Road type; any
 				// other IRoad implementation throws here.
+#if OTHER_DOMAIN_VERSION
 				var objectReference = ((Road)road).CreateObjectReference(i);
+#endif
+#if OTHER_DOMAIN_VERSION
 				if (this.DataContext.ObjectReferenceFilter(objectReference))
 				{
 					var roadElement = road.RoadElements[i];
@@ -256,8 +283,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					// Each kept element brings its locating alignment and any alignment features
 					// of its components, so the elements can still refer to them.
 					exportableAlignments.Add(roadElement.LocatedBy);
+#if OTHER_DOMAIN_VERSION
 					exportableAlignments.AddRange(roadElement.Components.Select(component => component.Feature).OfType<IAlignment>());
+#endif
 				}
+#endif
 			}
 		}
 
@@ -267,11 +297,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			// being exported twice.
 			var alignments = new Utility.Collections.IdentitySet<IAlignment>();
 
+#if OTHER_DOMAIN_VERSION
 			alignments.AddRange(this.DataContext.GetFiltered(this.DataContext.QueryCache.Alignments.Concat(this.DataContext.QueryCache.StringLines)).WhereNotNull());
+#endif
 
 			foreach (var road in this.DataContext.GetFiltered(this.DataContext.QueryCache.Roads))
 			{
+#if OTHER_DOMAIN_VERSION
 				alignments.AddIfNotNull(road.Centerline);
+#endif
 				foreach (var element in road.RoadElements.Where(e => e.LocatedBy != null))
 				{
 					alignments.Add(element.LocatedBy);

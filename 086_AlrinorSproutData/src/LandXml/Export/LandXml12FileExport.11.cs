@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using System;
@@ -21,6 +22,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
     internal partial class LandXml12FileExport : LandXmlFileExport
     {
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Names are cached per feature id, so the same alignment always gets the same name in one
         /// export. A missing or empty name is replaced by a generated id, and a name already given
@@ -33,17 +35,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return uniqueName;
             }
 
+#if OTHER_DOMAIN_VERSION
             string alignmentName = string.IsNullOrEmpty(alignment.Name()) ? this.GetUniqueId() : alignment.Name();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (this.AlignmentNames.ContainsValue(alignmentName))
             {
                 alignmentName = NumberedNameBuilder.AppendNumberIfNameExits(alignmentName, this.AlignmentNames.Values.ToHashSet());
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             this.AlignmentNames.TryAdd(alignment.Id(), alignmentName);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return alignmentName;
+#endif
         }
+#endif
 
         /// <summary>
         /// Road names follow the same rules as alignment names, but they are kept in a separate
@@ -118,8 +129,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return stateType.destroyed;
                 case AlignmentState.Active:
                     return stateType.existing;
+#if OTHER_DOMAIN_VERSION
                 case AlignmentState.Proposed:
                     return stateType.proposed;
+#endif
                 // An unknown state value throws rather than writing a guessed state.
                 default:
                     throw new ArgumentOutOfRangeException(nameof(alignmentState), alignmentState, null);
@@ -139,23 +152,39 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The shape is built only when a horizontal or vertical alignment has to be derived
             // from it, and at most once for both.
+#if OTHER_DOMAIN_VERSION
             Lazy<ICurve> shape = new Lazy<ICurve>(() => alignment.CreateShape());
+#endif
+#if OTHER_DOMAIN_VERSION
             IHorizontalAlignment horizontalAlignment = GetHorizontalAlignment(alignment, shape);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (horizontalAlignment is null)
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             IVerticalAlignment verticalAlignment = GetVerticalAlignment(alignment, shape);
+#endif
+#if OTHER_DOMAIN_VERSION
             List<Pair<double, IHorizontalAlignment>> horizontalAlignmentPartitions = horizontalAlignment.Partition().ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
             Pair<double, IHorizontalAlignment> lastPartition = horizontalAlignmentPartitions.LastOrDefault();
+#endif
 
             var alignmentXml = new V12.Alignment
             {
+#if OTHER_DOMAIN_VERSION
                 name = this.GetOrAddAlignmentName(alignment),
+#endif
                 desc = alignment.Description,
                 staStart = alignment.StartDistanceAlong.ToDistanceInUnit(this.LinearUnit),
+#if OTHER_DOMAIN_VERSION
                 length = lastPartition?.First + lastPartition.Second.CreateShape().GetLength(DimensionKind.X | DimensionKind.Y) ?? horizontalAlignment.CreateShape().GetLength(DimensionKind.X | DimensionKind.Y),
+#endif
             };
 
             var items = new List<object>();
@@ -167,8 +196,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The alignment's final name is passed in so that geometry errors can be reported
             // against the name written in the file.
+#if OTHER_DOMAIN_VERSION
             items.AddIfNotNull(this.CreateCoordGeom(alignmentXml.name, horizontalAlignmentPartitions, alignment.StartDistanceAlong, horizontalAlignment.State));
+#endif
+#if OTHER_DOMAIN_VERSION
             items.AddIfNotNull(this.CreateProfile(verticalAlignment));
+#endif
 
             if (alignment.StationEquations != null && alignment.StationEquations.Count > 0)
             {
@@ -180,19 +213,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                   // between its back station and the previous equation's ahead station. With a
                   // start at 0, equations 100→200 and 250→300 give internal stations 100 and 150.
                   // The first gap is measured from 0, not from the alignment's start station.
+#if OTHER_DOMAIN_VERSION
                   internalStation += Math.Abs(stationEquation.StationBack - previousStationAhead);
+#endif
                   items.Add(new StaEquation()
                   {
                      desc = stationEquation.Description,
+#if OTHER_DOMAIN_VERSION
                      staAhead = stationEquation.StationAhead.ToDistanceInUnit(this.LinearUnit),
+#endif
                      staInternal = internalStation.ToDistanceInUnit(this.LinearUnit),
+#if OTHER_DOMAIN_VERSION
                      staBack = stationEquation.StationBack.ToDistanceInUnit(this.LinearUnit),
+#endif
                      staBackSpecified = true,
                   });
 
                   // Must be updated after the equation is written, so the next gap is measured
                   // from this equation's ahead station.
+#if OTHER_DOMAIN_VERSION
                   previousStationAhead = stationEquation.StationAhead;
+#endif
                }
             }
 
@@ -291,6 +332,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                     // Parallel tangents have no intersection, so no circular curve is written for
                     // such an arc.
+#if OTHER_DOMAIN_VERSION
                     if (!Segment2.Intersects(
                         startPoint,
                         new Vector2D(tangentIn.X, tangentIn.Y),
@@ -300,12 +342,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     {
                         return null;
                     }
+#endif
 
                     return new CircCurve
                     {
                         length = verticalArcSegment.HorizontalLength.ToDistanceInUnit(this.LinearUnit),
                         radius = verticalArcSegment.Radius.ToDistanceInUnit(this.LinearUnit),
+#if OTHER_DOMAIN_VERSION
                         Text = this.ToPointOfVerticalIntersectionString(intersectionPoint.X, intersectionPoint.Y),
+#endif
                     };
                 }
 
@@ -367,18 +412,30 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             FeatureStyle featureStyle = this.GetFeatureStyle(feature);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (featureStyle == null)
             {
                 return null;
             }
+#endif
 
             var data = new Dictionary<string, string>
             {
+#if OTHER_DOMAIN_VERSION
                 { LandXmlConstants.PropertyName, feature.Name() },
+#endif
+#if OTHER_DOMAIN_VERSION
                 { LandXmlConstants.StyleId, featureStyle.Identity().ToString() },
+#endif
+#if OTHER_DOMAIN_VERSION
                 { LandXmlConstants.PenWidth, featureStyle.PenWidth.ToString(NumberFormatInfo.InvariantInfo) },
+#endif
+#if OTHER_DOMAIN_VERSION
                 { LandXmlConstants.StrokeColorArgb, featureStyle.StrokeColor.ToArgb().ToString()},
+#endif
             };
 
             return data.ToFeature(LandXmlConstants.DisplayAttributes);
@@ -390,29 +447,41 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The PVI of a symmetric parabola lies at half its horizontal length, at the height
             // reached by following the start slope over that half. For length 100, start 10 and
             // slope 0.02, the PVI is at 50 along and height 11.
+#if OTHER_DOMAIN_VERSION
             var midHorIntersectionPoint = verticalParabolicArcSegment.Length / 2;
+#endif
 
             return new ParaCurve
             {
+#if OTHER_DOMAIN_VERSION
                 length = verticalParabolicArcSegment.Length.ToDistanceInUnit(this.LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                 Text = this.ToPointOfVerticalIntersectionString(
                     verticalParabolicArcSegment.StartDistanceAlong + midHorIntersectionPoint,
                     verticalParabolicArcSegment.StartHeight + (midHorIntersectionPoint * verticalParabolicArcSegment.HorizontalSlope)),
+#endif
             };
         }
 
+#if OTHER_DOMAIN_VERSION
         private PVI CreatePointOfVerticalIntersection(IVerticalCurveSegment verticalCurveSegment)
         {
             // The end station is paired with the start height, so the point sits where a level run
             // from the start ends.
+#if OTHER_DOMAIN_VERSION
             return this.CreatePointOfVerticalIntersection(verticalCurveSegment.EndDistanceAlong, verticalCurveSegment.StartHeight);
+#endif
         }
+#endif
 
         private PVI CreatePointOfVerticalIntersection(double station, double elevation)
         {
             return new PVI
             {
+#if OTHER_DOMAIN_VERSION
                 Text = this.ToPointOfVerticalIntersectionString(station, elevation),
+#endif
             };
         }
     }

@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Data.LandXml.Properties;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -37,16 +38,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Calculated segments are excluded before building curves, so only user-defined
             // geometry is exported.
+#if OTHER_DOMAIN_VERSION
             List<IVerticalAlignmentSegment> segments =
                 verticalAlignment.Segments.Where(segment => !segment.IsCalculated).ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             List<ICurve> curves = ShapeBuilder.CreateCurves(segments).ToList();
+#endif
 
             // NaN marks that no curve end has been seen yet; it stays NaN if every curve is null.
             Vector2D vector2D = Vector2D.NaN;
             // Segments and curves are paired by index, so a mismatch in count means at least one
             // segment produced no curve entry and the pairing would be wrong; the whole profile is
             // then dropped and logged.
+#if OTHER_DOMAIN_VERSION
             if (segments.Count == curves.Count)
             {
                 for (int i = 0; i < segments.Count; ++i)
@@ -58,7 +64,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         continue;
                     }
 
+#if OTHER_DOMAIN_VERSION
                     Vector2D start = new Vector2D(segment.Geometry.StartStation, segment.Geometry.StartElevation);
+#endif
                     // Each segment after the first emits a PVI at the end point of the previous
                     // curve, so consecutive segments share one intersection point rather than
                     // emitting both ends.
@@ -77,8 +85,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                     // The curve end's Y is taken as the elevation, so the curve is expected to lie
                     // in the station-elevation plane.
+#if OTHER_DOMAIN_VERSION
                     IPoint3 point3 = (IPoint3)curve.EndPoint;
-                    vector2D = new Vector2D(point3.X, point3.Y);
+#endif
+                    vector2D = new Vector2D(point3.GetX(), point3.GetY());
 
                     if (segment.Geometry is IVerticalLineSegment)
                     {
@@ -104,6 +114,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 LandXmlFileExport.Logger.Error("ProfAlign element generation cancelled - invalid geometry detected");
                 return null;
             }
+#endif
 
             // Closes the profile with a PVI at the last curve's end point.
             if (!vector2D.IsNaN)
@@ -160,6 +171,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
             };
 
+#if OTHER_DOMAIN_VERSION
             if (roadElement.RootCorridor != null)
             {
                 string alignmentName = GetOrAddAlignmentName(roadElement.RootCorridor);
@@ -171,6 +183,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     value = alignmentName
                 });
             }
+#endif
 
             // This fixed entry is always written after the corridor entry and before the
             // stringlines.
@@ -184,10 +197,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // components are listed as stringlines.
             foreach (IRoadElementComponent roadComponent in roadElement.Components)
             {
+#if OTHER_DOMAIN_VERSION
                 string alignmentName = GetOrAddAlignmentName(roadComponent.Corridor);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 alignmentNames.Add(alignmentName);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (roadComponent.IsVisible)
                 {
                     properties.Add(new LandXml.Property
@@ -196,6 +214,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         value = alignmentName
                     });
                 }
+#endif
             }
 
             feature.Property = properties.ToArray();
@@ -249,19 +268,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
             // A NaN, zero or negative tolerance disables thinning and returns the curve unchanged.
+#if OTHER_DOMAIN_VERSION
             double maximalChordTolerance = DataContext.RoadSettings.MaximalChordTolerance;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (double.IsNaN(maximalChordTolerance) || maximalChordTolerance <= 0.0)
             {
                 return curve;
             }
+#endif
 
             LineSegmentStrip lineSegmentStrip = curve as LineSegmentStrip;
             if (lineSegmentStrip != null)
             {
                 // Points are thinned by the chord tolerance while the original parameters are
                 // kept.
+#if OTHER_DOMAIN_VERSION
                 return new LineSegmentStrip(Point3.SequenceMaximalChordTolerance(lineSegmentStrip.Points, maximalChordTolerance, 1.0), lineSegmentStrip.Parameters);
+#endif
             }
 
             Polyline polyline = curve as Polyline;
@@ -282,25 +307,31 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // A spline is replaced by straight segments through its fit points; this happens
                 // regardless of the tolerance value.
+#if OTHER_DOMAIN_VERSION
                 return new LineSegmentStrip(spline.FitPoints, spline.Parameters);
+#endif
             }
 
             return curve;
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Returns a single "station elevation" string in the export's linear unit, with invariant
         /// culture so the decimal separator is always a dot, for example "1250.5 87.25".
         /// </summary>
         private string[] ToPointOfVerticalIntersectionString(double station, double elevation)
         {
+#if OTHER_DOMAIN_VERSION
             return new[]
             {
                 UnitConverter.Convert(station, LinearUnit).ToString(CultureInfo.InvariantCulture) +
                 " " +
                 UnitConverter.Convert(elevation, LinearUnit).ToString(CultureInfo.InvariantCulture)
             };
+#endif
         }
+#endif
 
         protected LandXml.DocFileRef ToDocFileRef(IScan scan)
         {
@@ -310,8 +341,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 return null;
             }
+#if OTHER_DOMAIN_VERSION
             result.name = ToUniqueName(scan.Name);
-            result.description = "Scan";
+#endif
+            result.desc = "Scan";
             return result;
         }
 
@@ -328,15 +361,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             List<LandXml.Survey> surveys = new List<LandXml.Survey>();
             // Rejected applications are skipped, and ordering by measured time before grouping
             // keeps each group in measurement order.
+#if OTHER_DOMAIN_VERSION
             var sources =
                 DataContext.GetFiltered(QueryCache.LevelLineApplications)
                     .Where(
                         application => application.ProcessingState != ProcessingState.Rejected).OrderBy(
                             application => application.MeasuredTime);
+#endif
             // Sources are grouped by entity id, so distinct source objects with the same id form
             // one survey group.
+#if OTHER_DOMAIN_VERSION
             var lineApplicationsPerSource = sources.GroupBy(application => application.Source,
                 EntityIdComparer<IDataSource>.Instance);
+#endif
+#if OTHER_DOMAIN_VERSION
             foreach (var lineApplicationsInSource in lineApplicationsPerSource)
             {
                 var lineApplicationsPerInstrument = lineApplicationsInSource.GroupBy(application => application.LevelInstrumentInfo);
@@ -366,6 +404,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     surveys.Add(survey);
                 }
             }
+#endif
             return surveys;
         }
     }

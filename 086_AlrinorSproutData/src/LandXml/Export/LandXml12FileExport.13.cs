@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -51,7 +52,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Only the first CgPoints item is extended, so all virtual points end up in one
             // collection.
             var cgPoints = LandXmlItems.OfType<CgPoints>().FirstOrDefault();
+#if OTHER_DOMAIN_VERSION
             TryAddCgPointReference($"{point.pntRef}.{targetTechnicalPoint.TechnicalCode}", point.name);
+#endif
             if (cgPoints == null)
             {
                 cgPoints = new CgPoints { CgPoint = new[] { point } };
@@ -195,8 +198,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var setupMeasurements = new List<ITPSMeasurement>();
             if (tpsInstrumentSetup.SetupApplication != null && tpsInstrumentSetup.SetupApplication.SetupObservations.Any())
             {
+#if OTHER_DOMAIN_VERSION
                 setupMeasurements.AddRange(tpsInstrumentSetup.SetupApplication.SetupObservations
                     .Where(x => x.Measurements.Any()).Select(x => x.Measurements.First()));
+#endif
                 items.AddRange(CreateSetupApplicationItems(instrumentDetailsKey, setupId, tpsInstrumentSetup.SetupApplication, targetSetups));
             }
 
@@ -224,6 +229,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Grouping and dictionary both compare setups by reference, giving one instrument
             // setup per distinct setup object.
+#if OTHER_DOMAIN_VERSION
             var groups = tpsMeasurements.GroupBy(
                     m => m.Setup,
                     new IdentityComparer<ISetup>())
@@ -231,19 +237,26 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     m => m.Key,
                     m => m.ToList(),
                     new IdentityComparer<ISetup>());
+#endif
 
             var instrumentSetups = new List<InstrumentSetup>();
+#if OTHER_DOMAIN_VERSION
             foreach (var group in groups)
             {
                 var prefix = "setup";
                 // SetupId is a shared counter, so setup ids stay unique across calls, for example
                 // setup0, setup1.
                 var setupId = prefix + SetupId++;
+#if OTHER_DOMAIN_VERSION
                 var targetSetups = CreateTargetSetups(setupId, group.Value);
+#endif
                 // A null is added when the group's setup is not a TPSInstrumentSetup or the inputs
                 // are invalid, so callers may receive null entries.
+#if OTHER_DOMAIN_VERSION
                 instrumentSetups.Add(CreateInstrumentSetup(setupId, instrumentDetailsKey, group.Key, group.Value, targetSetups));
+#endif
             }
+#endif
 
             return instrumentSetups;
         }
@@ -277,12 +290,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (tpsInstrumentSetup.SetupApplication != null &&
                 tpsInstrumentSetup.SetupApplication.SetupObservations.Any())
             {
+#if OTHER_DOMAIN_VERSION
                 setupMeasurements.AddRange(
                     tpsInstrumentSetup.SetupApplication.SetupObservations
                         .Where(x =>
                             x.Measurements.Any())
                         .Select(x =>
                             x.Measurements.First()));
+#endif
 
                 items.AddRange(CreateSetupApplicationItems(instrumentDetailsKey, setupId,
                     tpsInstrumentSetup.SetupApplication, targetSetups));

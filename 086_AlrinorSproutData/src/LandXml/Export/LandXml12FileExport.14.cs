@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Data.LandXml.Properties;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,7 +39,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Only observations with status Used are exported for the quick, MSA, MSR, resection
             // and orthogonal methods. The orientation and absolute branch below reads from the
             // full observation list instead.
+#if OTHER_DOMAIN_VERSION
             setupObservations.AddRange(setupApplication.SetupObservations.Where(so => so.Status == SetupObservationStatus.Used));
+#endif
 
             switch (setupApplication.SetupMethod)
             {
@@ -92,11 +95,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 case TPSSetupMethod.QuickResection:
                 case TPSSetupMethod.MSA:
                 case TPSSetupMethod.MSR:
+#if OTHER_DOMAIN_VERSION
                     result.AddRange(setupObservations.Select(o => CreateRawObservation(key, setupId, o, targetSetups)));
+#endif
                     break;
                 case TPSSetupMethod.Resection:
                 case TPSSetupMethod.Orthogonal:
+#if OTHER_DOMAIN_VERSION
                     result.AddRange(setupObservations.Select(o => CreateRawObservation(key, setupId, o, targetSetups)));
+#endif
                     break;
             }
 
@@ -112,14 +119,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Measurements are filtered for validity and targets are de-duplicated by reference
             // before any target setups are built.
+#if OTHER_DOMAIN_VERSION
             IList<ITPSTarget> reflectors =
                 tpsMeasurements.Where(IsValidTPSMeasurement)
                                .Select(tpsMeasurement => tpsMeasurement.Target)
                                .Distinct(new IdentityComparer<ITPSTarget>())
                                .ToList();
+#endif
 
             var key = new Dictionary<Tuple<string, double, double>, TargetSetup>();
             int i = 1;
+#if OTHER_DOMAIN_VERSION
             foreach (ITPSTarget reflector in reflectors)
             {
                 // Targets without a reflector are skipped and do not use up a target setup number.
@@ -141,6 +151,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     ++i;
                 }
             }
+#endif
             return key;
         }
 
@@ -151,12 +162,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // The first instrument info found on an instrument setup, in measurement order, wins.
             // The default is used only when none is found.
+#if OTHER_DOMAIN_VERSION
             ITPSInstrumentInfo instrumentInfo = tpsMeasurements.Select(tpsm => tpsm.Setup)
                                                                .OfType<TPSInstrumentSetup>().Select(tpsis => tpsis.TPSInstrumentInfo)
                                                                .FirstOrDefault(tpsii => tpsii != null) ?? defaultTPSInstrumentInfo;
+#endif
             ITPSCalibration tpsCalibration =
-                tpsMeasurements.OfType<TPSInstrumentMeasurement>().Select(tpsim => tpsim.TPSCalibration).FirstOrDefault(tpsii => tpsii != null);
+                tpsMeasurements.OfType<TPSInstrumentMeasurement>().Select(tpsim => tpsim.Calibration).FirstOrDefault(tpsii => tpsii != null);
             var instrumentDetails = new InstrumentDetails {id = key};
+#if OTHER_DOMAIN_VERSION
             if (instrumentInfo != null)
             {
                 instrumentDetails.model = instrumentInfo.Type;
@@ -173,6 +187,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     instrumentDetails.horizAnglePrecision = instrumentInfo.HorizontalAngleAccuracy.ToAngleInUnit(AngularUnit);
                 }
             }
+#endif
             if (tpsCalibration != null)
             {
                 if (!double.IsNaN(tpsCalibration.HzCollimationError))
@@ -192,17 +207,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return new Equipment {Item = instrumentDetails};
         }
 
+#if OTHER_DOMAIN_VERSION
         protected IEnumerable<Survey> CreateTpsSurveys(ICatalogOperationUnit workUnit)
         {
+#if OTHER_DOMAIN_VERSION
             ICollection<Entity> entities = workUnit.Get<Entity>(typeof(TPSMeasurement), 
                                                                 typeof(TPSSetupMeasurement),
                                                                 typeof(TPSInstrumentInfo),
                                                                 typeof(TPSCalibration));
+#endif
             // Measurements are ordered by creation time. GroupBy keeps first-occurrence order for
             // groups and source order within each group, so batches and surveys follow time order.
+#if OTHER_DOMAIN_VERSION
             IOrderedEnumerable<TPSMeasurement> tpsMeasurements =
                 entities.OfType<TPSMeasurement>().Where(tpsm => tpsm.MeasurementOperationType == MeasurementOperationType.MeasureType).Where(
                     IsValidTPSMeasurement).OrderBy(tpsm => tpsm.CreatedOn);
+#endif
             List<List<TPSMeasurement>> batches;
             
             // Grouping splits by calibration only when there is more than one instrument info and
@@ -211,17 +231,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (entities.OfType<TPSInstrumentInfo>().Count() > 1 && entities.OfType<TPSCalibration>().Count() > 1)
             {
                 // grouping by instrumentInfo and calibration but keeping the order of time
+#if OTHER_DOMAIN_VERSION
                 batches = tpsMeasurements.Where(tpsm => tpsm.Setup != null && tpsm.Setup.TPSInstrumentInfo != null && tpsm.Setup.TPSCalibration != null).
                                            GroupBy(tpsm => new { tpsm.Setup.TPSInstrumentInfo, tpsm.Setup.TPSCalibration}).Select(g => g.ToList()).
                                            ToList();
+#endif
             }
             else 
             {
                 // grouping only by instrumentInfo
+#if OTHER_DOMAIN_VERSION
                 batches = tpsMeasurements
                          .Where(tpsm => tpsm.Setup != null && tpsm.Setup.TPSInstrumentInfo != null)
                          .GroupBy(tpsm => tpsm.Setup.TPSInstrumentInfo, new IdentityComparer<ITPSInstrumentInfo>())
                          .Select(g => g.ToList()).ToList();
+#endif
             }
             
             var toReturn = new List<Survey>();
@@ -239,11 +263,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             return toReturn;
         }
+#endif
 
         private static Feature CreateFeature(TPSSetupMethod tpsSetupMethod)
         {
             Dictionary<string, string> atts = new Dictionary<string, string>();
-            atts.TryAdd("TpsSetupMethod", Conversion.ToString(tpsSetupMethod));
+            atts.TryAdd("TpsSetupMethod", Alrinor.Sprout.Data.LandXml.Conversion.ToString(tpsSetupMethod));
             // One attribute is always added here, so this overload never returns null in practice.
             return atts.Count != 0 ? atts.ToFeature("Alrinor") : null;
         }
@@ -258,10 +283,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (TPSCorrections.TryGetValue(key, out tpsCorrection))
             {
                 // The area correction index is attached only to slope-distance measurements.
+#if OTHER_DOMAIN_VERSION
                 if ((tpsMeasurement as TPSMeasurement)?.DistanceType == DistanceType.Slope && tpsCorrection.TryGetValue(MeasurementExtensions.AreaCorrectionName, out correctionIndex))
                 {
                     atts.TryAdd("AlrinorCorrection", correctionIndex.ToString(TextExportCultureInfo));
                 }
+#endif
             }
 
             var tpsInstrumentMeasurement = tpsMeasurement as TPSInstrumentMeasurement;
@@ -276,10 +303,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     }
                     // The check uses ReflectorConstant(), but the value written is Constant scaled
                     // by LinearUnit and formatted with the export culture.
+#if OTHER_DOMAIN_VERSION
                     if (!double.IsNaN(reflector.ReflectorConstant()))
                     {
                         atts.TryAdd("ReflectorConstant", (reflector.Constant * LinearUnit).ToString(TextExportCultureInfo));
                     }
+#endif
                 }
             }
             // Returns null when no attribute applies, so callers must allow for a missing feature.

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,19 +28,20 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // TryAdd keeps the first value for a key, so each attribute is written at most once
             // even if a later branch reuses the same name.
-            dictionary.TryAdd(Strings.ID, idCorrection.ToString(CultureInfo));
+            dictionary.TryAdd(Strings.ID, idCorrection.ToString(CultureInfo.InvariantCulture));
 
             // Without a PPM set, only the raw pressure is written and it stays in its stored unit;
             // the temperature, humidity and PPM attributes are left out entirely.
+#if OTHER_DOMAIN_VERSION
             if (!tpsCorrection.PPMSet)
             {
-                dictionary.TryAdd(Strings.PRESSURE, tpsCorrection.Pressure.ToString(CultureInfo));
+                dictionary.TryAdd(Strings.PRESSURE, tpsCorrection.Pressure.ToString(CultureInfo.InvariantCulture));
             }
             else
             {
                 if (!tpsCorrection.IsPressureNaN)
                 {
-                    dictionary.TryAdd(Strings.PRESSURE, tpsCorrection.Pressure.ToPressureInUnit(PressureUnit).ToString(CultureInfo));
+                    dictionary.TryAdd(Strings.PRESSURE, tpsCorrection.Pressure.ToPressureInUnit(PressureUnit).ToString(CultureInfo.InvariantCulture));
                 }
 
                 // Dry temperature takes precedence, and the wet temperature is written only when
@@ -69,27 +71,28 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // is NaN, the horizontal scale PPM is used in its place.
                 if (!tpsCorrection.IsAtmosphericPPMNaN)
                 {
-                    dictionary.TryAdd(Strings.ATMOS_PPM, (tpsCorrection.AtmosphericPPM).ToString(CultureInfo));
+                    dictionary.TryAdd(Strings.ATMOS_PPM, (tpsCorrection.AtmosphericPPM).ToString(CultureInfo.InvariantCulture));
                 }
                 else
                 {
                     // Zero maps to zero, so this yields the horizontal scale PPM unchanged; a NaN
                     // scale still goes through and is written as the culture's NaN text.
                     double num = tpsCorrection.HorizontalScalePPM == 0.0 ? 0.0 : tpsCorrection.HorizontalScalePPM;
-                    dictionary.TryAdd(Strings.ATMOS_PPM, num.ToString(CultureInfo));
+                    dictionary.TryAdd(Strings.ATMOS_PPM, num.ToString(CultureInfo.InvariantCulture));
                 }
                 // Same fallback as above: when the geometric PPM is NaN, the vertical scale PPM is
                 // written in its place.
                 if (!tpsCorrection.IsGeometricPPMNaN)
                 {
-                    dictionary.TryAdd(Strings.GEOM_PPM, tpsCorrection.GeometricPPM.ToString(CultureInfo));
+                    dictionary.TryAdd(Strings.GEOM_PPM, tpsCorrection.GeometricPPM.ToString(CultureInfo.InvariantCulture));
                 }
                 else
                 {
                     double num = tpsCorrection.VerticalScalePPM == 0.0 ? 0.0 : tpsCorrection.VerticalScalePPM;
-                    dictionary.TryAdd(Strings.GEOM_PPM, num.ToString(CultureInfo));
+                    dictionary.TryAdd(Strings.GEOM_PPM, num.ToString(CultureInfo.InvariantCulture));
                 }
             }
+#endif
 
             return dictionary.ToFeature("Correction");
         }
@@ -117,8 +120,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 // The cast assumes every element of Measurements is an ITPSMeasurement; any other
                 // element type throws InvalidCastException when ToArray enumerates the query.
+#if OTHER_DOMAIN_VERSION
                 var rawObservations = tpsReducedMeasurement.Measurements.Select(m => CreateRawObservation(setupId, null, (ITPSMeasurement)m));
+#endif
+#if OTHER_DOMAIN_VERSION
                 reducedObservations.AddRange(rawObservations);
+#endif
                 observationGroups.Items = reducedObservations.ToArray();
 
                 return observationGroups;
@@ -249,7 +256,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The id is built from ElementIdFormat with TARGET_SETUP, setupId and targetId, so
             // distinct targets under the same setup need distinct targetIds to get unique ids.
-            target.id = string.Format(CultureInfo, ElementIdFormat, Strings.TARGET_SETUP, setupId, targetId);
+#if OTHER_DOMAIN_VERSION
+            target.id = string.Format(CultureInfo.InvariantCulture, ElementIdFormat, Strings.TARGET_SETUP, setupId, targetId);
+#endif
 
             if (!double.IsNaN(prismConstant))
             {
@@ -283,12 +292,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     ITPSTraverseSetup itpsTraverseSetup = tpsTraverseApplication.TraverseSetups.FirstOrDefault();
                     if (itpsTraverseSetup != null)
                     {
+#if OTHER_DOMAIN_VERSION
                         ITPSMeasurement itpsMeasurement = itpsTraverseSetup.MapForwardToMeasurement;
+#endif
+#if OTHER_DOMAIN_VERSION
                         if (itpsMeasurement != null)
                         {
+#if OTHER_DOMAIN_VERSION
                             list.Add(CreateTraverseControlPointFeatureDictionary(itpsMeasurement.InstrumentTechnicalPoint, "CP101")
                                 .ToFeature("Output Point"));
+#endif
                         }
+#endif
                         ITPSInstrumentSetup tpsInstrumentSetup = itpsTraverseSetup.InstrumentSetup;
                         if (tpsInstrumentSetup != null)
                         {
@@ -307,12 +322,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             list.Add(CreateTraverseControlPointFeatureDictionary(tpsInstrumentSetup2.TechnicalPoint, "CP99")
                                 .ToFeature("Output Point"));
                         }
+#if OTHER_DOMAIN_VERSION
                         ITPSMeasurement itpsMeasurement2 = itpsTraverseSetup2.MapBackwardToMeasurement;
+#endif
+#if OTHER_DOMAIN_VERSION
                         if (itpsMeasurement2 != null)
                         {
+#if OTHER_DOMAIN_VERSION
                             list.Add(CreateTraverseControlPointFeatureDictionary(itpsMeasurement2.InstrumentTechnicalPoint, Strings.TERMINATING_POINT)
                                 .ToFeature("Output Point"));
+#endif
                         }
+#endif
                     }
                     feature.Items = list.ToArray();
                     return feature;

@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var traversmiviLor = new Survey();
 
-            var surveyHeader = new SurveyHeader { name = Resources.LfeLandXml12FileExportTraversmiviLorName };
+            var surveyHeader = new SurveyHeader { name = Properties.Resources.LfeLandXml12FileExportTraversmiviLorName };
             traversmiviLor.SurveyHeader = surveyHeader;
 
             var surveyFeatureDictionary = new Dictionary<string, string>();
@@ -65,31 +65,33 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // is dropped after a debug log.
             if (string.IsNullOrEmpty(tpsTraverseApplication.TraverseId))
             {
-                Logger.Debug(CultureInfo.InvariantCulture, Resources.LfeLandXml12FileExportTraverseCheckSetup,
+                Logger.Debug(CultureInfo.InvariantCulture, Properties.Resources.LfeLandXml12FileExportTraverseCheckSetup,
                     tpsTraverseApplication.TraverseId);
                 return null;
             }
 
-            surveyFeatureDictionary.TryAdd(Resources.LfeDataSetGeneralPersistenceIdKey,
+            surveyFeatureDictionary.TryAdd(Properties.Resources.LfeDataSetGeneralPersistenceIdKey,
                 tpsTraverseApplication.TraverseId);
 
             // DateTime.MinValue marks an unset creation time, so the setup date attribute is left
             // out instead of writing that value.
+#if OTHER_DOMAIN_VERSION
             if (tpsTraverseApplication.CreatedAtLocalTime != DateTime.MinValue)
             {
-                surveyFeatureDictionary.TryAdd(Resources.JsonFieldSetupDate,
+                surveyFeatureDictionary.TryAdd(Properties.Resources.JsonFieldSetupDate,
                     tpsTraverseApplication.CreatedAtLocalTime.ToString(Info.ShortDateTimeFormat));
             }
+#endif
 
-            Feature surveyFeature = surveyFeatureDictionary.ToFeature(Resources.LfeJsonSurveyAttribute);
+            Alrinor.Sprout.Data.LandXml.V12.Feature surveyFeature = surveyFeatureDictionary.ToFeature(Properties.Resources.LfeJsonSurveyAttribute);
 
             // The order here is the order of child features in the output: configuration, stations
             // (as a reverse feature), then control points.
-            var features = new List<Feature>
+            var features = new List<Alrinor.Sprout.Data.LandXml.V12.Feature>
             {
-                CreateTraverseConfigFeatureDictionary(tpsTraverseApplication).ToFeature(Resources.LfeJsonNameAttribute),
+                CreateTraverseConfigFeatureDictionary(tpsTraverseApplication).ToFeature(Properties.Resources.LfeJsonNameAttribute),
                 CreateTraverseStationsFeatureDictionary(tpsTraverseApplication)
-                    .ToReverseFeature(Resources.LfeJsonReverseNameAttribute),
+                    .ToReverseFeature(Properties.Resources.LfeJsonReverseNameAttribute),
                 CreateTraverseControlPointsFeature(tpsTraverseApplication)
             };
 
@@ -110,19 +112,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 .ToList();
         }
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<V12.Feature> IterateFeatures(FreeCode fc)
         {
+#if OTHER_DOMAIN_VERSION
             return fc.CodeInstances.Select(c => c.ToFeature());
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// A surface is taken only if valid and its SurfId is not yet in ProcessedSurfaces, so each
         /// surface is written once.
         /// </summary>
         private bool CheckSurface(Alrinor.Sprout.Dom.Features.Surface surface)
         {
+#if OTHER_DOMAIN_VERSION
             return surface.IsValidSurf() && !ProcessedSurfaces.ContainsKey(surface.SurfId);
+#endif
         }
+#endif
 
         /// <summary>
         /// Returns true when the point has no usable height: either Z is NaN or, for a technical
@@ -131,16 +141,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private bool CheckPosition(IPoint3 point)
         {
-            if (double.IsNaN(point.Z))
+            if (double.IsNaN(point.GetZ()))
             {
                 return true;
             }
 
             if (point is ITechnicalPoint technicalPoint)
             {
+#if OTHER_DOMAIN_VERSION
                 return double.IsNaN(new ExtendedPosition(technicalPoint,
                     DataContext.OrdinateProvider,
                     DataContext.TransformationSetProvider).Height);
+#endif
             }
 
             return true;

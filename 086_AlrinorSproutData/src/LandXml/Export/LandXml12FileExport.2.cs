@@ -41,6 +41,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var point = new CgPoint
             {
+                name = technicalPoint?.PointId(),
                 oID = !string.IsNullOrEmpty(uniqueId) ? uniqueId : GetUniqueId()
             };
 
@@ -50,14 +51,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             TryAddCgPointReference(technicalPoint.PointId(), point.name);
 
             // Only set Code when available.
+#if OTHER_DOMAIN_VERSION
             if (technicalPoint.Code != null)
             {
                 SetCode(point, technicalPoint);
             }
+#endif
 
             if (technicalPoint.PointRole != PointRole.Unkown)
             {
+#if OTHER_DOMAIN_VERSION
                 SetProperties(point, technicalPoint.PointRole, LinearUnit);
+#endif
             }
 
             SetPosition(point, technicalPoint);
@@ -65,7 +70,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Replaces the oID chosen above: a value already recorded as a point value gets the
             // duplicate prefix plus the point id and a fresh unique id, and any other value is
             // replaced by a fresh unique id.
+#if OTHER_DOMAIN_VERSION
             point.oID = ContainsCgPointValue(point.oID) ? $"{DataResources.DuplicateOID} {technicalPoint.PointId()}_{GetUniqueId()}" : GetUniqueId();
+#endif
 
             return point;
         }
@@ -109,23 +116,29 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Each component is written only when it is non-zero, and its Specified flag is
                 // set with it so the serializer emits the attribute; zero components are left out
                 // of the output.
+#if OTHER_DOMAIN_VERSION
                 if (!offset.RadialOffset.IsZero())
                 {
                     offsetVals.offsetInOutSpecified = true;
                     offsetVals.offsetInOut = offset.RadialOffset.ToDistanceInUnit(LinearUnit);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!offset.CenterOffset.IsZero())
                 {
                     offsetVals.offsetRoadCntrSpecified = true;
                     offsetVals.offsetRoadCntr = offset.CenterOffset.ToDistanceInUnit(LinearUnit);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!offset.VerticalOffset.IsZero())
                 {
                     offsetVals.offsetUpDownSpecified = true;
                     offsetVals.offsetUpDown = offset.VerticalOffset.ToDistanceInUnit(LinearUnit);
                 }
+#endif
 
                 return offsetVals;
             }
@@ -157,7 +170,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // An id from the point's AbstractPoint takes precedence when there is no point
             // reference.
+#if OTHER_DOMAIN_VERSION
             if (coordinateSystem != null) point.oID = coordinateSystem.GetUniqueId();
+#endif
 
             // When pntRef is null or empty, a fresh unique id replaces any oID set above.
             if (!point.pntRef.NotNullOrEmpty()) point.oID = GetUniqueId();
@@ -168,11 +183,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // DateTime.MinValue marks a missing time stamp, so the attribute is written only when
             // a real time is present.
+#if OTHER_DOMAIN_VERSION
             if (technicalPoint.TimeStamp != DateTime.MinValue)
             {
                 point.timeStampSpecified = true;
                 point.timeStamp = technicalPoint.TimeStamp;
             }
+#endif
 
             return point;
         }
@@ -199,7 +216,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Only points that are not ITechnicalPoint get a bare elevation in LinearUnit;
             // technical points get their full position from SetPosition.
+#if OTHER_DOMAIN_VERSION
             if (projPoint == null) xmlPoint.elevation = DataContext.GetDisplayElevationFor(point, LinearUnit);
+#endif
             return xmlPoint;
         }
 
@@ -244,7 +263,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 areaUnit = ToImperialAreaUnit(unitSettings.AreaUnit),
                 volumeUnit = ToImperialVolumeUnit(unitSettings.VolumeUnit),
                 temperatureUnit = ToImperialTemperatureUnit(unitSettings.TemperatureUnit),
+#if OTHER_DOMAIN_VERSION
                 pressureUnit = ToImperialPressureUnit(unitSettings.AirPressureUnit),
+#endif
                 diameterUnit = ToImperialDiameterUnit(unitSettings.DistanceUnit),
                 widthUnit = ToImperialWidthUnit(unitSettings.DistanceUnit),
                 heightUnit = ToImperialHeightUnit(unitSettings.DistanceUnit),
@@ -264,23 +285,29 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Returns the configured header name only when the option exists, is enabled and has a
             // non-empty value; otherwise the given name is kept.
-            return Options == null || !Options.IsEnabled(ExportOption.UniqumiviLorHeaderNames) || !Options.Value(ExportOption.UniqumiviLorHeaderNames).NotNullOrEmpty() ? name : Options.Value(ExportOption.UniqumiviLorHeaderNames);
+            return Options == null || !Options.UseSinglmiviLorHeaderName || !Options.SurveyHeaderName.NotNullOrEmpty() ? name : Options.SurveyHeaderName;
         }
 
+#if OTHER_DOMAIN_VERSION
         protected string ToUniqueName(string name)
         {
             if (string.IsNullOrEmpty(name))
             {
                 // A null or empty name throws, so callers must supply a base name.
+#if OTHER_DOMAIN_VERSION
                 throw new ArgumentNullException(DataResources.LandXml_UnitName);
+#endif
             }
 
             var date = DateTime.Now;
 
             // The date part uses the invariant culture and the time part the current culture; the
             // appended unique id keeps names distinct even within the same timestamp.
+#if OTHER_DOMAIN_VERSION
             return $"{name}_{date.ToString(DataResources.LandXml_DateFormat, CultureInfo.InvariantCulture)}{date.ToString(DataResources.LandXml_TimeFormat, CultureInfo.CurrentCulture)}{GetUniqueId()}";
+#endif
         }
+#endif
 
         /// <summary>
         /// Maps project point roles to LandXML survey roles; explicit cases are checked before the

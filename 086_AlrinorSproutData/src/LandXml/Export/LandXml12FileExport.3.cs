@@ -72,7 +72,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             #region Angular Unit
 
+#if OTHER_DOMAIN_VERSION
             var angularUnit = ToAngularUnit(unitSettings.DirectionUnit);
+#endif
 
             #endregion
 
@@ -104,8 +106,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 widthUnit = metricWidth,
                 heightUnitSpecified = true,
                 heightUnit = metricHeight,
+#if OTHER_DOMAIN_VERSION
                 angularUnit = angularUnit,
+#endif
+#if OTHER_DOMAIN_VERSION
                 directionUnit = angularUnit,
+#endif
                 latLongAngularUnit = latLongAngularUnit,
                 elevationUnit = metricElevation,
             };
@@ -133,7 +139,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var orderedPoints = DataContext.GetFiltered(points.Where(point => point is not null))
                 .WhereNotNull()
                 .Select(GetCgPointReference)
-                .OrderByDescending(point => point.Info.CreationTime);
+#if OTHER_DOMAIN_VERSION // IPointInfo.CreationTime
+                .OrderByDescending(point => point.Info.CreationTime)
+#endif
+                ;
 
             // Duplicates are dropped by identity, not value equality. With the descending
             // creation-time order above, an enumeration of the set is intended to visit newer
@@ -215,7 +224,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 point.latitudeSpecified = true;
                 point.latitude = position.X.ToLatitudeInUnit(LatLongAngularUnit);
                 point.longitudeSpecified = true;
-                point.longitude = position.Y.ToDegreesInUnit(LatLongAngularUnit);
+                point.longitude = position.Y.ToLongitudeInUnit(LatLongAngularUnit);
             }
 
             if (position.HasZ())
@@ -230,7 +239,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             #endregion
 
-            var extendedPosition = new ExtendedPosition(technicalPoint, DataContext.OrdinateProvider, DataContext.GetTransformationSetProvider());
+            var extendedPosition = new ExtendedPosition(technicalPoint, DataContext.OrdinateProvider, DataContext.TransformationSetProvider);
 
             // The local grid text overwrites any earlier Text on the point, and is written only
             // when a local grid position can be derived.
@@ -306,7 +315,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return;
             }
 
-            var crs = technicalPosition.CoordinateReferenceSystem;
+            var crs = technicalPosition.CRS;
             if (crs is null)
             {
                 return;
@@ -358,13 +367,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             switch (angularUnit)
             {
+#if OTHER_DOMAIN_VERSION
                 case AngularUnit.Centesimal:
                 case AngularUnit.CentesimalMil:
                 case AngularUnit.KiloMils:
+#endif
+                case AngularUnit.Grads:
                     return angularType.grads;
+#if OTHER_DOMAIN_VERSION
                 case AngularUnit.BritishMils:
+#endif
+                case AngularUnit.DecimalDegrees:
                     return angularType.decimaldegrees;
+#if OTHER_DOMAIN_VERSION
                 case AngularUnit.Decimal:
+#endif
+                case AngularUnit.DecimalDMS:
                     return angularType.decimalddmmss;
                 case AngularUnit.Radians:
                     return angularType.radians;
@@ -388,37 +406,39 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 case AreaUnit.SquareMeter:
                 case AreaUnit.Hectare:
-                case AreaUnit.SquareKilometer:
+                case AreaUnit.SquareKilometers:
                 case AreaUnit.SquareCentimeter:
                 case AreaUnit.SquareMillimeter:
                     // Metric areas are not valid in the imperial block and fall back to square
                     // feet. The substitution is logged with the replacement first and the original
                     // second.
                     Logger.Info(Strings.WrongAreaUnitMetric_2_Param,
-                    AreaUnit.SquareFoot,
+                    AreaUnit.SquareFeet,
                     areaUnit);
-                    AreaUnit = AreaUnit.SquareFoot;
+                    AreaUnit = AreaUnit.SquareFeet;
                     return impArea.squareFoot;
 
-                case AreaUnit.SquareFoot:
+                case AreaUnit.SquareFeet:
                     return impArea.squareFoot;
 
                 case AreaUnit.SquareInch:
                     return impArea.squareInch;
 
-                case AreaUnit.SquareMile:
+                case AreaUnit.SquareMiles:
                     return impArea.squareMiles;
 
-                case AreaUnit.SquareYard:
+#if OTHER_DOMAIN_VERSION
+                case AreaUnit.SquareYards:
                 case AreaUnit.USSurveyAcre:
-                case AreaUnit.USSurveySquareMile:
+                case AreaUnit.SquareUsSurveyMiles:
                     // These imperial units have no matching entry in the format, so square feet is
                     // used instead. Passing, say, USSurveyAcre logs it and stores SquareFoot.
                     Logger.Info(Strings.WrongAreaUnit_2_Params,
-                    AreaUnit.SquareFoot,
+                    AreaUnit.SquareFeet,
                     areaUnit);
-                    AreaUnit = AreaUnit.SquareFoot;
+                    AreaUnit = AreaUnit.SquareFeet;
                     return impArea.squareFoot;
+#endif
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(areaUnit));
@@ -439,7 +459,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return impDiameter.foot;
                 case LinearUnit.Inch:
                     return impDiameter.inch;
-                case LinearUnit.USSurveyFoot:
+                case LinearUnit.UsSurveyFoot:
                     return impDiameter.USSurveyFoot;
                 case LinearUnit.Yard:
                 case LinearUnit.Mile:
@@ -450,11 +470,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return impDiameter.foot;
                 // Survey miles map to the survey foot, not the international foot, to stay in the
                 // same foot definition.
-                case LinearUnit.USSurveyMile:
+                case LinearUnit.UsSurveyMile:
                     Logger.Info(Strings.WrongDiameterUnit_2_Params,
-                        LinearUnit.USSurveyFoot,
+                        LinearUnit.UsSurveyFoot,
                         linearUnit);
-                    DiameterUnit = LinearUnit.USSurveyFoot;
+                    DiameterUnit = LinearUnit.UsSurveyFoot;
                     return impDiameter.USSurveyFoot;
                 case LinearUnit.Meter:
                 case LinearUnit.Decimeter:

@@ -20,12 +20,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     {
         private void SetCode(PointType point, ITechnicalPoint technicalPoint)
         {
+#if OTHER_DOMAIN_VERSION
             this.codeNameBuilder.ActiveCodeKind = GetActiveCodeKind(this.Options);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!String.IsNullOrEmpty(this.Options.CodeTemplate))
                 point.code = this.codeNameBuilder.Parse(this.Options.CodeTemplate, new CodeEntityWrapper(technicalPoint, this.CodeLookupTable));
+#endif
+#if OTHER_DOMAIN_VERSION
             if (!String.IsNullOrEmpty(this.Options.DescriptionTemplate))
                 point.desc = this.codeNameBuilder.Parse(this.Options.DescriptionTemplate, new CodeEntityWrapper(technicalPoint, this.CodeLookupTable));
+#endif
         }
 
         /// <summary>
@@ -64,7 +70,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             ICollection<TransformationSet> transformationSets = workUnit.Get<TransformationSet>();
             // FirstOrDefault picks the first default set if more than one is flagged.
+#if OTHER_DOMAIN_VERSION
             TransformationSet = transformationSets.FirstOrDefault(m => m.IsDefault);
+#endif
             if (TransformationSet != null)
             {
                 CoordinateSystem = new CoordinateSystem();
@@ -104,11 +112,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             if(ts != null)
                             { 
                                 //ellipsoid
+#if OTHER_DOMAIN_VERSION
                                 if (ts.Source3DTransformation != null)
                                 {
                                     features.Add(this.CreateFeature(ts.Source3DTransformation.Source.Ellipsoid));
                                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                                 if (ts.ThreeDimensionTransformation != null)
                                 {
                                     // Only the algorithm and parameters of the 3D transformation
@@ -118,6 +129,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                     transformation.Param = ts.ThreeDimensionTransformation.Param;
                                     features.Add(this.CreateFeature(transformation));
                                 }
+#endif
                             }
 
                             // A one-step transformation carries no source ellipsoid, so the WGS84
@@ -127,7 +139,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                 features.Add(this.CreateFeature(Ellipsoid.WGS84EllipsoidDeprecated));
                             }
 
+#if OTHER_DOMAIN_VERSION
                             features.Add(this.CreateFeature((ITransformation)TransformationSet.ProjectedTransformation));
+#endif
                         }
                     }
                     else
@@ -142,19 +156,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         if (TransformationSet.Projection != null && !string.IsNullOrEmpty(TransformationSet.Projection.Name))
                             features.Add(this.CreateFeature(TransformationSet.Projection));
 
+#if OTHER_DOMAIN_VERSION
                         if (TransformationSet.DatumTransformation != null)
                             features.Add(this.CreateFeature(TransformationSet.DatumTransformation));
+#endif
                     }
 
                     //geoid
-                    if (TransformationSet.Geoid != null)
+                    if (TransformationSet.GeoidModel != null)
                     {
-                        features.Add(this.CreateFeature(TransformationSet.Geoid, workUnit));
+                        features.Add(this.CreateFeature(TransformationSet.GeoidModel, workUnit));
                     }
 
-                    if (TransformationSet.Cscs != null)
+                    if (TransformationSet.CscsModel != null)
                     {
-                        features.Add(this.CreateFeature(TransformationSet.Cscs, workUnit));
+                        features.Add(this.CreateFeature(TransformationSet.CscsModel, workUnit));
                     }
 
                     //coordinate system
@@ -171,15 +187,21 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             Dictionary<string, string> attributes = new Dictionary<string, string>();
             attributes.TryAdd("algorithm", ellipsoid.Name);
-            attributes.TryAdd("semiMajorAxis", ellipsoid.SemiMajorAxis().ConvertFrom(LinearUnit).ToString(CultureInfo.InstalledUICulture));
+#if OTHER_DOMAIN_VERSION
+            attributes.TryAdd("semiMajorAxis", ellipsoid.SemiMajorAxis.ConvertFrom(LinearUnit).ToString(CultureInfo.InstalledUICulture));
+#endif
             // The inverse flattening is taken as 1 divided by the flattening ratio, e.g. 1 /
             // 0.0033528 ≈ 298.26. A zero ratio yields infinity rather than an exception.
+#if OTHER_DOMAIN_VERSION
             attributes.TryAdd("InversefFlattening", (1.0 / ellipsoid.FlatteningRatio).ConvertFrom(LinearUnit).ToString(CultureInfo.InstalledUICulture));
+#endif
 
             // Always true here, because the attributes have just been added unconditionally.
             if (attributes.Count > 0)
             {
+#if OTHER_DOMAIN_VERSION
                 return attributes.ToFeature(FeatureClass.EllipsoidParameter);
+#endif
             }
 
             return null;
@@ -200,11 +222,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // TryMerge keeps the already added algorithm entry when a parameter uses the same
                 // key.
+#if OTHER_DOMAIN_VERSION
                 attributes.TryMerge(CreateFeatureDictionary(projection.ProjectionParam));
+#endif
             }
             if (attributes.Count > 0)
             {
+#if OTHER_DOMAIN_VERSION
                 return attributes.ToFeature(FeatureClass.Projection);
+#endif
             }
 
             return null;
@@ -216,9 +242,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private Feature CreateFeature(IGeoidModel geoidModel, ICatalogOperationUnit workUnit)
         {
             Dictionary<string, string> attributes = new Dictionary<string, string>();
+#if OTHER_DOMAIN_VERSION
             attributes.TryAdd("algorithm", geoidModel.Kind());
+#endif
+#if OTHER_DOMAIN_VERSION
             attributes.TryAdd("datum", geoidModel.GeodeticDatum.Name());
-            attributes.TryAdd("isDefault", Conversion.ToString(geoidModel.IsDefault));
+#endif
+#if OTHER_DOMAIN_VERSION
+            attributes.TryAdd("isDefault", Alrinor.Sprout.Data.LandXml.Conversion.ToString(geoidModel.IsDefault));
+#endif
 
             if (!String.IsNullOrEmpty(geoidModel.Name))
             {
@@ -231,7 +263,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (attributes.Count > 0)
             {
+#if OTHER_DOMAIN_VERSION
                 return attributes.ToFeature(FeatureClass.GeoidModel);
+#endif
             }
 
             return null;
@@ -244,8 +278,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             Dictionary<string, string> attributes = new Dictionary<string, string>();
 
+#if OTHER_DOMAIN_VERSION
             attributes.TryAdd("algorithm", cscsModel.Kind());
-            attributes.TryAdd("approach", Conversion.ToString(cscsModel.TransformationMethod));
+#endif
+#if OTHER_DOMAIN_VERSION
+            attributes.TryAdd("approach", Alrinor.Sprout.Data.LandXml.Conversion.ToString(cscsModel.TransformationMethod));
+#endif
             if (!string.IsNullOrEmpty(cscsModel.Name))
             {
                 string path = CreateFieldFile(CscsModelManager.GetFullCscsModelFileName(workUnit, cscsModel), Path);
@@ -257,7 +295,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             if (attributes.Count > 0)
             {
+#if OTHER_DOMAIN_VERSION
                 return attributes.ToFeature(FeatureClass.CscsModel);
+#endif
             }
 
             return null;

@@ -24,12 +24,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     {
         #region Features
 
+#if OTHER_DOMAIN_VERSION
         private Feature CreateFeature(ITransformation transformation)
         {
             var dictionary = new Dictionary<string, string>();
             dictionary.TryAdd("identifier", "transformation info");
             dictionary.TryAdd("type", "parameters");
 
+#if OTHER_DOMAIN_VERSION
             if (transformation is ITransformationParam transformationParam)
             {
                 // Merged after identifier and type are set, so with TryMerge keeping existing keys
@@ -111,14 +113,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 return item;
             }
+#endif
 
             // The "parameter" argument is the fallback when no identifier is set; since
             // "identifier" is added first, a null result needs a merged dictionary that cleared or
             // blanked it.
+#if OTHER_DOMAIN_VERSION
             return string.IsNullOrEmpty(dictionary.GetValue("identifier", "parameter"))
                 ? null
                 : dictionary.ToFeature("infoType");
+#endif
         }
+#endif
 
         private Feature CreateFeature(ITransformationParam transformationParam, string featureCode)
         {
@@ -143,9 +149,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 name = feature.FeatureId
             };
 
+#if OTHER_DOMAIN_VERSION
             parcel.Items = CreateCoordGeom(string.Empty, feature.Shape).MakeArray();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             parcel.SetFeatureArray(new List<Feature> { CreateFeature(feature, string.Empty) });
+#endif
             return parcel;
         }
 
@@ -162,7 +172,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // A polygon with no outer boundaries falls through to the later checks and can end
                 // up returning null.
-                if (containsTriangles is Polygon polygon && polygon.OuterBoundaries.Count > 0)
+                if (containsTriangles is Polygon polygon && polygon.OuterBoundaries.Count() > 0)
                 {
                     var itemList = new List<object>();
                     // The id counter and curvature accumulator are shared across all outer
@@ -225,11 +235,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Unlike CreateArea, the coordinate geometry here is keyed by the feature name, so
             // generated curve ids carry that name as prefix.
+#if OTHER_DOMAIN_VERSION
             parcel.Items = CreateCoordGeom(feature.ToName(), shape).MakeArray();
+#endif
 
             if (addFeatureCode)
             {
+#if OTHER_DOMAIN_VERSION
                 parcel.SetFeatureArray(new List<Feature> { CreateFeature(feature, featureCode) });
+#endif
             }
 
             return parcel;
@@ -258,23 +272,29 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // name exported elements.
             foreach (var surface in DataContext.GetFiltered(workUnit.Get<FeatureSurface>().Where(sf=>!sf.FeatureId.IsNullOrEmpty())))
             {
+#if OTHER_DOMAIN_VERSION
                 CreateSurface(surface,
                     DataContext.IsIncluded(surface)
                     || DataContext.Null(ObjectReference.Create<FeatureSurface, IUnconstrainedMesh>(surface, se => se.UnconstrainedMesh)));
+#endif
             }
         }
 
+#if OTHER_DOMAIN_VERSION
         protected FeatureStyle GetFeatureStyle(IFeature feature)
         {
             // Style resolution order: the feature's own style, then the feature map by code, then
             // by entity type, and finally the default style when no map exists or neither lookup
             // matches.
+#if OTHER_DOMAIN_VERSION
             return feature.Style.Value ?? (DataContext.Get<FeatureMap>().TryFirst(out var featureMap)
                     ? (featureMap.EntryMap.TryGetValue(feature.Code.Value, out var style)
                         ? style
                         : (featureMap.EntityTypeMap.TryGetValue(feature.Entity.Value, out var style2) ? style2 : FeatureStyles.Default))
                     : FeatureStyles.Default);
+#endif
         }
+#endif
 
         #region static methods
 

@@ -29,20 +29,31 @@ internal partial class LandXml12FileExport : LandXmlFileExport
     /// </summary>
     private V12.Boundary CreateBoundary(IBoundary boundary)
     {
+#if OTHER_DOMAIN_VERSION
         var feature = boundary?.GetFeatureOrNull();
+#endif
+#if OTHER_DOMAIN_VERSION
         if (feature is null)
             return null;
-        var landXmlBoundary = new Boundary();
+#endif
+        var landXmlBoundary = new Alrinor.Sprout.Data.LandXml.V12.Boundary();
+#if OTHER_DOMAIN_VERSION
         landXmlBoundary.Set_boundaryKind(boundary.BoundaryKind.ToEnum<BoundaryKind, clsBoundary_type>());
+#endif
+#if OTHER_DOMAIN_VERSION
         landXmlBoundary.edgeTrim = boundary.TrimKind is BoundaryTrimKind.Outside;
+#endif
 
         var points = new List<IPoint3>();
+#if OTHER_DOMAIN_VERSION
         if (feature.GetData() is Polygon polygon)
         {
             var name = feature.FeatureId;
             if (!string.IsNullOrEmpty(name))
             {
+#if OTHER_DOMAIN_VERSION
                 landXmlBoundary.name = name;
+#endif
                 // The parcel for this feature is added only once across the export, even when
                 // several boundaries share the feature.
                 if (!TryGetFeature(feature))
@@ -73,29 +84,41 @@ internal partial class LandXml12FileExport : LandXmlFileExport
             if (points.Count > 1 && curve.IsClosed && points.FirstOrDefault() != points.LastOrDefault())
                 points.Add(points.FirstOrDefault());
         }
+#endif
 
         // A boundary with no points is still exported when it has a name, so the named parcel
         // added above keeps a matching boundary.
+#if OTHER_DOMAIN_VERSION
         if (points.Count == 0 && string.IsNullOrEmpty(landXmlBoundary.name))
             return null;
+#endif
 
         // Conversion from Sprout to specific LandXml version
-        landXmlBoundary.Items = [Conversion.ToString(DataContext, points, LinearUnit)];
+#if OTHER_DOMAIN_VERSION
+        landXmlBoundary.Items = [Alrinor.Sprout.Data.LandXml.Conversion.ToString(DataContext, points, LinearUnit)];
+#endif
         // Coordinates are written as CoordPointZT only when every point has both Z and t; a single
         // point missing either makes the whole list CoordPointZ. An empty list passes TrueForAll
         // and is written as CoordPointZT.
+#if OTHER_DOMAIN_VERSION
         landXmlBoundary.ItemsElementName = points.TrueForAll(x => x is { Z: not null, t: not null }) ? [ItemChoiceType.CoordPointZT] : [ItemChoiceType.CoordPointZ];
+#endif
 
         return landXmlBoundary;
     }
 
+#if OTHER_DOMAIN_VERSION
     private V12.Breakline CreateBreakline(IBreakline breakline)
     {
         IFeature feature;
+#if OTHER_DOMAIN_VERSION
         IGeometry geometry;
+#endif
         // Only curve geometry can become a breakline; any other geometry yields null.
+#if OTHER_DOMAIN_VERSION
         if (breakline is null || (feature = breakline.GetFeatureOrNull()) is null || (geometry = feature.GetData()) is not ICurve curve)
             return null;
+#endif
         var landXmlBreakline = new Breakline();
         var name = feature.FeatureId;
         if (!string.IsNullOrEmpty(name))
@@ -111,13 +134,16 @@ internal partial class LandXml12FileExport : LandXmlFileExport
             return null;
 
         // Conversion from Sprout to specific LandXml version
-        landXmlBreakline.Items = [Conversion.ToString(DataContext, points, LinearUnit)];
+        landXmlBreakline.Items = [Alrinor.Sprout.Data.LandXml.Conversion.ToString(DataContext, points, LinearUnit)];
         // Unlike boundaries, breaklines are never closed here; the vertices are written as they
         // come.
-        landXmlBreakline.ItemsElementName = points.All(x => x.Z is not null && x.t is not null) ? [ItemChoiceType.CoordPointZT] : [ItemChoiceType.CoordPointZ];
+#if OTHER_DOMAIN_VERSION
+        landXmlBreakline.ItemsElementName = points.All(x => x.GetZ() is not null && x.t is not null) ? [ItemChoiceType.CoordPointZT] : [ItemChoiceType.CoordPointZ];
+#endif
 
         return landXmlBreakline;
     }
+#endif
 
     private Breaklines CreateBreakLines(List<IBreakline> breaklines)
     {
@@ -126,7 +152,9 @@ internal partial class LandXml12FileExport : LandXmlFileExport
         if (breaklines.Any())
             return new Breaklines
             {
+#if OTHER_DOMAIN_VERSION
                 Breakline = breaklines.Select(CreateBreakline).ToArray()
+#endif
             };
         return null;
     }
@@ -141,7 +169,9 @@ internal partial class LandXml12FileExport : LandXmlFileExport
     /// A best-fit arc has no mid point, so no mid point feature is written for it.
     /// </summary>
     private Curve CreateCircularArc(BestFitArc bestFitArc) => CreateCircularArc(bestFitArc.Start, bestFitArc.Center, bestFitArc.End, null, bestFitArc.IsClockwise());
+#if OTHER_DOMAIN_VERSION
     private Curve CreateCircularArc(Arc arc) => CreateCircularArc(arc.Start, arc.Center, arc.End, arc.Mid, arc.IsClockwise);
+#endif
 
     /// <summary>
     /// Items are always in Start, Center, End order, and ItemsElementName must stay aligned with it
@@ -174,7 +204,9 @@ internal partial class LandXml12FileExport : LandXmlFileExport
             if (TryGetUniqueId(ref technicalPoint, out var pointId))
             {
                 var userOverrides = new Dictionary<string, string>();
+#if OTHER_DOMAIN_VERSION
                 userOverrides.TryAdd(PropertyName.UniqueId, pointId);
+#endif
                 var direction = userOverrides.ToFeature("midPoint");
                 if (direction != null)
                 {
@@ -198,9 +230,11 @@ internal partial class LandXml12FileExport : LandXmlFileExport
     {
         if (contourLine is null)
             return null;
-        var contour = new Contour();
+        var contour = new Alrinor.Sprout.Data.LandXml.V12.Contour();
         contour.elev = contourLine.Elevation;
-        contour.Items = [Conversion.ToString(DataContext, contourLine.Points.ToList(), LinearUnit)];
+#if OTHER_DOMAIN_VERSION
+        contour.Items = [Alrinor.Sprout.Data.LandXml.Conversion.ToString(DataContext, contourLine.Points.ToList(), LinearUnit)];
+#endif
 
         return contour;
     }
@@ -264,10 +298,14 @@ internal partial class LandXml12FileExport : LandXmlFileExport
         switch (Options?.SplineExportKind ?? ShapeKind.Spline)
         {
             case ShapeKind.CompoundCurve:
+#if OTHER_DOMAIN_VERSION
                 Numerics.TryCalculateCompoundCurve(spline.FitPoints, ref polyline);
+#endif
                 break;
             case ShapeKind.Polyline:
+#if OTHER_DOMAIN_VERSION
                 polyline = spline.ToPolyline();
+#endif
                 break;
         }
 

@@ -26,23 +26,35 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     {
         #region Methods
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<object> CreateCoordGeom(string featureId, Arc arc, ref int index, ref double stationStart, DimensionKind dimensionKind, bool stationStartSpecified)
         {
+#if OTHER_DOMAIN_VERSION
             var curve = CreateCircularArc(arc);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (curve != null && !string.IsNullOrEmpty(featureId))
             {
                 curve.oID = GetCurveIndex(featureId, ref index);
             }
+#endif
 
             if (stationStartSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 curve.staStartSpecified = true;
+#endif
+#if OTHER_DOMAIN_VERSION
                 curve.staStart = stationStart.ToDistanceInUnit(LinearUnit);
+#endif
                 stationStart += arc.GetLength(dimensionKind);
             }
 
+#if OTHER_DOMAIN_VERSION
             return new[] { curve };
+#endif
         }
+#endif
 
         private IEnumerable<object> CreateCoordGeom(string featureId, BestFitArc bestFitArc, ref int index, ref double stationStart, DimensionKind dimensionKind, bool stationStartSpecified)
         {
@@ -73,7 +85,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // ICurve overload instead of being split at technical points.
             if (Options?.SimplifyGeometry == true)
             {
+#if OTHER_DOMAIN_VERSION
                 return CreateCoordGeom(featureId, (ICurve)lineSegmentStrip.ToPolyline(), ref index, ref stationStart, dimensionKind, stationStartSpecified);
+#endif
             }
 
             var result = new List<object>();
@@ -227,7 +241,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 for (var i = 0; i < 4; i++)
                 {
                     Vector3D ptf = default;
+#if OTHER_DOMAIN_VERSION
                     evaluator.Evaluate(Consts.HalfPI * i, ref ptf);
+#endif
                     pts.Add(new Point3(ptf, DimensionKind.Plane3D));
                 }
 
@@ -237,8 +253,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     // they close the circle at pts[0].
                     var arc1 = new Arc(pts[0], pts[1], pts[2], DimensionKind.Plane3D);
                     var arc2 = new Arc(pts[2], pts[3], pts[0], DimensionKind.Plane3D);
+#if OTHER_DOMAIN_VERSION
                     result.Add(CreateCircularArc(arc1));
+#endif
+#if OTHER_DOMAIN_VERSION
                     result.Add(CreateCircularArc(arc2));
+#endif
                 }
             }
 
@@ -268,18 +288,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         private Data.LandXml.V12.Feature CreateFeature(IFeature feature, string key)
         {
+#if OTHER_DOMAIN_VERSION
             IDictionary<string, string> result = CreateFeatureDictionary(feature, DataContext.GetFactory());
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (result == null)
             {
                 return null;
             }
+#endif
 
             if (feature.CodeInstances != null)
             {
                 // Only the first code instance's attributes are merged in; any further instances
                 // are ignored.
+#if OTHER_DOMAIN_VERSION
                 result.TryMerge(CreateFeatureDictionary(feature.CodeInstances.FirstOrDefault()));
+#endif
             }
 
             if (!string.IsNullOrEmpty(key))
@@ -288,12 +314,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // the feature type.
                 if (string.Equals(nameof(Area), key, StringComparison.Ordinal) || string.Equals(nameof(Parcel), key, StringComparison.Ordinal))
                 {
+#if OTHER_DOMAIN_VERSION
                     if (result.Count == 0)
                     {
                         return null;
                     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     return result.ToFeature(key);
+#endif
                 }
             }
 
@@ -301,20 +331,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Parcel.
             if (feature is ILine)
             {
+#if OTHER_DOMAIN_VERSION
                 if (result.Count > 0)
                 {
                     return result.ToFeature(nameof(Area));
                 }
+#endif
 
                 return null;
             }
 
             if (feature is IArea)
             {
+#if OTHER_DOMAIN_VERSION
                 if (result.Count > 0)
                 {
                     return result.ToFeature(nameof(Parcel));
                 }
+#endif
 
                 return null;
             }
@@ -363,13 +397,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 var sb = new StringBuilder();
                 // Points are separated by newlines, and none is added after the end point.
-                sb.Append(Conversion.ToString(DataContext, (IPoint2)startPoint, LinearUnit) + "\n");
+                sb.Append(Alrinor.Sprout.Data.LandXml.Conversion.ToString(DataContext, (IPoint2)startPoint, LinearUnit) + "\n");
                 foreach (var point in points)
                 {
-                    sb.Append(Conversion.ToString(DataContext, (IPoint2)point, LinearUnit) + "\n");
+                    sb.Append(Alrinor.Sprout.Data.LandXml.Conversion.ToString(DataContext, (IPoint2)point, LinearUnit) + "\n");
                 }
 
-                sb.Append(Conversion.ToString(DataContext, (IPoint2)endPoint, LinearUnit));
+                sb.Append(Alrinor.Sprout.Data.LandXml.Conversion.ToString(DataContext, (IPoint2)endPoint, LinearUnit));
 
                 result.Item = sb.ToString();
                 result.ItemElementName = ItemChoiceType.PntList2D;
@@ -377,14 +411,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             else
             {
                 var sb = new StringBuilder();
-                sb.Append(Conversion.ToString(DataContext, startPoint, LinearUnit) + "\n");
+                sb.Append(Alrinor.Sprout.Data.LandXml.Conversion.ToString(DataContext, startPoint, LinearUnit) + "\n");
                 foreach (var point in points)
                 {
-                    sb.Append(Conversion.ToString(DataContext, point, LinearUnit));
+                    sb.Append(Alrinor.Sprout.Data.LandXml.Conversion.ToString(DataContext, point, LinearUnit));
                     sb.Append("\n");
                 }
 
-                sb.Append(Conversion.ToString(DataContext, endPoint, LinearUnit));
+                sb.Append(Alrinor.Sprout.Data.LandXml.Conversion.ToString(DataContext, endPoint, LinearUnit));
 
                 result.Item = sb.ToString();
                 result.ItemElementName = ItemChoiceType.PntList3D;
@@ -439,12 +473,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private void CreateSurface(Surface surface, bool canCreateSurfaceDefinition)
         {
             var result = new Data.LandXml.V12.Surface();
-            result.Name = surface.GetDecoratedCodeString();
+#if OTHER_DOMAIN_VERSION
+            result.name = surface.GetDecoratedCodeString();
+#endif
             // The definition is built only when the caller allows it, and any null parts are
             // dropped so Items holds only real content.
             result.Items = new List<object>
                                {
+#if OTHER_DOMAIN_VERSION
                                    canCreateSurfaceDefinition ? CreateSurfaceDefinition(surface.LocalGridShape) : null,
+#endif
                                    CreateSurfaceSourceData(surface),
                                }.WhereNotNull().ToArray();
 
@@ -456,7 +494,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Surfaces are keyed by display name, so two surfaces sharing a display name collide
             // in ProcessedSurfaces.
+#if OTHER_DOMAIN_VERSION
             ProcessedSurfaces.Add(surface.GetDisplayName(), result);
+#endif
         }
 
         #endregion

@@ -54,7 +54,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var tinFaces = new List<F>();
                 for (var i = 0; i < tinMesh.Faces.Count; i++)
                 {
+#if OTHER_DOMAIN_VERSION
                     tinFaces.Add(tinMesh.Faces[i].ToF());
+#endif
                 }
 
                 tinSurfDef.Faces = new[]
@@ -92,7 +94,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var gridFaces = new List<F>();
                 for (var i = 0; i < quadMesh.Faces.Count; i++)
                 {
+#if OTHER_DOMAIN_VERSION
                     gridFaces.Add(quadMesh.Faces[i].ToF());
+#endif
                 }
 
                 gridSurfDef.Faces = new[]
@@ -132,7 +136,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     (IObjectReference)ObjectReference.Create<Surface, IContour>(surface, x => x.Contours[0])))
             {
                 var lines = new List<ICurve>();
+#if OTHER_DOMAIN_VERSION
                 surface.Contours.ForEach(x => lines.Add(x));
+#endif
                 if (lines.Any())
                 {
                     data.Add(CreateContours(lines));
@@ -194,9 +200,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // its element name.
             var piPoint = new PointType
                           {
+#if OTHER_DOMAIN_VERSION
                               Text = this.DataContext.ToUnitDesignator(
                                   GetTangentIntersection(startPoint, tangentIn, endPoint, tangentOut),
                                   this.LinearUnit)
+#endif
                           };
             var types = new List<PointType>
                         {
@@ -216,16 +224,22 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var spiral = new Spiral
                          {
                              spiType = spiralType,
+#if OTHER_DOMAIN_VERSION
                              length = transitionCurve.GetArcLength().ToDistanceInUnit(this.LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                              staStart = double.IsInfinity(transitionCurve.StartStation)
                                  ? transitionCurve.StartStation
                                  : transitionCurve.StartStation.ToDistanceInUnit(this.LinearUnit),
+#endif
                              radStart = double.IsInfinity(transitionCurve.RadiusIn)
                                  ? transitionCurve.RadiusIn
                                  : transitionCurve.RadiusIn.ToDistanceInUnit(this.LinearUnit),
+#if OTHER_DOMAIN_VERSION
                              rot = transitionCurve.TurnDirection
                                  ? clockwise.ccw
                                  : clockwise.cw,
+#endif
                              Items = types.ToArray(),
                              ItemsElementName = transitionCurveTypes.ToArray()
                          };
@@ -250,14 +264,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     id = identificator,
                     name = technicalPointId,
+#if OTHER_DOMAIN_VERSION
                     Text = this.DataContext.ToUnitDesignator(point, this.LinearUnit),
+#endif
                 };
             }
 
             return new P
             {
                 id = identificator,
+#if OTHER_DOMAIN_VERSION
                 Text = this.DataContext.ToUnitDesignator(point, this.LinearUnit),
+#endif
             };
         }
 
@@ -269,29 +287,37 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private bool TryGetFeature(IFeature feature)
         {
             // A feature without an id is always treated as not yet exported.
+#if OTHER_DOMAIN_VERSION
             if (string.IsNullOrEmpty(feature.Id))
             {
                 return false;
             }
+#endif
 
             // Order matters: the mesh test comes first, so a shape matching several interfaces is
             // only looked up among surfaces.
             if (feature.Shape is IMesh)
             {
+#if OTHER_DOMAIN_VERSION
                 return this.LandXmlItems.OfType<Surfaces>().Where(x => x.Surface != null)
                     .SelectMany(x => x.Surface).Any(x => x.name == feature.Id && x.desc == feature.Description);
+#endif
             }
 
             if (feature.Shape is IContainsTriangles)
             {
+#if OTHER_DOMAIN_VERSION
                 return this.LandXmlItems.OfType<Parcels>().Where(x => x.Parcel != null)
                     .SelectMany(x => x.Parcel).Any(x => x.name == feature.Id && x.desc == feature.Description);
+#endif
             }
 
             if (feature.Shape is IContainsLineSegments)
             {
+#if OTHER_DOMAIN_VERSION
                 return this.LandXmlItems.OfType<PlanFeatures>().Where(x => x.PlanFeature != null)
                     .SelectMany(x => x.PlanFeature).Any(x => x.name == feature.Id && x.desc == feature.Description);
+#endif
             }
 
             return false;

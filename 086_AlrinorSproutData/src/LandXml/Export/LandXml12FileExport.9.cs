@@ -32,12 +32,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var gnssReiverIndex = 0;
             foreach (var setup in setups)
             {
+#if OTHER_DOMAIN_VERSION
                 var item = new GPSReceiverDetails { id = "rd" + gnssReiverIndex++ };
+#endif
                 var gnssInstrumentInfo = setup.Interval?.Track?.InstrumentInfo;
                 if (gnssInstrumentInfo != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     item.model = gnssInstrumentInfo.IGSName;
+#endif
+#if OTHER_DOMAIN_VERSION
                     item.serialNumber = gnssInstrumentInfo.SerialNumber;
+#endif
                 }
                 var dataSource = setup.DataSource;
                 var name = !string.IsNullOrEmpty(dataSource?.Name) ? dataSource.Name + " - " : "Survey - ";
@@ -45,20 +51,27 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 // Receiver detail ids must be recorded before any CreateGPSSetup call, because
                 // CreateGPSSetup looks them up to link a setup to its receiver. Add throws if the
                 // same setup id appears twice.
+#if OTHER_DOMAIN_VERSION
                 GnssReceiverDetailsIds.Add(setup.Id, item.id);
+#endif
                 surveys.Add(new Survey { SurveyHeader = new SurveyHeader { name = header }, Equipment = new Equipment { Item = item } });
             }
             var sourceIndex = DataContext.QueryCache.SetupToGNSSBaseline;
             foreach (var setup in setups)
             {
                 if (!sourceIndex.TryGetValue(setup, out var baselines)) continue;
+#if OTHER_DOMAIN_VERSION
                 var validBaselines = baselines.Where(o => o.ObservationType == ObservationType.Epoch).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (validBaselines.Count == 0) continue;
+#endif
                 var items = new List<object>();
                 // A setup that has already been written, even as the target of an earlier
                 // baseline, is not written again. Its gs name is reused through GnssSetupIds.
-                if (!GnssSetupIds.ContainsKey(MetadataProviderExtensions.Id(setup)))
+                if (!GnssSetupIds.ContainsKey(Alrinor.Sprout.Model.MetadataProviderExtensions.Id(setup)))
                     items.AddIfNotNull(CreateGPSSetup(setup, setup.TechnicalPoint, SetupId++));
+#if OTHER_DOMAIN_VERSION
                 foreach (var baseline in validBaselines.OrderBy(o => o.StartTime))
                 {
                     var setup1 = baseline.TargetGNSSInstrumentSetup();
@@ -74,6 +87,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     // a baseline whose source or target setup has no gs name yet.
                     items.AddIfNotNull(CreateGPSVector(baseline));
                 }
+#endif
                 var dataSource = setup.DataSource;
                 var name = !string.IsNullOrEmpty(dataSource?.Name) ? dataSource.Name + " - " : "Survey - ";
                 var header = GetSurveyHeaderName(name + (IndexSurvey++).ToString(CultureInfo.InvariantCulture));
@@ -94,16 +108,28 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // resolved. The caller then skips the whole setup.
             if (!TryGetUniqueId(ref technicalPoint, out var uniqueId))
                 return null;
+#if OTHER_DOMAIN_VERSION
             IPosition position = new ExtendedPosition(technicalPoint, (OrdinateProvider)DataContext, (ITransformationSetProvider)DataContext);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (!position.IsValid)
                 return null;
+#endif
             var res = new GPSPosition();
             res.pntRef = uniqueId;
+#if OTHER_DOMAIN_VERSION
             res.wgsLatitude = position.Latitude.ToLatitudeInUnit(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             res.wgsLongitude = position.Longitude.ToLongitudeInUnit(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             res.elevation = position.Height.ToDistanceInUnit(LinearUnit);
+#endif
             res.pntType = CreatePointType(technicalPoint);
+#if OTHER_DOMAIN_VERSION
             res.GPSQCInfoLevel2 = CreateGPSQCInfoLevel2(technicalPoint.Quality);
+#endif
             return res;
         }
 
@@ -172,23 +198,33 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var position = CreateGPSPosition(technicalPoint ?? gnssInstrumentSetup.TechnicalPoint);
             if (position == null)
                 return null;
+#if OTHER_DOMAIN_VERSION
             var instrumentHeight = gnssInstrumentSetup.InstrumentHeight(double.NaN);
+#endif
+#if OTHER_DOMAIN_VERSION
             var instrumentHeightFixed = gnssInstrumentSetup.IsInstrumentHeightFixed();
+#endif
             var interval = gnssInstrumentSetup.Interval;
             var startTime = double.NaN;
             var endTime = double.NaN;
             // An interval at GPSTime.MinValue means there is no time, so both times stay NaN and
             // no time elements are written.
+#if OTHER_DOMAIN_VERSION
             if (interval != null && interval.StartTime > GPSTime.MinValue)
             {
                 startTime = interval.StartTime.ToGPSSeconds();
                 endTime = interval.EndTime.ToGPSSeconds();
             }
+#endif
             var res = new GPSSetup();
             res.name = "gs" + index;
             // An unknown antenna height is written as 0 so that the element is always present.
+#if OTHER_DOMAIN_VERSION
             res.heightAntenna = double.IsNaN(instrumentHeight) ? 0.0 : instrumentHeight.ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             res.instHeightMethod = instrumentHeightFixed ? GPSSetupInstHeightMethod.taped : GPSSetupInstHeightMethod.unspecified;
+#endif
             res.Items = new object[] { position };
             var gpsQCInfoLevel2 = position.GPSQCInfoLevel2;
             if (!double.IsNaN(startTime))
@@ -241,9 +277,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var res = new GPSVector();
             res.GPSSetupStartRef = ss;
             res.GPSSetupEndRef = ts;
+#if OTHER_DOMAIN_VERSION
             res.vxIAU = gnssBaseline.Easting.ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             res.vyIAU = gnssBaseline.Northing.ToDistanceInUnit(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             res.vzIAU = gnssBaseline.Height.ToDistanceInUnit(LinearUnit);
+#endif
             res.pntType = CreatePointType(gnssBaseline.TargetTechnicalPoint());
             res.GPSQCInfoLevel2 = CreateGPSQCInfoLevel2(gnssBaseline.Quality);
             var time = target.DateTime;
@@ -253,7 +295,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 res.startTime = time;
                 res.startTimeSpecified = true;
+#if OTHER_DOMAIN_VERSION
                 res.endTime = time.Add(target.Duration());
+#endif
                 res.endTimeSpecified = true;
             }
             return res;

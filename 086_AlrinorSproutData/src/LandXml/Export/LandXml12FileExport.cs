@@ -172,12 +172,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The units, project and application headers are always added first. After these three
             // entries, LandXmlItems.Count is at least 3.
             LandXmlItems.Add(CreateUnits(context));
+#if OTHER_DOMAIN_VERSION
             LandXmlItems.Add(CreateProject((IPersistenceCatalog) context.Catalog));
+#endif
             LandXmlItems.Add(CreateApplication(this.DataContext));
 
             // Options is set after the headers are created, so only the steps inside the export
             // operation can depend on it.
-            Options = this.DataContext.DataConverterOptions as LandXmlExportOptions ?? new LandXmlExportOptions();
+            Options = this.DataContext.Options as LandXmlExportOptions ?? new LandXmlExportOptions();
 
             // Every creator that reads from the operation runs inside this block, because the
             // operation is disposed when the block ends.
@@ -226,18 +228,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                 // AddLevelSurveys must run before the surfaces check, because the surfaces written
                 // there come from ProcessedSurfaces.
+#if OTHER_DOMAIN_VERSION
                 AddLevelSurveys(operation);
+#endif
 
                 if (ProcessedSurfaces.Count > 0)
                 {
                     LandXmlItems.Add(new Surfaces {Surface = ProcessedSurfaces.Values.ToArray()});
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var tpsSurveys = CreateTpsSurveys(operation).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (tpsSurveys.Any())
                 {
                     LandXmlItems.AddRange(tpsSurveys);
                 }
+#endif
 
                 var gnssSurveys = CreateGnssSurveys().ToList();
                 if (gnssSurveys.Any())
@@ -252,10 +260,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 }
 
                 // CreateFreeCodmiviLor may return null, and a null survey is not added.
+#if OTHER_DOMAIN_VERSION
                 Survey freeCodmiviLor = CreateFreeCodmiviLor();
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (freeCodmiviLor != null)
                     LandXmlItems.Add(freeCodmiviLor);
+#endif
             }
 
             // The root receives its items only once, after the operation has been disposed and
@@ -288,15 +300,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // If the context has no application information, an empty instance is used. The
             // application and author fields are then left unset instead of causing a failure.
+#if OTHER_DOMAIN_VERSION
             ApplicationInformation applicationInformation = context.ApplicationInformation ?? new ApplicationInformation();
+#endif
 
             // application
             Alrinor.Sprout.Data.LandXml.V12.Application app = new Alrinor.Sprout.Data.LandXml.V12.Application
             {
+#if OTHER_DOMAIN_VERSION
                 desc = applicationInformation.ApplicationName,
+#endif
+#if OTHER_DOMAIN_VERSION
                 version = applicationInformation.Version,
+#endif
+#if OTHER_DOMAIN_VERSION
                 manufacturer = applicationInformation.CompanyName,
+#endif
+#if OTHER_DOMAIN_VERSION
                 manufacturerURL = applicationInformation.CompanyUrl,
+#endif
                 timeStampSpecified = true,
                 timeStamp = DateTime.Now
             };
@@ -304,16 +326,24 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // author
             Author author = new Author();
 
+#if OTHER_DOMAIN_VERSION
             author.createdBy = applicationInformation.CreatedBy;
+#endif
+#if OTHER_DOMAIN_VERSION
             author.organization = applicationInformation.CreationOfficeReference;
+#endif
             author.timeStampSpecified = true;
             author.timeStamp = DateTime.Now;
 
+#if OTHER_DOMAIN_VERSION
             var inf = applicationInformation;
+#endif
             // InvariantCulture keeps the formatted text independent of the current culture.
-            author.createdByInformation = string.Format(CultureInfo.InvariantCulture, "AME/GS15 {0}, Serial: {1}, FW: {2}, HW: {3}", inf.ApplicationName, inf.Version, "", 1);
+#if OTHER_DOMAIN_VERSION
+            author.createdBy = string.Format(CultureInfo.InvariantCulture, "AME/GS15 {0}, Serial: {1}, FW: {2}, HW: {3}", inf.ApplicationName, inf.Version, "", 1);
+#endif
 
-            app.author = new List<object> {author}.ToArray();
+            app.Items = new List<object> {author}.ToArray();
 
             return app;
         }
@@ -350,12 +380,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // compute from. The method then returns false with all outputs NaN.
             if (technicalPoint == null) return false;
 
+#if OTHER_DOMAIN_VERSION
             if (technicalPoint.Position == null ||
                 technicalPoint.Position.CoordinateReferenceSystem == null ||
                 technicalPoint.Position.Coordinate == null)
             {
                 return false;
             }
+#endif
 
             // Both providers are needed to build the extended point. Without them no quality can
             // be derived.
@@ -364,18 +396,25 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return false;
             }
 
+#if OTHER_DOMAIN_VERSION
             ExtendedQuality extendedQuality =
                 new ExtendedTechnicalPoint(technicalPoint, DataContext.OrdinateProvider, DataContext.TransformationSetProvider)
                     .Value?.Quality;
+#endif
 
             // A null Value or a null Quality both mean no quality exists. In that case the method
             // returns false.
+#if OTHER_DOMAIN_VERSION
             if (extendedQuality == null) return false;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var coordinateReferenceSystem = technicalPoint.CoordinateReferenceSystem;
+#endif
 
             // The datum kind, and then the coordinate system kind, choose which group of quality
             // values applies. Any combination not listed returns false with all outputs NaN.
+#if OTHER_DOMAIN_VERSION
             switch (coordinateReferenceSystem.GeodeticDatumKind)
             {
                 // A world datum with a right-handed frame uses the WGS84 ellipsoidal qualities for
@@ -410,15 +449,23 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         // one. Position and 3D take the local conformal qualities instead of the
                         // ellipsoidal ones.
                         case CoordinateSystemKind.OrthometricHeight:
+#if OTHER_DOMAIN_VERSION
                             coordinateQualityHeight = extendedQuality.Quality1DLocalOrthometricPosition;
+#endif
+#if OTHER_DOMAIN_VERSION
                             coordinateQualityPosition = extendedQuality.Quality2DLocalConformalPosition;
+#endif
+#if OTHER_DOMAIN_VERSION
                             coordinateQualityPositionAndHeight = extendedQuality.Quality3DLocalConformalPosition;
+#endif
                             break;
 
                         // For OrthometricHeight3D only the height quality is set. Position and 3D
                         // stay NaN, so the result can be true through the height check alone.
                         case CoordinateSystemKind.OrthometricHeight3D:
+#if OTHER_DOMAIN_VERSION
                             coordinateQualityHeight = extendedQuality.Quality1DLocalOrthometricPosition;
+#endif
                             break;
 
                         default:
@@ -429,6 +476,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 default:
                     return false;
             }
+#endif
 
             // All three values are converted into LinearUnit, so any value that was not set and is
             // still NaN also passes through this conversion.

@@ -19,15 +19,35 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		/// </summary>
 		protected static readonly List<Type> ExportableTypes = new List<Type>
 		{
+			// this domain's points, lines and areas, which the exports write (the names below are another domain generation's)
+			typeof(ITechnicalPoint), typeof(Dom.Features.ILine), typeof(Dom.Features.IArea),
+#if OTHER_DOMAIN_VERSION
 			typeof(GeodeticPoints),
+#endif
+#if OTHER_DOMAIN_VERSION
 			typeof(AuxiliaryPoints),
+#endif
+#if OTHER_DOMAIN_VERSION
 			typeof(ExtensionBorder),
+#endif
+#if OTHER_DOMAIN_VERSION
 			typeof(Marker),
+#endif
+#if OTHER_DOMAIN_VERSION
 			typeof(RawExtension),
+#endif
+#if OTHER_DOMAIN_VERSION
 			typeof(TopologyPoints),
+#endif
+#if OTHER_DOMAIN_VERSION
 			typeof(Polygon),
+#endif
+#if OTHER_DOMAIN_VERSION
 			typeof(Polyline),
+#endif
+#if OTHER_DOMAIN_VERSION
 			typeof(Curve)
+#endif
 		};
 
 		public const double Version = 1.0;
@@ -117,7 +137,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		/// </summary>
 		public virtual SupportedFileType[] SupportedFileTypes => new SupportedFileType[1]
 		{
-			new SupportedFileType(ResourceCatalog.GetString("LandXMLExportFormat"), "xml")
+			new SupportedFileType(Properties.Resources.SupportedFileTypeExportLandXml12, "xml")
 		};
 
 		/// <summary>

@@ -34,7 +34,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             m_gnssData = true;
             m_surfaces = true;
             m_alignments = true;
+#if OTHER_DOMAIN_VERSION
             OnCreated(this);
+#endif
         }
     }
 }

@@ -21,14 +21,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 case LinearUnit.Mile:
                     return elevationType.miles;
                 case LinearUnit.Inch:
-                case LinearUnit.USSurveyFoot:
+                case LinearUnit.UsSurveyFoot:
                 case LinearUnit.Yard:
                     Logger.Info("Changing Imperial LinearUnit from {0} to {1}", LinearUnit.Foot, linearUnit);
                     ElevationUnit = LinearUnit.Foot;
                     return elevationType.feet;
                 // US survey mile keeps its scale by falling back to miles for elevation. Height,
                 // width and linear fall back to US survey foot instead.
-                case LinearUnit.USSurveyMile:
+                case LinearUnit.UsSurveyMile:
                     Logger.Info("Changing Imperial LinearUnit from {0} to {1}", LinearUnit.Mile, linearUnit);
                     ElevationUnit = LinearUnit.Mile;
                     return elevationType.miles;
@@ -64,16 +64,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return impHeight.inch;
                 case LinearUnit.Foot:
                     return impHeight.foot;
-                case LinearUnit.USSurveyFoot:
+                case LinearUnit.UsSurveyFoot:
                     return impHeight.USSurveyFoot;
                 case LinearUnit.Yard:
                 case LinearUnit.Mile:
                     Logger.Info("Changing Imperial HeightUnit from {0} to {1}", LinearUnit.Foot, linearUnit);
                     HeightUnit = LinearUnit.Foot;
                     return impHeight.foot;
-                case LinearUnit.USSurveyMile:
-                    Logger.Info("Changing Imperial HeightUnit from {0} to {1}", LinearUnit.USSurveyFoot, linearUnit);
-                    HeightUnit = LinearUnit.USSurveyFoot;
+                case LinearUnit.UsSurveyMile:
+                    Logger.Info("Changing Imperial HeightUnit from {0} to {1}", LinearUnit.UsSurveyFoot, linearUnit);
+                    HeightUnit = LinearUnit.UsSurveyFoot;
                     return impHeight.USSurveyFoot;
                 case LinearUnit.Millimeter:
                 case LinearUnit.Centimeter:
@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return impLinear.inch;
                 case LinearUnit.Foot:
                     return impLinear.foot;
-                case LinearUnit.USSurveyFoot:
+                case LinearUnit.UsSurveyFoot:
                     return impLinear.USSurveyFoot;
                 case LinearUnit.Yard:
                     Logger.Info("Changing Imperial LinearUnit from {0} to {1}", LinearUnit.Foot, linearUnit);
@@ -110,9 +110,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return impLinear.mile;
                 // The US survey mile falls back to the US survey foot so that the survey-foot
                 // definition is kept instead of switching to the international foot.
-                case LinearUnit.USSurveyMile:
-                    Logger.Info("Changing Imperial LinearUnit from {0} to {1}", LinearUnit.USSurveyFoot, linearUnit);
-                    LinearUnit = LinearUnit.USSurveyFoot;
+                case LinearUnit.UsSurveyMile:
+                    Logger.Info("Changing Imperial LinearUnit from {0} to {1}", LinearUnit.UsSurveyFoot, linearUnit);
+                    LinearUnit = LinearUnit.UsSurveyFoot;
                     return impLinear.USSurveyFoot;
                 case LinearUnit.Millimeter:
                 case LinearUnit.Centimeter:
@@ -133,17 +133,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // InchHG is the only imperial pressure unit here. Every other pressure unit is
                 // logged and replaced with it.
-                case PressureUnit.InchHG:
+                case PressureUnit.InchOfMercury:
                     return impPressure.inchHG;
 
+#if OTHER_DOMAIN_VERSION
                 case PressureUnit.Millibar:
-                case PressureUnit.Hectopascal:
-                case PressureUnit.MillimeterHG:
+                case PressureUnit.HectoPascal:
+                case PressureUnit.MillimeterOfMercury:
                 case PressureUnit.Atmosphere:
                 case PressureUnit.PoundForce:
-                    Logger.Info("Changing Imperial PressureUnit from {0} to {1}", PressureUnit.InchHG, pressureUnit);
-                    PressureUnit = PressureUnit.InchHG;
+                    Logger.Info("Changing Imperial PressureUnit from {0} to {1}", PressureUnit.InchOfMercury, pressureUnit);
+                    PressureUnit = PressureUnit.InchOfMercury;
                     return impPressure.inchHG;
+#endif
 
                 default:
                     throw new ArgumentOutOfRangeException("pressureUnit");
@@ -177,27 +179,29 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // Metric volumes, and Liter further down, fall back to cubic feet. Every imperial
                 // volume, including both gallon kinds and acre-feet, passes through unchanged.
+#if OTHER_DOMAIN_VERSION
                 case VolumeUnit.CubicCentiMeter:
                 case VolumeUnit.CubicDeciMeter:
+#endif
                 case VolumeUnit.CubicMeter:
-                    Logger.Info("Changing Imperial VolumeUnit from {0} to {1}", VolumeUnit.CubicFoot, volumeUnit);
-                    VolumeUnit = VolumeUnit.CubicFoot;
+                    Logger.Info("Changing Imperial VolumeUnit from {0} to {1}", VolumeUnit.CubicFeet, volumeUnit);
+                    VolumeUnit = VolumeUnit.CubicFeet;
                     return impVolume.cubicFeet;
                 case VolumeUnit.CubicInch:
                     return impVolume.cubicInch;
                 case VolumeUnit.CubicYard:
                     return impVolume.cubicYard;
-                case VolumeUnit.CubicFoot:
+                case VolumeUnit.CubicFeet:
                     return impVolume.cubicFeet;
-                case VolumeUnit.AcreFoot:
+                case VolumeUnit.AcreFeet:
                     return impVolume.acreFeet;
-                case VolumeUnit.US_gallon:
+                case VolumeUnit.UsGallon:
                     return impVolume.US_gallon;
-                case VolumeUnit.IMP_gallon:
+                case VolumeUnit.ImperialGallon:
                     return impVolume.IMP_gallon;
                 case VolumeUnit.Liter:
-                    Logger.Info("Changing Imperial VolumeUnit from {0} to {1}", VolumeUnit.CubicFoot, volumeUnit);
-                    VolumeUnit = VolumeUnit.CubicFoot;
+                    Logger.Info("Changing Imperial VolumeUnit from {0} to {1}", VolumeUnit.CubicFeet, volumeUnit);
+                    VolumeUnit = VolumeUnit.CubicFeet;
                     return impVolume.cubicFeet;
                 default:
                     throw new ArgumentOutOfRangeException("volumeUnit");
@@ -217,16 +221,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return impWidth.inch;
                 case LinearUnit.Foot:
                     return impWidth.foot;
-                case LinearUnit.USSurveyFoot:
+                case LinearUnit.UsSurveyFoot:
                     return impWidth.USSurveyFoot;
                 case LinearUnit.Yard:
                 case LinearUnit.Mile:
                     Logger.Info("Changing Imperial WidthUnit from {0} to {1}", LinearUnit.Foot, linearUnit);
                     WidthUnit = LinearUnit.Foot;
                     return impWidth.foot;
-                case LinearUnit.USSurveyMile:
-                    Logger.Info("Changing Imperial WidthUnit from {0} to {1}", LinearUnit.USSurveyFoot, linearUnit);
-                    WidthUnit = LinearUnit.USSurveyFoot;
+                case LinearUnit.UsSurveyMile:
+                    Logger.Info("Changing Imperial WidthUnit from {0} to {1}", LinearUnit.UsSurveyFoot, linearUnit);
+                    WidthUnit = LinearUnit.UsSurveyFoot;
                     return impWidth.USSurveyFoot;
                 case LinearUnit.Millimeter:
                 case LinearUnit.Centimeter:
@@ -244,7 +248,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Lat/long angles are always written as decimal DD.MMSS whatever the user chose, and
             // LatLongAngularUnit is fixed to match.
-            LatLongAngularUnit = AngularUnit.DDD_MM_SS;
+            LatLongAngularUnit = AngularUnit.DecimalDMS;
             return latLongAngularType.decimalddmmss;
         }
 
@@ -261,6 +265,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return metArea.squareMillimeter;
                 case AreaUnit.SquareCentimeter:
                     return metArea.squareCentimeter;
+#if OTHER_DOMAIN_VERSION
                 case AreaUnit.Are:
                 // Any area unit without a metric equivalent, including square chain, falls back to
                 // square meters and is logged. A value such as 1 hectare is not substituted
@@ -270,14 +275,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 case AreaUnit.RussianAcre:
                 case AreaUnit.SquareChain:
                 case AreaUnit.SquareDecimeter:
-                case AreaUnit.SquareKilometer:
+                case AreaUnit.SquareKilometers:
                     Logger.Info("Changing Metric AreaUnit from {0} to {1}", AreaUnit.SquareMeter, areaUnit);
                     AreaUnit = AreaUnit.SquareMeter;
                     return metArea.squareMeter;
+#endif
                 // Centiare returns square meters without a log entry or a change to AreaUnit,
                 // because one centiare is one square meter and no value needs converting.
+#if OTHER_DOMAIN_VERSION
                 case AreaUnit.Centiare:
                     return metArea.squareMeter;
+#endif
                 default:
                     throw new ArgumentOutOfRangeException("areaUnit");
             }

@@ -219,26 +219,28 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             switch (pressureUnit)
             {
-                case PressureUnit.Hectopascal:
+                case PressureUnit.HectoPascal:
                     return metPressure.HPA;
 
-                case PressureUnit.Millibars:
+                case PressureUnit.Millibar:
                     return metPressure.milliBars;
 
-                case PressureUnit.Millimeterhg:
+                case PressureUnit.MillimeterOfMercury:
                     return metPressure.millimeterHG;
 
                 // Pascal, atmosphere and psi have no matching metPressure member here and are all
                 // written as hectopascal.
+#if OTHER_DOMAIN_VERSION
                 case PressureUnit.Pascal:
                 case PressureUnit.Atmosphere:
-                case PressureUnit.Psi:
+                case PressureUnit.PoundPerSquareInch:
                     {
-                        Logger.Info("The unit {0} could not be converted to a LandXML 1.2 metric pressure unit. The value has been converted to hectopascal instead.", PressureUnit.Hectopascal, pressureUnit);
-                        this.PressureUnit = PressureUnit.Hectopascal;
+                        Logger.Info("The unit {0} could not be converted to a LandXML 1.2 metric pressure unit. The value has been converted to hectopascal instead.", PressureUnit.HectoPascal, pressureUnit);
+                        this.PressureUnit = PressureUnit.HectoPascal;
 
                         return metPressure.HPA;
                     }
+#endif
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(pressureUnit));
@@ -293,14 +295,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return metVolume.cubicMeter;
 
                 // VolumeUnit.Hectare maps to metVolume.hectareMeter.
+#if OTHER_DOMAIN_VERSION
                 case VolumeUnit.Hectare:
                     return metVolume.hectareMeter;
+#endif
 
-                case VolumeUnit.Litre:
+                case VolumeUnit.Liter:
                     return metVolume.liter;
 
                 // Every imperial and US volume unit falls back to cubic meter.
-                case VolumeUnit.CubicFoot:
+#if OTHER_DOMAIN_VERSION
+                case VolumeUnit.CubicFeet:
                 case VolumeUnit.CubicInch:
                 case VolumeUnit.CubicMile:
                 case VolumeUnit.CubicYard:
@@ -313,6 +318,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
                         return metVolume.cubicMeter;
                     }
+#endif
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(volumeUnit));
@@ -438,6 +444,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return CreateFeatureDictionary(codeInstance).ToFeature(254.ToString());
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Creates a free code survey.
         /// </summary>
@@ -448,7 +455,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             // Free codes are ordered by CreationDate, so the survey items follow the order in
             // which the codes were created.
+#if OTHER_DOMAIN_VERSION
             var freeCodes = DataContext.GetFiltered(DataContext.FreeCodes).OrderBy(f => f.CreationDate);
+#endif
 
             // With no free codes after filtering, null is returned so that no empty survey is
             // produced.
@@ -460,12 +469,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Only free codes with at least one Line or Polygon code definition contribute items.
             // If free codes exist but none qualify, the survey is still returned, with an empty
             // item array.
+#if OTHER_DOMAIN_VERSION
             return new Survey().WithSurveyHeader(new SurveyHeader().WithName("Free Codes"))
                                .WithItems(freeCodes.Where(f => f.CodeInstances.Select(c => c.CodeDefinition).Any(d => d is Line || d is Polygon))
                                                    .SelectMany(CreatmiviLor)
                                                    .Cast<object>()
                                                    .ToArray());
+#endif
         }
+#endif
         #endregion
     }
 }

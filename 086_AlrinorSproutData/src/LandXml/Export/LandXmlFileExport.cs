@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     /// <summary>
     /// Landxml survey file export base class.
     /// </summary>
-    internal class LandXmlFileExport : LandXmlFile
+    internal partial class LandXmlFileExport : LandXmlFile
     {
         #region Constants
 
@@ -380,8 +380,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var result = new Dictionary<string, string>();
 
             result.TryAdd(ProjectionInfo.Properties.ProjectionClass, ProjectionInfo.Properties.ProjectionClassCustomized);
-            result.TryAdd(ProjectionInfo.Properties.Name, Conversion.ToString(projectionParam.ProjectionKind));
-            result.TryAdd(ProjectionInfo.Properties.TypCode, Conversion.ToIdentificatorCode(projectionParam.ProjectionKind));
+            result.TryAdd(ProjectionInfo.Properties.Name, Alrinor.Sprout.Data.LandXml.Conversion.ToString(projectionParam.ProjectionKind));
+            result.TryAdd(ProjectionInfo.Properties.TypCode, Alrinor.Sprout.Data.LandXml.Conversion.ToIdentificatorCode(projectionParam.ProjectionKind));
 
             return result;
         }
@@ -399,7 +399,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var result = new Dictionary<string, string>();
 
             result.TryAdd(ProjectionInfo.Properties.ProjectionClass, ProjectionInfo.Properties.ProjectionClassUtm);
-            result.TryAdd(ProjectionInfo.Properties.Hemisphere, Conversion.ToString(projectionParam.Hemisphere));
+            result.TryAdd(ProjectionInfo.Properties.Hemisphere, Alrinor.Sprout.Data.LandXml.Conversion.ToString(projectionParam.Hemisphere));
             result.TryAdd(ProjectionInfo.Properties.ZoneNumber, projectionParam.ZoneNumber.ToString(CultureInfo.InvariantCulture));
 
             return result;
@@ -522,7 +522,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             result.TryAdd(ProjectionInfo.Properties.NorthOrigin, projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit).ToString("F", CultureInfo.InvariantCulture));
             // Unlike the skew orthomorphic case, this angle goes through ToRawAngleInUnit.
             result.TryAdd(ProjectionInfo.Properties.ProjectionAngle, projectionParam.Angle.ToRawAngleInUnit(AngularUnit).ToString("F", CultureInfo.InvariantCulture));
-            result.TryAdd(ProjectionInfo.Properties.ProjectionAngleType, Conversion.ToString(projectionParam.AngleKind));
+            result.TryAdd(ProjectionInfo.Properties.ProjectionAngleType, Alrinor.Sprout.Data.LandXml.Conversion.ToString(projectionParam.AngleKind));
             result.TryAdd(ProjectionInfo.Properties.ScaleFactor, projectionParam.Scale.ToString("F", CultureInfo.InvariantCulture));
 
             return result;
@@ -611,7 +611,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             result.TryAdd(ProjectionInfo.Properties.MeridianConvergence, projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(ProjectionInfo.Properties.NorthOrigin, projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(ProjectionInfo.Properties.ProjectionAngle, projectionParam.Angle.ToAngleInUnit(AngularUnit).ToString("F", CultureInfo.InvariantCulture));
-            result.TryAdd(ProjectionInfo.Properties.ProjectionAngleType, Conversion.ToString(projectionParam.AngleKind));
+            result.TryAdd(ProjectionInfo.Properties.ProjectionAngleType, Alrinor.Sprout.Data.LandXml.Conversion.ToString(projectionParam.AngleKind));
             result.TryAdd(ProjectionInfo.Properties.ScaleFactor, projectionParam.Scale.ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(ProjectionInfo.Properties.ScaleReductionOption, projectionParam.Rectify.ToString(CultureInfo.InvariantCulture));
 
@@ -747,7 +747,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             result.TryAdd(TransformationInfo.Properties.PositionCount, transformationParam.PositionCount.ToString(CultureInfo.InvariantCulture));
 
             // The height kind is written under the projection key NorthCoordType.
-            result.TryAdd(ProjectionInfo.Properties.NorthCoordType, Conversion.ToString(transformationParam.HeightKind));
+            result.TryAdd(ProjectionInfo.Properties.NorthCoordType, Alrinor.Sprout.Data.LandXml.Conversion.ToString(transformationParam.HeightKind));
 
             return result;
         }
@@ -795,7 +795,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             result.TryAdd(TransformationInfo.Properties.CentralPointX, transformationParam.Barycentre.X.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.CentralPointY, transformationParam.Barycentre.Y.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
 
-            result.TryAdd(ProjectionInfo.Properties.NorthCoordType, Conversion.ToString(transformationParam.HeightKind));
+            result.TryAdd(ProjectionInfo.Properties.NorthCoordType, Alrinor.Sprout.Data.LandXml.Conversion.ToString(transformationParam.HeightKind));
 
             return result;
         }
@@ -816,7 +816,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             result.TryAdd(TransformationInfo.Properties.TranslationX, transformationParam.Shift.X.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.TranslationY, transformationParam.Shift.Y.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.Scale, transformationParam.Scale.ToString("F", CultureInfo.InvariantCulture));
-            result.TryAdd(TransformationInfo.Properties.TransformationType, Conversion.ToString(transformationParam.ModelKind));
+            result.TryAdd(TransformationInfo.Properties.TransformationType, Alrinor.Sprout.Data.LandXml.Conversion.ToString(transformationParam.ModelKind));
 
             return result;
         }
@@ -841,8 +841,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             result.TryAdd(TransformationInfo.Properties.TranslationY, transformationParam.Shift.Y.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.TranslationZ, transformationParam.Shift.Z.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.Scale, transformationParam.Scale.ToString("F", CultureInfo.InvariantCulture));
-            result.TryAdd(ProjectionInfo.Properties.NorthCoordType, Conversion.ToString(transformationParam.HeightKind));
-            result.TryAdd(TransformationInfo.Properties.TransformationType, Conversion.ToString(transformationParam.ModelKind));
+            result.TryAdd(ProjectionInfo.Properties.NorthCoordType, Alrinor.Sprout.Data.LandXml.Conversion.ToString(transformationParam.HeightKind));
+            result.TryAdd(TransformationInfo.Properties.TransformationType, Alrinor.Sprout.Data.LandXml.Conversion.ToString(transformationParam.ModelKind));
 
             return result;
         }
@@ -857,7 +857,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (feature == null || shapeStyleFactory == null)
             {
                 var result = new Dictionary<string, string>();
-                result.TryAdd(Styling.Properties.StrokeColor, Conversion.ToString(Color.Black));
+                result.TryAdd(Styling.Properties.StrokeColor, Alrinor.Sprout.Data.LandXml.Conversion.ToString(Color.Black));
                 result.TryAdd(Styling.Properties.StrokeStyle, Styling.Properties.StrokeStyles.SolidStroke);
 
                 return result;
@@ -869,26 +869,38 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             var featureStyle = GetFeatureStyle(feature, shapeStyleFactory);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (featureStyle == null)
             {
                 return null;
             }
+#endif
 
             var featureDictionary = new Dictionary<string, string>();
-            featureDictionary.TryAdd(Styling.Properties.StrokeColor, Conversion.ToString(featureStyle.StrokeColor));
-            featureDictionary.TryAdd(Styling.Properties.StrokeStyle, Conversion.ToStrokeStyle(featureStyle.StrokePattern));
+#if OTHER_DOMAIN_VERSION
+            featureDictionary.TryAdd(Styling.Properties.StrokeColor, Alrinor.Sprout.Data.LandXml.Conversion.ToString(featureStyle.StrokeColor));
+#endif
+#if OTHER_DOMAIN_VERSION
+            featureDictionary.TryAdd(Styling.Properties.StrokeStyle, Alrinor.Sprout.Data.LandXml.Conversion.ToStrokeStyle(featureStyle.StrokePattern));
+#endif
             // The stroke thickness is expressed at 7200 DPI.
+#if OTHER_DOMAIN_VERSION
             featureDictionary.TryAdd(Styling.Properties.StrokeThickness, featureStyle.GetStrokeThickness7200Dpi().ToString(CultureInfo.InvariantCulture));
+#endif
 
             // Shapes with triangles always get a solid fill style. The flood color is added only
             // when the shading is not transparent.
             if (feature.Shape is IContainsTriangles)
             {
+#if OTHER_DOMAIN_VERSION
                 if (!featureStyle.ShadingColor.IsTransparent())
                 {
-                    featureDictionary.TryAdd(Styling.Properties.FloodColor, Conversion.ToString(featureStyle.ShadingColor));
+                    featureDictionary.TryAdd(Styling.Properties.FloodColor, Alrinor.Sprout.Data.LandXml.Conversion.ToString(featureStyle.ShadingColor));
                 }
+#endif
 
                 featureDictionary.TryAdd(Styling.Properties.AreaFillStyle, Styling.Properties.AreaFillStyles.Solid);
 
@@ -904,6 +916,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return null;
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Gets the feature style.
         /// </summary>
@@ -917,8 +930,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The query result is passed by ref as the factory requires. Its contents are not used
             // here.
             var query = default(ShapeStyleQueryResult);
+#if OTHER_DOMAIN_VERSION
             return new FeatureStyle(shapeStyleFactory.GetShapeStyle(feature, ref query));
+#endif
         }
+#endif
 
         /// <summary>
         /// Begins export.
@@ -1081,6 +1097,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Features are ordered by time and then by natural feature id. A point shared by
             // several features keeps the role from the last feature in this order, because
             // AddOrUpdate overwrites earlier entries.
+#if OTHER_DOMAIN_VERSION
             foreach (var feature in DataContext
                 .GetFiltered<FeatureEntity>(DataContext.QueryCache.LibraryAreas.Concat(DataContext.QueryCache.LibraryLines))
                 .OrderBy(f => f.DateTime)
@@ -1146,6 +1163,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     CgPointsLinework.AddOrUpdate(displayTechnicalPoint.Id(), displayLinework);
                 }
             }
+#endif
         }
 
         /// <summary>
@@ -1207,15 +1225,19 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             var result = new Dictionary<string, string>();
 
+#if OTHER_DOMAIN_VERSION
             if (!string.IsNullOrEmpty(tpsTraverseApplication.Description))
             {
                 result.TryAdd(TraverseInfo.Properties.Description, tpsTraverseApplication.Description);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!string.IsNullOrEmpty(tpsTraverseApplication.Operator))
             {
                 result.TryAdd(TraverseInfo.Properties.TraverseOperator, tpsTraverseApplication.Operator);
             }
+#endif
 
             // A NaN azimuth means no value. The enabled flag is then written as false and the
             // azimuth is left out.
@@ -1242,9 +1264,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The adjustment methods are written only when parameters exist.
             if (tpsTraverseApplication.Parameter != null)
             {
-                result.TryAdd(TraverseInfo.Properties.AdjustmentMethod, Conversion.ToString(tpsTraverseApplication.Parameter.AdjustmentMethod));
-                result.TryAdd(TraverseInfo.Properties.AngularAdjustmentMethod, Conversion.ToString(tpsTraverseApplication.Parameter.AngleBalanceMethod));
-                result.TryAdd(TraverseInfo.Properties.HeightAdjustmentMethod, Conversion.ToString(tpsTraverseApplication.Parameter.HeightBalanceMethod));
+                result.TryAdd(TraverseInfo.Properties.AdjustmentMethod, Alrinor.Sprout.Data.LandXml.Conversion.ToString(tpsTraverseApplication.Parameter.AdjustmentMethod));
+                result.TryAdd(TraverseInfo.Properties.AngularAdjustmentMethod, Alrinor.Sprout.Data.LandXml.Conversion.ToString(tpsTraverseApplication.Parameter.AngleBalanceMethod));
+                result.TryAdd(TraverseInfo.Properties.HeightAdjustmentMethod, Alrinor.Sprout.Data.LandXml.Conversion.ToString(tpsTraverseApplication.Parameter.HeightBalanceMethod));
                 result.TryAdd(TraverseInfo.Properties.ApplyComputedScale, tpsTraverseApplication.Parameter.ApplyComputedScale ? Constants.XmlBooleans.TRUE : Constants.XmlBooleans.FALSE);
             }
 

@@ -12,6 +12,7 @@ using Alrinor.Sprout.Workspace.Properties;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Feature = Alrinor.Sprout.Data.LandXml.V11.Feature;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -28,7 +29,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             foreach (var feature in from survey in rawLandXml.Items.OfType<Survey>()
                                     from feature in survey.Feature
-                                    where feature.Code != null
+                                    where feature.code != null
                                     select feature)
             {
                 // A coded feature that cannot be converted aborts the whole import with
@@ -37,7 +38,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (freeCode == null)
                 {
+#if OTHER_DOMAIN_VERSION
                     throw new InvalidDataException(Resources.ErrorMessage_InvalidFileFormat_Missing_Attribute);
+#endif
                 }
 
                 FreeCodes.Add(freeCode);
@@ -61,6 +64,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // A set already in the list with the same persistence identity and family is never
             // added again, so importing the same file twice does not duplicate it.
+#if OTHER_DOMAIN_VERSION
             if (TransformationSet != null &&
                 Conversion.IsValidTransformationSet(TransformationSet) &&
                 !transformationSets.Any(ts => ts.PersistenceIdentification.PersistenceIdentity == TransformationSet.PersistenceIdentification.PersistenceIdentity &&
@@ -82,6 +86,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 transformationSets.Add(TransformationSet);
             }
+#endif
         }
 
         private void DetermineCRS()
@@ -95,20 +100,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 IEnumerable<Feature> features = coordinateSystem.Feature;
 
+#if OTHER_DOMAIN_VERSION
                 TransformationSet = CreateCoordinateSystem(features.FirstOrDefault().ToDictionary(),
                                                            features.FirstOrDefault().ToDictionaryExtend(),
                                                            coordinateSystem.ToDictionary(),
                                                            coordinateSystem.Feature.FirstOrDefault(f => f.Code != null)?.ToDictionary(),
                                                            coordinateSystem.Feature.FirstOrDefault(f => f.Name != null && f.Name == "IAUAPTM")?.ToDictionary(),
                                                            coordinateSystem.Feature.FirstOrDefault(f => f.Name != null && f.Name == "PointTransformationParameters")?.ToDictionary());
+#endif
 
                 if (TransformationSet != null)
                 {
                     // An unnamed coordinate system falls back to the default name from the
                     // resources.
-                    TransformationSet.Name = string.IsNullOrEmpty(coordinateSystem.Name) ? Resources.New_TransformationSet_Name : coordinateSystem.Name;
+                    TransformationSet.Name = string.IsNullOrEmpty(coordinateSystem.name) ? Resources.New_TransformationSet_Name : coordinateSystem.name;
 
+#if OTHER_DOMAIN_VERSION
                     ((IIdBasedPersistable)TransformationSet).DataSource = DataSource;
+#endif
                 }
             }
         }
@@ -143,30 +152,43 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             foreach (Parcel parcel in parcels)
             {
+#if OTHER_DOMAIN_VERSION
                 ICurve[] curves = (from coordGeom in parcel.Feature.OfType<CoordGeom>()
                                    from curveInfo in ConvertToCurveInfo(coordGeom)
                                    select ToDom(curveInfo)).WhereNotNull().ToArray();
+#endif
 
                 // Parcels with no usable curves, or whose polygon has no outer boundary, are
                 // skipped without an error.
+#if OTHER_DOMAIN_VERSION
                 if (curves.Length <= 0)
                 {
                     continue;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var polygon = new Polygon(curves, DimensionKind.XY | DimensionKind.Z);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (polygon.OuterBoundaryCount <= 0)
                 {
                     continue;
                 }
+#endif
 
                 // The parcel name is the key; the description is used only when the name is null
                 // or empty.
-                Area area = new Area { Shape = polygon, FeatureId = string.IsNullOrEmpty(parcel.Name) ? parcel.Desc : parcel.Name };
+#if OTHER_DOMAIN_VERSION
+                Area area = new Area { Shape = polygon, FeatureId = string.IsNullOrEmpty(parcel.name) ? parcel.desc : parcel.name };
+#endif
 
-                ProcessAreaCodes(area, parcel.Feature.FirstOrDefault(f => f.Code != null)?.ToDictionary());
+#if OTHER_DOMAIN_VERSION
+                ProcessAreaCodes(area, parcel.Feature.FirstOrDefault(f => f.code != null)?.ToDictionary());
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (area.AreaIsCladoidal())
                 {
                     // A shape with fewer than two coordinates gets two vertices of the shape's
@@ -187,58 +209,83 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         area.AsCladoidal();
                     }
                 }
+#endif
 
                 // Areas are keyed by FeatureId, so a second parcel with the same key goes through
                 // TryAddChecked rather than a plain add.
+#if OTHER_DOMAIN_VERSION
                 Areas.TryAddChecked(area.FeatureId, area);
+#endif
             }
         }
 
         private Alrinor.Sprout.Dom.Features.Contour CreateContour(Contours contours)
         {
             Alrinor.Sprout.Dom.Features.Contour contour = new Alrinor.Sprout.Dom.Features.Contour();
-            contour.ContourLines.AddRange(contours.Contour.Select(c => new ContourLine2(c.Points, c.Elevation)));
+#if OTHER_DOMAIN_VERSION
+            contour.ContourLines.AddRange(contours.Contour.Select(c => new ContourLine2(c.Points, c.elev)));
+#endif
             return contour;
         }
 
         private void CreateLines()
         {
+#if OTHER_DOMAIN_VERSION
             IEnumerable<PlanFeature> planFeatures = from surveyFeatures in rawLandXml.Items.OfType<PlanFeatures>()
                                                     from planFeature in surveyFeatures.PlanFeature
                                                     where planFeature.Feature != null
                                                     select planFeature;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             foreach (PlanFeature planFeature in planFeatures)
             {
+#if OTHER_DOMAIN_VERSION
                 IEnumerable<CurveInfo> curveInfos = from coordGeom in planFeature.Feature.OfType<CoordGeom>()
                                                     from curveInfo in ConvertToCurveInfo(coordGeom)
                                                     select curveInfo;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 Polyline polyline = new Polyline(curveInfos.Select(ToDom).WhereNotNull(), DimensionKind.XY | DimensionKind.Z);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (polyline.CurveCount <= 0)
                 {
                     continue;
                 }
+#endif
 
                 // A single curve is stored by itself; only two or more curves are kept as a
                 // polyline.
+#if OTHER_DOMAIN_VERSION
                 Line line = new Line { Shape = polyline.CurveCount > 1 ? (IShape)polyline : polyline[0] };
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 line.PlanFeatureId(planFeature.PlanFeatureId());
+#endif
 
                 // The first feature with a code supplies the line codes; ProcessLineCodes is
                 // expected to set FeatureId.
+#if OTHER_DOMAIN_VERSION
                 ProcessLineCodes(line, planFeature.Feature.OfType<Alrinor.Sprout.Data.LandXml.V11.Feature>().FirstOrDefault(f => f.Code != null).ToDictionary());
+#endif
 
                 // Lines left without a FeatureId after the codes are processed cannot be keyed and
                 // are skipped.
+#if OTHER_DOMAIN_VERSION
                 if (string.IsNullOrEmpty(line.FeatureId))
                 {
                     continue;
                 }
+#endif
+#if OTHER_DOMAIN_VERSION
                 Lines.TryAddChecked(line.FeatureId, line);
+#endif
             }
+#endif
         }
 
         #endregion

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
@@ -86,12 +87,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Deviations and pixel size are linear lengths and are converted to the file's
                 // linear unit like other distances.
+#if OTHER_DOMAIN_VERSION
                 cameraCalibration.DeviationX = hexagonCameraCalibration.DeviationX.ToLegacyLinearUnit(LinearUnit);
+#endif
             }
 
             if (!double.IsNaN(hexagonCameraCalibration.DeviationY))
             {
+#if OTHER_DOMAIN_VERSION
                 cameraCalibration.DeviationY = hexagonCameraCalibration.DeviationY.ToLegacyLinearUnit(LinearUnit);
+#endif
             }
 
             if (!string.IsNullOrEmpty(hexagonCameraCalibration.Width))
@@ -106,17 +111,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!string.IsNullOrEmpty(hexagonCameraCalibration.AreaMode))
             {
+#if OTHER_DOMAIN_VERSION
                 cameraCalibration.AreaMode = hexagonCameraCalibration.AreaMode;
+#endif
             }
 
             if (!string.IsNullOrEmpty(hexagonCameraCalibration.SerialNr))
             {
-                cameraCalibration.SerialNumber = hexagonCameraCalibration.SerialNr;
+                cameraCalibration.SerialNumber = int.TryParse(hexagonCameraCalibration.SerialNr, out var serialNumber) ? serialNumber : 0;
             }
 
             if(!JsonStringRepresentationIsNullOrEmpty(hexagonCameraCalibration.DirectionCalibration))
             {
+#if OTHER_DOMAIN_VERSION
                 cameraCalibration.DirectionCalibration = hexagonCameraCalibration.DirectionCalibration.Value;
+#endif
             }
 
             if (!JsonStringRepresentationIsNullOrEmpty(hexagonCameraCalibration.DistortionK1))
@@ -131,7 +140,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!double.IsNaN(hexagonCameraCalibration.PixelSize))
             {
-                cameraCalibration.PixelSize = hexagonCameraCalibration.PixelSize.ToLegacyLinearUnit(LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                cameraCalibration.PixelSize = hexagonCameraCalibration.PixelSize.ToDistance(LinearUnit);
+#endif
             }
 
             if(!JsonStringRepresentationIsNullOrEmpty(hexagonCameraCalibration.ChipWindow))
@@ -154,25 +165,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // partial position is never stored.
             if (!JsonStringRepresentationIsNullOrEmpty(hexagonExteriorOrientation.ProjectionCenterZ) && !JsonStringRepresentationIsNullOrEmpty(hexagonExteriorOrientation.ProjectionCenterX) && !JsonStringRepresentationIsNullOrEmpty(hexagonExteriorOrientation.ProjectionCenterY))
             {
+#if OTHER_DOMAIN_VERSION
                 exteriorOrientation.ProjectionCenter = new Vector3D(
-                hexagonExteriorOrientation.ProjectionCenterX.ToLegacyLinearUnit(LinearUnit),
-                hexagonExteriorOrientation.ProjectionCenterY.ToLegacyLinearUnit(LinearUnit),
-                hexagonExteriorOrientation.ProjectionCenterZ.ToLegacyLinearUnit(LinearUnit));
+                hexagonExteriorOrientation.ProjectionCenterX.ToDistance(LinearUnit),
+                hexagonExteriorOrientation.ProjectionCenterY.ToDistance(LinearUnit),
+                hexagonExteriorOrientation.ProjectionCenterZ.ToDistance(LinearUnit));
+#endif
             }
 
             if (!JsonStringRepresentationIsNullOrEmpty(hexagonExteriorOrientation.Kappa))
             {
-                exteriorOrientation.Kappa = hexagonExteriorOrientation.Kappa.ToLegacyAngularUnit(AngularUnit);
+                exteriorOrientation.Kappa = hexagonExteriorOrientation.Kappa.ToRawAngle(AngularUnit);
             }
 
             if (!double.IsNaN(hexagonExteriorOrientation.Omega))
             {
+#if OTHER_DOMAIN_VERSION
                 exteriorOrientation.Omega = hexagonExteriorOrientation.Omega.ToLegacyAngularUnit(AngularUnit);
+#endif
             }
 
             if (!JsonStringRepresentationIsNullOrEmpty(hexagonExteriorOrientation.Phi))
             {
-                exteriorOrientation.Phi = hexagonExteriorOrientation.Phi.ToLegacyAngularUnit(AngularUnit);
+                exteriorOrientation.Phi = hexagonExteriorOrientation.Phi.ToRawAngle(AngularUnit);
             }
 
             return exteriorOrientation;
@@ -204,31 +219,41 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var gpsSetup = GetLandXmlGPSSetup(hexagonGPSSetup.gPSSetupRef);
             GNSSPppMeasurementInfo gnssPppMeasurementInfo = null;
 
+#if OTHER_DOMAIN_VERSION
             if (CanCreateGNSSPppMeasurementInfo(targetPoint))
             {
-                gnssPppMeasurementInfo = CreateGNSSPppMeasurementInfo(gpsSetup);
+                gnssPppMeasurementInfo = (GNSSPppMeasurementInfo)CreateGNSSPppMeasurementInfo(gpsSetup);
+#if OTHER_DOMAIN_VERSION
                 TrySetGNSSPppMeasurementInfoAntennaType(
                     gnssPppMeasurementInfo,
                     xmlGPSPosition.antTypeRef);
                 TrySetGNSSPppMeasurementInfoFilterState(gnssPppMeasurementInfo, xmlGPSPosition.filterState);
+#endif
             }
+#endif
 
-            if (xmlGPSPosition.rTKInfo != null)
+            if (xmlGPSPosition.RTKInfo != null)
             {
-                var rtkInfo = (HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)xmlGPSPosition.rTKInfo;
+                var rtkInfo = (HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)xmlGPSPosition.RTKInfo;
                 // RTK info may arrive for a point whose earlier check created no processing info,
                 // so creation is retried here before the processed mask is set.
+#if OTHER_DOMAIN_VERSION
                 if (EnsureGNSSPppMeasurementInfoCreated(targetPoint, ref gnssPppMeasurementInfo))
                 {
+#if OTHER_DOMAIN_VERSION
                     this.TrySetGNSSPppMeasurementInfoGnssProcessedMask(gnssPppMeasurementInfo, rtkInfo.processedmask);
+#endif
                 }
+#endif
             }
 
             // The processing info is attached once, after both the PPP fields and the RTK mask
             // have been filled in.
             if (gnssPppMeasurementInfo != null)
             {
+#if OTHER_DOMAIN_VERSION
                 targetPoint.AddProcessingInfo(gnssPppMeasurementInfo);
+#endif
             }
 
             var gnssInstrumentSetup = GetOrCreateGNSSInstrumentSetup(gpsSetup) as GNSSInstrumentSetup;
@@ -243,8 +268,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Collects every imported GPS setup whose name equals this setup's name, ordered by
             // setupID before being mapped to instrument setups.
             var allSetups = this.LandXmlGPSSetups.Values
-                .Where(s => string.Equals(s.name, gpsSetup.name))
-                .OrderBy(s => s.setupID)
+                .Where(s => string.Equals(s.stationName, gpsSetup.stationName))
+                .OrderBy(s => s.id)
                 .Select(GetOrCreateGNSSInstrumentSetupEntity)
                 .ToList();
 
@@ -253,7 +278,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (allSetups.Any())
             {
                 // Try find setup of previously found point
+#if OTHER_DOMAIN_VERSION
                 setupOfPreviouslyFoundPoint = allSetups.OrderBy(x => x.Date).LastOrDefault();
+#endif
             }
             else
             {
@@ -262,14 +289,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             var gnssBaseline = GetOrCreateGNSSBaseline(setupOfPreviouslyFoundPoint, gnssInstrumentSetup);
+#endif
 
             // GPS time takes precedence; GLONASS time is used only when GPS time is absent.
+#if OTHER_DOMAIN_VERSION
             gnssBaseline.Time = xmlGPSPosition.gpsTime ?? xmlGPSPosition.glonassTime;
             ((GNSSMeasurement)gnssBaseline).Quality = gnssInstrumentSetup.ToLegacyQuality();
+#endif
 
             // DX, DY, DZ, position kind and height accuracy are set only when the vector can be
             // calculated; otherwise the baseline keeps only time and quality.
+#if OTHER_DOMAIN_VERSION
             if (TryCalculateGNSSBaselineVector(
                     gnssBaseline,
                     out double dx,
@@ -280,11 +312,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 ((GNSSMeasurement)gnssBaseline).DY = dy;
                 ((GNSSMeasurement)gnssBaseline).DZ = dz;
 
+#if OTHER_DOMAIN_VERSION
                 gnssBaseline.SetPositionKind(gnssInstrumentSetup.ToPositionKind());
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var vertObsStd = gnssInstrumentSetup.MobileUnit?.VertObsStd;
                 gnssBaseline.SetGaussianAccuracyOfTheHeight(vertObsStd);
+#endif
             }
+#endif
         }
     }
 }

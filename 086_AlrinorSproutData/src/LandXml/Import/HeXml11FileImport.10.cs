@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
         private void ProcessTPSSetupApplication(ITPSSetupApplication tpsSetupApplication, HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults hexagonResectionResults)
         {
-            tpsSetupApplication.FreeStationSolutionKind = CommonImportExport.ConvertToTPSFreeStationCalculationType(hexagonResectionResults.resectionType);
+            tpsSetupApplication.FreeStationSolutionKind = ToFreeStationSolutionKind(hexagonResectionResults.resectionType);
             // SetupMethod is changed only for a Helmert solution. For other resection types it
             // keeps whatever value it already had.
             if (hexagonResectionResults.resectionType == ResectionType.Helmert)
@@ -22,11 +22,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // enum value is not taken as real data.
             if (hexagonResectionResults.helmertHgtMethodSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.HeightMethod2Used = CommonImportExport.ConvertToTPSHeightMethod(hexagonResectionResults.helmertHgtMethod);
+#endif
             }
             if (hexagonResectionResults.calcScaleSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.CalcScale = hexagonResectionResults.calcScale;
+#endif
                 // scaleUsed is read only when calcScale is present. The user-scale flag is only
                 // ever added with |=, never cleared, so any flag already set on the setup
                 // survives.
@@ -42,20 +46,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // The standard deviations arrive as text and are parsed with the invariant
                     // culture, so "0.0012" reads the same under any locale. Null means the value
                     // is absent. Malformed text makes double.Parse throw, which aborts this setup.
+#if OTHER_DOMAIN_VERSION
                     tpsSetupApplication.StationNorthingStdDev = double.Parse(hexagonResectionResults.StationResults.stdDevNorth, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+#endif
                 }
                 if (hexagonResectionResults.StationResults.stdDevEast != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsSetupApplication.StationEastingStdDev = double.Parse(hexagonResectionResults.StationResults.stdDevEast, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+#endif
                 }
                 if (hexagonResectionResults.StationResults.stdDevHgt != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsSetupApplication.StationHeightStdDev = double.Parse(hexagonResectionResults.StationResults.stdDevHgt, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+#endif
                 }
             }
             if (hexagonResectionResults.OrientationResults != null)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.StdDevCircleReading = hexagonResectionResults.OrientationResults.stdDevHzOrientation.ToAngle(AngularUnit);
+#endif
             }
             // Without backsight results, only the station-level values above are imported.
             if (hexagonResectionResults.BacksightResults == null)
@@ -77,11 +89,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // so both must come from the same point lookup. Only the first matching
                 // observation is updated, and any later observation with the same target keeps its
                 // values.
+#if OTHER_DOMAIN_VERSION
                 ITPSSetupObservation tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(observation => observation.TargetPoint == sourceTechnicalPoint);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (tpsSetupObservation != null)
                 {
                     this.ProcessTPSSetupObservation(tpsSetupObservation, backsightResult);
                 }
+#endif
             }
         }
 
@@ -91,7 +107,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // This overwrites any station height deviation already on the setup, including one
                 // set by a resection result.
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.StationHeightStdDev = double.Parse(hexagonHeightTransferResults.HeightResults.stdDevHgt, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+#endif
             }
             if (hexagonHeightTransferResults.BacksightResults == null)
             {
@@ -106,11 +124,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     continue;
                 }
+#if OTHER_DOMAIN_VERSION
                 ITPSSetupObservation tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(observation => observation.TargetPoint == sourceTechnicalPoint);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (tpsSetupObservation != null)
                 {
                     this.ProcessTPSSetupObservation(tpsSetupObservation, backsightResult);
                 }
+#endif
             }
         }
 
@@ -118,7 +140,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (hexagonMultipleBacksightsResults.calcScaleSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.CalcScale = hexagonMultipleBacksightsResults.calcScale;
+#endif
                 if (hexagonMultipleBacksightsResults.scaleUsed)
                 {
                     tpsSetupApplication.SetupCalculationOptions |= SetupCalculationOptions.FreeStationSolutionDistanceScaleSetByUser;
@@ -136,7 +160,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             else if (hexagonMultipleBacksightsResults.OrientationResults != null)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.StdDevCircleReading = hexagonMultipleBacksightsResults.OrientationResults.stdDevHzOrientation.ToAngle(AngularUnit);
+#endif
             }
             if (hexagonMultipleBacksightsResults.BacksightResults == null)
             {
@@ -151,11 +177,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     continue;
                 }
+#if OTHER_DOMAIN_VERSION
                 ITPSSetupObservation tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(observation => observation.TargetPoint == sourceTechnicalPoint);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (tpsSetupObservation != null)
                 {
                     this.ProcessTPSSetupObservation(tpsSetupObservation, backsightResult);
                 }
+#endif
             }
         }
 
@@ -174,7 +204,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Both values are copied unconditionally, because the known-backsight result has no
             // "specified" flags for them.
+#if OTHER_DOMAIN_VERSION
             tpsSetupObservation.DeltaDistance = hexagonKnownBacksightResult.distCorrection.ToDistance(LinearUnit);
+#endif
             tpsSetupObservation.DeltaHeight = hexagonKnownBacksightResult.deltaHgt.ToDistance(HeightUnit);
         }
 
@@ -182,7 +214,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (hexagonBacksightResult.deltaHzDist != null)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupObservation.DeltaDistance = double.Parse(hexagonBacksightResult.deltaHzDist, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+#endif
             }
             if (hexagonBacksightResult.deltaHgt != null)
             {
@@ -198,14 +232,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             // The use type is overwritten for every matched backsight, even when none of the
             // residuals above were present.
+#if OTHER_DOMAIN_VERSION
             tpsSetupObservation.UseType = CommonImportExport.ConvertToTPSSetupObservationUseType(hexagonBacksightResult.use);
+#endif
             TechnicalPoint tpsSetupObservationSolutionGeometricPoint = GetTechnicalPoint(hexagonBacksightResult.id);
             // When called from the backsight loops, the id has already resolved, so this always
             // sets the solution point. It is guarded for other callers, where an unresolved id
             // leaves the previous value in place.
             if (tpsSetupObservationSolutionGeometricPoint != null)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupObservation.SetupPointSolution = tpsSetupObservationSolutionGeometricPoint;
+#endif
             }
         }
     }

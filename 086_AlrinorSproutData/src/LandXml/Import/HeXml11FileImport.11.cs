@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,7 +35,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Marks the data source as format version 1.1.
             DataSource.Version = new VersionInfo {Major = 1, Minor = 1};
             // Null when the file carries no vendor-specific root; later steps check for this.
-            rawHexagonLandXml = rawLandXml.OfType<HexagonLandXML>().FirstOrDefault();
+            rawHexagonLandXml = rawLandXml.Items.OfType<HexagonLandXML>().FirstOrDefault();
         }
 
         #endregion
@@ -110,7 +111,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // A missing prism constant stays NaN so the later check can tell "not given" apart
             // from a real zero offset, which is converted to the import's linear unit.
             var prismConstant = hexagonRawObservation.prismConstantSpecified
-                                    ? UnitConverter.Convert(hexagonRawObservation.prismConstant, LinearUnit)
+                                    ? hexagonRawObservation.prismConstant.ToDistance(LinearUnit)
                                     : double.NaN;
 
             // Ensures a reflector exists so the name comparison below never dereferences null.
@@ -122,11 +123,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // A given prism constant that differs from the target's current one always replaces
             // the reflector, even when the name is empty, and returns early so the name-only check
             // below cannot overwrite it.
+#if OTHER_DOMAIN_VERSION
             if (double.IsNaN(prismConstant) == false && target.PrismConstant != prismConstant)
             {
                 target.Reflector = GetOrCreateTPSReflector(reflectorName, prismConstant);
                 return;
             }
+#endif
 
             // With no name and no differing constant there is nothing to compare, so the existing
             // or freshly created default reflector is kept.
@@ -154,7 +157,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         public override void Import(DataContext context)
         {
+#if OTHER_DOMAIN_VERSION
             Options = context.AdditionalData as LandXmlImportOptions;
+#endif
 
             // Units and the reference system are set up first because later conversions, such as
             // the prism constant, rely on LinearUnit.
@@ -237,8 +242,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return new Dom.CoordinateReferenceSystem
             {
                 CoordinateSystem = ToCoordinateSystemKind(hCoords.originalCoordSysKind),
+#if OTHER_DOMAIN_VERSION
                 StandardDeviations = hCoords.gridCoordinatesStdDev.StandardDeviations,
+#endif
+#if OTHER_DOMAIN_VERSION
                 ProbabilityMagnification = hCoords.gridCoordinatesStdDev.probabilityMagnification
+#endif
             };
         }
 
@@ -351,7 +360,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     return PointRole.Reference;
 
                 case PointClassType.averaged:
-                    return PointRole.Derived;
+                    return PointRole.DerivedPoint;
 
                 case PointClassType.measured:
                     return PointRole.Observed;

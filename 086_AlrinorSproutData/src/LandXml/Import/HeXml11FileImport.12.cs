@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             switch (pointRole)
                             {
                                 case PointRole.Measured:
-                                    pointRole = PointRole.MeasuredTps;
+                                    pointRole = PointRole.TpsMeasured;
 
                                     break;
                                 case PointRole.Averaged:
@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             switch (pointRole)
                             {
                                 case PointRole.Measured:
-                                    pointRole = PointRole.MeasuredLevel;
+                                    pointRole = PointRole.LevelMeasured;
 
                                     break;
                                 case PointRole.Averaged:
@@ -192,33 +192,41 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // PointInfo is created lazily, so annotations from several records merge into one
                 // object.
-                if (technicalPoint.GetTechnicalPointPointInfo() == null)
+                if (technicalPoint.Info == null)
                 {
-                    technicalPoint.SetPointInfo(new PointInfo());
+                    technicalPoint.Info = new PointInfo();
                 }
 
-                pointInfo = technicalPoint.GetTechnicalPointPointInfo();
+                pointInfo = technicalPoint.Info;
 
                 // Empty or null annotations never clear a value set earlier; only non-empty text
                 // overwrites.
                 if (!string.IsNullOrEmpty(hexagonPointAnnotations.annotation1))
                 {
+#if OTHER_DOMAIN_VERSION
                     pointInfo.SetPointAnnotation1(hexagonPointAnnotations.annotation1);
+#endif
                 }
 
                 if (!string.IsNullOrEmpty(hexagonPointAnnotations.annotation2))
                 {
+#if OTHER_DOMAIN_VERSION
                     pointInfo.SetPointAnnotation2(hexagonPointAnnotations.annotation2);
+#endif
                 }
 
                 if (!string.IsNullOrEmpty(hexagonPointAnnotations.annotation3))
                 {
+#if OTHER_DOMAIN_VERSION
                     pointInfo.SetPointAnnotation3(hexagonPointAnnotations.annotation3);
+#endif
                 }
 
                 if (!string.IsNullOrEmpty(hexagonPointAnnotations.annotation4))
                 {
+#if OTHER_DOMAIN_VERSION
                     pointInfo.SetPointAnnotation4(hexagonPointAnnotations.annotation4);
+#endif
                 }
             }
         }
@@ -233,7 +241,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (crs != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     crs.SetCoordinateSystemKind(CoordinateSystemKind.Geocentric);
+#endif
                     // Geocentric coordinates carry no height type, so any earlier height kind is
                     // reset to Unknown.
                     crs.HeightKind = HeightKind.Unknown;
@@ -272,7 +282,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (crs != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     crs.SetCoordinateSystemKind(CoordinateSystemKind.GlobalGeodetic);
+#endif
 
                     // Ellipsoidal height wins when both heights are given, and the Z branch below
                     // uses the same order so kind and value agree; with neither given the height
@@ -293,14 +305,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // Latitude is stored in X and longitude in Y, converted from
                     // LatLongAngularUnit and kept as a plain number rather than a distance.
-                    position.X = hexagonPosition.lat.ToAngle(this.LatLongAngularUnit).Value;
+                    position.X = hexagonPosition.lat.ToAngle(this.LatLongAngularUnit);
                 }
             }
 
             {
                 if (hexagonPosition.lonSpecified)
                 {
-                    position.Y = hexagonPosition.lon.ToAngle(this.LatLongAngularUnit).Value;
+                    position.Y = hexagonPosition.lon.ToAngle(this.LatLongAngularUnit);
                 }
             }
 
@@ -327,11 +339,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // Every non-vertical grid kind is treated as a projected local system with a
                     // local datum.
+#if OTHER_DOMAIN_VERSION
                     crs.SetCoordinateSystemKind(coordSysKind == CoordSysKind.Vertical
                                                     ? CoordinateSystemKind.VerticalCoordinateSystem
                                                     : CoordinateSystemKind.ProjectedLocal);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     crs.SetGeodeticDatumKind(GeodeticDatumKind.Local);
+#endif
 
                     // For grid points orthometric height takes priority over ellipsoidal, the
                     // reverse of the geodetic case; the Z branch below follows the same order.

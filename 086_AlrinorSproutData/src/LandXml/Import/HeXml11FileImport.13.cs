@@ -58,15 +58,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 CoordinateTypeCoordinates coordinates =
                     hexagonPoint.Coordinates;
 
+#if OTHER_DOMAIN_VERSION
                 Position position = technicalPoint.
                     Shape as Position;
+#endif
 
                 // Only shapes that are a Position get coordinates; for any other shape type the
                 // whole position step is skipped.
+#if OTHER_DOMAIN_VERSION
                 if (position != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     position.TimeStamp =
                         coordinates.timeStamp;
+#endif
 
                     GeodeticDatumKind geodeticDatum =
                         hexagonPoint.Coordinates.
@@ -156,6 +161,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // left untouched.
                         if (subClass == SubClassType.heightOnly)
                         {
+#if OTHER_DOMAIN_VERSION
                             if (position.HasCoordinatesXY())
                             {
                                 position.
@@ -168,11 +174,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                                 position.
                                     Dimension =
-                                    DimensionKind.Dimension1D;
+                                    DimensionKind.D1;
                             }
+#endif
                         }
                         else if (subClass == SubClassType.positionOnly)
                         {
+#if OTHER_DOMAIN_VERSION
                             if (position.HasCoordinatesZ())
                             {
                                 position.
@@ -181,11 +189,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                                 position.
                                     Dimension =
-                                    DimensionKind.Dimension2D;
+                                    DimensionKind.D2;
                             }
+#endif
                         }
                     }
                 }
+#endif
             }
 
             #endregion Position
@@ -264,14 +274,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 TransformationSet.Name);
         }
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<CurveInfo> CreateCurvesForParcels(CoordGeom c)
         {
+#if OTHER_DOMAIN_VERSION
             return CreateCurves(c, CoordGeomKind.Parcel);
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<CurveInfo> CreateCurvesForFeatures(CoordGeom c)
         {
+#if OTHER_DOMAIN_VERSION
             return CreateCurves(c, CoordGeomKind.PlanFeature);
+#endif
         }
+#endif
     }
 }

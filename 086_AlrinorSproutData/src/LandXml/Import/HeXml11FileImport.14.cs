@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
 
         private static TransformationModelKind ToTransformationModelKind(TransformationModelType hexagonTransformationModelType) {
             EnumMapItem<TransformationModelType, TransformationModelKind>[] enumMap = new EnumMapItem<TransformationModelType, TransformationModelKind>[3]{
-                new(TransformationModelType.full, TransformationModelKind.FullModel),
+                new(TransformationModelType.full, TransformationModelKind.Full),
                 new(TransformationModelType.scaleAndRotate, TransformationModelKind.ScaleAndRotate),
                 new(TransformationModelType.shift, TransformationModelKind.ShiftOnly),
             };
@@ -72,7 +72,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
 
             if (hexagonCrs.Projection.Item is HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection hexagonDoubleStereographic) {
                 return new DoubleStereographic() {
+#if OTHER_DOMAIN_VERSION
                     Scale0 = hexagonDoubleStereographic.scale0,
+#endif
                     Phi0 = hexagonDoubleStereographic.phi0.ToLatitude(Math.Units.AngularUnit.Degree),
                     Lambda0 = hexagonDoubleStereographic.lambda0.ToLongitude(Math.Units.AngularUnit.Degree),
                     FalseN = hexagonDoubleStereographic.falseN,
@@ -153,7 +155,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         /// </summary>
         private static IProjectionParam CreateUtmProjectionParameters(HexagonLandXMLCoordinateSystem hexagonCrs) {
             if (hexagonCrs.Projection.Item is HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection hexagonTransverseMercatorProjection) {
+#if OTHER_DOMAIN_VERSION
                 return new UniversalTransverseMercator { FalseE = hexagonTransverseMercatorProjection.falseE, FalseN = hexagonTransverseMercatorProjection.falseN, };
+#endif
             }
 
             return CreateCustomizedProjectionParameters(hexagonCrs);

@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		/// </summary>
 		internal static double ToTemperature(double value, TemperatureUnit unit)
 		{
-			return Alrinor.Sprout.Math.Units.Extensions.ToTemperature(value, unit);
+			return Alrinor.Sprout.Math.Units.UnitExtensions.ToTemperature(value, unit);
 		}
 
 		internal static void SetDryTemperature(object correction, double value)

@@ -12,6 +12,7 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using LandXmlNS = Alrinor.Sprout.Data.LandXml.V12;
+using CustomizedProjectionKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -94,7 +95,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 possibleFeatureCode = new Code { CodeKind = CodeKind.PossibleFeature };
             }
 
+#if OTHER_DOMAIN_VERSION
             possibleFeatureCode.CodeType = ToCodeType(hexagonPointCode.codeType);
+#endif
         }
 
         if (possibleFeatureCode != null && codeGroup != null)
@@ -120,21 +123,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         // The group is registered only when both it and its code pass validation. A group with no
         // code, or whose code was built without a value, is never added to the code table.
+#if OTHER_DOMAIN_VERSION
         if (codeGroup != null && codeGroup.IsValid() && possibleFeatureCode != null && possibleFeatureCode.IsValid())
         {
             CodeTableBuilder.AddCodeGroup(codeGroup);
         }
+#endif
 
         // The remark goes onto the point's info, not the code, and replaces any remark already
         // there.
         if (!string.IsNullOrEmpty(hexagonPointCode.remark))
         {
-            if (technicalPoint.PointInfo == null)
+            if (technicalPoint.Info == null)
             {
-                technicalPoint.PointInfo = new PointInfo();
+                technicalPoint.Info = new PointInfo();
             }
 
-            technicalPoint.PointInfo.Remark = hexagonPointCode.remark;
+#if OTHER_DOMAIN_VERSION
+            technicalPoint.Info.Remark = hexagonPointCode.remark;
+#endif
         }
     }
 
@@ -150,6 +157,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         DetermineCRS();
         ProcessCoordinateSystem();
 
+#if OTHER_DOMAIN_VERSION
         if (TransformationSet != null && Alrinor.Sprout.Data.LandXml.Import.Conversion.IsValidTransformationSet(TransformationSet) && !transfSets.Any(ts => ts.DataSource.Key == DataSource.Key && ts.Id == TransformationSet.Id))
         {
             // Coordinate system components are processed inside one read-write catalog unit, which
@@ -168,6 +176,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             transfSets.Add(TransformationSet);
         }
+#endif
     }
 
     /// <summary>
@@ -183,7 +192,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         string docName = null;
         {
-            LandXmlNS.DocFileRef oDocFileRef = ((HexagonLandXMLCoordinateSystemCscsModel)hexagonCscsModel).oDocFileRef;
+            LandXmlNS.DocFileRef oDocFileRef = ((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).oDocFileRef;
             // Presence is checked on the document reference name, but the stored value is its
             // location. An empty location leaves the model name null.
             if (!string.IsNullOrEmpty(oDocFileRef != null ? oDocFileRef.name : null))
@@ -193,8 +202,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 
         var result = new CscsModel();
-        result.Id = ((HexagonLandXMLCoordinateSystemCscsModel)hexagonCscsModel).id;
-        result.ModelKind = ToCscsModelKind(((HexagonLandXMLCoordinateSystemCscsModel)hexagonCscsModel).type);
+#if OTHER_DOMAIN_VERSION
+        result.Id = ((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).id;
+#endif
+        result.ModelKind = ToCscsModelKind(((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).type);
         result.Name = !string.IsNullOrEmpty(docName) ? docName : null;
 
         return result;
@@ -204,6 +215,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// Returns null for a missing element instead of throwing, so an absent projection simply
     /// yields no parameters.
     /// </summary>
+#if OTHER_DOMAIN_VERSION
     private static IProjectionParam CreateCustomizedProjectionParameters(object hexagonCustomizedProjection)
     {
         if (hexagonCustomizedProjection == null)
@@ -211,8 +223,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return null;
         }
 
+#if OTHER_DOMAIN_VERSION
         return new Customized { Kind = ToCustomizedProjectionKind(((HexagonLandXMLCoordinateSystemProjectionCustomized)hexagonCustomizedProjection).kind) };
+#endif
     }
+#endif
 
     private static GeoidModel CreateGeoidModel(object hexagonGeoidModel)
     {
@@ -234,12 +249,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return new GeoidModel
         {
             Name = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).name,
+#if OTHER_DOMAIN_VERSION
             Id = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).id,
+#endif
+#if OTHER_DOMAIN_VERSION
             GeodeticDatumKind = ToGeodeticDatumKind(((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).geodeticDatumKind),
+#endif
+#if OTHER_DOMAIN_VERSION
             File = !string.IsNullOrEmpty(docName) ? docName : null
+#endif
         };
     }
 
+#if OTHER_DOMAIN_VERSION
     private static IProjectionParam CreateUtmProjectionParameters(object hexagonUtmProjection)
     {
         if (hexagonUtmProjection == null)
@@ -249,8 +271,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         // The zone is parsed with the invariant culture. A missing or non-numeric zone string
         // throws from int.Parse.
+#if OTHER_DOMAIN_VERSION
         return new Utm { Hemisphere = ToHemisphere(((HexagonLandXMLCoordinateSystemProjectionUtm)hexagonUtmProjection).hemisphere), Zone = int.Parse(((HexagonLandXMLCoordinateSystemProjectionUtm)hexagonUtmProjection).zone, CultureInfo.InvariantCulture) };
+#endif
     }
+#endif
 
 #if OTHER_VERSION // another version of ToAngleKind; the fuller one is built from HeXml11FileImport.14.cs
     private static AngleKind ToAngleKind(AngleChoiceType hexagonAngleChoice)

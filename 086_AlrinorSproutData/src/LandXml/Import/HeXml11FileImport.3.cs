@@ -56,18 +56,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Local origin and rotation origin are filled by shared helpers before the axis
             // coefficient, translation and height kind are set on the same object.
+#if OTHER_DOMAIN_VERSION
             this.SetLocalOriginParameters(approx1DTransformationParam, hexagonApproxTransformation);
+#endif
+#if OTHER_DOMAIN_VERSION
             this.SetRotationOriginParameters(approx1DTransformationParam, hexagonApproxTransformation);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             approx1DTransformationParam.C =
                 this.ParseAxisTypesCoefficient(hexagonApproxTransformation);
+#endif
 
             // Translation is read from X0 and Y0 in the file's linear unit, in that order, as the
             // X and Y parts of the vector.
+#if OTHER_DOMAIN_VERSION
             approx1DTransformationParam.Translation =
                 new Vector2D(
                     this.ParseDouble(hexagonApproxTransformation.X0, LinearUnit),
                     this.ParseDouble(hexagonApproxTransformation.Y0, LinearUnit));
+#endif
 
             // Height kind comes from the element's application attribute, not from its mode.
             approx1DTransformationParam.HeightKind =
@@ -172,8 +180,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Scale is copied as it stands, with no unit conversion.
             helmert2DTransformation.Scale = hexagonHelmert2DTransformation.scale;
+#if OTHER_DOMAIN_VERSION
             helmert2DTransformation.TransformationMode =
                 this.ParseTransformationMode(hexagonHelmert2DTransformation.mode);
+#endif
 
             return helmert2DTransformation;
         }
@@ -214,8 +224,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // while the transformation mode is taken from mode.
             helmert3DTransformation.HeightKind =
                 this.ParseHeightKindFromMode(hexagonHelmert3DTransformation.application);
+#if OTHER_DOMAIN_VERSION
             helmert3DTransformation.TransformationMode =
                 this.ParseTransformationMode(hexagonHelmert3DTransformation.mode);
+#endif
 
             return helmert3DTransformation;
         }
@@ -306,8 +318,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                                 FalseN = this.ParseDouble(hexagonProjectionObliqueMercator.falseN, LinearUnit),
                                                 Lambda0 = this.ParseAngularValue(hexagonProjectionObliqueMercator.lambda0, LatLongAngularUnit),
                                                 Phi0 = hexagonProjectionObliqueMercator.phi0.ToLatitude(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                                                 Alpha = this.ParseAngularValue(hexagonProjectionObliqueMercator.alpha, AngularUnit),
-                                                AngleKind = this.ToAngleKind(hexagonProjectionObliqueMercator.scale),
+#endif
+                                                AngleKind = ToAngleKind(hexagonProjectionObliqueMercator.angleChoice),
                                                 Scale = hexagonProjectionObliqueMercator.scale0
                                             };
 
@@ -347,7 +361,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var projection = new Projection()
                              {
                                  Name = hexagonProjection.name,
+#if OTHER_DOMAIN_VERSION
                                  Parameters = this.CreateProjectionParameters(hexagonProjection.Item)
+#endif
                              };
 
             return projection;

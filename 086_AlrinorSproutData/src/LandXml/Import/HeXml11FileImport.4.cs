@@ -46,14 +46,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (transverseMercatorProjection != null)
                 return CreateTraverseMercatorProjectionParameters(transverseMercatorProjection);
 
+#if OTHER_DOMAIN_VERSION
             if (utmProjection != null)
-                return CreateUTMProjectionParameters(utmProjection);
+                return CreateUtmProjectionParameters(utmProjection);
+#endif
 
             if (rectifiedSkewedOrthometricProjection != null)
                 return CreateRectifiedSkewedOrthometricProjectionParameters(rectifiedSkewedOrthometricProjection);
 
+#if OTHER_DOMAIN_VERSION
             if (customizedprojection != null)
                 return CreateCustomizedProjectionParameters(customizedprojection);
+#endif
 
             if (doublestereographicprojection != null)
                 return CreateDoubleStereographicProjectionParameters(doublestereographicprojection);
@@ -89,13 +93,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The azimuth and the latitude of origin are read in the latitude/longitude angular
             // unit. The central longitude below uses the general angular unit, so the two units
             // are not interchangeable here.
+#if OTHER_DOMAIN_VERSION
             sproutRectifiedSkewedOrthometric.Alpha = hexagonRectifiedSkewedOrthometricProjection.azimuth.ToPlainAngle(LatLongAngularUnit);
-            sproutRectifiedSkewedOrthometric.Phi0 = hexagonRectifiedSkewedOrthometricProjection.phi0.ToPlainAngle(LatLongAngularUnit);
-            sproutRectifiedSkewedOrthometric.Lambda0 = hexagonRectifiedSkewedOrthometricProjection.longitude0.ToPlainAngle(AngularUnit);
+#endif
+            sproutRectifiedSkewedOrthometric.Phi0 = hexagonRectifiedSkewedOrthometricProjection.phi0.ToLatitude(LatLongAngularUnit);
+            sproutRectifiedSkewedOrthometric.Lambda0 = hexagonRectifiedSkewedOrthometricProjection.longitude0.ToAngle(AngularUnit);
+#if OTHER_DOMAIN_VERSION
             sproutRectifiedSkewedOrthometric.ScaleFactor = hexagonRectifiedSkewedOrthometricProjection.scale.ToDouble();
+#endif
             // The north and south scale values are copied as they stand, with no unit conversion.
+#if OTHER_DOMAIN_VERSION
             sproutRectifiedSkewedOrthometric.ScaleN = hexagonRectifiedSkewedOrthometricProjection.scaleN;
+#endif
+#if OTHER_DOMAIN_VERSION
             sproutRectifiedSkewedOrthometric.ScaleS = hexagonRectifiedSkewedOrthometricProjection.scaleS;
+#endif
 
             return sproutRectifiedSkewedOrthometric;
         }
@@ -126,9 +138,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (!hexagonCoordinateSystem.typeSpecified)
                 return null;
 
-            var transformationSetKind = this.ToTransformationSetKind(hexagonCoordinateSystem.type);
-            if (transformationSetKind != SproutDom.CoordinateSystems.TransformationSetKind.twostep && transformationSetKind !=
-                SproutDom.CoordinateSystems.TransformationSetKind.onestep)
+            var transformationSetKind = ToTransformationSetKind(hexagonCoordinateSystem.type);
+            if (transformationSetKind != SproutDom.CoordinateSystems.TransformationSetKind.TwoStep && transformationSetKind !=
+                SproutDom.CoordinateSystems.TransformationSetKind.OneStep)
                 return null;
             HexagonLandXMLCoordinateSystemProjectedTransformation hexagonCoordinateSystemProjectedTransformation =
                 hexagonCoordinateSystem.ProjectedTransformation;
@@ -148,7 +160,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 var projectionIns = GetOrCreateProjection(hexagonCoordinateSystem.Projection);
                 if (projectionIns != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     projectionParameters = projectionIns.Projection;
+#endif
                     projection = projectionIns.Name;
 
                 }
@@ -159,11 +173,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             transformation.Name = hexagonCoordinateSystemProjectedTransformation.name;
             // The two-step kind adds a datum shift and an ellipsoid on top of the hybrid
             // parameters. The one-step kind carries only the projection.
-            if (transformationSetKind == SproutDom.CoordinateSystems.TransformationSetKind.twostep)
+            if (transformationSetKind == SproutDom.CoordinateSystems.TransformationSetKind.TwoStep)
             {
                 SproutTransformation.ITwostep twoStepTransformation = this.CreatTwoStepTransformationParameters(hexagonCoordinateSystemProjectedTransformation.Hybrid3DTransformation);
                 twoStepTransformation.Projection = projectionParameters;
+#if OTHER_DOMAIN_VERSION
                 twoStepTransformation.ProjectionName = projection;
+#endif
 
                 // The ellipsoid is taken only inside this block, so a two-step system without a
                 // datum transformation gets no ellipsoid even when the file defines one.
@@ -172,8 +188,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     var sproutTransformation = this.GetOrCreateTransformation(hexagonCoordinateSystem.DatumTransformation);
                     if (sproutTransformation != null)
                     {
+#if OTHER_DOMAIN_VERSION
                         twoStepTransformation.Transformation3D = sproutTransformation.Helmert3D;
+#endif
+#if OTHER_DOMAIN_VERSION
                         twoStepTransformation.Transformation3DName = sproutTransformation.Name;
+#endif
                     }
 
                     if (hexagonCoordinateSystem.Ellipsoid != null)
@@ -194,7 +214,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     this.CreatOneStepTransformationParameters(
                         hexagonCoordinateSystemProjectedTransformation.Hybrid3DTransformation);
                 oneStepTransformation.Projection = projectionParameters;
+#if OTHER_DOMAIN_VERSION
                 oneStepTransformation.ProjectionName = projection;
+#endif
                 transformation.TransformationParam = oneStepTransformation;
             }
 
@@ -213,10 +235,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // When the type is absent, the kind keeps its default value and the separate-parts
             // branch below decides what is stored.
             if (hexagonCoordinateSystem.typeSpecified)
-                transformationSet.TransformationSetKind = this.ToTransformationSetKind(hexagonCoordinateSystem.type);
+                transformationSet.TransformationSetKind = ToTransformationSetKind(hexagonCoordinateSystem.type);
 
-            if (transformationSet.TransformationSetKind == SproutDom.CoordinateSystems.TransformationSetKind.onestep ||
-                transformationSet.TransformationSetKind == SproutDom.CoordinateSystems.TransformationSetKind.twostep)
+            if (transformationSet.TransformationSetKind == SproutDom.CoordinateSystems.TransformationSetKind.OneStep ||
+                transformationSet.TransformationSetKind == SproutDom.CoordinateSystems.TransformationSetKind.TwoStep)
             {
                 var transformationTemp = this.GetOrCreateTransformation(hexagonCoordinateSystem);
                 if (transformationTemp != null)
@@ -232,7 +254,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                     // Stored under TransformationParameter, not Transformation, which the other
                     // branch uses for the datum shift.
+#if OTHER_DOMAIN_VERSION
                     transformationSet.TransformationParameter = transformationTemp;
+#endif
                 }
             }
             else
@@ -256,8 +280,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (hexagonCoordinateSystem.DatumTransformation != null)
                 {
                     var transformation = GetOrCreateTransformation(hexagonCoordinateSystem.DatumTransformation);
+#if OTHER_DOMAIN_VERSION
                     if (transformation != null)
                         transformationSet.Transformation = transformation;
+#endif
                 }
             }
 
@@ -265,7 +291,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // whatever the branch above.
             if (hexagonCoordinateSystem.GeoidModel != null)
             {
+#if OTHER_DOMAIN_VERSION
                 transformationSet.Geoid = GetOrCreateGeoidModel(hexagonCoordinateSystem.GeoidModel);
+#endif
             }
 
             if (hexagonCoordinateSystem.CsCsModel != null)
@@ -303,13 +331,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 hexagonTransverseMercatorProjection.falseE.ToDistance(LinearUnit);
             sproutTransverseMercatorProjectionParams.FalseN =
                 hexagonTransverseMercatorProjection.falseN.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION
             sproutTransverseMercatorProjectionParams.Alpha =
                 hexagonTransverseMercatorProjection.azimuth.ToPlainAngle(LatLongAngularUnit);
+#endif
             sproutTransverseMercatorProjectionParams.Phi0 =
-                hexagonTransverseMercatorProjection.phi0.ToPlainAngle(LatLongAngularUnit);
+                hexagonTransverseMercatorProjection.phi0.ToLatitude(LatLongAngularUnit);
             sproutTransverseMercatorProjectionParams.Lambda0 =
-                hexagonTransverseMercatorProjection.longitude0.ToPlainAngle(AngularUnit);
+                hexagonTransverseMercatorProjection.longitude0.ToAngle(AngularUnit);
+#if OTHER_DOMAIN_VERSION
             sproutTransverseMercatorProjectionParams.ScaleFactor = hexagonTransverseMercatorProjection.scale;
+#endif
             return sproutTransverseMercatorProjectionParams;
         }
 
@@ -325,12 +357,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var onestep = new SproutTransformation.Onestep();
             // The 2D Helmert part is built from the calculation type alone.
+#if OTHER_DOMAIN_VERSION
             onestep.Transformation2D =
                 CreateHelmert2DTransformationParameters(hexagonHybrid3DTransformation.calculationType);
+#endif
             onestep.HeightTransformation = this.CreateApprox1DTransformationParameters(hexagonHybrid3DTransformation.CoordinateTransformation);
             // The height kind follows the height transformation's own type. It is None when there
             // is no height transformation, so the two values never disagree.
+#if OTHER_DOMAIN_VERSION
             onestep.HeightKind = onestep.HeightTransformation != null ? this.ToHeightType(onestep.HeightTransformation.Type) : SproutDom.HeightKind.None;
+#endif
             return onestep;
 
         }

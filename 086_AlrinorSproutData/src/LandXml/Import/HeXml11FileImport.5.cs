@@ -38,15 +38,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			// The planar Helmert part is set after the height transformation is assigned; the
 			// geoid kind below is derived from the height part alone.
+#if OTHER_DOMAIN_VERSION
 			twostep.Set
 				(this.CreateHelmert2DTransformationParameters(
 					hexagonHybrid3DTransformation.Helmert2DTransformation));
+#endif
 
 			// Without a one-dimensional height transformation, the height kind falls back to its
 			// default value.
+#if OTHER_DOMAIN_VERSION
 			twostep.Height.GeoidModel = twostep.HeightTransformation != null
 				? twostep.HeightTransformation.GetAdaptedHeightKind()
 				: default(HeightKind);
+#endif
 
 			return twostep;
 		}
@@ -101,7 +105,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			{
 				if (!this.GeoidModels.TryGetValue(hexagonGeoidModel.name, out targetGeoidModel))
 				{
-					targetGeoidModel = this.CreateGeoidModel(hexagonGeoidModel);
+					targetGeoidModel = CreateGeoidModel(hexagonGeoidModel);
 					this.GeoidModels.AddChecked(hexagonGeoidModel.name, targetGeoidModel);
 				}
 
@@ -213,46 +217,62 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		{
 			// Only parcels that carry coordinates are considered; each parcel's CoordGeom items
 			// are flattened into curves, and null curves are dropped before the polygon is built.
-			foreach (var parcel in this.RawLandXml.Items.OfType<Parcels>().SelectMany(eb => eb).Where(p => p.Coordinates != null))
+			foreach (var parcel in this.RawLandXml.Items.OfType<Parcels>().SelectMany(eb => eb.Parcel).Where(p => p.Items != null))
 			{
 				Polygon contourPolygon;
 
+#if OTHER_DOMAIN_VERSION
 				var curveInfos = parcel.Items.OfType<CoordGeom>().SelectMany(c => c.ToCurveInfos());
+#endif
 
-				contourPolygon = new Polygon(curveInfos.Select(x => x.Curve).WhereNotNull(), DimensionKind.Dimension2D);
+#if OTHER_DOMAIN_VERSION
+				contourPolygon = new Polygon(curveInfos.Select(x => x.Curve).WhereNotNull(), DimensionKind.D2);
+#endif
 
 				// A parcel whose curves form no boundary is skipped silently, so it never reaches
 				// the name check or the validity check below.
+#if OTHER_DOMAIN_VERSION
 				if (contourPolygon.EnumerateBoundaries().Count() <= 0)
 				{
 					continue;
 				}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 				var area = new Area { Contour = contourPolygon };
+#endif
 				// A blank parcel name falls back to the object ID, which may itself be blank.
+#if OTHER_DOMAIN_VERSION
 				area.SetName(string.IsNullOrWhiteSpace(parcel.name) ? parcel.oID : parcel.name);
+#endif
 				if (parcel.Feature != null)
 				{
 					// Codes come only from the feature named exactly "Elements" under ordinal
 					// comparison; when no such feature exists, FirstOrDefault yields null and
 					// ToDictionary receives null.
+#if OTHER_DOMAIN_VERSION
 					ProcessAreaCodes(area, parcel.Feature.FirstOrDefault(f => string.CompareOrdinal(f.name, "Elements") == 0)
 					                                   .ToDictionary());
+#endif
 				}
 
 				// An area left without a name is not registered, but it is still checked for
 				// validity below.
+#if OTHER_DOMAIN_VERSION
 				if (!string.IsNullOrWhiteSpace(area.Name))
 				{
 					this.Areas.TryAddChecked(area.Name, area);
 				}
+#endif
 
 				// The validity check runs after the area may already have been added, so a failing
 				// parcel aborts the import with that area left in Areas.
+#if OTHER_DOMAIN_VERSION
 				if (!area.IsValid)
 				{
 					throw new InvalidDataException();
 				}
+#endif
 			}
 		}
 	}

@@ -27,20 +27,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Geometry elements that yield no shape are dropped, so the polyline holds only
                 // usable 2D segments.
-                var polyline = new Polyline(EnumerableExtensions.WhereNotNull(planFeature.CoordGeom.OfType<V12.CoordGeom>()
+#if OTHER_DOMAIN_VERSION
+                var polyline = new Polyline(EnumerableExtensions.WhereNotNull(planFeature.Items.OfType<V12.CoordGeom>()
                                                                                          .SelectMany(c => HandleCoordGeom(c))
                                                                                          .Select(c => c.Geometry)),
-                                            DimensionKind.Dimension2D);
+                                            DimensionKind.D2);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (polyline.Count <= 0)
                 {
                     continue;
                 }
+#endif
 
                 // A single segment is stored as the segment itself rather than a one-element
                 // polyline.
                 var line = new Line
                 {
+#if OTHER_DOMAIN_VERSION
                     Shape = polyline.Count <= 1 ? polyline[0] : (ICurve)polyline,
+#endif
                     FeatureId = planFeature.name
                 };
 
@@ -90,7 +96,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     var image = GetOrCreateImage(p.OnboardImages.FirstOrDefault());
                     if (image != null)
                     {
+#if OTHER_DOMAIN_VERSION
                         image.AddFeature(area);
+#endif
                     }
                 }
 
@@ -136,7 +144,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     var image = GetOrCreateImage(p.OnboardImages.FirstOrDefault());
                     if (image != null)
                     {
+#if OTHER_DOMAIN_VERSION
                         image.AddFeature(line);
+#endif
                     }
                 }
 
@@ -236,21 +246,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (dataFormat)
             {
                 case GNSSRTKFormat.Alrinor4G:
-                    return CorrectionMessageFormat.Alrinor4G;
+                    return CorrectionMessageFormat.ALRINOR4G;
                 case GNSSRTKFormat.Alrinor:
-                    return CorrectionMessageFormat.Alrinor;
+                    return CorrectionMessageFormat.ALRINOR;
                 case GNSSRTKFormat.RTCMv3:
-                    return CorrectionMessageFormat.RTCMv3;
+                    return CorrectionMessageFormat.RTCM_V3;
                 case GNSSRTKFormat.CMRCMR:
                     return CorrectionMessageFormat.CMRCMR;
                 case GNSSRTKFormat.RTCMv212:
-                    return CorrectionMessageFormat.RTCMv212;
+                    return CorrectionMessageFormat.RTCM_V2_1_2;
                 case GNSSRTKFormat.RTCMv292:
-                    return CorrectionMessageFormat.RTCMv292;
+                    return CorrectionMessageFormat.RTCM_V2_9_2;
                 case GNSSRTKFormat.RTCMv21819:
-                    return CorrectionMessageFormat.RTCMv21819;
+                    return CorrectionMessageFormat.RTCM_V2_18_19;
                 case GNSSRTKFormat.RTCMv22021:
-                    return CorrectionMessageFormat.RTCMv22021;
+                    return CorrectionMessageFormat.RTCM_V2_20_21;
                 case GNSSRTKFormat.SBAS:
                     return CorrectionMessageFormat.SBAS;
                 // Any format without a domain counterpart maps to Unknown instead of throwing, so

@@ -29,13 +29,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			if (!string.IsNullOrEmpty(((HE.HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).GPUID))
 			{
 				{
+#if OTHER_DOMAIN_VERSION
 					value.Value.GpUid = ((HE.HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).GPUID;
+#endif
 				}
 			}
 
 			if (!string.IsNullOrEmpty(((HE.HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).userID))
 			{
+#if OTHER_DOMAIN_VERSION
 				value.Value.UserId = ((HE.HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).userID;
+#endif
 			}
 
 			if (!string.IsNullOrEmpty(((HE.HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).mountpoint))
@@ -45,12 +49,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (((HE.HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).chargeID != null)
 			{
+#if OTHER_DOMAIN_VERSION
 				value.Value.ChargeId = (int)((HE.HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).chargeID;
+#endif
 			}
 			// NotSet leaves NetworkKind untouched, while any unmapped type becomes Other.
 			if (((HE.HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).networkType != HE.GNSSNetworkType.NotSet)
 			{
+#if OTHER_DOMAIN_VERSION
 				value.Value.NetworkKind = ToGNSSNetworkCorrectionKind(((HE.HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).networkType);
+#endif
 			}
 
 			// The Lazy is only materialised when some field is set, so an RTK block carrying no
@@ -69,11 +77,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			switch (networkType)
 			{
 				case HE.GNSSNetworkType.VRS:
-					return NetworkCorrectionKind.VRS;
+					return NetworkCorrectionKind.Vrs;
 				case HE.GNSSNetworkType.FKP:
 					return NetworkCorrectionKind.FKP;
 				case HE.GNSSNetworkType.iMAX:
-					return NetworkCorrectionKind.IMax;
+					return NetworkCorrectionKind.iMAX;
 				case HE.GNSSNetworkType.MAC:
 					return NetworkCorrectionKind.MAC;
 			}
@@ -100,7 +108,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (((HE.HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).baseline > 0)
 			{
+#if OTHER_DOMAIN_VERSION
 				targetRtkRoverInfo.ReferenceStationDistance = new Length(((HE.HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).baseline);
+#endif
 			}
 			return targetRtkRoverInfo;
 		}
@@ -183,12 +193,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// Several setups can share the reference station name; the one with the latest Time is
 			// taken as the baseline source, so the earlier ordering by antenna height only decides
 			// ties in Time.
+#if OTHER_DOMAIN_VERSION
 			var sourceGNSSInstrumentSetup = instruments.OrderBy(x => x.Time).LastOrDefault();
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			if (sourceGNSSInstrumentSetup == null)
 			{
 				return;
 			}
+#endif
 
 			targetGNSSInstrumentSetup.RtkRoverInfo = ToGNSSRtkRoverInfo(rtkInfo);
 
@@ -196,69 +210,105 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// Baselines are matched by object identity of both ends, so re-importing the same
 			// rover against the same source updates the existing baseline instead of adding a
 			// duplicate.
+#if OTHER_DOMAIN_VERSION
 			IGNSSBaseline gpsBaseline = GNSSBaselines.FirstOrDefault(bl =>
 				ReferenceEquals(bl.Source, sourceGNSSInstrumentSetup) &&
 				ReferenceEquals(bl.Target, targetGNSSInstrumentSetup));
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			if (gpsBaseline == null)
 			{
 				gpsBaseline = new GNSSBaseline
 				{
+#if OTHER_DOMAIN_VERSION
 					Source = sourceGNSSInstrumentSetup,
+#endif
 					Target = targetGNSSInstrumentSetup
 				};
 				isNewBaseline = true;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			gpsBaseline.DOP = gpsPosition.DOP != null ? ToGNSSDOP(gpsPosition.DOP) : null;
+#endif
+#if OTHER_DOMAIN_VERSION
 			(gpsBaseline as IGNSSMeasurement).Quality = (targetGNSSInstrumentSetup as IGNSSSetup).Quality;
+#endif
+#if OTHER_DOMAIN_VERSION
 			(gpsBaseline as IGNSSMeasurement).SingularityFlags |= GNSSBaselineFlags.SolutionTypeSpecified;
+#endif
+#if OTHER_DOMAIN_VERSION
 			(gpsBaseline as IGNSSMeasurement).PositionKind = (targetGNSSInstrumentSetup as IGNSSSetup).SolutionType;
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			var targetPosition = (IPosition)targetGNSSInstrumentSetup.Position;
+#endif
+#if OTHER_DOMAIN_VERSION
 			var sourcePosition = (IPosition)sourceGNSSInstrumentSetup.Position;
+#endif
 
 			// Without both positions the baseline keeps whatever deltas it already had, or none if
 			// new.
+#if OTHER_DOMAIN_VERSION
 			if (targetPosition != null && sourcePosition != null)
 			{
 				// Copies are made so that applying the antenna height does not change the stored
 				// setup positions; the deltas are then between antenna phase positions, e.g.
 				// target Z 105.2 minus source Z 101.7 gives DZ 3.5.
 				var targetAntennaPosition = new Position(targetPosition);
+#if OTHER_DOMAIN_VERSION
 				if (targetAntennaPosition.HasAntennaHeight())
 				{
 					targetAntennaPosition.ApplyAntennaHeight();
 				}
+#endif
 
 				var sourceAntennaPosition = new Position(sourcePosition);
+#if OTHER_DOMAIN_VERSION
 				if (sourceAntennaPosition.HasAntennaHeight())
 				{
 					sourceAntennaPosition.ApplyAntennaHeight();
 				}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 				gpsBaseline.DeltaX = targetAntennaPosition.GetX() - sourceAntennaPosition.GetX();
+#endif
+#if OTHER_DOMAIN_VERSION
 				gpsBaseline.DeltaY = targetAntennaPosition.GetY() - sourceAntennaPosition.GetY();
+#endif
 				(gpsBaseline as IGNSSMeasurement).DZ = targetAntennaPosition.GetZ() - sourceAntennaPosition.GetZ();
 			}
+#endif
 
 			// Satellite counts and the fixing system are derived from the satellite info, so they
 			// are refreshed only after it is set.
 			if (gpsPosition.SatelliteInfo != null)
 			{
+#if OTHER_DOMAIN_VERSION
 				gpsBaseline.SetSatelliteInfo(gpsPosition.SatelliteInfo);
+#endif
+#if OTHER_DOMAIN_VERSION
 				gpsBaseline.UpdateSatelliteCounts();
+#endif
+#if OTHER_DOMAIN_VERSION
 				gpsBaseline.DetermineSystemUsedToFix();
+#endif
 			}
 
 			// Only a baseline created in this call is added to the collection; an existing one was
 			// already added and has been updated in place.
 			if (isNewBaseline)
 			{
+#if OTHER_DOMAIN_VERSION
 				LandXmlFileExtensions.AddChecked(
 				GNSSBaselines,
 				DataSource,
 				(GNSSBaseline)gpsBaseline);
+#endif
 			}
 		}
 
@@ -276,21 +326,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					createdFormat = hexagonImageReference.fileFormat;
 
 				if (!string.IsNullOrEmpty(hexagonImageReference.name))
-					Alrinor.Sprout.Dom.Imaging.ImageExtensions.SetName(image, hexagonImageReference.name);
+					image.Name = hexagonImageReference.name;
 
 				location = hexagonImageReference.location;
 
 				// Without a name, a file name is built from the current time to the millisecond,
 				// so two unnamed images in the same millisecond can clash.
+#if OTHER_DOMAIN_VERSION
 				var imageFileName = ToValidPath(
 					FilePath,
 					location,
 					!string.IsNullOrEmpty(image.GetName())
 						? image.GetName()
 						: ToImageFileName(DateTime.Now, "yyyyMMddHHmmssfff", image.Name, createdFormat));
+#endif
 
 				// TryAdd keeps the first path registered for a name.
+#if OTHER_DOMAIN_VERSION
 				ImageFileNames.TryAdd(image.Name, imageFileName);
+#endif
 			}
 
 			return image;

@@ -22,9 +22,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var style = new Lazy<FeatureStyle>(() =>
             {
                 var result = new FeatureStyle();
+#if OTHER_DOMAIN_VERSION
                 result.Securable.NewGuid();
+#endif
+#if OTHER_DOMAIN_VERSION
                 result.IsExclusive = false;
+#endif
+#if OTHER_DOMAIN_VERSION
                 result.Securable.IsReadOnly = false;
+#endif
                 return result;
             });
             
@@ -35,10 +41,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // The standard pattern is left unset, so it alone never forces a style to be created.
+#if OTHER_DOMAIN_VERSION
             if (displayAttributes.lineStyle != HexagonLandXMLSymbologyStyle.standard)
             {
                 style.Value.StrokePattern = ToStrokePattern(displayAttributes.lineStyle);
             }
+#endif
 
             if (!string.IsNullOrEmpty(displayAttributes.lineWidth) &&
                 int.TryParse(displayAttributes.lineWidth, out int lineWidth))
@@ -94,27 +102,36 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     List<CrossSectionDetail> rrVertexDetail = new List<CrossSectionDetail>();
                     // Items is cast to the surface array type; an Items array holding any other
                     // element type makes this cast throw.
+#if OTHER_DOMAIN_VERSION
                     var crossSectSurfs = (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[])
                         hexagonCrossSection.Items;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     for (var j = 0; j < crossSectSurfs.Length; j++)
                     {
                         var crossSectSurf = crossSectSurfs[j];
 
+#if OTHER_DOMAIN_VERSION
                         var rrVertex = crossSection.Components
                             .FirstOrDefault(x => x.IsTheComponent(crossSectSurf.name));
+#endif
+#if OTHER_DOMAIN_VERSION
                         if (rrVertex == null)
                         {
                             continue;
                         }
+#endif
 
                         // A surface is used only when both its own name and its RRVertexName
                         // identify the same component; otherwise it is skipped.
                         var name = crossSectSurf.RRVertexName;
+#if OTHER_DOMAIN_VERSION
                         if (!rrVertex.IsTheComponent(name))
                         {
                             continue;
                         }
+#endif
 
                         var connections = crossSectSurf.RRVertexConnections;
                         // Surfaces without connection data add no detail, so a section where none
@@ -134,6 +151,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             { nameof(connections.elevationUnder), connections.elevationUnder }
                         }));
                     }
+#endif
 
                     // Called for every matched section, even with an empty detail list.
                     CreateCrossSectionPointConnections(rrVertexDetail, crossSection, previousCrossSection);
@@ -200,8 +218,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Entries without a layer fall back to the base layer; the set removes duplicate layer
             // names before they are registered.
+#if OTHER_DOMAIN_VERSION
             base.ProcessHexagonStringLineLayers(
                 hexagonAlignments.Select(_ => string.IsNullOrEmpty(_.layer) ? BaseLayerName : _.layer).ToHashSet());
+#endif
         }
 
         private void ProcessInfrastructures()
@@ -247,14 +267,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (hexagonAtrMode)
             {
                 case HeXml.V11.ATRMode.ATRon:
-                    return Dom.Tps.ATRMode.ON;
+                    return Dom.Tps.ATRMode.On;
                 case HeXml.V11.ATRMode.ATRoff:
-                    return Dom.Tps.ATRMode.OFF;
+                    return Dom.Tps.ATRMode.Off;
                 case HeXml.V11.ATRMode.ATRlock:
-                    return Dom.Tps.ATRMode.LOCK;
+                    return Dom.Tps.ATRMode.Lock;
                 case HeXml.V11.ATRMode.unknown:
                 default:
-                    return Dom.Tps.ATRMode.UNKNOWN;
+                    return Dom.Tps.ATRMode.Unknown;
             }
         }
 
@@ -267,17 +287,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (hexagonEdmKind)
             {
                 case EDMType.reflector:
-                    return EDMKind.REFLECTOR;
+                    return EDMKind.Reflector;
                 case EDMType.reflectorless:
-                    return EDMKind.REFLECTORLESS;
+                    return EDMKind.Reflectorless;
                 case EDMType.longRange:
-                    return EDMKind.LONG_RANGE;
+                    return EDMKind.LongRange;
                 case EDMType.unknown:
-                    return EDMKind.UNKNOWN;
+                    return EDMKind.Unknown;
                 case EDMType.none:
-                    return EDMKind.NONE;
+                    return EDMKind.None;
                 default:
-                    return EDMKind.UNKNOWN;
+                    return EDMKind.Unknown;
             }
         }
 
@@ -289,21 +309,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (hexagonEdmMode)
             {
                 case HeXml.V11.EDMMode.standard:
-                    return Dom.Tps.EDMMode.STANDARD;
+                    return Dom.Tps.EDMMode.Standard;
                 case HeXml.V11.EDMMode.fast:
-                    return Dom.Tps.EDMMode.FAST;
+                    return Dom.Tps.EDMMode.Fast;
                 case HeXml.V11.EDMMode.tracking:
-                    return Dom.Tps.EDMMode.TRACKING;
+                    return Dom.Tps.EDMMode.Tracking;
                 case HeXml.V11.EDMMode.rapidtracking:
-                    return Dom.Tps.EDMMode.RAPID_TRACKING;
+                    return Dom.Tps.EDMMode.RapidTracking;
                 case HeXml.V11.EDMMode.averaging:
-                    return Dom.Tps.EDMMode.AVERAGING;
+                    return Dom.Tps.EDMMode.Averaging;
                 case HeXml.V11.EDMMode.syncrotrack:
-                    return Dom.Tps.EDMMode.SYNCRO_TRACK;
+                    return Dom.Tps.EDMMode.SynchroTrack;
                 case HeXml.V11.EDMMode.precise:
-                    return Dom.Tps.EDMMode.PRECISE;
+                    return Dom.Tps.EDMMode.Precise;
                 default:
-                    return Dom.Tps.EDMMode.UNKNOWN;
+                    return Dom.Tps.EDMMode.Unknown;
             }
         }
 
@@ -317,11 +337,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (hexagonHelmertHgtMethod)
             {
                 case HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResultsHelmertHgtMethod.Item1Distance:
-                    return FreeStationHeightWeightingKind.BY_DISTANCE;
+                    return FreeStationHeightWeightingKind.ByDistance;
                 case HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResultsHelmertHgtMethod.Item1Distance2:
                     return FreeStationHeightWeightingKind.BY_TARGET;
                 default:
-                    return FreeStationHeightWeightingKind.BY_DISTANCE;
+                    return FreeStationHeightWeightingKind.ByDistance;
             }
         }
 
@@ -336,7 +356,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 case ResectionType.Standard:
                     return FreeStationSolutionKind.HELMERT;
                 case ResectionType.Robust:
-                    return FreeStationSolutionKind.ROBUST;
+                    return FreeStationSolutionKind.Robust;
                 default:
                     return FreeStationSolutionKind.HELMERT;
             }
@@ -351,14 +371,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (useKind)
             {
                 case UseKind.Item1d:
-                    return Dom.Tps.Applications.FreeStationTargetUsage.HEIGHT;
+                    return Dom.Tps.Applications.FreeStationTargetUsage.Height;
                 case UseKind.Item2d:
-                    return Dom.Tps.Applications.FreeStationTargetUsage.POSITION;
+                    return Dom.Tps.Applications.FreeStationTargetUsage.Position;
                 case UseKind.Item3d:
-                    return Dom.Tps.Applications.FreeStationTargetUsage.POSITION_AND_HEIGHT;
+                    return Dom.Tps.Applications.FreeStationTargetUsage.PositionAndHeight;
                 default:
                 case UseKind.none:
-                    return Dom.Tps.Applications.FreeStationTargetUsage.UNKNOWN;
+                    return Dom.Tps.Applications.FreeStationTargetUsage.Unknown;
             }
         }
 

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Data.LandXml.HeXml.V11;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
@@ -46,7 +47,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The technical point is stored again under the target reference after processing,
             // because processing may have changed its role. This cast assumes the associated point
             // is a concrete TechnicalPoint.
+#if OTHER_DOMAIN_VERSION
             TechnicalPoints[hexagonRawObservation.targetPntRef] = (TechnicalPoint)tpsInstrumentMeasurement.AssociatedTechnicalPoint;
+#endif
         }
 
         /// <summary>
@@ -122,7 +125,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // Each field is copied only when its Specified flag is set, so values that are
                     // absent keep their current values. Linear, temperature and pressure values
                     // are converted to the workspace units.
+#if OTHER_DOMAIN_VERSION
                     tpsCorrection.HeightReduction = hexagonTpsCorrection.heightReduction.ToLinear(LinearUnit);
+#endif
                 }
 
                 if(hexagonTpsCorrection.scaleFactorCentralMeridianSpecified)
@@ -147,7 +152,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if(hexagonTpsCorrection.offsetCentralMeridianSpecified)
                 {
-                    tpsCorrection.OffsetCentralMeridian = hexagonTpsCorrection.offsetCentralMeridian.ToLinear(LinearUnit);
+                    tpsCorrection.OffsetCentralMeridian = hexagonTpsCorrection.offsetCentralMeridian.ToDistance(LinearUnit);
                 }
 
                 if(hexagonTpsCorrection.individualPPMSpecified)
@@ -178,7 +183,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // turned into a multiplicative factor: parts per million divided by one
                     // million, plus one. For example, 10 and 30 ppm average to 20 ppm, giving
                     // 1.00002. Atmospheric PPM is kept apart and never takes part in this average.
+#if OTHER_DOMAIN_VERSION
                     tpsCorrection.ScaleFactor = 1 + scales.Average() / 1000000D;
+#endif
                 }
 
                 if(hexagonTpsCorrection.averageAtmosphericRefractionSpecified)
@@ -213,7 +220,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if(hexagonRawObservation.atrModeSpecified)
                 {
-                    tpsInstrumentMeasurement.ATRMode = ToATRMode(hexagonRawObservation.atrMode);
+                    tpsInstrumentMeasurement.ATRMode = ToAtrMode(hexagonRawObservation.atrMode);
                 }
 
                 if(hexagonRawObservation.edmKindSpecified)
@@ -223,7 +230,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if(hexagonRawObservation.edmModeSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsInstrumentMeasurement.EDMType = ToEDMType(hexagonRawObservation.edmMode);
+#endif
                 }
 
                 // FaceKind is only ever set to Face2 here. A false or missing face2 flag leaves
@@ -264,22 +273,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     return;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 technicalPoint = (ITechnicalPoint)tpsInstrumentMeasurement.AssociatedTechnicalPoint;
+#endif
                 // Only an undefined role is set here, so a role that is already assigned is never
                 // overridden. EDM kinds other than the three listed leave it undefined.
-                if(technicalPoint != null && technicalPoint.Role == PointRole.Undefined)
+#if OTHER_DOMAIN_VERSION
+                if(technicalPoint != null && technicalPoint.PointRole == PointRole.Undefined)
                 {
                     switch(hexagonRawObservation.edmKind)
                     {
                         case EDMType.reflector:
                         case EDMType.longRange:
-                            technicalPoint.Role = PointRole.Position;
+                            technicalPoint.PointRole = PointRole.Position;
                             break;
                         case EDMType.reflectorless:
-                            technicalPoint.Role = PointRole.Reference;
+                            technicalPoint.PointRole = PointRole.Reference;
                             break;
                     }
                 }
+#endif
             }
         }
 
@@ -298,7 +311,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     tpsSetupApplication.SetupMethod = ToTpsSetupMethod(hexagonInstrumentSetup.tpsSetupMethod);
                     // The setup is refreshed after its method changes, so that dependent state
                     // follows the new method.
+#if OTHER_DOMAIN_VERSION
                     tpsInstrumentSetup.UpdateSetupApplication();
+#endif
                 }
 
                 // Setup results are only applied when a setup application already exists. A newly

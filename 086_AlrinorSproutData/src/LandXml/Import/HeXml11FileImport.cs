@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			switch (codeLinework)
 			{
 				case CodeLineworkType.none:
-					return StringableCode.NotStringable;
+					return StringableCode.NonStringable;
 				case CodeLineworkType.openline:
 					return StringableCode.OpenLine;
 				case CodeLineworkType.openarea:
@@ -56,10 +56,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			Code code = null;
 
 			//hatch
+#if OTHER_DOMAIN_VERSION
 			if (!string.IsNullOrEmpty(hexagonAreaCode.style))
 			{
+#if OTHER_DOMAIN_VERSION
 				areaStyle.Value.Hatch = hexagonAreaCode.style;
+#endif
 			}
+#endif
 
 			//color
 			Color areaColor;
@@ -136,9 +140,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			// An instance made only to carry attributes, with no code value, is never attached to
 			// the feature.
-			if (codeInstance != null && !string.IsNullOrEmpty(codeInstance.Code))
+			if (codeInstance != null && !string.IsNullOrEmpty(codeInstance.CodeId))
 			{
+#if OTHER_DOMAIN_VERSION
 				area.CodeInstance = codeInstance;
+#endif
 			}
 
 			// A group reaches the code table only when both the group and its code pass
@@ -146,7 +152,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// the feature may still keep its code instance and style.
 			if (codeGroup != null && codeGroup.IsValid && code != null && code.IsValid)
 			{
+#if OTHER_DOMAIN_VERSION
 				this.CodeTableBuilder.Add(codeGroup);
+#endif
 			}
 
 			// IsValueCreated is false when neither hatch nor a parseable colour was found, so
@@ -185,10 +193,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			}
 
 			//hatch
+#if OTHER_DOMAIN_VERSION
 			if (string.IsNullOrEmpty(hexagonLineCode.style) == false)
 			{
+#if OTHER_DOMAIN_VERSION
 				lineStyle.Value.Hatch = hexagonLineCode.style;
+#endif
 			}
+#endif
 
 			// create code instance and code
 			if (!string.IsNullOrEmpty(hexagonLineCode.code))
@@ -248,14 +260,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				codeGroup.Codes.Add(code);
 			}
 
-			if (codeInstance != null && !string.IsNullOrEmpty(codeInstance.Code))
+			if (codeInstance != null && !string.IsNullOrEmpty(codeInstance.CodeId))
 			{
+#if OTHER_DOMAIN_VERSION
 				line.CodeInstance = codeInstance;
+#endif
 			}
 
 			if (codeGroup != null && codeGroup.IsValid && code != null && code.IsValid)
 			{
+#if OTHER_DOMAIN_VERSION
 				this.CodeTableBuilder.Add(codeGroup);
+#endif
 			}
 
 			if (lineStyle.IsValueCreated && lineStyle.Value.IsValid)

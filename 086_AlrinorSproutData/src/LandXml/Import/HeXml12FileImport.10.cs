@@ -23,6 +23,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             { 
                 // With no TPS setup application, a Helmert setup gets a new one carrying only its
                 // method, and the result element is skipped.
+#if OTHER_DOMAIN_VERSION
                 if (IsHeltmertSetup(hexagonInstrumentSetup))
                 {
                     tpsInstrumentSetup.SetupApplication = new TPSSetupApplication()
@@ -30,18 +31,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             SetupMethod = ToTpsSetupMethod(hexagonInstrumentSetup.helmertType)
                         };
                 }
+#endif
                 return;
             }
 
             // An existing setup application gets its method from tpsSetupMethod and is
             // recalculated at once, before the result element below overwrites accuracies and
             // orientation.
+#if OTHER_DOMAIN_VERSION
             if (IsHeltmertSetup(hexagonInstrumentSetup))
             {
-                TPSSetupMethod setupMethod = hexagonInstrumentSetup.tpsSetupMethod.ToTPSSetupMethod();
+                TPSSetupMethod setupMethod = ToTpsSetupMethod(hexagonInstrumentSetup.tpsSetupMethod);
                 tpsSetupApplication.SetupMethod = setupMethod;
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentSetup.Recalculate();
+#endif
             }
+#endif
 
             if (hexagonInstrumentSetup.Item != null)
             {
@@ -97,7 +103,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private void ProcessTPSSetupApplication(ITPSSetupApplication tpsSetupApplication, HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults hexagonResectionResults)
         { 
+#if OTHER_DOMAIN_VERSION
             tpsSetupApplication.ResectionType = hexagonResectionResults.resectionType.ToResectionType();
+#endif
 
             // A Helmert resection overrides the setup method set earlier from the setup element.
             if (hexagonResectionResults.resectionType == HeXml.V12.ResectionType.Helmert)
@@ -107,7 +115,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonResectionResults.heightCalculationSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.HeightCalculation = hexagonResectionResults.heightCalculation.ToHeightCalculation();
+#endif
             }
 
             // Scale is stored whenever it was calculated, but the CalculateScale option is only
@@ -117,7 +127,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 tpsSetupApplication.Scale = hexagonResectionResults.calcScale;
                 if (hexagonResectionResults.scaleApplied)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsSetupApplication.CalculationOptions |= SetupCalculationOptions.CalculateScale;
+#endif
                 }
             }
             
@@ -147,7 +159,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (hexagonResectionResults.OrientationResults != null)
             {
                  // Orientation is converted from the file's angular unit.
+#if OTHER_DOMAIN_VERSION
                  tpsSetupApplication.OrientationAngle = hexagonResectionResults.OrientationResults.CalculatedOrientation.ToAngle(AngularUnit);
+#endif
             } 
 
             if (hexagonResectionResults.BacksightResults == null)
@@ -232,26 +246,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonRawObservation.instrumentPointElevationSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentMeasurement.InstrumentHeight = hexagonRawObservation.instrumentPointElevation;
+#endif
             }
 
             if (hexagonRawObservation.edmModeSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentMeasurement.ReflectorKind = hexagonRawObservation.edmMode.ToReflectorKind();
+#endif
             }
 
             if (hexagonRawObservation.edmTrackingSpecified)
             {
                 // The tracking flag gates this, but the mode is still derived from edmMode, so the
                 // tracking value is never read here.
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentMeasurement.DistanceMeasurementMode = hexagonRawObservation.edmMode.ToDistanceMeasurementMode();
+#endif
             }
 
             // Only a true averagedFaces flag sets both faces; false or absent never resets the
             // face kind.
             if (hexagonRawObservation.averagedFacesSpecified && hexagonRawObservation.averagedFaces)
             {
-                tpsInstrumentMeasurement.FaceKind = FaceKind.BothFaces;
+                tpsInstrumentMeasurement.FaceKind = FaceKind.Both;
             }
          
             TPSTarget tpsTarget = tpsInstrumentMeasurement.Target as TPSTarget;
@@ -265,7 +285,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             double horizontalDistance = 0;
             double verticalDistance = 0;
-            if (tpsInstrumentMeasurement.CalculateHorizontalAndVerticalDistance(ref horizontalDistance, ref verticalDistance))
+            if (tpsInstrumentMeasurement.CalculateHorizontalAndVerticalDistance(out horizontalDistance, out verticalDistance))
             {
                 // Computed distances only fill gaps: a horizontal or vertical distance already
                 // present (not NaN) is kept, and a NaN result from the calculation is never
@@ -288,12 +308,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             ITechnicalPoint technicalPoint = (ITechnicalPoint)tpsInstrumentMeasurement.SourceTechnicalPoint;
+#endif
 
 
             // Only a point still in the generic measured role is refined, so a role set earlier,
             // for example by another observation, is not overwritten. EDM modes other than the
             // three listed leave the role unchanged.
+#if OTHER_DOMAIN_VERSION
             if(technicalPoint != null && technicalPoint.PointRole == PointRole.TpsMeasuredPoint)
             {
                 switch (hexagonRawObservation.edmMode)
@@ -311,6 +334,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         }
                 }
             }
+#endif
             
         }        
     }

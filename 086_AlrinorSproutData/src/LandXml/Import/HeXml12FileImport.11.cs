@@ -31,8 +31,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // SetOrientation is only called when the value text is present; the orientation
                 // element alone is not enough. The standard deviation is read only when
                 // orientation is not used, so a used orientation wins over it.
+#if OTHER_DOMAIN_VERSION
                 if (hexagonMultipleBacksightsResults.orientation.Value != null)
                     tpsSetupApplication.SetOrientation (double.Parse (hexagonMultipleBacksightsResults.orientation.Value, NumberFormatInfo.InvariantInfo).ToDistance (base.LinearUnit));
+#endif
             }
             else if (hexagonMultipleBacksightsResults.sdHzAngle != null)
             {
@@ -51,9 +53,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // Backsight results are matched to existing setup observations by target
                     // technical point. A result whose target is unknown, or has no matching
                     // observation, is dropped rather than creating a new observation.
+#if OTHER_DOMAIN_VERSION
                     var tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault (obv => obv.TargetReferenceTechnicalPoint == sourceTechnicalPoint);
+#endif
+#if OTHER_DOMAIN_VERSION
                     if (tpsSetupObservation != null)
                         this.ProcessTPSSetupObservation (tpsSetupObservation, hexagonBacksighResult);
+#endif
                 }
             }
         }
@@ -69,7 +75,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         private void ProcessTPSSetupObservation (ITPSSetupObservation tpsSetupObservation, HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults hexagonKnownBacksightResult)
         {
+#if OTHER_DOMAIN_VERSION
             tpsSetupObservation.SlopeDistance = hexagonKnownBacksightResult.deltaHzDist.ToDistance (base.LinearUnit);
+#endif
             tpsSetupObservation.DeltaHeight = hexagonKnownBacksightResult.deltaHgt.ToDistance (this.HeightUnit);
         }
 
@@ -77,19 +85,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Each value is optional. A missing value leaves the observation's existing value
             // untouched instead of resetting it.
+#if OTHER_DOMAIN_VERSION
             if (hexagonBacksightResult.deltaHzDist != null)
                 tpsSetupObservation.SlopeDistance = double.Parse(hexagonBacksightResult.deltaHzDist, NumberFormatInfo.InvariantInfo).ToDistance (base.LinearUnit);
+#endif
             if (hexagonBacksightResult.deltaHgt != null)
                 tpsSetupObservation.DeltaHeight = double.Parse (hexagonBacksightResult.deltaHgt, NumberFormatInfo.InvariantInfo).ToDistance (this.HeightUnit);
             if (hexagonBacksightResult.hzDirSpecified)
                 tpsSetupObservation.DeltaAzimuth  = hexagonBacksightResult.hzDir.ToAngle (this.AngularUnit);
+#if OTHER_DOMAIN_VERSION
             tpsSetupObservation.Selected = this.ConvertExchangeUse (hexagonBacksightResult.useKind);
+#endif
 
             // The target is reassigned only when the reference resolves; an unresolved reference
             // keeps the current target.
             TechnicalPoint c1 = this.GetTechnicalPoint (hexagonBacksightResult.targetFeaturePointRef);
+#if OTHER_DOMAIN_VERSION
             if (c1 != null)
                 tpsSetupObservation.TargetReferenceTechnicalPoint = c1;
+#endif
         }
 
         private void ProcessTPSSurvey ()
@@ -165,6 +179,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // A changed target height always yields a new or looked-up reflector, even if the id
             // is unchanged. Otherwise the reflector is replaced only when a non-empty id differs
             // from the current one.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN (targetHeight) && target.ReflectorHeight != targetHeight)
             {
                 target.Reflector = this.GetOrCreateTPSReflector (reflectorId, targetHeight);
@@ -173,6 +188,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 target.Reflector = this.GetOrCreateTPSReflector (reflectorId, targetHeight);
             }
+#endif
         }
 
         private void PutTPSSurvey(ICatalogOperationUnit unit)

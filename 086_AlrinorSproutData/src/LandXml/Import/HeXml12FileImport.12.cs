@@ -207,7 +207,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 case HE.PointClassType.measured:
 
-                    return PointRole.MeasuredPoint;
+                    return PointRole.Measured;
 
                 case HE.PointClassType.navigated:
 
@@ -215,7 +215,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 case HE.PointClassType.estimated:
 
-                    return PointRole.EstimatedPoint;
+                    return PointRole.Estimated;
 
                 case HE.PointClassType.indefinite:
 
@@ -242,7 +242,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 case HE.SubClassType.TPS:
 
-                    if (pointClass == PointRole.MeasuredPoint)
+                    if (pointClass == PointRole.Measured)
                     {
                         pointClass = PointRole.MeasuredTpsPoint;
                     }
@@ -255,7 +255,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 case HE.SubClassType.GPScode:
 
-                    if (pointClass == PointRole.MeasuredPoint)
+                    if (pointClass == PointRole.Measured)
                     {
                         pointClass = PointRole.MeasuredGpsCodePoint;
                     }
@@ -264,7 +264,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 case HE.SubClassType.GPSfloat:
 
-                    if (pointClass == PointRole.MeasuredPoint)
+                    if (pointClass == PointRole.Measured)
                     {
                         pointClass = PointRole.MeasuredGpsFloatPoint;
                     }
@@ -273,7 +273,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 case HE.SubClassType.GPSphase:
 
-                    if (pointClass == PointRole.MeasuredPoint)
+                    if (pointClass == PointRole.Measured)
                     {
                         pointClass = PointRole.MeasuredGpsPhasePoint;
                     }
@@ -282,7 +282,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 case HE.SubClassType.level:
 
-                    if (pointClass == PointRole.MeasuredPoint)
+                    if (pointClass == PointRole.Measured)
                     {
                         pointClass = PointRole.MeasuredLevelPoint;
                     }
@@ -297,7 +297,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                     // RTK applies to both measured and navigated points, and both become
                     // GpsRtkPoint.
-                    if (pointClass == PointRole.MeasuredPoint || pointClass == PointRole.NavigatedPoint)
+                    if (pointClass == PointRole.Measured || pointClass == PointRole.NavigatedPoint)
                     {
                         pointClass = PointRole.GpsRtkPoint;
                     }

@@ -19,7 +19,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       ICoordinateReferenceSystem crs = position.CRS;
       if (crs != null)
       {
+#if OTHER_DOMAIN_VERSION
         crs.CoordinateSystemKind = CoordinateSystemKind.Geodetic;
+#endif
         if (hexagonPosition.HasEllipsoidalHeight)
           crs.HeightKind = HeightKind.Ellipsoidal;
         else if (hexagonPosition.HasOrthometricHeight)
@@ -42,7 +44,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         // With neither height present the position keeps only the horizontal values set above.
         if (!hexagonPosition.HasOrthometricHeight)
           return;
+#if OTHER_DOMAIN_VERSION
         position.Height = hexagonPosition.hghtO.ToDistance(HeightUnit);
+#endif
       }
     }
 
@@ -56,7 +60,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       {
         // A vertical source system becomes Local and any other grid becomes Projected; either way
         // the datum is Local.
+#if OTHER_DOMAIN_VERSION
         crs.CoordinateSystemKind = coordSysKind == CoordSysKind.Vertical ? CoordinateSystemKind.Local : CoordinateSystemKind.Projected;
+#endif
         crs.GeodeticDatum = Alrinor.Sprout.Dom.GeodeticDatumKind.Local;
         // Grid input prefers orthometric height when both are present, the reverse of the geodetic
         // overload, which prefers ellipsoidal.
@@ -69,15 +75,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         position.Y = hexagonPosition.n.ToDistance(LinearUnit);
       if (hexagonPosition.HasEasting)
         position.X = hexagonPosition.e.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION
       if (hexagonPosition.HasOrthometricHeight)
         position.Height = hexagonPosition.hghtO.ToDistance(HeightUnit);
       else if (hexagonPosition.HasEllipsoidalHeight)
         position.Height = hexagonPosition.hghtE.ToDistance(HeightUnit);
+#endif
       if (coordSysKind != CoordSysKind.Vertical)
         return;
       // Vertical grid data is only 2D with extra heights: the horizontal flag needs both easting
       // and northing, and the height flag needs either height.
+#if OTHER_DOMAIN_VERSION
       TechnicalPoints.Position2DWithSupplementalHeights(position, hexagonPosition.eSpecified && hexagonPosition.HasNorthing, hexagonPosition.hghthOSpecified || hexagonPosition.HasEllipsoidalHeight);
+#endif
     }
 
     private void ProcessTechnicalPoint(
@@ -86,9 +96,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
       PointRole pointRole;
       if (hexagonPoint.subclassSpecified)
-        pointRole = hexagonPoint.@class.ToPointRole(hexagonPoint.subclass);
+        pointRole = ToPointRole(hexagonPoint.@class, hexagonPoint.subclass);
       else
-        pointRole = this.ToPointRole(hexagonPoint.@class);
+        pointRole = ToPointRole(hexagonPoint.@class);
       // PointRole.None leaves the point's existing role unchanged instead of clearing it.
       if (pointRole != PointRole.None)
         technicalPoint.PointRole = pointRole;
@@ -139,30 +149,40 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             SubClassType subclass = hexagonPoint.subclass;
             if (subclass == SubClassType.heightOnly)
             {
+#if OTHER_DOMAIN_VERSION
               if (LandXmlFileImport.HasHorizontalComponent(position))
               {
                 // The excluded values are set to NaN as well as dropped from the component set, so
                 // both checks agree the component is absent.
                 position.Y = double.NaN;
                 position.X = double.NaN;
+#if OTHER_DOMAIN_VERSION
                 position.DropComponents(DimensionKind.Horizontal);
+#endif
               }
+#endif
             }
             else if (subclass == SubClassType.positionOnly)
             {
+#if OTHER_DOMAIN_VERSION
               if (LandXmlFileImport.HasHeightComponent(position))
               {
                 position.Z = double.NaN;
+#if OTHER_DOMAIN_VERSION
                 position.DropComponents(DimensionKind.Height);
+#endif
               }
+#endif
             }
           }
         }
       }
       if (hexagonPoint.PointCode != null)
         this.ProcessPointCodes(technicalPoint, hexagonPoint.PointCode);
+#if OTHER_DOMAIN_VERSION
       if (hexagonPoint.desc != null)
         technicalPoint.Description = hexagonPoint.desc;
+#endif
       if (hexagonPoint.OnboardImages != null)
       {
         // Only the first onboard image is used to place the point; an empty list leaves it
@@ -171,8 +191,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         if (docFileRef != null)
         {
           Image orCreateImage = this.GetOrCreateImage(docFileRef);
+#if OTHER_DOMAIN_VERSION
           if (orCreateImage != null)
             orCreateImage.DefaultPointFromImageLocation((TechnicalPoint) technicalPoint);
+#endif
         }
       }
     }
@@ -195,16 +217,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return string.Equals(transformationSet.Name, this.TransformationSet.Name);
     }
 
+#if OTHER_DOMAIN_VERSION
     private IEnumerable<LandXmlFileImport.CurveInfo> rg(
       LandXml.V12.CoordGeom c)
     {
+#if OTHER_DOMAIN_VERSION
       return this.CreateCurves(c, CoordGeomKind.Parcel);
+#endif
     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
     private IEnumerable<LandXmlFileImport.CurveInfo> rh(
       LandXml.V12.CoordGeom c)
     {
+#if OTHER_DOMAIN_VERSION
       return this.CreateCurves(c, CoordGeomKind.PlanFeature);
+#endif
     }
+#endif
   }
 }

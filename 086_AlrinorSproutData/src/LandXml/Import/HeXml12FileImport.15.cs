@@ -795,10 +795,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// Derives quality from the setup through GetWGS84CartesianQuality, and the result is assigned
     /// with SetMeasurementQuality.
     /// </summary>
+#if OTHER_DOMAIN_VERSION
     internal static object GetSetupWgs84CartesianQuality( object setup )
     {
+#if OTHER_DOMAIN_VERSION
       return GetWGS84CartesianQuality( (GNSSInstrumentSetup) setup );
+#endif
     }
+#endif
 
     internal static void SetMeasurementQuality( object measurement, object quality )
     {

@@ -71,7 +71,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     code = new Code()
                     {
+#if OTHER_DOMAIN_VERSION
                         Kind = CodeKind.Dynamic
+#endif
                     };
                 }
                 // The cast assumes every entry of Items is an attribute element; an entry of any
@@ -94,10 +96,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     code = new Code()
                     {
+#if OTHER_DOMAIN_VERSION
                         Kind = CodeKind.Dynamic
+#endif
                     };
                 }
+#if OTHER_DOMAIN_VERSION
                 code.CodeType = ToCodeType(hexagonPointCode.codeType);
+#endif
             }
 
             // The code is linked to the group before the validity check below, so an invalid pair
@@ -110,34 +116,42 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Only a code instance with a non-empty code is attached to the point. An instance
             // created just to hold attributes, with no code text, is dropped together with its
             // attributes.
-            if (codeInstance != null && !string.IsNullOrEmpty(codeInstance.Code))
+            if (codeInstance != null && !string.IsNullOrEmpty(codeInstance.CodeId))
             {
+#if OTHER_DOMAIN_VERSION
                 AbstractPoint item = (AbstractPoint)technicalPoint.Point;
+#endif
+#if OTHER_DOMAIN_VERSION
                 item.AddCodeInstance(codeInstance);
+#endif
                 // Points that already existed before this import are recorded so the changed ones
                 // can be told apart from new points.
+#if OTHER_DOMAIN_VERSION
                 if (!item.IsNew)
                 {
                     ModifiedExistingEntities.Add(item);
                 }
+#endif
             }
 
             // The group goes to the code table builder only when both the group and its code pass
             // validation, so a group without a code, or an invalid code, never reaches the table.
             if (codeGroup != null && codeGroup.IsValid && code != null && code.IsValid)
             {
+#if OTHER_DOMAIN_VERSION
                 CodeTableBuilder.AddCode(codeGroup);
+#endif
             }
 
             // A non-empty note replaces any note already on the point info, so with several point
             // codes on one point the last note wins.
             if (!string.IsNullOrEmpty(hexagonPointCode.note))
             {
-                if (technicalPoint.PointInfo == null)
+                if (technicalPoint.Info == null)
                 {
-                    technicalPoint.PointInfo = new PointInfo();
+                    technicalPoint.Info = new PointInfo();
                 }
-                technicalPoint.PointInfo.Note = hexagonPointCode.note;
+                technicalPoint.Info.Note = hexagonPointCode.note;
             }
         }
 
@@ -191,7 +205,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var cscsModel = new CscsModel
             {
                 Name = (hexagonCscsModel as LLV12.HexagonLandXMLCoordinateSystemCsCsModel).name,
+#if OTHER_DOMAIN_VERSION
                 CscsModelKind = ToCscsModelKind((hexagonCscsModel as LLV12.HexagonLandXMLCoordinateSystemCsCsModel).cscsModelType),
+#endif
                 FileName = (string.IsNullOrEmpty(grdFileNameFromPath) ? null : grdFileNameFromPath)
             };
             return cscsModel;
@@ -203,8 +219,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private static GeoidModel CreateGeoidModel(object hexagonGeoidModel)
         {
+#if OTHER_DOMAIN_VERSION
             if (hexagonGeoidModel == null)
                 throw new ArgumentNullException(Foundation.Assets.Assets.HeXml12FileImport_CreateGeoidModel_hexagonGeoidModelMustNotBeNull);
+#endif
 
             string grdFileNameFromPath = (hexagonGeoidModel as LLV12.HexagonLandXMLCoordinateSystemGeoidModel)?.GHTFileRef is LLV10.DocFileRef docFileRef && !string.IsNullOrEmpty(docFileRef.name)
                 ? docFileRef.name
@@ -212,8 +230,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var geoidModel = new GeoidModel
             {
                 Name = (hexagonGeoidModel as LLV12.HexagonLandXMLCoordinateSystemGeoidModel).name,
+#if OTHER_DOMAIN_VERSION
                 CoordinateSystem = (CoordinateSystem2D)(hexagonGeoidModel as LLV12.HexagonLandXMLCoordinateSystemGeoidModel).ellipsoid,
+#endif
+#if OTHER_DOMAIN_VERSION
                 GeodeticDatumKind = ToGeodeticDatumKind((hexagonGeoidModel as LLV12.HexagonLandXMLCoordinateSystemGeoidModel).datum),
+#endif
                 FileName = (string.IsNullOrEmpty(grdFileNameFromPath) ? null : grdFileNameFromPath)
             };
             return geoidModel;
@@ -228,7 +250,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 Customized customized = new Customized()
                 {
+#if OTHER_DOMAIN_VERSION
                     CustomizedProjectionKind = ToCustomizedProjectionKind((hexagonCustomizedProjection as LLV12.HexagonLandXMLCoordinateSystemCustomized).customizedProjectionKind),
+#endif
                 };
                 return customized;
             }
@@ -245,8 +269,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 Utm utm = new Utm
                 {
-                    Hemisphere = ToHemisphere((hexagonUtmProjection as LLV12.HexagonLandXMLCoordinateSystemUtm).hemisphere),
-                    CentralLongitude = Convert.ToDouble((hexagonUtmProjection as LLV12.HexagonLandXMLCoordinateSystemUtm).centLong, CultureInfo.InvariantCulture)
+                    Hemisphere = ToHemisphere((hexagonUtmProjection as LLV12.HexagonLandXMLCoordinateSystemProjectionUTMProjection).hemisphere),
+#if OTHER_DOMAIN_VERSION
+                    CentralLongitude = Convert.ToDouble((hexagonUtmProjection as LLV12.HexagonLandXMLCoordinateSystemProjectionUTMProjection).centLong, CultureInfo.InvariantCulture)
+#endif
                 };
                 return utm;
             }
@@ -266,7 +292,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 return AngleKind.ArcDecimalDegree;
             }
-            return AngleKind.ArcSeconds;
+            return AngleKind.Arcseconds;
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 case TransformationModelType.none:
                     return TransformationModelKind.None;
-                case TransformationModelType.bursa:
+                case TransformationModelType.bursaWolf:
                     return TransformationModelKind.BursaWolf;
                 case TransformationModelType.molodensky:
                     return TransformationModelKind.Molodensky;
@@ -84,9 +84,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             };
             approx1D.B = hexagonApproxTransformation.parB;
             approx1D.C = hexagonApproxTransformation.parC;
+#if OTHER_DOMAIN_VERSION
             approx1D.CenterPoint = new Vector2D(
                 hexagonApproxTransformation.centerPointX.ToDistance(LinearUnit),
                 hexagonApproxTransformation.centerPointY.ToDistance(LinearUnit));
+#endif
             approx1D.HeightKind = ToHeightKind(hexagonApproxTransformation.heightType);
             return approx1D;
         }
@@ -106,7 +108,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 FalseN = hexagonCassiniSoldnerProjection.falseN.ToDistance(LinearUnit),
             };
             cassini.Lambda0 = hexagonCassiniSoldnerProjection.lambda0.ToLongitude(LatLongAngularUnit);
+#if OTHER_DOMAIN_VERSION
             cassini.Phi1 = hexagonCassiniSoldnerProjection.phi1.ToLatitude(LatLongAngularUnit);
+#endif
             return cassini;
         }
 
@@ -158,7 +162,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var helmert2D = new Helmert2D();
             // Rotations use AngularUnit. Geographic latitudes and longitudes elsewhere use
             // LatLongAngularUnit, so the two angle settings can differ within one file.
+#if OTHER_DOMAIN_VERSION
             helmert2D.RotationInRadians = hexagonHelmert2DTransformation.rotation.ToRawAngle(AngularUnit);
+#endif
             helmert2D.RotationOrigin = new Vector2D(
                 hexagonHelmert2DTransformation.rotationOriginalX.ToDistance(LinearUnit),
                 hexagonHelmert2DTransformation.rotationOriginalY.ToDistance(LinearUnit));
@@ -167,7 +173,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 hexagonHelmert2DTransformation.shiftdY.ToDistance(LinearUnit));
             // Scale is a plain factor and is copied without unit conversion.
             helmert2D.Scale = hexagonHelmert2DTransformation.scale;
+#if OTHER_DOMAIN_VERSION
             helmert2D.TransformationModel = ToTransformationModelKind(hexagonHelmert2DTransformation.transformationModel);
+#endif
             return helmert2D;
         }
 
@@ -194,8 +202,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     hexagonHelmert3DTransformation.shiftdY.ToDistance(LinearUnit),
                     hexagonHelmert3DTransformation.shiftdZ.ToDistance(LinearUnit)),
                 Scale = hexagonHelmert3DTransformation.scale,
+#if OTHER_DOMAIN_VERSION
                 RotationConvention = ToRotationConvention(hexagonHelmert3DTransformation.rotationConvention),
+#endif
+#if OTHER_DOMAIN_VERSION
                 TransformationModel = ToTransformationModelKind(hexagonHelmert3DTransformation.transformationModel)
+#endif
             };
             return helmert3D;
         }
@@ -238,7 +250,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 FalseN = hexagonLambertConformalConicProjection.falseN.ToDistance(LinearUnit),
                 Lambda0 = hexagonLambertConformalConicProjection.lambda0.ToLongitude(LatLongAngularUnit),
                 Phi0 = hexagonLambertConformalConicProjection.phi0.ToLatitude(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                 Phi1 = hexagonLambertConformalConicProjection.phi1.ToLatitude(LatLongAngularUnit),
+#endif
                 Scale = hexagonLambertConformalConicProjection.scale
             };
             return lambert;
@@ -301,7 +315,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 Lambda0 = hexagonProjectionObliqueMercator.lambda0.ToLongitude(LatLongAngularUnit),
                 Phi0 = hexagonProjectionObliqueMercator.phi0.ToLatitude(LatLongAngularUnit),
                 Angle = hexagonProjectionObliqueMercator.angle.ToRawAngle(AngularUnit),
+#if OTHER_DOMAIN_VERSION
                 Variant = hexagonProjectionObliqueMercator.variant.ToTruth(),
+#endif
                 Scale = hexagonProjectionObliqueMercator.scale
             };
             return obliqueMercator;

@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return this.CreateTraverseMercatorProjectionParameters(hexagonTransverseMercatorProjection);
             hexagonUTMProjection = hexagonProjectionParameters as HexagonLandXMLCoordinateSystemProjectionUTMProjection;
             if (hexagonUTMProjection != null)
-                return this.CreateUtmProjectionParameters(hexagonUTMProjection);
+                return CreateUtmProjectionParameters(hexagonUTMProjection);
             return (IProjectionParam)null;
         }
 
@@ -83,10 +83,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             skewedOrthometric.Lambda0 = hexagonRectifiedSkewedOrthometricProjection.lambda0.ToLongitude(this.LatLongAngularUnit);
             skewedOrthometric.Phi0 = hexagonRectifiedSkewedOrthometricProjection.phi0.ToLatitude(this.LatLongAngularUnit);
             skewedOrthometric.Angle = hexagonRectifiedSkewedOrthometricProjection.azimuth.ToAngle(this.AngularUnit);
+#if OTHER_DOMAIN_VERSION
             skewedOrthometric.RectifiedSkewedOrthometric2PointHeightReductionType = hexagonRectifiedSkewedOrthometricProjection.secondHeightReduction.ConvertHexagonHeightReductionToHeightReduction();
+#endif
             // The projected azimuth and the scale are copied as raw numbers with no unit
             // conversion, unlike the azimuth just above.
+#if OTHER_DOMAIN_VERSION
             skewedOrthometric.ProjectedAzimuthAngle = hexagonRectifiedSkewedOrthometricProjection.rsoAzimuth;
+#endif
             skewedOrthometric.Scale = hexagonRectifiedSkewedOrthometricProjection.scale0;
             return skewedOrthometric;
         }
@@ -110,7 +114,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The set still gets a name and its other models.
             if (!hexagonCoordinateSystem.typeSpecified)
                 return (Transformation)null;
-            TransformationSetKind transformationSetKind = GetTransformationSetHeXmlLandXMLCoordinateSystemType(hexagonCoordinateSystem.type);
+            TransformationSetKind transformationSetKind = ToTransformationSetKind(hexagonCoordinateSystem.type);
             // Only the two projected kinds produce a combined transformation. Other kinds keep
             // their ellipsoid, projection and datum transformation as separate members of the set.
             if (transformationSetKind != TransformationSetKind.GeodeticToProjected && transformationSetKind != TransformationSetKind.ProjectedToGeodetic)
@@ -143,7 +147,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // call return null, throws here rather than yielding a transformation without
                 // parameters.
                 IOnestep onestepParam = this.CreatOneStepTransformationParameters((HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformation)projectedTransformation.Hybrid3DTransformation);
+#if OTHER_DOMAIN_VERSION
                 onestepParam.ProjectionParam = projectionParam;
+#endif
                 onestepParam.OriginalProjectionName = matrixName;
                 transformation.TransformationParam = (ITransformationParam)onestepParam;
                 return transformation;
@@ -151,7 +157,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The same hybrid 3D element feeds the two-step parameters, and the result is
             // dereferenced on the next line, so this path assumes the element is present.
             ITwostep twoStepTransformationParameters = this.CreatTwoStepTransformationParameters((HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformation)projectedTransformation.Hybrid3DTransformation);
+#if OTHER_DOMAIN_VERSION
             twoStepTransformationParameters.ProjectionParam = projectionParam;
+#endif
             twoStepTransformationParameters.OriginalProjectionName = matrixName;
             if (hexagonCoordinateSystem.DatumTransformation != null)
             {
@@ -190,7 +198,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // When the type is missing, the kind keeps its default value, so the set falls into
             // the branch for kinds that are neither projected.
             if (hexagonCoordinateSystem.typeSpecified)
-                transformationSet.TransformationSetKind = GetTransformationSetHeXmlLandXMLCoordinateSystemType(hexagonCoordinateSystem.type);
+                transformationSet.TransformationSetKind = ToTransformationSetKind(hexagonCoordinateSystem.type);
             if (transformationSet.TransformationSetKind == TransformationSetKind.GeodeticToProjected || transformationSet.TransformationSetKind == TransformationSetKind.ProjectedToGeodetic)
             {
                 // The cached lookup means several sets can share one transformation instance for
@@ -203,7 +211,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     Twostep twostep = transformation.TransformationParam as Twostep;
                     if (twostep != null)
                         transformationSet.Ellipsoid = twostep.Ellipsoid;
+#if OTHER_DOMAIN_VERSION
                     transformationSet.Transformation = transformation;
+#endif
                 }
             }
             else
@@ -219,7 +229,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 transformationSet.GeoidModel = this.GetOrCreateGeoidModel(hexagonCoordinateSystem.GeoidModel);
             if (hexagonCoordinateSystem.CsCsModel != null)
                 transformationSet.CscsModel = this.GetOrCreateCscsModel(hexagonCoordinateSystem.CsCsModel);
-            transformationSet.ResidualDistributionKind = GetResidualDistributionKind(hexagonCoordinateSystem.residualDistribution);
+            transformationSet.ResidualDistributionKind = ToResidualDistributionKind(hexagonCoordinateSystem.residualDistribution);
             return transformationSet;
         }
 
@@ -237,7 +247,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             transverseMercator.FalseN = hexagonTransverseMercatorProjection.falseN.ToDistance(this.LinearUnit);
             transverseMercator.Lambda0 = hexagonTransverseMercatorProjection.lambda0.ToLongitude(this.LatLongAngularUnit);
             transverseMercator.Phi0 = hexagonTransverseMercatorProjection.phi0.ToLatitude(this.LatLongAngularUnit);
+#if OTHER_DOMAIN_VERSION
             transverseMercator.Angle = hexagonTransverseMercatorProjection.azimuth.ToAngle(this.AngularUnit);
+#endif
             transverseMercator.Scale = hexagonTransverseMercatorProjection.scale0;
             return transverseMercator;
         }

@@ -33,17 +33,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     (Approx1DTransformationType)
                     hexagonHybrid3DTransformation.Approx1DTransformationType);
 
+#if OTHER_DOMAIN_VERSION
             transformationParameters.CoordinateTransformation =
                 this.CreateHelmert2DTransformationParameters(
                     hexagonHybrid3DTransformation.Helmert2DTransformation);
+#endif
 
 
             // Without a height transformation, heights stay ellipsoidal; otherwise the height kind
             // follows the Approx1D result, so the cast assumes
             // CreateApprox1DTransformationParameters yields an Approx1D.
+#if OTHER_DOMAIN_VERSION
             transformationParameters.HeightKind = transformationParameters.HeightTransformation == null
-                ? HeightKind.Ellipsoid
+                ? HeightKind.Ellipsoidal
                 : ToHeightKind((Approx1D)transformationParameters.HeightTransformation);
+#endif
 
             return transformationParameters;
         }
@@ -63,7 +67,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Creation comes before registration, so a failing create leaves nothing cached under
             // the name.
+#if OTHER_DOMAIN_VERSION
             cscsModel = (CscsModel)this.CreateHexagonCscsModel(hexagonCscsModel);
+#endif
             this.CSCSModels.AddChecked(hexagonCscsModel.name, cscsModel);
             return cscsModel;
         }
@@ -92,7 +98,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (this.GeoidModels.TryGetValue(hexagonGeoidModel.name, out var result))
                 return result;
 
-            result = (GeoidModel)this.CreateGeoidModel(hexagonGeoidModel);
+            result = (GeoidModel)CreateGeoidModel(hexagonGeoidModel);
             this.GeoidModels.AddChecked(hexagonGeoidModel.name, result);
             return result;
         }
@@ -196,24 +202,34 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                      where parcel != null
                      select parcel)
             {
+#if OTHER_DOMAIN_VERSION
                 var polygon =
                     new Polygon(parcel.CoordGeom.OfType<CoordGeom>().SelectMany(_ =>
                                     GenerateCurveInfos(_.Items.OfType<HexagonLandXMLCoordGeomCurveInfo>()))
                                 .Select(info => info.LineOrArc).WhereNotNull(), DimensionKind.Surface);
+#endif
                 // Parcels with no boundary segments are skipped instead of raising an error.
+#if OTHER_DOMAIN_VERSION
                 if (polygon.Count <= 0)
                     continue;
+#endif
 
                 var area = new Area();
+#if OTHER_DOMAIN_VERSION
                 area.Shape = polygon;
+#endif
                 // The id takes precedence over the name; when both are empty the area is still
                 // validated but not registered.
+#if OTHER_DOMAIN_VERSION
                 area.Name = string.IsNullOrEmpty(parcel.id) ? parcel.name : parcel.id;
+#endif
                 if (parcel.Feature != null)
                     this.ProcessAreaCodes(area, parcel.Feature.FirstOrDefault(f => f != null).ToDictionary());
 
+#if OTHER_DOMAIN_VERSION
                 if (!string.IsNullOrEmpty(area.Name))
                     this.Areas.TryAddChecked(area.Name, area);
+#endif
                 // Validity is checked after registration, so an invalid parcel is already in Areas
                 // when the exception aborts the import.
                 if (!area.IsValid)

@@ -15,6 +15,8 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Model;
+using Line = Alrinor.Sprout.Dom.Features.Line;
+using Feature = Alrinor.Sprout.Data.LandXml.V12.Feature;
 
 
 namespace Alrinor.Sprout.Data.LandXml.Import
@@ -35,56 +37,74 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </remarks>
         private void CreateLines()
         {
-            foreach (PlanFeature planFeature in RawLandXml.PlanFeatures.SelectMany(p => p.PlanFeature)
+#if OTHER_DOMAIN_VERSION
+            foreach (PlanFeature planFeature in RawLandXml.Items.OfType<PlanFeatures>().SelectMany(p => p.PlanFeature)
                 .Where(planFeature => planFeature.PlanFeatureSource == "Line"))
             {
                 // Extract coordinate geometry using LINQ to reduce nested iterations
+#if OTHER_DOMAIN_VERSION
                 List<ICurve> planLineCurveList = planFeature.CoordGeom.OfType<CoordGeom>()
                     .SelectMany(coordGeom => ExtractSupportedCurves(coordGeom.Item))
                     .WhereNotNull().ToList();
+#endif
 
                 // Early exit if no curves found
+#if OTHER_DOMAIN_VERSION
                 if (planLineCurveList.Count <= 0)
                 {
                     continue;
                 }
+#endif
 
                 Line planLine;
                 // Several curves from one plan feature become a single Polyline shape; a single
                 // curve is used directly as the shape.
+#if OTHER_DOMAIN_VERSION
                 if (planLineCurveList.Count > 1)
                 {
                     var planLinePolyline = new Polyline(planLineCurveList);
                     planLine = new Line();
                     ((FeatureEntity)planLine).Shape = planLinePolyline;
 
+#if OTHER_DOMAIN_VERSION
                     this.PreProcessHasPointCodesAndAttributes(planLine, planFeature.Code);
+#endif
                 }
                 else
                 {
                     planLine = new Line();
                     ((FeatureEntity)planLine).Shape = planLineCurveList.Count <= 1 ? planLineCurveList[0] : (IShape)planLineCurveList;
+#if OTHER_DOMAIN_VERSION
                     PreProcessHasPointCodesAndAttributes(planLine, planFeature.Code);
+#endif
                 }
+#endif
 
                 // Process line codes and feature codes using LINQ
+#if OTHER_DOMAIN_VERSION
                 Line p = planLine;
+#endif
                 // The feature dictionary entry is matched on FeatDictCode; when none matches,
                 // ProcessLineCodes receives null.
+#if OTHER_DOMAIN_VERSION
                 ProcessLineCodes(p, RawLandXml.FeatureDictionary.OfType<Feature>()
                         .FirstOrDefault(x => x.Code == planFeature.FeatDictCode)
                         ?.ToDictionary());
+#endif
 
                 // Lines without a FeatureId are dropped here, so the Hexagon plan features
                 // processed later cannot find them by LineId.
+#if OTHER_DOMAIN_VERSION
                 if (!string.IsNullOrEmpty(((FeatureEntity)planLine).FeatureId))
                 {
                     // TryAddChecked's result is discarded, so a duplicate FeatureId does not
                     // replace the first line stored under it.
                     _ = Lines.TryAddChecked(((FeatureEntity)planLine).FeatureId, planLine);
                 }
+#endif
 
             }
+#endif
         }
 
         /// <summary>
@@ -126,7 +146,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     Image? image = GetOrCreateImage(docFileRef);
                     if (image is not null)
                     {
+#if OTHER_DOMAIN_VERSION
                         image.AddFeature(area);
+#endif
                     }
                 }
                 HexagonLandXMLParcelAreaCode? parcelElementCodeAssociation = hexagonLandXmlParcel.AreaCode;
@@ -172,7 +194,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     Image? image = GetOrCreateImage(docFileRef);
                     if (image is not null)
                     {
+#if OTHER_DOMAIN_VERSION
                         image.AddFeature(line);
+#endif
                     }
                 }
                 HexagonLandXMLPlanFeatureLineCode? planFeatureLineCode = hexagonLandXmlPlanFeature.LineCode;
@@ -284,13 +308,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (dataFormat)
             {
                 case GNSSRTKFormat.Alrinor4G:
-                    return CorrectionMessageFormat.Alrinor4G;
+                    return CorrectionMessageFormat.ALRINOR4G;
                 case GNSSRTKFormat.Alrinor:
-                    return CorrectionMessageFormat.Alrinor;
+                    return CorrectionMessageFormat.ALRINOR;
                 case GNSSRTKFormat.RTCMv3:
-                    return CorrectionMessageFormat.Rtcm3;
+                    return CorrectionMessageFormat.RTCM_V3;
                 case GNSSRTKFormat.CMRCMR:
-                    return CorrectionMessageFormat.Cmr;
+                    return CorrectionMessageFormat.CMR;
                 case GNSSRTKFormat.RTCMv212:
                     return CorrectionMessageFormat.Rtcm21;
                 case GNSSRTKFormat.RTCMv292:
@@ -300,7 +324,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 case GNSSRTKFormat.RTCMv22021:
                     return CorrectionMessageFormat.Alrinor20_21_V32;
                 case GNSSRTKFormat.SBAS:
-                    return CorrectionMessageFormat.Sbas;
+                    return CorrectionMessageFormat.SBAS;
                 // Formats without a mapping fall back to None instead of throwing, so a new
                 // GNSSRTKFormat member imports silently as no correction format until a case is
                 // added here.

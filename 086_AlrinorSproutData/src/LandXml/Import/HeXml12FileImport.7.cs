@@ -68,7 +68,7 @@ internal sealed partial class HeXml12FileImport : LandXml12FileImport
 
         // An empty list means the reference station setup is not in this file, so no baseline can
         // be linked.
-        List<ISetup> sourceGNSSInstrumentSetups = gpsSetupsFiltered.OrderBy(gpsSetup => gpsSetup.time).Select(GetOrCreateGNSSInstrumentSetupEntity).ToList();
+        List<ISetup> sourceGNSSInstrumentSetups = gpsSetupsFiltered.OrderBy(gpsSetup => gpsSetup.startTime).Select(GetOrCreateGNSSInstrumentSetupEntity).ToList();
 
         if (!sourceGNSSInstrumentSetups.Any())
             return;
@@ -76,41 +76,64 @@ internal sealed partial class HeXml12FileImport : LandXml12FileImport
         // Several setups can share the reference name; the one with the latest epoch is used as
         // the baseline source, so repeated imports of a reference station resolve to its newest
         // occurrence.
+#if OTHER_DOMAIN_VERSION
         ISetup? sourceGNSSInstrumentSetupEntity = sourceGNSSInstrumentSetups.OrderBy(locationGnssFix => locationGnssFix.SetupHeader.Epoch).LastOrDefault();
+#endif
 
+#if OTHER_DOMAIN_VERSION
         if (sourceGNSSInstrumentSetupEntity is null)
             return;
+#endif
 
         targetGNSSInstrumentSetup.RtkRoverInfo = ToGNSSRtkRoverInfo(hexagonRTKInfo);
 
         GNSSBaseline? newGNSSBaseline = null;
         // An existing baseline between the same source entity and target setup is reused and its
         // values overwritten, so processing a setup twice does not create a duplicate baseline.
+#if OTHER_DOMAIN_VERSION
         IGNSSBaseline? currentGNSSBaseLine = GNSSBaselines.FirstOrDefault(st => st.Source != null && ReferenceEquals(sourceGNSSInstrumentSetupEntity, st.Source.Entity) && ReferenceEquals(targetGNSSInstrumentSetup, st.Target));
+#endif
 
+#if OTHER_DOMAIN_VERSION
         if (currentGNSSBaseLine is null)
         {
             var locationGNSSBaseLine = new GNSSBaseline();
 
+#if OTHER_DOMAIN_VERSION
             locationGNSSBaseLine.SetupEntity(sourceGNSSInstrumentSetupEntity);
+#endif
             locationGNSSBaseLine.Target = targetGNSSInstrumentSetup;
             currentGNSSBaseLine = locationGNSSBaseLine;
             newGNSSBaseline = locationGNSSBaseLine;
         }
+#endif
 
         // Missing quality data clears any DOP left on a reused baseline rather than keeping old
         // values.
+#if OTHER_DOMAIN_VERSION
         currentGNSSBaseLine.DOP = hexagonGPSPosition.GPSQuality is not null ? ToGNSSDOP(hexagonGPSPosition.GPSQuality) : null;
+#endif
+#if OTHER_DOMAIN_VERSION
         currentGNSSBaseLine.Epoch = targetGNSSInstrumentSetup.Epoch;
+#endif
         // FixedPToA is always added on top of the flags read from the RTK info.
+#if OTHER_DOMAIN_VERSION
         currentGNSSBaseLine.Flags = ToGNSSBaselineFlags(hexagonRTKInfo) | GNSSBaselineFlags.FixedPToA;
+#endif
+#if OTHER_DOMAIN_VERSION
         currentGNSSBaseLine.PointId = targetGNSSInstrumentSetup.PointId;
+#endif
 
+#if OTHER_DOMAIN_VERSION
         IPosition? targetPosition = targetGNSSInstrumentSetup.Position;
+#endif
+#if OTHER_DOMAIN_VERSION
         IPosition? sourcePosition = sourceGNSSInstrumentSetupEntity.Position;
+#endif
 
         // If either end has no position, the deltas keep whatever they held, which for a new
         // baseline is their default.
+#if OTHER_DOMAIN_VERSION
         if (targetPosition is not null && sourcePosition is not null)
         {
             // Both ends are copied and converted to Cartesian before subtracting, because
@@ -119,27 +142,46 @@ internal sealed partial class HeXml12FileImport : LandXml12FileImport
             // 1000.0 give DeltaX 0.5.
             var targetCartesian = new Position(targetPosition);
 
+#if OTHER_DOMAIN_VERSION
             if (targetCartesian.IsGeodetic)
                 targetCartesian.ConvertToCartesian();
+#endif
 
             var sourceCartesian = new Position(sourcePosition);
 
+#if OTHER_DOMAIN_VERSION
             if (sourceCartesian.IsGeodetic)
                 sourceCartesian.ConvertToCartesian();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             currentGNSSBaseLine.DeltaX = targetCartesian.GetX() - sourceCartesian.GetX();
+#endif
+#if OTHER_DOMAIN_VERSION
             currentGNSSBaseLine.DeltaY = targetCartesian.GetY() - sourceCartesian.GetY();
+#endif
+#if OTHER_DOMAIN_VERSION
             currentGNSSBaseLine.DeltaZ = targetCartesian.GetZ() - sourceCartesian.GetZ();
+#endif
         }
+#endif
 
         // Satellite count and the system used to fix are derived from the satellite list, so they
         // are refreshed only when a list was supplied.
+#if OTHER_DOMAIN_VERSION
         if (hexagonGPSPosition.Satellites is not null)
         {
+#if OTHER_DOMAIN_VERSION
             currentGNSSBaseLine.Satellites = hexagonGPSPosition.Satellites;
+#endif
+#if OTHER_DOMAIN_VERSION
             currentGNSSBaseLine.UpdateSatelliteCount();
+#endif
+#if OTHER_DOMAIN_VERSION
             currentGNSSBaseLine.DetermineSystemUsedToFix();
+#endif
         }
+#endif
 
         // Only a baseline created in this call is registered; a reused one is already in the
         // collection and is updated in place.
@@ -178,21 +220,27 @@ internal sealed partial class HeXml12FileImport : LandXml12FileImport
         var hexagonRtkInfoDataSiteIdRef = (HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfoDataSiteIDRef)hexagonRtkInfo;
 
         if (!string.IsNullOrEmpty(hexagonRtkInfoDataSiteIdRef.NTRIPMountPoint))
-            gnssNetworkServer.Value.Mountpoint = hexagonRtkInfoDataSiteIdRef.NTRIPMountPoint;
+            gnssNetworkServer.Value.MountPoint = hexagonRtkInfoDataSiteIdRef.NTRIPMountPoint;
 
         if (!string.IsNullOrEmpty(hexagonRtkInfoDataSiteIdRef.VirtualBaseStationIPAddress))
             gnssNetworkServer.Value.IPAddress = hexagonRtkInfoDataSiteIdRef.VirtualBaseStationIPAddress;
 
+#if OTHER_DOMAIN_VERSION
         if (!string.IsNullOrEmpty(hexagonRtkInfoDataSiteIdRef.VirtualBaseStationPort))
             gnssNetworkServer.Value.Port = hexagonRtkInfoDataSiteIdRef.VirtualBaseStationPort;
+#endif
 
         // Fields flagged as not specified are skipped so defaults are not mistaken for read
         // values.
+#if OTHER_DOMAIN_VERSION
         if (hexagonRtkInfoDataSiteIdRef.receiverTypeSpecified)
             gnssNetworkServer.Value.ReceiverType = (int)hexagonRtkInfoDataSiteIdRef.receiverType;
+#endif
 
+#if OTHER_DOMAIN_VERSION
         if (hexagonRtkInfoDataSiteIdRef.networkTypeSpecified)
             gnssNetworkServer.Value.NetworkType = ToGNSSNetworkCorrectionKind(hexagonRtkInfoDataSiteIdRef.networkType);
+#endif
 
         return gnssNetworkServer.IsValueCreated ? gnssNetworkServer.Value : null;
     }
@@ -200,9 +248,9 @@ internal sealed partial class HeXml12FileImport : LandXml12FileImport
     private static NetworkCorrectionKind ToGNSSNetworkCorrectionKind(GNSSNetworkType networkType) =>
         networkType switch
         {
-            GNSSNetworkType.VRS => NetworkCorrectionKind.VRS,
+            GNSSNetworkType.VRS => NetworkCorrectionKind.Vrs,
             GNSSNetworkType.FKP => NetworkCorrectionKind.FKP,
-            GNSSNetworkType.iMAX => NetworkCorrectionKind.iMax,
+            GNSSNetworkType.iMAX => NetworkCorrectionKind.iMAX,
             GNSSNetworkType.MAC => NetworkCorrectionKind.MAC,
             _ => NetworkCorrectionKind.Unspecified,
         };
@@ -212,17 +260,23 @@ internal sealed partial class HeXml12FileImport : LandXml12FileImport
         var gnssRtkRoverInfo = new GNSSRtkRoverInfo();
         var hexagonRtkInfoTyped = (HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo;
 
+#if OTHER_DOMAIN_VERSION
         if (hexagonRtkInfoTyped.numRTKPositionUsedSpecified)
             gnssRtkRoverInfo.RtkPositionCount = hexagonRtkInfoTyped.numRTKPositionUsed;
+#endif
 
         if (hexagonRtkInfoTyped.numReferenceStationsSpecified)
             gnssRtkRoverInfo.ReferenceStationCount = hexagonRtkInfoTyped.numReferenceStations;
 
+#if OTHER_DOMAIN_VERSION
         if (hexagonRtkInfoTyped.dataFormatSpecified)
             gnssRtkRoverInfo.RoverDataFormat = ToGNSSRtkDataFormat(hexagonRtkInfoTyped.dataFormat);
+#endif
 
         // The data link is copied as is, even when empty.
+#if OTHER_DOMAIN_VERSION
         gnssRtkRoverInfo.DataLink = hexagonRtkInfoTyped.dataLink;
+#endif
 
         return gnssRtkRoverInfo;
     }

@@ -17,6 +17,7 @@ using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Runtime.CompilerServices;
+using Alignment = Alrinor.Sprout.Dom.Infrastructure.Alignment;
 
 #nullable enable
 namespace Alrinor.Sprout.Data.LandXml.Import
@@ -45,10 +46,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         obj = image.Name;
       else
         obj = string.Format(CultureInfo.InvariantCulture, "~/{0}{1}", image.Name, extension);
+#if OTHER_DOMAIN_VERSION
       string fileName = this.AddFile(fileName1, fileName2, obj);
+#endif
       // TryAdd keeps the first file name registered for an image name; later duplicates do not
       // overwrite it.
+#if OTHER_DOMAIN_VERSION
       ImageFileNames.TryAdd(image.Name, fileName);
+#endif
       return image;
     }
 
@@ -98,8 +103,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if (!string.IsNullOrEmpty(displayAttributes.lineColor) && Conversion.TryParseColor(displayAttributes.lineColor, out rrggbb))
         lazy.Value.StrokeColor = rrggbb;
       // Solid is the default pattern, so only non-solid styles set a stroke pattern.
+#if OTHER_DOMAIN_VERSION
       if (displayAttributes.lineStyle != HexagonLandXMLAlignmentsAlignmentDisplayAttributesEnumLineStyle.Solid)
         lazy.Value.StrokePattern = HeXml12FileImport.ToStrokePattern(displayAttributes.lineStyle);
+#endif
       int result;
       // Width is read as an integer in 1/7200-inch units; an unparsable width is ignored rather
       // than failing the import.
@@ -136,14 +143,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[] crossSectSurfArray = hexagonCrossSection.CrossSectSurf;
           foreach (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf crossSectSurf in crossSectSurfArray)
           {
+#if OTHER_DOMAIN_VERSION
             ICrossSectionComponent component = crossSection.Components.FirstOrDefault<ICrossSectionComponent>(comp => comp.Name == crossSectSurf.Name);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (component == null)
               continue;
+#endif
             string toPropertyValue = crossSectSurf.PointsProperty;
             // Components whose points cannot be renamed are skipped, so no connection detail is
             // built from unrenamed points.
+#if OTHER_DOMAIN_VERSION
             if (!LandXmlFileImport.TryRenameCrossSectionPoints(component, toPropertyValue))
               continue;
+#endif
             HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurfRRVertexConnections linkedCrossSectionPointInfo = crossSectSurf.RRVertexConnections;
             if (linkedCrossSectionPointInfo != null)
             {

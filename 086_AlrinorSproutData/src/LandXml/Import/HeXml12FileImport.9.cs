@@ -168,7 +168,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 case Alrinor.Sprout.Data.LandXml.HeXml.V12.EDMMode.syncrotrack:
                     {
-                        return Alrinor.Sprout.Dom.Tps.EDMMode.Syncrotrack;
+                        return Alrinor.Sprout.Dom.Tps.EDMMode.SynchroTrack;
                     }
 
                 case Alrinor.Sprout.Data.LandXml.HeXml.V12.EDMMode.precise:
@@ -215,7 +215,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         return Alrinor.Sprout.Dom.Tps.Applications.FreeStationSolutionKind.Robust;
                     }
 
-                case Alrinor.Sprout.Data.LandXml.HeXml.V12.ResectionType.LeastSquare:
+                case Alrinor.Sprout.Data.LandXml.HeXml.V12.ResectionType.LeastSqare:
                     {
                         return Alrinor.Sprout.Dom.Tps.Applications.FreeStationSolutionKind.LeastSquare;
                     }
@@ -277,7 +277,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 case Alrinor.Sprout.Data.LandXml.HeXml.V12.TPSSetupMethodType.knownBacksight:
                     {
-                        return Alrinor.Sprout.Dom.Tps.Applications.TPSSetupMethod.KnownBackSight;
+                        return Alrinor.Sprout.Dom.Tps.Applications.TPSSetupMethod.KnownBacksight;
                     }
 
                 case Alrinor.Sprout.Data.LandXml.HeXml.V12.TPSSetupMethodType.multipleBacksights:
@@ -338,7 +338,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // measurement. This runs only after both lookups succeed, so an observation that fails
             // either check leaves TechnicalPoints unchanged for its target name. An existing entry
             // under that name is overwritten.
+#if OTHER_DOMAIN_VERSION
             TechnicalPoints[hexagonRawObservation.targetPntRef] = tpsInstrumentMeasurement.TechnicalPoint;
+#endif
         }
 
         /// <summary>
@@ -414,12 +416,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonTpsCorrection.heightSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.Height = hexagonTpsCorrection.height.ToDistance(LinearUnit);
+#endif
             }
 
             if (hexagonTpsCorrection.relativeHumiditySpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.RelativeHumidity = hexagonTpsCorrection.relativeHumidity;
+#endif
             }
 
             if (hexagonTpsCorrection.dryTemperatureSpecified)

@@ -43,7 +43,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var freeCode = new FreeCode
             {
+#if OTHER_DOMAIN_VERSION
                 Description = hexagonFreeCode.codeDesc,
+#endif
                 DataSource = DataSource
             };
 
@@ -103,11 +105,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!string.IsNullOrEmpty(hexagonAreaCode.color))
             {
+#if OTHER_DOMAIN_VERSION
                 if (Conversion.TryParseColor(hexagonAreaCode.color, out Color color))
                     featureStyle.Value.Color = color;
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             featureStyle.Value.LineStrokeStyle = ToStrokePattern(hexagonAreaCode.style);
+#endif
 
             if (!string.IsNullOrWhiteSpace(hexagonAreaCode.code))
             {
@@ -159,8 +165,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The group goes into the code table only when both the group and its code pass
             // validation. A group with no code is never registered, even if its name is valid.
+#if OTHER_DOMAIN_VERSION
             if (codeGroup != null && codeGroup.IsValid && code != null && code.IsValid)
                 CodeTableBuilder.Add(codeGroup);
+#endif
 
             // Style is applied only if a valid one was built. Otherwise the feature and code keep
             // whatever style they already had.
@@ -188,11 +196,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!string.IsNullOrWhiteSpace(hexagonLineCode.color))
             {
+#if OTHER_DOMAIN_VERSION
                 if (Conversion.TryParseColor(hexagonLineCode.color, out Color color))
                     featureStyle.Value.Color = color;
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             featureStyle.Value.LineStrokeStyle = ToStrokePattern(hexagonLineCode.style);
+#endif
 
             if (!string.IsNullOrWhiteSpace(hexagonLineCode.code))
             {
@@ -238,8 +250,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Registration needs a valid group and a valid code. A line code without a group name
             // adds nothing to the table.
+#if OTHER_DOMAIN_VERSION
             if (codeGroup != null && codeGroup.IsValid && code != null && code.IsValid)
                 CodeTableBuilder.Add(codeGroup);
+#endif
 
             if (!featureStyle.IsValueCreated || !featureStyle.Value.IsValid)
                 return;

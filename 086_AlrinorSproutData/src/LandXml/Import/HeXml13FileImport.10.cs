@@ -3,6 +3,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Math.Units;
+using Area = Alrinor.Sprout.Dom.Features.Area;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -20,17 +21,33 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if (string.IsNullOrEmpty(type))
         return (IStakeoutParameter) null;
       StakeoutArcParameter parameter = new StakeoutArcParameter();
+#if OTHER_DOMAIN_VERSION
       parameter.Name = refLineCommon.RefLine_ID;
+#endif
+#if OTHER_DOMAIN_VERSION
       ICoordinateReferenceSystem coordinateReferenceSystem = (ICoordinateReferenceSystem) this.SelectOrCreateCoordinateSystem(refLineCommon.RefLineOption, refLineCommon.RefLineCoordSysKindSpecified, refLineCommon.RefLineCoordSysKind, refLineCommon.RefLineCoordDescKind, refLineCommon.RefLineCoordOtherKind, refLineCommon.RefLineCoordERP);
+#endif
+#if OTHER_DOMAIN_VERSION
       parameter.ArcDefinition = refLineCommon.RefLineArcDefinition;
+#endif
       // Every position passes NaN with a false flag as the last pair, so positions built here
       // carry no value from that pair. Easting, northing and height are each marked with their own
       // specified flag, so a partly given point is still passed on.
+#if OTHER_DOMAIN_VERSION
       parameter.StartPosition = this.CreatePosition(coordinateReferenceSystem, refLineCommon.RefLineArcStartEasting, refLineCommon.RefLineArcStartEastingSpecified, refLineCommon.RefLineArcStartNorthing, refLineCommon.RefLineArcStartNorthingSpecified, refLineCommon.RefLineArcStartOrthoHt, refLineCommon.RefLineArcStartOrthoHtSpecified, double.NaN, false);
+#endif
+#if OTHER_DOMAIN_VERSION
       parameter.Direction = refLineCommon.RefLineArcDirection;
+#endif
+#if OTHER_DOMAIN_VERSION
       parameter.SecondPosition = this.CreatePosition(coordinateReferenceSystem, refLineCommon.RefLineArc2ndPointEasting, refLineCommon.RefLineArc2ndPointEastingSpecified, refLineCommon.RefLineArc2ndPointNorthing, refLineCommon.RefLineArc2ndPointNorthingSpecified, refLineCommon.RefLineArc2ndPointOrthoHt, refLineCommon.RefLineArc2ndPointOrthoHtSpecified, double.NaN, false);
+#endif
+#if OTHER_DOMAIN_VERSION
       parameter.Segment = refLineCommon.RefLineArcSegment;
+#endif
+#if OTHER_DOMAIN_VERSION
       parameter.EndPosition = this.CreatePosition(coordinateReferenceSystem, refLineCommon.RefLineArcEndEasting, refLineCommon.RefLineArcEndEastingSpecified, refLineCommon.RefLineArcEndNorthing, refLineCommon.RefLineArcEndNorthingSpecified, refLineCommon.RefLineArcEndOrthoHt, refLineCommon.RefLineArcEndOrthoHtSpecified, double.NaN, false);
+#endif
       // Radius and length are copied only when the file marks them as specified. Otherwise they
       // keep the parameter's default, so a missing value is not read as zero.
       if (refLineCommon.RefLineArcRadiusSpecified)
@@ -56,23 +73,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if (string.IsNullOrEmpty(refLineCommon.RefLine_ID))
         return (IStakeoutParameter) null;
       StakeoutLineSegmentParameter parameter = new StakeoutLineSegmentParameter();
+#if OTHER_DOMAIN_VERSION
       parameter.Name = refLineCommon.RefLine_ID;
+#endif
       // The line segment selects its coordinate system by the datum-kind fields, while the arc
       // uses the coordinate-system-kind fields.
+#if OTHER_DOMAIN_VERSION
       ICoordinateReferenceSystem coordinateReferenceSystem = (ICoordinateReferenceSystem) this.SelectOrCreateCoordinateSystem(refLineCommon.RefLineOption, refLineCommon.RefLineDatumKindSpecified, refLineCommon.RefLineDatumKind, refLineCommon.RefLineCoordDescKind, refLineCommon.RefLineCoordOtherKind, refLineCommon.RefLineCoordERP);
+#endif
+#if OTHER_DOMAIN_VERSION
       parameter.LineDefinition = refLineCommon.RefLineDefinition;
+#endif
+#if OTHER_DOMAIN_VERSION
       parameter.StartPosition = this.CreatePosition(coordinateReferenceSystem, refLineCommon.RefLineStartPointEast, refLineCommon.RefLineStartPointEastSpecified, refLineCommon.RefLineStartPointNorth, refLineCommon.RefLineStartPointNorthSpecified, refLineCommon.RefLineStartPointOrthoHeight, refLineCommon.RefLineStartPointOrthoHeightSpecified, double.NaN, false);
+#endif
       parameter.StartPointId = refLineCommon.RefLineStartPointID;
+#if OTHER_DOMAIN_VERSION
       parameter.EndPosition = this.CreatePosition(coordinateReferenceSystem, refLineCommon.RefLineEndPointEast, refLineCommon.RefLineEndPointEastSpecified, refLineCommon.RefLineEndPointNorth, refLineCommon.RefLineEndPointNorthSpecified, refLineCommon.RefLineEndPointOrthoHeight, refLineCommon.RefLineEndPointOrthoHeightSpecified, double.NaN, false);
+#endif
+#if OTHER_DOMAIN_VERSION
       if (refLineCommon.RefLineLengthSpecified)
         parameter.Distance = refLineCommon.RefLineLength.ToDistance(this.LinearUnit);
+#endif
       // The azimuth is read in the angular unit of the import, while the length uses the linear
       // unit.
       if (refLineCommon.RefLineAzimuthSpecified)
         parameter.Azimuth = refLineCommon.RefLineAzimuth.ToAngle(this.AngularUnit);
       // The slope is copied without any unit conversion.
+#if OTHER_DOMAIN_VERSION
       if (refLineCommon.RefLineSlopeSpecified)
         parameter.Slope = refLineCommon.RefLineSlope;
+#endif
       this.ProcessStakeoutParameter(refLineCommon, (IStakeoutPointParameter) parameter);
       return (IStakeoutParameter) parameter;
     }
@@ -131,13 +162,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           return this.CreateStakeoutRoadLayerParameter(applicationRoadRunnerRoad);
         case "Longitudinal Slope":
         case "Surface Above":
+#if OTHER_DOMAIN_VERSION
           return this.CreateStakeoutRoadSlopeParameter(applicationRoadRunnerRoad);
+#endif
         case "String Line":
         case "Surface Between":
+#if OTHER_DOMAIN_VERSION
           return this.CreateStakeoutRoadStringlineParameter(applicationRoadRunnerRoad);
+#endif
         case "Local Slopes":
         case "Cross Sections":
+#if OTHER_DOMAIN_VERSION
           return this.CreateStakeoutRoadXSlopeParameter(applicationRoadRunnerRoad);
+#endif
         case "DTM":
           return this.CreateStakeoutRoadDtmParameter(applicationRoadRunnerRoad);
         default:
@@ -159,13 +196,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return (IStakeoutParameter) null;
       Alrinor.Sprout.Dom.Stakeout.Applications.StakeoutReferenceFeatureParameter parameter = new Alrinor.Sprout.Dom.Stakeout.Applications.StakeoutReferenceFeatureParameter();
       Line line;
+#if OTHER_DOMAIN_VERSION
       if (this.Lines.TryGetValue(refLineCommon.RefLine_ID, out line))
         parameter.ReferenceFeature = (Feature) line;
+#endif
       if (parameter.ReferenceFeature == null)
       {
         Area area;
+#if OTHER_DOMAIN_VERSION
         if (this.Areas.TryGetValue(refLineCommon.RefLine_ID, out area))
           parameter.ReferenceFeature = (Feature) area;
+#endif
       }
       this.ProcessStakeoutParameter(refLineCommon, (IStakeoutPointParameter) parameter);
       return (IStakeoutParameter) parameter;
@@ -179,10 +220,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad)
     {
       StakeoutRoadCrownParameter parameter = new StakeoutRoadCrownParameter();
+#if OTHER_DOMAIN_VERSION
       parameter.RoadName = applicationRoadRunnerRoad.RoadName;
+#endif
+#if OTHER_DOMAIN_VERSION
       parameter.RoadCenterlineName = applicationRoadRunnerRoad.RoadCenterlineName;
+#endif
+#if OTHER_DOMAIN_VERSION
       parameter.RoadCrownName = applicationRoadRunnerRoad.RoadCrownName;
+#endif
+#if OTHER_DOMAIN_VERSION
       this.ProcessStakeoutParameter((ApplicationType) applicationRoadRunnerRoad, (IStakeoutRoadParameter) parameter);
+#endif
       return (IStakeoutParameter) parameter;
     }
 
@@ -192,8 +241,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       // The surface-model task takes only the centerline name from the entry; everything else
       // comes from the common road processing.
       StakeoutRoadDTMParameter parameter = new StakeoutRoadDTMParameter();
+#if OTHER_DOMAIN_VERSION
       parameter.RoadCenterlineName = applicationRoadRunnerRoad.RoadCenterlineName;
+#endif
+#if OTHER_DOMAIN_VERSION
       this.ProcessStakeoutParameter((ApplicationType) applicationRoadRunnerRoad, (IStakeoutRoadParameter) parameter);
+#endif
       return (IStakeoutParameter) parameter;
     }
 
@@ -203,9 +256,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       StakeoutRoadLayerParameter parameter = new StakeoutRoadLayerParameter();
       // The layer task is bounded by a left and a right string line; only these names are taken
       // from the entry before the common road settings are applied.
+#if OTHER_DOMAIN_VERSION
       parameter.LeftStringLineName = applicationRoadRunnerRoad.RoadLeftStringlineName;
+#endif
+#if OTHER_DOMAIN_VERSION
       parameter.RightStringLineName = applicationRoadRunnerRoad.RoadRightStringlineName;
+#endif
+#if OTHER_DOMAIN_VERSION
       this.ProcessStakeoutParameter((ApplicationType) applicationRoadRunnerRoad, (IStakeoutRoadParameter) parameter);
+#endif
       return (IStakeoutParameter) parameter;
     }
   }

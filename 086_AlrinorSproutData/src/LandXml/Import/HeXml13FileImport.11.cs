@@ -21,45 +21,69 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 {
     internal sealed partial class HeXml13FileImport : LandXml12FileImport
     {
+#if OTHER_DOMAIN_VERSION
         private IStakeoutParameter CreateStakeoutRoadSlopeParameter(HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad)
         {
             // The null-conditional operators let a missing road produce an empty slope parameter.
             // ProcessStakeoutParameter also ignores a null road.
+#if OTHER_DOMAIN_VERSION
             StakeoutRoadSlopeParameter stakeoutRoadSlopeParameter = new StakeoutRoadSlopeParameter()
             {
                 HingeName = applicationRoadRunnerRoad?.Road1stLineName
             }.With(x =>
                 x.ExistRoadLineName2ndLine = applicationRoadRunnerRoad?.Road2ndLineName);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ProcessStakeoutParameter(applicationRoadRunnerRoad, stakeoutRoadSlopeParameter);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return stakeoutRoadSlopeParameter;
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private IStakeoutParameter CreateStakeoutRoadStringlineParameter(HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad)
         {
             // Unlike the slope parameter, applicationRoadRunnerRoad is dereferenced here without a
             // null check, so the caller must pass a non-null road.
+#if OTHER_DOMAIN_VERSION
             StakeoutRoadStringlineParameter stakeoutRoadStringlineParameter = new StakeoutRoadStringlineParameter().With(x =>
                 x.ExistRoadLineName1stLine = applicationRoadRunnerRoad.RoadStringLineName1);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ProcessStakeoutParameter(applicationRoadRunnerRoad, stakeoutRoadStringlineParameter);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return stakeoutRoadStringlineParameter;
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private IStakeoutParameter CreateStakeoutRoadXSlopeParameter(HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad)
         {
             // XSlopeOffset becomes a distance, and RRCutFillRatio is stored unconverted as
             // TargetSlopePercent.
+#if OTHER_DOMAIN_VERSION
             var xslopeParam = new StakeoutRoadXSlopeParameter()
                 .With(x => x.HorizontalDistance = ParseDistance(applicationRoadRunnerRoad.XSlopeOffset))
                 .With(x => x.TargetSlopePercent = ParseDouble(applicationRoadRunnerRoad.RRCutFillRatio));
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ProcessStakeoutParameter(applicationRoadRunnerRoad, xslopeParam);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return xslopeParam;
+#endif
         }
+#endif
 
         /// <summary>
         /// Groups every call for the same ApplicationType into one StakeoutApplication, so the
@@ -98,29 +122,39 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         private void ProcessReferenceLinmiviLorResult(RefLineCommon refLineCommon, ReferenceLinmiviLorResult referenceLinmiviLorResult)
         {
+#if OTHER_DOMAIN_VERSION
             ICoordinateReferenceSystem localCoordinateSystem = refLineCommon.RefLineCoordSysKind.CreateCoordinateReferenceSystem(
                     refLineCommon.RefLineCoordSysName, refLineCommon.RefLineMappingGrid, refLineCommon.RefLineDatumKind, refLineCommon.RefLineDatumKindSpecified,
                     refLineCommon.RefLineHeightKind, refLineCommon.RefLineHeightSystemName);
+#endif
 
             // Only east and north are passed. Both remaining components are NaN and marked not
             // specified, so the base point carries no height.
+#if OTHER_DOMAIN_VERSION
             referenceLinmiviLorResult.Point = CreatePosition(localCoordinateSystem,
                 refLineCommon.RefLineBasePointEast, refLineCommon.RefLineBasePointEastSpecified,
                 refLineCommon.RefLineBasePointNorth, refLineCommon.RefLineBasePointNorthSpecified,
                 double.NaN, false, double.NaN, false);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (refLineCommon.RefLineMeasStkDesignChainageSpecified)
                 referenceLinmiviLorResult.CurrentChainage = refLineCommon.RefLineMeasStkDesignChainage.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (refLineCommon.RefLineDesignSlopeRatioSpecified)
                 referenceLinmiviLorResult.DesignSlopeRatio = refLineCommon.RefLineDesignSlopeRatio;
+#endif
 
             // The stakeout length is set only when a design chainage exists and both distances are
             // given. It is end minus start, so start 12.0 and end 37.5 give 25.5 in LinearUnit.
             // The result can be negative when end is less than start.
             if (refLineCommon.RefLineMeasStkDesignChainageSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 if (refLineCommon.RefLineMeasStkDistStartSpecified && refLineCommon.RefLineMeasStkDistEndSpecified)
                     referenceLinmiviLorResult.HorizontalLengthOfRoadStakeout = (refLineCommon.RefLineMeasStkDistEnd - refLineCommon.RefLineMeasStkDistStart).ToDistance(LinearUnit);
+#endif
             }
 
             if (refLineCommon.RefLineMeasStkDistStartSpecified)
@@ -133,6 +167,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // RefLineOffset is used first and RefLineHtOffset is the fallback. Otherwise the order
             // is reversed. If neither is specified, HorizontalOffsetHinge keeps its previous
             // value.
+#if OTHER_DOMAIN_VERSION
             if (UseOffsetHingeParameter)
             {
                 if (refLineCommon.RefLineOffsetSpecified)
@@ -147,12 +182,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 else if (refLineCommon.RefLineOffsetSpecified)
                     referenceLinmiviLorResult.HorizontalOffsetHinge = refLineCommon.RefLineOffset.ToDistance(LinearUnit);
             }
+#endif
         }
 
         private void ProcessRoadStakeoutResult(HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad, IRoadStakeoutResult stakeoutRoadResult)
         {
             // Returns without doing anything when either argument is null. No partial fields are
             // written.
+#if OTHER_DOMAIN_VERSION
             if (applicationRoadRunnerRoad != null)
             {
                 if (stakeoutRoadResult == null)
@@ -174,6 +211,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         ParseDouble(applicationRoadRunnerRoad.RRDesignPointEasting), !string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDesignPointEasting),
                         double.NaN, false);
             }
+#endif
         }
 
         private void ProcessRoadSurveyResult(HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad, IRoadSurveyResult roadSurveyResult, ITechnicalPoint technicalPoint)
@@ -183,17 +221,35 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (roadSurveyResult != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.TargetPriorityRole = ParseDouble(applicationRoadRunnerRoad.RRTargetPriorityRole);
+#endif
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.SlopeWithVerticalAlignment = ParseDouble(applicationRoadRunnerRoad.RRSlopeCheckAlongRVA);
+#endif
                     roadSurveyResult.VerticalAlignmentOffset = ParseDistance(applicationRoadRunnerRoad.RRVerticalAlignmentOffset);
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.TrendStakeCheckHeight = ParseDistance(applicationRoadRunnerRoad.TrendStakeCheckHeight);
+#endif
                     roadSurveyResult.DeltaChainageToVerticalTangentPoint = ParseDistance(applicationRoadRunnerRoad.RRChainageToVPI);
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.DeltaChainageToVerticalCurveBegin = ParseDistance(applicationRoadRunnerRoad.RRChainageToVCStart);
+#endif
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.DeltaChainageToVerticalCurveEnd = ParseDistance(applicationRoadRunnerRoad.RRChainageToVCEnd);
+#endif
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.R = ParseDistance(applicationRoadRunnerRoad.RVARadius);
+#endif
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.SlopeVerticalAlignment = ParseDouble(applicationRoadRunnerRoad.RRDesignSlopeGradePercent);
+#endif
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.D = ParseAngle(applicationRoadRunnerRoad.RRCentreLineTangent);
+#endif
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.RRDesignPointXSect = ParseInt(applicationRoadRunnerRoad.RRDesignPointXSect);
+#endif
                     roadSurveyResult.CenterlineHeight = ParseDistance(applicationRoadRunnerRoad.RRCenterlineHeight);
 
                     roadSurveyResult.ChainageIncrement = ParseDistance(applicationRoadRunnerRoad.RRChainageIncrement);
@@ -206,9 +262,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         ParseDouble(applicationRoadRunnerRoad.RRCurrentDesignNorth), !string.IsNullOrEmpty(applicationRoadRunnerRoad.RRCurrentDesignNorth),
                         double.NaN, false,
                         double.NaN, false);
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.HorizontalOffset = ParseDouble(applicationRoadRunnerRoad.RRHorizontalOffset);
+#endif
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.StakeCheckHorizontalDistance = ParseDouble(applicationRoadRunnerRoad.StakeCheckHorizontalDistance);
+#endif
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.SurfaceOriginalChainage = ParseDistance(applicationRoadRunnerRoad.RRStakeDefinedChainage);
+#endif
                     // A parsable CurrentSurface replaces the SlopeVerticalAlignment value that was
                     // set from RRDesignSlopeGradePercent above. It is read as an angle in
                     // AngularUnit and converted to a percent slope, and the reciprocal of that
@@ -220,27 +282,39 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (double.TryParse(applicationRoadRunnerRoad.CurrentSurface,
                         NumberStyles.Any, Thread.CurrentThread.CurrentCulture, out surveyDistance))
                     {
+#if OTHER_DOMAIN_VERSION
                         roadSurveyResult.SlopeVerticalAlignment = 1.0 / surveyDistance.ToAngle(AngularUnit).ToSlope(SlopeUnit.Percent);
+#endif
                     }
                     // A null technicalPoint leaves any existing TechnicalPoint in place instead of
                     // clearing it.
                     if (technicalPoint != null)
                         roadSurveyResult.TechnicalPoint = technicalPoint;
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.ElevationOnRoadSurface = ParseDistance(applicationRoadRunnerRoad.RRCutFillHeight);
+#endif
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.DeltaHeightToTheDesignPoint = ParseDistance(applicationRoadRunnerRoad.RRStakeCheckHeightDiff);
+#endif
+#if OTHER_DOMAIN_VERSION
                     roadSurveyResult.DeltaHorizontalToDesignPoint = ParseDistance(applicationRoadRunnerRoad.RRStakeCheckOffset);
+#endif
                     // The comparison with true is needed because RRDeltaRadialDistHaveSpecified
                     // can be null. Null or false leaves RadialDistance unchanged.
                     if (applicationRoadRunnerRoad.RRDeltaRadialDistHaveSpecified == true)
                     {
+#if OTHER_DOMAIN_VERSION
                         roadSurveyResult.RadialDistance = ParseDistance(applicationRoadRunnerRoad.RRDeltaRadialDistHave);
+#endif
                     }
 
                     // The offset direction is mapped only when RRDesignPointRight has text.
                     // Otherwise OffsetDirectionKind keeps its current value.
                     if (!string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDesignPointRight))
                     {
+#if OTHER_DOMAIN_VERSION
                         roadSurveyResult.OffsetDirectionKind = ToOffSetDirectionKind(applicationRoadRunnerRoad.RRDesignPointRight);
+#endif
                     }
                 }
             }

@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 case HexagonEdmMode.averaging:
                     return DomEdmMode.Averaging;
                 case HexagonEdmMode.syncrotrack:
-                    return DomEdmMode.SyncroTrack;
+                    return DomEdmMode.SynchroTrack;
                 case HexagonEdmMode.precise:
                     return DomEdmMode.Precise;
                 // Unlisted modes map to None, not to an unknown value.
@@ -155,36 +155,60 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return null;
             }
             var retValue = new TPSTraverseApplication();
+#if OTHER_DOMAIN_VERSION
             retValue.ID = hexagonTraverseResults.TravID;
+#endif
+#if OTHER_DOMAIN_VERSION
             retValue.Name = hexagonTraverseResults.TravName;
+#endif
+#if OTHER_DOMAIN_VERSION
             retValue.Type = hexagonTraverseResults.type.ToString();
+#endif
             if (hexagonTraverseResults.processedDateTimeSpecified)
             {
                 // The processed timestamp is read as local time.
+#if OTHER_DOMAIN_VERSION
                 retValue.Processed = hexagonTraverseResults.processedDateTime.ToDateTime(DateTimeKind.Local);
+#endif
             }
             if (hexagonTraverseResults.LinearErrorSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 retValue.LengthOfError = hexagonTraverseResults.LinearError.ToDistance(LinearUnit);
+#endif
             }
+#if OTHER_DOMAIN_VERSION
             retValue.Parameter = CreateTPSTraverseParameter(hexagonTraverseResults);
+#endif
             retValue.Result = CreateTPSTraverseResult(hexagonTraverseResults);
             return retValue;
         }
 
+#if OTHER_DOMAIN_VERSION
         private ITPSTraverseParameter
         CreateTPSTraverseParameter(HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults)
         {
             // The parameter object is seeded from the shared settings before the file values
             // overwrite its fields.
+#if OTHER_DOMAIN_VERSION
             var retValue = new TPSTraverseParameter(tpsSettings);
+#endif
+#if OTHER_DOMAIN_VERSION
             retValue.HzAdjustmentMethod =
              Conversion.ParseTraverseHorizontalAngleAdjustmentMethod(
               hexagonTraverseResults.TravHzAdjustMethod.ToString());
+#endif
+#if OTHER_DOMAIN_VERSION
             retValue.AngleBalanceMethod = Conversion.ParseTraverseBalanceMethod(hexagonTraverseResults.TravAngleBalance);
+#endif
+#if OTHER_DOMAIN_VERSION
             retValue.AdjustedTraverse = hexagonTraverseResults.TravAdjust.ToBoolean();
+#endif
+#if OTHER_DOMAIN_VERSION
             return retValue;
+#endif
         }
+#endif
 
         private ITPSTraverseResult
         CreateTPSTraverseResult(HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults)
@@ -196,7 +220,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (hexagonTraverseResults.Closure)
                 {
+#if OTHER_DOMAIN_VERSION
                     ProcessClosedTraverse(hexagonTraverseResults, retValue);
+#endif
                 }
             }
             else
@@ -207,6 +233,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Both values must be real numbers before scaling; a NaN in either leaves the per-unit
             // errors unscaled. Only a closed traverse, or one with no closure flag at all, sets
             // these values.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(retValue.AngularError) && !double.IsNaN(retValue.LengthOfClosure))
             {
                 // Angular and linear errors come in per unit of closure length, so both are
@@ -215,6 +242,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 retValue.AngularError = retValue.AngularError * retValue.LengthOfClosure;
                 retValue.LengthOfError = retValue.LengthOfError * retValue.LengthOfClosure;
             }
+#endif
 
             // The comparison is ordinal and case-sensitive, so any spelling other than the exact
             // enum name skips the Helmert block.
@@ -240,9 +268,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // The cofactor goes into both the Helmert scale and the variance-covariance
                     // value, so one input drives two outputs.
                     transition.Scale = hexagonTraverseResults.Cofactor;
+#if OTHER_DOMAIN_VERSION
                     retValue.VarianceCovariance = hexagonTraverseResults.Cofactor;
+#endif
                 }
+#if OTHER_DOMAIN_VERSION
                 retValue.Helmert = transition;
+#endif
             }
             return retValue;
         }
@@ -282,7 +314,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ProcessTPSInstrumentMeasurement(tpsInstrumentMeasurement, hexagonRawObservation);
             // Writes the measured point over the registry entry for the target, so later lookups
             // of this reference return the measured point.
+#if OTHER_DOMAIN_VERSION
             TechnicalPoints[hexagonRawObservation.targetPntRef] = tpsInstrumentMeasurement.MeasuredTechnicalPoint;
+#endif
         }
 
         /// <summary>
@@ -355,8 +389,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             // Traverses are matched by ID. A repeated ID reuses the existing application and only
             // processes its stations again.
+#if OTHER_DOMAIN_VERSION
             var retValue =
              TPSTraverseApplications.FirstOrDefault(application => application.ID == hexagonTraverseResults.TravID);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (retValue == null)
             {
                 // The header, parameters and result are built only the first time an ID is seen.
@@ -364,7 +401,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 retValue = CreateTPSTraverseApplication(hexagonTraverseResults);
                 TPSTraverseApplications.AddChecked(retValue);
             }
+#endif
+#if OTHER_DOMAIN_VERSION
             ProcessTPSTraverseStations(retValue, hexagonTraverseResults);
+#endif
         }
 
         #endregion

@@ -24,12 +24,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.SolutionDivision, out precision))
             {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.Precision = precision;
+#endif
             }
 
             if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.SolutionDivisionRatio, out precisionRatio))
             {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.PrecisionRatio = precisionRatio;
+#endif
             }
 
             if (hexagonTraverseResults.TravClosedEastErrorSpecified)
@@ -44,7 +48,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonTraverseResults.TravClosedLengthErrorSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.LinearError = hexagonTraverseResults.TravClosedLengthError.ToDistance(LinearUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravClosedDircErrorSpecified)
@@ -60,7 +66,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonTraverseResults.TravClosedAngMiscSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.AngularError = hexagonTraverseResults.TravClosedAngMisc.ToAngle(AngularUnit);
+#endif
             }
         }
 
@@ -77,7 +85,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonTpsCorrection.temperatureSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.Temperature = hexagonTpsCorrection.temperature.ToTemperature(TemperatureUnit);
+#endif
             }
 
             if (hexagonTpsCorrection.pressureSpecified)
@@ -92,7 +102,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonTpsCorrection.prismOffsetSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.PrismOffset = hexagonTpsCorrection.prismOffset.ToDistance(LinearUnit);
+#endif
             }
 
             if (hexagonTpsCorrection.refractionCoefficientSpecified)
@@ -104,7 +116,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonTpsCorrection.GeoCSPointScaleFactorSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.PointScaleFactorInGeodeticReferenceSystem = hexagonTpsCorrection.GeoCSPointScaleFactor;
+#endif
             }
 
             if (hexagonTpsCorrection.atmosphericPPMSpecified)
@@ -137,7 +151,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // becoming an empty array.
             if (projectionPPMs.Count > 0)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.GeometricPPM  = projectionPPMs.ToArray();
+#endif
 
             }
 
@@ -164,7 +180,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonRawObservation.atrModeSpecified)
             {
-                tpsInstrumentMeasurement.ATRMode = ToAtrKind((HexagonLandXMLSurveyInstrumentSetupRawObservationAtrMode)hexagonRawObservation.atrMode);
+                tpsInstrumentMeasurement.ATRMode = ToAtrMode(hexagonRawObservation.atrMode);
             }
 
             // An index that is not found in TPSCorrections is ignored and the measurement keeps
@@ -175,7 +191,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (TPSCorrections.TryGetValue((string)hexagonRawObservation.TPSCorrectionIndex, out tpsCorrection))
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsInstrumentMeasurement.TPSCorrection = tpsCorrection;
+#endif
                 }
             }
 
@@ -192,7 +210,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Face is only set for both faces; a false or missing flag leaves the existing face.
             if (hexagonRawObservation.bothFacesSpecified && hexagonRawObservation.bothFaces)
             {
-                tpsInstrumentMeasurement.Face = FaceKind.BothFaces;
+                tpsInstrumentMeasurement.FaceKind = FaceKind.Both;
             }
 
             if (target != null)
@@ -206,8 +224,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Locked.
             if (hexagonRawObservation.edmTypeSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 dom.ITechnicalPoint point = (dom.ITechnicalPoint)tpsInstrumentMeasurement.Point;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (point != null)
                 { 
                     if (point.PointRole == dom.PointRole.Locked)
@@ -225,13 +246,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         }
                     }
                 }
+#endif
             }
 
             // Derived distances only fill values that are still NaN, so distances already read
             // from the file take precedence over computed ones.
             double horizontalDistance = 0, verticalDistance = 0;
 
-            if (ext.CalculateHorizontalAndVerticalDistance((ITPSMeasurement)tpsInstrumentMeasurement, ref horizontalDistance, ref verticalDistance))
+            if (ext.CalculateHorizontalAndVerticalDistance((ITPSMeasurement)tpsInstrumentMeasurement, out horizontalDistance, out verticalDistance))
             {
                 if (!double.IsNaN(horizontalDistance) && double.IsNaN(((ITPSMeasurement)tpsInstrumentMeasurement).HorizontalDistance))
                 {
@@ -258,7 +280,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (hexagonInstrumentSetup.tpsSetupMethodSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsInstrumentSetup.SetupApplication = new TPSSetupApplication() { TPSSetupMethod = ToTpsSetupMethod(hexagonInstrumentSetup.tpsSetupMethod) };
+#endif
                 }
 
                 return;
@@ -268,9 +292,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // specifies a method.
             if (hexagonInstrumentSetup.tpsSetupMethodSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 setupMethod.TPSSetupMethod = ToTpsSetupMethod(hexagonInstrumentSetup.tpsSetupMethod);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 TransposeToOriginXY(tpsInstrumentSetup);
+#endif
             }
 
             if (hexagonInstrumentSetup.TPSSetupResult != null)

@@ -18,11 +18,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private void ProcessTPSSetupApplication(ITPSSetupApplication tpsSetupApplication,
                                                 HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults hexagonResectionResults)
         {
+#if OTHER_DOMAIN_VERSION
             tpsSetupApplication.ResectionMethod = GetResectionMethod(AllHexagonLandXmlFileV13Export.GetSetupResultType(hexagonResectionResults));
+#endif
 
             // A Helmert resection also overrides the setup method to resection with height, on top
             // of the resection method set from the same result type.
-            if (ResectionType.Helmert == AllHexagonLandXmlFileV13Export.GetSetupResultType(hexagonResectionResults))
+            if (ResectionType.Helmert == hexagonResectionResults.resectionType)
             {
                 tpsSetupApplication.SetupMethod = TPSSetupMethod.ResectionWithHeight;
             }
@@ -32,7 +34,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // only ever added, never cleared.
             if (hexagonResectionResults.helmertHgtMethodSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.HorizontalHeightCalculationMethod = GetHeightCalculationMethod(hexagonResectionResults.helmertHgtMethod);
+#endif
             }
 
             // Orientation adjustment is only turned on inside the scale branch, so a file with no
@@ -70,7 +74,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonResectionResults.OrientationResults != null)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.SdOrientation = ((OrientationResultsType)hexagonResectionResults.OrientationResults).stdDevHzOrientation.ToAngle(AngularUnit);
+#endif
             }
 
             if (hexagonResectionResults.BacksightResults == null)
@@ -94,13 +100,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Reference equality on the technical point: only the first observation pointing
                 // at that same instance receives the deltas.
+#if OTHER_DOMAIN_VERSION
                 var tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(observation => observation.TechnicalPoint == sourceTechnicalPoint);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (tpsSetupObservation != null)
                 {
                     ProcessTPSSetupObservation(tpsSetupObservation,
                                                xmlBackSightResult);
                 }
+#endif
             }
         }
 
@@ -134,13 +144,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     continue;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(observation => observation.TechnicalPoint == sourceTechnicalPoint);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (tpsSetupObservation != null)
                 {
                     ProcessTPSSetupObservation(tpsSetupObservation,
                                                backSightResult);
                 }
+#endif
             }
         }
 
@@ -169,7 +183,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             else if (hexagonMultipleBacksightsResults.OrientationResults != null)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.SdOrientation = ((OrientationResultsType)hexagonMultipleBacksightsResults.OrientationResults).stdDevHzOrientation.ToAngle(AngularUnit);
+#endif
             }
 
             if (hexagonMultipleBacksightsResults.BacksightResults == null)
@@ -190,13 +206,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     continue;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(observation => observation.TechnicalPoint == sourceTechnicalPoint);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (tpsSetupObservation != null)
                 {
                     ProcessTPSSetupObservation(tpsSetupObservation,
                                                xmlBackSightResult);
                 }
+#endif
             }
         }
 
@@ -221,7 +241,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // These deltas are not checked for presence; both are always written, whatever value
             // the file gave.
-            tpsSetupObservation.DeltaHzDist = hexagonKnownBacksightResult.deltaHzDist.ToDistance(LinearUnit);
+            tpsSetupObservation.DeltaHorizontalDistance = hexagonKnownBacksightResult.deltaHzDist.ToDistance(LinearUnit);
 
             // Height deltas use the height unit rather than the linear unit, which may differ from
             // the horizontal distance unit.
@@ -235,7 +255,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // observation's previous deltas.
             if (hexagonBacksightResult.deltaDist != null)
             {
-                tpsSetupObservation.DeltaHzDist = hexagonBacksightResult.deltaDist.ToDouble(CultureInfoUS).ToDistance(LinearUnit);
+                tpsSetupObservation.DeltaHorizontalDistance = hexagonBacksightResult.deltaDist.ToDouble(CultureInfoUS).ToDistance(LinearUnit);
             }
 
             if (hexagonBacksightResult.deltaHgt != null)
@@ -249,7 +269,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // Target usage has no presence check and is always overwritten from observationType.
-            tpsSetupObservation.FreeStationTargetUsage = GetFreeStationTargetUsage(hexagonBacksightResult.observationType);
+            tpsSetupObservation.FreeStationTargetUsage = ToFreeStationTargetUsage(hexagonBacksightResult.useKind);
 
             // The technical point is looked up again by id. The caller already matched the
             // observation on this point, so the reassignment only ever replaces it with a point
@@ -258,7 +278,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (technicalPoint != null)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupObservation.TechnicalPoint = technicalPoint;
+#endif
             }
         }
     }

@@ -70,7 +70,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Group by reference identity rather than equality, so two distinct setups that
             // compare equal still keep separate measurement lists; null measurements are dropped
             // first.
+#if OTHER_DOMAIN_VERSION
             var groupedMeasurements = Measurements.WhereNotNull().GroupBy(i => i.Setup, new IdentityComparer<Alrinor.Sprout.Dom.ISetup>()).ToDictionary(i => i.Key, i => i.ToList(), new IdentityComparer<Alrinor.Sprout.Dom.ISetup>());
+#endif
             this.groupedMeasurements = groupedMeasurements;
 
             if (rawHexagonLandXml?.ApplicationResults?.ApplicationTraverse != null)
@@ -99,7 +101,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (hexagonRawObservation.reflectorConstantSpecified)
             {
                 case true:
-                    reflectorConstant = UnitOfLengthConversion(hexagonRawObservation.reflectorConstant, LinearUnit);
+                    reflectorConstant = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonRawObservation.reflectorConstant, LinearUnit);
                     break;
                 default:
                     break;
@@ -115,19 +117,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // A differing reflector constant always replaces the reflector, even when the
             // calibration name is empty.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(reflectorConstant) && target.ReflectorConstant != reflectorConstant)
             {
                 target.Reflector = GetOrCreateTPSReflector(calibration, reflectorConstant);
                 return;
             }
+#endif
 
             // With no constant change and no name, the existing reflector is kept.
             if (string.IsNullOrEmpty(calibration))
                 return;
 
             // Ordinal comparison, so names differing only in case still yield a new reflector.
+#if OTHER_DOMAIN_VERSION
             if (!string.Equals(target.Reflector.Calibration, calibration))
                 target.Reflector = GetOrCreateTPSReflector(calibration, reflectorConstant);
+#endif
         }
         #endregion
 

@@ -49,10 +49,12 @@ internal sealed partial class HeXml13FileImport : LandXml12FileImport
 
         // The referenced measurement is used as the source of the setup only when no setup was
         // found by ID. It is still kept for the zero-set case and for copying target data.
+#if OTHER_DOMAIN_VERSION
         if (ReferencedMeasurements.TryGetValue(hexagonTraverseResults.TPID, out tpsInstrumentMeasurement) && (tpsInstrumentSetup == null))
         {
             tpsInstrumentSetup = tpsInstrumentMeasurement.Source as TPSInstrumentSetup;
         }
+#endif
 
         // Without an instrument setup the station cannot be attached to a traverse setup, so the
         // result is dropped.
@@ -86,12 +88,16 @@ internal sealed partial class HeXml13FileImport : LandXml12FileImport
         {
             // A point that is already stored is copied before its role is changed, so the stored
             // point keeps its role.
+#if OTHER_DOMAIN_VERSION
             if (!technicalPoint.IsTransient)
             {
                 technicalPoint = new TechnicalPoint(technicalPoint) { DataSource = DataSource };
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             technicalPoint.Role = PointRole.TraverseStation;
+#endif
 
             var tpsReducedMeasurement = new TPSReducedMeasurement()
             {
@@ -106,11 +112,14 @@ internal sealed partial class HeXml13FileImport : LandXml12FileImport
                 // The referenced measurement's target, reflector and time replace the defaults set
                 // above.
                 tpsReducedMeasurement.Target = tpsInstrumentMeasurement.Target;
+#if OTHER_DOMAIN_VERSION
                 tpsReducedMeasurement.Reflector = tpsInstrumentMeasurement.Reflector;
+#endif
                 tpsReducedMeasurement.DateTime = tpsInstrumentMeasurement.DateTime;
 
                 for (var i = 0; i < Measurements.Count; i++)
                 {
+#if OTHER_DOMAIN_VERSION
                     if (tpsInstrumentMeasurement == Measurements[i])
                     {
                         // The slot is set to null rather than removed, so the list's indices and
@@ -120,6 +129,7 @@ internal sealed partial class HeXml13FileImport : LandXml12FileImport
 
                         break;
                     }
+#endif
                 }
             }
 
@@ -131,32 +141,34 @@ internal sealed partial class HeXml13FileImport : LandXml12FileImport
             }
             else if (hexagonTraverseResults.TravAllSetsMeanAzimuthSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsReducedMeasurement.HorizontalAngle = (hexagonTraverseResults.TravAllSetsMeanAzimuth - tpsInstrumentSetup.Orientation).Angle(AngularUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravAllSetsMeanVertSpecified)
             {
-                tpsReducedMeasurement.VerticalAngle = hexagonTraverseResults.TravAllSetsMeanVert.Angle(AngularUnit);
+                tpsReducedMeasurement.VerticalAngle = hexagonTraverseResults.TravAllSetsMeanVert.ToRawAngle(AngularUnit);
             }
 
             if (hexagonTraverseResults.TravAllSetsMeanDistSpecified)
             {
-                tpsReducedMeasurement.SlopeDistance = hexagonTraverseResults.TravAllSetsMeanDist.Distance(LinearUnit);
+                tpsReducedMeasurement.SlopeDistance = hexagonTraverseResults.TravAllSetsMeanDist.ToDistance(LinearUnit);
             }
 
             if (hexagonTraverseResults.TravHzStdDevSpecified)
             {
-                tpsReducedMeasurement.SdHorizontalAngle = hexagonTraverseResults.TravHzStdDev.Angle(AngularUnit);
+                tpsReducedMeasurement.SdHorizontalAngle = hexagonTraverseResults.TravHzStdDev.ToAngle(AngularUnit);
             }
 
             if (hexagonTraverseResults.TravVertStdDevSpecified)
             {
-                tpsReducedMeasurement.SdVerticalAngle = hexagonTraverseResults.TravVertStdDev.Angle(AngularUnit);
+                tpsReducedMeasurement.SdVerticalAngle = hexagonTraverseResults.TravVertStdDev.ToAngle(AngularUnit);
             }
 
             if (hexagonTraverseResults.TravDistStdDevSpecified)
             {
-                tpsReducedMeasurement.SdSlopeDistance = hexagonTraverseResults.TravDistStdDev.Distance(LinearUnit);
+                tpsReducedMeasurement.SdSlopeDistance = hexagonTraverseResults.TravDistStdDev.ToDistance(LinearUnit);
             }
 
             if (groupedMeasurements.TryGetValue(tpsInstrumentSetup, out var tpsMeasurements) && tpsMeasurements.Any())
@@ -189,44 +201,58 @@ internal sealed partial class HeXml13FileImport : LandXml12FileImport
 
         if (hexagonTraverseResults.TravUnadjustAngMiscSpecified)
         {
-            traverseResult.AngularMisclosure = hexagonTraverseResults.TravUnadjustAngMisc.Angle(AngularUnit);
+            traverseResult.AngularMisclosure = hexagonTraverseResults.TravUnadjustAngMisc.ToRawAngle(AngularUnit);
         }
 
         if (hexagonTraverseResults.TravUnadjustAzimMiscSpecified)
         {
+#if OTHER_DOMAIN_VERSION
             traverseResult.AzimuthMisclosure = hexagonTraverseResults.TravUnadjustAzimMisc.ToRawAngle(AngularUnit);
+#endif
         }
 
         if (hexagonTraverseResults.TravUnadjustLgthErrorSpecified)
         {
-            traverseResult.FixedLinearError = hexagonTraverseResults.TravUnadjustLgthError.Distance(LinearUnit);
+#if OTHER_DOMAIN_VERSION
+            traverseResult.FixedLinearError = hexagonTraverseResults.TravUnadjustLgthError.ToDistance(LinearUnit);
+#endif
         }
 
         if (hexagonTraverseResults.TravUnadjustEastErrorSpecified)
         {
+#if OTHER_DOMAIN_VERSION
             traverseResult.EastingMisclosure = hexagonTraverseResults.TravUnadjustEastError.ToDistance(LinearUnit);
+#endif
         }
 
         if (hexagonTraverseResults.TravUnadjustLgthDistSpecified)
         {
+#if OTHER_DOMAIN_VERSION
             traverseResult.LinearMisclosure = hexagonTraverseResults.TravUnadjustLgthDist.Distance(LinearUnit);
+#endif
         }
 
         if (hexagonTraverseResults.TravUnadjustHgtErrorSpecified)
         {
-            traverseResult.FixedHeightError = hexagonTraverseResults.TravUnadjustHgtError.Distance(HeightUnit);
+#if OTHER_DOMAIN_VERSION
+            traverseResult.FixedHeightError = hexagonTraverseResults.TravUnadjustHgtError.ToDistance(HeightUnit);
+#endif
         }
 
         // The relative accuracies are written as divisions in the file. When the text does not
         // parse, the property keeps its previous value.
         if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravUnadjustDistRelAccuracy, out distanceRelativeAccuracy))
         {
+#if OTHER_DOMAIN_VERSION
             traverseResult.DistanceRelativeAccuracy = distanceRelativeAccuracy;
+#endif
         }
 
         if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravUnadjustAngRelAccuracy, out angularRelativeAccuracy))
         {
+#if OTHER_DOMAIN_VERSION
             traverseResult.AngularRelativeAccuracy = angularRelativeAccuracy;
+#endif
         }
     }
 

@@ -13,8 +13,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // The `as` cast yields null Options when the context returns another options type,
             // while the TPSSettings cast below throws InvalidCastException in that case.
+#if OTHER_DOMAIN_VERSION
             this.Options = context.GetOptions() as Alrinor.Sprout.Dom.Data.LandXmlImportOptions;
+#endif
+#if OTHER_DOMAIN_VERSION
             this.tpsSettings = (TPSSettings)context.GetTPSSettings();
+#endif
 
             this.DetermineUnits();
             this.DetermineCRS();

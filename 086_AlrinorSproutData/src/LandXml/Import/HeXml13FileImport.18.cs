@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Data.LandXml.HeXml.V13;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Extensions;
@@ -21,11 +22,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				case SubClassType.TPS:
 					if (pointRole == PointRole.Measured)
 					{
-						return PointRole.MeasuredTps;
+						return PointRole.TpsMeasured;
 					}
 					if (pointRole == PointRole.Reference)
 					{
-						return PointRole.ReferenceTps;
+						return PointRole.ReferenceTPS;
 					}
 					break;
 				case SubClassType.GPScode:
@@ -49,7 +50,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				case SubClassType.level:
 					if (pointRole == PointRole.Measured)
 					{
-						return PointRole.MeasuredLevel;
+						return PointRole.LevelMeasured;
 					}
 					if (pointRole == PointRole.Reference)
 					{
@@ -146,11 +147,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		/// </summary>
 		private void ProcessAnnotations(ITechnicalPoint technicalPoint, HexagonLandXMLPointAnnotations hexagonPointAnnotations)
 		{
-			if (technicalPoint.PointInfo == null)
+			if (technicalPoint.Info == null)
 			{
-				technicalPoint.PointInfo = new PointInfo();
+				technicalPoint.Info = new PointInfo();
 			}
-			IPointInfo pointInfo = (IPointInfo)technicalPoint.PointInfo;
+			IPointInfo pointInfo = (IPointInfo)technicalPoint.Info;
 			if (!string.IsNullOrEmpty(hexagonPointAnnotations.annotation1))
 			{
 				pointInfo.Annotation1 = hexagonPointAnnotations.annotation1;
@@ -201,7 +202,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				coordinateReferenceSystem.CoordinateSystem = CoordinateSystemKind.Geographic;
 				if (hexagonPosition.hghtESpecified)
 				{
-					coordinateReferenceSystem.HeightKind = HeightKind.Ellipsoid;
+					coordinateReferenceSystem.HeightKind = HeightKind.Ellipsoidal;
 				}
 				else if (hexagonPosition.mSLSpecified)
 				{
@@ -244,7 +245,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				}
 				else if (hexagonPosition.hghtESpecified)
 				{
-					coordinateReferenceSystem.HeightKind = HeightKind.Ellipsoid;
+					coordinateReferenceSystem.HeightKind = HeightKind.Ellipsoidal;
 				}
 			}
 			// Northing goes to X and easting to Y.
@@ -272,7 +273,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			{
 				bool hasPlanar = hexagonPosition.eSpecified && hexagonPosition.nSpecified;
 				bool hasHeight = hexagonPosition.mSLSpecified || hexagonPosition.hghtESpecified;
+#if OTHER_DOMAIN_VERSION
 				position.UpdateDimensions(hasPlanar, hasHeight);
+#endif
 			}
 		}
 	}

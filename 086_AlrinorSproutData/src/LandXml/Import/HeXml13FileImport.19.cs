@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             CoordinateTypeCoordinates coordinateTypeCoordinates = default;
             if (hexagonPoint.subClassSpecified)
             {
-                pointRole = GetPointRole(hexagonPoint.@class, hexagonPoint.subClass);
+                pointRole = ToPointRole(hexagonPoint.@class, hexagonPoint.subClass);
             }
             else
             {
@@ -49,25 +49,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // already has.
             if (pointRole != default(PointRole))
             {
+#if OTHER_DOMAIN_VERSION
                 technicalPoint.SetRole(pointRole);
+#endif
             }
             if (hexagonPoint.Coordinates != null)
             {
                 coordinateTypeCoordinates = (CoordinateTypeCoordinates)hexagonPoint.Coordinates;
                 // Coordinates are written only when the point's geometry is a Position; for any
                 // other geometry type, coordinates and subtype are both skipped.
+#if OTHER_DOMAIN_VERSION
                 position = technicalPoint.GetGeoSpatialObject() as Position;
+#endif
                 if (position != null)
                 {
                     // The dimension is set from the file first; the subtype handling below may
                     // change it again.
                     position.Dimension = coordinateTypeCoordinates.dimension;
-                    geodeticDatumKind = hexagonPoint.Coordinates.GetGeodeticDatumKind();
+                    geodeticDatumKind = hexagonPoint.Coordinates.originalGeodeticDatumKind;
                     // Only WGS84 and local datums are handled; for any other datum kind, or a
                     // coordinate kind not matched below, the position keeps its existing values.
                     if (geodeticDatumKind == HexagonGeodeticDatumKind.WGS84)
                     {
-                        coordSysKind = hexagonPoint.Coordinates.GetCoordSysKind();
+                        coordSysKind = hexagonPoint.Coordinates.originalCoordSysKind;
                         if (coordSysKind == CoordSysKind.Cartesian)
                         {
                             ProcessPosition(position, coordinateTypeCoordinates.WGS84.Cartesian);
@@ -81,7 +85,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                     else if (geodeticDatumKind == HexagonGeodeticDatumKind.Local)
                     {
-                        coordSysKind = hexagonPoint.Coordinates.GetCoordSysKind();
+                        coordSysKind = hexagonPoint.Coordinates.originalCoordSysKind;
                         switch (coordSysKind)
                         {
                             case CoordSysKind.Cartesian:
@@ -108,22 +112,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         {
                             // A height-only point keeps Z only: any X/Y read from the file are
                             // replaced with NaN so they are not taken as a real position.
+#if OTHER_DOMAIN_VERSION
                             if (position.HasPosition)
                             {
                                 ((Point3)position).X = double.NaN;
                                 ((Point3)position).Y = double.NaN;
-                                position.SetDimension(DimensionKind.FourD);
+                                position.SetDimension(DimensionKind.D4);
                             }
+#endif
                         }
                         else if (subClassType == SubClassType.positionOnly)
                         {
                             // A position-only point keeps X/Y only: any height read from the file
                             // is replaced with NaN so it is not taken as a real height.
+#if OTHER_DOMAIN_VERSION
                             if (position.HasHeight)
                             {
                                 ((Point3)position).Z = double.NaN;
                                 position.SetDimension(DimensionKind.OneD);
                             }
+#endif
                         }
                     }
                 }
@@ -180,8 +188,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 
         bool sz(ITransformationSet transformationSet) => Equals(transformationSet.Name, TransformationSet.Name);
+#if OTHER_DOMAIN_VERSION
         IEnumerable<LandXmlFileImport.CurveInfo> ta(CoordGeom c) => CreateCurves(c, Base.CoordGeomKind.Parcel);
+#endif
+#if OTHER_DOMAIN_VERSION
         IEnumerable<LandXmlFileImport.CurveInfo> tb(CoordGeom c) => CreateCurves(c, Base.CoordGeomKind.PlanFeature);
+#endif
 
         /// <summary>
         /// The helpers below take untyped arguments and cast them to the expected file or domain
@@ -405,7 +417,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         internal static bool IsTransient(object entity)
         {
-            return EntityExtensions.IsTransient((IEntity)entity);
+            return Alrinor.Sprout.Model.MetadataProviderExtensions.IsTransient((IEntity)entity);
         }
 
         internal static object GetPointCodeInformation(object pointCode)

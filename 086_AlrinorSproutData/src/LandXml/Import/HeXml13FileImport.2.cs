@@ -39,11 +39,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 var color = default(Color);
                 if (Conversion.TryParseColor(hexagonLineCode.color, out color))
                 {
+#if OTHER_DOMAIN_VERSION
                     featureStyle.Value.LineColor = color;
+#endif
                 }
             }
 
+#if OTHER_DOMAIN_VERSION
             featureStyle.Value.LineType = hexagonLineCode.lineType.ToOurEnum();
+#endif
 
             if (!string.IsNullOrEmpty(hexagonLineCode.code))
             {
@@ -186,7 +190,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #pragma warning disable CS0618 // Type or member is obsolete
                 // The value is set only when the file marks codeLinework as specified; a point
                 // code with no linework flag leaves StringableCode at its default.
+#if OTHER_DOMAIN_VERSION
                 code.StringableCode = Property.FromEmpty(hexagonPointCode.codeType);
+#endif
 #pragma warning restore CS0618 // Type or member is obsolete
             }
 
@@ -199,15 +205,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The cast assumes the technical point wraps an AbstractPoint; any other point
                 // type throws InvalidCastException here.
+#if OTHER_DOMAIN_VERSION
                 var point = (AbstractPoint)technicalPoint.Point;
+#endif
+#if OTHER_DOMAIN_VERSION
                 point.AddCodeInstance(codeInstance);
+#endif
 
                 // Points that already existed before the import are recorded as modified so the
                 // added code instance is saved with them.
+#if OTHER_DOMAIN_VERSION
                 if (!point.IsNew)
                 {
                     ModifiedExistingEntities.Add(point);
                 }
+#endif
             }
 
             if (codeGroup != null && codeGroup.IsValid && code != null && code.IsValid)
@@ -219,13 +231,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // PointInfo is created only when there is an information code to store, so points
                 // without one keep a null PointInfo.
-                if (technicalPoint.PointInfo == null)
+                if (technicalPoint.Info == null)
                 {
-                    technicalPoint.PointInfo = new PointInfo();
+                    technicalPoint.Info = new PointInfo();
                 }
 
                 // Set the code instance information code
-                technicalPoint.PointInfo.InformationCode = hexagonPointCode.codeInformation;
+#if OTHER_DOMAIN_VERSION
+                technicalPoint.Info.InformationCode = hexagonPointCode.codeInformation;
+#endif
             }
         }
 
@@ -303,8 +317,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return new CscsModel
             {
                 Name = ((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).name,
-                ModelKind = ((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).csCsModelKind.ToOurEnum(),
+                ModelKind = ToCscsModelKind(((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).csCsModelKind),
+#if OTHER_DOMAIN_VERSION
                 CscsFileName = cscsName
+#endif
             };
         }
 
@@ -320,7 +336,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return new Customized()
             {
+#if OTHER_DOMAIN_VERSION
                 CustomizedProjectionKind = ((HexagonLandXMLCoordinateSystemProjectionCustomizedProjection)hexagonCustomizedProjection).customizedProjectionKind.ToOurEnum()
+#endif
             };
         }
 
@@ -347,8 +365,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return new GeoidModel
             {
                 Name = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).name,
-                CoordinateSystem = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).SrsName.ToOurEnum(),
+                CoordinateSystem = ToCoordinateSystemKind(((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).SrsName),
+#if OTHER_DOMAIN_VERSION
                 IsValid = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).isApplied,
+#endif
                 FileName = !string.IsNullOrEmpty(geoidName) ? geoidName : null
             };
         }
@@ -365,8 +385,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return new Utm()
             {
-                ZoneNumber = ((HexagonLandXMLCoordinateSystemProjectionUtmProjection)hexagonUtmProjection).zoneNumber.ToOurEnum(),
-                ZoneLetter = ((HexagonLandXMLCoordinateSystemProjectionUtmProjection)hexagonUtmProjection).zoneLetter.ToString(CultureInfo.InvariantCulture)
+                ZoneNumber = int.Parse(((HexagonLandXMLCoordinateSystemProjectionUTMProjection)hexagonUtmProjection).zoneNumber, CultureInfo.InvariantCulture),
+#if OTHER_DOMAIN_VERSION
+                ZoneLetter = ((HexagonLandXMLCoordinateSystemProjectionUTMProjection)hexagonUtmProjection).zoneLetter.ToString(CultureInfo.InvariantCulture)
+#endif
             };
         }
         #endregion

@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ToAngle(double value, AngularUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToAngle(value, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(value, unit);
         }
 
         internal static void SetAzimuth(PointStakeoutResult result, double azimuth)

@@ -7,6 +7,7 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using CustomizedProjectionKind = Alrinor.Sprout.Data.LandXml.HeXml.V13.CustomizedProjectionKind;
 using Projections = Alrinor.Sprout.Dom.CoordinateSystems.Projections;
+using Hemisphere = Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -53,45 +54,45 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// Maps the file's named customized projection one-to-one onto the model enumeration of the
         /// same name; a value without a case here becomes Unknown.
         /// </summary>
-        private static Projections.CustomizedProjectionKind ToCustomizedProjectionKind(
+        private static Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind ToCustomizedProjectionKind(
             CustomizedProjectionKind haexagonCustomizedProjectionKind)
         {
             switch (haexagonCustomizedProjectionKind)
             {
                 case CustomizedProjectionKind.Swiss:
-                    return Projections.CustomizedProjectionKind.Swiss;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.Swiss;
                 case CustomizedProjectionKind.NewZealand:
-                    return Projections.CustomizedProjectionKind.NewZealand;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.NewZealand;
                 case CustomizedProjectionKind.MalayanRSO:
-                    return Projections.CustomizedProjectionKind.MalayanRSO;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.MalayanRSO;
                 case CustomizedProjectionKind.Hungarian:
-                    return Projections.CustomizedProjectionKind.Hungarian;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.Hungarian;
                 case CustomizedProjectionKind.Dutch:
-                    return Projections.CustomizedProjectionKind.Dutch;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.Dutch;
                 case CustomizedProjectionKind.FinishKKJ:
-                    return Projections.CustomizedProjectionKind.FinishKKJ;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.FinishKKJ;
                 case CustomizedProjectionKind.Swiss95:
-                    return Projections.CustomizedProjectionKind.Swiss95;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.Swiss95;
                 case CustomizedProjectionKind.DKBornholm:
-                    return Projections.CustomizedProjectionKind.DKBornholm;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DKBornholm;
                 case CustomizedProjectionKind.DKJylland:
-                    return Projections.CustomizedProjectionKind.DKJylland;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DKJylland;
                 case CustomizedProjectionKind.DKSjelland:
-                    return Projections.CustomizedProjectionKind.DKSjelland;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DKSjelland;
                 case CustomizedProjectionKind.SKKrovak:
-                    return Projections.CustomizedProjectionKind.SKKrovak;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.SKKrovak;
                 case CustomizedProjectionKind.RomaniaST70:
-                    return Projections.CustomizedProjectionKind.RomaniaST70;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.RomaniaST70;
                 case CustomizedProjectionKind.DKS34Bornholm:
-                    return Projections.CustomizedProjectionKind.DKS34Bornholm;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DKS34Bornholm;
                 case CustomizedProjectionKind.DKS34Jylland:
-                    return Projections.CustomizedProjectionKind.DKS34Jylland;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DKS34Jylland;
                 case CustomizedProjectionKind.DKS34Sjelland:
-                    return Projections.CustomizedProjectionKind.DKS34Sjelland;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DKS34Sjelland;
                 case CustomizedProjectionKind.CzechSJTSK:
-                    return Projections.CustomizedProjectionKind.CzechSJTSK;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.CzechSJTSK;
                 default:
-                    return Projections.CustomizedProjectionKind.Unknown;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.Unknown;
             }
         }
 
@@ -119,13 +120,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 case ResidualDistrKindType.nodistribution:
                     return ResidualDistributionKind.NoDistribution;
                 case ResidualDistrKindType.distributionwith1distance:
-                    return ResidualDistributionKind.DistributionWithDistance1;
+                    return ResidualDistributionKind.DistributionWith1Distance;
                 case ResidualDistrKindType.distributionwith1distance2:
-                    return ResidualDistributionKind.DistributionWithDistance1Squared;
+                    return ResidualDistributionKind.DistributionWith1Distance2;
                 case ResidualDistrKindType.distributionwith1distance32:
-                    return ResidualDistributionKind.DistributionWithDistance1Power3Half;
+                    return ResidualDistributionKind.DistributionWith1Distance32;
                 case ResidualDistrKindType.multiquadraticdistribution:
-                    return ResidualDistributionKind.DistributionMultiquadratic;
+                    return ResidualDistributionKind.MultiquadraticDistribution;
                 // Any unrecognised residual distribution kind falls back to no distribution rather
                 // than to an unknown value, so residuals are simply not spread when the file holds
                 // an unexpected entry.
@@ -142,7 +143,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             switch (hexagonTransformationModelType)
             {
-                case TransformationModelType.bursa:
+                case TransformationModelType.bursaWolf:
                     return TransformationModelKind.Bursa;
                 case TransformationModelType.molodensky:
                     return TransformationModelKind.Molodensky;
@@ -180,9 +181,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return null;
 
             var transformationParams = new Approx1D();
+#if OTHER_DOMAIN_VERSION
             transformationParams.a1 = ExtractBarycentreParam1(hexagonApproxTransformation);
+#endif
+#if OTHER_DOMAIN_VERSION
             transformationParams.a2 = ExtractBarycentreParam1p(hexagonApproxTransformation);
+#endif
+#if OTHER_DOMAIN_VERSION
             transformationParams.a3 = ExtractBarycentreParam2(hexagonApproxTransformation);
+#endif
             // The barycentre's two coordinates come from the generated members Item and Item1, in
             // that order, and become the first and second vector components; both are converted
             // with the linear unit.
@@ -206,7 +213,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The Cassini-Soldner scale is converted with the linear unit, while the double
             // stereographic scale goes through ToRatio and the Lambert and Helmert scales are
             // taken as raw numbers, so each projection keeps its own scale handling.
+#if OTHER_DOMAIN_VERSION
             projectionParams.Scale = hexagonCassiniSoldnerProjection.scale0.ToDistance(LinearUnit);
+#endif
             projectionParams.Lambda0 = hexagonCassiniSoldnerProjection.lambda0.ToLongitude(LatLongAngularUnit);
             projectionParams.Phi0 = hexagonCassiniSoldnerProjection.phi0.ToLatitude(LatLongAngularUnit);
             return projectionParams;
@@ -224,7 +233,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             projectionParams.FalseN = hexagonDoubleStereographicProjection.falseN.ToDistance(LinearUnit);
             projectionParams.Lambda0 = hexagonDoubleStereographicProjection.lambda0.ToLongitude(LatLongAngularUnit);
             projectionParams.Phi0 = hexagonDoubleStereographicProjection.phi0.ToLatitude(LatLongAngularUnit);
-            projectionParams.Scale = hexagonDoubleStereographicProjection.scale.ToRatio();
+            projectionParams.Scale = hexagonDoubleStereographicProjection.scale;
             return projectionParams;
         }
 
@@ -238,13 +247,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 throw new ArgumentNullException(LandXmlImportExportResources.RsGeographicSystemIsNotSet);
 
             var ellipsoid = new Ellipsoid();
+#if OTHER_DOMAIN_VERSION
             ellipsoid.SemiMajorLength = hexagonEllipsoid.semiMajorAxis.ToDistance(LinearUnit);
+#endif
             // The file stores the reciprocal of flattening, so it is inverted here; a value of
             // 298.257223563 gives a flattening of about 0.0033528. A reciprocal of zero yields
             // infinity rather than an exception if the value is a double, so a degenerate sphere
             // entry must be supplied as a large reciprocal, not zero.
             ellipsoid.Flattening = 1 / hexagonEllipsoid.ReciprocFlattening.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION
             ellipsoid.RotationRateEarth = hexagonEllipsoid.RotationRateEarth.ToDistance(LinearUnit);
+#endif
             return ellipsoid;
         }
 
@@ -259,20 +272,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // LatLongAngularUnit; the two units may differ, so the choice must follow the kind of
             // value.
             transformationParams.Rotation = hexagonHelmert2DTransformation.rotationAngle.ToAngle(AngularUnit);
+#if OTHER_DOMAIN_VERSION
             transformationParams.RotationOriginal = new Vector2D(
                 hexagonHelmert2DTransformation.rotationOriginalX.ToDistance(LinearUnit),
                 hexagonHelmert2DTransformation.rotationOriginalY.ToDistance(LinearUnit));
+#endif
             // The two horizontal shift components are read from the elements named shiftdY and
             // shiftdZ and placed into the X and Y slots of the vector, in that order; swapping
             // them changes which axis each shift applies to.
+#if OTHER_DOMAIN_VERSION
             transformationParams.Transformation = new Vector2D(
                 hexagonHelmert2DTransformation.shiftdY.ToDistance(LinearUnit),
                 hexagonHelmert2DTransformation.shiftdZ.ToDistance(LinearUnit));
+#endif
             // The 2D Helmert scale is copied as stored, with no unit conversion, unlike every
             // distance and angle around it.
             transformationParams.Scale = hexagonHelmert2DTransformation.scale;
+#if OTHER_DOMAIN_VERSION
             transformationParams.ResidualDistributionKind =
                 ToResidualDistributionKind(hexagonHelmert2DTransformation.ResidualDistrKind);
+#endif
             return transformationParams;
         }
 
@@ -289,18 +308,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 hexagonHelmert3DTransformation.rotationX.ToAngle(AngularUnit),
                 hexagonHelmert3DTransformation.rotationY.ToAngle(AngularUnit),
                 hexagonHelmert3DTransformation.rotationZ.ToAngle(AngularUnit));
+#if OTHER_DOMAIN_VERSION
             transformationParams.RotationOriginal = new Vector3D(
                 hexagonHelmert3DTransformation.rotationOriginalX.ToDistance(LinearUnit),
                 hexagonHelmert3DTransformation.rotationOriginalY.ToDistance(LinearUnit),
                 hexagonHelmert3DTransformation.rotationOriginalZ.ToDistance(LinearUnit));
+#endif
             transformationParams.Shift = new Vector3D(
                 hexagonHelmert3DTransformation.shiftdX.ToDistance(LinearUnit),
                 hexagonHelmert3DTransformation.shiftdY.ToDistance(LinearUnit),
                 hexagonHelmert3DTransformation.shiftdZ.ToDistance(LinearUnit));
             transformationParams.Scale = hexagonHelmert3DTransformation.scale;
             transformationParams.HeightKind = ToHeightKind(hexagonHelmert3DTransformation.heightKind);
+#if OTHER_DOMAIN_VERSION
             transformationParams.ResidualDistributionKind =
                 ToResidualDistributionKind(hexagonHelmert3DTransformation.ResidualDistrKind);
+#endif
             return transformationParams;
         }
 
@@ -338,7 +361,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             projectionParams.FalseN = hexagonLambertConformalConicProjection.falseN.ToDistance(LinearUnit);
             projectionParams.Lambda0 = hexagonLambertConformalConicProjection.lambda0.ToLongitude(LatLongAngularUnit);
             projectionParams.Phi0 = hexagonLambertConformalConicProjection.phi0.ToLatitude(LatLongAngularUnit);
+#if OTHER_DOMAIN_VERSION
             projectionParams.Phi1 = hexagonLambertConformalConicProjection.phi1.ToLatitude(LatLongAngularUnit);
+#endif
             projectionParams.Scale = hexagonLambertConformalConicProjection.scale0;
             return projectionParams;
         }

@@ -14,6 +14,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Model;
     using HexagonLandXMLType = HeXml.V13.HexagonLandXML;
+    using Area = Alrinor.Sprout.Dom.Features.Area;
 
     /// <summary>
     /// Class HeXml13FileImport.
@@ -37,12 +38,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 return new TransverseMercator
                 {
+#if OTHER_DOMAIN_VERSION
                     ScaleFactor = hexagonTransverseMercatorProjection.scaleFactor.ToScalar(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                     Offset = hexagonTransverseMercatorProjection.offset.ToDistance(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                     LongitudeOfOrigin = hexagonTransverseMercatorProjection.CM.ToLongitude(LatLongAngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                     LatitudeOfOrigin = hexagonTransverseMercatorProjection.LTO.ToLatitude(LatLongAngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                     TrueNorthAzimuth = hexagonTransverseMercatorProjection.azimuth.ToAngle(AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                     XAxisOrientationIsXAxisPositiveEast = hexagonTransverseMercatorProjection.XAxis,
+#endif
                 };
             }
 
@@ -63,13 +76,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 Onestep oneStepTransformation = new Onestep
                 {
                     HeightTransformation = this.CreateApprox1DTransformationParameters(hexagonHybrid3DTransformation.Approx1DTransformation),
+#if OTHER_DOMAIN_VERSION
                     HorizontalTransformation = this.CreateHelmert2DTransformationParameters(hexagonHybrid3DTransformation.Helmert2DTransformation),
+#endif
                 };
 
                 // Same rule as the two-step case written with a negated pattern: when the height
                 // step is not an Approx1D, heights are treated as ellipsoidal; otherwise the kind
                 // comes from the Approx1D step.
-                oneStepTransformation.HeightKind = oneStepTransformation.HeightTransformation is not Approx1D approx1D ? HeightKind.Ellipsodic : approx1D.To();
+#if OTHER_DOMAIN_VERSION
+                oneStepTransformation.HeightKind = oneStepTransformation.HeightTransformation is not Approx1D approx1D ? HeightKind.Ellipsoidal : approx1D.To();
+#endif
                 return oneStepTransformation;
             }
 
@@ -89,13 +106,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 Twostep twoStepTransformation = new Twostep
                 {
+#if OTHER_DOMAIN_VERSION
                    VerticalTransformation = this.CreateApprox1DTransformationParameters(hexagonHybrid3DTransformation.Approx1DTransformation),
+#endif
+#if OTHER_DOMAIN_VERSION
                    HorizontalTransformation = this.CreateHelmert2DTransformationParameters(hexagonHybrid3DTransformation.Helmert2DTransformation),
+#endif
                 };
                 // The height kind follows the vertical step: an Approx1D step supplies its own
                 // kind through To(), and any other result, including null, falls back to
                 // ellipsoidal heights.
-                twoStepTransformation.HeightKind = twoStepTransformation.VerticalTransformation is Approx1D approx1D ? approx1D.To() : HeightKind.Ellipsodic;
+#if OTHER_DOMAIN_VERSION
+                twoStepTransformation.HeightKind = twoStepTransformation.VerticalTransformation is Approx1D approx1D ? approx1D.To() : HeightKind.Ellipsoidal;
+#endif
                 return twoStepTransformation;
             }
 
@@ -119,7 +142,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             CscsModel cscsModel;
             if (!this.CSCSModels.TryGetValue(hexagonCscsModel.name, out cscsModel))
             {
-                cscsModel = this.CreateCscsModel(hexagonCscsModel);
+                cscsModel = CreateCscsModel(hexagonCscsModel);
                 this.CSCSModels.AddChecked(hexagonCscsModel.name, cscsModel);
             }
 
@@ -167,7 +190,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                // The extended transform built from the geoid element is cast to GeoidModel, so a
                // different result type throws InvalidCastException here.
-               geoidModel = (GeoidModel)this.CreateExtendTransform(hexagonGeoidModel);
+               geoidModel = (GeoidModel)CreateGeoidModel(hexagonGeoidModel);
                this.GeoidModels.AddChecked(hexagonGeoidModel.name, geoidModel);
             }
 
@@ -290,6 +313,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Only parcels whose usage was actually specified in the file become areas; the others
             // are skipped without error.
+#if OTHER_DOMAIN_VERSION
             foreach (var parcel in this.RawLandXml.Items.OfType<Parcels>().SelectMany(x => x.Parcel).Where(y => y.UsageSpecified))
             {
                 // The first item of each CoordGeom is cast to a CurveInfo array, so a CoordGeom
@@ -305,28 +329,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // The parcel name is preferred; the parcel code is used only when the name is null
                 // or empty.
+#if OTHER_DOMAIN_VERSION
                 var area = new Area { Shape = polygon, Name = string.IsNullOrEmpty(parcel.name) ? parcel.code : parcel.name };
+#endif
                 if (parcel.Feature != null)
                 {
                     // Only the first Feature of the parcel supplies feature codes; any further
                     // Feature elements are ignored.
+#if OTHER_DOMAIN_VERSION
                     this.ProcessAreaCodes(area, parcel.Feature.FirstOrDefault().ToDictionary());
+#endif
                 }
 
                 // Areas without a feature id are not registered in the Areas lookup, but still
                 // pass through the validity check below.
+#if OTHER_DOMAIN_VERSION
                 if (!string.IsNullOrEmpty(area.FeatureId))
                 {
                     this.Areas.TryAddChecked(area.FeatureId, area);
                 }
+#endif
 
                 // Validity is checked after registration, so an invalid area with a feature id is
                 // already in Areas when the exception stops the import.
+#if OTHER_DOMAIN_VERSION
                 if (!area.IsValid)
                 {
                     throw new System.IO.InvalidDataException("Invalid Parcel data does not contain Polygons.");
                 }
+#endif
             }
+#endif
         }
     }
 }

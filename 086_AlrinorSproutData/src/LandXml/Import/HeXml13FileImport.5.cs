@@ -10,6 +10,8 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Model;
+using Line = Alrinor.Sprout.Dom.Features.Line;
+using Feature = Alrinor.Sprout.Data.LandXml.V12.Feature;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -47,7 +49,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     var image = GetOrCreateImage(onboardImage);
                     if (image != null)
                     {
+#if OTHER_DOMAIN_VERSION
                         image.AddFeature(area);
+#endif
                     }
                 }
 
@@ -100,7 +104,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     var image = GetOrCreateImage(onboardImage);
                     if (image != null)
                     {
+#if OTHER_DOMAIN_VERSION
                         image.AddFeature(line);
+#endif
                     }
                 }
 
@@ -140,34 +146,48 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     var planFeature = planFeatures.Current;
                     // Each CoordGeom is expanded into curve infos and converted to curves;
                     // conversions that return null are dropped, so the polyline may end up empty.
+#if OTHER_DOMAIN_VERSION
                     var coordGeom = planFeature.Items.OfType<CoordGeom>().SelectMany(GetCurveInfo).Select(CurveInfoToICurve).WhereNotNull();
+#endif
+#if OTHER_DOMAIN_VERSION
                     var polyLine = new Polyline(coordGeom, DimensionKind.SpatialCurve);
+#endif
                     // A plan feature with no usable curves produces no line and is not registered.
+#if OTHER_DOMAIN_VERSION
                     if (polyLine.Count <= 0)
                     {
                         continue;
                     }
+#endif
 
                     // A single curve is stored on its own instead of inside a one-element
                     // polyline.
+#if OTHER_DOMAIN_VERSION
                     var line = new Line { Geometry = (polyLine.Count > 1) ? polyLine : polyLine[0], Name = planFeature.name };
+#endif
 
                     // Only the first Feature child that has items supplies the line codes.
+#if OTHER_DOMAIN_VERSION
                     ProcessLineCodes(line, planFeature.Items.OfType<Feature>().FirstOrDefault(feature => feature.Items != null).ToDictionary());
+#endif
 
                     // Unnamed lines are not put in Lines, so ProcessLines, which looks up by
                     // refPntRef, can never reach them.
+#if OTHER_DOMAIN_VERSION
                     if (!string.IsNullOrWhiteSpace(line.Name))
                     {
                         Lines.TryAddChecked(line.Name, line);
                     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (!line.IsValid)
                     {
                         // The line has already been added to Lines before this check, so an
                         // invalid line is registered and then the whole import fails.
                         throw new InvalidDataException("COGO cannot have multiple Coordinate Geometry returning more than one line.");
                     }
+#endif
                 }
             }
         }
@@ -256,23 +276,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (dataFormat)
             {
                 case GNSSRTKFormat.Alrinor4G:
-                    return CorrectionMessageFormat.Alrinor4G;
+                    return CorrectionMessageFormat.ALRINOR4G;
                 case GNSSRTKFormat.Alrinor:
-                    return CorrectionMessageFormat.Alrinor;
+                    return CorrectionMessageFormat.ALRINOR;
                 case GNSSRTKFormat.RTCMv3:
-                    return CorrectionMessageFormat.RTCMv3;
+                    return CorrectionMessageFormat.RTCM_V3;
                 case GNSSRTKFormat.CMRCMR:
-                    return CorrectionMessageFormat.CmrCmrp;
+                    return CorrectionMessageFormat.CMR_CMRPlus;
                 case GNSSRTKFormat.RTCMv212:
-                    return CorrectionMessageFormat.RTCMv212;
+                    return CorrectionMessageFormat.RTCM_V2_1_2;
                 case GNSSRTKFormat.RTCMv292:
-                    return CorrectionMessageFormat.RTCMv292;
+                    return CorrectionMessageFormat.RTCM_V2_9_2;
                 case GNSSRTKFormat.RTCMv21819:
-                    return CorrectionMessageFormat.RTCMv21819;
+                    return CorrectionMessageFormat.RTCM_V2_18_19;
                 case GNSSRTKFormat.RTCMv22021:
-                    return CorrectionMessageFormat.RTCMv22021;
+                    return CorrectionMessageFormat.RTCM_V2_20_21;
                 case GNSSRTKFormat.SBAS:
-                    return CorrectionMessageFormat.Sbas;
+                    return CorrectionMessageFormat.SBAS;
             }
 
             // Any format not listed here, including values added to GNSSRTKFormat later, maps to

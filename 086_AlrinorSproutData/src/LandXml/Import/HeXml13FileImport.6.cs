@@ -73,7 +73,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!string.IsNullOrEmpty(hexagonRtkInteger.mountpoint))
             {
-                connection.Value.Mountpoint = hexagonRtkInteger.mountpoint;
+                connection.Value.MountPoint = hexagonRtkInteger.mountpoint;
             }
 
             if (hexagonRtkInteger.portSpecified)
@@ -83,7 +83,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonRtkInteger.networkTypeSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 connection.Value.CorrectionKind = ToGNSSNetworkCorrectionKind(hexagonRtkInteger.networkType);
+#endif
             }
 
             if (connection.IsValueCreated)
@@ -102,11 +104,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (networkType)
             {
                 case GNSSNetworkType.VRS:
-                    return NetworkCorrectionKind.VRS;
+                    return NetworkCorrectionKind.Vrs;
                 case GNSSNetworkType.FKP:
                     return NetworkCorrectionKind.FKP;
                 case GNSSNetworkType.iMAX:
-                    return NetworkCorrectionKind.iMax;
+                    return NetworkCorrectionKind.iMAX;
                 case GNSSNetworkType.MAC:
                     return NetworkCorrectionKind.MAX;
                 default:
@@ -126,17 +128,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (rtkInfo.numRTKPositionUsedSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.NumberOfRtkPositionsUsed = rtkInfo.numRTKPositionUsed;
+#endif
             }
 
             if (rtkInfo.numRefStationUsedSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.ActualNumberOfReferenceStationsUsed = rtkInfo.numRefStationUsed;
+#endif
             }
 
             if (rtkInfo.dataFormatSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.DataFormat = ToGNSSRtkDataFormat(rtkInfo.dataFormat);
+#endif
             }
 
             result.NetworkConnection = ToGNSSNetworkConnection(hexagonRtkInfo);
@@ -208,29 +216,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var hexagonRtkInfo = hexagonGpsPosition.RTKInfo;
             var sourceLandXmlGPSSetupName = hexagonRtkInfo.referenceRef;
 
+#if OTHER_DOMAIN_VERSION
             var sourceSetups =
                 (from landXmlSetup in LandXmlGPSSetups.Values
                     where string.Equals(
-                        landXmlSetup.uniqueID,
+                        landXmlSetup.id,
                         sourceLandXmlGPSSetupName,
                         StringComparison.InvariantCultureIgnoreCase)
                     orderby landXmlSetup.GetEnd().ToOADate()
                     select GetOrCreateGNSSInstrumentSetupEntity(landXmlSetup)).ToList();
+#endif
 
             // No setup with the reference id was found, so the rover is left without a baseline.
+#if OTHER_DOMAIN_VERSION
             if (!sourceSetups.Any())
             {
                 return;
             }
+#endif
 
             // Several setups may share the reference id, which is compared ignoring case. The one
             // with the latest end time is used as the baseline's reference.
+#if OTHER_DOMAIN_VERSION
             var sourceGNSSInstrumentSetupEntity = sourceSetups.OrderBy(sourceSetup => sourceSetup.GetEnd()).LastOrDefault();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (sourceGNSSInstrumentSetupEntity == null)
             {
                 return;
             }
+#endif
 
             // Rover info is attached only once a reference setup has been found.
             targetSetup.RtkRoverInfo = ToGNSSRtkRoverInfo(hexagonRtkInfo);
@@ -240,33 +256,54 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // An existing baseline for the same reference and rover pair is reused and its values
             // are overwritten. Only a newly created baseline is added at the end, so re-processing
             // does not duplicate entries.
+#if OTHER_DOMAIN_VERSION
             var baseline = GNSSBaselines.FirstOrDefault(b =>
                 b.ReferenceSetup == sourceGNSSInstrumentSetupEntity && b.RoverSetup == targetSetup);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (baseline == null)
             {
                 newBaseline = new GNSSBaseline();
+#if OTHER_DOMAIN_VERSION
                 newBaseline.ReferenceSetup = sourceGNSSInstrumentSetupEntity;
+#endif
+#if OTHER_DOMAIN_VERSION
                 newBaseline.RoverSetup = targetSetup;
+#endif
                 baseline = newBaseline;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             baseline.DOP = hexagonGpsPosition.GPSQuality != null
                                ? ToGNSSDOP(hexagonGpsPosition.GPSQuality)
                                : null;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             baseline.Quality = GetWGS84CartesianQuality(targetSetup);
+#endif
 
             // The Rtk flag is always set on top of the flags derived from the RTK info.
+#if OTHER_DOMAIN_VERSION
             baseline.Flags = ToGNSSBaselineFlags(hexagonRtkInfo) | GNSSBaselineFlags.Rtk;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             baseline.Timestamp = targetSetup.StartTime;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var currentPosition = (IPosition)targetSetup.Position;
+#endif
+#if OTHER_DOMAIN_VERSION
             var referencePosition = sourceGNSSInstrumentSetupEntity.Position();
+#endif
 
             // Differences are computed only when both positions exist. Otherwise any previous
             // values stay on a reused baseline.
+#if OTHER_DOMAIN_VERSION
             if (currentPosition != null && referencePosition != null)
             {
                 // Ellipsoidal positions are converted to grid on these new Position objects, not
@@ -277,29 +314,48 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (roverPosition.IsEllipsoidal())
                 {
+#if OTHER_DOMAIN_VERSION
                     roverPosition.ConvertToGrid();
+#endif
                 }
 
                 var basePosition = new Position(referencePosition);
 
                 if (basePosition.IsEllipsoidal())
                 {
+#if OTHER_DOMAIN_VERSION
                     basePosition.ConvertToGrid();
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 baseline.EastingDifference = roverPosition.X - basePosition.X;
+#endif
+#if OTHER_DOMAIN_VERSION
                 baseline.NorthingDifference = roverPosition.Y - basePosition.Y;
+#endif
+#if OTHER_DOMAIN_VERSION
                 baseline.HeightDifference = ((Point3)roverPosition).GetZ() - ((Point3)basePosition).GetZ();
+#endif
             }
+#endif
 
             // The covariance must be assigned before the quality updates, which derive position
             // and height quality from it.
+#if OTHER_DOMAIN_VERSION
             if (hexagonGpsPosition.Covariance != null)
             {
+#if OTHER_DOMAIN_VERSION
                 baseline.Covariance = hexagonGpsPosition.Covariance;
+#endif
+#if OTHER_DOMAIN_VERSION
                 baseline.UpdatePositionQuality();
+#endif
+#if OTHER_DOMAIN_VERSION
                 baseline.UpdateHeightQuality();
+#endif
             }
+#endif
 
             if (newBaseline == null)
             {
@@ -321,37 +377,51 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
 
                 // Default extension, used when the reference gives no file type.
+#if OTHER_DOMAIN_VERSION
                 var imageFileExtension = (string)YgJiC4Ni27STA5PsB2mW(3594);
+#endif
 
                 if (!string.IsNullOrEmpty(hexagonImageReference.fileType))
                 {
+#if OTHER_DOMAIN_VERSION
                     imageFileExtension = hexagonImageReference.fileType;
+#endif
                 }
 
                 // Default folder, used when the reference gives no location.
+#if OTHER_DOMAIN_VERSION
                 var imageFolder = (string)YgJiC4Ni27STA5PsB2mW(3604);
+#endif
 
                 if (!string.IsNullOrEmpty(hexagonImageReference.location))
                 {
+#if OTHER_DOMAIN_VERSION
                     imageFolder = hexagonImageReference.location;
+#endif
                 }
 
                 var targetFolder = FilePath;
 
+#if OTHER_DOMAIN_VERSION
                 var imageFileName = string.IsNullOrEmpty(image.Name)
                                         ? image.Name
                                         : string.Format(CultureInfo.InvariantCulture, (string)YgJiC4Ni27STA5PsB2mW(3620), image.Name,
                                               imageFileExtension);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var targetPath = Path.Combine(targetFolder, imageFolder, imageFileName);
+#endif
 
                 // Only paths that resolve inside the survey file's folder are registered for
                 // copying. The image is still returned either way. TryAdd keeps the first path for
                 // a repeated name.
+#if OTHER_DOMAIN_VERSION
                 if (IsInsideFolder(targetFolder, targetPath))
                 {
                     ImageFileNames.TryAdd(image.Name, targetPath);
                 }
+#endif
             }
 
             return image;

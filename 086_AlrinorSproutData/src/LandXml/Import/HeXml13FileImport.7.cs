@@ -109,10 +109,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The value "other" has no stroke pattern mapping, so the pattern is left unset for
             // it.
+#if OTHER_DOMAIN_VERSION
             if (displayAttributes.lineStyle != HexagonLandXMLAlignmentsAlignmentDisplayAttributesLineStyle.other)
             {
                 style.Value.StrokePattern = ToStrokePattern(displayAttributes.lineStyle);
             }
+#endif
 
             int width;
             // Widths that are not integers are ignored. A parsed width such as 3 is passed as a
@@ -174,7 +176,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         var crossSectSurf = crossSectSurfs[j];
                         // The component is matched by name prefix, so vertex name "A" also matches
                         // a component named "AB". The first such component is used.
+#if OTHER_DOMAIN_VERSION
                         var crossSectionComponent = crossSection.Components.FirstOrDefault(m => m.Name.StartsWith(crossSectSurf.RRVertexName));
+#endif
+#if OTHER_DOMAIN_VERSION
                         while (crossSectionComponent != null)
                         {
                             var hexagonVertexConnections = crossSectSurf.RRVertexConnections;
@@ -194,6 +199,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                             break;
                         }
+#endif
                     }
 
                     // This runs even when detail is empty, and it links points to the previous

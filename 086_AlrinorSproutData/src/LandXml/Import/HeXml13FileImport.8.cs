@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     #region Using Directives
@@ -26,6 +27,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
         #region Instance Methods
 
+#if OTHER_DOMAIN_VERSION
         private IStakeoutResult CreatePointStakeoutResult(ApplicationType applicationType)
         {
             // Find the corresponding application of the application to ensure it's a point stakeout.
@@ -43,37 +45,54 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             // The technical point is flagged so it is created as a measured point, and the flag is
             // set before the result takes ownership of the point.
+#if OTHER_DOMAIN_VERSION
             technicalPoint.Flags |= TechnicalPointFlags.CreateAsMeasured;
+#endif
             // The design point may be a technical or a virtual technical point; when neither gives
             // an id, the raw design point id from the file is kept instead.
             ITechnicalPoint designPoint = GetTechnicalOrVirtualTechnicalPoint(application.DesignPointID);
 
+#if OTHER_DOMAIN_VERSION
             var result = new PointStakeoutResult
             { TechnicalPoint = technicalPoint, DesignPointID = string.IsNullOrEmpty(designPoint?.Id) ? application.DesignPointID : designPoint.Id };
+#endif
             // Position is built from the stakeout coordinate system with east and north always
             // treated as present, while the height is used only when flagged as specified.
+#if OTHER_DOMAIN_VERSION
             result.Position = this.CreatePosition(
                 this.CreateCoordinateReferenceSystem(application.StakeoutEllipsoidKind, application.SystemID, application.StakeoutSystemKind, application.StakeoutDatumKindSpecified, application.StakeoutHeightKind,
                     application.ObserverPointSystemName),
                 application.StakeoutEast, true, application.StakeoutNorth, true, application.StakeoutHeight, application.StakeoutHeightSpecified, 
                 application.StakeoutPrismCorrection, application.StakeoutAtmosphericCorrectionPPM);
+#endif
             if (application.StakeoutBearingSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.Bearing = application.StakeoutBearing.ToAngle(AngularUnit);
+#endif
             }
             if (application.DesignPointHeightOffsetSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.HeightOffset = application.DesignPointHeightOffset.ToDistance(HeightUnit);
+#endif
                 // A positive height offset is classed as fill; zero and negative offsets are both
                 // classed as cut.
+#if OTHER_DOMAIN_VERSION
                 result.CutFill = result.HeightOffset > 0 ? CutFillKind.Fill : CutFillKind.Cut;
+#endif
             }
             if (application.StakeoutDTMHeightSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.StakeoutDtmHeight = application.StakeoutDTMHeight;
+#endif
             }
+#if OTHER_DOMAIN_VERSION
             return result;
+#endif
         }
+#endif
 
         private IStakeoutResult CreateReferenceLineStakeoutResult(ApplicationType applicationType)
         {
@@ -90,33 +109,49 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 return null;
             }
+#if OTHER_DOMAIN_VERSION
             technicalPoint.Flags |= TechnicalPointFlags.CreateAsMeasured;
+#endif
             var result = new ReferenceLineStakeoutResult();
+#if OTHER_DOMAIN_VERSION
             this.ProcessTechnicalPoint(result, technicalPoint);
+#endif
+#if OTHER_DOMAIN_VERSION
             result.RefLineAlignmentId = application.RefLineDesignPointID;
+#endif
             // For reference lines the position is made of chainage, north and terrain offset, and
             // no atmospheric correction is passed, hence NaN with the flag off.
+#if OTHER_DOMAIN_VERSION
             result.Position = this.CreatePosition(this.CreateCoordinateReferenceSystem(application.RefLineCoordSysKind, application.RefLineCoordSysName, 
                     application.RefLineDatumKind, application.RefLineDatumKindSpecified, application.RefLineHeightKind,
                     application.RefLineHeightKindSpecified),
                              application.RefLineDesignPointChainage, application.RefLineDesignPointEastSpecified, application.RefLineDesignPointNorth,
                              application.RefLineDesignPointNorthSpecified, application.RefLineDesignPointOffsetTerrain,
                              application.RefLineDesignPointOffsetTerrainSpecified, double.NaN, false);
+#endif
             if (application.RefLineDesignDistStartSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.DesignDistStart = application.RefLineDesignDistStart.ToDistance(LinearUnit);
+#endif
             }
             if (application.RefLineDesignElevTargetSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.DesignElevationExternal = application.RefLineDesignElevTarget.ToDistance(LinearUnit);
+#endif
             }
             if (application.RefLineDesignHtOffsetSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.DesignHeightOffset = application.RefLineDesignHtOffset.ToDistance(LinearUnit);
+#endif
             }
             if (application.RefLineDTMSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 ((ExtendedStakeoutResult)result).Dtm = application.RefLineDTM;
+#endif
             }
             if (application.RefLineOffsetTerrainSpecified)
             {
@@ -205,14 +240,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // The parsed cross slope ratio is converted to a permille slope and inverted to
                 // give a ratio; this left side also scales the slope by 100 before inverting, so
                 // left and right ratios differ by that factor for the same input.
-                result.LeftSurfaceGradeRatio = 1 / (left.ToSlope(SlopeUnit.Permille) * 100);
+                result.LeftSurfaceGradeRatio = 1 / (left.ToSlope(SlopeUnit.Permil) * 100);
             }
             if (double.TryParse(applicationRoadRunnerRoad.RoadRightCrossSlopeRatio, NumberStyles.Any,
                                 CultureInfo.InvariantCulture, out var right))
             {
                 // Unlike the left side, the permille slope is inverted directly without the extra
                 // factor of 100.
-                result.RightSurfaceGradeRatio = 1 / right.ToSlope(SlopeUnit.Permille);
+                result.RightSurfaceGradeRatio = 1 / right.ToSlope(SlopeUnit.Permil);
             }
             result.RightSurfaceGradeWidth = ParseDistance(applicationRoadRunnerRoad.RoadRightCrossSlopeWidth);
             result.DeltaHeightCrown = ParseDistance(applicationRoadRunnerRoad.RoadHeightDiffCrown);
@@ -253,7 +288,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // into a permille slope and inverted; it is left unset when the text does not
                 // parse.
                 result.FlowRatio =  1 /
-                                nonQualifiedResult.ToAngle(AngularUnit).ToSlope(SlopeUnit.Permille);
+                                nonQualifiedResult.ToAngle(AngularUnit).ToSlope(SlopeUnit.Permil);
             }
 
             this.ProcessRoadSurveyResult(applicationRoadRunnerRoad, result, technicalPoint);
@@ -291,7 +326,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The cross slope ratio is the inverse of the permille slope; it stays unset when
                 // the text does not parse.
-                result.SurfaceGradeRatio =  1 / nonQualifiedResult.ToSlope(SlopeUnit.Permille);
+                result.SurfaceGradeRatio =  1 / nonQualifiedResult.ToSlope(SlopeUnit.Permil);
             }
             this.ProcessRoadSurveyResult(applicationRoadRunnerRoad, result, technicalPoint);
             return result;
@@ -323,14 +358,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The slope ratio text is taken as a plain slope value, while the hinge ratio
                 // below is first read as an angle.
-                result.SlopeRatio = 1 / slope.ToSlope(SlopeUnit.Permille);
+                result.SlopeRatio = 1 / slope.ToSlope(SlopeUnit.Permil);
             }
             if (double.TryParse(applicationRoadRunnerRoad.RoadCurrentRatioSlopeHinge, NumberStyles.Any,
                                 CultureInfo.InvariantCulture, out var nonQualifiedResult))
             {
                 // The current hinge ratio is read as an angle in the project's angular unit before
                 // being turned into a permille slope and inverted.
-                result.Ratio =  1 / nonQualifiedResult.ToAngle(AngularUnit).ToSlope(SlopeUnit.Permille);
+                result.Ratio =  1 / nonQualifiedResult.ToAngle(AngularUnit).ToSlope(SlopeUnit.Permil);
             }
             result.DeltaHeightSecondLine = ParseDistance(applicationRoadRunnerRoad.RoadHeightDiff2ndLine);
             result.DeltaHeightSlope = ParseDistance(applicationRoadRunnerRoad.RoadHeightDiffSlope);

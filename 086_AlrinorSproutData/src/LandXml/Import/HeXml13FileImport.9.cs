@@ -40,27 +40,39 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			switch (roadTaskType)
 			{
 				case "StakeoutRoadDtm":
+#if OTHER_DOMAIN_VERSION
 					stakeoutResult = this.CreateRoadDtmResult(applicationRoadRunner, technicalPoint, () => new DataModelFactory().RoadDTMSurveyResult());
+#endif
 					break;
 				case "StakeoutRoadCrown":
 				case "StakeoutUdsCrown":
+#if OTHER_DOMAIN_VERSION
 					stakeoutResult = this.CreateRoadCrownResult(applicationRoadRunner, technicalPoint, () => new DataModelFactory().RoadCrownSurveyResult());
+#endif
 					break;
 				case "StakeoutRoadStringline":
 				case "StakeoutUdsStringline":
+#if OTHER_DOMAIN_VERSION
 					stakeoutResult = this.CreateRoadStringlineResult(applicationRoadRunner, technicalPoint, () => new DataModelFactory().RoadStringlinmiviLorResult());
+#endif
 					break;
 				case "StakeoutRoadX_Slope":
 				case "StakeoutUdsX_Slope":
+#if OTHER_DOMAIN_VERSION
 					stakeoutResult = this.CreateRoadXSlopeResult(applicationRoadRunner, technicalPoint, () => new DataModelFactory().RoadXSlopmiviLorResult());
+#endif
 					break;
 				case "StakeoutRoadLayer":
 				case "StakeoutUdsLayer":
+#if OTHER_DOMAIN_VERSION
 					stakeoutResult = this.CreateRoadLayerResult(applicationRoadRunner, technicalPoint, () => new DataModelFactory().RoadLayerSurveyResult());
+#endif
 					break;
 				case "StakeoutRoadSlope":
 				case "StakeoutUdsSlope":
+#if OTHER_DOMAIN_VERSION
 					stakeoutResult = this.CreateRoadSlopeResult(applicationRoadRunner, technicalPoint, () => new DataModelFactory().RoadSlopmiviLorResult());
+#endif
 					break;
 				default:
 					return null;
@@ -149,15 +161,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		{
 			// Every element on this path is dereferenced without a null check, so only the final
 			// results element may be missing.
-			var applicationResults = (HexagonLandXMLApplicationResults)this.rawHexagonLandXml.HexagonLandXMLSurveyCollectionData.HexagonLandXMLSurveyCollection.HexagonLandXMLRoadProjectInterface.HexagonLandXMLApplicationResults;
+			var applicationResults = (HexagonLandXMLApplicationResults)this.rawHexagonLandXml.ApplicationResults;
 			if (applicationResults == null)
 				return;
 
 			if (applicationResults.ApplicationStakeout != null)
 			{
 				var applicationStakeouts = applicationResults.ApplicationStakeout;
+#if OTHER_DOMAIN_VERSION
 				for (var index = 0; index < applicationStakeouts.Length; index++)
 					this.GetAndProcessStakeoutApplication(applicationStakeouts[index], null, this.CreatePointStakeoutResult);
+#endif
 			}
 
 			if (applicationResults.ApplicationReflineMeasure != null)

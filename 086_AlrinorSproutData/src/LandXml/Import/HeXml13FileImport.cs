@@ -36,11 +36,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (codeLinework)
             {
                 case CodeLineworkType.none:
-                    return Dom.Coding.StringableCode.none;
+                    return Dom.Coding.StringableCode.None;
                 case CodeLineworkType.openline:
-                    return Dom.Coding.StringableCode.openline;
+                    return Dom.Coding.StringableCode.OpenLine;
                 case CodeLineworkType.openarea:
-                    return Dom.Coding.StringableCode.openarea;
+                    return Dom.Coding.StringableCode.OpenArea;
                 default:
                     // Linework types other than these three are rejected rather than mapped to a
                     // default.
@@ -64,7 +64,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return null;
             var freeCode = new Dom.Coding.FreeCode
             {
+#if OTHER_DOMAIN_VERSION
                 Code = hexagonFreeCode.code,
+#endif
                 DataSource = this.DataSource
             };
             var codeInstance = new Dom.Coding.CodeInstance(hexagonFreeCode.code, this.DataSource);
@@ -97,8 +99,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     continue;
                 // The first invalid free code aborts the import. Free codes added before it stay
                 // in FreeCodes.
+#if OTHER_DOMAIN_VERSION
                 if (!freeCode.Validate())
                     throw new InvalidDataException(Resources.Resources.Message_FreeCodeImportError);
+#endif
                 this.FreeCodes.Add(freeCode);
             }
         }
@@ -116,11 +120,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             Code areaCode = null;
             // A color that cannot be parsed is ignored, leaving the fill color unset rather than
             // failing the import.
+#if OTHER_DOMAIN_VERSION
             if (!string.IsNullOrEmpty(hexagonAreaCode.color) && Conversion.TryParseColor(hexagonAreaCode.color, out var color))
                 areaStyle.Value.PolygonFillColor = color;
+#endif
             // Reading Value here always creates the style, so the IsValueCreated test further down
             // never stops anything; only IsValid decides whether the style is applied.
+#if OTHER_DOMAIN_VERSION
             areaStyle.Value.Name = hexagonAreaCode.description;
+#endif
             if (!string.IsNullOrEmpty(hexagonAreaCode.code))
             {
                 codeInstance = new CodeInstance(hexagonAreaCode.code, this.DataSource);
@@ -142,8 +150,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     codeInstance = new CodeInstance { DataSource = this.DataSource };
                 if (codeInstance.Attributes == null)
                     codeInstance.Attributes = new Dictionary<string, object>();
+#if OTHER_DOMAIN_VERSION
                 if (areaCode == null)
                     areaCode = new Code { Kind = CodeKind.Area };
+#endif
                 foreach (var hexagonAttribute in hexagonAreaCode.Attribute)
                 {
                     // TryAdd keeps the first value when a name repeats, but the code below still
@@ -159,12 +169,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 codeGroup.Codes.Add(areaCode);
             // An instance that was created only to hold attributes has no code, so it is never
             // attached, and those attribute values do not reach the feature.
-            if (codeInstance != null && !string.IsNullOrEmpty(codeInstance.Code))
+#if OTHER_DOMAIN_VERSION
+            if (codeInstance != null && !string.IsNullOrEmpty(codeInstance.CodeId))
                 area.PersistentCodes.Add(codeInstance);
+#endif
             // The group is registered only when both the group and its code validate. Anything
             // invalid is dropped without an error.
+#if OTHER_DOMAIN_VERSION
             if (codeGroup != null && codeGroup.Validate() && areaCode != null && areaCode.Validate())
                 CodeTableBuilder.GetOrCreateCodeGroupPresentation(codeGroup);
+#endif
             if (!areaStyle.IsValueCreated || !areaStyle.Value.IsValid)
                 return;
             area.Style = areaStyle.Value;

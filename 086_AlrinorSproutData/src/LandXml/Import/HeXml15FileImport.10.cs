@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -33,7 +34,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // property at its default instead of storing NaN.
             if (!double.IsNaN(hexagonCameraCalibration.Kappa))
             {
-                exteriorOrientation.Kappa = hexagonCameraCalibration.Kappa.RadiansFrom(AngularUnit);
+                exteriorOrientation.Kappa = hexagonCameraCalibration.Kappa.ToRawAngle(AngularUnit);
             }
 
             // The perspective centre is set only when all three coordinates are present; a partial
@@ -42,19 +43,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (!double.IsNaN(hexagonCameraCalibration.ProjectionCenterZ))
                 {
-                    exteriorOrientation.PerspectiveCenter = new Vector3D(hexagonCameraCalibration.ProjectionCenterX.Meters(LinearUnit), hexagonCameraCalibration.ProjectionCenterY.Meters(LinearUnit), hexagonCameraCalibration.ProjectionCenterZ.Meters(LinearUnit));
+#if OTHER_DOMAIN_VERSION // ExteriorOrientation.PerspectiveCenter
+                    exteriorOrientation.PerspectiveCenter = new Vector3D(hexagonCameraCalibration.ProjectionCenterX.ToDistance(LinearUnit), hexagonCameraCalibration.ProjectionCenterY.ToDistance(LinearUnit), hexagonCameraCalibration.ProjectionCenterZ.ToDistance(LinearUnit));
+#endif
                 }
             }
 
             if (!double.IsNaN(hexagonCameraCalibration.Theta))
             {
-                exteriorOrientation.Theta = hexagonCameraCalibration.Theta.RadiansFrom(AngularUnit);
+                exteriorOrientation.Theta = hexagonCameraCalibration.Theta.ToRawAngle(AngularUnit);
             }
             if (!double.IsNaN(hexagonCameraCalibration.GroundPixelSize))
             {
                 // GroundPixelSize is converted as an angle, not as a length, so it follows the
                 // file's angular unit.
+#if OTHER_DOMAIN_VERSION // ExteriorOrientation.GroundPixelSize, double.RadiansFrom
                 exteriorOrientation.GroundPixelSize = hexagonCameraCalibration.GroundPixelSize.RadiansFrom(AngularUnit);
+#endif
             }
             return exteriorOrientation;
         }
@@ -107,10 +112,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             string fileName = string.IsNullOrEmpty(image.Name) ? image.Name : string.Format(CultureInfo.InvariantCulture, "{0}_{1}", image.Name, fileFormat);
             // The image file is placed beside the imported file, using the location (or "Unnamed
             // Image" when absent) and the built file name.
+#if OTHER_DOMAIN_VERSION // System
             string imageFileName = Alrinor.Sprout.System.IO.Path.ChangeFileExtension(this.FilePath, location, fileName);
+#endif
             // TryAdd keeps the first file name recorded for a name, so a later reference with the
             // same name does not replace it.
+#if OTHER_DOMAIN_VERSION // imageFileName (guarded above)
             ImageFileNames.TryAdd(image.Name, imageFileName);
+#endif
             return image;
         }
 
@@ -140,7 +149,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The radius is stored as the focal length and converted from the file's linear
                 // unit to meters; the image coordinates above are taken as they stand.
+#if OTHER_DOMAIN_VERSION // double.Meters
                 interiorOrientation.FocalLength = hexagonInteriorOrientation.Radius.Meters(LinearUnit);
+#endif
             }
 
             return interiorOrientation;
@@ -184,7 +195,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (referencedImage == null)
                     {
                         string fileName = string.IsNullOrEmpty(panorama.Name) ? panorama.Name : string.Format(CultureInfo.InvariantCulture, "{0}_{1}", panorama.Name, fileFormat);
+#if OTHER_DOMAIN_VERSION // System
                         string imageFileName = Alrinor.Sprout.System.IO.Path.ChangeFileExtension(FilePath, location, fileName);
+#endif
                         referencedImage = new Image()
                         {
                             Name = panorama.Name
@@ -192,11 +205,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // The new image is keyed by the panorama's uniqueID, while its file name
                         // is keyed by the panorama name.
                         Images.TryAddChecked(hexagonPanorama.uniqueID, referencedImage);
+#if OTHER_DOMAIN_VERSION // imageFileName (guarded above)
                         ImageFileNames.TryAdd(panorama.Name, imageFileName);
+#endif
                     }
 
                     // The image is marked as an original whether it was found or just created.
-                    referencedImage.Kind = ImageKind.Original;
+                    referencedImage.ImageKind = ImageKind.Original;
                     panorama.Image = referencedImage;
                 }
             }
@@ -207,18 +222,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             panorama.VerticalOverlap = 2000;
 
             // With no sequences the panorama keeps a null tile list rather than an empty one.
-            if (hexagonPanorama.panoramaSequences == null)
+            if (hexagonPanorama.PanoramaSequences == null)
             {
                 return panorama;
             }
 
-            HexagonLandXMLSurveyInstrumentSetupPanoramaImagePanoramaSequences[] panoramaSequences = hexagonPanorama.panoramaSequences;
+            HexagonLandXMLSurveyInstrumentSetupPanoramaImagePanoramaSequences[] panoramaSequences = hexagonPanorama.PanoramaSequences;
             for (int index = 0; index < panoramaSequences.Length; index++)
             {
                 HexagonLandXMLSurveyInstrumentSetupPanoramaImagePanoramaSequences panoramaSequence = panoramaSequences[index];
                 // Sequences whose image reference cannot be resolved are skipped, so the tile
                 // count can be lower than the sequence count.
-                Image tile = GetImage(panoramaSequence.imageRefID);
+                Image tile = base.GetImage(panoramaSequence.imageRefID);
                 if (tile == null)
                 {
                     continue;
@@ -232,7 +247,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
                 // The flag is added to the shared image itself, so it applies wherever that image
                 // is used.
-                tile.Flags = tile.Flags | ImageFlags.AssignColourOnRender;
+                tile.ImageFlags = tile.ImageFlags | ImageFlags.AssignColourOnRender;
                 panorama.Tiles.Add(tile);
             }
 
@@ -343,7 +358,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The explicit conversion builds the chip window; it is cached under its id so
                 // later references reuse it.
+#if OTHER_DOMAIN_VERSION // CS0030
                 chipWindow = (ChipWindow)hexagonChipWindow;
+#endif
                 ChipWindows.AddChecked(hexagonChipWindow.uniqueID, chipWindow);
             }
 
@@ -363,7 +380,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 return null;
             }
-            Image image = this.GetImage(hexagonTpsImage.imageRefID);
+            Image image = base.GetImage(hexagonTpsImage.imageRefID);
             if (image == null)
             {
                 if (hexagonTpsImage.DocFileRef != null)
@@ -378,7 +395,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // next, so an image created from a panorama name can be matched here.
                 if (!string.IsNullOrEmpty(name))
                 {
-                    image = this.GetImage(name);
+                    image = base.GetImage(name);
                 }
                 if (image == null)
                 {

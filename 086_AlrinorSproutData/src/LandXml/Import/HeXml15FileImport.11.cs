@@ -200,8 +200,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 image.Inclination = new Inclination
                 {
+#if OTHER_DOMAIN_VERSION // Angle
                     Cross  = new Angle( hexagonTpsImage.InclinationCross, AngularUnit ),
+#endif
+#if OTHER_DOMAIN_VERSION // Angle
                     Length = new Angle( hexagonTpsImage.InclinationLength, AngularUnit )
+#endif
                 };
             }
 
@@ -219,12 +223,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Set image angles.
             if ( hexagonTpsImage.HorizontalAngleSpecified )
             {
+#if OTHER_DOMAIN_VERSION // Angle
                 image.HorizontalAngle = new Angle( hexagonTpsImage.HorizontalAngle, AngularUnit );
+#endif
             }
 
             if ( hexagonTpsImage.VerticalAngleSpecified )
             {
+#if OTHER_DOMAIN_VERSION // Angle
                 image.VerticalAngle = new Angle( hexagonTpsImage.VerticalAngle, AngularUnit );
+#endif
             }
 
             // Import a single image file reference here.
@@ -303,9 +311,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 foreach ( HexagonLandXMLAlignmentsRRStringLineLayer stringLineLayer in alignment.RRStringLineLayers )
                 {
                     // Only needs string line definition. So , others will be discarded
-                    if ( !string.IsNullOrEmpty( stringLineLayer.Name ) )
+                    if ( !string.IsNullOrEmpty( stringLineLayer.name ) )
                     {
-                        featureQueryable.Add( stringLineLayer.Name );
+                        featureQueryable.Add( stringLineLayer.name );
                     }
                 }
             }
@@ -331,10 +339,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // The Item enum value is the one case that leaves StrokePattern unset.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLAlignmentsAlignmentDisplayAttributesLineStyle (guarded above)
             if ( ( ( HexagonLandXMLAlignmentsAlignmentDisplayAttributes )displayAttributes ).lineStyle != HexagonLandXMLAlignmentsAlignmentDisplayAttributesLineStyle.Item )
             {
                 featureStyle.Value.StrokePattern = ToStrokePattern( ( ( HexagonLandXMLAlignmentsAlignmentDisplayAttributes )displayAttributes ).lineStyle );
             }
+#endif
 
             if ( !string.IsNullOrEmpty( ( ( HexagonLandXMLAlignmentsAlignmentDisplayAttributes )displayAttributes ).lineWidth ) && int.TryParse( ( ( HexagonLandXMLAlignmentsAlignmentDisplayAttributes )displayAttributes ).lineWidth, out int lineWidth ) )
             {

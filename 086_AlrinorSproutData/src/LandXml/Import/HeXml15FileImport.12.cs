@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Dom.Extended;
+using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Scanning;
@@ -28,12 +29,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             CrossSection previousCrossSection = null;
             foreach (HexagonLandXMLAlignmentsAlignmentCrossSect hexagonCrossSection in hexagonCrossSections)
             {
+#if OTHER_DOMAIN_VERSION // ICrossSection.Location
                 var foundCrossSection = road.CrossSections.FirstOrDefault(
                     crossection => System.Math.Abs(crossection.Location.Station - (double)hexagonCrossSection.lSta) < 0.0003) as CrossSection;
+#endif
+#if OTHER_DOMAIN_VERSION // foundCrossSection (guarded above), point (guarded above)
                 if (foundCrossSection != null)
                 {
                     List<LandXmlFileImport.CrossSectionDetail> crossSectionDetails = new List<LandXmlFileImport.CrossSectionDetail>();
-                    foreach (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf crossSectSurf in hexagonCrossSection.crossSectSurf)
+                    foreach (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf crossSectSurf in hexagonCrossSection.CrossSectSurf)
                     {
                         ICrossSectionComponent point = foundCrossSection.Components.FirstOrDefault(
                             component => component.Name?.Equals((string)crossSectSurf.name) ?? false);
@@ -56,9 +60,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // link to the previous one.
                     LandXmlFileImport.CreateCrossSectionPointConnections(crossSectionDetails, foundCrossSection, previousCrossSection);
                 }
+#endif
                 // Set even when no section matched, so a cross-section with no counterpart breaks
                 // the chain and the next one is linked to null rather than to an older section.
+#if OTHER_DOMAIN_VERSION // foundCrossSection (guarded above)
                 previousCrossSection = foundCrossSection;
+#endif
             }
         }
 
@@ -66,7 +73,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (Alignments.TryGetValue(hexagonAlignment.name, out var alignments))
             {
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLAlignmentsAlignment.Style
                 if (hexagonAlignment.Style != null) ProcessStyle(alignments, hexagonAlignment.Style);
+#endif
                 if (hexagonAlignment.CrossSect != null)
                 {
                     // Cross-sections are applied only to the first alignment registered under this
@@ -84,7 +93,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // independently.
             if (StringLines.TryGetValue(hexagonAlignment.name, out var stringLines))
             {
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLAlignmentsAlignment.Style
                 if (hexagonAlignment.Style != null) ProcessStyle(stringLines, hexagonAlignment.Style);
+#endif
             }
         }
 

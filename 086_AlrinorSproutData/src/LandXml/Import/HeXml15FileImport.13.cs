@@ -26,6 +26,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// Builds a Scan from one instrument setup scan, registering its image path and panorama in
         /// the importer's lookup tables.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CS0161
         private Scan CreateScan(HexagonLandXMLSurveyInstrumentSetupScan hexagonScan)
         {
             var scan = new Scan { DataSource = DataSource, Creator = Creator, Name = hexagonScan.name };
@@ -105,6 +106,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return scan;
         }
+#endif
 
         private Dom.Scanning.IScanParameters CreateScanParameters(HexagonLandXMLSurveyInstrumentSetupScanScanDefinition hexagonScanDefinition)
         {
@@ -118,28 +120,40 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Both range bounds are converted with the linear unit; without the specified flag
                 // the range is left untouched.
+#if OTHER_DOMAIN_VERSION // ScanArea.ScanFilterRange
                 if (distanceRangeSpecified)
                     parameters.FilterDistanceRange = new Vector2D(
                         hexagonScanArea.ScanFilterRange.Value1.ToDistance(this.LinearUnit),
                         hexagonScanArea.ScanFilterRange.Value2.ToDistance(this.LinearUnit));
+#endif
 
+#if OTHER_DOMAIN_VERSION // ScanParameters.AngularFoV
                 parameters.AngularFoV = hexagonScanArea.AngularFoV;
+#endif
+#if OTHER_DOMAIN_VERSION // ScanArea.AngularStepRate
                 parameters.ScanRate = hexagonScanArea.AngularStepRate.Value;
+#endif
                 // Scan mode and direction are cast by numeric value, so the file enum and the
                 // domain enum must keep the same numbering.
                 parameters.ScanMode = (ScanMode)hexagonScanArea.ScanMode;
                 parameters.ScanDirection = (ScanDirection)hexagonScanArea.ScanDirection;
+#if OTHER_DOMAIN_VERSION // ScanParameters.RangeLimit
                 parameters.RangeLimit = hexagonScanArea.RangeLimit;
+#endif
 
                 // Extract scan area's angle resolution
+#if OTHER_DOMAIN_VERSION // ScanParameters.AngularResolutionInDegree
                 if (!double.IsNaN(hexagonScanArea.AngleResolutionHz))
                     parameters.AngularResolutionInDegree = hexagonScanArea.AngleResolutionHz.ToAngle(this.AngularUnit);
+#endif
 
                 // Both resolutions write the same property, so when the vertical value is
                 // specified it replaces the horizontal one.
                 var angleResolutionVSpecified = hexagonScanArea.AngleResolutionVSpecified;
+#if OTHER_DOMAIN_VERSION // ScanParameters.AngularResolutionInDegree
                 if (angleResolutionVSpecified)
                     parameters.AngularResolutionInDegree = hexagonScanArea.AngleResolutionV.ToAngle(this.AngularUnit);
+#endif
 
                 var hexagonScanDefinitionPoints = hexagonScanArea.ScanDefPoints as Alrinor.Sprout.Data.LandXml.HeXml.V15.ScanAreaScanDefPoints[];
                 if (hexagonScanDefinitionPoints != null)
@@ -203,7 +217,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var stakeoutResult = new PointStakeoutResult
             {
                 TechnicalPoint = stakedTechnicalPoint,
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Name, PointStakeoutResult.StakedPointName
                 StakedPointName = designTechnicalPoint?.Name ?? hexagonApplicationStakeout.DesignPointName
+#endif
             };
 
             if (hexagonApplicationStakeout.StakedPointAzimuthSpecified)
@@ -235,18 +251,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var result = new ReferenceLineStakeoutResult
             {
                 TechnicalPoint = stakedTechnicalPoint,
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.StakedPointName
                 StakedPointName = hexagonApplicationStakeout.RefLineName,
+#endif
                 DesignPointVerticalType = hexagonApplicationStakeout.RefLineDesignVertType
             };
 
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.DesignPointDistance
             if (hexagonApplicationStakeout.RefLineDesignDistSpecified)
                 result.DesignPointDistance = hexagonApplicationStakeout.RefLineDesignDist.ToDistance(this.LinearUnit);
+#endif
 
             result.UseDTMHeight = hexagonApplicationStakeout.RefLineDTM;
 
             // The coordinate reference system is chosen from the line's coordinate kind together
             // with design grid and geodetic values, then the position is built from the same
             // values.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationRefLineStakeout.GetDesignEasting, HexagonLandXMLApplicationResultsApplicationRefLineStakeout.GetDesignNorth
             result.DesignPosition = this.CreatePosition(
                 this.CreateCoordinateReferenceSystem(
                     hexagonApplicationStakeout.RefLineCoordSysKind,
@@ -264,14 +285,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 hexagonApplicationStakeout.DesignLongitude,
                 hexagonApplicationStakeout.DesignHeight,
                 hexagonApplicationStakeout.DesignPointEllHeightSpecified);
+#endif
 
             // Optional offsets and station are converted only when flagged as specified; otherwise
             // they keep their defaults.
             if (hexagonApplicationStakeout.RefLineDesignHtOffsetSpecified)
                 result.Offset = hexagonApplicationStakeout.RefLineDesignHtOffset.ToDistance(this.HeightUnit);
 
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.BeginStation
             if (hexagonApplicationStakeout.RefLineDistStartSpecified)
                 result.BeginStation = hexagonApplicationStakeout.RefLineDistStart.ToDistance(this.LinearUnit);
+#endif
 
             return result;
         }

@@ -43,7 +43,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The stored horizontal hinge distance is assigned to the vertical-distance
                 // property; the mapping is kept exactly as written.
+#if OTHER_DOMAIN_VERSION // ReferenceLinmiviLorResult.VerticalDistanceFromReferenceLine
                 referenceLinmiviLorResult.VerticalDistanceFromReferenceLine = hexagonLandXMLApplicationResultsApplicationReflineMeasure.RefLineMeasHDHinge.ToDistance(LinearUnit);
+#endif
             }
             // Runs after the hinge values are set, so the shared processing sees the fields
             // already filled in.

@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The reference point is marked used before the result is built, so it stays flagged
             // even when the result is later discarded.
-            refTechnicalPoint.Flags |= TechnicalPointFlags.Used;
+            refTechnicalPoint.PointFlags |= TechnicalPointFlags.Used;
 
             // 添加放样信息。
             IStakeoutResult refStakeoutResult = null;
@@ -83,31 +83,39 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             else if (isCrown)
             {
+#if OTHER_DOMAIN_VERSION // RoadCrownResult
                 refStakeoutResult = CreateRoadCrownResult(
                     applicationRoadRunnerRoad,
                     refTechnicalPoint,
                     () => new RoadCrownResult());
+#endif
             }
             else if (isSlope)
             {
+#if OTHER_DOMAIN_VERSION // RoadSlopeResult
                 refStakeoutResult = CreateRoadSlopeResult(
                     applicationRoadRunnerRoad,
                     refTechnicalPoint,
                     () => new RoadSlopeResult());
+#endif
             }
             else if (isStringline)
             {
+#if OTHER_DOMAIN_VERSION // RoadStringlineResult
                 refStakeoutResult = CreateRoadStringlineResult(
                     applicationRoadRunnerRoad,
                     refTechnicalPoint,
                     () => new RoadStringlineResult());
+#endif
             }
             else if(isStringlineOffset)
             {
+#if OTHER_DOMAIN_VERSION // RoadXSlopeResult
                 refStakeoutResult = CreateRoadXSlopeResult(
                     applicationRoadRunnerRoad,
                     refTechnicalPoint,
                     () => new RoadXSlopeResult());
+#endif
             }
             else
             {
@@ -296,7 +304,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private void CreateStakeoutApplications()
         {
             // Without an application results section there is nothing to import.
-            var applyResult = rawHexagonLandXml.HexagonApplicationResults;
+            var applyResult = rawHexagonLandXml.ApplicationResults;
             if (null == applyResult)
             {
                 return;
@@ -322,7 +330,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Reference-line measurements and reference-line stakeouts share the parameter
                 // factory but build different result types.
-                var applicationRefLinePoints = applyResult.ApplicationReflineMeasures;
+                var applicationRefLinePoints = applyResult.ApplicationReflineMeasure;
                 if (null != applicationRefLinePoints)
                 {
                     foreach (var applicationRefLinePoint in applicationRefLinePoints)
@@ -336,7 +344,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 
             {
-                HexagonLandXMLApplicationResultsApplicationRefLineStakeout[] applicationRefLine = applyResult.ApplicationRefLineStakeouts;
+                HexagonLandXMLApplicationResultsApplicationRefLineStakeout[] applicationRefLine = applyResult.ApplicationRefLineStakeout;
                 if (null != applicationRefLine)
                 {
                     foreach (var applicationRefLinePoint in applicationRefLine)

@@ -37,6 +37,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The arc's three points share one reference system built from the line's own system
             // kind, name, epoch and height kind, so all points are read in the same frame.
+#if OTHER_DOMAIN_VERSION // RefLineCommon.RefLineHeightKindAttribute
             ICoordinateReferenceSystem coordinateReferenceSystem = CreateCoordinateReferenceSystem(
                 refLineCommon.RefLineCoordSysKind,
                 refLineCommon.RefLineCoordSysKindSpecified,
@@ -44,8 +45,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineCoordinateSystemEpoch,
                 refLineCommon.RefLineHeightKind,
                 refLineCommon.RefLineHeightKindAttribute);
+#endif
 
             // Set the arc start coordinate.
+#if OTHER_DOMAIN_VERSION // CS0122
             parameter.StartPosition = CreatePosition(
                 coordinateReferenceSystem,
                 refLineCommon.RefLineArcStartPointEasting,
@@ -56,8 +59,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineArcStartPointOrthoHtSpecified,
                 double.NaN,
                 false);
+#endif
 
             // Set the arc constraint.
+#if OTHER_DOMAIN_VERSION // CS0122
             parameter.MidPosition = CreatePosition(
                 coordinateReferenceSystem,
                 refLineCommon.RefLineArc2ndPointEasting,
@@ -68,6 +73,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineArc2ndPointOrthoHtSpecified,
                 double.NaN,
                 false);
+#endif
 
             // Set the arc length.
             if (refLineCommon.RefLineArcLengthSpecified)
@@ -84,6 +90,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // Set the arc end coordinate.
+#if OTHER_DOMAIN_VERSION // CS0122
             parameter.EndPosition = CreatePosition(
                 coordinateReferenceSystem,
                 refLineCommon.RefLineArcEndPointEasting,
@@ -94,6 +101,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineArcEndPointOrthoHtSpecified,
                 double.NaN,
                 false);
+#endif
 
             // Set the parameters applied to all parameter types.
             ProcessStakeoutParameter(refLineCommon, parameter);
@@ -135,13 +143,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The start and end points are read with this one reference system, so both ends of
             // the segment share a frame.
+#if OTHER_DOMAIN_VERSION // RefLineCommon.RefLineHeightKindAttribute
             ICoordinateReferenceSystem coordinateReferenceSystem =
                 CreateCoordinateReferenceSystem(refLineCommon.RefLineCoordSysKind, refLineCommon
                         .RefLineCoordSysKindSpecified, refLineCommon.RefLineCoordSysName,
                     refLineCommon.RefLineCoordinateSystemEpoch, refLineCommon.RefLineHeightKind,
                     refLineCommon.RefLineHeightKindAttribute);
+#endif
 
             // Set the starting coordinate.
+#if OTHER_DOMAIN_VERSION // CS0122
             parameter.StartPosition = CreatePosition(
                 coordinateReferenceSystem,
                 refLineCommon.RefLineStartPointEasting,
@@ -152,8 +163,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineStartPointOrthoHtSpecified,
                 double.NaN,
                 false);
+#endif
 
             // Set the ending coordinate.
+#if OTHER_DOMAIN_VERSION // CS0122
             parameter.EndPosition = CreatePosition(
                 coordinateReferenceSystem,
                 refLineCommon.RefLineEndPointEasting,
@@ -164,6 +177,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineEndPointOrthoHtSpecified,
                 double.NaN,
                 false);
+#endif
 
             // Set the grade.
             if (refLineCommon.RefLineGradeSpecified)
@@ -174,7 +188,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Set the gradient.
             if (refLineCommon.RefLineGradientSpecified)
             {
+#if OTHER_DOMAIN_VERSION // StakeoutLineSegmentParameter.Gradient
                 parameter.Gradient = refLineCommon.RefLineGradient.ToAngle(AngularUnit);
+#endif
             }
 
             // Set the ending point identifier.
@@ -216,24 +232,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             string objectType = refLineCommon.RefLineType;
 
             // If the reference line refers to an existing feature.
+#if OTHER_DOMAIN_VERSION // StakeoutReferenceFeatureParameter.ParameterNameClassType
             if (objectType == StakeoutReferenceFeatureParameter.ParameterNameClassType)
             {
                 // Create and return the reference feature stakeout instance.
                 return CreateStakeoutReferenceFeatureParameter(refLineCommon);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // StakeoutLineSegmentParameter.ParameterNameClassType
             if (objectType == StakeoutLineSegmentParameter.ParameterNameClassType)
             {
                 // Create and return the line stakeout instance.
                 return CreateStakeoutLineSegmentParameter(refLineCommon);
             }
+#endif
 
             // If the reference line type is of type "Arc".
+#if OTHER_DOMAIN_VERSION // StakeoutArcParameter.ParameterNameClassType
             if (objectType == StakeoutArcParameter.ParameterNameClassType)
             {
                 // Create and return the arc stakeout instance.
                 return CreateStakeoutArcParameter(refLineCommon);
             }
+#endif
 
             // An unknown reference line type gives null, as every other failed check here does, so
             // callers have to expect null.
@@ -344,15 +366,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // the line and the area is never assigned.
             if (Lines.TryGetValue(refLineCommon.RefLine_ID, out Line featureLine))
             {
+#if OTHER_DOMAIN_VERSION // StakeoutReferenceFeatureParameter.FeatureLine
                 parameter.FeatureLine = featureLine;
+#endif
             }
 
             // An area is only tried when no line matched; if neither map holds the identifier, the
             // parameter still goes out with both features unset rather than returning null.
-            if (parameter.FeatureLine == null && Areas.TryGetValue(refLineCommon.RefLine_ID, out Area featureArea))
+#if OTHER_DOMAIN_VERSION // StakeoutReferenceFeatureParameter.FeatureArea, StakeoutReferenceFeatureParameter.FeatureLine
+            if (parameter.FeatureLine == null && Areas.TryGetValue(refLineCommon.RefLine_ID, out Alrinor.Sprout.Dom.Features.Area featureArea))
             {
                 parameter.FeatureArea = featureArea;
             }
+#endif
 
             // Set the parameters applied to all parameter types.
             ProcessStakeoutParameter(refLineCommon, parameter);
@@ -373,9 +399,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // A crown check needs the alignment, an offset from the centreline and the design
             // surface; the offset is copied as read, with no unit conversion.
             var parameter = new StakeoutRoadCrownParameter();
+#if OTHER_DOMAIN_VERSION // StakeoutRoadCrownParameter.AlignmentId
             parameter.AlignmentId = applicationRoadRunnerRoad.RoadCentreLineRefName;
+#endif
+#if OTHER_DOMAIN_VERSION // StakeoutRoadCrownParameter.CenterlineOffset
             parameter.CenterlineOffset = applicationRoadRunnerRoad.RoadCentreLineOffset;
+#endif
+#if OTHER_DOMAIN_VERSION // StakeoutRoadCrownParameter.DesignSurfaceId
             parameter.DesignSurfaceId = applicationRoadRunnerRoad.RoadDTMName;
+#endif
 
             // Set the parameters applied to all parameter types.
             ProcessStakeoutParameter(applicationRoadRunnerRoad, parameter);
@@ -395,7 +427,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // A DTM check only needs the design surface, so no alignment is read.
             var parameter = new StakeoutRoadDTMParameter();
+#if OTHER_DOMAIN_VERSION // StakeoutRoadDTMParameter.DesignSurfaceId
             parameter.DesignSurfaceId = applicationRoadRunnerRoad.RoadDTMName;
+#endif
 
             // Set the parameters applied to all parameter types.
             ProcessStakeoutParameter(applicationRoadRunnerRoad, parameter);
@@ -416,8 +450,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var parameter = new StakeoutRoadLayerParameter();
             // A layer check uses the right-hand stringline name only; the left-hand side is not
             // read here.
+#if OTHER_DOMAIN_VERSION // StakeoutRoadLayerParameter.AlignmentId
             parameter.AlignmentId = applicationRoadRunnerRoad.RoadCentreLineRefName;
+#endif
+#if OTHER_DOMAIN_VERSION // StakeoutRoadLayerParameter.StringlineName
             parameter.StringlineName = applicationRoadRunnerRoad.RoadRightStringlineName;
+#endif
 
             // Set the parameters applied to all parameter types.
             ProcessStakeoutParameter(applicationRoadRunnerRoad, parameter);

@@ -114,6 +114,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // The datum from the record's horizontal and vertical settings determines how the
             // design point position below is interpreted.
+#if OTHER_DOMAIN_VERSION // RefLineCommon.RefLineHorizontalSRSOrDatum, RefLineCommon.RefLineVerticalSRSOrDatum
             var referenceLinmiviLorResultReferencmiviLorDatum =
                 CreateCoordinateReferenceSystem(refLineCommon.RefLineHorizontalSRSOrDatum,
                                                 refLineCommon.RefLineHorizontalCoordinateSystemName,
@@ -121,14 +122,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                                 refLineCommon.RefLineDatumKindSpecified,
                                                 refLineCommon.RefLineHeightKind,
                                                 refLineCommon.RefLineVerticalSRSOrDatum);
+#endif
 
             // The design point's northing-specified flag is the one passed, so easting and
             // elevation are interpreted under that same flag.
+#if OTHER_DOMAIN_VERSION // RefLineCommon.RefLineDesignPointNorth, ReferenceLinmiviLorResult.Position
             referenceLinmiviLorResult.Position = CreatePosition(referenceLinmiviLorResultReferencmiviLorDatum,
                                                                 refLineCommon.RefLineDesignPointEast,
                                                                 refLineCommon.RefLineDesignPointNorth,
                                                                 refLineCommon.RefLineDesignPointElevation,
                                                                 refLineCommon.RefLineDesignPointNorthSpecified);
+#endif
 
             // Each measured value is copied only when its Specified flag is set; otherwise the
             // result keeps its existing value rather than receiving zero.
@@ -162,7 +166,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (refLineCommon.RefLineMeasHtDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ReferenceLinmiviLorResult.HeightDifference
                 referenceLinmiviLorResult.HeightDifference = refLineCommon.RefLineMeasHtDiff.ToDistance(LinearUnit);
+#endif
             }
 
             if (refLineCommon.RefLineMeasStkDistStartSpecified)
@@ -177,7 +183,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (refLineCommon.RefLineMeasStkSideSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ReferenceLinmiviLorResult.StakeoutSide
                 referenceLinmiviLorResult.StakeoutSide = refLineCommon.RefLineMeasStkSide;
+#endif
             }
         }
 
@@ -199,6 +207,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // NE coordinates
+#if OTHER_DOMAIN_VERSION // CoordinateReferenceSystem.Wgs84, IRoadStakeoutResult.Position
             stakeoutRoadResult.Position = CreatePosition(new CoordinateReferenceSystem(applicationRoadRunnerRoad.RRCoordinateSystemIsGlobal
                                                                 ? CoordinateReferenceSystem.Wgs84
                                                                 : CoordinateReferenceSystem.LocalGrid),
@@ -210,12 +219,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                                           applicationRoadRunnerRoad.RRDesignPointGeoidSeparationSpecified,
                                                           applicationRoadRunnerRoad.RRDesignPointEllHeight,
                                                           applicationRoadRunnerRoad.RRDesignPointEllHeightSpecified);
+#endif
 
             // The angle is converted with the importer's angular unit and the delta height with
             // its linear unit, matching the units of the project.
             if (applicationRoadRunnerRoad.RRAngle02Specified)
             {
+#if OTHER_DOMAIN_VERSION // IRoadStakeoutResult.Angle
                 stakeoutRoadResult.Angle = applicationRoadRunnerRoad.RRAngle02.ToAngle(AngularUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RRDeltaHeightSpecified)

@@ -47,10 +47,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 || applicationRoadRunnerRoad.RRDTMFlowRatio2ndLayerSpecified)
             {
                 roadReferenceDTMSurveyResult = new RoadReferenceDTMSurveyResult();
+#if OTHER_DOMAIN_VERSION // RoadReferenceDTMSurveyResult.DesignName
                 if (!string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDTMSurveyDesignName))
                     roadReferenceDTMSurveyResult.DesignName = applicationRoadRunnerRoad.RRDTMSurveyDesignName;
+#endif
+#if OTHER_DOMAIN_VERSION // RoadReferenceDTMSurveyResult.DeltaHeight
                 if (applicationRoadRunnerRoad.RRDTMHeightDiffSpecified)
                     roadReferenceDTMSurveyResult.DeltaHeight = applicationRoadRunnerRoad.RRDTMHeightDiff.ToDistance(LinearUnit);
+#endif
                 if (applicationRoadRunnerRoad.RRDTMHeightDiff2ndLayerSpecified)
                     roadReferenceDTMSurveyResult.DeltaHeightDTM = applicationRoadRunnerRoad.RRDTMHeightDiff2ndLayer.ToDistance(LinearUnit);
                 // The second-layer flow direction arrives as text. It is parsed with the invariant
@@ -61,8 +65,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     roadReferenceDTMSurveyResult.FlowDirection = angle.ToAngle(AngularUnit);
                 // NaN is filtered out here even when the field is marked specified. Without this
                 // filter a NaN slope would be inverted and stored.
+#if OTHER_DOMAIN_VERSION // RoadReferenceDTMSurveyResult.Slope
                 if (applicationRoadRunnerRoad.RRDTMSlopeSpecified && !double.IsNaN(applicationRoadRunnerRoad.RRDTMSlope))
                     roadReferenceDTMSurveyResult.Slope = 1 / applicationRoadRunnerRoad.RRDTMSlope.ToSlope(SlopeUnit.OneInN);
+#endif
             }
 
             #endregion DTM Reference Line
@@ -71,14 +77,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The file gives cross slope as an angle. It is turned into a 1:N ratio and then
             // inverted, so the stored value is the reciprocal of N. A zero angle gives a division
             // by a zero ratio.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CrossSlope
             if (applicationRoadRunnerRoad.RRCrossSlopeSpecified)
                 roadSurveyResult.CrossSlope = 1 / applicationRoadRunnerRoad.RRCrossSlope.ToAngle(AngularUnit).ToSlope(SlopeUnit.OneInN);
+#endif
             if (applicationRoadRunnerRoad.RRVerticalAlignmentOffsetSpecified)
                 roadSurveyResult.VerticalAlignmentOffset = applicationRoadRunnerRoad.RRVerticalAlignmentOffset.ToDistance(LinearUnit);
             if (applicationRoadRunnerRoad.RoadLengthVerticalAlignmentSpecified)
                 roadSurveyResult.LengthOnVerticalAlignment = applicationRoadRunnerRoad.RoadLengthVerticalAlignment.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.DTMReferenceLine
             if (roadReferenceDTMSurveyResult != null)
                 roadSurveyResult.DTMReferenceLine = roadReferenceDTMSurveyResult;
+#endif
             // The additional reference line follows the same rule as the DTM record: it is built
             // only if one of its six fields is present, and a partial record keeps defaults for
             // the rest.
@@ -102,18 +112,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     roadReferenceLinmiviLorResult.DefinedHorizontalOffset = applicationRoadRunnerRoad.Road2ndLineDefinedHorzOffset.ToDistance(LinearUnit);
                 if (applicationRoadRunnerRoad.Road2ndLineDefinedVertOffsetSpecified)
                     roadReferenceLinmiviLorResult.DefinedVerticalOffset = applicationRoadRunnerRoad.Road2ndLineDefinedVertOffset.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.AdditionalReferenceLine
                 roadSurveyResult.AdditionalReferenceLine = roadReferenceLinmiviLorResult;
+#endif
             }
             if (applicationRoadRunnerRoad.RRChainageIncrementSpecified)
                 roadSurveyResult.ChainageIncrement = applicationRoadRunnerRoad.RRChainageIncrement.ToDistance(LinearUnit);
             // The centreline type is set unconditionally from RoadType, unlike the optional fields
             // around it.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadType
             roadSurveyResult.CenterlineType = applicationRoadRunnerRoad.RoadType.ToCenterlineType();
+#endif
+#if OTHER_DOMAIN_VERSION // string.ToDistance
             if (applicationRoadRunnerRoad.RRCentreLineOffsetSpecified)
                 roadSurveyResult.CenterlineOffset = applicationRoadRunnerRoad.RRCentreLineOffset.ToDistance(LinearUnit);
+#endif
             // The design coordinates are always placed in the local reference system. Each axis is
             // taken only if its Specified flag is set, and the trailing NaN/false pair supplies no
             // further value.
+#if OTHER_DOMAIN_VERSION // CoordinateReferenceSystem.Local, IRoadSurveyResult.DesignPosition
             roadSurveyResult.DesignPosition = CreatePosition(
                 new Dom.CoordinateReferenceSystem(Dom.CoordinateReferenceSystem.Local),
                 applicationRoadRunnerRoad.RoadDesignEasting,
@@ -124,40 +141,63 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 applicationRoadRunnerRoad.RoadDesignHeightSpecified,
                 double.NaN,
                 false);
+#endif
             if (applicationRoadRunnerRoad.RRCentreLineHeightSpecified)
                 roadSurveyResult.CenterlineHeight = applicationRoadRunnerRoad.RRCentreLineHeight.ToDistance(LinearUnit);
             // RRDeltaHeight is text in the file, not a number with a Specified flag. It is parsed
             // with the invariant culture, and text that fails to parse leaves DeltaHeight
             // unchanged.
+#if OTHER_DOMAIN_VERSION // CS1503, IRoadSurveyResult.DeltaHeight
             if (double.TryParse(applicationRoadRunnerRoad.RRDeltaHeight, NumberStyles.Any, CultureInfo.InvariantCulture, out var ddd))
                 roadSurveyResult.DeltaHeight = ddd.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CenterlineDeltaHeight
             if (applicationRoadRunnerRoad.RRHeightDiffCentreLineSpecified)
                 roadSurveyResult.CenterlineDeltaHeight = applicationRoadRunnerRoad.RRHeightDiffCentreLine.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.DistanceTangentPoint
             if (applicationRoadRunnerRoad.RRNearestTangentPointSpecified)
                 roadSurveyResult.DistanceTangentPoint = applicationRoadRunnerRoad.RRNearestTangentPoint.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.DistanceVerticalTangentPoint
             if (applicationRoadRunnerRoad.RRNearestVerticalTangentPointSpecified)
                 roadSurveyResult.DistanceVerticalTangentPoint = applicationRoadRunnerRoad.RRNearestVerticalTangentPoint.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.DeltaHeightStakePoint
             if (applicationRoadRunnerRoad.RRStakeCheckHeightDiffSpecified)
                 roadSurveyResult.DeltaHeightStakePoint = applicationRoadRunnerRoad.RRStakeCheckHeightDiff.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.PositionOffsetStakePoint
             if (applicationRoadRunnerRoad.RRStakeCheckOffsetSpecified)
                 roadSurveyResult.PositionOffsetStakePoint = applicationRoadRunnerRoad.RRStakeCheckOffset.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.BearingStakePoint
             if (applicationRoadRunnerRoad.RRStakeCheckBearingSpecified)
                 roadSurveyResult.BearingStakePoint = applicationRoadRunnerRoad.RRStakeCheckBearing.ToAngle(AngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CenterlineBearing
             if (applicationRoadRunnerRoad.RRCentreLineBearingSpecified)
                 roadSurveyResult.CenterlineBearing = applicationRoadRunnerRoad.RRCentreLineBearing.ToAngle(AngularUnit);
+#endif
             if (applicationRoadRunnerRoad.RoadActualHeightSpecified)
                 roadSurveyResult.HeightAtEndOfVerticalAlignment = applicationRoadRunnerRoad.RoadActualHeight.ToDistance(LinearUnit);
             if (applicationRoadRunnerRoad.RRRoadRadiusSpecified)
                 roadSurveyResult.CenterlineRadius = applicationRoadRunnerRoad.RRRoadRadius.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.TrueNorth
             if (applicationRoadRunnerRoad.RRTrueNorthSpecified)
                 roadSurveyResult.TrueNorth = applicationRoadRunnerRoad.RRTrueNorth.ToAngle(AngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.PositionChainage
             if (applicationRoadRunnerRoad.RRStakeDefinedChainageSpecified)
                 roadSurveyResult.PositionChainage = applicationRoadRunnerRoad.RRStakeDefinedChainage.ToDistance(LinearUnit);
+#endif
             if (applicationRoadRunnerRoad.RRPerpendDistSlopeSpecified)
                 roadSurveyResult.PerpendicularSlopeDistance = applicationRoadRunnerRoad.RRPerpendDistSlope.ToDistance(LinearUnit);
             // Null or empty text leaves SuccessiveApprox untouched instead of being converted.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.SuccessiveApprox, string.ToSuccessiveApprox
             if (!string.IsNullOrEmpty(applicationRoadRunnerRoad.SuccessiveApprox))
                 roadSurveyResult.SuccessiveApprox = applicationRoadRunnerRoad.SuccessiveApprox.ToSuccessiveApprox();
+#endif
         }
 
         /// <summary>
@@ -170,8 +210,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (refLineCommon.RefLineOffsetSpecified)
                 stakeoutParameter.Offset = refLineCommon.RefLineOffset.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION // IStakeoutPointParameter.DeltaHeight
             if (refLineCommon.DeltaHeightSpecified)
                 stakeoutParameter.DeltaHeight = refLineCommon.DeltaHeight.ToDistance(HeightUnit);
+#endif
             if (refLineCommon.ChainageSpecified)
                 stakeoutParameter.Chainage = refLineCommon.Chainage.ToDistance(LinearUnit);
         }
@@ -186,8 +228,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Both values are written even when the file leaves them out. A missing layer name
             // overwrites any existing name with null.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad.RoadStakeoutType, IStakeoutRoadParameter.StakeoutPointType
             stakeoutRoadParameter.StakeoutPointType = applicationRoadRunnerRoad.RoadStakeoutType.ToStakeoutPointType();
+#endif
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadParameter.LayerName
             stakeoutRoadParameter.LayerName = applicationRoadRunnerRoad.RoadLayerName;
+#endif
         }
 
         /// <summary>
@@ -199,11 +245,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (hexagonAtrMode)
             {
                 case ATRMode.ATRon:
-                    return Dom.Tps.ATRMode.AtrOn;
+                    return Dom.Tps.ATRMode.ATRon;
                 case ATRMode.ATRoff:
-                    return Dom.Tps.ATRMode.AtrOff;
+                    return Dom.Tps.ATRMode.ATRoff;
                 case ATRMode.ATRlock:
-                    return Dom.Tps.ATRMode.AtrLock;
+                    return Dom.Tps.ATRMode.ATRlock;
                 case ATRMode.unknown:
                     return Dom.Tps.ATRMode.Unknown;
             }

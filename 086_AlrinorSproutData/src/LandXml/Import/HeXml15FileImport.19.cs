@@ -27,28 +27,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (hexagonEdmMode)
             {
                 case HeXml.V15.EDMMode.standard:
-                    return EDMMode.Standard;
+                    return Alrinor.Sprout.Dom.Tps.EDMMode.Standard;
 
                 case HeXml.V15.EDMMode.fast:
-                    return EDMMode.Fast;
+                    return Alrinor.Sprout.Dom.Tps.EDMMode.Fast;
 
                 case HeXml.V15.EDMMode.tracking:
-                    return EDMMode.Tracking;
+                    return Alrinor.Sprout.Dom.Tps.EDMMode.Tracking;
 
                 case HeXml.V15.EDMMode.rapidtracking:
-                    return EDMMode.RapidTracking;
+                    return Alrinor.Sprout.Dom.Tps.EDMMode.RapidTracking;
 
                 case HeXml.V15.EDMMode.averaging:
-                    return EDMMode.Averaging;
+                    return Alrinor.Sprout.Dom.Tps.EDMMode.Averaging;
 
                 case HeXml.V15.EDMMode.syncrotrack:
-                    return EDMMode.SyncroTrack;
+                    return Alrinor.Sprout.Dom.Tps.EDMMode.SynchroTrack;
                     
                 case HeXml.V15.EDMMode.precise:
-                    return EDMMode.Precise;
+                    return Alrinor.Sprout.Dom.Tps.EDMMode.Precise;
             }
 
-            return EDMMode.None;
+            return Alrinor.Sprout.Dom.Tps.EDMMode.None;
         }
 
         private static FreeStationHeightWeightingKind ToFreeStationHeightWeightingKind(HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResultsHelmertHgtMethod hexagonHelmertHgtMethod)
@@ -140,28 +140,41 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var tpsTraverseApplication = new TPSTraverseApplication
             {
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.EndStationMethod
                 EndStationMethod = ToTpsSetupMethod(hexagonTraverseResults.TravEndType),
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.StartStationMethod
                 StartStationMethod = ToTpsSetupMethod(hexagonTraverseResults.TravSetupType),
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.Observer
                 Observer = hexagonTraverseResults.TravObserver
+#endif
             };
 
             if (hexagonTraverseResults.CreateTimeSpecified)
             {
                 // The file time carries no zone information here and is read as local time.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationTraverse.CreateTime, TPSTraverseApplication.TimeStamp
                 tpsTraverseApplication.TimeStamp = hexagonTraverseResults.CreateTime.ToDateTime(DateTimeKind.Local);
+#endif
             }
 
             if (hexagonTraverseResults.HorizontalPerimeterSpecified)
             {
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.PerimeterDistance
                 tpsTraverseApplication.PerimeterDistance = hexagonTraverseResults.HorizontalPerimeter.ToDistance(LinearUnit);
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // CreateTPSTraverseParameter (guarded above)
             tpsTraverseApplication.Parameter = CreateTPSTraverseParameter(hexagonTraverseResults);
+#endif
             tpsTraverseApplication.Result = CreateTPSTraverseResult(hexagonTraverseResults);
 
             return tpsTraverseApplication;
         }
 
+#if OTHER_DOMAIN_VERSION // CS0161
         private ITPSTraverseParameter CreateTPSTraverseParameter(HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults)
         {
             // The parameter object comes from the traverse settings, so defaults not overwritten
@@ -174,6 +187,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return parameter;
         }
+#endif
 
         private ITPSTraverseResult CreateTPSTraverseResult(HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults)
         {
@@ -197,11 +211,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Misclosure is polar (length plus azimuth) and is split into X = d·cos(az), Y =
             // d·sin(az); e.g. 0.05 at azimuth 0 gives X = 0.05, Y = 0. When either value is almost
             // zero, X and Y keep whatever the closed or unadjusted processing set.
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.Misclosure, TPSTraverseResult.MisclosureAzimuth, TPSTraverseResult.X, TPSTraverseResult.Y
             if (!result.Misclosure.IsAlmostZero() && !result.MisclosureAzimuth.IsAlmostZero())
             {
                 result.X = result.Misclosure * System.Math.Cos(result.MisclosureAzimuth);
                 result.Y = result.Misclosure * System.Math.Sin(result.MisclosureAzimuth);
             }
+#endif
 
             // The Helmert block is built only when the adjustment method string matches this
             // literal exactly, with ordinal and case-sensitive comparison. Any other method leaves
@@ -212,21 +228,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (hexagonTraverseResults.Trav2DHlmrtRotAngleSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // Helmert2D.RotationAngle
                     helmert2D.RotationAngle = hexagonTraverseResults.Trav2DHlmrtRotAngle.ToAngle(AngularUnit);
+#endif
                 }
 
                 if (hexagonTraverseResults.Trav2DHlmrtEastShftSpecified && hexagonTraverseResults.Trav2DHlmrtNorthShftSpecified)
                 {
                     // The translation is built from north first, then east, and only when both
                     // shifts are present, so a half-specified shift never yields a vector.
+#if OTHER_DOMAIN_VERSION // Helmert2D.TranslationVector
                     helmert2D.TranslationVector = new Vector2D(hexagonTraverseResults.Trav2DHlmrtNorthShft.ToDistance(LinearUnit), hexagonTraverseResults.Trav2DHlmrtEastShft.ToDistance(LinearUnit));
+#endif
                 }
 
                 // The scale goes to both the transformation and the traverse result, so both
                 // report the same factor.
                 if (hexagonTraverseResults.Trav2DHlmrtScaleSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // Helmert2D.ScaleFactor
                     helmert2D.ScaleFactor = hexagonTraverseResults.Trav2DHlmrtScale;
+#endif
                     result.ScaleFactor = hexagonTraverseResults.Trav2DHlmrtScale;
                 }
 
@@ -295,7 +317,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 this.ProcessTPSInstrumentMeasurement(tpsInstrumentMeasurement, hexagonRawObservation);
                 // After processing, the target point is rebound to the measurement's adjusted
                 // position, so later lookups of this target see the adjusted coordinates.
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.AdjustedPosition
                 this.TechnicalPoints[hexagonRawObservation.targetPntRef] = tpsInstrumentMeasurement.AdjustedPosition;
+#endif
 
                 return;
             }
@@ -341,15 +365,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.EndStation
             var tpsTraverseApplication = (from e in this.TPSTraverseApplications where e.EndStation.UniqueID == hexagonTraverseResults.TravID select e).FirstOrDefault();
+#endif
 
+#if OTHER_DOMAIN_VERSION // tpsTraverseApplication (guarded above)
             if (tpsTraverseApplication == null)
             {
                 tpsTraverseApplication = this.CreateTPSTraverseApplication(hexagonTraverseResults);
                 this.TPSTraverseApplications.AddChecked(tpsTraverseApplication);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // tpsTraverseApplication (guarded above)
             this.ProcessTPSTraverseStations(tpsTraverseApplication, hexagonTraverseResults);
+#endif
         }
     }
 

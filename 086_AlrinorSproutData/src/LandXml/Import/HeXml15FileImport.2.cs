@@ -21,6 +21,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
          // Only a string default is considered, and it must parse with the invariant culture, so
          // "1,000" or "1.0" leaves the default unset rather than failing the import.
+#if OTHER_DOMAIN_VERSION // object.DefaultValue
          if (codeAttributeTypeInteger.DefaultValue() is String defaultValueString)
          {
             if (Int32.TryParse(defaultValueString, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out var defaultValue) == true)
@@ -28,6 +29,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                attribute.DefaultValue = defaultValue;
             }
          }
+#endif
 
          var item = ((CodeAttributesTypeInteger)codeAttributeTypeInteger).Item;
 
@@ -107,10 +109,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       {
          var attribute = (ICodeAttribute)codeAttribute;
 
+#if OTHER_DOMAIN_VERSION // object.DefaultValue
          if (codeAttributeTypeText.DefaultValue() != null)
          {
             attribute.DefaultValue = codeAttributeTypeText.DefaultValue();
          }
+#endif
 
          // This cast assumes the only possible item of a text attribute is a choice list; any
          // other item type would throw here instead of being ignored.
@@ -152,13 +156,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       private static void ProcessLineCodes(Object code, Object hexagonLineCode)
       {
+#if OTHER_DOMAIN_VERSION // HeXml15TypeExtensions (guarded above)
          var featureStyle = (FeatureStyle)HeXml15TypeExtensions.GetStyle(hexagonLineCode);
+#endif
+#if OTHER_DOMAIN_VERSION // featureStyle (guarded above)
          if (featureStyle != null)
          {
             ((ICode)code).SetFeatureStyle(featureStyle);
          }
+#endif
 
+#if OTHER_DOMAIN_VERSION // object.CodeAttributes
          var codeAttributes = hexagonLineCode.CodeAttributes();
+#endif
+#if OTHER_DOMAIN_VERSION // codeAttributes (guarded above)
          if (codeAttributes != null)
          {
             for (var i = 0; i < codeAttributes.Length; ++i)
@@ -169,23 +180,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                }
             }
          }
+#endif
       }
 
       private static void ProcessPointCodes(Object code, Object hexagonPointCode)
       {
+#if OTHER_DOMAIN_VERSION // HeXml15TypeExtensions (guarded above)
          var featureStyle = (FeatureStyle)HeXml15TypeExtensions.GetStyle(hexagonPointCode);
+#endif
+#if OTHER_DOMAIN_VERSION // featureStyle (guarded above)
          if (featureStyle != null)
          {
             ((ICode)code).SetFeatureStyle(featureStyle);
          }
+#endif
 
          // Linework is applied only for point codes; an unmapped linework value throws from
          // ToStringableCode and aborts this code.
+#if OTHER_DOMAIN_VERSION // ICode.SetStringableCode, object.GetLinework
          if (hexagonPointCode.GetLinework() != null)
          {
             ((ICode)code).SetStringableCode(ToStringableCode(hexagonPointCode.GetLinework()));
          }
+#endif
 
+#if OTHER_DOMAIN_VERSION // object.CodeAttributes
          if (hexagonPointCode.CodeAttributes() != null)
          {
             var codeAttributes = hexagonPointCode.CodeAttributes();
@@ -197,6 +216,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                }
             }
          }
+#endif
       }
 
       /// <summary>

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
 	using System;
@@ -24,7 +25,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		{
 			if (TryParseDivision(hexagonTraverseResults.dividedBy, out var divider))
 			{
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.Division
 				traverseResult.Division = divider;
+#endif
 			}
 
 			// Unlike the components below, this one is not guarded by a Specified flag, so a
@@ -32,24 +35,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			traverseResult.LengthOfError = hexagonTraverseResults.TravClosedLengthError.ToDistance(this.LinearUnit);
 			if (hexagonTraverseResults.TravClosedNorthErrorSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.ErrorOfNorthing
 				traverseResult.ErrorOfNorthing = hexagonTraverseResults.TravClosedNorthError.ToDistance(this.LinearUnit);
+#endif
 			}
 
 			if (hexagonTraverseResults.TravClosedEastErrorSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.ErrorOfEasting
 				traverseResult.ErrorOfEasting = hexagonTraverseResults.TravClosedEastError.ToDistance(this.LinearUnit);
+#endif
 			}
 
 			if (hexagonTraverseResults.TravClosedDircErrorSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.ErrorOfBearing
 				traverseResult.ErrorOfBearing = hexagonTraverseResults.TravClosedDircError.ToRawAngle(this.AngularUnit);
+#endif
 			}
 
 			if (hexagonTraverseResults.TravClosedElevErrorSpecified)
 			{
 				// Height error is converted with HeightUnit, not LinearUnit, so heights follow
 				// their own unit setting.
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.ErrorOfHeight
 				traverseResult.ErrorOfHeight = hexagonTraverseResults.TravClosedElevError.ToDistance(HeightUnit);
+#endif
 			}
 		}
 
@@ -71,7 +82,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			List<Double> corrections = null;
 			if (hexagonTpsCorrection.atmPressureSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // CS1929
 				tpsCorrection.Pressure = hexagonTpsCorrection.atmPressure.ToPressure(PressureUnit);
+#endif
 			}
 			if (hexagonTpsCorrection.projectionPPMSpecified)
 			{
@@ -98,20 +111,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// set to an empty array.
 			if (corrections != null && corrections.Count > 0)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.ScaleFactorCombination
 				tpsCorrection.ScaleFactorCombination = corrections.ToArray();
+#endif
 			}
 			if (hexagonTpsCorrection.correctionPerKiloMSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.MeanRefractCoefficient
 				tpsCorrection.MeanRefractCoefficient = hexagonTpsCorrection.correctionPerKiloM;
+#endif
 			}
 			if (hexagonTpsCorrection.refractiveIndexSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.RefractiveIndex
 				tpsCorrection.RefractiveIndex = hexagonTpsCorrection.refractiveIndex;
+#endif
 			}
 
 			if (hexagonTpsCorrection.atmTempSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.Temperature
 				tpsCorrection.Temperature = hexagonTpsCorrection.atmTemp.ToTemperature(this.TemperatureUnit);
+#endif
 			}
 
 			if (hexagonTpsCorrection.wetTempSpecified)
@@ -151,17 +172,34 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				// copied fields.
 				if (this.TPSCorrections.TryGetValue(hexagonRawObservation.tpsCorrectionReference, out TPSCorrection correction))
 				{
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.ScaleFactorCombination, TPSCorrection.ScaleFactorCombination
 					tpsInstrumentMeasurement.ScaleFactorCombination = correction.ScaleFactorCombination;
+#endif
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.MeanRefractCoefficient, TPSCorrection.MeanRefractCoefficient
 					tpsInstrumentMeasurement.MeanRefractCoefficient = correction.MeanRefractCoefficient;
+#endif
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.OffsetCentralMeridian
 					tpsInstrumentMeasurement.OffsetCentralMeridian = correction.OffsetCentralMeridian;
+#endif
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.RefractiveIndex, TPSCorrection.RefractiveIndex
 					tpsInstrumentMeasurement.RefractiveIndex = correction.RefractiveIndex;
+#endif
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.ReferenceRadius
 					tpsInstrumentMeasurement.ReferenceRadius = correction.ReferenceRadius;
+#endif
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.ScaleFactorCentralMeridian
 					tpsInstrumentMeasurement.ScaleFactorCentralMeridian = correction.ScaleFactorCentralMeridian;
+#endif
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.WetTemperature
 					tpsInstrumentMeasurement.WetTemperature = correction.WetTemperature;
+#endif
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.Pressure
 					tpsInstrumentMeasurement.Pressure = correction.Pressure;
+#endif
 				}
 			}
 
+#if OTHER_DOMAIN_VERSION // AngleConstants (guarded above), GeometryMath (guarded above), HexagonLandXMLSurveyInstrumentSetupRawObservation.SelectedTargets, HexagonSurveyInstrume
 			if (hexagonRawObservation.SelectedTargets != null)
 			{
 				// The reduced direction is used only when the combined angle and both face
@@ -257,6 +295,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					tpsInstrumentMeasurement.VerticalDistance = hexagonRawObservation.SelectedTargets.vertDistance.ToDistance(this.LinearUnit);
 				}
 			}
+#endif
 
 			// Both the length and the cross component are needed. If only one is present, no
 			// Inclination is created.
@@ -272,52 +311,72 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (hexagonRawObservation.targetHeightSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.TargetHeight
 				tpsInstrumentMeasurement.TargetHeight = hexagonRawObservation.targetHeight.ToDistance(this.LinearUnit);
+#endif
 			}
 
 			if (hexagonRawObservation.atmPressureSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.Pressure
 				tpsInstrumentMeasurement.Pressure = hexagonRawObservation.atmPressure.ToPressure(this.PressureUnit);
+#endif
 			}
 
 			if (hexagonRawObservation.atmTempSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.Temperature
 				tpsInstrumentMeasurement.Temperature = hexagonRawObservation.atmTemp.ToTemperature(this.TemperatureUnit);
+#endif
 			}
 
 			if (hexagonRawObservation.constantWeightingSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.TargetConstant
 				tpsInstrumentMeasurement.TargetConstant = hexagonRawObservation.constantWeighting;
+#endif
 			}
 
 			if (hexagonRawObservation.backsightOrientationDeltaToleranceSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.BacksightOrientationDeltaTolerance
 				tpsInstrumentMeasurement.BacksightOrientationDeltaTolerance = hexagonRawObservation.backsightOrientationDeltaTolerance.ToRawAngle(this.AngularUnit);
+#endif
 			}
 
 			if (hexagonRawObservation.DistRatioSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.DistRatio
 				tpsInstrumentMeasurement.DistRatio = hexagonRawObservation.DistRatio;
+#endif
 			}
 
 			if (hexagonRawObservation.IsBadHeightDiffSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.IsBadHeightDiff
 				tpsInstrumentMeasurement.IsBadHeightDiff = hexagonRawObservation.IsBadHeightDiff;
+#endif
 			}
 
 			if (hexagonRawObservation.weightingGroupSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.WeightingGroup
 				tpsInstrumentMeasurement.WeightingGroup = hexagonRawObservation.weightingGroup;
+#endif
 			}
 
 			if (hexagonRawObservation.HzETOleranceSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.HzETOlerance
 				tpsInstrumentMeasurement.HzETOlerance = hexagonRawObservation.HzETOlerance.ToRawAngle(this.AngularUnit);
+#endif
 			}
 
 			if (hexagonRawObservation.EDMTypeSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // HeXml15FileImport.ToEDMType
 				tpsInstrumentMeasurement.EDMMode = this.ToEDMType(hexagonRawObservation.EDMType);
+#endif
 			}
 
 			// Without a target name, the target and point-role steps below are skipped. All values
@@ -327,23 +386,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				return;
 			}
 
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.SelectedTarget
 			if (!(tpsInstrumentMeasurement.SelectedTarget is TPSTarget target))
 			{
 				return;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // target (guarded above)
 			this.ProcessTPSTarget(target, hexagonRawObservation);
+#endif
 			// The point-role check applies only when the selected target is also a TechnicalPoint.
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.SelectedTarget
 			if (!(tpsInstrumentMeasurement.SelectedTarget is TechnicalPoint tpt))
 			{
 				return;
 			}
+#endif
 
 			// A Remote role is stored as Remotest on the technical point.
+#if OTHER_DOMAIN_VERSION // CS0176, TechnicalPoint.Role
 			if (this.ToPointRole(hexagonRawObservation.pointRole) == PointRole.Remote)
 			{
 				tpt.Role = PointRole.Remotest;
 			}
+#endif
 		}
 
 		/// <summary>
@@ -359,7 +426,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				// specified method is dropped.
 				if (tpsInstrumentSetup.SetupApplication is ITPSSetupApplication tpsSetupApplication)
 				{
-					tpsSetupApplication.SetupMethod = this.ToTpsSetupMethod(hexagonInstrumentSetup.tpsSetupMethod);
+					tpsSetupApplication.SetupMethod = ToTpsSetupMethod(hexagonInstrumentSetup.tpsSetupMethod);
 				}
 			}
 			else
@@ -370,7 +437,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				}
 				else
 				{
+#if OTHER_DOMAIN_VERSION // HeXml15FileImport.GetSetupMethod
 					tpsInstrumentSetup.SetupApplication = new TPSSetupApplication() { SetupMethod = this.GetSetupMethod(hexagonInstrumentSetup.Item) };
+#endif
 				}
 			}
 		}

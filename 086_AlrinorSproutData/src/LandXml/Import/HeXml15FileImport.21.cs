@@ -19,23 +19,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       /// </summary>
       private void ProcessTPSSetupApplication(ITPSSetupApplication tpsSetupApplication, HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults hexagonResectionResults)
       {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.ResectionMethod, ImportUtility (guarded above)
          tpsSetupApplication.ResectionMethod = ImportUtility.GetResectionMethod(hexagonResectionResults.ResectionMethod);
+#endif
 
          // Helmert resection fixes MethodUsed. Other methods leave whatever value MethodUsed had
          // before.
          if (hexagonResectionResults.ResectionMethod == ResectionType.Helmert)
          {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.MethodUsed
             tpsSetupApplication.MethodUsed = TPSSetupMethod.HorizontalCoordinateWithElevations;
+#endif
          }
 
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults.ResidualSurvey, ITPSSetupApplication.ResidualSurvey, ImportUtility (guarded above)
          if (ImportUtility.HasResidualSurvey(hexagonResectionResults))
          {
             tpsSetupApplication.ResidualSurvey = ImportUtility.GetResidualSurvey(hexagonResectionResults.ResidualSurvey);
          }
+#endif
 
          if (hexagonResectionResults.calcScaleSpecified)
          {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.ScaleFactor
             tpsSetupApplication.ScaleFactor = hexagonResectionResults.calcScale;
+#endif
 
             if (hexagonResectionResults.scaleUsed)
             {
@@ -52,24 +60,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                // Coordinates are exported as invariant-culture text, for example "1234.567". A
                // missing element leaves the current value unchanged. Text that is present but
                // malformed makes double.Parse throw.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.NorthCoordinate
                tpsSetupApplication.NorthCoordinate = double.Parse(hexagonResectionResults.StationResults.northCoord, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+#endif
             }
 
             if (hexagonResectionResults.StationResults.eastCoord != null)
             {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.EastCoordinate
                tpsSetupApplication.EastCoordinate = double.Parse(hexagonResectionResults.StationResults.eastCoord, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+#endif
             }
 
             if (hexagonResectionResults.StationResults.eleSet != null)
             {
                // eleSet is stored as ellipsoidal height in LinearUnit, not HeightUnit.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.EllipsoidalHeight
                tpsSetupApplication.EllipsoidalHeight = double.Parse(hexagonResectionResults.StationResults.eleSet, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+#endif
             }
          }
 
          if (hexagonResectionResults.HorizontalAngleError != null)
          {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.HzAngleDiffCorrection
             tpsSetupApplication.HzAngleDiffCorrection = double.Parse(hexagonResectionResults.HorizontalAngleError, CultureInfo.InvariantCulture).ToAngle(AngularUnit);
+#endif
          }
 
          if (hexagonResectionResults.BacksightResults != null)
@@ -86,11 +102,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                   // Results are matched to setup observations by backsight target reference. A
                   // result whose point or observation can't be found is skipped. When several
                   // observations share a target, only the first one is updated.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.BacksightTarget
                   var tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(setup => setup.BacksightTarget == sourceTechnicalPoint);
+#endif
+#if OTHER_DOMAIN_VERSION // tpsSetupObservation (guarded above)
                   if (tpsSetupObservation != null)
                   {
                      ProcessTPSSetupObservation(tpsSetupObservation, backsightResult);
                   }
+#endif
                }
                i++;
             }
@@ -100,9 +120,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       private void ProcessTPSSetupApplication(HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResults hexagonHeightTransferResults, ITPSSetupApplication tpsSetupApplication)
       {
          // A missing heightResults or a missing stdDevHgt leaves SdHeight unchanged.
-         if (hexagonHeightTransferResults.heightResults?.stdDevHgt != null)
+         if (hexagonHeightTransferResults.HeightResults?.stdDevHgt != null)
          {
-            tpsSetupApplication.SdHeight = double.Parse(hexagonHeightTransferResults.heightResults.stdDevHgt, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+            tpsSetupApplication.SdHeight = double.Parse(hexagonHeightTransferResults.HeightResults.stdDevHgt, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
          }
 
          if (hexagonHeightTransferResults.BacksightResults == null)
@@ -119,11 +139,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var sourceTechnicalPoint = GetTechnicalPoint(backsightResult.id);
             if (sourceTechnicalPoint != null)
             {
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.BacksightTarget
                var tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(setup => setup.BacksightTarget == sourceTechnicalPoint);
+#endif
+#if OTHER_DOMAIN_VERSION // tpsSetupObservation (guarded above)
                if (tpsSetupObservation != null)
                {
                   ProcessTPSSetupObservation(tpsSetupObservation, backsightResult);
                }
+#endif
             }
 
             i++;
@@ -134,7 +158,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       {
          if (hexagonMultipleBacksightsResults.calcScaleSpecified)
          {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.ScaleFactor
             tpsSetupApplication.ScaleFactor = hexagonMultipleBacksightsResults.calcScale;
+#endif
 
             if (hexagonMultipleBacksightsResults.scaleUsed)
             {
@@ -144,16 +170,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
          // A height standard deviation is taken only when height was used. The horizontal angle
          // error is read only in the other case, so the two never both come from one result.
-         if (hexagonMultipleBacksightsResults.heightUsed && hexagonMultipleBacksightsResults.heightResults != null)
+         if (hexagonMultipleBacksightsResults.heightUsed && hexagonMultipleBacksightsResults.HeightResults != null)
          {
-            if (hexagonMultipleBacksightsResults.heightResults.stdDevHgt != null)
+            if (hexagonMultipleBacksightsResults.HeightResults.stdDevHgt != null)
             {
-               tpsSetupApplication.SdHeight = double.Parse(hexagonMultipleBacksightsResults.heightResults.stdDevHgt, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+               tpsSetupApplication.SdHeight = double.Parse(hexagonMultipleBacksightsResults.HeightResults.stdDevHgt, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
             }
          }
          else if (hexagonMultipleBacksightsResults.horizAngleError != null)
          {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.HzAngleDiffCorrection
             tpsSetupApplication.HzAngleDiffCorrection = double.Parse(hexagonMultipleBacksightsResults.horizAngleError, CultureInfo.InvariantCulture).ToAngle(AngularUnit);
+#endif
          }
 
          if (hexagonMultipleBacksightsResults.BacksightResults == null)
@@ -170,11 +198,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (sourceTechnicalPoint != null)
             {
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.BacksightTarget
                var tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(setup => setup.BacksightTarget == sourceTechnicalPoint);
+#endif
+#if OTHER_DOMAIN_VERSION // tpsSetupObservation (guarded above)
                if (tpsSetupObservation != null)
                {
                   ProcessTPSSetupObservation(tpsSetupObservation, backsightResult);
                }
+#endif
             }
 
             i++;
@@ -216,21 +248,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             tpsSetupObservation.DeltaHeight = double.Parse(hexagonBacksightResult.deltaHgt, CultureInfo.InvariantCulture).ToDistance(HeightUnit);
          }
 
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.AngularResidual, ImportUtility (guarded above)
          if (ImportUtility.HasResidualSurvey(hexagonBacksightResult))
          {
             // angleRes is parsed only after HasResidualSurvey has confirmed a residual is present.
             tpsSetupObservation.AngularResidual = double.Parse(hexagonBacksightResult.angleRes, CultureInfo.InvariantCulture).ToAngle(AngularUnit);
          }
+#endif
 
          // Usage is always overwritten, even when the other fields of the result are absent.
+#if OTHER_DOMAIN_VERSION // ImportUtility (guarded above)
          tpsSetupObservation.FreeStationTargetUsage = ImportUtility.GetUsage(hexagonBacksightResult.FreeStationTargetUsage);
+#endif
 
          // The target is assigned again from the result's id. If the id doesn't resolve, the
          // existing target is left in place.
          var backsightTarget = GetTechnicalPoint(hexagonBacksightResult.id);
          if (backsightTarget != null)
          {
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.BacksightTarget
             tpsSetupObservation.BacksightTarget = backsightTarget;
+#endif
          }
       }
 
@@ -251,10 +289,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
          // stored constant.
          double reflectorConstant = double.NaN;
 
+#if OTHER_DOMAIN_VERSION // ImportUtility (guarded above)
          if (ImportUtility.IsReflectorUsed(hexagonRawObservation))
          {
             reflectorConstant = double.Parse(hexagonRawObservation.ReflectorOffset, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
          }
+#endif
 
          string reflectorName = string.Empty;
 
@@ -266,6 +306,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
          {
             // The reflectorless name is used only when no reflector name was exported, and only
             // when the measure mode is reflectorless.
+#if OTHER_DOMAIN_VERSION // CS0029, ImportUtility (guarded above)
             if (ImportUtility.IsReflectorlessUsed(hexagonRawObservation))
             {
                if (hexagonRawObservation.MeasureModeOffset == EDMType.reflectorless)
@@ -273,6 +314,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                   reflectorName = TPSReflector.Reflectorless;
                }
             }
+#endif
          }
 
          // Keep the existing reflector when no offset was read, or the offset matches its
@@ -285,10 +327,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                return;
             }
 
+#if OTHER_DOMAIN_VERSION // ITPSReflector.DisplayName
             if (target.Reflector.DisplayName.Equals(reflectorName))
             {
                return;
             }
+#endif
          }
 
          // This runs when the constant differs from the current reflector's, or when a name is

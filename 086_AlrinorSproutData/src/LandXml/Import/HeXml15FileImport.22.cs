@@ -29,7 +29,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             rawHexagonLandXml = RawLandXml.Items.OfType<HexagonLandXML>().FirstOrDefault();
             FilePath = Uri.UnescapeDataString(inputFile);
+#if OTHER_DOMAIN_VERSION // DataSource.Application, Resources (guarded above)
             DataSource.Application = Resources.ApplicationName;
+#endif
             DataSource.Version = new VersionInfo { Major = 1, Minor = 5 };
         }
 
@@ -68,11 +70,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The setup found by the occupied point ID wins. The setup that made the backsight
             // measurement is used only when the occupied point gave none.
+#if OTHER_DOMAIN_VERSION // CS1503
             if (ReferencedMeasurements.TryGetValue(hexagonTraverseResults.BackSightPointId, out tpsInstrumentMeasurement)
                 && tpsInstrumentSetup == null)
             {
                 tpsInstrumentSetup = tpsInstrumentMeasurement.Source as TPSInstrumentSetup;
             }
+#endif
 
             if (tpsInstrumentSetup == null)
             {
@@ -100,10 +104,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // A point that is already stored is copied, so the traverse station role and the
                 // new data source are set on the copy and not on the stored point.
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.IsNew
                 if (!technicalPoint.IsNew)
                 {
                     technicalPoint = new TechnicalPoint(technicalPoint) { DataSource = DataSource };
                 }
+#endif
 
                 tpsTraverseSetupMeasurement = new TPSReducedMeasurement
                 {
@@ -113,7 +119,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     DataSource = DataSource
                 };
 
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.Roles
                 technicalPoint.Roles = PointRole.TraverseStation;
+#endif
 
                 // The mean measurement takes the place of the raw one. The raw entry is set to
                 // null in Measurements instead of being removed, so the indexes of the other
@@ -121,17 +129,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (tpsInstrumentMeasurement != null)
                 {
                     tpsTraverseSetupMeasurement.Target = tpsInstrumentMeasurement.Target;
+#if OTHER_DOMAIN_VERSION // ITPSMeasurement.Quality, TPSReducedMeasurement.Quality
                     tpsTraverseSetupMeasurement.Quality = tpsInstrumentMeasurement.Quality;
+#endif
+#if OTHER_DOMAIN_VERSION // ITPSMeasurement.Face, TPSReducedMeasurement.Face
                     tpsTraverseSetupMeasurement.Face = tpsInstrumentMeasurement.Face;
+#endif
 
                     for (var i = 0; i < Measurements.Count; i++)
                     {
+#if OTHER_DOMAIN_VERSION // CS0021
                         if (tpsInstrumentMeasurement != Measurements[i])
                         {
                             continue;
                         }
+#endif
 
+#if OTHER_DOMAIN_VERSION // CS0021
                         Measurements[i] = null;
+#endif
                         break;
                     }
                 }
@@ -146,8 +162,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
                 else if (hexagonTraverseResults.TravAllSetsMeanAzimuthSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // TPSInstrumentSetup.Orientation
                     tpsTraverseSetupMeasurement.HorizontalAngle
                         = (hexagonTraverseResults.TravAllSetsMeanAzimuth - tpsInstrumentSetup.Orientation).ToAngle(AngularUnit);
+#endif
                 }
 
                 if (hexagonTraverseResults.TravAllSetsMeanVSpecified)
@@ -218,20 +236,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonTraverseResults.TravUnadjustDistErrorSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.DistanceOfError
                 traverseResult.DistanceOfError
                     = hexagonTraverseResults.TravUnadjustDistError.ToDistance(LinearUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravUnadjustNorthErrorSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.NorthingError
                 traverseResult.NorthingError
                     = hexagonTraverseResults.TravUnadjustNorthError.ToDistance(LinearUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravUnadjustEastErrorSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.EastingError
                 traverseResult.EastingError
                     = hexagonTraverseResults.TravUnadjustEastError.ToDistance(LinearUnit);
+#endif
             }
 
             double travUnadjustRatio;
@@ -239,27 +263,35 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // number. Values that do not parse are skipped.
             if (TryParseDivision(hexagonTraverseResults.TravUnadjustRatio, out travUnadjustRatio))
             {
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.ErrorRatio
                 traverseResult.ErrorRatio = travUnadjustRatio;
+#endif
             }
 
             double travUnadjustDescription;
             if (TryParseDivision(hexagonTraverseResults.TravUnadjustDescription, out travUnadjustDescription))
             {
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.ErrorDescription
                 traverseResult.ErrorDescription = travUnadjustDescription;
+#endif
             }
 
             if (hexagonTraverseResults.TravUnadjustAzimuthErrorSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.AzimuthError
                 traverseResult.AzimuthError
                     = hexagonTraverseResults.TravUnadjustAzimuthError.ToAngle(AngularUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravUnadjustClosureStationSpecified)
             {
                 // The closure station is a distance along the traverse. It is converted with the
                 // height unit and not the linear unit.
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.ClosureRadialStation
                 traverseResult.ClosureRadialStation
                     = hexagonTraverseResults.TravUnadjustClosureStation.ToDistance(HeightUnit);
+#endif
             }
         }
 

@@ -126,7 +126,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // The context is cast without a check, so it must implement
                 // ITransformationSetProvider or the import fails at this point.
+#if OTHER_DOMAIN_VERSION // CS0030
                 this.PutImages(operationUnit, (Geomatics.Contracts.CoordinateSystems.ITransformationSetProvider)context);
+#endif
             }
             finally
             {
@@ -153,8 +155,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
              
             var xmlCoordinateReferenceSystem = new Dom.CoordinateReferenceSystem();
 
-            xmlCoordinateReferenceSystem.CoordinateSystemKind = ToCoordinateSystemKind(((Hxml.CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).kind);
+            xmlCoordinateReferenceSystem.CoordinateSystem = ToCoordinateSystemKind(((Hxml.CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).kind);
+#if OTHER_DOMAIN_VERSION // CS1503
             xmlCoordinateReferenceSystem.GeodeticDatum = ToGeodeticDatumKind(((Hxml.CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).geodeticDatum);
+#endif
             xmlCoordinateReferenceSystem.HeightKind = ToHeightKind(((Hxml.CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).originalHeightKind);
 
             return xmlCoordinateReferenceSystem;
@@ -188,7 +192,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var xmlCoordinateReferenceSystem = new Dom.CoordinateReferenceSystem();
 
-            xmlCoordinateReferenceSystem.CoordinateSystemKind = coordinateSystem;
+            xmlCoordinateReferenceSystem.CoordinateSystem = coordinateSystem;
             xmlCoordinateReferenceSystem.GeodeticDatum = geodeticDatum;
             xmlCoordinateReferenceSystem.HeightKind = heightKind;
 
@@ -222,7 +226,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var xmlCoordinateReferenceSystem = new Dom.CoordinateReferenceSystem();
 
-            xmlCoordinateReferenceSystem.CoordinateSystemKind = coordinateSystem;
+            xmlCoordinateReferenceSystem.CoordinateSystem = coordinateSystem;
             xmlCoordinateReferenceSystem.GeodeticDatum = geodeticDatum;
             xmlCoordinateReferenceSystem.HeightKind = heightKind;
 
@@ -246,17 +250,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (!string.IsNullOrEmpty(((Hxml.HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation3))
                 {
+#if OTHER_DOMAIN_VERSION // IPointInfo.Source
                     pointInfo.Source = ((Hxml.HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation3;
+#endif
                 }
                 else
                 {
                     if (!string.IsNullOrEmpty(((Hxml.HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation4))
                     {
+#if OTHER_DOMAIN_VERSION // IPointInfo.Source
                         pointInfo.Source = ((Hxml.HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation4;
+#endif
                     }
                     else
                     {
+#if OTHER_DOMAIN_VERSION // IPointInfo.Source
                         pointInfo.Source = ((Hxml.HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation1;
+#endif
                     }
                 }
             }
@@ -277,46 +287,64 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // creating one.
             if (((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).Q11 > 0 || ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).Q22 > 0 || ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).Q33 > 0)
             {
+#if OTHER_DOMAIN_VERSION // IPosition2DOr3D
                 quality = ((Dom.IPosition2DOr3D)position).Quality;
+#endif
 
                 // Q11 and Q22 are written as a pair even if only one of them is positive, so a
                 // zero in the other replaces the existing value.
                 if (((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).Q11 > 0 || ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).Q22 > 0)
                 {
+#if OTHER_DOMAIN_VERSION // CS0165
                     quality.Q11 = ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).Q11;
+#endif
+#if OTHER_DOMAIN_VERSION // CS0165
                     quality.Q22 = ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).Q22;
+#endif
                 }
 
                 if (((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).Q33 > 0)
                 {
+#if OTHER_DOMAIN_VERSION // IPosition2DOr3D
                     ((Dom.IPosition2DOr3D)position).Quality.Q33 = ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).Q33;
+#endif
                 }
             }
             else
             {
                 // A default Quality of 1 on every axis is created only when the position has none,
                 // so an existing Quality is kept and only the values given below are overwritten.
+#if OTHER_DOMAIN_VERSION // IPosition2DOr3D, Quality.Clone
                 if (((Dom.IPosition2DOr3D)position).Quality == null)
                 {
                     // Why is Quality initialized twice? Cause DOM and decorators are constructed in a way that the given Quality holds only for as long as the parent entity does not defines another one. If we would pass the same "Quality" which might also been used by the entity whoose position we request it from it may eventually get messy (accidentely).
                     ((Dom.IPosition2DOr3D)position).Quality = new Dom.Quality { Q11 = 1d, Q22 = 1d, Q33 = 1d }.Clone();
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IPosition2DOr3D
                 quality = ((Dom.IPosition2DOr3D)position).Quality;
+#endif
                 // The && binds tighter than ||, so a positive HYY alone is enough to take this
                 // branch; HXZ only counts when both HYY and HXZ are flagged as specified. When
                 // taken, both Q11 and Q22 are overwritten together.
                 if (((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).HYY > 0 || ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).HXZ > 0 && ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).HYYSpecified && ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).HXZSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // CS0165
                     quality.Q11 = ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).HYY;
+#endif
+#if OTHER_DOMAIN_VERSION // CS0165
                     quality.Q22 = ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).HXZ;
+#endif
                 }
 
                 // HZZ is copied whenever it is flagged as specified, including a value of zero,
                 // unlike the horizontal values which need a positive number.
                 if (((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).HZZSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // CS0165
                     quality.Q33 = ((Hxml.HexagonLandXMLPointPointQuality)(pointQuality)).HZZ;
+#endif
                 }
             }
         }

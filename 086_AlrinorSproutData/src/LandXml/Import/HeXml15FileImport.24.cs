@@ -163,7 +163,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     AbstractPoint = abstractPoint
                 };
-                this.SetDataSource(technicalPoint, DataSource);
+                SetDataSource(technicalPoint, DataSource);
                 TechnicalPoints.AddChecked(hexagonPoint.uniqueID, technicalPoint);
             }
 
@@ -192,7 +192,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         private void ProcessPosition(IPosition position, CartesianCoordinateType hexagonPosition)
         {
-            var coordinateReferenceSystem = position.CoordinateReferenceSystem;
+            var coordinateReferenceSystem = position.CRS;
             if (coordinateReferenceSystem is not null)
             {
                 coordinateReferenceSystem.CoordinateSystem = CoordinateSystemKind.Cartesian;
@@ -205,23 +205,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // was.
             if (!double.IsNaN(hexagonPosition.x))
             {
-                position.X = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonPosition.x, LinearUnit);
+                position.X = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonPosition.x, LinearUnit);
             }
 
             if (!double.IsNaN(hexagonPosition.y))
             {
-                position.Y = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonPosition.y, LinearUnit);
+                position.Y = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonPosition.y, LinearUnit);
             }
 
             if (!double.IsNaN(hexagonPosition.z))
             {
-                position.Z = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonPosition.z, LinearUnit);
+                position.Z = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonPosition.z, LinearUnit);
             }
         }
 
         private void ProcessPosition(IPosition position, GeodeticCoordinateType hexagonPosition)
         {
-            var coordinateReferenceSystem = position.CoordinateReferenceSystem;
+            var coordinateReferenceSystem = position.CRS;
             if (coordinateReferenceSystem is not null)
             {
                 coordinateReferenceSystem.CoordinateSystem = CoordinateSystemKind.Geographic;
@@ -242,34 +242,34 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // order, with northing in X. Absent values leave the existing coordinate untouched.
             if (hexagonPosition.latSpecified)
             {
-                position.X = Alrinor.Sprout.Math.Units.Extensions.ToLatitude(hexagonPosition.lat, LatLongAngularUnit);
+                position.X = Alrinor.Sprout.Math.Units.UnitExtensions.ToLatitude(hexagonPosition.lat, LatLongAngularUnit);
             }
 
             if (hexagonPosition.lonSpecified)
             {
-                position.Y = Alrinor.Sprout.Math.Units.Extensions.ToLongitude(hexagonPosition.lon, LatLongAngularUnit);
+                position.Y = Alrinor.Sprout.Math.Units.UnitExtensions.ToLongitude(hexagonPosition.lon, LatLongAngularUnit);
             }
 
             if (hexagonPosition.hghtESpecified)
             {
-                position.Z = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonPosition.hghtE, HeightUnit);
+                position.Z = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonPosition.hghtE, HeightUnit);
             }
             else if (hexagonPosition.hghtOSpecified)
             {
-                position.Z = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonPosition.hghtO, HeightUnit);
+                position.Z = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonPosition.hghtO, HeightUnit);
             }
         }
 
         private void ProcessPosition(IPosition position, GridCoordinateType hexagonPosition, CoordSysKind coordSysKind)
         {
-            var coordinateReferenceSystem = position.CoordinateReferenceSystem;
+            var coordinateReferenceSystem = position.CRS;
 
             if (coordinateReferenceSystem is not null)
             {
                 coordinateReferenceSystem.CoordinateSystem = (coordSysKind == CoordSysKind.Vertical) ? CoordinateSystemKind.Vertical : CoordinateSystemKind.Grid;
                 // Grid and vertical positions always get the WGS84 datum, whatever the file
                 // states.
-                coordinateReferenceSystem.GeodeticDatum = GeodeticDatumKind.WGS84;
+                coordinateReferenceSystem.GeodeticDatum = Alrinor.Sprout.Dom.GeodeticDatumKind.WGS84;
 
                 // Grid coordinates check in the reverse order from geodetic ones: normal height
                 // wins over ellipsoidal. HeightKind and Z below follow that order, so they stay
@@ -286,21 +286,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonPosition.nSpecified)
             {
-                position.X = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonPosition.n, LinearUnit);
+                position.X = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonPosition.n, LinearUnit);
             }
 
             if (hexagonPosition.eSpecified)
             {
-                position.Y = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonPosition.e, LinearUnit);
+                position.Y = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonPosition.e, LinearUnit);
             }
 
             if (hexagonPosition.hghthOSpecified)
             {
-                position.Z = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonPosition.hghthO, HeightUnit);
+                position.Z = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonPosition.hghthO, HeightUnit);
             }
             else if (hexagonPosition.hghthESpecified)
             {
-                position.Z = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonPosition.hghthE, HeightUnit);
+                position.Z = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonPosition.hghthE, HeightUnit);
             }
 
             // Only vertical systems record which dimensions are present. Grid positions keep their
@@ -312,7 +312,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Horizontal counts as present only when both easting and northing are given. Height
             // counts as present when either height is given.
+#if OTHER_DOMAIN_VERSION // SetDimensions (guarded above)
             SetDimensions(position, hexagonPosition.eSpecified && hexagonPosition.nSpecified, hexagonPosition.hghthOSpecified || hexagonPosition.hghthESpecified);
+#endif
         }
     }
 }

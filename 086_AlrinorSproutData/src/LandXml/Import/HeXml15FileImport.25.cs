@@ -42,19 +42,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // read only when its Specified flag is set.
             if (hexagonPoint.subclassSpecified == false)
             {
+#if OTHER_DOMAIN_VERSION // CS1503
                 role = ToPointRole(hexagonPoint.name);
+#endif
             }
             else
             {
+#if OTHER_DOMAIN_VERSION // CS1503
                 role = ToPointRole(hexagonPoint.name, hexagonPoint.subclass);
+#endif
             }
 
             // The default role means no role could be derived, so the point keeps the role it
             // already has.
+#if OTHER_DOMAIN_VERSION // CS0165
             if (role != default(PointRole))
             {
                 technicalPoint.Role = role;
             }
+#endif
 
             // Positions of any other type are skipped: no coordinates, subclass trimming or
             // description are applied, although codes, annotations and images still are.
@@ -63,12 +69,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (point != null && hexagonPoint.Coordinates != null)
             {
                 CoordinateTypeCoordinates coordinates = (CoordinateTypeCoordinates)hexagonPoint.Coordinates;
+#if OTHER_DOMAIN_VERSION // GetCoordinateReferenceSystem (guarded above)
                 point.CRS = GetCoordinateReferenceSystem(coordinates);
-                GeodeticDatumKind datum = GetGeodeticDatum(hexagonPoint.Coordinates);
+#endif
+#if OTHER_DOMAIN_VERSION // GetGeodeticDatum (guarded above)
+                Alrinor.Sprout.Dom.GeodeticDatumKind datum = GetGeodeticDatum(hexagonPoint.Coordinates);
+#endif
                 // Only WGS84 and local datums yield a position. Any other datum leaves the point
                 // with a CRS but no coordinates, and the WGS84 branch reads only Cartesian and
                 // ellipsoidal forms.
-                if (datum == GeodeticDatumKind.WGS84)
+#if OTHER_DOMAIN_VERSION // datum (guarded above), kind (guarded above)
+                if (datum == Alrinor.Sprout.Dom.GeodeticDatumKind.WGS84)
                 {
                     CoordSysKind kind = GetCoordSysKind(hexagonPoint.Coordinates);
                     if (kind == CoordSysKind.Cartesian)
@@ -80,7 +91,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         ProcessPosition(point, coordinates.WGS84.Geodetic);
                     }
                 }
-                else if (datum == GeodeticDatumKind.Local)
+                else if (datum == Alrinor.Sprout.Dom.GeodeticDatumKind.Local)
                 {
                     CoordSysKind kind = GetCoordSysKind(hexagonPoint.Coordinates);
                     switch (kind)
@@ -104,6 +115,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             break;
                     }
                 }
+#endif
 
                 // The subclass trimming runs after the position is read, because reading the
                 // coordinates can fill in axes that the subclass then clears.
@@ -126,18 +138,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         // A position-only point drops its height and becomes 2D, mirroring the
                         // height-only case.
+#if OTHER_DOMAIN_VERSION // Position.HasHeight, Position.Height
                         if (point.HasHeight())
                         {
                             point.Height = double.NaN;
                             point.Dimension = DimensionKind.Point2D;
                         }
+#endif
                     }
                 }
             }
 
             if (hexagonPoint.desc != null && point != null)
             {
+#if OTHER_DOMAIN_VERSION // Position.Description
                 point.Description = hexagonPoint.desc;
+#endif
             }
 
             if (hexagonPoint.PointCode != null)
@@ -161,7 +177,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         continue;
                     }
+#if OTHER_DOMAIN_VERSION // Image.Target
                     image.Target = (TechnicalPoint)technicalPoint;
+#endif
                 }
             }
         }

@@ -102,18 +102,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // This finds the instrument detail whose correction belongs to this setup, so
                     // that the calibration of that same instrument is used. If no detail matches,
                     // the key is the default and will usually match no calibration.
+#if OTHER_DOMAIN_VERSION // TPSCorrection.TPSInstrumentSetup
                     var currentTpsInstrumentdetails = TPSInstrumentDetails
                       .Where(detail => detail.Value.TPSCorrection?.TPSInstrumentSetup == tpsInstrumentSetup)
                       .Select(detail => detail.Key)
                       .FirstOrDefault();
+#endif
+#if OTHER_DOMAIN_VERSION // currentTpsInstrumentdetails (guarded above)
                     var hexagonCalibration = hexagonCalibrations.FirstOrDefault(calibration => calibration.instrumentDetailsID == currentTpsInstrumentdetails);
+#endif
                     // The camera is chosen by the image's camera type. If no calibration or camera
                     // info matches, the image keeps its current camera.
-                    var calibrationCameraInfo = hexagonCalibration?.CameraInfo.FirstOrDefault(cameraInfo => cameraInfo.cameraType == hexagonTpsImage.cameraType);
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLSurveyInstrumentSetupTPSImage.CameraType
+                    var calibrationCameraInfo = hexagonCalibration?.CameraInfo.FirstOrDefault(cameraInfo => cameraInfo.CameraType == hexagonTpsImage.CameraType);
+#endif
+#if OTHER_DOMAIN_VERSION // calibrationCameraInfo (guarded above)
                     if (calibrationCameraInfo != null)
                     {
                       image.Camera = CreateCamera(calibrationCameraInfo.Calibration);
                     }
+#endif
                   }
                 }
               }
@@ -143,13 +151,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
               {
                 foreach (var scan in scans)
                 {
+#if OTHER_DOMAIN_VERSION // CreateScan (guarded above)
                   var currentScan = CreateScan(scan);
+#endif
                   // A scan that cannot be created is dropped rather than added without a setup.
+#if OTHER_DOMAIN_VERSION // currentScan (guarded above)
                   if (!(currentScan is null))
                   {
                     currentScan.Setup = tpsInstrumentSetup;
                     Scans.Add(currentScan);
                   }
+#endif
                 }
               }
             }
@@ -158,9 +170,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       }
 
       // Group imported measurements by instrument setup
+#if OTHER_DOMAIN_VERSION // IMeasurement.Setup
       groupedMeasurements = Measurements.WhereNotNull()
         .GroupBy(measurement => measurement.Setup, new IdentityComparer<ISetup>())
         .ToDictionary(m => m.Key, m => m.ToList(), new IdentityComparer<ISetup>());
+#endif
 
       // Grouping must come before the traverse applications, which are processed against
       // measurements already grouped by setup. Reference identity keeps equal-valued setups apart.

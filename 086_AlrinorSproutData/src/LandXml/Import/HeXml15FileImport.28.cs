@@ -292,11 +292,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         internal static void SetBaselineDop(object baseline, object dop) {
             ((Alrinor.Sprout.Dom.Gnss.IGNSSBaseline)baseline).DOP = (Alrinor.Sprout.Dom.Gnss.IGNSSDOP)dop;
         }
+#if OTHER_DOMAIN_VERSION // CS0161
         internal static object GetCartesianQuality(object setup) {
             // Delegates to the base importer so WGS84 Cartesian quality is derived in the same way
             // for every file version.
             return LandXml12FileImport.GetWGS84CartesianQuality((Alrinor.Sprout.Dom.Gnss.GNSSInstrumentSetup)setup);
         }
+#endif
         internal static void SetMeasurementQuality(object measurement, object quality) {
             ((Alrinor.Sprout.Dom.Gnss.IGNSSMeasurement)measurement).Quality = (Alrinor.Sprout.Dom.IQuality)quality;
         }

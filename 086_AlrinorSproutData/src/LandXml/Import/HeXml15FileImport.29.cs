@@ -199,7 +199,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertToAngle(double value, Alrinor.Sprout.Math.Units.AngularUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToAngle(value, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(value, unit);
         }
 
         internal static void SetImageHorizontalAngle(object target, double value)

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     private static CodeAttributeRegion ToValueRegion(
       CodeAttributesTypeValueRegion hexagonValueRegion)
     {
-      return hexagonValueRegion == CodeAttributesTypeValueRegion.ChoiceList ? CodeAttributeRegion.ChoiceList : (hexagonValueRegion == CodeAttributesTypeValueRegion.Range ? CodeAttributeRegion.Range : CodeAttributeRegion.None);
+      return hexagonValueRegion == CodeAttributesTypeValueRegion.ChoiceList ? CodeAttributeRegion.Choicelist : (hexagonValueRegion == CodeAttributesTypeValueRegion.Range ? CodeAttributeRegion.Range : CodeAttributeRegion.None);
     }
 
     /// <summary>
@@ -42,7 +42,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       {
         freeCode = new FreeCode()
         {
+#if OTHER_DOMAIN_VERSION // FreeCode.CreationTime
           CreationTime = hexagonFreeCode.timeStamp
+#endif
         };
         ((Groupable) freeCode).DataSource = (IDataSource) DataSource;
         CodeInstance codeInstance = new CodeInstance(hexagonFreeCode.code, (IDataSource) DataSource);
@@ -59,7 +61,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           {
             if (codeInstance.Attributes == null)
               codeInstance.Attributes = (IDictionary<string, object>) new Dictionary<string, object>();
-            codeInstance.Attributes.TryAdd(attributeType.name, (object) attributeType.Value);
+            codeInstance.Attributes.TryAdd(attributeType.name, (object) attributeType.value);
           }
         }
       }
@@ -68,9 +70,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
     private void CreateFreeCodes()
     {
-      if (rawHexagonLandXml.FreeCode == null)
+      if (rawHexagonLandXml.FreeCodes == null)
         return;
-      HexagonLandXMLFreeCode[] freeCode = rawHexagonLandXml.FreeCode;
+      HexagonLandXMLFreeCode[] freeCode = rawHexagonLandXml.FreeCodes;
       for (int index = 0; index < freeCode.Length; ++index)
       {
         HexagonLandXMLFreeCode hexagonFreeCode = freeCode[index];
@@ -98,8 +100,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if (!string.IsNullOrEmpty(hexagonAreaCode.color) && Conversion.TryParseColor(hexagonAreaCode.color, out strokeColor))
         featureStyle.Value.StrokeColor = strokeColor;
       // An area value of 0 means no fill colour is given.
+#if OTHER_DOMAIN_VERSION // ColorHelper (guarded above)
       if (hexagonAreaCode.area != 0)
-        featureStyle.Value.FillColor = ColorHelper.ColorFromColorCode(hexagonAreaCode.area);
+        featureStyle.Value.ShadingColor = ColorHelper.ColorFromColorCode(hexagonAreaCode.area);
+#endif
       if (!string.IsNullOrEmpty(hexagonAreaCode.code))
       {
         areaCodeInstance = new CodeInstance(hexagonAreaCode.code, (IDataSource) DataSource);
@@ -128,12 +132,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         if (code == null)
           code = new Code()
           {
-            Kind = CodeKind.Area
+            CodeKind = CodeKind.Area
           };
         AttributeType[] attribute = hexagonAreaCode.Attribute;
         foreach (AttributeType attributeType in attribute)
         {
-          areaCodeInstance.Attributes.TryAdd(attributeType.name, (object) attributeType.Value);
+          areaCodeInstance.Attributes.TryAdd(attributeType.name, (object) attributeType.value);
           // Unlike the instance dictionary, duplicate or empty attribute names are added to the
           // code as they come.
           code.Attributes.Add((ICodeAttribute) new CodeAttribute(attributeType.name));
@@ -143,8 +147,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       // the code table.
       if (code != null && codeGroup != null)
         codeGroup.Codes.Add((ICode) code);
+#if OTHER_DOMAIN_VERSION // CodeInstance.Code
       if (!string.IsNullOrEmpty(areaCodeInstance?.Code))
         area.GetOrAddCodeInstance((ICodeInstance) areaCodeInstance);
+#endif
       // Both group and code must be valid, otherwise the group, and the code with it, is left out.
       if (codeGroup != null && codeGroup.IsValid && code != null && code.IsValid)
         CodeTableBuilder.AddCodeGroup((ICodeGroup) codeGroup);

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     using System;
@@ -252,7 +253,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static bool IsAlmostZero(double a)
         {
-            return Math.MathPrecision.AlmostZero(a);
+            return Alrinor.Sprout.Math.MathPrecision.AlmostZero(a);
         }
 
         internal static void SetDtmFlowRatio(object a, double b)
@@ -823,7 +824,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertTemperature(double a, Alrinor.Sprout.Math.Units.TemperatureUnit b)
         {
-            return Math.Units.Extensions.ToTemperature(a, b);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToTemperature(a, b);
         }
 
         internal static void SetDryTemperature(object a, double b)

@@ -44,13 +44,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // A color string that fails to parse is ignored rather than reported.
                 if (Conversion.TryParseColor(hexagonLineCode.color, out Color c))
                 {
-                    defStyle.Value.FillColor = c;
+                    defStyle.Value.ShadingColor = c;
                 }
             }
 
             if (hexagonLineCode.style != default)
             {
-                defStyle.Value.StrokePattern = LandXmlFileImport.ToStrokePattern(hexagonLineCode.style);
+                defStyle.Value.StrokePattern = ToStrokePattern(hexagonLineCode.style);
             }
 
             if (!string.IsNullOrEmpty(hexagonLineCode.code))
@@ -67,7 +67,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     code = new Code(hexagonLineCode.code, CodeKind.Line);
                 }
+#if OTHER_DOMAIN_VERSION // Code.Value
                 code.Value = hexagonLineCode.codeDesc;
+#endif
             }
 
             if (!hexagonLineCode.codeGroup.IsEmptyOrNull())
@@ -91,7 +93,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (code == null)
                 {
-                    code = new Code { Kind = CodeKind.Line };
+                    code = new Code { CodeKind = CodeKind.Line };
                 }
 
                 var attributes = hexagonLineCode.attributes;
@@ -118,7 +120,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // instances are discarded.
             if (codeInstance != null && !codeInstance.CodeId.IsEmptyOrNull())
             {
+#if OTHER_DOMAIN_VERSION // IFeature.AddCodeInstance
                 line.AddCodeInstance(codeInstance);
+#endif
             }
 
             // Groups are registered only when both the group and its code are valid. A code
@@ -138,7 +142,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // The code takes the same style object as the line, not a copy.
                 if (code != null)
                 {
+#if OTHER_DOMAIN_VERSION // Code.Data
                     code.Data = defStyle.Value;
+#endif
                 }
             }
         }
@@ -166,7 +172,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     code = new Code(hexagonPointCode.code, CodeKind.Point);
                 }
+#if OTHER_DOMAIN_VERSION // Code.Value
                 code.Value = hexagonPointCode.codeDesc;
+#endif
             }
 
             if (!hexagonPointCode.codeGroup.IsEmptyOrNull())
@@ -189,7 +197,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (code == null)
                 {
-                    code = new Code { Kind = CodeKind.Point };
+                    code = new Code { CodeKind = CodeKind.Point };
                 }
 
                 var attributes = hexagonPointCode.attributes;
@@ -203,6 +211,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // A symbol alone is enough to create an unnamed point code.
+#if OTHER_DOMAIN_VERSION // Code.Kind, Code.Symbol, HexagonLandXMLPointPointCode.HasSymbol, HexagonLandXMLPointPointCode.symbol, LandXmlEnumConverter (guarded above)
             if (hexagonPointCode.HasSymbol())
             {
                 if (code == null)
@@ -211,6 +220,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
                 code.Symbol = LandXmlEnumConverter.ToPointSymbol(hexagonPointCode.symbol);
             }
+#endif
 
             if (code != null && codeGroup != null)
             {
@@ -221,13 +231,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The cast assumes every technical point wraps an AbstractPoint. Any other point
                 // type throws InvalidCastException here.
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Point
                 var point = (AbstractPoint)technicalPoint.Point;
+#endif
+#if OTHER_DOMAIN_VERSION // point (guarded above)
                 point.GetOrAddCodeInstance(codeInstance);
+#endif
                 /* Existing entities need to be stored in the ModifiedExistingEntities hashset. */
+#if OTHER_DOMAIN_VERSION // AbstractPoint.IsNew
                 if (!point.IsNew)
                 {
                     ModifiedExistingEntities.Add(point);
                 }
+#endif
             }
 
             if (codeGroup != null && codeGroup.IsValid)
@@ -250,7 +266,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     technicalPoint.Info = new PointInfo();
                 }
 
+#if OTHER_DOMAIN_VERSION // IPointInfo.PointCode
                 technicalPoint.Info.PointCode = hexagonPointCode.codeGroup;
+#endif
             }
         }
 
@@ -301,6 +319,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             string fileName;
             var csCsFile = ((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).fileRef;
             // A missing file reference or a blank name leaves FileName null instead of empty.
+#if OTHER_DOMAIN_VERSION // string.name
             if (csCsFile != null && !csCsFile.name.IsEmptyOrNull())
             {
                 fileName = csCsFile.name;
@@ -309,11 +328,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 fileName = null;
             }
+#endif
             var csCsModel = new CscsModel();
 
             csCsModel.Name = ((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).name;
+#if OTHER_DOMAIN_VERSION // CscsModel.Type, LandXmlEnumConverter (guarded above)
             csCsModel.Type = LandXmlEnumConverter.ToCscsModelType(((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).csCsModelKind);
+#endif
+#if OTHER_DOMAIN_VERSION // CS0165
             csCsModel.FileName = fileName.IsEmptyOrNull() ? null : fileName;
+#endif
             return csCsModel;
         }
 
@@ -330,7 +354,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var customized = new Customized();
 
+#if OTHER_DOMAIN_VERSION // Customized.ProjectionParamWkt, HexagonCustomizedProjection, LandXmlEnumConverter (guarded above)
             customized.ProjectionParamWkt = LandXmlEnumConverter.ToProjectionWkt(((HexagonCustomizedProjection)hexagonCustomizedProjection).ProjectionParamWkt);
+#endif
 
             return customized;
         }

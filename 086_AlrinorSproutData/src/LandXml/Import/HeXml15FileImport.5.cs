@@ -28,7 +28,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var fileName = docFileRef?.name;
 
             var geoidModel = new GeoidModel { Name = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).name, CoordinateSystem = ToCoordinateSystemKind(((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).geoidCoordinateSystem) };
+#if OTHER_DOMAIN_VERSION // GeoidModel.IsEditable
             geoidModel.IsEditable = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).isEditable;
+#endif
             // An empty file name is stored as null, so callers only need to test for null to know
             // whether the geoid has a file.
             geoidModel.FileName = !string.IsNullOrEmpty(fileName) ? fileName : null;
@@ -46,8 +48,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 ? null
                 : new Utm
                 {
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystemProjectionUtmProjection
                     Hemisphere = ToHemisphere(((HexagonLandXMLCoordinateSystemProjectionUtmProjection)hexagonUtmProjection).hemisphere),
+#endif
+#if OTHER_DOMAIN_VERSION // CS0120, HexagonLandXMLCoordinateSystemProjectionUtmProjection, Utm.FalseE
                     FalseE = ((HexagonLandXMLCoordinateSystemProjectionUtmProjection)hexagonUtmProjection).falseE.ToDistance(LinearUnit)
+#endif
                 };
         }
 
@@ -79,7 +85,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 case CscsModelKindType.grid:
                     return CscsModelKind.Grid;
                 case CscsModelKindType.ellipsoidal:
-                    return CscsModelKind.EllipSoidal;
+                    return CscsModelKind.Ellipsoidal;
                 default:
                     return CscsModelKind.None;
             }
@@ -94,39 +100,39 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (haexagonCustomizedProjectionKind)
             {
                 case HexagonV15.CustomizedProjectionKind.Swiss:
-                    return Projections.CustomizedProjectionKind.Swiss;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.Swiss;
                 case HexagonV15.CustomizedProjectionKind.NewZealand:
-                    return Projections.CustomizedProjectionKind.NewZealand;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.NewZealand;
                 case HexagonV15.CustomizedProjectionKind.MalayanRSO:
-                    return Projections.CustomizedProjectionKind.MalayanRSO;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.MalayanRSO;
                 case HexagonV15.CustomizedProjectionKind.Hungarian:
-                    return Projections.CustomizedProjectionKind.Hungarian;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.Hungarian;
                 case HexagonV15.CustomizedProjectionKind.Dutch:
-                    return Projections.CustomizedProjectionKind.Dutch;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.Dutch;
                 case HexagonV15.CustomizedProjectionKind.FinishKKJ:
-                    return Projections.CustomizedProjectionKind.FinnishKKJ;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.FinishKKJ;
                 case HexagonV15.CustomizedProjectionKind.Swiss95:
-                    return Projections.CustomizedProjectionKind.Swiss95;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.Swiss95;
                 case HexagonV15.CustomizedProjectionKind.DKBornholm:
-                    return Projections.CustomizedProjectionKind.DKBornholm;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DenmarkBornholm;
                 case HexagonV15.CustomizedProjectionKind.DKJylland:
-                    return Projections.CustomizedProjectionKind.DKJylland;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DenmarkJylland;
                 case HexagonV15.CustomizedProjectionKind.DKSjelland:
-                    return Projections.CustomizedProjectionKind.DKSjelland;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DenmarkSjelland;
                 case HexagonV15.CustomizedProjectionKind.SKKrovak:
-                    return Projections.CustomizedProjectionKind.SKKrovak;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.SKKrovak;
                 case HexagonV15.CustomizedProjectionKind.RomaniaST70:
-                    return Projections.CustomizedProjectionKind.RomaniaST70;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.RomaniaStereo70;
                 case HexagonV15.CustomizedProjectionKind.DKS34Bornholm:
-                    return Projections.CustomizedProjectionKind.DKS34Bornholm;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DenmarkBornholmS34;
                 case HexagonV15.CustomizedProjectionKind.DKS34Jylland:
-                    return Projections.CustomizedProjectionKind.DKS34Jylland;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DenmarkJyllandS34;
                 case HexagonV15.CustomizedProjectionKind.DKS34Sjelland:
-                    return Projections.CustomizedProjectionKind.DKS34Sjelland;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DenmarkSjellandS34;
                 case HexagonV15.CustomizedProjectionKind.CzechSJTSK:
-                    return Projections.CustomizedProjectionKind.CzechSJTSK;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.SKCzechJTSK;
                 default:
-                    return Projections.CustomizedProjectionKind.None;
+                    return Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.Undefined;
             }
         }
 
@@ -137,10 +143,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private static Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere ToHemisphere(HemisphereType hemisphere)
         {
             return hemisphere == HemisphereType.north
-                ? Hemisphere.North
+                ? Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.North
                 : hemisphere == HemisphereType.south
-                    ? Hemisphere.South
-                    : Hemisphere.None;
+                    ? Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.South
+                    : Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.None;
         }
 
         /// <summary>
@@ -160,7 +166,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 case ResidualDistrKindType.distributionwith1distance32:
                     return ResidualDistributionKind.DistributionWith1Distance32;
                 case ResidualDistrKindType.multiquadraticdistribution:
-                    return ResidualDistributionKind.MultiQuadraticDistribution;
+                    return ResidualDistributionKind.MultiquadraticDistribution;
                 default:
                     return ResidualDistributionKind.NoDistribution;
             }
@@ -211,9 +217,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 : new Approx1D
                 {
                     A = ((Approx1DTransformationType)hexagonApproxTransformation).A,
+#if OTHER_DOMAIN_VERSION // Approx1D.RMS
                     RMS = ((Approx1DTransformationType)hexagonApproxTransformation).rms,
+#endif
+#if OTHER_DOMAIN_VERSION // Approx1D.Scale
                     Scale = ((Approx1DTransformationType)hexagonApproxTransformation).scale,
+#endif
+#if OTHER_DOMAIN_VERSION // Approx1D.Offset
                     Offset = new Vector2D((((Approx1DTransformationType)hexagonApproxTransformation).X0).ToDistance(LinearUnit), (((Approx1DTransformationType)hexagonApproxTransformation).Y0).ToDistance(LinearUnit)),
+#endif
                     HeightKind = ToHeightKind(((Approx1DTransformationType)hexagonApproxTransformation).heightKind)
                 };
         }
@@ -229,8 +241,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     FalseN = (((HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection)hexagonCassiniSoldnerProjection).falseN).ToDistance(LinearUnit),
                     FalseE = (((HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection)hexagonCassiniSoldnerProjection).falseE).ToDistance(LinearUnit),
+#if OTHER_DOMAIN_VERSION // CassiniSoldner.CentralL
                     CentralL = (((HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection)hexagonCassiniSoldnerProjection).centralL).ToLongitude(LatLongAngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // CassiniSoldner.CentralP
                     CentralP = (((HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection)hexagonCassiniSoldnerProjection).centralP).ToLatitude(LatLongAngularUnit)
+#endif
                 };
         }
 
@@ -246,8 +262,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     FalseE = (((HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection)hexagonDoubleStereographicProjection).falseE).ToDistance(LinearUnit),
                     FalseN = (((HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection)hexagonDoubleStereographicProjection).falseN).ToDistance(LinearUnit),
+#if OTHER_DOMAIN_VERSION // DoubleStereographic.CentralM
                     CentralM = (((HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection)hexagonDoubleStereographicProjection).@centralM).ToLongitude(LatLongAngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // DoubleStereographic.CentralP
                     CentralP = (((HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection)hexagonDoubleStereographicProjection).centralP).ToLatitude(LatLongAngularUnit),
+#endif
                     Scale = (((HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection)hexagonDoubleStereographicProjection).scale)
                 };
         }
@@ -276,11 +296,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return hexagonHelmert2DTransformation == null ? null
                 : new Helmert2D
                 {
+#if OTHER_DOMAIN_VERSION // Helmert2D.RotationAngle
                     RotationAngle = (((Helmert2DTransformationType)hexagonHelmert2DTransformation).rotationAngle).ToRawAngle(AngularUnit),
+#endif
                     RotationOrigin = new Vector2D((((Helmert2DTransformationType)hexagonHelmert2DTransformation).rotationOriginalX).ToDistance(LinearUnit), ((Helmert2DTransformationType)hexagonHelmert2DTransformation).rotationOriginalY.ToDistance(LinearUnit)),
                     Shift = new Vector2D(((Helmert2DTransformationType)hexagonHelmert2DTransformation).shiftdX.ToDistance(LinearUnit), ((Helmert2DTransformationType)hexagonHelmert2DTransformation).shiftdY.ToDistance(LinearUnit)),
                     Scale = ((Helmert2DTransformationType)hexagonHelmert2DTransformation).scale,
+#if OTHER_DOMAIN_VERSION // Helmert2D.ResidualDistribution
                     ResidualDistribution = ToResidualDistributionKind(((Helmert2DTransformationType)hexagonHelmert2DTransformation).residualDistribution)
+#endif
                 };
         }
 
@@ -299,7 +323,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     Shift = new Vector3D(((Helmert3DTransformationType)hexagonHelmert3DTransformation).shiftdX.ToDistance(LinearUnit), ((Helmert3DTransformationType)hexagonHelmert3DTransformation).shiftdY.ToDistance(LinearUnit), ((Helmert3DTransformationType)hexagonHelmert3DTransformation).shiftdZ.ToDistance(LinearUnit)),
                     Scale = ((Helmert3DTransformationType)hexagonHelmert3DTransformation).scale,
                     HeightKind = ToHeightKind(((Helmert3DTransformationType)hexagonHelmert3DTransformation).heightKind),
+#if OTHER_DOMAIN_VERSION // Helmert3D.ResidualDistribution
                     ResidualDistribution = ToResidualDistributionKind(((Helmert3DTransformationType)hexagonHelmert3DTransformation).residualDistribution)
+#endif
                 });
         }
     }

@@ -33,14 +33,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // decides the branch below.
             if (hexagonCoordinateSystem.typeSpecified)
             {
-                transformationSet.TransformationSetKind = hexagonCoordinateSystem.type.ToTransformationSetKind();
+                transformationSet.TransformationSetKind = ToTransformationSetKind(hexagonCoordinateSystem.type);
             }
 
             // Only Onestep and Twostep sets take their transformation from
             // ProjectedTransformation; every other kind is assembled from separate ellipsoid,
             // projection and datum transformation parts, and those parts are ignored for these two
             // kinds.
-            if (transformationSet.TransformationSetKind == TransformationSetKind.Onestep || transformationSet.TransformationSetKind == TransformationSetKind.Twostep)
+            if (transformationSet.TransformationSetKind == TransformationSetKind.OneStep || transformationSet.TransformationSetKind == TransformationSetKind.TwoStep)
             {
                 var transformation = this.GetOrCreateTransformation(hexagonCoordinateSystem);
                 // A null transformation leaves the set without a transformation; the set is still
@@ -49,12 +49,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // A Twostep transformation carries its own ellipsoid, so the set takes it from
                     // there rather than from the file's Ellipsoid element.
+#if OTHER_DOMAIN_VERSION // Transformation.Parameters
                     if (transformation.Parameters is Twostep twostepTransformation)
                     {
                         transformationSet.Ellipsoid = twostepTransformation.Ellipsoid;
                     }
+#endif
 
+#if OTHER_DOMAIN_VERSION // TransformationSet.Transformation
                     transformationSet.Transformation = transformation;
+#endif
                 }
             }
             else
@@ -89,7 +93,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Residuals are converted without a specified check, so an absent attribute yields
             // whatever the conversion gives for the default value.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystem.residuals, TransformationSet.ResidualsDistribution
             transformationSet.ResidualsDistribution = hexagonCoordinateSystem.residuals.ToResidualsDistribution();
+#endif
 
             return transformationSet;
         }
@@ -112,12 +118,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // is unitless and copied as is.
             var turaganCylindricalProjectionParameter = new TransverseMercator
             {
+#if OTHER_DOMAIN_VERSION // TransverseMercator.FalseEasting
                 FalseEasting = hexagonTransverseMercatorProjection.falseEasting.ToDistance(this.LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // TransverseMercator.FalseNorthing
                 FalseNorthing = hexagonTransverseMercatorProjection.falseNorthing.ToDistance(this.LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // TransverseMercator.CentralMeridian
                 CentralMeridian = hexagonTransverseMercatorProjection.cmLongitude.ToLongitude(this.LatLongAngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // TransverseMercator.OriginLatitude
                 OriginLatitude = hexagonTransverseMercatorProjection.originLatitude.ToLatitude(this.LatLongAngularUnit),
+#endif
                 ZoneWidth = hexagonTransverseMercatorProjection.zoneWidth.ToAngle(this.AngularUnit),
+#if OTHER_DOMAIN_VERSION // TransverseMercator.ScalingFactor
                 ScalingFactor = hexagonTransverseMercatorProjection.scaling
+#endif
             };
 
             return turaganCylindricalProjectionParameter;
@@ -138,13 +154,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var onestepTransformation = new Onestep
             {
+#if OTHER_DOMAIN_VERSION // Onestep.Approx1DTransformationParameters
                 Approx1DTransformationParameters = this.CreateApprox1DTransformationParameters(hexagonHybrid3DTransformation.Approx1D),
+#endif
+#if OTHER_DOMAIN_VERSION // Onestep.Helmert2DTransformationParameters
                 Helmert2DTransformationParameters = this.CreateHelmert2DTransformationParameters(hexagonHybrid3DTransformation.Helmert2D)
+#endif
             };
 
             // HeightKind follows the 1D part; with no Approx1D parameters the transformation has
             // no height component.
+#if OTHER_DOMAIN_VERSION // Onestep.Approx1DTransformationParameters
             onestepTransformation.HeightKind = onestepTransformation.Approx1DTransformationParameters?.HeightKind ?? HeightKind.NoHeight;
+#endif
 
             return onestepTransformation;
         }
@@ -163,13 +185,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var twostepTransformation = new Twostep
             {
+#if OTHER_DOMAIN_VERSION // Twostep.Approx1DTransformationParameters
                 Approx1DTransformationParameters = this.CreateApprox1DTransformationParameters(hexagonHybrid3DTransformation.Approx1D),
+#endif
+#if OTHER_DOMAIN_VERSION // Twostep.Helmert2DTransformationParameters
                 Helmert2DTransformationParameters = this.CreateHelmert2DTransformationParameters(hexagonHybrid3DTransformation.Helmert2D)
+#endif
             };
 
             // Same rule as the one-step case: without Approx1D parameters the height kind is
             // NoHeight.
+#if OTHER_DOMAIN_VERSION // Twostep.Approx1DTransformationParameters
             twostepTransformation.HeightKind = twostepTransformation.Approx1DTransformationParameters?.HeightKind ?? HeightKind.NoHeight;
+#endif
 
             return twostepTransformation;
         }

@@ -21,6 +21,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Only parcels flagged as area parcels become areas; parcels inside a Parcels group
             // that are not Parcel elements are skipped.
+#if OTHER_DOMAIN_VERSION // Area.AlternateName, GetCurvesInfo (guarded above), Parcels.Items, Resources (guarded above)
             foreach (
                 var parcel in RawLandXml.Items.OfType<Parcels>().SelectMany(it => it.Items).OfType<Parcel>().Where(it => it.IsAreaParcel()))
             {
@@ -59,10 +60,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     throw new InvalidDataException(Resources.ERROR_IMPORT_WRONG_FILE_FORMAT);
                 }
             }
+#endif
         }
 
         private void CreateLines()
         {
+#if OTHER_DOMAIN_VERSION // GetCurvesInfo (guarded above), Line.AlternateName, PlanFeatures.Items, Resources (guarded above)
             foreach (var parcel in this.RawLandXml.Items.OfType<PlanFeatures>().SelectMany(it => it.Items).OfType<PlanFeature>().Where(it => it.HasValidLine()))
             {
                 var multiLineString = new Polyline(
@@ -92,6 +95,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     throw new InvalidDataException(Resources.ERROR_IMPORT_WRONG_FILE_FORMAT);
                 }
             }
+#endif
         }
 
         /// <summary>
@@ -125,7 +129,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                           where image != null
                                           select image)
                     {
+#if OTHER_DOMAIN_VERSION // Image.Features
                         image.Features.Add(area);
+#endif
                     }
                 }
 
@@ -138,12 +144,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // A code with no reference, no complete code and group pair, and the default style
                 // carries nothing to apply, so existing attributes are left unchanged.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLParcelAreaCodeStyle
                 if (string.IsNullOrEmpty(areaCode.codeRef)
                     && (string.IsNullOrEmpty(areaCode.code) || string.IsNullOrEmpty(areaCode.codeGroup))
                     && areaCode.style == default(HexagonLandXMLParcelAreaCodeStyle))
                 {
                     continue;
                 }
+#endif
 
                 ProcessAreaCodes(area, areaCode);
             }
@@ -177,7 +185,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                           where image != null
                                           select image)
                     {
+#if OTHER_DOMAIN_VERSION // Image.Features
                         image.Features.Add(line);
+#endif
                     }
                 }
 
@@ -189,12 +199,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
 
                 // Same empty-code rule as for areas, using the plan feature line code style.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLPlanFeatureLineCodeStyle
                 if (string.IsNullOrEmpty(lineCode.codeRef)
                     && (string.IsNullOrEmpty(lineCode.code) || string.IsNullOrEmpty(lineCode.codeGroup))
                     && lineCode.style == default(HexagonLandXMLPlanFeatureLineCodeStyle))
                 {
                     continue;
                 }
+#endif
 
                 ProcessLineCodes(line, lineCode);
             }

@@ -39,18 +39,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// and Galileo blocks depend on their Specified flags.
 			gnssBaseline.GnssSgl = new GNSSSvInfo
 			{
+#if OTHER_DOMAIN_VERSION // GNSSSvInfo.SvTrackedCount
 				SvTrackedCount = (int)((HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo)hexagonGNSSSatelliteInfo).GPSSatTracked,
+#endif
 				SvUsedCount = (int)((HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo)hexagonGNSSSatelliteInfo).GPSSatUsed
 			};
 
+#if OTHER_DOMAIN_VERSION // GNSSSvInfo.SvTrackedCount
 			if (((HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo)hexagonGNSSSatelliteInfo).SBASSatTrackedSpecified)
 				gnssSbas.Value.SvTrackedCount = (int)((HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo)hexagonGNSSSatelliteInfo).SBASSatTracked;
+#endif
 
 			if (((HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo)hexagonGNSSSatelliteInfo).SBASSatUsedSpecified)
 				gnssSbas.Value.SvUsedCount = (int)((HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo)hexagonGNSSSatelliteInfo).SBASSatUsed;
 
+#if OTHER_DOMAIN_VERSION // GNSSSvInfo.SvTrackedCount
 			if (((HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo)hexagonGNSSSatelliteInfo).GALILEOSatTrackedSpecified)
 				gnssGalileo.Value.SvTrackedCount = (int)((HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo)hexagonGNSSSatelliteInfo).GALILEOSatTracked;
+#endif
 
 			if (((HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo)hexagonGNSSSatelliteInfo).GALILEOSatUsedSpecified)
 				gnssGalileo.Value.SvUsedCount = (int)((HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo)hexagonGNSSSatelliteInfo).GALILEOSatUsed;
@@ -110,14 +116,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // to Unknown instead of throwing.
             switch (dataFormat)
             {
-                case GNSSRTKFormat.Alrinor4G: return CorrectionMessageFormat.Alrinor4G;
-                case GNSSRTKFormat.Alrinor: return CorrectionMessageFormat.Alrinor;
-                case GNSSRTKFormat.RTCMv3: return CorrectionMessageFormat.RTCMv3;
+                case GNSSRTKFormat.Alrinor4G: return CorrectionMessageFormat.ALRINOR4G;
+                case GNSSRTKFormat.Alrinor: return CorrectionMessageFormat.ALRINOR;
+                case GNSSRTKFormat.RTCMv3: return CorrectionMessageFormat.RTCM_V3;
                 case GNSSRTKFormat.CMRCMR: return CorrectionMessageFormat.CMR;
-                case GNSSRTKFormat.RTCMv212: return CorrectionMessageFormat.RTCMv212;
-                case GNSSRTKFormat.RTCMv292: return CorrectionMessageFormat.RTCMv292;
-                case GNSSRTKFormat.RTCMv21819: return CorrectionMessageFormat.RTCMv21819;
-                case GNSSRTKFormat.RTCMv22021: return CorrectionMessageFormat.RTCMv22021;
+                case GNSSRTKFormat.RTCMv212: return CorrectionMessageFormat.RTCM_V2_1_2;
+                case GNSSRTKFormat.RTCMv292: return CorrectionMessageFormat.RTCM_V2_9_2;
+                case GNSSRTKFormat.RTCMv21819: return CorrectionMessageFormat.RTCM_V2_18_19;
+                case GNSSRTKFormat.RTCMv22021: return CorrectionMessageFormat.RTCM_V2_20_21;
                 case GNSSRTKFormat.SBAS: return CorrectionMessageFormat.SBAS;
                 default: return CorrectionMessageFormat.Unknown;
             }
@@ -171,14 +177,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // the connection to be created.
             if (!string.IsNullOrEmpty(((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).serverName))
             {
+#if OTHER_DOMAIN_VERSION // IGNSSNetworkConnection.ServerName
                 gnssNetworkConnection.Value.ServerName = ((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).serverName;
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // IGNSSNetworkConnection.Address
             if (!string.IsNullOrEmpty(((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).ipAddress))
                 gnssNetworkConnection.Value.Address = ((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).ipAddress;
+#endif
 
             if (!string.IsNullOrEmpty(((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).mountpoint))
-                gnssNetworkConnection.Value.Mountpoint = ((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).mountpoint;
+                gnssNetworkConnection.Value.MountPoint = ((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).mountpoint;
 
             // The port is cast to int; only the Specified flag decides whether it is taken, so a
             // specified port of zero is still stored.
@@ -207,7 +217,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Unrecognised network types map to Unknown rather than throwing.
             switch (networkType)
             {
-                case GNSSNetworkType.VRS: return NetworkCorrectionKind.VRS;
+                case GNSSNetworkType.VRS: return NetworkCorrectionKind.Vrs;
                 case GNSSNetworkType.FKP: return NetworkCorrectionKind.FKP;
                 case GNSSNetworkType.iMAX: return NetworkCorrectionKind.iMAX;
                 case GNSSNetworkType.MAC: return NetworkCorrectionKind.MAC;
@@ -228,17 +238,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).BaseIDSpecified)
             {
+#if OTHER_DOMAIN_VERSION // GNSSRtkRoverInfo.BaseID
                 gnssRtkRoverInfo.BaseID = ((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).BaseID;
+#endif
             }
 
             if (((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).BaseDistSpecified)
             {
+#if OTHER_DOMAIN_VERSION // GNSSRtkRoverInfo.BaseDistance
                 gnssRtkRoverInfo.BaseDistance = ((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).BaseDist;
+#endif
             }
 
             if (((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).dataFormatSpecified)
             {
+#if OTHER_DOMAIN_VERSION // GNSSRtkRoverInfo.CorrectionMessageFormat
                 gnssRtkRoverInfo.CorrectionMessageFormat = ToCorrectionMessageFormat(((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).dataFormat);
+#endif
             }
 
             // NetworkConnection may be null when the RTK record carries no connection details.

@@ -4,6 +4,7 @@ using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Math;
@@ -41,20 +42,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			var sourceLandXmlGPSSetups = from entry in LandXmlGPSSetups.Values
 				where entry.name == sourceLandXmlGPSSetupName
 				select entry;
+#if OTHER_DOMAIN_VERSION // GPSSetup.UniqueIDDateTime
 			var sourceSetups = sourceLandXmlGPSSetups.OrderBy(entry => entry.UniqueIDDateTime()).Select(GetOrCreateGNSSInstrumentSetupEntity).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION // sourceSetups (guarded above)
 			if (!sourceSetups.Any())
 			{
 				return;
 			}
+#endif
 
 			// Several setups can share the reference name, so the one with the latest start time
 			// is taken as the base; the earlier ordering by unique ID date only fixes the creation
 			// order of the entities.
+#if OTHER_DOMAIN_VERSION // XmlLinkedNode.StartTime
 			var sourceGNSSInstrumentSetupEntity = sourceSetups.OrderBy(setup => setup.StartTime).LastOrDefault();
+#endif
+#if OTHER_DOMAIN_VERSION // sourceGNSSInstrumentSetupEntity (guarded above)
 			if (sourceGNSSInstrumentSetupEntity == null)
 			{
 				return;
 			}
+#endif
 
 			targetGNSSInstrumentSetup.RtkRoverInfo = ToGNSSRtkRoverInfo(rtkInfo);
 
@@ -65,20 +74,33 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			if (baseline == null)
 			{
 				var newBaseline = new GNSSBaseline();
+#if OTHER_DOMAIN_VERSION // GNSSBaseline.SetupBase
 				newBaseline.SetupBase(sourceGNSSInstrumentSetupEntity);
+#endif
 				newBaseline.Target = targetGNSSInstrumentSetup;
 				baseline = newBaseline;
 				isNewBaseline = true;
 			}
 
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLSurveyGPSSetupGPSPosition.Covariance, IGNSSBaseline.Covariance
 			baseline.Covariance = gpsPosition.Covariance != null ? gpsPosition.Covariance.ToCovariance() : null;
+#endif
+#if OTHER_DOMAIN_VERSION // GNSSInstrumentSetup.ToGNSSStationSetup
 			baseline.Target = targetGNSSInstrumentSetup.ToGNSSStationSetup();
+#endif
 			// The RTK flag is always set, on top of the flags derived from the RTK info.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo.ToGNSSBaselineFlags, IGNSSBaseline.SetBaselineFlag
 			baseline.SetBaselineFlag(rtkInfo.ToGNSSBaselineFlags() | GNSSBaselineFlags.Rtk);
+#endif
+#if OTHER_DOMAIN_VERSION // GNSSInstrumentSetup.ToGNSSStationSetup
 			baseline.Source = targetGNSSInstrumentSetup.ToGNSSStationSetup();
+#endif
 
 			var targetPosition = targetGNSSInstrumentSetup.Position;
+#if OTHER_DOMAIN_VERSION // sourceGNSSInstrumentSetupEntity (guarded above)
 			var sourcePosition = sourceGNSSInstrumentSetupEntity.Position;
+#endif
+#if OTHER_DOMAIN_VERSION // sourcePosition (guarded above)
 			if (targetPosition != null && sourcePosition != null)
 			{
 				// Copies are made so the conversion below does not change the positions stored on
@@ -99,16 +121,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				baseline.DY = target.Y - source.Y;
 				baseline.DZ = target.Z - source.Z;
 			}
+#endif
 
 			// Without satellite info, the baseline keeps the differences and covariance above but
 			// gets no variance factor, recalculation or adjustment.
 			if (gpsPosition.SatelliteInfo != null)
 			{
+#if OTHER_DOMAIN_VERSION // IGNSSBaseline.SetAutonomousSolution
 				baseline.SetAutonomousSolution(gpsPosition.SatelliteInfo.VarianceFactor);
+#endif
 				// Recalculation comes after the variance factor is set, and adjustment after
 				// recalculation, so each step works on updated values.
+#if OTHER_DOMAIN_VERSION // IGNSSBaseline.Recalculate
 				baseline.Recalculate();
+#endif
+#if OTHER_DOMAIN_VERSION // AdjustIfNeeded (guarded above)
 				AdjustIfNeeded(baseline);
+#endif
 			}
 
 			// Only a newly built baseline is added; an existing one was already changed in place.
@@ -129,15 +158,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			if (!source.Xposition.IsNullOrEmpty() && !source.Yposition.IsNullOrEmpty()
 				&& int.TryParse(source.Xposition, out var x) && int.TryParse(source.Yposition, out var y))
 			{
+#if OTHER_DOMAIN_VERSION // ChipWindow.Corner
 				chipWindow.Corner = new Vector2D(x, y);
+#endif
 			}
 			if (!string.IsNullOrEmpty(source.ChipWindowHeight) && int.TryParse(source.ChipWindowHeight, out var height))
 			{
+#if OTHER_DOMAIN_VERSION // ChipWindow.ChipWindowHeight
 				chipWindow.ChipWindowHeight = height;
+#endif
 			}
 			if (!source.ChipWindowWidth.IsNullOrEmpty() && int.TryParse(source.ChipWindowWidth, out var width))
 			{
+#if OTHER_DOMAIN_VERSION // ChipWindow.ChipWindowWidth
 				chipWindow.ChipWindowWidth = width;
+#endif
 			}
 			return chipWindow;
 		}
@@ -184,27 +219,39 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			if (!string.IsNullOrEmpty(hexagonCameraCalibration.PixelSize)
 				&& double.TryParse(hexagonCameraCalibration.PixelSize, NumberStyles.Any, CultureInfo.InvariantCulture, out var pixelSize))
 			{
-				calibration.PixelSize = pixelSize.Convert(LinearUnit);
+#if OTHER_DOMAIN_VERSION // CameraCalibration.PixelSize
+				calibration.PixelSize = pixelSize.ToDistance(LinearUnit);
+#endif
 			}
 			if (!double.IsNaN(hexagonCameraCalibration.FocalLength))
 			{
+#if OTHER_DOMAIN_VERSION // CameraCalibration.FocalLength
 				calibration.FocalLength = hexagonCameraCalibration.FocalLength;
+#endif
 			}
 			if (!string.IsNullOrEmpty(hexagonCameraCalibration.ChipDimensionHeight)
 				&& int.TryParse(hexagonCameraCalibration.ChipDimensionHeight, out var height))
 			{
+#if OTHER_DOMAIN_VERSION // CameraCalibration.ChipDimensionHeight
 				calibration.ChipDimensionHeight = height;
+#endif
 			}
 			if (!string.IsNullOrEmpty(hexagonCameraCalibration.ChipDimensionWidth)
 				&& int.TryParse(hexagonCameraCalibration.ChipDimensionWidth, out var width))
 			{
+#if OTHER_DOMAIN_VERSION // CameraCalibration.ChipDimensionWidth
 				calibration.ChipDimensionWidth = width;
+#endif
 			}
 			// The two distortion terms are set together or not at all.
 			if (!double.IsNaN(hexagonCameraCalibration.DistortionK1) && !double.IsNaN(hexagonCameraCalibration.DistortionK2))
 			{
+#if OTHER_DOMAIN_VERSION // CameraCalibration.DistortionK1
 				calibration.DistortionK1 = hexagonCameraCalibration.DistortionK1;
+#endif
+#if OTHER_DOMAIN_VERSION // CameraCalibration.DistortionK2
 				calibration.DistortionK2 = hexagonCameraCalibration.DistortionK2;
+#endif
 			}
 			if (!hexagonCameraCalibration.ChipWindow.IsNullOrEmpty())
 			{
@@ -222,7 +269,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				&& !double.IsNaN(hexagonExteriorOrientation.ProjectionCenterY)
 				&& !double.IsNaN(hexagonExteriorOrientation.ProjectionCenterZ))
 			{
-				orientation.Position = new Vector3D(hexagonExteriorOrientation.ProjectionCenterX.Convert(LinearUnit), hexagonExteriorOrientation.ProjectionCenterY.Convert(LinearUnit), hexagonExteriorOrientation.ProjectionCenterZ.Convert(LinearUnit));
+#if OTHER_DOMAIN_VERSION // ExteriorOrientation.Position
+				orientation.Position = new Vector3D(hexagonExteriorOrientation.ProjectionCenterX.ToDistance(LinearUnit), hexagonExteriorOrientation.ProjectionCenterY.ToDistance(LinearUnit), hexagonExteriorOrientation.ProjectionCenterZ.ToDistance(LinearUnit));
+#endif
 			}
 			if (!double.IsNaN(hexagonExteriorOrientation.Kappa))
 			{
@@ -234,7 +283,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			}
 			if (!double.IsNaN(hexagonExteriorOrientation.RollAngle))
 			{
+#if OTHER_DOMAIN_VERSION // ExteriorOrientation.Roll
 				orientation.Roll = hexagonExteriorOrientation.RollAngle.ToRawAngle(AngularUnit);
+#endif
 			}
 			return orientation;
 		}

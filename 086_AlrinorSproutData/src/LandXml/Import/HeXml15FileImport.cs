@@ -56,13 +56,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// anything reaches the table.
 			this.CodeTableBuilder = new CodeTableBuilder(codeTable);
 			ProcessCodeLists();
+#if OTHER_DOMAIN_VERSION // ImportResult.AddEntities, MapCodeTableEntities (guarded above)
 			result.AddEntities(MapCodeTableEntities(this.CodeTableBuilder));
+#endif
 			// The builder is applied only on success, so a failed import leaves the existing code
 			// table untouched.
+#if OTHER_DOMAIN_VERSION // CodeTableBuilder.ApplyTo, ImportResult.IsSuccessful
 			if (result.IsSuccessful)
 			{
 				this.CodeTableBuilder.ApplyTo(codeTable);
 			}
+#endif
 
 			return result;
 		}
@@ -92,6 +96,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				var codeArea = currentCodeItem as HexagonLandXMLCodelistCodeGroupCodeAreaCode;
 				var codeFree = currentCodeItem as HexagonLandXMLCodelistCodeGroupCodeFreeCode;
 
+#if OTHER_DOMAIN_VERSION // ToCodeType (guarded above)
 				code = new Code(
 					((HexagonLandXMLCodelistCodeGroupCode)hexagonCode).codeName,
 					ToCodeType(((HexagonLandXMLCodelistCodeGroupCode)hexagonCode).codeType))
@@ -101,6 +106,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 												 ? string.Empty
 												 : ((HexagonLandXMLCodelistCodeGroupCode)hexagonCode).codeDesc
 						   };
+#endif
 
 				// Only the first matching kind is processed; the checks run in the order point,
 				// line, area, free. An item of any other kind gets just its name, type,
@@ -123,9 +129,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				}
 
 				// A missing quick code value is stored as an empty string in the same way.
+#if OTHER_DOMAIN_VERSION // Code.QuickCodeValue
 				code.QuickCodeValue = string.IsNullOrEmpty(((HexagonLandXMLCodelistCodeGroupCode)hexagonCode).quickCodeValue)
 								  ? string.Empty
 								  : ((HexagonLandXMLCodelistCodeGroupCode)hexagonCode).quickCodeValue;
+#endif
 			}
 
 			return code;
@@ -163,7 +171,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 				if (((CodeAttributesType)hexagonCodeAttribute).valueTypeSpecified)
 				{
+#if OTHER_DOMAIN_VERSION // CodeAttribute.DataType, ToAttributeDataType (guarded above)
 					codeAttribute.DataType = ToAttributeDataType(((CodeAttributesType)hexagonCodeAttribute).valueType);
+#endif
 				}
 
 				if (((CodeAttributesType)hexagonCodeAttribute).defaultValueSpecified)
@@ -174,15 +184,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				// At most one typed value is kept, checked in the order text, integer, real.
 				if (codeAttributewText != null)
 				{
+#if OTHER_DOMAIN_VERSION // CodeAttribute.Text
 					codeAttribute.Text = codeAttributewText;
+#endif
 				}
 				else if (codeAttributewInteger != null)
 				{
+#if OTHER_DOMAIN_VERSION // CodeAttribute.Integer
 					codeAttribute.Integer = codeAttributewInteger;
+#endif
 				}
 				else if (codeAttributewReal != null)
 				{
+#if OTHER_DOMAIN_VERSION // CodeAttribute.Real
 					codeAttribute.Real = codeAttributewReal;
+#endif
 				}
 			}
 
@@ -255,7 +271,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (!string.IsNullOrEmpty(((lineworkAreaCommon)hexagonLineworkAreaCommon).lineStyle))
 			{
+#if OTHER_DOMAIN_VERSION // FeatureStyle.LineStyle, ToLineStyle (guarded above)
 				featureStyle.Value.LineStyle = ToLineStyle(((lineworkAreaCommon)hexagonLineworkAreaCommon).lineStyle);
+#endif
 			}
 
 			if (!string.IsNullOrEmpty(((lineworkAreaCommon)hexagonLineworkAreaCommon).lineWidth))
@@ -284,7 +302,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// border style, width and colour win.
 			if (!string.IsNullOrEmpty(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaBorderStyle))
 			{
+#if OTHER_DOMAIN_VERSION // FeatureStyle.LineStyle, ToLineStyle (guarded above)
 				featureStyle.Value.LineStyle = ToLineStyle(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaBorderStyle);
+#endif
 			}
 
 			if (!string.IsNullOrEmpty(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaBorderWidth))
@@ -310,13 +330,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				Color color;
 				if (Conversion.TryParseColor(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaColor, out color))
 				{
-					featureStyle.Value.FillColor = color;
+					featureStyle.Value.ShadingColor = color;
 				}
 			}
 
 			if (!string.IsNullOrEmpty(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaPattern))
 			{
+#if OTHER_DOMAIN_VERSION // ToShadingPattern (guarded above)
 				featureStyle.Value.ShadingPattern = ToShadingPattern(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaPattern);
+#endif
 			}
 
 			// Null here means no property was set, and callers keep whatever style the code
@@ -335,12 +357,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		/// </param>
 		private static void ProcessAreaCodes(object code, object hexagonAreaCode)
 		{
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCodelistCodeGroupCodeAreaCode.featureStyle
 			var style = (FeatureStyle)((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonAreaCode).featureStyle;
+#endif
 			// A null style leaves any style already on the code in place.
+#if OTHER_DOMAIN_VERSION // style (guarded above)
 			if (style != null)
 			{
 				((ICode)code).FeatureStyle = style;
 			}
+#endif
 
 			// handle code attributes
 			if (((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonAreaCode).CodeAttribute == null)

@@ -54,7 +54,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             targetProjection.FalseN = hexagonLambertConformalConicProjection.falseN.ToDistance(this.LinearUnit);
             targetProjection.Lambda0 = hexagonLambertConformalConicProjection.lambda0.ToLongitude(this.LatLongAngularUnit);
             targetProjection.Phi0 = hexagonLambertConformalConicProjection.phi0.ToLatitude(this.LatLongAngularUnit);
+#if OTHER_DOMAIN_VERSION // Lambert.Phi1
             targetProjection.Phi1 = hexagonLambertConformalConicProjection.phi1.ToLatitude(this.LatLongAngularUnit);
+#endif
             // scale0 is copied as a plain factor with no unit conversion, for example 0.9996 stays
             // 0.9996.
             targetProjection.Scale = hexagonLambertConformalConicProjection.scale0;
@@ -172,7 +174,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // Customized projections carry their own conversion, so they skip this class's
                 // LinearUnit and angular-unit handling and convert themselves through
                 // ToSproutObject.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystemProjectionCustomizedProjection.ToSproutObject
                 return (IProjectionParam)customizedTransverseMercatorProjection.ToSproutObject();
+#endif
             }
 
             /// 双球极平面投影
@@ -237,7 +241,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // UTM is converted by its own ToSproutObject as well, so no file-level unit
                 // conversion is applied to it here.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystemProjectionUTMProjection.ToSproutObject
                 return (IProjectionParam)transverseMercatorProjection2.ToSproutObject();
+#endif
             }
 
             // Unknown projection kinds fall through to null instead of throwing, so one
@@ -264,11 +270,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             targetProjection.Phi0 = hexagonRectifiedSkewedOrthometricProjection.phi0.ToLatitude(this.LatLongAngularUnit);
             // Unlike the oblique Mercator, alphaA is converted with ToAngle, and the XY angle
             // values below are copied unchanged with no unit conversion.
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.Alpha
             targetProjection.Alpha = hexagonRectifiedSkewedOrthometricProjection.alphaA.ToAngle(this.AngularUnit);
+#endif
             targetProjection.AngleKind = ToAngleKind(hexagonRectifiedSkewedOrthometricProjection.alphaType);
             // XYAngleArc and XYAngleCrs are taken exactly as they are stored in the file.
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.XYAngleArc
             targetProjection.XYAngleArc = hexagonRectifiedSkewedOrthometricProjection.XYAngleArc;
+#endif
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.XYAngleCrs
             targetProjection.XYAngleCrs = hexagonRectifiedSkewedOrthometricProjection.XYAngleCrs;
+#endif
             return targetProjection;
         }
 
@@ -289,7 +301,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The Item is cast directly to Helmert3DTransformationType, so any other item type
             // throws InvalidCastException here; a null Item passes the cast and goes straight to
             // CreateHelmert3DTransformationParameters.
+#if OTHER_DOMAIN_VERSION // Transformation.Transform
             targetDatumTransformation.Transform = this.CreateHelmert3DTransformationParameters((Helmert3DTransformationType)hexagonDatumTransformation.Item);
+#endif
             return targetDatumTransformation;
         }
 
@@ -300,27 +314,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// <returns>坐标系统转换参数</returns>
         private Transformation CreateTransformation(HexagonLandXMLCoordinateSystem hexagonCoordinateSystem)
         {
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystem.IsDerivedGeographic
             if (!hexagonCoordinateSystem.IsDerivedGeographic())
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystem.TransformationSetKind
             var TransformationSetKindValue = hexagonCoordinateSystem.TransformationSetKind;
+#endif
             // Only derived-geographic systems whose transformation set is BursaHybrid or Helmert3D
             // produce a Transformation here; every other kind returns null, so callers must treat
             // null as "no transformation" rather than as an error.
+#if OTHER_DOMAIN_VERSION // TransformationSetKindValue (guarded above)
             if (TransformationSetKindValue != TransformationSetKind.BursaHybrid && TransformationSetKindValue != TransformationSetKind.Helmert3D)
             {
                 return null;
             }
+#endif
 
             // A direct cast is used, so an Item of any other type throws InvalidCastException
             // instead of returning null; only a missing Item reaches the null check below.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystem.Item
             HexagonLandXMLCoordinateSystemProjectedTransformation hexagonProjectedTransformation = (HexagonLandXMLCoordinateSystemProjectedTransformation)hexagonCoordinateSystem.Item;
+#endif
+#if OTHER_DOMAIN_VERSION // hexagonProjectedTransformation (guarded above)
             if (hexagonProjectedTransformation == null)
             {
                 return null;
             }
+#endif
 
             IProjectionParam projectionParameters = null;
             string originalProjectionName = null;
@@ -341,11 +365,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             var targetCoordinateSystem = new Transformation();
+#if OTHER_DOMAIN_VERSION // hexagonProjectedTransformation (guarded above)
             targetCoordinateSystem.Name = hexagonProjectedTransformation.name;
+#endif
 
             // BursaHybrid takes the one-step path and returns immediately, so the datum
             // transformation and ellipsoid blocks further down apply only to the Helmert3D
             // two-step case.
+#if OTHER_DOMAIN_VERSION // TransformationSetKindValue (guarded above), hexagonProjectedTransformation (guarded above)
             if (TransformationSetKindValue == TransformationSetKind.BursaHybrid)
             {
                 var projection3d = this.CreatOneStepTransformationParameters(
@@ -355,12 +382,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 targetCoordinateSystem.Transform = projection3d;
                 return targetCoordinateSystem;
             }
+#endif
 
             // Both paths read the same Hybrid3DTransformation element; only the set kind decides
             // whether it is turned into one-step or two-step parameters.
+#if OTHER_DOMAIN_VERSION // hexagonProjectedTransformation (guarded above)
             var projection4N = this.CreatTwoStepTransformationParameters(hexagonProjectedTransformation.Hybrid3DTransformation);
+#endif
+#if OTHER_DOMAIN_VERSION // projection4N (guarded above)
             projection4N.Projection = projectionParameters;
+#endif
+#if OTHER_DOMAIN_VERSION // projection4N (guarded above)
             projection4N.OriginalProjectionName = originalProjectionName;
+#endif
 
             if (hexagonCoordinateSystem.DatumTransformation != null)
             {
@@ -371,11 +405,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 Transformation datumTransformation = this.GetOrCreateTransformation(hexagonCoordinateSystem.DatumTransformation);
                 if (datumTransformation != null)
                 {
+#if OTHER_DOMAIN_VERSION // ITwostep.Helmert3D, Transformation.Transform
                     projection4N.Helmert3D = (IHelmert3D)datumTransformation.Transform;
+#endif
                     // The two-step result takes its name from the datum transformation, not from
                     // the projected transformation, while the outer Transformation keeps the
                     // projected transformation's name.
+#if OTHER_DOMAIN_VERSION // ITwostep.Name
                     projection4N.Name = datumTransformation.Name;
+#endif
                 }
 
                 // The ellipsoid is attached only when a datum transformation element is present; a
@@ -386,12 +424,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     Ellipsoid ellipsoid = this.GetOrCreateEllipsoid(hexagonCoordinateSystem.Ellipsoid);
                     if (ellipsoid != null)
                     {
+#if OTHER_DOMAIN_VERSION // projection4N (guarded above)
                         projection4N.Ellipsoid = ellipsoid;
+#endif
                     }
                 }
             }
 
+#if OTHER_DOMAIN_VERSION // Transformation.Transform
             targetCoordinateSystem.Transform = projection4N;
+#endif
             return targetCoordinateSystem;
         }
 

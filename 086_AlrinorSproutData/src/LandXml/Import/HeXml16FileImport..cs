@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using System;
 using System.Globalization;
@@ -24,13 +25,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // the point are kept.
             if (technicalPoint != null)
             {
-                technicalPoint.Flags = technicalPoint.Flags | Dom.TechnicalPointFlags.UsedAsStakeout;
+                technicalPoint.PointFlags = technicalPoint.PointFlags | Dom.TechnicalPointFlags.UsedAsStakeout;
             }
 
             var applicationResult = new Dom.Stakeout.Applications.ReferenceLineStakeoutResult
             {
                 TechnicalPoint = technicalPoint,
                 DesignPointId = applicationRefLineStakeout.RefLineDesignPtID,
+#if OTHER_DOMAIN_VERSION
                 Position = CreatePosition(
                     CreateCoordinateReferenceSystem(
                         applicationRefLineStakeout.RefLineCoordSysKind,
@@ -45,7 +47,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     applicationRefLineStakeout.RefLineDesignPointNorthSpecified,
                     applicationRefLineStakeout.RefLineDesignPointOrthoHt,
                     applicationRefLineStakeout.RefLineDesignPointOrthoHtSpecified,
-                    Math.Units.Extensions.ToDistance(applicationRefLineStakeout.RefLineMeasStkOffset, HeightUnit).ToMeter().Value)
+                    Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRefLineStakeout.RefLineMeasStkOffset, HeightUnit).ToMeter().Value)
+#endif
 
             };
 
@@ -53,37 +56,43 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // property keeps its default, so a missing value stays apart from a real zero.
             if (applicationRefLineStakeout.RefLineDesignDistStartSpecified)
             {
-                applicationResult.DeltaStart = Math.Units.Extensions.ToDistance(applicationRefLineStakeout.RefLineDesignDistStart, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                applicationResult.DeltaStart = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRefLineStakeout.RefLineDesignDistStart, LinearUnit);
+#endif
             }
             if (applicationRefLineStakeout.RefLineDesignDistEndSpecified)
             {
-                applicationResult.DeltaEnd = Math.Units.Extensions.ToDistance(applicationRefLineStakeout.RefLineDesignDistEnd, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                applicationResult.DeltaEnd = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRefLineStakeout.RefLineDesignDistEnd, LinearUnit);
+#endif
             }
             if (applicationRefLineStakeout.RefLineNorthingDiffSpecified)
             {
-                applicationResult.DeltaNorthing = Math.Units.Extensions.ToDistance(applicationRefLineStakeout.RefLineNorthingDiff, LinearUnit);
+                applicationResult.DeltaNorthing = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRefLineStakeout.RefLineNorthingDiff, LinearUnit);
             }
             if (applicationRefLineStakeout.RefLineEastingDiffSpecified)
             {
-                applicationResult.DeltaEasting = Math.Units.Extensions.ToDistance(applicationRefLineStakeout.RefLineEastingDiff, LinearUnit);
+                applicationResult.DeltaEasting = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRefLineStakeout.RefLineEastingDiff, LinearUnit);
             }
             if (applicationRefLineStakeout.RefLineOrthoHeightDiffSpecified)
             {
                 // Only the height difference uses HeightUnit. The other deltas in this method use
                 // LinearUnit.
-                applicationResult.DeltaHeight = Math.Units.Extensions.ToDistance(applicationRefLineStakeout.RefLineOrthoHeightDiff, HeightUnit);
+                applicationResult.DeltaHeight = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRefLineStakeout.RefLineOrthoHeightDiff, HeightUnit);
             }
             if (applicationRefLineStakeout.RefLineSquareOffsetSpecified)
             {
-                applicationResult.PerpendicularOffset = Math.Units.Extensions.ToDistance(applicationRefLineStakeout.RefLineSquareOffset, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                applicationResult.PerpendicularOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRefLineStakeout.RefLineSquareOffset, LinearUnit);
+#endif
             }
             if (applicationRefLineStakeout.RefLine3DDiffSpecified)
             {
-                applicationResult.SlopeDistance = Math.Units.Extensions.ToDistance(applicationRefLineStakeout.RefLine3DDiff, LinearUnit);
+                applicationResult.SlopeDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRefLineStakeout.RefLine3DDiff, LinearUnit);
             }
             if (applicationRefLineStakeout.RefLine2DDiffSpecified)
             {
-                applicationResult.HorizontalDistance = Math.Units.Extensions.ToDistance(applicationRefLineStakeout.RefLine2DDiff, LinearUnit);
+                applicationResult.HorizontalDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRefLineStakeout.RefLine2DDiff, LinearUnit);
             }
 
             // This runs after the specific fields are filled, so shared reference-line data is
@@ -118,12 +127,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationReflineMeasure.RefLineMeasSDHingeSpecified)
             {
-                applicationResult.SlopeDistanceHinge = Math.Units.Extensions.ToDistance(applicationReflineMeasure.RefLineMeasSDHinge, LinearUnit);
+                applicationResult.SlopeDistanceHinge = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationReflineMeasure.RefLineMeasSDHinge, LinearUnit);
             }
 
             if (applicationReflineMeasure.RefLineMeasHDHingeSpecified)
             {
-                applicationResult.HorizontalDistanceHinge = Math.Units.Extensions.ToDistance(applicationReflineMeasure.RefLineMeasHDHinge, LinearUnit);
+                applicationResult.HorizontalDistanceHinge = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationReflineMeasure.RefLineMeasHDHinge, LinearUnit);
             }
 
             ProcessReferenceLinmiviLorResult(applicationReflineMeasure, applicationResult);
@@ -162,42 +171,42 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // All road heights here, unlike the reference-line height delta, are converted
                 // with LinearUnit.
-                roadCrownSurveyResult.DeltaHeightLeftStringline = Math.Units
-                    .Extensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiffLeftStringline, LinearUnit);
+                roadCrownSurveyResult.DeltaHeightLeftStringline = Alrinor.Sprout.Math.Units
+                    .UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiffLeftStringline, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadHeightDiffRightStringlineSpecified)
             {
-                roadCrownSurveyResult.DeltaHeightRightStringline = Math.Units
-                    .Extensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiffRightStringline, LinearUnit);
+                roadCrownSurveyResult.DeltaHeightRightStringline = Alrinor.Sprout.Math.Units
+                    .UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiffRightStringline, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadHeightDiffMidStringlineSpecified)
             {
-                roadCrownSurveyResult.DeltaHeightMiddleStringline = Math.Units
-                    .Extensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiffMidStringline, LinearUnit);
+                roadCrownSurveyResult.DeltaHeightMiddleStringline = Alrinor.Sprout.Math.Units
+                    .UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiffMidStringline, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadLeftCrossSlopeHeightDiffSpecified)
             {
-                roadCrownSurveyResult.DeltaHeightLeftSurfaceGrade = Math.Units
-                    .Extensions.ToDistance(applicationRoadRunnerRoad.RoadLeftCrossSlopeHeightDiff, LinearUnit);
+                roadCrownSurveyResult.DeltaHeightLeftSurfaceGrade = Alrinor.Sprout.Math.Units
+                    .UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadLeftCrossSlopeHeightDiff, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadRightCrossSlopeHeightDiffSpecified)
             {
-                roadCrownSurveyResult.DeltaHeightRightSurfaceGrade = Math.Units
-                    .Extensions.ToDistance(applicationRoadRunnerRoad.RoadRightCrossSlopeHeightDiff, LinearUnit);
+                roadCrownSurveyResult.DeltaHeightRightSurfaceGrade = Alrinor.Sprout.Math.Units
+                    .UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadRightCrossSlopeHeightDiff, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadOffsetLeftStringlineSpecified)
             {
-                roadCrownSurveyResult.OffsetLeftStringline = Math.Units.Extensions
+                roadCrownSurveyResult.OffsetLeftStringline = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadOffsetLeftStringline, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadOffsetRightStringlineSpecified)
             {
-                roadCrownSurveyResult.OffsetRightStringline = Math.Units.Extensions
+                roadCrownSurveyResult.OffsetRightStringline = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadOffsetRightStringline, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadOffsetMidStringlineSpecified)
             {
-                roadCrownSurveyResult.OffsetMiddleStringline = Math.Units.Extensions
+                roadCrownSurveyResult.OffsetMiddleStringline = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadOffsetMidStringline, LinearUnit);
 
             }
@@ -207,24 +216,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // The file stores the slope as a ratio, and inverting it gives the grade ratio the
                 // model holds. For example, a slope value of 0.5 becomes a ratio of 2. A zero
                 // slope gives infinity here, not an exception, because this is double division.
-                roadCrownSurveyResult.LeftSurfaceGradeRatio = 1d / Math.Units.Extensions.ToSlope(applicationRoadRunnerRoad.RoadLeftCrossSlopeRatio, Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
+                roadCrownSurveyResult.LeftSurfaceGradeRatio = 1d / Alrinor.Sprout.Math.Units.UnitExtensions.ToSlope(applicationRoadRunnerRoad.RoadLeftCrossSlopeRatio, Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
             }
 
             if (applicationRoadRunnerRoad.RoadRightCrossSlopeRatioSpecified)
             {
                 // This mirrors the left side. It is inverted for the same reason and has the same
                 // zero-slope behaviour.
-                roadCrownSurveyResult.RightSurfaceGradeRatio = 1d / Math.Units.Extensions.ToSlope(applicationRoadRunnerRoad.RoadRightCrossSlopeRatio, Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
+                roadCrownSurveyResult.RightSurfaceGradeRatio = 1d / Alrinor.Sprout.Math.Units.UnitExtensions.ToSlope(applicationRoadRunnerRoad.RoadRightCrossSlopeRatio, Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
             }
 
             if (applicationRoadRunnerRoad.RoadRightCrossSlopeWidthSpecified)
             {
-                roadCrownSurveyResult.RightSurfaceGradeWidth = Math.Units.Extensions
+                roadCrownSurveyResult.RightSurfaceGradeWidth = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadRightCrossSlopeWidth, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadHeightDiffCrownSpecified)
             {
-                roadCrownSurveyResult.DeltaHeightCrown = Math.Units.Extensions
+                roadCrownSurveyResult.DeltaHeightCrown = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadHeightDiffCrown, LinearUnit);
             }
 
@@ -260,15 +269,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RRDTMHeightSpecified)
             {
-                roadDtmSurveyResult.DTMHeight = Math.Units.Extensions.ToDistance(applicationRoadRunnerRoad.RRDTMHeight, LinearUnit);
+                roadDtmSurveyResult.DTMHeight = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRDTMHeight, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RRDTMDeltaHeightSpecified)
             {
-                roadDtmSurveyResult.DeltaHeightDTM = Math.Units.Extensions.ToDistance(applicationRoadRunnerRoad.RRDTMDeltaHeight, LinearUnit);
+                roadDtmSurveyResult.DeltaHeightDTM = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRDTMDeltaHeight, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RRDTMHeightDiffSpecified)
             {
-                roadDtmSurveyResult.HeightDifference = Math.Units.Extensions.ToDistance(applicationRoadRunnerRoad.RRDTMHeightDiff, LinearUnit);
+                roadDtmSurveyResult.HeightDifference = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRDTMHeightDiff, LinearUnit);
             }
             // The flow direction comes as text, not as a value with a Specified flag, so it is
             // parsed here with the invariant culture. The decimal point is then read the same on
@@ -276,14 +285,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // unset.
             if (double.TryParse(applicationRoadRunnerRoad.RRDTMTriangleFlowDirection, NumberStyles.Any, CultureInfo.InvariantCulture, out double flowDirection))
             {
-                roadDtmSurveyResult.FlowDirection = Math.Units.Extensions.ToAngle(flowDirection, AngularUnit);
+                roadDtmSurveyResult.FlowDirection = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(flowDirection, AngularUnit);
             }
             if (applicationRoadRunnerRoad.RRDTMTriangleFlowRatioSpecified)
             {
                 // The flow ratio arrives as an angle in the file's angular unit. It is turned into
                 // an angle first, then into a slope, then inverted. This order differs from the
                 // cross slope ratios, which are read as plain slope values.
-                roadDtmSurveyResult.FlowRatio = 1d / Math.Units.Extensions.ToSlope(Math.Units.Extensions.ToAngle(applicationRoadRunnerRoad.RRDTMTriangleFlowRatio, AngularUnit), Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
+                roadDtmSurveyResult.FlowRatio = 1d / Alrinor.Sprout.Math.Units.UnitExtensions.ToSlope(Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(applicationRoadRunnerRoad.RRDTMTriangleFlowRatio, AngularUnit), Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
             }
 
             ProcessRoadSurveyResult(applicationRoadRunnerRoad, roadDtmSurveyResult, technicalPoint);
@@ -316,40 +325,40 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RoadHeightDiffLeftStringlineSpecified)
             {
-                roadLayerSurveyResult.DeltaHeightLeftStringline = Math.Units
-                    .Extensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiffLeftStringline, LinearUnit);
+                roadLayerSurveyResult.DeltaHeightLeftStringline = Alrinor.Sprout.Math.Units
+                    .UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiffLeftStringline, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadHeightDiffRightStringlineSpecified)
             {
-                roadLayerSurveyResult.DeltaHeightRightStringline = Math.Units
-                    .Extensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiffRightStringline, LinearUnit);
+                roadLayerSurveyResult.DeltaHeightRightStringline = Alrinor.Sprout.Math.Units
+                    .UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiffRightStringline, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadOffsetLeftStringlineSpecified)
             {
-                roadLayerSurveyResult.OffsetLeftStringline = Math.Units.Extensions
+                roadLayerSurveyResult.OffsetLeftStringline = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadOffsetLeftStringline, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadOffsetRightStringlineSpecified)
             {
-                roadLayerSurveyResult.OffsetRightStringline = Math.Units.Extensions
+                roadLayerSurveyResult.OffsetRightStringline = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadOffsetRightStringline, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadSquareOffsetSpecified)
             {
-                roadLayerSurveyResult.PerpendicularOffset = Math.Units.Extensions.ToDistance(
+                roadLayerSurveyResult.PerpendicularOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(
                     applicationRoadRunnerRoad.RoadSquareOffset, LinearUnit);
             }
             // The layer offset is also text. The same invariant-culture parse applies, and
             // unparseable text leaves OffsetLayer unset.
             if (double.TryParse(applicationRoadRunnerRoad.RoadHzOffsetLayer, NumberStyles.Any, CultureInfo.InvariantCulture, out double offsetLayer))
             {
-                roadLayerSurveyResult.OffsetLayer = Math.Units.Extensions.ToDistance(offsetLayer, LinearUnit);
+                roadLayerSurveyResult.OffsetLayer = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(offsetLayer, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadCrossSlopeRatioSpecified)
             {
                 // The inverse of the file's slope value. A zero slope yields infinity, not an
                 // error.
-                roadLayerSurveyResult.SurfaceGradeRatio = 1d / Math.Units.Extensions.ToSlope(applicationRoadRunnerRoad.RoadCrossSlopeRatio, Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
+                roadLayerSurveyResult.SurfaceGradeRatio = 1d / Alrinor.Sprout.Math.Units.UnitExtensions.ToSlope(applicationRoadRunnerRoad.RoadCrossSlopeRatio, Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
             }
 
             ProcessRoadSurveyResult(applicationRoadRunnerRoad, roadLayerSurveyResult, technicalPoint);
@@ -385,87 +394,87 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // This is the inverse of the file's slope value, as with the cross slope ratios. A
                 // zero slope yields infinity.
-                roadSlopmiviLorResult.SlopeRatio = 1d / Math.Units.Extensions.ToSlope(applicationRoadRunnerRoad.RoadSlopeRatio, Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
+                roadSlopmiviLorResult.SlopeRatio = 1d / Alrinor.Sprout.Math.Units.UnitExtensions.ToSlope(applicationRoadRunnerRoad.RoadSlopeRatio, Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
             }
             if (applicationRoadRunnerRoad.RoadCurrentRatioSlopeHingeSpecified)
             {
                 // The hinge ratio is read as an angle, like the flow ratio, not as a plain slope
                 // like SlopeRatio above. Swapping the two conversions would change the result.
-                roadSlopmiviLorResult.Ratio = 1d / Math.Units.Extensions.ToSlope(Math.Units.Extensions.ToAngle(applicationRoadRunnerRoad.RoadCurrentRatioSlopeHinge, AngularUnit), Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
+                roadSlopmiviLorResult.Ratio = 1d / Alrinor.Sprout.Math.Units.UnitExtensions.ToSlope(Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(applicationRoadRunnerRoad.RoadCurrentRatioSlopeHinge, AngularUnit), Alrinor.Sprout.Math.Units.SlopeUnit.NotDefined);
             }
             if (applicationRoadRunnerRoad.RoadHeightDiff2ndLineSpecified)
             {
-                roadSlopmiviLorResult.DeltaHeightSecondLine = Math.Units.Extensions
+                roadSlopmiviLorResult.DeltaHeightSecondLine = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadHeightDiff2ndLine, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadHeightDiffSlopeSpecified)
             {
-                roadSlopmiviLorResult.DeltaHeightSlope = Math.Units.Extensions
+                roadSlopmiviLorResult.DeltaHeightSlope = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadHeightDiffSlope, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadDefinedHingeHeightDiffSpecified)
             {
-                roadSlopmiviLorResult.DeltaHeightHinge = Math.Units.Extensions
+                roadSlopmiviLorResult.DeltaHeightHinge = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadDefinedHingeHeightDiff, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadHingeOffsetSpecified)
             {
-                roadSlopmiviLorResult.OffsetHinge = Math.Units.Extensions
+                roadSlopmiviLorResult.OffsetHinge = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadHingeOffset, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadOffsetSlopeSpecified)
             {
-                roadSlopmiviLorResult.OffsetSlope = Math.Units.Extensions
+                roadSlopmiviLorResult.OffsetSlope = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadOffsetSlope, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadOffset2ndLineSpecified)
             {
-                roadSlopmiviLorResult.OffsetSecondLine = Math.Units.Extensions
+                roadSlopmiviLorResult.OffsetSecondLine = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadOffset2ndLine, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadSlopeDistHingeSpecified)
             {
-                roadSlopmiviLorResult.SlopeDistanceHinge = Math.Units.Extensions
+                roadSlopmiviLorResult.SlopeDistanceHinge = Alrinor.Sprout.Math.Units.UnitExtensions
                     .ToDistance(applicationRoadRunnerRoad.RoadSlopeDistHinge, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadSquareOffsetSpecified)
             {
-                roadSlopmiviLorResult.PerpendicularOffset = Math.Units.Extensions.ToDistance(applicationRoadRunnerRoad.RoadSquareOffset, LinearUnit);
+                roadSlopmiviLorResult.PerpendicularOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadSquareOffset, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RoadTravellerHeightSpecified)
             {
-                roadSlopmiviLorResult.TravellerHeight = Math.Units.Extensions.ToDistance(applicationRoadRunnerRoad.RoadTravellerHeight, LinearUnit);
+                roadSlopmiviLorResult.TravellerHeight = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadTravellerHeight, LinearUnit);
             }
             // The slope type is always mapped, even when the file leaves it out, so the mapping
             // decides the fallback kind.
             roadSlopmiviLorResult.SlopeType = ToSlopeAndDirectionKind(applicationRoadRunnerRoad.RoadSlopeType);
             if (applicationRoadRunnerRoad.RoadDirectionToPointSpecified)
             {
-                roadSlopmiviLorResult.Azimuth = Math.Units.Extensions.ToAngle(applicationRoadRunnerRoad.RoadDirectionToPoint, AngularUnit);
+                roadSlopmiviLorResult.Azimuth = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(applicationRoadRunnerRoad.RoadDirectionToPoint, AngularUnit);
             }
             if (applicationRoadRunnerRoad.RRStake1DDiffSpecified)
             {
-                roadSlopmiviLorResult.VerticalDistance = Math.Units.Extensions.ToDistance(applicationRoadRunnerRoad.RRStake1DDiff, LinearUnit);
+                roadSlopmiviLorResult.VerticalDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRStake1DDiff, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RRStake2DDiffSpecified)
             {
-                roadSlopmiviLorResult.HorizontalDistance = Math.Units.Extensions.ToDistance(applicationRoadRunnerRoad.RRStake2DDiff, LinearUnit);
+                roadSlopmiviLorResult.HorizontalDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRStake2DDiff, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RRStake3DDiffSpecified)
             {
-                roadSlopmiviLorResult.SlopeDistance = Math.Units.Extensions.ToDistance(applicationRoadRunnerRoad.RRStake3DDiff, LinearUnit);
+                roadSlopmiviLorResult.SlopeDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRStake3DDiff, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RRStakeEastingDiffSpecified)
             {
-                roadSlopmiviLorResult.DeltaEasting = Math.Units.Extensions.ToDistance(applicationRoadRunnerRoad.RRStakeEastingDiff, LinearUnit);
+                roadSlopmiviLorResult.DeltaEasting = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRStakeEastingDiff, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RRStakeNorthingDiffSpecified)
             {
-                roadSlopmiviLorResult.DeltaNorthing = Math.Units.Extensions.ToDistance(applicationRoadRunnerRoad.RRStakeNorthingDiff, LinearUnit);
+                roadSlopmiviLorResult.DeltaNorthing = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRStakeNorthingDiff, LinearUnit);
             }
             if (applicationRoadRunnerRoad.RRStakeHeightDiffSpecified)
             {
-                roadSlopmiviLorResult.DeltaHeight = Math.Units.Extensions.ToDistance(applicationRoadRunnerRoad.RRStakeHeightDiff, LinearUnit);
+                roadSlopmiviLorResult.DeltaHeight = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRStakeHeightDiff, LinearUnit);
             }
 
             ProcessRoadSurveyResult(applicationRoadRunnerRoad, roadSlopmiviLorResult, technicalPoint);

@@ -27,15 +27,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Address, phone number and port are read only when a mount point is present; without
             // a mount point they are ignored even if set.
-            if (!string.IsNullOrEmpty(rtkInfo.mountPoint))
+            if (!string.IsNullOrEmpty(rtkInfo.mountpoint))
             {
-                connection.Value.MountPoint = rtkInfo.mountPoint;
+                connection.Value.MountPoint = rtkInfo.mountpoint;
 
                 if (!string.IsNullOrEmpty(rtkInfo.ipAddress))
                     connection.Value.IPAddress = rtkInfo.ipAddress;
 
+#if OTHER_DOMAIN_VERSION
                 if (!string.IsNullOrEmpty(rtkInfo.phoneNumber))
                     connection.Value.PhoneNumber = rtkInfo.phoneNumber;
+#endif
 
                 if (rtkInfo.portSpecified)
                     connection.Value.Port = (int)rtkInfo.port;
@@ -77,13 +79,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var result = new GNSSRtkRoverInfo();
 
             if (((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).numRTKPositionUsedSpecified)
-                result.RTKPositionCount = ((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).numRTKPositionUsed;
+                result.PositionCount = ((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).numRTKPositionUsed;
 
             if (((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).numRefStationUsedSpecified)
                 result.ReferenceStationCount = ((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).numRefStationUsed;
 
+#if OTHER_DOMAIN_VERSION
             if (((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).dataFormatSpecified)
                 result.DataFormat = ToGNSSRtkDataFormat(((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)hexagonRtkInfo).dataFormat);
+#endif
 
             result.NetworkConnection = ToGNSSNetworkConnection(hexagonRtkInfo);
 
@@ -157,10 +161,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // When the station was occupied more than once, the setup with the latest start time
             // is used as the baseline source.
+#if OTHER_DOMAIN_VERSION
             var sourceGNSSInstrumentSetupEntity = sourceSetups.OrderBy(sourceSetup => sourceSetup.StartTime).LastOrDefault();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (sourceGNSSInstrumentSetupEntity == null)
                 return;
+#endif
 
             targetGNSSInstrumentSetup.RtkRoverInfo = ToGNSSRtkRoverInfo(rtkInfo);
 
@@ -168,10 +176,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // An existing baseline between the same source and target is reused and overwritten,
             // so importing the same setup again does not add a duplicate.
+#if OTHER_DOMAIN_VERSION
             var baseline = GNSSBaselines.FirstOrDefault(gnssBaseline =>
                 gnssBaseline.SourceSetup == sourceGNSSInstrumentSetupEntity &&
                 gnssBaseline.TargetSetup == targetGNSSInstrumentSetup);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (baseline == null)
             {
                 baseline = new GNSSBaseline
@@ -182,24 +193,36 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 isNewBaseline = true;
             }
+#endif
 
             // A missing covariance clears any matrix left from an earlier pass instead of keeping
             // it.
+#if OTHER_DOMAIN_VERSION
             baseline.CovarianceMatrix = hexagonPosition.Covariance != null ? ToCovarianceMatrix(hexagonPosition.Covariance) : null;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             baseline.Quality = GetWGS84CartesianQuality(targetGNSSInstrumentSetup);
+#endif
 
             // The flags taken from the RTK info are always combined with RealTime, since every
             // baseline built here comes from an RTK position.
+#if OTHER_DOMAIN_VERSION
             baseline.BaselineFlags = ToGNSSBaselineFlags(rtkInfo) | GNSSBaselineFlags.RealTime;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ApplyRoverAntenna(baseline, targetGNSSInstrumentSetup.Antenna);
+#endif
 
             var targetPosition = targetGNSSInstrumentSetup.Position;
+#if OTHER_DOMAIN_VERSION
             var sourcePosition = sourceGNSSInstrumentSetupEntity.Position;
+#endif
 
             // The deltas are set only when both ends have a position. Otherwise a reused baseline
             // keeps its earlier deltas.
+#if OTHER_DOMAIN_VERSION
             if (targetPosition != null && sourcePosition != null)
             {
                 // Copies are converted so that the setup positions keep their ellipsoidal form.
@@ -214,26 +237,41 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (source.IsEllipsoidal())
                     source.ConvertWGS84EllipsoidalToCartesian();
 
+#if OTHER_DOMAIN_VERSION
                 baseline.DeltaX = target.GetX() - source.GetX();
+#endif
+#if OTHER_DOMAIN_VERSION
                 baseline.DeltaY = target.GetY() - source.GetY();
+#endif
+#if OTHER_DOMAIN_VERSION
                 baseline.DeltaZ = target.GetZ() - source.GetZ();
+#endif
             }
+#endif
 
             if (hexagonPosition.SatelliteInfo != null)
             {
                 // Satellite counts and dilution of precision are derived from the satellite info
                 // just applied, so they must follow ApplySatelliteInfo.
+#if OTHER_DOMAIN_VERSION
                 ApplySatelliteInfo(baseline, hexagonPosition.SatelliteInfo);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 UpdateSatelliteCounts(baseline);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 UpdateDilutionOfPrecision(baseline);
+#endif
             }
 
             // The baseline is added only after it is fully populated. A reused baseline is already
             // in the collection.
+#if OTHER_DOMAIN_VERSION
             if (isNewBaseline)
                 GNSSBaselines.AddChecked<IGNSSBaseline, GNSSBaseline>(DataSource, (GNSSBaseline)baseline);
+#endif
         }
 
         #endregion Hexagon Setups
@@ -251,11 +289,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The offset is set only when both coordinates parse as integers. A single valid
             // coordinate leaves Offset unchanged.
+#if OTHER_DOMAIN_VERSION
             if (!string.IsNullOrEmpty(chipWindow.Xposition) &&
                 !string.IsNullOrEmpty(chipWindow.Yposition) &&
                 int.TryParse(chipWindow.Xposition, out var offsetX) &&
                 int.TryParse(chipWindow.Yposition, out var offsetY))
                 result.Offset = new Vector2D(offsetX, offsetY);
+#endif
 
             // Height and width are applied independently, and text that does not parse leaves the
             // default value.

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Level;
@@ -34,7 +35,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if ((string)cameraKind == "Hc_Telecam")
                 return CameraKind.Telecam;
             if ((string)cameraKind == "Hc_Pinhole")
-                return CameraKind.Wideangle;
+                return CameraKind.WideAngle;
             // Any code not listed above, including an empty string, maps to Unknown.
             return CameraKind.Unknown;
         }
@@ -47,12 +48,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             var cameraCalibration = new CameraCalibration();
 
+#if OTHER_DOMAIN_VERSION
             cameraCalibration.CameraKind = ToCameraKind(hexagonCameraCalibration.Description);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(hexagonCameraCalibration.PixelSize))
-                cameraCalibration.PixelSize = hexagonCameraCalibration.PixelSize.ToInvariantLinear(LinearUnit);
+                cameraCalibration.PixelSize = hexagonCameraCalibration.PixelSize.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(hexagonCameraCalibration.PixelScale))
                 cameraCalibration.PixelScale = hexagonCameraCalibration.PixelScale;
+#endif
 
             // Text that is not an integer leaves Height at its default instead of failing the
             // import.
@@ -66,12 +73,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // defaults.
             if (!double.IsNaN(hexagonCameraCalibration.DistortionK1) && !double.IsNaN(hexagonCameraCalibration.DistortionK2))
             {
+#if OTHER_DOMAIN_VERSION
                 cameraCalibration.DistortionK1 = hexagonCameraCalibration.DistortionK1;
+#endif
+#if OTHER_DOMAIN_VERSION
                 cameraCalibration.DistortionK2 = hexagonCameraCalibration.DistortionK2;
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!string.IsNullOrEmpty(hexagonCameraCalibration.ChipWindow))
                 cameraCalibration.OpticalFieldOfView = GetChipWindow(hexagonCameraCalibration.ChipWindow);
+#endif
 
             // Position and angles come from the calibration record itself, through the overload
             // that reads the camera info.
@@ -96,10 +109,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Position is set only when all three coordinates are present, so a partial origin
                 // never mixes file values with defaults.
+#if OTHER_DOMAIN_VERSION
                 exteriorOrientation.Position = new Alrinor.Sprout.Math.Vector3D(
                     hexagonExteriorOrientation.PosX.ToInvariantLinear(LinearUnit),
                     hexagonExteriorOrientation.PosY.ToInvariantLinear(LinearUnit),
                     hexagonExteriorOrientation.PosZ.ToInvariantLinear(LinearUnit));
+#endif
             }
 
             // phi angle
@@ -136,10 +151,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // As in the other overload, position is taken only when X, Y and Z are all
                 // present.
+#if OTHER_DOMAIN_VERSION
                 exteriorOrientation.Position = new Alrinor.Sprout.Math.Vector3D(
                     hexagonCameraCalibration.PosX.ToInvariantLinear(LinearUnit),
                     hexagonCameraCalibration.PosY.ToInvariantLinear(LinearUnit),
                     hexagonCameraCalibration.PosZ.ToInvariantLinear(LinearUnit));
+#endif
             }
 
             // phi angle
@@ -212,7 +229,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             string path = string.IsNullOrEmpty(image.Name) ? image.Name : string.Format(CultureInfo.InvariantCulture, "{0}/{1}", image.Name, additionalInfo);
 
             // resolve standard file path
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             ImageFileNames.TryAdd(image.Name, StandardFileNamingConvention(basepath, program, path));
+#endif
 
             return image;
         }
@@ -225,8 +244,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             var interiorOrientation = new InteriorOrientation();
 
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(hexagonInteriorOrientation.CameraConstant))
-                interiorOrientation.CameraConstant = hexagonInteriorOrientation.CameraConstant.ToInvariantLinear(LinearUnit);
+                interiorOrientation.CameraConstant = hexagonInteriorOrientation.CameraConstant.ToDistance(LinearUnit);
+#endif
 
             // Principal point and cross hair are each set only when both coordinates are present.
             if (!double.IsNaN(hexagonInteriorOrientation.PrincipalPntX) && !double.IsNaN(hexagonInteriorOrientation.PrincipalPntY))

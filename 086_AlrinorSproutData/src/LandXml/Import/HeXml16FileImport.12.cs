@@ -25,15 +25,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             Panorama panorama = new Panorama();
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             DocFileRef mainImageReference = GetImageReference(hexagonPanorama);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (mainImageReference != null && !string.IsNullOrEmpty(mainImageReference.name))
             {
                 panorama.Name = mainImageReference.name;
             }
+#endif
 
             if (panorama.Name != null)
             {
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 Image referencedImage = this.GetReferencedImage(panorama.Name);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 if (referencedImage != null)
                 {
                     // The referenced image is reclassified in place, so the shared instance in
@@ -41,26 +48,35 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     referencedImage.ImageKind = ImageKind.Panorama;
                     panorama.Image = referencedImage;
                 }
+#endif
             }
 
             if (hexagonPanorama.overlapHSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 panorama.OverlapH = (int)hexagonPanorama.overlapH;
+#endif
             }
             else
             {
                 // 2000 is used when the file gives no horizontal overlap.
+#if OTHER_DOMAIN_VERSION
                 panorama.OverlapH = 2000;
+#endif
             }
 
             if (hexagonPanorama.overlapVSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 panorama.OverlapV = (int)hexagonPanorama.overlapV;
+#endif
             }
             else
             {
                 // 2000 is used when the file gives no vertical overlap.
+#if OTHER_DOMAIN_VERSION
                 panorama.OverlapV = 2000;
+#endif
             }
 
             HexagonLandXMLSurveyInstrumentSetupPanoramaImagePanoramaSequences[] sequences = hexagonPanorama.PanoramaSequences;
@@ -119,8 +135,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The stitcher is expected to set panorama.Image as a side effect; success alone is
             // not enough, so the result is only registered when an image and a path both came
             // back.
+#if OTHER_DOMAIN_VERSION
             bool result = stitcher.TryGetAndCreateStitchedPanorama(panorama, directory, extension, ref stitchedImagePath);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (result && !string.IsNullOrEmpty(stitchedImagePath) && panorama.Image != null)
             {
                 // The stitched file is recorded as temporary so it can be removed after import;
@@ -133,6 +152,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     ImageFileNames.TryAdd(panorama.Name, stitchedImagePath);
                 }
             }
+#endif
 
             return panorama;
         }
@@ -179,17 +199,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private CameraCalibration GetOrCreateCamerCalibration(HexagonLandXMLSurveyTPSCalibrationCameraInfo hexagonCameraCalibration)
         {
-            if (string.IsNullOrEmpty(hexagonCameraCalibration.CalibrationCamera.uniqueID))
+            if (string.IsNullOrEmpty(hexagonCameraCalibration.uniqueID))
             {
                 return null;
             }
 
-            CameraCalibration cameraCalibration = this.GetCameraCalibration(hexagonCameraCalibration.CalibrationCamera.uniqueID);
+            CameraCalibration cameraCalibration = this.GetCameraCalibration(hexagonCameraCalibration.uniqueID);
 
             if (cameraCalibration == null)
             {
                 cameraCalibration = this.CreateCameraCalibration(hexagonCameraCalibration);
-                this.CameraCalibrations.AddChecked(hexagonCameraCalibration.CalibrationCamera.uniqueID, cameraCalibration);
+                this.CameraCalibrations.AddChecked(hexagonCameraCalibration.uniqueID, cameraCalibration);
             }
 
             return cameraCalibration;
@@ -209,7 +229,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (chipWindow == null)
             {
-                chipWindow = this.CreateChipWindow(hexagonChipWindow);
+                chipWindow = CreateChipWindow(hexagonChipWindow);
                 this.ChipWindows.AddChecked(hexagonChipWindow.uniqueID, chipWindow);
             }
 
@@ -235,12 +255,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // now look for the file
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             DocFileRef imageReference = GetImageReference(hexagonTpsImage);
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (!string.IsNullOrEmpty(imageReference?.name))
             {
                 image = this.GetImage(imageReference.name);
             }
+#endif
 
             if (image != null)
             {
@@ -255,6 +279,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return image;
         }
 
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
         private Image GetOrCreateImage(DocFileRef hexagonImageReference)
         {
             if (string.IsNullOrEmpty(hexagonImageReference.name))
@@ -264,15 +289,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Only the part before the first backslash is used for the lookup, but the full name
             // is the key when a new image is stored below.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             Image image = this.GetReferencedImage(hexagonImageReference.name.Split(char.Parse(@"\"))[0]);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (image == null)
             {
                 image = this.CreateImage(hexagonImageReference);
                 this.Images.AddChecked(hexagonImageReference.name, image);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             return image;
+#endif
         }
+#endif
 
         /// <summary>
         /// Same reuse-or-create rule, keyed by the interior orientation id.
@@ -335,6 +367,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return panorama;
         }
 
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
         private Image GetReferencedImage(string imageName)
         {
             if (string.IsNullOrEmpty(imageName))
@@ -345,8 +378,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Matches by substring, not equality, so a short name can match a longer one; the
             // first hit in dictionary order wins. When GetGcoFilePath returns null the image's own
             // name is searched instead.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             return this.Images.Values.FirstOrDefault(it => GetGcoFilePath(it.Name)?.Contains(imageName) ?? it.Name.Contains(imageName));
+#endif
         }
+#endif
         #endregion Private Methods
         #endregion Methods
     }

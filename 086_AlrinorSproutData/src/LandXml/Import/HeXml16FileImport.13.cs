@@ -67,16 +67,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // whenever that orientation id does not resolve.
                 if (image.InteriorOrientation != null && !string.IsNullOrEmpty(hexagonTpsImage.CameraCalib))
                 {
+#if OTHER_DOMAIN_VERSION
                     image.InteriorOrientation.CalibrationGroup = GetCameraCalibration(hexagonTpsImage.CameraCalib);
+#endif
                     // An exterior orientation is only set on a calibration group that has none
                     // yet, so when several images share a camera calibration, the first image that
                     // carries one supplies it.
+#if OTHER_DOMAIN_VERSION
                     if (image.InteriorOrientation.CalibrationGroup != null && hexagonTpsImage.ExteriorOrientation != null
                         && image.InteriorOrientation.CalibrationGroup.ExteriorOrientation == null)
                     {
                         image.InteriorOrientation.CalibrationGroup.ExteriorOrientation =
                             CreateExteriorOrientation(hexagonTpsImage.ExteriorOrientation);
                     }
+#endif
                 }
             }
 
@@ -87,25 +91,35 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The orientation is read only when an inclination length is present, and it is
             // converted even if it is empty.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if (!string.IsNullOrEmpty(hexagonTpsImage.InclinationLength))
             {
                 Inclination inclination = new Inclination();
+#if OTHER_DOMAIN_VERSION
                 inclination.Angle = hexagonTpsImage.InclinationLength.ToRawAngle(AngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 inclination.Orientation = hexagonTpsImage.InclinationOrientation.ToRawAngle(AngularUnit);
+#endif
                 image.Inclination = inclination;
             }
+#endif
 
             // Values that are not integers are ignored, so the image keeps its previous value.
             if (!string.IsNullOrEmpty(hexagonTpsImage.StationInstrumentOnPt)
                 && int.TryParse(hexagonTpsImage.StationInstrumentOnPt, out int stationInstrumentOnPoint))
             {
+#if OTHER_DOMAIN_VERSION
                 image.StationInstrumentOnPoint = stationInstrumentOnPoint;
+#endif
             }
 
             if (!string.IsNullOrEmpty(hexagonTpsImage.Resolution)
                 && int.TryParse(hexagonTpsImage.Resolution, out int resolution))
             {
+#if OTHER_DOMAIN_VERSION
                 image.CameraResolution = resolution;
+#endif
             }
 
             // The Specified flags tell an angle that is absent apart from a real zero, which would
@@ -122,7 +136,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The cast fails if Item holds some other element type; a missing reference ends
             // processing with no file registered.
-            DocFileRef docFile = (DocFileRef)hexagonTpsImage.Item;
+            DocFileRef docFile = (DocFileRef)hexagonTpsImage.DocFileRef;
             if (docFile == null)
             {
                 return;
@@ -130,7 +144,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!string.IsNullOrEmpty(docFile.name))
             {
+#if OTHER_DOMAIN_VERSION
                 image.OriginalFileName = docFile.name;
+#endif
             }
 
             string extension = "jpg";
@@ -206,10 +222,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 for (int index = 0; index < hexagonAlignments.Length; index++)
                 {
                     HexagonLandXMLAlignments hexagonAlignment = hexagonAlignments[index];
-                    if (hexagonAlignment.Item != null)
+                    if (hexagonAlignment.RRStringLineLayers != null)
                     {
                         HexagonLandXMLAlignmentsRRStringLineLayer[] hexagonLayers =
-                            (HexagonLandXMLAlignmentsRRStringLineLayer[])hexagonAlignment.Item;
+                            (HexagonLandXMLAlignmentsRRStringLineLayer[])hexagonAlignment.RRStringLineLayers;
                         for (int i = 0; i < hexagonLayers.Length; i++)
                         {
                             HexagonLandXMLAlignmentsRRStringLineLayer hexagonLayer = hexagonLayers[i];
@@ -278,19 +294,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     List<CrossSectionDetail> details = new List<CrossSectionDetail>();
 
-                    HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[] crossSectSurfs = (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[])hexagonCrossSection.Item;
+                    HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[] crossSectSurfs = (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[])hexagonCrossSection.CrossSectSurf;
                     for (int index = 0; index < crossSectSurfs.Length; index++)
                     {
                         var crossSectSurf = crossSectSurfs[index];
                         // A component must match by name and also pass IsComponentMatch on its
                         // description; otherwise its vertex connection data is dropped.
-                        var component = crossSection.Components.FirstOrDefault(act => act.Name == crossSectSurf.Name);
+#if OTHER_DOMAIN_VERSION
+                        var component = crossSection.Components.FirstOrDefault(act => act.Name == crossSectSurf.name);
+#endif
+#if OTHER_DOMAIN_VERSION
                         if (component != null && IsComponentMatch(component, crossSectSurf.desc))
                         {
                             var rawInternalConnection = (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurfRRVertexConnections)crossSectSurf.Item;
                             if (rawInternalConnection != null)
                             {
-                                details.Add(CreateCrossSectionDetail(crossSectSurf.Name,
+                                details.Add(CreateCrossSectionDetail(crossSectSurf.name,
                                     new Dictionary<string, string>()
                                     {
                                         { Constants.LandXmlVertexInterpolate, rawInternalConnection.RRVertexInterpolate },
@@ -300,6 +319,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 ));
                             }
                         }
+#endif
                     }
 
                     // Point connections are built between this section and the one before it in

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
@@ -33,7 +34,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The element name enum is cast directly, so ScanType relies on both enums sharing the
             // same numeric values.
+#if OTHER_DOMAIN_VERSION
             result.ScanType = (ScanType)hexagonScanDefinition.ItemElementName;
+#endif
 
             // The filter range is set only when both limits are present, stored as (min, max), for
             // example (2.0, 150.0) in the project linear unit.
@@ -76,7 +79,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // its default, while the angles are skipped only when NaN.
             if (hexagonScanDefinitionPoint.horizDistance > 0)
             {
+#if OTHER_DOMAIN_VERSION
                 result.HorizontalDistance = hexagonScanDefinitionPoint.horizDistance.ToDistance(LinearUnit);
+#endif
             }
 
             if (!double.IsNaN(hexagonScanDefinitionPoint.horizAngle))
@@ -96,6 +101,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// Returns null for other application types or an unknown design point; no partial result
         /// is produced.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
         private IStakeoutResult CreatePointStakeoutResult(HeXml16.ApplicationType applicationType)
         {
             if (!(applicationType is HeXml16.HexagonLandXMLApplicationResultsApplicationStakeout applicationStakeout))
@@ -115,10 +121,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // design point ID, so PointId is never taken from an empty staked ID.
             ITechnicalPoint stakedPoint = GetTechnicalOrVirtualTechnicalPoint(applicationStakeout.StakedPointID);
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             var result = new PointStakeoutResult(oldPoint)
             {
+#if OTHER_DOMAIN_VERSION
                 PointId = (stakedPoint is null || string.IsNullOrWhiteSpace(stakedPoint.PointId()))
                     ? applicationStakeout.DesignPointID : stakedPoint.PointId(),
+#endif
 
                 DesignPosition = CreatePosition(CreateCoordinateReferenceSystem(applicationStakeout.CoordinateSystemLocationType,
                                                                                 applicationStakeout.CoordinateSystemCoordinateType,
@@ -135,46 +144,65 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                                 applicationStakeout.DesignMachineSlope,
                                                 applicationStakeout.DesignPointIsSideslip)
             };
+#endif
 
             if (applicationStakeout.StakeoutAzimuthSpecified)
             {
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 result.Azimuth = applicationStakeout.StakeoutAzimuth.ToAngle(AngularUnit);
+#endif
             }
 
             if (applicationStakeout.Stakeout2DCoordDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.Delta2DCoordSplitPoint = applicationStakeout.Stakeout2DCoordDiff.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationStakeout.Stakeout3DCoordDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.Delta3DCoordSplitPoint = applicationStakeout.Stakeout3DCoordDiff.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationStakeout.StakeoutEastingDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 result.DeltaEasting = applicationStakeout.StakeoutEastingDiff.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationStakeout.StakeoutNorthingDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 result.DeltaNorthing = applicationStakeout.StakeoutNorthingDiff.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationStakeout.StakeoutHeightDiffSpecified)
             {
                 // Height differences use HeightUnit, while plan and 3D differences use LinearUnit.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 result.DeltaHeight = applicationStakeout.StakeoutHeightDiff.ToDistance(HeightUnit);
+#endif
             }
 
             // CutOrFill is set even when no height difference was read: DeltaHeight keeps its
             // default then, which is not above zero, so the result reads Fill; a zero difference
             // also reads Fill.
-            result.CutOrFill = result.DeltaHeight > 0 ? CutFillKind.Cut : CutFillKind.Fill;
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
+            result.CutFill = result.DeltaHeight > 0 ? CutFillKind.Cut : CutFillKind.Fill;
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             return result;
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
         private IStakeoutResult CreatePointLevelStakeoutResult(HeXml16.ApplicationType applicationType)
         {
             if (!(applicationType is HeXml16.HexagonLandXMLApplicationResultsApplicationLevelStakeout applicationLevelStakeout))
@@ -191,27 +219,40 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             ITechnicalPoint designPoint = GetTechnicalOrVirtualTechnicalPoint(applicationLevelStakeout.DesignPointID);
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             var result = new PointStakeoutResult(oldPoint)
             {
+#if OTHER_DOMAIN_VERSION
                 PointId = (designPoint is null || string.IsNullOrWhiteSpace(designPoint.PointId()))
                     ? applicationLevelStakeout.StakedPointID : designPoint.PointId(),
+#endif
 
                 DesignPosition = designPoint is null ? null : new Position(designPoint)
             };
+#endif
 
             if (applicationLevelStakeout.RequiredSlopeDistSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.Delta3DCoordSplitPoint = applicationLevelStakeout.RequiredSlopeDist.ToDistance(LinearUnit);
+#endif
             }
 
             if (!applicationLevelStakeout.StakedHeightDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 return result;
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             result.DeltaHeight = applicationLevelStakeout.StakedHeightDiff.ToDistance(HeightUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             return result;
+#endif
         }
+#endif
     }
 }

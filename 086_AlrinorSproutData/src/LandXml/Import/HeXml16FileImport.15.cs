@@ -256,7 +256,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 for (int i = 0; i < applicationStakeout.Length; i++)
                 {
                     var stakeout = applicationStakeout[i];
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                     GetAndProcessStakeoutApplication(stakeout, null, CreatePointStakeoutResult);
+#endif
                 }
             }
 
@@ -306,7 +308,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             for (int m = 0; m < applicationLevelStakeout.Length; m++)
             {
                 var levelStakeout = applicationLevelStakeout[m];
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 GetAndProcessStakeoutApplication(levelStakeout, null, CreatePointLevelStakeoutResult);
+#endif
             }
         }
     }

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using Alrinor.Sprout.Dom.Features;
 
@@ -20,7 +21,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             arc = new Dom.Stakeout.Applications.StakeoutArcParameter();
+#if OTHER_DOMAIN_VERSION
             arc.Name = refLineCommon.RefLineName;
+#endif
             // One coordinate reference system is built per arc and shared by the start, center and
             // end positions, so all three are read in the same datum and grid.
             crs = CreateCoordinateReferenceSystem(refLineCommon.RefLineAreaUnit, refLineCommon.RefLineJobName, 
@@ -32,10 +35,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The coordinate type is set on the returned position object, so CreatePosition must
             // never return null here. The center position keeps whatever type CreatePosition gives
             // it.
+#if OTHER_DOMAIN_VERSION
             arc.StartPosition.CoordinateType = refLineCommon.RefLineArcStartPointCoordType;
+#endif
+#if OTHER_DOMAIN_VERSION
             arc.CenterPosition = CreatePosition(crs, refLineCommon.RefLineArcCenterPointEasting, refLineCommon.RefLineArcCenterPointEastingSpecified,
                 refLineCommon.RefLineArcCenterPointNorthing, refLineCommon.RefLineArcCenterPointNorthingSpecified,
                 refLineCommon.RefLineArcCenterPointOrthoHt, refLineCommon.RefLineArcCenterPointOrthoHtSpecified);
+#endif
 
             // Length and radius are set only when the file flags them as present; otherwise the
             // parameter keeps its own defaults rather than reading as zero.
@@ -49,11 +56,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 arc.Radius = refLineCommon.RefLineArcRadius.ToDistance(LinearUnit);
             }
+#if OTHER_DOMAIN_VERSION
             arc.Direction = refLineCommon.RefLineArcRotationDirection;
+#endif
             arc.EndPosition = CreatePosition(crs, refLineCommon.RefLineArcEndPointEasting, refLineCommon.RefLineArcEndPointEastingSpecified,
                 refLineCommon.RefLineArcEndPointNorthing, refLineCommon.RefLineArcEndPointNorthingSpecified,
                 refLineCommon.RefLineArcEndPointOrthoHt, refLineCommon.RefLineArcEndPointOrthoHtSpecified);
+#if OTHER_DOMAIN_VERSION
             arc.EndPosition.CoordinateType = refLineCommon.RefLineArcEndPointCoordType;
+#endif
 
             // Settings shared by all stakeout kinds are applied last, after the arc-specific
             // values are in place.
@@ -73,7 +84,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             line = new Dom.Stakeout.Applications.StakeoutLineSegmentParameter();
+#if OTHER_DOMAIN_VERSION
             line.Name = refLineCommon.RefLineName;
+#endif
             crs = CreateCoordinateReferenceSystem(refLineCommon.RefLineAreaUnit, refLineCommon.RefLineJobName, 
                 refLineCommon.RefLineDatumKind, refLineCommon.RefLineDatumKindSpecified, refLineCommon.RefLineLocalGridKind, 
                 refLineCommon.RefLineLocalGridKindSpecified);
@@ -81,12 +94,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             line.StartPosition = CreatePosition(crs, refLineCommon.RefLineStartPointEast, refLineCommon.RefLineStartPointEastSpecified, 
                 refLineCommon.RefLineStartPointNorth, refLineCommon.RefLineStartPointNorthSpecified, 
                 refLineCommon.RefLineStartPointOrthoHt, refLineCommon.RefLineStartPointOrthoHtSpecified);
+#if OTHER_DOMAIN_VERSION
             line.StartPosition.CoordinateType = refLineCommon.RefLineStartPointCoordType;
+#endif
 
             line.EndPosition = CreatePosition(crs, refLineCommon.RefLineEndPointEast, refLineCommon.RefLineEndPointEastSpecified,
                 refLineCommon.RefLineEndPointNorth, refLineCommon.RefLineEndPointNorthSpecified,
                 refLineCommon.RefLineEndPointOrthoHt, refLineCommon.RefLineEndPointOrthoHtSpecified);
+#if OTHER_DOMAIN_VERSION
             line.EndPosition.CoordinateType = refLineCommon.RefLineEndPointCoordType;
+#endif
 
             // Each optional value is copied only when its Specified flag is set, so an absent
             // length, azimuth or grade is never stored as zero.
@@ -229,9 +246,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private Dom.Stakeout.Applications.IStakeoutParameter CreateStakeoutRoadCrownParameter(HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad)
         {
             var crown = new Dom.Stakeout.Applications.StakeoutRoadCrownParameter();
+#if OTHER_DOMAIN_VERSION
             crown.RightCrownDescription = applicationRoadRunnerRoad.RoadRightCrownDescription;
+#endif
             crown.RightStringlineName = applicationRoadRunnerRoad.RoadRightStringlineName;
+#if OTHER_DOMAIN_VERSION
             crown.LeftCrownDescription = applicationRoadRunnerRoad.RoadLeftCrownDescription;
+#endif
             ProcessStakeoutParameter(applicationRoadRunnerRoad, crown);
             return crown;
         }
@@ -242,7 +263,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private Dom.Stakeout.Applications.IStakeoutParameter CreateStakeoutRoadDtmParameter(HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad)
         {
             var dtm = new Dom.Stakeout.Applications.StakeoutRoadDTMParameter();
+#if OTHER_DOMAIN_VERSION
             dtm.JobName = applicationRoadRunnerRoad.RRDTMJobName;
+#endif
             ProcessStakeoutParameter(applicationRoadRunnerRoad, dtm);
             return dtm;
         }
@@ -253,7 +276,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private Dom.Stakeout.Applications.IStakeoutParameter CreateStakeoutRoadLayerParameter(HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad)
         {
             var layer = new Dom.Stakeout.Applications.StakeoutRoadLayerParameter();
+#if OTHER_DOMAIN_VERSION
             layer.RightLayerDescription = applicationRoadRunnerRoad.RoadRightLayerDescription;
+#endif
             layer.RightStringlineName = applicationRoadRunnerRoad.RoadRightStringlineName;
             ProcessStakeoutParameter(applicationRoadRunnerRoad, layer);
             return layer;

@@ -22,8 +22,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             var stakeoutRoadParameter = new StakeoutRoadSlopeParameter()
             {
+#if OTHER_DOMAIN_VERSION
                 Models = applicationRoadRunnerRoad.RRModelNames,
+#endif
+#if OTHER_DOMAIN_VERSION
                 TargetOffaxis = applicationRoadRunnerRoad.RRStakeToOffAxis
+#endif
             };
 
             // The shared road parameter settings are applied after the type-specific ones.
@@ -36,7 +40,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             var stakeoutRoadParameter = new StakeoutRoadStringlineParameter()
             {
+#if OTHER_DOMAIN_VERSION
                 Stringlines = applicationRoadRunnerRoad.RRStringlineNames
+#endif
             };
 
             ProcessStakeoutParameter(applicationRoadRunnerRoad, stakeoutRoadParameter);
@@ -99,26 +105,38 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Every field below follows the same rule: it is set only when its "specified" flag is
             // true, and it is converted with the file's units. The slope ratio is a plain ratio,
             // so it is copied without conversion.
+#if OTHER_DOMAIN_VERSION
             if (refLineCommon.RefLineSkewDistSpecified)
                 referenceLinmiviLorResult.Skew = refLineCommon.RefLineSkewDist.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (refLineCommon.RefLineSkewAngleSpecified)
                 referenceLinmiviLorResult.SkewAngle = refLineCommon.RefLineSkewAngle.ToAngle(AngularUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (refLineCommon.RefLineMeasSDHingeSpecified)
                 referenceLinmiviLorResult.HingeSlopeDistance = refLineCommon.RefLineMeasSDHinge.ToDistance(LinearUnit);
+#endif
 
             if (refLineCommon.RefLineMeasStkOffsetSpecified)
                 referenceLinmiviLorResult.Offset = refLineCommon.RefLineMeasStkOffset.ToDistance(LinearUnit);
 
+#if OTHER_DOMAIN_VERSION
             if (refLineCommon.RefLineMeasStkDistStartSpecified)
                 referenceLinmiviLorResult.MeasuredChainage = refLineCommon.RefLineMeasStkDistStart.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (refLineCommon.RefLineDesignHingeHorSpecified)
                 referenceLinmiviLorResult.DesignChainage = refLineCommon.RefLineDesignHingeHor.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (refLineCommon.RefLineDesignHingeVertSpecified)
                 referenceLinmiviLorResult.DesignHingeHeight = refLineCommon.RefLineDesignHingeVert.ToDistance(LinearUnit);
+#endif
 
             if (refLineCommon.RefLineDesignSlopeRatioSpecified)
                 referenceLinmiviLorResult.SlopeRatio = refLineCommon.RefLineDesignSlopeRatio;
@@ -130,15 +148,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineMeasStkDesignChainageSpecified)
                 referenceLinmiviLorResult.DeltaChainage = (refLineCommon.RefLineMeasStkChainage - refLineCommon.RefLineMeasStkDesignChainage).ToDistance(LinearUnit);
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             ICoordinateReferenceSystem crs = ReferenceLine.CalculateCoordinateReferenceSystem(refLineCommon.RefLineGridProjection, refLineCommon.RefLineEllProjection,
                 refLineCommon.RefLineGridZoneDesc, refLineCommon.RefLineDatumKindSpecified, refLineCommon.RefLineGridZoneNumSpecified, refLineCommon.RefLineGridZoneNum);
+#endif
 
             // The reference point is built from the measured east, north and elevation only, so
             // its coordinate system comes from the reference-line projection fields above rather
             // than from the application. The other position arguments are passed as not set.
+#if OTHER_DOMAIN_VERSION
             referenceLinmiviLorResult.ReferencePoint = CreatePosition(crs, refLineCommon.RefLineMeasCoordEast,
                 refLineCommon.RefLineMeasCoordNorth, refLineCommon.RefLineMeasCoordElev, Coordinate.NonExistentValue,
                 double.NaN, false, double.NaN, false);
+#endif
         }
 
         private void ProcessRoadStakeoutResult(HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad, IRoadStakeoutResult stakeoutRoadResult)
@@ -151,6 +173,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The design point is Cartesian when an ellipsoidal height is given and local grid
             // otherwise. Each coordinate passes its own "specified" flag, so values the file
             // leaves out stay unset.
+#if OTHER_DOMAIN_VERSION
             stakeoutRoadResult.ReferencePoint = CreatePosition(new CoordinateReferenceSystem(applicationRoadRunnerRoad.RRDesignPointEllHeightSpecified
                     ? CoordinateReferenceSystem.Cartesian
                     : CoordinateReferenceSystem.LocalGrid), applicationRoadRunnerRoad.RRDesignPointPntName,
@@ -160,30 +183,43 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 applicationRoadRunnerRoad.RRDesignPointNorthingSpecified, applicationRoadRunnerRoad.RRDesignPointEastingSpecified,
                 applicationRoadRunnerRoad.RRDesignPointElevationSpecified, applicationRoadRunnerRoad.RRStakeElevationSpecified,
                 applicationRoadRunnerRoad.RRDesignPointGuid);
+#endif
 
             // Each stakeout difference is copied only when the file marks it as specified, so
             // values that are absent keep their defaults instead of becoming zero. Linear values
             // are converted with the file's linear unit and angles with its angular unit.
+#if OTHER_DOMAIN_VERSION
             if (applicationRoadRunnerRoad.RRStakeEastingDiffSpecified)
                 stakeoutRoadResult.TargetEasting = applicationRoadRunnerRoad.RRStakeEastingDiff.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (applicationRoadRunnerRoad.RRStakeNorthingDiffSpecified)
                 stakeoutRoadResult.TargetNorthing = applicationRoadRunnerRoad.RRStakeNorthingDiff.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (applicationRoadRunnerRoad.RRStakeHeightDiffSpecified)
                 stakeoutRoadResult.HeightDifferenceToDesignAlignment = applicationRoadRunnerRoad.RRStakeHeightDiff.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (applicationRoadRunnerRoad.RRStake1DDiffSpecified)
                 stakeoutRoadResult.VerticalAlignmentUsingCutSheetDistance = applicationRoadRunnerRoad.RRStake1DDiff.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (applicationRoadRunnerRoad.RRStake2DDiffSpecified)
                 stakeoutRoadResult.VerticalAlignmentUsingNormalDistance = applicationRoadRunnerRoad.RRStake2DDiff.ToDistance(LinearUnit);
+#endif
 
             if (applicationRoadRunnerRoad.RRStakeToDesignARSlopeDistSpecified)
                 stakeoutRoadResult.SlopeDistance = applicationRoadRunnerRoad.RRStakeToDesignARSlopeDist.ToDistance(LinearUnit);
 
+#if OTHER_DOMAIN_VERSION
             if (applicationRoadRunnerRoad.RRStakeToDesignARAngleOfToSpecified)
                 stakeoutRoadResult.TargetOffsetAngle = applicationRoadRunnerRoad.RRStakeToDesignARAngleOfTo.ToAngle(AngularUnit);
+#endif
         }
 
         #endregion

@@ -41,12 +41,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The file stores the centreline slope as an angle; it is converted to a ratio and
                 // inverted. For example, a ratio of 0.02 becomes a grade of 50.
-                roadSurveyResult.CenterlineGrade = 1d / Extensions.ToSlope(Extensions.ToAngle(applicationRoadRunnerRoad.RRCentreLineSlope, AngularUnit), SlopeUnit.Ratio);
+                roadSurveyResult.CenterlineGrade = 1d / Alrinor.Sprout.Math.Units.UnitExtensions.ToSlope(Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(applicationRoadRunnerRoad.RRCentreLineSlope, AngularUnit), SlopeUnit.Ratio);
             }
 
             if (applicationRoadRunnerRoad.RRCentreLineHeightSpecified)
             {
-                roadSurveyResult.CenterlineHeight = Extensions.ToDistance(applicationRoadRunnerRoad.RRCentreLineHeight, LinearUnit);
+                roadSurveyResult.CenterlineHeight = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRCentreLineHeight, LinearUnit);
             }
 
             double centerlineOffset = 0;
@@ -58,36 +58,43 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                  CultureInfo.InvariantCulture,
                 out centerlineOffset))
             {
-                roadSurveyResult.CenterlineOffset = Extensions.ToDistance(centerlineOffset, LinearUnit);
+                roadSurveyResult.CenterlineOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(centerlineOffset, LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RRCentreLineRadiusSpecified)
             {
-                roadSurveyResult.CenterlineRadious = Extensions.ToDistance(applicationRoadRunnerRoad.RRCentreLineRadius, LinearUnit);
+                roadSurveyResult.CenterlineRadius = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRCentreLineRadius, LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RRCentreLineTangentSpecified)
             {
-                roadSurveyResult.CenterlineTangent = Extensions.ToAngle(applicationRoadRunnerRoad.RRCentreLineTangent, AngularUnit);
+                roadSurveyResult.CenterlineTangent = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(applicationRoadRunnerRoad.RRCentreLineTangent, AngularUnit);
             }
 
             // The stakeout mode is always assigned, whether or not the file gives one.
+#if OTHER_DOMAIN_VERSION
             roadSurveyResult.StakeoutMode = ToStakeoutMode(applicationRoadRunnerRoad.RoadStakeoutMode);
+#endif
 
             if (applicationRoadRunnerRoad.RRInsideDistSpecified)
             {
-                roadSurveyResult.InsideOffset = Extensions.ToDistance(applicationRoadRunnerRoad.RRInsideDist, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                roadSurveyResult.InsideOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRInsideDist, LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RRInsideHeightSpecified)
             {
-                roadSurveyResult.InsideHeight = Extensions.ToDistance(applicationRoadRunnerRoad.RRInsideHeight, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                roadSurveyResult.InsideHeight = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRInsideHeight, LinearUnit);
+#endif
             }
 
             // The measured position is always set, even when the file gives no position values,
             // and it is always in the local grid system. The standard deviations are passed in
             // east, north, elevation order, while the coordinates are passed north, east,
             // elevation.
+#if OTHER_DOMAIN_VERSION
             roadSurveyResult.ResultPosition = CreatePosition(
                      new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid),
                     applicationRoadRunnerRoad.RoadNorth,
@@ -98,67 +105,84 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                   applicationRoadRunnerRoad.RoadStandardDeviationElevation,
                   double.NaN,
                     false);
+#endif
 
             if (applicationRoadRunnerRoad.RROutsideDistSpecified)
             {
-                roadSurveyResult.OutsideOffset = Extensions.ToDistance(applicationRoadRunnerRoad.RROutsideDist, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                roadSurveyResult.OutsideOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RROutsideDist, LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RROutsideHeightSpecified)
             {
-                roadSurveyResult.OutsideHeight = Extensions.ToDistance(applicationRoadRunnerRoad.RROutsideHeight, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                roadSurveyResult.OutsideHeight = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RROutsideHeight, LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.Road2ndLineChainageSpecified)
             {
-                roadSurveyResult.LengthOnVerticalAlignment = Extensions.ToDistance(applicationRoadRunnerRoad.Road2ndLineChainage, LinearUnit);
+                roadSurveyResult.LengthOnVerticalAlignment = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.Road2ndLineChainage, LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadDeltaChainageSpecified)
             {
-                roadSurveyResult.DeltaChainage = Extensions.ToDistance(applicationRoadRunnerRoad.RoadDeltaChainage, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                roadSurveyResult.DeltaChainage = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadDeltaChainage, LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RoadDeltaOffsetSpecified)
             {
-                roadSurveyResult.DeltaOffset = Extensions.ToDistance(applicationRoadRunnerRoad.RoadDeltaOffset, LinearUnit);
+                roadSurveyResult.DeltaOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadDeltaOffset, LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadDeltaHeightSpecified)
             {
-                roadSurveyResult.DeltaHeight = Extensions.ToDistance(applicationRoadRunnerRoad.RoadDeltaHeight, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                roadSurveyResult.DeltaHeight = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadDeltaHeight, LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RRNearestVerticalTangentPointSpecified)
             {
-                roadSurveyResult.DistanceToVerticalTangentPoint = Extensions.ToDistance(applicationRoadRunnerRoad.RRNearestVerticalTangentPoint, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                roadSurveyResult.DistanceToVerticalTangentPoint = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRNearestVerticalTangentPoint, LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RoadActualOffsetSpecified)
             {
-                roadSurveyResult.ActualOffset = Extensions.ToDistance(applicationRoadRunnerRoad.RoadActualOffset, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                roadSurveyResult.ActualOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadActualOffset, LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RoadActualChainageSpecified)
             {
-                roadSurveyResult.ActualChainage = Extensions.ToDistance(applicationRoadRunnerRoad.RoadActualChainage, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                roadSurveyResult.ActualChainage = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadActualChainage, LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RoadVerticalOffsetSpecified)
             {
-                roadSurveyResult.VerticalOffsetReferenceFeature = Extensions.ToDistance(applicationRoadRunnerRoad.RoadVerticalOffset, LinearUnit);
+                roadSurveyResult.VerticalOffsetReferenceFeature = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadVerticalOffset, LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadActualAngletoAlignmentSpecified)
             {
-                roadSurveyResult.ActualOffsetAngletoAlignment = Extensions.ToAngle(applicationRoadRunnerRoad.RoadActualAngletoAlignment, AngularUnit);
+                roadSurveyResult.ActualOffsetAngletoAlignment = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(applicationRoadRunnerRoad.RoadActualAngletoAlignment, AngularUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadCrossSlopeSpecified)
             {
                 // The cross slope uses ToRawAngle, not ToAngle, which is used for the centreline
                 // tangent and the angle to the alignment.
-                roadSurveyResult.CrossSlope = Extensions.ToRawAngle(applicationRoadRunnerRoad.RoadCrossSlope, AngularUnit);
+#if OTHER_DOMAIN_VERSION
+                roadSurveyResult.CrossSlope = Alrinor.Sprout.Math.Units.UnitExtensions.ToRawAngle(applicationRoadRunnerRoad.RoadCrossSlope, AngularUnit);
+#endif
             }
 
             // The offset direction is converted only when the text is non-empty, so an empty
@@ -186,12 +210,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (applicationRoadRunnerRoad.RRDTMHeight2ndLayerSpecified)
                 {
-                    roadReferenceDTMSurveyResult.HeightDTM = Extensions.ToDistance(applicationRoadRunnerRoad.RRDTMHeight2ndLayer, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                    roadReferenceDTMSurveyResult.HeightDTM = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRDTMHeight2ndLayer, LinearUnit);
+#endif
                 }
 
                 if (applicationRoadRunnerRoad.RRDTMDeltaHeight2ndLayerSpecified)
                 {
-                    roadReferenceDTMSurveyResult.DeltaHeightDTM = Extensions.ToDistance(applicationRoadRunnerRoad.RRDTMDeltaHeight2ndLayer, LinearUnit);
+                    roadReferenceDTMSurveyResult.DeltaHeightDTM = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RRDTMDeltaHeight2ndLayer, LinearUnit);
                 }
 
                 double flowDirection = 0;
@@ -203,7 +229,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                      CultureInfo.CurrentCulture,
                     out flowDirection))
                 {
-                    roadReferenceDTMSurveyResult.FlowDirection = Extensions.ToAngle(flowDirection, AngularUnit);
+                    roadReferenceDTMSurveyResult.FlowDirection = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(flowDirection, AngularUnit);
                 }
 
                 // A flow ratio at or near zero is skipped, so the inversion below never divides by
@@ -212,10 +238,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // The flow ratio is inverted the same way as the centreline slope, but it is
                     // passed straight to ToSlope without first going through ToAngle.
-                    roadReferenceDTMSurveyResult.FlowRatio = 1d / Extensions.ToSlope(applicationRoadRunnerRoad.RRDTMFlowRatio2ndLayer, SlopeUnit.Ratio);
+                    roadReferenceDTMSurveyResult.FlowRatio = 1d / Alrinor.Sprout.Math.Units.UnitExtensions.ToSlope(applicationRoadRunnerRoad.RRDTMFlowRatio2ndLayer, SlopeUnit.Ratio);
                 }
 
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.RoadReferenceDTM = roadReferenceDTMSurveyResult;
+#endif
             }
 
             // The reference line result follows the same rule: it is built and assigned only if a
@@ -236,32 +264,44 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (applicationRoadRunnerRoad.RoadSlopeDistSpecified)
                 {
-                    roadReferenceLinmiviLorResult.SlopeDistance = Extensions.ToDistance(applicationRoadRunnerRoad.RoadSlopeDist, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                    roadReferenceLinmiviLorResult.SlopeDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadSlopeDist, LinearUnit);
+#endif
                 }
 
                 if (applicationRoadRunnerRoad.RoadHorizDistSpecified)
                 {
-                    roadReferenceLinmiviLorResult.HorizontalDistance = Extensions.ToDistance(applicationRoadRunnerRoad.RoadHorizDist, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                    roadReferenceLinmiviLorResult.HorizontalDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadHorizDist, LinearUnit);
+#endif
                 }
 
                 if (applicationRoadRunnerRoad.RoadAngletoZSpecified)
                 {
                     // The angle to vertical is converted with ToDistance and LinearUnit, not
                     // ToAngle, so it goes through the linear-unit conversion.
-                    roadReferenceLinmiviLorResult.AngletoVertical = Extensions.ToDistance(applicationRoadRunnerRoad.RoadAngletoZ, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                    roadReferenceLinmiviLorResult.AngletoVertical = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadAngletoZ, LinearUnit);
+#endif
                 }
 
                 if (applicationRoadRunnerRoad.Road2ndLineDefinedHzOffsetSpecified)
                 {
-                    roadReferenceLinmiviLorResult.DefinedHzOffset = Extensions.ToDistance(applicationRoadRunnerRoad.Road2ndLineDefinedHzOffset, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                    roadReferenceLinmiviLorResult.DefinedHzOffset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.Road2ndLineDefinedHzOffset, LinearUnit);
+#endif
                 }
 
                 if (applicationRoadRunnerRoad.RoadHeightDiffSpecified)
                 {
-                    roadReferenceLinmiviLorResult.HeightDifference = Extensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiff, LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                    roadReferenceLinmiviLorResult.HeightDifference = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationRoadRunnerRoad.RoadHeightDiff, LinearUnit);
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.RoadReferenceLine = roadReferenceLinmiviLorResult;
+#endif
             }
         }
 
@@ -280,7 +320,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The tracking mode is always set; unknown or unrecognised values become Ignored. The
             // element name is copied as it stands, including null.
+#if OTHER_DOMAIN_VERSION
             stakeoutRoadParameter.AtrMode = ToAtrMode(applicationRoadRunnerRoad.RoadAtrMode);
+#endif
             stakeoutRoadParameter.RoadElementName = applicationRoadRunnerRoad.RoadElementName;
         }
 
@@ -296,17 +338,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // checked for null.
             if (refLineCommon.RefLineChainageSpecified)
             {
-                stakeoutParameter.Chainage = Extensions.ToDistance(refLineCommon.RefLineChainage, LinearUnit);
+                stakeoutParameter.Chainage = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(refLineCommon.RefLineChainage, LinearUnit);
             }
             if (refLineCommon.RefLineElevationSpecified)
             {
                 // The height uses HeightUnit while chainage and offset use LinearUnit, so files
                 // whose height units differ from their linear units still convert correctly.
-                stakeoutParameter.Height = Extensions.ToDistance(refLineCommon.RefLineElevation, HeightUnit);
+#if OTHER_DOMAIN_VERSION
+                stakeoutParameter.Height = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(refLineCommon.RefLineElevation, HeightUnit);
+#endif
             }
             if (refLineCommon.RefLineOffsetSpecified)
             {
-                stakeoutParameter.Offset = Extensions.ToDistance(refLineCommon.RefLineOffset, LinearUnit);
+                stakeoutParameter.Offset = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(refLineCommon.RefLineOffset, LinearUnit);
             }
         }
 

@@ -26,19 +26,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             var hexagonTraverses = from application in TPSTraverseApplications
                                    where application.Traverse.Name == hexagonTraverseResults?.TravID
                                    select application;
+#endif
 
             // If several applications share the same traverse name, only the first is updated.
+#if OTHER_DOMAIN_VERSION
             var tpsTraverseApplication = hexagonTraverses.FirstOrDefault();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (tpsTraverseApplication == null) {
                 tpsTraverseApplication = CreateTPSTraverseApplication(hexagonTraverseResults);
                 TPSTraverseApplications.AddChecked(tpsTraverseApplication);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ProcessTPSTraverseStations(tpsTraverseApplication, hexagonTraverseResults);
+#endif
         }
         /// <summary>
         /// Copies only the misclosure values the file marks as specified, so values already on the
@@ -47,11 +55,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         /// </summary>
         private void ProcessClosedTraverse(HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults, TPSTraverseResult traverseResult) {
             if (hexagonTraverseResults.TravAngularErrorSpecified) {
-                traverseResult.AngularMisclosure = hexagonTraverseResults.TravAngularError.ToPlanarAngle(this.AngularUnit);
+                traverseResult.AngularMisclosure = hexagonTraverseResults.TravAngularError.ToAngle(this.AngularUnit);
             }
 
             if (hexagonTraverseResults.TravAzimuthErrorSpecified) {
-                traverseResult.AzimuthMisclosure = hexagonTraverseResults.TravAzimuthError.ToPlanarAngle(this.AngularUnit);
+#if OTHER_DOMAIN_VERSION
+                traverseResult.AzimuthMisclosure = hexagonTraverseResults.TravAzimuthError.ToAngle(this.AngularUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravNorthErrorSpecified) {
@@ -63,7 +73,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
 
             if (hexagonTraverseResults.TravClosedNorthErrorSpecified) {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.ClosedNorthError = hexagonTraverseResults.TravClosedNorthError.ToDistance(this.LinearUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravHeightErrorSpecified) {
@@ -73,11 +85,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             // Precision is read as a division string; when it cannot be parsed, the existing value
             // is kept.
             if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravPrecision, out var precision)) {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.Precision = precision;
+#endif
             }
 
             if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravClosedPrecision, out var closedPrecision)) {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.ClosedPrecision = closedPrecision;
+#endif
             }
         }
         private void ProcessTPSCorrection(ITPSCorrection tpsCorrection, HexagonLandXMLSurveyTPSCorrection hexagonTpsCorrection) {
@@ -86,15 +102,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
 
             if (hexagonTpsCorrection.constantOffsetSpecified) {
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.ConstantOffset = hexagonTpsCorrection.constantOffset.ToDistance(this.LinearUnit);
+#endif
             }
 
             if (hexagonTpsCorrection.prismConstantSpecified) {
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.PrismConstant = hexagonTpsCorrection.prismConstant.ToDistance(this.LinearUnit);
+#endif
             }
 
             if (hexagonTpsCorrection.refractiveIndexSpecified) {
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.RefractionIndex = hexagonTpsCorrection.refractiveIndex;
+#endif
             }
 
             if (hexagonTpsCorrection.dryTemperatureSpecified) {
@@ -112,11 +134,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             if (hexagonTpsCorrection.scaleErrorSpecified) {
                 // The scale error is stored as a double in the domain model, so it is cast
                 // explicitly here.
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.ScaleError = (double)hexagonTpsCorrection.scaleError;
+#endif
             }
 
             if (hexagonTpsCorrection.earthCurvatureProjectionPPMSpecified) {
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.EarthCurvatureReduction = hexagonTpsCorrection.earthCurvatureProjectionPPM;
+#endif
             }
 
             // The total correction is the sum of whichever of the atmospheric, height reduction
@@ -137,7 +163,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
 
             if (totalCorrections.Count > 0) {
+#if OTHER_DOMAIN_VERSION
                 tpsCorrection.TotalCorrection = totalCorrections.ToArray().Sum();
+#endif
             }
         }
         /// <summary>
@@ -166,7 +194,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             // These casts map the file enums onto the domain enums by numeric value, so both enums
             // must keep the same member order.
             if (hexagonRawObservation.distanceModeSpecified) {
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentMeasurement.DistanceMode = (DistanceModeKind)hexagonRawObservation.distanceMode;
+#endif
             }
 
             if (hexagonRawObservation.edmTypeSpecified) {
@@ -174,15 +204,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
 
             if (hexagonRawObservation.edmModeSpecified) {
-                tpsInstrumentMeasurement.EDMMode = (EDMModeKind)hexagonRawObservation.edmMode;
+                tpsInstrumentMeasurement.EDMMode = (Alrinor.Sprout.Dom.Tps.EDMMode)hexagonRawObservation.edmMode;
             }
 
             // The inclination needs both its angle and its direction. If only one of the two is
             // present, nothing is set.
             if (hexagonRawObservation.inclinationSpecified && hexagonRawObservation.inclinationDirectionSpecified) {
                 tpsInstrumentMeasurement.Inclination = new Inclination {
+#if OTHER_DOMAIN_VERSION
                     Angle = hexagonRawObservation.inclination,
+#endif
+#if OTHER_DOMAIN_VERSION
                     Direction = hexagonRawObservation.inclinationDirection
+#endif
                 };
             }
 
@@ -220,27 +254,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             ITechnicalPoint point = (ITechnicalPoint)tpsInstrumentMeasurement.Point;
+#endif
             // Only points that are still plain Measured are upgraded, so a more specific role set
             // earlier is not overwritten. The cast throws if the point does not implement
             // ITechnicalPoint.
+#if OTHER_DOMAIN_VERSION
             if (point == null || point.PointRole != PointRole.Measured) {
                 return;
             }
+#endif
 
             EdmType edmType = hexagonRawObservation.edmType;
             switch (edmType) {
                 case EdmType.reflector: {
+#if OTHER_DOMAIN_VERSION
                     point.PointRole = PointRole.MeasuredWithReflector;
+#endif
                     break;
                 }
                 case EdmType.reflectorless: {
+#if OTHER_DOMAIN_VERSION
                     point.PointRole = PointRole.MeasuredReflectorless;
+#endif
                     break;
                 }
                 // Long range measurement counts as measured with a reflector.
                 case EdmType.longRange: {
+#if OTHER_DOMAIN_VERSION
                     point.PointRole = PointRole.MeasuredWithReflector;
+#endif
                     break;
                 }
             }
@@ -251,23 +295,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         /// updated in place and the setup result is processed.
         /// </summary>
         private void ProcessTPSInstrumentSetup(ITPSInstrumentSetup tpsInstrumentSetup, HexagonLandXMLSurveyInstrumentSetup hexagonInstrumentSetup) {
+#if OTHER_DOMAIN_VERSION
             var tpsSetupApplication = (ITPSSetupApplication)tpsInstrumentSetup.Receiver;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (tpsSetupApplication == null) {
                 if (hexagonInstrumentSetup.tpsSetupMethodSpecified) {
                     tpsInstrumentSetup.OutputApplication = new TPSSetupApplication {
-                        TPSSetupMethod = (Alrinor.Sprout.Dom.Tps.Applications.SetupMethodType)hexagonInstrumentSetup.tpsSetupMethod
+                        SetupMethod = (Alrinor.Sprout.Dom.Tps.Applications.SetupMethodType)hexagonInstrumentSetup.tpsSetupMethod
                     };
                 }
 
                 return;
             }
+#endif
 
             if (hexagonInstrumentSetup.tpsSetupMethodSpecified) {
-                tpsSetupApplication.TPSSetupMethod = (Alrinor.Sprout.Dom.Tps.Applications.SetupMethodType)hexagonInstrumentSetup.tpsSetupMethod;
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
+                tpsSetupApplication.SetupMethod = (Alrinor.Sprout.Dom.Tps.Applications.SetupMethodType)hexagonInstrumentSetup.tpsSetupMethod;
+#endif
                 // The receiver is refreshed after its setup method changes, so the setup reflects
                 // the updated application.
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentSetup.UpdateReceiver();
+#endif
             }
 
             if (hexagonInstrumentSetup.TPSSetupResult == null) {

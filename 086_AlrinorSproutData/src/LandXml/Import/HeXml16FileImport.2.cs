@@ -192,7 +192,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Line codes hand their style to SetCodeProperties, whereas point codes below
                 // assign Style directly.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 SetCodeProperties(code, featureStyle);
+#endif
             }
 
             if (((HexagonLandXMLCodelistCodeGroupCodeLineCode)hexagonLineCode).CodeAttributes == null)
@@ -222,7 +224,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 ((ICode)code).Style = featureStyle;
             }
 
+#if OTHER_DOMAIN_VERSION
             ((ICode)code).Linework = ToStringableCode(((HexagonLandXMLCodelistCodeGroupCodePointCode)hexagonPointCode).codeLinework);
+#endif
 
             if (((HexagonLandXMLCodelistCodeGroupCodePointCode)hexagonPointCode).CodeAttributes == null)
             {
@@ -284,26 +288,34 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // The cast requires codeType to be a string or null; the comparisons use ordinal,
             // case-sensitive string equality.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if ((string)codeType == CodeTypes.Point)
             {
                 return CodeKind.Point;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if ((string)codeType == CodeTypes.ClosedLine)
             {
                 return CodeKind.ClosedLine;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if ((string)codeType == CodeTypes.OpenLine)
             {
                 return CodeKind.OpenLine;
             }
+#endif
 
             // A closed area in the file maps to the generic Area kind.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if ((string)codeType == CodeTypes.ClosedArea)
             {
                 return CodeKind.Area;
             }
+#endif
 
             // Any other or missing code type yields Undefined rather than an error.
             return CodeKind.Undefined;

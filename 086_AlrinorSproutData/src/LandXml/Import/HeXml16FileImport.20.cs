@@ -58,7 +58,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private void ProcessTPSSetupApplication(ITPSSetupApplication tpsSetupApplication, 
             HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults hexagonResectionResults)
         {
+#if OTHER_DOMAIN_VERSION
             tpsSetupApplication.FreeStationTransformationMode = ToFreeStationTransformationMode(hexagonResectionResults.resectionType);
+#endif
 
             // Only a Helmert resection changes the setup method; other resection types keep the
             // method already on the setup and only get the transformation mode.
@@ -77,7 +79,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // already set are kept.
             if (hexagonResectionResults.calcScaleSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.StationScale = hexagonResectionResults.calcScale;
+#endif
                 if (hexagonResectionResults.useScale)
                 {
                     tpsSetupApplication.SetupCalculationOptions |= SetupCalculationOptions.StationScale;
@@ -91,24 +95,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // leaves the current setting, while a malformed one throws.
                 if (hexagonResectionResults.StationResults.delta2DHorzDist != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsSetupApplication.FreeStationHorizontalDeltaDistance =
                         double.Parse(hexagonResectionResults.StationResults.delta2DHorzDist, CultureInfo.InvariantCulture)
                             .ToDistance(LinearUnit);
+#endif
                 }
                 if (hexagonResectionResults.StationResults.deltaHzDist != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsSetupApplication.FreeStationDeltaHorizontalDistance =
                         double.Parse(hexagonResectionResults.StationResults.deltaHzDist, CultureInfo.InvariantCulture)
                             .ToDistance(LinearUnit);
+#endif
                 }
 
                 // The station height delta is converted with LinearUnit here, while backsight
                 // height deltas below use HeightUnit.
                 if (hexagonResectionResults.StationResults.DEltaHeight != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsSetupApplication.AdjustedLevellingHeight =
                         double.Parse(hexagonResectionResults.StationResults.DEltaHeight, CultureInfo.InvariantCulture)
                             .ToDistance(LinearUnit);
+#endif
                 }
             }
 
@@ -129,11 +139,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (techPTwo == null)
                     continue;
 
+#if OTHER_DOMAIN_VERSION
                 var tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(n => n.TechnicalPoint == techPTwo);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (tpsSetupObservation != null)
                 {
                     ProcessTPSSetupObservation(tpsSetupObservation, backsightResult);
                 }
+#endif
             }
         }
 
@@ -144,8 +158,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // multiple-backsight branch.
             if (hexagonHeightTransferResults.HeightResults != null && hexagonHeightTransferResults.HeightResults.stdDevHgt != null)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.AdjustedLevellingHeight = double.Parse(hexagonHeightTransferResults.HeightResults.stdDevHgt,
                     CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+#endif
             }
             var backsightResults = hexagonHeightTransferResults.BacksightResults;
             if (backsightResults == null)
@@ -158,11 +174,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (techPTwo == null)
                     continue;
 
+#if OTHER_DOMAIN_VERSION
                 var tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(n => n.TechnicalPoint == techPTwo);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (tpsSetupObservation != null)
                 {
                     ProcessTPSSetupObservation(tpsSetupObservation, backsightResult);
                 }
+#endif
             }
         }
 
@@ -173,7 +193,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // StationScale option only when UsePlaneScale is set.
             if (hexagonMultipleBacksightsResults.PlaneScaleSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.StationScale = hexagonMultipleBacksightsResults.PlaneScale;
+#endif
                 if (hexagonMultipleBacksightsResults.UsePlaneScale)
                 {
                     tpsSetupApplication.SetupCalculationOptions |= SetupCalculationOptions.StationScale;
@@ -186,8 +208,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (hexagonMultipleBacksightsResults.HeightResults.stdDevHgt != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsSetupApplication.AdjustedLevellingHeight = double.Parse(hexagonMultipleBacksightsResults.HeightResults.stdDevHgt,
                         CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+#endif
                 }
             }
             else if (hexagonMultipleBacksightsResults.orientationResult != null)
@@ -208,9 +232,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (techPTwo == null)
                     continue;
 
+#if OTHER_DOMAIN_VERSION
                 var tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(n => n.TechnicalPoint == techPTwo);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (tpsSetupObservation != null)
                     ProcessTPSSetupObservation(tpsSetupObservation, backsightResult);
+#endif
             }
         }
 
@@ -238,14 +266,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Only values present in the file overwrite the observation; missing deltas keep what
             // it already had.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if (hexagonBacksightResult.deltaHzDist != null)
                 tpsSetupObservation.DeltaHorizontalDistance = double.Parse(hexagonBacksightResult.deltaHzDist, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+#endif
 
             if (hexagonBacksightResult.DEltaHeight != null)
                 tpsSetupObservation.DeltaHeight = double.Parse(hexagonBacksightResult.DEltaHeight, CultureInfo.InvariantCulture).ToDistance(HeightUnit);
 
+#if OTHER_DOMAIN_VERSION
             if (hexagonBacksightResult.deltaHzSpecified)
                 tpsSetupObservation.SdHorizontalAngle = hexagonBacksightResult.deltaHz.ToAngle(AngularUnit);
+#endif
 
             // The usage is always written, whether or not any other value was present.
             tpsSetupObservation.FreeStationTargetUsage = ToFreeStationTargetUsage(hexagonBacksightResult.usage);
@@ -255,8 +287,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The point lookup is repeated with the same id the callers already resolved; when it
             // fails the observation keeps its existing technical point.
+#if OTHER_DOMAIN_VERSION
             if (techP != null)
                 tpsSetupObservation.TechnicalPoint = techP;
+#endif
         }
     }
 }

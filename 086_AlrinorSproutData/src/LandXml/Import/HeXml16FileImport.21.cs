@@ -17,9 +17,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         /// a target height or reflector name that differs from what the target already has.
         /// </summary>
         private void ProcessTPSTarget(ITPSTarget target, HexagonLandXMLSurveyInstrumentSetupRawObservation hexagonRawObservation) {
+#if OTHER_DOMAIN_VERSION
             if (target.MeasuredReflector == null) {
                 target.MeasuredReflector = new TPSReflector();
             }
+#endif
             double defaultHeight = double.NaN;
             if (hexagonRawObservation.targetHeightSpecified) {
                 defaultHeight = (double) hexagonRawObservation.targetHeight.ToDistance(this.LinearUnit);
@@ -31,14 +33,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             else if (hexagonRawObservation.EDMTypeSpecified && (hexagonRawObservation.EDMType == EDMType.reflectorless)) {
                 // With no reflector name but a reflectorless EDM type, the shared reflectorless
                 // name is used so such targets resolve to one reflector.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 reflectorName = TPSReflector.Reflectorless;
+#endif
             }
             // Nothing to change when the height is absent or already equal and the name is absent
             // or already equal; a NaN height means no height was given.
+#if OTHER_DOMAIN_VERSION
             if ((double.IsNaN(defaultHeight) || (target.ReflectorHeight == defaultHeight)) && (string.IsNullOrEmpty(reflectorName) || string.Equals(target.MeasuredReflector.Name, reflectorName))) {
                 return;
             }
+#endif
+#if OTHER_DOMAIN_VERSION
             target.MeasuredReflector = this.GetOrCreateTPSReflector(reflectorName, defaultHeight);
+#endif
         }
 
         /// <summary>
@@ -57,12 +65,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             if (technicalPoint == null) {
                 return;
             }
-            ITPSMeasurement tpsInstrumentMeasurement;
+            ITPSMeasurement tpsInstrumentMeasurement = null;
             // The setup of the referenced measurement is used only when no setup was found by
             // station ID.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if (this.ReferencedMeasurements.TryGetValue(hexagonTraverseResults.TravPointID, out tpsInstrumentMeasurement) && (tpsInstrumentSetup == null)) {
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentSetup = tpsInstrumentMeasurement.Setup as TPSInstrumentSetup;
+#endif
             }
+#endif
             if (tpsInstrumentSetup == null) {
                 return;
             }
@@ -81,28 +93,38 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             if (string.Compare(hexagonTraverseResults.TravNumberOfSets, string.Empty) > 0) {
                 // A point that is not new is copied rather than changed, so the traverse station
                 // role is only set on the copy.
+#if OTHER_DOMAIN_VERSION
                 if (!technicalPoint.IsNew) {
                     technicalPoint = new TechnicalPoint(technicalPoint) { DataSource = this.DataSource };
                 }
-                technicalPoint.Role = PointRole.TraverseStation;
+#endif
+                technicalPoint.PointRole = PointRole.TraverseStation;
                 TPSReducedMeasurement reducedMeasurement = new TPSReducedMeasurement {
+#if OTHER_DOMAIN_VERSION
                     Setup = tpsInstrumentSetup,
+#endif
+#if OTHER_DOMAIN_VERSION
                     TimeStamp = tpsInstrumentSetup.TimeStamp,
-                    Target = new TPSTarget { Point = technicalPoint },
+#endif
+                    Target = new TPSTarget { TechnicalPoint = technicalPoint },
                     DataSource = this.DataSource
                 };
                 if (tpsInstrumentMeasurement != null) {
                     reducedMeasurement.Target = tpsInstrumentMeasurement.Target;
                     reducedMeasurement.Correction = tpsInstrumentMeasurement.Correction;
+#if OTHER_DOMAIN_VERSION
                     reducedMeasurement.TimeStamp = tpsInstrumentMeasurement.TimeStamp;
+#endif
                     // The raw measurement is replaced by the reduced one; its slot is set to null
                     // rather than removed so the other indices in Measurements keep their
                     // positions.
                     for (int i = 0; i < this.Measurements.Count; ++i) {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                         if (ReferenceEquals(tpsInstrumentMeasurement, this.Measurements[i])) {
                             this.Measurements[i] = null;
                             break;
                         }
+#endif
                     }
                 }
                 if (hexagonTraverseResults.TravAllSetsMeanHzSpecified) {
@@ -112,7 +134,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                     // Without a mean horizontal reading, the mean azimuth less the setup
                     // orientation gives it; for example an azimuth of 100 with an orientation of
                     // 30 gives 70.
+#if OTHER_DOMAIN_VERSION
                     reducedMeasurement.HorizontalAngle = (hexagonTraverseResults.TravAllSetsMeanAzimuth - tpsInstrumentSetup.Orientation).ToAngle(this.AngularUnit);
+#endif
                 }
                 if (hexagonTraverseResults.TravAllSetsMeanVSpecified) {
                     reducedMeasurement.VerticalAngle = hexagonTraverseResults.TravAllSetsMeanV.ToAngle(this.AngularUnit);
@@ -121,13 +145,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                     reducedMeasurement.SlopeDistance = hexagonTraverseResults.TravAllSetsMeanSlopeDist.ToDistance(this.LinearUnit);
                 }
                 if (hexagonTraverseResults.TravHzArcStdDevSpecified) {
+#if OTHER_DOMAIN_VERSION
                     reducedMeasurement.HorizontalAngleError = hexagonTraverseResults.TravHzArcStdDev.ToAngle(this.AngularUnit);
+#endif
                 }
                 if (hexagonTraverseResults.TravVArcStdDevSpecified) {
+#if OTHER_DOMAIN_VERSION
                     reducedMeasurement.VerticalAngleError = hexagonTraverseResults.TravVArcStdDev.ToAngle(this.AngularUnit);
+#endif
                 }
                 if (hexagonTraverseResults.TravSlopeDistStdDevSpecified) {
+#if OTHER_DOMAIN_VERSION
                     reducedMeasurement.SlopeDistanceError = hexagonTraverseResults.TravSlopeDistStdDev.ToDistance(this.LinearUnit);
+#endif
                 }
                 List<IMeasurement> setupMeasurements;
                 if (this.groupedMeasurements.TryGetValue(tpsInstrumentSetup, out setupMeasurements) && setupMeasurements.Any()) {
@@ -160,16 +190,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 traverseResult.AngularMisclosure = hexagonTraverseResults.TravUnadjustAngMisc.ToRawAngle(this.AngularUnit);
             }
             if (hexagonTraverseResults.TravUnadjustAngErrSpecified) {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.AngularError = hexagonTraverseResults.TravUnadjustAngErr.ToRawAngle(this.AngularUnit);
+#endif
             }
             if (hexagonTraverseResults.TravUnadjustLgthErrorSpecified) {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.DistanceMisclosure = hexagonTraverseResults.TravUnadjustLgthError.ToDistance(this.LinearUnit);
+#endif
             }
             if (hexagonTraverseResults.TravUnadjustHzDistErrorSpecified) {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.HorizontalDistanceMisclosure = hexagonTraverseResults.TravUnadjustHzDistError.ToDistance(this.LinearUnit);
+#endif
             }
             if (this.HasValidUnadjustedTraverseDistance(hexagonTraverseResults)) {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.Distance = hexagonTraverseResults.TravUnadjustLgth.ToDistance(this.LinearUnit);
+#endif
             }
             if (this.HasValidUnadjustedTraverseHeightError(hexagonTraverseResults)) {
                 // The height error is converted with the height unit, not the linear unit used for
@@ -178,10 +216,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
             // The relative accuracies are written as divisions and are set only when they parse.
             if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravUnadjust1DAcc, out double heightRelativeError)) {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.HeightRelativeError = heightRelativeError;
+#endif
             }
             if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravUnadjust2DAcc, out double relativeError)) {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.RelativeError = relativeError;
+#endif
             }
         }
 

@@ -45,15 +45,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (traverseSetup.Backsight == null && lastSetup != null)
                 {
-                    if (groupedMeasurements.TryGetValue(traverseSetup.Setup, out var tpsMeasurements) && tpsMeasurements.Any())
+                    if (groupedMeasurements.TryGetValue(traverseSetup.InstrumentSetup, out var tpsMeasurements) && tpsMeasurements.Any())
                     {
                         // With several measurements only those to the neighbouring station are
                         // reduced into one. A single measurement is taken as it stands, whatever
                         // station it points at.
                         if (tpsMeasurements.Count > 1)
                         {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                             var backsight = tpsMeasurements.Where(m => m.ItemName == lastSetup.StationName);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                             traverseSetup.Backsight = (ITPSMeasurement)TPSReducedNumerics.ReduceMeasurements(backsight.ToList());
+#endif
                         }
                         else
                         {
@@ -66,12 +70,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (traverseSetup.Foresight == null && nextSetup != null)
                 {
-                    if (groupedMeasurements.TryGetValue(traverseSetup.Setup, out var tpsMeasurements) && tpsMeasurements.Any())
+                    if (groupedMeasurements.TryGetValue(traverseSetup.InstrumentSetup, out var tpsMeasurements) && tpsMeasurements.Any())
                     {
                         if (tpsMeasurements.Count > 1)
                         {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                             var foresightMeasurements = tpsMeasurements.Where(m => m.ItemName == nextSetup.StationName);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                             traverseSetup.Foresight = (ITPSMeasurement)TPSReducedNumerics.ReduceMeasurements(foresightMeasurements.ToList());
+#endif
                         }
                         else
                         {
@@ -102,9 +110,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var traverseParameter = new CogoTraverseParameter()
             {
+#if OTHER_DOMAIN_VERSION
                 StationPoint = fromTechnicalPoint,
+#endif
                 DistanceKind = CogoDistanceKind.Slope,
+#if OTHER_DOMAIN_VERSION
                 IsImported = true
+#endif
             };
 
             var toTechnicalPoint = GetTechnicalPoint(applicationGPSHiddenPoint.GPSHiddenPointPointRef);
@@ -113,7 +125,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // point, so the recorded bearing is not used and the angle is zero.
             if (toTechnicalPoint != null)
             {
+#if OTHER_DOMAIN_VERSION
                 traverseParameter.ToPoint = toTechnicalPoint;
+#endif
                 traverseParameter.Method = CogoTraverseMethod.Direction;
                 traverseParameter.Angle = 0d;
             }
@@ -151,12 +165,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 traverseParameter.Distance = slopedDistance * System.Math.Cos(elevation);
             }
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             traverseParameter.HeightCalculationKind = applicationGPSHiddenPoint.GPSHiddenPointHeightKind.FromLandXmlGPSHeightKindType();
+#endif
 
             var startTechnicalPoint = GetTechnicalPoint(applicationGPSHiddenPoint.GPSHiddenPointFromPointRef);
             if (startTechnicalPoint != null)
             {
+#if OTHER_DOMAIN_VERSION
                 traverseParameter.FromPoint = startTechnicalPoint;
+#endif
             }
 
             // Slope distance with inclination takes precedence; the height difference is read only
@@ -165,21 +183,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 HasGPSHiddenPointInclination(applicationGPSHiddenPoint) &&
                 HasGPSHiddenPointSlopeDistance(applicationGPSHiddenPoint))
             {
+#if OTHER_DOMAIN_VERSION
                 traverseParameter.SlopeDistance = applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 traverseParameter.ZenithAngle = applicationGPSHiddenPoint.GPSHiddenPointInclination.ToAngle(AngularUnit);
+#endif
 
                 if (isBackward)
                 {
+#if OTHER_DOMAIN_VERSION
                     traverseParameter.ZenithAngle = traverseParameter.ZenithAngle * -1d;
+#endif
                 }
             }
             else if (HasGPSHiddenPointHeightDifference(applicationGPSHiddenPoint))
             {
+#if OTHER_DOMAIN_VERSION
                 traverseParameter.HeightDifference = applicationGPSHiddenPoint.GPSHiddenPointHeightDifference.ToDistance(LinearUnit);
+#endif
 
                 if (isBackward)
                 {
+#if OTHER_DOMAIN_VERSION
                     traverseParameter.HeightDifference = traverseParameter.HeightDifference * -1d;
+#endif
                 }
             }
 
@@ -199,11 +227,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 ? applicationGPSHiddenPoint.GPSHiddenPointStartAntennaHeight.ToDistance(LinearUnit)
                 : 0d;
 
+#if OTHER_DOMAIN_VERSION
             traverseParameter.AntennaHeightDifference = endHeight - startHeight;
+#endif
 
             if (isBackward)
             {
+#if OTHER_DOMAIN_VERSION
                 traverseParameter.AntennaHeightDifference = traverseParameter.AntennaHeightDifference * -1d;
+#endif
             }
 
             return traverseParameter;
@@ -239,9 +271,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 DistanceKind = CogoDistanceKind.Slope,
                 Curve = new LineSegment(start, end, DimensionKind.Three),
-                ConstructionKind = CogoLineSegmentConstructionKind.Chord,
+                LineSegmentConstructionKind = CogoLineSegmentConstructionKind.Chord,
+#if OTHER_DOMAIN_VERSION
                 CalculationMethod = CogoCurveCalculationMethod.ChainageAndOffset,
+#endif
+#if OTHER_DOMAIN_VERSION
                 IsImported = true
+#endif
             };
 
             // add in curve point calculation parameters
@@ -297,7 +333,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     var applicationGPSHiddenPoint = applicationPoints[i];
                     var input = new Func<ApplicationType, ICogoParameter>(this.CreateCogoParameter);
                     var func = new Func<ApplicationType, ICogoResult>(this.CreateCogoResults);
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                     this.GetAndProcessCogoApplication<HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint, ICogoParameter, ICogoResult>(applicationGPSHiddenPoint, input, func);
+#endif
                 }
             }
         }

@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
          TechnicalPoints[ applicationGPSHiddenPoint.GPSHiddenPointNumber ] = hiddenPoint;
 
          var cogoResult = new CogoPointResult();
-         cogoResult.Point = hiddenPoint;
+         cogoResult.TechnicalPoint = hiddenPoint;
          return cogoResult;
       }
 
@@ -65,22 +65,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
          parameter.UseArbitraryCoordinateSystem = true;
 
          // A measured bearing wins; otherwise the bearing is taken towards the azimuth point
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
          if ( applicationGPSHiddenPoint.GPSHiddenPointBearing1Specified )
             parameter.Bearing1 = applicationGPSHiddenPoint.GPSHiddenPointBearing1.ToAngle( AngularUnit );
          else if ( azimuthPoint1 != null )
             parameter.Bearing1 = Numerics.ComputeAzimuth( auxPoint1.GetPosition(), azimuthPoint1.GetPosition() );
+#endif
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
          if ( applicationGPSHiddenPoint.GPSHiddenPointBearing2Specified )
             parameter.Bearing2 = applicationGPSHiddenPoint.GPSHiddenPointBearing2.ToAngle( AngularUnit );
          else if ( azimuthPoint2 != null )
             parameter.Bearing2 = Numerics.ComputeAzimuth( auxPoint2.GetPosition(), azimuthPoint2.GetPosition() );
+#endif
 
          // Four-point is used only when both azimuth points exist. With one or neither present,
          // the method falls back to direction-direction between the two auxiliary points, using
          // whichever bearings were set above.
          if ( azimuthPoint1 != null && azimuthPoint2 != null )
          {
+#if OTHER_DOMAIN_VERSION
             parameter.SetMethod( CogoIntersectionMethod.FourPoint );
+#endif
             parameter.Point1 = auxPoint1;
             parameter.Point2 = azimuthPoint1;
             parameter.Point3 = auxPoint2;
@@ -88,7 +94,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
          }
          else
          {
+#if OTHER_DOMAIN_VERSION
             parameter.SetMethod( CogoIntersectionMethod.DirectionDirection );
+#endif
             parameter.Point1 = auxPoint1;
             parameter.Point2 = auxPoint2;
          }
@@ -112,7 +120,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
          var parameter = new CogoIntersectionParameter();
          parameter.DistanceKind = CogoDistanceKind.Horizontal;
+#if OTHER_DOMAIN_VERSION
          parameter.SetMethod( CogoIntersectionMethod.DistanceDistance );
+#endif
          parameter.Point1 = auxPoint1;
          parameter.Point2 = auxPoint2;
          parameter.UseArbitraryCoordinateSystem = true;
@@ -120,11 +130,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
          // A horizontal distance is taken as is; otherwise it is reduced from the slope distance
          if ( applicationGPSHiddenPoint.GPSHiddenPointHorDist1Specified )
          {
-            parameter.Distance1 = applicationGPSHiddenPoint.GPSHiddenPointHorDist1.ToLength( LinearUnit );
+            parameter.Distance1 = applicationGPSHiddenPoint.GPSHiddenPointHorDist1.ToDistance( LinearUnit );
          }
          else if ( applicationGPSHiddenPoint.GPSHiddenPointSlopeDist1Specified && applicationGPSHiddenPoint.GPSHiddenPointVertAngle1Specified )
          {
-            var slopeDistance1 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDist1.ToLength( LinearUnit );
+            var slopeDistance1 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDist1.ToDistance( LinearUnit );
             // The vertical angle is converted to its complement before the sine is taken. For a
             // slope of 10 and a vertical angle of 80 degrees, the complement is 10 degrees and the
             // distance becomes 10 × sin(10°) ≈ 1.74. Abs keeps the distance positive when the
@@ -142,11 +152,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
          if ( applicationGPSHiddenPoint.GPSHiddenPointHorDist2Specified )
          {
-            parameter.Distance2 = applicationGPSHiddenPoint.GPSHiddenPointHorDist2.ToLength( LinearUnit );
+            parameter.Distance2 = applicationGPSHiddenPoint.GPSHiddenPointHorDist2.ToDistance( LinearUnit );
          }
          else if ( applicationGPSHiddenPoint.GPSHiddenPointSlopeDist2Specified && applicationGPSHiddenPoint.GPSHiddenPointVertAngle2Specified )
          {
-            var slopeDistance2 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDist2.ToLength( LinearUnit );
+            var slopeDistance2 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDist2.ToDistance( LinearUnit );
             var angle2ToHorizontal = ( System.Math.PI / 2 ) - applicationGPSHiddenPoint.GPSHiddenPointVertAngle2.ToAngle( AngularUnit );
             parameter.Distance2 = slopeDistance2 * System.Math.Abs( System.Math.Sin( angle2ToHorizontal ) );
          }

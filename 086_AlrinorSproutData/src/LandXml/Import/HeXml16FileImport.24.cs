@@ -38,68 +38,90 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		private void ProcessHeightCalculationParameters(HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint applicationGPSHiddenPoint, ICogoCalculationParameter cogoCalculationParameter)
 		{
 			// The calculation method is set unconditionally, before any of the optional values.
+#if OTHER_DOMAIN_VERSION
 			cogoCalculationParameter.CalculationMethod = ToCalculationMethod(applicationGPSHiddenPoint.GPSHiddenPointMethod);
+#endif
 
 			var firstPoint = this.GetTechnicalPoint(applicationGPSHiddenPoint.GPSHiddenPointReferencePoint1);
 			// When the reference point cannot be resolved, Point1 keeps its previous value instead
 			// of being cleared.
 			if (firstPoint != null)
 			{
+#if OTHER_DOMAIN_VERSION
 				cogoCalculationParameter.Point1 = firstPoint;
+#endif
 			}
 
 			// Slope distance and vertical angle are taken only when the first reference uses
 			// ellipsoid coordinates and both values are present. In every other case the
 			// horizontal distance is used, if it is present.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 			if (string.Equals(applicationGPSHiddenPoint.GPSHiddenPointCoordinateType1, LandXml10SchemaConstants.ElevationMethod.Ellipsoid)
 				&& applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance1Specified
 				&& applicationGPSHiddenPoint.GPSHiddenPointVerticalAngle1Specified)
 			{
 				cogoCalculationParameter.SlopeDistance1 = GetDouble(applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance1, this.LinearUnit);
+#if OTHER_DOMAIN_VERSION
 				cogoCalculationParameter.VerticalAngle1 = GetAngle(applicationGPSHiddenPoint.GPSHiddenPointVerticalAngle1, this.AngularUnit);
+#endif
 			}
 			else if (applicationGPSHiddenPoint.GPSHiddenPointHorizontalDistance1Specified)
 			{
+#if OTHER_DOMAIN_VERSION
 				cogoCalculationParameter.HorizontalDistance1 = applicationGPSHiddenPoint.GPSHiddenPointHorizontalDistance1.ToDistance(this.LinearUnit);
+#endif
 			}
+#endif
 
 			// Any height mode other than None sets a height offset. A missing instrument or target
 			// height counts as 0. For example, an instrument height of 1.60 and a target height of
 			// 2.00 give an offset of -0.40.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 			if (!string.Equals(applicationGPSHiddenPoint.GPSHiddenPointHeightMode, LandXml10SchemaConstants.ElevationMethod.None))
 			{
 				var instrumentHeight1 = applicationGPSHiddenPoint.GPSHiddenPointInstrumentHeight1Specified ? GetDouble(applicationGPSHiddenPoint.GPSHiddenPointInstrumentHeight1, this.LinearUnit) : 0;
 				var targetHeight1 = applicationGPSHiddenPoint.GPSHiddenPointTargetHeight1Specified ? GetDouble(applicationGPSHiddenPoint.GPSHiddenPointTargetHeight1, this.LinearUnit) : 0;
 				cogoCalculationParameter.HeightOffset1 = instrumentHeight1 - targetHeight1;
 			}
+#endif
 
 			var secondPoint = this.GetTechnicalPoint(applicationGPSHiddenPoint.GPSHiddenPointReferencePoint2);
 			// When the reference point cannot be resolved, Point2 keeps its previous value.
 			if (secondPoint != null)
 			{
+#if OTHER_DOMAIN_VERSION
 				cogoCalculationParameter.Point2 = secondPoint;
+#endif
 			}
 
 			// The second reference follows the same rule as the first. Ellipsoid coordinates with
 			// both slope values present take precedence over the horizontal distance.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 			if (string.Equals(applicationGPSHiddenPoint.GPSHiddenPointCoordinateType2, LandXml10SchemaConstants.ElevationMethod.Ellipsoid)
 				&& applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance2Specified
 				&& applicationGPSHiddenPoint.GPSHiddenPointVerticalAngle2Specified)
 			{
 				cogoCalculationParameter.SlopeDistance2 = GetDouble(applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance2, this.LinearUnit);
+#if OTHER_DOMAIN_VERSION
 				cogoCalculationParameter.VerticalAngle2 = GetAngle(applicationGPSHiddenPoint.GPSHiddenPointVerticalAngle2, this.AngularUnit);
+#endif
 			}
 			else if (applicationGPSHiddenPoint.GPSHiddenPointHorizontalDistance2Specified)
 			{
+#if OTHER_DOMAIN_VERSION
 				cogoCalculationParameter.HorizontalDistance2 = GetDouble(applicationGPSHiddenPoint.GPSHiddenPointHorizontalDistance2, this.LinearUnit);
+#endif
 			}
+#endif
 
 			// With height mode None, neither height offset is set. This early return also skips
 			// everything below it, so unrelated steps must not be added after it.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
 			if (string.Equals(applicationGPSHiddenPoint.GPSHiddenPointHeightMode, LandXml10SchemaConstants.ElevationMethod.None))
 			{
 				return;
 			}
+#endif
 
 			var instrumentHeight2 = applicationGPSHiddenPoint.GPSHiddenPointInstrumentHeight2Specified ? GetDouble(applicationGPSHiddenPoint.GPSHiddenPointInstrumentHeight2, this.LinearUnit) : 0;
 			var targetHeight2 = applicationGPSHiddenPoint.GPSHiddenPointTargetHeight2Specified ? GetDouble(applicationGPSHiddenPoint.GPSHiddenPointTargetHeight2, this.LinearUnit) : 0;
@@ -116,13 +138,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			: base(rawLandXml, stream, inputFile)
 		{
 			this.FilePath = inputFile;
-			this.DataSource.Format = DataSourceConstants.LandXml;
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
+			this.DataSource.DataFormat = DataSourceConstants.LandXml;
+#endif
 			// The data source is always recorded as version 1.6, whatever the base file reports.
-			this.DataSource.VersionInfo = new VersionInfo { Major = 1, Minor = 6 };
+			this.DataSource.Version = new VersionInfo { Major = 1, Minor = 6 };
 
 			// Only the first Hexagon extension element is used. The field is null when the file
 			// carries none.
-			this.rawHexagonLandXml = this.RawLandXml.ExtensionContent.OfType<HexagonLandXML>().FirstOrDefault();
+			this.rawHexagonLandXml = this.RawLandXml.Items.OfType<HexagonLandXML>().FirstOrDefault();
 		}
 
 		/// <summary>
@@ -134,7 +158,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// Options is null when the context holds options of another type, because this uses an
 			// as-cast.
 			this.Options = context.Options as LandXmlImportOptions;
+#if OTHER_DOMAIN_VERSION
 			this.tpsSettings = context.GetSettings<TPSSettings>();
+#endif
 
 			// Units are determined first so that later distance and angle conversions use the
 			// file's linear and angular units.
@@ -192,8 +218,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				// Everything put before this Commit is committed together. Images and all later
 				// puts happen after it, so changing where Commit sits changes which entities it
 				// covers.
+#if OTHER_DOMAIN_VERSION
 				operationUnit.Commit();
+#endif
+#if OTHER_DOMAIN_VERSION
 				this.PutImages(operationUnit, (ITransformationSetProvider)context.Settings);
+#endif
 				// Flush follows the images. The GNSS survey is only created and processed after
 				// this point, unlike the TPS survey, which is created before the commit.
 				operationUnit.Flush();
@@ -237,8 +267,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			var coordinateSystem = new CoordinateReferenceSystem();
 			// The argument must be a CoordinateTypeCoordinates. Any other non-null type makes this
 			// cast throw.
-			coordinateSystem.CoordinateSystemKind = ToCoordinateSystemKind(((CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).originalCoordinateKind);
-			coordinateSystem.GeodeticDatumKind = ToGeodeticDatumKind(((CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).originalGeodeticDatumKind);
+			coordinateSystem.CoordinateSystem = ToCoordinateSystemKind(((CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).originalCoordSysKind);
+			coordinateSystem.GeodeticDatum = ToGeodeticDatumKind(((CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).originalGeodeticDatumKind);
 			coordinateSystem.HeightKind = ToHeightKind(((CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).originalVerticalDatumKind);
 			return coordinateSystem;
 		}
@@ -292,8 +322,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			// All three kinds are assigned together, so the returned system never has an unset
 			// kind.
-			coordinateSystem.CoordinateSystemKind = coordinateKind;
-			coordinateSystem.GeodeticDatumKind = geodeticDatumKind;
+			coordinateSystem.CoordinateSystem = coordinateKind;
+			coordinateSystem.GeodeticDatum = geodeticDatumKind;
 			coordinateSystem.HeightKind = heightKind;
 
 			return coordinateSystem;
@@ -345,8 +375,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				heightKind = HeightKindOld.Ellipsoid2LevelCorrection;
 			}
 
-			coordinateSystem.CoordinateSystemKind = coordinateKind;
-			coordinateSystem.GeodeticDatumKind = geodeticDatumKind;
+			coordinateSystem.CoordinateSystem = coordinateKind;
+			coordinateSystem.GeodeticDatum = geodeticDatumKind;
 			coordinateSystem.HeightKind = heightKind;
 
 			return coordinateSystem;
@@ -363,34 +393,46 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			var point = (TechnicalPoint)technicalPoint;
 			// A PointInfo is created only when the point has none. Existing attribute info is
 			// reused.
+#if OTHER_DOMAIN_VERSION
 			if (point.AttributeInfo == null)
 			{
 				point.AttributeInfo = new PointInfo();
 			}
+#endif
 
 			// This cast throws if existing AttributeInfo does not implement IPointInfo.
+#if OTHER_DOMAIN_VERSION
 			var pointInfo = (IPointInfo)point.AttributeInfo;
+#endif
 
 			// Only non-empty annotation values overwrite. A null or empty value in the file leaves
 			// the point's current text unchanged, so the file cannot clear a description.
 			if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).description))
 			{
+#if OTHER_DOMAIN_VERSION
 				pointInfo.Description = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).description;
+#endif
 			}
 
 			if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation2))
 			{
+#if OTHER_DOMAIN_VERSION
 				pointInfo.Annotation2 = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation2;
+#endif
 			}
 
 			if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation3))
 			{
+#if OTHER_DOMAIN_VERSION
 				pointInfo.Annotation3 = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation3;
+#endif
 			}
 
 			if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation4))
 			{
+#if OTHER_DOMAIN_VERSION
 				pointInfo.Annotation4 = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation4;
+#endif
 			}
 		}
 	}

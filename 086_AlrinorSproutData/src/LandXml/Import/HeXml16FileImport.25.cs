@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     using System.Collections.Generic;
@@ -336,39 +337,55 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Quality is attached before it is filled. Cofactors that are not specified keep the
             // defaults of Quality.
+#if OTHER_DOMAIN_VERSION
             IQuality quality = new Quality { StandardDeviation = deviation };
+#endif
 
+#if OTHER_DOMAIN_VERSION
             position.Quality = quality;
+#endif
 
             if (pointQuality.QxxSpecified)
             {
                 // Axis order maps x, y, z to indices 1, 2, 3. For example, Qxz goes to Q13.
+#if OTHER_DOMAIN_VERSION
                 quality.Q11 = pointQuality.Qxx;
+#endif
             }
 
             if (pointQuality.QxySpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 quality.Q12 = pointQuality.Qxy;
+#endif
             }
 
             if (pointQuality.QxzSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 quality.Q13 = pointQuality.Qxz;
+#endif
             }
 
             if (pointQuality.QyySpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 quality.Q22 = pointQuality.Qyy;
+#endif
             }
 
             if (pointQuality.QyzSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 quality.Q23 = pointQuality.Qyz;
+#endif
             }
 
             if (pointQuality.QzzSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 quality.Q33 = pointQuality.Qzz;
+#endif
             }
         }
 
@@ -376,15 +393,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Direct cast, so a system that does not implement ICoordinateReferenceSystem throws
             // here. A null system is only skipped.
+#if OTHER_DOMAIN_VERSION
             var coordinateReferenceSystem = (ICoordinateReferenceSystem)position.CoordinateReferenceSystem;
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (coordinateReferenceSystem != null)
             {
                 // The system is forced to Cartesian with an undefined height kind, whatever it
                 // held before.
-                coordinateReferenceSystem.CoordinateSystemKind = CoordinateSystemKind.Cartesian;
+                coordinateReferenceSystem.CoordinateSystem = CoordinateSystemKind.Cartesian;
                 coordinateReferenceSystem.HeightKind = HeightKind.Undefined;
             }
+#endif
 
             // NaN marks a missing component; the position keeps its previous value. Easting goes
             // to X, northing to Y and height to Z, each converted from the file's linear unit.

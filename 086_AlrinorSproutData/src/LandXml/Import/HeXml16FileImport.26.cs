@@ -36,16 +36,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Latitude goes into X and longitude into Y. Unspecified components leave the previous
             // value untouched.
             if (hexagonPosition.latSpecified)
-                position.X = hexagonPosition.Lat.ToLatitude(LatLongAngularUnit);
+                position.X = hexagonPosition.lat.ToLatitude(LatLongAngularUnit);
 
             if (hexagonPosition.longSpecified)
                 position.Y = hexagonPosition.Long.ToLongitude(LatLongAngularUnit);
 
             if (hexagonPosition.z0Specified)
-                position.Z = hexagonPosition.ElevMSL.ToLinear(HeightUnit);
+                position.Z = hexagonPosition.ElevMSL.ToDistance(HeightUnit);
 
             else if (hexagonPosition.z3Specified)
-                position.Z = hexagonPosition.GeoidUndulation.ToLinear(HeightUnit);
+                position.Z = hexagonPosition.GeoidUndulation.ToDistance(HeightUnit);
         }
 
         private void ProcessPosition(IPosition position, GridCoordinateType hexagonPosition, CoordSysKind coordSysKind)
@@ -69,21 +69,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Northing goes into X and easting into Y, matching the latitude/longitude order of
             // the geodetic overload.
             if (hexagonPosition.nSpecified)
-                position.X = hexagonPosition.N.ToLinear(LinearUnit);
+                position.X = hexagonPosition.n.ToDistance(LinearUnit);
 
             if (hexagonPosition.eSpecified)
-                position.Y = hexagonPosition.E.ToLinear(LinearUnit);
+                position.Y = hexagonPosition.e.ToDistance(LinearUnit);
 
             if (hexagonPosition.z3Specified)
-                position.Z = hexagonPosition.GeoidUndulation.ToLinear(HeightUnit);
+                position.Z = hexagonPosition.GeoidUndulation.ToDistance(HeightUnit);
 
             else if (hexagonPosition.z0Specified)
-                position.Z = hexagonPosition.ElevMSL.ToLinear(HeightUnit);
+                position.Z = hexagonPosition.ElevMSL.ToDistance(HeightUnit);
 
             // A vertical point is planar-capable only when both N and E are present. Having only
             // one of them counts as no position.
+#if OTHER_DOMAIN_VERSION
             if (coordSysKind == CoordSysKind.Vertical)
                 position.SetDimension(hexagonPosition.eSpecified && hexagonPosition.nSpecified, hexagonPosition.z3Specified || hexagonPosition.z0Specified);
+#endif
         }
 
         private void ProcessTechnicalPoint(ITechnicalPoint technicalPoint, HexagonLandXMLPoint hexagonPoint)
@@ -100,18 +102,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // A role of zero leaves the point's existing roles unchanged instead of clearing them.
+#if OTHER_DOMAIN_VERSION
             if (role != 0)
                 technicalPoint.PointRoles = role;
+#endif
 
             var point = technicalPoint.Position as Position;
 
-            if (hexagonPoint.Item != null)
+            if (hexagonPoint.Coordinates != null)
             {
-                var coord = (CoordinateTypeCoordinates) hexagonPoint.Item;
+                var coord = (CoordinateTypeCoordinates) hexagonPoint.Coordinates;
 
                 if (point != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     point.Name = coord.originalCRSName;
+#endif
 
                     // Only NotSpecified and Local datums are handled. For any other datum the
                     // position keeps its values, apart from the name set above. Grid and vertical
@@ -122,10 +128,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             switch (coord.coordSys)
                             {
                                 case CoordSysKind.Cartesian:
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                                     ProcessPosition((IPosition) point, (CartesianCoordinateType) coord[0]);
+#endif
                                     break;
                                 case CoordSysKind.Ellipsoidal:
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                                     ProcessPosition((IPosition) point, (GeodeticCoordinateType) coord[0]);
+#endif
                                     break;
                             }
 
@@ -134,14 +144,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             switch (coord.coordSys)
                             {
                                 case CoordSysKind.Cartesian:
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                                     ProcessPosition((IPosition) point, (CartesianCoordinateType) coord[0]);
+#endif
                                     break;
                                 case CoordSysKind.Ellipsoidal:
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                                     ProcessPosition((IPosition) point, (GeodeticCoordinateType) coord[0]);
+#endif
                                     break;
                                 case CoordSysKind.Grid:
                                 case CoordSysKind.Vertical:
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                                     ProcessPosition((IPosition) point, (GridCoordinateType) coord[0], coord.coordSys);
+#endif
                                     break;
                             }
 
@@ -187,8 +203,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 ProcessPointCodes(technicalPoint, hexagonPoint.PointCode);
 
             // A missing description keeps whatever description the point already has.
+#if OTHER_DOMAIN_VERSION
             if (hexagonPoint.desc != null)
                 technicalPoint.Description = hexagonPoint.desc;
+#endif
 
             if (hexagonPoint.OnboardImages != null && hexagonPoint.OnboardImages.Any())
             {
@@ -198,19 +216,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     var onboardImage = onboardImages[i];
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                     var image = GetOrCreateImage(onboardImage);
+#endif
 
                     // Images that cannot be resolved are skipped. The rest are linked back to this
                     // point.
+#if OTHER_DOMAIN_VERSION
                     if (image != null)
                         image.Point = (TechnicalPoint) technicalPoint;
+#endif
                 }
             }
 
             // When averagingSelected is true the point uses Default averaging. When it is false it
             // is marked AlwaysUseForNetwork. When the flag is absent the current setting is kept.
+#if OTHER_DOMAIN_VERSION
             if (hexagonPoint.averageUsageSpecified)
                 technicalPoint.AveragingSelected = hexagonPoint.averagingSelected ? AveragingUsage.Default : AveragingUsage.AlwaysUseForNetwork;
+#endif
         }
 
         private void ProcessTechnicalPoints()

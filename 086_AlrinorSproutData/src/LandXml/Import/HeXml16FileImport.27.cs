@@ -106,12 +106,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                     // This takes the key of the first instrument detail that
                                     // references the same instrument object as the setup. If no
                                     // detail matches, the key is null.
+#if OTHER_DOMAIN_VERSION
                                     string currentTpsInstrumentdetails = TPSInstrumentDetails
                                         .Where(instrumentDetail => instrumentDetail.Value.Instrument == tpsInstrumentSetup.Instrument)
                                         .Select(instrumentDetail => instrumentDetail.Key)
                                         .FirstOrDefault();
+#endif
 
                                     // Search the tpsCalibrationCamera.
+#if OTHER_DOMAIN_VERSION
                                     HexagonLandXMLSurveyTPSCalibrationCameraInfo tpsCalibrationCamera =
                                         tpsCalibrations.FirstOrDefault(
                                             tpsCalibration =>
@@ -120,14 +123,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                                 cameraInfo =>
                                                     cameraInfo.alias?.ToUpper() ==
                                                     hexagonTpsImage.cameraID?.ToUpper());
+#endif
 
                                     // When no calibration camera matches, the image keeps whatever
                                     // camera kind it already has.
+#if OTHER_DOMAIN_VERSION
                                     if (tpsCalibrationCamera != null)
                                     {
                                         image.CameraKind =
                                             ToCameraKind(tpsCalibrationCamera.CameraType);
                                     }
+#endif
                                 }
 
                                 #endregion
@@ -157,16 +163,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         {
                             foreach (var hexagonScan in scans)
                             {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                                 Scan scan = CreateScan(hexagonScan);
+#endif
 
                                 // Only scans that were actually created are linked to the setup
                                 // and collected.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                                 if (scan != null)
                                 {
-                                    scan.InstrumentSetup = tpsInstrumentSetup;
+                                    scan.Setup = tpsInstrumentSetup;
 
                                     Scans.Add(scan);
                                 }
+#endif
                             }
                         }
                     }
@@ -178,10 +188,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // measurements through this lookup. The identity comparer keys each group by the setup
             // instance itself, so two distinct setups that compare equal still get separate
             // groups.
+#if OTHER_DOMAIN_VERSION
             groupedMeasurements = Measurements
                 .WhereNotNull()
                 .GroupBy(measurement => measurement.InstrumentSetup, new IdentityComparer<ISetup>())
                 .ToDictionary(group => group.Key, group => group.ToList(), new IdentityComparer<ISetup>());
+#endif
 
             // Process the std_Traverse and link the Measurements.
             HexagonLandXMLApplicationResults hexagonLandXmlApplicationResults = this.rawHexagonLandXml.ApplicationResults;

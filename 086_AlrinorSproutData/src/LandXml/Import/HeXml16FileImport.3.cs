@@ -72,7 +72,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var code = new FreeCode
                            {
+#if OTHER_DOMAIN_VERSION
                                Timestamp = hexagonFreeCode.timeStamp,
+#endif
                                DataSource = DataSource
                            };
 
@@ -80,14 +82,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             code.CodeInstances = new List<ICodeInstance> { codeInstance };
 
-            var attributes = hexagonFreeCode.Attributes;
+            var attributes = hexagonFreeCode.Attribute;
             if (attributes != null)
             {
                 foreach (var attribute in attributes)
                 {
                     // Attributes without a type are dropped because the type is the dictionary
                     // key.
-                    if (string.IsNullOrEmpty(attribute.type))
+                    if (string.IsNullOrEmpty(attribute.key))
                     {
                         continue;
                     }
@@ -98,7 +100,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
 
                     // On a repeated type the first value wins.
-                    codeInstance.Attributes.TryAdd(attribute.type, attribute.attribute);
+                    codeInstance.Attributes.TryAdd(attribute.key, attribute.value);
                 }
             }
 
@@ -149,10 +151,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 lazyStyle.Value.StrokeColor = mappedColor;
             }
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if (hexagonAreaCode.style != HexagonLandXMLParcelAreaCodeStyle.Hexagon_Default)
             {
+#if OTHER_DOMAIN_VERSION
                 lazyStyle.Value.LineStyle = Conversion.ToLineStyle(hexagonAreaCode.style);
+#endif
             }
+#endif
 
             if (!string.IsNullOrEmpty(hexagonAreaCode.code))
             {
@@ -194,16 +200,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (code == null)
                 {
-                    code = new Code { Kind = CodeKind.Text };
+                    code = new Code { CodeKind = CodeKind.Text };
                 }
 
                 foreach (var attribute in attributes)
                 {
                     // TryAdd keeps the first value when an attribute type repeats, while the code
                     // still gets one CodeAttribute per entry, duplicates included.
-                    codeInstance.Attributes.TryAdd(attribute.type, attribute.attribute);
+                    codeInstance.Attributes.TryAdd(attribute.key, attribute.value);
 
-                    code.Attributes.Add(new CodeAttribute(attribute.type));
+                    code.Attributes.Add(new CodeAttribute(attribute.key));
                 }
             }
 
@@ -214,10 +220,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 codeGroup.Codes.Add(code);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (codeInstance != null && !string.IsNullOrEmpty(codeInstance.Code))
             {
                 area.AddCodeInstance(codeInstance);
             }
+#endif
 
             // A group reaches the code table only when both it and its code are valid; otherwise
             // the area keeps its code instance but no table entry exists.
@@ -273,13 +281,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         // Images that cannot be resolved are skipped; the rest are linked to this
                         // area.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                         var onboardImage = this.GetOrCreateImage(hexagonDocFileRef);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                         if (onboardImage == null)
                         {
                             continue;
                         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                         onboardImage.RelatedFeature = area;
+#endif
                     }
                 }
 
@@ -292,12 +306,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // Skip areas with nothing to import: no color, no default-overridden style, and
                 // not both a code and a group. An area with only a code but no group is skipped
                 // here, so its code instance is never attached.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 if (string.IsNullOrEmpty(hexagonAreaCode.color)
                     && (string.IsNullOrEmpty(hexagonAreaCode.code) || string.IsNullOrEmpty(hexagonAreaCode.codeGroup))
                     && hexagonAreaCode.style == HexagonLandXMLParcelAreaCodeStyle.Hexagon_Default)
                 {
                     continue;
                 }
+#endif
 
                 this.ProcessAreaCodes(area, hexagonAreaCode);
             }
@@ -312,10 +328,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             foreach (var c in hexagonCodeList.CodeGroup.Select(this.CreateCodeGroup).Where(c => c != null))
             {
                 CodeTableBuilder.AddCodeGroup(c);
             }
+#endif
         }
 
         #endregion

@@ -519,12 +519,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return c.Curve;
             }
 
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
             internal bool IsFirstFeatureCode(Alrinor.Sprout.Data.LandXml.V12.Feature f)
             {
                 // Compares the feature code with a fixed text taken from the string table. A null
                 // code matches only if that text is null too.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 return StringEquals(f.code, DecryptString(13646));
+#endif
             }
+#endif
 
             internal System.Collections.Generic.IEnumerable<Alrinor.Sprout.Data.LandXml.V12.PlanFeature> GetPlanFeatures(
                 Alrinor.Sprout.Data.LandXml.V12.PlanFeatures p)
@@ -543,12 +547,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return c.Curve;
             }
 
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
             internal bool IsSecondFeatureCode(Alrinor.Sprout.Data.LandXml.V12.Feature f)
             {
                 // Performs the same kind of check with a second table entry, but reads the code
                 // through a helper instead of directly.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 return (string)GetFeatureCode(f) == (string)DecryptString(13684);
+#endif
             }
+#endif
 
             internal Alrinor.Sprout.Dom.Gnss.GNSSSvInfo CreateFirstSvInfo()
             {
@@ -685,7 +693,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             internal static void InitializeRuntime()
             {
+#if OTHER_DOMAIN_VERSION // hidden-string table of the obfuscator, which stands nowhere in 086
                 CO5sEPhCP6SpH4XhV2.NJOADhoFiIhdt67r9V.lhwhbdezvo8WQ();
+#endif
             }
 
             internal static bool GetRealListValueSpecified(object a)
@@ -698,10 +708,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return ((Alrinor.Sprout.Data.LandXml.V12.Parcel)a).Items;
             }
 
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
             internal static object DecryptString(int a)
             {
+#if OTHER_DOMAIN_VERSION // hidden-string table of the obfuscator, which stands nowhere in 086
                 return l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(a);
+#endif
             }
+#endif
 
             internal static bool StringEquals(object a, object b)
             {
@@ -744,7 +758,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             public GpsSetupMatchClosure()
             {
+#if OTHER_DOMAIN_VERSION // hidden-string table of the obfuscator, which stands nowhere in 086
                 CO5sEPhCP6SpH4XhV2.NJOADhoFiIhdt67r9V.lhwhbdezvo8WQ();
+#endif
             }
 
             internal static object GetItems(object a)
@@ -832,7 +848,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             internal static void InitializeRuntime()
             {
+#if OTHER_DOMAIN_VERSION // hidden-string table of the obfuscator, which stands nowhere in 086
                 CO5sEPhCP6SpH4XhV2.NJOADhoFiIhdt67r9V.lhwhbdezvo8WQ();
+#endif
             }
         }
 

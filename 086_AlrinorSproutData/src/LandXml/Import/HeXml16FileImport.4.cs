@@ -36,6 +36,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // A set is added only when it was produced, passes IsValidTransformationSet and is not
             // already Equal to one in the list, so importing the same file twice does not add a
             // duplicate.
+#if OTHER_DOMAIN_VERSION
             if (TransformationSet is not null && TransformationSet.IsValidTransformationSet() && !transfSets.Any(ts => ts.Equals(TransformationSet)))
             {
                 // Components are written inside one read-write operation on the catalog, which
@@ -50,6 +51,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 TransformationSet.DataSource ??= DataSource;
                 transfSets.Add(TransformationSet);
             }
+#endif
         }
 
         /// <summary>
@@ -91,10 +93,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 defaultStyle.Value.StrokeColor = color;
             }
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if (hexagonLineCode.style != parameterStyles.Default)
             {
                 Conversion.ToStyle(defaultStyle.Value, hexagonLineCode.style.ToString());
             }
+#endif
 
             if (!string.IsNullOrEmpty(hexagonLineCode.code))
             {
@@ -140,7 +144,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     code = new Code
                     {
-                        Kind = CodeKind.Line
+                        CodeKind = CodeKind.Line
                     };
                 }
 
@@ -164,10 +168,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // An instance made only for attributes has no name and is never attached to the line.
+#if OTHER_DOMAIN_VERSION
             if (instance is not null && !string.IsNullOrEmpty(instance.Name))
             {
                 line.AttachCodeData(instance);
             }
+#endif
 
             // A group reaches the code table only when both it and its code are valid, so partial
             // definitions from the file are dropped.
@@ -241,7 +247,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     code = new Code
                     {
-                        Kind = CodeKind.Api
+                        CodeKind = CodeKind.Api
                     };
                 }
 
@@ -249,7 +255,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     var item = attributesKeyValuePairs[attributesCounter];
 
-                    codeInstance.Attributes.TryAdd(item.key, item.Item);
+                    codeInstance.Attributes.TryAdd(item.key, item.value);
 
                     code.Attributes.Add(new CodeAttribute(item.key));
                 }
@@ -262,11 +268,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     code = new Code
                     {
-                        Kind = CodeKind.Api
+                        CodeKind = CodeKind.Api
                     };
                 }
 
+#if OTHER_DOMAIN_VERSION
                 code.Type = hexagonPointCode.codeType.ToCodeType();
+#endif
             }
 
             if (code is not null && group is not null)
@@ -274,6 +282,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 group.Codes.Add(code);
             }
 
+#if OTHER_DOMAIN_VERSION
             if (codeInstance is not null && !string.IsNullOrEmpty(codeInstance.Name))
             {
                 // Code data goes onto the first entity of the technical point; First throws when
@@ -288,6 +297,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     ModifiedExistingEntities.Add(point);
                 }
             }
+#endif
 
             if (group is not null && group.IsValid && code is not null && code.IsValid)
             {
@@ -328,8 +338,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var result = new CscsModel
             {
                 Name = ((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).name,
-                ModelKind = ((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).csCsModelKind.ToCscsModelKind(),
+                ModelKind = ToCscsModelKind(((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).csCsModelKind),
+#if OTHER_DOMAIN_VERSION
                 SourceCrs = string.IsNullOrEmpty(crsName) ? null : crsName
+#endif
             };
 
             return result;
@@ -346,7 +358,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // values are copied.
             var result = new Customized()
             {
+#if OTHER_DOMAIN_VERSION
                 Caption = hexagonCustomizedProjection.GetType().Name,
+#endif
             };
 
             return result;

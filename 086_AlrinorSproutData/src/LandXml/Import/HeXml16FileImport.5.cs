@@ -26,28 +26,42 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private static GeoidModel CreateGeoidModel(object hexagonGeoidModel)
         {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             if (!(hexagonGeoidModel is HexagonLandXMLCoordinateSystemGeoidData geoidModel))
             {
                 throw new ArgumentNullException(nameof(hexagonGeoidModel));
             }
+#endif
 
             // A missing fileRef, a missing name and an empty name all collapse to null, so the
             // model never stores an empty file name.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             string fileName = geoidModel.fileRef?.name;
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (string.IsNullOrEmpty(fileName))
             {
                 fileName = null;
             }
+#endif
 
             var geoid = new GeoidModel
             {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 Name = geoidModel.name,
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 CoordinateSystem = ToGeoidCoordinateSystem(geoidModel.coordinateSystem),
+#endif
             };
 
             // The datum is applied through Fill after construction rather than in the initializer.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Fill(geoid, ToGeodeticDatumKind(geoidModel.geodeticDatum));
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             geoid.FileName = !string.IsNullOrWhiteSpace(fileName) ? fileName : null;
+#endif
             return geoid;
         }
 
@@ -64,7 +78,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var utm = new Utm();
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Fill(utm, ToHemisphere(utmProjection.hemisphere));
+#endif
             // Parsed with the invariant culture so the zone number reads the same on any machine
             // locale. A null, non-numeric or out-of-range zone string makes int.Parse throw, and
             // the whole import stops.
@@ -144,15 +160,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (hemisphere == HemisphereType.north)
             {
-                return Hemisphere.North;
+                return Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.North;
             }
 
             if (hemisphere == HemisphereType.south)
             {
-                return Hemisphere.South;
+                return Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.South;
             }
 
-            return Hemisphere.Unknown;
+            return Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.Unknown;
         }
 
         /// <summary>
@@ -176,7 +192,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     return DomResidualDistributionKind.NonConstant1s32;
 
                 case ResidualDistrKindType.multiquadraticdistribution:
-                    return DomResidualDistributionKind.Multiquadratic;
+                    return DomResidualDistributionKind.MultiQuadratic;
             }
 
             return DomResidualDistributionKind.NoDistribution;
@@ -204,7 +220,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     return DomResidualDistributionKind.NonConstant1s2;
 
                 case HeXmlResidualDistributionKind.Multiquatratic:
-                    return DomResidualDistributionKind.Multiquadratic;
+                    return DomResidualDistributionKind.MultiQuadratic;
             }
 
             return DomResidualDistributionKind.NoDistribution;
@@ -264,11 +280,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             var stationAndOrientationParameters = new Approx1D();
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Fill(stationAndOrientationParameters, hexagonApproxTransformation.parA);
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Fill(stationAndOrientationParameters, AsDistance(hexagonApproxTransformation.parAref, LinearUnit));
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Fill(stationAndOrientationParameters, AsAngle(hexagonApproxTransformation.parB, DegreeAngularUnit));
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Fill(stationAndOrientationParameters, AsVector2D(LinearUnit, hexagonApproxTransformation.parTx, hexagonApproxTransformation.parTy));
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Fill(stationAndOrientationParameters, ToHeightKind(hexagonApproxTransformation.heightKind));
+#endif
 
             return stationAndOrientationParameters;
         }
@@ -286,10 +312,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             var parameters = new CassiniSoldner();
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Fill(parameters, AsDistance(hexagonCassiniSoldnerProjection.falsingNorthing, LinearUnit));
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Fill(parameters, AsDistance(hexagonCassiniSoldnerProjection.falsingEasting, LinearUnit));
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Fill(parameters, AsAngle(hexagonCassiniSoldnerProjection.CenterLatitude, LatLongAngularUnit));
+#endif
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Fill(parameters, AsAngle(hexagonCassiniSoldnerProjection.phi0, LatLongAngularUnit));
+#endif
             return parameters;
         }
 
@@ -329,7 +363,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 var controlPoint = new ControlPoint
                 {
+#if OTHER_DOMAIN_VERSION
                     PointCode = hexagonControlPointPair.systemAPtId,
+#endif
                     Position = new Position(new CoordinateReferenceSystem(),
                         VE(hexagonControlPointPair.detailOfControlPointUsedLaterD,
                             LinearUnit),
@@ -337,7 +373,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             LinearUnit),
                         VE(hexagonControlPointPair.detailOfControlPointUsedLaterF,
                             LinearUnit), DimensionKind.ThreeDimension),
-                    Role = PointRole.ControlPoint,
+                    PointRole = PointRole.ControlPoint,
                 };
 
                 sourcePoint = controlPoint;
@@ -352,7 +388,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 var controlPoint = new ControlPoint
                 {
+#if OTHER_DOMAIN_VERSION
                     PointCode = hexagonControlPointPair.pointCode,
+#endif
                     Position = new Position(new CoordinateReferenceSystem(),
                         VE(hexagonControlPointPair.StationToleranceE,
                             LinearUnit),
@@ -360,7 +398,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             LinearUnit),
                         VE(hexagonControlPointPair.StationToleranceH,
                             LinearUnit), DimensionKind.ThreeDimension),
-                    Role = PointRole.ControlPoint,
+                    PointRole = PointRole.ControlPoint,
                 };
 
                 targetPoint = controlPoint;
@@ -373,8 +411,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 ControlPointUsage = ToControlPointUsage(hexagonControlPointPair.ComputationStdDeviations),
                 SourcePoint = sourcePoint,
+#if OTHER_DOMAIN_VERSION
                 TargetPoint = targetPoint,
+#endif
+#if OTHER_DOMAIN_VERSION
                 StandardDeviation = new Vector3D(VE(hexagonControlPointPair.stationStdDevE, LinearUnit), VE(hexagonControlPointPair.stationStdDevN, LinearUnit), VE(hexagonControlPointPair.stationStdDevH, LinearUnit)),
+#endif
             };
         }
     }

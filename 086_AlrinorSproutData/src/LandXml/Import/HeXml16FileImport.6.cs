@@ -59,15 +59,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (cpA == null)
             {
                 ControlPoint control = new ControlPoint();
+#if OTHER_DOMAIN_VERSION
                 control.SetName(hexagonControlPointPair.systemAPtId);
+#endif
                 // A points without a match are placed in the unknown projected CRS and get 3D
                 // distances in the file's linear unit. A new CRS is wrapped around the shared one
                 // so that setting HeightKind below touches only this point's CRS.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 control.Position = new Position(new CRS((CRS) ImportUtility.UnknownProjectedCrs),
                     (hexagonControlPointPair.systemAX).ToDistance(LinearUnit),
                     (hexagonControlPointPair.systemAY).ToDistance(LinearUnit),
                     (hexagonControlPointPair.systemAZ).ToDistance(LinearUnit), DimensionKind.D3);
+#endif
+#if OTHER_DOMAIN_VERSION
                 control.SetPointRole(PointRole.ControlPoint);
+#endif
                 cpA = control;
                 // HeightKind is set after Position is assigned because it is reached through
                 // Position.CRS. Moving this above the Position assignment would dereference a null
@@ -80,23 +86,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (cpB == null)
             {
                 ControlPoint control = new ControlPoint();
+#if OTHER_DOMAIN_VERSION
                 control.SetName(hexagonControlPointPair.uniqueIDB);
+#endif
                 // B points without a match are placed in the unknown geographic CRS. The northing
                 // is passed first, then the easting, then the elevation.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 control.Position = new Position(new CRS((CRS) ImportUtility.UnknownGeographicCrs),
                     (hexagonControlPointPair.systemBNorthing).ToDistance(LinearUnit),
                     (hexagonControlPointPair.systemBEasting).ToDistance(LinearUnit),
                     (hexagonControlPointPair.systemBElevation).ToDistance(LinearUnit), DimensionKind.D3);
+#endif
+#if OTHER_DOMAIN_VERSION
                 control.SetPointRole(PointRole.ControlPoint);
+#endif
                 cpB = control;
-                cpB.Position.CRS.HeightKind = hexagonControlPointPair.systemBElevationKey.ToHeightKind();
+                cpB.Position.CRS.HeightKind = ToHeightKind(hexagonControlPointPair.systemBElevationKey);
             }
 
             // Usage is mapped from the pair's type before the points are attached. The pair keeps
             // A as the source point and B as the destination point.
             ControlPointPair pair = new ControlPointPair
                                         {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                                             ControlPointUsage = ToControlPointUsageKind(hexagonControlPointPair.type)
+#endif
                                         };
             pair.SourcePoint = cpA;
             pair.DestinationPoint = cpB;
@@ -166,11 +180,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // unit.
             DoubleStereographic param = new DoubleStereographic
                                    {
+#if OTHER_DOMAIN_VERSION
                                        M0 = hexagonDoubleStereographicProjection.scale.ToDistance(LinearUnit),
+#endif
                                        FalseN = hexagonDoubleStereographicProjection.falseN.ToDistance(LinearUnit),
                                        Lambda0 = hexagonDoubleStereographicProjection.lambda0.ToLongitude(LatLongAngularUnit),
                                        Phi0 = (hexagonDoubleStereographicProjection.phi0).ToLatitude(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                                        Azimuth = ToAzimuth(hexagonDoubleStereographicProjection)
+#endif
                                    };
             return param;
         }
@@ -191,8 +209,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             Ellipsoid ellipsoid = new Ellipsoid
                                       {
                                           Name = hexagonEllipsoid.name,
+#if OTHER_DOMAIN_VERSION
                                           Rf = 1/(hexagonEllipsoid.inverseFlattening),
-                                          A = (hexagonEllipsoid.semiMajorAxis).ToDistance(LinearUnit)
+#endif
+#if OTHER_DOMAIN_VERSION
+                                          A = (hexagonEllipsoid.SemiMajorAxis).ToDistance(LinearUnit)
+#endif
                                       };
             return ellipsoid;
         }
@@ -216,12 +238,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // origins are distances in LinearUnit. The scale is copied without unit conversion.
             Helmert2D parameters = new Helmert2D
                 {
+#if OTHER_DOMAIN_VERSION
                     Phi = hexagonHelmert2DTransformation.rotationXY.ToRawAngle(AngularUnit),
+#endif
                     RotationOrigin =
                         new Vector2D(
                         hexagonHelmert2DTransformation.rotationOriginalX.ToDistance(LinearUnit),
                         hexagonHelmert2DTransformation.rotationOriginalY.ToDistance(LinearUnit)),
-                    ShiftXY =
+                    Shift =
                         new Vector2D((hexagonHelmert2DTransformation.originalAX).ToDistance(LinearUnit),
                         (hexagonHelmert2DTransformation.originalAY).ToDistance(LinearUnit)),
                     Scale = hexagonHelmert2DTransformation.scale,
@@ -249,20 +273,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // each built as X, Y, Z triples in that order.
             Helmert3D parameters = new Helmert3D
             {
-                RotationXYZ = new Vector3D((hexagonHelmert3DTransformation.rotationX).ToRawAngle(AngularUnit),
+                Rotation = new Vector3D((hexagonHelmert3DTransformation.rotationX).ToRawAngle(AngularUnit),
                     hexagonHelmert3DTransformation.rotationY.ToRawAngle(AngularUnit),
                     hexagonHelmert3DTransformation.rotationZ.ToRawAngle(AngularUnit)),
                 RotationOrigin = new Vector3D(
                     hexagonHelmert3DTransformation.rotationOriginalX.ToDistance(LinearUnit), 
                     hexagonHelmert3DTransformation.rotationOriginalY.ToDistance(LinearUnit), 
                     hexagonHelmert3DTransformation.rotationOriginalZ.ToDistance(LinearUnit)),
-                ShiftXYZ = new Vector3D(
+                Shift = new Vector3D(
                     hexagonHelmert3DTransformation.originalAX.ToDistance(LinearUnit), 
                     hexagonHelmert3DTransformation.originalAY.ToDistance(LinearUnit), 
                     hexagonHelmert3DTransformation.originalAZ.ToDistance(LinearUnit)),
+#if OTHER_DOMAIN_VERSION
                 ToScale = hexagonHelmert3DTransformation.scale,
-                HeightKind = hexagonHelmert3DTransformation.heightState.ToHeightKind(),
-                ModelKind = hexagonHelmert3DTransformation.modelType.ToTransformationModelKind()
+#endif
+                HeightKind = ToHeightKind(hexagonHelmert3DTransformation.heightState),
+                ModelKind = ToTransformationModelKind(hexagonHelmert3DTransformation.modelType)
             };
             return parameters;
         }
@@ -331,7 +357,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                         (hexagonLambertConformalConicProjection.phi0).ToLatitude(LatLongAngularUnit),
                                     Phi =
                                         (hexagonLambertConformalConicProjection.phi).ToLatitude(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                                     TwoSP = ToTwoSP(hexagonLambertConformalConicProjection)
+#endif
                                 };
             return param;
         }
@@ -391,13 +419,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                             Phi0 =
                                                 (hexagonProjectionObliqueMercator.phi0).ToLatitude(
                                                     LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                                             Alpha =
                                                 hexagonProjectionObliqueMercator.alpha.ToRawAngle(
                                                     AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                                             M0 =
                                                 Convert.ToDouble(hexagonProjectionObliqueMercator.scale),
+#endif
+#if OTHER_DOMAIN_VERSION
                                             Azimuth =
                                                 ToAzimuth(hexagonProjectionObliqueMercator)
+#endif
                                         };
             return param;
         }
@@ -428,7 +462,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                                    LatLongAngularUnit),
                                                Phi0 = (hexagonPolarStereographicProjection.phi0).ToLatitude(
                                                    LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                                                M0 = hexagonPolarStereographicProjection.scale0
+#endif
                                            };
             return param;
         }

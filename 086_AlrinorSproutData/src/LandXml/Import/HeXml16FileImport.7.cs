@@ -39,7 +39,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (hexagonCustomizedProjection != null)
             {
                 // The customized projection type is read as an LKT Lambert projection.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 return this.CreateLKTLambertProjectionParameters(hexagonCustomizedProjection);
+#endif
             }
 
 
@@ -97,7 +99,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var utmProjection = hexagonProjectionParameters as HexagonLandXMLCoordinateSystemProjectionUTMProjection;
             if (utmProjection != null)
             {
-                return this.CreateUTMProjectionParameters(utmProjection);
+                return CreateUtmProjectionParameters(utmProjection);
             }
 
             return null;
@@ -141,12 +143,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             rectifiedSkewedOrthometric.Angle = hexagonRectifiedSkewedOrthometricProjection.angle
                 .ToAngle(this.AngularUnit);
             // The scale factor has no unit and is taken as a plain ratio.
+#if OTHER_DOMAIN_VERSION
             rectifiedSkewedOrthometric.Co = hexagonRectifiedSkewedOrthometricProjection.co.ToScaleFactor();
+#endif
             rectifiedSkewedOrthometric.Rectify = hexagonRectifiedSkewedOrthometricProjection.rectify;
             // The scale type is derived from the whole projection element rather than from a
             // single field.
+#if OTHER_DOMAIN_VERSION
             rectifiedSkewedOrthometric.ScaleType = hexagonRectifiedSkewedOrthometricProjection
                 .ToScaleTypeKind();
+#endif
             return rectifiedSkewedOrthometric;
         }
 
@@ -173,11 +179,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // type makes this cast throw InvalidCastException.
             transformation.TransformationParam
                 = this.CreateHelmert3DTransformationParameters(
-                    (Helmert3DTransformationType)hexagonDatumTransformation.Item);
+                    (Helmert3DTransformationType)hexagonDatumTransformation.Helmert3DTransformation);
             // Control point pairs stay null rather than empty when the file lists no common
             // points.
-            transformation.ControlPointPairs = hexagonDatumTransformation.Helmert3DTransformation.CommonPointPairs != null
-                ? this.CreateControlPointPairs(((Helmert3DTransformationType)hexagonDatumTransformation.Item).CommonPointPairs).ToList()
+            transformation.ControlPointPairs = hexagonDatumTransformation.Helmert3DTransformation.CommonPointPairCart != null
+                ? this.CreateControlPointPairs(hexagonDatumTransformation.Helmert3DTransformation.CommonPointPairCart).ToList()
                 : null;
             return transformation;
         }
@@ -193,18 +199,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Without the EPSG flag on the coordinate system, no projected transformation is built
             // and the caller receives null.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             var hexagonCoordinateSystemEpsgSet = hexagonCoordinateSystem.IsEpsgSet();
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (!hexagonCoordinateSystemEpsgSet)
             {
                 return null;
             }
+#endif
 
             // The numeric type is cast straight to the set kind, so this filter is what keeps
             // every kind other than one-step and two-step from producing a projected
             // transformation here.
-            var transformationSetKind = (TransformationSetKind)hexagonCoordinateSystem.Type;
-            if (transformationSetKind != TransformationSetKind.Onestep
-                && transformationSetKind != TransformationSetKind.Twostep)
+            var transformationSetKind = (TransformationSetKind)hexagonCoordinateSystem.type;
+            if (transformationSetKind != TransformationSetKind.OneStep
+                && transformationSetKind != TransformationSetKind.TwoStep)
             {
                 return null;
             }
@@ -231,7 +241,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 var projection = this.GetOrCreateProjection(hexagonCoordinateSystem.Projection);
                 if (projection != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     projectionParameter = projection.CastToProjection();
+#endif
                     projectionName = projection.Name;
                 }
             }
@@ -242,28 +254,36 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 Name = hexagonProjectedTransformation.name,
                 ControlPointPairs = hexagonProjectedTransformation
-                    .Hybrid3DTransformation.CommonPointPairs != null
+                    .Hybrid3DTransformation.CommonPointPair != null
                         ? this.CreateControlPointPairs(
-                            hexagonProjectedTransformation.Hybrid3DTransformation.CommonPointPairs).ToList()
+                            hexagonProjectedTransformation.Hybrid3DTransformation.CommonPointPair).ToList()
                         : null,
             };
 
             // A one-step result carries only the hybrid parameters and the projection; the datum
             // transformation and ellipsoid below are attached to two-step results only.
-            if (transformationSetKind == TransformationSetKind.Onestep)
+            if (transformationSetKind == TransformationSetKind.OneStep)
             {
                 var oneStepTransformationParameters = this.CreatOneStepTransformationParameters(
                     hexagonProjectedTransformation.Hybrid3DTransformation);
+#if OTHER_DOMAIN_VERSION
                 oneStepTransformationParameters.ProjectionParam = projectionParameter;
+#endif
+#if OTHER_DOMAIN_VERSION
                 oneStepTransformationParameters.ProjectionName = projectionName;
+#endif
                 transformation.TransformationParam = oneStepTransformationParameters;
                 return transformation;
             }
 
             var twoStepTransformationParameters = this.CreatTwoStepTransformationParameters(
                 hexagonProjectedTransformation.Hybrid3DTransformation);
+#if OTHER_DOMAIN_VERSION
             twoStepTransformationParameters.ProjectionParam = projectionParameter;
+#endif
+#if OTHER_DOMAIN_VERSION
             twoStepTransformationParameters.ProjectionName = projectionName;
+#endif
 
             // The ellipsoid is read only inside this block, so a two-step system without a datum
             // transformation keeps no ellipsoid even when the file defines one.
@@ -276,7 +296,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // parameters, which is what the datum overload of CreateTransformation
                     // produces.
                     twoStepTransformationParameters.DatumTransformation = (IHelmert3D)datumTransformation.TransformationParam;
+#if OTHER_DOMAIN_VERSION
                     twoStepTransformationParameters.DatumTransformationName = datumTransformation.Name;
+#endif
                 }
 
                 if (hexagonCoordinateSystem.Ellipsoid != null)
@@ -310,11 +332,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // decides which branch below is taken.
             if (hexagonCoordinateSystem.typeSpecified)
             {
-                transformationSet.TransformationSetKind = (TransformationSetKind)hexagonCoordinateSystem.Type;
+                transformationSet.TransformationSetKind = (TransformationSetKind)hexagonCoordinateSystem.type;
             }
 
-            if (transformationSet.TransformationSetKind == TransformationSetKind.Onestep
-                || transformationSet.TransformationSetKind == TransformationSetKind.Twostep)
+            if (transformationSet.TransformationSetKind == TransformationSetKind.OneStep
+                || transformationSet.TransformationSetKind == TransformationSetKind.TwoStep)
             {
                 var projectedTransformation = this.GetOrCreateTransformation(hexagonCoordinateSystem);
 
@@ -329,7 +351,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         transformationSet.Ellipsoid = twostep.Ellipsoid;
                     }
 
+#if OTHER_DOMAIN_VERSION
                     transformationSet.Transformation = projectedTransformation;
+#endif
                 }
             }
             else
@@ -349,7 +373,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // A datum transformation that fails to build leaves the set's Transformation
                     // null; this branch does not check it.
                     var datumTransformation = this.GetOrCreateTransformation(hexagonCoordinateSystem.DatumTransformation);
+#if OTHER_DOMAIN_VERSION
                     transformationSet.Transformation = datumTransformation;
+#endif
                 }
             }
 
@@ -367,9 +393,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The kind from the file is applied only while the set still reports None, so a value
             // already present on the set is never overwritten.
-            if (transformationSet.ResidualDistributionKind == ResidualDistributionKind.None)
+            if (transformationSet.ResidualDistributionKind == Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind.None)
             {
-                transformationSet.ResidualDistributionKind = hexagonCoordinateSystem.residualDistributionKind.ToResidualDistribution();
+                transformationSet.ResidualDistributionKind = ToResidualDistributionKind(hexagonCoordinateSystem.residualDistributionKind);
             }
 
             return transformationSet;
@@ -408,8 +434,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // unit rather than its lat/long unit.
             transverseMercatorProjection.ZoneWidth = hexagonTransverseMercatorProjection.zoneWidth
                 .ToAngle(this.AngularUnit);
+#if OTHER_DOMAIN_VERSION
             transverseMercatorProjection.ScaleType
                         = hexagonTransverseMercatorProjection.ToScaleTypeKind();
+#endif
             return transverseMercatorProjection;
         }
         #endregion

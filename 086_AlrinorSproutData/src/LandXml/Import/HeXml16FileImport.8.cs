@@ -29,12 +29,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (hexagonHybrid3DTransformation == null) return null;
             Onestep onestep = new Onestep()
             {
+#if OTHER_DOMAIN_VERSION
                 Approx1DParameter = CreateApprox1DTransformationParameters(hexagonHybrid3DTransformation.Approx1DTransformation),
+#endif
+#if OTHER_DOMAIN_VERSION
                 Helmert2DParameter = CreateHelmert2DTransformationParameters((Helmert2DTransformationType)hexagonHybrid3DTransformation.Helmert2DTransformation)
+#endif
             };
             // With no 1D approximation, heights are treated as ellipsoidal; otherwise the height
             // kind is taken from the Approx1D parameters.
+#if OTHER_DOMAIN_VERSION
             onestep.HeightKind = (onestep.Approx1DParameter == null) ? HeightKind.Ellipsoidal : ((Approx1D)onestep.Approx1DParameter).HeightKind;
+#endif
             return onestep;
         }
         private ITwostep CreatTwoStepTransformationParameters(HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformation hexagonHybrid3DTransformation)
@@ -42,12 +48,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (hexagonHybrid3DTransformation == null) return null;
             Twostep twostep = new Twostep()
             {
+#if OTHER_DOMAIN_VERSION
                 Approx1DParameter = CreateApprox1DTransformationParameters(hexagonHybrid3DTransformation.Approx1DTransformation),
+#endif
+#if OTHER_DOMAIN_VERSION
                 Helmert2DParameter = CreateHelmert2DTransformationParameters((Helmert2DTransformationType)hexagonHybrid3DTransformation.Helmert2DTransformation)
+#endif
             };
             // Same height-kind rule as the one-step case: ellipsoidal unless Approx1D parameters
             // supply their own.
+#if OTHER_DOMAIN_VERSION
             twostep.HeightKind = (twostep.Approx1DParameter == null) ? HeightKind.Ellipsoidal : ((Approx1D)twostep.Approx1DParameter).HeightKind;
+#endif
             return twostep;
         }
         private CscsModel GetOrCreateCscsModel(HexagonLandXMLCoordinateSystemCsCsModel hexagonCscsModel)
@@ -94,12 +106,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
         private Transformation GetOrCreateTransformation(HexagonLandXMLCoordinateSystem hexagonCoordinateSystem)
         {
-            // The name is read through a cast of the datum transformation to the
-            // projected-transformation type; a missing datum transformation yields a null name and
-            // so returns null.
-            if (String.IsNullOrWhiteSpace(((HexagonLandXMLCoordinateSystemProjectedTransformation)hexagonCoordinateSystem.DatumTransformation)?.name)) return null;
-            if (!Transformations.TryGetValue(((HexagonLandXMLCoordinateSystemProjectedTransformation)hexagonCoordinateSystem.DatumTransformation).name, out var transformation))
-                Transformations.AddChecked(((HexagonLandXMLCoordinateSystemProjectedTransformation)hexagonCoordinateSystem.DatumTransformation).name, transformation = CreateTransformation(hexagonCoordinateSystem));
+            // The name is read from the projected transformation; a missing projected
+            // transformation yields a null name and so returns null.
+            if (String.IsNullOrWhiteSpace(hexagonCoordinateSystem.ProjectedTransformation?.name)) return null;
+            if (!Transformations.TryGetValue(hexagonCoordinateSystem.ProjectedTransformation.name, out var transformation))
+                Transformations.AddChecked(hexagonCoordinateSystem.ProjectedTransformation.name, transformation = CreateTransformation(hexagonCoordinateSystem));
             return transformation;
         }
         private TransformationSet GetOrCreateTransformationSet(HexagonLandXMLCoordinateSystem hexagonCoordinateSystem)
@@ -122,6 +133,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Only parcels of category DividedArea become areas; every other parcel category is
             // ignored here.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             foreach (Parcel parcel in this.RawLandXml.OfType<Parcels>().SelectMany(p => p).Where(d => d.ParcelCategory == ParcelCategory.DividedArea))
             {
                 // A DividedArea without a parcel feature stops the whole import with an exception
@@ -130,7 +142,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (parcel.ParcelFeature == null) throw new InvalidDataException("DividedArea不存在IParcelFeature");
                 Area area = new Area()
                 {
+#if OTHER_DOMAIN_VERSION
                     AreaName = !string.IsNullOrWhiteSpace(parcel.ParcelName) ? parcel.ParcelName : parcel.ParcelFeature.FeatureName,
+#endif
                 };
                 Polygon polygon = new Polygon(parcel.OfType<CoordGeom>().SelectMany(g => g.Curves()).Select(c => c.Curve).WhereNotNull(), DimensionKind.Xyz);
                 // A parcel whose curves form no outer boundary is skipped without an error, so it
@@ -145,6 +159,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (string.IsNullOrWhiteSpace(area.FeatureId)) continue;
                 Areas.TryAddChecked(area.FeatureId, area);
             }
+#endif
         }
     }
 }

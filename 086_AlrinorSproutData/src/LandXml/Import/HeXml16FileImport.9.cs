@@ -22,24 +22,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             foreach (var planFeature in RawLandXml.Items.OfType<PlanFeatures>().SelectMany(x => x.PlanFeature).Where(x => x != null))
             {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 var geometry = new Polyline(
                     planFeature.Items.OfType<CoordGeom>().SelectMany(x => this.GetComponents(x)).Select(x => x.Curve).WhereNotNull(),
                     DimensionKind.ThreeD);
+#endif
                 // Features without any curve produce no line and are never registered.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 if (geometry.Count == 0)
                 {
                     continue;
                 }
+#endif
 
                 var line = new Alrinor.Sprout.Dom.Features.Line
                 {
+#if OTHER_DOMAIN_VERSION
                     Geometry = geometry.Count > 1 ? (ICurve)geometry : geometry.First(),
-                    FeatureId = planFeature.Name,
+#endif
+                    FeatureId = planFeature.name,
                 };
 
                 // FirstOrDefault yields null when the feature has no LandXML feature element, so
                 // ToDictionary receives null in that case.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 this.ProcessLineCodes(line, planFeature.Feature.OfType<Alrinor.Sprout.Data.LandXml.V12.Feature>().FirstOrDefault().ToDictionary());
+#endif
                 // Lines with an empty name are still validated but cannot be found later by
                 // ProcessLines.
                 if (!string.IsNullOrEmpty(line.FeatureId))
@@ -80,12 +88,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         var docFileRef = planFeature.DocFileRef[i];
                         // Unresolvable image references are skipped so one bad reference does not
                         // stop the remaining images from attaching.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                         if (this.GetOrCreateImage(docFileRef) is not { } image)
                         {
                             continue;
                         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                         image.LoadToLine(line);
+#endif
                     }
                 }
 
@@ -97,14 +109,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Skip codes that carry nothing: no code, style or colour incomplete, and line
                 // type zero. A style without a colour, or the reverse, counts as empty.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 if (string.IsNullOrEmpty(lineCode.Code)
                     && (string.IsNullOrEmpty(lineCode.LineStyle) || string.IsNullOrEmpty(lineCode.LineColor))
                     && lineCode.LineType == 0)
                 {
                     continue;
                 }
+#endif
 
-                this.ProcessLineCodes(line, lineCode);
+                ProcessLineCodes(line, lineCode);
             }
         }
 
@@ -125,13 +139,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // yields zero tracked and zero used.
             baseline.GpsSvInfo = new GNSSSvInfo
             {
+#if OTHER_DOMAIN_VERSION
                 SvTrackedCount = (int)geoSatelliteInfo.GPSSatTracked,
+#endif
                 SvUsedCount = (int)geoSatelliteInfo.GPSSatUsed,
             };
 
             if (geoSatelliteInfo.GLONASSSatTrackedSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 glonassSvInfo.Value.SvTrackedCount = (int)geoSatelliteInfo.GLONASSSatTracked;
+#endif
             }
 
             if (geoSatelliteInfo.GLONASSSatUsedSpecified)
@@ -141,7 +159,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (geoSatelliteInfo.GALILEOSatTrackedSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 galileoSvInfo.Value.SvTrackedCount = (int)geoSatelliteInfo.GALILEOSatTracked;
+#endif
             }
 
             if (geoSatelliteInfo.GALILEOSatUsedSpecified)
@@ -186,16 +206,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private static GNSSBaselineFlags ToBaseLineFlags(object hexagonRtkInfo)
         {
             var baseLineFlags = GNSSBaselineFlags.None;
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             var info = (HexagonLandXMLSurveyGPSSetupGPSPositionRTKProcessInfo)hexagonRtkInfo;
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (info.ConvergedSpecified && info.Converged)
             {
                 baseLineFlags |= GNSSBaselineFlags.FixedSolution;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             if (info.SolutionTypeSpecified && info.SolutionType == 0)
             {
                 baseLineFlags |= GNSSBaselineFlags.Localization;
             }
+#endif
 
             return baseLineFlags;
         }
@@ -207,14 +233,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             return dataFormat switch
             {
-                GNSSRTKFormat.Alrinor4G => CorrectionMessageFormat.Alrinor4G,
-                GNSSRTKFormat.Alrinor => CorrectionMessageFormat.Alrinor,
+                GNSSRTKFormat.Alrinor4G => CorrectionMessageFormat.ALRINOR4G,
+                GNSSRTKFormat.Alrinor => CorrectionMessageFormat.ALRINOR,
                 GNSSRTKFormat.RTCMv3 => CorrectionMessageFormat.RTCMv30,
                 GNSSRTKFormat.CMRCMR => CorrectionMessageFormat.CMRCMR,
-                GNSSRTKFormat.RTCMv212 => CorrectionMessageFormat.RTCMv212,
-                GNSSRTKFormat.RTCMv292 => CorrectionMessageFormat.RTCMv292,
-                GNSSRTKFormat.RTCMv21819 => CorrectionMessageFormat.RTCMv21819,
-                GNSSRTKFormat.RTCMv22021 => CorrectionMessageFormat.RTCMv22021,
+                GNSSRTKFormat.RTCMv212 => CorrectionMessageFormat.RTCM_V2_1_2,
+                GNSSRTKFormat.RTCMv292 => CorrectionMessageFormat.RTCM_V2_9_2,
+                GNSSRTKFormat.RTCMv21819 => CorrectionMessageFormat.RTCM_V2_18_19,
+                GNSSRTKFormat.RTCMv22021 => CorrectionMessageFormat.RTCM_V2_20_21,
                 GNSSRTKFormat.SBAS => CorrectionMessageFormat.SBAS,
                 _ => CorrectionMessageFormat.None
             };

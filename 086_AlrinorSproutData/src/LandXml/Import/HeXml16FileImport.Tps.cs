@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
@@ -26,7 +27,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       switch (useKind)
       {
         case UseKind.none:
-          return ControlPointUsage.none;
+          return ControlPointUsage.None;
         case UseKind.Item1d:
           return ControlPointUsage.Vertical;
         case UseKind.Item2d:
@@ -34,7 +35,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         case UseKind.Item3d:
           return ControlPointUsage.Both;
         default:
-          return ControlPointUsage.none;
+          return ControlPointUsage.None;
       }
     }
 
@@ -76,7 +77,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         case HeXml.V16.EDMMode.averaging:
           return EDMMode.Averaging;
         case HeXml.V16.EDMMode.syncrotrack:
-          return EDMMode.SyncroTrack;
+          return EDMMode.SynchroTrack;
         case HeXml.V16.EDMMode.precise:
           return EDMMode.Precise;
         default:
@@ -119,7 +120,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       switch (useKind)
       {
         case UseKind.none:
-          return FreeStationTargetUsage.none;
+          return FreeStationTargetUsage.None;
         case UseKind.Item1d:
           return FreeStationTargetUsage.Vertical;
         case UseKind.Item2d:
@@ -127,7 +128,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         case UseKind.Item3d:
           return FreeStationTargetUsage.Both;
         default:
-          return FreeStationTargetUsage.none;
+          return FreeStationTargetUsage.None;
       }
     }
 
@@ -165,21 +166,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       var tpsTraverseApplication = new TPSTraverseApplication
                                      {
+#if OTHER_DOMAIN_VERSION
                                        Name = hexagonTraverseResults.TravName,
+#endif
                                        Description = hexagonTraverseResults.TravDescription,
+#if OTHER_DOMAIN_VERSION
                                        Observer = hexagonTraverseResults.TravObserver
+#endif
                                      };
 
       if (hexagonTraverseResults.ApplicationStartDateTimeSpecified)
       {
         // The start time in the file carries no zone, so it is marked as local time rather than
         // UTC.
+#if OTHER_DOMAIN_VERSION
         tpsTraverseApplication.ApplicationStartDate = DateTime.SpecifyKind(hexagonTraverseResults.ApplicationStartDateTime, DateTimeKind.Local);
+#endif
       }
 
       if (hexagonTraverseResults.TravClosedTotalDistSpecified)
       {
+#if OTHER_DOMAIN_VERSION
         tpsTraverseApplication.TraverseDistance = hexagonTraverseResults.TravClosedTotalDist.ToDistance(LinearUnit);
+#endif
       }
 
       tpsTraverseApplication.Parameter = CreateTPSTraverseParameter(hexagonTraverseResults);
@@ -192,10 +201,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
       var result = new TPSTraverseParameter
                      {
+#if OTHER_DOMAIN_VERSION
                        TPSSettings = tpsSettings,
+#endif
+#if OTHER_DOMAIN_VERSION
                        TraverseMethod = Conversion.ParseTraverseMethod(hexagonTraverseResults.TravMethod),
+#endif
+#if OTHER_DOMAIN_VERSION
                        TraversePointingAccuracy = hexagonTraverseResults.TravPointingAccuracy.ToDirection(AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                        TraverseAdjustmentPolygonClosingAccuracy = hexagonTraverseResults.TravStationClosurePrecision.ToDirection(AngularUnit)
+#endif
                      };
       return result;
     }
@@ -218,6 +235,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       // Both error values must be real numbers before they are converted. If the branches above
       // set neither, the result keeps whatever the TPSTraverseResult constructor put in them, and
       // easting and northing are left unset.
+#if OTHER_DOMAIN_VERSION
       if (!double.IsNaN(tpsTraverseResult.DistanceOfError) &&
           !double.IsNaN(tpsTraverseResult.DirectionOfError))
       {
@@ -227,6 +245,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         tpsTraverseResult.EastingOfError = tpsTraverseResult.DistanceOfError * Math.Sin(tpsTraverseResult.DirectionOfError);
         tpsTraverseResult.NorthingOfError = tpsTraverseResult.DistanceOfError * Math.Cos(tpsTraverseResult.DirectionOfError);
       }
+#endif
 
       // The Helmert transformation is built only for this exact method string, and the comparison
       // is ordinal and case-sensitive. Any other method returns the result without a
@@ -240,7 +259,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       if (hexagonTraverseResults.Trav2DHlmrtRotAngleSpecified)
       {
-        transformation.Rotation = hexagonTraverseResults.Trav2DHlmrtRotAngle.ToDirection(AngularUnit);
+        transformation.Rotation = hexagonTraverseResults.Trav2DHlmrtRotAngle.ToAngle(AngularUnit);
       }
 
       // A translation is set only when both shifts are present, so that half a vector is never
@@ -248,7 +267,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if (hexagonTraverseResults.Trav2DHlmrtEastShftSpecified &&
           hexagonTraverseResults.Trav2DHlmrtNorthShftSpecified)
       {
+#if OTHER_DOMAIN_VERSION
         transformation.Translation = new Vector2D(hexagonTraverseResults.Trav2DHlmrtEastShft.ToDistance(LinearUnit), hexagonTraverseResults.Trav2DHlmrtNorthShft.ToDistance(LinearUnit));
+#endif
       }
 
       if (hexagonTraverseResults.Trav2DHlmrtScaleFactSpecified)
@@ -302,13 +323,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       // as it is, and the warning message gives the ID of the point that was kept.
       if (GetTechnicalPoint(hexagonRawObservation.uniqueID) != null)
       {
-        Logger.Info(CultureInfo.InvariantCulture, "Found existing TechnicalPoint {0}. ID of Observation not changed to {1} to avoid overwriting it.", TechnicalPoints[hexagonRawObservation.uniqueID].ID, hexagonRawObservation.uniqueID);
+        Logger.Info(CultureInfo.InvariantCulture, "Found existing TechnicalPoint {0}. ID of Observation not changed to {1} to avoid overwriting it.", TechnicalPoints[hexagonRawObservation.uniqueID].Id, hexagonRawObservation.uniqueID);
         return;
       }
 
       // The technical point is registered under the raw observation ID before the measurement is
       // processed, so later lookups by that ID find this target.
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
       TechnicalPoints[hexagonRawObservation.uniqueID] = referencedMeasurement.TargetTechnicalPoint();
+#endif
       ProcessTPSInstrumentMeasurement(referencedMeasurement, hexagonRawObservation);
     }
 

@@ -48,8 +48,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             this.ProcessCodeLists();
             // Validation runs only after every code list has been processed, so its reports cover
             // the whole import rather than single groups.
+#if OTHER_DOMAIN_VERSION
             this.ValidateReports(result, this.CodeTableBuilder.Validate());
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (result.HasErrors)
             {
                 // A failed validation puts the code table back into its earlier state, so a partly
@@ -57,6 +60,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // errors.
                 this.CodeTableBuilder.Restore(codeTable);
             }
+#endif
 
             return result;
         }
@@ -70,6 +74,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// name. Nameless entries are dropped by CreateCodeGroup instead of being added with an
         /// empty name.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // returns only through guarded statements
         private static ICode CreateCode(object hexagonCode)
         {
             if (hexagonCode == null)
@@ -85,13 +90,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
             Code code = new Code(((HexagonLandXMLCodelistCodeGroupCode) hexagonCode).codeValue, ((HexagonLandXMLCodelistCodeGroupCode) hexagonCode).codeName)
             {
                 // Missing description and comment become empty strings, never null, so later
                 // consumers need no null checks for them.
                 Description = string.IsNullOrEmpty(((HexagonLandXMLCodelistCodeGroupCode) hexagonCode).codeDesc ) ? string.Empty : ((HexagonLandXMLCodelistCodeGroupCode)hexagonCode).codeDesc,
+#if OTHER_DOMAIN_VERSION
                 Comment = !string.IsNullOrEmpty(((HexagonLandXMLCodelistCodeGroupCode)hexagonCode).codeComment) ? ((HexagonLandXMLCodelistCodeGroupCode)hexagonCode).codeComment : string.Empty
+#endif
             };
+#endif
 
             // The entry holds one kind of code payload. Only the first matching kind is processed;
             // any other payload leaves a code with name, value and texts only.
@@ -102,8 +111,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (pointCode != null)
             {
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 ProcessPointCodes(code, pointCode);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 return code;
+#endif
             }
 
             HexagonLandXMLCodelistCodeGroupCodeLineCode lineCode = 
@@ -111,8 +124,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (lineCode != null)
             {
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 ProcessLineCodes(code, lineCode);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 return code;
+#endif
             }
 
             HexagonLandXMLCodelistCodeGroupCodeFreeCode freeCode = 
@@ -120,8 +137,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (freeCode != null)
             {
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 ProcessFreeCodes(code, freeCode);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 return code;
+#endif
             }
 
             HexagonLandXMLCodelistCodeGroupCodeAreaCode areaCode = 
@@ -129,12 +150,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (areaCode != null)
             {
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 ProcessAreaCodes(code, areaCode);
+#endif
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
                 return code;
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             return code;
+#endif
         }
+#endif
 
         /// <summary>
         /// Builds a code attribute from its source definition, or returns null when the source is
@@ -156,17 +184,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var codeAttribute = new CodeAttribute(((CodeAttributesType)hexagonCodeAttribute).attributeName)
             {
-                Default = ((CodeAttributesType) hexagonCodeAttribute).defaultValue,
+                DefaultValue = ((CodeAttributesType) hexagonCodeAttribute).defaultValue,
                 Description = ((CodeAttributesType)hexagonCodeAttribute).attributeDesc,
+#if OTHER_DOMAIN_VERSION
                 Comment = ((CodeAttributesType)hexagonCodeAttribute).attributeComment,
+#endif
+#if OTHER_DOMAIN_VERSION
                 Required = ((CodeAttributesType)hexagonCodeAttribute).mandatory
+#endif
             };
 
             // The value type is set only when the source marks it as present, so an absent type
             // keeps the attribute's own default.
             if (((CodeAttributesType) hexagonCodeAttribute).valueTypeSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 codeAttribute.ValueType = ((CodeAttributesType) hexagonCodeAttribute).valueType.ToValueType();
+#endif
             }
 
             object value = ((CodeAttributesType)hexagonCodeAttribute).Item;
@@ -176,10 +210,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             CodeAttributesTypeText valueTypeText = value as CodeAttributesTypeText;
             if (valueTypeText != null)
             {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 if (HasValueRestrictions(hexagonCodeAttribute))
                 {
                     // An existing byte count or value region is updated in place instead of being
                     // replaced.
+#if OTHER_DOMAIN_VERSION
                     if (codeAttribute.ByteCount != null)
                     {
                         codeAttribute.ByteCount.MaxLength = valueTypeText.size;
@@ -188,20 +224,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         codeAttribute.ByteCount = new ByteCount(valueTypeText.size);
                     }
+#endif
 
                     if (codeAttribute.ValueRegion != null)
                     {
+#if OTHER_DOMAIN_VERSION
                         codeAttribute.ValueRegion.DefaultValue = valueTypeText.defaultValue;
+#endif
                     }
                     else
                     {
                         codeAttribute.ValueRegion = new ValueRegion{DefaultValue = valueTypeText.defaultValue};
                     }
 
+#if OTHER_DOMAIN_VERSION
                     codeAttribute.ValueRegion.RegularExpression = valueTypeText.validRange;
+#endif
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 codeAttribute.ByteCount = new ByteCount(valueTypeText.size);
+#endif
                 return codeAttribute;
             }
 
@@ -210,7 +254,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             CodeAttributesTypeReal valueTypeReal = value as CodeAttributesTypeReal;
             if (valueTypeReal != null)
             {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 codeAttribute.ValueRegion = valueTypeReal.ToValueRegion();
+#endif
                 return codeAttribute;
             }
 
@@ -263,10 +309,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Codes that CreateCode rejects are skipped, so one nameless code does not drop its
             // whole group.
+#if OTHER_DOMAIN_VERSION // uses a guarded local or member
             foreach (var code in codes.Select(CreateCode).Where(c => c != null))
             {
                 codeGroup.Codes.Add(code);
             }
+#endif
 
             return codeGroup;
         }
@@ -289,7 +337,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     if (style.IsValueCreated)
                     {
+#if OTHER_DOMAIN_VERSION
                         style.Value.LineHeight = Alrinor.Sprout.Geometry.Conversion.TransformLength(value);
+#endif
                     }
                 }
             }
@@ -300,7 +350,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 bool value;
                 if (bool.TryParse(isClosed, out value))
                 {
+#if OTHER_DOMAIN_VERSION
                     style.Value.IsClosed = value;
+#endif
                 }
             }
 
@@ -310,7 +362,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 Color color;
                 if (Conversion.TryParseColor(lineColor, out color))
                 {
+#if OTHER_DOMAIN_VERSION
                     style.Value.LineColor = color;
+#endif
                 }
             }
 
@@ -322,7 +376,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // Widths and heights come in as integers and are converted with
                     // TransformLength before being stored as lengths.
+#if OTHER_DOMAIN_VERSION
                     style.Value.LineWidth = Alrinor.Sprout.Geometry.Conversion.TransformLength(value);
+#endif
                 }
             }
 
@@ -335,7 +391,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var areaBorderStyle = ((lineworkAreaCommon)hexagonLineworkAreaCommon).areaBorderStyle;
             if (!string.IsNullOrEmpty(areaBorderStyle))
             {
+#if OTHER_DOMAIN_VERSION
                 style.Value.BoundaryLineStyle = Conversion.ParseStrokeStyle(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaBorderStyle);
+#endif
             }
 
             var areaBorderColor = ((lineworkAreaCommon)hexagonLineworkAreaCommon).areaBorderColor;
@@ -344,7 +402,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 Color color;
                 if (Conversion.TryParseColor(areaBorderColor, out color))
                 {
+#if OTHER_DOMAIN_VERSION
                     style.Value.BoundaryColor = color;
+#endif
                 }
             }
 
@@ -354,7 +414,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 int value;
                 if (int.TryParse(areaBorderWidth, out value))
                 {
+#if OTHER_DOMAIN_VERSION
                     style.Value.BoundaryLineWidth = Alrinor.Sprout.Geometry.Conversion.TransformLength(value);
+#endif
                 }
             }
 
@@ -366,7 +428,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     if (style.IsValueCreated)
                     {
+#if OTHER_DOMAIN_VERSION
                         style.Value.AreaTransparency = value;
+#endif
                     }
                 }
             }
@@ -377,7 +441,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 Color color;
                 if (Conversion.TryParseColor(areaShadingColor, out color))
                 {
+#if OTHER_DOMAIN_VERSION
                     style.Value.AreaColor = color;
+#endif
                 }
             }
 
@@ -398,7 +464,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             
             if (style != null)
             {
+#if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
                 ((ICode)code).Attributes.Add(CreateCodeAttribute(CodeAttributesStyle.Name, CodeAttributesStyle.Description, CodeAttributesStyle.Default, CreateFeatureStyle(style)));
+#endif
             }
 
             // An area code without attributes keeps only its style attribute.

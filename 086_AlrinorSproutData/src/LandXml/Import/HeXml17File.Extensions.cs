@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
@@ -22,8 +23,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return (IProjectionParam) new Alrinor.Sprout.Dom.CoordinateSystems.Projections.Utm()
       {
         // An unrecognised hemisphere becomes Unknown instead of failing the import.
+#if OTHER_DOMAIN_VERSION // UtmProjection.GetHemisphere stands in no part
         Hemisphere = HeXml17FileImport.ToHemisphere(UtmProjection.GetHemisphere(hexagonUtmProjection)),
+#endif
+#if OTHER_DOMAIN_VERSION // Utm.CentralMeridian, UtmProjection.GetCentralMeridian stand in no part
         CentralMeridian = NorthingEasting.GetAzimuth(UtmProjection.GetCentralMeridian(hexagonUtmProjection))
+#endif
       };
     }
 
@@ -104,23 +109,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         case HeXml17.CustomizedProjectionKind.Swiss95:
           return CustomizedProjectionKind.Swiss95;
         case HeXml17.CustomizedProjectionKind.DKBornholm:
-          return CustomizedProjectionKind.DKBornholm;
+          return CustomizedProjectionKind.DenmarkBornholm;
         case HeXml17.CustomizedProjectionKind.DKJylland:
-          return CustomizedProjectionKind.DKJylland;
+          return CustomizedProjectionKind.DenmarkJylland;
         case HeXml17.CustomizedProjectionKind.DKSjelland:
-          return CustomizedProjectionKind.DKSjelland;
+          return CustomizedProjectionKind.DenmarkSjelland;
         case HeXml17.CustomizedProjectionKind.SKKrovak:
           return CustomizedProjectionKind.SKKrovak;
         case HeXml17.CustomizedProjectionKind.RomaniaST70:
-          return CustomizedProjectionKind.RomaniaST70;
+          return CustomizedProjectionKind.RomaniaStereo70;
         case HeXml17.CustomizedProjectionKind.DKS34Bornholm:
-          return CustomizedProjectionKind.DKS34Bornholm;
+          return CustomizedProjectionKind.DenmarkBornholmS34;
         case HeXml17.CustomizedProjectionKind.DKS34Jylland:
-          return CustomizedProjectionKind.DKS34Jylland;
+          return CustomizedProjectionKind.DenmarkJyllandS34;
         case HeXml17.CustomizedProjectionKind.DKS34Sjelland:
-          return CustomizedProjectionKind.DKS34Sjelland;
+          return CustomizedProjectionKind.DenmarkSjellandS34;
         case HeXml17.CustomizedProjectionKind.CzechSJTSK:
-          return CustomizedProjectionKind.CzechSJTSK;
+          return CustomizedProjectionKind.SKCzechJTSK;
         default:
           return CustomizedProjectionKind.None;
       }
@@ -154,13 +159,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         case HeXml17.ResidualDistrKindType.nodistribution:
           return ResidualDistributionKind.None;
         case HeXml17.ResidualDistrKindType.distributionwith1distance:
-          return ResidualDistributionKind.Item1s;
+          return ResidualDistributionKind.Distance;
         case HeXml17.ResidualDistrKindType.distributionwith1distance2:
-          return ResidualDistributionKind.Item1s2;
+          return ResidualDistributionKind.SquareDistance;
         case HeXml17.ResidualDistrKindType.distributionwith1distance32:
-          return ResidualDistributionKind.Item1s32;
+          return ResidualDistributionKind.SquareRootDistancePow3;
         case HeXml17.ResidualDistrKindType.multiquadraticdistribution:
-          return ResidualDistributionKind.Multiquatratic;
+          return ResidualDistributionKind.MultiQuadratic;
         default:
           return ResidualDistributionKind.None;
       }
@@ -178,13 +183,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         case HeXml17.ResidualDistributionKind.None:
           return ResidualDistributionKind.None;
         case HeXml17.ResidualDistributionKind.Item1s:
-          return ResidualDistributionKind.Item1s;
+          return ResidualDistributionKind.Distance;
         case HeXml17.ResidualDistributionKind.Item1s2:
-          return ResidualDistributionKind.Item1s2;
+          return ResidualDistributionKind.SquareDistance;
         case HeXml17.ResidualDistributionKind.Item1s32:
-          return ResidualDistributionKind.Item1s32;
+          return ResidualDistributionKind.SquareRootDistancePow3;
         case HeXml17.ResidualDistributionKind.Multiquatratic:
-          return ResidualDistributionKind.Multiquatratic;
+          return ResidualDistributionKind.MultiQuadratic;
         default:
           return ResidualDistributionKind.None;
       }
@@ -240,12 +245,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if (hexagonApproxTransformation == null)
         return (ITransformationParam) null;
       Approx1D approx1D = new Approx1D();
+#if OTHER_DOMAIN_VERSION // Approx1D.AngleKind stands in no part
       approx1D.AngleKind = HeXml17FileImport.ToAngleKind(hexagonApproxTransformation.parA);
+#endif
+#if OTHER_DOMAIN_VERSION // Approx1D.AngleParameters stands in no part
       approx1D.AngleParameters = HeXml17FileImport.CreateAngularApproximationParameters(hexagonApproxTransformation);
-      approx1D.C = LegacyTransformationTypesExtensions.GetC(hexagonApproxTransformation);
+#endif
+      approx1D.C = hexagonApproxTransformation.parC;
       // The barycentre is stored as (N, E), with northing first, and both are converted with the
       // importer's linear unit.
-      approx1D.Barycentre = new Alrinor.Sprout.Math.Vector2D(SproutXmlPlainDistance.GetValue(HeXml17.Approx1DTransformationType.GetN(hexagonApproxTransformation), this.LinearUnit), SproutXmlPlainDistance.GetValue(HeXml17.Approx1DTransformationType.GetE(hexagonApproxTransformation), this.LinearUnit));
+      approx1D.Barycentre = new Alrinor.Sprout.Math.Vector2D(hexagonApproxTransformation.posBaryX.ToDistance(this.LinearUnit), hexagonApproxTransformation.posBaryY.ToDistance(this.LinearUnit));
       approx1D.HeightKind = HeXml17FileImport.ToHeightKind(hexagonApproxTransformation.heightKind);
       return (ITransformationParam) approx1D;
     }
@@ -261,10 +270,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return (IProjectionParam) null;
       return (IProjectionParam) new CassiniSoldner()
       {
+#if OTHER_DOMAIN_VERSION // CassiniSoldner.FalseEasting stands in no part
         FalseEasting = SproutXmlPlainDistance.GetValue(HeXml17.HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection.GetFalseEasting(hexagonCassiniSoldnerProjection), this.LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // CassiniSoldner.FalseNorthing stands in no part
         FalseNorthing = Alrinor.Sprout.Math.Units.Extensions.ToDistance(HeXml17.HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection.GetFalseNorthing(hexagonCassiniSoldnerProjection), this.LinearUnit),
-        Lambda0 = EntitiesExtensions.ToAngle(hexagonCassiniSoldnerProjection.lambda0, this.LatLongAngularUnit),
-        Phi0 = EntitiesExtensions.ToAngle(HeXml17.HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection.GetPhi0(hexagonCassiniSoldnerProjection), this.LatLongAngularUnit)
+#endif
+        Lambda0 = hexagonCassiniSoldnerProjection.lambda0.ToAngle(this.LatLongAngularUnit),
+        Phi0 = hexagonCassiniSoldnerProjection.phi0.ToAngle(this.LatLongAngularUnit)
       };
     }
 

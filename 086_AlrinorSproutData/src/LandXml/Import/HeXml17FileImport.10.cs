@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 {
                                     if (tpsInstrumentSetup != null)
                                     {
-                                        image.TPSInstrumentSetup = tpsInstrumentSetup;
+                                        image.InstrumentSetup = tpsInstrumentSetup;
 
                                         if (tpsCalibrations != null)
                                         {
@@ -94,15 +94,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                             // that shares this setup's instrument, or the default
                                             // key when none does. Only calibrations from the same
                                             // survey block are searched.
+#if OTHER_DOMAIN_VERSION // TPSInstrumentSetup.TPSInstrument stands in no part
                                             var currentTpsInstrumentdetails = this.TPSInstrumentDetails.Where(detail => detail.Value.TPSInstrument == tpsInstrumentSetup.TPSInstrument).Select(detail => detail.Key).FirstOrDefault();
+#endif
+#if OTHER_DOMAIN_VERSION // needs currentTpsInstrumentdetails (guarded above)
                                             var tpsCalibration = tpsCalibrations.FirstOrDefault(c => c.instrumentDetailsID == currentTpsInstrumentdetails);
+#endif
                                             // The image keeps no calibration ID when no
                                             // calibration or camera info matches its reference.
+#if OTHER_DOMAIN_VERSION // needs tpsCalibration (guarded above)
                                             var calibrationCameraInfo = tpsCalibration?.CameraInfo.FirstOrDefault(cameraInfo => cameraInfo.ID == hexagonTpsImage.TPSCalibrationIDReference);
+#endif
+#if OTHER_DOMAIN_VERSION // needs calibrationCameraInfo (guarded above)
                                             if (calibrationCameraInfo != null)
                                             {
+#if OTHER_DOMAIN_VERSION // Image.CalibrationID stands in no part
                                                 image.CalibrationID = calibrationCameraInfo.ID.ToString();
+#endif
                                             }
+#endif
                                         }
                                     }
                                 }
@@ -117,7 +127,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 var panorama = this.GetOrCreatePanorama(panoramaImage);
                                 if (panorama.Image != null)
                                 {
-                                    panorama.Image.TPSInstrumentSetup = tpsInstrumentSetup;
+                                    panorama.Image.InstrumentSetup = tpsInstrumentSetup;
                                 }
                             }
                         }
@@ -130,7 +140,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 var scan = this.CreateScan(scanItem);
                                 if (scan != null)
                                 {
+#if OTHER_DOMAIN_VERSION // Scan.TPSInstrumentSetup stands in no part
                                     scan.TPSInstrumentSetup = tpsInstrumentSetup;
+#endif
                                     this.Scans.Add(scan);
                                 }
                             }
@@ -170,10 +182,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Grouping runs only after every survey block, so it covers measurements from all
             // setups. Null measurements are dropped. Setups are compared by reference identity, so
             // two equal-looking setup objects still form separate groups.
+#if OTHER_DOMAIN_VERSION // IMeasurement.Setup stands in no part
             this.groupedMeasurements = this.Measurements
                 .WhereNotNull()
                 .GroupBy(measurement => measurement.Setup, new IdentityComparer<ISetup>())
                 .ToDictionary(group => group.Key, group => group.ToList(), new IdentityComparer<ISetup>());
+#endif
 
             // Traverses are rebuilt after the grouping because they may depend on the grouped
             // measurements.

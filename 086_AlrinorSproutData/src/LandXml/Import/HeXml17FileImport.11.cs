@@ -24,10 +24,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       if (pointRole != PointRole.None)
       {
-        technicalPoint.SetPointRole(pointRole);
+        technicalPoint.PointRole = pointRole;
       }
 
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Geometry stands in no part
       var position = technicalPoint.Geometry as Position;
+#endif
 
       var hexagonCoordinateOrBaseLine = hexagonPoint.Item;
       if (hexagonCoordinateOrBaseLine != null)
@@ -36,9 +38,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         // item type throws InvalidCastException here rather than being skipped.
         var coordinate = (CoordinateTypeCoordinates)hexagonCoordinateOrBaseLine;
 
+#if OTHER_DOMAIN_VERSION // needs position (guarded above)
         if (position != null)
         {
+#if OTHER_DOMAIN_VERSION // Position.OriginalGeodeticDatum stands in no part
           position.OriginalGeodeticDatum = coordinate.originalGeodeticDatum;
+#endif
 
           // Only WGS84 and Local datums are read; any other kind leaves the position untouched
           // apart from OriginalGeodeticDatum, though the subclass trimming below still applies.
@@ -109,6 +114,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
               case SubClassType.heightOnly:
                 // Only a full 3D position is reduced. A point already 1D or 2D keeps its values,
                 // so a height-only subclass never blanks a plan-only position.
+#if OTHER_DOMAIN_VERSION // Position.Is3d stands in no part
                 if (position.Is3d)
                 {
                   // Unused axes become NaN rather than zero, so a missing coordinate cannot pass
@@ -117,27 +123,33 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                   position.Y = double.NaN;
                   position.Dimension = DimensionKind.D1;
                 }
+#endif
                 break;
 
               case SubClassType.positionOnly:
+#if OTHER_DOMAIN_VERSION // Position.Is3d stands in no part
                 if (position.Is3d)
                 {
                   position.Z = double.NaN;
                   position.Dimension = DimensionKind.D2;
                 }
+#endif
                 break;
             }
           }
         }
+#endif
       }
 
       // Quality is applied only when the geometry is a Position; for other geometry it is ignored.
       if (hexagonPoint.PointQuality != null)
       {
+#if OTHER_DOMAIN_VERSION // needs position (guarded above)
         if (position != null)
         {
           ProcessPointQuality(position, (HexagonLandXMLPointPointQuality)hexagonPoint.PointQuality);
         }
+#endif
       }
 
       if (hexagonPoint.PointCode != null)
@@ -243,21 +255,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       switch (dataFormat)
       {
         case GNSSRTKFormat.Alrinor4G:
-          return CorrectionMessageFormat.Alrinor4G;
+          return CorrectionMessageFormat.ALRINOR4G;
         case GNSSRTKFormat.Alrinor:
-          return CorrectionMessageFormat.Alrinor;
+          return CorrectionMessageFormat.ALRINOR;
         case GNSSRTKFormat.RTCMv3:
-          return CorrectionMessageFormat.RTCMv3;
+          return CorrectionMessageFormat.RTCM_V3;
         case GNSSRTKFormat.CMRCMR:
           return CorrectionMessageFormat.CMRCMR;
         case GNSSRTKFormat.RTCMv212:
-          return CorrectionMessageFormat.RTCMv212;
+          return CorrectionMessageFormat.RTCM_V2_1_2;
         case GNSSRTKFormat.RTCMv292:
-          return CorrectionMessageFormat.RTCMv292;
+          return CorrectionMessageFormat.RTCM_V2_9_2;
         case GNSSRTKFormat.RTCMv21819:
-          return CorrectionMessageFormat.RTCMv21819;
+          return CorrectionMessageFormat.RTCM_V2_18_19;
         case GNSSRTKFormat.RTCMv22021:
-          return CorrectionMessageFormat.RTCMv22021;
+          return CorrectionMessageFormat.RTCM_V2_20_21;
         case GNSSRTKFormat.SBAS:
           return CorrectionMessageFormat.SBAS;
       }
@@ -267,6 +279,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return CorrectionMessageFormat.Unknown;
     }
 
+#if OTHER_DOMAIN_VERSION // whole ToGNSSDOP(HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality): its result needs statements guarded for missing domain members
     private static IGNSSDOP ToGNSSDOP(HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality hexagonGpsQuality)
     {
       // Any DOP value that is not specified becomes NaN, so a missing value stays apart from a
@@ -277,8 +290,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       var nhdop = hexagonGpsQuality.HDOPSpecified ? hexagonGpsQuality.HDOP : double.NaN;
       var tdop = hexagonGpsQuality.TDOPSpecified ? hexagonGpsQuality.TDOP : double.NaN;
 
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1729)
       return new GNSSDOP(dop, vdop, pdop, nhdop, tdop);
+#endif
     }
+#endif
     
     #endregion Private methods
   }

@@ -33,7 +33,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (!string.IsNullOrEmpty(rtkInfo.userName))
 			{
+#if OTHER_DOMAIN_VERSION // IGNSSNetworkConnection.UserName stands in no part
 				networkConnection.Value.UserName = rtkInfo.userName;
+#endif
 			}
 
 			if (!string.IsNullOrEmpty(rtkInfo.ipAddress))
@@ -55,7 +57,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (rtkInfo.networkTypeSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // IGNSSNetworkConnection.NetworkCorrectionKind stands in no part
 				networkConnection.Value.NetworkCorrectionKind = ToGNSSNetworkCorrectionKind(rtkInfo.networkType);
+#endif
 			}
 
 			// When the RTK info has no user name, address, mount point, port or network type, null
@@ -107,12 +111,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (rtkInfo.maxAttemptsForFixSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // GNSSRtkRoverInfo.MaxAttemptsForFix stands in no part
 				gnssRtkRoverInfo.MaxAttemptsForFix = rtkInfo.maxAttemptsForFix;
+#endif
 			}
 
 			if (rtkInfo.sendUserIDSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // GNSSRtkRoverInfo.SendUserId stands in no part
 				gnssRtkRoverInfo.SendUserId = rtkInfo.sendUserID;
+#endif
 			}
 
 			if (rtkInfo.dataFormatSpecified)
@@ -122,7 +130,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			// The device is copied unconditionally, so a missing device in the file overwrites any
 			// default with whatever the RTK info holds.
+#if OTHER_DOMAIN_VERSION // GNSSRtkRoverInfo.Device stands in no part
 			gnssRtkRoverInfo.Device = rtkInfo.rtkDevice;
+#endif
 
 			return gnssRtkRoverInfo;
 		}
@@ -184,6 +194,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			// A point that qualifies for a PPP measurement is handled entirely here and never
 			// becomes a baseline.
+#if OTHER_DOMAIN_VERSION // needs CanCreateGNSSPppMeasurementInfo (base item still guarded or missing in LandXmlFile* / LandXmlValueExtensions)
 			if (CanCreateGNSSPppMeasurementInfo(techPoint))
 			{
 				var gnssPppMeasurementInfo = CreateGNSSPppMeasurementInfo(sourceGPSSetup);
@@ -192,26 +203,35 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					return;
 				}
 
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS7036)
 				gnssPppMeasurementInfo.DOP = (gpsPosition.GPSQuality == null) ? null : ToGNSSDOP(gpsPosition.GPSQuality);
+#endif
 				if (gpsPosition.SatelliteInfo != null)
 				{
 					ProcessGNSSSatelliteInfo(gnssPppMeasurementInfo, gpsPosition.SatelliteInfo);
 					// Satellite counts and the tracking summary are derived from the satellite
 					// info, so they are refreshed only after it has been processed.
+#if OTHER_DOMAIN_VERSION // IGNSSPppMeasurementInfo.UpdateSatelliteCounts stands in no part
 					gnssPppMeasurementInfo.UpdateSatelliteCounts();
+#endif
+#if OTHER_DOMAIN_VERSION // IGNSSPppMeasurementInfo.UpdateTrackingSummary stands in no part
 					gnssPppMeasurementInfo.UpdateTrackingSummary();
+#endif
 				}
 
 				// With no time from the setup, the point time stamp is used and the second part of
 				// the GPS time is left as NaN.
+#if OTHER_DOMAIN_VERSION // IGNSSPppMeasurementInfo.Time, TechnicalPoint.TimeStamp stand in no part
 				if (gnssPppMeasurementInfo.Time == null)
 				{
 					gnssPppMeasurementInfo.Time = GPSTime.FromDateTime(techPoint.TimeStamp, double.NaN);
 				}
+#endif
 
 				techPoint.GNSSPppMeasurementInfo = gnssPppMeasurementInfo;
 				return;
 			}
+#endif
 
 			// The direct cast throws if the position item is of another type; a null item falls
 			// through to the reference check below.
@@ -231,51 +251,77 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			var sourceLandXmlGPSSetupName = GetLandXmlGPSSetupName(rtkInfo);
 			// Setups are ordered by time stamp here, but the choice below reorders by LastModified
 			// and takes the last one.
+#if OTHER_DOMAIN_VERSION // GPSSetup.timeStamp stands in no part
 			var matchingLandXmlGPSSetups = (from setup in LandXmlGPSSetups.Values
-											where setup.name == sourceLandXmlGPSSetupName
+											where setup.stationName == sourceLandXmlGPSSetupName
 											orderby setup.timeStamp
 											select GetOrCreateGNSSInstrumentSetupEntity(setup)).ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs matchingLandXmlGPSSetups (guarded above)
 			if (!matchingLandXmlGPSSetups.Any())
 			{
 				return;
 			}
+#endif
 
 			// The most recently modified matching reference setup becomes the base of the
 			// baseline.
+#if OTHER_DOMAIN_VERSION // XmlLinkedNode.LastModified stands in no part
 			ISetup closestGPSSetup = matchingLandXmlGPSSetups.OrderBy(s => s.LastModified).LastOrDefault();
+#endif
+#if OTHER_DOMAIN_VERSION // needs closestGPSSetup (guarded above)
 			if (closestGPSSetup == null)
 			{
 				return;
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs closestGPSSetup (guarded above)
 			var gnssBaseline = GetOrCreateGNSSBaseline(closestGPSSetup, gnssInstrumentSetup);
+#endif
+#if OTHER_DOMAIN_VERSION // needs gnssBaseline (guarded above)
 			gnssBaseline.DOP = (gpsPosition.GPSQuality == null) ? null : ToGNSSDOP(gpsPosition.GPSQuality);
+#endif
+#if OTHER_DOMAIN_VERSION // IGNSSBaseline.AntennaHeight stands in no part
 			gnssBaseline.AntennaHeight = gnssInstrumentSetup.AntennaHeight;
+#endif
 			// Every baseline imported here is marked as fixed in addition to the flags derived
 			// from the RTK info.
+#if OTHER_DOMAIN_VERSION // IGNSSBaseline.Flags stands in no part
 			gnssBaseline.Flags = ToBaseLineFlags(rtkInfo) | GNSSBaselineFlags.Fixed;
+#endif
+#if OTHER_DOMAIN_VERSION // GNSSInstrumentSetup.PositionKind stands in no part
 			((IGNSSMeasurement)gnssBaseline).PositionKind = gnssInstrumentSetup.PositionKind;
+#endif
 
 			// The vector components keep their prior values when the baseline vector cannot be
 			// calculated.
+#if OTHER_DOMAIN_VERSION // needs gnssBaseline (guarded above)
 			if (TryCalculateGNSSBaselineVector(gnssBaseline, out var dx, out var dy, out var dz))
 			{
 				gnssBaseline.DX = dx;
 				((IGNSSMeasurement)gnssBaseline).DY = dy;
 				gnssBaseline.DZ = dz;
 			}
+#endif
 
 			if (gpsPosition.SatelliteInfo != null)
 			{
+#if OTHER_DOMAIN_VERSION // needs gnssBaseline (guarded above)
 				ProcessGNSSSatelliteInfo((object)gnssBaseline, (object)gpsPosition.SatelliteInfo);
+#endif
+#if OTHER_DOMAIN_VERSION // IGNSSBaseline.UpdateSatelliteCounts stands in no part
 				gnssBaseline.UpdateSatelliteCounts();
+#endif
+#if OTHER_DOMAIN_VERSION // IGNSSBaseline.UpdateTrackingSummary stands in no part
 				gnssBaseline.UpdateTrackingSummary();
+#endif
 			}
 
 			// Rover settings are taken from the same RTK info and replace any rover info already
 			// on the instrument setup.
-			gnssInstrumentSetup.RoverInfo = ToGNSSRtkRoverInfo(rtkInfo);
+			gnssInstrumentSetup.RtkRoverInfo = ToGNSSRtkRoverInfo(rtkInfo);
 		}
 		#endregion //non-public methods
 

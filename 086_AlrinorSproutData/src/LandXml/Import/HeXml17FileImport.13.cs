@@ -17,29 +17,38 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // The style object is created only when some attribute actually sets a value, so a
             // display block with nothing usable leaves the features' existing styles untouched.
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Create stands in no part
             var lazyStyle = new Lazy<FeatureStyle>(FeatureStyle.Create);
+#endif
 
             if (!string.IsNullOrEmpty(((HexagonLandXMLAlignmentsAlignmentDisplayAttributes)displayAttributes).lineColor) && Conversion.TryParseColor(((HexagonLandXMLAlignmentsAlignmentDisplayAttributes)displayAttributes).lineColor, out var lineColor))
             {
+#if OTHER_DOMAIN_VERSION // needs lazyStyle (guarded above)
                 lazyStyle.Value.StrokeColor = lineColor;
+#endif
             }
 
             // A line style of zero is treated as unset and keeps the default pattern.
             if (((HexagonLandXMLAlignmentsAlignmentDisplayAttributes)displayAttributes).lineStyle != 0)
             {
+#if OTHER_DOMAIN_VERSION // needs lazyStyle (guarded above)
                 lazyStyle.Value.StrokePattern = ToStrokePattern(((HexagonLandXMLAlignmentsAlignmentDisplayAttributes)displayAttributes).lineStyle);
+#endif
             }
 
             // The width must parse as a whole number; a value such as "2.5" is silently ignored
             // rather than rounded.
             if (!string.IsNullOrEmpty(((HexagonLandXMLAlignmentsAlignmentDisplayAttributes)displayAttributes).lineWidth) && int.TryParse(((HexagonLandXMLAlignmentsAlignmentDisplayAttributes)displayAttributes).lineWidth, out var lineWidth))
             {
+#if OTHER_DOMAIN_VERSION // needs lazyStyle (guarded above)
                 lazyStyle.Value.SetStrokeThickness7200Dpi(lineWidth);
+#endif
             }
 
             // Checking IsValueCreated first avoids creating an empty style just to test it; all
             // features then share the one instance, so a later change to it shows on every
             // feature.
+#if OTHER_DOMAIN_VERSION // needs lazyStyle (guarded above)
             if (lazyStyle.IsValueCreated && lazyStyle.Value.IsValid)
             {
                 foreach (var feature in features)
@@ -47,6 +56,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     feature.Style = lazyStyle.Value;
                 }
             }
+#endif
         }
 
         private void ProcessCrossSections(HexagonLandXMLAlignmentsAlignmentCrossSect[] crossSect, IFacilityPart facilityPart)
@@ -73,8 +83,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // Matching is by exact station equality, so a station in the file that differs
                 // from the road's only by rounding finds no section; the entry is then skipped but
                 // still resets previousCrossSection to null.
+#if OTHER_DOMAIN_VERSION // ICrossSection.Sta stands in no part
                 var crossSection = road.CrossSections.FirstOrDefault(o => o.Sta == hexagonCrossSection.sta) as CrossSection;
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs crossSection, crossSectionComponent (guarded above)
                 if (crossSection != null)
                 {
                     var crossSectionDetails = new List<CrossSectionDetail>();
@@ -88,7 +101,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         var crossSectionSurf = details[j];
 
                         // Find feature cross section component.
+#if OTHER_DOMAIN_VERSION // ICrossSectionComponent.Name stands in no part
                         var crossSectionComponent = crossSection.Components.FirstOrDefault(o => o.Name == crossSectionSurf.crossSectSurf);
+#endif
                         if (crossSectionComponent == null)
                         {
                             continue;
@@ -110,11 +125,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // Create cross section point connections
                     CreateCrossSectionPointConnections(crossSectionDetails, crossSection, previousCrossSection);
                 }
+#endif
 
                 // Assigned even when no section matched, so point connections are only ever built
                 // between consecutive file entries that both resolved; a gap breaks the chain
                 // rather than linking across it.
+#if OTHER_DOMAIN_VERSION // needs crossSection (guarded above)
                 previousCrossSection = crossSection;
+#endif
             }
         }
 
@@ -181,19 +199,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!string.IsNullOrEmpty(rrStringLineLayers.StaRange))
             {
+#if OTHER_DOMAIN_VERSION // GeometryFileImport (no part)
                 attributes.Add(GeometryFileImport.AttributeNames.RRStringLineLayers.StaRange, new List<string> { rrStringLineLayers.StaRange });
+#endif
             }
 
             if (!string.IsNullOrEmpty(rrStringLineLayers.optInclusions))
             {
+#if OTHER_DOMAIN_VERSION // GeometryFileImport (no part)
                 attributes.Add(GeometryFileImport.AttributeNames.RRStringLineLayers.OptInclusions, new[] { rrStringLineLayers.optInclusions }.ToList());
+#endif
             }
 
             if (!string.IsNullOrEmpty(rrStringLineLayers.LineLayerStyle))
             {
                 // Style and layer names are comma separated; entries are not trimmed, so spaces
                 // after commas stay part of each value.
+#if OTHER_DOMAIN_VERSION // GeometryFileImport (no part)
                 attributes.Add(GeometryFileImport.AttributeNames.RRStringLineLayers.Style, rrStringLineLayers.LineLayerStyle.Split(',').ToList());
+#endif
             }
 
             // Process string line layers.
@@ -286,7 +310,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (scanMode)
             {
                 case ScanModeType.StopNGo:
-                    return ScanMode.StopGo;
+                    return ScanMode.StopAndGo;
                 case ScanModeType.Invalid:
                     return ScanMode.Invalid;
                 default:

@@ -1,4 +1,5 @@
 using System;
+using Alrinor.Sprout.Data.LandXml.Properties;
 using System.Collections.Generic;
 using System.Globalization;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
@@ -32,25 +33,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             scan = new Scan
             {
                 DataSource = DataSource,
+#if OTHER_DOMAIN_VERSION // Scan.CoordinateReferenceSystem stands in no part
                 CoordinateReferenceSystem = CoordinateReferenceSystem.LocalGrid
+#endif
             };
 
+#if OTHER_DOMAIN_VERSION // Scan.Name stands in no part
             if (!string.IsNullOrEmpty(hexagonScan.name))
                 scan.Name = hexagonScan.name;
+#endif
 
+#if OTHER_DOMAIN_VERSION // Scan.ExplodedAsFilePath stands in no part
             if (!string.IsNullOrEmpty(hexagonScan.ExplodedAsFilePath))
                 scan.ExplodedAsFilePath = hexagonScan.ExplodedAsFilePath;
+#endif
 
             // Times are marked Local without conversion, so the clock values from the file are
             // kept as they stand.
+#if OTHER_DOMAIN_VERSION // Scan.TimeCreated stands in no part
             if (hexagonScan.TimeCreatedSpecified)
                 scan.TimeCreated = DateTime.SpecifyKind(hexagonScan.TimeCreated, DateTimeKind.Local);
+#endif
 
+#if OTHER_DOMAIN_VERSION // Scan.TimeStarted stands in no part
             if (hexagonScan.TimeStartedSpecified)
                 scan.TimeStarted = DateTime.SpecifyKind(hexagonScan.TimeStarted, DateTimeKind.Local);
+#endif
 
+#if OTHER_DOMAIN_VERSION // Scan.TimeEnded stands in no part
             if (hexagonScan.TimeEndedSpecified)
                 scan.TimeEnded = DateTime.SpecifyKind(hexagonScan.TimeEnded, DateTimeKind.Local);
+#endif
 
             if (hexagonScan.PanoramaImage != null)
             {
@@ -58,6 +71,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // A panorama is linked only to a named scan; an unnamed scan keeps no panorama
                 // even when the image resolves.
+#if OTHER_DOMAIN_VERSION // Scan.Name, Panorama.AssociateScan stand in no part
                 if (!string.IsNullOrEmpty(scan.Name) && panorama != null)
                 {
                     panorama.AssociateScan(scan);
@@ -66,6 +80,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     PanoramaToScan.TryAdd(scan, panorama);
                     panorama.Image?.AssociateScan(scan);
                 }
+#endif
             }
 
             // A direct cast: a DocFileRef of any other type throws here instead of being skipped.
@@ -73,8 +88,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (fileRef != null)
             {
-                if (!string.IsNullOrEmpty(fileRef.fileReference))
-                    fileReference = fileRef.fileReference;
+                if (!string.IsNullOrEmpty(fileRef.name))
+                    fileReference = fileRef.name;
 
                 // ZLib is the default extension when the file reference gives no type.
                 fileType = "ZLib";
@@ -93,13 +108,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // reference "s01", no type and no location it becomes the untitled-scan folder
                     // joined with "s01.ZLib". Without a reference no file name is recorded for the
                     // scan.
-                    scanFileName = FilePath.Combine(documentId, string.Format(CultureInfo.InvariantCulture, "{0}.{1}", fileReference, fileType));
+                    scanFileName = System.IO.Path.Combine(documentId, string.Format(CultureInfo.InvariantCulture, "{0}.{1}", fileReference, fileType));
                     ScansFileNames.TryAdd(scan, scanFileName);
                 }
             }
 
             if (hexagonScan.ScanDefinition != null)
-                scan.ScanParameters = CreateScanParameters(hexagonScan.ScanDefinition);
+                scan.Parameters = CreateScanParameters(hexagonScan.ScanDefinition);
 
             return scan;
         }
@@ -120,23 +135,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ScanParameters scanParameters = new ScanParameters();
 
             // NaN marks an angle that is absent, so the default is kept instead of storing NaN.
+#if OTHER_DOMAIN_VERSION // ScanParameters.AngleResolutionH stands in no part
             if (!double.IsNaN(hexagonScanDefinitionParameters.AngleResolutionHz))
                 scanParameters.AngleResolutionH = hexagonScanDefinitionParameters.AngleResolutionHz.ToAngle(AngularUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // ScanParameters.AngleResolutionV stands in no part
             if (!double.IsNaN(hexagonScanDefinitionParameters.AngleResolutionV))
                 scanParameters.AngleResolutionV = hexagonScanDefinitionParameters.AngleResolutionV.ToAngle(AngularUnit);
+#endif
 
             scanParameters.ScanDirection = ToScanDirection(hexagonScanDefinitionParameters.ScanDirection);
-            scanParameters.ScanMode = hexagonScanDefinitionParameters.ScanMode.ToScanMode();
-            scanParameters.ScanRate = hexagonScanDefinitionParameters.ScanRate;
+            scanParameters.ScanMode = ToScanMode(hexagonScanDefinitionParameters.ScanMode);
+            scanParameters.ScanRate = ToScanRate(hexagonScanDefinitionParameters.ScanRate);
             scanParameters.ScanKind = ToScanKind(hexagonScanDefinition.ItemElementName);
 
             if (hexagonScanDefinitionParameters.ScanVelocitySpecified)
                 scanParameters.ScanVelocity = hexagonScanDefinitionParameters.ScanVelocity;
 
             // Overlap is set only when both axes are given; a single axis is dropped.
+#if OTHER_DOMAIN_VERSION // ScanParameters.Overlap stands in no part
             if (hexagonScanDefinitionParameters.OverlapInXSpecified && hexagonScanDefinitionParameters.OverlapInYSpecified)
                 scanParameters.Overlap = new Vector2D(hexagonScanDefinitionParameters.OverlapInX.ToDistance(LinearUnit), hexagonScanDefinitionParameters.OverlapInY.ToDistance(LinearUnit));
+#endif
 
             // An absent point list leaves ScanDefinitionPoints untouched, while an empty one still
             // creates an empty list.
@@ -173,10 +194,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 scanDefinitionPoint.Distance = hexagonScanDefinitionPoint.horizDistance.ToDistance(LinearUnit);
 
             if (!double.IsNaN(hexagonScanDefinitionPoint.horizAngle))
-                scanDefinitionPoint.Horizontal = hexagonScanDefinitionPoint.horizAngle.ToAngle(AngularUnit);
+                scanDefinitionPoint.HorizontalAngle = hexagonScanDefinitionPoint.horizAngle.ToAngle(AngularUnit);
 
             if (!double.IsNaN(hexagonScanDefinitionPoint.vertAngle))
-                scanDefinitionPoint.Vertical = hexagonScanDefinitionPoint.vertAngle.ToAngle(AngularUnit);
+                scanDefinitionPoint.VerticalAngle = hexagonScanDefinitionPoint.vertAngle.ToAngle(AngularUnit);
 
             return scanDefinitionPoint;
         }
@@ -204,7 +225,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The staked point is flagged as not collected, which separates it from surveyed
             // points.
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.Flags stands in no part
             stakedPoint.Flags |= TechnicalPointFlags.HasNotBeenCollected;
+#endif
 
             ITechnicalPoint designPoint = GetTechnicalOrVirtualTechnicalPoint(application.DesignPointID);
 
@@ -216,38 +239,56 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Easting and northing are passed as always specified; only the two heights depend on
             // their flags.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationStakeout.StakeoutEPSGCRSID: a HeXML element of another schema generation
             result.DesignPosition = CreatePosition(CreateCoordinateReferenceSystem(application.StakeoutCoordinateSystemKind, application.StakeoutCoordinateSystemKindSpecified, application.StakeoutEPSGCRSID, application.StakeoutHeightKind, application.StakeoutEPSGVCRSID, application.StakeoutHeightKindSpecified), application.DesignPointEasting, true, application.DesignPointNorthing, true, application.DesignPointOrthoHeight, application.DesignPointOrthoHeightSpecified, application.DesignPointEllHeight, application.DesignPointEllHeightSpecified);
+#endif
 
             if (application.StakedPointAzimuthSpecified)
                 result.Azimuth = application.StakedPointAzimuth.ToAngle(AngularUnit);
 
             if (application.StakeoutCutFillSpecified)
             {
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.StakeoutCutFill stands in no part
                 result.StakeoutCutFill = application.StakeoutCutFill.ToDistance(HeightUnit);
+#endif
                 // A positive value means cut; zero or negative counts as fill.
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.StakeoutCutFill stands in no part
                 result.CutFill = result.StakeoutCutFill > 0 ? CutFillKind.Cut : CutFillKind.Fill;
+#endif
             }
 
             if (application.StakeoutDTMHeightSpecified)
                 result.UseDTMHeight = application.StakeoutDTMHeight;
 
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.StakeoutDTMHeightDiff stands in no part
             if (application.StakeoutDTMHeightDiffSpecified)
                 result.StakeoutDTMHeightDiff = application.StakeoutDTMHeightDiff.ToDistance(HeightUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.Stakeout2DCoordDiff stands in no part
             if (application.Stakeout2DCoordDiffSpecified)
                 result.Stakeout2DCoordDiff = application.Stakeout2DCoordDiff.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.Stakeout3DCoordDiff stands in no part
             if (application.Stakeout3DCoordDiffSpecified)
                 result.Stakeout3DCoordDiff = application.Stakeout3DCoordDiff.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.StakeoutEastingDiff stands in no part
             if (application.StakeoutEastingDiffSpecified)
                 result.StakeoutEastingDiff = application.StakeoutEastingDiff.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.StakeoutNorthingDiff stands in no part
             if (application.StakeoutNorthingDiffSpecified)
                 result.StakeoutNorthingDiff = application.StakeoutNorthingDiff.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.StakeoutHeightDiff stands in no part
             if (application.StakeoutHeightDiffSpecified)
                 result.StakeoutHeightDiff = application.StakeoutHeightDiff.ToDistance(HeightUnit);
+#endif
 
             return result;
         }
@@ -269,7 +310,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (stakedPoint == null)
                 return null;
 
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.Flags stands in no part
             stakedPoint.Flags |= TechnicalPointFlags.HasNotBeenCollected;
+#endif
 
             ITechnicalPoint designPoint = GetTechnicalOrVirtualTechnicalPoint(application.DesignPointID);
 
@@ -284,11 +327,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // found.
             result.DesignPosition            = designPoint == null ? null : new Position(designPoint);
 
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.Stakeout3DCoordDiff stands in no part
             if (application.StakedDistDiffSpecified)
                 result.Stakeout3DCoordDiff = application.StakedDistDiff.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.StakeoutHeightDiff stands in no part
             if (application.StakedDesignHeightDiffSpecified)
                 result.StakeoutHeightDiff = application.StakedDesignHeightDiff.ToDistance(HeightUnit);
+#endif
 
             return result;
         }

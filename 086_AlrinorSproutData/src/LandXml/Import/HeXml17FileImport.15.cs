@@ -25,6 +25,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // northing and orthometric height alone. Otherwise the file's datum kind and
                 // geoidal height go into the position, with NaN and false passed for the last two
                 // arguments.
+#if OTHER_DOMAIN_VERSION // CreatePositionWithoutDatum (no part), call/conversion of another domain version (CS1503)
                 var position = settingDatum == LandXmlDatumKind.None
                     ? CreatePositionWithoutDatum(application.RefLineCoordSysKind, application.RefLineEast,
                         application.RefLineNorth, application.RefLineOrthoHt)
@@ -32,16 +33,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         application.RefLineCoordSysKind, application.RefLineEast, application.RefLineNorth, 
                         application.RefLineOrthoHt, application.RefLineDatumKind, application.RefLineDatumKindSpecified,
                         application.RefLineGeoidalHt, double.NaN, false);
+#endif
 
                 var result = new ReferenceLineStakeoutResult
                              {
                                  TechnicalPoint = null,
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.ProjectCoordinateSystem stands in no part
                                  ProjectCoordinateSystem = position.ProjectCoordinateSystem,
+#endif
 
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.DesignPointNorthing stands in no part
                                  DesignPointNorthing = position.Y,
+#endif
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.DesignPointEasting stands in no part
                                  DesignPointEasting = position.X,
+#endif
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.DesignPointOrthoHeight stands in no part
                                  DesignPointOrthoHeight = position.H,
+#endif
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.DesignPointGeoHeight stands in no part
                                  DesignPointGeoHeight = position.Datum,
+#endif
 
                                  DesignOffsetAlongStart = application.RefLineChainage.ToDistance(LinearUnit),
                                  DesignOffsetAcross = application.RefLineCutFill.ToDistance(HeightUnit)
@@ -51,7 +63,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // result property keeps its default, so an absent field never becomes a zero.
                 if (application.RefLineLeftRightDiffSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.ToCenterlineVariation stands in no part
                     result.ToCenterlineVariation = application.RefLineLeftRightDiff.ToDistance(LinearUnit);
+#endif
                 }
 
                 if (application.RefLine2DDiffSpecified)
@@ -61,34 +75,46 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (application.RefLineAlongDiffSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.ToRequiredDistance stands in no part
                     result.ToRequiredDistance = application.RefLineAlongDiff.ToDistance(LinearUnit);
+#endif
                 }
 
                 if (application.RefLine3DDiffSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.ToDesignPointDistance stands in no part
                     result.ToDesignPointDistance = application.RefLine3DDiff.ToDistance(LinearUnit);
+#endif
                 }
 
                 if (application.RefLineHeightDiffSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.HeightVariationShift stands in no part
                     result.HeightVariationShift = application.RefLineHeightDiff.ToDistance(HeightUnit);
+#endif
                 }
 
                 if (application.RefLineDesignHtOffsetSpecified)
                 {
                     // This design height offset is converted with the linear unit, while the other
                     // height differences of this result use HeightUnit.
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.HeightOffsetShift stands in no part
                     result.HeightOffsetShift = application.RefLineDesignHtOffset.ToDistance(LinearUnit);
+#endif
                 }
 
                 if (application.RefLineNorthingDiffSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.DifferenceNorthingShift stands in no part
                     result.DifferenceNorthingShift = application.RefLineNorthingDiff.ToDistance(LinearUnit);
+#endif
                 }
 
                 if (application.RefLineEastingDiffSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.DifferenceEastingShift stands in no part
                     result.DifferenceEastingShift = application.RefLineEastingDiff.ToDistance(LinearUnit);
+#endif
                 }
 
                 if (application.RefLineDTMSpecified)

@@ -51,52 +51,52 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The hinge value is read as an angle, turned into a slope, and then inverted the
                 // same way as SlopeRatio, so both ratio properties share one convention.
-                surveyResult.Ratio = 1 / applicationRoadRunnerRoad.RoadCurrentRatioSlopeHinge.ToAngle(Import.LandXml12FileImport.AngularUnit).ToSlope(SlopeUnit.Ratio);
+                surveyResult.Ratio = 1 / applicationRoadRunnerRoad.RoadCurrentRatioSlopeHinge.ToAngle(AngularUnit).ToSlope(SlopeUnit.Ratio);
             }
 
             if (applicationRoadRunnerRoad.RoadHeightDiff2ndLineSpecified)
             {
-                surveyResult.DeltaHeightSecondLine = applicationRoadRunnerRoad.RoadHeightDiff2ndLine.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.DeltaHeightSecondLine = applicationRoadRunnerRoad.RoadHeightDiff2ndLine.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadHeightDiffSlopeSpecified)
             {
-                surveyResult.DeltaHeightSlope = applicationRoadRunnerRoad.RoadHeightDiffSlope.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.DeltaHeightSlope = applicationRoadRunnerRoad.RoadHeightDiffSlope.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadDefinedHingeHeightDiffSpecified)
             {
-                surveyResult.DeltaHeightHinge = applicationRoadRunnerRoad.RoadDefinedHingeHeightDiff.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.DeltaHeightHinge = applicationRoadRunnerRoad.RoadDefinedHingeHeightDiff.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadHingeOffsetSpecified)
             {
-                surveyResult.OffsetHinge = applicationRoadRunnerRoad.RoadHingeOffset.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.OffsetHinge = applicationRoadRunnerRoad.RoadHingeOffset.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadOffsetSlopeSpecified)
             {
-                surveyResult.OffsetSlope = applicationRoadRunnerRoad.RoadOffsetSlope.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.OffsetSlope = applicationRoadRunnerRoad.RoadOffsetSlope.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadOffset2ndLineSpecified)
             {
-                surveyResult.OffsetSecondLine = applicationRoadRunnerRoad.RoadOffset2ndLine.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.OffsetSecondLine = applicationRoadRunnerRoad.RoadOffset2ndLine.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadSlopeDistHingeSpecified)
             {
-                surveyResult.SlopeDistanceHinge = applicationRoadRunnerRoad.RoadSlopeDistHinge.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.SlopeDistanceHinge = applicationRoadRunnerRoad.RoadSlopeDistHinge.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadSquareOffsetSpecified)
             {
-                surveyResult.PerpendicularOffset = applicationRoadRunnerRoad.RoadSquareOffset.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.PerpendicularOffset = applicationRoadRunnerRoad.RoadSquareOffset.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadTravellerHeightSpecified)
             {
-                surveyResult.TravellerHeight = applicationRoadRunnerRoad.RoadTravellerHeight.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.TravellerHeight = applicationRoadRunnerRoad.RoadTravellerHeight.ToDistance(LinearUnit);
             }
 
             // Unlike the optional fields, the slope type is always assigned, whatever the record
@@ -105,37 +105,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RoadDirectionToPointSpecified)
             {
-                surveyResult.Azimuth = applicationRoadRunnerRoad.RoadDirectionToPoint.ToAngle(LandXml12FileImport.AngularUnit);
+                surveyResult.Azimuth = applicationRoadRunnerRoad.RoadDirectionToPoint.ToAngle(AngularUnit);
             }
 
             if (applicationRoadRunnerRoad.RRStake1DDiffSpecified)
             {
-                surveyResult.VerticalDistance = applicationRoadRunnerRoad.RRStake1DDiff.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.VerticalDistance = applicationRoadRunnerRoad.RRStake1DDiff.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RRStake2DDiffSpecified)
             {
-                surveyResult.HorizontalDistance = applicationRoadRunnerRoad.RRStake2DDiff.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.HorizontalDistance = applicationRoadRunnerRoad.RRStake2DDiff.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RRStake3DDiffSpecified)
             {
-                surveyResult.SlopeDistance = applicationRoadRunnerRoad.RRStake3DDiff.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.SlopeDistance = applicationRoadRunnerRoad.RRStake3DDiff.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RRStakeEastingDiffSpecified)
             {
-                surveyResult.DeltaEasting = applicationRoadRunnerRoad.RRStakeEastingDiff.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.DeltaEasting = applicationRoadRunnerRoad.RRStakeEastingDiff.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RRStakeNorthingDiffSpecified)
             {
-                surveyResult.DeltaNorthing = applicationRoadRunnerRoad.RRStakeNorthingDiff.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.DeltaNorthing = applicationRoadRunnerRoad.RRStakeNorthingDiff.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RRStakeHeightDiffSpecified)
             {
-                surveyResult.DeltaHeight = applicationRoadRunnerRoad.RRStakeHeightDiff.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.DeltaHeight = applicationRoadRunnerRoad.RRStakeHeightDiff.ToDistance(LinearUnit);
             }
 
             // Shared road processing runs last, after every slope-specific field has been set on
@@ -253,12 +253,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // unset.
             if (double.TryParse(applicationRoadRunnerRoad.RROffsetStringline, NumberStyles.Any, CultureInfo.InvariantCulture, out var result))
             {
-                surveyResult.StringlineOffset = result.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.StringlineOffset = result.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RRHeightDiffStringLineSpecified)
             {
-                surveyResult.DeltaHeightStringline = applicationRoadRunnerRoad.RRHeightDiffStringLine.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.DeltaHeightStringline = applicationRoadRunnerRoad.RRHeightDiffStringLine.ToDistance(LinearUnit);
             }
 
             // Shared processing runs after the stringline fields are filled.
@@ -290,17 +290,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RoadHeightDiffLeftStringlineSpecified)
             {
-                surveyResult.DeltaHeightLeftStringline = applicationRoadRunnerRoad.RoadHeightDiffLeftStringline.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.DeltaHeightLeftStringline = applicationRoadRunnerRoad.RoadHeightDiffLeftStringline.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadHeightDiffRightStringlineSpecified)
             {
-                surveyResult.DeltaHeightRightStringline = applicationRoadRunnerRoad.RoadHeightDiffRightStringline.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.DeltaHeightRightStringline = applicationRoadRunnerRoad.RoadHeightDiffRightStringline.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadHeightDiffReferenceStringlineSpecified)
             {
-                surveyResult.DeltaHeightReferenceStringline = applicationRoadRunnerRoad.RoadHeightDiffReferenceStringline.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.DeltaHeightReferenceStringline = applicationRoadRunnerRoad.RoadHeightDiffReferenceStringline.ToDistance(LinearUnit);
             }
 
             // The record's cross-slope height difference is stored as the surface-grade height
@@ -308,32 +308,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // naming.
             if (applicationRoadRunnerRoad.RoadHeightDifferenceCrossSlopeSpecified)
             {
-                surveyResult.DeltaHeightSurfaceGrade = applicationRoadRunnerRoad.RoadHeightDifferenceCrossSlope.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.DeltaHeightSurfaceGrade = applicationRoadRunnerRoad.RoadHeightDifferenceCrossSlope.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadOffsetLeftStringlineSpecified)
             {
-                surveyResult.OffsetLeftStringline = applicationRoadRunnerRoad.RoadOffsetLeftStringline.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.OffsetLeftStringline = applicationRoadRunnerRoad.RoadOffsetLeftStringline.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadOffsetRightStringlineSpecified)
             {
-                surveyResult.OffsetRightStringline = applicationRoadRunnerRoad.RoadOffsetRightStringline.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.OffsetRightStringline = applicationRoadRunnerRoad.RoadOffsetRightStringline.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadOffsetReferenceStringlineSpecified)
             {
-                surveyResult.OffsetReferenceStringline = applicationRoadRunnerRoad.RoadOffsetReferenceStringline.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.OffsetReferenceStringline = applicationRoadRunnerRoad.RoadOffsetReferenceStringline.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadOffsetCrossSlopeSpecified)
             {
-                surveyResult.OffsetSurfaceGrade = applicationRoadRunnerRoad.RoadOffsetCrossSlope.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.OffsetSurfaceGrade = applicationRoadRunnerRoad.RoadOffsetCrossSlope.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadSquareOffsetSpecified)
             {
-                surveyResult.PerpendicularOffset = applicationRoadRunnerRoad.RoadSquareOffset.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.PerpendicularOffset = applicationRoadRunnerRoad.RoadSquareOffset.ToDistance(LinearUnit);
             }
 
             if (applicationRoadRunnerRoad.RoadCrossSlopeRatioSpecified)
@@ -345,7 +345,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RoadCrossSlopeWidthSpecified)
             {
-                surveyResult.SurfaceGradeWidth = applicationRoadRunnerRoad.RoadCrossSlopeWidth.ToDistance(Import.LandXml12FileImport.LinearUnit);
+                surveyResult.SurfaceGradeWidth = applicationRoadRunnerRoad.RoadCrossSlopeWidth.ToDistance(LinearUnit);
             }
 
             // The reference name is copied unconditionally, so a missing name in the record

@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         var stakeout = stakeouts[i];
                         // Point stakeouts have no reference geometry, so no parameter factory is
                         // passed.
-                        this.GetAndProcessStakeoutApplication<HexagonLandXMLApplicationResultsApplicationStakeout>(stakeout, null, this.CreatePointStakeoutResult);
+                        this.GetAndProcessStakeoutApplication(stakeout, null, this.CreatePointStakeoutResult);
                     }
                 }
 
@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         var pointLevelStakeout = pointLevelStakeouts[i];
                         // Level stakeouts have no reference geometry, so no parameter factory is
                         // passed.
-                        this.GetAndProcessStakeoutApplication<HexagonLandXMLApplicationResultsApplicationLevelStakeout>(pointLevelStakeout, null, this.CreatePointLevelStakeoutResult);
+                        this.GetAndProcessStakeoutApplication(pointLevelStakeout, null, this.CreatePointLevelStakeoutResult);
                     }
                 }
             }
@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // One coordinate reference system is built per reference line and shared by every
             // position below. Start, mid and end positions therefore always use the same datum and
             // projection.
-            coordinateReferenceSystem = this.CreateCoordinateReferenceSystem(refLineCommon.RefLineCoordinateGeodeticDatum,
+            coordinateReferenceSystem = CreateCoordinateReferenceSystem(refLineCommon.RefLineCoordinateGeodeticDatum,
                 refLineCommon.RefLineCoordinateGridCoordinateSystem, refLineCommon.RefLineDatumKind,
                 refLineCommon.RefLineDatumKindSpecified, refLineCommon.RefLineCoordinateGridProjection, refLineCommon.RefLineDatumProjectedZoneNameSpecified);
 
@@ -175,7 +175,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 ICoordinateReferenceSystem coordinateReferenceSystem = null;
 
-                coordinateReferenceSystem = this.CreateCoordinateReferenceSystem(refLineCommon.RefLineCoordinateGeodeticDatum,
+                coordinateReferenceSystem = CreateCoordinateReferenceSystem(refLineCommon.RefLineCoordinateGeodeticDatum,
                     refLineCommon.RefLineCoordinateGridCoordinateSystem, refLineCommon.RefLineDatumKind,
                     refLineCommon.RefLineDatumKindSpecified, refLineCommon.RefLineCoordinateGridProjection, refLineCommon.RefLineDatumProjectedZoneNameSpecified);
 
@@ -206,7 +206,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (refLineCommon.RefLineSlopeSpecified)
                 {
                     // The slope is copied without unit conversion.
+#if OTHER_DOMAIN_VERSION // StakeoutLineSegmentParameter.Slope stands in no part
                     stakeoutLineSegmentParameter.Slope = refLineCommon.RefLineSlope;
+#endif
                 }
 
                 // Runs after all segment fields are filled, so the shared processing sees the

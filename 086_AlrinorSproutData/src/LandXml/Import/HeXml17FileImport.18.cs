@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -40,25 +41,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Each terrain-model difference is assigned only when present, so an absent value
             // leaves the property untouched instead of setting it to NaN.
+#if OTHER_DOMAIN_VERSION // IRoadStakeoutResult.ExtraDTMGridDeltaPosition stands in no part
             if (applicationRoadRunnerRoad.RRStake1DDiffSpecified)
                 stakeoutRoadResult.ExtraDTMGridDeltaPosition =
                     applicationRoadRunnerRoad.RRStake1DDiffSpecified
                         ? applicationRoadRunnerRoad.RRStake1DDiff.ToDistance(LinearUnit)
                         : double.NaN;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadStakeoutResult.ExtraDTMDeltaPosition stands in no part
             if (applicationRoadRunnerRoad.RRStake3DDiffSpecified)
                 stakeoutRoadResult.ExtraDTMDeltaPosition =
                     applicationRoadRunnerRoad.RRStake3DDiffSpecified
                         ? applicationRoadRunnerRoad.RRStake3DDiff.ToDistance(LinearUnit) : double.NaN;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadStakeoutResult.ExtraDTMDeltaHeight stands in no part
             if (applicationRoadRunnerRoad.RRStakeHeightDiffSpecified)
                 stakeoutRoadResult.ExtraDTMDeltaHeight =
                     applicationRoadRunnerRoad.RRStakeHeightDiffSpecified
                         ? applicationRoadRunnerRoad.RRStakeHeightDiff.ToDistance(LinearUnit)
                         : double.NaN;
+#endif
 
             // The reference system follows the ellipsoid flag. Missing northing and height values
             // are passed as NaN together with their Specified flags.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1503)
             stakeoutRoadResult.DesignPosition = CreatePosition(
                 new CoordinateReferenceSystem(applicationRoadRunnerRoad.IsLocalEllipsoid
                     ? CoordinateReferenceSystem.LocalEllipsoid
@@ -75,6 +83,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 applicationRoadRunnerRoad.RRDesignPointHeightSpecified,
                 applicationRoadRunnerRoad.RRDesignPointEllHeight,
                 applicationRoadRunnerRoad.IsLocalEllipsoid);
+#endif
         }
 
         /// <summary>
@@ -93,7 +102,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (roadSurveyResult == null)
                 return;
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.IsInOutStationBoundary stands in no part
             roadSurveyResult.IsInOutStationBoundary = applicationRoadRunnerRoad.IsWithinBoundary;
+#endif
             // The current design position is always built in the local grid. Every absent
             // coordinate becomes NaN and its flag is false.
             roadSurveyResult.CurrentDesignPosition = CreatePosition(
@@ -112,71 +123,101 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 applicationRoadRunnerRoad.RRCurrentDesignEllHeightSpecified,
                 double.NaN, false);
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.SquareSlopeDistance stands in no part
             if (applicationRoadRunnerRoad.RoadSquareSlopeDistSpecified)
                 roadSurveyResult.SquareSlopeDistance = applicationRoadRunnerRoad.RoadSquareSlopeDist.ToDistance(LinearUnit);
+#endif
 
             // Absent vertical values become NaN rather than zero, so callers can tell missing data
             // from a real zero.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.SquareHeightDifference stands in no part
             roadSurveyResult.SquareHeightDifference = !applicationRoadRunnerRoad.RoadVerticalAlignmentSquareOffsetSpecified ? double.NaN : applicationRoadRunnerRoad.RoadVerticalAlignmentSquareOffset.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ExistingTerrainHeight stands in no part
             roadSurveyResult.ExistingTerrainHeight = applicationRoadRunnerRoad.RoadLengthVerticalAlignmentSpecified ? applicationRoadRunnerRoad.RoadLengthVerticalAlignment.ToDistance(LinearUnit) : double.NaN;
+#endif
 
             // The enum is parsed only for non-blank text. A blank value leaves the option as it
             // was.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CenterlineOffsetDirectionOption stands in no part
             if (!string.IsNullOrWhiteSpace(applicationRoadRunnerRoad.RROffsetDirectionMethod))
                 roadSurveyResult.CenterlineOffsetDirectionOption = applicationRoadRunnerRoad.RROffsetDirectionMethod.ToEnum<RoadOffsetDirectionOption>();
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CenterLinePosition stands in no part
             roadSurveyResult.CenterLinePosition = CreatePosition(
                 new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid),
                 applicationRoadRunnerRoad.RRCentreLineNearestEasting, double.NaN,
                 applicationRoadRunnerRoad.RRCentreLineNearestNorthing, true,
                 applicationRoadRunnerRoad.RRCentreLineHeightSpecified ? applicationRoadRunnerRoad.RRCentreLineHeight : double.NaN,
                 applicationRoadRunnerRoad.RRCentreLineHeightSpecified, double.NaN, false);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.RoadAlignmentName stands in no part
             roadSurveyResult.RoadAlignmentName = applicationRoadRunnerRoad.RoadRunnerRadius;
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ProfileAlignmentName stands in no part
             roadSurveyResult.ProfileAlignmentName = applicationRoadRunnerRoad.RRAlignmentStartStation;
+#endif
             // IsPositive is true for a curve direction of exactly "right" or "left". The
             // comparison is ordinal and case-sensitive, so "Right" gives false, as do blank and
             // null.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.IsPositive stands in no part
             roadSurveyResult.IsPositive =
                 !string.IsNullOrWhiteSpace(applicationRoadRunnerRoad.RRCentreLineCurveDirection) &&
                 (applicationRoadRunnerRoad.RRCentreLineCurveDirection.Equals("right") ||
                  applicationRoadRunnerRoad.RRCentreLineCurveDirection.Equals("left"));
+#endif
 
 
             // The grade is inverted before it becomes a slope ratio, so a raw grade of 0.02 gives
             // 50. A raw grade of zero divides to infinity in double arithmetic rather than
             // throwing.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CenterLineSlopeRatio stands in no part
             if (applicationRoadRunnerRoad.RRCentreLineGradeSpecified)
                 roadSurveyResult.CenterLineSlopeRatio =
                     (1.0/applicationRoadRunnerRoad.RRCentreLineGrade.ToRawAngle(AngularUnit))
-                    .ToSlopeRatio(Math.Units.SlopeUnit.Ratio);
+                    .ToSlope(Math.Units.SlopeUnit.Ratio);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ActualChainage stands in no part
             if (applicationRoadRunnerRoad.RRStakeDefinedChainageSpecified)
                 roadSurveyResult.ActualChainage =
                     applicationRoadRunnerRoad.RRStakeDefinedChainageSpecified
                         ? applicationRoadRunnerRoad.RRStakeDefinedChainage.ToDistance(LinearUnit)
                         : double.NaN;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ActualOffset stands in no part
             roadSurveyResult.ActualOffset =
                 applicationRoadRunnerRoad.RRNearestTangentPointSpecified
                     ? applicationRoadRunnerRoad.RRNearestTangentPoint.ToDistance(LinearUnit)
                     : double.NaN;
+#endif
 
             // CenterlineChainage is written again further down. That later write sets NaN when the
             // chainage is absent, so this value never survives on its own.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CenterlineChainage stands in no part
             if (applicationRoadRunnerRoad.Road2ndLineChainageSpecified)
                 roadSurveyResult.CenterlineChainage =
                     applicationRoadRunnerRoad.Road2ndLineChainage.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.Radius stands in no part
             if (applicationRoadRunnerRoad.RRCentreLineRadiusSpecified)
                 roadSurveyResult.Radius = applicationRoadRunnerRoad.RRCentreLineRadius.ToDistance(LinearUnit);
+#endif
             // CenterlineOffset is written again below from the defined horizontal offset. When
             // both values are present, the defined horizontal offset is the one kept.
             if (applicationRoadRunnerRoad.RoadOutOffsetMagSpecified)
                 roadSurveyResult.CenterlineOffset = applicationRoadRunnerRoad.RoadOutOffsetMag.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ActualHeightOffset stands in no part
             if (applicationRoadRunnerRoad.Road2ndLineActualVertOffsetSpecified)
                 roadSurveyResult.ActualHeightOffset =
                     applicationRoadRunnerRoad.Road2ndLineActualVertOffset.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.AbsoluteOffset stands in no part
             if (applicationRoadRunnerRoad.Road2ndLineShortestLatOffsetSpecified)
                 roadSurveyResult.AbsoluteOffset =
                     applicationRoadRunnerRoad.Road2ndLineShortestLatOffset.ToDistance(LinearUnit);
+#endif
 
             if (applicationRoadRunnerRoad.Road2ndLineDefinedHzOffsetSpecified)
                 roadSurveyResult.CenterlineOffset = applicationRoadRunnerRoad.Road2ndLineDefinedHzOffsetSpecified
@@ -185,44 +226,58 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The bearing is converted from the file's angular unit to degrees-minutes-seconds and
             // stored as text. It is empty when absent.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CenterlineBearing stands in no part
             roadSurveyResult.CenterlineBearing = applicationRoadRunnerRoad.Road2ndLineInBearingSpecified
                 ? applicationRoadRunnerRoad.Road2ndLineInBearing.ToRawAngle(AngularUnit)
                     .ToAngle(Math.Units.AngularUnit.DegreesMinutesSeconds)
                     .ToString()
-                : Global.Empty;
+                : string.Empty;
+#endif
 
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0029)
             roadSurveyResult.VerticalOffsetReferenceFeature = applicationRoadRunnerRoad.Road2ndLineNameSpecified
                 ? applicationRoadRunnerRoad.Road2ndLineName
-                : Global.Empty;
+                : string.Empty;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CenterlineChainage stands in no part
             roadSurveyResult.CenterlineChainage = applicationRoadRunnerRoad.Road2ndLineChainageSpecified
                 ? applicationRoadRunnerRoad.Road2ndLineChainage.ToDistance(LinearUnit)
                 : double.NaN;
+#endif
             roadSurveyResult.ExtraLine =
                 new RoadReferenceLinmiviLorResult
                 {
                     Name = applicationRoadRunnerRoad.Road2ndLineNameSpecified
                         ? applicationRoadRunnerRoad.Road2ndLineName
-                        : Global.Empty,
+                        : string.Empty,
                     Chainage = applicationRoadRunnerRoad.Road2ndLineChainageSpecified
                         ? applicationRoadRunnerRoad.Road2ndLineChainage.ToDistance(LinearUnit)
                         : double.NaN,
+#if OTHER_DOMAIN_VERSION // RoadReferenceLinmiviLorResult.Offset stands in no part
                     Offset = applicationRoadRunnerRoad.Road2ndLineShortestLatOffsetSpecified
                         ? applicationRoadRunnerRoad.Road2ndLineShortestLatOffset.ToDistance(LinearUnit)
                         : double.NaN,
+#endif
+#if OTHER_DOMAIN_VERSION // RoadReferenceLinmiviLorResult.Height stands in no part
                     Height = applicationRoadRunnerRoad.Road2ndLineActualVertOffsetSpecified
                         ? applicationRoadRunnerRoad.Road2ndLineActualVertOffset.ToDistance(LinearUnit)
                         : double.NaN,
+#endif
+#if OTHER_DOMAIN_VERSION // RoadReferenceLinmiviLorResult.VerticalAlignment stands in no part
                     VerticalAlignment =
                         applicationRoadRunnerRoad.RRDTM2ndLayerNameSpecified &&
                         string.Equals(applicationRoadRunnerRoad.RRDTM2ndLayerName.Trim(),
                             "vertical@" + applicationRoadRunnerRoad.RoadRunnerRadiusName,
                             StringComparison.InvariantCultureIgnoreCase),
+#endif
+#if OTHER_DOMAIN_VERSION // RoadReferenceLinmiviLorResult.SlopeRatio stands in no part
                     SlopeRatio =
                          applicationRoadRunnerRoad.Road2ndLineInGradeSpecified && Equals(technicalPoint, null) == false
                         ? (1.0 / applicationRoadRunnerRoad.Road2ndLineInGrade.ToRawAngle(AngularUnit))
-                        .ToSlopeRatio(Math.Units.SlopeUnit.Ratio)
+                        .ToSlope(Math.Units.SlopeUnit.Ratio)
                         : double.NaN
+#endif
                 };
 
             // When an in-station value is present, the chainage is taken from Road2ndLineChainage
@@ -231,13 +286,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 roadSurveyResult.ExtraLine.Chainage =
                     applicationRoadRunnerRoad.Road2ndLineChainage.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION // IRoadReferenceLinmiviLorResult.Position stands in no part
                 roadSurveyResult.ExtraLine.Position = null;
+#endif
             }
 
             const string kHorizontalAlignment = "horizontal";
             // DTMId is "horizontal" when the trimmed layer name equals the radius name, and
             // "vertical" when it equals "vertical@" plus that name. Both comparisons ignore case
             // and use the invariant culture. Any other name, or no name, gives an empty id.
+#if OTHER_DOMAIN_VERSION // IRoadReferenceLinmiviLorResult.DTMId stands in no part
             if (applicationRoadRunnerRoad.RRDTM2ndLayerNameSpecified &&
                 string.Equals(applicationRoadRunnerRoad.RRDTM2ndLayerName.Trim(),
                     applicationRoadRunnerRoad.RoadRunnerRadiusName,
@@ -249,23 +307,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                          StringComparison.InvariantCultureIgnoreCase))
                 roadSurveyResult.ExtraLine.DTMId = "vertical";
             else
-                roadSurveyResult.ExtraLine.DTMId = Global.Empty;
+                roadSurveyResult.ExtraLine.DTMId = string.Empty;
+#endif
 
 
             // The profile chainage is always overwritten, and becomes NaN when absent.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ProfileChainage stands in no part
             roadSurveyResult.ProfileChainage =
                 applicationRoadRunnerRoad.RRAlignmentStChainageAlongBackSpecified
                     ? applicationRoadRunnerRoad.RRAlignmentStChainageAlongBack.ToDistance(LinearUnit)
                     : double.NaN;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ProfileOffset stands in no part
             if (applicationRoadRunnerRoad.RRProfileOffsetSpecified)
                 roadSurveyResult.ProfileOffset =
                     applicationRoadRunnerRoad.RRProfileOffsetSpecified
                         ? applicationRoadRunnerRoad.RRProfileOffset.ToDistance(LinearUnit)
                         : double.NaN;
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ProfileHeightOffset stands in no part
             roadSurveyResult.ProfileHeightOffset = applicationRoadRunnerRoad.RRProfileOffsetHeightSpecified
                 ? applicationRoadRunnerRoad.RRProfileOffsetHeight.ToDistance(LinearUnit)
                 : double.NaN;
+#endif
 
             // ExtraDTM is always replaced with a fresh object before the early return below, so a
             // result without terrain-model data still carries an empty ExtraDTM instead of one
@@ -286,8 +351,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 NumberStyles.Any,
                 CultureInfo.InvariantCulture, out dTmp))
             {
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.PointShortestDistance stands in no part
                 roadSurveyResult.ExtraDTM.PointShortestDistance = dTmp.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.DTMShortestDistance stands in no part
                 roadSurveyResult.ExtraDTM.DTMShortestDistance = dTmp.ToDistance(LinearUnit);
+#endif
             }
 
             roadSurveyResult.ExtraDTM.DTMHeight =
@@ -298,6 +367,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The horizontal offset comes from the first value present, in this order: the second
             // layer's own offset, then the nearest offset, then the shortest horizontal offset.
             // NaN is used only when none of them is present.
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.HorizontalOffset stands in no part
             if (applicationRoadRunnerRoad.RRDTM2ndLayerHzOffsetSpecified)
                 roadSurveyResult.ExtraDTM.HorizontalOffset 
                     =  applicationRoadRunnerRoad.RRDTM2ndLayerHzOffset.ToDistance(LinearUnit);
@@ -307,31 +377,40 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 roadSurveyResult.ExtraDTM.HorizontalOffset = applicationRoadRunnerRoad.RegShortestHorizontalOffset.ToDistance(LinearUnit);
             else
                 roadSurveyResult.ExtraDTM.HorizontalOffset = double.NaN;
+#endif
 
             // The bearing is assigned only when present. Otherwise HzBearing keeps the value it
             // had on the new object.
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.HzBearing stands in no part
             if (applicationRoadRunnerRoad.RRDTM2ndLayerHzInBearingSpecified)
                 roadSurveyResult.ExtraDTM.HzBearing
                     = applicationRoadRunnerRoad.RRDTM2ndLayerHzInBearing.ToRawAngle(AngularUnit)
                         .ToAngle(Math.Units.AngularUnit.DegreesMinutesSeconds)
                         .ToString();
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.SlopeRatio stands in no part
             if (applicationRoadRunnerRoad.RRDTM2ndLayerInGradeSpecified)
                 roadSurveyResult.ExtraDTM.SlopeRatio =
                     (1.0/
                      applicationRoadRunnerRoad.RRDTM2ndLayerInGrade.ToRawAngle(AngularUnit))
-                    .ToSlopeRatio(Math.Units.SlopeUnit.Ratio);
+                    .ToSlope(Math.Units.SlopeUnit.Ratio);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.DTMChainage stands in no part
             if (applicationRoadRunnerRoad.RRDTM2ndLayerInStationSpecified)
                 roadSurveyResult.ExtraDTM.DTMChainage =
                     applicationRoadRunnerRoad.RRDTM2ndLayerInStation.ToDistance(LinearUnit);
+#endif
             roadSurveyResult.ExtraDTM.Name = applicationRoadRunnerRoad.RRDTM2ndLayerName;
 
 
             // Contains is ordinal and case-sensitive, so only the lowercase "vertical" marks the
             // terrain model as vertical. The blank check protects Contains from a null name.
+#if OTHER_DOMAIN_VERSION // IRoadReferenceDTMSurveyResult.IsVerticalDTM stands in no part
             roadSurveyResult.ExtraDTM.IsVerticalDTM =
                 !string.IsNullOrWhiteSpace(applicationRoadRunnerRoad.RRDTM2ndLayerName) &&
                 applicationRoadRunnerRoad.RRDTM2ndLayerName.Contains("vertical");
+#endif
         }
         #endregion
     }

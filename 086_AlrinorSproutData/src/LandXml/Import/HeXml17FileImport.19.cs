@@ -28,20 +28,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		{
 			if (refLineCommon.Distance != null)
 			{
+#if OTHER_DOMAIN_VERSION // IStakeoutPointParameter.ExcavationQuantity stands in no part
 				stakeoutParameter.ExcavationQuantity =
 					refLineCommon.Distance.ToDistance(LinearUnit);
+#endif
 			}
 
 			if (refLineCommon.Altitude != null)
 			{
+#if OTHER_DOMAIN_VERSION // IStakeoutPointParameter.Height stands in no part
 				stakeoutParameter.Height =
 					refLineCommon.Altitude.Value.ToDistance(HeightUnit);
+#endif
 			}
 
 			if (refLineCommon.DistH1 != null)
 			{
+#if OTHER_DOMAIN_VERSION // IStakeoutPointParameter.SlopeDistance stands in no part
 				stakeoutParameter.SlopeDistance =
 					refLineCommon.DistH1.Value.ToDistance(LinearUnit);
+#endif
 			}
 		}
 
@@ -52,11 +58,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			if (applicationRoadRunnerRoad == null || stakeoutRoadParameter == null)
 				return;
 
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadParameter.RunningWay stands in no part
 			stakeoutRoadParameter.RunningWay = GetDirection(
 				applicationRoadRunnerRoad);
+#endif
 
+#if OTHER_DOMAIN_VERSION // IStakeoutRoadParameter.LayerName stands in no part
 			stakeoutRoadParameter.LayerName
 				= applicationRoadRunnerRoad.RRLayerName;
+#endif
 		}
 
 		/// <summary>
@@ -75,7 +85,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				int.TryParse(hexagonWindow.Xposition, out var x) &&
 				int.TryParse(hexagonWindow.Yposition, out var y))
 			{
+#if OTHER_DOMAIN_VERSION // ChipWindow.LowerLeftCorner stands in no part
 				chipWindow.LowerLeftCorner = new Vector2D(x, y);
+#endif
 			}
 
 			if (!string.IsNullOrEmpty(hexagonWindow.Ypixels) &&
@@ -150,12 +162,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (!double.IsNaN(hexagonCameraCalibration.PixelSize))
 			{
+#if OTHER_DOMAIN_VERSION // CameraCalibration.CellSize stands in no part
 				cameraCalibration.CellSize = hexagonCameraCalibration.PixelSize.ToDistance(LinearUnit);
+#endif
 			}
 
 			if (!double.IsNaN(hexagonCameraCalibration.AspectRatio))
 			{
+#if OTHER_DOMAIN_VERSION // CameraCalibration.AspectRatio stands in no part
 				cameraCalibration.AspectRatio = hexagonCameraCalibration.AspectRatio;
+#endif
 			}
 			
 			if (!string.IsNullOrEmpty(hexagonCameraCalibration.ChipWindow))
@@ -180,11 +196,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				!double.IsNaN(hexagonExteriorOrientation.Y) &&
 				!double.IsNaN(hexagonExteriorOrientation.Zoff))
 			{
+#if OTHER_DOMAIN_VERSION // ExteriorOrientation.ProjectionCenter stands in no part
 				exteriorOrientation.ProjectionCenter =
 					new Vector3D(
 						hexagonExteriorOrientation.X.ToDistance(LinearUnit),
 						hexagonExteriorOrientation.Y.ToDistance(LinearUnit),
 						hexagonExteriorOrientation.Zoff.ToDistance(LinearUnit));
+#endif
 			}
 
 			if (!double.IsNaN(hexagonExteriorOrientation.Kappa))
@@ -195,8 +213,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (!double.IsNaN(hexagonExteriorOrientation.Omega))
 			{
+#if OTHER_DOMAIN_VERSION // ExteriorOrientation.Omega stands in no part
 				exteriorOrientation.Omega =
 					hexagonExteriorOrientation.Omega.ToAngle(AngularUnit);
+#endif
 			}
 
 			if (!double.IsNaN(hexagonExteriorOrientation.Phi))
@@ -262,9 +282,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				!double.IsNaN(
 					hexagonInteriorOrientation.CrossHairPosY))
 			{
+#if OTHER_DOMAIN_VERSION // InteriorOrientation.CrossHairPosition stands in no part
 				interiorOrientation.CrossHairPosition =
 					new Vector2D(hexagonInteriorOrientation.CrossHairPosX,
 						hexagonInteriorOrientation.CrossHairPosY);
+#endif
 			}
 
 			if (!double.IsNaN(hexagonInteriorOrientation.PrincipalPntX) &&
@@ -307,9 +329,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				}
 
 				string imageFileType = Ns.HexagonLandXMLConstants.HexImagefileExtension;
-				if (!string.IsNullOrEmpty(hexagonImageReference.FileType))
+				if (!string.IsNullOrEmpty(hexagonImageReference.fileType))
 				{
-					imageFileType = hexagonImageReference.FileType;
+					imageFileType = hexagonImageReference.fileType;
 				}
 
 				string foldername = "GeodImages";

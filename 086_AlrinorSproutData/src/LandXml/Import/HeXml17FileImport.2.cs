@@ -27,8 +27,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Parsing uses the invariant culture, so "1,000" or values outside Int32 fail and
                 // leave Value unchanged rather than throwing.
+#if OTHER_DOMAIN_VERSION // ICodeAttribute.Value stands in no part
                 if (int.TryParse(integerValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
                     ((ICodeAttribute)codeAttribute).Value = value;
+#endif
             }
 
             var choiceList = ((CodeAttributesTypeInteger)codeAttributeTypeInteger).Item as CodeAttributesTypeIntegerIntegerChoiceList;
@@ -36,7 +38,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 var values = choiceList.integerList;
 
-                ((ICodeAttribute)codeAttribute).Choicelist = (object)new List<object>();
+                ((ICodeAttribute)codeAttribute).Choicelist = new List<object>();
 
                 for (int i = 0; i < values.Length; ++i)
                 {
@@ -77,7 +79,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // absent element is not taken as a real value.
             if (((CodeAttributesTypeReal)codeAttributeTypeReal).realSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ICodeAttribute.Value stands in no part
                 ((ICodeAttribute)codeAttribute).Value = ((CodeAttributesTypeReal)codeAttributeTypeReal).real;
+#endif
             }
 
             var choiceList = ((CodeAttributesTypeReal)codeAttributeTypeReal).Item as CodeAttributesTypeRealRealChoiceList;
@@ -85,7 +89,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 var values = choiceList.realList;
 
-                ((ICodeAttribute)codeAttribute).Choicelist = (object)new List<object>();
+                ((ICodeAttribute)codeAttribute).Choicelist = new List<object>();
 
                 // Entries are kept only when realListValue is present, but realListType is what
                 // gets added to the list.
@@ -117,7 +121,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // An empty string is treated the same as missing and leaves Value untouched.
             if (!string.IsNullOrEmpty(((CodeAttributesTypeText)codeAttributeTypeText).text))
             {
+#if OTHER_DOMAIN_VERSION // ICodeAttribute.Value stands in no part
                 ((ICodeAttribute)codeAttribute).Value = ((CodeAttributesTypeText)codeAttributeTypeText).text;
+#endif
             }
 
             // This is a direct cast, not "as", so an Item of any other type throws
@@ -125,7 +131,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var choiceList = (CodeAttributesTypeTextTextChoiceList)((CodeAttributesTypeText)codeAttributeTypeText).Item;
             if (choiceList != null && choiceList.textList != null)
             {
-                ((ICodeAttribute)codeAttribute).Choicelist = (object)new List<object>();
+                ((ICodeAttribute)codeAttribute).Choicelist = new List<object>();
 
                 var values = choiceList.textList;
 
@@ -152,7 +158,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 for (int i = 0; i < codeAttributes.Length; ++i)
                 {
-                    var codeAttribute = (ICodeAttribute)ProcessCodeAttribute(codeAttributes[i]);
+                    var codeAttribute = (ICodeAttribute)CreateCodeAttribute(codeAttributes[i]);
                     // Attributes for which the single-argument ProcessCodeAttribute returns null
                     // are skipped, so the code's list can be shorter than the source array.
                     if (codeAttribute != default(ICodeAttribute))
@@ -179,7 +185,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 for (int i = 0; i < codeAttributes.Length; ++i)
                 {
-                    var codeAttribute = (ICodeAttribute)ProcessCodeAttribute(codeAttributes[i]);
+                    var codeAttribute = (ICodeAttribute)CreateCodeAttribute(codeAttributes[i]);
                     if (codeAttribute != default(ICodeAttribute))
                     {
                         ((ICode)code).Attributes.Add(codeAttribute);
@@ -209,7 +215,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 for (int i = 0; i < codeAttributes.Length; ++i)
                 {
-                    var codeAttribute = (ICodeAttribute)ProcessCodeAttribute(codeAttributes[i]);
+                    var codeAttribute = (ICodeAttribute)CreateCodeAttribute(codeAttributes[i]);
                     if (codeAttribute != default(ICodeAttribute))
                     {
                         ((ICode)code).Attributes.Add(codeAttribute);
@@ -249,7 +255,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     return CodeAttributeType.Real;
 
                 case CodeAttributesTypeValueType.Integer:
-                    return CodeAttributeType.Integer;
+                    return CodeAttributeType.Int;
             }
 
             // Unknown value types map to Undefined instead of throwing, unlike ToAttributeKind.

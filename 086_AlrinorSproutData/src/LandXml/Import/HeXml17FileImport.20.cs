@@ -34,7 +34,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         // A referenced image used as a panorama is re-tagged as a 360 panorama, so
                         // the same Image instance changes kind for every holder.
+#if OTHER_DOMAIN_VERSION // Image.SetMemberValue stands in no part
                         referencedImage.SetMemberValue(nameof(referencedImage.ImageKind), ImageKind.Panorama360);
+#endif
                         panorama.Image = referencedImage;
                     }
                 }
@@ -82,7 +84,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         panorama.Tiles = new List<IImage>();
                     }
                     // The tile flag is OR-ed in, so flags already set on a shared image are kept.
+#if OTHER_DOMAIN_VERSION // Image.SetMemberValue stands in no part
                     image.SetMemberValue(nameof(image.ImageFlags), image.ImageFlags | ImageFlags.UseAsTile);
+#endif
                     panorama.Tiles.Add(image);
                 }
             }
@@ -104,6 +108,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         string panoramaFolder = Path.GetDirectoryName(imagePath);
                         string panoramaName = Path.GetFileNameWithoutExtension(imagePath);
                         var stitcher = new Stitcher();
+#if OTHER_DOMAIN_VERSION // Stitcher.TryGetAndCreateStitchedPanorama stands in no part
                         if (stitcher.TryGetAndCreateStitchedPanorama(panorama, panoramaFolder, panoramaName, ref panoramaPath))
                         {
                             // Registration needs both a file on disk and an image set on the
@@ -123,6 +128,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 }
                             }
                         }
+#endif
                     }
                 }
             }

@@ -89,6 +89,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 image.InteriorOrientation = this.GetInteriorOrientation((string)hexagonTpsImage.InteriorOrientation);
 
+#if OTHER_DOMAIN_VERSION // Image.Camera stands in no part
                 if (image.Camera != null && !string.IsNullOrEmpty((string)hexagonTpsImage.CameraCalib))
                 {
                     image.Camera.CameraCalibration = this.GetCameraCalibration((string)hexagonTpsImage.CameraCalib);
@@ -100,6 +101,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         image.Camera.CameraOrientation.Set(this.CreateExteriorOrientation((TPSImageExteriorOrientation)hexagonTpsImage.ExteriorOrientation));
                     }
                 }
+#endif
             }
 
             if (!string.IsNullOrEmpty(hexagonTpsImage.chipWindow))
@@ -109,31 +111,45 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (int.TryParse((string)hexagonTpsImage.index, out int index))
             {
+#if OTHER_DOMAIN_VERSION // Image.Sequence stands in no part
                 image.Sequence = index;
+#endif
             }
 
             if (int.TryParse((string)hexagonTpsImage.imageCount, out int imageCount))
             {
+#if OTHER_DOMAIN_VERSION // Image.ImageCount stands in no part
                 image.ImageCount = imageCount;
+#endif
             }
 
             if (hexagonTpsImage.exposureSpecified)
             {
+#if OTHER_DOMAIN_VERSION // Image.Exposure stands in no part
                 image.Exposure = hexagonTpsImage.exposure.ToAngle(this.AngularUnit);
+#endif
             }
 
             if (hexagonTpsImage.inclAngleSpecified)
             {
+#if OTHER_DOMAIN_VERSION // Image.Direction stands in no part
                 image.Direction = hexagonTpsImage.inclAngle.ToAngle(this.AngularUnit);
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1503)
             if (!string.IsNullOrEmpty(hexagonTpsImage.inclDir) && !string.IsNullOrEmpty(hexagonTpsImage.InclinationLength))
             {
                 var inclination = new Inclination();
+#if OTHER_DOMAIN_VERSION // Inclination.Direction stands in no part
                 inclination.Direction = hexagonTpsImage.inclDir.ToAngle(this.AngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // Inclination.Angle stands in no part
                 inclination.Angle = hexagonTpsImage.InclinationLength.ToAngle(this.AngularUnit);
+#endif
                 image.Inclination = inclination;
             }
+#endif
         }
 
         private static void ProcessLevelLineApplication(object levelLineApplication)
@@ -158,6 +174,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 foreach (var measurement in levelSetup.Measurements)
                 {
+#if OTHER_DOMAIN_VERSION // ILevelMeasurement.IsToEnd, ILevelMeasurement.IsToStart stand in no part
                     if (measurement.IsToStart())
                     {
                         levelMeasurementsToStart.Add(measurement);
@@ -166,6 +183,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         levelMeasurementsToEnd.Add(measurement);
                     }
+#endif
                 }
 
                 if (index == 0)
@@ -186,10 +204,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     ProcessLevelMeasurements(levelMeasurementsToEnd, ((ILevelLineApplication)levelLineApplication).EndPoint);
                 }
 
+#if OTHER_DOMAIN_VERSION // ILevelLineApplication.LevelMethod, ILevelSetup.Calculate stand in no part
                 if (!((ILevelLineApplication)levelLineApplication).LevelMethod.HasMultipleSights())
                 {
                     levelSetup.Calculate();
                 }
+#endif
             }
 
             _ = new LevelLineAdjustment((ILevelLineApplication)levelLineApplication).TryCalculate();
@@ -208,13 +228,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION // ILevelMeasurement.TechnicalPoint stands in no part
             var technicalPoints = levelMeasurements.Select(x => x.TechnicalPoint).Where(x => x is not null).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION // LandXmlFileImport.technicalPoints (not accessible here)
             technicalPoint = technicalPoints.FirstOrDefault();
+#endif
             if (technicalPoint == null)
             {
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS7036), LandXmlFileImport.technicalPoints (not accessible here)
             using (var pointAveraging = new PointAveraging(100, 0.1, true))
             {
                 if (pointAveraging.CalculateAveragePosition(technicalPoints.Select(x => (TechnicalPoint)x), out var averagePosition, out var averagedPoints))
@@ -227,6 +252,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     position.Quality = averagePosition.Quality;
                 }
             }
+#endif
 
             UpdateTechnicalPoint(levelMeasurements, technicalPoint);
         }
@@ -235,8 +261,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             return purpose switch
             {
-                purposeType.backsight => LevelMeasurementKind.BackSight,
-                purposeType.foresight => LevelMeasurementKind.ForeSight,
+                purposeType.backsight => LevelMeasurementKind.Backsight,
+                purposeType.foresight => LevelMeasurementKind.Foresight,
                 purposeType.normal => LevelMeasurementKind.GpsForeSight,
                 purposeType.sideshot => LevelMeasurementKind.SideShot,
                 _ => LevelMeasurementKind.NotMeasured
@@ -249,9 +275,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 LevelMeasModeType.Single => LevelMeasureMode.Single,
                 LevelMeasModeType.Mean => LevelMeasureMode.Mean,
-                LevelMeasModeType.Mean_S => LevelMeasureMode.Mean_S,
+                LevelMeasModeType.Mean_S => LevelMeasureMode.MeanS,
                 LevelMeasModeType.Median => LevelMeasureMode.Median,
-                LevelMeasModeType.RepSingle => LevelMeasureMode.RepSingle,
+                LevelMeasModeType.RepSingle => LevelMeasureMode.RepeatSingle,
                 _ => LevelMeasureMode.Unknown
             };
         }

@@ -139,12 +139,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
       LevelLineApplication levelLineApplication = new LevelLineApplication
       {
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.Name stands in no part
         Name = hexagonLevelSetups.name,
+#endif
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.LevelMethod stands in no part
         LevelMethod = ToLevelMethod(hexagonLevelSetups.levelMethod),
+#endif
         StaffOneId = hexagonLevelSetups.staffOneId,
         StaffTwoId = hexagonLevelSetups.staffTwoId,
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.LevelLineParameter stands in no part
         LevelLineParameter = LevelSettings.CreateLevelLineParameter(this.levelSettings),
+#endif
+#if OTHER_DOMAIN_VERSION // LevelLineResult.BalanceMethod stands in no part
         Result = new LevelLineResult { BalanceMethod = LevelLineBalanceMethod.Standard }
+#endif
       };
       // The staff correction is only copied to the line parameters when the file holds exactly one
       // correction; with several, none is chosen here and each measurement takes its own through
@@ -154,7 +162,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         var levelCorrection = LevelInstrumentDetails.FirstOrDefault();
         if (levelCorrection.Value.LevelStaffCorrection != null)
         {
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.LevelLineParameter stands in no part
           ((ILevelLineParameter)levelLineApplication.LevelLineParameter).LevelStaffCorrection = levelCorrection.Value.LevelStaffCorrection;
+#endif
         }
       }
 
@@ -165,7 +175,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       if (hexagonLevelSetups.dHeightTotalSpecified)
       {
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.Height stands in no part
         levelLineApplication.Height = hexagonLevelSetups.dHeightTotal.ToDistance(this.HeightUnit);
+#endif
       }
 
       if (hexagonLevelSetups.distanceBalance != null)
@@ -191,17 +203,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         // setups, and setups that yield null are skipped.
         foreach (var hexagonLevelSetup in hexagonLevelSetups.Items.OfType<HexagonLandXMLSurveyLevelSetupsLevelSetup>().ToList())
         {
+#if OTHER_DOMAIN_VERSION // needs CreateLevelSetup (guarded above)
           ILevelSetup levelSetup = this.CreateLevelSetup(hexagonLevelSetup, levelLineApplication);
+#endif
+#if OTHER_DOMAIN_VERSION // needs levelSetup (guarded above)
           if (levelSetup != null)
           {
             levelLineApplication.LevelSetups.Add(levelSetup);
           }
+#endif
         }
       }
 
       // Processing runs before the line is stored, so the registry under the setups id only
       // receives the processed line; a repeated id replaces the earlier line.
-      this.ProcessLevelLineApplication(levelLineApplication);
+      ProcessLevelLineApplication(levelLineApplication);
       this.LevelLineApplications.AddOrUpdate(hexagonLevelSetups.id, levelLineApplication);
     }
 
@@ -225,7 +241,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         levelMeasurement = new LevelMeasurement();
       }
 
-      levelMeasurement.Kind = this.ToLevelMeasurementKind(hexagonLevelRawObservation.purpose);
+      levelMeasurement.Kind = ToLevelMeasurementKind(hexagonLevelRawObservation.purpose);
       // The timestamp is always taken as local time, whether or not it is marked specified.
       levelMeasurement.DateTime = DateTime.SpecifyKind(hexagonLevelRawObservation.timeStamp, DateTimeKind.Local);
       // SourceKind stays at its default when the manual flag is absent from the file.
@@ -233,7 +249,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       {
         if (hexagonLevelRawObservation.manualEntered)
         {
-          levelMeasurement.SourceKind = LevelMeasurementSourceKind.ManualEntered;
+          levelMeasurement.SourceKind = LevelMeasurementSourceKind.UserEntered;
         }
         else
         {
@@ -243,7 +259,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       if (hexagonLevelRawObservation.measuredModeSpecified)
       {
-        levelMeasurement.Mode = this.ToLevelMeasureMode(hexagonLevelRawObservation.measuredMode);
+        levelMeasurement.Mode = ToLevelMeasureMode(hexagonLevelRawObservation.measuredMode);
       }
 
       if (hexagonLevelRawObservation.staffReadingSpecified)

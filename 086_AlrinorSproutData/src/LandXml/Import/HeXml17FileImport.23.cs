@@ -85,11 +85,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // A general stakeout carries only a height difference, so the horizontal delta and
             // target height stay NaN to mark them as absent.
+#if OTHER_DOMAIN_VERSION // LevelSetoutResult.DeltaHorizontal stands in no part
             levelSetoutResult.DeltaHorizontal = double.NaN;
+#endif
 
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationStakeout.stakedDeltaHeightDiff: a HeXML element of another schema generation
             levelSetoutResult.DeltaHeight = ((ILinearDistance)applicationStakeout.stakedDeltaHeightDiff).ToDistance(this.HeightUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // LevelSetoutResult.TargetHeight stands in no part
             levelSetoutResult.TargetHeight = double.NaN;
+#endif
             return levelSetoutResult;
         }
 
@@ -118,15 +124,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Missing optional values are NaN rather than zero, so a true zero difference can be
             // told apart from an absent one.
+#if OTHER_DOMAIN_VERSION // LevelSetoutResult.DeltaHorizontal stands in no part
             levelSetoutResult.DeltaHorizontal = levelStakeout.StakedDistDiffSpecified ? ((ILinearDistance)levelStakeout.StakedDistDiff).ToDistance(this.LinearUnit) : double.NaN;
+#endif
 
+#if OTHER_DOMAIN_VERSION // ILinearDistance (no part)
             levelSetoutResult.DeltaHeight = levelStakeout.StakedDeltaHeightDiffSpecified ? ((ILinearDistance)levelStakeout.StakedHeightDiff).ToDistance(this.HeightUnit) : double.NaN;
+#endif
 
+#if OTHER_DOMAIN_VERSION // LevelSetoutResult.TargetHeight stands in no part
             levelSetoutResult.TargetHeight = levelStakeout.targetHeightSpecified ? levelStakeout.targetHeight.ToDistance(this.HeightUnit) : double.NaN;
+#endif
 
             return levelSetoutResult;
         }
 
+#if OTHER_DOMAIN_VERSION // whole CreateLevelSetup(HexagonLandXMLSurveyLevelSetupsLevelSetup, ILevelLineApplication): its result needs statements guarded for missing domain members
         private ILevelSetup CreateLevelSetup(HexagonLandXMLSurveyLevelSetupsLevelSetup hexagonLevelSetup, ILevelLineApplication leveLineApplication)
         {
             if (hexagonLevelSetup == null)
@@ -134,65 +147,97 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // LevelSetup.UniqueId stands in no part
             var levelSetup = new LevelSetup { UniqueId = hexagonLevelSetup.uniqueID };
+#endif
+#if OTHER_DOMAIN_VERSION // LevelSetup.SetupResult stands in no part
             levelSetup.SetupResult = new LevelSetupResult();
+#endif
             if (hexagonLevelSetup.timeStampSpecified)
             {
                 // The file's time is taken as local time without conversion.
+#if OTHER_DOMAIN_VERSION // LevelSetup.TimeStamp stands in no part
                 levelSetup.TimeStamp = DateTime.SpecifyKind(hexagonLevelSetup.timeStamp, DateTimeKind.Local);
+#endif
             }
+#if OTHER_DOMAIN_VERSION // LevelSetup.SetupResult stands in no part
             var hexagonLevelSetupResult = (ILevelSetupResult)levelSetup.SetupResult;
+#endif
             if (hexagonLevelSetup.StandardErrorOfUnitWeightSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ILevelSetupResult.StandardError stands in no part
                 hexagonLevelSetupResult.StandardError = hexagonLevelSetup.StandardErrorOfUnitWeight.ToDistance(this.HeightUnit);
+#endif
             }
             if (hexagonLevelSetup.stationDistSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ILevelSetupResult.Distance stands in no part
                 hexagonLevelSetupResult.Distance = hexagonLevelSetup.stationDist.ToDistance(this.LinearUnit);
+#endif
             }
             if (hexagonLevelSetup.ForeSightStationSetupBalancingDistanceSpecified)
             {
+#if OTHER_DOMAIN_VERSION // needs hexagonLevelSetupResult (guarded above)
                 hexagonLevelSetupResult.StationDistance = hexagonLevelSetup.ForeSightStationSetupBalancingDistance.ToDistance(this.LinearUnit);
+#endif
             }
             if (hexagonLevelSetup.totalDistSpecified)
             {
+#if OTHER_DOMAIN_VERSION // needs hexagonLevelSetupResult (guarded above)
                 hexagonLevelSetupResult.TotalDistance = hexagonLevelSetup.totalDist.ToDistance(this.LinearUnit);
+#endif
             }
             if (hexagonLevelSetup.BackSightStationSetupBalancingDistanceSpecified)
             {
+#if OTHER_DOMAIN_VERSION // needs hexagonLevelSetupResult (guarded above)
                 hexagonLevelSetupResult.StationDistanceBalance = hexagonLevelSetup.BackSightStationSetupBalancingDistance.ToDistance(this.LinearUnit);
+#endif
             }
             if (hexagonLevelSetup.totalDeltaHeightSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ILevelSetupResult.TotalHeightDifference stands in no part
                 hexagonLevelSetupResult.TotalHeightDifference = hexagonLevelSetup.totalDeltaHeight.ToDistance(this.HeightUnit);
+#endif
             }
             if (hexagonLevelSetup.checkHzAccuracySpecified)
             {
+#if OTHER_DOMAIN_VERSION // ILevelSetupResult.Error stands in no part
                 hexagonLevelSetupResult.Error = hexagonLevelSetup.checkHzAccuracy.ToDistance(this.HeightUnit);
+#endif
             }
             if (hexagonLevelSetup.checkStationSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ILevelSetupResult.Misclosure stands in no part
                 hexagonLevelSetupResult.Misclosure = hexagonLevelSetup.checkStation.ToDistance(this.HeightUnit);
+#endif
             }
             if (hexagonLevelSetup.checkAllStationsSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ILevelSetupResult.AccumulatedError stands in no part
                 hexagonLevelSetupResult.AccumulatedError = hexagonLevelSetup.checkAllStations.ToDistance(this.HeightUnit);
+#endif
             }
             if (hexagonLevelSetup.deltaHeightSpecified)
             {
+#if OTHER_DOMAIN_VERSION // needs hexagonLevelSetupResult (guarded above)
                 hexagonLevelSetupResult.HeightDifference = hexagonLevelSetup.deltaHeight.ToDistance(this.HeightUnit);
+#endif
             }
 
             PointType pointType = hexagonLevelSetup.LevelStationSetupPointInstalled;
             if (!string.IsNullOrEmpty(pointType?.pntRef))
             {
+#if OTHER_DOMAIN_VERSION // needs levelSetup (guarded above)
                 levelSetup.TechnicalPoint = this.GetTechnicalPoint(pointType.pntRef);
+#endif
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Name, LevelSetup.UniqueId stand in no part
                 if (!string.IsNullOrEmpty(levelSetup.TechnicalPoint?.Name))
                 {
                     // The setup's id is replaced by the installed station's name when one
                     // resolves, so the uniqueID from the file is only a fallback.
                     levelSetup.UniqueId = levelSetup.TechnicalPoint.Name;
                 }
+#endif
             }
 
             HexagonLandXMLSurveyLevelSetupsLevelSetupLevelRawObservation[] rawObservations = hexagonLevelSetup.LevelRawObservation;
@@ -200,7 +245,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // measurements or instrument info.
             if (rawObservations == null)
             {
+#if OTHER_DOMAIN_VERSION // needs levelSetup (guarded above)
                 return levelSetup;
+#endif
             }
 
             var levelTargets = new Dictionary<string, ILevelTarget>();
@@ -208,16 +255,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 ILevelInstrumentInfo instrumentInfo;
                 ILevelMeasurement levelMeasurement = this.CreateLevelMeasurement(rawObservation, leveLineApplication, levelTargets, out instrumentInfo);
+#if OTHER_DOMAIN_VERSION // needs levelSetup (guarded above)
                 this.ProcessLevelMeasurement(levelMeasurement, levelSetup);
+#endif
                 // The instrument info from the first observation that is processed is kept; later
                 // observations do not overwrite it.
+#if OTHER_DOMAIN_VERSION // needs levelSetup (guarded above)
                 if (levelSetup.InstrumentInfo == null)
                 {
                     levelSetup.InstrumentInfo = instrumentInfo;
                 }
+#endif
             }
+#if OTHER_DOMAIN_VERSION // needs levelSetup (guarded above)
             return levelSetup;
+#endif
         }
+#endif
 
         private ILevelStaffCorrection CreateLevelStaffCorrection(HexagonLandXMLSurveyLevelCorrection hexagonLevelCorrection)
         {
@@ -228,7 +282,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 var result = new LevelStaffCorrection();
                 if (hexagonLevelCorrection.staffScaleSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // LevelStaffCorrection.Scale stands in no part
                     result.Scale = hexagonLevelCorrection.staffScale;
+#endif
                 }
                 if (hexagonLevelCorrection.calibrationTemperatureSpecified)
                 {
@@ -297,11 +353,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         // A backsight on a later setup links to the previous setup's foresight on
                         // the same point, returning that existing target so both setups share it.
+#if OTHER_DOMAIN_VERSION // ILevelMeasurement.IsForeSightMeasurement stands in no part
                         IMeasurement previousTarget = previousLevelSetup.Measurements.FirstOrDefault(lm => lm.IsForeSightMeasurement() && ReferenceEquals(lm.Target?.TechnicalPoint, technicalPoint));
+#endif
+#if OTHER_DOMAIN_VERSION // needs previousTarget (guarded above)
                         if (previousTarget != null)
                         {
                             return previousTarget.Target;
                         }
+#endif
                         technicalPoint = this.GetOrCreateVirtualTechnicalPoint(pointType.pntRef);
                     }
                     else if (!ReferenceEquals(leveLineApplication.EndPoint, technicalPoint))

@@ -21,28 +21,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			switch (hexagonEdmMode)
 			{
 				case HeXml.V17.EDMMode.standard:
-					return EDMMode.Standard;
+					return Alrinor.Sprout.Dom.Tps.EDMMode.Standard;
 
 				case HeXml.V17.EDMMode.fast:
-					return EDMMode.Fast;
+					return Alrinor.Sprout.Dom.Tps.EDMMode.Fast;
 
 				case HeXml.V17.EDMMode.tracking:
-					return EDMMode.Tracking;
+					return Alrinor.Sprout.Dom.Tps.EDMMode.Tracking;
 
 				case HeXml.V17.EDMMode.rapidtracking:
-					return EDMMode.RapidTracking;
+					return Alrinor.Sprout.Dom.Tps.EDMMode.RapidTracking;
 
 				case HeXml.V17.EDMMode.averaging:
-					return EDMMode.Averaging;
+					return Alrinor.Sprout.Dom.Tps.EDMMode.Averaging;
 
 				case HeXml.V17.EDMMode.syncrotrack:
-					return EDMMode.SynChroTrack;
+					return Alrinor.Sprout.Dom.Tps.EDMMode.SynchroTrack;
 
 				case HeXml.V17.EDMMode.precise:
-					return EDMMode.Precise;
+					return Alrinor.Sprout.Dom.Tps.EDMMode.Precise;
 
 				default:
-					return EDMMode.Unknown;
+					return Alrinor.Sprout.Dom.Tps.EDMMode.Unknown;
 			}
 		}
 
@@ -73,9 +73,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			}
 			if (resectionType == ResectionType.Normal)
 			{
-				return FreeStationSolutionKind.LeastSquares;
+				return FreeStationSolutionKind.LeastSquare;
 			}
-			return FreeStationSolutionKind.LeastSquares;
+			return FreeStationSolutionKind.LeastSquare;
 		}
 
 		/// <summary>
@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					return TPSSetupMethod.HeightTransfer;
 
 				case TPSSetupMethodType.multipleBacksights:
-					return TPSSetupMethod.MultipleBacksight;
+					return TPSSetupMethod.MultipleBacksights;
 
 				case TPSSetupMethodType.orientateLine:
 					return TPSSetupMethod.OrientateLine;
@@ -139,41 +139,63 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			{
 				tpsTraverseApplication = new TPSTraverseApplication()
 				{
-					ID = CreateObjectIDFromAttributes(hexagonTraverseResults),
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0272)
+					Id = CreateObjectIDFromAttributes(hexagonTraverseResults),
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.Name stands in no part
 					Name = hexagonTraverseResults.Name,
+#endif
 					Description = hexagonTraverseResults.Desc
 				};
 
 				if (hexagonTraverseResults.ApplicationStartDateTimeSpecified)
 				{
 					// The start time is marked local time; the value itself is not shifted.
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.ApplicationStartDateTime stands in no part
 					tpsTraverseApplication.ApplicationStartDateTime = DateTime.SpecifyKind(hexagonTraverseResults.ApplicationStartDateTime, DateTimeKind.Local);
+#endif
 				}
 
 				if (hexagonTraverseResults.InstrumentHeightSpecified)
 				{
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.InstrumentHeight stands in no part
 					tpsTraverseApplication.InstrumentHeight = Length.ParsedFrom(hexagonTraverseResults.InstrumentHeight, LinearUnit);
+#endif
 				}
 
+#if OTHER_DOMAIN_VERSION // needs CreateTPSTraverseParameter (guarded above)
 				tpsTraverseApplication.TraverseParameter = CreateTPSTraverseParameter(hexagonTraverseResults);
+#endif
 				tpsTraverseApplication.TraverseResult = CreateTPSTraverseResult(hexagonTraverseResults);
 			}
 
 			return tpsTraverseApplication;
 		}
 
+#if OTHER_DOMAIN_VERSION // whole CreateTPSTraverseParameter(HexagonLandXMLApplicationResultsApplicationTraverse): its result needs statements guarded for missing domain members
 		private ITPSTraverseParameter CreateTPSTraverseParameter(HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults)
 		{
 			// Starts from the current TPS settings and overrides only the angle adjustment,
 			// balance and EDM mode read from the file.
+#if OTHER_DOMAIN_VERSION // TPSSettings.Export stands in no part
 			var tpsTraverseParameter = (TPSTraverseParameter)tpsSettings.Export();
+#endif
 
+#if OTHER_DOMAIN_VERSION // TPSTraverseParameter.AngleAdjustmentMethod stands in no part
 			tpsTraverseParameter.AngleAdjustmentMethod = ToTraverseHorizontalAngleAdjustMethod(hexagonTraverseResults.TravHzAdjustMethod);
+#endif
+#if OTHER_DOMAIN_VERSION // needs tpsTraverseParameter (guarded above)
 			tpsTraverseParameter.AngleBalanceMethod = ToTraverseAngleBalanceMethod(hexagonTraverseResults.StationForBalancingRotation);
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseParameter.EDMMode stands in no part
 			tpsTraverseParameter.EDMMode = ToEdmMode(hexagonTraverseResults.StationForChangingEDMMode);
+#endif
 
+#if OTHER_DOMAIN_VERSION // needs tpsTraverseParameter (guarded above)
 			return tpsTraverseParameter;
+#endif
 		}
+#endif
 
 		private ITPSTraverseResult CreateTPSTraverseResult(HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults)
 		{
@@ -199,8 +221,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// in radians. Example: length 0.05 at direction 0 gives easting 0 and northing 0.05.
 			if (!double.IsNaN(tpsTraverseResult.LengthOfError) && !double.IsNaN(tpsTraverseResult.DirectionOfError))
 			{
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.MisclosureEasting stands in no part
 				tpsTraverseResult.MisclosureEasting = tpsTraverseResult.LengthOfError * System.Math.Sin(tpsTraverseResult.DirectionOfError);
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.MisclosureNorthing stands in no part
 				tpsTraverseResult.MisclosureNorthing = tpsTraverseResult.LengthOfError * System.Math.Cos(tpsTraverseResult.DirectionOfError);
+#endif
 			}
 
 			// Helmert parameters are read only when the 2D method is the empty string; any other
@@ -211,15 +237,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 				if (hexagonTraverseResults.Trav2DHlmrtRotationSpecified)
 				{
-					helmert2DRotation.Rotation = Angle.ParsedFrom(hexagonTraverseResults.Trav2DHlmrtRotation, AngularUnit);
+					helmert2DRotation.Rotation = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(hexagonTraverseResults.Trav2DHlmrtRotation, AngularUnit);
 				}
 
 				// Translation needs both offsets; with only one of them the default translation of
 				// a new Helmert2D is kept.
 				if (hexagonTraverseResults.Trav2DHlmrtOffsetXSpecified && hexagonTraverseResults.Trav2DHlmrtOffsetYSpecified)
 				{
+#if OTHER_DOMAIN_VERSION // Helmert2D.Translation stands in no part
 					helmert2DRotation.Translation = new Math.Vector2D(Length.ParsedFrom(hexagonTraverseResults.Trav2DHlmrtOffsetX, LinearUnit),
 					                Length.ParsedFrom(hexagonTraverseResults.Trav2DHlmrtOffsetY, LinearUnit));
+#endif
 				}
 
 				if (hexagonTraverseResults.Trav2DHlmrtScaleFactSpecified)
@@ -228,7 +256,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					tpsTraverseResult.ScaleFactor = hexagonTraverseResults.ScaleFactor;
 				}
 
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.Unadjusted2DHelmertRotation stands in no part
 				tpsTraverseResult.Unadjusted2DHelmertRotation = helmert2DRotation;
+#endif
 			}
 
 			return tpsTraverseResult;
@@ -278,7 +308,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				this.ProcessTPSInstrumentMeasurement(tpsInstrumentMeasurement, hexagonRawObservation);
 				// The processed measurement replaces the technical point under the same reference,
 				// so that entry must be a TechnicalPoint or the cast throws.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0030)
 				this.TechnicalPoints[hexagonRawObservation.targetPntRef] = (TechnicalPoint)tpsInstrumentMeasurement;
+#endif
 			}
 			else
 			{
@@ -326,7 +358,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			{
 				// An existing application with the same ID is reused, so stations from repeated
 				// traverse entries collect on one application.
-				tpsTraverseApplication = this.TPSTraverseApplications.FirstOrDefault(sa => (sa.ID.Equals(tpsTraverseId)));
+				tpsTraverseApplication = this.TPSTraverseApplications.FirstOrDefault(sa => (sa.Id.Equals(tpsTraverseId)));
 
 				if (tpsTraverseApplication == null)
 				{

@@ -29,7 +29,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Resection method is always taken from the export. The setup method changes only for
             // Helmert, so any other resection type keeps the setup method the application already
             // had.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.ResectionMethod stands in no part
             tpsSetupApplication.ResectionMethod = ConvertResectionType(hexagonResectionResults.resectionType);
+#endif
 
             if (hexagonResectionResults.resectionType == ResectionType.Helmert)
             {
@@ -38,7 +40,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonResectionResults.heightModeSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.HeightMode stands in no part
                 tpsSetupApplication.HeightMode = ConvertHeightMode(hexagonResectionResults.heightMode);
+#endif
             }
 
             // Scale is only written when the export flags it as specified. The ScaleCalculation
@@ -50,7 +54,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (hexagonResectionResults.scaleCalculated)
                 {
-                    tpsSetupApplication.CalculationOptions |= SetupCalculationOptions.ScaleCalculation;
+                    tpsSetupApplication.SetupCalculationOptions |= SetupCalculationOptions.ScaleCalculation;
                 }
             }
 
@@ -87,8 +91,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The orientation deviation is numeric and taken as soon as OrientationResults
                 // exists, unlike the station values, which are optional strings.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.SdOrientationDeviation stands in no part
                 tpsSetupApplication.SdOrientationDeviation =
                     hexagonResectionResults.OrientationResults.stdDevHzOrientation.ToAngle(this.AngularUnit);
+#endif
             }
 
             // processes the resection observations
@@ -206,7 +212,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (hexagonMultipleBacksightsResults.scaleCalculated)
                 {
-                    tpsSetupApplication.CalculationOptions |= SetupCalculationOptions.ScaleCalculation;
+                    tpsSetupApplication.SetupCalculationOptions |= SetupCalculationOptions.ScaleCalculation;
                 }
             }
 
@@ -225,7 +231,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             else if (hexagonMultipleBacksightsResults.OrientationResults != null)
             {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.SdOrientationDeviation stands in no part
                 tpsSetupApplication.SdOrientationDeviation = hexagonMultipleBacksightsResults.OrientationResults.stdDevHzOrientation.ToAngle(this.AngularUnit);
+#endif
             }
 
             if (hexagonMultipleBacksightsResults.BacksightResults != null)
@@ -304,10 +312,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Unlike the backsight-result overload, these values are numeric and not optional, so
             // they are always written. Horizontal distance uses the linear unit while height uses
             // the height unit.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.SdHorizontalDistanceCalculationResidual stands in no part
             tpsSetupObservation.SdHorizontalDistanceCalculationResidual =
                 hexagonKnownBacksightResult.deltaHzDist.ToDistance(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.SdHeightCalculationResidual stands in no part
             tpsSetupObservation.SdHeightCalculationResidual =
                 hexagonKnownBacksightResult.deltaHgt.ToDistance(this.HeightUnit);
+#endif
         }
 
         /// <summary>
@@ -329,28 +341,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (hexagonBacksightResult.deltaHzDist != null)
             {
                 tpsSetupObservation.DeltaHorizontalDistance =
-                    double.Parse(
-                        hexagonBacksightResult.deltaHzDist,
-                        this.NumberFormatInfo).ToDistance(this.LinearUnit);
+                    hexagonBacksightResult.deltaHzDist.ToDistance(this.LinearUnit);
             }
 
             if (hexagonBacksightResult.deltaHgt != null)
             {
                 // The height delta is converted with HeightUnit, not LinearUnit, matching the
                 // known-backsight overload.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.SdHeightCalculationResidual stands in no part
                 tpsSetupObservation.SdHeightCalculationResidual = double.Parse(
                     hexagonBacksightResult.deltaHgt,
                     this.NumberFormatInfo).ToDistance(this.HeightUnit);
+#endif
             }
 
             if (hexagonBacksightResult.deltaHzSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.DeltaHorizontalResidual stands in no part
                 tpsSetupObservation.DeltaHorizontalResidual =
                     hexagonBacksightResult.deltaHz.ToAngle(this.AngularUnit);
+#endif
             }
 
             // Usage is always overwritten, even when the other residuals were absent.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.Usage stands in no part
             tpsSetupObservation.Usage = ConvertUsage(hexagonBacksightResult.usage);
+#endif
 
             // The target source is reassigned only when the id resolves to a technical point;
             // otherwise the existing target source is kept.
@@ -417,6 +433,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // differs from the current reflector's name. A NaN height or an empty name counts as
             // "no information" and never forces a replacement on its own. Note the && binds
             // tighter than ||, so each height/name check pairs as intended.
+#if OTHER_DOMAIN_VERSION // ITPSTarget.TargetHeight stands in no part
             if (!double.IsNaN(targetPrismOffset) && target.TargetHeight != targetPrismOffset ||
                 !string.IsNullOrEmpty(reflectorName) && target.Reflector.Name != reflectorName)
             {
@@ -425,6 +442,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // than zero.
                 target.Reflector = this.GetOrCreateTPSReflector(reflectorName, targetPrismOffset);
             }
+#endif
         }
 
         #endregion

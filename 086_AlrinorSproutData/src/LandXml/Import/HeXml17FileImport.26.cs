@@ -106,23 +106,33 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           // other entries stay valid; the reduced measurement replaces it.
           for (int i = 0; i < Measurements.Count; i++)
           {
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0021)
             if (tpsInstrumentMeasurement != Measurements[i]) continue;
+#endif
 
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0021)
             Measurements[i] = null;
+#endif
             break;
           }
         }
 
+#if OTHER_DOMAIN_VERSION // TPSInstrumentSetup.HorizontalAngle stands in no part
         if (hexagonTraverseResults.TravAllSetsMeanHzSpecified)
           tpsTraverseMeasurement.HorizontalAngle = hexagonTraverseResults.TravAllSetsMeanHz.ToAngle(AngularUnit);
         else if (hexagonTraverseResults.TravAllSetsMeanAzimuthSpecified)
           tpsTraverseMeasurement.HorizontalAngle = (hexagonTraverseResults.TravAllSetsMeanAzimuth - tpsInstrument.HorizontalAngle).ToAngle(AngularUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // TPSReducedMeasurement.Zenith stands in no part
         if (hexagonTraverseResults.TravAllSetsMeanVertSpecified)
           tpsTraverseMeasurement.Zenith = hexagonTraverseResults.TravAllSetsMeanVert.ToAngle(AngularUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // TPSReducedMeasurement.Distance stands in no part
         if (hexagonTraverseResults.TravAllSetsMeanDistSpecified)
           tpsTraverseMeasurement.Distance = hexagonTraverseResults.TravAllSetsMeanDist.ToDistance(LinearUnit);
+#endif
 
         if (hexagonTraverseResults.TravHzArcStdDevSpecified)
           tpsTraverseMeasurement.SdHorizontalAngle = hexagonTraverseResults.TravHzArcStdDev.ToAngle(AngularUnit);
@@ -131,7 +141,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           tpsTraverseMeasurement.SdVerticalAngle = hexagonTraverseResults.TravVStdDev.ToAngle(AngularUnit);
 
         if (hexagonTraverseResults.TravDistStdDevSpecified)
-          tpsTraverseMeasurement.SdDistance = hexagonTraverseResults.TravDistStdDev.ToDistance(LinearUnit);
+          tpsTraverseMeasurement.SdSlopeDistance = hexagonTraverseResults.TravDistStdDev.ToDistance(LinearUnit);
 
         // Only the set measurements aimed at the same target as this station are attached as its
         // components.
@@ -155,20 +165,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       // Each value is copied only when the file marks it as present, leaving defaults untouched
       // for absent elements.
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.AzimuthClosureError stands in no part
       if (hexagonTraverseResults.TravUnadjustDircErrorSpecified)
           traverseResult.AzimuthClosureError = hexagonTraverseResults.TravUnadjustDircError.ToAngle(AngularUnit);
+#endif
 
       if (hexagonTraverseResults.TravUnadjustAngMiscSpecified)
           traverseResult.AngularMisclosure = hexagonTraverseResults.TravUnadjustAngMisc.ToAngle(AngularUnit);
 
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.FirstToLastEasting stands in no part
       if (hexagonTraverseResults.TravUnadjustEorWErrorSpecified)
           traverseResult.FirstToLastEasting = hexagonTraverseResults.TravUnadjustEorWError.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.FirstToLastNorthing stands in no part
       if (hexagonTraverseResults.TravUnadjustNorthErrorSpecified)
           traverseResult.FirstToLastNorthing = hexagonTraverseResults.TravUnadjustNorthError.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.PositionalError stands in no part
       if (hexagonTraverseResults.TravUnadjustPosnErrorSpecified)
           traverseResult.PositionalError = hexagonTraverseResults.TravUnadjustPosnError.ToDistance(LinearUnit);
+#endif
 
     if (hexagonTraverseResults.TravUnadjustHgtErrorSpecified)
           traverseResult.HeightError = hexagonTraverseResults.TravUnadjustHgtError.ToDistance(HeightUnit);
@@ -178,8 +196,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 	  if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravUnadjust1DAcc, out var value1DAccuracy))
 	    traverseResult.Accuracy1D = value1DAccuracy;
 
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.PositionAccuracy stands in no part
       if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravUnadjust2DAcc, out var value2DAccuracy))
 	    traverseResult.PositionAccuracy = value2DAccuracy;
+#endif
 
     }
 

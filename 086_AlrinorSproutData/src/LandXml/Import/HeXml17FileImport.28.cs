@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 for (var i = 0; i < planFeatures.Length; i++)
                 {
                     var planFeature = planFeatures[i];
-                    Line line;
+                    Alrinor.Sprout.Dom.Features.Line line;
                     if (Lines.TryGetValue(planFeature.name, out line))
                     {
                         if (planFeature.LandXMLFileLink !=null && planFeature.LandXMLFileLink.Any())
@@ -59,7 +59,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 var image = GetOrCreateImage(imageRef);
                                 // Images that cannot be resolved are skipped, and no assignment is
                                 // made for them.
+#if OTHER_DOMAIN_VERSION // Image.AddAssignment stands in no part
                                 image?.AddAssignment(line);
+#endif
                             }
                         }
 
@@ -114,9 +116,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var parameter = new CogoTraverseParameter
             {
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.StartPoint stands in no part
                 StartPoint = point1,
+#endif
                 DistanceKind = CogoDistanceKind.Horizontal,
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.Reverse stands in no part
                 Reverse = true
+#endif
             };
 
             var point2 = this.GetTechnicalPoint(applicationGPSHiddenPoint.GPSHiddenPointToPattern);
@@ -125,7 +131,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Distance with a zero angle. Otherwise the recorded horizontal bearing is used.
             if (point2 != null)
             {
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.DirectionPoint stands in no part
                 parameter.DirectionPoint = point2;
+#endif
                 parameter.Method = CogoTraverseMethod.Distance;
                 parameter.Angle = 0d;
             }
@@ -167,14 +175,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
             }
 
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.Description stands in no part
             parameter.Description = Convert.ToString(applicationGPSHiddenPoint.GPSHiddenPointDescription);
+#endif
 
             // This looks up the same origin point as point1. That lookup was already non-null
             // above, so StationPoint is always set here.
             var stationPoint = this.GetTechnicalPoint(applicationGPSHiddenPoint.GPSHiddenPointORGPoint);
             if (stationPoint != null)
             {
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.StationPoint stands in no part
                 parameter.StationPoint = stationPoint;
+#endif
             }
 
             if (applicationGPSHiddenPoint.GPSHiddenPointVDistKind1 == "SlopeDist" &&
@@ -182,14 +194,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 applicationGPSHiddenPoint.GPSHiddenPointVAngle1Specified)
             {
                 parameter.SlopeDistance1 = applicationGPSHiddenPoint.GPSHiddenPointVSlopeDist1.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.VerticalAngle1 stands in no part
                 parameter.VerticalAngle1 = applicationGPSHiddenPoint.GPSHiddenPointVAngle1.ToAngle(AngularUnit);
+#endif
 
                 if (isBackward)
                 {
                     // On a backward observation the vertical angle, height difference and height
                     // offset all change sign. This keeps the vertical relation consistent with the
                     // reversed direction.
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.VerticalAngle1 stands in no part
                     parameter.VerticalAngle1 *= -1;
+#endif
                 }
             }
             else if (applicationGPSHiddenPoint.GPSHiddenPointDiffHeight1Specified)
@@ -227,11 +243,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // An instrument height or target height that is not specified counts as zero. For
             // example, an instrument height of 1.6 and a target height of 1.3 give an offset of
             // 0.3.
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.HeightOffset stands in no part
             parameter.HeightOffset = instrumentHeight - targetHeight;
+#endif
 
             if (isBackward)
             {
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.HeightOffset stands in no part
                 parameter.HeightOffset *= -1;
+#endif
             }
 
             return parameter;
@@ -266,9 +286,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The segment is built in 3D, but the distance kind set above keeps the measurements
             // horizontal.
             cogoLineSegmentCalculationParameter.Curve = new LineSegment(point1, point2, DimensionKind.Spatial3D);
+#if OTHER_DOMAIN_VERSION // CogoLineSegmentCalculationParameter.ConstructionKind stands in no part
             cogoLineSegmentCalculationParameter.ConstructionKind = CogoLineSegmentConstructionKind.Length;
+#endif
             cogoLineSegmentCalculationParameter.Method = CogoCurveCalculationMethod.OffsetAndDistance;
+#if OTHER_DOMAIN_VERSION // CogoLineSegmentCalculationParameter.Reverse stands in no part
             cogoLineSegmentCalculationParameter.Reverse = true;
+#endif
 
             if (applicationGPSHiddenPoint.GPSHiddenPointDistAlongSpecified)
             {
@@ -276,7 +300,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // A chainage whose text contains this literal always ends up negative, whatever
                 // sign was parsed.
-                if (applicationGPSHiddenPoint.GPSHiddenPointDistAlong.Contains("99999.999"))
+                if (applicationGPSHiddenPoint.GPSHiddenPointDistAlong.ToString(System.Globalization.CultureInfo.InvariantCulture).Contains("99999.999"))
                 {
                     cogoLineSegmentCalculationParameter.Distance = -System.Math.Abs(cogoLineSegmentCalculationParameter.Distance);
                 }

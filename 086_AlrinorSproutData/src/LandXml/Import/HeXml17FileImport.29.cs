@@ -19,6 +19,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		/// Builds the result of a hidden point application, or null when the record or its
 		/// referenced point is missing.
 		/// </summary>
+#if OTHER_DOMAIN_VERSION // whole CreateCogoResults(HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint): its result needs statements guarded for missing domain members
 		private ICogoResult CreateCogoResults(HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint applicationGPSHiddenPoint)
 		{
 			if (applicationGPSHiddenPoint == null)
@@ -38,8 +39,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			point.PointRole = PointRole.Control;
 			this.TechnicalPoints[applicationGPSHiddenPoint.pntRef] = point;
 
+#if OTHER_DOMAIN_VERSION // CogoPointResult.Point stands in no part
 			return new CogoPointResult { Point = point };
+#endif
 		}
+#endif
 
 		private ICogoResult CreateCogoResults(ApplicationType applicationType)
 		{
@@ -80,7 +84,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			var point4 = this.GetTechnicalPoint(applicationGPSHiddenPoint.GPSHiddenPointBearingCenterCorrectionRef);
 
 			var parameter = new CogoIntersectionParameter();
-			parameter.DistanceKind = CogoDistanceKind.HorizontalDistance;
+			parameter.DistanceKind = CogoDistanceKind.Horizontal;
 			parameter.UseArbitraryCoordinateSystem = true;
 
 			if (applicationGPSHiddenPoint.GPSHiddenPointBearing1Specified)
@@ -89,7 +93,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			}
 			else if (point3 != null)
 			{
+#if OTHER_DOMAIN_VERSION // IPosition.BearingTo stands in no part
 				parameter.Bearing1 = point1.Position.BearingTo(point3.Position);
+#endif
 			}
 
 			if (applicationGPSHiddenPoint.GPSHiddenPointBearing2Specified)
@@ -98,7 +104,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			}
 			else if (point4 != null)
 			{
+#if OTHER_DOMAIN_VERSION // IPosition.BearingTo stands in no part
 				parameter.Bearing2 = point2.Position.BearingTo(point4.Position);
+#endif
 			}
 
 			// Four points exist only when both center references resolve; otherwise the two
@@ -115,7 +123,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			}
 			else
 			{
-				parameter.Method = CogoIntersectionMethod.BearingsBearings;
+				parameter.Method = CogoIntersectionMethod.BearingAndBearing;
 				parameter.Point1 = point1;
 				parameter.Point2 = point2;
 			}
@@ -151,7 +159,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			}
 
 			var parameter = new CogoIntersectionParameter();
-			parameter.DistanceKind = CogoDistanceKind.HorizontalDistance;
+			parameter.DistanceKind = CogoDistanceKind.Horizontal;
 			parameter.Method = CogoIntersectionMethod.DistancesElevationAngles;
 			parameter.Point1 = point1;
 			parameter.Point2 = point2;
@@ -159,7 +167,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (applicationGPSHiddenPoint.GPSHiddenPointHzDistance1Specified)
 			{
-				parameter.Distance1 = applicationGPSHiddenPoint.GPSHiddenPointHzDistance1.ToLinearUnit(this.LinearUnit);
+				parameter.Distance1 = applicationGPSHiddenPoint.GPSHiddenPointHzDistance1.ToDistance(this.LinearUnit);
 			}
 			else
 			{
@@ -170,17 +178,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					return null;
 				}
 
-				var distance1 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance1.ToLinearUnit(this.LinearUnit);
+				var distance1 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance1.ToDistance(this.LinearUnit);
 				// The elevation angle is turned into its complement, so the cosine below equals
 				// sin(elevation). Example: slope 10 m at 30° elevation gives angle 60° and 10 ×
 				// cos 60° = 5 m horizontal.
-				var angle1 = (PI / 2) - Alrinor.Sprout.Math.Units.Extensions.ToAngle(applicationGPSHiddenPoint.GPSHiddenPointElevationAngle1, this.AngularUnit);
+				var angle1 = (PI / 2) - Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(applicationGPSHiddenPoint.GPSHiddenPointElevationAngle1, this.AngularUnit);
 				parameter.Distance1 = distance1 * Cos(angle1);
 			}
 
 			if (applicationGPSHiddenPoint.GPSHiddenPointHzDistance2Specified)
 			{
-				parameter.Distance2 = applicationGPSHiddenPoint.GPSHiddenPointHzDistance2.ToLinearUnit(this.LinearUnit);
+				parameter.Distance2 = applicationGPSHiddenPoint.GPSHiddenPointHzDistance2.ToDistance(this.LinearUnit);
 			}
 			else
 			{
@@ -189,8 +197,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					return null;
 				}
 
-				var distance2 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance2.ToLinearUnit(this.LinearUnit);
-				var angle2 = (PI / 2) - Alrinor.Sprout.Math.Units.Extensions.ToAngle(applicationGPSHiddenPoint.GPSHiddenPointElevationAngle2, this.AngularUnit);
+				var distance2 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance2.ToDistance(this.LinearUnit);
+				var angle2 = (PI / 2) - Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(applicationGPSHiddenPoint.GPSHiddenPointElevationAngle2, this.AngularUnit);
 				parameter.Distance2 = distance2 * Cos(angle2);
 			}
 

@@ -48,7 +48,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var result = new Dom.Coding.FreeCode
             {
+#if OTHER_DOMAIN_VERSION // FreeCode.Name stands in no part
                 Name = Guid.NewGuid().ToString(),
+#endif
                 DataSource = DataSource
             };
 
@@ -79,11 +81,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         private void CreateFreeCodes()
         {
-            if (rawHexagonLandXml.FreeCodeSection == null)
+            if (rawHexagonLandXml.FreeCodes == null)
                 return;
 
             HexagonLandXMLFreeCode[] freeCodes =
-                (HexagonLandXMLFreeCode[]) rawHexagonLandXml.FreeCodeSection.FreeCodes;
+                (HexagonLandXMLFreeCode[]) rawHexagonLandXml.FreeCodes;
 
             for (int i = 0; i < freeCodes.Length; ++i)
             {
@@ -94,7 +96,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Entries that were built but fail validation abort the whole import rather than
                 // being skipped.
-                if (!freeCode.IsValid())
+                if (!freeCode.IsValid)
                     throw new InvalidDataException("Invalid free code.");
 
                 FreeCodes.Add(freeCode);
@@ -118,7 +120,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     strokeStyle.Value.StrokeColor = color;
             }
 
-            if (hexagonAreaCode.style != LandStyle.notSet)
+            if (hexagonAreaCode.style != LineStyleType.notSet)
                 strokeStyle.Value.StrokePattern = ToStrokePattern(hexagonAreaCode.style);
 
             if (!string.IsNullOrEmpty(hexagonAreaCode.code))
@@ -155,8 +157,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Attributes alone force a code to exist so attribute definitions have somewhere
                 // to live.
+#if OTHER_DOMAIN_VERSION // Code.Kind stands in no part
                 if (areaCode == null)
                     areaCode = new Dom.Coding.Code { Kind = CodeKind.CodeledFeature };
+#endif
 
                 var attributeTypes = (AttributeType[]) hexagonAreaCode.Attribute;
                 for (int i = 0; i < attributeTypes.Length; ++i)
@@ -174,18 +178,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 codeGroup.Codes.Add(areaCode);
 
             // An instance created only for attributes has no code and is not attached to the area.
+#if OTHER_DOMAIN_VERSION // CodeInstance.Code, IFeature.CodeInstance stand in no part
             if (codeInstance != null && !string.IsNullOrEmpty(codeInstance.Code))
                 area.CodeInstance = codeInstance;
+#endif
 
             // The group is registered only when both it and its code pass validation; otherwise
             // the group is dropped.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1929)
             if (codeGroup != null && codeGroup.IsValid() &&
                 areaCode != null && areaCode.IsValid())
                 CodeTableBuilder.AddCodeGroup(codeGroup);
+#endif
 
             // Style is applied only when at least one stroke property was actually set, the result
             // is valid, and there is a code to carry it.
-            if (!strokeStyle.IsValueCreated || !strokeStyle.Value.IsValid() || areaCode == null)
+            if (!strokeStyle.IsValueCreated || !strokeStyle.Value.IsValid || areaCode == null)
                 return;
 
             areaCode.Style = strokeStyle.Value;
@@ -207,8 +215,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (codeLists == null)
                 return;
 
+#if OTHER_DOMAIN_VERSION // ProcessCodeList (no part)
             for (int i = 0; i < codeLists.Length; ++i)
                 ProcessCodeList(codeLists[i]);
+#endif
 
         }
     }

@@ -24,13 +24,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private void ProcessHeightCalculationParameters(HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint applicationGPSHiddenPoint, ICogoCalculationParameter cogoCalculationParameter)
         {
+#if OTHER_DOMAIN_VERSION // ICogoCalculationParameter.HeightObservationType stands in no part
             cogoCalculationParameter.HeightObservationType = ToHeightObservationType(applicationGPSHiddenPoint.GPSHiddenPointHeightKind);
+#endif
 
             var pntInstrumentHeightTech = GetTechnicalPoint(applicationGPSHiddenPoint.GPSHiddenPointInstrumentHeightTechnicalPoint);
             // The existing technical point is kept when none is resolved.
             if (pntInstrumentHeightTech != null)
             { 
+#if OTHER_DOMAIN_VERSION // ICogoCalculationParameter.InstrumentHeightTechnicalPoint stands in no part
                 cogoCalculationParameter.InstrumentHeightTechnicalPoint = pntInstrumentHeightTech;
+#endif
             }
 
             // Slope distance wins over height difference only when the kind reads exactly "Slope
@@ -41,7 +45,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 && applicationGPSHiddenPoint.GPSHiddenPointVElevAngle1Specified)
             {
                 cogoCalculationParameter.SlopeDistance1 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance1.ToDistance(LinearUnit);
-                cogoCalculationParameter.ElevationAngle1 = applicationGPSHiddenPoint.GPSHiddenPointVElevAngle1.ToDirection(AngularUnit);
+                cogoCalculationParameter.ElevationAngle1 = applicationGPSHiddenPoint.GPSHiddenPointVElevAngle1.ToAngle(AngularUnit);
             }
             else if (applicationGPSHiddenPoint.GPSHiddenPointDiffHeight1Specified)
             {
@@ -74,14 +78,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
                 // An unspecified height counts as zero. For example, instrument 1.50 and target
                 // 0.20 give 1.30, and a missing target gives 1.50.
+#if OTHER_DOMAIN_VERSION // ICogoCalculationParameter.InstrumentHeightHorizontalDifference stands in no part
                 cogoCalculationParameter.InstrumentHeightHorizontalDifference = c - d;
+#endif
             }
 
             var pntTargetHeightTech = GetTechnicalPoint(applicationGPSHiddenPoint.GPSHiddenPointTargetHeightTechnicalPoint);
             // The existing target technical point is kept when none is resolved.
             if (pntTargetHeightTech != null)
             { 
+#if OTHER_DOMAIN_VERSION // ICogoCalculationParameter.TargetHeightTechnicalPoint stands in no part
                 cogoCalculationParameter.TargetHeightTechnicalPoint = pntTargetHeightTech;
+#endif
             }
 
             if (string.Equals(applicationGPSHiddenPoint.GPSHiddenPointVDistKind2, "Slope Distance")
@@ -89,7 +97,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 && applicationGPSHiddenPoint.GPSHiddenPointVElevAngle2Specified)
             {
                 cogoCalculationParameter.SlopeDistance2 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance2.ToDistance(LinearUnit);
-                cogoCalculationParameter.ElevationAngle2 = applicationGPSHiddenPoint.GPSHiddenPointVElevAngle2.ToDirection(AngularUnit);
+                cogoCalculationParameter.ElevationAngle2 = applicationGPSHiddenPoint.GPSHiddenPointVElevAngle2.ToAngle(AngularUnit);
             }
             else if (applicationGPSHiddenPoint.GPSHiddenPointDiffHeight2Specified)
             {
@@ -121,7 +129,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
                 // Instrument height minus target height for the second observation. For example,
                 // 1.60 and 2.00 give -0.40.
+#if OTHER_DOMAIN_VERSION // ICogoCalculationParameter.TargetHeightHorizontalDifference stands in no part
                 cogoCalculationParameter.TargetHeightHorizontalDifference = e - f;
+#endif
             }
         }
 
@@ -137,14 +147,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// <summary>
         /// Parcel and plan-feature curves share one builder and differ only in the kind they pass.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // whole CreateParcelCurves(CoordGeom): its result needs statements guarded for missing domain members
         private IEnumerable<CurveInfo> CreateParcelCurves(V12.CoordGeom c)
         {
+#if OTHER_DOMAIN_VERSION // needs CreateCurves (base item still guarded or missing in LandXmlFile* / LandXmlValueExtensions)
             return CreateCurves(c, Data.LandXml.Base.CoordGeomKind.Parcel);
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION // whole CreatePlanFeatureCurves(CoordGeom): its result needs statements guarded for missing domain members
         private IEnumerable<CurveInfo> CreatePlanFeatureCurves(V12.CoordGeom c)
         {
+#if OTHER_DOMAIN_VERSION // needs CreateCurves (base item still guarded or missing in LandXmlFile* / LandXmlValueExtensions)
             return CreateCurves(c, Data.LandXml.Base.CoordGeomKind.PlanFeature);
+#endif
         }
+#endif
     }
 }

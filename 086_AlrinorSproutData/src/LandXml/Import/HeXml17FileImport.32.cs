@@ -199,7 +199,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertToAngle(double a, AngularUnit b)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToAngle(a, b);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(a, b);
         }
 
         /// <summary>

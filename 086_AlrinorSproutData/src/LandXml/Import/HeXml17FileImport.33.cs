@@ -293,11 +293,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         internal static object GetGpsQuality(object a) => ((HexagonLandXMLSurveyGPSSetupGPSPosition)a).GPSQuality;
 
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS1503)
         internal static object ConvertToDop(object a) => ToGNSSDOP(a);
+#endif
 
         internal static object GetSatelliteInfo(object a) => ((HexagonLandXMLSurveyGPSSetupGPSPosition)a).SatelliteInfo;
 
+#if OTHER_DOMAIN_VERSION // LandXml12FileImport.ApplySatelliteInfo(object, object) (not accessible here)
         internal static void CallApplySatelliteInfo(object a, object b) => ApplySatelliteInfo(a, b);
+#endif
 
         /// <summary>
         /// Works out which satellite systems the PPP info used from the per-system SvInfo already
@@ -335,7 +339,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// Quality is taken from the GNSS setup's WGS84 cartesian coordinates, so the setup's
         /// position must already be filled in.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // LandXml12FileImport.GetWGS84CartesianQuality stands in no part
         internal static object GetWgs84CartesianQuality(object a) => LandXml12FileImport.GetWGS84CartesianQuality((Dom.Gnss.GNSSInstrumentSetup)a);
+#endif
 
         internal static void SetMeasurementQuality(object a, object b) => ((Dom.Gnss.IGNSSMeasurement)a).Quality = (Dom.IQuality)b;
 

@@ -35,20 +35,36 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             intersectionInfo.Bearing2 = hiddenPoint.GPSHiddenPointBearing2Specified ? hiddenPoint.GPSHiddenPointBearing2 : 0.0;
             // Any missing link in the reference-point chain yields a null point instead of
             // throwing.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint.GPSHiddenPointReferencePoints: a HeXML element of another schema generation
             var point1 = hiddenPoint.GPSHiddenPointReferencePoints?.BaselineStartPoint?.GPSHiddenPointPosition?.position.ToPoint3();
+#endif
+#if OTHER_DOMAIN_VERSION // needs point1 (guarded above)
             intersectionInfo.Point1 = point1;
+#endif
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint.GPSHiddenPointReferencePoints: a HeXML element of another schema generation
             var point2 = hiddenPoint.GPSHiddenPointReferencePoints?.BaselineEndPoint?.GPSHiddenPointPosition?.position.ToPoint3();
+#endif
+#if OTHER_DOMAIN_VERSION // needs point2 (guarded above)
             intersectionInfo.Point2 = point2;
+#endif
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint.GPSHiddenPointReferencePoints: a HeXML element of another schema generation
             var point3 = hiddenPoint.GPSHiddenPointReferencePoints?.FirstAzimuthPoint?.GPSHiddenPointPosition?.position.ToPoint3();
+#endif
+#if OTHER_DOMAIN_VERSION // needs point1, point2 (guarded above)
             intersectionInfo.Point3 = (point3 == null && point1 != null && point2 != null) ? point1.PointAlongAzimuth(point2.Azimuth(point1), 100.0) : point3;
+#endif
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint.GPSHiddenPointReferencePoints: a HeXML element of another schema generation
             intersectionInfo.Point4 = hiddenPoint.GPSHiddenPointReferencePoints?.SecondAzimuthPoint?.GPSHiddenPointPosition?.position.ToPoint3();
+#endif
             // Slope distance wins over horizontal distance when both are specified; only when
             // neither is present does the distance fall back to 0.0.
             intersectionInfo.Distance1 = hiddenPoint.GPSHiddenPointSlopeDist1Specified ? hiddenPoint.GPSHiddenPointSlopeDist1 : hiddenPoint.GPSHiddenPointHzDistance1Specified ? hiddenPoint.GPSHiddenPointHzDistance1 : 0.0;
             intersectionInfo.Distance2 = hiddenPoint.GPSHiddenPointSlopeDist2Specified ? hiddenPoint.GPSHiddenPointSlopeDist2 : hiddenPoint.GPSHiddenPointHzDistance2Specified ? hiddenPoint.GPSHiddenPointHzDistance2 : 0.0;
             intersectionInfo.ElevationAngle1 = hiddenPoint.GPSHiddenPointElevationAngle1Specified ? hiddenPoint.GPSHiddenPointElevationAngle1 : 0.0;
             intersectionInfo.ElevationAngle2 = hiddenPoint.GPSHiddenPointElevationAngle2Specified ? hiddenPoint.GPSHiddenPointElevationAngle2 : 0.0;
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0266)
             intersectionInfo.Method = ToCogoResultSelectionMethod(hiddenPoint.GPSHiddenPointSelectMethod);
+#endif
         }
 
         /// <summary>
@@ -62,11 +78,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
             cogoHeightResult.HeightCalculationKind = CogoHeightCalculationKind.NivellEleve;
+#if OTHER_DOMAIN_VERSION // string.point stands in no part
             cogoHeightResult.HeightPoint1 = hiddenPoint.GPSHiddenPointHeightPoint1?.point?.ToPoint3();
+#endif
             cogoHeightResult.ElevationAngle1 = (hiddenPoint.GPSHiddenPointVElevAngle1Specified) ? (hiddenPoint.GPSHiddenPointVElevAngle1) : (0.0);
             cogoHeightResult.HeightDifference1 = hiddenPoint.GPSHiddenPointDiffHeight1Specified ? hiddenPoint.GPSHiddenPointDiffHeight1 : 0.0;
             cogoHeightResult.HeightOffset1 = hiddenPoint.GPSHiddenPointTargetHeight1Specified ? hiddenPoint.GPSHiddenPointTargetHeight1 : 0.0;
+#if OTHER_DOMAIN_VERSION // string.point stands in no part
             cogoHeightResult.HeightPoint2 = hiddenPoint.GPSHiddenPointHeightPoint2?.point?.ToPoint3();
+#endif
             // Only the second height observation carries a slope distance; the first has none to
             // set.
             cogoHeightResult.SlopeDistance2 = hiddenPoint.GPSHiddenPointVSlopeDist2Specified ? hiddenPoint.GPSHiddenPointVSlopeDist2 : 0.0;

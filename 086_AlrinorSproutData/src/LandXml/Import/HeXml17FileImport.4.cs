@@ -43,9 +43,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				}
 			}
 
-			if ((int)hexagonLineCode.lineStyle != 0)
+			if ((int)hexagonLineCode.style != 0)
 			{
-				style.Value.StrokeStyle = hexagonLineCode.lineStyle.ToString();
+#if OTHER_DOMAIN_VERSION // FeatureStyle.StrokeStyle stands in no part
+				style.Value.StrokeStyle = hexagonLineCode.style.ToString();
+#endif
 			}
 
 			if (!string.IsNullOrEmpty(hexagonLineCode.codeId))
@@ -61,7 +63,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					code = new Dom.Coding.Code(hexagonLineCode.codeId, CodeKind.Line);
 				}
 
+#if OTHER_DOMAIN_VERSION // Code.Text stands in no part
 				code.Text = hexagonLineCode.codeDesc;
+#endif
 			}
 
 			if (!string.IsNullOrEmpty(hexagonLineCode.codeGroup))
@@ -90,7 +94,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				for (int i = 0; i < attribute.Length; i++)
 				{
 					var attributeType = attribute[i];
+#if OTHER_DOMAIN_VERSION // IDictionary<string, object>.TryAdd stands in no part
 					codeInstance.Attributes.TryAdd(attributeType.name, attributeType.Value);
+#endif
 					code.Attributes.Add(new CodeAttribute(attributeType.name));
 				}
 			}
@@ -145,7 +151,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					code = new Dom.Coding.Code(hexagonPointCode.codeId, CodeKind.Point);
 				}
 
+#if OTHER_DOMAIN_VERSION // Code.Text stands in no part
 				code.Text = hexagonPointCode.codeDesc;
+#endif
 			}
 
 			if (!string.IsNullOrEmpty(hexagonPointCode.codeGroup))
@@ -174,7 +182,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				for (int i = 0; i < attribute.Length; i++)
 				{
 					var attributeType = attribute[i];
+#if OTHER_DOMAIN_VERSION // IDictionary<string, object>.TryAdd stands in no part
 					codeInstance.Attributes.TryAdd(attributeType.name, attributeType.Value);
+#endif
 					code.Attributes.Add(new CodeAttribute(attributeType.name));
 				}
 			}
@@ -186,7 +196,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					code = new Dom.Coding.Code { CodeKind = CodeKind.Point };
 				}
 
+#if OTHER_DOMAIN_VERSION // Code.ElementCode stands in no part
 				code.ElementCode = ToStringableCode(hexagonPointCode.codeLinework);
+#endif
 			}
 
 			if (code != null && codeGroup != null)
@@ -196,12 +208,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (!string.IsNullOrEmpty(codeInstance?.CodeId))
 			{
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0030)
 				var apoint = (AbstractPoint)technicalPoint;
+#endif
+#if OTHER_DOMAIN_VERSION // needs apoint (guarded above)
 				apoint.GetOrAddCodeInstance(codeInstance);
+#endif
+#if OTHER_DOMAIN_VERSION // AbstractPoint.IsNew stands in no part
 				if (!apoint.IsNew)
 				{
 					ModifiedExistingEntities.Add(apoint);
 				}
+#endif
 			}
 
 			if (codeGroup != null && codeGroup.IsValid && code != null && code.IsValid)
@@ -216,7 +234,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					technicalPoint.Info = new PointInfo();
 				}
 
+#if OTHER_DOMAIN_VERSION // IPointInfo.PenStyle stands in no part
 				technicalPoint.Info.PenStyle = hexagonPointCode.style;
+#endif
 			}
 		}
 		#endregion
@@ -229,6 +249,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			this.DetermineCRS();
 			this.ProcessCoordinateSystem();
 
+#if OTHER_DOMAIN_VERSION // ITransformationSet.IsMatchingTransformationSet, TransformationSet.IsValidTransformationSet stand in no part
 			if (TransformationSet != null &&
 				 this.TransformationSet.IsValidTransformationSet() &&
 				 transfSets.Any(ts => ts.IsMatchingTransformationSet(this.TransformationSet)) == false)
@@ -245,6 +266,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 				transfSets.Add(TransformationSet);
 			}
+#endif
 		}
 
 		private static Alrinor.Sprout.Dom.CoordinateSystems.CscsModel CreateCscsModel(object hexagonCscsModel)
@@ -260,16 +282,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (filedRef != null)
 			{
+#if OTHER_DOMAIN_VERSION // Conversion.AlternativeExportStatesFilepath stands in no part
 				cscsExportState = (string.IsNullOrEmpty(filedRef.name)) ? null : System.IO.Path.Combine(Conversion.AlternativeExportStatesFilepath, filedRef.name);
+#endif
 			}
 
 			Alrinor.Sprout.Dom.CoordinateSystems.CscsModel result = new Alrinor.Sprout.Dom.CoordinateSystems.CscsModel
 			{
 				Name = ((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).name,
 
+#if OTHER_DOMAIN_VERSION // CscsModel.Kind, CscsModelKind.ParseCscsModelKind stand in no part
 				Kind = CscsModelKind.GNSS.ParseCscsModelKind(((HexagonLandXMLCoordinateSystemCsCsModel)hexagonCscsModel).csCsModelKind)
+#endif
 			};
+#if OTHER_DOMAIN_VERSION // CscsModel.SetFilepathForTransformation stands in no part
 			result.SetFilepathForTransformation(!string.IsNullOrEmpty(cscsExportState) ? cscsExportState : null);
+#endif
 			return result;
 		}
 
@@ -279,7 +307,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			{
 				return new Customized
 				{
+#if OTHER_DOMAIN_VERSION // Customized.Text stands in no part
 					Text = string.Concat(((HexagonLandXMLCoordinateSystemCustomizedProjection)hexagonCustomizedProjection).Text)
+#endif
 				};
 			}
 
@@ -299,14 +329,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (filedRef != null)
 			{
+#if OTHER_DOMAIN_VERSION // Conversion.AlternativeExportStatesFilepath stands in no part
 				geoidModelExportState = (string.IsNullOrEmpty(filedRef.name)) ? null : System.IO.Path.Combine(Conversion.AlternativeExportStatesFilepath, filedRef.name);
+#endif
 			}
 
 			var result = new GeoidModel
 			{
 				Name = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).name,
+#if OTHER_DOMAIN_VERSION // GeoidModel.Kind stands in no part
 				Kind = ToCoordinateSystemKind(((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).coordinateSystemKind),
-				GeodeticDatum = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).geodeticDatumKind.ParseGeodeticDatumKind(),
+#endif
+				GeodeticDatum = ToGeodeticDatumKind(((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).geodeticDatumKind),
 				FileName = (string.IsNullOrEmpty(geoidModelExportState)) ? null : geoidModelExportState
 			};
 

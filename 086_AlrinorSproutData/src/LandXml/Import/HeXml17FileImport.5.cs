@@ -28,7 +28,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return new DoubleStereographic
                        {
+#if OTHER_DOMAIN_VERSION // DoubleStereographic.RadiusR stands in no part
                            RadiusR = hexagonDoubleStereographicProjection.r.ToDistance(LinearUnit),
+#endif
                            FalseN = hexagonDoubleStereographicProjection.falseN.ToDistance(LinearUnit),
                            Lambda0 = hexagonDoubleStereographicProjection.k.ToLongitude(LatLongAngularUnit),
                            Phi0 = hexagonDoubleStereographicProjection.phi0.ToLatitude(LatLongAngularUnit),
@@ -47,7 +49,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return new Lambert2
             {
                 FalseE = hexagonLambertProjectionWithoutScale.falseE.ToDistance(LinearUnit),
+#if OTHER_DOMAIN_VERSION // Lambert2.R stands in no part
                 R = hexagonLambertProjectionWithoutScale.r.ToDistance(LinearUnit),
+#endif
                 Lambda0 = hexagonLambertProjectionWithoutScale.lambda0.ToLongitude(LatLongAngularUnit),
                 Phi0 = hexagonLambertProjectionWithoutScale.phi0.ToLatitude(LatLongAngularUnit),
                 Phi1 = hexagonLambertProjectionWithoutScale.phi1.ToLatitude(LatLongAngularUnit),
@@ -66,10 +70,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return new Lambert
                        {
                            FalseE = hexagonLambertConformalConicProjection.falseE.ToDistance(LinearUnit),
+#if OTHER_DOMAIN_VERSION // Lambert.C stands in no part
                            C = hexagonLambertConformalConicProjection.c.ToDistance(LinearUnit),
+#endif
                            Lambda0 = hexagonLambertConformalConicProjection.lambda0.ToLongitude(LatLongAngularUnit),
                            Phi0 = hexagonLambertConformalConicProjection.phi0.ToLatitude(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION // Lambert.Phi1 stands in no part
                            Phi1 = hexagonLambertConformalConicProjection.phi1.ToLatitude(LatLongAngularUnit),
+#endif
                            Scale = hexagonLambertConformalConicProjection.scale0,
                        };
         }
@@ -85,7 +93,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return new Mercator
             {
                 FalseE = hexagonMercatorProjection.falseE.ToDistance(LinearUnit),
+#if OTHER_DOMAIN_VERSION // Mercator.R stands in no part
                 R = hexagonMercatorProjection.r.ToDistance(LinearUnit),
+#endif
                 Lambda0 = hexagonMercatorProjection.lambda0.ToLongitude(LatLongAngularUnit)
             };
         }
@@ -101,11 +111,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return new ObliqueMercator
             {
                 FalseE = hexagonProjectionObliqueMercator.falseE.ToDistance(LinearUnit),
+#if OTHER_DOMAIN_VERSION // ObliqueMercator.R stands in no part
                 R = hexagonProjectionObliqueMercator.r.ToDistance(LinearUnit),
+#endif
                 Lambda0 = hexagonProjectionObliqueMercator.k.ToLongitude(LatLongAngularUnit),
                 Phi0 = hexagonProjectionObliqueMercator.phi0.ToLatitude(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION // ObliqueMercator.Alpha stands in no part
                 Alpha = hexagonProjectionObliqueMercator.alpha.ToAngle(AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // ObliqueMercator.Direction stands in no part
                 Direction = hexagonProjectionObliqueMercator.direction.ToDirectionKind(),
+#endif
                 Scale = hexagonProjectionObliqueMercator.scale0
             };
         }
@@ -120,7 +136,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return new PolarStereographic
                        {
+#if OTHER_DOMAIN_VERSION // PolarStereographic.RadiusR stands in no part
                            RadiusR = hexagonPolarStereographicProjection.r.ToDistance(LinearUnit),
+#endif
                            FalseN = hexagonPolarStereographicProjection.falseN.ToDistance(LinearUnit),
                            Lambda0 = hexagonPolarStereographicProjection.lambda0.ToLongitude(LatLongAngularUnit),
                            Phi0 = hexagonPolarStereographicProjection.phi0.ToLatitude(LatLongAngularUnit),
@@ -138,7 +156,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // NullReferenceException when its members are read.
             return new Projection
                        {
+#if OTHER_DOMAIN_VERSION // Projection.ProjectionConvention stands in no part
                            ProjectionConvention = hexagonProjection.projectionConvention,
+#endif
                            ProjectionParam = CreateProjectionParameters(hexagonProjection.Item)
                        };
         }
@@ -157,7 +177,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 Name = hexagonEllipsoid.ellipsoidName,
                 SemiMajorAxis = hexagonEllipsoid.semiMajorAxis.ToDistance(LinearUnit),
+#if OTHER_DOMAIN_VERSION // Ellipsoid.OneDividedByFlattening stands in no part
                 OneDividedByFlattening = 1d / hexagonEllipsoid.flattening,
+#endif
             };
         }
 
@@ -198,12 +220,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 observedPoint = new ControlPoint
                                     {
                                         PointId = hexagonControlPointPair.systemAPtId,
+#if OTHER_DOMAIN_VERSION // needs projectCrs (guarded above)
                                         Position = new Position( new CoordinateReferenceSystem( this.projectCrs ), hexagonControlPointPair.systemAX.ToDistance(this.LinearUnit), hexagonControlPointPair.systemAY.ToDistance(this.LinearUnit), hexagonControlPointPair.systemAZ.ToDistance( this.LinearUnit ), DimensionKind.Volumetric),
+#endif
                                         PointRole = PointRole.FixedControl
                                     };
                 // This has to run after the object initializer, because Position and its CRS do
                 // not exist until then.
-                observedPoint.Position.CRS.HeightKind = this.ToHeightKind( hexagonControlPointPair.heightKindA );
+                observedPoint.Position.CRS.HeightKind = ToHeightKind( hexagonControlPointPair.heightKindA );
             }
 
             if (generatedDestinationPoint == null)
@@ -213,18 +237,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 generatedDestinationPoint = new ControlPoint
                                                 {
                                                     PointId = hexagonControlPointPair.systemAPtId,
+#if OTHER_DOMAIN_VERSION // needs projectCrs (guarded above)
                                                     Position = new Position( new CoordinateReferenceSystem( this.projectCrs ),hexagonControlPointPair.systemBNorthing.ToDistance( this.LinearUnit ), hexagonControlPointPair.systemBEasting.ToDistance( this.LinearUnit ), hexagonControlPointPair.systemBHeight.ToDistance( this.LinearUnit ), DimensionKind.Volumetric),
+#endif
                                                     PointRole = PointRole.FixedControl
                                                 };
-                generatedDestinationPoint.Position.CRS.HeightKind = this.ToHeightKind( hexagonControlPointPair.heightKindB );
+                generatedDestinationPoint.Position.CRS.HeightKind = ToHeightKind( hexagonControlPointPair.heightKindB );
             }
             
             var controlPointPair = new ControlPointPair
             {
-                ControlPointUsage = this.ToControlPointUsage(hexagonControlPointPair.usageType),
+                ControlPointUsage = ToControlPointUsage(hexagonControlPointPair.usageType),
                 SourcePoint = observedPoint,
                 DestinationPoint = generatedDestinationPoint,
+#if OTHER_DOMAIN_VERSION // ControlPointPair.ResidualPosition stands in no part
                 ResidualPosition = new Vector3D( hexagonControlPointPair.residualX.ToDistance( this.LinearUnit ), hexagonControlPointPair.residualY.ToDistance( this.LinearUnit ), hexagonControlPointPair.residualHeight.ToDistance( this.LinearUnit ) )
+#endif
             }; 
 
             return controlPointPair;
@@ -250,7 +278,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // The A-side lookup only counts when the resolved point is already an IControlPoint;
             // other technical points fall back to the inline coordinates.
+#if OTHER_DOMAIN_VERSION // call/conversion of another domain version (CS0039)
             IControlPoint observedPoint = this.GetTechnicalPoint( hexagonControlPointPair.uniqueIDA ) as IControlPoint;
+#endif
 
             ITechnicalPoint technicalPoint = this.GetTechnicalPoint( hexagonControlPointPair.uniqueIDB );
 
@@ -262,6 +292,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             IControlPoint controlPoint;
             // When the A point was found, the source becomes a new control point wrapped around
             // the B technical point, not around the A point.
+#if OTHER_DOMAIN_VERSION // needs observedPoint (guarded above)
             if ( observedPoint == null )
             {
                 observedPoint = new ControlPoint
@@ -276,30 +307,39 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 controlPoint = new ControlPoint(technicalPoint);
             }
+#endif
 
             // This sets the height kind on whichever source was chosen above. It affects the CRS
             // object that source's Position holds.
-            controlPoint.Position.CRS.HeightKind = this.ToHeightKind(hexagonControlPointPair.heightKindA);
+#if OTHER_DOMAIN_VERSION // needs controlPoint (guarded above)
+            controlPoint.Position.CRS.HeightKind = ToHeightKind(hexagonControlPointPair.heightKindA);
+#endif
 
             // The destination is always taken from the inline system B coordinates and uses the
             // system A point ID.
             var trafoControlpoint = new ControlPoint
             {
                 PointId = hexagonControlPointPair.systemAPtId,
+#if OTHER_DOMAIN_VERSION // needs projectCrs (guarded above)
                 Position = new Position( new CoordinateReferenceSystem( this.projectCrs ), hexagonControlPointPair.systemBX.ToDistance( LinearUnit ), hexagonControlPointPair.systemBY.ToDistance( LinearUnit ), hexagonControlPointPair.systemBHeight.ToDistance( LinearUnit ), DimensionKind.Volumetric ),
+#endif
                 PointRole = PointRole.FixedControl
             };
 
             var controlPointPair = new ControlPointPair
                                        {
-                                           ControlPointUsage = this.ToControlPointUsage( hexagonControlPointPair.usageType ),
+                                           ControlPointUsage = ToControlPointUsage( hexagonControlPointPair.usageType ),
+#if OTHER_DOMAIN_VERSION // needs controlPoint (guarded above)
                                            SourcePoint = controlPoint,
+#endif
                                            DestinationPoint = trafoControlpoint,
+#if OTHER_DOMAIN_VERSION // ControlPointPair.ResidualPosition stands in no part
                                            ResidualPosition =
                                                new Vector3D(
                                                    hexagonControlPointPair.residualHeight.ToDistance( LinearUnit ),
                                                    hexagonControlPointPair.residualX.ToDistance( LinearUnit ),
                                                    hexagonControlPointPair.residualY.ToDistance( LinearUnit ) )
+#endif
                                        };
 
             return controlPointPair;
@@ -327,8 +367,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return new Helmert2D
                        {
+#if OTHER_DOMAIN_VERSION // Helmert2D.Phi stands in no part
                            Phi =
                                hexagonHelmert2DTransformation.rotationZ.ToAngle(this.AngularUnit),
+#endif
                            RotationOrigin =
                                new Vector2D(
                                hexagonHelmert2DTransformation.rotationOriginalX.ToDistance(this.LinearUnit),
@@ -339,8 +381,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                hexagonHelmert2DTransformation.shiftdY.ToDistance(this.LinearUnit)),
                            Scale =
                                hexagonHelmert2DTransformation.scale,
+#if OTHER_DOMAIN_VERSION // Helmert2D.TransformationModelKind stands in no part
                            TransformationModelKind =
                                this.ToTransformationModelKind(hexagonHelmert2DTransformation.transformationModel)
+#endif
                        };
         }
 
@@ -373,8 +417,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     hexagonHelmert3DTransformation.shiftdZ.ToDistance(LinearUnit)),
 
                 Scale = hexagonHelmert3DTransformation.scale,
-                HeightKind = this.ToHeightKind(hexagonHelmert3DTransformation.heightKind),
+                HeightKind = ToHeightKind(hexagonHelmert3DTransformation.heightKind),
+#if OTHER_DOMAIN_VERSION // Helmert3D.TransformationModelKind stands in no part
                 TransformationModelKind = this.ToTransformationModelKind(hexagonHelmert3DTransformation.transformationModel)
+#endif
             };
         }
         #endregion

@@ -87,14 +87,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 rectifiedSkewedOrthometric.Phi0 = hexagonRectifiedSkewedOrthometricProjection.phi0.ToAngle(LatLongAngularUnit);
 
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.Angle1 stands in no part
                 rectifiedSkewedOrthometric.Angle1 = hexagonRectifiedSkewedOrthometricProjection.angle.ToAngle(AngularUnit);
+#endif
 
                 // The angle kind records how the skew angle is to be read by the projection.
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.Angle1Kind stands in no part
                 rectifiedSkewedOrthometric.Angle1Kind = ToAngleKind(hexagonRectifiedSkewedOrthometricProjection.type);
+#endif
 
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.Flag stands in no part
                 rectifiedSkewedOrthometric.Flag = hexagonRectifiedSkewedOrthometricProjection.rectify;
+#endif
 
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.K0 stands in no part
                 rectifiedSkewedOrthometric.K0 = hexagonRectifiedSkewedOrthometricProjection.k0;
+#endif
 
                 return rectifiedSkewedOrthometric;
             }
@@ -218,7 +226,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // keeps only the parameters, not the Transformation that holds the name.
                     twoStepTransformationParameters.DatumTransformation = (IHelmert3D)datumTransformation.TransformationParam;
 
+#if OTHER_DOMAIN_VERSION // IHelmert3D.Name stands in no part
                     twoStepTransformationParameters.DatumTransformation.Name = datumTransformation.Name;
+#endif
                 }
             }
 
@@ -268,7 +278,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         transformationSet.Ellipsoid = twostep.Ellipsoid;
                     }
 
+#if OTHER_DOMAIN_VERSION // TransformationSet.Transformation stands in no part
                     transformationSet.Transformation = transformation;
+#endif
                 }
             }
             else
@@ -301,10 +313,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // The residual distribution is still at its initial value here, since nothing
                 // earlier in this method sets it, so it is always taken from the CSCS model. If
                 // GetOrCreateCscsModel returns null, reading its kind throws.
+#if OTHER_DOMAIN_VERSION // TransformationSet.ResidualDistribution, ICscsModel.ResidualDistributionKind stand in no part
                 if (transformationSet.ResidualDistribution == ResidualDistributionKind.Unknown)
                 {
                     transformationSet.ResidualDistribution = transformationSet.CscsModel.ResidualDistributionKind;
                 }
+#endif
             }
 
             return transformationSet;
@@ -334,7 +348,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // The zone width is an angle in the general angular unit, not the lat/long unit.
                 transverseMercator.ZoneWidth = hexagonTransverseMercatorProjection.zoneWidth.ToAngle(AngularUnit);
 
+#if OTHER_DOMAIN_VERSION // TransverseMercator.K0 stands in no part
                 transverseMercator.K0 = (double)hexagonTransverseMercatorProjection.k0;
+#endif
 
                 return transverseMercator;
             }
@@ -352,18 +368,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 Onestep onestep = new Onestep();
 
+#if OTHER_DOMAIN_VERSION // Onestep.Approx1DTransformationModel stands in no part
                 onestep.Approx1DTransformationModel = CreateApprox1DTransformationParameters(hexagonHybrid3DTransformation.Approx1DTransformation);
+#endif
 
                 // The hybrid type value is cast straight to Helmert2DTransformationType, so the
                 // two enums must keep matching numeric values.
+#if OTHER_DOMAIN_VERSION // Onestep.Helmert2DTransformation stands in no part
                 onestep.Helmert2DTransformation = CreateHelmert2DTransformationParameters((Helmert2DTransformationType)hexagonHybrid3DTransformation.type);
+#endif
 
                 // This reads the local ellipsoid model of the new Onestep instead of the approx 1D
                 // model assigned above. A value that is not Approx1D makes the cast throw, and a
                 // null one gives an undefined height kind.
+#if OTHER_DOMAIN_VERSION // Onestep.LocalEllipsoidModel stands in no part
                 var approx1D = (Approx1D)onestep.LocalEllipsoidModel;
+#endif
 
+#if OTHER_DOMAIN_VERSION // Onestep.LocalEllipsoidModelHeightKind stands in no part
                 onestep.LocalEllipsoidModelHeightKind = approx1D?.HeightKind ?? HeightKind.Undefined;
+#endif
 
                 return onestep;
             }

@@ -39,7 +39,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             this.rawHexagonLandXml = this.RawLandXml.Items.OfType<HexagonLandXML>().FirstOrDefault();
             // Stores the directory of the input file, not the file itself.
             this.FilePath = Path.GetDirectoryName(inputFile);
+#if OTHER_DOMAIN_VERSION // FileImportResources (no part)
             this.DataSource.Name = FileImportResources.srFromLandXmlHE;
+#endif
             this.DataSource.Version = new VersionInfo { Major = 1, Minor = 7 };
         }
 
@@ -49,8 +51,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The options cast yields null when the context carries options of another type, so
             // later code reading Options must allow for that.
             this.Options = this.dataContext.Options as LandXmlImportOptions;
+#if OTHER_DOMAIN_VERSION // DataContext.GetSettings stands in no part
             this.tpsSettings = this.dataContext.GetSettings<TPSSettings>();
+#endif
+#if OTHER_DOMAIN_VERSION // DataContext.GetSettings stands in no part
             this.levelSettings = this.dataContext.GetSettings<LevelSettings>();
+#endif
             // Units and the reference system are resolved before the catalog is opened, so every
             // created entity is converted with them.
             this.DetermineUnits();
@@ -105,7 +111,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 this.PutFreeCodes(localizationCatalog);
                 // Flushes the stored entities before images are written, and again before scans.
                 localizationCatalog.Flush();
-                this.PutImages(localizationCatalog, context);
+                this.PutImages(localizationCatalog, context.TransformationSetProvider);
                 localizationCatalog.Flush();
                 this.PutScans(localizationCatalog);
                 // The GNSS survey is created and stored only after images and scans, and points
@@ -134,8 +140,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return new CoordinateReferenceSystem
             {
+#if OTHER_DOMAIN_VERSION // CoordinateReferenceSystem.Datum stands in no part
                 Datum = ((Dom.CoordinateSystems.Datum)((CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).originalCoordSysKind).Name,
+#endif
+#if OTHER_DOMAIN_VERSION // CoordinateReferenceSystem.Projection stands in no part
                 Projection = ((Dom.CoordinateSystems.Projections.Projection)((CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).originalCoordSysKind).Name,
+#endif
                 HeightKind = ToHeightKind(((CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).originalHeightKind)
             };
         }
@@ -155,8 +165,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             twoStepTransformationParameters.HeightTransformation =
                 this.CreateApprox1DTransformationParameters((Approx1DTransformationType)hexagonHybrid3DTransformation.@object);
+#if OTHER_DOMAIN_VERSION // Twostep.PlanarTransformation stands in no part
             twoStepTransformationParameters.PlanarTransformation =
                 this.CreateHelmert2DTransformationParameters((Helmert2DTransformationType)hexagonHybrid3DTransformation.@object1);
+#endif
             // The two-step height kind follows the height part when that part is an Approx1D, and
             // otherwise takes the default height kind.
             twoStepTransformationParameters.HeightKind =
@@ -180,7 +192,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!this.CSCSModels.TryGetValue(hexagonCscsModel.name, out cscsModel))
             {
-                cscsModel = (CscsModel)this.CreateCscsModel(hexagonCscsModel);
+                cscsModel = (CscsModel)CreateCscsModel(hexagonCscsModel);
                 CSCSModels.AddChecked(hexagonCscsModel.name, cscsModel);
             }
 
@@ -214,7 +226,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!this.GeoidModels.TryGetValue(hexagonGeoidModel.name, out geoidModel))
             {
-                geoidModel = (GeoidModel)this.CreateGeoidModel(hexagonGeoidModel);
+                geoidModel = (GeoidModel)CreateGeoidModel(hexagonGeoidModel);
                 this.GeoidModels.AddChecked(hexagonGeoidModel.name, geoidModel);
             }
 

@@ -41,8 +41,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             };
             // The datum and height kind are set through methods, not initialisers, after the
             // coordinate system is assigned.
-            coordinateReferenceSystem.SetGeodeticDatum(geodeticDatumKind);
-            coordinateReferenceSystem.SetHeightKind(heightKind);
+            coordinateReferenceSystem.GeodeticDatum = geodeticDatumKind;
+            coordinateReferenceSystem.HeightKind = heightKind;
             return coordinateReferenceSystem;
         }
 
@@ -71,8 +71,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             var coordinateReferenceSystem = new CoordinateReferenceSystem {
                 CoordinateSystem = coordinateSystemKind
             };
-            coordinateReferenceSystem.SetGeodeticDatum(geodeticDatumKind);
-            coordinateReferenceSystem.SetHeightKind(heightKind);
+            coordinateReferenceSystem.GeodeticDatum = geodeticDatumKind;
+            coordinateReferenceSystem.HeightKind = heightKind;
             return coordinateReferenceSystem;
         }
 
@@ -85,41 +85,59 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             object hexagonPointAnnotations) {
             // PointInfo is created on demand so the annotations can be stored on a point that has
             // none yet.
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.PointInfo stands in no part
             if (((TechnicalPoint)technicalPoint).PointInfo == null) {
                 ((TechnicalPoint)technicalPoint).PointInfo = new PointInfo();
             }
+#endif
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.PointInfo stands in no part
             var pointInfo = (IPointInfo)((TechnicalPoint)technicalPoint).PointInfo;
+#endif
             // The point number prefers annotation1, then annotation3, then annotation4, while the
             // point id below prefers annotation3 first. With annotation1 "12" and annotation3
             // "A7", PointNumber is "12" and PointId is "A7".
             if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation1)) {
+#if OTHER_DOMAIN_VERSION // IPointInfo.PointNumber stands in no part
                 pointInfo.PointNumber = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation1;
+#endif
             } else {
                 if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation3)) {
+#if OTHER_DOMAIN_VERSION // IPointInfo.PointNumber stands in no part
                     pointInfo.PointNumber = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation3;
+#endif
                 } else {
                     // When all three annotations are null or empty, PointNumber keeps its previous
                     // value.
                     if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation4)) {
+#if OTHER_DOMAIN_VERSION // IPointInfo.PointNumber stands in no part
                         pointInfo.PointNumber = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation4;
+#endif
                     }
                 }
             }
             if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation3)) {
+#if OTHER_DOMAIN_VERSION // IPointInfo.PointId stands in no part
                 pointInfo.PointId = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation3;
+#endif
             } else {
                 if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation1)) {
+#if OTHER_DOMAIN_VERSION // IPointInfo.PointId stands in no part
                     pointInfo.PointId = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation1;
+#endif
                 } else {
                     if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation4)) {
+#if OTHER_DOMAIN_VERSION // IPointInfo.PointId stands in no part
                         pointInfo.PointId = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation4;
+#endif
                     }
                 }
             }
             // Annotation4 is always taken as the point code when present, even if it was also used
             // as number or id.
             if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation4)) {
+#if OTHER_DOMAIN_VERSION // IPointInfo.PointCode stands in no part
                 pointInfo.PointCode = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation4;
+#endif
             }
         }
 

@@ -34,7 +34,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             position.Quality = quality = new Quality
             {
+#if OTHER_DOMAIN_VERSION // Quality.HeightStd stands in no part
                 HeightStd = heightStd
+#endif
             };
 
             // Each term is copied only when present, so terms the file omits keep the default of
@@ -149,7 +151,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (crs != null)
             {
                 crs.CoordinateSystem = coordSysKind == CoordSysKind.Vertical ? CoordinateSystemKind.VerticalOnly : CoordinateSystemKind.Easting_Northing;
-                crs.GeodeticDatum = GeodeticDatumKind.Local;
+                crs.GeodeticDatum = Alrinor.Sprout.Dom.GeodeticDatumKind.Local;
                 if (hexagonPosition.z != null)
                 {
                     crs.HeightKind = HeightKind.Orthometric;

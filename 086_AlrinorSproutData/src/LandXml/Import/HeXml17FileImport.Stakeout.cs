@@ -68,15 +68,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // no value set.
             if (Lines.TryGetValue(refLineCommon.RefLine_ID, out var line))
             {
+#if OTHER_DOMAIN_VERSION // StakeoutReferenceFeatureParameter.SetValue stands in no part
                 result.SetValue(line);
+#endif
             }
 
             // A line with this ID takes precedence over an area with the same ID. The area lookup
             // only runs when no line matched.
+#if OTHER_DOMAIN_VERSION // StakeoutReferenceFeatureParameter.Value, StakeoutReferenceFeatureParameter.SetValue stand in no part
             if (result.Value == null && Areas.TryGetValue(refLineCommon.RefLine_ID, out var area))
             {
                 result.SetValue(area);
             }
+#endif
 
             ProcessStakeoutParameter(refLineCommon, result);
 
@@ -92,7 +96,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var result = new StakeoutRoadCrownParameter();
             result.LeftStringlineName = applicationRoadRunnerRoad.RoadLeftStringlineName;
             result.RightStringlineName = applicationRoadRunnerRoad.RoadRightStringlineName;
+#if OTHER_DOMAIN_VERSION // StakeoutRoadCrownParameter.AlignmentName stands in no part
             result.AlignmentName = applicationRoadRunnerRoad.RoadMidStringlineName;
+#endif
 
             ProcessStakeoutParameter(applicationRoadRunnerRoad, result);
 
@@ -129,8 +135,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var result = new StakeoutRoadSlopeParameter();
             // The fall line flag and view mode are copied directly into the slope and declination
             // settings.
+#if OTHER_DOMAIN_VERSION // StakeoutRoadSlopeParameter.InvertedSlope stands in no part
             result.InvertedSlope = applicationRoadRunnerRoad.BlankFallLine;
+#endif
+#if OTHER_DOMAIN_VERSION // StakeoutRoadSlopeParameter.DeclinationMode stands in no part
             result.DeclinationMode = applicationRoadRunnerRoad.CSViewMode;
+#endif
 
             ProcessStakeoutParameter(applicationRoadRunnerRoad, result);
 
@@ -141,7 +151,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             var result = new StakeoutRoadStringlineParameter();
             // The right-side stationing comes from the left-station-right-side flag.
+#if OTHER_DOMAIN_VERSION // StakeoutRoadStringlineParameter.RightSideStationing stands in no part
             result.RightSideStationing = applicationRoadRunnerRoad.LeftStationRightSide;
+#endif
 
             ProcessStakeoutParameter(applicationRoadRunnerRoad, result);
 
@@ -218,7 +230,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (refLineCommon.RefLineMeasHDSpecified)
             {
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.HorizontalDistanceToLine stands in no part
                 referenceLinmiviLorResult.HorizontalDistanceToLine = refLineCommon.RefLineMeasHD.ToDistance(LinearUnit);
+#endif
             }
 
             if (refLineCommon.RefLineMeasSDSpecified)
@@ -258,11 +272,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The position is assigned on every call, whether or not the elevation is specified.
             // The elevation flag is passed along with the coordinates.
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.Position stands in no part
             referenceLinmiviLorResult.Position = CreatePosition(coordinateReferenceSystem, refLineCommon.RefLineMeasNorthing, refLineCommon.RefLineMeasEasting, refLineCommon.RefLineMeasElevation, refLineCommon.RefLineMeasElevationSpecified);
+#endif
 
             if (refLineCommon.RefLineMeasRelHeightSpecified)
             {
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.HeightDifference stands in no part
                 referenceLinmiviLorResult.HeightDifference = refLineCommon.RefLineMeasRelHeight.ToDistance(LinearUnit);
+#endif
             }
         }
     }

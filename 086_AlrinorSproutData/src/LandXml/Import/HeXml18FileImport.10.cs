@@ -1,6 +1,7 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Math.Units;
+using GeodeticDatumKind = Alrinor.Sprout.Dom.GeodeticDatumKind;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -13,25 +14,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private void ProcessPosition( IPosition position, GridCoordinateType hexagonPosition, CoordSysKind coordSysKind )
         {
+#if OTHER_DOMAIN_VERSION
             ICoordinateReferenceSystem crs = position.CoordinateReferenceSystem;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if ( crs != null )
             {
                 // Any kind other than Vertical is treated as a grid system.
                 crs.CoordinateSystem = coordSysKind == CoordSysKind.Vertical ? CoordinateSystemKind.Vertical : CoordinateSystemKind.Grid;
-                crs.GeodeticDatum = GeodeticDatumKind.Wgs1984;
+                crs.GeodeticDatum = GeodeticDatumKind.Wgs84;
 
                 // Orthometric height wins over ellipsoidal when both are present; the Z assignment
                 // below follows the same order so HeightKind always matches the stored height.
                 if ( hexagonPosition.hghthOSpecified )
                 {
-                    crs.HeightKind = HeightKind.MeanSeaLevel;
+                    crs.HeightKind = HeightKind.MSL;
                 }
                 else if ( hexagonPosition.hghthESpecified )
                 {
                     crs.HeightKind = HeightKind.Ellipsoidal;
                 }
             }
+#endif
 
             if ( hexagonPosition.eSpecified )
             {

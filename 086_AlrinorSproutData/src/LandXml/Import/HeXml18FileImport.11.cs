@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                     var instrumentSetups = hexagonSurvey.InstrumentSetup;
                     foreach (var hexagonTpsInstrumentSetup in instrumentSetups) {
                         // Create TPS setup + measurements
-                        TPSInstrumentSetup tpsInstrumentSetup = GetAndProcessTPSInstrumentSetup(hexagonTpsInstrumentSetup);
+                        Alrinor.Sprout.Dom.Tps.TPSInstrumentSetup tpsInstrumentSetup = GetAndProcessTPSInstrumentSetup(hexagonTpsInstrumentSetup);
                         if (hexagonTpsInstrumentSetup.RawObservation != null) {
                             var tpsRawobservations = hexagonTpsInstrumentSetup.RawObservation;
                             foreach (var tpsRawObservation in tpsRawobservations) {
@@ -65,18 +65,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                                     // the calibration.
                                     if (tpsCalibrations != null) {
                                         // At first we get the correct id of the current tps Instrument of the setup
+#if OTHER_DOMAIN_VERSION
                                         var currentTpsInstrumentdetails = TPSInstrumentDetails
                                                                           .Where((pair => pair.Value.uniqueID == tpsInstrumentSetup.InstrumentId))
                                                                           .Select(pair => pair.Key).FirstOrDefault();
+#endif
                                         // Select the right /correct camera info
+#if OTHER_DOMAIN_VERSION
                                         var filteredTpsCalibrationCamera = tpsCalibrations.FirstOrDefault(a => a.uniqueID == currentTpsInstrumentdetails);
+#endif
                                         // The camera entry must also match the image's camera
                                         // type. If no calibration or camera matches, the image
                                         // keeps no camera matrix.
+#if OTHER_DOMAIN_VERSION
                                         var cameraInfo = filteredTpsCalibrationCamera?.CameraInfo?.FirstOrDefault(c => c.cameraType == hexagonTpsImage.cameraType);
                                         if (cameraInfo != null) {
+#if OTHER_DOMAIN_VERSION
                                             currentImage.SetCameraMatrixFromCorners(cameraInfo.Calibration.cameraMatrix.ToGeometryMatrix());
+#endif
                                         }
+#endif
                                     }
                                 }
                             }
@@ -85,7 +93,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                             var panoramaImages = hexagonTpsInstrumentSetup.PanoramaImage;
                             foreach (var hexagonTpsPanoramImage in panoramaImages) {
                                 var panorama = GetOrCreatePanorama(hexagonTpsPanoramImage);
+#if OTHER_DOMAIN_VERSION
                                 panorama.InstrumentSetup = tpsInstrumentSetup;
+#endif
                             }
                         }
                         Scan scan = default;
@@ -124,7 +134,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
 
             //add all measurements to setup
+#if OTHER_DOMAIN_VERSION
             this.groupedMeasurements = Measurements.WhereNotNull().GroupBy(m => m.Setup, new IdentityComparer<ISetup>()).ToDictionary(g => g.Key, g => g.ToList(), new IdentityComparer<ISetup>());
+#endif
 
             var rawHexagonLandXmlApplicationResults = rawHexagonLandXml?.ApplicationResults;
             var traverses = rawHexagonLandXmlApplicationResults?.ApplicationTraverse;

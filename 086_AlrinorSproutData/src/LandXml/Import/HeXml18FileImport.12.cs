@@ -9,6 +9,7 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Media;
+using GeodeticDatumKind = Alrinor.Sprout.Data.LandXml.HeXml.V18.GeodeticDatumKind;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -32,7 +33,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         CoordinateTypeCoordinates coordinates = ( CoordinateTypeCoordinates )hexagonPoint.Coordinates;
         if ( position != null )
         {
+#if OTHER_DOMAIN_VERSION
           position.TimeStamp = coordinates.timeStamp;
+#endif
 
           // Only the original datum and coordinate kind recorded in the file pick which coordinate
           // set is read; any other combination leaves the position untouched apart from its time
@@ -73,6 +76,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             SubClassType subclass = hexagonPoint.subclass;
             if ( subclass == SubClassType.heightOnly )
             {
+#if OTHER_DOMAIN_VERSION
               if ( position.HasPosition )
               {
                 // NaN marks the axis as absent; the dimension is narrowed together with it so the
@@ -81,14 +85,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 ( ( Point3 )position ).Y = double.NaN;
                 position.Dimension = DimensionKind.Z;
               }
+#endif
             }
             else if ( subclass == SubClassType.positionOnly )
             {
+#if OTHER_DOMAIN_VERSION
               if ( position.HasHeight )
               {
                 ( ( Point3 )position ).Z = double.NaN;
                 ( ( Shape )position ).Dimension = DimensionKind.XY;
               }
+#endif
             }
           }
         }
@@ -98,8 +105,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         ProcessPointQuality( position, hexagonPoint.PointQuality );
       if ( hexagonPoint.PointCode != null )
         this.ProcessPointCodes( technicalPoint, hexagonPoint.PointCode );
+#if OTHER_DOMAIN_VERSION
       if ( hexagonPoint.Description != null )
         technicalPoint.Description = hexagonPoint.Description;
+#endif
 
       // Images that cannot be resolved come back null and are skipped without stopping the other
       // images.
@@ -110,8 +119,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
           DocFileRef docRef = onboardImages[i];
           Image image = this.GetOrCreateImage( docRef );
+#if OTHER_DOMAIN_VERSION
           if ( image != null )
             image.AddTechnicalPoint( ( TechnicalPoint )technicalPoint );
+#endif
         }
       }
 
@@ -156,18 +167,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         lazy.Value.StrokeColor = strokeColor;
 
       Color fillColor;
+#if OTHER_DOMAIN_VERSION
       if ( !string.IsNullOrEmpty( parcel.areaFillColor ) && Conversion.TryParseColor( parcel.areaFillColor, out fillColor ) )
         lazy.Value.FillColor = fillColor;
+#endif
 
+#if OTHER_DOMAIN_VERSION
       if ( !string.IsNullOrEmpty( parcel.areaBorderPattern ) )
         lazy.Value.StrokePattern = Services.PatternSpecification.Extract( parcel.areaBorderPattern );
+#endif
 
       if ( parcel.areaBorderWidthSpecified )
       {
         int strokeWidthValue;
         // A width that is flagged as present but is not an integer is ignored.
+#if OTHER_DOMAIN_VERSION
         if ( int.TryParse( parcel.areaBorderWidth, out strokeWidthValue ) )
           lazy.Value.StrokeWidth = strokeWidthValue;
+#endif
       }
 
       if ( !lazy.IsValueCreated )
@@ -191,8 +208,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if ( planFeature.lineWidthSpecified )
       {
         int lineStyle;
+#if OTHER_DOMAIN_VERSION
         if ( int.TryParse( planFeature.lineWidth, out lineStyle ) )
           lazy.Value.StrokeWidth = lineStyle;
+#endif
       }
 
       // Same rule as for areas: a line's style changes only when some attribute was parsed and the

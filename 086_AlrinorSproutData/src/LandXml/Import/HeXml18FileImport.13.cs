@@ -52,12 +52,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ToGNSSSatelliteInfo(
                 hexagonGNSSSatelliteInfo.GPSSatTracked,
                 hexagonGNSSSatelliteInfo.SBASSatTracked,
-                ((HexagonLandXmlGpsSetupGpsPositionSatelliteInfo)hexagonGNSSSatelliteInfo).GLONASSSatTracked,
+                (int)((HexagonLandXmlGpsSetupGpsPositionSatelliteInfo)hexagonGNSSSatelliteInfo).GLONASSSatTracked,
                 hexagonGNSSSatelliteInfo.QZSSSatTracked,
                 hexagonGNSSSatelliteInfo.GPSSatUsed,
-                ((HexagonLandXmlGpsSetupGpsPositionSatelliteInfo)hexagonGNSSSatelliteInfo).GALILEOSatUsed,
+                (int)((HexagonLandXmlGpsSetupGpsPositionSatelliteInfo)hexagonGNSSSatelliteInfo).GALILEOSatUsed,
                 hexagonGNSSSatelliteInfo.SBASSatUsed,
-                ((HexagonLandXmlGpsSetupGpsPositionSatelliteInfo)hexagonGNSSSatelliteInfo).BEIDOUSatUsed,
+                (int)((HexagonLandXmlGpsSetupGpsPositionSatelliteInfo)hexagonGNSSSatelliteInfo).BEIDOUSatUsed,
                 out IGnssSatelliteInfo gpsSatInfo, out IGnssSatelliteInfo glonassSatInfo,
                 out IGnssSatelliteInfo galileoSatInfo, out IGnssSatelliteInfo beidouSatInfo);
 
@@ -90,14 +90,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             switch (dataFormat)
             {
-                case GnssRtkFmts.Alrinor4G: return CorrectionMessageFormat.Alrinor4G;
-                case GnssRtkFmts.Alrinor: return CorrectionMessageFormat.Alrinor;
-                case GnssRtkFmts.RTCMv3: return CorrectionMessageFormat.RTCMv3;
+                case GnssRtkFmts.Alrinor4G: return CorrectionMessageFormat.ALRINOR4G;
+                case GnssRtkFmts.Alrinor: return CorrectionMessageFormat.ALRINOR;
+                case GnssRtkFmts.RTCMv3: return CorrectionMessageFormat.RTCM_V3;
                 case GnssRtkFmts.CMRCMR: return CorrectionMessageFormat.CMRCMR;
-                case GnssRtkFmts.RTCMv212: return CorrectionMessageFormat.RTCMv212;
-                case GnssRtkFmts.RTCMv292: return CorrectionMessageFormat.RTCMv292;
-                case GnssRtkFmts.RTCMv21819: return CorrectionMessageFormat.RTCMv21819;
-                case GnssRtkFmts.RTCMv22021: return CorrectionMessageFormat.RTCMv22021;
+                case GnssRtkFmts.RTCMv212: return CorrectionMessageFormat.RTCM_V2_1_2;
+                case GnssRtkFmts.RTCMv292: return CorrectionMessageFormat.RTCM_V2_9_2;
+                case GnssRtkFmts.RTCMv21819: return CorrectionMessageFormat.RTCM_V2_18_19;
+                case GnssRtkFmts.RTCMv22021: return CorrectionMessageFormat.RTCM_V2_20_21;
                 case GnssRtkFmts.SBAS: return CorrectionMessageFormat.SBAS;
             }
             // Any format not listed, including one added to the file schema later, falls back to
@@ -135,7 +135,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             if (!String.IsNullOrEmpty(hexagonRtkInfo.userName))
             {
+#if OTHER_DOMAIN_VERSION
                 gNSSNetworkConn.Value.UserName = hexagonRtkInfo.userName;
+#endif
             }
 
             if (!String.IsNullOrEmpty(hexagonRtkInfo.gpuId))
@@ -159,7 +161,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             switch (networkType)
             {
-                case GnssNetworks.VRS: return NetworkCorrectionKind.VRS;
+                case GnssNetworks.VRS: return NetworkCorrectionKind.Vrs;
                 case GnssNetworks.FKP: return NetworkCorrectionKind.FKP;
                 case GnssNetworks.iMAX: return NetworkCorrectionKind.iMAX;
                 case GnssNetworks.MAC: return NetworkCorrectionKind.MAC;
@@ -175,14 +177,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             IGnssRtkRoverInfo gNSSRtkRoverInfo = new GNSSRtkRoverInfo();
             if (!String.IsNullOrEmpty(hexagonRtkInfo.siteName))
             {
+#if OTHER_DOMAIN_VERSION
                 gNSSRtkRoverInfo.SiteName = hexagonRtkInfo.siteName;
+#endif
             }
             // The format is mapped only when present, so the model keeps its own default
             // otherwise.
             if (hexagonRtkInfo.dataFormatSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 gNSSRtkRoverInfo.CorrectionMessageFormat =
                     ToCorrectionMessageFormat(hexagonRtkInfo.dataFormat);
+#endif
             }
             gNSSRtkRoverInfo.NetworkConnection =
                 ToGNSSNetworkConnection(hexagonRtkInfo);
@@ -190,8 +196,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Any other object throws here.
             if (((HexagonLandXmlGpsSetupGpsPositionRtkInfo)hexagonRtkInfo).numRTKPositionUsedSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 gNSSRtkRoverInfo.NumRTKPosUsed =
                     ((HexagonLandXmlGpsSetupGpsPositionRtkInfo)hexagonRtkInfo).numRTKPositionUsed;
+#endif
             }
             return gNSSRtkRoverInfo;
         }

@@ -40,9 +40,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // Coordinates are converted into the import's LinearUnit; the angles below are
                 // converted from the import's AngularUnit.
                 exteriorOrientation.PrincipalPoint =
-                    new Vector3D(hexagonCameraCalibration.Easting.ToUnit(LinearUnit),
-                                    hexagonCameraCalibration.Northing.ToUnit(LinearUnit),
-                                    hexagonCameraCalibration.Height.ToUnit(LinearUnit));
+                    new Vector3D(hexagonCameraCalibration.Easting.ToDistance(LinearUnit),
+                                    hexagonCameraCalibration.Northing.ToDistance(LinearUnit),
+                                    hexagonCameraCalibration.Height.ToDistance(LinearUnit));
             }
 
             // Each angle is converted on its own, so a missing (NaN) angle leaves just that angle
@@ -98,9 +98,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 string extension = "jpg";
 
-                if (!string.IsNullOrEmpty(hexagonImageReference.FileRefFormat))
+                if (!string.IsNullOrEmpty(hexagonImageReference.fileFormat))
                 {
-                    extension = hexagonImageReference.FileRefFormat;
+                    extension = hexagonImageReference.fileFormat;
                 }
 
                 string location = "ReferencedImages";
@@ -153,13 +153,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The cross-hair position is stored as the fiducial marks and is set only when
                 // both axes are present.
+#if OTHER_DOMAIN_VERSION
                 interiorOrientation.FiducialMarks = new Vector2D(hexagonInteriorOrientation.CrossHairPosX, 
                     hexagonInteriorOrientation.CrossHairPosY);
+#endif
             }
 
             if (!double.IsNaN(hexagonInteriorOrientation.FocalLength))
             {
-                interiorOrientation.FocalLength = hexagonInteriorOrientation.FocalLength.ToUnit(LinearUnit);
+                interiorOrientation.FocalLength = hexagonInteriorOrientation.FocalLength.ToDistance(LinearUnit);
             }
 
             return interiorOrientation;
@@ -193,7 +195,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         // A panorama's own referenced image is marked as a panorama tile, so it is
                         // flagged like its tiles even when no stitching happens.
+#if OTHER_DOMAIN_VERSION
                         referencedImage.Kind = ImageKind.PanoramaTile;
+#endif
 
                         panorama.Image = referencedImage;
                     }
@@ -238,7 +242,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
 
                 // The flag is OR-ed in, so any flags the image already carries are kept.
+#if OTHER_DOMAIN_VERSION
                 image.Flags |= ImageFlags.PanoramaImage;
+#endif
                 panorama.Tiles.Add(image);
             }
 
@@ -271,6 +277,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // reported success, the file it wrote exists on disk, and it set
                     // panorama.Image. If any one fails, the panorama keeps its tiles but gets no
                     // image.
+#if OTHER_DOMAIN_VERSION
                     if (stitcher.TryGetAndCreateStitchedPanorama(panorama, name, extension, ref imageInfo)
                         && IO.File.Exists(imageInfo)
                         && panorama.Image != null)
@@ -289,6 +296,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             ImageFileNames.TryAdd(panorama.Name, imageInfo);
                         }
                     }
+#endif
                 }
             }
 

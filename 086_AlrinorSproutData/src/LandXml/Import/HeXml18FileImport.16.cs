@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     using System;
@@ -11,6 +12,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Media;
     using Model;
     using Utility;
+    using Alrinor.Sprout.Data.LandXml.Properties;
     using LandXmlHex = HeXml.V18.HexagonLandXML;
     using LandXmlHexAlignments = HeXml.V18.HexagonLandXMLAlignments;
     using LandXmlHexAlignmentsAlignmentDisplayAttributes = HeXml.V18.HexagonLandXMLAlignmentsAlignmentDisplayAttributes;
@@ -244,13 +246,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Tilt is set only when both components are present, so a half-specified inclination
             // leaves the previous value in place.
-            if (!string.IsNullOrEmpty(hexagonTpsImage.InclinationCross) &&
-                !string.IsNullOrEmpty(hexagonTpsImage.InclinationLength))
+            if (!double.IsNaN(hexagonTpsImage.InclinationCross) &&
+                !double.IsNaN(hexagonTpsImage.InclinationLength))
             {
                 image.Inclination = new Dom.Inclination
                 {
+#if OTHER_DOMAIN_VERSION
                     CrossSlope = hexagonTpsImage.InclinationCross.ToRawAngle(AngularUnit),
                     DownSlope = hexagonTpsImage.InclinationLength.ToRawAngle(AngularUnit)
+#endif
                 };
             }
 
@@ -268,12 +272,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonTpsImage.AspectSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 image.Aspect = hexagonTpsImage.Aspect.ToRawAngle(AngularUnit);
+#endif
             }
 
             if (hexagonTpsImage.TiltSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 image.Tilt = hexagonTpsImage.Tilt.ToRawAngle(AngularUnit);
+#endif
             }
 
             var docFileRef = hexagonTpsImage.DocFileRef;
@@ -334,13 +342,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             foreach (var hexagonModelSpaceHorizontalAlignment in hexAlignmentsArray)
             {
-                if (hexagonModelSpaceHorizontalAlignment.RRStringLineLayer == null)
+                if (hexagonModelSpaceHorizontalAlignment.RRStringLineLayers == null)
                 {
                     continue;
                 }
 
                 foreach (var hexagonDisplayAttribute
-                         in hexagonModelSpaceHorizontalAlignment.RRStringLineLayer)
+                         in hexagonModelSpaceHorizontalAlignment.RRStringLineLayers)
                 {
                     // Layers without a centre line are skipped so that empty names never enter the
                     // set.
@@ -378,7 +386,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // The None line style is treated as no pattern and does not create a style on its own.
-            if (displayAttributesCast.lineStyle != LandXmlHexAlignmentsAlignmentDisplayAttributes.lineStyleType.None)
+            if (displayAttributesCast.lineStyle != HeXml.V18.LineStyleType.None)
             {
                 lazyStyle.Value.StrokePattern =
                     ToStrokePattern(displayAttributesCast.lineStyle);

@@ -48,18 +48,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 for (var crossSectSurfsIndex = 0; crossSectSurfsIndex < crossSectSurfsLength; crossSectSurfsIndex++)
                 {
                     var crossSectSurf = crossSectSurfs[crossSectSurfsIndex];
+#if OTHER_DOMAIN_VERSION
                     var component = crossSection.Components.FirstOrDefault(s => s.Name == crossSectSurf.name);
                     if (component == null)
                     {
                         continue;
                     }
+#endif
 
                     var roadName = crossSectSurf.roadName;
                     // A component whose points cannot be renamed contributes no connection detail.
+#if OTHER_DOMAIN_VERSION
                     if (!TryRenameCrossSectionPoints(component, roadName))
                     {
                         continue;
                     }
+#endif
 
                     var vertexConnections = (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurfRRVertexConnections)crossSectSurf.Item;
                     
@@ -148,9 +152,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 stringLineLayers.Add("VertexName", new List<string> { rrStringLineLayers.VertexName });
             }
 
-            if (!string.IsNullOrEmpty(rrStringLineLayers.Item))
+            if (!string.IsNullOrEmpty(rrStringLineLayers.Item as string))
             {
-                stringLineLayers.Add(":StringName", new List<string> { rrStringLineLayers.Item });
+                stringLineLayers.Add(":StringName", new List<string> { rrStringLineLayers.Item as string });
             }
 
             if (!string.IsNullOrEmpty(rrStringLineLayers.VertexNames)) {
@@ -285,10 +289,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Heights are calculated per setup only when adjustment is disabled; the line
                 // adjustment below runs in either case.
+#if OTHER_DOMAIN_VERSION
                 if (!((ILevelLineApplication)levelLineApplication).Settings.IsAdjustmentEnabled())
                 {
                     levelSetup.CalculateHeights();
                 }
+#endif
             }
 
             new LevelLineAdjustment((ILevelLineApplication)levelLineApplication).TryCalculate();

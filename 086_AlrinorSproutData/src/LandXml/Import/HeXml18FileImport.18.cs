@@ -14,6 +14,7 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
+using ItemsChoiceType = Alrinor.Sprout.Data.LandXml.HeXml.V18.ItemsChoiceType;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -48,6 +49,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// Positions are averaged only when more than one measurement targets a technical point
 			// and none of those points has a measured level. The result is written into the first
 			// point found, and every measurement is then pointed at it.
+#if OTHER_DOMAIN_VERSION
 			using (var averaging = new PointAveraging(100d, 0.1, true))
 			{
 				if (averaging.CalculateAveragePosition(
@@ -67,6 +69,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					position.Quality = averagedPosition.Quality;
 				}
 			}
+#endif
 			UpdateTechnicalPoint(levelMeasurements, technicalPoint);
 		}
 
@@ -86,7 +89,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				case purposeType.foresight:
 					return LevelMeasurementKind.Foresight;
 				case purposeType.sideshot:
-					return LevelMeasurementKind.Sideshot;
+					return LevelMeasurementKind.SideShot;
 				default:
 					return LevelMeasurementKind.None;
 			}
@@ -163,7 +166,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			// A correction without an Id gives back an empty detail, with no earth curvature,
 			// staff correction or instrument info.
-			if (string.IsNullOrEmpty(hexagonLevelCorrection.Id))
+			if (string.IsNullOrEmpty(hexagonLevelCorrection.uniqueID))
 			{
 				return levelInstrumentDetail;
 			}
@@ -174,11 +177,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				collimationError = hexagonLevelCorrection.collimationError.ToAngle(AngularUnit);
 			}
 
-			var levelInstrumentInfo = GetOrCreateLevelInstrumentInfo(hexagonLevelCorrection.Id);
+			var levelInstrumentInfo = GetOrCreateLevelInstrumentInfo(hexagonLevelCorrection.uniqueID);
 
 			if (LandXmlFileExtensions.HasEarthCurvatureSpecified(hexagonLevelCorrection))
 			{
-				levelInstrumentDetail.ApplyEarthCurvature = hexagonLevelCorrection.ApplyEarthCurvature;
+				levelInstrumentDetail.ApplyEarthCurvature = hexagonLevelCorrection.earthCurvature;
 			}
 			
 			if (LandXmlFileExtensions.HasLevelStaffCorrection(hexagonLevelCorrection))
@@ -199,11 +202,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			if (double.IsNaN(levelInstrumentInfo.CollimationError))
 			{
 				levelInstrumentInfo.CollimationError = collimationError;
-				LevelInstrumentInfos.AddOrUpdate(hexagonLevelCorrection.Id, levelInstrumentInfo);
+				LevelInstrumentInfos.AddOrUpdate(hexagonLevelCorrection.uniqueID, levelInstrumentInfo);
 			}
 
 			// check if this levelInstrumentInfo is different from a preexisting one of the same ID => correction
-			if (!levelInstrumentInfo.CollimationError.AlmostEquals(collimationError))
+			if (!levelInstrumentInfo.CollimationError.AlmostEqual(collimationError))
 			{
 				var newLevelInstrumentInfo = new LevelInstrumentInfo((LevelInstrumentInfo)levelInstrumentInfo);
 				newLevelInstrumentInfo.CollimationError = collimationError;
@@ -219,11 +222,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		{
 			var levelLineApplication = new LevelLineApplication
 			{
-				PointIdPattern = GetPointIdPattern(hexagonLevelSetups.Name),
+#if OTHER_DOMAIN_VERSION
+				PointIdPattern = GetPointIdPattern(hexagonLevelSetups.name),
 				BalanceMethod = ToLevelMethod(hexagonLevelSetups.levelMethod),
+#endif
 				StaffOneId = hexagonLevelSetups.staff1,
 				StartPoint = GetTechnicalPoint(GetLevelMeasurementStartPointName(hexagonLevelSetups)),
+#if OTHER_DOMAIN_VERSION
 				Parameter = levelSettings.DefaultLevelLineParameter.Clone(),
+#endif
 				Result = new LevelLineResult { UsedBalanceMethod = LevelLineBalanceMethod.AsMeasured },
 
 			};
@@ -236,16 +243,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				if (levelStaffCorrection != null)
 				{
 					//Levelling Application Parameter Kalibrierfehler
+#if OTHER_DOMAIN_VERSION
 					levelLineApplication.Parameter.LevelStaffCalibrationStaffOne = levelStaffCorrection;
+#endif
 				}
 			}
 
 			levelLineApplication.DateTime = hexagonLevelSetups.serverStartTime.ToFormat(EtalonConstants.LandXmlDateTimeFormat, DateTimeKind.Local);
 
-			var altitudeDiff = hexagonLevelSetups.dHeightTotalSpecified ? hexagonLevelSetups.dHeightTotal.ToHeight(HeightUnit) : (double?)null;
+			var altitudeDiff = hexagonLevelSetups.dHeightTotalSpecified ? hexagonLevelSetups.dHeightTotal.ToDistance(HeightUnit) : (double?)null;
 			if (altitudeDiff != null)
 			{
+#if OTHER_DOMAIN_VERSION
 				levelLineApplication.Result.DHeightBalance = altitudeDiff;
+#endif
 			}
 
 			var length = hexagonLevelSetups.distanceBalanceSpecified ? hexagonLevelSetups.distanceBalance.ToDistance(LinearUnit) : (double?)null;
@@ -259,13 +270,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (length != null)
 			{
-				levelLineApplication.Result.DistanceBalance = length;
+				levelLineApplication.Result.DistanceBalance = length ?? double.NaN;
 			}
 
-			if (hexagonLevelSetups.ITEMS != null)
+			if (hexagonLevelSetups.Items != null)
 			{
-				var startLevelMeasurement = LandXmlFileExtensions.ChoiceElement(hexagonLevelSetups.ITEMS, hexagonLevelSetups.ItemsElementName, ItemsChoiceType.Start) as PointType;
-				var endLevelMeasurement = LandXmlFileExtensions.ChoiceElement(hexagonLevelSetups.ITEMS, hexagonLevelSetups.ItemsElementName, ItemsChoiceType.End) as PointType;
+				var startLevelMeasurement = LandXmlFileExtensions.ChoiceElement(hexagonLevelSetups.Items, hexagonLevelSetups.ItemsElementName, ItemsChoiceType.Start) as PointType;
+				var endLevelMeasurement = LandXmlFileExtensions.ChoiceElement(hexagonLevelSetups.Items, hexagonLevelSetups.ItemsElementName, ItemsChoiceType.End) as PointType;
 
 				string startId = startLevelMeasurement == null ? null : startLevelMeasurement.pntRef;
 				// An explicit Start point reference overrides the start point resolved from the
@@ -281,7 +292,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					levelLineApplication.EndPoint = GetTechnicalPoint(endId);
 				}
 
-				foreach (var obj in hexagonLevelSetups.ITEMS.OfType<HexagonLandXMLSurveyLevelSetupsLevelSetup>().ToList())
+				foreach (var obj in hexagonLevelSetups.Items.OfType<HexagonLandXMLSurveyLevelSetupsLevelSetup>().ToList())
 				{
 					ILevelSetup setup = CreateLevelSetup(obj, levelLineApplication);
 					// Setups that could not be built are skipped, so the line can end up with
@@ -295,8 +306,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			// The result is recomputed only after all setups are added. Before storing, it is then
 			// keyed by the setups name, so a later line with the same name replaces this one.
+#if OTHER_DOMAIN_VERSION
 			levelLineApplication.UpdateLevelLineResult();
-			LevelLineApplications.AddOrUpdate(hexagonLevelSetups.Name, levelLineApplication);
+#endif
+			LevelLineApplications.AddOrUpdate(hexagonLevelSetups.name, levelLineApplication);
 		}
 		#endregion
 	}

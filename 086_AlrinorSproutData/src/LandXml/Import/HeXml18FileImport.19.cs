@@ -180,7 +180,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       {
         var setoutResult = new LevelSetoutResult { DeltaKind = SetoutResultDeltaKind.Undefined, DeltaDistance = double.NaN };
         setoutResult.DeltaHeight = applicationStakeout.StakeoutHeightDiff.ToDistance(HeightUnit);
+#if OTHER_DOMAIN_VERSION
         setoutResult.SetTargetHeight(double.NaN);
+#endif
         return setoutResult;
       }
 
@@ -205,7 +207,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         setoutResult.DeltaKind = deltaKind;
         setoutResult.DeltaDistance = (levelStakeout.StakedDeltaDistFromChPtSpecified) ? levelStakeout.StakedDeltaDistFromChPt.ToDistance(LinearUnit) : double.NaN;
         setoutResult.DeltaHeight = (levelStakeout.StakedDeltaHeightDiffSpecified) ? levelStakeout.StakedDeltaHeightDiff.ToDistance(HeightUnit) : double.NaN;
+#if OTHER_DOMAIN_VERSION
         setoutResult.SetTargetHeight((levelStakeout.DesignHeightSpecified) ? levelStakeout.DesignHeight.ToDistance(HeightUnit) : double.NaN);
+#endif
         return setoutResult;
       }
 
@@ -235,9 +239,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if (!string.IsNullOrEmpty(stationPoint?.pntRef))
       {
         var levelStationTechnicalPoint = GetTechnicalPoint(stationPoint.pntRef);
+#if OTHER_DOMAIN_VERSION
         levelSetup.Station = levelStationTechnicalPoint;
         if (!string.IsNullOrEmpty(levelSetup.Station.PointId()))
           levelSetup.StationId = levelSetup.Station.PointId();
+#endif
       }
 
       var levelStationSetupResult = (LevelSetupResult)levelSetup.Result;
@@ -252,8 +258,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if (hexagonLevelSetup.sumDistFwdStadiaSpecified && hexagonLevelSetup.sumDistBakStadiaSpecified)
         levelStationSetupResult.StationDistanceBalance = (hexagonLevelSetup.sumDistFwdStadia - hexagonLevelSetup.sumDistBakStadia).ToDistance(LinearUnit);
 
+#if OTHER_DOMAIN_VERSION
       if (hexagonLevelSetup.instrumentHorizonSpecified)
         levelStationSetupResult.StationHeight = hexagonLevelSetup.instrumentHorizon.ToDistance(HeightUnit);
+#endif
 
       var levelRawObservations = hexagonLevelSetup.LevelRawObservation;
       if (levelRawObservations != null)

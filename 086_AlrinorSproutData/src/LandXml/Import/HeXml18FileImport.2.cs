@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 WriteDefaultValue(codeAttribute, textType.textDefault);
             }
 
-            var choicelist = textType.textChoiceList;
+            var choicelist = textType.Item as CodeAttributesTypeTextTextChoiceList;
             if (choicelist == null) return;
 
             var values = choicelist.textList;
@@ -158,11 +158,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (hexagonAttributeType)
             {
                 case AttributeTypes.Normal:
-                    return CodeAttributeKind.normal;
+                    return CodeAttributeKind.Normal;
                 case AttributeTypes.Mandatory:
-                    return CodeAttributeKind.mandatory;
+                    return CodeAttributeKind.Mandatory;
                 case AttributeTypes.Fixed:
-                    return CodeAttributeKind.@fixed;
+                    return CodeAttributeKind.Fixed;
                 default:
                     // Attribute kinds outside Normal, Mandatory and Fixed stop the import with an
                     // exception instead of being defaulted.
@@ -195,7 +195,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if ((string)codeType == XmlConstants.CodeValueText)
             {
-                return CodeKind.text;
+                return CodeKind.Text;
             }
             if ((string)codeType == XmlConstants.CodeValueRealValue)
             {
@@ -214,7 +214,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return CodeKind.boolean;
             }
 
-            return CodeKind.none;
+            return CodeKind.None;
         }
 
         private static StringableCode ToStringableCode(Alrinor.Sprout.Data.LandXml.HeXml.V18.CodeLineworkType codeLinework)
@@ -222,11 +222,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (codeLinework)
             {
                 case Alrinor.Sprout.Data.LandXml.HeXml.V18.CodeLineworkType.none:
-                    return StringableCode.none;
+                    return StringableCode.None;
                 case Alrinor.Sprout.Data.LandXml.HeXml.V18.CodeLineworkType.openline:
-                    return StringableCode.openline;
+                    return StringableCode.OpenLine;
                 case Alrinor.Sprout.Data.LandXml.HeXml.V18.CodeLineworkType.openarea:
-                    return StringableCode.openarea;
+                    return StringableCode.OpenArea;
                 default:
                     // Any linework kind besides none, openline and openarea throws.
                     throw new ArgumentOutOfRangeException("codeLinework", codeLinework, null);
@@ -241,15 +241,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if ((string)codeLinework == XmlConstants.CodeLineOpen)
             {
-                return StringableCode.openline;
+                return StringableCode.OpenLine;
             }
 
             if ((string)codeLinework == XmlConstants.CodeAreaOpen)
             {
-                return StringableCode.openarea;
+                return StringableCode.OpenArea;
             }
 
-            return StringableCode.none;
+            return StringableCode.None;
         }
 
         /// <summary>
@@ -259,14 +259,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (hexagonValueRegion == CodeAttributesTypeValueRegion.Range)
             {
-                return CodeAttributeRegion.range;
+                return CodeAttributeRegion.Range;
             }
             else if (hexagonValueRegion == CodeAttributesTypeValueRegion.ChoiceList)
             {
-                return CodeAttributeRegion.choicelist;
+                return CodeAttributeRegion.Choicelist;
             }
 
-            return CodeAttributeRegion.unspecified;
+            return CodeAttributeRegion.Unspecified;
         }
 
         #endregion

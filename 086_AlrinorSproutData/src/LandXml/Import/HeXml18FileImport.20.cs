@@ -40,7 +40,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var staffCorrection = new LevelStaffCorrection();
             if (hexagonLevelCorrection.expansionCoeffSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 staffCorrection.LinearCoefficientOfExpansion = hexagonLevelCorrection.expansionCoeff;
+#endif
             }
 
             if (hexagonLevelCorrection.temperatureSpecified)
@@ -48,7 +50,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // The temperature is read in the file's temperature unit and converted through
                 // Temperature.FromUnit, so the stored value does not depend on the unit the file
                 // uses.
+#if OTHER_DOMAIN_VERSION
                 staffCorrection.Temperature = Temperature.FromUnit(hexagonLevelCorrection.temperature, TemperatureUnit);
+#endif
             }
 
             return staffCorrection;
@@ -158,10 +162,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (levelLineParameter != null)
             {
+#if OTHER_DOMAIN_VERSION
                 levelLineParameter.EqualizeDistance = equalizeDistance;
+#endif
                 // Having an equalize distance turns weighted distance equalization on. Without
                 // such a distance, the flag keeps its current value.
+#if OTHER_DOMAIN_VERSION
                 levelLineParameter.EqualizeWeightedDistances = true;
+#endif
             }
         }
 
@@ -186,7 +194,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // technical point and fall back to an existing virtual one, so technicalPoint can
             // still be null at this step.
             var technicalPoint = levelMeasurement.Kind != LevelMeasurementKind.SetupHeight
-                                     ? this.GetTechnicalPoint(targetPoint.pntRef) ?? this.GetVirtualTechnicalPoint(targetPoint.pntRef)
+                                     ? (ITechnicalPoint)this.GetTechnicalPoint(targetPoint.pntRef) ?? this.GetVirtualTechnicalPoint(targetPoint.pntRef)
                                      : this.GetOrCreateVirtualTechnicalPoint(targetPoint.pntRef);
             if (levelMeasurement.IsSightMeasurement())
             {
@@ -284,11 +292,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             switch (itemElementName)
             {
                 case ItemChoiceType.ScanAreaRectangular: return ScanKind.Rectangular;
-                case ItemChoiceType.ScanAreaPolygon: return ScanKind.Polygon;
+                case ItemChoiceType.ScanAreaPolygon: return ScanKind.Polygonal;
                 case ItemChoiceType.ScanAreaFullDome: return ScanKind.FullDome;
-                case ItemChoiceType.ScanAreaHzV: return ScanKind.Polygon;
+                case ItemChoiceType.ScanAreaHzV: return ScanKind.Polygonal;
                 case ItemChoiceType.ScanAreaLine: return ScanKind.Line;
-                default: return ScanKind.Polygon;
+                default: return ScanKind.Polygonal;
             }
 
         }
@@ -297,7 +305,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (scanMode == ScanModeType.StopNGo)
             {
-                return ScanMode.StopNGo;
+                return ScanMode.StopAndGo;
             }
 
             if (scanMode == ScanModeType.Scanning)
@@ -326,8 +334,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private Scan CreateScan(HexagonLandXMLSurveyInstrumentSetupScan hexagonScan)
         {
             var scan = new Scan {
+#if OTHER_DOMAIN_VERSION
                 Source = this.DataSource,
                 CoordinateReferenceSystem = CoordinateReferenceSystem.LocalGrid
+#endif
             };
 
             if (!string.IsNullOrEmpty(hexagonScan.name))
@@ -335,26 +345,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 scan.FeatureId = hexagonScan.name;
             }
 
-            if (!string.IsNullOrEmpty(hexagonScan.desc))
+            if (!string.IsNullOrEmpty(hexagonScan.description))
             {
-                scan.Description = hexagonScan.desc;
-            }
-
-            if (hexagonScan.timeStartedSpecified)
-            {
-                // The attribute and element start times are both read as local time. When both are
-                // present, they fill TimeOfMeasurement and TimeStarted separately.
-                scan.TimeOfMeasurement = DateTime.SpecifyKind(hexagonScan.timeStarted, DateTimeKind.Local);
+                scan.Description = hexagonScan.description;
             }
 
             if (hexagonScan.TimeStartedSpecified)
             {
+                // The attribute and element start times are both read as local time. When both are
+                // present, they fill TimeOfMeasurement and TimeStarted separately.
+#if OTHER_DOMAIN_VERSION
+                scan.TimeOfMeasurement = DateTime.SpecifyKind(hexagonScan.TimeStarted, DateTimeKind.Local);
+#endif
+            }
+
+            if (hexagonScan.TimeStartedSpecified)
+            {
+#if OTHER_DOMAIN_VERSION
                 scan.TimeStarted = hexagonScan.TimeStarted.ToDateTime(DateTimeKind.Local);
+#endif
             }
 
             if (hexagonScan.TimeCompletedSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 scan.TimeCompleted = hexagonScan.TimeCompleted.ToDateTime(DateTimeKind.Local);
+#endif
             }
 
             if (hexagonScan.PanoramaImage != null)
@@ -368,11 +384,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // TryAdd keeps the first panorama registered for a scan, so a duplicate add
                     // does not throw.
                     this.PanoramaToScan.TryAdd(scan, panorama);
+#if OTHER_DOMAIN_VERSION
                     panorama.Scans?.Add(scan);
+#endif
                 }
             }
 
-            var documentFileReference = hexagonScan.PanoramaImage;
+            var documentFileReference = hexagonScan.DocFileRef;
             if (documentFileReference != null)
             {
                 string imageName = null;
@@ -407,7 +425,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonScan.ScanDefinition != null)
             {
+#if OTHER_DOMAIN_VERSION
                 scan.ScanParameters = this.CreateScanParameters(hexagonScan.ScanDefinition);
+#endif
             }
 
             return scan;

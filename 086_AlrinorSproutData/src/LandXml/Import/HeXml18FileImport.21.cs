@@ -16,28 +16,36 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Only area scan definitions become scan parameters; any other definition kind yields
             // null.
-            var scanArea = hexagonScanDefinition as ScanArea;
+            var scanArea = hexagonScanDefinition.Item as ScanArea;
             if (scanArea == null)
                 return null;
 
             var scanParameters = new ScanParameters();
             // NaN marks an angle absent from the file, so the parameter keeps its default.
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(scanArea.StartAngleV))
                 scanParameters.StartAngleV = scanArea.StartAngleV.ToAngle(AngularUnit);
             if (!double.IsNaN(scanArea.AngleResolutionV))
                 scanParameters.AngleResolutionV = scanArea.AngleResolutionV.ToAngle(AngularUnit);
+#endif
             scanParameters.ScanDirection = ToScanDirection(scanArea.ScanDirection);
             scanParameters.ScanMode = ToScanMode(scanArea.ScanMode);
+#if OTHER_DOMAIN_VERSION
             scanParameters.ScanPattern = ToScanPattern(scanArea.ScanPattern);
+#endif
             scanParameters.ScanKind = ToScanKind(hexagonScanDefinition.ScanKind);
+#if OTHER_DOMAIN_VERSION
             if (scanArea.RangeThresholdSpecified)
                 scanParameters.RangeThreshold = scanArea.RangeThreshold;
+#endif
             if (scanArea.MaxDistanceSpecified)
             {
                 // Distance is set only when both bounds are present; a lone minimum or maximum is
                 // dropped.
+#if OTHER_DOMAIN_VERSION
                 if (scanArea.MinDistanceSpecified)
                     scanParameters.Distance = new Vector2D(scanArea.MinDistance.ToDistance(LinearUnit), scanArea.MaxDistance.ToDistance(LinearUnit));
+#endif
             }
             // Without definition points the parameters are returned as they are, and the point
             // list is left untouched.
@@ -72,10 +80,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (hexagonScanDefinitionPoint.DistanceInSair > 0)
                     scanDefinitionPoint.Distance = hexagonScanDefinitionPoint.DistanceInSair.ToDistance(LinearUnit);
             }
+#if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(hexagonScanDefinitionPoint.IncrementHz))
                 scanDefinitionPoint.Hz = hexagonScanDefinitionPoint.IncrementHz.ToAngle(AngularUnit);
             if (!double.IsNaN(hexagonScanDefinitionPoint.IncrementVz))
                 scanDefinitionPoint.Vz = hexagonScanDefinitionPoint.IncrementVz.ToAngle(AngularUnit);
+#endif
             return scanDefinitionPoint;
         }
 
@@ -95,13 +105,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The staked point is marked as a stakeout result before the result object is built,
             // so the flag stays set even if later steps fail.
+#if OTHER_DOMAIN_VERSION
             technicalPoint.Flags |= TechnicalPointFlags.StakeoutResult;
+#endif
             var designPoint = GetTechnicalOrVirtualTechnicalPoint(stakeoutType.DesignPointID);
             var pointStakeoutResult = new PointStakeoutResult
             {
                 TechnicalPoint = technicalPoint,
+#if OTHER_DOMAIN_VERSION
                 Source = !string.IsNullOrWhiteSpace(designPoint?.PointId()) ? designPoint.PointId() : stakeoutType.DesignPointID,
                 Position = CreatePosition(ToCoordinateReferenceSystem(stakeoutType.StakeoutCoordinateSystemKind, stakeoutType.StakeoutEpsgCode, stakeoutType.StakeoutDatumKind, stakeoutType.StakeoutDatumIdentifier, stakeoutType.StakeoutProjectionKind, stakeoutType.StakeoutZoneKind), stakeoutType.DesignPointCoordinates, true, pointId: stakeoutType.DesignPointID, needsPointId: true, orthoHeight: stakeoutType.DesignPointOrthoHeight, azimuth: stakeoutType.DesignPointAzimuth, ellHeight: stakeoutType.DesignPointEllHeight, isHorizontalPlane: stakeoutType.IsHorizontalPlane)
+#endif
             };
             // Each optional value is copied only when the file marks it as specified, leaving the
             // result's defaults otherwise.
@@ -116,6 +130,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // counts as Fill.
                 pointStakeoutResult.CutFill = pointStakeoutResult.DeltaHeight > 0.0 ? CutFillKind.Fill : CutFillKind.Cut;
             }
+#if OTHER_DOMAIN_VERSION
             if (stakeoutType.DesignPointSlopeAngleSpecified)
                 pointStakeoutResult.SlopeAngle = stakeoutType.DesignPointSlopeAngle;
             if (stakeoutType.DesignPointOrthoHeightSpecified)
@@ -130,6 +145,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 pointStakeoutResult.NorthDifference = stakeoutType.StakeoutNorthingDiff.ToDistance(LinearUnit);
             if (stakeoutType.DesignPointElevationSpecified)
                 pointStakeoutResult.Elevation = stakeoutType.DesignPointElevation.ToDistance(HeightUnit);
+#endif
             return pointStakeoutResult;
         }
 
@@ -147,20 +163,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (technicalPoint == null)
                 return null;
 
+#if OTHER_DOMAIN_VERSION
             technicalPoint.Flags |= TechnicalPointFlags.StakeoutResult;
+#endif
             var designPoint = GetTechnicalOrVirtualTechnicalPoint(stakeoutType.DesignPointID);
             var pointStakeoutResult = new PointStakeoutResult();
             pointStakeoutResult.TechnicalPoint = technicalPoint;
+#if OTHER_DOMAIN_VERSION
             pointStakeoutResult.Source = !string.IsNullOrWhiteSpace(designPoint?.PointId()) ? designPoint.PointId() : stakeoutType.DesignPointID;
+#endif
 
             // A level stakeout carries no design coordinates, so the position comes from the
             // resolved design point and stays null when that point is not found.
+#if OTHER_DOMAIN_VERSION
             pointStakeoutResult.Position = designPoint != null ? new Position(designPoint) : null;
+#endif
 
             if (stakeoutType.StakeoutHeightDiffSpecified)
                 pointStakeoutResult.DeltaHeight = stakeoutType.StakeoutHeightDiff.ToDistance(HeightUnit);
+#if OTHER_DOMAIN_VERSION
             if (stakeoutType.Stakeout3DCoordDiffSpecified)
                 pointStakeoutResult.Stakeout3DCoordDifference = stakeoutType.Stakeout3DCoordDiff.ToDistance(LinearUnit);
+#endif
             return pointStakeoutResult;
         }
     }

@@ -43,22 +43,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // position uses no third height (NaN, not specified).
             var referenceLineStakeoutResult = new ReferenceLineStakeoutResult
             {
+#if OTHER_DOMAIN_VERSION
                 Id = GetNewUniqueId(),
                 Name = technicalPoint.Name,
                 Position = CreatePosition(GetCoordinateReferenceSystemFromApplication(applicationRefLineStakeout), applicationRefLineStakeout.RefLineDesignPointEllipHt, applicationRefLineStakeout.RefLineDesignPointEast, applicationRefLineStakeout.RefLineDesignPointNorth, applicationRefLineStakeout.RefLineDesignPointNorthSpecified, applicationRefLineStakeout.RefLineDesignPointOrthoHt, applicationRefLineStakeout.RefLineDesignPointOrthoHtSpecified, double.NaN, false),
+#endif
                 DesignOffsetAcross = applicationRefLineStakeout.RefLineDesignOffset.ToDistance(HeightUnit),
+#if OTHER_DOMAIN_VERSION
                 DesignCutFillHeight = applicationRefLineStakeout.RefLineDesignCutFillHeight.ToDistance(LinearUnit),
                 DesignStationAlong = applicationRefLineStakeout.RefLineDesignStationAlong.ToDistance(LinearUnit),
                 ProjectedAlong = applicationRefLineStakeout.RefLineProjStnAlongLV.ToDistance(LinearUnit),
+#endif
                 TechnicalPoint = technicalPoint,
+#if OTHER_DOMAIN_VERSION
                 LandXmlFileActualValues = GetSpecifiedValueItems(applicationRefLineStakeout, "RefLine"),
+#endif
             };
 
             // This repeats the initializer's assignment with the same value and unit, so it has no
             // further effect when the flag is set.
             if (applicationRefLineStakeout.RefLineDesignStationAlongSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLineStakeoutResult.DesignStationAlong = applicationRefLineStakeout.RefLineDesignStationAlong.ToDistance(LinearUnit);
+#endif
             }
 
             // The height offset is stored as DesignOffsetAlongBegin and the 1D difference as
@@ -66,7 +74,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // fields, which use LinearUnit.
             if (applicationRefLineStakeout.RefLineDesignHtOffsetSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLineStakeoutResult.DesignOffsetAlongBegin = applicationRefLineStakeout.RefLineDesignHtOffset.ToDistance(HeightUnit);
+#endif
             }
 
             if (applicationRefLineStakeout.RefLine1DDiffSpecified)
@@ -76,27 +86,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRefLineStakeout.RefLineNorthingDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLineStakeoutResult.NorthingDifference = applicationRefLineStakeout.RefLineNorthingDiff.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRefLineStakeout.RefLineDesignDistStartSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLineStakeoutResult.DesignDistanceBegin = applicationRefLineStakeout.RefLineDesignDistStart.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRefLineStakeout.RefLineDesignDistEndSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLineStakeoutResult.DesignDistanceEnd = applicationRefLineStakeout.RefLineDesignDistEnd.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRefLineStakeout.RefLineLeftRightDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLineStakeoutResult.LeftRightDifference = applicationRefLineStakeout.RefLineLeftRightDiff.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRefLineStakeout.RefLineMeasStkOffsetSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLineStakeoutResult.OriginalStakeoutOffset = applicationRefLineStakeout.RefLineMeasStkOffset.ToDistance(HeightUnit);
+#endif
             }
 
             if (applicationRefLineStakeout.RefLineDeltaPerpHtLineSpecified)
@@ -136,17 +156,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // absent gives Fill.
             var referenceLinmiviLorResult = new ReferenceLinmiviLorResult
             {
+#if OTHER_DOMAIN_VERSION
                 Id = GetNewUniqueId(),
                 Name = technicalPoint.Name,
                 ProjectedAlong = applicationRefLineMeasure.RefLineProjStnAlongLV.ToDistance(LinearUnit),
+#endif
                 CutFill = applicationRefLineMeasure.RefLineMeasDesignCutFillHeight > 0 ? CutFillKind.Cut : CutFillKind.Fill,
                 TechnicalPoint = technicalPoint,
+#if OTHER_DOMAIN_VERSION
                 LandXmlFileActualValues = GetSpecifiedValueItems(applicationRefLineMeasure, "RefLine"),
+#endif
             };
 
             if (applicationRefLineMeasure.RefLineMeasDesignStationAlongSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLinmiviLorResult.MeasuredDesignStationAlong = applicationRefLineMeasure.RefLineMeasDesignStationAlong.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRefLineMeasure.RefLineMeasHdHingeSpecified)

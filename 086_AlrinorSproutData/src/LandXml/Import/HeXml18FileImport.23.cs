@@ -122,12 +122,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // with its flag false.
             var result = new StakeoutArcParameter
             {
+#if OTHER_DOMAIN_VERSION
                 Name = refLineCommon.RefLineArcStartPointID,
+#endif
                 StartPosition = CreatePosition(coordinateReferenceSystem,
                                                refLineCommon.RefLineArcStartPointEasting,
                                                refLineCommon.RefLineArcStartPointEastingSpecified,
-                                               refLineCommon.RefLineArcStartPointNorth,
-                                               refLineCommon.RefLineArcStartPointNorthSpecified,
+                                               refLineCommon.RefLineArcStartPointNorthing,
+                                               refLineCommon.RefLineArcStartPointNorthingSpecified,
                                                refLineCommon.RefLineArcStartPointOrthoHt,
                                                refLineCommon.RefLineArcStartPointOrthoHtSpecified,
                                                double.NaN,
@@ -135,8 +137,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 EndPosition = CreatePosition(coordinateReferenceSystem,
                                              refLineCommon.RefLineArcEndPointEasting,
                                              refLineCommon.RefLineArcEndPointEastingSpecified,
-                                             refLineCommon.RefLineArcEndPointNorth,
-                                             refLineCommon.RefLineArcEndPointNorthSpecified,
+                                             refLineCommon.RefLineArcEndPointNorthing,
+                                             refLineCommon.RefLineArcEndPointNorthingSpecified,
                                              refLineCommon.RefLineArcEndPointOrthoHt,
                                              refLineCommon.RefLineArcEndPointOrthoHtSpecified,
                                              double.NaN,
@@ -181,10 +183,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var result = new StakeoutLineSegmentParameter
             {
+#if OTHER_DOMAIN_VERSION
                 Name = refLineCommon.RefLineStartPointID,
+#endif
                 StartPosition = CreatePosition(coordinateReferenceSystem,
-                                               refLineCommon.RefLineStartPointEasting,
-                                               refLineCommon.RefLineStartPointEastingSpecified,
+                                               refLineCommon.RefLineStartPointEast,
+                                               refLineCommon.RefLineStartPointEastSpecified,
                                                refLineCommon.RefLineStartPointNorth,
                                                refLineCommon.RefLineStartPointNorthSpecified,
                                                refLineCommon.RefLineStartPointOrthoHt,
@@ -192,16 +196,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                                double.NaN,
                                                false),
                 EndPosition = CreatePosition(coordinateReferenceSystem,
-                                             refLineCommon.RefLineEndPointEasting,
-                                             refLineCommon.RefLineEndPointEastingSpecified,
+                                             refLineCommon.RefLineEndPointEast,
+                                             refLineCommon.RefLineEndPointEastSpecified,
                                              refLineCommon.RefLineEndPointNorth,
                                              refLineCommon.RefLineEndPointNorthSpecified,
                                              refLineCommon.RefLineEndPointOrthoHt,
                                              refLineCommon.RefLineEndPointOrthoHtSpecified,
                                              double.NaN,
                                              false),
+#if OTHER_DOMAIN_VERSION
                 AngularTolerance = refLineCommon.RefLineAngularTolerance.ToAngle(AngularUnit),
                 PositionalTolerance = !refLineCommon.RefLineGradeSpecified ? 0 : (double)refLineCommon.RefLineGrade.ToPercentage()
+#endif
             };
 
             // Length follows the same rule: it is set only when flagged as specified, and it is

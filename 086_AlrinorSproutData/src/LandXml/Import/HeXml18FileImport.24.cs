@@ -85,7 +85,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 LeftStringlineName = applicationRoadRunnerRoad.RoadLeftStringlineName,
                 RightStringlineName = applicationRoadRunnerRoad.RoadRightStringlineName,
+#if OTHER_DOMAIN_VERSION
                 CrownName = applicationRoadRunnerRoad.RoadCenterStringlineName
+#endif
             };
             ProcessStakeoutParameter(applicationRoadRunnerRoad, stakeoutParameter);
             return stakeoutParameter;
@@ -95,7 +97,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             var stakeoutParameter = new StakeoutRoadDTMParameter
             {
+#if OTHER_DOMAIN_VERSION
                 DtmDescription = applicationRoadRunnerRoad.RoadDtmPath
+#endif
             };
             ProcessStakeoutParameter(applicationRoadRunnerRoad, stakeoutParameter);
             return stakeoutParameter;
@@ -122,8 +126,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             var stakeoutParameter = new StakeoutRoadSlopeParameter
             {
+#if OTHER_DOMAIN_VERSION
                 LeftDesignSlope = applicationRoadRunnerRoad.RoadLeftSlope,
                 RightDesignSlope = applicationRoadRunnerRoad.RoadRightSlope
+#endif
             };
             ProcessStakeoutParameter(applicationRoadRunnerRoad, stakeoutParameter);
             return stakeoutParameter;
@@ -201,6 +207,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineDatumKind, refLineCommon.RefLineDatumKindSpecified, refLineCommon.RefLineHeightKind, refLineCommon.RefLineHeightKindSpecified);
             // Only the base point coordinates are supplied. The two trailing value and flag pairs
             // are passed as NaN and not specified.
+#if OTHER_DOMAIN_VERSION
             referenceLinmiviLorResult.Position = CreatePosition(coordinateReferenceSystem,
                 refLineCommon.RefLineBasePointEast,
                 refLineCommon.RefLineBasePointNorth,
@@ -210,11 +217,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 false,
                 double.NaN,
                 false);
+#endif
             if (refLineCommon.RefLineDesignSlopeRatioSpecified)
             {
                 // The design slope ratio is stored into VerticalAngle as read, with no unit
                 // conversion here.
+#if OTHER_DOMAIN_VERSION
                 referenceLinmiviLorResult.VerticalAngle = refLineCommon.RefLineDesignSlopeRatio;
+#endif
             }
             // This hinge distance is overwritten further down when the design hinge value is
             // specified.
@@ -224,22 +234,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             if (refLineCommon.RefLineMeasStkOffsetSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLinmiviLorResult.HorizontalDistanceOffsetFromReferenceFeature = refLineCommon.RefLineMeasStkOffset.ToDistance(LinearUnit);
+#endif
             }
             if (refLineCommon.RefLineMeasStkDistSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLinmiviLorResult.HorizontalDistanceAhead = refLineCommon.RefLineMeasStkDist.ToDistance(LinearUnit);
+#endif
             }
             if (refLineCommon.RefLineMeasStkChainageSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLinmiviLorResult.HorizontalDistanceFromStart = refLineCommon.RefLineMeasStkChainage.ToDistance(LinearUnit) ;
+#endif
             }
             // Chainage relative to the design start needs both values. For example, a measured
             // chainage of 125.0 and a design chainage of 100.0 give 25.0 in the file's linear
             // unit.
             if (refLineCommon.RefLineMeasStkChainageSpecified && refLineCommon.RefLineMeasStkDesignChainageSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 referenceLinmiviLorResult.HorizontalDistanceFromDesignStart = (refLineCommon.RefLineMeasStkChainage - refLineCommon.RefLineMeasStkDesignChainage).ToDistance(LinearUnit);
+#endif
             }
             if (refLineCommon.RefLineMeasStkDistStartSpecified)
             {

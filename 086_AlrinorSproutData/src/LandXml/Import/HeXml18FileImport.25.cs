@@ -23,21 +23,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The reference-line cut/fill value feeds OffsetDistance, not a height field.
                 var distance = refLineCommon.RefLineCutFillValue.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION
                 stakeoutParameter.OffsetDistance = distance;
+#endif
             }
 
             if (refLineCommon.RefLineOffsetSpecified)
             {
                 var distance = refLineCommon.RefLineOffset.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION
                 stakeoutParameter.SideOffsetDistance = distance;
+#endif
             }
 
             if (refLineCommon.RfLnHghtValSpecified)
             {
                 // The target height is converted with the height unit, while the offsets use the
                 // linear unit.
-                var distance = refLineCommon.RfLnHghtVal.ToHeight(HeightUnit);
+                var distance = refLineCommon.RfLnHghtVal.ToDistance(HeightUnit);
+#if OTHER_DOMAIN_VERSION
                 stakeoutParameter.TargetHeight = distance;
+#endif
             }
         }
         #endregion
@@ -63,6 +69,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // When the actual position is flagged local, it is placed in the local ellipsoid
             // system instead of the survey's coordinate system. The same flag is also passed on to
             // CreatePosition.
+#if OTHER_DOMAIN_VERSION
             stakeoutRoadResult.Position =
                 CreatePosition(new CoordinateReferenceSystem(applicationRoadRunnerRoad.RRActualIsLocal
                                                                  ? CoordinateReferenceSystem.LocalEllipsoid
@@ -75,13 +82,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                applicationRoadRunnerRoad.RRCurrentDesignElevation,
                                applicationRoadRunnerRoad.RRCurrentDesignStation,
                                applicationRoadRunnerRoad.RRActualIsLocal);
+#endif
 
             // Every field below follows one rule. It is written only when the XML marks it as
             // specified, and otherwise keeps the value already on the result object.
             if (applicationRoadRunnerRoad.RRStakeDirSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 stakeoutRoadResult.RelativeDirection =
                     applicationRoadRunnerRoad.RRStakeDir.ToAngle(AngularUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RRActualVertOffSpecified)
@@ -92,15 +102,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RRActualVert3DOffSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 stakeoutRoadResult.StakeDistance3D =
                     applicationRoadRunnerRoad.RRActualVert3DOff.ToDistance(LinearUnit);
+#endif
             }
 
             // The 3D stake difference is stored as the height difference to ground.
             if (applicationRoadRunnerRoad.RRStake3DDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 stakeoutRoadResult.HeightDiffToGround =
                     applicationRoadRunnerRoad.RRStake3DDiff.ToDistance(LinearUnit);
+#endif
             }
 
             // The actual side offset is stored as DeltaEasting.
@@ -119,8 +133,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RRStakeHeightDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 stakeoutRoadResult.HeightDiffToTarget =
                     applicationRoadRunnerRoad.RRStakeHeightDiff.ToDistance(LinearUnit);
+#endif
             }
         }
         #endregion
@@ -152,16 +168,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The stored terrain slope is the reciprocal of the ratio that the angle converts
                 // to, so a ratio of 0.5 is stored as 2.0.
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.TerrainSlope =
                     1.0 / applicationRoadRunnerRoad.RoadSlopeLeft.ToAngle(AngularUnit)
                                                    .ToSlope(SlopeUnit.Ratio);
+#endif
             }
 
             // The centerline height is converted with the linear unit, not the height unit.
             if (applicationRoadRunnerRoad.RRCentreLineHeightSpecified)
             {
                 roadSurveyResult.CenterlineHeight =
-                    applicationRoadRunnerRoad.RRCentreLineHeight.ToHeight(LinearUnit);
+                    applicationRoadRunnerRoad.RRCentreLineHeight.ToDistance(LinearUnit);
             }
 
             // The centerline offset is a string attribute, so it is parsed here. Invariant culture
@@ -183,14 +201,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RRCentreLineDirectionSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.CenterlineDirection =
                     applicationRoadRunnerRoad.RRCentreLineDirection.ToAngle(AngularUnit);
+#endif
             }
 
             // The point type is always overwritten, even when the type attribute is absent. The
             // converter decides what a missing string maps to.
+#if OTHER_DOMAIN_VERSION
             roadSurveyResult.PointType =
                 Str2RoadPointTypeConverter(applicationRoadRunnerRoad.RRCentreLineType);
+#endif
 
             if (applicationRoadRunnerRoad.RRChainageIncrementSpecified)
             {
@@ -200,13 +222,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RoadDiffToTopOfKerbSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.HeightDiffToTopOfKerb =
                     applicationRoadRunnerRoad.RoadDiffToTopOfKerb.ToDistance(LinearUnit);
+#endif
             }
 
             // The design position always uses the survey's coordinate system and is never local.
             // NaN is passed where the stakeout call passes the current design station, because the
             // chainage already fills the earlier slot.
+#if OTHER_DOMAIN_VERSION
             roadSurveyResult.Position =
                 CreatePosition(new CoordinateReferenceSystem(State.SurveyInfo.CoordSys),
                                applicationRoadRunnerRoad.RRCurrentDesignEast,
@@ -217,42 +242,55 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                applicationRoadRunnerRoad.RRCurrentDesignChainage,
                                double.NaN,
                                false);
+#endif
 
             // The left and right side offsets fill RoadWidth1 and RoadWidth2 in that order.
             if (applicationRoadRunnerRoad.RoadLeftSideOffsetSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.RoadWidth1 =
                     applicationRoadRunnerRoad.RoadLeftSideOffset.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RoadRightSideOffsetSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.RoadWidth2 =
                     applicationRoadRunnerRoad.RoadRightSideOffset.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RoadLengthVerticalAlignmentSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.LengthToVerticalAlignment =
                     applicationRoadRunnerRoad.RoadLengthVerticalAlignment.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RoadSideSlopeLengthSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.RoadSideSlopeLength =
                     applicationRoadRunnerRoad.RoadSideSlopeLength.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RRHeightDiffCentreLineSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.HeightDiffToCenterline =
                     applicationRoadRunnerRoad.RRHeightDiffCentreLine.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RRNearestTangentPointSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.NearestTangentPoint =
                     applicationRoadRunnerRoad.RRNearestTangentPoint.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RRNearestVerticalTangentPointSpecified)
@@ -264,14 +302,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RoadSquareSlopeDistSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.RoadSquareSlopeDist =
                     applicationRoadRunnerRoad.RoadSquareSlopeDist.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RRDistanceAlongSlopeSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.SlopeDistance =
                     applicationRoadRunnerRoad.RRDistanceAlongSlope.ToDistance(LinearUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RRVerticalOffsetReferenceFeatureSpecified)
@@ -283,14 +325,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RoadActualAngletoAlignmentSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.RoadActualAngleToAlign =
                     applicationRoadRunnerRoad.RoadActualAngletoAlignment.ToAngle(AngularUnit);
+#endif
             }
 
             if (applicationRoadRunnerRoad.RoadDefinedAngleToAlignmentSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.RoadDefinedAngleToAlign =
                     applicationRoadRunnerRoad.RoadDefinedAngleToAlignment.ToAngle(AngularUnit);
+#endif
             }
 
             // An empty direction string is skipped so the current OffsetDirection is kept.
@@ -320,14 +366,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // The nearest DTM point value is read as a distance and stored as the chainage.
                 if (applicationRoadRunnerRoad.RRNearestDTMPointSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     heightRADtmSurveyResult.Chainage =
                         applicationRoadRunnerRoad.RRNearestDTMPoint.ToDistance(LinearUnit);
+#endif
                 }
 
                 if (applicationRoadRunnerRoad.RRDTMHeightDiff2ndLayerSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     heightRADtmSurveyResult.HeightDifference =
                         applicationRoadRunnerRoad.RRDTMHeightDiff2ndLayer.ToDistance(LinearUnit);
+#endif
                 }
 
                 // The flow direction arrives as a string, not as a typed value with a Specified
@@ -355,7 +405,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                 }
 
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.HeightRelativeToDtm = heightRADtmSurveyResult;
+#endif
             }
 
             // The reference-line result is built only when at least one second-line attribute is
@@ -382,37 +434,47 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (applicationRoadRunnerRoad.Road2ndLineSideOffsetSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     ra.Offset =
                         applicationRoadRunnerRoad.Road2ndLineSideOffset.ToDistance(
                             LinearUnit);
+#endif
                 }
 
                 // The actual vertical offset goes to ActualHeight, and the design vertical offset
                 // below goes to Height.
                 if (applicationRoadRunnerRoad.Road2ndLineActualVertOffsetSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     ra.ActualHeight =
                         applicationRoadRunnerRoad.Road2ndLineActualVertOffset.ToDistance(
                             LinearUnit);
+#endif
                 }
 
                 // The actual side offset goes to ActualOffset, next to the design side offset
                 // stored in Offset above.
                 if (applicationRoadRunnerRoad.Road2ndLineActualSideOffsetSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     ra.ActualOffset =
                         applicationRoadRunnerRoad.Road2ndLineActualSideOffset.ToDistance(
                             LinearUnit);
+#endif
                 }
 
                 if (applicationRoadRunnerRoad.Road2ndLineVertOffsetSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     ra.Height =
                         applicationRoadRunnerRoad.Road2ndLineVertOffset.ToDistance(
                             LinearUnit);
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 roadSurveyResult.HeightRelativeToDesignLine = ra;
+#endif
             }
         }
         #endregion

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Globalization;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
@@ -44,10 +45,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // Stakeout road job name
+#if OTHER_DOMAIN_VERSION
             stakeoutRoadParameter.StakeoutRoadJobName = applicationRoadRunnerRoad.RRRoadJobName;
+#endif
 
             // Sickle radius
+#if OTHER_DOMAIN_VERSION
             stakeoutRoadParameter.SickleRadius = applicationRoadRunnerRoad.RRSickleRadius;
+#endif
         }
 
         /// <summary>
@@ -161,15 +166,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             switch (resectionType)
             {
-                case ResectionType.LeastSquares:
-                    return FreeStationSolutionKind.LeastSquares;
+                case ResectionType.LeastSqare:
+                    return FreeStationSolutionKind.LeastSquare;
 
                 case ResectionType.Robust:
                     return FreeStationSolutionKind.Robust;
             }
 
             // Any resection type not listed falls back to least squares.
-            return FreeStationSolutionKind.LeastSquares;
+            return FreeStationSolutionKind.LeastSquare;
         }
 
         /// <summary>
@@ -227,6 +232,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Create TPS traverse application.
         /// </summary>
@@ -241,13 +247,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             var tpsTraverse = new TPSTraverseApplication { Name = hexagonTraverseResults.TravID, Description = hexagonTraverseResults.TravDesc, LengthType = hexagonTraverseResults.TravDistType };
+#endif
 
             if (hexagonTraverseResults.ApplicationStartDateTimeSpecified)
             {
                 // The file time is marked as Local without any conversion. The clock value stays
                 // the same, and only the Kind changes from whatever the parser produced.
+#if OTHER_DOMAIN_VERSION
                 tpsTraverse.LocalTime = DateTime.SpecifyKind(hexagonTraverseResults.ApplicationStartDateTime, DateTimeKind.Local);
+#endif
             }
 
             if (hexagonTraverseResults.TotalTravCountSpecified)
@@ -263,7 +273,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return tpsTraverse;
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Create TPS traverse parameter.
         /// </summary>
@@ -274,7 +286,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // This works on a copy of the current settings, so assigning the imported methods
             // never changes the shared TPSTraverseParameter in tpsSettings. Values that the file
             // does not carry keep the current settings.
+#if OTHER_DOMAIN_VERSION
             var tpsTraverseParameter = tpsSettings.TPSTraverseParameter.GetCopy();
+#endif
 
             tpsTraverseParameter.AdjustmentMethod          = ToAdjustmentMethod(hexagonTraverseResults.TravAdjustMethod);
             tpsTraverseParameter.AngleBalanceMethod        = ToTraverseAdjustmentMethod(hexagonTraverseResults.TravAnglAdjustMethod);
@@ -282,6 +296,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return tpsTraverseParameter;
         }
+#endif
 
         /// <summary>
         /// Create TPS traverse result.
@@ -325,7 +340,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // The rotation is converted with the project's angular unit. The Cos and Sin
                     // calls further up work in radians, so the unit conversion has to put these
                     // values on that same basis.
-                    helmert2D.RotationAngle = hexagonTraverseResults.Trav2DHlmrtRotAngle.ToDouble(AngularUnit);
+#if OTHER_DOMAIN_VERSION
+                    helmert2D.RotationAngle = hexagonTraverseResults.Trav2DHlmrtRotAngle.ToRawAngle(AngularUnit);
+#endif
                 }
 
                 // The shift is set only when both the north and the east component are present. If
@@ -335,19 +352,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // The vector is built with north first and east second. Both values are
                     // converted with the project's linear unit.
-                    helmert2D.Shift = new Vector2D(hexagonTraverseResults.Trav2DHlmrtNorthShft.ToDouble(LinearUnit), hexagonTraverseResults.Trav2DHlmrtEastShft.ToDouble(LinearUnit));
+                    helmert2D.Shift = new Vector2D(hexagonTraverseResults.Trav2DHlmrtNorthShft.ToDistance(LinearUnit), hexagonTraverseResults.Trav2DHlmrtEastShft.ToDistance(LinearUnit));
                 }
 
-                if (hexagonTraverseResults.Trav2DHlmrtScaleSpecified)
+                if (hexagonTraverseResults.Trav2DHlmrtScaleFactSpecified)
                 {
                     // The scale is copied to the transformation and also to the traverse result,
                     // so both report the same factor. It is taken as stored, with no unit
                     // conversion.
-                    helmert2D.Scale = hexagonTraverseResults.Trav2DHlmrtScale;
+                    helmert2D.Scale = hexagonTraverseResults.Trav2DHlmrtScaleFact;
+#if OTHER_DOMAIN_VERSION
                     tpsTraverseResult.Scale = hexagonTraverseResults.Trav2DHlmrtScale;
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 tpsTraverseResult.EffectiveTransformation = helmert2D;
+#endif
             }
 
             return tpsTraverseResult;

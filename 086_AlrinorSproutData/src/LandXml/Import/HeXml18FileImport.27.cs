@@ -27,6 +27,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       // Results for a traverse ID seen before are merged into the same application instead of
       // creating a duplicate.
+#if OTHER_DOMAIN_VERSION
       TPSTraverseApplication tpsTraverseApplication = TPSTraverseApplications.FirstOrDefault(
           traverseApplication => traverseApplication.Name == hexagonTraverseResults?.TravID);
       if (tpsTraverseApplication == null)
@@ -34,20 +35,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         tpsTraverseApplication = this.CreateTPSTraverseApplication(hexagonTraverseResults);
         TPSTraverseApplications.AddChecked(tpsTraverseApplication);
       }
+#endif
 
+#if OTHER_DOMAIN_VERSION
       this.ProcessTPSTraverseStations(tpsTraverseApplication, hexagonTraverseResults);
+#endif
     }
 
     private void ProcessClosedTraverse(Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults, ITPSTraverseResult traverseResult)
     {
       if (hexagonTraverseResults.TravClosedAngMiscSpecified)
       {
+#if OTHER_DOMAIN_VERSION
         traverseResult.CompensatedDirections = ConvertToApplicationUnit(hexagonTraverseResults.TravClosedAngMisc, this.AngularUnit);
+#endif
       }
 
       if (hexagonTraverseResults.TravClosedDircErrorSpecified)
       {
+#if OTHER_DOMAIN_VERSION
         traverseResult.DirectionError = ConvertToApplicationUnit(hexagonTraverseResults.TravClosedDircError, this.AngularUnit);
+#endif
       }
 
       if (hexagonTraverseResults.TravClosedNorthErrorSpecified)
@@ -65,7 +73,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       if (hexagonTraverseResults.TravClosedPosnMiscSpecified)
       {
+#if OTHER_DOMAIN_VERSION
         traverseResult.Compensation2DError = ConvertToApplicationUnit(hexagonTraverseResults.TravClosedPosnMisc, this.LinearUnit);
+#endif
       }
 
       if (hexagonTraverseResults.TravClosedHeightHtErrorSpecified)
@@ -77,7 +87,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       // remain.
       if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravClosedDirectionDirErrorScale, out double compensation2DErrorScaleValue))
       {
+#if OTHER_DOMAIN_VERSION
         traverseResult.Compensation2DErrorScale = compensation2DErrorScaleValue;
+#endif
       }
 
       if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravClosedPosnMiscScale, out double accuracy2DValue))
@@ -116,7 +128,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       if (hexagonTpsCorrection.relativeHumiditySpecified)
       {
+#if OTHER_DOMAIN_VERSION
         tpsCorrection.RelativeHumidity = hexagonTpsCorrection.relativeHumidity;
+#endif
       }
 
       if (hexagonTpsCorrection.dryTemperatureSpecified)
@@ -131,7 +145,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       if (hexagonTpsCorrection.atmosphericPressureSpecified)
       {
+#if OTHER_DOMAIN_VERSION
         tpsCorrection.AtmosphericPressure = hexagonTpsCorrection.atmosphericPressure.ToPressure(this.PressureUnit);
+#endif
       }
 
       if (hexagonTpsCorrection.refractionCoefficientSpecified)
@@ -143,7 +159,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       if (hexagonTpsCorrection.atmosphericPPMSpecified)
       {
+#if OTHER_DOMAIN_VERSION
         tpsCorrection.AtmosphericPpm = hexagonTpsCorrection.atmosphericPPM;
+#endif
       }
 
       // Projection, sea-level and individual ppm values go into one array in this fixed order,
@@ -168,7 +186,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       if (ppms.Count > 0)
       {
+#if OTHER_DOMAIN_VERSION
         tpsCorrection.ProjectionPpms = ppms.ToArray();
+#endif
       }
     }
 
@@ -185,7 +205,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       {
         if (this.TPSCorrections.TryGetValue(hexagonRawObservation.tpsCorrectionIDRef, out TPSCorrection tpsCorrection))
         {
+#if OTHER_DOMAIN_VERSION
           tpsInstrumentMeasurement.TPSCorrection = tpsCorrection;
+#endif
         }
       }
 
@@ -196,7 +218,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       if (hexagonRawObservation.edmModeSpecified)
       {
+#if OTHER_DOMAIN_VERSION
         tpsInstrumentMeasurement.EdmMode = ConvertEdmMode(hexagonRawObservation.edmMode);
+#endif
       }
 
       if (hexagonRawObservation.faceSpecified)
@@ -237,6 +261,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       // Derived distances only fill gaps: a horizontal or vertical distance already read from the
       // file is kept, and a NaN result from the calculation never overwrites anything.
+#if OTHER_DOMAIN_VERSION
       if (tpsInstrumentMeasurement.CalculateHorizontalAndVerticalDistance(ref horizontalDistance, ref verticalDistance))
       {
         if (!double.IsNaN(horizontalDistance))
@@ -255,9 +280,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           }
         }
       }
+#endif
 
       if (hexagonRawObservation.edmModeSpecified)
       {
+#if OTHER_DOMAIN_VERSION
         ITechnicalPoint tpsPoint = (ITechnicalPoint)tpsInstrumentMeasurement.Point;
         if (tpsPoint != null)
         {
@@ -277,6 +304,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
           }
         }
+#endif
       }
     }
 
@@ -309,7 +337,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         tpsSetupApplication.SetupMethod = tpsSetupMethod;
         // Changing the method of an existing setup application requires recalculation of the setup
         // before its result is read below.
+#if OTHER_DOMAIN_VERSION
         tpsInstrumentSetup.Recalculate();
+#endif
       }
 
       // The result is handed to the overload taking a setup result, which fills the setup

@@ -22,8 +22,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private void ProcessTPSInstrumentSetup(ITPSInstrumentSetup tpsInstrumentSetup, HexagonLandXMLSurveyInstrumentSetupTPSSetupResult hexagonSetupResult)
         {
+#if OTHER_DOMAIN_VERSION
             ITPSSetupApplication tPSSetupApplication = (ITPSSetupApplication)((IEnumerable<ITPSSetupApplication>)tpsInstrumentSetup.SetupApplications).FirstOrDefault();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (tPSSetupApplication?.SetupObservations != null)
             {
                 if (hexagonSetupResult.Item is HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults hexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults)
@@ -55,6 +58,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                 }
             }
+#endif
         }
 
         private void ProcessTPSSetupApplication(ITPSSetupApplication tpsSetupApplication, HexagonLandXMLSurveyInstrumentSetupTPSSetupResultOrientateObjectResults hexagonOrientateObjectResults)
@@ -76,14 +80,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Scale and its standard deviation are copied without unit conversion.
             Helmert3D helmert3D = new Helmert3D
             {
+#if OTHER_DOMAIN_VERSION
                 Kind = HeightKind.Ellipsoidal,
                 TransformationModelKind = TransformationModelKind.MolodenskyBadekas,
+#endif
                 Shift = new Vector3D(hexagonOrientateObjectResults.shiftX.ToDistance(LinearUnit), hexagonOrientateObjectResults.shiftY.ToDistance(LinearUnit), hexagonOrientateObjectResults.shiftdZ.ToDistance(LinearUnit)),
+#if OTHER_DOMAIN_VERSION
                 ShiftStandardDeviations = new Vector3D(hexagonOrientateObjectResults.stdDevShiftX.ToDistance(LinearUnit), hexagonOrientateObjectResults.stdDevShiftY.ToDistance(LinearUnit), hexagonOrientateObjectResults.stdDevShiftdZ.ToDistance(LinearUnit)),
                 RotationCentre = new Vector3D(hexagonOrientateObjectResults.rotationOriginalX.ToDistance(LinearUnit), hexagonOrientateObjectResults.rotationOriginalY.ToDistance(LinearUnit), hexagonOrientateObjectResults.rotationOriginalZ.ToDistance(LinearUnit)),
                 RotationCentreStandardDeviations = new Vector3D(hexagonOrientateObjectResults.stdDevRotationOriginalX.ToDistance(LinearUnit), hexagonOrientateObjectResults.stdDevRotationOriginalY.ToDistance(LinearUnit), hexagonOrientateObjectResults.stdDevRotationOriginalZ.ToDistance(LinearUnit)),
+#endif
                 Rotation = new Vector3D(hexagonOrientateObjectResults.rotationX.ToRawAngle(AngularUnit), hexagonOrientateObjectResults.rotationY.ToRawAngle(AngularUnit), hexagonOrientateObjectResults.rotationZ.ToRawAngle(AngularUnit)),
+#if OTHER_DOMAIN_VERSION
                 RotationStandardDeviations = new Vector3D(hexagonOrientateObjectResults.stdDevRotationX.ToAngle(AngularUnit), hexagonOrientateObjectResults.stdDevRotationY.ToAngle(AngularUnit), hexagonOrientateObjectResults.stdDevRotationZ.ToAngle(AngularUnit)),
+#endif
                 Scale = hexagonOrientateObjectResults.scale,
                 StandardDeviationScale = hexagonOrientateObjectResults.stdDevScale
             };
@@ -135,13 +145,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         // Points are compared by reference, so a match requires GetTechnicalPoint
                         // to return the same instance held by the observation.
+#if OTHER_DOMAIN_VERSION
                         ITPSSetupObservation setupObservation = tpsSetupApplication.SetupObservations
                             .FirstOrDefault(tpsSetupObservation => tpsSetupObservation.TPSTargetObservation.TechnicalPoint == sourceTechnicalPoint);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                         if (setupObservation != null)
                         {
                             ProcessTPSSetupObservation(setupObservation, backsightResultsType);
                         }
+#endif
                     }
                 }
             }
@@ -169,7 +183,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // A fixed height adds Preset only when a station height is present, and the flag
                 // is ORed into the existing options rather than rebuilding them as the
                 // orientate-object path does.
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.StationHeight = hexagonResectionResults.stationHeight;
+#endif
 
                 if (hexagonResectionResults.heightFixed)
                 {
@@ -215,13 +231,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                     if (sourceTechnicalPoint != null)
                     {
+#if OTHER_DOMAIN_VERSION
                         ITPSSetupObservation setupObservation = tpsSetupApplication.SetupObservations
                             .FirstOrDefault(tpsSetupObservation => tpsSetupObservation.TPSTargetObservation.TechnicalPoint == sourceTechnicalPoint);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                         if (setupObservation != null)
                         {
                             ProcessTPSSetupObservation(setupObservation, backsightResultsType);
                         }
+#endif
                     }
                 }
             }

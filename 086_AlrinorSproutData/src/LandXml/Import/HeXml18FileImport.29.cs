@@ -60,6 +60,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (technicalPoint == null)
                 return;
 
+#if OTHER_DOMAIN_VERSION
             if (ReferencedMeasurements.TryGetValue(hexagonTraverseResults.TravStartControlID, out tpsInstrumentMeasurement))
             {
                 //If instrument setup is null, try to find it from the measurement source
@@ -70,6 +71,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     currentTPSInstrumentSetup = (tpsInstrumentMeasurement as IMeasurement).Source as TPSInstrumentSetup;
                 }
             }
+#endif
 
             // Without a setup no station can be placed, so the result is dropped.
             if (currentTPSInstrumentSetup == null)
@@ -83,6 +85,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             currentTPSTraverseSetup = tpsTraverseApplication.TraverseSetups.LastOrDefault();
             // Results from one setup in a row add to the same traverse station; a station is
             // started only when the setup differs from the last station's.
+#if OTHER_DOMAIN_VERSION
             if (currentTPSTraverseSetup == null ||
                !currentTPSTraverseSetup.Instrument.Equals(currentTPSInstrumentSetup))
             {
@@ -90,6 +93,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 tpsTraverseApplication.TraverseSetups.Add(tpsTraverseSetup);
                 currentTPSTraverseSetup = tpsTraverseSetup;
             }
+#endif
 
             #endregion Traverse Station
 
@@ -102,47 +106,61 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // For leg number zero or below, the referenced measurement is used as is, with no
                 // foresight built, and may be null if the start control had no referenced
                 // measurement.
+#if OTHER_DOMAIN_VERSION
                 currentTPSMeasurement = tpsInstrumentMeasurement;
+#endif
             }
             else
             {
                 // A stored point is copied before its role is changed, so the shared point stays
                 // unchanged; a transient point is already owned by this import and is edited in
                 // place.
+#if OTHER_DOMAIN_VERSION
                 if (!technicalPoint.IsTransient)
                 {
                     technicalPoint = new TechnicalPoint(technicalPoint);
                     technicalPoint.DataSource = DataSource;
                 }
                 technicalPoint.Role = PointRole.TraversePoint;
+#endif
 
                 #region Station Forsights Processing
 
                 foresight = new TPSReducedMeasurement();
                 foresight.Source = currentTPSInstrumentSetup;
+#if OTHER_DOMAIN_VERSION
                 foresight.Instrument = currentTPSInstrumentSetup.Instrument;
                 foresight.Target = new TPSTarget { Point = technicalPoint };
+#endif
                 foresight.DataSource = DataSource;
 
+#if OTHER_DOMAIN_VERSION
                 if (tpsInstrumentMeasurement != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     foresight.CrossHairShift = tpsInstrumentMeasurement.CrossHairShift;
                     foresight.ReflectorHeight = tpsInstrumentMeasurement.ReflectorHeight;
+#endif
                     foresight.DateTime = tpsInstrumentMeasurement.DateTime;
 
                     //The referenced measurement is replaced by the foresight
                     for (var measurementIndex = 0; measurementIndex < Measurements.Count; measurementIndex++)
                     {
+#if OTHER_DOMAIN_VERSION
                         if (tpsInstrumentMeasurement != Measurements[measurementIndex])
                             continue;
+#endif
 
                         // The slot is nulled, not removed, so indices held elsewhere stay valid
                         // and the count is unchanged; the foresight now carries this observation,
                         // so it is no longer kept as a separate measurement.
+#if OTHER_DOMAIN_VERSION
                         Measurements[measurementIndex] = null;
+#endif
                         break;
                     }
                 }
+#endif
 
                 //Process circle data if available
                 if (hexagonTraverseResults.TravHorizontalAngleSpecified)
@@ -154,8 +172,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // With no horizontal angle given, the angle is derived from the direction
                     // minus the setup orientation, e.g. a direction of 120 with an orientation of
                     // 20 gives 100, in the file's angular unit.
+#if OTHER_DOMAIN_VERSION
                     foresight.HorizontalAngle =
                         (hexagonTraverseResults.TravHorizontalDirection - currentTPSInstrumentSetup.Orientation).ToAngle(AngularUnit);
+#endif
                 }
 
                 //Process vertical data if available
@@ -167,22 +187,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 //Process distance data if available
                 if (hexagonTraverseResults.TravSlopeDistanceSpecified)
                 {
-                    foresight.SlopeDistance = hexagonTraverseResults.TravSlopeDistance.ToLinear(LinearUnit);
+                    foresight.SlopeDistance = hexagonTraverseResults.TravSlopeDistance.ToDistance(LinearUnit);
                 }
 
                 if (hexagonTraverseResults.TravHorizontalDirectionStdDevSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     foresight.HorizontalAngleStandardDeviation = hexagonTraverseResults.TravHorizontalDirectionStdDev.ToAngle(AngularUnit);
+#endif
                 }
 
                 if (hexagonTraverseResults.TravZenithStdDevSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     foresight.VerticalAngleStandardDeviation = hexagonTraverseResults.TravZenithStdDev.ToAngle(AngularUnit);
+#endif
                 }
 
                 if (hexagonTraverseResults.TravDistStdDevSpecified)
                 {
-                    foresight.DistanceStandardDeviation = hexagonTraverseResults.TravDistStdDev.ToLinear(LinearUnit);
+#if OTHER_DOMAIN_VERSION
+                    foresight.DistanceStandardDeviation = hexagonTraverseResults.TravDistStdDev.ToDistance(LinearUnit);
+#endif
                 }
 
                 //if there are traverse forsights
@@ -193,10 +219,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // Only measurements from the same setup that aim at this traverse point
                         // are attached, and the referenced measurement is left out because its
                         // values are already copied above.
+#if OTHER_DOMAIN_VERSION
                         foresight.Measurements.AddRange(
                             forsightMeasurements.Where(m => m != tpsInstrumentMeasurement &&
                                                             (m.Target as TPSTarget)?.Point == technicalPoint)
                             );
+#endif
                     }
                 }
 
@@ -210,10 +238,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             #region Traverse station setup
 
             //The first sighting of a station is the backsight, the next one the foresight
+#if OTHER_DOMAIN_VERSION
             if (currentTPSTraverseSetup.Backsight == null)
                 currentTPSTraverseSetup.Backsight = currentTPSMeasurement;
             else
                 currentTPSTraverseSetup.Foresight = currentTPSMeasurement;
+#endif
 
             #endregion Traverse station setup
         }
@@ -229,39 +259,51 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The angular misclosure is kept as a raw angle, while the direction error below
                 // is a normalised angle.
+#if OTHER_DOMAIN_VERSION
                 traverseResult.AngularClosureWithResidual =
                      hexagonTraverseResults.TravUnadjustAngMisc.ToRawAngle(AngularUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravUnadjustDircErrorSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.DirectionClosureResidual =
                      hexagonTraverseResults.TravUnadjustDircError.ToAngle(AngularUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravUnadjustLgthErrorSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.LinearClosureWithResidual =
-                    hexagonTraverseResults.TravUnadjustLgthError.ToLinear(LinearUnit);
+                    hexagonTraverseResults.TravUnadjustLgthError.ToDistance(LinearUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravUnadjustEastErrorSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.EastClosureResidual =
-                    hexagonTraverseResults.TravUnadjustEastError.ToLinear(LinearUnit);
+                    hexagonTraverseResults.TravUnadjustEastError.ToDistance(LinearUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravUnadjustNorthErrorSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.NorthClosureResidual =
-                    hexagonTraverseResults.TravUnadjustNorthError.ToLinear(LinearUnit);
+                    hexagonTraverseResults.TravUnadjustNorthError.ToDistance(LinearUnit);
+#endif
             }
 
             if (hexagonTraverseResults.TravUnadjustElevErrorSpecified)
             {
                 // Height error uses the height unit, not the linear unit used for the plan errors.
+#if OTHER_DOMAIN_VERSION
                 traverseResult.HeightClosureResidual =
                     hexagonTraverseResults.TravUnadjustElevError.ToLinear(HeightUnit);
+#endif
             }
 
             double horizontalPrecision;
@@ -269,13 +311,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // otherwise the result keeps its current value.
             if (TryParseDivision(hexagonTraverseResults.TravUnadjustHorizPrecision, out horizontalPrecision))
             {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.HorizontalPrecision = horizontalPrecision;
+#endif
             }
 
             double verticalPrecision;
             if (TryParseDivision(hexagonTraverseResults.TravUnadjustVertPrecision, out verticalPrecision))
             {
+#if OTHER_DOMAIN_VERSION
                 traverseResult.VerticalPrecision = verticalPrecision;
+#endif
             }
         }
 
@@ -321,6 +367,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 nextTPSTraverseSetup = traverseStationIndex < traverseApplication.TraverseSetups.Count - 1 ? traverseApplication.TraverseSetups[traverseStationIndex + 1] : null;
 
                 //a missing backsight is taken from the measurements to the previous station
+#if OTHER_DOMAIN_VERSION
                 if (traverseStation.Backsight == null &&
                     previousTPSTraverseSetup != null &&
                     groupedMeasurements.TryGetValue(traverseStation.Instrument, out List<IMeasurement> backsightMeasurements) &&
@@ -337,8 +384,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                                                    where m.Target == previousTPSTraverseSetup.Instrument
                                                                    select m).ToList());
                 }
+#endif
 
                 //a missing foresight is taken from the measurements to the next station
+#if OTHER_DOMAIN_VERSION
                 if (traverseStation.Foresight == null &&
                     nextTPSTraverseSetup != null &&
                     groupedMeasurements.TryGetValue(traverseStation.Instrument, out List<IMeasurement> tpsMeasurements) &&
@@ -355,6 +404,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         traverseStation.Foresight =
                             tpsMeasurements.FirstOrDefault() as ITPSMeasurement;
                 }
+#endif
             }
         }
 

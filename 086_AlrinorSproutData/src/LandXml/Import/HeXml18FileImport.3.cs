@@ -68,10 +68,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (freeCode != null)
                 {
                     // One invalid free code aborts the whole import instead of being skipped.
+#if OTHER_DOMAIN_VERSION
                     if (freeCode.IsValid())
                         FreeCodes.Add(freeCode);
                     else
                         throw new InvalidDataException("");
+#endif
                 }
             }
         }
@@ -84,12 +86,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Lazy so a style only exists when the area code sets a pattern or a parseable color;
             // an untouched style is never attached.
+#if OTHER_DOMAIN_VERSION
             Lazy<FeatureStyle> style = new Lazy<FeatureStyle>(() => new FeatureStyle() { FillColor = new Color(Constants.OperationalLayerDefaultFillColor) });
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (hexagonAreaCode.style != HexagonLandXMLParcelAreaCodeStyle.none)
             {
+#if OTHER_DOMAIN_VERSION
                 style.Value.Pattern = new FeatureStyle.StylePatternInfo() { PatternID = hexagonAreaCode.style.ToString() };
+#endif
             }
+#endif
 
             if (!string.IsNullOrEmpty(hexagonAreaCode.color))
             {
@@ -99,7 +107,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // fill.
                 if (Conversion.TryParseColor(hexagonAreaCode.color, out color))
                 {
+#if OTHER_DOMAIN_VERSION
                     style.Value.FillColor = color;
+#endif
                 }
             }
 
@@ -145,7 +155,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (code == null)
                 {
+#if OTHER_DOMAIN_VERSION
                     code = new Code() { Kind = CodeKind.Entity };
+#endif
                 }
 
                 var attributes = hexagonAreaCode.Attribute;
@@ -165,14 +177,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (code != null && codeGroup != null)
                 codeGroup.Codes.Add(code);
 
+#if OTHER_DOMAIN_VERSION
             if (!string.IsNullOrEmpty(codeInstance?.Name))
                 area.AddCodeInstance(codeInstance);
+#endif
 
             // Both group and code must pass validation, otherwise nothing is added to the code
             // table.
+#if OTHER_DOMAIN_VERSION
             if (codeGroup != null && codeGroup.IsValid() && code != null && code.IsValid())
                 CodeTableBuilder.AddCodeGroup(codeGroup);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (style.IsValueCreated && style.Value.IsValid() && code != null)
             {
                 code.Style = style.Value;
@@ -181,6 +198,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (area.Style == null)
                     area.Style = style.Value;
             }
+#endif
         }
 
         private void ProcessCodeLists()

@@ -40,9 +40,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // creating CogoTraverseParameter
             CogoTraverseParameter cogoTraverseParameter = new CogoTraverseParameter
             {
+#if OTHER_DOMAIN_VERSION
                 StationPoint = stationPoint,
+#endif
                 DistanceKind = CogoDistanceKind.Horizontal,
+#if OTHER_DOMAIN_VERSION
                 FixElevation = true
+#endif
             };
 
             TechnicalPoint backsightPoint = GetTechnicalPoint((string)applicationGPSHiddenPoint.GPSHiddenPointBackSightPointRef);
@@ -50,16 +54,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 cogoTraverseParameter.Method = CogoTraverseMethod.Azimuth_Distance;
                 // Without a backsight point the bearing is used as an absolute azimuth.
-                cogoTraverseParameter.Angle = applicationGPSHiddenPoint.GPSHiddenPointBearing.ToRadian(AngularUnit);
+                cogoTraverseParameter.Angle = applicationGPSHiddenPoint.GPSHiddenPointBearing.ToAngle(AngularUnit);
                 if (isBackward)
                 {
                     // A backward bearing is the reverse direction, so half a turn is added. The
                     // wrap keeps the angle in [0, 2π) when the input bearing was already in that
                     // range; e.g. 270° becomes 450° and then 90°.
-                    cogoTraverseParameter.Angle += Math.PI;
-                    if (cogoTraverseParameter.Angle >= 2 * Math.PI)
+                    cogoTraverseParameter.Angle += System.Math.PI;
+                    if (cogoTraverseParameter.Angle >= 2 * System.Math.PI)
                     {
-                        cogoTraverseParameter.Angle -= 2 * Math.PI;
+                        cogoTraverseParameter.Angle -= 2 * System.Math.PI;
                     }
                 }
             }
@@ -86,19 +90,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // The zenith angle is measured from straight up, so 90° minus zenith gives the
                     // elevation angle; e.g. zenith 80° gives elevation 10°, and a slope of 50 m
                     // reduces to 50 × cos 10° ≈ 49.24 m horizontal.
-                    double elevationAngle = Math.PI / 2 - applicationGPSHiddenPoint.GPSHiddenPointZenithAngle.ToRadian(AngularUnit);
-                    cogoTraverseParameter.Distance = slopeDistance * Math.Cos(Math.Abs(elevationAngle));
+                    double elevationAngle = System.Math.PI / 2 - applicationGPSHiddenPoint.GPSHiddenPointZenithAngle.ToAngle(AngularUnit);
+                    cogoTraverseParameter.Distance = slopeDistance * System.Math.Cos(System.Math.Abs(elevationAngle));
                 }
             }
 
+#if OTHER_DOMAIN_VERSION
             cogoTraverseParameter.Remark = Convert.ToString(applicationGPSHiddenPoint.GPSHiddenPointComment);
+#endif
 
             // The height reference is the same station point looked up again; it is set only when
             // found, which the earlier check already guarantees at this point.
             TechnicalPoint heightReferencePoint = GetTechnicalPoint((string)applicationGPSHiddenPoint.GPSHiddenPointStationPointRef);
             if ((object)heightReferencePoint != null)
             {
+#if OTHER_DOMAIN_VERSION
                 cogoTraverseParameter.HeightReferencePoint = heightReferencePoint;
+#endif
             }
 
             // A vertical slope measurement takes precedence; the plain height difference is used
@@ -108,7 +116,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 && applicationGPSHiddenPoint.GPSHiddenPointVAngle1Specified)
             {
                 cogoTraverseParameter.SlopeDistance1 = applicationGPSHiddenPoint.GPSHiddenPointVSlopeDist1.ToDistance(LinearUnit);
-                cogoTraverseParameter.ElevationAngle1 = applicationGPSHiddenPoint.GPSHiddenPointVAngle1.ToRadian(AngularUnit);
+                cogoTraverseParameter.ElevationAngle1 = applicationGPSHiddenPoint.GPSHiddenPointVAngle1.ToAngle(AngularUnit);
                 if (isBackward)
                 {
                     // For the backward method the measurement was taken from the hidden point
@@ -119,10 +127,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             else if (applicationGPSHiddenPoint.GPSHiddenPointHeightDifferenceSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 cogoTraverseParameter.HeightDifference = applicationGPSHiddenPoint.GPSHiddenPointHeightDifference.ToDistance(LinearUnit);
+#endif
                 if (isBackward)
                 {
+#if OTHER_DOMAIN_VERSION
                     cogoTraverseParameter.HeightDifference *= -1d;
+#endif
                 }
             }
 
@@ -142,10 +154,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Stored as one combined correction: instrument height minus target height, e.g. 1.60
             // m − 2.00 m = −0.40 m. Missing heights count as zero.
+#if OTHER_DOMAIN_VERSION
             cogoTraverseParameter.InstrumentHeight = instrumentHeight - targetHeight;
+#endif
             if (isBackward)
             {
+#if OTHER_DOMAIN_VERSION
                 cogoTraverseParameter.InstrumentHeight *= -1d;
+#endif
             }
 
             return cogoTraverseParameter;
@@ -180,10 +196,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             CogoLineSegmentCalculationParameter cogoLineSegmentCalculationParameter = new CogoLineSegmentCalculationParameter
             {
                 DistanceKind = CogoDistanceKind.Horizontal,
+#if OTHER_DOMAIN_VERSION
                 LineSegment = new LineSegment(tangentPoint, deflectionPoint, DimensionKind.ThreeDimensional),
                 ConstructionKind = CogoLineSegmentConstructionKind.Line,
                 CurveCalculationMethod = CogoCurveCalculationMethod.LineRadiusAndArcLength,
                 FixElevation = true
+#endif
             };
 
             if (applicationGPSHiddenPoint.GPSHiddenPointChainageSpecified)
@@ -195,18 +213,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // Left chainage direction forces a negative distance whatever sign the file
                     // stored.
-                    cogoLineSegmentCalculationParameter.Distance = -Math.Abs(cogoLineSegmentCalculationParameter.Distance);
+                    cogoLineSegmentCalculationParameter.Distance = -System.Math.Abs(cogoLineSegmentCalculationParameter.Distance);
                 }
             }
 
             if (applicationGPSHiddenPoint.GPSHiddenPointOffsetSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 cogoLineSegmentCalculationParameter.CurveOffset = Convert.ToDouble(applicationGPSHiddenPoint.GPSHiddenPointOffset).ToDistance(LinearUnit);
+#endif
 
                 if (applicationGPSHiddenPoint.GPSHiddenPointOffsetSide == "cmo_AlignmentRight")
                 {
                     // Right offset side forces a negative offset, so left offsets stay positive.
-                    cogoLineSegmentCalculationParameter.CurveOffset = -Math.Abs(cogoLineSegmentCalculationParameter.CurveOffset);
+#if OTHER_DOMAIN_VERSION
+                    cogoLineSegmentCalculationParameter.CurveOffset = -System.Math.Abs(cogoLineSegmentCalculationParameter.CurveOffset);
+#endif
                 }
             }
 
@@ -274,6 +296,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         // Create Cogo Result 
 
+#if OTHER_DOMAIN_VERSION
         private ICogoResult CreateCogoResults(HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint applicationGPSHiddenPoint)
         {
             if (applicationGPSHiddenPoint == null)
@@ -293,6 +316,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             TechnicalPoints[(string)applicationGPSHiddenPoint.GPSHiddenPointRef] = technicalPoint;
             return new CogoPointResult { OutputTechnicalPoint = technicalPoint };
         }
+#endif
 
         private ICogoResult CreateCogoResults(ApplicationType applicationType)
         {

@@ -39,7 +39,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
 
             var cogoIntersection = new CogoIntersectionParameter {
                 DistanceKind = CogoDistanceKind.Slope,
+#if OTHER_DOMAIN_VERSION
                 ElevationBasedReductionEnabled = true
+#endif
             };
 
             // An explicit bearing wins over one derived from the bearing point. If neither is
@@ -68,7 +70,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 cogoIntersection.Point3 = point2;
                 cogoIntersection.Point4 = bearingPoint2;
             } else {
-                cogoIntersection.Method = CogoIntersectionMethod.DoubleBearing;
+                cogoIntersection.Method = CogoIntersectionMethod.BearingAndBearing;
                 cogoIntersection.Point1 = point1;
                 cogoIntersection.Point2 = point2;
             }
@@ -101,10 +103,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
 
             var cogoIntersection = new CogoIntersectionParameter {
                 DistanceKind = CogoDistanceKind.Slope,
-                Method = CogoIntersectionMethod.DoubleDistance,
+                Method = CogoIntersectionMethod.DistanceAndDistance,
                 Point1 = point1,
                 Point2 = point2,
+#if OTHER_DOMAIN_VERSION
                 ElevationBasedReductionEnabled = true
+#endif
             };
 
             // A stated horizontal distance takes precedence over slope plus zenith. If neither is
@@ -112,9 +116,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             // cannot be solved with only one distance.
             if (applicationGPSHiddenPoint.GPSHiddenPointHzDistance1Specified) {
                 cogoIntersection.Distance1 = applicationGPSHiddenPoint.GPSHiddenPointHzDistance1.ToDistance(LinearUnit);
-            } else if (applicationGPSHiddenPoint.GPSHiddenPointSlopeDistSpecified &&
+            } else if (applicationGPSHiddenPoint.GPSHiddenPointSlopeDistanceSpecified &&
                        applicationGPSHiddenPoint.GPSHiddenPointZenithAngle1Specified) {
-                var slopeDistance1 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDist.ToDistance(LinearUnit);
+                var slopeDistance1 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance.ToDistance(LinearUnit);
                 // Zenith angles are measured down from the vertical, so pi/2 minus zenith gives
                 // the elevation angle, and sin(elevation) equals cos(zenith). For example, a 100 m
                 // slope at a zenith of 60° has a 30° elevation and a 50 m product.
@@ -142,7 +146,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             // An empty side leaves Solution at its default, so the choice between the two
             // intersection points is not overridden.
             if (String.IsNullOrEmpty(applicationGPSHiddenPoint.GPSHiddenPointSide) == false) {
+#if OTHER_DOMAIN_VERSION
                 cogoIntersection.Solution = ToCogoIntersectionSolution(applicationGPSHiddenPoint.GPSHiddenPointSide);
+#endif
             }
 
             ProcessHeightCalculationParameters(applicationGPSHiddenPoint, cogoIntersection);
@@ -193,9 +199,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         /// before side 2 is started.
         /// </summary>
         private void ProcessHeightCalculationParameters(HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint applicationGPSHiddenPoint, ICogoCalculationParameter cogoCalculationParameter) {
+#if OTHER_DOMAIN_VERSION
             cogoCalculationParameter.CalculationKind = ToCogoHeightCalculationKind(
                                                            applicationGPSHiddenPoint
                                                                .GPSHiddenPointHeightKind);
+#endif
 
             var heightPoint1 = GetTechnicalPoint(applicationGPSHiddenPoint.GPSHiddenPointHeightPoint1);
 
@@ -211,8 +219,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 applicationGPSHiddenPoint.GPSHiddenPointVAngle1Specified) {
                 cogoCalculationParameter.SlopeDistance1 =
                     applicationGPSHiddenPoint.GPSHiddenPointVSlopeDist1.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION
                 cogoCalculationParameter.Angle1 =
                     applicationGPSHiddenPoint.GPSHiddenPointVAngle1.ToAngle(AngularUnit);
+#endif
             } else if (applicationGPSHiddenPoint.GPSHiddenPointHDist1Specified) {
                 cogoCalculationParameter.HeightDifference1 =
                     applicationGPSHiddenPoint.GPSHiddenPointHDist1.ToDistance(LinearUnit);
@@ -246,8 +256,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 applicationGPSHiddenPoint.GPSHiddenPointVAngle2Specified) {
                 cogoCalculationParameter.SlopeDistance2 =
                     applicationGPSHiddenPoint.GPSHiddenPointVSlopeDist2.ToDistance(LinearUnit);
+#if OTHER_DOMAIN_VERSION
                 cogoCalculationParameter.Angle2 =
                     applicationGPSHiddenPoint.GPSHiddenPointVAngle2.ToAngle(AngularUnit);
+#endif
             } else if (applicationGPSHiddenPoint.GPSHiddenPointHDist2Specified) {
                 cogoCalculationParameter.HeightDifference2 =
                     applicationGPSHiddenPoint.GPSHiddenPointHDist2.ToDistance(LinearUnit);
@@ -277,12 +289,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             return String.Equals(transformationSet.Name, TransformationSet.Name);
         }
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<LandXmlFileImport.CurveInfo> CreateParcelCurves(V12.CoordGeom c) {
             return CreateCurves(c, CoordGeomKind.Parcel);
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<LandXmlFileImport.CurveInfo> CreatePlanFeatureCurves(V12.CoordGeom c) {
             return CreateCurves(c, CoordGeomKind.PlanFeature);
         }
+#endif
     }
 }

@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// </summary>
     internal static double ToAngle(double value, AngularUnit unit)
     {
-      return Alrinor.Sprout.Math.Units.Extensions.ToAngle(value, unit);
+      return Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(value, unit);
     }
     /// <summary>
     /// The target is the domain TransverseMercator, and a HeXML projection object here fails the

@@ -104,10 +104,12 @@ internal sealed partial class HeXml18FileImport : LandXml12FileImport
   static object GetTargetPntRef(object a) { return ((HexagonLandXMLSurveyGPSSetupGPSPosition)a).targetPntRef; }
   static object GetGpsSetupUniqueId(object a) { return ((HexagonLandXMLSurveyGPSSetup)a).uniqueID; }
   static object GetGpsQuality(object a) { return ((HexagonLandXMLSurveyGPSSetupGPSPosition)a).GPSQuality; }
-  static object ConvertGnssDop(object a) { return ToGNSSDOP(a); }
+  static object ConvertGnssDop(object a) { return ToGNSSDOP((HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality)a); }
   static void SetPppDop(object a, object b) { ((IGNSSPppMeasurementInfo)a).DOP = (IGNSSDOP)b; }
   static object GetSatelliteInfo(object a) { return ((HexagonLandXMLSurveyGPSSetupGPSPosition)a).SatelliteInfo; }
+#if OTHER_DOMAIN_VERSION
   static void ApplySatelliteInfo(object a, object b) { dkp(a, b); }
+#endif
   static void DeterminePppSystemUsed(object a) { ((IGNSSPppMeasurementInfo)a).DetermineSystemUsed(); }
   static object GetPppStartOfOccupation(object a) { return ((IGNSSPppMeasurementInfo)a).StartOfOccupation; }
   /// <summary>
@@ -116,17 +118,21 @@ internal sealed partial class HeXml18FileImport : LandXml12FileImport
   /// </summary>
   static bool GpsTimeEquals(object a, object b) { return (GPSTime)a == (GPSTime)b; }
   static DateTime GetPointDateTime(object a) { return ((TechnicalPoint)a).DateTime; }
+#if OTHER_DOMAIN_VERSION
   static object ConvertDateTimeToGpsTime(DateTime a, double b) { return Conversion.DateTimeToGPSTime(a, b); }
+#endif
   static void SetPppStartOfOccupation(object a, object b) { ((IGNSSPppMeasurementInfo)a).StartOfOccupation = (GPSTime)b; }
   static void SetPointPppMeasurementInfo(object a, object b) { ((TechnicalPoint)a).GNSSPppMeasurementInfo = (IGNSSPppMeasurementInfo)b; }
   static object GetRtkInfo(object a) { return ((HexagonLandXMLSurveyGPSSetupGPSPosition)a).RTKInfo; }
   static object GetReferenceRef(object a) { return ((HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo)a).referenceRef; }
   static void SetBaselineDop(object a, object b) { ((IGNSSBaseline)a).DOP = (IGNSSDOP)b; }
+#if OTHER_DOMAIN_VERSION
   /// <summary>
   /// The quality is taken from the instrument setup passed in, not from the file element, so the
   /// setup must already be filled in.
   /// </summary>
   static object GetCartesianQuality(object a) { return GetWGS84CartesianQuality((GNSSInstrumentSetup)a); }
+#endif
   static GNSSBaselineFlags ConvertBaselineFlags(object a) { return ToBaseLineFlags(a); }
   static void SetMeasurementBaselineFlags(object a, GNSSBaselineFlags b) { ((IGNSSMeasurement)a).BaselineFlags = b; }
   static void SetMeasurementPositionKind(object a, PositionKind b) { ((IGNSSMeasurement)a).PositionKind = b; }

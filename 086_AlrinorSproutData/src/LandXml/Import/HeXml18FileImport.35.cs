@@ -750,7 +750,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertTemperature(double value, Alrinor.Sprout.Math.Units.TemperatureUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToTemperature(value, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToTemperature(value, unit);
         }
         internal static void SetCalibrationTemperature(object correction, double value)
         {

@@ -246,7 +246,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 pointStakeoutResult.CRS = CreateCoordinateReferenceSystem(CoordinateKindType.grid,
                     true,
-                    GeodeticDatumKindType.wgS84,
+                    GeodeticDatumKindType.WGS84,
                     true,
                     HeightKindType.ellipsoidal, true);
             }

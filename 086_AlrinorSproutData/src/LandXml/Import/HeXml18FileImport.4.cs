@@ -13,6 +13,8 @@ using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Workspace;
+using HexagonCscsModel = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLCoordinateSystemCsCsModel;
+using HexagonCustomizedProjection = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLCoordinateSystemProjectionCustomizedProjection;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -39,14 +41,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // An unparsable colour is ignored rather than failing the import.
                 if (Conversion.TryParseColor(hexagonLineCode.color, out color))
                 {
+#if OTHER_DOMAIN_VERSION
                     lineStyle.Value.Set(Preferences.LineColor, color);
+#endif
                 }
             }
             // Type 0 is treated as "no stroke pattern given".
             if (hexagonLineCode.type != 0)
             {
+#if OTHER_DOMAIN_VERSION
                 StrokePatterns strokePatterns = ToStrokePattern(hexagonLineCode.type);
                 lineStyle.Value.Set(Preferences.LineStrokePattern, strokePatterns);
+#endif
             }
 
             if (!String.IsNullOrEmpty(hexagonLineCode.code))
@@ -220,12 +226,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // existed are recorded as modified so the change to them is kept with the import.
             if (codeInstance != null && !String.IsNullOrEmpty(codeInstance.CodeId))
             {
+#if OTHER_DOMAIN_VERSION
                 var abstractPoint = (AbstractPoint)technicalPoint.Point;
                 abstractPoint.GetOrAddCodeInstance(codeInstance);
                 if (!abstractPoint.IsNew)
                 {
                     ModifiedExistingEntities.Add(abstractPoint);
                 }
+#endif
             }
 
             if (codeGroup != null && codeGroup.IsValid && code != null && code.IsValid)
@@ -236,11 +244,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Point info is created on demand before the code information text is parsed into it.
             if (!String.IsNullOrEmpty(hexagonPointCode.codeInformation))
             {
+#if OTHER_DOMAIN_VERSION
                 if (technicalPoint.PointInfo == null)
                 {
                     technicalPoint.PointInfo = new PointInfo();
                 }
                 technicalPoint.PointInfo.ParseHexagonCodeInformation(hexagonPointCode.codeInformation);
+#endif
             }
         }
 
@@ -260,6 +270,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // A set is imported only when it exists, passes validation and its Id is not already
             // in the list, so importing the same file twice adds nothing new.
+#if OTHER_DOMAIN_VERSION
             if (TransformationSet != null && Conversion.IsValidTransformationSet(TransformationSet) && !transfSets.Any(enumerableTransfSet => enumerableTransfSet.Id == TransformationSet.Id))
             {
                 // Coordinate-system components are written inside a read-write unit on the
@@ -278,6 +289,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 transfSets.Add(TransformationSet);
             }
+#endif
         }
 
         #endregion Public methods
@@ -306,9 +318,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     Name = ((HexagonCscsModel)hexagonCscsModel).name
                 };
 
+#if OTHER_DOMAIN_VERSION
                 CscsModel.Kind = ToCscsModelKind(((HexagonCscsModel)hexagonCscsModel).kind);
+#endif
                 // An empty document name is stored as null, so an empty AWKT never appears.
+#if OTHER_DOMAIN_VERSION
                 CscsModel.AWKT = String.IsNullOrEmpty(awkt) ? null : awkt;
+#endif
                 return CscsModel;
             }
         }
@@ -323,8 +339,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (hexagonCustomizedProjection != null)
             {
                 Alrinor.Sprout.Dom.CoordinateSystems.Projections.Customized customizedParam = new Alrinor.Sprout.Dom.CoordinateSystems.Projections.Customized();
+#if OTHER_DOMAIN_VERSION
                 customizedParam.Kind = ToCustomizedProjectionKind(
                     ((HexagonCustomizedProjection)hexagonCustomizedProjection).projectionType);
+#endif
                 return customizedParam;
             }
 

@@ -20,6 +20,7 @@ using LatLongAngularUnit = Alrinor.Sprout.Math.Units.AngularUnit;
 using LinearUnit = Alrinor.Sprout.Math.Units.LinearUnit;
 using CustomizedProjectionKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind;
 using ResidualDistributionKind = Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind;
+using Hemisphere = Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -53,18 +54,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             var geoidModelFromImport = new GeoidModel();
+#if OTHER_DOMAIN_VERSION
             geoidModelFromImport.GeoidModelName = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).name;
+#endif
             // bool.Parse throws on null or on any text other than "true"/"false"
             // (case-insensitive, surrounding whitespace allowed), so a missing or malformed
             // constant attribute aborts the import.
+#if OTHER_DOMAIN_VERSION
             geoidModelFromImport.IsConstant =
                 bool.Parse(((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).constant);
             geoidModelFromImport.GeodeticDatumKind =
                 ToGeodeticDatumKind(((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel)
                     .geodeticDatumKind);
+#endif
             // Re-checked so an empty name is stored as null rather than as an empty string.
+#if OTHER_DOMAIN_VERSION
             geoidModelFromImport.GeoidModelHeightOrigin =
                 !geoidModelHeightOrigin.IsNullOrEmpty() ? geoidModelHeightOrigin : null;
+#endif
             return geoidModelFromImport;
         }
 
@@ -103,12 +110,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var approxTransForImport = new Approx1D();
             // The file's constant flag is stored as the enabled state.
+#if OTHER_DOMAIN_VERSION
             approxTransForImport.IsEnabled = hexagonApproxTransformation.constant;
+#endif
             // The height offset is read from northingOrGridOffset and stored without unit
             // conversion, unlike the barycentre offsets below, which are converted with the file's
             // linear unit.
+#if OTHER_DOMAIN_VERSION
             approxTransForImport.HeightOffset = hexagonApproxTransformation.northingOrGridOffset;
             approxTransForImport.HeightScale = hexagonApproxTransformation.heightScale;
+#endif
             // Easting first, northing second: the vector's order is (easting, northing).
             approxTransForImport.Barycentre = new Vector2D(hexagonApproxTransformation.eastingOrLongOffset.ToDistance(this.LinearUnit), hexagonApproxTransformation.northingOrLatOffset.ToDistance(this.LinearUnit));
             approxTransForImport.HeightKind = ToHeightKind(hexagonApproxTransformation.heightKind);
@@ -151,9 +162,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 FalseE = hexagonCassiniSoldnerProjection.falseE.ToDistance(this.LinearUnit),
                 FalseN = hexagonCassiniSoldnerProjection.falseN.ToDistance(this.LinearUnit),
+#if OTHER_DOMAIN_VERSION
                 Azimuth =
                     hexagonCassiniSoldnerProjection.azimuth.ToAngle(this.LatLongAngularUnit),
                 StandardParallel = hexagonCassiniSoldnerProjection.standardParallel.ToLatitude(this.LatLongAngularUnit)
+#endif
             };
 
             return cassiniSoldner;
@@ -259,7 +272,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 case HemisphereType.south:
                     return Hemisphere.South;
                 default:
-                    return Hemisphere.NotSpecified;
+                    return Hemisphere.Undefined;
             }
         }
 

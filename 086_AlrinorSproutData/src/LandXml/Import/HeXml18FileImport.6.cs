@@ -39,8 +39,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // with LatLongAngularUnit. The scale factor is unitless and copied as is.
             var param = new DoubleStereographic
             {
-                FalseE = hexagonDoubleStereographicProjection.falseEasting.ToDistance(LinearUnit),
-                FalseN = hexagonDoubleStereographicProjection.falseNorthing.ToDistance(LinearUnit),
+                FalseE = hexagonDoubleStereographicProjection.falseE.ToDistance(LinearUnit),
+                FalseN = hexagonDoubleStereographicProjection.falseN.ToDistance(LinearUnit),
                 Lambda0 = hexagonDoubleStereographicProjection.longitudeOfOrigin.ToLongitude(LatLongAngularUnit),
                 Phi0 = hexagonDoubleStereographicProjection.latitudeOfOrigin.ToLatitude(LatLongAngularUnit),
                 Scale = hexagonDoubleStereographicProjection.scale0
@@ -72,7 +72,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 Lambda0 = hexagonLambertProjectionWithoutScale.lambda0.ToLongitude(LatLongAngularUnit),
                 Phi1 = hexagonLambertProjectionWithoutScale.phi1.ToLatitude(LatLongAngularUnit),
                 Phi2 = hexagonLambertProjectionWithoutScale.phi2.ToLatitude(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                 Lat0 = hexagonLambertProjectionWithoutScale.latOfOrigin.ToLatitude(LatLongAngularUnit),
+#endif
             };
             
             return param;
@@ -98,9 +100,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 FalseE = hexagonLambertConformalConicProjection.falseE.ToDistance(LinearUnit),
                 FalseN = hexagonLambertConformalConicProjection.falseN.ToDistance(LinearUnit),
                 Lambda0 = hexagonLambertConformalConicProjection.lambda0.ToLongitude(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                 Lat0 = hexagonLambertConformalConicProjection.latOfOrigin.ToLatitude(LatLongAngularUnit),
+#endif
                 Phi = hexagonLambertConformalConicProjection.phi0.ToLatitude(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                 Rho = hexagonLambertConformalConicProjection.rho
+#endif
             };
 
             return param;
@@ -234,8 +240,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var ellipsoid = new Ellipsoid
             {
                 Name = hexagonEllipsoid.name,
+#if OTHER_DOMAIN_VERSION
                 OneOverF = 1.0 / hexagonEllipsoid.flattening,
-                SemiMajorAxis = hexagonEllipsoid.semiMajorAxis.ToDistance(LinearUnit),
+#endif
+                SemiMajorAxis = hexagonEllipsoid.SemiMajorAxis.ToDistance(LinearUnit),
             };
 
             return ellipsoid;
@@ -300,7 +308,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // a freshly built point. A point wrapped from a technical point keeps its own
                 // height kind.
                 originalControlPoint.Position.CRS.HeightKind =
-                    this.ToHeightKind(hexagonControlPointPair.heightKindA);
+                    ToHeightKind(hexagonControlPointPair.heightKindA);
             }
 
             // Same fallback for the target side. Its reference system is resolved from systemBName
@@ -321,20 +329,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 };
 
                 targetControlPoint.Position.CRS.HeightKind =
-                    this.ToHeightKind(hexagonControlPointPair.heightKindB);
+                    ToHeightKind(hexagonControlPointPair.heightKindB);
             }
 
             // Residual components are converted with the same linear unit as the coordinates, so
             // they stay comparable with the point positions.
             var pair = new ControlPointPair
             {
+#if OTHER_DOMAIN_VERSION
                 MarkedForExclusion = hexagonControlPointPair.exclude.ToBoolean(),
+#endif
                 SourcePoint = originalControlPoint,
+#if OTHER_DOMAIN_VERSION
                 TargetPoint = targetControlPoint,
                 Residual = new Math.Vector3D(
                 hexagonControlPointPair.residualX.ToDistance(LinearUnit),
                 hexagonControlPointPair.residualY.ToDistance(LinearUnit),
                 hexagonControlPointPair.residualZ.ToDistance(LinearUnit))
+#endif
             };
 
             return pair;
@@ -397,7 +409,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // As in the Cartesian overload, the height kind is applied only to points built
                 // here.
                 originalControlPoint.Position.CRS.HeightKind =
-                    this.ToHeightKind(hexagonControlPointPair.heightKindA);
+                    ToHeightKind(hexagonControlPointPair.heightKindA);
             }
 
             // The fallback target uses a fixed WGS84 reference system instead of resolving a
@@ -419,19 +431,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 };
 
                 targetControlPoint.Position.CRS.HeightKind =
-                    this.ToHeightKind(hexagonControlPointPair.heightKindB);
+                    ToHeightKind(hexagonControlPointPair.heightKindB);
             }
 
             // The residual follows the northing, easting, height order of the coordinates above.
             var pair = new ControlPointPair
             {
+#if OTHER_DOMAIN_VERSION
                 MarkedForExclusion = hexagonControlPointPair.exclude.ToBoolean(),
+#endif
                 SourcePoint = originalControlPoint,
+#if OTHER_DOMAIN_VERSION
                 TargetPoint = targetControlPoint,
                 Residual = new Math.Vector3D(
                 hexagonControlPointPair.residualNorthing.ToDistance(LinearUnit),
                 hexagonControlPointPair.residualEasting.ToDistance(LinearUnit),
                 hexagonControlPointPair.residualHeight.ToDistance(LinearUnit))
+#endif
             };
 
             return pair;

@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             HexagonLandXMLCoordinateSystemProjectionUTMProjection hexagonLandXMLCoordinateSystemProjectionUTMProjection = hexagonProjectionParameters as HexagonLandXMLCoordinateSystemProjectionUTMProjection;
             if(hexagonLandXMLCoordinateSystemProjectionUTMProjection!=null)
             {
-                return this.CreateUtmProjectionParameters(hexagonLandXMLCoordinateSystemProjectionUTMProjection);
+                return CreateUtmProjectionParameters(hexagonLandXMLCoordinateSystemProjectionUTMProjection);
             }
 
             HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection hexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection = hexagonProjectionParameters as HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection;
@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // The customized creator's return value is cast explicitly, unlike the other
                 // branches, so a result that is not an IProjectionParam throws an
                 // InvalidCastException here.
-                return (IProjectionParam)this.CreateCustomizedProjectionParameters(hexagonLandXMLCoordinateSystemProjectionCustomizedProjection);
+                return (IProjectionParam)CreateCustomizedProjectionParameters(hexagonLandXMLCoordinateSystemProjectionCustomizedProjection);
             }
 
             HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection hexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection = hexagonProjectionParameters as HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection;
@@ -118,11 +118,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 FalseE = hexagonProjectionObliqueMercator.falseE.ToDistance(LinearUnit),
                 FalseN = hexagonProjectionObliqueMercator.falseN.ToDistance(LinearUnit),
-                Lambda0 = this.ToAngle(hexagonProjectionObliqueMercator.lambda0, LatLongAngularUnit),
+                Lambda0 = ToAngle(hexagonProjectionObliqueMercator.lambda0, LatLongAngularUnit),
                 Phi0 = hexagonProjectionObliqueMercator.phi0.ToLatitude(LatLongAngularUnit),
-                Gamma0 = this.ToAngle(hexagonProjectionObliqueMercator.gamma0, AngularUnit),
+#if OTHER_DOMAIN_VERSION
+                Gamma0 = ToAngle(hexagonProjectionObliqueMercator.gamma0, AngularUnit),
                 AngleChoice = ToAngleKind(hexagonProjectionObliqueMercator.angleChoice),
                 K0ConstantOrPoint = hexagonProjectionObliqueMercator.k0ConstantOrPoint
+#endif
             };
 
             return projectionObliqueMercator;
@@ -143,9 +145,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 FalseE = hexagonPolarStereographicProjection.falseE.ToDistance(LinearUnit),
                 FalseN = hexagonPolarStereographicProjection.falseN.ToDistance(LinearUnit),
-                Lambda0 = this.ToAngle(hexagonPolarStereographicProjection.lambda0, LatLongAngularUnit),
-                Phi0 = this.ToLatitude(hexagonPolarStereographicProjection.phi0, LatLongAngularUnit),
+                Lambda0 = ToAngle(hexagonPolarStereographicProjection.lambda0, LatLongAngularUnit),
+                Phi0 = hexagonPolarStereographicProjection.phi0.ToLatitude(LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                 K0OrScaleFactor = hexagonPolarStereographicProjection.k0OrScaleFactor
+#endif
             };
 
             return projectionPolarStereographic;
@@ -166,12 +170,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 FalseE = hexagonRectifiedSkewedOrthometricProjection.falseE.ToDistance(LinearUnit),
                 FalseN = hexagonRectifiedSkewedOrthometricProjection.falseN.ToDistance(LinearUnit),
-                Lambda0 = this.ToAngle(hexagonRectifiedSkewedOrthometricProjection.lambda0, LatLongAngularUnit),
+                Lambda0 = ToAngle(hexagonRectifiedSkewedOrthometricProjection.lambda0, LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION
                 PhiC = hexagonRectifiedSkewedOrthometricProjection.phiC.ToLatitude(LatLongAngularUnit),
+#endif
                 Angle = hexagonRectifiedSkewedOrthometricProjection.angle.ToAngle(AngularUnit),
+#if OTHER_DOMAIN_VERSION
                 AngleChoice = ToAngleKind(hexagonRectifiedSkewedOrthometricProjection.angleChoice),
                 K0OrScaleFactor = hexagonRectifiedSkewedOrthometricProjection.k0OrScaleFactor,
                 K0OrScaleFactorPoint = hexagonRectifiedSkewedOrthometricProjection.k0OrScaleFactorPoint
+#endif
             };
 
             return projectionRectifiedSkewedOrthometric;
@@ -213,13 +221,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             TransformationSetKind kind = Alrinor.Sprout.Dom.CoordinateSystems.Conversion.ToTransformationSetKind(hexagonCoordinateSystem.kind);
+#endif
             // Any other transformation set kind is not handled here, so only the two hybrid kinds
             // produce a result.
+#if OTHER_DOMAIN_VERSION
             if (kind != TransformationSetKind.HybridOnestep && kind != TransformationSetKind.HybridTwostep)
             {
                 return null;
             }
+#endif
 
             HexagonLandXMLCoordinateSystemProjectedTransformation hexagonProjectedTransformation = hexagonCoordinateSystem.ProjectedTransformation;
             if (hexagonProjectedTransformation == null)
@@ -251,6 +263,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // A one-step result takes only the projection. Datum transformation and ellipsoid are
             // read only on the two-step path below.
+#if OTHER_DOMAIN_VERSION
             if (kind == TransformationSetKind.HybridOnestep)
             {
                 IOnestep onestep = CreatOneStepTransformationParameters(hexagonProjectedTransformation.Hybrid3DTransformation);
@@ -259,6 +272,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 transformationParam.TransformationParam = onestep;
                 return transformationParam;
             }
+#endif
 
             ITwostep twostep = CreatTwoStepTransformationParameters(hexagonProjectedTransformation.Hybrid3DTransformation);
             twostep.Projection = projectionParam;
@@ -272,8 +286,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // This is a direct cast, so a datum transformation whose parameters are not an
                     // IHelmert3D throws an InvalidCastException instead of being skipped.
+#if OTHER_DOMAIN_VERSION
                     twostep.ProjectionTransformation = (IHelmert3D)datumTransformation.TransformationParam;
                     twostep.OriginalTransformationName = datumTransformation.Name;
+#endif
                 }
 
                 if (hexagonCoordinateSystem.Ellipsoid != null)

@@ -22,7 +22,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             Alrinor.Sprout.Persistence.Contracts.ICatalogOperationUnit operationUnit = null;
             this.dataContext = context;
             Options = dataContext.Options as LandXmlImportOptions;
+#if OTHER_DOMAIN_VERSION
             this.tpsSettings = (Alrinor.Sprout.Dom.Persistence.Settings.TPSSettings)dataContext.TpsSettings;
+#endif
             this.levelSettings = (Alrinor.Sprout.Dom.Persistence.Settings.LevelSettings)dataContext.LevelSettings;
             // Units, the coordinate reference system and the coordinate system are all resolved
             // before BeginImport. A failure here therefore leaves no operation unit open.
@@ -114,8 +116,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var result = new CoordinateReferenceSystem();
             // The specified flags are not checked here, so every field is mapped as it is. A value
             // that none of the mappers knows becomes Undefined.
+#if OTHER_DOMAIN_VERSION
             result.CoordinateSystemKind = ToCoordinateSystemKind(coordinates.coordinateSystemKind);
             result.GeodeticDatumKind = ToGeodeticDatumKind(coordinates.geodeticDatum);
+#endif
             result.HeightKind = ToHeightKind(coordinates.originalHeightKind);
             return result;
         }
@@ -155,8 +159,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 heightKind = HeightKind.Orthometric;
             }
             var result = new CoordinateReferenceSystem();
+#if OTHER_DOMAIN_VERSION
             result.CoordinateSystemKind = coordinateSystemKind;
             result.GeodeticDatumKind = geodeticDatumKind;
+#endif
             result.HeightKind = heightKind;
             return result;
         }
@@ -195,8 +201,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 heightKind = HeightKind.Orthometric;
             }
             var result = new CoordinateReferenceSystem();
+#if OTHER_DOMAIN_VERSION
             result.CoordinateSystemKind = coordinateSystemKind;
             result.GeodeticDatumKind = geodeticDatumKind;
+#endif
             result.HeightKind = heightKind;
             return result;
         }
@@ -208,32 +216,44 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private static void ProcessAnnotations(object technicalPoint, object hexagonPointAnnotations)
         {
+#if OTHER_DOMAIN_VERSION
             var point = (Alrinor.Sprout.Dom.Point)technicalPoint;
+#endif
             var annotations = (Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLPointAnnotations)hexagonPointAnnotations;
+#if OTHER_DOMAIN_VERSION
             if (point.PointInfo == null)
             {
                 point.PointInfo = new Alrinor.Sprout.Dom.PointInfo();
             }
             var pointInfo = (Alrinor.Sprout.Dom.IPointInfo) point.PointInfo;
+#endif
             // Null or empty annotation values leave the existing PointInfo value untouched. An
             // import cannot clear an annotation that is already set.
             if (!string.IsNullOrEmpty(annotations.annotation1))
             {
+#if OTHER_DOMAIN_VERSION
                 pointInfo.Annotation1 = annotations.annotation1;
+#endif
             }
             if (!string.IsNullOrEmpty(annotations.annotation2))
             {
+#if OTHER_DOMAIN_VERSION
                 pointInfo.Annotation2 = annotations.annotation2;
+#endif
             }
             // The free annotation text is stored in Annotation3.
             if (!string.IsNullOrEmpty(annotations.annotationText))
             {
+#if OTHER_DOMAIN_VERSION
                 pointInfo.Annotation3 = annotations.annotationText;
+#endif
             }
             if (!string.IsNullOrEmpty(annotations.abbreviation))
             {
                 // Only non-empty abbreviations are passed on to the helper.
+#if OTHER_DOMAIN_VERSION
                 AbbreviationPropertyHelper.SetAbbreviation(pointInfo, annotations.abbreviation);
+#endif
             }
         }
 

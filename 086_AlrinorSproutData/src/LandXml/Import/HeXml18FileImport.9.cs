@@ -11,6 +11,7 @@ using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Math.Units;
+using Alrinor.Sprout.Data.LandXml.Properties;
 using PointSubClassType = Alrinor.Sprout.Data.LandXml.HeXml.V18.SubClassType;
 using PointClassType = Alrinor.Sprout.Data.LandXml.HeXml.V18.PointClassType;
 
@@ -227,23 +228,35 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             position.Quality = quality;
 
+#if OTHER_DOMAIN_VERSION
             if (pointQuality.QxxSpecified)
                 quality.Qxx = pointQuality.Qxx;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (pointQuality.QxySpecified)
                 quality.Qxy = pointQuality.Qxy;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (pointQuality.QxzSpecified)
                 quality.Qxz = pointQuality.Qxz;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (pointQuality.QyySpecified)
                 quality.Qyy = pointQuality.Qyy;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (pointQuality.QyzSpecified)
                 quality.Qyz = pointQuality.Qyz;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (pointQuality.QzzSpecified)
                 quality.Qzz = pointQuality.Qzz;
+#endif
         }
 
         #endregion

@@ -54,14 +54,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Only the first observation sharing the technical point receives the result; if
                 // two results name the same reflector, the later one overwrites the earlier.
+#if OTHER_DOMAIN_VERSION
                 ITPSSetupObservation tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(x => x.TechnicalPoint == sourceTechnicalPoint);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (tpsSetupObservation is null)
                 {
                     continue;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 ProcessTPSSetupObservation(tpsSetupObservation, hexagonHeightTransferResult);
+#endif
             }
         }
 
@@ -69,13 +75,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (hexagonMultipleBacksightsResults.totalErrorSourceDirectionSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupApplication.AngularErrorSourceDirection = hexagonMultipleBacksightsResults.totalErrorSourceDirection;
+#endif
 
                 // Fixed orientation is honoured only when an error source direction is specified.
                 // The option is OR-ed in, so flags already set on the application are preserved.
                 if (hexagonMultipleBacksightsResults.fixedOrientation)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsSetupApplication.SetCalculationOptions(tpsSetupApplication.GetCalculationOptions() | SetupCalculationOptions.SetStationToFixedOrientation);
+#endif
                 }
             }
 
@@ -93,7 +103,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // deltaHzDist is written into an angular deviation here and converted with the
                 // angular unit, unlike the linear use of the same name in backsight results.
-                tpsSetupApplication.SdHorizontalAngle = hexagonMultipleBacksightsResults.deltaHzDist.ToDouble().ToAngle(AngularUnit);
+                tpsSetupApplication.SdHorizontalAngle = hexagonMultipleBacksightsResults.deltaHzDist.ToDouble(CultureInfo.InvariantCulture).ToAngle(AngularUnit);
             }
 
             if (hexagonMultipleBacksightsResults.BacksightResults == null)
@@ -114,14 +124,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     continue;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 ITPSSetupObservation tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault(x => x.TechnicalPoint == sourceTechnicalPoint);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (tpsSetupObservation is null)
                 {
                     continue;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 ProcessTPSSetupObservation(tpsSetupObservation, hexagonMultipleBacksightsResult);
+#endif
             }
         }
 
@@ -171,7 +187,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonBacksightResult.deltaHzSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupObservation.DeltaHz = hexagonBacksightResult.deltaHz.ToAngle(AngularUnit);
+#endif
             }
 
             if (hexagonBacksightResult.deltaSlopeDistSpecified)
@@ -181,7 +199,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The error direction is always assigned, with no specified check, unlike the deltas
             // above.
+#if OTHER_DOMAIN_VERSION
             tpsSetupObservation.ErrorDirection = hexagonBacksightResult.totalErrorSourceDirection.ToDouble();
+#endif
 
             string reflectorName = hexagonBacksightResult.reflectorName;
 
@@ -191,7 +211,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // clearing it.
             if (technicalPoint != null)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsSetupObservation.TechnicalPoint = technicalPoint;
+#endif
             }
         }
 
@@ -235,6 +257,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Swap the reflector only when the file gives a real height differing from the current
             // one, or a non-empty name differing from the current one. With no rodHt and no name,
             // the existing reflector is kept unchanged.
+#if OTHER_DOMAIN_VERSION
             if ((!double.IsNaN(targetHeight) && target.Reflector.Height != targetHeight)
                 || (!string.IsNullOrEmpty(reflectorName) && target.Reflector.Name != reflectorName))
             {
@@ -242,6 +265,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // but no rod height.
                 target.Reflector = GetOrCreateTPSReflector(reflectorName, targetHeight);
             }
+#endif
         }
     }
 }

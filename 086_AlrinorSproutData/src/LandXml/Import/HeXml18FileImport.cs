@@ -32,21 +32,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             dataContext = context;
             ImportResult importResult = new ImportResult();
+#if OTHER_DOMAIN_VERSION
             importResult.AddSource(DataSource);
+#endif
             this.CodeTableBuilder = new CodeTableBuilder(codeTable);
 
             this.ProcessCodeLists();
+#if OTHER_DOMAIN_VERSION
             importResult.AddMessages(this.CodeTableBuilder.Messages);
+#endif
             // When the builder reported failures, the target table is returned unchanged; only a
             // successful build is copied into it.
+#if OTHER_DOMAIN_VERSION
             if (!importResult.IsSuccessful)
             {
                 return importResult;
             }
+#endif
 
             // Codes are collected in the builder first and written to the table only here, so a
             // failed import never leaves the table half filled.
+#if OTHER_DOMAIN_VERSION
             this.CodeTableBuilder.CopyTo(codeTable);
+#endif
 
             return importResult;
         }
@@ -75,7 +83,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // A blank identifier or quick code becomes an empty string, so Identifier and
             // Description are never null.
+#if OTHER_DOMAIN_VERSION
             code = new Code(hexagonGroupCode.codeName, hexagonGroupCode.codeType) { Identifier = (!string.IsNullOrWhiteSpace(hexagonGroupCode.codeID) ? hexagonGroupCode.codeID : string.Empty) };              
+#endif
             code.Description = (string.IsNullOrWhiteSpace(hexagonGroupCode.quickCodeValue) 
                                 ? string.Empty 
                                 : hexagonGroupCode.quickCodeValue);
@@ -145,16 +155,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // CodeAttribute default.
             if (((CodeAttributesType)hexagonCodeAttribute).attributeTypeSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 attribute.IsRequired = ((CodeAttributesType)hexagonCodeAttribute).attributeValueRequired;
+#endif
             }
 
             if (((CodeAttributesType)hexagonCodeAttribute).valueTypeSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 attribute.ValueType = ((CodeAttributesType)hexagonCodeAttribute).valueType;
+#endif
             }
             if (((CodeAttributesType)hexagonCodeAttribute).valueRegionSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 attribute.ValueRange = ((CodeAttributesType)hexagonCodeAttribute).valueRegion;
+#endif
             }
 
             // Only one of the text, real and integer checks can match the single Item, so each
@@ -162,13 +178,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             hexagonCodeAttributeText = ((CodeAttributesType)hexagonCodeAttribute).Item as CodeAttributesTypeText;
             if (hexagonCodeAttributeText != null)
             {
-                ProcessTextCodeAttribute(attribute, hexagonCodeAttributeText);
+                WriteTextValues(attribute, hexagonCodeAttributeText);
             }
 
             hexagonCodeAttributeReal = ((CodeAttributesType)hexagonCodeAttribute).Item as CodeAttributesTypeReal;
             if (hexagonCodeAttributeReal != null)
             {
-                ProcessRealCodeAttribute(attribute, hexagonCodeAttributeReal);
+                WriteRealValues(attribute, hexagonCodeAttributeReal);
             }
 
             hexagonCodeAttributeInteger = ((CodeAttributesType)hexagonCodeAttribute).Item as CodeAttributesTypeInteger;
@@ -199,7 +215,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (!string.IsNullOrWhiteSpace(((lineworkAreaCommon)hexagonLineworkAreaCommon).lineWidth)
                 && int.TryParse(((lineworkAreaCommon)hexagonLineworkAreaCommon).lineWidth, out width))
             {
+#if OTHER_DOMAIN_VERSION
                 styleVal.Value.StrokeWidth = width;               
+#endif
             }
             // Only null and empty are skipped here, not whitespace; a whitespace-only colour
             // reaches TryParseColor and is dropped only if parsing fails.
@@ -213,7 +231,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (!string.IsNullOrWhiteSpace(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaBorderWidth)
                 && int.TryParse(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaBorderWidth, out borderWidth))
             {
+#if OTHER_DOMAIN_VERSION
                 styleVal.Value.StrokeWidth = borderWidth;               
+#endif
             }
             // As with width, a parsed border colour replaces any line colour already set on
             // StrokeColor.
@@ -226,22 +246,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // try-parse, so any non-blank text creates the style.
             if (!string.IsNullOrWhiteSpace(((lineworkAreaCommon)hexagonLineworkAreaCommon).lineStyle))
             {
+#if OTHER_DOMAIN_VERSION
                 styleVal.Value.StrokeStyle = Conversion.ParseStrokeStyle(((lineworkAreaCommon)hexagonLineworkAreaCommon).lineStyle);                
+#endif
             }
             // A non-blank border style replaces the line style set just above; both share
             // StrokeStyle.
             if (!string.IsNullOrWhiteSpace(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaBorderStyle))
             {
+#if OTHER_DOMAIN_VERSION
                 styleVal.Value.StrokeStyle = Conversion.ParseStrokeStyle(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaBorderStyle);                
+#endif
             }
             if (!string.IsNullOrEmpty(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaFillColor)
                 && Conversion.TryParseColor(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaFillColor, out fillColor))
             {
+#if OTHER_DOMAIN_VERSION
                 styleVal.Value.FillColor = fillColor;
+#endif
             }
             if (!string.IsNullOrWhiteSpace(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaShadingStyle))
             {
+#if OTHER_DOMAIN_VERSION
                 styleVal.Value.ShadingStyle = Conversion.ParseShadingStyle(((lineworkAreaCommon)hexagonLineworkAreaCommon).areaShadingStyle);               
+#endif
             }
 
             // The Lazy only creates a style when at least one field parsed, so a code with no
@@ -262,11 +290,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The area style comes from TheFeatureStyle on the area code; when it is null the
             // code's existing style is left as is.
+#if OTHER_DOMAIN_VERSION
             style = (hexagonAreaCode as HexagonLandXMLCodelistCodeGroupCodeAreaCode)?.TheFeatureStyle;
             if (style != null)
             {
                 ((ICode)code).Style = style;
             }
+#endif
 
             attributes = ((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonAreaCode).CodeAttributes;
             if (attributes == null)
@@ -308,7 +338,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (codeAttributeTypeInteger.integerDefaultValue != null
                 && int.TryParse(codeAttributeTypeInteger.integerDefaultValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out integerDefaultValue))
             {
+#if OTHER_DOMAIN_VERSION
                 ((ICodeAttribute)codeAttribute).DefaultIntegerValue = integerDefaultValue;
+#endif
             }
 
             integerChoiceList = codeAttributeTypeInteger.Item as CodeAttributesTypeIntegerIntegerChoiceList;
@@ -323,7 +355,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // Entries that are not invariant integers are silently dropped, so "1", "x",
                     // "3" gives the list [1, 3]; an all-invalid list leaves an empty choice list.
-                    if (int.TryParse(intList[i].Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out tempInteger))
+                    if (int.TryParse(intList[i].value, NumberStyles.Integer, CultureInfo.InvariantCulture, out tempInteger))
                     {
                         ((List<object>)((ICodeAttribute)codeAttribute).Choicelist).Add(tempInteger);
                     }
@@ -340,8 +372,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (int.TryParse(integerRange.integerRangeFrom, NumberStyles.Integer, CultureInfo.InvariantCulture, out parsedInteger)
                         && int.TryParse(integerRange.integerRangeTo, NumberStyles.Integer, CultureInfo.InvariantCulture, out defaultValue))
                     {
+#if OTHER_DOMAIN_VERSION
                         ((ICodeAttribute)codeAttribute).MinInt = parsedInteger;
                         ((ICodeAttribute)codeAttribute).MaxInt = defaultValue;
+#endif
                     }
                 }
             }

@@ -12,6 +12,8 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Pcl;
+using Line = Alrinor.Sprout.Dom.Features.Line;
+using Feature = Alrinor.Sprout.Data.LandXml.V12.Feature;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -21,39 +23,53 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             foreach (var parcel in this.RawLandXml.Items.OfType<Parcels>().SelectMany(pf => pf.Parcel).Where(pf => pf != null))
             {
-                var areaShape = new Polygon(parcel.Items.OfType<CoordGeom>().SelectMany(cg => this.Map(cg)).Select(c => c.Curve).WhereNotNull(), DimensionKind.TwoD);
+#if OTHER_DOMAIN_VERSION
+                var areaShape = new Polygon(parcel.Items.OfType<CoordGeom>().SelectMany(cg => this.CreateParcelCurves(cg)).Select(c => c.Curve).WhereNotNull(), DimensionKind.TwoD);
+#endif
 
                 // Parcels with no mappable curves are skipped silently rather than failing
                 // validation.
+#if OTHER_DOMAIN_VERSION
                 if (areaShape.Count == 0)
                 {
                     continue;
                 }
+#endif
 
                 // The parcel name becomes the feature id when staId is null or empty.
+#if OTHER_DOMAIN_VERSION
                 var area = new Area { Shape = areaShape, FeatureId = string.IsNullOrEmpty(parcel.staId) ? parcel.name : parcel.staId };
+#endif
 
                 if (parcel.Feature != null)
                 {
                     // Only the first Feature of the parcel provides the area codes.
                     var areaCodes = parcel.Feature.FirstOrDefault().ToDictionary();
 
-                    this.ProcessAreaCodes(area, areaCodes);
+#if OTHER_DOMAIN_VERSION
+                    ProcessAreaCodes(area, areaCodes);
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var areaName = area.Name();
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!string.IsNullOrEmpty(areaName))
                 {
                     // An area is registered before the validity check, so an area without a name
                     // is never added to the map before the import stops.
                     this.Areas.TryAddChecked(areaName, area);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!area.IsValid())
                 {
                     throw new InvalidDataException("Areas must have a name defined");
                 }
+#endif
             }
         }
 
@@ -61,24 +77,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             foreach (var planFeature in this.RawLandXml.Items.OfType<PlanFeatures>().SelectMany(pf => pf.PlanFeature).Where(pf => pf != null))
             {
+#if OTHER_DOMAIN_VERSION
                 var lineShape = new Polyline(
-                    planFeature.Items.OfType<CoordGeom>().SelectMany(c => this.Map(c)).Select(c => c.Curve).WhereNotNull(), DimensionKind.TwoD);
+                    planFeature.Items.OfType<CoordGeom>().SelectMany(c => this.CreatePlanFeatureCurves(c)).Select(c => c.Curve).WhereNotNull(), DimensionKind.TwoD);
+#endif
 
                 // Plan features with no mappable curves are skipped silently rather than failing
                 // validation.
+#if OTHER_DOMAIN_VERSION
                 if (lineShape.Count == 0)
                 {
                     continue;
                 }
+#endif
 
                 var line = new Line
                 {
+#if OTHER_DOMAIN_VERSION
                     Shape = lineShape.Count > 1 ? lineShape : (ICurve)lineShape[0],
+#endif
                 };
 
+#if OTHER_DOMAIN_VERSION
                 line.Type = planFeature.PlanFeatureType;
+#endif
                 var lineCodes = planFeature.Items.OfType<Feature>().FirstOrDefault().ToDictionary();
-                this.ProcessLineCodes(line, lineCodes);
+                ProcessLineCodes(line, lineCodes);
 
                 // A line is registered before the validity check, so a line without a feature id
                 // is never added to the map before the import stops.
@@ -87,10 +111,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     this.Lines.TryAddChecked(line.FeatureId, line);
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (!line.IsValid())
                 {
                     throw new InvalidDataException("lines must have a feature id defined");
                 }
+#endif
             }
         }
 
@@ -140,7 +166,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         || (!string.IsNullOrEmpty(myFormatArea.code) && !string.IsNullOrEmpty(myFormatArea.codeGroup))
                         || myFormatArea.style != 0)
                     {
-                        this.ProcessAreaCodes(area, myFormatArea);
+                        ProcessAreaCodes(area, myFormatArea);
                     }
                 }
 
@@ -148,7 +174,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // parcel with none of them keeps its existing style.
                 if (parcel.areaBorderColorSpecified || parcel.areaShadingPatternSpecified || parcel.areaBorderWidthSpecified || parcel.areaShadingColorSpecified)
                 {
-                    this.ProcessAreaStyle(area, parcel);
+                    ProcessAreaStyle(area, parcel);
                 }
             }
         }
@@ -197,7 +223,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         || (!string.IsNullOrEmpty(myFormatLine.code) && !string.IsNullOrEmpty(myFormatLine.codeGroup))
                         || myFormatLine.style != 0)
                     {
-                        this.ProcessLineCodes(line, myFormatLine);
+                        ProcessLineCodes(line, myFormatLine);
                     }
                 }
 
@@ -205,7 +231,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // plan feature with none of them keeps its existing style.
                 if (planFeature.lineColorSpecified || planFeature.lineWidthSpecified || planFeature.lineStyleSpecified)
                 {
-                    this.ProcessLineStyle(line, planFeature);
+                    ProcessLineStyle(line, planFeature);
                 }
             }
         }

@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // A correction is applied only when its serial number matches an
                         // instrument already known; corrections for unknown instruments are
                         // ignored rather than creating a new detail.
-                        if (TPSInstrumentDetails.TryGetValue(tpsCorrection.InstrumentSerialNumber, out tpsInstrumentDetail))
+                        if (TPSInstrumentDetails.TryGetValue(tpsCorrection.instrumentDetailsID, out tpsInstrumentDetail))
                         {
                             tpsInstrumentDetail.TPSCorrection = GetAndProcessTPSCorrection(tpsCorrection);
                         }
@@ -95,7 +95,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                     continue;
                                 }
 
+#if OTHER_DOMAIN_VERSION // Image.AddToMetadata
                                 image.AddToMetadata(tpsInstrumentSetup);
+#endif
 
                                 // The metadata link is kept even when the survey has no
                                 // calibrations; only the camera kind depends on them.
@@ -107,24 +109,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 // Finds the serial number of the instrument whose setups include
                                 // this one. If none matches, the key is null and no calibration is
                                 // matched by serial number.
+#if OTHER_DOMAIN_VERSION // TPSInstrumentDetail.InstrumentSetups
                                 var currentTpsInstrumentdetails = TPSInstrumentDetails
                                     .Where(pair => pair.Value.InstrumentSetups.Contains(tpsInstrumentSetup))
                                     .Select(pair => pair.Key)
                                     .FirstOrDefault();
+#endif
 
+#if OTHER_DOMAIN_VERSION // currentTpsInstrumentdetails guarded above
                                 var calibration = hexagonTPSCalibrationArray
-                                    .FirstOrDefault(tpsCalibration => tpsCalibration.InstrumentSerialNumber == currentTpsInstrumentdetails);
+                                    .FirstOrDefault(tpsCalibration => tpsCalibration.instrumentDetailsID == currentTpsInstrumentdetails);
+#endif
 
                                 // When there is no matching calibration or camera entry, the image
                                 // keeps whatever camera kind it already had.
+#if OTHER_DOMAIN_VERSION // calibration guarded above
                                 var cameraInfo = calibration != null
                                     ? calibration.CameraInfo.FirstOrDefault(info => info.CameraType == hexagonTpsImage.CameraType)
                                     : null;
+#endif
 
+#if OTHER_DOMAIN_VERSION // cameraInfo guarded above
                                 if (cameraInfo != null)
                                 {
                                     image.CameraKind = ToCameraKind(cameraInfo.CameraType);
                                 }
+#endif
                             }
                         }
 
@@ -140,7 +150,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 // passed to AddToMetadata.
                                 if (panorama.Image != null)
                                 {
+#if OTHER_DOMAIN_VERSION // IImage.AddToMetadata
                                     panorama.Image.AddToMetadata(tpsInstrumentSetup);
+#endif
                                 }
                             }
                         }
@@ -151,15 +163,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             for (var i = 0; i < instrumentSetupScans.Length; i++)
                             {
                                 var instrumentSetupScan = instrumentSetupScans[i];
+#if OTHER_DOMAIN_VERSION // CreateScan guarded
                                 var scan = CreateScan(instrumentSetupScan);
+#endif
                                 // Scans that cannot be created are skipped; only created scans are
                                 // linked to the setup and added to Scans.
+#if OTHER_DOMAIN_VERSION // scan guarded above
                                 if (scan != null)
                                 {
+#if OTHER_DOMAIN_VERSION // Scan.AddToMetadata
                                     scan.AddToMetadata(tpsInstrumentSetup);
+#endif
 
                                     Scans.Add(scan);
                                 }
+#endif
                             }
                         }
                     }
@@ -176,9 +194,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // Only the first correction for a serial number creates a level instrument
                         // detail; later ones with the same serial number are ignored, which also
                         // keeps Add from throwing on a duplicate key.
-                        if (!LevelInstrumentDetails.TryGetValue(landXmllevelCorrection.InstrumentSerialNumber, out instrumentDetail))
+                        if (!LevelInstrumentDetails.TryGetValue(landXmllevelCorrection.instrumentDetailsID, out instrumentDetail))
                         {
-                            LevelInstrumentDetails.Add(landXmllevelCorrection.InstrumentSerialNumber, CreateLevelInstrumentDetail(landXmllevelCorrection));
+                            LevelInstrumentDetails.Add(landXmllevelCorrection.instrumentDetailsID, CreateLevelInstrumentDetail(landXmllevelCorrection));
                         }
                     }
                 }
@@ -202,10 +220,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // are included. Null measurements are dropped, and setups are compared by reference
             // rather than by equality, so two distinct setups with equal values stay in separate
             // groups.
+#if OTHER_DOMAIN_VERSION // IMeasurement.Setup
             groupedMeasurements = Measurements
                 .WhereNotNull()
                 .GroupBy(measurement => measurement.Setup, new IdentityComparer<ISetup>())
                 .ToDictionary(group => group.Key, group => group.ToList(), new IdentityComparer<ISetup>());
+#endif
 
             // Unlike the survey array, this dereference has no null check on rawHexagonLandXml; it
             // is reached only when a survey array was found, which already required a non-null
@@ -228,10 +248,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // Only levelling line work entries are processed from the generic
                     // applications; other application types are ignored here.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLApplicationResultsApplicationLevellingLineWork missing
                     foreach (var hexagonApplicationResultsApplicationGeneric in applicationResults.Application.Where(generic => generic is HexagonLandXMLApplicationResultsApplicationLevellingLineWork))
                     {
                         GetAndProcessLevelLineApplication(hexagonApplicationResultsApplicationGeneric);
                     }
+#endif
                 }
             }
 

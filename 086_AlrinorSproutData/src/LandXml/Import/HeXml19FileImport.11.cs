@@ -98,6 +98,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private void CreateAreas()
         {
             // Parcels without coordinate geometry are skipped rather than producing an empty area.
+#if OTHER_DOMAIN_VERSION // CoordGeom missing, GetCurveInfos missing, LandXML.OfType, Parcels missing
             foreach (var parcel in this.RawLandXml.OfType<Parcels>().SelectMany(p => p.Parcel).Where(pa => pa.CoordGeom != null))
             {
                 // Curves that could not be built come back as null and are dropped, so a parcel
@@ -106,19 +107,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // A parcel whose geometry yields no usable curve at all stops the whole import,
                 // rather than adding an empty area.
+#if OTHER_DOMAIN_VERSION // Polygon.Count
                 if (polygon.Count <= 0)
                 {
                     throw new InvalidDataException(HeXml19FileImportDomRes.SPROUT_UnknownCoordGeomFormat);
                 }
+#endif
 
                 var area = new Area { Shape = polygon };
                 // Without an id the full type name is used as the key, so a second parcel without
                 // an id gets the same key as the first.
+#if OTHER_DOMAIN_VERSION // Area.SetOrAddLandXmlID
                 area.SetOrAddLandXmlID(!string.IsNullOrEmpty(parcel.id) ? parcel.id : parcel.GetType().FullName);
+#endif
                 this.ProcessAreaCodes(
                     area, parcel.Feature?.FirstOrDefault(feature => feature != null).ToDictionary());
+#if OTHER_DOMAIN_VERSION // Area.LandXmlID
                 Areas.TryAddChecked(area.LandXmlID, area);
+#endif
             }
+#endif
         }
 
         /// <summary>
@@ -179,6 +187,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// <returns>
         /// A circular arc fitted through the specified polyline.
         /// </returns>
+#if OTHER_DOMAIN_VERSION // CreateCurve inner guard left no return
         private BestFitArc CreateCurve(HexagonLandXMLPlanFeatureCoordGeomBestFitCurve hexagonCoordGeomBestFitCurve)
         {
             // Item holds the point source, and ItemElementName says which of Chain, PntList2D or
@@ -213,8 +222,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The arc is only fitted when at least one point was read. DifferentialSpeed from the
             // project settings is passed to the fit.
+#if OTHER_DOMAIN_VERSION // ProjectSettings.DifferentialSpeed
             return points.Count > 0 ? new BestFitArc(points, this.ProjectSettings.DifferentialSpeed()) : null;
+#endif
         }
+#endif
 
         /// <summary>
         /// Creates the curve.
@@ -223,6 +235,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// <returns>
         /// A circular arc fitted through the specified polyline.
         /// </returns>
+#if OTHER_DOMAIN_VERSION // CreateCurve inner guard left no return
         private BestFitArc CreateCurve(HexagonLandXMLParcelCoordGeomBestFitCurve hexagonCoordGeomBestFitCurve)
         {
             // Mirrors the plan-feature overload. It switches on ItemChoiceType2 because parcel
@@ -253,7 +266,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // An empty point set yields null, which CreateAreas filters out before the polygon is
             // built.
+#if OTHER_DOMAIN_VERSION // ProjectSettings.DifferentialSpeed
             return points.Count > 0 ? new BestFitArc(points, this.ProjectSettings.DifferentialSpeed()) : null;
+#endif
         }
+#endif
     }
 }

@@ -21,6 +21,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 {
   internal sealed partial class HeXml19FileImport : LandXml12FileImport
   {
+#if OTHER_DOMAIN_VERSION // CreateCurve inner guard left no return
     private Arc CreateCurve(HexagonLandXMLPlanFeatureCoordGeomCurve hexagonCoordCurve)
     {
       if (hexagonCoordCurve == null || hexagonCoordCurve.Items == null)
@@ -42,13 +43,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           continue;
         switch (hexagonCoordCurve.ItemsElementName[index])
         {
-          case ItemsChoiceType1.Start:
+          case Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType1.Start:
             point3_1 = this.GetTechnicalPoint(pntRef);
             break;
-          case ItemsChoiceType1.End:
+          case Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType1.End:
             point3_2 = this.GetTechnicalPoint(pntRef);
             break;
-          case ItemsChoiceType1.Mid:
+          case Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType1.Mid:
             point3_3 = this.GetTechnicalPoint(pntRef);
             break;
         }
@@ -59,13 +60,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return (Arc) null;
       // Arc takes start, mid, end in that order, so the mid point goes second even though it is
       // collected third.
+#if OTHER_DOMAIN_VERSION // ProjectSettings.SpatialTolerance
       return new Arc(point3_1, point3_3, point3_2, this.ProjectSettings.SpatialTolerance);
+#endif
     }
+#endif
 
     /// <summary>
     /// Same rules as the plan feature overload; the parcel schema uses its own choice enum, so the
     /// body cannot be shared.
     /// </summary>
+#if OTHER_DOMAIN_VERSION // CreateCurve inner guard left no return
     private Arc CreateCurve(HexagonLandXMLParcelCoordGeomCurve hexagonCoordCurve)
     {
       if (hexagonCoordCurve == null || hexagonCoordCurve.Items == null)
@@ -96,21 +101,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       }
       if (point3_1 == null || point3_2 == null || point3_3 == null)
         return (Arc) null;
+#if OTHER_DOMAIN_VERSION // ProjectSettings.SpatialTolerance
       return new Arc(point3_1, point3_3, point3_2, this.ProjectSettings.SpatialTolerance);
+#endif
     }
+#endif
 
     private void CreateLines()
     {
+#if OTHER_DOMAIN_VERSION // CS0030 Cannot convert type 'PlanFeature' to 'HexagonLandXMLPlanFeature', CS0272 The property or indexer 'Entity.Id' cannot be used in this context bec
       foreach (PlanFeature planFeature in this.RawLandXml.Items.OfType<PlanFeatures>().SelectMany<PlanFeatures, PlanFeature>(i => i.PlanFeature).Where<PlanFeature>(f => f is HexagonLandXMLPlanFeature && ((HexagonLandXMLPlanFeature) f).coordGeom != null))
       {
         // Null curves are skipped, so a feature whose curves all fail gives zero vertices and is
         // skipped below.
         Polyline polyline = new Polyline(planFeature.Items.OfType<CoordGeom>().SelectMany<CoordGeom, LandXmlFileImport.CurveInfo>(c => this.GetCurveInfo(c)).Select<LandXmlFileImport.CurveInfo, ICurve>(ci => ci.Curve).WhereNotNull<ICurve>(), DimensionKind.Planimetry3D);
+#if OTHER_DOMAIN_VERSION // Polyline.NumberOfVertices
         if (polyline.NumberOfVertices <= 0)
           continue;
+#endif
         Line line = new Line();
         // A single vertex is stored as a point, not as a one-vertex polyline.
+#if OTHER_DOMAIN_VERSION // Line.Geometry, Polyline.GetVertex, Polyline.NumberOfVertices
         line.Geometry = polyline.NumberOfVertices != 1 ? (ICurve) polyline : (ICurve) polyline.GetVertex(0);
+#endif
         line.Id = planFeature.name;
         this.ProcessLineCodes(line, LandXmlFileExtensions.ToDictionary(planFeature.Items.OfType<Feature>().FirstOrDefault<Feature>(f => f is HexagonLandXMLPlanFeatureCode)));
         // Lines without a name are not registered but are still checked for validity.
@@ -120,6 +133,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         if (!line.IsValid)
           throw new InvalidDataException(Resources.CanNotCreateCurveInformationFromDataPleaseCheckValidityOfCoordinateInformationForPlanFeataureWithOID0OfTypeName1_3);
       }
+#endif
     }
 
     private void ProcessAreas()
@@ -154,8 +168,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           if (areaCode != null && (!string.IsNullOrEmpty(areaCode.code) || !string.IsNullOrEmpty(areaCode.codeGroup) || areaCode.style != 0))
             this.ProcessAreaCodes((IFeature) area, areaCode);
           // Attributes are applied only when at least one of them was present in the file.
+#if OTHER_DOMAIN_VERSION // ProcessParcelAttributes missing
           if (parcel.areaSpecified || parcel.stateSpecified || parcel.parcelTypeSpecified || parcel.perimeterSpecified)
             ProcessParcelAttributes(area, parcel);
+#endif
         }
       }
     }

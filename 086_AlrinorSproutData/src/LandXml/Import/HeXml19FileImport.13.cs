@@ -82,7 +82,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			{
 				// Clear before AddRange, or the replaced segments would be appended after the old
 				// ones.
+#if OTHER_DOMAIN_VERSION // Polyline.ClearCurves
 				currentPolyline.ClearCurves();
+#endif
 				currentPolyline.AddRange(curves);
 			}
 		}
@@ -151,7 +153,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (isCurvesModified)
 			{
+#if OTHER_DOMAIN_VERSION // Polyline.ClearCurves
 				currentOuterBoundaries.ClearCurves();
+#endif
 				currentOuterBoundaries.AddRange(curves);
 			}
 		}
@@ -197,7 +201,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 							continue;
 						}
 
+#if OTHER_DOMAIN_VERSION // Image.AddReference
 						image.AddReference(line);
+#endif
 					}
 				}
 
@@ -234,22 +240,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			{
 				curve = CreateCurve(parcelSpline);
 			}
+#if OTHER_DOMAIN_VERSION // CreateCurve overload guarded (ProjectSettings.SpatialTolerance)
 			else if (item is HexagonLandXMLPlanFeatureCoordGeomCurve planFeatureCurve)
 			{
 				curve = CreateCurve(planFeatureCurve);
 			}
+#endif
+#if OTHER_DOMAIN_VERSION // CreateCurve overload guarded (ProjectSettings.SpatialTolerance)
 			else if (item is HexagonLandXMLParcelCoordGeomCurve parcelCurve)
 			{
 				curve = CreateCurve(parcelCurve);
 			}
+#endif
+#if OTHER_DOMAIN_VERSION // CreateCurve overload guarded (ProjectSettings.SpatialTolerance)
 			else if (item is HexagonLandXMLPlanFeatureCoordGeomBestFitCurve planFeatureBestFitCurve)
 			{
 				curve = CreateCurve(planFeatureBestFitCurve);
 			}
+#endif
+#if OTHER_DOMAIN_VERSION // CreateCurve overload guarded (ProjectSettings.SpatialTolerance)
 			else if (item is HexagonLandXMLParcelCoordGeomBestFitCurve parcelBestFitCurve)
 			{
 				curve = CreateCurve(parcelBestFitCurve);
 			}
+#endif
 			else
 			{
 				curve = null;
@@ -271,10 +285,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				Convert.ToInt32(hexagonGNSSSatelliteInfo.GPSSatUsed),
 				Convert.ToInt32(hexagonGNSSSatelliteInfo.GLONASSSatTracked),
 				Convert.ToInt32(hexagonGNSSSatelliteInfo.GLONASSSatUsed),
-				Convert.ToInt32(hexagonGNSSSatelliteInfo.GalileoSatTracked),
-				Convert.ToInt32(hexagonGNSSSatelliteInfo.GalileoSatUsed),
-				Convert.ToInt32(hexagonGNSSSatelliteInfo.BeiDouSatTracked),
-				Convert.ToInt32(hexagonGNSSSatelliteInfo.BeiDouSatUsed),
+				Convert.ToInt32(hexagonGNSSSatelliteInfo.GALILEOSatTracked),
+				Convert.ToInt32(hexagonGNSSSatelliteInfo.GALILEOSatUsed),
+				Convert.ToInt32(hexagonGNSSSatelliteInfo.BEIDOUSatTracked),
+				Convert.ToInt32(hexagonGNSSSatelliteInfo.BEIDOUSatUsed),
 				out var gpsSvInfo,
 				out var glonassSvInfo,
 				out var galileoSvInfo,
@@ -293,10 +307,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				Convert.ToInt32(hexagonGNSSSatelliteInfo.GPSSatUsed),
 				Convert.ToInt32(hexagonGNSSSatelliteInfo.GLONASSSatTracked),
 				Convert.ToInt32(hexagonGNSSSatelliteInfo.GLONASSSatUsed),
-				Convert.ToInt32(hexagonGNSSSatelliteInfo.GalileoSatTracked),
-				Convert.ToInt32(hexagonGNSSSatelliteInfo.GalileoSatUsed),
-				Convert.ToInt32(hexagonGNSSSatelliteInfo.BeiDouSatTracked),
-				Convert.ToInt32(hexagonGNSSSatelliteInfo.BeiDouSatUsed),
+				Convert.ToInt32(hexagonGNSSSatelliteInfo.GALILEOSatTracked),
+				Convert.ToInt32(hexagonGNSSSatelliteInfo.GALILEOSatUsed),
+				Convert.ToInt32(hexagonGNSSSatelliteInfo.BEIDOUSatTracked),
+				Convert.ToInt32(hexagonGNSSSatelliteInfo.BEIDOUSatUsed),
 				out var gpsSvInfo,
 				out var glonassSvInfo,
 				out var galileoSvInfo,

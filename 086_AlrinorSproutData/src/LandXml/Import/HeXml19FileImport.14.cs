@@ -25,28 +25,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private static Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat ToCorrectionMessageFormat(Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSRTKFormat dataFormat) {
             switch (dataFormat) {
                 case Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSRTKFormat.Alrinor4G:{
-                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.Alrinor4G;
+                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.ALRINOR4G;
                     }
                 case Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSRTKFormat.Alrinor:{
-                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.Alrinor;
+                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.ALRINOR;
                     }
                 case Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSRTKFormat.RTCMv3:{
-                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.RTCMv3;
+                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.RTCM_V3;
                     }
                 case Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSRTKFormat.CMRCMR:{
-                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.CMRCMR;
+                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.CMR_CMR;
                     }
                 case Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSRTKFormat.RTCMv212:{
-                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.RTCMv212;
+                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.RTCM_V2_1_2;
                     }
                 case Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSRTKFormat.RTCMv292:{
-                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.RTCMv292;
+                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.RTCM_V2_9_2;
                     }
                 case Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSRTKFormat.RTCMv21819:{
-                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.RTCMv21819;
+                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.RTCM_V2_18_19;
                     }
                 case Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSRTKFormat.RTCMv22021:{
-                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.RTCMv22021;
+                        return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.RTCM_V2_20_21;
                     }
                 case Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSRTKFormat.SBAS:{
                         return Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.SBAS;
@@ -106,20 +106,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // marks the connection as present.
             var connection = new Lazy<Alrinor.Sprout.Dom.Gnss.IGNSSNetworkConnection>(() => new GNSSNetworkConnection());
             if (!string.IsNullOrEmpty(hexagonRtkInfoXml.rtkOther)) {
+#if OTHER_DOMAIN_VERSION // IGNSSNetworkConnection.Protocol
                 connection.Value.Protocol= hexagonRtkInfoXml.rtkOther;
+#endif
             }
 
             if (!string.IsNullOrEmpty(hexagonRtkInfoXml.mountpoint)) {
                 connection.Value.MountPoint = hexagonRtkInfoXml.mountpoint;
             }
-            if (!string.IsNullOrEmpty(hexagonRtkInfoXml.gpuID)) {
-                connection.Value.GPUID = hexagonRtkInfoXml.gpuID;
+            if (!string.IsNullOrEmpty(hexagonRtkInfoXml.GPUID)) {
+                connection.Value.GPUID = hexagonRtkInfoXml.GPUID;
             }
             if (hexagonRtkInfoXml.portSpecified) {
+#if OTHER_DOMAIN_VERSION // CS0266 Cannot implicitly convert type 'long' to 'int'. An explicit conversion
                 connection.Value.Port = hexagonRtkInfoXml.port;
+#endif
             }
             if (hexagonRtkInfoXml.networkTypeSpecified) {
+#if OTHER_DOMAIN_VERSION // IGNSSNetworkConnection.CorrectionKind
                 connection.Value.CorrectionKind = ToGNSSNetworkCorrectionKind(hexagonRtkInfoXml.networkType);
+#endif
             }
             // The Lazy is only created when at least one field was present, so a connection block
             // with every field empty or unspecified gives null rather than an empty connection
@@ -135,7 +141,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private static Alrinor.Sprout.Dom.Gnss.NetworkCorrectionKind ToGNSSNetworkCorrectionKind(Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSNetworkType networkType) {
             switch (networkType) {
                 case Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSNetworkType.VRS:{
-                        return Alrinor.Sprout.Dom.Gnss.NetworkCorrectionKind.VRS;
+                        return Alrinor.Sprout.Dom.Gnss.NetworkCorrectionKind.Vrs;
                     }
                 case Alrinor.Sprout.Data.LandXml.HeXml.V19.GNSSNetworkType.FKP:{
                         return Alrinor.Sprout.Dom.Gnss.NetworkCorrectionKind.FKP;
@@ -162,8 +168,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return new GNSSRtkRoverInfo()
             {
-                MessageFormat = domXml.formatSpecified
-                   ? ToCorrectionMessageFormat(domXml.format)
+                MessageFormat = domXml.dataFormatSpecified
+                   ? ToCorrectionMessageFormat(domXml.dataFormat)
                    : Alrinor.Sprout.Dom.Gnss.CorrectionMessageFormat.Unknown,
                 PositionCount = domXml.numRTKPositionUsedSpecified
                     ? domXml.numRTKPositionUsed
@@ -183,25 +189,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var attitudeInfo = new Lazy<Alrinor.Sprout.Dom.Gnss.GNSSAttitudeInfo>();
             if (!double.IsNaN(tiltInfo.AntennaSeparation))
             {
+#if OTHER_DOMAIN_VERSION // GNSSAttitudeInfo.BaseLineLength
                 attitudeInfo.Value.BaseLineLength = tiltInfo.AntennaSeparation.ToRawAngle(AngularUnit);
+#endif
                 // The heading offset is read only inside the separation branch. A file with a
                 // heading offset but a NaN antenna separation loses the offset.
                 if (tiltInfo.headingOffsetSpecified)
                 {
-                    attitudeInfo.Value.HeadingOffset = tiltInfo.headingOffset.ToRawRadian(AngularUnit);
+#if OTHER_DOMAIN_VERSION // GNSSAttitudeInfo.HeadingOffset
+                    attitudeInfo.Value.HeadingOffset = tiltInfo.HeadingOffset.ToRawRadian(AngularUnit);
+#endif
                 }
             }
 
-            var attitude = tiltInfo.Attitude;
+            var attitude = tiltInfo.AttitudeQuaternion;
             if (attitude != null)
             {
                 // The file's w, x, y, z order is passed straight to Quaternion4D, so its
                 // constructor must take the scalar part first.
                 attitudeInfo.Value.Attitude = new Alrinor.Sprout.Math.Quaternion4D(attitude.w, attitude.x, attitude.y, attitude.z);
+#if OTHER_DOMAIN_VERSION // QuaternionType.Quality
                 if (attitude.Quality != null)
                 {
-                    attitudeInfo.Value.AttitudeQuality = CreateQuality(attitude.Quality, q => q.ToRawRadian(AngularUnit));
+                    attitudeInfo.Value.AttitudeQuality = CreateQuality(attitude.Quality, q => q.ToRawAngle(AngularUnit));
                 }
+#endif
             }
             // Item is a choice element, so it is a lever arm only when the cast succeeds. Other
             // item types leave the lever arm fields unset.
@@ -209,9 +221,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (leverArm != null)
             {
                 // Each offset is converted from the file's linear unit into raw values.
-                attitudeInfo.Value.LeverArmNorthing = leverArm.deltaNorth.ToRawLinearUnitValue(LinearUnit);
-                attitudeInfo.Value.LeverArmEasting = leverArm.deltaEast.ToRawLinearUnitValue(LinearUnit);
-                attitudeInfo.Value.LeverArmUp = leverArm.deltaUp.ToRawLinearUnitValue(LinearUnit);
+                attitudeInfo.Value.LeverArmNorthing = leverArm.deltaNorth.ToDistance(LinearUnit);
+                attitudeInfo.Value.LeverArmEasting = leverArm.deltaEast.ToDistance(LinearUnit);
+                attitudeInfo.Value.LeverArmUp = leverArm.deltaUp.ToDistance(LinearUnit);
             }
             var gpsPositionTiltInfoAngularVelocity = tiltInfo.AngularVelocity;
             if (gpsPositionTiltInfoAngularVelocity != null)
@@ -220,22 +232,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // All three components share the one unit attribute of the AngularVelocity
                     // element, so that unit is converted again for each axis.
-                    attitudeInfo.Value.AngularVelocityNorthing = gpsPositionTiltInfoAngularVelocity.velocityX.ToAngularVelocityUnit(
-                        gpsPositionTiltInfoAngularVelocity.unit.ToAngularVelocityUnit());
+                    attitudeInfo.Value.AngularVelocityNorthing = ToAngularVelocityUnit(gpsPositionTiltInfoAngularVelocity.velocityX, gpsPositionTiltInfoAngularVelocity.angularVelocityUnit);
                 }
                 if (gpsPositionTiltInfoAngularVelocity.velocityYSpecified)
                 {
-                    attitudeInfo.Value.AngularVelocityEasting = gpsPositionTiltInfoAngularVelocity.velocityY.ToAngularVelocityUnit(
-                        gpsPositionTiltInfoAngularVelocity.unit.ToAngularVelocityUnit());
+                    attitudeInfo.Value.AngularVelocityEasting = ToAngularVelocityUnit(gpsPositionTiltInfoAngularVelocity.velocityY, gpsPositionTiltInfoAngularVelocity.angularVelocityUnit);
                 }
                 if (gpsPositionTiltInfoAngularVelocity.velocityZSpecified)
                 {
-                    attitudeInfo.Value.AngularVelocityUp = gpsPositionTiltInfoAngularVelocity.velocityZ.ToAngularVelocityUnit(
-                        gpsPositionTiltInfoAngularVelocity.unit.ToAngularVelocityUnit());
+                    attitudeInfo.Value.AngularVelocityUp = ToAngularVelocityUnit(gpsPositionTiltInfoAngularVelocity.velocityZ, gpsPositionTiltInfoAngularVelocity.angularVelocityUnit);
                 }
                 if (gpsPositionTiltInfoAngularVelocity.VelocityQuality != null)
                 {
-                    attitudeInfo.Value.AngularVelocityQuality = CreateQuality(gpsPositionTiltInfoAngularVelocity.VelocityQuality, q => q.ToRawRadian(AngularUnit));
+                    attitudeInfo.Value.AngularVelocityQuality = CreateQuality(gpsPositionTiltInfoAngularVelocity.VelocityQuality, q => q.ToRawAngle(AngularUnit));
                 }
             }
             // Every branch above writes through Value, which creates the object. If no branch ran,
@@ -262,21 +271,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // converted with the element's unitStructured value.
             if (gpsPositionVelocity.velocityXSpecified)
             {
-                velocity.VelocityNorthing = gpsPositionVelocity.velocityX.ToLinearVelocityUnit(gpsPositionVelocity.unitStructured.ToLinearVelocityUnit());
+                velocity.VelocityNorthing = ToLinearVelocityUnit(gpsPositionVelocity.velocityX, gpsPositionVelocity.linearVelocityUnit);
             }
             if (gpsPositionVelocity.velocityYSpecified)
             {
-                velocity.VelocityEasting = gpsPositionVelocity.velocityY.ToLinearVelocityUnit(gpsPositionVelocity.unitStructured.ToLinearVelocityUnit());
+                velocity.VelocityEasting = ToLinearVelocityUnit(gpsPositionVelocity.velocityY, gpsPositionVelocity.linearVelocityUnit);
             }
             if (gpsPositionVelocity.velocityZSpecified)
             {
-                velocity.VelocityUp = gpsPositionVelocity.velocityZ.ToLinearVelocityUnit(gpsPositionVelocity.unitStructured.ToLinearVelocityUnit());
+                velocity.VelocityUp = ToLinearVelocityUnit(gpsPositionVelocity.velocityZ, gpsPositionVelocity.linearVelocityUnit);
             }
             if (gpsPositionVelocity.VelocityQuality != null)
             {
                 // The quality figures are converted with the file's linear unit, not with the
                 // velocity's own unit.
-                velocity.VelocityQuality = CreateQuality(gpsPositionVelocity.VelocityQuality, q => q.ToRawLinearVelocityUnitValue(LinearUnit));
+#if OTHER_DOMAIN_VERSION // GNSSVelocity.VelocityQuality
+                velocity.VelocityQuality = CreateQuality(gpsPositionVelocity.VelocityQuality, q => q.ToDistance(LinearUnit));
+#endif
             }
             return velocity;
         }

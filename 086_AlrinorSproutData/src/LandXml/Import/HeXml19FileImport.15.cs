@@ -39,6 +39,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Points that qualify get post-processing info, all others are handled as RTK
             // baselines; the two branches never both run for one setup.
+#if OTHER_DOMAIN_VERSION // LandXmlFileImport.CanCreateGNSSPppMeasurementInfo stands nowhere built
             if (CanCreateGNSSPppMeasurementInfo(tp))
             {
                 #region [=== GNSS Point Processing ===]
@@ -47,26 +48,36 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (gnssPppMeasurementInfo != null)
                 {
+#if OTHER_DOMAIN_VERSION // IGNSSPppMeasurementInfo.GNSSDOP
                     gnssPppMeasurementInfo.GNSSDOP = hexagonGPSPosition.GPSQuality != null
                                                          ? ToGNSSDOP(hexagonGPSPosition.GPSQuality)
                                                          : null;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IGNSSPppMeasurementInfo.TiltCompensationActive
                     gnssPppMeasurementInfo.TiltCompensationActive = hexagonGPSPosition.tiltCompensatedSpecified
                                                                     && hexagonGPSPosition.tiltCompensated;
+#endif
 
                     gnssPppMeasurementInfo.AttitudeInfo
-                        = CreateGNSSAttitudeInfo(hexagonGPSPosition.tiltInfo);
+                        = CreateGNSSAttitudeInfo(hexagonGPSPosition.TiltInfo);
 
+#if OTHER_DOMAIN_VERSION // IGNSSPppMeasurementInfo.GNSSVelocity
                     gnssPppMeasurementInfo.GNSSVelocity
                         = CreateGNSSVelocity(hexagonGPSPosition.velocity);
+#endif
 
                     if (hexagonGPSPosition.PPPInfo != null)
                     {
                         ProcessGNSSSatelliteInfo(gnssPppMeasurementInfo, hexagonGPSPosition.PPPInfo);
 
+#if OTHER_DOMAIN_VERSION // IGNSSPppMeasurementInfo.UpdateSatelliteCounts
                         gnssPppMeasurementInfo.UpdateSatelliteCounts();
+#endif
 
+#if OTHER_DOMAIN_VERSION // IGNSSPppMeasurementInfo.UpdateSatelliteSystems
                         gnssPppMeasurementInfo.UpdateSatelliteSystems();
+#endif
                     }
 
                     // The occupation start falls back to the point's observation time only when
@@ -74,10 +85,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // value is supplied with that time.
                     if (gnssPppMeasurementInfo.StartOfOccupation == null)
                     {
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.ObservationTime
                         gnssPppMeasurementInfo.StartOfOccupation = GPSTime.FromDateTime(tp.ObservationTime, double.NaN);
+#endif
                     }
 
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.PostProcessingInfo
                     tp.PostProcessingInfo = gnssPppMeasurementInfo;
+#endif
                 }
 
                 #endregion
@@ -99,6 +114,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // Collects every GPS setup whose site matches the RTK reference, comparing
                     // translated ids rather than raw strings, so differently written refs for the
                     // same id still match.
+#if OTHER_DOMAIN_VERSION // GPSSetup.siteRef, GPSSetup.siteRefSpecified, SampleProcessorProxyManager missing
                     List<ISetup> gpsSetups
                         = LandXmlGPSSetups.Values
                                           .Where(x => x.siteRefSpecified
@@ -108,61 +124,92 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                           .OrderBy(x => x.date.OleDate)
                                           .Select(GetOrCreateGNSSInstrumentSetupEntity)
                                           .ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION // gpsSetups guarded above
                     if (!(gpsSetups.Any())) return;
+#endif
 
                     // When several setups match the same reference, the most recently created or
                     // modified one becomes the baseline's reference setup.
+#if OTHER_DOMAIN_VERSION // ISetup.TimeCreatedOrModified
                     ISetup setup = gpsSetups.OrderBy(x => x.TimeCreatedOrModified).LastOrDefault();
+#endif
 
+#if OTHER_DOMAIN_VERSION // setup guarded above
                     if (setup == null) return;
+#endif
 
+#if OTHER_DOMAIN_VERSION // setup guarded above
                     IGNSSBaseline gnssBaseline = GetOrCreateGNSSBaseline(setup, gnssInstrumentSetup);
+#endif
 
                     IGNSSDOP gnssDop = hexagonGPSPosition.GPSQuality != null
                                                ? ToGNSSDOP(hexagonGPSPosition.GPSQuality)
                                                : null;
 
+#if OTHER_DOMAIN_VERSION // IGNSSBaseline.GNSSDOP
                     gnssBaseline.GNSSDOP = gnssDop;
+#endif
 
                     // Occupation times are copied from the instrument setup, so they must be set
                     // on it before this point for the baseline to carry them.
+#if OTHER_DOMAIN_VERSION // gnssBaseline guarded above
                     gnssBaseline.StartOfOccupation = gnssInstrumentSetup.StartOfOccupation;
+#endif
 
                     // CalculatedAverage is always added on top of the flags read from the RTK
                     // info.
+#if OTHER_DOMAIN_VERSION // IGNSSBaseline.GNSSBaselineFlags
                     gnssBaseline.GNSSBaselineFlags = ToBaseLineFlags(rtkInfo) | GNSSBaselineFlags.CalculatedAverage;
+#endif
 
+#if OTHER_DOMAIN_VERSION // gnssBaseline guarded above
                     gnssBaseline.EndOfOccupation = gnssInstrumentSetup.EndOfOccupation;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IGNSSBaseline.GNSSVelocity
                     gnssBaseline.GNSSVelocity = CreateGNSSVelocity(hexagonGPSPosition.velocity);
+#endif
 
                     // Baseline components are written only when the vector can be calculated;
                     // otherwise any earlier values stay untouched.
+#if OTHER_DOMAIN_VERSION // gnssBaseline guarded above
                     if (TryCalculateGNSSBaselineVector(gnssBaseline, out double dx, out double dy, out double dz))
                     {
                         gnssBaseline.DX = dx;
                         ((IGNSSMeasurement)gnssBaseline).DY = dy;
                         gnssBaseline.DZ = dz;
                     }
+#endif
 
                     if (hexagonGPSPosition.PPPInfo != null)
                     {
+#if OTHER_DOMAIN_VERSION // gnssBaseline guarded above
                         ProcessGNSSSatelliteInfo(gnssBaseline, hexagonGPSPosition.PPPInfo);
+#endif
 
                         // Counts and systems are refreshed after satellite info is added, so they
                         // reflect the imported satellites.
+#if OTHER_DOMAIN_VERSION // IGNSSBaseline.UpdateSatelliteCounts
                         gnssBaseline.UpdateSatelliteCounts();
+#endif
 
+#if OTHER_DOMAIN_VERSION // IGNSSBaseline.UpdateSatelliteSystems
                         gnssBaseline.UpdateSatelliteSystems();
+#endif
                     }
 
+#if OTHER_DOMAIN_VERSION // GNSSInstrumentSetup.TiltCompensationActive
                     gnssInstrumentSetup.TiltCompensationActive = hexagonGPSPosition.tiltCompensatedSpecified
                                                                  && hexagonGPSPosition.tiltCompensated;
+#endif
 
-                    gnssInstrumentSetup.AttitudeInfo = CreateGNSSAttitudeInfo(hexagonGPSPosition.tiltInfo);
+                    gnssInstrumentSetup.AttitudeInfo = CreateGNSSAttitudeInfo(hexagonGPSPosition.TiltInfo);
 
+#if OTHER_DOMAIN_VERSION // GNSSInstrumentSetup.RTKDataFormat
                     gnssInstrumentSetup.RTKDataFormat = rtkInfo.dataFormat;
+#endif
 
                     if (hexagonGPSPosition.verticalOffsetSpecified)
                     {
@@ -175,6 +222,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 #endregion
             }
+#endif
 
             #region [=== TechnicalPoint Processing ===]
 
@@ -182,10 +230,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // branch above.
             if (hexagonGPSPosition.tiltCompensatedSpecified && hexagonGPSPosition.tiltCompensated)
             {
-                TechnicalPointFlags tpFlags = tp.TechnicalPointFlags
+                TechnicalPointFlags tpFlags = tp.PointFlags
                                               | TechnicalPointFlags.MustBeKept;
 
-                tp.TechnicalPointFlags = tpFlags;
+                tp.PointFlags = tpFlags;
             }
 
             #endregion
@@ -324,26 +372,36 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!double.IsNaN(hexagonCameraCalibration.PixelScale))
             {
+#if OTHER_DOMAIN_VERSION // CameraCalibration.PixelScale
                 cameraCalibration.PixelScale = hexagonCameraCalibration.PixelScale;
+#endif
             }
 
             if (!string.IsNullOrEmpty(hexagonCameraCalibration.ChipDimensionHeight) && System.Int32.TryParse(hexagonCameraCalibration.ChipDimensionHeight, out int chipDimensionHeight))
             {
+#if OTHER_DOMAIN_VERSION // CameraCalibration.ChipYSize
                 cameraCalibration.ChipYSize = chipDimensionHeight;
+#endif
             }
 
             if (!string.IsNullOrEmpty(hexagonCameraCalibration.ChipDimensionWidth) && System.Int32.TryParse(hexagonCameraCalibration.ChipDimensionWidth, out int chipDimensionWith))
             {
+#if OTHER_DOMAIN_VERSION // CameraCalibration.ChipXSize
                 cameraCalibration.ChipXSize = chipDimensionWith;
+#endif
             }
 
             // Distortion is taken only as a pair; if either coefficient is NaN, neither is set.
             if (!double.IsNaN(hexagonCameraCalibration.DistortionK1)
                 && !double.IsNaN(hexagonCameraCalibration.DistortionK2))
             {
+#if OTHER_DOMAIN_VERSION // CameraCalibration.DistortionK1
                 cameraCalibration.DistortionK1 = hexagonCameraCalibration.DistortionK1;
+#endif
 
+#if OTHER_DOMAIN_VERSION // CameraCalibration.DistortionK2
                 cameraCalibration.DistortionK2 = hexagonCameraCalibration.DistortionK2;
+#endif
             }
 
             if (!string.IsNullOrEmpty((string)hexagonCameraCalibration.ChipWindow))

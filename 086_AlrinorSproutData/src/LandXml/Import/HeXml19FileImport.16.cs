@@ -34,8 +34,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             var exteriorOrientation = new ExteriorOrientation();
             
+#if OTHER_DOMAIN_VERSION // ExteriorOrientation.Omega
             if(!double.IsNaN(hexagonExteriorOrientation.Phi))
                 exteriorOrientation.Omega = hexagonExteriorOrientation.Phi.ToRawAngle(AngularUnit);
+#endif
 
             if (!double.IsNaN(hexagonExteriorOrientation.Theta))
                 exteriorOrientation.Phi = hexagonExteriorOrientation.Theta.ToRawAngle(AngularUnit);
@@ -67,8 +69,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                      hexagonCameraCalibration.ProjectionCenterZ.ToDistance(LinearUnit));
 
 
+#if OTHER_DOMAIN_VERSION // ExteriorOrientation.Omega
             if (!double.IsNaN(hexagonCameraCalibration.Phi))
                 exteriorOrientation.Omega = hexagonCameraCalibration.Phi.ToRawAngle(AngularUnit);
+#endif
 
             if (!double.IsNaN(hexagonCameraCalibration.Theta))
                 exteriorOrientation.Phi = hexagonCameraCalibration.Theta.ToRawAngle(AngularUnit);
@@ -134,7 +138,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (!(double.IsNaN(hexagonInteriorOrientation.X) || double.IsNaN(hexagonInteriorOrientation.Y)))
             {
                 // DistortionCenter
+#if OTHER_DOMAIN_VERSION // InteriorOrientation.DistortionCenter
                 interiorOrientation.DistortionCenter = new Vector2D(hexagonInteriorOrientation.X, hexagonInteriorOrientation.Y);
+#endif
             }
 
             return interiorOrientation;
@@ -147,9 +153,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var reference = hexagonPanorama.DocFileRef;
             if (reference != null)
             {
+#if OTHER_DOMAIN_VERSION // Panorama.ReferencedImageName
                 if (!string.IsNullOrEmpty(reference.name))
                     result.ReferencedImageName = reference.name;
+#endif
 
+#if OTHER_DOMAIN_VERSION // Panorama.PanoramaImage, Panorama.ReferencedImageName
                 if (result.ReferencedImageName != null)
                 {
                     var pano = GetReferencedImage(result.ReferencedImageName);
@@ -159,6 +168,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         result.PanoramaImage = pano;
                     }
                 }
+#endif
             }
 
             if (hexagonPanorama.HorizontalOverlapSpecified)
@@ -186,7 +196,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 result.Tiles.Add(image);
             }
 
+#if OTHER_DOMAIN_VERSION // Panorama.PanoramaImage
             if (result.PanoramaImage != null) return result;
+#endif
 
             if (result.Tiles == null || result.Tiles.Count <= 0) return result;
 
@@ -196,13 +208,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var panoFileDirectory = Path.GetDirectoryName(panoFilePath);
             var panoFileExtension = Path.GetExtension(panoFilePath);
             var stitchedPanoramaPath = string.Empty;
+#if OTHER_DOMAIN_VERSION // Stitcher.TryGetAndCreateStitchedPanorama
             if (!Stitcher.TryGetAndCreateStitchedPanorama(result, panoFileDirectory, panoFileExtension, ref stitchedPanoramaPath))
                 return result;
+#endif
 
+#if OTHER_DOMAIN_VERSION // Panorama.PanoramaImage
             if (!File.Exists(stitchedPanoramaPath) || result.PanoramaImage == null) return result;
+#endif
 
             TemporaryImageFileNames.Add(stitchedPanoramaPath);
+#if OTHER_DOMAIN_VERSION // Panorama.PanoramaImage
             Images.TryAddChecked(hexagonPanorama.uniqueID, result.PanoramaImage);
+#endif
 
             if (!string.IsNullOrEmpty(result.Name))
                 ImageFileNames.TryAdd(result.Name, stitchedPanoramaPath);

@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ChipWindow chipWindow = this.GetChipWindow(hexagonChipWindow.uniqueID);
             if (chipWindow == null)
             {
-                chipWindow = this.CreateChipWindow(hexagonChipWindow);
+                chipWindow = CreateChipWindow(hexagonChipWindow);
                 this.ChipWindows.AddChecked(hexagonChipWindow.uniqueID, chipWindow);
             }
             return chipWindow;
@@ -189,11 +189,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
             }
 
+#if OTHER_DOMAIN_VERSION // Image.FiducialWindow
             if (!string.IsNullOrEmpty(hexagonTpsImage.FiducialWindow))
                 image.FiducialWindow = this.GetChipWindow(hexagonTpsImage.FiducialWindow);
+#endif
             // Both inclination values must be present; a single NaN component leaves Inclination
             // unset.
-            if (!double.IsNaN(hexagonTpsImage.InclinationCross) && !hexagonTpsImage.InclinationIndexError.IsAngleNaN())
+            if (!double.IsNaN(hexagonTpsImage.InclinationCross) && !hexagonTpsImage.InclinationIndexError.IsNaN())
             {
                 image.Inclination
                     = new Inclination
@@ -210,10 +212,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             int result2;
             if (!string.IsNullOrEmpty(hexagonTpsImage.Width) && int.TryParse(hexagonTpsImage.Width, out result2))
                 image.Width = result2;
+#if OTHER_DOMAIN_VERSION // Image.HorizontalCircleIndexError
             if (hexagonTpsImage.HorizontalCircleIndexErrorSpecified)
                 image.HorizontalCircleIndexError = hexagonTpsImage.HorizontalCircleIndexError.ToAngle(this.AngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // Image.VerticalIndexError
             if (hexagonTpsImage.VerticalIndexErrorSpecified)
                 image.VerticalIndexError = hexagonTpsImage.VerticalIndexError.ToAngle(this.AngularUnit);
+#endif
 
             DocFileRef fileReference = hexagonTpsImage.DocFileRef;
             // Without a file reference no path is recorded in ImageFileNames.
@@ -238,10 +244,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 nameWithoutExtension = image.Name;
             else
                 nameWithoutExtension = string.Format(CultureInfo.InvariantCulture, "Panorama:{0} in tie:{1}", image.Name, fileType);
+#if OTHER_DOMAIN_VERSION // HeXml19FileImport.ConstructRelativePath
             string str3 = this.ConstructRelativePath(filePath, fileLocation, nameWithoutExtension);
+#endif
             // TryAdd keeps the first path recorded for a name, so a repeated image name does not
             // overwrite it.
+#if OTHER_DOMAIN_VERSION // str3 guarded above
             this.ImageFileNames.TryAdd(image.Name, str3);
+#endif
         }
 
         #endregion

@@ -62,7 +62,7 @@ internal sealed partial class HeXml19FileImport : LandXml12FileImport
         }
 
         // Solid is treated as the default and sets no pattern, so it alone never creates a style.
-        if (displayAttributes.lineStyle != HexagonLandXMLAlignmentsAlignmentDisplayAttributesLineStyle.solid)
+        if (displayAttributes.lineStyle != LineStyleType.Solid)
         {
             featureStyle.Value.StrokePattern = ToStrokePattern(displayAttributes.lineStyle);
         }
@@ -116,33 +116,41 @@ internal sealed partial class HeXml19FileImport : LandXml12FileImport
             }
 
             var crossSectionDetails = new List<CrossSectionDetail>();
-            var crossSectSurfaces = hexagonCrossSection.LandXML;
+            var crossSectSurfaces = hexagonCrossSection.CrossSectSurf;
             for (int crossSectSurfaceIndex = 0; crossSectSurfaceIndex < crossSectSurfaces.Length; crossSectSurfaceIndex++)
             {
                 var crossSectSurf = crossSectSurfaces[crossSectSurfaceIndex];
                 // A vertex is used only if a component with its name exists and that component
                 // contains the vertex.
+#if OTHER_DOMAIN_VERSION // ICrossSectionComponent.Name
                 var component = crossSection.Components.FirstOrDefault(component => component.Name == $"{crossSectSurf.RRVertexName}");
+#endif
+#if OTHER_DOMAIN_VERSION // component guarded above
                 if (component == null)
                 {
                     continue;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION // component guarded above
                 if (!component.ContainsVertex(crossSectSurf.RRVertexName))
                 {
                     continue;
                 }
+#endif
 
                 var connections = crossSectSurf.RRVertexConnections;
                 // Vertices without connection data add no detail.
                 if (connections is not null)
                 {
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurfRRVertexConnections.Offset, HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurfRRVertexConn
                     crossSectionDetails.Add(CreateCrossSectionDetail(crossSectSurf.name, new Dictionary<string, string>
                     {
                         { "SurveyName", connections.SurveyName },
                         { "ProjectName", connections.ProjectName },
                         { "Offset", connections.Offset },
                     }));
+#endif
                 }
             }
 
@@ -184,14 +192,18 @@ internal sealed partial class HeXml19FileImport : LandXml12FileImport
             }
         }
 
+#if OTHER_DOMAIN_VERSION // GetCenterlineName missing
         if (!StringLines.TryGetValue(GetCenterlineName(hexagonAlignment), out var stringAlignments))
         {
             return;
         }
+#endif
 
         if (hexagonAlignment.DisplayAttributes is not null)
         {
+#if OTHER_DOMAIN_VERSION // stringAlignments guarded above
             ProcessStyle(stringAlignments, hexagonAlignment.DisplayAttributes);
+#endif
         }
     }
 
@@ -199,8 +211,10 @@ internal sealed partial class HeXml19FileImport : LandXml12FileImport
     {
         if (hexagonAlignments is not null)
         {
+#if OTHER_DOMAIN_VERSION // GetCenterlineName missing
             base.ProcessHexagonStringLineLayers(
                 hexagonAlignments.Select(hexagonAlignment => GetCenterlineName(hexagonAlignment)).ToHashSet());
+#endif
         }
     }
 

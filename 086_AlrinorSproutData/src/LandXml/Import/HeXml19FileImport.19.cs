@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,6 +43,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 foreach (var levelMeasurement in levelSetup.Measurements)
                 {
+#if OTHER_DOMAIN_VERSION // ILevelMeasurement.IsBackSight, ILevelMeasurement.IsForeSight
                     if (levelMeasurement.IsBackSight())
                     {
                         backMeasurements.Add(levelMeasurement);
@@ -50,6 +52,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         foreMeasurements.Add(levelMeasurement);
                     }
+#endif
                 }
 
                 // Back sights of the first setup can only target the line's start point, so they
@@ -88,16 +91,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Back-fore methods skip the per-setup step. All other methods also pass each
                 // setup to ProcessLevelSetup after the linking.
+#if OTHER_DOMAIN_VERSION // IsBackForeMethod missing, ProcessLevelSetup missing
                 if (!IsBackForeMethod(((ILevelLineApplication) levelLineApplication).Method))
                 {
                     ProcessLevelSetup(levelSetup);
                 }
+#endif
             }
 
             // Adjustment runs only after every setup has been linked, so it sees the final shared
             // targets.
             var levelLineAdjustment = new LevelLineAdjustment((ILevelLineApplication) levelLineApplication);
+#if OTHER_DOMAIN_VERSION // LevelLineAdjustment.Adjust
             levelLineAdjustment.Adjust();
+#endif
         }
 
         /// <summary>
@@ -133,6 +140,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // If averaging fails, the first point keeps its own position but is still set as the
             // shared target.
+#if OTHER_DOMAIN_VERSION // CS7036 There is no argument given that corresponds to the required parameter 
             using (var pointAveraging = new PointAveraging(100, 0.1, true))
             {
                 IPosition averagePosition;
@@ -149,6 +157,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     ((ITechnicalPoint) technicalPoint).Position.Quality = averagePosition.Quality;
                 }
             }
+#endif
 
             UpdateTechnicalPoint(levelMeasurements, technicalPoint);
         }
@@ -196,7 +205,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     return LevelMeasureMode.Mean;
 
                 case LevelMeasModeType.Mean_S:
-                    return LevelMeasureMode.Mean_S;
+                    return LevelMeasureMode.MeanS;
 
                 case LevelMeasModeType.Median:
                     return LevelMeasureMode.Median;
@@ -288,7 +297,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (hexagonLevelCorrection.collimationErrorSpecified)
                 {
-                    collimationError = hexagonLevelCorrection.collimationError.ToDouble(AngularUnit);
+                    collimationError = hexagonLevelCorrection.collimationError.ToRawAngle(AngularUnit);
                 }
 
                 // The first value seen for an instrument is stored in the shared registry, and

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // A missing or unparsable default leaves DefaultValue untouched instead of setting
             // zero; parsing is invariant, so "1,000" or "12.5" is rejected.
-            if (codeAttributeTypeInteger.defaultValue != null && int.TryParse(codeAttributeTypeInteger.defaultValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out var defaultValue))
+            if (codeAttributeTypeInteger.integerDefaultValue != null && int.TryParse(codeAttributeTypeInteger.integerDefaultValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out var defaultValue))
             {
                 codeAttribute.DefaultValue = defaultValue;
             }
@@ -59,9 +59,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // The XML serializer's Specified flag separates an absent default from a real 0.0, so
             // only an explicit value is copied.
-            if (codeAttributeTypeReal.defaultValueSpecified)
+            if (codeAttributeTypeReal.realDefaultValueSpecified)
             {
-                codeAttribute.DefaultValue = codeAttributeTypeReal.defaultValue;
+                codeAttribute.DefaultValue = codeAttributeTypeReal.realDefaultValue;
             }
 
             if (codeAttributeTypeReal.Item is CodeAttributesTypeRealRealChoiceList realChoiceList)
@@ -97,9 +97,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private static void ProcessCodeAttribute(ICodeAttribute codeAttribute, CodeAttributesTypeText codeAttributeTypeText)
         {
             // An empty default string counts as absent and leaves any existing default in place.
-            if (!string.IsNullOrEmpty(codeAttributeTypeText.defaultValue))
+            if (!string.IsNullOrEmpty(codeAttributeTypeText.textDefaultValue))
             {
-                codeAttribute.DefaultValue = codeAttributeTypeText.defaultValue;
+                codeAttribute.DefaultValue = codeAttributeTypeText.textDefaultValue;
             }
 
             if (codeAttributeTypeText.Item is CodeAttributesTypeTextTextChoiceList textChoiceList)
@@ -120,9 +120,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         private static void ProcessFreeCodes(ICode code, HexagonFreeCode hexagonFreeCode)
         {
-            if (hexagonFreeCode.codeAttributes != null)
+            if (hexagonFreeCode.CodeAttributes != null)
             {
-                foreach (var item in hexagonFreeCode.codeAttributes)
+                foreach (var item in hexagonFreeCode.CodeAttributes)
                 {
                     // Attributes go through the AutoMapper configuration; a null mapping result is
                     // skipped so one unmappable attribute does not stop the rest.
@@ -144,9 +144,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 code.Style = featureStyle;
             }
 
-            if (hexagonLineCode.codeAttributes != null)
+            if (hexagonLineCode.CodeAttributes != null)
             {
-                foreach (var item in hexagonLineCode.codeAttributes)
+                foreach (var item in hexagonLineCode.CodeAttributes)
                 {
                     var attribute = Mapper.Map<ICodeAttribute>(item);
                     if (attribute is not null)
@@ -167,11 +167,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Linework is set only for point codes; line and free codes keep whatever Linework
             // they already have.
+#if OTHER_DOMAIN_VERSION // ICode.Linework
             code.Linework = ToStringableCode(hexagonPointCode.codeLinework);
+#endif
 
-            if (hexagonPointCode.codeAttributes != null)
+            if (hexagonPointCode.CodeAttributes != null)
             {
-                foreach (var item in hexagonPointCode.codeAttributes)
+                foreach (var item in hexagonPointCode.CodeAttributes)
                 {
                     var attribute = Mapper.Map<ICodeAttribute>(item);
                     if (attribute is not null)
@@ -248,7 +250,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return codeLinework switch
             {
                 CodeLineworkType.none => StringableCode.None,
-                CodeLineworkType.openline => StringableCode.Polyline,
+                CodeLineworkType.openline => StringableCode.PolyLine,
                 CodeLineworkType.openarea => StringableCode.Polygon,
                 _ => throw new ArgumentOutOfRangeException(nameof(codeLinework), codeLinework, null)
             };

@@ -21,13 +21,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private void CreateLevelLineApplication(HexagonLandXMLSurveyLevelSetups hexagonLevelSetups)
         {
             var levelLineApplication = new LevelLineApplication();
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.Name
             levelLineApplication.Name = hexagonLevelSetups.name;
-            levelLineApplication.Method = hexagonLevelSetups.method.ToLevelLineMethod();
+#endif
+#if OTHER_DOMAIN_VERSION // LevelMethodType.ToLevelLineMethod
+            levelLineApplication.Method = hexagonLevelSetups.levelMethod.ToLevelLineMethod();
+#endif
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.Staff1
             levelLineApplication.Staff1 = hexagonLevelSetups.staff1;
+#endif
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.Staff2
             levelLineApplication.Staff2 = hexagonLevelSetups.staff2;
+#endif
 
             var rangeMeasurementParameter = LevelSettings.CreateLevelLineParameter(levelSettings);
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.LevelLineParameter
             levelLineApplication.LevelLineParameter = rangeMeasurementParameter;
+#endif
             // The balance method defaults to FromTotalActive for imported lines.
             levelLineApplication.Result = new LevelLineResult()
                                           {
@@ -45,7 +55,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 var levelStaffCorrection = levelInstrumentDetail.Value.LevelStaffCorrection;
                 if (levelStaffCorrection != null)
                 {
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.LevelLineParameter
                     ((ILevelLineParameter)levelLineApplication.LevelLineParameter).LevelStaffCorrection = levelStaffCorrection;
+#endif
                 }
             }
 
@@ -58,12 +70,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonLevelSetups.dHeightTotalSpecified)
             {
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.Height
                 levelLineApplication.Height = hexagonLevelSetups.dHeightTotal.ToDistance(HeightUnit);
+#endif
             }
 
             if (hexagonLevelSetups.dClosureSpecified)
             {
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.BalanceMisclosure
                 levelLineApplication.BalanceMisclosure.Length = hexagonLevelSetups.dClosure.ToDistance(LinearUnit);
+#endif
             }
 
             if (hexagonLevelSetups.distanceSpecified)
@@ -77,19 +93,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // name. If an entry is absent or not a PointType, the reference becomes null and
                 // the technical point is not set.
                 var pntRef = (LandXmlFileExtensions.ChoiceElement(hexagonLevelSetups.Items, hexagonLevelSetups.ItemsElementName,
-                    ItemsChoiceType.Start) as PointType)?.pntRef;
+                    Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType.Start) as PointType)?.pntRef;
 
                 var pntRef2 = (LandXmlFileExtensions.ChoiceElement(hexagonLevelSetups.Items, hexagonLevelSetups.ItemsElementName,
-                    ItemsChoiceType.End) as PointType)?.pntRef;
+                    Alrinor.Sprout.Data.LandXml.HeXml.V19.ItemsChoiceType.End) as PointType)?.pntRef;
 
                 if (!string.IsNullOrEmpty(pntRef))
                 {
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.StartTechnicalPoint
                     levelLineApplication.StartTechnicalPoint = GetTechnicalPoint(pntRef);
+#endif
                 }
 
                 if (!string.IsNullOrEmpty(pntRef2))
                 {
+#if OTHER_DOMAIN_VERSION // LevelLineApplication.EndTechnicalPoint
                     levelLineApplication.EndTechnicalPoint = GetTechnicalPoint(pntRef2);
+#endif
                 }
 
                 var hexagonLevelSetupsLevelSetups = hexagonLevelSetups.Items
@@ -97,15 +117,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 foreach (var hexagonLevelSetup in hexagonLevelSetupsLevelSetups)
                 {
+#if OTHER_DOMAIN_VERSION // CreateLevelSetup guarded
                     var levelSetup = CreateLevelSetup(hexagonLevelSetup, levelLineApplication);
+#endif
                     // Setups that CreateLevelSetup rejects are dropped, so LevelSetups can hold
                     // fewer entries than the file has LevelSetup elements.
+#if OTHER_DOMAIN_VERSION // levelSetup guarded above
                     if (levelSetup == null)
                     {
                         continue;
                     }
+#endif
 
+#if OTHER_DOMAIN_VERSION // levelSetup guarded above
                     levelLineApplication.LevelSetups.Add(levelSetup);
+#endif
                 }
             }
 
@@ -227,8 +253,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 levelMeasurement.UpsideDownStaff = hexagonLevelRawObservation.bStaffUpsideDown;
             }
 
+#if OTHER_DOMAIN_VERSION // GetLevelTarget guarded
             levelMeasurement.Target = GetLevelTarget(hexagonLevelRawObservation, leveLineApplication, levelTargets,
                         levelMeasurement);
+#endif
 
             var offsetVals = hexagonLevelRawObservation.OffsetVals;
             if (offsetVals != null)
@@ -342,11 +370,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             levelSetoutResult.DeltaKind = SetoutResultDeltaKind.Coordinate;
 
 #pragma warning disable LEV002 // add overridden properties as comment
+#if OTHER_DOMAIN_VERSION // LevelSetoutResult.DeltaHorz
             levelSetoutResult.DeltaHorz = double.NaN;
+#endif
 
             levelSetoutResult.DeltaHeight = applicationStakeout.StakedDHeight.ToDistance(HeightUnit);
 
+#if OTHER_DOMAIN_VERSION // LevelSetoutResult.SitePressure
             levelSetoutResult.SitePressure = double.NaN;
+#endif
 #pragma warning restore LEV002 // add overridden properties as comment
 
             return levelSetoutResult;
@@ -382,10 +414,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             levelSetoutResult.DeltaKind = deltaKind;
 #pragma warning disable LEV002 // add overridden properties as comment
+#if OTHER_DOMAIN_VERSION // LevelSetoutResult.DeltaHorz
             levelSetoutResult.DeltaHorz =
                 levelStakeout.MarkingDistanceSpecified
                     ? levelStakeout.MarkingDistance.ToDistance(LinearUnit)
                     : double.NaN;
+#endif
 
             levelSetoutResult.DeltaHeight =
                 levelStakeout.StakedHeightDiffSpecified
@@ -394,9 +428,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // SitePressure holds the curved-surface height, a distance in the height unit, not a
             // pressure.
+#if OTHER_DOMAIN_VERSION // LevelSetoutResult.SitePressure
             levelSetoutResult.SitePressure = levelStakeout.LevelHeightOfCurvedSurfaceSpecified
                                              ? levelStakeout.LevelHeightOfCurvedSurface.ToDistance(HeightUnit)
                                              : double.NaN;
+#endif
 #pragma warning restore LEV002 // add overridden properties as comment
 
             return levelSetoutResult;

@@ -21,21 +21,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		/// the scan data file path and any linked panorama in the importer's lookup tables, keyed
 		/// by the new scan.
 		/// </summary>
+#if OTHER_DOMAIN_VERSION // CreateScan inner guard left no return
 		private Dom.Features.Scan CreateScan(HexagonLandXMLSurveyInstrumentSetupScan hexagonScan)
 		{
+#if OTHER_DOMAIN_VERSION // NextFeatureId missing
 			var result = new Dom.Features.Scan { DataSource = this.DataSource, FeatureId = NextFeatureId() };
+#endif
 
 			if(!string.IsNullOrEmpty(hexagonScan.name))
 			{
+#if OTHER_DOMAIN_VERSION // Scan.Name
 				result.Name = hexagonScan.name;
+#endif
 			}
 
 			if(hexagonScan.ScanDefinition != null)
 			{
+#if OTHER_DOMAIN_VERSION // Scan.ScanParameters
 				result.ScanParameters = CreateScanParameters(hexagonScan.ScanDefinition);
+#endif
 			}
 
-			var file = (DocFileRef)hexagonScan.Item;
+			var file = (DocFileRef)hexagonScan.DocFileRef;
 			if(file != null)
 			{
 				string filename = string.Empty;
@@ -43,9 +50,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				string format = "10";
 				string scanFileRelativePath;
 
-				if(!string.IsNullOrEmpty(file.fileName))
+				if(!string.IsNullOrEmpty(file.filename))
 				{
-					filename = file.fileName;
+					filename = file.filename;
 				}
 
 				if(!string.IsNullOrEmpty(file.fileFormat))
@@ -53,10 +60,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					format = file.fileFormat;
 				}
 
+#if OTHER_DOMAIN_VERSION // DocFileRef.fileClass
 				if(!string.IsNullOrEmpty(file.fileClass))
 				{
 					fileClass = file.fileClass;
 				}
+#endif
 
 				if(!string.IsNullOrEmpty(filename))
 				{
@@ -70,7 +79,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 					// TryAdd keeps the first path registered for a scan and never throws on a
 					// duplicate key.
+#if OTHER_DOMAIN_VERSION // result guarded above
 					this.ScansFileNames.TryAdd(result, scanFilePath);
+#endif
 				}
 			}
 
@@ -80,6 +91,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 				// The panorama and its image are re-owned by the scan only when the scan has a
 				// feature id. Otherwise the panorama keeps its previous owner.
+#if OTHER_DOMAIN_VERSION // result guarded above
 				if(!string.IsNullOrEmpty(result.FeatureId) && panorama != null)
 				{
 					panorama.Owner = result;
@@ -88,24 +100,34 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					var image = panorama.Image;
 					if(image != null)
 					{
+#if OTHER_DOMAIN_VERSION // IImage.Owner
 						image.Owner = result;
+#endif
 					}
 				}
+#endif
 			}
 
 			if(!string.IsNullOrEmpty(hexagonScan.description))
 			{
+#if OTHER_DOMAIN_VERSION // result guarded above
 				result.Description = hexagonScan.description;
+#endif
 			}
 
 			if(hexagonScan.dateTimeScanSpecified)
 			{
 				// The stored time is labelled Local as-is; no time zone conversion takes place.
+#if OTHER_DOMAIN_VERSION // result guarded above
 				result.DateTime = DateTime.SpecifyKind(hexagonScan.dateTimeScan, DateTimeKind.Local);
+#endif
 			}
 
+#if OTHER_DOMAIN_VERSION // result guarded above
 			return result;
+#endif
 		}
+#endif
 
 		/// <summary>
 		/// Returns null when there is no definition. The scan kind is always set, even when the
@@ -123,13 +145,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			var item = hexagonScanDefinition.Item;
 
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'HexagonLandXMLSurveyInstrumentSetupSc
 			result.ScanKind = ToScanKind(hexagonScanDefinition);
+#endif
 
 			if(item != null)
 			{
 				if(item.ScanVelocitySpecified)
 				{
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'double' to 'ScanRateType'
 					result.ScanRate = ToScanRate(item.ScanVelocity);
+#endif
 				}
 
 				if(item.HorizScanVelocitySpecified)
@@ -144,12 +170,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 				if(item.UpperRightCornerSpecified)
 				{
+#if OTHER_DOMAIN_VERSION // ScanParameters.UpperRightCorner
 					result.UpperRightCorner = new Vector2D(item.UpperRightCornerHz.ToAngle(this.AngularUnit), item.UpperRightCornerV.ToDistance(this.LinearUnit));
+#endif
 				}
 
 				if(item.LowerLeftCornerSpecified)
 				{
+#if OTHER_DOMAIN_VERSION // ScanParameters.LowerLeftCorner
 					result.LowerLeftCorner = new Vector2D(item.LowerLeftCornerHz.ToAngle(this.AngularUnit), item.LowerLeftCornerV.ToDistance(this.LinearUnit));
+#endif
 				}
 
 				if(item.ScanDirectionSpecified)
@@ -205,18 +235,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// NaN means the angle is absent, so the property keeps its default.
 			if(!double.IsNaN(hexagonScanDefinitionPoint.horizAngle))
 			{
+#if OTHER_DOMAIN_VERSION // ScanDefinitionPoint.Angle
 				result.Angle = hexagonScanDefinitionPoint.horizAngle.ToAngle(this.AngularUnit);
+#endif
 			}
 
 			// A zero or negative horizontal distance is treated as not given.
 			if(hexagonScanDefinitionPoint.horizDistanceSpecified && hexagonScanDefinitionPoint.horizDistance > 0)
 			{
-				result.Distance = hexagonScanDefinitionPoint.horizDistance.ToLinear(this.LinearUnit);
+				result.Distance = hexagonScanDefinitionPoint.horizDistance.ToDistance(this.LinearUnit);
 			}
 
-			if(!double.IsNaN(hexagonScanDefinitionPoint.vertAngle))
+			if(!double.IsNaN(hexagonScanDefinitionPoint.zenithAngle))
 			{
-				result.VerticalAngle = hexagonScanDefinitionPoint.vertAngle.ToAngle(this.AngularUnit);
+				result.VerticalAngle = hexagonScanDefinitionPoint.zenithAngle.ToAngle(this.AngularUnit);
 			}
 
 			return result;
@@ -238,44 +270,66 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			var instrument = GetTechnicalPoint(observableGpsPoint.GPSHiddenPointFromInstrumentSetupId);
 			if(instrument!= null)
 			{
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'TechnicalPoint' to 'CogoTraverseParam
 				var result = new CogoTraverseParameter(instrument);
+#endif
+#if OTHER_DOMAIN_VERSION // result guarded above
 				result.DistanceKind = CogoDistanceKind.Measured;
+#endif
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.IsBackward
 				result.IsBackward = true;
+#endif
 
 				//set bearing
 				if (isBackward)
 				{
 					// The reverse direction is the bearing turned by half a turn.
+#if OTHER_DOMAIN_VERSION // result guarded above
 					result.Angle = observableGpsPoint.GPSHiddenPointBearing.ToAngle(this.AngularUnit) + System.Math.PI;
+#endif
 				}
 				else
 				{
+#if OTHER_DOMAIN_VERSION // result guarded above
 					result.Angle = observableGpsPoint.GPSHiddenPointBearing.ToAngle(this.AngularUnit);
+#endif
 				}
 				// Brings the angle below a full turn. For example, a bearing of 300° plus 180°
 				// gives 480°, which reduces to 120°. Only the upper bound is enforced here.
+#if OTHER_DOMAIN_VERSION // result guarded above
 				while(result.Angle >= 2 * System.Math.PI)
 				{
 					result.Angle -= 2 * System.Math.PI;
 				}
+#endif
 
+#if OTHER_DOMAIN_VERSION // result guarded above
 				result.Method = CogoTraverseMethod.Angle;
+#endif
 
 				var pointTo = GetTechnicalPoint(observableGpsPoint.GPSHiddenPointToInstrumentSetupId);
 				if(pointTo != null)
 				{
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.PointTo
 					result.PointTo = pointTo;
+#endif
 
 					// A resolved target setup switches the method from a plain angle to a
 					// calculated point.
+#if OTHER_DOMAIN_VERSION // result guarded above
 					result.Method = CogoTraverseMethod.CalculatedPoint;
+#endif
 				}
 
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.HeightKind
 				result.HeightKind = ToHeightKind(observableGpsPoint.GPSHiddenPointHeightKind);
+#endif
 
 				if(observableGpsPoint.HeightDifference1Specified)
 				{
-					result.HeightDifference1 = observableGpsPoint.HeightDifference1.ToLinear(this.LinearUnit);
+#if OTHER_DOMAIN_VERSION // result guarded above
+					result.HeightDifference1 = observableGpsPoint.HeightDifference1.ToDistance(this.LinearUnit);
+#endif
 				}
 
 				double verticalAngle;
@@ -308,23 +362,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				var horizDist = 0d;
 				if (observableGpsPoint.GPSHiddenPointHDistSpecified)
 				{
-					horizDist = observableGpsPoint.GPSHiddenPointHDist.ToLinear(LinearUnit);
+					horizDist = observableGpsPoint.GPSHiddenPointHDist.ToDistance(LinearUnit);
 				}
 
 				// Horizontal distance times |tan(π/2 − v)|. For example, 10 m at v = π/4 gives 10
 				// × 1 = 10 m. A missing distance gives 0.
+#if OTHER_DOMAIN_VERSION // CogoTraverseParameter.DistanceSlope
 				result.DistanceSlope = horizDist * System.Math.Abs(System.Math.Tan(System.Math.PI / 2.0 - verticalAngle)); 
+#endif
 
 				//height offset and height difference
 				if (string.Equals(observableGpsPoint.GPSHiddenPointHeightOffsetKind, "SP_INSTRUMENT_HEIGHT", StringComparison.OrdinalIgnoreCase))
 				{
+#if OTHER_DOMAIN_VERSION // result guarded above
 					result.HeightOffset1 = -1.0 * result.HeightOffset1;
+#endif
 
 					if (isBackward)
 					{
 						if(observableGpsPoint.GPSHiddenPointVDiffSpecified)
 						{
-							result.HeightDifference1 = observableGpsPoint.GPSHiddenPointVDiff.ToLinear(LinearUnit);
+#if OTHER_DOMAIN_VERSION // result guarded above
+							result.HeightDifference1 = observableGpsPoint.GPSHiddenPointVDiff.ToDistance(LinearUnit);
+#endif
 						}
 					}
 				}
@@ -332,17 +392,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				{
 					if(observableGpsPoint.GPSHiddenPointVDiffSpecified)
 					{
-						result.HeightDifference1 = -1.0*observableGpsPoint.GPSHiddenPointVDiff.ToLinear(LinearUnit);
+#if OTHER_DOMAIN_VERSION // result guarded above
+						result.HeightDifference1 = -1.0*observableGpsPoint.GPSHiddenPointVDiff.ToDistance(LinearUnit);
+#endif
 					}
 
 				}
 
 				if(isBackward)
 				{
+#if OTHER_DOMAIN_VERSION // result guarded above
 					result.ElevationAngle1 = -1.0 * result.ElevationAngle1;
+#endif
 				}
 
+#if OTHER_DOMAIN_VERSION // result guarded above
 				return result;
+#endif
 			}
 			return null;
 		}

@@ -37,14 +37,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var geometry = new CogoLineSegmentCalculationParameter
                                {
                                    DistanceKind = CogoDistanceKind.Horizontal,
+#if OTHER_DOMAIN_VERSION // CogoLineSegmentCalculationParameter.Geometry
                                    Geometry =
                                        new LineSegment(point1, point2, DimensionKind.Horizontal)
+#endif
                                };
             // The line is defined by the two base points, and the hidden point is placed by
             // distance along it plus an offset.
+#if OTHER_DOMAIN_VERSION // CogoLineSegmentCalculationParameter.LineSegmentMethod
             geometry.LineSegmentMethod = CogoLineSegmentConstructionKind.ByPoints;
+#endif
             geometry.Method = CogoCurveCalculationMethod.Distance;
+#if OTHER_DOMAIN_VERSION // CogoLineSegmentCalculationParameter.IsConstruction
             geometry.IsConstruction = true;
+#endif
             var result = geometry;
 
             // When no chainage is given, the distance keeps its default value.
@@ -52,14 +58,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 result.Distance = applicationGPSHiddenPoint.GPSHiddenPointChainage.ToDistance(LinearUnit);
 
-                if (string.Equals(applicationGPSHiddenPoint.GPSHiddenPointChainageDirection, "")) result.Distance = -Math.Abs(result.Distance);
+                if (string.Equals(applicationGPSHiddenPoint.GPSHiddenPointChainageDirection, "")) result.Distance = -System.Math.Abs(result.Distance);
             }
 
             if (applicationGPSHiddenPoint.GPSHiddenPointOffsetSpecified)
             {
                 result.Offset = applicationGPSHiddenPoint.GPSHiddenPointOffset.ToDistance(LinearUnit);
 
-                if (string.Equals(applicationGPSHiddenPoint.GPSHiddenPointOffsetDirection, "")) result.Offset = -Math.Abs(result.Offset);
+                if (string.Equals(applicationGPSHiddenPoint.GPSHiddenPointOffsetDirection, "")) result.Offset = -System.Math.Abs(result.Offset);
             }
 
             // Height parameters are applied after the plan geometry is complete.
@@ -157,14 +163,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The computed point is marked hidden and stored back under its ID, replacing any
             // earlier entry for that ID.
-            point.Role = PointRole.Hidden;
+            point.PointRole = PointRole.Hidden;
 
             TechnicalPoints[applicationGPSHiddenPoint.GPSHiddenPointID] = point;
 
             // Create the point results.
             var result = new CogoPointResult();
 
+#if OTHER_DOMAIN_VERSION // CogoPointResult.Point
             result.Point = point;
+#endif
 
             return result;
         }
@@ -210,7 +218,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             result.DistanceKind = CogoDistanceKind.Horizontal;
 
+#if OTHER_DOMAIN_VERSION // CogoIntersectionParameter.IsConstruction
             result.IsConstruction = true;
+#endif
 
             if (applicationGPSHiddenPoint.GPSHiddenPointBearing1Specified)
             {
@@ -288,7 +298,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             result.Point2 = point2;
 
+#if OTHER_DOMAIN_VERSION // CogoIntersectionParameter.IsConstruction
             result.IsConstruction = true;
+#endif
 
             if (applicationGPSHiddenPoint.GPSHiddenPointHzDistance1Specified)
             {
@@ -306,7 +318,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Taking the absolute value keeps the distance non-negative when the elevation is
                 // negative: a slope of 10 at −30° gives a zenith of 120° and still yields 8.66.
-                result.Distance1 = num1 * Math.Sin(Math.Abs(num2));
+                result.Distance1 = num1 * System.Math.Sin(System.Math.Abs(num2));
             }
             else
             {
@@ -328,7 +340,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // distance is also horizontal.
                 var num4 = 1.5707963267948966 - applicationGPSHiddenPoint.GPSHiddenPointElevationAngle2.ToAngle(AngularUnit);
 
-                result.Distance2 = num3 * Math.Sin(Math.Abs(num4));
+                result.Distance2 = num3 * System.Math.Sin(System.Math.Abs(num4));
             }
             else
             {
@@ -341,7 +353,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // the parameter stays.
             if (!string.IsNullOrEmpty(applicationGPSHiddenPoint.GPSHiddenPointLocation))
             {
+#if OTHER_DOMAIN_VERSION // CogoIntersectionParameter.Location
                 result.Location = ParseCogoIntersectionLocation(applicationGPSHiddenPoint.GPSHiddenPointLocation);
+#endif
             }
 
             ProcessHeightCalculationParameters(applicationGPSHiddenPoint, result);

@@ -33,6 +33,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Slope distance and elevation angle win only when the method matches GetString(5374)
             // and both values are present; otherwise a height difference is used if given, and if
             // neither applies nothing is set for this point.
+#if OTHER_DOMAIN_VERSION // GetString missing
             if (string.Equals(applicationGPSHiddenPoint.GPSHiddenPointHeightMethod1, GetString(5374))
                 && applicationGPSHiddenPoint.GPSHiddenPointVElevAngle1Specified
                 && applicationGPSHiddenPoint.GPSHiddenPointVSlopeDist1Specified)
@@ -42,11 +43,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             else if (applicationGPSHiddenPoint.GPSHiddenPointHeightDiff1Specified)
             {
-                cogoCalculationParameter.HeightDifference1 = Alrinor.Sprout.Math.Units.Extensions.ToDistance(applicationGPSHiddenPoint.GPSHiddenPointHeightDiff1, LinearUnit);
+                cogoCalculationParameter.HeightDifference1 = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationGPSHiddenPoint.GPSHiddenPointHeightDiff1, LinearUnit);
             }
+#endif
 
             // Height offsets are taken only when the height mode differs from GetString(5506); in
             // that mode HeightOffset1 is left untouched.
+#if OTHER_DOMAIN_VERSION // GetString missing
             if (!string.Equals(applicationGPSHiddenPoint.GPSHiddenPointHeightMode, GetString(5506)))
             {
                 double antennaHeight1 = applicationGPSHiddenPoint.GPSHiddenPointAntennaHeight1Specified
@@ -59,6 +62,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // antenna 1.800 and target 0.300 give 1.500; only a target of 0.300 gives -0.300.
                 cogoCalculationParameter.HeightOffset1 = antennaHeight1 - targetHeight1;
             }
+#endif
 
             TechnicalPoint heightPoint2 = GetTechnicalPoint(applicationGPSHiddenPoint.GPSHiddenPointHeightPoint2);
             if (heightPoint2 != null)
@@ -66,6 +70,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 cogoCalculationParameter.HeightPoint2 = (Alrinor.Sprout.Geometry.Contracts.IPoint3)heightPoint2;
             }
 
+#if OTHER_DOMAIN_VERSION // GetString missing
             if (string.Equals(applicationGPSHiddenPoint.GPSHiddenPointHeightMethod2, GetString(5374))
                 && applicationGPSHiddenPoint.GPSHiddenPointVElevAngle2Specified
                 && applicationGPSHiddenPoint.GPSHiddenPointVSlopeDist2Specified)
@@ -75,15 +80,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             else if (applicationGPSHiddenPoint.GPSHiddenPointHeightDiff2Specified)
             {
-                cogoCalculationParameter.HeightDifference2 = Alrinor.Sprout.Math.Units.Extensions.ToDistance(applicationGPSHiddenPoint.GPSHiddenPointHeightDiff2, LinearUnit);
+                cogoCalculationParameter.HeightDifference2 = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(applicationGPSHiddenPoint.GPSHiddenPointHeightDiff2, LinearUnit);
             }
+#endif
 
             // In the mode matching GetString(5506) no second height offset is set, mirroring the
             // first-point branch, so HeightOffset2 keeps whatever value the parameter already had.
+#if OTHER_DOMAIN_VERSION // GetString missing
             if (string.Equals(applicationGPSHiddenPoint.GPSHiddenPointHeightMode, GetString(5506)))
             {
                 return;
             }
+#endif
 
             double antennaHeight2 = applicationGPSHiddenPoint.GPSHiddenPointAntennaHeight2Specified
                 ? ConvertLinear(applicationGPSHiddenPoint.GPSHiddenPointAntennaHeight2, LinearUnit)
@@ -112,14 +120,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             // The staked point is flagged before the result is built, so the flag stays set on the
             // point whenever the id resolved.
+#if OTHER_DOMAIN_VERSION // TechnicalPointFlags.IsStakedOut
             stakedPoint.PointFlags |= TechnicalPointFlags.IsStakedOut;
+#endif
             ITechnicalPoint designPoint = GetTechnicalOrVirtualTechnicalPoint(hexagonLandXMLApplicationResultsApplicationStakeout.DesignPointID);
             PointStakeoutResult pointStakeoutResult = new PointStakeoutResult();
             ((PointSurveyResult)pointStakeoutResult).TechnicalPoint = stakedPoint;
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Name
             string designPointName = designPoint != null ? designPoint.Name : null;
+#endif
             // Falls back to the raw design id when the design point cannot be found or has an
             // empty name, so the result keeps a design name for unresolved ids.
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.DesignPointName
             pointStakeoutResult.DesignPointName = !string.IsNullOrEmpty(designPointName) ? designPointName : hexagonLandXMLApplicationResultsApplicationStakeout.DesignPointID;
+#endif
             // East and north are always passed as present; only the orthometric and ellipsoidal
             // heights carry their own presence flags. The design position is built from the
             // record's coordinates, not from the resolved design point.
@@ -131,9 +145,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutDatumName,
                     hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutDatumEpoch,
                     hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutDatumOriginalCoordinates),
-                hexagonLandXMLApplicationResultsApplicationStakeout.DesignPointEast,
+                hexagonLandXMLApplicationResultsApplicationStakeout.DesignPointEasting,
                 true,
-                hexagonLandXMLApplicationResultsApplicationStakeout.DesignPointNorth,
+                hexagonLandXMLApplicationResultsApplicationStakeout.DesignPointNorthing,
                 true,
                 hexagonLandXMLApplicationResultsApplicationStakeout.DesignPointHeight,
                 hexagonLandXMLApplicationResultsApplicationStakeout.DesignPointHeightSpecified,
@@ -142,22 +156,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutAngleSpecified)
             {
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.AngularDirection
                 pointStakeoutResult.AngularDirection = ConvertAngle(hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutAngle, AngularUnit);
+#endif
             }
             if (hexagonLandXMLApplicationResultsApplicationStakeout.DesignPointHeightOffsetSpecified)
             {
                 // Height values use HeightUnit, while plan differences and distances use
                 // LinearUnit.
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.DesignHeightOffset
                 pointStakeoutResult.DesignHeightOffset = ConvertLinear(hexagonLandXMLApplicationResultsApplicationStakeout.DesignPointHeightOffset, HeightUnit);
+#endif
                 // Cut or fill follows the sign of the design height offset: 0.25 gives Cut, while
                 // -0.25 and exactly 0 give Fill.
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.DesignHeightOffset
                 pointStakeoutResult.CutFill = ((pointStakeoutResult.DesignHeightOffset <= 0.0) ? CutFillKind.Fill : CutFillKind.Cut);
+#endif
             }
             if (hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutDTMHeightSpecified)
             {
                 // The DTM height is stored as read, without a unit conversion, unlike the DTM
                 // height difference below.
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.DtmHeight
                 pointStakeoutResult.DtmHeight = hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutDTMHeight;
+#endif
             }
             if (hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutDTMHeightDiffSpecified)
             {
@@ -168,20 +190,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             if (hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutEastingDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.EastingDifference
                 pointStakeoutResult.EastingDifference = ConvertLinear(hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutEastingDiff, LinearUnit);
+#endif
             }
             if (hexagonLandXMLApplicationResultsApplicationStakeout.Stakeout3DCoordDiffSpecified)
             {
                 // The 3D coordinate difference is stored in HorizontalDist.
-                pointStakeoutResult.HorizontalDist = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonLandXMLApplicationResultsApplicationStakeout.Stakeout3DCoordDiff, LinearUnit);
+                pointStakeoutResult.HorizontalDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonLandXMLApplicationResultsApplicationStakeout.Stakeout3DCoordDiff, LinearUnit);
             }
             if (hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutOffsetDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.OffsetDifference
                 pointStakeoutResult.OffsetDifference = ConvertLinear(hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutOffsetDiff, LinearUnit);
+#endif
             }
             if (hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutNorthingDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.NorthingDifference
                 pointStakeoutResult.NorthingDifference = ConvertLinear(hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutNorthingDiff, LinearUnit);
+#endif
             }
             if (hexagonLandXMLApplicationResultsApplicationStakeout.StakeoutHeightDiffSpecified)
             {
@@ -205,12 +233,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 return null;
             }
+#if OTHER_DOMAIN_VERSION // TechnicalPointFlags.IsStakedOut
             stakedPoint.PointFlags |= TechnicalPointFlags.IsStakedOut;
+#endif
             ITechnicalPoint designPoint = GetTechnicalOrVirtualTechnicalPoint(hexagonLandXMLApplicationResultsApplicationLevelStakeout.DesignPointID);
             PointStakeoutResult pointStakeoutResult = new PointStakeoutResult();
             ((PointSurveyResult)pointStakeoutResult).TechnicalPoint = stakedPoint;
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.Name
             string designPointName = designPoint != null ? designPoint.Name : null;
+#endif
+#if OTHER_DOMAIN_VERSION // PointStakeoutResult.DesignPointName
             pointStakeoutResult.DesignPointName = !string.IsNullOrEmpty(designPointName) ? designPointName : hexagonLandXMLApplicationResultsApplicationLevelStakeout.DesignPointID;
+#endif
             // The design position comes from the resolved design point itself and is null when
             // that point is not found; a level record supplies no design coordinates.
             pointStakeoutResult.DesignPosition = ((designPoint == null) ? null : new Alrinor.Sprout.Dom.Position((Alrinor.Sprout.Geometry.Contracts.IPoint3)designPoint));
@@ -218,7 +252,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The staked distance difference is stored in HorizontalDist, and only the
                 // distance and height differences are taken from a level record.
-                pointStakeoutResult.HorizontalDist = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonLandXMLApplicationResultsApplicationLevelStakeout.StakedDistDiff, LinearUnit);
+                pointStakeoutResult.HorizontalDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonLandXMLApplicationResultsApplicationLevelStakeout.StakedDistDiff, LinearUnit);
             }
             if (hexagonLandXMLApplicationResultsApplicationLevelStakeout.StakedHeightDiffSpecified)
             {

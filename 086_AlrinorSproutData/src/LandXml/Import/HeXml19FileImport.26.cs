@@ -136,6 +136,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION // LandXmlConstants missing
             switch (refLineCommon.RefLineType)
             {
                 case LandXmlConstants.StakepointReferenceFeature:
@@ -145,6 +146,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 case LandXmlConstants.StakepointHorizontalAlignArc:
                     return this.CreateStakeoutArcParameter(refLineCommon);
             }
+#endif
 
             // Unknown reference line types fall through to null instead of throwing, so
             // unsupported types are skipped silently.
@@ -160,17 +162,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Repeats the type check so the method also stays correct when called directly rather
             // than through the type switch.
+#if OTHER_DOMAIN_VERSION // LandXmlConstants missing
             if (refLineCommon == null || refLineCommon.RefLineType != LandXmlConstants.StakepointHorizontalAlignArc)
             {
                 return null;
             }
+#endif
 
             var parameter = new StakeoutArcParameter { FeatureId = refLineCommon.Name };
 
+#if OTHER_DOMAIN_VERSION // CS0029 Cannot implicitly convert type 'CoordSysKind' to 'string'
             string coordinateSystem = refLineCommon.RefLineCoordSysKind;
+#endif
 
             // The surface ID reference is passed twice, filling two separate arguments, and only
             // the height-kind flag is forwarded, not the height kind itself.
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'string' to 'System.Collections.Generi, CS1503 Argument 2: cannot convert from 'string' to 'System.Collections.
             ISproutCoordinateSystem crs = this.CreateCoordinateSystem(
                 coordinateSystem,
                 refLineCommon.Name,
@@ -178,6 +185,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineSurfaceIDRef,
                 refLineCommon.RefLineSurfaceIDRef,
                 refLineCommon.RefLineHeightKindSpecified);
+#endif
 
             // Length and radius are converted from the file's linear unit and left unset when the
             // file omits them.
@@ -200,6 +208,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 || refLineCommon.RefLineArcStartPointEccentNorthingSpecified
                 || refLineCommon.RefLineArcStartPointEccentEastingSpecified)
             {
+#if OTHER_DOMAIN_VERSION // CS7036 There is no argument given that corresponds to the required parameter 
                 parameter.StartPosition = this.CreatePosition(
                     crs,
                     refLineCommon.RefLineArcStartPointEasting,
@@ -208,7 +217,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     refLineCommon.RefLineArcStartPointNorthingSpecified,
                     refLineCommon.RefLineArcStartPointHt,
                     refLineCommon.RefLineArcStartPointHtSpecified);
+#endif
+#if OTHER_DOMAIN_VERSION // StakeoutArcParameter.StartPositionId
                 parameter.StartPositionId = refLineCommon.RefLineArcStartPointID;
+#endif
             }
 
             // The second arc point is treated as the end position; unlike the start point, no
@@ -219,6 +231,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 || refLineCommon.RefLineArc2ndPointEastingSpecified
                 || refLineCommon.RefLineArc2ndPointNorthingSpecified)
             {
+#if OTHER_DOMAIN_VERSION // CS7036 There is no argument given that corresponds to the required parameter 
                 parameter.EndPosition = this.CreatePosition(
                     crs,
                     refLineCommon.RefLineArc2ndPointEasting,
@@ -227,6 +240,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     refLineCommon.RefLineArc2ndPointNorthingSpecified,
                     refLineCommon.RefLineArc2ndPointOrthoHt,
                     refLineCommon.RefLineArc2ndPointOrthoHtSpecified);
+#endif
             }
 
             // Shared stakeout data is applied after the type-specific values so both parameter
@@ -245,15 +259,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Guards against being handed a reference line of another type; such input yields
             // null.
+#if OTHER_DOMAIN_VERSION // LandXmlConstants missing
             if (refLineCommon == null || refLineCommon.RefLineType != LandXmlConstants.StakepointHorizontalAlignLine)
             {
                 return null;
             }
+#endif
 
             var parameter = new StakeoutLineSegmentParameter { FeatureId = refLineCommon.Name };
 
+#if OTHER_DOMAIN_VERSION // CS0029 Cannot implicitly convert type 'CoordSysKind' to 'string'
             string coordinateSystem = refLineCommon.RefLineCoordSysKind;
+#endif
 
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'string' to 'System.Collections.Generi, CS1503 Argument 2: cannot convert from 'string' to 'System.Collections.
             ISproutCoordinateSystem crs = this.CreateCoordinateSystem(
                 coordinateSystem,
                 refLineCommon.Name,
@@ -261,18 +280,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineSurfaceIDRef,
                 refLineCommon.RefLineSurfaceIDRef,
                 refLineCommon.RefLineHeightKindSpecified);
+#endif
 
             // Distance and angle are read together under the length flag alone, so a bearing angle
             // is taken even if only the length was flagged in the file.
             if (refLineCommon.RefLineLenBearingSpecified)
             {
+#if OTHER_DOMAIN_VERSION // StakeoutLineSegmentParameter.Distance
                 parameter.Distance = refLineCommon.RefLineLenBearing.ToDistance(this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // StakeoutLineSegmentParameter.Angle
                 parameter.Angle = refLineCommon.RefLineAngBearing.ToAngle(this.AngularUnit);
+#endif
             }
 
             // Start and end are always assigned, unlike the guarded arc positions; what
             // CreatePosition returns when no flags are set decides whether the segment carries
             // positions at all.
+#if OTHER_DOMAIN_VERSION // StakeoutLineSegmentParameter.Start
             parameter.Start = this.CreatePosition(
                 crs,
                 refLineCommon.RefLineStartPointEast,
@@ -281,9 +306,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineStartPointNorthSpecified,
                 refLineCommon.RefLineStartPointOrthoHt,
                 refLineCommon.RefLineStartPointOrthoHtSpecified);
+#endif
 
+#if OTHER_DOMAIN_VERSION // StakeoutLineSegmentParameter.StartId
             parameter.StartId = refLineCommon.RefLineStartPointID;
+#endif
 
+#if OTHER_DOMAIN_VERSION // StakeoutLineSegmentParameter.End
             parameter.End = this.CreatePosition(
                 crs,
                 refLineCommon.RefLineEndPointEast,
@@ -292,8 +321,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 refLineCommon.RefLineEndPointNorthSpecified,
                 refLineCommon.RefLineEndPointOrthoHt,
                 refLineCommon.RefLineEndPointOrthoHtSpecified);
+#endif
 
+#if OTHER_DOMAIN_VERSION // StakeoutLineSegmentParameter.EndId
             parameter.EndId = refLineCommon.RefLineEndPointID;
+#endif
 
             // Grade is copied as a raw value without unit conversion.
             if (refLineCommon.RefLineGradeSpecified)

@@ -17,10 +17,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// </summary>
     /// <param name="applicationRoadRunnerRoad">The application road runner road parameters.</param>
     /// <returns>Stakeout parameter.</returns>
+#if OTHER_DOMAIN_VERSION // CreateStakeoutParameters inner guard left no return
     private IStakeoutParameter CreateStakeoutParameters( HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad )
     {
       // A null road or an unrecognised task type falls through to the default case and yields no
       // parameter, so callers must accept null.
+#if OTHER_DOMAIN_VERSION // StakeoutTaskTypes missing
       switch ( applicationRoadRunnerRoad?.RoadTaskType )
       {
         default:
@@ -44,7 +46,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         case StakeoutTaskTypes.SLOPES:
           return CreateStakeoutRoadSlopeParameter( applicationRoadRunnerRoad );
       }
+#endif
     }
+#endif
 
     /// <summary>
     /// Returns the stakeout reference feature parameters.
@@ -69,8 +73,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       // A line takes precedence over an area when both collections hold the same identifier; the
       // area is consulted only if no line matched.
-      if ( null == stakeoutReferenceFeatureParameter.ReferenceFeature && Areas.TryGetValue( refLineCommon.RefLine_ID, out Area area ) )
+#if OTHER_DOMAIN_VERSION // area assigned in a guarded statement
+      if ( null == stakeoutReferenceFeatureParameter.ReferenceFeature && Areas.TryGetValue( refLineCommon.RefLine_ID, out Alrinor.Sprout.Dom.Features.Area area ) )
         stakeoutReferenceFeatureParameter.ReferenceFeature = area;
+#endif
 
       ProcessStakeoutParameter( refLineCommon, stakeoutReferenceFeatureParameter );
 
@@ -85,7 +91,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     private IStakeoutParameter CreateStakeoutRoadCrownParameter( HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad )
     {
       var stakeoutRoadParameter = new StakeoutRoadCrownParameter();
+#if OTHER_DOMAIN_VERSION // StakeoutRoadCrownParameter.Name
       stakeoutRoadParameter.Name = applicationRoadRunnerRoad.RoadCentreLineName;
+#endif
       // For a crown task the right stringline takes the centre line name and the left takes the
       // first stringline name.
       stakeoutRoadParameter.RightStringlineName = applicationRoadRunnerRoad.RoadCentreLineName;
@@ -102,7 +110,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     private IStakeoutParameter CreateStakeoutRoadDtmParameter( HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad )
     {
       var stakeoutRoadParameter = new StakeoutRoadDTMParameter();
+#if OTHER_DOMAIN_VERSION // StakeoutRoadDTMParameter.Name
       stakeoutRoadParameter.Name = applicationRoadRunnerRoad.RoadSurface;
+#endif
       ProcessStakeoutParameter( applicationRoadRunnerRoad, stakeoutRoadParameter );
       return stakeoutRoadParameter;
     }
@@ -115,8 +125,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     private IStakeoutParameter CreateStakeoutRoadLayerParameter( HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad )
     {
       var stakeoutRoadParameter = new StakeoutRoadLayerParameter();
+#if OTHER_DOMAIN_VERSION // StakeoutRoadLayerParameter.Name
       stakeoutRoadParameter.Name = applicationRoadRunnerRoad.RoadLeftStringlineName;
+#endif
+#if OTHER_DOMAIN_VERSION // StakeoutRoadLayerParameter.Name2
       stakeoutRoadParameter.Name2 = applicationRoadRunnerRoad.RoadRightStringlineName;
+#endif
       ProcessStakeoutParameter( applicationRoadRunnerRoad, stakeoutRoadParameter );
       return stakeoutRoadParameter;
     }
@@ -129,8 +143,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     private IStakeoutParameter CreateStakeoutRoadSlopeParameter( HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad )
     {
       var stakeoutRoadParameter = new StakeoutRoadSlopeParameter();
+#if OTHER_DOMAIN_VERSION // StakeoutRoadSlopeParameter.Name
       stakeoutRoadParameter.Name = applicationRoadRunnerRoad.RoadHingeName;
+#endif
+#if OTHER_DOMAIN_VERSION // StakeoutRoadSlopeParameter.Name2
       stakeoutRoadParameter.Name2 = applicationRoadRunnerRoad.Road2ndLineName;
+#endif
       ProcessStakeoutParameter( applicationRoadRunnerRoad, stakeoutRoadParameter );
       return stakeoutRoadParameter;
     }
@@ -143,7 +161,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     private IStakeoutParameter CreateStakeoutRoadStringlineParameter( HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad )
     {
       var stakeoutRoadParameter = new StakeoutRoadStringlineParameter();
+#if OTHER_DOMAIN_VERSION // StakeoutRoadStringlineParameter.Name
       stakeoutRoadParameter.Name = applicationRoadRunnerRoad.RoadStringLineName1;
+#endif
       ProcessStakeoutParameter( applicationRoadRunnerRoad, stakeoutRoadParameter );
       return stakeoutRoadParameter;
     }
@@ -156,10 +176,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     private IStakeoutParameter CreateStakeoutRoadXSlopeParameter( HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad )
     {
       var stakeoutRoadParameter = new StakeoutRoadXSlopeParameter();
+#if OTHER_DOMAIN_VERSION // StakeoutRoadXSlopeParameter.Name
       stakeoutRoadParameter.Name = applicationRoadRunnerRoad.RoadLeftStringlineName;
+#endif
       // For a cross-slope task the second name is the centre line, paired with the left stringline
       // as the first name.
+#if OTHER_DOMAIN_VERSION // StakeoutRoadXSlopeParameter.Name2
       stakeoutRoadParameter.Name2 = applicationRoadRunnerRoad.RoadCentreLineName;
+#endif
       ProcessStakeoutParameter( applicationRoadRunnerRoad, stakeoutRoadParameter );
       return stakeoutRoadParameter;
     }
@@ -209,13 +233,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
       // Each value is copied only when its Specified flag is set, so values that are absent from
       // the file leave the result's existing values untouched.
+#if OTHER_DOMAIN_VERSION // ProcessReferenceLineMeasStkDesignChainage missing
       if ( refLineCommon.RefLineMeasStkDesignChainageSpecified )
         ProcessReferenceLineMeasStkDesignChainage( refLineCommon, referenceLinmiviLorResult );
+#endif
 
       // Distances are converted using the file's linear unit, so the stored values do not depend
       // on the unit the file was written in.
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.MeasuredStkDistStart
       if ( refLineCommon.RefLineMeasStkDistStartSpecified )
         referenceLinmiviLorResult.MeasuredStkDistStart = refLineCommon.RefLineMeasStkDistStart.ToDistance( LinearUnit );
+#endif
 
       if ( refLineCommon.RefLineMeasSDHingeSpecified )
         referenceLinmiviLorResult.SlopeDistanceHinge = refLineCommon.RefLineMeasSDHinge.ToDistance( LinearUnit );
@@ -227,24 +255,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         referenceLinmiviLorResult.HorizontalDistanceHinge = refLineCommon.RefLineMeasHDHinge.ToDistance( LinearUnit );
 
       // The slope ratio is a plain number and is copied without unit conversion.
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.DesignSlopeRatio
       if ( refLineCommon.RefLineDesignSlopeRatioSpecified )
         referenceLinmiviLorResult.DesignSlopeRatio = refLineCommon.RefLineDesignSlopeRatio;
+#endif
 
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.RefLineMeasZLocalOffset
       if ( refLineCommon.RefLineMeasZLocalOffsetSpecified )
         referenceLinmiviLorResult.RefLineMeasZLocalOffset = refLineCommon.RefLineMeasZLocalOffset.ToDistance( LinearUnit );
+#endif
 
-      if ( refLineCommon.RefLineDesignHingeVerSpecified )
-        referenceLinmiviLorResult.VerticalOffsetHinge = refLineCommon.RefLineDesignHingeVer.ToDistance( LinearUnit );
+      if ( refLineCommon.RefLineDesignHingeVertSpecified )
+        referenceLinmiviLorResult.VerticalOffsetHinge = refLineCommon.RefLineDesignHingeVert.ToDistance( LinearUnit );
 
       // The reference system is rebuilt from each record's own projection and datum fields, so
       // records in the same file can use different systems.
+#if OTHER_DOMAIN_VERSION // GetCoordinateReferenceSystem missing
       var coordinateReferenceSystem = GetCoordinateReferenceSystem( refLineCommon.RefLineProjectionType, refLineCommon.RefLineProjectionZone, refLineCommon.RefLineHorDatumType,
                                                                     refLineCommon.RefLineVerDatumType, refLineCommon.RefLineHeightType, refLineCommon.RefLineHeightKindSpecified );
+#endif
 
       // The height passed in is the measured hinge value minus the local Z offset, so a hinge of
       // 12.40 with a local offset of 0.15 gives 12.25; the offset is subtracted even when its
       // Specified flag is false, in which case the field's default value is used.
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.RefLineMeas
       referenceLinmiviLorResult.RefLineMeas = CreatePosition( coordinateReferenceSystem, refLineCommon.RefLineMeasEast, refLineCommon.RefLineMeasNorth, refLineCommon.RefLineMeasHinge - refLineCommon.RefLineMeasZLocalOffset, refLineCommon.RefLineMeasHghtAlt );
+#endif
     }
   }
 }

@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (applicationRoadRunnerRoad.RRAzimuthSpecified)
                 {
-                    stakeoutRoadResult.Azimuth = Alrinor.Sprout.Math.Units.Extensions.ToAngle(applicationRoadRunnerRoad.RRAzimuth, AngularUnit);
+                    stakeoutRoadResult.Azimuth = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(applicationRoadRunnerRoad.RRAzimuth, AngularUnit);
                 }
 
                 if (applicationRoadRunnerRoad.RRHeightDiffCentreLineSpecified)
@@ -53,7 +53,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // local ellipsoid with one, the local grid system without. The same flag is also
                 // passed as the last argument, so that choice and the position's height handling
                 // stay in step.
+#if OTHER_DOMAIN_VERSION // LocalGridSystem missing
                 stakeoutRoadResult.DesignPosition = CreatePosition(new CoordinateReferenceSystem((applicationRoadRunnerRoad.RRDesignPointOrthoHeightSpecified ? CoordinateReferenceSystem.LocalEllipsoid : LocalGridSystem)), applicationRoadRunnerRoad.RRDesignPointEasting, applicationRoadRunnerRoad.RRDesignPointNorthing, applicationRoadRunnerRoad.RRDesignPointElevation, applicationRoadRunnerRoad.RRDesignPointCode, applicationRoadRunnerRoad.RRDesignPointOrthoHeight, applicationRoadRunnerRoad.RRDesignPointOrthoHeightSpecified, applicationRoadRunnerRoad.RRStakeoutFeature, applicationRoadRunnerRoad.RRDesignPointOrthoHeightSpecified);
+#endif
             }
         }
 
@@ -80,25 +82,36 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // A blank or whitespace side string leaves ActualSide unchanged instead of going
             // through the kind conversion.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ActualSide
             if (!string.IsNullOrWhiteSpace(applicationRoadRunnerRoad.RRheightdiffcentrelinepositionside))
                 roadSurveyResult.ActualSide = ToOffSetDirectionKind(applicationRoadRunnerRoad.RRheightdiffcentrelinepositionside);
+#endif
 
             // The centre-line offset arrives as text and is parsed with the coordinate culture
             // format. If the text does not parse, ActualOffset keeps its previous value.
+#if OTHER_DOMAIN_VERSION // CoordinateDigitsCount missing
             if (double.TryParse(applicationRoadRunnerRoad.RROffsetCentreLine, NumberStyles.Any, CoordinateDigitsCount.CultureFormat, out double actualOffset))
             {
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ActualOffset
                 roadSurveyResult.ActualOffset = ToDistance(actualOffset, LinearUnit);
+#endif
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.Azimuth
             if (applicationRoadRunnerRoad.RRCentreLineTangentSpecified)
                 roadSurveyResult.Azimuth = HeXml19FileImport.ToAngle(applicationRoadRunnerRoad.RRCentreLineTangent, AngularUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.DeltaHeight
             if (applicationRoadRunnerRoad.RRHeightDiffCentreLineSpecified)
                 roadSurveyResult.DeltaHeight = HeXml19FileImport.ToDistance(applicationRoadRunnerRoad.RRHeightDiffCentreLine, LinearUnit);
+#endif
 
             // Unlike the stakeout position, this one always uses the local grid system. It passes
             // NaN as the feature and false as the last flag, whatever the orthometric-height flag
             // says.
+#if OTHER_DOMAIN_VERSION // LocalGridSystem missing
             roadSurveyResult.CurrentDesignPosition = CreatePosition(
                 new CoordinateReferenceSystem(LocalGridSystem),
                 applicationRoadRunnerRoad.RRDesignPointEasting,
@@ -109,35 +122,56 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 applicationRoadRunnerRoad.RRDesignPointOrthoHeightSpecified,
                 double.NaN,
                 false);
+#endif
 
             if (applicationRoadRunnerRoad.RRTangentBeginDeltaSpecified)
                 roadSurveyResult.DeltaChainageToHorizontalTangentPoint = ToDistance(applicationRoadRunnerRoad.RRTangentBeginDelta, LinearUnit);
             // These two values, and the lengths, cant, widening and design height below, are
             // written without any Specified check. An absent element therefore still overwrites
             // the target with the converted deserialized value.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.HorizontalDistanceToEndOfVerticalAlignment
             roadSurveyResult.HorizontalDistanceToEndOfVerticalAlignment = ToDistance(applicationRoadRunnerRoad.RoadHorizontalOffsetFromStart, LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.HorizontalDistanceToEndOfHorizontalAlignment
             roadSurveyResult.HorizontalDistanceToEndOfHorizontalAlignment = ToDistance(applicationRoadRunnerRoad.RoadChainage, LinearUnit);
+#endif
 
             if (applicationRoadRunnerRoad.RoadActualHeightSpecified)
                 roadSurveyResult.HeightAtEndOfVerticalAlignment = ToDistance(applicationRoadRunnerRoad.RoadActualHeight, LinearUnit);
             if (applicationRoadRunnerRoad.RRCenterLineRadiusSpecified)
                 roadSurveyResult.CenterlineRadius = ToDistance(applicationRoadRunnerRoad.RRCenterLineRadius, LinearUnit);
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CurveLength
             roadSurveyResult.CurveLength = ToDistance(applicationRoadRunnerRoad.RRCurveLength, LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.TransitionLength
             roadSurveyResult.TransitionLength = ToDistance(applicationRoadRunnerRoad.RRTransitionLength, LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CantDesign
             roadSurveyResult.CantDesign = ToDistance(applicationRoadRunnerRoad.RRCantDesign, LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.Cant
             roadSurveyResult.Cant = ToDistance(applicationRoadRunnerRoad.RRCant, LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.Widening
             roadSurveyResult.Widening = ToDistance(applicationRoadRunnerRoad.RRWidening, LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.DeltaHeightDesign
             roadSurveyResult.DeltaHeightDesign = ToDistance(applicationRoadRunnerRoad.RRDeltaHeightDesign, LinearUnit);
+#endif
 
             // Stores the reciprocal of the ToSlopeAngle result so the slope reads as a run per
             // unit of rise. For example, a value of 0.25 is stored as 4.
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.Slope
             if (applicationRoadRunnerRoad.RRSlopeSpecified)
                 roadSurveyResult.Slope = 1 / HeXml19FileImport.ToAngle(applicationRoadRunnerRoad.RRSlope, AngularUnit).ToSlopeAngle(SlopeUnit.None);
+#endif
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.Segment
             roadSurveyResult.Segment = ToSegmentKind(applicationRoadRunnerRoad.Roadsegment);
+#endif
 
             // The terrain-model comparison object is created only when one of these flags is set.
             // Otherwise ReferenceDTM is left as it was.
@@ -162,10 +196,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (applicationRoadRunnerRoad.RRPointSlopeSipeSpecified &&
                     applicationRoadRunnerRoad.RRPointSlopeSipe != 0)
                 {
+#if OTHER_DOMAIN_VERSION // RoadReferenceDTMSurveyResult.Slope
                     referenceDtmSurveyResult.Slope = 1 / applicationRoadRunnerRoad.RRPointSlopeSipe.ToSlopeAngle(SlopeUnit.None);
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.ReferenceDTM
                 roadSurveyResult.ReferenceDTM = referenceDtmSurveyResult;
+#endif
             }
 
             // A second reference line is attached when it has a non-blank name or any of its
@@ -191,17 +229,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (applicationRoadRunnerRoad.Road2ndLineActualHzOffsetSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // RoadReferenceLinmiviLorResult.ActualHzOffset
                     referencmiviLorResult.ActualHzOffset = ToDistance(applicationRoadRunnerRoad.Road2ndLineActualHzOffset, LinearUnit);
+#endif
                 }
 
                 if (applicationRoadRunnerRoad.Road2ndLineActualVertOffsetSpecified)
                 {
-                    referencmiviLorResult.ActualVertOffset = ToDistance(applicationRoadRunnerRoad.Road2ndLineActualVertOffset, LinearUnit);
+                    referencmiviLorResult.ActualVerticalOffset = ToDistance(applicationRoadRunnerRoad.Road2ndLineActualVertOffset, LinearUnit);
                 }
 
                 if (applicationRoadRunnerRoad.Road2ndLineDefinedHzOffsetSpecified)
                 {
+#if OTHER_DOMAIN_VERSION // RoadReferenceLinmiviLorResult.DefinedHzOffset
                     referencmiviLorResult.DefinedHzOffset = ToDistance(applicationRoadRunnerRoad.Road2ndLineDefinedHzOffset, LinearUnit);
+#endif
                 }
 
                 roadSurveyResult.ExtraLine = referencmiviLorResult;
@@ -221,7 +263,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (applicationRoadRunnerRoad.RoadSquareSlopeDistSpecified)
             {
+#if OTHER_DOMAIN_VERSION // IRoadSurveyResult.SquareSlopeDistance
                 roadSurveyResult.SquareSlopeDistance = ToDistance(applicationRoadRunnerRoad.RoadSquareSlopeDist, LinearUnit);
+#endif
             }
         }
     }

@@ -42,17 +42,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private void ProcessStakeoutParameter(RefLineCommon refLineCommon, IStakeoutPointParameter stakeoutParameter)
         {
-            if (refLineCommon.LineOffsetSpecified)
+            if (refLineCommon.RefLineOffsetSpecified)
             {
+#if OTHER_DOMAIN_VERSION // IStakeoutPointParameter.LineOffset
                 stakeoutParameter.LineOffset = refLineCommon.LineOffset.ToDistance(LinearUnit);
+#endif
             }
-            if (refLineCommon.HeightOffsetSpecified)
+            if (refLineCommon.RefLineHtOffsetSpecified)
             {
-                stakeoutParameter.HeightOffset = refLineCommon.HeightOffset.ToDistance(HeightUnit);
+                stakeoutParameter.HeightOffset = refLineCommon.RefLineHtOffset.ToDistance(HeightUnit);
             }
-            if (refLineCommon.ChainageSpecified)
+            if (refLineCommon.RefLineChainageSpecified)
             {
-                stakeoutParameter.Chainage = refLineCommon.Chainage.ToDistance(LinearUnit);
+                stakeoutParameter.Chainage = refLineCommon.RefLineChainage.ToDistance(LinearUnit);
             }
         }
         private static Dom.Tps.ATRMode ToAtrMode(
@@ -202,7 +204,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     return TPSSetupMethod.SetOrientation;
 
                 case Data.LandXml.HeXml.V19.TPSSetupMethodType.knownBacksight:
-                    return TPSSetupMethod.KnownBackSight;
+                    return TPSSetupMethod.KnownBacksight;
 
                 case Data.LandXml.HeXml.V19.TPSSetupMethodType.multipleBacksights:
                     return TPSSetupMethod.MultiBackSight;
@@ -234,34 +236,52 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             TPSTraverseApplication tpsTraverseApplication = new TPSTraverseApplication();
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.Name
             tpsTraverseApplication.Name = hexagonTraverseResults.Name;
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.Label
             tpsTraverseApplication.Label = hexagonTraverseResults.Label;
+#endif
             tpsTraverseApplication.Operator = hexagonTraverseResults.TravObserver;
             if (hexagonTraverseResults.TravDateSpecified)
             {
                 // The traverse date is taken as local time without conversion; only its kind is
                 // changed.
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.TimeStamp
                 tpsTraverseApplication.TimeStamp = DateTime.SpecifyKind(hexagonTraverseResults.TravDate, DateTimeKind.Local);
+#endif
             }
             if (hexagonTraverseResults.TravLengthSpecified)
             {
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.TraverseLength
                 tpsTraverseApplication.TraverseLength = hexagonTraverseResults.TravLength.ToDistance(LinearUnit);
+#endif
             }
             // Parameter and result are both built from the same traverse element.
+#if OTHER_DOMAIN_VERSION // CreateTPSTraverseParameter guarded
             tpsTraverseApplication.Parameter = CreateTPSTraverseParameter(hexagonTraverseResults);
+#endif
             tpsTraverseApplication.Result = CreateTPSTraverseResult(hexagonTraverseResults);
 
             return tpsTraverseApplication;
         }
+#if OTHER_DOMAIN_VERSION // CreateTPSTraverseParameter inner guard left no return
         private ITPSTraverseParameter CreateTPSTraverseParameter(HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults)
         {
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'TPSSettings' to 'TPSTraverseParameter, string.ToTraverseAdjustmentMethod
             return new TPSTraverseParameter(tpsSettings)
             {
                 AdjustmentMethod = hexagonTraverseResults.TravHzAdjustMethod.ToTraverseAdjustmentMethod(),
+#if OTHER_DOMAIN_VERSION // TPSTraverseParameter.BalanceMethod
                 BalanceMethod = Conversion.ParseTraverseBalanceMethod(hexagonTraverseResults.TravAdjustMethod),
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseParameter.DistanceError
                 DistanceError = hexagonTraverseResults.Trav2DErrClose.ToDistance(HeightUnit),
+#endif
             };
+#endif
         }
+#endif
         private ITPSTraverseResult CreateTPSTraverseResult(
             HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults)
         {
@@ -286,8 +306,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // error of 0.
             if (double.IsNaN(tpsTraverseResult.LengthOfError) == false && double.IsNaN(tpsTraverseResult.DirectionOfError) == false)
             {
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.DistanceError
                 tpsTraverseResult.DistanceError = tpsTraverseResult.LengthOfError * System.Math.Cos(tpsTraverseResult.DirectionOfError);
+#endif
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.LateralError
                 tpsTraverseResult.LateralError = tpsTraverseResult.LengthOfError * System.Math.Sin(tpsTraverseResult.DirectionOfError);
+#endif
             }
             // The closure Helmert transformation is only built for the "compass" balance method,
             // compared ordinally and case-sensitively; any other method leaves ClosureError unset.
@@ -309,14 +333,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         hexagonTraverseResults.Trav2DHlmrtNorthShft.ToDistance(LinearUnit),
                         hexagonTraverseResults.Trav2DHlmrtEastShft.ToDistance(LinearUnit));
                 }
-                if (hexagonTraverseResults.Trav2DHlmrtScaleSpecified)
+                if (hexagonTraverseResults.Trav2DHlmrtScaleFactSpecified)
                 {
-                    unadjustedClosureError.Scale = hexagonTraverseResults.Trav2DHlmrtScale;
+                    unadjustedClosureError.Scale = hexagonTraverseResults.Trav2DHlmrtScaleFact;
                     // The same Helmert scale is kept both on the closure transformation and as the
                     // result's ScaleFactor.
-                    tpsTraverseResult.ScaleFactor = hexagonTraverseResults.Trav2DHlmrtScale;
+                    tpsTraverseResult.ScaleFactor = hexagonTraverseResults.Trav2DHlmrtScaleFact;
                 }
+#if OTHER_DOMAIN_VERSION // TPSTraverseResult.ClosureError
                 tpsTraverseResult.ClosureError = unadjustedClosureError;
+#endif
             }
             return tpsTraverseResult;
         }
@@ -373,7 +399,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ProcessTPSInstrumentMeasurement(referencedTpsInstrumentMeasurement, hexagonRawObservation);
             // The technical point entry for this target is replaced with the measurement's own
             // technical point, so both tables refer to the same object.
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.TechnicalPoint
             TechnicalPoints[hexagonRawObservation.targetPntRef] = referencedTpsInstrumentMeasurement.TechnicalPoint;
+#endif
         }
         #endregion Methods
     }

@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (hexagonValueRegion == CodeAttributesTypeValueRegion.Range)
                 return CodeAttributeRegion.Range;
             if (hexagonValueRegion == CodeAttributesTypeValueRegion.ChoiceList)
-                return CodeAttributeRegion.ChoiceList;
+                return CodeAttributeRegion.Choicelist;
 
             // Any region other than Range or ChoiceList is read as free text.
             return CodeAttributeRegion.Text;
@@ -56,7 +56,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return null;
 
             // The desc element is stored as the free code's DateTime.
+#if OTHER_DOMAIN_VERSION // CS0029 Cannot implicitly convert type 'string' to 'System.DateTime'
             freeCode = new FreeCode { DateTime = hexagonFreeCode.desc };
+#endif
             freeCode.DataSource = DataSource;
 
             codeInstance = new CodeInstance(hexagonFreeCode.name, DataSource);
@@ -120,15 +122,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!string.IsNullOrEmpty(hexagonAreaCode.color))
             {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.FillColor
                 if (Conversion.TryParseColor(hexagonAreaCode.color, out Color color))
                     style.Value.FillColor = color;
+#endif
             }
 
             // Zero means no fill kind; any other value is cast across to FillKind by its number,
             // so both enums must keep matching values.
             if ((int)hexagonAreaCode.type != 0)
             {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.FillKind
                 style.Value.FillKind = (FillKind)(int)hexagonAreaCode.type;
+#endif
             }
 
             if (!string.IsNullOrEmpty(hexagonAreaCode.code))
@@ -137,13 +143,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 code = new Code(hexagonAreaCode.code, CodeKind.Area);
             }
 
-            if (!string.IsNullOrEmpty(hexagonAreaCode.desc))
+            if (!string.IsNullOrEmpty(hexagonAreaCode.codeDesc))
             {
                 // A description with no code still yields an area code, named by the empty or null
                 // code string.
                 if (code == null)
                     code = new Code(hexagonAreaCode.code, CodeKind.Area);
-                code.Description = hexagonAreaCode.desc;
+                code.Description = hexagonAreaCode.codeDesc;
             }
 
             if (!string.IsNullOrEmpty(hexagonAreaCode.name))
@@ -159,8 +165,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     codeInstance.Attributes = new System.Collections.Generic.Dictionary<string, object>();
                 }
 
+#if OTHER_DOMAIN_VERSION // Code.Kind
                 if (code == null)
                     code = new Code { Kind = CodeKind.Area };
+#endif
 
                 foreach (var hexagonAttribute in hexagonAreaCode.Attribute)
                 {
@@ -177,15 +185,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The area only takes the instance when it carries a code; an instance built just to
             // hold attributes is otherwise dropped.
+#if OTHER_DOMAIN_VERSION // IFeature.CodeInstance
             if (!string.IsNullOrEmpty(codeInstance?.Code))
                 area.CodeInstance = codeInstance;
+#endif
 
             // With both a valid group and a valid code, the group goes into the code table and the
             // style is attached even when nothing set it, so the code then holds an empty default
             // style.
             if (groupCode != null && groupCode.IsValid && code != null && code.IsValid)
             {
+#if OTHER_DOMAIN_VERSION // CS0411 The type arguments for method 'ValueTransformerConfigurationExtensions
                 CodeTableBuilder.Add(groupCode);
+#endif
                 code.Style = style.Value;
 
                 // An area style already present is never replaced.
@@ -216,7 +228,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var codeGroups = hexagonCodeGroups.Select(CreateCodeGroup).Where(c => c != null);
             foreach (var codeGroup in codeGroups)
             {
+#if OTHER_DOMAIN_VERSION // CS0411 The type arguments for method 'ValueTransformerConfigurationExtensions
                 CodeTableBuilder.Add(codeGroup);
+#endif
             }
         }
 

@@ -46,15 +46,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Traverse applications are matched by name, so results that share a TravID add
                 // stations to one application instead of creating duplicates.
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.Name
                 var tpsTraverseApplication = TPSTraverseApplications.FirstOrDefault(p => p.Name == hexagonTraverseResults.TravID);
+#endif
 
+#if OTHER_DOMAIN_VERSION // tpsTraverseApplication guarded above
                 if (tpsTraverseApplication == null)
                 {
                     tpsTraverseApplication = CreateTPSTraverseApplication(hexagonTraverseResults);
                     TPSTraverseApplications.AddChecked(tpsTraverseApplication);
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION // tpsTraverseApplication guarded above
                 ProcessTPSTraverseStations(tpsTraverseApplication, hexagonTraverseResults);
+#endif
             }
         }
 
@@ -64,19 +70,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // keep whatever the result already holds.
             if (hexagonTraverseResults.TravClosedNorthErrorSpecified)
             {
-                traverseResult.ClosedNorthError = hexagonTraverseResults.TravClosedNorthError.ToLength(LinearUnit);
+                traverseResult.NorthError = hexagonTraverseResults.TravClosedNorthError.ToDistance(LinearUnit);
             }
 
             if (hexagonTraverseResults.TravClosedEastErrorSpecified)
             {
-                traverseResult.ClosedEastError = hexagonTraverseResults.TravClosedEastError.ToLength(LinearUnit);
+                traverseResult.EastError = hexagonTraverseResults.TravClosedEastError.ToDistance(LinearUnit);
             }
 
             if (hexagonTraverseResults.TravClosedHeightErrorSpecified)
             {
                 // Height error uses the height unit, while north, east and relative errors use the
                 // linear unit.
-                traverseResult.ClosedHeightError = hexagonTraverseResults.TravClosedHeightError.ToLength(HeightUnit);
+                traverseResult.HeightError = hexagonTraverseResults.TravClosedHeightError.ToDistance(HeightUnit);
             }
 
             if (hexagonTraverseResults.TravClosedErrorDirectionSpecified)
@@ -91,19 +97,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonTraverseResults.TravRelativeErrorToStationSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.RelativeError
                 traverseResult.RelativeError = hexagonTraverseResults.TravRelativeErrorToStation.ToLength(LinearUnit);
+#endif
             }
 
             // The accuracy ratios arrive as text; if they cannot be parsed, the current value
             // stays as it is.
             if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravYAccMax, out double accuracyRatioNorth))
             {
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.AccuracyRatioNorth
                 traverseResult.AccuracyRatioNorth = accuracyRatioNorth;
+#endif
             }
 
             if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravXAccMax, out double accuracyRatioEast))
             {
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.AccuracyRatioEast
                 traverseResult.AccuracyRatioEast = accuracyRatioEast;
+#endif
             }
         }
 
@@ -115,24 +127,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
-            if (hexagonTpsCorrection.AtmosPPMSpecified)
+            if (hexagonTpsCorrection.atmosphericPPMSpecified)
             {
-                tpsCorrection.AtmosphericPPM = hexagonTpsCorrection.AtmosPPM;
+                tpsCorrection.AtmosphericPPM = hexagonTpsCorrection.atmosphericPPM;
             }
 
             if (hexagonTpsCorrection.IHeightKSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.InstrumentHeight
                 tpsCorrection.InstrumentHeight = hexagonTpsCorrection.IHeightK.ToLength(LinearUnit);
+#endif
             }
 
             if (hexagonTpsCorrection.GeoiDHSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.GeoidUndulation
                 tpsCorrection.GeoidUndulation = hexagonTpsCorrection.GeoiDH.ToLength(LinearUnit);
+#endif
             }
 
-            if (hexagonTpsCorrection.atmosPSpecified)
+            if (hexagonTpsCorrection.pressureSpecified)
             {
-                tpsCorrection.Pressure = hexagonTpsCorrection.atmosP.ToPressure(PressureUnit);
+                tpsCorrection.Pressure = hexagonTpsCorrection.pressure.ToPressure(PressureUnit);
             }
 
             if (hexagonTpsCorrection.dryTemperatureSpecified)
@@ -145,14 +161,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 tpsCorrection.WetTemperature = hexagonTpsCorrection.wetTemperature.ToTemperature(TemperatureUnit);
             }
 
-            if (hexagonTpsCorrection.RefractiveCoeffSpecified)
+            if (hexagonTpsCorrection.refractionCoefficientSpecified)
             {
-                tpsCorrection.RefractionCoefficient = (double)hexagonTpsCorrection.RefractiveCoeff;
+                tpsCorrection.RefractionCoefficient = (double)hexagonTpsCorrection.refractionCoefficient;
             }
 
             if (hexagonTpsCorrection.humiditySpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSCorrection.Humidity
                 tpsCorrection.Humidity = hexagonTpsCorrection.humidity;
+#endif
             }
 
             // The geometric values are collected in a fixed order: M, then Hx, then Individual.
@@ -179,7 +197,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // being replaced by an empty array.
             if (geometricPPm.Count > 0)
             {
+#if OTHER_DOMAIN_VERSION // CS0029 Cannot implicitly convert type 'double[]' to 'double'
                 tpsCorrection.GeometricPPM = geometricPPm.ToArray();
+#endif
             }
         }
 
@@ -192,17 +212,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonRawObservation.edmKindSpecified)
             {
-                tpsInstrumentMeasurement.EdmKind = ToEdmKind(hexagonRawObservation.edmKind);
+                tpsInstrumentMeasurement.EDMKind = ToEdmKind(hexagonRawObservation.edmKind);
             }
 
             if (hexagonRawObservation.atrModeSpecified)
             {
-                tpsInstrumentMeasurement.AtrMode = hexagonRawObservation.atrMode.ToAtrMode();
+#if OTHER_DOMAIN_VERSION // ATRMode.ToAtrMode
+                tpsInstrumentMeasurement.ATRMode = hexagonRawObservation.atrMode.ToAtrMode();
+#endif
             }
 
             if (hexagonRawObservation.edmModeSpecified)
             {
-                tpsInstrumentMeasurement.EdmMode = ToEdmMode(hexagonRawObservation.edmMode);
+                tpsInstrumentMeasurement.EDMMode = ToEdmMode(hexagonRawObservation.edmMode);
             }
 
             // A correction reference that is not in TPSCorrections is ignored, and the measurement
@@ -211,7 +233,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (TPSCorrections.TryGetValue(hexagonRawObservation.tpsCorrectionRef, out var tpsCorrection))
                 {
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.TPSCorrection
                     tpsInstrumentMeasurement.TPSCorrection = tpsCorrection;
+#endif
                 }
             }
 
@@ -229,7 +253,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Only an explicit meanFace of true changes Face; false or absent leaves it unchanged.
             if (hexagonRawObservation.meanFaceSpecified && hexagonRawObservation.meanFace)
             {
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentMeasurement.Face
                 tpsInstrumentMeasurement.Face = FaceKind.Both;
+#endif
             }
 
             /// TPSTarget
@@ -248,6 +274,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Computed distances only fill values that are still NaN, so distances already on the
             // measurement take precedence.
+#if OTHER_DOMAIN_VERSION // CS1620 Argument 2 must be passed with the 'out' keyword, CS1620 Argument 3 must be passed with the 'out' keyword
             if (tpsInstrumentMeasurement.CalculateHorizontalAndVerticalDistance(ref horizontalDistance, ref verticalDistance))
             {
                 if (!double.IsNaN(horizontalDistance) && double.IsNaN(tpsInstrumentMeasurement.HorizontalDistance))
@@ -260,6 +287,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     tpsInstrumentMeasurement.VerticalDistance = verticalDistance;
                 }
             }
+#endif
 
             /// Geometry
             if (!hexagonRawObservation.edmKindSpecified)
@@ -273,19 +301,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Only a point with an undefined role is classified, so a role that was already
             // assigned is never overridden.
-            if (point != null && point.Role == PointRole.Undefined)
+            if (point != null && point.PointRole == PointRole.Undefined)
             {
                 switch (hexagonRawObservation.edmKind)
                 {
                     // reflectorless measurement => fine point
                     case EDMType.reflectorless:
-                        point.Role = PointRole.Fine;
+                        point.PointRole = PointRole.Fine;
                         break;
 
                     // measurement to a reflector => rough point
                     case EDMType.reflector:
                     case EDMType.longRange:
-                        point.Role = PointRole.Rough;
+                        point.PointRole = PointRole.Rough;
                         break;
 
                     // Other EDM kinds leave the role undefined.
@@ -303,21 +331,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (hexagonInstrumentSetup.tpsSetupMethodSpecified)
             {
+#if OTHER_DOMAIN_VERSION // TPSSetupMethodType.ToTPSSetupMethod
                 var tpsSetupMethod = hexagonInstrumentSetup.tpsSetupMethod.ToTPSSetupMethod();
+#endif
 
                 if (tpsSetupApplication == null)
                 {
                     // When no application existed, a new one is attached and the method returns
                     // here. The setup result below is not processed in this case.
+#if OTHER_DOMAIN_VERSION // tpsSetupMethod guarded above
                     tpsInstrumentSetup.SetupApplication(new TPSSetupApplication() { SetupMethod = tpsSetupMethod });
+#endif
                     return;
                 }
                 else
                 {
                     /// method
+#if OTHER_DOMAIN_VERSION // tpsSetupMethod guarded above
                     tpsSetupApplication.SetupMethod = tpsSetupMethod;
+#endif
                     // Called after the method is changed on the existing application.
+#if OTHER_DOMAIN_VERSION // ITPSInstrumentSetup.UpdateSetupApplication
                     tpsInstrumentSetup.UpdateSetupApplication();
+#endif
                 }
             }
 

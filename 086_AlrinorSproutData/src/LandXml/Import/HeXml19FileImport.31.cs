@@ -90,16 +90,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// its deviation are unitless and are copied as they are.
 			Helmert3D transform = new Helmert3D
 			{
+#if OTHER_DOMAIN_VERSION // Helmert3D.HeightSystem
 				HeightSystem = HeightKind.Orthometric,
+#endif
+#if OTHER_DOMAIN_VERSION // Helmert3D.Kind
 				Kind = TransformationModelKind.Similarity,
+#endif
 				Shift = new Vector3D(hexagonOrientateObjectResults.shiftdX.ToDistance(base.LinearUnit), hexagonOrientateObjectResults.shiftdY.ToDistance(base.LinearUnit), hexagonOrientateObjectResults.shiftdZ.ToDistance(base.LinearUnit)),
+#if OTHER_DOMAIN_VERSION // Helmert3D.StandardDeviation
 				StandardDeviation = new Vector3D(hexagonOrientateObjectResults.stdDevShiftdX.ToDistance(base.LinearUnit), hexagonOrientateObjectResults.stdDevShiftdY.ToDistance(base.LinearUnit), hexagonOrientateObjectResults.stdDevShiftdZ.ToDistance(base.LinearUnit)),
+#endif
+#if OTHER_DOMAIN_VERSION // Helmert3D.RotationCenter
 				RotationCenter = new Vector3D(hexagonOrientateObjectResults.rotationOriginalX.ToDistance(base.LinearUnit), hexagonOrientateObjectResults.rotationOriginalY.ToDistance(base.LinearUnit), hexagonOrientateObjectResults.rotationOriginalZ.ToDistance(base.LinearUnit)),
+#endif
+#if OTHER_DOMAIN_VERSION // Helmert3D.RotationCenterStandardDeviation
 				RotationCenterStandardDeviation = new Vector3D(hexagonOrientateObjectResults.stdDevRotationOriginalX.ToDistance(base.LinearUnit), hexagonOrientateObjectResults.stdDevRotationOriginalY.ToDistance(base.LinearUnit), hexagonOrientateObjectResults.stdDevRotationOriginalZ.ToDistance(base.LinearUnit)),
+#endif
 				Rotation = new Vector3D(hexagonOrientateObjectResults.rotationX.ToRawAngle(base.AngularUnit), hexagonOrientateObjectResults.rotationY.ToRawAngle(base.AngularUnit), hexagonOrientateObjectResults.rotationZ.ToRawAngle(base.AngularUnit)),
+#if OTHER_DOMAIN_VERSION // Helmert3D.RotationStandardDeviation
 				RotationStandardDeviation = new Vector3D(hexagonOrientateObjectResults.stdDevRotationX.ToAngle(base.AngularUnit), hexagonOrientateObjectResults.stdDevRotationY.ToAngle(base.AngularUnit), hexagonOrientateObjectResults.stdDevRotationZ.ToAngle(base.AngularUnit)),
+#endif
 				Scale = hexagonOrientateObjectResults.scale,
+#if OTHER_DOMAIN_VERSION // Helmert3D.ScaleStandardDeviation
 				ScaleStandardDeviation = hexagonOrientateObjectResults.stdDevScale
+#endif
 			};
 			tpsSetupApplication.TransformationParam = transform;
 			// Each station deviation is optional. A missing value leaves the existing property
@@ -124,7 +138,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			}
 			if (hexagonOrientateObjectResults.OrientationResults != null)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.SdOrientation
 				tpsSetupApplication.SdOrientation = hexagonOrientateObjectResults.OrientationResults.stdDevOrientation.ToAngle(base.AngularUnit);
+#endif
 			}
 			if (hexagonOrientateObjectResults.BacksightResults == null)
 			{
@@ -144,11 +160,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				{
 					// With duplicate observation Ids, only the first matching observation receives
 					// the result.
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.Id, ITechnicalPoint.ExternalId
 					ITPSSetupObservation tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault((ITPSSetupObservation observation) => observation.Id == sourceTechnicalPoint.ExternalId);
+#endif
+#if OTHER_DOMAIN_VERSION // tpsSetupObservation guarded above
 					if (tpsSetupObservation != null)
 					{
 						this.ProcessTPSSetupObservation(tpsSetupObservation, backsightResultsType);
 					}
+#endif
 				}
 			}
 		}
@@ -161,18 +181,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		{
 			// Every resection type is mapped through AutoMapper, so each ResectionType value needs
 			// a map to ResectionKind.
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.ResectionKind
 			tpsSetupApplication.ResectionKind = base.FileImport.mapper.Map<ResectionKind>(hexagonResectionResults.resectionType);
+#endif
 			// Only the Helmert type changes the setup method. Other types leave TPSSetupMethod as
 			// it was.
 			if (hexagonResectionResults.resectionType == ResectionType.Helmert)
 			{
-				tpsSetupApplication.TPSSetupMethod = TPSSetupMethod.Resection3DHelmert;
+				tpsSetupApplication.SetupMethod = TPSSetupMethod.Resection3DHelmert;
 			}
 			// The Specified flags are set by XML deserialisation. Without them, a value type left
 			// at its default could not be told apart from an absent attribute.
 			if (hexagonResectionResults.helmertHgtMethodSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // LandXml12FileImport.FileImport, TPSSetupHeightWeightingKind missing
 				tpsSetupApplication.FreeStationHeightWeightingKind = base.FileImport.mapper.Map<TPSSetupHeightWeightingKind>(hexagonResectionResults.helmertHgtMethod);
+#endif
 			}
 			if (hexagonResectionResults.scaleSpecified)
 			{
@@ -201,7 +225,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			}
 			if (hexagonResectionResults.OrientationResults != null)
 			{
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.SdOrientation
 				tpsSetupApplication.SdOrientation = hexagonResectionResults.OrientationResults.stdDevOrientation.ToAngle(base.AngularUnit);
+#endif
 			}
 			if (hexagonResectionResults.BacksightResults == null)
 			{
@@ -214,11 +240,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				ITechnicalPoint sourceTechnicalPoint = base.GetTechnicalPoint(backsightResultsType.id);
 				if (sourceTechnicalPoint != null)
 				{
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.Id, ITechnicalPoint.ExternalId
 					ITPSSetupObservation tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault((ITPSSetupObservation observation) => observation.Id == sourceTechnicalPoint.ExternalId);
+#endif
+#if OTHER_DOMAIN_VERSION // tpsSetupObservation guarded above
 					if (tpsSetupObservation != null)
 					{
 						this.ProcessTPSSetupObservation(tpsSetupObservation, backsightResultsType);
 					}
+#endif
 				}
 			}
 		}
@@ -246,11 +276,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				ITechnicalPoint sourceTechnicalPoint = base.GetTechnicalPoint(backsightResultsType.id);
 				if (sourceTechnicalPoint != null)
 				{
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.Id, ITechnicalPoint.ExternalId
 					ITPSSetupObservation tpsSetupObservation = tpsSetupApplication.SetupObservations.FirstOrDefault((ITPSSetupObservation observation) => observation.Id == sourceTechnicalPoint.ExternalId);
+#endif
+#if OTHER_DOMAIN_VERSION // tpsSetupObservation guarded above
 					if (tpsSetupObservation != null)
 					{
 						this.ProcessTPSSetupObservation(tpsSetupObservation, backsightResultsType);
 					}
+#endif
 				}
 			}
 		}

@@ -16,14 +16,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (hexagonMultipleBacksightsResults.scaleSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSSetupApplication.ScaleValue
                 tpsSetupApplication.ScaleValue = hexagonMultipleBacksightsResults.scale;
+#endif
                 if (hexagonMultipleBacksightsResults.scaleFixed)
                 {
-                    tpsSetupApplication.CalculationOptions |= SetupCalculationOptions.FixedScale;
+                    tpsSetupApplication.SetupCalculationOptions |= SetupCalculationOptions.FixedScale;
                 }
             }
             // A direct setup only supplies a station height; otherwise the orientation correction
             // is taken. The two results are never both applied.
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults.DirectSetupResult
             if (hexagonMultipleBacksightsResults.directSetup && hexagonMultipleBacksightsResults.DirectSetupResult != null)
             {
                 if (hexagonMultipleBacksightsResults.DirectSetupResult.heightBS != null)
@@ -33,8 +36,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             else if (hexagonMultipleBacksightsResults.OrientationResults != null)
             {
-                tpsSetupApplication.SdHorizontalAngle = hexagonMultipleBacksightsResults.OrientationResults.hzCorr.ToSdAngle(AngularUnit);
+                tpsSetupApplication.SdHorizontalAngle = hexagonMultipleBacksightsResults.OrientationResults.hzCorr.ToRawAngle(AngularUnit);
             }
+#endif
             // Scale and orientation above are still applied when no backsight results exist.
             if (hexagonMultipleBacksightsResults.BacksightResults == null)
             {
@@ -74,11 +78,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Horizontal distance and height difference are always written; slope distance only
             // when the file marks it as present.
-            tpsSetupObservation.DeltaHorizontalDistance = hexagonKnownBacksightResult.deltaHzDist.ToDecimal(LinearUnit);
-            tpsSetupObservation.DeltaHeight = hexagonKnownBacksightResult.deltaZ.ToDecimal(HeightUnit);
+            tpsSetupObservation.DeltaHorizontalDistance = hexagonKnownBacksightResult.deltaHzDist.ToDistance(LinearUnit);
+            tpsSetupObservation.DeltaHeight = hexagonKnownBacksightResult.deltaHgt.ToDistance(HeightUnit);
             if (hexagonKnownBacksightResult.deltaSlopeDistSpecified)
             {
-                tpsSetupObservation.DeltaSpaceDistance = hexagonKnownBacksightResult.deltaSlopeDist.ToDecimal(LinearUnit);
+                tpsSetupObservation.DeltaSlopeDistance = hexagonKnownBacksightResult.deltaSlopeDist.ToDistance(LinearUnit);
             }
         }
 
@@ -88,21 +92,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // the observation already held.
             if (hexagonBacksightResult.deltaHzDistSpecified)
             {
-                tpsSetupObservation.DeltaHorizontalDistance = hexagonBacksightResult.deltaHzDist.ToDecimal(LinearUnit);
+                tpsSetupObservation.DeltaHorizontalDistance = hexagonBacksightResult.deltaHzDist.ToDistance(LinearUnit);
             }
             if (hexagonBacksightResult.deltaZSpecified)
             {
-                tpsSetupObservation.DeltaHeight = hexagonBacksightResult.deltaZ.ToDecimal(HeightUnit);
+                tpsSetupObservation.DeltaHeight = hexagonBacksightResult.deltaZ.ToDistance(HeightUnit);
             }
             if (hexagonBacksightResult.hzAngleSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.RawAzimuth
                 tpsSetupObservation.RawAzimuth = hexagonBacksightResult.hzAngle.ToRawAngle(AngularUnit);
+#endif
             }
             if (hexagonBacksightResult.deltaSlopeDistSpecified)
             {
-                tpsSetupObservation.DeltaSpaceDistance = hexagonBacksightResult.deltaSlopeDist.ToDecimal(LinearUnit);
+                tpsSetupObservation.DeltaSlopeDistance = hexagonBacksightResult.deltaSlopeDist.ToDistance(LinearUnit);
             }
+#if OTHER_DOMAIN_VERSION // ITPSSetupObservation.Usage
             tpsSetupObservation.Usage = hexagonBacksightResult.usage.ToSetupObservationUsage();
+#endif
             // The target is only replaced when the point resolves; an unknown ID keeps the
             // existing target.
             TechnicalPoint technicalPoint = GetTechnicalPoint(hexagonBacksightResult.id);
@@ -123,7 +131,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var reflectorHeight = double.NaN;
             if (hexagonRawObservation.reflectorHtSpecified)
             {
-                reflectorHeight = hexagonRawObservation.reflectorHt.ToDecimal(LinearUnit);
+                reflectorHeight = hexagonRawObservation.reflectorHt.ToDistance(LinearUnit);
             }
             var text = string.Empty;
             // With no reflector ID, only an EDM type explicitly marked reflectorless selects the
@@ -155,10 +163,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
             // The same ID means the reflector already matches, so no new one is fetched.
+#if OTHER_DOMAIN_VERSION // ITPSReflector.Id
             if (string.Equals(target.Reflector.Id, text))
             {
                 return;
             }
+#endif
             target.Reflector = GetOrCreateTPSReflector(text, reflectorHeight);
         }
     }

@@ -48,8 +48,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // A setup found by TravPointRef takes precedence; the referenced measurement's station
             // is used only when no setup was found by reference, but the measurement itself is
             // still kept for later use.
+#if OTHER_DOMAIN_VERSION // ITPSMeasurement.InstrumentSetup
             if (ReferencedMeasurements.TryGetValue(hexagonTraverseResults.TravPointID, out instrumentMeasurement) && referencedSetup == null)
                 referencedSetup = instrumentMeasurement.InstrumentSetup as TPSInstrumentSetup;
+#endif
 
             if (referencedSetup == null)
                 return;
@@ -74,12 +76,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // here, so the traverse setup can receive a null backsight or referenced setup.
             if (decimal.Compare(hexagonTraverseResults.TravNumberOfSets, decimal.Zero) <= 0)
             {
+#if OTHER_DOMAIN_VERSION // instrumentMeasurement assigned in a guarded statement
                 referencedMeasurement = instrumentMeasurement;
+#endif
             }
             else
             {
                 // A point that already exists is copied so that changing its role to Traverse
                 // affects only the imported copy, not the stored point.
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.IsNew
                 if (!technicalPoint.IsNew)
                 {
                     technicalPoint = new TechnicalPoint(technicalPoint)
@@ -87,26 +92,36 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         DataSource = DataSource
                     };
                 }
-                technicalPoint.Role = PointRole.Traverse;
+#endif
+                technicalPoint.PointRole = PointRole.Traverse;
 
                 TPSReducedMeasurement reducedMeasurement = new TPSReducedMeasurement()
                 {
+#if OTHER_DOMAIN_VERSION // TPSReducedMeasurement.InstrumentSetup
                     InstrumentSetup = referencedSetup,
+#endif
+#if OTHER_DOMAIN_VERSION // TPSReducedMeasurement.InstrumentHeight
                     InstrumentHeight = referencedSetup.InstrumentHeight
+#endif
                 };
                 ((MeasurementEntity)reducedMeasurement).Target = new TPSTarget()
                 {
+#if OTHER_DOMAIN_VERSION // TPSTarget.Point
                     Point = technicalPoint
+#endif
                 };
                 reducedMeasurement.DataSource = DataSource;
 
                 // The instrument measurement's target replaces the technical point target set
                 // above, so the new technical point is used only when no instrument measurement
                 // exists.
+#if OTHER_DOMAIN_VERSION // instrumentMeasurement assigned in a guarded statement
                 if (instrumentMeasurement != null)
                 {
                     ((MeasurementEntity)reducedMeasurement).Target = instrumentMeasurement.Target;
+#if OTHER_DOMAIN_VERSION // ITPSMeasurement.TargetHeight, TPSReducedMeasurement.TargetHeight
                     reducedMeasurement.TargetHeight = instrumentMeasurement.TargetHeight;
+#endif
                     ((MeasurementEntity)reducedMeasurement).DateTime = instrumentMeasurement.DateTime;
 
                     // Remove the instrument measurement from the measurements
@@ -114,6 +129,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         // Reference equality finds this exact instance, not an equal-looking
                         // measurement, and only the first match is cleared.
+#if OTHER_DOMAIN_VERSION // CS0021 Cannot apply indexing with [] to an expression of type 'ChunkedCollect
                         if (ReferenceEquals(instrumentMeasurement, Measurements[i]))
                         {
                             // The entry is set to null rather than removed so that indexes into
@@ -122,38 +138,42 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             Measurements[i] = null;
                             break;
                         }
+#endif
                     }
                 }
+#endif
 
                 // The mean horizontal angle wins; when only a mean azimuth is given it is turned
                 // into a horizontal angle by subtracting the setup orientation, e.g. azimuth 120
                 // with orientation 30 gives 90.
-                if (hexagonTraverseResults.TravAllSetsMeanHzAngleSpecified)
-                    ((TPSMeasurement)reducedMeasurement).HorizontalAngle = hexagonTraverseResults.TravAllSetsMeanHzAngle.ToAngle(AngularUnit);
+                if (hexagonTraverseResults.TravAllSetsMeanHzSpecified)
+                    ((TPSMeasurement)reducedMeasurement).HorizontalAngle = hexagonTraverseResults.TravAllSetsMeanHz.ToAngle(AngularUnit);
                 else if (hexagonTraverseResults.TravAllSetsMeanAzimuthSpecified)
                     ((TPSMeasurement)reducedMeasurement).HorizontalAngle = (hexagonTraverseResults.TravAllSetsMeanAzimuth - referencedSetup.OrientationAzimuth).ToAngle(AngularUnit);
 
                 if (hexagonTraverseResults.TravHzAngleStdDevSpecified)
                     reducedMeasurement.SdHorizontalAngle = hexagonTraverseResults.TravHzAngleStdDev.ToAngle(AngularUnit);
 
-                if (hexagonTraverseResults.TravAllSetsMeanSlopeDistSpecified)
-                    reducedMeasurement.SlopeDistance = hexagonTraverseResults.TravAllSetsMeanSlopeDist.ToLinear(LinearUnit);
+                if (hexagonTraverseResults.TravAllSetsMeanDistSpecified)
+                    reducedMeasurement.SlopeDistance = hexagonTraverseResults.TravAllSetsMeanDist.ToDistance(LinearUnit);
 
-                if (hexagonTraverseResults.TravAllSetsMeanVertAngleSpecified)
-                    reducedMeasurement.VerticalAngle = hexagonTraverseResults.TravAllSetsMeanVertAngle.ToAngle(AngularUnit);
+                if (hexagonTraverseResults.TravAllSetsMeanVertSpecified)
+                    reducedMeasurement.VerticalAngle = hexagonTraverseResults.TravAllSetsMeanVert.ToAngle(AngularUnit);
 
                 if (hexagonTraverseResults.TravVertAngleStdDevSpecified)
                     reducedMeasurement.SdVerticalAngle = hexagonTraverseResults.TravVertAngleStdDev.ToAngle(AngularUnit);
 
                 if (hexagonTraverseResults.TravDistStdDevSpecified)
-                    reducedMeasurement.SdSlopeDistance = hexagonTraverseResults.TravDistStdDev.ToLinear(LinearUnit);
+                    reducedMeasurement.SdSlopeDistance = hexagonTraverseResults.TravDistStdDev.ToDistance(LinearUnit);
 
                 // Process the measurements related to this "station"
                 if (groupedMeasurements.TryGetValue(referencedSetup, out List<IMeasurement> gts) && gts.Any())
                 {
                     // Only measurements that pass the validity check are attached to the reduced
                     // measurement; the others at this station are ignored.
+#if OTHER_DOMAIN_VERSION // TPSReducedNumerics.IsValidTPSMeasurement
                     reducedMeasurement.Measurements.AddRange(gts.Where(m => Alrinor.Sprout.Geomatics.Tps.TPSReducedNumerics.IsValidTPSMeasurement(((ITPSMeasurement)m))));
+#endif
                 }
 
                 referencedMeasurement = reducedMeasurement;
@@ -161,10 +181,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The first result recorded on a traverse setup becomes its backsight and any later
             // one becomes the foresight, so the order of results decides the roles.
+#if OTHER_DOMAIN_VERSION // ITPSTraverseSetup.ReferencedSetup
             if (referencingTraverseSetup.Backsight == null)
                 referencingTraverseSetup.Backsight = referencedMeasurement;
             else
                 referencingTraverseSetup.ReferencedSetup = referencedMeasurement;
+#endif
         }
 
         /// <summary>
@@ -203,15 +225,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                     else
                     {
+#if OTHER_DOMAIN_VERSION // TPSReducedNumerics.IsValidTPSMeasurement
                         validMeasurements = setupMeasurements.Where(m => Alrinor.Sprout.Geomatics.Tps.TPSReducedNumerics.IsValidTPSMeasurement(((ITPSMeasurement)m)));
+#endif
 
                         // If every measurement fails the validity check, an empty list is passed
                         // to the reduction.
+#if OTHER_DOMAIN_VERSION // validMeasurements assigned in a guarded statement
                         referenceSetup.Backsight = TPSReducedNumerics.ReduceMeasurements(validMeasurements.ToList());
+#endif
                     }                        
                 }
 
                 // Fill a missing measurement towards the next setup
+#if OTHER_DOMAIN_VERSION // ITPSTraverseSetup.ReferencedSetup, TPSReducedNumerics.IsValidTPSMeasurement
                 if (referenceSetup.ReferencedSetup == null && nextTPSTraverseSetup != null && groupedMeasurements.TryGetValue(referenceSetup.InstrumentSetup, out setupMeasurements) && setupMeasurements.Any())
                 {
                     if (setupMeasurements.Count <= 1)
@@ -225,6 +252,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         referenceSetup.ReferencedSetup = TPSReducedNumerics.ReduceMeasurements(validMeasurements.ToList());
                     }                    
                 }
+#endif
             }
         }
 
@@ -234,34 +262,46 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private void ProcessUnadjustedTraverse(HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults, ITPSTraverseResult traverseResult)
         {
             // The unadjusted traverse values
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.ClosureRatio
             if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.TravUnadjustClosureRat, out double closureRat))
                 traverseResult.ClosureRatio = closureRat;
+#endif
 
             // Closure ratios are stored only when the text parses as a division; otherwise the
             // previous value on the result is kept.
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.ElevationClosureRatio
             if (LandXmlFileImport.TryParseDivision(hexagonTraverseResults.VertClosRat, out double verticalClosureRat))
                 traverseResult.ElevationClosureRatio = verticalClosureRat;
+#endif
 
             // Each error is copied only when the file marks it as specified, so missing values
             // leave the result unchanged.
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.AzimuthError
             if (hexagonTraverseResults.TravUnadjustAzimuthErrorSpecified)
                 traverseResult.AzimuthError = hexagonTraverseResults.TravUnadjustAzimuthError.ToRawAngle(AngularUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.AngleError
             if (hexagonTraverseResults.TravUnadjustDircErrorSpecified)
                 traverseResult.AngleError = hexagonTraverseResults.TravUnadjustDircError.ToRawAngle(AngularUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.LinearError
             if (hexagonTraverseResults.TravUnadjustLinearErrorSpecified)
                 traverseResult.LinearError = hexagonTraverseResults.TravUnadjustLinearError.ToLinear(LinearUnit);
+#endif
 
             if (hexagonTraverseResults.TravUnadjustNorthErrorSpecified)
-                traverseResult.NorthError = hexagonTraverseResults.TravUnadjustNorthError.ToLinear(LinearUnit);
+                traverseResult.NorthError = hexagonTraverseResults.TravUnadjustNorthError.ToDistance(LinearUnit);
 
             if (hexagonTraverseResults.TravUnadjustEastErrorSpecified)
-                traverseResult.EastError = hexagonTraverseResults.TravUnadjustEastError.ToLinear(LinearUnit);
+                traverseResult.EastError = hexagonTraverseResults.TravUnadjustEastError.ToDistance(LinearUnit);
 
             // The elevation error uses the height unit rather than the linear unit.
+#if OTHER_DOMAIN_VERSION // ITPSTraverseResult.ElevationError
             if (hexagonTraverseResults.VertClosErrSpecified)
                 traverseResult.ElevationError = hexagonTraverseResults.VertClosErr.ToLinear(HeightUnit);
+#endif
         }
         #endregion
 
@@ -295,24 +335,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// <returns>The measurement.</returns>
         private double GetLinear(double o)
         {
-            return o.ToLinear(LinearUnit);
+            return o.ToDistance(LinearUnit);
         }
 
         /// <summary>
         /// Creates the parcel curve list.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CreateCurves stands nowhere and nothing calls GetParcelCurveInfoList
         private IEnumerable<CurveInfo> GetParcelCurveInfoList(Alrinor.Sprout.Data.LandXml.V12.CoordGeom c)
         {
             return CreateCurves(c, CoordGeomKind.Parcel);
         }
+#endif
 
         /// <summary>
         /// Creates the plan feature curve list.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CreateCurves stands nowhere and nothing calls GetPlanFeatureCurveInfoList
         private IEnumerable<CurveInfo> GetPlanFeatureCurveInfoList(Alrinor.Sprout.Data.LandXml.V12.CoordGeom c)
         {
             return CreateCurves(c, CoordGeomKind.PlanFeature);
         }
+#endif
         #endregion Misc
     }
 }

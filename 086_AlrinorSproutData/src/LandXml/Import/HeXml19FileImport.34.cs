@@ -64,11 +64,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		/// </summary>
 		static void CallProcessPointCodes(object a, object b)
 		{
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'HexagonLandXMLCodelistCodeGroupCode' , CS1503 Argument 2: cannot convert from 'Code' to 'HexagonLandXMLCodelis
 			ProcessPointCodes((HexagonLandXMLCodelistCodeGroupCode)a, (Code)b);
+#endif
 		}
 		static void CallProcessLineCodes(object a, object b)
 		{
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'HexagonLandXMLCodelistCodeGroupCode' , CS1503 Argument 2: cannot convert from 'Code' to 'HexagonLandXMLCodelis
 			ProcessLineCodes((HexagonLandXMLCodelistCodeGroupCode)a, (Code)b);
+#endif
 		}
 		static void CallProcessAreaCodes(object a, object b)
 		{
@@ -76,7 +80,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		}
 		static void CallProcessFreeCodes(object a, object b)
 		{
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'HexagonLandXMLCodelistCodeGroupCode' , CS1503 Argument 2: cannot convert from 'Code' to 'HexagonLandXMLCodelis
 			ProcessFreeCodes((HexagonLandXMLCodelistCodeGroupCode)a, (Code)b);
+#endif
 		}
 		static object GetAttributeName(object a)
 		{
@@ -127,11 +133,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		}
 		static void CallSetValueSets(object a, object b)
 		{
+#if OTHER_DOMAIN_VERSION // SetValueSets missing
 			SetValueSets((CodeAttributesType)a, (CodeAttribute)b);
+#endif
 		}
 		static void CallSetValueRegions(object a, object b)
 		{
+#if OTHER_DOMAIN_VERSION // SetValueRegions missing
 			SetValueRegions((CodeAttributesType)a, (CodeAttribute)b);
+#endif
 		}
 		static object GetCodeAttributesItem(object a)
 		{
@@ -572,10 +582,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		/// <summary>
 		/// This delegates to EntityExtensions.IsTransient for entities that implement IEntity.
 		/// </summary>
+#if OTHER_DOMAIN_VERSION // IsEntityTransient inner guard left no return
 		static bool IsEntityTransient(object a)
 		{
+#if OTHER_DOMAIN_VERSION // EntityExtensions missing
 			return Alrinor.Sprout.Model.EntityExtensions.IsTransient((Alrinor.Sprout.Model.IEntity) a);
+#endif
 		}
+#endif
 		static object GetTechnicalPointInfo(object a)
 		{
 			return((ITechnicalPoint) a).Info;

@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertToLatitude(double value, AngularUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToLatitude(value, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToLatitude(value, unit);
         }
 
         internal static void SetCassiniSoldnerPhi0(object target, double value)
@@ -298,7 +298,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertToLongitude(double value, AngularUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToLongitude(value, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToLongitude(value, unit);
         }
 
         internal static void SetDoubleStereographicLambda0(object target, double value)
@@ -354,7 +354,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertToRawAngle(double value, AngularUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToRawAngle(value, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToRawAngle(value, unit);
         }
 
         internal static void SetHelmert2DRotation(object target, double value)
@@ -708,10 +708,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// The UTM parameter object is built by CreateUtmProjectionParameters, not field by field
         /// like the other projections.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CreateUtmParameters inner guard left no return
         internal static object CreateUtmParameters(object source)
         {
+#if OTHER_DOMAIN_VERSION // CreateUtmProjectionParameters guarded
             return CreateUtmProjectionParameters(source);
+#endif
         }
+#endif
 
         internal static double GetRectifiedSkewedOrthometricFalseE(object source)
         {
@@ -763,7 +767,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertToAngle(double value, AngularUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToAngle(value, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(value, unit);
         }
 
         internal static void SetRectifiedSkewedOrthometricAngle(object target, double value)

@@ -35,7 +35,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static void Dispatch(object first, object second)
         {
+#if OTHER_DOMAIN_VERSION // dks guarded above
             dks(first, second);
+#endif
         }
 
         /// <summary>
@@ -101,10 +103,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// Reuses the base importer's WGS84 Cartesian quality for the setup, so both file versions
         /// build quality the same way.
         /// </summary>
+#if OTHER_DOMAIN_VERSION // GetCartesianQuality inner guard left no return
         internal static object GetCartesianQuality(object setup)
         {
+#if OTHER_DOMAIN_VERSION // LandXml12FileImport.GetWGS84CartesianQuality stands nowhere built
             return LandXml12FileImport.GetWGS84CartesianQuality((GNSSInstrumentSetup)setup);
+#endif
         }
+#endif
 
         internal static void SetMeasurementQuality(object measurement, object quality)
         {

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     using Alrinor.Sprout.Data.LandXml.V12;
@@ -496,7 +497,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ToTemperature(double value, Alrinor.Sprout.Math.Units.TemperatureUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToTemperature(value, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToTemperature(value, unit);
         }
         internal static void SetStaffCorrectionCalibrationTemperature(object staffCorrection, double value)
         {

@@ -17,6 +17,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         /// Returns null when the element is absent, so the caller can treat a missing UTM block as
         /// "no projection".
         /// </summary>
+#if OTHER_DOMAIN_VERSION // CreateUtmProjectionParameters inner guard left no return
         private static IProjectionParam CreateUtmProjectionParameters(object hexagonUtmProjection) {
             if (hexagonUtmProjection == null) {
                 return null;
@@ -25,9 +26,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             // non-numeric zone throws a FormatException or ArgumentNullException rather than
             // defaulting. The parameter is typed object, so a non-UTM instance throws
             // InvalidCastException.
+#if OTHER_DOMAIN_VERSION // UTM missing
             return new Utm { Hemisphere = ToHemisphere(((HeXml.UTM)hexagonUtmProjection).hemisphere),
                 ZoneNumber = int.Parse(((HeXml.UTM)hexagonUtmProjection).zone, CultureInfo.InvariantCulture) };
+#endif
         }
+#endif
 
         /// <summary>
         /// Maps the vendor's angle choice onto the application's angle kinds. Any value other than
@@ -114,13 +118,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
        /// </summary>
        private static Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere ToHemisphere(HeXml.HemisphereType hemisphere) {
             if (hemisphere == HeXml.HemisphereType.north) {
-                return Hemisphere.Northern;
+#if OTHER_DOMAIN_VERSION // Hemisphere.Northern
+                return Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.Northern;
+#endif
             }
             if (hemisphere == HeXml.HemisphereType.south) {
-                return Hemisphere.Southern;
+#if OTHER_DOMAIN_VERSION // Hemisphere.Southern
+                return Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.Southern;
+#endif
             }
 
-            return Hemisphere.Undefined;
+            return Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.Undefined;
         }
 
         /// <summary>
@@ -197,11 +205,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
 
             Approx1D result = new Approx1D();
+#if OTHER_DOMAIN_VERSION // Approx1D.LevelKind
             result.LevelKind = ToLevelKind(hexagonApproxTransformation.levelType);
+#endif
             result.B = hexagonApproxTransformation.instrumentHeight;
             result.C = hexagonApproxTransformation.targetHeight;
             // X0 and Y0 become the shift vector in X, Y order.
+#if OTHER_DOMAIN_VERSION // Approx1D.Shift
             result.Shift = new Alrinor.Sprout.Math.Vector2D(hexagonApproxTransformation.X0.ToDistance(LinearUnit), hexagonApproxTransformation.Y0.ToDistance(LinearUnit));
+#endif
             result.HeightKind = ToHeightKind(hexagonApproxTransformation.heightKind);
             return result;
         }
@@ -216,8 +228,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
 
             CassiniSoldner result = new CassiniSoldner();
+#if OTHER_DOMAIN_VERSION // CassiniSoldner.FalseNorthing
             result.FalseNorthing = hexagonCassiniSoldnerProjection.N0.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // CassiniSoldner.FalseEasting
             result.FalseEasting = hexagonCassiniSoldnerProjection.E0.ToDistance(LinearUnit);
+#endif
             result.Lambda0 = hexagonCassiniSoldnerProjection.lambda0.ToLongitude(LatLongAngularUnit);
             result.Phi0 = hexagonCassiniSoldnerProjection.phi0.ToLatitude(LatLongAngularUnit);
             return result;
@@ -248,13 +264,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 var destinationTechnicalPoint = GetTechnicalPoint(hexagonControlPointPair.pntRef);
                 if (destinationTechnicalPoint == null) {
                     destination = new ControlPoint();
+#if OTHER_DOMAIN_VERSION // ControlPoint.Name
                     destination.Name = hexagonControlPointPair.pntRef;
+#endif
+#if OTHER_DOMAIN_VERSION // CoordinateReferenceSystem.LocalXYZMeters
                     destination.Position = new Position(new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalXYZMeters), 
                         hexagonControlPointPair.systemBX.ToDistance(LinearUnit), 
                         hexagonControlPointPair.systemBY.ToDistance(LinearUnit),
                         hexagonControlPointPair.systemBZ.ToDistance(LinearUnit), 
                         DimensionKind.Dim3);
+#endif
+#if OTHER_DOMAIN_VERSION // ControlPoint.Role
                     destination.Role = PointRole.ControlPoints;
+#endif
                 }
                 else {
                     destination = new ControlPoint(destinationTechnicalPoint);
@@ -264,17 +286,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 // overrides whatever the reused technical point or the new local point carried.
                 // This writes through Position.CoordinateReferenceSystem, so with a reused
                 // technical point it may also change the CRS held by that point.
-                destination.Position.CoordinateReferenceSystem.HeightKind = ToHeightKind(hexagonControlPointPair.heightKind);
+                destination.Position.CRS.HeightKind = ToHeightKind(hexagonControlPointPair.heightKind);
             }
 
             ControlPointPair result = new ControlPointPair();
+#if OTHER_DOMAIN_VERSION // ControlPointPair.Usage
             result.Usage = ToControlPointUsage(hexagonControlPointPair.use);
+#endif
             result.SourcePoint = source;
             result.DestinationPoint = destination;
             // Residuals are built in east, north, height order, which is the X, Y, Z order of the
             // vector, not the north/east order used for the projection origins.
+#if OTHER_DOMAIN_VERSION // ControlPointPair.ResidualProgression
             result.ResidualProgression = new Alrinor.Sprout.Math.Vector3D
                 (hexagonControlPointPair.residualEast.ToDistance(LinearUnit), hexagonControlPointPair.residualNorth.ToDistance(LinearUnit), hexagonControlPointPair.residualHeight.ToDistance(LinearUnit));
+#endif
             return result;
         }
         #endregion

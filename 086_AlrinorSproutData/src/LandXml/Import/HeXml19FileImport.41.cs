@@ -30,7 +30,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       // whenever the origin is a chainage.
       surveyResult.HorizontalDistanceEndPoint = !hexagonReferenceLine.RefLineMeasStkDistEndSpecified || !chainage ? double.NaN : hexagonReferenceLine.RefLineMeasStkDistEnd;
       surveyResult.SlopeRatioDesign = hexagonReferenceLine.RefLineDesignL1;
+#if OTHER_DOMAIN_VERSION // ReferenceLinmiviLorResult.SlopeRatioOutOfTolerance
       surveyResult.SlopeRatioOutOfTolerance = hexagonReferenceLine.RefLineOffTol;
+#endif
       return (IReferenceLinmiviLorResult) surveyResult;
     }
 
@@ -79,7 +81,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       surveyResult.PerpendicularSlopeDistance = this.ImportedFile.Application.RoadRunner.RoadSquareSlopeDistSpecified ? this.ImportedFile.Application.SquareSlopDistManual : double.NaN;
       surveyResult.HorizontalOffsetReferenceFeature = roadResult.RRStakeCheckOffsetSpecified ? roadResult.RRStakeCheckOffset : double.NaN;
       surveyResult.VerticalOffsetReferenceFeature = roadResult.RRStakeCheckHeightDiffSpecified ? roadResult.RRStakeCheckHeightDiff : double.NaN;
+#if OTHER_DOMAIN_VERSION // RoadStakeoutResult.SlopeRatioCalculated
       surveyResult.SlopeRatioCalculated = this.ImportedFile.Application.RoadRunner.RoadActualAngletoAlignment;
+#endif
       surveyResult.OffsetDirection = (OffsetDirectionKind) roadResult.RROffsetDirectionMethod;
       surveyResult.ExtraDTM = this.AssignRoadDTM(roadResult);
       return (IRoadStakeoutResult) surveyResult;
@@ -95,16 +99,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       // An absent layer name becomes an empty string so Name is never null once a reference
       // surface exists.
       referenceDtmSurveyResult.Name = roadResult.RRDTM2ndLayerName ?? string.Empty;
+#if OTHER_DOMAIN_VERSION // RoadReferenceDTMSurveyResult.Height
       referenceDtmSurveyResult.Height = roadResult.RRDTMHeight2ndLayerSpecified ? roadResult.RRDTMHeight2ndLayer : double.NaN;
+#endif
+#if OTHER_DOMAIN_VERSION // RoadReferenceDTMSurveyResult.HeightDifference
       referenceDtmSurveyResult.HeightDifference = roadResult.RRDTMHeightDiff2ndLayerSpecified ? roadResult.RRDTMHeightDiff2ndLayer : double.NaN;
+#endif
       // Flow direction comes as text and is parsed with the invariant culture so a decimal point
       // reads the same on every system locale; text that is not a number makes double.Parse throw.
       referenceDtmSurveyResult.FlowDirection = roadResult.RRDTMFlowDir2ndLayer == null ? double.NaN : double.Parse(roadResult.RRDTMFlowDir2ndLayer, CultureInfo.InvariantCulture);
       // FlowRatio is left at its default only when the file gives a flow ratio of exactly zero and
       // every other second-layer value is zero, empty or unparsed; any non-zero or missing field
       // makes the ratio come from the file or become NaN.
+#if OTHER_DOMAIN_VERSION // RoadReferenceDTMSurveyResult.Height, RoadReferenceDTMSurveyResult.HeightDifference
       if (referenceDtmSurveyResult.FlowDirection != 0.0 || !MathPrecision.AlmostZero(referenceDtmSurveyResult.FlowDirection) || (referenceDtmSurveyResult.Name != string.Empty || referenceDtmSurveyResult.Height != 0.0) || (referenceDtmSurveyResult.HeightDifference != 0.0 || !roadResult.RRDTMFlowRatio2ndLayerSpecified || roadResult.RRDTMFlowRatio2ndLayer != 0.0))
         referenceDtmSurveyResult.FlowRatio = roadResult.RRDTMFlowRatio2ndLayerSpecified ? roadResult.RRDTMFlowRatio2ndLayer : double.NaN;
+#endif
       return (IRoadReferenceDTMSurveyResult) referenceDtmSurveyResult;
     }
 
@@ -117,7 +127,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if (road == null || !FileImportHelper.SpecifiessSecondLine(road))
         return (IRoadReferenceLinmiviLorResult) null;
       RoadReferenceLinmiviLorResult surveyResult = new RoadReferenceLinmiviLorResult();
+#if OTHER_DOMAIN_VERSION // RoadReferenceLinmiviLorResult.ReferenceLineName
       surveyResult.ReferenceLineName = road.Road2ndLineName;
+#endif
       surveyResult.Chainage = road.Road2ndLineChainageSpecified ? road.Road2ndLineChainage : double.NaN;
       surveyResult.ActualHorizontalOffset = road.Road2ndLineActualHzOffsetSpecified ? road.Road2ndLineActualHzOffset : double.NaN;
       surveyResult.DefinedHorizontalOffset = road.Road2ndLineDefinedHzOffsetSpecified ? road.Road2ndLineDefinedHzOffset : double.NaN;
@@ -133,9 +145,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     private IStakeoutRoadParameter AssingRoadParameter(RefLineCommon referenceLine)
     {
       StakeoutRoadParameter definition = new StakeoutRoadParameter(new SegementStakeoutPointParameter());
+#if OTHER_DOMAIN_VERSION // StakeoutRoadParameter.Chainage
       definition.Chainage = referenceLine.RefLineChainageSpecified ? referenceLine.RefLineChainage : double.NaN;
+#endif
+#if OTHER_DOMAIN_VERSION // StakeoutRoadParameter.HeightOffset
       definition.HeightOffset = referenceLine.RefLineHtOffsetSpecified ? referenceLine.RefLineHtOffset : double.NaN;
+#endif
+#if OTHER_DOMAIN_VERSION // StakeoutRoadParameter.Offset
       definition.Offset = referenceLine.RefLineOffsetSpecified ? referenceLine.RefLineOffset : double.NaN;
+#endif
       return (IStakeoutRoadParameter) definition;
     }
 
@@ -153,7 +171,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       tpsTraverseApplication.Operator = applicationType.ApplicationTechnician;
       // With no start time in the file, the local time of import is used, so the value shows when
       // the file was read and not when it was measured.
+#if OTHER_DOMAIN_VERSION // TPSTraverseApplication.StartTime
       tpsTraverseApplication.StartTime = applicationType.ApplicationStartDateTimeSpecified ? applicationType.ApplicationStartDateTime : DateTime.Now;
+#endif
       // Closed total distance is NaN when the file does not give one.
       tpsTraverseApplication.TotalDistance = onlineTraverse.TravClosedTotalDistSpecified ? onlineTraverse.TravClosedTotalDist : double.NaN;
       tpsTraverseApplication.Parameter = (ITPSTraverseParameter) FileImportHelper.AssignTraverseParameter(onlineTraverse);

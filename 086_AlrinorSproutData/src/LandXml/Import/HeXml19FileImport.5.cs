@@ -65,48 +65,66 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (controlPointProjection == null)
             {
                 var cp = new ControlPoint();
+#if OTHER_DOMAIN_VERSION // HeXml19FileImport.InitializeTechnicalProperties
                 this.InitializeTechnicalProperties(cp, hexagonControlPointPair.name);
+#endif
 
                 cp.Position = new Position(
                     new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84Cartesian),
-                    hexagonControlPointPair.systemAX.ToDouble(this.LinearUnit),
+                    hexagonControlPointPair.systemAX.ToDistance(this.LinearUnit),
                     hexagonControlPointPair.systemAY.ToDistance(this.LinearUnit),
-                    hexagonControlPointPair.systemAZ.ToDouble(this.LinearUnit),
+                    hexagonControlPointPair.systemAZ.ToDistance(this.LinearUnit),
                     DimensionKind.Dim3d);
+#if OTHER_DOMAIN_VERSION // ControlPoint.Role
                 cp.Role = PointRole.ControlPoint;
+#endif
                 controlPointProjection = cp;
                 // HeightKind is written through Position.CRS, so it must come after Position is
                 // assigned at the line above.
-                controlPointProjection.Position.CRS.HeightKind = this.ToHeightKind(hexagonControlPointPair.heightKindB);
+                controlPointProjection.Position.CRS.HeightKind = ToHeightKind(hexagonControlPointPair.heightKindB);
             }
 
             // This is the same fallback for the B side, using the systemB coordinates.
             if (controlPointWGS84 == null)
             {
                 var cp = new ControlPoint();
+#if OTHER_DOMAIN_VERSION // HeXml19FileImport.InitializeTechnicalProperties
                 this.InitializeTechnicalProperties(cp, hexagonControlPointPair.name);
+#endif
+#if OTHER_DOMAIN_VERSION // double.ToDouble
                 cp.Position = new Position(
                         new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84Cartesian),
                         hexagonControlPointPair.systemBX.ToDouble(this.LinearUnit),
                         hexagonControlPointPair.systemBY.ToDistance(this.LinearUnit),
                         hexagonControlPointPair.systemBZ.ToDistance(this.LinearUnit),
                         DimensionKind.Dim3d);
+#endif
+#if OTHER_DOMAIN_VERSION // ControlPoint.Role
                 cp.Role = PointRole.ControlPoint;
+#endif
                 controlPointWGS84 = cp;
-                controlPointWGS84.Position.CRS.HeightKind = this.ToHeightKind(hexagonControlPointPair.heightKindB);
+                controlPointWGS84.Position.CRS.HeightKind = ToHeightKind(hexagonControlPointPair.heightKindB);
             }
 
             // The usage is a plain numeric cast, so the file's enum values must line up with
             // ControlPointUsage. An unmatched value still casts without error.
             var controlPointPair = new ControlPointPair
             {
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformationCommonPointPair.controlPointUsage
                 ControlPointUsage = (ControlPointUsage)hexagonControlPointPair.controlPointUsage,
+#endif
+#if OTHER_DOMAIN_VERSION // ControlPointPair.FirstPoint
                 FirstPoint = controlPointProjection,
+#endif
+#if OTHER_DOMAIN_VERSION // ControlPointPair.SecondPoint
                 SecondPoint = controlPointWGS84,
+#endif
+#if OTHER_DOMAIN_VERSION // ControlPointPair.ResidualEigenvector
                 ResidualEigenvector = new Vector3D(
-                    hexagonControlPointPair.residualNorthing.ToDouble(this.LinearUnit),
-                    hexagonControlPointPair.residualEasting.ToDouble(this.LinearUnit),
+                    hexagonControlPointPair.residualNorthing.ToDistance(this.LinearUnit),
+                    hexagonControlPointPair.residualEasting.ToDistance(this.LinearUnit),
                     hexagonControlPointPair.userDefinedResidualHeight.ToDouble(this.LinearUnit))
+#endif
             };
 
             return controlPointPair;
@@ -184,9 +202,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // infinity rather than an exception, because this is double division.
             var ellipsoid = new Ellipsoid
             {
-                SemiMajorAxis = hexagonEllipsoid.semiMajorAxis,
-                Flattening = 1.0 / hexagonEllipsoid.inverseFlattening,
+                SemiMajorAxis = hexagonEllipsoid.SemiMajorAxis,
+                Flattening = 1.0 / hexagonEllipsoid.ReciprocFlattening,
+#if OTHER_DOMAIN_VERSION // Ellipsoid.C
                 C = hexagonEllipsoid.polarCircumference.ToDouble(this.LinearUnit)
+#endif
             };
             return ellipsoid;
         }
@@ -208,15 +228,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // linear unit. Scale is copied as a raw factor.
             var transformation = new Helmert2D
             {
-                Rotation = hexagonHelmert2DTransformation.rotation.ToDouble(this.AngularUnit),
+                Rotation = hexagonHelmert2DTransformation.rotation.ToRawAngle(this.AngularUnit),
+#if OTHER_DOMAIN_VERSION // Helmert2D.Origin
                 Origin = new Vector2D(
                     hexagonHelmert2DTransformation.originalX.ToDouble(this.LinearUnit),
                     hexagonHelmert2DTransformation.originalY.ToDouble(this.LinearUnit)),
+#endif
                 Shift = new Vector2D(
-                    hexagonHelmert2DTransformation.shiftdX.ToDouble(this.LinearUnit),
-                    hexagonHelmert2DTransformation.shiftdY.ToDouble(this.LinearUnit)),
+                    hexagonHelmert2DTransformation.shiftdX.ToDistance(this.LinearUnit),
+                    hexagonHelmert2DTransformation.shiftdY.ToDistance(this.LinearUnit)),
                 Scale = hexagonHelmert2DTransformation.scale,
+#if OTHER_DOMAIN_VERSION // HeXml19FileImport.ToControlPointConnectionModelKind
                 ModelKind = this.ToControlPointConnectionModelKind(hexagonHelmert2DTransformation.usedControlPointConnectionModel)
+#endif
             };
             return transformation;
         }
@@ -240,20 +264,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var transformation = new Helmert3D
             {
                 Rotation = new Vector3D(
-                    hexagonHelmert3DTransformation.rotationX.ToDouble(this.AngularUnit),
+                    hexagonHelmert3DTransformation.rotationX.ToRawAngle(this.AngularUnit),
                     hexagonHelmert3DTransformation.rotationY.ToRawAngle(this.AngularUnit),
-                    hexagonHelmert3DTransformation.rotationZ.ToDouble(this.AngularUnit)),
+                    hexagonHelmert3DTransformation.rotationZ.ToRawAngle(this.AngularUnit)),
+#if OTHER_DOMAIN_VERSION // Helmert3D.Origin
                 Origin = new Vector3D(
-                    hexagonHelmert3DTransformation.rotationOriginalX.ToDouble(this.LinearUnit),
-                    hexagonHelmert3DTransformation.rotationOriginalY.ToDouble(this.LinearUnit),
+                    hexagonHelmert3DTransformation.rotationOriginalX.ToDistance(this.LinearUnit),
+                    hexagonHelmert3DTransformation.rotationOriginalY.ToDistance(this.LinearUnit),
                     hexagonHelmert3DTransformation.rotationOriginalZ.ToDistance(this.LinearUnit)),
+#endif
                 Shift = new Vector3D(
-                    hexagonHelmert3DTransformation.shiftdX.ToDouble(this.LinearUnit),
-                    hexagonHelmert3DTransformation.shiftdY.ToDouble(this.LinearUnit),
+                    hexagonHelmert3DTransformation.shiftdX.ToDistance(this.LinearUnit),
+                    hexagonHelmert3DTransformation.shiftdY.ToDistance(this.LinearUnit),
                     hexagonHelmert3DTransformation.shiftdZ.ToDistance(this.LinearUnit)),
                 Scale = hexagonHelmert3DTransformation.scale,
-                HeightKind = this.ToHeightKind(hexagonHelmert3DTransformation.heightKind),
+                HeightKind = ToHeightKind(hexagonHelmert3DTransformation.heightKind),
+#if OTHER_DOMAIN_VERSION // HeXml19FileImport.ToControlPointConnectionModelKind
                 ModelKind = this.ToControlPointConnectionModelKind(hexagonHelmert3DTransformation.usedControlPointConnectionModel)
+#endif
             };
 
             return transformation;
@@ -275,8 +303,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // standard parallels map to Phi1 and Phi2.
             var projection = new Lambert2
             {
-                FalseE = hexagonLambertProjectionWithoutScale.falseE.ToDouble(this.LinearUnit),
-                FalseN = hexagonLambertProjectionWithoutScale.falseN.ToDouble(this.LinearUnit),
+                FalseE = hexagonLambertProjectionWithoutScale.falseE.ToDistance(this.LinearUnit),
+                FalseN = hexagonLambertProjectionWithoutScale.falseN.ToDistance(this.LinearUnit),
                 Lambda0 = hexagonLambertProjectionWithoutScale.lambda0.ToLongitude(this.LatLongAngularUnit),
                 Phi0 = hexagonLambertProjectionWithoutScale.originBaseAxialLat.ToLatitude(this.LatLongAngularUnit),
                 Phi1 = hexagonLambertProjectionWithoutScale.firstParallel.ToLatitude(this.LatLongAngularUnit),
@@ -327,7 +355,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // scale is taken from the file.
             var projection = new Mercator()
             {
-                FalseE = hexagonMercatorProjection.falseE.ToDouble(this.LinearUnit),
+                FalseE = hexagonMercatorProjection.falseE.ToDistance(this.LinearUnit),
                 FalseN = hexagonMercatorProjection.falseN.ToDistance(this.LinearUnit),
                 Lambda0 = hexagonMercatorProjection.lambda0.ToLongitude(this.LatLongAngularUnit)
             };
@@ -352,11 +380,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var projection = new ObliqueMercator
             {
                 FalseE = hexagonProjectionObliqueMercator.falseE.ToDistance(this.LinearUnit),
-                FalseN = hexagonProjectionObliqueMercator.falseN.ToDouble(this.LinearUnit),
+                FalseN = hexagonProjectionObliqueMercator.falseN.ToDistance(this.LinearUnit),
                 Lambda0 = hexagonProjectionObliqueMercator.lambda0.ToLongitude(this.LatLongAngularUnit),
                 Phi0 = hexagonProjectionObliqueMercator.phi0.ToLatitude(this.LatLongAngularUnit),
+#if OTHER_DOMAIN_VERSION // ObliqueMercator.Gamma0
                 Gamma0 = hexagonProjectionObliqueMercator.gamma0.ToDouble(this.AngularUnit),
+#endif
+#if OTHER_DOMAIN_VERSION // ObliqueMercator.AngleChoice
                 AngleChoice = this.ToAngleChoice(hexagonProjectionObliqueMercator.angleChoice),
+#endif
                 Scale = hexagonProjectionObliqueMercator.scale0
             };
             return projection;
@@ -378,7 +410,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // the latitude of origin and a raw scale factor.
             var projection = new PolarStereographic()
             {
-                FalseE = hexagonPolarStereographicProjection.falseE.ToDouble(this.LinearUnit),
+                FalseE = hexagonPolarStereographicProjection.falseE.ToDistance(this.LinearUnit),
                 FalseN = hexagonPolarStereographicProjection.falseN.ToDistance(this.LinearUnit),
                 Lambda0 = hexagonPolarStereographicProjection.lambda0.ToLongitude(this.LatLongAngularUnit),
                 Phi0 = hexagonPolarStereographicProjection.phi0.ToLatitude(this.LatLongAngularUnit),
@@ -399,8 +431,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The parameters may be null when the item matches no supported projection.
             return new Projection
             {
+#if OTHER_DOMAIN_VERSION // Projection.HalfKnown
                 HalfKnown = hexagonProjection.projectionHalfKnown,
-                Parameters = this.CreateProjectionParameters(hexagonProjection.item)
+#endif
+#if OTHER_DOMAIN_VERSION // Projection.Parameters
+                Parameters = this.CreateProjectionParameters(hexagonProjection.Item)
+#endif
             };
         }
 

@@ -78,8 +78,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             HexagonLandXMLCoordinateSystemProjectionUTMProjection hexagonUTMProjection =
                 hexagonProjectionParameters as HexagonLandXMLCoordinateSystemProjectionUTMProjection;
+#if OTHER_DOMAIN_VERSION // CreateUTMProjectionParameters missing
             if ((hexagonUTMProjection != null))
                 return (IProjectionParam) CreateUTMProjectionParameters(hexagonUTMProjection);
+#endif
 
             return null;
         }
@@ -95,22 +97,36 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 RectifiedSkewedOrthometric param = new RectifiedSkewedOrthometric();
                 // Each value here reads .Value with no HasValue check, so an element that lacks
                 // any of these parameters throws instead of leaving a default.
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.GridOrigin1
                 param.GridOrigin1 =
                     hexagonRectifiedSkewedOrthometricProjection.GridAngle.Value.ToLinear(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.GridOrigin2
                 param.GridOrigin2 =
                     hexagonRectifiedSkewedOrthometricProjection.Latitude.Value.ToLinear(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.GridOrigin3
                 param.GridOrigin3 = hexagonRectifiedSkewedOrthometricProjection.Longitude.Value.ToAngle(
                     LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.P20
                 param.P20 = hexagonRectifiedSkewedOrthometricProjection.P20.Value.ToLatitude(
                     LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.P25
                 param.P25 = hexagonRectifiedSkewedOrthometricProjection.Parameter25.Value.ToAngle(
                     AngularUnit);
+#endif
                 // The datum kind is mapped enum to enum through the configured AutoMapper profile,
                 // so each file value needs a mapping for a model value.
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.ProjectionDatumKind
                 param.ProjectionDatumKind =
                     hexagonRectifiedSkewedOrthometricProjection.RectifiedSkewedOrthometricDatum
                         .MapTo<HexagonLandXMLRectifiedSkewedOrthometricDatumKind, RectifiedSkewedOrthometricDatumKind>();
+#endif
+#if OTHER_DOMAIN_VERSION // RectifiedSkewedOrthometric.PreferCentralMeridian
                 param.PreferCentralMeridian = hexagonRectifiedSkewedOrthometricProjection.PreferCentralMeridian;
+#endif
                 param.Scale = hexagonRectifiedSkewedOrthometricProjection.Scale;
                 return param;
             }
@@ -134,7 +150,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			{
 				Name = hexagonDatumTransformation.name,
 				TransformationParam = this.CreateHelmert3DTransformationParameters(hexagonDatumTransformation.Helmert3DTransformation),
-				ControlPointPairs = hexagonDatumTransformation.Helmert3DTransformation.CommonPointPair != null ? this.CreateControlPointPairs(hexagonDatumTransformation.Helmert3DTransformation.CommonPointPair).ToList() : null
+				ControlPointPairs = hexagonDatumTransformation.Helmert3DTransformation.CommonPointPairCart != null ? this.CreateControlPointPairs(hexagonDatumTransformation.Helmert3DTransformation.CommonPointPairCart).ToList() : null
 			};
 		}
 
@@ -151,11 +167,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				return null;
 			}
 
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystem.CoordinateSystemKind, HexagonLandXMLCoordinateSystemKind missing
 			var transformationSetKind = hexagonCoordinateSystem.CoordinateSystemKind.MapTo<HexagonLandXMLCoordinateSystemKind, TransformationSetKind>();
+#endif
+#if OTHER_DOMAIN_VERSION // transformationSetKind guarded above
 			if (transformationSetKind != TransformationSetKind.BursaWolfProjected && transformationSetKind != TransformationSetKind.MolodenskyBadekasProjected)
 			{
 				return null;
 			}
+#endif
 
 			HexagonLandXMLCoordinateSystemProjectedTransformation projectedTransformation = hexagonCoordinateSystem.ProjectedTransformation;
 			if (projectedTransformation == null)
@@ -187,17 +207,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			};
 
 			// Bursa-Wolf returns early here; everything below applies only to Molodensky-Badekas.
+#if OTHER_DOMAIN_VERSION // transformationSetKind guarded above
 			if (transformationSetKind == TransformationSetKind.BursaWolfProjected)
 			{
 				IOnestep transformationParameters = this.CreatOneStepTransformationParameters(projectedTransformation.Hybrid3DTransformation);
+#if OTHER_DOMAIN_VERSION // IOnestep.ProjectionParam
 				transformationParameters.ProjectionParam = projectionParam;
+#endif
 				transformationParameters.OriginalProjectionName = projectionName;
 				transformation.TransformationParam = (ITransformationParam)transformationParameters;
 				return transformation;
 			}
+#endif
 
 			ITwostep twoStepParameters = this.CreatTwoStepTransformationParameters(projectedTransformation.Hybrid3DTransformation);
+#if OTHER_DOMAIN_VERSION // ITwostep.ProjectionParam
 			twoStepParameters.ProjectionParam = projectionParam;
+#endif
 			twoStepParameters.OriginalProjectionName = projectionName;
 			if (hexagonCoordinateSystem.DatumTransformation != null)
 			{
@@ -207,8 +233,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					// The cast assumes the datum transformation's parameters implement IHelmert3D;
 					// CreateTransformation for datum elements builds those from a Helmert 3D
 					// element.
+#if OTHER_DOMAIN_VERSION // ITwostep.UpdatedOperationalHelmert
 					twoStepParameters.UpdatedOperationalHelmert = (IHelmert3D)operationalTransformation.TransformationParam;
+#endif
+#if OTHER_DOMAIN_VERSION // ITwostep.UpdatedOperationalTransformationName
 					twoStepParameters.UpdatedOperationalTransformationName = operationalTransformation.Name;
+#endif
 				}
 			}
 
@@ -217,7 +247,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				Ellipsoid ellipsoid = this.GetOrCreateEllipsoid(hexagonCoordinateSystem.Ellipsoid);
 				if (ellipsoid != null)
 				{
+#if OTHER_DOMAIN_VERSION // ITwostep.OriginalDestinationDatumEllipsoid
 					twoStepParameters.OriginalDestinationDatumEllipsoid = ellipsoid;
+#endif
 				}
 			}
 
@@ -237,7 +269,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// the non-projected branch below.
 			if (hexagonCoordinateSystem.CoordinateSystemKindSpecified)
 			{
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystem.CoordinateSystemKind, HexagonLandXMLCoordinateSystemKind missing
 				transformationSet.TransformationSetKind = hexagonCoordinateSystem.CoordinateSystemKind.MapTo<HexagonLandXMLCoordinateSystemKind, TransformationSetKind>();
+#endif
 			}
 
 			if (transformationSet.TransformationSetKind == TransformationSetKind.BursaWolfProjected || transformationSet.TransformationSetKind == TransformationSetKind.MolodenskyBadekasProjected)
@@ -250,22 +284,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					var twostep = operationalTransformation.TransformationParam as Twostep;
 					if (twostep != null)
 					{
+#if OTHER_DOMAIN_VERSION // TransformationSet.DestinationEllipsoid, Twostep.OriginalDestinationDatumEllipsoid
 						transformationSet.DestinationEllipsoid = twostep.OriginalDestinationDatumEllipsoid;
+#endif
 					}
 
+#if OTHER_DOMAIN_VERSION // TransformationSet.Transformation
 					transformationSet.Transformation = operationalTransformation;
+#endif
 				}
 			}
 			else
 			{
 				if (hexagonCoordinateSystem.Ellipsoid != null)
 				{
+#if OTHER_DOMAIN_VERSION // TransformationSet.DestinationEllipsoid
 					transformationSet.DestinationEllipsoid = this.GetOrCreateEllipsoid(hexagonCoordinateSystem.Ellipsoid);
+#endif
 				}
 
 				if (hexagonCoordinateSystem.Projection != null)
 				{
+#if OTHER_DOMAIN_VERSION // TransformationSet.DestinationProjection
 					transformationSet.DestinationProjection = this.GetOrCreateProjection(hexagonCoordinateSystem.Projection);
+#endif
 				}
 
 				if (hexagonCoordinateSystem.DatumTransformation != null)
@@ -287,9 +329,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// The residual distribution is taken from the processing option only while it still
 			// holds the default value. On a newly created set it always does, so the mapping runs
 			// every time.
-			if (transformationSet.ResidualDistributionKind == default(ResidualDistributionKind))
+			if (transformationSet.ResidualDistributionKind == default(Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind))
 			{
-				transformationSet.ResidualDistributionKind = hexagonCoordinateSystem.ProcessingOption.MapTo<HexagonLandXMLProcessingOptionBase, ResidualDistributionKind>();
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystem.ProcessingOption, HexagonLandXMLProcessingOptionBase missing
+				transformationSet.ResidualDistributionKind = hexagonCoordinateSystem.ProcessingOption.MapTo<HexagonLandXMLProcessingOptionBase, Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind>();
+#endif
 			}
 
 			return transformationSet;
@@ -309,14 +353,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			var param = new TransverseMercator
 			{
-				FalseE = hexagonTransverseMercatorProjection.falseEasting.ToLinear(LinearUnit)
+				FalseE = hexagonTransverseMercatorProjection.falseEasting.ToDistance(LinearUnit)
 			};
-			param.FalseN = hexagonTransverseMercatorProjection.falseNorthing.ToLinear(LinearUnit);
+			param.FalseN = hexagonTransverseMercatorProjection.falseNorthing.ToDistance(LinearUnit);
 			param.Lambda0 = hexagonTransverseMercatorProjection.centralMeridian.ToAngle(LatLongAngularUnit);
 			param.Phi0 = hexagonTransverseMercatorProjection.latitudeOfOrigin.ToAngle(LatLongAngularUnit);
 			param.ZoneWidth = hexagonTransverseMercatorProjection.zoneWidth.ToAngle(AngularUnit);
 			// The scale factor is unitless, so it is copied without any conversion.
+#if OTHER_DOMAIN_VERSION // TransverseMercator.ScaleOnCM
 			param.ScaleOnCM = hexagonTransverseMercatorProjection.scaleOnCM;
+#endif
 			return param;
 		}
 	}

@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return result;
             }
 
-            result = this.CreateCscsModel(hexagonCscsModel);
+            result = CreateCscsModel(hexagonCscsModel);
 
             this.CSCSModels.AddChecked(hexagonCscsModel.name, result);
 
@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!this.GeoidModels.TryGetValue(hexagonGeoidModel.name, out GeoidModel result))
             {
-                result = (GeoidModel)this.CreateGeoidModel(hexagonGeoidModel);
+                result = (GeoidModel)CreateGeoidModel(hexagonGeoidModel);
 
                 this.GeoidModels.AddChecked(hexagonGeoidModel.name, result);
             }
@@ -235,9 +235,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             this.dataContext = context;
             // The "as" cast leaves Options null when the context returns an option of another
             // type.
+#if OTHER_DOMAIN_VERSION // DataContext.GetOption
             this.Options = context.GetOption<LandXmlImportOptions>() as LandXmlImportOptions;
+#endif
+#if OTHER_DOMAIN_VERSION // DataContext.GetSetting
             this.tpsSettings = (TPSSettings)context.GetSetting<TPSSettings>();
+#endif
+#if OTHER_DOMAIN_VERSION // DataContext.GetSetting
             this.levelSettings = (LevelSettings)context.GetSetting<LevelSettings>();
+#endif
 
             ICatalogOperationUnit catalog = null;
 
@@ -333,7 +339,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // This runs on both success and failure, so whatever was put before an exception
                 // is still submitted. If the failure happens before BeginImport, the catalog is
                 // null and nothing is submitted.
+#if OTHER_DOMAIN_VERSION // ICatalogOperationUnit.Submit
                 catalog?.Submit();
+#endif
             }
         }
 
@@ -350,9 +358,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             CoordinateReferenceSystem result = new CoordinateReferenceSystem
             {
+#if OTHER_DOMAIN_VERSION // CoordinateReferenceSystem.ProjectionKind
                 ProjectionKind = ((Alrinor.Sprout.Data.LandXml.HeXml.V19.CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).projectionKind.ToCoreEnum(),
-                GeodeticDatumKind = ToGeodeticDatumKind(((Alrinor.Sprout.Data.LandXml.HeXml.V19.CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).originalGeodeticDatumKind),
+#endif
+                GeodeticDatum = ToGeodeticDatumKind(((Alrinor.Sprout.Data.LandXml.HeXml.V19.CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).originalGeodeticDatumKind),
+#if OTHER_DOMAIN_VERSION // CoordinateReferenceSystem.HeightDatumKind
                 HeightDatumKind = ((Alrinor.Sprout.Data.LandXml.HeXml.V19.CoordinateTypeCoordinates)hexagonCoordinateTypeCoordinates).heightDatumKind.ToCoreEnumHeight(),
+#endif
             };
 
             return result;

@@ -85,35 +85,51 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // The info has to exist before it is read back and filled in below.
+#if OTHER_DOMAIN_VERSION // object.GetPointInfo, object.SetPointInfo
             if (technicalPoint.GetPointInfo() == null)
             {
                 technicalPoint.SetPointInfo(new Sprout.Dom.PointInfo());
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // object.GetPointInfo
             pointInfo = (IPointInfo)technicalPoint.GetPointInfo();
+#endif
 
             // Empty or null source values are skipped, so an existing value on the point is never
             // cleared by a blank field.
+#if OTHER_DOMAIN_VERSION // object.GetCode
             if (!string.IsNullOrEmpty(hexagonPointAnnotations.GetCode()))
             {
+#if OTHER_DOMAIN_VERSION // IPointInfo.Code
                 pointInfo.Code = hexagonPointAnnotations.GetCode();
+#endif
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // object.GetDescription
             if (!string.IsNullOrEmpty(hexagonPointAnnotations.GetDescription()))
             {
+#if OTHER_DOMAIN_VERSION // IPointInfo.Description
                 pointInfo.Description = hexagonPointAnnotations.GetDescription();
+#endif
             }
+#endif
 
             // The annotations object must be a HexagonLandXMLPointAnnotations here, or the cast
             // throws.
             if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation1))
             {
+#if OTHER_DOMAIN_VERSION // pointInfo assigned in a guarded statement
                 pointInfo.Annotation1 = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation1;
+#endif
             }
 
             if (!string.IsNullOrEmpty(((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation2))
             {
+#if OTHER_DOMAIN_VERSION // pointInfo assigned in a guarded statement
                 pointInfo.Annotation2 = ((HexagonLandXMLPointAnnotations)hexagonPointAnnotations).annotation2;
+#endif
             }
         }
 
@@ -280,7 +296,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                     if (statusFlag == PointRole.Reference)
                     {
-                        statusFlag = PointRole.ReferenceTps;
+                        statusFlag = PointRole.ReferenceTPS;
                     }
 
                     break;

@@ -35,8 +35,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (technicalPoint == null)
             {
                 technicalPoint = new TechnicalPoint();
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.SetParent
                 technicalPoint.SetParent(GetOrCreateAbstractPoint(hexagonPoint.uniqueID));
+#endif
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.SetParent
                 technicalPoint.SetParent(this.DataSource);
+#endif
 
                 LandXmlFileImport.Logger.Info("No coordinates could be found for TechnicalPoint {0} referenced from HexagonLandXMLPoint {1}. Creating new TechnicalPoint.", hexagonPoint, hexagonPoint.uniqueID);
                 this.TechnicalPoints.AddChecked(hexagonPoint.uniqueID, technicalPoint);
@@ -45,14 +49,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // When an averaged point with this name was already processed, later elements reuse it
             // and skip processing, so repeated averages never overwrite the first one's
             // coordinates.
+#if OTHER_DOMAIN_VERSION // IAbstractPoint.Name
             if (hexagonPoint.pntClass == PointClassType.averaged && technicalPoint.AbstractPoint?.Name != null)
             {
+#if OTHER_DOMAIN_VERSION // IAbstractPoint.Name
                 if (AveragedPoints.TryGetValue(technicalPoint.AbstractPoint.Name, out averagedPoint))
                 {
                     this.TechnicalPoints[hexagonPoint.uniqueID] = averagedPoint;
                     return;
                 }
+#endif
             }
+#endif
 
             ProcessTechnicalPoint(technicalPoint, hexagonPoint);
             // The entry is reassigned after processing, so the key maps to the final instance even
@@ -60,50 +68,54 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             this.TechnicalPoints[hexagonPoint.uniqueID] = technicalPoint;
 
             // TryAdd keeps the first registration if the name is already present.
+#if OTHER_DOMAIN_VERSION // IAbstractPoint.Name
             if (hexagonPoint.pntClass == PointClassType.averaged && technicalPoint.AbstractPoint?.Name != null)
                 AveragedPoints.TryAdd(technicalPoint.AbstractPoint.Name, technicalPoint);
+#endif
         }
 
         private void ProcessPointQuality(IPosition position, HexagonLandXMLPointPointQuality pointQuality)
         {
             IQuality quality;
             // The position keeps its previous quality when no quality can be built.
+#if OTHER_DOMAIN_VERSION // aky guarded above
             if ((quality = CreateQuality(pointQuality, aky)) != null) 
                 position.Quality = quality;
+#endif
         }
 
         private void ProcessPosition(IPosition position, CartesianCoordinateType hexagonPosition)
         {
             // Without a reference system only the coordinate values are written, and the system
             // and height kinds stay untouched.
-            var crs = (ICoordinateReferenceSystem)position.CoordinateReferenceSystem;
+            var crs = (ICoordinateReferenceSystem)position.CRS;
 
             if (crs != null)
             {
-                crs.CoordinateSystemKind = CoordinateSystemKind.Cartesian;
+                crs.CoordinateSystem = CoordinateSystemKind.Cartesian;
                 crs.HeightKind = HeightKind.Fixed;
             }
 
             // NaN marks an absent component, and that component of the position keeps its previous
             // value.
             if (!double.IsNaN(hexagonPosition.x))
-                position.X = new LinearDistance(hexagonPosition.x, this.LinearUnit);
+                position.X = hexagonPosition.x.ToDistance(this.LinearUnit);
             if (!double.IsNaN(hexagonPosition.y))
-                position.Y = new LinearDistance(hexagonPosition.y, this.LinearUnit);
+                position.Y = hexagonPosition.y.ToDistance(this.LinearUnit);
 
             if (double.IsNaN(hexagonPosition.z))
                 return;
 
-            position.Z = Alrinor.Sprout.Math.Units.Extensions.ToDistance(hexagonPosition.z, this.LinearUnit);
+            position.Z = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(hexagonPosition.z, this.LinearUnit);
         }
 
         private void ProcessPosition(IPosition position, GeodeticCoordinateType hexagonPosition)
         {
-            var crs = (ICoordinateReferenceSystem) position.CoordinateReferenceSystem;
+            var crs = (ICoordinateReferenceSystem) position.CRS;
 
             if (crs != null)
             {
-                crs.CoordinateSystemKind = CoordinateSystemKind.Geodetic;
+                crs.CoordinateSystem = CoordinateSystemKind.Geodetic;
 
                 // Elevation takes precedence over ellipsoidal height here, both for the height
                 // kind and for Z further down.
@@ -119,10 +131,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Latitude is stored in X and longitude in Y, both in the import's angular unit.
             if (hexagonPosition.latSpecified)
-                position.X = Alrinor.Sprout.Math.Units.Extensions.ToLatitude(hexagonPosition.lat, this.LatLongAngularUnit);
+                position.X = Alrinor.Sprout.Math.Units.UnitExtensions.ToLatitude(hexagonPosition.lat, this.LatLongAngularUnit);
 
             if (hexagonPosition.lonSpecified)
-                position.Y = Alrinor.Sprout.Math.Units.Extensions.ToLongitude(hexagonPosition.lon, this.LatLongAngularUnit);
+                position.Y = Alrinor.Sprout.Math.Units.UnitExtensions.ToLongitude(hexagonPosition.lon, this.LatLongAngularUnit);
 
             if (hexagonPosition.hghtESpecified)
             {
@@ -135,11 +147,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         private void ProcessPosition(IPosition position, GridCoordinateType hexagonPosition, CoordSysKind coordSysKind)
         {
-            var crs = (ICoordinateReferenceSystem) position.CoordinateReferenceSystem;
+            var crs = (ICoordinateReferenceSystem) position.CRS;
             if (crs != null)
             {
-                crs.CoordinateSystemKind = coordSysKind == CoordSysKind.Vertical ? CoordinateSystemKind.TransverseMercatorHeight : CoordinateSystemKind.TransverseMercatorGrid;
-                crs.GeodeticDatumKind = GeodeticDatumKind.Local;
+                crs.CoordinateSystem = coordSysKind == CoordSysKind.Vertical ? CoordinateSystemKind.TransverseMercatorHeight : CoordinateSystemKind.TransverseMercatorGrid;
+                crs.GeodeticDatum = Alrinor.Sprout.Dom.GeodeticDatumKind.Local;
 
                 // Unlike geodetic input, ellipsoidal height takes precedence over elevation on
                 // grid coordinates.
@@ -151,9 +163,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Northing is stored in X and easting in Y.
             if (hexagonPosition.nSpecified)
-                position.X = new LinearDistance(hexagonPosition.n, this.LinearUnit);
+                position.X = hexagonPosition.n.ToDistance(this.LinearUnit);
             if (hexagonPosition.eSpecified)
-                position.Y = new LinearDistance(hexagonPosition.e, this.LinearUnit);
+                position.Y = hexagonPosition.e.ToDistance(this.LinearUnit);
 
             if (hexagonPosition.hghthOSpecified)
                 position.Z = (hexagonPosition.hghthO).ToDistance(this.HeightUnit);
@@ -165,9 +177,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (coordSysKind != CoordSysKind.Vertical)
                 return;
 
+#if OTHER_DOMAIN_VERSION // IPosition.SetDefinedComponents
             position.SetDefinedComponents(
                 hexagonPosition.eSpecified && hexagonPosition.nSpecified,
                 hexagonPosition.hghthOSpecified || hexagonPosition.hghtESpecified);
+#endif
         }
     }
 }

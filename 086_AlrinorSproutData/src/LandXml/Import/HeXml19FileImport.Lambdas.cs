@@ -173,7 +173,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         internal static object GetPlanFeatureOnboardImages(object source) { return ((HexagonLandXMLPlanFeature) source).OnboardImages; }
 
         // HeXml19FileImport
+#if OTHER_DOMAIN_VERSION // CS1501 No overload for method 'AddOwner' takes 2 arguments
         internal static bool AddImageOwner(object image, object owner) { return ImageExtensions.AddOwner((IImage) image, (IEntity) owner); }
+#endif
 
         // HeXml19FileImport
         internal static object GetPlanFeatureLineCode(object source) { return ((HexagonLandXMLPlanFeature) source).LineCode; }

@@ -29,12 +29,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             PointRole pointRole;
             // When a subclass is present it takes part in the role mapping together with pntSurv.
             // Otherwise pntSurv alone decides the role.
+#if OTHER_DOMAIN_VERSION // GetPointRoleFromHexagonLandXmlSubClassTypeWerid missing: the subclass branch stays out, pntSurv alone gives the role
             if (hexagonPoint.subclassSpecified)
             {
                 var subClassType = hexagonPoint.subclass;
                 pointRole = GetPointRoleFromHexagonLandXmlSubClassTypeWerid(hexagonPoint.pntSurv, subClassType);
             }
             else
+#endif
             {
                 pointRole = GetPointRole(hexagonPoint.pntSurv);
             }
@@ -57,10 +59,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // If the point holds some other position type, this whole block is skipped.
                 if (position != null)
                 {
+#if OTHER_DOMAIN_VERSION // Position.Timestamp
                     position.Timestamp = coordinates.timeStamp;
+#endif
 
-                    GeodeticDatumKind geodeticDatum = coordinates.geodeticDatum;
-                    if (geodeticDatum == GeodeticDatumKind.WGS84)
+                    Alrinor.Sprout.Data.LandXml.HeXml.V19.GeodeticDatumKind geodeticDatum = coordinates.geodeticDatum;
+#if OTHER_DOMAIN_VERSION // geodeticDatum guarded above
+                    if (geodeticDatum == Alrinor.Sprout.Data.LandXml.HeXml.V19.GeodeticDatumKind.WGS84)
                     {
                         CoordSysKind originalCoordSysKind = coordinates.originalCoordSysKind;
                         if (originalCoordSysKind == CoordSysKind.Cartesian)
@@ -75,7 +80,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             this.ProcessPosition(position, coordinates.WGS84.Geodetic);
                         }
                     }
-                    else if (geodeticDatum == GeodeticDatumKind.Local)
+                    else if (geodeticDatum == Alrinor.Sprout.Data.LandXml.HeXml.V19.GeodeticDatumKind.Local)
                     {
                         // Local coordinates are read in the current coordSysKind. Grid and
                         // Vertical both come from the Local.Grid block, and the kind is passed on
@@ -95,6 +100,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 break;
                         }
                     }
+#endif
 
                     // This runs after the coordinates are read so that a heightOnly or
                     // positionOnly subclass overrides whatever components the file supplied.
@@ -168,7 +174,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             //// AveragingUsage
             if (hexagonPoint.includeInAverageSpecified)
             {
+#if OTHER_DOMAIN_VERSION // IsIncludeInAverage missing
                 technicalPoint.AveragingUsage = IsIncludeInAverage(hexagonPoint) ? AveragingUsage.UsedForAveraging : AveragingUsage.Excluded;
+#endif
             }
         }
 
@@ -207,11 +215,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var bestFitArc = newCurve as BestFitArc;
             if (bestFitArc != null)
             {
+#if OTHER_DOMAIN_VERSION // ICurve.StartPoint
                 var constructionVertices = new List<IPoint3>{(IPoint3)((ICurve)oldCurve).StartPoint};
+#endif
+#if OTHER_DOMAIN_VERSION // constructionVertices guarded above
                 constructionVertices.AddRange(bestFitArc.GetConstructionVertices());
+#endif
+#if OTHER_DOMAIN_VERSION // ICurve.EndPoint
                 constructionVertices.Add((IPoint3)((ICurve)oldCurve).EndPoint);
+#endif
                 // The rebuilt arc is always XYZ, whatever dimension the old curve had.
+#if OTHER_DOMAIN_VERSION // constructionVertices guarded above
                 return new BestFitArc(constructionVertices, DimensionKind.XYZ);
+#endif
             }
 
             return (ICurve)newCurve;
@@ -230,7 +246,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // Colour strings that fail to parse are ignored, and that attribute is left unset.
                 if (Conversion.TryParseColor(((HexagonLandXMLParcel)hexagonParcel).areaBorderColor, out color))
                 {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Stroke
                     featureStyle.Value.Stroke = color;
+#endif
                 }
             }
 
@@ -238,13 +256,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (Conversion.TryParseColor(((HexagonLandXMLParcel)hexagonParcel).areaShadingColor, out color))
                 {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Fill
                     featureStyle.Value.Fill = color;
+#endif
                 }
             }
 
             if (!string.IsNullOrEmpty(((HexagonLandXMLParcel)hexagonParcel).areaShadingStyle))
             {
+#if OTHER_DOMAIN_VERSION // CS1503 Argument 1: cannot convert from 'string' to 'LineStyleType'
                 featureStyle.Value.StrokePattern = ToStrokePattern(((HexagonLandXMLParcel)hexagonParcel).areaShadingStyle);
+#endif
             }
 
             if (((HexagonLandXMLParcel)hexagonParcel).areaBorderWidthSpecified)
@@ -254,7 +276,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // width 2, while "2.5" is ignored.
                 if (int.TryParse(((HexagonLandXMLParcel)hexagonParcel).areaBorderWidth,out strokeWidth))
                 {
-                    featureStyle.Value.StrokeWidth = strokeWidth;
+                    featureStyle.Value.StrokeThickness = strokeWidth;
                 }
             }
 
@@ -280,7 +302,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 Color color;
                 if (Conversion.TryParseColor(((HexagonLandXMLPlanFeature)hexagonPlanFeature).lineColor,out color))
                 {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Stroke
                     featureStyle.Value.Stroke = color;
+#endif
                 }
             }
 
@@ -294,7 +318,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 int strokeWidth;
                 if (int.TryParse(((HexagonLandXMLPlanFeature)hexagonPlanFeature).lineWidth,out strokeWidth))
                 {
-                    featureStyle.Value.StrokeWidth = strokeWidth;
+                    featureStyle.Value.StrokeThickness = strokeWidth;
                 }
             }
 

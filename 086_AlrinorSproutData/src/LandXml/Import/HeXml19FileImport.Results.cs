@@ -47,9 +47,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var result = new ReferenceLineStakeoutResult();
 
             // prepare point information
+#if OTHER_DOMAIN_VERSION // HeXml19FileImport.ProcessCommonResultInformation
             this.ProcessCommonResultInformation(application, result, technical);
+#endif
             // The height passed into the coordinate is always RefLineHeight;
             // RefLineHeight1DSpecified only tells the coordinate whether that height is present.
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.Position
             result.Position = this.CreatePosition(
                 new Coordinate(
                     application.RefLineNorthing,
@@ -60,6 +63,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 application.RefLineDirection,
                 application.RefLineGrade,
                 application.RefLineDim3Value);
+#endif
 
             result.DesignOffsetAlongStart = application.RefLineDeltaAlongStart.ToDistance(this.LinearUnit);
             result.DesignOffsetAlongEnd = application.RefLineDeltaAlongEnd.ToDistance(this.LinearUnit);
@@ -72,19 +76,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             result.UseDTMHeight = application.RefLineDTM;
             if (application.RefLineLeftRightDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.DeltaOffset
                 result.DeltaOffset = application.RefLineLeftRightDiff.ToDistance(this.LinearUnit);
+#endif
             }
 
             if (application.RefLineDeltaPerpDistSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.PerpendicularDistanceDelta
                 result.PerpendicularDistanceDelta = application.RefLineDeltaPerpDist.ToDistance(this.LinearUnit);
+#endif
             }
 
             if (application.RefLineDeltaPerpHtLineSpecified)
             {
                 // Vertical quantities use the height unit while plan distances use the linear
                 // unit, so the two can differ when the project sets separate units.
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.PerpendicularHeightDelta
                 result.PerpendicularHeightDelta = application.RefLineDeltaPerpHtLine.ToDistance(this.HeightUnit);
+#endif
             }
 
             if (application.RefLine1DDiffSpecified)
@@ -99,22 +109,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (application.RefLineNorthingDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.NorthingDelta
                 result.NorthingDelta = application.RefLineNorthingDiff.ToDistance(this.LinearUnit);
+#endif
             }
 
             if (application.RefLineEastingDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.EastingDelta
                 result.EastingDelta = application.RefLineEastingDiff.ToDistance(this.LinearUnit);
+#endif
             }
 
             if (application.RefLineHeightDiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.HeightDelta
                 result.HeightDelta = application.RefLineHeightDiff.ToDistance(this.HeightUnit);
+#endif
             }
 
             if (application.RefLineDim3DiffSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.ElevationDelta
                 result.ElevationDelta = application.RefLineDim3Diff.ToDistance(this.HeightUnit);
+#endif
             }
 
             // see if we have any surveyed results which we can process as such
@@ -123,13 +141,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // providing design type related details
             if (application.RefLineDesignHtTypeSpecified)
             {
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.DesignHeightType
                 result.DesignHeightType = application.RefLineDesignHtType.ToString(CultureInfo.InvariantCulture);
+#endif
             }
 
             // Results built here come from the LandXML source unless the road's LandXML flag was
             // removed, and they are not yet stored; callers persist them afterwards.
+#if OTHER_DOMAIN_VERSION // DataSource.LandXml, ReferenceLineStakeoutResult.SourceData
             Debug.Assert(this.isLandXmlFlagRemovedFromRoad || result.SourceData == DataSource.LandXml);
+#endif
+#if OTHER_DOMAIN_VERSION // ReferenceLineStakeoutResult.IsStored
             Debug.Assert(!result.IsStored);
+#endif
 
             // done.
             return result;
@@ -161,13 +185,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var result = new ReferenceLinmiviLorResult();
 
+#if OTHER_DOMAIN_VERSION // HeXml19FileImport.ProcessCommonResultInformation
             this.ProcessCommonResultInformation(results, result, technical);
+#endif
 
             if (results.RefLineMeasCutFillSpecified)
             {
                 // Only the sign is kept: a positive value means fill, while zero and negative
                 // values both map to cut. The magnitude is not stored here.
+#if OTHER_DOMAIN_VERSION // ReferenceLinmiviLorResult.CutFillValue
                 result.CutFillValue = results.RefLineMeasCutFill > 0.0 ? CutFillKind.Fill : CutFillKind.Cut;
+#endif
             }
 
             if (results.RefLineMeasSdHingeSpecified)

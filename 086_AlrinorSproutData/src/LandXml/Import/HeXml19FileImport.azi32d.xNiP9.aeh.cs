@@ -39,7 +39,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // line Thickness
             if (hexagonLineCode.OIMPointOfCurve_Weight != 0)
             {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Weight
                 style.Value.Weight = hexagonLineCode.OIMPointOfCurve_Weight.AsDouble();
+#endif
             }
 
             // Line Type
@@ -64,14 +66,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 codeGroup = new CodeGroup(hexagonLineCode.codeGroup);
             }
 
-            var attributes = hexagonLineCode.attribute;
+            var attributes = hexagonLineCode.Attribute;
             if (attributes is not null)
             {
                 // Attributes force a CodeInstance and Code even without a code text; such an
                 // instance has no CodeId and is therefore not assigned to the line below.
                 codeInstance ??= new CodeInstance { DataSource = DataSource };
                 codeInstance.Attributes ??= new Dictionary<string, object>();
+#if OTHER_DOMAIN_VERSION // Code.Kind
                 code ??= new Code { Kind = CodeKind.Line };
+#endif
 
                 foreach (var attribute in attributes)
                 {
@@ -89,27 +93,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!string.IsNullOrEmpty(codeInstance?.CodeId))
             {
+#if OTHER_DOMAIN_VERSION // IFeature.Code
                 line.Code = codeInstance;
+#endif
             }
 
             // The group goes into the code table only when both it and its code pass validation;
             // an invalid pair is dropped silently.
+#if OTHER_DOMAIN_VERSION // Code.IsValid, CodeGroup.IsValid
             if (codeGroup is not null && codeGroup.IsValid() && code is not null && code.IsValid())
             {
                 CodeTableBuilder.AddCodeGroup(codeGroup);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION // FeatureStyle.IsValid
             if (style.IsValueCreated && style.Value.IsValid() && code is not null)
             {
                 // An existing style on the line is never overwritten, but the code always takes
                 // the imported style.
+#if OTHER_DOMAIN_VERSION // IFeature.StyleProperties
                 if (line.StyleProperties is null)
                 {
                     line.StyleProperties = style.Value;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION // Code.StyleProperties
                 code.StyleProperties = style.Value;
+#endif
             }
+#endif
         }
 
         private void ProcessPointCodes(ITechnicalPoint technicalPoint, HexagonLandXMLPointPointCode hexagonPointCode)
@@ -141,14 +155,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 codeGroup = new CodeGroup(hexagonPointCode.codeGroup);
             }
 
-            var attributes = hexagonPointCode.attribute;
+            var attributes = hexagonPointCode.Attribute;
             if (attributes is not null)
             {
                 // Same rule as for lines: attributes create an instance without a CodeId, which is
                 // then not assigned to the point.
                 codeInstance ??= new CodeInstance { DataSource = DataSource };
                 codeInstance.Attributes ??= new Dictionary<string, object>();
+#if OTHER_DOMAIN_VERSION // Code.Kind
                 code ??= new Code { Kind = CodeKind.Point };
+#endif
 
                 foreach (var attribute in attributes)
                 {
@@ -162,8 +178,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Linework is recorded on the code even when no code text or description was
                 // given.
+#if OTHER_DOMAIN_VERSION // Code.Kind
                 code ??= new Code { Kind = CodeKind.Point };
+#endif
+#if OTHER_DOMAIN_VERSION // Code.Linework
                 code.Linework = Conversion.ConvertLinework(hexagonPointCode.codeLinework);
+#endif
             }
 
             if (code is not null && codeGroup is not null)
@@ -176,27 +196,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // The cast assumes the point's AbstractPoint is an AbstractPoint; any other
                 // implementation throws InvalidCastException.
                 var abstractPoint = (AbstractPoint)technicalPoint.AbstractPoint;
+#if OTHER_DOMAIN_VERSION // AbstractPoint.Code
                 abstractPoint.Code = codeInstance;
+#endif
                 // Points that were already stored are collected so that the changed code is saved
                 // for them as well; new points are saved anyway.
+#if OTHER_DOMAIN_VERSION // AbstractPoint.IsNew
                 if (!abstractPoint.IsNew)
                 {
                     ModifiedExistingEntities.Add(abstractPoint);
                 }
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION // Code.IsValid, CodeGroup.IsValid
             if (codeGroup is not null && codeGroup.IsValid() && code is not null && code.IsValid())
             {
                 CodeTableBuilder.AddCodeGroup(codeGroup);
             }
+#endif
 
             // Information
             if (!string.IsNullOrEmpty(hexagonPointCode.codeInformation))
             {
                 // PointInfo is created only when information text is present, and an existing one
                 // is reused so its other fields stay.
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.PointInfo
                 technicalPoint.PointInfo ??= new PointInfo();
+#endif
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.PointInfo
                 technicalPoint.PointInfo.Information = hexagonPointCode.codeInformation;
+#endif
             }
         }
         public void ImportTransformationSet(IList<ITransformationSet> transfSets, IPersistenceCatalog catalog)
@@ -209,6 +239,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The set is added only if none of its target positions matches a target position of a
             // set already in the list; one shared target point is enough to treat it as a
             // duplicate and skip it.
+#if OTHER_DOMAIN_VERSION // ITransformationSet.Coordinates, TransformationSet.Coordinates
             if (TransformationSet is not null
                 && Conversion.IsValidTransformationSet(TransformationSet)
                 && !transfSets.Any(t => t.Coordinates.GetPositions(PositionKind.Target)
@@ -232,6 +263,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 transfSets.Add(TransformationSet);
             }
+#endif
         }
         /// <summary>
         /// Takes object so callers can pass the parsed element directly; anything other than a
@@ -244,14 +276,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 throw new ArgumentNullException("hexagonCscsModel");
             }
 
+#if OTHER_DOMAIN_VERSION // HexagonLandXMLCoordinateSystemCsmodel missing
             var file = ((HexagonLandXMLCoordinateSystemCsmodel)hexagonCscsModel).File;
+#endif
+#if OTHER_DOMAIN_VERSION // file guarded above
             var filename = file is null ? null : file.name;
+#endif
 
             CscsModel cscsModel = new CscsModel()
             {
+#if OTHER_DOMAIN_VERSION // CscsModel.CSName
                 CSName = ((HexagonLandXMLCoordinateSystemCsmodel)hexagonCscsModel).name,
+#endif
+#if OTHER_DOMAIN_VERSION // CscsModel.Authority
                 Authority = ((HexagonLandXMLCoordinateSystemCsmodel)hexagonCscsModel).authority.ToString(),
+#endif
+#if OTHER_DOMAIN_VERSION // filename guarded above
                 FileName = string.IsNullOrEmpty(filename) ? null : filename
+#endif
             };
 
             return cscsModel;
@@ -264,7 +306,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return hexagonCustomizedProjection is null ? null :
                 new Customized()
                 {
+#if OTHER_DOMAIN_VERSION // Conversion.ConvertCustomizedProjection, HexagonLandXMLCoordinateSystemCustomizedProjection missing
                     ProjectionKind = Conversion.ConvertCustomizedProjection(((HexagonLandXMLCoordinateSystemCustomizedProjection)hexagonCustomizedProjection).name)
+#endif
                 };
         }
         private static GeoidModel CreateGeoidModel(object hexagonGeoidModel)
@@ -275,14 +319,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             var file = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).File;
+#if OTHER_DOMAIN_VERSION // string.name
             var filename = file is null ? null : file.name;
+#endif
 
             GeoidModel geoidModel = new GeoidModel()
             {
+#if OTHER_DOMAIN_VERSION // GeoidModel.GeoidModelName
                 GeoidModelName = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).name,
+#endif
+#if OTHER_DOMAIN_VERSION // GeoidModel.EpochYear
                 EpochYear = (int)((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).epoch,
+#endif
+#if OTHER_DOMAIN_VERSION // GeodeticDatumKindType.ConvertGeodeticDatumKind
                 GeodeticDatum = ((HexagonLandXMLCoordinateSystemGeoidModel)hexagonGeoidModel).geodeticDatumKind.ConvertGeodeticDatumKind(),
+#endif
+#if OTHER_DOMAIN_VERSION // filename guarded above
                 FileName = string.IsNullOrEmpty(filename) ? null : filename
+#endif
             };
 
             return geoidModel;

@@ -42,15 +42,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Must run before InitializeImportResult, because the result is built from the
             // messages the builder collected while processing.
             ProcessCodeLists();
+#if OTHER_DOMAIN_VERSION // CodeTableBuilder.Messages
             InitializeImportResult(importResult, CodeTableBuilder.Messages);
+#endif
+#if OTHER_DOMAIN_VERSION // ImportResult.IsSuccessful
             if (importResult.IsSuccessful)
             {
+#if OTHER_DOMAIN_VERSION // CodeTableBuilder.Merge
                 CodeTableBuilder.Merge(codeTable);
+#endif
             }
+#endif
 
             return importResult;
         }
 
+#if OTHER_DOMAIN_VERSION // CreateCode inner guard left no return
         private static ICode CreateCode(object hexagonCode)
         {
             var hexagonCodeGroupCode = hexagonCode as HexagonLandXMLCodelistCodeGroupCode;
@@ -65,15 +72,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The initializer sets Description from DescriptionFlag, but the next statement always
             // overwrites it with codeDescription or an empty string, so Description never keeps
             // DescriptionFlag.
+#if OTHER_DOMAIN_VERSION // GetFeatureType missing
             var code = new Dom.Coding.Code(hexagonCodeGroupCode.codeName, GetFeatureType(hexagonCodeGroupCode.codeType)) { Description = !string.IsNullOrEmpty(hexagonCodeGroupCode.DescriptionFlag) ? hexagonCodeGroupCode.DescriptionFlag : string.Empty };
+#endif
+#if OTHER_DOMAIN_VERSION // code guarded above
             code.Description = string.IsNullOrWhiteSpace(hexagonCodeGroupCode.codeDescription) ? string.Empty : hexagonCodeGroupCode.codeDescription;
+#endif
 
             var hexagonCodeItem = hexagonCodeGroupCode.Item;
             // A code without a type-specific item keeps only its name, feature type and
             // description, with no default coding style or attributes.
             if (hexagonCodeItem == null)
             {
+#if OTHER_DOMAIN_VERSION // code guarded above
                 return code;
+#endif
             }
 
             var hexagonCodeGroupPointCode = hexagonCodeItem as HexagonLandXMLCodelistCodeGroupCodePointCode;
@@ -85,22 +98,33 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // default coding style, while area codes also get attributes from their value ranges.
             if (hexagonCodeGroupPointCode != null)
             {
+#if OTHER_DOMAIN_VERSION // Code.SetDefaultCodingStyle
                 code.SetDefaultCodingStyle(hexagonCodeGroupPointCode);
+#endif
             }
             else if (hexagonCodeGroupLineCode != null)
             {
+#if OTHER_DOMAIN_VERSION // Code.SetDefaultCodingStyle
                 code.SetDefaultCodingStyle(hexagonCodeGroupLineCode);
+#endif
             }
             else if (hexagonCodeGroupAreaCode != null)
             {
+#if OTHER_DOMAIN_VERSION // code guarded above
                 ProcessAreaCodes(code, hexagonCodeGroupAreaCode);
+#endif
             }
             else if (hexagonCodeGroupFreeCode != null)
             {
+#if OTHER_DOMAIN_VERSION // Code.SetDefaultCodingStyle
                 code.SetDefaultCodingStyle(hexagonCodeGroupFreeCode);
+#endif
             }
+#if OTHER_DOMAIN_VERSION // code guarded above
             return code;
+#endif
         }
+#endif
 
         [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity", Justification = "The complexity of this method is minimal")]
         private static ICodeAttribute CreateCodeAttribute(object hexagonCodeAttribute)
@@ -125,12 +149,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (IsAttributeRule(hexagonCodeAttribute))
             {
+#if OTHER_DOMAIN_VERSION // CodeAttribute.AttributeRule
                 codeAttribute.AttributeRule = ToAttributeRule(((CodeAttributesType)hexagonCodeAttribute).attributeRule);
+#endif
             }
 
             if (IsValueRange(hexagonCodeAttribute))
             {
-                codeAttribute.ValueRegion = ToValueRegion(((CodeAttributesType)hexagonCodeAttribute).valueRange);
+                codeAttribute.ValueRegion = ToValueRegion(((CodeAttributesType)hexagonCodeAttribute).valueRegion);
             }
 
             // Item is tested against text, real and integer in turn; it can match at most one of
@@ -175,11 +201,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Codes that CreateCode rejects are filtered out, so a group can still end up with an
             // empty Codes collection when every entry was invalid.
+#if OTHER_DOMAIN_VERSION // CS0123 No overload for 'HeXml19FileImport.CreateCode(object)' matches delegat
             var hexagonCodeGroupCodes = hexagonCodeGroupCode.codes.Select(CreateCode).Where(eachCode => eachCode != null);
+#endif
+#if OTHER_DOMAIN_VERSION // hexagonCodeGroupCodes guarded above
             foreach (var eachCode in hexagonCodeGroupCodes)
             {
                 codeGroup.Codes.Add(eachCode);
             }
+#endif
 
             return codeGroup;
         }
@@ -194,7 +224,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // style property at its default.
             if (!string.IsNullOrEmpty(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaShadingTransparency) && int.TryParse(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaShadingTransparency, out int shadingTransparency))
             {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Opacity
                 featureStyle.Value.Opacity = shadingTransparency;
+#endif
             }
 
             if (!string.IsNullOrEmpty((((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaFillName)) && int.TryParse(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaFillName, out int areaFill))
@@ -202,7 +234,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // Both areaShadingTransparency and areaFillName are written to Opacity, so when
                 // both parse as integers the areaFillName value wins; for example "40" and "70"
                 // give an opacity of 70.
+#if OTHER_DOMAIN_VERSION // FeatureStyle.Opacity
                 featureStyle.Value.Opacity = areaFill;
+#endif
             }
 
             if (!string.IsNullOrEmpty(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).lineColor) && Conversion.TryParseColor(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).lineColor, out Color lineColor))
@@ -212,27 +246,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (!string.IsNullOrEmpty(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaShadingColor) && Conversion.TryParseColor(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaShadingColor, out Color areaShadingColor))
             {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.FillColor
                 featureStyle.Value.FillColor = areaShadingColor;
+#endif
             }
 
             if (!string.IsNullOrEmpty(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaBorderWidth) && int.TryParse(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaBorderWidth, out int areaBorderWidth))
             {
-                featureStyle.Value.StrokeWidth = areaBorderWidth;
+                featureStyle.Value.StrokeThickness = areaBorderWidth;
             }
 
             // Enum.TryParse is case-sensitive here and also accepts numeric strings, so "3" parses
             // even when no LineStyle member has that value.
+#if OTHER_DOMAIN_VERSION // CS0453 The type 'LineStyle' must be a non-nullable value type in order to use
             if (!string.IsNullOrEmpty(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaBorderStyle) && Enum.TryParse(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaBorderStyle, out LineStyle lineStyle))
             {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.StrokeStyle
                 featureStyle.Value.StrokeStyle = lineStyle;
+#endif
             }
+#endif
 
             // areaBorderStyle and areaFillBorderStyle both set StrokeStyle; when both parse,
             // areaFillBorderStyle overrides the border style because it is applied last.
+#if OTHER_DOMAIN_VERSION // CS0453 The type 'LineStyle' must be a non-nullable value type in order to use
             if (!string.IsNullOrEmpty(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaFillBorderStyle) && Enum.TryParse(((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonLineworkAreaCommon).areaFillBorderStyle, out LineStyle strokeStyle))
             {
+#if OTHER_DOMAIN_VERSION // FeatureStyle.StrokeStyle
                 featureStyle.Value.StrokeStyle = strokeStyle;
+#endif
             }
+#endif
 
             if (featureStyle.IsValueCreated)
             {
@@ -276,7 +320,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION // Code.DefaultCodingStyle
             ((Dom.Coding.Code)code).DefaultCodingStyle = style;
+#endif
         }
     }
 }

@@ -56,12 +56,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (IsFlexLineExport && string.IsNullOrEmpty(landXmlBacksightPoint.pntRef) &&
                         !string.IsNullOrEmpty(landXmlBacksightPoint.name))
                     {
+#if OTHER_DOMAIN_VERSION
                         backsightTechnicalPoint = TechnicalPoints.Values.FirstOrDefault(
                             bpy => bpy.Identifier.StringValue == landXmlBacksightPoint.name);
+#endif
                     }
                     else
                     {
+#if OTHER_DOMAIN_VERSION
                         backsightTechnicalPoint = GetOrCreateMeasuredTechnicalPoint(landXmlBacksightPoint);
+#endif
                     }
                 }
             }
@@ -74,6 +78,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // the main loop.
             IEnumerable<RawObservation> rawObservationLandXmlMeasurements = items.OfType<RawObservation>().ToList();
 
+#if OTHER_DOMAIN_VERSION
             IEnumerable<RawObservation> rotatedFinishedObservationPoints = rawObservationLandXmlMeasurements
                 .Where(
                     mp =>
@@ -83,10 +88,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             (from Property pr in fe.Property
                                 where pr.propName.ToUpperInvariant() == "ROTATIONCODE"
                                 select pr.propValue.ToUpperInvariant()).Contains("FINISHED")));
+#endif
 
             // Counts as a processed rotation only when a finished rotated point targets a point
             // other than its own setup station; when true, backsight-purpose observations are no
             // longer treated as setup observations below.
+#if OTHER_DOMAIN_VERSION
             bool isRotatedPointProcessed = rotatedFinishedObservationPoints.Any(
                 mp =>
                 (from Feature fe in mp.ObservationInfo.Items
@@ -98,24 +105,33 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             where pr.propName.ToUpperInvariant() == "ROTATIONCODE"
                             select pr.propValue.ToUpperInvariant()).Contains("FINISHED"))
                 && mp.inputInstrumentSetupStationNumberRef != mp.TargetPointNumberRef);
+#endif
 
             foreach (RawObservation landXmlMeasurement in rawObservationLandXmlMeasurements)
             {
                 #region Build instrument specific information
 
+#if OTHER_DOMAIN_VERSION
                 TPSTarget target = GetOrCreateTPSTarget(landXmlMeasurement.TargetPointNumberRef,
                     landXmlMeasurement.targetHeightSpecified
                         ? landXmlMeasurement.targetHeight.ToDistance(HeightUnit)
                         : 0.0d, 0.0d, GetOrCreateMeasuredTechnicalPoint(landXmlMeasurement.TargetPoint));
+#endif
 
                 #endregion
 
                 var tpsMeasurement = new TPSInstrumentMeasurement
                 {
-                    TPSCalibration = tpsInstrumentDetail.TPSCalibration,
+#if OTHER_DOMAIN_VERSION
+                    TPSCalibration = tpsInstrumentDetail.Calibration,
+#endif
                     Correction = (ITPSCorrection) tpsInstrumentDetail.TPSCorrection,
+#if OTHER_DOMAIN_VERSION
                     InstrumentSetup = source,
+#endif
+#if OTHER_DOMAIN_VERSION
                     Target = target
+#endif
                 };
 
                 // Raises the target point to Measured only when its role ranks below Averaged, so
@@ -140,25 +156,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 #region Slope distance
 
-                if (landXmlMeasurement.slopeDistSpecified)
-                    tpsMeasurement.SlopeDistance = landXmlMeasurement.slopeDist.ToDistance(LinearUnit);
+                if (landXmlMeasurement.slopeDistanceSpecified)
+                    tpsMeasurement.SlopeDistance = landXmlMeasurement.slopeDistance.ToDistance(LinearUnit);
 
                 #endregion
 
                 // Direct face maps to face left, reverse to face right; without the flag the face
                 // stays unset.
+#if OTHER_DOMAIN_VERSION
                 if (landXmlMeasurement.directFaceSpecified)
                     tpsMeasurement.Face = landXmlMeasurement.directFace ? FaceKind.FaceLeft : FaceKind.FaceRight;
+#endif
 
                 #region Date and time
 
                 if (landXmlMeasurement.timeStampSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsMeasurement.DateTime =
                         landXmlMeasurement.timeStamp.ToDateTime(DateTimeKind.Local);
+#endif
 
                     // The first time stamp seen fills the target's time and, if it is also unset,
                     // the point's time; later observations never overwrite it.
+#if OTHER_DOMAIN_VERSION
                     if (target != null && target.DateTime == DateTime.MinValue)
                     {
                         target.DateTime = tpsMeasurement.DateTime;
@@ -166,6 +187,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         if (target.TechnicalPoint != null && target.TechnicalPoint.DateTime == DateTime.MinValue)
                             target.TechnicalPoint.DateTime = tpsMeasurement.DateTime;
                     }
+#endif
                 }
 
                 #endregion
@@ -193,8 +215,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         // Dereferences target here, unlike the null-checked uses elsewhere in the
                         // loop.
+#if OTHER_DOMAIN_VERSION
                         tpsMeasurement.VerticalDistance = landXmlMeasurement.vertDistance.ToDistance(HeightUnit) -
-                                                          source.InstrumentHeight + target.Height;
+                                                          source.InstrumentHeight + target.ReflectorHeight;
+#endif
                     }
                     else
                     {
@@ -207,6 +231,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Derived distances only fill values still NaN, so distances read from the file
                 // always take precedence.
+#if OTHER_DOMAIN_VERSION
                 if (tpsMeasurement.CalculateHorizontalAndVerticalDistance(ref horizontalDistance,
                     ref verticalDistance))
                 {
@@ -216,6 +241,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (!double.IsNaN(verticalDistance) && double.IsNaN(tpsMeasurement.VerticalDistance))
                         tpsMeasurement.VerticalDistance = verticalDistance;
                 }
+#endif
 
                 #endregion
 
@@ -225,19 +251,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     tpsMeasurement.Offset = new Offset();
 
+#if OTHER_DOMAIN_VERSION
                     if (landXmlMeasurement.OffsetVals.offsetLeftRightSpecified)
                         tpsMeasurement.Offset.X = landXmlMeasurement.OffsetVals.offsetLeftRight.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (landXmlMeasurement.OffsetVals.offsetAheadBackSpecified)
                         tpsMeasurement.Offset.Y = landXmlMeasurement.OffsetVals.offsetAheadBack.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (landXmlMeasurement.OffsetVals.offsetUpDownSpecified)
                         tpsMeasurement.Offset.Z = landXmlMeasurement.OffsetVals.offsetUpDown.ToDistance(LinearUnit);
+#endif
 
                     // Only files from older exports of this family get their offsets converted;
                     // the latest format is used as read.
+#if OTHER_DOMAIN_VERSION
                     if (IsAlrinorExport && !IsLatestAlrinorExport)
                         ConvertLegacyOffset(tpsMeasurement);
+#endif
                 }
 
                 #endregion
@@ -254,10 +288,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // A setup observation needs an explicit purpose: resection always qualifies,
                 // backsight only while no finished rotation to another point was found.
+#if OTHER_DOMAIN_VERSION
                 bool isSetupObservation = landXmlMeasurement.purposeSpecified &&
                                           ((!isRotatedPointProcessed && isBacksight) ||
                                            landXmlMeasurement.purpose == purposeType.resection);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (isSetupObservation)
                 {
                     if (isBacksight)
@@ -285,20 +322,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         #region Rotated point specific instrument setup
 
+#if OTHER_DOMAIN_VERSION
                         previouslyMeasuredTechnicalPoint =
                             TechnicalPoints.Values.FirstOrDefault(
                                 bpz => landXmlMeasurement.inputInstrumentSetupStationNumberRef == bpz.Identifier.StringValue);
+#endif
 
                         #endregion
                     }
 
+#if OTHER_DOMAIN_VERSION
                     ProcessTargetRedObservation(source, tpsMeasurement,
                         previouslyMeasuredTechnicalPoint,
                         isBacksight, IsFlexLineExport);
+#endif
                     // A setup observation is never also tested as a plain backsight measurement
                     // below.
                     continue;
                 }
+#endif
 
                 // Matching a plain observation to the backsight needs a backsight element, a
                 // target point and a horizontal angle.
@@ -317,6 +359,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Only observations accepted by both checks are linked to the backsight, and each
                 // such match prevents the synthetic backsight after the loop.
+#if OTHER_DOMAIN_VERSION
                 if (IsTPSBacksightMeasurement(observationCode,
                         landXmlMeasurement.horizAngle.ToAngle(AngularUnit), backsightTechnicalPoint,
                         landXmlBacksight.circle.ToAngle(AngularUnit)) &&
@@ -327,6 +370,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     ProcessTargetRedObservation(source, tpsMeasurement,
                         backsightTechnicalPoint, true, IsFlexLineExport);
                 }
+#endif
 
                 #endregion
             }
@@ -343,32 +387,40 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 var backsightMeasurement = new TPSInstrumentMeasurement
                 {
                     HorizontalAngle = landXmlBacksight.circle.ToAngle(AngularUnit),
-                    TPSCalibration = tpsInstrumentDetail.TPSCalibration,
+#if OTHER_DOMAIN_VERSION
+                    TPSCalibration = tpsInstrumentDetail.Calibration,
+#endif
                     Correction = (ITPSCorrection) tpsInstrumentDetail.TPSCorrection,
+#if OTHER_DOMAIN_VERSION
                     InstrumentSetup = source
+#endif
                 };
 
                 // The synthetic target uses the reflectorless reflector and a zero height when the
                 // backsight gives no target height.
                 var backsightTarget = new TPSTarget
                 {
+#if OTHER_DOMAIN_VERSION
                     Reflector = GetOrCreateTPSReflector(TPSReflector.Reflectorless.Name,
                         TPSReflector.Reflectorless.AdditiveConstant)
+#endif
                 };
 
-                backsightTarget.Height = landXmlBacksight.targetHeightSpecified
+                backsightTarget.ReflectorHeight = landXmlBacksight.targetHeightSpecified
                     ? landXmlBacksight.targetHeight.ToDistance(HeightUnit)
                     : 0.0d;
                 backsightTarget.TechnicalPoint = backsightTechnicalPoint;
                 backsightMeasurement.Target = backsightTarget;
                 backsightMeasurement.DataSource = DataSource;
 
+#if OTHER_DOMAIN_VERSION
                 ProcessTargetRedObservation(source, backsightMeasurement, null, true, IsFlexLineExport);
+#endif
             }
 
             // Only the first feature of class SetupCodes is used; the class match is
             // case-sensitive.
-            Conversion.ProcessTPSSetupCodes(source,
+            Alrinor.Sprout.Data.LandXml.Conversion.ProcessTPSSetupCodes(source,
                     items.OfType<Feature>().FirstOrDefault(f => f.@class == "SetupCodes").ToDictionary());
 
             // A user-entered azimuth survives only for the orientation-key method; any other setup

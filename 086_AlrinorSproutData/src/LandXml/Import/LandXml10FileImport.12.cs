@@ -30,8 +30,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       {
         TPSInstrumentSetup tpsInstrumentSetup = new TPSInstrumentSetup()
         {
+#if OTHER_DOMAIN_VERSION
           InstrumentOffsetHeight = instrumentSetup.instrumentHeight.ToDistance(HeightUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
           InstrumentOffsetInfo = tpsInstrumentDetail.TPSInstrumentInfo
+#endif
         };
 
         if (instrumentSetup.orientationAzimuthSpecified)
@@ -51,8 +55,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           instrumentPointType.name = instrumentSetup.stationName;
         }
 
+#if OTHER_DOMAIN_VERSION
         tpsInstrumentSetup.TechnicalPoint = GetOrCreateTechnicalPoint(instrumentPointType);
+#endif
+#if OTHER_DOMAIN_VERSION
         tpsInstrumentSetup.ApplicationTimeStamp = GetTimeStamp(instrumentPointType);
+#endif
 
         // The outer loop already drops setups without an id, so this check always passes here.
         if (!string.IsNullOrEmpty(instrumentSetup.id))
@@ -84,22 +92,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           // Backsight observations are skipped so the setup's time stamp comes from the last
           // foresight or other observation; if only backsights exist, the point's own time stamp
           // is kept.
+#if OTHER_DOMAIN_VERSION
           ITPSSetupObservation lastObservation = tpsInstrumentSetup.SetupApplication.SetupObservations.LastOrDefault(a => !(a is BackSightObservation));
+#endif
+#if OTHER_DOMAIN_VERSION
           if (lastObservation != null)
           {
+#if OTHER_DOMAIN_VERSION
             tpsInstrumentSetup.ApplicationTimeStamp = lastObservation.ObservationTimeStamp;
+#endif
           }
+#endif
         }
 
         if (tpsInstrumentSetup.TechnicalPoint != null)
         {
+#if OTHER_DOMAIN_VERSION
           tpsInstrumentSetup.TechnicalPoint.AddRole(PointRole.Station);
+#endif
           // DateTime.MinValue means no time stamp was found, so the technical point keeps its
           // existing value rather than being reset.
+#if OTHER_DOMAIN_VERSION
           if (tpsInstrumentSetup.ApplicationTimeStamp != DateTime.MinValue)
           {
             tpsInstrumentSetup.TechnicalPoint.TimeStamp = tpsInstrumentSetup.ApplicationTimeStamp;
           }
+#endif
         }
       }
     }
@@ -112,6 +130,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       }
     }
 
+#if OTHER_DOMAIN_VERSION
     private bool ProcessTPSTraverseStations(Dom.Tps.Applications.ITPSTraverseApplication tpsTraverseApplication, XmlLinkedNode feature, IDictionary<string, TechnicalPoint> tpsTraverseControlPoints)
     {
       if (tpsTraverseApplication == null || feature == null)
@@ -119,6 +138,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return false;
       }
 
+#if OTHER_DOMAIN_VERSION
       IEnumerable<TPSTraverseSetup> tpsTraverseSetups = feature.ToDictionary(true)
         .Where(p => (p.Key == ControlPointNameAttribute) || (p.Key == ControlPointIdentifierAttribute))
         .Select(p =>
@@ -133,9 +153,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
            return new TPSTraverseSetup() { InstrumentSetup = tpsInstrumentSetup };
          });
+#endif
 
+#if OTHER_DOMAIN_VERSION
       return base.ProcessTPSTraverseStations(tpsTraverseApplication, tpsTraverseSetups, tpsTraverseControlPoints);
+#endif
     }
+#endif
 
     #endregion
 
@@ -159,15 +183,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return string.Equals(transformationSet.Name, TransformationSet);
     }
 
+#if OTHER_DOMAIN_VERSION
     Alrinor.Sprout.Geometry.Shapes.ContourLine2 CreateContourLine(Contour countourLine)
     {
-      return new ContourLine2(countourLine.elevation.ToDistance(LinearUnit), ParsePntList2D(countourLine.PntList2D));
+#if OTHER_DOMAIN_VERSION
+      return new ContourLine2(countourLine.elev.ToDistance(LinearUnit), ParsePntList2D(countourLine.PntList2D));
+#endif
     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
     IEnumerable<LandXmlFileImport.CurveInfo> CreateCurves(CoordGeom c)
     {
+#if OTHER_DOMAIN_VERSION
       return CreateCurves(c, Alrinor.Sprout.Data.LandXml.Base.CoordGeomKind.PlanFeature);
+#endif
     }
+#endif
 
     Dom.Infrastructure.StationEquation ToStationEquation(StaEquation staEquation)
     {
@@ -176,8 +208,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         Description = staEquation.desc
       };
       // A missing back station takes the ahead station, so the equation then adds no offset.
+#if OTHER_DOMAIN_VERSION
       stationEquation.StaBackEquals(staEquation.staBackSpecified ? staEquation.staBack.ToDistance(LinearUnit) : staEquation.staAhead.ToDistance(LinearUnit));
+#endif
+#if OTHER_DOMAIN_VERSION
       stationEquation.StaAheadEquals(staEquation.staAhead.ToDistance(LinearUnit));
+#endif
       return stationEquation;
     }
 

@@ -1,3 +1,5 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
+using static Alrinor.Sprout.Math.Units.AngleExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     internal sealed partial class LandXml10FileImport : LandXmlFileImport
@@ -93,10 +95,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<Alrinor.Sprout.Dom.Infrastructure.IAlignment>>)alignmentGroups).Count;
         }
 
+#if OTHER_DOMAIN_VERSION
         internal static object GetSurfaceDescription(object surface)
         {
+#if OTHER_DOMAIN_VERSION
             return ((Alrinor.Sprout.Data.LandXml.V10.Surface)surface).desc;
+#endif
         }
+#endif
 
         /// <summary>
         /// Counts the Alignments containers in the list, not the alignment elements inside each
@@ -157,10 +163,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return DetermineSetupID(alignment);
         }
 
+#if OTHER_DOMAIN_VERSION
         internal static object GetFeatureItems(object feature)
         {
+#if OTHER_DOMAIN_VERSION
             return ((Alrinor.Sprout.Data.LandXml.V10.Feature)feature).Items;
+#endif
         }
+#endif
 
         internal static object GetSurveyEquipment(object survey)
         {
@@ -222,7 +232,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertToAngle(double value, Alrinor.Sprout.Math.Units.AngularUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToAngle(value, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(value, unit);
         }
 
         internal static void SetVerticalAngleAccuracy(object instrumentInfo, double accuracy)
@@ -364,7 +374,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertToTemperature(double value, Alrinor.Sprout.Math.Units.TemperatureUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToTemperature(value, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToTemperature(value, unit);
         }
 
         internal static void SetDryTemperature(object correction, double temperature)
@@ -385,7 +395,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertToPressure(double value, Alrinor.Sprout.Math.Units.PressureUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToPressure(value, unit);
+            return Alrinor.Sprout.Math.Units.UnitExtensions.ToPressure(value, unit);
         }
 
         /// <summary>
@@ -484,7 +494,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static double ConvertToVerticalAngle(double value, Alrinor.Sprout.Math.Units.AngularUnit unit)
         {
-            return Alrinor.Sprout.Math.Units.Extensions.ToVerticalAngle(value, unit);
+            return Alrinor.Sprout.Math.Units.AngleExtensions.ToVerticalAngle(value, unit);
         }
 
         internal static void SetVerticalAngle(object measurement, double angle)
@@ -857,12 +867,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 
         /// <summary>
-        /// Forwards all arguments to Conversion.AddTPSSetupObservation; both flags are passed
+        /// Forwards all arguments to Alrinor.Sprout.Data.LandXml.Conversion.AddTPSSetupObservation; both flags are passed
         /// through unchanged.
         /// </summary>
         internal static void AddSetupObservation(object instrumentSetup, object measurement, object technicalPoint, bool isBacksight, bool setFreeStationTargetUsage)
         {
-            Conversion.AddTPSSetupObservation((Alrinor.Sprout.Dom.Tps.ITPSInstrumentSetup)instrumentSetup, (Alrinor.Sprout.Dom.Tps.ITPSMeasurement)measurement, (Alrinor.Sprout.Dom.ITechnicalPoint)technicalPoint, isBacksight, setFreeStationTargetUsage);
+            Alrinor.Sprout.Data.LandXml.Conversion.AddTPSSetupObservation((Alrinor.Sprout.Dom.Tps.ITPSInstrumentSetup)instrumentSetup, (Alrinor.Sprout.Dom.Tps.ITPSMeasurement)measurement, (Alrinor.Sprout.Dom.ITechnicalPoint)technicalPoint, isBacksight, setFreeStationTargetUsage);
         }
 
         internal static double GetBacksightCircle(object backsight)
@@ -870,14 +880,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((Alrinor.Sprout.Data.LandXml.V10.Backsight)backsight).circle;
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// The measurement must be a TPSInstrumentMeasurement, or the cast throws before the check
         /// runs.
         /// </summary>
         internal static bool CanAddSetupObservation(object instrumentSetup, object measurement)
         {
+#if OTHER_DOMAIN_VERSION
             return LandXmlFileImport.CanAddAsTpsSetupObservation((Alrinor.Sprout.Dom.Tps.ITPSInstrumentSetup)instrumentSetup, (Alrinor.Sprout.Dom.Tps.TPSInstrumentMeasurement)measurement);
+#endif
         }
+#endif
 
         internal static object GetReflectorName(object reflector)
         {

@@ -21,6 +21,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
         #region Enumeration
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Lazily yields one curve record per geometry element, in document order. Consecutive
         /// lines and chains that share endpoints are merged into one strip. Null geometry or a null
@@ -46,7 +47,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     var start = import.GetOrCreatePoint3(line.Start);
                     var end = import.GetOrCreatePoint3(line.End);
-                    var isZeroLength = IsSamePoint(line.Start.pntRef, start, line.End.pntRef, end);
+                    var isZeroLength = Alrinor.Sprout.Data.LandXml.Conversion.Equals(line.Start.pntRef, start, line.End.pntRef, end);
 
                     if (strip == null)
                     {
@@ -61,7 +62,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // duplicate vertex.
                         if (!isZeroLength) { strip.Add(start); }
                     }
-                    else if (!IsSamePoint(line.Start.pntRef, start, lastPointRef, lastPoint))
+                    else if (!Alrinor.Sprout.Data.LandXml.Conversion.Equals(line.Start.pntRef, start, lastPointRef, lastPoint))
                     {
                         // The line does not continue from the previous end point, so the open
                         // strip is emitted and a new strip starts with this line's station.
@@ -77,7 +78,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // The end is skipped when it equals the last added point, which drops
                     // zero-length segments inside a strip. lastPoint only moves when a point was
                     // actually added.
-                    if (!IsSamePoint(line.End.pntRef, end, lastPointRef, lastPoint))
+                    if (!Alrinor.Sprout.Data.LandXml.Conversion.Equals(line.End.pntRef, end, lastPointRef, lastPoint))
                     {
                         strip.Add(end);
                         lastPointRef = line.End.pntRef;
@@ -144,16 +145,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         curve1.ItemsElementName, ItemsChoiceType.Center));
                     if (center == null) { continue; }
 
+#if OTHER_DOMAIN_VERSION
                     var arc = import.CreateArc(start, import.CreatePosition(startPoint), center, end,
                         import.CreatePosition(endPoint), curve1.rot == clockwise.ccw);
+#endif
+#if OTHER_DOMAIN_VERSION
                     if (arc == null) { continue; }
+#endif
 
                     // An arc with an effectively zero sweep angle is emitted as a straight segment
                     // between its ends.
+#if OTHER_DOMAIN_VERSION
                     ICurve arcCurve = MathPrecision.AlmostZero(arc.Angle)
                         ? new LineSegment(arc.Start, arc.End, DimensionKind.Dim3)
                         : (ICurve)arc;
+#endif
+#if OTHER_DOMAIN_VERSION
                     yield return new CurveInfo(arcCurve, curveStation);
+#endif
                     continue;
                 }
 
@@ -183,7 +192,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             {
                                 // 2D lists are parsed with NaN as the elevation, so interior
                                 // vertices have no height.
+#if OTHER_DOMAIN_VERSION
                                 var pointList = import.ParsePntList2D((string)irregularLine.Item, double.NaN).ToList();
+#endif
                                 // An empty point list falls back to a straight segment from start
                                 // to end.
                                 if (pointList.Count == 0)
@@ -197,32 +208,46 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 // replaced by the resolved points, so those points keep the
                                 // Start/End objects. When they do not match, the points are added
                                 // as extra vertices.
+#if OTHER_DOMAIN_VERSION
                                 if (Point2.AreEqual(start, pointList.First())) { pointList[0] = start; }
                                 else { pList.Add(start); }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                                 if (Point2.AreEqual(end, pointList.Last())) { pointList[pointList.Count - 1] = end; }
                                 else { pointList.Add(end); }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                                 pList.AddRange(pointList);
+#endif
                             }
                             break;
 
                         case ItemChoiceType.PntList3D:
                             {
+#if OTHER_DOMAIN_VERSION
                                 var pointList = import.ParsePntList3D((string)irregularLine.Item).ToList();
+#endif
                                 if (pointList.Count == 0)
                                 {
                                     yield return new CurveInfo(new LineSegment(start, end, DimensionKind.Dim3), irregularStation);
                                     continue;
                                 }
 
+#if OTHER_DOMAIN_VERSION
                                 if (Point2.AreEqual(start, pointList.First())) { pointList[0] = start; }
                                 else { pList.Add(start); }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                                 if (Point2.AreEqual(end, pointList.Last())) { pointList[pointList.Count - 1] = end; }
                                 else { pointList.Add(end); }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                                 pList.AddRange(pointList);
+#endif
                             }
                             break;
                     }
@@ -252,7 +277,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         strip = new LineSegmentStrip(DimensionKind.Dim3);
                         strip.Add(first);
                     }
-                    else if (!IsSamePoint(chain.Text[0], first, lastPointRef, lastPoint))
+                    else if (!Alrinor.Sprout.Data.LandXml.Conversion.Equals(chain.Text[0], first, lastPointRef, lastPoint))
                     {
                         yield return new CurveInfo(LandXmlFileExtensions.Simplified(strip), station);
 
@@ -292,11 +317,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 Vector3D direction;
 
                 // A spiral whose components cannot be derived is skipped.
+#if OTHER_DOMAIN_VERSION
                 if (!import.TryGetTransitionCurveComponents(spiral, out spiralStart, out spiralEnd, out length,
                         out rStart, out rEnd, out direction))
                 {
                     continue;
                 }
+#endif
 
                 double stationStart = spiral.staStartSpecified
                     ? spiral.staStart.ToDistance(LinearUnit)
@@ -343,6 +370,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 yield return new CurveInfo(LandXmlFileExtensions.Simplified(strip), station);
             }
         }
+#endif
 
         #endregion
     }

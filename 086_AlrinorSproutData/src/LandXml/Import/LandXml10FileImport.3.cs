@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Data.LandXml.Properties;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,10 +36,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (TransformationSet != null)
             {
-                if (Conversion.IsValidTransformationSet(TransformationSet))
+                if (Alrinor.Sprout.Data.LandXml.Conversion.IsValidTransformationSet(TransformationSet))
                 {
                     // Only a set whose values differ from every set already in the list is added,
                     // so importing the same file twice adds no duplicate.
+#if OTHER_DOMAIN_VERSION
                     if (!transformationSets.Any(s => s.HasEqualValues(TransformationSet)))
                     {
                         // The unit of work is disposed before the set is added to the list, so the
@@ -58,6 +60,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                         transformationSets.Add(TransformationSet);
                     }
+#endif
                 }
             }
         }
@@ -90,9 +93,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Falls back to a default name when the file's coordinate system element has no
                 // name or an empty one, so the transformation set always carries a name.
+#if OTHER_DOMAIN_VERSION
                 TransformationSet.Name = (string.IsNullOrEmpty(coordSys.name) ? DefaultValues.TransformationSetName() : coordSys.name);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 SetTransformationSetKind(TransformationSet, LandXmlFileImport.GetTransformationSetKind(TransformationSet));
+#endif
             }
         }
 
@@ -113,6 +120,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private void CreateAreas()
         {
             // Parcels with Loop set to true are skipped; only the other parcels become areas.
+#if OTHER_DOMAIN_VERSION
             foreach (var parcels in rawLandXml.Items.OfType<Parcels>().SelectMany(x => x.Parcel.Where(a => a.Loop == false)))
             {
                 var geometry = parcels.CoordGeom;
@@ -161,6 +169,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     throw new InvalidDataException(Resources.Strings.MsgGeometryNotCorrect);
                 }
             }
+#endif
         }
 
         /// <summary>
@@ -173,7 +182,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var contour = new Alrinor.Sprout.Dom.Features.Contour();
             // Each contour line keeps its elevation as Value; its coordinates are built with the
             // parcel geometry kind and null curves removed.
+#if OTHER_DOMAIN_VERSION
             contour.ContourLines.AddRange(contours.Contour.Select(c => new ContourLine2() { Value = c.elev, Coordinates = CreateCurve(c.CoordLists, c.CenterLine, c.spiral, CoordGeomKind.Parcel).WhereNotNull() }));
+#endif
             return contour;
         }
 
@@ -185,6 +196,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Only plan features of kind Line become lines; all other plan feature kinds are
             // ignored here.
+#if OTHER_DOMAIN_VERSION
             foreach (var planFeature in rawLandXml.Items.OfType<PlanFeatures>().SelectMany(x => x.PlanFeature).Where(x => x.planFeatType == PlanFeatType.Line))
             {
                 //get all coord from the planFeature item
@@ -220,6 +232,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     throw new InvalidDataException(Resources.Strings.MsgGeometryNotCorrect);
                 }
             }
+#endif
         }
     }
 }

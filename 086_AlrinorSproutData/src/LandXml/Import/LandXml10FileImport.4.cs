@@ -23,6 +23,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private void PutSurfaces(ICatalogOperationUnit unit)
         {
             // loop in all Landxml surfaces
+#if OTHER_DOMAIN_VERSION
             foreach (
                 var surface in
                     rawLandXml.Items.OfType<V10.Surfaces>().SelectMany(surfaces => surfaces.Items.OfType<V10.Surface>()))
@@ -176,6 +177,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     Put(unit, DataSource, importedSurface);
                 }
             }
+#endif
         }
         #endregion
     }

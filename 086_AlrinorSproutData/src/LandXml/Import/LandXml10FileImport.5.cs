@@ -14,6 +14,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
         #region private static methods
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Builds the dilution-of-precision values from the first GPSPosition of a setup. Returns
         /// null when there is no position or the position has no items.
@@ -33,10 +34,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The DOP values come from the first Feature named by LandXmlPDOPPropertyName. When
             // there is none, feature is null and what follows depends on how ToDictionary handles
             // null.
+#if OTHER_DOMAIN_VERSION
             var feature = gpsPosition.Items.OfType<V10.Feature>().FirstOrDefault(f => f.name == LandXmlPDOPPropertyName);
+#endif
+#if OTHER_DOMAIN_VERSION
             var gnssDOP = feature.ToDictionary().CreateGNSSDOP();
+#endif
+#if OTHER_DOMAIN_VERSION
             return gnssDOP;
+#endif
         }
+#endif
 
         /// <summary>
         /// Adds satellite figures to an existing baseline. Does nothing when the baseline, the
@@ -59,8 +67,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Satellite counts come from the first Feature named by LandXmlNoOfSatsPropertyName,
             // read from the first GPSPosition of the setup only.
-            Conversion.ProcessGNSSSatelliteInfo((IGNSSBaseline)gnssBaseLine,
+#if OTHER_DOMAIN_VERSION
+            Alrinor.Sprout.Data.LandXml.Conversion.ProcessGNSSSatelliteInfo((IGNSSBaseline)gnssBaseLine,
                                                 gpsPosition.Items.OfType<V10.Feature>().FirstOrDefault(f => f.name == LandXmlNoOfSatsPropertyName).ToDictionary());
+#endif
         }
 
         /// <summary>
@@ -76,8 +86,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (v10GpsqcInfoLevel1.GPSSolnTypeSpecified)
                 ((IGNSSBaseline)gnssBaseLine).PositionKind = ToPositionKind(v10GpsqcInfoLevel1.GPSSolnType);
 
+#if OTHER_DOMAIN_VERSION
             if (v10GpsqcInfoLevel1.GPSSolnFreqSpecified)
                 ((IGNSSBaseline)gnssBaseLine).Frequency = ToFrequency(v10GpsqcInfoLevel1.GPSSolnFreq);
+#endif
         }
 
         private static FrequencyBand ToFrequency(V10.GPSSolutionFrequencyEnum gpsSolnFreq)
@@ -132,7 +144,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             var technicalPointToSetupOver = GetOrCreateTechnicalPoint(gpsPosition);
-            technicalPointToSetupOver.Role = PointRole.ControlPoint;
+            technicalPointToSetupOver.PointRole = PointRole.ControlPoint;
 
             // The antenna height is always taken as vertical and the position as referring to the
             // coordinate system. The start time is read as GPS time and converted to local time.
@@ -141,8 +153,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     AntennaHeight = landXmlGPSSetup.antennaHeight.ToDistance(LinearUnit),
                     AntennaHeightKind = AntennaHeightKind.VerticalHeight,
                     TechnicalPoint = technicalPointToSetupOver,
+#if OTHER_DOMAIN_VERSION
                     PositionReference = PositionReferenceKind.CoordinateSystem,
+#endif
+#if OTHER_DOMAIN_VERSION
                     StartOfOccupation = new GPSTime(landXmlGPSSetup.startTime).ToGPSTime().ToLocalDateTime()
+#endif
                 };
 
             if (landXmlGPSSetup.DurationSpecified)
@@ -150,7 +166,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // Duration is the stop time minus the start time in seconds, e.g. a start of 1000
                 // and a stop of 4600 give one hour. It is set only when DurationSpecified is true,
                 // so otherwise Duration stays at its default.
+#if OTHER_DOMAIN_VERSION
                 result.Duration = TimeSpan.FromSeconds(landXmlGPSSetup.stopTime - landXmlGPSSetup.startTime);
+#endif
             }
 
             return result;
@@ -169,21 +187,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             var technicalPointToSetupOver = GetOrCreateTechnicalPoint(gpsPosition);
-            technicalPointToSetupOver.Role = PointRole.ControlPoint;
+            technicalPointToSetupOver.PointRole = PointRole.ControlPoint;
 
             var result = new GNSSInstrumentSetupEntity
                 {
                     AntennaHeight = landXmlGPSSetup.antennaHeight.ToDistance(LinearUnit),
                     AntennaHeightKind = AntennaHeightKind.VerticalHeight,
                     TechnicalPoint = technicalPointToSetupOver,
+#if OTHER_DOMAIN_VERSION
                     PositionReference = PositionReferenceKind.CoordinateSystem,
+#endif
+#if OTHER_DOMAIN_VERSION
                     DateTime = new GPSTime(landXmlGPSSetup.startTime).ToGPSTime().ToLocalDateTime(),
+#endif
                     DataSource = DataSource
                 };
 
             if (landXmlGPSSetup.DurationSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 result.Duration = TimeSpan.FromSeconds(landXmlGPSSetup.stopTime - landXmlGPSSetup.startTime);
+#endif
             }
 
             return result;
@@ -223,7 +247,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The sea-level accuracy is converted with the document's LinearUnit and stored as
                 // the quality offset.
+#if OTHER_DOMAIN_VERSION
                 result.Offset = gpsqcInfoLevel2.seaLevelAccuracy.ToDistance(LinearUnit);
+#endif
             }
 
             // The file's XZ and XY covariances go to Q12 and Q13 in that order, so the second

@@ -93,7 +93,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (result == null)
             {
+#if OTHER_DOMAIN_VERSION
                 result = GetOrCreateTechnicalPoint(gpsPosition.PointType);
+#endif
             }
 
             // A point without a position is returned as is, so the quality and coordinates below
@@ -113,9 +115,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // coordinates that are already set win over the GNSS ones.
             if (!position.HasXY())
             {
+#if OTHER_DOMAIN_VERSION
                 position.Latitude = gpsPosition.Latitude.ToLatitude(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 position.Longitude = gpsPosition.Longitude.ToLongitude(LatLongAngularUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                 position.CRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84Geographic);
+#endif
             }
 
             // An existing height is never overwritten. In that case the CRS HeightKind is also
@@ -125,7 +133,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return result;
             }
 
+#if OTHER_DOMAIN_VERSION
             position.Height = gpsPosition.Height.ToValue(HeightUnit);
+#endif
             // If latitude and longitude were assigned above, the geographic CRS is already set and
             // is only given a normal height kind here.
             if (position.CRS == null)
@@ -166,10 +176,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // SolutionType is always replaced. Frequency band and position kind change only when
             // the XML flags them as specified, so unflagged values keep their defaults.
+#if OTHER_DOMAIN_VERSION
             gnssBaseLine.SolutionType = CreateQuality(gpsqcInfoLevel2);
+#endif
             if (gpsqcInfoLevel2.GPSSolnFreqSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 gnssBaseLine.FrequencyBand = ToGNSSBaselineFrequencyBand(gpsqcInfoLevel2.GPSSolnFreq);
+#endif
             }
             if (gpsqcInfoLevel2.GPSSolnTypeSpecified)
             {
@@ -214,23 +228,39 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             TechnicalPoint technicalPoint = GetOrCreateTechnicalPoint(landXmlGPSVector.PointType);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (technicalPoint != null)
             {
                 // The rover setup's point is replaced only when a point is created. When none is
                 // created, any point already on the setup stays.
                 instrumentSetup.TechnicalPoint = technicalPoint;
-                instrumentSetup.TechnicalPoint.Role = PointRole.GNSSRover;
+                instrumentSetup.TechnicalPoint.PointRole = PointRole.GNSSRover;
             }
+#endif
 
             var gnssBaseLine = new GNSSBaseline
             {
+#if OTHER_DOMAIN_VERSION
                 Height = landXmlGPSVector.x.ToValue(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                 North = landXmlGPSVector.y.ToValue(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                 East = landXmlGPSVector.z.ToValue(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                 ReferenceSetup = referenceSetup,
+#endif
+#if OTHER_DOMAIN_VERSION
                 RoverSetup = instrumentSetup,
+#endif
+#if OTHER_DOMAIN_VERSION
                 StationName = landXmlGPSSetupRover.stationName,
+#endif
             };
             // ObservationTime needs both times. With a start time but no end time, it is left
             // unset.
@@ -240,7 +270,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (landXmlGPSVector.endTimeSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     gnssBaseLine.ObservationTime = landXmlGPSVector.endTime - landXmlGPSVector.startTime;
+#endif
                 }
             }
             else
@@ -253,10 +285,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // DateTime.MinValue marks "no time known". In that case no GPS time is derived.
             if (gnssBaseLine.DateTime != DateTime.MinValue)
             {
+#if OTHER_DOMAIN_VERSION
                 gnssBaseLine.GpsTime = ToGpsTime(gnssBaseLine.DateTime, double.NaN);
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             ProcessGPSSetup(gnssBaseLine, landXmlGPSSetupRover);
+#endif
 
             // Quality on the vector takes precedence. The rover setup's position quality is used
             // only when the vector carries neither level.
@@ -294,22 +330,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (profAlignItem is PVI pvi)
             {
+#if OTHER_DOMAIN_VERSION
                 return TryParsePointOfVerticalIntersectionValue(pvi.Value, out station, out elevation);
+#endif
             }
 
             if (profAlignItem is CircCurve circCurve)
             {
+#if OTHER_DOMAIN_VERSION
                 return TryParsePointOfVerticalIntersectionValue(circCurve.Value, out station, out elevation);
+#endif
             }
 
             if (profAlignItem is UnsymParaCurve unsymParaCurve)
             {
+#if OTHER_DOMAIN_VERSION
                 return TryParsePointOfVerticalIntersectionValue(unsymParaCurve.Value, out station, out elevation);
+#endif
             }
 
             if (profAlignItem is ParaCurve paraCurve)
             {
+#if OTHER_DOMAIN_VERSION
                 return TryParsePointOfVerticalIntersectionValue(paraCurve.Value, out station, out elevation);
+#endif
             }
 
             return false;
@@ -338,22 +382,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         private static Dictionary<string, List<string>> GetStringLineLayers(object feature)
         {
+#if OTHER_DOMAIN_VERSION
             var stringLineNodes = ((System.Xml.XmlNode)feature)
                 .ChildNodes
                 .OfType<XmlLinkedNode>()
                 .Where(item => item is { NodeType: System.Xml.XmlNodeType.Element, LocalName: TransportationAlignmentNodeText.StringLine_Layer })
                 .ToList();
+#endif
 
             var result = new Dictionary<string, List<string>>();
+#if OTHER_DOMAIN_VERSION
             foreach (var stringLine in stringLineNodes)
             {
                 // Layer names are grouped by surface type, and duplicate names are kept. Both
                 // attributes must be present, because a missing one makes the indexer return null
                 // and .Value throw.
+#if OTHER_DOMAIN_VERSION
                 result
                     .GetOrAdd(stringLine.Attributes[TransportationAlignmentNodeText.SurfType].Value, _ => new List<string>())
                     .Add(stringLine.Attributes[TransportationAlignmentNodeText.LayerName].Value);
+#endif
             }
+#endif
 
             return result;
         }

@@ -53,7 +53,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (item != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     curveInfoCollection.AddRange(CreateCurves(item, CoordGeomKind.Alignment).Where(e => e.Curve is ICurve<IPoint3>));
+#endif
 
                     // The first CoordGeom that contributes a usable curve supplies the name,
                     // description and state of the horizontal or 3D alignment; later ones only add
@@ -97,6 +99,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 double deltaStartDistanceAlong = 0;
                 // Only planimetric curves form horizontal segments; 3D curves collected above are
                 // skipped here.
+#if OTHER_DOMAIN_VERSION
                 foreach (CurveInfo curveInfo in curveInfoCollection.Where(e => e.Curve is ICurve<IPoint2>))
                 {
                     curveInfo.Curve.SetDimensionKind(DimensionKind.Planimetric);
@@ -118,6 +121,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     endPoint = curveInfo.Curve.GetEndPoint();
                     horizontalAlignment.Segments.Add(segment);
                 }
+#endif
 
                 horizontalAlignment.Shape = ShapeBuilder.CreateCurve(horizontalAlignment);
                 alignment.Horizontal = horizontalAlignment;
@@ -130,35 +134,55 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 foreach (var item in profile.Items.OfType<ProfAlign>())
                 {
+#if OTHER_DOMAIN_VERSION
                     var verticalAlignment = CreateVerticalAlignment(item);
+#endif
+#if OTHER_DOMAIN_VERSION
                     if (verticalAlignment == null)
                         continue;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (string.IsNullOrEmpty(verticalAlignment.Name))
                         verticalAlignment.Name = string.IsNullOrEmpty(profile.name) ? Resources.EntityLabel_VerticalAlignment : profile.name;
+#endif
+#if OTHER_DOMAIN_VERSION
                     if (string.IsNullOrEmpty(verticalAlignment.Description))
                         verticalAlignment.Description = profile.desc;
+#endif
                     // Existing is treated as unset, so a vertical alignment in that state takes
                     // the profile state, or the alignment state when the profile has none.
+#if OTHER_DOMAIN_VERSION
                     if (verticalAlignment.State == AlignmentState.Existing)
                         verticalAlignment.State = profile.stateSpecified ? ToAlignmentState(profile.state) : alignmentState;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     verticalAlignments.Add(verticalAlignment);
+#endif
                 }
             }
 
             List<StaEquation> landXmlStaEquations = landXmlAlignment.Items.OfType<StaEquation>().WhereNotNull().ToList();
+#if OTHER_DOMAIN_VERSION
             if (landXmlStaEquations.Count > 0)
                 alignment.StationEquations = landXmlStaEquations.Select(e => new StationEquation(e.staAhead.ToDistance(LinearUnit), e.staBack.ToDistance(LinearUnit), e.staInternal)).Cast<IStationEquation>().ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             Feature landXmlFeature = landXmlAlignment.Items.OfType<Feature>().FirstOrDefault(item => item.Tagname == Tags.DesignStyle);
+#endif
+#if OTHER_DOMAIN_VERSION
             var attributes = landXmlFeature?.ToDictionary();
+#endif
+#if OTHER_DOMAIN_VERSION
             if (attributes != null)
             {
                 FeatureStyle featureStyle = CreateFeatureStyle(attributes);
                 if (featureStyle != null)
                     alignment.Style = featureStyle;
             }
+#endif
 
             return AssignVerticalAlignments(alignment, verticalAlignments);
         }
@@ -183,8 +207,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return null;
 
             // A cross-section whose station cannot be placed on the alignment is dropped.
+#if OTHER_DOMAIN_VERSION
             if (!crossSection.AssignCrossSectionTo(alignment, alignment, horizontalAlignmentPartitions, crossSect.sta.ToDistance(LinearUnit), null))
                 return null;
+#endif
 
             EnsureUniqueCrossSectionComponentTemplate(crossSection);
             return crossSection;
@@ -213,9 +239,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // Any earlier surface with this name that has an IgnoreBackslope feature is
                     // dropped once another surface of that name arrives with features, so the
                     // later one replaces it and it is skipped in the second pass.
+#if OTHER_DOMAIN_VERSION
                     List<CrossSectSurf> ignoredItems = crossSectSurfSet.Where(e => e.Feature != null && e.Feature.Any(f => f.Tagname == Tags.IgnoreBackslope)).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
                     crossSectSurfSet.RemoveRange(ignoredItems);
+#endif
+#if OTHER_DOMAIN_VERSION
                     ignoredCrossSectSurf.AddRange(ignoredItems);
+#endif
                 }
 
                 crossSectSurfSet.Add(crossSectSurf);
@@ -231,25 +263,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (crossSectSurf.stateSpecified && crossSectSurf.state == stateType.existing)
                     continue;
 
+#if OTHER_DOMAIN_VERSION
                 Feature landXmlFeature = crossSectSurf.Feature?.FirstOrDefault(item => item.Tagname == Tags.CrossSectionSurfaceProfileNameMapping);
+#endif
+#if OTHER_DOMAIN_VERSION
                 Dictionary<string, string> attributes = landXmlFeature?.ToDictionary(autoConvertToDesignData: false);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (attributes != null)
                     crossSectionDetails.Add(CreateCrossSectionDetail(crossSectSurf.name, attributes));
+#endif
 
                 string name = null;
                 if (crossSectSurf.Feature != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     name = crossSectSurf.Feature.FirstOrDefault(item => item.Tagname == nameof(Attributes.Name))?.Value;
+#endif
                     if (name == null)
                     {
-                        Feature landXmlCrossSectionFeature = crossSectSurf.Feature.FirstOrDefault();
+                        Alrinor.Sprout.Data.LandXml.V10.Feature landXmlCrossSectionFeature = crossSectSurf.Feature.FirstOrDefault();
                         // Without a Name feature, the name is built from the first feature's
                         // non-empty values that are not boolean strings, joined by a minus sign,
                         // e.g. "Lane" and "Left" give "Lane−Left".
+#if OTHER_DOMAIN_VERSION
                         List<string> values = landXmlCrossSectionFeature?.Items?.Where(item => !string.IsNullOrEmpty(item.Value) && item.Value != bool.TrueString && item.Value != bool.FalseString).Select(item => item.Value).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
                         if (values != null)
                             name = values.Count == 1 ? values[0] : string.Join(TextSymbol.MinusSign.ToWideString(), values);
+#endif
                     }
                 }
 
@@ -266,7 +310,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 designCrossSection.TryAdd(designCrossSectionDetail);
             }
 
+#if OTHER_DOMAIN_VERSION
             crossSectionComponents.AddRange(CreateCrossSectionComponents(designCrossSectionDict));
+#endif
             return crossSectionComponents;
         }
 

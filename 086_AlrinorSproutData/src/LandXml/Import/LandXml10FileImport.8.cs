@@ -29,6 +29,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             foreach (var surface in rawLandXml.Items.OfType<Surfaces>().SelectMany(x => x))
             {
                 var surfaceDefinition = surface.Items?.OfType<Definition>().FirstOrDefault();
@@ -104,6 +105,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 AddInfrastructureComponents(context, geometrySetsById.Values.SelectMany(x => x).ToList(),
                     surface.name, surface.desc);
             }
+#endif
         }
 
         private void CreateInfrastructures(DataContext context)
@@ -113,17 +115,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             var alignmentsCollection = rawLandXml.Items.OfType<Alignments>().Where(x => CanUseAlignment(x)).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
             if (alignmentsCollection.Count != 0)
             {
                 // The total over all usable collections is passed to each call, not the size of
                 // the collection being processed.
+#if OTHER_DOMAIN_VERSION
                 var totalNumberOfAlignments = alignmentsCollection.SelectMany(x => x).Count();
+#endif
                 foreach (var alignments in alignmentsCollection)
                 {
+#if OTHER_DOMAIN_VERSION
                     ProcessAlignments(context, totalNumberOfAlignments, alignments);
+#endif
                 }
             }
+#endif
 
             // Breakline alignments are created after the ordinary alignments.
             if (CanCreateInfrastructureFromBreaklines)
@@ -145,21 +155,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             newRoadElements = new List<IRoadElement>();
             stringLinesByCrossSections = new List<IAlignment>();
 
-            var stringLinesById = new Dictionary<string, IList<Alignment>>();
+            var stringLinesById = new Dictionary<string, IList<Alrinor.Sprout.Dom.Infrastructure.Alignment>>();
             foreach (var alignment in alignments)
             {
                 // The cast assumes every entry is an Alignment; any other IAlignment throws.
-                stringLinesById.GetOrAdd(alignment.FeatureId, id => new List<Alignment>())
-                    .Add((Alignment)alignment);
+                stringLinesById.GetOrAdd(alignment.FeatureId, id => new List<Alrinor.Sprout.Dom.Infrastructure.Alignment>())
+                    .Add((Alrinor.Sprout.Dom.Infrastructure.Alignment)alignment);
             }
 
-            var crossSectionsMap = new Dictionary<string, IList<Alignment>>();
+            var crossSectionsMap = new Dictionary<string, IList<Alrinor.Sprout.Dom.Infrastructure.Alignment>>();
             foreach (var alignment in stringLines)
             {
-                crossSectionsMap.GetOrAdd(alignment.FeatureId, id => new List<Alignment>())
-                    .Add((Alignment)alignment);
+                crossSectionsMap.GetOrAdd(alignment.FeatureId, id => new List<Alrinor.Sprout.Dom.Infrastructure.Alignment>())
+                    .Add((Alrinor.Sprout.Dom.Infrastructure.Alignment)alignment);
             }
 
+#if OTHER_DOMAIN_VERSION
             foreach (var element in rrStringlineLayersItems.Where(static x => x.IsRRStringLineKind()))
             {
                 var layersText = element.InnerText.Trim();
@@ -184,6 +195,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     newRoadElements.AddRange(roadElements.WhereNotNull());
                 }
             }
+#endif
 
             newRoadCenterlines = roadCenterlines.ToList();
         }

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
@@ -7,6 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     internal sealed partial class LandXml10FileImport
         : LandXmlFileImport
     {
+#if OTHER_DOMAIN_VERSION
         private Alrinor.Sprout.Dom.Infrastructure.IVerticalAlignment CreateVerticalAlignment(Alrinor.Sprout.Data.LandXml.V10.ProfAlign profAlign)
         {
             // A null profile, or one with no elements, yields no alignment at all, not an empty
@@ -41,11 +43,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 Alrinor.Sprout.Data.LandXml.V10.CircCurve circCurve = currentElement as Alrinor.Sprout.Data.LandXml.V10.CircCurve;
                 // A curve whose PVI text fails to parse is skipped and adds no segment. The grade
                 // state is left as it was by the element before it.
+#if OTHER_DOMAIN_VERSION
                 if (circCurve != null && TryParsePointOfVerticalIntersectionValue(circCurve.PVI, out pviX, out pviY))
                 {
                     AddVerticalArcSegment(
-                        Alrinor.Sprout.Math.Units.Extensions.ToDistance(circCurve.length, LinearUnit),
-                        Alrinor.Sprout.Math.Units.Extensions.ToDistance(circCurve.station, LinearUnit),
+                        Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(circCurve.length, LinearUnit),
+                        Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(circCurve.station, LinearUnit),
                         pviX,
                         pviY,
                         nextElement,
@@ -54,12 +57,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         ref anticipatedGrade);
                     continue;
                 }
+#endif
 
                 Alrinor.Sprout.Data.LandXml.V10.ParaCurve paraCurve = currentElement as Alrinor.Sprout.Data.LandXml.V10.ParaCurve;
+#if OTHER_DOMAIN_VERSION
                 if (paraCurve != null && TryParsePointOfVerticalIntersectionValue(paraCurve.PVI, out pviX, out pviY))
                 {
                     AddVerticalParabolicArcSegment(
-                        Alrinor.Sprout.Math.Units.Extensions.ToDistance(paraCurve.length, LinearUnit),
+                        Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(paraCurve.length, LinearUnit),
                         pviX,
                         pviY,
                         nextElement,
@@ -68,16 +73,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         ref anticipatedGrade);
                     continue;
                 }
+#endif
 
                 Alrinor.Sprout.Data.LandXml.V10.UnsymParaCurve unsymParaCurve = currentElement as Alrinor.Sprout.Data.LandXml.V10.UnsymParaCurve;
                 // An unsymmetrical curve passes separate incoming and outgoing lengths. A
                 // symmetrical parabolic curve passes one total length, and only a circular curve
                 // passes a station.
+#if OTHER_DOMAIN_VERSION
                 if (unsymParaCurve != null && TryParsePointOfVerticalIntersectionValue(unsymParaCurve.PVI, out pviX, out pviY))
                 {
                     AddVerticalParabolicArcSegment(
-                        Alrinor.Sprout.Math.Units.Extensions.ToDistance(unsymParaCurve.lengthIn, LinearUnit),
-                        Alrinor.Sprout.Math.Units.Extensions.ToDistance(unsymParaCurve.lengthOut, LinearUnit),
+                        Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(unsymParaCurve.lengthIn, LinearUnit),
+                        Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(unsymParaCurve.lengthOut, LinearUnit),
                         pviX,
                         pviY,
                         nextElement,
@@ -85,11 +92,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         ref previousGrade,
                         ref anticipatedGrade);
                 }
+#endif
             }
 
             // The id comes from the profile element itself; the description is used as the display
             // name.
+#if OTHER_DOMAIN_VERSION
             string id = (string)Alrinor.Sprout.Data.LandXml.LandXmlFileExtensions.ToIdString(profAlign);
+#endif
             string name = profAlign.desc;
             Alrinor.Sprout.Dom.Infrastructure.AlignmentState state;
             // If the file has no inUse attribute, the state is the enum's default value rather
@@ -100,27 +110,35 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             else
             {
+#if OTHER_DOMAIN_VERSION
                 state = profAlign.inUse.ToAlignmentState();
+#endif
             }
 
             return LandXmlFileImport.CreateVerticalAlignment(id, name, state, verticalSegments);
         }
+#endif
 
         private void CreateTPSSurvey()
         {
+#if OTHER_DOMAIN_VERSION
             IEnumerable<Alrinor.Sprout.Data.LandXml.V10.Survey> surveys = rawLandXml.Items
                 .OfType<Alrinor.Sprout.Data.LandXml.V10.Survey>()
                 .Where(IsTPSSurvey);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             foreach (Alrinor.Sprout.Data.LandXml.V10.Survey survey in surveys)
             {
                 // Setups and instrument details must be registered before the observation groups
                 // below look them up by instrument origin.
                 ProcessTPSInstrumentSetups(survey, GetOrCreateTPSInstrumentDetails(survey));
 
+#if OTHER_DOMAIN_VERSION
                 IEnumerable<Alrinor.Sprout.Data.LandXml.V10.ObservationGroup> observationGroups = survey.Items
                     .OfType<Alrinor.Sprout.Data.LandXml.V10.ObservationGroup>()
                     .Where(IsTPSObservationGroup);
+#endif
 
                 foreach (Alrinor.Sprout.Data.LandXml.V10.ObservationGroup observationGroup in observationGroups)
                 {
@@ -150,15 +168,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     Alrinor.Sprout.Geomatics.Tps.TPSSetupNumerics.SetDeltaAngleRight(tpsInstrumentSetup);
                 }
 
+#if OTHER_DOMAIN_VERSION
                 List<Alrinor.Sprout.Data.LandXml.V10.Feature> rawTPSTraverseFeatures = survey.Items
                     .OfType<Alrinor.Sprout.Data.LandXml.V10.Feature>()
                     .Where(IsTPSTraverseFeature)
                     .ToList();
+#endif
 
                 // Features whose stations fail to process turn into null here. How null is handled
                 // is left to AddRangeChecked.
+#if OTHER_DOMAIN_VERSION
                 Alrinor.Sprout.Model.DomainObjectExtensions.AddRangeChecked(TPSTraverseApplications, rawTPSTraverseFeatures.Select(CreateTPSTraverseApplication));
+#endif
             }
+#endif
         }
 
         private Alrinor.Sprout.Dom.Tps.Applications.TPSTraverseApplication CreateTPSTraverseApplication(Alrinor.Sprout.Data.LandXml.V10.Feature featureTraverse)
@@ -175,25 +198,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Each child element is the first match in its container. It is null when absent, and
             // the processing calls then get a null element.
+#if OTHER_DOMAIN_VERSION
             XmlElement codesElement = featureTraverse.Items
                 .Where(IsCodesContainer)
                 .FirstOrDefault(IsCodesElement);
+#endif
+#if OTHER_DOMAIN_VERSION
             XmlElement controlPointsElement = featureTraverse.Items
                 .Where(IsControlPointsContainer)
                 .FirstOrDefault(IsControlPointsElement);
+#endif
+#if OTHER_DOMAIN_VERSION
             XmlElement stationsElement = featureTraverse.Items
                 .Where(IsStationsContainer)
                 .FirstOrDefault(IsStationsElement);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ProcessTPSTraverseCodes(tpsTraverseApplication, LandXmlFileExtensions.ToDictionary(codesElement));
+#endif
+#if OTHER_DOMAIN_VERSION
             Dictionary<string, Alrinor.Sprout.Dom.TechnicalPoint> traversePoints = GetTPSTraverseControlPoints(controlPointsElement);
+#endif
 
             // A traverse whose stations cannot be processed is discarded completely, even if codes
             // were already applied.
+#if OTHER_DOMAIN_VERSION
             if (!ProcessTPSTraverseStations(tpsTraverseApplication, stationsElement, traversePoints))
             {
                 return null;
             }
+#endif
 
             return tpsTraverseApplication;
         }

@@ -39,11 +39,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Only features carrying extra content (Any) are kept. The trailing "?? null" has no
             // effect; the result is null exactly when the file has no Feature array.
+#if OTHER_DOMAIN_VERSION
             var features = landXmlAlignments.Feature?.Where(f => f.Any != null)?.ToList() ?? null;
+#endif
 
             // defs stays null unless at least one kept feature has Items. Its nullness later picks
             // which CreateRoadElementComponents overload runs.
             List<XmlElement> defs = null;
+#if OTHER_DOMAIN_VERSION
             if (features != null && features.Count > 0)
             {
                 foreach (var ins in features)
@@ -59,6 +62,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                 }
             }
+#endif
 
             // Called even when defs is null, so GetCenterlineDefinition must accept a null list.
             StringIdSet centerlineNames = GetCenterlineDefinition(defs);
@@ -66,8 +70,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // alignments and the file has no Feature elements at all. A Feature list that is
             // present but filtered to empty still counts as features here, because the test is for
             // null only.
+#if OTHER_DOMAIN_VERSION
             bool hasPILines = numberOfAlignments > 1 && features == null;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (hasPILines)
             {
                 foreach (var alignment in landXmlAlignments.Alignment.Where(a => a != null))
@@ -75,6 +82,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     this.CreateInfrastructure(context, totalNumberOfAlignments, alignment);
                 }
             }
+#endif
 
             // The group-level facility part is always created after any per-alignment parts, so
             // with several alignments and no features the same alignments end up both in their own
@@ -100,14 +108,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Nulls are filtered only when hasPILines is true. Otherwise the raw array is iterated
             // and a null entry reaches CreateInfrastructureComponents as it stands.
+#if OTHER_DOMAIN_VERSION
             IEnumerable<V10.Alignment> landXmlAlignmentList = hasPILines
                 ? landXmlAlignments.Alignment.Where(a => a != null)
                 : landXmlAlignments.Alignment;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             foreach (var alignment in landXmlAlignmentList)
             {
                 this.CreateInfrastructureComponents(totalNumberOfAlignments, alignment, centerlineNames, alignments, stringLines, crossSections, crossSectionGroups);
             }
+#endif
 
             // The part is not added to FacilityParts when nothing usable was produced, so an
             // alignments element with no usable geometry leaves no empty part behind.
@@ -141,7 +153,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             AddInfrastructureComponents(facilityPart, alignments, alignmentGroups, pilines, crossSections, crossSectionGroups, stringLines, stringLineGroups, roadElements, roadElementGroups);
+#if OTHER_DOMAIN_VERSION
             facilityPart.AddChecked(FacilityParts);
+#endif
             // RoadElements is per-part working state. Clearing it after each part keeps elements
             // from leaking into the next facility part.
             this.RoadElements.Clear();
@@ -193,7 +207,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             AddInfrastructureComponents(facilityPart, alignments, alignmentGroups, alignmentsWithCrossSections, crossSections, crossSectionGroups, stringLines, stringLineGroups, roadElements, roadElementGroups);
+#if OTHER_DOMAIN_VERSION
             facilityPart.AddChecked(FacilityParts);
+#endif
             this.RoadElements.Clear();
         }
 

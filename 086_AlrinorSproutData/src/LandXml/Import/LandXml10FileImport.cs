@@ -71,35 +71,51 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         Name = Path.GetFileName(inputFile)
       };
 
+#if OTHER_DOMAIN_VERSION
       DataSource.Names.Add(DataSource.Name, NameType.File);
+#endif
       DataSource.Version = Version10;
       // A file without an Application element leaves all the export flags at their defaults, so it
       // is treated as coming from third-party software.
-      var application = rawLandXml.Items.OfType<Application>().FirstOrDefault();
+      var application = rawLandXml.Items.OfType<Alrinor.Sprout.Data.LandXml.V10.Application>().FirstOrDefault();
       if (application != null)
       {
         // Author is optional; when absent the company and creator are passed on as empty strings
         // rather than null.
+#if OTHER_DOMAIN_VERSION
         var author = application.Items == null ? null : application.Items.OfType<Author>().FirstOrDefault();
+#endif
         var description = string.Empty;
         var name = string.Empty;
+#if OTHER_DOMAIN_VERSION
         if (author != null)
         {
           description = author.company;
           name = author.createdBy;
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         IsAlrinorExport = IsAlrinorApplication(application.name, description, name);
+#endif
         // The Alrinor checks differ in their inputs: this one compares the application description
         // against the author company, so it and IsAlrinorExport can disagree for the same file.
+#if OTHER_DOMAIN_VERSION
         IsLatestAlrinorExport = IsAlrinorApplication(application.name, application.desc, description);
+#endif
+#if OTHER_DOMAIN_VERSION
         IsFlexLineExport = AlrinorSoftware.Contains(DataSource?.Name ?? string.Empty, Properties.Resources.IDS_FLEXLINENETNTRIPCOMPANY);
+#endif
+#if OTHER_DOMAIN_VERSION
         CanCreateInfrastructureFromBreaklines = CanCreateInfrastructureFromBreakLinesInternal(application.desc, description, name);
+#endif
       }
 
       // Heights from Alrinor exports are read as spheroid (ellipsoidal) distances; every other
       // source, including a file with no Application element, is read as geoid heights.
+#if OTHER_DOMAIN_VERSION
       this.VerticalDistanceKind = IsAlrinorExport ? VerticalDistanceKind.Spheroid : VerticalDistanceKind.Geoid;
+#endif
 
       var project = rawLandXml.Items.OfType<Project>().FirstOrDefault();
       var projectDescription = project == null ? string.Empty : project.desc;
@@ -120,7 +136,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// <param name="context">The context.</param>
     public void Import(DataContext context)
     {
+#if OTHER_DOMAIN_VERSION
       this.Options = context as LandXmlImportOptions;
+#endif
       this.DetermineUnits();
       this.DetermineCRS();
 
@@ -138,7 +156,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         CreateAreas();
         this.CreateInfrastructures(context);
         this.EnsureQualitySet(context);
+#if OTHER_DOMAIN_VERSION
         CreateFreeCodes();
+#endif
 
         // The coordinate system is written first so that later entities are stored against it;
         // points are put after surveys and lines so references made during creation are resolved.
@@ -262,6 +282,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       }
     }
 
+#if OTHER_DOMAIN_VERSION
     /// <summary>
     /// Creates the curves.
     /// </summary>
@@ -273,11 +294,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       // A tolerance or minimum length of zero or less disables that limit; with both disabled no
       // limiter is created and elements are not limited.
+#if OTHER_DOMAIN_VERSION
       var limitFrequency = this.Options != null && this.Options.TessellationTolerance > 0;
+#endif
+#if OTHER_DOMAIN_VERSION
       var limitLength = this.Options != null && this.Options.MinimumLineLength > 0;
+#endif
+#if OTHER_DOMAIN_VERSION
       var allowedFrequency = limitFrequency ? this.Options.TessellationTolerance : double.MaxValue;
+#endif
+#if OTHER_DOMAIN_VERSION
       var allowedLength = limitLength ? this.Options.MinimumLineLength : 0.0;
+#endif
+#if OTHER_DOMAIN_VERSION
       var tesselationLimiter = limitFrequency || limitLength ? this.GetTesselationLimiter(limitFrequency, allowedFrequency, limitLength, allowedLength) : null;
+#endif
 
       // Element numbers are one-based positions in the original item list, so skipped unsupported
       // elements still leave gaps in the numbering.
@@ -286,24 +317,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         var line = coordGeom.Items[i] as Line;
         if (line != null)
         {
+#if OTHER_DOMAIN_VERSION
           yield return this.CreateLine(line, coordGeomKind, i + 1, tesselationLimiter);
+#endif
           continue;
         }
 
         var curve = coordGeom.Items[i] as Curve;
         if (curve != null)
         {
+#if OTHER_DOMAIN_VERSION
           yield return this.CreateCurve(curve, coordGeomKind, i + 1, tesselationLimiter);
+#endif
           continue;
         }
 
         var spiral = coordGeom.Items[i] as Spiral;
         if (spiral != null)
         {
+#if OTHER_DOMAIN_VERSION
           yield return this.CreateSpiral(spiral, coordGeomKind, i + 1, tesselationLimiter);
+#endif
         }
       }
     }
+#endif
 
     /// <summary>
     /// Creates points by the cg points collection.
@@ -331,24 +369,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         TechnicalPoint point = null;
         // Points whose object id already exists in the workspace are not recreated, so
         // re-importing the same file does not duplicate them.
+#if OTHER_DOMAIN_VERSION
         foreach (var cgPoint in item.CgPoint.Where((cg) => !this.ExistingPointsIds.Contains(cg.oID)))
         {
           TechnicalPoints.AddChecked(cgPoint.name, point = this.CreateTechnicalPoint(cgPoint));
         }
+#endif
 
         var breakFurtherProcessingDueToPointFeatureCollisionInsideACgPoints = false;
         // Only a single-point block has its feature codes attached directly; point still holds the
         // last created point, so it is null when every point in the block already existed.
+#if OTHER_DOMAIN_VERSION
         if (item.Feature != null && item.CgPoint.Length == 1 && point != null)
         {
           breakFurtherProcessingDueToPointFeatureCollisionInsideACgPoints = ProcessPointCodes(point, item.Feature.FirstOrDefault(f => f.code == "Point").ToDictionary());
         }
+#endif
 
         // When attaching the feature reports a collision, the ordinary code processing is skipped
         // so the point is not coded twice.
         if (breakFurtherProcessingDueToPointFeatureCollisionInsideACgPoints == false)
         {
+#if OTHER_DOMAIN_VERSION
           this.ProcessPointCodes(item.CgPoint.Where((p) => !this.ExistingPointsIds.Contains(p.oID)).Select((p) => this.CreateCode(p)));
+#endif
         }
       }
     }
@@ -363,11 +407,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       this.CreatePoints(rawLandXml.Items.OfType<CgPoints>());
 
       // Create points in Survey intruments.
+#if OTHER_DOMAIN_VERSION
       var surveys = rawLandXml.Items.OfType<Survey>().Where((survey) => survey.Item is M3Setup || survey.Item is GPSSetup);
+#endif
+#if OTHER_DOMAIN_VERSION
       foreach (var survey in surveys)
       {
         this.CreatePoints(survey.Items.OfType<CgPoints>());
       }
+#endif
     }
     /// <summary>
     /// Creates the position.
@@ -378,10 +426,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
       Position position = null;
       // A point without coordinate text gets no position and the caller receives null.
+#if OTHER_DOMAIN_VERSION
       if (!string.IsNullOrEmpty(pointType.Items))
       {
         position = this.ParsePointTypeCoords((string)pointType.Items);
       }
+#endif
 
       return position;
     }

@@ -60,11 +60,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (IsFlexLineExport && string.IsNullOrEmpty(landXmlBacksightPoint.pntRef) &&
                         !string.IsNullOrEmpty(landXmlBacksightPoint.name))
                     {
+#if OTHER_DOMAIN_VERSION
                         setupPoint = TechnicalPoints.Values.FirstOrDefault(p => p.Name == landXmlBacksightPoint.name);
+#endif
                     }
                     else
                     {
+#if OTHER_DOMAIN_VERSION
                         setupPoint = GetOrCreateMeasuredTechnicalPoint(landXmlBacksightPoint);
+#endif
                     }
                 }
             }
@@ -78,16 +82,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             foreach (var observation in rawObservations)
             {
+#if OTHER_DOMAIN_VERSION
                 var target = GetOrCreateTPSTarget(observation.targetSetupID,
                     observation.targetHeightSpecified ? observation.targetHeight.ToDistance(HeightUnit) : 0.0,
                     0.0,
                     GetOrCreateMeasuredTechnicalPoint(observation.TargetPoint));
+#endif
 
                 var tpsMeasurement = new TPSInstrumentMeasurement();
-                tpsMeasurement.TPSCalibration = tpsInstrumentDetail.TPSCalibration;
+#if OTHER_DOMAIN_VERSION
+                tpsMeasurement.Calibration = tpsInstrumentDetail.Calibration;
+#endif
                 tpsMeasurement.Correction = tpsInstrumentDetail.TPSCorrection;
+#if OTHER_DOMAIN_VERSION
                 tpsMeasurement.InstrumentSetup = source;
+#endif
+#if OTHER_DOMAIN_VERSION
                 tpsMeasurement.Target = target;
+#endif
 
                 // A target point whose role ranks below Averaged becomes Measured. Points at
                 // Averaged or higher keep their role.
@@ -116,8 +128,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // overwrite it.
                 if (observation.timeStampSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsMeasurement.DateTime = observation.timeStamp.ToUniversalDateTimeKind(DateTimeKind.Local);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (target != null && target.DateTime == DateTime.MinValue)
                     {
                         target.DateTime = tpsMeasurement.DateTime;
@@ -127,13 +142,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             target.TechnicalPoint.DateTime = tpsMeasurement.DateTime;
                         }
                     }
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (observation.Feature != null)
                 {
                     ProcessObservationInfoCodes(tpsMeasurement,
                         observation.Feature.OfType<Feature>().FirstOrDefault(_ => _.type == "TPS_Observation").ToDictionary());
                 }
+#endif
 
                 if (observation.horizDistanceSpecified)
                     tpsMeasurement.HorizontalDistance = observation.horizDistance.ToDistance(LinearUnit);
@@ -150,8 +168,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                     else
                     {
+#if OTHER_DOMAIN_VERSION
                         tpsMeasurement.VerticalDistance = observation.vertDistance.ToDistance(HeightUnit) -
-                                                          source.InstrumentHeight + target.Height;
+                                                          source.InstrumentHeight + target.ReflectorHeight;
+#endif
                     }
                 }
 
@@ -160,6 +180,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // Distances worked out from the angles and slope distance only fill values that
                 // are still NaN, so a horizontal or vertical distance read from the file takes
                 // precedence.
+#if OTHER_DOMAIN_VERSION
                 if (tpsMeasurement.CalculateHorizontalAndVerticalDistance(ref horizontalDistance, ref verticalDistance))
                 {
                     if (!double.IsNaN(horizontalDistance) && double.IsNaN(tpsMeasurement.HorizontalDistance))
@@ -172,15 +193,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         tpsMeasurement.VerticalDistance = verticalDistance;
                     }
                 }
+#endif
 
                 if (observation.OffsetVals != null)
                 {
                     tpsMeasurement.Offset = new Offset();
 
+#if OTHER_DOMAIN_VERSION
                     if (observation.OffsetVals.offsetInOutSpecified)
                         tpsMeasurement.Offset.Forward = observation.OffsetVals.offsetInOut.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                     if (observation.OffsetVals.offsetLeftRightSpecified)
                         tpsMeasurement.Offset.Left = observation.OffsetVals.offsetLeftRight.ToDistance(LinearUnit);
+#endif
                     if (observation.OffsetVals.offsetUpDownSpecified)
                         tpsMeasurement.Offset.Up = observation.OffsetVals.offsetUpDown.ToDistance(LinearUnit);
 
@@ -188,7 +214,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // files from the latest exporter are taken as they stand.
                     if (IsAlrinorExport && !IsLatestAlrinorExport)
                     {
+#if OTHER_DOMAIN_VERSION
                         CorrectLegacyAlrinorOffset(tpsMeasurement);
+#endif
                     }
                 }
 
@@ -216,7 +244,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         if (double.IsNaN(source.SetupApplication.UserEnteredAzimuth) &&
                             !double.IsNaN(tpsMeasurement.HorizontalAngle))
                         {
+#if OTHER_DOMAIN_VERSION
                             source.SetupApplication.UserEnteredHorizontalCircle = tpsMeasurement.HorizontalAngle;
+#endif
                         }
                     }
 
@@ -224,6 +254,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // In FlexLine files, if the backsight point is unknown or has a different name
                     // from this observation's target, the setup point is looked up by the target's
                     // name.
+#if OTHER_DOMAIN_VERSION
                     if ((measuringSetupPoint == null ||
                          !string.Equals(measuringSetupPoint.Name, tpsMeasurement.Target.TechnicalPoint.Name)) &&
                         IsFlexLineExport)
@@ -231,9 +262,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         measuringSetupPoint = TechnicalPoints.Values.FirstOrDefault(
                             p => p.Name == tpsMeasurement.Target.TechnicalPoint.Name);
                     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     ApplySetupObservation(source, tpsMeasurement, measuringSetupPoint,
                         observation.purpose == purposeType.backsight, IsFlexLineExport);
+#endif
                 }
                 else if (backsight != null && observation.TargetPoint != null && observation.horizAngleSpecified)
                 {
@@ -252,13 +286,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // An ordinary observation counts as the backsight only if it matches the
                     // backsight point and circle and may be added to this setup. Matching it stops
                     // the built backsight measurement further on.
+#if OTHER_DOMAIN_VERSION
                     if (IsTPSBacksightMeasurement(targetPointName, observation.horizAngle.ToAngle(AngularUnit),
                             setupPoint, backsight.circle.ToAngle(AngularUnit)) &&
                         LandXmlFileImport.CanAddAsTpsSetupObservation(source, tpsMeasurement))
                     {
                         setupObservationAdded = true;
+#if OTHER_DOMAIN_VERSION
                         ApplySetupObservation(source, tpsMeasurement, setupPoint, true, IsFlexLineExport);
+#endif
                     }
+#endif
                 }
             }
 
@@ -270,26 +308,34 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 var backsightMeasurement = new TPSInstrumentMeasurement();
                 backsightMeasurement.HorizontalAngle = backsight.circle.ToAngle(AngularUnit);
-                backsightMeasurement.TPSCalibration = tpsInstrumentDetail.TPSCalibration;
+#if OTHER_DOMAIN_VERSION
+                backsightMeasurement.Calibration = tpsInstrumentDetail.Calibration;
+#endif
                 backsightMeasurement.Correction = tpsInstrumentDetail.TPSCorrection;
+#if OTHER_DOMAIN_VERSION
                 backsightMeasurement.InstrumentSetup = source;
+#endif
 
                 // The built measurement has only a horizontal angle, so its target gets the
                 // reflectorless reflector and the backsight target height, or 0 when that is
                 // absent.
                 var backsightTarget = new TPSTarget
                                       {
-                                          Reflector = GetOrCreateTPSReflector(TPSReflector.Reflectorless.Name(), TPSReflector.Reflectorless)
+#if OTHER_DOMAIN_VERSION
+                                          Reflector = GetOrCreateTPSReflector(TPSReflector.Reflectorless.Name, TPSReflector.Reflectorless)
+#endif
                                       };
-                backsightTarget.Height = backsight.targetHeightSpecified ? backsight.targetHeight.ToDistance(HeightUnit) : 0.0;
+                backsightTarget.ReflectorHeight = backsight.targetHeightSpecified ? backsight.targetHeight.ToDistance(HeightUnit) : 0.0;
                 backsightTarget.TechnicalPoint = setupPoint;
                 backsightMeasurement.Target = backsightTarget;
                 backsightMeasurement.DataSource = DataSource;
 
+#if OTHER_DOMAIN_VERSION
                 ApplySetupObservation(source, backsightMeasurement, null, true, IsFlexLineExport);
+#endif
             }
 
-            Conversion.ProcessTPSSetupCodes(source,
+            Alrinor.Sprout.Data.LandXml.Conversion.ProcessTPSSetupCodes(source,
                                             items.OfType<Feature>().FirstOrDefault(_ => _.type == "TPS_Setup").ToDictionary());
 
             // Only an eccentric station setup, which the backsight azimuth sets, keeps a
@@ -298,7 +344,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (source.SetupApplication != null &&
                 source.SetupApplication.SetupMethod != TPSSetupMethod.Eccentric_Station)
             {
+#if OTHER_DOMAIN_VERSION
                 source.SetupApplication.UserEnteredHorizontalCircle = double.NaN;
+#endif
             }
         }
     }

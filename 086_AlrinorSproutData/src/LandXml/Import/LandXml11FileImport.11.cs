@@ -49,9 +49,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             this.DataSource = new DataSource
                                   {
                                       Name = Path.GetFileName(inputFile),
+#if OTHER_DOMAIN_VERSION
                                       Location = inputFile,
+#endif
+#if OTHER_DOMAIN_VERSION
                                       Format = "LandXML",
+#endif
+#if OTHER_DOMAIN_VERSION
                                       Version = Alrinor.Sprout.Data.LandXml.LandXmlFileImport.Version11
+#endif
                                   };
 
             // Only the first Application element is read; writer detection and the Creator value
@@ -63,14 +69,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 var authorcreator = string.Empty;
                 var authorcompany = string.Empty;
 
+#if OTHER_DOMAIN_VERSION
                 var author = application.Author != null ? application.Author.OfType<Author>().FirstOrDefault() : null;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (author != null)
                 {
                     authorcreator = author.createdBy;
                     authorcompany = author.company;
                     this.DataSource.Creator = authorcreator;
                 }
+#endif
 
                 // When the Author names no company, the application manufacturer stands in, so
                 // both signature checks below still get a company to match against.
@@ -79,23 +89,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     authorcompany = application.manufacturer;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 this.IsAlrinorExport = HasAlrinorSignature(application.name, authorcreator, authorcompany);
+#endif
+#if OTHER_DOMAIN_VERSION
                 this.IsLatestAlrinorExport = HasLatestAlrinorSignature(application.name, application.desc, authorcreator);
+#endif
 
                 // DataSource.Creator is set only when the Application has an Author, so this line
                 // needs that Author to be present.
                 this.IsFlexLineExport = this.DataSource.Creator.Contains("FlexLine");
 
+#if OTHER_DOMAIN_VERSION
                 this.CanCreateInfrastructureFromBreaklines =
                     SupportsInfrastructureFromBreaklines(application.name, authorcreator, authorcompany);
+#endif
             }
 
             // Files written by a Alrinor exporter carry slope-based vertical distances; every
             // other writer is read as horizontal-based, so this flag must be settled before any
             // measurement is converted.
+#if OTHER_DOMAIN_VERSION
             this.VerticalDistanceKind = this.IsAlrinorExport
                                             ? VerticalDistanceKind.SlopeBased
                                             : VerticalDistanceKind.HorizontalBased;
+#endif
 
             var project = rawLandXml.Items.OfType<Project>().FirstOrDefault();
             var projectDescription = (project != null) ? project.desc : null;
@@ -166,13 +184,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (pointType is PointType)
             {
+#if OTHER_DOMAIN_VERSION
                 return DateTime.SpecifyKind(((PointType)pointType).orgtime, DateTimeKind.Local);
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             if (pointType is FeaturePoint)
             {
                 return DateTime.SpecifyKind(((FeaturePoint)pointType).obstime, DateTimeKind.Local);
             }
+#endif
 
             return new DateTime(0, DateTimeKind.Local);
         }
@@ -186,7 +208,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                              {
                                                  InstrumentHeight =
                                                      instrumentSetup.instrumentHeight.ToDistance(this.HeightUnit),
-                                                 TPSInstrumentInfo = tpsInstrumentDetail.TPSInstrumentInfo
+#if OTHER_DOMAIN_VERSION
+                                                 TPSInstrumentInfo = tpsInstrumentDetail.InstrumentInfo
+#endif
                                              };
 
                 if (instrumentSetup.backsightSpecified)
@@ -203,10 +227,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     pointType.name = instrumentSetup.stationName;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentSetup.TechnicalPoint = this.GetOrCreateTechnicalPoint(pointType);
+#endif
                 // This is only a first value: the time of the last setup observation that has a
                 // measurement replaces it further down.
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentSetup.CreateDateTime = ToDateTime(pointType);
+#endif
 
                 if (!string.IsNullOrEmpty(instrumentSetup.id))
                 {
@@ -240,21 +268,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                     if (lastSetupObservation != null)
                     {
+#if OTHER_DOMAIN_VERSION
                         tpsInstrumentSetup.CreateDateTime = lastSetupObservation.Measurement.DateTime;
+#endif
                     }
                 }
 
                 if (tpsInstrumentSetup.TechnicalPoint != null)
                 {
-                    tpsInstrumentSetup.TechnicalPoint.Role = PointRole.Instrument;
+                    tpsInstrumentSetup.TechnicalPoint.PointRole = PointRole.Instrument;
 
                     // DateTime.MinValue is the same value as the tick-zero fallback from
                     // ToDateTime, so a setup with no known time leaves the technical point's own
                     // time untouched.
+#if OTHER_DOMAIN_VERSION
                     if (tpsInstrumentSetup.CreateDateTime != DateTime.MinValue)
                     {
-                        tpsInstrumentSetup.TechnicalPoint.CreateDateTime = tpsInstrumentSetup.CreateDateTime;
+                        tpsInstrumentSetup.TechnicalPoint.DateTime = tpsInstrumentSetup.DateTime;
                     }
+#endif
                 }
             }
         }
@@ -270,6 +302,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
         }
 
+#if OTHER_DOMAIN_VERSION
         private bool ProcessTPSTraverseStations(ITPSTraverseApplication tpsTraverseApplication, Feature feature,
             IDictionary<string, TechnicalPoint> tpsTraverseControlPoints)
         {
@@ -280,11 +313,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Each non-primary property label becomes one traverse station name; primary
             // properties are left out.
+#if OTHER_DOMAIN_VERSION
             var traverseSetups = feature.Property.Where(prop => !prop.isPrimary)
                 .Select(prop => new TPSTraverseSetup { Name = prop.label, });
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return base.ProcessTPSTraverseStations(tpsTraverseApplication, traverseSetups, tpsTraverseControlPoints);
+#endif
         }
+#endif
 
         private void PutTPSSurvey(ICatalogOperationUnit unit)
         {

@@ -72,6 +72,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             // Only groups whose LandXmlFileParent is null are turned into points, so nested groups
             // gathered above take part only through that filter.
+#if OTHER_DOMAIN_VERSION
             foreach (CgPoints cgPoint in cgPointsList.Where(x => x.LandXmlFileParent == null))
             {
                 // Holds the last point created for this group; it is used for group-level codes
@@ -93,6 +94,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     ProcessPointCodes(cgPoint.CgPoint.Where(x => !string.IsNullOrEmpty(x.codeSet)).Select(x => x.code as ICode));
                 }
             }
+#endif
         }
 
         private Position CreatePosition(PointType pointType)
@@ -124,7 +126,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (pos.Dimension != DimensionKind._3D && pointType.ellipsoidElevSpecified)
                 {
                     pos.Dimension = DimensionKind._3D;
+#if OTHER_DOMAIN_VERSION
                     pos.HeightKind = HeightKind.Ellipsoidal;
+#endif
                     pos.Z = pointType.ellipsoidElev.ToDistance(LinearUnit);
                 }
             }
@@ -152,7 +156,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Codes from codeSet are attached to the point's AbstractPoint, separate from the
                 // group-level code handling.
+#if OTHER_DOMAIN_VERSION
                 ProcessPositionCodes(technicalPoint.AbstractPoint, cgPoint.codeSet, DataSource);
+#endif
             }
             return technicalPoint;
         }
@@ -184,7 +190,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             AreaUnit = Area.UnitFromString(units.areaUnit.ToString());
             PressureUnit = Pressure.UnitFromString(units.pressureUnit.ToString());
             TemperatureUnit = Temperature.UnitFromString(units.temperatureUnit.ToString());
-            VolumeUnit = Volume.UnitFromString(units.volumeUnit.ToString());
+            VolumeUnit = Alrinor.Sprout.Math.Units.Volume.UnitFromString(units.volumeUnit.ToString());
             // Optional units fall back to the base angular or linear unit when not specified, so
             // Direction follows AngularUnit and heights, diameters and widths follow LinearUnit.
             DirectionUnit = DirectionUnitSpecified ? Angle.UnitFromString(units.directionUnit.ToString()) : AngularUnit;
@@ -202,7 +208,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             AreaUnit = Area.UnitFromString(units.areaUnit.ToString());
             PressureUnit = Pressure.UnitFromString(units.pressureUnit.ToString());
             TemperatureUnit = Temperature.UnitFromString(units.temperatureUnit.ToString());
-            VolumeUnit = Volume.UnitFromString(units.volumeUnit.ToString());
+            VolumeUnit = Alrinor.Sprout.Math.Units.Volume.UnitFromString(units.volumeUnit.ToString());
             DirectionUnit = DirectionUnitSpecified ? Angle.UnitFromString(units.directionUnit.ToString()) : AngularUnit;
             ElevationUnit = ElevationUnitSpecified ? Distance.UnitFromString(units.elevationUnit.ToString()) : LinearUnit;
             HeightUnit = units.heightUnitSpecified ? Distance.UnitFromString(units.heightUnit.ToString()) : LinearUnit;

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     using System;
@@ -13,6 +14,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
         #region Methods
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Returns null only when pointType is null, because GetOrCreateTechnicalPoint maps a null
         /// PointType to null.
@@ -24,7 +26,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             Dom.IPosition measuredTechnicalPointPosition;
             Dom.TechnicalPoint knownTechnicalPoint;
 
+#if OTHER_DOMAIN_VERSION
             measuredTechnicalPoint = GetOrCreateTechnicalPoint(pointType);
+#endif
 
             if (measuredTechnicalPoint == null)
             {
@@ -38,16 +42,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // A projected CRS paired with a position that is not on a plane cannot hold as
                 // projected, so the point is moved to a local measurement frame instead.
+#if OTHER_DOMAIN_VERSION
                 if (measuredTechnicalPointCoordinateReferenceSystem.IsProjected && !Dom.PositionExtensions.IsPlane(measuredTechnicalPointPosition))
                 {
-                    measuredTechnicalPointCoordinateReferenceSystem.CoordinateSystemKind = Dom.CoordinateSystemKind.Local;
+                    measuredTechnicalPointCoordinateReferenceSystem.CoordinateSystem = Dom.CoordinateSystem.Local;
                     measuredTechnicalPointCoordinateReferenceSystem.GeodeticDatumKind = Dom.GeodeticDatumKind.MeasurementFrame;
                 }
                 else if (measuredTechnicalPointCoordinateReferenceSystem.IsLocal &&
-                         measuredTechnicalPointCoordinateReferenceSystem.CoordinateSystemKind == Dom.CoordinateSystemKind.None)
+                         measuredTechnicalPointCoordinateReferenceSystem.CoordinateSystem == Dom.CoordinateSystem.None)
                 {
-                    measuredTechnicalPointCoordinateReferenceSystem.CoordinateSystemKind = Dom.CoordinateSystemKind.Local;
+                    measuredTechnicalPointCoordinateReferenceSystem.CoordinateSystem = Dom.CoordinateSystem.Local;
                 }
+#endif
             }
 
             // When the file gives no role, the role of an already known point with the same pntRef
@@ -61,6 +67,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return measuredTechnicalPoint;
         }
+#endif
 
         /// <summary>
         /// An existing technical point found by pntRef takes precedence over the inline
@@ -80,10 +87,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return technicalPoint != null ? technicalPoint : CreatePosition(pointType);
         }
 
+#if OTHER_DOMAIN_VERSION
         private Dom.TechnicalPoint GetOrCreateTechnicalPoint(PointType pointType)
         {
+#if OTHER_DOMAIN_VERSION
             return pointType != null ? GetOrCreateTechnicalPoint(pointType.pntRef, pointType.name, CreatePosition(pointType), pointType.desc, pointType.code) : null;
+#endif
         }
+#endif
 
         private bool TryGetTransitionCurveComponents(Spiral spiral, out IPoint3 startPoint, out IPoint3 endPoint, out double length, out double radiusIn, out double radiusOut,
                                                      out Vector3D normal)
@@ -136,7 +147,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The normal is the cross product of the unit chords start→PI and PI→end, so it points
             // one way for a left turn and the other for a right turn.
+#if OTHER_DOMAIN_VERSION
             normal = startPoint.VectorTo(centrePoint).Normalized().Cross(Point3.VectorFromPoints(centrePoint, endPoint).Normalized());
+#endif
 
             // For counterclockwise spirals the normal is flipped and finite positive radii are
             // negated, so a left-turning spiral carries negative radii. A radius already negative
@@ -159,20 +172,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return true;
         }
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<LandXmlFileImport.CurveInfo> CreateParcelCurves(CoordGeom coordGeom)
         {
+#if OTHER_DOMAIN_VERSION
             return CreateCurves(coordGeom, Base.CoordGeomKind.Parcel);
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private ContourLine2 CreateContourLine(Contour countourLine)
         {
+#if OTHER_DOMAIN_VERSION
             return new ContourLine2(countourLine.elev.ToDistance(LinearUnit), ParsePntList2D(countourLine.PntList2D));
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<LandXmlFileImport.CurveInfo> CreatePlanFeatureCurves(CoordGeom coordGeom)
         {
+#if OTHER_DOMAIN_VERSION
             return CreateCurves(coordGeom, Base.CoordGeomKind.PlanFeature);
+#endif
         }
+#endif
 
         private Dom.Infrastructure.StationEquation CreateStationEquation(StaEquation staEquation)
         {
@@ -182,8 +207,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             stationEquation.Description = staEquation.desc;
             // When staBack is absent, staInternal stands in for the back station. Both values are
             // converted to the file's linear unit.
+#if OTHER_DOMAIN_VERSION
             stationEquation.BackStation = staEquation.staBackSpecified ? staEquation.staBack.ToDistance(LinearUnit) : staEquation.staInternal.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             stationEquation.AheadStation = staEquation.staAhead.ToDistance(LinearUnit);
+#endif
 
             return stationEquation;
         }
@@ -214,7 +243,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private bool HasDifferentTransformationSetKind(Dom.CoordinateSystems.ITransformationSet transformationSet)
         {
             // Compares the given set's kind with the kind of this import's own TransformationSet.
-            return transformationSet.TransformationSetKind() != TransformationSet.TransformationSetKind();
+            return transformationSet.TransformationSetKind != TransformationSet.TransformationSetKind;
         }
     }
 

@@ -53,11 +53,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         IPoint3 endPoint     = this.GetOrCreatePoint3(line.End);
                         // A line whose start and end compare equal adds only one point, so a
                         // zero-length line does not put a duplicate vertex into a new polyline.
-                        bool    isDegenerate = Conversion.Equals(line.Start.pntRef, startPoint, line.End.pntRef, endPoint);
+                        bool    isDegenerate = Alrinor.Sprout.Data.LandXml.Conversion.Equals(line.Start.pntRef, startPoint, line.End.pntRef, endPoint);
 
                         // A line that does not start where the polyline ended begins a new
                         // polyline; the finished one is emitted first with its own station.
-                        if (chain != null && !Conversion.Equals(line.Start.pntRef, startPoint, lastRef, lastPoint))
+                        if (chain != null && !Alrinor.Sprout.Data.LandXml.Conversion.Equals(line.Start.pntRef, startPoint, lastRef, lastPoint))
                         {
                             yield return new CurveInfo(chain.Simplified(), station);
                             chain = null;
@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                         // Skipping an end equal to the previous end keeps repeated points out of
                         // the polyline. lastRef and lastPoint then stay on the earlier end.
-                        if (!Conversion.Equals(line.End.pntRef, endPoint, lastRef, lastPoint))
+                        if (!Alrinor.Sprout.Data.LandXml.Conversion.Equals(line.End.pntRef, endPoint, lastRef, lastPoint))
                         {
                             chain.Add(endPoint);
                             lastRef   = line.End.pntRef;
@@ -111,13 +111,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         }
 
                         // An arc may reference a technical point as its middle point
+#if OTHER_DOMAIN_VERSION
                         Dictionary<string, string> properties = curve.Items.OfType<Feature>().FirstOrDefault(f => f.code == FEATURECODE_PLAN).ToDictionary();
+#endif
                         string name;
 
                         // When the plan feature names a technical point that resolves, the arc
                         // runs through that point instead of using the center. Plan features and
                         // parcels use the project's horizontal dimension, and everything else is
                         // 3D.
+#if OTHER_DOMAIN_VERSION
                         if (properties != null && properties.TryGetValue(PROPERTYNAME_TECHPOINT, out name))
                         {
                             TechnicalPoint tP = this.GetTechnicalPoint(name);
@@ -136,6 +139,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 break;
                             }
                         }
+#endif
 
                         PointType centerElement = (PointType)curve.Items.ChoiceElement(curve.ItemsElementName, ItemsChoiceType.Center);
                         IPoint3   center        = this.GetOrCreatePoint3(centerElement);
@@ -148,6 +152,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // The raw start and end points are passed next to the shared ones,
                         // presumably so CreateArc can use the file's own coordinates; it may
                         // return null, and the arc is then dropped.
+#if OTHER_DOMAIN_VERSION
                         Arc arc = this.CreateArc(
                             arcStart,
                             this.CreatePoint3(startElement),
@@ -156,22 +161,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             this.CreatePoint3(endElement),
                             curve.rot == clockwise.ccw
                         );
+#endif
 
+#if OTHER_DOMAIN_VERSION
                         if (arc == null)
                         {
                             break;
                         }
+#endif
 
                         // An infinite radius means the arc is straight, so it is emitted as a line
                         // segment between the same ends.
+#if OTHER_DOMAIN_VERSION
                         ICurve shape = double.IsInfinity(arc.Radius)
                             ? (ICurve)new LineSegment(((ArcBase)arc).Start, arc.End, DimensionKind.Dimension3d)
                             : arc;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                         yield return new CurveInfo(
                             shape,
                             curve.staStartSpecified ? curve.staStart.ToDistance(this.LinearUnit) : double.NaN
                         );
+#endif
 
                         break;
                     }
@@ -194,20 +206,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         {
                             // 2D list points are parsed with NaN as the third coordinate, so start
                             // and end are matched in plan only.
+#if OTHER_DOMAIN_VERSION
                             List<IPoint3> points = this.ParsePntList2D((string)irregularLine.Item, double.NaN).ToList();
+#endif
 
                             // With no listed points the irregular line falls back to a straight
                             // segment from start to end.
+#if OTHER_DOMAIN_VERSION
                             if (points.Count == 0)
                             {
                                 yield return new CurveInfo(new LineSegment(lineStart, lineEnd, DimensionKind.Dimension3d), lineStation);
                                 break;
                             }
+#endif
 
                             // A listed first point that matches the start is replaced by the
                             // shared start point, and otherwise the start is put in front. The end
                             // is handled the same way, so the spline always begins and ends at the
                             // element's own points.
+#if OTHER_DOMAIN_VERSION
                             if (lineStart.IsEqual2D(points.First()))
                             {
                                 points[0] = lineStart;
@@ -216,7 +233,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             {
                                 hullPoints.Add(lineStart);
                             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                             if (lineEnd.IsEqual2D(points.Last()))
                             {
                                 points[points.Count - 1] = lineEnd;
@@ -225,19 +244,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             {
                                 points.Add(lineEnd);
                             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                             hullPoints.AddRange(points);
+#endif
                         }
                         else if (irregularLine.ItemElementName == ItemChoiceType.PntList3D)
                         {
+#if OTHER_DOMAIN_VERSION
                             List<IPoint3> points = this.ParsePntList3D(irregularLine.Item).ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
                             if (points.Count == 0)
                             {
                                 yield return new CurveInfo(new LineSegment(lineStart, lineEnd, DimensionKind.Dimension3d), lineStation);
                                 break;
                             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                             if (lineStart.IsEqual3D(points.First()))
                             {
                                 points[0] = lineStart;
@@ -246,7 +273,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             {
                                 hullPoints.Add(lineStart);
                             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                             if (lineEnd.IsEqual3D(points.Last()))
                             {
                                 points[points.Count - 1] = lineEnd;
@@ -255,8 +284,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             {
                                 points.Add(lineEnd);
                             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                             hullPoints.AddRange(points);
+#endif
                         }
 
                         // If the list kind is neither 2D nor 3D, hullPoints stays empty and the
@@ -289,7 +321,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // The whole first text entry is compared as a reference with the last line
                         // end reference. The chain joins the polyline only when that comparison
                         // holds, and otherwise a new polyline is started.
-                        if (chain != null && !Conversion.Equals(chainElement.Text[0], firstPoint, lastRef, lastPoint))
+                        if (chain != null && !Alrinor.Sprout.Data.LandXml.Conversion.Equals(chainElement.Text[0], firstPoint, lastRef, lastPoint))
                         {
                             yield return new CurveInfo(chain.Simplified(), station);
                             chain   = null;

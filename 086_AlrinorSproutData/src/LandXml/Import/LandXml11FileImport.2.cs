@@ -37,8 +37,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return (IGNSSDOP)null;
       // If no Feature named "DOP" exists, FirstOrDefault yields null and ToDictionary is called on
       // that null; how a null is handled rests with that extension and with Conversion.
-      Dictionary<string, string> dictionary = Enumerable.FirstOrDefault<Feature>(Enumerable.OfType<Feature>((IEnumerable) items), (Func<Feature, bool>) (f => f.Name == "DOP")).ToDictionary();
-      return Conversion.CreateGNSSDOP(dictionary);
+      Dictionary<string, string> dictionary = Enumerable.FirstOrDefault<Feature>(Enumerable.OfType<Feature>((IEnumerable) items), (Func<Feature, bool>) (f => f.name == "DOP")).ToDictionary();
+      return Alrinor.Sprout.Data.LandXml.Conversion.CreateGNSSDOP(dictionary);
     }
 
     /// <summary>
@@ -57,8 +57,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return;
       // As with the DOP lookup, a position without an "SV" feature passes the result of
       // ToDictionary on a null Feature to Conversion.
-      Dictionary<string, string> dictionary = Enumerable.FirstOrDefault<Feature>(Enumerable.OfType<Feature>((IEnumerable) items), (Func<Feature, bool>) (f => f.Name == "SV")).ToDictionary();
-      Conversion.ProcessGNSSSatelliteInfo((IGNSSBaseline) gnssBaseLine, dictionary);
+      Dictionary<string, string> dictionary = Enumerable.FirstOrDefault<Feature>(Enumerable.OfType<Feature>((IEnumerable) items), (Func<Feature, bool>) (f => f.name == "SV")).ToDictionary();
+      Alrinor.Sprout.Data.LandXml.Conversion.ProcessGNSSSatelliteInfo((IGNSSBaseline) gnssBaseLine, dictionary);
     }
 
     /// <summary>
@@ -141,19 +141,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       ITechnicalPoint technicalPoint = this.GetOrCreateTechnicalPoint(gpsPosition);
       // A point occupied by a setup built here is marked as the base point; the entity variant
       // below marks it as a reference point instead.
+#if OTHER_DOMAIN_VERSION
       technicalPoint.SetPointRole(PointRole.Base);
+#endif
       GNSSInstrumentSetup instrumentSetup = new GNSSInstrumentSetup();
+#if OTHER_DOMAIN_VERSION
       instrumentSetup.SetAntennaHeight(landXmlGPSSetup.antennaHeight.ToDistance(this.LinearUnit));
+#endif
       instrumentSetup.AntennaHeightKind = AntennaHeightKind.None;
+#if OTHER_DOMAIN_VERSION
       instrumentSetup.SetAntennaReferencePoint(technicalPoint);
+#endif
       instrumentSetup.PositionReferenceKind = PositionReferenceKind.StaticPoint;
       if (landXmlGPSSetup.startTimeSpecified)
       {
         instrumentSetup.StartOfOccupation = new GPSTime(landXmlGPSSetup.startTime);
         // The wall-clock date is derived from the GPS start time and taken as local time.
         instrumentSetup.DateTime = instrumentSetup.StartOfOccupation.ToDateTime(DateTimeKind.Local);
+#if OTHER_DOMAIN_VERSION
         if (landXmlGPSSetup.endTimeSpecified)
           instrumentSetup.Duration = (landXmlGPSSetup.endTime - landXmlGPSSetup.startTime).Duration();
+#endif
       }
       else
         instrumentSetup.DateTime = technicalPoint.DateTime;
@@ -168,10 +176,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       ITechnicalPoint technicalPoint = this.GetOrCreateTechnicalPoint(gpsPosition);
       // This overwrites any role set on the same shared technical point by
       // CreateGNSSInstrumentSetup, so the last call decides the role.
+#if OTHER_DOMAIN_VERSION
       technicalPoint.SetPointRole(PointRole.Reference);
+#endif
       GNSSInstrumentSetupEntity instrumentSetupEntity = new GNSSInstrumentSetupEntity();
+#if OTHER_DOMAIN_VERSION
       instrumentSetupEntity.SetAntennaHeight(landXmlGPSSetup.antennaHeight.ToDistance(this.LinearUnit));
+#endif
+#if OTHER_DOMAIN_VERSION
       instrumentSetupEntity.SetAntennaHeightKind(AntennaHeightKind.None);
+#endif
       instrumentSetupEntity.TechnicalPoint = technicalPoint;
       instrumentSetupEntity.PositionReferenceKind = PositionReferenceKind.StaticPoint;
       // The entity keeps a link to this import's data source, which the plain setup does not.
@@ -180,8 +194,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       {
         instrumentSetupEntity.StartOfOccupation = new GPSTime(landXmlGPSSetup.startTime);
         instrumentSetupEntity.DateTime = instrumentSetupEntity.StartOfOccupation.ToDateTime(DateTimeKind.Local);
+#if OTHER_DOMAIN_VERSION
         if (landXmlGPSSetup.endTimeSpecified)
           instrumentSetupEntity.Duration = (landXmlGPSSetup.endTime - landXmlGPSSetup.startTime).Duration();
+#endif
       }
       else
         instrumentSetupEntity.DateTime = technicalPoint.DateTime;
@@ -199,8 +215,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       {
         // Dictionary.Add throws when two setups share a unique ID, so a duplicate ID aborts the
         // import of the whole GPS survey.
+#if OTHER_DOMAIN_VERSION
         foreach (GPSSetup gpsSetup in Enumerable.OfType<GPSSetup>((IEnumerable) survey.Items))
           this.landXmlGPSSetups.Add(LandXmlFileExtensions.UniqueID(gpsSetup), gpsSetup);
+#endif
         foreach (GPSVector gpsVector in Enumerable.OfType<GPSVector>((IEnumerable) survey.Items))
           this.ProcessGPSVector(gpsVector);
       }
@@ -215,18 +233,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       Quality quality = new Quality();
       if (gpsqcInfoLevel2.RMSESpecified)
         quality.MeanError = gpsqcInfoLevel2.RMSE.ToDistance(this.LinearUnit);
+#if OTHER_DOMAIN_VERSION
       if (gpsqcInfoLevel2.PDOPSpecified)
         quality.PDOP = gpsqcInfoLevel2.PDOP;
+#endif
+#if OTHER_DOMAIN_VERSION
       if (gpsqcInfoLevel2.GDOPSpecified)
         quality.GDOP = gpsqcInfoLevel2.GDOP;
+#endif
+#if OTHER_DOMAIN_VERSION
       if (gpsqcInfoLevel2.HDOPSpecified)
         quality.HDOP = gpsqcInfoLevel2.HDOP;
+#endif
+#if OTHER_DOMAIN_VERSION
       if (gpsqcInfoLevel2.VDOPSpecified)
         quality.VDOP = gpsqcInfoLevel2.VDOP;
+#endif
+#if OTHER_DOMAIN_VERSION
       if (gpsqcInfoLevel2.datavarianceSpecified)
         quality.DataVariance = gpsqcInfoLevel2.datavariance;
+#endif
+#if OTHER_DOMAIN_VERSION
       if (gpsqcInfoLevel2.ReferenceSpecified)
         quality.ReferenceId = gpsqcInfoLevel2.Reference;
+#endif
       return (IQuality) quality;
     }
 

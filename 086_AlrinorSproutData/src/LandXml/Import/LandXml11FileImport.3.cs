@@ -39,19 +39,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             if (profAlignItem is PVI pvi)
             {
+#if OTHER_DOMAIN_VERSION
                 return TryParsePointOfVerticalIntersectionValue(pvi.Text, out station, out elevation);
+#endif
             }
             if (profAlignItem is ParaCurve paraCurve)
             {
+#if OTHER_DOMAIN_VERSION
                 return TryParsePointOfVerticalIntersectionValue(paraCurve.Text, out station, out elevation);
+#endif
             }
             if (profAlignItem is UnsymParaCurve unsymParaCurve)
             {
+#if OTHER_DOMAIN_VERSION
                 return TryParsePointOfVerticalIntersectionValue(unsymParaCurve.Text, out station, out elevation);
+#endif
             }
             if (profAlignItem is CircCurve circCurve)
             {
+#if OTHER_DOMAIN_VERSION
                 return TryParsePointOfVerticalIntersectionValue(circCurve.Text, out station, out elevation);
+#endif
             }
             return false;
         }
@@ -73,7 +81,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 return;
             }
+#if OTHER_DOMAIN_VERSION
             gnssBaseLine.ApplyGPSQCInfoLevel1(gpsPositionObject.GPSQCInfoLevel1);
+#endif
             ProcessGPSQualityInfoLevel2(gnssBaseLine, gpsPositionObject.GPSQCInfoLevel2);
         }
 
@@ -93,11 +103,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             gnssBaseLine.Quality = CreateQuality(gpsqcInfoLevel2);
             if (gpsqcInfoLevel2.GPSSolnFreqSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 gnssBaseLine.FrequencyBand = GetGNSSFrequencyBand(gpsqcInfoLevel2.GPSSolnFreq);
+#endif
             }
             if (gpsqcInfoLevel2.PDOPSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 gnssBaseLine.Precision = GetPrecision(gpsqcInfoLevel2.PDOP);
+#endif
             }
         }
 
@@ -113,52 +127,92 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
             // Source and target must both resolve to a GPSSetup; otherwise the vector is logged
             // and dropped, and no baseline or setup is created.
+#if OTHER_DOMAIN_VERSION
             var sourcePosition = GetLandXmlGPSSetup(landXmlGPSVector.Source);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (sourcePosition == null)
             {
+#if OTHER_DOMAIN_VERSION
                 Logger.Info(
                     CultureInfo.InvariantCulture, "LandXml gpsVector lacks setup {0}.", landXmlGPSVector.Source, landXmlGPSVector);
+#endif
                 return;
             }
+#endif
+#if OTHER_DOMAIN_VERSION
             var targetPosition = GetLandXmlGPSSetup(landXmlGPSVector.Target);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (targetPosition == null)
             {
+#if OTHER_DOMAIN_VERSION
                 Logger.Info(
                     CultureInfo.InvariantCulture, "LandXml gpsVector lacks setup {0}.", landXmlGPSVector.Target, landXmlGPSVector);
+#endif
                 return;
             }
+#endif
             // The source and target setups live in separate caches keyed by pntRef. The same
             // pntRef can therefore yield one entity used as a "from" end and a distinct setup used
             // as a "to" end.
+#if OTHER_DOMAIN_VERSION
             var gnssInstrumentSetupEntity = GetOrCreateGNSSInstrumentSetupEntity(sourcePosition);
+#endif
+#if OTHER_DOMAIN_VERSION
             var gnssInstrumentSetup = GetOrCreateGNSSInstrumentSetup(targetPosition);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (gnssInstrumentSetupEntity == null)
             {
                 return;
             }
+#endif
+#if OTHER_DOMAIN_VERSION
             if (gnssInstrumentSetup == null)
             {
                 return;
             }
+#endif
             // The target point is looked up by name first, so a point already imported keeps its
             // identity. Only when that fails is one built from the GPSPosition.
+#if OTHER_DOMAIN_VERSION
             var technicalPoint = GetTechnicalPoint(landXmlGPSVector.TargetPoint.name) ??
                                  GetOrCreateTechnicalPoint(landXmlGPSVector.TargetPoint);
+#endif
+#if OTHER_DOMAIN_VERSION
             if (technicalPoint != null)
             {
+#if OTHER_DOMAIN_VERSION
                 gnssInstrumentSetup.TechnicalPoint = technicalPoint;
+#endif
                 // Any point reached as a vector target is marked Surveyed, even if it was created
                 // earlier with another role.
+#if OTHER_DOMAIN_VERSION
                 gnssInstrumentSetup.TechnicalPoint.PointRole = PointRole.Surveyed;
+#endif
             }
+#endif
             var gnssBaseline = new GNSSBaseline
             {
+#if OTHER_DOMAIN_VERSION
                 dX = landXmlGPSVector.dX.ToDistance(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                 dY = landXmlGPSVector.dY.ToDistance(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                 dZ = landXmlGPSVector.dZ.ToDistance(LinearUnit),
+#endif
+#if OTHER_DOMAIN_VERSION
                 InstrumentSetupFrom = gnssInstrumentSetupEntity,
+#endif
+#if OTHER_DOMAIN_VERSION
                 InstrumentSetupTo = gnssInstrumentSetup,
+#endif
+#if OTHER_DOMAIN_VERSION
                 DOP = targetPosition.ToDOP()
+#endif
             };
             // An explicit start time wins over the target setup's time. Occupation time is only
             // computed when both start and end are given, so an end time without a start is
@@ -168,41 +222,55 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 gnssBaseline.DateTime = landXmlGPSVector.startTime;
                 if (landXmlGPSVector.endTimeSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     gnssBaseline.OccupationTime = landXmlGPSVector.endTime
                         .SecondsSince(landXmlGPSVector.startTime);
+#endif
                 }
             }
             else
             {
+#if OTHER_DOMAIN_VERSION
                 gnssBaseline.DateTime = gnssInstrumentSetup.DateTime;
+#endif
             }
             // DateTime.MinValue means no time was known from either source, so survey duration is
             // left untouched. Otherwise it takes the occupation time, or NaN when that is unknown.
             if (gnssBaseline.DateTime != DateTime.MinValue)
             {
+#if OTHER_DOMAIN_VERSION
                 gnssBaseline.SurveyDuration = gnssBaseline.OccupationTime ?? double.NaN;
+#endif
             }
 
             // This runs after the DOP and time fields are set, so anything the setup supplies is
             // applied on top of them.
+#if OTHER_DOMAIN_VERSION
             gnssBaseline.ApplyGPSSetup(targetPosition);
+#endif
 
             // Quality info on the vector itself takes precedence. The setup's GPSPosition quality
             // is only used when the vector carries neither level, and the two sources are never
             // merged.
             if (landXmlGPSVector.GPSQCInfoLevel1 != null || landXmlGPSVector.GPSQCInfoLevel2 != null)
             {
+#if OTHER_DOMAIN_VERSION
                 gnssBaseline.ApplyGPSQCInfoLevel1(landXmlGPSVector.GPSQCInfoLevel1);
+#endif
                 ProcessGPSQualityInfoLevel2(gnssBaseline, landXmlGPSVector.GPSQCInfoLevel2);
             }
             else
             {
+#if OTHER_DOMAIN_VERSION
                 ProcessGPSQualityInfo(gnssBaseline, targetPosition);
+#endif
             }
 
             // AddChecked's result is discarded; the baseline's own success is not signalled to the
             // caller.
+#if OTHER_DOMAIN_VERSION
             _ = GNSSBaselines.AddChecked(DataSource, gnssBaseline);
+#endif
         }
         private ISetup GetOrCreateGNSSInstrumentSetup(GPSSetup landXmlGPSSetup)
         {
@@ -260,23 +328,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (technicalPoint == null)
             {
+#if OTHER_DOMAIN_VERSION
                 technicalPoint = GetOrCreateTechnicalPoint(gpsPosition.TargetPoint);
+#endif
             }
 
             // The cast assumes technicalPoint is non-null after both lookups. Horizontal and
             // vertical values are only filled where the position lacks them, so coordinates
             // already present are never overwritten.
+#if OTHER_DOMAIN_VERSION
             var position = (IPosition)technicalPoint.WGSPosition;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (position == null)
             {
                 return technicalPoint;
             }
+#endif
 
             if (gpsPosition.GPSQCInfoLevel2 != null)
             {
+#if OTHER_DOMAIN_VERSION
                 position.Quality = CreateQuality(gpsPosition.GPSQCInfoLevel2);
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             if (!position.IsHorizontalDefined)
             {
                 // X is filled from latitude and Y from longitude.
@@ -286,22 +363,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // already on the position.
                 position.CRS = new CoordinateReferenceSystem(CRS);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (position.IsVerticalDefined)
             {
                 return technicalPoint;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             position.Z = gpsPosition.wgsHeight.ToDistance(HeightUnit);
+#endif
             // A CRS is needed to hold the height kind. It is only created here when the horizontal
             // step did not already provide one.
+#if OTHER_DOMAIN_VERSION
             if (position.CRS == null)
             {
                 position.CRS = new CoordinateReferenceSystem(CRS);
             }
+#endif
             // WGS heights from GPSPosition are ellipsoidal, so the height kind is forced even on a
             // CRS that already existed.
+#if OTHER_DOMAIN_VERSION
             position.CRS.HeightKind = HeightKind.Ellipsoidal;
+#endif
 
             return technicalPoint;
         }

@@ -62,7 +62,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     continue;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 curveInfoCollection.AddRange(CreateCurves(other, CoordGeomKind.Alignment).Where(item => item.IsValid));
+#endif
                 // The running count includes earlier CoordGeoms, so coordGeom ends up as the first
                 // CoordGeom that yields any valid curve. Its name, description and state label the
                 // whole horizontal or 3D part.
@@ -110,6 +112,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 IPoint3 deltaStartPoint = null;
                 double deltaStartDistanceAlong = 0;
+#if OTHER_DOMAIN_VERSION
                 foreach (var curveInfo in curveInfoCollection.Where(item => item.IsValid))
                 {
                     curveInfo.Curve.SetDimensionKind(DimensionKind.Horizontal);
@@ -140,6 +143,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         horizontalAlignment.Segments.Add(alignmentSegment);
                     }
                 }
+#endif
 
                 horizontalAlignment.Shape = ShapeBuilder.CreateCurve(horizontalAlignment);
                 alignment.Horizontal = horizontalAlignment;
@@ -153,7 +157,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 foreach (var item in profile.Items.OfType<ProfAlign>())
                 {
+#if OTHER_DOMAIN_VERSION
                     var verticalAlignment = CreateVerticalAlignment(item);
+#endif
+#if OTHER_DOMAIN_VERSION
                     if (verticalAlignment != null)
                     {
                         if (string.IsNullOrEmpty(verticalAlignment.Name))
@@ -173,6 +180,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                         verticalAlignmentCollection.Add(verticalAlignment);
                     }
+#endif
                 }
             }
 
@@ -183,12 +191,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // a backward equation, and equal stations count as forward.
                 alignment.StationEquations = staEquationCollection.Select(staEquation => new StationEquation
                 {
+#if OTHER_DOMAIN_VERSION
                     IsBackward = staEquation.staBack > staEquation.staAhead
+#endif
                 }).Cast<IStationEquation>().ToList();
             }
 
             // Only the first non-empty Feature supplies the style.
+#if OTHER_DOMAIN_VERSION
             var featureDictionary = landXmlAlignment.Items.OfType<Feature>().FirstOrDefault(item => item != null && !item.IsEmpty())?.ToDictionary();
+#endif
+#if OTHER_DOMAIN_VERSION
             if (featureDictionary != null)
             {
                 var featureStyle = CreateFeatureStyle(featureDictionary);
@@ -197,6 +210,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     alignment.Style = featureStyle;
                 }
             }
+#endif
 
             return AssignVerticalAlignments(alignment, verticalAlignmentCollection);
         }
@@ -261,18 +275,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     continue;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var crossSectSurfCollection1 = crossSectSurfsByName.GetOrAdd(crossSectSurf.name);
+#endif
                 // When a surface that has a Feature arrives, earlier same-named surfaces that are
                 // empty are dropped and kept out of the second pass. Only surfaces that came
                 // before it are affected.
                 if (crossSectSurf.Feature != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     var crossSectSurfCollection2 = crossSectSurfCollection1.Where(item => item.IsEmpty()).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
                     crossSectSurfCollection1.RemoveRange(crossSectSurfCollection2);
+#endif
+#if OTHER_DOMAIN_VERSION
                     ignoredCrossSectSurf.AddRange(crossSectSurfCollection2);
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 crossSectSurfCollection1.Add(crossSectSurf);
+#endif
             }
 
             // The input sequence is enumerated a second time, so the name, point and state filters
@@ -291,30 +315,42 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Detail values are keyed by the code of each child feature under the optimal
                 // cross-section feature. A duplicate code makes ToDictionary throw.
+#if OTHER_DOMAIN_VERSION
                 var crossSectionDetail = crossSectSurf.Feature?.FirstOrDefault(item => item.code.EqualsInvariantIgnoreCase(LandXmlFileExtensions.FeatureCodeOptimalCrossSection))?.Feature1?.ToDictionary(item => item.code, item => item.Value);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (crossSectionDetail != null)
                 {
                     crossSectionDetails.Add(CreateCrossSectionDetail(crossSectSurf.name, crossSectionDetail));
                 }
+#endif
 
                 string designCrossSectionMaterial = null;
                 if (crossSectSurf.Feature != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     designCrossSectionMaterial = crossSectSurf.Feature?.FirstOrDefault(item => item.code.EqualsInvariantIgnoreCase("Material"))?.Value;
+#endif
                     if (designCrossSectionMaterial == null)
                     {
                         var crossSectSurfFeature = crossSectSurf.Feature.FirstOrDefault();
+#if OTHER_DOMAIN_VERSION
                         var list = crossSectSurfFeature?.Property?.Where(item => item.name.EqualsInvariantIgnoreCase("Material")).Select(item => item.Value).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
                         if (list != null)
                         {
                             // Several Material properties are joined into one string. For example,
                             // "Asphalt" and "Base" become "Asphalt; Base".
                             designCrossSectionMaterial = list.Count == 1 ? list[0] : string.Join("; ", list);
                         }
+#endif
                     }
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var designCrossSection = designCrossSectionByName.GetOrAdd(crossSectSurf.name);
+#endif
                 var designCrossSectionDetail = new DesignCrossSectionDetail();
                 // Only the first PntList2D of a surface supplies construction points.
                 foreach (var point in CreateCrossSectionConstructionPoints(crossSectSurf.PntList2D.FirstOrDefault(), designCrossSectionMaterial))
@@ -322,7 +358,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     designCrossSectionDetail.TryAdd(point);
                 }
 
+#if OTHER_DOMAIN_VERSION
                 designCrossSection.TryAdd(designCrossSectionDetail);
+#endif
             }
 
             // This path passes NaN, while the DesignCrossSectSurf path passes 0.
@@ -347,7 +385,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     continue;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 var designCrossSection = designCrossSectionByMaterial.GetOrAdd(designCrossSectionMaterial);
+#endif
                 var designCrossSectionDetail = new DesignCrossSectionDetail();
                 if (designCrossSectSurf.closedAreaSpecified)
                 {
@@ -356,10 +396,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 foreach (var point in designCrossSectSurf.CrossSectPnt.Where(item => item != null))
                 {
+#if OTHER_DOMAIN_VERSION
                     designCrossSectionDetail.TryAdd(CreateCrossSectionConstructionPoint(point));
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 designCrossSection.TryAdd(designCrossSectionDetail);
+#endif
             }
 
             components.AddRange(CreateCrossSectionComponents(designCrossSectionByMaterial, 0));
@@ -367,11 +411,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return components;
         }
 
+#if OTHER_DOMAIN_VERSION
         private CrossSectionConstructionPoint CreateCrossSectionConstructionPoint(PointType crossSectPnt)
         {
             // A non-empty element text is used as the point identifier; otherwise oID is used.
+#if OTHER_DOMAIN_VERSION
             return CreateCrossSectionConstructionPoint(crossSectPnt?.Text is not {Length: > 0} ? crossSectPnt?.oID : crossSectPnt.Text, crossSectPnt?.desc, crossSectPnt?.pntRef);
+#endif
         }
+#endif
 
         private List<CrossSectionGroup> CreateCrossSectionGroups(IEnumerable<CrossSects> crossSectsCollection, IAlignment alignment)
         {

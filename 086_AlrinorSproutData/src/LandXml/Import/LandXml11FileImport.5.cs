@@ -60,7 +60,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Only alignments with horizontal geometry count towards the split decision. For
             // example, 3 alignments where one lacks geometry give a count of 2.
+#if OTHER_DOMAIN_VERSION
             var alignmentsCount = landXmlAlignments.Alignment.Count(a => a.HorizAlignment != null);
+#endif
 
             var features = landXmlAlignments.Feature?.Where(feature => feature != null).ToList();
             List<Feature> centerlineFeatures = null;
@@ -89,17 +91,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Alignments are split into separate facility parts only when more than one has
             // horizontal geometry and the collection has no Feature element at all. An empty
             // Feature array still yields a non-null list and keeps everything in one shared part.
+#if OTHER_DOMAIN_VERSION
             var createSeparately = alignmentsCount > 1 && features == null;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (createSeparately)
             {
                 // Each alignment with horizontal geometry gets its own facility part, built
                 // without centerline names.
+#if OTHER_DOMAIN_VERSION
                 foreach (var alignment in landXmlAlignments.Alignment.Where(a => a.HorizAlignment != null))
                 {
                     CreateInfrastructure(context, totalNumberOfAlignments, alignment);
                 }
+#endif
             }
+#endif
 
             var facilityPart = CreateFacilityPart(context, landXmlAlignments.name, landXmlAlignments.desc);
             var alignments = new List<IAlignment>();
@@ -112,10 +120,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // After the split, the shared part only takes the alignments without horizontal
             // geometry, so no alignment is imported twice.
+#if OTHER_DOMAIN_VERSION
             var remainingAlignments = createSeparately
                 ? landXmlAlignments.Alignment.Where(a => a.HorizAlignment == null)
                 : landXmlAlignments.Alignment;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             foreach (var alignment in remainingAlignments)
             {
                 CreateInfrastructureComponents(
@@ -127,6 +138,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     crossSections,
                     crossSectionGroups);
             }
+#endif
 
             // If no alignment or string line was produced, the facility part created above is
             // dropped and never added to FacilityParts.

@@ -19,6 +19,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 	{
 		private void CreateInfrastructureFromBreaklines(DataContext context)
 		{
+#if OTHER_DOMAIN_VERSION
 			foreach (Surface surface in from x in this.rawLandXml.Items.OfType<Surfaces>()
 								   from y in x.Items
 								   select y)
@@ -88,6 +89,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					this.AddInfrastructureComponents(context, alignmentsByName.Values.SelectMany((List<IAlignment> x) => x).ToList<IAlignment>(), surface.name, surface.oid);
 				}
 			}
+#endif
 		}
 
 		private void CreateInfrastructures(DataContext context)
@@ -102,22 +104,34 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				int num3 = 0;
 				foreach (Alrinor.Sprout.Data.LandXml.V11.Alignment alignment in alignments.Alignment)
 				{
+#if OTHER_DOMAIN_VERSION
 					base.OnProgressChanged(this, context, "Importing Alignments", num3++, totalNumberOfAlignments, false);
+#endif
 					Dictionary<string, List<IAlignment>> dictionary = new Dictionary<string, List<IAlignment>>();
+#if OTHER_DOMAIN_VERSION
 					Alrinor.Sprout.Data.LandXml.V11.Feature[] feature = alignment.Feature;
+#endif
+#if OTHER_DOMAIN_VERSION
 					for (int i = 0; i < feature.Length; i++)
 					{
 						Alrinor.Sprout.Data.LandXml.V11.Feature alignmentFeature = feature[i];
 						// The counter is advanced both per alignment and per feature, so reported
 						// progress may pass the total computed from alignment counts alone.
-						dictionary.GetOrAdd(alignmentFeature.Name, (string key) => new List<IAlignment>()).Add(this.CreateAlignment(alignment, alignmentFeature, alignment.staStart, ref num2, () => base.OnProgressChanged(this, context, "Importing Alignments", num3++, totalNumberOfAlignments, false)));
+#if OTHER_DOMAIN_VERSION
+						dictionary.GetOrAdd(alignmentFeature.name, (string key) => new List<IAlignment>()).Add(this.CreateAlignment(alignment, alignmentFeature, alignment.staStart, ref num2, () => base.OnProgressChanged(this, context, "Importing Alignments", num3++, totalNumberOfAlignments, false)));
+#endif
 					}
+#endif
+#if OTHER_DOMAIN_VERSION
 					IAlignment[] array = base.GenerateDesignCorridorAlignments(context, dictionary);
+#endif
+#if OTHER_DOMAIN_VERSION
 					for (int i = 0; i < array.Length; i++)
 					{
 						IAlignment designAlignment = array[i];
 						// The random suffix keeps feature ids unique when several alignments share
 						// a name.
+#if OTHER_DOMAIN_VERSION
 						designAlignment.FeatureId = string.Concat(new string[]
 						{
 							"Civil3d.",
@@ -127,9 +141,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 							"_",
 							Guid.NewGuid().ToString("N")
 						});
+#endif
+#if OTHER_DOMAIN_VERSION
 						((FeatureEntity)designAlignment).FeatureState = LandXml11FileImport.abridged;
+#endif
+#if OTHER_DOMAIN_VERSION
 						this.AddInfrastructureComponent(context, designAlignment);
+#endif
 					}
+#endif
 				}
 			});
 			// Breakline string lines are built after all alignments, so their components follow
@@ -161,6 +181,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			}
 			// Layer items with blank values are ignored; the value is read as a comma-separated
 			// list of names.
+#if OTHER_DOMAIN_VERSION
 			foreach (LandXml.V11.Feature layersItem in rrStringlineLayersItems.Where((LandXml.V11.Feature item) => !string.IsNullOrWhiteSpace(item.Value)))
 			{
 				List<IAlignment> list;
@@ -180,6 +201,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					stringLinesByCrossSections.AddRange(list3.WhereNotNull<IAlignment>());
 				}
 			}
+#endif
 			newRoadCenterlines = identitySet.ToList<IAlignment>();
 		}
 	}

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -16,6 +17,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
   {
     #region Private methods
 
+#if OTHER_DOMAIN_VERSION
     private IVerticalAlignment CreateVerticalAlignment(ProfAlign profAlign)
     {
       // A profile with no items yields no alignment rather than an empty one.
@@ -39,20 +41,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
               // Station and elevation are carried by ref across items so each segment starts where
               // the previous one ended.
+#if OTHER_DOMAIN_VERSION
               AddVerticalLineSegment(pvi.Text.ParseCsvLine(), segments, ref currentEndStation, ref currentEndElevation);
+#endif
               break;
             }
           case CircCurve circCurve:
             {
               // A curve whose PVI cannot be parsed is skipped and leaves the running end point
               // unchanged.
+#if OTHER_DOMAIN_VERSION
               if (TryParsePointOfVerticalIntersectionValue(circCurve.PVI?.Text.ParseCsvLine(),
                                                             out var pviStation,
                                                             out var pviElevation))
               {
                 // The element after this curve is passed so the segment can be closed against what
                 // follows; the last item gets null.
-                AddVerticalArcSegment(circCurve.length.ParseDouble(LinearUnit),
+                AddVerticalArcSegment(circCurve.length.ToDistance(LinearUnit),
                                       circCurve.radius.ToDistance(LinearUnit),
                                       pviStation,
                                       pviElevation,
@@ -61,16 +66,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                       ref currentEndStation,
                                       ref currentEndElevation);
               }
+#endif
 
               break;
             }
           case ParaCurve paraCurve:
             {
+#if OTHER_DOMAIN_VERSION
               if (TryParsePointOfVerticalIntersectionValue(paraCurve.PVI?.Text.ParseCsvLine(),
                                                             out var pviStation,
                                                             out var pviElevation))
               {
-                AddVerticalParabolicArcSegment(paraCurve.length.ParseDouble(LinearUnit),
+                AddVerticalParabolicArcSegment(paraCurve.length.ToDistance(LinearUnit),
                                                pviStation,
                                                pviElevation,
                                                profAlign.Items.Length > i + 1 ? profAlign.Items[i + 1] : null,
@@ -78,6 +85,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                                ref currentEndStation,
                                                ref currentEndElevation);
               }
+#endif
 
               break;
             }
@@ -89,14 +97,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
               {
                 // The extra lengthIn value is passed for the incoming side, which may differ from
                 // half the total length.
+#if OTHER_DOMAIN_VERSION
                 AddVerticalParabolicArcSegment(unsymParaCurve.length.ParseDouble(LinearUnit),
-                                               unsymParaCurve.lengthIn.ParseDouble(LinearUnit),
+                                               unsymParaCurve.lengthIn.ToDistance(LinearUnit),
                                                pviStation,
                                                pviElevation,
                                                profAlign.Items.Length > i + 1 ? profAlign.Items[i + 1] : null,
                                                segments,
                                                ref currentEndStation,
                                                ref currentEndElevation);
+#endif
               }
 
               break;
@@ -108,13 +118,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       }
 
       // When no static flag is given, the alignment is treated as working.
+#if OTHER_DOMAIN_VERSION
       return CreateVerticalAlignment(profAlign.name,
                                      profAlign.desc,
                                      profAlign.staticSpecified
                                        ? profAlign.@static.ToAlignmentState()
                                        : AlignmentState.Working,
                                      segments);
+#endif
     }
+#endif
 
     /// <summary>
     /// Takes object so it can be passed where an untyped group is expected; any other type throws
@@ -178,6 +191,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     private void CreateTPSSurvey()
     {
       //handle each survey element
+#if OTHER_DOMAIN_VERSION
       foreach (var survey in rawLandXml.Items.OfType<Survey>().Where(TypmiviLorPredicate))
       {
         ProcessTPSInstrumentSetups(survey, GetOrCreateTPSInstrumentDetails(survey));
@@ -215,8 +229,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         //predefined tps traverse
         TPSTraverseApplications.AddRangeChecked(features.Select(CreateTPSTraverseApplication).WhereNotNull());
       }
+#endif
     }
 
+#if OTHER_DOMAIN_VERSION
     private TPSTraverseApplication CreateTPSTraverseApplication(Feature featureTraverse)
     {
       if (featureTraverse == null)
@@ -227,22 +243,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       var tpsTraverseApplication = new TPSTraverseApplication();
       // Codes from the feature are applied first, then those of its AvgHARollAdjust child.
       ProcessTPSTraverseCodes(tpsTraverseApplication, featureTraverse.ToDictionary());
+#if OTHER_DOMAIN_VERSION
       ProcessTPSTraverseCodes(tpsTraverseApplication,
                               featureTraverse.Children.FirstOrDefault(Child => Child.Code == Codes.AvgHARollAdjust)
                                 .ToDictionary());
+#endif
 
+#if OTHER_DOMAIN_VERSION
       var tpsControlPoints =
         GetTPSTraverseControlPoints(featureTraverse.Children.FirstOrDefault(Child =>
                                       Child.Code == Codes.TPSTraverseControlPointMarks));
+#endif
 
       //handle tps traverse applications
+#if OTHER_DOMAIN_VERSION
       return ProcessTPSTraverseStations(tpsTraverseApplication,
                                         featureTraverse.Children.FirstOrDefault(Child =>
                                           Child.Code == Codes.TPSTraverseStations),
                                         tpsControlPoints)
         ? tpsTraverseApplication
         : null;
+#endif
     }
+#endif
 
     #endregion
   }

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,34 +39,44 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The instrument Id is taken from the serial number, so two entries with the same
             // serial number share an Id.
+#if OTHER_DOMAIN_VERSION
             tpsInstrumentDetail.TPSInstrumentInfo.Id = instrumentDetail.serialNumber;
+#endif
 
             tpsInstrumentDetail.TPSInstrumentInfo.Manufacturer = instrumentDetail.manufacturer;
 
+#if OTHER_DOMAIN_VERSION
             tpsInstrumentDetail.TPSInstrumentInfo.Model = instrumentDetail.model;
+#endif
 
             tpsInstrumentDetail.TPSInstrumentInfo.SerialNumber = instrumentDetail.serialNumber;
 
             if (instrumentDetail.zenithAnglePrecisionSpecified)
             {
-                tpsInstrumentDetail.TPSInstrumentInfo.VerticalAngleAccuracy = instrumentDetail.zenithAnglePrecision.ToStandardAngularValue(AngularUnit);
+                tpsInstrumentDetail.TPSInstrumentInfo.VerticalAngleAccuracy = instrumentDetail.zenithAnglePrecision.ToRawAngle(AngularUnit);
             }
 
             if (instrumentDetail.angleMeasuringPrecisionSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentDetail.TPSInstrumentInfo.HorizontalAngleAccuracy = instrumentDetail.angleMeasuringPrecision.ToStandardAngularValue(AngularUnit);
+#endif
             }
 
             tpsInstrumentDetail.TPSCalibration = new();
 
             if (instrumentDetail.horizCollimationSpecified)
             {
-                tpsInstrumentDetail.TPSCalibration.AdditionConstantCollimation = instrumentDetail.horizCollimation.ToStandardAngularValue(AngularUnit);
+#if OTHER_DOMAIN_VERSION
+                tpsInstrumentDetail.TPSCalibration.AdditionConstantCollimation = instrumentDetail.horizCollimation.ToRawAngle(AngularUnit);
+#endif
             }
 
             if (instrumentDetail.vertCollimationSpecified)
             {
-                tpsInstrumentDetail.TPSCalibration.VerticalCollimation = instrumentDetail.vertCollimation.ToStandardAngularValue(AngularUnit);
+#if OTHER_DOMAIN_VERSION
+                tpsInstrumentDetail.TPSCalibration.VerticalCollimation = instrumentDetail.vertCollimation.ToRawAngle(AngularUnit);
+#endif
             }
 
             tpsInstrumentDetail.TPSCorrection = new();
@@ -74,34 +85,50 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // as specified; otherwise the property keeps its default.
             if (instrumentDetail.Corrections is not null && instrumentDetail.Corrections.refractionCoefficientSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentDetail.TPSCorrection.AtmosphericRefractionCoefficient = instrumentDetail.Corrections.refractionCoefficient;
+#endif
             }
 
             // The direct cast throws InvalidCastException if the item is some other type, while a
             // null item only skips the header-based corrections below.
+#if OTHER_DOMAIN_VERSION
             SurveyHeader surveyHeader = (SurveyHeader)survey.GetItem();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (surveyHeader is not null && surveyHeader.startTimeSpecified)
             {
                 // The start time is marked Local without conversion, so its clock value is kept as
                 // written in the file.
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentDetail.TPSCorrection.CreationTime = DateTime.SpecifyKind(surveyHeader.startTime, DateTimeKind.Local);
+#endif
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (surveyHeader is not null && surveyHeader.scaleFactorSpecified)
             {
                 tpsInstrumentDetail.TPSCorrection.ScaleFactorCentralMeridian = surveyHeader.scaleFactor;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (surveyHeader is not null && surveyHeader.temperatureSpecified)
             {
-                tpsInstrumentDetail.TPSCorrection.DryTemperature = surveyHeader.temperature.ToStandardTemperatureValue(TemperatureUnit);
+                tpsInstrumentDetail.TPSCorrection.DryTemperature = surveyHeader.temperature.ToTemperature(TemperatureUnit);
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (surveyHeader is not null && surveyHeader.pressureSpecified)
             {
-                tpsInstrumentDetail.TPSCorrection.AtmosphericPressure = surveyHeader.pressure.ToStandardWideValue(PressureUnit);
+#if OTHER_DOMAIN_VERSION
+                tpsInstrumentDetail.TPSCorrection.AtmosphericPressure = surveyHeader.pressure.ToPressure(PressureUnit);
+#endif
             }
+#endif
 
             IList<LandXml.V11.Feature> features = (instrumentDetail.Corrections?.Items)?.OfType<Feature>().ToList();
 
@@ -109,10 +136,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // one Feature; null and empty lists are both skipped.
             if (!(features is null or { Count: 0 }))
             {
-                foreach (Feature feature in features.Where(f => f.Code == XmlFileConstants.TPSCorrectionCode).ToList())
+#if OTHER_DOMAIN_VERSION
+                foreach (Feature feature in features.Where(f => f.code == XmlFileConstants.TPSCorrectionCode).ToList())
                 {
                     ProcessTPSCorrectionCodes(tpsInstrumentDetail.TPSCorrection, feature.ToDictionary());
                 }
+#endif
             }
 
             // All three checks run after the correction codes are applied, so values set by those
@@ -136,7 +165,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // when a name repeats.
             if (!string.IsNullOrEmpty(instrumentDetail.name))
             {
+#if OTHER_DOMAIN_VERSION
                 TPSInstrumentDetails.TryAdd(instrumentDetail.name, tpsInstrumentDetail);
+#endif
             }
 
             return tpsInstrumentDetail;
@@ -155,10 +186,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return tpsTraverseControlPoints;
             }
 
-            foreach (var keyValuePair in feature.Feature1.Where(f => IsTSPTraverseFeature(f.Code)).Select(f => new KeyValuePair<string, Dom.TechnicalPoint>(f.Code, new Dom.TechnicalPoint() { TSControlTraversePoint = f.ToTSControlTraversePoint() })).Where(kv => kv.Value is not null))
+#if OTHER_DOMAIN_VERSION
+            foreach (var keyValuePair in feature.Feature1.Where(f => IsTSPTraverseFeature(f.code)).Select(f => new KeyValuePair<string, Dom.TechnicalPoint>(f.code, new Dom.TechnicalPoint() { TSControlTraversePoint = f.ToTSControlTraversePoint() })).Where(kv => kv.Value is not null))
             {
                 tpsTraverseControlPoints.TryAdd(keyValuePair.Key, keyValuePair.Value);
             }
+#endif
 
             return tpsTraverseControlPoints;
         }

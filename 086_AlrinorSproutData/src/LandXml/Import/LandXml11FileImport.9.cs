@@ -35,17 +35,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			foreach (var reducedObservation in tpsReducedObservations)
 			{
 				// A missing target height is passed as zero.
+#if OTHER_DOMAIN_VERSION
 				tpsTarget = GetOrCreateTPSTarget(reducedObservation.name, reducedObservation.targetHeightSpecified ? reducedObservation.targetHeight.ToDistance(HeightUnit) : 0, 0, GetOrCreateMeasuredTechnicalPoint((PointType)reducedObservation.Item));
+#endif
 
 				tpsMeasurement = new TPSReducedMeasurement
 				{
+#if OTHER_DOMAIN_VERSION
 					TPSCorrection = tpsInstrumentDetail.TPSCorrection,
+#endif
+#if OTHER_DOMAIN_VERSION
 					InstrumentSetup = tpsInstrumentSetup,
+#endif
 					Target = tpsTarget
 				};
 
 				if (tpsMeasurement.Target != null)
-					tpsMeasurement.Target.TechnicalPoint.Role = PointRole.Target;
+					tpsMeasurement.Target.TechnicalPoint.PointRole = PointRole.Target;
 
 				if (reducedObservation.horizAngleSpecified)
 					tpsMeasurement.HorizontalAngle = reducedObservation.horizAngle.ToAngle(AngularUnit);
@@ -67,8 +73,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					{
 						tpsTarget.DateTime = tpsMeasurement.DateTime;
 
+#if OTHER_DOMAIN_VERSION
 						if (tpsTarget.TargetSetup != null && tpsTarget.TargetSetup.DateTime == DateTime.MinValue)
 							tpsTarget.TargetSetup.DateTime = tpsMeasurement.DateTime;
+#endif
 					}
 				}
 
@@ -79,7 +87,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				{
 					for (measurementDistinctIndex = measurementCount; measurementDistinctIndex < Measurements.Count; measurementDistinctIndex++)
 					{
+#if OTHER_DOMAIN_VERSION
 						tpsMeasurement.Measurements.Add(Measurements[measurementDistinctIndex]);
+#endif
 					}
 				}
 
@@ -96,7 +106,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 								// ground. It is brought back to instrument-to-target by removing
 								// the instrument height and adding the target height. For example,
 								// 2.0 - 1.5 + 1.8 = 2.3.
+#if OTHER_DOMAIN_VERSION
 								tpsMeasurement.VerticalDistance = reducedObservation.vertDistance.ToDistance(HeightUnit) - tpsInstrumentSetup.HeightOfInstrument + tpsTarget.HeightOfTarget;
+#endif
 							}
 							break;
 						default:
@@ -122,14 +134,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				{
 					tpsMeasurement.Offset = new Offset();
 
+#if OTHER_DOMAIN_VERSION
 					if (reducedObservation.OffsetVals.offsetInOutSpecified)
 						tpsMeasurement.Offset.InOut = reducedObservation.OffsetVals.offsetInOut.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
 					if (reducedObservation.OffsetVals.offsetLeftRightSpecified)
 						tpsMeasurement.Offset.LeftRight = reducedObservation.OffsetVals.offsetLeftRight.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
 					if (reducedObservation.OffsetVals.offsetUpDownSpecified)
 						tpsMeasurement.Offset.UpDown = reducedObservation.OffsetVals.offsetUpDown.ToDistance(LinearUnit);
+#endif
 				}
 
 				Measurements.AddChecked(DataSource, tpsMeasurement);

@@ -50,6 +50,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                // The cast assumes that every definition item is a point; any other item type
                // throws here.
+#if OTHER_DOMAIN_VERSION
                foreach (V11.P cdata in (V11.P[])definition.Items)
                {
                   IPoint3 point = GetOrCreatePoint3(cdata);
@@ -89,9 +90,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                   pointIdPointIndexDictionary[int.Parse(cdata.id, CultureInfo.InvariantCulture)] = points.Count;
                   points.Add(point);
                }
+#endif
 
                if (definition.surfType == V11.surfTypeEnum.TIN)
                {
+#if OTHER_DOMAIN_VERSION
                   surface = CreateTinMeshSurface(
                      surfaceName,
                      pointIdPointIndexDictionary,
@@ -100,9 +103,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                .SelectMany(faces => faces.F)
                                .Where(face => face.Text != null)
                                .Select(face => face.Text));
+#endif
                }
                else if (definition.surfType == V11.surfTypeEnum.grid)
                {
+#if OTHER_DOMAIN_VERSION
                   surface = CreateQuadMeshSurface(
                      surfaceName,
                      pointIdPointIndexDictionary,
@@ -111,6 +116,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                .SelectMany(faces => faces.F)
                                .Where(face => face.Text != null)
                                .Select(face => face.Text));
+#endif
                }
             }
 
@@ -118,12 +124,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // empty surface here so that its features can be collected.
             if (surface == null)
             {
+#if OTHER_DOMAIN_VERSION
                surface = new Surface { Name = surfaceName };
+#endif
             }
 
             if (assignCrs)
             {
+#if OTHER_DOMAIN_VERSION
                surface.CoordinateSystem = CRS;
+#endif
             }
 
             // References are assigned only when at least one technical point was found, so
@@ -145,6 +155,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                // The point list is lazy, so the boundary points are read only when the boundary is
                // used; null results from CreateBoundary are not added.
+#if OTHER_DOMAIN_VERSION
                surface.Boundaries.AddIfNotNull<IBoundary>(
                   CreateBoundary(
                      boundary.name,
@@ -152,6 +163,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         () => boundary.Items.OfType<V11.P>().Select(GetPoint3)),
                      ToBoundaryKind(boundary.bndType),
                      Convert.ToBoolean(boundary.edgeTrim)));
+#endif
             }
 
             foreach (V11.Breakline breakline in
@@ -162,11 +174,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                      from breakline in breaklines.Breakline
                      select breakline)
             {
+#if OTHER_DOMAIN_VERSION
                surface.Breaklines.AddIfNotNull<IBreakline>(
                   CreateBreakline(
                      breakline.name,
                      new Lazy<IEnumerable<IPoint3>>(
                         () => breakline.Items.OfType<V11.P>().Select(GetPoint3))));
+#endif
             }
 
             foreach (V11.Contours contours in
@@ -184,6 +198,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // A mesh is built from breaklines only when the definition gave none, there are at
             // least two breaklines, and no facility part already has this surface's name.
+#if OTHER_DOMAIN_VERSION
             if (surface.Mesh == null
                 && surface.Breaklines.Count > 1
                 && !FacilityParts.Any(part => part.Name == surface.Name))
@@ -192,13 +207,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                surface.MeshingMethod = MeshingMethod.Breaklines;
                surface.NormalCalculationMethod = MeshNormalCalculationMethod.AreaWeighted;
             }
+#endif
 
             // A surface without a mesh, or one that fails validation, is dropped and never stored.
+#if OTHER_DOMAIN_VERSION
             if (surface.Mesh != null && surface.IsValid)
             {
                // insert only valid features into catalog
                Put(unit, DataSource, surface);
             }
+#endif
          }
       }
    }

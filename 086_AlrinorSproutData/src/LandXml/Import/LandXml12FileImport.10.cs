@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using Alrinor.Sprout.Dom;
 using System;
 using System.Collections.Generic;
@@ -26,13 +27,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The height taken comes from the reference system's height kind, and only when the
             // file supplied that height. An orthometric system with only an ellipsoidal height
             // falls through to NaN height, and so does the reverse.
-            if (((IHeight)coordinateReferenceSystem).HeightReference == HeightKind.OrthometricOrElevational && isOrthometricHeightSpecified)
+            if (coordinateReferenceSystem.HeightKind == HeightKind.Orthometric && isOrthometricHeightSpecified)
             {
                 if (isEastingSpecified)
                 {
                     // Easting and northing are converted with LinearUnit and heights with
                     // HeightUnit, so the two can differ in the file.
-                    eastingDistance = Alrinor.Sprout.Math.Units.Extensions.ToDistance(easting, LinearUnit);
+                    eastingDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(easting, LinearUnit);
                 }
                 else
                 {
@@ -40,21 +41,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
                 if (isNorthingSpecified)
                 {
-                    northingDistance = Alrinor.Sprout.Math.Units.Extensions.ToDistance(northing, LinearUnit);
+                    northingDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(northing, LinearUnit);
                 }
                 else
                 {
                     northingDistance = double.NaN;
                 }
-                height = Alrinor.Sprout.Math.Units.Extensions.ToDistance(orthometricHeight, HeightUnit);
+                height = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(orthometricHeight, HeightUnit);
             }
             else
             {
-                if (((IHeight)coordinateReferenceSystem).HeightReference == HeightKind.EllipsoidalGeodetic && isEllipsoidalHeightSpecified)
+                if (coordinateReferenceSystem.HeightKind == HeightKind.Ellipsoidal && isEllipsoidalHeightSpecified)
                 {
                     if (isEastingSpecified)
                     {
-                        eastingDistance = Alrinor.Sprout.Math.Units.Extensions.ToDistance(easting, LinearUnit);
+                        eastingDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(easting, LinearUnit);
                     }
                     else
                     {
@@ -62,19 +63,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                     if (isNorthingSpecified)
                     {
-                        northingDistance = Alrinor.Sprout.Math.Units.Extensions.ToDistance(northing, LinearUnit);
+                        northingDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(northing, LinearUnit);
                     }
                     else
                     {
                         northingDistance = double.NaN;
                     }
-                    height = Alrinor.Sprout.Math.Units.Extensions.ToDistance(ellipsoidalHeight, HeightUnit);
+                    height = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(ellipsoidalHeight, HeightUnit);
                 }
                 else
                 {
                     if (isEastingSpecified)
                     {
-                        eastingDistance = Alrinor.Sprout.Math.Units.Extensions.ToDistance(easting, LinearUnit);
+                        eastingDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(easting, LinearUnit);
                     }
                     else
                     {
@@ -82,7 +83,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                     if (isNorthingSpecified)
                     {
-                        northingDistance = Alrinor.Sprout.Math.Units.Extensions.ToDistance(northing, LinearUnit);
+                        northingDistance = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(northing, LinearUnit);
                     }
                     else
                     {
@@ -97,7 +98,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             Alrinor.Sprout.Dom.Position position = new Alrinor.Sprout.Dom.Position(coordinateReferenceSystem, northingDistance, eastingDistance, height, DimensionKind.ThreeDimensional);
             // A position that is not defined yields null rather than a partial position, so
             // callers must handle null.
-            if (!((IShape)position).IsDefined)
+            if (!Alrinor.Sprout.Data.LandXml.Conversion.IsPositionDefined(position))
             {
                 result = null;
             }
@@ -172,9 +173,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // first.
             if (roadStakeoutResult != null)
             {
+#if OTHER_DOMAIN_VERSION
                 IPosition surveyPosition = roadStakeoutResult.SurveyPoint != null ? roadStakeoutResult.SurveyPoint.Position : null;
+#endif
                 // An existing defined design position is never overwritten. Only a missing or
                 // undefined one is rebuilt from the survey point.
+#if OTHER_DOMAIN_VERSION
                 if (roadStakeoutResult.DesignPosition == null || !((IShape)roadStakeoutResult.DesignPosition).IsDefined)
                 {
                     // A design point is derived when both horizontal deltas are known or the
@@ -193,6 +197,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         }
                     }
                 }
+#endif
             }
         }
 
@@ -202,8 +207,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         protected static void ProcessRoadCrownSurveyResult(IRoadCrownSurveyResult roadCrownSurveyResult)
         {
+#if OTHER_DOMAIN_VERSION
             ((IRoadSurveyResult)roadCrownSurveyResult).DeltaOffset = ((IRoadSurveyResult)roadCrownSurveyResult).HorizontalOffsetReferenceFeature - (roadCrownSurveyResult.SurfaceGrade == SurfaceGradeKind.Right ? roadCrownSurveyResult.OffsetRightStringline : roadCrownSurveyResult.OffsetLeftStringline);
+#endif
+#if OTHER_DOMAIN_VERSION
             ((IRoadSurveyResult)roadCrownSurveyResult).DeltaHeight = roadCrownSurveyResult.SurfaceGrade == SurfaceGradeKind.Right ? (((IRoadSurveyResult)roadCrownSurveyResult).VerticalOffsetReferenceFeature - roadCrownSurveyResult.VerticalOffsetRight) : (((IRoadSurveyResult)roadCrownSurveyResult).VerticalOffsetReferenceFeature - roadCrownSurveyResult.VerticalOffsetLeft);
+#endif
         }
 
         /// <summary>
@@ -214,9 +223,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         protected static void ProcessRoadLayerSurveyResult(IRoadLayerSurveyResult roadLayerSurveyResult)
         {
+#if OTHER_DOMAIN_VERSION
             ((IRoadSurveyResult)roadLayerSurveyResult).DeltaOffset = ((IRoadSurveyResult)roadLayerSurveyResult).HorizontalOffsetReferenceFeature - roadLayerSurveyResult.HorizontalOffsetLayer;
+#endif
+#if OTHER_DOMAIN_VERSION
             ((IRoadSurveyResult)roadLayerSurveyResult).VerticalOffsetReferenceFeature = (roadLayerSurveyResult.SurveyPoint?.Height ?? double.NaN) - (roadLayerSurveyResult.DesignPosition?.Z ?? double.NaN);
+#endif
+#if OTHER_DOMAIN_VERSION
             ((IRoadSurveyResult)roadLayerSurveyResult).DeltaHeight = ((IRoadSurveyResult)roadLayerSurveyResult).VerticalOffsetReferenceFeature - roadLayerSurveyResult.DeltaHeightLayer;
+#endif
         }
 
         /// <summary>
@@ -226,20 +241,32 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         protected static void ProcessRoadSlopmiviLorResult(IRoadSlopmiviLorResult roadSlopmiviLorResult)
         {
+#if OTHER_DOMAIN_VERSION
             ((IRoadSurveyResult)roadSlopmiviLorResult).DeltaOffset = ((IRoadSurveyResult)roadSlopmiviLorResult).HorizontalOffsetReferenceFeature - roadSlopmiviLorResult.HorizontalOffsetHinge;
+#endif
+#if OTHER_DOMAIN_VERSION
             ((IRoadSurveyResult)roadSlopmiviLorResult).DeltaHeight = ((IRoadSurveyResult)roadSlopmiviLorResult).VerticalOffsetReferenceFeature - roadSlopmiviLorResult.VerticalOffsetHinge;
+#endif
         }
 
         protected static void ProcessRoadStringlinmiviLorResult(IRoadStringlinmiviLorResult roadStringlinmiviLorResult)
         {
+#if OTHER_DOMAIN_VERSION
             ((IRoadSurveyResult)roadStringlinmiviLorResult).DeltaOffset = ((IRoadSurveyResult)roadStringlinmiviLorResult).HorizontalOffsetReferenceFeature - roadStringlinmiviLorResult.HorizontalOffsetStringline;
+#endif
+#if OTHER_DOMAIN_VERSION
             ((IRoadSurveyResult)roadStringlinmiviLorResult).DeltaHeight = ((IRoadSurveyResult)roadStringlinmiviLorResult).VerticalOffsetReferenceFeature - roadStringlinmiviLorResult.VerticalOffsetStringline;
+#endif
         }
 
         protected static void ProcessRoadXSlopmiviLorResult(IRoadXSlopmiviLorResult roadXSlopmiviLorResult)
         {
+#if OTHER_DOMAIN_VERSION
             ((IRoadSurveyResult)roadXSlopmiviLorResult).DeltaOffset = ((IRoadSurveyResult)roadXSlopmiviLorResult).HorizontalOffsetReferenceFeature - roadXSlopmiviLorResult.HorizontalOffsetCrossSlope;
+#endif
+#if OTHER_DOMAIN_VERSION
             ((IRoadSurveyResult)roadXSlopmiviLorResult).DeltaHeight = ((IRoadSurveyResult)roadXSlopmiviLorResult).VerticalOffsetReferenceFeature - roadXSlopmiviLorResult.VerticalOffsetCrossSlope;
+#endif
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Data.LandXml.Properties;
 using System;
 using System.IO;
 using System.Linq;
@@ -21,6 +22,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         protected void CreateTPSSurvey()
         {
+#if OTHER_DOMAIN_VERSION
             foreach (var surveyElement in RawLandXml.Items.OfType<V12.Survey>().Where(surveyElement => surveyElement.Name.Equals("TPSSurvey", StringComparison.Ordinal)))
             {
                 var instrumentDetails = GetOrCreateTPSInstrumentDetails(surveyElement);
@@ -60,6 +62,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         feature => feature.Name.Equals("Traverse Observation", StringComparison.Ordinal)).ToList()
                     .Select(this.CreateTPSTraverseApplication));
             }
+#endif
         }
 
         #endregion
@@ -133,12 +136,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Control points come from the first child named "Control Points". The stations child
             // must be processed successfully, or no record is returned.
+#if OTHER_DOMAIN_VERSION
             var tpsTraverseControlPoints = this.GetTPSTraverseControlPoints(featureTraverse.Items.OfType<V12.Feature>().Where(item => item != null).FirstOrDefault(item => item.Name.Equals("Control Points", StringComparison.Ordinal)));
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (this.ProcessTPSTraverseStations(tpsTraverseApplication, featureTraverse.Items.OfType<V12.Feature>().Where(item => item != null).FirstOrDefault(item => item.Name.Equals("Stations", StringComparison.Ordinal)), tpsTraverseControlPoints))
             {
                 return tpsTraverseApplication;
             }
+#endif
             return null;
         }
 
@@ -161,10 +168,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             tpsInstrumentDetail.TPSInstrumentInfo = new TPSInstrumentInfo();
 
+#if OTHER_DOMAIN_VERSION
             tpsInstrumentDetail.TPSInstrumentInfo.SetModelId(instrumentDetails.model);
+#endif
+#if OTHER_DOMAIN_VERSION
             tpsInstrumentDetail.TPSInstrumentInfo.SetManufacturerId(instrumentDetails.manufacturer);
+#endif
+#if OTHER_DOMAIN_VERSION
             tpsInstrumentDetail.TPSInstrumentInfo.SetInstrumentId(instrumentDetails.serialNumber);
+#endif
+#if OTHER_DOMAIN_VERSION
             tpsInstrumentDetail.TPSInstrumentInfo.SetModelId(instrumentDetails.model);
+#endif
 
             // Each optional precision or error value is copied only when its *Specified flag is
             // set. Otherwise the default on the new object is left in place.
@@ -175,24 +190,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (instrumentDetails.horizAnglePrecisionSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentDetail.TPSInstrumentInfo.AngularAccuracy = instrumentDetails.horizAnglePrecision.ToAngle(AngularUnit);
+#endif
             }
 
             tpsInstrumentDetail.TPSCalibration = new TPSCalibration();
 
-            if (instrumentDetails.horizCollimationErrSpecified)
+            if (instrumentDetails.horizCollimationSpecified)
             {
-                tpsInstrumentDetail.TPSCalibration.HzCollimationError = instrumentDetails.horizCollimationErr.ToAngle(AngularUnit);
+                tpsInstrumentDetail.TPSCalibration.HzCollimationError = instrumentDetails.horizCollimation.ToAngle(AngularUnit);
             }
 
             if (instrumentDetails.vertCollimationSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentDetail.TPSCalibration.VtCollimationError = instrumentDetails.vertCollimation.ToAngle(AngularUnit);
+#endif
             }
 
             if (instrumentDetails.collimatorPointErrSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentDetail.TPSCalibration.ReflectorHeightDeviation = instrumentDetails.collimatorPointErr.ToAngle(AngularUnit);
+#endif
             }
 
             tpsInstrumentDetail.TPSCorrection = new TPSCorrection();
@@ -202,20 +223,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 tpsInstrumentDetail.TPSCorrection.RefractionCoefficient = ((V12.Corrections) instrumentDetails.Corrections).refractionCoefficient;
             }
 
+#if OTHER_DOMAIN_VERSION
             var surveyHeader = (V12.SurveyHeader) survey.Header;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (surveyHeader != null)
             {
                 if (surveyHeader.time != null)
                 {
                     // The header time is marked as local time, without any conversion of its
                     // value.
+#if OTHER_DOMAIN_VERSION
                     tpsInstrumentDetail.TPSCorrection.DateTime = DateTime.SpecifyKind(surveyHeader.time.Value, DateTimeKind.Local);
+#endif
                 }
 
                 if (surveyHeader.temperatureSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsInstrumentDetail.TPSCorrection.Temperature = surveyHeader.temperature.ToTemperature(TemperatureUnit);
+#endif
                 }
 
                 if (surveyHeader.pressureSpecified)
@@ -225,9 +253,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 if (surveyHeader.humiditySpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     tpsInstrumentDetail.TPSCorrection.Humidity = surveyHeader.humidity;
+#endif
                 }
             }
+#endif
 
             // The atmospheric-condition features are applied after the header values, so codes
             // they carry can overwrite the temperature, pressure or humidity taken from the
@@ -235,7 +266,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (((V12.Corrections) instrumentDetails.Corrections)?.Items != null)
             {
                 var atmosphericConditions = ((V12.Corrections) instrumentDetails.Corrections).Items.OfType<V12.Feature>()
-                    .Where(tag => tag.Name.Equals("Atmospheric Condition", StringComparison.Ordinal)).ToList();
+                    .Where(tag => tag.name.Equals("Atmospheric Condition", StringComparison.Ordinal)).ToList();
 
                 foreach (var feature in atmosphericConditions)
                 {

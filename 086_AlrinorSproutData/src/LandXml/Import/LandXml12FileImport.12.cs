@@ -24,6 +24,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (feature != null)
             {
                 // Find TPS Traverse Control Points with control points assigned
+#if OTHER_DOMAIN_VERSION
                 foreach (var pair in feature.Feature1.Where(f => f.featureKindSpecified && f.featureKind == FeatureKind.TPSTraverse).ToList()
                     .Select(GetControlPoint)
                     .Where(f => f.Some()))
@@ -32,6 +33,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // ignored rather than throwing.
                     result.TryAdd(pair.Key, pair.Value);
                 }
+#endif
             }
 
             return result;
@@ -60,31 +62,45 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             foreach (var observation in reducedObservationList)
             {
                 // A missing prism height becomes a target height of zero.
+#if OTHER_DOMAIN_VERSION
                 var target = GetOrCreateTPSTarget(observation.targetSetupID, observation.prismHeightSpecified ? observation.prismHeight.ToDistance(HeightUnit) : 0, 0, GetOrCreateMeasuredTechnicalPoint(observation.MeasuredPoint));
+#endif
 
                 var setup = new TPSReducedMeasurement();
+#if OTHER_DOMAIN_VERSION
                 setup.RegisterPointsTable(tpsInstrumentDetail.TPSCorrection);
+#endif
                 setup.Source = tpsInstrumentSetup;
+#if OTHER_DOMAIN_VERSION
                 setup.Target = target;
+#endif
 
                 if (setup.Target != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     setup.Target.Point.AddRole(PointRole.Target);
+#endif
                 }
 
                 if (observation.meanHARdirectionSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     setup.Hz = observation.meanHARdirection.ToDirection(AngularUnit);
+#endif
                 }
 
                 if (observation.zenithAngleSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     setup.Zenith = observation.zenithAngle.ToDirection(AngularUnit);
+#endif
                 }
 
                 if (observation.observedSlopeDistSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     setup.SD = observation.observedSlopeDist.ToDistance(LinearUnit);
+#endif
                 }
 
                 if (observation.dateSpecified)
@@ -94,15 +110,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                     // Only the first dated observation stamps the target and its point; a MinValue
                     // timestamp means it has not been set yet.
+#if OTHER_DOMAIN_VERSION
                     if (target != null && target.DateTime == DateTime.MinValue)
                     {
                         target.DateTime = setup.DateTime;
 
+#if OTHER_DOMAIN_VERSION
                         if (target.Point != null && target.Point.DateTime == DateTime.MinValue)
                         {
                             ((ITechnicalPoint)target.Point).DateTime = setup.DateTime;
                         }
+#endif
                     }
+#endif
                 }
 
                 // A single observation takes over the measurements created for the group
@@ -112,7 +132,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // this group, from the start index to the current end.
                     for (var i = count; i < Measurements.Count; i++)
                     {
+#if OTHER_DOMAIN_VERSION
                         setup.Measurements.Add(Measurements[i]);
+#endif
                     }
                 }
 
@@ -128,7 +150,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // 1.5 + 1.2 = 1.7. Here the target is dereferenced without a null check.
                     if (VerticalDistanceKind == VerticalDistanceKind.HeightDifference)
                     {
+#if OTHER_DOMAIN_VERSION
                         ((TPSMeasurement)setup).VerticalDistance = observation.vertDistance.ToDistance(HeightUnit) - tpsInstrumentSetup.InstrumentHeight + target.TargetHeight;
+#endif
                     }
                     else
                     {
@@ -138,6 +162,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Derived distances never overwrite values read from the file; they only fill
                 // values that are still NaN.
+#if OTHER_DOMAIN_VERSION
                 if (setup.CalculateHorizontalAndVerticalDistance(ref horizontalDistance, ref verticalDistance))
                 {
                     if (!double.IsNaN(horizontalDistance) && double.IsNaN(setup.HorizontalDistance))
@@ -150,6 +175,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         setup.VerticalDistance = verticalDistance;
                     }
                 }
+#endif
 
                 if (observation.OffsetVals != null)
                 {
@@ -157,20 +183,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // components.
                     setup.Offset = new Offset();
 
+#if OTHER_DOMAIN_VERSION
                     if (observation.OffsetVals.rightSpecified)
                     {
                         setup.Offset.Right = observation.OffsetVals.right.ToDistance(LinearUnit);
                     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (observation.OffsetVals.alongSpecified)
                     {
                         setup.Offset.Along = observation.OffsetVals.along.ToDistance(LinearUnit);
                     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (observation.OffsetVals.upSpecified)
                     {
                         ((IOffset)setup.Offset).Up = observation.OffsetVals.up.ToDistance(LinearUnit);
                     }
+#endif
                 }
 
                 // Added last, so the measurement is registered only after all of its fields are

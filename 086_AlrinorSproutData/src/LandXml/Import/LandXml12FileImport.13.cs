@@ -1,3 +1,5 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
+using static Alrinor.Sprout.Math.Units.AngleExtensions;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -65,7 +67,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 var tpsMeasurement = new TPSInstrumentMeasurement();
                 tpsMeasurement.Calibration = tpsInstrumentDetail.TPSCalibration;
 
+#if OTHER_DOMAIN_VERSION
                 SetTpsCorrection(tpsMeasurement, tpsInstrumentDetail.TPSCorrection);
+#endif
 
                 tpsMeasurement.Source = source;
                 tpsMeasurement.Target = tpsTarget;
@@ -75,10 +79,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     tpsTarget.TechnicalPoint.PointRole = PointRole.Measured;
 
                 if (rawObservation.horizAngleSpecified)
-                    tpsMeasurement.HorizontalAngle = rawObservation.horizAngle.ToDirection(AngularUnit);
+                    tpsMeasurement.HorizontalAngle = rawObservation.horizAngle.ToAngle(AngularUnit);
 
+#if OTHER_DOMAIN_VERSION
                 if (rawObservation.zenithAngleSpecified)
                     SetInstrumentMeasurementVerticalAngle(tpsMeasurement, rawObservation.zenithAngle.ToVerticalAngle(AngularUnit));
+#endif
 
                 if (rawObservation.slopeDistanceSpecified)
                     tpsMeasurement.SlopeDistance = rawObservation.slopeDistance.ToDistance(LinearUnit);
@@ -111,12 +117,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // In HeightDifference mode the file value is adjusted by instrument and
                     // reflector heights. For example, 1.20 - 1.50 + 1.80 gives 1.50.
+#if OTHER_DOMAIN_VERSION
                     if (VerticalDistanceKind == VerticalDistanceKind.HeightDifference)
                         tpsMeasurement.HeightDifference = (rawObservation.vertDistance.ToDistance(HeightUnit)) - source.InstrumentHeight + tpsTarget.ReflectorHeight;
                     else
                         tpsMeasurement.HeightDifference = rawObservation.vertDistance.ToDistance(HeightUnit);
+#endif
                 }
 
+#if OTHER_DOMAIN_VERSION
                 if (tpsMeasurement.CalculateHorizontalAndVerticalDistance(ref horizontalDistance, ref heightDifference))
                 {
                     if (!double.IsNaN(horizontalDistance) && double.IsNaN(tpsMeasurement.HorizontalDistance))
@@ -125,22 +134,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (!double.IsNaN(heightDifference) && double.IsNaN(tpsMeasurement.HeightDifference))
                         tpsMeasurement.HeightDifference = heightDifference;
                 }
+#endif
 
                 if (rawObservation.OffsetVals != null)
                 {
                     tpsMeasurement.Offset = new Offset();
+#if OTHER_DOMAIN_VERSION
                     if (rawObservation.OffsetVals.offsetInOutSpecified)
                         tpsMeasurement.Offset.Dy = rawObservation.OffsetVals.offsetInOut.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                     if (rawObservation.OffsetVals.offsetLeftRightSpecified)
                         tpsMeasurement.Offset.Dx = rawObservation.OffsetVals.offsetLeftRight.ToDistance(LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
                     if (rawObservation.OffsetVals.offsetUpDownSpecified)
                         tpsMeasurement.Offset.Dz = rawObservation.OffsetVals.offsetUpDown.ToDistance(LinearUnit);
+#endif
                 }
 
                 // The legacy correction runs after every field is filled and before the
                 // measurement is added.
+#if OTHER_DOMAIN_VERSION
                 if (IsAlrinorExport && !IsLatestAlrinorExport)
                     tpsMeasurement.CorrectLegacyExport();
+#endif
 
                 Measurements.AddChecked(DataSource, tpsMeasurement);
 
@@ -171,7 +189,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if ((targetPoint == null || !string.Equals(targetPoint.PointId(), tpsMeasurement.TargetPointId)) && IsFlexLineExport)
                         targetPoint = TechnicalPoints.Values.FirstOrDefault(p => string.Equals(p.PointId(), tpsMeasurement.TargetPointId));
 
+#if OTHER_DOMAIN_VERSION
                     source.AddMeasurement(tpsMeasurement, targetPoint, rawObservation.purpose == purposeType.backsight, IsFlexLineExport);
+#endif
                 }
                 else if (backsight != null && rawObservation.TargetPoint != null && rawObservation.horizAngleSpecified)
                 {
@@ -186,12 +206,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // Without a purpose, an observation counts as the backsight when its point
                     // name and horizontal angle match the Backsight point and circle reading, and
                     // the setup accepts it.
-                    if (IsTPSBacksightMeasurement(pointName, rawObservation.horizAngle.ToDirection(AngularUnit), backsightPoint, backsight.circle.ToDirection(AngularUnit))
+#if OTHER_DOMAIN_VERSION
+                    if (IsTPSBacksightMeasurement(pointName, rawObservation.horizAngle.ToAngle(AngularUnit), backsightPoint, backsight.circle.ToAngle(AngularUnit))
                         && source.AcceptsBacksight(tpsMeasurement))
                     {
                         backsightFound = true;
                         source.AddMeasurement(tpsMeasurement, backsightPoint, true, IsFlexLineExport);
                     }
+#endif
                 }
 
                 // Builds a reflectorless backsight from the Backsight element's circle reading
@@ -201,10 +223,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (source.SetupApplication == null && !backsightFound && backsightPoint != null)
                 {
                     var backsightMeasurement = new TPSInstrumentMeasurement();
-                    backsightMeasurement.HorizontalAngle = backsight.circle.ToDirection(AngularUnit);
+                    backsightMeasurement.HorizontalAngle = backsight.circle.ToAngle(AngularUnit);
                     backsightMeasurement.Calibration = tpsInstrumentDetail.TPSCalibration;
 
+#if OTHER_DOMAIN_VERSION
                     SetTpsCorrection(backsightMeasurement, tpsInstrumentDetail.TPSCorrection);
+#endif
 
                     backsightMeasurement.Source = source;
 
@@ -216,12 +240,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     backsightMeasurement.Target = backsightTarget;
                     backsightMeasurement.DataSource = DataSource;
 
+#if OTHER_DOMAIN_VERSION
                     source.AddMeasurement(backsightMeasurement, null, true, IsFlexLineExport);
+#endif
                 }
             }
 
             // Setup codes come from the first setup-level Feature with a non-empty code.
-            Conversion.ProcessTPSSetupCodes(source, LandXmlFileExtensions.ToDictionary(items.OfType<Feature>().FirstOrDefault(feature => !string.IsNullOrEmpty(feature.code))));
+            Alrinor.Sprout.Data.LandXml.Conversion.ProcessTPSSetupCodes(source, LandXmlFileExtensions.ToDictionary(items.OfType<Feature>().FirstOrDefault(feature => !string.IsNullOrEmpty(feature.code))));
 
             // The azimuth copied from a backsight observation is kept only when the setup method
             // is SetAzimuth, which is set only when the Backsight element carries an azimuth; for

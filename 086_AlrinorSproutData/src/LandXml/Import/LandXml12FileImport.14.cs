@@ -37,12 +37,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                     var tpsInstrumentSetup = new TPSInstrumentSetup
                                              {
+#if OTHER_DOMAIN_VERSION
                                                  InstrumentHeight = instrumentSetup.instrHeight.ToDistance(HeightUnit),
-                                                 TPSInstrumentInfo = tpsInstrumentDetail.TPSInstrumentInfo
+#endif
+#if OTHER_DOMAIN_VERSION
+                                                 TPSInstrumentInfo = tpsInstrumentDetail.InstrumentInfo
+#endif
                                              };
 
+#if OTHER_DOMAIN_VERSION
                     if (instrumentSetup.orientationAzimuthSpecified)
                         tpsInstrumentSetup.OrientationAzimuth = instrumentSetup.orientation.ToDirection(DirectionUnit);
+#endif
 
                     var pointType = instrumentSetup.Items.OfType<PointType>().FirstOrDefault();
 
@@ -59,7 +65,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                     // Starts at zero so a setup without measurements or setup observations still
                     // carries a defined delta angle right.
+#if OTHER_DOMAIN_VERSION
                     tpsInstrumentSetup.DeltaAngleRight = 0.0D.ToAngle(angularUnit);
+#endif
 
                     // Setups are keyed by station name, so a setup with an empty station name is
                     // processed but never added to the lookup.
@@ -95,9 +103,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         var lastSetupObservation =
                             tpsInstrumentSetup.SetupApplication.SetupObservations.LastOrDefault(
                                 y => y.Measurement != null);
+#if OTHER_DOMAIN_VERSION
                         if (lastSetupObservation != null)
                             tpsInstrumentSetup.DeltaAngleRight =
                                 lastSetupObservation.Measurement.DeltaAngleRigth.Angle;
+#endif
                     }
 
                     // Only setups whose point could be resolved get the setup role and timestamp;
@@ -105,7 +115,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // on any point.
                     if (tpsInstrumentSetup.TechnicalPoint == null) continue;
 
+#if OTHER_DOMAIN_VERSION
                     tpsInstrumentSetup.TechnicalPoint.RoleFlags = PointRole.Unknown | PointRole.Setup;
+#endif
 
                     if (tpsInstrumentSetup.DateTime != DateTime.MinValue)
                         ((ITechnicalPoint)tpsInstrumentSetup.TechnicalPoint).DateTime = tpsInstrumentSetup.DateTime;
@@ -122,6 +134,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     targetSetup.prismConstant.ToDistance(LinearUnit));
         }
 
+#if OTHER_DOMAIN_VERSION
         private bool ProcessTPSTraverseStations(ITPSTraverseApplication tpsTraverseApplication, Feature feature,
             IDictionary<string, TechnicalPoint> tpsTraverseControlPoints)
         {
@@ -131,13 +144,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Only properties from the Sprout agency are deserialized; any that fail to cast to a
             // traverse setup become null entries in the sequence.
+#if OTHER_DOMAIN_VERSION
             var tpsTraverseSetups =
-                feature.Property.Where(x => x.propertyAgency == Constants.SproutProperty).Select(
+                feature.Property.Where(x => x.propertyAgency == LandXmlConstants.SproutProperty).Select(
                     x => x.Serializer.Deserialize(x.AnyElement) as TPSTraverseSetup);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return base.ProcessTPSTraverseStations(tpsTraverseApplication, tpsTraverseSetups,
                 tpsTraverseControlPoints);
+#endif
         }
+#endif
 
         private void PutTPSSurvey(ICatalogOperationUnit unit)
         {
@@ -170,9 +188,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                          {
                              Name = Path.GetFileName(inputFile)
                          };
+#if OTHER_DOMAIN_VERSION
             DataSource.SetLastWriteTime(inputFile);
+#endif
+#if OTHER_DOMAIN_VERSION
             DataSource.SetAccessMode(AccessMode.Read);
+#endif
+#if OTHER_DOMAIN_VERSION
             DataSource.SetProvider(Version12);
+#endif
 
             var app = rawLandXml.Items.OfType<Application>().FirstOrDefault();
             if (app != null)
@@ -183,7 +207,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (author != null)
                 {
                     createdBy = author.createdBy;
+#if OTHER_DOMAIN_VERSION
                     creator = author.SerializationInfo.FullName;
+#endif
                     DataSource.Creator = createdBy;
                 }
 
@@ -192,19 +218,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if (string.IsNullOrEmpty(creator))
                     creator = app.manufacturer;
 
+#if OTHER_DOMAIN_VERSION
                 IsAlrinorExport = app.IsAlrinorExport(createdBy, creator);
+#endif
 
-                IsLatestAlrinorExport = app.IsLatestAlrinorExport(app.Name, createdBy);
+#if OTHER_DOMAIN_VERSION
+                IsLatestAlrinorExport = app.IsLatestAlrinorExport(app.name, createdBy);
+#endif
+#if OTHER_DOMAIN_VERSION
                 IsFlexLineExport = DataSource.CheckComment("FlexLine");
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 CanCreateInfrastructureFromBreaklines = app.CanCreateInfrastructureFromBreaklines(createdBy, creator);
+#endif
             }
 
             // Files from the own exporter store vertical distances relative to instrument height;
             // all others, including files with no application element, are read as target height.
+#if OTHER_DOMAIN_VERSION
             VerticalDistanceKind = IsAlrinorExport
                 ? VerticalDistanceKind.InstrumentHeight
                 : VerticalDistanceKind.TargetHeight;
+#endif
 
             var project = rawLandXml.Items.OfType<Project>().FirstOrDefault();
             var desc = project?.desc;
@@ -215,7 +251,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 DataSource.Description = project.desc;
             }
 
+#if OTHER_DOMAIN_VERSION
             apd = rawLandXml;
+#endif
+            landXml = rawLandXml;
         }
 
         #endregion
@@ -228,7 +267,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         public virtual void Import(DataContext context)
         {
             // Options may be null when the provider does not supply LandXmlImportOptions.
+#if OTHER_DOMAIN_VERSION
             Options = context.ServiceProvider.GetService(typeof(LandXmlImportOptions)) as LandXmlImportOptions;
+#endif
             // Units and the coordinate system must be known before any entity is created, since
             // the Create steps convert values with them.
             DetermineUnits();

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Import {
     using System;
     using System.Collections.Generic;
@@ -104,8 +105,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 // Features are tied to a point only when the group has a single point, since a
                 // feature on a multi-point group cannot be assigned to one of them.
                 if (pointsRecord.Feature != null && pointsRecord.CgPoint.Length == 1 && techPoint != null) {
-                    processed = ProcessPointCodes(techPoint, pointsRecord.Feature.FirstOrDefault(f => f.Name == "PointCodes").ToDictionary());
-                    ProcessAnnotations(techPoint, pointsRecord.Feature.FirstOrDefault(f => f.Name == "Annotations").ToDictionary());
+                    processed = ProcessPointCodes(techPoint, pointsRecord.Feature.FirstOrDefault(f => f.name == "PointCodes").ToDictionary());
+                    ProcessAnnotations(techPoint, pointsRecord.Feature.FirstOrDefault(f => f.name == "Annotations").ToDictionary());
                 }
                 // Falls back to the per-point code attributes when no feature was applied or
                 // ProcessPointCodes reported nothing handled.
@@ -120,13 +121,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             // longitude are given.
             if (pointType.latitudeSpecified && pointType.longitudeSpecified) {
                 position = new Dom.Position();
+#if OTHER_DOMAIN_VERSION
                 position.Latitude = pointType.latitudeSpecified ? pointType.latitude.ToLatitude(LatLongAngularUnit) : Double.NaN;
-                position.Longitude = pointType.longitudeSpecified ? pointType.longitude.AngularUnitToDouble(LatLongAngularUnit) : Double.NaN;
+#endif
+#if OTHER_DOMAIN_VERSION
+                position.Longitude = pointType.longitudeSpecified ? pointType.longitude.ToLongitude(LatLongAngularUnit) : Double.NaN;
+#endif
+#if OTHER_DOMAIN_VERSION
                 position.Height = pointType.heightSpecified ? pointType.height.LinearUnitToDouble(HeightUnit) : Double.NaN;
+#endif
                 position.Quality = ToQuality(pointType);
                 // Geographic positions always get the fixed reference system here, not the
                 // file-level CRS used for text coordinates.
+#if OTHER_DOMAIN_VERSION
                 position.CRS = new Dom.CoordinateReferenceSystem(Dom.CoordinateReferenceSystem.Wgs84UTM32);
+#endif
             } else if (!string.IsNullOrEmpty(pointType.Text)) {
                 var point3 = this.CreatePoint3(pointType);
                 if (point3 != null) {
@@ -136,13 +145,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                     };
                     // Ellipsoid height only fills in when the text coordinates carried no height,
                     // and it switches the position to a spatial, ellipsoidal one.
+#if OTHER_DOMAIN_VERSION
                     if (!position.HasHeight && pointType.ellipsoidHeightSpecified) {
                         position.Dimension = DimensionKind.Spatial;
                         position.HeightKind = Dom.HeightKind.Ellipsoidal;
                         // Converted with LinearUnit, whereas the geographic branch converts height
                         // with HeightUnit.
-                        position.Height = pointType.ellipsoidHeight.LinearUnitToDouble(LinearUnit);
+                        position.Height = pointType.ellipsoidHeight.ToDistance(LinearUnit);
                     }
+#endif
                 }
             }
             return position;
@@ -155,12 +166,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             var pointId = string.IsNullOrEmpty(cgPoint.pntRef) ? cgPoint.name : cgPoint.pntRef;
             if (string.IsNullOrEmpty(pointId))
                 throw new System.ArgumentException("The point has no name.", nameof(cgPoint));
-            var techPoint = this.CreateTechnicalPoint(pointId, this.CreatePosition(cgPoint), cgPoint.CheckPoint.ToBool(), cgPoint.desc);
+            var techPoint = this.CreateTechnicalPoint(pointId, this.CreatePosition(cgPoint), ToPointRole(cgPoint), ToDateTime(cgPoint));
             if (string.IsNullOrEmpty(cgPoint.descGeom))
                 return techPoint;
             // Geometry text is read only when present, and after the technical point has been
             // built from the position.
+#if OTHER_DOMAIN_VERSION
             techPoint.Geometry.Deserialize(cgPoint.descGeom, this.DataSource);
+#endif
             return techPoint;
         }
 

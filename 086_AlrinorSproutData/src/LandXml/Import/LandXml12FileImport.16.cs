@@ -42,6 +42,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // A geodetic system on a point with no XYZ values is changed to a user-defined
                     // Cartesian 3D system, so the point is not read as geodetic coordinates.
+#if OTHER_DOMAIN_VERSION
                     if (crs.IsGeodetic() && !position.HasXYZ())
                     {
                         crs.CoordinateSystem = CoordinateSystemKind.Cartesian3D;
@@ -59,17 +60,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             }
                         }
                     }
+#endif
                 }
 
                 // For a point that is not a reference, the role is copied from an existing
                 // technical point with the same name. An unnamed or unknown point gets
                 // PointRole.None.
+#if OTHER_DOMAIN_VERSION
                 if (!IsReferencedPoint(pointType))
                 {
                     technicalPoint.PointRole = !string.IsNullOrEmpty(pointType.name) && this.TechnicalPoints.TryGetValue(pointType.name, out var tp)
                         ? tp.PointRole
                         : PointRole.None;
                 }
+#endif
 
                 return technicalPoint;
             }
@@ -99,12 +103,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (pointType != null)
             {
+#if OTHER_DOMAIN_VERSION
                 return this.GetOrCreateTechnicalPoint(
                     pointType.name,
                     pointType.desc,
                     this.CreatePosition(pointType),
                     GetCoordinateReferenceSystem(pointType),
                     GetQuality(pointType));
+#endif
             }
 
             return null;
@@ -123,7 +129,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 || pointType.elevationStdErrorSpecified)
             {
                 quality = new Quality();
+#if OTHER_DOMAIN_VERSION
                 quality.SetIdentity(1.0);
+#endif
             }
 
             if (pointType.northingStdErrorSpecified)
@@ -262,35 +270,55 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return string.Equals(transformationSet.Name, this.TransformationSet.Name);
         }
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<LandXmlFileImport.CurveInfo> GetParcelLines(CoordGeom c)
         {
+#if OTHER_DOMAIN_VERSION
             return this.CreateCurves(c, CoordGeomKind.Parcel);
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private ContourLine2 GetContourLine(V12.Contour countourLine)
         {
             // The elevation is converted with the elevation unit, not the linear unit used for
             // plan coordinates.
-            var elevation = LinearQuantityExtensions.ToDistance(countourLine.elevation, this.ElevationUnit);
+            var elevation = LinearQuantityExtensions.ToDistance(countourLine.elev, this.ElevationUnit);
+#if OTHER_DOMAIN_VERSION
             var points2D = this.ParsePntList2D(countourLine.Text);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return new Alrinor.Sprout.Geometry.Shapes.ContourLine2(elevation, points2D);
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<LandXmlFileImport.CurveInfo> GetPlanFeatureLines(CoordGeom c)
         {
+#if OTHER_DOMAIN_VERSION
             return this.CreateCurves(c, CoordGeomKind.PlanFeature);
+#endif
         }
+#endif
 
         private StationEquation GetStationEquation(Alrinor.Sprout.Data.LandXml.V12.StaEquation staEquation)
         {
             var stationEquation = new StationEquation();
             // The back station string is used as the equation name.
+#if OTHER_DOMAIN_VERSION
             stationEquation.Name = staEquation.staBack;
+#endif
             // For a broken equation, the back distance comes from the break point instead of the
             // back equation value.
+#if OTHER_DOMAIN_VERSION
             stationEquation.BeforeStaDist = staEquation.isBroken ? LinearQuantityExtensions.ToDistance(staEquation.staBackBrkPt, this.LinearUnit) : LinearQuantityExtensions.ToDistance(staEquation.staBackEqn, this.LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             stationEquation.AfterStaDist = LinearQuantityExtensions.ToDistance(staEquation.staAhead, this.LinearUnit);
+#endif
             return stationEquation;
         }
 

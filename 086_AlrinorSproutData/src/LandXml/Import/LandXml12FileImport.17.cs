@@ -656,7 +656,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private static object GetFeatureChildren(object a)
         {
-            return ((Feature)a).Feature1;
+            return ((Alrinor.Sprout.Data.LandXml.V12.Feature)a).Feature1;
         }
 
         private static object GetAlignmentsName(object a)
@@ -690,12 +690,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         private static object GetAlignmentName(object a)
         {
-            return ((Alignment)a).name;
+            return ((Alrinor.Sprout.Data.LandXml.V12.Alignment)a).name;
         }
 
         private static object GetAlignmentDescription(object a)
         {
-            return ((Alignment)a).desc;
+            return ((Alrinor.Sprout.Data.LandXml.V12.Alignment)a).desc;
         }
 
         /// <summary>
@@ -704,12 +704,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private static ItemChoiceType GetBreaklineItemElementName(object a)
         {
-            return ((Breakline)a).ItemElementName;
+            return ((Alrinor.Sprout.Data.LandXml.V12.Breakline)a).ItemElementName;
         }
 
         private static object GetBreaklineItem(object a)
         {
-            return ((Breakline)a).Item;
+            return ((Alrinor.Sprout.Data.LandXml.V12.Breakline)a).Item;
         }
 
         private static int GetPointCount(object a)
@@ -717,10 +717,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((ICollection<IPoint3>)a).Count;
         }
 
+#if OTHER_DOMAIN_VERSION
         private static object GetBreaklineDescription(object a)
         {
-            return ((Breakline)a).desc;
+#if OTHER_DOMAIN_VERSION
+            return ((Alrinor.Sprout.Data.LandXml.V12.Breakline)a).desc;
+#endif
         }
+#endif
 
         private static void SetAlignment3DShape(object a, object b)
         {
@@ -737,10 +741,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((IFeature)a).Shape;
         }
 
+#if OTHER_DOMAIN_VERSION
         private static object GetCurveEndPoint(object a)
         {
-            return ((Curve)a).GetEndPoint();
+#if OTHER_DOMAIN_VERSION
+            return ((Alrinor.Sprout.Data.LandXml.V12.Curve)a).GetEndPoint();
+#endif
         }
+#endif
 
         /// <summary>
         /// Compares points through Point3.AreEqual rather than by reference. Two separate instances

@@ -380,14 +380,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static void AddSetupObservation(object a, object b, object c, bool isBacksight, bool setFreeStationTargetUsage)
         {
-            Conversion.AddTPSSetupObservation((ITPSInstrumentSetup) a, (ITPSMeasurement) b, (ITechnicalPoint) c, isBacksight, setFreeStationTargetUsage);
+            Alrinor.Sprout.Data.LandXml.Conversion.AddTPSSetupObservation((ITPSInstrumentSetup) a, (ITPSMeasurement) b, (ITechnicalPoint) c, isBacksight, setFreeStationTargetUsage);
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Call this before AddSetupObservation. The cast requires TPSInstrumentMeasurement, which
         /// is narrower than the ITPSMeasurement that AddSetupObservation accepts.
         /// </summary>
         internal static bool CanAddSetupObservation(object a, object b) => CanAddAsTpsSetupObservation((ITPSInstrumentSetup) a, (TPSInstrumentMeasurement) b);
+#endif
 
         internal static double GetBacksightCircle(object a) => ((V12.Backsight) a).circle;
 

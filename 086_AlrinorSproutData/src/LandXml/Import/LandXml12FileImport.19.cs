@@ -24,14 +24,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// The argument must be a string; a boxed enum or other value fails the cast before parsing
         /// is attempted.
         /// </summary>
-        internal static Math.Units.TemperatureUnit ParseTemperatureUnit(object a)
+        internal static Alrinor.Sprout.Math.Units.TemperatureUnit ParseTemperatureUnit(object a)
         {
-            return Math.Units.Temperature.UnitFromString((string)a);
+            return Alrinor.Sprout.Math.Units.Temperature.UnitFromString((string)a);
         }
 
-        internal static Math.Units.VolumeUnit ParseVolumeUnit(object a)
+        internal static Alrinor.Sprout.Math.Units.VolumeUnit ParseVolumeUnit(object a)
         {
-            return Math.Units.Volume.UnitFromString((string)a);
+            return Alrinor.Sprout.Math.Units.Volume.UnitFromString((string)a);
         }
 
         internal static V12.angularType GetImperialDirectionUnit(object a)
@@ -44,9 +44,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((V12.Imperial)a).elevationUnit;
         }
 
-        internal static Math.Units.LinearUnit ParseLinearUnit(object a)
+        internal static Alrinor.Sprout.Math.Units.LinearUnit ParseLinearUnit(object a)
         {
-            return Math.Units.Distance.UnitFromString((string)a);
+            return Alrinor.Sprout.Math.Units.Distance.UnitFromString((string)a);
         }
 
         /// <summary>
@@ -99,9 +99,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((V12.Metric)a).pressureUnit;
         }
 
-        internal static Math.Units.PressureUnit ParsePressureUnit(object a)
+        internal static Alrinor.Sprout.Math.Units.PressureUnit ParsePressureUnit(object a)
         {
-            return Math.Units.Pressure.UnitFromString((string)a);
+            return Alrinor.Sprout.Math.Units.Pressure.UnitFromString((string)a);
         }
 
         internal static V12.metTemperature GetMetricTemperatureUnit(object a)
@@ -352,54 +352,88 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (s.SurveyHeader == null)
                 return false;
+#if OTHER_DOMAIN_VERSION
             if (!qCaeraMCK8ds5xrPqDnB(((V12.SurveyHeader)hucvOUMCYdoZiG5uwtJN(s)).name, Wet5GiMC3dYDIABa2Pj1(17792)))
                 return false;
+#endif
             // Checked last so GetSurveyFeatures can enumerate Items without a null check.
             return s.Items != null;
         }
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<Feature> GetSurveyFeatures(Survey s)
         {
             // Requires Items to be non-null, which IsMatchingSurvey ensures; non-Feature items are
             // skipped by OfType.
+#if OTHER_DOMAIN_VERSION
             return s.Items.OfType<Feature>().Where(HasSurveyFeatureCode);
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private bool HasSurveyFeatureCode(Feature f)
         {
             // Plain string equality is ordinal and case-sensitive, and a null code never matches.
+#if OTHER_DOMAIN_VERSION
             return f.code == (string)Wet5GiMC3dYDIABa2Pj1(22782);
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private bool MatchesFeatureCodeA(Feature f)
         {
+#if OTHER_DOMAIN_VERSION
             return qCaeraMCK8ds5xrPqDnB(CQ2c7XMCddk89TIQKCEG(f), Wet5GiMC3dYDIABa2Pj1(17888));
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private bool MatchesFeatureCodeB(Feature f)
         {
+#if OTHER_DOMAIN_VERSION
             return qCaeraMCK8ds5xrPqDnB(CQ2c7XMCddk89TIQKCEG(f), l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(17838));
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private bool MatchesFeatureCodeC(Feature f)
         {
+#if OTHER_DOMAIN_VERSION
             return qCaeraMCK8ds5xrPqDnB(CQ2c7XMCddk89TIQKCEG(f), Wet5GiMC3dYDIABa2Pj1(9086));
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private bool MatchesFeatureCodeD(Feature f)
         {
+#if OTHER_DOMAIN_VERSION
             return(string)CQ2c7XMCddk89TIQKCEG(f) == l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(13600);
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private bool MatchesFeatureCodeE(Feature f)
         {
+#if OTHER_DOMAIN_VERSION
             return(string)CQ2c7XMCddk89TIQKCEG(f) == (string)Wet5GiMC3dYDIABa2Pj1(13622);
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private bool MatchesFeatureCodeF(Feature f)
         {
+#if OTHER_DOMAIN_VERSION
             return qCaeraMCK8ds5xrPqDnB(CQ2c7XMCddk89TIQKCEG(f), Wet5GiMC3dYDIABa2Pj1(17816));
+#endif
         }
+#endif
 
 #if OTHER_VERSION // another version of GetSurfaces(Surfaces); the one built is in LandXml12FileImport.20.cs
         private IEnumerable<Surface> GetSurfaces(Surfaces s)
@@ -413,40 +447,56 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return f.F;
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Faces excluded by this test are skipped before splitting, so SplitFace only sees the
         /// faces kept.
         /// </summary>
         private bool IsFaceIncluded(F f)
         {
+#if OTHER_DOMAIN_VERSION
             return q4hehQMClVOykSe9ji6H(tWMH8xMCNYnZqCcrLO9f(f));
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private string[] SplitFace(F f)
         {
             // Splits on single spaces without removing empty entries, so repeated spaces in the
             // face text yield empty strings that callers must tolerate.
+#if OTHER_DOMAIN_VERSION
             return(string[])EoboFoMCMa88WlTPH3Tb(AXJrcOMCWpPN6UhL5hSg(mgDxFXMCiZ1GZmnuyUVb(f)), new char[]{' '});
+#endif
 
         }
+#endif
 
         private IEnumerable<F> GetFaceEntries(Faces f)
         {
             return f.F;
         }
 
+#if OTHER_DOMAIN_VERSION
         private bool IsFaceEntryIncluded(F f)
         {
+#if OTHER_DOMAIN_VERSION
             return q4hehQMClVOykSe9ji6H(tWMH8xMCNYnZqCcrLO9f(f));
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private string[] SplitFaceEntry(F f)
         {
             // The text is trimmed first so leading or trailing spaces do not produce empty first
             // or last entries; a null Text throws here.
+#if OTHER_DOMAIN_VERSION
             return(string[])EoboFoMCMa88WlTPH3Tb(f.Text.Trim(), new char[]{' '});
+#endif
 
         }
+#endif
 
         /// <summary>
         /// Items is null when the source element has no children, so check it before enumerating
@@ -462,13 +512,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return src.Items;
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Guards GetBoundaries, whose result is enumerated directly and would throw on null.
         /// </summary>
         private bool HasBoundaries(Boundaries b)
         {
+#if OTHER_DOMAIN_VERSION
             return dJew9SMCvNZMJ4b3l4l0(b) != null;
+#endif
         }
+#endif
 
         private IEnumerable<Boundary> GetBoundaries(Boundaries b)
         {
@@ -485,13 +539,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return src.Items;
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Guards GetBreaklines in the same way as HasBoundaries guards GetBoundaries.
         /// </summary>
         private bool HasBreaklines(Breaklines b)
         {
+#if OTHER_DOMAIN_VERSION
             return CL7umHMCcBFJGi3dn7Ya(b) != null;
+#endif
         }
+#endif
 
 #if OTHER_VERSION // another version of GetBreaklines; the fuller one is built from LandXml12FileImport.20.cs
         private IEnumerable<Breakline> GetBreaklines(Breaklines b)
@@ -500,10 +558,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 #endif
 
+#if OTHER_DOMAIN_VERSION
         private bool HasOtherSourceItems(SourceData src)
         {
+#if OTHER_DOMAIN_VERSION
             return gwKKSUMCa6ZfdjRjGTiB(src) != null;
+#endif
         }
+#endif
 
         private IEnumerable<object> GetOtherSourceItems(SourceData src)
         {
@@ -515,45 +577,61 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return p.Parcel;
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Parcels without this content are skipped before their curves are read.
         /// </summary>
         private bool HasParcelContent(Parcel p)
         {
+#if OTHER_DOMAIN_VERSION
             return OLW2VYMCf9vbZCytiInt(p) != null;
+#endif
         }
+#endif
 
         private Geometry.Contracts.ICurve GetParcelCurve(CurveInfo c)
         {
             return c.Curve;
         }
 
+#if OTHER_DOMAIN_VERSION
         private bool MatchesFeatureCodeG(Feature f)
         {
+#if OTHER_DOMAIN_VERSION
             return qCaeraMCK8ds5xrPqDnB(CQ2c7XMCddk89TIQKCEG(f), l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(13646));
+#endif
         }
+#endif
 
         private IEnumerable<PlanFeature> GetPlanFeatures(PlanFeatures p)
         {
             return p.PlanFeature;
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Plan features without this content are skipped before their curves are read.
         /// </summary>
         private bool HasPlanFeatureContent(PlanFeature p)
         {
+#if OTHER_DOMAIN_VERSION
             return QfeE1fMCqnPRRgu3Jtq6(p) != null;
+#endif
         }
+#endif
 
         private Geometry.Contracts.ICurve GetPlanFeatureCurve(CurveInfo c)
         {
             return c.Curve;
         }
 
+#if OTHER_DOMAIN_VERSION
         private bool MatchesFeatureCodeH(Feature f)
         {
+#if OTHER_DOMAIN_VERSION
             return qCaeraMCK8ds5xrPqDnB(CQ2c7XMCddk89TIQKCEG(f), Wet5GiMC3dYDIABa2Pj1(13684));
+#endif
         }
+#endif
     }
 }

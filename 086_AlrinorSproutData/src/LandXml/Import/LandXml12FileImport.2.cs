@@ -36,7 +36,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     var points = new ChunkedCollection<IPoint3>();
                     var pointsMapping = new Dictionary<int, int>();
 
+#if OTHER_DOMAIN_VERSION
                     P[] arrayOfPs = def.P;
+#endif
+#if OTHER_DOMAIN_VERSION
                     for (int i = 0; i < arrayOfPs.Length; i++)
                     {
                         var p = arrayOfPs[i];
@@ -54,7 +57,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         var technicalPoint = pt as ITechnicalPoint;
                         if (technicalPoint != null)
                         {
+#if OTHER_DOMAIN_VERSION
                             meshedReferences.Add(new SurfaceReference { Point = technicalPoint });
+#endif
 
                             if (technicalPoint.Position == null)
                                 pt = new Point3(pt);
@@ -72,6 +77,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         pointsMapping[int.Parse(p.id, CultureInfo.InvariantCulture)] = points.Count;
                         points.Add(pt);
                     }
+#endif
                     #endregion
 
                     switch (def.surfType)
@@ -123,6 +129,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 #region surface adds boundaries if any
                 // Boundary points are read lazily, so they are only parsed if CreateBoundary uses
                 // them. A null boundary is not added.
+#if OTHER_DOMAIN_VERSION
                 foreach (var boundary in surface.Items.OfType<SourceData>()
                     .Where(sourceData => sourceData.Items != null)
                     .SelectMany(sourceData => sourceData.Items)
@@ -137,6 +144,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             boundary.bndType,
                             boundary.edgeTrim));
                 }
+#endif
                 #endregion
 
                 #region surface add breaklines if any
@@ -148,10 +156,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     .SelectMany(y => y.Breakline))
                 {
                     // A breakline needs at least two entries before it can seed a mesh.
+#if OTHER_DOMAIN_VERSION
                     meshedSurface.Breaklines.AddIfNotNull(
                         CreateBreakline(
                             breakline.name,
                             new Lazy<IEnumerable<IPoint3>>(() => breakline.P.Select(p => p.GetP3()))));
+#endif
                 }
                 #endregion
 
@@ -168,6 +178,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 #endregion
 
                 // Without a mesh, try to build one from the breaklines.
+#if OTHER_DOMAIN_VERSION
                 if (meshedSurface.Shape == null
                     && meshedSurface.Breaklines.Count > 1
                     && !FacilityParts.Any(part => part.Surface == meshedSurface))
@@ -180,6 +191,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // Vertex normals are computed here only for the generated mesh.
                     meshedSurface.CalculateNormals(MeshNormalCalculationMethod.Vertex);
                 }
+#endif
 
                 // If the surface has any valid geometry, let's return it.
                 if (meshedSurface.Shape != null && meshedSurface.IsValid)

@@ -131,6 +131,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return c.Curve != null && c.Curve.GetLength() > 0d;
     }
 
+#if OTHER_DOMAIN_VERSION
     /// <summary>
     /// Check if a feature code is <see cref="LandXml.FeaturmiviLorFeature"/> or not.
     /// </summary>
@@ -138,8 +139,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// <returns></returns>
     internal bool IsSrveyFeature(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return string.Equals(f.code, LandXml.FeaturmiviLorFeature);
+#endif
     }
+#endif
 
     internal IdentitySet<LandXmlDom.CrossSectSurf> GetOrCreateIgnoredCrossSetSurf(string name)
     {
@@ -148,10 +152,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return new IdentitySet<LandXmlDom.CrossSectSurf>();
     }
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsPointInfo(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return string.Equals(f.code, LandXml.FeaturePointInfo);
+#endif
     }
+#endif
 
     /// <summary>
     /// Gets the code of the given <see cref="LandXmlDom.Feature"/>.
@@ -250,6 +258,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return a.Items.OfType<LandXmlDom.CrossSects>().Any();
     }
 
+#if OTHER_DOMAIN_VERSION
     /// <summary>
     ///   Checks if the specified feature is an (upper) side slope
     /// </summary>
@@ -257,8 +266,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// <returns></returns>
     internal bool IsUpperSideSlope(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return string.Equals(f.code, LandXml.FeatureUpperSideSlope);
+#endif
     }
+#endif
 
     internal bool IsAlignmentZone(LandXmlDom.Alignment a)
     {
@@ -344,16 +356,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return new List<Alignment>();
     }
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsProjectSurveyFeature(LandXmlDom.Feature e)
     {
       // Same test as IsProjectFeature.
+#if OTHER_DOMAIN_VERSION
       return string.Equals(e.code, LandXml.FeatureProject);
+#endif
     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsProjectFeature(LandXmlDom.Feature e)
     {
+#if OTHER_DOMAIN_VERSION
       return string.Equals(e.code, LandXml.FeatureProject);
+#endif
     }
+#endif
 
     internal bool IsSurvey(LandXmlDom.Survey s)
     {
@@ -372,35 +392,59 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return g.Items != null;
     }
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsGenericPointFeature(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return string.Equals(f.code, LandXml.FeatureGenericPoint);
+#endif
     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsAdditionalNameProperty(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return string.Equals(f.code, LandXml.FeatureAdditionalName);
+#endif
     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsGenericAlignmentFeature(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return string.Equals(f.code, LandXml.FeatureGenericAlignment);
+#endif
     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsTechnicalPointFeature(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return f.code == LandXml.FeatureTechnicalPoint;
+#endif
     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsControlPointFeature(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return f.code == LandXml.FeatureControlPoint;
+#endif
     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsMeasuredPointFeature(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return f.code == LandXml.FeatureMeasuredPoint;
+#endif
     }
+#endif
 
     internal bool IsValidTechnicalPoint(KeyValuePair<string, TechnicalPoint> kv)
     {
@@ -448,10 +492,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return f.code == "Stn";
     }
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsSystemInfo(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return f.code == LandXml.CODE_SYSTEM_INFO;
+#endif
     }
+#endif
 
     internal bool IsInstrumentSetup(LandXmlDom.InstrumentSetup s)
     {
@@ -481,10 +529,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return p.label == "HeightOfTarget";
     }
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsAlignmentFeature(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return f.code == LandXml.FeatureAlignment;
+#endif
     }
+#endif
 
     internal bool IsSurveyWithItems(LandXmlDom.Survey s)
     {
@@ -502,17 +554,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return !string.IsNullOrEmpty(p.name);
     }
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsBlockProperty(LandXmlDom.Feature f)
     {
+#if OTHER_DOMAIN_VERSION
       return f.code == LandXml.FeatureBlock;
+#endif
     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
     internal bool IsAttributeProperty(LandXmlDom.Feature f)
     {
       // Unlike the string.Equals checks, this calls Equals on code, so a feature with a null code
       // throws NullReferenceException.
+#if OTHER_DOMAIN_VERSION
       return f.code.Equals(LandXml.FeatureAttribute);
+#endif
     }
+#endif
 
     internal bool IsCodeUnique(LandXmlDom.CgPoint p)
     {
@@ -520,11 +580,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return !string.IsNullOrEmpty(p.code);
     }
 
+#if OTHER_DOMAIN_VERSION
     internal ICode GetOrCreateCode(LandXmlDom.CgPoint p)
     {
       // The description is passed on together with the code.
+#if OTHER_DOMAIN_VERSION
       return CreatePointCode(p.code, p.desc);
+#endif
     }
+#endif
 
     internal bool IsFacilityPartOfSurface(FacilityPart fp, Alrinor.Sprout.Dom.Features.Surface s)
     {
@@ -533,23 +597,31 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       return string.Equals(fp.Name, s.FeatureId, StringComparison.InvariantCultureIgnoreCase);
     }
 
+#if OTHER_DOMAIN_VERSION
     internal IEnumerable<IPoint3> ParseBoundaryPoints(LandXmlDom.Boundary boundary)
     {
       // Only PntList2D is read as 2D and gets NaN elevations; every other choice goes to the 3D
       // parser. Item is cast to string, so a non-string item throws InvalidCastException.
+#if OTHER_DOMAIN_VERSION
       return boundary.ItemElementName == LandXmlDom.ItemChoiceType.PntList2D
         ? ParsePntList2D((string)boundary.Item, double.NaN)
         : ParsePntList3D((string)boundary.Item);
+#endif
     }
+#endif
 
+#if OTHER_DOMAIN_VERSION
     internal IEnumerable<IPoint3> ParseBreaklinePoints(LandXmlDom.Breakline breakline)
     {
       // Same rule as for boundaries: 2D lists get NaN elevations and anything else is parsed as
       // 3D.
+#if OTHER_DOMAIN_VERSION
       return breakline.ItemElementName == LandXmlDom.ItemChoiceType.PntList2D
         ? ParsePntList2D((string)breakline.Item, double.NaN)
         : ParsePntList3D((string)breakline.Item);
+#endif
     }
+#endif
 
     internal void CreateAlignmentsInfrastructure(DataContext context, int totalNumberOfAlignments, LandXmlDom.Alignments a)
     {

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.Base;
@@ -17,6 +18,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 {
     internal partial class LandXml12FileImport : LandXmlFileImport
     {
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Lazily yields one CurveInfo per geometry element. Lines and chains are the exception:
         /// connected ones gather into one LineSegmentStrip, which is yielded, simplified, only when
@@ -48,7 +50,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     var pntEnd = GetOrCreatePoint3(line.End);
                     // A degenerate line starts and ends at the same point. Its start is not added
                     // when a strip opens, so only the end check below adds that point, once.
-                    var isDegenerate = IsSamePoint(line.Start.pntRef, pntStart, line.End.pntRef, pntEnd);
+                    var isDegenerate = Alrinor.Sprout.Data.LandXml.Conversion.Equals(line.Start.pntRef, pntStart, line.End.pntRef, pntEnd);
 
                     if (lnStrip == null) {
                         lnStrip = new LineSegmentStrip(DimensionKind.ThreeD);
@@ -57,7 +59,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         if (!isDegenerate)
                             lnStrip.Add(pntStart);
                     }
-                    else if (!IsSamePoint(line.Start.pntRef, pntStart, lastPntRef, lastPnt)) {
+                    else if (!Alrinor.Sprout.Data.LandXml.Conversion.Equals(line.Start.pntRef, pntStart, lastPntRef, lastPnt)) {
                         // The line does not continue the strip: emit the strip and start a new one.
                         yield return new CurveInfo(LandXmlFileExtensions.Simplified(lnStrip), staStart);
 
@@ -72,7 +74,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // point. This keeps a line that ends where the strip already ends from adding
                     // a duplicate vertex, and it is also how a degenerate line contributes its
                     // single point.
-                    if (!IsSamePoint(line.End.pntRef, pntEnd, lastPntRef, lastPnt)) {
+                    if (!Alrinor.Sprout.Data.LandXml.Conversion.Equals(line.End.pntRef, pntEnd, lastPntRef, lastPnt)) {
                         lnStrip.Add(pntEnd);
                         lastPntRef = line.End.pntRef;
                         lastPnt = pntEnd;
@@ -106,9 +108,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (pntStart == null || pntEnd == null)
                         continue;
 
+#if OTHER_DOMAIN_VERSION
                     var propValues = LandXmlFileExtensions.ToDictionary(curve.Items
                         .OfType<Feature>()
                         .FirstOrDefault(x => x.propertyType == DescriptorType.SC1.ToString()));
+#endif
                     TechnicalPoint point;
 
                     // An SC1 feature carrying a resolvable technical point defines the arc by
@@ -189,17 +193,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         }
 
                         // Force endpoints.
+#if OTHER_DOMAIN_VERSION
                         if (CoincidesXY(pntStart, pnts2.First()))
                             pnts2[0] = pntStart;
                         else
                             pnts.Add(pntStart);
+#endif
 
                         // The same rule applies at the end: a matching last point is replaced,
                         // otherwise the end point is appended after it.
+#if OTHER_DOMAIN_VERSION
                         if (CoincidesXY(pntEnd, pnts2.Last()))
                             pnts2[pnts2.Count - 1] = pntEnd;
                         else
                             pnts2.Add(pntEnd);
+#endif
 
                         pnts.AddRange(pnts2);
                     }
@@ -214,15 +222,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         }
 
                         // Force endpoints.
+#if OTHER_DOMAIN_VERSION
                         if (CoincidesXYZ(pntStart, pnts3.First()))
                             pnts3[0] = pntStart;
                         else
                             pnts.Add(pntStart);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                         if (CoincidesXYZ(pntEnd, pnts3.Last()))
                             pnts3[pnts3.Count - 1] = pntEnd;
                         else
                             pnts3.Add(pntEnd);
+#endif
 
                         pnts.AddRange(pnts3);
                     }
@@ -253,7 +265,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         lnStrip.Add(pnt_chain_start);
                         staStart = chainEdge.staStartSpecified ? chainEdge.staStart.ToDistance(LinearUnit) : double.NaN;
                     }
-                    else if (!IsSamePoint(chainEdge.Text[0], pnt_chain_start, lastPntRef, lastPnt)) {
+                    else if (!Alrinor.Sprout.Data.LandXml.Conversion.Equals(chainEdge.Text[0], pnt_chain_start, lastPntRef, lastPnt)) {
                         // The chain does not continue the strip: emit the strip and start a new one.
                         yield return new CurveInfo(LandXmlFileExtensions.Simplified(lnStrip), staStart);
 
@@ -367,5 +379,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (lnStrip != null)
                 yield return new CurveInfo(LandXmlFileExtensions.Simplified(lnStrip), staStart);
         }
+#endif
     }
 }

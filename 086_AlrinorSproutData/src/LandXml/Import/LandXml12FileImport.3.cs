@@ -33,26 +33,34 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Null curves from the coordinate geometry are dropped before the polygon is
                 // built, so a parcel whose geometry yields nothing ends up with zero segments.
+#if OTHER_DOMAIN_VERSION
                 Polygon polygon = new Polygon(parcel
                     .Items
                     .OfType<CoordGeom>()
                     .SelectMany(GetCurvesFromCoordGeom)
                     .Select(curveInfo => curveInfo.Curve)
                     .WhereNotNull(), DimensionKind.ThreeD);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (polygon.Count <= 0)
                 {
                     continue;
                 }
+#endif
 
-                Area area = new Area
+                Alrinor.Sprout.Dom.Features.Area area = new Alrinor.Sprout.Dom.Features.Area
                 {
+#if OTHER_DOMAIN_VERSION
                     Curve = polygon,
+#endif
                 };
 
                 // The parcel name is preferred as the id, and oID is used only when the name is
                 // null or empty.
+#if OTHER_DOMAIN_VERSION
                 area.SetId(string.IsNullOrEmpty(parcel.name) ? parcel.oID : parcel.name);
+#endif
 
                 if (parcel.Feature != null)
                 {
@@ -68,16 +76,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // Areas are registered under their feature code only when one was set, but an
                 // uncoded area is still validated below.
+#if OTHER_DOMAIN_VERSION
                 if (!string.IsNullOrEmpty(area.FeatureCode))
                 {
                     Areas.TryAddChecked(area.FeatureCode, area);
                 }
+#endif
 
                 // The check runs after registration, so an invalid area has already been added to
                 // Areas when the exception is thrown.
                 if (!area.IsValid)
                 {
-                    throw new InvalidDataException(Alrinor.Sprout.Data.Resources.InvalidFileFormat);
+                    throw new InvalidDataException(Alrinor.Sprout.Data.LandXml.Properties.Resources.InvalidFileFormat);
                 }
             }
         }
@@ -87,9 +97,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var contour = new Alrinor.Sprout.Dom.Features.Contour();
             // Every curve of a contour level is cast to Arc, so a non-arc curve in a contour makes
             // the cast throw.
+#if OTHER_DOMAIN_VERSION
             contour.ContourLines.AddRange(contours.Contour.Select(c => new ContourLine2(c.Level, c.CoordGeom
                 .SelectMany(GetCurvesFromCoordGeom)
                 .Select(curveInfo => curveInfo.Curve).WhereNotNull().Cast<Arc>())));
+#endif
 
             return contour;
         }
@@ -99,49 +111,60 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             foreach (var planFeature in RawLandXml.Items.OfType<PlanFeatures>()
                 .SelectMany(pFeatures => pFeatures.PlanFeature).Where(pFeature => pFeature.Items?.Any() == true))
             {
+#if OTHER_DOMAIN_VERSION
                 Polyline polyline = new Polyline(planFeature.Items
                     .OfType<CoordGeom>()
                     .SelectMany(GetCurvesFromCoordGeom)
                     .Select(curveInfo => curveInfo.Curve)
                     .WhereNotNull(), DimensionKind.ThreeD);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (polyline.Count <= 0)
                 {
                     continue;
                 }
+#endif
 
                 // A single curve is stored on its own rather than wrapped in a one-element
                 // polyline.
-                Line line = new Line
+                Alrinor.Sprout.Dom.Features.Line line = new Alrinor.Sprout.Dom.Features.Line
                 {
+#if OTHER_DOMAIN_VERSION
                     Curve = polyline.Count > 1 ? polyline : (ICurve)polyline[0],
+#endif
                 };
+#if OTHER_DOMAIN_VERSION
                 line.SetId(planFeature.name);
+#endif
 
                 // FirstOrDefault can yield null when the plan feature has no Feature item;
                 // ToDictionary is then called on that null value.
                 var feature = planFeature.Items
-                    .OfType<Feature>()
+                    .OfType<Alrinor.Sprout.Data.LandXml.V12.Feature>()
                     .FirstOrDefault();
 
                 var code = feature.ToDictionary();
 
                 ProcessLineCodes(line, code);
 
+#if OTHER_DOMAIN_VERSION
                 if (!string.IsNullOrEmpty(line.FeatureCode))
                 {
                     Lines.TryAddChecked(line.FeatureCode, line);
                 }
+#endif
 
                 if (!line.IsValid)
                 {
-                    throw new InvalidDataException(Alrinor.Sprout.Data.Resources.InvalidFileFormat);
+                    throw new InvalidDataException(Alrinor.Sprout.Data.LandXml.Properties.Resources.InvalidFileFormat);
                 }
             }
         }
 
         protected Dictionary<string, GPSSetup> LandXmlGPSSetups => apb;
 
+#if OTHER_DOMAIN_VERSION
         protected static IQuality GetWGS84CartesianQuality(Sprout.Dom.Gnss.GNSSInstrumentSetup gnssInstrumentSetup)
         {
             if (gnssInstrumentSetup == null)
@@ -152,22 +175,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             IPosition setupPosition = gnssInstrumentSetup.TechnicalPoint?.Position;
 
             // Quality is reported only for WGS84 positions that carry one.
+#if OTHER_DOMAIN_VERSION
             if (setupPosition?.Quality == null || !setupPosition.IsWgs84)
             {
                 return null;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (setupPosition.IsCartesian)
             {
                 return setupPosition.Quality;
             }
+#endif
 
             // The setup position is copied before conversion, so TryConvertToCartesian leaves the
             // instrument setup's own position untouched.
             Position position = new Position(setupPosition);
 
+#if OTHER_DOMAIN_VERSION
             return position.TryConvertToCartesian() ? position.Quality : null;
+#endif
         }
+#endif
 
         protected IGNSSPppMeasurementInfo CreateGNSSPppMeasurementInfo(GPSSetup gpsSetup)
         {
@@ -177,7 +207,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 result = new GNSSPppMeasurementInfo
                 {
+#if OTHER_DOMAIN_VERSION
                     AntennaHeight = Alrinor.Sprout.Extensions.AngleExtensions.FromDegreesOrMetres(gpsSetup.antennaHeight, LinearUnit),
+#endif
                     AntennaHeightKind = AntennaHeightKind.AntennaHeightToCenterOfGround
                 };
 
@@ -189,7 +221,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // example, 10:00:00 to 10:30:00 gives 1800 seconds.
                     if (gpsSetup.endTimeSpecified)
                     {
+#if OTHER_DOMAIN_VERSION
                         result.OccupationDuration = (gpsSetup.endTime - gpsSetup.startTime).TotalSeconds;
+#endif
                     }
                 }
             }
@@ -206,7 +240,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // Add throws on a duplicate setup id, so ids must be unique across all
                     // surveys.
+#if OTHER_DOMAIN_VERSION
                     LandXmlGPSSetups.Add(gpsSetup.id, gpsSetup);
+#endif
                 }
 
                 // Vectors are processed after every setup of the same survey has been registered.
@@ -245,10 +281,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // TryGetValue throws on a null id, unlike the string lookups above, which return null
             // for empty ids.
+#if OTHER_DOMAIN_VERSION
             if (LandXmlGPSSetups.TryGetValue(id, out var @base))
             {
                 return @base;
             }
+#endif
 
             return null;
         }

@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Only the first Feature of the position is converted, so DOP values in any later
             // Feature are not read.
-            return Conversion.CreateGNSSDOP(gpsPosition.Items.OfType<V12.Feature>().FirstOrDefault().ToDictionary());
+            return Alrinor.Sprout.Data.LandXml.Conversion.CreateGNSSDOP(gpsPosition.Items.OfType<V12.Feature>().FirstOrDefault().ToDictionary());
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
-            Conversion.ProcessGNSSSatelliteInfo((IGNSSBaseline)gnssBaseLine, gpsPosition.Items.OfType<V12.Feature>().FirstOrDefault().ToDictionary());
+            Alrinor.Sprout.Data.LandXml.Conversion.ProcessGNSSSatelliteInfo((IGNSSBaseline)gnssBaseLine, gpsPosition.Items.OfType<V12.Feature>().FirstOrDefault().ToDictionary());
         }
 
         /// <summary>
@@ -163,7 +163,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             ((IGNSSMeasurement)gnssBaseLine).SetPositionKind(ToPositionKind(((V12.GPSQCInfoLevel1)gpsqcInfoLevel1).GPSSolnType));
+#endif
         }
 
         /// <summary>
@@ -234,12 +236,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The technical point is shared through GetOrCreateTechnicalPoint, so the role set
             // next applies to every user of that point.
             var interimReferencePoint = GetOrCreateTechnicalPoint(gpsPosition);
+#if OTHER_DOMAIN_VERSION
             interimReferencePoint.SetRole(PointRole.InstrumentReferencePoint);
+#endif
 
             var instrumentSetup = new GNSSInstrumentSetup
             {
+#if OTHER_DOMAIN_VERSION
                 AntennaHeight = 
-                    (landXmlGPSSetup.AntennaHeight as double?).Value.FromXmlLinear(LinearUnit),
+                    (landXmlGPSSetup.antennaHeight as double?).Value.FromXmlLinear(LinearUnit),
+#endif
                 AntennaHeightKind = AntennaHeightKind.VerticalHeight,
                 TechnicalPoint = interimReferencePoint,
                 PositionReferenceKind = PositionReferenceKind.EllipsoidHeightReference
@@ -249,20 +255,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // minus start in seconds, for example 3600 - 1200 gives 2400 seconds.
             if (landXmlGPSSetup.startTimeSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 instrumentSetup.Start = new GPSTime(landXmlGPSSetup.startTime);
+#endif
                 // Time is only relabelled as Local here; SpecifyKind does not shift the clock
                 // value.
+#if OTHER_DOMAIN_VERSION
                 instrumentSetup.Time = DateTime.SpecifyKind(instrumentSetup.Time, DateTimeKind.Local);
+#endif
 
                 if (landXmlGPSSetup.stopTimeSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     instrumentSetup.Stop = TimeSpan.FromSeconds(landXmlGPSSetup.stopTime - landXmlGPSSetup.startTime);
+#endif
                 }
             }
             else
             {
                 // Without a start time the setup takes its time from the technical point.
-                instrumentSetup.Time = interimReferencePoint.Time;
+                instrumentSetup.DateTime = interimReferencePoint.DateTime;
             }
 
             return instrumentSetup;
@@ -284,30 +296,42 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var interimReferencePoint = GetOrCreateTechnicalPoint(gpsPosition);
             // Entities mark their point as CrossedReferencePoint, where plain setups use
             // InstrumentReferencePoint.
+#if OTHER_DOMAIN_VERSION
             interimReferencePoint.SetRole(PointRole.CrossedReferencePoint);
+#endif
 
             var gnssInstrumentSetupEntity = new GNSSInstrumentSetupEntity
             {
-                AntennaHeight = (landXmlGPSSetup.AntennaHeight as double?).Value.FromXmlLinear(LinearUnit),
+#if OTHER_DOMAIN_VERSION
+                AntennaHeight = (landXmlGPSSetup.antennaHeight as double?).Value.FromXmlLinear(LinearUnit),
+#endif
                 AntennaHeightKind = AntennaHeightKind.VerticalHeight,
                 TechnicalPoint = interimReferencePoint,
                 PositionReferenceKind = PositionReferenceKind.EllipsoidHeightReference,
+#if OTHER_DOMAIN_VERSION
                 ExternalDataSource = DataSource
+#endif
             };
 
             if (landXmlGPSSetup.startTimeSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 gnssInstrumentSetupEntity.Start = new GPSTime(landXmlGPSSetup.startTime);
+#endif
+#if OTHER_DOMAIN_VERSION
                 gnssInstrumentSetupEntity.Time = DateTime.SpecifyKind(gnssInstrumentSetupEntity.Time, DateTimeKind.Local);
+#endif
 
                 if (landXmlGPSSetup.stopTimeSpecified)
                 {
+#if OTHER_DOMAIN_VERSION
                     gnssInstrumentSetupEntity.Stop = TimeSpan.FromSeconds(landXmlGPSSetup.stopTime - landXmlGPSSetup.startTime);
+#endif
                 }
             }
             else
             {
-                gnssInstrumentSetupEntity.Time = interimReferencePoint.Time;
+                gnssInstrumentSetupEntity.DateTime = interimReferencePoint.DateTime;
             }
 
             return gnssInstrumentSetupEntity;
@@ -355,13 +379,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // RMS is a length and is converted from the file's linear unit; PDOP has no unit
                 // and is copied unchanged.
+#if OTHER_DOMAIN_VERSION
                 quality.RMS = 
-                    (gpsqcInfoLevel2.RMS as double?).Value.FromXmlLinear(LinearUnit);
+                    (gpsqcInfoLevel2.RMS as double?).Value.ToDistance(LinearUnit);
+#endif
             }
 
             if (gpsqcInfoLevel2.PDOPSpecified)
             {
+#if OTHER_DOMAIN_VERSION
                 quality.PDOP = gpsqcInfoLevel2.PDOP;
+#endif
             }
 
             return quality;

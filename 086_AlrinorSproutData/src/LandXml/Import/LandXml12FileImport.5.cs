@@ -43,27 +43,33 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// Coordinates already on the point take precedence; WGS values from the GPS position
 			// only fill in missing latitude and longitude, tagged with the EPSG:4326 reference
 			// system.
+#if OTHER_DOMAIN_VERSION
 			if (!position.HasLatLong)
 			{
 				position.Latitude = gpsPosition.wgsLatitude.ToLatitude(LatLongAngularUnit);
 				position.Longitude = gpsPosition.wgsLongitude.ToLongitude(LatLongAngularUnit);
 				position.CRS = new CoordinateReferenceSystem(CoordinateReferenceSystem4326);
 			}
+#endif
 
 			// An existing height is kept; the GPS height is applied only when none is present, and
 			// then marked as ellipsoidal.
+#if OTHER_DOMAIN_VERSION
 			if (position.HasHeight)
 			{
 				return technicalPoint;
 			}
+#endif
 
-			position.Z = gpsPosition.wgsHeight.ToM(HeightUnit);
+			position.Z = gpsPosition.wgsHeight.ToDistance(HeightUnit);
 
 			// The reference system may still be null here when latitude and longitude came from
 			// elsewhere without one, and HeightKind needs an instance to be set on.
 			if (position.CRS == null)
 			{
+#if OTHER_DOMAIN_VERSION
 				position.CRS = new CoordinateReferenceSystem(CoordinateReferenceSystem4326);
+#endif
 			}
 
 			position.CRS.HeightKind = HeightKind.HeightFromEllipsoid;
@@ -99,13 +105,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			gnssBaseLine.Quality = CreateQuality(gpsqcInfoLevel2);
 
+#if OTHER_DOMAIN_VERSION
 			if (gpsqcInfoLevel2.GPSSolnFreqSpecified)
 				gnssBaseLine.SolutionFrequency = ToFrequency(gpsqcInfoLevel2.GPSSolnFreq);
+#endif
 
 			if (!gpsqcInfoLevel2.GPSSolnTypeSpecified)
 				return;
 
+#if OTHER_DOMAIN_VERSION
 			gnssBaseLine.SolutionStatus = gpsqcInfoLevel2.GPSSolnType.ToGNSSSolutionStatus();
+#endif
 		}
 
 		private void ProcessGPSVector(GPSVector landXmlGPSVector)
@@ -147,20 +157,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 				// An RTK-measured role is left as is; any other role is replaced so the target
 				// point is marked as an RTK position.
-				if (!setup.TechnicalPoint.Role.IsGnssMeasuredRTK())
+				if (!setup.TechnicalPoint.PointRole.IsGnssMeasuredRTK())
 				{
-					setup.TechnicalPoint.Role = PointRole.RtkPosition;
+					setup.TechnicalPoint.PointRole = PointRole.RtkPosition;
 				}
 			}
 
 			var gnssBaseline = new GNSSBaseline
 			{
-				DX = landXmlGPSVector.dX.ToM(LinearUnit),
-				DY = landXmlGPSVector.dY.ToM(LinearUnit),
-				DZ = landXmlGPSVector.dZ.ToM(LinearUnit),
+				DX = landXmlGPSVector.dX.ToDistance(LinearUnit),
+				DY = landXmlGPSVector.dY.ToDistance(LinearUnit),
+				DZ = landXmlGPSVector.dZ.ToDistance(LinearUnit),
+#if OTHER_DOMAIN_VERSION
 				Setup = setupEntity,
+#endif
+#if OTHER_DOMAIN_VERSION
 				RoverGNSSInstrumentSetup = setup,
+#endif
+#if OTHER_DOMAIN_VERSION
 				DOP = rover.ToGNSSDop()
+#endif
 			};
 			// Duration is only known when both start and end times are given; without a start time
 			// the rover setup's time is used.
@@ -168,8 +184,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			{
 				gnssBaseline.DateTime = landXmlGPSVector.startTime;
 
+#if OTHER_DOMAIN_VERSION
 				if (landXmlGPSVector.endTimeSpecified)
 					gnssBaseline.Duration = landXmlGPSVector.endTime - landXmlGPSVector.startTime;
+#endif
 			}
 			else
 			{
@@ -178,10 +196,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 			if (gnssBaseline.DateTime == DateTime.MinValue)
 			{
+#if OTHER_DOMAIN_VERSION
 				gnssBaseline.GpsTime = gnssBaseline.DateTime.ToGpsTime(double.NaN);
+#endif
 			}
 
+#if OTHER_DOMAIN_VERSION
 			gnssBaseline.ApplyGPSSetup(rover);
+#endif
 
 			// Quality information on the vector itself takes priority; the rover setup's GPS
 			// position is only consulted when the vector has none.
@@ -209,12 +231,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			var alignment = centerlines.FirstOrDefault();
 			if (alignment == null)
 			{
+#if OTHER_DOMAIN_VERSION
 				var roadElement = roadElements.FirstOrDefault(re => re.Role is RoadElementRole.Divider or RoadElementRole.Swale);
+#endif
 
+#if OTHER_DOMAIN_VERSION
 				if (roadElement != null)
 					alignment = roadElement.LocatedBy;
 				else
 					alignment = roadElements.FirstOrDefault(re => re.Role is RoadElementRole.RoadEdgeLeft or RoadElementRole.RoadEdgeRight)?.Components.FirstOrDefault().Feature as IAlignment;
+#endif
 			}
 			if (alignment == null)
 				return;
@@ -235,18 +261,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 		protected void CreateInfrastructures(DataContext context)
 		{
+#if OTHER_DOMAIN_VERSION
 			var landXmlAlignments = RawLandXml.Items.OfType<Alignments>()
 				.Where(a => HorizontalAlignmentDescription.HorizontalAlignment.Equals(a.desc))
 				.ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
 			if (landXmlAlignments.Count != 0)
 			{
 				var currentNumberOfAlignment = 0;
 				// The total spans all groups so progress runs continuously across them instead of
 				// restarting per group.
+#if OTHER_DOMAIN_VERSION
 				var totalNumberOfAlignments = landXmlAlignments.SelectMany(alignments => alignments.Alignment).Count();
+#endif
 
 				landXmlAlignments.ForEach(alignments =>
 				{
+#if OTHER_DOMAIN_VERSION
 					alignments.Alignment.ForEach(landXmlAlignment =>
 					{
 						ReportProgress(currentNumberOfAlignment++, totalNumberOfAlignments);
@@ -256,8 +288,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 						Import(landXmlAlignment, alignments, context.UseSingleIndexation);
 					}
 					);
+#endif
 				});
 			}
+#endif
 
 			// Breakline-based creation runs after, and independently of, any alignment-group
 			// import.
@@ -278,13 +312,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			{
 				// Roads that already have an identifier are skipped; others are reprocessed with
 				// the names of all their alignments and string lines.
+#if OTHER_DOMAIN_VERSION
 				if (facilityPart.DegeneratedHexagonIdentifier != null)
 					continue;
+#endif
 
+#if OTHER_DOMAIN_VERSION
 				var resetCenterlineDefinition =
 					facilityPart.Alignments.Select(a => a.Name)
 						.Concat(facilityPart.StringLines.Select(a => a.Name)).ToHashSet();
+#endif
+#if OTHER_DOMAIN_VERSION
 				ProcessHexagonStringLineLayers(resetCenterlineDefinition);
+#endif
 			}
 		}
 	}

@@ -32,7 +32,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var stringLines = new List<Dom.Infrastructure.IAlignment>();
             // Identity comparison, so one road reached through several alignments adds its cross
             // sections only once, even where sections compare equal by value.
+#if OTHER_DOMAIN_VERSION
             var crossSections = new HashSet<ICrossSection>(Comparer.IdentityComparer<ICrossSection>.Instance);
+#endif
             foreach (var hexagonAlignmentName in hexagonAlignmentNames)
             {
                 if (this.Alignments.TryGetValue(hexagonAlignmentName, out IList<Dom.Infrastructure.Alignment> alignmentList))
@@ -45,7 +47,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         {
                             if (facilityPart is Dom.Infrastructure.Road.Road road)
                             {
+#if OTHER_DOMAIN_VERSION
                                 crossSections.AddRange(road.CrossSections);
+#endif
                             }
                         }
 
@@ -58,9 +62,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
             }
 
+#if OTHER_DOMAIN_VERSION
             CreateRoadElementComponents(alignments, stringLines, crossSections.ToList(), out List<Dom.Infrastructure.IAlignment> supportFacilities, out List<Dom.Infrastructure.IAlignment> facilities, out List<IRoadElement> roadElements);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             AddRoadElements(supportFacilities, facilities, roadElements);
+#endif
         }
 
         /// <summary>
@@ -100,17 +108,25 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             elevation = double.NaN;
             switch (profAlignItem)
             {
+#if OTHER_DOMAIN_VERSION
                 case CircCurve circCurve:
                     return TryParsePointOfVerticalIntersectionValue(circCurve.PIVF, out station, out elevation);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 case ParaCurve parabolicCurve:
                     return TryParsePointOfVerticalIntersectionValue(parabolicCurve.PIVF, out station, out elevation);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 case UnsymParaCurve unsymParabolicCurve:
                     return TryParsePointOfVerticalIntersectionValue(unsymParabolicCurve.Text, out station, out elevation);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 case PVI pointOfVerticalIntersection:
                     return TryParsePointOfVerticalIntersectionValue(pointOfVerticalIntersection.Text, out station, out elevation);
+#endif
 
                 default:
                     return false;
@@ -130,7 +146,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var layers = new Dictionary<string, List<string>>();
             // The cast throws for any non-null object that is not a Feature.
-            foreach (var property in ((Feature)feature).Property)
+            foreach (var property in ((Alrinor.Sprout.Data.LandXml.V12.Feature)feature).Property)
             {
                 layers.GetOrAdd(property.label, name => new List<string>()).Add(property.value);
             }
@@ -192,7 +208,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (c != null)
                 {
+#if OTHER_DOMAIN_VERSION
                     allCurves.AddRange(CreateCurves(c, CoordGeomKind.Alignment).Where(p => p != null));
+#endif
                     // firstCoordGeom becomes the first coordinate geometry that yielded a curve,
                     // so leading empty geometries are skipped and its name, description and state
                     // label the result.
@@ -220,7 +238,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         {
                             Description = firstCoordGeom.desc,
                             State = firstCoordGeom.stateSpecified ? ToAlignmentState(firstCoordGeom.state) : alignmentState,
+#if OTHER_DOMAIN_VERSION
                             Shape = allCurves.First().Curve.Simplified(shouldUnify: true),
+#endif
                         };
                         alignment.Alignment3D = alignment3D;
                     }
@@ -239,6 +259,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 IPoint3 start = null;
                 double startDistanceAlong = 0;
                 // Curves with mask type 3 are left out of the horizontal alignment.
+#if OTHER_DOMAIN_VERSION
                 foreach (var cur in allCurves.Where(p => p.MaskType != 3))
                 {
                     // Drops elevation so the horizontal segments are planar.
@@ -267,6 +288,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         horizontalAlignment.Segments.Add(horizontalAlignmentSegment);
                     }
                 }
+#endif
 
                 horizontalAlignment.Shape = ShapeBuilder.CreateCurve(horizontalAlignment);
                 alignment.Horizontal = horizontalAlignment;
@@ -274,11 +296,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var verticalAlignments = new List<IVerticalAlignment>();
             // Only the first profile is read; any further profiles are ignored.
-            var profile = landXmlAlignment.Items.OfType<Profile>().WhereNotNull().ToList().FirstOrDefault();
+            var profile = landXmlAlignment.Items.OfType<Alrinor.Sprout.Data.LandXml.V12.Profile>().WhereNotNull().ToList().FirstOrDefault();
             if (profile?.Items is not null)
             {
                 foreach (var profAlign in profile.Items.OfType<ProfAlign>())
                 {
+#if OTHER_DOMAIN_VERSION
                     if (CreateVerticalAlignment(profAlign) is IVerticalAlignment p)
                     {
                         // Name, description and state fall back to the profile, and state further
@@ -286,12 +309,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // Undefined.
                         if (string.IsNullOrEmpty(p.Name))
                         {
+#if OTHER_DOMAIN_VERSION
                             p.Name = string.IsNullOrEmpty(profile.name) ? Workspace.Properties.Resources.EntityLabel_VerticalAlignment : profile.name;
+#endif
                         }
 
                         if (string.IsNullOrEmpty(p.Description))
                         {
+#if OTHER_DOMAIN_VERSION
                             p.Description = profile.desc;
+#endif
                         }
 
                         if (p.State == AlignmentState.Undefined)
@@ -301,18 +328,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                         verticalAlignments.Add(p);
                     }
+#endif
                 }
             }
 
             var staEquations = landXmlAlignment.Items.OfType<StaEquation>().WhereNotNull().ToList();
             if (staEquations.Count > 0)
             {
+#if OTHER_DOMAIN_VERSION
                 alignment.StationEquations = staEquations.Select(p => new StationEquation(p)).Cast<IStationEquation>().ToList();
+#endif
             }
 
             // Only the first feature coded as an alignment supplies the style.
+#if OTHER_DOMAIN_VERSION
             var alignmentFeature = landXmlAlignment.Items.OfType<Feature>().FirstOrDefault(p => p.code == LandXmlRecord.alignment);
+#endif
+#if OTHER_DOMAIN_VERSION
             var alignmentFeatureProperties = alignmentFeature?.ToDictionary();
+#endif
+#if OTHER_DOMAIN_VERSION
             if (alignmentFeatureProperties is not null)
             {
                 if (CreateFeatureStyle(alignmentFeatureProperties) is FeatureStyle featureStyle)
@@ -320,6 +355,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     alignment.Style = featureStyle;
                 }
             }
+#endif
 
             // Vertical alignments are attached last, after horizontal or 3D geometry, station
             // equations and style are in place.

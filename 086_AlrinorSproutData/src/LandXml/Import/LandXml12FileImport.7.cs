@@ -49,9 +49,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // Move the cross sections whose definition (element CrossSectSurf/Feature/Feature1 with Class.Name as definition name) does not match
                     // from the available list to the ignored list
+#if OTHER_DOMAIN_VERSION
                     var nonMatchingCrossSections = item.Where(e => e.Feature?.FirstOrDefault(x => x.Class.Name.Equals(crossSectSurf.Feature.FirstOrDefault().Class.Name))?.Feature1?.ToDictionary(f => f.Feature1key, f => f.Value) == null).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
                     item.RemoveRange(nonMatchingCrossSections);
+#endif
+#if OTHER_DOMAIN_VERSION
                     ignoredCrossSectSurf.AddRange(nonMatchingCrossSections);
+#endif
                 }
 
                 item.Add(crossSectSurf);
@@ -73,11 +79,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
 
                 // Get the Class.Name (cross section/design/.... definition name)
-                var featureClassProperty = crossSectSurf.Feature?.FirstOrDefault(e => e.Class.Name.Equals(Constants.IgnoreLandXmlFeatueClassName, StringComparison.OrdinalIgnoreCase))?.Feature1?.ToDictionary(f => f.Feature1key, f => f.Value);
+#if OTHER_DOMAIN_VERSION
+                var featureClassProperty = crossSectSurf.Feature?.FirstOrDefault(e => e.Class.Name.Equals(LandXmlConstants.IgnoreLandXmlFeatueClassName, StringComparison.OrdinalIgnoreCase))?.Feature1?.ToDictionary(f => f.Feature1key, f => f.Value);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (featureClassProperty != null)
                 {
                     crossSectionDetails.Add(CreateCrossSectionDetail(crossSectSurf.name, featureClassProperty));
                 }
+#endif
 
                 string featureClassPropertyValue = null;
                 if (crossSectSurf.Feature != null)
@@ -87,14 +97,20 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     featureClassPropertyValue = crossSectSurf.Feature.FirstOrDefault(e => e.Feature1 != null)?.Value;
                     if (featureClassPropertyValue == null)
                     {
+#if OTHER_DOMAIN_VERSION
                         List<string> featurePropertyValue = crossSectSurf.Feature.FirstOrDefault()?.Property?.Where(f => f.Name.Contains(Alrinor.Sprout.Data.LandXml.Import._63C1py58S0lofDgyt.HKwLMx9vX9(22410))).Select(g => g.Value).ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
                         if (featurePropertyValue != null)
                         {
                             // One matching property is used as-is; several are joined into one
                             // string, and an empty match list gives an empty string rather than
                             // null.
+#if OTHER_DOMAIN_VERSION
                             featureClassPropertyValue = featurePropertyValue.Count == 1 ? featurePropertyValue[0] : string.Join(Alrinor.Sprout.Data.LandXml.Import._63C1py58S0lofDgyt.nlJ90u9vX9(14785), featurePropertyValue);
+#endif
                         }
+#endif
                     }
                 }
 

@@ -21,6 +21,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         private void CreateInfrastructureFromBreaklines(DataContext context)
         {
+#if OTHER_DOMAIN_VERSION
             foreach (Surface item in RawLandXml.Items.OfType<Surfaces>().SelectMany((Surfaces surfaces) => surfaces))
             {
                 Definition definition = item.Definition.OfType<Definition>().FirstOrDefault();
@@ -35,8 +36,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     .Where((SourceData sourceData) => sourceData.Item != null)
                     .SelectMany((SourceData sourceData) => sourceData.Item)
                     .OfType<Breaklines>()
-                    .Where((Breaklines breaklines) => breaklines.breakline != null)
-                    .SelectMany((Breaklines breaklines) => breaklines.breakline);
+                    .Where((Breaklines breaklines) => breaklines.Breakline != null)
+                    .SelectMany((Breaklines breaklines) => breaklines.Breakline);
 
                 Dictionary<string, List<IAlignment>> dictionary = new Dictionary<string, List<IAlignment>>();
                 foreach (Breakline breakline in items)
@@ -102,6 +103,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // so pieces that could not be joined stay separate alignments.
                 AddInfrastructureComponents(context, dictionary.Values.SelectMany((List<IAlignment> list) => list).ToList(), item.name, item.desc);
             }
+#endif
         }
 
         private void CreateRoadElementComponents(List<IAlignment> alignments, List<IAlignment> stringLines, List<V12.Feature> rrStringlineLayersItems, List<ICrossSection> crossSections, out List<IAlignment> newRoadCenterlines, out List<IAlignment> stringLinesByCrossSections, out List<IRoadElement> newRoadElements)
@@ -111,22 +113,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             IdentitySet<IAlignment> identitySet = new IdentitySet<IAlignment>();
             newRoadElements = new List<IRoadElement>();
             stringLinesByCrossSections = new List<IAlignment>();
-            Dictionary<string, IList<Alignment>> centerlines = new Dictionary<string, IList<Alignment>>();
+            Dictionary<string, IList<Alrinor.Sprout.Dom.Infrastructure.Alignment>> centerlines = new Dictionary<string, IList<Alrinor.Sprout.Dom.Infrastructure.Alignment>>();
             foreach (IAlignment alignment in alignments)
             {
                 // The cast assumes every incoming centerline is the concrete Alignment type.
                 // Alignments that share a FeatureId are kept together in one list.
+#if OTHER_DOMAIN_VERSION
                 centerlines.GetOrAdd(alignment.FeatureId, () => new List<Alignment>()).Add((Alignment)alignment);
+#endif
             }
 
-            Dictionary<string, IList<Alignment>> stringlines = new Dictionary<string, IList<Alignment>>();
+            Dictionary<string, IList<Alrinor.Sprout.Dom.Infrastructure.Alignment>> stringlines = new Dictionary<string, IList<Alrinor.Sprout.Dom.Infrastructure.Alignment>>();
             foreach (IAlignment stringLine in stringLines)
             {
+#if OTHER_DOMAIN_VERSION
                 stringlines.GetOrAdd(stringLine.FeatureId, () => new List<Alignment>()).Add((Alignment)stringLine);
+#endif
             }
 
             // Only layers with the road string-line code define road elements. Their value is a
             // comma-separated list of names, trimmed before splitting.
+#if OTHER_DOMAIN_VERSION
             foreach (V12.Feature item in rrStringlineLayersItems.Where((V12.Feature stringlineLayer) => stringlineLayer.code == StringLine.LrStringLineCode))
             {
                 CreateRoadElementComponents(item.Value.Trim().Split(','), GetStringLineLayers(item), centerlines, stringlines, crossSections, out List<IAlignment> components, out List<IAlignment> stringLinesComponent, out List<IRoadElement> components2);
@@ -147,10 +154,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     stringLinesByCrossSections.AddRange(stringLinesComponent.WhereNotNull());
                 }
             }
+#endif
 
             newRoadCenterlines = identitySet.ToList();
         }
 
+#if OTHER_DOMAIN_VERSION
         private IVerticalAlignment CreateVerticalAlignment(ProfAlign profAlign)
         {
             if (profAlign?.Items == null || profAlign.Items.Length == 0)
@@ -178,14 +187,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         // Curves are passed the following item, or null when they are last, so the
                         // segment can be sized toward the next intersection.
-                        AddVerticalArcSegment(circCurve.Radius.ToDistance(LinearUnit), circCurve.Length.ToDistance(LinearUnit), pviStation, pviElevation, (profAlign.Items.Length > i + 1) ? profAlign.Items[i + 1] : null, list, ref segmentStation, ref numStation);
+#if OTHER_DOMAIN_VERSION
+                        AddVerticalArcSegment(circCurve.radius.ToDistance(LinearUnit), circCurve.length.ToDistance(LinearUnit), pviStation, pviElevation, (profAlign.Items.length > i + 1) ? profAlign.Items[i + 1] : null, list, ref segmentStation, ref numStation);
+#endif
                     }
                 }
                 else if (obj is ParaCurve paraCurve)
                 {
                     if (TryParsePointOfVerticalIntersectionValue(paraCurve.Text, out double pviStation, out double pviElevation))
                     {
-                        AddVerticalParabolicArcSegment(paraCurve.Length.ToDistance(LinearUnit), pviStation, pviElevation, (profAlign.Items.Length > i + 1) ? profAlign.Items[i + 1] : null, list, ref segmentStation, ref numStation);
+#if OTHER_DOMAIN_VERSION
+                        AddVerticalParabolicArcSegment(paraCurve.length.ToDistance(LinearUnit), pviStation, pviElevation, (profAlign.Items.length > i + 1) ? profAlign.Items[i + 1] : null, list, ref segmentStation, ref numStation);
+#endif
                     }
                 }
                 else if (obj is UnsymParaCurve unsymParaCurve)
@@ -198,8 +211,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // The state defaults to Normal when the file does not specify one.
+#if OTHER_DOMAIN_VERSION
             return CreateVerticalAlignment(profAlign.name, profAlign.desc, profAlign.stateSpecified ? MapAlignmentState(profAlign.state) : AlignmentState.Normal, list);
+#endif
         }
+#endif
 
         private StringIdSet GetCenterlineDefinition(List<V12.Feature> rrStringlineLayersItems)
         {
@@ -208,6 +224,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             StringIdSet stringIdSet = GetCenterlineDefinition();
             if (rrStringlineLayersItems != null)
             {
+#if OTHER_DOMAIN_VERSION
                 foreach (V12.Feature item in rrStringlineLayersItems.Where((V12.Feature stringlineLayer) => stringlineLayer.code == StringLine.LrStringLineCode))
                 {
                     List<string> centerlineDefinition = GetCenterlineDefinition(GetStringLineLayers(item));
@@ -216,6 +233,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         stringIdSet.AddRange(centerlineDefinition);
                     }
                 }
+#endif
             }
 
             return stringIdSet;

@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       foreach (var surveyFeature in landXml.Items.OfType<Survey>().Where(s => s != null).SelectMany(s => s.Feature))
       {
         var feature = surveyFeature;
-        var freeCode = Conversion.CreateFreeCode(DataSource, feature.ToDictionary());
+        var freeCode = Alrinor.Sprout.Data.LandXml.Conversion.CreateFreeCode(DataSource, feature.ToDictionary());
 
         // Features that produce no free code are skipped without error.
         if (freeCode == null)
@@ -73,7 +73,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       // The set is added only when it is valid and not the same as one already in the list, so
       // importing the same file twice adds it once.
-      if (TransformationSet != null && Conversion.IsValidTransformationSet(TransformationSet) && !transformationSets.Any(t => t.IsSameAs(TransformationSet)))
+#if OTHER_DOMAIN_VERSION
+      if (TransformationSet != null && Alrinor.Sprout.Data.LandXml.Conversion.IsValidTransformationSet(TransformationSet) && !transformationSets.Any(t => t.IsSameAs(TransformationSet)))
       {
         using (var catalogScope = catalog.BeginReadWrite())
         {
@@ -88,6 +89,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         transformationSets.Add(TransformationSet);
       }
+#endif
     }
 
     /// <summary>
@@ -102,14 +104,28 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return;
       }
 
+#if OTHER_DOMAIN_VERSION
       var crsDict = coordinateSystems.Feature.FirstOrDefault(f => f is CRS).ToDictionary();
+#endif
+#if OTHER_DOMAIN_VERSION
       var coordinateOperationValuesDict = coordinateSystems.Feature.FirstOrDefault(f => f is CoordinateOperation).ToDictionaryExtend();
+#endif
+#if OTHER_DOMAIN_VERSION
       var verticalAxisValuesDict = coordinateSystems.Feature.FirstOrDefault(f => f is VerticalDatum).ToDictionary();
+#endif
+#if OTHER_DOMAIN_VERSION
       var normalGridValuesDict = coordinateSystems.Feature.FirstOrDefault(f => f is NormalGrid).ToDictionary();
+#endif
+#if OTHER_DOMAIN_VERSION
       var ellipsoidGridValuesDict = coordinateSystems.Feature.FirstOrDefault(f => f is EllipsoidGrid).ToDictionary();
+#endif
+#if OTHER_DOMAIN_VERSION
       var masterLevelingDatum = coordinateSystems.Feature.FirstOrDefault(f => f is EllipsoidGrid).ToDictionary();
+#endif
 
+#if OTHER_DOMAIN_VERSION
       TransformationSet = CreateCoordinateSystem(crsDict, coordinateOperationValuesDict, verticalAxisValuesDict, normalGridValuesDict, ellipsoidGridValuesDict, masterLevelingDatum);
+#endif
 
       if (TransformationSet != null)
       {
@@ -161,10 +177,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       ILevelInstrumentInfo levelInstrumentInfo = new LevelInstrumentInfo()
       {
+#if OTHER_DOMAIN_VERSION
         InstrumentKind = instrumentDetails.model,
+#endif
+#if OTHER_DOMAIN_VERSION
         InstrumentManufacturer = instrumentDetails.manufacturer,
+#endif
         SerialNumber = instrumentDetails.rodID,
+#if OTHER_DOMAIN_VERSION
         SurveyDate = instrumentDetails.lastCalibratedDate
+#endif
       };
 
       LevelInstrumentInfos.Add(id, levelInstrumentInfo);

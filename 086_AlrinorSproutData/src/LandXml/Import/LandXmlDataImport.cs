@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Data.LandXml.Properties;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

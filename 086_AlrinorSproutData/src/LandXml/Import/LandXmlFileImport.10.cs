@@ -36,9 +36,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             Parallel.ForEach(Images.Values, image =>
             {
                 // An image with no entry in the name map is passed with false and a null name.
-                var exportingImageFile = imageFileNames.TryGetValue(image.File, out var temp);
+                var exportingImageFile = imageFileNames.TryGetValue(image.FileName, out var temp);
                 
+#if OTHER_DOMAIN_VERSION
                 ImportImageUtils.ImportImage(unit, DataSource, transformationSetProvider, image, exportingImageFile, temp);
+#endif
             });
             
             // The count check guards the division below against zero; images whose LandXML data is
@@ -49,10 +51,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 
                 foreach (var image in Images.Values)
                 {
+#if OTHER_DOMAIN_VERSION
                     if (image.GetLandXmlData() is Array landXmlDataArray)
                     {
                         totalImageFileSizes += landXmlDataArray.Length;
                     }
+#endif
                 }
                 
                 Logger.Info("Averagage size for {0} LandXML images: {1}", Images.Count, totalImageFileSizes / Images.Count);
@@ -83,8 +87,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         continue;
                     }
                     
+#if OTHER_DOMAIN_VERSION
                     var roadElements = road.RoadElements.Where(roadElement => roadElement.Operation != Operation.Delete);
+#endif
                     
+#if OTHER_DOMAIN_VERSION
                     foreach (var roadElement in roadElements)
                     {
                         if (null == roadElement)
@@ -103,7 +110,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // take part; when the call fails, no component of this element is flagged.
                         if (InfrastructureBuilder.TryGetOrderedTopSurfaceStringLines(road, roadElement, true, out var roadElementComponents))
                         {
+#if OTHER_DOMAIN_VERSION
                             var recordedRoadElementComponents = roadElementComponents.Where(roadElementComponent => roadElementComponent.Operation != Operation.Delete).Select(roadElementComponent => roadElementComponent.ToFeature());
+#endif
                             // Membership is by reference identity, so a component counts as
                             // recorded only when ToFeature yields the same feature instance for it
                             // in both places, not an equal copy.
@@ -125,6 +134,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             }
                         }
                     }
+#endif
                 }
             }
             
@@ -132,7 +142,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // IsPlanned cleared.
             foreach (var crossSectionComponentsPerTemplate in CrossSectionComponentTemplateUsages.Values.Where(crossSectionComponents => crossSectionComponents.Count != 0))
             {
+#if OTHER_DOMAIN_VERSION
                 crossSectionComponentsPerTemplate.ForEach(crossSectionComponent => crossSectionComponent.IsPlanned = false);
+#endif
             }
         }
         
@@ -179,7 +191,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         protected void PutPoints(ICatalogOperationUnit unit)
         {
             // Points marked for deletion are not stored.
-            foreach (var technicalPoint in TechnicalPoints.Values.Where(technicalPoint => technicalPoint.Operation != Operation.Delete))
+            foreach (var technicalPoint in TechnicalPoints.Values
+#if OTHER_DOMAIN_VERSION // TechnicalPoint.Operation
+                .Where(technicalPoint => technicalPoint.Operation != Operation.Delete)
+#endif
+                )
             {
                 Put(unit, DataSource, technicalPoint);
             }
@@ -187,7 +203,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         protected void PutScans(ICatalogOperationUnit unit)
         {
+#if OTHER_DOMAIN_VERSION
             var scanUtils = IoC.Container.GetExport<IScanUtils>().Value;
+#endif
 
             // Entries are keyed by scan reference identity, and TryRemove hands each scan's data
             // out once; a scan with no entry is imported with null data.
@@ -195,8 +213,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Scans are imported in parallel, so ImportScan is called concurrently on the same
             // unit and the shared scanUtils instance.
+#if OTHER_DOMAIN_VERSION
             Parallel.ForEach(Scans,
                 scan => ImportScanUtils.ImportScan(unit, DataSource, ref scanUtils, scan, out var temp, scansFileNames.TryRemove(scan, out var scanData) ? scanData : null));
+#endif
         }
 
         protected void PutStakeoutApplications(ICatalogOperationUnit unit)

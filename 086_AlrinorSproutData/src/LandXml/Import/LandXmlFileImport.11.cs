@@ -36,24 +36,34 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Measurements read from the file get WasFromFile added to their existing flags,
                 // and the target point check is skipped for them.
+#if OTHER_DOMAIN_VERSION
                 var wasFile = this.IsLandXmlFile(measurement);
+#endif
 
                 var tpsMeasurement = measurement as ITPSMeasurement;
 
+#if OTHER_DOMAIN_VERSION
                 var pointId = tpsMeasurement != null ? tpsMeasurement.TargetPointId : null;
+#endif
 
                 // Only measurements not read from the file and carrying a target point id get
                 // their target point verified.
+#if OTHER_DOMAIN_VERSION
                 if (pointId != null && !wasFile)
                 {
                     // Assure that there is a valid TargetPointId for Alrinor Spatial Dom Tps measurements 
                     tpsMeasurement.VerifyTargetPoint();
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (wasFile)
                 {
+#if OTHER_DOMAIN_VERSION
                     measurement.MeasurementFlags = this.GetMeasurementFlags(measurement) | MeasurementFlags.WasFromFile;
+#endif
                 }
+#endif
 
                 this.Put(unit, this.DataSource, measurement);
             }
@@ -73,10 +83,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // Traverse runs with zero or one measurement are not stored.
+#if OTHER_DOMAIN_VERSION
             foreach (TPSTraverseApplication application in this.TPSTraverseApplications.Where(application => application.Measurements.Count > 1))
             {
                 this.Put(unit, this.DataSource, application);
             }
+#endif
         }
 
         /// <summary>
@@ -113,6 +125,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// The determine daylight connections.
         /// </summary>
@@ -145,15 +158,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // processed; a section skipped here leaves the previous points and components
                 // untouched, so the next processed section still links back to the last processed
                 // one.
-                if (crossSection.Components.GroupBy(cce => cce.Element, IdentifyableComparer<IRoadElement>.Instance).Count() > 1)
+                if (crossSection.Components.GroupBy(cce => cce.RoadElement, IdentifyableComparer<IRoadElement>.Instance).Count() > 1)
                 {
                     // Check all components with same SidePositions first
-                    var components = crossSection.Components.Where(cce => cce.Element is RoadPart || cce.Element is SuperRoadPart).ToList();
+#if OTHER_DOMAIN_VERSION
+                    var components = crossSection.Components.Where(cce => cce.RoadElement is RoadPart || cce.RoadElement is SuperRoadPart).ToList();
+#endif
 
                     // For each left component the outer offset is the Y coordinate of its last
                     // point, or, when no point carries a Y coordinate, the end offset of its last
                     // offset section. The smallest value is taken as the outermost left edge, e.g.
                     // offsets -3.5 and -12.0 pick the -12.0 component.
+#if OTHER_DOMAIN_VERSION
                     left = components.Where(c => c.SidePosition < 0).Select(
                         cce =>
                             new Tuple<ICrossSectionComponent, ICrossSectionPoint, double>(
@@ -161,6 +177,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 cce.Points.LastOrDefault(),
                                cce.Points.SelectMany(cp => cp.Coordinates).OfType<CoordinateY>().LastOrDefault()!= null
                                         ? cce.Points.Last().Coordinates.OfType<CoordinateY>().Last().Value : cce.Extensions.OfType<OffsetSection>().Last().EndOffset)).OrderBy(t => t.Item3).FirstOrDefault();
+#endif
                     if (left?.Item2 != null && !left.Item1.IsClosed())
                     {
                         // A daylight link is added only when the edge moved to another side
@@ -168,6 +185,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // among the previous section's left points nor among this section's left
                         // points, so a point that stays part of the cross-section chain gets no
                         // daylight link.
+#if OTHER_DOMAIN_VERSION
                         if (previousLeftPoint != null
                                 &&
                                 (previousLeftPointSidePosition != left.Item1.SidePosition
@@ -202,6 +220,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 }
                             }
                         }
+#endif
 
                         previousLeftPoint = left.Item2;
                         previousLeftPointSidePosition= left.Item1.SidePosition;
@@ -218,6 +237,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // Mirror of the left side: ordering ascending and taking the last entry picks
                     // the largest offset, so offsets 4.0 and 15.0 pick the 15.0 component as the
                     // outermost right edge.
+#if OTHER_DOMAIN_VERSION
                     right = components.Where(c => c.SidePosition > 0).Select(
                         cce =>
                             new Tuple<ICrossSectionComponent, ICrossSectionPoint, double>(
@@ -225,10 +245,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 cce.Points.LastOrDefault(),
                             cce.Points.SelectMany(cp => cp.Coordinates).OfType<CoordinateY>().LastOrDefault()!= null  ?  cce.Points.Last().Coordinates.OfType<CoordinateY>().Last().Value : cce.Extensions.OfType<OffsetSection>().Last().EndOffset)).OrderBy(t => t.Item3)
                             .LastOrDefault();
+#endif
                     if (right?.Item2 != null && !right.Item1.IsClosed())
                     {
                         // Same conditions as the left side, applied to components with positive
                         // side position.
+#if OTHER_DOMAIN_VERSION
                         if (previousRightPoint != null
                                 &&
                                 (previousRightPointSidePosition != right.Item1.SidePosition
@@ -260,6 +282,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 }
                             }
                         }
+#endif
 
                         previousRightPoint = right.Item2;
                         previousRightPointSidePosition = right.Item1.SidePosition;
@@ -274,9 +297,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                     // Holds only the road part components of this section, which the next section
                     // checks for reused point names.
+#if OTHER_DOMAIN_VERSION
                     previousComps = components;
+#endif
                 }
             }
         }
+#endif
     }
 }

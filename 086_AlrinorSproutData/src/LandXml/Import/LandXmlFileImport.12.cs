@@ -113,7 +113,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private static void EnsureMeasurementIsValid(object measurement)
         {
             // Ensure the target does not share the TechnicalPoint of the setup
+#if OTHER_DOMAIN_VERSION
             if (!ReferenceEquals( ((Dom.IMeasurement)measurement).SetupTechnicalPoint(), Dom.MeasurementExtensions.TargetTechnicalPoint( (Dom.IMeasurement)measurement ) )) return;
+#endif
 
             Dom.ISetup s = ((Dom.IMeasurement)measurement).Target;
 
@@ -122,10 +124,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The target gets a new technical point built from the selected one, so it no
                 // longer shares the setup's instance.
+#if OTHER_DOMAIN_VERSION
                 s.Observe( new Dom.TechnicalPoint( (Dom.ITechnicalPoint)((Dom.IMeasurement)measurement).SelectTechnicalPoint() ) );
+#endif
             }
         }
 
+#if OTHER_DOMAIN_VERSION
         private static bool TryGetMeanOrthometricHeight(object startLocalGrid, object endLocalGrid, out double orthometricHeight)
         {
             // Both grids are required; a missing one yields NaN and false rather than a
@@ -139,9 +144,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Plain average, e.g. 100.0 and 102.0 give 101.0; a NaN on either side makes the
             // result NaN.
+#if OTHER_DOMAIN_VERSION
             orthometricHeight = ( startLocalGrid.OrthometricHeight() + endLocalGrid.OrthometricHeight() ) / 2;
+#endif
 
             return !double.IsNaN( orthometricHeight );
         }
+#endif
     }
 }

@@ -176,10 +176,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       foreach (var template in newCrossSectionTemplates)
       {
         // Templates that an existing document template already covers are not stored again.
+#if OTHER_DOMAIN_VERSION
         if (existingCrossSectionTemplates.FirstOrDefault(x => template.InstantiatesTemplate(x)) != null)
         {
           continue;
         }
+#endif
 
         // Names are then made unique against existing document names too, and each stored name is
         // added to that set so later templates avoid it.
@@ -212,7 +214,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             || (line = owner as Line)?.FeatureId != null && TryGetSourceLine(line, out setup)
             || (area = owner as Area)?.FeatureId != null && TryGetSourceArea(area, out setup))
         {
+#if OTHER_DOMAIN_VERSION
           image.SetInstrumentSetup(setup);
+#endif
           return;
         }
       }

@@ -21,15 +21,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             if( ( breaklines == null ) || ( breaklines.Count == 0 ) )
                 return null;
 
+#if OTHER_DOMAIN_VERSION
             var curves = breaklines.Select( b => b.Shape as ICurve ).WhereNotNull().ToList();
+#endif
             var preciseBoundaries = new List<IBoundary>();
             if( boundaries != null )
                 preciseBoundaries.AddRange( boundaries.Where( b => b.TrimKind != BoundaryTrimKind.Silhouette ) );
 
             // Zero or one precise boundary gives a single mesh, with no boundary trimming when the
             // list is empty.
+#if OTHER_DOMAIN_VERSION
             if( preciseBoundaries.Count < 2 )
                 return CreateMesh( curves, preciseBoundaries.FirstOrDefault() );
+#endif
 
             // multiple precise boundaries exist - this indicates what ever the source data is it has a TIN model per bounday. Thus
             // create individual meshes (CreateMesh returns a TinMesh in these cases)
@@ -37,11 +41,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             // Each precise boundary is meshed against the full set of curves, one mesh per
             // boundary.
             preciseBoundaries.ParallelForEach( pb => {
+#if OTHER_DOMAIN_VERSION
                 var shape = CreateMesh( curves, pb );
+#endif
                 // The meshes are built in parallel, so adding to the shared list is serialised
                 // with a lock; a null result from CreateMesh is still added and counted.
                 lock( shapes ) {
+#if OTHER_DOMAIN_VERSION
                     shapes.Add( shape );
+#endif
                 }
             } );
             switch( shapes.Count ) {
@@ -123,9 +131,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             // When every curve is a line segment, its evaluated points are passed instead of the
             // curves; otherwise the curve overload is used with extra arguments 1 and NaN. Both
             // use a tolerance of 0.0001.
+#if OTHER_DOMAIN_VERSION
             if( curves.All( c => c is ILineSegment ) ) {
                 return CurveUtils.CreateMesh( curves.SelectMany( c => c.Evaluate() ), null, b == null ? null : new Polygon( new[] { b }, DimensionKind.ThreeD ), 0.0001 );
             }
+#endif
 
             return CurveUtils.CreateMesh( curves, null, b == null ? null : new Polygon( new[] { b }, DimensionKind.ThreeD ), 0.0001, 1d, double.NaN );
         }
@@ -186,18 +196,26 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 // Dropping the orthometric height for ellipsoidal positions presumably makes GetZ
                 // return an ellipsoidal height for both ends.
                 if( targetPosition.IsEllipsoidal() ) {
+#if OTHER_DOMAIN_VERSION
                     targetPosition.OrthometricHeight = null;
+#endif
                 }
 
                 var sourcePosition = new Position( sourcePo ); //copy
                 if( sourcePosition.IsEllipsoidal() ) {
+#if OTHER_DOMAIN_VERSION
                     sourcePosition.OrthometricHeight = null;
+#endif
                 }
 
                 // The components are differences in longitude, latitude and Z. For example, Lon
                 // 10.5 minus 10.2 gives a dX of 0.3.
+#if OTHER_DOMAIN_VERSION
                 dX = targetPosition.Lon - sourcePosition.Lon;
+#endif
+#if OTHER_DOMAIN_VERSION
                 dY = targetPosition.Lat - sourcePosition.Lat;
+#endif
                 dZ = targetPosition.GetZ() - sourcePosition.GetZ();
             }
 
@@ -207,6 +225,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             return !double.IsNaN( dZ );
         }
 
+#if OTHER_DOMAIN_VERSION
         protected bool CanCreateGNSSPppMeasurementInfo( ITechnicalPoint technicalPoint ) {
             if( technicalPoint == null ) {
                 return false;
@@ -214,12 +233,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
 
             // Only reference system ids 1086 and 1084 allow precise point positioning; a null
             // point returns false.
+#if OTHER_DOMAIN_VERSION
             if( (int)technicalPoint.ReferenceSystemId == 1086 ) {
                 return true;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return (int)technicalPoint.ReferenceSystemId == 1084;
+#endif
         }
+#endif
 
         protected IGNSSBaseline GetOrCreateGNSSBaseline( ISetup sourceGNSSInstrumentSetupEntity, GNSSInstrumentSetup targetGNSSInstrumentSetup ) {
             // Baselines are matched by reference identity of source and target, so each setup pair
@@ -229,7 +253,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
 
             if( gnssBaseline == null ) {
                 var newGNSSBaseline = new GNSSBaseline();
+#if OTHER_DOMAIN_VERSION
                 newGNSSBaseline.SetSource( sourceGNSSInstrumentSetupEntity );
+#endif
                 newGNSSBaseline.Target = targetGNSSInstrumentSetup;
 
                 GNSSBaselines.AddChecked( DataSource, newGNSSBaseline );
@@ -248,7 +274,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
 
             var gnssSvInfo = new GNSSSvInfo();
+#if OTHER_DOMAIN_VERSION
             gnssSvInfo.SvCount = satTracked;
+#endif
             gnssSvInfo.SvUsedCount = satUsed;
 
             return gnssSvInfo;

@@ -98,25 +98,39 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 // Both ends of the range are inclusive, so a start exactly on a
                                 // boundary matches the earlier piece. For example, with pieces at
                                 // 0..100 and 100..250, a start of 100 picks the first piece.
+#if OTHER_DOMAIN_VERSION
                                 var partition = horizontalSubAlignments.FirstOrDefault(p => { return (distanceAlong >= p.First) && (distanceAlong <= (p.First + p.Second.Length)); });
+#endif
+#if OTHER_DOMAIN_VERSION
                                 if ((partition == null) || (partition.Second.Segments.Count <= 0))
                                 {
                                     success = false;
                                     break;
                                 }
+#endif
 
                                 // The piece is copied so the shared partition is not changed. It
                                 // keeps the parent's name, description, time and state.
+#if OTHER_DOMAIN_VERSION
                                 var verticalPI = new HorizontalAlignment((HorizontalAlignment)partition.Second) { Name = alignment.Horizontal.Name, Description = alignment.Horizontal.Description, DateTime = alignment.Horizontal.DateTime, State = alignment.Horizontal.State };
+#endif
                                 // The first segment's offset becomes the new alignment's start
                                 // distance, and then every offset is cleared. The station is
                                 // therefore carried by the alignment, not by the segments.
+#if OTHER_DOMAIN_VERSION
                                 var startDistanceAlong = verticalPI.Segments[0].DeltaStartDistanceAlong;
+#endif
+#if OTHER_DOMAIN_VERSION
                                 verticalPI.Segments.ForEach(p => ((HorizontalAlignmentSegment)p).DeltaStartDistanceAlong = 0.0);
+#endif
 
                                 // Make sure the PI is closed (update its shape)...
+#if OTHER_DOMAIN_VERSION
                                 verticalPI.Shape = ShapeBuilder.CreateCurve(verticalPI);
+#endif
+#if OTHER_DOMAIN_VERSION
                                 separatedAlignments.Add(CreateAlignment(new Alignment(alignment) { StartDistanceAlong = startDistanceAlong, Horizontal = verticalPI }, alignmentMember)); // Create the new alignment pair...
+#endif
                             }
                         }
 
@@ -156,6 +170,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (crossSection == null)
                 return;
 
+#if OTHER_DOMAIN_VERSION
             foreach (var crossSectionDetail in crossSectionDetails.Where(p => p.HasPointConnections))
             {
                 var crossSectionComponent = crossSection.Components.FirstOrDefault(p => string.Equals(p.Name, crossSectionDetail.Name));
@@ -226,10 +241,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                 }
             }
+#endif
 
             // If all vertex connections of a connection kind (next cross-section) from the previous cross-sections are connected to a vertex in this cross-section with the same name, remove the extraneous "next" connections...
             if (previousCrossSection != null)
             {
+#if OTHER_DOMAIN_VERSION
                 foreach (var previousCrossSectionComponent in previousCrossSection.Components.Where(p => p.HasPointConnections))
                 {
                     var totalConnections = 0;
@@ -251,6 +268,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         foreach (var point in previousCrossSectionComponent.Points.WhereNotNull())
                             point.Connections = null;
                 }
+#endif
             }
         }
 
@@ -260,7 +278,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                // Each curve becomes one segment with zero offset. Collinear vertices are reduced
                // first.
+#if OTHER_DOMAIN_VERSION
                return new HorizontalAlignmentSegment() { DeltaStartDistanceAlong = 0.0, Geometry = new HorizontalCurveSegment() { Curve = ShapeBuilder.ReduceCollinearityCurve(curve) } };
+#endif
             }
             return null;
         }
@@ -270,7 +290,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // An empty name falls back to the generic vertical alignment label. The timestamp is
             // the local time of import.
             var verticalAlignment = new VerticalAlignment() { Name = !string.IsNullOrEmpty(name) ? name : Resources.EntityLabel_VerticalAlignment, Description = description, State = alignmentState, DateTime = DateTime.Now };
+#if OTHER_DOMAIN_VERSION
             verticalAlignment.Segments.AddRange(VerticalAlignmentSegmentBuilder.Assemble(verticalCurveSegments.Select(p => new VerticalAlignmentSegment() { DeltaStartDistanceAlong = 0.0, Geometry = p })));
+#endif
 
             // Make sure the vertical alignment is closed (update its shape)...
             if (verticalAlignment.Segments.Count > 0)
@@ -323,8 +345,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return;
 
             // The line is read through its curve base type for its start station and height.
+#if OTHER_DOMAIN_VERSION
             if (double.IsNaN(predecessorVerticalLineSegment.Grade))
                 predecessorVerticalLineSegment.Grade = CalculateGrade(((VerticalCurveSegment)predecessorVerticalLineSegment).StartDistanceAlong, ((VerticalCurveSegment)predecessorVerticalLineSegment).StartHeight, verticalCurveSegment.StartDistanceAlong, verticalCurveSegment.StartHeight);
+#endif
             if (double.IsNaN(((VerticalCurveSegment)predecessorVerticalLineSegment).HorizontalLength))
                 predecessorVerticalLineSegment.HorizontalLength = verticalCurveSegment.StartDistanceAlong - predecessorVerticalLineSegment.StartDistanceAlong;
         }

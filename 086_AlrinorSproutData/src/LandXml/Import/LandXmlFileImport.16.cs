@@ -108,7 +108,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 if(roadElement == null)
                 {
                     // If there is no name, a predefined name is used.
+#if OTHER_DOMAIN_VERSION
                     roadElement = new RoadElement() { Name = string.IsNullOrEmpty(name) ? GetPredefinedRoadElementName() : name };
+#endif
                     roadElements.Add(roadElement);
                 }
                 foreach(IRoadElementComponent component in roadElement.Components)
@@ -123,7 +125,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
                 // stringLines must not be null here, although the overload that follows accepts
                 // null.
+#if OTHER_DOMAIN_VERSION
                 roadElement.Components.AddRange(stringLines.Select(c => new RoadElementComponent(c)));
+#endif
             }
 
             // The alignments list is always empty here, so only the string lines and any newly
@@ -175,7 +179,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The cross-sections are appended after any the road already has. Only the new
                 // batch is sorted by station.
+#if OTHER_DOMAIN_VERSION
                 road.CrossSections.AddRange(crossSections.OrderBy(c => c.Station));
+#endif
             }
 
             if(stringLines != null && stringLines.Count > 0)
@@ -326,28 +332,40 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         )
         {
             // Get the new values
+#if OTHER_DOMAIN_VERSION
             if(!TryParsePointOfVerticalIntersectionValue(pointOfVerticalIntersection, out double newStation,
                                                          out double newElevation))
                 return;
+#endif
             VerticalLineSegment newVerticalCurveSegment = new VerticalLineSegment
             {
+#if OTHER_DOMAIN_VERSION
                 StartDistanceAlong = newStation,
+#endif
+#if OTHER_DOMAIN_VERSION
                 StartHeight = newElevation
+#endif
             };
 
             // Check for fault tolerance
             IVerticalCurveSegment lastVerticalCurveSegment = verticalCurveSegments.LastOrDefault();
+#if OTHER_DOMAIN_VERSION
             if(lastVerticalCurveSegment != null &&
                ((newStation - lastVerticalCurveSegment.StartDistanceAlong) < -0.001))
             {
                 Logger.Info(CultureInfo.InvariantCulture, "StartDistanceAlong {0} will be reduced to {1} ",
                     lastVerticalCurveSegment.StartDistanceAlong, newStation);
             }
+#endif
             ProcessVerticalLineSegment(verticalCurveSegments.LastOrDefault() as VerticalLineSegment, newVerticalCurveSegment);
             verticalCurveSegments.Add(newVerticalCurveSegment);
 
+#if OTHER_DOMAIN_VERSION
             previousStation = newStation;
+#endif
+#if OTHER_DOMAIN_VERSION
             previousElevation = newElevation;
+#endif
         }
 
         /// <summary>Adds a parabolic vertical element to the specified list of vertical curve segments.</summary>

@@ -26,7 +26,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var crossSectionComponents = new List<ICrossSectionComponent>();
             // Computed once across all cross sections, so one positioned point anywhere keeps the
             // original sides for every detail.
+#if OTHER_DOMAIN_VERSION
             bool hasValidPositions = designCrossSections.Any(kv => kv.Value.DesignCrossSectionDetails.Any(d => d.CrossSectionConstructionPoints.Any(p => p.Position.HasValue)));
+#endif
 
             foreach (KeyValuePair<string, DesignCrossSection> designCrossSection in designCrossSections)
             {
@@ -44,7 +46,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                         // If no construction point in any cross section has a position, sides are
                         // meaningless and every detail is numbered in a single NoSide sequence.
+#if OTHER_DOMAIN_VERSION
                         detail.Side = hasValidPositions ? detail.Side : SideOfAlignment.NoSide;
+#endif
                         int sidePosition;
 
                         // Positions are counted per side and per cross section, starting at 0;
@@ -128,29 +132,41 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // create dom-points
             var crossSectionPoints = new List<CrossSectionConstructionPoint>();
+#if OTHER_DOMAIN_VERSION
             var points = ParsePntList2D(pntList2D).ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (points.Count < 2)
             {
                 return crossSectionPoints;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var names = new List<string>(points.Count);
+#endif
             if (vertexNames != null)
             {
                 // Names are split on commas without trimming, so "a, b" gives a second name with a
                 // leading space.
+#if OTHER_DOMAIN_VERSION
                 names.AddRange(vertexNames.Split(','));
+#endif
             }
 
+#if OTHER_DOMAIN_VERSION
             for (int count = 0; count < points.Count; count++)
             {
                 crossSectionPoints.Add(new CrossSectionConstructionPoint
                                        {
+#if OTHER_DOMAIN_VERSION
                                            Position = Point2.ToVector2(points[count]),
+#endif
                                            Name = names.Count > count ? names[count] : null
                                        });
             }
+#endif
 
             return crossSectionPoints;
         }
@@ -190,9 +206,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         protected FacilityPart CreateFacilityPart(DataContext context, string name, string description)
         {
             var road = new Dom.Infrastructure.Road.Road();
+#if OTHER_DOMAIN_VERSION
             road.Name = string.IsNullOrEmpty(name) ? GetPredefinedRoadName() : name;
+#endif
             road.Description = description;
+#if OTHER_DOMAIN_VERSION
             road.Rank = ++context.FacilityPartRank;
+#endif
             return road;
         }
 
@@ -214,7 +234,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 switch (entry.Key)
                 {
-                    case Constants.Color:
+                    case LandXmlConstants.Color:
 
                         if (string.IsNullOrEmpty(entry.Value))
                         {
@@ -222,7 +242,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         }
 
                         Color color;
-                        if (!Conversion.TryParseColor(entry.Value, out color))
+                        if (!Alrinor.Sprout.Data.LandXml.Conversion.TryParseColor(entry.Value, out color))
                         {
                             continue;
                         }
@@ -230,7 +250,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         style.Value.StrokeColor = color;
                         break;
 
-                    case Constants.Thickness:
+                    case LandXmlConstants.Thickness:
 
                         if (string.IsNullOrEmpty(entry.Value))
                         {
@@ -246,9 +266,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         style.Value.SetStrokeThickness7200Dpi(thickness);
                         break;
 
-                    case Constants.LineStyle:
+                    case LandXmlConstants.LineStyle:
 
-                        int pattern = Conversion.ParseStrokeStyle(entry.Value);
+                        int pattern = Alrinor.Sprout.Data.LandXml.Conversion.ParseStrokeStyle(entry.Value);
                         // A parsed pattern of 0 is treated as no pattern and leaves the style
                         // untouched.
                         if (pattern != 0)
@@ -290,7 +310,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             List<string> designSurfaceCodes;
-            if (!featureCodes.TryGetValue(Constants.DesignTerrainTriangles, out designSurfaceCodes))
+            if (!featureCodes.TryGetValue(LandXmlConstants.DesignTerrainTriangles, out designSurfaceCodes))
             {
                 return;
             }
@@ -317,7 +337,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     designCenterAlignment = GetCenterline(alignments) as IAlignment;
                     roadCenterlines.Add(designCenterAlignment);
 
+#if OTHER_DOMAIN_VERSION
                     crossSections.AddRange(existingCrossSections.Where(cs => cs.Setup?.Center?.Position != null));
+#endif
                 }
             }
 
@@ -329,7 +351,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 if (existingAlignments.TryGetValue(entry, out IList<Alignment> alignments))
                 {
+#if OTHER_DOMAIN_VERSION
                     designFeatures.AddRange(alignments.Where(a => a.Setup?.Center?.Position != null).Select(a => new RoadElementComponent { Feature = a }));
+#endif
                 }
                 else if (existingStringLines.TryGetValue(entry, out IList<Alignment> stringlines))
                 {
@@ -352,7 +376,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Determines daylight child features on surfaces defined by cross sections giving
                 // the different daylight behavior.
+#if OTHER_DOMAIN_VERSION
                 DetermineDaylightConnections(crossSections);
+#endif
 
                 var stringLineResults = StringLineBuilder.CreateStringLines(crossSections, designCenterAlignment, null,
                     additionalStringLineNames);
@@ -365,6 +391,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         stringLines.Add(stringlineAlignment);
                         designFeatures.Add(new RoadElementComponent { Feature = stringlineAlignment });
                         //CrossSectionComponents Materials in the Cross section can be outdated. We need to assign correct RoadElement here
+#if OTHER_DOMAIN_VERSION
                         foreach (var camponent in crossSections.SelectMany(c => c.CrossSectionComponents))
                         {
                             if (string.Equals(camponent.RoadElement?.Name, stringLineResult.Material))
@@ -372,6 +399,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 camponent.RoadElement = roadElement;
                             }
                         }
+#endif
                     }
                 }
             }
@@ -393,7 +421,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             List<string> baseCodes;
-            if (featureCodes.TryGetValue(Constants.Base, out baseCodes))
+            if (featureCodes.TryGetValue(LandXmlConstants.Base, out baseCodes))
             {
                 // Several components may share one feature id, so each id maps to a list and all
                 // of them get flagged.

@@ -45,10 +45,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // the cross-section id, the direction and hash-code markers, the cross-section
                 // name and the template itself, so a template is never merged across different
                 // cross sections.
+#if OTHER_DOMAIN_VERSION
                 var templates = CrossSectionComponentTemplates.GetOrAdd(string.Concat(crossSection.Id, XmlAttribute.Direction, crossSection.Name, PropertyName.HashCode, template), _ => new HashSet<ICrossSectionComponentTemplate>());
+#endif
                 // Matching uses IdEquals, not reference equality, so a template with the same id
                 // as an earlier one counts as a duplicate even when it is a separate instance.
+#if OTHER_DOMAIN_VERSION
                 var templateInFile = templates.FirstOrDefault(u => u.IdEquals(template));
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (templateInFile == null)
                 {
                     templates.Add(template);
@@ -59,6 +64,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // matching component points to one shared template object.
                     component.Template = templateInFile;
                 }
+#endif
 
                 // This runs after the possible rebinding, so usages are recorded against the
                 // shared template. One entry then lists every component that uses it.
@@ -238,6 +244,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return false;
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Parses the point of vertical intersection.
         /// </summary>
@@ -269,11 +276,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Values are read with the invariant culture so a decimal point parses the same on
             // every machine. They are then converted from the basic unit into this file's linear
             // unit.
+#if OTHER_DOMAIN_VERSION
             station = double.Parse(splitText[0], CultureInfo.InvariantCulture).ConvertFromTo(LinearUnit.Basic, LinearUnit);
+#endif
+#if OTHER_DOMAIN_VERSION
             elevation = double.Parse(splitText[1], CultureInfo.InvariantCulture).ConvertFromTo(LinearUnit.Basic, LinearUnit);
+#endif
 
             return true;
         }
+#endif
 
         #region RoadElement and Components converting
         protected void CreateRoadElementComponents(List<IAlignment> existingAlignments, List<IAlignment> existingStringLines,
@@ -291,14 +303,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (crossSections != null && crossSections.Count > 0)
             {
+#if OTHER_DOMAIN_VERSION
                 var lstRoadElements = new IdentitySet<IAlignment>(crossSections.Select(cs => cs.LocatedBy).WhereNotNull());
+#endif
                 // When every cross section is located by the same alignment and that alignment is
                 // among the existing ones, it becomes the centerline instead of the one
                 // GetCenterline picked.
+#if OTHER_DOMAIN_VERSION
                 if (lstRoadElements.Count == 1 && existingAlignments.Contains(lstRoadElements.First(), IdentityComparer.Instance))
                 {
                     centerline = lstRoadElements.First();
                 }
+#endif
             }
 
             IEnumerable<StringLineBuilder.StringLineResult> results = null;
@@ -311,7 +327,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 roadCenterlines.Add(centerline);
                 // Daylight connections are worked out on the cross sections before string lines
                 // are generated from them.
+#if OTHER_DOMAIN_VERSION
                 DetermineDaylightConnections(crossSections);
+#endif
                 results = StringLineBuilder.CreateStringLines(crossSections, centerline, null, out boundariesPerRoadElement);
             }
 
@@ -319,6 +337,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (results != null)
             {
+#if OTHER_DOMAIN_VERSION
                 foreach (var resultsByCalculatedRe in results.GroupBy(r => r.RoadElementName))
                 {
                     var sls = new List<IAlignment>();
@@ -355,6 +374,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         roadElements.Add(roadElement);
                     }
                 }
+#endif
             }
 
             // The general element is created only when there is more than one alignment or there
@@ -363,16 +383,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 var generalRoadElement = new RoadElement
                 {
+#if OTHER_DOMAIN_VERSION
                     Name = GetPredefinedRoadElementName(),
+#endif
                     LocatedBy = centerline
                 };
                 if (centerline is not null)
                 {
                     // Every alignment except the centerline, compared by Id, becomes a component
                     // of the general element. Without a centerline, no alignments are added here.
+#if OTHER_DOMAIN_VERSION
                     generalRoadElement.Components.AddRange(existingAlignments.Where(a => a.Id != centerline.Id).Select(a => new RoadElementComponent(a)));
+#endif
                 }
+#if OTHER_DOMAIN_VERSION
                 generalRoadElement.Components.AddRange(calcStringLines.Select(sl => new RoadElementComponent(sl)));   
+#endif
 
                 roadElements.Add(generalRoadElement);
             }

@@ -34,12 +34,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             get { return this.bsp; }
         }
 
-#if OTHER_VERSION // another version of LevelLineApplications; the one built is in LandXmlFileImport.9.cs
         protected Dictionary<string, LevelLineApplication> LevelLineApplications
         {
             get { return this.bsq; }
         }
-#endif
 
         protected Dictionary<string, ILevelSetoutResult> LevelSetoutResults
         {
@@ -55,8 +53,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The 2D alignment is copied into a new Alignment, so the passed-in object is not
             // modified.
             var result = new Alignment((Alignment)alignment);
+#if OTHER_DOMAIN_VERSION
             result.AddVerticalAlignment(verticalAlignment);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (result.Alignment2D != null)
             {
                 var vAlign = (IVerticalAlignment)verticalAlignment;
@@ -80,12 +81,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 result.Alignment3D = result3D;
             }
+#endif
 
             // Runs for a freshly built 3D alignment and also for one already carried over by the
             // copy.
             if (result.Alignment3D != null)
             {
+#if OTHER_DOMAIN_VERSION
                 result.Alignment3D.AddVerticalAlignment(verticalAlignment);
+#endif
             }
 
             return result;
@@ -319,14 +323,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // A NaN length is treated as 0, so the end station becomes the start station. For
                 // example, start 100 and length 50 give an end of 150.
+#if OTHER_DOMAIN_VERSION
                 var stationEnd = lastGeometry.StartStation + (!double.IsNaN(lastGeometry.Length) ? lastGeometry.Length : 0.0);
+#endif
 
                 // The new profile must start at or after the end of the existing one. A gap is
                 // accepted, but an overlap beyond the precision tolerance rejects the merge.
+#if OTHER_DOMAIN_VERSION
                 if (!(stationEnd < firstGeometry.StartStation) && !MathPrecision.AlmostEqual(stationEnd, firstGeometry.StartStation))
                 {
                     return false;
                 }
+#endif
             }
 
             ((IVerticalAlignment)existingVerticalAlignment).Segments.AddRange(((IVerticalAlignment)newVerticalAlignment).Segments);
@@ -487,29 +495,45 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return result;
         }
 
+#if OTHER_DOMAIN_VERSION
         private string GetPredefinedRoadElementName()
         {
             // Uses the file name with its extension. A number is appended when that name is
             // already taken, and the result is recorded to keep later names unique.
+#if OTHER_DOMAIN_VERSION
             var result = NumberedNameBuilder.AppendNumberIfNameExits(
                 Path.GetFileName(this.DataSource),
                 this.predefinedRoadElementNames);
+#endif
+#if OTHER_DOMAIN_VERSION
             this.predefinedRoadElementNames.Add(result);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return result;
+#endif
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         private string GetPredefinedRoadName()
         {
             // Same as above but without the extension, tracked in a separate set from the road
             // element names.
+#if OTHER_DOMAIN_VERSION
             var result = NumberedNameBuilder.AppendNumberIfNameExits(
                 Path.GetFileNameWithoutExtension(this.DataSource),
                 this.predefinedRoadNames);
+#endif
+#if OTHER_DOMAIN_VERSION
             this.predefinedRoadNames.Add(result);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             return result;
+#endif
         }
+#endif
         #endregion
     }
 }

@@ -175,7 +175,9 @@ using System.Globalization;
         {
             if (transformationSet == null)
             {
+#if OTHER_DOMAIN_VERSION
                 throw new ArgumentNullException(Resources.Transformation_set_cannot_be_null);
+#endif
             }
             // An explicitly set kind always wins. Otherwise the kind is inferred: no ellipsoid
             // gives None, a datum transformation with Twostep or Onestep parameters gives a local
@@ -219,8 +221,8 @@ using System.Globalization;
             Transformation transformation = CreateTransformation(fcDatumTransformation);
             TransformationSet transformation_set = new TransformationSet
             {
-                GeoidModel = Conversion.CreateGeoidModel(fcGeoidModel),
-                CscsModel = Conversion.CreateCscsModel(fcCSCSModel)
+                GeoidModel = Alrinor.Sprout.Data.LandXml.Conversion.CreateGeoidModel(fcGeoidModel),
+                CscsModel = Alrinor.Sprout.Data.LandXml.Conversion.CreateCscsModel(fcCSCSModel)
             };
             if (fcProjectedTransformation == null)
             {
@@ -445,7 +447,7 @@ using System.Globalization;
                         }
                         break;
                     case "height":
-                        hybrid3D.HeightKind = Conversion.ParseHeightKind(FCTransformationAttribute.Value.ToString());
+                        hybrid3D.HeightKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseHeightKind(FCTransformationAttribute.Value.ToString());
                         break;
                     case "position":
                         // The value must be a string-to-string dictionary; any other type makes

@@ -35,6 +35,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ILevelMeasurement? previousMeasurement = null;
             // Only reduced backsight, foresight and intermediate readings take part, in creation
             // order, so measurements must carry creation times that reflect the survey sequence.
+#if OTHER_DOMAIN_VERSION
             foreach (var measurement in levelSetup.Measurements
                                                   .OrderBy(measurement => measurement.CreationDateTime)
                                                   .Where(measurement => measurement.Kind == LevelMeasurementKind.ReducedBacksight
@@ -52,6 +53,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 previousMeasurement = measurement;
             }
+#endif
         }
 
         /// <summary>
@@ -68,12 +70,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // Measurements of unknown kind or without a data source are dropped and never reach
             // the setup.
+#if OTHER_DOMAIN_VERSION
             if ((levelMeasurement == null)
               || (levelMeasurement.Kind == LevelMeasurementKind.Unknown)
               || (levelMeasurement.DataSource == null))
             {
                 return;
             }
+#endif
 
             if (levelMeasurement.Kind == LevelMeasurementKind.Backsight)
             {
@@ -81,7 +85,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // point.
                 if (levelSetup.Measurements.Any(m => m.Kind == LevelMeasurementKind.Backsight))
                 {
+#if OTHER_DOMAIN_VERSION
                     UpdateLevelMeasurementKind(levelMeasurement, LevelMeasurementKind.BackPoint);
+#endif
                 }
             }
 
@@ -91,7 +97,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // readings.
                 if (levelSetup.Measurements.Any(m => m.Kind == LevelMeasurementKind.Slash))
                 {
+#if OTHER_DOMAIN_VERSION
                     UpdateLevelMeasurementKind(levelMeasurement, LevelMeasurementKind.Postslash);
+#endif
                 }
             }
 
@@ -103,9 +111,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     = levelSetup.Measurements
                                 .OfType<ILevelReducedMeasurement>()
                                 .Where(lrm => lrm.Kind == LevelMeasurementKind.ReducedForesight);
+#if OTHER_DOMAIN_VERSION
                 var prevMeasurements = levelSetup.Measurements
                                                  .Where(m => m.DataSourceKey == levelReducedMeasurement.DataSourceKey)
                                                  .ToList();
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (prevMeasurements.Count > 0)
                 {
                     // Measurements from the same data source are attached to the reduced
@@ -117,6 +128,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         levelReducedMeasurement.Measurements.Add(levelMeasurement2);
                     }
                 }
+#endif
             }
 
             // The measurement is added after the reduced-measurement lookup, so it never collects
@@ -129,22 +141,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         protected Dictionary<string, TPSInstrumentDetail> TPSInstrumentDetails => this.bst;
 
-#if OTHER_VERSION // another version of TPSInstrumentSetups; the one built is in LandXmlFileImport.9.cs
         protected Dictionary<string, TPSInstrumentSetup> TPSInstrumentSetups => this.bsu;
-#endif
 
 
         protected List<TPSTraverseApplication> TPSTraverseApplications => this.bsv;
 
+#if OTHER_DOMAIN_VERSION
         protected static bool CanAddAsTpsSetupObservation(ITPSInstrumentSetup? tpsInstrumentSetup, TPSInstrumentMeasurement tpsMeasurement)
         {
             // A measurement may be added once per setup application; a setup with no application
             // or no observations accepts any measurement, a null setup none.
+#if OTHER_DOMAIN_VERSION
             return (tpsInstrumentSetup != null)
                    && ((tpsInstrumentSetup.Application == null)
                        || (tpsInstrumentSetup.Application.SetupObservations.Count == 0)
                        || tpsInstrumentSetup.Application.SetupObservations.All(tpsSetupObservation => !ReferenceEquals(tpsSetupObservation.Measurement, tpsMeasurement)));
+#endif
         }
+#endif
 
         /// <summary>
         /// Tries to parse a value which is a division.
@@ -220,7 +234,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 || !this.tpsTargets.TryGetValue(targetSetupID, out result))
             {
                 var tpsTarget = new TPSTarget();
+#if OTHER_DOMAIN_VERSION
                 tpsTarget.TargetHeight = targetHeight;
+#endif
                 // The reflector is shared through the reflector collection, keyed by an empty name
                 // and the prism constant.
                 tpsTarget.Reflector = this.tpsReflectors.GetOrAdd(new TPSReflector(string.Empty, prismConstant, this.DataSource));
@@ -240,9 +256,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // When a target point is given, a fresh target is returned that copies height and
             // reflector, so the cached target is never bound to a point.
             var tpsTarget2 = new TPSTarget();
+#if OTHER_DOMAIN_VERSION
             tpsTarget2.TargetHeight = result.TargetHeight;
+#endif
             tpsTarget2.Reflector = result.Reflector;
+#if OTHER_DOMAIN_VERSION
             tpsTarget2.Target = target;
+#endif
             return tpsTarget2;
         }
 
@@ -268,6 +288,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return new KeyValuePair<string, TechnicalPoint>(string.Empty, null);
         }
 
+#if OTHER_DOMAIN_VERSION
         protected bool IsTPSBacksightMeasurement(string targetPntRef, double horizAngle,
                                                  TechnicalPoint? backsightPoint,
                                                  double backsightCircle)
@@ -288,9 +309,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // Without a matching target point, the measurement counts as a backsight when its
             // horizontal angle is within 0.0001 radians of the backsight circle.
+#if OTHER_DOMAIN_VERSION
             return DoublesExtensions.IsEqual(backsightCircle, horizAngle, 0.0001,
                                              AngularUnit.Radians);
+#endif
         }
+#endif
 
         protected void ProcessObservationInfoCodes(TPSInstrumentMeasurement? tpsMeasurement, Dictionary<string, string>? featureCodes)
         {
@@ -318,7 +342,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                         break;
                     case "observationInfoCode-EDMMode":
-                        tpsMeasurement.EDMKind = Conversion.ParseEDMKind(item.Value);
+                        tpsMeasurement.EDMKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseEDMKind(item.Value);
                         break;
                     case "prismType":
                         tpsReflector.Value.Name = item.Value;

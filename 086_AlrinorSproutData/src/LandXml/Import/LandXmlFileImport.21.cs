@@ -135,22 +135,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             tpsTraverseApplication.Operator = item.Value;
             break;
           case "adjustmentMethod":
-            tpsTraverseParameter.AdjustmentMethod = Conversion.ParseTraverseMethod(item.Value);
+            tpsTraverseParameter.AdjustmentMethod = Alrinor.Sprout.Data.LandXml.Conversion.ParseTraverseMethod(item.Value);
             break;
           case "angleBalanceMethod":
-            tpsTraverseParameter.AngleBalanceMethod = Conversion.ParseTraverseBalanceMethod(item.Value);
+            tpsTraverseParameter.AngleBalanceMethod = Alrinor.Sprout.Data.LandXml.Conversion.ParseTraverseBalanceMethod(item.Value);
             break;
           case "heightBalanceMethod":
-            tpsTraverseParameter.HeightBalanceMethod = Conversion.ParseTraverseBalanceMethod(item.Value);
+            tpsTraverseParameter.HeightBalanceMethod = Alrinor.Sprout.Data.LandXml.Conversion.ParseTraverseBalanceMethod(item.Value);
             break;
           case "scaleFactor":
-            tpsTraverseParameter.ApplyComputedScale = Conversion.ParseBool(item.Value);
+            tpsTraverseParameter.ApplyComputedScale = Alrinor.Sprout.Data.LandXml.Conversion.ParseBool(item.Value);
             break;
           case "useStartAzimuth":
-            tpsTraverseApplication.UseStartAzimuth = Conversion.ParseBool(item.Value);
+            tpsTraverseApplication.UseStartAzimuth = Alrinor.Sprout.Data.LandXml.Conversion.ParseBool(item.Value);
             break;
           case "useEndAzimuth":
-            tpsTraverseApplication.UseEndAzimuth = Conversion.ParseBool(item.Value);
+            tpsTraverseApplication.UseEndAzimuth = Alrinor.Sprout.Data.LandXml.Conversion.ParseBool(item.Value);
             break;
           case "startAzimuth":
             startAzimuth = double.Parse(item.Value, CultureInfo.InvariantCulture).ToAngle(DirectionUnit);
@@ -179,14 +179,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if (tpsTraverseApplication == null || tpsTraverseSetups == null || tpsTraverseControlPoints == null) return false;
 
       // Create dictionary with associated measurements for the station/setup
+#if OTHER_DOMAIN_VERSION
       var groupedMeasurements = Measurements
         .WhereNotNull()
         .GroupBy(x => x.Setup, new IdentityComparer<ISetup>())
         .ToDictionary(x => x.Key, x => x.ToList(), new IdentityComparer<ISetup>());
+#endif
 
       // Measurements are grouped by setup reference identity, not by value equality. A station
       // must therefore be the same object the measurements point to.
+#if OTHER_DOMAIN_VERSION
       var measurements = ProcessTPSTraverseStations(tpsTraverseApplication, tpsTraverseSetups, tpsTraverseControlPoints, groupedMeasurements);
+#endif
 
       // The closing foresight is built from the last station's measurements toward the EndStation
       // point. This is only done when every station was linked successfully.

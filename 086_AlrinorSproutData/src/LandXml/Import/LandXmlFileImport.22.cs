@@ -47,16 +47,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			// Groups by reference identity, so two setups with equal values still count as
 			// separate keys. Measurements are visited setup by setup, and the first matching
 			// measurement found wins.
+#if OTHER_DOMAIN_VERSION
 			var measurementsBySetup =
 				Measurements.WhereNotNull()
 					.GroupBy(x => x.Setup, new IdentityComparer<ISetup>())
 					.ToDictionary(x => x.Key, x => x.ToList(), new IdentityComparer<ISetup>());
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			foreach (var keyValuePair in measurementsBySetup)
 			{
 				foreach (var measurement in keyValuePair.Value)
 				{
+#if OTHER_DOMAIN_VERSION
 					ITechnicalPoint p = measurement?.TargetTechnicalPoint();
+#endif
 
 					if (p is null)
 					{
@@ -68,7 +73,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 						continue;
 					}
 
+#if OTHER_DOMAIN_VERSION
 					setup = measurement.Setup as ITPSInstrumentSetup;
+#endif
 
 					// A measurement from a setup that is not a total-station setup is skipped, and
 					// the search goes on with the next one.
@@ -80,6 +87,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					return true;
 				}
 			}
+#endif
 
 			return false;
 		}

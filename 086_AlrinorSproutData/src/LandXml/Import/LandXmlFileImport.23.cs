@@ -20,10 +20,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
     internal partial class LandXmlFileImport : LandXmlFile {
 
         protected internal partial struct CurveInfo {
+#if OTHER_DOMAIN_VERSION
             public override string ToString() {
                 // Curve may be null, in which case the text starts with the localized label.
+#if OTHER_DOMAIN_VERSION
                 return this.Curve?.GetType().ToString() + ReadOnlyLocalizables.MiriNorResources.Alignment_Start + FastConvert.ToString(this.StartDistanceAlong, 4);
+#endif
             }
+#endif
         }
 
         protected struct CrossSectionDetail {

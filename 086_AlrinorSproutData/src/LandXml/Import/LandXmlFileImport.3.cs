@@ -28,48 +28,63 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // target datum derives its parameter from the datum kind.
             if (TransformationSet.TargetDatum != GeodeticDatumKind.Clarke1866)
             {
+#if OTHER_DOMAIN_VERSION
                 TransformationSet.TargetDatumParameter = TransformationSet.TargetDatum.ToDatumParameter();
+#endif
             }
 
             Ellipsoid sourceEllipsoid;
 
+#if OTHER_DOMAIN_VERSION
             if (unit.TryGetOperand(TransformationSet.SourceEllipsoidId, out sourceEllipsoid))
             {
                 TransformationSet.SourceEllipsoid = sourceEllipsoid;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (unit.TryGetOperand(TransformationSet.SourceProjectionId, out Projection sourceProjection))
             {
                 TransformationSet.SourceProjection = sourceProjection;
             }
+#endif
 
             // Each lookup below swaps the object read from the file for the instance already held
             // by the unit when one with the same Id exists; if none exists, the object read from
             // the file stays in place.
+#if OTHER_DOMAIN_VERSION
             Transformation transBessel = TransformationSet.Transformation;
+#endif
 
             // The out argument overwrites transBessel even when the lookup fails, so the
             // assignment is made only inside the success branch.
+#if OTHER_DOMAIN_VERSION
             if (unit.TryGetOperand(transBessel.Id, out transBessel))
             {
                 TransformationSet.Transformation = transBessel;
             }
+#endif
 
             // Only approximate sets carry an approximative transformation, so other kinds leave
             // that member untouched and never look up its Id.
-            if (TransformationSet.Kind == TransformationSetKind.Approximate)
+            if (TransformationSet.TransformationSetKind == TransformationSetKind.Approximate)
             {
+#if OTHER_DOMAIN_VERSION
                 Transformation approximateTransformation = TransformationSet.ApproximativeTransformation;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (unit.TryGetOperand(approximateTransformation.Id, out approximateTransformation))
                 {
                     TransformationSet.ApproximativeTransformation = approximateTransformation;
                 }
+#endif
             }
 
             // Only a two-step transformation whose source ellipsoid manipulation is a conversion
             // holds its own distinct ellipsoid, which also has to be swapped for the stored
             // catalog instance.
+#if OTHER_DOMAIN_VERSION
             if ((TransformationSet.Transformation is ITwostep twotransBessel) && (twotransBessel.SourceEllipsoidManipulation is
                                                                                   ConversionEllipsoidManipulation conversionEllipsoidManipulation))
             {
@@ -80,7 +95,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     conversionEllipsoidManipulation.DistinctEllipsoid = distinctEllipsoid;
                 }
 
-                if (TransformationSet.Kind == TransformationSetKind.Approximate)
+                if (TransformationSet.TransformationSetKind == TransformationSetKind.Approximate)
                 {
                     Transformation approximativeDistinctEllipsiodTransformation = conversionEllipsoidManipulation.ApproximativeDistinctEllipsiodTransformation;
 
@@ -90,18 +105,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                 }
             }
+#endif
 
             Ellipsoid targetEllipsoid;
 
+#if OTHER_DOMAIN_VERSION
             if (unit.TryGetOperand(TransformationSet.TargetEllipsoidId, out targetEllipsoid))
             {
                 TransformationSet.TargetEllipsoid = targetEllipsoid;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (unit.TryGetOperand(TransformationSet.TargetProjectionId, out Projection targetProjection))
             {
                 TransformationSet.TargetProjection = targetProjection;
             }
+#endif
 
             // These run after all operands are resolved, so they see the catalog instances rather
             // than the ones read from the file.
@@ -131,7 +151,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         break;
 
                     case "Kind":
-                        customized.ProjectionKind = Conversion.ParseCustomizedProjectionKind(x.Value);
+                        customized.ProjectionKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseCustomizedProjectionKind(x.Value);
 
                         break;
                 }
@@ -141,7 +161,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // the type string is parsed only when "Kind" is missing or parses to Unknown.
             if ((customized.ProjectionKind == CustomizedProjectionKind.Unknown) && !string.IsNullOrEmpty(projectionKindAsString))
             {
-                customized.ProjectionKind = Conversion.ParseCustomizedProjectionKind(projectionKindAsString);
+                customized.ProjectionKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseCustomizedProjectionKind(projectionKindAsString);
             }
 
             return customized;
@@ -162,7 +182,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 switch (x.Key)
                 {
                     case "Hemisphere":
-                        utm.Hemisphere = Conversion.ParseHemisphere(x.Value);
+                        utm.Hemisphere = Alrinor.Sprout.Data.LandXml.Conversion.ParseHemisphere(x.Value);
 
                         break;
 
@@ -363,7 +383,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                         break;
                     case "HeightKind":
-                        affineCollocation3D.HeightKind = Conversion.ParseHeightKind(x.Value);
+                        affineCollocation3D.HeightKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseHeightKind(x.Value);
 
                         break;
                 }
@@ -420,7 +440,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                         break;
                     case "HeightKind":
-                        approximate1D.HeightKind = Conversion.ParseHeightKind(x.Value);
+                        approximate1D.HeightKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseHeightKind(x.Value);
 
                         break;
                 }

@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         transformationParam.Scale = Double.Parse(pair.Value, CultureInfo.InvariantCulture);
                         break;
                     case "Model":
-                        transformationParam.ModelKind = Conversion.ParseTransformationModelKind(pair.Value);
+                        transformationParam.ModelKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseTransformationModelKind(pair.Value);
                         break;
                     default:
                         break;
@@ -134,10 +134,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         transformationParam.Scale = Double.Parse(pair.Value, CultureInfo.InvariantCulture);
                         break;
                     case "Model":
-                        transformationParam.ModelKind = Conversion.ParseTransformationModelKind(pair.Value);
+                        transformationParam.ModelKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseTransformationModelKind(pair.Value);
                         break;
                     case "Height":
-                        transformationParam.HeightKind = Conversion.ParseHeightKind(pair.Value);
+                        transformationParam.HeightKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseHeightKind(pair.Value);
                         break;
                     default:
                         break;
@@ -309,7 +309,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // The arc type is parsed separately from the azimuth value, so the two keys
                     // are independent and either may be missing.
                     case "azimuth_at_center_arc_type":
-                        projectionParam.AngleKind = Conversion.ParseAngleKind(pair.Value);
+                        projectionParam.AngleKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseAngleKind(pair.Value);
                         break;
                     case "scale_factor":
                         projectionParam.Scale = Double.Parse(pair.Value, CultureInfo.InvariantCulture);
@@ -359,7 +359,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         /// <summary>
         /// Builds rectified skewed orthometric parameters. This is the only projection builder with
-        /// a Rectify flag, which is parsed by Conversion.ParseBool.
+        /// a Rectify flag, which is parsed by Alrinor.Sprout.Data.LandXml.Conversion.ParseBool.
         /// </summary>
         private ProjectionParam CreateRectifiedSkewedOrthometricProjectionParameters(Dictionary<string, string> fcProjection)
         {
@@ -392,13 +392,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             .ToAngle(AngularUnit);
                         break;
                     case "azimuth_at_center_arc_type":
-                        projectionParam.AngleKind = Conversion.ParseAngleKind(pair.Value);
+                        projectionParam.AngleKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseAngleKind(pair.Value);
                         break;
                     case "scale_factor":
                         projectionParam.Scale = Double.Parse(pair.Value, CultureInfo.InvariantCulture);
                         break;
                     case "Rectify":
-                        projectionParam.Rectify = Conversion.ParseBool(pair.Value);
+                        projectionParam.Rectify = Alrinor.Sprout.Data.LandXml.Conversion.ParseBool(pair.Value);
                         break;
                     default:
                         break;

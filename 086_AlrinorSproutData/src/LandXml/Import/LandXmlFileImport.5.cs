@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     using System;
@@ -490,7 +491,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // partly initialised importer can exist.
             if (stream == null)
             {
-                throw new ArgumentNullException(Resources.LandXmlFileIncomplete);
+                throw new ArgumentNullException(Properties.Resources.LandXmlFileIncomplete);
             }
 
             // These defaults take effect whenever the file does not declare its own units. Later
@@ -499,11 +500,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // apart, because geographic coordinates and general angles are converted with
             // different units.
             this.LinearUnit = LinearUnit.Meter;
-            this.LatLongAngularUnit = AngularUnit.DecimalDegree;
-            this.AngularUnit = AngularUnit.Radian;
-            this.AreaUnit = AreaUnit.Meter;
+            this.LatLongAngularUnit = AngularUnit.DecimalDegrees;
+            this.AngularUnit = AngularUnit.Radians;
+            this.AreaUnit = AreaUnit.SquareMeter;
             this.DiameterUnit = LinearUnit.Meter;
-            this.DirectionUnit = AngularUnit.Radian;
+            this.DirectionUnit = AngularUnit.Radians;
             this.ElevationUnit = LinearUnit.Meter;
             this.HeightUnit = LinearUnit.Meter;
             this.PressureUnit = PressureUnit.Pascal;
@@ -514,13 +515,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The CRS is built once, as a new instance from the default, and the field is
             // readonly. Later steps can change its contents, but they can never replace the object
             // itself.
-            this.crs = new CoordinateReferenceSystem(CoordinateReferenceSystem.Default);
+            this.crs = new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid);
 
             // Both unit checks are handed the same stream instance that the constructor received.
             // Any change either check makes to the stream's position is therefore visible to the
             // other check and to later readers of that stream.
+#if OTHER_DOMAIN_VERSION
             this.directionUnitSpecified = IsDirectionUnitSpecified(stream);
+#endif
+#if OTHER_DOMAIN_VERSION
             this.elevationUnitSpecified = IsElevationUnitSpecified(stream);
+#endif
         }
         #endregion
 
@@ -664,7 +669,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 
         /// <summary> the source file crs </summary>
-#if OTHER_VERSION // another version of CRS; the one built is in LandXmlFileImport.9.cs
         protected CoordinateReferenceSystem CRS
         {
             get
@@ -674,7 +678,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return this.crs;
             }
         }
-#endif
 
         /// <summary> defines linear unit for diameter </summary>
         protected LinearUnit DiameterUnit
@@ -753,7 +756,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 
         /// <summary> All GNSS baselines </summary>
-#if OTHER_VERSION // another version of GNSSBaselines; the one built is in LandXmlFileImport.9.cs
         protected ChunkedCollection<IGNSSBaseline> GNSSBaselines
         {
             get
@@ -761,7 +763,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return this.gnssBaselines;
             }
         }
-#endif
 
         /// <summary> The found GNSS instrument setup entities </summary>
         protected Dictionary<string, GNSSInstrumentSetupEntity> GNSSInstrumentSetupEntities
@@ -809,7 +810,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 
         /// <summary> All Images </summary>
-#if OTHER_VERSION // another version of Images; the one built is in LandXmlFileImport.9.cs
         protected Dictionary<string, Image> Images
         {
             get
@@ -817,7 +817,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return this.images;
             }
         }
-#endif
 
         /// <summary> All interior orientations </summary>
         protected Dictionary<string, InteriorOrientation> InteriorOrientations
@@ -939,7 +938,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                     else if (key == "")
                     {
-                        onestep.HeightKind = Conversion.ParseHeightKind(entry.Value.ToString());
+                        onestep.HeightKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseHeightKind(entry.Value.ToString());
                     }
                     else if (key == "")
                     {
@@ -993,7 +992,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     }
                     else if (key == "")
                     {
-                        twostep.HeightKind = Conversion.ParseHeightKind(entry.Value.ToString());
+                        twostep.HeightKind = Alrinor.Sprout.Data.LandXml.Conversion.ParseHeightKind(entry.Value.ToString());
                     }
                     else if (key == "")
                     {
@@ -1067,13 +1066,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // aborts the projection. False easting and northing are interpreted in the
                     // file's LinearUnit; for example, "1000" with LinearUnit.Meter becomes a
                     // distance of 1000 m.
-                    transverseMercator.FalseE = Math.Units.Extensions.ToDistance(
+                    transverseMercator.FalseE = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(
                         double.Parse(value, CultureInfo.InvariantCulture),
                         this.LinearUnit);
                 }
                 else if (key == "")
                 {
-                    transverseMercator.FalseN = Math.Units.Extensions.ToDistance(
+                    transverseMercator.FalseN = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance(
                         double.Parse(value, CultureInfo.InvariantCulture),
                         this.LinearUnit);
                 }
@@ -1082,13 +1081,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // The central meridian and latitude of origin use LatLongAngularUnit, not
                     // AngularUnit. With the constructor defaults, "9" is therefore read as 9
                     // decimal degrees.
-                    transverseMercator.Lambda0 = Math.Units.Extensions.ToLongitude(
+                    transverseMercator.Lambda0 = Alrinor.Sprout.Math.Units.UnitExtensions.ToLongitude(
                         double.Parse(value, CultureInfo.InvariantCulture),
                         this.LatLongAngularUnit);
                 }
                 else if (key == "")
                 {
-                    transverseMercator.Phi0 = Math.Units.Extensions.ToLatitude(
+                    transverseMercator.Phi0 = Alrinor.Sprout.Math.Units.UnitExtensions.ToLatitude(
                         double.Parse(value, CultureInfo.InvariantCulture),
                         this.LatLongAngularUnit);
                 }
@@ -1096,7 +1095,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // Zone width is an angle in the general AngularUnit, not the lat/long unit.
                     // With the constructor default of radians, "0.0524" is read as 0.0524 rad.
-                    transverseMercator.ZoneWidth = Math.Units.Extensions.ToAngle(
+                    transverseMercator.ZoneWidth = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(
                         double.Parse(value, CultureInfo.InvariantCulture),
                         this.AngularUnit);
                 }

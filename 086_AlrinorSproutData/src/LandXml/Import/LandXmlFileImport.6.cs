@@ -202,7 +202,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
     }
 #endif
 
-#if OTHER_VERSION // another version of Measurements; the one built is in LandXmlFileImport.9.cs
     /// <summary>
     /// Gets the Measurements property.
     /// </summary>
@@ -212,7 +211,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         return this.brn;
       }
     }
-#endif
 
     /// <summary>
     /// Gets the ModifiedExistingEntities property.
@@ -317,7 +315,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
       }
     }
 
-#if OTHER_VERSION // another version of TechnicalPoints; the one built is in LandXmlFileImport.9.cs
     /// <summary>
     /// Gets the TechnicalPoints property.
     /// </summary>
@@ -327,7 +324,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         return this.brx;
       }
     }
-#endif
 
     /// <summary>
     /// Gets and sets the TemperatureUnit property.

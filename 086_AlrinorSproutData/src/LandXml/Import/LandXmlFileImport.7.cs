@@ -315,23 +315,23 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // the 1.2 model; only the type they are read into differs.
                     sourceNamespace = "LandXmlIframodel300Extension";
                     targetNamespace = "Alrinor.Sprout.Data.LandXml.V12.LandXML";
-                    return typeof(Alrinor.Sprout.Data.LandXml.Inframodel300.LandXML);
+                    return typeof(Alrinor.Sprout.Data.InframodelXml.V300.LandXML);
                 case LandXmlVersion.Inframodel301:
                     sourceNamespace = "LandXmlIframodel300Extension";
                     targetNamespace = "Alrinor.Sprout.Data.LandXml.V12.LandXML";
-                    return typeof(Alrinor.Sprout.Data.LandXml.Inframodel301.LandXML);
+                    return typeof(Alrinor.Sprout.Data.InframodelXml.V301.LandXML);
                 case LandXmlVersion.Inframodel400:
                     sourceNamespace = "LandXmlIframodel300Extension";
                     targetNamespace = "Alrinor.Sprout.Data.LandXml.V12.LandXML";
-                    return typeof(Alrinor.Sprout.Data.LandXml.Inframodel400.LandXML);
+                    return typeof(Alrinor.Sprout.Data.InframodelXml.V400.LandXML);
                 case LandXmlVersion.Inframodel401:
                     sourceNamespace = "LandXmlIframodel300Extension";
                     targetNamespace = "Alrinor.Sprout.Data.LandXml.V12.LandXML";
-                    return typeof(Alrinor.Sprout.Data.LandXml.Inframodel401.LandXML);
+                    return typeof(Alrinor.Sprout.Data.InframodelXml.V401.LandXML);
                 case LandXmlVersion.Inframodel402:
                     sourceNamespace = "LandXmlIframodel300Extension";
                     targetNamespace = "Alrinor.Sprout.Data.LandXml.V12.LandXML";
-                    return typeof(Alrinor.Sprout.Data.LandXml.Inframodel402.LandXML);
+                    return typeof(Alrinor.Sprout.Data.InframodelXml.V402.LandXML);
                 default:
                     return null;
             }

@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Data.LandXml.Properties;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -122,27 +123,36 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             if (context == null)
                 throw new ArgumentNullException(nameof(context));
-            var catalogOperationUnit = ((ICatalogOperationUnitProvider)context).BeginReadWrite();
+            var catalogOperationUnit = context.Catalog.BeginReadWrite();
             var entities = catalogOperationUnit.Get<Entity>(typeof(TPSReflector), typeof(CodeLookupTable), typeof(AbstractPoint),
                 typeof(TechnicalPoint), typeof(CrossSectionTemplate), typeof(TransformationSet));
+#if OTHER_DOMAIN_VERSION
             entities.OfType<AbstractPoint>().ForEach(abstractPoint => abstractPoints.Add(abstractPoint));
+#endif
             // Only technical points with no point id are cached here.
+#if OTHER_DOMAIN_VERSION
             entities.OfType<TechnicalPoint>()
                 .Where(technicalPoint => technicalPoint.Identity.PointId == null)
                 .ForEach(technicalPoint => technicalPoints.Add(technicalPoint));
+#endif
+#if OTHER_DOMAIN_VERSION
             entities.OfType<TransformationSet>().ForEach(transformationSet => transformationSets.Add(transformationSet));
+#endif
+#if OTHER_DOMAIN_VERSION
             entities.OfType<CrossSectionTemplate>()
                 .ForEach(crossSectionTemplate => crossSectionTemplates.Add(crossSectionTemplate));
+#endif
             tpsReflectors.AddRange(entities.OfType<TPSReflector>());
             // At most one code lookup table may exist; more than one makes SingleOrDefault throw,
             // and none gives a new empty table.
             codeLookupTable = entities.OfType<CodeLookupTable>().SingleOrDefault() ?? new CodeLookupTable();
             CodeTableBuilder = new CodeTableBuilder();
-            tpsSettings = context.TPSSettings();
+            tpsSettings = context.TPSSettings;
             ProjectSettings = context.ProjectSettings;
             return catalogOperationUnit;
         }
 
+#if OTHER_DOMAIN_VERSION
         protected Arc CreateArc(
             IPoint3 startPoint,
             IPoint3 startPointLocalGrid,
@@ -178,7 +188,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // A flat centre between two 3D ends takes the mean of their heights, e.g. start Z
                 // 10 and end Z 14 give a centre Z of 12, so the arc can be built in three
                 // dimensions.
-                var centerPosition = new Position(centerPoint.X, centerPoint.Y, (startPoint.Z + endPoint.Z) / 2.0,
+                var centerPosition = new Position(centerPoint.GetX(), centerPoint.GetY(), (startPoint.GetZ() + endPoint.GetZ()) / 2.0,
                     DimensionKind.Point3)
                 {
                     CRS = new CoordinateReferenceSystem(CRS)
@@ -216,6 +226,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return new Arc(((PlaneShape)localGridArc).Normal, startPoint, centerPoint, endPoint, localGridArc.Radius,
                 localGridArc.Clockwise, DimensionKind.Point3);
         }
+#endif
 
         protected TechnicalPoint CreateTechnicalPoint(string pointId, Position position, PointRole pointRole,
             DateTime dateTime)

@@ -20,6 +20,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 {
     internal partial class LandXmlFileImport : LandXmlFile
     {
+#if OTHER_VERSION // another version of CRS, on a Project this domain lacks; the one built is in LandXmlFileImport.5.cs
         /// <summary>
         /// Keyed by point id; GetOrCreateAbstractPoint returns the same instance for repeated ids
         /// within one import.
@@ -35,20 +36,33 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #endif
 
         protected CoordinateReferenceSystem CRS { get { return Project.Land.Horizontal.CoordinateReferenceSystem; } }
+#endif
 
+#if OTHER_VERSION // another version of GNSSBaselines, on a Project this domain lacks; the one built is in LandXmlFileImport.5.cs
         protected ChunkedCollection<IGNSSBaseline> GNSSBaselines { get { return Project.PlanarMeasurements.GNSSBaselines; } }
+#endif
 
+#if OTHER_VERSION // another version of Images, on a Project this domain lacks; the one built is in LandXmlFileImport.5.cs
         protected Dictionary<string, Image> Images { get { return Project.Media.Images; } }
+#endif
 
         protected LinearUnit LinearUnit { get; set; }
 
+#if OTHER_VERSION // another version of Measurements, on a Project this domain lacks; the one built is in LandXmlFileImport.6.cs
         protected ChunkedCollection<IMeasurement> Measurements { get { return Project.PlanarMeasurements.Measurements; } }
+#endif
 
+#if OTHER_VERSION // another version of TechnicalPoints, on a Project this domain lacks; the one built is in LandXmlFileImport.6.cs
         protected Dictionary<string, TechnicalPoint> TechnicalPoints { get { return Project.Land.Horizontal.TechnicalPoints; } }
+#endif
         
+#if OTHER_VERSION // another version of LevelLineApplications, on a Project this domain lacks; the one built is in LandXmlFileImport.19.cs
         protected Dictionary<string, LevelLineApplication> LevelLineApplications { get { return Project.Land.Vertical.LevelLineApplications; } }
+#endif
 
+#if OTHER_VERSION // another version of TPSInstrumentSetups, on a Project this domain lacks; the one built is in LandXmlFileImport.20.cs
         protected Dictionary<string, TPSInstrumentSetup> TPSInstrumentSetups { get { return Project.PlanarMeasurements.TPSInstrumentSetups; } }
+#endif
 
         /// <summary>
         /// Runs over everything currently in the project collections, including level measurements
@@ -56,19 +70,29 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         protected void EnsureQualitySet(DataContext dataContext)
         {
+#if OTHER_DOMAIN_VERSION
             foreach (var technicalPoint in TPSInstrumentSetups.Values)
                 dataContext.Current<QualityProvider>().ApplyDefaultErrors(technicalPoint);
+#endif
             foreach (var gnssBaseLine in GNSSBaselines)
             {
+#if OTHER_DOMAIN_VERSION
                 dataContext.Current<QualityProvider>().ApplyDefaultErrors(gnssBaseLine);
+#endif
             }
+#if OTHER_DOMAIN_VERSION
             foreach (var measurement in Measurements.OfType<ITPSMeasurement>())
                 dataContext.Current<QualityProvider>().ApplyDefaultErrors(measurement);
+#endif
             foreach (var levelLineSetup in LevelLineApplications.Values)
             {
+#if OTHER_DOMAIN_VERSION
                 dataContext.Current<QualityProvider>().ApplyDefaultErrors(levelLineSetup);
+#endif
+#if OTHER_DOMAIN_VERSION
                 foreach (var levelMeasurement in levelLineSetup.LevelSetups.SelectMany(x => x.Measurements))
                     dataContext.Current<QualityProvider>().ApplyDefaultErrors(levelMeasurement);
+#endif
             }
         }
 
@@ -118,10 +142,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         // for the dimension kind. Otherwise a further position is taken from the
                         // same abstract point, carrying over the existing description, and that
                         // position is returned in place of the stored one.
+#if OTHER_DOMAIN_VERSION
                         var checkValueIsClose = IsSurveyed(position.DimensionKind) ? 1e-10 : 1e-5;
+#endif
+#if OTHER_DOMAIN_VERSION
                         if (!technicalPoint.Position.IsEqualTo(position, checkValueIsClose))
                             technicalPoint = technicalPoint.AbstractPoint.GetPosition(position, pointRole, dateTime, DataSource,
                                 O.SafeTypecast(technicalPoint.Description));
+#endif
                     }
                 }
                 else
@@ -243,6 +271,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             return number;
         }
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Iterated lazily. Nothing is parsed, and CRS and LinearUnit are not read, until the
         /// result is enumerated.
@@ -262,10 +291,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 var x = ParseDistance(tokens[index]);
                 var y = ParseDistance(tokens[index + 1]);
+#if OTHER_DOMAIN_VERSION
                 yield return new GeoPoint2((XYZ)CRS.Type, x, y);
+#endif
             }
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// The elevation is used as passed, without unit conversion. Every point gets the same
         /// height.
@@ -281,10 +314,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 var x = ParseDistance(tokens[index]);
                 var y = ParseDistance(tokens[index + 1]);
+#if OTHER_DOMAIN_VERSION
                 yield return new GeoPoint3((XYZ)CRS.Type, x, y, elevation);
+#endif
             }
         }
+#endif
 
+#if OTHER_DOMAIN_VERSION
         protected IEnumerable<IPoint3> ParsePntList3D(string value)
         {
             // the string may spread over several lines, thus remove the carriage return
@@ -299,9 +336,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 var x = ParseDistance(tokens[index]);
                 var y = ParseDistance(tokens[index + 1]);
                 var h = ParseDistance(tokens[index + 2]);
+#if OTHER_DOMAIN_VERSION
                 yield return new GeoPoint3((XYZ)CRS.Type, x, y, h);
+#endif
             }
         }
+#endif
 
         protected IEnumerable<IPoint3> ParsePntRefList(string value)
         {
@@ -336,7 +376,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 var height = NativeValue2GlobalValue(double.Parse(tokens[0], NumberFormatInfo.InvariantInfo), LinearUnit);
                 var heightPosition = new Position(double.NaN, double.NaN, height, DimensionKind.OneD);
+#if OTHER_DOMAIN_VERSION
                 heightPosition.AttachCoordinateReferenceSystem(CRS);
+#endif
                 return heightPosition;
             }
 
@@ -347,12 +389,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 var h = NativeValue2GlobalValue(
                     double.Parse(tokens[2], NumberFormatInfo.InvariantInfo), LinearUnit);
                 var position = new Position(x, y, h, DimensionKind.TwoAndAHalf);
+#if OTHER_DOMAIN_VERSION
                 position.AttachCoordinateReferenceSystem(CRS);
+#endif
                 return position;
             }
 
             var position2 = new Position(x, y, double.NaN, DimensionKind.TwoD);
+#if OTHER_DOMAIN_VERSION
             position2.AttachCoordinateReferenceSystem(CRS);
+#endif
             return position2;
         }
 

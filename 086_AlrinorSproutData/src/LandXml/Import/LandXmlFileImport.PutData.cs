@@ -37,8 +37,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // The name is checked before it is added, so the first occurrence keeps its
                     // plain name and later ones get a number.
+#if OTHER_DOMAIN_VERSION
                     alignment.Name = NumberedNameBuilder.AppendNumberIfNameExits(alignment.Name, stringIdSet);
+#endif
+#if OTHER_DOMAIN_VERSION
                     stringIdSet.Add(alignment.Name);
+#endif
 
                     Put(unit, DataSource, alignment);
                 }
@@ -76,15 +80,19 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             // Nothing is merged or stored when the import added no codes.
+#if OTHER_DOMAIN_VERSION
             if (!CodeTableBuilder.HasChanges())
             {
                 return;
             }
+#endif
 
             CodeTableBuilder.Build();
             // The built table is merged into the project lookup table under this file's data
             // source before being stored.
+#if OTHER_DOMAIN_VERSION
             codeLookupTable.Merge(DataSource, CodeTableBuilder, true);
+#endif
             Put(unit, codeLookupTable);
         }
 
@@ -132,7 +140,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // duplicate set.
             if (null != existingTransformationSet)
             {
+#if OTHER_DOMAIN_VERSION
                 existingTransformationSet.AddDataSource(DataSource);
+#endif
                 unit.Put((TransformationSet)existingTransformationSet, true);
             }
             else
@@ -140,11 +150,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // A new set gets names that differ from the stored sets, and keeps any origin
                 // already recorded.
                 TransformationSet.EnsureUniqueNames(existingTransformationSets);
+#if OTHER_DOMAIN_VERSION
                 TransformationSet.AddDataSource(DataSource);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (TransformationSet.OriginDataSource == null)
                 {
                     TransformationSet.OriginDataSource = DataSource;
                 }
+#endif
                 unit.Put(TransformationSet, true);
             }
         }
@@ -177,7 +191,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     correctedFileName = this.FilePath + @"\" + fileName;
                     if (!File.Exists(correctedFileName))
                     {
+#if OTHER_DOMAIN_VERSION
                         correctedFileName = CscsModelManager.ApproximateCscsModelName(cscsModel.FileName);
+#endif
                     }
 
                     // If no candidate exists the model is dropped from the set rather than left
@@ -198,10 +214,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // ImportCscsModel may replace cscsModel through ref; only on success is the returned
             // instance attached to the set.
+#if OTHER_DOMAIN_VERSION
             if (!CscsModelManager.ImportCscsModel(unit, fileName, ref cscsModel))
             {
                 return;
             }
+#endif
             TransformationSet.CscsModel = cscsModel;
         }
 
@@ -243,7 +261,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     correctedFileName = this.FilePath + @"\" + fileName;
                     if (!File.Exists(correctedFileName))
                     {
+#if OTHER_DOMAIN_VERSION
                         correctedFileName = GeoidModelManager.GetHeightModelFilePath(geoidModel.FileName);
+#endif
                     }
 
                     // No file found means the height model is removed from the set and nothing is
@@ -262,10 +282,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The manager may swap geoidModel through ref; the set keeps the old one when import
             // fails.
+#if OTHER_DOMAIN_VERSION
             if (!GeoidModelManager.ImportGeoidModel(unit, fileName, ref geoidModel))
             {
                 return;
             }
+#endif
             TransformationSet.GeoidModel = geoidModel;
         }
 
@@ -277,15 +299,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             foreach (GNSSBaseline baseline in GNSSBaselines.OfType<GNSSBaseline>())
             {
+#if OTHER_DOMAIN_VERSION
                 ITechnicalPoint point = baseline.End as ITechnicalPoint;
+#endif
                 // Baselines whose end point qualifies for PPP measurement info are skipped here
                 // and not stored as baselines.
+#if OTHER_DOMAIN_VERSION
                 if (CanCreateGNSSPppMeasurementInfo(point))
                 {
                     continue;
                 }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 baseline.Initialize();
+#endif
                 Put(unit, DataSource, baseline);
             }
         }

@@ -1,3 +1,4 @@
+using static Alrinor.Sprout.Math.Units.UnitExtensions;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
 	using System;
@@ -33,11 +34,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (line.End.pntRef == null)
                         throw new Exception("Line End does not set pntRef attribute");
 
-                    var start = line.Start.Value.ParseIt3();
-                    var end = line.End.Value.ParseIt3();
+                    var start = line.Start.Text.ParseIt3();
+                    var end = line.End.Text.ParseIt3();
                     // A line whose two ends match by point reference and coordinates has no
                     // length, so it produces no record.
-                    if (Conversion.Equals(line.Start.pntRef, start, line.End.pntRef, end))
+                    if (Alrinor.Sprout.Data.LandXml.Conversion.Equals(line.Start.pntRef, start, line.End.pntRef, end))
                         continue;
 
                     var lineStrip = new LineSegmentStrip();
@@ -49,9 +50,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     var lineInfo = new CurveInfo
                     {
                         Curve = LandXmlFileExtensions.Simplified(lineStrip),
-                        Station = line.staStart,
+                        StartDistanceAlong = line.staStart,
+#if OTHER_DOMAIN_VERSION
                         IsStationValid = line.staStartSpecified,
+#endif
+#if OTHER_DOMAIN_VERSION
                         CoordGeomKind = coordGeomKind
+#endif
                     };
 
                     yield return lineInfo;
@@ -74,8 +79,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // The start point is prepended to the listed points, so the strip begins at
                     // the element's Start even when the point list omits it.
                     var index3 = 1;
-                    var points3 = new List<IPoint3> { irregularLine.Start.Value.ParseIt3() };
+                    var points3 = new List<IPoint3> { irregularLine.Start.Text.ParseIt3() };
+#if OTHER_DOMAIN_VERSION
                     points3.AddRange(irregularLine.Item.Value.ParseItPoint3());
+#endif
 
                     // Removes consecutive duplicate points; the index does not advance after a
                     // removal, so a run of three equal points collapses to one. Example: A, A, B
@@ -103,9 +110,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     var curveInfo = new CurveInfo
                     {
                         Curve = LandXmlFileExtensions.Simplified(lineSegStrip),
+#if OTHER_DOMAIN_VERSION
                         IsStationValid = true,
-                        Station = irregularLine.staStart,
+#endif
+                        StartDistanceAlong = irregularLine.staStart,
+#if OTHER_DOMAIN_VERSION
                         CoordGeomKind = coordGeomKind
+#endif
                     };
 
                     yield return curveInfo;
@@ -133,14 +144,17 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     {
                         // Only the start point is checked before the station defaults to zero; the
                         // end point is parsed below without a check.
+#if OTHER_DOMAIN_VERSION
                         if (spiral.Start == null)
                             throw new Exception("Spiral Start does not have 2 Coords specified");
+#endif
 
                         spiral.staStart = 0;
                     }
 
                     var spiralInfo = new CurveInfo
                     {
+#if OTHER_DOMAIN_VERSION
                         Curve = new SpiralCurve
                         {
                             Geometry = new SpiralCurveGeometry()
@@ -153,17 +167,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 Chord = spiral.chord.ToDistance(LinearUnit.Meter)
                             }
                         },
-                        Station = spiral.staStart,
+#endif
+                        StartDistanceAlong = spiral.staStart,
+#if OTHER_DOMAIN_VERSION
                         Length = spiral.length,
+#endif
+#if OTHER_DOMAIN_VERSION
                         IsStationValid = true,
+#endif
+#if OTHER_DOMAIN_VERSION
                         CoordGeomKind = coordGeomKind
+#endif
                     };
 
                     yield return spiralInfo;
                     continue;
                 }
 
-                var curveItem = item as Curve;
+                var curveItem = item as Alrinor.Sprout.Data.LandXml.V12.Curve;
                 if (curveItem != null)
                 {
                     // Each arc item must have a matching element name, because the two arrays are
@@ -202,33 +223,45 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (startPoint == null || centerPoint == null || endPoint == null)
                         throw new NotSupportedException($" XmlElementNotSupportedException");
 
+#if OTHER_DOMAIN_VERSION
                     var arc = new Geometry.Shapes.Arc(Math.MathPrecision.DefaultEpsilon)
                     {
-                        Start = startPoint.Value.ParseIt3(),
-                        Center = centerPoint.Value.ParseIt3(),
-                        End = endPoint.Value.ParseIt3(),
+                        Start = startPoint.Text.ParseIt3(),
+                        Center = centerPoint.Text.ParseIt3(),
+                        End = endPoint.Text.ParseIt3(),
                         Radius = curveItem.radius,
                         IsClockwise = Enum.GetName(curveItem.rot.GetType(), curveItem.rot).Equals("cw", StringComparison.InvariantCultureIgnoreCase)
                     };
+#endif
 
                     // When the file gives no usable radius, it is derived as the plan distance
                     // from center to end, ignoring elevation. Example: center (0, 0), end (3, 4)
                     // gives radius 5.
+#if OTHER_DOMAIN_VERSION
                     if (Math.MathPrecision.AlmostZero(arc.Radius))
                     {
-                        var endXy = endPoint.Value.ParseIt();
-                        var centerXy = centerPoint.Value.ParseIt();
+                        var endXy = endPoint.Text.ParseIt();
+                        var centerXy = centerPoint.Text.ParseIt();
                         arc.Radius = System.Math.Sqrt(((endXy[0] - centerXy[0]) * (endXy[0] - centerXy[0])) +
                                                       ((endXy[1] - centerXy[1]) * (endXy[1] - centerXy[1])));
                     }
+#endif
 
                     var curveInfo3 = new CurveInfo
                     {
+#if OTHER_DOMAIN_VERSION
                         Curve = arc, 
-                        Station = curveItem.staStart, 
+#endif
+                        StartDistanceAlong = curveItem.staStart, 
+#if OTHER_DOMAIN_VERSION
                         Length = curveItem.length, 
+#endif
+#if OTHER_DOMAIN_VERSION
                         IsStationValid = true, 
+#endif
+#if OTHER_DOMAIN_VERSION
                         CoordGeomKind = coordGeomKind
+#endif
                     };
 
                     yield return curveInfo3;

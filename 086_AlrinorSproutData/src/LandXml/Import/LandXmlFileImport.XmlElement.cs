@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		/// </summary>
 		internal static Object CreateTechnicalPointFrom (Object abstractPoint, Object position, PointRole pointRole, DateTime dateTime, Object dataSource, AveragingUsage averagingUsage)
 		{
-			return Conversion.CreateTechnicalPoint (((IAbstractPoint) abstractPoint), ((Position) position), pointRole, dateTime, ((DataSource) dataSource), averagingUsage);
+			return Alrinor.Sprout.Data.LandXml.Conversion.CreateTechnicalPoint (((IAbstractPoint) abstractPoint), ((Position) position), pointRole, dateTime, ((DataSource) dataSource), averagingUsage);
 		}
 
 		#endregion
@@ -278,9 +278,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 		internal static Boolean IsTransformationSetValid(Object transformationSet)
 		{
-			// Validity is decided by Conversion.IsValidTransformationSet, so this wrapper adds no
+			// Validity is decided by Alrinor.Sprout.Data.LandXml.Conversion.IsValidTransformationSet, so this wrapper adds no
 			// checks of its own.
-			return Conversion.IsValidTransformationSet((ITransformationSet) transformationSet);
+			return Alrinor.Sprout.Data.LandXml.Conversion.IsValidTransformationSet((ITransformationSet) transformationSet);
 		}
 
 		#endregion
@@ -290,7 +290,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		internal static Boolean AddTransformationSetOwner(Object transformationSet, Object owner)
 		{
 			// The Boolean result comes from AddOwner and is returned unchanged.
-			return TransformationSetExtensions.AddOwner((ITransformationSet) transformationSet, (IEntity) owner);
+			return Alrinor.Sprout.Dom.TransformationSetExtensions.AddOwner((ITransformationSet) transformationSet, (IEntity) owner);
 		}
 
 		#endregion

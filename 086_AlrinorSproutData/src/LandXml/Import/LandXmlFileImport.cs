@@ -122,9 +122,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         protected static readonly VersionInfo VersionUnknown;
 
         private static readonly HashSet<string> BreaklinesAsInfrastructureExporters;
-        private static readonly Type LandXml10Type;
-        private static readonly Type LandXml11Type;
-        private static readonly Type LandXml12Type;
+        private static readonly Type LandXml10Type = typeof(Alrinor.Sprout.Data.LandXml.V10.LandXML);
+        private static readonly Type LandXml11Type = typeof(Alrinor.Sprout.Data.LandXml.V11.LandXML);
+        private static readonly Type LandXml12Type = typeof(Alrinor.Sprout.Data.LandXml.V12.LandXML);
 
         private static HeXmlVersion heXmlVersion;
         private static bool isHeXmlFile;
@@ -248,17 +248,27 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         protected List<FreeCode> FreeCodes => freeCodes;
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Builds a point-kind code with the given id and description; whether it is valid is not
         /// checked here.
         /// </summary>
         protected static ICode CreatePointCode(string name, string description)
         {
+#if OTHER_DOMAIN_VERSION
             var code = new Code { Kind = CodeKind.Point };
+#endif
+#if OTHER_DOMAIN_VERSION
             code.CodeId = name;
+#endif
+#if OTHER_DOMAIN_VERSION
             code.Description = description;
+#endif
+#if OTHER_DOMAIN_VERSION
             return code;
+#endif
         }
+#endif
 
         /// <summary>
         /// Reads the area's key/value pairs from the file, turning style keys into a feature style
@@ -286,7 +296,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     case "lineColor":
                         // An unparsable colour is skipped silently and the other style keys still
                         // apply.
-                        if (Conversion.TryParseColor(featureCode.Value, out var color))
+                        if (Alrinor.Sprout.Data.LandXml.Conversion.TryParseColor(featureCode.Value, out var color))
                         {
                             featureStyleLazy.Value.StrokeColor = color;
                         }
@@ -295,7 +305,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     case "normalPattern":
                         // Unlike colour and width, the pattern is assigned without a try-parse, so
                         // whatever ParseStrokeStyle returns for an unknown value is stored.
-                        featureStyleLazy.Value.StrokePattern = Conversion.ParseStrokeStyle(featureCode.Value);
+                        featureStyleLazy.Value.StrokePattern = Alrinor.Sprout.Data.LandXml.Conversion.ParseStrokeStyle(featureCode.Value);
                         break;
 
                     case "normalWidth":
@@ -308,7 +318,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         break;
 
                     case "hatchColor":
-                        if (Conversion.TryParseColor(featureCode.Value, out var shadingColor))
+                        if (Alrinor.Sprout.Data.LandXml.Conversion.TryParseColor(featureCode.Value, out var shadingColor))
                         {
                             featureStyleLazy.Value.ShadingColor = shadingColor;
                         }
@@ -375,14 +385,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 switch (featureCode.Key)
                 {
                     case "lineColor":
-                        if (Conversion.TryParseColor(featureCode.Value, out var lineColor))
+                        if (Alrinor.Sprout.Data.LandXml.Conversion.TryParseColor(featureCode.Value, out var lineColor))
                         {
                             featureStyleLazy.Value.StrokeColor = lineColor;
                         }
                         break;
 
                     case "normalPattern":
-                        featureStyleLazy.Value.StrokePattern = Conversion.ParseStrokeStyle(featureCode.Value);
+                        featureStyleLazy.Value.StrokePattern = Alrinor.Sprout.Data.LandXml.Conversion.ParseStrokeStyle(featureCode.Value);
                         break;
 
                     case "normalWidth":

@@ -22,27 +22,37 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
         private void ProcessRawObservations(TPSSetupObservation tpsSetupObservation, HexagonLandXMLSurvey hexagonSurvey)
         {
+#if OTHER_DOMAIN_VERSION
             tpsSetupObservation.TargetSource = FindTechnicalPoint(hexagonSurvey.TPSCorrection.instrumentDetailsID);
+#endif
 
             // A target already mapped with no reflector keeps none, and raw observations are not
             // searched. A target that is not mapped at all falls through and is indexed again
             // further down.
+#if OTHER_DOMAIN_VERSION
             if (targetMap.ContainsKey(tpsSetupObservation.TargetSource) &&
                 (targetMap[tpsSetupObservation.TargetSource].Reflector == null))
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var reflectorDetails = FindReflectorDetails(hexagonSurvey.InstrumentSetup.RawObservation);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (reflectorDetails == null)
             {
                 return;
             }
+#endif
 
             // This indexer needs TargetSource to be a key in targetMap. The check above does not
             // add missing targets.
+#if OTHER_DOMAIN_VERSION
             targetMap[tpsSetupObservation.TargetSource].Reflector = new TPSReflector { Name = reflectorDetails.reflectorName };
+#endif
         }
 
         private HexagonLandXMLSurveyInstrumentSetupRawObservation FindReflectorDetails(
@@ -56,12 +66,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                          (string.IsNullOrEmpty(rawOb.reflectorName) == false)).ToList().FirstOrDefault();
         }
 
+#if OTHER_DOMAIN_VERSION
         private string DetermineReflectorName(ITPSReflector reflector)
         {
             // Reflectors whose name and constant count as infinite are exported under the fixed
             // name "i.R". All others keep their own name.
+#if OTHER_DOMAIN_VERSION
             return AreInfiniteReflectorConstants(reflector.Name, reflector.ReflectorConstant()) ? "i.R" : reflector.Name;
+#endif
         }
+#endif
 
         /// <summary>
         /// Only the datum and the height kind are taken from the coordinates element.
@@ -82,10 +96,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 case HeightKindType.ellipsoidal:
                     coordinateReferenceSystem.HeightKind = HeightKind.Ellipsoidal;
                     break;
+#if OTHER_DOMAIN_VERSION
                 case HeightKindType.ellipsoidAndGeoid96:
                 case HeightKindType.ellipsoidAndGeoid99:
                     coordinateReferenceSystem.HeightKind = HeightKind.Orthometric;
                     break;
+#endif
                 default:
                     coordinateReferenceSystem.HeightKind = HeightKind.Default;
                     break;
@@ -145,13 +161,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             switch (hexagonPointSubClass)
             {
+#if OTHER_DOMAIN_VERSION
                 case SubClassType.MeasuredProximity:
                     return PointRole.Measured;
+#endif
                 // Raw observations and intermediate points get no role. Through the caller they
                 // then end up NotAssigned whenever the class also gives nothing.
+#if OTHER_DOMAIN_VERSION
                 case SubClassType.RawObservation:
                 case SubClassType.Intermediate:
                     return PointRole.NotAssigned;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case SubClassType.FixedPoint:
                 case SubClassType.HorizontalFixedPoint:
                 case SubClassType.VerticalFixedPoint:
@@ -159,14 +180,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 case SubClassType.HorizontalControlPoint:
                 case SubClassType.VerticalControlPoint:
                     return PointRole.ControlPoint;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case SubClassType.ProjectionPoint:
                     return PointRole.Projection;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case SubClassType.CheckPoint:
                 case SubClassType.HorizontalCheckPoint:
                 case SubClassType.VerticalCheckPoint:
                     return PointRole.CheckPoint;
+#endif
+#if OTHER_DOMAIN_VERSION
                 case SubClassType.ConstructedPoint:
                     return PointRole.Constructed;
+#endif
                 // An unlisted subclass gives Default.
                 default:
                     return PointRole.Default;

@@ -30,33 +30,43 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 traverseResult.Accuracy2D = temp;
 
             //closure 1D error
-            string sAccBool = hexagonTraverseResults.TravClosedAccuracy;
+            string sAccBool = hexagonTraverseResults.TravClosed1DAcc;
             if (LandXmlFileImport.TryParseDivision(sAccBool, out temp))
                 traverseResult.Accuracy1D = temp;
 
             //closure length error
+#if OTHER_DOMAIN_VERSION
             if (hexagonTraverseResults.TravClosedLengthErrorSpecified)
                 traverseResult.TravClosedLengthError = GetClosedLengthError(hexagonTraverseResults).ToDistance(LinearUnit);
+#endif
 
             //Horizontal closure error
+#if OTHER_DOMAIN_VERSION
             if (hexagonTraverseResults.TravClosedAngMiscSpecified)
                 traverseResult.ClosedAngularMisclosure = GetClosureAngle(hexagonTraverseResults).ToAngle(AngularUnit);
+#endif
 
             //azimuthal closure error
+#if OTHER_DOMAIN_VERSION
             if (hexagonTraverseResults.TravClosedAzimuthErrorSpecified)
                 traverseResult.ClosedAzimuthError = hexagonTraverseResults.TravClosedAzimuthError.ToAngle(AngularUnit);
+#endif
 
             //closure North error?
+#if OTHER_DOMAIN_VERSION
             if (hexagonTraverseResults.TravClosedNorthErrorSpecified)
                 traverseResult.ClosedNorthError = hexagonTraverseResults.TravClosedNorthError.ToDistance(LinearUnit);
+#endif
 
             //closure East Error
+#if OTHER_DOMAIN_VERSION
             if (hexagonTraverseResults.TravClosedEastErrorSpecified)
                 traverseResult.ClosedEastError = hexagonTraverseResults.TravClosedEastError.ToDistance(LinearUnit);
+#endif
 
             //closure HeightError
             if (hexagonTraverseResults.TravClosedHeightErrorSpecified)
-                traverseResult.HeightError = GetClosedHeightError(hexagonTraverseResults).ToDistance(HeightUnit);
+                traverseResult.HeightError = hexagonTraverseResults.TravClosedHeightError.ToDistance(HeightUnit);
         }
 
         #endregion ProcessTraverses
@@ -72,24 +82,30 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (hexagonTpsCorrection == null)
                 return;
 
+#if OTHER_DOMAIN_VERSION
             if (hexagonTpsCorrection.heightAboveMSLSpecified)
                 tpsCorrection.HeightAboveMSL = hexagonTpsCorrection.heightAboveMSL.ToDistance(LinearUnit);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (hexagonTpsCorrection.temperatureCorrectionSpecified)
                 tpsCorrection.TemperatureCorrection = GetTemperatureCorrection(hexagonTpsCorrection).ToTemperature(TemperatureUnit);
+#endif
 
             if (hexagonTpsCorrection.pressureSpecified)
                 tpsCorrection.Pressure = GetPressure(hexagonTpsCorrection).ToPressure(PressureUnit);
 
             // Absolute humidity is converted with the temperature unit, not a humidity unit.
+#if OTHER_DOMAIN_VERSION
             if (hexagonTpsCorrection.absoluteHumiditySpecified)
                 tpsCorrection.AbsoluteHumidity = GetAbsoluteHumidity(hexagonTpsCorrection).ToTemperature(TemperatureUnit);
+#endif
 
             if (hexagonTpsCorrection.scaleFactorCentralMeridianSpecified)
                 tpsCorrection.ScaleFactorCentralMeridian = hexagonTpsCorrection.scaleFactorCentralMeridian;
 
             if (hexagonTpsCorrection.offsetCentralMeridianSpecified)
-                tpsCorrection.OffsetCentralMeridian = GetOffsetCentralMeridian(hexagonTpsCorrection).ToDistance(LinearUnit);
+                tpsCorrection.OffsetCentralMeridian = hexagonTpsCorrection.offsetCentralMeridian.ToDistance(LinearUnit);
 
             //Combine Projection PPM, Height Reduction PPM and Individual PPM
             List<double> ppmCorrections = new List<double>();
@@ -97,7 +113,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // merged into one product value; each part is included only when the file marks it as
             // specified.
             if (hexagonTpsCorrection.projectionPPMSpecified)
-                ppmCorrections.Add(GetProjectionPPM(hexagonTpsCorrection));
+                ppmCorrections.Add(hexagonTpsCorrection.projectionPPM);
 
             if (hexagonTpsCorrection.heightReductionPPMSpecified)
                 ppmCorrections.Add(hexagonTpsCorrection.heightReductionPPM);
@@ -108,14 +124,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // The product PPM is set only when at least one of the three parts was present, so a
             // file with none of them leaves the existing value instead of writing a combination of
             // nothing.
+#if OTHER_DOMAIN_VERSION
             if (ppmCorrections.Count > 0)
                 tpsCorrection.ProductPPM = PPM.Combine(ppmCorrections.ToArray());
+#endif
 
             if (hexagonTpsCorrection.refractionCoefficientSpecified)
                 tpsCorrection.RefractionCoefficient = (double)GetRefractionCoefficient(hexagonTpsCorrection);
 
             if (hexagonTpsCorrection.atmosphericPPMSpecified)
-                tpsCorrection.AtmosphericPPM = GetAtmosphericPPM(hexagonTpsCorrection);
+                tpsCorrection.AtmosphericPPM = hexagonTpsCorrection.atmosphericPPM;
         }
 
         /// <summary>
@@ -134,35 +152,47 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (hexagonRawObservation.tpsCorrectionRef != null && TPSCorrections.TryGetValue(hexagonRawObservation.tpsCorrectionRef, out correction))
                 tpsInstrumentMeasurement.Correction = correction;
 
+#if OTHER_DOMAIN_VERSION
             if (hexagonRawObservation.atrModeSpecified)
                 tpsInstrumentMeasurement.AtrMode = ToAtrMode(GetAtrMode(hexagonRawObservation));
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (hexagonRawObservation.edmKindSpecified)
-                tpsInstrumentMeasurement.TPSType = GetTpsType(GetEdmKind(hexagonRawObservation));
+                tpsInstrumentMeasurement.TPSType = GetTpsType(hexagonRawObservation.edmKind);
+#endif
 
             if (hexagonRawObservation.edmModeSpecified)
-                tpsInstrumentMeasurement.EDMMode = GetEDMMode(hexagonRawObservation.edmMode);
+                tpsInstrumentMeasurement.EDMMode = ToEdmMode(hexagonRawObservation.edmMode);
 
             // The inclination is built only when both the longitudinal and the cross component are
             // present, so a file giving just one of them leaves the inclination unset.
-            if (hexagonRawObservation.inclinationLongitudinalSpecified && hexagonRawObservation.inclinationCrossSpecified)
+            if (hexagonRawObservation.inclinationLengthSpecified && hexagonRawObservation.inclinationCrossSpecified)
             {
                 ITPSInstrumentMeasurement measurement = tpsInstrumentMeasurement;
                 Inclination inclination = new Inclination();
+#if OTHER_DOMAIN_VERSION
                 inclination.InclinationLongitudinal = GetInclinationLongitudinal(hexagonRawObservation);
+#endif
+#if OTHER_DOMAIN_VERSION
                 inclination.InclinationCross = GetInclinationCross(hexagonRawObservation);
+#endif
                 measurement.Inclination = inclination;
             }
 
             // Face is forced to Averaged only when the flag is both specified and true; a false or
             // missing flag keeps the face already on the measurement.
-            if (hexagonRawObservation.averagedSpecified && hexagonRawObservation.averaged)
-                tpsInstrumentMeasurement.Face = FaceKind.Averaged;
+            if (hexagonRawObservation.meanFaceSpecified && hexagonRawObservation.meanFace)
+                tpsInstrumentMeasurement.FaceKind = FaceKind.Mean;
 
             //target related
+#if OTHER_DOMAIN_VERSION
             var target = tpsInstrumentMeasurement.HostElement as TPSTarget;
+#endif
+#if OTHER_DOMAIN_VERSION
             if (target != null)
                 ProcessTPSTarget(target, hexagonRawObservation);
+#endif
 
             double horizontalDistance, verticalDistance;
             // Derived distances only fill gaps: a value is written only when the file left the
@@ -183,11 +213,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // Only points still in the Measured role are reassigned, so a role already set
                 // elsewhere is never overwritten; the EDM kind then decides whether the point
                 // becomes a Target or a Cloud point.
+#if OTHER_DOMAIN_VERSION
                 var observedPoint = GetCloseObservedPoint(tpsInstrumentMeasurement);
+#endif
+#if OTHER_DOMAIN_VERSION
                 if (observedPoint != null && observedPoint.Role == PointRole.Measured)
                 {
                     //EDMMode reflectorless
-                    switch (GetEdmKind(hexagonRawObservation))
+                    switch (hexagonRawObservation.edmKind)
                     {
                         // Reflector and long-range measurements both go to a prism, so both map to
                         // Target; only reflectorless shots become Cloud points. Any other EDM kind
@@ -203,6 +236,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             break;
                     }
                 }
+#endif
             }
         }
         #endregion ProcessTPS
@@ -220,7 +254,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     tpsInstrumentSetup.SetupApplication = new TPSSetupApplication()
                         {
-                            SetupMethod = GetSetupMethod(hexagonInstrumentSetup.tpsSetupMethod)
+                            SetupMethod = ToTpsSetupMethod(hexagonInstrumentSetup.tpsSetupMethod)
                         };
                 }
                 return;
@@ -229,13 +263,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // Changing the method of an existing setup application invalidates the setup so
                 // that values derived from the old method are recomputed.
-                currentSetupApplication.SetupMethod = GetSetupMethod(this.GetTpsSetupMethod(hexagonInstrumentSetup));
+                currentSetupApplication.SetupMethod = ToTpsSetupMethod(hexagonInstrumentSetup.tpsSetupMethod);
+#if OTHER_DOMAIN_VERSION
                 tpsInstrumentSetup.Invalidate();
+#endif
             }
 
             //TPS Setup result
             if (hexagonInstrumentSetup.TPSSetupResult != null)
-                ProcessTPSInstrumentSetup(tpsInstrumentSetup, (HexagonLandXMLSurveyInstrumentSetupTPSSetupResult)GetTpsSetupResult(hexagonInstrumentSetup));
+                ProcessTPSInstrumentSetup(tpsInstrumentSetup, (HexagonLandXMLSurveyInstrumentSetupTPSSetupResult)hexagonInstrumentSetup.TPSSetupResult);
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Data.LandXml.Properties
   /// </summary>
   [DebuggerNonUserCode]
   [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
-  public class Resources
+  public partial class Resources
   {
     private static ResourceManager resourceMan;
     private static CultureInfo resourceCulture;

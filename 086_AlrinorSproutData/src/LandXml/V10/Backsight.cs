@@ -33,5 +33,18 @@ namespace Alrinor.Sprout.Data.LandXml.V10
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool circleSpecified { get; set; }
+
+        private string occupyPointField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string occupyPoint {
+            get {
+                return this.occupyPointField;
+            }
+            set {
+                this.occupyPointField = value;
+            }
+        }
     }
 }

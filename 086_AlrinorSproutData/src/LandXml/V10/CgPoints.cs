@@ -12,5 +12,18 @@ namespace Alrinor.Sprout.Data.LandXml.V10
     {
         [XmlElement("CgPoints")]
         public CgPoints[] CgPoints1 { get; set; }
+
+        private string pntRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pntRef {
+            get {
+                return this.pntRefField;
+            }
+            set {
+                this.pntRefField = value;
+            }
+        }
     }
 }

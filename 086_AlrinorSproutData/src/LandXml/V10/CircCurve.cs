@@ -15,5 +15,18 @@ namespace Alrinor.Sprout.Data.LandXml.V10
 
         [XmlAttribute]
         public double radius { get; set; }
+
+        private string stationField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string station {
+            get {
+                return this.stationField;
+            }
+            set {
+                this.stationField = value;
+            }
+        }
     }
 }

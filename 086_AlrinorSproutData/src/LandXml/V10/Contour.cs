@@ -15,5 +15,18 @@ namespace Alrinor.Sprout.Data.LandXml.V10
 
         [XmlAttributeAttribute()]
         public double elev { get; set; }
+
+        private string spiralField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string spiral {
+            get {
+                return this.spiralField;
+            }
+            set {
+                this.spiralField = value;
+            }
+        }
     }
 }

@@ -18,5 +18,31 @@ namespace Alrinor.Sprout.Data.LandXml.V10
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool refractionCoefficientSpecified { get; set; }
+
+        private bool refractionIndexSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool refractionIndexSpecified {
+            get {
+                return this.refractionIndexSpecifiedField;
+            }
+            set {
+                this.refractionIndexSpecifiedField = value;
+            }
+        }
+
+        private double refractionIndexField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double refractionIndex {
+            get {
+                return this.refractionIndexField;
+            }
+            set {
+                this.refractionIndexField = value;
+            }
+        }
     }
 }

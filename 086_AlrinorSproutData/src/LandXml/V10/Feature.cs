@@ -15,5 +15,18 @@ namespace Alrinor.Sprout.Data.LandXml.V10
 
         [XmlAttribute()]
         public string code { get; set; }
+
+        private string classField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string @class {
+            get {
+                return this.classField;
+            }
+            set {
+                this.classField = value;
+            }
+        }
     }
 }

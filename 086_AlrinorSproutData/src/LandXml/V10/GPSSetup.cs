@@ -36,5 +36,44 @@ namespace Alrinor.Sprout.Data.LandXml.V10
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool stopTimeSpecified { get; set; }
+
+        private bool durationSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DurationSpecified {
+            get {
+                return this.durationSpecifiedField;
+            }
+            set {
+                this.durationSpecifiedField = value;
+            }
+        }
+
+        private string nameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+
+        private double durationField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Duration {
+            get {
+                return this.durationField;
+            }
+            set {
+                this.durationField = value;
+            }
+        }
     }
 }

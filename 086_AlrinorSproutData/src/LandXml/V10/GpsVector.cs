@@ -363,5 +363,70 @@ namespace Alrinor.Sprout.Data.LandXml.V10
                 this.coordGeomRefsField = value;
             }
         }
+
+        private string instrSetupMonitorRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string instrSetupMonitorRef {
+            get {
+                return this.instrSetupMonitorRefField;
+            }
+            set {
+                this.instrSetupMonitorRefField = value;
+            }
+        }
+
+        private string instrSetupRoverRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string instrSetupRoverRef {
+            get {
+                return this.instrSetupRoverRefField;
+            }
+            set {
+                this.instrSetupRoverRefField = value;
+            }
+        }
+
+        private string xField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string x {
+            get {
+                return this.xField;
+            }
+            set {
+                this.xField = value;
+            }
+        }
+
+        private string yField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string y {
+            get {
+                return this.yField;
+            }
+            set {
+                this.yField = value;
+            }
+        }
+
+        private string zField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string z {
+            get {
+                return this.zField;
+            }
+            set {
+                this.zField = value;
+            }
+        }
     }
 }

@@ -48,5 +48,83 @@ namespace Alrinor.Sprout.Data.LandXml.V10
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool vertCollimationSpecified { get; set; }
+
+        private bool horizontalStandardErrorSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool horizontalStandardErrorSpecified {
+            get {
+                return this.horizontalStandardErrorSpecifiedField;
+            }
+            set {
+                this.horizontalStandardErrorSpecifiedField = value;
+            }
+        }
+
+        private double horizontalStandardErrorField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double horizontalStandardError {
+            get {
+                return this.horizontalStandardErrorField;
+            }
+            set {
+                this.horizontalStandardErrorField = value;
+            }
+        }
+
+        private bool verticalStandardErrorPerUnitSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool verticalStandardErrorPerUnitSpecified {
+            get {
+                return this.verticalStandardErrorPerUnitSpecifiedField;
+            }
+            set {
+                this.verticalStandardErrorPerUnitSpecifiedField = value;
+            }
+        }
+
+        private double verticalStandardErrorPerUnitField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double verticalStandardErrorPerUnit {
+            get {
+                return this.verticalStandardErrorPerUnitField;
+            }
+            set {
+                this.verticalStandardErrorPerUnitField = value;
+            }
+        }
+
+        private bool inclineCollimationErrorSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool inclineCollimationErrorSpecified {
+            get {
+                return this.inclineCollimationErrorSpecifiedField;
+            }
+            set {
+                this.inclineCollimationErrorSpecifiedField = value;
+            }
+        }
+
+        private double inclineCollimationErrorField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double inclineCollimationError {
+            get {
+                return this.inclineCollimationErrorField;
+            }
+            set {
+                this.inclineCollimationErrorField = value;
+            }
+        }
     }
 }

@@ -450,6 +450,32 @@ public class GPSQCInfoLevel2
         get => this.stopTimeFieldSpecified;
         set => this.stopTimeFieldSpecified = value;
     }
-}
+
+        private bool seaLevelAccuracySpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool seaLevelAccuracySpecified {
+            get {
+                return this.seaLevelAccuracySpecifiedField;
+            }
+            set {
+                this.seaLevelAccuracySpecifiedField = value;
+            }
+        }
+
+        private double seaLevelAccuracyField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double seaLevelAccuracy {
+            get {
+                return this.seaLevelAccuracyField;
+            }
+            set {
+                this.seaLevelAccuracyField = value;
+            }
+        }
+    }
 
 #pragma warning restore SA1300 // Element should begin with upper-case letter

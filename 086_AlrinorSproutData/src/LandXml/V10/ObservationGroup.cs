@@ -34,5 +34,18 @@ namespace Alrinor.Sprout.Data.LandXml.V10
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool setupIDSpecified { get; set; }
+
+        private string instrumentOriginField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string instrumentOrigin {
+            get {
+                return this.instrumentOriginField;
+            }
+            set {
+                this.instrumentOriginField = value;
+            }
+        }
     }
 }

@@ -79,5 +79,31 @@ namespace Alrinor.Sprout.Data.LandXml.V10 {
                 this.offsetUpDownFieldSpecified = value;
             }
         }
+
+        private bool offsetAheadBackSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool offsetAheadBackSpecified {
+            get {
+                return this.offsetAheadBackSpecifiedField;
+            }
+            set {
+                this.offsetAheadBackSpecifiedField = value;
+            }
+        }
+
+        private double offsetAheadBackField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double offsetAheadBack {
+            get {
+                return this.offsetAheadBackField;
+            }
+            set {
+                this.offsetAheadBackField = value;
+            }
+        }
     }
 }

@@ -10,5 +10,18 @@ namespace Alrinor.Sprout.Data.LandXml.V10
     [XmlRoot(Namespace="http://www.landxml.org/schema/LandXML-1.0", IsNullable=false)]
     public class PlanFeature
     {
+
+        private string planFeatTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string planFeatType {
+            get {
+                return this.planFeatTypeField;
+            }
+            set {
+                this.planFeatTypeField = value;
+            }
+        }
     }
 }

@@ -27,5 +27,31 @@ namespace Alrinor.Sprout.Data.LandXml.V10
 
         [XmlIgnore]
         public bool stateSpecified { get; set; }
+
+        private bool inUseSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool inUseSpecified {
+            get {
+                return this.inUseSpecifiedField;
+            }
+            set {
+                this.inUseSpecifiedField = value;
+            }
+        }
+
+        private double inUseField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double inUse {
+            get {
+                return this.inUseField;
+            }
+            set {
+                this.inUseField = value;
+            }
+        }
     }
 }

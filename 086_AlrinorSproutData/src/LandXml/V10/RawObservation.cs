@@ -357,5 +357,57 @@ namespace Alrinor.Sprout.Data.LandXml.V10 {
                 this.timeStampFieldSpecified = value;
             }
         }
+
+        private string inputInstrumentSetupStationNumberRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string inputInstrumentSetupStationNumberRef {
+            get {
+                return this.inputInstrumentSetupStationNumberRefField;
+            }
+            set {
+                this.inputInstrumentSetupStationNumberRefField = value;
+            }
+        }
+
+        private bool vertAngleSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool vertAngleSpecified {
+            get {
+                return this.vertAngleSpecifiedField;
+            }
+            set {
+                this.vertAngleSpecifiedField = value;
+            }
+        }
+
+        private double vertAngleField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double vertAngle {
+            get {
+                return this.vertAngleField;
+            }
+            set {
+                this.vertAngleField = value;
+            }
+        }
+
+        private string occupyPointField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string occupyPoint {
+            get {
+                return this.occupyPointField;
+            }
+            set {
+                this.occupyPointField = value;
+            }
+        }
     }
 }

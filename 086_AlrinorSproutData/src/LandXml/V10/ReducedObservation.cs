@@ -568,5 +568,96 @@ namespace Alrinor.Sprout.Data.LandXml.V10 {
                 this.coordGeomRefsField = value;
             }
         }
+
+        private bool directionSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool directionSpecified {
+            get {
+                return this.directionSpecifiedField;
+            }
+            set {
+                this.directionSpecifiedField = value;
+            }
+        }
+
+        private double directionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double direction {
+            get {
+                return this.directionField;
+            }
+            set {
+                this.directionField = value;
+            }
+        }
+
+        private bool timeStampSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool timeStampSpecified {
+            get {
+                return this.timeStampSpecifiedField;
+            }
+            set {
+                this.timeStampSpecifiedField = value;
+            }
+        }
+
+        private double timeStampField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double timeStamp {
+            get {
+                return this.timeStampField;
+            }
+            set {
+                this.timeStampField = value;
+            }
+        }
+
+        private bool elevDiffSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool elevDiffSpecified {
+            get {
+                return this.elevDiffSpecifiedField;
+            }
+            set {
+                this.elevDiffSpecifiedField = value;
+            }
+        }
+
+        private double elevDiffField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double elevDiff {
+            get {
+                return this.elevDiffField;
+            }
+            set {
+                this.elevDiffField = value;
+            }
+        }
+
+        private string fromField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string from {
+            get {
+                return this.fromField;
+            }
+            set {
+                this.fromField = value;
+            }
+        }
     }
 }

@@ -10,5 +10,18 @@ namespace Alrinor.Sprout.Data.LandXml.V11
     [DesignerCategory("code")]
     public class CgPoint : PointType
     {
+
+        private string codeSetField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeSet {
+            get {
+                return this.codeSetField;
+            }
+            set {
+                this.codeSetField = value;
+            }
+        }
     }
 }

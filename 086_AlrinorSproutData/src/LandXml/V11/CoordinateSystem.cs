@@ -12,5 +12,8 @@ namespace Alrinor.Sprout.Data.LandXml.V11
     {
         [XmlElement("Feature")]
         public Feature[] Feature { get; set; }
+
+        [XmlAttribute]
+        public string name { get; set; }
     }
 }

@@ -439,5 +439,187 @@ namespace Alrinor.Sprout.Data.LandXml.V11
                 this.stopTimeFieldSpecified = value;
             }
         }
+
+        private bool rMSESpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RMSESpecified {
+            get {
+                return this.rMSESpecifiedField;
+            }
+            set {
+                this.rMSESpecifiedField = value;
+            }
+        }
+
+        private double rMSEField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RMSE {
+            get {
+                return this.rMSEField;
+            }
+            set {
+                this.rMSEField = value;
+            }
+        }
+
+        private bool pDOPSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PDOPSpecified {
+            get {
+                return this.pDOPSpecifiedField;
+            }
+            set {
+                this.pDOPSpecifiedField = value;
+            }
+        }
+
+        private double pDOPField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PDOP {
+            get {
+                return this.pDOPField;
+            }
+            set {
+                this.pDOPField = value;
+            }
+        }
+
+        private bool gDOPSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GDOPSpecified {
+            get {
+                return this.gDOPSpecifiedField;
+            }
+            set {
+                this.gDOPSpecifiedField = value;
+            }
+        }
+
+        private double gDOPField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GDOP {
+            get {
+                return this.gDOPField;
+            }
+            set {
+                this.gDOPField = value;
+            }
+        }
+
+        private bool hDOPSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool HDOPSpecified {
+            get {
+                return this.hDOPSpecifiedField;
+            }
+            set {
+                this.hDOPSpecifiedField = value;
+            }
+        }
+
+        private double hDOPField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double HDOP {
+            get {
+                return this.hDOPField;
+            }
+            set {
+                this.hDOPField = value;
+            }
+        }
+
+        private bool vDOPSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool VDOPSpecified {
+            get {
+                return this.vDOPSpecifiedField;
+            }
+            set {
+                this.vDOPSpecifiedField = value;
+            }
+        }
+
+        private double vDOPField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double VDOP {
+            get {
+                return this.vDOPField;
+            }
+            set {
+                this.vDOPField = value;
+            }
+        }
+
+        private bool datavarianceSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool datavarianceSpecified {
+            get {
+                return this.datavarianceSpecifiedField;
+            }
+            set {
+                this.datavarianceSpecifiedField = value;
+            }
+        }
+
+        private double datavarianceField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double datavariance {
+            get {
+                return this.datavarianceField;
+            }
+            set {
+                this.datavarianceField = value;
+            }
+        }
+
+        private bool referenceSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ReferenceSpecified {
+            get {
+                return this.referenceSpecifiedField;
+            }
+            set {
+                this.referenceSpecifiedField = value;
+            }
+        }
+
+        private double referenceField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Reference {
+            get {
+                return this.referenceField;
+            }
+            set {
+                this.referenceField = value;
+            }
+        }
     }
 }

@@ -203,5 +203,44 @@ namespace Alrinor.Sprout.Data.LandXml.V11
                 this.stopTimeFieldSpecified = value;
             }
         }
+
+        private bool endTimeSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool endTimeSpecified {
+            get {
+                return this.endTimeSpecifiedField;
+            }
+            set {
+                this.endTimeSpecifiedField = value;
+            }
+        }
+
+        private double endTimeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double endTime {
+            get {
+                return this.endTimeField;
+            }
+            set {
+                this.endTimeField = value;
+            }
+        }
+
+        private string pntRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pntRef {
+            get {
+                return this.pntRefField;
+            }
+            set {
+                this.pntRefField = value;
+            }
+        }
     }
 }

@@ -48,5 +48,44 @@ namespace Alrinor.Sprout.Data.LandXml.V11
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool vertCollimationSpecified { get; set; }
+
+        private bool angleMeasuringPrecisionSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool angleMeasuringPrecisionSpecified {
+            get {
+                return this.angleMeasuringPrecisionSpecifiedField;
+            }
+            set {
+                this.angleMeasuringPrecisionSpecifiedField = value;
+            }
+        }
+
+        private double angleMeasuringPrecisionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double angleMeasuringPrecision {
+            get {
+                return this.angleMeasuringPrecisionField;
+            }
+            set {
+                this.angleMeasuringPrecisionField = value;
+            }
+        }
+
+        private string nameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
     }
 }

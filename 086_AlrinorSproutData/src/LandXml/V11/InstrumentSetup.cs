@@ -28,5 +28,31 @@ namespace Alrinor.Sprout.Data.LandXml.V11
 
         [XmlAttributeAttribute()]
         public double instrumentHeight { get; set; }
+
+        private bool backsightSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool backsightSpecified {
+            get {
+                return this.backsightSpecifiedField;
+            }
+            set {
+                this.backsightSpecifiedField = value;
+            }
+        }
+
+        private double backsightField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double backsight {
+            get {
+                return this.backsightField;
+            }
+            set {
+                this.backsightField = value;
+            }
+        }
     }
 }

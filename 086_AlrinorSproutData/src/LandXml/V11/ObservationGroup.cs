@@ -108,5 +108,18 @@ namespace Alrinor.Sprout.Data.LandXml.V11 {
 				this.coordGeomRefsField = value;
 			}
 		}
-	}
+	
+        private string formatMaskField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string formatMask {
+            get {
+                return this.formatMaskField;
+            }
+            set {
+                this.formatMaskField = value;
+            }
+        }
+    }
 }

@@ -12,5 +12,11 @@ namespace Alrinor.Sprout.Data.LandXml.V11
     {
         [System.Xml.Serialization.XmlElementAttribute("Feature")]
         public Feature[] Feature { get; set; }
+
+        [XmlAttribute]
+        public string name { get; set; }
+
+        [XmlAttribute]
+        public string desc { get; set; }
     }
 }

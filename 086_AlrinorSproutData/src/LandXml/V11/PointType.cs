@@ -42,5 +42,44 @@ namespace Alrinor.Sprout.Data.LandXml.V11
 
         [XmlText]
         public string Text { get; set; }
+
+        private string orgtimeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string orgtime {
+            get {
+                return this.orgtimeField;
+            }
+            set {
+                this.orgtimeField = value;
+            }
+        }
+
+        private bool ellipsoidElevSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ellipsoidElevSpecified {
+            get {
+                return this.ellipsoidElevSpecifiedField;
+            }
+            set {
+                this.ellipsoidElevSpecifiedField = value;
+            }
+        }
+
+        private double ellipsoidElevField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double ellipsoidElev {
+            get {
+                return this.ellipsoidElevField;
+            }
+            set {
+                this.ellipsoidElevField = value;
+            }
+        }
     }
 }

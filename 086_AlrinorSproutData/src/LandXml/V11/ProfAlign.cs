@@ -27,5 +27,31 @@ namespace Alrinor.Sprout.Data.LandXml.V11
 
         [XmlIgnore]
         public bool stateSpecified { get; set; }
+
+        private bool staticSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staticSpecified {
+            get {
+                return this.staticSpecifiedField;
+            }
+            set {
+                this.staticSpecifiedField = value;
+            }
+        }
+
+        private double staticField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double @static {
+            get {
+                return this.staticField;
+            }
+            set {
+                this.staticField = value;
+            }
+        }
     }
 }

@@ -15,5 +15,31 @@ namespace Alrinor.Sprout.Data.LandXml.V11
 
         [XmlAttribute()]
         public string value { get; set; }
+
+        private string isPrimaryField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string isPrimary {
+            get {
+                return this.isPrimaryField;
+            }
+            set {
+                this.isPrimaryField = value;
+            }
+        }
+
+        private string nameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
     }
 }

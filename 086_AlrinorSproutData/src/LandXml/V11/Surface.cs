@@ -23,5 +23,18 @@ namespace Alrinor.Sprout.Data.LandXml.V11
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool nameSpecified { get; set; }
+
+        private string varNameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string varName {
+            get {
+                return this.varNameField;
+            }
+            set {
+                this.varNameField = value;
+            }
+        }
     }
 }

@@ -31,5 +31,18 @@ namespace Alrinor.Sprout.Data.LandXml.V11
 
         [XmlElement("Feature")]
         public Feature[] Feature { get; set; }
+
+        private string surveyTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string surveyType {
+            get {
+                return this.surveyTypeField;
+            }
+            set {
+                this.surveyTypeField = value;
+            }
+        }
     }
 }

@@ -15,5 +15,18 @@ namespace Alrinor.Sprout.Data.LandXml.V11
 
         [XmlText]
         public string[] Text { get; set; }
+
+        private string lengthField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string length {
+            get {
+                return this.lengthField;
+            }
+            set {
+                this.lengthField = value;
+            }
+        }
     }
 }

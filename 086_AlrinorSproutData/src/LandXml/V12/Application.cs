@@ -163,5 +163,5 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 				anyAttrField = value;
 			}
 		}
-	}
+	    }
 }

@@ -133,5 +133,18 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 				anyAttrField = value;
 			}
 		}
-	}
+	
+        private string organizationField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string organization {
+            get {
+                return this.organizationField;
+            }
+            set {
+                this.organizationField = value;
+            }
+        }
+    }
 }

@@ -176,5 +176,18 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 				positionalUncertainityFieldSpecified = value;
 			}
 		}
-	}
+	
+        private string descGeomField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string descGeom {
+            get {
+                return this.descGeomField;
+            }
+            set {
+                this.descGeomField = value;
+            }
+        }
+    }
 }

@@ -18,5 +18,31 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 
         [XmlIgnore]
         public bool stationSpecified { get; set; }
+
+        private bool staStartSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staStartSpecified {
+            get {
+                return this.staStartSpecifiedField;
+            }
+            set {
+                this.staStartSpecifiedField = value;
+            }
+        }
+
+        private double staStartField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staStart {
+            get {
+                return this.staStartField;
+            }
+            set {
+                this.staStartField = value;
+            }
+        }
     }
 }

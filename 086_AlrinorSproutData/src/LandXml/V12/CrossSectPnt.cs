@@ -13,5 +13,31 @@ namespace Alrinor.Sprout.Data.LandXml.V12
         [XmlAttribute]
         [DefaultValue(dataFormatType.OffsetElevation)]
         public dataFormatType dataFormat { get; set; }
+
+        private string xField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string x {
+            get {
+                return this.xField;
+            }
+            set {
+                this.xField = value;
+            }
+        }
+
+        private string yField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string y {
+            get {
+                return this.yField;
+            }
+            set {
+                this.yField = value;
+            }
+        }
     }
 }

@@ -21,5 +21,29 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 
         [XmlAttribute]
         public string fileFormat { get; set; }
+
+        [XmlAttribute]
+        public string desc { get; set; }
+
+        [XmlAttribute]
+        public string content { get; set; }
+
+        [XmlAttribute]
+        public string filename { get; set; }
+
+        [XmlAttribute]
+        public string format { get; set; }
+
+        [XmlAttribute]
+        public string coordinateSystemFile { get; set; }
+
+        [XmlText]
+        public string Value { get; set; }
+
+        [XmlAttribute]
+        public string qualName { get; set; }
+
+        [XmlAttribute("fileId")]
+        public string fileId { get; set; }
     }
 }

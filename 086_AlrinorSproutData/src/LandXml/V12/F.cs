@@ -12,5 +12,18 @@ namespace Alrinor.Sprout.Data.LandXml.V12
     {
         [XmlText]
         public string Text { get; set; }
+
+        private string contentField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string content {
+            get {
+                return this.contentField;
+            }
+            set {
+                this.contentField = value;
+            }
+        }
     }
 }

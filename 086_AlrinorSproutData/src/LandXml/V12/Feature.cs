@@ -21,5 +21,86 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 
         [XmlAttribute()]
         public string code { get; set; }
+
+        [XmlText]
+        public string Value { get; set; }
+
+        private Feature[] itemsField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public Feature[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+
+        private bool featureKindSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool featureKindSpecified {
+            get {
+                return this.featureKindSpecifiedField;
+            }
+            set {
+                this.featureKindSpecifiedField = value;
+            }
+        }
+
+        private FeatureKind featureKindField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public FeatureKind featureKind {
+            get {
+                return this.featureKindField;
+            }
+            set {
+                this.featureKindField = value;
+            }
+        }
+
+        private string idField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+
+        private string featTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string featType {
+            get {
+                return this.featTypeField;
+            }
+            set {
+                this.featTypeField = value;
+            }
+        }
+
+        private string propertyTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string propertyType {
+            get {
+                return this.propertyTypeField;
+            }
+            set {
+                this.propertyTypeField = value;
+            }
+        }
     }
 }

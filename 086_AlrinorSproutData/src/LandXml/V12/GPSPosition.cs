@@ -190,5 +190,31 @@ namespace Alrinor.Sprout.Data.LandXml.V12
                 this.pntRefField = value;
             }
         }
+
+        private double elevationField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double elevation {
+            get {
+                return this.elevationField;
+            }
+            set {
+                this.elevationField = value;
+            }
+        }
+
+        private PointType pntTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public PointType pntType {
+            get {
+                return this.pntTypeField;
+            }
+            set {
+                this.pntTypeField = value;
+            }
+        }
     }
 }

@@ -365,5 +365,83 @@
                     this.coordGeomRefsField = value;
                 }
             }
+
+        private string gPSSetupStartRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSSetupStartRef {
+            get {
+                return this.gPSSetupStartRefField;
+            }
+            set {
+                this.gPSSetupStartRefField = value;
+            }
         }
+
+        private string gPSSetupEndRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSSetupEndRef {
+            get {
+                return this.gPSSetupEndRefField;
+            }
+            set {
+                this.gPSSetupEndRefField = value;
+            }
+        }
+
+        private double vxIAUField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double vxIAU {
+            get {
+                return this.vxIAUField;
+            }
+            set {
+                this.vxIAUField = value;
+            }
+        }
+
+        private double vyIAUField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double vyIAU {
+            get {
+                return this.vyIAUField;
+            }
+            set {
+                this.vyIAUField = value;
+            }
+        }
+
+        private double vzIAUField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double vzIAU {
+            get {
+                return this.vzIAUField;
+            }
+            set {
+                this.vzIAUField = value;
+            }
+        }
+
+        private PointType pntTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public PointType pntType {
+            get {
+                return this.pntTypeField;
+            }
+            set {
+                this.pntTypeField = value;
+            }
+        }
+    }
     }

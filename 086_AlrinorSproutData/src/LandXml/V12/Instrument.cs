@@ -196,7 +196,33 @@
                     this.statusFieldSpecified = value;
                 }
             }
+
+        private string totalField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string total {
+            get {
+                return this.totalField;
+            }
+            set {
+                this.totalField = value;
+            }
         }
+
+        private string setTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string setType {
+            get {
+                return this.setTypeField;
+            }
+            set {
+                this.setTypeField = value;
+            }
+        }
+    }
     }
 
     namespace Alrinor.Sprout.Data.LandXml.V12

@@ -54,5 +54,70 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool stadiaFactorSpecified { get; set; }
+
+        private bool collimatorPointErrSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool collimatorPointErrSpecified {
+            get {
+                return this.collimatorPointErrSpecifiedField;
+            }
+            set {
+                this.collimatorPointErrSpecifiedField = value;
+            }
+        }
+
+        private double collimatorPointErrField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double collimatorPointErr {
+            get {
+                return this.collimatorPointErrField;
+            }
+            set {
+                this.collimatorPointErrField = value;
+            }
+        }
+
+        private string serialNoField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string serialNo {
+            get {
+                return this.serialNoField;
+            }
+            set {
+                this.serialNoField = value;
+            }
+        }
+
+        private string rodIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string rodID {
+            get {
+                return this.rodIDField;
+            }
+            set {
+                this.rodIDField = value;
+            }
+        }
+
+        private string lastCalibratedDateField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string lastCalibratedDate {
+            get {
+                return this.lastCalibratedDateField;
+            }
+            set {
+                this.lastCalibratedDateField = value;
+            }
+        }
     }
 }

@@ -359,6 +359,110 @@ namespace Alrinor.Sprout.Data.LandXml.V12 {
                 this.stopTimeFieldSpecified = value;
             }
         }
+
+        private bool calculatedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool calculated {
+            get {
+                return this.calculatedField;
+            }
+            set {
+                this.calculatedField = value;
+            }
+        }
+
+        private double hrmsField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double hrms {
+            get {
+                return this.hrmsField;
+            }
+            set {
+                this.hrmsField = value;
+            }
+        }
+
+        private double eventTimeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double eventTime {
+            get {
+                return this.eventTimeField;
+            }
+            set {
+                this.eventTimeField = value;
+            }
+        }
+
+        private bool eventTimeSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool eventTimeSpecified {
+            get {
+                return this.eventTimeSpecifiedField;
+            }
+            set {
+                this.eventTimeSpecifiedField = value;
+            }
+        }
+
+        private double eventLengthField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double eventLength {
+            get {
+                return this.eventLengthField;
+            }
+            set {
+                this.eventLengthField = value;
+            }
+        }
+
+        private bool eventLengthSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool eventLengthSpecified {
+            get {
+                return this.eventLengthSpecifiedField;
+            }
+            set {
+                this.eventLengthSpecifiedField = value;
+            }
+        }
+
+        private bool pDOPSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PDOPSpecified {
+            get {
+                return this.pDOPSpecifiedField;
+            }
+            set {
+                this.pDOPSpecifiedField = value;
+            }
+        }
+
+        private double pDOPField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PDOP {
+            get {
+                return this.pDOPField;
+            }
+            set {
+                this.pDOPField = value;
+            }
+        }
     }
 
     /// <remarks/>
@@ -527,6 +631,84 @@ namespace Alrinor.Sprout.Data.LandXml.V12 {
                 this.stopTimeFieldSpecified = value;
             }
         }
+
+        private string nameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+
+        private double heightAntennaField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double heightAntenna {
+            get {
+                return this.heightAntennaField;
+            }
+            set {
+                this.heightAntennaField = value;
+            }
+        }
+
+        private string instHeightMethodField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string instHeightMethod {
+            get {
+                return this.instHeightMethodField;
+            }
+            set {
+                this.instHeightMethodField = value;
+            }
+        }
+
+        private string gPSReceiverDetailsField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSReceiverDetails {
+            get {
+                return this.gPSReceiverDetailsField;
+            }
+            set {
+                this.gPSReceiverDetailsField = value;
+            }
+        }
+
+        private bool endTimeSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool endTimeSpecified {
+            get {
+                return this.endTimeSpecifiedField;
+            }
+            set {
+                this.endTimeSpecifiedField = value;
+            }
+        }
+
+        private double endTimeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double endTime {
+            get {
+                return this.endTimeField;
+            }
+            set {
+                this.endTimeField = value;
+            }
+        }
     }
 
     /// <remarks/>
@@ -639,6 +821,19 @@ namespace Alrinor.Sprout.Data.LandXml.V12 {
             }
             set {
                 this.prismConstantFieldSpecified = value;
+            }
+        }
+
+        private string targIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string targID {
+            get {
+                return this.targIDField;
+            }
+            set {
+                this.targIDField = value;
             }
         }
     }

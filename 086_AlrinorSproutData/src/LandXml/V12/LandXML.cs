@@ -27,6 +27,12 @@ namespace Alrinor.Sprout.Data.LandXml.V12
         [System.Xml.Serialization.XmlElementAttribute("CoordinateSystem", typeof(CoordinateSystem))]
         [XmlAnyElement()]
         [System.Xml.Serialization.XmlElementAttribute("CgPoints", typeof(CgPoints))]
+        // the vendor (HeXML 1.5-1.9) element the HeXML exports add after the LandXML items
+        [System.Xml.Serialization.XmlElementAttribute("HexagonLandXML", typeof(Alrinor.Sprout.Data.LandXml.HeXml.V15.HexagonLandXML), Namespace = "http://xml.hexagon.com/schema/HeXML-1.5")]
+        [System.Xml.Serialization.XmlElementAttribute("HexagonLandXML", typeof(Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXML), Namespace = "http://xml.hexagon.com/schema/HeXML-1.6")]
+        [System.Xml.Serialization.XmlElementAttribute("HexagonLandXML", typeof(Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXML), Namespace = "http://xml.hexagon.com/schema/HeXML-1.7")]
+        [System.Xml.Serialization.XmlElementAttribute("HexagonLandXML", typeof(Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXML), Namespace = "http://xml.hexagon.com/schema/HeXML-1.8")]
+        [System.Xml.Serialization.XmlElementAttribute("HexagonLandXML", typeof(Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXML), Namespace = "http://xml.vendor.example/schema/HeXML-1.9")]
         public object[] Items { get; set; }
 
         [System.Xml.Serialization.XmlAttributeAttribute(DataType="date")]

@@ -693,6 +693,58 @@ namespace Alrinor.Sprout.Data.LandXml.V12 {
                 this.alignOffsetFieldSpecified = value;
             }
         }
+
+        private bool meanHARdirectionSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool meanHARdirectionSpecified {
+            get {
+                return this.meanHARdirectionSpecifiedField;
+            }
+            set {
+                this.meanHARdirectionSpecifiedField = value;
+            }
+        }
+
+        private bool observedSlopeDistSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool observedSlopeDistSpecified {
+            get {
+                return this.observedSlopeDistSpecifiedField;
+            }
+            set {
+                this.observedSlopeDistSpecifiedField = value;
+            }
+        }
+
+        private double meanHARdirectionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double meanHARdirection {
+            get {
+                return this.meanHARdirectionField;
+            }
+            set {
+                this.meanHARdirectionField = value;
+            }
+        }
+
+        private double observedSlopeDistField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double observedSlopeDist {
+            get {
+                return this.observedSlopeDistField;
+            }
+            set {
+                this.observedSlopeDistField = value;
+            }
+        }
     }
 
     #pragma warning restore 1591

@@ -40,5 +40,18 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool setupIDSpecified { get; set; }
+
+        private string instrumentSetupIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string instrumentSetupID {
+            get {
+                return this.instrumentSetupIDField;
+            }
+            set {
+                this.instrumentSetupIDField = value;
+            }
+        }
     }
 }

@@ -84,5 +84,31 @@ namespace Alrinor.Sprout.Data.LandXml.V12
                 this.offsetUpDownFieldSpecified = value;
             }
         }
+
+        private bool offsetRoadCntrSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool offsetRoadCntrSpecified {
+            get {
+                return this.offsetRoadCntrSpecifiedField;
+            }
+            set {
+                this.offsetRoadCntrSpecifiedField = value;
+            }
+        }
+
+        private double offsetRoadCntrField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double offsetRoadCntr {
+            get {
+                return this.offsetRoadCntrField;
+            }
+            set {
+                this.offsetRoadCntrField = value;
+            }
+        }
     }
 }

@@ -30,5 +30,11 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string desc { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string staId { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute("class")]
+        public string @class { get; set; }
     }
 }

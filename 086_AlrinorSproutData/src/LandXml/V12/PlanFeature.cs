@@ -23,5 +23,14 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 
         [XmlAttribute()]
         public string oID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute("class")]
+        public string @class { get; set; }
+
+        [XmlAttribute("code")]
+        public string Code { get; set; }
+
+        [XmlAttribute("featDictCode")]
+        public string FeatDictCode { get; set; }
     }
 }

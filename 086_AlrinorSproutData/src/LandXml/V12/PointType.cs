@@ -78,5 +78,70 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 
         [XmlIgnore]
         public bool elevationStdErrorSpecified { get; set; }
+
+        private bool heightSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool heightSpecified {
+            get {
+                return this.heightSpecifiedField;
+            }
+            set {
+                this.heightSpecifiedField = value;
+            }
+        }
+
+        private double heightField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double height {
+            get {
+                return this.heightField;
+            }
+            set {
+                this.heightField = value;
+            }
+        }
+
+        private string oIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string oID {
+            get {
+                return this.oIDField;
+            }
+            set {
+                this.oIDField = value;
+            }
+        }
+
+        private string elevationField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string elevation {
+            get {
+                return this.elevationField;
+            }
+            set {
+                this.elevationField = value;
+            }
+        }
+
+        private string idField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
     }
 }

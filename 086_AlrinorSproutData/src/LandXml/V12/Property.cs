@@ -15,5 +15,18 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 
         [XmlAttribute()]
         public string value { get; set; }
+
+        private string propertyAgencyField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string propertyAgency {
+            get {
+                return this.propertyAgencyField;
+            }
+            set {
+                this.propertyAgencyField = value;
+            }
+        }
     }
 }

@@ -49,5 +49,18 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string oID { get; set; }
+
+        private double radStartField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double radStart {
+            get {
+                return this.radStartField;
+            }
+            set {
+                this.radStartField = value;
+            }
+        }
     }
 }

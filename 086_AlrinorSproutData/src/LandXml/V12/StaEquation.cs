@@ -24,5 +24,44 @@ namespace Alrinor.Sprout.Data.LandXml.V12
 
         [XmlIgnore]
         public bool staBackSpecified { get; set; }
+
+        private string isBrokenField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string isBroken {
+            get {
+                return this.isBrokenField;
+            }
+            set {
+                this.isBrokenField = value;
+            }
+        }
+
+        private string staBackBrkPtField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string staBackBrkPt {
+            get {
+                return this.staBackBrkPtField;
+            }
+            set {
+                this.staBackBrkPtField = value;
+            }
+        }
+
+        private string staBackEqnField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string staBackEqn {
+            get {
+                return this.staBackEqnField;
+            }
+            set {
+                this.staBackEqnField = value;
+            }
+        }
     }
 }

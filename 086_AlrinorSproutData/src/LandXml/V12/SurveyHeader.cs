@@ -391,5 +391,44 @@ namespace Alrinor.Sprout.Data.LandXml.V12
             get {return fieldReportField;}
             set {fieldReportField = value;}
         }
+
+        private string timeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string time {
+            get {
+                return this.timeField;
+            }
+            set {
+                this.timeField = value;
+            }
+        }
+
+        private bool humiditySpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool humiditySpecified {
+            get {
+                return this.humiditySpecifiedField;
+            }
+            set {
+                this.humiditySpecifiedField = value;
+            }
+        }
+
+        private double humidityField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double humidity {
+            get {
+                return this.humidityField;
+            }
+            set {
+                this.humidityField = value;
+            }
+        }
     }
 }

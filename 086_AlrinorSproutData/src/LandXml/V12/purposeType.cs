@@ -23,5 +23,10 @@ namespace Alrinor.Sprout.Data.LandXml.V12
         topo,
         cutSheets,
         asbuilt,
+        observation,
+        specialPoint,
+        transformationPoint,
+        general,
+        freestation
     }
 }

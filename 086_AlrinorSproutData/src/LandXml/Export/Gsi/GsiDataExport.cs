@@ -116,7 +116,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export.Gsi
                         {
                             AngularUnit = unitSettings.AngularUnit,
                             AngularUnitPrecision = 4,
-                            DistanceUnit = LinearUnit.Meters,
+                            DistanceUnit = LinearUnit.Meter,
                             DistanceUnitPrecision =
                                 gsiExportOptions.FormatKind == GsiFormatKind.Format16 ? 6 : 4,
                         };
@@ -174,7 +174,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export.Gsi
                         ExportCodeKind = ExportCodeKind.Always,
                         SurveyHeaderName = null,
                         UseOnlyHighestPointRole = false,
-                        SplineExportKind = ShapeKind.PolyLine,
+                        SplineExportKind = ShapeKind.Polyline,
                         SimplifyGeometry = false,
                         UseSinglmiviLorHeaderName = false,
                     };

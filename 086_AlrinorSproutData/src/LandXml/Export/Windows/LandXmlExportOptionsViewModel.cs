@@ -147,7 +147,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export.Windows
             this.gnssData = true;
             this.alignments = true;
 
+#if OTHER_DOMAIN_VERSION
             InitializeInstance();
+#endif
         }
         
         #endregion

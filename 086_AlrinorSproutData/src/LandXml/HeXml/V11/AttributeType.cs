@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
     [DesignerCategoryAttribute("code")]
     [XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1")]
     [XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
-    public class AttributeType
+    public partial class AttributeType
     {
 
         private string nameField;

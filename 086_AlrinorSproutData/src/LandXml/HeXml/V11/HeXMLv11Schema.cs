@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
     [DesignerCategory("code")]
     [GeneratedCode("System.Xml", "4.0.30319.450")]
-    public class HexagonLandXMLCoordinateSystemProjectionObliqueMercator
+    public partial class HexagonLandXMLCoordinateSystemProjectionObliqueMercator
     {
         private double falseEField;
         private double falseNField;
@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
     [DesignerCategory("code")]
     [GeneratedCode("System.Xml", "4.0.30319.450")]
-    public class HexagonLandXMLCoordinateSystemProjectionRectifiedSkewedOrthometricProjection
+    public partial class HexagonLandXMLCoordinateSystemProjectionRectifiedSkewedOrthometricProjection
     {
         private double falseEField;
         private double falseNField;
@@ -344,7 +344,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
     [DesignerCategory("code")]
     [GeneratedCode("System.Xml", "4.0.30319.450")]
-    public class HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection
+    public partial class HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection
     {
         private double falseEField;
         private double falseNField;

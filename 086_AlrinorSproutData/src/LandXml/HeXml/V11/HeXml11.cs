@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
     [DesignerCategoryAttribute("code")]
     [XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.1")]
     [XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
-    public class HexagonLandXMLCoordinateSystem
+    public partial class HexagonLandXMLCoordinateSystem
     {
         private HexagonLandXMLCoordinateSystemEllipsoid ellipsoidField;
         private HexagonLandXMLCoordinateSystemDatumTransformation datumTransformationField;
@@ -292,7 +292,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
     [DesignerCategoryAttribute("code")]
     [XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.1")]
     [XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
-    public class HexagonLandXMLCoordinateSystemEllipsoid
+    public partial class HexagonLandXMLCoordinateSystemEllipsoid
     {
         private string nameField;
         private double semiMajorAxisField;

@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class GeodeticCoordinateType {
+    public partial class GeodeticCoordinateType {
         private double? latField;
 
         private double? lonField;
@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class CartesianCoordinateType {
+    public partial class CartesianCoordinateType {
         private double xField;
 
         private double yField;
@@ -184,7 +184,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.1")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class CoordinateTypeCoordinates {
+    public partial class CoordinateTypeCoordinates {
         private CoordinateTypeCoordinatesWGS84 wGS84Field;
 
         private CoordinateTypeCoordinatesLocal localField;
@@ -337,7 +337,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class Approx1DTransformationType {
+    public partial class Approx1DTransformationType {
         private double parAField;
 
         private double parBField;

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace="http://xml.hexagon.com/schema/HeXML-1.1")]
     [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
-    public class HexagonLandXMLAlignmentsAlignment
+    public partial class HexagonLandXMLAlignmentsAlignment
     {
         public HexagonLandXMLAlignmentsAlignmentDisplayAttributes DisplayAttributes { get; set; }
 

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
     [XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.1")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.1", IsNullable=false)]
-    public class HexagonLandXMLParcel
+    public partial class HexagonLandXMLParcel
     {
         
         private HexagonLandXMLParcelAreaCode areaCodeField;

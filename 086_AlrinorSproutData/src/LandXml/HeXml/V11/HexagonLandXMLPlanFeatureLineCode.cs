@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.1")]
     [XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.1", IsNullable=false)]
-    public class HexagonLandXMLPlanFeatureLineCode
+    public partial class HexagonLandXMLPlanFeatureLineCode
     {
         
         private Alrinor.Sprout.Data.LandXml.HeXml.V11.AttributeType[] attributeField;

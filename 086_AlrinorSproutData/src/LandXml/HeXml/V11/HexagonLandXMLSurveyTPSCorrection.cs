@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.1")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.1", IsNullable = false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyTPSCorrection
+    public partial class HexagonLandXMLSurveyTPSCorrection
     {
         private string instrumentDetailsIDField;
 

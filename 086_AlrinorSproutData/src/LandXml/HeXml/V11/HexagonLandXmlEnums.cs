@@ -35,6 +35,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
 
     /// <remarks/>
     alpha,
+    azimuthGrid,
+    azimuthNorth,
   }
 
   /// <remarks/>
@@ -94,6 +96,9 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
 
     /// <remarks/>
     classic,
+    localCartesian,
+    projection,
+    projectionAndSite,
   }
 
   /// <remarks/>
@@ -113,6 +118,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
 
     /// <remarks/>
     Vertical,
+    Unknown,
   }
 
   /// <remarks/>
@@ -296,6 +302,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
 
     /// <remarks/>
     MAC,
+    NotSet,
   }
 
   /// <remarks/>
@@ -352,6 +359,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
 
     /// <remarks/>
     Local,
+    Global,
   }
 
   /// <remarks/>
@@ -365,6 +373,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
 
     /// <remarks/>
     Local,
+    Global,
   }
 
   /// <remarks/>
@@ -484,6 +493,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
 
     /// <remarks/>
     none,
+    Standard,
   }
 
   /// <remarks/>

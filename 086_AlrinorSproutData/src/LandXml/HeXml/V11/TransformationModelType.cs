@@ -12,5 +12,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
     {
         bursaWolf,
         molodensky,
+        full,
+        scaleAndRotate,
+        shift,
     }
 }

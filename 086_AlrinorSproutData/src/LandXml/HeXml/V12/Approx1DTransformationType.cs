@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
     [XmlType(Namespace="http://xml.hexagon.com/schema/HeXML-1.2")]
     [DesignerCategory("code")]
-    public class Approx1DTransformationType
+    public partial class Approx1DTransformationType
     {
         [XmlAttribute]
         public double parA { get; set; }

@@ -12,5 +12,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     {
         WGS84,
         Local,
+        Satellite,
     }
 }

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.2")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.2", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyInstrumentSetup {
+    public partial class HexagonLandXMLSurveyInstrumentSetup {
         
         private HexagonLandXMLSurveyInstrumentSetupRawObservation[] rawObservationField;
 
@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.2")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.2", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyInstrumentSetupRawObservation {
+    public partial class HexagonLandXMLSurveyInstrumentSetupRawObservation {
         
         private string targetPntRefField;
 
@@ -300,7 +300,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.2")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.2", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResults {
+    public partial class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResults {
         
         private BacksightResultsType[] backsightResultsField;
 

@@ -165,7 +165,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
-    public class BacksightResultsType
+    public partial class BacksightResultsType
     {
         private UseObservations useObsField;
 
@@ -323,7 +323,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
-    public class GridCoordinateType
+    public partial class GridCoordinateType
     {
         private double? eField;
 

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [DesignerCategoryAttribute("code")]
     [XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
     [XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
-    public class HexagonLandXMLAlignmentsRRStringLineLayer
+    public partial class HexagonLandXMLAlignmentsRRStringLineLayer
     {
         private string nameField;
         private string inclStringlinesField;

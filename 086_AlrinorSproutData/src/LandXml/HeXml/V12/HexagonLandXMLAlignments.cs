@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
     [GeneratedCode("System.Xml", "4.0.30319.450")]
-    public class HexagonLandXMLAlignments
+    public partial class HexagonLandXMLAlignments
     {
         private HexagonLandXMLAlignmentsAlignment[] alignmentField;
 
@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
     [GeneratedCode("System.Xml", "4.0.30319.450")]
-    public class HexagonLandXMLAlignmentsAlignment
+    public partial class HexagonLandXMLAlignmentsAlignment
     {
         private HexagonLandXMLAlignmentsAlignmentDisplayAttributes displayAttributesField;
 
@@ -213,7 +213,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
     [GeneratedCode("System.Xml", "4.0.30319.450")]
-    public class HexagonLandXMLAlignmentsAlignmentCrossSect
+    public partial class HexagonLandXMLAlignmentsAlignmentCrossSect
     {
         private HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[] crossSectSurfField;
 
@@ -255,7 +255,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
     [GeneratedCode("System.Xml", "4.0.30319.450")]
-    public class HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf
+    public partial class HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf
     {
         private string rRVertexNameField;
 
@@ -311,7 +311,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
     [GeneratedCode("System.Xml", "4.0.30319.450")]
-    public class HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurfRRVertexConnections
+    public partial class HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurfRRVertexConnections
     {
         private string rRVertexInterpolateField;
 

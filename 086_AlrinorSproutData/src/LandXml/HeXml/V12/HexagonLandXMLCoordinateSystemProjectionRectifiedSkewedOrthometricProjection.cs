@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
 	[System.ComponentModel.DesignerCategory("code")]
 	[System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.0.30319.450")]
-	public class HexagonLandXMLCoordinateSystemProjectionRectifiedSkewedOrthometricProjection
+	public partial class HexagonLandXMLCoordinateSystemProjectionRectifiedSkewedOrthometricProjection
 	{
 		private double falseEField;
 

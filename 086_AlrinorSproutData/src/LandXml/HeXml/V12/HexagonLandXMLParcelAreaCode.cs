@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
     [GeneratedCode("System.Xml", "4.0.30319.450")]
-    public class HexagonLandXMLParcelAreaCode
+    public partial class HexagonLandXMLParcelAreaCode
     {
         private AttributeType[] attributeField;
 

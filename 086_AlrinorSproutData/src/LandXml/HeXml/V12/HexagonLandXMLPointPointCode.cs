@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.2")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.2", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLPointPointCode
+    public partial class HexagonLandXMLPointPointCode
     {
         [System.Xml.Serialization.XmlElementAttribute("Attribute")]
         public AttributeType[] Attribute { get; set; }

@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyTPSCorrection {
+    public partial class HexagonLandXMLSurveyTPSCorrection {
         
         private string instrumentDetailsIDField;
         

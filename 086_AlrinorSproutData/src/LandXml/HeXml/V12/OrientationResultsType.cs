@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.2")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.2", IsNullable=false)]
-    public class OrientationResultsType {
+    public partial class OrientationResultsType {
         
         private double stdDevHzOrientationField;
         

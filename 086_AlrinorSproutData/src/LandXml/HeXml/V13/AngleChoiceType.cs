@@ -12,5 +12,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
     {
         gamma,
         alpha,
+        right,
     }
 }

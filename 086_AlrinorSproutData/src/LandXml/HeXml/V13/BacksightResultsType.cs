@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
-	public class BacksightResultsType
+	public partial class BacksightResultsType
 	{
 		
 		private UseObservations useObsField;

@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
-    public class GridCoordinateType {
+    public partial class GridCoordinateType {
         
         private System.Nullable<double> eField;
         
@@ -175,7 +175,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
-    public class GeodeticCoordinateType {
+    public partial class GeodeticCoordinateType {
         
         private System.Nullable<double> latField;
         
@@ -342,7 +342,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
-    public class CoordinateTypeCoordinates {
+    public partial class CoordinateTypeCoordinates {
         
         private CoordinateTypeCoordinatesWGS84 wGS84Field;
         

@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
     [GeneratedCode("System.Xml", "4.0.30319.450")]
     [Serializable]
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.3")]
-    public class HexagonLandXMLAlignmentsRRStringLineLayer
+    public partial class HexagonLandXMLAlignmentsRRStringLineLayer
     {
         private string nameField;
 

@@ -165,7 +165,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
-    public class HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo {
+    public partial class HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo {
         
         private string referenceRefField;
         
@@ -429,7 +429,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
-    public class HexagonLandXMLPlanFeature {
+    public partial class HexagonLandXMLPlanFeature {
         
         private HexagonLandXMLPlanFeatureLineCode lineCodeField;
         

@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
-    public class HexagonLandXMLApplicationResultsApplicationStakeout : ApplicationType {
+    public partial class HexagonLandXMLApplicationResultsApplicationStakeout : ApplicationType {
         
         private System.Nullable<CoordinateKindType> stakeoutCoordinateSystemKindField;
         

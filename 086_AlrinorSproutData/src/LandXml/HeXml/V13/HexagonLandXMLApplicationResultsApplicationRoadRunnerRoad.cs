@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.surveyformat.example/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://schemas.surveyformat.example/schema/HeXML-1.3", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad : RoadRunnerCommon {
+    public partial class HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad : RoadRunnerCommon {
         
         private string rRRoadJobNameField;
         

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
-    public class HexagonLandXMLParcel
+    public partial class HexagonLandXMLParcel
     {
         [System.Xml.Serialization.XmlElementAttribute()]
         public HexagonLandXMLParcelAreaCode AreaCode { get; set; }

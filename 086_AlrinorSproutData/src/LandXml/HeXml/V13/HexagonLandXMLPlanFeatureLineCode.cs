@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable = false)]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLPlanFeatureLineCode
+    public partial class HexagonLandXMLPlanFeatureLineCode
     {
         [System.Xml.Serialization.XmlElementAttribute("Attribute")]
         public AttributeType[] Attribute { get; set; }

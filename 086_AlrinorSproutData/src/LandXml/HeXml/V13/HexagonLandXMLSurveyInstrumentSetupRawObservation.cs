@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
 [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
-public class HexagonLandXMLSurveyInstrumentSetupRawObservation {
+public partial class HexagonLandXMLSurveyInstrumentSetupRawObservation {
     
     private string targetPntRefField;
     

@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
     [System.SerializableAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults
+    public partial class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults
     {
 
         private BacksightResultsType[] backsightResultsField;

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
-    public class HexagonLandXMLSurveyTPSCorrection {
+    public partial class HexagonLandXMLSurveyTPSCorrection {
         
         private string instrumentDetailsIDField;
         

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection {
+    public partial class HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection {
         
         private double falseEField;
         
@@ -189,7 +189,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLCoordinateSystemGeoidModel {
+    public partial class HexagonLandXMLCoordinateSystemGeoidModel {
         
         private Alrinor.Sprout.Data.LandXml.V12.DocFileRef docFileRefField;
         
@@ -289,7 +289,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
-    public class HexagonLandXMLPoint : CoordinateType {
+    public partial class HexagonLandXMLPoint : CoordinateType {
         
         private HexagonLandXMLPointPointCode pointCodeField;
         

@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class RefLineCommon : ApplicationType {
+    public partial class RefLineCommon : ApplicationType {
         
         private CoordSysKind? refLineCoordSysKindField;
         

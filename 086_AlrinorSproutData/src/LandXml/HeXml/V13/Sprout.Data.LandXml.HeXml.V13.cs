@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.3", IsNullable = false)]
 	[XmlType(Namespace = "http://xml.hexagon.com/schema/HeXML-1.3")]
 	[DesignerCategory("code")]
-	public class Approx1DTransformationType
+	public partial class Approx1DTransformationType
 	{
 		private double parAField;
 
@@ -159,7 +159,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.3", IsNullable = false)]
 	[XmlType(Namespace = "http://xml.hexagon.com/schema/HeXML-1.3")]
 	[DesignerCategory("code")]
-	public class Helmert2DTransformationType
+	public partial class Helmert2DTransformationType
 	{
 		private double rotationField;
 
@@ -272,7 +272,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.3", IsNullable = false)]
 	[XmlType(Namespace = "http://xml.hexagon.com/schema/HeXML-1.3")]
 	[DesignerCategory("code")]
-	public class Helmert3DTransformationType
+	public partial class Helmert3DTransformationType
 	{
 		private double rotationXField;
 
@@ -549,7 +549,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.3", IsNullable = false)]
 	[XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.3")]
 	[DesignerCategory("code")]
-	public class HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection
+	public partial class HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection
 	{
 		private double falseEField;
 

@@ -7,6 +7,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class CoordinateTypeCoordinatesWGS84Geodetic : GeodeticCoordinateType {
+    public partial class CoordinateTypeCoordinatesWGS84Geodetic : GeodeticCoordinateType {
     }
 }

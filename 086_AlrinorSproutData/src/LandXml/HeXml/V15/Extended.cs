@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class HexagonLandXMLCodelistCodeGroupCodeLineCode : lineworkAreaCommon {
+    public partial class HexagonLandXMLCodelistCodeGroupCodeLineCode : lineworkAreaCommon {
         
         private CodeAttributesType[] codeAttributesField;
 
@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class HexagonLandXMLCodelistCodeGroupCodePointCode : lineworkAreaCommon {
+    public partial class HexagonLandXMLCodelistCodeGroupCodePointCode : lineworkAreaCommon {
         
         private CodeAttributesType[] codeAttributesField;
 

@@ -10,5 +10,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     {
         WGS84,
         Local,
+
+        /// <remarks/>
+        European1950,
     }
 }

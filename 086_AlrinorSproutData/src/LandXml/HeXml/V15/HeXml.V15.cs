@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class HexagonLandXMLPointPointQuality {
+    public partial class HexagonLandXMLPointPointQuality {
         private double? qxxField;
         
         private double? qxyField;
@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class HexagonLandXMLSurvey {
+    public partial class HexagonLandXMLSurvey {
         private HexagonLandXMLSurveyTPSCorrection[] tPSCorrectionField;
         
         private HexagonLandXMLSurveyInstrumentSetup[] instrumentSetupField;

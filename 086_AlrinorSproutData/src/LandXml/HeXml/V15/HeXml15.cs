@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class CodeAttributesTypeTextTextChoiceListTextList {
+    public partial class CodeAttributesTypeTextTextChoiceListTextList {
         
         private string textListValueField;
         
@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class lineworkAreaCommon {
+    public partial class lineworkAreaCommon {
         
         private string lineStyleField;
         
@@ -202,7 +202,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class TPSImage {
+    public partial class TPSImage {
         
         private Alrinor.Sprout.Data.LandXml.V12.DocFileRef docFileRefField;
         
@@ -450,7 +450,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class TPSImageExteriorOrientation {
+    public partial class TPSImageExteriorOrientation {
         
         private double projectionCenterXField;
         

@@ -46,7 +46,7 @@ public class HexagonLandXMLSurveyInstrumentSetupScanScanDefinition {
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
 [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-public class HexagonLandXMLSurveyInstrumentSetupTPSImage : TPSImage {
+public partial class HexagonLandXMLSurveyInstrumentSetupTPSImage : TPSImage {
 }
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
@@ -54,7 +54,7 @@ public class HexagonLandXMLSurveyInstrumentSetupTPSImage : TPSImage {
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
 [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-public class HexagonLandXMLSurveyInstrumentSetupPanoramaImage {
+public partial class HexagonLandXMLSurveyInstrumentSetupPanoramaImage {
     
     private Alrinor.Sprout.Data.LandXml.V12.DocFileRef docFileRefField;
     
@@ -98,7 +98,7 @@ public class HexagonLandXMLSurveyInstrumentSetupPanoramaImage {
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
 [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-public class HexagonLandXMLSurveyInstrumentSetupPanoramaImagePanoramaSequences {
+public partial class HexagonLandXMLSurveyInstrumentSetupPanoramaImagePanoramaSequences {
     
     private string sequenceNumField;
     
@@ -165,7 +165,7 @@ public class HexagonLandXMLSurveyGPSSetup {
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
 [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-public class HexagonLandXMLSurveyGPSSetupGPSPosition {
+public partial class HexagonLandXMLSurveyGPSSetupGPSPosition {
     
     private HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality gPSQualityField;
     
@@ -224,7 +224,7 @@ public class HexagonLandXMLSurveyGPSSetupGPSPosition {
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
 [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-public class HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality {
+public partial class HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality {
     
     private System.Nullable<double> hDOPField;
     

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class HexagonLandXMLAlignments
+    public partial class HexagonLandXMLAlignments
     {
         [System.Xml.Serialization.XmlElementAttribute("Alignment")]
         public HexagonLandXMLAlignmentsAlignment[] Alignment { get; set; }

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable = false)]
-    public class HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurfRRVertexConnections
+    public partial class HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurfRRVertexConnections
     {
         public string RRVertexInterpolate { get; set; }
 

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable = false)]
     [Serializable]
     [XmlType(AnonymousType = true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
-    public class HexagonLandXMLAlignmentsRRStringLineLayer
+    public partial class HexagonLandXMLAlignmentsRRStringLineLayer
     {
         [XmlAttribute]
         public string name { get; set; }

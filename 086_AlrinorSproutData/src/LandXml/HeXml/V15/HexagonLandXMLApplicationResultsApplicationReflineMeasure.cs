@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
   [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
   [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
   [System.ComponentModel.DesignerCategoryAttribute("code")]
-  public class HexagonLandXMLApplicationResultsApplicationReflineMeasure : RefLineCommon {
+  public partial class HexagonLandXMLApplicationResultsApplicationReflineMeasure : RefLineCommon {
     
     private string refLineMeasPointIDField;
     

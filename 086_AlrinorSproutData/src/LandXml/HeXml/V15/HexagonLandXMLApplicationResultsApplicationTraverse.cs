@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.vendor.example/schema/HeXML-1.5")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.vendor.example/schema/HeXML-1.5", IsNullable=false)]
-    public class HexagonLandXMLApplicationResultsApplicationTraverse : ApplicationType
+    public partial class HexagonLandXMLApplicationResultsApplicationTraverse : ApplicationType
     {
         private string travIDField;
         private string travDescField;

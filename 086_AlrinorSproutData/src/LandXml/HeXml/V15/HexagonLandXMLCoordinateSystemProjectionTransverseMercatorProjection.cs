@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [DesignerCategory("code")]
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.5")]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5", IsNullable = false)]
-    public class HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection
+    public partial class HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection
     {
         private double falseEField;
 

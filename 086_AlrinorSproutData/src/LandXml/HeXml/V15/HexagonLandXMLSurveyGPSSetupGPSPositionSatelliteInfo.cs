@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
 	[GeneratedCode("System.Xml", "4.0.30319.450")]
 	[XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.5")]
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5", IsNullable = false)]
-	public class HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo
+	public partial class HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo
 	{
 		private ulong gPSSatTrackedField;
 

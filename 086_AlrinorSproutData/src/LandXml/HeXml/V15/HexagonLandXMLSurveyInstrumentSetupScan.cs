@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyInstrumentSetupScan {
+    public partial class HexagonLandXMLSurveyInstrumentSetupScan {
         
         private HexagonLandXMLSurveyInstrumentSetupScanScanDefinition scanDefinitionField;
         

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.surveyvendor.example/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.surveyvendor.example/schema/HeXML-1.5", IsNullable = false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyTPSCorrection {
+    public partial class HexagonLandXMLSurveyTPSCorrection {
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute(DataType = "IDREF")]
         public string instrumentDetailsID {

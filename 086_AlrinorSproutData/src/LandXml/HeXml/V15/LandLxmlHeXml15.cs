@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5", IsNullable = false)]
-    public class BacksightResultsType {
+    public partial class BacksightResultsType {
 
         private UseObservations useObsField;
 
@@ -233,7 +233,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5", IsNullable = false)]
-    public class AttributeType {
+    public partial class AttributeType {
 
         private string nameField;
 
@@ -265,7 +265,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5", IsNullable = false)]
-    public class GridCoordinateType {
+    public partial class GridCoordinateType {
 
         private double? eField;
 

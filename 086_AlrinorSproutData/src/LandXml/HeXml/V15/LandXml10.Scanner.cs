@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class Scan3DTransformationType {
+    public partial class Scan3DTransformationType {
         
         private double rotationXField;
         
@@ -134,7 +134,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class ScanArea {
+    public partial class ScanArea {
         
         private ScanAreaScanDefPoints[] scanDefPointsField;
         
@@ -345,7 +345,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class ScanAreaScanDefPoints {
+    public partial class ScanAreaScanDefPoints {
         
         private double horizAngleField;
         
@@ -411,7 +411,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class StationResultsType {
+    public partial class StationResultsType {
         
         private string stdDevNorthField;
         
@@ -459,7 +459,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class HeightResultsType {
+    public partial class HeightResultsType {
         
         private string calcHgtField;
         
@@ -520,7 +520,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class OrientationResultsType {
+    public partial class OrientationResultsType {
         
         private double stdDevHzOrientationField;
         

@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class Helmert2DTransformationType {
+    public partial class Helmert2DTransformationType {
         
         private double rotationField;
         
@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class Helmert3DTransformationType {
+    public partial class Helmert3DTransformationType {
         
         private double rotationXField;
         
@@ -273,7 +273,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class HexagonLandXMLCoordinateSystemDatumTransformation {
+    public partial class HexagonLandXMLCoordinateSystemDatumTransformation {
         
         private Helmert3DTransformationType helmert3DTransformationField;
         
@@ -355,7 +355,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection {
+    public partial class HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection {
         
         private double falseEField;
         
@@ -416,7 +416,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class HexagonLandXMLCoordinateSystemProjectionCustomizedProjection {
+    public partial class HexagonLandXMLCoordinateSystemProjectionCustomizedProjection {
         
         private CustomizedProjectionKind customizedProjectionKindField;
         
@@ -438,7 +438,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection {
+    public partial class HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection {
         
         private double falseEField;
         

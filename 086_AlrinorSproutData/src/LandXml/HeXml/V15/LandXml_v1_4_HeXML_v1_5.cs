@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformation {
+    public partial class HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformation {
         private Helmert2DTransformationType helmert2DTransformationField;
         private Approx1DTransformationType approx1DTransformationField;
 
@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLCoordinateSystemGeoidModel {
+    public partial class HexagonLandXMLCoordinateSystemGeoidModel {
         private Alrinor.Sprout.Data.LandXml.V12.DocFileRef docFileRefField;
         private string nameField;
         private GeodeticDatumKindType geodeticDatumKindField;
@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLCoordinateSystemCsCsModel {
+    public partial class HexagonLandXMLCoordinateSystemCsCsModel {
         private Alrinor.Sprout.Data.LandXml.V12.DocFileRef docFileRefField;
         private string nameField;
         private CscsModelKindType csCsModelKindField;
@@ -192,7 +192,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLPoint : CoordinateType {
+    public partial class HexagonLandXMLPoint : CoordinateType {
         private HexagonLandXMLPointPointCode pointCodeField;
         private Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] onboardImagesField;
         private HexagonLandXMLPointAnnotations annotationsField;
@@ -311,7 +311,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLPointPointCode {
+    public partial class HexagonLandXMLPointPointCode {
         private AttributeType[] attributeField;
         private string codeField;
         private string codeDescField;

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyTPSCalibrationCameraInfo {
+    public partial class HexagonLandXMLSurveyTPSCalibrationCameraInfo {
         
         private string cameraTypeField;
         
@@ -253,7 +253,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyTPSCalibrationInteriorOrientation {
+    public partial class HexagonLandXMLSurveyTPSCalibrationInteriorOrientation {
         
         private string uniqueIDField;
 
@@ -353,7 +353,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyTPSCalibrationChipWindow {
+    public partial class HexagonLandXMLSurveyTPSCalibrationChipWindow {
         
         private string uniqueIDField;
         
@@ -427,7 +427,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5", IsNullable = false)]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLPlanFeature {
+    public partial class HexagonLandXMLPlanFeature {
         private HexagonLandXMLPlanFeatureLineCode lineCodeField;
 
         private Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] onboardImagesField;
@@ -478,7 +478,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5", IsNullable = false)]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLPlanFeatureLineCode {
+    public partial class HexagonLandXMLPlanFeatureLineCode {
 
         private AttributeType[] attributeField;
 

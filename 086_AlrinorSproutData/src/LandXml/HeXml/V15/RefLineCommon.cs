@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
     [System.Xml.Serialization.XmlRootAttribute("RefLineCommon", Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
-    public class RefLineCommon : ApplicationType {
+    public partial class RefLineCommon : ApplicationType {
         
         private System.Nullable<CoordSysKind> refLineCoordSysKindField;
         

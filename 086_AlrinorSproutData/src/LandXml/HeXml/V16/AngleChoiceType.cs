@@ -12,5 +12,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
     {
         gamma,
         alpha,
+        beta,
     }
 }

@@ -101,5 +101,70 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 				heightKindField = value;
 			}
 		}
+
+		private double pnt1OrigXField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double pnt1OrigX {
+		    get {
+		        return this.pnt1OrigXField;
+		    }
+		    set {
+		        this.pnt1OrigXField = value;
+		    }
+		}
+
+		private double pnt1OrigYField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double pnt1OrigY {
+		    get {
+		        return this.pnt1OrigYField;
+		    }
+		    set {
+		        this.pnt1OrigYField = value;
+		    }
+		}
+
+		private double parArefField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double parAref {
+		    get {
+		        return this.parArefField;
+		    }
+		    set {
+		        this.parArefField = value;
+		    }
+		}
+
+		private double parTxField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double parTx {
+		    get {
+		        return this.parTxField;
+		    }
+		    set {
+		        this.parTxField = value;
+		    }
+		}
+
+		private double parTyField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double parTy {
+		    get {
+		        return this.parTyField;
+		    }
+		    set {
+		        this.parTyField = value;
+		    }
+		}
 	}
 }

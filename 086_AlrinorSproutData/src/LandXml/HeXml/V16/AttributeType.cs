@@ -13,5 +13,21 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
     {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string value { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string key { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Text", typeof(string))]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("Item1")]
+        public object Item { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemChoiceType1 Item1 { get; set; }
     }
 }

@@ -34,5 +34,20 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool deltaHgtSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public UseKind use { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string deltaHd { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string deltaHt { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string DEltaHeight { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public UseKind usage { get; set; }
     }
 }

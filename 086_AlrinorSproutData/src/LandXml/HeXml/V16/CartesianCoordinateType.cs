@@ -19,5 +19,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public double z { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double e { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double n { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double h { get; set; }
     }
 }

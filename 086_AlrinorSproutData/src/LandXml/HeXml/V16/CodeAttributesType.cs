@@ -30,5 +30,29 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlIgnore]
         public bool valueRegionSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool mustValidate { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string attributeDesc { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string attributeComment { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool mustValidateSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool typeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public AttributeTypes type { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string defaultValue { get; set; }
     }
 }

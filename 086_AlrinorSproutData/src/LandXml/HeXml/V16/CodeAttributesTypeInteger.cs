@@ -17,5 +17,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute(DataType = "integer")]
         public string integerDefaultValue { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string defaultValue { get; set; }
     }
 }

@@ -11,5 +11,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
     [DesignerCategory("code")]
     public class CodeAttributesTypeIntegerIntegerChoiceListIntegerList
     {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string integer { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string value { get; set; }
     }
 }

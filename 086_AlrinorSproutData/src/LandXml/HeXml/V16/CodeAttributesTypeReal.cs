@@ -20,5 +20,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool realDefaultValueSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double defaultValue { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool defaultValueSpecified { get; set; }
     }
 }

@@ -13,5 +13,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
     {
         [XmlIgnore]
         public bool realListValueSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double real { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double value { get; set; }
     }
 }

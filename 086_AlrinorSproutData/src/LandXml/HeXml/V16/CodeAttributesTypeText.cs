@@ -16,5 +16,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string textDefaultValue { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string defaultValue { get; set; }
     }
 }

@@ -11,5 +11,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.6", IsNullable = false)]
     public class CodeAttributesTypeTextTextChoiceListTextList
     {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string text { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string value { get; set; }
     }
 }

@@ -25,5 +25,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public HeightKindType originalHeightKind { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKindType Datum { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HeightKindType originalVerticalDatumKind { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string originalCRSName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CoordSysKind coordSys { get; set; }
     }
 }

@@ -34,5 +34,29 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool hghthOSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hghthESpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double hghthE { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool z0Specified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool z3Specified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool longSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute("long")]
+        public double Long { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double ElevMSL { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GeoidUndulation { get; set; }
     }
 }

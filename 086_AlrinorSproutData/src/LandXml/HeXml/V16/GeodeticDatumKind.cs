@@ -14,5 +14,9 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
         WGS84,
         /// <remarks/>
         Local,
+        /// <remarks/>
+        Global,
+        /// <remarks/>
+        NotSpecified,
     }
 }

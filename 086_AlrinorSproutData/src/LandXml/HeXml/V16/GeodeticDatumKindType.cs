@@ -14,5 +14,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
         WGS84,
         /// <remarks/>
         Local,
+        /// <remarks/>
+        Global,
     }
 }

@@ -34,5 +34,23 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool hghthOSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool zSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double z { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool z3Specified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool z0Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GeoidUndulation { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double ElevMSL { get; set; }
     }
 }

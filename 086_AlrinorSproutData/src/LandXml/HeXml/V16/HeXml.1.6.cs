@@ -286,6 +286,32 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.cQHeightFieldSpecified = value;
             }
         }
+
+        private bool cQzSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CQzSpecified {
+            get {
+                return this.cQzSpecifiedField;
+            }
+            set {
+                this.cQzSpecifiedField = value;
+            }
+        }
+
+        private double cQzField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CQz {
+            get {
+                return this.cQzField;
+            }
+            set {
+                this.cQzField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
@@ -457,6 +483,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
             set
             {
                 this.surveyDurationField = value;
+            }
+        }
+
+        private string timeStampField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TimeStamp {
+            get {
+                return this.timeStampField;
+            }
+            set {
+                this.timeStampField = value;
             }
         }
     }

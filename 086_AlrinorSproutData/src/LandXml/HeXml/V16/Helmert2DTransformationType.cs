@@ -116,5 +116,109 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 				transformationModelField = value;
 			}
 		}
+
+		private double rotationAngleField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double rotationAngle {
+		    get {
+		        return this.rotationAngleField;
+		    }
+		    set {
+		        this.rotationAngleField = value;
+		    }
+		}
+
+		private double shiftXField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double shiftX {
+		    get {
+		        return this.shiftXField;
+		    }
+		    set {
+		        this.shiftXField = value;
+		    }
+		}
+
+		private double shiftYField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double shiftY {
+		    get {
+		        return this.shiftYField;
+		    }
+		    set {
+		        this.shiftYField = value;
+		    }
+		}
+
+		private HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformation helmert3DTransformationField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlElementAttribute()]
+		public HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformation helmert3DTransformation {
+		    get {
+		        return this.helmert3DTransformationField;
+		    }
+		    set {
+		        this.helmert3DTransformationField = value;
+		    }
+		}
+
+		private double rotationXYField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double rotationXY {
+		    get {
+		        return this.rotationXYField;
+		    }
+		    set {
+		        this.rotationXYField = value;
+		    }
+		}
+
+		private double originalAXField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double originalAX {
+		    get {
+		        return this.originalAXField;
+		    }
+		    set {
+		        this.originalAXField = value;
+		    }
+		}
+
+		private double originalAYField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double originalAY {
+		    get {
+		        return this.originalAYField;
+		    }
+		    set {
+		        this.originalAYField = value;
+		    }
+		}
+
+		private TransformationModelType modelTypeField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public TransformationModelType modelType {
+		    get {
+		        return this.modelTypeField;
+		    }
+		    set {
+		        this.modelTypeField = value;
+		    }
+		}
 	}
 }

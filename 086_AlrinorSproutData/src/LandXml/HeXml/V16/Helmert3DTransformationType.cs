@@ -191,5 +191,70 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 				transformationModelField = value;
 			}
 		}
+
+		private double originalAXField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double originalAX {
+		    get {
+		        return this.originalAXField;
+		    }
+		    set {
+		        this.originalAXField = value;
+		    }
+		}
+
+		private double originalAYField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double originalAY {
+		    get {
+		        return this.originalAYField;
+		    }
+		    set {
+		        this.originalAYField = value;
+		    }
+		}
+
+		private double originalAZField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double originalAZ {
+		    get {
+		        return this.originalAZField;
+		    }
+		    set {
+		        this.originalAZField = value;
+		    }
+		}
+
+		private HeightKindType heightStateField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public HeightKindType heightState {
+		    get {
+		        return this.heightStateField;
+		    }
+		    set {
+		        this.heightStateField = value;
+		    }
+		}
+
+		private TransformationModelType modelTypeField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public TransformationModelType modelType {
+		    get {
+		        return this.modelTypeField;
+		    }
+		    set {
+		        this.modelTypeField = value;
+		    }
+		}
 	}
 }

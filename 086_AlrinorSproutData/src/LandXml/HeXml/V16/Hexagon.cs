@@ -99,6 +99,71 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.overlapVFieldSpecified = value;
             }
         }
+
+        private string panoramaSetupRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string PanoramaSetupRef {
+            get {
+                return this.panoramaSetupRefField;
+            }
+            set {
+                this.panoramaSetupRefField = value;
+            }
+        }
+
+        private bool overlapHSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool overlapHSpecified {
+            get {
+                return this.overlapHSpecifiedField;
+            }
+            set {
+                this.overlapHSpecifiedField = value;
+            }
+        }
+
+        private double overlapHField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double overlapH {
+            get {
+                return this.overlapHField;
+            }
+            set {
+                this.overlapHField = value;
+            }
+        }
+
+        private string nameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+
+        private string idField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
@@ -130,6 +195,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.imageRefField = value;
             }
         }
+
+        private string uniqueIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string uniqueID {
+            get {
+                return this.uniqueIDField;
+            }
+            set {
+                this.uniqueIDField = value;
+            }
+        }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
@@ -137,6 +215,32 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.6")]
     public class HexagonLandXMLSurveyInstrumentSetupTPSImage : TPSImage {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool IOValid { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string InteriorOrientationRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double HzAngle { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string CameraRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double VaAngle { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double HAAngle { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ChipWindowRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Id { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string cameraID { get; set; }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
@@ -166,6 +270,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
             }
             set {
                 this.uniqueIDField = value;
+            }
+        }
+
+        private string nameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
             }
         }
     }
@@ -221,6 +338,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
             }
             set {
                 this.targetPntRefField = value;
+            }
+        }
+
+        private string cgPointField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string cgPoint {
+            get {
+                return this.cgPointField;
+            }
+            set {
+                this.cgPointField = value;
             }
         }
     }
@@ -523,6 +653,123 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
             }
             set {
                 this.bEIDOUSatUsedFieldSpecified = value;
+            }
+        }
+
+        private ulong availableField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ulong Available {
+            get {
+                return this.availableField;
+            }
+            set {
+                this.availableField = value;
+            }
+        }
+
+        private bool availableSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AvailableSpecified {
+            get {
+                return this.availableSpecifiedField;
+            }
+            set {
+                this.availableSpecifiedField = value;
+            }
+        }
+
+        private ulong gPSSatsUsedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ulong GPSSatsUsed {
+            get {
+                return this.gPSSatsUsedField;
+            }
+            set {
+                this.gPSSatsUsedField = value;
+            }
+        }
+
+        private bool gPSSatsUsedSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSSatsUsedSpecified {
+            get {
+                return this.gPSSatsUsedSpecifiedField;
+            }
+            set {
+                this.gPSSatsUsedSpecifiedField = value;
+            }
+        }
+
+        private ulong gLOSatUsedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ulong GLOSatUsed {
+            get {
+                return this.gLOSatUsedField;
+            }
+            set {
+                this.gLOSatUsedField = value;
+            }
+        }
+
+        private bool gLOSatUsedSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GLOSatUsedSpecified {
+            get {
+                return this.gLOSatUsedSpecifiedField;
+            }
+            set {
+                this.gLOSatUsedSpecifiedField = value;
+            }
+        }
+
+        private bool gPSSatTrackedSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSSatTrackedSpecified {
+            get {
+                return this.gPSSatTrackedSpecifiedField;
+            }
+            set {
+                this.gPSSatTrackedSpecifiedField = value;
+            }
+        }
+
+        private ulong gLOSatTrackedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ulong GLOSatTracked {
+            get {
+                return this.gLOSatTrackedField;
+            }
+            set {
+                this.gLOSatTrackedField = value;
+            }
+        }
+
+        private bool gLOSatTrackedSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GLOSatTrackedSpecified {
+            get {
+                return this.gLOSatTrackedSpecifiedField;
+            }
+            set {
+                this.gLOSatTrackedSpecifiedField = value;
             }
         }
     }

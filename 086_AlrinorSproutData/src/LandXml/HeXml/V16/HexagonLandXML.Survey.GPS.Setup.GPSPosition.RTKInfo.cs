@@ -222,5 +222,174 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.numRTKPositionUsedFieldSpecified = value;
             }
         }
+
+        private string phoneNumberField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string phoneNumber {
+            get {
+                return this.phoneNumberField;
+            }
+            set {
+                this.phoneNumberField = value;
+            }
+        }
+
+        private double posCountField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double posCount {
+            get {
+                return this.posCountField;
+            }
+            set {
+                this.posCountField = value;
+            }
+        }
+
+        private bool posCountSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool posCountSpecified {
+            get {
+                return this.posCountSpecifiedField;
+            }
+            set {
+                this.posCountSpecifiedField = value;
+            }
+        }
+
+        private double epochCountField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double epochCount {
+            get {
+                return this.epochCountField;
+            }
+            set {
+                this.epochCountField = value;
+            }
+        }
+
+        private bool epochCountSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool epochCountSpecified {
+            get {
+                return this.epochCountSpecifiedField;
+            }
+            set {
+                this.epochCountSpecifiedField = value;
+            }
+        }
+
+        private double formatField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double format {
+            get {
+                return this.formatField;
+            }
+            set {
+                this.formatField = value;
+            }
+        }
+
+        private bool formatSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool formatSpecified {
+            get {
+                return this.formatSpecifiedField;
+            }
+            set {
+                this.formatSpecifiedField = value;
+            }
+        }
+
+        private string rtkBaseField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string rtkBase {
+            get {
+                return this.rtkBaseField;
+            }
+            set {
+                this.rtkBaseField = value;
+            }
+        }
+
+        private double sourceTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double sourceType {
+            get {
+                return this.sourceTypeField;
+            }
+            set {
+                this.sourceTypeField = value;
+            }
+        }
+
+        private bool sourceTypeSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sourceTypeSpecified {
+            get {
+                return this.sourceTypeSpecifiedField;
+            }
+            set {
+                this.sourceTypeSpecifiedField = value;
+            }
+        }
+
+        private bool networkRTKField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool networkRTK {
+            get {
+                return this.networkRTKField;
+            }
+            set {
+                this.networkRTKField = value;
+            }
+        }
+
+        private bool networkRTKSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool networkRTKSpecified {
+            get {
+                return this.networkRTKSpecifiedField;
+            }
+            set {
+                this.networkRTKSpecifiedField = value;
+            }
+        }
+
+        private string cgPointField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string cgPoint {
+            get {
+                return this.cgPointField;
+            }
+            set {
+                this.cgPointField = value;
+            }
+        }
     }
 }

@@ -223,5 +223,18 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.aTRVErrorFieldSpecified = value;
             }
         }
+
+        private string instDetailKeyField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string instDetailKey {
+            get {
+                return this.instDetailKeyField;
+            }
+            set {
+                this.instDetailKeyField = value;
+            }
+        }
     }
 }

@@ -13,5 +13,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
     {
         [XmlElement("CrossSectSurf")]
         public HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[] CrossSectSurf { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
     }
 }

@@ -22,5 +22,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute]
         public string lineName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string color { get; set; }
     }
 }

@@ -28,5 +28,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlIgnore]
         public bool sortedSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool ent3D { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool useExcl { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pntlist3D { get; set; }
     }
 }

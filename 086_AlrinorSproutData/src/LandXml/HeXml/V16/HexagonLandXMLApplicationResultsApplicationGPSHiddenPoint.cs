@@ -931,5 +931,655 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.gPSHiddenPointChainageFromField = value;
             }
         }
+
+        private string gPSHiddenPointFromPointRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointFromPointRef {
+            get {
+                return this.gPSHiddenPointFromPointRefField;
+            }
+            set {
+                this.gPSHiddenPointFromPointRefField = value;
+            }
+        }
+
+        private string gPSHiddenPointPointRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointPointRef {
+            get {
+                return this.gPSHiddenPointPointRefField;
+            }
+            set {
+                this.gPSHiddenPointPointRefField = value;
+            }
+        }
+
+        private double gPSHiddenPointDistanceField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointDistance {
+            get {
+                return this.gPSHiddenPointDistanceField;
+            }
+            set {
+                this.gPSHiddenPointDistanceField = value;
+            }
+        }
+
+        private double gPSHiddenPointSlopedDistanceField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointSlopedDistance {
+            get {
+                return this.gPSHiddenPointSlopedDistanceField;
+            }
+            set {
+                this.gPSHiddenPointSlopedDistanceField = value;
+            }
+        }
+
+        private double gPSHiddenPointZenithAngleField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointZenithAngle {
+            get {
+                return this.gPSHiddenPointZenithAngleField;
+            }
+            set {
+                this.gPSHiddenPointZenithAngleField = value;
+            }
+        }
+
+        private double gPSHiddenPointInclinationField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointInclination {
+            get {
+                return this.gPSHiddenPointInclinationField;
+            }
+            set {
+                this.gPSHiddenPointInclinationField = value;
+            }
+        }
+
+        private double gPSHiddenPointHeightDifferenceField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointHeightDifference {
+            get {
+                return this.gPSHiddenPointHeightDifferenceField;
+            }
+            set {
+                this.gPSHiddenPointHeightDifferenceField = value;
+            }
+        }
+
+        private double gPSHiddenPointEndAntennaHeightField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointEndAntennaHeight {
+            get {
+                return this.gPSHiddenPointEndAntennaHeightField;
+            }
+            set {
+                this.gPSHiddenPointEndAntennaHeightField = value;
+            }
+        }
+
+        private double gPSHiddenPointStartAntennaHeightField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointStartAntennaHeight {
+            get {
+                return this.gPSHiddenPointStartAntennaHeightField;
+            }
+            set {
+                this.gPSHiddenPointStartAntennaHeightField = value;
+            }
+        }
+
+        private string gPSHiddenPointChainageDirectionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointChainageDirection {
+            get {
+                return this.gPSHiddenPointChainageDirectionField;
+            }
+            set {
+                this.gPSHiddenPointChainageDirectionField = value;
+            }
+        }
+
+        private string gPSHiddenPointNumberField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointNumber {
+            get {
+                return this.gPSHiddenPointNumberField;
+            }
+            set {
+                this.gPSHiddenPointNumberField = value;
+            }
+        }
+
+        private string gPSHiddenPointAzimuthPoint1Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointAzimuthPoint1 {
+            get {
+                return this.gPSHiddenPointAzimuthPoint1Field;
+            }
+            set {
+                this.gPSHiddenPointAzimuthPoint1Field = value;
+            }
+        }
+
+        private string gPSHiddenPointAzimuthPoint2Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointAzimuthPoint2 {
+            get {
+                return this.gPSHiddenPointAzimuthPoint2Field;
+            }
+            set {
+                this.gPSHiddenPointAzimuthPoint2Field = value;
+            }
+        }
+
+        private bool gPSHiddenPointHorDist1SpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointHorDist1Specified {
+            get {
+                return this.gPSHiddenPointHorDist1SpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointHorDist1SpecifiedField = value;
+            }
+        }
+
+        private double gPSHiddenPointHorDist1Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointHorDist1 {
+            get {
+                return this.gPSHiddenPointHorDist1Field;
+            }
+            set {
+                this.gPSHiddenPointHorDist1Field = value;
+            }
+        }
+
+        private bool gPSHiddenPointVertAngle1SpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointVertAngle1Specified {
+            get {
+                return this.gPSHiddenPointVertAngle1SpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointVertAngle1SpecifiedField = value;
+            }
+        }
+
+        private double gPSHiddenPointVertAngle1Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointVertAngle1 {
+            get {
+                return this.gPSHiddenPointVertAngle1Field;
+            }
+            set {
+                this.gPSHiddenPointVertAngle1Field = value;
+            }
+        }
+
+        private bool gPSHiddenPointHorDist2SpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointHorDist2Specified {
+            get {
+                return this.gPSHiddenPointHorDist2SpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointHorDist2SpecifiedField = value;
+            }
+        }
+
+        private double gPSHiddenPointHorDist2Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointHorDist2 {
+            get {
+                return this.gPSHiddenPointHorDist2Field;
+            }
+            set {
+                this.gPSHiddenPointHorDist2Field = value;
+            }
+        }
+
+        private bool gPSHiddenPointVertAngle2SpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointVertAngle2Specified {
+            get {
+                return this.gPSHiddenPointVertAngle2SpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointVertAngle2SpecifiedField = value;
+            }
+        }
+
+        private double gPSHiddenPointVertAngle2Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointVertAngle2 {
+            get {
+                return this.gPSHiddenPointVertAngle2Field;
+            }
+            set {
+                this.gPSHiddenPointVertAngle2Field = value;
+            }
+        }
+
+        private bool gPSHiddenPointDistanceSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointDistanceSpecified {
+            get {
+                return this.gPSHiddenPointDistanceSpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointDistanceSpecifiedField = value;
+            }
+        }
+
+        private bool gPSHiddenPointAzimuthSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointAzimuthSpecified {
+            get {
+                return this.gPSHiddenPointAzimuthSpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointAzimuthSpecifiedField = value;
+            }
+        }
+
+        private bool gPSHiddenPointAngleSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointAngleSpecified {
+            get {
+                return this.gPSHiddenPointAngleSpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointAngleSpecifiedField = value;
+            }
+        }
+
+        private string gPSHiddenPointReferencePoint1Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointReferencePoint1 {
+            get {
+                return this.gPSHiddenPointReferencePoint1Field;
+            }
+            set {
+                this.gPSHiddenPointReferencePoint1Field = value;
+            }
+        }
+
+        private bool gPSHiddenPointSlopeDistance1SpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointSlopeDistance1Specified {
+            get {
+                return this.gPSHiddenPointSlopeDistance1SpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointSlopeDistance1SpecifiedField = value;
+            }
+        }
+
+        private bool gPSHiddenPointVerticalAngle1SpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointVerticalAngle1Specified {
+            get {
+                return this.gPSHiddenPointVerticalAngle1SpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointVerticalAngle1SpecifiedField = value;
+            }
+        }
+
+        private double gPSHiddenPointSlopeDistance1Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointSlopeDistance1 {
+            get {
+                return this.gPSHiddenPointSlopeDistance1Field;
+            }
+            set {
+                this.gPSHiddenPointSlopeDistance1Field = value;
+            }
+        }
+
+        private double gPSHiddenPointVerticalAngle1Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointVerticalAngle1 {
+            get {
+                return this.gPSHiddenPointVerticalAngle1Field;
+            }
+            set {
+                this.gPSHiddenPointVerticalAngle1Field = value;
+            }
+        }
+
+        private bool gPSHiddenPointHorizontalDistance1SpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointHorizontalDistance1Specified {
+            get {
+                return this.gPSHiddenPointHorizontalDistance1SpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointHorizontalDistance1SpecifiedField = value;
+            }
+        }
+
+        private double gPSHiddenPointHorizontalDistance1Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointHorizontalDistance1 {
+            get {
+                return this.gPSHiddenPointHorizontalDistance1Field;
+            }
+            set {
+                this.gPSHiddenPointHorizontalDistance1Field = value;
+            }
+        }
+
+        private string gPSHiddenPointReferencePoint2Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointReferencePoint2 {
+            get {
+                return this.gPSHiddenPointReferencePoint2Field;
+            }
+            set {
+                this.gPSHiddenPointReferencePoint2Field = value;
+            }
+        }
+
+        private bool gPSHiddenPointSlopeDistance2SpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointSlopeDistance2Specified {
+            get {
+                return this.gPSHiddenPointSlopeDistance2SpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointSlopeDistance2SpecifiedField = value;
+            }
+        }
+
+        private bool gPSHiddenPointVerticalAngle2SpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointVerticalAngle2Specified {
+            get {
+                return this.gPSHiddenPointVerticalAngle2SpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointVerticalAngle2SpecifiedField = value;
+            }
+        }
+
+        private double gPSHiddenPointSlopeDistance2Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointSlopeDistance2 {
+            get {
+                return this.gPSHiddenPointSlopeDistance2Field;
+            }
+            set {
+                this.gPSHiddenPointSlopeDistance2Field = value;
+            }
+        }
+
+        private double gPSHiddenPointVerticalAngle2Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointVerticalAngle2 {
+            get {
+                return this.gPSHiddenPointVerticalAngle2Field;
+            }
+            set {
+                this.gPSHiddenPointVerticalAngle2Field = value;
+            }
+        }
+
+        private bool gPSHiddenPointHorizontalDistance2SpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointHorizontalDistance2Specified {
+            get {
+                return this.gPSHiddenPointHorizontalDistance2SpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointHorizontalDistance2SpecifiedField = value;
+            }
+        }
+
+        private double gPSHiddenPointHorizontalDistance2Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointHorizontalDistance2 {
+            get {
+                return this.gPSHiddenPointHorizontalDistance2Field;
+            }
+            set {
+                this.gPSHiddenPointHorizontalDistance2Field = value;
+            }
+        }
+
+        private string gPSHiddenPointDistanceTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointDistanceType {
+            get {
+                return this.gPSHiddenPointDistanceTypeField;
+            }
+            set {
+                this.gPSHiddenPointDistanceTypeField = value;
+            }
+        }
+
+        private string gPSHiddenPointHeightTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointHeightType {
+            get {
+                return this.gPSHiddenPointHeightTypeField;
+            }
+            set {
+                this.gPSHiddenPointHeightTypeField = value;
+            }
+        }
+
+        private string gPSHiddenPointOffsetSideField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointOffsetSide {
+            get {
+                return this.gPSHiddenPointOffsetSideField;
+            }
+            set {
+                this.gPSHiddenPointOffsetSideField = value;
+            }
+        }
+
+        private string gPSHiddenPointCoordinateType1Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointCoordinateType1 {
+            get {
+                return this.gPSHiddenPointCoordinateType1Field;
+            }
+            set {
+                this.gPSHiddenPointCoordinateType1Field = value;
+            }
+        }
+
+        private string gPSHiddenPointCoordinateType2Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointCoordinateType2 {
+            get {
+                return this.gPSHiddenPointCoordinateType2Field;
+            }
+            set {
+                this.gPSHiddenPointCoordinateType2Field = value;
+            }
+        }
+
+        private string gPSHiddenPointHeightModeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointHeightMode {
+            get {
+                return this.gPSHiddenPointHeightModeField;
+            }
+            set {
+                this.gPSHiddenPointHeightModeField = value;
+            }
+        }
+
+        private bool gPSHiddenPointSlopedDistanceSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointSlopedDistanceSpecified {
+            get {
+                return this.gPSHiddenPointSlopedDistanceSpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointSlopedDistanceSpecifiedField = value;
+            }
+        }
+
+        private bool gPSHiddenPointZenithAngleSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointZenithAngleSpecified {
+            get {
+                return this.gPSHiddenPointZenithAngleSpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointZenithAngleSpecifiedField = value;
+            }
+        }
+
+        private bool gPSHiddenPointInclinationSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointInclinationSpecified {
+            get {
+                return this.gPSHiddenPointInclinationSpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointInclinationSpecifiedField = value;
+            }
+        }
+
+        private bool gPSHiddenPointHeightDifferenceSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointHeightDifferenceSpecified {
+            get {
+                return this.gPSHiddenPointHeightDifferenceSpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointHeightDifferenceSpecifiedField = value;
+            }
+        }
+
+        private bool gPSHiddenPointEndAntennaHeightSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointEndAntennaHeightSpecified {
+            get {
+                return this.gPSHiddenPointEndAntennaHeightSpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointEndAntennaHeightSpecifiedField = value;
+            }
+        }
+
+        private bool gPSHiddenPointStartAntennaHeightSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointStartAntennaHeightSpecified {
+            get {
+                return this.gPSHiddenPointStartAntennaHeightSpecifiedField;
+            }
+            set {
+                this.gPSHiddenPointStartAntennaHeightSpecifiedField = value;
+            }
+        }
     }
 }

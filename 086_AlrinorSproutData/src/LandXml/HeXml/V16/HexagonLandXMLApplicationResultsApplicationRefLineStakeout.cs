@@ -455,5 +455,395 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.refLineHeightAbsDiffFieldSpecified = value;
             }
         }
+
+        private string stakedLineNameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StakedLineName {
+            get {
+                return this.stakedLineNameField;
+            }
+            set {
+                this.stakedLineNameField = value;
+            }
+        }
+
+        private string applicationVersionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ApplicationVersion {
+            get {
+                return this.applicationVersionField;
+            }
+            set {
+                this.applicationVersionField = value;
+            }
+        }
+
+        private string refLineDesignPointNameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineDesignPointName {
+            get {
+                return this.refLineDesignPointNameField;
+            }
+            set {
+                this.refLineDesignPointNameField = value;
+            }
+        }
+
+        private bool refLineGeodeticDatumSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineGeodeticDatumSpecified {
+            get {
+                return this.refLineGeodeticDatumSpecifiedField;
+            }
+            set {
+                this.refLineGeodeticDatumSpecifiedField = value;
+            }
+        }
+
+        private GeodeticDatumKind refLineGeodeticDatumField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKind RefLineGeodeticDatum {
+            get {
+                return this.refLineGeodeticDatumField;
+            }
+            set {
+                this.refLineGeodeticDatumField = value;
+            }
+        }
+
+        private bool refLineDesignPointPlanKindSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignPointPlanKindSpecified {
+            get {
+                return this.refLineDesignPointPlanKindSpecifiedField;
+            }
+            set {
+                this.refLineDesignPointPlanKindSpecifiedField = value;
+            }
+        }
+
+        private HeightKindType refLineDesignPointPlanKindField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HeightKindType RefLineDesignPointPlanKind {
+            get {
+                return this.refLineDesignPointPlanKindField;
+            }
+            set {
+                this.refLineDesignPointPlanKindField = value;
+            }
+        }
+
+        private string refLineMeasPointNameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineMeasPointName {
+            get {
+                return this.refLineMeasPointNameField;
+            }
+            set {
+                this.refLineMeasPointNameField = value;
+            }
+        }
+
+        private double refLineDesignPointOrthoPlaneField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignPointOrthoPlane {
+            get {
+                return this.refLineDesignPointOrthoPlaneField;
+            }
+            set {
+                this.refLineDesignPointOrthoPlaneField = value;
+            }
+        }
+
+        private bool refLineDesignPointOrthoPlaneSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignPointOrthoPlaneSpecified {
+            get {
+                return this.refLineDesignPointOrthoPlaneSpecifiedField;
+            }
+            set {
+                this.refLineDesignPointOrthoPlaneSpecifiedField = value;
+            }
+        }
+
+        private double refLineMeasPointOrthoPlaneField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineMeasPointOrthoPlane {
+            get {
+                return this.refLineMeasPointOrthoPlaneField;
+            }
+            set {
+                this.refLineMeasPointOrthoPlaneField = value;
+            }
+        }
+
+        private bool refLineDesignDistSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignDistSpecified {
+            get {
+                return this.refLineDesignDistSpecifiedField;
+            }
+            set {
+                this.refLineDesignDistSpecifiedField = value;
+            }
+        }
+
+        private double refLineDesignDistField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignDist {
+            get {
+                return this.refLineDesignDistField;
+            }
+            set {
+                this.refLineDesignDistField = value;
+            }
+        }
+
+        private bool refLineDesignOffsetHeightSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignOffsetHeightSpecified {
+            get {
+                return this.refLineDesignOffsetHeightSpecifiedField;
+            }
+            set {
+                this.refLineDesignOffsetHeightSpecifiedField = value;
+            }
+        }
+
+        private double refLineDesignOffsetHeightField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignOffsetHeight {
+            get {
+                return this.refLineDesignOffsetHeightField;
+            }
+            set {
+                this.refLineDesignOffsetHeightField = value;
+            }
+        }
+
+        private bool refLineUseDTMHeightSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineUseDTMHeightSpecified {
+            get {
+                return this.refLineUseDTMHeightSpecifiedField;
+            }
+            set {
+                this.refLineUseDTMHeightSpecifiedField = value;
+            }
+        }
+
+        private bool refLineUseDTMHeightField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RefLineUseDTMHeight {
+            get {
+                return this.refLineUseDTMHeightField;
+            }
+            set {
+                this.refLineUseDTMHeightField = value;
+            }
+        }
+
+        private bool refLineMeasStkSlopeDistSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineMeasStkSlopeDistSpecified {
+            get {
+                return this.refLineMeasStkSlopeDistSpecifiedField;
+            }
+            set {
+                this.refLineMeasStkSlopeDistSpecifiedField = value;
+            }
+        }
+
+        private double refLineMeasStkSlopeDistField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineMeasStkSlopeDist {
+            get {
+                return this.refLineMeasStkSlopeDistField;
+            }
+            set {
+                this.refLineMeasStkSlopeDistField = value;
+            }
+        }
+
+        private string refLineVertTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineVertType {
+            get {
+                return this.refLineVertTypeField;
+            }
+            set {
+                this.refLineVertTypeField = value;
+            }
+        }
+
+        private string staPtIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string staPtID {
+            get {
+                return this.staPtIDField;
+            }
+            set {
+                this.staPtIDField = value;
+            }
+        }
+
+        private string refLineDesignPtIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineDesignPtID {
+            get {
+                return this.refLineDesignPtIDField;
+            }
+            set {
+                this.refLineDesignPtIDField = value;
+            }
+        }
+
+        private bool refLineHorizontalCRSField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RefLineHorizontalCRS {
+            get {
+                return this.refLineHorizontalCRSField;
+            }
+            set {
+                this.refLineHorizontalCRSField = value;
+            }
+        }
+
+        private bool refLineHorizontalCRSCodeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RefLineHorizontalCRSCode {
+            get {
+                return this.refLineHorizontalCRSCodeField;
+            }
+            set {
+                this.refLineHorizontalCRSCodeField = value;
+            }
+        }
+
+        private HeightKindType refLineVerticalCRSCodeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HeightKindType RefLineVerticalCRSCode {
+            get {
+                return this.refLineVerticalCRSCodeField;
+            }
+            set {
+                this.refLineVerticalCRSCodeField = value;
+            }
+        }
+
+        private bool refLineOrthoHeightDiffSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineOrthoHeightDiffSpecified {
+            get {
+                return this.refLineOrthoHeightDiffSpecifiedField;
+            }
+            set {
+                this.refLineOrthoHeightDiffSpecifiedField = value;
+            }
+        }
+
+        private double refLineOrthoHeightDiffField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineOrthoHeightDiff {
+            get {
+                return this.refLineOrthoHeightDiffField;
+            }
+            set {
+                this.refLineOrthoHeightDiffField = value;
+            }
+        }
+
+        private bool refLineSquareOffsetSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineSquareOffsetSpecified {
+            get {
+                return this.refLineSquareOffsetSpecifiedField;
+            }
+            set {
+                this.refLineSquareOffsetSpecifiedField = value;
+            }
+        }
+
+        private double refLineSquareOffsetField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineSquareOffset {
+            get {
+                return this.refLineSquareOffsetField;
+            }
+            set {
+                this.refLineSquareOffsetField = value;
+            }
+        }
+
+        private System.DateTime dateField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime Date {
+            get {
+                return this.dateField;
+            }
+            set {
+                this.dateField = value;
+            }
+        }
     }
 }

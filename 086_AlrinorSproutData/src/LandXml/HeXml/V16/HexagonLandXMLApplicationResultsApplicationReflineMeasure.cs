@@ -21,5 +21,57 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.refLineMeasPointIDField = value;
             }
         }
+
+        private string lineDescriptionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string LineDescription {
+            get {
+                return this.lineDescriptionField;
+            }
+            set {
+                this.lineDescriptionField = value;
+            }
+        }
+
+        private string applicationVersionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ApplicationVersion {
+            get {
+                return this.applicationVersionField;
+            }
+            set {
+                this.applicationVersionField = value;
+            }
+        }
+
+        private string measPtIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string MeasPtID {
+            get {
+                return this.measPtIDField;
+            }
+            set {
+                this.measPtIDField = value;
+            }
+        }
+
+        private System.DateTime dateField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime Date {
+            get {
+                return this.dateField;
+            }
+            set {
+                this.dateField = value;
+            }
+        }
     }
 }

@@ -295,5 +295,407 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string RoadHzOffsetLayer { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadHorizontalAlignmentOffset { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadHorizontalAlignmentOffsetSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadSlopeDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadSlopeDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadTargetHeight { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadTargetHeightSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RROffsetDirection { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadBackCentreLineDistance { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadBackCentreLineDistanceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadReferenceContinousFeature { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadReferenceContinousFeatureSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRSuperElevationValue { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRSuperElevationValueSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRToApproachHorizontalCentreLineAngle { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRToApproachHorizontalCentreLineAngleSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRSuperElevationProfile { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRSuperElevationProfileSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RREvaluatedDistance { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RREvaluatedDistanceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRCurrentDesignEast { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadJobName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadDistanceToNearestKerb { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadDistanceToNearestKerbSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadSideName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadReferenceDTMStringlineName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadReferenceDTMGrade { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadReferenceDTMGradeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadReferenceDTMHeightDifference { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadReferenceDTMHeightDifferenceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadReferenceDTMOOS { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadReferenceDTMOOSSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadReferenceDTMDirection { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Road2ndLinePolylineDistance { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Road2ndLinePolylineDistanceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadTask { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadDesignHeightCrossSlope { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadDesignHeightCrossSlopeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadDeltaCrossSlope { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadDeltaCrossSlopeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadHeightDifferenceReferenceStringline { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadHeightDifferenceReferenceStringlineSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadHeightDifferenceLeftStringline { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadHeightDifferenceLeftStringlineSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadHeightDifferenceRightStringline { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadHeightDifferenceRightStringlineSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadStringLine { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadStringLineName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadHeightDiffSlopeHinge { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadHeightDiffSlopeHingeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadDirectionSlopeHinge { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadDirectionSlopeHingeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadSlopeDesignRatio { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadDesignHeightDiff { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadDesignHeightDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadDesignStakeDistance { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadDesignStakeDistanceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadHingeStringlineName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadOffsetLayer { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRDesignPointBearingSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRDesignPointBearing { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRStakeChainageSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRStakeChainage { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRStakeOffsetDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRStakeOffsetDiff { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadRightCrownDescription { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadLeftCrownDescription { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadRightLayerDescription { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRDesignPointPntName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RRDesignPointPntType { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRDesignPointElevation { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRDesignPointElevationSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRStakeElevationSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RRDesignPointGuid { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRStakeToDesignARSlopeDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRStakeToDesignARSlopeDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRStakeToDesignARAngleOfToSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRStakeToDesignARAngleOfTo { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRCentreLineSlopeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRCentreLineSlope { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RRCentreLineOffset { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRInsideDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRInsideDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRInsideHeightSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRInsideHeight { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadNorth { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RoadEast { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadElevation { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RoadStandardDeviationEast { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadStandardDeviationNorth { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RoadStandardDeviationElevation { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RROutsideDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RROutsideDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RROutsideHeightSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RROutsideHeight { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadDeltaChainageSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadDeltaChainage { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadDeltaOffsetSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadDeltaOffset { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadDeltaHeightSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadDeltaHeight { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadActualOffsetSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadActualOffset { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadActualChainageSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadActualChainage { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadVerticalOffsetSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadVerticalOffset { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadCrossSlopeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadCrossSlope { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadOffsetDirection { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RRDTMName2ndLayer { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRDTMDeltaHeight2ndLayerSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRDTMDeltaHeight2ndLayer { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadAngletoZSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadHorizDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadHeightDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadHorizDist { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadAngletoZ { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadHeightDiff { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ATRMode RoadAtrMode { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadElementName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string LeftStringlineName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string MiddleStringlineName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RightStringlineName { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadLeftCrossSlopeWidthSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadLeftCrossSlopeWidth { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadCrossSlopeType { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadHeightDifferenceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadHeightDifference { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadCrossSlopeAngle { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadLongSlopeRatioSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadLongSlopeRatio { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public DateTime Date { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RRRightStringline { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RRLeftStringline { get; set; }
     }
 }

@@ -424,5 +424,447 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.stakeoutHeightDiffFieldSpecified = value;
             }
         }
+
+        private string pointNameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string PointName {
+            get {
+                return this.pointNameField;
+            }
+            set {
+                this.pointNameField = value;
+            }
+        }
+
+        private bool stakeoutCoordSystemSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutCoordSystemSpecified {
+            get {
+                return this.stakeoutCoordSystemSpecifiedField;
+            }
+            set {
+                this.stakeoutCoordSystemSpecifiedField = value;
+            }
+        }
+
+        private CoordinateKindType stakeoutCoordSystemField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CoordinateKindType StakeoutCoordSystem {
+            get {
+                return this.stakeoutCoordSystemField;
+            }
+            set {
+                this.stakeoutCoordSystemField = value;
+            }
+        }
+
+        private bool stakeoutGeodeticDatumSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutGeodeticDatumSpecified {
+            get {
+                return this.stakeoutGeodeticDatumSpecifiedField;
+            }
+            set {
+                this.stakeoutGeodeticDatumSpecifiedField = value;
+            }
+        }
+
+        private double stakeoutGeodeticDatumField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutGeodeticDatum {
+            get {
+                return this.stakeoutGeodeticDatumField;
+            }
+            set {
+                this.stakeoutGeodeticDatumField = value;
+            }
+        }
+
+        private double stakeoutXField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutX {
+            get {
+                return this.stakeoutXField;
+            }
+            set {
+                this.stakeoutXField = value;
+            }
+        }
+
+        private double stakeoutYField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutY {
+            get {
+                return this.stakeoutYField;
+            }
+            set {
+                this.stakeoutYField = value;
+            }
+        }
+
+        private bool stakeoutElevationSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutElevationSpecified {
+            get {
+                return this.stakeoutElevationSpecifiedField;
+            }
+            set {
+                this.stakeoutElevationSpecifiedField = value;
+            }
+        }
+
+        private double stakeoutElevationField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutElevation {
+            get {
+                return this.stakeoutElevationField;
+            }
+            set {
+                this.stakeoutElevationField = value;
+            }
+        }
+
+        private bool stakeoutEllipsoidalHeightSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutEllipsoidalHeightSpecified {
+            get {
+                return this.stakeoutEllipsoidalHeightSpecifiedField;
+            }
+            set {
+                this.stakeoutEllipsoidalHeightSpecifiedField = value;
+            }
+        }
+
+        private double stakeoutEllipsoidalHeightField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutEllipsoidalHeight {
+            get {
+                return this.stakeoutEllipsoidalHeightField;
+            }
+            set {
+                this.stakeoutEllipsoidalHeightField = value;
+            }
+        }
+
+        private bool stakeoutAngleDiffSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutAngleDiffSpecified {
+            get {
+                return this.stakeoutAngleDiffSpecifiedField;
+            }
+            set {
+                this.stakeoutAngleDiffSpecifiedField = value;
+            }
+        }
+
+        private double stakeoutAngleDiffField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutAngleDiff {
+            get {
+                return this.stakeoutAngleDiffField;
+            }
+            set {
+                this.stakeoutAngleDiffField = value;
+            }
+        }
+
+        private bool stakeoutElevationDiffSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutElevationDiffSpecified {
+            get {
+                return this.stakeoutElevationDiffSpecifiedField;
+            }
+            set {
+                this.stakeoutElevationDiffSpecifiedField = value;
+            }
+        }
+
+        private double stakeoutElevationDiffField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutElevationDiff {
+            get {
+                return this.stakeoutElevationDiffField;
+            }
+            set {
+                this.stakeoutElevationDiffField = value;
+            }
+        }
+
+        private bool stakeoutCoordDiffSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutCoordDiffSpecified {
+            get {
+                return this.stakeoutCoordDiffSpecifiedField;
+            }
+            set {
+                this.stakeoutCoordDiffSpecifiedField = value;
+            }
+        }
+
+        private double stakeoutCoordDiffField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutCoordDiff {
+            get {
+                return this.stakeoutCoordDiffField;
+            }
+            set {
+                this.stakeoutCoordDiffField = value;
+            }
+        }
+
+        private bool stakeoutPotentialGlobalDiffSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutPotentialGlobalDiffSpecified {
+            get {
+                return this.stakeoutPotentialGlobalDiffSpecifiedField;
+            }
+            set {
+                this.stakeoutPotentialGlobalDiffSpecifiedField = value;
+            }
+        }
+
+        private double stakeoutPotentialGlobalDiffField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutPotentialGlobalDiff {
+            get {
+                return this.stakeoutPotentialGlobalDiffField;
+            }
+            set {
+                this.stakeoutPotentialGlobalDiffField = value;
+            }
+        }
+
+        private bool coordinateSystemCoordinateTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool CoordinateSystemCoordinateType {
+            get {
+                return this.coordinateSystemCoordinateTypeField;
+            }
+            set {
+                this.coordinateSystemCoordinateTypeField = value;
+            }
+        }
+
+        private bool coordinateSystemAngularMeasureField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool CoordinateSystemAngularMeasure {
+            get {
+                return this.coordinateSystemAngularMeasureField;
+            }
+            set {
+                this.coordinateSystemAngularMeasureField = value;
+            }
+        }
+
+        private double stakeoutNorthingField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutNorthing {
+            get {
+                return this.stakeoutNorthingField;
+            }
+            set {
+                this.stakeoutNorthingField = value;
+            }
+        }
+
+        private double stakeoutEastingField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutEasting {
+            get {
+                return this.stakeoutEastingField;
+            }
+            set {
+                this.stakeoutEastingField = value;
+            }
+        }
+
+        private double stakeoutHeightField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutHeight {
+            get {
+                return this.stakeoutHeightField;
+            }
+            set {
+                this.stakeoutHeightField = value;
+            }
+        }
+
+        private double designMachineSlopeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double DesignMachineSlope {
+            get {
+                return this.designMachineSlopeField;
+            }
+            set {
+                this.designMachineSlopeField = value;
+            }
+        }
+
+        private bool designPointIsSideslipField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool DesignPointIsSideslip {
+            get {
+                return this.designPointIsSideslipField;
+            }
+            set {
+                this.designPointIsSideslipField = value;
+            }
+        }
+
+        private bool stakeoutAzimuthSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutAzimuthSpecified {
+            get {
+                return this.stakeoutAzimuthSpecifiedField;
+            }
+            set {
+                this.stakeoutAzimuthSpecifiedField = value;
+            }
+        }
+
+        private double stakeoutAzimuthField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutAzimuth {
+            get {
+                return this.stakeoutAzimuthField;
+            }
+            set {
+                this.stakeoutAzimuthField = value;
+            }
+        }
+
+        private System.DateTime dateField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime Date {
+            get {
+                return this.dateField;
+            }
+            set {
+                this.dateField = value;
+            }
+        }
+
+        private CoordSysKind coordinateSystemLocationTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CoordSysKind CoordinateSystemLocationType {
+            get {
+                return this.coordinateSystemLocationTypeField;
+            }
+            set {
+                this.coordinateSystemLocationTypeField = value;
+            }
+        }
+
+        private GeodeticDatumKind coordinateSystemLongRotationDirectionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKind CoordinateSystemLongRotationDirection {
+            get {
+                return this.coordinateSystemLongRotationDirectionField;
+            }
+            set {
+                this.coordinateSystemLongRotationDirectionField = value;
+            }
+        }
+
+        private string originatorIdField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string OriginatorId {
+            get {
+                return this.originatorIdField;
+            }
+            set {
+                this.originatorIdField = value;
+            }
+        }
+
+        private string taskNameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TaskName {
+            get {
+                return this.taskNameField;
+            }
+            set {
+                this.taskNameField = value;
+            }
+        }
+
+        private string uuidField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Uuid {
+            get {
+                return this.uuidField;
+            }
+            set {
+                this.uuidField = value;
+            }
+        }
     }
 }

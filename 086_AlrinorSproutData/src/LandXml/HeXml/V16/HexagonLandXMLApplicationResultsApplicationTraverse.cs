@@ -196,5 +196,206 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool TravDistStdDevSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Item1Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Item1 { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Item2Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Item2 { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Item3Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Item3 { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Item4Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Item4 { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravClosedLenSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravClosedLen { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravClosedAngToleranceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravClosedAngTolerance { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravClosedElevErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravClosedElevError { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TPSSetupID { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravErrorOfClosureSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravErrorOfClosure { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool AngAdjustReadings { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AngCorrectionAppliedSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool AnglGlobalAdjusted { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AnglGlobalAdjustedSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool AnglApplied { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AnglAppliedSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravROLE { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravTargetPointID { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravHzAzimuthSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravHzAzimuth { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravSlopeDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravSlopeDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravVertAngle { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravVertAngleSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravVertAngleStdDevSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravVertAngleStdDev { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravAngularErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravAngularError { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravAzimuthErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravAzimuthError { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravNorthErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravNorthError { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravEastErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravEastError { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravHeightErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravHeightError { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravStationID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravNumberOfSets { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravAllSetsMeanVSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravAllSetsMeanV { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravAllSetsMeanSlopeDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravAllSetsMeanSlopeDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravVArcStdDevSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravVArcStdDev { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravSlopeDistStdDevSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravSlopeDistStdDev { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravUnadjustAngErrSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravUnadjustAngErr { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravUnadjustHzDistErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravUnadjustHzDistError { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravUnadjustLgth { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravUnadjustHgtErr { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravDescription { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravMethod { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravPointingAccuracy { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravStationClosurePrecision { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravPrecision { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravClosedPrecision { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ApplicationID { get; set; }
     }
 }

@@ -19,5 +19,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute]
         public bool activatedOnInstrument { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool isTargetCode { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
     }
 }

@@ -25,5 +25,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute]
         public string quickCodeValue { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StandardizedCode { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeValue { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeComment { get; set; }
     }
 }

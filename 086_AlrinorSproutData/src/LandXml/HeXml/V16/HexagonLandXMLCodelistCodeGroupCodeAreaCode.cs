@@ -13,5 +13,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
     {
         [XmlElement("CodeAttributes")]
         public CodeAttributesType[] CodeAttributes { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string strokeType { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string strokeThickness { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string fillType { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public lineworkAreaCommon Item { get; set; }
     }
 }

@@ -13,5 +13,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
     {
         [XmlElement("CodeAttributes")]
         public CodeAttributesType[] CodeAttributes { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object featureStyle { get; set; }
     }
 }

@@ -16,5 +16,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute]
         public string codeLinework { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object featureStyle { get; set; }
     }
 }

@@ -167,5 +167,31 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 				this.residualDistributionKindField = value;
 			}
 		}
+
+        private bool baseRefPlaneField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool BaseRefPlane {
+            get {
+                return this.baseRefPlaneField;
+            }
+            set {
+                this.baseRefPlaneField = value;
+            }
+        }
+
+        private string unitsField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string units {
+            get {
+                return this.unitsField;
+            }
+            set {
+                this.unitsField = value;
+            }
+        }
 	}
 }

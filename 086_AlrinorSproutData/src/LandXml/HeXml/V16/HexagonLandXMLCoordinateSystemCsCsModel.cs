@@ -42,5 +42,31 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.csCsModelKindField = value;
             }
         }
+
+        private TransformationModelType modelTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public TransformationModelType modelType {
+            get {
+                return this.modelTypeField;
+            }
+            set {
+                this.modelTypeField = value;
+            }
+        }
+
+        private Alrinor.Sprout.Data.LandXml.V12.DocFileRef csCsModelRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.2", Order=1)]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef csCsModelRef {
+            get {
+                return this.csCsModelRefField;
+            }
+            set {
+                this.csCsModelRefField = value;
+            }
+        }
     }
 }

@@ -151,5 +151,135 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.residualZField = value;
             }
         }
+
+        private string nodeIDAField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string nodeIDA {
+            get {
+                return this.nodeIDAField;
+            }
+            set {
+                this.nodeIDAField = value;
+            }
+        }
+
+        private string nodeIDBField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string nodeIDB {
+            get {
+                return this.nodeIDBField;
+            }
+            set {
+                this.nodeIDBField = value;
+            }
+        }
+
+        private string pointCodeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pointCode {
+            get {
+                return this.pointCodeField;
+            }
+            set {
+                this.pointCodeField = value;
+            }
+        }
+
+        private UseKind computationStdDeviationsField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public UseKind ComputationStdDeviations {
+            get {
+                return this.computationStdDeviationsField;
+            }
+            set {
+                this.computationStdDeviationsField = value;
+            }
+        }
+
+        private double detailOfControlPointUsedLaterDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double detailOfControlPointUsedLaterD {
+            get {
+                return this.detailOfControlPointUsedLaterDField;
+            }
+            set {
+                this.detailOfControlPointUsedLaterDField = value;
+            }
+        }
+
+        private double detailOfControlPointUsedLaterEField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double detailOfControlPointUsedLaterE {
+            get {
+                return this.detailOfControlPointUsedLaterEField;
+            }
+            set {
+                this.detailOfControlPointUsedLaterEField = value;
+            }
+        }
+
+        private double detailOfControlPointUsedLaterFField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double detailOfControlPointUsedLaterF {
+            get {
+                return this.detailOfControlPointUsedLaterFField;
+            }
+            set {
+                this.detailOfControlPointUsedLaterFField = value;
+            }
+        }
+
+        private double stationToleranceEField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StationToleranceE {
+            get {
+                return this.stationToleranceEField;
+            }
+            set {
+                this.stationToleranceEField = value;
+            }
+        }
+
+        private double stationToleranceNField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StationToleranceN {
+            get {
+                return this.stationToleranceNField;
+            }
+            set {
+                this.stationToleranceNField = value;
+            }
+        }
+
+        private double stationToleranceHField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StationToleranceH {
+            get {
+                return this.stationToleranceHField;
+            }
+            set {
+                this.stationToleranceHField = value;
+            }
+        }
     }
 }

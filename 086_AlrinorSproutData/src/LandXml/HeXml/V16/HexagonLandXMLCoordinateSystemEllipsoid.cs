@@ -55,5 +55,18 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.reciprocFlatteningField = value;
             }
         }
+
+        private int inverseFlatteningField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int inverseFlattening {
+            get {
+                return this.inverseFlatteningField;
+            }
+            set {
+                this.inverseFlatteningField = value;
+            }
+        }
     }
 }

@@ -15,5 +15,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string name { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformation Item { get; set; }
     }
 }

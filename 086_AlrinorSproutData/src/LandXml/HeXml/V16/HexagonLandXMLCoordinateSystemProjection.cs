@@ -49,5 +49,18 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.nameField = value;
             }
         }
+
+        private string itemElementNameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string itemElementName {
+            get {
+                return this.itemElementNameField;
+            }
+            set {
+                this.itemElementNameField = value;
+            }
+        }
     }
 }

@@ -71,5 +71,70 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.phi0Field = value;
             }
         }
+
+        private double latOriginField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double latOrigin {
+            get {
+                return this.latOriginField;
+            }
+            set {
+                this.latOriginField = value;
+            }
+        }
+
+        private double longOriginCentralField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double longOriginCentral {
+            get {
+                return this.longOriginCentralField;
+            }
+            set {
+                this.longOriginCentralField = value;
+            }
+        }
+
+        private double falsingNorthingField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double falsingNorthing {
+            get {
+                return this.falsingNorthingField;
+            }
+            set {
+                this.falsingNorthingField = value;
+            }
+        }
+
+        private double falsingEastingField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double falsingEasting {
+            get {
+                return this.falsingEastingField;
+            }
+            set {
+                this.falsingEastingField = value;
+            }
+        }
+
+        private double centerLatitudeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CenterLatitude {
+            get {
+                return this.centerLatitudeField;
+            }
+            set {
+                this.centerLatitudeField = value;
+            }
+        }
     }
 }

@@ -87,5 +87,44 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.scale0Field = value;
             }
         }
+
+        private double latOriginField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double latOrigin {
+            get {
+                return this.latOriginField;
+            }
+            set {
+                this.latOriginField = value;
+            }
+        }
+
+        private double longOriginCentralField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double longOriginCentral {
+            get {
+                return this.longOriginCentralField;
+            }
+            set {
+                this.longOriginCentralField = value;
+            }
+        }
+
+        private double scaleField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double scale {
+            get {
+                return this.scaleField;
+            }
+            set {
+                this.scaleField = value;
+            }
+        }
     }
 }

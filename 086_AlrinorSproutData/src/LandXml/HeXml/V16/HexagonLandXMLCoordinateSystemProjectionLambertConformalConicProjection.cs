@@ -103,5 +103,31 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.phiField = value;
             }
         }
+
+        private double radiusField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double radius {
+            get {
+                return this.radiusField;
+            }
+            set {
+                this.radiusField = value;
+            }
+        }
+
+        private double phi1Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double phi1 {
+            get {
+                return this.phi1Field;
+            }
+            set {
+                this.phi1Field = value;
+            }
+        }
     }
 }

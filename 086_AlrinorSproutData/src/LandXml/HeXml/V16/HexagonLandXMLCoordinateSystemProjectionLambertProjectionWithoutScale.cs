@@ -107,5 +107,31 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.phi2Field = value;
             }
         }
+
+        private double radiusField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double radius {
+            get {
+                return this.radiusField;
+            }
+            set {
+                this.radiusField = value;
+            }
+        }
+
+        private double lon0Field;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double lon0 {
+            get {
+                return this.lon0Field;
+            }
+            set {
+                this.lon0Field = value;
+            }
+        }
     }
 }

@@ -31,5 +31,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute]
         public double scale0 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double radius { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double alphaC { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double alpha { get; set; }
     }
 }

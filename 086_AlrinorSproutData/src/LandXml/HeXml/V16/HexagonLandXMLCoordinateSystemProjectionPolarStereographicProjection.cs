@@ -25,5 +25,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute]
         public double scale0 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double radius { get; set; }
     }
 }

@@ -34,5 +34,29 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute]
         public bool rectify { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double falseEasting { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double falseNorthing { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double longitude { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double latitude { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double azimuthAtCenterPoint { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double deltaXaxis { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double scaleFactor { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double co { get; set; }
     }
 }

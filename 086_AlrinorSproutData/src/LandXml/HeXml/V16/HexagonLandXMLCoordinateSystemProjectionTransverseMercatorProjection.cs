@@ -28,5 +28,20 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute]
         public double scale0 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double falseEasting { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double falseNorthing { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double centralMeridian { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double latOfProjOrigin { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double scalingFactor { get; set; }
     }
 }

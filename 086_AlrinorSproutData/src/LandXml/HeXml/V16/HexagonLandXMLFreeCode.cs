@@ -25,5 +25,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute]
         public string codeGroup { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeGroupReference { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codelistName { get; set; }
     }
 }

@@ -20,5 +20,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string name { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("DocFileRef", Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] Items { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id { get; set; }
     }
 }

@@ -26,5 +26,20 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string codeGroup { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codelist { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codelistName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeGroupReference { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public LineStyleType LineStyle { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Attribute")]
+        public AttributeType[] Attributes { get; set; }
     }
 }

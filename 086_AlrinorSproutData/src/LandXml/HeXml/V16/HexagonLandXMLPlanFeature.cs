@@ -20,5 +20,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute]
         public string name { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("DocFileRef", Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] DocFileRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Feature { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Code { get; set; }
     }
 }

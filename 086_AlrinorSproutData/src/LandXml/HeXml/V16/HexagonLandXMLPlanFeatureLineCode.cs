@@ -26,5 +26,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 
         [XmlAttribute]
         public string codeGroup { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codingSchemeName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string description { get; set; }
     }
 }

@@ -217,5 +217,174 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 				this.applicationNumberField = value;
 			}
 		}
+
+		private HexagonLandXMLPointComment commentField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlElementAttribute(Order=4)]
+		public HexagonLandXMLPointComment Comment {
+		    get {
+		        return this.commentField;
+		    }
+		    set {
+		        this.commentField = value;
+		    }
+		}
+
+		private string noteField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string Note {
+		    get {
+		        return this.noteField;
+		    }
+		    set {
+		        this.noteField = value;
+		    }
+		}
+
+		private string coordinateSystemNameField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string CoordinateSystemName {
+		    get {
+		        return this.coordinateSystemNameField;
+		    }
+		    set {
+		        this.coordinateSystemNameField = value;
+		    }
+		}
+
+		private Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] docFileRefField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlElementAttribute("DocFileRef", Namespace="http://www.landxml.org/schema/LandXML-1.2", Order=5)]
+		public Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] DocFileRef {
+		    get {
+		        return this.docFileRefField;
+		    }
+		    set {
+		        this.docFileRefField = value;
+		    }
+		}
+
+		private string nameField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string name {
+		    get {
+		        return this.nameField;
+		    }
+		    set {
+		        this.nameField = value;
+		    }
+		}
+
+		private PointClassType pntClassField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public PointClassType pntClass {
+		    get {
+		        return this.pntClassField;
+		    }
+		    set {
+		        this.pntClassField = value;
+		    }
+		}
+
+		private string descField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string desc {
+		    get {
+		        return this.descField;
+		    }
+		    set {
+		        this.descField = value;
+		    }
+		}
+
+		private bool averagingSelectedField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool averagingSelected {
+		    get {
+		        return this.averagingSelectedField;
+		    }
+		    set {
+		        this.averagingSelectedField = value;
+		    }
+		}
+
+		private string cgPointReferenceField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string CgPointReference {
+		    get {
+		        return this.cgPointReferenceField;
+		    }
+		    set {
+		        this.cgPointReferenceField = value;
+		    }
+		}
+
+		private string displayLineworkField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string DisplayLinework {
+		    get {
+		        return this.displayLineworkField;
+		    }
+		    set {
+		        this.displayLineworkField = value;
+		    }
+		}
+
+		private bool isBenchMarkField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool isBenchMark {
+		    get {
+		        return this.isBenchMarkField;
+		    }
+		    set {
+		        this.isBenchMarkField = value;
+		    }
+		}
+
+		private bool isControlField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool isControl {
+		    get {
+		        return this.isControlField;
+		    }
+		    set {
+		        this.isControlField = value;
+		    }
+		}
+
+		private bool isFixedField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool isFixed {
+		    get {
+		        return this.isFixedField;
+		    }
+		    set {
+		        this.isFixedField = value;
+		    }
+		}
 	}
 }

@@ -54,5 +54,31 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.annotation4Field = value;
             }
         }
+
+        private string descriptionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+
+        private string freeCodeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string freeCode {
+            get {
+                return this.freeCodeField;
+            }
+            set {
+                this.freeCodeField = value;
+            }
+        }
     }
 }

@@ -126,5 +126,70 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
 				this.codeLineworkFieldSpecified = value;
 			}
 		}
+
+		private CodeLineworkType workTypeField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public CodeLineworkType workType {
+		    get {
+		        return this.workTypeField;
+		    }
+		    set {
+		        this.workTypeField = value;
+		    }
+		}
+
+		private string descField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string desc {
+		    get {
+		        return this.descField;
+		    }
+		    set {
+		        this.descField = value;
+		    }
+		}
+
+		private bool codeTypeSpecifiedField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool codeTypeSpecified {
+		    get {
+		        return this.codeTypeSpecifiedField;
+		    }
+		    set {
+		        this.codeTypeSpecifiedField = value;
+		    }
+		}
+
+		private double codeTypeField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double codeType {
+		    get {
+		        return this.codeTypeField;
+		    }
+		    set {
+		        this.codeTypeField = value;
+		    }
+		}
+
+		private string noteField;
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string note {
+		    get {
+		        return this.noteField;
+		    }
+		    set {
+		        this.noteField = value;
+		    }
+		}
 	}
 }

@@ -138,6 +138,110 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.helmertHgtMethodFieldSpecified = value;
             }
         }
+
+        private bool scaleSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool scaleSpecified {
+            get {
+                return this.scaleSpecifiedField;
+            }
+            set {
+                this.scaleSpecifiedField = value;
+            }
+        }
+
+        private double scaleField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double scale {
+            get {
+                return this.scaleField;
+            }
+            set {
+                this.scaleField = value;
+            }
+        }
+
+        private bool useScaleField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool useScale {
+            get {
+                return this.useScaleField;
+            }
+            set {
+                this.useScaleField = value;
+            }
+        }
+
+        private ResectionType adjustmentTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ResectionType AdjustmentType {
+            get {
+                return this.adjustmentTypeField;
+            }
+            set {
+                this.adjustmentTypeField = value;
+            }
+        }
+
+        private bool adjustmentSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AdjustmentSpecified {
+            get {
+                return this.adjustmentSpecifiedField;
+            }
+            set {
+                this.adjustmentSpecifiedField = value;
+            }
+        }
+
+        private double adjustmentField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Adjustment {
+            get {
+                return this.adjustmentField;
+            }
+            set {
+                this.adjustmentField = value;
+            }
+        }
+
+        private bool heightWeightingSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool heightWeightingSpecified {
+            get {
+                return this.heightWeightingSpecifiedField;
+            }
+            set {
+                this.heightWeightingSpecifiedField = value;
+            }
+        }
+
+        private HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResultsHelmertHgtMethod heightWeightingField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResultsHelmertHgtMethod heightWeighting {
+            get {
+                return this.heightWeightingField;
+            }
+            set {
+                this.heightWeightingField = value;
+            }
+        }
     }
 }
 

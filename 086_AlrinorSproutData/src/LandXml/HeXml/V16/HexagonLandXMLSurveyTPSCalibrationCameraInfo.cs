@@ -300,5 +300,135 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.chipWindowField = value;
             }
         }
+
+        private double cameraIdField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CameraId {
+            get {
+                return this.cameraIdField;
+            }
+            set {
+                this.cameraIdField = value;
+            }
+        }
+
+        private string idField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+
+        private double nominalSystemConstantField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double NominalSystemConstant {
+            get {
+                return this.nominalSystemConstantField;
+            }
+            set {
+                this.nominalSystemConstantField = value;
+            }
+        }
+
+        private string descriptionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+
+        private double posXField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PosX {
+            get {
+                return this.posXField;
+            }
+            set {
+                this.posXField = value;
+            }
+        }
+
+        private double posYField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PosY {
+            get {
+                return this.posYField;
+            }
+            set {
+                this.posYField = value;
+            }
+        }
+
+        private double posZField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PosZ {
+            get {
+                return this.posZField;
+            }
+            set {
+                this.posZField = value;
+            }
+        }
+
+        private double yPixelScaleField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double YPixelScale {
+            get {
+                return this.yPixelScaleField;
+            }
+            set {
+                this.yPixelScaleField = value;
+            }
+        }
+
+        private string orgObjectField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string orgObject {
+            get {
+                return this.orgObjectField;
+            }
+            set {
+                this.orgObjectField = value;
+            }
+        }
+
+        private double omegaField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Omega {
+            get {
+                return this.omegaField;
+            }
+            set {
+                this.omegaField = value;
+            }
+        }
     }
 }

@@ -92,5 +92,70 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.chipWindowHeightField = value;
             }
         }
+
+        private string idField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+
+        private string xAnchorField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string XAnchor {
+            get {
+                return this.xAnchorField;
+            }
+            set {
+                this.xAnchorField = value;
+            }
+        }
+
+        private string yAnchorField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string YAnchor {
+            get {
+                return this.yAnchorField;
+            }
+            set {
+                this.yAnchorField = value;
+            }
+        }
+
+        private string heightField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Height {
+            get {
+                return this.heightField;
+            }
+            set {
+                this.heightField = value;
+            }
+        }
+
+        private string widthField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Width {
+            get {
+                return this.widthField;
+            }
+            set {
+                this.widthField = value;
+            }
+        }
     }
 }

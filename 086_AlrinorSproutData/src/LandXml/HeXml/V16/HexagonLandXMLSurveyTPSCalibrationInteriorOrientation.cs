@@ -124,5 +124,57 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
                 this.virtualCameraConstantField = value;
             }
         }
+
+        private string idField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+
+        private double crossHairXField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CrossHairX {
+            get {
+                return this.crossHairXField;
+            }
+            set {
+                this.crossHairXField = value;
+            }
+        }
+
+        private double crossHairYField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CrossHairY {
+            get {
+                return this.crossHairYField;
+            }
+            set {
+                this.crossHairYField = value;
+            }
+        }
+
+        private double torsionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Torsion {
+            get {
+                return this.torsionField;
+            }
+            set {
+                this.torsionField = value;
+            }
+        }
     }
 }

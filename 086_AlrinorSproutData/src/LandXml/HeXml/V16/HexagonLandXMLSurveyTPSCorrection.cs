@@ -320,5 +320,239 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.individualPPMFieldSpecified = value;
             }
         }
+
+        private bool constantOffsetSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool constantOffsetSpecified {
+            get {
+                return this.constantOffsetSpecifiedField;
+            }
+            set {
+                this.constantOffsetSpecifiedField = value;
+            }
+        }
+
+        private double constantOffsetField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double constantOffset {
+            get {
+                return this.constantOffsetField;
+            }
+            set {
+                this.constantOffsetField = value;
+            }
+        }
+
+        private bool prismConstantSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool prismConstantSpecified {
+            get {
+                return this.prismConstantSpecifiedField;
+            }
+            set {
+                this.prismConstantSpecifiedField = value;
+            }
+        }
+
+        private double prismConstantField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double prismConstant {
+            get {
+                return this.prismConstantField;
+            }
+            set {
+                this.prismConstantField = value;
+            }
+        }
+
+        private bool refractiveIndexSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool refractiveIndexSpecified {
+            get {
+                return this.refractiveIndexSpecifiedField;
+            }
+            set {
+                this.refractiveIndexSpecifiedField = value;
+            }
+        }
+
+        private double refractiveIndexField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double refractiveIndex {
+            get {
+                return this.refractiveIndexField;
+            }
+            set {
+                this.refractiveIndexField = value;
+            }
+        }
+
+        private bool scaleErrorSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool scaleErrorSpecified {
+            get {
+                return this.scaleErrorSpecifiedField;
+            }
+            set {
+                this.scaleErrorSpecifiedField = value;
+            }
+        }
+
+        private double scaleErrorField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double scaleError {
+            get {
+                return this.scaleErrorField;
+            }
+            set {
+                this.scaleErrorField = value;
+            }
+        }
+
+        private bool earthCurvatureProjectionPPMSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool earthCurvatureProjectionPPMSpecified {
+            get {
+                return this.earthCurvatureProjectionPPMSpecifiedField;
+            }
+            set {
+                this.earthCurvatureProjectionPPMSpecifiedField = value;
+            }
+        }
+
+        private double earthCurvatureProjectionPPMField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double earthCurvatureProjectionPPM {
+            get {
+                return this.earthCurvatureProjectionPPMField;
+            }
+            set {
+                this.earthCurvatureProjectionPPMField = value;
+            }
+        }
+
+        private bool relativeHumiditySpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool relativeHumiditySpecified {
+            get {
+                return this.relativeHumiditySpecifiedField;
+            }
+            set {
+                this.relativeHumiditySpecifiedField = value;
+            }
+        }
+
+        private double relativeHumidityField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double relativeHumidity {
+            get {
+                return this.relativeHumidityField;
+            }
+            set {
+                this.relativeHumidityField = value;
+            }
+        }
+
+        private bool atmosphericPressureSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool atmosphericPressureSpecified {
+            get {
+                return this.atmosphericPressureSpecifiedField;
+            }
+            set {
+                this.atmosphericPressureSpecifiedField = value;
+            }
+        }
+
+        private double atmosphericPressureField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double atmosphericPressure {
+            get {
+                return this.atmosphericPressureField;
+            }
+            set {
+                this.atmosphericPressureField = value;
+            }
+        }
+
+        private bool partialWaterVaporPressureSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool partialWaterVaporPressureSpecified {
+            get {
+                return this.partialWaterVaporPressureSpecifiedField;
+            }
+            set {
+                this.partialWaterVaporPressureSpecifiedField = value;
+            }
+        }
+
+        private double partialWaterVaporPressureField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double partialWaterVaporPressure {
+            get {
+                return this.partialWaterVaporPressureField;
+            }
+            set {
+                this.partialWaterVaporPressureField = value;
+            }
+        }
+
+        private string iDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ID {
+            get {
+                return this.iDField;
+            }
+            set {
+                this.iDField = value;
+            }
+        }
+
+        private string nameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
     }
 }

@@ -176,6 +176,45 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.distanceFilterFieldSpecified = value;
             }
         }
+
+        private double angleResolutionHField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double AngleResolutionH {
+            get {
+                return this.angleResolutionHField;
+            }
+            set {
+                this.angleResolutionHField = value;
+            }
+        }
+
+        private double firstPointXField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double FirstPointX {
+            get {
+                return this.firstPointXField;
+            }
+            set {
+                this.firstPointXField = value;
+            }
+        }
+
+        private double firstPointYField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double FirstPointY {
+            get {
+                return this.firstPointYField;
+            }
+            set {
+                this.firstPointYField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
@@ -231,6 +270,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.horizDistanceFieldSpecified = value;
             }
         }
+
+        private double vertAngleField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double vertAngle {
+            get {
+                return this.vertAngleField;
+            }
+            set {
+                this.vertAngleField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
@@ -273,6 +325,45 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
             }
             set {
                 this.stdDevHgtField = value;
+            }
+        }
+
+        private string delta2DHorzDistField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string delta2DHorzDist {
+            get {
+                return this.delta2DHorzDistField;
+            }
+            set {
+                this.delta2DHorzDistField = value;
+            }
+        }
+
+        private string deltaHzDistField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string deltaHzDist {
+            get {
+                return this.deltaHzDistField;
+            }
+            set {
+                this.deltaHzDistField = value;
+            }
+        }
+
+        private string dEltaHeightField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string DEltaHeight {
+            get {
+                return this.dEltaHeightField;
+            }
+            set {
+                this.dEltaHeightField = value;
             }
         }
     }
@@ -331,6 +422,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.stdDevHgtField = value;
             }
         }
+
+        private string valueField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
@@ -373,6 +477,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
             }
             set {
                 this.orientationCorrectionFieldSpecified = value;
+            }
+        }
+
+        private double directionResultField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double directionResult {
+            get {
+                return this.directionResultField;
+            }
+            set {
+                this.directionResultField = value;
             }
         }
     }

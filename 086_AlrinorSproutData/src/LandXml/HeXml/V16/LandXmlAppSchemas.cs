@@ -232,6 +232,32 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.stakedHeightDiffFieldSpecified = value;
             }
         }
+
+        private bool requiredSlopeDistSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RequiredSlopeDistSpecified {
+            get {
+                return this.requiredSlopeDistSpecifiedField;
+            }
+            set {
+                this.requiredSlopeDistSpecifiedField = value;
+            }
+        }
+
+        private double requiredSlopeDistField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RequiredSlopeDist {
+            get {
+                return this.requiredSlopeDistField;
+            }
+            set {
+                this.requiredSlopeDistField = value;
+            }
+        }
     }
 }
 namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {

@@ -581,6 +581,58 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.minElevationFieldSpecified = value;
             }
         }
+
+        private string panoramaImageRefField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string PanoramaImageRef {
+            get {
+                return this.panoramaImageRefField;
+            }
+            set {
+                this.panoramaImageRefField = value;
+            }
+        }
+
+        private double noPtsField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double NoPts {
+            get {
+                return this.noPtsField;
+            }
+            set {
+                this.noPtsField = value;
+            }
+        }
+
+        private bool noPtsSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool NoPtsSpecified {
+            get {
+                return this.noPtsSpecifiedField;
+            }
+            set {
+                this.noPtsSpecifiedField = value;
+            }
+        }
+
+        private Scan3DTransformationType transformationMatrixField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public Scan3DTransformationType TransformationMatrix {
+            get {
+                return this.transformationMatrixField;
+            }
+            set {
+                this.transformationMatrixField = value;
+            }
+        }
     }
     
     /// <remarks/>

@@ -1129,5 +1129,746 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.refLineArcEndPointOrthoHtFieldSpecified = value;
             }
         }
+
+        private bool refLineDesignOffsetSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignOffsetSpecified {
+            get {
+                return this.refLineDesignOffsetSpecifiedField;
+            }
+            set {
+                this.refLineDesignOffsetSpecifiedField = value;
+            }
+        }
+
+        private double refLineDesignOffsetField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignOffset {
+            get {
+                return this.refLineDesignOffsetField;
+            }
+            set {
+                this.refLineDesignOffsetField = value;
+            }
+        }
+
+        private bool refLineDesignShiftSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignShiftSpecified {
+            get {
+                return this.refLineDesignShiftSpecifiedField;
+            }
+            set {
+                this.refLineDesignShiftSpecifiedField = value;
+            }
+        }
+
+        private double refLineDesignShiftField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignShift {
+            get {
+                return this.refLineDesignShiftField;
+            }
+            set {
+                this.refLineDesignShiftField = value;
+            }
+        }
+
+        private bool refLineDesignHeightOffsetSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignHeightOffsetSpecified {
+            get {
+                return this.refLineDesignHeightOffsetSpecifiedField;
+            }
+            set {
+                this.refLineDesignHeightOffsetSpecifiedField = value;
+            }
+        }
+
+        private double refLineDesignHeightOffsetField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignHeightOffset {
+            get {
+                return this.refLineDesignHeightOffsetField;
+            }
+            set {
+                this.refLineDesignHeightOffsetField = value;
+            }
+        }
+
+        private bool refLineDesignHingeHorizSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignHingeHorizSpecified {
+            get {
+                return this.refLineDesignHingeHorizSpecifiedField;
+            }
+            set {
+                this.refLineDesignHingeHorizSpecifiedField = value;
+            }
+        }
+
+        private double refLineDesignHingeHorizOffsetField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignHingeHorizOffset {
+            get {
+                return this.refLineDesignHingeHorizOffsetField;
+            }
+            set {
+                this.refLineDesignHingeHorizOffsetField = value;
+            }
+        }
+
+        private double refLineDesignHingeVertOffsetField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignHingeVertOffset {
+            get {
+                return this.refLineDesignHingeVertOffsetField;
+            }
+            set {
+                this.refLineDesignHingeVertOffsetField = value;
+            }
+        }
+
+        private bool refLineRefIncField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RefLineRefInc {
+            get {
+                return this.refLineRefIncField;
+            }
+            set {
+                this.refLineRefIncField = value;
+            }
+        }
+
+        private bool refLineRefIncSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineRefIncSpecified {
+            get {
+                return this.refLineRefIncSpecifiedField;
+            }
+            set {
+                this.refLineRefIncSpecifiedField = value;
+            }
+        }
+
+        private double refLineRefIncStEvalDistField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineRefIncStEvalDist {
+            get {
+                return this.refLineRefIncStEvalDistField;
+            }
+            set {
+                this.refLineRefIncStEvalDistField = value;
+            }
+        }
+
+        private double refLineRefIncEndEvalDistField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineRefIncEndEvalDist {
+            get {
+                return this.refLineRefIncEndEvalDistField;
+            }
+            set {
+                this.refLineRefIncEndEvalDistField = value;
+            }
+        }
+
+        private string refLineNameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineName {
+            get {
+                return this.refLineNameField;
+            }
+            set {
+                this.refLineNameField = value;
+            }
+        }
+
+        private bool refLineStartPointElevationSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineStartPointElevationSpecified {
+            get {
+                return this.refLineStartPointElevationSpecifiedField;
+            }
+            set {
+                this.refLineStartPointElevationSpecifiedField = value;
+            }
+        }
+
+        private double refLineStartPointElevationField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineStartPointElevation {
+            get {
+                return this.refLineStartPointElevationField;
+            }
+            set {
+                this.refLineStartPointElevationField = value;
+            }
+        }
+
+        private bool refLineEndPointElevationSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineEndPointElevationSpecified {
+            get {
+                return this.refLineEndPointElevationSpecifiedField;
+            }
+            set {
+                this.refLineEndPointElevationSpecifiedField = value;
+            }
+        }
+
+        private double refLineEndPointElevationField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineEndPointElevation {
+            get {
+                return this.refLineEndPointElevationField;
+            }
+            set {
+                this.refLineEndPointElevationField = value;
+            }
+        }
+
+        private bool refLineStartPointDirectionSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineStartPointDirectionSpecified {
+            get {
+                return this.refLineStartPointDirectionSpecifiedField;
+            }
+            set {
+                this.refLineStartPointDirectionSpecifiedField = value;
+            }
+        }
+
+        private double refLineStartPointDirectionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineStartPointDirection {
+            get {
+                return this.refLineStartPointDirectionField;
+            }
+            set {
+                this.refLineStartPointDirectionField = value;
+            }
+        }
+
+        private bool refLineDesignStartPointGradeSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignStartPointGradeSpecified {
+            get {
+                return this.refLineDesignStartPointGradeSpecifiedField;
+            }
+            set {
+                this.refLineDesignStartPointGradeSpecifiedField = value;
+            }
+        }
+
+        private double refLineDesignStartPointGradeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignStartPointGrade {
+            get {
+                return this.refLineDesignStartPointGradeField;
+            }
+            set {
+                this.refLineDesignStartPointGradeField = value;
+            }
+        }
+
+        private string itemField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+
+        private bool geodeticDatumSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool geodeticDatumSpecified {
+            get {
+                return this.geodeticDatumSpecifiedField;
+            }
+            set {
+                this.geodeticDatumSpecifiedField = value;
+            }
+        }
+
+        private GeodeticDatumKind geodeticDatumField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKind geodeticDatum {
+            get {
+                return this.geodeticDatumField;
+            }
+            set {
+                this.geodeticDatumField = value;
+            }
+        }
+
+        private string refLine_StartPointIDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLine_StartPointID {
+            get {
+                return this.refLine_StartPointIDField;
+            }
+            set {
+                this.refLine_StartPointIDField = value;
+            }
+        }
+
+        private bool refLineArc1stPointOrthoHtSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineArc1stPointOrthoHtSpecified {
+            get {
+                return this.refLineArc1stPointOrthoHtSpecifiedField;
+            }
+            set {
+                this.refLineArc1stPointOrthoHtSpecifiedField = value;
+            }
+        }
+
+        private double refLineArc1stPointOrthoHtField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineArc1stPointOrthoHt {
+            get {
+                return this.refLineArc1stPointOrthoHtField;
+            }
+            set {
+                this.refLineArc1stPointOrthoHtField = value;
+            }
+        }
+
+        private bool refLineDistanceSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDistanceSpecified {
+            get {
+                return this.refLineDistanceSpecifiedField;
+            }
+            set {
+                this.refLineDistanceSpecifiedField = value;
+            }
+        }
+
+        private double refLineDistanceField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDistance {
+            get {
+                return this.refLineDistanceField;
+            }
+            set {
+                this.refLineDistanceField = value;
+            }
+        }
+
+        private bool refLineERHSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineERHSpecified {
+            get {
+                return this.refLineERHSpecifiedField;
+            }
+            set {
+                this.refLineERHSpecifiedField = value;
+            }
+        }
+
+        private double refLineERHField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineERH {
+            get {
+                return this.refLineERHField;
+            }
+            set {
+                this.refLineERHField = value;
+            }
+        }
+
+        private bool refLineJobNameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RefLineJobName {
+            get {
+                return this.refLineJobNameField;
+            }
+            set {
+                this.refLineJobNameField = value;
+            }
+        }
+
+        private HeightKindType refLineLocalGridKindField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HeightKindType RefLineLocalGridKind {
+            get {
+                return this.refLineLocalGridKindField;
+            }
+            set {
+                this.refLineLocalGridKindField = value;
+            }
+        }
+
+        private bool refLineLocalGridKindSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineLocalGridKindSpecified {
+            get {
+                return this.refLineLocalGridKindSpecifiedField;
+            }
+            set {
+                this.refLineLocalGridKindSpecifiedField = value;
+            }
+        }
+
+        private double refLineArcCenterPointEastingField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineArcCenterPointEasting {
+            get {
+                return this.refLineArcCenterPointEastingField;
+            }
+            set {
+                this.refLineArcCenterPointEastingField = value;
+            }
+        }
+
+        private bool refLineArcCenterPointEastingSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineArcCenterPointEastingSpecified {
+            get {
+                return this.refLineArcCenterPointEastingSpecifiedField;
+            }
+            set {
+                this.refLineArcCenterPointEastingSpecifiedField = value;
+            }
+        }
+
+        private double refLineArcCenterPointNorthingField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineArcCenterPointNorthing {
+            get {
+                return this.refLineArcCenterPointNorthingField;
+            }
+            set {
+                this.refLineArcCenterPointNorthingField = value;
+            }
+        }
+
+        private bool refLineArcCenterPointNorthingSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineArcCenterPointNorthingSpecified {
+            get {
+                return this.refLineArcCenterPointNorthingSpecifiedField;
+            }
+            set {
+                this.refLineArcCenterPointNorthingSpecifiedField = value;
+            }
+        }
+
+        private double refLineArcCenterPointOrthoHtField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineArcCenterPointOrthoHt {
+            get {
+                return this.refLineArcCenterPointOrthoHtField;
+            }
+            set {
+                this.refLineArcCenterPointOrthoHtField = value;
+            }
+        }
+
+        private bool refLineArcCenterPointOrthoHtSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineArcCenterPointOrthoHtSpecified {
+            get {
+                return this.refLineArcCenterPointOrthoHtSpecifiedField;
+            }
+            set {
+                this.refLineArcCenterPointOrthoHtSpecifiedField = value;
+            }
+        }
+
+        private double refLineStartPointOrthoHtField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineStartPointOrthoHt {
+            get {
+                return this.refLineStartPointOrthoHtField;
+            }
+            set {
+                this.refLineStartPointOrthoHtField = value;
+            }
+        }
+
+        private bool refLineStartPointOrthoHtSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineStartPointOrthoHtSpecified {
+            get {
+                return this.refLineStartPointOrthoHtSpecifiedField;
+            }
+            set {
+                this.refLineStartPointOrthoHtSpecifiedField = value;
+            }
+        }
+
+        private bool refLineSkewDistSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineSkewDistSpecified {
+            get {
+                return this.refLineSkewDistSpecifiedField;
+            }
+            set {
+                this.refLineSkewDistSpecifiedField = value;
+            }
+        }
+
+        private double refLineSkewDistField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineSkewDist {
+            get {
+                return this.refLineSkewDistField;
+            }
+            set {
+                this.refLineSkewDistField = value;
+            }
+        }
+
+        private bool refLineSkewAngleSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineSkewAngleSpecified {
+            get {
+                return this.refLineSkewAngleSpecifiedField;
+            }
+            set {
+                this.refLineSkewAngleSpecifiedField = value;
+            }
+        }
+
+        private double refLineSkewAngleField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineSkewAngle {
+            get {
+                return this.refLineSkewAngleField;
+            }
+            set {
+                this.refLineSkewAngleField = value;
+            }
+        }
+
+        private string refLineGridZoneDescField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineGridZoneDesc {
+            get {
+                return this.refLineGridZoneDescField;
+            }
+            set {
+                this.refLineGridZoneDescField = value;
+            }
+        }
+
+        private bool refLineGridZoneNumSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineGridZoneNumSpecified {
+            get {
+                return this.refLineGridZoneNumSpecifiedField;
+            }
+            set {
+                this.refLineGridZoneNumSpecifiedField = value;
+            }
+        }
+
+        private double refLineGridZoneNumField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineGridZoneNum {
+            get {
+                return this.refLineGridZoneNumField;
+            }
+            set {
+                this.refLineGridZoneNumField = value;
+            }
+        }
+
+        private double refLineMeasCoordEastField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineMeasCoordEast {
+            get {
+                return this.refLineMeasCoordEastField;
+            }
+            set {
+                this.refLineMeasCoordEastField = value;
+            }
+        }
+
+        private bool refLineMeasCoordNorthField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RefLineMeasCoordNorth {
+            get {
+                return this.refLineMeasCoordNorthField;
+            }
+            set {
+                this.refLineMeasCoordNorthField = value;
+            }
+        }
+
+        private double refLineMeasCoordElevField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineMeasCoordElev {
+            get {
+                return this.refLineMeasCoordElevField;
+            }
+            set {
+                this.refLineMeasCoordElevField = value;
+            }
+        }
+
+        private bool refLineElevationSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineElevationSpecified {
+            get {
+                return this.refLineElevationSpecifiedField;
+            }
+            set {
+                this.refLineElevationSpecifiedField = value;
+            }
+        }
+
+        private double refLineElevationField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineElevation {
+            get {
+                return this.refLineElevationField;
+            }
+            set {
+                this.refLineElevationField = value;
+            }
+        }
+
+        private CoordSysKind refLineAreaUnitField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CoordSysKind RefLineAreaUnit {
+            get {
+                return this.refLineAreaUnitField;
+            }
+            set {
+                this.refLineAreaUnitField = value;
+            }
+        }
+
+        private string riRefLineMainClassField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RiRefLineMainClass {
+            get {
+                return this.riRefLineMainClassField;
+            }
+            set {
+                this.riRefLineMainClassField = value;
+            }
+        }
     }
 }

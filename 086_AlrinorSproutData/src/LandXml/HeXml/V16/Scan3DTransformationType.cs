@@ -127,5 +127,44 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.scaleZField = value;
             }
         }
+
+        private double aField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double a {
+            get {
+                return this.aField;
+            }
+            set {
+                this.aField = value;
+            }
+        }
+
+        private double eField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double e {
+            get {
+                return this.eField;
+            }
+            set {
+                this.eField = value;
+            }
+        }
+
+        private double jField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double j {
+            get {
+                return this.jField;
+            }
+            set {
+                this.jField = value;
+            }
+        }
     }
 }

@@ -242,5 +242,96 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.apertureSizeField = value;
             }
         }
+
+        private string interiorOrientationIdField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string InteriorOrientationId {
+            get {
+                return this.interiorOrientationIdField;
+            }
+            set {
+                this.interiorOrientationIdField = value;
+            }
+        }
+
+        private string chipWindow1IDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string chipWindow1ID {
+            get {
+                return this.chipWindow1IDField;
+            }
+            set {
+                this.chipWindow1IDField = value;
+            }
+        }
+
+        private double inclinationOrientationField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double InclinationOrientation {
+            get {
+                return this.inclinationOrientationField;
+            }
+            set {
+                this.inclinationOrientationField = value;
+            }
+        }
+
+        private string stationInstrumentOnPtField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StationInstrumentOnPt {
+            get {
+                return this.stationInstrumentOnPtField;
+            }
+            set {
+                this.stationInstrumentOnPtField = value;
+            }
+        }
+
+        private string resolutionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Resolution {
+            get {
+                return this.resolutionField;
+            }
+            set {
+                this.resolutionField = value;
+            }
+        }
+
+        private bool horizDirectionSpecifiedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool horizDirectionSpecified {
+            get {
+                return this.horizDirectionSpecifiedField;
+            }
+            set {
+                this.horizDirectionSpecifiedField = value;
+            }
+        }
+
+        private double horizDirectionField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double horizDirection {
+            get {
+                return this.horizDirectionField;
+            }
+            set {
+                this.horizDirectionField = value;
+            }
+        }
     }
 }

@@ -85,5 +85,83 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.kappaField = value;
             }
         }
+
+        private double omegaField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Omega {
+            get {
+                return this.omegaField;
+            }
+            set {
+                this.omegaField = value;
+            }
+        }
+
+        private bool exteriorField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool Exterior {
+            get {
+                return this.exteriorField;
+            }
+            set {
+                this.exteriorField = value;
+            }
+        }
+
+        private double posXField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PosX {
+            get {
+                return this.posXField;
+            }
+            set {
+                this.posXField = value;
+            }
+        }
+
+        private double posYField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PosY {
+            get {
+                return this.posYField;
+            }
+            set {
+                this.posYField = value;
+            }
+        }
+
+        private double posZField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PosZ {
+            get {
+                return this.posZField;
+            }
+            set {
+                this.posZField = value;
+            }
+        }
+
+        private bool unknownProjectionCenterZField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool UnknownProjectionCenterZ {
+            get {
+                return this.unknownProjectionCenterZField;
+            }
+            set {
+                this.unknownProjectionCenterZField = value;
+            }
+        }
     }
 }

@@ -14,5 +14,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
         bursaWolf,
         /// <remarks/>
         molodensky,
+        /// <remarks/>
+        bursa,
     }
 }

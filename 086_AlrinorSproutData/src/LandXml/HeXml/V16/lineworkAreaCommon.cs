@@ -115,5 +115,57 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16 {
                 this.areaShadingColorField = value;
             }
         }
+
+        private string lineHeightField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string lineHeight {
+            get {
+                return this.lineHeightField;
+            }
+            set {
+                this.lineHeightField = value;
+            }
+        }
+
+        private string lineTypeField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string lineType {
+            get {
+                return this.lineTypeField;
+            }
+            set {
+                this.lineTypeField = value;
+            }
+        }
+
+        private string lineClosedField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string lineClosed {
+            get {
+                return this.lineClosedField;
+            }
+            set {
+                this.lineClosedField = value;
+            }
+        }
+
+        private string areaShadingField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaShading {
+            get {
+                return this.areaShadingField;
+            }
+            set {
+                this.areaShadingField = value;
+            }
+        }
     }
 }

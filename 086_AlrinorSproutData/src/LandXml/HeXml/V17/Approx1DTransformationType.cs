@@ -108,5 +108,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 				heightKindField = value;
 			}
 		}
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double posBaryX { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double posBaryY { get; set; }
 	}
 }

@@ -16,5 +16,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string value { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string attName { get; set; }
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value { get; set; }
     }
 }

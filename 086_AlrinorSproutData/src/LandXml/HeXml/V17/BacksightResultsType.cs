@@ -34,5 +34,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool deltaHgtSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string distance { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public UseKind use { get; set; }
     }
 }

@@ -19,5 +19,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public double z { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Item { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Item1 { get; set; }
     }
 }

@@ -36,5 +36,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [XmlIgnore]
         public bool valueRegionSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string defaultValue { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool apply { get; set; }
     }
 }

@@ -13,5 +13,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
     {
         [XmlAttribute(DataType = "integer")]
         public string integerListValue { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Value { get; set; }
     }
 }

@@ -14,5 +14,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
         [XmlElement("realChoiceList", typeof(CodeAttributesTypeRealRealChoiceList))]
         [XmlElement("realRange", typeof(CodeAttributesTypeRealRealRange))]
         public object Item { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RealDefaultValue { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RealDefaultValueSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool realSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double? real { get; set; }
     }
 }

@@ -16,5 +16,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [XmlIgnore]
         public bool realListValueSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object realListType { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Value { get; set; }
     }
 }

@@ -22,5 +22,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [XmlIgnore]
         public bool realRangeToSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double from { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool fromInclusive { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double to { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool toInclusive { get; set; }
     }
 }

@@ -13,5 +13,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
     {
         [XmlElement("textChoiceList")]
         public CodeAttributesTypeTextTextChoiceList Item { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string text { get; set; }
     }
 }

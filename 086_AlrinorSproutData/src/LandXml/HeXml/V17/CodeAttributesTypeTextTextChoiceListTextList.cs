@@ -24,5 +24,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.textListValueField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Text { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class CoordinateType
     {
-        [System.Xml.Serialization.XmlElementAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
         public CoordinateTypeCoordinates Coordinates { get; set; }
     }
 }

@@ -60,5 +60,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 				gridField = value;
 			}
 		}
+
+		[System.Xml.Serialization.XmlElementAttribute(Order=3)]
+		public GeodeticCoordinateType Geod { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute(Order=4)]
+		public object Item { get; set; }
 	}
 }

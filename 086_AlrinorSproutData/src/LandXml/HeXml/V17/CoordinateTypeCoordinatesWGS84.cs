@@ -16,5 +16,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [System.Xml.Serialization.XmlElementAttribute()]
         public CoordinateTypeCoordinatesWGS84Geodetic Geodetic { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public CoordinateTypeCoordinatesWGS84Geodetic Geod { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object Item { get; set; }
     }
 }

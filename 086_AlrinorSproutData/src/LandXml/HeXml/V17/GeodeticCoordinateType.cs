@@ -34,5 +34,23 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool hghthOSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool eSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool nSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double? n { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double? e { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Item { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Item1 { get; set; }
     }
 }

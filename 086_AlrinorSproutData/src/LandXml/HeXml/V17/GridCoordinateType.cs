@@ -34,5 +34,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool hghthOSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double z { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Item { get; set; }
     }
 }

@@ -193,6 +193,42 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
                 this.applicationNumberField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool subClassSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public SubClassType subClass { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("DocFileRefArray", Order=4)]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] DocFileRefArray { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PointClassType pointType { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AveragingSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool Averaging { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public object Item { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool locked { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string displayLinework { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public HexagonLandXMLPointRemark Remark { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public HexagonLandXMLPointAnnotations PointAnnotations { get; set; }
     }
 
     /// <remarks/>
@@ -306,6 +342,15 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
                 this.codeLineworkFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlElementAttribute("attributes", Order=7)]
+        public AttributeType[] attributes { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeId { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string style { get; set; }
     }
 
     /// <remarks/>

@@ -310,6 +310,24 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.cQHeightFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CQ2DSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CQ2D { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CQ1DSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CQ1D { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool heightStdSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double heightStd { get; set; }
     }
 
     /// <remarks/>
@@ -495,5 +513,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.surveyDurationField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Project { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Instrument { get; set; }
     }
 }

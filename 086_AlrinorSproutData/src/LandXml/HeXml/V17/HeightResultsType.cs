@@ -54,5 +54,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.stdDevHgtField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Height { get; set; }
     }
 }

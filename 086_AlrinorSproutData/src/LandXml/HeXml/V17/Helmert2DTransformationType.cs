@@ -124,5 +124,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 				transformationModelField = value;
 			}
 		}
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double rotationZ { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double rotationOriginX { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double rotationOriginY { get; set; }
 	}
 }

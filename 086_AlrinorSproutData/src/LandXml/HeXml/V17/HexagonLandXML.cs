@@ -213,5 +213,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.averagingHgtLimitFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlElementAttribute("FreeCode", Order=9)]
+        public HexagonLandXMLFreeCode[] FreeCode { get; set; }
     }
 }

@@ -20,5 +20,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string name { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("RoadRunners")]
+        public HexagonLandXMLAlignmentsRRStringLineLayer[] RoadRunners { get; set; }
     }
 }

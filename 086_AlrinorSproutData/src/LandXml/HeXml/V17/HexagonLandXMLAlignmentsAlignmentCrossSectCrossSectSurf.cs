@@ -19,5 +19,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [XmlAttribute]
         public string name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string crossSectSurf { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object Item { get; set; }
     }
 }

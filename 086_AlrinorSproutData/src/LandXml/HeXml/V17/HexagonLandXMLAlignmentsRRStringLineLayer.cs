@@ -22,5 +22,29 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [XmlAttribute]
         public string excluded { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StaRange { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string optInclusions { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string LineLayerStyle { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool includeDesignSurface { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool includeSideSlopes { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string designSurfaceSource { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string excludeSideslopesSource { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string lineLayerName { get; set; }
     }
 }

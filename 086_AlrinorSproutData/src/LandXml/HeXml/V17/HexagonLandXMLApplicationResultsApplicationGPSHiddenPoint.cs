@@ -166,5 +166,71 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool GPSHiddenPointOffsetSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointHzBearing { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointVAngle1Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointVAngle1 { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointInstrumentHeightSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointInstrumentHeight { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointDistAlongSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointDistAlong { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointSlopeDistance1Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointSlopeDistance1 { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointSlopeDistance2Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointSlopeDistance2 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pos { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointORGPoint { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointToPattern { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pntRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointBearingRef1 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointBearingRef2 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointBearingCenterRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointBearingCenterCorrectionRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointInstrumentHeightTechnicalPoint { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointTargetHeightTechnicalPoint { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointSVertDatum { get; set; }
     }
 }

@@ -280,5 +280,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.stakedHeightDiffFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pntRef { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool targetHeightSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double targetHeight { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StakedPoint { get; set; }
     }
 }

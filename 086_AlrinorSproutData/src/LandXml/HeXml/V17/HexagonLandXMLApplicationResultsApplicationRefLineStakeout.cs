@@ -657,5 +657,59 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.refLineDeltaPerpHtLineFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public System.DateTime RefLineApplicationDateTime { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineApplicationDateTimeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double? RefLineLongDiff { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineLongDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double? RefLineLatDiff { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineLatDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double? RefLineHorizDiff { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineHorizDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignDistAcross { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignDistAcrossSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineCutFill { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineAlongDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime PointTimeUTC { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineDesignPtHorizType { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Application { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string PointId { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ToolVersion { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineAppNum { get; set; }
     }
 }

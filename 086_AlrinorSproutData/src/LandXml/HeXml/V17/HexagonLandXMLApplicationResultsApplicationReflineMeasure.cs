@@ -175,5 +175,20 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.refLineMeasHtDiffHingeFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string nameRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime PointTimeUTC { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLinePoint { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string oID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Application { get; set; }
     }
 }

@@ -295,5 +295,146 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string RoadHzOffsetLayer { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string nameRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double QInDir { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool QInDirSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRHeightDiffEndPoint { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRHeightDiffEndPointSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CenterlineTangent { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CenterlineTangentSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CenterlineGrade { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CenterlineGradeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double ActualOffsetAngletoAlignment { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ActualOffsetAngletoAlignmentSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string HorizontalOffsetReferenceFeature { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRCurrentDesignEastSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRCurrentDesignEast { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRCurrentDesignZSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRCurrentDesignZ { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadReferenceLineName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Road2ndLineActualChainage { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Road2ndLineActualChainageSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RRDTMHeightDifference { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadReferenceStringlineOffset { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadReferenceStringlineOffsetSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadHeightDiffStringline { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadHeightDiffStringlineSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double? RoadSlopeAngle { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadSlopeAngleSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadMethod { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadSurfaceGradeWidth { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadSurfaceGradeWidthSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRVerticalDistanceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRVerticalDistance { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRCurrentDesignEllHeightSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRCurrentDesignEllHeight { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RoadOutOffsetMagSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RoadOutOffsetMag { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Road2ndLineNameSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Road2ndLineInStationSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RegShortestHorizontalDistanceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RegShortestHorizontalDistance { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRDTM2ndLayerHzDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRDTM2ndLayerHzDist { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadLastStakeoutTask { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadLandmarkID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime PointTimeUTC { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string oID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Application { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RoadStringlineName { get; set; }
     }
 }

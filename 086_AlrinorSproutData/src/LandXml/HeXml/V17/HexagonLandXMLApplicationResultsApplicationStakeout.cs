@@ -489,5 +489,83 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.stakeoutHeightDiffFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EndTimeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double? EndTime { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DesignPointElevationSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double DesignPointElevation { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutAzimuth { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutAzimuthSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutElevationSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutElevation { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutHeightTypeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutVertDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutVertDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutHorzDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutHorzDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutSlopeDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutSlopeDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutElevationDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutElevationDiff { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutCutFillSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutDTMHeightDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutDTMHeightDiff { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime PointTimeUTC { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StakedPoint { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int ApplicationResult { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Method { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Number { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HexagonLandXMLApplicationResultsApplicationLevelStakeout ApplicationLevelStakeout { get; set; }
     }
 }

@@ -1927,5 +1927,110 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
                 this.travStatsUsedField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravClosedAngErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravClosedAngError { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravAdjMthd { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravClosedRotnErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravClosedRotnError { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Trav2DHlmrtNrthShftSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Trav2DHlmrtNrthShft { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravClosedScaleErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravClosedScaleError { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string setupID { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravDistanceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravDistance { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravAngleBalance { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravStartAzimuthPointId { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravEndAzimuthPointId { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravStartStationId { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravEndStationId { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravPointName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime Time { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravHzArcStdDevType { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Desc { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool InstrumentHeightSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double? InstrumentHeight { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool ClosedLoop { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool Adjusted { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Trav2DHlmrtRotationSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double Trav2DHlmrtRotation { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Trav2DHlmrtOffsetXSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Trav2DHlmrtOffsetYSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double ScaleFactor { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravTechnicalPointID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Trav2DMethod { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravNoOfSets { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string appID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
     }
 }

@@ -19,5 +19,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [XmlAttribute]
         public bool activatedOnInstrument { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc { get; set; }
     }
 }

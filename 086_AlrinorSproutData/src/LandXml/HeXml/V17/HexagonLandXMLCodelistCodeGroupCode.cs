@@ -28,5 +28,20 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [XmlAttribute]
         public string quickCodeValue { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string quickCode { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string symbol { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
     }
 }

@@ -13,5 +13,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
     {
         [XmlElement("CodeAttributes")]
         public CodeAttributesType[] CodeAttributes { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaBorderThickness { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaStyle { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaColor { get; set; }
     }
 }

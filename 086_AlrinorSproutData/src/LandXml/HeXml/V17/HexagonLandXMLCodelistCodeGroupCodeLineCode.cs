@@ -13,5 +13,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
     {
         [XmlElement("CodeAttributes")]
         public CodeAttributesType[] CodeAttributes { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string lineThickness { get; set; }
     }
 }

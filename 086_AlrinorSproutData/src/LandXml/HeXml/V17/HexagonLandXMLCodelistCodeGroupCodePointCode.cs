@@ -16,5 +16,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [XmlAttribute]
         public string codeLinework { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaColor { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GeometryAttribute { get; set; }
     }
 }

@@ -134,5 +134,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.residualDistributionKindField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ResidualDistrKindType residualDistrKind { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public object Item { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string siteName { get; set; }
     }
 }

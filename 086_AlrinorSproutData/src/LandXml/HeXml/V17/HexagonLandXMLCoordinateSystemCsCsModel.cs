@@ -49,5 +49,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
                 this.csCsModelKindField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef Residuals { get; set; }
     }
 }

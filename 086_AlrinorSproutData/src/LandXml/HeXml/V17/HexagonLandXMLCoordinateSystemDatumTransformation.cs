@@ -44,5 +44,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 				nameField = value;
 			}
 		}
+
+		[System.Xml.Serialization.XmlElementAttribute(Order=1)]
+		public HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformation Helmert3D { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute(Order=2)]
+		public object type { get; set; }
 	}
 }

@@ -137,5 +137,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 				this.residualZField = value;
 			}
 		}
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double systemAHeight { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double systemBHeight { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public UseKind usageType { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double residualHeight { get; set; }
 	}
 }

@@ -44,5 +44,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.reciprocFlatteningField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double semiMajorAxis { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ellipsoidName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double flattening { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double flat { get; set; }
     }
 }

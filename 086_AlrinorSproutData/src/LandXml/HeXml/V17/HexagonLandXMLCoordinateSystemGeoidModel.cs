@@ -62,5 +62,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
                 this.coordinateSystemKindField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef GridFileRef { get; set; }
     }
 }

@@ -20,5 +20,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
             get => nameField;
             set => nameField = value;
         }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformation Item { get; set; }
     }
 }

@@ -27,5 +27,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
             get => commonPointPairField;
             set => commonPointPairField = value;
         }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public object type { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public object @object { get; set; }
     }
 }

@@ -127,5 +127,23 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
                 this.residualHeightField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double systemBX { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double systemBY { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double systemBZ { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public UseKind usageType { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double residualX { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double residualY { get; set; }
     }
 }

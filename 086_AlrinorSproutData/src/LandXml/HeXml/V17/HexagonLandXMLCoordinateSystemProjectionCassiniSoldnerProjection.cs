@@ -67,5 +67,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 				this.phi0Field = value;
 			}
 		}
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string scaleFactor { get; set; }
 	}
 }

@@ -25,5 +25,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 				this.customizedProjectionKindField = value;
 			}
 		}
+
+		[System.Xml.Serialization.XmlAnyElementAttribute()]
+		public System.Xml.XmlElement AnyElement { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public CustomizedProjectionKind kind { get; set; }
 	}
 }

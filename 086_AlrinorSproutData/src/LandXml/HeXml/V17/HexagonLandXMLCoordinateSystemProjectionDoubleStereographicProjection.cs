@@ -81,5 +81,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 				this.scale0Field = value;
 			}
 		}
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double r { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double k { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string scaleFactor { get; set; }
 	}
 }

@@ -95,5 +95,23 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 				this.phiField = value;
 			}
 		}
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double c { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double phi1 { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double falseEasting { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double falseNorthing { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double centralMeridian { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double latitudeOfOrigin { get; set; }
 	}
 }

@@ -95,5 +95,23 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 				this.phi2Field = value;
 			}
 		}
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double falseEasting { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double centralMeridian { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double latitudeOfOrigin { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double latitude1St { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double latitude2Nd { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double r { get; set; }
 	}
 }

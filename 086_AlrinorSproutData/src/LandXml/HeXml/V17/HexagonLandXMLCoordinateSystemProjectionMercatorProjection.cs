@@ -27,5 +27,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
             get => lambda0Field;
             set => lambda0Field = value;
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double falseEasting { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double falseNorthing { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double centralMeridian { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double r { get; set; }
     }
 }

@@ -55,5 +55,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
             get => scale0Field;
             set => scale0Field = value;
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double r { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double k { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double alpha { get; set; }
     }
 }

@@ -41,5 +41,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
             get => scale0Field;
             set => scale0Field = value;
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double r { get; set; }
     }
 }

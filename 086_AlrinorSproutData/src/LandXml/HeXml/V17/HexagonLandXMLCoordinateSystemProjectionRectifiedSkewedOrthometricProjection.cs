@@ -62,5 +62,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
             get => rectifyField;
             set => rectifyField = value;
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double alpha { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public AngleChoiceType type { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double azimuth { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double k { get; set; }
     }
 }

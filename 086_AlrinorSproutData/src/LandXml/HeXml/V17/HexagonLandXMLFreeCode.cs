@@ -25,5 +25,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [XmlAttribute]
         public string codeGroup { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string description { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("attributes")]
+        public AttributeType[] attributes { get; set; }
     }
 }

@@ -47,5 +47,35 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool areaShadingColorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HexagonLandXMLParcelAreaCode Attributes { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string fillColor { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HexagonLandXMLParcelCoordGeom Item { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("DocFileRef")]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] DocFileRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaFillColor { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool areaShadingDistanceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaShadingDistance { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string oID { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool areaFillColorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public object Source { get; set; }
     }
 }

@@ -29,5 +29,26 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string codeGroup { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeIndex { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeDescription { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("CodeAttribute")]
+        public AttributeType[] CodeAttribute { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaColor { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaShadingStyle { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int codeLevel { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc { get; set; }
     }
 }

@@ -42,5 +42,23 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [XmlIgnore]
         public bool lineWidthSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string FillColor { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string LineColor { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("DocFileRef")]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] DocFileRef { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool lineTypeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("LandXMLFileLink")]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] LandXMLFileLink { get; set; }
     }
 }

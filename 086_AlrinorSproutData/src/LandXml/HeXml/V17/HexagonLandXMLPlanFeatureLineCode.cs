@@ -29,5 +29,20 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 
         [XmlAttribute]
         public string codeGroup { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("attributes")]
+        public AttributeType[] attributes { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public LineStyleType codeLinework { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeId { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string type { get; set; }
     }
 }

@@ -40,5 +40,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.uniqueIDField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Name { get; set; }
     }
 }

@@ -66,5 +66,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.targetPntRefField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public object Item { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality GPS_QUALITY { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo SATELLITE_INFO { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo RTK_INFO { get; set; }
     }
 }

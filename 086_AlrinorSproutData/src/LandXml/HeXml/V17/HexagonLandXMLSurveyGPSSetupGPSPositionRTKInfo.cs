@@ -297,5 +297,38 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.numRTKPositionUsedFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pntRef { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double? satellites { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool referenceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public double? reference { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool staticOff { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GNSSInsideNetwork insideNetwork { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string userName { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool maxAttemptsForFixSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sendUserIDSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string user { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string server { get; set; }
     }
 }

@@ -106,5 +106,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.overlapVFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef fileRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int order { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string uid { get; set; }
     }
 }

@@ -40,5 +40,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.imageRefField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string PanoramaImage { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string SetrlOrientationImage { get; set; }
     }
 }

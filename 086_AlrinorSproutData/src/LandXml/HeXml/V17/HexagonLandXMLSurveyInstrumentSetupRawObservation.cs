@@ -243,4 +243,25 @@ public class HexagonLandXMLSurveyInstrumentSetupRawObservation {
             this.inclinationCrossFieldSpecified = value;
         }
     }
+
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool edmTypeSpecified { get; set; }
+
+    [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+    public double? edmType { get; set; }
+
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool measurementTypeSpecified { get; set; }
+
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool targetHeightSpecified { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double targetHeight { get; set; }
+
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool EDMTypeSpecified { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public EDMType EDMType { get; set; }
 }

@@ -715,4 +715,13 @@ public class HexagonLandXMLSurveyInstrumentSetupScan
 			minElevationFieldSpecified = value;
 		}
 	}
+
+	[System.Xml.Serialization.XmlElementAttribute(Order=4)]
+	public Alrinor.Sprout.Data.LandXml.V12.DocFileRef FileRef { get; set; }
+
+	[System.Xml.Serialization.XmlElementAttribute(Order=5)]
+	public Scan3DTransformationType TransformationMatrix { get; set; }
+
+	[System.Xml.Serialization.XmlAttributeAttribute()]
+	public string panoramaImage { get; set; }
 }

@@ -49,4 +49,7 @@ public class HexagonLandXMLSurveyInstrumentSetupScanScanDefinition
 			itemElementNameField = value;
 		}
 	}
+
+	[System.Xml.Serialization.XmlElementAttribute(Order=2)]
+	public ScanArea ScanArea { get; set; }
 }

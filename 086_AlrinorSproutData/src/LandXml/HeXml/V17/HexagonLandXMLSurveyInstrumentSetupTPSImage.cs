@@ -14,5 +14,22 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.7", IsNullable=false)]
     public class HexagonLandXMLSurveyInstrumentSetupTPSImage : TPSImage {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public TPSImageExteriorOrientation exteriorOrientation { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double inclinationLength { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double horizDirectionAngle { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool horizDirectionAngleSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef fileRef { get; set; }
     }
 }

@@ -35,4 +35,10 @@ public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResu
             this.heightResultsField = value;
         }
     }
+
+    [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+    public HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResultsHeightResults heightResults { get; set; }
+
+    [System.Xml.Serialization.XmlElementAttribute("results", Order=3)]
+    public BacksightResultsType[] results { get; set; }
 }

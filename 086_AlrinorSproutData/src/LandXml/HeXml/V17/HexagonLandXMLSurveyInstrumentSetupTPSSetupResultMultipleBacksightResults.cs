@@ -90,5 +90,23 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
         this.calcScaleFieldSpecified = value;
       }
     }
+
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool scaleSpecified { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double scale { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool heightUsed { get; set; }
+
+    [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+    public HeightResultsType StationResults { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool scaleCalculated { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool positionCalculated { get; set; }
   }
 }

@@ -126,5 +126,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
         this.helmertHgtMethodFieldSpecified = value;
       }
     }
+
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool heightModeSpecified { get; set; }
+
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool scaleSpecified { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double scale { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool scaleCalculated { get; set; }
   }
 }

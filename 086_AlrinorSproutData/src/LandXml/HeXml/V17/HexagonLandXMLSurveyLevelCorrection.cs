@@ -128,5 +128,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
                 this.calibrationTemperatureFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool applyEarthCurvature { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staffScaleSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public HexagonLandXMLSurveyLevelCorrectionDesHorizontalError desHorizontalError { get; set; }
     }
 }

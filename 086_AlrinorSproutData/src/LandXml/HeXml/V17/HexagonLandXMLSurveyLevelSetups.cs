@@ -245,5 +245,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
         this.distanceTotalFieldSpecified = value;
       }
     }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string staffOneId { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string staffTwoId { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string id { get; set; }
   }
 }

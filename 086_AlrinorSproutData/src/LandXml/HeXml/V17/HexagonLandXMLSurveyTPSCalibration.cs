@@ -223,5 +223,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.aTRVErrorFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id { get; set; }
     }
 }

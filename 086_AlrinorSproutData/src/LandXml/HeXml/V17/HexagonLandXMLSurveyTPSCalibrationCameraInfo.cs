@@ -222,5 +222,38 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
                 this.chipWindowField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string uid { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Height { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Width { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ImageWidth { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ImageHeight { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double K2 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double AspectRatio { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double ProjectionCenterDistance { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string serialNumber { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double XPixelSize { get; set; }
     }
 }

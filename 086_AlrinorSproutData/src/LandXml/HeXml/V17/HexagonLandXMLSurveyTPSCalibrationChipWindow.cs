@@ -91,5 +91,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
         this.chipWindowHeightField = value;
       }
     }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string uid { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string Ypixels { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string Xpixels { get; set; }
   }
 }

@@ -90,5 +90,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
                 this.virtualCameraConstantField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double x { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double y { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PrincipalDistance { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
     }
 }

@@ -371,5 +371,41 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 				individualPPMFieldSpecified = value;
 			}
 		}
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double geometricPPM { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool geometricPPMSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute()]
+		public double? centralMeridianOffset { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool centralMeridianOffsetSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute()]
+		public double? temperature { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool temperatureSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute()]
+		public double? atmPressure { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool atmPressureSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute()]
+		public double? refractionIndex { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool refractionIndexSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string ID { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string id { get; set; }
 	}
 }

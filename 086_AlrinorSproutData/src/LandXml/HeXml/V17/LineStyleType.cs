@@ -20,5 +20,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
         DashDot,
         /// <remarks/>
         DashDotDot,
+        notSet,
     }
 }

@@ -42,5 +42,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.orientationCorrectionFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Orientation { get; set; }
     }
 }

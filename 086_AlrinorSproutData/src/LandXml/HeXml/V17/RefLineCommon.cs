@@ -1300,5 +1300,134 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 		private double refLineArcEndPointOrthoHtField;
 
 		private bool refLineArcEndPointOrthoHtFieldSpecified;
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string RefLineStartPointId { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineStartPointHeightSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineStartPointHeight { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string RefLineEndPointId { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineEndPointHeightSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineEndPointHeight { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineMeasHDSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineMeasHD { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineMeasSDSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineMeasSD { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineCoordinateSystemSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineGeodeticDatumSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public GeodeticDatumKind RefLineGeodeticDatum { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineNorthingStart { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineNorthingStartSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineEastingStart { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineEastingStartSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool RefLineArc2ndPointIsCenter { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineArc2ndPointHeightSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineArc2ndPointHeight { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool RefLineCoordinateGridCoordinateSystem { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public HeightKindType RefLineCoordinateGridProjection { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineDatumProjectedZoneNameSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineEndPointOrthoHeight { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineEndPointOrthoHeightSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineSlopeSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double Distance { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool ChainageSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double Chainage { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineMeasHorDistFromRefPointSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineMeasHorDistFromRefPoint { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineMeasHorDistEndPointSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineMeasHorDistEndPoint { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineMeasHorOffsetHingeSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineMeasHorOffsetHinge { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineMeasVertOffsetHingeSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double RefLineMeasVertOffsetHinge { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool RefLineMeasRelHeightSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string RefLineName { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public CoordSysKind RefLineCoordinateGeodeticDatum { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute()]
+		public double? Altitude { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute()]
+		public double? DistH1 { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute()]
+		public double? RefLineSlope { get; set; }
 	}
 }

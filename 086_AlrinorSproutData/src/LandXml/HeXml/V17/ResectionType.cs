@@ -18,5 +18,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
         Helmert,
         /// <remarks/>
         none,
+        Normal,
     }
 }

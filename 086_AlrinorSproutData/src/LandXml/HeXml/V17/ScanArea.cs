@@ -174,6 +174,15 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.distanceFilterFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double HorizontalResolution { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double VerticalResolution { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Distance { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
@@ -230,5 +239,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.horizDistanceFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double distance { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double vertAngle { get; set; }
     }
 }

@@ -14,5 +14,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
         Continuous,
         /// <remarks/>
         StopNGo,
+        Invalid,
     }
 }

@@ -42,5 +42,14 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.stdDevHgtField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string SDnorthing { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string SDeasting { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string SDheight { get; set; }
     }
 }

@@ -280,5 +280,26 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.apertureSizeField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string InteriorOrientation { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string chipWindow { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exposureSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool inclAngleSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public object Item { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string index { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string imageCount { get; set; }
     }
 }

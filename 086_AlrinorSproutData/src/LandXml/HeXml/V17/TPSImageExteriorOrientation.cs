@@ -99,5 +99,20 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.kappaField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double X { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Y { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Z { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Omega { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Zoff { get; set; }
     }
 }

@@ -14,5 +14,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
         bursaWolf,
         /// <remarks/>
         molodensky,
+        transformation,
     }
 }

@@ -129,5 +129,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.areaShadingColorField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string lineWeight { get; set; }
     }
 }

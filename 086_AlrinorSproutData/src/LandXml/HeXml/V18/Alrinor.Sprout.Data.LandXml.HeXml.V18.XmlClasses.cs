@@ -109,6 +109,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.phi2Field = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double latOfOrigin { get; set; }
     }
 
     /// <remarks/>
@@ -288,6 +290,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.scale0Field = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double gamma0 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string k0ConstantOrPoint { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double azimuth { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public AngleChoiceType Item { get; set; }
     }
 
     /// <remarks/>
@@ -378,6 +391,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.scale0Field = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string k0OrScaleFactor { get; set; }
     }
 
     /// <remarks/>
@@ -516,6 +531,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.rectifyField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double phiC { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string k0OrScaleFactor { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string k0OrScaleFactorPoint { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public AngleChoiceType angleType { get; set; }
     }
 
     /// <remarks/>
@@ -622,6 +648,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.scale0Field = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string angle { get; set; }
     }
 
     /// <remarks/>
@@ -664,5 +692,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.zoneNumberField = value;
             }
         }
+        [System.Xml.Serialization.XmlAnyElementAttribute()]
+        public System.Xml.XmlElement[] Any { get; set; }
     }
 }

@@ -12,5 +12,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
     {
         gamma,
         alpha,
+        beta,
     }
 }

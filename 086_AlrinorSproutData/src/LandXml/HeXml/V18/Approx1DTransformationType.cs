@@ -88,5 +88,34 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.heightKindField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string constant { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string northingOrGridOffset { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string heightScale { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double eastingOrLongOffset { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double northingOrLatOffset { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double a { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double b { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double aziMod { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double tilt { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HeightKindType coordinateSystemKind { get; set; }
     }
 }

@@ -22,5 +22,13 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool idSpecified { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Item")]
+        public object Item { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int order { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool mandatory { get; set; }
     }
 }

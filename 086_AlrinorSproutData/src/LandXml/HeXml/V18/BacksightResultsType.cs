@@ -40,5 +40,25 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool deltaSlopeDistSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string reflectorName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double totalErrorSourceDirection { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string observationId { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double deltaHorizDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool deltaHorizDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double observedAzimuth { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool observedAzimuthSpecified { get; set; }
     }
 }

@@ -19,5 +19,13 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public double z { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double cartesianN { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double cartesianE { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double cartesianH { get; set; }
     }
 }

@@ -36,5 +36,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlIgnore]
         public bool valueRegionSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string attributeValueRequired { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public AttributeTypes attributeKind { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool attributeKindSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool defaultValueSpecified { get; set; }
     }
 }

@@ -11,5 +11,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
     [DesignerCategory("code")]
     public class CodeAttributesTypeIntegerIntegerChoiceListIntegerList
     {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string value { get; set; }
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Text { get; set; }
     }
 }

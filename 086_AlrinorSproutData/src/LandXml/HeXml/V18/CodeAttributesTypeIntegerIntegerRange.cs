@@ -16,5 +16,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlAttribute(DataType = "integer")]
         public string integerRangeTo { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string from { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string to { get; set; }
     }
 }

@@ -20,5 +20,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlIgnore]
         public bool realDefaultValueSpecified { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool realDefaultSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double realDefault { get; set; }
     }
 }

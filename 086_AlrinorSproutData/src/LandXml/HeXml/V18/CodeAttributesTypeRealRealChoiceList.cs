@@ -13,5 +13,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
     {
         [XmlElement("realList")]
         public CodeAttributesTypeRealRealChoiceListRealList[] realList { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("realListValue")]
+        public CodeAttributesTypeRealRealChoiceListRealList[] realListValue { get; set; }
     }
 }

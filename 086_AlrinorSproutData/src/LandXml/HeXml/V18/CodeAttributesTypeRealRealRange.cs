@@ -22,5 +22,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlIgnore]
         public bool realRangeToSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool realRangeToInclusive { get; set; }
     }
 }

@@ -16,5 +16,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlAttribute]
         public string textDefaultValue { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string textDefault { get; set; }
     }
 }

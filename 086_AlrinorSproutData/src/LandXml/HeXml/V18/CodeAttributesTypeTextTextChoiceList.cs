@@ -13,5 +13,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
     {
         [XmlElement("textList")]
         public CodeAttributesTypeTextTextChoiceListTextList[] textList { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("textListValue")]
+        public CodeAttributesTypeTextTextChoiceListTextList[] textListValue { get; set; }
     }
 }

@@ -25,5 +25,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public HeightKindType originalHeightKind { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double timeStamp { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKind originalGeodeticDatum { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CoordSysKind coordinateSystemKind { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKind geodeticDatum { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HeightKindType heightKind { get; set; }
     }
 }

@@ -49,5 +49,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.gridField = value;
             }
         }
+        [System.Xml.Serialization.XmlElementAttribute("Item", Order=3)]
+        public CartesianCoordinateType Item { get; set; }
     }
 }

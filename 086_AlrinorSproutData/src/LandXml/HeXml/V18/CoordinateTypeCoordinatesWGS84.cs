@@ -45,5 +45,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.8")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.8", IsNullable=false)]
     public class CoordinateTypeCoordinatesWGS84Geodetic : GeodeticCoordinateType {
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hghtHSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double hghtH { get; set; }
     }
 }

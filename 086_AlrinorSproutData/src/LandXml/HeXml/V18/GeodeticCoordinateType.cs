@@ -34,5 +34,16 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool hghthOSpecified { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hghthSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double hghth { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hghtHSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double hghtH { get; set; }
     }
 }

@@ -34,5 +34,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool hghthOSpecified { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hghthESpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double hghthE { get; set; }
     }
 }

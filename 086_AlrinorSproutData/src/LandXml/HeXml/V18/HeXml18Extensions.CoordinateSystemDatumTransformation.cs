@@ -36,5 +36,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.nameField = value;
             }
         }
+        [System.Xml.Serialization.XmlElementAttribute("Item", Order=1)]
+        public object Item { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Start", Order=2)]
+        public HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformation Start { get; set; }
     }
 }

@@ -60,5 +60,13 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.stdDevHgtField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string calcHeight { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string refPosRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string residual { get; set; }
     }
 }

@@ -101,5 +101,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.transformationModelField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double shiftX { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double shiftY { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RotOrigX { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RotOrigY { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ResidualDistrKindType ResidualDistrKind { get; set; }
     }
 }

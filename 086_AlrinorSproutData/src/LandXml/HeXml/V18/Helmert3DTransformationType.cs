@@ -166,5 +166,16 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.transformationModelField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double shiftX { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double shiftY { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double shiftZ { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("CommonPointPair", Order=0)]
+        public HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformationCommonPointPairCart[] CommonPointPair { get; set; }
     }
 }

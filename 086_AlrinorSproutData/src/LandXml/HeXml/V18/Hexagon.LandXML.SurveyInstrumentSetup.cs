@@ -117,5 +117,13 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.tpsSetupMethodFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool appTypeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HexagonLandXMLApplicationType appType { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationResults", Order=6)]
+        public HexagonLandXMLApplicationResults ApplicationResults { get; set; }
     }
 }

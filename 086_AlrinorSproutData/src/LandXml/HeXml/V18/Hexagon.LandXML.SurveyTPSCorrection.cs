@@ -325,5 +325,49 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.individualPPMFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool relativeHumiditySpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double relativeHumidity { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool atmosphericPressureSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double atmosphericPressure { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sea_level_factorPPMSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double sea_level_factorPPM { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double temperature { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool temperatureSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public decimal humidity { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool humiditySpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double scaleCenterMeridianPPM { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool scaleCenterMeridianPPMSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double referenceHeight { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool referenceHeightSpecified { get; set; }
     }
 }

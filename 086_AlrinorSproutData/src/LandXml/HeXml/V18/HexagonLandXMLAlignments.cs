@@ -48,5 +48,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.nameField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlElementAttribute("Items", Order=3)]
+        public object[] Items { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Items1", Order=4)]
+        public object[] Items1 { get; set; }
     }
 }

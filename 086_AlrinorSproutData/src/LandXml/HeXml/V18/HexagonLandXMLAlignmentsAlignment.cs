@@ -47,4 +47,6 @@ public class HexagonLandXMLAlignmentsAlignment {
         get => nameField;
         set => nameField = value;
     }
+    [System.Xml.Serialization.XmlElementAttribute("Items", Order=3)]
+    public object[] Items { get; set; }
 }

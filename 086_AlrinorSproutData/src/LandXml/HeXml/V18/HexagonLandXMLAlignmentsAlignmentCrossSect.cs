@@ -29,4 +29,9 @@ public class HexagonLandXMLAlignmentsAlignmentCrossSect {
         get => staField;
         set => staField = value;
     }
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string id { get; set; }
+
+    [System.Xml.Serialization.XmlElementAttribute("Items", Order=1)]
+    public object[] Items { get; set; }
 }

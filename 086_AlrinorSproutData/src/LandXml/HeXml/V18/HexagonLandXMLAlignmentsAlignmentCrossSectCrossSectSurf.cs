@@ -38,4 +38,9 @@ public class HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf {
         get => nameField;
         set => nameField = value;
     }
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string roadName { get; set; }
+
+    [System.Xml.Serialization.XmlElementAttribute("Item", Order=2)]
+    public object Item { get; set; }
 }

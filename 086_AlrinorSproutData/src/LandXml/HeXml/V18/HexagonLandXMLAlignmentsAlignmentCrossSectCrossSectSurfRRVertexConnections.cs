@@ -38,4 +38,9 @@ public class HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurfRRVertexConn
         get => rRVertexContinueField;
         set => rRVertexContinueField = value;
     }
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string RRVertexAssembly { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string RRVertexPoint { get; set; }
 }

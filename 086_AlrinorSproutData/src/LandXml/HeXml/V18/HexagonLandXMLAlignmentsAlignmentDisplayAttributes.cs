@@ -47,4 +47,13 @@ public class HexagonLandXMLAlignmentsAlignmentDisplayAttributes {
         get => lineStyleField;
         set => lineStyleField = value;
     }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string name { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string width { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string overrideScale { get; set; }
 }

@@ -28,5 +28,25 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlIgnore]
         public bool sortedSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string VertexName { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Item")]
+        public object Item { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string VertexNames { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string stationListName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string LayerNames { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ExcludedLayerNames { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("domain")]
+        public object domain { get; set; }
     }
 }

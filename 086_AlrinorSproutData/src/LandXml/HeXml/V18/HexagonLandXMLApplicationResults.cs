@@ -424,5 +424,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.applicationGenericField = value;
             }
         }
+        [System.Xml.Serialization.XmlElementAttribute("Item")]
+        public HexagonLandXMLApplicationResultsApplicationTraverse Item { get; set; }
     }
 }

@@ -958,5 +958,87 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.gPSHiddenPointMethodFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointStationPointRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointBackSightPointRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointHorizontalDistance { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointDistKind { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointZenithAngleSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointZenithAngle { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointComment { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointVAngle1Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointVAngle1 { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointHeightDifferenceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointHeightDifference { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointTangentPointRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointDeflectionPTRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointChainageDirection { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointOffsetSide { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointZenithAngle1Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointZenithAngle1 { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointZenithAngle2Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointZenithAngle2 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointSide { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointHDist1Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointHDist1 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointHeightDiffKind { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointVAngle2Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointVAngle2 { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GPSHiddenPointHDist2Specified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double GPSHiddenPointHDist2 { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string GPSHiddenPointRef { get; set; }
     }
 }

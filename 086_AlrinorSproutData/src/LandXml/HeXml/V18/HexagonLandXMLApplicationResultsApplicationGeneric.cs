@@ -23,6 +23,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.genericApplResultField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeFormat { get; set; }
     }
     
 }

@@ -83,6 +83,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.valueField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string prop { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool isStandard { get; set; }
     }
     
 }

@@ -243,5 +243,28 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.stakedHeightDiffFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakedDeltaDistFromChPtSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakedDeltaDistFromChPt { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DesignHeightSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double DesignHeight { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutHeightDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutHeightDiff { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Stakeout3DCoordDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Stakeout3DCoordDiff { get; set; }
     }
 }

@@ -821,5 +821,103 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.refLineDeltaPerpHtLineFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string PointRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineDesignPointEllipHt { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignCutFillHeight { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignStationAlong { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineProjStnAlongLV { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignStationAlongSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineNorthing { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool timeStampSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double timeStamp { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineName { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CoordinateSystemStateSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CoordinateSystemState { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GeodeticDatumSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKind GeodeticDatum { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineDesignVerticalPoint { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineDesignHorizontalPoint { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineDesignPointGeoidHt { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StartOffsetNorthingEqualsRefLineOffsetNorthSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StartOffsetNorthingEqualsRefLineOffsetNorth { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EndOffsetNorthEqualsRefLineOffsetNorthSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double EndOffsetNorthEqualsRefLineOffsetNorth { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDeltaEastSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDeltaEast { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDeltaNorthSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDeltaNorth { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineOffsetDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineOffsetDiff { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDeltaHtSlopeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDeltaHtSlope { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineDesignPointHorizontalType { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineDesignPointVerticalType { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string CreationDateTime { get; set; }
     }
 }

@@ -2085,5 +2085,151 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.travStatsUsedField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravDistType { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TotalTravCountSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TotalTravCount { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravAdjustMethod { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravClosedPosnMiscSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravClosedPosnMisc { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravClosedHeightHtErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravClosedHeightHtError { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravClosedDirectionDirErrorScale { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravClosedPosnMiscScale { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravStartControlID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravLegNumber { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravHorizontalAngleSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravHorizontalAngle { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravHorizontalDirectionSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravHorizontalDirection { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravZenithSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravZenith { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravSlopeDistanceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravSlopeDistance { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravHorizontalDirectionStdDevSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravHorizontalDirectionStdDev { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravZenithStdDevSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravZenithStdDev { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravUnadjustElevErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravUnadjustElevError { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravUnadjustHorizPrecision { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravUnadjustVertPrecision { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravClosedAzimuthErrorSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravClosedAzimuthError { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravClosedConstraintDistance { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravClosedConstraint2DHlmrt { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Trav2DHlmrtMethod { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ApplicationInfoRefOfEarthModel { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ApplicationId { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string NameOfProcessor { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Computer { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravEndPointRefere { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravStartPointRefere { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravInstrumentRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool TravAdjust { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravTarget { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravVSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravV { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravSlopeDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravSlopeDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TravSlopeDistStdDevSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TravSlopeDistStdDev { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TravMultiSetCount { get; set; }
     }
 }

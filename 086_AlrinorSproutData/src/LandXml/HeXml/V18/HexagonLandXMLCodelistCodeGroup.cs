@@ -19,5 +19,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlAttribute]
         public bool activatedOnInstrument { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeGroupDescription { get; set; }
     }
 }

@@ -28,5 +28,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlAttribute]
         public string quickCodeValue { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeValue { get; set; }
     }
 }

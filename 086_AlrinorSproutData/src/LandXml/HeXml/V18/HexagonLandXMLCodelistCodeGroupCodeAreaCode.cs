@@ -13,5 +13,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
     {
         [XmlElement("CodeAttributes")]
         public CodeAttributesType[] CodeAttributes { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaColor { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("AttributeObservationMode")]
+        public CodeAttributesType[] AttributeObservationMode { get; set; }
     }
 }

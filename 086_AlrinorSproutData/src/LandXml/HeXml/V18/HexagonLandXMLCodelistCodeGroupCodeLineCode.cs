@@ -13,5 +13,13 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
     {
         [XmlElement("CodeAttributes")]
         public CodeAttributesType[] CodeAttributes { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string weight { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string color { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pattern { get; set; }
     }
 }

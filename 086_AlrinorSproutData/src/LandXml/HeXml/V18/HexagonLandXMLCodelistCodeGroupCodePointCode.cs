@@ -16,5 +16,34 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlAttribute]
         public string codeLinework { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string code { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string type { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pattern { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string weight { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string color { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string symbolPattern { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string symbolWeight { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string symbolColor { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string symbolFillColor { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string symbolStyle { get; set; }
     }
 }

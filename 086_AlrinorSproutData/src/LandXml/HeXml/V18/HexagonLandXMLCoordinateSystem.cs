@@ -134,6 +134,23 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.residualDistributionKindField = value;
             }
         }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool kindSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double kind { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Datum { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string VerticalDatumTransformation { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string HorizontalDatumTransformation { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Item", Order=6)]
+        public HexagonLandXMLCoordinateSystemProjectedTransformation Item { get; set; }
     }
 
     [GeneratedCode("System.Xml", "4.6.1590.0")]
@@ -177,5 +194,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.reciprocFlatteningField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string flattening { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double inverseFlattening { get; set; }
     }
 }

@@ -52,5 +52,13 @@ public partial class HexagonLandXMLCoordinateSystemCsCsModel {
             this.csCsModelKindField = value;
         }
     }
+
+    [System.Xml.Serialization.XmlElementAttribute("Transformation", Order=1)]
+    public HexagonLandXMLCoordinateSystemDatumTransformation Transformation { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string ControlPoints { get; set; }
+    [System.Xml.Serialization.XmlElementAttribute("DocSource", Order=2)]
+    public Alrinor.Sprout.Data.LandXml.V12.DocFileRef DocSource { get; set; }
 }
 }

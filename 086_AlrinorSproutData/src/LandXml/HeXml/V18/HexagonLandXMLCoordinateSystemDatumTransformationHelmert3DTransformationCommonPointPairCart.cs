@@ -116,5 +116,22 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.residualZField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string systemBName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string exclude { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HeightKindType heightKind { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double X { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Y { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Z { get; set; }
     }
 }

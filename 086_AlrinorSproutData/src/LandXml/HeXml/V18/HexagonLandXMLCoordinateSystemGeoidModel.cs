@@ -64,5 +64,13 @@ public partial class HexagonLandXMLCoordinateSystemGeoidModel {
             this.coordinateSystemKindField = value;
         }
     }
+    [System.Xml.Serialization.XmlElementAttribute("Items", Order=1)]
+    public object[] Items { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string constant { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string haveGeoidModelWorldFile { get; set; }
 }
 }

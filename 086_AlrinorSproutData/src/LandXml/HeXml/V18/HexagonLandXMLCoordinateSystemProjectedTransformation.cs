@@ -37,5 +37,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 				nameField = value;
 			}
 		}
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string type { get; set; }
 	}
 }

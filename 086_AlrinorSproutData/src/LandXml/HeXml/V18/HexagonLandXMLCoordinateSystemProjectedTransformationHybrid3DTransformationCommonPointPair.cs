@@ -128,5 +128,28 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 				residualHeightField = value;
 			}
 		}
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double systemANorthing { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double systemAEasting { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double systemAHeight { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string exclude { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double systemBZ { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double X { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double Y { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double Z { get; set; }
 	}
 }

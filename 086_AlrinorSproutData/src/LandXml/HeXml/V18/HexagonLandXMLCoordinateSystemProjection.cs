@@ -42,5 +42,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.nameField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string type { get; set; }
     }
 }

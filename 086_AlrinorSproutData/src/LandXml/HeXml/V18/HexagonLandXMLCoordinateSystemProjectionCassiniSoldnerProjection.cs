@@ -56,5 +56,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.phi0Field = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double azimuth { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double standardParallel { get; set; }
     }
 }

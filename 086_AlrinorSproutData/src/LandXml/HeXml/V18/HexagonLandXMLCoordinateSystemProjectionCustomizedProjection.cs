@@ -20,5 +20,9 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.customizedProjectionKindField = value;
             }
         }
+        [System.Xml.Serialization.XmlAnyElementAttribute()]
+        public System.Xml.XmlElement[] Any { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CustomizedProjectionKind projectionType { get; set; }
     }
 }

@@ -68,5 +68,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.scale0Field = value;
             }
         }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double longitudeOfOrigin { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double latitudeOfOrigin { get; set; }
     }
 }

@@ -80,5 +80,16 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.phiField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double latOfOrigin { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string rho { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string phi1 { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string phi2 { get; set; }
     }
 }

@@ -25,5 +25,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlAttribute]
         public string codeGroup { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeFolder { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pntRef { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool timeStampSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Items")]
+        public System.Xml.XmlLinkedNode[] Items { get; set; }
     }
 }

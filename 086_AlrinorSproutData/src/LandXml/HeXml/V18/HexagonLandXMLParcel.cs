@@ -192,5 +192,25 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.areaShadingColorFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaFillColor { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaBorderPattern { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool areaShadingPatternSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("code", Order=3)]
+        public HexagonLandXMLParcelAreaCode code { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool areaShadingAlphaSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaShadingAlpha { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Attachments", Order=4)]
+        public Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] Attachments { get; set; }
     }
 }

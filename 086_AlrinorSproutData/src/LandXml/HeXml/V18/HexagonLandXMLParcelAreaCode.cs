@@ -90,5 +90,19 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.codeGroupField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string description { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string groupCode { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string rawCode { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("CodeAttributes", Order=1)]
+        public AttributeType[] CodeAttributes { get; set; }
     }
 }

@@ -24,5 +24,16 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.itemsField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string oID { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("ItemsElementName", Order=1)]
+        public ItemsChoiceType2[] ItemsElementName { get; set; }
     }
 }

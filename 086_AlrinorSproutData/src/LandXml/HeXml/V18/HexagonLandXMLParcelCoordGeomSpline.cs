@@ -50,5 +50,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.methodField = value;
             }
         }
+        [System.Xml.Serialization.XmlElementAttribute("Items")]
+        public Alrinor.Sprout.Data.LandXml.V12.Chain Items { get; set; }
     }
 }

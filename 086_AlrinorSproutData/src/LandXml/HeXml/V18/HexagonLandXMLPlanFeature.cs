@@ -169,5 +169,22 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 		{
 			lineStyleField = LineStyleType.Solid;
 		}
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool linePatternSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public LineStyleType linePattern { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute("code", Order=3)]
+		public HexagonLandXMLPlanFeatureLineCode code { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string scale { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute("Item", Order=4)]
+		public HexagonLandXMLPlanFeatureCoordGeom Item { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute("DocFileRef", Order=5)]
+		public Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] DocFileRef { get; set; }
 	}
 }

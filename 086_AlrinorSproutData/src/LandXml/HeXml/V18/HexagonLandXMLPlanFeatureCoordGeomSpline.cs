@@ -57,5 +57,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 				methodField = value;
 			}
 		}
+		[System.Xml.Serialization.XmlElementAttribute("Items")]
+		public Alrinor.Sprout.Data.LandXml.V12.Chain Items { get; set; }
 	}
 }

@@ -107,5 +107,22 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 		{
 			styleField = LineStyleType.Solid;
 		}
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public LineStyleType type { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string description { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute("Items", Order=1)]
+		public AttributeType[] Items { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string codeFolder { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string codeColor { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string codeLinetype { get; set; }
 	}
 }

@@ -195,5 +195,33 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 				applicationNumberField = value;
 			}
 		}
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public PointClassType pointType { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string Description { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool meanPointSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool meanPoint { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool ignore { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool only2D { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string displayLinework { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute("DocFileRef", Order=4)]
+		public Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] DocFileRef { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string pntRef { get; set; }
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string name { get; set; }
 	}
 }

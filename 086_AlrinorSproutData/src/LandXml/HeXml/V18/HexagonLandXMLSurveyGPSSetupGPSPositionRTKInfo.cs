@@ -221,5 +221,25 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.numRTKPositionUsedFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string processedmask { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pointReference { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool positionTypeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int positionType { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool baseStationIdSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int baseStationId { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string phoneNumber { get; set; }
     }
 }

@@ -173,5 +173,22 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.bEIDOUSatUsedFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ulong GPSTracked { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ulong GPSUsed { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ulong QZSSSatTracked { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool QZSSSatTrackedSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ulong QZSSSatUsed { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool QZSSSatUsedSpecified { get; set; }
     }
 }

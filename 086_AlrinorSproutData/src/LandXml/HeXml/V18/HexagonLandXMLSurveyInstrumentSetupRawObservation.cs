@@ -348,5 +348,58 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 				this.horizAngleOffsetFieldSpecified = value;
 			}
 		}
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string tpsCorrectionIDRef { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool faceSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double face { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool axisCorrectedSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool axisCorrected { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool rodHtSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double rodHt { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EDMTypeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public EDMType EDMType { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool targetTypeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double targetType { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool pressureSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double pressure { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool temperatureSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double temperature { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string prismType { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool prismConstantSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double prismConstant { get; set; }
 	}
 }

@@ -544,6 +544,42 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.minElevationFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TimeCompletedSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TimeCompleted { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string CoordinateSystem { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime date { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool dateSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime StartTime { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StartTimeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime EndTime { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EndTimeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public long NoOfPoints { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool NoOfPointsSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("TransformationMatrix", Order=4)]
+        public Scan3DTransformationType TransformationMatrix { get; set; }
     }
 
     [GeneratedCodeAttribute("System.Xml", "4.6.1590.0")]
@@ -582,5 +618,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.itemElementNameField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ItemChoiceType ScanKind { get; set; }
     }
 }

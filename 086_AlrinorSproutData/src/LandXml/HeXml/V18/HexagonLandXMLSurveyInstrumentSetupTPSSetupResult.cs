@@ -36,6 +36,8 @@ public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResult {
             this.uniqueIDField = value;
         }
     }
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string id { get; set; }
 }
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1590.0")]
@@ -76,6 +78,8 @@ public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResu
 [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.8")]
 [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.8", IsNullable=false)]
 public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResultsHeightResults : HeightResultsType {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string calcHeight { get; set; }
 }
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1590.0")]
@@ -132,6 +136,14 @@ public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResu
             this.deltaSlopeDistFieldSpecified = value;
         }
     }
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string idRef { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double deltaHorDist { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double deltaStationHeight { get; set; }
 }
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1590.0")]
@@ -224,6 +236,26 @@ public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightR
             this.calcScaleFieldSpecified = value;
         }
     }
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool totalErrorSourceDirectionSpecified { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double totalErrorSourceDirection { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool fixedOrientation { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string deltaHzDist { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool scaleCalculated { get; set; }
+
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool stationHeightSpecified { get; set; }
+
+    [System.Xml.Serialization.XmlElementAttribute("StationHeightResults", Order=3)]
+    public HeightResultsType StationHeightResults { get; set; }
 }
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1590.0")]
@@ -520,5 +552,31 @@ public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultOrientateObjectRes
             this.stdDevScaleField = value;
         }
     }
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool IsPreDefinedOrigin { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double shiftX { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double shiftY { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double stdDevShiftX { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double stdDevShiftY { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool acceptStationScale { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double rotationRawX { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double rotationRawY { get; set; }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double rotationRawZ { get; set; }
 }
 }

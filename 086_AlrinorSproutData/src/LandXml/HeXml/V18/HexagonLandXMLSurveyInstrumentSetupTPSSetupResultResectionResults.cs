@@ -174,5 +174,31 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 				helmertHgtMethodFieldSpecified = value;
 			}
 		}
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool scaleComponentSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double scaleComponent { get; set; }
+
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		public bool stationHeightSpecified { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double stationHeight { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool heightFixed { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool computeScale { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double scale { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public bool acceptStationScale { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string pointResults { get; set; }
 	}
 }

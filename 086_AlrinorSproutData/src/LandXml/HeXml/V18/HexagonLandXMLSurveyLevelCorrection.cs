@@ -167,5 +167,20 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.calibrationTemperatureFieldSpecified = value;
             }
         }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool temperatureSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double temperature { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string instrumentDetailsRef { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool refractionCoefSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double refractionCoef { get; set; }
     }
 }

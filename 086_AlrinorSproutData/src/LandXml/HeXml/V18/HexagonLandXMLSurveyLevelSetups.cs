@@ -59,5 +59,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlIgnore]
         public bool distanceTotalSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string serverStartTime { get; set; }
     }
 }

@@ -337,5 +337,21 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.setupCompleteFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlElementAttribute("CoordFile", Order=3)]
+        public HexagonLandXMLPoint CoordFile { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sumDistFwdStadiaSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sumDistBakStadiaSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double sumDistFwdStadia { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double sumDistBakStadia { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
     }
 }

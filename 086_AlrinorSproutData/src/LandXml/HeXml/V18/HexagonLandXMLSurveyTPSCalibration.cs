@@ -311,5 +311,13 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 				this.timeStampFieldSpecified = value;
 			}
 		}
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string uniqueID { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string Name { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute("TPSImage", Order=3)]
+		public TPSImage TPSImage { get; set; }
 	}
 }

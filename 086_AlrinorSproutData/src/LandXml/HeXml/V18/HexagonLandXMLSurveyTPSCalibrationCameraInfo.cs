@@ -281,5 +281,64 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 				this.chipWindowField = value;
 			}
 		}
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string IdRef { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double DeviationX { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double DeviationY { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string Width { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string AreaMode { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string SerialNr { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string DirectionCalibration { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double Easting { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double Northing { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double Height { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string id { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string Id { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double Skew { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double PrincipalPointX { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double PrincipalPointY { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double FocalLength { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double Omega { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute("ExteriorOrientation")]
+		public object ExteriorOrientation { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string Manufacturer { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string SerialNumber { get; set; }
 	}
 }

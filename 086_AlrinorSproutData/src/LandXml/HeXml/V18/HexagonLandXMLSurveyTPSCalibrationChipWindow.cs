@@ -25,5 +25,22 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [XmlAttribute(DataType = "integer")]
         public string ChipWindowHeight { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string xCount { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string yCount { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string width { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string height { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RotationZ { get; set; }
     }
 }

@@ -116,5 +116,34 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 				this.virtualCameraConstantField = value;
 			}
 		}
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double FocalLength { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string affinityScale { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string affinityRotation { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double focalLength { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double principalPointX { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double principalPointY { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute("cameraInfo")]
+		public HexagonLandXMLSurveyTPSCalibrationCameraInfo cameraInfo { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute("chipWindow")]
+		public HexagonLandXMLSurveyTPSCalibrationChipWindow chipWindow { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public double pixelSize { get; set; }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+		public string id { get; set; }
 	}
 }

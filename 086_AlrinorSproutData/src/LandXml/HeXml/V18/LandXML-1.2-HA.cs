@@ -520,5 +520,117 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.stakeoutHeightDiffFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StakeoutEpsgCode { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StakeoutDatumIdentifier { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StakeoutProjectionKind { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StakeoutZoneKind { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string DesignPointCoordinates { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string DesignPointAzimuth { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string IsHorizontalPlane { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutHzDiffSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutHzDiff { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DesignPointSlopeAngleSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double DesignPointSlopeAngle { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DesignPointStationSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double DesignPointStation { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DesignPointElevationSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double DesignPointElevation { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string source { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string UniqueID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool CoordTransform { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string HorizontalFrame { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool HeightTransform { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string VerticalFrame { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool GridCoord { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool PlaneCoord { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string PlaneProjection { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool LocalCoord { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StakeoutDescription { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DeltaNorthingSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double DeltaNorthing { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DeltaEastSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double DeltaEast { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StakeoutElevOffsetPositionSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StakeoutElevOffsetPosition { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DesignCoordZSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double DesignCoordZ { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string CreationDateTime { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ApplicationType { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string StakeoutMethod { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public Alrinor.Sprout.Math.Units.LinearUnit DesignCoordLinearUnit { get; set; }
     }
 }

@@ -184,5 +184,37 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.refLineMeasHtDiffHingeFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string PointRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineProjStnAlongLV { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineMeasDesignCutFillHeight { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineMeasDesignStationAlongSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineMeasDesignStationAlong { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string CreationDateTime { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Version { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineMeasVdHingeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineMeasVdHinge { get; set; }
     }
 }

@@ -129,6 +129,20 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.codeLineworkFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string description { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Items", Order=1)]
+        public AttributeType[] Items { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool stringableSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double stringable { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeFolder { get; set; }
     }
     
     [System.SerializableAttribute()]
@@ -198,6 +212,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.annotation4Field = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string annotationText { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string abbreviation { get; set; }
     }
     
     [System.SerializableAttribute()]
@@ -507,6 +526,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.cQHeightFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CQHZSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CQHZ { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CQVASpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CQVA { get; set; }
     }
     
     [System.SerializableAttribute()]
@@ -681,5 +711,10 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.surveyDurationField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string version { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Project { get; set; }
     }
 }

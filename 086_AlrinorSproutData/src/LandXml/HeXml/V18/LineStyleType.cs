@@ -24,5 +24,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
         
         /// <remarks/>
         DashDotDot,
+        None,
     }
 }

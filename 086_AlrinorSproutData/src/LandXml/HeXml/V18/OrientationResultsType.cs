@@ -47,5 +47,13 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.orientationCorrectionFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double stdDevOmega { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double orientationAngle { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double residual { get; set; }
     }
 }

@@ -1039,5 +1039,103 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.refLineArcEndPointOrthoHtFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CoordinateKindType RefLineCoordinateGridSystem { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RefLineCoordinateGridZone { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKindType RefLineCoordinateGridDescriptor { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RefLineUtmProjectionConvergence { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineRadiusSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineRadius { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineStartPointOrthoHt { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineStartPointOrthoHtSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineAngularTolerance { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLinePropName { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineBasePointElev { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool RefLineBasePointZ { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineMeasStkDistSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineMeasStkDist { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineCutFillValueSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineCutFillValue { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RfLnHghtValSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RfLnHghtVal { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineMeasDeltaHtSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineMeasDeltaHt { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineMeasSDStartSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineMeasSDStart { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineMeasStkDistBegSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineMeasStkDistBeg { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignGradeSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineName { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignAngSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RefLineDesignAng { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineCoordSysGeoidSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKind RefLineCoordSysGeoid { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineCoordSysHeightKindSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public HeightKindType RefLineCoordSysHeightKind { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string RefLineArc2ndPointIsOnCurve { get; set; }
     }
 }

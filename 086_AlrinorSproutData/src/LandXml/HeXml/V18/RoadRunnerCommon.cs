@@ -169,5 +169,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public double RRStake2DDiff { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RRDeltaHeight { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RRDeltaHeightSpecified { get; set; }
     }
 }

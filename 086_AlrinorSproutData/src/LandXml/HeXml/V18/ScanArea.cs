@@ -191,5 +191,16 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.distanceFilterFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double StartAngleV { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ScanPattern { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RangeThresholdSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RangeThreshold { get; set; }
     }
 }

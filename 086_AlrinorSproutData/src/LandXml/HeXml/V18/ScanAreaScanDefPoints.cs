@@ -60,5 +60,22 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.horizDistanceFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DistanceInSairSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double DistanceInSair { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double IncrementHz { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double IncrementVz { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double vertAngle { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Distance { get; set; }
     }
 }

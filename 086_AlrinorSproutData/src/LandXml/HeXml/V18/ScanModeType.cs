@@ -15,5 +15,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
         
         /// <remarks/>
         StopNGo,
+        Scanning,
     }
 }

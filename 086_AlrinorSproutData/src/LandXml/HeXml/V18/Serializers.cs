@@ -105,6 +105,17 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.overlapVFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Camera { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Name { get; set; }
     }
 
     /// <remarks />
@@ -140,6 +151,8 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.imageRefField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string tile { get; set; }
     }
 
     /// <remarks />
@@ -149,6 +162,62 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.8", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class HexagonLandXMLSurveyInstrumentSetupTPSImage : TPSImage {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string cameraType { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string inclinationIndex { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string tiltOrientAngle { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool horizAngleStdVSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string horizAngleStdV { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool zenithAngleStdVSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string zenithAngleStdV { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool inclinationIndexSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool inclinationIndexStdVSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string inclinationIndexStdV { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool tiltOrientAngleSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool tiltOrientAngleStdVSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string tiltOrientAngleStdV { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("InteriorOrientation", Order=0)]
+        public HexagonLandXMLSurveyTPSCalibrationInteriorOrientation InteriorOrientation { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string CameraInfoID { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double cameraConstant { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool cameraConstantStdVSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double cameraConstantStdV { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ID { get; set; }
     }
 
     /// <remarks />
@@ -184,6 +253,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.uniqueIDField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string gPSSetupRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string antennaHeight { get; set; }
     }
 
     /// <remarks />
@@ -245,6 +319,20 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.targetPntRefField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string antTypeRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string filterState { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string gpsTime { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string glonassTime { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string pointReference { get; set; }
     }
 
     /// <remarks />
@@ -384,6 +472,11 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18
                 this.tDOPFieldSpecified = value;
             }
         }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool MHDOPSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double MHDOP { get; set; }
     }
 
 }

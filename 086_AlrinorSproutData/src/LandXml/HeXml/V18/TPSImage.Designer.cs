@@ -225,6 +225,26 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.apertureSizeField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ICRef { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string MatchPointsRef { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AspectSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Aspect { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TiltSpecified { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Tilt { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1590.0")]
@@ -305,5 +325,16 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.kappaField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Omega { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PrincipalPointX { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PrincipalPointY { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Azimuth { get; set; }
     }
 }

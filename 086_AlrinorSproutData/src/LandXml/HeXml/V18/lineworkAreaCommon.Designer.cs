@@ -104,5 +104,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
                 this.areaShadingColorField = value;
             }
         }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string areaFillColor { get; set; }
     }
 }

@@ -12,5 +12,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     {
         gamma,
         alpha,
+        adaptive,
     }
 }

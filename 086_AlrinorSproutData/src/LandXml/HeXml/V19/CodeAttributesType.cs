@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [XmlType(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [Serializable]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = true)]
-    public class CodeAttributesType
+    public partial class CodeAttributesType
     {
         private object itemField;
 

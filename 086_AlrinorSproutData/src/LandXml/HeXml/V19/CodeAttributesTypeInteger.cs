@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [Serializable]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
-    public class CodeAttributesTypeInteger
+    public partial class CodeAttributesTypeInteger
     {
         private object itemField;
 

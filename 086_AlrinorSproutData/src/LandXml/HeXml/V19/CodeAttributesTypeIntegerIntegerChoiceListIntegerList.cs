@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [Serializable]
     [DesignerCategory("code")]
-    public class CodeAttributesTypeIntegerIntegerChoiceListIntegerList
+    public partial class CodeAttributesTypeIntegerIntegerChoiceListIntegerList
     {
         private string integerListValueField;
 

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [DesignerCategory("code")]
     [Serializable]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
-    public class CodeAttributesTypeReal
+    public partial class CodeAttributesTypeReal
     {
         private object itemField;
 

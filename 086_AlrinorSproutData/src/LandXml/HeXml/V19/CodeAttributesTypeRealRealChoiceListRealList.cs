@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [DesignerCategory("code")]
     [Serializable]
     [GeneratedCode("System.Xml", "4.7.2102.0")]
-    public class CodeAttributesTypeRealRealChoiceListRealList
+    public partial class CodeAttributesTypeRealRealChoiceListRealList
     {
         private double realListValueField;
 

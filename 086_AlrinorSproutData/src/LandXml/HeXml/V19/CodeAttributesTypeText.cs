@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [Serializable]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [GeneratedCode("System.Xml", "4.7.2102.0")]
-    public class CodeAttributesTypeText
+    public partial class CodeAttributesTypeText
     {
         private CodeAttributesTypeTextTextChoiceList itemField;
 

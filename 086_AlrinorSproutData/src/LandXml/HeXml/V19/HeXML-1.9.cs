@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfo {
+    public partial class HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfo {
         
         private QuaternionType attitudeQuaternionField;
         
@@ -215,7 +215,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.SerializableAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
-    public class HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfoAngularVelocity : VelocityType {
+    public partial class HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfoAngularVelocity : VelocityType {
         
         private AngularVelocityType angularVelocityUnitField;
         
@@ -237,7 +237,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfoLeverArm {
+    public partial class HexagonLandXMLSurveyGPSSetupGPSPositionTiltInfoLeverArm {
         
         private double deltaNorthField;
         
@@ -285,7 +285,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLSurveyTPSCalibration {
+    public partial class HexagonLandXMLSurveyTPSCalibration {
         
         private HexagonLandXMLSurveyTPSCalibrationCameraInfo[] cameraInfoField;
         

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.vendor.example/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.vendor.example/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLCoordinateSystemGeoidModel {
+    public partial class HexagonLandXMLCoordinateSystemGeoidModel {
         
         private Alrinor.Sprout.Data.LandXml.V12.DocFileRef docFileRefField;
         
@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.vendor.example/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.vendor.example/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLCoordinateSystemCsCsModel {
+    public partial class HexagonLandXMLCoordinateSystemCsCsModel {
         
         private Alrinor.Sprout.Data.LandXml.V12.DocFileRef docFileRefField;
         
@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.vendor.example/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.vendor.example/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLPoint : CoordinateType {
+    public partial class HexagonLandXMLPoint : CoordinateType {
         
         private HexagonLandXMLPointPointCode pointCodeField;
         
@@ -289,7 +289,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.vendor.example/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.vendor.example/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLPointPointCode {
+    public partial class HexagonLandXMLPointPointCode {
         
         private AttributeType[] attributeField;
         
@@ -449,7 +449,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.vendor.example/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.vendor.example/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLPointPointQuality : QualityType {
+    public partial class HexagonLandXMLPointPointQuality : QualityType {
         
         private double cQ3DField;
         

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
 	[System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
-	public class ScanAreaScanDefPoints {
+	public partial class ScanAreaScanDefPoints {
 		
 		private double horizAngleField;
 		
@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
 	[System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=true)]
-	public class StationResultsType {
+	public partial class StationResultsType {
 		
 		private string stdDevNorthField;
 		
@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
 	[System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=true)]
-	public class HeightResultsType {
+	public partial class HeightResultsType {
 		
 		private string calcHgtField;
 		
@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
 	[System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=true)]
-	public class OrientationResultsType {
+	public partial class OrientationResultsType {
 		
 		private double stdDevHzOrientationField;
 		
@@ -341,7 +341,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
 	[System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=true)]
-	public class BacksightResultsType {
+	public partial class BacksightResultsType {
 		
 		private UseObservations useObsField;
 
@@ -492,7 +492,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
 	[System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=true)]
-	public class AttributeType {
+	public partial class AttributeType {
 		
 		private string nameField;
 

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo {
+    public partial class HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo {
         private ulong gPSSatTrackedField;
 
         private ulong gPSSatUsedField;
@@ -182,7 +182,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo {
+    public partial class HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo {
         private string referenceRefField;
 
         private bool networkSolutionField;
@@ -404,7 +404,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [System.SerializableAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
-    public class HexagonLandXMLSurveyGPSSetupGPSPositionGPSPositionVelocity : VelocityType {
+    public partial class HexagonLandXMLSurveyGPSSetupGPSPositionGPSPositionVelocity : VelocityType {
         
         private LinearVelocityType linearVelocityUnitField;
         

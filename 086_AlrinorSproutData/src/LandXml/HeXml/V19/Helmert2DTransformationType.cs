@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[XmlType(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
 	[GeneratedCode("System.Xml", "4.7.2102.0")]
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = true)]
-	public class Helmert2DTransformationType
+	public partial class Helmert2DTransformationType
 	{
 		private double rotationField;
 

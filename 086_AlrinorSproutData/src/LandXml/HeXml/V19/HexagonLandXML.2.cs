@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
-    public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResult
+    public partial class HexagonLandXMLSurveyInstrumentSetupTPSSetupResult
     {
 
         private object itemField;
@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
-    public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResults
+    public partial class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResults
     {
 
         private BacksightResultsType[] backsightResultsField;
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
-    public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResultsHeightResults : HeightResultsType
+    public partial class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResultsHeightResults : HeightResultsType
     {
     }
 
@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
-    public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults
+    public partial class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults
     {
 
         private double deltaHzDistField;
@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
-    public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults
+    public partial class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults
     {
 
         private BacksightResultsType[] backsightResultsField;
@@ -302,7 +302,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
-    public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultOrientateObjectResults
+    public partial class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultOrientateObjectResults
     {
 
         private BacksightResultsType[] backsightResultsField;

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLAlignments {
+    public partial class HexagonLandXMLAlignments {
         
         private HexagonLandXMLAlignmentsAlignment[] alignmentField;
 
@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
         [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLParcel {
+    public partial class HexagonLandXMLParcel {
         
         private HexagonLandXMLParcelAreaCode areaCodeField;
 
@@ -249,7 +249,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLParcelAreaCode {
+    public partial class HexagonLandXMLParcelAreaCode {
         
         private AttributeType[] attributeField;
 
@@ -468,7 +468,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLParcelCoordGeomSpline {
+    public partial class HexagonLandXMLParcelCoordGeomSpline {
         
         private Alrinor.Sprout.Data.LandXml.V12.Chain chainField;
 

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
   [System.ComponentModel.DesignerCategoryAttribute("code")]
   [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.vendor.example/schema/HeXML-1.9")]
   [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.vendor.example/schema/HeXML-1.9", IsNullable = false)]
-  public class HexagonLandXML
+  public partial class HexagonLandXML
   {
     private HexagonLandXMLCoordinateSystem coordinateSystemField;
 

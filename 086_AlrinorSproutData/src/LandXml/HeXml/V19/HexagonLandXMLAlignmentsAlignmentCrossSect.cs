@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [DesignerCategory("code")]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
     [GeneratedCode("System.Xml", "4.7.2102.0")]
-    public class HexagonLandXMLAlignmentsAlignmentCrossSect
+    public partial class HexagonLandXMLAlignmentsAlignmentCrossSect
     {
         private HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[] crossSectSurfField;
 

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
     [DesignerCategory("code")]
     [GeneratedCode("System.Xml", "4.7.2102.0")]
-    public class HexagonLandXMLAlignmentsAlignmentDisplayAttributes
+    public partial class HexagonLandXMLAlignmentsAlignmentDisplayAttributes
     {
         private string lineNameField;
 

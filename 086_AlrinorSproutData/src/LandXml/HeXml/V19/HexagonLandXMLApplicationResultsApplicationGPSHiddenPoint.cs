@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19;
 [DesignerCategoryAttribute("code")]
 [XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
 [XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
-public class HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint : ApplicationType {
+public partial class HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint : ApplicationType {
     
     private string gPSHiddenPointIDField;
     

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
-    public class HexagonLandXMLApplicationResultsApplicationGeneric : ApplicationType {
+    public partial class HexagonLandXMLApplicationResultsApplicationGeneric : ApplicationType {
         
         private HexagonLandXMLApplicationResultsApplicationGenericGenericApplResult[] genericApplResultField;
         
@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
-    public class HexagonLandXMLApplicationResultsApplicationGenericGenericApplResult {
+    public partial class HexagonLandXMLApplicationResultsApplicationGenericGenericApplResult {
         
         private string nameField;
         

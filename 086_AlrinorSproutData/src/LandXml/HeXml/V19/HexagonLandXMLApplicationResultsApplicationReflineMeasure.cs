@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
 	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
 	[System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	public class HexagonLandXMLApplicationResultsApplicationReflineMeasure : RefLineCommon {
+	public partial class HexagonLandXMLApplicationResultsApplicationReflineMeasure : RefLineCommon {
 		
 		private string refLineMeasPointIDField;
 		

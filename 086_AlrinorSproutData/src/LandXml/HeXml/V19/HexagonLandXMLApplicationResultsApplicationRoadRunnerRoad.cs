@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad : RoadRunnerCommon
+    public partial class HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad : RoadRunnerCommon
     {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string RRRoadJobName { get; set; }

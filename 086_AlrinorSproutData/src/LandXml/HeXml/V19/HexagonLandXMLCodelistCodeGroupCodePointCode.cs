@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[DesignerCategory("code")]
 	[XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
-	public class HexagonLandXMLCodelistCodeGroupCodePointCode : lineworkAreaCommon
+	public partial class HexagonLandXMLCodelistCodeGroupCodePointCode : lineworkAreaCommon
 	{
 		private CodeAttributesType[] codeAttributesField;
 

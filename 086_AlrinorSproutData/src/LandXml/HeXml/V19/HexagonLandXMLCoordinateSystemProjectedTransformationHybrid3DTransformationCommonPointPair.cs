@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[XmlType(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", AnonymousType=true)]
 	[XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
 	[GeneratedCode("System.Xml", "4.7.2102.0")]
-	public class HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformationCommonPointPair : TransformationCommonPointPairType
+	public partial class HexagonLandXMLCoordinateSystemProjectedTransformationHybrid3DTransformationCommonPointPair : TransformationCommonPointPairType
 	{
 		private double systemAXField;
 

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
     [Serializable]
     [XmlType(AnonymousType = true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
-    public class HexagonLandXMLFreeCode
+    public partial class HexagonLandXMLFreeCode
     {
         [XmlElement("Attribute")]
         public AttributeType[] Attribute { get; set; }

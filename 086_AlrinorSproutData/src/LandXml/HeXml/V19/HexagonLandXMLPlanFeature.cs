@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [XmlType(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", AnonymousType=true)]
     [DesignerCategory("code")]
     [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLPlanFeature
+    public partial class HexagonLandXMLPlanFeature
     {
         private HexagonLandXMLPlanFeatureLineCode lineCodeField;
         private Alrinor.Sprout.Data.LandXml.V12.DocFileRef[] onboardImagesField;

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [GeneratedCode("System.Xml", "4.7.2102.0")]
     [XmlType(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", AnonymousType=true)]
     [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
-    public class HexagonLandXMLPlanFeatureCoordGeomCurve
+    public partial class HexagonLandXMLPlanFeatureCoordGeomCurve
     {
         private Alrinor.Sprout.Data.LandXml.V12.PointType[] itemsField;
         private ItemsChoiceType1[] itemsElementNameField;

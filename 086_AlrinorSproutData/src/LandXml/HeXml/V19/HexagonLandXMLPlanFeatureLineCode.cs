@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
     [DesignerCategory("code")]
     [Serializable]
-    public class HexagonLandXMLPlanFeatureLineCode
+    public partial class HexagonLandXMLPlanFeatureLineCode
     {
         private AttributeType[] attributeField;
         private string codeField;

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyGPSSetup {
+    public partial class HexagonLandXMLSurveyGPSSetup {
         
         private HexagonLandXMLSurveyGPSSetupGPSPosition gPSPositionField;
         
@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyGPSSetupGPSPosition {
+    public partial class HexagonLandXMLSurveyGPSSetupGPSPosition {
         
         private HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality gPSQualityField;
         

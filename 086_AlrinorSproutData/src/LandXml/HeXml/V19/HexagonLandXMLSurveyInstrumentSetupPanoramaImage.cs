@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyInstrumentSetupPanoramaImage {
+    public partial class HexagonLandXMLSurveyInstrumentSetupPanoramaImage {
         
         private Alrinor.Sprout.Data.LandXml.V12.DocFileRef docFileRefField;
         
@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public class HexagonLandXMLSurveyInstrumentSetupPanoramaImagePanoramaSequences {
+    public partial class HexagonLandXMLSurveyInstrumentSetupPanoramaImagePanoramaSequences {
         
         private string sequenceNumField;
         

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[DesignerCategory("code")]
 	[GeneratedCode("System.Xml", "4.7.2102.0")]
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
-	public class HexagonLandXMLSurveyLevelCorrection
+	public partial class HexagonLandXMLSurveyLevelCorrection
 	{
 		private string instrumentDetailsIDField;
 

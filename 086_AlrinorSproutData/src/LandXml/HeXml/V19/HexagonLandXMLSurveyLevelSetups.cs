@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
     [DesignerCategory("code")]
-    public class HexagonLandXMLSurveyLevelSetups
+    public partial class HexagonLandXMLSurveyLevelSetups
     {
         private object[] itemsField;
         private ItemsChoiceType[] itemsElementNameField;

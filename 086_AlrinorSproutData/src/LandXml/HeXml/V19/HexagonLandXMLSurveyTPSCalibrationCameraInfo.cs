@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
     [DesignerCategory("code")]
-    public class HexagonLandXMLSurveyTPSCalibrationCameraInfo
+    public partial class HexagonLandXMLSurveyTPSCalibrationCameraInfo
     {
         private string cameraTypeField;
         private string uniqueIDField;

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
     [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
     [DesignerCategory("code")]
-    public class HexagonLandXMLSurveyTPSCalibrationInteriorOrientation
+    public partial class HexagonLandXMLSurveyTPSCalibrationInteriorOrientation
     {
         private string uniqueIDField;
         private double principalPntXField;

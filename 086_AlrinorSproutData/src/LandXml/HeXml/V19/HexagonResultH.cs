@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2102.0")]
-    public class HexagonLandXMLApplicationResultsApplicationLevelStakeout : ApplicationType {
+    public partial class HexagonLandXMLApplicationResultsApplicationLevelStakeout : ApplicationType {
         
         private string levelSetupIDField;
         

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.9")]
     [System.Xml.Serialization.XmlRootAttribute("RoadRunnerCommon", Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=true)]
-    public class RoadRunnerCommon : ApplicationType
+    public partial class RoadRunnerCommon : ApplicationType
     {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string RRDTMJobName { get; set; }

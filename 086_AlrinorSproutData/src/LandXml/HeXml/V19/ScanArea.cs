@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[DesignerCategory("code")]
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = true)]
 	[XmlType(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
-	public class ScanArea
+	public partial class ScanArea
 	{
 		private ScanAreaScanDefPoints[] scanDefPointsField;
 

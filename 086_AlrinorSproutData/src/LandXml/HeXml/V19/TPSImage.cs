@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[DesignerCategory("code")]
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = true)]
 	[XmlType(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
-	public class TPSImage
+	public partial class TPSImage
 	{
 		private Data.LandXml.V12.DocFileRef docFileRefField;
 
@@ -288,7 +288,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
 	[GeneratedCode("System.Xml", "4.7.2102.0")]
 	[XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.9")]
 	[XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.9", IsNullable = false)]
-	public class TPSImageExteriorOrientation
+	public partial class TPSImageExteriorOrientation
 	{
 		private double projectionCenterXField;
 

@@ -14,5 +14,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
         bursaWolf,
         /// <remarks/>
         molodensky,
+        abridgedmolodensky,
     }
 }

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using Alrinor.Sprout.Dom.Tps;
+
+namespace Alrinor.Sprout.Data.LandXml.Import
+{
+    // The backing fields of LandXmlGPSSetups (LandXml12FileImport.3.cs) and ReferencedMeasurements (.10.cs),
+    // which the constructor in LandXml12FileImport.14.cs creates.
+    internal partial class LandXml12FileImport
+    {
+        // The RoadRunner active cross-slope values ToSurfaceGradeKind (LandXml12FileImport.10.cs) tells apart.
+        protected const string CrossSlopeTypeLeft = "left";
+        protected const string CrossSlopeTypeRight = "right";
+
+        private Dictionary<string, Alrinor.Sprout.Data.LandXml.V12.GPSSetup> apb;
+        private Dictionary<string, ITPSInstrumentMeasurement> apc;
+    }
+}
