@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -208,20 +209,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Tests
 
                 layer.LayerName = "Shrubs";
                 context.ModifiedLayerGridViewModels[layer.Id] = layer;
-                context.SaveModelChanges();
+                // The history saves the layer in the background; its own handlers of the scheduler's success (which write
+                // the project) run before this later one.
+                using (var saved = new ManualResetEventSlim())
+                {
+                    EventHandler<Alrinor.Sprout.Operations.Contracts.OperationSucceededEventArgs> done = (sender, e) => saved.Set();
+                    Operation.Scheduler.OperationSucceeded += done;
+                    context.SaveModelChanges();
+                    Assert.True(saved.Wait(TimeSpan.FromSeconds(30)));
+                    Operation.Scheduler.OperationSucceeded -= done;
+                }
 
                 Assert.Empty(context.ModifiedLayerGridViewModels);
-                // The history saves the layer in the background.
-                string name = null;
-                for (int i = 0; i < 100 && name != "Shrubs"; i++)
+                using (var unit = workspace.Project.Catalog.BeginRead())
                 {
-                    Thread.Sleep(100);
-                    using (var unit = workspace.Project.Catalog.BeginRead())
-                    {
-                        name = unit.Get<Layer>().Single().Name;
-                    }
+                    Assert.Equal("Shrubs", unit.Get<Layer>().Single().Name);
                 }
-                Assert.Equal("Shrubs", name);
             }
         }
 
