@@ -120,11 +120,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // Null points are dropped before filtering and again after, and points stored in the
             // data context come first, so the identity-based set keeps one entry per resolved
             // reference and no point is written twice.
-#if OTHER_DOMAIN_VERSION // ITechnicalPoint.StoredInDataContext
             foreach (ITechnicalPoint technicalPoint in DataContext.GetFiltered<TechnicalPoint>(QueryCache.TechnicalPoints.Where(pt => pt is not null))
                                                                  .WhereNotNull()
                                                                  .Select<TechnicalPoint, ITechnicalPoint>(GetCgPointReference)
+#if OTHER_DOMAIN_VERSION // ITechnicalPoint.StoredInDataContext
                                                                  .OrderByDescending(pt => pt.StoredInDataContext)
+#endif
                                                                  .ToHashSet(IdentityComparer<ITechnicalPoint>.Instance))
             {
                 if (technicalPoint.AbstractPoint is null)
@@ -142,7 +143,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     hexagonXmlPoints.Add(CreateHexagonLandXMLPoint(technicalPoint));
                 }
             }
-#endif
 
             // All points go into a single CgPoints element, which is emitted even when the list is
             // empty.

@@ -1,0 +1,188 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Alrinor.Sprout.Data.LandXml.Export;
+using Alrinor.Sprout.Data.LandXml.Export.Gsi;
+using Alrinor.Sprout.Data.LandXml.Import;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Data;
+using Alrinor.Sprout.Workspace.Session;
+using Xunit;
+using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
+
+namespace Alrinor.Sprout.Data.LandXml.Tests
+{
+    /// <summary>
+    /// The part's jobs as the program runs them: the registered import/export classes over a project's catalog and a file.
+    /// </summary>
+    public class LandXmlJobTests
+    {
+        internal static DataContext Context(TempWorkspace workspace)
+        {
+            return new DataContext(SessionManager.Instance.ActiveSession, workspace.Project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
+        }
+
+        internal static string Folder(DataContext context)
+        {
+            return Path.GetDirectoryName(context.DatabaseLocation);
+        }
+
+        /// <summary>Puts one measured local grid point (northing, easting, height in meters) into the catalog.</summary>
+        internal static void PutPoint(DataContext context, string id, double northing, double easting, double height)
+        {
+            var point = new TechnicalPoint
+            {
+                AbstractPoint = new AbstractPoint(id),
+                PointRole = PointRole.Measured,
+                DateTime = new DateTime(2026, 3, 7, 14, 0, 0, DateTimeKind.Utc),
+                Position = new Position(CoordinateReferenceSystem.LocalGrid, northing, easting, height),
+            };
+            using (var unit = context.Catalog.BeginReadWrite())
+            {
+                unit.Put((AbstractPoint)point.AbstractPoint);
+                unit.Put(point);
+            }
+        }
+
+        /// <summary>The text of the written CgPoint named <paramref name="id"/> as numbers (LandXML: northing easting elevation).</summary>
+        internal static double[] CgPoint(string file, string id)
+        {
+            var point = XDocument.Load(file).Descendants().Single(e => e.Name.LocalName == "CgPoint" && (string)e.Attribute("name") == id);
+            return point.Value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+        }
+
+        internal static string WriteLandXml(DataContext context, string units, string points)
+        {
+            string path = Path.Combine(Folder(context), "survey.xml");
+            File.WriteAllText(path,
+                "<?xml version=\"1.0\"?><LandXML xmlns=\"http://www.landxml.org/schema/LandXML-1.2\" version=\"1.2\" date=\"2026-03-07\" time=\"14:00:00\">" +
+                "<Units>" + units + "</Units><CgPoints>" + points + "</CgPoints></LandXML>");
+            return path;
+        }
+
+        internal const string MetricUnits = "<Metric linearUnit=\"meter\" areaUnit=\"squareMeter\" volumeUnit=\"cubicMeter\" angularUnit=\"decimal degrees\" directionUnit=\"decimal degrees\" />";
+
+        [Fact]
+        public void A_landxml_point_is_imported_into_the_catalog()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                string path = WriteLandXml(context, MetricUnits, "<CgPoint name=\"P1\">200.5 100.25 10.75</CgPoint>");
+
+                var result = new LandXmlDataImport().Import(path, context);
+
+                Assert.Null(result.Exception);
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    var position = unit.Get<TechnicalPoint>().Single(p => p.PointId() == "P1").Position;
+                    Assert.Equal(new[] { 200.5, 100.25, 10.75 }, new[] { position.X, position.Y, position.Z });
+                }
+            }
+        }
+
+        [Fact]
+        public void A_point_is_exported_to_a_landxml_12_file()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                PutPoint(context, "P1", 200.5, 100.25, 10.75);
+
+                var result = new LandXml12DataExport().ExportCatalog("job", Folder(context), context);
+
+                Assert.Null(result.Exception);
+                Assert.True(result.HasDataExported);
+                Assert.Equal(new[] { 200.5, 100.25, 10.75 }, CgPoint(Path.Combine(Folder(context), "job.xml"), "P1"));
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(HeXml15DataExport))]
+        [InlineData(typeof(HeXml16DataExport))]
+        [InlineData(typeof(HeXml17DataExport))]
+        [InlineData(typeof(HeXml19DataExport))]
+        public void A_point_is_exported_to_a_hexml_file(Type exportType)
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                PutPoint(context, "P1", 200.5, 100.25, 10.75);
+
+                var result = ((IDataExport)Activator.CreateInstance(exportType, true)).ExportCatalog("job", Folder(context), context);
+
+                Assert.Null(result.Exception);
+                Assert.True(result.HasDataExported);
+                Assert.Equal(new[] { 200.5, 100.25, 10.75 }, CgPoint(Path.Combine(Folder(context), "job.xml"), "P1"));
+            }
+        }
+
+        [Fact]
+        public void The_stylesheet_export_transforms_the_hexml_18_file_with_the_chosen_stylesheet()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                PutPoint(context, "P1", 200.5, 100.25, 10.75);
+                string folder = Folder(context);
+                string stylesheet = Path.Combine(folder, "points.xsl");
+                // A text stylesheet (version 2.0: forwards-compatible, so the program's file-extension attribute is allowed): one "name;text" line per point.
+                File.WriteAllText(stylesheet,
+                    "<xsl:stylesheet version=\"2.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\" xmlns:lx=\"http://www.landxml.org/schema/LandXML-1.2\">" +
+                    "<xsl:output method=\"text\" file-extension=\"'.txt'\" />" +
+                    "<xsl:template match=\"/\"><xsl:for-each select=\"//lx:CgPoint\"><xsl:value-of select=\"@name\" />;<xsl:value-of select=\"normalize-space(.)\" /><xsl:text>&#10;</xsl:text></xsl:for-each></xsl:template>" +
+                    "</xsl:stylesheet>");
+                context.Options = new XsltStylesheetExportOptions { StylesheetFilename = stylesheet, HeXmlVersion = "HeXmlV1.8_HxObjects" };
+
+                var result = new HeXmlStylesheetDataExport().ExportCatalog("job", folder, context);
+
+                Assert.Null(result.Exception);
+                Assert.True(result.HasDataExported);
+                var written = Directory.GetFiles(folder, "job*.txt").Single();
+                var values = File.ReadAllLines(written).Single(l => l.StartsWith("P1;")).Substring(3).Split(' ').Select(v => double.Parse(v, CultureInfo.InvariantCulture));
+                Assert.Equal(new[] { 200.5, 100.25, 10.75 }, values);
+                Assert.False(File.Exists(Path.Combine(folder, "job.HeXmlSource.xml")));
+            }
+        }
+
+        [Fact]
+        public void A_point_is_exported_to_an_icon_field_file()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                PutPoint(context, "P1", 200.5, 100.25, 10.75);
+
+                var result = new IconFieldDataExport().ExportCatalog("job", Folder(context), context);
+
+                Assert.Null(result.Exception);
+                Assert.True(result.HasDataExported);
+                Assert.Equal(new[] { 200.5, 100.25, 10.75 }, CgPoint(Path.Combine(Folder(context), "job.xml"), "P1"));
+            }
+        }
+
+        [Fact]
+        public void A_point_is_exported_to_a_gsi_file()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                PutPoint(context, "P1", 200.5, 100.25, 10.75);
+                context.Options = new GsiExportOptions { FormatKind = GsiFormatKind.Format16 };
+
+                var result = new GsiDataExport().ExportCatalog("job", Folder(context), context);
+
+                Assert.Null(result.Exception);
+                Assert.True(result.HasDataExported);
+                // GSI-16: word 11 the point id, 81/82/83 easting/northing/height in millimeters.
+                string line = File.ReadAllLines(Path.Combine(Folder(context), "job.gsi")).Single(l => l.Contains("P1 "));
+                Assert.Contains("+00000000000000P1 ", line);
+                Assert.Contains("81..10+0000000000100250 ", line);
+                Assert.Contains("82..10+0000000000200500 ", line);
+                Assert.Contains("83..10+0000000000010750", line);
+            }
+        }
+    }
+}
