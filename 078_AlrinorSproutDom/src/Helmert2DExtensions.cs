@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Dom {
 				var rotOrigin = helmert2D.RotationOrigin;
 
 				if (!rotOrigin.IsPartialNaN) {
-					trafo *= Matrix4D.CreateTranslation(new Vector3D(-helmert2D.RotationOrigin));
+					trafo *= Matrix4D.CreateTranslation(new Vector3D(-helmert2D.RotationOrigin, 0));
 				}
 			}
 
@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Dom {
 				if (rotOrigin.IsPartialNaN) {
 					trafo *= Matrix4D.CreateTranslation(new Vector3D(new Vector2D(), z: 0.0));
 				} else {
-					trafo *= Matrix4D.CreateTranslation(new Vector3D(helmert2D.RotationOrigin));
+					trafo *= Matrix4D.CreateTranslation(new Vector3D(helmert2D.RotationOrigin, 0));
 				}
 			}
 
@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Dom {
 
 				// One NaN component drops the whole shift, not just that axis.
 				if (!shift.IsPartialNaN) {
-					trafo *= Matrix4D.CreateTranslation(new Vector3D(helmert2D.Shift));
+					trafo *= Matrix4D.CreateTranslation(new Vector3D(helmert2D.Shift, 0));
 				}
 			}
 

@@ -25,10 +25,10 @@ namespace Alrinor.Sprout.Dom
 			// uniform scale, but moving the shift before the back-translation changes nothing
 			// while moving it before rotation would rotate the shift too.
 			return
-				Matrix4D.CreateTranslation(new Vector3D(-helmertXYH.RotationOrigin)) *
+				Matrix4D.CreateTranslation(new Vector3D(-helmertXYH.RotationOrigin, 0)) *
 				Matrix4D.CreateRotationZ(helmertXYH.Rotation) *
 				Matrix4D.CreateScale(helmertXYH.Scale, helmertXYH.Scale, 1.0) *
-				Matrix4D.CreateTranslation(new Vector3D(helmertXYH.RotationOrigin)) *
+				Matrix4D.CreateTranslation(new Vector3D(helmertXYH.RotationOrigin, 0)) *
 				Matrix4D.CreateTranslation(new Vector3D(helmertXYH.Shift, helmertXYH.HeightShift));
 		}
 
@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Dom
 				// A partly NaN origin is treated as zero, so both origin translations are skipped
 				// and rotation happens about zero.
 				if (!rotOrigin.IsPartialNaN) {
-					trafo *= Matrix4D.CreateTranslation(new Vector3D(-helmertXYH.RotationOrigin));
+					trafo *= Matrix4D.CreateTranslation(new Vector3D(-helmertXYH.RotationOrigin, 0));
 				}
 			}
 
@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Dom
 					// origin step must stay symmetric.
 					trafo *= Matrix4D.CreateTranslation(new Vector3D(new Vector2D(), z: 0.0));
 				} else {
-					trafo *= Matrix4D.CreateTranslation(new Vector3D(helmertXYH.RotationOrigin));
+					trafo *= Matrix4D.CreateTranslation(new Vector3D(helmertXYH.RotationOrigin, 0));
 				}
 			}
 
@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Dom
 				if (!shift.IsPartialNaN) {
 					// A shift with only one NaN component is dropped entirely rather than applied
 					// on the remaining axis.
-					trafo *= Matrix4D.CreateTranslation(new Vector3D(helmertXYH.Shift));
+					trafo *= Matrix4D.CreateTranslation(new Vector3D(helmertXYH.Shift, 0));
 				}
 			}
 

@@ -79,8 +79,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard
                 var documentViewModel = this.GeoreferencedImageViewModel;
 
                 // Null when there is no image view model, and the transformation parameters then
-                // read as null too.
-                return Alrinor.Sprout.Model.Windows.SproutDomainViewModel.TryBox<ImageTransformationViewModel>(documentViewModel?.Transformation);
+                // read as null too. The image view model holds its transformation already boxed.
+                return documentViewModel?.Transformation as ImageTransformationViewModel;
             }
         }
 

@@ -368,7 +368,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
 
                     var controlPointPairGridViewModel = new ExtendedControlPointPairGridViewModel(
                         this.ViewModelContext, cppViewModel, string.Empty, this.CoordinateOrder, null, this.georeferencingWizardContext.Perspective);
-                    // The handler recalculates when a row's usage or row index changes.
+                    // The handler recalculates when a row's usage changes, or it turns active or inactive (a location picked on the image, Use or Do not use).
                     controlPointPairGridViewModel.PropertyChanged += this.OnControlPointUsageChanged;
 
                     controlPointPairsGridViewAppender.Add(controlPointPairGridViewModel);
@@ -393,7 +393,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
                 return;
             }
 
-            if (string.Equals(e.PropertyName, "RowIndex")
+            if (string.Equals(e.PropertyName, "IsActive")
                 || string.Equals(e.PropertyName, "ControlPointUsage"))
             {
                 // A change to one row's usage or position alters the solution for every pair. So

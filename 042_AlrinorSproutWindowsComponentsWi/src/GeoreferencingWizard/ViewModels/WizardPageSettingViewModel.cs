@@ -509,7 +509,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
         }
 
         /// <summary>
-        /// Copies the node tree with the same values, using descending role sorting. The list
+        /// Copies the node tree with the same values, sorted by role with the picker's comparer. The list
         /// therefore holds its own nodes, separate from the picker's nodes, while the values are
         /// shared.
         /// </summary>
@@ -520,7 +520,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
                 return null;
             }
 
-            NodeViewModel<ExtendedTechnicalPointGridViewModel> cloneNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(nodeViewModel.Id, nodeViewModel.Value, SortKind.CustomDescending, PointRoleVmComparerField.Value);
+            NodeViewModel<ExtendedTechnicalPointGridViewModel> cloneNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(nodeViewModel.Id, nodeViewModel.Value, SortKind.Custom, PointRoleVmComparerField.Value);
             foreach (NodeViewModel<ExtendedTechnicalPointGridViewModel> child in nodeViewModel.Children.OfType<NodeViewModel<ExtendedTechnicalPointGridViewModel>>())
             {
                 cloneNodeViewModel.Children.Add(Clone(child));
@@ -775,8 +775,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
                 {
                     // A leaf cannot hold siblings, so it is wrapped in a new group node. The group
                     // uses the abstract point's id and the new point's value, and is sorted
-                    // descending by role. The group replaces the leaf at the top level.
-                    targetNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(pointNodeViewModel.Value.TechnicalPoint.AbstractPoint.Id(), nodeViewModel.Value, SortKind.CustomDescending, PointRoleVmComparerField.Value);
+                    // by role. The group replaces the leaf at the top level.
+                    targetNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(pointNodeViewModel.Value.TechnicalPoint.AbstractPoint.Id(), nodeViewModel.Value, SortKind.Custom, PointRoleVmComparerField.Value);
                     targetNodeViewModel.Children.Add(pointNodeViewModel);
                     this.pointsNode.Children.Remove(pointNodeViewModel);
                     this.pointsNode.Children.Add(targetNodeViewModel);
@@ -802,7 +802,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
 
                 if (nodeViewModel.Children.Count == 0)
                 {
-                    targetNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(pointNodeViewModel.Value.TechnicalPoint.AbstractPoint.Id(), nodeViewModel.Value, SortKind.CustomDescending, PointRoleVmComparerField.Value);
+                    targetNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(pointNodeViewModel.Value.TechnicalPoint.AbstractPoint.Id(), nodeViewModel.Value, SortKind.Custom, PointRoleVmComparerField.Value);
                     targetNodeViewModel.Children.Add(nodeViewModel);
                 }
 
