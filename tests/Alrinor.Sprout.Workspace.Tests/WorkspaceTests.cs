@@ -135,5 +135,18 @@ namespace Alrinor.Sprout.Workspace.Tests
             Assert.Single(project.QueryCache.AbstractPointToTechnicalPoints[point]);
             Assert.Equal(new[] { "P1", "P2" }, project.QueryCache.AbstractPoints.Select(p => p.PointId).OrderBy(id => id).ToArray());
         }
+
+        [Fact]
+        public void ARegisteredProjectIsListedByTheProjectManager()
+        {
+            var session = this.workspace.Open();
+            var projects = session.ProjectManager;
+            Assert.Empty(projects.GetProjects());
+            var reference = projects.Create(new ProjectMetadata { Name = "Survey" }, StorageReference.CreateFromFilename(this.workspace.File("Survey.db")));
+
+            projects.RegisterProject(reference, session.DefaultLocalInventory);
+
+            Assert.Equal("Survey", Assert.Single(projects.GetProjects()).Project.ProjectMetadata.Name);
+        }
     }
 }

@@ -342,8 +342,8 @@ namespace Alrinor.Sprout.Workspace.Cache
                 }
 
                 // A batch is created only when at least two types are involved, either the
-                // requested types or their friends. A single type with no friends keeps the
-                // previous batch state.
+                // requested types or their friends. A single type with no friends leaves the
+                // batch, so its next lookup queries the store instead of the old batch.
                 if (typesToClear.Count > 1)
                 {
                     this.batchQueriedTypes = typesToClear;
@@ -351,6 +351,7 @@ namespace Alrinor.Sprout.Workspace.Cache
                     // nothing until TriggerBatchQuery or a lookup reads Value.
                     this.entities = new Lazy<IDictionary<Type, ChunkedCollection<Entity>>>(this.QueryBatch);
                 }
+                else this.batchQueriedTypes = new HashSet<Type>(this.batchQueriedTypes.Except(typesToClear));
             }
         }
 
