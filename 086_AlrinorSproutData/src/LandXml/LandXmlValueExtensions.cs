@@ -53,8 +53,6 @@ namespace Alrinor.Sprout.Data.LandXml
 
         internal static bool IsNullOrWhiteSpace(this string value) => string.IsNullOrWhiteSpace(value);
 
-        internal static bool IsNullOrEmpty(this string value) => string.IsNullOrEmpty(value);
-
         internal static bool IsEmptyOrNull(this string value) => string.IsNullOrEmpty(value);
 
         internal static bool IsEmptyString(this string value) => string.IsNullOrEmpty(value);

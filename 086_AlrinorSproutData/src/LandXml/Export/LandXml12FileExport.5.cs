@@ -6,6 +6,7 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Extended.Features;
 using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;

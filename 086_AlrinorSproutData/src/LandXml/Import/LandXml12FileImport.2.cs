@@ -5,6 +5,7 @@ using Alrinor.Sprout.Utility.Collections;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Extensions;
