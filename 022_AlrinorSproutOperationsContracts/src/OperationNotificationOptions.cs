@@ -51,6 +51,8 @@ namespace Alrinor.Sprout.Operations.Contracts
         IncludeModelChanges = (1 << 26),
         // Names that 048 (Alrinor.Sprout.Windows.Components.Backstage reflectors tool) uses.
         Default = (1 << 27),
-        Background = (1 << 28)
+        Background = (1 << 28),
+        // Name that 120 (Alrinor.Sprout.Windows.Components.Meshing, the create surface command) uses.
+        FullExceptUi = (1 << 29)
     }
 }

@@ -35,6 +35,7 @@ namespace Alrinor.Sprout.Windows.Shell
             Components.Data.Assembly.Initialize();
             Components.Tools.Assembly.Initialize();
             Components.Infrastructure.Assembly.Initialize();
+            Components.Meshing.Assembly.Initialize();
 
             // 097 and 120 open report windows through this export; 144's manager has no module of its own.
             ServiceProvider.Current.RegisterExport<Components.Contracts.IReportingWindowManager>(new Reporting.ReportingWindowManager());
@@ -42,6 +43,7 @@ namespace Alrinor.Sprout.Windows.Shell
 
         public override void Uninitialize()
         {
+            Components.Meshing.Assembly.Uninitialize();
             Components.Infrastructure.Assembly.Uninitialize();
             Components.Tools.Assembly.Uninitialize();
             Components.Data.Assembly.Uninitialize();

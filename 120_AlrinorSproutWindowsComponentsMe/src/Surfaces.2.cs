@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // A surface holds at most one outer boundary, so the command is disabled once any
             // boundary with the Boundary role exists.
-            return !surface.Boundaries.Any(boundary => boundary.Role is SurfaceBoundaryRole.Boundary);
+            return !surface.Boundaries.Any(boundary => boundary.BoundaryKind is Alrinor.Sprout.Geometry.Contracts.BoundaryKind.Outer);
         }
 
         /// <summary>Validates if this exclusion could be added to the surface.</summary>
@@ -110,8 +110,8 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // The comparer decides equality per entity, so a feature matches an existing exclusion
             // even when it is a different instance of the same entity.
-            var boundaries = surface.Boundaries.Where(boundary => boundary.Role is SurfaceBoundaryRole.Exclusion)
-                              .Select(boundary => boundary as IFeature)
+            var boundaries = surface.Boundaries.Where(boundary => boundary.BoundaryKind is Alrinor.Sprout.Geometry.Contracts.BoundaryKind.Inner)
+                              .Select(boundary => boundary.Feature)
                               .ToHashSet(EntityAwareEqualityComparer<IFeature>.Instance);
 
             // Enabled while at least one selected feature is not yet an exclusion of this surface;
@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             }
 
             // A read-only perspective must not receive new contour features.
-            if (perspective.IsReadOnly)
+            if (IsReadOnly(perspective.Catalog))
             {
                 return false;
             }
@@ -151,17 +151,23 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             ICutFillMap? cutFillMap = parameters.CutFillMap.GetObject(parameters.DocumentContext.Resolver);
 
             // A deleted map is still resolvable, so it is checked explicitly.
+#if OTHER_DOMAIN_VERSION
             if (cutFillMap is null || cutFillMap.IsDeleted)
+#else
+            if (cutFillMap is null)
+#endif
             {
                 return false;
             }
 
             // A calculated map can fall back to its own tolerances as levels, so an empty level
             // list is accepted only in that case.
+#if OTHER_DOMAIN_VERSION
             if ((cutFillMap.Status & ObjectStatus.Calculated) is not 0)
             {
                 return true;
             }
+#endif
 
             return parameters.Levels is not null && parameters.Levels.Any();
         }
@@ -203,8 +209,8 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // Only boundaries with the Boundary role are collected, so exclusions in the selection
             // never enable this command.
-            var boundaries = surface.Boundaries.Where(boundary => boundary.Role is SurfaceBoundaryRole.Boundary)
-                              .Select(boundary => boundary as IFeature)
+            var boundaries = surface.Boundaries.Where(boundary => boundary.BoundaryKind is Alrinor.Sprout.Geometry.Contracts.BoundaryKind.Outer)
+                              .Select(boundary => boundary.Feature)
                               .ToHashSet(EntityAwareEqualityComparer<IFeature>.Instance);
 
             // Enabled when at least one selected feature is one of the surface's outer boundaries
@@ -246,8 +252,8 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // Only exclusion-role boundaries are collected, so selecting the outer boundary does
             // not enable removing an exclusion.
-            var boundaries = surface.Boundaries.Where(boundary => boundary.Role is SurfaceBoundaryRole.Exclusion)
-                              .Select(boundary => boundary as IFeature)
+            var boundaries = surface.Boundaries.Where(boundary => boundary.BoundaryKind is Alrinor.Sprout.Geometry.Contracts.BoundaryKind.Inner)
+                              .Select(boundary => boundary.Feature)
                               .ToHashSet(EntityAwareEqualityComparer<IFeature>.Instance);
 
             // Enabled when any selected feature matches an existing exclusion of this surface.
@@ -271,7 +277,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 return false;
             }
 
-            if (perspective.IsReadOnly)
+            if (IsReadOnly(perspective.Catalog))
             {
                 return false;
             }
@@ -283,7 +289,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // Only markers of the Element role count; other selected items do not enable vertex
             // removal.
+#if OTHER_DOMAIN_VERSION
             return parameters.DocumentContext.SelectionManager.SelectedItems.Any(feature => feature is SelectedItemMarker marker && marker.Role is SelectedItemMarker.MarkerType.Element);
+#else
+            return parameters.DocumentContext.SelectionManager.SelectedItems.Any(IsRelevantSelection);
+#endif
         }
 
         /// <summary>Determines if triangles can be trimmed.</summary>
@@ -303,7 +313,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 return false;
             }
 
-            if (perspective.IsReadOnly)
+            if (IsReadOnly(perspective.Catalog))
             {
                 return false;
             }
@@ -339,6 +349,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // When the map is calculated and no levels are given, the two tolerances become the
             // contour levels, so exactly two contours are requested.
+#if OTHER_DOMAIN_VERSION
             if ((cutFillMap.Status & ObjectStatus.Calculated) is not 0)
             {
                 if (levels is null || levels.Count is 0)
@@ -346,10 +357,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                     levels = [cutFillMap.MaxCutTolerance, cutFillMap.MaxFillTolerance];
                 }
             }
+#endif
 
             // The operation runs immediately through the workspace operation manager rather than
             // being queued.
-            parameters.DocumentContext.Workspace.OperationManager.Immediate(new CreateCutFillMapContoursOperation(cutFillMap, levels));
+            parameters.DocumentContext.Catalog.History.DoSync(new CreateCutFillMapContoursOperation(cutFillMap, levels));
         }
     }
 }

@@ -1,17 +1,14 @@
 namespace Alrinor.Sprout.Windows.Components.Meshing
 {
     using Alrinor.Sprout.Branding;
-    using Alrinor.Sprout.Core.Logging;
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Extended;
     using Alrinor.Sprout.Dom.Features;
-    using Alrinor.Sprout.Dom.Types;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Licensing;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.Core;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Operations;
     using Alrinor.Sprout.Operations.Contracts;
@@ -19,12 +16,9 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
     using Alrinor.Sprout.Persistence.Contracts;
     using Alrinor.Sprout.Pcl;
     using Alrinor.Sprout.Pcl.Contracts;
-    using Alrinor.Sprout.Pcl.Contracts.Meshes;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-    using Alrinor.Sprout.Windows.Components.Meshes.Views;
-    using Alrinor.Sprout.Windows.Controls.Notifications;
     using Alrinor.Sprout.Windows.Controls.Telerik;
     using Alrinor.Sprout.Workspace;
     using System.Collections.Generic;
@@ -43,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             pointCloudFilter.Frustum = selectedFrustum?.Frustum;
             // An inverted selection turns the region into an exclusion, so points outside the
             // frustum are added instead of those inside.
-            pointCloudFilter.FrustumFilterKind = (selectedFrustum?.InvertedSelection ?? false) ? RegionFilterKind.Exclude : RegionFilterKind.Include;
+            pointCloudFilter.FrustumFilterKind = (selectedFrustum?.InvertedSelection ?? false) ? RegionFilterKind.Outside : RegionFilterKind.Inside;
 
             // With a frustum selected, every scan in the query cache is taken and the frustum does
             // the narrowing; without one, only the selected scans, including those reached through
@@ -55,8 +49,10 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             // Scans already bound to a surface are skipped unless that surface is a custom model
             // or embedded one, and scans whose GenReal is false are never contributors.
             List<ISurfaceReference> surfacesToCreate = scans
+#if OTHER_DOMAIN_VERSION
                 .Where(scan => scan.GenReal)
                 .Where(scan => scan.SurfaceReference == null || SurfaceReferenceExtensions.IsCustomModelOrEmbedded(scan.SurfaceReference))
+#endif
                 .Select(scan => scan.BuildSurfaceReference())
                 .Concat(
                     GetSelectedTechnicalPoints(context)
@@ -78,12 +74,16 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             pointCloudFilter.Frustum = selectedFrustum?.Frustum;
             // The kinds are the reverse of the add path: a normal selection excludes the frustum
             // region, and an inverted one includes it.
-            pointCloudFilter.FrustumFilterKind = (selectedFrustum?.InvertedSelection ?? false) ? RegionFilterKind.Include : RegionFilterKind.Exclude;
+            pointCloudFilter.FrustumFilterKind = (selectedFrustum?.InvertedSelection ?? false) ? RegionFilterKind.Inside : RegionFilterKind.Outside;
 
             var features = new EntitySet<FeatureEntity>();
             // The scans go into an EntitySet before references are built, unlike the add path,
             // which builds them straight from the scan list.
+#if OTHER_DOMAIN_VERSION
             features.AddRange(DocumentContextSelectionExtensions.GetSelectedWithScanFromScanGroup<Scan>((IDocumentContext)context).Where(scan => scan.GenReal));
+#else
+            features.AddRange(DocumentContextSelectionExtensions.GetSelectedWithScanFromScanGroup<Scan>((IDocumentContext)context));
+#endif
 
             List<ISurfaceReference> surfacesToCreate = features
                 .Select(feature => feature.BuildSurfaceReference())
@@ -104,8 +104,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             // the highest point roles while preserving setup sources.
             return TechnicalPointByRoleComparer.Instance.GetHighestPointRolesPreservingSetupSources(
                 DocumentContextSelectionExtensions.GetSelectedWithScanFromScanGroup<TechnicalPoint>((IDocumentContext)context)
+#if OTHER_DOMAIN_VERSION
                     .Where(tp => tp.HasSurfaceReference)
-                    .Where(tp => tp.SurfaceReference.IsCustomModelOrEmbedded()),
+                    .Where(tp => tp.SurfaceReference.IsCustomModelOrEmbedded())
+#endif
+                    ,
                 ((IDocumentContext)context).QueryCache);
         }
 
@@ -118,11 +121,15 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 throw new ArgumentNotOfExceptedTypeException(nameof(parameters), typeof(ModifySurfaceBoundariesParameters));
             }
 
-            if (LicenseManager.Instance.Include(Product.Features.SurfaceVolumes) && parameters.SurfaceReference != null)
+            if (LicenseManager.Instance.TryCheckOut(Product.Features.SurfaceVolumes) && parameters.SurfaceReference != null)
             {
                 // The selected features go in as the last argument, with empty line and area
                 // lists, and only when at least one of them is a CustomModel.
+#if OTHER_DOMAIN_VERSION
                 if (parameters.Features.Any(r => r is CustomModel))
+#else
+                if (parameters.Features.Any(r => r is IArea))
+#endif
                 {
                     parameters.DocumentContext.Catalog.History.Do(new RemoveSurfaceConstraintOperation((IObjectReference)parameters.SurfaceReference, Enumerable.Empty<ILine>(), Enumerable.Empty<IArea>(), parameters.Features));
                 }
@@ -136,7 +143,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 throw new ArgumentNotOfExceptedTypeException(nameof(parameters), typeof(RemoveBreaklineToSurfaceParameters));
             }
 
-            if (LicenseManager.Instance.Include(Product.Features.SurfaceVolumes) == false)
+            if (LicenseManager.Instance.TryCheckOut(Product.Features.SurfaceVolumes) == false)
             {
                 return;
             }
@@ -148,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 return;
             }
 
-            var lineToRemove = (ILine)parameters.BreaklineToRemove;
+            var lineToRemove = (ILine)parameters.Line;
 
             if (lineToRemove == null)
             {
@@ -157,7 +164,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // Breaklines are removed only when the surface reference points to a custom model leaf
             // type.
+#if OTHER_DOMAIN_VERSION
             if (typeof(ICustomModel).IsAssignableFrom(surfaceReference.LeafType) == false)
+#else
+            if (typeof(ISurface).IsAssignableFrom(surfaceReference.LeafType) == false)
+#endif
             {
                 return;
             }
@@ -173,7 +184,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 throw new ArgumentNotOfExceptedTypeException(nameof(parameters), typeof(ModifySurfaceBoundariesParameters));
             }
 
-            if (LicenseManager.Instance.Include(Product.Features.SurfaceVolumes) == false)
+            if (LicenseManager.Instance.TryCheckOut(Product.Features.SurfaceVolumes) == false)
             {
                 return;
             }

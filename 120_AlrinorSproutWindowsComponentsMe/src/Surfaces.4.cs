@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 return;
             }
 
-            if (!typeof(Surface).IsAssignableFrom(objectReference.Type))
+            if (!typeof(Surface).IsAssignableFrom(objectReference.LeafType))
             {
                 return;
             }
@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             // The contributor list and region filter are taken from the whole document context,
             // not from the referenced surface.
             IList<ISurfaceReference> list = Surfaces.EstablishSurfaceContributorsToRemove(removeFromSurfaceParameters.DocumentContext, out RegionFilter regionFilter);
-            Surface surface = objectReference.TryGetObject<Surface>(removeFromSurfaceParameters.DocumentContext.ResolveHierarchically());
+            Surface surface = objectReference.TryGetObject<Surface>(removeFromSurfaceParameters.DocumentContext.Resolver);
             if (surface == null)
             {
                 return;
@@ -64,6 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             // Boundaries are also lines, so they are excluded here and handled separately as
             // boundary features.
             List<Line> selectedBreaklines = removeFromSurfaceParameters.DocumentContext.GetSelectedWithScanFromScanGroup<Line>().Where(t => !(t is IBoundary)).ToList();
+#if OTHER_DOMAIN_VERSION
             var selectedFeatuersEntities = removeFromSurfaceParameters.DocumentContext.GetSelectedWithScanFromScanGroup<FeatureEntity>().Where(t => t is IBoundary).ToEntitySet<FeatureEntity>();
 
             // Only boundaries already on this surface are considered, so selected boundaries
@@ -74,6 +75,14 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             // features to link; each boundary lands in exactly one of the two lists.
             List<IFeature> featuresToUnlink = boundaries.Where(b => b.ExternalConnections.Any()).Select(b => (IFeature)b).ToList();
             List<IFeature> featuresToLink = boundaries.Where(b => !b.ExternalConnections.Any()).Select(b => (IFeature)b).ToList();
+#else
+            // A boundary and a breakline hold their feature; the inner boundaries go in the exclusion slot, the outer ones in the boundary slot.
+            var selectedFeatuersEntities = Alrinor.Sprout.Dom.DomExtensions.ToEntitySet(removeFromSurfaceParameters.DocumentContext.GetSelectedWithScanFromScanGroup<FeatureEntity>());
+            List<IBoundary> boundaries = surface.Boundaries.Where(b => selectedFeatuersEntities.Contains(b.Feature as FeatureEntity)).ToList();
+            List<ILine> source = surface.Breaklines.Where(s => selectedBreaklines.Contains(s.Feature as Line)).Select(s => (ILine)s.Feature).ToList();
+            List<IFeature> featuresToLink = boundaries.Where(b => b.BoundaryKind == Alrinor.Sprout.Geometry.Contracts.BoundaryKind.Inner).Select(b => b.Feature).ToList();
+            List<IFeature> featuresToUnlink = boundaries.Where(b => b.BoundaryKind == Alrinor.Sprout.Geometry.Contracts.BoundaryKind.Outer).Select(b => b.Feature).ToList();
+#endif
 
             // A contributor selection, or no region frustum at all, goes through the full removal
             // with the region filter; only a frustum with no contributors falls through to
@@ -107,7 +116,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 return;
             }
 
-            IObjectReference objectReference = removePointsFromSurfaceParameters.ObjectReference;
+            IObjectReference objectReference = removePointsFromSurfaceParameters.SurfaceReference;
             List<ITechnicalPoint> points = removePointsFromSurfaceParameters.Points.ToList<ITechnicalPoint>();
             flag = (objectReference == null);
             if (flag)
@@ -116,7 +125,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             }
 
             // An empty point list or a reference that is not a surface records no operation.
-            bool flag3 = !points.Any<ITechnicalPoint>() || !typeof(Surface).IsAssignableFrom(objectReference.Type);
+            bool flag3 = !points.Any<ITechnicalPoint>() || !typeof(Surface).IsAssignableFrom(objectReference.LeafType);
             if (flag3)
             {
                 return;
@@ -124,7 +133,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // Points go through the general removal with empty line and boundary lists and no
             // region filter.
-            removePointsFromSurfaceParameters.DocumentContext.Catalog.History.Do(new RemoveFromSurfaceOperation(objectReference, points.Select((ITechnicalPoint p) => new SurfaceReference(p.Id)).ToList<SurfaceReference>(), Enumerable.Empty<ILine>(), Enumerable.Empty<IArea>(), Enumerable.Empty<IArea>(), null));
+            removePointsFromSurfaceParameters.DocumentContext.Catalog.History.Do(new RemoveFromSurfaceOperation(objectReference, points.Select((ITechnicalPoint p) => new SurfaceReference { Shape = p }).ToList<SurfaceReference>(), Enumerable.Empty<ILine>(), Enumerable.Empty<IArea>(), Enumerable.Empty<IArea>(), null));
         }
 
         private static void RemoveVertices(object obj)
@@ -137,12 +146,12 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // The document is checked before the licence so a missing or read-only document never
             // checks out a licence.
-            if (removeVerticesParameters.DocumentContext?.Document == null)
+            if (removeVerticesParameters.DocumentContext?.Perspective == null)
             {
                 return;
             }
 
-            if (removeVerticesParameters.DocumentContext.Document.IsReadOnly)
+            if (IsReadOnly(removeVerticesParameters.DocumentContext.Perspective.Catalog))
             {
                 return;
             }
@@ -154,12 +163,16 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             StringIdDictionary<Surface> stringIdDictionary = new StringIdDictionary<Surface>();
             EntityDictionary<ISurface, List<Triangle>> entityDictionary = new EntityDictionary<ISurface, List<Triangle>>();
+#if OTHER_DOMAIN_VERSION
             List<SelectedItem> list = removeVerticesParameters.DocumentContext.SelectionManager.SelectedItems.Where((SelectedItem i) => i is SurfaceSelectedItem).ToList<SelectedItem>();
+#else
+            List<SelectedItem> list = removeVerticesParameters.DocumentContext.SelectionManager.SelectedItems.Where(IsRelevantSelection).ToList<SelectedItem>();
+#endif
             foreach (SelectedItem item in list)
             {
                 // Several selected triangles can share a surface; resolving each string id once
                 // reuses the same surface object for all of them.
-                Surface surface = stringIdDictionary.GetOrAdd(item.ObjectReference.StringId, _ => item.ObjectReference.TryGetObject<Surface>(removeVerticesParameters.DocumentContext.ResolveHierarchically()));
+                Surface surface = stringIdDictionary.GetOrAdd(item.ObjectReference.RootId, _ => item.ObjectReference.TryGetObject<Surface>(removeVerticesParameters.DocumentContext.Resolver));
                 if (surface == null)
                 {
                     continue;
@@ -167,7 +180,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
                 // Triangles are grouped per surface, creating the list on first use, so each
                 // surface gets one removal operation.
+#if OTHER_DOMAIN_VERSION
                 entityDictionary.Add(surface, (ISurface _) => new List<Triangle>(), ((SurfaceSelectedItem)item).Triangle);
+#else
+                entityDictionary.Add(surface, (ISurface _) => new List<Triangle>(), (Triangle)item.SelectionExtension);
+#endif
             }
 
             // The handler is declared before it is assigned so the lambda at the end can
@@ -176,16 +193,16 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             // The selection holds the triangles about to be removed, so it is cleared as soon as
             // an operation starts executing.
             operationExecuting = (sender, args) => removeVerticesParameters.DocumentContext.SelectionManager.SelectedItems.Clear();
-            OperationScheduler.Instance.OperationExecuting += operationExecuting;
+            Operation.Scheduler.OperationExecuting += operationExecuting;
 
             // All surfaces' vertex removals are wrapped into one single or composite operation, so
             // they undo as one step.
-            removeVerticesParameters.DocumentContext.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(entityDictionary.Select((KeyValuePair<ISurface, List<Triangle>> p) => new RemoveSurfaceVerticesOperation(new SurfaceVerticesReference(p.Key, p.Value))), (IOperation op) =>
+            removeVerticesParameters.DocumentContext.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(entityDictionary.Select((KeyValuePair<ISurface, List<Triangle>> p) => new RemoveSurfaceVerticesOperation(p.Key, p.Value))), (IOperation op) =>
             {
                 // Unsubscribing once execution is reported keeps the handler from clearing the
                 // selection on every later operation.
-                OperationScheduler.Instance.OperationExecuting -= operationExecuting;
-            }, OperationNotificationOptions.Executed));
+                Operation.Scheduler.OperationExecuting -= operationExecuting;
+            }, OperationNotificationOptions.Executed);
         }
 
         private static void ShowSurfacesParameters(object obj)
@@ -199,7 +216,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
         /// </summary>
         private static void ShowFixedSizeWindow(object viewModel, int width = 400)
         {
-            ServiceLocatorSingleton.Instance.GetExport<ISproutWindowManager>().Value.ShowRadWindow(viewModel, DialogStyle.Modal, new Dictionary<string, object>
+            ServiceProvider.Current.GetExport<Alrinor.Sprout.ComponentModel.Contracts.ISproutWindowManager>().Value.ShowRadWindow(viewModel, Alrinor.Sprout.ComponentModel.DialogStyle.Modal, new Dictionary<string, object>
             {
                 {
                     "Width",

@@ -38,14 +38,14 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 return;
             }
 
-            if (parameter.DocumentContext.Catalog.IsReadOnly)
+            if (IsReadOnly(parameter.DocumentContext.Catalog))
             {
                 return;
             }
 
             // Trimming falls under the same licensed feature that gates every other surface
             // command here.
-            if (!LicenseManager.Instance.CanCheckOut(Product.Features.SurfaceVolumes))
+            if (!LicenseManager.Instance.TryCheckOut(Product.Features.SurfaceVolumes))
             {
                 return;
             }
@@ -59,7 +59,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 documentContext
                     .SelectionManager
                     .SelectedItems
+#if OTHER_DOMAIN_VERSION
                     .Where(selectedItem => selectedItem.SelectableInfo.Selectable is ISurface)
+#else
+                    .Where(IsRelevantSelection)
+#endif
                     .ToList();
             var trimmingSurfaces =
                 new EntityDictionary<ISurface, List<Triangle>>();
@@ -70,10 +74,15 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             {
                 // Re-checks the type only to bind the ISurface variable; the list was already
                 // filtered to surfaces.
+#if OTHER_DOMAIN_VERSION
                 if (item.SelectableInfo.Selectable is not ISurface surface)
                 {
                     continue;
                 }
+#else
+                // A triangle picked on a surface is selected with the surface as the root of its reference.
+                var surface = item.ObjectReference;
+#endif
 
                 // Several selected triangles can share one root surface; the lookup per RootId is
                 // cached so each root resolves to a single Surface and its triangles group under
@@ -81,7 +90,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 var underlyingSurface =
                     surfacesById.GetOrAdd(
                         surface.RootId,
+#if OTHER_DOMAIN_VERSION
                         rootId => undoableObject.UndoableItems[rootId] as Surface);
+#else
+                        rootId => documentContext.QueryCache.Surfaces.Find(rootId));
+#endif
 
                 // Roots that are not undoable Surface items in the catalog are skipped rather than
                 // trimmed.
@@ -95,7 +108,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 trimmingSurfaces.Add(
                     (ISurface)underlyingSurface,
                     _ => new List<Triangle>(),
+#if OTHER_DOMAIN_VERSION
                     item.SelectableInfo.Selectable as Triangle);
+#else
+                    item.SelectionExtension as Triangle);
+#endif
             }
 
             // Clears the selection once the operation starts executing, since the selected
@@ -111,15 +128,15 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // All per-surface trims go into one single-or-composite operation, so the whole trim
             // is recorded as one undoable step; only errors are reported to the user.
-            undoableObject.OperationHistory.Do(
-                OperationFactory.Instance.NewSingleOrCompositeOperation(
+            undoableObject.History.Do(
+                Operation.Factory.NewSingleOrCompositeOperation(
                     trimmingSurfaces.Select(
                         keyValuePair =>
                             new TrimSurfaceTrianglesOperation(
                                 keyValuePair.Key as Surface,
                                 keyValuePair.Value))),
                 _ => Operation.Scheduler.OperationExecuting -= OnOperationExecuting,
-                OperationNotificationOptions.OnlyErrors);
+                OperationNotificationOptions.OnFailure);
         }
 
         /// <summary>

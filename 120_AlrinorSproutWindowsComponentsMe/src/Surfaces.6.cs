@@ -54,8 +54,8 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // Selected references are filtered by entity type and looked up by their id string.
             // The hash set drops duplicate ids.
-            var breaklines = context.QueryCache.Lines.FindMany(context.SelectionManager.SelectedObjectReferences.Where(r => r.EntityType == Line.EntityTypeGuid).Select(r => r.ObjectId.ToString()).ToHashSet());
-            var areas = context.QueryCache.Areas.FindMany(context.SelectionManager.SelectedObjectReferences.Where(r => r.EntityType == Area.EntityTypeGuid).Select(r => r.ObjectId.ToString()).ToHashSet());
+            var breaklines = context.QueryCache.Lines.FindMany(context.SelectionManager.SelectedObjectReferences.Where(r => typeof(Line).IsAssignableFrom(r.RootType)).Select(r => r.RootId).ToHashSet());
+            var areas = context.QueryCache.Areas.FindMany(context.SelectionManager.SelectedObjectReferences.Where(r => typeof(Area).IsAssignableFrom(r.RootType)).Select(r => r.RootId).ToHashSet());
             // The entity-aware comparer collapses duplicate selections of the same point.
             var technicalPoints = GetSelectedTechnicalPoints(context).ToHashSet(EntityAwareEqualityComparer<ITechnicalPoint>.Instance);
 
@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             {
                 // Technical points decide only as a group: Remove is offered when any selected
                 // point connects to this surface, and Add when none of them does.
-                if (technicalPoints.SelectMany(point => point.GetConnectedSurfaces(context)).ToEntitySet().Contains(surface))
+                if (Alrinor.Sprout.Dom.DomExtensions.ToEntitySet(technicalPoints.SelectMany(point => context.QueryCache.TechnicalPointToFeature[point].OfType<Surface>())).Contains(surface))
                 {
                     if (operationType == SurfaceOperationType.Remove)
                     {
@@ -85,8 +85,13 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             {
                 // Features whose source is Reference are left out, so a selected reference line
                 // never counts as already on the surface and only Add can come from it.
+#if OTHER_DOMAIN_VERSION
                 var lines = surface.Breaklines.Where(b => b.SourceType != FeatureSourceType.Reference).Select(b => (IFeature)b).ToEntitySet();
                 var areaBoundaries = surface.Boundaries.Where(b => b.SourceType != FeatureSourceType.Reference).Select(b => (IFeature)b).ToEntitySet();
+#else
+                var lines = Alrinor.Sprout.Dom.DomExtensions.ToEntitySet(surface.Breaklines.Select(b => b.Feature));
+                var areaBoundaries = Alrinor.Sprout.Dom.DomExtensions.ToEntitySet(surface.Boundaries.Select(b => b.Feature));
+#endif
 
                 // Each line can enable only one of the two operations. With one line already on
                 // the surface and one not, both Add and Remove return true.
@@ -115,7 +120,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 return false;
             }
 
+#if OTHER_DOMAIN_VERSION
             var boundaries = surface.Boundaries.Where(b => b.SourceType != FeatureSourceType.Reference).Select(b => (IFeature)b).ToHashSet(EntityAwareEqualityComparer<IFeature>.Instance);
+#else
+            var boundaries = surface.Boundaries.Select(b => b.Feature).ToHashSet(EntityAwareEqualityComparer<IFeature>.Instance);
+#endif
 
             foreach (var area in areas)
             {
@@ -160,8 +169,13 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             if (line is not null)
             {
+#if OTHER_DOMAIN_VERSION
                 var lines = surface.Breaklines.Where(b => b.SourceType != FeatureSourceType.Reference).Select(b => (IFeature)b).ToEntitySet();
                 var areaBoundaries = surface.Boundaries.Where(b => b.SourceType != FeatureSourceType.Reference).Select(b => (IFeature)b).ToEntitySet();
+#else
+                var lines = Alrinor.Sprout.Dom.DomExtensions.ToEntitySet(surface.Breaklines.Select(b => b.Feature));
+                var areaBoundaries = Alrinor.Sprout.Dom.DomExtensions.ToEntitySet(surface.Boundaries.Select(b => b.Feature));
+#endif
 
                 if (lines.Contains(line) || areaBoundaries.Contains(line))
                 {
@@ -178,7 +192,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             if (area is not null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (surface.Boundaries.Where(b => b.SourceType != FeatureSourceType.Reference).Select(b => (IFeature)b).ToHashSet(EntityAwareEqualityComparer<IFeature>.Instance).Contains(area))
+#else
+                if (surface.Boundaries.Select(b => b.Feature).ToHashSet(EntityAwareEqualityComparer<IFeature>.Instance).Contains(area))
+#endif
                 {
                     if (operationType == SurfaceOperationType.Remove)
                     {
@@ -194,7 +212,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             // An empty point list connects to no surface, so it enables Add.
             if (technicalPoints is not null)
             {
-                if (technicalPoints.SelectMany(point => point.GetConnectedSurfaces(context)).ToEntitySet().Contains(surface))
+                if (Alrinor.Sprout.Dom.DomExtensions.ToEntitySet(technicalPoints.SelectMany(point => context.QueryCache.TechnicalPointToFeature[point].OfType<Surface>())).Contains(surface))
                 {
                     if (operationType == SurfaceOperationType.Remove)
                     {

@@ -9,7 +9,6 @@ using System.Windows;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.Query;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
@@ -78,7 +77,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             {
                 var surface = new Surface();
                 surface.FeatureId = featureId;
-                surface.Shape = new TinMesh(DimensionKind.Euclidean3D);
+                surface.Shape = new TinMesh(DimensionKind.XYZ);
                 surface.DataSource = DataSource.UserEntered;
                 surface.DateTime = DateTime.Now;
                 surface.MeshingMethod = meshingMethod;
@@ -99,10 +98,10 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
         private bool IsSurfaceDataPrepared(object obj)
         {
             return AsyncCommandParametersHelper.IsCanExecutePrepared(obj,
-                queryCache => queryCache.IsDataPrepared<Scan>(),
-                queryCache => queryCache.IsDataPrepared<Line>(),
-                queryCache => queryCache.IsDataPrepared<Surface>(),
-                queryCache => queryCache.IsDataPrepared<Area>());
+                queryCache => queryCache.Scans.IsCreated,
+                queryCache => queryCache.Lines.IsCreated,
+                queryCache => queryCache.Surfaces.IsCreated,
+                queryCache => queryCache.Areas.IsCreated);
         }
 
         /// <summary>
@@ -112,10 +111,10 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
         private Task<bool> PrepareCanExecuteSurfaceData(object obj, CancellationToken cancellationToken)
         {
             return AsyncCommandParametersHelper.PrepareCanExecute(obj, cancellationToken,
-                queryCache => queryCache.IsDataPrepared<Scan, Line>(),
-                queryCache => queryCache.IsDataPrepared<Scan, Surface>(),
-                queryCache => queryCache.IsDataPrepared<Scan, Surface>(),
-                queryCache => queryCache.IsDataPrepared<Scan, Area>());
+                queryCache => queryCache.Scans.Any() | queryCache.Lines.Any(),
+                queryCache => queryCache.Scans.Any() | queryCache.Surfaces.Any(),
+                queryCache => queryCache.Scans.Any() | queryCache.Surfaces.Any(),
+                queryCache => queryCache.Scans.Any() | queryCache.Areas.Any());
         }
         #endregion
     }

@@ -3,13 +3,11 @@ using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Meshing.Core;
 using Alrinor.Sprout.Windows.Components.Meshing.ViewModels;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Windows.Operations;
 using Alrinor.Sprout.Math;
 
 namespace Alrinor.Sprout.Windows.Components.Meshing

@@ -5,7 +5,6 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Locale;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Interactivity;
@@ -14,14 +13,8 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Operations.Pcl;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Components.Common;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Contracts.ViewModels.Surfaces;
-using Alrinor.Sprout.Windows.Components.Surfaces;
-using Alrinor.Sprout.Windows.Components.Surfaces.ViewModels.Importing;
-using Alrinor.Sprout.Windows.Core.Messaging;
-using Alrinor.Sprout.Windows.Dialogs.Pcl.Contracts.Logging;
 using Alrinor.Sprout.Windows.UserControls;
 using NLog;
 using Telerik.Windows.Controls;
@@ -62,71 +55,71 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
         public void RegisterCommands()
         {
             ProjectCommandEnforcer.CreateAndRegister(
-                CommandIdentifiers.CreateSurfaceCommand,
+                ApplicationCommandKeys.CreateObjectSurface,
                 CreateSurface,
                 CanCreateSurface);
 
             // Refreshed on selection change because whether this command can run depends on what
             // is currently selected.
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(
-                CommandIdentifiers.AddToSurfaceCommand,
+                ApplicationCommandKeys.AddToSurface,
                 AddToSurface,
                 CanAddToSurface,
                 PrepareCanExecuteSurfaceData,
                 IsSurfaceDataPrepared));
 
             ProjectCommandEnforcer.CreateAndRegister(
-                CommandIdentifiers.AddBoundaryToSurfaceCommand,
+                ApplicationCommandKeys.AddBoundaryToSurface,
                 AddBoundaryToSurface,
                 CanAddBoundaryToSurface);
 
             ProjectCommandEnforcer.CreateAndRegister(
-                CommandIdentifiers.AddExclusionAreaToSurfaceCommand,
+                ApplicationCommandKeys.AddExclusionAreaToSurface,
                 AddExclusionAreaToSurface,
                 CanAddExculsionAreaToSurface,
                 PrepareCanExecuteSurfaceData,
                 IsSurfaceDataPrepared);
 
             ProjectCommandEnforcer.CreateAndRegister(
-                CommandIdentifiers.AddBreaklineToSurfaceCommand,
+                ApplicationCommandKeys.AddBreaklineToSurface,
                 AddBreaklineToSurface,
                 CanAddBreaklineToSurface,
                 PrepareCanExecuteSurfaceData,
                 IsSurfaceDataPrepared);
 
             ProjectCommandEnforcer.CreateAndRegister(
-               CommandIdentifiers.RemoveBoundaryFromSurfaceCommand,
+               ApplicationCommandKeys.RemoveBoundaryFromSurface,
                RemoveBoundaryFromSurface,
                CanRemoveBoundaryFromSurfaceParameter);
 
             ProjectCommandEnforcer.CreateAndRegister(
-               CommandIdentifiers.RemoveExclusionAreaFromSurfaceCommand,
+               ApplicationCommandKeys.RemoveExclusionAreaFromSurface,
                RemoveExclusionAreaFromSurface,
                CanRemoveExclusionFromSurfaceParameter);
 
             ProjectCommandEnforcer.CreateAndRegister(
-               CommandIdentifiers.RemoveBreakLineFromSurfaceCommand,
+               ApplicationCommandKeys.RemoveBreaklineFromSurface,
                RemoveBreakLineFromSurface,
                CanRemoveBreakineFromSurfaceParameter,
                PrepareCanExecuteSurfaceData,
                IsSurfaceDataPrepared);
 
             ProjectCommandEnforcer.CreateAndRegister(
-                CommandIdentifiers.AddPointsToSurfaceCommand,
+                ApplicationCommandKeys.AddPointsToSurface,
                 AddPointsToSurface,
                 CanAddPointsToSurface,
                 PrepareCanExecuteSurfaceData,
                 IsSurfaceDataPrepared);
 
             ProjectCommandEnforcer.CreateAndRegister(
-                CommandIdentifiers.RemovePointsFromSurfaceCommand,
+                ApplicationCommandKeys.RemovePointsFromSurface,
                 RemovePointsFromSurface,
                 CanRemovePointsFromSurfaceParameter,
                 PrepareCanExecuteSurfaceData,
                 IsSurfaceDataPrepared);
 
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(
-               CommandIdentifiers.RemoveFromSurfaceCommand,
+               ApplicationCommandKeys.RemoveFromSurface,
                RemoveFromSurface,
                CanRemoveFromSurface,
                PrepareCanExecuteSurfaceData,
@@ -134,23 +127,23 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
 
             // Registered without a can-execute handler, unlike the other surface commands.
             ProjectCommandEnforcer.CreateAndRegister(
-               CommandIdentifiers.ShowSurfacesCommand,
+               ApplicationCommandKeys.SurfacesParameters,
                ShowSurfacesParameters);
 
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(
-                CommandIdentifiers.CreateCutFillMapContoursCommand,
+                ApplicationCommandKeys.CreateCutFillMapContours,
                 CreateCutFillMapContours,
                 CanCreateCutFillMapContours,
                 PrepareCanExecuteSurfaceData,
                 IsSurfaceDataPrepared));
 
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(
-                CommandIdentifiers.RemoveVerticesCommand,
+                ApplicationCommandKeys.RemoveVertices,
                 RemoveVertices,
                 CanRemoveVertices));
 
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(
-                CommandIdentifiers.TrimTrianglesCommand,
+                ApplicationCommandKeys.TrimTriangles,
                 TrimTriangles,
                 CanTrimTriangles));
         }
@@ -223,7 +216,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 return;
             }
 
-            var breakLine = parameters.SelectedLine as ILine;
+            var breakLine = parameters.Line as ILine;
 
             if (breakLine == null)
             {
@@ -318,7 +311,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
             // Each technical point is wrapped as a surface reference; no breaklines, exclusions or
             // boundaries are changed, and the null region filter applies no filtering by region.
             parameters.DocumentContext.Catalog.History.Do(
-                new RemeshSurfaceOperation(surfaceReference, pointList.Select(x => new SurfaceReference(x)).ToList(), Enumerable.Empty<ILine>(), Enumerable.Empty<IArea>(), Enumerable.Empty<IArea>(), null));
+                new RemeshSurfaceOperation(surfaceReference, pointList.Select(x => new SurfaceReference { Shape = x }).ToList(), Enumerable.Empty<ILine>(), Enumerable.Empty<IArea>(), Enumerable.Empty<IArea>(), null));
         }
 
         /// <summary>
@@ -339,7 +332,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing
                 return;
             }
 
-            IObjectReference surfaceReference = parameters.SurfaceReference;
+            IObjectReference surfaceReference = parameters.ObjectReference;
 
             if (surfaceReference == null)
             {

@@ -11,6 +11,8 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.Tests
         /// tools groups' menus invoke, and stay disabled and do nothing while no adjustment licence can be checked out
         /// (the licence client here refuses).
         /// </summary>
+        // WPF: each command is a conditioned DelegateCommand, whose constructor subscribes CommandManager.RequerySuggested
+        // (PresentationCore); the runs take a BusyManager ticket (a System.Windows.Input.Cursor field).
         [Alrinor.Sprout.Data.Imaging.Tests.WpfFact]
         public void NetworkLoopsAndPreAnalysis_AreRegisteredUnderTheMenuIds_AndRefuseWithoutTheLicence()
         {

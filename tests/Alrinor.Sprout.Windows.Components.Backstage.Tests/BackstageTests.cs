@@ -25,6 +25,8 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tests
         /// The new-project page creates the project file from the entered name and location and opens it as the
         /// session's active project.
         /// </summary>
+        // WPF: the page's conditioned DelegateCommands follow CommandManager requeries, and the creation runs under
+        // BusyManager (a System.Windows.Input.Cursor field): both PresentationCore.
         [WpfFact]
         public void NewProject_CreatesTheProjectInTheEnteredLocationAndActivatesIt()
         {
@@ -52,6 +54,8 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tests
         /// The project manager lists the session's registered projects; loading the one selected closes the open
         /// project and activates it.
         /// </summary>
+        // WPF: the page holds a CollectionViewSource (PresentationFramework); the provider opens under BusyManager
+        // (a System.Windows.Input.Cursor field, PresentationCore).
         [WpfFact]
         public void ProjectManager_LoadProjectActivatesTheSelectedProject()
         {

@@ -1,3 +1,4 @@
+using System.Reflection;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Windows.Components.Gnss.ViewModels;
 using Caliburn.Micro;
@@ -11,7 +12,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tests
     {
         /// <summary>
         /// The GNSS settings pages edit a copy of the open project's GNSS settings; a page that stores each update
-        /// hands every change to the project at once.
+        /// hands every change to the project at once. A WpfFact: every GNSS settings page (and the backstage's
+        /// GnssParameterViewModel, the ribbon bars) derives from GnssSettingsBase, whose headerVisibility field is a
+        /// System.Windows.Visibility (PresentationCore).
         /// </summary>
         [WpfFact]
         public void SettingsPage_StoresTheEditInTheProjectsGnssSettings()
@@ -33,26 +36,30 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tests
         }
 
         /// <summary>
-        /// GNSS processing and process-and-analyse need a GNSS processing licence: without one the registered commands
-        /// stay disabled, and running them leaves the project's GNSS settings as they were.
+        /// GNSS processing and process-and-analyse need a GNSS processing licence: without one the commands' handlers
+        /// (as RegisterCommands pairs them, called with the document context as the commands are) refuse, and running
+        /// them leaves the project's GNSS settings as they were. The handlers are reached directly because each
+        /// registered DelegateCommand (part 125) subscribes to PresentationCore's CommandManager when it is made.
         /// </summary>
-        [WpfFact]
+        [Fact]
         public void ProcessCommands_WithoutLicence_StayDisabledAndChangeNothing()
         {
             using (var workspace = new TempWorkspace())
             {
-                Assembly.Initialize();
                 var settings = workspace.Project.GNSSSettings.Current;
 
+                Assert.False((bool)Handler("CanProcessGNSSStandard", workspace.Document));
+                Assert.False((bool)Handler("CanProcessAndAnalyseGNSS", workspace.Document));
                 foreach (var name in new[] { "ProcessGNSS", "ProcessGNSSStandard", "ProcessAndAnalyseGNSS" })
                 {
-                    var command = Alrinor.Sprout.ComponentModel.CommandProvider.Instance.GetCommand(name).Command;
-                    Assert.False(command.CanExecute(workspace.Document));
-                    command.Execute(workspace.Document);
+                    Handler(name, workspace.Document);
                 }
 
                 Assert.Same(settings, workspace.Project.GNSSSettings.Current);
             }
         }
+
+        static object Handler(string name, object parameter) =>
+            typeof(Assembly).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(object) }, null).Invoke(null, new[] { parameter });
     }
 }

@@ -97,7 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
         {
             get
             {
-                return "WfsImageKey";
+                return "WFS";
             }
         }
 

@@ -83,12 +83,11 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wms
 		}
 
         /// <summary>
-        /// Passes a null spatial reference; the internal overload dereferences it to compute tile
-        /// bounds.
+        /// Computes the tile bounds in EPSG:3857, the reference system of the base-map tiles.
         /// </summary>
         public static string GetMapRequest(WmsLayer wmsLayer, WmsVersion wmsVersion, string mapRequestFormat, int tileSize, int zoomLevel, int tilePositionX, int tilePositionY)
         {
-            return GetMapRequest(wmsLayer, wmsVersion, mapRequestFormat, tileSize, zoomLevel, tilePositionX, tilePositionY, null);
+            return GetMapRequest(wmsLayer, wmsVersion, mapRequestFormat, tileSize, zoomLevel, tilePositionX, tilePositionY, Epsg3857SpatialReference.DefaultInstance);
         }
 
         public void AddCrsCode(string epsgCode)

@@ -326,7 +326,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.RibbonTab
 				// Setting it refreshes the title before the create command runs.
 				this.CurrentMeshingMethod = (MeshingMethod)Enum.Parse(typeof(MeshingMethod), meshType.ToString());
 				// Any meshType that is not a MeshingMethod is ignored, and no surface is created.
-				ICommand command = ApplicationCommand.Create("RibbonTab.Surfaces.Group.Surface.Main.New", true);
+				ICommand command = ApplicationCommand.Create(ApplicationCommandKeys.CreateObjectSurface, true);
 				command.Execute(new CreateSurfaceParameter(this.DocumentContext, theMeshType));
 			}
 		}
