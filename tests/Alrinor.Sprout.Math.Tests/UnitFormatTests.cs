@@ -45,6 +45,8 @@ namespace Alrinor.Sprout.Math.Tests
         {
             Assert.Equal("100.0000 gon", Angle.ToString(System.Math.PI / 2, AngularUnit.Grads, 4, true, MathNumberFormat.Invariant));
             Assert.Equal(System.Math.PI / 2, 90.0.ToAngle(AngularUnit.DecimalDegrees), 12);
+            // Degree is the name other parts give decimal degrees.
+            Assert.Equal(System.Math.PI / 2, 90.0.ToAngle(AngularUnit.Degree), 12);
             Assert.Equal(100.0, (System.Math.PI / 2).ToAngleInUnit(AngularUnit.Grads), 12);
         }
 

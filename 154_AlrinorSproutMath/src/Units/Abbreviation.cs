@@ -14,6 +14,7 @@ namespace Alrinor.Sprout.Math.Units
             {
                 case AngularUnit.Radians: return Resources.Abbreviation_AngularUnit_Radian;
                 case AngularUnit.Grads: return Resources.Abbreviation_AngularUnit_Gon;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                 case AngularUnit.DecimalDMS:
                 case AngularUnit.H360: return Resources.Abbreviation_AngularUnit_Degree;

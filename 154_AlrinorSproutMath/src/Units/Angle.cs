@@ -924,6 +924,7 @@ namespace Alrinor.Sprout.Math.Units
                     // Example for π/2 rad: 100 grads, 90 degrees, 1600 NATO mils, 1500 Warsaw Pact
                     // mils.
                     return value * (200 / System.Math.PI);
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     return value * (180 / System.Math.PI);
                 case AngularUnit.DecimalDMS:
@@ -987,6 +988,7 @@ namespace Alrinor.Sprout.Math.Units
                     return value;
                 case AngularUnit.Grads:
                     return value * (System.Math.PI / 200);
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     return value * (System.Math.PI / 180);
                 case AngularUnit.DecimalDMS:
@@ -1365,6 +1367,7 @@ namespace Alrinor.Sprout.Math.Units
                     return Value;
                 case AngularUnit.Grads:
                     return Grads;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     return DecimalDegrees;
                 case AngularUnit.DecimalDMS:
@@ -1779,6 +1782,7 @@ namespace Alrinor.Sprout.Math.Units
 
                     break;
 
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     value = FastConvert.ToString(Conversion.Clamp(DecimalDegrees, 360, precision), 0, precision, numberFormat);
                     if (showAbbreviation)
@@ -1902,6 +1906,7 @@ namespace Alrinor.Sprout.Math.Units
                 case AngularUnit.Grads:
                     Ensure(ref value, 0.0, 400.0);
                     break;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     Ensure(ref value, 0.0, 360.0);
                     break;
@@ -1947,6 +1952,7 @@ namespace Alrinor.Sprout.Math.Units
                     }
 
                     break;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     if (value < 0.0)
                     {

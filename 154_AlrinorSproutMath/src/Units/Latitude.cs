@@ -1356,6 +1356,7 @@ namespace Alrinor.Sprout.Math.Units
                     return value;
                 case AngularUnit.Grads:
                     return value * Conversion.RadianToGrad;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     return value * Conversion.RadianToDegree;
                 case AngularUnit.DecimalDMS:
@@ -1396,6 +1397,7 @@ namespace Alrinor.Sprout.Math.Units
                     return value;
                 case AngularUnit.Grads:
                     return value * Conversion.GradToRadian;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     return value * Conversion.DegreeToRadian;
                 case AngularUnit.DecimalDMS:
@@ -1846,6 +1848,7 @@ namespace Alrinor.Sprout.Math.Units
                     return Value;
                 case AngularUnit.Grads:
                     return Grads;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     return DecimalDegrees;
                 case AngularUnit.DecimalDMS:
@@ -2360,6 +2363,7 @@ namespace Alrinor.Sprout.Math.Units
                     }
 
                     break;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     latitude = DecimalDegrees;
                     if (showAbbreviation)
@@ -2479,6 +2483,7 @@ namespace Alrinor.Sprout.Math.Units
                 case AngularUnit.Grads:
                     Ensure(ref value, -100d, 100d);
                     return;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     Ensure(ref value, -MathPrecision.RightAngleDegree, MathPrecision.RightAngleDegree);
                     return;

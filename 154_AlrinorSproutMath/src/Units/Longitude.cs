@@ -933,6 +933,7 @@ namespace Alrinor.Sprout.Math.Units
         case AngularUnit.Grads:
           // π radians equal 200 grads.
           return value * (200.0 / Math.PI);
+        case AngularUnit.Degree:
         case AngularUnit.DecimalDegrees:
           return value * (180.0 / Math.PI);
         case AngularUnit.DecimalDMS:
@@ -967,6 +968,7 @@ namespace Alrinor.Sprout.Math.Units
           return value;
         case AngularUnit.Grads:
           return value * (Math.PI / 200.0);
+        case AngularUnit.Degree:
         case AngularUnit.DecimalDegrees:
           return value * (Math.PI / 180.0);
         case AngularUnit.DecimalDMS:
@@ -1325,6 +1327,7 @@ namespace Alrinor.Sprout.Math.Units
           return Value;
         case AngularUnit.Grads:
           return Grads;
+        case AngularUnit.Degree:
         case AngularUnit.DecimalDegrees:
           return DecimalDegrees;
         case AngularUnit.DecimalDMS:
@@ -1754,6 +1757,7 @@ namespace Alrinor.Sprout.Math.Units
           if (showAbbreviation)
             abbreviation = AbbreviationAngularUnitGon;
           break;
+        case AngularUnit.Degree:
         case AngularUnit.DecimalDegrees:
           val = DecimalDegrees;
           if (showAbbreviation)
@@ -1837,6 +1841,7 @@ namespace Alrinor.Sprout.Math.Units
         case AngularUnit.Grads:
           Ensure(ref value, -200.0, 200.0);
           break;
+        case AngularUnit.Degree:
         case AngularUnit.DecimalDegrees:
           Ensure(ref value, -180.0, 180.0);
           break;

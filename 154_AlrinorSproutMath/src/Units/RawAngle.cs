@@ -720,6 +720,7 @@ namespace Alrinor.Sprout.Math.Units
                 case AngularUnit.Grads:
                     // The factor is 200/π gon per radian, so π rad gives 200.
                     return value * 63.66197723675813;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     // The factor is 180/π degrees per radian, so π/2 rad gives 90.
                     return value * 57.29577951308232;
@@ -760,6 +761,7 @@ namespace Alrinor.Sprout.Math.Units
                     // the extra ones have no effect. Each factor here must stay the reciprocal of
                     // its ToUnit counterpart, or a round trip through both will drift.
                     return value * 0.015707963267948966192313216916398;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     return value * 0.017453292519943295769236907684886;
                 case AngularUnit.DecimalDMS:
@@ -1076,6 +1078,7 @@ namespace Alrinor.Sprout.Math.Units
                     return this.Value;
                 case AngularUnit.Grads:
                     return this.Grads;
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     return this.DecimalDegrees;
                 case AngularUnit.DecimalDMS:
@@ -1282,6 +1285,7 @@ namespace Alrinor.Sprout.Math.Units
 
                     break;
 
+                case AngularUnit.Degree:
                 case AngularUnit.DecimalDegrees:
                     str = FastConvert.ToString(this.ConvertTo(AngularUnit.DecimalDegrees), 0, precision, numberFormat);
                     if (showAbbreviation)
