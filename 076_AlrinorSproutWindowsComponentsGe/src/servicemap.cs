@@ -1118,8 +1118,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
             {
                 CRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84),
                 Dimension = DimensionKind.XY,
-                X = location.Latitude.ToLatitude(AngularUnit.DecimalDegrees),
-                Y = location.Longitude.ToLongitude(AngularUnit.DecimalDegrees),
+                X = location.Latitude.ToLatitude(AngularUnit.Degree),
+                Y = location.Longitude.ToLongitude(AngularUnit.Degree),
                 Z = 0
             };
             return position;
@@ -1188,7 +1188,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
             var point = Location.LogicalToPixel(PART_Map, PART_Map.Provider.SpatialReference.GeographicToLogical(mouseLocation));
             // Atan2 is given (dx, -dy), so 0° points up (north on screen) and angles grow
             // clockwise. The result is then picked in 45° sectors centred on N, NE, E and so on.
-            var angle = System.Math.Atan2(point.X - origin.X, origin.Y - point.Y).ToAngleInUnit(AngularUnit.DecimalDegrees);
+            var angle = System.Math.Atan2(point.X - origin.X, origin.Y - point.Y).ToAngleInUnit(AngularUnit.Degree);
             // The sector borders use 22.4/67.4/157.4/202.4/247.4 on one side and 22.5/67.5/… on
             // the other, so narrow bands overlap. The first test that matches wins, and angles not
             // covered, such as the NW/SE sectors, fall through to SizeNWSE.

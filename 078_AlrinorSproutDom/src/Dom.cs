@@ -183,7 +183,7 @@ namespace Alrinor.Sprout.Dom {
     /// </summary>
     public override System.Type DomType {
       get {
-        return typeof(Alrinor.Sprout.Dom.VirtualAbstractPoint);
+        return typeof(Alrinor.Sprout.Dom.AbstractPoint);
       }
     }
 

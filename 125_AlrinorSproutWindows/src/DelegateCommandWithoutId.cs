@@ -17,8 +17,12 @@ namespace Alrinor.Sprout.Windows
             this.canExecute = canExecute;
             if (canExecute != null)
             {
-                CommandManager.RequerySuggested += this.RequerySuggested;
+                this.FollowRequeries();
             }
         }
+
+        // Kept out of the constructor, so that a command without a condition never loads CommandManager (PresentationCore).
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void FollowRequeries() => CommandManager.RequerySuggested += this.RequerySuggested;
     }
 }

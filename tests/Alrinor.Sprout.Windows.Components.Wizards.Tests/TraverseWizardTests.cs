@@ -3,7 +3,6 @@ using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels;
-using Alrinor.Sprout.Windows.Components.Tests;
 using Xunit;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
@@ -50,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
         /// The traverse wizard builds its traverse from the start and end points and the orientation and closing points
         /// chosen on its first page; with the compass rule the 0.02 m misclosure of the second leg is spread over the legs.
         /// </summary>
-        [WpfFact]
+        [Fact]
         public void Wizard_BuildsTheTraverseFromTheChosenPoints_AndTheCompassRuleSpreadsTheMisclosure()
         {
             TechnicalPoint a = Point("A", 1000, 1000), b = Point("B", 1100, 1000), p = Point("P", 1000, 1100);
@@ -71,8 +70,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
             var wizard = new TraverseWizardViewModel(this.workspace.Document, application);
             var extract = wizard.ExtractTraversePage;
             extract.StartPoint = a;
-            extract.StartTargetPoint = b;
             extract.EndPoint = e;
+            extract.StartTargetPoint = b;
             extract.EndTargetPoint = f;
 
             var traverse = wizard.CreateTraverse();

@@ -60,8 +60,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
         private static readonly IPosition DefaultPosition = new Position {
             CRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84),
             Dimension = DimensionKind.XYZ,
-            X = 47.408734.ToLatitude(AngularUnit.DecimalDegrees),
-            Y = 9.617671.ToLongitude(AngularUnit.DecimalDegrees),
+            X = 47.408734.ToLatitude(AngularUnit.Degree),
+            Y = 9.617671.ToLongitude(AngularUnit.Degree),
             Z = 0d
         };
 

@@ -123,8 +123,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
         {
             // Angles are converted to degrees before clamping, so the limits below are always in
             // degrees.
-            var latitudeInUnit = latitude.ToLatitudeInUnit(AngularUnit.DecimalDegrees);
-            var longitudeInUnit = longitude.ToLongitudeInUnit(AngularUnit.DecimalDegrees);
+            var latitudeInUnit = latitude.ToLatitudeInUnit(AngularUnit.Degree);
+            var longitudeInUnit = longitude.ToLongitudeInUnit(AngularUnit.Degree);
             // Values at or beyond the poles or the antimeridian are pulled just inside the range,
             // keeping their sign. For example, latitude 95 becomes 89.99999 and longitude -180
             // becomes -179.99999.

@@ -96,8 +96,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
         return null;
       }
 
-      double latitude = point.Coordinates.Latitude.ToLatitude(AngularUnit.DecimalDegrees);
-      double longitude = point.Coordinates.Longitude.ToLongitude(AngularUnit.DecimalDegrees);
+      double latitude = point.Coordinates.Latitude.ToLatitude(AngularUnit.Degree);
+      double longitude = point.Coordinates.Longitude.ToLongitude(AngularUnit.Degree);
       double? altitudeValue = point.Coordinates.Altitude;
       // A missing altitude becomes NaN, which marks the position as two-dimensional below.
       double altitude = altitudeValue.HasValue ? altitudeValue.GetValueOrDefault() : double.NaN;
