@@ -1,3 +1,4 @@
+using System.Reflection;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Xunit;
@@ -30,6 +31,26 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.Tests
                 Assert.NotNull(command);
                 Assert.False(command.CanExecute(parameters));
                 command.Execute(parameters);
+            }
+        }
+
+        /// <summary>
+        /// Without an adjustment licence the can-execute handlers that RegisterCommands pairs with the network, loop and
+        /// pre-analysis runs (1D, 2D, 3D and the run in its parameters' dimension) keep every run disabled. The handlers are reached
+        /// directly because each registered DelegateCommand (part 125) subscribes to PresentationCore's CommandManager when
+        /// it is made; they read no argument, which is as well, since the runs' AdjustmentProcessingParameters can't be
+        /// made without PresentationFramework (its type initializer builds a WPF multi-value converter).
+        /// </summary>
+        [Fact]
+        public void NetworkLoopsAndPreAnalysisHandlers_WithoutLicence_StayDisabled()
+        {
+            foreach (var job in new[] { "ComputeNetwork", "ComputeLoops", "PreAnalysis" })
+            {
+                foreach (var dimension in new[] { "", "1D", "2D", "3D" })
+                {
+                    var canExecute = typeof(Assembly).GetMethod("Can" + job + dimension, BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(object) }, null);
+                    Assert.False((bool)canExecute.Invoke(null, new object[] { null }), job + dimension);
+                }
             }
         }
     }

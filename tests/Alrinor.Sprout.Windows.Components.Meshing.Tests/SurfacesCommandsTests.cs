@@ -1,3 +1,4 @@
+using System.Reflection;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
@@ -44,6 +45,39 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.Tests
                 Alrinor.Sprout.Operations.Operation.Scheduler.WaitForEmptyQueue();
                 Assert.Empty(workspace.Project.QueryCache.Surfaces);
             }
+        }
+
+        /// <summary>
+        /// Without the surface volumes licence the create surface handlers (as RegisterCommands pairs them, called with the
+        /// parameter that the ribbon passes on an open project) keep the command disabled and add no surface; an argument
+        /// of another kind is refused before the licence is asked. The handlers are reached directly because each
+        /// registered DelegateCommand (part 125) subscribes to PresentationCore's CommandManager when it is made.
+        /// </summary>
+        [Fact]
+        public void CreateSurfaceHandlers_WithoutLicence_StayDisabledAndAddNoSurface()
+        {
+            using (var workspace = new Workspace())
+            {
+                Services.Register();
+                var context = new DocumentContextManager().GetProjectDocumentContext(workspace.Project);
+                var create = new CreateSurfaceParameter(context, MeshingMethod.Regular);
+
+                Assert.False((bool)Handler("CanCreateSurface", create));
+                Handler("CreateSurface", create);
+                Assert.IsType<ArgumentNotOfExceptedTypeException>(Assert.Throws<TargetInvocationException>(() => Handler("CreateSurface", new AddToSurfaceParameters(context, null))).InnerException);
+
+                Alrinor.Sprout.Operations.Operation.Scheduler.WaitForEmptyQueue();
+                Assert.Empty(workspace.Project.QueryCache.Surfaces);
+                Assert.False(workspace.Project.Catalog.History.CanUndo);
+            }
+        }
+
+        /// <summary>Calls a handler of the plug-in's sole Surfaces instance (an internal class).</summary>
+        static object Handler(string name, object parameter)
+        {
+            var surfaces = typeof(Assembly).Assembly.GetType("Alrinor.Sprout.Windows.Components.Meshing.Surfaces");
+            return surfaces.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance)
+                .Invoke(surfaces.GetProperty("Instance").GetValue(null), new[] { parameter });
         }
     }
 }
