@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Windows.Components
         public const string AddBoundariesToSurface = "AddBoundariesToSurface";
         public const string AddBreaklineToSurface = Contracts.ApplicationCommandKeys.AddBreaklineToSurface;
         public const string AddPointToFeature = "AddPointToFeature";
-        public const string AssignBoundariesToSurface = "AssignBoundariesToSurface";
+        public const string AssignBoundariesToSurface = Contracts.ApplicationCommandKeys.AddBoundaryToSurface;
         public const string ConvertLine = "ConvertLine";
         public const string ConvertSplineSegment = "ConvertSplineSegment";
         public const string CopyAllFromLayerToLibrary = "CopyAllFromLayerToLibrary";
@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components
         public const string CopyPointsToLibrary = "CopyPointsToLibrary";
         public const string ModifyPointComponents = "ModifyPointComponents";
         public const string ModifyShape = "ModifyShape";
-        public const string RemoveBreaklineToSurface = "RemoveBreaklineToSurface";
+        public const string RemoveBreaklineToSurface = Contracts.ApplicationCommandKeys.RemoveBreaklineFromSurface;
         public const string RenameFeature = "RenameFeature";
         public const string RenderLineClockwise = "RenderLineClockwise";
         public const string SplitLine = "SplitLine";

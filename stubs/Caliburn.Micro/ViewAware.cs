@@ -10,13 +10,14 @@ namespace Caliburn.Micro
     {
         private static readonly object DefaultContext = new object();
 
-        private readonly Dictionary<object, object> views = new Dictionary<object, object>();
+        // Named as 125's ScreenExtensions.CloseScreen reads the attached views by reflection.
+        private readonly Dictionary<object, object> UNREADABLE_FIELD_NAME = new Dictionary<object, object>();
 
         public event EventHandler<ViewAttachedEventArgs> ViewAttached;
 
         public virtual void AttachView(object view, object context = null)
         {
-            views[context ?? DefaultContext] = view;
+            UNREADABLE_FIELD_NAME[context ?? DefaultContext] = view;
             OnViewAttached(view, context);
             if (view != null)
                 CallOnLoaded(view);
@@ -25,7 +26,7 @@ namespace Caliburn.Micro
 
         public virtual object GetView(object context = null)
         {
-            views.TryGetValue(context ?? DefaultContext, out var view);
+            UNREADABLE_FIELD_NAME.TryGetValue(context ?? DefaultContext, out var view);
             return view;
         }
 

@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 var representation = perspective.RepresentationProvider.GetRepresentation(item);
                 var parameters = new AddPointsToSurfaceParameters(this.documentContext, ObjectReference.Create(item), technicalPoints);
-                var command = ApplicationCommand.Create("AddPointSetToSurface", true);
+                var command = ApplicationCommand.Create(Contracts.ApplicationCommandKeys.AddPointsToSurface, true);
                 // A surface is listed only when the command accepts the whole point list for it.
                 // If no surface qualifies, the root is returned with no children.
                 if (command.CanExecute(parameters))
