@@ -46,10 +46,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			// The three station update commands share CanUpdateStations, so they are always
 			// enabled or disabled together.
 			DelegateCommand.CreateAndRegister(CommandNames.UpdateGNSSReferenceStations, UpdateGNSSReferenceStations, CanUpdateStations);
-#if OTHER_DOMAIN_VERSION
 			DelegateCommand.CreateAndRegister(CommandNames.UpdateSmartNetStations, UpdateSmartNetStations, CanUpdateStations);
 			DelegateCommand.CreateAndRegister(CommandNames.UpdateSmartNetOnPremiseStations, UpdateSmartNetOnPremiseStations, CanUpdateStations);
-#endif
 			ProjectCommandEnforcer.CreateAndRegister(CommandNames.DownloadGNSSData, DownloadGNSSData);
 			ProjectCommandEnforcer.CreateAndRegister(CommandNames.CreateGNSSVRS, CommandsHandler.CreateGNSSVRS, CommandsHandler.CanCreateGNSSVRS);
 #if OTHER_DOMAIN_VERSION

@@ -3,9 +3,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Threading.Tasks;
 
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Gnss;
+    using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Operations;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
@@ -82,6 +84,44 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 .Where(station => !sites.Any(site => string.Equals(site.StationId, station.StationId)))
                 .Select(station => Operation.Factory.NewDeleteOperation(station)));
             return operations;
+        }
+
+        /// <summary>
+        /// Brings the cached stations in line with the SmartNet site list (InitGNSSChainPosition, Assembly.17, is the
+        /// update it runs), holding a busy ticket and blocking until it ends; failures are logged. The as-cast makes
+        /// any other parameter null, which throws.
+        /// </summary>
+        private static void UpdateSmartNetStations(object obj)
+        {
+            var param = obj as GenericCommandParameters;
+            if (param == null)
+            {
+                throw new ArgumentNullException(nameof(obj));
+            }
+
+            using (BusyManager.Instance.GetTicket(typeof(Assembly), CommandNames.UpdateSmartNetStations, Properties.Resources.GNSSDownload_UpdatingStationList))
+            {
+                // WaitAny: the logging continuation ends cancelled when the update succeeds, which Wait would throw.
+                Task.WaitAny(Task.Run(() => InitGNSSChainPosition(param)).ContinueWithErrorLogging());
+            }
+        }
+
+        /// <summary>
+        /// As UpdateSmartNetStations for the on-premise site list (ClearGNSSChainPositions, Assembly.17), waiting
+        /// without freezing the UI thread; failures are logged, not rethrown.
+        /// </summary>
+        private static void UpdateSmartNetOnPremiseStations(object obj)
+        {
+            var param = obj as GenericCommandParameters;
+            if (param == null)
+            {
+                throw new ArgumentNullException(nameof(obj));
+            }
+
+            using (BusyManager.Instance.GetTicket(typeof(Assembly), CommandNames.UpdateSmartNetOnPremiseStations, Properties.Resources.GNSSDownload_UpdatingStationList))
+            {
+                Task.Run(() => ClearGNSSChainPositions(param)).ContinueWithErrorLogging().NonBlockingWait();
+            }
         }
     }
 }

@@ -28,15 +28,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 	    private void EditTimeWindow(object obj)
 	    {
 	        var viewModel = ((Lazy<EditTimeWindowViewModel>)obj).Value;
-#if OTHER_DOMAIN_VERSION
-	        var dialogCompleted = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<ISproutWindowManager>().Value.ShowRadWindow(
+	        var dialogCompleted = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<Alrinor.Sprout.ComponentModel.Contracts.ISproutWindowManager>().Value.ShowRadWindow(
 	                                                                  viewModel,
-	                                                                  DialogStyle.Modal,
+	                                                                  Alrinor.Sprout.ComponentModel.DialogStyle.Modal,
 	                                                                  null,
 	                                                                  true);
-#else
-	        var dialogCompleted = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<ISproutWindowManager>().Value.ShowRadWindow(viewModel, DialogStyle.Default);
-#endif
 
             if (dialogCompleted == true)
             {

@@ -712,9 +712,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             switch (kind)
             {
                 case SolutionKind.Automatic:
-#if OTHER_DOMAIN_VERSION
                 case SolutionKind.WidelaneSolution:
-#endif
                 case SolutionKind.IonoFree:
                     return true;
             }

@@ -322,9 +322,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     return false;
 
                 case IonosphericModel.Klobuchar:
-#if OTHER_DOMAIN_VERSION
                 case IonosphericModel.KloboucharL1L2:
-#endif
                 case IonosphericModel.Computed:
                 case IonosphericModel.GlobalRegional:
                 case IonosphericModel.Automatic:
@@ -384,17 +382,13 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                 case TroposphericModel.NoModel:
                     return false;
 
-#if OTHER_DOMAIN_VERSION
                 case TroposphericModel.CoBlenda1:
                 case TroposphericModel.CoBlenda2:
-#endif
                 case TroposphericModel.Hopfield:
-#if OTHER_DOMAIN_VERSION
                 case TroposphericModel.Guo03:
                 case TroposphericModel.Guo03WPUB:
                 case TroposphericModel.Guo10:
                 case TroposphericModel.Guo10WPUB:
-#endif
                 case TroposphericModel.Automatic:
                     return true;
 

@@ -60,7 +60,14 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// </summary>
         VMF,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        MOPS
+        MOPS,
+        // Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
+        CoBlenda1,
+        CoBlenda2,
+        Guo03,
+        Guo03WPUB,
+        Guo10,
+        Guo10WPUB
     }
 
     /// <summary>
@@ -126,7 +133,9 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// </summary>
         GlobalRegional,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        Iono2
+        Iono2,
+        // Name that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
+        KloboucharL1L2
     }
 
     /// <summary>
@@ -494,7 +503,8 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         // Name that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
         ATK = 5,
-        Fixed = 6
+        Fixed = 6,
+        WidelaneSolution = 7
     }
 
 

@@ -538,19 +538,17 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.About.ViewModels
             // becomes the prefix followed by "host".
             this.floatingServer = this.floatingServer.Trim();
 
-#if OTHER_DOMAIN_VERSION
-            if (string.Equals(this.floatingServer, LicenseSettings.TrustedFloatingServerPrefix))
+            if (string.Equals(this.floatingServer, LicenseConstants.NV_DEFAULT_PORT_STRING))
             {
-                this.floatingServer = LicenseSettings.UnsetFloatingServerValue;
+                this.floatingServer = string.Empty;
             }
             else if (!string.IsNullOrEmpty(this.floatingServer))
             {
-                if (!this.floatingServer.StartsWith(LicenseSettings.TrustedFloatingServerPrefix))
+                if (!this.floatingServer.StartsWith(LicenseConstants.NV_DEFAULT_PORT_STRING))
                 {
-                    this.floatingServer = string.Concat(LicenseSettings.TrustedFloatingServerPrefix, this.floatingServer);
+                    this.floatingServer = string.Concat(LicenseConstants.NV_DEFAULT_PORT_STRING, this.floatingServer);
                 }
             }
-#endif
 
             this.NotifyOfPropertyChange(() => this.FloatingServer);
 

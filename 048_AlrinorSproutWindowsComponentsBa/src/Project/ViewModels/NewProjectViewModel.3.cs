@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows;
 using Caliburn.Micro;
 using Alrinor.Exchange.Services.ServiceInterface;
+using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Extensions;
@@ -265,34 +266,26 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             // one Refresh at the end and not an event for every Clear and Add.
             this.ProjectLocations.Clear();
 
-#if OTHER_DOMAIN_VERSION
-            var inventories = this.activeSession.InventoryDefinitions;
-#endif
+            var inventories = this.activeSession.ProjectManager.InventoryDefinitions;
             // Definitions count as duplicates when Name and ServerAddress both match, so each
             // server/name pair gets at most one entry here.
-#if OTHER_DOMAIN_VERSION
-            var revisedInventories = inventories.ToHashSet(new GenericComparer((s1, s2) => s1.Name == s2.Name && s1.ServerAddress == s2.ServerAddress, s => s.Name.GetHashCode() + s.ServerAddress.GetHashCode()));
-#endif
+            var revisedInventories = inventories.ToHashSet(new GenericComparer((s1, s2) => s1.Name == s2.Name && s1.Hostname() == s2.Hostname(), s => s.Name.GetHashCode() + s.Hostname().GetHashCode()));
             // Inventories are grouped by server address, and each non-empty address becomes one
             // location. Inventories with a null or empty address are skipped here.
-#if OTHER_DOMAIN_VERSION
-            foreach (var inventory in this.activeSession.Inventories.GroupBy(inventory => inventory.ServerAddress).Where(inventory => !string.IsNullOrEmpty(inventory.Key)))
+            foreach (var inventory in this.activeSession.ProjectManager.Inventories.GroupBy(inventory => inventory.Definition.Hostname()).Where(inventory => !string.IsNullOrEmpty(inventory.Key)))
             {
-                this.ProjectLocations.Add(new ProjectLocationViewModel(new ServerDefinition { ServerAddress = inventory.Key }, inventory));
+                this.ProjectLocations.Add(new ProjectLocationViewModel(new ServerDefinition { Hostname = inventory.Key }, inventory));
                 // Definitions already covered by a server group are removed, so only definitions
                 // with no matching inventory are left for the loop below.
                 revisedInventories.RemoveRange(inventory.Select(groupedInventory => groupedInventory.Definition));
             }
-#endif
 
             // Each remaining definition gets its own location, even when several of them share a
             // server address.
-#if OTHER_DOMAIN_VERSION
             foreach (var inventory in revisedInventories)
             {
-                this.ProjectLocations.Add(new ProjectLocationViewModel(new ServerDefinition { ServerAddress = inventory.ServerAddress }, inventory));
+                this.ProjectLocations.Add(new ProjectLocationViewModel(new ServerDefinition { Hostname = inventory.Hostname() }, inventory));
             }
-#endif
 
             if (this.SelectedProjectLocation != null)
             {
