@@ -6,14 +6,14 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
     /// </summary>
     public static class Key
     {
-        /// <summary>Service kinds (as the service settings store them) and the names of the predefined base maps.</summary>
+        /// <summary>Service kinds (as the service view models store them: an XYZ tile service is stored as "tile") and the names of the predefined base maps.</summary>
         public static class Values
         {
             public const string WMS = "WMS";
             public const string WMTS = "WMTS";
             public const string WFS = "WFS";
             public const string OgcApiFeatures = "OGCAPIFeatures";
-            public const string XYZTiles = "XYZTiles";
+            public const string XYZTiles = "tile";
             public const string ArcGIS = "ArcGIS";
             public const string OpenStreetMap = "OpenStreetMap";
             public const string ArcGIS_GlobalImagery = "ArcGIS Global Imagery";
