@@ -1,39 +1,41 @@
 namespace Alrinor.Sprout.Windows.Components.Gnss
 {
-    /// <summary>Names of the commands this assembly registers and its ribbon invokes; each value is its own name.</summary>
+    /// <summary>Keys of the commands this assembly registers: the key their callers invoke (097's context menus, the
+    /// timeline's and ribbon's menus, 122's GNSS manager), else the key 031's ApplicationCommandKeys gives the command,
+    /// else the command's own name.</summary>
     internal static class CommandNames
     {
-        public const string AddGNSSAntennaCalibration = "AddGNSSAntennaCalibration";
+        public const string AddGNSSAntennaCalibration = "GNSSAntennaCalibration.Add";
         public const string AddGNSSReferenceStationToFavourites = "AddGNSSReferenceStationToFavourites";
-        public const string AssignControlPointToGNSSInstrumentSetup = "AssignControlPointToGNSSInstrumentSetup";
+        public const string AssignControlPointToGNSSInstrumentSetup = "ExecuteAssignControlPointToGNSSInstrumentSetup";
         public const string ClearAllGNSSModes = "ClearAllGNSSModes";
-        public const string ClearAllGNSSWindows = "ClearAllGNSSWindows";
-        public const string ClearGNSSProcessingResult = "ClearGNSSProcessingResult";
-        public const string ClearGNSSWindows = "ClearGNSSWindows";
-        public const string CreateGNSSVRS = "CreateGNSSVRS";
+        public const string ClearAllGNSSWindows = "ClearAllGnssSatelliteSelections";
+        public const string ClearGNSSProcessingResult = Contracts.ApplicationCommandKeys.ClearGNSSProcessingResult;
+        public const string ClearGNSSWindows = Contracts.ApplicationCommandKeys.ClearGNSSWindows;
+        public const string CreateGNSSVRS = "CreateGnssVrsToTextCommand";
         public const string DownloadGNSSData = "DownloadGNSSData";
-        public const string ExportToElmenexAiProFlight = "ExportToElmenexAiProFlight";
-        public const string ExtractBaselinesFromGNSSChain = "ExtractBaselinesFromGNSSChain";
-        public const string OpenGnssAdvancedSettings = "OpenGnssAdvancedSettings";
-        public const string OpenGnssAutomaticSettings = "OpenGnssAutomaticSettings";
-        public const string OpenGnssDataFilteringSettings = "OpenGnssDataFilteringSettings";
-        public const string OpenGnssStrategySettings = "OpenGnssStrategySettings";
-        public const string ProcessAndAnalyseGNSS = "ProcessAndAnalyseGNSS";
-        public const string ProcessGNSS = "ProcessGNSS";
-        public const string ProcessGNSSStandard = "ProcessGNSSStandard";
+        public const string ExportToElmenexAiProFlight = Contracts.ApplicationCommandKeys.ExportToElmenexAiProFlight;
+        public const string ExtractBaselinesFromGNSSChain = Contracts.ApplicationCommandKeys.ExtractBaselinesFromGNSSChain;
+        public const string OpenGnssAdvancedSettings = Contracts.ApplicationCommandKeys.GNSSSettingsAdvanced;
+        public const string OpenGnssAutomaticSettings = Contracts.ApplicationCommandKeys.GNSSSettingsAutomatic;
+        public const string OpenGnssDataFilteringSettings = Contracts.ApplicationCommandKeys.GNSSSettingsDataFiltering;
+        public const string OpenGnssStrategySettings = Contracts.ApplicationCommandKeys.GNSSSettingsStrategy;
+        public const string ProcessAndAnalyseGNSS = "Commands.ContextMenu.GNSSProcessAndAnalyse";
+        public const string ProcessGNSS = Contracts.ApplicationCommandKeys.ProcessGNSS;
+        public const string ProcessGNSSStandard = "Commands.ContextMenu.GNSSProcessStandard";
         public const string RemoveGNSSReferenceStationFromFavourites = "RemoveGNSSReferenceStationFromFavourites";
-        public const string ReportGNSSProcessingBaselinesResult = "ReportGNSSProcessingBaselinesResult";
-        public const string ReportGNSSProcessingResult = "ReportGNSSProcessingResult";
-        public const string SetGNSSMode = "SetGNSSMode";
-        public const string ShowGNSSChartManager = "ShowGNSSChartManager";
-        public const string ShowTimeSeriesPointChartManager = "ShowTimeSeriesPointChartManager";
-        public const string StoreGNSSProcessingResult = "StoreGNSSProcessingResult";
-        public const string SuggestedBaselines = "SuggestedBaselines";
-        public const string UpdateGNSSReferenceStations = "UpdateGNSSReferenceStations";
-        public const string UpdateSmartNetOnPremiseStations = "UpdateSmartNetOnPremiseStations";
-        public const string UpdateSmartNetStations = "UpdateSmartNetStations";
-        public const string ViewDataInEllipseNeo = "ViewDataInEllipseNeo";
-        public const string ZoomInGNSSTo = "ZoomInGNSSTo";
+        public const string ReportGNSSProcessingBaselinesResult = "GNSS_GNSSProcessingBaselinesReport";
+        public const string ReportGNSSProcessingResult = "GNSS_GNSSProcessingReport";
+        public const string SetGNSSMode = Contracts.ApplicationCommandKeys.SetGNSSMode;
+        public const string ShowGNSSChartManager = "ShowChart";
+        public const string ShowTimeSeriesPointChartManager = "Commands.OpenChart";
+        public const string StoreGNSSProcessingResult = Contracts.ApplicationCommandKeys.StoreGNSSProcessingResult;
+        public const string SuggestedBaselines = Contracts.ApplicationCommandKeys.SuggestedBaselines;
+        public const string UpdateGNSSReferenceStations = Contracts.ApplicationCommandKeys.GNSSUpdateReferenceStations;
+        public const string UpdateSmartNetOnPremiseStations = "RefreshSmartNetOnPremisenCredentials";
+        public const string UpdateSmartNetStations = "RefreshSmartNetCredentials";
+        public const string ViewDataInEllipseNeo = Contracts.ApplicationCommandKeys.ViewDataInEllipseNeo;
+        public const string ZoomInGNSSTo = "Timeline_Windows_Zoom_In";
     }
 
     /// <summary>Ids of tool panes, busy tickets, service endpoints and SmartNet site lists that this assembly's callers use.</summary>

@@ -1,6 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components
 {
-    /// <summary>Ids of the SproutIds kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Ids of the SproutIds kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class SproutIds
     {
         public const string Button = "Button";
@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Windows.Components
 
         internal static class ContextMenu
         {
-            public const string AdjustmentProcessingResultStore = "AdjustmentProcessingResultStore";
+            public const string AdjustmentProcessingResultStore = "StoreNetworkResultCommand";
             public const string AdjustmentResultStore = "AdjustmentResultStore";
             public const string AutoGNSSMode = "AutoGNSSMode";
             public const string MvsProcessingResultStore = "MvsProcessingResultStore";
@@ -19,18 +19,18 @@ namespace Alrinor.Sprout.Windows.Components
             public const string RemoveVertices = "RemoveVertices";
             public const string ResetAllAutoGNSSMode = "ResetAllAutoGNSSMode";
             public const string ResetAutoGNSSMode = "ResetAutoGNSSMode";
-            public const string RoadSurveyPointsReport = "RoadSurveyPointsReport";
+            public const string RoadSurveyPointsReport = "OpenRoadSurveyReport";
             public const string RoverGNSSMode = "RoverGNSSMode";
             public const string SPPGNSSMode = "SPPGNSSMode";
             public const string SetGNSSMode = "SetGNSSMode";
             public const string SetsOfAnglesWizard = "SetsOfAnglesWizard";
             public const string SetupWizard = "SetupWizard";
-            public const string StakedPointsReport = "StakedPointsReport";
-            public const string StakedRoadPointsReport = "StakedRoadPointsReport";
-            public const string SurfaceReport = "SurfaceReport";
-            public const string TPSInstrumentSetupReport = "TPSInstrumentSetupReport";
-            public const string TPSMeasureForesightApplicationReport = "TPSMeasureForesightApplicationReport";
-            public const string TimeSeriesPointReport = "TimeSeriesPointReport";
+            public const string StakedPointsReport = "OpenStakedPointsReport";
+            public const string StakedRoadPointsReport = "OpenRoadStakeoutReport";
+            public const string SurfaceReport = "OpenSurfaceReport";
+            public const string TPSInstrumentSetupReport = "OpenTPSInstrumentSetupReport";
+            public const string TPSMeasureForesightApplicationReport = "OpenTPSMeasureForesightApplicationReport";
+            public const string TimeSeriesPointReport = "OpenTimeSeriesPointResultReport";
         }
     }
 
@@ -58,20 +58,20 @@ namespace Alrinor.Sprout.Windows.Components
         public const string Wizard = "Wizard";
     }
 
-    /// <summary>Ids of the ApplicationCommandIdentifiers kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Ids of the ApplicationCommandIdentifiers kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class ApplicationCommandIdentifiers
     {
         public const string Evaluation_Edit_Gnss_BaselineTargetCode = "Evaluation_Edit_Gnss_BaselineTargetCode";
         public const string General_Edit_Delete = Contracts.ApplicationCommandKeys.Delete;
-        public const string Operation_Edit_Alignment = "Operation_Edit_Alignment";
+        public const string Operation_Edit_Alignment = Contracts.ApplicationCommandKeys.EditInfrastructure;
         public const string Operation_Edit_NewPointCode = "Operation_Edit_NewPointCode";
         public const string Operation_GNSS_EditAntenna = "Operation_GNSS_EditAntenna";
         public const string Operation_GNSS_EditAntennaHeight = "Operation_GNSS_EditAntennaHeight";
-        public const string Operation_Import_Gnss_DownloadFromGpsReceiver = "Operation_Import_Gnss_DownloadFromGpsReceiver";
+        public const string Operation_Import_Gnss_DownloadFromGpsReceiver = ApplicationCommandId.DownloadGNSSData;
         public const string Operation_Prediction_SVOT = "Operation_Prediction_SVOT";
-        public const string Report_PreviewComparisonMapReport = "Report_PreviewComparisonMapReport";
-        public const string Report_PreviewCutFillMapReport = "Report_PreviewCutFillMapReport";
-        public const string Report_PreviewDataSourceReport = "Report_PreviewDataSourceReport";
+        public const string Report_PreviewComparisonMapReport = "OpenComparisonMapReport";
+        public const string Report_PreviewCutFillMapReport = "OpenCutFillMapReport";
+        public const string Report_PreviewDataSourceReport = "OpenDataSourceReport";
     }
 
     /// <summary>Ids of the KnownIcons kind that this assembly's callers use; each value is its own name.</summary>
@@ -88,79 +88,79 @@ namespace Alrinor.Sprout.Windows.Components
         public const string Table = "Table";
     }
 
-    /// <summary>Ids of the CommandNames kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Ids of the CommandNames kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class CommandNames
     {
-        public const string AddAlignmentSegmentCommandAbove = "AddAlignmentSegmentCommandAbove";
-        public const string AddAlignmentSegmentCommandBelow = "AddAlignmentSegmentCommandBelow";
-        public const string CogoShiftRotateScaleIfcObjectCommand = "CogoShiftRotateScaleIfcObjectCommand";
-        public const string CogoShiftRotateScaleWizard = "CogoShiftRotateScaleWizard";
-        public const string EditInfrastructureCommand = "EditInfrastructureCommand";
+        public const string AddAlignmentSegmentCommandAbove = Contracts.ApplicationCommandKeys.EditInfrastructureAddAbove;
+        public const string AddAlignmentSegmentCommandBelow = Contracts.ApplicationCommandKeys.EditInfrastructureAddBelow;
+        public const string CogoShiftRotateScaleIfcObjectCommand = "OpenShiftRotateScaleWizard";
+        public const string CogoShiftRotateScaleWizard = "OpenShiftRotateScaleWizard";
+        public const string EditInfrastructureCommand = Contracts.ApplicationCommandKeys.EditInfrastructure;
         public const string ExportToGlobal = "ExportToGlobal";
         public const string Rename = "Rename";
-        public const string UnDeleteTechnicalPoint = "UnDeleteTechnicalPoint";
-        public const string ViewImageGroup = "ViewImageGroup";
+        public const string UnDeleteTechnicalPoint = Contracts.ApplicationCommandKeys.UndeleteTechnicalPoint;
+        public const string ViewImageGroup = Contracts.ApplicationCommandKeys.OpenImageGroupViewer;
     }
 
-    /// <summary>Ids of the CommandIds kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Ids of the CommandIds kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class CommandIds
     {
         public const string AddBoundariesToSurface = "AddBoundariesToSurface";
         public const string AddBreaklineToSurface = Contracts.ApplicationCommandKeys.AddBreaklineToSurface;
         public const string AddPointToFeature = "AddPointToFeature";
         public const string AssignBoundariesToSurface = Contracts.ApplicationCommandKeys.AddBoundaryToSurface;
-        public const string ConvertLine = "ConvertLine";
-        public const string ConvertSplineSegment = "ConvertSplineSegment";
+        public const string ConvertLine = Contracts.ApplicationCommandKeys.ConvertToLine;
+        public const string ConvertSplineSegment = Contracts.ApplicationCommandKeys.ConvertToSpline;
         public const string CopyAllFromLayerToLibrary = "CopyAllFromLayerToLibrary";
         public const string CopyAllPointsFromLayerToLibrary = "CopyAllPointsFromLayerToLibrary";
         public const string CopyFeatureToAlignmentLibrary = "CopyFeatureToAlignmentLibrary";
         public const string CopyFeatureToLibrary = "CopyFeatureToLibrary";
         public const string CopyFeatureToRoadLibrary = "CopyFeatureToRoadLibrary";
-        public const string CopyPointsToLibrary = "CopyPointsToLibrary";
-        public const string ModifyPointComponents = "ModifyPointComponents";
+        public const string CopyPointsToLibrary = Contracts.ApplicationCommandKeys.CopyFeaturePointsToLibrary;
+        public const string ModifyPointComponents = Contracts.ApplicationCommandKeys.AddBetween;
         public const string ModifyShape = "ModifyShape";
         public const string RemoveBreaklineToSurface = Contracts.ApplicationCommandKeys.RemoveBreaklineFromSurface;
         public const string RenameFeature = "RenameFeature";
-        public const string RenderLineClockwise = "RenderLineClockwise";
-        public const string SplitLine = "SplitLine";
-        public const string TabAttributeTable = "TabAttributeTable";
-        public const string TabExcludeFromMaterialSurface = "TabExcludeFromMaterialSurface";
+        public const string RenderLineClockwise = Contracts.ApplicationCommandKeys.ReverseShape;
+        public const string SplitLine = Contracts.ApplicationCommandKeys.SplitFeatures;
+        public const string TabAttributeTable = Contracts.ApplicationCommandKeys.OpenDataAttributeTable;
+        public const string TabExcludeFromMaterialSurface = "ExcludeFromMaterialLayer";
         public const string TabRename = "TabRename";
     }
 
-    /// <summary>Ids of the ApplicationCommandId kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Ids of the ApplicationCommandId kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class ApplicationCommandId
     {
-        public const string AddToReferenceStationFavourites = "AddToReferenceStationFavourites";
-        public const string CenterToGNSSReferenceStation = "CenterToGNSSReferenceStation";
+        public const string AddToReferenceStationFavourites = "AddGNSSReferenceStationToFavourites";
+        public const string CenterToGNSSReferenceStation = Contracts.ApplicationCommandKeys.GNSSReferenceStationCenterTo;
         public const string DownloadGNSSData = "DownloadGNSSData";
         public const string ProcessGNSSBaseline = "ProcessGNSSBaseline";
-        public const string RemoveFromReferenceStationFavourites = "RemoveFromReferenceStationFavourites";
-        public const string RemoveGNSSProcessing = "RemoveGNSSProcessing";
+        public const string RemoveFromReferenceStationFavourites = "RemoveGNSSReferenceStationFromFavourites";
+        public const string RemoveGNSSProcessing = Contracts.ApplicationCommandKeys.ClearGNSSProcessingResult;
         public const string SetReferenceProcessingMode = "SetReferenceProcessingMode";
-        public const string StoreGNSSProcessing = "StoreGNSSProcessing";
+        public const string StoreGNSSProcessing = Contracts.ApplicationCommandKeys.StoreGNSSProcessingResult;
     }
 
-    /// <summary>Ids of the ApplicationCommandIds kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Ids of the ApplicationCommandIds kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class ApplicationCommandIds
     {
         public const string Delete = "Delete";
-        public const string MvsProcessingResultStore = "MvsProcessingResultStore";
-        public const string ResetAllProcessingToolReferences = "ResetAllProcessingToolReferences";
-        public const string SelectObject = "SelectObject";
-        public const string SetsOfAnglesWizard = "SetsOfAnglesWizard";
-        public const string StationWizard = "StationWizard";
+        public const string MvsProcessingResultStore = Contracts.ApplicationCommandKeys.StoreMvsProcessingResult;
+        public const string ResetAllProcessingToolReferences = "ClearAllGNSSModes";
+        public const string SelectObject = Contracts.ApplicationCommandKeys.SelectItem;
+        public const string SetsOfAnglesWizard = "OpenSetsOfAnglesWizard";
+        public const string StationWizard = "OpenSetupWizard";
         public const string TimeSeriesPoint = "TimeSeriesPoint";
     }
 
-    /// <summary>Ids of the CommandKey kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Ids of the CommandKey kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class CommandKey
     {
-        public const string AlignmentPointAddLeftKey = "AlignmentPointAddLeftKey";
-        public const string AlignmentPointAddRightKey = "AlignmentPointAddRightKey";
-        public const string CreateRoadElementSurfaceLayerKey = "CreateRoadElementSurfaceLayerKey";
-        public const string LinkAlignmentPointsKey = "LinkAlignmentPointsKey";
-        public const string UnlinkAlignmentPointsKey = "UnlinkAlignmentPointsKey";
+        public const string AlignmentPointAddLeftKey = Contracts.ApplicationCommandKeys.EditInfrastructureAddAbove;
+        public const string AlignmentPointAddRightKey = Contracts.ApplicationCommandKeys.EditInfrastructureAddBelow;
+        public const string CreateRoadElementSurfaceLayerKey = "CreateRoadElementSurface";
+        public const string LinkAlignmentPointsKey = Contracts.ApplicationCommandKeys.LinkCrossSectionPointsConnections;
+        public const string UnlinkAlignmentPointsKey = Contracts.ApplicationCommandKeys.UnlinkCrossSectionPointsConnections;
     }
 
     /// <summary>Ids of the PerspectiveWorkspaceContract kind that this assembly's callers use; each value is its own name.</summary>
@@ -221,10 +221,10 @@ namespace Alrinor.Sprout.Windows.Components
         public const string NotificationsKey = "NotificationsKey";
     }
 
-    /// <summary>Ids of the WindowsCommandConstants kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Ids of the WindowsCommandConstants kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class WindowsCommandConstants
     {
-        public const string New = "New";
+        public const string New = Contracts.ApplicationCommandKeys.AddItemsToNewImageGroup;
     }
 
     /// <summary>Ids of the DocumentContextKeys kind that this assembly's callers use; each value is its own name.</summary>
@@ -246,10 +246,10 @@ namespace Alrinor.Sprout.Windows.Components
         public const string Rename = "Rename";
     }
 
-    /// <summary>Ids of the CommandName kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Ids of the CommandName kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class CommandName
     {
-        public const string AddSpatialObjectToLibrary = "AddSpatialObjectToLibrary";
+        public const string AddSpatialObjectToLibrary = Contracts.ApplicationCommandKeys.ConvertTurningPointsToLibraryPoints;
         public const string SplitLevelLine = "SplitLevelLine";
     }
 
@@ -306,10 +306,10 @@ namespace Alrinor.Sprout.Windows.Components
         public const string IconSmallHorAligmEditor = "IconSmallHorAligmEditor";
     }
 
-    /// <summary>Ids of the InterfaceNames kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Ids of the InterfaceNames kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class InterfaceNames
     {
-        public const string ExcludeFromMaterialSurfaceIName = "ExcludeFromMaterialSurfaceIName";
+        public const string ExcludeFromMaterialSurfaceIName = "ExcludeFromMaterialLayer";
     }
 
     /// <summary>Ids of the ImageRepository kind that this assembly's callers use; each value is its own name.</summary>
@@ -324,15 +324,15 @@ namespace Alrinor.Sprout.Windows.Components
         }
     }
 
-    /// <summary>Ids of the ApplicationCommands kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Ids of the ApplicationCommands kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class ApplicationCommands
     {
         public const string AddItemsToNewScanGroup = Contracts.ApplicationCommandKeys.AddItemsToNewScanGroup;
-        public const string AddPointLabel = "AddPointLabel";
+        public const string AddPointLabel = Contracts.ApplicationCommandKeys.AddBetween;
         public const string AddPointsToSurface = Contracts.ApplicationCommandKeys.AddPointsToSurface;
         public const string AddToSurface = Contracts.ApplicationCommandKeys.AddToSurface;
-        public const string AssignAsOverallBoundary = "AssignAsOverallBoundary";
-        public const string Auto = "Auto";
+        public const string AssignAsOverallBoundary = Contracts.ApplicationCommandKeys.AddBoundaryToSurface;
+        public const string Auto = "CancelFixingCommand";
         public const string BeginCreateArc = "BeginCreateArc";
         public const string BeginCreateArea = "BeginCreateArea";
         public const string BeginCreateLine = "BeginCreateLine";
@@ -347,14 +347,14 @@ namespace Alrinor.Sprout.Windows.Components
         public const string CopyFeatureToLibrary = "CopyFeatureToLibrary";
         public const string CreateGNSSPlanning = "CreateGNSSPlanning";
         public const string DeleteHole = "DeleteHole";
-        public const string Fix = "Fix";
-        public const string FixHeight = "FixHeight";
-        public const string FixPositionAndHeight = "FixPositionAndHeight";
-        public const string ImageGroupViewer = "ImageGroupViewer";
+        public const string Fix = "FixPositionCommand";
+        public const string FixHeight = "FixHeightCommand";
+        public const string FixPositionAndHeight = "FixPositionAndHeightCommand";
+        public const string ImageGroupViewer = Contracts.ApplicationCommandKeys.OpenImageGroupViewer;
         public const string NavigateToNextProject = "NavigateToNextProject";
         public const string NavigateToPrevProject = "NavigateToPrevProject";
-        public const string NewCrossSectionTemplate = "NewCrossSectionTemplate";
-        public const string NewMaterialLayer = "NewMaterialLayer";
+        public const string NewCrossSectionTemplate = "Cross Section Template";
+        public const string NewMaterialLayer = "Material Layer";
         public const string NextMeasurementComponent = "NextMeasurementComponent";
         public const string PrevMeasurementComponent = "PrevMeasurementComponent";
         public const string Refresh = "Refresh";
@@ -362,11 +362,11 @@ namespace Alrinor.Sprout.Windows.Components
         public const string RemoveSoftEdge = "RemoveSoftEdge";
         public const string Rename = "Rename";
         public const string RenameTool = "RenameTool";
-        public const string ReverseFeatureGeometry = "ReverseFeatureGeometry";
-        public const string ShowImageObservations = "ShowImageObservations";
+        public const string ReverseFeatureGeometry = Contracts.ApplicationCommandKeys.ReverseShape;
+        public const string ShowImageObservations = Contracts.ApplicationCommandKeys.OpenImageGroupViewerStereoPair;
         public const string SplitFeatures = "SplitFeatures";
         public const string ToggleDockingMode = "ToggleDockingMode";
-        public const string Undelete = "Undelete";
+        public const string Undelete = Contracts.ApplicationCommandKeys.UndeleteTechnicalPoint;
         public const string ZoomIn = "ZoomIn";
         public const string ZoomOut = "ZoomOut";
     }
@@ -390,12 +390,12 @@ namespace Alrinor.Sprout.Windows.Components
         public const string Use = "Use";
     }
 
-    /// <summary>Command names of the Command kind that this assembly's callers use; each value is its own name.</summary>
+    /// <summary>Command names of the Command kind that this assembly's callers use; a command id is the key its command is registered under, any other value is its own name.</summary>
     internal static class Command
     {
-        public const string CopyCsCoordinateComponents = "CopyCsCoordinateComponents";
+        public const string CopyCsCoordinateComponents = Contracts.ApplicationCommandKeys.CopyCscsModelsToGlobalCatalog;
         public const string PasteCsCoordinateComponents = "PasteCsCoordinateComponents";
         public const string RenameTool = "RenameTool";
-        public const string ToggleInfrastructure = "ToggleInfrastructure";
+        public const string ToggleInfrastructure = Contracts.ApplicationCommandKeys.EditInfrastructure;
     }
 }
