@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
         internal const string AddToImageGroup = Contracts.ApplicationCommandKeys.AddItemsToImageGroup;
         internal const string RemoveFromImageGroup = Contracts.ApplicationCommandKeys.RemoveItemsFromImageGroup;
         internal const string CreateNewPointFromImageGroup = "CreateNewPointFromImageGroup";
-        internal const string RemoveOrientations = "RemoveOrientations";
+        internal const string RemoveOrientations = Contracts.ApplicationCommandKeys.RemoveImageObservation;
         internal const string UsePhotogrammetry = "UsePhotogrammetry";
         internal const string MvsProcessing = "MvsProcessing";
         internal const string MvsProcessingSmallOverlap = "MvsProcessingSmallOverlap";

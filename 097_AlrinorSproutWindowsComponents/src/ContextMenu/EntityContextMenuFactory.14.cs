@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 {
                     items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_OpenMeasureForesightWizard,
                         PerspectiveWorkspaceContract.ActionContext, PerspectiveWorkspaceContract.ActionEdit,
-                        ApplicationCommand.Create(ApplicationCommandKeys.OpenWizardMeasureForesight, false),
+                        ApplicationCommand.Create("OpenTPSMeasureForesightWizard", false),
                         new TPSMeasureForesightApplicationParameters(documentContext, objectReference))));
                 }
 
