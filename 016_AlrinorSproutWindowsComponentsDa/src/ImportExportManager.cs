@@ -912,7 +912,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
                             // The report command is executed on the UI thread and only if
                             // CanExecute accepts the parameter. A null options view model, or one
                             // with the report option turned off, shows nothing.
-                            ICommand command = ApplicationCommand.Create("ShowSelectedDataSourceReportCommand", true);
+                            ICommand command = ApplicationCommand.Create("OpenDataSourceReport", true);
                             var commandParameter =
                                 CommandParametersFactory.NewDataSourceReportCommandParameter(
                                     context,

@@ -129,7 +129,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
     /// </summary>
     private static void CreateStereoPair(object obj)
     {
-      System.Windows.Input.ICommand command = Alrinor.Sprout.Windows.ApplicationCommand.Create(Contracts.ApplicationCommandKeys.ActiveImageGroupCreateStereoPair);
+      System.Windows.Input.ICommand command = Alrinor.Sprout.Windows.ApplicationCommand.Create("CreateNewStereoPair");
       ImageGroupViewerParameters groupViewerParameters = new ImageGroupViewerParameters(ImageGroupViewerViewModel.Instance.DocumentContext, ObjectProvider<IImageGroup>.TryCreate(ImageGroupViewerViewModel.Instance.ActiveImageGroup), true);
       if (command.CanExecute((object) groupViewerParameters))
         command.Execute((object) groupViewerParameters);

@@ -231,7 +231,7 @@ namespace Alrinor.Sprout.Interactivity
 
             RegisterCommands();
 
-            updateShapeCommand = ApplicationCommand.Create("UpdateShape", true);
+            updateShapeCommand = ApplicationCommand.Create("UpdateCurrentShape", true);
             cancelPropertyGridCommand = ApplicationCommand.Create("CancelPropertyGrid", true);
             acceptPropertyGridCommand = ApplicationCommand.Create("AcceptPropertyGrid", true);
         }

@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         public const string InfrastructureToolDockPaneKey = DockPaneKeys.InfrastructureManagerPaneKey;
 
-        public const string EditInfrastructureCommand = "EditInfrastructureCommand";
+        public const string EditInfrastructureCommand = ApplicationCommandKeys.EditInfrastructure;
 
         public const string TechnicalPointCreateNewNew = "TechnicalPointCreateNewNew";
     }

@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                reportDescription.MenuItemName,
                reportDescription.Name,
                "Report_Small_16x16.png",
-               ApplicationCommand.Create("ExecuteReport"),
+               ApplicationCommand.Create("OpenCodeTableReport"),
                CommandParametersFactory.NewCodeTablesReportCommandParameter(documentContext, reportDescription.Name, codeTables))
                {
                  ToolTip = reportDescription.ToolTip
@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         Properties.Resources.ContextMenu_Compute_From_Observations,
         "Compute_Forward_Intersection",
         "Compute_Forward_Intersection.png",
-        ApplicationCommand.Create("ComputeFromObservations"),
+        ApplicationCommand.Create("ComputeCogoForwardIntersection"),
         CommandParametersFactory.NewCogoComputeForwardIntersectionParameters(documentContext, technicalPoint));
     }
 
@@ -116,7 +116,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         Properties.Resources.ContextMenu_Compute_From_Observations,
         "Compute_Forward_Intersection",
         "Compute_Forward_Intersection.png",
-        ApplicationCommand.Create("ComputeFromObservations"),
+        ApplicationCommand.Create("ComputeCogoForwardIntersection"),
         CommandParametersFactory.NewCogoComputeForwardIntersectionParameters(documentContext, measurements));
     }
 
@@ -220,7 +220,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                reportDescription.MenuItemName,
                reportDescription.Name,
                "Report_Small_16x16.png",
-               ApplicationCommand.Create("ExecuteCogoResultsReport"),
+               ApplicationCommand.Create("OpenCogoResultReport"),
                CommandParametersFactory.NewCogoResultsReportCommandParameter(
                  documentContext, reportDescription.Name, cogoApplications))
                {
@@ -248,7 +248,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         Properties.Resources.ContextMenuItem_ShiftRotateScale,
         "ShiftRotateScale",
         "Cogo_ShiftRotateScale_16x16.png",
-        ApplicationCommand.Create("ExecuteShiftRotateScaleWizard"),
+        ApplicationCommand.Create("OpenShiftRotateScaleWizard"),
         new CogoShiftRotateScaleWizardParameters(documentContext, entities != null ? entities.WhereNotNull().Select(ObjectProvider<IEntity>.TryCreate).WhereNotNull().ToList() : null));
     }
 
@@ -292,7 +292,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     {
       // The three provider collections are passed on unchanged, and any of them may be null or
       // empty as far as this method is concerned.
-      return new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyAllFromLayerToLibrary, "CopyTechnicalObjectToLibrary", "CopyTechnicalObjectToLibrary_16x16.png", ApplicationCommand.Create("CopyTechnicalObjectToLibrary"), new CopyAllFromLayerToLibraryParameters(documentContext, featureObjectProviders, ifcObjectObjectProviders, technicalPointObjectProviders));
+      return new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyAllFromLayerToLibrary, "CopyTechnicalObjectToLibrary", "CopyTechnicalObjectToLibrary_16x16.png", ApplicationCommand.Create("CopyAllFromLayerToLibrary"), new CopyAllFromLayerToLibraryParameters(documentContext, featureObjectProviders, ifcObjectObjectProviders, technicalPointObjectProviders));
     }
 
     /// <summary>
@@ -310,7 +310,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     {
       // This entry works like the copy-all entry above, but its parameter type copies only the
       // points of the selected objects.
-      return new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary, "CopyAllPointsFeatureToLibrary", "CopyAllPointsFeatureToLibrary_16x16.png", ApplicationCommand.Create("CopyAllPointsFeatureToLibrary"), new CopyAllPointsFromLayerToLibraryParameters(documentContext, featureObjectProviders, ifcObjectObjectProviders, technicalPointObjectProviders));
+      return new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary, "CopyAllPointsFeatureToLibrary", "CopyAllPointsFeatureToLibrary_16x16.png", ApplicationCommand.Create("CopyAllPointsFromLayerToLibrary"), new CopyAllPointsFromLayerToLibraryParameters(documentContext, featureObjectProviders, ifcObjectObjectProviders, technicalPointObjectProviders));
     }
 
     /// <summary>
@@ -351,7 +351,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     /// <returns>The menu item.</returns>
     public static ContextMenuItemViewModel NewCopyPointsToLibraryMenuItem(IDocumentContext documentContext, ICollection<ObjectProvider<IFeature>> featureObjectProviders, ICollection<ObjectProvider<IIfcObject>> ifcObjectObjectProviders, ICollection<ObjectProvider<ITechnicalPoint>> technicalPointObjectProviders)
     {
-      return new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyPointsToLibrary, "CopyPointsFeatureToLibrary", "CopyPointsFeatureToLibrary_16x16.png", ApplicationCommand.Create("CopyPointsFeatureToLibrary"), new CopyFeaturePointsToLibraryParameters(documentContext, featureObjectProviders, ifcObjectObjectProviders, technicalPointObjectProviders));
+      return new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyPointsToLibrary, "CopyPointsFeatureToLibrary", "CopyPointsFeatureToLibrary_16x16.png", ApplicationCommand.Create("CopyFeaturePointsToLibrary"), new CopyFeaturePointsToLibraryParameters(documentContext, featureObjectProviders, ifcObjectObjectProviders, technicalPointObjectProviders));
     }
 
     /// <summary>

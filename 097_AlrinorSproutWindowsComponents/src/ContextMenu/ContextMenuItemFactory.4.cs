@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             return new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(reportDescription.MenuItemName,
                                               reportDescription.Name,
                                               "Menu16",
-                                              ApplicationCommand.Create("ShowFlightReport", false),
+                                              ApplicationCommand.Create("OpenFlightReport", false),
                                               CommandParametersFactory.NewFlightReportCommandParameter(documentContext,
                                                                                                        reportDescription.Name,
                                                                                                        imageGroup)){ToolTip = reportDescription.ToolTip};
@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             return new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Georef_SRCtrl_CRCtrl_Wizard,
                                               "ContextMenu_Georef_SRCtrl_CRCtrl_Wizard",
                                               "GeoreferencingWizard16",
-                                              ApplicationCommand.Create("ContextMenu_Georef_SRCtrl_CRCtrl_Wizard", false),
+                                              ApplicationCommand.Create("OpenGeoreferencingWizard", false),
                                               new Alrinor.Sprout.Windows.Components.Contracts.CommandParameters.ImageParameters(documentContext, (Image)image));
         }
 
@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             return new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(reportDescription.MenuItemName,
                                               reportDescription.Name,
                                               "Menu16",
-                                              ApplicationCommand.Create("ShowGNSSBaselineReport", false),
+                                              ApplicationCommand.Create("OpenGNSSBaselineReport", false),
                                               CommandParametersFactory.NewMeasurementsReportCommandParameter(documentContext, reportDescription.Name, measurements)
                                               ){ToolTip = reportDescription.ToolTip};
         }
@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             return new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(reportDescription.MenuItemName,
                                               reportDescription.Name,
                                               "Menu16",
-                                              ApplicationCommand.Create("ShowGNSSIntervalReport", false),
+                                              ApplicationCommand.Create("OpenGNSSIntervalReport", false),
                                               CommandParametersFactory.NewGNSSIntervalsReportCommandParameter(documentContext, reportDescription.Name, gnssIntervals)
                                               ){ToolTip = reportDescription.ToolTip};
         }
@@ -132,7 +132,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             return new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(reportDescription.MenuItemName,
                                               reportDescription.Name,
                                               "Menu16",
-                                              ApplicationCommand.Create("ShowGNSSPlanningReport", false),
+                                              ApplicationCommand.Create("OpenGNSSPlanningReport", false),
                                               CommandParametersFactory.NewGNSSPlanningsReportCommandParameter(documentContext, reportDescription.Name, gnssPlannings)
                                               ){ToolTip = reportDescription.ToolTip};
         }
@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             return new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(reportDescription.MenuItemName,
                                               reportDescription.Name,
                                               "Menu16",
-                                              ApplicationCommand.Create("ShowImagePointsReport", false),
+                                              ApplicationCommand.Create("OpenImageReport", false),
                                               CommandParametersFactory.NewImagePointsReportCommandParameter(documentContext, reportDescription.Name, technicalPoints)
                                               ){ToolTip = reportDescription.ToolTip};
         }
@@ -270,7 +270,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             return new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(reportDescription.MenuItemName,
                                               reportDescription.Name,
                                               "Menu16",
-                                              ApplicationCommand.Create("ShowLineAreaReport", false),
+                                              ApplicationCommand.Create("OpenLineAreaReport", false),
                                               CommandParametersFactory.NewFeaturesReportCommandParameter(documentContext, reportDescription.Name, features)
                                               ){ToolTip = reportDescription.ToolTip};
         }

@@ -97,7 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		/// </summary>
 		public static ContextMenuItemViewModel NewTPSSetsOfAnglesApplicationReportMenuItem(IDocumentContext documentContext, ReportDescription reportDescription, IEnumerable<ITPSSetsOfAnglesApplication> aplications)
 		{
-			return new ContextMenuItemViewModel(reportDescription.MenuItemName, reportDescription.Name, "TPS_Surveying_Measurements_MenuItem", ApplicationCommand.Create("Report_Open_SetsOfAngles", false), CommandParametersFactory.NewApplicationsReportCommandParameter(documentContext, reportDescription.Name, aplications), null)
+			return new ContextMenuItemViewModel(reportDescription.MenuItemName, reportDescription.Name, "TPS_Surveying_Measurements_MenuItem", ApplicationCommand.Create("OpenTPSSetsOfAnglesApplicationReport", false), CommandParametersFactory.NewApplicationsReportCommandParameter(documentContext, reportDescription.Name, aplications), null)
 			{
 				ToolTip = reportDescription.ToolTip
 			};
@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		/// </summary>
 		public static ContextMenuItemViewModel NewTPSTraverseApplicationReportMenuItem(IDocumentContext documentContext, ReportDescription reportDescription, IEnumerable<ITPSTraverseApplication> aplications)
 		{
-			return new ContextMenuItemViewModel(reportDescription.MenuItemName, reportDescription.Name, "TPS_Surveying_Measurements_MenuItem", ApplicationCommand.Create("Report_Open_Traverse_Calculations", false), CommandParametersFactory.NewApplicationsReportCommandParameter(documentContext, reportDescription.Name, aplications), null)
+			return new ContextMenuItemViewModel(reportDescription.MenuItemName, reportDescription.Name, "TPS_Surveying_Measurements_MenuItem", ApplicationCommand.Create("OpenTPSTraverseApplicationReport", false), CommandParametersFactory.NewApplicationsReportCommandParameter(documentContext, reportDescription.Name, aplications), null)
 			{
 				ToolTip = reportDescription.ToolTip
 			};
@@ -127,7 +127,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		{
 			// The traverse is wrapped in a one-element provider array, because the wizard
 			// parameter takes a sequence of applications.
-			return new ContextMenuItemViewModel("Alrinor.Sprout.Windows.Components.Properties.Resources.EditTraverseViewModel_TraverseWizard", "Alrinor.Sprout.Windows.Components.Properties.Resources.EditTraverseViewModel_TraverseWizard", "TPS_Surveying_Traverse_Wizard_MenuItem", ApplicationCommand.Create("Wizard_Traverse", false), new TPSTraverseApplicationParameters(documentContext, new ObjectProvider<TPSTraverseApplication>[]
+			return new ContextMenuItemViewModel("Alrinor.Sprout.Windows.Components.Properties.Resources.EditTraverseViewModel_TraverseWizard", "Alrinor.Sprout.Windows.Components.Properties.Resources.EditTraverseViewModel_TraverseWizard", "TPS_Surveying_Traverse_Wizard_MenuItem", ApplicationCommand.Create("OpenTraverseWizard", false), new TPSTraverseApplicationParameters(documentContext, new ObjectProvider<TPSTraverseApplication>[]
 			{
 				ObjectProvider<TPSTraverseApplication>.TryCreate(tpsTraverseApplication)
 			}), null);
@@ -142,7 +142,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			{
 				throw new ArgumentNullException("documentContext");
 			}
-			return new ContextMenuItemViewModel("Alrinor.Sprout.Windows.Components.Properties.Resources.EditTrimTrianglesViewModel", "Alrinor.Sprout.Camera_TrimTrianglesToolTip", "Tools_Trim_MenuItem", ApplicationCommand.Create("Trim_Open_Trimming_View", false), CommandParametersFactory.NewTrimTrianglesCommandParameter(documentContext), null);
+			return new ContextMenuItemViewModel("Alrinor.Sprout.Windows.Components.Properties.Resources.EditTrimTrianglesViewModel", "Alrinor.Sprout.Camera_TrimTrianglesToolTip", "Tools_Trim_MenuItem", ApplicationCommand.Create("TrimTriangle", false), CommandParametersFactory.NewTrimTrianglesCommandParameter(documentContext), null);
 		}
 
 		/// <summary>
@@ -159,7 +159,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 		public static ContextMenuItemViewModel NewUnlinkImageMenuItem(IDocumentContext documentContext, IEnumerable<IImage> images)
 		{
-			return new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Image_Unlink, "System.Image.Independent_MenuItem", "Workspace_Component_MW_Focus", ApplicationCommand.Create("LinkToImage_RemoveLink", false), new ImagesParameters(documentContext, images), null);
+			return new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Image_Unlink, "System.Image.Independent_MenuItem", "Workspace_Component_MW_Focus", ApplicationCommand.Create("UnlinkImage", false), new ImagesParameters(documentContext, images), null);
 		}
 
 		public static ContextMenuItemViewModel NewZoominTimelineMenuItem(IEntity entity)
@@ -186,7 +186,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			{
 				throw new ArgumentNullException("documentContext");
 			}
-			return new ContextMenuItemViewModel("Alrinor.Sprout.Workspace.Resources.Workspace_Tooltip_Remove_Item_Result", "Alrinor.Sprout.Workspace.Resources.Workspace_Tooltip_Remove_Item_Result", "Tools_Delete_MenuItem", ApplicationCommand.Create("AdjustmentComponent_Remove_Adjustment_Records", false), CommandParametersFactory.NewAdjustmentProcessingResultParameters(documentContext, adjustmentResult), null);
+			return new ContextMenuItemViewModel("Alrinor.Sprout.Workspace.Resources.Workspace_Tooltip_Remove_Item_Result", "Alrinor.Sprout.Workspace.Resources.Workspace_Tooltip_Remove_Item_Result", "Tools_Delete_MenuItem", ApplicationCommand.Create("ClearNetworkResultCommand", false), CommandParametersFactory.NewAdjustmentProcessingResultParameters(documentContext, adjustmentResult), null);
 		}
 
 		/// <summary>

@@ -211,7 +211,7 @@ public abstract partial class ContextMenuItemFactory
             representation.Label,
             representation.Label,
             representation.ImageKey,
-            ApplicationCommand.Create("ExecuteAddToImageGroup"),
+            ApplicationCommand.Create("Add_Items_To_ImageGroup"),
             new ImageGroupParameters(ObjectProvider<ImageGroup>.TryCreate(imageGroup), null, tpsInstrumentSetups?.Select(ObjectProvider<TPSInstrumentSetup>.TryCreate), documentContext)
         );
     }
@@ -227,7 +227,7 @@ public abstract partial class ContextMenuItemFactory
             representation.Label,
             representation.Label,
             representation.ImageKey,
-            ApplicationCommand.Create("ExecuteAddToImageGroup"),
+            ApplicationCommand.Create("Add_Items_To_ImageGroup"),
             new ImageGroupParameters(ObjectProvider<ImageGroup>.TryCreate(imageGroup), images?.Select(ObjectProvider<Image>.TryCreate), null, documentContext)
         );
     }
@@ -246,7 +246,7 @@ public abstract partial class ContextMenuItemFactory
             representation.Label,
             representation.Label,
             representation.ImageKey,
-            ApplicationCommand.Create("ExecuteAddToScanGroup"),
+            ApplicationCommand.Create("Add_Items_To_ScanGroup"),
             new AddItemsToScanGroupParameters(context, scans, scanGroup));
     }
 
@@ -261,7 +261,7 @@ public abstract partial class ContextMenuItemFactory
             representation.Label,
             representation.Label,
             representation.ImageKey,
-            ApplicationCommand.Create("AddToSurface"),
+            ApplicationCommand.Create("Add_to_Surface"),
             new AddToSurfaceParameters(context, Alrinor.Sprout.Model.ObjectReference.Create(surface)));
     }
 
@@ -317,7 +317,7 @@ public abstract partial class ContextMenuItemFactory
             Properties.Resources.ContextMenu_MvsProcessingResult_Clear,
             ApplicationCommandKeys.ClearMvsProcessingResult,
             "ClearSelection",
-            ApplicationCommand.Create("ExecuteClearMvsProcessingResults"),
+            ApplicationCommand.Create("ClearMvsProcessingResult"),
             CommandParametersFactory.NewMvsProcessingResultCommandParameter(documentContext, mvsProcessingResults));
     }
 
@@ -331,7 +331,7 @@ public abstract partial class ContextMenuItemFactory
             reportDescription.Name,
             "Paper",
             command : ApplicationCommand.Create(
-                "GenerateCodeReport"),
+                "OpenCodeReport"),
             commandParameter: CommandParametersFactory.NewCodeTablesReportCommandParameter(documentContext, reportDescription.Name, codeTables))
         { ToolTip = reportDescription.ToolTip };
 }

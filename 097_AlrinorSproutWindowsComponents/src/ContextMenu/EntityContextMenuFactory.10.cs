@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         foreach (var surface in commonSurfacesToRemove)
                         {
                             var representation = this.documentContext.Perspective.RepresentationProvider.GetRepresentation(surface);
-                            var modifySurfaceBoundaries = ApplicationCommand.Create("RemoveFromSurfaceCommand");
+                            var modifySurfaceBoundaries = ApplicationCommand.Create("Remove_from_Surface");
                             // These parameters carry only the surface, not the selected areas.
                             // What gets removed and whether CanExecute passes depend on the
                             // command itself.
@@ -180,26 +180,26 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var submenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyFromCad, KnownIcons.CopyIcon, KnownIcons.LibraryIcon));
             submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyToLibrary,
                                                                                                           KnownIcons.Symbol, KnownIcons.LibraryIcon,
-                                                                                                          ApplicationCommand.Create("CopyFeatureToLibraryCommand", false),
+                                                                                                          ApplicationCommand.Create("CopyFeatureToLibrary", false),
                                                                                                           new CopyFeatureToLibraryParameters(this.documentContext, ObjectProvider<IFeature>.TryCreate(blockReference)))));
 
             submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyPointsToLibrary,
                                                                                                                        KnownIcons.Symbol,
                                                                                                                        KnownIcons.LibraryIcon,
-                                                                                                                       ApplicationCommand.Create("CopyFeaturePointsToLibraryCommand", false),
+                                                                                                                       ApplicationCommand.Create("CopyFeaturePointsToLibrary", false),
                                                                                                                        new CopyFeaturePointsToLibraryParameters(this.documentContext, ObjectProvider<IFeature>.TryCreate(blockReference)))));
             submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyAllFromLayerToLibrary,
                                                                                                      KnownIcons.LayerIcon,
                                                                                                      KnownIcons.LibraryIcon,
-                                                                                                     ApplicationCommand.Create("CopyAllFromLayerToLibraryCommand", false),
+                                                                                                     ApplicationCommand.Create("CopyAllFromLayerToLibrary", false),
                                                                                                      new CopyAllFromLayerToLibraryParameters(this.documentContext, ObjectProvider<IFeature>.TryCreate(blockReference)))));
 
-            // This entry creates the same command as the one above but passes points-only
-            // parameters. The parameters type alone distinguishes the two actions.
+            // This entry copies only the points: the points command, with points-only
+            // parameters.
             submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary,
                                                                                                           KnownIcons.LayerIcon,
                                                                                                           KnownIcons.LibraryIcon,
-                                                                                                          ApplicationCommand.Create("CopyAllFromLayerToLibraryCommand", false),
+                                                                                                          ApplicationCommand.Create("CopyAllPointsFromLayerToLibrary", false),
                                                                                                           new CopyAllPointsFromLayerToLibraryParameters(this.documentContext, ObjectProvider<IFeature>.TryCreate(blockReference)))));
             contextMenu.Children.Add(submenu);
 

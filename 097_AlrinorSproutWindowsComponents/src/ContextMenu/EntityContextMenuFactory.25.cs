@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         Properties.Resources.ContextMenuItem_StartOfLine,
                         null,
                         "ImageEntityToLinePoint",
-                        ApplicationCommand.Create(CommandIds.AddPointToFeature),
+                        ApplicationCommand.Create("AddToStart"),
                         new AddToStartParameters(line))));
 
             addToMenuItem.Children.Add(
@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     Properties.Resources.ContextMenuItem_EndOfLine,
                     null,
                     "ImageEntityToLinePoint",
-                    ApplicationCommand.Create(CommandIds.AddPointToFeature),
+                    ApplicationCommand.Create("AddToEnd"),
                     new AddToEndParameters(line))));
 
             NodeViewModel<ContextMenuItemViewModel> addMaterialSurfaceMenuItem = null;

@@ -394,7 +394,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // The menu item id is built from the display name. For a name "Base", the id is
             // "Commands.AddToMaterialSurface.MenuItem.Base", so two entries with the same name get
             // the same id.
-            return new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel((string)name, "Commands.AddToMaterialSurface.MenuItem."+(string)name, (string)imageKey, ApplicationCommand.Create("Commands.AddToMaterialSurface", false), new AddToMaterialSurfaceParameters((IDocumentContext)documentContext, features.Select(ObjectProvider<IFeature>.TryCreate), ObjectProvider<IRoadElement>.TryCreate((IRoadElement)roadElement), ObjectProvider<IRoad>.TryCreate((IRoad)road))), Array.Empty<string>());
+            return new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel((string)name, "Commands.AddToMaterialSurface.MenuItem."+(string)name, (string)imageKey, ApplicationCommand.Create("AddToMaterialLayer", false), new AddToMaterialSurfaceParameters((IDocumentContext)documentContext, features.Select(ObjectProvider<IFeature>.TryCreate), ObjectProvider<IRoadElement>.TryCreate((IRoadElement)roadElement), ObjectProvider<IRoad>.TryCreate((IRoad)road))), Array.Empty<string>());
         }
 
         /// <summary>

@@ -243,7 +243,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         Resources.ContextMenu_ReverseAlignmentDirection,
                         "ReverseDirection",
                         "ReverseDirection16",
-                        ApplicationCommand.Create("ReverseDirection", false),
+                        ApplicationCommand.Create("ReverseAlignmentDirection", false),
                         new InfrastructureParameters(this.documentContext, ObjectProvider<IAlignment>.TryCreate(entity)))));
 
                 // add points from alignment to material surface

@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
 
                 this.use = value;
 
-                var command = ApplicationCommand.Create("TabExcludeFromMaterialSurface" /* the command 097 registers under CommandIds.TabExcludeFromMaterialSurface (internal there) */, true);
+                var command = ApplicationCommand.Create("ExcludeFromMaterialLayer" /* 006 registers it; 097 invokes it as CommandIds.TabExcludeFromMaterialSurface */, true);
                 // The command takes the exclude flag, so the value is negated; missing alignment,
                 // element or road are passed through TryCreate.
                 var commandParameters = new ExcludeFromMaterialSurfaceParameters(

@@ -268,7 +268,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
         {
             // The parameters carry the document context and this row's reference, so the wizard
             // opens on the same foresight the row shows.
-            CommandProvider.Instance.ExecuteCommand("ForesightApplicationCommand", new Contracts.CommandParameters.TPSMeasureForesightApplicationParameters(Context.DocumentContext, ERef));
+            CommandProvider.Instance.ExecuteCommand("OpenTPSMeasureForesightWizard", new Contracts.CommandParameters.TPSMeasureForesightApplicationParameters(Context.DocumentContext, ERef));
         }
 
         #endregion Public Methods

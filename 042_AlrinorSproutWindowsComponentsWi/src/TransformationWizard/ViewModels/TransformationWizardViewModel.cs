@@ -153,7 +153,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
         private void OpenReport(ReportDescription reportDescription)
         {
-            ICommand command = ApplicationCommand.Create("ReportCreate", true);
+            ICommand command = ApplicationCommand.Create("OpenTransformationReport", true);
 
             var param = CommandParametersFactory.NewTransformationReportCommandParameter(
                 this.transformationWizardContext,

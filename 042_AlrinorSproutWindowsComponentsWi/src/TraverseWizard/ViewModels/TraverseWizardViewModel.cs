@@ -1245,7 +1245,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
     {
       var commandParameter = Alrinor.Sprout.Windows.Components.ContextMenu.CommandParametersFactory.NewApplicationsReportCommandParameter(this.DocumentContext, reportDescription.Name, new[] { application });
 
-      var command = ApplicationCommand.Create("OpenApplicationsReport", true);
+      var command = ApplicationCommand.Create("OpenTPSTraverseApplicationReport", true);
 
       // A missing or disabled command leaves the report closed without any error.
       if (command == null)

@@ -222,7 +222,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
             {
                 return;
             }
-            ICommand report = ApplicationCommand.Create("SetupReport", true);
+            ICommand report = ApplicationCommand.Create("OpenTPSInstrumentSetupReport", true);
             SetupsReportParameters reportParameters = CommandParametersFactory.NewSetupsReportCommandParameter(UpdateSetupsWizardContext.DocumentContext, reportDescription.Name, setups);
             if (report != null && report.CanExecute(reportParameters))
             {

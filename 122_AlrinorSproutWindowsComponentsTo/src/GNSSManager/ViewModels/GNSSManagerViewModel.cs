@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
                 // CanExecute is checked first so a disallowed command is skipped silently instead
                 // of executing.
-                downloadGNSSDataCommand = (ICommand)Alrinor.Sprout.Windows.ApplicationCommand.Create(ApplicationCommandKeys.GNSSDownload, true);
+                downloadGNSSDataCommand = (ICommand)Alrinor.Sprout.Windows.ApplicationCommand.Create("DownloadGNSSData", true);
                 if (downloadGNSSDataCommand.CanExecute(downloadGNSSDataCommandParameters))
                 {
                     downloadGNSSDataCommand.Execute(downloadGNSSDataCommandParameters);
