@@ -213,7 +213,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             return new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(reportDescription.MenuItemName,
                                                                                 reportDescription.Name,
                                                                                 "Menu16",
-                                                                                ApplicationCommand.Create("ShowApplicationReport", false),
+                                                                                ApplicationCommand.Create("OpenLevelApplicationsReport", false),
                                                                                 CommandParametersFactory.NewApplicationsReportCommandParameter(documentContext, reportDescription.Name, applications))
                    {
                        ToolTip = reportDescription.ToolTip

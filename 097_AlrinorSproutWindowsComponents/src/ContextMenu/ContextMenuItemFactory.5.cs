@@ -190,7 +190,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 reportDescription.MenuItemName,
                 reportDescription.Name,
                 ApplicationCommand.Strings.ShowProcessingResult,
-                ApplicationCommand.Create(ApplicationCommand.Names.OpenReport),
+                ApplicationCommand.Create("OpenMvsProcessingReport"),
                 CommandParametersFactory.NewMvsProcessingReportCommandParameters(
                     documentContext,
                     reportDescription.Name,
@@ -243,7 +243,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 Properties.Resources.ContextMenu_MvsProcessing_SummaryReport,
                 ReportCategories.MvsProcessingSummaryReport,
                 ApplicationCommand.Strings.ShowProcessingResult,
-                ApplicationCommand.Create(ApplicationCommand.Names.OpenReport),
+                ApplicationCommand.Create("OpenMvsProcessingReport"),
                 CommandParametersFactory.NewMvsProcessingReportCommandParameters(
                     documentContext,
                     ReportCategories.MvsProcessingSummaryReport,
@@ -270,7 +270,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 reportDescription.MenuItemName,
                 reportDescription.Name,
                 ApplicationCommand.Strings.ShowNetworkAdjustmentResult,
-                ApplicationCommand.Create(ApplicationCommand.Names.OpenReport),
+                ApplicationCommand.Create("OpenNetworkAdjustmentReport"),
                 CommandParametersFactory.NewAdjustmentReportCommandParameter(documentContext, reportDescription.Name, adjustmentResult));
             // The tooltip from the report description is applied after the entry is built,
             // replacing the one the constructor set.
@@ -370,7 +370,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 reportDescription.MenuItemName,
                 reportDescription.Name,
                 ApplicationCommand.Strings.ShowProcessingResult,
-                ApplicationCommand.Create(ApplicationCommand.Names.OpenReport),
+                ApplicationCommand.Create("OpenPointsReport"),
                 CommandParametersFactory.NewPointsReportCommandParameter(
                     documentContext,
                     reportDescription.Name,
@@ -395,12 +395,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // Same shape as the network adjustment report entry, but the command parameters come
             // from the preanalysis factory and the tooltip string is the preanalysis one. Both
-            // entries open through the OpenReport command and differ only in their parameters.
+            // entries open through the adjustment report command registered for their kind of result.
             var result = new ContextMenuItemViewModel(
                 reportDescription.MenuItemName,
                 reportDescription.Name,
                 ApplicationCommand.Strings.ShowPreAnalysisResult,
-                ApplicationCommand.Create(ApplicationCommand.Names.OpenReport),
+                ApplicationCommand.Create("OpenPreAnalysisAdjustmentReport"),
                 CommandParametersFactory.NewAdjustmentReportCommandParameter(documentContext, reportDescription.Name, adjustmentResult));
             SetContextMenuToolTip(result, reportDescription.ToolTip);
 

@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 reportDescription.MenuItemName,
                 reportDescription.Name,
                 ApplicationCommand.Strings.ShowProcessingResult,
-                ApplicationCommand.Create(ApplicationCommand.Names.OpenReport),
+                ApplicationCommand.Create("OpenMvsProcessingReport"),
                 CommandParametersFactory.NewMvsProcessingReportCommandParameters(
                     documentContext,
                     reportDescription.Name,

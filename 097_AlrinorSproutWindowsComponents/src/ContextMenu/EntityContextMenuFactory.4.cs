@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 #if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSIntervals", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSIntervals, @"ContextMenu_TreeElement_Report_GNSSIntervals", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.GNSSIntervals(gnssIntervals)), ReportCatalogCommandClient.Instance));
 #else
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSIntervals", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewGNSSIntervalsReportCommandParameter(context, report.Name, gnssIntervals)));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSIntervals", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create("OpenGNSSIntervalReport"), CommandParametersFactory.NewGNSSIntervalsReportCommandParameter(context, report.Name, gnssIntervals)));
 #endif
     }
     
@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 #if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSPlannings", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSPlannings, @"ContextMenu_TreeElement_Report_GNSSPlannings", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.GNSSPlannings(gnssPlannings)), ReportCatalogCommandClient.Instance));
 #else
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSPlannings", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewGNSSPlanningsReportCommandParameter(context, report.Name, gnssPlannings)));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSPlannings", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create("OpenGNSSPlanningReport"), CommandParametersFactory.NewGNSSPlanningsReportCommandParameter(context, report.Name, gnssPlannings)));
 #endif
     }
 
@@ -163,7 +163,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 #if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSBaselinesResult, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, domainItemViewModels), ReportCatalogCommandClient.Instance));
 #else
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(context.MenuItemName, context.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewGNSSProcessingReportCommandParameters(adc, context.Name, gnssProcessingResult, domainItemViewModels)));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(context.MenuItemName, context.Name, ImageKeys.GenericReport, ApplicationCommand.Create("GNSS_GNSSProcessingReport"), CommandParametersFactory.NewGNSSProcessingReportCommandParameters(adc, context.Name, gnssProcessingResult, domainItemViewModels)));
 #endif
     }
     
@@ -176,7 +176,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 #if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSBaselinesResult, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, gnssPositions), ReportCatalogCommandClient.Instance));
 #else
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(context.MenuItemName, context.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewGNSSProcessingReportCommandParameters(adc, context.Name, gnssProcessingResult, gnssPositions)));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(context.MenuItemName, context.Name, ImageKeys.GenericReport, ApplicationCommand.Create("GNSS_GNSSProcessingReport"), CommandParametersFactory.NewGNSSProcessingReportCommandParameters(adc, context.Name, gnssProcessingResult, gnssPositions)));
 #endif
     }
     
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 #if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSResultsPerBaseline", (adc, context) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSResultsPerBaseline, @"ContextMenu_TreeElement_Report_GNSSResultsPerBaseline", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, domainItemViewModels), ReportCatalogCommandClient.Instance));
 #else
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSResultsPerBaseline", (adc, context) => new ContextMenuItemViewModel(context.MenuItemName, context.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewGNSSProcessingBaselinesReportCommandParameters(adc, context.Name, gnssProcessingResult, domainItemViewModels)));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSResultsPerBaseline", (adc, context) => new ContextMenuItemViewModel(context.MenuItemName, context.Name, ImageKeys.GenericReport, ApplicationCommand.Create("GNSS_GNSSProcessingBaselinesReport"), CommandParametersFactory.NewGNSSProcessingBaselinesReportCommandParameters(adc, context.Name, gnssProcessingResult, domainItemViewModels)));
 #endif
     }
 
@@ -194,7 +194,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 #if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_ImagePoints", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_ImagePoints, @"ContextMenu_TreeElement_Report_ImagePoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.ImagePoints(technicalPoints)), ReportCatalogCommandClient.Instance));
 #else
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_ImagePoints", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewImagePointsReportCommandParameter(context, report.Name, technicalPoints)));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_ImagePoints", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create("OpenImageReport"), CommandParametersFactory.NewImagePointsReportCommandParameter(context, report.Name, technicalPoints)));
 #endif
     }
     
@@ -208,7 +208,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 #if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LevelResult", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_LevelResults, @"ContextMenu_TreeElement_Report_LevelResult", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.LevelResult(applications)), ReportCatalogCommandClient.Instance));
 #else
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LevelResult", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewApplicationsReportCommandParameter(context, report.Name, applications)));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LevelResult", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create("OpenLevelApplicationsReport"), CommandParametersFactory.NewApplicationsReportCommandParameter(context, report.Name, applications)));
 #endif
     }
     
@@ -222,7 +222,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 #if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LinesAndAreas", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_LinesAndAreas, @"ContextMenu_TreeElement_Report_LinesAndAreas", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.LinesAndAreas(features)), ReportCatalogCommandClient.Instance));
 #else
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LinesAndAreas", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewFeaturesReportCommandParameter(context, report.Name, features)));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LinesAndAreas", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create("OpenLineAreaReport"), CommandParametersFactory.NewFeaturesReportCommandParameter(context, report.Name, features)));
 #endif
     }
     
@@ -272,7 +272,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 #if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityLoop", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_AdjustmentPointQualityLoop, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityLoop", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.AdjustmentPointQualityLoop(adjustmentResult)), ReportCatalogCommandClient.Instance));
 #else
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityLoop", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewAdjustmentReportCommandParameter(context, report.Name, adjustmentResult)));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityLoop", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create("ShowAdjustmentReport"), CommandParametersFactory.NewAdjustmentReportCommandParameter(context, report.Name, adjustmentResult)));
 #endif
     }
     

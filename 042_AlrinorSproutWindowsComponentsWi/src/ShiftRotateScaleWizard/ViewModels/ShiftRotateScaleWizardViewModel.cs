@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
             // opened.
             if (this.shiftRotateScaleWizardContext.ShiftRotateScaleResult != null)
             {
-                var openReportCommand = ApplicationCommand.Create(ApplicationCommand.Names.OpenReport, true);
+                var openReportCommand = ApplicationCommand.Create("OpenShiftRotateScaleReport", true);
 
                 var parameters = CommandParametersFactory.NewShiftRotateScaleReportCommandParameter(this.shiftRotateScaleWizardContext, reportDescription.Name, this.shiftRotateScaleWizardContext.ShiftRotateScaleResult);
 
