@@ -107,7 +107,6 @@ namespace Alrinor.Sprout.Windows.Components
     {
         public const string AddBoundariesToSurface = "AddBoundariesToSurface";
         public const string AddBreaklineToSurface = Contracts.ApplicationCommandKeys.AddBreaklineToSurface;
-        public const string AddPointToFeature = "AddPointToFeature";
         public const string AssignBoundariesToSurface = Contracts.ApplicationCommandKeys.AddBoundaryToSurface;
         public const string ConvertLine = Contracts.ApplicationCommandKeys.ConvertToLine;
         public const string ConvertSplineSegment = Contracts.ApplicationCommandKeys.ConvertToSpline;
@@ -134,10 +133,8 @@ namespace Alrinor.Sprout.Windows.Components
         public const string AddToReferenceStationFavourites = "AddGNSSReferenceStationToFavourites";
         public const string CenterToGNSSReferenceStation = Contracts.ApplicationCommandKeys.GNSSReferenceStationCenterTo;
         public const string DownloadGNSSData = "DownloadGNSSData";
-        public const string ProcessGNSSBaseline = "ProcessGNSSBaseline";
         public const string RemoveFromReferenceStationFavourites = "RemoveGNSSReferenceStationFromFavourites";
         public const string RemoveGNSSProcessing = Contracts.ApplicationCommandKeys.ClearGNSSProcessingResult;
-        public const string SetReferenceProcessingMode = "SetReferenceProcessingMode";
         public const string StoreGNSSProcessing = Contracts.ApplicationCommandKeys.StoreGNSSProcessingResult;
     }
 

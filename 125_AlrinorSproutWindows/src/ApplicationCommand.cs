@@ -120,7 +120,6 @@ namespace Alrinor.Sprout.Windows
             public const string HandleMarkedGroundControlPoints = "HandleMarkedGroundControlPoints";
             public const string OpenDocument = "OpenDocument";
             public const string OpenFolder = "OpenFolder";
-            public const string OpenReport = "OpenReport";
             public const string ReduceClouds = "ReduceClouds";
             public const string RemoveRelativeOrientation = "RemoveRelativeOrientation";
             public const string SaveReportAs = "SaveReportAs";
