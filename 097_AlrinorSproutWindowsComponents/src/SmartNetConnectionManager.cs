@@ -20,7 +20,7 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
-        private static readonly HashSet<string> SmartNetClientNames = new HashSet<string>(StringComparer.InvariantCultureIgnoreCase);
+        private static readonly HashSet<string> SmartNetClientNames = new HashSet<string>(new[] { Alrinor.Sprout.Dom.Gnss.GNSSDataProvider.SmartNet, Alrinor.Sprout.Dom.Gnss.GNSSDataProvider.SmartNetOnPremise }, StringComparer.InvariantCultureIgnoreCase);
 
         private readonly Dictionary<string, SmartNetClientContext> smartNetClients;
         #endregion Fields
@@ -43,7 +43,7 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
         /// </summary>
         /// <returns></returns>
         /// <summary>
-        /// Tells whether the provider is one of the SmartNet clients this manager has connected.
+        /// Tells whether the provider is one of the SmartNet providers this manager serves.
         /// </summary>
         public bool CheckIsSmartNet(string gnssDataProvider) {
             return gnssDataProvider != null && SmartNetClientNames.Contains(gnssDataProvider);

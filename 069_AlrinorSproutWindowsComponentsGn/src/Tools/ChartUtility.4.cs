@@ -72,7 +72,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 				chartDataItemCollection2.Label = keyValuePair.Key.NumberString();
 				chartDataItemCollection2.IsEditable = false;
 				chartDataItemCollection2.Tag = keyValuePair.Key;
-				GenericNullablePairSampling genericNullablePairSampling = new GenericNullablePairSampling(num3, chartDataItemCollection2, isValidValue, isContinuousValue, isContinuousEpoch, isValidValue, isAboveCutOffAngle, isContinuousEpoch);
+				// The sampler takes skip and gap tests: each keep test is handed on negated.
+				GenericNullablePairSampling genericNullablePairSampling = new GenericNullablePairSampling(num3, chartDataItemCollection2, (x, p) => !isValidValue(x, p), (x, p) => !isContinuousValue(x, p), (t, p) => !isContinuousEpoch(t, p), (y, p) => !isValidValue(y, p), (y, p) => !isAboveCutOffAngle(y, p), (t, p) => !isContinuousEpoch(t, p));
 				foreach (GNSSElevationAzimuth gnsselevationAzimuth in keyValuePair.Value)
 				{
 					// Only samples with positive visibility supply plotted degree values; other

@@ -56,6 +56,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
     internal sealed partial class GenericNullablePairSampling
     {
-        internal object Collection => this.chartDataItemCollection;
+        // Written out with its last pending sample, as the other charts take theirs.
+        internal object Collection => this.GetSampledChartDataItemCollection();
     }
 }

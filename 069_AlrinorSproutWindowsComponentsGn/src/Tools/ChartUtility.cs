@@ -71,12 +71,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
             // A time gap longer than MaximumConnectionTime hours between samples is passed to the
             // sampler as the connection limit.
-            Func<DateTime, DateTime, bool> limit = (prev, curr) => curr - prev > TimeSpan.FromHours(ChartHelper.MaximumConnectionTime);
+            Func<DateTime, DateTime, bool> limit = (curr, prev) => curr - prev > TimeSpan.FromHours(ChartHelper.MaximumConnectionTime);
 
             // It is assumed that satellite azimuth values typically change in a steady smooth manner from epoch to epoch. 
             // A significant step in the azimuth may be a sign of a data inconsistency - this can be observed on raw data, 
             // e.g. where satellite switching occurred and the rover is still using the previous master as a reference.
-            Func<double, double, bool> singleAzimuthfilter = (prev, curr) => System.Math.Abs(curr - prev) <= ChartHelper.MaximumVisibilityAzimuthJumpAngle;
+            Func<double, double, bool> singleAzimuthfilter = (prev, curr) => System.Math.Abs(curr - prev) > ChartHelper.MaximumVisibilityAzimuthJumpAngle;
 
             ISet<GNSSSatelliteId> disabledSatellites;
             // A missing parameter set or a null DisabledSatellites list both mean that no

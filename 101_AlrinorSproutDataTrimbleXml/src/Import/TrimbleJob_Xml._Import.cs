@@ -496,7 +496,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 if (result == null)
                     result = new ImportResult();
 
-                result.Exception = catchedException;
+                // The file's import catches its own errors into the result; keep that error.
+                result.Exception = catchedException ?? result.Exception;
 
                 if (result.DataSource == null)
                     result.DataSource = new DataSource()

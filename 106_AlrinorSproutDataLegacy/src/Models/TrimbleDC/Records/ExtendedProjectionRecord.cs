@@ -193,17 +193,17 @@ internal sealed partial class ExtendedProjectionRecord : ProjectionRecord
 		sb.Append(TypeCode.PadRight(2));
 		sb.Append((DerivationCode ?? string.Empty).PadRight(2));
 		sb.Append(Conversion.ToString(Type));
-		// A NaN value is written as seven spaces, not sixteen, so every later field shifts left
-		// and no longer lines up with the offsets Parse reads.
-		sb.Append(double.IsNaN(Latitude) ? "       " : Conversion.ToString(Latitude, 16));
-		sb.Append(double.IsNaN(Longitude) ? "       " : Conversion.ToString(Longitude, 16));
-		sb.Append(double.IsNaN(OriginHeight) ? "       " : Conversion.ToString(OriginHeight, 16));
-		sb.Append(double.IsNaN(OriginNorth) ? "       " : Conversion.ToString(OriginNorth, 16));
-		sb.Append(double.IsNaN(OriginEast) ? "       " : Conversion.ToString(OriginEast, 16));
-		sb.Append(double.IsNaN(OriginElevation) ? "       " : Conversion.ToString(OriginElevation, 16));
-		sb.Append(double.IsNaN(ScaleFactor) ? "       " : Conversion.ToString(ScaleFactor, 16));
-		sb.Append(double.IsNaN(Orientation1) ? "       " : Conversion.ToString(Orientation1, 16));
-		sb.Append(double.IsNaN(Orientation2) ? "       " : Conversion.ToString(Orientation2, 16));
+		// A NaN value is written as sixteen spaces, the field's width, so the later fields stay
+		// where Parse reads them.
+		sb.Append(double.IsNaN(Latitude) ? "                " : Conversion.ToString(Latitude, 16));
+		sb.Append(double.IsNaN(Longitude) ? "                " : Conversion.ToString(Longitude, 16));
+		sb.Append(double.IsNaN(OriginHeight) ? "                " : Conversion.ToString(OriginHeight, 16));
+		sb.Append(double.IsNaN(OriginNorth) ? "                " : Conversion.ToString(OriginNorth, 16));
+		sb.Append(double.IsNaN(OriginEast) ? "                " : Conversion.ToString(OriginEast, 16));
+		sb.Append(double.IsNaN(OriginElevation) ? "                " : Conversion.ToString(OriginElevation, 16));
+		sb.Append(double.IsNaN(ScaleFactor) ? "                " : Conversion.ToString(ScaleFactor, 16));
+		sb.Append(double.IsNaN(Orientation1) ? "                " : Conversion.ToString(Orientation1, 16));
+		sb.Append(double.IsNaN(Orientation2) ? "                " : Conversion.ToString(Orientation2, 16));
 		// Each flag is written as its integer value; a value above 9 would take two characters and
 		// shift the file names.
 		sb.Append(((int)OriginCenter).ToString(CultureInfo.InvariantCulture));
