@@ -1,26 +1,23 @@
 using System;
-using System.ComponentModel.Composition.Hosting;
 using Alrinor.Sprout.Core.Modularity;
-using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Persistence.KeyValue;
 using Alrinor.Sprout.Remoting;
 using Alrinor.Sprout.Remoting.Mmf;
 using ServiceHosting;
+using Xunit;
 
 namespace Alrinor.Sprout.Geomatics.Mvs.Host.Tests
 {
-    // The MVS host as its main module sets it up (Initialize, then the asset service host's
-    // services), with the memory-mapped-file transport on both ends and a persistence provider
-    // for the serializer, which the host's hidden module list would otherwise load.
+    // The MVS host composed by its own bootstrapper, then set up as its main module does it
+    // (Initialize, then the asset service host's services), with the memory-mapped-file transport
+    // for the test's clients.
     public sealed class HostFixture : IDisposable
     {
+        private readonly MvsHostBootstrapper bootstrapper;
+
         public HostFixture()
         {
-            var locator = new ServiceLocator(new CompositionContainer(new AggregateCatalog()));
-            ServiceProvider.SetProvider(() => locator);
-            locator.RegisterExport<IPersistenceProvider>(new SerializerOnlyProvider());
-            locator.RegisterExport<ITransportChannelFactory>(new MmfTransportChannelFactory());
-            locator.RegisterExport<IServiceHostFactory>(new MmfServiceHostFactory());
+            this.bootstrapper = Compose();
+            ServiceProvider.Current.RegisterExport<ITransportChannelFactory>(new MmfTransportChannelFactory());
 
             new MvsHostModule().Initialize();
             this.Host = new AssetServiceHost();
@@ -32,17 +29,23 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Host.Tests
 
         public DefaultClientFactoryProvider Clients { get; }
 
+        // The host's start as Program.Main runs it: the bootstrapper composes its own assembly, its
+        // registrations and the modules folder beside the program, then finds no main module, as
+        // the module names it admits are hidden strings. Its module search pattern is hidden too
+        // (none is decoded): the test names the modules' files itself. Left undisposed, the
+        // bootstrapper's composition serves ServiceProvider.Current.
+        internal static MvsHostBootstrapper Compose()
+        {
+            var bootstrapper = new MvsHostBootstrapper { ModuleSearchPattern = "*.dll" };
+            Assert.Equal("There must be one and only one main module.", Assert.Throws<ModularityException>(bootstrapper.Run).Message);
+            return bootstrapper;
+        }
+
         public void Dispose()
         {
             this.Clients.Dispose();
             this.Host.StopServices();
-        }
-
-        private sealed class SerializerOnlyProvider : PersistenceProviderBase
-        {
-            public override IEntityManagerFactory GetFactory(EntityManagerFactoryKind factoryKind, string connectionString, string path) => throw new NotSupportedException();
-
-            public override IStorageServices GetStorageServices() => throw new NotSupportedException();
+            this.bootstrapper.Dispose();
         }
     }
 }

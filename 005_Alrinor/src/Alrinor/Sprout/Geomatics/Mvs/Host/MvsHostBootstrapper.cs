@@ -4,12 +4,14 @@ using System.ComponentModel.Composition.Hosting;
 using Caliburn.Micro;
 
 using Alrinor.Sprout.Core.Modularity;
+using Alrinor.Sprout.Remoting;
+using Alrinor.Sprout.Remoting.Mmf;
 
 namespace Alrinor.Sprout.Geomatics.Mvs.Host
 {
 	/// <summary>
-	/// Host bootstrapper that loads only the listed modules and exposes a single event aggregator
-	/// to composition.
+	/// Host bootstrapper that loads only the listed modules and exposes a single event aggregator and
+	/// the service host factory to composition.
 	/// </summary>
 	public sealed class MvsHostBootstrapper : SproutBootstrapper
 	{
@@ -42,6 +44,9 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Host
 			// Runs after the base registrations, so parts composed later receive this one
 			// aggregator instance.
 			AttributedModelServices.ComposeExportedValue<IEventAggregator>((CompositionContainer)base.Container, (IEventAggregator)new Caliburn.Micro.EventAggregator());
+			// The service host factory the asset service host imports when its services start: 013's
+			// memory-mapped-file host, the one transport the program holds.
+			AttributedModelServices.ComposeExportedValue<IServiceHostFactory>((CompositionContainer)base.Container, new MmfServiceHostFactory());
 		}
 
 		internal static string LookupString(int index)
