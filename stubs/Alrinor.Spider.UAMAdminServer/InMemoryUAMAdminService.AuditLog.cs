@@ -61,6 +61,14 @@ namespace Alrinor.Spider.UAMAdminServer
 			if (entry.Category == LogCategory.DistributionChannels) entry.DistributionChannelId = number;
 			if (entry.Category == LogCategory.Packages) entry.PackageId = number;
 			if (entry.Category == LogCategory.IndividualUsers) entry.SubscriptionOwnerId = number;
+			if (entry.Category == LogCategory.Subscriptions || entry.Category == LogCategory.SiteLicenses)
+			{
+				// The subscription's user (or group) and package, as the call names them or its subject holds them.
+				int? Named(string name) => (int?)args.Where((a, i) => string.Equals(parameters[i].Name, name, StringComparison.OrdinalIgnoreCase)).FirstOrDefault()
+					?? (int?)subject?.GetType().GetProperty(name)?.GetValue(subject);
+				entry.SubscriptionOwnerId = Named(entry.Category == LogCategory.Subscriptions ? "UserId" : "UserGroupId");
+				entry.PackageId = Named("ServicePackageId");
+			}
 			lock (_lock) _auditLog.Add(entry);
 		}
 	}

@@ -27,6 +27,15 @@ namespace Alrinor.Spider.UAMAdminServer
 			}
 		}
 
+		/// <summary>
+		/// The pages as the mobile web site lists them, in sort order.
+		/// </summary>
+		public IList<MobileSiteInfo> MobileGetSites(string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _mobileSites.Select(x => Copy(x.Info)).ToList();
+		}
+
 		public IList<MobileSiteModel> GetPredefinedMobileWebSites(string sessionToken)
 		{
 			SessionUser(sessionToken);

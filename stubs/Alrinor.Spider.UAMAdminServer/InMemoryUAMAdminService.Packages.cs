@@ -1,6 +1,6 @@
 // Stands in for the Spider server's UAM admin service: service packages and products, from the
 // same in-memory store (see InMemoryUAMAdminService.cs). The host sets up the first ones (AddPackage,
-// AddProduct); the frontend reads them and adds, edits and deletes packages.
+// AddProduct); the frontend reads them and adds, edits and deletes packages and products.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,6 +37,64 @@ namespace Alrinor.Spider.UAMAdminServer
 				return product;
 			}
 		}
+
+		/// <summary>
+		/// A product added through the frontend (a custom product) gets the next id.
+		/// </summary>
+		public void AddProduct(Product product, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				product.Id = _products.Count == 0 ? 1 : _products.Max(x => x.Id) + 1;
+				_products.Add(product);
+				LinkProduct(product);
+			}
+		}
+
+		public void ModifyProduct(Product product, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var index = _products.FindIndex(x => x.Id == product.Id);
+				if (index < 0) throw new KeyNotFoundException("No product " + product.Id);
+				_products[index] = product;
+				LinkProduct(product);
+			}
+		}
+
+		/// <summary>
+		/// A product that a package holds stays.
+		/// </summary>
+		public void DeleteProduct(int productId, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				if (_packages.Any(x => x.Members != null && x.Members.Any(m => m.Id == productId)))
+					throw new SbcFaultException("The product is part of a package", Product.CannotDeleteProduct);
+				_products.RemoveAll(x => x.Id == productId);
+			}
+		}
+
+		/// <summary>
+		/// The packages that the product names hold it, the others don't.
+		/// </summary>
+		private void LinkProduct(Product product)
+		{
+			foreach (var package in _packages)
+			{
+				package.Members = (package.Members ?? new List<ServicePackageIndexMember>()).Where(m => m.Id != product.Id).ToList();
+				if ((product.ServicePackagesIds ?? new int[0]).Contains(package.Id))
+					package.Members.Add(Member(product));
+			}
+		}
+
+		private static ServicePackageIndexMember Member(Product p) => new ServicePackageIndexMember
+		{
+			Id = p.Id, ProductName = p.ProductName, ProductHostName = p.HostName, ProductType = p.ProductType, Status = p.Status
+		};
 
 		public MultipleResult<ServicePackageIndexDto> GetServicePackages(string sessionToken, WcfQueryDetails queryDetails)
 		{
@@ -109,10 +167,7 @@ namespace Alrinor.Spider.UAMAdminServer
 			package.DistributionChannelIds = (x.DistributionChannelIds ?? new int[0]).ToList();
 			package.MaxConsumers = x.MaxConsumers;
 			package.MaxSimultaneousConsumerConnections = x.MaxSimultaneousConsumerConnections;
-			package.Members = _products.Where(p => (x.Products ?? new int[0]).Contains(p.Id)).Select(p => new ServicePackageIndexMember
-			{
-				Id = p.Id, ProductName = p.ProductName, ProductHostName = p.HostName, ProductType = p.ProductType, Status = p.Status
-			}).ToList();
+			package.Members = _products.Where(p => (x.Products ?? new int[0]).Contains(p.Id)).Select(Member).ToList();
 			package.Regions = _regions.Values.Where(r => (x.RegionsIds ?? new int[0]).Contains(r.Id)).ToList();
 		}
 

@@ -4,8 +4,10 @@
 // of the contract throws NotSupportedException. It runs in-process only: no net.tcp host.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 
 namespace Alrinor.Spider.UAMAdminServer
@@ -22,7 +24,8 @@ namespace Alrinor.Spider.UAMAdminServer
 		private readonly List<UserContactFormEntry> _contactFormEntries = new List<UserContactFormEntry>();
 
 		/// <summary>
-		/// The user form's fields: the fixed ones under their field ids, the optional ones after.
+		/// The user form's fields: the fixed ones under their field ids, the optional ones after,
+		/// each as long as a new field of the registration form (30).
 		/// </summary>
 		private static readonly string[] ContactFormLabels =
 		{
@@ -30,9 +33,12 @@ namespace Alrinor.Spider.UAMAdminServer
 			"Mobile phone", "JobTitle", UserContactFormEntry.FieldLabelNtripUsername, UserContactFormEntry.FieldLabelNtripPassword
 		};
 
+		/// <summary>
+		/// The server's settings; its NTRIP caster is the users' default caster.
+		/// </summary>
 		public IDictionary<string, string> Configurations { get; } = new Dictionary<string, string>
 		{
-			["FrontendUrl"] = "http://127.0.0.1:5000/"
+			["FrontendUrl"] = "http://127.0.0.1:5000/", [ConfigurationEntity.NtripCasterHostPortKey] = "127.0.0.1:2101"
 		};
 
 		/// <summary>
@@ -51,7 +57,7 @@ namespace Alrinor.Spider.UAMAdminServer
 				var isFixed = id <= UserContactFormEntry.FieldIdEmailAddress || id == UserContactFormEntry.FieldIdCompany;
 				_contactFormEntries.Add(new UserContactFormEntry
 				{
-					Id = id, Label = ContactFormLabels[i], OriginalLabel = ContactFormLabels[i], IsPublished = true,
+					Id = id, Label = ContactFormLabels[i], OriginalLabel = ContactFormLabels[i], IsPublished = true, Length = 30,
 					Type = isFixed ? UserContactFormEntryType.Static : UserContactFormEntryType.DropDownList
 				});
 			}
@@ -64,6 +70,7 @@ namespace Alrinor.Spider.UAMAdminServer
 			user.Password = password;
 			user.Privileges = privileges;
 			user.Status = UserStatus.Active;
+			user.RegistrationDate = DateTime.Now;
 			lock (_lock)
 			{
 				user.Id = _users.Count == 0 ? 1 : _users.Keys.Max() + 1;
@@ -134,10 +141,25 @@ namespace Alrinor.Spider.UAMAdminServer
 			};
 		}
 
+		/// <summary>
+		/// A copy, as a server reached over WCF hands out: what the caller changes is stored only
+		/// when it saves the user.
+		/// </summary>
 		public WcfUser GetUser(int userId, string sessionToken)
 		{
 			if (UserOf(sessionToken) == null) throw new UnauthorizedAccessException("No active session");
-			lock (_lock) return _users.TryGetValue(userId, out var user) ? user : null;
+			lock (_lock) return _users.TryGetValue(userId, out var user) ? Copy(user) : null;
+		}
+
+		private static T Copy<T>(T value)
+		{
+			var serializer = new DataContractSerializer(typeof(T));
+			using (var stream = new MemoryStream())
+			{
+				serializer.WriteObject(stream, value);
+				stream.Position = 0;
+				return (T)serializer.ReadObject(stream);
+			}
 		}
 
 		/// <summary>
@@ -256,6 +278,16 @@ namespace Alrinor.Spider.UAMAdminServer
 				if (!_users.ContainsKey(user.Id)) throw new KeyNotFoundException("No user " + user.Id);
 				_users[user.Id] = user;
 			}
+		}
+
+		/// <summary>
+		/// A user's own save: stored as ModifyUser stores it, and the operators are notified (see
+		/// SendEmailToSbcOperators).
+		/// </summary>
+		public void ModifyUserAndNotifyAdmin(WcfUser user, string sessionToken)
+		{
+			ModifyUser(user, null, null, sessionToken);
+			SendEmailToSbcOperators("User " + user.UserName + " changed", null, null, sessionToken);
 		}
 
 		public bool DeleteUser(int userId, string sessionToken)

@@ -49,7 +49,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 		public void Dispose() => Host.Dispose();
 	}
 
-	public sealed class FrontendHostTests : IClassFixture<FrontendHost>
+	public sealed partial class FrontendHostTests : IClassFixture<FrontendHost>
 	{
 		private readonly int _port;
 

@@ -256,7 +256,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             }
 
             // Dealer and dealer supporter roles must be attached to a dealer.
-            if ((userToValidate.Privileges == UserPrivileges.Dealer || userToValidate.Privileges == UserPrivileges.DealerSupporter) && !userToValidate.DealerId.HasValue)
+            if ((userToValidate.Privileges == UserPrivileges.DealerAdministrator || userToValidate.Privileges == UserPrivileges.DealerSupport) && !userToValidate.DealerId.HasValue)
             {
                 modelErrors.AddModelError("Item1.DealerId", lang.Raw("IDS_USER_PROFILE_ERROR_DEALER_REQUIRED"));
             }
@@ -482,26 +482,26 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                 bool allowed;
                 switch (sessionPrivilege)
                 {
-                    case UserPrivileges.SuperAdministrator:
-                    case UserPrivileges.OperatorUser:
+                    case UserPrivileges.MasterAdmin:
+                    case UserPrivileges.Operator:
                         allowed = true;
                         break;
                     case UserPrivileges.SupportViewer:
-                    case UserPrivileges.DistributionChannelSupporter:
-                    case UserPrivileges.DealerSupporter:
+                    case UserPrivileges.DistributionChannelSupport:
+                    case UserPrivileges.DealerSupport:
                         allowed = false;
                         break;
-                    case UserPrivileges.DistributionChannel:
+                    case UserPrivileges.DistributionChannelAdministrator:
                         allowed = newPrivilege == UserPrivileges.User ||
-                                  newPrivilege == UserPrivileges.DistributionChannel ||
-                                  newPrivilege == UserPrivileges.DistributionChannelSupporter ||
-                                  newPrivilege == UserPrivileges.Dealer ||
-                                  newPrivilege == UserPrivileges.DealerSupporter;
+                                  newPrivilege == UserPrivileges.DistributionChannelAdministrator ||
+                                  newPrivilege == UserPrivileges.DistributionChannelSupport ||
+                                  newPrivilege == UserPrivileges.DealerAdministrator ||
+                                  newPrivilege == UserPrivileges.DealerSupport;
                         break;
-                    case UserPrivileges.Dealer:
+                    case UserPrivileges.DealerAdministrator:
                         allowed = newPrivilege == UserPrivileges.User ||
-                                  newPrivilege == UserPrivileges.Dealer ||
-                                  newPrivilege == UserPrivileges.DealerSupporter;
+                                  newPrivilege == UserPrivileges.DealerAdministrator ||
+                                  newPrivilege == UserPrivileges.DealerSupport;
                         break;
                     default:
                         allowed = newPrivilege == UserPrivileges.User;
@@ -766,10 +766,10 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                             // value is ignored, not rejected.
                             switch (sessionPrivilege)
                             {
-                                case UserPrivileges.SuperAdministrator:
-                                case UserPrivileges.DistributionChannel:
-                                case UserPrivileges.Dealer:
-                                case UserPrivileges.OperatorUser:
+                                case UserPrivileges.MasterAdmin:
+                                case UserPrivileges.DistributionChannelAdministrator:
+                                case UserPrivileges.DealerAdministrator:
+                                case UserPrivileges.Operator:
                                     existingUser.Status = (UserStatus)Enum.Parse(typeof(UserStatus), (string)newValues[key], true);
                                     break;
                                 default: break;
@@ -780,7 +780,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                             // The distribution channel is fixed after creation unless the session
                             // is a super administrator or operator. Convert.ToInt32 throws on
                             // non-numeric input.
-                            if (isNewUser || sessionPrivilege == UserPrivileges.SuperAdministrator || sessionPrivilege == UserPrivileges.OperatorUser)
+                            if (isNewUser || sessionPrivilege == UserPrivileges.MasterAdmin || sessionPrivilege == UserPrivileges.Operator)
                             {
                                 existingUser.DistributionChannelId = Convert.ToInt32((string)newValues[key], CultureInfo.InvariantCulture);
                             }
@@ -798,9 +798,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                             {
                                 switch (sessionPrivilege)
                                 {
-                                    case UserPrivileges.SuperAdministrator:
-                                    case UserPrivileges.DistributionChannel:
-                                    case UserPrivileges.OperatorUser:
+                                    case UserPrivileges.MasterAdmin:
+                                    case UserPrivileges.DistributionChannelAdministrator:
+                                    case UserPrivileges.Operator:
                                         existingUser.DealerId = newDealer;
                                         break;
                                     default: break;
@@ -897,13 +897,13 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             // and global roles drop both the channel and the dealer.
             switch (existingUser.Privileges)
             {
-                case UserPrivileges.DistributionChannel:
-                case UserPrivileges.DistributionChannelSupporter:
+                case UserPrivileges.DistributionChannelAdministrator:
+                case UserPrivileges.DistributionChannelSupport:
                     existingUser.DealerId = null;
                     break;
                 case UserPrivileges.SupportViewer:
-                case UserPrivileges.SuperAdministrator:
-                case UserPrivileges.OperatorUser:
+                case UserPrivileges.MasterAdmin:
+                case UserPrivileges.Operator:
                     existingUser.DistributionChannelId = null;
                     existingUser.DealerId = null;
                     break;
@@ -1182,7 +1182,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             switch (sessionPrivilege)
             {
                 case UserPrivileges.User:
-                case UserPrivileges.Dealer:
+                case UserPrivileges.DealerAdministrator:
                     return;
                 case UserPrivileges.SupportViewer:
                     if (sessionUserId != model.Id)
@@ -1402,12 +1402,12 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             string role;
             switch (roleId)
             {
-                case UserPrivileges.SuperAdministrator: role = lang.Raw("IDS_USER_PRIVILEGES_SUPERADMIN"); break;
+                case UserPrivileges.MasterAdmin: role = lang.Raw("IDS_USER_PRIVILEGES_SUPERADMIN"); break;
                 case UserPrivileges.SupportViewer: role = lang.Raw("IDS_USER_PRIVILEGES_SUPPORTVIEWER"); break;
-                case UserPrivileges.DistributionChannel: role = lang.Raw("IDS_USER_PRIVILEGES_DISTRIBUTION_CHANNEL_ADMINISTRATOR"); break;
-                case UserPrivileges.DistributionChannelSupporter: role = lang.Raw("IDS_USER_PRIVILEGES_DISTRIBUTION_CHANNEL_SUPPORT"); break;
-                case UserPrivileges.Dealer: role = lang.Raw("IDS_USER_PRIVILEGES_DEALER_ADMINISTRATOR"); break;
-                case UserPrivileges.OperatorUser: role = lang.Raw("IDS_USER_PRIVILEGES_OPERATOR"); break;
+                case UserPrivileges.DistributionChannelAdministrator: role = lang.Raw("IDS_USER_PRIVILEGES_DISTRIBUTION_CHANNEL_ADMINISTRATOR"); break;
+                case UserPrivileges.DistributionChannelSupport: role = lang.Raw("IDS_USER_PRIVILEGES_DISTRIBUTION_CHANNEL_SUPPORT"); break;
+                case UserPrivileges.DealerAdministrator: role = lang.Raw("IDS_USER_PRIVILEGES_DEALER_ADMINISTRATOR"); break;
+                case UserPrivileges.Operator: role = lang.Raw("IDS_USER_PRIVILEGES_OPERATOR"); break;
                 default: role = lang.Raw("IDS_USER_PRIVILEGES_USER"); break;
             }
 
@@ -1435,13 +1435,13 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             // roles are blocked only when the consumer limit is exceeded.
             switch (session.UserPrivileges)
             {
-                case UserPrivileges.SuperAdministrator:
+                case UserPrivileges.MasterAdmin:
                     return SbcClmLicenseStatus.ExceedConsumers != clmLicenseStatus;
                 case UserPrivileges.SupportViewer:
                     return SbcClmLicenseStatus.ExceedConsumers != clmLicenseStatus;
-                case UserPrivileges.DistributionChannel:
+                case UserPrivileges.DistributionChannelAdministrator:
                     return SbcClmLicenseStatus.Licensed == clmLicenseStatus;
-                case UserPrivileges.Dealer:
+                case UserPrivileges.DealerAdministrator:
                     return SbcClmLicenseStatus.Licensed == clmLicenseStatus;
                 default:
                     return SbcClmLicenseStatus.ExceedConsumers != clmLicenseStatus;

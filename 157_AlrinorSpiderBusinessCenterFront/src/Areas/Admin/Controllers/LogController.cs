@@ -97,7 +97,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
             switch (log.Category)
             {
                 case LogCategory.Subscriptions:
-                    return Url.Action(action, "Subscriptions", new { log.SubscriptionOwnerId, log.PackageId, urlSearchKey = "Log" });
+                    return Url.Action(action, "Subscriptions", new { userId = log.SubscriptionOwnerId, log.PackageId, urlSearchKey = "Log" });
                 case LogCategory.IndividualUsers:
                     return Url.Action(action, "Individualusers", new { id = log.SubscriptionOwnerId, urlSearchKey = "Log" });
                 case LogCategory.SbcGeneral:
@@ -136,7 +136,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                     // Url.Action escapes as part of that single value.
                     return Url.Action("Index", "SystemSettings", new { urlSearchKey = "Log" + AddSuffixForSettingsCategory(log.ObjectId) });
                 case LogCategory.SiteLicenses:
-                    return Url.Action(action, "GroupSubscriptions", new { log.SubscriptionOwnerId, log.PackageId, urlSearchKey = "Log" });
+                    return Url.Action(action, "GroupSubscriptions", new { userGroupId = log.SubscriptionOwnerId, log.PackageId, urlSearchKey = "Log" });
                 case LogCategory.Dealers:
                     return Url.Action(action, "Dealers", new { id = log.DealerId, urlSearchKey = "Log" });
                 case LogCategory.DistributionChannels:
@@ -152,7 +152,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                         return Url.Action(action, "Individualusers", new { id = log.SubscriptionOwnerId, urlSearchKey = "Log" });
                     }
 
-                    return Url.Action(action, "Subscriptions", new { log.SubscriptionOwnerId, log.PackageId, urlSearchKey = "Log" });
+                    return Url.Action(action, "Subscriptions", new { userId = log.SubscriptionOwnerId, log.PackageId, urlSearchKey = "Log" });
                 case LogCategory.Customers:
                     // The action argument is ignored here, so View and Edit both lead to the same
                     // subscription search.

@@ -407,7 +407,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
 
         [HttpPost]
         [Authorize(Roles = "MasterAdmin, DistributionChannelAdministrator, Operator")]
-        public ActionResult Edit([FromForm] SubscriptionDetailViewModel model, [FromForm] int existingUserId = 0, [FromForm] int? groupId = 0, [FromForm] bool? isRenewed = false, [FromForm] bool? isTerminated = false)
+        // groupId defaults to null: this framework hands an action its parameter's default in place of
+        // a null value, and a default of 0 would send every Save and Close to group 0.
+        public ActionResult Edit([FromForm] SubscriptionDetailViewModel model, [FromForm] int existingUserId = 0, [FromForm] int? groupId = null, [FromForm] bool? isRenewed = false, [FromForm] bool? isTerminated = false)
         {
             // Termination is handled before any validation or activation check. The posted edit
             // fields are not saved.
@@ -509,7 +511,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                 if ((Request.Form.ContainsKey("SaveAndCloseDetailsTab") || Request.Form.ContainsKey("SaveAndCloseRestrictionsTab")) && groupId.HasValue)
                 {
                     return RedirectToAction("View", "GroupSubscriptions",
-                        new { groupId, packageId = model.PackageId, refresh=true, viewByTab = MvcExtensions.GetCurrentTab(HttpContext)});
+                        new { userGroupId = groupId, packageId = model.PackageId, refresh=true, viewByTab = MvcExtensions.GetCurrentTab(HttpContext)});
                 }
 
                 // A plain save reloads the edit page from the stored data so it shows what was
