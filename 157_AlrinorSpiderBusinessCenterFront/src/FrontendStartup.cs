@@ -439,7 +439,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend
                                 routes.MapRoute(
                                     "SEO_Detail",
                                     "spider-business-center",
-                                    new { controller = "Account", action = "Index", area = "Admin" });
+                                    new { controller = "Account", action = "Index", area = "" });
                                 routes.MapRoute(
                                     "CookiePolicy",
                                     "CookiePolicy",

@@ -50,8 +50,10 @@ namespace Alrinor.Spider.BusinessCenter.Frontend
             typeof(Microsoft.AspNetCore.Authentication.IAuthenticationHandlerProvider),
             typeof(Microsoft.AspNetCore.Authentication.IAuthenticationSchemeProvider),
             // The root host registers routing too (newer framework); each branch keeps its own
-            // resolver, which knows the route constraints its MVC adds.
-            typeof(Microsoft.AspNetCore.Routing.IInlineConstraintResolver)
+            // resolver, and the attribute-route builder that uses it, which know the route
+            // constraints its MVC adds (the REST API's apiVersion).
+            typeof(Microsoft.AspNetCore.Routing.IInlineConstraintResolver),
+            typeof(Microsoft.AspNetCore.Routing.Tree.TreeRouteBuilder)
         };
 
         public Startup(IConfiguration configuration)
@@ -125,17 +127,19 @@ namespace Alrinor.Spider.BusinessCenter.Frontend
             // search the content root's Localization folder.
             LocalizationHelper.AdditionalDirectories.Add(Path.Combine(env.ContentRootPath, "Localization"));
 
-            var frontendStartup = new FrontendStartup(services => ConfigureFallbackServices(app.ApplicationServices, services));
-            app.UseBranchWithServices(string.Empty, frontendStartup.ConfigureServices, frontendStartup.Configure);
-
             if (_allInOne)
             {
                 // In all-in-one mode the RTDM endpoint URLs are built from the incoming request.
                 RTDMViewModelExtensions.GetRTDMControlChannelEndpoint = (request, _) => AllInOneStartup.GetRtdmControlChannelUrl(request);
-                RTDMViewModelExtensions.GetRTDMDataChannelEndpoint = (request, _) => AllInOneStartup.GetRtdmControlChannelUrl(request);
+                RTDMViewModelExtensions.GetRTDMDataChannelEndpoint = (request, _) => AllInOneStartup.GetRtdmDataChannelUrl(request);
 
                 AllInOneStartup.Configure((path, configureServices, configure) => app.UseBranchWithServices(path, configureServices, configure), services => ConfigureFallbackServices(app.ApplicationServices, services));
             }
+
+            // The frontend branch at the empty path is terminal (it takes every path), so it is
+            // mounted after the all-in-one branches.
+            var frontendStartup = new FrontendStartup(services => ConfigureFallbackServices(app.ApplicationServices, services));
+            app.UseBranchWithServices(string.Empty, frontendStartup.ConfigureServices, frontendStartup.Configure);
         }
     }
 }

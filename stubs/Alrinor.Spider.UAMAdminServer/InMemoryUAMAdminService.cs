@@ -111,7 +111,8 @@ namespace Alrinor.Spider.UAMAdminServer
 					DisplayName = user.UserName,
 					Privileges = (int)user.Privileges,
 					SessionToken = token,
-					CredentialId = user.CredentialId
+					CredentialId = user.CredentialId,
+					HasArticlesInShop = _packages.Any(x => x.Status == ServicePackageStatus.ActiveAndPublished)
 				};
 			}
 		}

@@ -34,7 +34,6 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			Host = Program.CreateWebHostBuilder(new[]
 			{
 				"--urls", $"http://127.0.0.1:{Port}", "--SBC:AllInOne=true",
-				$"--SBC:Ports:RtdmControlChannelHttp={Port}", $"--SBC:Ports:RtdmDataChannelHttp={Port}",
 				"--SBC:InMemorySpiderServer:Enabled=true", "--SBC:InMemorySpiderServer:Users:0:UserName=admin",
 				"--SBC:InMemorySpiderServer:Users:0:Password=secret", "--SBC:InMemorySpiderServer:Users:0:Privileges=MasterAdmin",
 				"--SBC:InMemorySpiderServer:Users:1:UserName=anna", "--SBC:InMemorySpiderServer:Users:1:Password=anna-pw", "--SBC:InMemorySpiderServer:Users:1:Privileges=User",

@@ -1,10 +1,13 @@
 using System;
+using System.Linq;
 using Alrinor.Spider.BusinessCenter.FrontendApi;
 using Alrinor.Spider.BusinessCenter.RTDM;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Hosting.Server.Features;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Server.HttpSys;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -30,6 +33,11 @@ namespace Alrinor.Spider.BusinessCenter.AllInOne.Startup
 		{
 			public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) => app =>
 			{
+				// The channels answer on the host's own addresses (the URLs handed to clients are built
+				// from the request), so RTDMService's port check takes the ports the host listens on.
+				foreach (var prefix in app.ServerFeatures.Get<IServerAddressesFeature>()?.Addresses.Select(UrlPrefix.Create) ?? Enumerable.Empty<UrlPrefix>())
+					if (prefix.IsHttps) ServicePorts.RtdmControlChannelHttps = ServicePorts.RtdmDataChannelHttps = (ushort)prefix.PortValue;
+					else ServicePorts.RtdmControlChannelHttp = ServicePorts.RtdmDataChannelHttp = (ushort)prefix.PortValue;
 				app.Map("/SBC/RTDM/Control", RTDMService.Configure);
 				app.Map("/SBC/RTDM/Data", RTDMService.Configure);
 				var server = app.ApplicationServices.GetService<IUAMAdminServiceContract>();
@@ -39,6 +47,8 @@ namespace Alrinor.Spider.BusinessCenter.AllInOne.Startup
 		}
 
 		public static string GetRtdmControlChannelUrl(HttpRequest request) => $"{request.Scheme}://{request.Host}/SBC/RTDM/Control";
+
+		public static string GetRtdmDataChannelUrl(HttpRequest request) => $"{request.Scheme}://{request.Host}/SBC/RTDM/Data";
 
 		/// <summary>
 		/// Mounts each module as a branch with its own services, which fall back to the host's.

@@ -6,7 +6,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
     public sealed partial class ModernMenu
     {
         /// <summary>
-        /// The admin users menu: individual users, user groups, devices and companies.
+        /// The admin users menu: individual users, user groups and devices.
         /// </summary>
         private void BuildUserMenu()
         {
@@ -21,8 +21,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                 {
                     AdminItem("IDS_MENU_ITEM_INDIVIDUAL_USERS", "icon-user", "IndividualUsers", HelpPageUsers, HelpPageUsersSectionIndividualsOverview),
                     AdminItem("IDS_MENU_ITEM_USER_GROUPS", "icon-users4", "UserGroups", HelpPageUsers, HelpPageUsersSectionUserGroupsOverview),
-                    AdminItem("IDS_MENU_ITEM_DEVICES", "icon-mobile", "Devices", HelpPageUsers, HelpPageUsersSectionDevicesOverview),
-                    AdminItem("IDS_MENU_ITEM_COMPANIES", "icon-office", "Companies", HelpPageUsers, null)
+                    AdminItem("IDS_MENU_ITEM_DEVICES", "icon-mobile", "Devices", HelpPageUsers, HelpPageUsersSectionDevicesOverview)
                 }
             });
         }

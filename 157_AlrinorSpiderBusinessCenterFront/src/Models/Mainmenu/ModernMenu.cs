@@ -90,15 +90,15 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
         public const string HelpPageThirdParyLicenses = "ThirdPartyLicensingInfo";
 
         /// <summary>
-        /// Roles for entries that SystemAdmin and SystemObserver can both see.
+        /// Roles for entries that MasterAdmin and SupportViewer can both see.
         /// </summary>
-        private static readonly UserPrivileges[] AllPrivilegesForArea = { UserPrivileges.SystemAdmin, UserPrivileges.SystemObserver};
+        private static readonly UserPrivileges[] AllPrivilegesForArea = { UserPrivileges.MasterAdmin, UserPrivileges.SupportViewer};
 
-        private static readonly UserPrivileges[] MasterLevelPrivileges = { UserPrivileges.SystemAdmin };
+        private static readonly UserPrivileges[] MasterLevelPrivileges = { UserPrivileges.MasterAdmin };
         /// <summary>
         /// Currently identical to MasterLevelPrivileges, and used for most admin-only entries.
         /// </summary>
-        private static readonly UserPrivileges[] MasterLevelPrivilegesExtended = { UserPrivileges.SystemAdmin };
+        private static readonly UserPrivileges[] MasterLevelPrivilegesExtended = { UserPrivileges.MasterAdmin };
 
         public List<MenuItem> MItems { get; set; }
 
@@ -138,11 +138,11 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
 
             if (canSeeAllMenuItems)
             {
-                if (UserPrivileges.EndUser == privileges)
+                if (UserPrivileges.User == privileges)
                 {
                     await BuildUserAreaMenu();
                 }
-                else if (UserPrivileges.EnterpriseSysAdministrator == privileges)
+                else if (UserPrivileges.EnterpriseConsumer == privileges)
                 {
                     await BuildEnterpriseConsumerMenu();
                 }
@@ -163,8 +163,8 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
 
             // This runs regardless of canSeeAllMenuItems. End users and enterprise administrators
             // keep contact and custom entries even when the licence check fails.
-            if (privileges == UserPrivileges.EndUser
-                || UserPrivileges.EnterpriseSysAdministrator == privileges)
+            if (privileges == UserPrivileges.User
+                || UserPrivileges.EnterpriseConsumer == privileges)
             {
 
                 if (!_application.DisableContactForm)
@@ -368,14 +368,13 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
 
         private void BuildSupportShopMenu()
         {
-            // Admin-area shop entry, restricted to SystemAdmin. SystemObserver does not see it,
-            // even though other admin areas allow it.
+            // Admin-area (support) shop entry, for SupportViewer, the one role the shop page lets in.
             var item = new MenuItem
             {
                 Text = Translate("IDS_SHELL_SHOP"),
                 IconClass = "icon-cart5",
                 Url = _urlHelper.Action("Index", "Shop", new {area = "Admin"}),
-                Roles = new[] { UserPrivileges.SystemAdmin },
+                Roles = new[] { UserPrivileges.SupportViewer },
                 HelpPage = HelpPageSubscriptionOrderWizard,
                 Children = new List<MenuItem>
                 {
@@ -617,7 +616,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                         {
                             controller = "Home",
                             action = "CustomMenuPage",
-                            customEntryId = customMenuEntry.Id
+                            id = customMenuEntry.Id
                         }),
                         Roles = new[] { currentUserType },
                         OpenInNewTab = (customMenuEntry.SideNavigationDisplayType & SideNavigationDisplayType.OpenInNewTab) == SideNavigationDisplayType.OpenInNewTab,
@@ -656,7 +655,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                 Text = Translate("IDS_SHELL_SHOP"),
                 IconClass = "icon-cart5",
                 Url = _urlHelper.Action("Index", "Shop", new {area = "User"}),
-                Roles = new[] { UserPrivileges.EndUser },
+                Roles = new[] { UserPrivileges.User },
                 Children = new List<MenuItem>
                 {
                     new MenuItem
@@ -680,7 +679,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                 Text = Translate("IDS_SHELL_CONTACT"),
                 IconClass = "icon-mail4",
                 Url = _urlHelper.Action("Contact", HelpPageNotifications, new {area = "User"}),
-                Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
             };
 
             MItems.Add(item);
@@ -730,7 +729,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                     Text = Translate("IDS_MENU_ITEM_LIVE_STATUS"),
                     IconClass = "icon-location4",
                     Url = "#",
-                    Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                    Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
                 };
 
                 if (renderRoverLiveMenu)
@@ -740,7 +739,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                         Text = Translate("IDS_MENU_ITEM_USAGE_LIVE"),
                         IconClass = "icon-target2",
                         Url = _urlHelper.Action("RoverStatus", "RealTime", new {area = "User"}),
-                        Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                        Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
                     });
                 }
                 
@@ -752,7 +751,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                         Text = Translate("IDS_SHELL_SITESTATUS"),
                         IconClass = "icon-circles",
                         Url = _urlHelper.Action("SiteMap", "SiteMap", new {area = "User"}),
-                        Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                        Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
                     });
                 }
 
@@ -774,7 +773,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                     Text = Translate("IDS_MENU_ITEM_ROVER_CONNECTIONS"),
                     IconClass = "icon-target2",
                     Url = "#",
-                    Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator },
+                    Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer },
                     Children = new List<MenuItem>
                     {
                         new MenuItem
@@ -782,14 +781,14 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                             Text = Translate("IDS_MENU_ITEM_USAGE_REPORTS"),
                             IconClass = "icon-file-stats",
                             Url = _urlHelper.Action("Index", "UsageReports", new {area = "User"}),
-                            Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                            Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
                         },
                         new MenuItem
                         {
                             Text = Translate("IDS_MENU_ITEM_ERROR_LOGS"),
                             IconClass = "icon-stack-text",
                             Url = _urlHelper.Action("Index", "StatusLogs", new {area = "User"}),
-                            Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                            Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
                         }
                     }
                 };
@@ -810,7 +809,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                     Text = Translate("IDS_SHELL_PROFILE"),
                     IconClass = "icon-user",
                     Url = _urlHelper.Action("MyProfile", "IndividualUsers", new {area = "User"}),
-                    Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                    Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
                 }
             };
 
@@ -822,7 +821,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                     Text = Translate("IDS_SHELL_SUBSCRIPTIONS"),
                     IconClass = "icon-certificate",
                     Url = _urlHelper.Action("MySubscriptions", "IndividualUsers", new {area = "User"}),
-                    Roles = new[] { UserPrivileges.EndUser },
+                    Roles = new[] { UserPrivileges.User },
                     Children = new List<MenuItem>
                     {
                         new MenuItem
@@ -844,7 +843,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                    Text = Translate("IDS_REPORTING_CONNECTION_DETAILS_HEADING"),
                    IconClass = "icon-station",
                    Url = _urlHelper.Action("ConnectionDetails", "IndividualUsers", new { area = "User" }),
-                   Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                   Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
                });
             }
             
@@ -854,7 +853,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                 Text = Translate("IDS_MENU_ITEM_ACCOUNT_DETAILS"),
                 IconClass = "icon-user",
                 Url = "#",
-                Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator },
+                Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer },
                 Children = menuItems
             };
 
@@ -886,7 +885,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                 Text = Translate("IDS_MENU_ITEM_POST_PROCESSING"),
                 IconClass = "icon-database",
                 Url = "#",
-                Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
             };
             
             // XPOS Tools and RINEX menu item
@@ -898,7 +897,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                         Text = Translate("IDS_MENU_ITEM_RINEX_DATA"),
                         IconClass = "fa fa-upload",
                         Url = _urlHelper.Action("RinexDataRequest", "Xpos", new {area = "User"}),
-                        Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                        Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
                     });
             }
 
@@ -912,7 +911,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                         Text = Translate("IDS_MENU_ITEM_RINEX_COORDINATE_COMPUTATIONS"),
                         IconClass = "fa fa-cog",
                         Url = _urlHelper.Action("CoordinateComputationRequest", "Xpos", new {area = "User"}),
-                        Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                        Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
                     });
             }
 
@@ -924,7 +923,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                         Text = Translate("IDS_MENU_ITEM_TRANSFORMATION"),
                         IconClass = "icon2-TransformationManagement",
                         Url = _urlHelper.Action("TransformationRequest", "Xpos", new {area = "User"}),
-                        Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                        Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
                     });
             }
 
@@ -938,7 +937,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
                         Text = Translate("IDS_MENU_ITEM_RINEX_RESULT_HISTORY"),
                         IconClass = "fa fa-tasks",
                         Url = _urlHelper.Action("Results", "Xpos", new {area = "User"}),
-                        Roles = new[] { UserPrivileges.EndUser, UserPrivileges.EnterpriseSysAdministrator }
+                        Roles = new[] { UserPrivileges.User, UserPrivileges.EnterpriseConsumer }
                     });
             }
 
