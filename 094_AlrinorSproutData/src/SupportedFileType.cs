@@ -213,6 +213,10 @@ namespace Alrinor.Sprout.Data
         {
             if ( ( (string)pattern ).StartsWith( "^" ) )
                 return new Regex( (string)pattern, RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline );
+            // An extension alone (".dc" or "dc", as ToFileExtension reads it) stands for "*.dc"; an empty
+            // pattern still matches nothing.
+            if ( ( (string)pattern ).StartsWith( "." ) || ( (string)pattern ).Length > 0 && ( (string)pattern ).IndexOfAny( new[] { '*', '.' } ) < 0 )
+                pattern = "*" + ToFileExtension( pattern );
             pattern = ( (string)pattern ).Replace( ".", "\\." );
             if ( ( (string)pattern ).StartsWith( "\\*" ) )
                 pattern = "*" + ( ( (string)pattern ).Substring( 2 ) );

@@ -139,6 +139,12 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 		/// </summary>
 		private ExportResult Export(ICatalogOperationUnit catalogOperationUnit, string codeId, IEnumerable<TechnicalPoint> technicalPoints)
 		{
+			// Points are written by the point writer of ShapeFileExport.6.cs, as lines are by theirs: a record
+			// header before each record, index offsets into the .shp, the columns of GetTechnicalPointFieldDescriptors.
+			return this.Export(typeof(TechnicalPoint), codeId, CodeKind.Point, Resources.Point, this.shapeFileExportOptions.DimensionKind == DimensionKind.XY ? ShapeType.Point : ShapeType.PointZ,
+				(shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, shapefileHeader, dbaseFileHeader) =>
+					this.Write(catalogOperationUnit, technicalPoints, shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, ref shapefileHeader, ref dbaseFileHeader));
+#if OTHER_VERSION // another version of the point writer, which wrote neither record headers nor .shp offsets into the index
 			return this.Export(typeof(TechnicalPoint), codeId, CodeKind.Point, Resources.Point, this.shapeFileExportOptions.DimensionKind == DimensionKind.XY ? ShapeType.Point : ShapeType.PointZ, (shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, shapefileHeader, dbaseFileHeader) =>
 				{
 					if (!technicalPoints.Any())
@@ -230,6 +236,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
 					return true;
 				});
+#endif
 		}
 
 		private IEnumerable<ExportResult> ExportAlignments()

@@ -180,15 +180,15 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
             // A missing position still adds three nulls, so the coordinate columns stay aligned.
             if (localGridPosition != null)
             {
-                // The first column follows the configured coordinate order. With YX, Y is written
-                // first and X second.
-                var firstCoordinate = coordinateOrder == CoordinateOrder.YX
+                // The first column follows the configured coordinate order, as the columns do: the
+                // northing (X) first only with NorthingEasting, else the easting (Y).
+                var firstCoordinate = coordinateOrder != CoordinateOrder.NorthingEasting
                     ? localGridPosition.Y.ToDistanceInUnit(LinearUnit)
                     : localGridPosition.X.ToDistanceInUnit(LinearUnit);
                 // NaN becomes null, so the field is left blank rather than written as a number.
                 values.Add(double.IsNaN(firstCoordinate) ? null : (object)firstCoordinate);
 
-                var secondCoordinate = coordinateOrder == CoordinateOrder.YX
+                var secondCoordinate = coordinateOrder != CoordinateOrder.NorthingEasting
                     ? localGridPosition.X.ToDistanceInUnit(LinearUnit)
                     : localGridPosition.Y.ToDistanceInUnit(LinearUnit);
                 values.Add(double.IsNaN(secondCoordinate) ? null : (object)secondCoordinate);
@@ -213,10 +213,10 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
                 if (quality != null && quality.ComputeStandardDeviations(out sigmaX, out sigmaY, out sigmaZ))
                 {
-                    // The sigmas follow the same YX or XY order as the coordinates, so each
+                    // The sigmas follow the same order as the coordinates, so each
                     // accuracy sits next to its coordinate.
-                    values.Add(coordinateOrder == CoordinateOrder.YX ? sigmaY.ToDistanceInUnit(LinearUnit) : sigmaX.ToDistanceInUnit(LinearUnit));
-                    values.Add(coordinateOrder == CoordinateOrder.YX ? sigmaX.ToDistanceInUnit(LinearUnit) : sigmaY.ToDistanceInUnit(LinearUnit));
+                    values.Add(coordinateOrder != CoordinateOrder.NorthingEasting ? sigmaY.ToDistanceInUnit(LinearUnit) : sigmaX.ToDistanceInUnit(LinearUnit));
+                    values.Add(coordinateOrder != CoordinateOrder.NorthingEasting ? sigmaX.ToDistanceInUnit(LinearUnit) : sigmaY.ToDistanceInUnit(LinearUnit));
                     values.Add(sigmaZ.ToDistanceInUnit(LinearUnit));
                 }
                 else

@@ -447,10 +447,11 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
             // Horizontal and vertical parts are checked separately: a position with only a
             // horizontal component returns true with z still at the sentinel.
+            // A shape's X is the easting and its Y the northing; a position holds the northing first.
             if (localGridPosition.HasXY())
             {
-                x = localGridPosition.GetX().ToDistanceInUnit(this.LinearUnit);
-                y = localGridPosition.GetY().ToDistanceInUnit(this.LinearUnit);
+                x = localGridPosition.GetY().ToDistanceInUnit(this.LinearUnit);
+                y = localGridPosition.GetX().ToDistanceInUnit(this.LinearUnit);
             }
 
             if (localGridPosition.HasZ())

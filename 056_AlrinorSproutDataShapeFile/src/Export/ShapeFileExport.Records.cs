@@ -1,7 +1,7 @@
-// The small record-writer pieces that the point and polygon writers of ShapeFileExport.3.cs name:
-// a dBase row value (object, as DbaseFileWriter.Write(IEnumerable<object>) takes it), the file
-// extensions and dBase header size, point and polygon records built from the domain objects, the
-// name builder and the property filter of point attributes.
+// The small record-writer pieces that the polygon writer of ShapeFileExport.3.cs names: a dBase
+// row value (object, as DbaseFileWriter.Write(IEnumerable<object>) takes it), the file extensions
+// and dBase header size, polygon records built from the domain objects, the name builder and the
+// property filter of point attributes.
 global using DbaseField = System.Object;
 
 namespace Alrinor.Sprout.Data.ShapeFile.Export
@@ -26,27 +26,6 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
         /// <summary>The fixed part of a dBase header, before the field descriptors.</summary>
         internal const int DbaseHeaderSize = 32;
-    }
-
-    /// <summary>A point record (with Z) at the position of a technical point.</summary>
-    internal sealed class PointRecord : Record
-    {
-        private readonly PointZ point;
-
-        public PointRecord(TechnicalPoint technicalPoint)
-        {
-            this.point = new PointZ { X = technicalPoint.GetX(), Y = technicalPoint.GetY(), Z = technicalPoint.GetZ(), Measure = NoDataValue };
-        }
-
-        public override ShapeType ShapeType => this.point.ShapeType;
-
-        public override IPoint3 GetLabelPosition() => this.point.GetLabelPosition();
-
-        public override int GetRequiredContentLength() => this.point.GetRequiredContentLength();
-
-        public override void Write(System.IO.BinaryWriter binaryWriter) => this.point.Write(binaryWriter);
-
-        public override void UpdateBoundingBox(ref FileHeader fileHeader) => this.point.UpdateBoundingBox(ref fileHeader);
     }
 
     /// <summary>A single-part polygon record through the construction vertices of a feature's shape.</summary>
@@ -109,19 +88,9 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
             record.Write(writer);
         }
 
-        public static void UpdateBoundingBox(this FileHeader fileHeader, TechnicalPoint technicalPoint)
-        {
-            new PointRecord(technicalPoint).UpdateBoundingBox(ref fileHeader);
-        }
-
         public static void UpdateBoundingBox(this FileHeader fileHeader, IFeature feature)
         {
             new PolygonRecord(feature).UpdateBoundingBox(ref fileHeader);
-        }
-
-        public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key)
-        {
-            return dictionary.TryGetValue(key, out var value) ? value : default(TValue);
         }
 
         /// <summary>A line whose curve is closed, or an area.</summary>

@@ -213,6 +213,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                     }
 
                     result.AggregatedExportResults.Add(exportResult);
+                    result.HasDataExported |= exportResult.HasDataExported;
 #if OTHER_DOMAIN_VERSION
                     result.IsAggregated = true;
 #endif

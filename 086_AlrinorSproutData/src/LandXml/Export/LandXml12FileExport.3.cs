@@ -219,7 +219,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         {
             #region Position
 
-            if (position.HasXY())
+            // A grid position's metres are no latitude and longitude; it is written as text alone.
+            if (position.HasXY() && crs.CoordinateSystem != CoordinateSystemKind.Grid)
             {
                 point.latitudeSpecified = true;
                 point.latitude = position.X.ToLatitudeInUnit(LatLongAngularUnit);

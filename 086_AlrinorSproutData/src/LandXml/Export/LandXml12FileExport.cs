@@ -144,8 +144,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             Path =
                 LandXmlFile.LandXmlFileName;
 
-            // The header is initialised once here. Export only fills in the Items of this root.
-            InitializeRawLandXml("sp1", "aecXML", false, DateTime.Now);
+            // The header is initialised once here. Export only fills in the Items of this root; the
+            // version is the schema's, which the import reads to pick its reader.
+            InitializeRawLandXml("1.2", "aecXML", false, DateTime.Now);
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             if (pointType is not LandXml.V12.PointType p)
                 return Dom.PointRole.Unknown;
             return p.role switch {
-                surveyRoleType.measured => Dom.PointRole.Baseline,
+                surveyRoleType.measured => Dom.PointRole.Measured,
                 surveyRoleType.tostakeout or surveyRoleType.stakedout or surveyRoleType.assistancepoint => Dom.PointRole.Construction,
                 surveyRoleType.calculated => Dom.PointRole.Theoretical,
                 surveyRoleType.userenteredpoint => Dom.PointRole.Editing,
