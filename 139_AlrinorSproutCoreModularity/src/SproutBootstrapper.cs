@@ -84,7 +84,7 @@ namespace Alrinor.Sprout.Core.Modularity
         /// </summary>
         protected SproutBootstrapper()
         {
-            this.ModuleSearchPattern = "Sprout.*.dll";
+            this.ModuleSearchPattern = "Alrinor.Sprout.*.dll";
             this.ModuleDirectories = new List<string>();
             this.OverrideDirectories = new List<string>();
         }

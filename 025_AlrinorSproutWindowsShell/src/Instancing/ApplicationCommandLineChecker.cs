@@ -61,6 +61,19 @@ namespace Alrinor.Sprout.Windows.Shell.Instancing
 
         #endregion Fields
 
+        /// <summary>
+        /// Registers the command-line commands and receives the command lines that a second start forwards.
+        /// </summary>
+        private ApplicationCommandLineChecker()
+        {
+            this.commandCallbacks = new Dictionary<string, Action<string>>();
+            RegisterCommandCallback(OpenProjectToken, OpenProjectCallback);
+            RegisterCommandCallback(OpenProjectFileToken, OpenProjectFileCallback);
+            RegisterCommandCallback(ImportFileToken, ImportFileCallback);
+            RegisterCommandCallback(RunTestToken, RunTestCallback);
+            ExternalCommandRelay.Instance.SetReciever(this);
+        }
+
         #region Properties
 
         public static ApplicationCommandLineChecker Instance

@@ -21,7 +21,9 @@ namespace Alrinor.Sprout.Service.WebApi.Hosting
             services.AddSingleton<IResourceManager<IAccessControlContext>>(new ResourceManager<IAccessControlContext>());
             services.AddDistributedMemoryCache();
             services.AddSession();
-            services.AddMvc().AddApplicationPart(typeof(WebApiController).Assembly).SetCompatibilityVersion(CompatibilityVersion.Version_2_2);
+            // The controllers need no views: AddMvc's Razor view engine fails to load beside the newer Razor that the desktop
+            // program carries for its report templates.
+            services.AddMvcCore().AddJsonFormatters().AddDataAnnotations().AddApplicationPart(typeof(WebApiController).Assembly).SetCompatibilityVersion(CompatibilityVersion.Version_2_2);
         }
 
         public void Configure(IApplicationBuilder app)
