@@ -110,8 +110,8 @@ namespace Alrinor.Sprout.Workspace
     public static string GetImageKeyForPointRole(PointRole pointRole)
     {
       // Only the roles that this product's PointRole has are listed; the arms of another product's
-      // roles (Detail, Ground, Bridge*, Pier*, LidarTriangulate*, ...) are not kept. A role not
-      // listed here throws, so adding a PointRole value needs a case here.
+      // roles (Detail, Ground, Bridge*, Pier*, LidarTriangulate*, ...) are not kept. A role with
+      // no icon of its own (measured, adjusted, setup, ...) shows the Unknown role's icon.
       switch (pointRole)
       {
           case PointRole.Unknown:
@@ -119,8 +119,7 @@ namespace Alrinor.Sprout.Workspace
           case PointRole.Control:
             return "Bas_01_02";
           default:
-              throw new ArgumentOutOfRangeException("All LidarTriangulate have the same icon, as the"
-                + " image key is chosen with reference to the based point role");
+            return "Bas_01_01";
       }
     }
 

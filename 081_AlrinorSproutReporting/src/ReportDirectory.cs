@@ -698,9 +698,9 @@ namespace Alrinor.Sprout.Reporting
                 foreach (var compilerReference in ((IReferenceResolver)this.defaultResolver).GetReferences(context, includeAssemblies))
                     yield return compilerReference;
 
-                // Adds this assembly to the compiler references on top of those already loaded, so
-                // templates can use its types.
-                yield return CompilerReference.From(System.Reflection.Assembly.Load("Alrinor.Tpix.Tps"));
+                // Adds the TPS geomatics assembly (Alrinor.Sprout.Geomatics.Tps, which the templates'
+                // TPS sections use) on top of those already loaded, so templates can use its types.
+                yield return CompilerReference.From(System.Reflection.Assembly.Load("Alrinor.Sprout.Geomatics.Tps"));
             }
 
             public ReferenceResolver()

@@ -73,7 +73,7 @@ namespace Alrinor.Sprout.Reporting.Tests
             return directory;
         }
 
-        private static void WritePackage(string folder, string name, string category, DateTime time, string parameters)
+        internal static void WritePackage(string folder, string name, string category, DateTime time, string parameters)
         {
             var template = Path.Combine(folder, name + ".cshtml");
             var metadata = Path.Combine(folder, name + ".xml");

@@ -141,9 +141,11 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
 		public CoordinateSystemSettings()
 		{
 			coordinateDisplay = CoordinateDisplay.LocalAndWGS84;
-			coordinateSystem = CoordinateSystemKind.Ellipsoidal;
-			geodeticDatum = GeodeticDatumKind.NAD83;
-			heightKind = HeightKind.VerticalOffset;
+			// The local grid with orthometric heights (003's OrdinateProvider defaults); another product's
+			// NAD83 geographic default gave no ordinate for any point.
+			coordinateSystem = CoordinateSystemKind.Grid;
+			geodeticDatum = GeodeticDatumKind.Local;
+			heightKind = HeightKind.Orthometric;
 			showWGS84Cartesian = true;
 			showWGS84Geodetic = true;
 			averageCombinedFactor = double.NaN;

@@ -43,7 +43,8 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
         public double CartesianZ => Z(LocalCartesianPosition);
         public double Latitude => X(LocalEllipsoidalPosition);
         public double Longitude => Y(LocalEllipsoidalPosition);
-        public double EllipsoidalHeight => Z(LocalEllipsoidalPosition);
+        // A height is the same in the grid and the ellipsoidal system of the local datum.
+        public double EllipsoidalHeight => Z(LocalEllipsoidalPosition ?? LocalGridPosition);
         public double Northing => X(LocalGridPosition);
         public double Easting => Y(LocalGridPosition);
 
@@ -60,7 +61,8 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
             }
         }
 
-        public double OrthometricHeight => EllipsoidalHeight - GeoidSeparation;
+        // With no geoid separation known the two heights are not told apart (as ToCRS does).
+        public double OrthometricHeight => EllipsoidalHeight - (double.IsNaN(GeoidSeparation) ? 0 : GeoidSeparation);
 
         public double OrthometricOrEllipsoidalHeight => this.hasGeoidModel ? OrthometricHeight : EllipsoidalHeight;
 
@@ -70,10 +72,16 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
             {
                 return null;
             }
-            if (null != this.position.CRS && this.position.CRS.GeodeticDatumAndCoordinateSystemEquals(crs)
-                && this.position.CRS.HeightKind == crs.HeightKind)
+            if (null != this.position.CRS && this.position.CRS.GeodeticDatumAndCoordinateSystemEquals(crs))
             {
-                return this.position;
+                // Only the height kind may differ: the height moves by the geoid separation, or stays
+                // when none is known (a local grid point without a transformation set keeps its ordinates).
+                double n = GeoidSeparation;
+                if (this.position.CRS.HeightKind == crs.HeightKind || double.IsNaN(n))
+                {
+                    return this.position;
+                }
+                return new Position(crs, this.position.X, this.position.Y, this.position.Z + (crs.HeightKind == HeightKind.Orthometric ? -n : n), this.position.Dimension);
             }
             IPosition output;
             return (null != this.evaluator && this.evaluator.ConvertCoordinates(this.position, crs, out output)) ? output : null;
