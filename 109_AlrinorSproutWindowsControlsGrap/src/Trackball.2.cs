@@ -47,6 +47,13 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         /// </returns>
         protected Frustum GetFrustum(IEnumerable<Vector2D> polygon)
         {
+            // A click gives one point: its frustum runs through the clicked pixel (a frustum needs three corners).
+            if (polygon.Count() == 1)
+            {
+                var p = polygon.First();
+                polygon = new[] { p + new Vector2D(-0.5, -0.5), p + new Vector2D(0.5, -0.5), p + new Vector2D(0.5, 0.5), p + new Vector2D(-0.5, 0.5) };
+            }
+
             var isVisible2D = this.Camera.IsVisible2D;
             var frustum = Frustum.CreateFromPolygon(polygon, (p, f) => this.GetSelectionRay(p.X, p.Y, f));
             // In the 2D view a near plane whose normal points along positive Z faces the wrong
@@ -69,9 +76,11 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         /// </returns>
         protected async Task<IEnumerable<SelectedItem>> GetSelectedItems(Frustum frustum)
         {
-            // The null-conditional applies only to the cast handler, so awaiting a null task
-            // throws. The active handler must implement IInteractive.
-            return await ((IInteractive)this.ViewModeManager.ActiveHandler)?.Selection(frustum, this.InvertSelection);
+            // An active handler with a selection of its own (IInteractive) selects; otherwise the trackball's
+            // selection closure takes what the frustum contains, around the look-at point in model space.
+            var lookAt = this.Camera.LookAt;
+            this.shapeManager.ReverseDrawTransformation(ref lookAt);
+            return await ((this.ViewModeManager.ActiveHandler as IInteractive) ?? new SelectionClosure { trackball = this, lookAt = lookAt }).Selection(frustum, this.InvertSelection);
         }
 
         /// <summary>

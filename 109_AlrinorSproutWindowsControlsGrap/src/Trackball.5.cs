@@ -256,7 +256,7 @@ public partial class Trackball : IDisposable
 		}
 	}
 
-	private sealed partial class SelectionClosure
+	private sealed partial class SelectionClosure : IInteractive
 	{
 		public Trackball trackball;
 
@@ -277,6 +277,16 @@ public partial class Trackball : IDisposable
 		internal List<SelectedItem> SelectWithLogging()
 		{
 			return Utility.Diagnostics.ExecuteAndLogTime(selectionFunc ?? (selectionFunc = SelectContained), "Selection", Trackball.Logger, global::NLog.LogLevel.Info);
+		}
+
+		/// <summary>
+		/// The trackball's selection of the frustum, run on a worker thread; the inversion is the trackball's
+		/// InvertSelection, which its caller hands in.
+		/// </summary>
+		public System.Threading.Tasks.Task<IEnumerable<SelectedItem>> Selection(Frustum frustum, bool invertSelection)
+		{
+			this.frustum = frustum;
+			return System.Threading.Tasks.Task.Run(() => (IEnumerable<SelectedItem>)SelectWithLogging());
 		}
 
 		/// <summary>

@@ -24,7 +24,8 @@ namespace Alrinor.Sprout.Interactivity
 
         private Session activeSession;
 
-        private ProjectGraphicalViewModeManager()
+        // The project's 3D view navigates and picks with the default handler until a tool activates its mode.
+        private ProjectGraphicalViewModeManager() : base(new DefaultNavigationModeHandler())
         {
             //Listen for event when session is activated
             SessionManager.Instance.EventAggregator.Subscribe(this);
