@@ -81,5 +81,24 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
             // P takes 100 / 200.02 of the 0.02 m correction.
             Assert.Equal(1099.990, traverse.ResultPoints[1].Y, 3);
         }
+
+        /// <summary>
+        /// The wizard opens on its first page, which takes the start target before the end point is chosen.
+        /// </summary>
+        [Fact]
+        public void FirstPage_Activates_AndTakesTheStartTargetBeforeTheEndPoint()
+        {
+            var wizard = new TraverseWizardViewModel(this.workspace.Document, new TPSTraverseApplication { Parameter = new TPSTraverseParameter() });
+
+            ((Caliburn.Micro.IActivate)wizard).Activate();
+            var extract = wizard.ExtractTraversePage;
+            Assert.Same(extract, wizard.ActiveItem);
+            extract.StartPoint = Point("A", 1000, 1000);
+            extract.StartTargetPoint = Point("B", 1100, 1000);
+            extract.EndPoint = Point("E", 1000, 1200);
+
+            Assert.Equal("B", extract.StartTargetAbstractPoint.PointId);
+            Assert.Equal("E", extract.EndPointId);
+        }
     }
 }

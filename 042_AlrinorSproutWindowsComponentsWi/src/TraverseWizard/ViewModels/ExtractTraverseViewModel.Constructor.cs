@@ -16,6 +16,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             this.parent = parent;
             this.tpsInstrumentSetupDictionary = new Dictionary<IDomainObject, NodeViewModel<IDomainItemViewModel>>();
             this.tpsTraversSetupViewModels = new List<NodeViewModel<TPSTraverseSetupGridViewModel>>();
+            this.tpsTraverseSetups = new List<Alrinor.Sprout.Dom.Tps.Applications.ITPSTraverseSetup>();
+            this.tpsTraverseSetupViewModels = new Caliburn.Micro.BindableCollection<NodeViewModel<IDomainItemViewModel>>();
+            // No start or end point yet: their ids are empty, as the point setters make them for no point.
+            this.startPointId = this.endPointId = string.Empty;
             this.DisplayName = Properties.Resources.Wizard_Traverse_ExtractTraverse;
         }
     }
