@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using Alrinor.Sprout.Data.ShapeFile.Export;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Workspace.Session;
 using Xunit;
 using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
@@ -54,6 +56,50 @@ namespace Alrinor.Sprout.Data.ShapeFile.Tests
                     Assert.Equal(Points, imported);
                     // The attribute table holds the same coordinates in its own columns.
                     Assert.All(unit.Get<TechnicalPoint>(), p => Assert.Equal(p.Position.Y, (double)p.AbstractPoint.CodeInstances.Single().Attributes["EASTING"], 6));
+                }
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void A_line_an_area_and_a_closed_line_exported_to_a_shapefile_are_imported_back_with_their_names_and_vertices()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "shp-" + Guid.NewGuid().ToString("N"));
+            string[] shapefiles;
+            var corners = Points.Select(p => new Position(CoordinateReferenceSystem.LocalGrid, p.N, p.E, p.H)).ToArray();
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                using (var unit = context.Catalog.BeginReadWrite())
+                {
+                    unit.Put(new Line { FeatureId = "KERB", CRS = CoordinateReferenceSystem.LocalGrid, Shape = new Polyline(corners) });
+                    unit.Put(new Line { FeatureId = "FENCE", CRS = CoordinateReferenceSystem.LocalGrid, Shape = new Polyline(corners.Concat(corners.Take(1))) });
+                    unit.Put(new Area { FeatureId = "PARCEL", CRS = CoordinateReferenceSystem.LocalGrid, Shape = new Polygon(corners) });
+                }
+                Directory.CreateDirectory(folder);
+
+                var result = new ShapeFileDataExport().ExportCatalog("job", folder, context);
+
+                Assert.Null(result.Exception);
+                shapefiles = Directory.GetFiles(folder, "*.shp", SearchOption.AllDirectories);
+            }
+
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+
+                Assert.All(shapefiles, shp => Assert.Null(new ShapeFileDataImport().Import(shp, context).Exception));
+
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    string V(double n, double e, double h) => $" {n:F3} {e:F3} {h:F3}";
+                    string open = string.Concat(Points.Select(p => V(p.N, p.E, p.H))), closed = open + V(Points[0].N, Points[0].E, Points[0].H);
+                    // Lines are written with an ID column, areas and closed lines (as polygons) with FEATURE_ID.
+                    var features = unit.Get<Line>().Select(l => ("line", (string)l.CodeInstances.Single().Attributes["ID"], l.Shape))
+                        .Concat(unit.Get<Area>().Select(a => ("area", (string)a.CodeInstances.Single().Attributes["FEATURE_ID"], a.Shape)))
+                        .Select(f => $"{f.Item1} {f.Item2}:" + string.Concat(f.Shape.GetConstructionVertices().Select(v => V(v.GetX(), v.GetY(), v.GetZ()))))
+                        .OrderBy(f => f);
+                    Assert.Equal(new[] { "area FENCE:" + closed, "area PARCEL:" + closed, "line FENCE:" + closed, "line KERB:" + open }, features);
                 }
             }
             Directory.Delete(folder, true);

@@ -383,6 +383,12 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 		/// </summary>
 		private ExportResult ExportPolygons(ICatalogOperationUnit catalogOperationUnit, string codeId, CodeKind codeKind, IList<IFeature> features)
 		{
+			// Areas and closed lines are written by the polygon writer of ShapeFileExport.6.cs, as points and lines are by
+			// theirs: a record header before each record, index offsets into the .shp, the columns of GetAreaFieldDescriptors.
+			return this.Export(typeof(Area), codeId, codeKind, Resources.Polygon, this.shapeFileExportOptions.DimensionKind == DimensionKind.XY ? ShapeType.Polygon : ShapeType.PolygonZ,
+				(shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, shapefileHeader, dbaseFileHeader) =>
+					this.WritePolygons(catalogOperationUnit, features, shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, ref shapefileHeader, ref dbaseFileHeader));
+#if OTHER_VERSION // another version of the polygon writer, which wrote neither record headers nor .shp offsets into the index, and rows for no columns
 			return this.Export(typeof(IFeature), codeId, codeKind, Resources.Polygon, this.shapeFileExportOptions.DimensionKind == DimensionKind.XY ? ShapeType.Polygon : ShapeType.PolygonZ, (shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, shapefileHeader, dbaseFileHeader) =>
 				{
 					if (!features.Any())
@@ -443,6 +449,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
 					return true;
 				});
+#endif
 		}
 
 		/// <summary>
