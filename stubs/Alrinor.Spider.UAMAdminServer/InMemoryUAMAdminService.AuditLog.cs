@@ -18,7 +18,7 @@ namespace Alrinor.Spider.UAMAdminServer
 		/// </summary>
 		private static readonly (string, LogCategory)[] LogCategories =
 		{
-			("GroupSubscription", LogCategory.SiteLicenses), ("Subscription", LogCategory.Subscriptions), ("UserGroup", LogCategory.UserGroups),
+			("GroupSubscription", LogCategory.SiteLicenses), ("Subscription", LogCategory.Subscriptions), ("UserGroup", LogCategory.UserGroups), ("ContactForm", LogCategory.Settings),
 			("User", LogCategory.IndividualUsers), ("Dealer", LogCategory.Dealers), ("DistributionChannel", LogCategory.DistributionChannels),
 			("ServicePackage", LogCategory.Packages), ("Region", LogCategory.Regions), ("Product", LogCategory.Products)
 		};
@@ -44,6 +44,12 @@ namespace Alrinor.Spider.UAMAdminServer
 			var parameters = method.GetParameters();
 			var tokenIndex = Array.FindIndex(parameters, p => p.Name == "sessionToken");
 			if (verb == null || tokenIndex < 0) return;
+			// A change of several objects (users unlocked together) is one entry per object.
+			if (args[0] is int[] ids)
+			{
+				foreach (var one in ids) Audit(method, args.Select((a, i) => i == 0 ? one : a).ToArray(), result);
+				return;
+			}
 			var user = UserOf(args[tokenIndex] as string);
 			var category = LogCategories.FirstOrDefault(c => method.Name.Contains(c.Item1)).Item2;
 			var subject = args.Where((a, i) => i != tokenIndex).FirstOrDefault();

@@ -106,10 +106,13 @@ namespace Alrinor.Spider.UAMAdminServer
 			}
 		}
 
+		/// <summary>
+		/// A copy, as GetUser hands out.
+		/// </summary>
 		public ServicePackageIndexDto GetServicePackage(int servicePackageId, string sessionToken)
 		{
 			SessionUser(sessionToken);
-			lock (_lock) return _packages.FirstOrDefault(x => x.Id == servicePackageId);
+			lock (_lock) return Copy(_packages.FirstOrDefault(x => x.Id == servicePackageId));
 		}
 
 		public MultipleResult<Product> GetProducts(string sessionToken, WcfQueryDetails queryDetails)

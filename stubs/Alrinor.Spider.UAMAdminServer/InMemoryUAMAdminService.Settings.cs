@@ -62,9 +62,12 @@ namespace Alrinor.Spider.UAMAdminServer
 		}
 
 		/// <summary>
-		/// No document (terms of use, privacy notice) is stored.
+		/// No document (terms of use, privacy notice) is stored (the settings page uploads none): none
+		/// is found, and deleting one leaves none.
 		/// </summary>
 		public Document GetDocumentByDocumentType(DocumentContentType documentType) => null;
+
+		public void DeleteDocumentByDocumentType(string sessionToken, DocumentContentType documentType) => SessionUser(sessionToken);
 
 		/// <summary>
 		/// The store keeps one subscription per user and package, so none is inconsistent.

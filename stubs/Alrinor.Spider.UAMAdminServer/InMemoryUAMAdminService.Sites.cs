@@ -1,6 +1,8 @@
 // Stands in for the Spider server's UAM admin service: the reference-station sites of the GNSS
 // network, which the host sets up (AddSite), in the same in-memory store (see
-// InMemoryUAMAdminService.cs). No station is reached: the state is what the host stored.
+// InMemoryUAMAdminService.cs). No station is reached: the state is what the host stored. Clusters
+// and mobile devices are what the network's servers and the mobile apps report, and none reports
+// here: the store holds none.
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
@@ -31,5 +33,20 @@ namespace Alrinor.Spider.UAMAdminServer
 			SessionUser(sessionToken);
 			lock (_lock) return Page(_sites.Where(x => Matches(x.SiteCode + " " + x.SiteServerName, queryDetails)).ToArray(), queryDetails).ToList();
 		}
+
+		public IList<Cluster> GetAllClusters(string sessionToken)
+		{
+			SessionUser(sessionToken);
+			return new List<Cluster>();
+		}
+
+		public IList<Device> GetDevices(string sessionToken, WcfQueryDetails queryDetails, int? distributionChannelId, int filterByDeviceTypeId, int filterByMobileDeviceTypeId)
+		{
+			SessionUser(sessionToken);
+			return new List<Device>();
+		}
+
+		public int GetDevicesCount(string sessionToken, WcfQueryDetails queryDetails, int? distributionChannelId, int filterByDeviceTypeId, int filterByMobileDeviceTypeId) =>
+			GetDevices(sessionToken, queryDetails, distributionChannelId, filterByDeviceTypeId, filterByMobileDeviceTypeId).Count;
 	}
 }

@@ -13,7 +13,8 @@ namespace Alrinor.Spider.UAMAdminServer
 		private readonly List<SubscriptionViewDto> _subscriptions = new List<SubscriptionViewDto>();
 
 		/// <summary>
-		/// A subscription id is used once; an active one that names no start starts now.
+		/// A subscription id is used once; an active one that names no start starts now. An expiry
+		/// of DateTime.MinValue is the frontend's empty field (as its edit marks it): no expiry.
 		/// </summary>
 		public bool AddSubscriptions(string sessionToken, SubscriptionCreateDto subscription)
 		{
@@ -25,7 +26,7 @@ namespace Alrinor.Spider.UAMAdminServer
 				_subscriptions.Add(new SubscriptionViewDto
 				{
 					SubscriptionId = subscription.SubscriptionId, UserId = subscription.UserId, ServicePackageId = subscription.ServicePackageId, Status = subscription.Status,
-					StartDate = subscription.StartDate ?? (subscription.Status == SubscriptionStatus.Active ? DateTime.Now : (DateTime?)null), ExpiryDate = subscription.ExpiryDate, RegionsIds = subscription.RegionsIds ?? new int[0],
+					StartDate = subscription.StartDate ?? (subscription.Status == SubscriptionStatus.Active ? DateTime.Now : (DateTime?)null), ExpiryDate = subscription.ExpiryDate == DateTime.MinValue ? null : subscription.ExpiryDate, RegionsIds = subscription.RegionsIds ?? new int[0],
 					UserGroupId = subscription.UserGroupId ?? 0, CreatedDate = DateTime.Now, CreatedByUser = creator.UserName
 				});
 				return true;

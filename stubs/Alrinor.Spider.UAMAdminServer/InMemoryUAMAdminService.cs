@@ -73,7 +73,7 @@ namespace Alrinor.Spider.UAMAdminServer
 			user.RegistrationDate = DateTime.Now;
 			lock (_lock)
 			{
-				user.Id = _users.Count == 0 ? 1 : _users.Keys.Max() + 1;
+				user.Id = user.CredentialId = _users.Count == 0 ? 1 : _users.Keys.Max() + 1;
 				_users.Add(user.Id, user);
 			}
 			return user;
@@ -264,7 +264,7 @@ namespace Alrinor.Spider.UAMAdminServer
 			if (UserOf(sessionToken) == null) throw new UnauthorizedAccessException("No active session");
 			lock (_lock)
 			{
-				user.Id = _users.Keys.Max() + 1;
+				user.Id = user.CredentialId = _users.Keys.Max() + 1;
 				user.RegistrationDate = DateTime.Now;
 				_users.Add(user.Id, user);
 				return user.Id;
