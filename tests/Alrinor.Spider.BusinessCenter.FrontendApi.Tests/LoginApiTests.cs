@@ -16,7 +16,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Tests
 	/// REST API v11 through SbcApiHttpService on Kestrel, with the in-memory server stand-in
 	/// registered as the UAM admin service.
 	/// </summary>
-	public sealed class LoginApiTests : IAsyncLifetime
+	public sealed partial class LoginApiTests : IAsyncLifetime
 	{
 		private readonly SbcApiHttpService _service = new SbcApiHttpService();
 		private readonly InMemoryUAMAdminService _server = new InMemoryUAMAdminService();
