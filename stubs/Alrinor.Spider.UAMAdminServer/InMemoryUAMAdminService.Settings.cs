@@ -1,6 +1,6 @@
-// Stands in for the Spider server's UAM admin service: system settings and single sign-on, in the
-// same in-memory store (see InMemoryUAMAdminService.cs). The web API feature needs a licence,
-// which this stand-in never grants; no mail server is reached.
+// Stands in for the Spider server's UAM admin service: system settings, documents and single
+// sign-on, in the same in-memory store (see InMemoryUAMAdminService.cs). The web API feature needs
+// a licence, which this stand-in never grants; no mail server is reached.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +11,7 @@ namespace Alrinor.Spider.UAMAdminServer
 	public sealed partial class InMemoryUAMAdminService
 	{
 		private SsoConfiguration _sso;
+		private readonly Dictionary<DocumentContentType, Document> _documents = new Dictionary<DocumentContentType, Document>();
 
 		public void UpdateConfiguration(IList<ConfigurationEntity> configuration, string sessionToken)
 		{
@@ -62,12 +63,42 @@ namespace Alrinor.Spider.UAMAdminServer
 		}
 
 		/// <summary>
-		/// No document (terms of use, privacy notice) is stored (the settings page uploads none): none
-		/// is found, and deleting one leaves none.
+		/// The documents that the settings page uploads (terms of use, privacy notice): one of each
+		/// type, handed out as a copy.
 		/// </summary>
-		public Document GetDocumentByDocumentType(DocumentContentType documentType) => null;
+		public Document GetDocumentByDocumentType(DocumentContentType documentType)
+		{
+			lock (_lock) return _documents.TryGetValue(documentType, out var document) ? Copy(document) : null;
+		}
 
-		public void DeleteDocumentByDocumentType(string sessionToken, DocumentContentType documentType) => SessionUser(sessionToken);
+		public void AddDocument(string sessionToken, Document document)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				if (_documents.ContainsKey(document.DocumentType))
+					throw new Alrinor.Spider.BusinessCenter.Core.SbcFaultException("A document of this type is stored already", "DocumentAlreadyExists");
+				document.Id = _documents.Count == 0 ? 1 : _documents.Values.Max(x => x.Id) + 1;
+				_documents[document.DocumentType] = document;
+			}
+		}
+
+		public void UpdateDocument(string sessionToken, Document document)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				if (!_documents.TryGetValue(document.DocumentType, out var stored)) throw new KeyNotFoundException("No document of type " + document.DocumentType);
+				document.Id = stored.Id;
+				_documents[document.DocumentType] = document;
+			}
+		}
+
+		public void DeleteDocumentByDocumentType(string sessionToken, DocumentContentType documentType)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) _documents.Remove(documentType);
+		}
 
 		/// <summary>
 		/// The store keeps one subscription per user and package, so none is inconsistent.
