@@ -22,7 +22,6 @@ namespace Alrinor.Sprout.Windows.Shell
             LibraryConverter.Initialize();
             AlignmentConverter.Initialize();
 
-            Components.Assembly.Initialize();
             Components.Level.Assembly.Initialize();
             Components.Scanning.Assembly.Initialize();
             Components.Adjustment.Assembly.Initialize();
@@ -54,7 +53,6 @@ namespace Alrinor.Sprout.Windows.Shell
             Components.Adjustment.Assembly.Uninitialize();
             Components.Scanning.Assembly.Uninitialize();
             Components.Level.Assembly.Uninitialize();
-            Components.Assembly.Uninitialize();
 
             AlignmentConverter.Uninitialize();
             LibraryConverter.Uninitialize();

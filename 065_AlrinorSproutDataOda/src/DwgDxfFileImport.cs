@@ -39,8 +39,8 @@ namespace Alrinor.Sprout.Data.Oda
         {
             SupportedFileTypesInternal = new SupportedFileType[]
                 {
-                    new SupportedFileType(Resources.SupportedFileTypeDxf, Strings.DwgFileImportName),
-                    new SupportedFileType(Resources.SupportedFileTypeDwg, Strings.DwgFileImportName)
+                    new SupportedFileType(Strings.DwgFileImportName, Resources.SupportedFileTypeDxf),
+                    new SupportedFileType(Strings.DwgFileImportName, Resources.SupportedFileTypeDwg)
                 };
         }
 

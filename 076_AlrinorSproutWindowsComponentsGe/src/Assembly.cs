@@ -54,7 +54,6 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
 		{
 			RegisterViewModels();
 			RegisterCommands();
-			ServiceProvider.Current.RegisterExport<IMapRenderImageExport>(new MapRenderImageProvider());
 		}
 
 

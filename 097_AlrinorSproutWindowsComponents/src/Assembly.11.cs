@@ -51,13 +51,6 @@ namespace Alrinor.Sprout.Windows.Components
             ServiceProvider.Current.RegisterExport<IFileWindowService>(new WpfFileWindowService());
             ServiceProvider.Current.RegisterExport<IDocumentContextManager>(new DocumentContextManager());
 
-            // Four exports are registered under the same INotificationValidityRule contract, one
-            // per data-quality rule, so consumers that ask for this contract can see each of them.
-            ServiceProvider.Current.RegisterExport<INotificationValidityRule>(new AveragePointOutOfToleranceRule());
-            ServiceProvider.Current.RegisterExport<INotificationValidityRule>(new GNSSBaselineTiltNotAppliedRule());
-            ServiceProvider.Current.RegisterExport<INotificationValidityRule>(new TechnicalPointTiltNotAppliedRule());
-            ServiceProvider.Current.RegisterExport<INotificationValidityRule>(new MvsProcessingResultFailedResultRule());
-
             ServiceProvider.Current.RegisterExport<Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager>(new DockPaneManager());
             ServiceProvider.Current.RegisterExport<INetworkChangeListener>(new NetworkChangeListener());
             ServiceProvider.Current.RegisterExport<IProductUpdateLoading>(new Alrinor.Sprout.Windows.Components.Update.DMSProductUpdateLoader());

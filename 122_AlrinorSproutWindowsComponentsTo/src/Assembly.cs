@@ -112,7 +112,6 @@ namespace Alrinor.Sprout.Windows.Components.Tools
             ServiceProvider.Current.RegisterExport<IGNSSObstructionExport>(new GNSSObstructionDataExport());
             ServiceProvider.Current.RegisterExport<IGNSSObstructionExport>(new GNSSObstructionAsciiDataExport());
             ServiceProvider.Current.RegisterExport<IGNSSObstructionExport>(new GNSSObstructionTxtDataExport());
-            ServiceProvider.Current.RegisterExport<IGNSSObstructionCoordinator>(new GNSSObstructionCoordinator());
         }
 
         /// <summary>

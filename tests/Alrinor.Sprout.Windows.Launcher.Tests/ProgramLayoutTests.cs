@@ -13,7 +13,9 @@ namespace Alrinor.Sprout.Windows.Launcher.Tests
     {
         /// <summary>
         /// The program's build lays its modules out where its bootstrapper looks: in .\modules beside the program, under the
-        /// bootstrapper's search pattern, lie the shell (the main module), the persistence module and the local web API's module.
+        /// bootstrapper's search pattern, lie the shell (the main module), the persistence module, the local web API's module and
+        /// the WPF parts whose ribbon tabs, panels and services the program composes (their composition needs WPF, so Mono can't
+        /// run it).
         /// </summary>
         [Fact]
         public void TheBuildLaysTheModulesOutWhereTheBootstrapperLooks()
@@ -22,7 +24,11 @@ namespace Alrinor.Sprout.Windows.Launcher.Tests
 
             var found = Directory.GetFiles(Path.Combine(program, SproutBootstrapper.DefaultModuleDirectory), new AppBootstrapper().ModuleSearchPattern).Select(Path.GetFileName);
 
-            Assert.Empty(new[] { "Alrinor.Sprout.Windows.Shell.dll", "Alrinor.Sprout.Dom.Persistence.KeyValue.dll", "Alrinor.Sprout.Service.WebApi.dll" }.Except(found));
+            Assert.Empty(new[] { "Shell", "Components", "Adjustment", "Components.ProjectNavigator", "Components.ObjectInspector", "Components.PropertyViewer",
+                    "Components.Tools", "Components.Backstage", "Components.Geospatial", "Components.Imaging", "Components.Gnss" }
+                .Select(name => "Alrinor.Sprout.Windows." + name + ".dll")
+                .Concat(new[] { "Alrinor.Sprout.Interactivity.dll", "Alrinor.Sprout.Dom.Persistence.KeyValue.dll", "Alrinor.Sprout.Service.WebApi.dll" })
+                .Except(found));
         }
 
         /// <summary>

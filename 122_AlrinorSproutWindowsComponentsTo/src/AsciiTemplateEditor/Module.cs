@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor
     /// <summary>
     /// Main module of the ascii exporter.
     /// </summary>
-    [SproutModuleAttribute("Alrinor.Sprout.Data.Ascii")]
+    [SproutModuleAttribute("Alrinor.Sprout.Windows.Components.Tools")]
     [ModuleCompositionLayerAttribute(CompositionLayer.DesignStyles)]
     public sealed class Module : ISproutModule
     {

@@ -4,7 +4,7 @@ namespace Teigha.Core
 {
     public static class Globals
     {
-        public static dynamic odActivate(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public static dynamic odActivate(params object[] args) { return null; }
 
         public static dynamic odrxInitialize(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
