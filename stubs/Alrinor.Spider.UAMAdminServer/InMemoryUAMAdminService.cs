@@ -259,6 +259,24 @@ namespace Alrinor.Spider.UAMAdminServer
 			lock (_lock) return _users.Values.Any(x => string.Equals(x.UserName, userName, StringComparison.OrdinalIgnoreCase));
 		}
 
+		/// <summary>
+		/// True when a user other than the named one (any user, for no name) has the GPUID1.
+		/// </summary>
+		public bool DoesUserExistsWithGPUID1(string gpuId1, string userName)
+		{
+			lock (_lock)
+				return !string.IsNullOrEmpty(gpuId1) && _users.Values.Any(x => x.GPUID1 == gpuId1 && !string.Equals(x.UserName, userName, StringComparison.OrdinalIgnoreCase));
+		}
+
+		/// <summary>
+		/// The users with that e-mail address (case ignored), as copies.
+		/// </summary>
+		public IList<WcfUser> GetUsersByEmail(string sessionToken, string email)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _users.Values.Where(x => string.Equals(x.EmailAddress, email, StringComparison.OrdinalIgnoreCase)).OrderBy(x => x.Id).Select(x => Copy(x)).ToList();
+		}
+
 		public int AddUser(WcfUser user, string sessionToken)
 		{
 			if (UserOf(sessionToken) == null) throw new UnauthorizedAccessException("No active session");
@@ -266,6 +284,7 @@ namespace Alrinor.Spider.UAMAdminServer
 			{
 				user.Id = user.CredentialId = _users.Keys.Max() + 1;
 				user.RegistrationDate = DateTime.Now;
+				user.DynamicData = user.DynamicData ?? new Dictionary<int, string>();
 				_users.Add(user.Id, user);
 				return user.Id;
 			}
@@ -277,6 +296,7 @@ namespace Alrinor.Spider.UAMAdminServer
 			lock (_lock)
 			{
 				if (!_users.ContainsKey(user.Id)) throw new KeyNotFoundException("No user " + user.Id);
+				user.DynamicData = user.DynamicData ?? new Dictionary<int, string>();
 				_users[user.Id] = user;
 			}
 		}
@@ -289,6 +309,27 @@ namespace Alrinor.Spider.UAMAdminServer
 		{
 			ModifyUser(user, null, null, sessionToken);
 			SendEmailToSbcOperators("User " + user.UserName + " changed", null, null, sessionToken);
+		}
+
+		/// <summary>
+		/// Stores the user's GNSS settings; false for no such user.
+		/// </summary>
+		public bool ModifyUserGnss(int userId, WcfUserGnss gnss, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				if (!_users.TryGetValue(userId, out var user)) return false;
+				user.MaxSimultaneousAccess = gnss.MaxSimultaneousAccess;
+				user.DisconnectTime = gnss.DisconnectTime;
+				user.IncludeInConnectionLog = gnss.IncludeInConnectionLog;
+				user.GenerateDetailedConnectionLog = gnss.GenerateDetailedConnectionLog;
+				user.FtpPushForDetailedConnectionLogs = gnss.FtpPushForDetailedConnectionLogs;
+				user.GenerateNmeaDataLogs = gnss.GenerateNmeaDataLogs;
+				user.IncognitoLiveView = gnss.IncognitoLiveView;
+				user.IncognitoReporting = gnss.IncognitoReporting;
+				return true;
+			}
 		}
 
 		public bool DeleteUser(int userId, string sessionToken)

@@ -417,7 +417,9 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
                 {
                     DealerName = x.DealerName,
                     SalesOrganizationName = x.DistributionChannelName
-                }
+                },
+                Created = x.RegistrationDate ?? default,
+                Gnss = Project(x)
             };
         }
 

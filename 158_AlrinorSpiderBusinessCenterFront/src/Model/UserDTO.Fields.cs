@@ -9,7 +9,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Model
 	/// </summary>
 	public sealed partial class UserDTO
 	{
-		public int UserId { get; set; }
+		public int UserId => Id;
 
 		public DateTime Created { get; set; }
 

@@ -57,7 +57,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v10
             var queryResult = SbcApiRepository.GetUsers(SessionToken, queryDetails);
             // The trailing true is passed to FromResult together with the mapping lambda; the
             // mapping runs only on the repository's users result.
-            return FromResult(queryResult, (UserDTO[] users) => _mapper.Map<ViewModel.v10.UsersVM>(users), true);
+            return FromResult(queryResult, (UserDTO[] users) => new ViewModel.v10.UsersVM { Users = _mapper.Map<ViewModel.v10.UserVM[]>(users) }, true);
         }
 
 
@@ -111,7 +111,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v10
         public IActionResult GetUserByEmail([FromRoute] string email)
         {
             var queryResult = SbcApiRepository.GetUsersByEmail(SessionToken, email);
-            return FromResult(queryResult, (UserDTO[] users) => _mapper.Map<ViewModel.v10.UsersVM>(users), true);
+            return FromResult(queryResult, (UserDTO[] users) => new ViewModel.v10.UsersVM { Users = _mapper.Map<ViewModel.v10.UserVM[]>(users) }, true);
         }
 
 
