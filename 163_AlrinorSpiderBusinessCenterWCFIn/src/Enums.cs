@@ -185,7 +185,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		TokenNotFound,
 		TokenExpired,
 		CredentialNotFound,
-		Ok = Success
+		Ok = 5
 	}
 
     /// <summary>

@@ -35,7 +35,7 @@ namespace Alrinor.Spider.UAMAdminServer
 		}
 
 		/// <summary>
-		/// A token is used once.
+		/// A token is used once; a recovered password answers Ok, which the sign-in pages read.
 		/// </summary>
 		public PasswordResetResult RecoverPassword(string token, string plainPassword)
 		{
@@ -45,7 +45,7 @@ namespace Alrinor.Spider.UAMAdminServer
 				if (DateTime.Now > recovery.Expiry) return PasswordResetResult.TokenExpired;
 				if (!_users.TryGetValue(recovery.UserId, out var user)) return PasswordResetResult.CredentialNotFound;
 				user.Password = plainPassword;
-				return PasswordResetResult.Success;
+				return PasswordResetResult.Ok;
 			}
 		}
 	}
