@@ -1,5 +1,6 @@
-// Stands in for the Spider server's UAM admin service: user groups and group subscriptions,
-// from the same in-memory store (see InMemoryUAMAdminService.cs).
+// Stands in for the Spider server's UAM admin service: user groups and group subscriptions, with
+// the member subscriptions an active group subscription gives the group's members, from the same
+// in-memory store (see InMemoryUAMAdminService.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -68,12 +69,17 @@ namespace Alrinor.Spider.UAMAdminServer
 			}
 		}
 
+		/// <summary>
+		/// The members removed lose their member subscriptions of the group (see
+		/// ReleaseMemberSubscriptions); those added get the group's (see GrantMemberSubscriptions).
+		/// </summary>
 		public void ModifyUserGroup(UserGroupDto group, string sessionToken)
 		{
-			SessionUser(sessionToken);
+			var caller = SessionUser(sessionToken);
 			lock (_lock)
 			{
 				if (!_groups.TryGetValue(group.Id, out var stored)) throw new KeyNotFoundException("No user group " + group.Id);
+				var removed = stored.Members.Except(group.Members ?? new List<int>()).ToList();
 				Store(stored, group);
 				foreach (var edited in group.GroupSubscriptions ?? new List<UserGroupSubscriptionDto>())
 				{
@@ -82,6 +88,8 @@ namespace Alrinor.Spider.UAMAdminServer
 					subscription.Status = edited.Status;
 					subscription.StartDate = edited.StartDate;
 				}
+				ReleaseMemberSubscriptions(_subscriptions.Where(x => x.UserGroupId == group.Id && removed.Contains(x.UserId)), group.Id);
+				foreach (var subscription in _groupSubscriptions.Where(x => x.UserGroupId == group.Id)) GrantMemberSubscriptions(subscription, caller.UserName);
 			}
 		}
 
@@ -142,17 +150,19 @@ namespace Alrinor.Spider.UAMAdminServer
 		/// </summary>
 		public bool AddGroupSubscription(string sessionToken, GroupSubscriptionAddDto groupSubscription)
 		{
-			SessionUser(sessionToken);
+			var caller = SessionUser(sessionToken);
 			lock (_lock)
 			{
 				if (!_groups.ContainsKey(groupSubscription.UserGroupId) ||
 					_groupSubscriptions.Any(x => x.UserGroupId == groupSubscription.UserGroupId && x.ServicePackageId == groupSubscription.ServicePackageId))
 					return false;
-				_groupSubscriptions.Add(new GroupSubscriptionViewDto
+				var added = new GroupSubscriptionViewDto
 				{
 					GroupSubscriptionId = groupSubscription.GroupSubscriptionId, UserGroupId = groupSubscription.UserGroupId, ServicePackageId = groupSubscription.ServicePackageId,
 					Status = groupSubscription.Status, StartDate = groupSubscription.StartDate, CreatedDate = DateTime.Now, CreatedByUserId = groupSubscription.ActionByUserId
-				});
+				};
+				_groupSubscriptions.Add(added);
+				GrantMemberSubscriptions(added, caller.UserName);
 				return true;
 			}
 		}
@@ -184,11 +194,12 @@ namespace Alrinor.Spider.UAMAdminServer
 
 		/// <summary>
 		/// The subscription is found under its group before the edit (ExistingUserGroupId, or the
-		/// posted group when that is 0) and may move to another group that doesn't hold the package.
+		/// posted group when that is 0) and may move to another group that doesn't hold the package;
+		/// then the old group's members lose their member subscriptions of it.
 		/// </summary>
 		public bool UpdateGroupSubscription(string sessionToken, GroupSubscriptionEditDto groupSubscription)
 		{
-			SessionUser(sessionToken);
+			var caller = SessionUser(sessionToken);
 			lock (_lock)
 			{
 				var groupId = groupSubscription.ExistingUserGroupId != 0 ? groupSubscription.ExistingUserGroupId : groupSubscription.UserGroupId;
@@ -199,14 +210,25 @@ namespace Alrinor.Spider.UAMAdminServer
 				found.UserGroupId = groupSubscription.UserGroupId;
 				found.Status = groupSubscription.Status;
 				found.StartDate = groupSubscription.StartDate;
+				if (groupId != found.UserGroupId)
+					ReleaseMemberSubscriptions(_subscriptions.Where(x => x.UserGroupId == groupId && x.ServicePackageId == found.ServicePackageId), groupId);
+				GrantMemberSubscriptions(found, caller.UserName);
 				return true;
 			}
 		}
 
+		/// <summary>
+		/// Its member subscriptions are deleted with it.
+		/// </summary>
 		public bool DeleteGroupSubscription(string subscriptionId, string sessionToken)
 		{
 			SessionUser(sessionToken);
-			lock (_lock) return _groupSubscriptions.RemoveAll(x => x.GroupSubscriptionId == subscriptionId) > 0;
+			lock (_lock)
+			{
+				foreach (var deleted in _groupSubscriptions.Where(x => x.GroupSubscriptionId == subscriptionId))
+					_subscriptions.RemoveAll(x => x.UserGroupId == deleted.UserGroupId && x.ServicePackageId == deleted.ServicePackageId);
+				return _groupSubscriptions.RemoveAll(x => x.GroupSubscriptionId == subscriptionId) > 0;
+			}
 		}
 
 		/// <summary>

@@ -1,7 +1,9 @@
 // Stands in for the Spider server's UAM admin service: the per-user app settings (key/value
-// pairs of the session's user), from the same in-memory store (see InMemoryUAMAdminService.cs).
+// pairs of the session's user), the user's language and preferences (dashboard panel order, map
+// layers, base map), from the same in-memory store (see InMemoryUAMAdminService.cs).
 using System.Collections.Generic;
 using System.Linq;
+using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 
 namespace Alrinor.Spider.UAMAdminServer
 {
@@ -29,6 +31,28 @@ namespace Alrinor.Spider.UAMAdminServer
 			{
 				_userAppSettings.TryGetValue(user.Id, out var stored);
 				return (stored ?? new Dictionary<string, string>()).Where(x => keys == null || keys.Contains(x.Key)).ToDictionary(x => x.Key, x => x.Value);
+			}
+		}
+
+		/// <summary>
+		/// The session user's language, which the user's record keeps.
+		/// </summary>
+		public void ChangeCurrentLanguage(string sessionToken, string language)
+		{
+			var user = SessionUser(sessionToken);
+			lock (_lock) user.DefaultLanguage = language;
+		}
+
+		/// <summary>
+		/// The preferences of the user with the credential, stored as a copy.
+		/// </summary>
+		public void UpdateUserPreferences(int credentialId, UserPreferenceDto userPreferences, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var user = _users.Values.FirstOrDefault(x => x.CredentialId == credentialId) ?? throw new KeyNotFoundException("No credential " + credentialId);
+				user.Preferences = Copy(userPreferences);
 			}
 		}
 	}
