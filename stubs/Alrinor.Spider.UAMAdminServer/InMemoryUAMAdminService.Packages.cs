@@ -4,6 +4,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using Alrinor.Spider.BusinessCenter.Core;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 
@@ -13,6 +15,11 @@ namespace Alrinor.Spider.UAMAdminServer
 	{
 		private readonly List<ServicePackageIndexDto> _packages = new List<ServicePackageIndexDto>();
 		private readonly List<Product> _products = new List<Product>();
+
+		/// <summary>
+		/// When each package's picture was last changed, for GetPictureByArticleId.
+		/// </summary>
+		private readonly Dictionary<int, DateTime> _pictureDates = new Dictionary<int, DateTime>();
 
 		public ServicePackageIndexDto AddPackage(string name, string articleNumber)
 		{
@@ -157,6 +164,7 @@ namespace Alrinor.Spider.UAMAdminServer
 			package.Lifetime = x.Lifetime;
 			package.Description = x.Description;
 			package.Pricing = x.Pricing;
+			if (!(package.Picture ?? new byte[0]).SequenceEqual(x.Picture ?? new byte[0])) _pictureDates[package.Id] = DateTime.Now;
 			package.Picture = x.Picture;
 			package.AutoSubscription = x.AutoSubscription;
 			package.QuotaOverRun = x.QuotaOverRun;
@@ -252,6 +260,130 @@ namespace Alrinor.Spider.UAMAdminServer
 		{
 			SessionUser(sessionToken);
 			lock (_lock) return _regions.Values.OrderBy(x => x.Id).ToList();
+		}
+
+		public IList<Region> GetRegionsWithPolygonsByIds(int[] regionIds, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _regions.Values.Where(x => (regionIds ?? new int[0]).Contains(x.Id)).OrderBy(x => x.Id).ToList();
+		}
+
+		/// <summary>
+		/// The package's picture when it was changed after ifModifiedSince (the caller's copy), else
+		/// null.
+		/// </summary>
+		public byte[] GetPictureByArticleId(int articleId, DateTime ifModifiedSince, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+				return _pictureDates.TryGetValue(articleId, out var changed) && changed > ifModifiedSince ? _packages.FirstOrDefault(x => x.Id == articleId)?.Picture : null;
+		}
+
+		/// <summary>
+		/// A package's SmartRover certificates are saved only under a SmartNet licence
+		/// (UpdateSmartRovers), which the stand-in never reports: the store holds none.
+		/// </summary>
+		public IList<SmartRoverDto> GetSmartRoversForArticle(int servicePackageId, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			return new List<SmartRoverDto>();
+		}
+
+		/// <summary>
+		/// Reads the certificate's client (common name), company (organization) and thumbprint. Its
+		/// chain must end in the SmartRover root of the network's maker, which the stand-in does not
+		/// hold, so no certificate is valid; what is no certificate is reported as such.
+		/// </summary>
+		public SmartRoverCertificateValidationResultDto ValidateSmartRoverCertificate(byte[] certificate, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			X509Certificate2 read;
+			try
+			{
+				read = X509CertificateLoader.LoadCertificate(certificate ?? new byte[0]);
+			}
+			catch (CryptographicException)
+			{
+				return new SmartRoverCertificateValidationResultDto { ValidationResult = SmartRoverCertificateValidationResultType.NoCertificate };
+			}
+			using (read)
+				return new SmartRoverCertificateValidationResultDto
+				{
+					ValidationResult = SmartRoverCertificateValidationResultType.RootOrParentInvalid, ClientName = read.GetNameInfo(X509NameType.SimpleName, false),
+					CompanyName = read.SubjectName.EnumerateRelativeDistinguishedNames().FirstOrDefault(x => x.GetSingleElementType().Value == "2.5.4.10")?.GetSingleElementValue(),
+					Thumbprint = read.Thumbprint
+				};
+		}
+
+		public int? GetProductIdByNameAndHostname(string sessionToken, string productName, string networkServer)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+				return _products.FirstOrDefault(x => string.Equals(x.ProductName, productName, StringComparison.OrdinalIgnoreCase)
+					&& string.Equals(x.HostName, networkServer, StringComparison.OrdinalIgnoreCase))?.Id;
+		}
+
+		/// <summary>
+		/// The products of the old network server, one candidate per name, with whether the new
+		/// server holds that name (and either server more than one) and the packages holding it.
+		/// </summary>
+		public ProductMigrateCandidateResult GetMigrationProducts(string sessionToken, WcfQueryDetails queryDetails, string hostnameOld, string hostnameNew)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var onNew = ProductsOn(hostnameNew).ToList();
+				var all = ProductsOn(hostnameOld).GroupBy(x => x.ProductName, StringComparer.OrdinalIgnoreCase).Where(g => Matches(g.Key, queryDetails)).OrderBy(g => g.Key)
+					.Select(g => new ProductMigrateCandidate
+					{
+						ProductName = g.Key, OldHasDuplicates = g.Count() > 1, ExistsOnNew = onNew.Any(x => string.Equals(x.ProductName, g.Key, StringComparison.OrdinalIgnoreCase)),
+						NewHasDuplicates = onNew.Count(x => string.Equals(x.ProductName, g.Key, StringComparison.OrdinalIgnoreCase)) > 1, RTKType = g.First().RTProductType,
+						RTKFormat = g.First().Format, Articles = _packages.Where(p => p.Members.Any(m => g.Any(x => x.Id == m.Id))).Select(p => p.ArticleNumber).ToList()
+					}).ToArray();
+				return new ProductMigrateCandidateResult { Products = Page(all, queryDetails).ToList(), TotalCount = all.Length };
+			}
+		}
+
+		/// <summary>
+		/// Each product of the old network server moves to the new one, in the packages that hold
+		/// it too.
+		/// </summary>
+		public void MigrateProducts(string sessionToken, string hostnameOld, string hostnameNew)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+				foreach (var product in ProductsOn(hostnameOld).ToList())
+				{
+					product.HostName = hostnameNew;
+					foreach (var package in _packages) package.Members = package.Members.Select(m => m.Id == product.Id ? Member(product) : m).ToList();
+				}
+		}
+
+		private IEnumerable<Product> ProductsOn(string hostName) => _products.Where(x => string.Equals(x.HostName, hostName, StringComparison.OrdinalIgnoreCase));
+
+		/// <summary>
+		/// Null when each package is sold in the distribution channel (a package that names no
+		/// channel is sold in all), else the ids of those that are not, then the message type.
+		/// </summary>
+		public string CheckPackagesInDc(string sessionToken, int[] packages, int distributionChannelId)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var missing = _packages.Where(x => (packages ?? new int[0]).Contains(x.Id) && x.DistributionChannelIds != null && x.DistributionChannelIds.Any()
+					&& !x.DistributionChannelIds.Contains(distributionChannelId)).Select(x => x.Id).ToList();
+				return missing.Count == 0 ? null : string.Join(";", missing) + ",PackagesNotInDistributionChannel";
+			}
+		}
+
+		/// <summary>
+		/// Whether a package of the channel (or, for none, of any channel) subscribes new users.
+		/// </summary>
+		public bool HasAutoSubscriptionPackages(int? distributionChannelId = null)
+		{
+			lock (_lock)
+				return _packages.Any(x => x.AutoSubscription && (distributionChannelId == null || x.DistributionChannelIds == null || !x.DistributionChannelIds.Any()
+					|| x.DistributionChannelIds.Contains(distributionChannelId.Value)));
 		}
 	}
 }

@@ -30,6 +30,20 @@ namespace Alrinor.Spider.UAMAdminServer
 		}
 
 		/// <summary>
+		/// The shop of the sign-in page, for no one signed in: the active and published packages of
+		/// every channel.
+		/// </summary>
+		public IList<PublishedServicePackageDto> GetPublishedServicePackagesToShop(string language)
+		{
+			lock (_lock)
+				return _packages.Where(x => x.Status == ServicePackageStatus.ActiveAndPublished).Select(x => new PublishedServicePackageDto
+				{
+					Id = x.Id, Name = x.Name, ArticleNumber = x.ArticleNumber, Lifetime = x.Lifetime, Description = x.Description, Pricing = x.Pricing, Picture = x.Picture,
+					QuotaLimit = x.QuotaLimit, Quota = x.Quota, RestrictionType = x.RestrictionType, RegionsPerSubscription = x.RegionsPerSubscription
+				}).ToList();
+		}
+
+		/// <summary>
 		/// One active subscription per package, from now for the package's lifetime; a package
 		/// the user holds already, or one not published, is refused and nothing is created.
 		/// </summary>

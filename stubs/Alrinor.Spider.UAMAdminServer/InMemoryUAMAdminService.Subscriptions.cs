@@ -143,6 +143,127 @@ namespace Alrinor.Spider.UAMAdminServer
 		}
 
 		/// <summary>
+		/// All individual subscriptions of the user; false when it holds none.
+		/// </summary>
+		public bool DeleteUserSubscriptions(int userId, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _subscriptions.RemoveAll(x => x.UserId == userId) > 0;
+		}
+
+		/// <summary>
+		/// Hands the subscription to the new owner (the caller when the request names none; a
+		/// customer claims only for itself), who must not hold the package already. When asked, the
+		/// old owner is deleted once it holds no subscription (a customer only, never an
+		/// administrator).
+		/// </summary>
+		public SubscriptionClaimResult ClaimSubscription(SubscriptionClaimRequest claimRequest, string sessionToken)
+		{
+			var caller = SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var found = _subscriptions.FirstOrDefault(x => x.SubscriptionId == claimRequest.SubscriptionId);
+				var ownerId = claimRequest.NewSubscriptionOwnerUserId == 0 ? caller.Id : claimRequest.NewSubscriptionOwnerUserId;
+				var conflicting = _subscriptions.FirstOrDefault(x => x.UserId == ownerId && x.ServicePackageId == found?.ServicePackageId);
+				var refused = found == null ? SubscriptionClaimResultCode.SubscriptionNotFound
+					: !_users.ContainsKey(ownerId) ? SubscriptionClaimResultCode.UserNotFound
+					: caller.Privileges == UserPrivileges.User && ownerId != caller.Id ? SubscriptionClaimResultCode.CallerNotAuthorized
+					: found.UserId == ownerId ? SubscriptionClaimResultCode.AlreadyClaimedByCurrentUser
+					: conflicting != null ? SubscriptionClaimResultCode.DuplicateArticle : (SubscriptionClaimResultCode?)null;
+				if (refused != null) return new SubscriptionClaimResult { ResultCode = refused.Value, ConflictingSubscriptionId = refused == SubscriptionClaimResultCode.DuplicateArticle ? conflicting.SubscriptionId : null };
+				var oldOwnerId = found.UserId;
+				found.UserId = ownerId;
+				var deleteOldOwner = claimRequest.TryDeleteOldOwner && _users.TryGetValue(oldOwnerId, out var oldOwner) && oldOwner.Privileges == UserPrivileges.User
+					&& !_subscriptions.Any(x => x.UserId == oldOwnerId);
+				if (deleteOldOwner) DeleteUser(oldOwnerId, sessionToken);
+				return new SubscriptionClaimResult { ResultCode = SubscriptionClaimResultCode.Successful, OldOwnerWasDeleted = deleteOldOwner };
+			}
+		}
+
+		public IList<int> GetServicePackageIdsByUserId(int userid, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _subscriptions.Where(x => x.UserId == userid).Select(x => x.ServicePackageId).Distinct().ToList();
+		}
+
+		public IList<int> GetUserIdsByServicePackageId(int servicePackageId, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _subscriptions.Where(x => x.ServicePackageId == servicePackageId).Select(x => x.UserId).Distinct().ToList();
+		}
+
+		/// <summary>
+		/// The users with an active subscription, with only inactive ones or with none, as the
+		/// filter's keyword asks (else the users whose name holds the filter), active users only
+		/// when the query's extra values ask so; in id order, one page as asked, handed out as
+		/// copies as GetUser does.
+		/// </summary>
+		public MultipleResult<WcfUser> GetUsersBySubscriptions(string sessionToken, WcfQueryDetails queryDetails)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var onlyActive = queryDetails?.ExtraBag != null && queryDetails.ExtraBag.TryGetValue("OnlyActiveUsers", out var only) && Convert.ToBoolean(only);
+				var all = _users.Values.Where(u => !onlyActive || u.Status == UserStatus.Active).Where(u =>
+				{
+					var statuses = _subscriptions.Where(s => s.UserId == u.Id).Select(s => s.Status).ToList();
+					switch (queryDetails?.FilterString)
+					{
+						case "Users_With_Active_Subscriptions": return statuses.Contains(SubscriptionStatus.Active);
+						case "Users_With_Inactive_Subscriptions": return statuses.Count > 0 && !statuses.Contains(SubscriptionStatus.Active);
+						case "Users_With_No_Subscriptions": return statuses.Count == 0;
+						default: return Matches(u.UserName, queryDetails);
+					}
+				}).OrderBy(u => u.Id).ToArray();
+				return new MultipleResult<WcfUser> { Entries = Page(all, queryDetails).Select(Copy).ToArray(), TotalCount = all.Length };
+			}
+		}
+
+		/// <summary>
+		/// The users allowed more simultaneous connections than they hold active subscriptions, in
+		/// id order, one page as asked. No web licence is reported, so no allowed count applies.
+		/// </summary>
+		public OverConsumptionResult GetUsersOverConsumption(string sessionToken, WcfQueryDetails queryDetails)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var all = _users.Values.Select(u => (User: u, Active: ActiveSubscriptionsCount(u.Id))).Where(x => x.Active > 0 && x.User.MaxSimultaneousAccess > x.Active)
+					.Where(x => Matches(x.User.UserName, queryDetails)).OrderBy(x => x.User.Id).ToArray();
+				return new OverConsumptionResult
+				{
+					Users = Page(all, queryDetails).Select(x => new OverConsumptionResultUser
+					{
+						Id = x.User.Id, UserName = x.User.UserName, FirstName = x.User.FirstName, LastName = x.User.LastName, RegistrationDate = x.User.RegistrationDate,
+						Company = x.User.Company, DealerName = x.User.DealerName, DistributionChannelName = x.User.DistributionChannelName, Privileges = x.User.Privileges,
+						SubsCount = x.Active, MaxSimultaneousAccess = x.User.MaxSimultaneousAccess
+					}).ToList(),
+					TotalCount = all.Length, ActiveSubscriptionsCount = _subscriptions.Count(s => s.Status == SubscriptionStatus.Active)
+				};
+			}
+		}
+
+		/// <summary>
+		/// Each user's simultaneous connections are brought down to its active subscriptions (at
+		/// least one). The store keeps no other consumption figure, so resetMaxConnOnly changes
+		/// nothing more.
+		/// </summary>
+		public void ResolveOverconsumptionUsers(int[] users, bool resetMaxConnOnly, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+				foreach (var id in users ?? new int[0])
+				{
+					if (!_users.TryGetValue(id, out var user)) continue;
+					var edited = Copy(user);
+					edited.MaxSimultaneousAccess = Math.Max(1, ActiveSubscriptionsCount(id));
+					ModifyUser(edited, null, null, sessionToken);
+				}
+		}
+
+		private int ActiveSubscriptionsCount(int userId) => _subscriptions.Count(s => s.UserId == userId && s.Status == SubscriptionStatus.Active);
+
+		/// <summary>
 		/// A copy with the names of its user and package filled in.
 		/// </summary>
 		private SubscriptionViewDto SubscriptionView(SubscriptionViewDto x)

@@ -101,7 +101,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
         {
             return new DealerDTO
             {
-                Id = x.Id, Description = x.Description, SalesOrgId = x.DistributionChannel.Id, Hotline = x.Hotline, Mail = x.Mail, Name = x.Name,
+                Id = x.Id, Description = x.Description, SalesOrgId = x.DistributionChannel?.Id ?? DistributionChannel.Direct, Hotline = x.Hotline, Mail = x.Mail, Name = x.Name,
                 SoldToCompaniesNames = x.SoldToCompanies?.Select(c => c.Name).ToList()
             };
         }
