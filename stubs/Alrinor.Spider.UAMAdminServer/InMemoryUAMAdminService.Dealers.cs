@@ -290,12 +290,20 @@ namespace Alrinor.Spider.UAMAdminServer
 		}
 
 		/// <summary>
-		/// The map opens on the whole world, with no satellite base map.
+		/// The map opens on the whole world, with the layers that the user saved in its preferences.
 		/// </summary>
 		public UserMapsResult GetUserMaps(int userId, string sessionToken)
 		{
 			SessionUser(sessionToken);
-			return new UserMapsResult { MapOriginZoom = 2 };
+			lock (_lock)
+			{
+				var saved = _users.TryGetValue(userId, out var user) ? user.Preferences : null;
+				return new UserMapsResult
+				{
+					MapOriginZoom = 2, SiteMapLayers = saved?.SiteMapLayers, RealTimeLayers = saved?.RealTimeLayers, RealTimeClusterLayers = saved?.RealTimeClusterLayers,
+					RealTimeCellLayers = saved?.RealTimeCellLayers, LastXposPosition = saved?.LastXposPosition
+				};
+			}
 		}
 	}
 }

@@ -107,19 +107,5 @@ namespace Alrinor.Spider.UAMAdminServer
 			SessionUser(sessionToken);
 			lock (_lock) return _groupSubscriptions.Where(x => x.ServicePackageId == servicePackageId).Select(x => x.UserGroupId).Distinct().ToList();
 		}
-
-		/// <summary>
-		/// False for no such user.
-		/// </summary>
-		public bool DeleteUserSubscriptions(int userId, string sessionToken)
-		{
-			SessionUser(sessionToken);
-			lock (_lock)
-			{
-				if (!_users.ContainsKey(userId)) return false;
-				_subscriptions.RemoveAll(x => x.UserId == userId);
-				return true;
-			}
-		}
 	}
 }

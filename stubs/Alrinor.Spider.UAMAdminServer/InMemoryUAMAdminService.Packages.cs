@@ -315,14 +315,6 @@ namespace Alrinor.Spider.UAMAdminServer
 				};
 		}
 
-		public int? GetProductIdByNameAndHostname(string sessionToken, string productName, string networkServer)
-		{
-			SessionUser(sessionToken);
-			lock (_lock)
-				return _products.FirstOrDefault(x => string.Equals(x.ProductName, productName, StringComparison.OrdinalIgnoreCase)
-					&& string.Equals(x.HostName, networkServer, StringComparison.OrdinalIgnoreCase))?.Id;
-		}
-
 		/// <summary>
 		/// The products of the old network server, one candidate per name, with whether the new
 		/// server holds that name (and either server more than one) and the packages holding it.

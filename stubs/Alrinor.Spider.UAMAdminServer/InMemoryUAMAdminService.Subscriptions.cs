@@ -180,18 +180,6 @@ namespace Alrinor.Spider.UAMAdminServer
 			}
 		}
 
-		public IList<int> GetServicePackageIdsByUserId(int userid, string sessionToken)
-		{
-			SessionUser(sessionToken);
-			lock (_lock) return _subscriptions.Where(x => x.UserId == userid).Select(x => x.ServicePackageId).Distinct().ToList();
-		}
-
-		public IList<int> GetUserIdsByServicePackageId(int servicePackageId, string sessionToken)
-		{
-			SessionUser(sessionToken);
-			lock (_lock) return _subscriptions.Where(x => x.ServicePackageId == servicePackageId).Select(x => x.UserId).Distinct().ToList();
-		}
-
 		/// <summary>
 		/// The users with an active subscription, with only inactive ones or with none, as the
 		/// filter's keyword asks (else the users whose name holds the filter), active users only

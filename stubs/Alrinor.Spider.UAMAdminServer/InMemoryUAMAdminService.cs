@@ -112,7 +112,9 @@ namespace Alrinor.Spider.UAMAdminServer
 					Privileges = (int)user.Privileges,
 					SessionToken = token,
 					CredentialId = user.CredentialId,
-					HasArticlesInShop = _packages.Any(x => x.Status == ServicePackageStatus.ActiveAndPublished)
+					HasArticlesInShop = _packages.Any(x => x.Status == ServicePackageStatus.ActiveAndPublished),
+					Language = user.DefaultLanguage,
+					BasemapStyle = user.Preferences?.BasemapStyle ?? 0
 				};
 			}
 		}
