@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Launcher.Tests
                 {
                     var lookup = (ImporterSource)Activator.CreateInstance(Type.GetType("Alrinor.Sprout.Windows.Components.Data.ImporterDictionary, Alrinor.Sprout.Windows.Components.Data"), true);
 
-                    Assert.All(new[] { ("road.xml", "LandXml"), ("level.gsi", "GSI"), ("survey.jxl", "TrimbleJobXml"), ("field.xcf", "SmartWorx"), ("plan.dxf", "AutoCAD Drawing") },
+                    Assert.All(new[] { ("road.xml", "LandXml"), ("level.gsi", "GSI"), ("survey.jxl", "TrimbleJobXml"), ("field.xcf", "SmartWorx"), ("plan.dxf", "AutoCAD Drawing"), ("scan.e57", "Point cloud - E57 (*.e57)") },
                         format => Assert.Contains(format.Item2, lookup.GetImporter(format.Item1).Select(i => i.Name)));
                     Assert.IsType<AdjustmentKernel>(ServiceProvider.Current.GetExport<IAdjustmentCalculation>().Value);
                 }
