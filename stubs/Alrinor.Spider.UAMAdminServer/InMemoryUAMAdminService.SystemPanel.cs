@@ -1,8 +1,8 @@
 // Stands in for the Spider server's UAM admin service: the system panel (licence, release date,
 // subscription and connection status), the live view's permissions, the Xpos features and the
 // connectivity checks, from the same in-memory store (see InMemoryUAMAdminService.cs). No licence
-// server is used, so no licence feature (web, live view, Xpos) is ever granted; no Xpos server,
-// mail server, logging server or network server is reached.
+// server is used, so no licence feature (web, live view, Xpos, REST API) is ever granted; no Xpos
+// server, mail server, logging server or network server is reached.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -35,6 +35,17 @@ namespace Alrinor.Spider.UAMAdminServer
 		public ClmInfoVM GetCLMInfo(bool refresh, string sessionToken)
 		{
 			SessionUser(sessionToken);
+			return ClmInfo();
+		}
+
+		/// <summary>
+		/// The REST API is the licence feature GSPID_WEB.SBC.API, so it is enabled only while the
+		/// licence holds that feature.
+		/// </summary>
+		public bool IsFrontendApiEnabled() => ClmInfo().Features.Any(x => x.Feature == "GSPID_WEB.SBC.API");
+
+		private static ClmInfoVM ClmInfo()
+		{
 			return new ClmInfoVM
 			{
 				LicenseStatus = SbcClmLicenseStatus.NotUsed, LicenseStatusIgnoreStartup = SbcClmLicenseStatus.NotUsed, LicenseType = ClmLicenseType.None,

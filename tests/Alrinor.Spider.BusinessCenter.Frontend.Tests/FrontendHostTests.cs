@@ -51,10 +51,12 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 	public sealed partial class FrontendHostTests : IClassFixture<FrontendHost>
 	{
 		private readonly int _port;
+		private readonly IServiceProvider _services;
 
 		public FrontendHostTests(FrontendHost host)
 		{
 			_port = host.Port;
+			_services = host.Host.Services;
 		}
 
 		[Fact]

@@ -11,6 +11,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 using Alrinor.Spider.BusinessCenter.RTDM.Dom;
+using Alrinor.Spider.BusinessCenter.WCFInterfaces;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
@@ -135,11 +137,12 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			var (client, landing) = await SignInThroughFormAsync();
 			var map = await client.GetStringAsync(Href(await landing.Content.ReadAsStringAsync(), "/SiteMap/SiteMap"));
 			var (control, data) = (Regex.Match(map, "<span id=\"control\">http([^<]+)</span>").Groups[1].Value, Regex.Match(map, "<span id=\"data\">http([^<]+)</span>").Groups[1].Value);
-			using var api = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{_port}/SbcApi/") };
+			// The REST API is closed, so the sessions are opened at the Spider server that the host holds.
+			var spider = _services.GetRequiredService<IUAMAdminServiceContract>();
 			foreach (var (user, password) in new[] { ("admin", "secret"), ("anna", "anna-pw") })
 			{
-				var login = await api.PostAsync("v11/login", new StringContent($"{{\"userName\":\"{user}\",\"password\":\"{password}\"}}", Encoding.UTF8, "application/json"));
-				var request = new RTDMAuthenticateRequestEvent { ClientId = Guid.NewGuid(), Credentials = login.Headers.GetValues("X-SBC-Auth").Single(), Channels = RTDMEventChannels.RoverStatus };
+				var login = (UserLoginResultOK)spider.Login(new UserLogin { UserName = user, Password = password });
+				var request = new RTDMAuthenticateRequestEvent { ClientId = Guid.NewGuid(), Credentials = login.SessionToken, Channels = RTDMEventChannels.RoverStatus };
 				var (controlSocket, controlResult) = await AuthenticateAsync(control, request);
 				using (controlSocket)
 				{

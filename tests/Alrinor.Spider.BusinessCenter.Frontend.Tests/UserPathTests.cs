@@ -26,14 +26,15 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 		}
 
 		[Fact]
-		public async Task RestApi_AnswersUnderSbcApi_LoginArticlesAndSwagger()
+		public async Task RestApi_IsClosedBehindItsLicenceFeature_SwaggerStillAnswers()
 		{
+			// The Spider server stand-in never grants the REST API's licence feature.
 			using var client = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{_port}/SbcApi/") };
-			var login = await client.PostAsync("v11/login", new StringContent("{\"userName\":\"admin\",\"password\":\"secret\"}", Encoding.UTF8, "application/json"));
-			Assert.Equal(HttpStatusCode.OK, login.StatusCode);
-			var articles = new HttpRequestMessage(HttpMethod.Get, "v11/articles");
-			articles.Headers.Add("X-SBC-Auth", login.Headers.GetValues("X-SBC-Auth").Single());
-			Assert.Contains("RTK-1Y", await (await client.SendAsync(articles)).Content.ReadAsStringAsync());
+			foreach (var version in new[] { "v9", "v10", "v11" })
+			{
+				var login = await client.PostAsync($"{version}/login", new StringContent("{\"userName\":\"admin\",\"password\":\"secret\"}", Encoding.UTF8, "application/json"));
+				Assert.Equal((HttpStatusCode.ServiceUnavailable, "FrontendAPI is currently not operational"), (login.StatusCode, login.ReasonPhrase));
+			}
 			Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("swagger/index.html")).StatusCode);
 		}
 
