@@ -369,7 +369,14 @@ namespace Alrinor.Spider.UAMAdminServer
 		public string[] GetXposPublicUrls() => new string[0];
 
 
-		public CentralServerConfig GetCentralServerConfig() => new CentralServerConfig { IanaTimeZoneName = "Etc/UTC" };
+		/// <summary>
+		/// The shop has packages to sell while one of them is active and published.
+		/// </summary>
+		public CentralServerConfig GetCentralServerConfig()
+		{
+			lock (_lock)
+				return new CentralServerConfig { IanaTimeZoneName = "Etc/UTC", HasPublishedServicePackagesToShop = _packages.Any(x => x.Status == ServicePackageStatus.ActiveAndPublished) };
+		}
 
 		public IList<string> GetAvailableLanguages(IList<string> frontendLanguages) => frontendLanguages.ToList();
 

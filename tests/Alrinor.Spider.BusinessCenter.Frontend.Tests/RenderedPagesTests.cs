@@ -120,9 +120,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 
 		/// <summary>
 		/// Posts the page's form that holds the pressed button (or else the first field typed into)
-		/// as a browser does: its inputs (checked boxes only), selected options and text areas, the
-		/// values typed into fields it shows, and the button; a form with no action posts to the
-		/// page's own URL.
+		/// as a browser does: its inputs (checked boxes only), selected options (none of a select
+		/// without options) and text areas, the values typed into fields it shows, and the button;
+		/// a form with no action posts to the page's own URL.
 		/// </summary>
 		private static Task<HttpResponseMessage> SubmitAsync(HttpClient client, string page, string url, string button, params (string, string)[] typed)
 		{
@@ -134,7 +134,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			{
 				string Attribute(string text, string name) => WebUtility.HtmlDecode(Regex.Match(text, $"^<\\w+[^>]*?\\s{name}=\"([^\"]*)\"").Groups[1].Value);
 				var (type, name) = (Attribute(tag.Value, "type"), Attribute(tag.Value, "name"));
-				if (type == "file" || name == "" || (type == "checkbox" && !tag.Value.Contains(" checked"))) continue;
+				if (type == "file" || name == "" || (type == "checkbox" && !tag.Value.Contains(" checked")) || (tag.Value.StartsWith("<select") && !tag.Value.Contains("<option"))) continue;
 				var options = Regex.Matches(tag.Value, "<option[^>]*>").Select(o => o.Value).ToArray();
 				var value = tag.Value.StartsWith("<select") ? Attribute(options.FirstOrDefault(o => o.Contains("selected")) ?? options.First(), "value")
 					: tag.Value.StartsWith("<textarea") ? WebUtility.HtmlDecode(Regex.Match(tag.Value, ">(.*)</").Groups[1].Value) : Attribute(tag.Value, "value");

@@ -428,7 +428,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
                                 break;
                             case "ShopOnLoginPage":
                                 // The shop is shown only when the flag is true and the central
-                                // server has published service packages to sell.
+                                // server has published service packages to sell. Both are read
+                                // only here, at start and when settings are saved, so a package
+                                // published later shows the shop after the next such save.
                                 this.ShouldShowShop = bool.TryParse(config.Value, out var result4) && result4 && centralServerConfig.HasPublishedServicePackagesToShop;
                                 break;
                             case "DisableSiteMapOnLoginPage":

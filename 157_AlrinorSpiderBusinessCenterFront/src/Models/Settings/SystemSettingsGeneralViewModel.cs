@@ -198,10 +198,10 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Settings
                             break;
                         }                    
 
-                    // The stored flag is inverted: ShopOnLogin is true unless the value is true.
+                    // ShopOnLogin is true when the stored value is true, as the sign-in page reads it.
                     case "ShopOnLoginPage":
                         {
-                            ShopOnLogin = !"true".Equals(entity.Value, StringComparison.OrdinalIgnoreCase);
+                            ShopOnLogin = "true".Equals(entity.Value, StringComparison.OrdinalIgnoreCase);
                             break;
                         }
                 }

@@ -112,7 +112,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers.Setting
                     new ConfigurationEntity { Key = "SMTPAuthenticationName", Value = model.Notification.SMTPAuthenticationName},
                     new ConfigurationEntity { Key = "SMTPAuthenticationPassword", Value = model.Notification.SMTPAuthenticationPassword},
                     new ConfigurationEntity { Key = "EnableSSLOrTLS", Value = model.Notification.EnableSSLOrTLS ? "True" : "False" },
-                    new ConfigurationEntity {Key = "ShopOnLoginPage", Value = model.General.ShopOnLogin ? "False" : "True"},
+                    new ConfigurationEntity {Key = "ShopOnLoginPage", Value = model.General.ShopOnLogin ? "True" : "False"},
                     new ConfigurationEntity {Key = "AutomaticSubscription", Value = model.General.AutomaticSubscription ? "False" : "True"},
                     new ConfigurationEntity {Key = "DisableUserSignUp", Value = model.General.DisableUserSignUp ? "True" : "False"},
                     new ConfigurationEntity {Key = "DisableUserLogin", Value = model.General.DisableUserLogin ? "True" : "False"},
