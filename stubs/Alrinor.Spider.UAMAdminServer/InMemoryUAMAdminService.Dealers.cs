@@ -290,11 +290,11 @@ namespace Alrinor.Spider.UAMAdminServer
 		}
 
 		/// <summary>
-		/// The map opens on the whole world, with the layers that the user saved in its preferences.
+		/// The map opens on the whole world, with the layers that the user saved in its preferences;
+		/// asked with no session, as the sign-in page's public site map asks, on the world alone.
 		/// </summary>
 		public UserMapsResult GetUserMaps(int userId, string sessionToken)
 		{
-			SessionUser(sessionToken);
 			lock (_lock)
 			{
 				var saved = _users.TryGetValue(userId, out var user) ? user.Preferences : null;

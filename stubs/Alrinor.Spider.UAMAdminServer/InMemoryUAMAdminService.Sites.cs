@@ -14,11 +14,16 @@ namespace Alrinor.Spider.UAMAdminServer
 	{
 		private readonly List<Site> _sites = new List<Site>();
 
+		/// <summary>
+		/// The store numbers the site, and that number is also its unique id, which the site map's
+		/// markers carry.
+		/// </summary>
 		public Site AddSite(Site site)
 		{
 			lock (_lock)
 			{
 				site.Id = _sites.Count + 1;
+				site.SiteUniqueId = new SiteUniqueId { SiteId = site.Id };
 				if (site.LastUpdate == default) site.LastUpdate = DateTime.Now;
 				_sites.Add(site);
 				return site;

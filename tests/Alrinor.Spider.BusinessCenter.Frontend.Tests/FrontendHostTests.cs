@@ -40,7 +40,11 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 				"--SBC:InMemorySpiderServer:Packages:0:Name=RTK year", "--SBC:InMemorySpiderServer:Packages:0:ArticleNumber=RTK-1Y",
 				"--SBC:InMemorySpiderServer:Products:0:ProductName=RTK net", "--SBC:InMemorySpiderServer:Products:0:HostName=caster",
 				"--SBC:InMemorySpiderServer:Connections:0:SubscriptionId=R1", "--SBC:InMemorySpiderServer:Connections:0:UserId=1",
-				"--SBC:InMemorySpiderServer:Connections:0:Start=2026-03-01T10:00:00Z", "--SBC:InMemorySpiderServer:Connections:0:End=2026-03-01T10:30:00Z"
+				"--SBC:InMemorySpiderServer:Connections:0:Start=2026-03-01T10:00:00Z", "--SBC:InMemorySpiderServer:Connections:0:End=2026-03-01T10:30:00Z",
+				"--SBC:InMemorySpiderServer:Sites:0:SiteCode=ALP1", "--SBC:InMemorySpiderServer:Sites:0:SiteName=Alpine ridge", "--SBC:InMemorySpiderServer:Sites:0:SiteServerName=north",
+				"--SBC:InMemorySpiderServer:Sites:0:SiteLatitude=0.8203", "--SBC:InMemorySpiderServer:Sites:0:SiteLongitude=0.1299", "--SBC:InMemorySpiderServer:Sites:0:SiteHeight=956.3",
+				"--SBC:InMemorySpiderServer:Sites:1:SiteCode=LAK2", "--SBC:InMemorySpiderServer:Sites:1:SiteName=Lakeside", "--SBC:InMemorySpiderServer:Sites:1:SiteServerName=north",
+				"--SBC:InMemorySpiderServer:Sites:1:SiteLatitude=0.8290", "--SBC:InMemorySpiderServer:Sites:1:SiteLongitude=0.1502", "--SBC:InMemorySpiderServer:Sites:1:SiteHeight=412.5"
 			}).Build();
 			Host.Start();
 		}

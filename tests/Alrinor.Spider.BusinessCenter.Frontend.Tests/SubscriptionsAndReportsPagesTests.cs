@@ -197,11 +197,11 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 		[Fact]
 		public async Task SiteMap_ReportsGoneSites_AndSavesWhatIsHidden()
 		{
-			// The program's host adds no site, so the sites the page holds are gone.
+			// The sites the page holds that name no site of the host are gone.
 			var client = await SignedInClientAsync();
 			var token = Token(await client.GetStringAsync("/Admin/Dealers/Add"));
 			var modified = await PostJsonAsync(client, token, "/Admin/SiteMap/GetModifiedSites", "{\"IfModifiedSince\":\"2026-01-01T00:00:00\",\"ExistingSites\":[9001,9002]}");
-			Assert.Equal(new[] { (9001, true), (9002, true) }, modified.EnumerateArray().Select(x => (x.GetProperty("Id").GetInt32(), x.GetProperty("Deleted").GetBoolean())));
+			Assert.Equal(new[] { 9001, 9002 }, modified.EnumerateArray().Where(x => x.GetProperty("Deleted").GetBoolean()).Select(x => x.GetProperty("Id").GetInt32()));
 
 			Assert.True((await PostJsonAsync(client, token, "/Admin/SiteMap/UpdateSiteHideStatus", "[{\"Id\":9001,\"HideFromUserInterface\":true},{\"Id\":9002}]")).GetProperty("Data").GetBoolean());
 			// The same site twice is refused.

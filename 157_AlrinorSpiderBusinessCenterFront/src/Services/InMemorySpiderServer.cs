@@ -8,8 +8,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
 {
 	/// <summary>
 	/// Where no Spider server can be reached, the setting SBC:InMemorySpiderServer:Enabled starts
-	/// its in-memory stand-in in-process, with the users, packages, products and logged rover
-	/// connections under SBC:InMemorySpiderServer:Users, :Packages, :Products and :Connections, in
+	/// its in-memory stand-in in-process, with the users, packages, products, logged rover
+	/// connections and reference-station sites (latitude and longitude in radians, as a Site holds
+	/// them) under SBC:InMemorySpiderServer:Users, :Packages, :Products, :Connections and :Sites, in
 	/// place of the net.tcp client.
 	/// </summary>
 	internal static class InMemorySpiderServer
@@ -27,6 +28,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
 				server.AddProduct(product["ProductName"], product["HostName"]);
 			foreach (var connection in section.GetSection("Connections").GetChildren())
 				server.AddConnection(connection["SubscriptionId"], connection.GetValue<int>("UserId"), connection.GetValue<DateTimeOffset>("Start"), connection.GetValue<DateTimeOffset>("End"));
+			foreach (var site in section.GetSection("Sites").GetChildren())
+				server.AddSite(new Site { SiteCode = site["SiteCode"], SiteName = site["SiteName"], SiteServerName = site["SiteServerName"],
+					SiteLatitude = site.GetValue<double>("SiteLatitude"), SiteLongitude = site.GetValue<double>("SiteLongitude"), SiteHeight = site.GetValue<double>("SiteHeight") });
 			services.AddSingleton(server.Contract);
 		}
 	}
