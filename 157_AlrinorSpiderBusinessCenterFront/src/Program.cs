@@ -50,7 +50,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend
                 Directory.SetCurrentDirectory(pathToContentRoot);
             }
 
-            webHost = CreateWebHostBuilder(args).Build();
+            // The two switches are no settings: the settings' reader would take the argument after
+            // them as their value.
+            webHost = CreateWebHostBuilder(args.Where(x => x != "--console" && x != "--service").ToArray()).Build();
 
             if (isService)
                 ServiceBase.Run(new CustomWebHostService(webHost));
