@@ -297,7 +297,7 @@ namespace Alrinor.Spider.UAMAdminServer
 		{
 			lock (_lock)
 			{
-				var saved = _users.TryGetValue(userId, out var user) ? user.Preferences : null;
+				var saved = UserOf(sessionToken) != null && _users.TryGetValue(userId, out var user) ? user.Preferences : null;
 				return new UserMapsResult
 				{
 					MapOriginZoom = 2, SiteMapLayers = saved?.SiteMapLayers, RealTimeLayers = saved?.RealTimeLayers, RealTimeClusterLayers = saved?.RealTimeClusterLayers,

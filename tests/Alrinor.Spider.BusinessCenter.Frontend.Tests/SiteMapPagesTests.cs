@@ -6,8 +6,8 @@ using Xunit;
 namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 {
 	/// <summary>
-	/// The reference-station sites that the host's settings add, on the site maps, in their JSON
-	/// calls and in the KML download.
+	/// The reference-station sites that the host's settings add, on the site maps and live views, in
+	/// their JSON calls and in the KML download.
 	/// </summary>
 	public sealed partial class FrontendHostTests
 	{
@@ -25,10 +25,11 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			Assert.Equal(new[] { "ALP1", "LAK2" }, modified.EnumerateArray().Select(x => x.GetProperty("SiteCode").GetString()));
 			Assert.Contains("<name>ALP1</name>", kml);
 			Assert.Contains("<name>LAK2</name>", kml);
+			Assert.Contains("<td>LAK2</td>", await client.GetStringAsync("/Admin/RealTime/RoverStatus"));
 		}
 
 		[Fact]
-		public async Task SiteHiddenFromTheUserInterface_IsLeftOutOfTheCustomersAndThePublicSiteMap_UntilShownAgain()
+		public async Task SiteHiddenFromTheUserInterface_IsLeftOutOfTheCustomersAndThePublicSiteMapAndLiveView_UntilShownAgain()
 		{
 			var admin = await SignedInClientAsync();
 			var token = Token(await admin.GetStringAsync("/Admin/Dealers/Add"));
@@ -36,14 +37,14 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 				.Single(x => x.GetProperty("SiteCode").GetString() == "LAK2").GetProperty("Id").GetInt32();
 			var customer = await SignedInClientAsync("anna", "anna-pw");
 			using var visitor = new System.Net.Http.HttpClient { BaseAddress = customer.BaseAddress };
-			async Task<string[]> ShownAsync() => new[] { await customer.GetStringAsync("/User/SiteMap/SiteMap"), await visitor.GetStringAsync("/SiteMap/SiteMapPublic") }
+			async Task<string[]> ShownAsync() => new[] { await customer.GetStringAsync("/User/SiteMap/SiteMap"), await visitor.GetStringAsync("/SiteMap/SiteMapPublic"), await customer.GetStringAsync("/User/RealTime/RoverStatus") }
 				.Select(x => string.Join(",", Regex.Matches(x, "<td>([A-Z]{3}\\d)</td>").Select(m => m.Groups[1].Value))).ToArray();
 
 			Assert.True((await PostJsonAsync(admin, token, "/Admin/SiteMap/UpdateSiteHideStatus", $"[{{\"Id\":{id},\"HideFromUserInterface\":true}}]")).GetProperty("Data").GetBoolean());
 			var hidden = await ShownAsync();
 			Assert.True((await PostJsonAsync(admin, token, "/Admin/SiteMap/UpdateSiteHideStatus", $"[{{\"Id\":{id},\"HideFromUserInterface\":false}}]")).GetProperty("Data").GetBoolean());
-			Assert.Equal(new[] { "ALP1", "ALP1" }, hidden);
-			Assert.Equal(new[] { "ALP1,LAK2", "ALP1,LAK2" }, await ShownAsync());
+			Assert.Equal(new[] { "ALP1", "ALP1", "ALP1" }, hidden);
+			Assert.Equal(new[] { "ALP1,LAK2", "ALP1,LAK2", "ALP1,LAK2" }, await ShownAsync());
 		}
 	}
 }

@@ -53,7 +53,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			Assert.Equal("\"True,1,True,3,7\"", await PostAsync(admin, "/Admin/RealTime/ChangeLayerSettings", layers));
 			Assert.Equal("\"True,False,3,7\"", await PostAsync(admin, "/Admin/SiteMap/ChangeLayerSettings", layers));
 			// The live view opens with the saved layers: the table view orientation and the log view.
-			Assert.Matches("MapTableViewOrientation</div>\\s*<div class=\"display-field\">1</div>(.|\\s)*IsLogViewSelected</div>\\s*<div class=\"display-field\"><input checked",
+			Assert.Matches("MapTableViewOrientation</div>\\s*<div class=\"display-field\">1</div>[\\s\\S]*IsLogViewSelected</div>\\s*<div class=\"display-field\"><input checked",
 				await admin.GetStringAsync("/Admin/RealTime/RoverStatus"));
 
 			var anna = await SignedInClientAsync("anna", "anna-pw");
