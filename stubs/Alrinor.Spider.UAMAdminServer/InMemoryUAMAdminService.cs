@@ -361,12 +361,18 @@ namespace Alrinor.Spider.UAMAdminServer
 		}
 
 		/// <summary>
-		/// No theme or Xpos server is set up in the store.
+		/// No theme is set up in the store.
 		/// </summary>
 		public Theme GetActiveTheme(int? distributionChannelId) => null;
 
 
-		public string[] GetXposPublicUrls() => new string[0];
+		/// <summary>
+		/// The Xpos server's public address that the system settings name, if any.
+		/// </summary>
+		public string[] GetXposPublicUrls()
+		{
+			lock (_lock) return Configurations.TryGetValue("XposPublicServerUrl", out var url) && !string.IsNullOrEmpty(url) ? new[] { url } : new string[0];
+		}
 
 
 		/// <summary>
@@ -380,7 +386,14 @@ namespace Alrinor.Spider.UAMAdminServer
 
 		public IList<string> GetAvailableLanguages(IList<string> frontendLanguages) => frontendLanguages.ToList();
 
-		public IList<string> GetLiveViewIncognitoUsers(string sessionToken) => new List<string>();
+		/// <summary>
+		/// The users whose GNSS settings hide them from the live view, by name (asked with the live
+		/// view's service key).
+		/// </summary>
+		public IList<string> GetLiveViewIncognitoUsers(string sessionToken)
+		{
+			lock (_lock) return _users.Values.Where(x => x.IncognitoLiveView).Select(x => x.UserName).ToList();
+		}
 
 		private WcfUser UserOf(string sessionToken)
 		{
