@@ -29,7 +29,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 		}
 
 		[Fact]
-		public async Task SiteHiddenFromTheUserInterface_IsLeftOutOfTheCustomersAndThePublicSiteMapAndLiveView_UntilShownAgain()
+		public async Task SiteHiddenFromTheUserInterface_IsLeftOutOfTheCustomersMobileAndPublicSiteMapAndLiveView_UntilShownAgain()
 		{
 			var admin = await SignedInClientAsync();
 			var token = Token(await admin.GetStringAsync("/Admin/Dealers/Add"));
@@ -37,14 +37,14 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 				.Single(x => x.GetProperty("SiteCode").GetString() == "LAK2").GetProperty("Id").GetInt32();
 			var customer = await SignedInClientAsync("anna", "anna-pw");
 			using var visitor = new System.Net.Http.HttpClient { BaseAddress = customer.BaseAddress };
-			async Task<string[]> ShownAsync() => new[] { await customer.GetStringAsync("/User/SiteMap/SiteMap"), await visitor.GetStringAsync("/SiteMap/SiteMapPublic"), await customer.GetStringAsync("/User/RealTime/RoverStatus") }
+			async Task<string[]> ShownAsync() => new[] { await customer.GetStringAsync("/User/SiteMap/SiteMap"), await customer.GetStringAsync("/Mobile/SiteMap/SiteMap"), await visitor.GetStringAsync("/SiteMap/SiteMapPublic"), await customer.GetStringAsync("/User/RealTime/RoverStatus") }
 				.Select(x => string.Join(",", Regex.Matches(x, "<td>([A-Z]{3}\\d)</td>").Select(m => m.Groups[1].Value))).ToArray();
 
 			Assert.True((await PostJsonAsync(admin, token, "/Admin/SiteMap/UpdateSiteHideStatus", $"[{{\"Id\":{id},\"HideFromUserInterface\":true}}]")).GetProperty("Data").GetBoolean());
 			var hidden = await ShownAsync();
 			Assert.True((await PostJsonAsync(admin, token, "/Admin/SiteMap/UpdateSiteHideStatus", $"[{{\"Id\":{id},\"HideFromUserInterface\":false}}]")).GetProperty("Data").GetBoolean());
-			Assert.Equal(new[] { "ALP1", "ALP1", "ALP1" }, hidden);
-			Assert.Equal(new[] { "ALP1,LAK2", "ALP1,LAK2", "ALP1,LAK2" }, await ShownAsync());
+			Assert.Equal(new[] { "ALP1", "ALP1", "ALP1", "ALP1" }, hidden);
+			Assert.Equal(new[] { "ALP1,LAK2", "ALP1,LAK2", "ALP1,LAK2", "ALP1,LAK2" }, await ShownAsync());
 		}
 	}
 }
