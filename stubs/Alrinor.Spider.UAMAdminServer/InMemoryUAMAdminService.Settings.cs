@@ -109,11 +109,6 @@ namespace Alrinor.Spider.UAMAdminServer
 			return 0;
 		}
 
-		/// <summary>
-		/// No activation token is issued (sign-up is not answered), so none is correct.
-		/// </summary>
-		public Tuple<bool, string> ActivateUser(string activationToken) => Tuple.Create(false, (string)null);
-
 		public void SendTestEmail(string sessionToken)
 		{
 			SessionUser(sessionToken);

@@ -7,7 +7,8 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
 {
 	/// <summary>
 	/// Draws a captcha: the text in the given font, slightly rotated per letter, over noise lines.
-	/// Uses System.Drawing, which .NET supports on Windows only.
+	/// Uses System.Drawing (off Windows through libgdiplus, with the runtime option
+	/// System.Drawing.EnableUnixSupport that the project sets).
 	/// </summary>
 	public sealed class CaptchaImageGenerator
 	{
