@@ -38,9 +38,12 @@ namespace Alrinor.Spider.UAMAdminServer
 			};
 		}
 
+		/// <summary>
+		/// A copy is stored, as over WCF: the settings page clears the secret of its own after the save.
+		/// </summary>
 		public void UpdateSsoConfiguration(SsoConfiguration ssoConfiguration, int createdByUserId)
 		{
-			lock (_lock) _sso = ssoConfiguration;
+			lock (_lock) _sso = Copy(ssoConfiguration);
 		}
 
 		public IList<string> GetAllOperatorEmails(string sessionToken) => GetAllOperatorEmailAddress(sessionToken);

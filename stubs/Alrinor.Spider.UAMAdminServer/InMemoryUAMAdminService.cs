@@ -102,6 +102,17 @@ namespace Alrinor.Spider.UAMAdminServer
 				}
 				_failedLogins.Remove(user.Id);
 				user.UnlockDate = null;
+				return OpenSession(user);
+			}
+		}
+
+		/// <summary>
+		/// A new session for the user, as its sign-in opens one.
+		/// </summary>
+		private UserLoginResultOK OpenSession(WcfUser user)
+		{
+			lock (_lock)
+			{
 				var token = Guid.NewGuid().ToString("N");
 				_sessions[token] = user.Id;
 				return new UserLoginResultOK

@@ -55,6 +55,10 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Middlewares
             {
                 // Overrides any Secure value the caller chose; over plain http this clears it.
                 options.Secure = this._context.Request.IsHttps;
+                // SameSite=None (the sign-on's correlation and nonce cookies) is refused by browsers
+                // without Secure, so over plain http such a cookie goes without the attribute, as
+                // ASP.NET Core 2.2 wrote SameSiteMode.None.
+                if (!options.Secure && options.SameSite == SameSiteMode.None) options.SameSite = SameSiteMode.Unspecified;
                 this._feature.Cookies.Append(key, value, options);
             }
 
@@ -66,6 +70,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Middlewares
             public void Delete(string key, CookieOptions options)
             {
                 options.Secure = this._context.Request.IsHttps;
+                if (!options.Secure && options.SameSite == SameSiteMode.None) options.SameSite = SameSiteMode.Unspecified;
                 this._feature.Cookies.Delete(key, options);
             }
         }
