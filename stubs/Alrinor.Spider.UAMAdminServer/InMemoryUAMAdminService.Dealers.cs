@@ -86,6 +86,7 @@ namespace Alrinor.Spider.UAMAdminServer
 				if (_groups.Values.Any(x => !x.IsAll && x.DistributionChannelId == distributionChannelId))
 					throw new SbcFaultException("User groups belong to the distribution channel", "CannotDeleteUserGroupsExist");
 				_channels.Remove(distributionChannelId);
+				_themes.RemoveAll(x => x.DistributionChannelId == distributionChannelId);
 			}
 		}
 
@@ -110,11 +111,6 @@ namespace Alrinor.Spider.UAMAdminServer
 			SessionUser(sessionToken);
 			return new List<int>();
 		}
-
-		/// <summary>
-		/// No theme is set up in the store.
-		/// </summary>
-		public IList<Theme> GetThemes(int? distributionChannelId, string sessionToken) => new List<Theme>();
 
 		public MultipleResult<Dealer> GetDealers(WcfQueryDetails queryDetails, string sessionToken)
 		{

@@ -112,6 +112,8 @@ namespace Alrinor.Spider.UAMAdminServer
 					Privileges = (int)user.Privileges,
 					SessionToken = token,
 					CredentialId = user.CredentialId,
+					DistributionChannelId = user.DistributionChannelId,
+					ActiveTheme = GetActiveTheme(user.DistributionChannelId),
 					HasArticlesInShop = _packages.Any(x => x.Status == ServicePackageStatus.ActiveAndPublished),
 					Language = user.DefaultLanguage,
 					BasemapStyle = user.Preferences?.BasemapStyle ?? 0
@@ -359,11 +361,6 @@ namespace Alrinor.Spider.UAMAdminServer
 		{
 			return Configurations.Select(x => new ConfigurationEntity { Key = x.Key, Value = x.Value }).ToList();
 		}
-
-		/// <summary>
-		/// No theme is set up in the store.
-		/// </summary>
-		public Theme GetActiveTheme(int? distributionChannelId) => null;
 
 
 		/// <summary>

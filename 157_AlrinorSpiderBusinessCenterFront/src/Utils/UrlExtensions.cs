@@ -14,20 +14,28 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
     {
         public static IHtmlContent Theme(this IUrlHelper urlHelper, string contentPath, string themecontentPath)
         {
-            var session = urlHelper.ActionContext.HttpContext.RequestServices.GetRequiredService<ISbcSession>();
-
-            // Users with privileges below global level get their session's active theme;
-            // global-level users and users with no privileges get the application default.
-            var defaultTheme = session != null
-                               && session.UserPrivileges != UserPrivileges.NoPrivileges
-                               && !session.UserPrivileges.ToCoreModel().IsGlobalLevel()
-                ? session.ActiveThemeId
-                : urlHelper.ActionContext.HttpContext.RequestServices.GetRequiredService<ISbcApplicationSettings>().DefaultTheme;
+            var defaultTheme = urlHelper.ThemeId();
             // An empty theme selects contentPath, which is then resolved under "~/css/" instead of
             // a theme folder.
             var path = string.IsNullOrEmpty(defaultTheme) ? contentPath : themecontentPath;
             var url = UrlExtensions.GetVirtualContentPath(path, defaultTheme);
             return new HtmlString(urlHelper.Content(url));
+        }
+
+        /// <summary>
+        /// Users with privileges below global level get their session's active theme; global-level
+        /// users and visitors (a session with no user has no privileges: None) get the application
+        /// default.
+        /// </summary>
+        public static string ThemeId(this IUrlHelper urlHelper)
+        {
+            var session = urlHelper.ActionContext.HttpContext.RequestServices.GetRequiredService<ISbcSession>();
+
+            return session != null
+                   && session.UserPrivileges != UserPrivileges.None
+                   && !session.UserPrivileges.ToCoreModel().IsGlobalLevel()
+                ? session.ActiveThemeId
+                : urlHelper.ActionContext.HttpContext.RequestServices.GetRequiredService<ISbcApplicationSettings>().DefaultTheme;
         }
 
         public static string GetTileServer(this IUrlHelper urlHelper)
