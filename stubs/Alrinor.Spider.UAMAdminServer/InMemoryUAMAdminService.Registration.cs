@@ -1,7 +1,6 @@
 // Stands in for the Spider server's UAM admin service: sign-up and activation, in the same
 // in-memory store (see InMemoryUAMAdminService.cs). A registered user is stored inactive with an
-// activation token; no mail server is reached, so the link with the token is not sent (the
-// program's host can read it with ActivationTokenOf).
+// activation token; no mail server is reached, so the link with the token is not sent.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -49,14 +48,6 @@ namespace Alrinor.Spider.UAMAdminServer
 				user.Status = UserStatus.Active;
 				return Tuple.Create(true, user.DefaultLanguage);
 			}
-		}
-
-		/// <summary>
-		/// The token that the user's activation mail would carry, null once it is used.
-		/// </summary>
-		public string ActivationTokenOf(int userId)
-		{
-			lock (_lock) return _activationTokens.Where(x => x.Value == userId).Select(x => x.Key).FirstOrDefault();
 		}
 	}
 }

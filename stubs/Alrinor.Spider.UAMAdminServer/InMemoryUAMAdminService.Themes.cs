@@ -37,10 +37,10 @@ namespace Alrinor.Spider.UAMAdminServer
 			SessionUser(sessionToken);
 			lock (_lock)
 			{
-				var themes = _themes.Where(x => x.DistributionChannelId == distributionChannelId).Select(CopyTheme).ToList();
+				var themes = _themes.Where(x => x.DistributionChannelId == distributionChannelId).Select(Copy).ToList();
 				if (distributionChannelId.HasValue)
 				{
-					var baseTheme = CopyTheme(ActiveTheme(null));
+					var baseTheme = Copy(ActiveTheme(null));
 					baseTheme.IsDefault = true;
 					themes.Add(baseTheme);
 				}
@@ -53,7 +53,7 @@ namespace Alrinor.Spider.UAMAdminServer
 		/// </summary>
 		public Theme GetActiveTheme(int? distributionChannelId)
 		{
-			lock (_lock) return CopyTheme(ActiveTheme(distributionChannelId));
+			lock (_lock) return Copy(ActiveTheme(distributionChannelId));
 		}
 
 		public void AddTheme(Theme theme, string sessionToken)
@@ -62,7 +62,7 @@ namespace Alrinor.Spider.UAMAdminServer
 			lock (_lock)
 			{
 				if (theme.IsActive) Deactivate(theme.DistributionChannelId);
-				_themes.Add(CopyTheme(theme));
+				_themes.Add(Copy(theme));
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace Alrinor.Spider.UAMAdminServer
 				var index = _themes.FindIndex(x => x.Id == theme.Id);
 				if (index < 0) return;
 				if (theme.IsActive) Deactivate(theme.DistributionChannelId);
-				_themes[index] = CopyTheme(theme);
+				_themes[index] = Copy(theme);
 			}
 		}
 
@@ -92,10 +92,5 @@ namespace Alrinor.Spider.UAMAdminServer
 		{
 			foreach (var theme in _themes.Where(x => x.DistributionChannelId == distributionChannelId)) theme.IsActive = false;
 		}
-
-		private static Theme CopyTheme(Theme x) => new Theme
-		{
-			Id = x.Id, IsDefault = x.IsDefault, IsActive = x.IsActive, DistributionChannelId = x.DistributionChannelId, ThemeValues = new Dictionary<string, string>(x.ThemeValues)
-		};
 	}
 }

@@ -1,9 +1,11 @@
 using System;
 using System.Buffers.Binary;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Web;
@@ -49,8 +51,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			// the activation mail would carry (the stand-in reaches no mail server).
 			var user = WcfUser.ForNewUser();
 			(user.UserName, user.Password, user.EmailAddress, user.Privileges, user.Status) = ("dora", "Dora123!xy", "dora@example.com", UserPrivileges.User, UserStatus.Inactive);
-			var id = _services.GetRequiredService<IUAMAdminServiceContract>().RegisterNewUser(user);
-			var link = "/Account/RegistrationConfirmation/" + _services.GetRequiredService<InMemoryUAMAdminService>().ActivationTokenOf(id);
+			var spider = _services.GetRequiredService<IUAMAdminServiceContract>();
+			var id = spider.RegisterNewUser(user);
+			var link = "/Account/RegistrationConfirmation/" + MailedActivationToken(spider, id);
 			var admin = await SignedInClientAsync();
 			var adminToken = Token(await admin.GetStringAsync("/Admin/IndividualUsers/Add"));
 			Assert.Equal((int)UserStatus.Inactive, (await ListAsync(admin, adminToken, "dora")).Single().GetProperty("StatusLight").GetInt32());
@@ -73,6 +76,17 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			// A later save with no picture chosen keeps it as well; it is stored as JPEG.
 			await SubmitMultipartAsync(client, await client.GetStringAsync("/User/MyProfile"), "/User/MyProfile", null, null, ("Item1.FirstName", "Anna"));
 			Assert.Contains("<img src=\"data:image/jpeg;base64,/9j/", await client.GetStringAsync("/User/MyProfile"));
+		}
+
+		/// <summary>
+		/// The token that the user's activation mail carries: the stand-in sends none, so it is read
+		/// from the stand-in's store behind the contract.
+		/// </summary>
+		private static string MailedActivationToken(IUAMAdminServiceContract spider, int userId)
+		{
+			var server = typeof(InMemoryUAMAdminService.Dispatcher).GetField("Target", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(spider);
+			var tokens = (Dictionary<string, int>)typeof(InMemoryUAMAdminService).GetField("_activationTokens", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
+			return tokens.Single(x => x.Value == userId).Key;
 		}
 
 		/// <summary>

@@ -11,8 +11,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
 	/// its in-memory stand-in in-process, with the users, packages, products, logged rover
 	/// connections and reference-station sites (latitude and longitude in radians, as a Site holds
 	/// them) under SBC:InMemorySpiderServer:Users, :Packages, :Products, :Connections and :Sites, in
-	/// place of the net.tcp client; the stand-in itself is a service too (what it holds in place of
-	/// mail, such as activation tokens, is read there).
+	/// place of the net.tcp client.
 	/// </summary>
 	internal static class InMemorySpiderServer
 	{
@@ -32,7 +31,6 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
 			foreach (var site in section.GetSection("Sites").GetChildren())
 				server.AddSite(new Site { SiteCode = site["SiteCode"], SiteName = site["SiteName"], SiteServerName = site["SiteServerName"],
 					SiteLatitude = site.GetValue<double>("SiteLatitude"), SiteLongitude = site.GetValue<double>("SiteLongitude"), SiteHeight = site.GetValue<double>("SiteHeight") });
-			services.AddSingleton(server);
 			services.AddSingleton(server.Contract);
 		}
 	}
