@@ -448,6 +448,7 @@ namespace EVRILIX.UAV.MetaData
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool Read(out Configuration configuration)
         {
+            string fname = Filename;
             configuration = new Configuration();
             FileStream fs = null;
             bool isValid = false;
@@ -456,7 +457,7 @@ namespace EVRILIX.UAV.MetaData
                 ///create the serializer object
                 XmlSerializer Serializer = new XmlSerializer(typeof(Configuration));
                 ///create the file handler
-                fs = new FileStream(Filename, FileMode.Open);
+                fs = new FileStream(fname ?? Filename, FileMode.Open);
                 ///get the metters back
                 configuration = (Configuration)Serializer.Deserialize(fs);
                 // Only reached if deserialization completed, so true means the file was read.
