@@ -232,13 +232,13 @@ namespace EVRILIX.UAV.MetaData
                 if (sortedResults.Count > 1)
                 {
                     // First() takes the smallest clock delay. If no candidate reported a delay,
-                    // this list is empty and First() throws.
+                    // the lowest combined score is used instead.
                     if (useClockDelay)
                     {
-                        var result = sortedResultsByClockDelay.First();
-                        result.Value.TagImages();
-                        _TraceSource.TraceInformation($"Chosen result for shortest delay {result.Value}");
-                        return result.Value;
+                        var result = sortedResultsByClockDelay.Any() ? sortedResultsByClockDelay.First().Value : sortedResults.First().Value;
+                        result.TagImages();
+                        _TraceSource.TraceInformation($"Chosen result for shortest delay {result}");
+                        return result;
                     }
                     else
                     {
