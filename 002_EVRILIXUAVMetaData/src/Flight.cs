@@ -70,6 +70,7 @@ namespace EVRILIX.UAV.MetaData
                         thisLine.Clear();
                     }                        
 
+                    thisLine.Clear();
                     // Gaps of at least minPtDistance become remarkable points, stored with their
                     // index into allPtList; gaps between the two limits end a line but are not
                     // recorded.
@@ -78,6 +79,8 @@ namespace EVRILIX.UAV.MetaData
                 }                
                 ix++;
             }            
+            if (thisLine.Count() > 1)
+                toLines.Add(new FlightLine(thisLine));
         }
 
         /// <summary>
@@ -266,9 +269,7 @@ namespace EVRILIX.UAV.MetaData
 
             if (allPtList.Any())
             {
-                // The index comes from IndexOf, so equal gaps all report the index of the first
-                // one.
-                var sorted_v1 = allPtList.OrderByDescending(x => x);
+                var sorted_v1 = Enumerable.Range(0, allPtList.Count).OrderByDescending(i => allPtList[i]);
 
                 //if zero return all.
 
@@ -277,7 +278,7 @@ namespace EVRILIX.UAV.MetaData
                     List<Tuple<int, TimeSpan>> rv = new List<Tuple<int, TimeSpan>>();
                     foreach (var k_v1 in sorted_v1)
                     {
-                        rv.Add(new Tuple<int, TimeSpan>(allPtList.IndexOf(k_v1), k_v1));
+                        rv.Add(new Tuple<int, TimeSpan>(k_v1, allPtList[k_v1]));
                     }
                     return rv;
                 }
@@ -286,7 +287,7 @@ namespace EVRILIX.UAV.MetaData
                     List<Tuple<int, TimeSpan>> rv = new List<Tuple<int, TimeSpan>>();
                     foreach (var k_v1 in sorted_v1.Take(numberOfPeaks))
                     {
-                        rv.Add(new Tuple<int, TimeSpan>(allPtList.IndexOf(k_v1), k_v1));
+                        rv.Add(new Tuple<int, TimeSpan>(k_v1, allPtList[k_v1]));
                     }
                     return rv;
                 }
@@ -303,7 +304,7 @@ namespace EVRILIX.UAV.MetaData
             //if not managed we assing the managed.
             if (!rpList.Any() && allPtList.Any())
             {
-                var sorted_v1 = allPtList.OrderByDescending(x => x);
+                var sorted_v1 = Enumerable.Range(0, allPtList.Count).OrderByDescending(i => allPtList[i]);
 
                 //if zero return all.
                 if (numberOfPeaks == 0)
@@ -311,7 +312,7 @@ namespace EVRILIX.UAV.MetaData
                     List<Tuple<int, TimeSpan>> rv = new List<Tuple<int, TimeSpan>>();
                     foreach (var k_v1 in sorted_v1)
                     {
-                        rv.Add(new Tuple<int, TimeSpan>(allPtList.IndexOf(k_v1), k_v1));
+                        rv.Add(new Tuple<int, TimeSpan>(k_v1, allPtList[k_v1]));
                     }
                     return rv;
                 }
@@ -320,7 +321,7 @@ namespace EVRILIX.UAV.MetaData
                     List<Tuple<int, TimeSpan>> rv = new List<Tuple<int, TimeSpan>>();
                     foreach (var k_v1 in sorted_v1.Take(numberOfPeaks))
                     {
-                        rv.Add(new Tuple<int, TimeSpan>(allPtList.IndexOf(k_v1), k_v1));
+                        rv.Add(new Tuple<int, TimeSpan>(k_v1, allPtList[k_v1]));
                     }
                     return rv;
                 }
