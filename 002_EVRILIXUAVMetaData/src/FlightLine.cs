@@ -37,7 +37,7 @@ namespace EVRILIX.UAV.MetaData
                 avgPt = new TimeSpan(0, 0, 0, 0, (int)(avg / pts.Count));
 
                 //the formula is: avg(X**2) - (avg(X))^2
-                double vv = (double)variationStat / pts.Count - (double)avgPt.TotalMilliseconds * avgPt.TotalMilliseconds;
+                double vv = (double)variationStat / pts.Count - (avg / pts.Count) * (avg / pts.Count);
                 // The field holds the square root of that value (500 in the example above), not
                 // the value itself.
                 variance = Math.Sqrt(vv);
