@@ -464,6 +464,7 @@ namespace EVRILIX.UAV.MetaData
             }
             else if (lstSessionFolders == null)
             {
+                sessionFolder = eventDatPath;
                 var allFiles = Directory.EnumerateFiles(sessionFolder, "*.*", SearchOption.AllDirectories);
                 List<string> sessionPath = new List<string>();
                 foreach (var file in allFiles)
@@ -599,6 +600,7 @@ namespace EVRILIX.UAV.MetaData
             catch (Exception e)
             {
                 traceSource.TraceEvent(System.Diagnostics.TraceEventType.Error, 0, e.Message);
+                generationStatus = Status.GenerationFailed;
                 return null;
             }
         }
@@ -1825,10 +1827,10 @@ namespace EVRILIX.UAV.MetaData
             }
             var foundPath = getEventLogFolders(sessionPath);
             // When no event log exists, files ending in the second raw data extension are used
-            // instead, and each one is treated as a directory path.
+            // instead, and the folder holding each one is taken.
             if (!foundPath.Any())
             {
-                foundPath = getFile(sessionPath, rawDataFileExtensions[1]);
+                foundPath = getFile(sessionPath, rawDataFileExtensions[1]).Select(s => Path.GetDirectoryName(s)).Distinct();
             }
             if (foundPath.Any())
             {
@@ -1954,11 +1956,15 @@ namespace EVRILIX.UAV.MetaData
                 {
                     var im = imgs.ElementAt(i);
                     DateTime? imgTime = im.ImageUtcTime;
+                    if (imgTime == null)
+                    {
+                        continue;
+                    }
                     double delayMs = 0.00;
                     if (prevTime != null)
                     {
-                        // Every image reaching here has a UTC time, because Value is read without
-                        // a check.
+                        // Every image reaching here has a UTC time, because images without one
+                        // are skipped.
                         delayMs = imgTime.Value.Subtract(System.DateTime.MinValue).TotalMilliseconds - prevTime.Value.Subtract(System.DateTime.MinValue).TotalMilliseconds;
                     }
                     string msg = string.Format("{0,5} {1,20} {2} {3}", i + 1, new System.IO.FileInfo(im.Filename).Name, imgTime.Value.ToString("s"), delayMs);
@@ -2018,7 +2024,7 @@ namespace EVRILIX.UAV.MetaData
                 // The list is tried in order, and the first entry with any hit decides. The gimbal
                 // calibration file, added in the constructor, is therefore tried before any camera
                 // extension.
-                var files = Directory.EnumerateFiles(folder, "*.*", SearchOption.AllDirectories).Where(s => s.ToLower().EndsWith(ext));
+                var files = Directory.EnumerateFiles(folder, "*.*", SearchOption.AllDirectories).Where(s => s.ToLower().EndsWith(ext.ToLower()));
                 if (files.Any())
                     return files.First();
             }
@@ -2227,10 +2233,15 @@ namespace EVRILIX.UAV.MetaData
             List<ImageGroup> groups = new List<ImageGroup>();
             getCameraAndLensModels(images, out cameraModels, out lensModels);
             // Groups are the cross product of camera and lens models. Images with no lens model
-            // fall into no group, and pairs with no image give empty groups.
+            // are grouped by camera model alone, and pairs with no image give empty groups.
             foreach (string camModel in cameraModels)
             {
                 List<ImageInformation> cameraImages = images.Where(x => x.CameraModel == camModel).ToList();
+                List<ImageInformation> noLensImages = cameraImages.Where(x => string.IsNullOrEmpty(x.LensModel)).ToList();
+                if (noLensImages.Any())
+                {
+                    groups.Add(new ImageGroup(noLensImages));
+                }
                 foreach (string lensModel in lensModels)
                 {
                     IEnumerable<ImageInformation> lensImages = cameraImages.Where(x => x.LensModel == lensModel);
