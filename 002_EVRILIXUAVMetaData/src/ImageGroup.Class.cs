@@ -35,9 +35,9 @@ namespace EVRILIX.UAV.MetaData
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static System.Collections.Generic.List<ImageGroup> GetGroups(ref System.Collections.Generic.List<ImageGroup> groups, string cameraModel)
         {
-            // Groups are matched on the first photo's camera model only, so an empty group throws
-            // here and a group with mixed models is judged by its first entry.
-            if (groups.Any()) return groups.Where<ImageGroup>((Func<ImageGroup, bool>)(x => x.Images.First<ImageInformation>().CameraModel == cameraModel)).ToList<ImageGroup>();
+            // Groups are matched on the first photo's camera model only, so an empty group never
+            // matches and a group with mixed models is judged by its first entry.
+            if (groups.Any()) return groups.Where<ImageGroup>((Func<ImageGroup, bool>)(x => x.Images.Any<ImageInformation>() && x.Images.First<ImageInformation>().CameraModel == cameraModel)).ToList<ImageGroup>();
             // An empty input gives null rather than an empty list, while a non-empty input with no
             // match gives an empty list; callers must handle both.
             return (System.Collections.Generic.List<ImageGroup>)null;
