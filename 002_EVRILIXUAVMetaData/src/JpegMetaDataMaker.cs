@@ -86,8 +86,8 @@ namespace EVRILIX.UAV.MetaData
             byte[] numArray1 = new byte[8];
             uint num = 10000;
             // Height in hundredths of a millimetre over 10000, e.g. 123.4567 m becomes
-            // 1234567/10000; negative or above about 429496 m does not fit in uint.
-            byte[] numArray2 = BitConverter.GetBytes((uint)((Decimal)num * geoLocation.EllipsoidHeight.Value));
+            // 1234567/10000; the magnitude is written and above about 429496 m does not fit in uint.
+            byte[] numArray2 = BitConverter.GetBytes((uint)((Decimal)num * Math.Abs(geoLocation.EllipsoidHeight.Value)));
             numArray2.CopyTo((Array)numArray1, 0);
             BitConverter.GetBytes(num).CopyTo((Array)numArray1, 4);
             EmptyPropItem1.Value = numArray1;
@@ -95,9 +95,9 @@ namespace EVRILIX.UAV.MetaData
             EmptyPropItem1.Type = (short)5;
             oImg.SetPropertyItem(EmptyPropItem1);
             PropertyItem EmptyPropItem2 = JpegMetaDataMaker.InitObjIfNotInitialized(oImg, 5);
-            // Altitude reference 0 marks height above the reference; only the first byte is used
-            // since Len is 1.
-            byte[] bytes = BitConverter.GetBytes(0);
+            // Altitude reference 0 marks height above the reference and 1 below it; only the first
+            // byte is used since Len is 1.
+            byte[] bytes = BitConverter.GetBytes(geoLocation.EllipsoidHeight.Value < Decimal.Zero ? 1 : 0);
             EmptyPropItem2.Id = 5;
             EmptyPropItem2.Value = bytes;
             EmptyPropItem2.Len = 1;
