@@ -285,13 +285,12 @@ namespace EVRILIX.UAV.MetaData
             {
                 foreach (var match in this.matches)
                 {
-                    if (match.Item1.IsValid)
+                    if (match.Item1.IsValid && match.Item2.ImageUtcTime.HasValue)
                     {
-                        // Always uses the first match's times, whichever entry passed the validity
-                        // check; the loop only needs some valid event to exist. The result is the
-                        // absolute offset between the clocks, so its sign is lost.
-                        var eventTime = this.matches.First().Item1.Time;
-                        var imageTime = this.matches.First().Item2.ImageUtcTime.Value;
+                        // Uses the times of the first match with a valid event and an image time.
+                        // The result is the absolute offset between the clocks, so its sign is lost.
+                        var eventTime = match.Item1.Time;
+                        var imageTime = match.Item2.ImageUtcTime.Value;
                         result = (eventTime - imageTime);
                         if (eventTime >= imageTime)
                         {
