@@ -105,6 +105,7 @@ namespace Alrinor.Sprout.Workspace.Cache
 			// Each entry is checked for a storage and a modification time, then made read-only
 			// before leap seconds are refreshed. The list itself is a clone of the provided one,
 			// so this method never reorders or drops entries.
+			var corrected = new List<ProjectReference>();
 			foreach (ProjectReference projectReference in result)
 			{
 				ProjectReference correctProjectReference = projectReference;
@@ -140,9 +141,11 @@ namespace Alrinor.Sprout.Workspace.Cache
 				correctProjectReference.MakeReadOnly();
 
 				correctProjectReference.UpdateEphemeralLeapSeconds();
+
+				corrected.Add(correctProjectReference);
 			}
 
-			return result;
+			return new EntityCollection<ProjectReference>(corrected);
 		}
 
 		private IEnumerable<Surface> QueryRoadSurfaces()
