@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Workspace
 
 		private string GetGNSSMeasurementLabel(global::Alrinor.Sprout.Dom.Gnss.IGNSSMeasurement measurement, out StringIdSet dependencies)
 		{
-			if (((global::Alrinor.Sprout.Dom.IMeasurement)measurement).Target != null)
+			if (((global::Alrinor.Sprout.Dom.IMeasurement)measurement).Target == null)
 			{
 				return this.GetMeasurementLabel(measurement, out dependencies);
 			}
@@ -160,7 +160,8 @@ namespace Alrinor.Sprout.Workspace
 				// both ends collect in one place.
 				StringIdSet stringIdSet = new StringIdSet();
 				global::Alrinor.Sprout.Dom.IMeasurement measurement = gnssProposedBaseline.Position;
-				string str2 = this.GetAbstractPointLabel((global::Alrinor.Sprout.Dom.IAbstractPoint)gnssProposedBaseline.Position.Target, ref stringIdSet) + " - " + this.GetAbstractPointLabel(global::Alrinor.Sprout.Dom.MeasurementExtensions.TargetAbstractPoint(measurement), ref stringIdSet);
+				EntityRepresentationProvider.AddDependency(ref stringIdSet, referenceTechnicalPoint);
+				string str2 = this.GetAbstractPointLabel((global::Alrinor.Sprout.Dom.IAbstractPoint)referenceTechnicalPoint, ref stringIdSet) + " - " + this.GetAbstractPointLabel(global::Alrinor.Sprout.Dom.MeasurementExtensions.TargetAbstractPoint(measurement), ref stringIdSet);
 				// The time suffix is appended only when a timestamp is present, giving for example
 				// "A - B (date time)". The date text depends on the current culture.
 				if (!measurement.Target.Timestamp.IsEmpty)
