@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Workspace
                 else if (occupationKind == OccupationKind.Kinematic)
                 {
                     label = gnssTrack.SetupEntityName ?? Resources.EntityLabel_Unknown;
-                    description = Resources.GPSCoordinateSystemLabel_WGS84Ellipsoidal;
+                    description = Resources.GNSSIntervalLabel_Moving;
                 }
                 else
                 {
