@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Workspace
 
         private string GetStationEquationLabel(IStationEquation stationEquation)
         {
-            return stationEquation.TargetInstrumentSetup.TechnicalPoint.AbstractPoint.Name;
+            return stationEquation.TargetInstrumentSetup?.TechnicalPoint?.AbstractPoint?.Name;
         }
 
         private EntityRepresentationCacheItem GetStationEquationRepresentation(IStationEquation stationEquation)
