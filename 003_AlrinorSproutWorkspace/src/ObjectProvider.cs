@@ -105,9 +105,9 @@ namespace Alrinor.Sprout.Workspace
 				throw new ArgumentException("ObjectReference must be a trivial reference.", "objectReference");
 			}
 
-			// The root's runtime type must accept the reference's root type, so TryGetLeaf is
+			// The reference's root type must accept the root's runtime type, so TryGetLeaf is
 			// called with a root the reference expects.
-			if (!root.GetType().IsAssignableFrom(objectReference.RootType))
+			if (!objectReference.RootType.IsAssignableFrom(root.GetType()))
 			{
 				throw new ArgumentException("ObjectReference must be a reference with the specified root.", "objectReference");
 			}
