@@ -1204,12 +1204,11 @@ namespace Alrinor.Sprout.Workspace
         /// </summary>
         public void Reset()
         {
-            // Defaults come from the shared Default instance, so this copies whatever Default's
-            // layers hold now, including any change made to them since they were created. On
-            // Default itself every layer is its own source, and the call changes nothing.
-            foreach (var layer in Default.GetLayers())
+            // Defaults come from a private read-only instance whose layers cannot be edited, so
+            // this always restores the values the layers were created with.
+            foreach (var layer in defaultValues.GetLayers())
             {
-                // The boolean result is ignored; every id in Default's list is also in this
+                // The boolean result is ignored; every id in the default list is also in this
                 // instance's list, so each lookup here succeeds.
                 UpdateLayer(layer);
             }
@@ -1238,9 +1237,8 @@ namespace Alrinor.Sprout.Workspace
             // result below.
             if (layers.Value.TryGetValue(layer.Id(), out localLayer))
             {
-                // When the same instance is passed back, as Reset does when called on Default,
-                // there is nothing to copy. Returning early also avoids building new style copies
-                // from an object into itself.
+                // When the same instance is passed back, there is nothing to copy. Returning early
+                // also avoids building new style copies from an object into itself.
                 if (localLayer == layer)
                 {
                     return true;
@@ -1383,9 +1381,13 @@ namespace Alrinor.Sprout.Workspace
         #endregion
 
         /// <summary>
-        /// This instance is built with readOnly false, so its layers can be edited. Reset on every
-        /// other instance copies from it.
+        /// This instance is built with readOnly false, so its layers can be edited.
         /// </summary>
         private static readonly PredefinedLayers defaultInstance = new PredefinedLayers();
+
+        /// <summary>
+        /// Read-only source of the default layer values that Reset copies from.
+        /// </summary>
+        private static readonly PredefinedLayers defaultValues = new PredefinedLayers(true);
     }
 }
