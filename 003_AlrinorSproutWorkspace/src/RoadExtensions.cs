@@ -28,9 +28,9 @@ namespace Alrinor.Sprout.Workspace
       /// <returns>True if the alignment has been set, else False.</returns>
       public static bool SetLocatedBy(this IRoad road, IRoadElement roadElement, IAlignment alignment, IPerspective perspective)
       {
-         // Always passes false, so automatically generated string lines are not reset by this
+         // Always passes true, so automatically generated string lines are reverted by this
          // overload.
-         return road.SetLocatedBy(roadElement, alignment, false, perspective);
+         return road.SetLocatedBy(roadElement, alignment, true, perspective);
       }
 #endif
 
@@ -117,7 +117,8 @@ namespace Alrinor.Sprout.Workspace
          }
 
          // update surfaces
-         UpdateReferencedSurfaces(road, roadElement, oldCenterlineComponent, alignment, perspective);
+         if (oldCenterlineComponent != null)
+            UpdateReferencedSurfaces(road, roadElement, oldCenterlineComponent, alignment, perspective);
 
          // add to query cache if available
          perspective.QueryCache.Add(road);
