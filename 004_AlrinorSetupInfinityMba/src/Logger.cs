@@ -95,7 +95,7 @@ namespace Alrinor.Setup.Infinity.Mba
 			{
 				// Every public instance property getter runs, so logging an argument can trigger
 				// side effects or exceptions in those getters.
-				var properties = type.GetProperties(BindingFlags.Public | BindingFlags.GetProperty | BindingFlags.Instance);
+				var properties = type.GetProperties(BindingFlags.Public | BindingFlags.GetProperty | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0);
 				foreach (var prop in properties)
 				{
 					builder.AppendLine();
