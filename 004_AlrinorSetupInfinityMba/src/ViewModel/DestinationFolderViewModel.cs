@@ -45,7 +45,8 @@ namespace Alrinor.Setup.Infinity.Mba.ViewModel
 			{
 				// Getters can only set IsValid to true and never reset it; only UpdateErrorMessage
 				// can clear it.
-				if (Validation.IsPathValid(configurationService.AlrinorDocumentsRootFolder))
+				if (Validation.IsPathValid(configurationService.AlrinorDocumentsRootFolder)
+					&& Validation.IsPathValid(configurationService.InfinityInstallFolder))
 				{
 					IsValid = true;
 				}
@@ -70,7 +71,8 @@ namespace Alrinor.Setup.Infinity.Mba.ViewModel
 		{
 			get
 			{
-				if (Validation.IsPathValid(configurationService.InfinityCommonApplicationDataFolder))
+				if (Validation.IsPathValid(configurationService.InfinityCommonApplicationDataFolder)
+					&& Validation.IsPathValid(configurationService.InfinityInstallFolder))
 				{
 					IsValid = true;
 				}
@@ -110,7 +112,8 @@ namespace Alrinor.Setup.Infinity.Mba.ViewModel
 		{
 			get
 			{
-				if (Validation.IsPathValid(configurationService.InfinityLocalApplicationDataFolder))
+				if (Validation.IsPathValid(configurationService.InfinityLocalApplicationDataFolder)
+					&& Validation.IsPathValid(configurationService.InfinityInstallFolder))
 				{
 					IsValid = true;
 				}
