@@ -37,6 +37,12 @@ namespace Alrinor.Setup.Infinity.Mba.ViewModel
                 lock (this)
                 {
                     ConvertPackageIdToMessage(args.PackageId);
+
+                    int index;
+                    if (executingPackageOrderIndex.TryGetValue(args.PackageId, out index))
+                    {
+                        installedPackages = index + 1;
+                    }
                 }
             };
 
@@ -142,11 +148,11 @@ namespace Alrinor.Setup.Infinity.Mba.ViewModel
             {
                 e.Result = Bundle.Cancelled ? Result.Cancel : Result.Ok;
 
-                // Each Progress callback that is not cancelled adds one to the package count used
-                // by UpdateProgress.
+                // Each Progress callback that is not cancelled refreshes the progress computed by
+                // UpdateProgress.
                 if (e.Result == Result.Ok)
                 {
-                    installedPackages++;
+                    UpdateProgress();
                 }
             }
         }
