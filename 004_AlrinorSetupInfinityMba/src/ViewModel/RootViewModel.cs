@@ -199,7 +199,7 @@ namespace Alrinor.Setup.Infinity.Mba.ViewModel
                                                                    Bundle.RequestedAction = LaunchAction.Repair;
                                                                    Bundle.Plan();
                                                                }
-                                                               else if (Bundle.RequestedAction == LaunchAction.Repair)
+                                                               else if (Bundle.RequestedAction == LaunchAction.Install || Bundle.RequestedAction == LaunchAction.Repair)
                                                                {
                                                                    UpdateInstallSequence(CurrentViewModel);
                                                                }
