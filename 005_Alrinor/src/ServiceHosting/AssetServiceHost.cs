@@ -27,6 +27,8 @@ namespace ServiceHosting {
 
     private AssetClientService assetClientService;
     private DateTime saveDeadline;
+    private bool assetLoadFailed;
+    private bool jobsLoadFailed;
 
     private JobClientService jobClientService;
     public static readonly object AssetFileName;
@@ -175,7 +177,10 @@ namespace ServiceHosting {
           logger.Debug(GetString(2014));
         }
       }
-      catch (IOException) { }
+      catch (IOException ex) {
+        logger.Error(ex);
+        assetLoadFailed = true;
+      }
       catch (Exception message) {
         logger.Error(message, GetString(2086));
         if (File.Exists(text))
@@ -195,7 +200,9 @@ namespace ServiceHosting {
           logger.Debug(GetString(2186));
         }
       }
-      catch (IOException) {
+      catch (IOException ex) {
+        logger.Error(ex);
+        jobsLoadFailed = true;
       }
       catch (Exception message)
       {
@@ -215,8 +222,11 @@ namespace ServiceHosting {
       FileUtils.EnsureDirectoryExists(path);
       try
       {
-        jobClientService.Queue.Save(Path.Combine(path, (string)JobsFileName));
-        logger.Debug(GetString(2298));
+        if (!jobsLoadFailed)
+        {
+          jobClientService.Queue.Save(Path.Combine(path, (string)JobsFileName));
+          logger.Debug(GetString(2298));
+        }
       }
       catch (Exception ex)
       {
@@ -224,8 +234,11 @@ namespace ServiceHosting {
       }
       try
       {
-        assetClientService.Container.Save(Path.Combine(path, (string)AssetFileName));
-        logger.Debug(GetString(2354));
+        if (!assetLoadFailed)
+        {
+          assetClientService.Container.Save(Path.Combine(path, (string)AssetFileName));
+          logger.Debug(GetString(2354));
+        }
       }
       catch (Exception ex)
       {
