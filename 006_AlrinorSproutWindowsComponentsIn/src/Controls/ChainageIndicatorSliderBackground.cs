@@ -322,14 +322,16 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Controls
             {
                 // If the new alignment is the road's own centreline, the road is kept and only a
                 // redraw is needed.
-                changed = !Road.Centerline.Equals(alignment);
+                changed = !object.Equals(Road.Centerline, alignment);
             }
 
             if (changed)
             {
                 // Any other alignment clears Road, so that OnRender falls back to the Alignment
-                // property. Clearing Road raises OnRoadChanged, which triggers the redraw.
+                // property. A redraw is requested here as well, because clearing a Road that is
+                // already unset raises no OnRoadChanged.
                 ClearValue(RoadProperty);
+                InvalidateVisual();
             }
             else
             {
