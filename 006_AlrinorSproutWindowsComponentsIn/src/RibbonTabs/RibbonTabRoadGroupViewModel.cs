@@ -225,6 +225,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.RibbonTabs
 
 			this.UpdateSelectedRoad();
 			this.UpdateSelectedRoadElement();
+			this.NotifyOfPropertyChange(nameof(this.CanCreateNewMaterialLayer));
 
 			this.UpdateAddToMaterialLayerItems();
 		}
