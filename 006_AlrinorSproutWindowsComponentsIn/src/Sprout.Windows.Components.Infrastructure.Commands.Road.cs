@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 #endif
 
                 // Lazily resolved; each feature is looked up once during the loop below.
-                IEnumerable<IFeature> features = parameter.Features.Select(f => f.GetObject(documentContext.Resolver));
+                IEnumerable<IFeature> features = parameter.Features.Select(f => f.GetObject(documentContext.Resolver)).WhereNotNull();
 
                 List<IAlignment> alignments = new List<IAlignment>();
 
