@@ -850,6 +850,7 @@ internal sealed class CrossSectionConstructionPointConnector
                 if (currentComponentToSecondComponentIndex.TryGetValue(currentComponent.RoadElement, out int secondCompIndex))
                 {
                     secondCompIndex++;
+                    currentComponentToSecondComponentIndex[currentComponent.RoadElement] = secondCompIndex;
                 }
                 else
                 {
@@ -869,12 +870,12 @@ internal sealed class CrossSectionConstructionPointConnector
                 continue;
             }
 
-            foreach (var crossSectionConstructionPoint in currentComponent.Points.Where(p => p.Connections == null))
+            foreach (var crossSectionConstructionPoint in currentComponent.Points.Where(p => p != null && p.Connections == null))
             {
                 // Each point of the second section receives at most one default link. When two
                 // points in the first section share a name, the second one takes the next unused
                 // point with that name, or none.
-                var secondCrossSectionPoint = secondComponent.Points.FirstOrDefault(p => string.Equals(crossSectionConstructionPoint.Name, p.Name) && !usedConnectedToPoints.Contains(p));
+                var secondCrossSectionPoint = secondComponent.Points.FirstOrDefault(p => p != null && string.Equals(crossSectionConstructionPoint.Name, p.Name) && !usedConnectedToPoints.Contains(p));
                 if (secondCrossSectionPoint == null)
                 {
                     continue;
