@@ -471,13 +471,14 @@ internal sealed class CrossSectionMediator
         }
 
         // Collects road elements referenced by components, including defaults made in
-        // AddUnassignedComponents, minus those already on the road. A component without a road
-        // element contributes null to this set.
+        // AddUnassignedComponents, minus those already on the road. Components without a road
+        // element are skipped.
         var newRoadElements =
             new IdentitySet<IRoadElement>(
                 this.road.CrossSections
                     .SelectMany(cs => cs.Components)
-                    .Select(c => c.RoadElement));
+                    .Select(c => c.RoadElement)
+                    .Where(re => re != null));
 
         newRoadElements.RemoveRange(this.road.RoadElements);
 
