@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 // One design cross section per material; templates sharing a material are counted
                 // together, and each side of a material starts its order at 0.
-                var designCrossSection = materialDesignCrossSectionMap.GetOrAdd(crossSectionComponentTemplate.Material, material => new DesignCrossSection());
+                var designCrossSection = materialDesignCrossSectionMap.GetOrAdd(crossSectionComponentTemplate.Material ?? string.Empty, material => new DesignCrossSection());
                 var designCrossSectionDetail = new DesignCrossSectionDetail {Id = crossSectionComponentTemplate.Id};
 
                 foreach (var p in crossSectionComponentTemplate.Points)
