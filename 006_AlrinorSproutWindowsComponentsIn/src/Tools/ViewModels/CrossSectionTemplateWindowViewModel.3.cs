@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
 #if OTHER_DOMAIN_VERSION
         var geomatics = constructionPoint.Value.CrossSectionConstructionPointData;
 #endif
-        var crossSectionTemplate = (ICrossSectionComponentTemplate)constructionPoint.Value.CrossSectionTemplate;
+        var crossSectionTemplate = constructionPoint.Value.CrossSectionComponentTemplate;
 
         // Skips a point whose index no longer falls inside its template's point list, so the
         // removal below never works on a stale position.
