@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 // result be made relative to the start of that component's points.
                 if (oldComponentTemplate != crossSectionConstructionPointGridViewModels[index].CrossSectionComponentTemplate)
                 {
-                    standOffIndex = indexCenterline;
+                    standOffIndex = index;
                     oldComponentTemplate = crossSectionConstructionPointGridViewModels[index].CrossSectionComponentTemplate;
                 }
                     
