@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             if (currentCrossSectionNodeViewModel.Children.Count == 0) return false;
 
             //have a selected crossection component row
-            if (SelectedIndex < 0) return false;
+            if (SelectedIndex < 0 || SelectedIndex >= currentCrossSectionNodeViewModel.Children.Count) return false;
 
             //get the selected NodeViewModel
             NodeViewModel crossSectionComponentNodeViewModel = currentCrossSectionNodeViewModel.Children.ElementAt(SelectedIndex);
