@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     if (!ReferenceEquals(componentTemplate,
                         crossSectionConstructionPointGridViewModels[i].CrossSectionComponentTemplate))
                     {
-                        indexCldrStart = indexCenterline;
+                        indexCldrStart = i;
                         componentTemplate = crossSectionConstructionPointGridViewModels[i]
                             .CrossSectionComponentTemplate;
                     }
@@ -236,9 +236,8 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     {
                         // Set initial offset given by alignment.
                         pointAlongHeightAddition = pointAlongHeight;
-                        // verticalOffset is still NaN at this point, so VerticalOrigin is never
-                        // added by this branch.
-                        if (!double.IsNaN(verticalOffset))
+                        // The template's VerticalOrigin is added when it is defined.
+                        if (!double.IsNaN(componentTemplate.VerticalOrigin))
                         {
                             pointAlongHeightAddition += componentTemplate.VerticalOrigin;
                         }
