@@ -62,6 +62,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // point.
 #if OTHER_DOMAIN_VERSION
             var sortedCrossSectionConstructionPoints = selectedConstructionPoints.OrderByDescending(v => v.Value.IndexCrossSectionConstructionPoint);
+            InfrastructureManagerContext.BeginIgnoreTransactionBufferChanges();
             foreach (var crossSectionConstructionPointNodeViewModel in sortedCrossSectionConstructionPoints)
             {
                 var crossSectionComponent = (ICrossSectionComponent)crossSectionConstructionPointNodeViewModel.Value.CrossSectionElement;
