@@ -468,6 +468,7 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
 #if OTHER_DOMAIN_VERSION
         InfrastructureDataMediator.NotifyStationEquationsChanged();
 #endif
+        StationEquationsNodeViewModel.Refresh();
 
         return nodeViewModel;
     }
