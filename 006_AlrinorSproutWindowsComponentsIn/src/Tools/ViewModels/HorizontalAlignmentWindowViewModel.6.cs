@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 				{
 					var curves = shape.Curves.ToList();
 					var curveIndex = curves.IndexOf((ICurve)item.Reference);
-					if (curveIndex < curves.Count)
+					if (curveIndex >= 0 && curveIndex < curves.Count)
 					{
 						// Every pickable curve must carry HorizontalSegmentConstructionData as
 						// UserData; any other UserData makes this cast throw.
