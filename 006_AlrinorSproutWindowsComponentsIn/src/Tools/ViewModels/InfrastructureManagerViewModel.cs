@@ -750,7 +750,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // This tool's own feedback source is removed before its own apply runs; left in place,
             // IsAffected would match the edited entity and warn the user that their own changes
             // will be lost.
-            Operation.Scheduler.UnregisterFeedbackSource<InfrastructureManagerFeedbackSource>();
+            Operation.Scheduler.UnregisterFeedbackSource(this.feedbackSource);
 
             // Runs the change as one modify operation from the old entity to the new one, so it is
             // recorded in the catalog history and can be undone in one step. The callback
