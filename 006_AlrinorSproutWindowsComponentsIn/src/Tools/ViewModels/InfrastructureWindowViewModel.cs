@@ -170,16 +170,16 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                 return new GridLength(this.ViewSettingsCache.RowHeight);
             }
-            // Only the numeric part of the GridLength is stored, so a star value of 1 is saved as
-            // 1.0 and is read back as a 1-pixel fixed height.
+            // A star value is stored as 100, which the getter reads back as "fill the rest".
             set
             {
-                if (MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, value.Value))
+                double height = value.IsStar ? 100.0 : value.Value;
+                if (MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, height))
                 {
                     return;
                 }
 
-                this.ViewSettingsCache.RowHeight = value.Value;
+                this.ViewSettingsCache.RowHeight = height;
                 this.NotifyOfPropertyChange("RowHeight");
             }
         }
