@@ -947,7 +947,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                     // The curve index of the picked shape is taken as the segment index, which
                     // relies on the profile curve holding one curve per segment in segment order.
-                    int currentSegmentIndex = curves.IndexOf((ICurve)item.Shape);
+                    int currentSegmentIndex = curves.IndexOf(item.Shape as ICurve);
 
                     if (currentSegmentIndex >= 0 && currentSegmentIndex < curves.Count)
                     {
