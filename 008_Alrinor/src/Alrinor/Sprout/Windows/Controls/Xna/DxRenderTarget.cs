@@ -49,6 +49,9 @@ namespace Alrinor.Sprout.Windows.Controls.Xna
         /// <summary>The actual width.</summary>
         private double actualWidth;
 
+        /// <summary>The is disposed.</summary>
+        private bool isDisposed;
+
         #endregion
 
         #region Constructors and Destructors
@@ -174,8 +177,23 @@ namespace Alrinor.Sprout.Windows.Controls.Xna
         {
             // Unregister from the shared timer before disposing, so no later tick renders into the
             // disposed target.
-            this.StopRender();
-            this.renderTarget.Dispose();
+            Timer.Stop(this);
+
+            // Wait for any render in progress to finish, then dispose while holding the render flag.
+            while (Interlocked.CompareExchange(ref isRendering, 1, 0) != 0)
+            {
+                Thread.Sleep(5);
+            }
+
+            try
+            {
+                this.isDisposed = true;
+                this.renderTarget.Dispose();
+            }
+            finally
+            {
+                Interlocked.Exchange(ref isRendering, 0);
+            }
         }
 
         /// <summary>Invalidates the control surface contents.</summary>
@@ -329,6 +347,11 @@ namespace Alrinor.Sprout.Windows.Controls.Xna
 
             try
             {
+                if (this.isDisposed)
+                {
+                    return true;
+                }
+
                 // Targets are rebuilt only when the stored size differs from the target by more
                 // than half a pixel on either axis. For example, 800.3 against 800 is not rebuilt,
                 // but 801 against 800 is.
