@@ -164,16 +164,16 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
             // because a direction does not depend on translation.
             this.Apply(ref ray.Position);
 
-            // The direction is swapped before it is scaled, while a point is scaled before it is
-            // swapped. So with SwapXY set, Scale.X multiplies the direction's former Y component.
+            // The direction is scaled before it is swapped, in the same order as a point. So with
+            // SwapXY set, Scale.X multiplies the direction's former X component.
+            ray.Direction *= this.Scale;
+
             if (this.SwapXY)
             {
                 double temp = ray.Direction.Y;
                 ray.Direction.Y = ray.Direction.X;
                 ray.Direction.X = temp;
             }
-
-            ray.Direction *= this.Scale;
         }
 
         /// <summary>
@@ -189,8 +189,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
                 plane.Normal.Y * -this.Offset.Y +
                 plane.Normal.Z * -this.Offset.Z;
 
-            // The normal is scaled before the swap, which matches the order used for points.
-            plane.Normal *= this.Scale;
+            // The normal is divided by the scale before the swap, which matches the order used for points.
+            plane.Normal /= this.Scale;
 
             if (this.SwapXY)
             {
@@ -385,7 +385,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
             // scale.
             this.Reverse(ref ray.Position);
 
-            // The swap comes before the division, which mirrors Apply, where scaling came after
+            // The swap comes before the division, which mirrors Apply, where scaling came before
             // the swap.
             if (this.SwapXY)
             {
