@@ -96,23 +96,23 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 return;
             }
 
-            // A detail whose Min is lower than the first entry's Min goes to the front. One whose
-            // Max reaches the last entry's Max goes to the end.
+            // A detail whose Min is lower than the first entry's Min goes to the front. One with
+            // no entry of greater Min goes to the end.
             if (list.First().Min > designCrossSectionDetail.Min)
             {
                 list.Insert(0, designCrossSectionDetail);
                 return;
             }
 
-            if (list.Last().Max <= designCrossSectionDetail.Max)
+            var index = list.FindIndex(d => d.Min > designCrossSectionDetail.Min);
+            if (index < 0)
             {
                 list.Add(designCrossSectionDetail);
             }
             else
             {
-                // Any other detail goes just before the last entry. It is not placed by a full
-                // search.
-                list.Insert(list.Count - 1, designCrossSectionDetail);
+                // Any other detail goes just before the first entry whose Min is greater.
+                list.Insert(index, designCrossSectionDetail);
             }
         }
     }
