@@ -102,7 +102,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                         {
                             // Flushes the previous run, if any, before starting a new one. This
                             // keeps the output in input order.
-                            append(alignmentSegments, horizontalAlignmentSegment, horizontalCurve);
+                            append(alignmentSegments, previousHorizontalAlignmentSegment, horizontalCurve);
                             var newHorizontalCurve = new LineSegmentStrip(lineSegment.Dimension);
                             newHorizontalCurve.Add(lineSegment.Start);
                             newHorizontalCurve.Add(lineSegment.End);
@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                     {
                         // A non-straight shape ends the run. The run is flushed first so it comes
                         // before this segment in the output.
-                        append(alignmentSegments, horizontalAlignmentSegment, horizontalCurve);
+                        append(alignmentSegments, previousHorizontalAlignmentSegment, horizontalCurve);
                         horizontalCurve = null;
                         previousHorizontalAlignmentSegment = null;
                         // Non-straight segments pass through unchanged, as the same instance.
