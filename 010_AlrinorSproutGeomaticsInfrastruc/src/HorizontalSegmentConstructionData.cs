@@ -273,6 +273,11 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 throw new ArithmeticException((string)ResourceCipher.DecryptStringAt(700));
             }
 
+            if (double.IsNaN(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).StartAzimuth))
+            {
+                return false;
+            }
+
             // The end point is cleared on purpose. ToCurve builds from an end point whenever it
             // has X and Y. After the reset, the curve is built from StartAzimuth, the radius and
             // the length, so a stale end point cannot override the new values.
