@@ -255,7 +255,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                      {
                         // A closed component repeats its first point at the end; the duplicate is
                         // dropped so it is not linked twice.
-                        if (component.IsClosed())
+                        if (component.IsClosed() && componentXSectionPoints.Count > 0)
                         {
                            componentXSectionPoints.RemoveAt(componentXSectionPoints.Count - 1);
                         }
