@@ -338,7 +338,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                     {
                         Name = point.Name,
                         Position = new Vector2D(
-                            (point.GetX() - pointAlong.GetX()) / offsetX.X,
+                            (point.GetX() - pointAlong.GetX()) * offsetX.X + (point.GetY() - pointAlong.GetY()) * offsetX.Y,
                             point.GetZ() - pointAlongZ)
                     });
             }
