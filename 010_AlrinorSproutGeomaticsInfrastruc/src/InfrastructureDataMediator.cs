@@ -880,13 +880,14 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         /// </summary>
         public void Reset()
         {
-            // The reverse reference index is not cleared here.
+            // The reverse reference index is cleared as well.
             this.horizontalInfrastructureData.Clear();
             this.verticalInfrastructureData.Clear();
             this.stationEquationData.Clear();
             this.crossSectionConstructionPointData.Clear();
             this.siblings.Clear();
             this.sideSlopes.Clear();
+            this.referencedCrossSectionConstructionPointData.Clear();
         }
 
         /// <summary>
