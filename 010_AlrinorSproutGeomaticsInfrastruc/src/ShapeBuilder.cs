@@ -407,7 +407,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             return
                 from path in horizontalAlignment.Partition()
                 where path.Second.Segments.Count > 1
-                from i in CreateTangencyIntersectionPoints(path.Second.Shape ?? CreateCurve(horizontalAlignment))
+                from i in CreateTangencyIntersectionPoints(path.Second.Shape ?? CreateCurve(path.Second))
                 select i;
         }
 
@@ -457,7 +457,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 
             foreach (var path in horizontalAlignment.Partition().Where(p => p.Second.Segments.Count > 0))
             {
-                foreach (var successor in ShapeBuilder.CreateTangencyPoints(path.Second.Shape, startDistanceAlong + path.First, 0.0))
+                foreach (var successor in ShapeBuilder.CreateTangencyPoints(path.Second.Shape, startDistanceAlong + path.First, verticalOffset))
                 {
                     var tangencyPoint = successor;
 
@@ -708,6 +708,11 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             }
 
             IVerticalCurveSegment geometry = ((IVerticalAlignmentSegment)segment).Geometry;
+
+            if (geometry == null)
+            {
+                return null;
+            }
 
             var startGradient = geometry.StartGradient;
 
@@ -1050,7 +1055,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 				// Normalize below cannot give a direction to.
 				Math.Vector3D tangent = MathUtil.ValueNaNAware(pointAlong.Tangent, 0);
 
-				CreateIntersectionAcross(((IAlignment)alignment).Horizontal.Shape, begin, tangent, startLength, endLength, mesh, distanceBetweenConsecutivePoints, action);
+				CreateIntersectionAcross(((IAlignment)alignment).Horizontal.Shape ?? CreateCurve(((IAlignment)alignment).Horizontal), begin, tangent, startLength, endLength, mesh, distanceBetweenConsecutivePoints, action);
 			}
 		}
 
