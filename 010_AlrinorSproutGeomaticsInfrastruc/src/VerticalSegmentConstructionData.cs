@@ -164,9 +164,9 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             double tangentAlpha = System.Math.Tan(alpha);
             double tangentBeta = System.Math.Tan(beta);
 
-            // Returns false before any field is written when the two grades are almost exact
-            // opposites, for example +0.02 and -0.02, so the data keeps its previous values.
-            if (MathPrecision.AlmostZero(((VerticalSegmentConstructionData)verticalSegmentConstructionData).GradeIn +
+            // Returns false before any field is written when the two grades are almost equal,
+            // for example 0.02 and 0.02, so the data keeps its previous values.
+            if (MathPrecision.AlmostZero(((VerticalSegmentConstructionData)verticalSegmentConstructionData).GradeIn -
                 ((VerticalSegmentConstructionData)verticalSegmentConstructionData).GradeOut))
             {
                 return false;
@@ -196,8 +196,8 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 ((VerticalSegmentConstructionData)verticalSegmentConstructionData).StartHeight +
                 ((VerticalSegmentConstructionData)verticalSegmentConstructionData).Radius * (System.Math.Cos(beta) - System.Math.Cos(alpha));
 
-            // A grade that rises from in to out, such as 0.01 to 0.03, is a Sag. Any other pair,
-            // including equal grades, is a Swale. GetDirectionSign relies on this kind, so it must
+            // A grade that rises from in to out, such as 0.01 to 0.03, is a Sag. Any other pair
+            // is a Crest. GetDirectionSign relies on this kind, so it must
             // be set before ToCurve is called.
             if (((VerticalSegmentConstructionData)verticalSegmentConstructionData).GradeIn - ((VerticalSegmentConstructionData)verticalSegmentConstructionData).GradeOut < 0.0)
             {
