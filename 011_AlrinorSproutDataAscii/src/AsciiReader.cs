@@ -153,9 +153,9 @@ namespace Alrinor.Sprout.Data.Ascii
                 length = column;
 
 
-                nextField = line.Substring(index, length);
+                nextField = length < 0 ? line.Substring(index) : line.Substring(index, length);
                 fieldsList.Add(nextField);
-                index = length + 1;
+                index += length + 1;
             }
 
             return fieldsList.ToArray();
