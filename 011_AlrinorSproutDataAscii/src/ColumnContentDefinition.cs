@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Data.Ascii
 
       set
       {
-        _items = value.ToDictionary(v => v.Value, v => new ColumnDefinitionItem(v.Key));
+        _items = value.ToDictionary(v => "" + v.Key, v => new ColumnDefinitionItem(v.Value));
       }
     }
 
