@@ -224,16 +224,16 @@ namespace Alrinor.Sprout.Data.Ascii.Export
             var isAverageActivated = exportProvider.Template.PointRoleList.Count > 0;
             var isFreeCodeActivated = exportProvider.Template.FreeCodeOperator != FreeCodeOperator.None;
             var nameComparer = NaturalStringComparer.DefaultInstance;
-            // Points whose raw data was deleted are dropped. A point is kept only when a query
-            // cache exists and none of its features is a library object, so no points are exported
-            // without a cache. Sorting uses natural order on the representation label, or on the
+            // Points whose raw data was deleted are dropped. When a query cache exists, a point is
+            // kept only when none of its features is a library object; without a cache no point
+            // is dropped by this check. Sorting uses natural order on the representation label, or on the
             // point name when there is no representation.
             var tpArray = technicalPoints
                 .Where(tp => !tp.IsRawDataDeleted())
                 .Where(tp =>
                 {
-                    return exportProvider.DataContext.QueryCache != null
-                        && !exportProvider.DataContext.QueryCache.TechnicalPointToFeature[tp].Any(f => f.IsLibraryObject());
+                    return exportProvider.DataContext.QueryCache == null
+                        || !exportProvider.DataContext.QueryCache.TechnicalPointToFeature[tp].Any(f => f.IsLibraryObject());
                 })
                 .OrderBy(tp =>
                     {
@@ -254,11 +254,16 @@ namespace Alrinor.Sprout.Data.Ascii.Export
                     if (exportData != null)
                     {
                         // A main role is yielded here and then falls through to the
-                        // augmented-point pass below, unless incomplete points are omitted. A
+                        // augmented-point pass below, unless incomplete points are omitted or the
+                        // mode is point mode without averaging. A
                         // non-main role that is not omitted stops after this single row.
                         if (isMainRole)
                         {
                             yield return exportData;
+                            if (((IAsciiExportTemplate)exportProvider.Template).ModeType == ProjectMode.Point && !isAverageActivated)
+                            {
+                                continue;
+                            }
                         }
                         else if (exportProvider.Template.OutOfSight != OutOfSightState.OmitOutOfSight)
                         {
