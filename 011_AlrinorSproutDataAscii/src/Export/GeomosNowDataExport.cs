@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Data.Ascii.Export
 
       if (Path.HasExtension(file) == false)
       {
-        file += "*.csv";
+        file += ".csv";
       }
 
       var geomosNowExportOptions = context.Options as GeomosNowExportOptions;
