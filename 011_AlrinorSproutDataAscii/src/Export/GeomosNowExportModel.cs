@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Data.Ascii.Export
                     sWriter.Write(string.Format(CultureInfo.InvariantCulture, "{0:F4}", height));
                     sWriter.Write(',');
                     sWriter.Write(new string(' ', 13));
-                    sWriter.WriteLine(lastPoint.DateTime.ToString("yyyyMMddhhmmss", CultureInfo.InvariantCulture));
+                    sWriter.WriteLine(lastPoint.DateTime.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
                 }
             }
         }
