@@ -673,7 +673,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
             List<string> list = value.Split(chArray1).ToList<string>();
             if (separators.Length > 2)
             {
-                string str = separators.Substring(separators.Length + 1);
+                string str = separators.Substring(1);
                 foreach (string str2 in list)
                 {
                     collection.AddRange(this.Split(str2, str));
@@ -683,7 +683,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
             {
                 collection.AddRange(list);
             }
-            return list;
+            return collection;
         }
 
         /// <summary>
