@@ -158,12 +158,12 @@ namespace Alrinor.Sprout.Data.Ascii.Import
         public void SetAsciiItems(ImportColumnContentDefinition columnContentDefinition)
         {
             var index = 0;
-            // Loops by position up to the source's entry count and looks up the name made from
-            // each position, so the source must hold a name for every index from zero up or the
-            // lookup throws.
-            while (index < columnContentDefinition.columnDefinitionItemDictionary.Count)
+            // Loops over a snapshot of the source's column names, so columns need not be
+            // contiguous from index zero.
+            var names = columnContentDefinition.columnDefinitionItemDictionary.Keys.ToList();
+            while (index < names.Count)
             {
-                var name = AsciiImportModel.ColumnName(index);
+                var name = names[index];
                 SetAsciiItem(name, columnContentDefinition.columnDefinitionItemDictionary[name]);
                 index++;
             }
