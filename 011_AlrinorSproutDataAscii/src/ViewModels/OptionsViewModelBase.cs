@@ -40,10 +40,9 @@ namespace Alrinor.Sprout.Data.Ascii.ViewModels
             _internalTemplates = new List<IAsciiTemplate>();
             _defaultTemplate = NewAsciiTemplate;
             _templates = new List<IAsciiTemplate>();
-            // Last with a predicate throws InvalidOperationException when the template catalog
-            // holds no import template named "TSC1-Import", so such a template must exist before
-            // either dialog is built.
-            _selectedTemplate = TemplateCatalog.All<AsciiImportTemplate>().Last(x => x.Name == "TSC1-Import");
+            // The selection stays null when the template catalog holds no import template named
+            // "TSC1-Import".
+            _selectedTemplate = TemplateCatalog.All<AsciiImportTemplate>().LastOrDefault(x => x.Name == "TSC1-Import");
 
             _previewCommand = new RelayCommand(OnPreview);
             _deleteTemplateCommand = new RelayCommand(OnDeleteTemplate);
