@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Windows.Components.Level
             // convert.
             if (levelLineApplicationParameters.ObjectProviders?.Any() == true)
             {
-                return levelLineApplicationParameters.ObjectProviders.WhereNotNull().Select(dop => dop.GetObject(documentContext.Resolver)).Any(la => la.LevelSetups?.Count > 0);
+                return levelLineApplicationParameters.ObjectProviders.WhereNotNull().Select(dop => dop.GetObject(documentContext.Resolver)).Any(la => la?.LevelSetups?.Count > 0);
             }
 
             if (levelLineApplicationParameters.LevelTargetObjectReferences?.Any() == true)
