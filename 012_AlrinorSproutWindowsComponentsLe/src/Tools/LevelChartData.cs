@@ -113,7 +113,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
                     return;
                 
                 isSelected = value;
-                NotifyOfPropertyChange("IsPinned");
+                NotifyOfPropertyChange("IsSelected");
             }
         }
 
