@@ -568,8 +568,8 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
                 }
 
                 // Despite the name, this is the mean orthometric height of the backsight targets.
-                // A measurement without a target position counts as 0 and pulls the mean down.
-                var averageBacksightDistance = backsightMeasurements.Average(m => m.TargetPosition() != null ? m.TargetTechnicalPoint().GetOrthometricHeight(internalPerspective) : 0);
+                // A measurement without a target position is left out of the mean.
+                var averageBacksightDistance = backsightMeasurements.Where(m => m.TargetPosition() != null && m.TargetTechnicalPoint() != null).Select(m => m.TargetTechnicalPoint().GetOrthometricHeight(internalPerspective)).DefaultIfEmpty(double.NaN).Average();
 
                 // The backsight sits before this setup's own station distance on the cumulative
                 // total.
@@ -583,7 +583,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
                     continue;
                 }
 
-                var averageForesightDistance= foresightMeasurements.Average(m => m.TargetPosition() != null ? m.TargetTechnicalPoint().GetOrthometricHeight(internalPerspective) : 0);
+                var averageForesightDistance= foresightMeasurements.Where(m => m.TargetPosition() != null && m.TargetTechnicalPoint() != null).Select(m => m.TargetTechnicalPoint().GetOrthometricHeight(internalPerspective)).DefaultIfEmpty(double.NaN).Average();
 
                 double totalDistanceUntilForesight = levelSetup.Result.TotalDistance;
 
@@ -874,9 +874,8 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
             {
                 try
                 {
-                    // OpenOrCreate does not truncate, so a shorter image written over a longer
-                    // file keeps the old tail bytes.
-                    using (var fileStream = File.Open(imageFileDialog.SelectedFile, FileMode.OpenOrCreate))
+                    // Create truncates an existing file, so no old tail bytes remain.
+                    using (var fileStream = File.Open(imageFileDialog.SelectedFile, FileMode.Create))
                     {
                         try
                         {
@@ -1069,6 +1068,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
                 var documentContextSelectionManager = documentContext.SelectionManager as ISelectionManager;
                 if (documentContextSelectionManager != null)
                 {
+                    documentContextSelectionManager.SelectionChanged -= OnSelectionManagerSelectionChanged;
                     documentContextSelectionManager.SelectionChanged += OnSelectionManagerSelectionChanged;
                 }
             }
@@ -1445,9 +1445,8 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
             }
 
             // One major step per 50 pixels of plot height. Example: a range of 12 over a 300-pixel
-            // chart gives 12 / 6 = 2. When the height is below 50 the divisor is 0 and the step
-            // becomes infinite, which the floor below does not catch.
-            double majorStep = range / (int)(height / 50);
+            // chart gives 12 / 6 = 2. A chart below 50 pixels counts as one step.
+            double majorStep = range / System.Math.Max(1, (int)(height / 50));
             // Rounds to the nearest 0.05 and then to one decimal, so steps land on tidy values.
             // Example: 0.37 becomes 0.35 at the first step and 0.4 at the second; 0.012 becomes
             // 0.0.
