@@ -158,8 +158,9 @@ namespace Alrinor.Sprout.Remoting.Assets
 				DateTime deadline = DateTime.Now - ttl;
 				var directoryInfo = new DirectoryInfo(assetItem.Path);
 
-				// Check last file write.
-				if (directoryInfo.Exists && directoryInfo.GetFiles("*", SearchOption.AllDirectories).All(fi => fi.LastWriteTime < deadline))
+				// Check last file write; a folder without files is judged by its creation time.
+				var files = directoryInfo.Exists ? directoryInfo.GetFiles("*", SearchOption.AllDirectories) : new FileInfo[0];
+				if (directoryInfo.Exists && (files.Length > 0 ? files.All(fi => fi.LastWriteTime < deadline) : directoryInfo.CreationTime < deadline))
 				{
 					DeleteAsset(assetItem.Id, false);
 					// The count includes every asset passed to DeleteAsset during this call.
