@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Remoting.Assets
                 if (isClosed) return new byte[0];
                 if (null == fileStream)
                 {
-                    fileStream = new FileStream(((AssetFileInfo)assetFileInfo).Url.LocalPath, FileMode.Open);
+                    fileStream = new FileStream(((AssetFileInfo)assetFileInfo).Url.LocalPath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 }
 
                 actualCount = fileStream.Read(buffer, 0, buffer.Length);
