@@ -96,6 +96,10 @@ namespace Alrinor.Sprout.Remoting.Generic
 
                 eh(this, EventArgs.Empty);
             }
+            catch (Exception)
+            {
+                // A failed tick is dropped; the next tick polls again.
+            }
             finally
             {
                 // Cleared in finally so that a handler which throws does not block polling for
