@@ -358,6 +358,7 @@ namespace Alrinor.Sprout.Remoting.Jobs
 					if (MailslotListener.TryGetValue(name, out var listener))
 					{
 						listener.AddRef();
+						listener.Value.MessageReceived += MailslotMessageReceived;
 						mailslotName = name;
 						return;
 					}
@@ -431,6 +432,7 @@ namespace Alrinor.Sprout.Remoting.Jobs
 				listener.Value.MessageReceived -= MailslotMessageReceived;
 
 				// The mailslot is unregistered only when this was the last reference.
+				mailslotName = null;
 				if (listener.Release())
 				{
 					MailslotListener.Remove(name);
