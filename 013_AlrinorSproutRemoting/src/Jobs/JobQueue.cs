@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Remoting.Jobs
     {
       // The timer and thread start in the base constructor. The restoring constructor therefore
       // fills the collection while the dispatcher may already be running, which is why it adds
-      // under the Sort lock only at the end.
+      // under the lock.
       this.thread = new Thread(this.Run);
 
       // Expired finished jobs are deleted once a minute. The first check is one minute after
@@ -54,25 +54,28 @@ namespace Alrinor.Sprout.Remoting.Jobs
                          .Select(jobInfo => (jobInfo.Status.State >= JobState.Running) ? new ScheduledJob(jobInfo, null) : ScheduledJob.Schedule(jobInfo, null))
                          .ToList();
       var now = DateTime.Now;
-      foreach (var scheduledJob in jobs)
+      lock (this.syncRoot)
       {
-        var jobInfo = scheduledJob.JobInfo;
-        // A parent that is missing from the restored set, or filtered out as Unknown, leaves
-        // Parent null. The sub-job then sorts and dispatches as a root job.
-        if (jobInfo.Parent != Guid.Empty)
-          scheduledJob.Parent = jobs.FirstOrDefault(j => j.JobInfo.Id == scheduledJob.JobInfo.Parent);
+        foreach (var scheduledJob in jobs)
+        {
+          var jobInfo = scheduledJob.JobInfo;
+          // A parent that is missing from the restored set, or filtered out as Unknown, leaves
+          // Parent null. The sub-job then sorts and dispatches as a root job.
+          if (jobInfo.Parent != Guid.Empty)
+            scheduledJob.Parent = jobs.FirstOrDefault(j => j.JobInfo.Id == scheduledJob.JobInfo.Parent);
 
-        // Remove all jobs which are older than their TTL span
-        if ((jobInfo.TTL.Ticks <= 0) || ((now - (jobInfo.Status.Started + jobInfo.Status.Elapsed)) <= jobInfo.TTL))
-          this.collection.Add(scheduledJob);
+          // Remove all jobs which are older than their TTL span
+          if ((jobInfo.TTL.Ticks <= 0) || ((now - (jobInfo.Status.Started + jobInfo.Status.Elapsed)) <= jobInfo.TTL))
+            this.collection.Add(scheduledJob);
+        }
+        this.Sort();
+
+        // Running and Suspended restored jobs are in Dispatched and are not seen here. Restored jobs
+        // in Submitted or lower states are canceled. They then stay in the queue with Canceled,
+        // which sorts after every earlier state.
+        foreach (var scheduledJob in this.collection.Queue.Where(s => s.State <= JobState.Suspended).ToList())
+          UpdateJobState(scheduledJob, JobState.Canceled); // Cancel all restored jobs which have not been finished yet.
       }
-      this.Sort();
-
-      // Running and Suspended restored jobs are in Dispatched and are not seen here. Restored jobs
-      // in Submitted or lower states are canceled. They then stay in the queue with Canceled,
-      // which sorts after every earlier state.
-      foreach (var scheduledJob in this.collection.Queue.Where(s => s.State <= JobState.Suspended).ToList())
-        UpdateJobState(scheduledJob, JobState.Canceled); // Cancel all restored jobs which have not been finished yet.
     }
     #endregion
 
@@ -601,10 +604,9 @@ namespace Alrinor.Sprout.Remoting.Jobs
             if (scheduledJob.Parent != null)
             {
               // Sub-jobs are dispatched only after their parent has completed.
-              this.collection.Dispatched.TryGetValue(scheduledJob.JobInfo.Parent, out var parent);
-              // The parent is looked up in Dispatched only. A parent that is still queued, or one
-              // removed by deletion or TTL expiry, keeps this sub-job waiting and blocks the head
-              // of the queue.
+              var parent = scheduledJob.Parent;
+              // The parent reference is used, so a parent that is still queued keeps this sub-job
+              // waiting, while one canceled, killed or deleted while queued carries its final state.
               if ((parent == null) || (parent.Status.State < JobState.Completed))
                 return timeUntilNext;
 
@@ -857,7 +859,8 @@ namespace Alrinor.Sprout.Remoting.Jobs
           return s;
 
         // Deleted jobs are still found, but carry the Deleted state.
-        this.deleted.TryGetValue(id, out job);
+        if (this.deleted != null)
+          this.deleted.TryGetValue(id, out job);
         return job;
       }
 
@@ -881,20 +884,18 @@ namespace Alrinor.Sprout.Remoting.Jobs
       /// <returns>True, if the job is marked as being deleted; otherwise, false.</returns>
       public bool IsDeleted(Guid id)
       {
-        return this.deleted.ContainsKey(id);
+        return (this.deleted != null) && this.deleted.ContainsKey(id);
       }
 
       /// <summary>Removes a job. It gets marked as being deleted, so it is treated as deleted by the queue beyond this instance. Deleted jobs enqueued more than seven days ago are dropped.</summary>
       /// <param name="scheduledJob">The job to remove.</param>
       public void Remove(ScheduledJob scheduledJob)
       {
-        // Which store to remove from is chosen by state. A job whose state changed without moving
-        // between stores, such as a queued job that was canceled, is removed from the wrong one
-        // and remains there.
-        if (scheduledJob.State >= JobState.Running)
-          this.dispatched.Remove(scheduledJob.JobInfo.Id);
-        else
+        // The job is removed from the dispatched map, or from the queue if it is not dispatched.
+        if (!this.dispatched.Remove(scheduledJob.JobInfo.Id))
           this.queue.Remove(scheduledJob);
+        if (this.deleted == null)
+          this.deleted = new Dictionary<Guid, ScheduledJob>();
 
         // Pruning of deleted entries happens only when something is deleted. Age is measured from
         // Enqueued, not from the time of deletion.
@@ -935,7 +936,7 @@ namespace Alrinor.Sprout.Remoting.Jobs
       #region Fields
 
       [NonSerialized]
-      private readonly Dictionary<Guid, ScheduledJob> deleted;
+      private Dictionary<Guid, ScheduledJob> deleted;
 
       [DataMember(Name = "d")]
       private readonly Dictionary<Guid, ScheduledJob> dispatched;
