@@ -110,18 +110,18 @@ namespace Alrinor.Sprout.Remoting.Jobs
                 return;
             }
 
-            // abort and release only if the cancellation token source exists
+            // abort thread
+            this.AbortThread();
+
+            // abort running process if any
+            this.AbortProcess();
+
+            // abort running task if any
+            this.AbortTask();
+
+            // release only if the cancellation token source exists
             if (this.cancellationTokenSource.IsValueCreated)
             {
-                // abort thread
-                this.AbortThread();
-
-                // abort running process if any
-                this.AbortProcess();
-
-                // abort running task if any
-                this.AbortTask();
-
                 this.cancellationTokenSource.Value.Dispose();
             }
 
@@ -437,7 +437,8 @@ namespace Alrinor.Sprout.Remoting.Jobs
         /// </summary>
         private void AbortTask()
         {
-            if (this.task == null)
+            var runningTask = this.task;
+            if (runningTask == null)
             {
                 return;
             }
@@ -449,7 +450,7 @@ namespace Alrinor.Sprout.Remoting.Jobs
             {
                 // Wait blocks until the job finishes; if Run never checks the token this does not
                 // return until the job ends on its own.
-                this.task.Wait();
+                runningTask.Wait();
             }
             catch (AggregateException)
             {
