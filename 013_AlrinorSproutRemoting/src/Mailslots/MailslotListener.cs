@@ -85,12 +85,19 @@ namespace Alrinor.Sprout.Remoting.Mailslots
 
         public byte[] Read()
         {
+            int size = MaxMessageSize;
             while (true)
             {
-                byte[] lpBuffer = new byte[MaxMessageSize];
-                if (!MailslotNative.ReadFile(this.mailslot, lpBuffer, MaxMessageSize, out int bytesRead, IntPtr.Zero))
+                byte[] lpBuffer = new byte[size];
+                if (!MailslotNative.ReadFile(this.mailslot, lpBuffer, size, out int bytesRead, IntPtr.Zero))
                 {
-                    Logger.Error("MailslotListener: Error Reading from mailslot", Marshal.GetLastWin32Error());
+                    int error = Marshal.GetLastWin32Error();
+                    if ((error == 122) && MailslotNative.GetMailslotInfo(this.mailslot, IntPtr.Zero, out int nextSize, out int _, IntPtr.Zero) && (nextSize > size))
+                    {
+                        size = nextSize;
+                        continue;
+                    }
+                    Logger.Error("MailslotListener: Error Reading from mailslot", error);
                     return null;
                 }
                 if (bytesRead < 4)
