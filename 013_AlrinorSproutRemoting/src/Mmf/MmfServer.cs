@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Remoting.Mmf
 
         /// <summary>
         /// Returns null when no handler is subscribed; Listen then fails on the response length and
-        /// logs it, so no reply is written for that request.
+        /// logs it, so an empty reply is written for that request.
         /// </summary>
         public virtual byte[] Execute(byte[] request)
         {
@@ -119,6 +119,9 @@ namespace Alrinor.Sprout.Remoting.Mmf
                 // Join happens while the mutex is still held, so no request slips in until the
                 // thread has ended.
                 t.Join();
+                // The quit pass signalled RequestHandled with no client waiting; it is cleared so
+                // that a request after a restart waits for its own reply.
+                this.RequestHandled.Reset();
             }
             finally
             {
@@ -178,8 +181,17 @@ namespace Alrinor.Sprout.Remoting.Mmf
                     catch (Exception e)
                     {
                         // Errors are logged and the loop goes on, so one bad request does not stop
-                        // the server.
+                        // the server. An empty reply replaces the request left in the view.
                         Logger.Error(e);
+                        try
+                        {
+                            mmfStreamPin.Position = 0;
+                            mmfStreamPin.Write(BitConverter.GetBytes(0), 0, 4);
+                        }
+                        catch (Exception writeError)
+                        {
+                            Logger.Error(writeError);
+                        }
                     }
                     finally
                     {
