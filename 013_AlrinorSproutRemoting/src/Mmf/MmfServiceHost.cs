@@ -40,8 +40,8 @@ namespace Alrinor.Sprout.Remoting.Mmf
             this.messageHandler = messageHandler;
             this.serviceEndpoint = serviceEndpoint;
             this.mmfServer = new MmfServer(this.ServiceEndpoint.Id);
-            // Subscribed once here; Stop unsubscribes, so a host restarted after Stop no longer
-            // receives requests.
+            // Subscribed here; Stop unsubscribes and Start subscribes again, so a host restarted
+            // after Stop still receives requests.
             this.mmfServer.OnExecute += this.OnMessageReceived;
         }
 
@@ -81,6 +81,8 @@ namespace Alrinor.Sprout.Remoting.Mmf
                 // Cleared before listening starts, so the first request handled never sees the
                 // stopped state.
                 this.isStopped = false;
+                this.mmfServer.OnExecute -= this.OnMessageReceived;
+                this.mmfServer.OnExecute += this.OnMessageReceived;
                 this.mmfServer.StartListening();
             }
             finally
