@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Remoting
                         return;
                     }
 
-                    Task.Factory.StartNew(() =>
+                    Task reader = Task.Factory.StartNew(() =>
                     {
                         try
                         {
@@ -83,6 +83,8 @@ namespace Alrinor.Sprout.Remoting
                     {
                         stream.Write(data, 0, data.Length);
                     }
+
+                    reader.GetAwaiter().GetResult();
                 }
             }
         }
