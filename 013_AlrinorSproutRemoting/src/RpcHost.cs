@@ -51,21 +51,24 @@ namespace Alrinor.Sprout.Remoting
             {
                 throw new ServiceUnavailableException(serviceMetadata + ", " + instanceId);
             }
-            if (serviceInstance.IsInstanceCreated)
+            lock (serviceInstance)
             {
-                created = false;
+                if (serviceInstance.IsInstanceCreated)
+                {
+                    created = false;
+                    return serviceInstance.Instance;
+                }
+
+                serviceInstance.Instance = serviceInstanceProvider(serviceMetadata);
+                if (!serviceInstance.IsInstanceCreated)
+                {
+                    throw new ServiceUnavailableException(serviceMetadata + ", " + instanceId);
+                }
+                Logger.Debug("Creating new service instance {0} for {1}", instanceId, serviceMetadata);
+
+                created = true;
                 return serviceInstance.Instance;
             }
-
-            serviceInstance.Instance = serviceInstanceProvider(serviceMetadata);
-            if (!serviceInstance.IsInstanceCreated)
-            {
-                throw new ServiceUnavailableException(serviceMetadata + ", " + instanceId);
-            }
-            Logger.Debug("Creating new service instance {0} for {1}", instanceId, serviceMetadata);
-
-            created = true;
-            return serviceInstance.Instance;
         }
 
         /// <summary>
