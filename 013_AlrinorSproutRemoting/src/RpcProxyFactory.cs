@@ -5,6 +5,7 @@ namespace Alrinor.Sprout.Remoting
     using System;
     using System.Collections.Concurrent;
     using System.Net;
+    using System.Runtime.Remoting;
     using System.Runtime.Remoting.Proxies;
     /// <summary>
     /// Caches one proxy per service identity and one lazily created transport channel per endpoint,
@@ -100,7 +101,7 @@ namespace Alrinor.Sprout.Remoting
         {
             if (proxy == null)
                 throw new ArgumentNullException("proxy");
-            var rpcProxy = proxy as RpcProxy;
+            var rpcProxy = proxy as RpcProxy ?? RemotingServices.GetRealProxy(proxy) as RpcProxy;
             if (rpcProxy == null)
                 throw new ArgumentException("proxy is not created by this object", "proxy");
             object p;
