@@ -45,8 +45,15 @@ namespace Alrinor.Sprout.Remoting
                 return length;
             }
 
-            // A short read is taken as the last chunk, so the array is trimmed to send only the
-            // bytes read.
+            int read;
+            while (byteLength < bytes.Length
+                && (read = stream.Read(bytes, byteLength, bytes.Length - byteLength)) > 0)
+            {
+                byteLength += read;
+            }
+
+            // A chunk shorter than the buffer means the stream has ended, so the array is trimmed
+            // to send only the bytes read.
             bool lastChunk = byteLength < bytes.Length;
             if (lastChunk)
             {
@@ -60,7 +67,7 @@ namespace Alrinor.Sprout.Remoting
             {
                 using (var bc = new BlockingCollection<byte[]>(8))
                 {
-                    Task.Factory.StartNew(() =>
+                    var readTask = Task.Factory.StartNew(() =>
                     {
                         try
                         {
@@ -73,7 +80,8 @@ namespace Alrinor.Sprout.Remoting
                                 {
                                     Array.Resize(ref bytes, byteLength);
                                     bc.Add(bytes);
-                                    break;
+                                    bytes = new byte[ChunkSize];
+                                    continue;
                                 }
 
                                 bc.Add(bytes);
@@ -93,6 +101,8 @@ namespace Alrinor.Sprout.Remoting
                         streamingService.Write(chunk);
                         length += chunk.Length;
                     }
+
+                    readTask.GetAwaiter().GetResult();
                 }
             }
 
@@ -111,7 +121,7 @@ namespace Alrinor.Sprout.Remoting
 
             long length;
             // FileMode.Open requires the file to exist.
-            using (Stream stream = new FileStream(filename, FileMode.Open))
+            using (Stream stream = new FileStream(filename, FileMode.Open, FileAccess.Read))
             {
                 length = this.Upload(stream);
             }
