@@ -13,7 +13,7 @@ namespace Telerik.Reporting.Paging.InteractiveLayout
         {
             if (this.ShouldShortenThePage(element, orientation))
             {
-                element.CurrentPageBottom = element.AbsoluteBottom;
+                element.CurrentPageBottom = element.AbsoluteTop;
             }
         }
 
