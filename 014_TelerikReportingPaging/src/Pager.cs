@@ -804,7 +804,10 @@ namespace Telerik.Reporting.Paging
         
         private void ProcessPageSections()
         {
-            this.evalHeaderFooterCallback(this.Context.RenderPageNumber, this.GetCalculationPageCount(), this.Report);
+            if (this.evalHeaderFooterCallback != null)
+            {
+                this.evalHeaderFooterCallback(this.Context.RenderPageNumber, this.GetCalculationPageCount(), this.Report);
+            }
             
             if (this.hasValidPageHeaderFooter)
             {
