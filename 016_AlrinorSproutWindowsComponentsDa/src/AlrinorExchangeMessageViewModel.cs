@@ -164,9 +164,9 @@ namespace Alrinor.Sprout.Windows.Components.Data
         {
             lock (syncRoot)
             {
-                // The lock and this check stop a second download once one has completed.
-                // IsDownloaded is only set from the continuation.
-                if (IsDownloaded)
+                // The lock and this check stop a second download while one is running or once one
+                // has completed. IsDownloaded is only set from the continuation.
+                if (IsDownloaded || (downloadTask != null && !downloadTask.IsCompleted))
                     return;
 
                 var now = DateTime.Now;
@@ -201,11 +201,11 @@ namespace Alrinor.Sprout.Windows.Components.Data
 
                 // Runs once the download task ends, on whatever thread the task completes on, so
                 // the property changes and the event below are raised from that thread. A faulted
-                // task only logs. Every other outcome writes the metadata file and marks the
-                // message downloaded.
+                // or canceled task only logs. A successfully completed task writes the metadata
+                // file and marks the message downloaded.
                 downloadTask.ContinueWith(t =>
                 {
-                    if (t.Exception != null && !t.IsCanceled)
+                    if (t.IsFaulted || t.IsCanceled)
                     {
                         Logger.Error(t.Exception, $"Error downloading of '{name}'.");
                     }
