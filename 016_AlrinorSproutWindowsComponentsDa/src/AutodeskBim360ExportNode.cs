@@ -41,10 +41,9 @@ namespace Alrinor.Sprout.Windows.Components.Data
             if (autodeskBim360Client == null)
                 throw new ArgumentNullException(nameof(autodeskBim360Client));
 
-            // This path is built from the same segments as the import node's path, so both nodes
-            // report the same CompletePath and HideFromRecentBasePath. Only SpecialDirectoryKey
-            // tells them apart.
-            this.completePath = Path.Combine(Product.Folders.DefaultDocumentPath, "AutodeskBim360", "DestinationImport");
+            // This path shares its base segments with the import node's path but ends in its own
+            // export folder, so the two nodes report different CompletePath and HideFromRecentBasePath.
+            this.completePath = Path.Combine(Product.Folders.DefaultDocumentPath, "AutodeskBim360", "DestinationExport");
             this.directories = null;
             this.groupHeader = Properties.Resources.AutodeskBIM360_GroupHeader;
             // A new export view and view model are created for each node instance. The view model
