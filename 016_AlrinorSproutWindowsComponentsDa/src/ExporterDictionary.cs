@@ -2,6 +2,7 @@ using System;
 using Alrinor.Sprout.Workspace.Session;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Data;
 
@@ -12,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
     /// </summary>
     internal class ExporterDictionary
     {
-        private static readonly Lazy<ExporterDictionary> InstanceField = new Lazy<ExporterDictionary>(() => new ExporterDictionary());
+        private static readonly Lazy<ExporterDictionary> InstanceField = new Lazy<ExporterDictionary>(() => new ExporterDictionary(), LazyThreadSafetyMode.PublicationOnly);
 
         private readonly List<IDataExport> exports;
 
@@ -22,8 +23,8 @@ namespace Alrinor.Sprout.Windows.Components.Data
         /// <exception cref="Alrinor.Sprout.Workspace.Session.ActiveSessionRequiredException">If there is no active session</exception>
         private ExporterDictionary()
         {
-            // Runs on first access to Instance; if this throws, Lazy with its default mode caches
-            // the exception and rethrows it on every later access, even after a session starts.
+            // Runs on first access to Instance; if this throws, Lazy in PublicationOnly mode does not cache
+            // the exception, so a later access retries construction, for example after a session starts.
             if (SessionManager.Instance.ActiveSession == null)
                 throw new ActiveSessionRequiredException();
 
