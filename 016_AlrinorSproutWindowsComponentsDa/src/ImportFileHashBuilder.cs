@@ -164,13 +164,13 @@ namespace Alrinor.Sprout.Windows.Components.Data
                             {
                                 try
                                 {
-                                    // FileShare.None makes the open fail while any other handle is
-                                    // open, which the retry loop above absorbs.
+                                    // FileShare.ReadWrite lets the open succeed while other handles
+                                    // are open; the retry loop above absorbs an exclusive hold.
                                     using (var fileStream = new FileStream(
                                         item.FullName,
                                         FileMode.Open,
                                         FileAccess.Read,
-                                        FileShare.None,
+                                        FileShare.ReadWrite,
                                         8192,
                                         FileOptions.SequentialScan))
                                     {
