@@ -328,7 +328,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             exportResult.ServiceAccount = AlrinorExchangeConnectionManager.Instance.AlrinorExchangeClient.User.Id.ToString(CultureInfo.InvariantCulture);
             // The URI joins recipient ids with "+". For example, ids 12 and 34 give the suffix
             // "12+34".
-            exportResult.ServiceUri = new Uri("alrinor-exchange" + string.Join("+", users.Select(s => s.Id.ToString(CultureInfo.InvariantCulture))));
+            exportResult.ServiceUri = new Uri("alrinor-exchange:" + string.Join("+", users.Select(s => s.Id.ToString(CultureInfo.InvariantCulture))));
         }
 
         /// <summary>
