@@ -207,7 +207,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             var messagesById = new Dictionary<int, AlrinorExchangeMessageViewModel>();
             if (AlrinorExchangeConnectionManager.Instance.IsConnected)
             {
-                this.alrinorExchangeManager.PopulateContentsAsync();
+                this.alrinorExchangeManager.PopulateContentsAsync().GetAwaiter().GetResult();
                 // Service messages are ordered newest upload first; ToDictionary throws on a
                 // duplicate MessageId, and the exception ends this load.
                 messagesById = this.alrinorExchangeManager.InboxMessages
@@ -285,10 +285,10 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 directory = childDirs[0];
             }
             // Download completion can arrive off the UI thread, so the event is raised on the UI
-            // thread; with no subscriber the handler is null and invoking it throws.
+            // thread; with no subscriber it is skipped.
             Execute.OnUIThread(() =>
             {
-                this.NavigateToPathRequested(this, new NavigateToPathEventArgs(directory.FullName));
+                this.NavigateToPathRequested?.Invoke(this, new NavigateToPathEventArgs(directory.FullName));
             });
         }
     }
