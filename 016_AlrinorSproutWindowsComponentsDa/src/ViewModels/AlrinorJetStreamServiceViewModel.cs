@@ -472,6 +472,8 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                         // Launches the work of filling the tree
                         List<string> storages = this.JetStreamClient.Storages.ToList();
 
+                        this.rootNodeViewModel.Children.Clear();
+
                         // With one storage the storage level is skipped and its projects are added
                         // straight under the root. Upload relies on this layout.
                         if (storages.Count == 1)
