@@ -164,9 +164,9 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             if (string.IsNullOrEmpty(selectTemplateId))
                 return;
 
-            // A null Template on either placeholder would throw here, because the placeholders are
-            // part of Templates.
-            var template = Templates.FirstOrDefault(t => t.Template.Id.Equals(selectTemplateId));
+            // The placeholders are part of Templates and have a null Template, so they are skipped
+            // here.
+            var template = Templates.FirstOrDefault(t => t.Template != null && t.Template.Id.Equals(selectTemplateId));
 
             if (template == null)
                 template = Templates.First();
