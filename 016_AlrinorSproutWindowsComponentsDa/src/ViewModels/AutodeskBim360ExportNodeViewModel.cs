@@ -144,6 +144,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         protected override void OnSelectedNodeViewModelChanged()
         {
             base.OnSelectedNodeViewModelChanged();
+            this.NotifyOfPropertyChange(() => this.CanExport);
 #if OTHER_DOMAIN_VERSION
             this.NotifyOfPropertyChange(() => this.ExportFolderPath);
 #endif
