@@ -193,7 +193,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 FileSystemWatcher watcherLocal = this.watcher;
                 if (watcherLocal != null)
                 {
-                    watcherLocal.EnableRaisingEvents = false;
+                    watcherLocal.EnableRaisingEvents = true;
                 }
             }
             catch (IOException)
@@ -243,12 +243,13 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             var bm = BusyManager.Instance.GetTicket(typeof(CurrentDirectoryController), "CurrentDirectoryController", Properties.Resources.CurrentDirectoryController_Processing_subdirectories);
 
             this.subDirectoryLoadingCancellationTokenSource = new CancellationTokenSource();
+            var token = this.subDirectoryLoadingCancellationTokenSource.Token;
 
             Task.Factory.StartNew(() =>
                 {
-                    // The token and extension are read when the task runs, not when it is queued,
-                    // so a cancel between queuing and starting can make this read a null source.
-                    this.AddFilesFromSubDirectory(bm, this.subDirectoryLoadingCancellationTokenSource.Token, this.fileExtension);
+                    // The token is taken when the task is queued; the extension is read when the
+                    // task runs.
+                    this.AddFilesFromSubDirectory(bm, token, this.fileExtension);
                 });
         }
 
