@@ -1215,6 +1215,12 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
           {
             ShowDataAuditInfo(exportResult);
           }
+
+          // An export with audit infos is still completed below, after they are shown. A failed or
+          // empty export, already reported above, completes nothing.
+          if (exportResult.Exception != null || !exportResult.HasDataExported)
+          {
+          }
           else if (specialExporter != null)
           {
             try
