@@ -64,9 +64,9 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                     return false;
                 }
 
-                // Throws if reportDescriptions was never filled, for example before loading
+                // Returns false if reportDescriptions was never filled, for example before loading
                 // completes or when no descriptions were found and the list stayed null.
-                return this.reportDescriptions.Count() > 1;
+                return this.reportDescriptions != null && this.reportDescriptions.Count() > 1;
             }
         }
 
