@@ -524,6 +524,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             this.NotifyOfPropertyChange(() => this.IsTiffFormat);
             // Tile details are shown only for TIFF, so they change with the format.
             this.NotifyOfPropertyChange(() => this.TiffDisplayTileDetailsInformation);
+            this.NotifyOfPropertyChange(() => this.TiffDisplayFileSizeDetailsInformation);
         }
 
         private TiffSamplingKind ToTiffSamplingKind(Resolution resolution)
