@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             ImageImportOptions options = new ImageImportOptions();
 
             // Store import options
-            options.LinearUnit = (LinearUnit)selectedUnit.Value;
+            if (selectedUnit.Value is LinearUnit) { options.LinearUnit = (LinearUnit)selectedUnit.Value; }
             options.HeightKind = (HeightKind)HeightKindViewModel.Value;
             options.CreateImageGroup = createImageGroup;
             // Embedded stores the picture data in the project. External keeps only a reference to
@@ -220,7 +220,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
             // Any selected file whose hidden details carry a "HasWorldFile" key marks the whole
             // selection as georeferenced. Folders and other non-file items are ignored.
-            this.isGeoReferencedImage =
+            this.IsGeoReferencedImage =
                 selectedFileSystemItems.OfType<FileViewModel>().Any(f =>
                     f.HiddenFileDetails != null
                     && f.HiddenFileDetails.ContainsKey("HasWorldFile"));
@@ -253,6 +253,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 };
 
                 NotifyOfPropertyChange(nameof(IsWgs84CoordinateSystemSelected));
+                NotifyOfPropertyChange(nameof(Units));
                 // The old selection belongs to the replaced list, so the selection is reset to its
                 // first entry, Degree-Minute-Second.
                 SelectedUnit = Units.First();
@@ -272,6 +273,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 };
 
                 NotifyOfPropertyChange(nameof(IsWgs84CoordinateSystemSelected));
+                NotifyOfPropertyChange(nameof(Units));
                 // The list was replaced, so the selection moves to its first entry, Foot.
                 SelectedUnit = Units.First();
             }
