@@ -546,7 +546,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
       }
       public void OnFileGridSorting(GridViewSortingEventArgs e)
       {
-        this.Asc = e.NewSortingState != SortingState.Ascending;
+        this.Asc = e.NewSortingState != SortingState.Descending;
       }
 
       /// <inheritdoc/>
