@@ -460,7 +460,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             this.SimplifyGeometry = options.SimplifyGeometry;
             this.ClosedGeometryExportKind = options.ClosedGeometryExportKind;
             this.exportCodeKinds =
-                new EnumViewModel(typeof(ExportCodeKind), ExportCodeKind.Description);
+                new EnumViewModel(typeof(ExportCodeKind), options.ExportCodeKind);
             this.ClosedGeometryExportKindViewModel =
                 new EnumViewModel(
                     typeof(ShapeKind),
