@@ -77,9 +77,14 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
     private void StartNavigateTo(string directoryName)
     {
-      // Raising the event directly throws NullReferenceException when nothing has subscribed
+      // The handler is read on the UI thread and the event is skipped when nothing has subscribed
       // before a download completes.
-      Caliburn.Micro.Execute.OnUIThread(() => this.NavigateToPathRequested(this, new NavigateToPathEventArgs(directoryName)));
+      Caliburn.Micro.Execute.OnUIThread(() =>
+      {
+        EventHandler<NavigateToPathEventArgs> handler = this.NavigateToPathRequested;
+        if (handler != null)
+          handler(this, new NavigateToPathEventArgs(directoryName));
+      });
     }
   }
 }
