@@ -35,11 +35,15 @@ namespace msclr.interop
         }
 
         /// <summary>
-        /// Both branches release the same pointer. The pointer is not cleared afterwards, so it
-        /// must be disposed only once.
+        /// Both branches release the same pointer. The pointer is cleared afterwards, so a
+        /// repeated call does nothing.
         /// </summary>
         protected virtual unsafe void Dispose(bool disposing)
         {
+            if (_ptr == null)
+            {
+                return;
+            }
             if (disposing)
             {
                 Module1.ta((void*)_ptr);
@@ -48,6 +52,7 @@ namespace msclr.interop
             {
                 ReleaseNative();
             }
+            _ptr = null;
         }
 
         public void Dispose()
