@@ -27,6 +27,8 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
 
         private String key;
 
+        private FilterDescriptor lastSearchFilter;
+
         public String TextBoxKey
         {
             get { return this.key; }
@@ -107,12 +109,21 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
 
         private void OnSearchStarted( Object sender, EventArgs e )
         {
-            // Each search adds a new filter without removing the last one, so the grid keeps every
-            // filter added here until the clear button removes them.
+            // Each search replaces the filter added by the previous search, so the grid only
+            // keeps the filter for the latest text.
+            if ( this.lastSearchFilter != null )
+            {
+                this.AssociatedObject.FilterDescriptors.Remove( this.lastSearchFilter );
+                this.lastSearchFilter = null;
+            }
+
             FilterDescriptor filter = FilterUtility.CreateFilterDescriptor( this.AssociatedObject.Columns, this.searchTextBox.Text, FilterOperator.StartsWith );
 
             if ( filter != null )
+            {
                 this.AssociatedObject.FilterDescriptors.Add( filter );
+                this.lastSearchFilter = filter;
+            }
         }
 
         private void OnClearButtonClick( Object sender, RoutedEventArgs e )
