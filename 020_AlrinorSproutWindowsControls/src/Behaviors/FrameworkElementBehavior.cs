@@ -61,10 +61,24 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
                 return;
             }
 
-            // The handlers unhook themselves on Unloaded, so an element that is loaded again no
-            // longer turns Enter into Tab.
+            // The handlers unhook themselves on Unloaded and hook again on Loaded, so an element that
+            // is loaded again still turns Enter into Tab; OnDetaching removes them for good.
+            associatedObject.Loaded += OnLoaded;
             associatedObject.Unloaded += OnUnloaded;
             associatedObject.PreviewKeyDown += OnPreviewKeyDown;
+        }
+
+        protected override void OnDetaching()
+        {
+            var associatedObject = AssociatedObject;
+            if (associatedObject is not null)
+            {
+                associatedObject.Loaded -= OnLoaded;
+                associatedObject.Unloaded -= OnUnloaded;
+                associatedObject.PreviewKeyDown -= OnPreviewKeyDown;
+            }
+
+            base.OnDetaching();
         }
 
         private static void OnPreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
@@ -83,6 +97,19 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
                 e.Handled = true;
                 oc.MoveFocus(new System.Windows.Input.TraversalRequest(System.Windows.Input.FocusNavigationDirection.Next));
             }
+        }
+
+        private static void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            if (sender is not FrameworkElement fe)
+            {
+                return;
+            }
+
+            fe.Unloaded -= OnUnloaded;
+            fe.PreviewKeyDown -= OnPreviewKeyDown;
+            fe.Unloaded += OnUnloaded;
+            fe.PreviewKeyDown += OnPreviewKeyDown;
         }
 
         private static void OnUnloaded(object sender, RoutedEventArgs e)
