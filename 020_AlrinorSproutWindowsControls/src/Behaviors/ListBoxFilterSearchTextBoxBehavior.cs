@@ -124,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
             var parts = propertyName.Split(new[] { '.' });
             foreach (var part in parts)
             {
-                var target = obj.GetType().GetProperty(part);
+                var target = obj?.GetType().GetProperty(part);
 
                 if (target != null)
                 {
