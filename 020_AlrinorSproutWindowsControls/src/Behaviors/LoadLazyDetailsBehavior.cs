@@ -90,6 +90,12 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
             OnItemsSourceChanged(_DataGrid, EventArgs.Empty);
         }
 
+        protected override void OnDetaching()
+        {
+            Dispose();
+            base.OnDetaching();
+        }
+
         private void OnIsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             // Any new value other than true counts as unloaded, which stops loading until the grid
