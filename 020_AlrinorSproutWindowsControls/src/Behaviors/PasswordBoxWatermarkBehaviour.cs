@@ -70,13 +70,11 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
                 return;
             }
 
-            // Clearing the password lets the watermark come back even if the box still holds focus
-            // when hiding is turned off.
+            // Turning the watermark off removes it at once, whatever the focus or password state.
             if ((bool)e.NewValue == false)
             {
-                // In case the password box is still focused while behavior value changes, for example to false,
-                // set password box password to null or empty to make water mark re-visible.
-                behaviour.AssociatedObject.Password = string.Empty;
+                // The typed password is kept; only the watermark is taken away.
+                behaviour.AssociatedObject.TryRemoveAdorners<TextBlockAdorner>();
             }
 
             behaviour.UpdateAdorner();
