@@ -30,12 +30,27 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
                 return;
             }
 
-            // Handlers are removed on Unloaded rather than OnDetaching, so a box that is reloaded
-            // stays unhooked.
+            // Handlers are removed on Unloaded and added again when the box is reloaded;
+            // OnDetaching removes them for good.
             textBoxBase.Unloaded += OnUnloaded;
             textBoxBase.PreviewKeyDown += OnPreviewKeyDown;
             textBoxBase.GotFocus += GotFocus;
             textBoxBase.PreviewLostKeyboardFocus += OnPreviewLostKeyboardFocus;
+        }
+
+        protected override void OnDetaching()
+        {
+            var textBoxBase = AssociatedObject as TextBoxBase;
+            if (textBoxBase != null)
+            {
+                textBoxBase.Loaded -= OnLoaded;
+                textBoxBase.Unloaded -= OnUnloaded;
+                textBoxBase.PreviewKeyDown -= OnPreviewKeyDown;
+                textBoxBase.GotFocus -= GotFocus;
+                textBoxBase.PreviewLostKeyboardFocus -= OnPreviewLostKeyboardFocus;
+            }
+
+            base.OnDetaching();
         }
 
         private static void GotFocus(object sender, RoutedEventArgs e)
@@ -94,6 +109,22 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
             textBoxBase.PreviewKeyDown -= OnPreviewKeyDown;
             textBoxBase.GotFocus -= GotFocus;
             textBoxBase.PreviewLostKeyboardFocus -= OnPreviewLostKeyboardFocus;
+            textBoxBase.Loaded += OnLoaded;
+        }
+
+        private static void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            var textBoxBase = sender as TextBoxBase;
+            if (textBoxBase == null)
+            {
+                return;
+            }
+
+            textBoxBase.Loaded -= OnLoaded;
+            textBoxBase.Unloaded += OnUnloaded;
+            textBoxBase.PreviewKeyDown += OnPreviewKeyDown;
+            textBoxBase.GotFocus += GotFocus;
+            textBoxBase.PreviewLostKeyboardFocus += OnPreviewLostKeyboardFocus;
         }
 
         /// <summary>
