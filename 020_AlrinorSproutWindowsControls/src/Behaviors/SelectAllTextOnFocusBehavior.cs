@@ -39,6 +39,7 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
             if (!AssociatedObject.IsKeyboardFocusWithin)
             {
                 AssociatedObject.Focus();
+                e.Handled = true;
             }
         }
     }
