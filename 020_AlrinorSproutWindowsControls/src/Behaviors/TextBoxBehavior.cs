@@ -152,10 +152,15 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
 
         /// <summary>
         /// Writes BindableSelectionIndexesProperty; the name differs from
-        /// GetBindableSelectionIndexes, so XAML attribute syntax looks for a setter that matches
-        /// the getter.
+        /// GetBindableSelectionIndexes, so XAML attribute syntax uses SetBindableSelectionIndexes,
+        /// the setter that matches the getter.
         /// </summary>
         public static void SetSelectionIndexes(DependencyObject @object, bool value)
+        {
+            @object.SetValue(BindableSelectionIndexesProperty, value);
+        }
+
+        public static void SetBindableSelectionIndexes(DependencyObject @object, bool value)
         {
             @object.SetValue(BindableSelectionIndexesProperty, value);
         }
