@@ -48,6 +48,11 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
         private static void OnCaretIndexChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var behavior = (TextBoxCaretIndexeBehavior)d;
+            if (behavior.AssociatedObject == null)
+            {
+                return;
+            }
+
             // Setting the caret raises SelectionChanged, which writes the same value back into
             // CaretIndex; because the value is equal, the change callback does not fire a second
             // time.
