@@ -56,8 +56,8 @@ namespace Alrinor.Sprout.Windows.Controls
         public Color Color
         {
             // The property is registered as a nullable Color, so GetValue returns a boxed Color?
-            // and this cast unboxes it to a plain Color.
-            get { return (Color)this.GetValue(ColorPresenter.ColorProperty); }
+            // that is null until a colour is set; a null value reads as the default Color.
+            get { return (Color?)this.GetValue(ColorPresenter.ColorProperty) ?? default(Color); }
             set { this.SetValue(ColorPresenter.ColorProperty, value); }
         }
 
