@@ -63,6 +63,7 @@ namespace Alrinor.Sprout.Windows.Controls
     public ControlWithInputValidation()
     {
       this.Unloaded += this.OnUnloaded;
+      this.Loaded += this.OnLoaded;
       // Watches Validation.Errors through a property descriptor, because that attached property
       // has no change callback of its own here.
       DependencyPropertyDescriptor.FromProperty(Validation.ErrorsProperty, typeof(ControlWithInputValidation)).AddValueChanged(this, this.OnValidationErrorsChanged);
@@ -126,12 +127,22 @@ namespace Alrinor.Sprout.Windows.Controls
       this.HasErrorChanged(this, EventArgs.Empty);
     }
 
+    private void OnLoaded(object sender, RoutedEventArgs e)
+    {
+      this.Unloaded -= this.OnUnloaded;
+      this.Unloaded += this.OnUnloaded;
+      var descriptor = DependencyPropertyDescriptor.FromProperty(Validation.ErrorsProperty, typeof(ControlWithInputValidation));
+      descriptor.RemoveValueChanged(this, this.OnValidationErrorsChanged);
+      descriptor.AddValueChanged(this, this.OnValidationErrorsChanged);
+      this.OnValidationErrorsChanged(this, EventArgs.Empty);
+    }
+
     private void OnUnloaded(object sender, RoutedEventArgs e)
     {
       this.Unloaded -= this.OnUnloaded;
       // Removes the descriptor hook. The descriptor holds a strong reference to this control,
-      // which would otherwise stay alive. After unloading and reloading, the hook is not added
-      // again.
+      // which would otherwise stay alive. After unloading and reloading, the hook is added
+      // again when the control loads.
       DependencyPropertyDescriptor.FromProperty(Validation.ErrorsProperty, typeof(ControlWithInputValidation)).RemoveValueChanged(this, this.OnValidationErrorsChanged);
     }
 
