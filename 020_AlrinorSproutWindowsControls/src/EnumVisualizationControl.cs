@@ -323,9 +323,9 @@ namespace Alrinor.Sprout.Windows.Controls
                     index = 0;
                 }
 
-                // An empty list leaves index 0 with no element, so this throws. That happens when
+                // An empty list leaves index 0 with no element, so null is returned. That happens when
                 // Visualizations holds no EnumVisualization items.
-                return values[index];
+                return values.Count == 0 ? null : values[index];
             }
 
             return this.Value;
