@@ -201,8 +201,9 @@ namespace Alrinor.Sprout.Windows.Controls.Flyout
                 return finalSize;
             }
 
-            // Resets the off-screen shift left from a pass while the host was collapsed.
-            ContentPresenter.RenderTransform = Transform.Identity;
+            // Replaces any off-screen shift left from a pass while the host was collapsed with the
+            // chosen Left and Top position.
+            ContentPresenter.RenderTransform = new TranslateTransform(Left, Top);
 
             var child = VisualTreeHelper.GetChild(this, 0) as FrameworkElement;
             if (child != null)
