@@ -389,6 +389,11 @@ namespace Alrinor.Sprout.Windows.Controls.Flyout
         /// </summary>
         public override void OnApplyTemplate()
         {
+            this.NorthIndicator = this.GetTemplateChild("PART_NorthIndicator") as FrameworkElement;
+            this.EastIndicator = this.GetTemplateChild("PART_EastIndicator") as FrameworkElement;
+            this.SouthIndicator = this.GetTemplateChild("PART_SouthIndicator") as FrameworkElement;
+            this.WestIndicator = this.GetTemplateChild("PART_WestIndicator") as FrameworkElement;
+
             // The template may omit any of the four indicator parts, so each one is checked for
             // null and skipped rather than assumed present.
             if (this.NorthIndicator != null) {
