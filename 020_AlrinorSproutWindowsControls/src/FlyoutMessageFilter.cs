@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Windows.Controls
                 case WM_SYSCOMMAND:
                     if (AllowTargetMoveAndResize) break;
                     // filter move and resize operations at the top windows
-                    if ((wp & SC_MOVE) == SC_MOVE || (wp & SC_SIZE) == SC_SIZE)
+                    if ((wp & 0xFFF0) == SC_MOVE || (wp & 0xFFF0) == SC_SIZE)
                         handled = true;
                     break;
 
@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Windows.Controls
                 // With CloseAndTargetDeactivated on, the panel closes when the owner loses focus,
                 // so it is never made topmost here.
                 case WM_ACTIVATE:
-                    if (wp == WA_INACTIVE)
+                    if ((wp & 0xFFFF) == WA_INACTIVE)
                     {
                         if (CloseAndTargetDeactivated)
                             CloseFlyout();
