@@ -136,10 +136,10 @@ namespace Alrinor.Sprout.Windows.Controls.GridViewColumns
 
             // FILTER METHOD DEFINED BY USER
             MethodInfo filter_method =
-                core_gridview.Parent?.GetType().GetMethod(EnumType + "_filter", BindingFlags.NonPublic | BindingFlags.Instance);
+                core_gridview.Parent?.GetType().GetMethod(EnumType.Name + "_filter", BindingFlags.NonPublic | BindingFlags.Instance);
             if (filter_method == null)
                 filter_method =
-                    core_gridview.Parent?.GetType().GetMethod(EnumType + "_filter", BindingFlags.Public | BindingFlags.Instance);
+                    core_gridview.Parent?.GetType().GetMethod(EnumType.Name + "_filter", BindingFlags.Public | BindingFlags.Instance);
             if (filter_method != null)
             {
                 // The filter sees the list with exclusions already removed, so it can narrow the
@@ -169,14 +169,20 @@ namespace Alrinor.Sprout.Windows.Controls.GridViewColumns
                 object columnObject = GetColumnValue(cell.ParentRow);
 
 
-                // Preselection happens only for string values; Enum.Parse throws if the string
-                // names no member of EnumType.
+                // Preselection happens only for string values; a string that names no member of
+                // EnumType leaves nothing selected.
                 if (columnObject is string)
                 {
                     string valueAsString = (string) columnObject;
                     Type type = EnumType;
-                    object enumEnum = Enum.Parse(type, valueAsString);
-                    combobox1.SelectedItem = ((Enum) enumEnum).GetDescription();
+                    try
+                    {
+                        object enumEnum = Enum.Parse(type, valueAsString);
+                        combobox1.SelectedItem = ((Enum) enumEnum).GetDescription();
+                    }
+                    catch (ArgumentException)
+                    {
+                    }
                 }
             }
 
