@@ -61,6 +61,7 @@ namespace Alrinor.Sprout.Windows.Controls.GridViewColumns
 			Rectangle line = new Rectangle();
 			line.Margin = new Thickness(6, 0, 6, 0);
 			line.Height = 1;
+			line.Stroke = SystemColors.ControlTextBrush;
 			line.VerticalAlignment = VerticalAlignment.Center;
 			line.HorizontalAlignment = HorizontalAlignment.Stretch;
 			return line;
