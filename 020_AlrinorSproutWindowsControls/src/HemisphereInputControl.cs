@@ -266,9 +266,14 @@ namespace Alrinor.Sprout.Windows.Controls
                 throw new NullReferenceException("Part_HemisphereType is not found");
             }
 
-            // The items offered are always East and West from EnumValues; HemisphereList with
-            // North and South is never assigned here.
-            this.comboBox.ItemsSource = EnumValues;
+            // The items offered are North and South from HemisphereList for a latitude, or, when no
+            // HemisphereType is set, when the current hemisphere is one of them; otherwise East and
+            // West from EnumValues.
+            this.comboBox.ItemsSource = this.HemisphereType == HemisphereType.Latitude
+                || (this.HemisphereType == HemisphereType.None && (this.Hemisphere == Hemisphere.North || this.Hemisphere == Hemisphere.South))
+                ? HemisphereList
+                : EnumValues;
+            this.comboBox.IsEnabled = !this.IsReadOnly;
 
             // Handlers are attached every time the template is applied, so if the template is
             // applied again to the same part, each handler runs more than once.
@@ -379,8 +384,8 @@ namespace Alrinor.Sprout.Windows.Controls
                 if (hemisphereComboBox.comboBox != null)
                 {
                     // The combo box exists only once the template has been applied, so a read-only
-                    // change made before that point is not copied to it. OnApplyTemplate does not
-                    // copy it either.
+                    // change made before that point is not copied to it here. OnApplyTemplate
+                    // copies it instead.
                     hemisphereComboBox.comboBox.IsEnabled = !hemisphereComboBox.IsReadOnly;
                 }
             }
