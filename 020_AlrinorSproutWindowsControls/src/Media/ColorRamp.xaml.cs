@@ -28,6 +28,12 @@ namespace Alrinor.Sprout.Windows.Controls.Media
         {
             if (d != null)
             {
+                var oldPalette = e.OldValue as Palette;
+                if (oldPalette != null)
+                {
+                    oldPalette.ColorsObservableCollection.CollectionChanged -= ((ColorRamp)d).OnPaletteColorsChanged;
+                    oldPalette.PropertyChanged -= ((ColorRamp)d).OnPalettePropertyChanged;
+                }
                 ((ColorRamp)d).ResetColorPins();
             }
         }));
@@ -145,8 +151,10 @@ namespace Alrinor.Sprout.Windows.Controls.Media
             // still holds the previous list.
             if (Palette == null)
                 return;
-            // These handlers are attached on every reset and never removed here, so setting the
-            // same palette again adds a further subscription to it.
+            // These handlers are detached and attached again on every reset, so the current
+            // palette holds a single subscription.
+            Palette.ColorsObservableCollection.CollectionChanged -= new NotifyCollectionChangedEventHandler(OnPaletteColorsChanged);
+            Palette.PropertyChanged -= new PropertyChangedEventHandler(OnPalettePropertyChanged);
             Palette.ColorsObservableCollection.CollectionChanged += new NotifyCollectionChangedEventHandler(OnPaletteColorsChanged);
             Palette.PropertyChanged += new PropertyChangedEventHandler(OnPalettePropertyChanged);
             this.colorPins = new ObservableCollection<ColorPin>();
@@ -234,9 +242,10 @@ namespace Alrinor.Sprout.Windows.Controls.Media
                 var tb = (ContentControl)selectorPresenter.Children[colorPins.IndexOf(cp)];
                 Canvas.SetZIndex(tb, 5);
             }
-            // SelectedPaletteColor is looked up from SelectedColor; when no palette entry has that
-            // colour it becomes null.
-            SelectedPaletteColor = Palette.Colors.FirstOrDefault(q => q.Color == SelectedColor);
+            // SelectedPaletteColor is looked up from the selected pin's colour unless it already
+            // holds an entry of that colour.
+            if (SelectedPaletteColor == null || SelectedPaletteColor.Color != colorPin.Color)
+                SelectedPaletteColor = Palette.Colors.FirstOrDefault(q => q.Color == colorPin.Color);
         }
 
         #endregion
