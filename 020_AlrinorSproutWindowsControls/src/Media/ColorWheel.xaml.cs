@@ -289,7 +289,7 @@ namespace Alrinor.Sprout.Windows.Controls.Media
             var valueRadius = this.Wheel.FinalColorCircleDiameter / 2 * ((selectPosition.Value - 0.5) * 2);
 
             var wheelPoint = new Point(this.Diameter / 2, this.Diameter / 2);
-            var fPoint = new Point(selectPosition.Hue * fullRadius - fullRadius, valueRadius);
+            var fPoint = mousePosition;
 
             var sPoint = this.PaintMethod == WheelPaintMethod.Hue
                              ? new Point(selectPosition.Hue * fullRadius - fullRadius, valueRadius)
@@ -315,7 +315,7 @@ namespace Alrinor.Sprout.Windows.Controls.Media
                                  ? new AHSBManaged(this.SelectedColor, descare - angleShift)
                                  : new AHSBManaged(descare - angleShift, this.SelectedColor);
 
-            this.UpdateSelectedPoint(sPoint, selectPosition);
+            this.UpdateSelectedPoint(new Point(sPoint.X + wheelPoint.X, sPoint.Y + wheelPoint.Y), selectPosition);
         }
 
         /// <summary>
