@@ -215,9 +215,11 @@ namespace Alrinor.Sprout.Windows.Controls.Media
                 // The notification is raised on every assignment, even when the value is
                 // unchanged.
                 this.selectedColorRepresentation = value;
-                // Only SelectedColorRepresentation is announced. IsRgbMode and IsHsbMode are
-                // derived from it on each read.
+                // IsRgbMode and IsHsbMode are derived from it on each read, so they are
+                // announced as well.
                 this.NotifyOfPropertyChange(() => this.SelectedColorRepresentation);
+                this.NotifyOfPropertyChange(() => this.IsRgbMode);
+                this.NotifyOfPropertyChange(() => this.IsHsbMode);
             }
         }
         /// <summary>
