@@ -45,8 +45,8 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 		public byte Hue
         {
             // Rounded and cast to byte, so a hue above about 255 degrees (H > 0.709) does not fit
-            // the byte range; the result of that cast is not checked here.
-            get { return (byte)EncodeFloat(this.hue, 360); }
+            // the byte range and is capped at 255.
+            get { return (byte)Math.Min(EncodeFloat(this.hue, 360), 255); }
             // The value is not clamped, so setting a byte above 360 (or above 240 below) stores a
             // component greater than 1.
             set { this.hue = DecodeFloat(value, 360); }
