@@ -17,12 +17,12 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 		/// <returns></returns>
 		public override DoubleColor GetColor(double angle)
 		{
-			// The angle is normalized before it is divided, so the hue fraction handed to AHSB
+			// The angle is normalized first, so the hue in degrees handed to AHSB
 			// stays within one turn.
 			angle = NormalizeAngle(angle);
-			// Full alpha, saturation and brightness; the hue argument is a fraction of a turn, so
-			// 120 degrees becomes 0.333.
-			return new AHSB(1.0, angle / 360.0, 1.0, 1.0);
+			// Full alpha, saturation and brightness; the hue argument is in degrees, so
+			// 120 degrees stays 120.
+			return new AHSB(1.0, angle, 1.0, 1.0);
 		}
 		/// <summary>
 		/// Gets the angle from a given color.
