@@ -17,8 +17,8 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 		/// <returns></returns>
 		public override double GetAngle(DoubleColor color)
 		{
-			// This defers to the base wheel, so the angle returned is the colour's plain hue.
-			return base.GetAngle(color);
+			// The base wheel gives the colour's plain hue, which is then mapped onto this wheel.
+			return ToWheelAngle(base.GetAngle(color));
 		}
 		/// <summary>
 		/// Gets the angle from given AHSB color.
@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 		{
 			// The AHSB is turned into a DoubleColor first, so both overloads go through the same
 			// path and give the same angle.
-			return base.GetAngle(color.ToDoubleColor());
+			return GetAngle(color.ToDoubleColor());
 		}
 		/// <summary>
 		/// Gets the color from given angle.
@@ -41,9 +41,8 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 		public override DoubleColor GetColor(double angle)
 		{
 			angle = NormalizeAngle(angle);
-			// The angle is used directly as the hue fraction, as on the base wheel, with no RYB
-			// remapping here.
-			return new AHSB(1.0, angle / 360.0, 1.0, 1.0);
+			// The RYB angle is remapped to its RGB hue before the color is built.
+			return new AHSB(1.0, ToRGBAngle(angle), 1.0, 1.0);
 		}
 		/// <summary>
 		/// Converts from RYB-hue-angle to color-wheel angle
@@ -67,9 +66,9 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 		/// <returns></returns>
 		protected override double ToRGBAngle(double angle)
 		{
-			// This calls the base ToWheelAngle, not this class's override, so Utilities.ToWheelHue
-			// is not used here.
-			return base.ToWheelAngle(angle);
+			// The wheel itself is passed along so Utilities.ToRGBHue can choose the mapping that
+			// fits this wheel type, the inverse of ToWheelAngle.
+			return Utilities.ToRGBHue(angle, this);
 		}
 	}
 }
