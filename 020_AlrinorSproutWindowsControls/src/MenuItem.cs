@@ -19,6 +19,7 @@ namespace Alrinor.Sprout.Windows.Controls
         /// <inheritdoc />
         public override void OnApplyTemplate()
         {
+            base.OnApplyTemplate();
             Click += MenuItem_Click;
         }
 
