@@ -239,7 +239,11 @@ namespace Alrinor.Sprout.Windows.Controls
 
                 // After a drag the point under the control's center becomes the provider's zoom
                 // origin, used when ZoomToCenterPoint is set.
-                this.ImageProvider.ZoomOriginPoint = this.RenderToOriginalPosition(new Point(this.ActualWidth / 2, this.ActualHeight / 2));
+                if (this.ImageProvider != null)
+                {
+                    this.ImageProvider.ZoomOriginPoint = this.RenderToOriginalPosition(new Point(this.ActualWidth / 2, this.ActualHeight / 2));
+                }
+
                 this.OnViewPortChanged();
             }
         }
@@ -512,8 +516,8 @@ namespace Alrinor.Sprout.Windows.Controls
             // Ratio of the provider's full-resolution width to the width of the bitmap currently
             // shown; combined with ImageZoom it gives the scale applied to the shown bitmap, so
             // the clamping below works in rendered pixels.
-            var zoomFactor = this.ImageProvider.OriginalPixelWidth / this.ImageSource.Width;
-            var displayZoom = this.ImageZoom * zoomFactor;
+            var zoomFactor = this.ImageProvider != null ? this.ImageProvider.OriginalPixelWidth / this.ImageSource.Width : 1d;
+            var displayZoom = this.ImageProvider != null ? this.ImageZoom * zoomFactor : this.scaleTransform.ScaleX;
 
             if (coerce)
             {
