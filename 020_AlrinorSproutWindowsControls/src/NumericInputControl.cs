@@ -1082,15 +1082,15 @@ namespace Alrinor.Sprout.Windows.Controls
                 // The TextChanged handler is detached while Value is written so that a display
                 // update caused by the write does not re-enter OnTextChanged and parse the
                 // control's own formatted text as fresh user input. It is attached again
-                // afterwards, so the handler stays attached on exit whether or not it was attached
-                // on entry; this method is also reached from OnNumericTypePropertyChanged, outside
-                // a focus session.
+                // afterwards only while the text box has focus, matching OnGotFocus and OnLostFocus;
+                // this method is also reached from OnNumericTypePropertyChanged, outside a focus
+                // session.
                 this.textBox.TextChanged -= this.OnTextChanged;
             }
 
             this.Value = value;
 
-            if (this.textBox != null)
+            if (this.textBox != null && this.IsTextBoxFocused)
             {
                 this.textBox.TextChanged += this.OnTextChanged;
             }
