@@ -19,43 +19,43 @@ namespace Alrinor.Sprout.Windows.Controls.ShellFolder
         /// rather than expect an exception.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long ParseDisplayName(IntPtr hwnd, IntPtr pbc, [MarshalAs(UnmanagedType.LPWStr)] string pszDisplayName, ref uint pchEaten, out IntPtr ppidl, ref ShellAPI.SFGAO pdwAttributes);
+        int ParseDisplayName(IntPtr hwnd, IntPtr pbc, [MarshalAs(UnmanagedType.LPWStr)] string pszDisplayName, ref uint pchEaten, out IntPtr ppidl, ref ShellAPI.SFGAO pdwAttributes);
 
         /// <summary>
         /// enumIDList is a raw interface pointer that the caller must marshal to IEnumIDList and
         /// release.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long EnumObjects(IntPtr hwnd, ShellAPI.SHCONTF grfFlags, out IntPtr enumIDList);
+        int EnumObjects(IntPtr hwnd, ShellAPI.SHCONTF grfFlags, out IntPtr enumIDList);
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long BindToObject(IntPtr pidl, IntPtr pbc, ref Guid riid, out IntPtr ppv);
+        int BindToObject(IntPtr pidl, IntPtr pbc, ref Guid riid, out IntPtr ppv);
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long BindToStorage(IntPtr pidl, IntPtr pbc, ref Guid riid, out IntPtr ppv);
+        int BindToStorage(IntPtr pidl, IntPtr pbc, ref Guid riid, out IntPtr ppv);
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long CompareIDs(IntPtr lParam, IntPtr pidl1, IntPtr pidl2);
+        int CompareIDs(IntPtr lParam, IntPtr pidl1, IntPtr pidl2);
 
         /// <summary>
         /// riid is passed by value here, not by ref as in BindToObject.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long CreateViewObject(IntPtr hwndOwner, Guid riid, out IntPtr ppv);
+        int CreateViewObject(IntPtr hwndOwner, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, out IntPtr ppv);
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long GetAttributesOf(uint cidl, [MarshalAs(UnmanagedType.LPArray)] IntPtr[] apidl, ref ShellAPI.SFGAO rgfInOut);
+        int GetAttributesOf(uint cidl, [MarshalAs(UnmanagedType.LPArray)] IntPtr[] apidl, ref ShellAPI.SFGAO rgfInOut);
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long GetUIObjectOf(IntPtr hwndOwner, uint cidl, [MarshalAs(UnmanagedType.LPArray)] IntPtr[] apidl, ref Guid riid, IntPtr rgfReserved, out IntPtr ppv);
+        int GetUIObjectOf(IntPtr hwndOwner, uint cidl, [MarshalAs(UnmanagedType.LPArray)] IntPtr[] apidl, ref Guid riid, IntPtr rgfReserved, out IntPtr ppv);
 
         /// <summary>
         /// lpName must point to caller-allocated memory that the shell fills with the name.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long GetDisplayNameOf(IntPtr pidl, ShellAPI.SHGNO uFlags, IntPtr lpName);
+        int GetDisplayNameOf(IntPtr pidl, ShellAPI.SHGNO uFlags, IntPtr lpName);
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long SetNameOf(IntPtr hwnd, IntPtr pidl, [MarshalAs(UnmanagedType.LPWStr)] string pszName, ShellAPI.SHGNO uFlags, out IntPtr ppidlOut);
+        int SetNameOf(IntPtr hwnd, IntPtr pidl, [MarshalAs(UnmanagedType.LPWStr)] string pszName, ShellAPI.SHGNO uFlags, out IntPtr ppidlOut);
     }
 }
