@@ -133,11 +133,11 @@ namespace Alrinor.Sprout.Windows.Controls
 						return;
 					}
 					timeSpanBaseControl.Format = "h:mm:ss.fff";
-					// Any positive precision appends the separator and nine fraction digits
-					// regardless of the precision number.
+					// Any positive precision replaces the fraction with the separator and one
+					// fraction digit per unit of precision.
 					if (timeSpanFormat.Precision > 0)
 					{
-						timeSpanBaseControl.Format = timeSpanBaseControl.Format + MathNumberFormat.Default.DecimalSeparator + "fffffffff";
+						timeSpanBaseControl.Format = "h:mm:ss" + MathNumberFormat.Default.DecimalSeparator + new string('f', (int)timeSpanFormat.Precision);
 					}
 					// Built-in formats clear the culture, unlike the custom-format branch.
 					timeSpanBaseControl.CultureInfo = null;
