@@ -289,15 +289,18 @@ namespace Alrinor.Sprout.Windows.Controls.TimeZoneAwareControls
                 TimeZoneInfo projectTimeZone = projectSettings.GetProjectTimeZoneInfo();
                 // Converts into the project time zone taken from the settings passed in, not from
                 // the stored TimeZone property.
-                Refresh(ref tempValue, TimeZoneInfo.ConvertTime(Convert.ToDateTime(this.value), projectTimeZone), ref refreshed);
+                Refresh(ref tempValue, this.value.Kind == DateTimeKind.Unspecified ? this.value : TimeZoneInfo.ConvertTime(Convert.ToDateTime(this.value), projectTimeZone), ref refreshed);
             }
             else
             {
                 // Two successive refreshes of localDateTime: the second overwrites the first, and
-                // either one differing sets the flag. This path uses the stored TimeZone, so it
-                // must be set before a refresh with a non-Local kind.
+                // either one differing sets the flag. This path uses the stored TimeZone for the
+                // second refresh only when one is set.
                 Refresh(ref this.localDateTime, Convert.ToDateTime(this.value), ref refreshed);
-                Refresh(ref this.localDateTime, TimeZoneInfo.ConvertTime(Convert.ToDateTime(this.value), this.timeZone), ref refreshed);
+                if (this.timeZone != null)
+                {
+                    Refresh(ref this.localDateTime, TimeZoneInfo.ConvertTime(Convert.ToDateTime(this.value), this.timeZone), ref refreshed);
+                }
             }
             // Value is committed last; only the Local path changes tempValue, so otherwise Value
             // is left as it was.
