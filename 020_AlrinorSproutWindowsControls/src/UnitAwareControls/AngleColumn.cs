@@ -171,9 +171,9 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 					return "\u2013"; // DASH
 				}
 
-				// The display units are indexed with the converter parameter itself and the result
-				// is cast to AngularUnit; this runs before the parameter's own unit is checked.
-				var persistedUnitProject = (AngularUnit)IoC.Get<Session>().GetProject().Units.DisplayUnits[parameter];
+				// The project's angular display unit is the default; the parameter's own unit
+				// replaces it below when one is given.
+				var persistedUnitProject = IoC.Get<Session>().GetProject().Units.DisplayUnits.AngularUnit;
 
 				var persistedPrecision = IoC.Get<Session>().GetProject().Units.RoundingDigits.GetRoundingValue<AngularUnit>();
 
