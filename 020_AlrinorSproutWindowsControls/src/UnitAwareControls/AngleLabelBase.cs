@@ -48,12 +48,12 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         private static void OnUnitPropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var angleLabel = d as AngleLabelBase;
-            angleLabel?.SetValueInUnit();
+            angleLabel?.ValuePropertyChanged();
         }
 
         /// <summary>
         /// This is private, so derived labels with their own SetValueInUnit do not replace it here.
-        /// A unit change always renders the normalized string with no abbreviation.
+        /// A unit change goes through the virtual ValuePropertyChanged so derived rendering applies.
         /// </summary>
         private void SetValueInUnit()
         {
