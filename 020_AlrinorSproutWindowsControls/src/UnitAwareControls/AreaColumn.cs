@@ -124,9 +124,9 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 				}
 
 				
-				// The display units are indexed with the converter parameter itself, and the cast
-				// must yield an AreaUnit; this runs before the parameter's own unit is checked.
-				var persistedUnitProject = (AreaUnit)IoC.Get<Session>().GetProject().Units.DisplayUnits[parameter];
+				// The project's area display unit is read first; the parameter's own unit is
+				// checked afterwards.
+				var persistedUnitProject = IoC.Get<Session>().GetProject().Units.DisplayUnits.AreaUnit;
 
 				var persistedPrecision = IoC.Get<Session>().GetProject().Units.RoundingDigits.GetRoundingValue<AreaUnit>();
 
