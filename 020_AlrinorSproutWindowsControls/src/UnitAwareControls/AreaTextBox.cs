@@ -154,7 +154,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         }
         /// <summary>
         /// A unit change re-derives every cached in-unit value so the limits, text and messages
-        /// agree with the new unit. FallbackValueInUnit is not refreshed here.
+        /// agree with the new unit. FallbackValueInUnit is refreshed here as well.
         /// </summary>
         private static void OnUnitPropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -171,6 +171,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             areaTextBox.SetMaxValueInUnit();
             areaTextBox.SetValueInUnit();
             areaTextBox.SetEmptyValueInUnit();
+            areaTextBox.SetFallbackValueInUnit();
             // This runs last, so the error message uses the limits that have just been converted.
             areaTextBox.UpdateErrorMessage();
         }
