@@ -631,6 +631,15 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         /// </summary>
         private void UpdateComponentsDisplay()
         {
+            // Parts that were never set are derived from Value, so that Rise and Run modes do not
+            // recompute Value from empty boxes.
+            if (((this.SlopeUnit == SlopeUnit.RiseOverRun) || (this.SlopeUnit == SlopeUnit.RunOverRise)) &&
+                double.IsNaN(this.HorizontalValue) && double.IsNaN(this.VerticalValue) && !double.IsNaN(this.Value))
+            {
+                this.HorizontalValue = 1.0 / this.Value;
+                this.VerticalValue = 1;
+            }
+
             switch (this.SlopeUnit)
             {
                 case SlopeUnit.Percentage:
