@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 				"MemberPath",
 				typeof(PropertyPath),
 				typeof(UnitAwareBaseColumn),
-				new UIPropertyMetadata(default(PropertyChangedCallback)));
+				new UIPropertyMetadata(OnMemberPathPropertyChanged));
 
 		/// <summary>
 		/// Identifies the <see cref="ShowUnitInHeader"/> dependency property.
