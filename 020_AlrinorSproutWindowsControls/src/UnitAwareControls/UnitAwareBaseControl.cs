@@ -526,6 +526,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // The inner control's error bubble is turned off so the range error is shown by this
             // control only.
             ErrorBubbleProvider.SetIsEnabled(this.NumericInputControl, false);
+            HasInvalidRangeError = !IsValueInRange(Value, MinValue, MaxValue, AllowMinValue, AllowMaxValue);
 
             base.OnApplyTemplate();
         }
@@ -541,11 +542,17 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         protected abstract string GetValueInUnitLabel(double value);
 
         /// <summary>
-        /// Delegates to the inner control, so it requires the template to have been applied.
+        /// Delegates to the inner control. Before the template is applied every value counts as in
+        /// range, and the range is checked again when the template is applied.
         /// </summary>
         protected internal virtual bool IsValueInRange(double value, double minValue, double maxValue,
             bool allowMinValue, bool allowMaxValue)
         {
+            if (NumericInputControl == null)
+            {
+                return true;
+            }
+
             return NumericInputControl.IsValueInRange(value, minValue, maxValue, allowMinValue, allowMaxValue);
         }
 
