@@ -69,8 +69,8 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             [DebuggerStepThrough]
             get
             {
-                // IsEnabled raises no notification of its own. Bindings to it only update through
-                // the Refresh that RefreshControl issues.
+                // IsEnabled is notified together with IsReadOnly, and again through the Refresh
+                // that RefreshControl issues.
                 return !this.IsReadOnly;
             }
         }
@@ -92,14 +92,15 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 if (this.isReadOnly != value)
                 {
                     this.isReadOnly = value;
+                    this.NotifyOfPropertyChange(() => this.IsReadOnly);
+                    this.NotifyOfPropertyChange(() => this.IsEnabled);
                     // Only the change to editable pulls fresh settings. A read-only control keeps
                     // whatever unit and precision it last had until a settings-saved message
                     // arrives.
                     if (value == false)
                     {
-                        // No property notification is raised for IsReadOnly itself. Bindings only
-                        // see the new state when RefreshControl finds a unit or precision change
-                        // and refreshes every property.
+                        // RefreshControl refreshes every property when it finds a unit or
+                        // precision change.
                         this.RefreshControl(this.session.ProjectManager.ActiveProject.ProjectSettings.Current);
                     }
                 }
