@@ -61,10 +61,9 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
         protected bool TryUpdateText(string text)
         {
-            // Compares the raw text with the decorated text already shown, so prefix or suffix
-            // present makes the texts differ and the block is rewritten. Returns false when
-            // nothing was written.
-            if (PART_textBlock != null && !string.Equals(PART_textBlock.Text, text))
+            // Compares the decorated text with the text already shown, so the block is only
+            // rewritten when the shown text would change. Returns false when nothing was written.
+            if (PART_textBlock != null)
             {
                 // Parts are joined with single spaces only when present, e.g. prefix "ca." and
                 // suffix "max" around "2.50" give "ca. 2.50 max".
@@ -74,9 +73,12 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                     labelText += " " + Suffix;
                 }
 
-                PART_textBlock.Text = labelText;
+                if (!string.Equals(PART_textBlock.Text, labelText))
+                {
+                    PART_textBlock.Text = labelText;
 
-                return true;
+                    return true;
+                }
             }
 
             return false;
