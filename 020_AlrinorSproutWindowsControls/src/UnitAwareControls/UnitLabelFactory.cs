@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         {
             // The invariant culture keeps the inserted count free of culture-specific signs and
             // digits.
-            return string.Format(CultureInfo.InvariantCulture, "9(#;-#).9({0}#)", 13 - precision, precision);
+            return string.Format(CultureInfo.InvariantCulture, "9(#;-#).9({1}#)", 13 - precision, precision);
         }
 
         /// <summary>
