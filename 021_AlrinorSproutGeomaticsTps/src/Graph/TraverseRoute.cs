@@ -109,6 +109,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.Graph
             foreach (Node node in this.GraphData.Nodes)
             {
                 node.IsVisited = false;
+                node.PathParent = null;
             }
         }
 
@@ -131,8 +132,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.Graph
                 throw new ArgumentNullException("end");
             }
 
-            // Only IsVisited is reset; PathParent values from an earlier search remain on the
-            // nodes.
+            // IsVisited and PathParent values from an earlier search are reset on all nodes.
             ClearGraphData();
             List<string> route = new List<string> {start.Key};
 
@@ -169,11 +169,11 @@ namespace Alrinor.Sprout.Geomatics.Tps.Graph
                             Path(edge.Neighbor, ref route);
                             return route;
                         }
-                    }
 
-                    // This enqueue sits outside the IsVisited check, so a neighbour already
-                    // visited is queued again each time it is reached.
-                    nodesQueue.Enqueue(edge.Neighbor);
+                        // This enqueue sits inside the IsVisited check, so each neighbour is
+                        // queued at most once.
+                        nodesQueue.Enqueue(edge.Neighbor);
+                    }
                 }
             }
 
