@@ -55,9 +55,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
             pressure = pressure.ToPressureInUnit(PressureUnit.HectoPascal);
             double b;
             double c;
-            // The branch tests the unconverted dryTemperature, unlike the exponent numerators,
-            // which use the Celsius value.
-            if (0.0 < dryTemperature)
+            // The branch tests the Celsius value, like the exponent numerators.
+            if (0.0 < dryTemperatureInCelsius)
             {
                 b = 17.2693882;
                 c = 35.86;
@@ -111,9 +110,9 @@ namespace Alrinor.Sprout.Geomatics.Tps
             double num = wetTemperature.ToTemperatureInUnit(TemperatureUnit.Celsius);
             double a;
             double c;
-            // The same branch test as in ComputeWetTemperature, applied to the unconverted
-            // dryTemperature.
-            if (0.0 < dryTemperature)
+            // The same branch test as in ComputeWetTemperature, applied to the Celsius
+            // dry temperature.
+            if (0.0 < dryTemperatureInCelsius)
             {
                 a = 17.2693882;
                 c = 35.86;
