@@ -315,8 +315,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
         /// <summary>
         /// Only the slot of the measurement's own face is compared, matched by target point id. An
-        /// observation without that face's slot ends the search with false, so later observations
-        /// in the set are not examined.
+        /// observation without that face's slot is skipped, and the search goes on with the later
+        /// observations in the set.
         /// </summary>
         private static bool Contains(IEnumerable<ITPSSetsOfAnglesObservation> observations, object measurement)
         {
@@ -327,7 +327,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                     case FaceKind.One:
                         if (observation.FaceOne == null)
                         {
-                            return false;
+                            break;
                         }
 
                         if (string.Equals(((ITPSInstrumentMeasurement) measurement).TargetPointId(),
@@ -340,7 +340,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                     case FaceKind.Two:
                         if (observation.FaceTwo == null)
                         {
-                            return false;
+                            break;
                         }
 
                         if (string.Equals(((ITPSInstrumentMeasurement) measurement).TargetPointId(),
