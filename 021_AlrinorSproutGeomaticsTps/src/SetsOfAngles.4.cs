@@ -145,9 +145,9 @@ namespace Alrinor.Sprout.Geomatics.Tps
             // With no included observations the mean stays 0.0.
             double horizontalAngle = 0.0;
             var allHz = set.Observations
-                .Where(x => x.IsActive).Select(x => TPSSetsOfAnglesNumerics.ReduceHorizontalAngle(x, this.UseFaceTwo, out _))
+                .Where(x => x.IsActive).Select(x => x.HorizontalAngleResidual)
                 .ToList();
-            //Mean of Set Hz  
+            //Mean of Set Hz residuals
             if (allHz.Count > 0)
             {
                 horizontalAngle = Angle.Mean(allHz);

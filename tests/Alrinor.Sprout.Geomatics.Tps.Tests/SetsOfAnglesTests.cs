@@ -1,8 +1,10 @@
+using System;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geometry.Contracts;
 using Xunit;
+using FaceKind = Alrinor.Sprout.Dom.Tps.FaceKind;
 
 namespace Alrinor.Sprout.Geomatics.Tps.Tests
 {
@@ -61,6 +63,33 @@ namespace Alrinor.Sprout.Geomatics.Tps.Tests
             Assert.Equal(0.1002, targetOne.Reduced.HorizontalAngle, 9);
             Assert.Equal(1.20015, targetTwo.Reduced.HorizontalAngle, 9);
             Assert.Equal(2, setsOfAngles.CountActiveSets);
+            // Residuals -0.0001/+0.0001 and -0.00015/+0.00015 lose their set means -/+0.000125, leaving
+            // four of 0.000025: sqrt(4 * 0.000025^2 / ((2 - 1) * (2 - 1))).
+            Assert.Equal(0.00005, application.SdHorizontalAngle, 9);
+        }
+
+        [Fact]
+        public void Update_PutsASecondShotToAPointIntoTheNextSet()
+        {
+            var setup = new TPSInstrumentSetup { TechnicalPoint = new TechnicalPoint { Position = new Position(CoordinateReferenceSystem.LocalGrid, 0, 0, 0, DimensionKind.XYZ) } };
+            TechnicalPoint first = new TechnicalPoint { AbstractPoint = new AbstractPoint("1") }, second = new TechnicalPoint { AbstractPoint = new AbstractPoint("2") };
+            var application = new TPSSetsOfAnglesApplication { Parameter = new TPSSetsOfAnglesParameter() };
+            var setsOfAngles = new SetsOfAngles(application, TPSSetsOfAnglesMethod.All) { UseFaceTwo = true };
+
+            Func<TechnicalPoint, double, FaceKind, ITPSInstrumentMeasurement> shot = (point, hz, face) => new TPSInstrumentMeasurement
+            {
+                HorizontalAngle = hz,
+                VerticalAngle = face == FaceKind.One ? System.Math.PI / 2 : 3 * System.Math.PI / 2,
+                FaceKind = face,
+                Source = setup,
+                Target = new TPSTarget { TechnicalPoint = point },
+            };
+
+            // Set one starts with a face-two shot to 2, so its observation of 2 has no face one.
+            setsOfAngles.Update(new[] { shot(second, 1.2000 + System.Math.PI, FaceKind.Two), shot(first, 0.1000, FaceKind.One), shot(first, 0.1003, FaceKind.One) });
+
+            Assert.Equal(2, application.Sets.Count);
+            Assert.Equal(0.1000, application.Sets[0].Observations[1].FaceOne.HorizontalAngle, 9);
         }
     }
 }
