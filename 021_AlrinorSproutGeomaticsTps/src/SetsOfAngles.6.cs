@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 		{
             get
             {
-                return this.setsOfAngles.SdVerticalDistance;
+                return this.setsOfAngles.SdAvgVerticalDistance;
             }
 
             set
