@@ -949,9 +949,9 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
         private bool CalculateMultipleBacksight()
         {
-            // This guard returns only when orientation is impossible and a requested height is
-            // also impossible; other impossible combinations fall through to the selection checks.
-            if (!CanComputeOrientation && ComputeHeight && !CanComputeHeight)
+            // This guard returns whenever a requested height is impossible; other impossible
+            // combinations fall through to the selection checks.
+            if (ComputeHeight && !CanComputeHeight)
             {
                 return false;
             }

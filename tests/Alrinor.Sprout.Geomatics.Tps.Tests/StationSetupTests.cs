@@ -81,5 +81,24 @@ namespace Alrinor.Sprout.Geomatics.Tps.Tests
             Assert.Equal(99.99, setup.TechnicalPoint.Position.Z, 6);
             Assert.Equal(1000.0, setup.TechnicalPoint.Position.X, 6);
         }
+
+        [Fact]
+        public void MultipleBacksights_HeightAskedAfterTheObservations_IsRefused()
+        {
+            var setup = new TPSInstrumentSetup
+            {
+                InstrumentHeight = 1.5,
+                TechnicalPoint = new TechnicalPoint { Position = new Position(CoordinateReferenceSystem.LocalGrid, 1000.0, 2000.0, 100.0, DimensionKind.XYZ) },
+                SetupApplication = new TPSSetupApplication { SetupMethod = TPSSetupMethod.MultipleBacksights, SetupCalculationOptions = SetupCalculationOptions.Orientation },
+            };
+            setup.SetupApplication.SetupObservations.Add(Observation(setup, "A", 1100.0, 2000.0, 101.0));
+            setup.SetupApplication.SetupObservations.Add(Observation(setup, "B", 1000.0, 2100.0, 99.0));
+
+            var stationSetup = new StationSetup(new Lazy<ITransformationSetProvider>(() => null), setup);
+            // No height list was built for the observations, so the height cannot be computed.
+            stationSetup.ComputeHeight = true;
+
+            Assert.False(stationSetup.TryCalculate());
+        }
     }
 }
