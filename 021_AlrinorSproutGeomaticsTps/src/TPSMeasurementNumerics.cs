@@ -44,8 +44,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			double a = default(double);
             a = correctedSlopeDistance * Sine((Absolute((verticalAngle))));
             double num1 = correctedSlopeDistance * System.Math.Cos(verticalAngle);
-            // The factor divides by sin² of the angle and a² multiplies by it again, so the net
-            // term is S²(1 - k) / (2R).
+            // The factor is (1 - k) / (2R) and a is the horizontal part, so the net term is
+            // D²(1 - k) / (2R).
             double num2 = RefractionAndCurvatureCorrection(verticalAngle,refractionCoefficient,referenceRadius) * (a * a);
             return num1 + num2;
 		}
@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             if (!IsInvalid((refractionCoefficient)) && !IsInvalid((referenceRadius)))
             {
                 //value must be a valid number
-			    return (1.0 - refractionCoefficient) / (2.0 * ((referenceRadius) * (Sine(verticalAngle) * (Sine(verticalAngle)))));
+			    return (1.0 - refractionCoefficient) / (2.0 * (referenceRadius));
 			}
 			else
 			{
