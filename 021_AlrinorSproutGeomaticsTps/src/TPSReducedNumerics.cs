@@ -845,7 +845,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                     // instrument height minus reference instrument height) minus (measured
                     // reflector height minus target reflector height). When both offsets are zero,
                     // the angle comes back unchanged.
-                    correctedZenithAngle = System.Math.Atan(horizontalDistance * System.Math.Tan(tpsMeasurement.VerticalAngle) / (horizontalDistance + System.Math.Tan(tpsMeasurement.VerticalAngle) * (stationSetup.InstrumentHeight - tpsInstrumentSetup.InstrumentHeight - (tpsMeasurement.ReflectorHeight() - tpsTarget.ReflectorHeight))));
+                    correctedZenithAngle = System.Math.Atan2(horizontalDistance * System.Math.Sin(tpsMeasurement.VerticalAngle), horizontalDistance * System.Math.Cos(tpsMeasurement.VerticalAngle) + System.Math.Sin(tpsMeasurement.VerticalAngle) * ((stationSetup?.InstrumentHeight ?? double.NaN) - tpsInstrumentSetup.InstrumentHeight - (tpsMeasurement.ReflectorHeight() - tpsTarget.ReflectorHeight)));
                     // The slope distance first swaps the measured reflector constant for the
                     // target's constant. It is then scaled by the sine ratio, so the horizontal
                     // component s·sin(z) stays the same under the corrected zenith angle.
@@ -857,7 +857,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                     // This is the same height reprojection as for face one, but it uses the
                     // vertical angle converted to face one; using the raw face-two reading would
                     // give the tangent of the wrong angle.
-                    correctedZenithAngle = System.Math.Atan(horizontalDistance * System.Math.Tan(Numerics.VerticalAngleToFaceOne(tpsMeasurement.VerticalAngle)) / (horizontalDistance + System.Math.Tan(Numerics.VerticalAngleToFaceOne(tpsMeasurement.VerticalAngle)) * (stationSetup.InstrumentHeight - tpsInstrumentSetup.InstrumentHeight - (tpsMeasurement.ReflectorHeight() - tpsTarget.ReflectorHeight))));
+                    correctedZenithAngle = System.Math.Atan2(horizontalDistance * System.Math.Sin(Numerics.VerticalAngleToFaceOne(tpsMeasurement.VerticalAngle)), horizontalDistance * System.Math.Cos(Numerics.VerticalAngleToFaceOne(tpsMeasurement.VerticalAngle)) + System.Math.Sin(Numerics.VerticalAngleToFaceOne(tpsMeasurement.VerticalAngle)) * ((stationSetup?.InstrumentHeight ?? double.NaN) - tpsInstrumentSetup.InstrumentHeight - (tpsMeasurement.ReflectorHeight() - tpsTarget.ReflectorHeight)));
                     correctedSlopeDistance = (tpsMeasurement.SlopeDistance - tpsMeasurement.ReflectorConstant() + tpsTarget.ReflectorConstant()) * (System.Math.Sin(Numerics.VerticalAngleToFaceOne(tpsMeasurement.VerticalAngle)) / System.Math.Sin(correctedZenithAngle));
                 }
 
