@@ -190,8 +190,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
       sy = System.Math.Sqrt(covarianceMatrix[4]);
       sz = System.Math.Sqrt(covarianceMatrix[8]);
 
-      // This scaling cancels against the division by meanValue below only when meanValue is 1. In
-      // general each off-diagonal is q(i) / (meanValue^3 * sqrt(q(a) * q(b))).
+      // This scaling cancels against the meanValue^2 factor applied to the covariances below, so
+      // each off-diagonal is q(i) / sqrt(q(a) * q(b)).
       sx *= meanValue;
       sy *= meanValue;
       sz *= meanValue;
@@ -200,13 +200,13 @@ namespace Alrinor.Sprout.Geomatics.Tps
       // matching off-diagonals infinite or NaN instead of throwing.
       correlationMatrix[0] = 1.0;
       // With meanValue 1, q(0) = 4, q(4) = 9 and q(1) = 3, the result is 3 / (2 * 3) = 0.5.
-      correlationMatrix[1] = covarianceMatrix[1] / meanValue / (sx * sy);
-      correlationMatrix[2] = covarianceMatrix[2] / meanValue / (sx * sz);
-      correlationMatrix[3] = covarianceMatrix[3] / meanValue / (sy * sx);
+      correlationMatrix[1] = covarianceMatrix[1] * meanValue * meanValue / (sx * sy);
+      correlationMatrix[2] = covarianceMatrix[2] * meanValue * meanValue / (sx * sz);
+      correlationMatrix[3] = covarianceMatrix[3] * meanValue * meanValue / (sy * sx);
       correlationMatrix[4] = 1.0;
-      correlationMatrix[5] = covarianceMatrix[5] / meanValue / (sy * sz);
-      correlationMatrix[6] = covarianceMatrix[6] / meanValue / (sz * sx);
-      correlationMatrix[7] = covarianceMatrix[7] / meanValue / (sz * sy);
+      correlationMatrix[5] = covarianceMatrix[5] * meanValue * meanValue / (sy * sz);
+      correlationMatrix[6] = covarianceMatrix[6] * meanValue * meanValue / (sz * sx);
+      correlationMatrix[7] = covarianceMatrix[7] * meanValue * meanValue / (sz * sy);
       correlationMatrix[8] = 1.0;
       return correlationMatrix;
     }
