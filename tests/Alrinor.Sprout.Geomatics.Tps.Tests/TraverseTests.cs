@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
@@ -71,6 +72,25 @@ namespace Alrinor.Sprout.Geomatics.Tps.Tests
             Assert.Equal(0.02, System.Math.Abs(traverse.EastingMisclosure), 6);
             // P takes 100 / 200.02 of the 0.02 m correction.
             Assert.Equal(1099.990, traverse.ResultPoints[1].Y, 3);
+        }
+
+        [Fact]
+        public void Helmert2D_ScalesOverEveryLegBetweenContributors()
+        {
+            // The traverse of the test above, fitted onto B, A and E (P has no traverse position and
+            // drops out): the mean vector of both legs, (-100, 200) against (-100, 200.02), turns and
+            // scales P about B to N 1000.004, where the last leg alone would put it at N 1000.010.
+            TechnicalPoint a = Point("A", 1000, 1000), b = Point("B", 1100, 1000), p = Point("P", 1000, 1100);
+            TechnicalPoint e = Point("E", 1000, 1200), f = Point("F", 900, 1200);
+            var application = new TPSTraverseApplication { Parameter = new TPSTraverseParameter { AdjustmentMethod = TPSTraverseAdjustmentMethod.Helmert2D } };
+            application.TraverseSetups.Add(Leg(a, b, 100.0, p, 100.0));
+            application.TraverseSetups.Add(Leg(p, a, 100.0, e, 100.02));
+            application.TraverseSetups.Add(Leg(e, p, 100.02, f, 100.0));
+
+            var traverse = new Traverse(new Lazy<ITransformationSetProvider>(() => null), application, a.Position, e.Position, b.Position, f.Position);
+
+            Assert.True(traverse.TryUpdateHelmert2DTraverse(new List<ITechnicalPoint> { b, a, p, e }));
+            Assert.Equal(1000.004, traverse.ResultPoints[1].X, 3);
         }
     }
 }

@@ -411,7 +411,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             double b = 0.0;
 
             // This is the number of legs between consecutive contributors. The loops below index
-            // positions[i + 1], so every contributor must have produced a pair.
+            // positions[i + 1], so it is reduced to the number of pairs actually built.
             int contributorCount = ((System.Collections.Generic.ICollection<ITechnicalPoint>)this.TraverseBase.NewContributors).Count - 1;
 
             List<IControlPointPair> positions = new List<IControlPointPair>(contributorCount);
@@ -421,36 +421,43 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
                 while (newContributorsEnumerator.MoveNext())
                 {
                     ITechnicalPoint newContributor = newContributorsEnumerator.Current;
+                    IPosition sourcePosition = this.GetTraverseSelectedPoint(newContributor.PointId());
+                    IPosition destinationPosition = Numerics.ToLocalGrid(this.TraverseBase?.TransformationSetProvider, newContributor);
+
+                    // A contributor without both a traverse position and a control position is
+                    // left out of the pairs, before a control point refuses the null position.
+                    if (sourcePosition == null || destinationPosition == null)
+                    {
+                        continue;
+                    }
+
                     ControlPointPair pair = new ControlPointPair();
                     ControlPoint controlPoint = new ControlPoint()
                     {
                         PointId = newContributor.PointId(),
                     };
                     controlPoint.PointRole = newContributor.PointRole;
-                    controlPoint.Position = this.GetTraverseSelectedPoint(newContributor.PointId());
+                    controlPoint.Position = sourcePosition;
                     ControlPoint item = new ControlPoint()
                     {
                         PointId = newContributor.PointId(),
                     };
                     item.PointRole = newContributor.PointRole;
-                    item.Position = Numerics.ToLocalGrid(this.TraverseBase?.TransformationSetProvider, newContributor);
+                    item.Position = destinationPosition;
 
-                    // A contributor without both a traverse position and a control position is
-                    // left out of the pairs.
-                    if (controlPoint.Position != null && item.Position != null)
-                    {
-                        pair.SourcePoint = controlPoint;
-                        pair.DestinationPoint = item;
-                        pair.ControlPointUsage = ControlPointUsage.Position;
-                        positions.Add(pair);
-                    }
+                    pair.SourcePoint = controlPoint;
+                    pair.DestinationPoint = item;
+                    pair.ControlPointUsage = ControlPointUsage.Position;
+                    positions.Add(pair);
                 }
             }
 
+            contributorCount = positions.Count - 1;
+
             for (int i = 0; i < contributorCount; i++)
             {
-                a = positions[i + 1].DestinationPoint.GetX() - positions[i].DestinationPoint.GetX();
-                b = positions[i + 1].DestinationPoint.GetY() - positions[i].DestinationPoint.GetY();
+                a += positions[i + 1].DestinationPoint.GetX() - positions[i].DestinationPoint.GetX();
+                b += positions[i + 1].DestinationPoint.GetY() - positions[i].DestinationPoint.GetY();
             }
 
             a /= contributorCount;
@@ -459,8 +466,8 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             double e = 0.0, h = 0.0;
             for (int i = 0; i < contributorCount; i++)
             {
-                e = positions[i + 1].SourcePoint.GetX() - positions[i].SourcePoint.GetX();
-                h = positions[i + 1].SourcePoint.GetY() - positions[i].SourcePoint.GetY();
+                e += positions[i + 1].SourcePoint.GetX() - positions[i].SourcePoint.GetX();
+                h += positions[i + 1].SourcePoint.GetY() - positions[i].SourcePoint.GetY();
             }
 
             e /= contributorCount;
@@ -482,8 +489,8 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             this.TraverseResult.ScaleFactor = scale;
             this.TraverseResult.Transformation.Scale = scale;
 
-            // Atan of the ratio yields an angle only within -π/2..π/2.
-            this.alpha = System.Math.Atan(this.scaleSinAlpha / this.scaleCosAlpha);
+            // Atan2 of the two terms yields an angle in the full range -π..π.
+            this.alpha = System.Math.Atan2(this.scaleSinAlpha, this.scaleCosAlpha);
             this.TraverseResult.Transformation.Rotation = this.alpha;
 
             // The shift and the rotation origin both come from the first pair alone.
