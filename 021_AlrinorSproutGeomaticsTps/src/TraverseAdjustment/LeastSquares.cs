@@ -138,14 +138,14 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
       // point. This keeps only the traverse points in the output.
       if (this.startConstraintTechnicalPoint != null && this.stationPoints.Contains(this.startConstraintTechnicalPoint) && !string.Equals(this.startConstraintTechnicalPoint.PointId(), this.endTechnicalPoint.PointId()))
         stations.RemoveAt(0);
-      // Drops the second-to-last kernel station when the end constraint was fed in and is neither
+      // Drops the last kernel station when the end constraint was fed in and is neither
       // the start point nor the start constraint.
       if (this.endConstraintTechnicalPoint != null && this.stationPoints.Contains(this.endConstraintTechnicalPoint) && !string.Equals(this.endConstraintTechnicalPoint.PointId(), this.startTechnicalPoint.PointId()) && !string.Equals(this.endConstraintTechnicalPoint.PointId(), this.startConstraintTechnicalPoint.PointId()))
-        stations.RemoveAt(stations.Count - 2);
-      // On a closed loop the start point is stored only once, so stations[1] is appended to close
+        stations.RemoveAt(stations.Count - 1);
+      // On a closed loop the start point is stored only once, so stations[0] is appended to close
       // the list on it.
       if (this.startTechnicalPoint != null && this.endTechnicalPoint != null && this.stationPoints.Contains(this.startTechnicalPoint) && string.Equals(this.startTechnicalPoint.PointId(), this.endTechnicalPoint.PointId()))
-        stations.Add(stations[1]);
+        stations.Add(stations[0]);
       foreach (ITechnicalPoint technicalPoint in stations.Where<ITechnicalPoint>((Func<ITechnicalPoint, bool>) (s => s.IsAdjustedLeastSquare())))
       {
         coordinatesX.Add(technicalPoint.GetX());
@@ -224,7 +224,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
       // The first and last setups are skipped because they stand on the start and end points,
       // which are added as control. Only the inner setups become free stations.
       for (int index = 1; index < this.adjustmentTraverseApplication.TraverseSetups.Count - 1; ++index)
-        this.ToStation((ITechnicalPoint) this.traverseBase.Application.TraverseSetups[index].InstrumentSetup.TechnicalPoint, false);
+        this.ToStation((ITechnicalPoint) this.adjustmentTraverseApplication.TraverseSetups[index].InstrumentSetup.TechnicalPoint, false);
       this.ToStation(this.endTechnicalPoint, true);
       this.ToStation(this.endConstraintTechnicalPoint, true);
       foreach (ITechnicalPoint current in this.stationPoints)
