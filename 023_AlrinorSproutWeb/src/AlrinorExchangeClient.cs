@@ -578,6 +578,10 @@ namespace Alrinor.Sprout.Web
                     progress.Report(100);
                 }
             }
+            catch (AlrinorExchangeException)
+            {
+                throw;
+            }
             catch (Exception ex)
             {
                 throw NewAlrinorExchangeException("Unable to get list of users.", ex);
@@ -665,6 +669,11 @@ namespace Alrinor.Sprout.Web
             {
                 if (!notificationSettings.SizeExceededHandler(message.PackedLength))
                 {
+                    if (File.Exists(tempFile))
+                    {
+                        File.Delete(tempFile);
+                    }
+
                     throw new OperationCanceledException();
                 }
             }
