@@ -14,7 +14,9 @@ namespace Alrinor.Sprout.Web
     {
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
+        private readonly object syncRoot = new object();
         private bool initialQueryExecuted;
+        private int polling;
         private Timer timer;
 
         public AlrinorExchangeManager(IAlrinorExchangeClient client)
@@ -43,14 +45,20 @@ namespace Alrinor.Sprout.Web
 
         public void MarkAllMessagesSeen()
         {
-            this.NewMessages.Clear();
+            lock (this.syncRoot)
+            {
+                this.NewMessages.Clear();
+            }
             this.NewMessagesUpdated(this, EventArgs.Empty);
         }
 
         public void MarkMessageSeen(LexMessage message)
         {
             if (message == null) { throw new ArgumentNullException("message"); }
-            this.NewMessages.Remove(message);
+            lock (this.syncRoot)
+            {
+                this.NewMessages.Remove(message);
+            }
             this.NewMessagesUpdated(this, EventArgs.Empty);
         }
 
@@ -67,23 +75,33 @@ namespace Alrinor.Sprout.Web
                 {
                     if (this.initialQueryExecuted)
                     {
-                        // The first successful fetch only fills the inbox, so everything present
-                        // at startup is never treated as new.
-                        var newMessages = inbox.Except(this.InboxMessages).ToList();
-                        // Example: new holds {A}, inbox was {A,B} and is now {A,C}; the result is
-                        // {A,C}, because C arrives and unseen messages that left the inbox are
-                        // dropped by the intersect.
-                        newMessages = this.NewMessages.Concat(newMessages).Intersect(inbox).Distinct().ToList();
+                        bool newMessagesChanged = false;
+                        lock (this.syncRoot)
+                        {
+                            // The first successful fetch only fills the inbox, so everything present
+                            // at startup is never treated as new.
+                            var newMessages = inbox.Except(this.InboxMessages).ToList();
+                            // Example: new holds {A}, inbox was {A,B} and is now {A,C}; the result is
+                            // {A,C}, because C arrives and unseen messages that left the inbox are
+                            // dropped by the intersect.
+                            newMessages = this.NewMessages.Concat(newMessages).Intersect(inbox).Distinct().ToList();
 
-                        this.InboxMessages = inbox;
-                        this.initialQueryExecuted = true;
+                            this.InboxMessages = inbox;
+                            this.initialQueryExecuted = true;
+
+                            // NewMessagesUpdated fires only when the unseen set actually changes, not
+                            // on every inbox change.
+                            if (!this.NewMessages.SequenceEqual(newMessages))
+                            {
+                                this.NewMessages = newMessages;
+                                newMessagesChanged = true;
+                            }
+                        }
+
                         this.InboxUpdated(this, EventArgs.Empty);
 
-                        // NewMessagesUpdated fires only when the unseen set actually changes, not
-                        // on every inbox change.
-                        if (!this.NewMessages.SequenceEqual(newMessages))
+                        if (newMessagesChanged)
                         {
-                            this.NewMessages = newMessages;
                             this.NewMessagesUpdated(this, EventArgs.Empty);
                         }
                     }
@@ -136,12 +154,24 @@ namespace Alrinor.Sprout.Web
         }
 
         /// <summary>
-        /// Timer callbacks can overlap when a poll outlasts the interval, so two populates may run
-        /// at once.
+        /// Timer callbacks that fire while a poll outlasts the interval are skipped, so only one
+        /// timer populate runs at once.
         /// </summary>
         private async void OnTimer(object state)
         {
-            await this.PopulateContentsAsync();
+            if (Interlocked.CompareExchange(ref this.polling, 1, 0) != 0)
+            {
+                return;
+            }
+
+            try
+            {
+                await this.PopulateContentsAsync();
+            }
+            finally
+            {
+                Interlocked.Exchange(ref this.polling, 0);
+            }
         }
 
         private void UpdateDictionaries()
