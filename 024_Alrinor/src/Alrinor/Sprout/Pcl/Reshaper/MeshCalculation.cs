@@ -96,11 +96,12 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 					NormalCalculationMethod = MeshNormalCalculationMethod.Averaged
 				};
 
-				// The temporary surface is the one meshed; the passed surface only gets its method
-				// fields changed below.
+				// The temporary surface is the one meshed; its shape is then given to the passed
+				// surface.
 				tempSurface.PrepareMeshing(road, roadElement, 0.0001, 1d, 0.06283185307179587);
 
 				CreateMesh(operationUnit, transformationSetProvider, tempSurface);
+				surface.Shape = tempSurface.Shape;
 			}
 
 			// Whatever branch ran, the surface is always marked as server calculated with averaged
