@@ -119,14 +119,14 @@ internal unsafe partial class Module1
             // Linear interpolation along each edge from the value at pA to the level; vb == va or
             // vc == va divides by zero and yields infinite or NaN coordinates.
             double scale = level - va;
-            // Example: edge length 10, va 0, vb 4, level 1 gives a point 10/4*1 = 2.5 units along
-            // a vector of length 10, so the scale applies to the unnormalised edge vector.
-            v2 = length / (vb - va) * scale * v1 + vector3d;
+            // Example: edge length 10, va 0, vb 4, level 1 gives the fraction 1/4 of the edge,
+            // 2.5 units along it, so the fraction scales the unnormalised edge vector.
+            v2 = scale / (vb - va) * v1 + vector3d;
             Shapes.Point3.VectorFromPoints(pA, pC, ref v1);
             length = v1.Length();
             if (length > 0.0)
             {
-                Vector3D point3 = length / (vc - va) * scale * v1 + vector3d;
+                Vector3D point3 = scale / (vc - va) * v1 + vector3d;
                 return new Shapes.Triangle(pA, new Shapes.Point3(v2, DimensionKind.Three), new Shapes.Point3(point3, DimensionKind.Three), DimensionKind.Three).GetArea(DimensionKind.Three);
             }
         }
