@@ -384,7 +384,7 @@ namespace Alrinor.Sprout.Windows.Shell.Instancing
                 }
 
                 // Stored with no expiry so a later start with an empty id reopens this project.
-                ObjectCache.Add("OpenFileInformation", projRef.Project.Id(), DateTimeOffset.MaxValue);
+                ObjectCache.Set("OpenFileInformation", projRef.Project.Id(), DateTimeOffset.MaxValue);
                 // Read-only projects are cloned before opening.
                 Session.OpenAndActivate(projRef.Project.CloneIfReadOnly());
                 this.IsProjectOpenedByCommandLine = true;
