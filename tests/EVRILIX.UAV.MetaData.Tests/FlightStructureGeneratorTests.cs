@@ -23,7 +23,8 @@ namespace EVRILIX.UAV.MetaData.Tests
         static byte[] Ascii(string s) { return Encoding.ASCII.GetBytes(s + "\0"); }
 
         /// <summary>A JPEG holding only an EXIF block: Model in IFD0, DateTimeDigitized and LensModel in the Exif IFD.</summary>
-        static byte[] Jpeg(DateTime taken)
+        /// <remarks>Without a lens (a fixed-lens camera), the last entry is the lens make (0xA433) instead.</remarks>
+        static byte[] Jpeg(DateTime taken, bool withLens)
         {
             byte[] model = Ascii("TestCam"), date = Ascii(taken.ToString("yyyy:MM:dd HH:mm:ss")), lens = Ascii("TestLens");
             var t = new MemoryStream();
@@ -36,7 +37,7 @@ namespace EVRILIX.UAV.MetaData.Tests
             w.Write(0);
             w.Write((ushort)2);
             w.Write((ushort)0x9004); w.Write((ushort)2); w.Write(date.Length); w.Write(data + model.Length);
-            w.Write((ushort)0xA434); w.Write((ushort)2); w.Write(lens.Length); w.Write(data + model.Length + date.Length);
+            w.Write((ushort)(withLens ? 0xA434 : 0xA433)); w.Write((ushort)2); w.Write(lens.Length); w.Write(data + model.Length + date.Length);
             w.Write(0);
             w.Write(model); w.Write(date); w.Write(lens);
             byte[] tiff = t.ToArray();
@@ -68,8 +69,10 @@ namespace EVRILIX.UAV.MetaData.Tests
             return r;
         }
 
-        [Fact]
-        public void GeneratesTheFlightMetadataOfASession()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void GeneratesTheFlightMetadataOfASession(bool withLens)
         {
             // GPS week 2000 + 4 days + 1 h is 2018-05-10 01:00:00 GPS; with no GNSS description
             // the offset is -1, so the first trigger is at 00:59:59 UTC.
@@ -84,7 +87,7 @@ namespace EVRILIX.UAV.MetaData.Tests
             for (int i = 0; i < Offsets.Length; i++)
             {
                 string file = Path.Combine(images, string.Format("IMG_{0:0000}.jpg", i + 1));
-                File.WriteAllBytes(file, Jpeg(first.AddSeconds(Offsets[i])));
+                File.WriteAllBytes(file, Jpeg(first.AddSeconds(Offsets[i]), withLens));
             }
 
             using (var context = new DataGenerationContext(session, images, FlightStructureGenerator.PositionCalculatorType.RawPositionCalculator))
