@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
     protected internal override bool CanEditInfrastructureAddNewItem()
     {
       // A negative SelectedIndex means no template row is selected.
-      if (this.crossSectionTemplate == null || this.SelectedIndex < 0)
+      if (this.crossSectionTemplate == null || this.SelectedIndex < 0 || this.SelectedIndex >= this.crossSectionTemplateNodeViewModel.Children.Count)
         return false;
       NodeViewModel templateNodeViewModel = this.crossSectionTemplateNodeViewModel.Children.ElementAt<NodeViewModel>(this.SelectedIndex);
       if (templateNodeViewModel == null)
