@@ -57,5 +57,36 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tests
 
             Assert.Equal(2, window.NodeViewModel.Children.Count);
         }
+
+        /// <summary>
+        /// A component template without a material gets no position, and the others still get theirs.
+        /// </summary>
+        [Fact]
+        public void IdentifyPosition_SkipsATemplateWithoutMaterial()
+        {
+            var asphalt = new CrossSectionComponentTemplate { Name = "A", Material = "Asphalt" };
+            var none = new CrossSectionComponentTemplate { Name = "N" };
+
+            var positions = CrossSectionProducer.IdentifyPosition(new ICrossSectionComponentTemplate[] { none, asphalt });
+
+            Assert.False(positions.ContainsKey(none));
+            Assert.True(positions.ContainsKey(asphalt));
+        }
+
+        /// <summary>
+        /// Preparing the cross sections for the commit adds no road element for a component that has none.
+        /// </summary>
+        [Fact]
+        public void Prepare_AddsNoRoadElementForAComponentWithoutOne()
+        {
+            var road = this.Road();
+            road.CrossSections[0].Components.Add(new CrossSectionComponent());
+            var mediator = new CrossSectionMediator(null);
+            mediator.Initialize(road, road.Centerline);
+
+            mediator.Prepare();
+
+            Assert.Empty(road.RoadElements);
+        }
     }
 }
