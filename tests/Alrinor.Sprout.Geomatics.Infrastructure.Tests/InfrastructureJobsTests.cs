@@ -53,5 +53,20 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure.Tests
             Assert.Equal(5, box.Max.Y, 3);
             Assert.Equal(2, box.Max.Z, 3);
         }
+
+        [Fact]
+        public void CrossSectionTemplate_OnAnEastwardAlignmentGetsTheOffsetsAcross()
+        {
+            // A component measured across an alignment that runs east, at (100, 0, 10).
+            var component = new CrossSectionComponent();
+            component.Points.Add(new CrossSectionPoint { Name = "L", X = 100, Y = 3.5, Z = 10.5 });
+            component.Points.Add(new CrossSectionPoint { Name = "R", X = 100, Y = -3.5, Z = 9.5 });
+
+            var template = InfrastructureBuilder.CreateCrossSectionComponentTemplate(new Point3(100, 0, 10), new Alrinor.Sprout.Math.Vector3D(1, 0, 0), component);
+
+            Assert.Equal(3.5, template.Points[0].Position.X, 6);
+            Assert.Equal(0.5, template.Points[0].Position.Y, 6);
+            Assert.Equal(-3.5, template.Points[1].Position.X, 6);
+        }
     }
 }
