@@ -76,9 +76,8 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
     private void StartNavigateTo(string directoryName)
     {
-      // Handlers run on the UI thread, and the event must have a subscriber or this call throws
-      // NullReferenceException.
-      Caliburn.Micro.Execute.OnUIThread(() => this.NavigateToPathRequested(this, new NavigateToPathEventArgs(directoryName)));
+      // Handlers run on the UI thread; the event is skipped when nothing has subscribed.
+      Caliburn.Micro.Execute.OnUIThread(() => this.NavigateToPathRequested?.Invoke(this, new NavigateToPathEventArgs(directoryName)));
     }
   }
 }
