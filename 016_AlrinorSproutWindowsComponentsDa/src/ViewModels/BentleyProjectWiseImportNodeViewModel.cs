@@ -79,8 +79,8 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     private void StartNavigateTo(string directoryName)
     {
       // Marshals to the UI thread because the download callback may arrive on a worker thread;
-      // with no subscriber the invocation throws.
-      Caliburn.Micro.Execute.OnUIThread(() => this.NavigateToPathRequested(this, new NavigateToPathEventArgs(directoryName)));
+      // with no subscriber the event is skipped.
+      Caliburn.Micro.Execute.OnUIThread(() => this.NavigateToPathRequested?.Invoke(this, new NavigateToPathEventArgs(directoryName)));
     }
   }
 }
