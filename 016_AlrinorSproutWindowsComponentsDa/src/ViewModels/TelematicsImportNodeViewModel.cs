@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         private void StartNavigateTo(string directoryName)
         {
             // Subscribers are raised on the UI thread because they may touch the view.
-            Execute.OnUIThread(() => this.NavigateToPathRequested(this, new NavigateToPathEventArgs(directoryName)));
+            Execute.OnUIThread(() => this.NavigateToPathRequested?.Invoke(this, new NavigateToPathEventArgs(directoryName)));
         }
 
         /// <summary>
