@@ -130,6 +130,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             // The selected node is raised by name after the base handler so bindings on
             // SelectedNodeViewModel refresh.
             NotifyOfPropertyChange(nameof(SelectedNodeViewModel));
+            NotifyOfPropertyChange(nameof(CanExport));
         }
     }
 }
