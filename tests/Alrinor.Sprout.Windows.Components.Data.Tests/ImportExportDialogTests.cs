@@ -116,6 +116,22 @@ namespace Alrinor.Sprout.Windows.Components.Data.Tests
             Assert.DoesNotContain(ImporterDictionary.Instance.GetImporter("survey.xyz"), i => i.Name == "Points");
         }
 
+        [Fact]
+        public void A_file_that_another_program_reads_is_still_checked_for_import()
+        {
+            var locator = new ServiceLocator(new System.ComponentModel.Composition.Hosting.CompositionContainer());
+            ServiceProvider.SetProvider(() => locator);
+            Register();
+            var path = Path.Combine(Folder(), "p1.pts");
+            File.WriteAllText(path, "P1 100.0 200.0 10.0");
+
+            using (File.OpenRead(path))
+            {
+                // The file list keys its import check on this hash.
+                Assert.NotNull(ImportFileHashBuilder.Instance.CalculateHash(new FileInfo(path)));
+            }
+        }
+
         [WpfFact]
         public void A_file_is_imported_into_the_project_through_the_import_dialog()
         {
