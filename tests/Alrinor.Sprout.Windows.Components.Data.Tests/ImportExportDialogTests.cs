@@ -132,6 +132,20 @@ namespace Alrinor.Sprout.Windows.Components.Data.Tests
             }
         }
 
+        [Fact]
+        public void The_export_dialogs_formats_are_found_once_a_session_is_open_though_they_were_asked_for_before()
+        {
+            var locator = new ServiceLocator(new System.ComponentModel.Composition.Hosting.CompositionContainer());
+            ServiceProvider.SetProvider(() => locator);
+            Assert.ThrowsAny<InvalidOperationException>(() => ExporterDictionary.Instance);
+
+            using (new Alrinor.Sprout.Windows.Components.Tests.Workspace())
+            {
+                ServiceProvider.Current.RegisterExport<IDataExport>(new PointsExport());
+                Assert.Contains(ExporterDictionary.Instance.Exports, e => e.Name == "PointsExport");
+            }
+        }
+
         [WpfFact]
         public void A_file_is_imported_into_the_project_through_the_import_dialog()
         {
