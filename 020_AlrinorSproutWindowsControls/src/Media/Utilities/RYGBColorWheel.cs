@@ -17,8 +17,8 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 		/// <returns></returns>
 		public override double GetAngle(DoubleColor color)
 		{
-			// This uses the base behaviour, so the angle returned is the colour's plain hue.
-			return base.GetAngle(color);
+			// The base wheel gives the colour's plain hue, which is then mapped onto this wheel.
+			return ToWheelAngle(base.GetAngle(color));
 		}
 		/// <summary>
 		/// Gets the color from given angle.
@@ -28,9 +28,8 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 		public override DoubleColor GetColor(double angle)
 		{
 			angle = NormalizeAngle(angle);
-			// The angle is used directly as the hue fraction, as on the base wheel, with no RYGB
-			// remapping here.
-			return new AHSB(1.0, angle / 360.0, 1.0, 1.0);
+			// The RYGB angle is remapped to its RGB hue before the color is built.
+			return new AHSB(1.0, ToRGBAngle(angle), 1.0, 1.0);
 
 		}
 		/// <summary>
@@ -42,7 +41,7 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 		{
 			// The AHSB is turned into a DoubleColor first, so both overloads give the same angle
 			// for the same colour.
-			return base.GetAngle(color.ToDoubleColor());
+			return GetAngle(color.ToDoubleColor());
 		}
 		/// <summary>
 		/// Hue the RYGB angle.
@@ -66,7 +65,7 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 		/// <returns></returns>
 		protected override double ToRGBAngle(double angle)
 		{
-			// Unlike the RYB wheel, this goes through Utilities.ToRGBHue with the wheel passed
+			// As on the RYB wheel, this goes through Utilities.ToRGBHue with the wheel passed
 			// along.
 			return Utilities.ToRGBHue(angle, this);
 		}
