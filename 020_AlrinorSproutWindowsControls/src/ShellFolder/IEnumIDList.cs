@@ -16,15 +16,15 @@ namespace Alrinor.Sprout.Windows.Controls.ShellFolder
         /// pointer, so callers pass celt of 1.
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long Next(int celt, out IntPtr rgelt, out int pceltFetched);
+        int Next(int celt, out IntPtr rgelt, out int pceltFetched);
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long Skip(int celt);
+        int Skip(int celt);
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long Reset();
+        int Reset();
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        long Clone(out IEnumIDList ppenum);
+        int Clone(out IEnumIDList ppenum);
     }
 }
