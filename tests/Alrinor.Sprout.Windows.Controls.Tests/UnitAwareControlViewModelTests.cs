@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Windows.Controls.UnitAwareControls;
@@ -50,6 +51,29 @@ namespace Alrinor.Sprout.Windows.Controls.Tests
             viewModel.Listen(this, Changed(settings));
             Assert.False(viewModel.IsDMSVisible);
             Assert.Equal(AngularUnit.Grads, viewModel.Unit);
+        }
+
+        [Fact]
+        public void ReadOnlyChangeIsAnnouncedForReadOnlyAndEnabled()
+        {
+            var viewModel = new EditableControlViewModel();
+            var changed = new List<string>();
+            viewModel.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            viewModel.IsReadOnly = true;
+
+            Assert.Contains(nameof(viewModel.IsReadOnly), changed);
+            Assert.Contains(nameof(viewModel.IsEnabled), changed);
+            Assert.False(viewModel.IsEnabled);
+        }
+
+        private sealed class EditableControlViewModel : UnitAwareBaseControlViewModel
+        {
+            public EditableControlViewModel() : base(double.NaN, false)
+            {
+            }
+
+            protected override bool RefreshUnitAndPrecision(ProjectSettings projectSettings) => false;
         }
     }
 }
