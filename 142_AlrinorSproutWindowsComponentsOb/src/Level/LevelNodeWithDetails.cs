@@ -39,13 +39,15 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Level
             set
             {
                 // Skips the cache write and notification when the height barely changes, so resize
-                // feedback does not loop.
-                if (MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, value.Value))
+                // feedback does not loop. A star value is stored as 100, which the getter reads back
+                // as the star row.
+                double height = value.IsStar ? 100.0 : value.Value;
+                if (MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, height))
                 {
                     return;
                 }
 
-                this.ViewSettingsCache.RowHeight = value.Value;
+                this.ViewSettingsCache.RowHeight = height;
                 this.NotifyOfPropertyChange(() => this.RowHeight);
             }
         }
