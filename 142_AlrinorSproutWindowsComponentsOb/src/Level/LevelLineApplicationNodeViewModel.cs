@@ -29,14 +29,14 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Level
 
             set
             {
-                // Only the numeric value is stored; the unit type of the incoming length is
-                // ignored, so a star length of 1 would be saved as height 1.
-                if (this.ViewSettingsCache.RowHeight.AlmostEqual(value.Value))
+                // A star value is stored as 100, which the getter reads back as "fill remaining space".
+                double height = value.IsStar ? 100.0 : value.Value;
+                if (this.ViewSettingsCache.RowHeight.AlmostEqual(height))
                 {
                     return;
                 }
 
-                this.ViewSettingsCache.RowHeight = value.Value;
+                this.ViewSettingsCache.RowHeight = height;
                 this.NotifyOfPropertyChange(() => this.RowHeight);
             }
         }
