@@ -30,5 +30,30 @@ namespace Alrinor.Sprout.Remoting.Tests
                 }
             }
         }
+
+        [Fact]
+        public void RestartedHostAnswersAgain()
+        {
+            RemotingFixture.Ensure();
+            var endpoint = new ServiceEndpoint(Guid.NewGuid(), null, null);
+            var rpcHost = new RpcHost(m => null);
+            using (var service = new JobClientService())
+            {
+                rpcHost.TryRegisterServiceInstance(ServiceMetadata.Create<IJobClientService>(), Guid.Empty, service);
+                var host = new Mmf.MmfServiceHostFactory().CreateServiceHost(endpoint, new ServiceOptions(), rpcHost.HandleRequest);
+                host.Start();
+                host.Stop();
+                host.Start();
+                try
+                {
+                    var proxy = new RpcProxyFactory().CreateProxy<IJobClientService>(new ServiceIdentity(new ServiceAddress(ServiceMetadata.Create<IJobClientService>(), endpoint), Guid.Empty), null);
+                    Assert.False(proxy.JobExists(Guid.NewGuid()));
+                }
+                finally
+                {
+                    host.Stop();
+                }
+            }
+        }
     }
 }

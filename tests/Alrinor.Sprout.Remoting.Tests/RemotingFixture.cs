@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel.Composition.Hosting;
+using System.Threading;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Persistence.KeyValue;
@@ -33,6 +34,7 @@ namespace Alrinor.Sprout.Remoting.Tests
                 var workers = new JobWorkerFactory();
                 workers.RegisterWorker(typeof(FailingWorker));
                 workers.RegisterWorker(typeof(CompletingWorker));
+                workers.RegisterWorker(typeof(WaitingWorker));
                 locator.RegisterExport<IJobWorkerFactory>(workers);
                 done = true;
             }
@@ -58,6 +60,20 @@ namespace Alrinor.Sprout.Remoting.Tests
             public CompletingWorker(JobQueue jobQueue, JobInfo jobInfo) : base(jobInfo, jobQueue, JobWorkerKind.Synchronous)
             {
             }
+        }
+
+        // Holds the dispatcher (synchronous workers run on its thread) until the gate opens.
+        [ExportJobWorker(ID)]
+        public sealed class WaitingWorker : JobWorker
+        {
+            public const string ID = "0F4A4C55-1B8E-4C9B-8A43-7D5E2A6B9C03";
+            public static readonly ManualResetEventSlim Gate = new ManualResetEventSlim();
+
+            public WaitingWorker(JobQueue jobQueue, JobInfo jobInfo) : base(jobInfo, jobQueue, JobWorkerKind.Synchronous)
+            {
+            }
+
+            protected override void Run(JobInfo jobInfo) => Gate.Wait();
         }
 
         private sealed class SerializerOnlyProvider : PersistenceProviderBase

@@ -65,6 +65,28 @@ namespace Alrinor.Sprout.Remoting.Tests
             }
         }
 
+        [Fact]
+        public void JobsDeletedWhileQueuedLeaveTheQueueAndCancelTheirSubJobs()
+        {
+            RemotingFixture.Ensure();
+            using (var queue = new JobQueue())
+            {
+                var busy = queue.EnqueueJob(new JobRequest(RemotingFixture.WaitingWorker.ID));
+                for (var i = 0; i < 200 && queue.GetJobStatus(busy.Id).State < JobState.Running; i++)
+                    Thread.Sleep(20);
+
+                var parent = queue.EnqueueJob(new JobRequest(RemotingFixture.CompletingWorker.ID));
+                var child = queue.EnqueueJob(new JobRequest(RemotingFixture.CompletingWorker.ID) { Parent = parent.Id });
+                var canceled = queue.EnqueueJob(new JobRequest(RemotingFixture.CompletingWorker.ID));
+                queue.CancelJob(canceled.Id);
+                queue.DeleteJob(canceled.Id);
+                queue.DeleteJob(parent.Id);
+                RemotingFixture.WaitingWorker.Gate.Set();
+
+                Assert.Equal(JobState.Canceled, WaitForEnd(queue, child.Id));
+            }
+        }
+
         private static JobState WaitForEnd(JobQueue queue, Guid id)
         {
             var state = JobState.Unkown;
