@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Threading;
 using Alrinor.Sprout.Remoting.Jobs;
@@ -87,6 +88,20 @@ namespace Alrinor.Sprout.Remoting.Tests
             }
         }
 
+        [Fact]
+        public void UploadSendsAStreamThatReadsInShortPieces()
+        {
+            var data = new byte[150000];
+            new Random(1).NextBytes(data);
+            var service = new CollectingService();
+            using (var upload = new RpcUpload(service))
+            {
+                Assert.Equal(data.Length, upload.Upload(new TrickleStream(data)));
+            }
+
+            Assert.Equal(data, service.Received.ToArray());
+        }
+
         private static JobState WaitForEnd(JobQueue queue, Guid id)
         {
             var state = JobState.Unkown;
@@ -97,6 +112,32 @@ namespace Alrinor.Sprout.Remoting.Tests
             }
 
             return state;
+        }
+
+        private sealed class TrickleStream : MemoryStream
+        {
+            public TrickleStream(byte[] data) : base(data)
+            {
+            }
+
+            public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, System.Math.Min(count, 1000));
+        }
+
+        private sealed class CollectingService : IStreamingService
+        {
+            public readonly MemoryStream Received = new MemoryStream();
+
+            public void Close()
+            {
+            }
+
+            public void Dispose()
+            {
+            }
+
+            public byte[] Read(int count) => throw new NotSupportedException();
+
+            public void Write(byte[] bytes) => Received.Write(bytes, 0, bytes.Length);
         }
 
         private sealed class SwitchableChannelFactory : ITransportChannelFactory
