@@ -63,6 +63,22 @@ namespace Alrinor.Sprout.Web.Tests
         }
 
         [Fact]
+        public async Task DownloadIntoAFolderHoldingItsFilesFailsAsUnzip()
+        {
+            var source = Directory.CreateDirectory(Path.Combine(folder, "job")).FullName;
+            File.WriteAllText(Path.Combine(source, "a.txt"), "alpha");
+            var anna = LoggedIn("anna", "pw-a");
+            anna.SendMessage(anna.GetUsers(), source, DataType.Folder, AlrinorExchangeClient.NotificationSettings.Default);
+
+            var bert = LoggedIn("bert", "pw-b");
+            var message = Assert.Single(await bert.GetInboxMessagesAsync());
+            var target = Directory.CreateDirectory(Path.Combine(folder, "in")).FullName;
+            File.WriteAllText(Path.Combine(target, "a.txt"), "old");
+            var ex = Assert.Throws<AggregateException>(() => bert.DownloadMessage(message, target));
+            Assert.Equal(ServiceResultCode.E_UNZIP, ((AlrinorExchangeException)ex.InnerException).ResultCode);
+        }
+
+        [Fact]
         public void LoginFailsOnWrongPasswordAndAsksForTermsUntilAccepted()
         {
             var client = new AlrinorExchangeClient(server.BaseAddress);
