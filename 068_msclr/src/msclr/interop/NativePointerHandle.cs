@@ -18,9 +18,14 @@ namespace msclr.interop
 
     /// <summary>
     /// Both paths release the pointer, so it is freed on explicit disposal and on finalization.
+    /// The pointer is cleared afterwards, so a repeated call does nothing.
     /// </summary>
     protected virtual void Dispose(bool disposing)
     {
+      if (_ptr == null)
+      {
+        return;
+      }
       if (disposing)
       {
         ReleasePointer();
@@ -29,6 +34,7 @@ namespace msclr.interop
       {
         ReleasePointer();
       }
+      _ptr = null;
     }
 
     public void Dispose()
