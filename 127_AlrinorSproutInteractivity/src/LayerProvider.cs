@@ -136,12 +136,10 @@ namespace Alrinor.Sprout.Interactivity
 
             string layerSettingsId = layerSettings.FeatureId;
             Dictionary<string, ILayer> oldLayers = this.layers.Value;
-            var previousLayers = this.layers;
-            // The new dictionary is not stored; the next read rebuilds from the project and keeps
-            // only the Bing Maps layers of the previous set.
-            this.layers = new Lazy<Dictionary<string, ILayer>>(() => this.BuildFreshGroup(previousLayers));
-            // Touching Value here forces the rebuild at once, so the settings layer replaces any
-            // rebuilt entry under its FeatureId.
+            // The merged dictionary becomes the current layer set.
+            this.layers = new Lazy<Dictionary<string, ILayer>>(() => newDictionary);
+            // Touching Value here creates it at once, so the settings layer replaces any
+            // entry under its FeatureId.
             layers.Value.Remove(layerSettingsId);
             layers.Value[layerSettingsId] = layerSettings;
             try
@@ -231,11 +229,11 @@ namespace Alrinor.Sprout.Interactivity
             }
 
 
-            // Only when the old layers were already built are they carried over, and they
+            // Only when the old layers were already built are their survey layers carried over, and they
             // overwrite same-keyed layers from the project.
             if (this.layers.IsValueCreated)
             {
-                var surveyLayers = this.layers.Value.Where(x => x.Key != "S" || x.Key != "O").ToDictionary(x => x.Key,
+                var surveyLayers = this.layers.Value.Where(x => x.Key == "S" || x.Key == "O").ToDictionary(x => x.Key,
                                                                                                            x => x.Value);
                 // re-add survey layers
                 foreach (var surveyLayer in surveyLayers)
