@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Interactivity
 					// starts after the last name tried.
 					while (result == null)
 					{
-						string text = nameTemplate + Convert.ToString(currentIndex, CultureInfo.InvariantCulture);
+						string text = Convert.ToString(currentIndex, CultureInfo.InvariantCulture) + nameTemplate;
 						if (!names.Contains(text))
 						{
 							result = text;
@@ -58,8 +58,8 @@ namespace Alrinor.Sprout.Interactivity
 				{
 					while (result == null)
 					{
-						// Same as above, with the index placed before the template.
-						string text2 = Convert.ToString(currentIndex, CultureInfo.InvariantCulture) + nameTemplate;
+						// Same as above, with the index placed after the template.
+						string text2 = nameTemplate + Convert.ToString(currentIndex, CultureInfo.InvariantCulture);
 						if (!names.Contains(text2))
 						{
 							result = text2;
