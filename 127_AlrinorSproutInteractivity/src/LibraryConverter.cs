@@ -376,7 +376,11 @@ namespace Alrinor.Sprout.Interactivity
 			else
 			{
 				//Assign layer from configuration
-				newFeature.Layer = project.LayerProvider.ThematicalLayers.FirstOrDefault(l => l.Name == layerName);
+				var layerByConfigName = project.LayerProvider.ThematicalLayers.FirstOrDefault(l => l.Name == layerName);
+				if (layerByConfigName != null)
+				{
+					newFeature.Layer = layerByConfigName;
+				}
 			}
 
 			if (string.IsNullOrEmpty(configuredCodeName))
