@@ -166,8 +166,13 @@ namespace Alrinor.Sprout.Interactivity
         return;
       }
 
-      // The indexer is used unchecked; the message must refer to a catalog of the active session.
-      var globalPerspective = activeSession[message.GlobalCatalogId];
+      // Messages for catalogs that are not part of the active session are ignored.
+      GlobalPerspective globalPerspective;
+      activeSession.TryGetGlobalCatalog(message.GlobalCatalogId, out globalPerspective);
+      if (globalPerspective == null)
+      {
+        return;
+      }
 
       // A reload clears every cached query and representation, so the per-entity lists are not
       // consulted.
