@@ -468,7 +468,7 @@ namespace Alrinor.Sprout.Interactivity
     {
       var sharedRessources = new SharedResourceDictionary
       {
-        Source = new System.Uri("RShell.UserInterface.Windows.Modules.Modify;component/Views/Shared/SharedCursors.xaml")
+        Source = new System.Uri("RShell.UserInterface.Windows.Modules.Modify;component/Views/Shared/SharedCursors.xaml", System.UriKind.Relative)
       };
 
       this.cursor = ((FrameworkElement)sharedRessources["MoveCursor"]).Cursor;
