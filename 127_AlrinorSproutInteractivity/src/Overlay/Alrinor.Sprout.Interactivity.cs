@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Interactivity.Overlay
             this.group = new System.Collections.Generic.List<OverlayShape>();
         }
         public OverlayGroup(Alrinor.Sprout.Geometry.Contracts.IPoint3 position) : 
-                base(position, null)
+                base(position)
         {
             this.group = new System.Collections.Generic.List<OverlayShape>();
         }
@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Interactivity.Overlay
         }
         public override void ExtendBoundingBox(ref Alrinor.Sprout.Geometry.AxisAlignedBox existingBoundingBox)
         {
-            foreach (OverlayShape current in this.group)
+            foreach (OverlayShape current in Alrinor.Sprout.Extensions.EnumerableExtensions.WhereNotNull<OverlayShape>(this.group))
             {
                 current.ExtendBoundingBox(ref existingBoundingBox);
             }
@@ -131,8 +131,8 @@ namespace Alrinor.Sprout.Interactivity.Overlay
         public abstract void ReleaseResources();
         public OverlayShape(Alrinor.Sprout.Geometry.Contracts.IPoint3 position, Alrinor.Sprout.Dom.Features.IPredefinedLayer predefinedLayer)
         {
-            // Both arguments are required here. The protected constructor allows subclasses to
-            // have neither.
+            // Both arguments are required here. The protected constructors allow subclasses to
+            // have no layer, or neither.
             if (position == null)
             {
                 throw new System.ArgumentNullException("position");
@@ -150,6 +150,11 @@ namespace Alrinor.Sprout.Interactivity.Overlay
         {
             // Subclasses built this way have no position or layer, so the base members that
             // delegate to Position need one supplied or overridden.
+            this.IsOverlayVisible = true;
+        }
+        protected OverlayShape(Alrinor.Sprout.Geometry.Contracts.IPoint3 position)
+        {
+            this.position = position;
             this.IsOverlayVisible = true;
         }
         public string Id
