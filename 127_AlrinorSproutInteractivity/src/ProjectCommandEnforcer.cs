@@ -52,19 +52,23 @@ namespace Alrinor.Sprout.Interactivity
 
             var sessionManager = SessionManager.Instance;
             this.activeSession = sessionManager.ActiveSession;
-            // With no session yet, only the session manager is subscribed to, so the first
+            // The session manager is always subscribed to; with no session yet, the first
             // SessionActivated event is what wires up the project manager.
+            sessionManager.EventAggregator.Subscribe(this);
             if (this.activeSession == null)
             {
-                sessionManager.EventAggregator.Subscribe(this);
                 return;
             }
 
             var projectManager = this.activeSession.ProjectManager;
             projectManager.EventAggregator.Subscribe(this);
-            // A project already open at construction is tracked but its own aggregator is not
+            // A project already open at construction is tracked and its own aggregator is
             // subscribed to here.
             this.activeProject = (ProjectPerspective)projectManager.ActiveProject;
+            if (this.activeProject != null)
+            {
+                this.activeProject.EventAggregator.Subscribe(this);
+            }
         }
 
         /// <summary>
@@ -294,11 +298,16 @@ namespace Alrinor.Sprout.Interactivity
 
                 var projectManager = this.activeSession.ProjectManager;
                 projectManager.EventAggregator.Subscribe(this);
-                // The project already active in the new session is adopted here without
-                // subscribing to its aggregator and without a refresh, so a cache-loaded event
-                // from it is not heard by this listener.
+                // The project already active in the new session is adopted here and its
+                // aggregator subscribed to, so a cache-loaded event from it is heard.
                 this.activeProject = (ProjectPerspective)projectManager.ActiveProject;
+                if (this.activeProject != null)
+                {
+                    this.activeProject.EventAggregator.Subscribe(this);
+                }
             }
+
+            this.RefreshCommands(false);
         }
     }
 }
