@@ -239,7 +239,7 @@ namespace Alrinor.Sprout.Interactivity
             this.NotifyOfPropertyChange(nameof(this.Settings));
             // Only the member named here is examined. Its nested differences are raised by name
             // through the helper below.
-            this.NotifyOfPropertyChange(nameof(this.AngularUnit), message);
+            this.NotifyOfPropertyChange(nameof(ProjectSettings.UnitSettings), message);
         }
 
         /// <inheritdoc />
