@@ -63,6 +63,8 @@ namespace Alrinor.Sprout.Interactivity
                 // order does not matter.
                 _defaultZ = other.DefaultZ;
                 _invertSelection = other.InvertSelection;
+                _graphicLayerPredicate = other.GraphicalLayerPredicate;
+                m_allowMixedVerticesAndShapes = other.AllowMixedVerticesAndShapes;
                 // Predicate delegates are shared by reference, so both instances call the same
                 // captured state.
                 _objectReferencePredicate = other.ObjectReferencePredicate;
