@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Interactivity
                     // The road's own shapes are searched for the first one whose reference points
                     // at an alignment, and that reference is resolved against the road to reach
                     // the alignment holding the vertical segments.
-                    var alignment = Shapes.Select(s => s.ObjectReference).FirstOrDefault(s => typeof(IAlignment).IsAssignableFrom(s.LeafType))?.GetLeaf<IAlignment>((Identifyable)road);
+                    var alignment = Shapes.Select(s => s.ObjectReference).FirstOrDefault(s => s != null && typeof(IAlignment).IsAssignableFrom(s.LeafType))?.GetLeaf<IAlignment>((Identifyable)road);
                     if (alignment != null)
                     {
                         int segmentIndex = alignment.Vertical.Segments.IndexOf(verticalSegment);
@@ -293,7 +293,7 @@ namespace Alrinor.Sprout.Interactivity
             lock (syncRoot)
             {
                 // Copied into a new list because it can be enumerated outside the lock and the main list can likely change during this time.
-                enumerator = entityShapeDictionary.Select(kv => new KeyValuePair<string, IList<LayeredStyledShape>>(kv.Key, kv.Value.Shapes)).ToList();
+                enumerator = entityShapeDictionary.Select(kv => new KeyValuePair<string, IList<LayeredStyledShape>>(kv.Key, new List<LayeredStyledShape>(kv.Value.Shapes))).ToList();
             }
             return enumerator.GetEnumerator();
         }
