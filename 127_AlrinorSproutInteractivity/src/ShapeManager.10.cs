@@ -55,10 +55,10 @@ namespace Alrinor.Sprout.Interactivity
                 this.shapeChanges.shapesToHide = new HashSet<LayeredStyledShape>();
             }
 
-            layersToShow.IntersectWith(layersToHide);
+            layersToShow.ExceptWith(layersToHide);
             layersToHide.ExceptWith(layersToShow);
 
-            shapesToShow.IntersectWith(shapesToHide);
+            shapesToShow.ExceptWith(shapesToHide);
             shapesToHide.ExceptWith(shapesToShow);
 
             // Layer and shape updates run as separate background tasks, so neither is ordered
