@@ -77,10 +77,7 @@ namespace Alrinor.Sprout.Interactivity
                     // The maximum bounding boxes are set before shapes are announced, so listeners
                     // see bounds that match the new shapes. The camera is reset only after the
                     // refresh has fired.
-                    if (resetCamera)
-                    {
-                        SetMaximumBoundingBoxes();
-                    }
+                    SetMaximumBoundingBoxes();
 
                     FireShapesRefreshed(new ShapesRefreshedEventArgs(entityShapeMap.GetShapes(),
                         Enumerable.Empty<LayeredStyledShape>(), Enumerable.Empty<LayeredStyledShape>()));
@@ -316,7 +313,7 @@ namespace Alrinor.Sprout.Interactivity
                     {
                         if (!NonBoundingBoxExtendingLayerIds.Contains(shape.LayerId))
                         {
-                            shape.Shape.ExtendBoundingBox(ref boxState);
+                            shape.Shape?.ExtendBoundingBox(ref boxState);
                         }
                     }
                 }
