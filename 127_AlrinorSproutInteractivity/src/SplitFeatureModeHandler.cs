@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             var resourceDictionary = new SharedResourceDictionary
             {
-                Source = new System.Uri(@"src\Resources\Xaml\PreviewResources\AlrinorPreviewResources.xaml")
+                Source = new System.Uri(@"src\Resources\Xaml\PreviewResources\AlrinorPreviewResources.xaml", System.UriKind.Relative)
             };
             cursor = (Cursor)((FrameworkElement)resourceDictionary["SplitFeaturePreviewCursor"]).Cursor;
         }
