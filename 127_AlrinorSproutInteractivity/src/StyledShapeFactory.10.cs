@@ -87,11 +87,12 @@ namespace Alrinor.Sprout.Interactivity
                 {
                     for (var i = 0; i < crossSections.Count; i++)
                     {
-                        // The lambda captures the loop variable i, which C# shares across all
-                        // iterations of a for loop. If the reference expression is evaluated after
-                        // the loop, it sees i == crossSections.Count. GetRoadElementShapes copies
-                        // the index into a local for this reason.
-                        var domainObjectReference = ObjectReference.Create(road, r => r.CrossSections[i]);
+                        // C# shares the loop variable i across all iterations of a for loop, so a
+                        // lambda capturing i directly would see i == crossSections.Count when the
+                        // reference expression is evaluated after the loop. The index is copied
+                        // into a local, as in GetRoadElementShapes.
+                        var index = i;
+                        var domainObjectReference = ObjectReference.Create(road, r => r.CrossSections[index]);
                         var crossSection = crossSections[i];
 
                         // A cross-section with several components becomes one composite shape
@@ -268,7 +269,7 @@ namespace Alrinor.Sprout.Interactivity
             var unit = context.UnitSettings.AngularUnit;
 
             var text = Math.Units.UnitFormatExtensions.ToAngleString(angle, unit, context.UnitSettings.AngularUnitPrecision, false);
-            if (unit != Math.Units.AngularUnit.GONSexagesimal)
+            if (unit != Math.Units.AngularUnit.GONSexagesimal && text.IndexOf(Math.MathNumberFormat.Default.DecimalSeparator) >= 0)
             {
                 // The trailing zero and separator trim is skipped for sexagesimal gon, whose text
                 // is made of fixed-width parts. There, stripping zeros would cut digits from the
@@ -287,9 +288,12 @@ namespace Alrinor.Sprout.Interactivity
             var distanceText = Math.Units.Distance.ToString(distance, context.UnitSettings.DistanceUnit, context.UnitSettings.DistanceUnitPrecision, false);
             // Zeros are trimmed before the separator, so 25.000 becomes 25, not 25. (with a
             // trailing separator). Reversing the two trims would leave 25. on screen. A value with
-            // no decimal part would lose real digits, so 100 becomes 1.
-            distanceText = distanceText.TrimEnd('0');
-            distanceText = distanceText.TrimEnd(Math.MathNumberFormat.Default.DecimalSeparator);
+            // no decimal part is left as it is, so 100 stays 100.
+            if (distanceText.IndexOf(Math.MathNumberFormat.Default.DecimalSeparator) >= 0)
+            {
+                distanceText = distanceText.TrimEnd('0');
+                distanceText = distanceText.TrimEnd(Math.MathNumberFormat.Default.DecimalSeparator);
+            }
             if(!includeAbbreviation)
                 return distanceText;
             return distanceText + Math.Units.Abbreviation.Get(context.UnitSettings.DistanceUnit);
