@@ -189,7 +189,7 @@ namespace Alrinor.Sprout.Interactivity
             }
 
             if (this.predefinedOverlays.PointCodeAttribute.IsVisible &&
-                abstractPoint.CodeInstances != null)
+                abstractPoint?.CodeInstances != null)
             {
                 // PointCodeAttribute display
                 var codeAttributes = abstractPoint.CodeInstances.FirstOrDefault()?.Attributes;
