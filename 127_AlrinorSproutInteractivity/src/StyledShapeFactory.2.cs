@@ -19,6 +19,7 @@ using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Drawing;
 using System.Linq;
 
@@ -170,9 +171,9 @@ namespace Alrinor.Sprout.Interactivity
 
         private IList<LayeredStyledShape> GetIfcModelShapes(Identifyable entity, ILayer layer)
         {
-            float Cast(double value)
+            int Cast(double value)
             {
-                return System.Math.Max((float)value, float.Epsilon);
+                return (int)System.Math.Min(System.Math.Max(value, 0d), 255d);
             }
 
             var list = new List<LayeredStyledShape>(1024);
@@ -221,8 +222,9 @@ namespace Alrinor.Sprout.Interactivity
                                     StringSplitOptions.RemoveEmptyEntries);
 
                                 // All three parts must parse; otherwise the white default is kept.
-                                if (parts?.Length == 3 && float.TryParse(parts[0], out var red) &&
-                                    float.TryParse(parts[1], out var green) && float.TryParse(parts[2], out var blue)
+                                if (parts?.Length == 3 && float.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var red) &&
+                                    float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var green) &&
+                                    float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out var blue)
                                    )
                                 {
                                     style.ShadingColor = style.StrokeColor = Alrinor.Sprout.Media.Color.FromRgb(
