@@ -87,9 +87,9 @@ namespace Alrinor.Sprout.Interactivity
                             var blockReferences = codeInfo?.Code?.BlockReferences;
                             if (blockReferences == null || blockReferences.Count <= 0)
                             {
-                                // The first non-null code instance without block references also
-                                // ends the loop. Later code instances are not examined.
-                                break;
+                                // A code instance without block references is skipped. Later code
+                                // instances are still examined.
+                                continue;
                             }
 
                             foreach (var blockReference in blockReferences)
