@@ -116,8 +116,8 @@ namespace Alrinor.Sprout.Interactivity
       var dyDzLindictor = new LineSegment(new Point3(pointToPointResult.EndPoint.GetX(), pointToPointResult.StartPoint.GetY(), pointToPointResult.StartPoint.GetZ()), new Point3(pointToPointResult.EndPoint.GetX(), pointToPointResult.EndPoint.GetY(), pointToPointResult.StartPoint.GetZ()));
       var zLindictor = new LineSegment(new Point3(pointToPointResult.EndPoint.GetX(), pointToPointResult.EndPoint.GetY(), pointToPointResult.StartPoint.GetZ()), new Point3(pointToPointResult.EndPoint.GetX(), pointToPointResult.EndPoint.GetY(), pointToPointResult.EndPoint.GetZ()));
 
-      // Zero-length flags are taken before the swap below, so they stay tied to the X, Y and Z
-      // legs and not to the swapped variables.
+      // Zero-length flags are taken before the swap below and trade places along with the
+      // swapped variables.
       bool isZeroLength = MathPrecision.AlmostZero(ddxylindictor.GetLength());
       bool isYZeroLength = MathPrecision.AlmostZero(dyDzLindictor.GetLength());
       bool isZeroLength2 = MathPrecision.AlmostZero(zLindictor.GetLength());
@@ -129,6 +129,10 @@ namespace Alrinor.Sprout.Interactivity
         var lindictorBuffer = dyDzLindictor;
         dyDzLindictor = ddxylindictor;
         ddxylindictor = lindictorBuffer;
+
+        bool zeroLengthBuffer = isYZeroLength;
+        isYZeroLength = isZeroLength;
+        isZeroLength = zeroLengthBuffer;
       }
 
       // A leg is drawn only when it has length and at least one other leg has length too; if it is
