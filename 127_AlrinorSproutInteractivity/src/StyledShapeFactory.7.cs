@@ -273,6 +273,16 @@ namespace Alrinor.Sprout.Interactivity
               }
               else continue;
 
+              var processingResult = measurement.GNSSProcessingResult;
+              // A jump of more than 10 in PositionId against the previous position counts as a
+              // gap and ends the current strip. The position that is found after the gap starts
+              // the next strip.
+              if (j > 0 && processingResult != null && processingResult.PositionId - 10 > lastPositionId)
+              {
+                i--;
+                break;
+              }
+
               var localGridPosition = this.transformationSetProvider.Convert(dataSource, gnssPosition).LocalGridPosition;
               if (localGridPosition == null)
               {
@@ -304,15 +314,6 @@ namespace Alrinor.Sprout.Interactivity
                   distance += length;
                   distances.Add(distance);
                   p0 = p1;
-
-                  var processingResult = measurement.GNSSProcessingResult;
-                  // A jump of more than 10 in PositionId against the previous position counts as a
-                  // gap and ends the current strip. The position that is found after the gap is
-                  // still added to this strip first, and the next strip starts after it.
-                  if (processingResult != null && processingResult.PositionId - 10 > lastPositionId)
-                  {
-                    break;
-                  }
                 }
                 else
                 {
