@@ -102,7 +102,7 @@ namespace Alrinor.Sprout.Interactivity
             {
                 // Cached tiles are filtered against the current required set, because it may have
                 // been replaced since they were read from the cache.
-                IEnumerable<ImageTileStyledShape> newTiles = tiles.Where(tile => requiredTiles.Contains(tile.TileId));
+                IEnumerable<ImageTileStyledShape> newTiles = tiles.Where(tile => requiredTiles.Contains(tile.TileId) && visibleTiles.Add(tile)).ToList();
                 shapeManager.UpdateBackgroundImages(newTiles, null);
             }
         }
