@@ -196,10 +196,11 @@ namespace Alrinor.Sprout.Interactivity
                         if (targetSurfaceGeometry != null)
                         {
                             // The profile is built in horizontal-alignment distance starting at
-                            // zero, so it is shifted along X by the first segment's start distance
-                            // plus the vertical offset to line up with the drawn segments; a zero
-                            // shift keeps the cached curve as is.
-                            double alignmentOffset = firstSegment.Geometry.StartDistanceAlong + vertical.AlignmentOffset;
+                            // zero, so it is shifted along X by the alignment's start distance
+                            // less the vertical offset (the chainage labels show offset plus X)
+                            // to line up with the drawn segments; a zero shift keeps the cached
+                            // curve as is.
+                            double alignmentOffset = alignment.StartDistanceAlong - vertical.AlignmentOffset;
 
                             if (!MathPrecision.AlmostZero(alignmentOffset))
                             {
