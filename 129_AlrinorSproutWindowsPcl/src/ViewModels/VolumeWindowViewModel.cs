@@ -123,7 +123,6 @@ namespace Alrinor.Sprout.Windows.Pcl.ViewModels
 
         private void RemoveAllItems()
         {
-            Project.ActiveProject.Add(new Volume(Session.ActiveSession.ActiveModel));
             // Items are disposed only while a project and shape manager exist, but are always
             // removed from the list.
             while (this.Items.Count > 0)
