@@ -165,13 +165,13 @@ namespace Bririvo.Licensing.Clm.DongleMigration
         /// </returns>
         public sealed override int GetHashCode()
         {
-            // The id hash is case-sensitive while equality ignores case, so two instances can be
-            // equal yet hash differently when their ids differ only in case.
+            // The id hash ignores case, matching equality, so ids that differ only in case hash
+            // alike.
             int hash = 0;
 
             if (this._id != null)
             {
-                hash ^= this._id.GetHashCode();
+                hash ^= StringComparer.OrdinalIgnoreCase.GetHashCode(this._id);
             }
 
             if (this._products != null)
