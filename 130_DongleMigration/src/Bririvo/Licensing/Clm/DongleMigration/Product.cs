@@ -165,14 +165,13 @@ namespace Bririvo.Licensing.Clm.DongleMigration
         /// </returns>
         public sealed override int GetHashCode()
         {
-            // _id.GetHashCode is case-sensitive while CompareTo ignores case, so ids that differ
-            // only in case are equal but usually hash differently. Equal Products can land in
-            // different buckets of a hash-based collection.
+            // The id is hashed ignoring case, matching CompareTo, so ids that differ only in
+            // case hash alike.
             int hash = 0;
 
             if (this._id != null)
             {
-                hash ^= this._id.GetHashCode();
+                hash ^= StringComparer.OrdinalIgnoreCase.GetHashCode(this._id);
             }
 
             // The dongle-bit list contributes its order-insensitive XOR hash.
