@@ -152,9 +152,11 @@ namespace Alrinor.Sprout.Configuration.Providers
 
             using (RegistryKey hkey = RegistryKey.OpenBaseKey(Constants.SystemPersistenceLocation, view))
             {
-                // OpenSubKey never creates the key, even when writing, so a missing key gives null
-                // and both save and load then quietly do nothing.
-                retVal = hkey.OpenSubKey(context.BuildConstrainedStorageId("&"), isWriteBack);
+                // When writing, the key is created if missing; when loading, a missing key gives null
+                // and the load then quietly does nothing.
+                retVal = isWriteBack
+                    ? hkey.CreateSubKey(context.BuildConstrainedStorageId("&"))
+                    : hkey.OpenSubKey(context.BuildConstrainedStorageId("&"), false);
             }
 
             return retVal;
