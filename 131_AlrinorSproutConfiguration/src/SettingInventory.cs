@@ -323,11 +323,10 @@ namespace Alrinor.Sprout.Configuration
             {
                 MethodTracer.TraceVerbose(Global.GetLoggerFor<SettingInventory>(), "SettingInventory.Initialize(): lock taken");
 
-                // sortedSettings gets a new dictionary rather than being cleared, so a caller
-                // still enumerating the previous map is not disturbed. settingDeclarations is
-                // cleared in place instead.
-                this.sortedSettings = new Dictionary<string, Dictionary<string, SettingMetadata>>();
-                this.settingDeclarations.Clear();
+                // The index and the declaration list are built in new collections and published
+                // only when complete, so a caller still reading the previous ones is not disturbed.
+                var groupIndex = new Dictionary<string, Dictionary<string, SettingMetadata>>();
+                var declarationList = new List<SettingMetadata>();
                 this.IsInitialized = false;
 
                 // The handler is removed and then added again, so repeated calls to Initialize
@@ -435,12 +434,12 @@ namespace Alrinor.Sprout.Configuration
                 // declaration attribute, and public interfaces that are not yet covered. A type
                 // matching both of the first two queries is loaded twice, and the duplicate check
                 // in the indexing loop below handles that case.
-                this.settingDeclarations.AddRange(from t in allTypesAndAllAssemblies
+                declarationList.AddRange(from t in allTypesAndAllAssemblies
                                                   where typeof(ISettingDeclaration).IsAssignableFrom(t) 
                                                   where !t.IsAbstract
                                                   select SettingMetadata.Load(t));
 
-                this.settingDeclarations.AddRange(from t in allTypesAndAllAssemblies
+                declarationList.AddRange(from t in allTypesAndAllAssemblies
                                                   where !t.IsInterface && !t.IsAbstract
                                                   where
                                                       t.GetCustomAttributes(typeof(ISettingDeclarationRWAttribute), false).Length > 0
@@ -453,19 +452,19 @@ namespace Alrinor.Sprout.Configuration
                 // win over ones inferred from interfaces.
                 remainigSettingDeclarations.AddRange(
                     from t in SettingMetadata.LoadPublicInterfaces(allTypesAndAllAssemblies)
-                    where !this.settingDeclarations.Select(sd => sd.SettingRWInterface).Contains(t.SettingRWInterface)
-                    && !this.settingDeclarations.Select(sd => sd.SettingsReadInterface).Contains(t.SettingsReadInterface)
+                    where !declarationList.Select(sd => sd.SettingRWInterface).Contains(t.SettingRWInterface)
+                    && !declarationList.Select(sd => sd.SettingsReadInterface).Contains(t.SettingsReadInterface)
                     select t);
 
                 foreach (var remainigSettingDeclaration in remainigSettingDeclarations)
                 {
-                    Contract.Assert(!this.settingDeclarations.Any(sd => sd.SettingRWInterface == remainigSettingDeclaration.SettingRWInterface), "!this.settingDeclarations.Any(sd => sd.SettingRWInterface == remainigSettingDeclaration.SettingRWInterface)");
-                    Contract.Assert(!this.settingDeclarations.Any(sd => sd.SettingsReadInterface == remainigSettingDeclaration.SettingsReadInterface), "!this.settingDeclarations.Any(sd => sd.SettingsReadInterface == remainigSettingDeclaration.SettingsReadInterface)");
-                    Contract.Assert(!this.settingDeclarations.Contains(remainigSettingDeclaration), "!this.settingDeclarations.Contains(remainigSettingDeclaration)");
-                    this.settingDeclarations.Add(remainigSettingDeclaration);
+                    Contract.Assert(!declarationList.Any(sd => sd.SettingRWInterface == remainigSettingDeclaration.SettingRWInterface), "!this.settingDeclarations.Any(sd => sd.SettingRWInterface == remainigSettingDeclaration.SettingRWInterface)");
+                    Contract.Assert(!declarationList.Any(sd => sd.SettingsReadInterface == remainigSettingDeclaration.SettingsReadInterface), "!this.settingDeclarations.Any(sd => sd.SettingsReadInterface == remainigSettingDeclaration.SettingsReadInterface)");
+                    Contract.Assert(!declarationList.Contains(remainigSettingDeclaration), "!this.settingDeclarations.Contains(remainigSettingDeclaration)");
+                    declarationList.Add(remainigSettingDeclaration);
                 }
 
-                IEnumerable<SettingMetadata> settingDeclarationsSnapshot = this.settingDeclarations;
+                IEnumerable<SettingMetadata> settingDeclarationsSnapshot = declarationList;
 
                 foreach (SettingMetadata declaration in settingDeclarationsSnapshot)
                 {
@@ -481,12 +480,12 @@ namespace Alrinor.Sprout.Configuration
                         continue;
                     }
 
-                    if (!this.sortedSettings.ContainsKey(declaration.Group)) 
+                    if (!groupIndex.ContainsKey(declaration.Group)) 
                     {
-                        this.sortedSettings.Add(declaration.Group, new Dictionary<string, SettingMetadata>(StringComparer.OrdinalIgnoreCase)); 
+                        groupIndex.Add(declaration.Group, new Dictionary<string, SettingMetadata>(StringComparer.OrdinalIgnoreCase)); 
                     }
 
-                    Dictionary<string, SettingMetadata> settingDeclarations = this.sortedSettings[declaration.Group];
+                    Dictionary<string, SettingMetadata> settingDeclarations = groupIndex[declaration.Group];
 
                     // Names within a group are matched case-insensitively. A second entry under
                     // the same group and name is ignored when it equals the first one, and throws
@@ -510,6 +509,8 @@ namespace Alrinor.Sprout.Configuration
                 // The flag is set only after indexing has finished without a throw. If a duplicate
                 // conflict stops initialization partway, the inventory stays marked as not
                 // initialized.
+                this.settingDeclarations = declarationList;
+                this.sortedSettings = groupIndex;
                 this.IsInitialized = true;
 
                 MethodTracer.TraceVerbose(Global.GetLoggerFor<SettingInventory>(), "SettingInventory.Initialize() end, lock will be released");
@@ -530,11 +531,10 @@ namespace Alrinor.Sprout.Configuration
         {
             this.EnsureInitialized();
             Dictionary<string, SettingMetadata> match;
-            // The key is compared with == here, which is ordinal and case-sensitive and ignores
-            // the dictionary's case-insensitive comparer. A name that differs only in case gives
-            // null, and an unknown group also gives null.
+            // The key is compared case-insensitively, like the dictionary's comparer. An unknown
+            // group gives null.
             return this.sortedSettings.TryGetValue(groupName, out match)
-                ? match.Where(d => d.Key == settingName)
+                ? match.Where(d => string.Equals(d.Key, settingName, StringComparison.OrdinalIgnoreCase))
                     .Select(d => d.Value)
                     .FirstOrDefault()
                 : null;
@@ -636,8 +636,8 @@ namespace Alrinor.Sprout.Configuration
 
         /// <summary>
         /// This runs for every assembly loaded into the AppDomain and rebuilds the whole inventory
-        /// under the lock. Initialize() brings back the built-in provider only, so any providers
-        /// passed to an earlier Initialize call are dropped when an assembly loads.
+        /// under the lock. The providers from the previous Initialize call are passed again, so
+        /// they are kept when an assembly loads.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReInitializeOnAssemblyLoad(object sender, AssemblyLoadEventArgs args)
@@ -646,7 +646,7 @@ namespace Alrinor.Sprout.Configuration
             // The flag is cleared before the rebuild so that EnsureInitialized treats the
             // inventory as unready while it is being refilled.
             this.IsInitialized = false;
-            this.Initialize();
+            this.Initialize(this.settingProvidersAsArray == null, this.settingProvidersAsArray);
             MethodTracer.TraceVerbose(Global.GetLoggerFor<SettingInventory>(), "Exiting SettingInventory.ReInitializeOnAssemblyLoad()");
         }
 
