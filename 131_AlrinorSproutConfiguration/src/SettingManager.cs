@@ -177,7 +177,7 @@ namespace Alrinor.Sprout.Configuration
                                from p in s.GetProperties()
                                from ca in p.GetCustomAttributes(typeof(SettingKindAttribute), true)
                                where (ca as SettingKindAttribute).SettingKind == SettingKind.Runtime
-                               let iface = s.GetInterfaces().SingleOrDefault()
+                               let iface = s.GetInterfaces().Where(i => typeof(ISetting).IsAssignableFrom(i)).Except(s.GetInterfaces().SelectMany(i => i.GetInterfaces())).FirstOrDefault()
                                let inst = s.GetConstructor(Type.EmptyTypes).Invoke(null) as ISetting
                                select new 
                                       { 
@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Configuration
                                           SettingClassTypeName = s.AssemblyQualifiedName,
                                           SettingPropertyName = p.Name,
                                           DefaultValue = p.GetValue(inst, null),
-                                          SkipErrorLogging = (SettingManager.EventAggregator.SkipPropertyMissing(iface.Name) || 
+                                          SkipErrorLogging = iface != null && (SettingManager.EventAggregator.SkipPropertyMissing(iface.Name) || 
                                                               SettingManager.EventAggregator.SkipPropertyMissing(iface.Name + "." + p.Name))
                                       };
 
