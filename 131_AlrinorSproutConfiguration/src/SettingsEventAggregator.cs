@@ -22,11 +22,16 @@ namespace Alrinor.Sprout.Configuration
             {
                 this.GetEventAggregator(type.BaseType).Publish(sender, settingsEventArgs);
             }
+
+            if (type != typeof(ApplicationSettingsBase))
+            {
+                this.GetEventAggregator(typeof(ApplicationSettingsBase)).Publish(sender, settingsEventArgs);
+            }
         }
 
         /// <summary>
-        /// Subscribes under ApplicationSettingsBase, which Publish reaches only when a settings
-        /// type derives from it directly and that base is generic.
+        /// Subscribes under ApplicationSettingsBase, which Publish reaches for every settings
+        /// type.
         /// </summary>
         public void Subscribe<TEvent>(IWeakEventListener<TEvent> listener)
         {
