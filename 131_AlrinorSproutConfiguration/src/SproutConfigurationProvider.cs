@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Configuration
             SettingsPropertyValueCollection result = new SettingsPropertyValueCollection();
 
             // Only System-kind properties whose name appears in the requested collection are
-            // loaded; the others are left out of the result.
+            // loaded; the others are given their default values below.
             var settings = (from s in AppDomainUtility.GetAllTypesFromAllLoadedAssemblies()
                             where s.GetCustomAttributes(typeof(SettingClassAttribute), true).Length == 1
                             from p in s.GetProperties()
@@ -86,6 +86,14 @@ namespace Alrinor.Sprout.Configuration
                     value.IsDirty = false;
                     value.Deserialized = false;
                     result.Add(value);
+                }
+            }
+
+            foreach (SettingsProperty property in collection)
+            {
+                if (result[property.Name] == null)
+                {
+                    result.Add(new SettingsPropertyValue(property));
                 }
             }
 
