@@ -1389,6 +1389,12 @@ namespace Alrinor.Sprout.Persistence.Cache
                 Measurements.Clear(values);
             }
 
+            if (typeToItems.TryGetValue(typeof(TPSMeasurement), out values))
+            {
+                TPSMeasurements.Clear(values);
+                Measurements.Clear(values);
+            }
+
             if (typeToItems.TryGetValue(typeof(TechnicalPoint), out values))
             {
                 // The data sources of the cleared technical points are evicted from the lookup
@@ -1536,8 +1542,9 @@ namespace Alrinor.Sprout.Persistence.Cache
             if (typeToItems.TryGetValue(typeof(Line), out values))
             {
                 LibraryLines.Clear(values);
+                Lines.Clear(values);
                 // Line-to-surface entries are evicted by line ID. Library lines are cleared here,
-                // but not the full Lines collection.
+                // along with the full Lines collection.
                 LineToSurface.Clear(values.Cast<Line>().Select(l => l.ID));
             }
 
@@ -1552,6 +1559,7 @@ namespace Alrinor.Sprout.Persistence.Cache
             if (typeToItems.TryGetValue(typeof(Surface), out values))
             {
                 LibrarySurfaces.Clear(values);
+                Surfaces.Clear(values);
             }
         }
 
@@ -1766,6 +1774,7 @@ namespace Alrinor.Sprout.Persistence.Cache
             // rules list twice and Clear reaches it twice. Each load replaces both lookups with
             // this simpler "first technical point" pick, overriding the role-based and
             // data-source-based selectors in the getters.
+            this.rules.RemoveAll(r => r == this.abstractPointToHighestDisplayTechnicalPointLookupCacheRule || r == this.abstractPointToHighestTechnicalPointLookupCacheRule);
             this.AbstractPointToHighestDisplayTechnicalPoint = this.AbstractPointToHighestTechnicalPoint = this.AbstractPointToTechnicalPoints.ToLookup((p, t) => t.FirstOrDefault() ?? t.First());
         }
 
