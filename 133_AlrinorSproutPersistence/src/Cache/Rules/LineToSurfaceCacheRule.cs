@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Persistence.Cache.Rules
         {
             return this.GetSession()
                 .FindEntities<Surface>()
-                .Where(surface => surface.Feature is PolygonalSurface)
+                .Where(surface => surface.Feature is PolygonalSurface && surface.Feature is ILine)
                 .GroupBy(surface => surface.Feature as ILine)
                 .ToDictionary();
         }
