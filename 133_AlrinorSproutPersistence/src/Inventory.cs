@@ -380,7 +380,11 @@ namespace Alrinor.Sprout.Persistence
                     IProjectReference projectReferenceResult = Inventory.GetProjectReferenceFromLocalFile(projectPath);
 
                     logger.Info("Local project reference: {0}", projectReferenceResult);
-                    operationUnit.ProjectReferences.Add(projectReferenceResult);
+                    if (null != projectReferenceResult)
+                    {
+                        operationUnit.ProjectReferences.Add(projectReferenceResult);
+                    }
+
                     result = projectReferenceResult;
 
                     logger.Info("The project '{0}' successfully registered as local project.", projectPath);
