@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Persistence.Management
 		private static readonly Lazy<ReflectorManager> instance = new Lazy<ReflectorManager>(() => new ReflectorManager());
 		private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 
-		private Dictionary<string, PredefinedReflector> predefinedReflectors;
+		private Dictionary<string, PredefinedReflector> predefinedReflectors = new Dictionary<string, PredefinedReflector>();
 
 		/// <summary>
 		///   Defines a private constructor.
@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Persistence.Management
 
         private static string GetPredefineFilePath()
         {
-            return Path.Combine(ConfigurationManager.Instance.ExecutingAssembly.Location, "Predefined/PredefinedReflectors.xml");
+            return Path.Combine(Path.GetDirectoryName(ConfigurationManager.Instance.ExecutingAssembly.Location), "Predefined/PredefinedReflectors.xml");
         }
 
 		#endregion
