@@ -244,13 +244,18 @@ namespace Alrinor.Sprout.Persistence
         /// <remarks>This method opens the project</remarks>
         public ProjectPerspective Open(IProjectCatalog projectCatalog)
         {
-            // Saving is frozen while the perspective is built. It is released only when
-            // GetProjectPerspective returns normally. An exception leaves SaveFrozen set to true,
-            // because there is no try/finally.
+            // Saving is frozen while the perspective is built. It is released when
+            // GetProjectPerspective returns or throws.
             this.session.SaveFrozen = true;
-            ProjectPerspective perspective = GetProjectPerspective(projectCatalog);
-            this.session.SaveFrozen = false;
-            return perspective;
+            try
+            {
+                ProjectPerspective perspective = GetProjectPerspective(projectCatalog);
+                return perspective;
+            }
+            finally
+            {
+                this.session.SaveFrozen = false;
+            }
         }
 
         /// <summary>
@@ -260,7 +265,10 @@ namespace Alrinor.Sprout.Persistence
         public ProjectPerspective OpenAndActivate(IProjectCatalog projectCatalog)
         {
             ProjectPerspective projectPerspective = this.Open(projectCatalog);
-            projectPerspective.Activate();
+            if (projectPerspective != null)
+            {
+                projectPerspective.Activate();
+            }
             return projectPerspective;
         }
 
@@ -377,7 +385,7 @@ namespace Alrinor.Sprout.Persistence
             using (SystemDiagnostics.StopwatchDebugTracer st = new SystemDiagnostics.StopwatchDebugTracer("PERF::ProjectCatalog::GetProjectPerspective", false, null, traceWithoutIndent: true))
             {
                 // A catalog with no projects yields null instead of a perspective. Callers such as
-                // OpenAndActivate then call Activate on null.
+                // OpenAndActivate then skip activation.
                 if (!reference.Projects.Any())
                 {
                     return null;
