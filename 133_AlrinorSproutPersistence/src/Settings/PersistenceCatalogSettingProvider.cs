@@ -73,9 +73,9 @@ namespace Alrinor.Sprout.Persistence.Settings
                 // and the catch below swallows it, so nothing is stored.
                 var fullyQualifiedRelativePath = settings[0]?.FullyQualifiedRelativePath
                   ?? throw new ArgumentException("Not a valid settings file path");
-                // Joining a single string with a separator just returns that string, so the prefix
-                // equals the first pair's path.
-                var str = string.Join(".", fullyQualifiedRelativePath);
+                // The prefix is the first pair's path without its last segment.
+                var parts = fullyQualifiedRelativePath.Split('.');
+                var str = string.Join(".", parts, 0, parts.Length - 1);
                 foreach (var keyValuePair in settings)
                 {
                     var name = keyValuePair?.FullyQualifiedRelativePath;
