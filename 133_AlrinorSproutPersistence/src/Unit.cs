@@ -143,23 +143,23 @@ namespace Alrinor.Sprout.Persistence
                 // rebuilt from the stored property collection together with the type's computed
                 // descriptor, not from a unit value. The collection property must be present for
                 // these kinds.
-                result = Measure.Create(metadataProvider.GetPropertyValue<System.Collections.Hashtable>(PersistenceProperties.PROPERTYCOLLECTION).Cast<string>(), Latitude.ComputedLatitudeBaseDescriptor);
+                result = Measure.Create(metadataProvider.GetPropertyValue<System.Collections.Hashtable>(PersistenceProperties.PROPERTYCOLLECTION).Keys.Cast<string>(), Latitude.ComputedLatitudeBaseDescriptor);
             }
             else if(measureType == MeasureTypeKind.Longitude)
             {
-                result = Measure.Create(metadataProvider.GetPropertyValue<System.Collections.Hashtable>(PersistenceProperties.PROPERTYCOLLECTION).Cast<string>(), Longitude.ComputedLongitudeBaseDescriptor);
+                result = Measure.Create(metadataProvider.GetPropertyValue<System.Collections.Hashtable>(PersistenceProperties.PROPERTYCOLLECTION).Keys.Cast<string>(), Longitude.ComputedLongitudeBaseDescriptor);
             }
             else if(measureType == MeasureTypeKind.HeadingDirection)
             {
-                result = Measure.Create(metadataProvider.GetPropertyValue<System.Collections.Hashtable>(PersistenceProperties.PROPERTYCOLLECTION).Cast<string>(), HeadingDirection.ComputedHeadingDirectionBaseDescriptor);
+                result = Measure.Create(metadataProvider.GetPropertyValue<System.Collections.Hashtable>(PersistenceProperties.PROPERTYCOLLECTION).Keys.Cast<string>(), HeadingDirection.ComputedHeadingDirectionBaseDescriptor);
             }
             else if(measureType == MeasureTypeKind.EllipsoidHeight)
             {
-                result = Measure.Create(metadataProvider.GetPropertyValue<System.Collections.Hashtable>(PersistenceProperties.PROPERTYCOLLECTION).Cast<string>(), EllipsoidHeight.ComputedEllipsoidHeightDescriptor);
+                result = Measure.Create(metadataProvider.GetPropertyValue<System.Collections.Hashtable>(PersistenceProperties.PROPERTYCOLLECTION).Keys.Cast<string>(), EllipsoidHeight.ComputedEllipsoidHeightDescriptor);
             }
             else if(measureType == MeasureTypeKind.AzimuthDirection)
             {
-                result = Measure.Create(metadataProvider.GetPropertyValue<System.Collections.Hashtable>(PersistenceProperties.PROPERTYCOLLECTION).Cast<string>(), AzimuthDirection.ComputedAzimuthDirectionBaseDescriptor);
+                result = Measure.Create(metadataProvider.GetPropertyValue<System.Collections.Hashtable>(PersistenceProperties.PROPERTYCOLLECTION).Keys.Cast<string>(), AzimuthDirection.ComputedAzimuthDirectionBaseDescriptor);
             }
 
             // Null tells the caller that the stored metadata did not describe a measure this
