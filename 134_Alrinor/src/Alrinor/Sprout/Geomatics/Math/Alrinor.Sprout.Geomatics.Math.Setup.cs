@@ -32,6 +32,11 @@ namespace Alrinor.Sprout.Geomatics.Math {
                 List<ITPSSetupObservation> heightObservations = GetHeightObservations(tpsInstrumentSetup.SetupApplication.SetupObservations);
                 List<ITechnicalPoint> positionTargets = GetTargetPoints(positionObservations);
                 List<ITechnicalPoint> heightTargets = GetTargetPoints(heightObservations);
+                if ((positionTargets != null && positionTargets.Contains(null)) || (heightTargets != null && heightTargets.Contains(null))) {
+                    isPositionSolutionValid = false;
+                    isHeightSolutionValid = false;
+                    return false;
+                }
                 // Target lists are null when no observation was selected, and GetPositions then
                 // passes null on.
                 return Calculate(
