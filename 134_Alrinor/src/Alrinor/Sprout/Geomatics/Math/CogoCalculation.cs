@@ -445,6 +445,10 @@ namespace Alrinor.Sprout.Geomatics.Math
                     }
                 }
             }
+            if (application.Results == null)
+            {
+                return;
+            }
             // This runs even when newResults is null, clearing the results in that case.
             application.Results.Clear();
             if (newResults != null)
