@@ -281,7 +281,7 @@ namespace Alrinor.Sprout.Geomatics.Math
                 default: return
                                datumKind == GeodeticDatumKind.Wgs84
                                    ? CoordinateReferenceSystemC.GeodeticDatumKindT.GDK_Wgs84
-                                   : CoordinateReferenceSystemC.GeodeticDatumKindT.GDK_Vgrs1986;
+                                   : CoordinateReferenceSystemC.GeodeticDatumKindT.GDK_Unknown;
             }
         }
 
@@ -523,7 +523,7 @@ namespace Alrinor.Sprout.Geomatics.Math
                 return false;
             }
 
-            DateTime dateTime = UnitConversion.ModifiedJulianDateToDateTime(Module1.GetSetupValueF(sdiTPSSetupData), DateTimeKind.Local);
+            DateTime dateTime = UnitConversion.ModifiedJulianDateToDateTime(Module1.GetSetupValueH(sdiTPSSetupData), DateTimeKind.Local);
             tpsInstrumentSetup.DateTime = dateTime;
             tpsInstrumentSetup.OrientationAzimuth = Module1.GetSetupValueE(sdiTPSSetupData);
             tpsInstrumentSetup.OrientationAzimuthSource = OrientationAzimuthSource.ConeOfCompensation;
