@@ -78,9 +78,9 @@ namespace Alrinor.Sprout.Data.Template
         }
 
         /// <summary>
-        /// Derived model shares every setting object with the source. Catalog, session, database
-        /// location, file name and directory are never copied, so a model made by WithParameters
-        /// has these unset.
+        /// Derived model shares every setting object, the catalog and the session with the source.
+        /// Database location, file name and directory are never copied, so a model made by
+        /// WithParameters has these unset.
         /// </summary>
         protected TemplateModel(TemplateModel templateModel, IDictionary<string, object> parameters)
         {
@@ -103,6 +103,8 @@ namespace Alrinor.Sprout.Data.Template
                     Parameters.Add(kv);
             }
 
+            catalog = templateModel.catalog;
+            session = templateModel.session;
             Content = templateModel.Content;
             ProjectSettings = templateModel.ProjectSettings;
             StakeoutSettings = templateModel.StakeoutSettings;
