@@ -366,11 +366,11 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri {
                             codeAttributeName = NumberedNameBuilder.GetSequentialNameWithPrefix(codeAttributeName + "_", fieldNames);
                         }
 
-                        fieldNames.Add(codeAttributeName);
                         // Names are cut to at most 10 characters while staying unique against the
                         // names already used, so two long names sharing a prefix still get
                         // distinct fields.
                         codeAttributeName = codeAttributeName.GetUniqueTruncatedString(10, fieldNames, FieldNameComparer, "_");
+                        fieldNames.Add(codeAttributeName);
 
                         // Characters matched by the field name regex become "_" in the final field
                         // name.
@@ -509,7 +509,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri {
             foreach (ShapePolyline polyline2 in polygon.InnerBoundaries) {
                 List<MapPoint> pathPoints = new List<MapPoint>();
 
-                foreach (ICurve curve in polyline2.Curves) {
+                foreach (ICurve curve in polyline2.Curves.Cast<ICurve>().Reverse()) {
                     // Inner boundary curves are reversed so that holes run opposite to the outer
                     // rings.
                     IList<MapPoint> partPoints = CreateMapPoints(curve.GetReversed(), dataSource, crs);
