@@ -25,10 +25,10 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
         /// <summary>
         /// Field names compare equal when they match after all non-alphanumeric runs are stripped
         /// and case is ignored, so "Road_Name" and "road name" count as duplicates. The hash uses
-        /// the same stripped text, but case-sensitively, so names differing only in case land in
-        /// different buckets.
+        /// the same stripped text and also ignores case, so names differing only in case land in
+        /// the same bucket.
         /// </summary>
-        internal static readonly GenericComparer<string> FieldNameComparer = new((a, b) => string.Equals(FieldNameRegex.Replace(a, string.Empty), FieldNameRegex.Replace(b, string.Empty), StringComparison.OrdinalIgnoreCase), _ => FieldNameRegex.Replace(_, string.Empty).GetHashCode());
+        internal static readonly GenericComparer<string> FieldNameComparer = new((a, b) => string.Equals(FieldNameRegex.Replace(a, string.Empty), FieldNameRegex.Replace(b, string.Empty), StringComparison.OrdinalIgnoreCase), _ => StringComparer.OrdinalIgnoreCase.GetHashCode(FieldNameRegex.Replace(_, string.Empty)));
 
         internal CodeLookupTable CodeLookupTable { get; }
 
