@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
                 CompressionLevel = CompressionLevel.Fast,
             };
 
-            var archive = new FileStream(outputArchiveFile, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+            var archive = new FileStream(outputArchiveFile, FileMode.Create, FileAccess.ReadWrite);
             try
             {
                 plpusLoop.CompressDirectory(inputDirectory, archive, true);
