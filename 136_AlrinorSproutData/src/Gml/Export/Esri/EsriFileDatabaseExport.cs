@@ -352,7 +352,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
 
         /// <summary>
         /// Builds the feature class definition for one code. For example, codeId "K1" with default
-        /// name D gives Name "K1_D" but CatalogPath "&lt;parent&gt;/K1". With no codeId, D is used
+        /// name D gives Name "K1_D" and CatalogPath "&lt;parent&gt;/K1_D". With no codeId, D is used
         /// for both. The out fields map is keyed by the code attribute name, not by the stored
         /// field name.
         /// </summary>
@@ -366,7 +366,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
             featureClass.Name = name;
             featureClass.AliasName = name;
             featureClass.ModelName = name;
-            featureClass.CatalogPath = parentPath + "/" + featureClassName;
+            featureClass.CatalogPath = parentPath + "/" + name;
             featureClass.DatasetType = EsriFileGDB.esriDatasetType.esriDTFeatureClass;
             featureClass.SpatialReference = spatialReference;
             featureClass.FeatureType = EsriFileGDB.esriFeatureType.esriFTSimple;
@@ -609,6 +609,10 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
 
             foreach (var curve in curves.WhereNotNull())
             {
+                // Stores the offset of the first point of each curve. For example, curves of 3 and
+                // 4 points give 0 and 3. A curve that adds no points still adds an entry.
+                pointCounts.Add(points.Count);
+
                 foreach (var innerCurve in GetCurves(curve))
                 {
                     // A curve that yields fewer than 2 converted points adds no points at all.
@@ -623,11 +627,6 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
                         heights.AddRange(heightList);
                     }
                 }
-
-                // Stores the running point total after each curve, not the size of that curve. For
-                // example, curves of 3 and 4 points give 3 and 7. A curve that adds no points
-                // still adds an entry.
-                pointCounts.Add(points.Count);
             }
 
             if (points.Count < 2) return null;
