@@ -68,11 +68,8 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
 
             foreach (Feature feature in featureCollection.Features)
             {
-                // A feature-level CRS replaces the converter for this feature and every feature
-                // after it, not only this one, because the variable is never reset to the
-                // collection's converter.
-                if (feature.CRS != null)
-                    converter = GetConverter(feature.CRS);
+                // A feature-level CRS replaces the collection's converter for this feature only.
+                Converter featureConverter = feature.CRS != null ? GetConverter(feature.CRS) : converter;
 
                 ICodeInstance codeInstance = null;
                 Dictionary<string, object> codeAttributes = new();
@@ -106,7 +103,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
                         codeInstance = new CodeInstance(sourceName, dataSource) { Attributes = codeAttributes };
                 }
 
-                CreateAndAddEntity(feature.Geometry, converter, dataSource, layer, codeInstance, entities);
+                CreateAndAddEntity(feature.Geometry, featureConverter, dataSource, layer, codeInstance, entities);
             }
 
             // A collection whose features carry properties but no usable geometry still counts as
@@ -293,9 +290,9 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
             if (coordinates.Count == 0)
                 return null;
 
-            // Line strings that fail to convert stay in the list as null entries, so the count and
-            // the first element can refer to a null curve.
+            // Line strings that fail to convert are left out of the list.
             List<ICurve> curves = coordinates.Select(geoJSONLineString => CreateCurve(geoJSONLineString, converter))
+                                             .Where(c => c != null)
                                              .ToList();
 
             int count = curves.Count;
@@ -422,9 +419,8 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
                 if (curve == null)
                     continue;
 
-                // Every ring of a plain polygon is added as an outer boundary, so GeoJSON holes
-                // are not treated as holes here. The polygon takes the dimension of the first ring
-                // that yields a curve.
+                // The first ring of a plain polygon is the outer boundary and later rings are
+                // holes. The polygon takes the dimension of the first ring that yields a curve.
                 polygon ??= new Polygon(curve.GetDimension());
 
                 Polyline polyline = curve as Polyline;
@@ -432,10 +428,12 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
                 if (polyline == null)
                 {
                     polyline = new Polyline(curve.GetDimension());
-                    polyline.Add(curve);
+                    if (polygon.OuterBoundaryCount == 0) polyline.Add(curve);
+                    else polyline.Add(curve.GetReversed());
                 }
 
-                polygon.AddOuter(polyline);
+                if (polygon.OuterBoundaryCount == 0) polygon.AddOuter(polyline);
+                else polygon.AddInner(polyline);
             }
 
             return polygon;
@@ -465,6 +463,8 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
                 if (current.Coordinates == null) return null;
                 if (current.Coordinates.Count == 0) return null;
 
+                bool isFirstRing = true;
+
                 foreach (LineString geoJSONLineString in current.Coordinates)
                 {
                     ICurve curve = CreateCurve(geoJSONLineString, converter);
@@ -476,10 +476,9 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
 
                     Polyline polyline = curve as Polyline;
 
-                    // The first ring found in the whole multipolygon becomes the single outer
-                    // boundary; every later ring, including the outer rings of later polygons, is
-                    // added as an inner boundary.
-                    if (polygon.OuterBoundaryCount == 0)
+                    // The first ring of each member polygon becomes an outer boundary; every later
+                    // ring of that member is added as an inner boundary.
+                    if (isFirstRing)
                     {
                         if (polyline == null)
                         {
@@ -488,6 +487,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
                         }
 
                         polygon.AddOuter(polyline);
+                        isFirstRing = false;
                     }
                     else
                     {
