@@ -579,10 +579,8 @@ namespace Alrinor.Sprout.Data.Gml.Import
 
             if (circleType.interpolation == V311.CurveInterpolationType.circularArc3Points)
             {
-                // The arc is built from the first point, the second point and the first point
-                // again, so it starts and ends at the same place. A third point is required above
-                // but is not passed on.
-                return CreateArc(points[0], points[1], points[0]);
+                // The arc is built from the first, second and third points.
+                return CreateArc(points[0], points[1], points[2]);
             }
 
             return null;
