@@ -40,12 +40,12 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 return null;
             }
 
-            if (arcByBulgeType.vectorAtStart == null || arcByBulgeType.vectorAtStart.Length < 2)
+            if (arcByBulgeType.vectorAtStart == null || arcByBulgeType.vectorAtStart.Length < 1)
             {
                 return null;
             }
 
-            // Only the first vector is read, even though at least two entries are required above.
+            // Only the first vector is read, so at least one entry is required above.
             // An unreadable first vector rejects the whole arc.
             if (!TryGetOrdinates(arcByBulgeType.vectorAtStart.FirstOrDefault(), out var x, out var y, out var z))
             {
