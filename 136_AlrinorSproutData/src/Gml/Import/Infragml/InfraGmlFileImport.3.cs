@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                 {
                     continue;
                 }
-                if (!((GmlImport)this.gmlImport).TryGetCoordinates(indexedPointType.coordinates, new string[] { ".", "_", "-" }, StringSplitOptions.RemoveEmptyEntries, CultureInfo.InvariantCulture, converter, out var num, out var num1, out var num2))
+                if (!((GmlImport)this.gmlImport).TryGetCoordinates(indexedPointType.coordinates, new string[] { " ", "\t", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries, CultureInfo.InvariantCulture, converter, out var num, out var num1, out var num2))
                 {
                     continue;
                 }
@@ -174,7 +174,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                 select x).Select(x => x.index))
             {
                 // Polygon indices use the same separators as the point coordinates.
-                var strArrays = item.Trim().Split(new string[] { ".", "_", "-" }, StringSplitOptions.RemoveEmptyEntries);
+                var strArrays = item.Trim().Split(new string[] { " ", "\t", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 // A four-index polygon becomes a quad with its indices taken in reverse order; a
                 // polygon is dropped if any index is unknown or the count is neither 3 nor 4.
                 if (strArrays.Length == 4
