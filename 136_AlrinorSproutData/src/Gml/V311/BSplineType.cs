@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Data.Gml.V311
 
         private KnotPropertyType[] knotField;
 
-        private CurveInterpolationType interpolationField;
+        private CurveInterpolationType interpolationField = CurveInterpolationType.polynomialSpline;
 
         private bool isPolynomialField;
 
@@ -105,8 +105,8 @@ namespace Alrinor.Sprout.Data.Gml.V311
 
         /// <summary>
         /// When interpolation equals polynomialSpline, the DefaultValue keeps the attribute from
-        /// being written. An enum field starts at its first member, so a new instance only writes
-        /// it if that member is not polynomialSpline.
+        /// being written. The field starts at polynomialSpline, so a new instance only writes it
+        /// after it is changed.
         /// </summary>
         [XmlAttributeAttribute()]
         [global::System.ComponentModel.DefaultValueAttribute(CurveInterpolationType.polynomialSpline)]
