@@ -44,8 +44,8 @@ namespace Alrinor.Sprout.Data.Gml.V311
             // Preset to cubicSpline. It is still not written until interpolationSpecified is set
             // to true, because that flag starts false.
             this.interpolationField = CurveInterpolationType.cubicSpline;
-            // degree defaults to "2" even though the type is a cubic spline; it is kept as set.
-            this.degreeField = "2";
+            // degree defaults to "3", the degree of a cubic spline.
+            this.degreeField = "3";
         }
 
         [XmlElementAttribute("pointRep", typeof(PointPropertyType), Order = 0)]
@@ -190,7 +190,7 @@ namespace Alrinor.Sprout.Data.Gml.V311
         }
 
         /// <summary>
-        /// True whenever degree is not null. With the constructor default of "2", the attribute is
+        /// True whenever degree is not null. With the constructor default of "3", the attribute is
         /// always written unless degree is set to null.
         /// </summary>
         [XmlIgnoreAttribute()]
