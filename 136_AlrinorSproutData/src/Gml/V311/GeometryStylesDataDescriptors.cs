@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Data.Gml.V311
         {
             get
             {
-                return !object.Equals(this.spatialResolutionField, null);
+                return !object.Equals(this.spatialResolutionField, null) && (this.spatialResolutionField.uomSpecified || this.spatialResolutionField.Value != 0);
             }
         }
 
