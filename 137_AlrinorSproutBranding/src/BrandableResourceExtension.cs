@@ -99,8 +99,8 @@ namespace Alrinor.Sprout.Branding
                     Type providerType = targetProperty != null ? targetProperty.PropertyType : typeof(object);
 
                     // using the specification value type (the result type of the providing object)
-                    //             or providerType (which is the object type of the XAML element's property the ext. is set)
-                    object resultObject = Activator.CreateInstance(_isValueTypeFixed ? ValueType : providerType);
+                    //             only when ValueType was set; otherwise no instance is needed
+                    object resultObject = _isValueTypeFixed ? Activator.CreateInstance(ValueType) : null;
 
                     // The wrapper path runs only when ValueType was given and the created instance
                     // is a DependencyObject; any other result receives the raw branded value.
