@@ -175,7 +175,7 @@ namespace Alrinor.Sprout.Branding
                     else
                     {
 #pragma warning disable S1075 // URIs should not be hardcoded
-                        xmlProductUpdateDetectionUri = new Uri("C:\\SelviZa\\INFRA\\INFINITY\\BRANDING\\BRANDING\\InfinityProductUpdate.xml");
+                        xmlProductUpdateDetectionUri = new Uri("http://www.alrinor-geosystems.com/download/InfinityProductUpdate.xml");
 #pragma warning restore S1075 // URIs should not be hardcoded
                     }
                 }
