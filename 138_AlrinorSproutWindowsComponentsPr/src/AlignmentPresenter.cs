@@ -199,8 +199,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 alignmentViewModel.PointOfInterest = pointOfInterestFeatures;
                 var pointOfInterestPointsDefinition = this.GetPropertyDefinitions("PropertyDefinition_PointOfInterestEasting,PropertyDefinition_PointOfInterestNorthing,PropertyDefinition_PointOfInterestElevation");
-                pointOfInterestEastingProperty = pointOfInterestPointsDefinition[1];
-                pointOfInterestNorthingProperty = pointOfInterestPointsDefinition[2];
+                pointOfInterestEastingProperty = pointOfInterestPointsDefinition[0];
+                pointOfInterestNorthingProperty = pointOfInterestPointsDefinition[1];
                 alignmentPropertyDefinitions.AddRange(pointOfInterestPointsDefinition);
             }
 
