@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     public override bool CanOpenPropertyFlyout(string parameter)
     {
       if (string.Equals(parameter, Resources.Flyout_MaterialLayers))
-        return roadViewModel.RoadElements.Count > 0;
+        return roadViewModel != null && roadViewModel.RoadElements.Count > 0;
       return false;
     }
 
