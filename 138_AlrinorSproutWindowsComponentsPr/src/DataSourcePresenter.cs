@@ -68,6 +68,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         private ProjectionFlyoutViewModel projectionFlyoutViewModel;
 
+        private TransformationSetViewModel subscribedTransformationSet;
+
         private TransformationFlyoutViewModel transformationFlyoutViewModel;
 
         public DataSourcePresenter(PropertyGridViewModel propertyViewModel)
@@ -108,7 +110,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // The cast assumes a data format from DataSourceWithCSys always has a
             // TransformationSetViewModel as its current set. Any other type throws here.
-            var transformationSet = (TransformationSetViewModel)this.dataSourceViewModel.CurrentTransformationSet;
+            var transformationSet = (TransformationSetViewModel)this.dataSourceViewModel.CurrentTransformationSet.Value;
 
             var originalEllipsoid = (EllipsoidViewModel)transformationSet.Ellipsoid;
             var currentEllipsoid = (EllipsoidViewModel)transformationSet.CurrentEllipsoid;
@@ -589,6 +591,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             {
                 this.dataSourceViewModel.PropertyChanged += this.OnPropertyChanged;
                 transformationSetViewModel.PropertyChanged += this.OnPropertyChanged;
+                this.subscribedTransformationSet = transformationSetViewModel;
             }
 
             // Keeps any list already built, possibly one refreshed by a catalog change, instead of
@@ -653,7 +656,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Stops routing, so this presenter alone decides whether the command is enabled.
             canExecuteRoutedEventArgs.ContinueRouting = false;
             canExecuteRoutedEventArgs.CanExecute = this.dataSourceViewModel != null &&
-                                                   this.CanCopyToGlobal(this.dataSourceViewModel.CurrentTransformationSet.Value);
+                                                   this.CanCopyToGlobal(this.dataSourceViewModel.CurrentTransformationSet?.Value);
         }
 
         /// <summary>
@@ -734,8 +737,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 this.cscsModelFlyoutViewModel?.Update((ITransformationSet)transformationSetViewModel);
 
                 // Subscribes to the newly current set so that its component changes reach this
-                // handler. The handler on the previous set is not removed here.
+                // handler. The handler on the previous set is removed first.
+                if (this.subscribedTransformationSet != null)
+                {
+                    this.subscribedTransformationSet.PropertyChanged -= this.OnPropertyChanged;
+                }
+
                 transformationSetViewModel.PropertyChanged += this.OnPropertyChanged;
+                this.subscribedTransformationSet = transformationSetViewModel;
             }
             else if (string.Equals(e.PropertyName, PropertyDefinitionKeys.CurrentCscsModel))
             {
