@@ -153,7 +153,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 					Color selectedStrokeColor = this.featureViewModel.SelectedStrokeColor;
 					// With a resolved source of Value, nothing is written when the current stroke
 					// colour already equals the selection.
-					if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Value || !(strokeColor = this.featureViewModel.Style.StrokeColor).Equals(selectedStrokeColor))
+					if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Value || this.featureViewModel.Style == null || !(strokeColor = this.featureViewModel.Style.StrokeColor).Equals(selectedStrokeColor))
 					{
 						this.EnsureStylePickerCreated(shapeStyle.Default.FeatureStyleSource);
 						// The picker is created before the style, and both exist before any value
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 					{
 						Color shadingColor;
 						Color selectedShadingColor = this.featureViewModel.SelectedShadingColor;
-						if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Value || !(shadingColor = this.featureViewModel.Style.ShadingColor).Equals(selectedShadingColor))
+						if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Value || this.featureViewModel.Style == null || !(shadingColor = this.featureViewModel.Style.ShadingColor).Equals(selectedShadingColor))
 						{
 							this.EnsureStylePickerCreated(shapeStyle.Default.FeatureStyleSource);
 							this.EnsureStyleCreated();
@@ -225,7 +225,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 							this.featureViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Default;
 						}
 					}
-					else if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Value || !this.featureViewModel.Style.StrokeThickness.Equals(this.featureViewModel.SelectedThickness))
+					else if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Value || this.featureViewModel.Style == null || !this.featureViewModel.Style.StrokeThickness.Equals(this.featureViewModel.SelectedThickness))
 					{
 						this.EnsureStylePickerCreated(shapeStyle.Default.FeatureStyleSource);
 						this.EnsureStyleCreated();
