@@ -154,7 +154,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         ILayer currentLayer = currentLayerViewModel?.Layer;
         // The selected layer moves only when it differs from the code's layer, which keeps a
         // matching selection as it is.
-        if (this.featureViewModel.Layers != null && !codeLayer.IsIdentical(currentLayer.Id()))
+        if (this.featureViewModel.Layers != null && (currentLayer == null || !codeLayer.IsIdentical(currentLayer.Id())))
         {
           // When the code's layer is not in the list, the survey layer is selected instead.
           this.featureViewModel.SelectedLayer = this.featureViewModel.Layers.OfType<LayerViewModelProvider.LayerPropertyViewModel>().FirstOrDefault(item => item.Layer.IsIdentical(codeLayer.Id())) ?? this.surveyLayer;
