@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Kept for the attach and settings handlers; when the setup's technical point is not a
             // TechnicalPointViewModel, ordinate visibility and coordinate order are never
             // adjusted.
-            technicalPointViewModel = ((ISetup)forsightApplicationViewModel.TPSInstrumentSetup).TechnicalPoint as TechnicalPointViewModel;
+            technicalPointViewModel = ((ISetup)forsightApplicationViewModel.TPSInstrumentSetup)?.TechnicalPoint as TechnicalPointViewModel;
 
             List<PropertyDefinition> propertyDefinitions = new List<PropertyDefinition>();
 
