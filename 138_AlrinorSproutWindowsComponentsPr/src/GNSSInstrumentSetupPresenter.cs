@@ -272,7 +272,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // rebuilt on the UI thread.
                 Execute.BeginOnUIThread(this.UpdateAvailableAntennas);
             }
-            else if (message.ModifiedEntitiesOfType<GNSSTrack>().Any(t => t.IsIdentical(this.ViewModel?.Interval.Track)))
+            else if (message.ModifiedEntitiesOfType<GNSSTrack>().Any(t => t.IsIdentical(this.ViewModel?.Interval?.Track)))
             {
                 Execute.BeginOnUIThread(this.UpdateAvailableAntennas);
             }
@@ -762,7 +762,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             Func<ITechnicalPoint, bool> excludeMeasurementPoints = null;
             if (measurementPoints != null && measurementPoints.Any())
             {
-                excludeMeasurementPoints = tp => measurementPoints.Contains(tp);
+                excludeMeasurementPoints = tp => !measurementPoints.Contains(tp);
             }
 
             // A point is offered only when it has a position that is WGS84 or can be converted to
