@@ -205,7 +205,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Stops routing so an outer binding for the same command cannot enable it when this
             // presenter says no.
             canExecuteRoutedEventArgs.ContinueRouting = false;
-            canExecuteRoutedEventArgs.CanExecute = geoidModelViewModel != null && IsCreateObjectMode;
+            canExecuteRoutedEventArgs.CanExecute = geoidModelViewModel != null && extendedGeoidModel != null && IsCreateObjectMode;
         }
 
         private void CanSendGeoidToGlobalCatalog(object sender, CanExecuteRoutedEventArgs canExecuteRoutedEventArgs)
