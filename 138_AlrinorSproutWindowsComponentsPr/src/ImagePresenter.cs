@@ -54,6 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         private ImageParameters imageParameters = null;
         private TelerikGrid.PropertyDefinition northingProperty = null;
         private TelerikGrid.PropertyDefinition positionQualityOutputSelector = null;
+        private IHaveQualityDisplayManager subscribedQualityDisplayManager = null;
         private List<TelerikGrid.PropertyDefinition> standardDeviationLocalCartesianProperties = null;
         private List<TelerikGrid.PropertyDefinition> standardDeviationLocalEllipsoidalProperties = null;
         private List<TelerikGrid.PropertyDefinition> standardDeviationLocalGridPropertiesEastingNorthing = null;
@@ -304,8 +305,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         var qdm = haveQualityDisplayManager.QualityDisplayManager;
                         // Either a change of coordinate kind or a change of quality kind re-runs
                         // the same refresh, which shows the grid rows for the chosen combination.
-                        qdm.CoordinateQualityKindChanged += (s, a) => this.UpdatePositionQualityDisplay(haveQualityDisplayManager);
-                        qdm.QualityKindChanged += (s, a) => this.UpdatePositionQualityDisplay(haveQualityDisplayManager);
+                        if (this.subscribedQualityDisplayManager != null)
+                        {
+                            this.subscribedQualityDisplayManager.QualityDisplayManager.CoordinateQualityKindChanged -= this.OnQualityDisplayKindChanged;
+                            this.subscribedQualityDisplayManager.QualityDisplayManager.QualityKindChanged -= this.OnQualityDisplayKindChanged;
+                        }
+
+                        this.subscribedQualityDisplayManager = haveQualityDisplayManager;
+                        qdm.CoordinateQualityKindChanged += this.OnQualityDisplayKindChanged;
+                        qdm.QualityKindChanged += this.OnQualityDisplayKindChanged;
                     }
                 }
             }
@@ -441,6 +449,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // The handler is attached after the wrapper is assigned, so edits to the displayed
             // layer are saved back through LayerSettingsChanged.
             selectedModel.LayerChanged += this.LayerSettingsChanged;
+        }
+
+        private void OnQualityDisplayKindChanged(object sender, EventArgs e)
+        {
+            this.UpdatePositionQualityDisplay(this.subscribedQualityDisplayManager);
         }
 
         private void SendImageToGlobalCatalog(object sender, ExecutedRoutedEventArgs executedRoutedEventArgs)
