@@ -971,7 +971,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // Define the filter by which the proper technical points are picked for observation targets.
             Func<ITechnicalPoint, bool> filter;
             if (excludeMeasurementPoints != null)
-                filter = p => filterDimension(p) && excludeMeasurementPoints(p);
+                filter = p => (filterDimension == null || filterDimension(p)) && excludeMeasurementPoints(p);
             else
                 filter = filterDimension;
 
