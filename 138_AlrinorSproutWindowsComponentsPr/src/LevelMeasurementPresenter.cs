@@ -450,10 +450,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             if (coordinateDisplayManagerHolder != null)
                 this.RefreshOrdinateVisibility(coordinateDisplayManagerHolder, this.coordinateProperties);
             this.UpdateCoordinateOrder(projectSettings);
-            // This does not check for null. It assumes a target point whose position is a
-            // PositionViewModel with a quality display manager.
-            var positionViewModel = this.targetTechnicalPoint.Position as PositionViewModel;
-            this.UpdatePositionQualityDisplay(positionViewModel);
+            // The quality rows are updated only for a target point whose position is a
+            // PositionViewModel with quality and a quality display manager.
+            var positionViewModel = this.targetTechnicalPoint?.Position as PositionViewModel;
+            if (positionViewModel?.Quality != null && positionViewModel.QualityDisplayManager != null)
+                this.UpdatePositionQualityDisplay(positionViewModel);
         }
 
         private bool AreOffsetsModified()
