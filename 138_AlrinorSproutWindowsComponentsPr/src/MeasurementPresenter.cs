@@ -227,14 +227,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 			if (!isReduced)
 			{
-				definitions.AddRange(GetPropertyDefinitions("Correction"));
+				var correctionProperties = GetPropertyDefinitions("Correction");
+				definitions.AddRange(correctionProperties);
 				if (entity is ITPSInstrumentMeasurement)
 				{
 					definitions.AddRange(GetPropertyDefinitions("Instrument"));
 				}
 				definitions.AddRange(GetPropertyDefinitions("Offset"));
-				var correctionProperties = GetPropertyDefinitions("Source");
-				definitions.AddRange(correctionProperties);
+				definitions.AddRange(GetPropertyDefinitions("Source"));
 				var source = new EnhancedFlyout { Title = Resources.FlyoutTitle_SelectionStation };
 				// definitions[4] is a fixed position in the order the groups were added above.
 				// Adding or reordering groups ahead of it changes which row opens the station
@@ -244,7 +244,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 				editAtmosphericPpmFlyoutViewModel = new EditAtmosphericPpmFlyoutViewModel(entity);
 				var property1 = new EnhancedFlyout { Title = Resources.FlyoutTitle_AtmosphericPpm };
-				// correctionProperties[0] and [1] are the first two Source-group definitions. They
+				// correctionProperties[0] and [1] are the first two Correction-group definitions. They
 				// anchor the atmospheric and geometric ppm flyouts, so the order of that group
 				// matters.
 				RegisterPropertyFlyout("Correction.AtmosphericPpm", property1, editAtmosphericPpmFlyoutViewModel, correctionProperties[0]);
