@@ -468,6 +468,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         this.surfaceViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.Library;
                     }
                 }
+                else if ((SelectorValueSource)this.surfaceViewModel.StrokeColorValueSource == SelectorValueSource.ByParentObject)
+                {
+                    if (defaultStyleSource != FeatureStyleSource.Parent)
+                    {
+                        this.EnsureStylePickerCreated(defaultStyleSource);
+                        this.surfaceViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.Parent;
+                    }
+                }
                 else if (defaultStyleSource != FeatureStyleSource.OwnStyle || !this.surfaceViewModel.Style.StrokeColor.Equals(this.surfaceViewModel.SelectedStrokeColor))
                 {
                     this.EnsureStylePickerCreated(defaultStyleSource);
@@ -483,6 +491,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     {
                         this.EnsureStylePickerCreated(defaultStyleSource);
                         this.surfaceViewModel.StylePicker.ShadingColorSource = FeatureStyleSource.Library;
+                    }
+                }
+                else if ((SelectorValueSource)this.surfaceViewModel.ShadingColorValueSource == SelectorValueSource.ByParentObject)
+                {
+                    if (defaultStyleSource != FeatureStyleSource.Parent)
+                    {
+                        this.EnsureStylePickerCreated(defaultStyleSource);
+                        this.surfaceViewModel.StylePicker.ShadingColorSource = FeatureStyleSource.Parent;
                     }
                 }
                 else if (defaultStyleSource != FeatureStyleSource.OwnStyle || !this.surfaceViewModel.Style.ShadingColor.Equals(this.surfaceViewModel.SelectedShadingColor))
@@ -502,6 +518,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         this.surfaceViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Library;
                     }
                 }
+                else if ((SelectorValueSource)this.surfaceViewModel.ThicknessValueSource == SelectorValueSource.ByParentObject)
+                {
+                    if (defaultStyleSource != FeatureStyleSource.Parent)
+                    {
+                        this.EnsureStylePickerCreated(defaultStyleSource);
+                        this.surfaceViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Parent;
+                    }
+                }
                 else if (defaultStyleSource != FeatureStyleSource.OwnStyle || this.surfaceViewModel.Style.GetStrokeThickness7200Dpi() != this.surfaceViewModel.SelectedThickness)
                 {
                     this.EnsureStylePickerCreated(defaultStyleSource);
@@ -517,6 +541,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     {
                         this.EnsureStylePickerCreated(defaultStyleSource);
                         this.surfaceViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.Library;
+                    }
+                }
+                else if ((SelectorValueSource)this.surfaceViewModel.LineStyleValueSource == SelectorValueSource.ByParentObject)
+                {
+                    if (defaultStyleSource != FeatureStyleSource.Parent)
+                    {
+                        this.EnsureStylePickerCreated(defaultStyleSource);
+                        this.surfaceViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.Parent;
                     }
                 }
                 else if (defaultStyleSource != FeatureStyleSource.OwnStyle || this.surfaceViewModel.Style.StrokePattern != this.surfaceViewModel.SelectedLineStyle)
