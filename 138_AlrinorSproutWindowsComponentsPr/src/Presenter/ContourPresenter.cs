@@ -216,8 +216,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 		{
 			base.Uninitialize();
 
-			// containsContours is not cleared, so ApplyModifications can still reach the last
-			// root.
+			// containsContours is cleared as well, so ApplyModifications does nothing until the
+			// definitions are built again.
+			containsContours = null;
 			surfaceViewModel = null;
 			contourViewModel = null;
 			comparisonMapViewModel = null;
