@@ -319,6 +319,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
         this.antennaHeightFlyout.HeightReading = modifiedGNSSInstrumentSetupEntity.AntennaHeight;
         this.antennaHeightFlyout.CarrierOffset = modifiedGNSSInstrumentSetupEntity.AntennaCarrierOffset;
         this.gnssInstrumentSetupEntityViewModel.AntennaHeight = modifiedGNSSInstrumentSetupEntity.AntennaHeight;
+        this.gnssIntervalViewModel.AntennaCarrierOffset = modifiedGNSSInstrumentSetupEntity.AntennaCarrierOffset;
+        this.gnssIntervalViewModel.AntennaHeight = modifiedGNSSInstrumentSetupEntity.AntennaHeight;
         this.gnssInstrumentSetupEntityViewModel.Refresh();
         this.gnssIntervalViewModel.Refresh();
         return;
@@ -788,7 +790,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
       // The apply-to-track option is offered only when the track holds another interval of the
       // same occupation kind, for example two static intervals.
       bool isDifferentTrack = this.DocumentContext.QueryCache.GNSSTrackToGNSSIntervals[this.gnssIntervalViewModel.Track].Count(t => t.OccupationKind == this.gnssIntervalViewModel.OccupationKind) > 1;
-      this.antennaHeightFlyout.ShowApplyToTrack = isDifferentTrack;
+      if (this.antennaHeightFlyout != null)
+      {
+        this.antennaHeightFlyout.ShowApplyToTrack = isDifferentTrack;
+      }
     }
 
     private void SetOrdinateReadOnlyFlags()
