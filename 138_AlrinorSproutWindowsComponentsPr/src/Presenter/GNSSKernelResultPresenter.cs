@@ -280,7 +280,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
             // The handler is removed before the definition fields are cleared, so no later
             // property change can reach the update methods through this instance.
-            gnssKernelResultViewModel.PropertyChanged -= OnPropertyChanged;
+            if (gnssKernelResultViewModel != null)
+                gnssKernelResultViewModel.PropertyChanged -= OnPropertyChanged;
 
             // Clearing the fields drops the references to the row definitions after detach. A
             // later GetPropertyDefinitions call creates them again.
