@@ -33,10 +33,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
             this.UnregisterQualityDisplayManagerEvents();
 
             var o = this.technicalPointViewModel.Configuration.SelectedLocalCrs?.Value;
-            // The selected value can be null or of another type; then nothing is converted, but
-            // the quality handlers were already detached above and are not attached again.
+            // The selected value can be null or of another type; then nothing is converted, and
+            // the quality handlers detached above are attached again.
             if (!(o is CoordinateDisplayManager.LocalPositionDisplayKind))
             {
+                this.RegisterQualityDisplayManagerEvents();
                 return;
             }
 
