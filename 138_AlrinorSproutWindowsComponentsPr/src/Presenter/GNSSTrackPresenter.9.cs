@@ -105,11 +105,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
                 return new ExtendedPosition(tp, DocumentContext.Perspective).IsConvertibleToWGS84;
             }
 
-            // Keeps only points whose stored position is WGS84, so points that are merely
-            // convertible, though accepted by Filter, are dropped here.
+            // Keeps points whose position is WGS84 or convertible to WGS84, matching Filter.
             bool ExcludeMeasurementPoints(ITechnicalPoint tp)
             {
-                return tp.Position?.IsWGS84() == true;
+                return Filter(tp);
             }
 
             var result = queryCache.TechnicalPointToGNSSInstrumentSetup.Keys
