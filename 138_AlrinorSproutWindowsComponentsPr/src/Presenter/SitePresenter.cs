@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
         protected override void OnPresenterAttached()
         {
-            base.OnPresenterDetached();
+            base.OnPresenterAttached();
 
             RefreshWGS84PositionOutput();
         }
