@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         /// </summary>
         public static readonly DependencyProperty VisibilityProperty =
             DependencyProperty.RegisterAttached(
-                "VisibilityProperty",
+                "Visibility",
                 typeof(PropertyVisibility),
                 typeof(PresenterProperties),
                 new PropertyMetadata(PropertyVisibility.Always));
