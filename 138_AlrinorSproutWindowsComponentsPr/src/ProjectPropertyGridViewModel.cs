@@ -249,6 +249,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // With activeProject null, CanCreateObjects and CanCopyFeatureToLibrary return false,
             // so the commands refreshed next become disabled.
             activeProject = null;
+            reflectorlessReflector = null;
             RefreshCommands();
             IsCreateObjectMode = false;
             IsConvertObjectMode = false;
@@ -789,7 +790,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                                                     DataSource = DataSource.UserEntered
                                                 };
 
-            // The reflectorless reflector is looked up once and reused. A reflector from the
+            // The reflectorless reflector is looked up once per project and reused. A reflector from the
             // project that matches Reflectorless is preferred, so the new target shares it rather
             // than adding a duplicate.
             if (reflectorlessReflector == null)
