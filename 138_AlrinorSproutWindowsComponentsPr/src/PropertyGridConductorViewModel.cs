@@ -43,8 +43,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             this.propertyGridViewModel = propertyGridViewModel;
             Items.Add(propertyGridViewModel);
 
-            // Unsubscribed in OnDeactivate; the handler keeps this view model reachable from the
-            // selection manager until then.
+            // Unsubscribed when OnDeactivate closes the panel; the handler keeps this view model
+            // reachable from the selection manager until then.
             this.selectionManager.SelectionChanged += OnSelectionChanged;
 
             DisplayImageKey = "PropertiesCombo:Properties";
@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         protected override void OnDeactivate(bool close)
         {
-            selectionManager.SelectionChanged -= OnSelectionChanged;
+            if (close) selectionManager.SelectionChanged -= OnSelectionChanged;
 
             base.OnDeactivate(close);
         }
