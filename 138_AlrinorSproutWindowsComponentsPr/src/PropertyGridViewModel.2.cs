@@ -158,13 +158,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
         internal static DataTemplate GetTextBoxTemplate(string binding, bool isReadOnly)
         {
-            return TextBoxDataTemplate.GetOrAdd(binding,
-                b =>
+            return TextBoxDataTemplate.GetOrAdd((isReadOnly ? "ro|" : "rw|") + binding,
+                _ =>
                 {
-                    // The template is cached by binding path only, so whichever isReadOnly value
-                    // is passed first for a path decides UpdateSourceTrigger for every later
-                    // caller with that path. Read-only fields use Explicit so typed text is never
-                    // pushed to the source without an explicit update call.
+                    string b = binding;
+
+                    // The template is cached by binding path and read-only flag, so each
+                    // combination gets its own UpdateSourceTrigger. Read-only fields use Explicit
+                    // so typed text is never pushed to the source without an explicit update call.
                     string xaml =
                         $@"<DataTemplate xmlns=""http://schemas.microsoft.com/winfx/2006/xaml/presentation"">
                                 <TextBox Tag=""{{property}}"" Text=""{{Binding {b}, ValidatesOnExceptions=True, Converter={{StaticResource PropertyGridItemDisplayConverter}}, Mode=TwoWay, Delay=400, UpdateSourceTrigger={(isReadOnly ? "Explicit" : "PropertyChanged")}}}"" 
