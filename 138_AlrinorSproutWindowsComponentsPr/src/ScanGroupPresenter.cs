@@ -619,7 +619,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 {
                     case PointCloudColorMode.Intensity:
                         if (!currentColorRamp.SequenceEqual(
-                                    ScanPresenter.GetColorRamp(pointCloud.ColorSchema.IntensityColorRamp)))
+                                    GetScanColorRamp(pointCloud.ColorSchema.IntensityColorRamp)))
                         {
                             return true;
                         }
@@ -627,7 +627,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                         break;
                     case PointCloudColorMode.Snr:
                         if (!currentColorRamp.SequenceEqual(
-                            ScanPresenter.GetColorRamp(pointCloud.ColorSchema.SnrColorRamp)))
+                            GetScanColorRamp(pointCloud.ColorSchema.SnrColorRamp)))
                         {
                             return true;
                         }
@@ -637,6 +637,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             }
 
             return false;
+        }
+
+        private static ColorRamp GetScanColorRamp(List<PointCloudColorRampPosition> colorRampPositions)
+        {
+            return colorRampPositions != null && colorRampPositions.Count != 0
+                ? ScanPresenter.GetColorRamp(colorRampPositions)
+                : ColorRamps.MultiHue;
         }
 
         /// <summary>
