@@ -1096,7 +1096,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                 this.CancelLayerUpdate();
 
-                this.ClearRemotePoint();
+                if (this.EntityViewModel != null)
+                {
+                    this.ClearRemotePoint();
+                }
                 
                 this.EntityViewModel = default;
 
