@@ -62,12 +62,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             var observation = stereoPairViewModel.CurrentObservation as ImageObservationViewModel;
             // The current observation is moved in place only when it belongs to the same tile and
-            // the same panorama; the panorama check needs both sides non-null, so picks without a
-            // panorama always take the replacement branch.
+            // the same panorama; two picks without a panorama count as the same panorama.
             if (observation != null && observation.Image != null
                 && observation.Image.Name == message.Tile.Name
-                && observation.Panorama != null && message.Panorama != null
-                && observation.Panorama.Name == ((IPanorama)message.Panorama).Name)
+                && (observation.Panorama == null
+                    ? message.Panorama == null
+                    : message.Panorama != null && observation.Panorama.Name == ((IPanorama)message.Panorama).Name))
             {
                 observation.PositionX = message.X;
                 observation.PositionY = message.Y;
