@@ -81,11 +81,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
 						if (unusableImageObservations != null)
 						{
-							foreach (IImageObservation imageObservation in unusableImageObservations)
+							Execute.OnUIThread(() =>
 							{
-								IImageObservation imageObservationViewModel = this.stereoPairViewModel.TryBoxAdditional<IImageObservation>(imageObservation);
-								this.stereoPairViewModel.ImageObservations.Add(imageObservationViewModel);
-							}
+								foreach (IImageObservation imageObservation in unusableImageObservations)
+								{
+									IImageObservation imageObservationViewModel = this.stereoPairViewModel.TryBoxAdditional<IImageObservation>(imageObservation);
+									this.stereoPairViewModel.ImageObservations.Add(imageObservationViewModel);
+								}
+							});
 						}
 
 						Logger.Info(string.Format("Remote point intersection result: {0}", result));
