@@ -118,7 +118,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // Count is read only after the appender block has ended, so it reflects the rebuilt
             // list. Wgs84 is always present, so the count ranges from one to five.
-            if (qualityDisplayManager.CoordinateQualityDisplayKinds.Count != 1)
+            if (qualityDisplayManager.CoordinateQualityDisplayKinds.Count == 1)
             {
                 SetReadOnlyFlag(this.positionQualityOutputSelector, true);
             }
