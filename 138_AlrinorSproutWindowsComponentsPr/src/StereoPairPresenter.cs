@@ -104,7 +104,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     Enumerable.FirstOrDefault(this.DocumentContext.QueryCache.AbstractPoints, delegate (
                         AbstractPoint ap)
                             {
-                                return object.Equals(ap.PointId, abstractPointViewModel.PointId);
+                                return object.Equals(ap.PointId, abstractPointViewModel.PointId) &&
+                                    !object.ReferenceEquals(ap, abstractPointViewModel.OriginalObject);
                                     });
 
                 // The edit is moved to another point when creating a new object, when the ID
