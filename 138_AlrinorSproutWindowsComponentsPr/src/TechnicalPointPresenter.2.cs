@@ -50,6 +50,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       // A null presenter item or selection skips the read-only evaluation below, so isReadOnlyMode
       // and isGroupSelection keep whatever values they held from an earlier call.
       var selectedItem = this.PresentedItem?.SelectionItem;
+      this.timeSeriesPositionDifferenceEastingProperty = null;
+      this.timeSeriesPositionDifferenceNorthingProperty = null;
+      this.timeSeriesPositionDifferenceHeightProperty = null;
       if (this.technicalPointViewModel != null
           && selectedItem != null)
       {
@@ -70,8 +73,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             this.technicalPointViewModel.IsEnabled = !tspSelectionExtension.IsReadOnlyMode;
             this.isReadOnlyMode = tspSelectionExtension.IsReadOnlyMode;
             // The time-series difference definitions are only assigned in this branch. Other
-            // selections leave the fields unchanged, and the AddIfNotNull calls further down
-            // append whatever they hold.
+            // selections leave the fields null, so the AddIfNotNull calls further down
+            // skip them.
             this.timeSeriesPositionDifferenceEastingProperty = this.GetPropertyDefinition("TimeSeriesPositionDifference.DeltaEasting");
             this.timeSeriesPositionDifferenceNorthingProperty = this.GetPropertyDefinition("TimeSeriesPositionDifference.DeltaNorthing");
             this.timeSeriesPositionDifferenceHeightProperty = this.GetPropertyDefinition("TimeSeriesPositionDifference.DeltaHeight");
@@ -159,7 +162,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
       }
 
       // GNSS measurement info
-      DataPropertyDefinition satelliteSystemsProperty = definitions.FirstOrDefault(item => item.Name == "StakeoutStatus");
+      DataPropertyDefinition satelliteSystemsProperty = definitions.FirstOrDefault(item => item.Name == "GNSSPppMeasurementInfo.SatelliteSystems");
 
       // Both conditions must hold: the selection extension has to implement
       // IGNSSPppMeasurementInfo, and the view model has to expose non-null PPP info. Otherwise the
