@@ -201,7 +201,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer {
                     // and no road parameter is applied to it. Without a DTM name the label stays
                     // as the result name.
                     if (result != null && result.UseDTMHeight) {
-                        if (!string.IsNullOrWhiteSpace(result.DtmName)) p.FeatureId = string.Concat(p.FeatureId, "-", Resources.Dtm, " ", result.Name);
+                        if (!string.IsNullOrWhiteSpace(result.DtmName)) p.FeatureId = string.Concat(p.FeatureId, "-", Resources.Dtm, " ", result.DtmName);
                         return;
                     }
 
