@@ -204,6 +204,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         /// </summary>
         public override void Update()
         {
+            this._modelChangeLock?.Dispose();
             this._modelChangeLock = this.LockModelChanging();
             if (Model != null)
             {
@@ -271,7 +272,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 var tpRefFeature = (TechnicalPointReferenceFeature)GetReferenceTechnicalPoint(technicalPoint);
                 // Waits synchronously on the background operation. The result is null when the
                 // operation returns some other type.
-                var v = CalculateTechnicalPointReference(tpRefFeature).Result;
+                var v = Task.Run(() => CalculateTechnicalPointReference(tpRefFeature)).Result;
                 return new DataProviderTranslator(Sprout.ApplicationConfiguration.EntityModelFactory).Translate(technicalPoint, v.FeatureId, MetadataModificationOptions.MetadataModified | MetadataModificationOptions.NeedsRecalculation);
             }
 
@@ -332,8 +333,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     {
                         bimFeature.BimGuid = Reference.EntityKey;
                         // The transaction scope comes from the most recent undo operation.
-                        // Enumerable.Last throws when the manager holds no operations.
-                        bimFeature.TransactionScope = UndoRedoManager.Operations.Last().TransactionScope.Id;
+                        // With no operations, the existing scope is kept.
+                        bimFeature.TransactionScope = UndoRedoManager.Operations.LastOrDefault()?.TransactionScope.Id ?? bimFeature.TransactionScope;
                     }
                 }
 
@@ -342,7 +343,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     if (feature is AreaFeature areaFeature)
                     {
                         areaFeature.AreaId = Reference.EntityKey;
-                        areaFeature.TransactionScope = UndoRedoManager.Operations.Last().TransactionScope.Id;
+                        areaFeature.TransactionScope = UndoRedoManager.Operations.LastOrDefault()?.TransactionScope.Id ?? areaFeature.TransactionScope;
                     }
                 }
 
@@ -351,7 +352,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     if (feature is LineFeature lineFeature)
                     {
                         lineFeature.LineId = Reference.EntityKey;
-                        lineFeature.TransactionScope = UndoRedoManager.Operations.Last().TransactionScope.Id;
+                        lineFeature.TransactionScope = UndoRedoManager.Operations.LastOrDefault()?.TransactionScope.Id ?? lineFeature.TransactionScope;
                     }
                 }
 
