@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 #if OTHER_DOMAIN_VERSION
                         return DocumentContext.QueryCache.Scans.ToList()
                             .Where(scan => scan.FrustumMatches(selectedFrustum.Frustum))
-                            .Where(scan => scan.FrustumNonMatches(selectedFrustum.Frustum))
+                            .Where(scan => !scan.FrustumNonMatches(selectedFrustum.Frustum))
                             .Select(scan => new ComparisonMapReference
                             {
                                 EntityKey = scan.Id,
@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 #endif
                     }
                     // Scans are snapshotted with ToList, then filtered lazily. A scan must pass
-                    // both the FrustumMatches and the FrustumNonMatches test to be kept.
+                    // the FrustumMatches test and fail the FrustumNonMatches test to be kept.
                     break;
 
                 case ComparisonMapReferenceKind.ScanGroup:
