@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 if (item.Reference != null && (typeof(Alrinor.Sprout.Dom.TechnicalPoint).IsAssignableFrom(item.Reference.GetType())))
                 {
 #if OTHER_DOMAIN_VERSION
-                    point = this.DocumentContext.QueryCache.TechnicalPoints.Find((string)item.Reference);
+                    point = (Alrinor.Sprout.Geometry.Contracts.IPoint3)item.Reference;
 #endif
                 }
                 else
@@ -205,11 +205,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             DeactivatePickPointHandler();
 #if OTHER_DOMAIN_VERSION
-            DocumentContext.ShapeManager.ClearTemporaryShapes();
+            DocumentContext?.ShapeManager.ClearTemporaryShapes();
 #endif
             ShapeManager activeShapeMgr = ProjectDisplayManager.ShapeManager;
 #if OTHER_DOMAIN_VERSION
-            PerspectiveWorkspaceComponent workspace = DocumentContext.GetWorkspace<PerspectiveWorkspaceComponent>();
+            PerspectiveWorkspaceComponent workspace = DocumentContext?.GetWorkspace<PerspectiveWorkspaceComponent>();
 #endif
 #if OTHER_DOMAIN_VERSION
             if (workspace != null)
