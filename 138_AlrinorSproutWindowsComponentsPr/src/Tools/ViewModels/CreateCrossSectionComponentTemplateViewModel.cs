@@ -158,14 +158,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             {
                 base.Create();
 
-                // Both the tool's own rules and the boxed component's rules must pass; the
-                // component view model is dereferenced here without a null check, so Create is
-                // only valid after Initialize has built one.
+                // Both the tool's own rules and the boxed component's rules must pass; without a
+                // component view model only the tool's own rules are checked.
                 this.HasErrors = this.ValidationContext.HasAnyErrors
-                    || this.crossSectionComponentTemplateViewModel.BoxingContext.ValidationContext.HasAnyErrors;
+                    || this.crossSectionComponentTemplateViewModel?.BoxingContext.ValidationContext.HasAnyErrors == true;
 
-                // A missing template view model stops creation silently without setting HasErrors.
-                if (this.HasErrors || this.crossSectionTemplateViewModel == null)
+                // A missing template or component view model stops creation silently without setting HasErrors.
+                if (this.HasErrors || this.crossSectionTemplateViewModel == null || this.crossSectionComponentTemplateViewModel == null)
                 {
                     return;
                 }
@@ -188,10 +187,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                     {
                         var cross = (CrossSectionTemplate)op.Context.Entity;
                         // Count is read after the history has applied the modification, so the new
-                        // component is already in the list and the index equals the last position
-                        // plus one only if nothing was appended; the selection resolves the
-                        // component at this index lazily through the object reference.
-                        var insertIndex = cross.Components.Count;
+                        // component is already in the list as its last item; the selection resolves
+                        // the component at this index lazily through the object reference.
+                        var insertIndex = cross.Components.Count - 1;
                         var documentContext = this.DocumentContext;
                         if (documentContext == null)
                         {
