@@ -781,7 +781,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
         {
             var road = (Alrinor.Sprout.Dom.Infrastructure.Road.Road)op.Context.Entity;
 
-            int i = road.RoadElements.Count;
+            int i = road.RoadElements.Count - 1;
 
             DocumentContext?.SelectionManager.Select(this, new SelectedItem(ObjectReference.Create<Alrinor.Sprout.Dom.Infrastructure.Road.Road, IRoadElement>(road, r => r.RoadElements[i])));
         }
