@@ -163,9 +163,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 DockPaneKeys.CreateObjectPaneKey,
                 true,
                 true);
-            // The second notification repeats the first with the same property name.
+            // The command guards depend on the active form, so they are notified with it.
             this.NotifyOfPropertyChange("ActiveItem");
-            this.NotifyOfPropertyChange("ActiveItem");
+            this.NotifyOfPropertyChange("CanCreate");
+            this.NotifyOfPropertyChange("CanCancel");
         }
 
         protected override void OnActivate()
