@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             }
             set
             {
-                if (this.SelectedExtendedPosition != null)
+                if (this.SelectedExtendedPosition?.Quality != null)
                 {
                     // Mirrors the getter: the second value writes to X unless the order is YX, so
                     // reading and writing always hit the same component.
