@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
         private void LoadCursor()
         {
-            var dictionary = new SharedResourceDictionary {Source = new Uri("ResourceDictionaries/SharedResources.xaml")};
+            var dictionary = new SharedResourceDictionary {Source = new Uri("ResourceDictionaries/SharedResources.xaml", UriKind.Relative)};
             // The creation cursor is read from the shared resource dictionary through the Cursor
             // of the keyed element.
 #if OTHER_DOMAIN_VERSION
@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
                 // attribute values no longer apply, so it is dropped.
 #if OTHER_DOMAIN_VERSION
                 if (this.defaultCodeInstanceViewModel != null &&
-                    this.defaultCodeInfoViewModel.Name != this.defaultCodeInstanceViewModel.CodeName)
+                    this.defaultCodeInfoViewModel?.Name != this.defaultCodeInstanceViewModel.CodeName)
                 {
                     this.defaultCodeInstanceViewModel = null;
                 }
