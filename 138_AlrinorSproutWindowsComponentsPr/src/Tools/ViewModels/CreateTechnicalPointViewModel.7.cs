@@ -374,8 +374,9 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
             if (technicalPointViewModel.Position.Quality != null)
             {
-                PropertyChangedEventHandler extendedQuality_PropertyChanged = (sender, args) => OnCoordinateQualityPropertyChanged(sender, args, (ExtendedQuality)extendedTechnicalPoint.Position.Quality);
-                ((QualityViewModel)technicalPointViewModel.Position.Quality).PropertyChanged -= extendedQuality_PropertyChanged;
+#if OTHER_DOMAIN_VERSION
+                ((QualityViewModel)technicalPointViewModel.Position.Quality).PropertyChanged -= OnQualityViewModelPropertyChanged;
+#endif
             }
         }
     }
