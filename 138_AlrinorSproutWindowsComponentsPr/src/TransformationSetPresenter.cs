@@ -376,7 +376,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // the underlying entities are compared.
             if (ellipsoid != null || !Equals(currentEllipsoid, transformationSetViewModel.EmptyEllipsoid))
             {
-                var ellipsoidEntity = currentEllipsoid.BoxedObject as Ellipsoid;
+                var ellipsoidEntity = currentEllipsoid?.BoxedObject as Ellipsoid;
                 if (!Equals(ellipsoid, ellipsoidEntity))
                 {
                     return true;
@@ -392,7 +392,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             if (projection != null || !Equals(currentProjection, transformationSetViewModel.EmptyProjection))
             {
-                var projectionEntity = currentProjection.BoxedObject as Projection;
+                var projectionEntity = currentProjection?.BoxedObject as Projection;
                 if (!Equals(projection, projectionEntity))
                 {
                     return true;
@@ -408,7 +408,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             if (geoidModel != null || !Equals(currentGeoidModel, transformationSetViewModel.EmptyGeoidModel))
             {
-                var geoidModelEntity = currentGeoidModel.BoxedObject as GeoidModel;
+                var geoidModelEntity = currentGeoidModel?.BoxedObject as GeoidModel;
                 if (!Equals(geoidModel, geoidModelEntity))
                 {
                     return true;
@@ -424,7 +424,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             if (cscsModel != null || !Equals(currentCscsModel, transformationSetViewModel.EmptyCscsModel))
             {
-                var cscsModelEntity = currentCscsModel.BoxedObject as CscsModel;
+                var cscsModelEntity = currentCscsModel?.BoxedObject as CscsModel;
                 if (!Equals(cscsModel, cscsModelEntity))
                 {
                     return true;
