@@ -176,7 +176,7 @@ namespace Alrinor.Sprout.Core.Modularity
         /// <returns>The <see cref="bool"/>.</returns>
         private bool IsRemoteCompatible(ExportDefinition e)
         {
-            return e.IsRemoteCapable() && e.HasRemoteOrigin() == false && e.Metadata.ContainsKey("RemoteOrigin");
+            return e.IsRemoteCapable() && e.HasRemoteOrigin() == false;
         }
 
         /// <summary>
