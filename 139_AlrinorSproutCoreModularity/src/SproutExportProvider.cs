@@ -208,7 +208,7 @@ namespace Alrinor.Sprout.Core.Modularity
                 // The accessor is get_X or set_X, so dropping 4 characters gives the property name
                 // whose attributes hold the filters.
                 var item = prop.Name.Substring(4); //Strips set_ or get_ from the property name
-                infoProvider = prop.DeclaringType.GetProperty(item);
+                infoProvider = prop.DeclaringType.GetProperty(item, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             }
             else
             {
