@@ -620,10 +620,10 @@ namespace EVRILIX.UAV.RawDataReader
             {
                 // The output file name is the input name with its extension replaced by ".txt". It
                 // goes into outputFolder when that is set, and next to the input file otherwise.
-                return Path.Combine(this.outputFolder, inFile.Name.Replace(inFile.Extension, ".txt"));
+                return Path.Combine(this.outputFolder, Path.ChangeExtension(inFile.Name, ".txt"));
             }
 
-            return inFile.FullName.Replace(inFile.Extension, ".txt");
+            return Path.ChangeExtension(inFile.FullName, ".txt");
         }
 
         /// <summary>
