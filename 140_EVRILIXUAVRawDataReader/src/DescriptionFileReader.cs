@@ -19,7 +19,10 @@ namespace EVRILIX.UAV.RawDataReader
                 {
                     int size = Marshal.SizeOf(typeof(T));
                     // read buffer and settle pinned buffer
-                    GCHandle handle = GCHandle.Alloc(binaryReader.ReadBytes(size),GCHandleType.Pinned);
+                    byte[] buffer = binaryReader.ReadBytes(size);
+                    if (buffer.Length < size)
+                        throw new EndOfStreamException("Description file is shorter than the expected structure size.");
+                    GCHandle handle = GCHandle.Alloc(buffer,GCHandleType.Pinned);
 
                     //construct structure through interop
                     structure = (T)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(T));
