@@ -159,6 +159,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
           {
             return false;
           }
+          containsIndexedFaces = surface.Shape as IContainsIndexedFaces;
         }
         // When no CRS is set, the datum defaults to WGS 84.
         Tiff.SaveAsDEM(
