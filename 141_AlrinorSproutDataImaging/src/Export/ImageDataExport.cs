@@ -179,9 +179,8 @@ namespace Alrinor.Sprout.Data.Imaging.Export
         throw new ArgumentNullException("folder");
       }
 
-      // The export options argument is checked for null but is not passed on; null goes in its
-      // place.
-      ImageExport.ExportImage(perspective, null, image, folder, overrideFile);
+      // The export options argument is checked for null and passed on to the exporter.
+      ImageExport.ExportImage(perspective, exportOptions as ImageExportOptions, image, folder, overrideFile);
     }
 
     public ExportResult ExportCatalog(string fileName, string folder, DataContext context)
