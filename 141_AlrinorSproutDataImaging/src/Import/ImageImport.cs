@@ -109,6 +109,7 @@ namespace Alrinor.Sprout.Data.Imaging.Import
                             ? new Image { DataSource = dataSource ?? CreateDataSource(imageFilePair), Name = Path.GetFileNameWithoutExtension(imageFilePair.FullFilePath) }
                             : new GeoreferencedImage { DataSource = dataSource ?? CreateDataSource(imageFilePair), Transformation = imageTransformation, Name = Path.GetFileNameWithoutExtension(imageFilePair.FullFilePath) };
                         string compressedFileName = null;
+                        string originalFilePath = imageFilePair.FullFilePath;
                         // Non-external stores reference the original file and prefer its UNC name
                         // when one can be resolved. Only external storage copies the data, so only
                         // that path compresses large files.
@@ -159,10 +160,10 @@ namespace Alrinor.Sprout.Data.Imaging.Import
                             // write times is used. For georeferenced images this is overwritten by
                             // the world file's date, or by MinValue when no world file exists at
                             // the derived path.
-                            image.DateTime = GetDateTime(imageFilePair.FullFilePath);
+                            image.DateTime = GetDateTime(originalFilePath);
                             if (image is GeoreferencedImage)
                             {
-                                image.DateTime = GetDateTime(GetWorldFilePath(imageFilePair.FullFilePath));
+                                image.DateTime = GetDateTime(GetWorldFilePath(originalFilePath));
                             }
                         }
 
