@@ -192,9 +192,8 @@ namespace Alrinor.Sprout.Data.Imaging.Import
             var worldFile = File.Exists(world)
                                     ? new ImageFilePair(new FileInfo(imageFile), new FileInfo(world))
                                     : new ImageFilePair(new FileInfo(imageFile));
-            // The private Import already writes an audit entry on success, so a successful single
-            // import is logged twice here.
-            var result = Import(context, worldFile);
+            // The audit entry for a successful single import is written once, here.
+            var result = new ImageImport(context).Import(worldFile);
 
             if (result.HasDataImported)
             {
@@ -253,9 +252,8 @@ namespace Alrinor.Sprout.Data.Imaging.Import
             }
 
             var inputFiles = files.ToList();
-            // ToHashSet with no comparer is case-sensitive, unlike the lookup inside
-            // FilterDependencyFiles, so only exact spellings are removed.
-            var dependencyFiles = this.FilterDependencyFiles(inputFiles).ToHashSet();
+            // Case-insensitive, like the lookup inside FilterDependencyFiles.
+            var dependencyFiles = this.FilterDependencyFiles(inputFiles).ToHashSet(StringComparer.InvariantCultureIgnoreCase);
             return inputFiles.Where(inputFile => !dependencyFiles.Contains(inputFile)).ToList();
         }
 
@@ -316,8 +314,8 @@ namespace Alrinor.Sprout.Data.Imaging.Import
         private void GetImageFileInformation( string fullPath, out string format, out string imageFile, out string worldFile )
         {
             // Throws on a null path, since GetExtension returns null and ToLower is then called on
-            // it. The culture-sensitive ToLower is enough here because the cases are ASCII.
-            var extension = Path.GetExtension(fullPath).ToLower();
+            // it. ToLowerInvariant keeps the match independent of the current culture.
+            var extension = Path.GetExtension(fullPath).ToLowerInvariant();
 
             switch (extension)
             {
