@@ -167,6 +167,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
       WTestDy = double.NaN;
       WTestDz = double.NaN;
       WTestAntennaHeight = double.NaN;
+      TTest = double.NaN;
       AdjustedDx = double.NaN;
       AdjustedDy = double.NaN;
       AdjustedDz = double.NaN;
