@@ -279,6 +279,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
             adjustedMeasurementResult = (IAdjustedMeasurementResult)tpsMeasurement.AdjustedResult;
             if (adjustedMeasurementResult == null)
             {
+                filterName = new FastLazy<string>(() => $"{Name}{TargetPointName}");
                 return;
             }
 
@@ -433,8 +434,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 AdjustedTrigonometricHeightDifference = tpsMeasurement.SlopeDistance * System.Math.Cos(tpsMeasurement.VerticalAngle) + tpsMeasurement.InstrumentHeight() - tpsMeasurement.ReflectorHeight() - residualTrigonometricHeightDifference;
             }
 
-            // The filter name is created only at the end of Update. If either early return is
-            // taken, it keeps no value from this method.
+            // The filter name is created here, or just before the return for a missing adjusted
+            // result. If the null-measurement return is taken, it keeps no value from this method.
             filterName = new FastLazy<string>(() => $"{Name}{TargetPointName}");
         }
     }
