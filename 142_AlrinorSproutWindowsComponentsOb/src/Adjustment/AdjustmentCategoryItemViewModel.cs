@@ -11,13 +11,13 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
         private bool? isUsed;
         internal AdjustmentCategoryItemViewModel(string name, string imageKey)
         {
-            // This writes to the application-wide resource dictionary. Add throws if the key
-            // already exists, so creating a second instance fails on "NameKey".
+            // This writes to the application-wide resource dictionary. The indexer replaces
+            // any value already stored under "NameKey" or "ImageKey".
             var res = Application.Current.Resources;
 
             // The name is a resource key, and its looked-up value is stored, not the name itself.
-            res.Add("NameKey", res[name]);
-            res.Add("ImageKey", imageKey);
+            res["NameKey"] = res[name];
+            res["ImageKey"] = imageKey;
         }
         public int CustomCount
         {
