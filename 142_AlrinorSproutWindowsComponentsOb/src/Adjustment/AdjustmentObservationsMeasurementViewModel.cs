@@ -67,6 +67,11 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
         public string TargetPoint { get; }
 
         /// <summary>
+        /// Gets TargetPoint sorted
+        /// </summary>
+        public string TargetPointSorted { get; }
+
+        /// <summary>
         /// Gets or sets a value indicating whether the TPS measurement is used
         /// </summary>
         public bool UseTPSMeasurement { get; set; } = true;
