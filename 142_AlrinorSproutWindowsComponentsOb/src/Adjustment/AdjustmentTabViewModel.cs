@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                      () =>
                      {
                          // Jump to Adjustment Results control view
-                         this.NetworkAdjustmentResultsGrid.CurrentPath = nodeToSelect.CompleteNavigationPath;
+                         containerToSelect.CurrentPath = nodeToSelect.CompleteNavigationPath;
                          // Selects the grid within this tab by its position in Items; if the
                          // container is absent IndexOf yields -1.
                          this.SelectedIndex = this.Items.IndexOf(containerToSelect);
