@@ -313,7 +313,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
         {
             var loopsResults = context.QueryCache.LoopsResults;
 
-            lock (this.networkAdjustmentRootSync)
+            lock (this.loopsRootSync)
             {
                 using (var nodes = new NodeViewModelListAppender(this.loopsResultNode.Children))
                 {
