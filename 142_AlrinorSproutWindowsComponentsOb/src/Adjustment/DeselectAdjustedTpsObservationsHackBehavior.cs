@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
             // enumerating SelectedItems would change that collection mid-loop.
             foreach (var item in deselectList)
             {
-                this.AssociatedObject.Items.Remove(item);
+                this.AssociatedObject.SelectedItems.Remove(item);
             }
 
             // Subscription happens on Loaded rather than OnAttached so it pairs with the
