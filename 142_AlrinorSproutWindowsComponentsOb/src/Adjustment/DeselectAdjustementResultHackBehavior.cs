@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
 
             foreach (var item in items)
             {
-                AssociatedObject.Items.Remove(item);
+                AssociatedObject.SelectedItems.Remove(item);
             }
 
             // Subscribed on Loaded and removed on Unloaded so each load/unload pair stays
