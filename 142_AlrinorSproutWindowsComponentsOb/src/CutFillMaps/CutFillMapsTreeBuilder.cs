@@ -31,9 +31,9 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.CutFillMaps
 		/// </summary>
 		internal override bool HasChanges(ModelChangedEventArgs model)
 		{
-			// The cast assumes every event reaching this builder is a PersistenceCatalogEventArgs;
-			// any other type throws an InvalidCastException.
-			if (((Alrinor.Sprout.Interactivity.PersistenceCatalogEventArgs)model).ModifiedSettings != null && ((Alrinor.Sprout.Interactivity.PersistenceCatalogEventArgs)model).ModifiedSettings.TryGetValue("ProjectSettings", out var value))
+			// Only a PersistenceCatalogEventArgs carries modified settings; any other event type
+			// falls through to the base class rule.
+			if (model is Alrinor.Sprout.Interactivity.PersistenceCatalogEventArgs catalogArgs && catalogArgs.ModifiedSettings != null && catalogArgs.ModifiedSettings.TryGetValue("ProjectSettings", out var value))
 			{
 				if (value.Any((DomainObjectDifference d) => d.NewInstance is Alrinor.Sprout.Dom.Persistence.Settings.ProjectSettings && d.ModifiedProperty.Property.Name == "DatumTransformation"))
 				{
