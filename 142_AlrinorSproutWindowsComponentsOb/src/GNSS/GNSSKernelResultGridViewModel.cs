@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
             }
         }
 
-        public ExtendedGNSSKernelResult ExtendedGNSSKernelResult => this.extendedGNSSKernelResult.Value;
+        public ExtendedGNSSKernelResult ExtendedGNSSKernelResult => this.extendedGNSSKernelResult?.Value;
 
         public double FixedEpochs
         {
