@@ -315,6 +315,15 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 						this.NotifyOfPropertyChange(nameof(this.AdvancedGNSSProcessingResultNodeViewModel));
 						this.NotifyOfPropertyChange(nameof(this.HasAdvancedGNSSProcessingResultNodeViewModel));
 					}
+					else
+					{
+						this.StandardGNSSProcessingResultNodeViewModel = null;
+						this.AdvancedGNSSProcessingResultNodeViewModel = null;
+
+						this.NotifyOfPropertyChange(nameof(this.StandardGNSSProcessingResultNodeViewModel));
+						this.NotifyOfPropertyChange(nameof(this.AdvancedGNSSProcessingResultNodeViewModel));
+						this.NotifyOfPropertyChange(nameof(this.HasAdvancedGNSSProcessingResultNodeViewModel));
+					}
 
 					foreach (var gnssKernelResult in kernelResults)
 					{
@@ -566,10 +575,6 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 			catch (Exception ex)
 			{
 				Logger.Error(ex);
-			}
-			finally
-			{
-				this.loadChildrenStarted = false;
 			}
 		}
 	}
