@@ -55,6 +55,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
         protected override void OnDetaching()
         {
             AssociatedObject.Initialized -= OnAssociatedObjectInitialized;
+            AssociatedObject.Items.CollectionChanged -= this.OnAssociatedObjectCollectionChanged;
             Operation.Scheduler.OperationSucceeded -= OnOperationSucceded;
 
             base.OnDetaching();
@@ -124,7 +125,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
         }
         private void DoSelectLatestItem()
         {
-            if (this.AssociatedObject.Items.Count <= 0)
+            if (this.AssociatedObject == null || this.AssociatedObject.Items.Count <= 0)
             {
                 return;
             }
