@@ -97,9 +97,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
                 }
 
                 this.UpdateProposedBaselineIsActive();
-                // Passing null here after a null assignment would throw, since currentContext is
-                // dereferenced directly.
-                this.UpdateCustomContextMenuItems(this.currentContext.DocumentContext);
+                // A null context passes null here, which leaves the menu empty.
+                this.UpdateCustomContextMenuItems(this.currentContext?.DocumentContext);
                 this.Refresh();
             }
         }
@@ -321,8 +320,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
             this.IsActive = false;
             this.UpdateProposedBaselineIsActive();
 
-            // WasClosed is always reported as true, whatever value of close was passed.
-            args.WasClosed = true;
+            // WasClosed reports the value of close that was passed.
+            args.WasClosed = close;
             this.deactivated?.Invoke(this, args);
         }
 
