@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector {
     /// </summary>
     public abstract class Assembly
     {
-        private static readonly System.Collections.Generic.Dictionary<string, string> TriggerKeyToTabKey;
+        private static readonly System.Collections.Generic.Dictionary<string, string> TriggerKeyToTabKey = new System.Collections.Generic.Dictionary<string, string>();
         public static void Initialize()
         {
             InitializeTriggerToTabKeyMapping();
