@@ -527,7 +527,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
                 // This flag records that data was assigned, even if the value was null. Reset
                 // clears the flag but not imageData.
                 this.HasImageDataInitialized = true;
-                this.NotifyOfPropertyChange("imageData");
+                this.NotifyOfPropertyChange("ImageData");
             }
         }
 
@@ -649,7 +649,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
             {
                 // cache only if owners aren't still default
                 // owners are set after image was set (when asynchronous loading was finished)
-                if (string.Equals(this.ownersDescription, Resources.Grid_Dash) && this.HasOwners)
+                if (string.Equals(this.ownersDescription, Resources.Grid_Dash) && this.HasOwners && this.Owners.Count > 0)
                 {
                     // Owner names are joined with ";" and empty names are dropped. For owners "A",
                     // "" and "B" the result is "A;B". If every name is empty, an empty string is
