@@ -125,6 +125,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
                 if (categoryNode != null)
                 {
                     var actuallyTpsImages = tpsImage.Value.Where(x => x.IsTPSImage);
+                    categoryNode.Children.Clear();
                     foreach (var image in actuallyTpsImages)
                     {
                         categoryNode.Children.Add(CreateNodeViewModel(context, cancellationToken, image));
