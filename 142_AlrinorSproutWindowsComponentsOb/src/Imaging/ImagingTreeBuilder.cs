@@ -288,6 +288,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
             TreeBuilderTaskManager.RunTasks(cancellationToken,
             () => this.allImagesNodeViewModel.Create(vmContext, cancellationToken),
             () => this.geometryImagesNodeViewModel.Create(vmContext, cancellationToken),
+            () => this.georeferencedImagesNodeViewModel.Create(vmContext, cancellationToken),
             () => this.notAssignedImagesNodeViewModel.Create(vmContext, cancellationToken),
             () => this.panoramasImagesNodeViewModel.Create(vmContext, cancellationToken),
             () => this.scanImagesCategoryNodeViewModel.Create(vmContext, cancellationToken),
