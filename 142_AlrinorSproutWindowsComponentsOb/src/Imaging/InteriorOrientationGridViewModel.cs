@@ -458,6 +458,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 			this.SetInteriorOrientation(((this.Image != null) ? this.Image.InteriorOrientation : null));
 			if (this.Image == null)
 			{
+				this.extendedImage = null;
 				return;
 			}
 			// The extended image is built lazily and captures this, so it reads Image when first
