@@ -23,6 +23,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 		private BindableCollection<NodeViewModel> nestedChildrenView;
 		private bool isActive;
 		private readonly TaskManagerViewModel<JobViewModel> taskManagerViewModel;
+		private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
 		/// <inheritdoc />
 		public MvsProcessingNodeViewModel(string id, T valueViewModel, params string[] dataTemplateKeys) : base(id, valueViewModel, dataTemplateKeys)
@@ -107,14 +108,15 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 
 			set
 			{
-				// Only the numeric value is stored; a star length of 1 is written back as 1, not
-				// as 100.
-				if (MathPrecision.AlmostEqual(ViewSettingsCache.RowHeight, value.Value))
+				// A star length is stored as 100, the "fill the remaining space" marker; other
+				// lengths store their numeric value.
+				double height = value.IsStar ? 100 : value.Value;
+				if (MathPrecision.AlmostEqual(ViewSettingsCache.RowHeight, height))
 				{
 					return;
 				}
 
-				ViewSettingsCache.RowHeight = value.Value;
+				ViewSettingsCache.RowHeight = height;
 				this.NotifyOfPropertyChange(() => RowHeight);
 			}
 		}
@@ -198,9 +200,16 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 				if (this.TaskManagerViewModel != null)
 				{
 					((IActivate)this.TaskManagerViewModel).Activate();
-					// Activated is raised only after the first load completes, and an exception
-					// here escapes this async void method unobserved by the caller.
-					await this.TaskManagerViewModel.LoadDataAsync();
+					// Activated is raised only after the first load completes; a failed load is
+					// logged and activation still completes.
+					try
+					{
+						await this.TaskManagerViewModel.LoadDataAsync();
+					}
+					catch (Exception ex)
+					{
+						Logger.Error(ex, "Loading task manager data failed.");
+					}
 				}
 			}
 
