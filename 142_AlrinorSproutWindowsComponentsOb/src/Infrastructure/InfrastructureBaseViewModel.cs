@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
 				}
 
 				this.hasNoStationEquations = value;
-				this.NotifyOfPropertyChange("CorridorModel");
+				this.NotifyOfPropertyChange(nameof(this.HasNoStationEquations));
 			}
 		}
 
