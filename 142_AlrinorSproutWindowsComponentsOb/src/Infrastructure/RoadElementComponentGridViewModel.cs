@@ -113,6 +113,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
             // Clears the cached role and lengths so nothing from a previous feature is shown.
             this.role = FastLazy.Empty;
             this.extendedAligment = null;
+            this.use = null;
         }
 
         private void SetAlignment(IFeature feature)
