@@ -139,6 +139,10 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Level
                     // onto points appear in the booking sheet.
                     if (levelMeasurement.Kind == LevelMeasurementKind.HeightDifference || levelMeasurement.Kind == LevelMeasurementKind.Distance)
                     {
+                        if (measurementIndex == levelMeasurements.Count - 1 && turningPointNode != null)
+                        {
+                            children.Add(turningPointNode);
+                        }
                         continue;
                     }
                     var technicalPoint = (ITechnicalPoint)application.TargetTechnicalPoint(levelMeasurement);
@@ -167,10 +171,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Level
                     }
                     // The turning point row is held back and added after the setup's last
                     // measurement, so it closes the setup even when the foresight was not its
-                    // final reading. Skipping a trailing height difference or distance still
-                    // reaches this check, since the skip happens only after it in the loop order
-                    // is not the case: a skipped last measurement never gets here, and the turning
-                    // point is then lost for that setup.
+                    // final reading. A skipped trailing height difference or distance adds the
+                    // pending turning point in its own branch before skipping.
                     if (measurementIndex == levelMeasurements.Count - 1 && turningPointNode != null)
                     {
                         children.Add(turningPointNode);
