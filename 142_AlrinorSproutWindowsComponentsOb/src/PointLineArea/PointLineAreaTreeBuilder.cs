@@ -237,6 +237,10 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.PointLineArea
                 {
                     removedItems.Add(vm);
                 }
+                else if (item is NodeViewModel<TechnicalPointViewModel> && removedTechnicalIds.Contains(item.Value.Key))
+                {
+                    removedItems.Add(item);
+                }
             }
 
             // also point was removed from GRID
@@ -249,9 +253,12 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.PointLineArea
                         }
                     });
 
+            removedItems.Clear();
+
             // points which are for the abstarct point definig points or which are constructed from a abstract point
             // add or update this points and get the abstract point definig points
             var combinedPoints = new List<TechnicalPoint>();
+            var keptPoints = new List<TechnicalPoint>();
             
 
             foreach (var item in addedOrUpdatedPoints)
@@ -292,6 +299,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.PointLineArea
                     removedItems.Add(combinedUnconstructedPoint);
                 }
 
+                keptPoints.Add(item);
+
                 // Defining points of the abstract points associated through the helper lookup are
                 // rebuilt too, so that derived points stay in step with the changed point.
                 var lazyDefinitionPoint = item.GetAssociatedAbstractPointsFromHelpers(lookupHelperAbstractPoints);
@@ -308,7 +317,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.PointLineArea
 
             // The first Distinct() removes identical instances. The role comparer then keeps only
             // the first point for each role, so each role appears once in the tree.
-            combinedPoints = combinedPoints.Concat(addedOrUpdatedPoints).Distinct().ToList();
+            combinedPoints = combinedPoints.Concat(keptPoints).Distinct().ToList();
             var viewModels = combinedPoints
                 .Distinct(new TechnicalPointByRoleComparer())
                 .Select(item => new NodeViewModel<TechnicalPointViewModel>(item))
@@ -334,6 +343,15 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.PointLineArea
                             {
                                 this.rootPointViewModel.AddItem(item);
                             }
+                        }
+                    });
+
+            removedItems.ForEach(
+                item =>
+                    {
+                        lock (this.rootPointViewModelLocker)
+                        {
+                            this.rootPointViewModel.RemoveItem(item);
                         }
                     });
 
