@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
             private set => this.NotifyWithSetIfChanged(ref this.azimuth, value);
         }
 
-        public override IObjectReference ERef => this.objectReference.Value;
+        public override IObjectReference ERef => this.objectReference?.Value;
 
         /// <summary>
         /// NaN when no position has been computed.
@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                 this.HeightDifference = double.NaN;
                 // With no position the three ordinates read as NaN.
                 this.extendedPosition = null;
-                // Cleared here, so ERef dereferences null until the next successful update.
+                // Cleared here, so ERef returns null until the next successful update.
                 this.objectReference = null;
 
                 return;
