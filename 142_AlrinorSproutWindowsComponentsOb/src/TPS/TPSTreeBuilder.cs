@@ -325,10 +325,10 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                     }
 
                     // The set number from GetSetNumber is one-based, and -1 when the observation
-                    // belongs to no set, while validSets is keyed by zero-based index. A missing
-                    // key leaves isValidSet false, so that observation is left out of the tree,
-                    // but its index still advances.
-                    validSets.TryGetValue(setNumber, out bool isValidSet);
+                    // belongs to no set, while validSets is keyed by zero-based index, so the lookup
+                    // subtracts one. A missing key leaves isValidSet false, so that observation is
+                    // left out of the tree, but its index still advances.
+                    validSets.TryGetValue(setNumber - 1, out bool isValidSet);
                     if (isValidSet)
                     {
                         var newObsVmChild = new NodeViewModel<TPSSetsOfAnglesObservationGridViewModel>(
