@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector
                         this.changeTypes.AddRange(
                                         TypeMetadataProvider.Instance.GetFlattenEntityTypesForType(
                                             type).Select(
-                                            t => TypeMetadataProvider.Instance.GetMetadataForType(type).InterfaceType));
+                                            t => TypeMetadataProvider.Instance.GetMetadataForType(t).InterfaceType));
                     }
                 }
             }
