@@ -278,6 +278,10 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector
                     TreeBuilderTaskManager.Logger.Debug(ex);
                 }
             }
+            catch (Exception ex)
+            {
+                TreeBuilderTaskManager.Logger.Debug(ex);
+            }
         }
 
         private static void UpdateTrees(TreeBuilderBase treeBuilder, DomainItemViewModelContext context, CancellationToken cancellationToken, object eventArgs)
