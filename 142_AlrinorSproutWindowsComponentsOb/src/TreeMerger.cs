@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector
                 }
                 else
                 {
-                    n.ReplaceParent(existingNode.Parent);
+                    n.ReplaceParent(existingNode);
                     additions.Add(n);
                 }
 
