@@ -668,12 +668,14 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels
         {
             if (this.watchedRoot != null)
             {
-                // The handler is removed from the watched item's current ActiveItem, not from
-                // watchedRoot, so it is detached only while that root is still the tab's active
-                // item.
-                this.watchedItem.ActiveItem.PropertyChanged -= new PropertyChangedEventHandler(this.OnActiveItemRootPropertyChanged);
+                // The handler is removed from watchedRoot, the root it was attached to, even when
+                // that root is no longer the tab's active item.
+                this.watchedRoot.PropertyChanged -= new PropertyChangedEventHandler(this.OnActiveItemRootPropertyChanged);
             }
-            this.watchedItem.ActiveItem.PropertyChanged += new PropertyChangedEventHandler(this.OnActiveItemRootPropertyChanged);
+            if (this.watchedItem.ActiveItem != null)
+            {
+                this.watchedItem.ActiveItem.PropertyChanged += new PropertyChangedEventHandler(this.OnActiveItemRootPropertyChanged);
+            }
             this.watchedRoot = this.watchedItem.ActiveItem;
             if (string.Equals(e.PropertyName, "DataTemplate") || string.IsNullOrEmpty(e.PropertyName))
             {
