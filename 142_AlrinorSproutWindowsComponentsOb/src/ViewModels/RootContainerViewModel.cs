@@ -124,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels
                 var icvmItem = currentItem as ICurrentNodeViewModel;
 
                 // The old node is cleared only when moving back to the root. Other moves leave
-                // IsCurrent set on the node that was left.
+                // IsCurrent set on the node that was left, so it keeps the children drilled into.
                 if (currentItem != null && icvmItem != null && currentItem != overrideCurrentItem && value == Root)
                 {
                     icvmItem.IsCurrent = false;
@@ -439,14 +439,16 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels
                 }
             }
 
-            // OverrideHasItems is overwritten on every pass, so only the last category decides the
-            // value. Each category's item list is subscribed so that later count changes recompute
-            // the flag.
+            // OverrideHasItems is true when any category has items. Each category's item list is
+            // subscribed so that later count changes recompute the flag.
+            var hasItems = false;
             foreach (var child in Root.Children)
             {
-                Root.OverrideHasItems = child.Children.Any(c => c.HasItems);
+                hasItems = hasItems || child.Children.Any(c => c.HasItems);
                 child.Children.CountChanged += CategoryItemCountChanged;
             }
+
+            Root.OverrideHasItems = hasItems;
 
             oldChildren = Root.Children.ToArray();
         }
