@@ -253,7 +253,10 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels
         {
             if (ActiveItem == null)
             {
-                SelectedIndex = 0;
+                if (Items.Count > 0)
+                {
+                    SelectedIndex = 0;
+                }
 
                 return;
             }
