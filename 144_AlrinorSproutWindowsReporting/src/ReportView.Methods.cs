@@ -6,6 +6,8 @@ namespace Alrinor.Sprout.Windows.Reporting
 
     public partial class ReportView
     {
+        private HwndSource hookedSource;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="ReportView"/> class.
         /// </summary>
@@ -21,6 +23,15 @@ namespace Alrinor.Sprout.Windows.Reporting
                 {
                     hwndSource.RemoveHook(this.WindowProc);
                     hwndSource.AddHook(this.WindowProc);
+                    this.hookedSource = hwndSource;
+                }
+            };
+            this.Unloaded += (sender, e) =>
+            {
+                if (this.hookedSource != null)
+                {
+                    this.hookedSource.RemoveHook(this.WindowProc);
+                    this.hookedSource = null;
                 }
             };
         }
