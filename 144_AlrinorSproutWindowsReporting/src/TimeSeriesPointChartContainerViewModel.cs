@@ -78,8 +78,8 @@ namespace Alrinor.Sprout.Windows.Reporting
 
             this.LoadChart(ChartLoaded, () =>
             {
-                // A zero timeout only checks the signal and never blocks.
-                viewLoadedSlim.Wait(TimeSpan.Zero);
+                // Blocks until the view has loaded.
+                viewLoadedSlim.Wait();
 
                 var timeSeriesChart = FrameworkElement as TimeSeriesPointChart;
 
@@ -152,7 +152,7 @@ namespace Alrinor.Sprout.Windows.Reporting
         {
             base.OnViewLoaded(view);
 
-            ViewLoaded.Wait(TimeSpan.Zero);
+            ViewLoaded.Set();
         }
     }
 }
