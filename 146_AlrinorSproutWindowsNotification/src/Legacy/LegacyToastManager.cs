@@ -175,6 +175,7 @@ namespace Alrinor.Sprout.Windows.Notifications.Legacy
                 catch (Exception e)
                 {
                     Logger.Error(e);
+                    completion.TrySetResult(ToastResult.Invalid);
                 }
             }
 
