@@ -85,9 +85,9 @@ namespace Alrinor.Sprout.Pcl.Operations {
             // error.
             this.exclusionAreas.RemoveAll(e => e == null || e.VertexCount == 0 || e.BoundaryKind == BoundaryKind.Open);
             this.boundaries = boundaries.ToList();
-            // Boundaries are the reverse of exclusion areas: closed ones are dropped and the rest
+            // Boundaries are filtered like exclusion areas: open ones are dropped and the rest
             // are kept.
-            this.boundaries.RemoveAll(b => b == null || b.VertexCount == 0 || b.BoundaryKind == BoundaryKind.Closed);
+            this.boundaries.RemoveAll(b => b == null || b.VertexCount == 0 || b.BoundaryKind == BoundaryKind.Open);
             this.frustum = inclusionFrustum;
             this.newSurfaceId = newSurfaceId;
         }
