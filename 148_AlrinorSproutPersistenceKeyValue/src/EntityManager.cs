@@ -42,9 +42,9 @@ namespace Alrinor.Sprout.Persistence.KeyValue
         public override T Merge<T>(T entity)
         {
             this.ThrowIfDisposed();
-            // NoCreate makes merge update only entities that already exist instead of inserting
-            // new ones.
-            return this.EntityManager.Persist(entity, Behaviors.NoCreate);
+            // Replace makes merge update an entity that already exists or insert a new one
+            // otherwise.
+            return this.EntityManager.Persist(entity, Behaviors.Replace);
         }
 
         /// <summary>

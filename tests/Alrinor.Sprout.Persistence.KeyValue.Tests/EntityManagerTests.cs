@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Persistence.KeyValue.Tests
         }
 
         [Fact]
-        public void PersistOverwritesOnlyWhenAskedAndMergeNeverInserts()
+        public void PersistOverwritesOnlyWhenAskedAndMergeInserts()
         {
             using (var factory = this.Open())
             {
@@ -84,7 +84,7 @@ namespace Alrinor.Sprout.Persistence.KeyValue.Tests
                     manager.Merge(new Station { Id = "s9", Name = "Merged" });
                     manager.Flush();
                     Assert.Equal("New", manager.Find<Station, string>("s1").Name);
-                    Assert.Null(manager.Find<Station, string>("s9"));
+                    Assert.Equal("Merged", manager.Find<Station, string>("s9").Name);
                 }
             }
         }
