@@ -426,9 +426,9 @@ namespace Alrinor.Sprout.ComponentModel.Validation
 		private void SetValidation(bool isValidating)
 		{
 			// Both target leaves and rule roots are switched. Identity-based Distinct sets each
-			// object once even when it is shared by several rules. Every element is cast to
-			// IDataValidator.
-			foreach (IDataValidator item in this.validationRules.SelectMany(r => r.ValidationTargets.Select(t => t.TargetPath.TryGetLeaf(r.ValidationRoot))).Concat(this.validationRules.Select(r => (object)r.ValidationRoot)).Distinct(IdentityComparer<object>.Instance))
+			// object once even when it is shared by several rules. Elements that are null or not
+			// an IDataValidator are skipped.
+			foreach (IDataValidator item in this.validationRules.SelectMany(r => r.ValidationTargets.Select(t => t.TargetPath.TryGetLeaf(r.ValidationRoot))).Concat(this.validationRules.Select(r => (object)r.ValidationRoot)).Distinct(IdentityComparer<object>.Instance).OfType<IDataValidator>())
 			{
 				item.IsValidating = isValidating;
 			}
