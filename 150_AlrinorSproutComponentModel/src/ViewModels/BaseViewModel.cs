@@ -248,9 +248,9 @@ namespace Alrinor.Sprout.ComponentModel.ViewModels
         /// <inheritdoc />
         void IContainsExtendedToolTip.ClearToolTipExtension()
         {
-            // Restores the tool tip saved before the first extension, or empty if none was saved,
-            // and always raises change notification.
-            this.toolTip = this.originalToolTip ?? string.Empty;
+            // Restores the tool tip saved before the first extension, or keeps the current one if
+            // none was saved, and always raises change notification.
+            this.toolTip = this.originalToolTip ?? this.toolTip;
 
             this.originalToolTip = null;
 
@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.ComponentModel.ViewModels
             // the appended text instead of stacking it.
             if (this.originalToolTip == null)
             {
-                this.originalToolTip = this.toolTip;
+                this.originalToolTip = this.toolTip ?? string.Empty;
             }
 
             // With an empty original, the extension stands alone with no leading line break.
