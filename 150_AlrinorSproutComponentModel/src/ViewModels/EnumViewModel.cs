@@ -89,8 +89,7 @@ namespace Alrinor.Sprout.ComponentModel.ViewModels
 
             set
             {
-                // Every assignment rebuilds the list, even with the same type; Values gets no
-                // change notification.
+                // Every assignment rebuilds the list and notifies Values, even with the same type.
                 this.enumType = value;
 
                 this.InitValues();
@@ -136,6 +135,10 @@ namespace Alrinor.Sprout.ComponentModel.ViewModels
                 this.selectedItem = value;
 
                 this.NotifyOfPropertyChange(nameof(this.SelectedItem));
+
+                this.NotifyOfPropertyChange(nameof(this.Value));
+
+                this.NotifyOfPropertyChange(nameof(this.Name));
             }
         }
 
@@ -194,9 +197,12 @@ namespace Alrinor.Sprout.ComponentModel.ViewModels
                     })
                 .ToList();
 
-            // An existing selection is kept even if the new list no longer holds it; only a null
+            this.NotifyOfPropertyChange(nameof(this.Values));
+
+            // An existing selection is kept only if the new list holds its value; otherwise the
             // selection falls back to the first item, or null when the list is empty.
-            this.SelectedItem = this.SelectedItem ?? this.Values.FirstOrDefault();
+            var currentValue = this.SelectedItem?.Value;
+            this.SelectedItem = this.Values.FirstOrDefault(v => v.Value.Equals(currentValue)) ?? this.Values.FirstOrDefault();
         }
 
         private readonly Func<object, string> imageKeySelector;
