@@ -143,7 +143,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Export
                 ns.Add("qa", "EllipseNeo_QA");
 
                 var serializer = new XmlSerializer(typeof(EllipseNeoXml));
-                using (var streamWriter = new System.IO.StreamWriter(path, true, EllipseNeoFile.Encoding))
+                using (var streamWriter = new System.IO.StreamWriter(path, false, EllipseNeoFile.Encoding))
                 {
                     var xmlWriterSettings = new XmlWriterSettings { Indent = true };
                     using (var writer = XmlWriter.Create(streamWriter, xmlWriterSettings))
