@@ -18,11 +18,11 @@ public class SatelliteSystem
 
 
     [CLSCompliant(false)]
-    [XmlElement("G", typeof(int), Order = 0)]
-    [XmlElement("J", typeof(int), Order = 0)]
-    [XmlElement("C", typeof(int), Order = 0)]
-    [XmlElement("E", typeof(int), Order = 0)]
-    [XmlElement("R", typeof(int), Order = 0)]
+    [XmlElement("G", typeof(uint), Order = 0)]
+    [XmlElement("J", typeof(uint), Order = 0)]
+    [XmlElement("C", typeof(uint), Order = 0)]
+    [XmlElement("E", typeof(uint), Order = 0)]
+    [XmlElement("R", typeof(uint), Order = 0)]
     [XmlChoiceIdentifier("ItemElementName")]
     public uint Item
     {
