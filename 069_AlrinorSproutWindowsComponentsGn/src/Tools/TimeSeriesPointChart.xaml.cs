@@ -243,7 +243,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
             // The panning cursor is read from the shared controls theme; the resource must be a
             // FrameworkElement or the cast throws during construction.
-            var sharedDictionary = new SharedResourceDictionary { Source = new Uri(@"/Alrinor.Sprout.Windows.Controls;component/Themes/Generic.xaml") };
+            var sharedDictionary = new SharedResourceDictionary { Source = new Uri(@"/Alrinor.Sprout.Windows.Controls;component/Themes/Generic.xaml", UriKind.Relative) };
             this.panningCursor = ((FrameworkElement)sharedDictionary["PanningCursor"]).Cursor;
             // Arrow is set explicitly so the mouse-up handler can restore it after panning.
             this.Cursor = Cursors.Arrow;
