@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Interactivity
             {
                 if (shape.LayerId == null || !NonBoundingBoxExtendingLayerIds.Contains(shape.LayerId))
                 {
-                    shape.Shape.ExtendBoundingBox(ref box);
+                    shape.Shape?.ExtendBoundingBox(ref box);
                 }
             }
 
