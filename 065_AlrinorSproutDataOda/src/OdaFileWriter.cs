@@ -709,7 +709,8 @@ namespace Alrinor.Sprout.Data.Oda
 						if (curve is ContourLine2 contourLine)
 						{
 							// use elevation from contour line directly as it might totaly differ from contour.Level (which already is converted in user selected unit)
-							String text = contourLine.Elevation.ToDistanceString(this.unitSettings.DistanceUnit, this.unitSettings.DistanceUnitPrecision, false).TrimEnd('0').TrimEnd('.') + shortUnit;
+							String text = contourLine.Elevation.ToDistanceString(this.unitSettings.DistanceUnit, this.unitSettings.DistanceUnitPrecision, false);
+							text = (text.IndexOf('.') >= 0 ? text.TrimEnd('0').TrimEnd('.') : text) + shortUnit;
 
 							foreach (Point3 point in contourLine.GetPointsOnCurve(labelDistance))
 							{
@@ -723,7 +724,8 @@ namespace Alrinor.Sprout.Data.Oda
 						// They get no label when that level is NaN.
 						if (!Double.IsNaN(contour.Level))
 						{
-							String text = contour.Level.ToDistanceString(this.unitSettings.DistanceUnit, this.unitSettings.DistanceUnitPrecision, false).TrimEnd('0').TrimEnd('.') + shortUnit;
+							String text = contour.Level.ToDistanceString(this.unitSettings.DistanceUnit, this.unitSettings.DistanceUnitPrecision, false);
+							text = (text.IndexOf('.') >= 0 ? text.TrimEnd('0').TrimEnd('.') : text) + shortUnit;
 
 							foreach (Point3 point in CurveUtils.GetPointsOnCurve(curve, labelDistance))
 							{
