@@ -25,10 +25,10 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Library
             EntityRepresentationProvider representations = ((DomainItemViewModelContext) vmContext).DocumentContext.Perspective.RepresentationProvider;
             for(int i = 0; i < ((Road) road).CrossSections.Count; ++i)
             {
-                // The lambda captures the loop variable i; since C# 5 a for-loop variable is
-                // shared across iterations, so every reference created here resolves to the index
-                // the loop last reached, not the index of this cross section.
-                ObjectReference<Road, ICrossSection> objectReference = ObjectReference.Create((Road) road, r => r.CrossSections[i]);
+                // A for-loop variable is shared across iterations, so the lambda captures a copy of
+                // i; each reference then resolves to the index of its own cross section.
+                int index = i;
+                ObjectReference<Road, ICrossSection> objectReference = ObjectReference.Create((Road) road, r => r.CrossSections[index]);
                 ICrossSection crossSection = ((Road) road).CrossSections[i];
                 ((NodeViewModel) nodeViewModel).Children.Add(new NavigatorItemNode((DomainItemViewModelContext) vmContext, (IDomainObject) crossSection, (IObjectReference) objectReference, representations.GetRepresentation((IMetadataProvider) crossSection).Label, "CrossSection", DateTime.MinValue, true, true, false));
             }
@@ -167,10 +167,9 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Library
                                 break;
                         }
 
-                        // Same capture of i as in AddCrossSections: the reference's lambda reads
-                        // the shared loop variable, which only holds this iteration's index while
-                        // the loop is on it.
-                        NavigatorItemNode referenceNode = new NavigatorItemNode((DomainItemViewModelContext) vmContext, (IDomainObject) reference, (IObjectReference) ObjectReference.Create(comparisonMap, cm => cm.References[i]), referenceLabel, referenceImageKey, DateTime.MinValue, true, true, false);
+                        // The reference's lambda reads a copy of i, as in AddCrossSections.
+                        int index = i;
+                        NavigatorItemNode referenceNode = new NavigatorItemNode((DomainItemViewModelContext) vmContext, (IDomainObject) reference, (IObjectReference) ObjectReference.Create(comparisonMap, cm => cm.References[index]), referenceLabel, referenceImageKey, DateTime.MinValue, true, true, false);
                         result.Children.Add(referenceNode);
                     }
                 }
