@@ -1,5 +1,7 @@
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Geometry;
+using Alrinor.Sprout.Math.Units;
 using Xunit;
 
 namespace Alrinor.Sprout.Interactivity.Tests
@@ -29,6 +31,16 @@ namespace Alrinor.Sprout.Interactivity.Tests
             Assert.Equal(Probe.Cell(PointRole.GNSSProposedBaseStation), Probe.Cell(PointRole.ProposedBaseStationSelected));
             Assert.Equal(Probe.Cell(PointRole.Origin), Probe.Cell(PointRole.OriginSelected));
             Assert.Equal(Probe.Cell(PointRole.Measured), Probe.Cell(PointRole.AdjustedTraverse));
+        }
+
+        [Fact]
+        public void Distance_labels_keep_the_integer_zeros_of_a_whole_distance()
+        {
+            var units = new UnitSettings { DistanceUnit = LinearUnit.Meter, DistanceUnitPrecision = 0 };
+            var context = new ShapeManagerContext(null, null, null, null, null, null, null, null, null, null, () => units, null, null, null, () => false, () => false);
+            Assert.Equal("100", StyledShapeFactory.ToFormattedDistance(context, 100.0, false));
+            units.DistanceUnitPrecision = 3;
+            Assert.Equal("25", StyledShapeFactory.ToFormattedDistance(context, 25.0, false));
         }
     }
 }
