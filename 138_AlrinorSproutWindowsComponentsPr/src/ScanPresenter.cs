@@ -782,10 +782,14 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 case PointCloudColorMode.Snr:
                     // SequenceEqual throws when either side is null, for example a stored ramp
                     // that matches no built-in ramp.
-                    return !selectedColorRamp.SequenceEqual(GetColorRamp(pointCloud.ColorSchema.SnrColorRamp));
+                    return !selectedColorRamp.SequenceEqual(pointCloud.ColorSchema.SnrColorRamp?.Count > 0
+                        ? GetColorRamp(pointCloud.ColorSchema.SnrColorRamp)
+                        : ColorRamps.MultiHue);
 
                 case PointCloudColorMode.Intensity:
-                    return !selectedColorRamp.SequenceEqual(GetColorRamp(pointCloud.ColorSchema.IntensityColorRamp));
+                    return !selectedColorRamp.SequenceEqual(pointCloud.ColorSchema.IntensityColorRamp?.Count > 0
+                        ? GetColorRamp(pointCloud.ColorSchema.IntensityColorRamp)
+                        : ColorRamps.MultiHue);
 
                 case PointCloudColorMode.SingleColor:
                     // This compares against the cached scanViewModel field, not the viewModel
