@@ -25,6 +25,22 @@ namespace Alrinor.Sprout.Configuration.Tests
         public void Save(bool forceSave) { }
     }
 
+    // A settings class marked for the setting system's search, as the modules mark theirs.
+    [SettingClass]
+    public sealed class SurveySettings : ISetting
+    {
+        [SettingKind(SettingKind.Runtime)]
+        public int Retries { get; set; } = 3;
+
+        public ISettingMetadata Metadata { get; set; }
+
+        public void Reload() { }
+
+        public void Save() { }
+
+        public void Save(bool forceSave) { }
+    }
+
     // Composes the storage providers as the bootstrapper does, and gives the registry provider
     // the settings key the installer would have made; removes that key afterwards.
     public sealed class SettingsStore : IDisposable
@@ -90,6 +106,22 @@ namespace Alrinor.Sprout.Configuration.Tests
             new SproutConfigurationProvider().SetPropertyValues(context, values);
 
             Assert.Equal(7, SettingManager.Instance.GetSettingValue(Group, "Count"));
+        }
+
+        [Fact]
+        public void GetSettingValue_OfAnUnstoredRuntimeSetting_GivesTheClassDefault()
+        {
+            Assert.Equal(3, SettingManager.Instance.GetSettingValue(typeof(SurveySettings).AssemblyQualifiedName, "Retries"));
+        }
+
+        [Fact]
+        public void ConfigurationProvider_GetPropertyValues_GivesDefaultsForUnstoredSettings()
+        {
+            var property = new SettingsProperty("Theme") { PropertyType = typeof(string), DefaultValue = "Dark", SerializeAs = SettingsSerializeAs.String };
+
+            var values = new SproutConfigurationProvider().GetPropertyValues(new SettingsContext(), new SettingsPropertyCollection { property });
+
+            Assert.Equal("Dark", values["Theme"].PropertyValue);
         }
 
         [Fact]
