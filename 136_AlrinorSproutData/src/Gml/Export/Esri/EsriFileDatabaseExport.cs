@@ -563,12 +563,11 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
                             codeAttributName = NumberedNameBuilder.GetSequentialNameWithPrefix(codeAttributName, fieldNames, "_");
                         }
 
-                        fieldNames.Add(codeAttributName);
-
                         // Stored field names are limited to 10 characters and kept unique. A long
                         // name is cut short and given a "_" suffix if the shortened form clashes
                         // with a known name.
                         codeAttributName = codeAttributName.GetUniqueTruncatedString(maxLength: 10, knownNames: fieldNames, comparer: FieldNameComparer, suffixSeparator: "_");
+                        fieldNames.Add(codeAttributName);
 
                         var field = this.CreateField(
                                 codeAttribute: attribute,
@@ -932,7 +931,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
                                 // Inner rings are reversed so they run the opposite way to the
                                 // outer rings. This is how the polygon buffer tells holes apart
                                 // from outer parts.
-                                curveList.Add(item: new Polyline(curves: innerRing.Curves.Select(x => x.GetReversed()), DimensionKind.XYZ));
+                                curveList.Add(item: new Polyline(curves: innerRing.Curves.Select(x => x.GetReversed()).Reverse(), DimensionKind.XYZ));
                             }
 
                             break;
