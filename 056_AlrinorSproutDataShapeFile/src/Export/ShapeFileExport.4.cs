@@ -97,10 +97,10 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                             name = NumberedNameBuilder.GetSequentialNameWithPrefix(name, names, "_");
                         }
 
-                        names.Add(name);
                         // Truncating to the limit can make two names collide again. The names set
                         // is passed in so the shortened name is also kept unique.
                         name = StringUtils.GetUniqueTruncatedString(name, limit, names, DbaseFieldDescriptor.DbaseFieldDescriptorNameComparer, "_");
+                        names.Add(name);
 
                         codeAttributesFieldDescriptors.Add(
                             GetCodeAttributesFieldDescriptor(name, codeAttribute.AttributeType)
