@@ -65,6 +65,21 @@ namespace Alrinor.Sprout.Core.Modularity.Tests
         }
 
         [Fact]
+        public void Container_SatisfiesAnImportOnANonPublicProperty()
+        {
+            var bootstrapper = new FolderBootstrapper();
+            try
+            {
+                bootstrapper.Run();
+                Assert.Equal("new", bootstrapper.Locator.GetExport<GreeterHolder>().Value.Greet());
+            }
+            finally
+            {
+                bootstrapper.Dispose();
+            }
+        }
+
+        [Fact]
         public void Run_WithoutMainModule_Refuses()
         {
             using (var bootstrapper = new DefaultSproutBootstrapper())

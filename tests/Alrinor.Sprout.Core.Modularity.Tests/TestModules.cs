@@ -49,4 +49,13 @@ namespace Alrinor.Sprout.Core.Modularity.Tests
     {
         public string Greet() { return "new"; }
     }
+
+    [Export]
+    public sealed class GreeterHolder
+    {
+        [Import]
+        private IGreeter Greeter { get; set; }
+
+        public string Greet() { return Greeter.Greet(); }
+    }
 }
