@@ -58,6 +58,19 @@ namespace Alrinor.Sprout.Data.Gml.Tests
         }
 
         [Fact]
+        public void ImportsThePolygonsLaterRingAsAHole()
+        {
+            const string square = "{\"type\":\"FeatureCollection\",\"features\":[{\"type\":\"Feature\",\"properties\":{},\"geometry\":{\"type\":\"Polygon\",\"coordinates\":[" +
+                "[[8.0,47.0],[8.4,47.0],[8.4,47.4],[8.0,47.4],[8.0,47.0]],[[8.1,47.1],[8.1,47.2],[8.2,47.2],[8.2,47.1],[8.1,47.1]]]}}]}";
+
+            Assert.True(GeoJSONImport.TryCreateEntities(ReadFile(square), "parcels", new DataSource(), out IList<Entity> entities, out _));
+
+            var polygon = Assert.IsType<Alrinor.Sprout.Geometry.Shapes.Polygon>(Assert.IsType<Alrinor.Sprout.Dom.Features.Area>(entities.Single()).Shape);
+            Assert.Equal(1, polygon.OuterBoundaryCount);
+            Assert.Equal(1, polygon.InnerBoundaryCount);
+        }
+
+        [Fact]
         public void RefusesAnImportWithoutDataSource()
         {
             Assert.False(GeoJSONImport.TryCreateEntities(ReadFile(Points), "points", null, out IList<Entity> entities, out _));
