@@ -170,14 +170,13 @@ namespace Alrinor.Sprout.Data.Gml.Import
 
             var points = CreatePoints(circleType, converter);
 
-            // At least three points are required even though the third point is not used below.
             if ((points == null) || (points.Count < 3))
             {
                 return null;
             }
 
-            // HACK: GML (not valid) always uses point one for three points
-            return CreateArc(points[0], points[1], points[0]);
+            // The arc is built from the first, second and third points.
+            return CreateArc(points[0], points[1], points[2]);
         }
 
         internal ICurve CreateCurve(
