@@ -286,9 +286,7 @@ namespace Alrinor.Sprout.Service.Clients.Localization
 		{
 			var compressor = new SevenZipCompressor() { ArchiveFormat = OutArchiveFormat.SevenZip, CompressionMode = CompressionMode.Create };
 
-			// OpenOrCreate does not truncate, so an existing archive longer than the new output
-			// keeps its old trailing bytes.
-			FileStream fsOut = new FileStream(outFile.ToString(), FileMode.OpenOrCreate, FileAccess.ReadWrite);
+			FileStream fsOut = new FileStream(outFile.ToString(), FileMode.Create, FileAccess.ReadWrite);
 			if (File.GetAttributes(inFile.ToString()).HasFlag(FileAttributes.Directory))
 			{
 				compressor.PreserveDirectoryRoot = true;
