@@ -1056,9 +1056,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
             {
                 try
                 {
-                    // OpenOrCreate does not truncate the file. Writing a smaller image over a
-                    // larger existing file would leave the old trailing bytes in place.
-                    using (var stream = File.Open(filePicker.SelectedFile, FileMode.OpenOrCreate))
+                    using (var stream = File.Open(filePicker.SelectedFile, FileMode.Create))
                     {
                         var bitmapEncoder = new PngBitmapEncoder();
                         ((RadMap)radMap).ExportToImage(stream, true, bitmapEncoder);
