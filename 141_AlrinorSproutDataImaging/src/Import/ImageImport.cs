@@ -126,8 +126,8 @@ namespace Alrinor.Sprout.Data.Imaging.Import
                             if (fileInfo.Length > 1000_000_000)
                             {
                                 string extension = Path.GetExtension(imageFilePair.FullFilePath);
-                                if (string.Equals(extension, ".tif", StringComparison.CurrentCultureIgnoreCase) ||
-                                    string.Equals(extension, ".tiff", StringComparison.CurrentCultureIgnoreCase))
+                                if (string.Equals(extension, ".tif", StringComparison.OrdinalIgnoreCase) ||
+                                    string.Equals(extension, ".tiff", StringComparison.OrdinalIgnoreCase))
                                 {
                                     // GetTempFileName creates an empty file. Only its name is
                                     // reused, with the TIFF extension, and the empty file is
@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Data.Imaging.Import
         /// </summary>
         private static string GetWorldFilePath(string fullPath)
         {
-            switch (Path.GetExtension(fullPath)?.ToLower())
+            switch (Path.GetExtension(fullPath)?.ToLowerInvariant())
             {
                 case null:
                     return null;
