@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager.ViewModels
 
                 // Extension match ignores case; a file with no extension matches no case and is
                 // skipped.
-                switch (System.IO.Path.GetExtension(selectedFile)?.ToLower())
+                switch (System.IO.Path.GetExtension(selectedFile)?.ToLowerInvariant())
                 {
                     case ".tif":
                     case ".tiff":
