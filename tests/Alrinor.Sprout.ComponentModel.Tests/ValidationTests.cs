@@ -43,6 +43,28 @@ namespace Alrinor.Sprout.ComponentModel.Tests
             Assert.Equal(new[] { "Distance", "Name" }, changed.OrderBy(p => p));
         }
 
+        [Fact]
+        public void ValidationIsSwitchedOnWhileANestedTargetIsNotSet()
+        {
+            var viewModel = new StationViewModel();
+
+            ((IValidationAggregator)viewModel).ValidationContext.EnableValidation();
+
+            Assert.True(((IDataValidator)viewModel).IsValidating);
+        }
+
+        private sealed class StationViewModel : ValidatingScreen, IValidationRuleProvider
+        {
+            public PointViewModel Point { get; set; }
+
+            public IEnumerable<ValidationRuleContainer> GetValidationRules()
+            {
+                var target = new ValidationTargetPath(Alrinor.Sprout.Utility.ObjectPath.Create<StationViewModel, PointViewModel>(s => s.Point));
+                target.AddProperty("Name");
+                yield return new ValidationRuleContainer(this, () => null, target);
+            }
+        }
+
         private sealed class PointViewModel : ValidatingScreen, IValidationRuleProvider
         {
             public double Distance { get; set; }
