@@ -1,6 +1,7 @@
 using System.IO;
 using Alrinor.Sprout.Data.Imaging.Base;
 using Alrinor.Sprout.Data.Imaging.Export;
+using Alrinor.Sprout.Data.Imaging.Import;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Imaging;
 using Xunit;
@@ -29,6 +30,24 @@ namespace Alrinor.Sprout.Data.Imaging.Tests
 
             File.WriteAllLines(jgw, new[] { "0.5", "x" });
             Assert.Null(new ImageFilePair(new FileInfo(jpg), new FileInfo(jgw)).WorldFile);
+        }
+
+        [Fact]
+        public void AnUpperCaseTifIsSupportedUnderATurkishCulture()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string tif = Path.Combine(dir, "PLAN.TIF");
+            File.WriteAllBytes(tif, new byte[] { 0x49, 0x49, 0x2A, 0x00 });
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+            try
+            {
+                Assert.True(new ImagesDataImport().CheckFile(tif).IsSupported);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
