@@ -156,9 +156,7 @@ namespace Alrinor.Sprout.Data.Imaging.Import
                     AggregatedImportResults = importResults
                 };
 
-                // A single result is logged as itself, not wrapped in an aggregate. The private
-                // Import has already written an entry for each successful file, so batches log
-                // twice.
+                // A single result is logged as itself, not wrapped in an aggregate.
                 if (importResults.Count <= 1) aggregatedImportResults = importResults[0];
                 ImportResult.CreateAuditLogEntry(context.Catalog, aggregatedImportResults);
             }
@@ -212,10 +210,6 @@ namespace Alrinor.Sprout.Data.Imaging.Import
                     // The "tfw" companion normally does not exist for a converted PDF. The image
                     // is then imported without a world file and is not georeferenced.
                     result = imageImport.Import(new ImageFilePair(new FileInfo(outputPath), new FileInfo(Path.ChangeExtension(outputPath, "tfw"))), dataSource);
-                    if (result.HasDataImported)
-                    {
-                        ImportResult.CreateAuditLogEntry(context.Catalog, result);
-                    }
                 }
             }
 
