@@ -54,11 +54,11 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
 
             set
             {
-                // Only the numeric value is stored; the unit type is dropped, so a star length of
-                // 1 set here is saved as a height of 1.
-                if (!MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, value.Value))
+                // A star value is stored as 100, which the getter reads back as the star row.
+                double height = value.IsStar ? 100d : value.Value;
+                if (!MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, height))
                 {
-                    this.ViewSettingsCache.RowHeight = value.Value;
+                    this.ViewSettingsCache.RowHeight = height;
                     this.NotifyOfPropertyChange(() => this.RowHeight);
                 }
             }
