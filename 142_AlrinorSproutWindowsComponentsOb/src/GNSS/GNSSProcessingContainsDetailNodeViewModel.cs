@@ -90,11 +90,11 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 
             set
             {
-                // Only the stored number is compared and saved; the unit of the incoming
-                // GridLength is dropped, so a star value of 1 is stored as 1.
-                if (!MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, value.Value))
+                // A star value is stored as 100, which the getter reads back as the star row.
+                double height = value.IsStar ? 100d : value.Value;
+                if (!MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, height))
                 {
-                    this.ViewSettingsCache.RowHeight = value.Value;
+                    this.ViewSettingsCache.RowHeight = height;
                     // Raises ShowDetail, not RowHeight, when the stored height changes.
                     this.NotifyOfPropertyChange(nameof(this.ShowDetail));
                 }
