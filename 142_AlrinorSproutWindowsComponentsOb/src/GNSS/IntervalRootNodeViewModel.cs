@@ -177,14 +177,14 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
             }
             set
             {
-                // The setter compares and stores only value.Value, so the unit type of the
-                // incoming GridLength is ignored and a star row is saved as its numeric factor.
-                if (MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, value.Value))
+                // A star value is stored as 100, which the getter reads back as the star row.
+                double height = value.IsStar ? 100 : value.Value;
+                if (MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, height))
                 {
                     return;
                 }
 
-                this.ViewSettingsCache.RowHeight = value.Value;
+                this.ViewSettingsCache.RowHeight = height;
                 this.NotifyOfPropertyChange(nameof(this.RowHeight));
             }
         }
