@@ -85,13 +85,14 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 
             set
             {
-                // Only the numeric part is stored; the grid unit of the incoming value is dropped.
-                if (MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, value.Value))
+                // A star value is stored as 100, which the getter reads back as the star row.
+                double height = value.IsStar ? 100d : value.Value;
+                if (MathPrecision.AlmostEqual(this.ViewSettingsCache.RowHeight, height))
                 {
                     return;
                 }
 
-                this.ViewSettingsCache.RowHeight = value.Value;
+                this.ViewSettingsCache.RowHeight = height;
                 this.NotifyOfPropertyChange(nameof(RowHeight));
             }
         }
