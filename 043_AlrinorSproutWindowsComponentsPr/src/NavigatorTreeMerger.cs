@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
                     }
                     else
                     {
-                        next.ReplaceParent(existingNode.Parent);
+                        next.ReplaceParent(existingNode);
                         nodesToAdd.Add(next);
                     }
 
