@@ -2,7 +2,10 @@ using System.Linq;
 using System.Threading;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom.Tps;
+using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.Features;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;
@@ -58,6 +61,15 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Tests
                 Assert.Equal(point.AbstractPoint.Id(), group.Id);
                 Assert.Equal(2, group.Children.Count());
             }
+        }
+
+        /// <summary>
+        /// A TPS observation that no adjustment has reached yet still has the filter name the results grid filters on.
+        /// </summary>
+        [Fact]
+        public void AdjustedTpsObservation_WithoutAdjustedResult_HasFilterName()
+        {
+            Assert.Equal(string.Empty, new AdjustedTpsObservationsViewModel(new TPSMeasurement(), DimensionKind.XYZ).FilterName);
         }
     }
 }
