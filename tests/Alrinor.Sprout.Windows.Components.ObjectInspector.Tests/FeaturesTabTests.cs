@@ -3,10 +3,12 @@ using System.Threading;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Tps;
+using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.Features;
+using Alrinor.Sprout.Windows.Components.ObjectInspector.TPS;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Xunit;
@@ -70,6 +72,38 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Tests
         public void AdjustedTpsObservation_WithoutAdjustedResult_HasFilterName()
         {
             Assert.Equal(string.Empty, new AdjustedTpsObservationsViewModel(new TPSMeasurement(), DimensionKind.XYZ).FilterName);
+        }
+
+        /// <summary>
+        /// A target read in two full sets of angles lists its observation of each set under it.
+        /// </summary>
+        [Fact]
+        public void TPSTree_ListsATargetsObservationOfEachSet()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var point = workspace.Point("P1", 100, 200, 10);
+                var setup = new TPSInstrumentSetup { TechnicalPoint = workspace.Point("S1", 0, 0, 0) };
+                var target = new TPSSetsOfAnglesTarget { IsActive = true, Reduced = new TPSReducedMeasurement() };
+                var application = new TPSSetsOfAnglesApplication { Parameter = new TPSSetsOfAnglesParameter() };
+                application.Targets.Add(target);
+                setup.SetsOfAnglesApplication = application;
+                for (int i = 0; i < 2; i++)
+                {
+                    var observation = new TPSSetsOfAnglesObservation { IsActive = true, FaceOne = new TPSMeasurement { Source = setup, Target = new TPSTarget { TechnicalPoint = point } } };
+                    var set = new TPSSetsOfAngles();
+                    set.Observations.Add(observation);
+                    target.Observations.Add(observation);
+                    application.Sets.Add(set);
+                }
+
+                workspace.Put(setup);
+                var builder = new TPSTreeBuilder();
+                builder.CreateTrees(DomainItemViewModelContextProvider.Instance.GetViewModelContext(workspace.Document), CancellationToken.None);
+
+                var targetNode = Assert.Single(Assert.Single(builder.TPSSetsOfAnglesApplicationRoot.Root.Children).Children);
+                Assert.Equal(2, targetNode.Children.Count());
+            }
         }
     }
 }
