@@ -56,9 +56,8 @@ namespace Alrinor.Sprout.Math {
                 throw new ArgumentException("Precision should be a positive value", nameof(precision));
             }
             // TimeSpan.MinValue serves as the marker for "no offset". An offset is written only
-            // when it is requested and the Kind is Local or Utc. Utc values still get the local
-            // zone's offset from GetUtcOffset.
-            return ToISO8601(dt, precision, tzi && dt.Kind != DateTimeKind.Unspecified ? TimeZoneInfo.Local.GetUtcOffset(dt) : TimeSpan.MinValue);
+            // when it is requested and the Kind is Local or Utc. Utc values get a zero offset.
+            return ToISO8601(dt, precision, tzi && dt.Kind != DateTimeKind.Unspecified ? (dt.Kind == DateTimeKind.Utc ? TimeSpan.Zero : TimeZoneInfo.Local.GetUtcOffset(dt)) : TimeSpan.MinValue);
         }
 
         public static unsafe String ToISO8601(DateTime dt, Int32 precision, TimeSpan localUtcOffset) {
