@@ -776,7 +776,7 @@ namespace Alrinor.Sprout.Math
         /// <returns>The adjusted value.</returns>
         public static Vector2D ValueNaNAware(this Vector2D value, double nanValue = 0d)
         {
-            if (!value.IsNaN)
+            if (value.IsPartialNaN)
             {
                 return new Vector2D(value.X.ValueNaNAware(nanValue), value.Y.ValueNaNAware(nanValue));
             }
@@ -792,7 +792,7 @@ namespace Alrinor.Sprout.Math
         /// <returns>The adjusted value.</returns>
         public static Vector3D ValueNaNAware(this Vector3D value, double nanValue = 0d)
         {
-            if (!value.IsNaN)
+            if (value.IsPartialNaN)
             {
                 return new Vector3D(
                     value.X.ValueNaNAware(nanValue),
@@ -811,7 +811,7 @@ namespace Alrinor.Sprout.Math
         /// <returns>The adjusted value.</returns>
         public static Vector4D ValueNaNAware(this Vector4D value, double nanValue = 0d)
         {
-            if (!value.IsNaN)
+            if (double.IsNaN(value.X) || double.IsNaN(value.Y) || double.IsNaN(value.Z) || double.IsNaN(value.W))
             {
                 return new Vector4D(
                     value.X.ValueNaNAware(nanValue),
