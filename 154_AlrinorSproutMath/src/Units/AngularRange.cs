@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Math.Units
     {
       if (!(obj is AngularRange))
       {
-        throw new ArgumentException("Invalid argument");
+        return false;
       }
 
       AngularRange other = (AngularRange)obj;
