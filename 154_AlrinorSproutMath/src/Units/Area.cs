@@ -1138,7 +1138,7 @@ namespace Alrinor.Sprout.Math.Units
         /// </returns>
         public override bool Equals(object obj)
         {
-            return Equals(obj as Area);
+            return obj is Area other && Equals(other);
         }
 
         /// <summary>
