@@ -88,9 +88,9 @@ namespace Alrinor.Sprout.Math.Units
             get { return precision; }
             set
             {
-                // A negative precision would make a rounding interval longer than one second and
-                // an invalid 'f' count, so it is turned away.
-                if (value < 0)
+                // A negative precision, or one above 7, would make a rounding interval longer than
+                // one second or shorter than one tick and an invalid 'f' count, so it is turned away.
+                if (value < 0 || value > 7)
                 {
                     throw new ArgumentException("Invalid precision value");
                 }
@@ -100,8 +100,8 @@ namespace Alrinor.Sprout.Math.Units
                 // always follow the same precision.
                 UpdateDefaultFormat();
                 // The interval is 10^7 ticks, one second, divided by 10^precision. Example:
-                // precision 3 gives 10000 ticks, which is 1 ms. From precision 8 on, this cast
-                // gives 0 ticks, and Round would then divide by zero.
+                // precision 3 gives 10000 ticks, which is 1 ms. Precision is at most 7, so this
+                // cast gives at least 1 tick.
                 this.RoundingInterval = TimeSpan.FromTicks((long)(1e7 / System.Math.Pow(10, value)));
             }
         }
