@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Math.Units
     /// <param name="value">The longitude value in absolute values.</param>
     /// <param name="hemisphere">The hemisphere for building the sign.</param>
     public Longitude(Double value, Hemisphere hemisphere)
-      : this(ToHemisphere(Math.Abs(value), hemisphere))
+      : this(ToHemisphere(Math.Abs(value), hemisphere), AngularUnit.DecimalDegrees)
     { }
 
 
