@@ -876,7 +876,7 @@ namespace Alrinor.Sprout.Math.Units
         /// <returns>True if Other is almost equal to the current value.</returns>
         public override bool Equals(object obj)
         {
-            return Equals(obj as Mass);
+            return obj is Mass other && Equals(other);
         }
 
         /// <summary>
