@@ -1167,7 +1167,7 @@ namespace Alrinor.Sprout.Math.Units
         /// </returns>
         public override bool Equals(Object obj)
         {
-            return Equals(obj as Pressure);
+            return obj is Pressure other && Equals(other);
         }
 
         /// <summary>
