@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Math.Units
         /// <summary>
         /// The Paris to greenwich offset.
         /// </summary>
-        public const double ParisToGreenwich = 2.5969213d;
+        public const double ParisToGreenwich = 2.2014025d;
 
         /// <summary>
         /// The Rome to greenwich offset.
