@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Math.Units
 
         public override bool Equals(object obj)
         {
-            return Equals(obj as Slope);
+            return obj is Slope other && Equals(other);
         }
 
         public override int GetHashCode()
