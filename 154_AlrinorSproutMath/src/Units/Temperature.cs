@@ -377,7 +377,7 @@ namespace Alrinor.Sprout.Math.Units
 
         public override bool Equals(object obj)
         {
-            return Equals(obj as Temperature);
+            return obj is Temperature other && Equals(other);
         }
 
         public override int GetHashCode()
