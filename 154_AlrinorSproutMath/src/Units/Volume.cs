@@ -1118,7 +1118,7 @@ namespace Alrinor.Sprout.Math.Units
         {
             if (other == null)
             {
-                throw new ArgumentNullException("other");
+                return false;
             }
 
             // Tolerant comparison in cubic meters, and Unit plays no part. One cubic meter entered
