@@ -605,9 +605,9 @@ namespace Alrinor.Sprout.Model
           return -1;
         }
 
-        // Unboxing to int requires that both enums have int as their underlying type. Any other
-        // underlying type does not unbox to int.
-        return ((int)valueA).CompareTo((int)valueB);
+        // Both enums are converted to decimal, which holds every underlying type's range.
+        // Enums are then ordered by their numeric values.
+        return Convert.ToDecimal(valueA).CompareTo(Convert.ToDecimal(valueB));
       }
 
       if (valueA is Vector2D v2A)
@@ -1271,7 +1271,7 @@ namespace Alrinor.Sprout.Model
       // those slots cannot be reassigned. Of several equal ones, the first seen wins.
       foreach (var item in objects)
       {
-        if (item.Property.IsImmutable)
+        if (item.Property == null || item.Property.IsImmutable)
         {
           if (!dict.ContainsKey(item.Value))
           {
