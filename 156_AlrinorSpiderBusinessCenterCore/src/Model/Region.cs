@@ -74,12 +74,18 @@ namespace Alrinor.Spider.BusinessCenter.Core.Model
             get
             {
                 var writer = new WKBWriter();
-                // Geography must be set before this is read.
-                return writer.Write(this.Geography);
+                // Returns null when Geography is not set.
+                return this.Geography == null ? null : writer.Write(this.Geography);
             }
 
             set
             {
+                if (value == null)
+                {
+                    this.Geography = null;
+                    return;
+                }
+
                 var reader = new WKBReader();
                 // The value must be valid WKB; WKB carries no SRID here, so the setter sets 4326
                 // (WGS 84) after reading.
