@@ -444,7 +444,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                         {
                             // If creating a new user with suspended or pending status don't allow to create subscriptions
                             ModelState.AddModelError("subscription", Lang.Raw("IDS_USERS_VIEW_ERROR_ACTIVATE_TO_SUBSCRIBE"));
-                            TempData["ModelState"] = ModelState;
+                            TempData["SubscribeError"] = Lang.Raw("IDS_USERS_VIEW_ERROR_ACTIVATE_TO_SUBSCRIBE");
                         }
                     }
 
@@ -698,9 +698,13 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                 isEdit = false;
             }
 
-            // Pulls errors stored by a redirecting action, such as the "activate before
-            // subscribing" error from Add, so they show on this page.
+            // Pulls errors stored by a redirecting action, including the "activate before
+            // subscribing" message from Add, so they show on this page.
             ModelState.Merge((ModelStateDictionary)TempData["ModelState"]);
+            if (TempData["SubscribeError"] is string subscribeError)
+            {
+                ModelState.AddModelError("subscription", subscribeError);
+            }
 
             InitializeUser();
 
@@ -885,7 +889,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                 }
             }
             ViewBag.subscriptionList = subscriptionsList;
-            ViewBag.SubscriptionRegionsGeography = regionGeographyList.ToDictionary(c => c.Id, c => GetGeoJsonFromWkbGeography(c.WcfGeography));
+            ViewBag.SubscriptionRegionsGeography = regionGeographyList.GroupBy(c => c.Id).Select(g => g.First()).ToDictionary(c => c.Id, c => GetGeoJsonFromWkbGeography(c.WcfGeography));
             ViewBag.UserHasEnterpriseSubscription = userSubscriptions.Any(x => x.IsEnterprise);
 
             if (ModelState.IsValid)
