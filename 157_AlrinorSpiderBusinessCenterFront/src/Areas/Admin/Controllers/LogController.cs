@@ -156,7 +156,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                 case LogCategory.Customers:
                     // The action argument is ignored here, so View and Edit both lead to the same
                     // subscription search.
-                    return Url.Action("Index", "Subscriptions", new { searchKey = WebUtility.UrlEncode(log.ObjectId) });
+                    return Url.Action("Index", "Subscriptions", new { searchKey = log.ObjectId });
                 case LogCategory.Products:
                     if (log.ProductId.HasValue)
                     {
