@@ -336,6 +336,11 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers.Setting
         {
             var document = ApiRepository.GetDocumentByDocumentType(documentType);
 
+            if (document == null)
+            {
+                return NotFound();
+            }
+
             Response.Clear();
             Response.ContentType = "application/pdf";
 
