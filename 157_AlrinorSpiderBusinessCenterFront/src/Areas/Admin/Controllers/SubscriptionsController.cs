@@ -620,6 +620,12 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                 try
                 {
                     var subscription = ApiRepository.GetSubscriptionByOrderNumber(id, SessionToken);
+                    if (subscription == null)
+                    {
+                        noRecordAction.Add(id, FalseMessage(id));
+                        continue;
+                    }
+
                     var servicePackageId = subscription.ServicePackageId;
                     var userId = subscription.UserId;
                     var result = ApiRepository.DeleteIndividualSubscription(
