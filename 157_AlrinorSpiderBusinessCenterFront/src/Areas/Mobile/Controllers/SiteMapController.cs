@@ -55,7 +55,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Mobile.Controllers
                 if (tokens.Any())
                 {
                     var siteMarkersLayerVisibility = !bool.TryParse(tokens[0], out var parsed) || parsed;
-                    var networkLayerVisibility = !bool.TryParse(tokens[1], out parsed) || parsed;
+                    var networkLayerVisibility = tokens.Length < 2 || !bool.TryParse(tokens[1], out parsed) || parsed;
 
                     var visibleLayers = tokens.Skip(2)
                         .Select(x => int.TryParse(x, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out var id) ? id : -1)
