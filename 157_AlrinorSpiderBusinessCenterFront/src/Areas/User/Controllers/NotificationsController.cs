@@ -49,6 +49,13 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Controllers
         [DoNotValidateLicense]
         public ActionResult Contact([FromForm] NotificationsModel model)
         {
+            if ((Session.UserPrivileges == WCFInterfaces.UserPrivileges.EnterpriseConsumer ||
+                Session.UserPrivileges == WCFInterfaces.UserPrivileges.ChildEnterpriseConsumer)
+                && Application.DisableContactForm)
+            {
+                throw new SbcUnAuthorizedAccessException();
+            }
+
             IEnumerable<IFormFile> attachmentFiles = Request.Form.Files.GetFiles("attachmentFiles");
             WCFInterfaces.EmailAttachment[] attachments = attachmentFiles.ToModel().ToArray();
             // The limit of 26214400 bytes (25 × 1024 × 1024, i.e. 25 MiB) applies to the sum of
