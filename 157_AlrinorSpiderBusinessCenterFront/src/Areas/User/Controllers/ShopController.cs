@@ -24,7 +24,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Controllers
       [HttpPost]
       public ActionResult AddSubscription([FromForm] SubscribedArticleViewModel articleDetails)
       {
-         // An ArticleId of 0 means nothing was chosen; it ends in the null result at the bottom.
+         // An ArticleId of 0 means nothing was chosen; it ends in the redirect at the bottom.
          if (articleDetails.ArticleId != default(int))
          {
             var userId = this.CurrentUserId;
@@ -71,7 +71,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Controllers
          }
 
          // Also reached when no subscription is created.
-         return null;
+         return RedirectToAction("OrderArticle", "Shop", new { id = articleDetails.ArticleId });
       }
 
       public ActionResult OrderArticle([FromRoute] int id)
