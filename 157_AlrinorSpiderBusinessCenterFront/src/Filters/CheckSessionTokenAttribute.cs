@@ -46,7 +46,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Filters
 
                     filterContext.Result = new StatusCodeResult(StatusCodes.Status410Gone);
                 }
-                else if (verified is null)
+                else if (verified != true)
                 {
                     controller.TempData["WarningMessage"] =
                         filterContext.HttpContext.RequestServices
