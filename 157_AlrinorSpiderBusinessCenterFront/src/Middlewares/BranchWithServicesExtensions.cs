@@ -151,6 +151,8 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Middlewares
         {
             public IList<IApplicationBuilder> Branches { get; } = new List<IApplicationBuilder>();
 
+            private List<IHostedService> _hostedServices;
+
             public async Task StartAsync(CancellationToken cancellationToken)
             {
                 await LoopServicesAsync(async service =>
@@ -169,14 +171,14 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Middlewares
 
             /// <summary>
             /// Every hosted service is attempted even if an earlier one throws, and all failures
-            /// are rethrown together as one AggregateException. The services are resolved again on
-            /// each call.
+            /// are rethrown together as one AggregateException. The services are resolved on the
+            /// first call and the same instances are reused on later calls.
             /// </summary>
             private async Task LoopServicesAsync(Func<IHostedService, Task> action)
             {
                 List<Exception> exceptions = null;
-                var hostedServices = Branches.SelectMany(b 
-                    => b.ApplicationServices.GetRequiredService<IEnumerable<IHostedService>>());
+                var hostedServices = _hostedServices ?? (_hostedServices = Branches.SelectMany(b 
+                    => b.ApplicationServices.GetRequiredService<IEnumerable<IHostedService>>()).ToList());
                 foreach (var hostedService in hostedServices)
                 {
                     try
