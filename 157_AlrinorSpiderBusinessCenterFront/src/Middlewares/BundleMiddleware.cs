@@ -44,23 +44,25 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Middlewares
         {
             if (context == null)
                 throw new ArgumentNullException(nameof (context));
-            // The response is cleared before anything is written, so headers set earlier in the
-            // pipeline do not reach the bundle response.
-            context.Response.Clear();
             var bundleVirtualPath = GetVirtualBundlePathFromContext(context);
             var requestBundle = _bundleProvider.GetBundle(bundleVirtualPath);
             if (requestBundle != null)
             {
+                // The response is cleared before anything is written, so headers set earlier in the
+                // pipeline do not reach the bundle response.
+                context.Response.Clear();
                 var bundleContext = new BundleContext(context, requestBundle, _hostingEnvironment.WebRootPath);
                 BundleResponse bundleResponse;
                 if (_cache.TryGetValue(bundleVirtualPath, out bundleResponse))
                 {
                     var requestHeaders = context.Request.GetTypedHeaders();
                     // A 304 is returned only when a cached response exists and the client's date
-                    // is not earlier than the bundle's creation date. A bundle that was just
-                    // generated is always sent in full.
+                    // is not earlier than the bundle's creation date, taken in whole seconds as
+                    // the Last-Modified header carries it. A bundle that was just generated is
+                    // always sent in full.
+                    var creationDate = bundleResponse.CreationDate.AddTicks(-(bundleResponse.CreationDate.Ticks % TimeSpan.TicksPerSecond));
                     if (requestHeaders.IfModifiedSince.HasValue 
-                        && requestHeaders.IfModifiedSince.Value.CompareTo(bundleResponse.CreationDate) <= 0)
+                        && requestHeaders.IfModifiedSince.Value.CompareTo(creationDate) >= 0)
                     {
                         context.Response.StatusCode = StatusCodes.Status304NotModified;
                         SetCachingHeaders(bundleResponse,context);
