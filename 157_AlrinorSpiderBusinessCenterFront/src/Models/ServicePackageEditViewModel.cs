@@ -48,8 +48,8 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
         };
 
         /// <summary>
-        /// Builds the edit form from a stored package. QuotaLimit is copied as stored, with no
-        /// seconds-to-hours step, so it is not the reverse of ToDto. A MaxConsumers of 0 becomes
+        /// Builds the edit form from a stored package. A subscription-time QuotaLimit goes from
+        /// seconds back to hours, the reverse of ToDto. A MaxConsumers of 0 becomes
         /// null, which matches ToDto's "?? 0" in the other direction. Missing members give an empty
         /// product list, and a missing quota gives QuotaCode.Invalid.
         /// </summary>
@@ -68,7 +68,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
                 AutoSubscription             = x.AutoSubscription, 
                 QuotaOverRun                 = x.QuotaOverRun,
                 AssignedProductIds           = x.Members?.Select(p => p.Id).ToArray() ?? Array.Empty<int>(),
-                QuotaLimit                   = x.QuotaLimit,
+                QuotaLimit                   = x.Quota?.Code == QuotaCode.ConnectionTime ? x.QuotaLimit / 3600 : x.QuotaLimit,
                 QuotaCode                    = x.Quota?.Code ?? QuotaCode.Invalid,
                 AssignedDistributionChannelIds = x.DistributionChannelIds?.ToArray(),
                 AssignedRegionIds            = x.Regions.Select(c => c.Id).ToArray(),
@@ -89,8 +89,8 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
     public sealed class ServicePackageViewModel : ServicePackageEditViewModel
     {
         /// <summary>
-        /// Same mapping as the edit FromDto, except that a null Regions gives null
-        /// AssignedRegionIds instead of throwing.
+        /// Same mapping as the edit FromDto, except that QuotaLimit is shown as stored and a null
+        /// Regions gives null AssignedRegionIds instead of throwing.
         /// </summary>
         internal static ServicePackageViewModel FromDto(
             ServicePackageIndexDto x,   
