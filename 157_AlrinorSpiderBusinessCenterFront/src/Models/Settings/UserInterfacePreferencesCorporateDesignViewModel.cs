@@ -33,7 +33,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Settings
                     }
                     else if (t.Banner != null && Convert.FromBase64String(t.Banner).Length > (50 * 1024 * 1024))
                     {
-                        yield return new ValidationResult(string.Format(_lang.Raw("IDS_SETTINGS_MAX_SIZE_LIMIT_IN_MB_REACHED_LOGO"), "50"));
+                        yield return new ValidationResult(_lang != null ? string.Format(_lang.Raw("IDS_SETTINGS_MAX_SIZE_LIMIT_IN_MB_REACHED_LOGO"), "50") : "IDS_SETTINGS_MAX_SIZE_LIMIT_IN_MB_REACHED_LOGO");
                     }
                 }
             }
