@@ -34,7 +34,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Optimization.Transformation
 			var content = new StringBuilder();
 			foreach (var error in errors)
 			{
-				content.Append("console.error('").Append(JsonConvert.SerializeObject(error.ToString())).Append("');").Append("\r\n");
+				content.Append("console.error(").Append(JsonConvert.SerializeObject(error.ToString())).Append(");").Append("\r\n");
 			}
 			return content.ToString();
 		}
