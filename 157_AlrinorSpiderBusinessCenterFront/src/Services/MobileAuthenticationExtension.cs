@@ -170,11 +170,11 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
             if (string.IsNullOrEmpty(sessionToken))
             {
                 // Any request without SBC-Token header is routed to Cookies
-                Options.ForwardChallenge = "Cookies";
+                await Context.ChallengeAsync("Cookies", properties);
             }
             else
             {
-                await base.ChallengeAsync(properties);
+                await base.HandleChallengeAsync(properties);
             }
         }
 
@@ -185,11 +185,11 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
             if (string.IsNullOrEmpty(sessionToken))
             {
                 // Any request without SBC-Token header is routed to Cookies
-                Options.ForwardForbid = "Cookies";
+                await Context.ForbidAsync("Cookies", properties);
             }
             else
             {
-                await base.ForbidAsync(properties);
+                await base.HandleForbiddenAsync(properties);
             }
         }
     }
