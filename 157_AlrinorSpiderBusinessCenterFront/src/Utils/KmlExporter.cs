@@ -22,9 +22,10 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
 
 
 		/// <summary>
-		/// Shared by every caller, because ComposeXml sets it before building the placemarks that
-		/// read it.
+		/// Kept per thread, because ComposeXml sets it before building the placemarks that
+		/// read it on the same thread.
 		/// </summary>
+		[ThreadStatic]
 		private static string _calloutTemplate;
 		/// <summary>
 		/// Captures the text between double braces, so "{{Site Name}}" yields "Site Name". The name
@@ -198,7 +199,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
 		{
 			var pair1 = new SharpKml.Dom.Pair
 			{
-				StyleUrl = new Uri("DefaultCircleStyle", UriKind.Relative),
+				StyleUrl = new Uri("DefaultStyle", UriKind.Relative),
 				State = SharpKml.Dom.StyleState.Normal
 			};
 			var pair2 = new SharpKml.Dom.Pair
@@ -258,7 +259,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
 
 			SharpKml.Dom.Style normalStyle = new SharpKml.Dom.Style
 			{
-				Id = "DefaultCircleStyle",
+				Id = "DefaultStyle",
 				Icon = icon,
 				Label = label
 			};
