@@ -186,9 +186,14 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                     byte[] buffer = new byte[x.Length];
                     using (Stream fileStream = x.OpenReadStream())
                     {
-                        // One Read call is not guaranteed to fill the buffer, so any bytes not
-                        // returned stay zero in the attachment content.
-                        var bytesRead = fileStream.Read(buffer, 0, (int)x.Length);
+                        // One Read call is not guaranteed to fill the buffer, so Read is repeated
+                        // until the buffer is full or the stream ends.
+                        var bytesRead = 0;
+                        int read;
+                        while (bytesRead < buffer.Length && (read = fileStream.Read(buffer, bytesRead, (int)x.Length - bytesRead)) > 0)
+                        {
+                            bytesRead += read;
+                        }
                     }
 
                     return new EmailAttachment
