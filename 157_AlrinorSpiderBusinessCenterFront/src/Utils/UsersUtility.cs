@@ -162,7 +162,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                 {
                     modelErrors.AddModelError($"DynamicData[{entry.Id}]", string.Format(lang.Raw("IDS_USER_PROFILE_ERROR_VALUE_IS_REQUIRED"), entry.Label));
                 }
-                else if (entry.Type == UserContactFormEntryType.TextBox && !string.IsNullOrEmpty(userToValidate.DynamicData[entry.Id]) && userToValidate.DynamicData[entry.Id].Length > entry.Length)
+                else if (entry.Type == UserContactFormEntryType.TextBox && userToValidate.DynamicData.ContainsKey(entry.Id) && !string.IsNullOrEmpty(userToValidate.DynamicData[entry.Id]) && userToValidate.DynamicData[entry.Id].Length > entry.Length)
                 {
                     modelErrors.AddModelError($"DynamicData[{entry.Id}]", string.Format(lang.Raw("IDS_USER_PROFILE_ERROR_VALUE_LENGTH_EXCEEDED"), entry.Label, entry.Length));
                 }
