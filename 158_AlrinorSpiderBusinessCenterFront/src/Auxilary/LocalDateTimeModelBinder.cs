@@ -14,9 +14,12 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary
 		public Task BindModelAsync(ModelBindingContext bindingContext)
 		{
 			var value = bindingContext.ValueProvider.GetValue(bindingContext.ModelName).FirstValue;
-			// A missing or unparsable value binds as Failed rather than throwing, so it shows up
-			// as a model state error.
-			bindingContext.Result = DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var parsedValue)
+			// A missing or unparsable value binds as Failed rather than throwing; an unparsable
+			// value also shows up as a model state error.
+			var parsed = DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var parsedValue);
+			if (!parsed && !string.IsNullOrEmpty(value))
+				bindingContext.ModelState.TryAddModelError(bindingContext.ModelName, $"The value '{value}' is not valid.");
+			bindingContext.Result = parsed
 				? ModelBindingResult.Success(parsedValue)
 				: ModelBindingResult.Failed();
 			return Task.CompletedTask;
