@@ -88,14 +88,14 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v10
 
             // A null result with an invalid model state falls through to Created, so the
             // repository is expected to report validation problems through ModelState, and Created
-            // is relied on to turn that into a 400 before Project is reached, since Project reads
-            // x.UserId and would fail on null.
+            // is relied on to turn that into a 400; Project is skipped for a null model, since it
+            // reads x.UserId and would fail on null.
             if ((model == null) && this.ModelState.IsValid)
             {
                 return this.StatusCode(StatusCodes.Status422UnprocessableEntity, new ErrorMessageVM("Cannot create subscription"));
             }
 
-            return this.Created(this.Project(model));
+            return this.Created(model == null ? null : this.Project(model));
         }
 
         /// <summary>
@@ -141,13 +141,13 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v10
             }
 
             // Same rule as the create without an ID: null plus invalid ModelState is left to
-            // Created, which must handle the invalid state before Project sees a null model.
+            // Created, which handles the invalid state; Project never sees a null model.
             if ((model == null) && this.ModelState.IsValid)
             {
                 return this.StatusCode(StatusCodes.Status422UnprocessableEntity, new ErrorMessageVM("Cannot create subscription"));
             }
 
-            return this.Created(this.Project(model));
+            return this.Created(model == null ? null : this.Project(model));
         }
 
         /// <summary>
