@@ -60,7 +60,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v11
             }
             // A null result with valid input means the backend refused without giving a reason,
             // reported as 422.
-            return subscriptionDTO == null && ModelState.IsValid ? StatusCode(StatusCodes.Status422UnprocessableEntity, new DataVM<string>("Cannot create subscription")) : (IActionResult)Created(Project(subscriptionDTO));
+            return subscriptionDTO == null && ModelState.IsValid ? StatusCode(StatusCodes.Status422UnprocessableEntity, new DataVM<string>("Cannot create subscription")) : (IActionResult)Created(subscriptionDTO == null ? null : Project(subscriptionDTO));
         }
         
         [HttpPost]
@@ -89,7 +89,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v11
             {
                 return StatusCode(StatusCodes.Status409Conflict, new DataVM<string>(ex.Message));
             }
-            return subscriptionDTO == null && ModelState.IsValid ? StatusCode(StatusCodes.Status422UnprocessableEntity, new DataVM<string>("Cannot create subscription")) : (IActionResult)Created(Project(subscriptionDTO));
+            return subscriptionDTO == null && ModelState.IsValid ? StatusCode(StatusCodes.Status422UnprocessableEntity, new DataVM<string>("Cannot create subscription")) : (IActionResult)Created(subscriptionDTO == null ? null : Project(subscriptionDTO));
         }
         /// <summary>
         /// Maps a backend subscription to the response shape; a missing quota code becomes
