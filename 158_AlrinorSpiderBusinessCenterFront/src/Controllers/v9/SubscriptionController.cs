@@ -70,12 +70,12 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v9
             }
 
             // A null result is only an error while ModelState is valid; if the repository added
-            // model errors, Project is still called with null.
+            // model errors, Created answers them as a bad request and Project is not called.
             if (response == null && ModelState.IsValid)
             {
                 return StatusCode(422, new ResponseDetailsVM<string>("Cannot create subscription"));
             } 
-            return Created(Project(response));
+            return Created(response == null ? null : Project(response));
         }
 
         [HttpPost]
@@ -107,7 +107,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v9
             {
                 return StatusCode(422, new ResponseDetailsVM<string>("Cannot create subscription"));
             }
-            return Created(Project(response));
+            return Created(response == null ? null : Project(response));
         }
 
         /// <summary>
