@@ -52,7 +52,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
                 {
                     return TimeZoneInfo.FindSystemTimeZoneById(ccConfig.WindowsTimeZoneId);
                 }
-                catch (InvalidTimeZoneException)
+                catch (Exception ex) when (ex is InvalidTimeZoneException || ex is TimeZoneNotFoundException)
                 {
                     Log.Error($"Cannot read CC time zone, using '{_dateProvider.TimeZoneInfo.DisplayName}'");
                     return _dateProvider.TimeZoneInfo;
@@ -473,6 +473,10 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
 
             // Load the current user properties:
             var user = _serviceProxy.GetUser(userId, sessionToken);
+            if (user == null)
+            {
+                return null;
+            }
             // The old names must be captured before they are overwritten below.
             var oldUserName = user.UserName;
             var oldNtripUserName = user.NtripUserName;
@@ -866,6 +870,10 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
         {
             // find the subscription
             var fs = _serviceProxy.GetSubscriptionByUserIdAndPackageId(sessionToken, userId, articleId);
+            if (fs == null)
+            {
+                return null;
+            }
 
             // Populate the parameters which can be updated
             SubscriptionEditDto s = new SubscriptionEditDto
@@ -894,6 +902,10 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
         {
             // find the subscription
             var fs = _serviceProxy.GetSubscriptionByOrderNumber(subscriptionId, sessionToken);
+            if (fs == null)
+            {
+                return null;
+            }
             SubscriptionEditDto s = new SubscriptionEditDto
             {
                 UserId = fs.UserId,
