@@ -343,7 +343,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi
 			services.AddCors(o =>
 			{
 				o.AddPolicy(AllowOriginsPolicy, b => 
-					b.SetIsOriginAllowed(origin => _isCorsWildCard || _corsOriginLookup.Contains(origin))
+					b.SetIsOriginAllowed(origin => _isCorsWildCard || (_corsOriginLookup?.Contains(origin) ?? false))
 						.AllowAnyMethod()
 						.AllowAnyHeader()
 						.WithExposedHeaders(CustomHeaders.CorsExposedHeaders)
