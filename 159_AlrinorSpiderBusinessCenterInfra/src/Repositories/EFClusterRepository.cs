@@ -110,7 +110,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
                     existingCell.Cluster = existingCluster;
                     // If the master site is not found, the cell keeps its previous master site, or
                     // has none if new.
-                    if (storedSitesDictionary.TryGetValue(GetUniqueId(spiderCell.MasterSiteBacking), out var masterSiteRef))
+                    if (spiderCell.MasterSiteBacking != null && storedSitesDictionary.TryGetValue(GetUniqueId(spiderCell.MasterSiteBacking), out var masterSiteRef))
                     {
                         existingCell.MasterSiteBacking = masterSiteRef;
                         existingCell.MasterSiteId = masterSiteRef.Id;
