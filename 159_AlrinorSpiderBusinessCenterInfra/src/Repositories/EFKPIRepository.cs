@@ -31,8 +31,8 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
             using (var dbContext = this.OpenContext())
             {
                 var kPiMonthlyList = dbContext.KPIMonthly
-                        .Where(k => string.Compare(k.Period, startDateString, StringComparison.InvariantCulture) >= 0
-                                    && string.Compare(k.Period, endDateString, StringComparison.InvariantCulture) <= 0)
+                        .Where(k => string.Compare(k.Period, startDateString) >= 0
+                                    && string.Compare(k.Period, endDateString) <= 0)
                         .ToArray();
 
                 var converted = kPiMonthlyList
