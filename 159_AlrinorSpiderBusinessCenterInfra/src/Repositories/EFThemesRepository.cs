@@ -26,7 +26,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
 
         /// <summary>
         /// A null channel selects the main themes only and appends no base theme. For a channel,
-        /// the list holds the channel's themes plus the active main theme.
+        /// the list holds the channel's themes plus the active main theme, when one exists.
         /// </summary>
         IList<Theme> IThemesRepository.GetThemes(int? distributionChannelId)
         {
@@ -42,9 +42,12 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
                     // Load Spider theme as fallback for unset theme values.
                     var spiderBaseTheme = dbContext.Themes
                         .Include(x => x.ThemeValue)
-                        .First(t => t.DistributionChannelId == null && t.IsActive);
-                    spiderBaseTheme.IsDefault = true; // Mark as base theme, to be excluded when enumerating themes.
-                    themes.Add(spiderBaseTheme);
+                        .FirstOrDefault(t => t.DistributionChannelId == null && t.IsActive);
+                    if (spiderBaseTheme != null)
+                    {
+                        spiderBaseTheme.IsDefault = true; // Mark as base theme, to be excluded when enumerating themes.
+                        themes.Add(spiderBaseTheme);
+                    }
                 }
 
                 return themes;
