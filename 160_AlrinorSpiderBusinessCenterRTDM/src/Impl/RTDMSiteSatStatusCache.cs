@@ -22,8 +22,8 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Impl
     public static readonly TimeSpan DefaultDisconnectTimeout = TimeSpan.FromMinutes(10);
 
     /// <summary>
-    /// Holds one entry per site with its arrival time. Cleanup only evicts from here, so a site can
-    /// keep its fixing status after its status entry is gone.
+    /// Holds one entry per site with its arrival time. Cleanup also drops the site's fixing status;
+    /// ClearCache evicts only from here, so a site can keep its fixing status after that.
     /// </summary>
     private readonly ConcurrentDictionary<RTDMSiteSatelliteStatusUniqueId, RTDMSiteStatusCacheEntry> _sites;
     /// <summary>
@@ -236,6 +236,10 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Impl
         {
           if (_sites.TryRemove(keyValue.Key, out _))
           {
+            if (_fixingStatus.TryRemove(keyValue.Key, out _))
+            {
+              RemoveProxyServerWithSiteState(keyValue.Key);
+            }
             OnSiteCleanedFromCache(entry.UpdateEvent);
           }
         }
