@@ -89,6 +89,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM
                 _sendReceiveCancellation?.Cancel();
             });
             // wait for send/receive to complete
+            await Task.WhenAll(_sendTask, _receiveTask).ContinueWith(t => { }, TaskScheduler.Default);
             WaitForCompletion();
 
             // cleanup
