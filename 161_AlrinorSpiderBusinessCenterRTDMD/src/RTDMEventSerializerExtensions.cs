@@ -62,9 +62,9 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom
         /// <returns></returns>
         public static string ReadString0(this BinaryReader reader)
         {
-            // A MemoryStream lets the fast path scan its buffer directly instead of reading one
-            // char at a time.
-            if (reader.BaseStream is MemoryStream memoryStream)
+            // A MemoryStream that exposes its buffer lets the fast path scan it directly instead of
+            // reading one char at a time.
+            if (reader.BaseStream is MemoryStream memoryStream && memoryStream.TryGetBuffer(out _))
             {
                 return FastReadString(memoryStream);
             }
