@@ -637,8 +637,9 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version52
         /// </summary>
         public static string ReadString0(this BinaryReader reader)
         {
+            // The fast path needs a MemoryStream that exposes its backing array.
             var stream = reader.BaseStream as MemoryStream;
-            if (stream != null)
+            if (stream != null && stream.TryGetBuffer(out _))
             {
                 return FastReadString(stream);
             }
@@ -667,11 +668,12 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version52
             // GetBuffer returns the whole backing array, which can be longer than the stream's
             // Length.
             var backingBuffer = stream.GetBuffer();
+            var length = stream.Length;
             var start = stream.Position;
             var end = start;
-            // Scans up to the array's physical end, not the stream's Length, so capacity past the
-            // written data could be read as text.
-            while (end < backingBuffer.Length && backingBuffer[end] != 0)
+            // Scans up to the stream's Length, so capacity past the written data is never read
+            // as text.
+            while (end < length && backingBuffer[end] != 0)
             {
                 end++;
             }
@@ -679,7 +681,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version52
             var returnString = Encoding.UTF8.GetString(backingBuffer, (int)start, (int)(end - start));
             // With no terminator the stream is left at its end, so the next read fails with end of
             // stream.
-            if (end >= backingBuffer.Length)
+            if (end >= length)
             {
                 stream.Seek(0, SeekOrigin.End);
             }
