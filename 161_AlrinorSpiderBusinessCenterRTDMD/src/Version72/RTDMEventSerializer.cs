@@ -912,11 +912,12 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version72
             // The count is read before the events and bounds the loop. For example, a count of 3
             // reads exactly three nested events and leaves the reader just past the last one.
             ushort eventCount = reader.ReadUInt16();
+            System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
             for (int i = 0; i < eventCount; i++)
             {
                 // Each nested event goes back through Deserialize. A nested failure is wrapped in
                 // a RTDMEventSerializationException, and the outer call wraps that exception
-                // again. Nested batches are read recursively, as deep as the data nests them.
+                // again. Nested batches are read recursively, as deep as the stack allows.
                 rtdmEvent.Events.Add(this.Deserialize(reader));
             }
         }
