@@ -578,6 +578,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version77
         public void DeserializeLoggingCacheEvent(BinaryReader reader, RTDMLoggingCacheEvent rtdmEvent)
         {
             DeserializeRTDMEvent(reader, rtdmEvent);
+            reader.ReadUInt16();
         }
 
         public RTDMLoggingCacheEvent DeserializeLoggingCacheEvent(BinaryReader reader)
