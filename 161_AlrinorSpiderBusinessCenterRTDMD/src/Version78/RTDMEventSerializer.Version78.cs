@@ -603,11 +603,13 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version78
         }
 
         /// <summary>
-        /// This reads only the event time after the type byte.
+        /// This reads the event time after the type byte, then the UInt16 cache count.
         /// </summary>
         public void DeserializeLoggingCacheEvent(BinaryReader reader, Version77.RTDMLoggingCacheEvent rtdmEvent)
         {
             DeserializeRTDMEvent(reader, rtdmEvent);
+            //空的缓存消息
+            reader.ReadUInt16();
         }
 
         public Version77.RTDMLoggingCacheEvent DeserializeLoggingCacheEvent(BinaryReader reader)
