@@ -71,6 +71,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                     _checkConnectionCancellationTokenSource.Cancel();
                     _event.Set();
                     _checkConnectionTask.Wait(TimeSpan.FromSeconds(10));
+                    CloseConnection();
                     _checkConnectionTask.Dispose();
                     _checkConnectionCancellationTokenSource.Dispose();
                     _event.Dispose();
@@ -261,7 +262,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                         }
                     }
 
-                    if (timedOut || needRecreation)
+                    if ((timedOut || needRecreation) && !_checkConnectionCancellationTokenSource.IsCancellationRequested)
                     {
                         Trace($"Trying to recreate connection to DMZProxy {_remoteAddress}");
                         Init();
