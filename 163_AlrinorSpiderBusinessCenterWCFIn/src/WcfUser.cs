@@ -267,8 +267,8 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
         /// <summary>
-        /// Reads 0 while no Company is set, but setting it creates the Company and keeps Company.Id
-        /// and CompanyId equal.
+        /// Reads the credential's CompanyId while no Company is set, but setting it creates the
+        /// Company and keeps Company.Id and CompanyId equal.
         /// </summary>
         [IgnoreDataMember]
         public int CompanyId
@@ -276,7 +276,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             get
             {
                 EnsureCredential();
-                return Credential.Company?.Id ?? 0;
+                return Credential.Company?.Id ?? Credential.CompanyId;
             }
             set
             {
@@ -462,7 +462,8 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
         /// <summary>
-        /// Company.Id is taken from CompanyId, which reads 0 here because Company is still null.
+        /// Company.Id is taken from CompanyId, which reads the credential's CompanyId here because
+        /// Company is still null.
         /// </summary>
         private void EnsureCompany()
         {
