@@ -23,17 +23,21 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            // Only these fields cross into the core model. Members, DistributionChannelId,
-            // DealerName and IsAll are not set, so they keep their core defaults.
+            // Members, the channel id and IsAll go into the stored fields that the core model
+            // derives them from; DealerName comes from the Dealer that DealerId names.
             return new BusinessCenter.Core.Model.UserGroup
             {
                 Id = wcfModel.Id,
                 Name = wcfModel.Name,
                 Description = wcfModel.Description,
                 ShowGroupInLiveView = wcfModel.ShowGroupInLiveView,
+                UserMembers = (wcfModel.Members ?? new int[0])
+                    .Select(id => new BusinessCenter.Core.Model.UsersXUserGroups { UserId = id, UserGroupId = wcfModel.Id }).ToList(),
                 GroupSubscriptions = wcfModel.GroupSubscriptions.ToCoreModel(),
                 DealerId = wcfModel.DealerId,
-                DistributionChannelName = wcfModel.DistributionChannelName
+                DistributionChannelIdBacking = wcfModel.DistributionChannelId,
+                DistributionChannelName = wcfModel.DistributionChannelName,
+                Status = wcfModel.IsAll ? BusinessCenter.Core.Model.UserGroupStatus.Everyone : BusinessCenter.Core.Model.UserGroupStatus.Normal
             };
         }
 
@@ -67,9 +71,8 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            // This direction sets more fields than ToCoreModel reads back, so converting a core
-            // group to the contract model and back loses Members, DistributionChannelId,
-            // DealerName and IsAll.
+            // ToCoreModel carries these fields back, except DealerName, which the core takes from
+            // its Dealer.
             return new UserGroup
             {
                 Id = coreModel.Id,
