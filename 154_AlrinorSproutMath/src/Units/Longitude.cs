@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Math.Units
     /// <param name="hemisphere">The hemisphere to apply to the <paramref name="value"/>.</param>
     /// <param name="primeMeridian">The prime meridian to apply to the <paramref name="value"/></param>
     public Longitude(Double value, Hemisphere hemisphere, PrimeMeridianType primeMeridian)
-      : this((ToHemisphere(value, hemisphere)).ToGreenwich(primeMeridian, AngularUnit.Radians))
+      : this((ToHemisphere(value, hemisphere)).ToGreenwich(primeMeridian, AngularUnit.DecimalDegrees))
     {
     }
 
