@@ -32,6 +32,19 @@ namespace Alrinor.Sprout.Math.Tests
         }
 
         [Fact]
+        public void LongitudeFromDegreesAndHemisphereCountsFromGreenwich()
+        {
+            Assert.Equal(10 * Deg, new Longitude(10.0, Hemisphere.East).Value, 12);
+            Assert.Equal(-10 * Deg, new Longitude(10.0, Hemisphere.West).Value, 12);
+            Assert.Equal(10 * Deg, new Longitude(10.0, Hemisphere.East, PrimeMeridianType.Greenwich).Value, 12);
+
+            // Paris lies 2° 20' 14.025" east of Greenwich.
+            double paris = (2 + 20 / 60.0 + 14.025 / 3600.0) * Deg;
+            Assert.Equal(paris, PrimeMeridian.ToGreenwich(PrimeMeridianType.Paris, 0.0), 9);
+            Assert.Equal(paris + 10 * Deg, new Longitude(10.0, Hemisphere.East, PrimeMeridianType.Paris).Value, 9);
+        }
+
+        [Fact]
         public void AngleParsingRejectsWrongHemisphereAndText()
         {
             Assert.False(Latitude.TryParse("12 30 E", DMSKind.DegreesMinutes, CultureInfo.InvariantCulture, out double latitude));
