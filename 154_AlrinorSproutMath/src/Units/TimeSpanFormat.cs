@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Math.Units
 
 			set
 			{
-				if (value < 0)
+				if (value < 0 || value > 7)
 				{
 					throw new ArgumentException("Invalid precision value");
 				}
