@@ -24,6 +24,14 @@ namespace Alrinor.Sprout.Math.Tests
         }
 
         [Fact]
+        public void NaNComponentsAreReplaced()
+        {
+            Assert.Equal(new Vector3D(1, 2, 0), MathUtil.ValueNaNAware(new Vector3D(1, 2, double.NaN)));
+            Assert.Equal(new Vector3D(5, 5, 5), MathUtil.ValueNaNAware(new Vector3D(double.NaN), 5));
+            Assert.Equal(new Vector2D(0, 0), MathUtil.ValueNaNAware(new Vector2D(double.NaN, double.NaN)));
+        }
+
+        [Fact]
         public void HelmertProductAppliesStepsInOrder()
         {
             // From the Helmert 2D comment: origin (10,0), rotation 90°, scale 2 maps (11,0) to (10,2).
