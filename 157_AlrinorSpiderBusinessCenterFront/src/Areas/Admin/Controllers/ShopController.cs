@@ -198,8 +198,8 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
             }
 
             // Reached when the article id is 0 or the service returns no subscription, and the
-            // action then returns no result.
-            return null;
+            // user is sent back to the order page.
+            return this.RedirectToAction("OrderArticle", "Shop", new { Id = (articleDetails.ArticleId) });
         }
         
         /// <summary>
