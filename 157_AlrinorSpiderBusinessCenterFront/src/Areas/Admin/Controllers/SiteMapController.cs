@@ -169,9 +169,8 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                     siteSelected = !bool.TryParse(splittedString[0], out siteSelected) || siteSelected;
 
                     bool networkStatus;
-                    // Index 1 is read without a length check, so a stored value holding only one
-                    // entry throws here instead of falling back.
-                    networkStatus = !bool.TryParse(splittedString[1], out networkStatus) || networkStatus;
+                    // A stored value holding only one entry counts as selected too.
+                    networkStatus = splittedString.Length < 2 || !bool.TryParse(splittedString[1], out networkStatus) || networkStatus;
 
                     // Entries after the first two are region ids; unparsable or negative ones
                     // become -1 and are dropped, so "True,False,4,x,-2" yields [4].
