@@ -149,7 +149,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Controllers
 					// A flag that does not parse as a boolean counts as shown, so a damaged value
 					// turns a layer on rather than hiding it.
 					var showSites = !bool.TryParse(splitLayers[0], out var sites) || sites;
-					var networkStatusLayer = !bool.TryParse(splitLayers[1], out var networkStatus) || networkStatus;
+					var networkStatusLayer = splitLayers.Length < 2 || !bool.TryParse(splitLayers[1], out var networkStatus) || networkStatus;
 
 					// Region ids are everything after the two flags. Entries that do not parse
 					// become -1 and are dropped by the filter below, as are negative ids.
