@@ -23,5 +23,24 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 				Assert.Equal($"/{area}/Shop/OrderArticle/0", back.Headers.Location?.OriginalString);
 			}
 		}
+
+		[Fact]
+		public async Task PendingUser_SavedToSubscribe_OpensItsEditPageWithTheActivateFirstError()
+		{
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/IndividualUsers/Add"));
+			var added = await client.PostAsync("/Admin/IndividualUsers/Add", Form(token, ("Item1.UserName", "penny"), ("Item1.Password", "Penny123!x"), ("Item1.FirstName", "Penny"),
+				("Item1.LastName", "Lane"), ("Item1.EmailAddress", "penny@example.com"), ("Item1.Privileges", "User"), ("Item1.Status", "Pending"), ("SaveAndSubscribeDetailsTab", "")));
+			try
+			{
+				Assert.Equal(HttpStatusCode.Redirect, added.StatusCode);
+				Assert.Contains("IDS_USERS_VIEW_ERROR_ACTIVATE_TO_SUBSCRIBE", await (await FollowAsync(client, added)).Content.ReadAsStringAsync());
+			}
+			finally
+			{
+				foreach (var user in await ListAsync(client, token, "penny"))
+					await PostJsonAsync(client, token, "/Admin/IndividualUsers/Delete", $"[{user.GetProperty("Id").GetInt32()}]");
+			}
+		}
 	}
 }
