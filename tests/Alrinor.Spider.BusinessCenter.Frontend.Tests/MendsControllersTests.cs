@@ -42,5 +42,33 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 					await PostJsonAsync(client, token, "/Admin/IndividualUsers/Delete", $"[{user.GetProperty("Id").GetInt32()}]");
 			}
 		}
+
+		[Fact]
+		public async Task ThemeStylesheet_IsSentAgainToAClientWithAnOlderCopy_NotModifiedToOneWithTheCurrent()
+		{
+			var (client, landing) = await SignInThroughFormAsync();
+			var url = Href(await landing.Content.ReadAsStringAsync(), "/UserInterfacePreferences");
+			await SubmitAsync(client, MarkActive(await client.GetStringAsync(url), 1), url, null, ("TableBackground-1", "#5a3e8c"));
+			try
+			{
+				var stylesheet = ThemeStylesheet(await client.GetStringAsync(url), "main").Url;
+				var lastModified = (await client.GetAsync(stylesheet)).Content.Headers.LastModified.Value;
+				async Task<HttpResponseMessage> SinceAsync(DateTimeOffset date)
+				{
+					var request = new HttpRequestMessage(HttpMethod.Get, stylesheet);
+					request.Headers.IfModifiedSince = date;
+					return await client.SendAsync(request);
+				}
+
+				var older = await SinceAsync(lastModified.AddDays(-1));
+				Assert.Equal(HttpStatusCode.OK, older.StatusCode);
+				Assert.Contains("table{background-color:#5a3e8c", await older.Content.ReadAsStringAsync());
+				Assert.Equal(HttpStatusCode.NotModified, (await SinceAsync(lastModified)).StatusCode);
+			}
+			finally
+			{
+				await SubmitAsync(client, MarkActive(await client.GetStringAsync(url), 0), url, null);
+			}
+		}
 	}
 }
