@@ -1353,7 +1353,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
         {
             byte[] fileData = new byte[file.Length];
             using (var openReadStream = file.OpenReadStream())
-                openReadStream.Read(fileData, 0, fileData.Length);
+                openReadStream.ReadExactly(fileData, 0, fileData.Length);
             return fileData;
         }
 
