@@ -231,7 +231,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
             var imageData = new byte[image.Length];
             using (var stream = image.OpenReadStream())
             {
-                stream.Read(imageData, 0, imageData.Length);
+                stream.ReadExactly(imageData, 0, imageData.Length);
             }
 
             return new MobileSiteImage
