@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
@@ -7,7 +8,7 @@ using Xunit;
 namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 {
 	/// <summary>
-	/// Package quota limits.
+	/// Package quota limits and the mobile pages' token challenge.
 	/// </summary>
 	public sealed partial class FrontendHostTests
 	{
@@ -35,5 +36,16 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			}
 		}
 
+		[Fact]
+		public async Task MobilePage_WithAnUnknownToken_LeadsToSignIn_AndTheProgramServesOn()
+		{
+			var (visitor, _) = await OpenSignInPageAsync();
+			var request = new HttpRequestMessage(HttpMethod.Get, "/Mobile/SiteMap/SiteMap");
+			request.Headers.Add("X-SBC-Token", "expired");
+			var refused = await visitor.SendAsync(request);
+			Assert.Equal(HttpStatusCode.Redirect, refused.StatusCode);
+			Assert.Contains("/Account/Index", refused.Headers.Location.OriginalString);
+			Assert.Equal(HttpStatusCode.OK, (await visitor.GetAsync("/Account/Index")).StatusCode);
+		}
 	}
 }
