@@ -32,5 +32,23 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			Assert.Equal(90, ring.Length);
 			Assert.Equal("Network", (string)doc.Root.Element(Kml + "Document").Element(Kml + "name"));
 		}
+
+		[Fact]
+		public void SitesShowTheirIconAndCoverageCirclesTheirFill()
+		{
+			var site = new Site { SiteCode = "ZIM2", SiteName = "Zimmerwald", SiteLatitude = Math.PI / 4, SiteLongitude = Math.PI / 36 };
+
+			var doc = XDocument.Parse(KmlExporter.ComposeXml(new[] { site }, "{{Site Name}}", "Network"));
+
+			var styles = doc.Descendants().Where(e => e.Name == Kml + "Style" || e.Name == Kml + "StyleMap").ToLookup(e => (string)e.Attribute("id"));
+			Assert.All(styles, s => Assert.Single(s));
+			string NormalStyle(string folder)
+			{
+				var url = ((string)doc.Descendants(Kml + "Folder").Single(f => (string)f.Element(Kml + "name") == folder).Descendants(Kml + "styleUrl").Single()).TrimStart('#');
+				var pair = styles[url].Single().Elements(Kml + "Pair").Single(p => (string)p.Element(Kml + "key") == "normal");
+				return string.Join(",", styles[((string)pair.Element(Kml + "styleUrl")).TrimStart('#')].Single().Elements().Select(e => e.Name.LocalName));
+			}
+			Assert.Equal(("IconStyle,LabelStyle", "PolyStyle"), (NormalStyle("Sites"), NormalStyle("Coverage")));
+		}
 	}
 }
