@@ -89,6 +89,23 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Tests
             Assert.Equal(now.ToString("yyyy-MM"), counts.Keys.Last());
         }
 
+        [Fact]
+        public void Kpis_AreReadForTheMonthsAsked()
+        {
+            using (var context = _database.Provider.OpenContext(false, true))
+            {
+                context.KPIMonthly.Add(new KPIMonthly { Period = "202401", ChurnRate = 1 });
+                context.KPIMonthly.Add(new KPIMonthly { Period = "202402", ChurnRate = 2 });
+                context.KPIMonthly.Add(new KPIMonthly { Period = "202403", ChurnRate = 3 });
+                context.SaveChanges();
+            }
+            IKPIRepository repository = new EFKPIRepository(_database.Provider, new DateProvider());
+
+            var kpis = repository.GetKpis(new DateTime(2024, 2, 15), new DateTime(2024, 3, 2));
+
+            Assert.Equal(new double?[] { 2, 3 }, kpis.ChurnRate.OrderBy(x => x.Key).Select(x => x.Value));
+        }
+
         private static Site NewSite(int siteId, string code)
         {
             var site = new Site();
