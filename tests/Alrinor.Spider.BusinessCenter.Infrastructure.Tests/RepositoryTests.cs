@@ -90,6 +90,27 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Tests
         }
 
         [Fact]
+        public void Clusters_AreSynchronized_WhenACellHasNoMasterSite()
+        {
+            // A schema of its own, as the sites it stores would show in the other tests.
+            using var database = new SbcDatabase();
+            using (var context = database.Provider.OpenContext(false, true))
+            {
+                context.NetworkServers.Add(new NetworkServer { UniqueId = "ns-cells", Password = "p", Version = new Version(1, 0), IpAddress = "127.0.0.1" });
+                context.SaveChanges();
+            }
+            ((ISiteRepository)new EFSiteRepository(database.Provider, new DateProvider())).SetSpiderSites("ns-cells", new[] { NewSite(1, "AAA1") }, false);
+            IClusterRepository repository = new EFClusterRepository(database.Provider, new DateProvider());
+            var master = new Site { SiteUniqueId = new SiteUniqueId { SiteId = 1, SiteServerHostName = "gw1" } };
+            var cells = new[] { new Cell { CellId = 10, MasterSiteBacking = master, AuxiliarySites = new List<SiteUniqueId>() }, new Cell { CellId = 11, AuxiliarySites = new List<SiteUniqueId>() } };
+
+            repository.SetSpiderClusters("ns-cells", new ClusterSynchronizationRequest { Clusters = new[] { new Cluster { ClusterId = 1, ClusterSites = new List<SiteUniqueId>(), Cells = cells } } });
+
+            // The cell without a master site is left out; the others are stored.
+            Assert.Equal(10, Assert.Single(Assert.Single(repository.GetAllClusters()).Cells).CellId);
+        }
+
+        [Fact]
         public void Kpis_AreReadForTheMonthsAsked()
         {
             using (var context = _database.Provider.OpenContext(false, true))
