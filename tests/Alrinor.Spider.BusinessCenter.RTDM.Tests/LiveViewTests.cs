@@ -120,6 +120,22 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Tests
             Assert.Equal(RTDMAuthenticateResult.Failed, ((RTDMAuthenticateResponseEvent)await ReceiveAsync(control)).Result);
         }
 
+        [Fact]
+        public void SiteSilentPastTheTimeout_LosesItsFixingStatus()
+        {
+            var cache = new RTDMSiteSatStatusCache(null);
+            cache.UpdateSite(new RTDMSiteSatelliteStatusUpdateEvent { SiteId = 7, SiteServerId = 1, NetworkServerHostName = "ns1", ClusterId = 2, Satellites = new List<RTDMSatelliteStatus>() });
+            Assert.Single(cache.FixingStates);
+
+            // A negative timeout counts every entry as silent past it.
+            cache.StartCleanupTimer(TimeSpan.FromHours(1), TimeSpan.FromMinutes(-1));
+            cache.StopCleanupTimer();
+            cache.CleanupCache();
+
+            Assert.Equal(0, cache.SiteCount);
+            Assert.Empty(cache.FixingStates);
+        }
+
         private void Publish(string roverUserName)
         {
             var update = new RTDMRoverUpdateEvent { JobID = Guid.NewGuid(), RoverUserName = roverUserName, CredentialUserName = roverUserName + "-credential" };
