@@ -90,5 +90,16 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces.Tests
             Assert.Equal(CoreModel.QuotaCode.ConnectionTime, core.Quota.Code);
             Assert.Equal(Wire(order), Wire(core.ToWcfModel()));
         }
+
+        [Fact]
+        public void UserGroupKeepsMembersAndEveryoneFlagInCoreModel()
+        {
+            var group = new UserGroup { Id = 4, Name = "field crew", Members = new List<int> { 7, 9 }, IsAll = true };
+
+            var core = group.ToCoreModel();
+
+            Assert.Equal(new[] { 7, 9 }, core.Members);
+            Assert.True(core.IsAll);
+        }
     }
 }
