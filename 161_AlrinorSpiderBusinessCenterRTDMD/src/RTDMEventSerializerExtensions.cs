@@ -115,12 +115,12 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom
         private static string FastReadString(MemoryStream stream)
         {
             // GetBuffer returns the whole allocated array, which can be longer than the stream's
-            // Length. The scan is bounded by buffer.Length, so bytes past Length can end up in the
-            // string.
+            // Length. The scan is bounded by Length, so bytes past it never end up in the string.
             var buffer = stream.GetBuffer();
+            long length = stream.Length;
             long start = stream.Position;
             long last = start;
-            while (last < buffer.Length && buffer[last] != 0)
+            while (last < length && buffer[last] != 0)
             {
                 last++;
             }
@@ -130,7 +130,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom
 
             // With no terminator found, the position moves to the end of the stream. Otherwise it
             // moves just past the zero byte, so the next read starts at the next field.
-            if (last >= buffer.Length)
+            if (last >= length)
             {
                 stream.Seek(0, SeekOrigin.End);
             }
