@@ -660,7 +660,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version50
             // The fast path needs GetBuffer, which throws unless the MemoryStream was created with
             // publiclyVisible set. Deserialize(byte[]) sets that flag for this reason.
             var memStream = reader.BaseStream as MemoryStream;
-            if (memStream != null)
+            if (memStream != null && memStream.TryGetBuffer(out _))
             {
                 return FastReadString(memStream);
             }
@@ -685,16 +685,17 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version50
             // GetBuffer exposes the underlying array directly, without a copy. The scan starts at
             // the current Position.
             var buff = stream.GetBuffer();
+            var length = stream.Length;
             var start = stream.Position;
             var end = start;
-            while (end < buff.Length && buff[end] != '\0')
+            while (end < length && buff[end] != '\0')
                 end++;
 
             var result = Encoding.ASCII.GetString(buff, (int)start, (int)(end - start));
-            // With no terminator, the text runs to the buffer's end and the stream is left at its
+            // With no terminator, the text runs to the stream's end and the stream is left at its
             // end. Otherwise the stream is positioned just past the zero byte, so the next field
             // starts there.
-            if (end >= buff.Length) //end of buffer => set Position to end of stream
+            if (end >= length) //end of stream => set Position to end of stream
                 stream.Seek(0, SeekOrigin.End);
             else
                 stream.Seek(end + 1, SeekOrigin.Begin);
