@@ -612,6 +612,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom
             // has null Events.
             rtdmEvent.Events = new System.Collections.Generic.List<RTDMEvent>();
             ushort eventCount = reader.ReadUInt16();
+            System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
             for (int i = 0; i < eventCount; i++)
             {
                 // Each nested event carries its own type byte and goes through the full dispatch,
