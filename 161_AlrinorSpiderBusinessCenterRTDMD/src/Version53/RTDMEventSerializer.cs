@@ -486,6 +486,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version53
             // null Events list.
             rtdmEvent.Events = new List<RTDMEvent>();
             var eventsLength = reader.ReadUInt16();
+            System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
             for (var i = 0; i < eventsLength; i++)
             {
                 // Every entry goes through the full dispatcher, which reads its own type byte. An
