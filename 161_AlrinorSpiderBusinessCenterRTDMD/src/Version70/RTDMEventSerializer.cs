@@ -508,6 +508,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version70
             // decoding.
             rtdmEvent.Events = new List<RTDMEvent>();
             var count = reader.ReadUInt16();
+            System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
             for (var i = 0; i < count; i++)
             {
                 // A failing inner event aborts the whole batch, and no partial list is returned to
