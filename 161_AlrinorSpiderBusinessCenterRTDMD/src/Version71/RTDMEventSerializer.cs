@@ -483,6 +483,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version71
             // After reading, Events is never null, even when the count is zero.
             rtdmEvent.Events = new List<RTDMEvent>();
             var nEvents = reader.ReadUInt16();
+            System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
             for (var currentEvent = 0; currentEvent < nEvents; currentEvent++)
             {
                 // Reading stops after exactly nEvents children. Anything that follows belongs to
