@@ -520,6 +520,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version75
             rtdmEvent.Events = new List<RTDMEvent>();
             // At most 65535 children, matching the ushort written by SerializeBatchEvent.
             var nEvents = reader.ReadUInt16();
+            System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
 
             for (var i = 0; i < nEvents; i++)
             {
