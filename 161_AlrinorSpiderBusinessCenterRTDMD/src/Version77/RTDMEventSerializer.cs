@@ -627,6 +627,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version77
             // entries still comes back with an empty list rather than null.
             rtdmEvent.Events = new System.Collections.Generic.List<RTDMEvent>();
             var count = reader.ReadUInt16();
+            System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
             for (var i = 0; i < count; i++)
             {
                 // Nested events are read through the public Deserialize. A failure deep inside a
