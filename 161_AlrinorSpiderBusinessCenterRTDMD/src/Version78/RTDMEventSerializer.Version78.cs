@@ -661,6 +661,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version78
             // The count is a UInt16, so at most 65535 children are read. The loop stops early only
             // by throwing, for example at the end of the stream.
             var count = reader.ReadUInt16();
+            System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
             for (int i = 0; i < count; i++)
             {
                 rtdmEvent.Events.Add(Deserialize(reader));
