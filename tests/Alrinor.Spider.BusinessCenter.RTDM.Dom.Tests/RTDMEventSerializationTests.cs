@@ -112,6 +112,24 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Tests
             Assert.Null(serializer.Deserialize(new byte[0]));
         }
 
+        [Theory]
+        [InlineData("7.7")]
+        [InlineData("7.8")]
+        public void AnEventAfterALoggingCacheInABatchReadsBack(string sbcVersion)
+        {
+            var serializer = new VersionAwareRTDMEventSerializer(Version.Parse(sbcVersion));
+            var sent = new RTDMBatchEvent
+            {
+                EventTime = new DateTime(2020, 5, 4, 10, 0, 0, DateTimeKind.Utc),
+                Events = new System.Collections.Generic.List<RTDMEvent> { new Version77.RTDMLoggingCacheEvent(), NewRoverUpdate() }
+            };
+
+            var received = Assert.IsType<RTDMBatchEvent>(serializer.Deserialize(serializer.Serialize(sent)));
+
+            Assert.IsType<Version77.RTDMLoggingCacheEvent>(received.Events[0]);
+            Assert.Equal("rover1", Assert.IsType<RTDMRoverUpdateEvent>(received.Events[1]).RoverUserName);
+        }
+
         [Fact]
         public void AnEventTypeUnknownToAVersionIsNotSerialized()
         {
