@@ -73,6 +73,20 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Tests
             Assert.Equal("10.0.0.2", received.ClientHost);
         }
 
+        [Theory]
+        [InlineData("5.0")]
+        [InlineData("5.2")]
+        [InlineData("8.0")]
+        public void AnEventReadsFromAPlainMemoryStream(string sbcVersion)
+        {
+            var serializer = new VersionAwareRTDMEventSerializer(Version.Parse(sbcVersion));
+            var reader = new System.IO.BinaryReader(new System.IO.MemoryStream(serializer.Serialize(NewRoverUpdate())));
+
+            var received = Assert.IsType<RTDMRoverUpdateEvent>(serializer.Deserialize(reader));
+
+            Assert.Equal("rover1", received.RoverUserName);
+        }
+
         [Fact]
         public void TheLatestVersionCarriesEveryRoverField()
         {
