@@ -64,6 +64,10 @@ namespace Alrinor.Sprout.Windows.Shell
             this.activeProjectPerspective.EventAggregator.Subscribe(this);
 
             UpdateUnitSettingsFrom(this.activeProjectPerspective.ProjectSettings.Current);
+
+            UpdateOrdinateSettingFrom(this.activeProjectPerspective.ProjectSettings.Current);
+
+            UpdateInfrastructureSettingFrom(this.activeProjectPerspective.InfrastructureSettings.Current);
         }
         #endregion
 
