@@ -765,8 +765,11 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             if (activeProject != null)
             {
                 ((WeakEventAggregator) activeProject.EventAggregator).Subscribe((IWeakEventListener) this);
+                this.m_ProjectDocumentContext = DocumentContextManager.Value.GetProjectDocumentContext((IPerspective)activeProject);
                 // when the main window finished initializing then the active project is still the default project.
                 this.UpdateSelectedUnitViewModelClasses(activeProject.ProjectSettings.Current);
+                this.HasActiveProject = true;
+                this.m_ProjectDocumentContext.SelectionManager.SelectionChanged += this.SelectionManager_SelectionChanged;
             }
             else
             {
