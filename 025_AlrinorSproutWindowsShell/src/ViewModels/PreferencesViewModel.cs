@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         {
             // Locals are declared up front and reused: gb is reassigned for each group once the
             // previous one is added to Items.
-            PreferencesGroupBase gb = null;
+            PreferencesGroupGeneric gb = null;
             PreferencesFileSetter fs = null;
             PreferencesProjectLoadLocationSetter lls = null;
             PreferencesTemplateDefaultSetter tds = null;
