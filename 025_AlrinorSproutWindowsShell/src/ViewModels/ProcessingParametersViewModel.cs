@@ -10,6 +10,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
         internal ProcessingParametersViewModel()
         {
+            _tpsParameterViewModel = new TpsParameterViewModel();
             // Raising TpsParameter again on every project change makes bindings re-read it, so the
             // page follows whichever project is now active.
             ModelIoc.Get<IProjectModelService>().ProjectChanged += (s, e) =>
