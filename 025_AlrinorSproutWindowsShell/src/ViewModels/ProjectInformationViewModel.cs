@@ -687,7 +687,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
                 // The first code table means "none", so the project keeps no code origin at all
                 // rather than a reference to that entry.
-                if (IsEmptyCodeTableSelected)
+                if (SelectedCodeTable == null || IsEmptyCodeTableSelected)
                 {
                     ProjectMetaData.CodeOrigin = null;
                 }
