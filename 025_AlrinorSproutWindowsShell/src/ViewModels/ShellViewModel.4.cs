@@ -221,12 +221,12 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
                     var dumpTo = ((IDomProviderEx)project.DomProvider).DumpMetadataToString();
 
-                    // The file name carries the project name and the current local time in its
-                    // default string form, so two dumps of one project never share a name unless
-                    // they are taken within the same second. Characters from either part that are
-                    // invalid in paths make WriteAllText throw, and that error is only logged.
+                    // The file name carries the project name and the current local time as a
+                    // compact timestamp, so two dumps of one project never share a name unless
+                    // they are taken within the same second. Characters from the project name that
+                    // are invalid in paths make WriteAllText throw, and that error is only logged.
                     string debugSaveFile = Product.Folders.UserDataPath + @"\DEBUG_SaveData_" +
-                                                     project.Metadata.Name + '_' + DateTime.Now + ".txt";
+                                                     project.Metadata.Name + '_' + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".txt";
                     System.IO.File.WriteAllText(debugSaveFile, dumpTo);
                 }
             }
