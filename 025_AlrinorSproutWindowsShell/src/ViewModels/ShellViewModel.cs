@@ -122,8 +122,8 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             DisplayName = Product.LongName;
 
             this.eventAggregator = eventAggregator;
-            // HasProjects is computed lazily, once, on first read; later reads return the cached
-            // value even when the backstage reopens and raises a change notification for it.
+            // HasProjects is computed lazily on first read; the cached value is recomputed each
+            // time the backstage opens and raises a change notification for it.
             this.hasProjects = new Lazy<Boolean>(this.HasProjectsCallback);
 
             // view models
@@ -423,6 +423,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                 // backstage becomes visible.
                 if (this.isBackstageOpen)
                 {
+                    this.hasProjects = new Lazy<Boolean>(this.HasProjectsCallback);
                     ((global::Caliburn.Micro.PropertyChangedBase)this).NotifyOfPropertyChange("HasProjects");
                 }
             }
