@@ -378,12 +378,12 @@ namespace Alrinor.Sprout.Windows.Shell
 
         private static void ConstrainWindowPosition(Telerik.Windows.Controls.RadWindow window)
         {
-            if ((window.Top + window.Height) / 2 > SystemParameters.VirtualScreenHeight)
+            if (window.Top + (window.Height / 2) > SystemParameters.VirtualScreenHeight)
             {
                 window.Top = SystemParameters.VirtualScreenHeight - window.Height;
             }
 
-            if ((window.Left + window.Width) / 2 > SystemParameters.VirtualScreenWidth)
+            if (window.Left + (window.Width / 2) > SystemParameters.VirtualScreenWidth)
             {
                 window.Left = SystemParameters.VirtualScreenWidth - window.Width;
             }
