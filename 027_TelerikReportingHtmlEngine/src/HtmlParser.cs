@@ -192,7 +192,7 @@ namespace Telerik.Reporting.HtmlEngine
         {
             // Matching is case-insensitive. html is not listed, so the wrapper never gets a node
             // and its content attaches to the root.
-            switch (name.ToUpper())
+            switch (name.ToUpperInvariant())
             {
                 case "BODY":
                 case "P":
@@ -285,7 +285,7 @@ namespace Telerik.Reporting.HtmlEngine
         static HtmlNode CreateElement( string name )
         {
             HtmlNode result = null;
-            name = name.ToUpper();
+            name = name.ToUpperInvariant();
 
             switch (name)
             {
