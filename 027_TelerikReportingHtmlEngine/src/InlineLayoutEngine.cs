@@ -73,6 +73,8 @@ namespace Telerik.Reporting.HtmlEngine
                 
                 LayoutElement.Style.BorderStyle.Left = BorderType.None;
                 LayoutElement.Style.Padding.Left = Unit.Zero;
+                LayoutElement.Measurements.BorderLeft = 0;
+                LayoutElement.Measurements.PaddingLeft = 0;
                 LayoutElement.IsStartElement = false;
                 // New fragment starts with only its padding width; children add to it through
                 // AddItem.
