@@ -800,7 +800,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 			Image image = TryGetFullFileName(uavSensorFrame.FileName, out string imageFileName) ? CreateImage(imageFileName, uavSensorFrame, flightContextName) : null;
 
 			// --- assign interior orientation ---
-			if (image != null && this.interiorOrientations.TryGetValue(uavSensorFrame.CameraSerialNo, out IInteriorOrientation interiorOrientation))
+			if (image != null && this.interiorOrientations.TryGetValue(uavSensorFrame.CameraSerialNo ?? string.Empty, out IInteriorOrientation interiorOrientation))
 				image.InteriorOrientation = interiorOrientation;
 
 			return image;
