@@ -19,8 +19,8 @@ namespace Alrinor.Sprout.Operations
     internal abstract class Actor
     {
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
-        private readonly EntitySet<SetupEntity> affectedSetups;
-        private readonly EntitySet<TechnicalPoint> affectedTechnicalPoints;
+        private EntitySet<SetupEntity> affectedSetups;
+        private EntitySet<TechnicalPoint> affectedTechnicalPoints;
         private readonly Action<OperationUnit, Actor> establishAffectedEntities;
         private readonly Func<OperationUnit, ShiftAndRotateSetup> establishShiftAndRotateSetup;
         private readonly HashSet<TreeNode<ActorNode>> independentRootNodes;
@@ -107,6 +107,9 @@ namespace Alrinor.Sprout.Operations
             }
             // The root is rebuilt on every call, so a later TransformAndUpdate works on the tree
             // from the most recent EstablishFeedback.
+            affectedSetups = new EntitySet<SetupEntity>();
+            affectedTechnicalPoints = new EntitySet<TechnicalPoint>();
+            independentRootNodes.Clear();
             root = new TreeNode<ActorNode>(new ActorNode(establishShiftAndRotateSetup(operationUnit)));
             Feedback feedback = null;
             // Work is done when the shift is null, not negligible within the three tolerances, or
