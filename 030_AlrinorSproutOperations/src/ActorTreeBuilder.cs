@@ -254,9 +254,9 @@ namespace Alrinor.Sprout.Operations
                         if (!c.Value.CalculateShiftAndRotation(t, shiftAndRotation))
                         {
                             // A child that cannot yet be resolved is kept with its parent's shift
-                            // and rotation for a later retry; adding the same child twice would
-                            // throw.
-                            deferedNodes.Add(c, shiftAndRotation);
+                            // and rotation for a later retry; deferring the same child again
+                            // replaces its earlier entry.
+                            deferedNodes[c] = shiftAndRotation;
                         }
                     }
 
