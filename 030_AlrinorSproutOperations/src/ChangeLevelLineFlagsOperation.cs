@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Operations
 
             foreach (var levelLineApplication in levelLineApplications)
             {
-                var measuredDistanceType = default(LevelLineFlags);
+                var measuredDistanceType = levelLineApplication.LevelLineFlags;
                 measuredDistanceType |= addFlags;
                 measuredDistanceType &= ~removeFlags;
                 // Records whose flags already equal the target are skipped, so no clone is made
