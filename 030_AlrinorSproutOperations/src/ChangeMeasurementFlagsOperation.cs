@@ -55,18 +55,14 @@ namespace Alrinor.Sprout.Operations
             if (operationUnit == null)
                 throw new ArgumentNullException(nameof(operationUnit));
 
-            // The target value is the same for every measurement, so it is computed once outside
-            // the loop.
-            var measuredDataType = default(MeasurementFlags);
-            measuredDataType |= addFlags;
-            measuredDataType &= ~removeFlags;
-
+            // The target value depends on each measurement's existing flags, so it is computed per
+            // measurement.
             var changedMeasurements = new List<MeasurementEntity>();
             // Only measurements whose flags differ from the target are cloned and collected.
-            foreach (var m in measurements.Where(x => measuredDataType != x.MeasurementFlags)
+            foreach (var m in measurements.Where(x => ((x.MeasurementFlags | addFlags) & ~removeFlags) != x.MeasurementFlags)
                 .Select(operationUnit.GetWritableClone))
             {
-                m.MeasurementFlags = measuredDataType;
+                m.MeasurementFlags = (m.MeasurementFlags | addFlags) & ~removeFlags;
                 changedMeasurements.Add(m);
             }
 
