@@ -106,9 +106,11 @@ namespace Alrinor.Sprout.Operations {
 
             // Queued operations are embedded in the order their traverse setups were visited
             // during Prepare.
-            this.operations.ForEach(o => {
-                Embed(operationUnit, o);
-            });
+            if (this.operations != null) {
+                this.operations.ForEach(o => {
+                    Embed(operationUnit, o);
+                });
+            }
 
             base.Execute(operationUnit);
         }
