@@ -34,8 +34,8 @@ namespace Alrinor.Sprout.Operations
                 // if the alignment is a Stringline, then the key is of the Alignment typeand not the Stringline typefor road references.
                 // We select both, the superclass and the Alignment subclass.
                 var facilityParts = alignment.IsAlignment()
-                    ? queryCache.AlignmentToFacilityPart[alignment]
-                    : queryCache.StringLineToFacilityPart[alignment];
+                    ? queryCache.AlignmentToFacilityPart[alignment].OfType<Road>()
+                    : queryCache.StringLineToFacilityPart[alignment].OfType<Road>().Concat(queryCache.AlignmentToFacilityPart[alignment].OfType<Road>());
 
                 // Road elements are looked up separately because a road can reference the
                 // alignment only through its elements, not as a facility part.
