@@ -35,6 +35,8 @@ namespace Alrinor.Sprout.Operations
 
             // --no track defined--
             if (!(track is IEntity)) return;
+            // a track already queued for deletion needs no further change
+            if (operation.Contains(track.EntityInstance<GNSSTrack>())) return;
 
             // remove track when all its intervals are removed
             if (intervals.All(i => operation.Contains(i)))
