@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Operations
         if (mvsImageGroup.MvsApplication == null || !image.IsIdentical(mvsImageGroup.MvsApplication.Orthophoto))
           continue;
 
-        writableImageGroup.Value.MvsApplication.SparsePointCloud = null;
+        writableImageGroup.Value.MvsApplication.Orthophoto = null;
         operation.AddModified(writableImageGroup.Value);
       }
 
