@@ -193,13 +193,13 @@ namespace Alrinor.Sprout.Operations
             // Setups belonging to this traverse are excluded from recalculation. Only setups
             // outside it that were changed above need their results recomputed.
             var traverseSetups = Entity.TraverseSetups
-                .Select(s => s?.InstrumentSetup)
+                ?.Select(s => s?.InstrumentSetup)
                 .OfType<TPSInstrumentSetup>()
                 .ToEntitySet();
 
             var modifiedSetups = operationUnit.ModifiedEntities
                 .OfType<TPSInstrumentSetup>()
-                .Where(s => !traverseSetups.Contains(s))
+                .Where(s => traverseSetups == null || !traverseSetups.Contains(s))
                 .ToEntitySet();
 
             ModifyTPSInstrumentSetupOperation.RecalculateSetups(Context, operationUnit, modifiedSetups, null);
