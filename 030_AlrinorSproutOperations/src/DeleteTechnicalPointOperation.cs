@@ -509,7 +509,7 @@ namespace Alrinor.Sprout.Operations
                 operation.PushBack(application);
 
             // Cogo Results depending on this technical point are removed from the result list or the application is deleted.
-            foreach (var application in queryCache.TechnicalPointToCogoApplication[technicalPoint].Where(a => !operation.Contains(a) && !operation.ContainsModified(a)))
+            foreach (var application in queryCache.TechnicalPointToCogoApplication[technicalPoint].Where(a => !operation.Contains(a) && !operation.ContainsModified(a)).Select(operationUnit.GetWritableClone))
             {
                 // Only results that are cogo point results for this point are removed. An
                 // application left with no results is deleted.
@@ -520,6 +520,7 @@ namespace Alrinor.Sprout.Operations
                 });
                 if (application.Results.Count == 0)
                     operation.PushBack(application);
+                else operation.AddModified(application);
             }
         }
 
