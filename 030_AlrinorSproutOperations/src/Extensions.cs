@@ -228,7 +228,7 @@ namespace Alrinor.Sprout.Operations
                 transformedPosition = position != null && position.IsWGS84Cartesian()
                     ? new Position(position, position.X + shiftAndRotateSetup.Shift.DX, position.Y + shiftAndRotateSetup.Shift.DY, position.Z + shiftAndRotateSetup.Shift.DZ, position.GetDimension())
                     : null;
-                    transformedPosition.ConvertWGS84CartesianToEllipsoidal();
+                    transformedPosition?.ConvertWGS84CartesianToEllipsoidal();
 
                 return new PositionDifference(shiftAndRotateSetup.Shift);
             }
