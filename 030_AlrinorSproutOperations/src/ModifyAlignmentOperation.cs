@@ -156,12 +156,13 @@ namespace Alrinor.Sprout.Operations
 					{
 						cs.DistanceAlong = cs.DistanceAlong + num;
 					});
+					modifiedRoads.Add(r);
 				});
 			}
 			if (flag3)
 			{
 				IEnumerable<Road> enumerable = from r in list
-				where r.CrossSections.Count > 0
+				where r.CrossSections != null && r.CrossSections.Count > 0
 				select roads.GetOrAdd<string, Road>(r.Id, (string _) => operationUnit.GetWritableClone<Road>(r));
 				foreach (Road road in enumerable)
 				{
