@@ -84,8 +84,9 @@ namespace Alrinor.Sprout.Operations
                                                                  modifiedProperty,
                                                                  Context));
             // This assignment uses modifiedProperty.NewValue, which may differ from the value
-            // captured above. newTechnicalPoint must not be null here.
-            newTechnicalPoint.AbstractPoint = (IAbstractPoint)modifiedProperty.NewValue;
+            // captured above. It is skipped when there is no new technical point.
+            if (newTechnicalPoint != null)
+                newTechnicalPoint.AbstractPoint = (IAbstractPoint)modifiedProperty.NewValue;
             #endregion
         }
 
