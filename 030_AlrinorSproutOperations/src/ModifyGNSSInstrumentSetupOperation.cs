@@ -484,9 +484,9 @@ namespace Alrinor.Sprout.Operations
                 }
             }
 
-            // This also returns true when no baseline yields a difference, leaving
-            // positionDifference as set by the failed direct computation.
-            return true;
+            // This returns false when no baseline yields a difference, so callers never receive
+            // an undefined result.
+            return positionDifference != null;
         }
 
         private void EstablishAffectedEntities(OperationUnit operationUnit, Actor actor)
