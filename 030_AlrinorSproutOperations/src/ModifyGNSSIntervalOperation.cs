@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Operations
                         chainModified = true;
 
                         // update the target of the baseline computed for the given measurement
-                        if (baselines.TryGetValue(measurement.GNSSProcessingResult, out GNSSBaseline baseline))
+                        if (measurement.GNSSProcessingResult != null && baselines.TryGetValue(measurement.GNSSProcessingResult, out GNSSBaseline baseline))
                         {
                             // newPosition is back in WGS84 cartesian here, so the target point
                             // gets the same shifted point as the rewritten vector.
