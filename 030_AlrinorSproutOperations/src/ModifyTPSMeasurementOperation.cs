@@ -85,7 +85,10 @@ namespace Alrinor.Sprout.Operations
 
 				Embed(operationUnit, new ModifyTechnicalPointAbstractPointOperation((string)OldValue.TargetTechnicalPoint().IdNoThrow(), modifiedProperty, this.Context));
 
-				newOrTransientTargetTechnicalPoint.AbstractPoint = (IAbstractPoint)modifiedProperty.NewValue;
+				if (newOrTransientTargetTechnicalPoint != null)
+				{
+					newOrTransientTargetTechnicalPoint.AbstractPoint = (IAbstractPoint)modifiedProperty.NewValue;
+				}
 			}
 
 			var newTarget = NewValue.Target as ITPSTarget;
@@ -492,7 +495,7 @@ namespace Alrinor.Sprout.Operations
 
 			// A count of one or less means only this measurement held the old correction, so it is
 			// dropped in Finalize rather than left orphaned.
-			if (OldValue.Correction != null && candidates.Count(c => c.IsIdentical(OldValue.Correction)) <= 1)
+			if (OldValue.Correction != null && !OldValue.Correction.IsIdentical(correction) && candidates.Count(c => c.IsIdentical(OldValue.Correction)) <= 1)
 			{
 				this.removeTPSCorrection = OldValue.Correction as TPSCorrection;
 
