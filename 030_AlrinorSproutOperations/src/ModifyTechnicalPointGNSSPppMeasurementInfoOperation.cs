@@ -130,8 +130,8 @@ namespace Alrinor.Sprout.Operations
             var dataSource = technicalPoint.DataSource;
             double bmOldAntennaHeight = OldValue.TrueVerticalAntennaHeight(double.NaN);
             double newAntennaHeight = NewValue.TrueVerticalAntennaHeight(double.NaN);
-            // If antenna height has not changed, nothing to do
-            if (Operation.AreEqual(bmOldAntennaHeight, newAntennaHeight))
+            // If antenna height has not changed or cannot be derived, nothing to do
+            if (Operation.AreEqual(bmOldAntennaHeight, newAntennaHeight) || double.IsNaN(bmOldAntennaHeight) || double.IsNaN(newAntennaHeight))
             {
                 // Returning null means no shift is applied.
                 return null;
