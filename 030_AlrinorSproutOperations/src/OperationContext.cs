@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Operations {
                 return proceed;
             }
 
-            if (feedbackProvider == null) {
+            if (feedbackProvider == null || feedbackProvider.Value == null) {
                 return proceed;
             }
 
@@ -210,7 +210,10 @@ namespace Alrinor.Sprout.Operations {
             objectReference = new Lazy<IObjectReference>(() => entity.IsTransient() ? null : ObjectReference.Create((Identifyable)entity));
             // The last registered provider wins when several are exported. Resolution waits until
             // feedback is first shown.
-            feedbackProvider = new Lazy<IFeedbackProvider>(() => ServiceProvider.Current.GetExports<IFeedbackProvider>().Last().Value);
+            feedbackProvider = new Lazy<IFeedbackProvider>(() => {
+                var export = ServiceProvider.Current.GetExports<IFeedbackProvider>().LastOrDefault();
+                return export == null ? null : export.Value;
+            });
         }
     }
 }
