@@ -518,8 +518,8 @@ namespace Alrinor.Sprout.Operations
         });
       }
 
-      // In the invalid case the redo list is only deleted from the database. It is not reversed,
-      // and it is still pushed onto the redo stack below.
+      // In the invalid case the redo list is deleted from the database and emptied, so nothing is
+      // pushed onto the redo stack below.
       if (invalidRedoList)
       {
         // Remove the lost redo entries from the database.
@@ -527,6 +527,8 @@ namespace Alrinor.Sprout.Operations
         {
           redo.ForEach(unit.Remove);
         }
+
+        redo.Clear();
       }
       else
       {
