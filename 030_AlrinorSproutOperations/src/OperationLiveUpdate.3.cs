@@ -106,11 +106,11 @@ namespace Alrinor.Sprout.Operations
           List<IGNSSMeasurement> list2 = new List<IGNSSMeasurement>();
           IGNSSMeasurement b = null;
           int j = 0;
-          while ( j < list.Count )
+          while ( j < list.Count || list2.Count > 0 )
           {
             // A new group starts when the current one is empty; b is always the group's last
             // member.
-            if ( list2.Count == 0 || comparer.Compare( list[j], b ) == 0 )
+            if ( j < list.Count && ( list2.Count == 0 || comparer.Compare( list[j], b ) == 0 ) )
             {
               list2.Add( b = list[j++] );
             }
