@@ -402,8 +402,10 @@ namespace Alrinor.Sprout.Operations
                             if (contributorPointFlags.TryGetValue(contributor.Id, out TechnicalPointFlags newFlags) && (newFlags & TechnicalPointFlags.AveragingLimitExceeded) != (contributor.PointFlags & TechnicalPointFlags.AveragingLimitExceeded) && !operationUnit.IsRemovedEntity(contributor))
                             {
                                 var changeStateContributor = GetWritableClone(contributor);
+                                // Read before the clearing below: for a writable contributor the clone is the same instance.
+                                var averagingFlags = contributor.PointFlags & TechnicalPointFlags.AveragingLimitExceeded;
                                 changeStateContributor.PointFlags &= ~TechnicalPointFlags.AveragingLimitExceeded;
-                                changeStateContributor.PointFlags |= newFlags;
+                                changeStateContributor.PointFlags |= averagingFlags;
                                 operationUnit.Put(changeStateContributor, true);
                             }
                         }
