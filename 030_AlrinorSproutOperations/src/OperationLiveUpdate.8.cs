@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Operations
             var modifiedLevelLineApplication = operationUnit.ModifiedEntities.OfType<LevelLineApplication>().ToEntitySet();
             using var enumerator = groundTechnicalPoints.Values
                 .SelectMany(tp => QueryCache.TechnicalPointToLevelLineApplication[tp])
-                .Where(c => modifiedLevelLineApplication.Contains(c))
+                .Where(c => !modifiedLevelLineApplication.Contains(c))
                 .Where(c => c.IsValid)
                 .Distinct(EntityIdComparer<LevelLineApplication>.Instance)
                 .GetEnumerator();
