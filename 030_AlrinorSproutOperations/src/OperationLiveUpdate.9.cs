@@ -125,9 +125,6 @@ namespace Alrinor.Sprout.Operations
                             break;
                         }
                     }
-
-                    if (isAnyRoadEdited)
-                        break;
                 }
             }
 
