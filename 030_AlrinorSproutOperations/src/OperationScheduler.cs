@@ -120,7 +120,10 @@ namespace Alrinor.Sprout.Operations
                 throw new ArgumentNullException(nameof(feedbackSource));
             }
 
-            feedbackSources.Add(Alrinor.Sprout.Utility.WeakReference<IFeedbackSource>.Create(feedbackSource));
+            lock (feedbackSources)
+            {
+                feedbackSources.Add(Alrinor.Sprout.Utility.WeakReference<IFeedbackSource>.Create(feedbackSource));
+            }
         }
 
         /// <summary>
@@ -157,7 +160,10 @@ namespace Alrinor.Sprout.Operations
         public void UnregisterFeedbackSource(IFeedbackSource feedbackSource)
         {
             // Dead weak references are removed on every call as well, whether or not they matched.
-            feedbackSources.RemoveAll(r => !r.IsAlive || r.Target == feedbackSource);
+            lock (feedbackSources)
+            {
+                feedbackSources.RemoveAll(r => !r.IsAlive || r.Target == feedbackSource);
+            }
         }
 
         /// <summary>
@@ -167,7 +173,10 @@ namespace Alrinor.Sprout.Operations
         public void UnregisterFeedbackSource<T>()
             where T : IFeedbackSource
         {
-            feedbackSources.RemoveAll(r => !r.IsAlive || r.Target is T);
+            lock (feedbackSources)
+            {
+                feedbackSources.RemoveAll(r => !r.IsAlive || r.Target is T);
+            }
         }
 
         /// <summary>
@@ -365,12 +374,12 @@ namespace Alrinor.Sprout.Operations
                                 // from the real list while iterating. The first source that
                                 // declines cancels the run, and the remaining sources are not
                                 // asked.
-                                foreach (var weakFeedbackSource in feedbackSources.ToList())
+                                foreach (var weakFeedbackSource in CopyFeedbackSources())
                                 {
                                     var feedbackSource = weakFeedbackSource.Target;
                                     if (feedbackSource == null)
                                     {
-                                        feedbackSources.Remove(weakFeedbackSource);
+                                        lock (feedbackSources) { feedbackSources.Remove(weakFeedbackSource); }
                                         continue;
                                     }
 
@@ -452,12 +461,12 @@ namespace Alrinor.Sprout.Operations
                             // is replayed or reverted as it is.
                             executionWatch.Stop();
 
-                            foreach (var weakFeedbackSource in feedbackSources.ToList())
+                            foreach (var weakFeedbackSource in CopyFeedbackSources())
                             {
                                 var feedbackSource = weakFeedbackSource.Target;
                                 if (feedbackSource == null)
                                 {
-                                    feedbackSources.Remove(weakFeedbackSource);
+                                    lock (feedbackSources) { feedbackSources.Remove(weakFeedbackSource); }
                                     continue;
                                 }
 
@@ -911,6 +920,14 @@ namespace Alrinor.Sprout.Operations
             if (isShutdown)
             {
                 throw new InvalidOperationException("OperationScheduler has been shut down.");
+            }
+        }
+
+        private List<Alrinor.Sprout.Utility.WeakReference<IFeedbackSource>> CopyFeedbackSources()
+        {
+            lock (feedbackSources)
+            {
+                return feedbackSources.ToList();
             }
         }
 
