@@ -13,6 +13,7 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Workspace;
 using SR = Alrinor.Sprout.Operations.Properties.Resources;
 
@@ -68,6 +69,7 @@ namespace Alrinor.Sprout.Operations
                 throw new ArgumentNullException("operationUnit");
 
             EntitySet<Road> replaceableRoads = new EntitySet<Road>();
+            IdentitySet<ICrossSectionPointConnection> reversedConnections = new IdentitySet<ICrossSectionPointConnection>();
             foreach (Alignment alignment in alignments)
             {
                 // Edits go to the writable copy from the prefetch, never to the instance held in
@@ -81,11 +83,8 @@ namespace Alrinor.Sprout.Operations
                 foreach (Road roadWithDirectionToReverse in QueryCache.AlignmentToFacilityPart[writableAlignment].OfType<Road>().Select(operationUnit.GetWritableClone<Road>))
                 {
                     // A road can be reached through more than one alignment in this operation.
-                    // Only the first visit re-stations it; a second flip would undo the first.
-                    if (!replaceableRoads.Add(roadWithDirectionToReverse))
-                    {
-                        continue;
-                    }
+                    // Each visit re-stations only the sections located on that alignment.
+                    replaceableRoads.Add(roadWithDirectionToReverse);
 
                     // The road is still kept in the set, so it is stored below even when it has no
                     // cross sections.
@@ -115,8 +114,15 @@ namespace Alrinor.Sprout.Operations
                         {
                             foreach (ICrossSectionPoint crossSectionPoint in crossSectionComponent.Points.Where(p => p.Connections != null))
                             {
+                                List<ICrossSectionPointConnection> movedConnections = new List<ICrossSectionPointConnection>();
                                 foreach (ICrossSectionPointConnection crossSectionPointConnection in crossSectionPoint.Connections)
                                 {
+                                    if (!reversedConnections.Add(crossSectionPointConnection))
+                                    {
+                                        movedConnections.Add(crossSectionPointConnection);
+                                        continue;
+                                    }
+
                                     ICrossSectionPoint connectedCrossSectionPoint = (ICrossSectionPoint)crossSectionPointConnection.To;
                                     if (connectedCrossSectionPoint == null)
                                     {
@@ -136,9 +142,10 @@ namespace Alrinor.Sprout.Operations
                                     connectedCrossSectionPoint.Connections.Add(crossSectionPointConnection);
                                 }
 
-                                // Cleared after the loop over Connections ends, because the list
-                                // cannot be replaced while it is being enumerated.
-                                crossSectionPoint.Connections = null;
+                                // Replaced after the loop over Connections ends, because the list
+                                // cannot be replaced while it is being enumerated. Links moved here
+                                // from other points are kept.
+                                crossSectionPoint.Connections = movedConnections.Count > 0 ? movedConnections : null;
                             }
 
                             // reverse road alignment's cross sections points for further reversing them to meet reversed alignment 3D shape
