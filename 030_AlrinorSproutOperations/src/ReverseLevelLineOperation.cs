@@ -158,6 +158,14 @@ namespace Alrinor.Sprout.Operations
 							break;
 						}
 					}
+					// Readings whose opposite kind has no slot in this setup are appended, flipped.
+					foreach (Queue<ILevelMeasurement> queue in new[] { foreQueue, secondForeQueue, backQueue, secondBackQueue })
+					{
+						while (queue.Count > 0)
+						{
+							list.Add(Reverse(queue.Dequeue()));
+						}
+					}
 					current.Measurements.Clear();
 					current.Measurements.AddRange(list);
 				}
