@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 
         private static object Convert(object[] values)
         {
-            if (values.Length == 0)
+            if (values.Length < 2)
             {
                 return null;
             }
