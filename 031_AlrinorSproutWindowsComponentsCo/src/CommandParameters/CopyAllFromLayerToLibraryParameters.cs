@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
       if (documentContext == null)
         return null;
 
-      ILayer layer = (values as object[])[1] as ILayer;
+      ILayer layer = (values as object[]).Length > 1 ? (values as object[])[1] as ILayer : null;
 
       // A layer wins over any selected items; item collection runs only when index 1 is not a
       // layer.
