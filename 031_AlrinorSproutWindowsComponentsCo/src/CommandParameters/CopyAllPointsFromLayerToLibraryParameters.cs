@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
       if (documentContext == null)
         return null;
 
-      ILayer layer = (values as object[])[1] as ILayer;
+      ILayer layer = (values as object[]).Length > 1 ? (values as object[])[1] as ILayer : null;
 
       // A layer takes precedence; the remaining bound values are only examined when index 1 is not
       // a layer.
@@ -87,12 +87,8 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
       List<ObjectProvider<Dom.ITechnicalPoint>> technicalPoints;
       CopyToLibraryParameters.Convert(values as object[], out features, out ifcObjects, out technicalPoints);
 
-      // Returns null when either the feature list or the IFC object list is empty, even if
-      // technical points were collected.
-      if (features.Count <= 0)
-        return null;
-
-      if (ifcObjects.Count <= 0)
+      // Returns null only when the feature, IFC object and technical point lists are all empty.
+      if (features.Count <= 0 && ifcObjects.Count <= 0 && technicalPoints.Count <= 0)
         return null;
 
       return new CopyAllPointsFromLayerToLibraryParameters(documentContext, features, ifcObjects, technicalPoints);
