@@ -52,11 +52,11 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
                 return null;
             }
 
-            // Points are gathered by the shared split but ignored; both the feature list and the
-            // object list must be non-empty before the parameter is created.
+            // Points and objects are gathered by the shared split but ignored; the feature list
+            // must be non-empty before the parameter is created.
             Convert(((IEnumerable<object>)values).Skip(1).ToArray(), out var features, out var objects, out var points);
 
-            if (features.Count > 0 && objects.Count > 0)
+            if (features.Count > 0)
             {
                 return new CopyFeatureToAlignmentLibraryParameters(documentContext, features);
             }
