@@ -71,9 +71,9 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 
             Convert(values.Skip(1).ToArray(), out featureList, out ifcObjectList, out pointList);
 
-            // Returns null unless there is at least one feature and also at least one model
+            // Returns null unless there is at least one feature or at least one model
             // object; points are not checked.
-            if (featureList.Count <= 0 || ifcObjectList.Count <= 0) return null;
+            if (featureList.Count <= 0 && ifcObjectList.Count <= 0) return null;
 
             return new CopyFeatureToLibraryParameters(documentContext, featureList, ifcObjectList, pointList);            
         }
