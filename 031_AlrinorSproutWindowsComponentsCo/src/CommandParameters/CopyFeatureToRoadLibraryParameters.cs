@@ -53,11 +53,11 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
             }
 
             // The remaining values are split into features, objects and points; points are not
-            // used here. A parameter is built only when both features and objects came back
+            // used here. A parameter is built only when features came back
             // non-empty.
             Convert(((IEnumerable<object>)values).Skip(1).ToArray(), out var features, out var objects, out var points);
 
-            if (features.Count > 0 && objects.Count > 0)
+            if (features.Count > 0)
             {
                 return new CopyFeatureToRoadLibraryParameters(documentContext, features);
             }
