@@ -89,11 +89,10 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
                 return null;
             }
 
-            // A value that is not a collection becomes null here, and the constructor then throws
-            // ArgumentNullException.
+            // A value that is not a collection becomes null here, and then gives no parameters.
             var features = values[0] as ICollection<ObjectProvider<FeatureEntity>>;
             // Only a single bound value is accepted; two or more give no parameters.
-            if (values.Length == 1)
+            if (values.Length == 1 && features != null)
             {
                 return new JoinFeaturesParameters(features);
             }
