@@ -91,9 +91,13 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
                 return null;
             }
 
-            // If the first value is not an ObjectProvider<FeatureEntity>, the constructor throws
-            // ArgumentNullException rather than returning null.
+            // If the first value is not an ObjectProvider<FeatureEntity>, null is returned.
             var featureEntity = values[0] as ObjectProvider<FeatureEntity>;
+            if (featureEntity == null)
+            {
+                return null;
+            }
+
             if (values.Length < 2)
             {
                 return new RemoveFromFeatureParameters(featureEntity);
