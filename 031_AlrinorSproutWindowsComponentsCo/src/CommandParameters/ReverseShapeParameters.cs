@@ -45,9 +45,11 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
                 return null;
             if (values.Length == 1)
             {
-                // A value that is not a feature provider becomes null here and reaches the
-                // constructor's non-null contract.
+                // A value that is not a feature provider becomes null here and yields no
+                // parameter.
                 var feature = values[0] as ObjectProvider<FeatureEntity>;
+                if (feature == null)
+                    return null;
                 return new ReverseShapeParameters(feature);
             }
             return null;
