@@ -57,8 +57,11 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 
             var feature = values[0] as ObjectProvider<FeatureEntity>;
 
-            // A value that is not an ObjectProvider<FeatureEntity> arrives here as null and makes
-            // the constructor throw ArgumentNullException.
+            // A value that is not an ObjectProvider<FeatureEntity> arrives here as null and
+            // yields no parameter object.
+            if (feature == null)
+                return null;
+
             return new SplitFeaturesParameters(feature);
         }
     }
