@@ -23,9 +23,8 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
             string reportName = null;
             List<ObjectProvider<ITimeSeriesPointResult>> timeSeriesPointResults = new List<ObjectProvider<ITimeSeriesPointResult>>();
 
-            // At least four elements are required, though only the first three are read; an array
-            // of exactly three returns null.
-            if (((System.Array)values).Length <= 3)
+            // At least three elements are required, and only the first three are read.
+            if (((System.Array)values).Length < 3)
                 return null;
 
             documentContext = ((object[])values)[0] as IDocumentContext;
