@@ -108,14 +108,14 @@ namespace Alrinor.Sprout.Windows.Components.Contracts
       double x,
       double y)
     {
-      // Only imageGroup, imageStation and tile are checked here, so an instance always has a
-      // non-null ImageGroup, ImageStation and Tile, while Panorama may be null.
+      // Only imageGroup and tile are always required here, so an instance always has a
+      // non-null ImageGroup and Tile, while ImageStation and Panorama may be null.
       if (imageGroup == null)
         throw new ArgumentNullException(/*MSGID*/"imageGroup");
 
-      // Because this check throws whenever imageStation is null, a pick on a panorama or tile
-      // alone cannot be reported without a station.
-      if (imageStation == null)
+      // This check throws only when imageStation, panorama and tile are all null, so a pick on a
+      // panorama or tile can be reported without a station.
+      if (imageStation == null && panorama == null && tile == null)
         throw new ArgumentNullException(/*MSGID*/"imageStation");
 
       // Tile is always required, whatever station or panorama is passed.
