@@ -91,6 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.RibbonTab
             // disabled until the new selection contains an image.
             Image = null;
             Images.Clear();
+            Refresh();
 
             if (oldContext?.SelectionManager != null)
             {
