@@ -913,7 +913,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
         {
             // Every current station is closed first because the set of active items is rebuilt
             // below from the four slots.
-            foreach (var imageStationViewModel in Items)
+            foreach (var imageStationViewModel in Items.ToList())
             {
                 DeactivateItem(imageStationViewModel, true);
             }
