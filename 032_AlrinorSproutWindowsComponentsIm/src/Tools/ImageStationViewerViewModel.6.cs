@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
         public async void ChangeImageStation(IList<IImage> images, ISetup setup)
         {
             var viewModel = this;
-            var activeImageStation = viewModel.Coordinator.ActiveImageGroupViewModel.DataContext as IImageGroup;
+            var activeImageStation = viewModel.Coordinator.ActiveImageGroupViewModel?.DataContext as IImageGroup;
             if (activeImageStation == null )
             {
                 return;
