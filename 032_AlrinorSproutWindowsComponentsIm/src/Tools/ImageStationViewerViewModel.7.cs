@@ -55,10 +55,10 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
             this.FilteredPanoramas = await this.GetContainsImageCollectionAsync(this.Panoramas);
 
             // Prefer the first filtered panorama that is used in the forward intersection
-            // computation; if none is, fall back to the first unfiltered panorama, which may be
-            // one the filter hid. With no panoramas at all the selection becomes null.
+            // computation; if none is, fall back to the first filtered panorama. With no filtered
+            // panoramas at all the selection becomes null.
             this.Panorama = this.FilteredPanoramas.FirstOrDefault(panorama => panorama.IsUsedInComputation)
-                ?? this.Panoramas.FirstOrDefault();
+                ?? this.FilteredPanoramas.FirstOrDefault();
 
             this.IsFiltering = false;
         }
