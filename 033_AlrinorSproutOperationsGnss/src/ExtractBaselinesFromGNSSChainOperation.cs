@@ -144,8 +144,11 @@ namespace Alrinor.Sprout.Operations.Gnss {
           baseline.DataSource = dataSource;
           baseline.Target.DateTime = baseline.DateTime;
         } else {
-          // An existing baseline keeps its setup and technical point, and only the target position
-          // is refreshed.
+          // An existing baseline is cloned with its setup and technical point, and only the target
+          // position is refreshed.
+          baseline = operationUnit.GetWritableClone(baseline);
+          baseline.Target = operationUnit.GetWritableClone(baseline.Target);
+          baseline.Target.TechnicalPoint = operationUnit.GetWritableClone(baseline.Target.TechnicalPoint);
           baseline.Target.TechnicalPoint.Position = position;
         }
 
