@@ -312,7 +312,7 @@ namespace Alrinor.Sprout.Operations.Gnss
                                     trackToChainToStore.Add(dynamicChain.Track, dynamicChain);
                                 }
                                 else
-                                    dynamicMeasurements = dynamicChain.Positions.ToDictionary(m => m.StartOfOccupation);
+                                    dynamicMeasurements = dynamicChain.Positions.ToDictionaryDistinct(m => m.StartOfOccupation);
                             }
 
                             if (dynamicMeasurements is null || !dynamicMeasurements.TryGetValue(gnssPosition.StartOfOccupation, out IGNSSMeasurement gnssMeasurement))
@@ -519,7 +519,7 @@ namespace Alrinor.Sprout.Operations.Gnss
                                 targetTechnicalPoint.Info = null;
                                 targetTechnicalPoint.GNSSPppMeasurementInfo = null;
 
-                                var coordinate = targetTechnicalPoint.Position ?? new Position();
+                                var coordinate = targetTechnicalPoint.Position ??= new Position();
                                 coordinate.CRS = CoordinateReferenceSystem.WGS84Cartesian;
                                 coordinate.X = gnssPosition.X;
                                 coordinate.Y = gnssPosition.Y;
@@ -565,9 +565,12 @@ namespace Alrinor.Sprout.Operations.Gnss
                                     coordinate.Z += delta;
                                     coordinate.ConvertWGS84EllipsoidalToCartesian();
 
-                                    ((GNSSMeasurementEntity)gnssBaseline).DX = coordinate.X - position.X;
-                                    ((GNSSMeasurementEntity)gnssBaseline).DY = coordinate.Y - position.Y;
-                                    ((GNSSMeasurementEntity)gnssBaseline).DZ = coordinate.Z - position.Z;
+                                    if (position is not null)
+                                    {
+                                        ((GNSSMeasurementEntity)gnssBaseline).DX = coordinate.X - position.X;
+                                        ((GNSSMeasurementEntity)gnssBaseline).DY = coordinate.Y - position.Y;
+                                        ((GNSSMeasurementEntity)gnssBaseline).DZ = coordinate.Z - position.Z;
+                                    }
                                 }
                                 // Leaves the stored target position in ellipsoidal form, as at the
                                 // SPP branch.
@@ -791,9 +794,12 @@ namespace Alrinor.Sprout.Operations.Gnss
                                         targetCoordinates.Z += delta;
                                         targetCoordinates.ConvertWGS84EllipsoidalToCartesian();
 
-                                        gnssMeasurement2.DX = targetCoordinates.X - position.X;
-                                        gnssMeasurement2.DY = targetCoordinates.Y - position.Y;
-                                        gnssMeasurement2.DZ = targetCoordinates.Z - position.Z;
+                                        if (position is not null)
+                                        {
+                                            gnssMeasurement2.DX = targetCoordinates.X - position.X;
+                                            gnssMeasurement2.DY = targetCoordinates.Y - position.Y;
+                                            gnssMeasurement2.DZ = targetCoordinates.Z - position.Z;
+                                        }
                                     }
 
                                     // A measurement without a result is new and is appended. A
