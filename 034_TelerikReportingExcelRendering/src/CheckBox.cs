@@ -471,16 +471,18 @@ namespace Telerik.Reporting.ExcelRendering
             // off.
             contentRectangle.Width = Unit.Pixel(Math.Ceiling((double)(rect.Width * 96.0f / dpiX)));
             contentRectangle.Height = Unit.Pixel(Math.Ceiling((double)(rect.Height * 96.0f / dpiY)));
-            using (MemoryStream stream = new MemoryStream())
-            using (Bitmap bitmap = new Bitmap((int)(rect.Width), (int)(rect.Height)))
+            // The stream stays open because the returned image is decoded from it.
+            MemoryStream stream = new MemoryStream();
+            using (Bitmap bitmap = CreateBitmap(rect))
             using (Graphics gr = Graphics.FromImage(bitmap))
             {
-                bitmap.SetResolution(dpiX, dpiY);
                 gr.PageUnit = GraphicsUnit.Pixel;
                 ImageInfo imageInfo = processingCheckBox.ImageInfo;
-                RectangleF imageRect = new RectangleF(0f, 0f, (float)imageInfo.Width, (float)imageInfo.Height);
+                RectangleF imageRect = imageInfo != null ? new RectangleF(0f, 0f, (float)imageInfo.Width, (float)imageInfo.Height) : RectangleF.Empty;
                 using (Image checkImage = ImageUtils.CreateImage(processingCheckBox))
                 {
+                    if (imageInfo == null)
+                        imageRect = new RectangleF(0f, 0f, (float)checkImage.Width, (float)checkImage.Height);
                     gr.DrawImage(checkImage, checkAreaRect, imageRect, GraphicsUnit.Pixel);
                 }
                 using (StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic))
@@ -500,6 +502,13 @@ namespace Telerik.Reporting.ExcelRendering
                 image = Image.FromStream(stream);
             }
             return image;
+        }
+
+        private static Bitmap CreateBitmap(RectangleF rect)
+        {
+            Bitmap bitmap = new Bitmap((int)(rect.Width), (int)(rect.Height));
+            bitmap.SetResolution(dpiX, dpiY);
+            return bitmap;
         }
 
         #endregion
