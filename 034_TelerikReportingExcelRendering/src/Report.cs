@@ -473,9 +473,9 @@ namespace Telerik.Reporting.ExcelRendering
                     string text = textbox.Text;
                     Telerik.Reporting.Drawing.IStyle style = ((Telerik.Reporting.Processing.TextBox)textbox.LayoutElement).StyleRaw;
                     float itemLeft = textbox.Left.ChangeType(UnitType.Point).Value;
-                    // Despite the name, this is the item's left edge plus offset; a text box is
-                    // placed by where it starts, not its middle.
-                    float itemMid = itemLeft + offset;
+                    // The item's horizontal middle plus offset; a text box is placed by its
+                    // middle.
+                    float itemMid = itemLeft + offset + textbox.Width.ChangeType(UnitType.Point).Value / 2;
                     foreach (PageSectionPart part in parts)
                     {
                         // Half-open ranges, so an item exactly on a boundary goes to the zone on
