@@ -159,7 +159,7 @@ namespace Alrinor.Sprout.Operations.Pcl
                     Logger.Info(
                         "Created {0} contour curves for the surface {1}",
                         surface.Id(),
-                        surface.Contours[0].ContourLines.Count);
+                        surface.Contours.Any() ? surface.Contours[0].ContourLines.Count : 0);
                 }
             }
             else
