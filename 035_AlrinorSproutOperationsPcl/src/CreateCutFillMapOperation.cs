@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Operations.Pcl
             stopwatch.Stop();
 
             // The shape may not be a mesh or may be null; the counts below then report zero.
-            IMesh mesh = (IMesh)cutFillMap.Shape;
+            IMesh mesh = cutFillMap.Shape as IMesh;
             operationUnit.Put<CutFillMap>(cutFillMap, true);
 
             // The timing covers settings load, map calculation and colouring, but not the Put.
