@@ -280,9 +280,10 @@ namespace Alrinor.Sprout.Operations.Pcl
 				// unchanged, so no revision is added and no update is written.
 				if (reducedRevision.Value != null && pointCloud.CurrentRevision != reducedRevision.Value)
 				{
-					// The reduced revision becomes both the current and the displayed revision,
-					// and only changed scans are updated.
-					pointCloud.AddRevision(reducedRevision.Value, true);
+					// The reduced revision is added and becomes the displayed revision and, unless
+					// only the display is requested, also the current one; only changed scans are
+					// updated.
+					pointCloud.AddRevision(reducedRevision.Value, !this.displayOnly);
 					pointCloud.DisplayRevision = reducedRevision.Value;
 
 					operationUnit.Update(scan.Entity());
