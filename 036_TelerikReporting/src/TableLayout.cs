@@ -5428,7 +5428,7 @@ namespace Telerik.Reporting
                         }
                         columnGroupFound = currGroup;
                     }
-                    if (iRow + cell.RowSpan < bottom && currGroup.ChildGroups.Count != 1)
+                    if (iRow + cell.RowSpan - 1 < bottom && currGroup.ChildGroups.Count != 1)
                     {
                         return false;
                     }
