@@ -84,9 +84,9 @@ namespace Alrinor.Sprout.Windows.Launcher
 					try
 					{
 						// bool.Parse accepts only "True" or "False" in any case and surrounding
-						// spaces; anything else is logged and pre-run stays enabled. Despite the
-						// key name, "true" keeps pre-run on.
-						execPreRun = bool.Parse(disablePreRun);
+						// spaces; anything else is logged and pre-run stays enabled. As the
+						// key name says, "true" turns pre-run off.
+						execPreRun = !bool.Parse(disablePreRun);
 					}
 					catch (FormatException e)
 					{
