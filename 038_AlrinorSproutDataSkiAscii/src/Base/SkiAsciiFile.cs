@@ -116,8 +116,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Base
             // In some cases the given path is a directory
             // then no directory name has to be stripped off
             // of the path.
-            if ((File.GetAttributes(path) & FileAttributes.Directory)
-                == FileAttributes.Directory)
+            if (Directory.Exists(path))
             {
                 // A directory path is used as it is, and the new file is combined into that
                 // directory.
