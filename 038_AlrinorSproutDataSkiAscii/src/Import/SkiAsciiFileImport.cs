@@ -168,6 +168,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Import
                         CreateData(sr, ref currentLine);
                         EnsureQualitySet(context);
                         PutCodeLookupTable(workUnit);
+                        PutFreeCodes(workUnit);
                         PutGNSSSurvey(workUnit);
                         PutPoints(workUnit);
                         PutModifiedExistingEntities(workUnit);
@@ -1103,8 +1104,11 @@ namespace Alrinor.Sprout.Data.SkiAscii.Import
 
             var targetTechnicalPoint = new TechnicalPoint { AbstractPoint = abstractPoint, Position = targetPosition, DataSource = DataSource };
 
-            // The target setup is replaced each time a vector line is read.
-            gnssBaseline.Target = new GNSSInstrumentSetup { TechnicalPoint = targetTechnicalPoint, PositionReferenceKind = PositionReferenceKind.Point };
+            // The target setup keeps any antenna height already read. Its technical point is
+            // replaced each time a vector line is read.
+            GNSSInstrumentSetup targetSetup = gnssBaseline.Target as GNSSInstrumentSetup ?? new GNSSInstrumentSetup { PositionReferenceKind = PositionReferenceKind.Point };
+            targetSetup.TechnicalPoint = targetTechnicalPoint;
+            gnssBaseline.Target = targetSetup;
 
             return true;
         }
