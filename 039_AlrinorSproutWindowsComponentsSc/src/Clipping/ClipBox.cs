@@ -307,11 +307,11 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
             result.Width = width;
             result.Depth = depth;
 
-            // d is the offset of the center along the normal, and all six planes are built from
-            // it, so the side plane offsets also rest on this value.
+            // d is the offset of the center along the normal; the side plane offsets use the
+            // center's offset along their own normals.
             double d = Vector3D.Dot(normal, center);
 
-            result.Bottom = new Plane3(normal, d - height / 2);
+            result.Bottom = new Plane3(normal, height / 2 - d);
             result.Top = new Plane3(-normal, d + height / 2);
 
             Vector3D v1;
@@ -319,10 +319,10 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 
             (v1, v2) = Plane3.GetOrthogonalPlaneVectors(result.Bottom);
 
-            result.Left = new Plane3(-v1, d - width / 2);
-            result.Right = new Plane3(v1, d + width / 2);
-            result.Front = new Plane3(v2, d - depth / 2);
-            result.Back = new Plane3(-v2, d + depth / 2);
+            result.Left = new Plane3(-v1, Vector3D.Dot(v1, center) + width / 2);
+            result.Right = new Plane3(v1, width / 2 - Vector3D.Dot(v1, center));
+            result.Front = new Plane3(v2, depth / 2 - Vector3D.Dot(v2, center));
+            result.Back = new Plane3(-v2, Vector3D.Dot(v2, center) + depth / 2);
 
             // Corners are placed from the center by half sizes along the plane normals; for
             // example, width 4 puts left and right corners 2 units from the center along each
@@ -911,8 +911,14 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
                     {
                         var allMove = Vector3D.Dot(deltaPosition, this.Top.Normal);
 
-                        // No check is made here, so a negative height is passed on when the top is
-                        // dragged below the bottom.
+                        // If the top is dragged below the bottom, the base moves down to the new
+                        // top position and the box keeps a positive height.
+                        if (Height + allMove < 0)
+                        {
+                            var down = (Height + allMove) * this.Bottom.Normal;
+                            return CreateFromPointsAndHeight(BottomFrontLeft + down, BottomFrontRight + down, BottomBackRight + down, -(Height + allMove));
+                        }
+
                         return CreateFromPointsAndHeight(BottomFrontLeft, BottomFrontRight, BottomBackRight, Height + allMove);
                     }
 
