@@ -539,6 +539,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 
         private void OnPointCoordinatesChanged(object sender, EventArgs e)
         {
+            displayPlane = null;
             InvalidateClip();
             Owner.RefreshClips();
         }
