@@ -170,8 +170,8 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 
         public void Dispose()
         {
-            // This undoes the subscriptions made in the constructor and on activation. The
-            // ShapesLoaded handler stays attached.
+            // This undoes the subscriptions made in the constructor and on activation.
+            ShapeManager.ShapesLoaded -= OnShapesLoaded;
             eventAggregator.Unsubscribe(this);
 
             if (documentContext != null)
