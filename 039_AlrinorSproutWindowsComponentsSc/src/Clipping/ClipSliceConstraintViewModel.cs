@@ -314,7 +314,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
                     var line = new LineSegment(FirstPoint.AsPoint3(), new Point3(PickPosition));
                     shapes.AddRange(GetLineDisplayShapes(line, ClipPlaneManager.Camera, ClipPlaneManager.ShapeManager));
                 }
-                if (ThirdPoint.IsPartiallyNaN)
+                else if (ThirdPoint.IsPartiallyNaN)
                 {
                     var planeConstraint = new ClipPlaneConstraintAdapter(FirstPoint.AsPoint3(), SecondPoint.AsPoint3(), new Point3(PickPosition), false);
                     Plane3 plane = planeConstraint.GetPlanes().First();
