@@ -316,7 +316,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
         return;
       }
 
-      // This transformed ray is not used further; GetIntersectionPoint does its own reversal.
+      // This transformed ray is not used further.
       Ray3 reversedRay = worldRay.Value;
       owner.ClipPlaneManager.ShapeManager.DrawTransformation.Reverse(ref reversedRay);
 
@@ -347,9 +347,6 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
       if (intersectionResult?.Intersectable != null)
       {
         Ray3 ray = worldRay;
-        // Shapes are tested in draw space, so the world ray is brought back through the inverse
-        // draw transformation first.
-        owner.ClipPlaneManager.ShapeManager.DrawTransformation.Reverse(ref ray);
 
         double ratio = 0;
         // 0.3 is passed through as the intersection tolerance; ratio is required by the call but
