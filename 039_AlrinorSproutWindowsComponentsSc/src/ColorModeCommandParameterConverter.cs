@@ -33,8 +33,8 @@ namespace Alrinor.Sprout.Windows.Components.Scanning
             var strokeColor = (values[1] is Color) ? (Color) values[1] : Color.White;
             // Only a concrete List matches. Any other IList gives a null ramp.
             var colorRamp = values[2] as List<ColorRampItem>;
-            // A direct cast: null passes, but any other type throws InvalidCastException.
-            var documentContext = (IDocumentContext) values[3];
+            // A safe cast: null or any other type gives a null context.
+            var documentContext = values[3] as IDocumentContext;
 
             return new ColorModeCommandParameter
             {
