@@ -67,6 +67,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
             private set
             {
                 this.reducingMethodViewModel = value;
+                this.NotifyOfPropertyChange("ReducingMethod");
                 this.NotifyOfPropertyChange("WarningCounter");
             }
         }
