@@ -428,10 +428,10 @@ namespace Telerik.Reporting.Processing.Data
 
         public bool CalculateRankFilter(RankFilterExpression filter, object expressionContext)
         {
-            // The root has no siblings to rank against and always fails the filter.
+            // The root has no siblings to rank against and always passes the filter.
             if (this.Parent == null)
             {
-                return false;
+                return true;
             }
 
             return this.Parent.CalculateRankFilter(filter, this, expressionContext);
