@@ -12,10 +12,10 @@ namespace Telerik.Reporting.Processing.Data
     {
         public static readonly IDataProviderFactory Instance = new DataProviderFactory();
         /// <summary>
-        /// Created lazily and unsynchronised, so concurrent first use of the shared Instance can
-        /// race.
+        /// Created lazily; creation and all access are guarded by typeMappingsLock.
         /// </summary>
         private IDictionary<Type, Type> typeMappings;
+        private readonly object typeMappingsLock = new object();
 
         IDataProvider IDataProviderFactory.Create(IDataSource definition, object expressionContext)
         {
@@ -50,23 +50,26 @@ namespace Telerik.Reporting.Processing.Data
         /// </summary>
         private Type GetDataProviderTypeCached(object component)
         {
-            if (typeMappings == null)
+            lock (typeMappingsLock)
             {
-                typeMappings = new Dictionary<Type, Type>();
-            }
-
-            Type result = null;
-            Type componentType = component.GetType();
-
-            if (!typeMappings.TryGetValue(componentType, out result))
-            {
-                if (null != (result = GetDataProviderType(component)))
+                if (typeMappings == null)
                 {
-                    typeMappings[componentType] = result;
+                    typeMappings = new Dictionary<Type, Type>();
                 }
-            }
 
-            return result;
+                Type result = null;
+                Type componentType = component.GetType();
+
+                if (!typeMappings.TryGetValue(componentType, out result))
+                {
+                    if (null != (result = GetDataProviderType(component)))
+                    {
+                        typeMappings[componentType] = result;
+                    }
+                }
+
+                return result;
+            }
         }
 
         private static Type GetDataProviderType(object component)
