@@ -54,7 +54,7 @@ namespace Telerik.Reporting.Processing.Data
             object r2 = this.Eval(y);
 
             if (r1 == null)
-                return -1;
+                return r2 == null ? 0 : -1;
 
             if (r2 == null)
                 return 1;
