@@ -207,8 +207,7 @@ namespace Telerik.Reporting.Processing.Data
     internal class GenericObjectDataDescriptor : ObjectDataDescriptorBase
     {
         /// <summary>
-        /// Shared across all instances and not locked, so access from parallel threads is not
-        /// guarded.
+        /// Shared across all instances; every access is made while holding a lock on the map.
         /// </summary>
         static readonly Dictionary<Type, PropertyDescriptorCollection> typeMap = new Dictionary<Type, PropertyDescriptorCollection>();
 
@@ -235,15 +234,18 @@ namespace Telerik.Reporting.Processing.Data
                 else
                 {
                     PropertyDescriptorCollection properties;
-                    if (!typeMap.TryGetValue(dataType, out properties))
+                    lock (typeMap)
                     {
-                        properties = TypeDescriptor.GetProperties(data);
-                        // Types that implement ICustomTypeDescriptor can report different
-                        // properties per instance, so their property sets are never cached by
-                        // type.
-                        if (IsCachingAllowed(dataType))
+                        if (!typeMap.TryGetValue(dataType, out properties))
                         {
-                            typeMap[dataType] = properties;
+                            properties = TypeDescriptor.GetProperties(data);
+                            // Types that implement ICustomTypeDescriptor can report different
+                            // properties per instance, so their property sets are never cached by
+                            // type.
+                            if (IsCachingAllowed(dataType))
+                            {
+                                typeMap[dataType] = properties;
+                            }
                         }
                     }
 
