@@ -126,10 +126,9 @@ namespace Telerik.Reporting.Processing.Data.SqlServer
         /// </summary>
         DataView GetForeignKeysView(string catalog, string schema, string table)
         {
-            var result = GetForeignKeysView();
-            // The cached view is shared, so each call replaces the filter and sort left by the
-            // previous one. Because ProjectView enumerates lazily, a result reads whatever filter
-            // the view holds when it is iterated.
+            var result = new DataView(GetForeignKeysView().Table);
+            // Each call gets its own view over the cached table, so a result keeps its own filter
+            // and sort even though ProjectView enumerates lazily.
             result.RowFilter = string.Format(
                 "(PK_TABLE_CATALOG = '{0}' AND PK_TABLE_SCHEMA = '{1}' AND PK_TABLE_NAME = '{2}') OR (FK_TABLE_CATALOG = '{0}' AND FK_TABLE_SCHEMA = '{1}' AND FK_TABLE_NAME = '{2}')",
                 EscapeFilterValue(catalog),
