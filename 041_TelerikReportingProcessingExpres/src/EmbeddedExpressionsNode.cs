@@ -57,9 +57,9 @@ namespace Telerik.Reporting.Processing.Expressions
 
             for (int i = 0; i < count; i++)
             {
-                // Compared by reference with !=, so two lists holding different but equal node
-                // objects do not match.
-                if (this.EmbeddedExpressions[i] != right.EmbeddedExpressions[i])
+                // Compared by value with Equals, so two lists holding different but equal node
+                // objects match.
+                if (!object.Equals(this.EmbeddedExpressions[i], right.EmbeddedExpressions[i]))
                 {
                     return false;
                 }
