@@ -96,9 +96,9 @@ namespace Telerik.Reporting.Processing.Expressions
             {
                 if (item is ConstantTerm)
                 {
-                    // Constant text is appended unescaped, so a literal "{" or "}" from an escaped
-                    // pair reaches the format string as a single brace.
-                    builder.Append(item.Value);
+                    // Constant text is appended with its braces doubled, so a literal "{" or "}"
+                    // stays literal in the format string.
+                    builder.Append(item.Value.Replace("{", "{{").Replace("}", "}}"));
                     continue;
                 }
                 builder.Append(String.Format("{{{0}}}", i));
@@ -111,7 +111,7 @@ namespace Telerik.Reporting.Processing.Expressions
             // Text with no embedded expressions is treated as a constant.
             if (i == 0)
             {
-                return new ConstNode(format);
+                return new ConstNode(format.Replace("{{", "{").Replace("}}", "}"));
             }
             return new EmbeddedExpressionsNode(format, embeddedExpressions);
         }
