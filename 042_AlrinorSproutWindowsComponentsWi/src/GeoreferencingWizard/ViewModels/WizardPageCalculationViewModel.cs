@@ -506,8 +506,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
             // The forward matrix coefficients are copied into A and B only after every check above
             // has passed. On any earlier return both stay NaN, so a failed run never leaves the
             // previous result in the transformation parameter.
-            affine2DContainer.A = new Vector3D(forwardTransformation.M42, -forwardTransformation.M11, forwardTransformation.M12);
-            affine2DContainer.B = new Vector3D(forwardTransformation.M41, forwardTransformation.M12, forwardTransformation.M22);
+            affine2DContainer.A = new Vector3D(forwardTransformation.M42, forwardTransformation.M22, forwardTransformation.M12);
+            affine2DContainer.B = new Vector3D(forwardTransformation.M41, forwardTransformation.M21, forwardTransformation.M11);
 
             return true;
         }
