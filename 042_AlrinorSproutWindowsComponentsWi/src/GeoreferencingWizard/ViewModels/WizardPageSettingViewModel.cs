@@ -803,7 +803,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
                 if (nodeViewModel.Children.Count == 0)
                 {
                     targetNodeViewModel = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(pointNodeViewModel.Value.TechnicalPoint.AbstractPoint.Id(), nodeViewModel.Value, SortKind.Custom, PointRoleVmComparerField.Value);
-                    targetNodeViewModel.Children.Add(nodeViewModel);
+                    targetNodeViewModel.Children.Add(Clone(nodeViewModel));
                 }
 
                 if (pointNodeViewModel.Children.Count == 0)
