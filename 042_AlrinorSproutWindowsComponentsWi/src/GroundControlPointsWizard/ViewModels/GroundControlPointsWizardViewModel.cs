@@ -264,10 +264,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
                 if (!set.Add(stereoPair.TechnicalPoint.PointId()))
                 {
                     Logger.Warn("Removing point with duplicate id {stereoPair.TechnicalPoint.PointId()}");
-                    // Removes every pair whose technical point is identical to this one, not only
-                    // this pair. The snapshot still yields the removed pairs later, so their ids
-                    // are checked again.
-                    if (stereoPairs.RemoveWhere(s => s.TechnicalPoint.IsIdentical(stereoPair.TechnicalPoint)) > 0)
+                    // Removes only this pair (by reference: pairs of one point compare equal), so
+                    // the first pair with the same id stays in the list.
+                    if (stereoPairs.RemoveWhere(s => ReferenceEquals(s, stereoPair)) > 0)
                     {
                         Logger.Warn(
                             "No other image observation has been selected for point {stereoPair.TechnicalPoint.Representation(this.groundControlPointsWizardContext.Perspective)?.Label}, have you really selected all needed images?",
