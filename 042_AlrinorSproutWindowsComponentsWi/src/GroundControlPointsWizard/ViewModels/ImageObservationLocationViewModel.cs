@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
       get
       {
         return (this.ImageObservationGridViewModel.SelectedGroundControlPointKind
-                != GroundControlPointKind.None);
+                != GroundControlPointKind.GroundControlPoint);
       }
     }
 
