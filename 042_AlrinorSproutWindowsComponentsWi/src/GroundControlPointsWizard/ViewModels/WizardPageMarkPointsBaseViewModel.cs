@@ -622,6 +622,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
             {
                 // The shape manager's ShapesLoaded event is what first sets IsGraphicalViewLoaded;
                 // until it fires, UpdateShapes does nothing.
+                if (this.ControlHost != null)
+                {
+                    this.ControlHost.ShapeManager.ShapesLoaded -= this.ShapeManager_Validating;
+                    this.ControlHost.Dispose();
+                }
+
                 this.ControlHost = this.GraphicsControlFactory.Create(this.DocumentContext, this.GetEntities, manager, this.GetStyledShapeFactory);
                 this.ControlHost.ShapeManager.ShapesLoaded += this.ShapeManager_Validating;
             }
