@@ -405,9 +405,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
                 return;
             }
 
-            // The active marking item sees every observation change, including ones ignored
-            // further down.
-            ActiveItem.OnImageObservationPropertyChanged(sender, e);
+            // The active marking item, if any, sees every observation change, including ones
+            // ignored further down.
+            ActiveItem?.OnImageObservationPropertyChanged(sender, e);
 
             // Property names that match a marking mode name only disable validation and refresh
             // the statistics. They return before the kind is synchronized, so the point lists
