@@ -333,22 +333,19 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
 
         public void RemoveGroundPoints()
         {
-            foreach (var nodeViewModel in this.PickedFilterItems.OfType<NodeViewModel<ExtendedTechnicalPointGridViewModel>>())
+            foreach (var nodeViewModel in this.PickedFilterItems.OfType<NodeViewModel<ExtendedTechnicalPointGridViewModel>>().ToList())
             {
-                Enable(nodeViewModel);
+                this.RemoveControlPointPair(nodeViewModel);
             }
 
-            // Both lists are cleared outright after the bulk remove, so this path does not keep
-            // them in step item by item.
+            // The stereo pairs of each picked item are removed before the bulk remove, so both
+            // lists stay in step item by item.
             this.PointsNode.Children.RemoveRange(this.PickedFilterItems.OfType<NodeViewModel>().ToList());
 
             this.NotifyOfPropertyChange(() => this.CanRemoveGroundPoint);
             this.NotifyOfPropertyChange(() => this.CanRemoveGroundPoints);
             this.NotifyOfPropertyChange(() => this.CanAddGroundPoint);
             this.NotifyOfPropertyChange(() => this.CanAddGroundPoints);
-
-            this.ImageGroupViewModel.MvsApplication.GroundControlPoints = null;
-            this.ImageGroupViewModel.MvsApplication.VerificationGroundControlPoints = null;
 
             this.groundControlPointsWizardContext.UpdateStatistics();
         }
@@ -670,7 +667,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
             // it again.
             Enable(nodeViewModel);
 
-            if (this.ImageGroupViewModel?.MvsApplication?.GroundControlPoints == null)
+            if (this.ImageGroupViewModel?.MvsApplication == null)
             {
                 return;
             }
