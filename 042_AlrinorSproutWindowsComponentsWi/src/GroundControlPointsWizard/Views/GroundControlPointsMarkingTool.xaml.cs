@@ -141,6 +141,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
 
       this.Image.ViewportChanged += this.Image_ViewportChanged;
 
+      this.Loaded += this.GroundControlPointsMarkingTool_Loaded;
       this.Unloaded += this.GroundControlPointsMarkingTool_Unloaded;
     }
     #endregion
@@ -600,6 +601,22 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
 
       return true;
     }
+    private void GroundControlPointsMarkingTool_Loaded(object sender, RoutedEventArgs e)
+    {
+      if (this.ItemsSource is INotifyCollectionChanged items)
+      {
+        items.CollectionChanged -= this.ItemsSourceOnCollectionChanged;
+        items.CollectionChanged += this.ItemsSourceOnCollectionChanged;
+        this.ToolContextMenu.ItemsSource = CreateContextMenuItems(this);
+      }
+
+      foreach (var location in this.imageObservationLocations)
+      {
+        location.RemovePosition -= this.OnImageObservationLocationRemoved;
+        location.RemovePosition += this.OnImageObservationLocationRemoved;
+      }
+    }
+
     private void GroundControlPointsMarkingTool_Unloaded(object sender, RoutedEventArgs e)
     {
             var itemsccc = this.ItemsSource as INotifyCollectionChanged;
