@@ -173,7 +173,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.Vi
 
             // On failure the booking sheet and tolerance flags keep their previous contents, and
             // the false flag alone blocks CanGoNext.
-            hasCalculationSucceeded = adjustment.TryCalculate(LevelLineApplicationViewModel.Parameter.BalanceMethod);
+            hasCalculationSucceeded = adjustment.TryCalculate(LevelLineApplicationViewModel.Parameter?.BalanceMethod ?? LevelLineBalanceMethod.None);
             if (!hasCalculationSucceeded)
                 return;
 
@@ -313,7 +313,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.Vi
                             pointRepresentation = startPointRepresentation;
                             name = startPointRoleName;
                         }
-                        else if (i == levelSetups.Count - 1 && measurement.IsForesightMeasurement())
+                        else if (i == levelSetups.Count - 1 && measurement.IsForesightMeasurement() && endPoint != null)
                         {
                             pointRepresentation = endPointRepresentation;
                             name = endPointRoleName;
