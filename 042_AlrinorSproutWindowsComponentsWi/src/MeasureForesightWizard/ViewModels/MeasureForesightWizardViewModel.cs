@@ -99,8 +99,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
         if (backsight.Reduced != null)
         {
-          ((ICompositeMeasurement)backsight.Reduced).Measurements.OfType<ITPSMeasurement>().ToList()
-            .RemoveAll(measurement => measurement.IsFace2());
+          var backsightMeasurements = ((ICompositeMeasurement)backsight.Reduced).Measurements;
+          foreach (var measurement in backsightMeasurements.OfType<ITPSMeasurement>().Where(m => m.IsFace2()).ToList())
+          {
+            backsightMeasurements.Remove(measurement);
+          }
         }
       }
 
@@ -129,8 +132,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
           if (target.Reduced != null)
           {
-            ((ICompositeMeasurement)target.Reduced).Measurements.OfType<ITPSMeasurement>().ToList()
-              .RemoveAll(measurement => measurement.IsFace2());
+            var targetMeasurements = ((ICompositeMeasurement)target.Reduced).Measurements;
+            foreach (var measurement in targetMeasurements.OfType<ITPSMeasurement>().Where(m => m.IsFace2()).ToList())
+            {
+              targetMeasurements.Remove(measurement);
+            }
           }
         }
 
