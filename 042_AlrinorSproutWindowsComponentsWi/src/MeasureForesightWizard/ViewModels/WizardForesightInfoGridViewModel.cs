@@ -160,9 +160,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                 }
 
                 isSelected = value;
-                // The property name passed always ends in "True", even when IsSelected becomes
-                // false.
-                NotifyOfPropertyChange("IsSelected[" + Name + "] = True");
+                // Raises a change notice for IsSelected whether it becomes true or false.
+                NotifyOfPropertyChange(() => IsSelected);
             }
         }
 
