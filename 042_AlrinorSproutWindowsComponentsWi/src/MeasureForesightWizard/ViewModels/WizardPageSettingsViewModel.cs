@@ -338,7 +338,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
         /// The filter reads TPSSettings.Current without a null check, unlike DefaultSettings.
         /// </summary>
 #if OTHER_DOMAIN_VERSION
-        private Func<ITPSInstrumentSetup, bool> SelectTPSInstrumentSetupFilter => instrumentSetup => instrumentSetup?.Settings?.Version.Equals(this.measureForesightWizardContext.TPSSettings.Current.Version) == true;
+        private Func<ITPSInstrumentSetup, bool> SelectTPSInstrumentSetupFilter => instrumentSetup => instrumentSetup?.Settings?.Version?.Equals(this.measureForesightWizardContext.TPSSettings.Current.Version) == true;
 #else
         private Func<ITPSInstrumentSetup, bool> SelectTPSInstrumentSetupFilter => instrumentSetup => instrumentSetup != null;
 #endif
