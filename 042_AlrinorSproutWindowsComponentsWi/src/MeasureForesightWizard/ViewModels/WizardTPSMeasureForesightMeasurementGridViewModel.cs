@@ -752,7 +752,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
       // Face differences are still shown for inactive measurements, but residuals and tolerance
       // checks only run for active ones. An inactive row keeps NaN residuals and all flags true
       // from Refresh or Reset.
-      if (!tpsMeasureForesightObservation.IsActive)
+      if (!(tpsMeasureForesightObservation?.IsActive ?? isActive))
       {
         return;
       }
@@ -775,7 +775,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
         }
       }
 
-      GetToleranceStatus(this.tpsMeasureForesightTargetGridViewModel.TPSMeasureForesightParameter);
+      GetToleranceStatus(this.tpsMeasureForesightTargetGridViewModel?.TPSMeasureForesightParameter);
     }
 
     private void SetTPSMeasurement(ITPSMeasurement newTPSMeasurement)
