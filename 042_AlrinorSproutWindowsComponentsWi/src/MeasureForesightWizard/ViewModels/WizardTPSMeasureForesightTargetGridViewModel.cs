@@ -618,6 +618,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
           }
         }
       }
+      else
+      {
+        this.TPSMeasureForesightMeasurementGridViewModels.Clear();
+      }
 
       // Counts include only active rows that have a measurement. A row whose measurement is not
       // face two counts as face one.
