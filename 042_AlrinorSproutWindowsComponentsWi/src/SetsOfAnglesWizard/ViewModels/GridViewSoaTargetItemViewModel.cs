@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             _totalSets = target.Observations.Count();
             _isFlagged = target.IsActive;
 #if OTHER_DOMAIN_VERSION
-            _isTargetValid = !target.Setup.InstrumentHeight.IsDefined();
+            _isTargetValid = target.Setup.InstrumentHeight.IsDefined();
 #else
             _isTargetValid = true;
 #endif
