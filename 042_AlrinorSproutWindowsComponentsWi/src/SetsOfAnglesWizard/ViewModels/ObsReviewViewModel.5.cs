@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             // observations
             if (checkTargetConsistency)
             {
-                if (target.InvalidObservationsCount == 0)
+                if (target.InvalidObservationsCount > 0)
                 {
                     target.IsTargetValid = false;
 
