@@ -77,6 +77,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
       set
       {
         this.isAnyPointInSoa = value;
+        this.NotifyOfPropertyChange(nameof (IsAnyPointInSoa));
         this.NotifyOfPropertyChange(nameof (ItemsInSoa));
         this.NotifyOfPropertyChange("SelectedAddedTarget");
       }
