@@ -154,7 +154,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             set
             {
                 isFlagged = value;
-                NotifyOfPropertyChange("IsSlDistResidualFlagged");
+                NotifyOfPropertyChange("IsFlagged");
             }
         }
 
@@ -186,7 +186,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             set
             {
                 isHzResidualFlagged = value;
-                NotifyOfPropertyChange("IsVResidualFlagged");
+                NotifyOfPropertyChange("IsHzResidualFlagged");
             }
         }
 
@@ -392,7 +392,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 
             // Residuals are computed only for an active observation that has a target with a
             // reduced value. Every other case shows NaN.
-            if (tpsMeasurement != null && Entity.IsActive && target != null)
+            if (tpsMeasurement != null && Entity != null && Entity.IsActive && target != null)
             {
                 if (target.Reduced != null)
                 {
