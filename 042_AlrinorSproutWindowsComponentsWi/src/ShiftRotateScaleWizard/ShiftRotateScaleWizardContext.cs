@@ -83,8 +83,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard
 				if (!Object.Equals(value, this.shiftRotateScaleKind))
 				{
 					this.shiftRotateScaleKind = value;
-					// Raised only on an actual change. This throws if no handler has subscribed.
-					this.ShiftRotateScaleKindChanged(this, EventArgs.Empty);
+					// Raised only on an actual change. Nothing is raised if no handler has subscribed.
+					this.ShiftRotateScaleKindChanged?.Invoke(this, EventArgs.Empty);
 				}
 			}
 		}
@@ -222,7 +222,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard
 
 		/// <summary>Updates the info.</summary>
 		/// <param name="info">The information.</param>
-		internal void UpdateInfo(Dictionary<String, Object> info) => this.InfoChanged(info, EventArgs.Empty);
+		internal void UpdateInfo(Dictionary<String, Object> info) => this.InfoChanged?.Invoke(info, EventArgs.Empty);
 
 		/// <summary>Determines whether [can cogo shift rotate scale] [the specified tpsInstrumentSetup].</summary>
 		/// <param name="queryCache">The query cache.</param>
