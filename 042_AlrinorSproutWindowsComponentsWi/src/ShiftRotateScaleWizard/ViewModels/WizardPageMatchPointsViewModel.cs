@@ -709,15 +709,15 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
                 return;
             }
             // A project picked on A is copied to B when B has none. Both project names are written
-            // to the result. This assumes both pickers then hold a project.
+            // to the result. A picker without a project leaves its name empty.
             if (String.Equals(e.PropertyName, "SelectedProject"))
             {
                 if (this.wizardProjectPointPickerViewModelSourceB.SelectedProject == null)
                 {
                     this.wizardProjectPointPickerViewModelSourceB.SelectedProject = this.wizardProjectPointPickerViewModelSourceA.SelectedProject;
                 }
-                this.shiftRotateScaleWizardContext.ShiftRotateScaleResult.SourceProjectName = this.wizardProjectPointPickerViewModelSourceA.SelectedProject.ProjectName;
-                this.shiftRotateScaleWizardContext.ShiftRotateScaleResult.DestinationProjectName = this.wizardProjectPointPickerViewModelSourceB.SelectedProject.ProjectName;
+                this.shiftRotateScaleWizardContext.ShiftRotateScaleResult.SourceProjectName = this.wizardProjectPointPickerViewModelSourceA.SelectedProject == null ? null : this.wizardProjectPointPickerViewModelSourceA.SelectedProject.ProjectName;
+                this.shiftRotateScaleWizardContext.ShiftRotateScaleResult.DestinationProjectName = this.wizardProjectPointPickerViewModelSourceB.SelectedProject == null ? null : this.wizardProjectPointPickerViewModelSourceB.SelectedProject.ProjectName;
                 return;
             }
             if (String.Equals(e.PropertyName, "WizardProjectPointPickerViewModelSource"))
