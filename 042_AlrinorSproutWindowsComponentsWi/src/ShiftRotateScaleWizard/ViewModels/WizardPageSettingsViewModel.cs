@@ -753,7 +753,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
       {
         // Passing true closes the flyout rather than only deactivating it.
         flyout.Deactivate(true);
-        return true;
+        return false;
       }
 
       return false;
