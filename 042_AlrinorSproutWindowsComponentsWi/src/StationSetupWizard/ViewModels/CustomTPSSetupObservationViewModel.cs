@@ -117,9 +117,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 
         // The extended point and role are derived from the new view model, so all three are raised
         // together.
-        ExtendedTechnicalPoint = technicalPointViewModel.CreateExtended<ExtendedTechnicalPoint>(context.DocumentContext.Perspective);
+        ExtendedTechnicalPoint = technicalPointViewModel?.CreateExtended<ExtendedTechnicalPoint>(context.DocumentContext.Perspective);
 
-        PointRole = technicalPointViewModel.PointRole.GetTranslation();
+        PointRole = technicalPointViewModel?.PointRole.GetTranslation();
 
         NotifyOfPropertyChange(nameof(TechnicalPointViewModel));
         NotifyOfPropertyChange(nameof(PointRole));
