@@ -332,17 +332,20 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
         }
 
         this.setupMethod = value;
-        this.SelectedStation.SetupApplication.SetupMethod = this.setupMethod;
-
-        // The calculation options are replaced by the method's defaults unless the azimuth comes
-        // from an applied source value and the current options are explicit and valid for the new
-        // method. This keeps the options consistent with the method whenever it changes.
-        if (this.SelectedStation.OrientationAzimuthSource != OrientationAzimuthSource.ApplySourceValue ||
-            this.SelectedStation.SetupApplication.SetupCalculationOptions == SetupCalculationOptions.None ||
-            this.SelectedStation.SetupApplication.SetupCalculationOptions == SetupCalculationOptions.Default ||
-            !TPSSetupNumerics.AreValidSetupCalculationOptions(this.SelectedStation.SetupApplication.SetupCalculationOptions, this.setupMethod))
+        if (this.SelectedStation != null)
         {
-          this.SelectedStation.SetupApplication.SetupCalculationOptions = TPSSetupNumerics.ToSetupComputationParameters(this.setupMethod);
+          this.SelectedStation.SetupApplication.SetupMethod = this.setupMethod;
+
+          // The calculation options are replaced by the method's defaults unless the azimuth comes
+          // from an applied source value and the current options are explicit and valid for the new
+          // method. This keeps the options consistent with the method whenever it changes.
+          if (this.SelectedStation.OrientationAzimuthSource != OrientationAzimuthSource.ApplySourceValue ||
+              this.SelectedStation.SetupApplication.SetupCalculationOptions == SetupCalculationOptions.None ||
+              this.SelectedStation.SetupApplication.SetupCalculationOptions == SetupCalculationOptions.Default ||
+              !TPSSetupNumerics.AreValidSetupCalculationOptions(this.SelectedStation.SetupApplication.SetupCalculationOptions, this.setupMethod))
+          {
+            this.SelectedStation.SetupApplication.SetupCalculationOptions = TPSSetupNumerics.ToSetupComputationParameters(this.setupMethod);
+          }
         }
 
         this.GetHelpTextInfo(this.setupMethod);
@@ -468,7 +471,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 
       // The enum view model is built after the method is settled because the display predicate
       // reads the parent's method, which the setter has just updated.
-      this.SetupMethodViewModel = new EnumViewModel(typeof(TPSSetupMethod), this.TPSSetupMethod, SetupMethodDisplayPredicate);
+      this.SetupMethodViewModel = new EnumViewModel(typeof(TPSSetupMethod), this.setupMethod, SetupMethodDisplayPredicate);
       this.parent.InformationArea.Clear();
     }
 
