@@ -534,9 +534,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 		{
 			base.OnActivate();
 
-			if (this.parent == null && this.parent.TPSInstrumentSetup == null && this.parent.TPSSetupObservations == null)
+			if (this.parent == null || this.parent.TPSInstrumentSetup == null || this.parent.TPSSetupObservations == null)
 			{
-				this.parent.GoBack();
+				if (this.parent != null)
+				{
+					this.parent.GoBack();
+				}
+
+				return;
 			}
 
 			if (this.stationViewModel == null)
@@ -558,9 +563,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 				setupApplication.SetupObservations.AddRange(this.parent.TPSSetupObservations);
 			}
 
-			// Returns null for an empty list, and the loops below then throw, so this page expects
-			// at least one observation.
-			this.TPSSetupObservations = this.GetMeasurements(this.parent.TPSSetupObservations);
+			// An empty list gives an empty collection, so the loops below simply do nothing.
+			this.TPSSetupObservations = this.GetMeasurements(this.parent.TPSSetupObservations) ?? new List<CustomTPSSetupObservationViewModel>();
 
 			// A free-station solution choice needs at least two observations.
 			if (this.tpsSetupObservations.Count < 2 && this.parametersViewModel != null)
