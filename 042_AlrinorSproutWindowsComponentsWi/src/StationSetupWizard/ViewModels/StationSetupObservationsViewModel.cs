@@ -404,6 +404,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
             if (parent.TPSInstrumentSetup == null)
             {
                 parent.GoBack();
+                return;
             }
 
             // This assumes TPSInstrumentSetup is a SetupEntityViewModel. With no technical point,
@@ -415,7 +416,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
             // The source list is rebuilt only when the observations were reset (for example by
             // OnStationChanged) or the list is still empty. Otherwise earlier picks are kept when
             // the user returns to this page.
-            if (parent.TPSSetupObservations == null || Measurements.Count == 0)
+            if (parent.TPSSetupObservations == null || Measurements == null || Measurements.Count == 0)
             {
                 Measurements = GetMeasurements(parent.TPSInstrumentSetup);
             }
