@@ -636,13 +636,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
         }
 
         /// <summary>
-        /// The flyout is closed and cancelled before it is deactivated. OnCancel is called before
-        /// the null check, so a missing flyout throws there.
+        /// The flyout is closed and cancelled before it is deactivated. A missing flyout is
+        /// skipped.
         /// </summary>
         public void OnCancelComputeOrientationAzimuth(object sender)
         {
             this.IsComputeOrientaionFlyoutOpen = false;
-            this.computeOrientationAzimuthFlyout.OnCancel();
+            this.computeOrientationAzimuthFlyout?.OnCancel();
             IDeactivate d = this.computeOrientationAzimuthFlyout;
             if (d == null)
             {
