@@ -166,10 +166,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             // the name check.
             this.twostepViewModel.OriginalDatumTransformationName = string.IsNullOrEmpty(helmert3d?.Name) ? "Undefined" : helmert3d.Name;
             this.twostepViewModel.Ellipsoid = this.twostepViewModel.TryBoxAdditional<IEllipsoid>(this.SelectedTransformationSet.Ellipsoid);
-            // Projection is not null-checked here; a set without projection would throw, while
-            // validation only reports it afterwards.
-            this.twostepViewModel.Projection = this.twostepViewModel.TryBoxAdditional<IProjectionParam>(this.SelectedTransformationSet.Projection.ProjectionParam);
-            this.twostepViewModel.OriginalProjectionName = this.SelectedTransformationSet.Projection.Name;
+            // A set without projection leaves the projection unset; validation reports it afterwards.
+            this.twostepViewModel.Projection = this.SelectedTransformationSet.Projection == null ? null : this.twostepViewModel.TryBoxAdditional<IProjectionParam>(this.SelectedTransformationSet.Projection.ProjectionParam);
+            this.twostepViewModel.OriginalProjectionName = this.SelectedTransformationSet.Projection?.Name ?? string.Empty;
             // Raised on every change so the rule bound to TransformationSets is evaluated again.
             this.NotifyOfErrorChange("TransformationSets");
         }
