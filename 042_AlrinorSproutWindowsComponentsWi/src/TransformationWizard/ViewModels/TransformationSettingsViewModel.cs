@@ -1096,7 +1096,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             // flattening. The getter would then lazily pick the first ellipsoid, so the empty
             // placeholder is stored instead, which makes ValidateSelectedEllipsoid report the
             // selection as invalid rather than silently using a wrong ellipsoid.
-            if (this.SelectedEllipsoid == null)
+            if (this.selectedEllipsoid == null)
             {
                 this.SelectedEllipsoid = TransformationWizardContext.EmptyEllipsoid;
             }
