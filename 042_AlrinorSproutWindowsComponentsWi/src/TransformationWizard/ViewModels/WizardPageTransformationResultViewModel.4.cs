@@ -179,8 +179,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                     set.GeoidModel,
                                     twoStepTransformationParamViewModel))
                             {
-                                // Success marks the result valid. The failure path below does not
-                                // touch this flag.
+                                // Success marks the result valid. The failure path below clears
+                                // this flag.
                                 this.isValidTransformationDetermination = true;
 
                                 IHelmert2D horizontalTransformationParameter = twoStepTransformationParamViewModel.PositionTransformation as IHelmert2D;
@@ -196,6 +196,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                 break;
                             }
                         }
+
+                        this.isValidTransformationDetermination = false;
 
                         // A user-defined scale is kept on failure so the user's entry is not lost.
                         // A computed scale becomes NaN to show it has no value.
