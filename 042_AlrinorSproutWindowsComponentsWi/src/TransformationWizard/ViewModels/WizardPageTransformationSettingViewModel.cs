@@ -563,10 +563,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     break;
 
                 case TransformationMethod.QuickGround:
-                    // Unlike the other methods, QuickGround is built only once and never rebuilt
-                    // when the parameters belong to another method. QuickGround parameters are a
-                    // Twostep, the same shape as TwoStep.
-                    if (this.TransformationSettingsQuickGroundViewModel == null)
+                    // Like the other methods, QuickGround is rebuilt when the parameters belong to
+                    // another method. QuickGround parameters are a
+                    // Twostep, the same shape as TwoStep, so the settings in use tell them apart.
+                    if (this.TransformationSettingsQuickGroundViewModel == null
+                        || this.TransformationWizardContext.TransformationSettings != this.TransformationSettingsQuickGroundViewModel)
                     {
                         this.CreateTransformationSettingsQuickGround();
                     }
