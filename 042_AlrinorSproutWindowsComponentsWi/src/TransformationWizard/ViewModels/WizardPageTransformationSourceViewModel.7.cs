@@ -437,6 +437,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                                           {
                                                               var validateProjection = false;
                                                               ProcessingResult processingResult = null;
+                                                              try
+                                                              {
                                                               if (t.IsFaulted == false)
                                                               {
                                                                   // Each projection change takes a new id from
@@ -464,9 +466,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                                                           // Results are matched to grid rows by position, so
                                                                           // the result count has to equal the control point
                                                                           // pair count. If the counts differ, the exception
-                                                                          // faults this continuation, and the busy ticket
-                                                                          // release and the Monitor/callback unlock further
-                                                                          // down are never reached for this run.
+                                                                          // faults this continuation, while the busy ticket
+                                                                          // release and the Monitor/callback unlock in the
+                                                                          // finally block further down still run.
                                                                           if (calculatedResults.Length == this.TransformationWizardContext.TransformationMethodViewModel.ControlPointPairGridViewModels.Count)
                                                                           {
                                                                               for (int i = 0; i < calculatedResults.Length; i++)
@@ -532,15 +534,19 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                                               // validity have been written. A faulted evaluation
                                                               // task still reaches this point, because IsFaulted
                                                               // only skips the result block.
+                                                              }
+                                                              finally
+                                                              {
                                                               busyTicket.Dispose();
 
                                                               Monitor.Exit(this.TransformationWizardContext);
                                                               WorkspaceView.ExitCallbackLocked();
+                                                              }
 
                                                               this.TransformationWizardContext.SourcePointViewModel.DestinationPointViewModel.IsValidatedProjectionValid =this.TransformationWizardContext.IsValidatedProjectionValid;
 
                                                               return processingResult;
-                                                          });
+                                                          }, TaskScheduler.FromCurrentSynchronizationContext());
             // False means a calculation was started. The caller then goes on to compare the
             // property name against the other settings properties.
             return false;
