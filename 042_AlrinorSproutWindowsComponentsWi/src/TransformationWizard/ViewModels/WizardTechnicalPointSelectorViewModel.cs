@@ -139,8 +139,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
                 this.ellipsoid = value;
 
-                // Only the flag is reset here. An evaluator that already exists is kept, because
-                // TryCreateTransformationSetEvaluator returns early when one is present.
+                // Only the flag is reset here. TryCreateTransformationSetEvaluator then replaces an
+                // evaluator that already exists, on the locked points task that uses it.
                 this.hasTriedToCreateTransformationSetEvaluator = false;
 
                 this.NotifyOfPropertyChange("Ellipsoid");
@@ -238,8 +238,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
                 this.projection = value;
 
-                // As with Ellipsoid, an evaluator built earlier stays in use because only the flag
-                // is cleared.
+                // As with Ellipsoid, only the flag is cleared, so an evaluator built earlier is
+                // replaced.
                 this.hasTriedToCreateTransformationSetEvaluator = false;
 
                 this.InitializePoints();
@@ -527,13 +527,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                 return null;
             }
 
-            // With OneStep or TwoStep, the geoid file is read in the point's own grid coordinates.
-            // With None, the position may first go through the geoid model's coordinate system.
+            // The position may first go through the geoid model's coordinate system.
             // For example, an orthometric Z of 100.0 with an undulation of 47.3 becomes an
             // ellipsoidal Z of 147.3.
-            double undulation = this.transformationMethod != TransformationMethod.None
-                ? this.CalculateUndulation(position)
-                : this.CalculateUndulation(position, true);
+            double undulation = this.CalculateUndulation(position, true);
             if (!double.IsNaN(undulation))
             {
                 // The copy keeps a read-only source point from being changed. The height kind,
@@ -580,9 +577,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
             // The reverse of the ellipsoidal case. An ellipsoidal Z of 147.3 minus an undulation
             // of 47.3 gives an orthometric Z of 100.0.
-            double undulation = this.transformationMethod != TransformationMethod.None
-                ? this.CalculateUndulation(position)
-                : this.CalculateUndulation(position, true);
+            double undulation = this.CalculateUndulation(position, true);
             if (!double.IsNaN(undulation))
             {
                 TechnicalPoint preparedTechnicalPoint = technicalPoint.CloneIfReadOnly();
@@ -690,17 +685,19 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
             this.hasTriedToCreateTransformationSetEvaluator = true;
 
+            // An evaluator built for an earlier ellipsoid or projection is released first.
+            if (this.transformationSetEvaluator != null)
+            {
+                this.transformationSetEvaluator.Dispose();
+                this.transformationSetEvaluator = null;
+            }
+
             if (this.ellipsoid == null)
             {
                 return;
             }
 
             if (this.projection == null)
-            {
-                return;
-            }
-
-            if (this.transformationSetEvaluator != null)
             {
                 return;
             }
