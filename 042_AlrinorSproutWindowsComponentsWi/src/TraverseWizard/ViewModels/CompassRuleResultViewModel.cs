@@ -991,6 +991,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             if (!this.parent.Traverse.TryCalculate(this.parent.CurrentAdjustmentMethod))
             {
                 this.parent.GoBack();
+                return;
             }
 
             this.TotalLength = this.parent.Traverse.Length;
