@@ -69,7 +69,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             {
                 if (last != null)
                 {
-                    TraverseValidation.IsMatchTraverseSetups(last, traverseSetup);
+                    if (!TraverseValidation.IsMatchTraverseSetups(last, traverseSetup))
+                    {
+                        return;
+                    }
                 }
                 CurrentTraverseSetups.Add(traverseSetup);
                 // Clearing the selection after an add stops the same source from being added twice
