@@ -43,9 +43,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
           foreach (Windows.ViewModels.NodeViewModel<IDomainItemViewModel> oldItem in e.OldItems)
           {
             Windows.ViewModels.NodeViewModel<IDomainItemViewModel> tpsInstrumentSetup;
-            // Removed items are keyed by their own DomainObject, not by an InstrumentSetup, so
-            // only entries stored under that object are re-enabled.
-            if (this.tpsInstrumentSetupDictionary.TryGetValue((IDomainObject) ((IDomainObjectContainer) oldItem.Value).DomainObject, out tpsInstrumentSetup))
+            // Removed items wrap a TPSTraverseSetup, so the lookup key is its InstrumentSetup and
+            // the matching source setup is re-enabled.
+            if (this.tpsInstrumentSetupDictionary.TryGetValue((IDomainObject) ((TPSTraverseSetup) ((IDomainObjectContainer) oldItem.Value).DomainObject).InstrumentSetup, out tpsInstrumentSetup))
               tpsInstrumentSetup.IsEnabled = true;
           }
           break;
