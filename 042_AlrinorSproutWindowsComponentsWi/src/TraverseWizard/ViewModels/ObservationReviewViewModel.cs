@@ -402,9 +402,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 
                             if (instrumentSetup.MeasureForesightApplications != null)
                             {
-                                // Applications are visited newest first, and each one that matches
-                                // both backsight and foresight overwrites the previous assignment.
-                                // The application processed last sets the final values.
+                                // Applications are visited newest first, and the first one that
+                                // matches both backsight and foresight sets the final values.
                                 foreach (var measureForesightApplication in instrumentSetup.MeasureForesightApplications.OrderByDescending(x => x.DateTime))
                                 {
                                     var backsightReduced = measureForesightApplication != null ? measureForesightApplication.Backsight.Reduced : null;
@@ -425,6 +424,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                                     this.immutableTpsMeasurements.Add(traverseSetup.Backsight);
                                     traverseSetup.Foresight = foresightTarget.Reduced.CloneIfReadOnly();
                                     this.immutableTpsMeasurements.Add(traverseSetup.Foresight);
+                                    break;
                                 }
                             }
                         }
