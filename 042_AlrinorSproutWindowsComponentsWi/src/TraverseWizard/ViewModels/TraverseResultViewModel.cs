@@ -225,7 +225,6 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
           output.WriteLine( String.Format( CultureInfo.InvariantCulture, "{0} {1} {2}", Environment.NewLine, DateTime.Now, "----------" ) );
           output.WriteLine( report );
-          output.WriteLine( report );
         }
 
         output.Flush();
