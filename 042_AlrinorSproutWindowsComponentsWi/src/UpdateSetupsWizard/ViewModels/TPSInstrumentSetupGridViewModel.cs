@@ -851,8 +851,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
                          ? TPSInstrumentSetupViewModel.OrientationAzimuthSource.GetLazyTranslation()
                          : ( TPSInstrumentSetupViewModel.SetupApplication?.SetupMethod ?? default( TPSSetupMethod ) ).GetLazyTranslation();
 
-            // This line dereferences SetupApplication without the null check used just below it.
-            tpsSetupMethod = TPSInstrumentSetupViewModel.SetupApplication.SetupMethod;
+            // A missing application falls back to the default enum value here as well.
+            tpsSetupMethod = TPSInstrumentSetupViewModel.SetupApplication?.SetupMethod ?? default( TPSSetupMethod );
 
             if ( TPSInstrumentSetupViewModel.SetupApplication != null )
             {
@@ -925,9 +925,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
             // Returns null when either local grid position is missing or the difference cannot be
             // computed; the delta properties then show NaN.
             ShiftAndRotateSetup result = new ShiftAndRotateSetup();
-            // initialExtendedPosition is only assigned when the boxed setup has a technical point,
-            // so this call requires that it was set by SetTPSInstrumentSetup.
-            ExtendedPosition initialLocalPosition = initialExtendedPosition.Value;
+            // initialExtendedPosition is only assigned when the boxed setup has a technical point;
+            // without it there is no initial position and no shift.
+            ExtendedPosition initialLocalPosition = initialExtendedPosition?.Value;
 
             if ( initialLocalPosition == null || initialLocalPosition.LocalGridPosition == null )
             {
