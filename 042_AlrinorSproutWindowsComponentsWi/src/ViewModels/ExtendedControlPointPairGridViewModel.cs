@@ -289,10 +289,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ViewModels
 				{
 					isActive = value;
 					// Setting IsActive overwrites the pair's usage with Check (true) or Used
-					// (false), whatever the usage was before. The controlPointUsage field and the
-					// ControlPointUsage property are not touched here.
-					ControlPointPair.ControlPointUsage = (isActive ? ControlPointUsage.Check : ControlPointUsage.Used);
+					// (false), whatever the usage was before. The controlPointUsage field is kept
+					// in step and the ControlPointUsage property is notified.
+					controlPointUsage = (isActive ? ControlPointUsage.Check : ControlPointUsage.Used);
+					ControlPointPair.ControlPointUsage = controlPointUsage;
+					ControlPointUsageDisplayName = EnumTranslationProvider.GetTranslation(controlPointUsage);
 					NotifyOfPropertyChange("IsActive");
+					NotifyOfPropertyChange("ControlPointUsage");
+					NotifyOfPropertyChange("ControlPointUsageDisplayName");
 				}
 			}
 		}
