@@ -261,7 +261,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ViewModels {
                 this.coordinateOrder = ordinateProvider.CoordinateOrder;
               }
 
-              this.SelectedProject = this.ProjectReferences.FirstOrDefault(p => Equals(p.Reference, perspective.Catalog.ProjectReference));
+              var matchingProject = this.ProjectReferences.FirstOrDefault(p => Equals(p.Reference, perspective.Catalog.ProjectReference));
+
+              if (Equals(this.selectedProject, matchingProject)) {
+                this.OnSelectedProjectChanged();
+              } else {
+                this.SelectedProject = matchingProject;
+              }
             } else {
               this.ProjectPerspective = OpenProject(this.selectedProject);
               this.OnActivate(this.ProjectPerspective);
