@@ -161,7 +161,10 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
 
         public void ValidateNode(NodeViewModel nodeViewModel)
         {
-            ValidateNodeInternal(nodeViewModel);
+            lock (updateSyncRoot)
+            {
+                ValidateNodeInternal(nodeViewModel);
+            }
         }
 
         #endregion
