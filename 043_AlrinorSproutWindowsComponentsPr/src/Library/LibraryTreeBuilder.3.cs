@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Library
 
             ((IRoadElement)roadElement).Components
                 .Select(component => component as IFeature)
-                .Where(feature => feature.IsVisible)
+                .Where(feature => feature != null && feature.IsVisible)
                 .ForEach(feature =>
                 {
                     var surfaceFeatureNode = new NavigatorItemNode(vmContextLocal, feature,
