@@ -491,6 +491,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
                         for (i = 0; i < ig.StereoPairApplication.StereoPairs.Count; i++)
                         {
                             var stereoPair = ig.StereoPairApplication.StereoPairs[i];
+                            var index = i;
                             var techPoint = stereoPair.TechnicalPoint;
                             if (techPoint != null)
                             {
@@ -502,10 +503,9 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
                                 {
                                     var representation = ((EntityRepresentationProvider)context.DocumentContext.Perspective.RepresentationProvider).GetRepresentation(stereoPair.TechnicalPoint);
 
-                                    // The loop variable i is captured by reference in the lambda.
-                                    // After the loop ends it holds StereoPairs.Count, not the
+                                    // The index is copied per iteration so the lambda keeps the
                                     // index used when the node was built.
-                                    stereoPairNodes.Add(new NavigatorItemNode(context, (IDomainObject)stereoPair, ObjectReference.Create<ImageGroup, IStereoPair>(ig, x => x.StereoPairApplication.StereoPairs[i]), representation.Label, representation.ImageKey, stereoPair.TechnicalPoint.DateTime, false, true, true));
+                                    stereoPairNodes.Add(new NavigatorItemNode(context, (IDomainObject)stereoPair, ObjectReference.Create<ImageGroup, IStereoPair>(ig, x => x.StereoPairApplication.StereoPairs[index]), representation.Label, representation.ImageKey, stereoPair.TechnicalPoint.DateTime, false, true, true));
                                 }
                             }
                         }
@@ -701,9 +701,9 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
 
                         var groupNode = new NavigatorGroupNode(Properties.Resources.Images, RootDescriptors.MvsAerialTrajectoryCameraPosesGroupPostfix, false);
 
-                        // Every image of the trajectory is listed here, not just the images of
-                        // this interval group, and they are ordered by plain name.
-                        foreach (var image in ((MvsTrajectory)mvsAerialTrajectory).Images.WhereNotNull().OrderBy(i => i.Name))
+                        // Only the images of this interval group are listed here, and they are
+                        // ordered by plain name.
+                        foreach (var image in imageGroups.Value.WhereNotNull().OrderBy(i => i.Name))
                         {
                             groupNode.Children.Add(NavigatorItemNode.Create(context, (IDomainObject)image, false));
                         }
