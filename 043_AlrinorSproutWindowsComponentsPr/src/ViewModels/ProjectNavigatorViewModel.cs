@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels
                 o => ((o as NodeViewModel) != null)
                     && ((NodeViewModel) o).ValueViewModel != null
                     && ((NodeViewModel) o).ValueViewModel.Name != null
-                    && (((NodeViewModel)o).SelfAndDescendants().Any(n => n.ValueViewModel.FilterName.IndexOf(searchTextLocal, StringComparison.OrdinalIgnoreCase) > -1));
+                    && (((NodeViewModel)o).SelfAndDescendants().Any(n => (n?.ValueViewModel?.FilterName?.IndexOf(searchTextLocal, StringComparison.OrdinalIgnoreCase) ?? -1) > -1));
 
             // The same predicate goes to all three trees so they are filtered alike.
             this.libraryViewModel.Filter = filter;
