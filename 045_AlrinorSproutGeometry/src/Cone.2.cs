@@ -31,14 +31,14 @@ namespace Alrinor.Sprout.Geometry
             Axis = End - Start;
             Height = Axis.Length;
 
-            // The box is grown by the smaller radius only; Height is added so the estimate stays
-            // positive when a radius is zero, e.g. Height 10, radii 2 and 3 gives 14.
-            var minRadius = Math2.MinD(StartRadius, EndRadius);
+            // The box is grown by the larger radius; Height is added so the estimate stays
+            // positive when both radii are zero, e.g. Height 10, radii 2 and 3 gives 16.
+            var maxRadius = System.Math.Max(StartRadius, EndRadius);
 
-            // min:  minRadius * 2
+            // min:  maxRadius * 2
             // max:  Height + max(start.radius + end.radius)
             // ReSharper disable once CompareOfFloatsByEqualityOperator
-            var sizeEstimate = minRadius == 0 ? Height : Height + 2 * minRadius;
+            var sizeEstimate = maxRadius == 0 ? Height : Height + 2 * maxRadius;
             BoundingBox = new AxisAlignedBox(
                 Start.X, Start.Y, Start.Z, End.X, End.Y, End.Z).Extend(sizeEstimate);
         }
