@@ -138,16 +138,16 @@ namespace Alrinor.Sprout.Geometry
         /// <returns>An IEnumerable of Point3 on the specified curve with specified spacing.</returns>
         public static IEnumerable<Point3> GetPointsOnCurve(ICurve curve, double spacing)
         {
-            // Carries how far past the last emitted point the previous segment ran, so spacing
+            // Carries how far into the next segment the next point lies, so spacing
             // continues across segment joints instead of restarting at each segment.
-            double remainder = 0;
+            double remainder = spacing;
             foreach (LineSegment ls in curve.GetLineSegments())
             {
                 double lsLength = ls.GetLength();
-                // First point on this segment lies spacing minus the carried overshoot from its
+                // First point on this segment lies the carried distance from its
                 // start. Example: spacing 10, previous segment ended 4 past its last point, so the
                 // first point here is 6 in.
-                double distance = spacing - remainder;
+                double distance = remainder;
                 Vector3D vector = ls.GetVector();
                 // Strict comparison means a point that falls exactly on a segment end is not
                 // emitted there; it becomes the first point of the next segment at distance 0. No
@@ -228,6 +228,7 @@ namespace Alrinor.Sprout.Geometry
                 for (var k = j + 1; k < tmpResult.Count; k++)
                 {
                     var flip = false;
+                    curve = tmpResult[j].Key;
                     ICurve otherCurve = tmpResult[k].Key;
                     IPoint3 q0 = otherCurve.GetStartPoint();
                     double flatness;
@@ -344,10 +345,13 @@ namespace Alrinor.Sprout.Geometry
             var deferred = new List<KeyValuePair<ICurve, int>>();
             var tmpResult = new List<KeyValuePair<ICurve, int>>();
             var i = 0;
-            // Unlike Join, pieces are taken shortest first, and the int stored is the index in
-            // this sorted order, not in the caller's order.
-            foreach (ICurve curve in curves.OrderBy(curve => curve.GetLength(DimensionKind.XY)))
+            // Unlike Join, pieces are taken shortest first; the int stored is still the index in
+            // the caller's order.
+            var curveList = curves.ToList();
+            foreach (int index in System.Linq.Enumerable.Range(0, curveList.Count).OrderBy(index => curveList[index].GetLength(DimensionKind.XY)))
             {
+                ICurve curve = curveList[index];
+                i = index;
                 if (curve.IsClosed)
                 {
                     ret.Add(new KeyValuePair<ICurve, int>(curve, i));
@@ -509,9 +513,8 @@ namespace Alrinor.Sprout.Geometry
                 case ArcBase _ when secondSegment != null && secondArc == null && secondTransition == null:
                     return PointOfInterest.PT;
 
-                // CC only when both arcs turn clockwise; any other pair of arcs, counter-clockwise
-                // pairs included, gives RC.
-                case ArcBase _ when secondArc != null && firstArc.IsClockwise() && secondArc.IsClockwise():
+                // CC when both arcs turn the same way; arcs turning opposite ways give RC.
+                case ArcBase _ when secondArc != null && firstArc.IsClockwise() == secondArc.IsClockwise():
                     return PointOfInterest.CC;
 
                 case ArcBase _ when secondArc != null:
