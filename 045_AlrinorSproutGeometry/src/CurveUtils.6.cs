@@ -61,8 +61,8 @@ namespace Alrinor.Sprout.Geometry
                 Vector3D previousDirection = Vector3D.Zero;
                 double previousTotalDistance = 0d;
                 double distanceToNextSpacingEvent = 0d;
-                // At most one sample is emitted per vertex step, even when a segment is longer
-                // than several spacings.
+                // Several samples may be emitted per vertex step when a segment is longer than
+                // several spacings.
                 for (int index = 1; index < vertices.Count; ++index)
                 {
                     Vector3D nextPosition;
@@ -73,13 +73,13 @@ namespace Alrinor.Sprout.Geometry
                     // A zero-length segment divides by zero here, so the direction becomes NaN.
                     stripDirection = difference / stripLength;
                     currentTotalDistance += stripLength;
-                    if (currentTotalDistance - distanceToNextSpacingEvent >= spacing)
+                    while (currentTotalDistance - distanceToNextSpacingEvent >= spacing)
                     {
                         distanceToNextSpacingEvent += spacing;
-                        // The offset uses the previous segment's direction and end distance, so it
-                        // is measured from the vertex reached before this segment.
-                        currentPosition += (distanceToNextSpacingEvent - previousTotalDistance) * previousDirection;
-                        yield return new Point3(currentPosition, DimensionKind.XYZ);
+                        // The offset uses this segment's direction and the distance at its start, so
+                        // it is measured from the vertex reached before this segment.
+                        Vector3D sample = currentPosition + (distanceToNextSpacingEvent - previousTotalDistance) * stripDirection;
+                        yield return new Point3(sample, DimensionKind.XYZ);
                     }
                     // The walk restarts from the true vertex each time, so an emitted sample never
                     // shifts later vertices.
