@@ -28,6 +28,11 @@ namespace Alrinor.Sprout.Geometry
     private static readonly Logger Logger = LogManager.GetLogger(nameof(CurveUtils));
 
     /// <summary>
+    /// Set to 1 once the diagnostic messages are forwarded to <see cref="Logger"/>.
+    /// </summary>
+    private static int diagnosticMessageSubscribed;
+
+    /// <summary>
     /// Creates a <see cref="TinMesh" /> from a sequences of <see cref="ICurve" /> for the edges and a polygon as boundary
     /// </summary>
     /// <param name="curves">The edges of the triangles to create the mesh</param>
@@ -84,6 +89,7 @@ namespace Alrinor.Sprout.Geometry
         Diagnostics.ExecuteAndLogTime(
           () => pointSet.Outsiders.ParallelForEach(point =>
             {
+              lock (pointSet)
               foreach (var triangle in pointSet.Triangles)
               {
                 if (!triangle.PointInTriangle(point))
@@ -205,6 +211,7 @@ namespace Alrinor.Sprout.Geometry
       Diagnostics.ExecuteAndLogTime(
         () => pointSet.Outsiders.ParallelForEach(point =>
             {
+              lock (pointSet)
               foreach (var triangle in pointSet.Triangles)
               {
                 if (!triangle.PointInTriangle(point))
@@ -595,7 +602,7 @@ namespace Alrinor.Sprout.Geometry
             done = true;
             // Each call continues from distanceOffset and the ref state left by the previous call.
             // done is reset to true before each call, and false ends the sequence.
-            var item = CreatePoint(distanceOffset, true, false, false, null, 0.0, 0.0, ref done, ref fromRemappedVIterCurrent, ref fromRemappedVIterCurrentOffset, startDistanceAlong, hIter, ref fromOffset, ref fromFactor, ref fromCurve, ref fromRemappedHIterCurrent, ref fromRemappedHIterCurrentOffset, startDistanceAlong, ref verticalOffset, ref endpointX, ref startpointX, minimalHorizontalLength);
+            var item = CreatePoint(distanceOffset, true, false, false, vIter, 0.0, 0.0, ref done, ref fromRemappedVIterCurrent, ref fromRemappedVIterCurrentOffset, startDistanceAlong, hIter, ref fromOffset, ref fromFactor, ref fromCurve, ref fromRemappedHIterCurrent, ref fromRemappedHIterCurrentOffset, startDistanceAlong, ref verticalOffset, ref endpointX, ref startpointX, minimalHorizontalLength);
             if (!done)
             {
               break;
@@ -730,7 +737,10 @@ namespace Alrinor.Sprout.Geometry
           return sender is TriangulationContext<int, VertexP2<int>>;
         }));
 
-        ConstrainedPointSet.DiagnosticMessage += (sender, e) => { Logger.Debug(e.Message); };
+        if (System.Threading.Interlocked.Exchange(ref diagnosticMessageSubscribed, 1) == 0)
+        {
+          ConstrainedPointSet.DiagnosticMessage += (sender, e) => { Logger.Debug(e.Message); };
+        }
 
         yield return pointSet;
       }
@@ -836,7 +846,7 @@ namespace Alrinor.Sprout.Geometry
                 offsetAlong: 0.0, extentFrom: true, extentTo: false, errorIfAfterToIter: false, vertIter: null, vertOffset: 0.0, endpointX: 0.0, done: ref done,
                 vertFromRHICurrent: ref fromRemappedHIterCurrent, vertFromRHICurrentOffset: ref fromRemappedHIterCurrentOffset,
                 horizAlong: startDistanceAlong, hIter: hIter, fromOffset: ref fromOffset, fromFactor: ref fromFactor, fromCurve: ref fromCurve, fromRHICurrent: ref fromRemappedHIterCurrent,
-                fromRHICurrentOffset: ref fromRemappedHIterCurrentOffset, hOffset: 0.0, elevationOffset: ref verticalOffset, minimalHorizontalLength: 0.0, minimalDeflectionAngle: minimalDeflectionAngle))
+                fromRHICurrentOffset: ref fromRemappedHIterCurrentOffset, hOffset: 0.0, elevationOffset: ref verticalOffset, minimalHorizontalLength: minimalHorizontalLength, minimalDeflectionAngle: minimalDeflectionAngle))
             {
               yield return item;
             }
