@@ -236,12 +236,14 @@ namespace Alrinor.Sprout.Geometry.Evaluators
             switch (interpolationKind)
             {
                 case InterpolationKind.Hermite:
+                    this.ClearCoefficients();
                     this.ComputeTangents(CurveTangentKind.Smooth, startTangent, CurveTangentKind.Smooth, endTangent);
                     break;
                 case InterpolationKind.Akima:
                     this.ComputeAkimaTangents(startTangent, endTangent);
                     break;
                 case InterpolationKind.CatmullRom:
+                    this.ClearCoefficients();
                     this.ComputeCatmullRomTangents(startTangent, endTangent);
                     break;
                 default:
@@ -410,8 +412,8 @@ namespace Alrinor.Sprout.Geometry.Evaluators
             CurveFitPoint k1;
             // FindSegment returns the fraction 0 to 1 inside the segment. The loop offset is added
             // after evaluation, so the segment itself stays unshifted.
-            t = this.FindSegment(t, out k0, out k1);
-            return cycleOffset + CurveEvaluater.Evaluate(k0, k1, position, t);
+            double segmentT = this.FindSegment(t, out k0, out k1);
+            return cycleOffset + CurveEvaluater.Evaluate(k0, k1, t, segmentT);
         }
 
         /// <summary>
@@ -663,6 +665,17 @@ namespace Alrinor.Sprout.Geometry.Evaluators
         }
 
         /// <summary>
+        /// Clears the spline coefficients of all keys.
+        /// </summary>
+        private void ClearCoefficients()
+        {
+            for (int i = 0; i < this.keys.Count; i++)
+            {
+                this.keys[i].Coefficients = null;
+            }
+        }
+
+        /// <summary>
         /// 计算Akima切线
         /// </summary>
         /// <param name="startTangent">开始切线数据</param>
@@ -838,10 +851,11 @@ namespace Alrinor.Sprout.Geometry.Evaluators
         private double FindSegment(double t, out CurveFitPoint k0, out CurveFitPoint k1)
         {
             // find the segment nearest the current time.
-            if (t < this.segmentPosition)
+            if (t < this.segmentPosition || this.segmentIndex >= this.keys.Count || this.keys[this.segmentIndex].Position > t)
             {
-                // Scanning starts at the cached segment. A position below the last one found
-                // restarts from key 0, so rising positions avoid rescanning.
+                // Scanning starts at the cached segment. A position below the last one found, or a
+                // cached key that no longer lies at or before it, restarts from key 0, so rising
+                // positions avoid rescanning.
                 this.segmentIndex = 0;
             }
 
