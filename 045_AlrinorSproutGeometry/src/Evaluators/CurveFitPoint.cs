@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Geometry.Evaluators
         {
             get
             {
-                return this.continuityField;
+                return this.continuity;
             }
         }
 
