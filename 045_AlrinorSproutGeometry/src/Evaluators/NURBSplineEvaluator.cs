@@ -232,7 +232,7 @@ namespace Alrinor.Sprout.Geometry.Evaluators
 
             if (weights != null)
             {
-                for (var i = 0; i < basis.Length; ++i)
+                for (var i = 0; i < weights.Length; ++i)
                 {
                     basis[i] *= weights[i];
                 }
