@@ -134,9 +134,10 @@ namespace Alrinor.Sprout.Geometry.Evaluators
             {
                 yield return start;
 
-                var upperBound = horizontalLength - (smoothness * 0.001);
+                var step = -System.Math.Abs(smoothness);
+                var upperBound = horizontalLength - (step * 0.001);
 
-                for (var x = smoothness; x > upperBound; x += smoothness)
+                for (var x = step; x > upperBound; x += step)
                 {
                     Evaluate(x, out var point);
                     yield return new Point3(point, DimensionKind.XYZ);
@@ -171,9 +172,10 @@ namespace Alrinor.Sprout.Geometry.Evaluators
             {
                 points.Add(start);
 
-                var upperBound = horizontalLength - (smoothness * 0.001);
+                var step = -System.Math.Abs(smoothness);
+                var upperBound = horizontalLength - (step * 0.001);
 
-                for (var x = smoothness; x > upperBound; x += smoothness)
+                for (var x = step; x > upperBound; x += step)
                 {
                     Evaluate(x, out var point);
                     points.Add(new Point3(point, DimensionKind.XYZ));
