@@ -18,6 +18,7 @@ namespace Alrinor.Sprout.Geometry.Evaluators
         private readonly CurveEvaluater evaluaterY;
         private readonly CurveEvaluater evaluaterZ;
         private readonly double endParam;
+        private readonly bool isClosed;
 
         private readonly IPoint3 start;
 
@@ -83,6 +84,7 @@ namespace Alrinor.Sprout.Geometry.Evaluators
                     endTangent = Vector3D.NaN;
                     if (spline.IsClosed)
                     {
+                        this.isClosed = true;
                         // A closed spline gets an extra key before the start and after the end so
                         // that tangents wrap around the seam. The front key repeats the
                         // second-to-last point at minus the last chord length. The back key
@@ -176,7 +178,8 @@ namespace Alrinor.Sprout.Geometry.Evaluators
                 }
                 // One point per segment factor for every segment, plus the start. E.g. 5 keys at
                 // smoothness 64 give 257.
-                return (this.evaluaterX.Keys.Count - 1) * (int)System.Math.Round(this.Smoothness) + 1;
+                // A closed spline's two wrap-around keys add no evaluated segments.
+                return (this.evaluaterX.Keys.Count - (this.isClosed ? 3 : 1)) * (int)System.Math.Round(this.Smoothness) + 1;
             }
         }
 
