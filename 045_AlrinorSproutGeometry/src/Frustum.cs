@@ -255,9 +255,9 @@ namespace Alrinor.Sprout.Geometry
                 for (var i = 0; i < perimeter.Length; i++)
                 {
                     // Neighbouring edges share an endpoint and would always report an
-                    // intersection, so j starts two edges past i. The upper bound leaves out the
-                    // last edge, which touches the first edge at vertex 0.
-                    for (var j = i + 2; j < perimeter.Length - 1; j++)
+                    // intersection, so j starts two edges past i. For the first edge, the upper
+                    // bound leaves out the last edge, which touches the first edge at vertex 0.
+                    for (var j = i + 2; j < perimeter.Length - (i == 0 ? 1 : 0); j++)
                     {
                         if (Segment2.Intersects(perimeter[i], perimeter[j]))
                         {
