@@ -37,9 +37,9 @@ namespace Alrinor.Sprout.Geometry
                 throw new ArgumentNullException(nameof(obj));
             }
 
-            // Multiplication is commutative, so a reversed segment gets the same hash; endpoints
-            // that match only within tolerance may still hash differently.
-            return obj.Start.GetHashCode() * obj.End.GetHashCode();
+            // Endpoints equal within tolerance cannot be hashed consistently from their coordinates,
+            // so every segment shares one hash and Equals decides.
+            return 0;
         }
     }
 }
