@@ -122,6 +122,17 @@ namespace Alrinor.Sprout.Geometry.Mutators
             {
                 // Only the first curve is swapped for the new spline. First throws
                 // InvalidOperationException on a polyline with no curves.
+                var ownPolyline = this.Shape as Polyline;
+                var ownFirstSpline = ownPolyline == null ? null : ownPolyline.Curves.FirstOrDefault() as Spline;
+                if (this.fitPoints != null && ownFirstSpline != null && !ownFirstSpline.FitPoints.SequenceEqual(this.fitPoints))
+                {
+                    // The held fit points belong to another curve, so the first spline of this
+                    // shape is extended instead.
+                    fitPoints = new[] { point }.Concat(ownFirstSpline.FitPoints).ToList();
+                    newSpline = new Spline(ownFirstSpline.InterpolationKind, fitPoints, this.Dimension);
+                    previousShape = ownPolyline;
+                }
+
                 var newCurves = new[] { newSpline }.Concat(((Polyline)previousShape).Curves.Skip(1)).ToList();
                 return new SplineMutator(
                     ShapeUtils.GetPolylineOrCurve(newCurves, this.Dimension), this, fitPoints, this.Dimension);
@@ -192,13 +203,17 @@ namespace Alrinor.Sprout.Geometry.Mutators
                 // replaced.
                 var newCurves = polyline.Curves.Take(insertionCurveIndex).Concat(new[] { newSpline }).Concat(polyline.Curves.Skip(insertionCurveIndex + 1));
 
-                // No fit points are passed here, so the new mutator's fitPoints stays null.
-                return new SplineMutator(
-                    ShapeUtils.GetPolylineOrCurve(newCurves.ToList(), this.Dimension), this, this.Dimension)
-                {
-                    InsertionIndex = this.InsertionIndex,
-                    InsertionCurveIndex = this.InsertionCurveIndex
-                };
+                // The fit points of the last spline are passed, so a later append extends that
+                // spline. Without a last spline the new mutator's fitPoints stays null.
+                var newCurveList = newCurves.ToList();
+                var lastSpline = newCurveList.Last() as Spline;
+                var newShape = ShapeUtils.GetPolylineOrCurve(newCurveList, this.Dimension);
+                var mutator = lastSpline != null
+                    ? new SplineMutator(newShape, this, lastSpline.FitPoints, this.Dimension)
+                    : new SplineMutator(newShape, this, this.Dimension);
+                mutator.InsertionIndex = this.InsertionIndex;
+                mutator.InsertionCurveIndex = this.InsertionCurveIndex;
+                return mutator;
             }
 
             // Shapes other than a spline or a polyline cannot take an inserted point.
