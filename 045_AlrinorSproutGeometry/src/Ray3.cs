@@ -620,10 +620,9 @@ namespace Alrinor.Sprout.Geometry
                 return;
             }
 
-            // c is the focal distance scaled into units of MajorAxis. Because of the division by
-            // 2, it is half of √(a² − b²) in those units. For example, radii 5 and 3 with a
-            // MajorAxis of length 1 give 4 / 2 = 2.
-            Double c = (Double)System.Math.Sqrt(ellipse.MajorRadius * ellipse.MajorRadius - ellipse.MinorRadius * ellipse.MinorRadius) / 2.0 / ellipse.MajorAxis.Length();
+            // c is the focal distance √(a² − b²) scaled into units of MajorAxis. For example,
+            // radii 5 and 3 with a MajorAxis of length 1 give 4.
+            Double c = (Double)System.Math.Sqrt(ellipse.MajorRadius * ellipse.MajorRadius - ellipse.MinorRadius * ellipse.MinorRadius) / ellipse.MajorAxis.Length();
 
             Vector3D endpointOffset = Vector3D.Multiply(ellipse.MajorAxis, c);
             IPoint3 f1 = Point3.AddVector(ellipse.Center, ref endpointOffset);
@@ -671,17 +670,15 @@ namespace Alrinor.Sprout.Geometry
             Double distToNum;
             Vector3D.Dot(ref planeNormal, ref ptVec, out distToNum);
 
-            Double ray;
-            Vector3D.Dot(ref ptVec, ref Direction, out ray);
-            // This test uses the direction toward the plane point, not the sign of the final t. A
-            // plane point behind the origin is a miss even when the plane crosses the ray ahead.
+            // This is (n·(Q − P)) / (n·D). Its units follow Direction's length.
+            Double ray = distToNum / distToDenominator;
+            // A plane that crosses the line behind the origin is a miss.
             if (ray < 0)
             {
                 return;
             }
 
-            // This is (n·(Q − P)) / (n·D). Its units follow Direction's length.
-            distanceOnRay = distToNum / distToDenominator;
+            distanceOnRay = ray;
             return;
         }
 
@@ -737,6 +734,8 @@ namespace Alrinor.Sprout.Geometry
                 // lambda0 = 0 so we get the distance from a point on the segment to the *ray*...
                 lambda0 = 0;
                 lambda1 = e;
+                // both parameters are then divided by c, the segment's squared length
+                denominator = c;
             }
             else
             {
