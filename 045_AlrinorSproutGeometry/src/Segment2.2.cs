@@ -239,7 +239,7 @@ namespace Alrinor.Sprout.Geometry
       // The extension amount is scaled by Maths.CurveEpsilon, so atStart and atEnd are not lengths
       // in model units unless that constant is one. P0 moves against the direction and P1 moves
       // along it.
-      var normalStart = Vector2D.Lerp(-normal, Vector2D.Zero, Maths.CurveEpsilon * atStart);
+      var normalStart = Vector2D.Lerp(Vector2D.Zero, -normal, Maths.CurveEpsilon * atStart);
       var normalEnd = Vector2D.Lerp(Vector2D.Zero, normal, Maths.CurveEpsilon * atEnd);
 
       segment.P0 += normalStart;
