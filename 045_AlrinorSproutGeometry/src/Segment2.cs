@@ -190,9 +190,9 @@ namespace Alrinor.Sprout.Geometry
         {
             get
             {
-                // Here x is negated, not swapped with y. For a direction (1,2) this gives (-1,2),
-                // which is a reflection and is not perpendicular in general.
-                return new Vector2D(-(this.P1.X - this.P0.X), this.P1.Y - this.P0.Y);
+                // The direction is turned a quarter turn. For a direction (1,2) this gives (-2,1),
+                // which is perpendicular.
+                return new Vector2D(-(this.P1.Y - this.P0.Y), this.P1.X - this.P0.X);
             }
         }
 
@@ -434,7 +434,8 @@ namespace Alrinor.Sprout.Geometry
         {
             // Get the projected point
             Vector2D projectedPoint;
-            ProjectTo(ref segment, ref point, out projectedPoint);
+            double t = System.Math.Max(0.0, System.Math.Min(1.0, ClosestPoint(ref segment, ref point)));
+            PointAt(ref segment, t, out projectedPoint);
 
             // Get the distance
             return (point - projectedPoint).Length();
@@ -459,7 +460,8 @@ namespace Alrinor.Sprout.Geometry
         {
             // Get the projected point
             Vector2D projectedPoint;
-            ProjectTo(ref segment, ref point, out projectedPoint);
+            double t = System.Math.Max(0.0, System.Math.Min(1.0, ClosestPoint(ref segment, ref point)));
+            PointAt(ref segment, t, out projectedPoint);
 
             // Get the squared distance
             return (point - projectedPoint).LengthSquared();
@@ -604,7 +606,12 @@ namespace Alrinor.Sprout.Geometry
                 // Apply x-axis, we know there is not a slope problem,
                 // because the segments are truly parallel
                 return ((second.P0.X - first.P0.X) < 0) != ((second.P0.X - first.P1.X) < 0) ||
-                       !((second.P0.Y - first.P0.Y < 0) == (second.P0.Y - first.P1.Y < 0));
+                       !((second.P0.Y - first.P0.Y < 0) == (second.P0.Y - first.P1.Y < 0)) ||
+                       (MathPrecision.AlmostZero(Vector2D.PerpDot(lineVector1, lineVector2)) &&
+                        (((second.P1.X - first.P0.X) < 0) != ((second.P1.X - first.P1.X) < 0) ||
+                         ((second.P1.Y - first.P0.Y) < 0) != ((second.P1.Y - first.P1.Y) < 0) ||
+                         ((first.P0.X - second.P0.X) < 0) != ((first.P0.X - second.P1.X) < 0) ||
+                         ((first.P0.Y - second.P0.Y) < 0) != ((first.P0.Y - second.P1.Y) < 0)));
             }
 
             // A zero value here with x0Cross nonzero means parallel, separate lines.
@@ -951,8 +958,8 @@ namespace Alrinor.Sprout.Geometry
             double num = vector.LengthSquared();
             // The cutoff is double epsilon. Below it the segment is treated as a point and
             // projects to P0. The fraction is not clamped, so points beyond the ends project onto
-            // the extended line. Distance and DistanceSquared are therefore measured to the line,
-            // not the segment.
+            // the extended line. Distance and DistanceSquared clamp their own fraction, so they
+            // are measured to the segment.
             double num2 = ((num < 2.220446049250313e-16) ? 0.0 : (Vector2D.Dot(vector, vector2) / num));
             projectedPoint = segment.P0 + (num2 * vector);
         }
@@ -1268,12 +1275,13 @@ namespace Alrinor.Sprout.Geometry
                     r.P1.Y += (r.P1.Y > r.P0.Y) ? maxLength : -maxLength;
                 }
 
+                maxLength = System.Math.Abs(maxLength);
                 if (!MathPrecision.AlmostEqual(p0.X, p1.X))
                 {
                     if (p1.X < p0.X)
                     {
-                        // maxLength may already carry the sign flip from the ray branch above.
-                        // This second flip is applied to that same value, not to a fresh copy.
+                        // maxLength is reset to its positive value above, so this flip depends
+                        // only on the direction of this segment.
                         maxLength *= -1;
                     }
 
