@@ -142,7 +142,7 @@ namespace Alrinor.Sprout.Geometry
             var angle = Math2.Atan2(sin.Length, cos);
             // The sign depends on which way the cross product points against the given normal, so
             // the same pair can give +angle or -angle depending on the normal.
-            return normal.IsOppositeDirection(sin) ? angle : -angle;
+            return normal.IsOppositeDirection(sin) ? -angle : angle;
         }
 
         public static double AngleBetween(Segment3 segment1, Segment3 segment2, ref Vector3D normal)
