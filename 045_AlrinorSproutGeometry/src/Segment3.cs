@@ -210,10 +210,12 @@ namespace Alrinor.Sprout.Geometry
         /// <returns>distance. Zero if intersects. Positive otherwise</returns>
         public static double Distance(ref Segment3 segment, ref Vector3D point)
         {
-            // ProjectTo projects onto the infinite line, so this is the distance to the supporting
-            // line rather than to the nearest end point.
+            // The line parameter is clamped to [0, 1], so this is the distance to the nearest point
+            // of the segment, which may be an end point.
+            double t = Segment3.ClosestPoint(ref segment, ref point);
+            t = t < 0.0 ? 0.0 : (t > 1.0 ? 1.0 : t);
             Vector3D projectedPoint;
-            Segment3.ProjectTo(ref segment, ref point, out projectedPoint);
+            Segment3.PointAt(ref segment, t, out projectedPoint);
             return (point - projectedPoint).Length();
         }
 
