@@ -78,7 +78,7 @@ namespace Telerik.Reporting.Expressions
             BinaryOpNode node = (BinaryOpNode)obj;
             if (this.op == node.op)
             {
-                if (this.left == node.left && this.right == node.right)
+                if (object.Equals(this.left, node.left) && object.Equals(this.right, node.right))
                 {
                     return true;
                 }
@@ -90,7 +90,7 @@ namespace Telerik.Reporting.Expressions
                     || this.op == Operator.EqualTo
                     || this.op == Operator.NotEqual)
                 {
-                    return this.left == node.right && this.right == node.left;
+                    return object.Equals(this.left, node.right) && object.Equals(this.right, node.left);
                 }
             }
 
