@@ -58,7 +58,7 @@ namespace Telerik.Reporting.Expressions
             var other = (UnaryOpNode)obj;
 
             return this.op == other.op
-                && this.right == other.right;
+                && object.Equals(this.right, other.right);
         }
 
         protected override int GetHashCodeOverride()
