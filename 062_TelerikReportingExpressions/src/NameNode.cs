@@ -132,8 +132,8 @@ namespace Telerik.Reporting.Expressions
             NameNode rhs = (NameNode)obj;
 
             // Names compare without case, matching the case-insensitive scopes. The qualifying
-            // nodes are compared with ==.
-            return String.Compare(name, rhs.name, IgnoreCase) == 0 && this.node == rhs.node;
+            // nodes are compared with Equals.
+            return String.Compare(name, rhs.name, IgnoreCase) == 0 && object.Equals(this.node, rhs.node);
         }
 
         /// <summary>
