@@ -102,9 +102,9 @@ namespace Telerik.Reporting.Expressions
 		protected override bool EqualsOverride(object obj)
 		{
 			FunctionNodeBase functionNodeBase = (FunctionNodeBase)obj;
-			// The target node is compared by reference, names ignoring case, and arguments
+			// The target node is compared with Equals, names ignoring case, and arguments
 			// pairwise with Equals. A null list and an empty list are equal.
-			if (this.node != functionNodeBase.node || string.Compare(functionNodeBase.name, this.name, StringComparison.OrdinalIgnoreCase) != 0)
+			if (!object.Equals(this.node, functionNodeBase.node) || string.Compare(functionNodeBase.name, this.name, StringComparison.OrdinalIgnoreCase) != 0)
 			{
 				return false;
 			}
