@@ -252,7 +252,7 @@ namespace Telerik.Reporting.HtmlEngine
                     // Attribute names are matched case-insensitively and values pass through
                     // unchanged. text and color both set the foreground colour. Unknown attributes
                     // are ignored, and a repeated name, href or target keeps the last value.
-                    string name = reader.Name.ToLower();
+                    string name = reader.Name.ToLowerInvariant();
 
                     switch( name )
                     {
