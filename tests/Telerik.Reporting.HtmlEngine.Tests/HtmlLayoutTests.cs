@@ -87,5 +87,31 @@ namespace Telerik.Reporting.HtmlEngine.Tests
             Assert.Equal(Unit.Point(20).ToMm() * 1.2, big.Measurements.Height, 3);
             Assert.True(narrow.Measurements.Height > wide.Measurements.Height);
         }
+
+        [Fact]
+        public void ItalicAndListItemTagsAreRecognisedUnderTurkishCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+            try
+            {
+                HtmlNode root = HtmlParser.Parse("<ul><li><i>x</i></li></ul>", null);
+
+                var nodes = new List<HtmlNode>();
+                var pending = new Stack<HtmlNode>(new[] { root });
+                while (pending.Count > 0)
+                {
+                    var node = pending.Pop();
+                    nodes.Add(node);
+                    foreach (HtmlNode child in node.ChildNodes) pending.Push(child);
+                }
+                Assert.Contains(nodes, n => n is HtmlListItemNode);
+                Assert.Contains(nodes, n => n.TagName == "I" && n.Style.Font.Italic);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
