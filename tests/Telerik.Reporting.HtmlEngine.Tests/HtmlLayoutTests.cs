@@ -88,6 +88,28 @@ namespace Telerik.Reporting.HtmlEngine.Tests
             Assert.True(narrow.Measurements.Height > wide.Measurements.Height);
         }
 
+        static IEnumerable<IHtmlLayoutElement> All(IHtmlLayoutElement element)
+        {
+            yield return element;
+            foreach (var child in element.ChildElements)
+                foreach (var e in All(child)) yield return e;
+        }
+
+        [Fact]
+        public void WrappedInlineElementContinuesWithoutItsLeftPadding()
+        {
+            IHtmlLayoutElement root = Layout("<span style=\"padding-left: 40px\">aaaa bbbb cccc dddd eeee</span>", 40);
+
+            var fragments = new List<IHtmlLayoutElement>(All(root)).FindAll(e => e.TagName == "SPAN");
+            Assert.True(fragments.Count > 1);
+            foreach (var fragment in fragments.GetRange(1, fragments.Count - 1))
+            {
+                double content = 0;
+                foreach (var child in fragment.ChildElements) content += child.Measurements.Width;
+                Assert.Equal(content + fragment.Measurements.PadRight, fragment.Measurements.Width, 3);
+            }
+        }
+
         [Fact]
         public void ItalicAndListItemTagsAreRecognisedUnderTurkishCulture()
         {
