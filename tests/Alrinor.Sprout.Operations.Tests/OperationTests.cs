@@ -115,6 +115,22 @@ namespace Alrinor.Sprout.Operations.Tests
         }
 
         [Fact]
+        public void MeasuredPointsBeyondTheAveragingLimitAreFlaggedSo()
+        {
+            var point = new AbstractPoint("P");
+            this.History.DoSync(Operation.Factory.NewCreateOperation(point));
+            this.History.DoSync(Operation.Factory.NewCreateOperation(
+                new TechnicalPoint { AbstractPoint = point, PointRole = PointRole.TPSMeasuredReflector, Position = new Position(10, 20, 30) }));
+            Await((n, o) => this.History.DoSync(Operation.Factory.NewCreateOperation(
+                new TechnicalPoint { AbstractPoint = point, PointRole = PointRole.TPSMeasuredReflector, Position = new Position(110, 20, 30) }), n, o));
+
+            using (var unit = this.workspace.Project.Catalog.BeginRead())
+            {
+                Assert.All(unit.Get<TechnicalPoint>(), p => Assert.Equal(TechnicalPointFlags.AveragingPositionLimitExceeded, p.PointFlags));
+            }
+        }
+
+        [Fact]
         public void AnUnsavedEntityCannotBeDeleted()
         {
             Assert.Throws<ArgumentException>(() => Operation.Factory.NewDeleteOperation(new AbstractPoint("P1")));
