@@ -100,5 +100,16 @@ namespace Alrinor.Sprout.Operations.Tests
             var stored = this.Stored<TPSMeasurement>().Single();
             Assert.Equal(PointRole.TPSMeasuredReflectorless, stored.TargetTechnicalPoint().PointRole);
         }
+
+        [Fact]
+        public void ChangingOneFlagOfAMeasurementKeepsItsOtherFlags()
+        {
+            this.StationMeasuring(out _);
+            this.Do(new ChangeMeasurementFlagsOperation(MeasurementFlags.WasFromFile, MeasurementFlags.None, this.Stored<MeasurementEntity>()));
+
+            this.Do(new ChangeMeasurementFlagsOperation(MeasurementFlags.DisabledAdjustment, MeasurementFlags.None, this.Stored<MeasurementEntity>()));
+
+            Assert.Equal(MeasurementFlags.WasFromFile | MeasurementFlags.DisabledAdjustment, this.Stored<MeasurementEntity>().Single().MeasurementFlags);
+        }
     }
 }
