@@ -95,9 +95,9 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
             Object[] values
             )
             {
-            // Only an empty array is rejected here; with a single value, values[1] below throws
-            // IndexOutOfRangeException.
-            if (values.Length == 0)
+            // The document context and at least one more value are needed, so fewer than two
+            // values give null.
+            if (values.Length < 2)
                 {
                 return null;
                 }
