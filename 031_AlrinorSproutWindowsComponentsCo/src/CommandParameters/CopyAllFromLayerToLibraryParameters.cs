@@ -87,12 +87,9 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
       List<ObjectProvider<Dom.ITechnicalPoint>> technicalPoints;
       CopyToLibraryParameters.Convert(values as object[], out features, out ifcObjects, out technicalPoints);
 
-      // Parameters are built only when both features and IFC objects are present; technical points
-      // alone are not enough.
-      if (features.Count <= 0)
-        return null;
-
-      if (ifcObjects.Count <= 0)
+      // Parameters are built when features or IFC objects are present; technical points alone are
+      // not enough.
+      if (features.Count <= 0 && ifcObjects.Count <= 0)
         return null;
 
       return new CopyAllFromLayerToLibraryParameters(documentContext, features, ifcObjects, technicalPoints);
