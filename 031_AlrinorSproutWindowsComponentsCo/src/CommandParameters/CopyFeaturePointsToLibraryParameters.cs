@@ -75,9 +75,8 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
             // point lists.
             Convert(values.Skip(1).ToArray(), out featureList, out ifcObjectList, out pointList);
 
-            // Returns null only when there are neither features nor model objects; points alone
-            // never produce a parameter.
-            if (featureList.Count <= 0 && ifcObjectList.Count <= 0) return null;
+            // Returns null only when there are neither features, model objects nor points.
+            if (featureList.Count <= 0 && ifcObjectList.Count <= 0 && pointList.Count <= 0) return null;
 
             return new CopyFeaturePointsToLibraryParameters(documentContext, featureList, ifcObjectList, pointList);
         }
