@@ -28,8 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
         /// <param name="feature">The feature.</param>
         public AddToEndParameters(ObjectProvider<FeatureEntity> feature)
         {
-            // The converter relies on this check, so a mismatched bound value throws instead of
-            // producing parameters without a feature.
+            // A null feature throws, so no parameters exist without a feature.
             if (feature == null)
             {
                 throw new ArgumentNullException("feature");
@@ -71,9 +70,13 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
                 return null;
             }
 
-            // A value of another type becomes null, and the constructor then throws
-            // ArgumentNullException.
+            // A value of another type becomes null and gives no parameters.
             var featureEntity = values[0] as ObjectProvider<FeatureEntity>;
+            if (featureEntity == null)
+            {
+                return null;
+            }
+
             return new AddToEndParameters(featureEntity);
         }
 
