@@ -64,10 +64,11 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
             // count yields no parameter object.
             if (values.Length != 1 && values.Length != 2) return null;
 
-            // A value that is not an ObjectProvider<FeatureEntity> becomes null here, and the
-            // constructor then throws ArgumentNullException instead of the converter returning
-            // null.
+            // A value that is not an ObjectProvider<FeatureEntity> becomes null here and yields no
+            // parameter object.
             var feature = values[0] as ObjectProvider<FeatureEntity>;
+            if (feature == null) return null;
+
             // A second value that is not a Ray3, including a null one, does not fall back to the
             // one-value form.
             if (values.Length == 2 && values[1] is Ray3)
