@@ -58,10 +58,13 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
                 return null;
             }
 
-            // A value of another type becomes null here and reaches the constructor, whose
-            // contract requires both arguments to be non-null.
+            // A value of another type becomes null here and yields no parameter.
             var feature = values[0] as ObjectProvider<FeatureEntity>;
             var midPoint = values[1] as ObjectProvider<TechnicalPoint>;
+            if (feature == null || midPoint == null)
+            {
+                return null;
+            }
 
             return new ConvertToArcParameters(feature, midPoint);
         }
