@@ -86,11 +86,11 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters {
     }
 
     /// <summary>
-    /// At least four values are required even though only the first three are read. Three or fewer
-    /// give no request.
+    /// At least three values are required, and only the first three are read. Fewer give no
+    /// request.
     /// </summary>
     private static object Convert(object[] values) {
-      if (values.Length <= 3) {
+      if (values.Length < 3) {
         return null;
       }
 
