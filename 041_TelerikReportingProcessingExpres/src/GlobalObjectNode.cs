@@ -73,7 +73,7 @@ namespace Telerik.Reporting.Processing.Expressions
 
         protected override bool EqualsOverride(object obj)
         {
-            return this.NameExpression == ((GlobalObjectNode)obj).NameExpression;
+            return object.Equals(this.NameExpression, ((GlobalObjectNode)obj).NameExpression);
         }
 
         protected override int GetHashCodeOverride()
