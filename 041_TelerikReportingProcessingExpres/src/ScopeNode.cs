@@ -112,13 +112,13 @@ namespace Telerik.Reporting.Processing.Expressions
 
         /// <summary>
         /// The cast assumes the base class only calls this with an object of the same type.
-        /// Children are compared by reference with ==, not by value.
+        /// Children are compared by value with Equals.
         /// </summary>
         protected override bool EqualsOverride(object obj)
         {
             ScopeNode other = (ScopeNode)obj;
-            return this.Scope == other.Scope &&
-                   this.Expression == other.Expression;
+            return object.Equals(this.Scope, other.Scope) &&
+                   object.Equals(this.Expression, other.Expression);
         }
 
         protected override int GetHashCodeOverride()
