@@ -47,6 +47,15 @@ namespace Telerik.Reporting.Processing.Expressions.Tests
             Assert.Equal("b-EUR", field.Eval(new Line { Product = "b" }, context));
         }
 
+        // Escaped braces in the text stay literal next to an embedded expression.
+        [Fact]
+        public void EscapedBracesBesideEmbeddedExpressionsStayLiteral()
+        {
+            ExpressionNode text = EmbeddedExpressionsParser.Parse("{{Product}} {Fields.Product}");
+
+            Assert.Equal("{Product} b", text.Eval(new Line { Product = "b" }, new ExpressionContext()));
+        }
+
         [Fact]
         public void NestedAggregatesAndBareFieldsAreRejected()
         {
