@@ -49,6 +49,20 @@ namespace Telerik.Reporting.Processing.Data.Tests
             Assert.Equal(5.5m, ReportingExpressionParser.Parse("=Sum(Fields.Amount)").Eval(result, new ExpressionContext()));
         }
 
+        // Rows whose first sort key is null for all of them are ordered by the next key.
+        [Fact]
+        public void ObjectDataSourceOrdersRowsWithNullFirstKeyByTheNextKey()
+        {
+            var orders = new[] { new Order { Amount = 3m }, new Order { Amount = 1m }, new Order { Amount = 2m } };
+            IDataProvider provider = DataProviderFactory.Instance.Create(new ObjectDataSource(orders, null), new ExpressionContext());
+
+            ResultSet result = provider.Execute(new MultidimensionalQuery()
+                .OrderBy("=Fields.Customer", OrderType.Ascending)
+                .OrderBy("=Fields.Amount", OrderType.Ascending));
+
+            Assert.Equal(new object[] { 1m, 2m, 3m }, Rows(result).Select(r => r["Amount"]).ToArray());
+        }
+
         [Fact]
         public void SqlDataSourceReadsRowsFromPostgreSqlTable()
         {
