@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Geometry.Mutators
         /// An area whose boundary is edited by the given curve mutator.
         /// </summary>
         public AreaMutator(CurveMutator boundary, ShapeMutator previous, DimensionKind dimension = DimensionKind.XYZ)
-            : base(boundary.Shape, previous, dimension)
+            : base(AsFace(boundary.Shape as ICurve), previous, dimension)
         {
             this.curve = boundary;
         }
