@@ -572,7 +572,7 @@ namespace Alrinor.Sprout.Geometry
                 case ArcBase _ when secondSegment != null && secondArc == null && secondParabola == null:
                     return PointOfInterest.PT;
 
-                case ArcBase _ when secondArc != null && firstArc.IsClockwise() && secondArc.IsClockwise():
+                case ArcBase _ when secondArc != null && firstArc.IsClockwise() == secondArc.IsClockwise():
                     return PointOfInterest.CC;
 
                 case ArcBase _ when secondArc != null:
