@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Geometry.Evaluators;
+using Alrinor.Sprout.Geometry.Mutators;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geometry.Triangulation;
 using Alrinor.Sprout.Geometry.Triangulation.Sets;
@@ -74,6 +76,16 @@ namespace Alrinor.Sprout.Geometry.Tests
 
             Assert.Equal(new[] { 10.0, 20.0, 25.0 }, points.Select(p => p.GetX()));
             Assert.Equal(new[] { 0.0, 0.0, 5.0 }, points.Select(p => p.GetY()));
+        }
+
+        [Fact]
+        public void PointsOnCurveKeepTheirSpacingWhereASegmentEndsBetweenThem()
+        {
+            var strip = new LineSegmentStrip(new IPoint3[] { new Point3(0, 0, 0), new Point3(23, 0, 0), new Point3(23, 20, 0) });
+
+            var points = CurveUtils.GetPointsOnCurve(strip, 10).ToList();
+
+            Assert.Equal(new[] { 0.0, 0.0, 7.0, 17.0 }, points.Select(p => p.GetY()));
         }
 
         [Fact]
