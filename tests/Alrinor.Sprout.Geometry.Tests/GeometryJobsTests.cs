@@ -89,6 +89,17 @@ namespace Alrinor.Sprout.Geometry.Tests
         }
 
         [Fact]
+        public void WeightedNurbsIsEvaluatedInsideItsKnotRange()
+        {
+            var nurbs = new NURBSpline(null, new IPoint3[] { new Point3(0, 0, 0), new Point3(1, 2, 0), new Point3(2, 0, 0) }, new[] { 1.0, 1.0, 1.0 }, null, 2, false, false);
+
+            new NURBSplineEvaluator(nurbs).Evaluate(0.5, out var point);
+
+            Assert.Equal(1, point.X, 9);
+            Assert.Equal(1, point.Y, 9);
+        }
+
+        [Fact]
         public void MinimumEnclosingCircleTouchesTheExtremePoints()
         {
             var circle = Circle.CreateMinimumEnclosingCircle(new IPoint2[] { new Point2(-3, 0), new Point2(3, 0), new Point2(0, 1), new Point2(1, -1) });
