@@ -100,6 +100,14 @@ namespace Alrinor.Sprout.Geometry.Tests
         }
 
         [Fact]
+        public void ParabolaDrawnBackwardsEndsWithAPositiveSmoothness()
+        {
+            var evaluator = new ParabolaEvaluator(new Parabola(Vector3D.UnitZ, new Point3(0, 0, 0), -10, 0.01, 0.001)) { Smoothness = 1 };
+
+            Assert.Equal(11, evaluator.Evaluate().Take(100).Count());
+        }
+
+        [Fact]
         public void MinimumEnclosingCircleTouchesTheExtremePoints()
         {
             var circle = Circle.CreateMinimumEnclosingCircle(new IPoint2[] { new Point2(-3, 0), new Point2(3, 0), new Point2(0, 1), new Point2(1, -1) });
