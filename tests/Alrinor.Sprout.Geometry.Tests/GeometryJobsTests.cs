@@ -108,6 +108,22 @@ namespace Alrinor.Sprout.Geometry.Tests
         }
 
         [Fact]
+        public void EvaluaterFindsTheSegmentAfterKeysAreRemoved()
+        {
+            var evaluater = new CurveEvaluater();
+            for (var i = 0; i < 5; i++)
+            {
+                evaluater.Keys.PushBack(new CurveFitPoint(i, i));
+            }
+
+            evaluater.Evaluate(3.5);
+            evaluater.Keys.RemoveAt(0);
+            evaluater.Keys.RemoveAt(0);
+
+            Assert.Equal(4, evaluater.Evaluate(4.0), 9);
+        }
+
+        [Fact]
         public void MinimumEnclosingCircleTouchesTheExtremePoints()
         {
             var circle = Circle.CreateMinimumEnclosingCircle(new IPoint2[] { new Point2(-3, 0), new Point2(3, 0), new Point2(0, 1), new Point2(1, -1) });
