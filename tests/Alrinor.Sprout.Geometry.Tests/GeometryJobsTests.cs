@@ -124,6 +124,19 @@ namespace Alrinor.Sprout.Geometry.Tests
         }
 
         [Fact]
+        public void AreaIsDrawnPointByPoint()
+        {
+            ShapeMutator mutator = new AreaMutator(DimensionKind.XYZ);
+            foreach (var p in new[] { new Point3(0, 0, 0), new Point3(10, 0, 0), new Point3(10, 10, 0) })
+            {
+                mutator = mutator.AppendPoint(p);
+            }
+
+            Assert.IsType<Polygon>(mutator.Shape);
+            Assert.True(mutator.CanFinish);
+        }
+
+        [Fact]
         public void MinimumEnclosingCircleTouchesTheExtremePoints()
         {
             var circle = Circle.CreateMinimumEnclosingCircle(new IPoint2[] { new Point2(-3, 0), new Point2(3, 0), new Point2(0, 1), new Point2(1, -1) });
