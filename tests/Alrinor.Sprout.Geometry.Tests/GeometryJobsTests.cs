@@ -137,6 +137,21 @@ namespace Alrinor.Sprout.Geometry.Tests
         }
 
         [Fact]
+        public void PrependingToACompoundLineExtendsItsFirstSpline()
+        {
+            var line = new Polyline(new ICurve[]
+            {
+                new Spline(InterpolationKind.Hermite, new IPoint3[] { new Point3(0, 0, 0), new Point3(1, 1, 0), new Point3(2, 0, 0) }),
+                new LineSegment(new Point3(2, 0, 0), new Point3(3, 0, 0)),
+                new Spline(InterpolationKind.Hermite, new IPoint3[] { new Point3(3, 0, 0), new Point3(4, 1, 0), new Point3(5, 0, 0) }),
+            });
+
+            var first = (Spline)((Polyline)ShapeMutator.FromExisting(line).PrependPoint(new Point3(-1, 0, 0)).Shape).Curves.First();
+
+            Assert.Equal(new[] { -1.0, 0.0, 1.0, 2.0 }, first.FitPoints.Select(p => p.GetX()));
+        }
+
+        [Fact]
         public void MinimumEnclosingCircleTouchesTheExtremePoints()
         {
             var circle = Circle.CreateMinimumEnclosingCircle(new IPoint2[] { new Point2(-3, 0), new Point2(3, 0), new Point2(0, 1), new Point2(1, -1) });
