@@ -152,6 +152,18 @@ namespace Alrinor.Sprout.Geometry.Tests
         }
 
         [Fact]
+        public void DistanceToASegmentIsMeasuredToItsNearestEnd()
+        {
+            var segment2 = new Segment2(new Vector2D(0, 0), new Vector2D(10, 0));
+            var point2 = new Vector2D(13, 4);
+            var segment3 = new Segment3(new Vector3D(0, 0, 0), new Vector3D(10, 0, 0));
+            var point3 = new Vector3D(13, 4, 0);
+
+            Assert.Equal(5, Segment2.Distance(ref segment2, ref point2), 9);
+            Assert.Equal(5, Segment3.Distance(ref segment3, ref point3), 9);
+        }
+
+        [Fact]
         public void MinimumEnclosingCircleTouchesTheExtremePoints()
         {
             var circle = Circle.CreateMinimumEnclosingCircle(new IPoint2[] { new Point2(-3, 0), new Point2(3, 0), new Point2(0, 1), new Point2(1, -1) });
