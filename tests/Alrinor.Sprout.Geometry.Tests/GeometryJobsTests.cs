@@ -164,6 +164,17 @@ namespace Alrinor.Sprout.Geometry.Tests
         }
 
         [Fact]
+        public void RayMissesAPlaneThatCrossesItsLineBehindTheOrigin()
+        {
+            var ray = new Ray3(new Vector3D(0, 0, 0), new Vector3D(1, 0, 0));
+            var normal = new Vector3D(1, 0, 1);
+
+            ray.IntersectsPlane(ref normal, new Point3(10, 0, -15), out var distance);
+
+            Assert.Null(distance);
+        }
+
+        [Fact]
         public void MinimumEnclosingCircleTouchesTheExtremePoints()
         {
             var circle = Circle.CreateMinimumEnclosingCircle(new IPoint2[] { new Point2(-3, 0), new Point2(3, 0), new Point2(0, 1), new Point2(1, -1) });
