@@ -42,6 +42,31 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Tests
         }
 
         /// <summary>
+        /// Dragging a clip box's top face below its bottom face turns the box over: the dragged top becomes the new base,
+        /// with a positive height up to the old base.
+        /// </summary>
+        [Fact]
+        public void ClipBox_TopDraggedBelowTheBottom_KeepsAPositiveHeight()
+        {
+            var clip = (ClipBoxConstraintAdapter)ClipConstraintAdapter.FromClipConstraint(new ClipBoxConstraint
+            {
+                FirstPoint = new Vector3D(0, 0, 0),
+                SecondPoint = new Vector3D(4, 0, 0),
+                ThirdPoint = new Vector3D(4, 3, 0),
+                Height = 2
+            });
+            var top = clip.Box.GetAnchors().OfType<ClipBox.DragAnchor>().First(a => a.Face == ClipBox.FaceKind.Top);
+            var lookPlane = new Plane3(Vector3D.UnitY, -1.5);
+
+            // The pointer moves from height 2 down to height -1.
+            var box = clip.Box.Update(top, new Ray3(new Vector3D(2, -10, 2), Vector3D.UnitY), new Ray3(new Vector3D(2, -10, -1), Vector3D.UnitY), false, lookPlane);
+
+            Assert.Equal(1, box.Height, 9);
+            Assert.Equal(-1, box.BottomFrontLeft.Z, 9);
+            Assert.Equal(0, box.TopBackRight.Z, 9);
+        }
+
+        /// <summary>
         /// A stored clip slice keeps the band of its width on the normal side of its plane, and on the other side for a
         /// negative width.
         /// </summary>
