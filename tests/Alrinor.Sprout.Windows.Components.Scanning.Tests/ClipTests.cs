@@ -67,6 +67,20 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Tests
         }
 
         /// <summary>
+        /// A box built from a center off the origin keeps its center inside all six planes, and a point just above it out.
+        /// </summary>
+        [Fact]
+        public void ClipBox_FromCenterAndLengths_KeepsItsCenterInsideItsSixPlanes()
+        {
+            var center = new Vector3D(10, 20, 30);
+            var box = ClipBox.CreateFromCenterAndLengths(center, Vector3D.UnitZ, 2, 4, 6);
+
+            // Half the height, width and depth from the center to each pair of faces.
+            Assert.Equal(new[] { 3.0, 3, 1, 1, 2, 2 }, new[] { box.Bottom, box.Top, box.Left, box.Right, box.Front, box.Back }.Select(plane => System.Math.Round(plane.Distance(center), 9)));
+            Assert.True(box.Top.Distance(new Vector3D(10, 20, 34)) < 0);
+        }
+
+        /// <summary>
         /// A stored clip slice keeps the band of its width on the normal side of its plane, and on the other side for a
         /// negative width.
         /// </summary>
