@@ -52,6 +52,24 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
             Assert.Equal(new Vector2D(10, 20), stored.ImageObservations.Single().Position);
         }
 
+        /// <summary>Two control point pairs of the same point: the wizard drops the second and keeps the first.</summary>
+        [Fact]
+        public void Finish_KeepsTheFirstOfTwoPairsOfTheSamePoint()
+        {
+            Image first = new Image { Name = "I1" }, second = new Image { Name = "I2" };
+            var point = this.workspace.Point("P", 1000, 2000, 100);
+            StereoPair kept = new StereoPair { TechnicalPoint = point, IsActive = true }, repeat = new StereoPair { TechnicalPoint = point, IsActive = true };
+            kept.ImageObservations.Add(new ImageObservation { Image = first, IsActive = true, Position = new Vector2D(10, 20) });
+            repeat.ImageObservations.Add(new ImageObservation { Image = second, IsActive = true, Position = new Vector2D(30, 40) });
+            var group = Group(kept, first, second);
+            group.MvsApplication.GroundControlPoints.Add(repeat);
+
+            var wizard = new GroundControlPointsWizardViewModel(this.workspace.Document, this.workspace.Put(group));
+            this.Finish(wizard.Finish);
+
+            Assert.Equal(new Vector2D(10, 20), this.Stored().GroundControlPoints.Single().ImageObservations.Single().Position);
+        }
+
         /// <summary>
         /// The wizard's marking page lists the control point under every image of the group; the point marked on the second
         /// image and turned into a check point is stored, with both marks, as the group's check point when the wizard finishes.
