@@ -5,6 +5,7 @@ using System.Threading;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Imaging;
+using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Windows.Components.Tests;
@@ -87,6 +88,51 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
                 Assert.True(image.GetTransformationInfo(out _, out _, out double rotation, out _, out double pixelSize, out _));
                 Assert.Equal(0.5, System.Math.Abs(pixelSize), 9);
                 Assert.Equal(0.1, System.Math.Abs(rotation), 9);
+            }
+        }
+
+        /// <summary>
+        /// The stored affine parameters carry each picked pixel (column, row), as the graphical view places the image, onto
+        /// its point.
+        /// </summary>
+        [Fact]
+        public void Wizard_StoresAGeoreferenceThatCarriesEachPickedPixelOntoItsPoint()
+        {
+            double c = 0.5 * System.Math.Cos(0.1), s = 0.5 * System.Math.Sin(0.1);
+            var pixels = new[] { (10.0, 20.0), (400.0, 30.0), (380.0, 600.0), (20.0, 550.0) };
+            Func<double, double, (double, double)> grid = (row, column) => (5000 + c * row - s * column, 2000 + s * row + c * column);
+
+            var wizard = new GeoreferencingWizardViewModel(this.workspace.Document, this.workspace.Put(new Image { Name = "Plan" }));
+            ((IActivate)wizard).Activate();
+            var setting = (WizardPageSettingViewModel)wizard.ActiveItem;
+            var tree = new NodeViewModel<BaseViewModel>(new BaseViewModel("Points"));
+            for (int i = 0; i < pixels.Length; i++)
+            {
+                var point = this.workspace.Point("P" + i, grid(pixels[i].Item1, pixels[i].Item2).Item1, grid(pixels[i].Item1, pixels[i].Item2).Item2, 100);
+                tree.Children.Add(new NodeViewModel<ExtendedTechnicalPointGridViewModel>("P" + i, new ExtendedTechnicalPointGridViewModel(null, point, "P" + i, string.Empty, string.Empty, point.DateTime, null, this.workspace.Project)));
+            }
+
+            typeof(TechnicalPointSelectorViewModel).GetProperty("PointsNode").SetValue(setting.WizardProjectPointPickerViewModel, tree);
+            setting.AddGroundPoints();
+            wizard.GoNext();
+            foreach (var row in ((WizardPageCalculationViewModel)wizard.ActiveItem).ControlPointPairGridViewModels)
+            {
+                var pixel = pixels[int.Parse(row.DestinationPointId.Substring(1))];
+                row.SourcePositionX = pixel.Item1;
+                row.SourcePositionY = pixel.Item2;
+            }
+
+            this.Finish(wizard.GoFinish);
+
+            using (var unit = this.workspace.Project.Catalog.BeginRead())
+            {
+                var transformation = unit.Get<GeoreferencedImage>().Single().Transformation;
+                foreach (var pixel in pixels)
+                {
+                    var world = transformation.GetWorldSpaceCoordinates(new Point2(pixel.Item2, pixel.Item1));
+                    Assert.Equal(grid(pixel.Item1, pixel.Item2).Item1, world.X, 6);
+                    Assert.Equal(grid(pixel.Item1, pixel.Item2).Item2, world.Y, 6);
+                }
             }
         }
 
