@@ -8,6 +8,7 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Windows.Components.Tests;
+using Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard;
 using Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels;
 using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
@@ -74,6 +75,28 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
                 Assert.Equal(0, helmert.Rotation.X, 9);
                 Assert.Equal(4, set.DatumTransformation.ControlPointPairs.Count);
             }
+        }
+
+        /// <summary>
+        /// Quick ground chosen again after another method starts from its own identity parameters, not from the other
+        /// method's; coming back to the page keeps the quick ground settings as they are.
+        /// </summary>
+        [Fact]
+        public void SettingsPage_QuickGroundChosenAgain_TakesItsOwnParameters()
+        {
+            var wizard = new TransformationWizardViewModel(this.workspace.Document, null);
+            ((IActivate)wizard).Activate();
+            var page = Assert.IsType<WizardPageTransformationSettingViewModel>(wizard.ActiveItem);
+            page.SelectedTransformationMethod = TransformationMethod.QuickGround;
+            page.SelectedTransformationMethod = TransformationMethod.TwoStep;
+            page.SelectedTransformationMethod = TransformationMethod.QuickGround;
+
+            var parameters = Assert.IsAssignableFrom<ITwostep>(page.TransformationWizardContext.TransformationParamViewModel);
+            Assert.Equal(TransformationModelKind.BurshaWolf, Assert.IsAssignableFrom<IHelmert2D>(parameters.PositionTransformation).ModelKind);
+            var quickGround = page.TransformationSettingsQuickGroundViewModel;
+            ((IDeactivate)page).Deactivate(false);
+            ((IActivate)page).Activate();
+            Assert.Same(quickGround, page.TransformationSettingsQuickGroundViewModel);
         }
 
         /// <summary>A point put in the project, as the point picker's tree shows it.</summary>
