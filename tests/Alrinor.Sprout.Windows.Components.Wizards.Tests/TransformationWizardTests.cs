@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
+using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Operations.Contracts;
@@ -97,6 +98,23 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
             ((IDeactivate)page).Deactivate(false);
             ((IActivate)page).Activate();
             Assert.Same(quickGround, page.TransformationSettingsQuickGroundViewModel);
+        }
+
+        /// <summary>
+        /// A customized projection whose ellipsoid is not in the list (here the Swiss one needs Bessel, only GRS80 is
+        /// there) leaves the ellipsoid unset, so validation reports it instead of taking another ellipsoid.
+        /// </summary>
+        [Fact]
+        public void Settings_CustomizedProjectionWithoutItsEllipsoid_LeavesTheEllipsoidUnset()
+        {
+            this.workspace.Put(new Ellipsoid { Name = "GRS80", SemiMajorAxis = 6378137, Flattening = 1 / 298.257222101 });
+            var wizard = new TransformationWizardViewModel(this.workspace.Document, null);
+            ((IActivate)wizard).Activate();
+            var settings = Assert.IsType<WizardPageTransformationSettingViewModel>(wizard.ActiveItem).TransformationSettingsClassical3DViewModel;
+
+            settings.SelectedProjection = new Projection { Name = "Swiss", ProjectionParam = new Customized { ProjectionKind = CustomizedProjectionKind.SwissObliqueMercator } };
+
+            Assert.Same(TransformationWizardContext.EmptyEllipsoid, settings.SelectedEllipsoid);
         }
 
         /// <summary>A point put in the project, as the point picker's tree shows it.</summary>
