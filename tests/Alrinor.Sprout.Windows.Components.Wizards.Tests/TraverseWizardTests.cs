@@ -83,6 +83,26 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
         }
 
         /// <summary>
+        /// Without a start point the compass rule cannot calculate the traverse: its result page goes back and shows no
+        /// results.
+        /// </summary>
+        [Fact]
+        public void CompassRulePage_TraverseThatCannotBeCalculated_GoesBackWithoutResults()
+        {
+            TechnicalPoint a = Point("A", 1000, 1000), b = Point("B", 1100, 1000), p = Point("P", 1000, 1100), e = Point("E", 1000, 1200);
+            var wizard = new TraverseWizardViewModel(this.workspace.Document, new TPSTraverseApplication { Parameter = new TPSTraverseParameter { AdjustmentMethod = TPSTraverseAdjustmentMethod.CompassRule } });
+            ((Caliburn.Micro.IActivate)wizard).Activate();
+            wizard.TraverseApplication.TraverseSetups.Add(Leg(a, b, 100.0, p, 100.0));
+            wizard.TraverseApplication.TraverseSetups.Add(Leg(p, a, 100.0, e, 100.0));
+            wizard.Traverse = wizard.CreateTraverse();
+
+            var page = new CompassRuleResultViewModel(wizard);
+            page.Activate();
+
+            Assert.Empty(page.Points);
+        }
+
+        /// <summary>
         /// The wizard opens on its first page, which takes the start target before the end point is chosen.
         /// </summary>
         [Fact]
