@@ -175,12 +175,11 @@ namespace Alrinor.Sprout.Geometry
                 if (lineSegmentStrip.Count < 3)
                     return null;
 
-                // midPoint is located with the list's own equality, so it must be an existing
-                // vertex. When it is not found, -1 fails the end checks and indexing at index-1
-                // throws.
-                var index = lineSegmentStrip.Points.IndexOf(midPoint);
+                // midPoint is located with Shape.PointComparer, so it must match an existing
+                // vertex within tolerance. When it is not found, null is returned.
+                var index = lineSegmentStrip.Points.ToList().FindIndex(p => Shape.PointComparer.Equals(p, midPoint));
 
-                if (index is 0 || index == lineSegmentStrip.Points.Count - 1)
+                if (index <= 0 || index == lineSegmentStrip.Points.Count - 1)
                     return null;
 
                 var startPoint = lineSegmentStrip[index - 1];
@@ -228,7 +227,7 @@ namespace Alrinor.Sprout.Geometry
                     var index2 = fitPoints.IndexOf(midPoint);
 
                     // The index is zero or the last element => The point cannot be the middle of an arc
-                    if (index2 is 0 || index2 == fitPoints.Count - 1)
+                    if (index2 <= 0 || index2 == fitPoints.Count - 1)
                         return null;
 
                     var startPoint2 = fitPoints[index2 - 1];
@@ -1122,7 +1121,11 @@ namespace Alrinor.Sprout.Geometry
                             // Get the last curve
                             var lastCurve = curves[curves.Count - 1];
                             var newPoint = curve.GetConstructionVertices().ElementAt(index);
-                            return (lastCurve.GetConstructionVertices().LastOrDefault(), newPoint);
+                            var lastVertices = lastCurve.GetConstructionVertices().ToList();
+                            var previousVertex = lastVertices.Count > 1 && Shape.PointComparer.Equals(lastVertices[lastVertices.Count - 1], newPoint)
+                                ? lastVertices[lastVertices.Count - 2]
+                                : lastVertices.LastOrDefault();
+                            return (previousVertex, newPoint);
                         }
 
                         // In a simple curve the last curve will get a previous point at zero
