@@ -670,6 +670,11 @@ namespace Alrinor.Sprout.Geometry.Shapes
                         this.end.Transform( ref transform, context );
 
                         this.FromStartMidEnd( midPoint );
+
+                        if( this.constructionInfo == ConstructionInfo.StartEndBulge )
+                        {
+                            this.bulge = -System.Math.Tan( this.sectorAngle / 4 );
+                        }
                     }
                 }
             }
@@ -747,6 +752,11 @@ namespace Alrinor.Sprout.Geometry.Shapes
                         }
 
                         this.FromStartMidEnd( midPoint );
+
+                        if( this.constructionInfo == ConstructionInfo.StartEndBulge )
+                        {
+                            this.bulge = -System.Math.Tan( this.sectorAngle / 4 );
+                        }
                     }
                 }
             }
