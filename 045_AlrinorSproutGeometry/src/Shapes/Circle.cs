@@ -148,13 +148,14 @@ namespace Alrinor.Sprout.Geometry.Shapes
       {
         var normal = this.normal;
         var centerV = Point3.ToVector3(center);
-        // The four points are the center plus and minus two in-plane directions of length radius.
-        // They cover the circle's extreme points only along those directions, which is enough when
-        // the plane is aligned with an axis.
-        Vector3D.Perpendicular(ref normal, out var perpendicular1, out var perpendicular2);
-        Vector3D.Lengthen(ref perpendicular1, radius, out perpendicular1);
-        Vector3D.Lengthen(ref perpendicular2, radius, out perpendicular2);
-        existingBoundingBox.Merge(centerV + perpendicular1, centerV - perpendicular1, centerV + perpendicular2, centerV - perpendicular2);
+        // Along each axis the circle reaches radius * sqrt(1 - n^2) from the center, where n is the
+        // matching component of the unit normal, so the box spans the center plus and minus that extent.
+        Vector3D.Normalize(ref normal, out var unitNormal);
+        var extent = new Vector3D(
+          radius * System.Math.Sqrt(System.Math.Max(0.0, 1.0 - unitNormal.X * unitNormal.X)),
+          radius * System.Math.Sqrt(System.Math.Max(0.0, 1.0 - unitNormal.Y * unitNormal.Y)),
+          radius * System.Math.Sqrt(System.Math.Max(0.0, 1.0 - unitNormal.Z * unitNormal.Z)));
+        existingBoundingBox.Merge(centerV + extent, centerV - extent);
       }
     }
 
