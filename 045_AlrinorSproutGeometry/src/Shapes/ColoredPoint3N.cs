@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
         /// Hides the inherited tolerance comparison so that the color must also match exactly; only
         /// the coordinates get the tolerance.
         /// </summary>
-        new public static bool AlmostEqual( ColoredPoint3 a, ColoredPoint3 b, double maximumError )
+        new public static bool AlmostEqual( ColoredPoint3N a, ColoredPoint3N b, double maximumError )
         {
             // Two nulls, or the same instance, count as equal; a single null never does.
             if ( ReferenceEquals( a, b ) ) return true;
