@@ -144,11 +144,9 @@ namespace Alrinor.Sprout.Geometry.Shapes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override IEnumerable<LineSegment> GetLineSegments()
         {
-            // On a closed contour the first and last points are dropped before pairing, so with
-            // five points only points 1 to 3 give segments; open contours pair every neighbour.
+            // Every neighbour is paired; a closed contour already ends on its first point.
             return
-                this.Select((o, i) => (i == 0 || i == this.Count - 1) && this.IsClosed ? null : o)
-                    .NotNull()
+                this.NotNull()
                     .GetProcessor().SlidingWindow(2, 1)
                     .Select(o =>
                             new LineSegment(
