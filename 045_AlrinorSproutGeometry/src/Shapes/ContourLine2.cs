@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             {
                 this.EvaluateLazy();
                 // Returns a copy, so callers cannot change the cached lengths.
-                return this.length.ToArray();
+                return this.length == null ? new double[0] : this.length.ToArray();
             }
         }
 
@@ -161,7 +161,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             {
                 this.EvaluateLazy();
                 // Returns a copy, one unit vector per segment.
-                return this.directions.ToArray();
+                return this.directions == null ? new Vector2D[0] : this.directions.ToArray();
             }
         }
 
