@@ -384,7 +384,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             // A shape already in the context counts as done and returns true.
             if ( context != null && !context.Add( this ) ) return true;
             foreach (var point in this.points.WhereNotNull( ))
-                if ( point.Transform( shapeTransform, context ) ) return false;
+                if ( !point.Transform( shapeTransform, context ) ) return false;
             return true;
         }
 
