@@ -156,8 +156,8 @@ namespace Alrinor.Sprout.Geometry.Shapes
       // that starts at infinite radius.
       if (curveData.IsPartial)
       {
-        // The 1E-8 is the tolerance handed to the solver. If the solver fails, the error is only
-        // logged, and the out values it produced are used as they are.
+        // The 1E-8 is the tolerance handed to the solver. If the solver fails, the error is
+        // logged and the curve is left invalid, like one built from rejected parameters.
         if (!CubicParabolaEvaluator.TryCalculatePartialCubicParabola(
               curveData.RadiusIn,
               curveData.RadiusOut,
@@ -169,6 +169,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
         {
           Logger.Error(
             "Couldn't calculate partial cubic parabola. Please check the LogFiles section, in Customizations.config, to set up a file sink.");
+          curveData.Radius = 0;
         }
 
         // Length0 is the length of the full parabola up to this curve's far end. It uses the
