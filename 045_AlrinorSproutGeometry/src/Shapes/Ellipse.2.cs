@@ -137,13 +137,20 @@ namespace Alrinor.Sprout.Geometry.Shapes
 		{
 			IPoint3 center = this.Center;
 			IPoint3 point = this.Vertices[1];
+			IPoint3 previous = point;
+			List<Triangle> triangles = new List<Triangle>();
 
-			// Every triangle is fanned from the centre and starts at Vertices[1], the end of the
-			// major axis. Each next point is Vertices[1] carried by one division transform about
-			// the normal.
-			return from divisions in new Great2Vector( (Vector3D)this.Normal, 256d, 0, true ).GetGreat2Divisions()
-				   let next = (Vector3D)divisions.Transform( point.AsVector() )
-				   select new Triangle( center, point, next );
+			// Every triangle is fanned from the centre and runs from the previous outline point to
+			// the next one, starting at Vertices[1], the end of the major axis. Each next point is
+			// Vertices[1] carried by one division transform about the normal.
+			foreach( var divisions in new Great2Vector( (Vector3D)this.Normal, 256d, 0, true ).GetGreat2Divisions() )
+			{
+				IPoint3 next = new Point3( (Vector3D)divisions.Transform( point.AsVector() ) );
+				triangles.Add( new Triangle( center, previous, next ) );
+				previous = next;
+			}
+
+			return triangles;
 		}
 
 		/// <summary>
