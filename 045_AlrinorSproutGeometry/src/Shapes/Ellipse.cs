@@ -132,7 +132,14 @@ namespace Alrinor.Sprout.Geometry.Shapes
             if (center != null)
             {
                 var c = Point3.ToVector3(center);
-                existingBoundingBox.Merge(c + MajorAxis, c - MajorAxis, c + MinorAxis, c - MinorAxis);
+                var a = MajorAxis;
+                var b = MinorAxis;
+                // Half extent along each coordinate axis of the ellipse c + a*cos(t) + b*sin(t).
+                var e = new Vector3D(
+                    System.Math.Sqrt(a.X * a.X + b.X * b.X),
+                    System.Math.Sqrt(a.Y * a.Y + b.Y * b.Y),
+                    System.Math.Sqrt(a.Z * a.Z + b.Z * b.Z));
+                existingBoundingBox.Merge(c + e, c - e);
             }
         }
 
