@@ -61,8 +61,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 			if (center == null) throw new ArgumentNullException(nameof(center));
 			if (end == null) throw new ArgumentNullException(nameof(end));
 
-			// The normal is stored at unit length because angle measurement and the tangent
-			// rotation assume it.
+			// The normal is stored at unit length because angle measurement assumes it.
 			Vector3D.Normalize(ref normal, out this.normal);
 
 			this.start = start;
@@ -320,7 +319,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 			switch (constructionInfo)
 			{
 				case ConstructionInfo.StartCenterEndMajorAxisMinorRadius:
-					return new EllipticalArc(normal, end, center, start, majorAxis, MinorRadius, Dimension);
+					return new EllipticalArc(Vector3D.Zero - normal, end, center, start, majorAxis, MinorRadius, Dimension);
 				case ConstructionInfo.CenterMajorAxisStartAngleSectorAngleMinorRadius:
 					return new EllipticalArc(normal, center, majorAxis, MinorRadius, EndAngle, -sectorAngle, Dimension);
 			}
@@ -662,9 +661,19 @@ namespace Alrinor.Sprout.Geometry.Shapes
 			if (double.IsNaN(vector.Z))
 				vector.Z = 0;
 
-			// Radius × normal is perpendicular to the radius. On an ellipse it is tangent only at
-			// the axis ends, and it is not normalized.
+			// Radius × normal is perpendicular to the radius. It is used only when an axis is zero;
+			// otherwise the ellipse derivative gives the tangent in the same sense.
 			Vector3D.Cross(ref vector, ref normal, out var tangent);
+			if (majorAxis.Equals(Vector3D.Zero) || minorAxis.Equals(Vector3D.Zero))
+				return tangent;
+
+			var t = ToParametricAngle(Vector3D.AngleBetweenNaNAware(majorAxis, vector, normal));
+			var sinT = System.Math.Sin(t);
+			var cosT = System.Math.Cos(t);
+			tangent = new Vector3D(majorAxis.X * sinT - minorAxis.X * cosT,
+				majorAxis.Y * sinT - minorAxis.Y * cosT,
+				majorAxis.Z * sinT - minorAxis.Z * cosT);
+			Vector3D.Normalize(ref tangent, out tangent);
 			return tangent;
 		}
 
@@ -679,18 +688,15 @@ namespace Alrinor.Sprout.Geometry.Shapes
 			var length = System.Math.Sqrt(MinorRadius * MinorRadius * cosTPow2 + pow2MajorAxisRadius * sinTPow2);
 
 			// This is the derivative (−a·sin t, b·cos t) of the parametric ellipse, divided by its
-			// magnitude and computed in the XY plane.
+			// magnitude and mapped onto the arc's major and minor axes.
 			var nx = -(MajorRadius * sinT) / length;
 			var ny = (MinorRadius * cosT) / length;
 
-			var vec = new Vector3D(nx, ny, 0);
-			// The planar tangent is rotated from +Z onto the arc's normal. The rotation is skipped
-			// when they already match.
-			if (!Vector3D.UnitZ.Equals(Normal))
-			{
-				var q = Quaternion4D.CreateFromVectors(Vector3D.UnitZ, Normal);
-				vec = Vector3D.Transform(vec, q);
-			}
+			var nu = nx / MajorRadius;
+			var nv = ny / MinorRadius;
+			var vec = new Vector3D(nu * majorAxis.X + nv * minorAxis.X,
+				nu * majorAxis.Y + nv * minorAxis.Y,
+				nu * majorAxis.Z + nv * minorAxis.Z);
 
 			Vector3D.Normalize(ref vec, out vec);
 			return vec;
