@@ -438,7 +438,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
       // Copy all faces that does not contain point
       foreach (Triangle t in
-        this.GetTriangles().WhereNot(t => t.GetVertices().Contains(point))) {
+        this.GetTriangles().WhereNot(t => t.GetVertices().Contains(point, equalityComparer))) {
         targetMesh.Add(t);
       }
 
