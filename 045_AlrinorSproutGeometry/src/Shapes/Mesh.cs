@@ -280,8 +280,8 @@ namespace Alrinor.Sprout.Geometry.Shapes
             for (var c = 0; c < contours.Count; c++)
             {
                 // open contours
-                contours[c].RemoveAt(contours[c].Count - 1);
-                var contour = contours[c].Select(i => new ContourVertex() { Position = Vec3.Create(projectedVertices[i]), Data = i }).ToArray();
+                var open = contours[c].GetRange(0, contours[c].Count - 1);
+                var contour = open.Select(i => new ContourVertex() { Position = Vec3.Create(projectedVertices[i]), Data = i }).ToArray();
                 // The largest contour, moved to the front above, is added counter-clockwise as the
                 // outer boundary and all later contours clockwise as holes; with the even-odd
                 // rule, nested outlines alternate between filled and empty.
