@@ -228,9 +228,9 @@ namespace Alrinor.Sprout.Geometry.Shapes
         /// </returns>
         public override ICurve GetReversed() => new NURBSpline(
             this.FitPoints.Reverse(),
-            this.ControlPoints,
+            this.ControlPoints.Reverse(),
             this.weights?.Reverse(),
-            this.knots,
+            this.knots?.Select(k => this.knots[0] + this.knots[this.knots.Length - 1] - k).Reverse(),
             this.degree,
             this.isClosed,
             this.isPeriodic,
