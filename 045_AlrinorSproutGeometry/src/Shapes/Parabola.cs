@@ -587,6 +587,10 @@ namespace Alrinor.Sprout.Geometry.Shapes
     /// </summary>
     private static double CalculateLength(double horizontalLength, double slopeIn, double slopeOut)
     {
+      if (horizontalLength == 0)
+      {
+        return 0.0;
+      }
       var a = (slopeOut - slopeIn) / (2 * horizontalLength);
       var b = slopeIn;
 
