@@ -1181,7 +1181,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
         /// <summary>
         /// Returns the hash code of this instance.
         /// <para>This method combines the hash codes of the X, Y and Z coordinates (rounded to
-        /// <see cref="GeometryPrecision.HashCodeDecimalPlaces" /> decimal places) and of the dimension,
+        /// <see cref="GeometryPrecision.HashCodeDecimalPlaces" /> decimal places),
         /// each weighted with a prime number.</para>
         /// </summary>
         /// <returns>The calculated hash code.</returns>
@@ -1189,15 +1189,14 @@ namespace Alrinor.Sprout.Geometry.Shapes
         {
             const int PrimeBaseX = 17;
             const int PrimeBaseY = 23;
-            const int PrimeBaseZ = 31;
 
             // The coordinates are rounded to HashCodeDecimalPlaces before hashing, so points that
-            // differ only past that precision share a hash code. The Dimension is also included.
+            // differ only past that precision share a hash code. The Dimension is not included,
+            // matching Equals.
             return 
                      MathPrecision.GetHashCodeInDecimalPlaces(X, GeometryPrecision.HashCodeDecimalPlaces) ^ 
                 PrimeBaseX * MathPrecision.GetHashCodeInDecimalPlaces(Y, GeometryPrecision.HashCodeDecimalPlaces) ^
-                PrimeBaseY * MathPrecision.GetHashCodeInDecimalPlaces(Z, GeometryPrecision.HashCodeDecimalPlaces) ^ 
-                PrimeBaseZ * Dimension.GetHashCode();
+                PrimeBaseY * MathPrecision.GetHashCodeInDecimalPlaces(Z, GeometryPrecision.HashCodeDecimalPlaces);
         }
 
         /// <summary>
