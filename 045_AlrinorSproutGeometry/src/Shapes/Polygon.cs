@@ -325,9 +325,13 @@ namespace Alrinor.Sprout.Geometry.Shapes
 						nUnused.Add(contour[at]);
 					}
 
-					tess.AddContour(nUnused.ToArray(), ContourOrientation.CounterClockwise);
+					// The retry contour is added twice and AbsGeqTwo is used, so only its inside is
+					// filled and holes cut out only the parts that overlap it.
+					var retryContour = nUnused.ToArray();
+					tess.AddContour(retryContour, ContourOrientation.CounterClockwise);
+					tess.AddContour(retryContour, ContourOrientation.CounterClockwise);
 					clockwiseCountours.ForEach(c => tess.AddContour(c, ContourOrientation.Clockwise));
-					tess.Tessellate(WindingRule.EvenOdd, ElementType.Polygons, 3);
+					tess.Tessellate(WindingRule.AbsGeqTwo, ElementType.Polygons, 3);
 				}
 			}
 			catch
@@ -943,9 +947,13 @@ namespace Alrinor.Sprout.Geometry.Shapes
 						nUnused.Add(contour[at]);
 					}
 
-					tess.AddContour(nUnused.ToArray(), ContourOrientation.CounterClockwise);
+					// The retry contour is added twice and AbsGeqTwo is used, so only its inside is
+					// filled and holes cut out only the parts that overlap it.
+					var retryContour = nUnused.ToArray();
+					tess.AddContour(retryContour, ContourOrientation.CounterClockwise);
+					tess.AddContour(retryContour, ContourOrientation.CounterClockwise);
 					clockwiseCountours.ForEach(c => tess.AddContour(c, ContourOrientation.Clockwise));
-					tess.Tessellate(WindingRule.EvenOdd, ElementType.Polygons, 3);
+					tess.Tessellate(WindingRule.AbsGeqTwo, ElementType.Polygons, 3);
 				}
 			}
 			catch
