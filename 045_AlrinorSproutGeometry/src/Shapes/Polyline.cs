@@ -745,6 +745,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
       if (context == null || context.Add(this))
       {
         this.boundary = null;
+        this.preprocessedCurves = null;
 
         foreach (var curve in this.curves.WhereNotNull())
         {
@@ -769,9 +770,10 @@ namespace Alrinor.Sprout.Geometry.Shapes
     {
       if (context == null || context.Add(this))
       {
-        // The boundary is cleared before the curves change; the preprocessed list still holds the
-        // same curve instances, which are transformed in place.
+        // The boundary and the preprocessed list are cleared before the curves change, since the
+        // preprocessed list may hold merged splines that are not transformed here.
         this.boundary = null;
+        this.preprocessedCurves = null;
 
         foreach (var s in this.curves.WhereNotNull())
         {
@@ -957,13 +959,14 @@ namespace Alrinor.Sprout.Geometry.Shapes
             if (c is Spline cs)
             {
               // When the last and first curves are both splines meeting within the maximum error,
-              // the first spline's fit points are appended to the last one and the first entry is
+              // the last entry is replaced by a spline joining both and the first entry is
               // dropped, so a closed run of splines becomes a single spline across the seam.
               if (p is Spline ps &&
                   Point3.AlmostEqual(dimension, p.GetEndPoint(), c.GetStartPoint(), maximumError))
               {
-                ps.AddRange(cs.FitPoints);
-                ps.NextShape = cs.NextShape;
+                var joined = Spline.Concat(ps, cs);
+                joined.NextShape = cs.NextShape;
+                this.preprocessedCurves[this.preprocessedCurves.Count - 1] = joined;
 
                 this.preprocessedCurves.RemoveAt(0);
                 c = this.preprocessedCurves.Front();
