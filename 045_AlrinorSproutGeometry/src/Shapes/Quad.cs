@@ -474,7 +474,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             }
 
             // Check the second face.
-            if (IsFaceVisible(1))
+            if (d != null && IsFaceVisible(1))
             {
                 ray.Intersects(new Triangle(a, c, d, DimensionKind.XYZ), out double? rayIntersectsAtDistance);
                 if (rayIntersectsAtDistance.HasValue)
