@@ -229,6 +229,18 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 throw new ArgumentNullException(Resources.MeshQuads);
             }
 
+            // With a de-duplication lookup, shared vertices are matched to existing ones, so the
+            // quads are inserted one by one to resolve their indices.
+            if (this.indexLookup != null)
+            {
+                foreach (var quad in mesh.GetQuads())
+                {
+                    this.Add(quad);
+                }
+
+                return;
+            }
+
             // The offset is 0, so each incoming face index is shifted by this mesh's vertex count
             // taken before the append, which is only correct when every incoming vertex is
             // appended rather than matched to an existing one.
@@ -301,13 +313,19 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 if (indexOffset == 0)
                 {
                     this.faces.Add(face);
-                    this.hasColoredFaces = this.hasColoredFaces || face is IColored;
+                    if (face is IColored)
+                    {
+                        this.hasColoredFaces = true;
+                    }
                 }
                 else
                 {
                     bool isColored;
                     this.faces.Add(IndexedQuad.FromIndexedQuad(face, indexOffset, out isColored));
-                    this.hasColoredFaces |= isColored;
+                    if (isColored)
+                    {
+                        this.hasColoredFaces = true;
+                    }
                 }
             }
         }
@@ -534,8 +552,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
         /// <summary>
         /// Removing a point rebuilds the mesh from every quad that does not touch it; the comparer
-        /// is only used for the presence test, while the filter uses the quads' own Contains
-        /// equality.
+        /// is used both for the presence test and for the filter.
         /// </summary>
         public override IShape RemovePoint(IPoint3 point, IEqualityComparer<IPoint3> equalityComparer)
         {
@@ -557,7 +574,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             var quadMesh = new QuadMesh(this.Dimension);
             // The new mesh gets no IndexLookupProvider copied here, so Add(Quad) relies on the
             // base constructor supplying one.
-            foreach (var quad in this.GetQuads().WhereNot(t => t.GetVertices().Contains(point)))
+            foreach (var quad in this.GetQuads().WhereNot(t => t.GetVertices().Contains(point, equalityComparer)))
             {
                 quadMesh.Add(quad);
             }
@@ -689,7 +706,11 @@ namespace Alrinor.Sprout.Geometry.Shapes
             {
                 foreach (var vertex in vertices)
                 {
-                    this.hasColoredFaces = this.hasColoredFaces || vertex is IColored;
+                    if (vertex is IColored)
+                    {
+                        this.hasColoredFaces = true;
+                    }
+
                     this.HasNormals = this.HasNormals || vertex is IContainsNormal;
                     this.vertices.Add(vertex);
                 }
@@ -704,7 +725,11 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 {
                     if (TryAdd(this.indexLookup, vertex, index))
                     {
-                        this.hasColoredFaces = this.hasColoredFaces || vertex is IColored;
+                        if (vertex is IColored)
+                        {
+                            this.hasColoredFaces = true;
+                        }
+
                         this.HasNormals = this.HasNormals || vertex is IContainsNormal;
                         this.vertices.Add(vertex);
 
