@@ -189,7 +189,8 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
             // A coloured vertex also sets the coloured-faces flag, since face colours may come
             // from vertex colours.
-            this.hasColoredFaces = this.hasColoredFaces || vertex is IColored;
+            lock (this.faces)
+                this.hasColoredFaces = this.hasColoredFaces || vertex is IColored;
             this.hasNormals = this.hasNormals || vertex is IContainsNormal;
             this.vertices.Add(vertex);
         }
@@ -301,14 +302,16 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 this.faces.Add(face);
                 // Unshifted faces are stored as given, and the colour flag is sticky: once set,
                 // later uncoloured faces never clear it.
-                this.hasColoredFaces = this.hasColoredFaces || face is IColored;
+                lock (this.faces)
+                    this.hasColoredFaces = this.hasColoredFaces || face is IColored;
             }
             else
             {
                 // A non-zero offset makes a shifted copy of the face; that copy reports through
                 // hasColors whether it carries colours.
                 this.faces.Add(IndexedTriangle.FromIndexedTriangle(face, indexOffset, out var hasColors));
-                this.hasColoredFaces |= hasColors;
+                lock (this.faces)
+                    this.hasColoredFaces |= hasColors;
             }
         }
 
@@ -587,10 +590,9 @@ namespace Alrinor.Sprout.Geometry.Shapes
                         // ring (i == 15). j+1 wraps modulo 32 so the last column meets the first.
                         SolidSphere.Add(new IndexedTriangle(vertexOffset + (int)j, vertexOffset + (int)((j + 1) % 32), i == 15 ? vertexOffset + 32 : vertexOffset + (int)j + 32));
                         // On the first ring (i == 1) the upper neighbour is the top pole at
-                        // vertexOffset-... ; here vertexOffset on that ring is 1, so the pole
-                        // index is 0 through the expression vertexOffset, which still holds the
-                        // pole entry's offset before the ring.
-                        SolidSphere.Add(new IndexedTriangle(vertexOffset + (int)j, i == 1 ? vertexOffset : vertexOffset + (int)((j + 1) % 32) - 32, vertexOffset + (int)((j + 1) % 32)));
+                        // vertexOffset - 1; here vertexOffset on that ring is 1, so the pole
+                        // index is 0, the pole entry's offset just before the ring.
+                        SolidSphere.Add(new IndexedTriangle(vertexOffset + (int)j, i == 1 ? vertexOffset - 1 : vertexOffset + (int)((j + 1) % 32) - 32, vertexOffset + (int)((j + 1) % 32)));
 
                         SolidSphere.Add(new IndexedLineSegment(vertexOffset + (int)j, vertexOffset + (int)((j + 1) % 32)));
                         SolidSphere.Add(i == 15 ? new IndexedLineSegment(vertexOffset + (int)j, vertexOffset + 32) : new IndexedLineSegment(vertexOffset + (int)j, vertexOffset + (int)j + 32));
@@ -653,7 +655,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                         SolidSphere.Add(new Point3N(latitudeSin * System.Math.Cos(longitude), latitudeCos, latitudeSin * System.Math.Sin(longitude), Vector3D.UnitZ));
                         
                         SolidSphere.Add(new IndexedTriangle(vertexOffset + (int)j, vertexOffset + (int)((j + 1) % 16), i == 15 ? vertexOffset + 16 : vertexOffset + (int)j + 16));
-                        SolidSphere.Add(new IndexedTriangle(vertexOffset + (int)j, i == 1 ? vertexOffset : vertexOffset + (int)((j + 1) % 16) - 16, vertexOffset + (int)((j + 1) % 16)));
+                        SolidSphere.Add(new IndexedTriangle(vertexOffset + (int)j, i == 1 ? vertexOffset - 1 : vertexOffset + (int)((j + 1) % 16) - 16, vertexOffset + (int)((j + 1) % 16)));
 
                         SolidSphere.Add(new IndexedLineSegment(vertexOffset + (int)j, vertexOffset + (int)((j + 1) % 16)));
                         SolidSphere.Add(i == 15 ? new IndexedLineSegment(vertexOffset + (int)j, vertexOffset + 16) : new IndexedLineSegment(vertexOffset + (int)j, vertexOffset + (int)j + 16));
