@@ -401,7 +401,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             {
                 // The cached vertices are dropped so that they are re-evaluated from the moved fit
                 // points.
-                points = null;
+                ClearCache();
                 foreach (var fitPoint in fitPoints.WhereNotNull())
                 {
                     fitPoint.Transform(ref transform, context);
@@ -413,7 +413,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
         {
             if (context == null || context.Add(this))
             {
-                points = null;
+                ClearCache();
                 foreach (var fitPoint in fitPoints.WhereNotNull())
                 {
                     if (!fitPoint.Transform(shapeTransform, context))
