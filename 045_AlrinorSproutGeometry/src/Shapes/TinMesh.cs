@@ -832,6 +832,12 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
             this.vertices.Clear();
             this.vertices.AddRange(pointSet.Points.Select(p => p.Point).Cast<IPoint3>());
+            if (this.indexLookup != null)
+            {
+                this.indexLookup.Clear();
+                AddRange(this.indexLookup, this.vertices);
+            }
+
             foreach (var face in PointSet.ToIndexedTriangles(pointSet))
             {
                 this.Add(face);
@@ -864,7 +870,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 {
                     if (toTrim.Contains(f))
                     {
-                        fi.Add(f, i);
+                        fi[f] = i;
                     }
 
                     return f.GetWireframe();
@@ -1153,6 +1159,12 @@ namespace Alrinor.Sprout.Geometry.Shapes
                         face.C--;
                     }
                 }
+            }
+
+            if (this.indexLookup != null)
+            {
+                this.indexLookup.Clear();
+                AddRange(this.indexLookup, this.vertices);
             }
         }
 
