@@ -226,9 +226,9 @@ namespace Alrinor.Sprout.Geometry.Triangulation.Sets
                     maxCircumRadius = System.Math.Max(maxCircumRadius, t.CircumRadius());
                     maxArea = System.Math.Max(maxArea, t.Area());
 
-                    var p1 = Points[0];
-                    var p2 = Points[1];
-                    var p3 = Points[2];
+                    var p1 = t.Points[0];
+                    var p2 = t.Points[1];
+                    var p3 = t.Points[2];
 
                     if (p1.Group != p2.Group)
                     {
