@@ -515,9 +515,9 @@ namespace Alrinor.Sprout.Geometry.Triangulation.Sets
         {
             bool isValid;
             var normal = t.Normal(out isValid);
-            // TriangleSlope yields a NaN slope when isValid is true, and an angle to the Z axis
+            // TriangleSlope yields a NaN slope when isValid is false, and an angle to the Z axis
             // otherwise.
-            if (!isValid)
+            if (isValid)
             {
                 return Vector3D.AbsAngleBetween(normal, Vector3D.UnitZ);
             }
