@@ -198,26 +198,22 @@ namespace Alrinor.Sprout.Geometry.Triangulation
             if (dq2 < bestSqSoFar)
             {
                 bestSqSoFar = dq2;
-                // The first node within the radius with a new best distance ends the descent;
-                // after that, only its own subtree is collected, through All.
-                if (dq2 <= sqRadius)
-                {
-                    if( dq2 > 0) { indicies.Add(PivotIndex); }
-                    if (LR[0] != null) { LR[0].All(pt, sqRadius, indicies); }
-                    if (LR[1] != null) { LR[1].All(pt, sqRadius, indicies); }
-                    return;
-                }
+            }
+            // Every node within the radius is collected.
+            if (dq2 <= sqRadius)
+            {
+                if( dq2 > 0) { indicies.Add(PivotIndex); }
             }
 
-            // Used when the node is outside the radius or not closer than the best found so far;
-            // the descent continues as in the nearest-point search.
+            // The descent continues on the near side; the far side is searched only if the
+            // radius reaches across the splitting line.
             double dLR = pt[Axis] - Pivot[Axis];
             int nearSide = (dLR <= 0) ? 0 : 1;
             if(LR[nearSide] != null) { LR[nearSide].Search(pt, sqRadius, ref bestSqSoFar, indicies); }
 
             nearSide = (nearSide + 1) % 2;
             double lr2 = dLR * dLR;
-            if (LR[nearSide] != null && bestSqSoFar > lr2) { LR[nearSide].Search(pt, sqRadius, ref bestSqSoFar, indicies); }
+            if (LR[nearSide] != null && lr2 <= sqRadius) { LR[nearSide].Search(pt, sqRadius, ref bestSqSoFar, indicies); }
         }
         /// <summary> recursive search of the intersected node </summary>
         private void Search(TriangulationPoint pt, double sqRadius, ref double bestSqSoFar, List<TriangulationPoint> points)
@@ -226,13 +222,10 @@ namespace Alrinor.Sprout.Geometry.Triangulation
             if (dq2 < bestSqSoFar)
             {
                 bestSqSoFar = dq2;
-                if (dq2 <= sqRadius)
-                {
-                    if (dq2 > 0) { points.Add(Pivot); }
-                    if (LR[0] != null) { LR[0].All(pt, sqRadius, points); }
-                    if (LR[1] != null) { LR[1].All(pt, sqRadius, points); }
-                    return;
-                }
+            }
+            if (dq2 <= sqRadius)
+            {
+                if (dq2 > 0) { points.Add(Pivot); }
             }
 
             double dLR = pt[Axis] - Pivot[Axis];
@@ -241,7 +234,7 @@ namespace Alrinor.Sprout.Geometry.Triangulation
 
             nearSide = (nearSide + 1) % 2;
             double lr2 = dLR * dLR;
-            if (LR[nearSide] != null && bestSqSoFar > lr2) { LR[nearSide].Search(pt, sqRadius, ref bestSqSoFar, points); }
+            if (LR[nearSide] != null && lr2 <= sqRadius) { LR[nearSide].Search(pt, sqRadius, ref bestSqSoFar, points); }
         }
     }
 }
