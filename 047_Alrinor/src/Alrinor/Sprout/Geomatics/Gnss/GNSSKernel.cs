@@ -127,7 +127,7 @@ namespace Alrinor.Sprout.Geomatics.Gnss
                         Module1.AddInstrumentSetup(ref ignssInstrumentSetupList2, gnssInstrumentSetup);
                         break;
                     case ProcessingTool.ReferenceAndRover:
-                        Module1.AddInstrumentSetup(ref ignssInstrumentSetupList2, gnssInstrumentSetup);
+                        Module1.AddInstrumentSetup(ref ignssInstrumentSetupList3, gnssInstrumentSetup);
                         break;
                     case ProcessingTool.AutoprocReference:
                         Module1.AddInstrumentSetup(ref ignssInstrumentSetupList4, gnssInstrumentSetup);
@@ -228,6 +228,8 @@ namespace Alrinor.Sprout.Geomatics.Gnss
                                 }
                                 if (index != gnssResidualList.Count)
                                 {
+                                    if (epoch - gnssResidualList[index].Epoch < negative)
+                                        continue;
                                     int num1 = index;
                                     index = num1 + 1;
                                     GNSSResidual gnssResidual2 = gnssResidualList[num1];
