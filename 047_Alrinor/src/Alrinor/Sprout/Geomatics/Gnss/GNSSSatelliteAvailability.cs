@@ -37,6 +37,7 @@ namespace Alrinor.Sprout.Geomatics.Gnss
         /// <param name="queryCache"></param>
         /// <param name="operationUnit"></param>
         /// <param name="transformationSetProvider"></param>
+        [ImportingConstructor]
         public GNSSSatelliteAvailability(IQueryCache queryCache, ICatalogOperationUnit operationUnit, Lazy<ITransformationSetProvider> transformationSetProvider)
         {
             this.operationUnit = operationUnit;
