@@ -130,9 +130,9 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.About.ViewModels
                     var value = RegistryUtils.GetValue(
                         RegistryValueNames.AnalyticsAcceptedValueName,
                         InfinityRegistryKey,
-                        default(int)) as string;
+                        default(int));
 
-                    this.analyticsAccepted = !string.IsNullOrEmpty(value) && !string.Equals(value, "1");
+                    this.analyticsAccepted = string.Equals(Convert.ToString(value, CultureInfo.InvariantCulture), "1");
                 }
 
                 return this.analyticsAccepted.GetValueOrDefault();
