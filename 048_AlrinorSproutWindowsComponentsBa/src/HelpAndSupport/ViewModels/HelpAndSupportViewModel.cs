@@ -222,12 +222,22 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.HelpAndSupport.ViewModels
 
             this.IsLoadingVideosData = true;
 
-            // There is no try/finally here. If the call throws, IsLoadingVideosData stays true and
-            // every later LoadVideosData call returns at once.
-            var result = await this.videosService.GetTutorialVideoItems();
-            this.VideosData = result.Result;
-            this.IsLoadingVideosData = false;
-            this.NotifyOfPropertyChange(() => this.VideosData);
+            // Failures are logged, and the flag is cleared in finally so a later LoadVideosData
+            // call can retry.
+            try
+            {
+                var result = await this.videosService.GetTutorialVideoItems();
+                this.VideosData = result.Result;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+            finally
+            {
+                this.IsLoadingVideosData = false;
+                this.NotifyOfPropertyChange(() => this.VideosData);
+            }
         }
 
         /// <summary>
