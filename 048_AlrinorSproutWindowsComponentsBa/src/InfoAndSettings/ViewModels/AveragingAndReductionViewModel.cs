@@ -390,7 +390,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             ISettingGovernor<ImagingSettings> imagingSettings = this.imagingSettingsMediator.Settings;
             if (imagingSettings != null)
             {
-                imagingSettings.Update(this.imagingSettingsMediator.DefaultSettings);
+                imagingSettings.Update(this.imagingSettingsMediator.DefaultSettings, new ReCalculateImagePointsOperation());
             }
 
             this.Refresh();
