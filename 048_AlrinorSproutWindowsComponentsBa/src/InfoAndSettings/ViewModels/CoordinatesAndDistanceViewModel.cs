@@ -359,7 +359,7 @@ public sealed class CoordinatesAndDistanceViewModel : SettingGroupBase
 	{
 		get
 		{
-			EnumValue? enumValue = coordinateOrders.FirstOrDefault((EnumValue d) => projectSettings.Value.CoordinateSystemSettings.CoordinateOrder == (CoordinateOrder)(int)d.Value);
+			EnumValue? enumValue = CoordinateOrders.FirstOrDefault((EnumValue d) => projectSettings.Value.CoordinateSystemSettings.CoordinateOrder == (CoordinateOrder)(int)d.Value);
 			if (enumValue != null)
 			{
 				return (CoordinateOrder)((int)enumValue.Value);
