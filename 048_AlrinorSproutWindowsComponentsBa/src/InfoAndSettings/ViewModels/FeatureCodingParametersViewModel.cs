@@ -184,7 +184,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
                 // compared first. If it matches, the codes decide via IsLocalizedDefault. For
                 // example, arc kind equal to the default and all codes localized defaults gives
                 // false, which disables the reset.
-                if (this.projectSettingsMediator.Settings.Default.ArcDimensionKind == this.SelectedArcDimensionKind)
+                if (this.projectSettingsMediator.DefaultSettings.ArcDimensionKind == this.SelectedArcDimensionKind)
                 {
                     return !this.featureCodingSettings.IsLocalizedDefault;
                 }
@@ -526,11 +526,14 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             }
 
             // This replaces the whole object rather than editing fields, so every code goes back
-            // to its localized default in one update. The feature-coding mediator is not
-            // null-checked here, unlike the project one above.
+            // to its localized default in one update. The feature-coding mediator is
+            // null-checked here, like the project one above.
             this.featureCodingSettings = FeatureCodingSettings.LocalizedDefaults.CreateWritableClone();
 
-            this.featureCodingSettingsMediator.Settings.Update(this.featureCodingSettings);
+            if (this.featureCodingSettingsMediator.Settings != null)
+            {
+                this.featureCodingSettingsMediator.Settings.Update(this.featureCodingSettings);
+            }
 
             // Refresh raises change notifications for all properties at once, including
             // CanSetDefaultValues, because every bound value may have changed.
