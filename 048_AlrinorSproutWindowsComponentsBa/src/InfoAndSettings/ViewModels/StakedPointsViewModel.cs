@@ -567,6 +567,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             // The defaults are raised as changed too, so bindings that compare against them
             // re-evaluate after every edit.
             NotifyOfPropertyChange("DefaultStakeoutSettings");
+            NotifyOfPropertyChange("CanSetDefaultValues");
         }
         #endregion
     }
