@@ -722,6 +722,10 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             // Resolves the document context for the newly activated project through the shared
             // manager, which is fetched once on first use.
             DocumentContext = DocumentContextManager.Value.GetProjectDocumentContext(message.Project);
+            InitializeProjectSettings();
+            InitializeContourSettings();
+            InitializeCutFillMapSettings();
+            InitializeMeshingSettings();
             Refresh();
         }
 
@@ -831,11 +835,10 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
                 ? cutFillMapSettingsMediator.DefaultSettings.CreateWritableClone()
                 : cutFillMapSettingsMediator.Settings.GetWritableSettings());
 
-            // This filter accepts every calculation option, including Difference. OnActivate then
-            // replaces this view model with one that hides Difference, so the list a user sees
-            // depends on whether this method ran from activation or from a reset.
+            // This filter hides Difference, matching the view model that OnActivate builds, so the
+            // list a user sees is the same after activation and after a reset.
             CalculationOptionsViewModel = new EnumViewModel(typeof (CutFillMapCalculationOptions), CalculationOptions,
-                o => true,
+                o => (CutFillMapCalculationOptions)o != CutFillMapCalculationOptions.Difference,
                 Alrinor.Sprout.Dom.Windows.Features.CutFillMapViewModel.CutFillMapCalculationOptionsNameSelector,
                 CutFillMapCalculationOptionsToolTipSelector);
 
