@@ -205,6 +205,8 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Preferences.ViewModels
             // settings. Unsubscribing before the base call stops events from arriving while the
             // page is being torn down.
             settingsGovernor.EventAggregator.Subscribe(this);
+            userSettings = settingsGovernor.GetWritableSettings();
+            Refresh();
         }
 
         protected override void OnDeactivate(bool close)
