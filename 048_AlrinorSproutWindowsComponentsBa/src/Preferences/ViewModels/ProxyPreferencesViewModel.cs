@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Preferences.ViewModels
 
       // The timer is created stopped (a -1 ms due time and period mean never fire) and only starts
       // once the password changes.
-      this.timer = new Timer(state => this.UpdatePassword(), null, TimeSpan.FromMilliseconds(-1), TimeSpan.FromMilliseconds(-1));
+      this.timer = new Timer(state => this.PasswordBox.Dispatcher.Invoke(() => this.UpdatePassword()), null, TimeSpan.FromMilliseconds(-1), TimeSpan.FromMilliseconds(-1));
     }
 
     /// <summary>
@@ -117,9 +117,8 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Preferences.ViewModels
     /// </summary>
     public string ProxyUserName
     {
-      // ProxyCredentials is dereferenced here without a null check, unlike the constructor's
-      // password read.
-      get => this.userSettings.ProxySettings.ProxyCredentials.User;
+      // The getter reads ProxyCredentials with a null check, like the constructor's password read.
+      get => this.userSettings.ProxySettings.ProxyCredentials?.User;
       set
       {
         if (Equals(this.userSettings.ProxySettings.ProxyCredentials.User, value))
