@@ -295,8 +295,9 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                     },
                     DispatcherPriority.ApplicationIdle);
 
-                // Clearing the reference here means the finally block no longer disposes this
-                // ticket, so it is not released on the success path once the shell opens.
+                // The ticket is released here, before the shell opens, and the reference is
+                // cleared so the finally block does not dispose it a second time.
+                busyTicket?.Dispose();
                 busyTicket = null;
 
                 var shell = ServiceLocator.Instance.GetExport<IShell>().Value as IShellViewModel;
