@@ -119,9 +119,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Preferences.Views
                 {
                     if (dataContext != null)
                     {
-                        // This runs on the timer's thread pool thread, not the UI thread, and
-                        // copies the box's current SecurePassword at that moment.
-                        dataContext.Password = passwordBox.SecurePassword;
+                        // This is marshalled from the timer's thread pool thread to the UI thread,
+                        // and copies the box's current SecurePassword at that moment.
+                        passwordBox.Dispatcher.Invoke(new System.Action(() =>
+                        {
+                            dataContext.Password = passwordBox.SecurePassword;
+                        }));
                     }
                 };
 
