@@ -258,7 +258,10 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
 
         private void ConnectInternal()
         {
-            bool? isConnected = this.connectionManager.TryConnect(this.userName, this.passwordBox.Password);
+            string password = null;
+            Execute.OnUIThread(() => password = this.passwordBox.Password);
+
+            bool? isConnected = this.connectionManager.TryConnect(this.userName, password);
 
             if (isConnected == false)
             {
@@ -270,7 +273,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
                 this.Refresh();
             }
 
-            this.UpdateSettings();
+            Execute.OnUIThread(this.UpdateSettings);
         }
 
         private void OnPasswordChanged(object sender, RoutedEventArgs e)
