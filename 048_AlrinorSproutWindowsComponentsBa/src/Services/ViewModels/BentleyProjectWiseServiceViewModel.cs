@@ -152,6 +152,11 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
                 {
                     // The stored copy is filled from the in-memory fields, so values typed before
                     // ticking the box are kept once it is ticked.
+                    if (this.NetworkCredentialInfo == null)
+                    {
+                        this.bentleyWebServicesGatewaySettings.Credentials = new NetworkCredentialInfo();
+                    }
+
                     this.bentleyWebServicesGatewaySettings.Credentials.User = this.userName;
 
                     if (this.password != null)
