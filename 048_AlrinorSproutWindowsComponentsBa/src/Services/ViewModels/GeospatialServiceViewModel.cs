@@ -133,6 +133,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
 
                 this.mapService = value;
                 this.NotifyOfPropertyChange("MapService");
+                this.NotifyOfPropertyChange("CanConnect");
             }
         }
 
