@@ -36,10 +36,23 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
             {
                 // Subscribes only after base initialization, because MapService is read here; if
                 // it is null, no reconnect handling is wired.
+                this.MapService.PropertyChanged -= OnPropertyChanged;
                 this.MapService.PropertyChanged += OnPropertyChanged;
             }
         }
 
+
+        protected override void OnActivate()
+        {
+            base.OnActivate();
+
+            if (this.MapService != null)
+            {
+                // Re-attaches what OnDeactivate detached; removing first keeps one subscription.
+                this.MapService.PropertyChanged -= OnPropertyChanged;
+                this.MapService.PropertyChanged += OnPropertyChanged;
+            }
+        }
 
         protected override void OnDeactivate(bool close)
         {
