@@ -89,6 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
                 {
                     this.address = value;
                     this.NotifyOfPropertyChange(nameof(this.Address));
+                    this.UpdateSettings();
                 }
             }
         }
@@ -319,13 +320,13 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
             smartNetClient.Logout();
         }
 
-        private void OnTimerElapsed(object s) => this.UpdateSettings();
+        private void OnTimerElapsed(object s) => Execute.OnUIThread(this.UpdateSettings);
 
         private void RunConnectionTest()
         {
             this.IsConnecting = true;
 
-            this.UpdateSettings();
+            Execute.OnUIThread(this.UpdateSettings);
 
             if (this.smartNetClient.Value is null)
             {
