@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
         /// </summary>
         private void OnTimerElapsed(object state)
         {
-            UpdateSettings();
+            so.Dispatcher.BeginInvoke(new Action(UpdateSettings));
         }
     }
 }
