@@ -238,12 +238,14 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
         /// </summary>
         public void CancelEdit()
         {
-            // Restores the snapshot taken in BeginEdit by writing the fields directly, so no
-            // property change is raised and any name error set during the edit stays in place.
+            // Restores the snapshot taken in BeginEdit by writing the fields directly, then clears
+            // any name error set during the edit and refreshes all properties.
             this.IsEditing = false;
             this.creatorName = this.creatorOrigin;
             this.description = this.descriptionOrigin;
             this.name = this.nameOrigin;
+            this.SetError("Name", string.Empty);
+            this.Refresh();
 
             var handler = this.EndEditing;
             if (handler == null)
