@@ -273,10 +273,9 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
       if (message.GlobalCatalogId != "Globals")
         return;
       bool flag = message.AnyChangesOfType<TransformationSet>();
-      // A full reload rebuilds the list only when the message carries no TransformationSet
-      // changes. When it does carry them, the incremental branch below patches the existing list
-      // instead.
-      if (message.Reload && !flag)
+      // A full reload always rebuilds the list. Without a reload, TransformationSet changes are
+      // patched into the existing list by the incremental branch below.
+      if (message.Reload)
         Execute.LazyOnUIThread((Action) (() =>
         {
           this.SelectedCoordinateSystems.Clear();
