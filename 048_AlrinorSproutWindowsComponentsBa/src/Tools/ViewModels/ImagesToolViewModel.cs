@@ -384,6 +384,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
 			{
 				// Fill images.
 				this.images = new Lazy<BindableCollection<ImageGridViewModelBasic>>(LoadImages);
+				this.NotifyOfPropertyChange(() => Images);
 				// Old selection entries refer to view models that are no longer in the list, so
 				// the selection is emptied. Dispatched to the UI thread because the event may
 				// arrive on another thread.
@@ -430,9 +431,10 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
 			object sender,
 			ProjectDeactivatedEventArgs message)
 		{
-			// Clearing the perspective makes CanAssignToProject return false. No property change
-			// is raised here, so the UI updates on the next selection change.
+			// Clearing the perspective makes CanAssignToProject return false, and the change is
+			// raised so the UI updates immediately.
 			projectPerspective = null;
+			this.NotifyOfPropertyChange("CanAssignToProject");
 		}
 
 		/// <summary>
