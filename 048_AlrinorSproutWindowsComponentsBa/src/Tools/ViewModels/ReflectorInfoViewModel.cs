@@ -190,6 +190,8 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
             this.isEditing = false;
             // Only the name is restored; a constant changed during the edit stays changed.
             this.name = this.nameOrigin;
+            this.SetError("Name", string.Empty);
+            this.NotifyOfPropertyChange(() => this.Name);
             var handler = this.EndEditing;
             if (handler == null)
             {
