@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Welcome.ViewModels
 			{
 			    if (this.pinnedProjectsView == null)
 			    {
-			        this.pinnedProjectsViewSource = new CollectionViewSource { Source = this.Projects };
+			        this.pinnedProjectsViewSource = new CollectionViewSource { Source = this.Projects, IsLiveFilteringRequested = true };
 			        // Live filtering re-evaluates the filter when IsPinned changes, so pinning or
 			        // unpinning moves a project between the two lists without a manual refresh.
 			        this.pinnedProjectsViewSource.LiveFilteringProperties.Add(nameof(ProjectViewModel.IsPinned));
