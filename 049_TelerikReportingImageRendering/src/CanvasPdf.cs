@@ -126,12 +126,16 @@ namespace Telerik.Reporting.ImageRendering
         {
             using (Pen drawPen = CanvasPdf.ToPoints(pen))
             {
-                for (int i = 0; i < path.PathPoints.Length; i++)
+                PointF[] pathPoints = path.PathPoints;
+                for (int i = 0; i < pathPoints.Length; i++)
                 {
-                    path.PathPoints[i] = CanvasPdf.ToPoints(path.PathPoints[i]);
+                    pathPoints[i] = CanvasPdf.ToPoints(pathPoints[i]);
                 }
 
-                PdfGraphics.DrawPath(drawPen, brush, path);
+                using (System.Drawing.Drawing2D.GraphicsPath pointsPath = new System.Drawing.Drawing2D.GraphicsPath(pathPoints, path.PathTypes, path.FillMode))
+                {
+                    PdfGraphics.DrawPath(drawPen, brush, pointsPath);
+                }
             }
         }
 
