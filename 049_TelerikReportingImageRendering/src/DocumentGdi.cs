@@ -75,22 +75,23 @@ namespace Telerik.Reporting.ImageRendering
         }
 
         /// <summary>
-        /// Finishes the stream with the page settings before disposing the metafile. Calling it
-        /// again does nothing.
+        /// Closes the recording graphics and disposes the metafile, then finishes the stream with
+        /// the page settings. Calling it again does nothing.
         /// </summary>
         protected void SaveMetafile()
         {
             if (this.metafile != null)
             {
+                this.Canvas.Graphics.Dispose();
+                this.metafile.Dispose();
+                this.metafile = null;
+
                 IRenderStream renderStream = this.outputStream as IRenderStream;
                 if (renderStream != null)
                 {
                     renderStream.Info = this.GetPageSettings();
                     renderStream.Finish();
                 }
-
-                this.metafile.Dispose();
-                this.metafile = null;
             }
         }
 
