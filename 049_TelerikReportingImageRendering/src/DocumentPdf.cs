@@ -93,14 +93,15 @@ namespace Telerik.Reporting.ImageRendering
         }
 
         /// <summary>
-        /// Disposes the whole PDF document, not only the current page, before the base class
+        /// Disposes the current page's graphics, not the whole PDF document, before the base class
         /// rejects the page.
         /// </summary>
         protected override void RejectPageInternal()
         {
-            if (this.pdfDocument != null)
+            if (this.pdfGraphics != null)
             {
-                this.pdfDocument.Dispose();
+                this.pdfGraphics.Dispose();
+                this.pdfGraphics = null;
             }
 
             base.RejectPageInternal();
@@ -316,7 +317,7 @@ namespace Telerik.Reporting.ImageRendering
                     DestinationPage = pageDict,
                     Left = source.X * UnitsPerMm,
                     Top = pageDict.Height - source.Y * UnitsPerMm,
-                    Expanded = viewable
+                    Expanded = expanded
                 };
 
                 ((PdfOutline.PdfOutlineCollection)mapNodeCollection).Add(outline);
