@@ -1857,6 +1857,8 @@ namespace Alrinor.Sprout.Data.Dbx
                 case PointRole.AdjustedPosition:
                 case PointRole.AdjustedHeight:
                     return NativePointTypes.NativePointRole.Adjusted;
+                case PointRole.Reference:
+                case PointRole.ReferenceTps:
                 case PointRole.ReferenceCogo:
                 case PointRole.ReferenceGnss:
                     return NativePointTypes.NativePointRole.Reference;
