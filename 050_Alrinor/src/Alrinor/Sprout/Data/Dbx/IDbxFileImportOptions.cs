@@ -12,8 +12,8 @@ namespace Alrinor.Sprout.Data.Dbx
     public interface IDbxFileImportOptions : IMetadataProvider, IEquatable<IDbxFileImportOptions> 
     {
         /// <summary>
-        /// Master switch; in the view model, setting it true selects every category except Images,
-        /// and clearing any category clears it.
+        /// Master switch; in the view model, setting it true selects every category, and clearing
+        /// any category clears it.
         /// </summary>
         bool AllData
         {
@@ -62,10 +62,6 @@ namespace Alrinor.Sprout.Data.Dbx
             [param: MarshalAs(UnmanagedType.U1)] set;
         }
 
-        /// <summary>
-        /// The view model's AllData setter does not turn this flag on, so Images stays as the user
-        /// left it.
-        /// </summary>
         bool Images
         {
             [return: MarshalAs(UnmanagedType.U1)] get;

@@ -67,6 +67,7 @@ namespace Alrinor.Sprout.Data.Dbx.Windows
                         CadFiles = value;
                         GnssPPData = value;
                         GnssRTKData = value;
+                        Images = value;
                         RoadRunnerAlignments = value;
                         Scans = value;
                         Surfaces = value;
