@@ -562,8 +562,17 @@ namespace Alrinor.Sprout.Data.Mdb
                 if (point != null)
                 {
                     // The point is cached under its own PointId, which may differ from the native
-                    // string used for the lookup, so that string can miss again on a later call.
-                    this.pointIdToAbstractPoints.Add(point.PointId, point);
+                    // string used for the lookup, so that string can miss again on a later call;
+                    // such a call then returns the point already cached under that PointId.
+                    AbstractPoint existing;
+                    if (this.pointIdToAbstractPoints.TryGetValue(point.PointId, out existing))
+                    {
+                        point = existing;
+                    }
+                    else
+                    {
+                        this.pointIdToAbstractPoints.Add(point.PointId, point);
+                    }
                 }
             }
 
