@@ -593,11 +593,13 @@ namespace Converters
 						{
 							dimension = (double.IsNaN(num) ? dimension : DimensionKind.OneD);
 						}
-						// With no target position, a new Position is built and then discarded, so
-						// the measurement does not change.
+						// With no target position, a new Position is built and given to the
+						// target point.
 						if (position2 == null)
 						{
-							((IPosition)new Position(targetX, targetY, num, dimension)).CRS = position.CRS;
+							Position newPosition = new Position(targetX, targetY, num, dimension);
+							((IPosition)newPosition).CRS = position.CRS;
+							technicalPoint2.Position = newPosition;
 							return;
 						}
 						Position position3 = position2 as Position;
