@@ -127,8 +127,8 @@ namespace aIaf1H3NqXcirJqw3t
 				pointCloudCreationData.MaxSnr = pData->MaxSnr;
 				if (pointCloudCreationData.Flags.HasFlag(PointCloudFlags.HasColor))
 				{
-					pointCloudCreationData.MinColor = Color.FromArgb(pData->A0, pData->B0, pData->G0, pData->R0);
-					pointCloudCreationData.MaxColor = Color.FromArgb(pData->A1, pData->B1, pData->G1, pData->R1);
+					pointCloudCreationData.MinColor = Color.FromArgb(pData->A0, pData->R0, pData->G0, pData->B0);
+					pointCloudCreationData.MaxColor = Color.FromArgb(pData->A1, pData->R1, pData->G1, pData->B1);
 				}
 				Alrinor.Sprout.Pcl.Contracts.IPointCloudRevision item;
 				// When inRevision is true a point cloud is created, otherwise a revision, so the
