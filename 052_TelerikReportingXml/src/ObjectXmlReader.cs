@@ -220,6 +220,10 @@ namespace Telerik.Reporting.Xml
                                             {
                                                 ReadProperties(propValue);
                                             }
+                                            else
+                                            {
+                                                this.reader.Skip();
+                                            }
                                         }
                                         else
                                         {
@@ -343,6 +347,12 @@ namespace Telerik.Reporting.Xml
 
         private void ReadCollection(object collection)
         {
+            if (reader.IsEmptyElement)
+            {
+                reader.Read();
+                return;
+            }
+
             reader.ReadStartElement();
 
             while (reader.NodeType != XmlNodeType.EndElement && reader.NodeType != XmlNodeType.None)
