@@ -403,7 +403,7 @@ namespace Telerik.Reporting.Xml
 
         /// <summary>
         /// Order of precedence: null, then the property's type converter, then IConvertible, using
-        /// the writer's culture. With no property, only the type's own converter can apply.
+        /// the writer's culture. With no property, the type's own converter is used when IConvertible does not apply.
         /// </summary>
         private bool TryConvertToString(object value, PropertyDescriptor prop, out string s)
         {
@@ -427,6 +427,16 @@ namespace Telerik.Reporting.Xml
             {
                 s = conv.ToString(culture);
                 return true;
+            }
+
+            if (prop == null)
+            {
+                var typeConverter = TypeDescriptor.GetConverter(value);
+                if (typeConverter != null && typeConverter.CanConvertTo(typeof(string)))
+                {
+                    s = typeConverter.ConvertToString(null, culture, value);
+                    return true;
+                }
             }
 
             return false;
