@@ -311,12 +311,12 @@ namespace Telerik.Reporting.Xml
 			if (propValue == null)
 				return true;
 
-			return (!TypeHelper.IsCollection(propValue.GetType())) || ShouldSerializeCollection(propValue as ICollection);
+			return (!TypeHelper.IsCollection(propValue.GetType())) || ShouldSerializeCollection(propValue as IEnumerable);
 		}
 
-		private static bool ShouldSerializeCollection(ICollection collection)
+		private static bool ShouldSerializeCollection(IEnumerable collection)
 		{
-			return collection != null && collection.Count > 0;
+			return collection != null && collection.GetEnumerator().MoveNext();
 		}
 
 		private void WritePrimitive(object obj)

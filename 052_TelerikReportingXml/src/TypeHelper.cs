@@ -26,7 +26,7 @@ namespace Telerik.Reporting.Xml
 
             foreach (Type interfaceType in type.GetInterfaces())
             {
-                if (isGeneric && interfaceType.IsGenericType && interfaceType.GetGenericTypeDefinition() == typeof(ICollection<>))
+                if (interfaceType.IsGenericType && interfaceType.GetGenericTypeDefinition() == typeof(ICollection<>))
                 {
                     return true;
                 }
