@@ -71,7 +71,10 @@ namespace Telerik.Reporting.Xml
 
         public object Deserialize(string fileName)
         {
-            return this.Deserialize(XmlReader.Create(fileName, XmlSerializer.xmlReaderSettings));
+            using (XmlReader reader = XmlReader.Create(fileName, XmlSerializer.xmlReaderSettings))
+            {
+                return this.Deserialize(reader);
+            }
         }
 
         public object Deserialize(TextReader reader)
