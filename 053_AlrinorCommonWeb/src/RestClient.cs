@@ -366,7 +366,16 @@ namespace Alrinor.Common.Web
                 catch (Exception e)
                 {
                     m_log.Error("client response problem", e);
-                    ClientResponseCallback(null, e);
+                    if (except != null)
+                        return;
+                    try
+                    {
+                        ClientResponseCallback(null, e);
+                    }
+                    catch (Exception e2)
+                    {
+                        m_log.Error("client response problem", e2);
+                    }
                 }
             }
 
