@@ -249,7 +249,7 @@ namespace Alrinor.Common.Web.Sockets
 				var taskUntilConsumed = consumer(new ArraySegment<byte>(m_Buffer, 0, bytesCount));
 				Action<Task<bool>> onTaskComplete = task =>
 				{
-                    bool taskResult = task.Result;
+                    bool taskResult = task.Status == TaskStatus.RanToCompletion && task.Result;
                     if (!taskResult)
 					{
                         m_log.DebugFormat("Cannot send to consumer {0:d}bytes, entering text mode", bytesCount);
