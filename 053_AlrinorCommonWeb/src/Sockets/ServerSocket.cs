@@ -144,10 +144,17 @@ namespace Alrinor.Common.Web.Sockets
             }
             finally
             {
-                if (!m_stopAccepting)
+                if (!m_stopAccepting && !m_disposed)
                 {
-                    m_lastAsyncResult =
-                        m_socket.BeginAccept(OnAcceptConnection, m_socket);
+                    try
+                    {
+                        m_lastAsyncResult =
+                            m_socket.BeginAccept(OnAcceptConnection, m_socket);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        // Socket was closed while the connection was being processed - ignore.
+                    }
                 }
             }
         }
