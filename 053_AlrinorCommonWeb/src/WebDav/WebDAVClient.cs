@@ -204,18 +204,18 @@ namespace Alrinor.Common.Web.WebDav
                 resultXml.XmlResolver = null;
                 resultXml.LoadXml(result);
 
-                XmlNodeList propNodes = resultXml.GetElementsByTagName("a:prop");
+                XmlNodeList propNodes = resultXml.GetElementsByTagName("prop", "DAV:");
 
                 foreach (XmlNode propFirstNode in propNodes)
                 {
                     foreach (XmlNode propNode in propFirstNode.ChildNodes)
                     {
-                        if (propNode.Name.Equals("a:getcontentlength"))
+                        if (propNode.LocalName.Equals("getcontentlength"))
                         {
                             size = Convert.ToInt64(propNode.InnerText);
                         }
-                        else if (propNode.Name.Equals("a:resourcetype") && propNode.HasChildNodes &&
-                                 propNode.FirstChild.Name.Equals("a:collection"))
+                        else if (propNode.LocalName.Equals("resourcetype") && propNode.HasChildNodes &&
+                                 propNode.FirstChild.LocalName.Equals("collection"))
                         {
                             throw new Exception("GetFileSize: resource type is directory");
                         }
@@ -317,7 +317,7 @@ namespace Alrinor.Common.Web.WebDav
                 resultXml.XmlResolver = null;
                 resultXml.LoadXml(result);
 
-                XmlNodeList rootNodes = resultXml.GetElementsByTagName("a:prop");
+                XmlNodeList rootNodes = resultXml.GetElementsByTagName("prop", "DAV:");
 
                 foreach (XmlNode rootNode in rootNodes)
                 {
@@ -326,12 +326,12 @@ namespace Alrinor.Common.Web.WebDav
 
                     foreach (XmlNode propNode in rootNode.ChildNodes)
                     {
-                        if (propNode.Name.Equals("a:displayname"))
+                        if (propNode.LocalName.Equals("displayname"))
                         {
                             dirName = propNode.InnerText;
                         }
-                        else if (propNode.Name.Equals("a:resourcetype") && propNode.HasChildNodes &&
-                                 propNode.FirstChild.Name.Equals("a:collection"))
+                        else if (propNode.LocalName.Equals("resourcetype") && propNode.HasChildNodes &&
+                                 propNode.FirstChild.LocalName.Equals("collection"))
                         {
                             isDir = true;
                             break;
