@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Styles
                 
                 var dict = new SharedResourceDictionary
                 {
-                    Source = new Uri(styleUri)
+                    Source = new Uri(styleUri, UriKind.Relative)
                 };
                 
                 styleDictionary = dict;
