@@ -102,7 +102,7 @@ namespace Alrinor.Sprout.Dom.Utility
     {
       // ToList materializes the sequence once, so the baseline does not depend on re-enumerating
       // GetLayers. The result is then passed through GenericDeepClone before it is stored.
-      defaultLayers = GetLayers().ToList().GenericDeepClone();
+      defaultLayers = (GetLayers() ?? Enumerable.Empty<IPredefinedLayer>()).ToList().GenericDeepClone();
     }
 
     /// <summary>Gets the Absolute Error Ellipse layer.</summary>
