@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Dom.Utility
 			// Overlays holds the result of GenericDeepClone over the listed overlays rather than
 			// the enumeration itself, and it is filled once per application domain by this static
 			// constructor.
-			Overlays = GetOverlays().ToList().GenericDeepClone();
+			Overlays = (GetOverlays() ?? Enumerable.Empty<IPredefinedLayer>()).ToList().GenericDeepClone();
 		}
 
 		#region Overlay Factory Methods
