@@ -25,6 +25,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.DBase
     private bool isDisposed;
     private IList<IList<object>> data;
     private DbaseFileHeader header;
+    private int recordsRead;
 
     public DbaseFileReader(string shpFileName)
     {
@@ -118,10 +119,11 @@ namespace Alrinor.Sprout.Data.ShapeFile.DBase
         if (this.Header.Read(this.reader, this.fileName))
         {
           this.Data = new List<IList<object>>();
+          this.recordsRead = 0;
 
           // Stops at the header's record count or at end of stream, whichever comes first, so a
           // short file yields fewer rows.
-          while ((this.Data.Count < this.Header.NumRecords) &&
+          while ((this.recordsRead < this.Header.NumRecords) &&
                  (this.fileStream.Position != this.fileStream.Length))
           {
             ReadData();
@@ -177,6 +179,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.DBase
       {
         list = new List<object>(this.Header.NumFields);
         deletedFlag = this.reader.ReadChar();
+        this.recordsRead++;
         // Starts at 1 because the deletion flag byte takes the first position of the record.
         position = 1;
 
@@ -285,9 +288,12 @@ namespace Alrinor.Sprout.Data.ShapeFile.DBase
           this.reader.ReadBytes(this.Header.RecordLength - position);
         }
       }
-      while (deletedFlag == '*');
+      while ((deletedFlag == '*') && (this.recordsRead < this.Header.NumRecords));
 
-      this.Data.Add(list);
+      if (deletedFlag != '*')
+      {
+        this.Data.Add(list);
+      }
     }
   }
 }
