@@ -179,14 +179,14 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 						this.shapeFileExportOptions.NameBuilder.ResetBuilder();
 
 						// Write shape
+						long recordOffset = shapefileWriter.BaseStream.Position;
 						shapefileWriter.Write(new PointRecord(technicalPoint));
 
-						// Index record, use remaining bytes of DbaseRecord + 8 (DbaseRecord.ContentLength - 8)
-						shapeIndexFileWriter.Write((int)dbaseFileWriter.BaseStream.Position / 2);
-						// The second index value is computed from the dBase header size plus
-						// (RecordCount - 1) records of BytesPerRecord bytes, then halved into
-						// 16-bit words.
-						shapeIndexFileWriter.Write(((FormatVersion.DbaseHeaderSize + 1) + ((dbaseFileHeader.RecordCount - 1) * dbaseFileHeader.BytesPerRecord)) / 2);
+						// Index record, offset of the shape record in the shapefile
+						shapeIndexFileWriter.Write((int)(recordOffset / 2));
+						// The second index value is the shape record content length, without its
+						// 8-byte record header, halved into 16-bit words.
+						shapeIndexFileWriter.Write((int)((shapefileWriter.BaseStream.Position - recordOffset - 8) / 2));
 
 						// Write dbase values
 						var values = new List<DbaseField>();
@@ -412,11 +412,12 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 						}
 #endif
 
+						long recordOffset = shapefileWriter.BaseStream.Position;
 						shapefileWriter.Write(new PolygonRecord(feature));
 
-						// Index record, use remaining bytes of DbaseRecord + 8 (DbaseRecord.ContentLength - 8)
-						shapeIndexFileWriter.Write((int)dbaseFileWriter.BaseStream.Position / 2);
-						shapeIndexFileWriter.Write(((FormatVersion.DbaseHeaderSize + 1) + ((dbaseFileHeader.RecordCount - 1) * dbaseFileHeader.BytesPerRecord)) / 2);
+						// Index record, offset and content length (without 8-byte header) of the shape record
+						shapeIndexFileWriter.Write((int)(recordOffset / 2));
+						shapeIndexFileWriter.Write((int)((shapefileWriter.BaseStream.Position - recordOffset - 8) / 2));
 
 						var values = new List<DbaseField>();
 						values.Add(feature.Id());					 // Alias: ID
