@@ -85,14 +85,14 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
                     string linearUnitName = linearUnitProperty != null ? linearUnitProperty.Name : null;
                     if (!string.IsNullOrEmpty(linearUnitName))
                     {
-                        // Only "FOOT" and "US FOOT" are recognised, after upper-casing. Any other
-                        // named unit, for example "Meter" or "Kilometer", is treated as metres.
+                        // Only "FOOT", "US FOOT" and "FOOT_US" are recognised, after upper-casing. Any
+                        // other named unit, for example "Meter" or "Kilometer", is treated as metres.
                         string upperLinearUnitName = linearUnitProperty.Name.ToUpperInvariant();
                         if (upperLinearUnitName == "FOOT")
                         {
                             linearUnit = LinearUnit.Foot;
                         }
-                        else if (upperLinearUnitName == "US FOOT")
+                        else if (upperLinearUnitName == "US FOOT" || upperLinearUnitName == "FOOT_US")
                         {
                             linearUnit = LinearUnit.UsSurveyFoot;
                         }
@@ -115,10 +115,10 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
                     string angularUnitName = angularUnitProperty != null ? angularUnitProperty.Name : null;
                     if (!string.IsNullOrEmpty(angularUnitName))
                     {
-                        // Only "DEGREES" maps to degrees. Any other named angular unit, including
-                        // "Degree" in the singular, is treated as radians.
+                        // Only "DEGREES" and "DEGREE" map to degrees. Any other named angular unit
+                        // is treated as radians.
                         string upperAngularUnitName = angularUnitProperty.Name.ToUpperInvariant();
-                        if (upperAngularUnitName == "DEGREES")
+                        if (upperAngularUnitName == "DEGREES" || upperAngularUnitName == "DEGREE")
                         {
                             angularUnit = AngularUnit.DecimalDegrees;
                         }
@@ -193,7 +193,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
         {
             get
             {
-                return PropertySet != null && PropertySet.Count > 0;
+                return PropertySet == null || PropertySet.Count == 0;
             }
         }
 
