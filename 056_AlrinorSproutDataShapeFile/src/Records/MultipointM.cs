@@ -79,12 +79,11 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
       binaryWriter.Write(this.NumPoints);
       for (int index = 0; index < this.NumPoints; ++index)
         this.Points[index].Write(binaryWriter);
-      // Measures are always written, so Measures must hold at least NumPoints values even for a
-      // record read without them.
+      // Measures are always written; a record read without them gets NoDataValue for each point.
       binaryWriter.Write(this.MinM);
       binaryWriter.Write(this.MaxM);
       for (int index = 0; index < this.NumPoints; ++index)
-        binaryWriter.Write(this.Measures[index]);
+        binaryWriter.Write(this.Measures != null ? this.Measures[index] : Record.NoDataValue);
     }
 
     public MultipointM()
