@@ -179,14 +179,14 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
         binaryWriter.Write(Heights[i]);
       }
 
-      // Measures are always written, so Measures must hold NumPoints values even for a record that
-      // was read without them.
+      // Measures are always written; a record read without them writes the no-data value for each
+      // measure.
       binaryWriter.Write(MinM);
       binaryWriter.Write(MaxM);
 
       for (var i = 0; i < NumPoints; i++)
       {
-        binaryWriter.Write(Measures[i]);
+        binaryWriter.Write(Measures != null ? Measures[i] : NoDataValue);
       }
     }
   }
