@@ -188,13 +188,13 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
                 Points[j].Write(binaryWriter);
             }
 
-            // Measures are always written, even for a record read without them, so Measures must
-            // hold at least NumPoints values here.
+            // Measures are always written, even for a record read without them; when Measures is
+            // null each value is written as NoDataValue, otherwise it must hold NumPoints values.
             binaryWriter.Write(MinM);
             binaryWriter.Write(MaxM);
             for (var k = 0; k < NumPoints; k++)
             {
-                binaryWriter.Write(Measures[k]);
+                binaryWriter.Write(Measures != null ? Measures[k] : NoDataValue);
             }
         }
 
