@@ -63,6 +63,13 @@
                   NumParts = binaryReader.ReadInt32(),
                   NumPoints = binaryReader.ReadInt32()
               };
+
+              long remainingLength = totalRecordLength - (binaryReader.BaseStream.Position - startPosition);
+              if (shape.NumParts < 0 || shape.NumPoints < 0 ||
+                  (4L * shape.NumParts) + (24L * shape.NumPoints) + 16L > remainingLength)
+              {
+                  throw new InvalidDataException("The record length does not match its part and point counts.");
+              }
   
               shape.Parts = new int[shape.NumParts];
               for (int i = 0; i < shape.NumParts; i++)
@@ -142,7 +149,7 @@
               binaryWriter.Write(this.MaxM);
               for (int i = 0; i < this.NumPoints; i++)
               {
-                  binaryWriter.Write(this.Measures[i]);
+                  binaryWriter.Write(this.Measures == null ? NoDataValue : this.Measures[i]);
               }
           }
       }
