@@ -253,10 +253,10 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
 				int startIndex = polygon.Parts[partIndex];
 				int endIndex = polygon.IndexOfLastPoint(partIndex);
 
-				// A part whose start index is not below its last index (one point, or an empty
-				// span) reads no points here, so the stream is not advanced for it and its
-				// orientation keeps the array default.
-				if (startIndex >= endIndex)
+				// A part whose start index is above its last index (an empty span) reads no
+				// points here, so the stream is not advanced for it and its orientation keeps
+				// the array default.
+				if (startIndex > endIndex)
 					continue;
 
 				// Calculate part orientation
