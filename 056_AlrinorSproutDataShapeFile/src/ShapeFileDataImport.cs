@@ -197,10 +197,9 @@ namespace Alrinor.Sprout.Data.ShapeFile
             string directoryToWork = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()));
             zipExtractor.ExtractArchive(directoryToWork);
 
-            // Searches for directories whose name matches ".shp", not for files; only folders of
-            // that name are visited, and extracted .shp files sitting directly in the temporary
-            // folder are not reached by this loop.
-            foreach (var directory in Directory.EnumerateDirectories(directoryToWork, ".shp", SearchOption.AllDirectories))
+            // Visits the temporary folder itself and every folder below it, looking for the
+            // extracted .shp files.
+            foreach (var directory in new[] { directoryToWork }.Concat(Directory.EnumerateDirectories(directoryToWork, "*", SearchOption.AllDirectories)))
             {
               string[] files = Directory.GetFiles(directory);
               if (!files.Any(f => f.EndsWith(".shp", System.StringComparison.InvariantCultureIgnoreCase)))
