@@ -816,6 +816,7 @@ namespace Alrinor.Sprout.Data.ShapeFile
                 CreateAndAddSolidComponents(innerPoints[0], null, vertices, triangles, wireframe);
               }
 
+              currentOuterPoints = null;
               innerPoints = new List<IList<IPoint3>>() { points };
               break;
             }
