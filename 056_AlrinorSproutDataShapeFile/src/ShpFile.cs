@@ -137,9 +137,9 @@ namespace Alrinor.Sprout.Data.ShapeFile
             }
 
             // Runs after all records are saved; with the FileCreated setting the creation date is
-            // cleared to null, otherwise the current value is kept.
+            // taken from the input file, otherwise the current value is kept.
             this.DataSource.DateCreated = importOptions.DateValue == DataSourceDateValue.FileCreated
-                ? null
+                ? new DateTimeOffset(File.GetCreationTime(inputFile))
                 : (DateTimeOffset?)this.DataSource.DateCreated;
         }
 
