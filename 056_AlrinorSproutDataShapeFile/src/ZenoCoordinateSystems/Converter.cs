@@ -494,7 +494,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
         /// </summary>
         private static int Indexof(byte[] source, IReadOnlyList<byte> pattern)
         {
-            var dotIndex = Array.IndexOf(source, pattern[0], 0);
+            var dotIndex = Array.IndexOf(source, pattern[0], System.Math.Min(1, source.Length));
             while (dotIndex >= 1)
             {
                 var foundBytes = 0;
