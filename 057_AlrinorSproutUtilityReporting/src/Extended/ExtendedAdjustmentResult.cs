@@ -46,6 +46,9 @@ namespace Alrinor.Sprout.Utility.Reporting.Extended
             // The reference is kept as passed, and Extended returns this same object. No null
             // check is made.
             _extended = extended;
+            AdjustedMeasurements = new List<IMeasurement>();
+            AdjustedPoints = new List<ITechnicalPoint>();
+            InputPoints = new List<ITechnicalPoint>();
         }
     }
 }
