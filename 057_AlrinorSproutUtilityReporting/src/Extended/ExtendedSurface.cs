@@ -181,12 +181,12 @@ namespace Alrinor.Sprout.Utility.Reporting.Extended
         /// The 'as Edge' projection does not remove non-Edge items; they become null and are still
         /// counted. The result is the number of boundaries with this Kind.
         /// </summary>
-        public int EdgeCount { get { return this.surface.Boundaries.Where(p => p.Kind == BoundaryKind.BoundaryFourthKindOuter).Select(p => p as Edge).Count();} }
+        public int EdgeCount { get { return this.surface.Boundaries.Where(p => p.Kind == BoundaryKind.BoundaryThirdKindOuter).Select(p => p as Edge).Count();} }
 
         /// <summary>
         /// As with EdgeCount, this counts every boundary of this Kind, not only Edge instances.
         /// </summary>
-        public int ToSurfaceEdgeCount { get { return this.surface.Boundaries.Where(p => p.Kind == BoundaryKind.BoundaryThirdKindOuter).Select(p => p as Edge).Count();} }
+        public int ToSurfaceEdgeCount { get { return this.surface.Boundaries.Where(p => p.Kind == BoundaryKind.BoundaryFourthKindOuter).Select(p => p as Edge).Count();} }
         #endregion
     }
 }
