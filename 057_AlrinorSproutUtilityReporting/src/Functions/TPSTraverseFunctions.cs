@@ -415,7 +415,7 @@ namespace Alrinor.Sprout.Utility.Reporting.Functions
         /// </summary>
         /// <param name="traverseSetup">The traverse setup.</param>
         /// <returns>The preliminary Hz value in milligons.</returns>
-        [Function(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "CalculatePreliminaryTraverseSetupHzAngle", Description = "The calculated preliminary Hz angle of a traverse setup as string.")]
+        [Function(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "CalculatePreliminaryTraverseSetupHzAngleAsString", Description = "The calculated preliminary Hz angle of a traverse setup as string.")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string CalculatePreliminaryTraverseSetupHzAngleAsString(TPSTraverseSetup traverseSetup)
         {
@@ -457,7 +457,7 @@ namespace Alrinor.Sprout.Utility.Reporting.Functions
         /// <param name="appl">The tps traverse application.</param>
         /// <param name="traverseSetup">The traverse setup.</param>
         /// <returns>The preliminary azimuth value in milligons.</returns>
-        [Function(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "CalculatePreliminaryTraverseSetupAzimuth", Description = "The preliminary azimuth of a current traverse setup as string.")]
+        [Function(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "CalculatePreliminaryTraverseSetupAzimuthAsString", Description = "The preliminary azimuth of a current traverse setup as string.")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string CalculatePreliminaryTraverseSetupAzimuthAsString(ExtendedTPSTraverseApplication appl, TPSTraverseSetup traverseSetup)
         {
