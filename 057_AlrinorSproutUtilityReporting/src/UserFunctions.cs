@@ -583,10 +583,9 @@ namespace Alrinor.Sprout.Utility.Reporting
             // result.
             bool isMet = true;
 
-            // The backsight part is checked only when residuals exist. TPSBacksightMeasurements
-            // itself is dereferenced here without a null check, unlike
-            // IsTraverseSetupBSAngleToleranceMet.
-            if (traverseSetup.TPSBacksightMeasurements.Tps.Residuals != null)
+            // The backsight part is checked only when the measurements and their residuals exist,
+            // as in IsTraverseSetupBSAngleToleranceMet.
+            if (traverseSetup.TPSBacksightMeasurements != null && traverseSetup.TPSBacksightMeasurements.Tps.Residuals != null)
             {
                 var residuals = traverseSetup.TPSBacksightMeasurements.Tps.Residuals;
                 var angleLimit = TraverseAngleTolerance.AngleLimit(
@@ -606,7 +605,7 @@ namespace Alrinor.Sprout.Utility.Reporting
 
             // The foresight part runs only when PositionHasEquals returns false for the residuals.
             // Residuals for which it returns true are left out of the check.
-            if (!traverseSetup.CalculatedForesightCoordinates.Tps.Residuals.PositionHasEquals())
+            if (traverseSetup.CalculatedForesightCoordinates != null && traverseSetup.CalculatedForesightCoordinates.Tps.Residuals != null && !traverseSetup.CalculatedForesightCoordinates.Tps.Residuals.PositionHasEquals())
             {
                 var residuals = traverseSetup.CalculatedForesightCoordinates.Tps.Residuals;
                 // Each side gets its own limit, computed from the unit of its own referenced EDM
@@ -670,9 +669,9 @@ namespace Alrinor.Sprout.Utility.Reporting
         public static string GetTraverseSlopeDistanceToleranceAsString(string parameterId)
         {
             // Format "{0}{1}{0}{2}" places "±" before both DPlus and DMinus. The target constant
-            // is appended directly to the DMinus text with no separator. DPlus and DMinus use the
+            // follows the DMinus text after a space. DPlus and DMinus use the
             // thread culture, while the target constant uses the report Culture.
-            return string.Format("{0}{1}{0}{2}", "\u00B1", (System.Convert.ToString(TPSSettings.MeasurementTolerance.Unit.DPlus, CultureInfo.CurrentCulture.NumberFormat)), (System.Convert.ToString(TPSSettings.MeasurementTolerance.Unit.DMinus, CultureInfo.CurrentCulture.NumberFormat)) + TPSSettings.MeasurementTolerance.Unit.TargetConstant.Value.ToString(Culture));
+            return string.Format("{0}{1}{0}{2}", "\u00B1", (System.Convert.ToString(TPSSettings.MeasurementTolerance.Unit.DPlus, CultureInfo.CurrentCulture.NumberFormat)), (System.Convert.ToString(TPSSettings.MeasurementTolerance.Unit.DMinus, CultureInfo.CurrentCulture.NumberFormat)) + " " + TPSSettings.MeasurementTolerance.Unit.TargetConstant.Value.ToString(Culture));
         }
 
         /// <summary>
