@@ -8,6 +8,7 @@ namespace Alrinor.Sprout.Utility.Reporting
     using System.Collections.Generic;
     using System.Drawing;
     using System.IO;
+    using System.Runtime.InteropServices;
 
     /// <summary>
     /// Provides the context used by the report user functions
@@ -23,6 +24,10 @@ namespace Alrinor.Sprout.Utility.Reporting
         private Dictionary<Triple, string> reportCacheTriple;
 
         private ImageHandler handler;
+
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         /// <summary>
         /// Loads a branded image and returns a copy that does not depend on the source stream.
@@ -49,7 +54,18 @@ namespace Alrinor.Sprout.Utility.Reporting
                 // the first image be disposed here.
                 using (Image image = Image.FromStream(imageStream))
                 {
-                    return Image.FromHbitmap(new Bitmap(image).GetHbitmap());
+                    using (Bitmap copy = new Bitmap(image))
+                    {
+                        IntPtr hbitmap = copy.GetHbitmap();
+                        try
+                        {
+                            return Image.FromHbitmap(hbitmap);
+                        }
+                        finally
+                        {
+                            DeleteObject(hbitmap);
+                        }
+                    }
                 }
             }
         }
@@ -82,7 +98,8 @@ namespace Alrinor.Sprout.Utility.Reporting
             // including case.
             this.ReportDictionary = new Dictionary<string, Object>();
             this.ReportDictionary.Add("contentContext", contentContext);
-            this.ReportDictionary.Add("formatProvider", new Formatprovider());
+            this.Formatprovider = new Formatprovider();
+            this.ReportDictionary.Add("formatProvider", this.Formatprovider);
 
             // Only the first component of a compound reference system reaches the ordinate
             // provider.
@@ -93,7 +110,8 @@ namespace Alrinor.Sprout.Utility.Reporting
 
             // Coordinates are always written east first, then north, whatever order the reference
             // system defines.
-            this.ReportDictionary.Add("OrdinateProvider", new OrdinateProvider(crs, Alrinor.Sprout.Persistence.Settings.CoordinateOrder.EastNorth));
+            this.OrdinateProvider = new OrdinateProvider(crs, Alrinor.Sprout.Persistence.Settings.CoordinateOrder.EastNorth);
+            this.ReportDictionary.Add("OrdinateProvider", this.OrdinateProvider);
 
             // A default ImageHandler is used when none is supplied.
             this.Handler = imageHandler ?? new ImageHandler();
