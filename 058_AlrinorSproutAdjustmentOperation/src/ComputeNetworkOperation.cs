@@ -144,7 +144,7 @@ namespace Alrinor.Sprout.Adjustment.Operations
                         {
                             var result = TransformationSetProvider.TransformPosition(startPositionPoint as IPosition, operationUnit);
                             var converted = result.Item2.FirstOrDefault(ConversionSucceeded) as IPosition;
-                            if (ConversionSucceeded(converted))
+                            if (converted != null && ConversionSucceeded(converted))
                             {
                                 // Dictionary.Add throws on a duplicate key, so two visible
                                 // baselines that share a start point id fail here when both reach
