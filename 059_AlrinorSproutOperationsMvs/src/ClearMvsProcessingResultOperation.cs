@@ -296,7 +296,7 @@ namespace Alrinor.Sprout.Operations.Mvs
             {
                 // The group is found by searching for the one that holds the result. If no group
                 // holds it, FirstOrDefault gives null before CloneIfReadOnly is called.
-                imageGroup = QueryCache.ImageGroups.FirstOrDefault(ig => ig.MvsApplication.ContainsMvsProcessingResult(mvsProcessingResult)).CloneIfReadOnly();
+                imageGroup = QueryCache.ImageGroups.FirstOrDefault(ig => ig.MvsApplication != null && ig.MvsApplication.ContainsMvsProcessingResult(mvsProcessingResult)).CloneIfReadOnly();
             }
             else
             {
