@@ -49,20 +49,32 @@ namespace Alrinor.Sprout.Pcl.Contracts
 
         /// <summary>
         /// This constructor is the one the runtime uses when it deserializes the exception. It
-        /// writes the four properties into info and does not read them from it.
+        /// reads the four properties back from info.
         /// </summary>
         protected CloudProcessingException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
             // A null info would already fail in the base constructor. This check only guards the
-            // AddValue calls.
+            // reads.
             if (info != null)
             {
-                info.AddValue("File", File);
-                info.AddValue("Function", Function);
-                info.AddValue("Line", Line);
-                info.AddValue("ErrorCode", ErrorCode);
+                File = info.GetString("File");
+                Function = info.GetString("Function");
+                Line = info.GetInt32("Line");
+                ErrorCode = info.GetInt32("ErrorCode");
             }
+        }
+
+        /// <summary>
+        /// Stores the four properties in info when the exception is serialized.
+        /// </summary>
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("File", File);
+            info.AddValue("Function", Function);
+            info.AddValue("Line", Line);
+            info.AddValue("ErrorCode", ErrorCode);
         }
         #endregion
         #region Public Properties
