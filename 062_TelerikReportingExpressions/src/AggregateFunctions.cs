@@ -220,6 +220,10 @@ namespace Telerik.Reporting.Expressions
         public static StorageType ResolveAddType(object data)
         {
             StorageType storageType = AggregatesHelper.ResolveType(data);
+            if (data is SqlByte)
+            {
+                return StorageType.SqlInt64;
+            }
 
             switch (storageType)
             {
@@ -271,22 +275,31 @@ namespace Telerik.Reporting.Expressions
                     return AddString;
 
                 case StorageType.SqlByte:
+                    intValue = new SqlByte(0);
                     return AddSqlByte;
                 case StorageType.SqlDecimal:
+                    intValue = new SqlDecimal(0);
                     return AddSqlDecimal;
                 case StorageType.SqlDouble:
+                    intValue = new SqlDouble(0d);
                     return AddSqlDouble;
                 case StorageType.SqlInt16:
+                    intValue = new SqlInt16(0);
                     return AddSqlInt16;
                 case StorageType.SqlInt32:
+                    intValue = new SqlInt32(0);
                     return AddSqlInt32;
                 case StorageType.SqlInt64:
+                    intValue = new SqlInt64(0L);
                     return AddSqlInt64;
                 case StorageType.SqlMoney:
+                    intValue = new SqlMoney(0m);
                     return AddSqlMoney;
                 case StorageType.SqlSingle:
+                    intValue = new SqlSingle(0f);
                     return AddSqlSingle;
                 case StorageType.SqlString:
+                    intValue = new SqlString(string.Empty);
                     return AddSqlString;
 
                 default:
@@ -375,7 +388,7 @@ namespace Telerik.Reporting.Expressions
 
         private static object AddSqlInt64(object value1, object value2)
         {
-            return (SqlInt64)value1 + ((SqlInt64)value2);
+            return SqlConvert.ConvertToSqlInt64(value1) + SqlConvert.ConvertToSqlInt64(value2);
         }
 
         private static object AddSqlMoney(object value1, object value2)
