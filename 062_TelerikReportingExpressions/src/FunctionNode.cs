@@ -8,8 +8,8 @@ namespace Telerik.Reporting.Expressions
 	internal class FunctionNode : FunctionNodeBase
 	{
         /// <summary>
-        /// The resolved method is cached per target runtime type only. The first lookup for a type
-        /// decides all later calls, even when argument types change. A null result is cached too.
+        /// The resolved method is cached per target runtime type only. It is looked up again when
+        /// it is null or does not accept the current arguments.
         /// </summary>
         private readonly Dictionary<Type, MethodInfo> methods = new Dictionary<Type, MethodInfo>();
 
@@ -53,7 +53,7 @@ namespace Telerik.Reporting.Expressions
 			}
 			MethodInfo methodInfo;
             Type type = obj.GetType();
-            if (!this.methods.TryGetValue(type, out methodInfo))
+            if (!this.methods.TryGetValue(type, out methodInfo) || null == methodInfo || !FunctionNode.MatchArguments(methodInfo, args))
             {
                 this.methods[type] = methodInfo = this.GetMethod(obj, args);
             }
