@@ -31,7 +31,7 @@ namespace Telerik.Reporting.Expressions
                 }
                 catch (Exception)
                 {
-                    result = Math.Abs((long)number);
+                    result = Math.Abs(System.Convert.ToInt64(number));
                 }
             }
             else if (DataStorageHelper.IsFloat(type))
@@ -42,7 +42,7 @@ namespace Telerik.Reporting.Expressions
                 }
                 catch (Exception)
                 {
-                    result = Math.Abs((double)number);
+                    result = Math.Abs(System.Convert.ToDouble(number));
                 }
             }
             else
@@ -402,13 +402,17 @@ namespace Telerik.Reporting.Expressions
             return Math.Sqrt(System.Convert.ToDouble(number));
         }
 
+        static readonly System.Random sharedRandom = new System.Random();
+
         [Function(Category = "Math", Description = "Returns a 32-bit signed integer greater than or equal to zero .")]
         public static object Random()
         {
-            // A new generator is created on every call, so no state is shared between evaluations.
-            System.Random rnd = new System.Random();
-            // Next() returns a value from 0 up to but excluding int.MaxValue.
-            return rnd.Next();
+            // One shared generator serves every call; access to it is serialized.
+            lock (sharedRandom)
+            {
+                // Next() returns a value from 0 up to but excluding int.MaxValue.
+                return sharedRandom.Next();
+            }
         }
 
         /// <summary>
