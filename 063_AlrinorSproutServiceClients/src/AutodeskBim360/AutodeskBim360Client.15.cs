@@ -60,13 +60,17 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
                 string itemId = versionAsset.ItemId;
 
                 dynamic versionDetails = null;
-                // The loop runs at most once: a null result ends it through the catch or by
-                // assignment.
+                // The loop runs at most once: an exception or a null result ends the call.
                 while (versionDetails == null)
                 {
                     try
                     {
                         versionDetails = await this.versionsApi.Value.GetVersionAsync(itemId, versionId);
+                        if (versionDetails == null)
+                        {
+                            Logger.Error("No version details available for {0}", versionAsset.Path);
+                            return;
+                        }
                     }
                     catch (Exception e)
                     {
