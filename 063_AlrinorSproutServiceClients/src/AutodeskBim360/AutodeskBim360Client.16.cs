@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360 {
                 // ResponseHeadersRead streams the body to disk instead of buffering it all in
                 // memory first.
                 using (HttpResponseMessage responseMessage = await httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead))
-                using (Stream stream = await responseMessage.Content.ReadAsStreamAsync())
+                using (Stream stream = await responseMessage.EnsureSuccessStatusCode().Content.ReadAsStreamAsync())
                 using (FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None)) {
                     Logger.Debug($"Downloading '{href}' => '{path}'");
 
