@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
             // their URIs before the request. Any status but 200 throws a WebException and no file
             // is created.
             using (var response = await objectsApi.Value.GetObjectAsync(
-              ResourceHelper.ExtractObjectUriParameterValue(asset.Url), ResourceHelper.ExtractObjectUriParameterValue(asset.Href)))
+              ResourceHelper.ExtractObjectUriParameterValue(asset.Href), ResourceHelper.ExtractObjectUriParameterValue(asset.Url)))
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var responseStream = response.RawContent;
