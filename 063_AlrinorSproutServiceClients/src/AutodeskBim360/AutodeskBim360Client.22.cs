@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
                 // version points to.
                 dynamic storage = await this.PostStorage(fileName, projectId, folderId);
 
-                await this.UploadObject(path, storage);
+                await this.UploadObject(storage, path);
 
                 string exisitingItemId = null;
 
