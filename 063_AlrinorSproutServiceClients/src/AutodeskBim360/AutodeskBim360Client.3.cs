@@ -353,13 +353,12 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360 {
         /// If false always create a new version.</param>
         private async Task UploadItem(string path, string projectId, string folderId, string type, bool checkIfItemExists = false) {
             // Storage is created first, then its id is passed to UploadObject as the target name.
-            // The continuations start only after the upload task has finished. The outer await
-            // waits only for the first ContinueWith to return its inner task, not for the
-            // consolidate and PostItem chain inside it. Errors thrown there do not reach this
-            // method's caller, and s.Result is read from the finished upload task.
-            await UploadObject(path, await PostStorage(Path.GetFileName(path), projectId, folderId)).
-                  ContinueWith(async (s) => await ConsolidateFolder(projectId, folderId).
-                    ContinueWith(async (_) => await PostItem(Path.GetFileName(path), projectId, folderId, s.Result.ToString(), type)));
+            // Consolidation and item creation start only after the upload has finished. Each step
+            // is awaited, so errors thrown there reach this method's caller, and the item is
+            // created with the object id returned by the upload.
+            object objectId = await UploadObject(path, await PostStorage(Path.GetFileName(path), projectId, folderId));
+            await ConsolidateFolder(projectId, folderId);
+            await PostItem(Path.GetFileName(path), projectId, folderId, objectId.ToString(), type);
         }
 
         /// <summary>
