@@ -42,9 +42,9 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
                     // becomes a document.
                     AssetKind kind = entry.Value.storage.timeStamps.lastModified.Contains("Contents") ? AssetKind.Folder : AssetKind.Document;
                     ContractAsset asset = new ContractAsset(entry.Value.lastModifiedTime.attributes.createTime, entry.Value.storage.id, entry.Value.storage.timeStamps.lastModified, kind);
-                    asset.AssetKind = folder.AssetKind;
+                    asset.AssetKind = kind;
                     asset.ProjectId = folder.ProjectId;
-                    asset.RelativePath = kind != AssetKind.Folder ? folder.RelativePath : entry.Value.ProjectId;
+                    asset.RelativePath = kind != AssetKind.Folder ? folder.RelativePath : entry.Value.storage.id;
                     AddAssetFromTimestamp(entry.Value, asset);
                     assets.Add(asset);
                 }
