@@ -247,9 +247,21 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
                 dynamic result = await this.objectsApi.Value.DownloadObjectAsync(OssBucketKey, storageUrl.Split('/').Last());
                 var bytes = new byte[result.ContentLength];
 
-                // A single Read call is made, and its return value is not checked against
-                // ContentLength.
-                result.Read(bytes, 0, (int)result.ContentLength);
+                // Reads repeat until ContentLength bytes have arrived; an early end of the
+                // stream is an error.
+                int offset = 0;
+
+                while (offset < bytes.Length)
+                {
+                    int read = result.Read(bytes, offset, bytes.Length - offset);
+
+                    if (read <= 0)
+                    {
+                        throw new EndOfStreamException();
+                    }
+
+                    offset += read;
+                }
 
                 var archivePath = Path.Combine(this.storage.ProjectDirectory, archiveName);
 
