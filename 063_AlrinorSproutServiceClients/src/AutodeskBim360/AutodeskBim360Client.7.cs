@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
             var telemetryTracker = new ServiceTelemetryTracker(Telemetry, ACTION_GETASSETS, Url.ABSOLUTE);
             try
             {
-                var restClient = new RestClient(TelemetryConstants.OUTPUT_MODULENAME);
+                var restClient = new RestClient(Url.ABSOLUTE);
 
 
                 var restRequest = new RestRequest($"jobs/{jobId}/assets", Method.GET);
