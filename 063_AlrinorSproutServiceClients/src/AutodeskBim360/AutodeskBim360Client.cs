@@ -117,8 +117,8 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
                 // The header value joins the token type and the token with one space, e.g. type
                 // "Bearer" and token "abc" give "Bearer abc".
                 authorizationInfo.Oauth2AccessToken = $"{oAuth2Tokens.Type} {oAuth2Tokens.AccessToken}";
-                // The callback receives the same settings object that was passed in.
-                updateOAuth2SettingsAction(oAuth2Settings);
+                // The callback receives the new tokens, encrypted as the stored settings hold them.
+                updateOAuth2SettingsAction(AuthorizationInfo.ToOAuth2Settings(authorizationInfo));
             }
             catch (Exception)
             {
@@ -204,11 +204,12 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
 
                             if (launchAsynchronousDownloadTask)
                             {
-                                // StartNew with an async lambda returns a Task<Task>. The stored
-                                // task finishes when the inner download starts, not when the file
-                                // is saved.
-                                var asynchronousDownloadTask = Task.Factory.StartNew(async () => await objectsApi.Value.RetrieveAndSaveFileAsync(downloadStatus));
+                                // StartNew with an async lambda returns a Task<Task>. It is
+                                // unwrapped so the stored task finishes when the file is saved.
+                                var asynchronousDownloadTask = Task.Factory.StartNew(async () => await objectsApi.Value.RetrieveAndSaveFileAsync(downloadStatus)).Unwrap();
                                 asynchronousDownloadTasks.Add(asynchronousDownloadTask);
+                                await asynchronousDownloadTask;
+                                onDownloadCompleted?.Invoke(downloadStatus.DownloadPath);
                             }
                         }
                     }
