@@ -28,9 +28,9 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
 			{
 				var folders = await GetProjectsByNamePattern(repositoryId, parentFolderId, directoryInfo.Name, 
 					cancellationToken);
-				// Existing ids under the parent that match the local name are passed in so the new
+				// Existing names under the parent that match the local name are passed in so the new
 				// remote folder gets a name not already taken.
-				var folderName = Utility.FileUtils.GetNextUniqueFileName(directoryInfo.Name, folders.Select(f => f.Id));
+				var folderName = Utility.FileUtils.GetNextUniqueFileName(directoryInfo.Name, folders.Select(f => f.Name));
 				var folder = await CreateProject(repositoryId, parentFolderId, folderName, cancellationToken);
 
 				var isSuccess = true;
