@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
 
 					// The metadata part is added before the file part, so it is sent first.
 					multipartContent.Add(properties);
-					properties.Headers.Add("Content-Type", "application/json; charset=utf-8");
+					properties.Headers.ContentType = MediaTypeHeaderValue.Parse("application/json; charset=utf-8");
 
 					// The whole file is loaded into memory, so very large scans cost their full
 					// size in RAM.
