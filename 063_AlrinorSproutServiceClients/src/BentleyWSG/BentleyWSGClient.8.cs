@@ -23,6 +23,8 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
 			var assets = await BenchmarkGetFolderAssetsAsync(repositoryId, parentFolderId, false, cancellationToken);
 			var upLoadAsset =
 				await BenchmarkUploadAssetAsync(filePath, repositoryId, parentFolderId, cancellationToken);
+			if (upLoadAsset == null)
+				return false;
 			// Uses the id of the uploaded asset, so the upload must finish first; the folder
 			// listing above is only awaited, its result is not used.
 			var downLoadAsset = await BenchmarkGetAssetAsync(repositoryId, upLoadAsset.Id, cancellationToken);
