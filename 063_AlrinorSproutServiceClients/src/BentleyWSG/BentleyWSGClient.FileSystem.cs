@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
 						if (!objectResult.IsSuccessful)
 						{
 							NotifyError(typeof(BentleyWSGClient), destFolder, objectResult);
-							// A failed request stops polling without setting the result.
+							// A failed request stops polling and the result is null.
 							break;
 						}
 
@@ -72,6 +72,7 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
 						cts.SetResult(asset);
 						break;
 					}
+					cts.TrySetResult(null);
 				});
 				return await cts.Task;
 			}
