@@ -430,11 +430,11 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
       var filesToBeUpload = new List<string>();
       if (!string.IsNullOrEmpty(path))
       {
-        // A directory is expanded into every file under it, subfolders included, so this path
-        // uploads each file flat into asset.Id and creates no projects for the subfolders.
+        // A directory is expanded into its direct files and subfolders; files go into asset.Id and
+        // each subfolder is uploaded by UploadFile as a project tree.
         if (File.GetAttributes(path).HasFlag(FileAttributes.Directory))
         {
-          filesToBeUpload = Directory.EnumerateFiles(path, "*.*", SearchOption.AllDirectories).ToList();
+          filesToBeUpload = Directory.EnumerateFileSystemEntries(path).ToList();
         }
         else
         {
@@ -526,9 +526,10 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
 
         Action<IRestResponse> a = response =>
         {
+          try
+          {
           // A body that mentions neither "Change succeeded" nor "errorMessage" is also taken as
-          // success and parsed; if that parse throws inside the callback, the task is never
-          // completed.
+          // success and parsed; if that parse throws, the task is completed with null.
           if (response.Content.Contains("Change succeeded") || !response.Content.Contains("errorMessage"))
           {
             Logger.Info(requestId, sourceFilePath, "CreateDocument", response.Content);
@@ -542,6 +543,12 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
 
           Logger.Error(requestId, sourceFilePath, "CreateDocument", response.Content);
           tcs.SetResult(null);
+          }
+          catch (Exception e)
+          {
+            Logger.Error(e);
+            tcs.TrySetResult(null);
+          }
         };
 
         var handle = restClient.ExecuteAsync(request, a);
@@ -646,7 +653,7 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
         var fileDownloadPath = !string.IsNullOrEmpty(filePath) ? filePath : FileUtility.GetTempPath(Guid.NewGuid().ToString(), "cabb65a7-9eb4-4617-9eeb-a333e9b23991");
 
         // An empty payload writes no file, so an existing file at that path is left unchanged.
-        if (bytesTask.Entity.Length > 0)
+        if (bytesTask.Entity.Length > 0 && (!File.Exists(fileDownloadPath) || overwriteExistingFile == null || overwriteExistingFile(fileDownloadPath)))
         {
           File.WriteAllBytes(fileDownloadPath, bytesTask.Entity);
         }
@@ -763,7 +770,7 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
           // The service may return the token as a JSON string literal, so the surrounding quotes
           // are trimmed; an empty body after trimming is treated as a failed logon.
           var result = response.Content.Trim('"');
-          Logger.Info(requestId, "GetSamlToken", result);
+          Logger.Info(requestId, "GetSamlToken", string.IsNullOrEmpty(result) ? "Empty token" : "Token received");
 
           if (string.IsNullOrEmpty(result))
           {
@@ -799,10 +806,11 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
     /// </returns>
     private Task<IEnumerable<Asset>> GetLatestDocumentsByNamePattern(string repositoryId, string parentFolderId, object namePattern, CancellationToken cancellationToken)
     {
-      // The pattern is placed in the filter unchanged, so -like wildcards or quotes in it take
+      // The pattern is URL-escaped with single quotes doubled, so -like wildcards in it still take
       // effect; at most 250 matches are requested.
+      string escapedPattern = Uri.EscapeDataString(Convert.ToString(namePattern).Replace("'", "''"));
       string endPointUrl =
-        $"{RepositoriesEndPoint}/{repositoryId}/{DefaultSchema}.{DocumentEndPoint}?$filter=(Name+-like+'{namePattern}')+and+(Project/$id+-eq+'{parentFolderId}')&$select=Name&$orderby=Name&$top=250&$expand=Content";
+        $"{RepositoriesEndPoint}/{repositoryId}/{DefaultSchema}.{DocumentEndPoint}?$filter=(Name+-like+'{escapedPattern}')+and+(Project/$id+-eq+'{parentFolderId}')&$select=Name&$orderby=Name&$top=250&$expand=Content";
 
       return this.GetDocumentsPrivate(repositoryId, endPointUrl, cancellationToken);
     }
@@ -825,10 +833,18 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
         Action<IRestResponse> queryAction = response =>
         {
           // Exceptions here occur inside the callback, outside the try above, so a bad response
-          // leaves the task uncompleted.
-          var result = deserializer.Deserialize<QueryResult<Document>>(response);
+          // is caught here and gives an empty list.
+          try
+          {
+            var result = deserializer.Deserialize<QueryResult<Document>>(response);
 
-          tcs.SetResult(result.Instances.Select(item => new Asset { Id = item.Id, Name = item.Properties.FileName, Repository = new Repository { Id = repositoryId } }).ToArray());
+            tcs.SetResult(result.Instances.Select(item => new Asset { Id = item.Id, Name = item.Properties.FileName, Repository = new Repository { Id = repositoryId } }).ToArray());
+          }
+          catch (Exception e)
+          {
+            Logger.Error(e);
+            tcs.TrySetResult(Enumerable.Empty<Asset>());
+          }
         };
 
         var handle = this.restClient.ExecuteAsync(request, queryAction);
@@ -861,6 +877,8 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
 
         Action<IRestResponse> queryAction = response =>
         {
+          try
+          {
           var result = deserializer.Deserialize<QueryResult<Project>>(response);
 
           tcs.SetResult(result.Instances.Select(item =>
@@ -872,6 +890,12 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
                     RepositoryFolderTypeValue = item.RepositoryFolderTypeValue,
                     RepositoryFolderType = item.RepositoryFolderType
                   }).ToArray());
+          }
+          catch (Exception e)
+          {
+            Logger.Error(e);
+            tcs.TrySetResult(Enumerable.Empty<Asset>());
+          }
         };
 
         var handle = this.restClient.ExecuteAsync(request, queryAction);
@@ -1032,7 +1056,7 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
       }
 
       // When no project exists and none could be created, this folder and every folder below it
-      // are skipped, but the method still returns true.
+      // are skipped, and the method returns false.
       if (project != null)
       {
         // Files are uploaded before subfolders and one at a time, so at most one request per
@@ -1048,7 +1072,7 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
         }
       }
 
-      return true;
+      return project != null;
     }
 
     internal Task<IEnumerable<Asset>> GetProjectsByNamePattern(string repositoryId, string parentProjectId, string name, CancellationToken cancellationToken)
