@@ -83,9 +83,9 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
                 if (connectClient.IsLoggedIn())
                 {
                     serializedToken = usePwRelyingParty
-                                          ? (string)connectClient.GetSerializedDelegateSecurityToken(
-                                                "RealityConnectServer")
-                                          : (string)connectClient.GetSerializedDelegateSecurityToken(btsUrl);
+                                          ? (string)connectClient.GetSerializedDelegateSecurityToken(btsUrl)
+                                          : (string)connectClient.GetSerializedDelegateSecurityToken(
+                                                "RealityConnectServer");
 
                     if (string.IsNullOrEmpty(serializedToken))
                     {
