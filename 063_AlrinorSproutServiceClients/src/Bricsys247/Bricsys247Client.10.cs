@@ -101,9 +101,10 @@ namespace Alrinor.Sprout.Service.Clients.Bricsys247
             }
             catch (System.Exception value)
             {
-                // Every exception, including cancellation, is swallowed and logged at Debug level,
-                // so callers never see a failure.
+                // Every exception, including cancellation, is logged at Debug level and rethrown
+                // to the caller.
                 Logger.Debug(value);
+                throw;
             }
         }
     }
