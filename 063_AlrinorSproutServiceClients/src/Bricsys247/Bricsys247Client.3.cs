@@ -158,8 +158,15 @@ namespace Alrinor.Sprout.Service.Clients.Bricsys247
             requestForShareFolder.AddParameter(Constants.BricsysAPIKey, Constants.BricsysAPIKeyValue);
             requestForShareFolder.AddParameterWithBody(Constants.ShareFolderBody);
 
-            await restClientShareFolder.ExecuteAsync(requestForShareFolder, cancellationToken);
-            Logger.Debug(Constants.ShareFolderSuccessMessage, folderId);
+            var shareFolderResponse = await restClientShareFolder.ExecuteAsync(requestForShareFolder, cancellationToken);
+            if (shareFolderResponse.IsSuccessful)
+            {
+                Logger.Debug(Constants.ShareFolderSuccessMessage, folderId);
+            }
+            else
+            {
+                Logger.Warn("Sharing folder " + folderId + " did not succeed");
+            }
         }
 
         /// <summary>
