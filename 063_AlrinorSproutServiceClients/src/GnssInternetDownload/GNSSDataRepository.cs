@@ -28,7 +28,17 @@ namespace Alrinor.Sprout.Service.Clients.GnssInternetDownload
     /// <summary>
     /// The GNSS download service.
     /// </summary>
-    private readonly IGNSSDataRepositoryService service;
+    private IGNSSDataRepositoryService service;
+
+    /// <summary>
+    /// The factory used to create the service channel, or null when a service was supplied directly.
+    /// </summary>
+    private readonly ChannelFactory<IGNSSDataRepositoryService> factory;
+
+    /// <summary>
+    /// Guards replacement of the service channel.
+    /// </summary>
+    private readonly object channelLock = new object();
 
     /// <summary>
     /// Initializes a new instance of the <see cref="GNSSDataRepository"/> class.
@@ -59,8 +69,9 @@ namespace Alrinor.Sprout.Service.Clients.GnssInternetDownload
       binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
       EndpointAddress address = new EndpointAddress(serviceEndpoint);
       ChannelFactory<IGNSSDataRepositoryService> factory = new ChannelFactory<IGNSSDataRepositoryService>(binding, address);
-      // The channel is created once and shared by every call on this instance; a channel that
-      // faults stays faulted, so later calls also fail and return null.
+      // The channel is shared by every call on this instance; a channel that faults is replaced
+      // with a new one before the next call.
+      this.factory = factory;
       this.service = factory.CreateChannel();
     }
 
@@ -92,7 +103,7 @@ namespace Alrinor.Sprout.Service.Clients.GnssInternetDownload
     {
       try
       {
-        return this.service.GetEphemerisDataUrls(observationStart, duration);
+        return this.GetService().GetEphemerisDataUrls(observationStart, duration);
       }
       catch (Exception ex)
       {
@@ -116,7 +127,7 @@ namespace Alrinor.Sprout.Service.Clients.GnssInternetDownload
         List<GNSSMessageGroup> gnssMessageGroups = null;
         // Each element is one serialized message group; elements that deserialize to null are
         // dropped, so the result can hold fewer groups than the service sent.
-        List<byte[]> data = await this.service.GetGNSSMessageGroupsAsync(startTime, duration);
+        List<byte[]> data = await this.GetService().GetGNSSMessageGroupsAsync(startTime, duration);
         // The list is created after the call succeeds, so a null payload yields an empty list
         // while a failed call yields null.
         gnssMessageGroups = new List<GNSSMessageGroup>();
@@ -200,7 +211,7 @@ namespace Alrinor.Sprout.Service.Clients.GnssInternetDownload
     {
       try
       {
-        return this.service.GetNavigationDataUrls(observationStart, duration);
+        return this.GetService().GetNavigationDataUrls(observationStart, duration);
       }
       catch (Exception ex)
       {
@@ -224,7 +235,7 @@ namespace Alrinor.Sprout.Service.Clients.GnssInternetDownload
         // Each station becomes a StationId_DataProvider key, e.g. a station with ID "AB12" from
         // provider "P" becomes "AB12_P". A null stations argument throws inside the try and yields
         // null.
-        return this.service.GetObservationsDataUrls(stations.Select(s => s.StationId + "_" + s.DataProvider).ToList(), observationStart, duration);
+        return this.GetService().GetObservationsDataUrls(stations.Select(s => s.StationId + "_" + s.DataProvider).ToList(), observationStart, duration);
       }
       catch (Exception ex)
       {
@@ -246,7 +257,7 @@ namespace Alrinor.Sprout.Service.Clients.GnssInternetDownload
       try
       {
         // The dataProvider argument is not passed on; the service is always called with true.
-        return this.service.GetPreciseEphemerisDataUrls(observationStart, duration, true);
+        return this.GetService().GetPreciseEphemerisDataUrls(observationStart, duration, true);
       }
       catch (Exception ex)
       {
@@ -254,6 +265,25 @@ namespace Alrinor.Sprout.Service.Clients.GnssInternetDownload
       }
 
       return null;
+    }
+
+    /// <summary>
+    /// Gets the service channel, replacing a faulted one first.
+    /// </summary>
+    /// <returns>The service channel.</returns>
+    private IGNSSDataRepositoryService GetService()
+    {
+      lock (this.channelLock)
+      {
+        ICommunicationObject channel = this.service as ICommunicationObject;
+        if (this.factory != null && channel != null && channel.State == CommunicationState.Faulted)
+        {
+          channel.Abort();
+          this.service = this.factory.CreateChannel();
+        }
+
+        return this.service;
+      }
     }
 
     /// <summary>
