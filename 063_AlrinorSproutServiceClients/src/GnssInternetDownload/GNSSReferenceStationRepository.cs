@@ -136,8 +136,8 @@ namespace Alrinor.Sprout.Service.Clients.GnssInternetDownload
             var stations = new List<GNSSReferenceStation>();
             // The input is copied so that the conversion does not change the caller's position.
             var positionInEllipsoidal = new Position(position);
-            // The exception is thrown when the conversion call returns true.
-            if (positionInEllipsoidal.ConvertWGS84CartesianToEllipsoidal())
+            // A cartesian position is converted; the exception is thrown when that conversion fails.
+            if (positionInEllipsoidal.IsWGS84Cartesian() && !positionInEllipsoidal.ConvertWGS84CartesianToEllipsoidal())
             {
                 throw new InvalidOperationException("position could not be converted to ellipsoidal");
             }
