@@ -56,8 +56,9 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                         }
                         else
                         {
-                            // An empty body with no transport error is treated as a failed login.
-                            if (string.IsNullOrEmpty(response.Content))
+                            // An empty body or a non-success status with no transport error is
+                            // treated as a failed login.
+                            if (string.IsNullOrEmpty(response.Content) || (int)response.StatusCode < 200 || (int)response.StatusCode >= 300)
                             {
                                 var message = Resource.Procore_AuthenticateLoginFailedMessage;
                                 tracker.TrackException(new Exception(message));
@@ -65,7 +66,18 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                             }
                             else
                             {
-                                var json = JsonConvert.DeserializeObject<Dictionary<string, object>>(response.Content);
+                                Dictionary<string, object> json;
+                                try
+                                {
+                                    json = JsonConvert.DeserializeObject<Dictionary<string, object>>(response.Content);
+                                }
+                                catch (JsonException e)
+                                {
+                                    tracker.TrackException(e);
+                                    Logger.Error(e);
+                                    tcs.SetResult(new ServiceResult<bool>(false, e.Message));
+                                    return;
+                                }
                                 // Stores the new tokens, replaces the JWT authenticator, and
                                 // passes the updated settings to the callback before the task
                                 // completes.
