@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
     #endregion
     #region GetFolder
     /// <summary>
-    /// Completes with null unless the service answers 201 Created. The query runs against the root
+    /// Completes with null unless the service answers 200 OK. The query runs against the root
     /// folder only.
     /// </summary>
     public Task<Asset> GetFolder(string projectId, string folderName)
@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
 
       this.restClient.ExecuteAsync(request, r =>
       {
-        if (r.StatusCode == HttpStatusCode.Created)
+        if (r.StatusCode == HttpStatusCode.OK)
         {
           var folderResponse = this.deserializer.Deserialize<ProcoreFolderResponse>(r);
           // ProjectId is set on the deserialized response before it is stored in the Asset.
@@ -166,8 +166,8 @@ namespace Alrinor.Sprout.Service.Clients.Procore
 
       var handle = this.restClient.ExecuteAsync(request, r =>
       {
-        // Success means 201 Created for both the POST and the PATCH request.
-        cts.SetResult(r.StatusCode == HttpStatusCode.Created);
+        // Success means 201 Created for the POST request and 200 OK for the PATCH request.
+        cts.SetResult(r.StatusCode == (string.IsNullOrEmpty(assetId) ? HttpStatusCode.Created : HttpStatusCode.OK));
       });
 
       // Cancelling aborts the request. The task then finishes only if the callback still runs.
