@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
 {
     internal sealed partial class ProcoreClient : IProcoreClient
     {
-        public Task<ServiceResult<IEnumerable<Asset>>> GetCompaniesAsync()
+        public async Task<ServiceResult<IEnumerable<Asset>>> GetCompaniesAsync()
         {
             // Tracking starts before the request is built, so the posted duration covers the whole
             // round trip.
@@ -33,9 +33,8 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                 RequestUri = GetUrl(RequestPath.Version11, UriTemplate.GetCompaniesUriTemplate),
                 MethodName = "GetCompaniesAsync",
             });
-            // The authentication check starts in the background and is not awaited, so the request
-            // below is built and sent without waiting for it to finish.
-            Task.Run(async () => await ValidateAuthentication());
+            // The authentication check is awaited before the request below is built and sent.
+            await ValidateAuthentication();
             // Completed once from the response callback, which bridges RestSharp's callback style
             // to a Task.
             var cts = new TaskCompletionSource<ServiceResult<IEnumerable<Asset>>>();
@@ -63,11 +62,11 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                     error: null));
             });
 
-            return cts.Task;
+            return await cts.Task;
         }
 
 
-        public Task<ServiceResult<IEnumerable<Asset>>> GetProjectsAsync()
+        public async Task<ServiceResult<IEnumerable<Asset>>> GetProjectsAsync()
         {
             var tracker = telemetryProvider.BeginRequestTracking(new ServiceTelemetryRequestProperties
             {
@@ -76,7 +75,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                 RequestUri = GetUrl(RequestPath.Version11, UriTemplate.GetProjectsUriTemplate),
                 MethodName = "GetProjectsAsync",
             });
-            Task.Run(async () => await ValidateAuthentication());
+            await ValidateAuthentication();
             var cts = new TaskCompletionSource<ServiceResult<IEnumerable<Asset>>>();
             var request = new RestRequest(RequestPath.Version11, UriTemplate.GetProjectsUriTemplate, Method.GET);
             AddAuthorization(request);
@@ -100,7 +99,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                     error: null));
             });
 
-            return cts.Task;
+            return await cts.Task;
         }
 
 
@@ -109,7 +108,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
         /// Lists the project's folders. Each top-level folder is expanded through
         /// GetAndProcessAssets, so the result is the flattened list for every folder.
         /// </summary>
-        public Task<ServiceResult<IEnumerable<Asset>>> GetFoldersAsync(string projectId)
+        public async Task<ServiceResult<IEnumerable<Asset>>> GetFoldersAsync(string projectId)
         {
             var tracker = telemetryProvider.BeginRequestTracking(new ServiceTelemetryRequestProperties
             {
@@ -118,7 +117,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                 RequestUri = GetUrl(RequestPath.Version11, UriTemplate.GetFoldersUriTemplate),
                 MethodName = "GetFoldersAsync",
             });
-            Task.Run(async () => await ValidateAuthentication());
+            await ValidateAuthentication();
             var cts = new TaskCompletionSource<ServiceResult<IEnumerable<Asset>>>();
             var request = new RestRequest(RequestPath.Version11, UriTemplate.GetFoldersUriTemplate, Method.GET)
                 .AddUrlSegment("projectId", projectId);
@@ -146,14 +145,14 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                     error: null));
             });
 
-            return cts.Task;
+            return await cts.Task;
         }
 
         /// <summary>
         /// The argument is sent as the companyId URL segment and is also passed on as the project
         /// id when each folder is processed.
         /// </summary>
-        public Task<ServiceResult<IEnumerable<Asset>>> GetFoldersByCompanyIdAsync(string projectId)
+        public async Task<ServiceResult<IEnumerable<Asset>>> GetFoldersByCompanyIdAsync(string projectId)
         {
             var tracker = telemetryProvider.BeginRequestTracking(new ServiceTelemetryRequestProperties
             {
@@ -162,7 +161,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                 RequestUri = GetUrl(RequestPath.Version11, UriTemplate.GetFoldersByCompanyIdUriTemplate),
                 MethodName = "GetFoldersByCompanyIdAsync",
             });
-            Task.Run(async () => await ValidateAuthentication());
+            await ValidateAuthentication();
             var cts = new TaskCompletionSource<ServiceResult<IEnumerable<Asset>>>();
             var request = new RestRequest(RequestPath.Version11, UriTemplate.GetFoldersByCompanyIdUriTemplate, Method.GET)
                 .AddUrlSegment("companyId", projectId);
@@ -189,14 +188,14 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                     error: null));
             });
 
-            return cts.Task;
+            return await cts.Task;
         }
 
         /// <summary>
         /// Downloads the file with the given id straight to path. The result is true only for a 200
         /// response. Cancellation goes through the token given to DownloadAsync.
         /// </summary>
-        public Task<ServiceResult<bool>> DownloadFileAsync(string id, string path, CancellationToken cancellationToken)
+        public async Task<ServiceResult<bool>> DownloadFileAsync(string id, string path, CancellationToken cancellationToken)
         {
             var tracker = telemetryProvider.BeginRequestTracking(new ServiceTelemetryRequestProperties
             {
@@ -205,7 +204,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                 RequestUri = GetUrl(RequestPath.Version11, UriTemplate.DownloadUriTemplate),
                 MethodName = "GetIssueAssetsAsync",
             });
-            Task.Run(async () => await ValidateAuthentication());
+            await ValidateAuthentication();
             var request = new RestRequest(RequestPath.Version11, UriTemplate.DownloadUriTemplate, Method.GET)
                 .AddUrlSegment("id", id)
                 .AddHeader("Accept-Encoding", "gzip");
@@ -223,10 +222,10 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                 tracker.StopAndPost(success: true);
                 cts.SetResult(new ServiceResult<bool>(true));
             }, path, cancellationToken);
-            return cts.Task;
+            return await cts.Task;
         }
 
-        public Task<ServiceResult<bool>> UploadModelAsync(string projectId, string fileName, string parentFolderId,
+        public async Task<ServiceResult<bool>> UploadModelAsync(string projectId, string fileName, string parentFolderId,
             bool checkIfItemExists, CancellationToken cancellationToken)
         {
             var tracker = telemetryProvider.BeginRequestTracking(new ServiceTelemetryRequestProperties
@@ -236,7 +235,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                 RequestUri = GetUrl(RequestPath.Version10, UriTemplate.GetUploadIdUriTemplate),
                 MethodName = "UploadModelAsync",
             });
-            Task.Run(async () => await ValidateAuthentication());
+            await ValidateAuthentication();
             // The upload target comes from the 1.0 path while the listing calls use 1.1. The body
             // names the project's upload endpoint and the destination folder.
             var request = new RestRequest(RequestPath.Version10, UriTemplate.GetUploadIdUriTemplate, Method.POST)
@@ -263,10 +262,10 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                 ProcoreUploadResponse res = deserializer.Deserialize<ProcoreUploadResponse>(response);
 
                 // The task completes with true as soon as the file upload reports success; an
-                // upload that returns false leaves the result unset here.
+                // upload that fails leaves the result to be set below.
                 await UploadFile(res, fileName).ContinueWith((uploadTask) =>
                 {
-                    if (uploadTask.Result)
+                    if (uploadTask.Status == TaskStatus.RanToCompletion && uploadTask.Result)
                     {
                         tracker.StopAndPost(success: true);
                         cts.SetResult(new ServiceResult<bool>(true));
@@ -274,20 +273,22 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                 });
 
                 // The upload status post runs only after the upload continuation has finished. A
-                // non-empty error completes the task with false and carries that error.
+                // non-empty error completes a still-pending task with false and carries that error.
                 await PostToUploadStatus(res, checkIfItemExists).ContinueWith((task) =>
                 {
                     if (!task.Result.Error.IsNullOrEmpty())
                     {
-                        tracker.StopAndPost(success: false);
-                        cts.SetResult(new ServiceResult<bool>(false, task.Result.Error));
+                        if (cts.TrySetResult(new ServiceResult<bool>(false, task.Result.Error)))
+                            tracker.StopAndPost(success: false);
                         return;
                     }
                 });
 
+                if (cts.TrySetResult(new ServiceResult<bool>(false)))
+                    tracker.StopAndPost(success: false);
             });
 
-            return cts.Task;
+            return await cts.Task;
         }
 
         /// <summary>
