@@ -553,7 +553,11 @@ namespace Alrinor.Sprout.Service.Clients.SmartNet
         /// <summary>
         /// Logs the user out of SmartNet.
         /// </summary>
-        public void Logout() => sessionToken = null;
+        public void Logout()
+        {
+            sessionToken = null;
+            lastUserStatus = null;
+        }
 
         #endregion
 
