@@ -102,14 +102,13 @@ namespace Alrinor.Sprout.Service.Clients.SmartNet
 	    }
 
 	    /// <summary>
-	    /// Passes ResultFileSize through unchanged, though that value is documented in kB; 2 here
-	    /// therefore means 2 kB, not 2 bytes.
+	    /// Converts ResultFileSize, which is documented in kB, to bytes; 2 kB there therefore
+	    /// means 2048 bytes here.
 	    /// </summary>
 	    int ISmartNetFileInfo.FileSizeBytes
 	    {
-            // No conversion is done, so callers reading FileSizeBytes receive the kB figure as it
-            // stands.
-            get { return ResultFileSize; }
+            // The kB figure is multiplied by 1024, so callers reading FileSizeBytes receive bytes.
+            get { return ResultFileSize * 1024; }
 	    }
 
 	    /// <summary>
