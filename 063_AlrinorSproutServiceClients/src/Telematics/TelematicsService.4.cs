@@ -37,11 +37,14 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
         request.Method = HttpMethod.Post;
         request.Headers.Authorization = this.GetIntegrationHeader(projectId);
         request.Content = (HttpContent) new StringContent(JsonConvert.SerializeObject((object) newDesignDto, this.settings), Encoding.UTF8, "application/json");
-        // The registration status code is not checked before the body is read as a Design.
+        // The registration status code is checked before the body is read as a Design.
         using (HttpResponseMessage r = await this.httpClient.SendAsync(request, cancellationToken))
         {
+          r.EnsureSuccessStatusCode();
           string result = await r.Content.ReadAsStringAsync();
           design = JsonConvert.DeserializeObject<Design>(result);
+          if (design == null || design.ResourceUri == null)
+            throw new HttpRequestException("Design registration returned no storage address.");
         }
       }
       using (HttpRequestMessage request = new HttpRequestMessage())
