@@ -75,6 +75,7 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
 
             var httpResponseMessage = await this.httpClient.SendAsync(httpRequestMessage, cancellationToken);
             telemetry.StopAndPost(httpResponseMessage.IsSuccessStatusCode);
+            httpResponseMessage.EnsureSuccessStatusCode();
 
             // FileMode.Create overwrites any existing file, and FileShare.None blocks other access
             // until the copy finishes.
