@@ -170,7 +170,7 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
         {
             Refresh(value =>
             {
-                using (var writerStream = System.IO.File.OpenWrite(value))
+                using (var writerStream = System.IO.File.Create(value))
                 {
                     design.Export(writerStream);
                 }
