@@ -127,11 +127,11 @@ namespace Alrinor.Sprout.Data.Convbin
         // Convert
         var sw = Stopwatch.StartNew();
         var convbinArgs = CreateConvbinArguments(context, fileName);
-        // The alias relies on InvokeConvbin243 filling the passed list; the count check below
-        // reads logFiles, not the out value.
+        // The out value is copied into logFiles; the count check below reads logFiles.
         IList<string> convertedFiles = logFiles;
         // Output names ending in ".bin" are filtered out so they are not taken as RINEX files.
         RinexFileBase.InvokeConvbin243(convbinArgs, out convertedFiles, x => x.EndsWith(".bin"));
+        if (convertedFiles != null) logFiles.AddRange(convertedFiles);
         sw.Stop();
         Logger.Info("{0} file {1} converted to Rinex in {2}ms", DataFormat, Path.GetFileName(fileName), sw.ElapsedMilliseconds);
 
