@@ -99,8 +99,9 @@ namespace Alrinor.Sprout.Data.Rinex
                 ref isCompactFormat,
                 ref isObservationFile);
 
-            // The satellite system description is read into a local but never stored, so it stays
-            // null after this constructor.
+            // The satellite system description read from the file is stored with the other
+            // properties.
+            _constellation = constellation;
             _rinexVersion = rinexVersion;
             _isCompactFormat = isCompactFormat;
             _isObservationFile = isObservationFile;
@@ -144,7 +145,8 @@ namespace Alrinor.Sprout.Data.Rinex
                 ref isObservationFile);
 
             // As in the directory-based constructor, the satellite system description read here is
-            // not stored.
+            // stored.
+            _constellation = constellation;
             _rinexVersion = rinexVersion;
             _isCompactFormat = isCompactFormat;
             _isObservationFile = isObservationFile;
