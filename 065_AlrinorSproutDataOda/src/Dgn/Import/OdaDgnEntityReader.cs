@@ -1277,17 +1277,13 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
                 }
             }
 
-            var distance = 0d;
-            // Starts at vertex 1 and keeps only vertices whose distance along the curve is almost
-            // zero. The result can therefore be empty, in which case CreateSpline returns null.
-            for (uint uint32 = 1; uint32 < odDgCurve3d.getVerticesCount(); ++uint32)
+            // Every vertex of the curve is kept. When the curve has no vertices, CreateSpline
+            // returns null.
+            for (uint uint32 = 0; uint32 < odDgCurve3d.getVerticesCount(); ++uint32)
             {
                 using (var vertexAt = odDgCurve3d.getVertexAt(uint32))
                 {
-                    if (odDgCurve3d.getDistAtPoint(vertexAt, ref distance) == OdResult.eOk && MathPrecision.AlmostZero(distance))
-                    {
-                        points.Add(this.CreatePoint3(vertexAt, odDgSharedCellReference == null));
-                    }
+                    points.Add(this.CreatePoint3(vertexAt, odDgSharedCellReference == null));
                 }
             }
 
@@ -1443,10 +1439,10 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
                     quad.MakeEdgeVisible(0, faceProperties[0].m_impliesVisibleEdge);
                     quad.MakeEdgeVisible(1, faceProperties[1].m_impliesVisibleEdge);
                     quad.MakeEdgeVisible(2, faceProperties[2].m_impliesVisibleEdge);
-                    // The test quad.D > 0 also treats a fourth vertex at point index 0 as absent.
-                    quad.MakeEdgeVisible(3, quad.D > 0 && faceProperties[3].m_impliesVisibleEdge);
+                    // Only a D of -1 marks the fourth vertex as absent.
+                    quad.MakeEdgeVisible(3, quad.D >= 0 && faceProperties[3].m_impliesVisibleEdge);
 
-                    quad.MakeFaceVisible(1, quad.D > 0);
+                    quad.MakeFaceVisible(1, quad.D >= 0);
 
                     quads.Add(quad);
                 }
