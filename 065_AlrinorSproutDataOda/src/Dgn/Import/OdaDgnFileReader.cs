@@ -350,9 +350,9 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
                 DataSource.Version = new VersionInfo(odDgDatabase.getMajorVersion(), odDgDatabase.getMinorVersion());
 
                 var odaImportOptions = DataContext.Options as OdaImportOptions ?? new OdaImportOptions();
-                // putToCatalog is true here as well, so reading entities also stores them in the
+                // putToCatalog is false here, so reading entities does not store them in the
                 // catalog.
-                ReadModelTables(odDgDatabase, odaImportOptions, true, out var list);
+                ReadModelTables(odDgDatabase, odaImportOptions, false, out var list);
 
                 foreach (var entity in list)
                 {
