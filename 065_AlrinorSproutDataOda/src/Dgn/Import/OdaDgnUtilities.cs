@@ -51,13 +51,14 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
 					{
 						Logger.Debug(CultureInfo.InvariantCulture, "Got OdError " + odaDgnHostAppServices.getErrorDescription((uint)odError.code()));
 						// Read errors from ODA are rethrown as InvalidDataException carrying the
-						// ODA error text; any other exception is only logged, so the caller sees a
-						// normal return.
+						// ODA error text; any other exception is logged and rethrown to the
+						// caller.
 						throw new InvalidDataException(odaDgnHostAppServices.getErrorDescription((uint)odError.code()), odError);
 					}
 					catch (Exception ex)
 					{
 						Logger.Debug(ex);
+						throw;
 					}
 					finally
 					{
