@@ -93,15 +93,15 @@ namespace Alrinor.Sprout.Data.Oda
         /// </summary>
         public static string RemoveNotSupportedFormatCodes(string text)
         {
-            string result = text.Replace("{\\C", string.Empty);
+            string result = Regex.Replace(text, @"\{?\\C[^;]*;", string.Empty);
             result = result.Replace("}", string.Empty);
             result = result.Replace(@"\P", "\n");
             result = result.Replace(@"\A", string.Empty);
-            result = result.Replace(@"\H", string.Empty);
-            result = result.Replace(@"\W", string.Empty);
+            result = Regex.Replace(result, @"\{?\\H[^;]*;", string.Empty);
+            result = Regex.Replace(result, @"\{?\\W[^;]*;", string.Empty);
             result = result.Replace(@"\S", string.Empty);
             result = result.Replace(@"\L", string.Empty);
-            result = result.Replace(@"\F", string.Empty);
+            result = Regex.Replace(result, @"\{?\\F[^;]*;", string.Empty);
             return RegexAutoCadFormatCodes.Replace(result, string.Empty);
         }
 
