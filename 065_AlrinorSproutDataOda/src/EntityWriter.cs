@@ -35,8 +35,9 @@ namespace Alrinor.Sprout.Data.Oda
         private readonly EntityWriterContext context;
 
         /// <summary>
-        /// Writers are looked up by the exact runtime type of the entity. A type that is not
-        /// registered here, even one that derives from a registered type, is logged and skipped.
+        /// Writers are looked up by the exact runtime type of the entity, then by the first
+        /// registered type that the entity derives from or implements. A type that matches none is
+        /// logged and skipped.
         /// </summary>
         private readonly Dictionary<Type, Func<OdDbBlockTableRecord, OdDbObjectId, IMetadataProvider,
             IShapeStyle?, OdDbObjectId>> methods;
@@ -160,7 +161,10 @@ namespace Alrinor.Sprout.Data.Oda
         {
             if (entity != null)
             {
-                if (methods.TryGetValue(entity.GetType(), out var method))
+                var method = methods.TryGetValue(entity.GetType(), out var exactMethod)
+                    ? exactMethod
+                    : methods.FirstOrDefault(m => m.Key.IsInstanceOfType(entity)).Value;
+                if (method != null)
                     return method(blockTableRecord, layerId, entity, style);
                 Logger.Warn(
                     CultureInfo.InvariantCulture,
@@ -513,10 +517,14 @@ namespace Alrinor.Sprout.Data.Oda
 
                 var startAngle = ellipseElement.majorAxis().angleTo(firstVector);
 
-                ellipseElement.setStartAngle(startAngle);
-                // The end angle is the start angle minus the sector angle. Unlike the circular-arc
-                // path, no sign change is made here when an axis is flipped.
-                ellipseElement.setEndAngle(startAngle - ellipticalArc.SectorAngle);
+                // As for circular arcs, the sector angle changes sign when exactly one axis is
+                // flipped, and the stored angles are swapped for a positive sector.
+                var sectorAngle = context.ReverseEastAxis != context.ReverseNorthAxis
+                    ? -ellipticalArc.SectorAngle
+                    : ellipticalArc.SectorAngle;
+                var endAngle = startAngle - sectorAngle;
+                ellipseElement.setStartAngle(sectorAngle < 0.0 ? startAngle : endAngle);
+                ellipseElement.setEndAngle(sectorAngle < 0.0 ? endAngle : startAngle);
                 ellipseElement.setColorIndex(style?.ToColorIndex() ?? 256);
                 ellipseElement.setLineWeight(style?.ToLineWeight() ?? LineWeight.kLnWtByLayer);
                 ellipseElement.setLinetype(style.ToLineType(context));
@@ -1030,8 +1038,7 @@ namespace Alrinor.Sprout.Data.Oda
 
         /// <summary>
         /// Writes the NURBS data as given: degree, closed and periodic flags, control points, knots
-        /// and weights. The false argument marks the spline as non-rational, even when weights are
-        /// supplied.
+        /// and weights. The spline is marked rational when weights are supplied.
         /// </summary>
         private OdDbObjectId AddSpline(OdDbBlockTableRecord blockTableRecord, OdDbObjectId layerId,
             NURBSpline spline,
@@ -1043,7 +1050,7 @@ namespace Alrinor.Sprout.Data.Oda
                 ellipseElement.setLayer(layerId);
                 ellipseElement.setNurbsData(
                     spline.Degree,
-                    false,
+                    spline.Weights != null && spline.Weights.Any(),
                     spline.IsClosed,
                     spline.IsPeriodic,
                     spline.ControlPoints.ToOdGePoint3dArray(
