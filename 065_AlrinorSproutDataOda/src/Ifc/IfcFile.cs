@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Data.Oda.Ifc {
           }
           // The XML path does not check for a zero handle here. A zero Model means the engine
           // could not open the file.
-          Model = IfcEngine.sdaiOpenModelBN(0, ifcFileName, schemaLocation);
+          Model = IfcEngine.sdaiOpenModelBN(0, ifcFileName, Path.Combine(exeDirectory, schemaLocation));
           DataFormat = "ifcxml";
           return;
         }
@@ -197,7 +197,8 @@ namespace Alrinor.Sprout.Data.Oda.Ifc {
             throw new NotSupportedException("The provided file is not supported.");
           }
           Logger.Info("Successfully opened with IFC2x3 schema.");
-        } else if ( fileSchema.IndexOf("IFC4", StringComparison.OrdinalIgnoreCase) >= 0 || 
+        } else if ( (fileSchema.IndexOf("IFC4", StringComparison.OrdinalIgnoreCase) >= 0 &&
+                     fileSchema.IndexOf("IFC4X3", StringComparison.OrdinalIgnoreCase) < 0) || 
                     fileSchema.IndexOf("IFC4.1", StringComparison.OrdinalIgnoreCase) >= 0) {
           // Because a header containing "IFC4.1" also contains "IFC4", the first test alone
           // decides this branch.
