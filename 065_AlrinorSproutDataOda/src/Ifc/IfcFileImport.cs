@@ -283,7 +283,7 @@ namespace Alrinor.Sprout.Data.Oda.Ifc
                     return new VersionInfo(4, 0);
                 }
 
-                if (fileSchema.Contains("IFC2X3_TC1") || fileSchema.Contains("IFC2x3"))
+                if (fileSchema.Contains("IFC2X3_TC1") || fileSchema.Contains("IFC2X3") || fileSchema.Contains("IFC2x3"))
                 {
                     return new VersionInfo(2, 3);
                 }
@@ -809,12 +809,12 @@ namespace Alrinor.Sprout.Data.Oda.Ifc
             for (var i = 0; i < count; i++)
             {
                 var member = IfcEngine.GetAggrElement(aggr, i);
-                if (!IsInstanceOf(member, IfcEntities.IfcRelAggregates))
+                if (!IsInstanceOf(member, "IfcRelContainedInSpatialStructure"))
                 {
                     continue;
                 }
 
-                var aggrRelatedObjects = IfcEngine.GetAttrAggr(member, CqlKeys.RelatedObjects);
+                var aggrRelatedObjects = IfcEngine.GetAttrAggr(member, "RelatedElements");
                 var itemCount = IfcEngine.GetMemberCount(aggrRelatedObjects);
                 for (var index = 0; index < itemCount; index++)
                 {
@@ -1646,12 +1646,16 @@ namespace Alrinor.Sprout.Data.Oda.Ifc
                     return;
                 }
 
+                if (!IsInstanceOf(mappedRepresentationItem, IfcEntities.IfcMappedItem))
+                {
+                    break;
+                }
+
                 representationItem = mappedRepresentationItem;
             }
 
-            // After the loop this test can only succeed when a mapped item was left by an early
-            // exit. Normally the item here is not a mapped item, so usually only the boolean
-            // branch applies.
+            // After the loop this test succeeds when the loop stopped at a mapped item whose
+            // source is not itself a mapped item. Otherwise only the boolean branch applies.
             if (IsInstanceOf(representationItem, IfcEntities.IfcMappedItem))
             {
                 // Note that a representation may have its own local placement and its layer as well.
@@ -2138,9 +2142,9 @@ namespace Alrinor.Sprout.Data.Oda.Ifc
                     StartDistanceAlong = 0.0
                 };
 
-                // A polyline with a start height becomes a horizontal alignment. A start without
-                // Z, where CreatePoint left NaN, is kept as a 3D alignment shape instead.
-                if (!double.IsNaN(polyLine.GetStartPoint().GetZ()))
+                // A start without Z, where CreatePoint left NaN, becomes a horizontal alignment. A
+                // polyline with a start height is kept as a 3D alignment shape instead.
+                if (double.IsNaN(polyLine.GetStartPoint().GetZ()))
                 {
                     var horizontal = new HorizontalAlignment
                     {
