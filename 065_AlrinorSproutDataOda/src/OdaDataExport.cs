@@ -111,7 +111,8 @@ namespace Alrinor.Sprout.Data.Oda
 
             // The primary extension of a supported file type is appended only when fileName lacks
             // one, following the rule that the name must carry its extension.
-            var result = new ExportResult(folder, FileUtils.TryAddFileExtension(fileName, SupportedFileTypes.Select(e => e.PrimaryFileExtension)))
+            fileName = FileUtils.TryAddFileExtension(fileName, SupportedFileTypes.Select(e => e.PrimaryFileExtension));
+            var result = new ExportResult(folder, fileName)
             {
                 DataFormat = DataFormat
             };
@@ -129,8 +130,8 @@ namespace Alrinor.Sprout.Data.Oda
                     }
                 }
 
-                // The path is built from the fileName argument, not the name on the result, so an
-                // extension that TryAddFileExtension added is not used here. Passing result by ref
+                // The path is built from fileName, which already carries any extension that
+                // TryAddFileExtension added, matching the name on the result. Passing result by ref
                 // lets the writer record what it exported.
                 var fileInfo = OdaFileWriter.ExportProject(this, SaveType, Path.Combine(folder, fileName), context, null, ref result);
                 stopwatch.Stop();
