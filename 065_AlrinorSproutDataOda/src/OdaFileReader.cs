@@ -1269,14 +1269,14 @@ namespace Alrinor.Sprout.Data.Oda
                                             string text = lineTableTypeRecord.textAt(i);
                                             // Text elements are appended after their dash as a
                                             // bracketed group with the STANDARD style. The shape
-                                            // scale, rotation and offset use the current culture's
-                                            // number format, unlike the dash lengths.
+                                            // scale, rotation and offset use the invariant number
+                                            // format, like the dash lengths.
                                             if (!string.IsNullOrEmpty(text))
                                             {
                                                 lineStyle.Definition = lineStyle.Definition + "[\"" + text
                                                                        + "\",STANDARD,S=";
                                                 lineStyle.Definition = lineStyle.Definition
-                                                                       + lineTableTypeRecord.shapeScaleAt(i).ToString();
+                                                                       + lineTableTypeRecord.shapeScaleAt(i).ToString(CultureInfo.InvariantCulture);
                                                 if (lineTableTypeRecord.shapeIsUprightAt(i))
                                                 {
                                                     lineStyle.Definition += ",R=0,A=0";
@@ -1291,13 +1291,13 @@ namespace Alrinor.Sprout.Data.Oda
                                                 }
 
                                                 lineStyle.Definition += lineTableTypeRecord.shapeRotationAt(i)
-                                                    .ToString();
+                                                    .ToString(CultureInfo.InvariantCulture);
                                                 using (OdGeVector2d offset = lineTableTypeRecord.shapeOffsetAt(i))
                                                 {
                                                     lineStyle.Definition = lineStyle.Definition + ",X="
-                                                                           + offset.x.ToString();
+                                                                           + offset.x.ToString(CultureInfo.InvariantCulture);
                                                     lineStyle.Definition = lineStyle.Definition + ",Y="
-                                                                           + offset.y.ToString();
+                                                                           + offset.y.ToString(CultureInfo.InvariantCulture);
                                                 }
 
                                                 lineStyle.Definition += "],";
