@@ -451,7 +451,7 @@ namespace Alrinor.Sprout.Service.WebApi.Configuration
 
             public override bool CanConvert(Type objectType)
             {
-                return objectType == typeof(int) && objectType == typeof(DateTime);
+                return objectType == typeof(int) || objectType == typeof(DateTime);
             }
 
             public override object ReadJson(JsonReader reader, Type objectType, object existingValue, Newtonsoft.Json.JsonSerializer serializer)
