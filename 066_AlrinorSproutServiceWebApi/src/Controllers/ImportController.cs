@@ -84,14 +84,21 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
                 return NotFound($"Document {documentId} not found.");
             }
 
+            foreach (var group in importRequest.DataSources.GroupBy(ds => Path.GetExtension(ds.OriginalFilename)))
+            {
+                var dataImporter = FindDataImporter(group.Key);
+
+                if (dataImporter == null) return BadRequest($"Imported for type {group.Key} not found");
+
+                if (!accessControlContext.CanAccess(Request, dataImporter.Name))
+                    return Unauthorized($"Cannot perform {Request.Method} on {dataImporter.Name}.");
+            }
+
             lock (perspective)
             {
                 foreach (var group in importRequest.DataSources.GroupBy(ds => Path.GetExtension(ds.OriginalFilename)))
                 {
-                    var dataImporter = DataImporters.Value.FirstOrDefault(e =>
-                                           e.SupportedFileTypes.Any(sft => sft.ContainsExtension(group.Key))) ??
-                                       DataImporters.Value.FirstOrDefault(e =>
-                                           e.SupportedFileTypes.Any(sft => sft.IsMatch(group.Key)));
+                    var dataImporter = FindDataImporter(group.Key);
 
                     if (dataImporter == null) return BadRequest($"Imported for type {group.Key} not found");
 
@@ -122,6 +129,14 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
             }
 
             return EvaluateExpression(result);
+        }
+
+        private static IDataImport FindDataImporter(string extension)
+        {
+            return DataImporters.Value.FirstOrDefault(e =>
+                       e.SupportedFileTypes.Any(sft => sft.ContainsExtension(extension))) ??
+                   DataImporters.Value.FirstOrDefault(e =>
+                       e.SupportedFileTypes.Any(sft => sft.IsMatch(extension)));
         }
 
         private static DataContext CreateDataContext(IPerspective perspective)
