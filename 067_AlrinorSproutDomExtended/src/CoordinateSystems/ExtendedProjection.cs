@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Dom.Extended.CoordinateSystems
         {
             ValidationTargetPath validationTargetPath = new ValidationTargetPath(
                 ObjectPath.Create<ExtendedProjection, IProjection>(p => p.projection));
-            validationTargetPath.AddProperty("PropertyName");
+            validationTargetPath.AddProperty(nameof(IProjection.Name));
 
             // The rule is evaluated lazily through the delegate, so each run reads the current
             // name.
