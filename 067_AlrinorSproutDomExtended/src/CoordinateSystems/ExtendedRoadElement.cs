@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Dom.Extended.CoordinateSystems
             // The rule targets the wrapped road element, so a failing name is reported against
             // that object rather than this wrapper.
             var targetPath = new ValidationTargetPath(ObjectPath.Create<ExtendedRoadElement, IRoadElement>(a => a.roadElement));
-            targetPath.AddProperty("PropertyName");
+            targetPath.AddProperty(nameof(IRoadElement.Name));
 
             yield return new ValidationRuleContainer(
                 this,
