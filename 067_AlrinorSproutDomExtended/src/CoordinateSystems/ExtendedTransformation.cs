@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Dom.Extended.CoordinateSystems
             // The rule targets a property path below the wrapped transformation, so its error
             // message is attached to that property rather than to this wrapper.
             var targetPath = new ValidationTargetPath( ObjectPath.Create<ExtendedTransformation, ITransformation>( c => c.transformation ) );
-            targetPath.AddProperty( "UnreadablePropertyName" );
+            targetPath.AddProperty( nameof( ITransformation.Name ) );
             yield return new ValidationRuleContainer( this, ValidateName, targetPath );
         }
 
