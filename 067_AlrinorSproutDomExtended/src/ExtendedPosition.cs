@@ -1182,7 +1182,7 @@ namespace Alrinor.Sprout.Dom.Extended
             set
             {
                 // In case of any change to this setter adopt the "IPosition.Z" setter accordingly
-                if (this.position.IsWGS84Ellipsoidal() || this.position.IsHeightEllipsoidal())
+                if (this.position.IsWGS84Ellipsoidal() && this.position.IsHeightEllipsoidal())
                 {
                     if (this.position.Z.AlmostEqualNaNAware(value))
                     {
@@ -1347,9 +1347,8 @@ namespace Alrinor.Sprout.Dom.Extended
                 return double.NaN;
             }
 
-            // OrdinateProvider is dereferenced without a null check. The FirstValue getter
-            // tolerates a null provider, but this one does not.
-            var calc = this.OrdinateProvider.MasterProjectionEvaluator;
+            // Like the FirstValue getter, a null OrdinateProvider is tolerated and gives NaN.
+            var calc = this.OrdinateProvider == null ? null : this.OrdinateProvider.MasterProjectionEvaluator;
             if (calc == null)
             {
                 return double.NaN;
@@ -1373,7 +1372,7 @@ namespace Alrinor.Sprout.Dom.Extended
                 return double.NaN;
             }
 
-            var calc = this.OrdinateProvider.MasterProjectionEvaluator;
+            var calc = this.OrdinateProvider == null ? null : this.OrdinateProvider.MasterProjectionEvaluator;
             // Uses the ellipsoidal height when it is available and otherwise falls back to the
             // orthometric height. Latitude and Longitude come from the local ellipsoidal form.
             return calc != null && calc.CanCalculateHeightScaleFactor
@@ -1394,7 +1393,7 @@ namespace Alrinor.Sprout.Dom.Extended
                 return double.NaN;
             }
 
-            var calc = this.OrdinateProvider.MasterProjectionEvaluator;
+            var calc = this.OrdinateProvider == null ? null : this.OrdinateProvider.MasterProjectionEvaluator;
 
             // Takes the same inputs as the projection scale factor and gives NaN when no evaluator
             // is available or it cannot compute the convergence.
