@@ -97,8 +97,8 @@ namespace Alrinor.Sprout.Dom.Extended.Features
                 return;
             }
 
-            // Order matters: ComputeLength and ComputeLength2D may copy HorizontalAlignmentLength,
-            // which must already be set here or they would store NaN.
+            // ComputeLength and ComputeLength2D may copy HorizontalAlignmentLength; computing it
+            // first lets them reuse it.
             this.ComputeHorizontalAlignmentLength();
             this.ComputeLength();
             this.ComputeLength2D();
@@ -281,10 +281,13 @@ namespace Alrinor.Sprout.Dom.Extended.Features
             // length instead of measuring the same curve again.
             if (this.LocalGridShape == this.HorizontalAlignmentLocalGridShape)
             {
-                // This reads the property, not the field, so if the horizontal length is not yet
-                // known it yields NaN and starts a background computation. The forced constructor
-                // path avoids that by computing the horizontal length first.
-                this.length = this.HorizontalAlignmentLength;
+                // If the horizontal length is not yet known, it is computed here first.
+                if (!this.horizontalAlignmentLength.HasValue)
+                {
+                    this.ComputeHorizontalAlignmentLength();
+                }
+
+                this.length = this.horizontalAlignmentLength.Value;
             }
             else
             {
@@ -304,7 +307,12 @@ namespace Alrinor.Sprout.Dom.Extended.Features
             {
                 // Same reuse as in ComputeLength: with no 3D part the horizontal length serves as
                 // both the 3D and the 2D length.
-                this.length2D = this.HorizontalAlignmentLength;
+                if (!this.horizontalAlignmentLength.HasValue)
+                {
+                    this.ComputeHorizontalAlignmentLength();
+                }
+
+                this.length2D = this.horizontalAlignmentLength.Value;
             }
             else
             {
