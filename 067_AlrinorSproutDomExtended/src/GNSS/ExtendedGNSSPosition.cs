@@ -229,7 +229,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS
 		/// </summary>
 		public TimeSpan? OccupationTime
 		{
-			get { return this.targetSetup.Value.OccupationTime; }
+			get { return this.targetSetup.Value?.OccupationTime; }
 		}
 
 		#endregion
@@ -301,7 +301,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS
 			{
 				IGNSSInstrumentSetup targetSetup = this.targetSetup.Value;
 
-				return targetSetup.StartOfOccupation.ToDateTime(DateTimeKind.Local);
+				return targetSetup?.StartOfOccupation.ToDateTime(DateTimeKind.Local);
 			}
 		}
 
@@ -519,6 +519,8 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS
 			// Latitude and longitude use signed angular differences from the source point to the
 			// computed position. Height is a plain subtraction in the same direction: computed
 			// position minus source point.
+			if (ExtendedSourcePoint == null)
+				return (double.NaN, double.NaN, double.NaN);
 			return (
 				Angle.RelativeDifferenceWithSign(ExtendedSourcePoint.Position.WGS84Latitude, this.ExtendedPosition.WGS84Latitude),
 				Angle.RelativeDifferenceWithSign(ExtendedSourcePoint.Position.WGS84Longitude, this.ExtendedPosition.WGS84Longitude),
