@@ -35,8 +35,10 @@ namespace Alrinor.Sprout.Dom.Extended.Imaging
 
             orientedImageCount = new Lazy<string>(() =>
             {
-                // Throws if the group name is empty or unknown, because imageGroup then yields
-                // null; OrientedImageCount has no guard for that.
+                // Yields null if the group name is empty or unknown, because imageGroup then yields
+                // null; OrientedImageCount then shows the dash.
+                if (this.imageGroup.Value == null)
+                    return null;
                 var images = this.imageGroup.Value.ImageStations.SelectMany(s => s.Images).ToList();
                 var orientedCount = mvsProcessingResult.Statistics.NumberOfCameraPoses;
 
