@@ -597,7 +597,7 @@ namespace Alrinor.Sprout.Dom.Extended.Tps
             this.endTraverseAzimuth = new Lazy<double>(this.GetEndTraverseAzimuth);
             // Reads the azimuth from the Euler recalculation, not from the stored application. A
             // failed recalculation leaves TraverseBeforeAdjustment null.
-            this.endTraverseAzimuthBeforeAdjustment = new Lazy<double>(() => this.TraverseBeforeAdjustment.EndAzimuth);
+            this.endTraverseAzimuthBeforeAdjustment = new Lazy<double>(() => this.TraverseBeforeAdjustment?.EndAzimuth ?? double.NaN);
             this.misclosurePointLabel = new Lazy<string>(this.GetMisclosurePointLabel);
             this.misclosurePointName = new Lazy<string>(() => GetMisclosurePointId(this.tpsTraverseApplication, this.queryCache));
             // Resolves the misclosure point against the recalculated traverse, so it can differ
