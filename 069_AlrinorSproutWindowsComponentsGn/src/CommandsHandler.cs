@@ -169,10 +169,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         }
 
         /// <summary>
-        /// This is async void and is started from Task.Run, so its exceptions are not observed by
-        /// the caller's continuation.
+        /// This is started from Task.Run, so its exceptions are observed by the caller's
+        /// continuation.
         /// </summary>
-        private static async void CreateAndDownloadGNSSVRS(object parameter)
+        private static async Task CreateAndDownloadGNSSVRS(object parameter)
         {
             var errorList = new StringBuilder();
 
