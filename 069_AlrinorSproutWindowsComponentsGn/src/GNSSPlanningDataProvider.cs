@@ -267,6 +267,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                             newElevationAzimuthList.Add(elevationAzimuth2);
                         }
 
+                        i--;
                         break;
                     }
                 }
