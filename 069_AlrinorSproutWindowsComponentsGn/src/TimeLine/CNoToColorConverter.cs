@@ -40,6 +40,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             {
                 Cache[count] = Color.FromRgb(0x00, 0xFF, 0x00);
             }
+
+            Cache[255] = Color.FromRgb(0x00, 0xFF, 0x00);
         }
 
         public static Color ToColor(byte givenCNo) => Cache[givenCNo];
