@@ -321,9 +321,14 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                                             {
                                                 //same value: only remember the closing epoch
                                                 lastIndicatorEpoch.AddOrUpdate(satelliteInfo.Satellite, observationInfo.Epoch);
+                                                if (satelliteInfo.LoL)
+                                                {
+                                                    satelliteData.CycleSlips.Add(observationInfo.Epoch);
+                                                }
+
                                                 // Equal values are not stored again, so each run is
-                                                // kept as its first epoch plus a closing epoch. This
-                                                // also skips the loss-of-lock check for this epoch.
+                                                // kept as its first epoch plus a closing epoch. A
+                                                // loss of lock is still recorded for this epoch.
                                                 continue;
                                             }
                                             else
