@@ -68,6 +68,17 @@ namespace Alrinor.Sprout.Geometry.Tests
         }
 
         [Fact]
+        public void KdTreeFindsEveryPointWithinTheRadius()
+        {
+            var points = Enumerable.Range(0, 25).Select(i => new TriangulationPoint(new Point3(i % 5, i / 5, 0)) { Index = i }).ToArray();
+            var tree = TriangulationKDTree.Create(points);
+
+            var found = tree.FindNearest(new TriangulationPoint(new Point3(3, 1, 0)), 1).OrderBy(i => i);
+
+            Assert.Equal(new[] { 3, 7, 9, 13 }, found);
+        }
+
+        [Fact]
         public void PointsOnCurveAreSpacedAcrossSegmentJoints()
         {
             var strip = new LineSegmentStrip(new IPoint3[] { new Point3(0, 0, 0), new Point3(25, 0, 0), new Point3(25, 10, 0) });
