@@ -79,6 +79,18 @@ namespace Alrinor.Sprout.Geometry.Tests
         }
 
         [Fact]
+        public void ReversedNurbsTracesTheSameCurveBackwards()
+        {
+            var nurbs = new NURBSpline(null, new IPoint3[] { new Point3(0, 0, 0), new Point3(1, 2, 0), new Point3(4, 0, 0) }, new[] { 1.0, 1.0, 1.0 }, null, 2, false, false);
+
+            new NURBSplineEvaluator(nurbs).Evaluate(0.75, out var expected);
+            new NURBSplineEvaluator((NURBSpline)nurbs.GetReversed()).Evaluate(0.25, out var point);
+
+            Assert.Equal(expected.X, point.X, 9);
+            Assert.Equal(expected.Y, point.Y, 9);
+        }
+
+        [Fact]
         public void PointsOnCurveAreSpacedAcrossSegmentJoints()
         {
             var strip = new LineSegmentStrip(new IPoint3[] { new Point3(0, 0, 0), new Point3(25, 0, 0), new Point3(25, 10, 0) });
