@@ -91,6 +91,15 @@ namespace Alrinor.Sprout.Geometry.Tests
         }
 
         [Fact]
+        public void SphereIsClosedAtItsTopPole()
+        {
+            var sphere = Solid.CreateSphere(FaceKind.Solid, p => p);
+
+            Assert.Equal(32, sphere.Faces.Count(f => f.A == 0 || f.B == 0 || f.C == 0));
+            Assert.DoesNotContain(sphere.Faces, f => f.A == f.B || f.B == f.C || f.A == f.C);
+        }
+
+        [Fact]
         public void PointsOnCurveAreSpacedAcrossSegmentJoints()
         {
             var strip = new LineSegmentStrip(new IPoint3[] { new Point3(0, 0, 0), new Point3(25, 0, 0), new Point3(25, 10, 0) });
