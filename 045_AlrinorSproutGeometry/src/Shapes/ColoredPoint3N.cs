@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                      a.Color.Equals( b.Color ) );
         }
 
-        public static bool AreEqual( ColoredPoint3 a, ColoredPoint3 b )
+        public static bool AreEqual( ColoredPoint3N a, ColoredPoint3N b )
         {
             // Tests identity before calling Equals, so two null arguments return true without a
             // dereference.
