@@ -621,9 +621,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             }
 
             TinMesh tinMesh = new TinMesh(this.Dimension);
-            // Vertices are matched here by the reference equality of the points, while the check
-            // above uses the given comparer.
-            foreach (var triangle in this.GetTriangles().WhereNot(t => t.GetVertices().Contains(point)))
+            foreach (var triangle in this.GetTriangles().WhereNot(t => t.GetVertices().Contains(point, equalityComparer)))
             {
                 tinMesh.Add(triangle);
             }
