@@ -282,13 +282,19 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 if (indexOffset == 0)
                 {
                     this.faces.Add(face);
-                    this.hasColoredFaces = this.hasColoredFaces || face is IColored;
+                    if (face is IColored)
+                    {
+                        this.hasColoredFaces = true;
+                    }
                 }
                 else
                 {
                     bool hasColoredFace;
                     this.faces.Add(IndexedTriangle.FromIndexedTriangle(face, indexOffset, out hasColoredFace));
-                    this.hasColoredFaces = this.hasColoredFaces || hasColoredFace;
+                    if (hasColoredFace)
+                    {
+                        this.hasColoredFaces = true;
+                    }
                 }
             }
         }
@@ -989,7 +995,10 @@ namespace Alrinor.Sprout.Geometry.Shapes
             {
                 foreach (var vertex in vertices)
                 {
-                    this.hasColoredFaces = this.hasColoredFaces || vertex is IColored;
+                    if (vertex is IColored)
+                    {
+                        this.hasColoredFaces = true;
+                    }
                     this.HasNormals = this.HasNormals || vertex is IContainsNormal;
                     this.vertices.Add(vertex);
                 }
@@ -1001,7 +1010,10 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 {
                     if (TryAdd(this.indexLookup, vertex, index))
                     {
-                        this.hasColoredFaces = this.hasColoredFaces || vertex is IColored;
+                        if (vertex is IColored)
+                        {
+                            this.hasColoredFaces = true;
+                        }
                         this.HasNormals = this.HasNormals || vertex is IContainsNormal;
                         this.vertices.Add(vertex);
                         index++;
