@@ -304,6 +304,8 @@ namespace Alrinor.Sprout.Geomatics.Gnss
                                 }
                                 if (index != gnssResidualList1.Count)
                                 {
+                                    if (epoch - gnssResidualList1[index].Epoch < negative)
+                                        continue;
                                     int num1 = index;
                                     index = num1 + 1;
                                     GNSSResidual gnssResidual3 = gnssResidualList1[num1];
