@@ -22,6 +22,18 @@ namespace Alrinor.Sprout.Geomatics.Gnss.Tests
         }
 
         [Fact]
+        public void Residual_differences_leave_out_an_epoch_whose_next_partner_is_seconds_later()
+        {
+            var id = new GNSSSatelliteId(SatelliteSystem.GPS, 3);
+            var minuend = new Dictionary<GNSSSatelliteId, List<GNSSResidual>> { { id, new List<GNSSResidual> { R(1, 2), R(3, 3) } } };
+            var subtrahend = new Dictionary<GNSSSatelliteId, List<GNSSResidual>> { { id, new List<GNSSResidual> { R(0, 0.5), R(3, 1) } } };
+
+            var differences = new GNSSKernel().CalculateResidualDifferences(minuend, subtrahend)[id];
+
+            Assert.Equal(new[] { R(3, 2) }, differences);
+        }
+
+        [Fact]
         public void Processing_without_the_engine_fails_with_a_kernel_exception()
         {
             var none = new IGNSSInstrumentSetup[0];
