@@ -34,6 +34,22 @@ namespace Alrinor.Sprout.Geomatics.Gnss.Tests
         }
 
         [Fact]
+        public void Double_differences_leave_out_an_epoch_whose_next_reference_epoch_is_seconds_later()
+        {
+            var reference = new GNSSSatelliteId(SatelliteSystem.GPS, 3);
+            var other = new GNSSSatelliteId(SatelliteSystem.GPS, 5);
+            var residuals = new Dictionary<GNSSSatelliteId, List<GNSSResidual>>
+            {
+                { reference, new List<GNSSResidual> { R(0, 1), R(3, 2) } },
+                { other, new List<GNSSResidual> { R(1, 5), R(3, 7) } }
+            };
+
+            var differences = new GNSSKernel().CalculateResidualDoubleDifferences(residuals, reference)[other];
+
+            Assert.Equal(new[] { R(3, 5) }, differences);
+        }
+
+        [Fact]
         public void Processing_without_the_engine_fails_with_a_kernel_exception()
         {
             var none = new IGNSSInstrumentSetup[0];
