@@ -127,6 +127,29 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tests
             }
         }
 
+        /// <summary>
+        /// A user setting changed elsewhere while the display page was away is kept when the page is shown again
+        /// and a display preference is changed.
+        /// </summary>
+        [Fact]
+        public void DisplayPreferences_KeepASettingChangedElsewhereWhileThePageWasAway()
+        {
+            using (new TempWorkspace(() => SettingGovernor.Register<UserSettings>("user")))
+            {
+                var page = new DisplayPreferencesViewModel();
+                var governor = SettingGovernor.Get<UserSettings>();
+                var elsewhere = governor.GetWritableSettings();
+                elsewhere.CheckForUpdateOnStartup = !elsewhere.CheckForUpdateOnStartup;
+                governor.Update(elsewhere);
+
+                ((IActivate)page).Activate();
+                page.ShowCrosshair = !page.ShowCrosshair;
+
+                Assert.Equal(elsewhere.CheckForUpdateOnStartup, governor.Current.CheckForUpdateOnStartup);
+                Assert.Equal(page.ShowCrosshair, governor.Current.ShowCrosshair);
+            }
+        }
+
         static void AddGlobalCatalogs()
         {
             SessionManager.Instance.ActiveSession.AddGlobalCatalog("codes", "CodeTables");
