@@ -475,6 +475,12 @@ namespace Telerik.Reporting.Xml
                 return ((IConvertible)value).ToType(type, this.Culture);
             }
 
+            TypeConverter converter = TypeDescriptor.GetConverter(type);
+            if (IsValidConverter(converter))
+            {
+                return this.ConvertFromString(converter, null, value);
+            }
+
             throw new XmlSerializerExcepion("Xml serializer cannot read primitive value: " + value);
         }
 
