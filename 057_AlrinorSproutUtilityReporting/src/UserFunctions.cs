@@ -268,7 +268,7 @@ namespace Alrinor.Sprout.Utility.Reporting
         /// <param name="tpsMeasurement">The current TPS Measurement</param>
         /// <param name="traverseSetup">The Current traverseSetup</param>
         /// <returns>The appropriate image for hz residual</returns>
-        [FunctionAttribute(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "GetTraverseImageTPSMeasurementBSHzResidual", Description = "The appropriate image for hz residual.")]
+        [FunctionAttribute(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "GetTraverseImageTPSMeasurementBSVResidual", Description = "The appropriate image for hz residual.")]
         public static Image GetTraverseImageTPSMeasurementBSVResidual(TPSMeasurement tpsMeasurement, TPSTraverseSetup traverseSetup)
         {
             return TraverseImageHelper.GetTraverseImageTPSMeasurementBSVResidual(tpsMeasurement, traverseSetup);
@@ -1036,7 +1036,7 @@ namespace Alrinor.Sprout.Utility.Reporting
         /// <returns>
         /// the ProjectStettings of the current project
         /// </returns>
-        [FunctionAttribute(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "Metadata", Description = "the ProjectStettings of the current project")]
+        [FunctionAttribute(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "GetProjectSettings", Description = "the ProjectStettings of the current project")]
         public static ProjectSettings GetProjectSettings()
         {
             return ProjectSettings;
@@ -1046,7 +1046,7 @@ namespace Alrinor.Sprout.Utility.Reporting
         /// Gets the name of the master transformation set.
         /// </summary>
         /// <returns>Gets the name of the master TransformationSet</returns>
-        [FunctionAttribute(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "Metadata", Description = "Gets the name of the master TransformationSet")]
+        [FunctionAttribute(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "GetMasterTransformationSetName", Description = "Gets the name of the master TransformationSet")]
         public static string GetMasterTransformationSetName()
         {
             return Project.Project.Metadata.MasterTransformationName;
@@ -1165,7 +1165,7 @@ namespace Alrinor.Sprout.Utility.Reporting
         /// Gets the second ordinate header short.
         /// </summary>
         /// <returns>The string of the First Ordinate Header.</returns>
-        [FunctionAttribute(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "GetSecondOrdinateHeader", Description = "Name of the second ordinate short including the abbreviation")]
+        [FunctionAttribute(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "GetSecondOrdinateHeaderShort", Description = "Name of the second ordinate short including the abbreviation")]
         public static string GetSecondOrdinateHeaderShort()
         {
             return OrdinateProvider.SecondOrdinateHeader(Culture, OrdinateNameMode.ShortAbbreviatedWithTab);
@@ -1469,7 +1469,7 @@ namespace Alrinor.Sprout.Utility.Reporting
         /// Sprout product version.
         /// </summary>
         /// <returns>sprout Version</returns>
-        [FunctionAttribute(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "CompanyUrl", Description = "sprout Version")]
+        [FunctionAttribute(Category = "Alrinor Functions", Namespace = "Alrinor", Name = "Version", Description = "sprout Version")]
         public static string Version()
         {
             return ProductInfo.Version;
