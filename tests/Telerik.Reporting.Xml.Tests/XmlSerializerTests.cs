@@ -100,5 +100,22 @@ namespace Telerik.Reporting.Xml.Tests
             Assert.Equal(3, read.Shapes.First().Sides);
         }
 
+        [Fact]
+        public void EmptyCollectionElementLeavesTheFollowingPropertiesIntact()
+        {
+            var resolver = new TypeResolver().RegisterDefaultNamespace(Ns).RegisterTypes(new[] { typeof(Drawing), typeof(Shape) }, Ns, true);
+            var serializer = new XmlSerializer(new SerializationSettings { TypeResolver = resolver });
+            var drawing = new Drawing { Title = "Plan", Main = new Shape { Name = "Frame", Sides = 4 } };
+
+            var stream = new MemoryStream();
+            serializer.Serialize(stream, drawing, Ns);
+            stream.Position = 0;
+            var xml = new StreamReader(stream).ReadToEnd();
+            var read = (Drawing)serializer.Deserialize(new StringReader(xml.Replace("<Main>", "<Shapes /><Main>")));
+
+            Assert.Empty(read.Shapes);
+            Assert.Equal("Frame", read.Main.Name);
+            Assert.Equal(4, read.Main.Sides);
+        }
     }
 }
