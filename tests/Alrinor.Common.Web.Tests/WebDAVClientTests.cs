@@ -72,5 +72,18 @@ namespace Alrinor.Common.Web.Tests
                 Assert.Equal(new[] { "a.txt", "b.txt" }, list.OrderBy(n => n));
             }
         }
+
+        [Fact]
+        public void FileListIsReadWhenServerUsesAnotherPrefix()
+        {
+            using (var server = new LocalServer(request => Encoding.UTF8.GetBytes("<D:multistatus xmlns:D=\"DAV:\">"
+                + (Prop("dav", 0, true) + Prop("a.txt", 3, false)).Replace("a:", "D:") + "</D:multistatus>")))
+            {
+                var client = new WebDAVClient(new System.Uri(server.Address + "dav/"), "user", "secret", 10000, true, false, true);
+                List<string> list;
+                Assert.True(client.GetFileListFromRemoteDir(out list));
+                Assert.Equal(new[] { "a.txt" }, list);
+            }
+        }
     }
 }
