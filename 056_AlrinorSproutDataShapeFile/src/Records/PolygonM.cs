@@ -208,14 +208,14 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
                 this.Points[i].Write(binaryWriter);
             }
 
-            // The measure block is always written. Measures must hold at least NumPoints values,
-            // even for a record that was read without measures.
+            // The measure block is always written; a record read without measures writes
+            // NoDataValue for each point.
             binaryWriter.Write(this.MinM);
             binaryWriter.Write(this.MaxM);
 
             for (int i = 0; i < this.NumPoints; i++)
             {
-                binaryWriter.Write(this.Measures[i]);
+                binaryWriter.Write(this.Measures != null ? this.Measures[i] : NoDataValue);
             }
         }
     }
