@@ -209,8 +209,8 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
 
             binaryWriter.Write(MinHeight);
             binaryWriter.Write(MaxHeight);
-            // Heights and Measures are indexed up to NumPoints, so both arrays need at least that
-            // many entries.
+            // Heights is indexed up to NumPoints, so it needs at least that many entries; a record
+            // read without measures writes NoDataValue for each measure.
             for (int i = 0; i < NumPoints; i++)
             {
                 binaryWriter.Write(Heights[i]);
@@ -220,7 +220,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
             binaryWriter.Write(MaxM);
             for (int i = 0; i < NumPoints; i++)
             {
-                binaryWriter.Write(Measures[i]);
+                binaryWriter.Write(Measures != null ? Measures[i] : NoDataValue);
             }
         }
     }
