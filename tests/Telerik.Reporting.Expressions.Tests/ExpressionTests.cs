@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Data.SqlTypes;
 using System.Globalization;
 using Telerik.Reporting.Expressions;
 using Xunit;
@@ -17,6 +18,11 @@ namespace Telerik.Reporting.Expressions.Tests
         class Item
         {
             public int Quantity { get; set; }
+        }
+
+        class SqlItem
+        {
+            public SqlInt32 Quantity { get; set; }
         }
 
         static object Eval(string expression, object row = null)
@@ -43,6 +49,15 @@ namespace Telerik.Reporting.Expressions.Tests
             Assert.Equal(8L, Eval("=Sum(Quantity)", group));
             Assert.Equal(5, Eval("=Max(Quantity)", group));
             Assert.Equal(3, Eval("=Count(Quantity)", group));
+        }
+
+        [Fact]
+        public void SumAndAvgAddUpSqlIntegerColumns()
+        {
+            var group = new Rows(new SqlItem { Quantity = 2 }, new SqlItem { Quantity = 5 }, new SqlItem { Quantity = 1 });
+
+            Assert.Equal(new SqlInt64(8), Eval("=Sum(Quantity)", group));
+            Assert.Equal(new SqlInt64(2), Eval("=Avg(Quantity)", group));
         }
 
         [Fact]
