@@ -25,6 +25,11 @@ namespace Telerik.Reporting.Expressions.Tests
             public SqlInt32 Quantity { get; set; }
         }
 
+        class Measure
+        {
+            public float Weight { get; set; }
+        }
+
         static object Eval(string expression, object row = null)
         {
             ExpressionNode node = ExpressionParser.Parse(expression);
@@ -58,6 +63,12 @@ namespace Telerik.Reporting.Expressions.Tests
 
             Assert.Equal(new SqlInt64(8), Eval("=Sum(Quantity)", group));
             Assert.Equal(new SqlInt64(2), Eval("=Avg(Quantity)", group));
+        }
+
+        [Fact]
+        public void AbsOfASinglePrecisionValueGivesItsMagnitude()
+        {
+            Assert.Equal(2.5, Eval("=Abs(Weight)", new Measure { Weight = -2.5f }));
         }
 
         [Fact]
