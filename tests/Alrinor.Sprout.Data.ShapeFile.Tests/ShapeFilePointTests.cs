@@ -125,5 +125,39 @@ namespace Alrinor.Sprout.Data.ShapeFile.Tests
                 Assert.Equal("HEIGHT", reader.Header.Fields[1].Name);
             }
         }
+        [Fact]
+        public void Attribute_table_with_a_deleted_row_and_an_end_of_file_mark_is_read()
+        {
+            string shp = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".shp");
+            using (var writer = new BinaryWriter(File.Create(Path.ChangeExtension(shp, "dbf"))))
+            {
+                // dBase III table with fields NAME C(6) and ALIVE L(1): a deleted row, a live one, then the 0x1A end mark.
+                writer.Write((byte)3);
+                writer.Write(new byte[] { 126, 1, 1 });
+                writer.Write(2);
+                writer.Write((short)(32 + 2 * 32 + 1));
+                writer.Write((short)(1 + 6 + 1));
+                writer.Write(new byte[20]);
+                foreach (var (name, type, length) in new[] { ("NAME", 'C', 6), ("ALIVE", 'L', 1) })
+                {
+                    writer.Write(Encoding.ASCII.GetBytes(name.PadRight(11, '\0')));
+                    writer.Write((byte)type);
+                    writer.Write(0);
+                    writer.Write((byte)length);
+                    writer.Write((byte)0);
+                    writer.Write(new byte[14]);
+                }
+                writer.Write((byte)0x0D);
+                writer.Write(Encoding.ASCII.GetBytes("*OLD   F P1    T"));
+                writer.Write((byte)0x1A);
+            }
+
+            using (var reader = new DbaseFileReader(shp))
+            {
+                Assert.True(reader.ReadAll());
+                var row = Assert.Single(reader.Data);
+                Assert.Equal(new object[] { "P1", true }, row);
+            }
+        }
     }
 }
