@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Alrinor.Sprout.Data.ShapeFile.DBase;
 using Alrinor.Sprout.Data.ShapeFile.Records;
@@ -158,6 +159,30 @@ namespace Alrinor.Sprout.Data.ShapeFile.Tests
                 var row = Assert.Single(reader.Data);
                 Assert.Equal(new object[] { "P1", true }, row);
             }
+        }
+        [Fact]
+        public void Polygon_with_a_one_point_part_reads_every_point_in_place()
+        {
+            var stream = new MemoryStream();
+            using (var writer = new BinaryWriter(stream, Encoding.ASCII, true))
+            {
+                // Two parts: a lone point, then a triangle.
+                writer.Write((int)ShapeType.Polygon);
+                foreach (var value in new double[] { 0, 0, 5, 5 })
+                    writer.Write(value);
+                writer.Write(2);
+                writer.Write(4);
+                writer.Write(0);
+                writer.Write(1);
+                foreach (var value in new double[] { 5, 5, 0, 0, 1, 0, 0, 1 })
+                    writer.Write(value);
+            }
+            stream.Position = 0;
+
+            var polygon = Polygon.Read(new BinaryReader(stream));
+
+            Assert.Equal(new double[] { 5, 0, 1, 0 }, polygon.Points.Select(p => p.X));
+            Assert.Equal(stream.Length, stream.Position);
         }
     }
 }
