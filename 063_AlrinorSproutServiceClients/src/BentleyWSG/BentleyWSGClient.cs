@@ -1084,9 +1084,9 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
 
       try
       {
-        // The name is placed inside the quotes of the filter unchanged, so a name containing a
-        // single quote changes the filter.
-        string url = $"{RepositoriesEndPoint}/{repositoryId}/{DefaultSchema}.{ProjectsEndPoint}?$filter=Name+-eq+'{name}'";
+        // The name is URL-escaped with single quotes doubled, so it stays inside the quotes of the
+        // filter.
+        string url = $"{RepositoriesEndPoint}/{repositoryId}/{DefaultSchema}.{ProjectsEndPoint}?$filter=Name+-eq+'{Uri.EscapeDataString(name.Replace("'", "''"))}'";
         // Without a parent id the filter matches projects of that name anywhere in the repository.
         if (!string.IsNullOrEmpty(parentProjectId))
         {
