@@ -252,7 +252,7 @@ namespace Alrinor.Sprout.Service.Clients.Localization
 			this.httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue(Constants.JsonContentType));
 			this.httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(Constants.AuthenticationScheme, accessToken);
 
-			var requestUri = new Uri(string.Format(LocalizationApiUri.ItemRoute, bundleId) + "?itemName=" + itemName + "&dataType=" + dataType, UriKind.Relative);
+			var requestUri = new Uri(string.Format(LocalizationApiUri.ItemRoute, bundleId) + "?itemName=" + HttpUtility.UrlEncode(itemName) + "&dataType=" + HttpUtility.UrlEncode(dataType), UriKind.Relative);
 			var instance = ServiceTelemetryTracker.StartNew(
 				"Alrinor.Sprout.Service.Localization.Repository",
 				"GetDataItem");
