@@ -69,5 +69,24 @@ namespace Alrinor.Sprout.Service.Clients.Tests
                 Assert.False(client.HasValidAuthorization());
             }
         }
+
+        [Fact]
+        public void SignIn_SavesTheNewTokens_SoTheNextSignInSucceeds()
+        {
+            using (var server = new Bim360Server(AuthorizationInfo.ClientId, AuthorizationInfo.ClientSecret, "refresh-1"))
+            {
+                Autodesk.Forge.Configuration.Default.BasePath = server.BaseUri.AbsoluteUri;
+                IOAuth2Settings saved = null;
+                var signedIn = new ManualResetEventSlim();
+                new AutodeskBim360Client().Authorize(new OAuth2Settings { AccessToken = "old".Encrypt(KeyFile.Key), RefreshToken = "refresh-1".Encrypt(KeyFile.Key) }, s => { saved = s; signedIn.Set(); });
+                Assert.True(signedIn.Wait(TimeSpan.FromSeconds(20)));
+
+                var client = new AutodeskBim360Client();
+                var signedInAgain = new ManualResetEventSlim();
+                client.Authorize(saved, _ => signedInAgain.Set());
+
+                Assert.True(signedInAgain.Wait(TimeSpan.FromSeconds(20)) && client.HasValidAuthorization());
+            }
+        }
     }
 }
