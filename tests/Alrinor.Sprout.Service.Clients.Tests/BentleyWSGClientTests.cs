@@ -50,6 +50,22 @@ namespace Alrinor.Sprout.Service.Clients.Tests
         }
 
         [Fact]
+        public void Download_KeepsAnExistingFileWhenOverwritingIsDeclined()
+        {
+            using (var server = StartServer())
+            {
+                var client = SignIn(server, "secret");
+                var document = client.GetDocuments("repo1", "p1", CancellationToken.None).Result.Result.Single();
+                string path = Path.GetTempFileName();
+                File.WriteAllBytes(path, new byte[] { 9 });
+
+                client.Download(new Dictionary<Asset, string> { { document, path } }, CancellationToken.None, _ => false).Wait();
+
+                Assert.Equal(new byte[] { 9 }, File.ReadAllBytes(path));
+            }
+        }
+
+        [Fact]
         public void Upload_CreatesTheDocumentInTheProject()
         {
             using (var server = StartServer())
