@@ -1603,8 +1603,13 @@ namespace Alrinor.Sprout.Data.Oda
 				this.validLayerNames.Add(layerName);
 
 				// The cleaned name can already be a key in the map. For example, a layer named "0"
-				// resolves to layer zero here and no new record is made.
-				if (!this.exportLayers.TryGetValue(layerName, out exportLayerId))
+				// resolves to layer zero here and no new record is made; its id is then registered
+				// for that record too.
+				if (this.exportLayers.TryGetValue(layerName, out exportLayerId))
+				{
+					this.exportLayers[layer.Id()] = exportLayerId;
+				}
+				else
 				{
 					using (OdDbLayerTableRecord layerTableRecord = OdDbLayerTableRecord.createObject())
 					{
