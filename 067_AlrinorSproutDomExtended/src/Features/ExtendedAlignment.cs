@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
             // The rule is attached to the wrapped alignment's path, so its message is shown on the
             // alignment and not on this wrapper.
             var target = new ValidationTargetPath(ObjectPath.Create<ExtendedAlignment, IAlignment>(x => x.alignment));
-            target.AddProperty(nameof(this.alignment));
+            target.AddProperty(nameof(IAlignment.FeatureId));
 
             yield return new ValidationRuleContainer(
                 this,
