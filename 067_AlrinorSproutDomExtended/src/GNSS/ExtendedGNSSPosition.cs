@@ -500,7 +500,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS
 
 		private ExtendedTechnicalPoint GetExtendedTargetPoint()
 		{
-			return new ExtendedTechnicalPoint(targetSetup.Value.TechnicalPoint, OrdinateProvider, TransformationSetProvider);
+			return targetSetup.Value == null ? null : new ExtendedTechnicalPoint(targetSetup.Value.TechnicalPoint, OrdinateProvider, TransformationSetProvider);
 		}
 
 		private ExtendedTechnicalPoint GetExtendedSourcePoint()
