@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Telemetry
             // A missing value and the explicit rejected value both leave appInsightsClient null;
             // every tracking method uses null checks, so a declined user gets a working client
             // that sends nothing and registers no crash handlers.
-            var analyticsAccepted = RegistryUtils.GetValue(RegistryValueNames.AnalyticsAcceptedValueName, InfinityRegistryKey, 0) as string;
+            var analyticsAccepted = Convert.ToString(RegistryUtils.GetValue(RegistryValueNames.AnalyticsAcceptedValueName, InfinityRegistryKey, 0), CultureInfo.InvariantCulture);
 
             if (string.IsNullOrEmpty(analyticsAccepted) || string.Equals(analyticsAccepted, AnalyticsRejectedValue))
             {
