@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             {
                 // Setting the same data instance again keeps the cached segments and brushes, so
                 // data changed in place is not picked up.
-                if (satelliteData == value)
+                if (satelliteData == value && satelliteTimes != null)
                 {
                     return;
                 }
@@ -166,10 +166,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                         }
                     }
 
-                    // Both ends of the segment are pinned with the start colour. The end stop
-                    // reuses the start colour, not the last colour inside the segment.
+                    // Both ends of the segment are pinned. The end stop uses the last colour
+                    // inside the segment, or the start colour when there is none.
+                    var endColor = segmentColors.Count > 0 ? segmentColors[segmentColors.Count - 1].Item2 : startColor;
                     segmentColors.Insert(0, Tuple.Create(satelliteTime.StartTime, startColor));
-                    segmentColors.Add(Tuple.Create(satelliteTime.EndTime, startColor));
+                    segmentColors.Add(Tuple.Create(satelliteTime.EndTime, endColor));
 
                     Brush brush;
 
