@@ -236,7 +236,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
       // Runs on a worker thread so the provider call does not block the UI. The flag was set
       // first, so repeated clicks or expands start at most one load for this control. The flag is
-      // never cleared here, so a later close and reopen does not start another load.
+      // only cleared when the load fails or the item changes, so a later close and reopen does not
+      // start another load.
       Task.Factory.StartNew(() => LoadSatelitteInfosInternal(intervalVm ?? (IIntervalOrTrackViewModel)trackVm, interval, busyManager, dataProvider))
           .ContinueWithErrorLogging();
     }
@@ -247,7 +248,16 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
       // queued. The busy indicator therefore covers the provider call, not the later UI update.
       using (BusyTicket ticket = busyManager.GetTicket(this.GetType(), "LoadSatelitteInfos", Properties.Resources.TimeLineItemControl_LoadSatelitteInformation))
       {
-        GNSSIntervalData intervalData = dataProvider.GetSatelliteInfo(interval);
+        GNSSIntervalData intervalData;
+        try
+        {
+          intervalData = dataProvider.GetSatelliteInfo(interval);
+        }
+        catch
+        {
+          satelittesLoadedOrLoading = false;
+          throw;
+        }
 
         // The view model is updated back on the UI thread because it drives bound visuals.
         // Expansion is only set after the data has arrived, so the opened view never shows without
@@ -281,6 +291,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
         ((IIntervalOrTrackViewModel)e.NewValue).ColorViewChanged += OnColorViewChanged;
         ((IIntervalOrTrackViewModel)e.NewValue).ExpanderChanged += OnExpanderChanged;
       }
+
+      // A new item has not loaded its satellite data yet.
+      satelittesLoadedOrLoading = false;
 
       // Visibility and the colour marker are refreshed because the new item may differ in
       // expansion state and colour.
