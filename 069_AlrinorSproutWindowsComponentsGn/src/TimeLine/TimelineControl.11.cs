@@ -100,7 +100,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
             this.SetHorizontalPositionForItem(itemDisplay, item);
             this.SetVerticalPositionForItem(itemDisplay, rows[item]);
-            item.IsExpanded = rows[item].IsExpanded;
+            item.IsExpanded = rows[item]?.IsExpanded == true;
 
             // Items this narrow switch to the icon template and are widened to IconizeWidth, so
             // they never get narrower than the icon.
@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
             // Tracks the lowest edge of this item's satellite visuals, which becomes the bottom of
             // the frame.
-            var bottom = 0d;
+            var bottom = Canvas.GetTop(itemDisplay);
 
             for (var j = 0; j < item.SatelliteInfo.Length; j++)
             {
