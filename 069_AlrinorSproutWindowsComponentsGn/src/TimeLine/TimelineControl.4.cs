@@ -27,6 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine {
 		var end = tli.EndTime.Add(TimeSpan.FromMilliseconds(tli.Duration.TotalMilliseconds * 0.05));
 		if (start < PeriodStart) start = PeriodStart;
 		if (end > PeriodEnd) end = PeriodEnd;
+		if (start >= end) return;
 		VisiblePeriodStart = start;
 		VisiblePeriodEnd = end;
 	}
