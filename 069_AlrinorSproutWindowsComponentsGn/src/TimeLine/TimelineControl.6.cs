@@ -35,8 +35,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             if (endTime > item.EndTime)
                 endTime = item.EndTime;
             
-            // A request lying wholly outside the item can still clip to a negative duration here,
-            // because only the unclipped order is checked.
+            // A request lying wholly outside the item clips to reversed bounds and is ignored.
+            if (endTime < startTime)
+                return;
+
             item.AddExclusionWindow(startTime, endTime - startTime);
         }
 
