@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
     private void Flush()
     {
-      if (this.availableChartDataItem == null)
+      if (this.availableChartDataItem == null || this.availableValues.Count == 0)
       {
         return;
       }
