@@ -64,10 +64,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 return null;
 
             if (values.Length == 1)
-                return new CalculateDoubleDifferencesParameters(residuals);
+                return new CalculateTripleDifferencesParameters(residuals);
 
             if (values.Length == 2 && values[1] is GNSSSatelliteId)
-                return new CalculateDoubleDifferencesParameters(residuals, (GNSSSatelliteId) values[1]);
+                return new CalculateTripleDifferencesParameters(residuals, (GNSSSatelliteId) values[1]);
 
             return null;
         }
