@@ -875,6 +875,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 cci.AddIfNotNull(chartDataItemCollection.Tag);
             }
 
+            this.UpdateDecoratorVisibility();
+
             this.ignorePropertyChanged = false;
 
             // The chart counts as visible while any one of its series is visible.
@@ -918,14 +920,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             if (chartDataItemCollection.IsVisible)
             {
                 this.HiddenChartDataItemCollections?.Remove(chartDataItemCollection.Name);
-                // Show and Hide are called with the series as argument, but they act on the whole
-                // current selection, not on the sender.
-                this.Show(chartDataItemCollection);
             }
             else
             {
                 this.HiddenChartDataItemCollections?.Add(chartDataItemCollection.Name);
-                this.Hide(chartDataItemCollection);
             }
 
             this.UpdateDecoratorVisibility();
@@ -1007,7 +1005,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 cci.AddIfNotNull(chartDataItemCollection.Tag);
             }
 
-            // Unlike Hide, this syncs the decorator before the guard is lifted.
+            // Like Hide, this syncs the decorator before the guard is lifted.
             this.UpdateDecoratorVisibility();
 
             this.ignorePropertyChanged = false;
@@ -1103,7 +1101,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
             this.ignorePropertyChanged = false;
 
-            // ShowOnly does not recompute the chart's IsVisible, unlike Show, Hide and ShowAll.
+            this.IsVisible = this.DataItemCollection.Any(i => i.IsVisible);
+
             if (cciToShow.Count > 0 || cciToHide.Count > 0)
             {
                 this.VisibilityChanged(this, new ChartDataItemVisibilityChangedEventArgs(cciToShow, cciToHide));
