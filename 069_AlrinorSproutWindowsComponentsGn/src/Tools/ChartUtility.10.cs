@@ -45,6 +45,7 @@ internal abstract partial class ChartUtility
                 {
                     //// start of a visibility interval
                     currentEpoch = azimuthElevation.Epoch;
+                    lastEpoch = azimuthElevation.Epoch;
                     continue;
                 }
 
