@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         case TimeSeriesResultKind.EnuByTime:
                             // The leading {0} puts a separator before the time, so every ENU line
                             // starts with an empty field.
-                            streamWriter.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{0}{3}{0}{4}", separator, DateTimeFormatter.Default.ToString(result.Key.ToDateTime(DateTimeKind.Local), dateTimeFormat), FastConvert.ToString(result.Value.X.ToDistanceInUnit(linearUnit), 5), FastConvert.ToString(result.Value.Y.ToDistanceInUnit(linearUnit), 5), FastConvert.ToString(result.Value.Z.ToDistanceInUnit(linearUnit), 5)));
+                            streamWriter.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}{2}{0}{3}{0}{4}", separator, DateTimeFormatter.Default.ToString(result.Key.ToDateTime(DateTimeKind.Local), dateTimeFormat), FastConvert.ToString(result.Value.X.ToDistanceInUnit(linearUnit), 5), FastConvert.ToString(result.Value.Y.ToDistanceInUnit(linearUnit), 5), FastConvert.ToString(result.Value.Z.ToDistanceInUnit(linearUnit), 5)));
                             break;
                         case TimeSeriesResultKind.LocalGridByTime:
                             // coordinateQuality defaults to null, so callers asking for
