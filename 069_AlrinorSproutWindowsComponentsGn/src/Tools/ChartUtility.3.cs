@@ -83,7 +83,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             else
             {
                 ((ChartItem)item).HiddenChartDataItemCollections.Add(Resources.TrackingSummaryGlonassLabel);
-                ((ChartItem)item).Add(new ChartDataItemCollection(Resources.GnssSettings_Satellites_GLONASS, false)
+                ((ChartItem)item).Add(new ChartDataItemCollection(Resources.TrackingSummaryGlonassLabel, false)
                 {
                     Color = SatelliteSystemsColors[SatelliteSystem.Glonass],
                     CanUpdateStatistics = false,
@@ -248,6 +248,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         // of this satellite.
                         AddSatelliteVisibilityDataItem(dataItem, dataItemTitle, start, elevationAzimuth.Epoch, brush, ref minHorizontalAxisValue, ref maxHorizontalAxisValue);
                         start = null;
+                        end = null;
                     }
 
                     if (elevationAzimuth.Status == GNSSElevationAzimuth.Visibility.Visible)
