@@ -104,11 +104,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 #if OTHER_DOMAIN_VERSION
                 foreach ((ITechnicalPoint technicalPoint, (IPositionDifference positionDifference, double zValue, double zLegendValue)) in results)
                 {
-                    sb.Append($"{technicalPoint.Coordinates.Y.ToString(linearUnit, context.ProjectDocumentContext.ProjectSettings.NumberFormat, true)}\t");
+                    sb.Append($"{technicalPoint.Coordinates?.Y.ToString(linearUnit, context.ProjectDocumentContext.ProjectSettings.NumberFormat, true)}\t");
 
-                    sb.Append($"{technicalPoint.Coordinates.X.ToString(linearUnit, context.ProjectDocumentContext.ProjectSettings.NumberFormat, true)}\t");
+                    sb.Append($"{technicalPoint.Coordinates?.X.ToString(linearUnit, context.ProjectDocumentContext.ProjectSettings.NumberFormat, true)}\t");
 
-                    sb.Append($"{technicalPoint.Coordinates.Z.ToString(linearUnit, context.ProjectDocumentContext.ProjectSettings.NumberFormat, true)}\t");
+                    sb.Append($"{technicalPoint.Coordinates?.Z.ToString(linearUnit, context.ProjectDocumentContext.ProjectSettings.NumberFormat, true)}\t");
 
                     sb.Append($"{technicalPoint.Description}\t");
 
