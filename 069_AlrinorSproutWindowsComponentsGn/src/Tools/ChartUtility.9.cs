@@ -160,8 +160,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         }
 
         /// <summary>
-        /// Scatter of north against east differences for points whose DX and DY are both defined;
-        /// Item1 is read without a null check, so every entry must carry a position difference.
+        /// Scatter of north against east differences for points that carry a position difference
+        /// whose DX and DY are both defined.
         /// </summary>
         private static void AddTimeSeriesScatterDataItems(IDictionary<ITechnicalPoint, (IPositionDifference, double, double)> results, LinearUnit linearUnit, object documentContext, object item, Func<double, double, bool> forceSkipValue = null, Func<DateTime, DateTime, bool> forceAddEmptyValueByTimeSpan = null)
         {
@@ -175,7 +175,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             var maxY = double.NaN;
             foreach (var kv in results)
             {
-                if (!double.IsNaN(kv.Value.Item1.DX) && !double.IsNaN(kv.Value.Item1.DY))
+                if (kv.Value.Item1 != null && !double.IsNaN(kv.Value.Item1.DX) && !double.IsNaN(kv.Value.Item1.DY))
                 {
                     deltaPositionSampling.AddSample(kv.Value.Item1.DX.ToDistance(linearUnit), kv.Value.Item1.DX, kv.Value.Item1.DY.ToDistance(linearUnit), kv.Value.Item1.DY, kv.Key.DateTime, () => GetChartDataItem<double, double>(documentContext, kv.Key, kv.Value.Item1, linearUnit));
                     UpdateRange(kv.Value.Item1.DX, ref minX, ref maxX);
@@ -271,13 +271,16 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             var toolTip = new StringBuilder();
             // Easting is taken from DY and northing from DX, matching the series that
             // AddTimeSeriesDataItems builds from the same components.
-            toolTip.AppendLine(Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources.Chart_DeltaEasting + ": " + ((IPositionDifference)positionDifference).DY.ToDistanceString(linearUnit));
-            toolTip.AppendLine(Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources.Chart_DeltaNorthing + ": " + ((IPositionDifference)positionDifference).DX.ToDistanceString(linearUnit));
-            toolTip.Append(Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources.Chart_DeltaHeight + ": " + ((IPositionDifference)positionDifference).DZ.ToDistanceString(linearUnit));
+            if (positionDifference != null)
+            {
+                toolTip.AppendLine(Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources.Chart_DeltaEasting + ": " + ((IPositionDifference)positionDifference).DY.ToDistanceString(linearUnit));
+                toolTip.AppendLine(Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources.Chart_DeltaNorthing + ": " + ((IPositionDifference)positionDifference).DX.ToDistanceString(linearUnit));
+                toolTip.Append(Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources.Chart_DeltaHeight + ": " + ((IPositionDifference)positionDifference).DZ.ToDistanceString(linearUnit));
+            }
 
             var representation = ((IDocumentContext)documentContext).Perspective.RepresentationProvider.GetRepresentation((IMetadataProvider)technicalPoint);
             // Keeps the entity's label and image but replaces its tooltip with the three
-            // coordinate differences.
+            // coordinate differences, or with an empty one when no difference is given.
             representation = new Alrinor.Sprout.Dom.Features.EntityRepresentation(representation.Label, representation.ImageKey, toolTip.ToString());
 
             var startPointChartDataItem = new DomainObjectChartDataItem<Tx, Ty>()
