@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
             // Only axes that measure a distance get the new unit label, and ForceReload is set
             // only when one of them changed.
-            if (chart.XSecondaryMeasureBase is Model.Measures.Distance)
+            if (chart.XMeasureBase is Model.Measures.Distance)
             {
                 chart.XUnit = Abbreviation.Get(linearUnit);
                 chart.ForceReload = true;
