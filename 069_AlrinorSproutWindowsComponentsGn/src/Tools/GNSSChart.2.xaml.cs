@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     private static void OnTitleSufixPropertyChanged(object d, DependencyPropertyChangedEventArgs e)
     {
       GNSSChart gnssPointCoreEngineRmsView = d as GNSSChart;
-      gnssPointCoreEngineRmsView?.UpdateChartTitle(gnssPointCoreEngineRmsView.ChartTitle.Text, gnssPointCoreEngineRmsView.TitleSufix, (string)e.NewValue);
+      gnssPointCoreEngineRmsView?.UpdateChartTitle(gnssPointCoreEngineRmsView.ChartTitle.Text, gnssPointCoreEngineRmsView.TitlePrefix, (string)e.NewValue);
     }
 
     #endregion
