@@ -68,10 +68,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 }
 
                 ChartItem residualKindChartItem;
-                // If every child of the root carries this residual kind, the root itself serves as
-                // the kind level. This is the flattened layout left by an earlier pass with a
-                // single valid kind, so nodes are found again instead of being created twice.
-                if (residualsChartItem.Items.Count > 0 && residualsChartItem.Items.All(chartItem => (chartItem.Template as ResidualChartTemplate)?.ResidualKind == residualKind))
+                // If more than one residual kind is valid and every child of the root carries this
+                // residual kind, the root itself serves as the kind level. This is the flattened
+                // layout left by an earlier pass with a single valid kind, so nodes are found again
+                // instead of being created twice.
+                if (validResidualKind.Count > 1 && residualsChartItem.Items.Count > 0 && residualsChartItem.Items.All(chartItem => (chartItem.Template as ResidualChartTemplate)?.ResidualKind == residualKind))
                 {
                     residualKindChartItem = residualsChartItem;
                 }
@@ -108,9 +109,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         };
 
                         // Same flattening rule one level down: if every child already has this
-                        // observable kind, the kind node itself stands in for the observable
-                        // level.
-                        if (residualKindChartItem.Items.Count > 0 && residualKindChartItem.Items.All(chartItem => (chartItem.Template as ResidualChartTemplate)?.ObservableKind == observableKind))
+                        // observable kind and none of them is the observable node, the kind node
+                        // itself stands in for the observable level.
+                        if (residualKindChartItem.Items.Count > 0 && residualKindChartItem.Items.All(chartItem => (chartItem.Template as ResidualChartTemplate)?.ObservableKind == observableKind) && !residualKindChartItem.Items.Any(chartItem => chartItem.Id == $"[{ResidualChartTemplate.ResidualId}-{observableKindChartTemplate.ObservableKind}]{observableKindChartTemplate.ResidualKind}"))
                         {
                             observableKindChartItem = residualKindChartItem;
                         }
