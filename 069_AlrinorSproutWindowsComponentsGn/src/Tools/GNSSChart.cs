@@ -183,12 +183,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         GNSSCycleSlip? cycleSlip = cycleSlips.FirstOrDefault( x => x.Epoch.DateTimeToUtc() <= residual.Epoch.DateTimeToUtc() );
                         if ( cycleSlip?.Epoch != null )
                         {
-                            // The slip point takes the residual's raw value, not the value scaled
-                            // by LinearUnitCache, and it shares the series color.
+                            // The slip point takes the residual's value scaled by LinearUnitCache,
+                            // like the line, and it shares the series color.
                             cycleSlipCollection.Add( new ChartDataItem<DateTime, double?>
                                                      {
                                                          XValue = residual.Epoch.ToDateTime( DateTimeKind.Local ),
-                                                         YValue = residual.ResidualValue,
+                                                         YValue = Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance( residual.ResidualValue, LinearUnitCache ),
                                                          Color = cycleSlipCollection.Color,
                                                      },
                                                      false );
