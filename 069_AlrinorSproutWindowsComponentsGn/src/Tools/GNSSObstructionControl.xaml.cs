@@ -451,12 +451,14 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             if (key == Key.C)
             {
                 this.ChartCopy(null);
+                e.Handled = true;
                 return;
             }
 
             if (key == Key.S)
             {
                 this.ChartSave(null);
+                e.Handled = true;
             }
         }
 
@@ -517,6 +519,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 // Right-click only records where the menu was opened. That position becomes the
                 // parameter for the New menu item.
                 this.selectedMousePosition = GetMousePosition(radPolarChart, e);
+
+                if (!(e.OriginalSource is Ellipse ellipse && ellipse.DataContext is PolarDataPoint))
+                {
+                    this.selectedItem = null;
+                }
 
                 return;
             }
