@@ -205,19 +205,19 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools {
                     if (index == -1) {
                         return;
                     }
-                    // Built from the previously stored azimuth at this index, which still holds
-                    // the old value before the record is overwritten below.
-                    var gnssObstructionPointDataItem = new GNSSObstructionPointDataItem(this.gnssObstruction.ElevationAzimuth[index].Azimuth, 0, AngularUnit.Degree);
-                    var elevationAzimuth = new GNSSElevationAzimuth(item.RawElevation, item.RawAzimuth);
-                    if (this.CanModifyGNSSObstruction()) {
-                        this.gnssObstruction.ElevationAzimuth[index] = elevationAzimuth;
-                    }
-                    // Tests the list for an item at the old azimuth; when one is found the edit is
-                    // reverted and the reorder is skipped.
-                    if (this.Contains(gnssObstructionPointDataItem)) {
+                    // Checks whether any other point already sits at the new azimuth; the list is
+                    // scanned in full because it is not ordered again until after this check.
+                    bool hasDuplicate = this.sortedItems.Any(i => i != item && GNSSObstructionPointDataItemComparer.Instance.Compare(i, item) == 0);
+                    // When another point already has the new azimuth, the edit is reverted and the
+                    // record and the order are left as they were.
+                    if (hasDuplicate) {
                         item.Revert();
                         this.UpdateVertices();
                         return;
+                    }
+                    var elevationAzimuth = new GNSSElevationAzimuth(item.RawElevation, item.RawAzimuth);
+                    if (this.CanModifyGNSSObstruction()) {
+                        this.gnssObstruction.ElevationAzimuth[index] = elevationAzimuth;
                     }
                     // The full sort is needed because only this one item moved, and FindIndex
                     // requires sortedItems to be ordered again before the binary search.
@@ -250,6 +250,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools {
                     if (this.CanModifyGNSSObstruction()) {
                         this.gnssObstruction.ElevationAzimuth[index] = new GNSSElevationAzimuth(item.RawElevation, item.RawAzimuth);
                     }
+                    this.UpdateVertices();
                 }
             }
         }
