@@ -15,6 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         private readonly Func<double, double, bool> forceSkipValue;
         private readonly int samplingThreshold;
         private ChartDataItem<DateTime, double?> availableChartDataItem;
+        private bool availableChartDataItemWritten;
         private int container;
 
         public GenericNullableSampling(int numberSamples, ChartDataItemCollection chartDataItemCollection, Func<double, double, bool> forceSkipValue = null, Func<double, double, bool> forceAddEmptyValue = null, Func<DateTime, DateTime, bool> forceAddEmptyValueByTimeSpan = null)
@@ -46,6 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             if (((ChartDataItemCollection) this.chartDataItemCollection).Items.Count == 0 || this.availableChartDataItem == null)
             {
                 this.availableChartDataItem = new ChartDataItem<DateTime, double?> { XValue = xValue, YValue = yValue, YRawValue = yRawValue };
+                this.availableChartDataItemWritten = false;
                 this.Flush();
                 return;
             }
@@ -81,6 +83,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             }
 
             this.availableChartDataItem = new ChartDataItem<DateTime, double?> { XValue = xValue, YValue = yValue, YRawValue = yRawValue };
+            this.availableChartDataItemWritten = false;
             ++this.container;
         }
 
@@ -96,12 +99,13 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
         private void Flush()
         {
-            if (this.availableChartDataItem == null)
+            if (this.availableChartDataItem == null || this.availableChartDataItemWritten)
                 return;
 
             ((ChartDataItemCollection) this.chartDataItemCollection).Add(this.availableChartDataItem, false);
+            this.availableChartDataItemWritten = true;
 
-            // Resets the window count. The pending point is left in place.
+            // Resets the window count. The pending point is left in place, marked as written.
             this.container = 0;
         }
     }
