@@ -110,7 +110,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             if (!TryGetValue(gpsTime, out Dictionary<GNSSFrequency, int> data))
             {
                 // -1 marks a count that is not yet known. The loop below replaces it with the
-                // previous entry's value.
+                // previous entry's value, or 0 at the first epoch.
                 data = gnssFrequencies.ToDictionary(frequency => frequency, frequency => -1);
 
                 base.Add(gpsTime, data);
@@ -129,9 +129,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 {
                     data[keyFrequency] = value;
                 }
-                else if (index > 0 && data[keyFrequency] < 0)
+                else if (data[keyFrequency] < 0)
                 {
-                    data[keyFrequency] = GetValue(Values[index - 1], keyFrequency);
+                    data[keyFrequency] = index > 0 ? GetValue(Values[index - 1], keyFrequency) : 0;
                 }
             }
         }
