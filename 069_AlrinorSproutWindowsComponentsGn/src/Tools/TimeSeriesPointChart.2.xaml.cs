@@ -210,7 +210,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 			{
 				// Any time-series items already built are removed when there is no cached result
 				// or it has no position differences, so stale series never outlive their data.
-				items.ForEach(z => RemoveChartItem(z));
+				ChartItem.Items.Where(z => TimeSeriesResultKinds.Contains(z.ResultKind)).ToList().ForEach(z => RemoveChartItem(z));
 				return;
 			}
 
