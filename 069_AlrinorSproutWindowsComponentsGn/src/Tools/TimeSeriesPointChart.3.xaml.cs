@@ -220,14 +220,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             if (!item.IsActiveItem)
                 return;
 
-            // An item flagged ForceReload is skipped here; LoadChartDataItemCollection clears the
-            // flag once it has loaded.
-            if (item.ForceReload)
-                return;
-
-            // Re-raising ChartData on the current active item does not reload or re-subscribe;
+            // An item flagged ForceReload is reloaded even when already active; LoadChartDataItemCollection
+            // clears the flag once it has loaded.
+            // Otherwise re-raising ChartData on the current active item does not reload or re-subscribe;
             // only a switch to another item does.
-            if (ActiveItem == item)
+            if (ActiveItem == item && !item.ForceReload)
                 return;
 
             // Handlers are taken off the previous item before switching, so a chart that was
