@@ -193,8 +193,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
 
             // Removing only through a manager parent also detaches the manager's PropertyChanged
             // handler from this tab.
+            // While the manager itself is deactivating it closes its own items, so the tab is
+            // not removed from it here.
             var owner = this.Parent as TimeSeriesPointChartManagerViewModel;
-            if (owner == null)
+            if (owner == null || !owner.IsActive)
             {
                 return;
             }
