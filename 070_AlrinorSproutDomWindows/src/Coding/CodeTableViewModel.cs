@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Dom.Windows.Coding
                     if (c.Layer != layer) continue;
 
                     c.Layer = null;
-                    cg.StyleSource = FeatureStyleSource.Layer;
+                    c.StyleSource = FeatureStyleSource.Layer;
                 }
             }
 
