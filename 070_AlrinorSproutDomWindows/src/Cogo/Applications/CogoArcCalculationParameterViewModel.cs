@@ -73,7 +73,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 			set
 			{
 				this.arcConstructionKind = value;
-				this.RaisePropertyChangedEvent("arcConstructionKind");
+				this.RaisePropertyChangedEvent("ArcConstructionKind");
 				if (this.arcConstructionKindViewModel.IsValueCreated)
 				{
 					this.arcConstructionKindViewModel.Value.Value = this.arcConstructionKind;
@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 		{
 			this.arcConstructionKind = (CogoArcConstructionKind)this.arcConstructionKindViewModel.Value.Value;
 
-			this.RaisePropertyChangedEvent("arcConstructionKind");
+			this.RaisePropertyChangedEvent("ArcConstructionKind");
 		}
 
 		/// <summary>
