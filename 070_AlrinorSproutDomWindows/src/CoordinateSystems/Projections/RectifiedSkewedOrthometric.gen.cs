@@ -287,7 +287,13 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections
                 }
 
                 rectify = value;
+                rectifyKind = rectify ? AngleKind.DirectionY : AngleKind.DirectionX;
                 RaisePropertyChangedEvent(nameof(Rectify));
+                RaisePropertyChangedEvent(nameof(RectifyKind));
+                if (rectifyKindViewModel != null)
+                {
+                    rectifyKindViewModel.Value = rectifyKind;
+                }
             }
         }
               
