@@ -988,7 +988,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems
             {
                 if (!areProjectionsCreated)
                 {
-                    projections = new List<IProjection>() { };
+                    projections = new List<IProjection>() { EmptyProjection };
 
                     ExtendedTransformationSet extended = Extended as ExtendedTransformationSet;
 
