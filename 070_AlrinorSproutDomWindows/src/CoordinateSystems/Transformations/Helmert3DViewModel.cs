@@ -198,6 +198,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations
             {
                 modelKind = value;
                 RaisePropertyChangedEvent("ModelKind");
+                RaisePropertyChangedEvent("HasRotationOrigin");
 
                 if (modelKindViewModel.IsValueCreated)
                 {
@@ -374,6 +375,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations
         {
             modelKind = (TransformationModelKind)modelKindViewModel.Value.Value;
             RaisePropertyChangedEvent("ModelKind");
+            RaisePropertyChangedEvent("HasRotationOrigin");
         }
 
         private EnumViewModel CreateModelKindViewModel()
