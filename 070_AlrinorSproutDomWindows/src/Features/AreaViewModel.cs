@@ -26,6 +26,8 @@ namespace Alrinor.Sprout.Dom.Windows.Features
     {
         private HashSet<string> existingAreaNames;
 
+        private string originalFeatureId;
+
         /// <summary>
         /// Minimum number of points that need to be defined for the area to be valid.
         /// </summary>
@@ -72,6 +74,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
             {
                 // fetch all library areas
                 existingAreaNames = ((QueryCache)QueryCache.ActiveQueryCache).LibraryAreas.Select(l => l.FeatureId).ToHashSet(StringComparer.InvariantCultureIgnoreCase);
+                originalFeatureId = originalFeatureId ?? FeatureId;
             }
 
             if (this.IsTransient())
@@ -79,9 +82,9 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                 return !existingAreaNames.Contains(FeatureId);
             }
 
-            if (existingAreaNames.Contains(FeatureId))
+            if (string.Equals(FeatureId, originalFeatureId, StringComparison.InvariantCultureIgnoreCase))
             {
-                existingAreaNames.Remove(FeatureId);
+                return true;
             }
 
             return !existingAreaNames.Contains(FeatureId);
@@ -118,6 +121,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
             }
 
             BoxedObject = boxedObject;
+            originalFeatureId = boxedObject.FeatureId;
         }
 
         /// <summary>
