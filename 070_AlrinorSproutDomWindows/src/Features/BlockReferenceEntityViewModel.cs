@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 
         public double PositionZ => this.BlockTransform.Translation.Z;
 
-        public double RotationZ => System.Math.Atan2(this.blockTransform.M21, this.blockTransform.M11 / this.ScaleX);
+        public double RotationZ => System.Math.Atan2(this.blockTransform.M21 / this.ScaleX, this.blockTransform.M11 / this.ScaleX);
 
         public double ScaleX => this.BlockTransform.Right.Length();
         #endregion
