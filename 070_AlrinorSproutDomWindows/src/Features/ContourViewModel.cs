@@ -241,7 +241,12 @@ namespace Alrinor.Sprout.Dom.Windows.Features
         
         // HACK: Adding protected default constructor to satisfy Caliburn
         protected ContourViewModel()
-        { }
+        {
+            this.contourKindViewModel = new Lazy<EnumViewModel>(this.CreateContourKindViewModel);
+            this.layerSourceViewModel = new Lazy<EnumViewModel>(this.CreateLayerSourceViewModel);
+            this.contourStyles = new System.Collections.Generic.Dictionary<ContourKind, ContourStyleViewModel>();
+            this.contourLines = new System.Collections.Generic.List<ICurve>();
+        }
         
         #region IFeature Implementation
         
