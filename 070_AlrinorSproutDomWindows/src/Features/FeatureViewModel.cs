@@ -742,7 +742,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 
 				selectedLineStyle = value;
                 RaisePropertyChangedEvent(nameof(SelectedLineStyle));
-                if (string.IsNullOrEmpty(selectedLineStyleName))
+                if (!string.Equals(selectedLineStyleName, StrokePattern.GetPatternName(selectedLineStyle)))
                 {
                     selectedLineStyleName = StrokePattern.GetPatternName(selectedLineStyle);
                     RaisePropertyChangedEvent(nameof(SelectedLineStyleName));
@@ -773,8 +773,8 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 					return;
 				}
 
+				SelectedLineStyle = StrokePattern.GetPattern(value);
 				selectedLineStyleName = value;
-				SelectedLineStyle = StrokePattern.GetPattern(selectedLineStyleName);
 				NotifyOfPropertyChange(() => SelectedLineStyleName);
 			}
 		}
