@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                     contourSmoothingIntensityKindViewModel =
                         new Lazy<EnumViewModel>(
                             () => new EnumViewModel(typeof (ContourSmoothingIntensityKind),
-                                contourSmoothingIntensityKind));
+                                this.ContourSmoothingIntensityKind));
                 }
 
                 return contourSmoothingIntensityKindViewModel.Value;
@@ -881,6 +881,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                 if (!object.Equals(value, this.contourSmoothingIntensity))
                 {
                     contourSmoothingIntensity = value;
+                    contourSmoothingIntensityKind = null;
                     RaisePropertyChangedEvent("ContourSmoothingIntensity");
                 }
             }
