@@ -36,6 +36,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                 }
                 
                 this.surface = value;
+                this.RaisePropertyChangedEvent(nameof(this.Surface));
             }
         }
         
