@@ -84,7 +84,8 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
                 if (!object.Equals(igsCode, value))
                 {
                     igsCode = value;
-                    IGSName = (string.Equals(Resources.UnknownRadome, radome) ? igsCode : (igsCode + "_" + radome));
+                    string currentRadome = Radome;
+                    IGSName = (string.Equals(Resources.UnknownRadome, currentRadome) ? igsCode : (igsCode + "_" + currentRadome));
                     base.RaisePropertyChangedEvent("IgsCode");
                 }
             }
