@@ -739,7 +739,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 			{
 				foreach( var almanac in BeidouAlmanac )
 				{
-					AddAlmanac( almanac, SatelliteSystem.Beidou, 0, beidouSatellites );
+					AddAlmanac( almanac, SatelliteSystem.Beidou, 1356, beidouSatellites );
 				}
 			}
 			if( this.GalileoAlmanac != null )
