@@ -259,11 +259,11 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 
             if (checkedValue.IsChecked)
             {
-                this.satelliteSystem |= (SatelliteSystem)checkedValue.Value.Value;
+                this.SatelliteSystem |= (SatelliteSystem)checkedValue.Value.Value;
             }
             else
             {
-                this.satelliteSystem &= ~(SatelliteSystem)checkedValue.Value.Value;
+                this.SatelliteSystem &= ~(SatelliteSystem)checkedValue.Value.Value;
             }
         }
 
