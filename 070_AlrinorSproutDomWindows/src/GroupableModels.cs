@@ -97,6 +97,7 @@ namespace Alrinor.Sprout.Dom.Windows
           return;
         this.selectedImage = value;
         this.RaisePropertyChangedEvent("SelectedImage");
+        this.RaisePropertyChangedEvent("CurrentImage");
       }
     }
 
@@ -134,6 +135,7 @@ namespace Alrinor.Sprout.Dom.Windows
         if (object.Equals((object) value, (object) this.images))
           return;
         this.images = value;
+        this.selectedImage = null;
         this.RaisePropertyChangedEvent("HasImages");
         this.RaisePropertyChangedEvent("SelectedImage");
         this.RaisePropertyChangedEvent("CurrentImage");
