@@ -70,6 +70,7 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging {
                     return;
                 }
                 this.transformation = value;
+                this.isTransformationInfoComputed = false;
                 this.RaisePropertyChangedEvent("Transformation");
             }
         }
