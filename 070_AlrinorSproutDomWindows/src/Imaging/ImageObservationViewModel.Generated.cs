@@ -251,7 +251,10 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging
                 }
 
                 this.position = value;
+                this.areAngleMeasurementsCalculated = false;
                 base.RaisePropertyChangedEvent("Position");
+                RaisePropertyChangedEvent("HorizontalAngle");
+                RaisePropertyChangedEvent("VerticalAngle");
             }
         }
                 
