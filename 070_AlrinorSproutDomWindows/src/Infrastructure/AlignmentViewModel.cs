@@ -118,7 +118,7 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure
                 {
                     startDistanceAlong = value;
                     RaisePropertyChangedEvent("StartDistanceAlong");
-                    RaisePropertyChangedEvent("EquationStatusDisplayName");
+                    RaisePropertyChangedEvent("ModifiedStartDistanceAlong");
                 }
             }
         }
