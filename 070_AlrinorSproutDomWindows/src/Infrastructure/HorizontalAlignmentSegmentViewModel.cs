@@ -189,7 +189,8 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure
         }
 
         this.geometry = value;
-        this.RaisePropertyChangedEvent("geometry");
+        this.constructionData = null;
+        this.RaisePropertyChangedEvent("Geometry");
       }
     }
 
