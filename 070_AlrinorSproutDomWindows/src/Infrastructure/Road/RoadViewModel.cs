@@ -106,7 +106,8 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road
                 if (!selectedCenterline.IsIdentical(value))
                 {
                     selectedCenterline = value;
-                    CenterlineStartDistanceAlong = selectedCenterline.StartDistanceAlong;
+                    if (selectedCenterline != null)
+                        CenterlineStartDistanceAlong = selectedCenterline.StartDistanceAlong;
                     usedCenterlines = selectedCenterline?.FeatureId;
                     NotifyOfPropertyChange(nameof(SelectedCenterline));
                     NotifyOfPropertyChange(nameof(HasSelectedCenterline));
