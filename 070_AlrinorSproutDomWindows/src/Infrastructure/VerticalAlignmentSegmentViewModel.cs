@@ -196,6 +196,7 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure
 					return;
 	
 				geometry = value;
+				constructionData = null;
 	
 				RaisePropertyChangedEvent(nameof(Geometry));
 			}
