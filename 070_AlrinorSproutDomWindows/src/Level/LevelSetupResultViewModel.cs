@@ -168,7 +168,7 @@ namespace Alrinor.Sprout.Dom.Windows.Level
                     return;
                 }
                 totalDistance = value;
-                RaisePropertyChangedEvent("TotalDistanceDifference");
+                RaisePropertyChangedEvent(nameof(TotalDistance));
             }
         }
 
@@ -206,7 +206,7 @@ namespace Alrinor.Sprout.Dom.Windows.Level
                     return;
                 }
                 stationDifference = value;
-                RaisePropertyChangedEvent("ForwSigthsDistanceDifference");
+                RaisePropertyChangedEvent(nameof(StationDifference));
             }
         }
 
@@ -225,7 +225,7 @@ namespace Alrinor.Sprout.Dom.Windows.Level
                     return;
                 }
                 totalStationDifference = value;
-                RaisePropertyChangedEvent("TotalForwSigthsDistanceDifference");
+                RaisePropertyChangedEvent(nameof(TotalStationDifference));
             }
         }
 
@@ -263,7 +263,7 @@ namespace Alrinor.Sprout.Dom.Windows.Level
                     return;
                 }
                 stationForesigthsDifference = value;
-                RaisePropertyChangedEvent("StationForesigthsDistanceDifference");
+                RaisePropertyChangedEvent(nameof(StationForesigthsDifference));
             }
         }
 
