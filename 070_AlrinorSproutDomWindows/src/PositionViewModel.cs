@@ -655,7 +655,9 @@ namespace Alrinor.Sprout.Dom.Windows
 
                 {
                     this.quality = value;
+                    this.qualityDisplayManager = null;
                     this.RaisePropertyChangedEvent(nameof(Quality));
+                    this.RaisePropertyChangedEvent(nameof(QualityDisplayManager));
                 }
             }
         }
