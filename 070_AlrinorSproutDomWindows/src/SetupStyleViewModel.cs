@@ -34,6 +34,7 @@ namespace Alrinor.Sprout.Dom.Windows {
         /// </summary>
         protected SetupStyleViewModel() {
             this.strokeColorViewModel = new Alrinor.Sprout.ComponentModel.ViewModels.ColorViewModel(this.strokeColor, false);
+            this.strokeColorViewModel.PropertyChanged += this.UpdateStrokeColor;
         }
         #endregion
 
