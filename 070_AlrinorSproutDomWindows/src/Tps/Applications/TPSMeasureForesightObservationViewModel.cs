@@ -617,6 +617,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                     { return; }
 
                 faceOne = value;
+                hasResults = false;
                 RaisePropertyChangedEvent("FaceOne");
             }
         }
@@ -634,6 +635,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                     { return; }
 
                 faceTwo = value;
+                hasResults = false;
                 RaisePropertyChangedEvent("FaceTwo");
             }
         }
