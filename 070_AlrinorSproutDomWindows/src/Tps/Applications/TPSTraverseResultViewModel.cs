@@ -324,7 +324,9 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
             {
                 if (object.Equals(value, this.controlPointPairs)) return;
                 this.controlPointPairs = value;
-                this.RaisePropertyChangedEvent("A");
+                this.RaisePropertyChangedEvent("ControlPointPairs");
+                this.RaisePropertyChangedEvent("FirstControlPointId");
+                this.RaisePropertyChangedEvent("LastControlPointId");
             }
         }
 
