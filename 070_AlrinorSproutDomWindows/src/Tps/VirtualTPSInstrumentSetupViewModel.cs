@@ -319,7 +319,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
             set
             {
                 this.sourceOrientationAzimuthSource = value;
-                this.RaisePropertyChangedEvent("SourceOrientationAzimuthSourceViewModel");
+                this.RaisePropertyChangedEvent("SourceOrientationAzimuthSource");
 
                 if (this.sourceOrientationAzimuthSourceViewModel.IsValueCreated)
                 {
