@@ -69,6 +69,7 @@ namespace Telerik.Reporting
             this.Value = value;
         }
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
