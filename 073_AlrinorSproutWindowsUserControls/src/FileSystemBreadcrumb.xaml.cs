@@ -241,9 +241,9 @@ namespace Alrinor.Sprout.Windows.UserControls
 
 			//ATTENTION: Setting the ItemsSource to null is important, dirty-checking does not work otherwise.
 			RadTreeViewItem singleRootItem =
-				this.SourceTreeView.Items.Cast<RadTreeViewItem>().SingleOrDefault(i => !i.IsExpanded);
+				this.SourceTreeView.Items.Cast<RadTreeViewItem>().FirstOrDefault(i => !i.IsExpanded);
 
-			// SingleOrDefault throws if more than one root item is collapsed, and nothing happens
+			// The first collapsed root item is used if more than one is collapsed, and nothing happens
 			// if every root item is already expanded.
 			if (singleRootItem != null)
 			{
