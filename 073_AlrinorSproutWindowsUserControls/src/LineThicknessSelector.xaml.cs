@@ -89,10 +89,9 @@ namespace Alrinor.Sprout.Windows.UserControls
 				if ( !HasCode )
 					return default( int );
 
-				LineThicknessSelectorItem tItem = mThicknessSelectorItems.FirstOrDefault( i => i.IsCode );
-				// Falls back to the shared code item when the list holds no code entry yet, for
-				// example before RefreshItems has added it.
-				return tItem == default( LineThicknessSelectorItem ) ? mCodeThicknessSelectorItem.Thickness : tItem.Thickness;
+				// Returns the stored value; the code entry in the list shows it, or the layer
+				// width when it is zero.
+				return (int)GetValue( CodeThicknessProperty );
 			}
 			set { SetValue( CodeThicknessProperty, value ); }
 		}
@@ -119,10 +118,10 @@ namespace Alrinor.Sprout.Windows.UserControls
 		{
 			get
 			{
-				// A custom item is any entry that is neither predefined nor code, which also
-				// matches the layer item; ordering by thickness makes the smallest such entry win.
+				// A custom item is any entry that is neither predefined, code nor layer; ordering by
+				// thickness makes the smallest such entry win.
 				LineThicknessSelectorItem[] tItems =
-					mThicknessSelectorItems.Where( i => !i.IsPredefined && !i.IsCode ).OrderBy( i => i.Thickness ).ToArray();
+					mThicknessSelectorItems.Where( i => !i.IsPredefined && !i.IsCode && !i.IsLayer ).OrderBy( i => i.Thickness ).ToArray();
 
 				LineThicknessSelectorItem tItem = tItems.FirstOrDefault();
 				if ( tItem != default( LineThicknessSelectorItem ) )
@@ -261,9 +260,9 @@ namespace Alrinor.Sprout.Windows.UserControls
 			if ( tCustomItem != default( LineThicknessSelectorItem ) )
 				mThicknessSelectorItems.Remove( tCustomItem );
 
-			// Picking the layer entry also re-adds it here, after it was already restored by
+			// The layer entry is not added here again, as it was already restored by
 			// RefreshItems.
-			if ( !tSelectedItem.IsPredefined )
+			if ( !tSelectedItem.IsPredefined && !mThicknessSelectorItems.Contains( tSelectedItem ) )
 				mThicknessSelectorItems.Add( tSelectedItem );
 
 			if ( HasCode )
