@@ -105,6 +105,7 @@ namespace Alrinor.Sprout.Windows.UserControls
         }
         protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
         {
+            base.OnRenderSizeChanged(sizeInfo);
             // With no earlier size (first layout) there is no ratio to apply, so the view is
             // fitted instead.
             var newSize = sizeInfo.PreviousSize;
@@ -126,12 +127,11 @@ namespace Alrinor.Sprout.Windows.UserControls
             // The dimension with the larger relative change drives the scale. Going from 400x300
             // to 800x330 gives 2 against 1.1, so the scale doubles.
             var scaleChange = System.Math.Abs(widthChange - 1) > System.Math.Abs(heightChange - 1) ? widthChange : heightChange;
-            var scale = ScaleTransform.ScaleX;
             ScaleTransform.ScaleX *= scaleChange;
             ScaleTransform.ScaleY = ScaleTransform.ScaleX;
             var originPoint = new Point(TranslateTransform.X * scaleChange, TranslateTransform.Y * scaleChange);
-            TranslateTransform.X = TranslateTransform.X + (TranslateTransform.X - originPoint.X) * scale;
-            TranslateTransform.Y = TranslateTransform.Y + (TranslateTransform.Y - originPoint.Y) * scale;
+            TranslateTransform.X = originPoint.X;
+            TranslateTransform.Y = originPoint.Y;
         }
         private static void OnSourceChanged(
           DependencyObject d,
