@@ -55,8 +55,8 @@ namespace Alrinor.Sprout.Windows.UserControls.Wizard
             set
             {
                 this.canDoAction = value;
-                // Raises "IsEnabled", not "CanDoAction"; bindings to CanDoAction itself get no
-                // change notice from this setter.
+                // Raises both "CanDoAction" and "IsEnabled".
+                this.NotifyOfPropertyChange("CanDoAction");
                 this.NotifyOfPropertyChange("IsEnabled");
             }
         }
