@@ -112,10 +112,9 @@ namespace Alrinor.Sprout.Windows.UserControls.Wizard
             {
                 appender.Clear();
 
-                // Starts from the current text, so each call appends to what was there before
-                // instead of replacing it; calling twice with the same dictionary lists the
-                // entries twice in Information while Informations holds them once.
-                var completeInformationText = new StringBuilder(information);
+                // Starts from an empty text, so each call replaces what was there before and
+                // Information matches the entries in Informations.
+                var completeInformationText = new StringBuilder();
                 // A null dictionary throws here, inside the using block, so the appender is still
                 // disposed.
                 foreach (KeyValuePair<string, object> valuePair in newInformation)
