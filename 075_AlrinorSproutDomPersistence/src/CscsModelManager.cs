@@ -720,7 +720,7 @@ namespace Alrinor.Sprout.Dom.Persistence
             // If the hash is empty, the Cscs model file cannot be found, the check will be based on the full cscs model file name.
             if (string.IsNullOrEmpty(cscsModel.Hash))
             {
-                if (!this.TryGetCscsFieldFileInfo(cscsModel.FileName, out CscsFieldFileInfo fieldFile))
+                if (!this.TryGetCscsFieldFileInfo(GetExistingCscsModelFullFileName(cscsModel.FileName), out CscsFieldFileInfo fieldFile))
                 {
                     Logger.Warn(CultureInfo.InvariantCulture, Literal(12), cscsModel.Name, cscsModel.FileName);
                     return false;
@@ -768,7 +768,7 @@ namespace Alrinor.Sprout.Dom.Persistence
             // If the hash is empty, the Cscs model file cannot be found, the check will be based on the full cscs model file name.
             if (string.IsNullOrEmpty(cscsModel.Hash))
             {
-                if (!this.TryGetCscsFieldFileInfo(cscsModel.FileName, out var fieldFile))
+                if (!this.TryGetCscsFieldFileInfo(GetExistingCscsModelFullFileName(cscsModel.FileName), out var fieldFile))
                 {
                     Logger.Warn(CultureInfo.InvariantCulture, Literal(12), cscsModel.Name, cscsModel.FileName);
                     return false;
