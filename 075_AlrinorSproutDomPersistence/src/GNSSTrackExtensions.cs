@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Dom.Persistence
             {
                 // The first store fixes the data format for the track. Every later chunk must use
                 // exactly the same format string, compared ordinally and case-sensitively.
-                gnssTrack.Observations = new GNSSObservations { DataFormat = gnssObservationDataFormat };
+                gnssTrack.Observations = new GNSSObservations { DataFormat = gnssObservationDataFormat, FirstEpoch = firstEpoch, LastEpoch = lastEpoch };
             }
             else if (!string.Equals(gnssObservationDataFormat, gnssTrack.Observations.DataFormat))
             {
