@@ -467,6 +467,13 @@ namespace Alrinor.Sprout.Dom.Persistence
             {
                 case CoordinateSystemKind.Wgs84Datum:
                     {
+                        // Without an ellipsoid in the file, nothing can be compared. As in the
+                        // other overload, a WGS84 file is then accepted.
+                        if (this.ellipsoid == null)
+                        {
+                            return true;
+                        }
+
                         bool geoidEllipsoidMatchesWgs84Ellipsoid =
                             AlmostEqualInDecimalPlacesNaNAware(
                                 this.ellipsoid,
