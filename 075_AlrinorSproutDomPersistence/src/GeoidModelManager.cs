@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Dom.Persistence
             }
 
             // The default Lazy constructor creates an empty dictionary on first use. Entries are
-            // added later without locking.
+            // read and added later under a lock on the dictionary.
             this.hashedGeoidFieldFilesInfo = new Lazy<Dictionary<string, GeoidFieldFileInfo>>();
         }
 
@@ -822,17 +822,23 @@ namespace Alrinor.Sprout.Dom.Persistence
                 return false;
             }
 
-            if (this.hashedGeoidFieldFilesInfo.Value.TryGetValue(geoidModel.Hash, out geoidFieldFileInfo))
+            lock (this.hashedGeoidFieldFilesInfo.Value)
             {
-                return true;
+                if (this.hashedGeoidFieldFilesInfo.Value.TryGetValue(geoidModel.Hash, out geoidFieldFileInfo))
+                {
+                    return true;
+                }
             }
 
             try
             {
                 geoidFieldFileInfo = new GeoidFieldFileInfo(geoidModel);
                 // The cache is keyed by hash, so models with identical files share one parsed
-                // info. Add is not guarded against concurrent callers.
-                this.hashedGeoidFieldFilesInfo.Value.Add(geoidModel.Hash, geoidFieldFileInfo);
+                // info. Access is locked for concurrent callers.
+                lock (this.hashedGeoidFieldFilesInfo.Value)
+                {
+                    this.hashedGeoidFieldFilesInfo.Value[geoidModel.Hash] = geoidFieldFileInfo;
+                }
             }
             catch (FileLoadException ex)
             {
@@ -1012,12 +1018,21 @@ namespace Alrinor.Sprout.Dom.Persistence
                 return geoidFieldFileInfo.IsAssignable(transformationSet);
             }
 
-            if (!this.hashedGeoidFieldFilesInfo.Value.TryGetValue(geoidModel.Hash, out geoidFieldFileInfo))
+            bool cached;
+            lock (this.hashedGeoidFieldFilesInfo.Value)
+            {
+                cached = this.hashedGeoidFieldFilesInfo.Value.TryGetValue(geoidModel.Hash, out geoidFieldFileInfo);
+            }
+
+            if (!cached)
             {
                 try
                 {
                     geoidFieldFileInfo = new GeoidFieldFileInfo(geoidModel);
-                    this.hashedGeoidFieldFilesInfo.Value.Add(geoidModel.Hash, geoidFieldFileInfo);
+                    lock (this.hashedGeoidFieldFilesInfo.Value)
+                    {
+                        this.hashedGeoidFieldFilesInfo.Value[geoidModel.Hash] = geoidFieldFileInfo;
+                    }
                 }
                 catch (FileLoadException ex)
                 {
@@ -1064,12 +1079,21 @@ namespace Alrinor.Sprout.Dom.Persistence
                 return geoidFieldFileInfo.IsAssignable(transformationSet, ellipsoid, projection);
             }
             
-            if (!this.hashedGeoidFieldFilesInfo.Value.TryGetValue(geoidModel.Hash, out geoidFieldFileInfo))
+            bool cached;
+            lock (this.hashedGeoidFieldFilesInfo.Value)
+            {
+                cached = this.hashedGeoidFieldFilesInfo.Value.TryGetValue(geoidModel.Hash, out geoidFieldFileInfo);
+            }
+
+            if (!cached)
             {
                 try
                 {
                     geoidFieldFileInfo = new GeoidFieldFileInfo(geoidModel);
-                    this.hashedGeoidFieldFilesInfo.Value.Add(geoidModel.Hash, geoidFieldFileInfo);
+                    lock (this.hashedGeoidFieldFilesInfo.Value)
+                    {
+                        this.hashedGeoidFieldFilesInfo.Value[geoidModel.Hash] = geoidFieldFileInfo;
+                    }
                 }
                 catch (FileLoadException ex)
                 {
