@@ -400,7 +400,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 				{
 					(int, int) displaySize = default;
 					byte[] displayImageData;
-					using (var displayStream = new MemoryStream(imageData))
+					using (Stream displayStream = imageData != null ? (Stream)new MemoryStream(imageData) : new FileStream(image.FileName, FileMode.Open, FileAccess.Read))
 					{
 						displayImageData = ImageUtils.GetSizeLimitedImageBytes(displayStream, (image.Width, image.Height), 16384, new PngBitmapEncoder(), out displaySize);
 					}
