@@ -59,7 +59,13 @@ namespace Alrinor.Sprout.Dom.Persistence
       {
         string sourceFilePath = GetPredefinedFullFileName( "Reflectors.xml");
 
-        // When the file is missing the path is null, and GetLastWriteTime then throws.
+        // When the file is missing the path is null; the same value GetLastWriteTime gives for a
+        // missing file is returned instead.
+        if (sourceFilePath == null)
+        {
+          return DateTime.FromFileTime(0);
+        }
+
         return File.GetLastWriteTime(sourceFilePath);
       }
     }
