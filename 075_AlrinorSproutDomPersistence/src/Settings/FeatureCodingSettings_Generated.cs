@@ -315,6 +315,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
             ret.EndThreePtCurveDisplay = EnumTranslationProvider.GetTranslation( LineworksRole.EndThreePtCurve );
             ret.NoneDisplay = EnumTranslationProvider.GetTranslation( LineworksRole.None );
             ret.ReopenLastAreaDisplay = EnumTranslationProvider.GetTranslation( LineworksRole.ReopenLastArea );
+            ret.ReopenLastLineDisplay = EnumTranslationProvider.GetTranslation( LineworksRole.ReopenLastLine );
             ret.CloseLineDisplay = EnumTranslationProvider.GetTranslation( LineworksRole.CloseLine );
 
             return (FeatureCodingSettings)ret.AsReadOnly();
