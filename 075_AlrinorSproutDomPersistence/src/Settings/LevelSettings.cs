@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
                 CalibrationTemperature = levelSettings.CalibrationTemperature
             };
             levelLineParameter.UseLevelStaffCorrection = false;
-            levelLineParameter.BalanceMethod = LevelLineBalanceMethod.StationCounter;
+            levelLineParameter.BalanceMethod = levelSettings.BalanceMethod;
             return levelLineParameter;
         }
 
