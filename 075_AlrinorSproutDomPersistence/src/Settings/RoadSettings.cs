@@ -16,9 +16,9 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
     public class RoadSettings : PersistenceSettings, IRoadSettings
     {
         /// <summary>
-        /// The singleton instance of the infrastructure settings with default values. Cannot be changed.
+        /// The singleton instance of the road settings with default values. Cannot be changed.
         /// </summary>
-        public static InfrastructureSettings Default { get; } = new InfrastructureSettings().AsReadOnly();
+        public static RoadSettings Default { get; } = new RoadSettings().AsReadOnly();
 
         /// <summary>
         /// Gets the <see cref="PersistenceSettings.SettingsKey"/>.
