@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
         /// <summary>
         /// Contains the default UriTemplate keywords.
         /// </summary>
-        private static readonly HashSet<string> KeyWords = new HashSet<string>
+        private static readonly HashSet<string> KeyWords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         {
             "x", "y", "zoom"
         };
@@ -115,7 +115,12 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
         {
             // The argument positions must match the {0}, {1} and {2} indices that
             // GetTileRequestFormat writes into the format.
-            return new Uri(string.Format(this.TileRequestFormat, this.ConvertTileToZoomLevel(tileLevel), tilePositionY, tilePositionX));
+            if (this.TileRequestFormat == null)
+            {
+                return null;
+            }
+
+            return new Uri(string.Format(this.TileRequestFormat, tilePositionX, tilePositionY, this.ConvertTileToZoomLevel(tileLevel)));
         }
 
         /// <summary>
@@ -151,17 +156,17 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
 
             // Each keyword is bound to a fixed composite-format index, so every keyword that
             // appears becomes a string.Format placeholder in the result.
-            if (uriTemplate.PathSegmentVariableNames.Contains("x"))
+            if (uriTemplate.PathSegmentVariableNames.Contains("x", StringComparer.OrdinalIgnoreCase))
             {
                 parameters.Add("x", "{0}");
             }
 
-            if (uriTemplate.PathSegmentVariableNames.Contains("y"))
+            if (uriTemplate.PathSegmentVariableNames.Contains("y", StringComparer.OrdinalIgnoreCase))
             {
                 parameters.Add("y", "{1}");
             }
 
-            if (uriTemplate.PathSegmentVariableNames.Contains("zoom"))
+            if (uriTemplate.PathSegmentVariableNames.Contains("zoom", StringComparer.OrdinalIgnoreCase))
             {
                 parameters.Add("zoom", "{2}");
             }
