@@ -27,6 +27,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
         private CswRecordViewModel selectedRecord;
         private CswServer cswServer;
         private readonly BindableCollection<CswRecordViewModel> records;
+        private readonly object searchLock = new object();
+        private Task searchTask = Task.FromResult(0);
 
         #endregion
 
@@ -100,7 +102,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
                 }
 
                 // maxRecords is 0 until the first search returns, so this stays false until then.
-                return this.nextPosition < this.maxRecords;
+                return this.nextPosition <= this.maxRecords;
             }
         }
 
@@ -364,8 +366,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
         public void GoToLastRecord()
         {
             // This starts one page before the end, never below 1. For example, 47 matches with 10
-            // per request gives position 37, and 6 matches gives 1.
-            this.currentPosition = Math.Max(this.maxRecords - this.maxRequestRecords, 1);
+            // per request gives position 38, and 6 matches gives 1.
+            this.currentPosition = Math.Max(this.maxRecords - this.maxRequestRecords + 1, 1);
             this.SearchInternal();
         }
 
@@ -452,9 +454,12 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 
         private void SearchInternal()
         {
-            // Each navigation or search queues its own background query. The fields it reads are
-            // the values at the time the task runs.
-            Task.Factory.StartNew(this.SearchInternalBackground);
+            // Each navigation or search queues its own background query after the previous one.
+            // The fields it reads are the values at the time the task runs.
+            lock (this.searchLock)
+            {
+                this.searchTask = this.searchTask.ContinueWith(t => this.SearchInternalBackground(), TaskScheduler.Default);
+            }
         }
 
         private void SearchInternalBackground()
