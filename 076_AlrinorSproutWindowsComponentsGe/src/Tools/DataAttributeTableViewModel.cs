@@ -585,10 +585,9 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 
             private void UpdateDataTable(ModelChangedEventArgs message)
             {
-                // Reload events go through even on an empty table; other change events are ignored
-                // until the table has rows, so one that only adds entities to an empty table adds
-                // nothing here.
-                if(!message.Reload && dataTable.Rows.Count == 0)
+                // Reload events go through even on a table without columns; other change events
+                // are ignored while the table has no columns, since no code attributes exist.
+                if(!message.Reload && dataTable.Columns.Count == 0)
                     return;
 
                 var flag = false;
