@@ -438,7 +438,10 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
         private void UpdateMapServices() {
             this.IsLoadingMapServices = true;
 
-            Task.Factory.StartNew(this.SearchServicesOnPortalURLs);
+            Task.Run(() => this.SearchServicesOnPortalURLs()).ContinueWith(t => {
+                Logger.Error(t.Exception, "Loading map services failed.");
+                this.IsLoadingMapServices = false;
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         /// <summary>
@@ -753,6 +756,9 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
             // Start listening for service settings changes.
             this.serviceSettingsGovernor?.EventAggregator.Subscribe(this);
 
+            // Listen for session project events again, as a close releases them.
+            SessionManager.Instance.ActiveSession?.EventAggregator.Subscribe(this);
+
             // The context is refreshed when it has no perspective or its perspective was disposed
             // while the screen was inactive. The location is only initialised if none exists yet,
             // so a user's pan is kept.
@@ -818,7 +824,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
 
             if (activeSession != null) {
                 // Session events deliver the project activation and deactivation messages handled
-                // above. The subscription is made once at initialisation and released on close.
+                // above. The subscription is made at initialisation, renewed on activation and released on close.
                 activeSession.EventAggregator.Subscribe(this);
             }
         }
