@@ -64,8 +64,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
         }
 
         /// <summary>
-        /// Item property-changed handlers are detached here, but the items are not removed from the
-        /// collection; the collection is only refreshed.
+        /// Item property-changed handlers are detached here, then the items are removed from the
+        /// collection and the collection is refreshed.
         /// </summary>
         public void Remove(object arg) {
             ClearTemporaryShapes();
@@ -74,6 +74,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
                 foreach (NodeViewModel<WebFeatureInfoItemViewModel> itemViewModel in WebFeatureInfoItemViewModels) {
                     itemViewModel.Value.PropertyChanged -= OnItemViewModelPropertyChanged;
                 }
+
+                WebFeatureInfoItemViewModels.Clear();
             }
 
             WebFeatureInfoItemViewModels?.Refresh();
