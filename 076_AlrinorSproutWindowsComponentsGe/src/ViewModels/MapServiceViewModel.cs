@@ -461,11 +461,16 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
             this.GeospatialServiceSettings.StyleName = this.StyleName;
             this.GeospatialServiceSettings.RememberCredentials = this.rememberCredentials;
             // When credentials are not remembered, the username and password already stored are
-            // left as they were, not cleared.
+            // cleared.
             if (this.rememberCredentials)
             {
                 this.GeospatialServiceSettings.Username = this.userName;
                 this.GeospatialServiceSettings.EncryptedPassword = ServiceServer.EncryptPassword(this.password);
+            }
+            else
+            {
+                this.GeospatialServiceSettings.Username = null;
+                this.GeospatialServiceSettings.EncryptedPassword = null;
             }
 
             this.GeospatialServiceSettings.ConnectOnStartup = this.connectOnStartUp;
