@@ -289,6 +289,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
       // The kind is marked as queried before the request runs, so a failed, empty or cancelled
       // request is not retried for this kind on this item.
       queriedKind = queriedKind | selectedWebFeatureInfoKind;
+      WebFeatureInfoKind requestedKind = selectedWebFeatureInfoKind;
 
       try
       {
@@ -300,7 +301,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
                                                         tileDefintion,
                                                         extendedPosition.WGS84Latitude,
                                                         extendedPosition.WGS84Longitude,
-                                                        selectedWebFeatureInfoKind,
+                                                        requestedKind,
                                                         cancellationToken);
 
         if (result == null)
@@ -308,7 +309,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
           return false;
         }
 
-        switch (selectedWebFeatureInfoKind)
+        switch (requestedKind)
         {
           case WebFeatureInfoKind.Text:
             Text = ReadText(result as byte[]);
