@@ -11,12 +11,12 @@ namespace Alrinor.Sprout.Dom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int Compare(IAbstractPoint x, IAbstractPoint y)
         {
-            // A design point as x ranks equal to any y, whatever y's children or number.
-            if (x.IsDesignPoint)
+            // A design point on either side ranks equal to the other point, whatever its children or number.
+            if (x.IsDesignPoint || y.IsDesignPoint)
             {
                 return 0;
             }
-            // Either mismatch in whether a point has children returns 1 here, before any point
+            // A point with children ranks after one without, before any point
             // number is read.
             if (!ReferenceEquals(x.Children, null) && ReferenceEquals(y.Children, null))
             {
@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Dom
             }
             if (ReferenceEquals(x.Children, null) && !ReferenceEquals(y.Children, null))
             {
-                return 1;
+                return -1;
             }
             string str = Convert.ToString(x.Fields.GetValue(GetFieldNameFromPartialName.GetName(this.fieldNames, "PointNumber")));
             object obj2 = y.Fields.GetValue(GetFieldNameFromPartialName.GetName(this.fieldNames, "PointNumber"));
