@@ -177,9 +177,9 @@ namespace Alrinor.Sprout.Dom.Coding
                 }
 
                 // Validate value type
-                if (attr.AttributeType == CodeAttributeType.Cardinal && value != null)
+                if (attr.AttributeType == CodeAttributeType.Cardinal && value != null && !(value is int || value is long))
                 {
-                    return value is int || value is long;
+                    return false;
                 }
 
                 if (attr.AttributeType == CodeAttributeType.Real && value != null && !(value is double))
@@ -197,11 +197,11 @@ namespace Alrinor.Sprout.Dom.Coding
                 {
                     if (attr.AttributeType == CodeAttributeType.Cardinal)
                     {
-                        if (value != null && (int)value < (int)attr.RangeFrom)
+                        if (value != null && Convert.ToInt64(value) < Convert.ToInt64(attr.RangeFrom))
                         {
                             return false;
                         }
-                        if (value != null && (int)value > (int)attr.RangeTo)
+                        if (value != null && Convert.ToInt64(value) > Convert.ToInt64(attr.RangeTo))
                         {
                             return false;
                         }
