@@ -239,7 +239,7 @@ namespace Alrinor.Sprout.Dom.Coding
       dataSourceCodeInfos = new Lazy< EntityDictionary< IDataSource, Dictionary< ICode, CodeInfo > > >(() =>
       {
         var result = new EntityDictionary< IDataSource, Dictionary< ICode, CodeInfo > >();
-        foreach (var ct in FieldCodeTables.Where(c => c?.DataSource() != null))
+        foreach (var ct in (FieldCodeTables ?? Enumerable.Empty< ICodeTable >()).Where(c => c?.DataSource() != null))
         {
           Dictionary< ICode, CodeInfo > cis;
           if (!result.TryGetValue(ct.DataSource(), out cis))
