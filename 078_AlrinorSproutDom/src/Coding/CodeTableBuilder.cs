@@ -176,6 +176,7 @@ namespace Alrinor.Sprout.Dom.Coding
                             // The default group is cloned without codes. Build clears and refills
                             // this clone, not the caller's default group.
                             defaultCodeGroup = codeGroup.DeepCloneWithoutCodes();
+                            codeGroup = defaultCodeGroup;
                         }
                         else
                         {
@@ -251,12 +252,20 @@ namespace Alrinor.Sprout.Dom.Coding
                     codeTable.CodeGroups.Add(codeGroup);
                     // The stored group's own code list is cleared here. If the caller still holds
                     // that group, its codes are overwritten.
+                    if (codeGroup.Codes == null)
+                    {
+                        continue;
+                    }
                     codeGroup.Codes.Clear();
                     codeGroup.Codes.Capacity = codeGroupItem.Codes.Count;
                     foreach (CodeItem codeItem in codeGroupItem.Codes.Values)
                     {
                         ICode code = codeItem.Code;
                         codeGroup.Codes.Add(code);
+                        if (code.Attributes == null)
+                        {
+                            continue;
+                        }
                         code.Attributes.Clear();
                         code.Attributes.Capacity = codeGroupItem.Codes.Count;
                         foreach (CodeAttributeItem codeAttributeItem in codeItem.Attributes.Values)
