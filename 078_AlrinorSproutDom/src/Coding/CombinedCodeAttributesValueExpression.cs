@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Dom.Coding
         {
             // Group 1 is an optional leading '#', group 2 is the bracket content, and group 3 is
             // the word after a colon. Empty brackets mean all attributes.
-            PatternRegex = new Regex(@"(|#)code\[(\d*|:(\w+)|(\w))\]", RegexOptions.Compiled);
+            PatternRegex = new Regex(@"(|#)code\[(-?\d*|:(\w+)|(\w))\]", RegexOptions.Compiled);
         }
 
         public CombinedCodeAttributesValueExpression(int displayIndex)
