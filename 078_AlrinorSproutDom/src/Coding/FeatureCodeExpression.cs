@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Dom.Coding
 			// When the feature has no code, the feature id text from the dollar sign onward is
 			// used.
 			var m2 = FeatureRegex.Match(csEntity.Feature.FeatureId);
-			if (m2.Success && m2.Groups.Count == 3)
+			if (m2.Success && m2.Groups.Count == 4)
 			{
 				var prefix = m2.Groups[1].Value;
 				return value.Replace(code, GetValue(prefix, template, separator));
