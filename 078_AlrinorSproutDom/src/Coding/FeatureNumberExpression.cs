@@ -65,10 +65,10 @@ namespace Alrinor.Sprout.Dom.Coding
 			}
 
 			var ms = FeatureRegex.Match(csEntity.Feature.FeatureId);
-			if (ms.Success && ms.Groups.Count == 3)
+			if (ms.Success && ms.Groups.Count == 4)
 			{
 				// Leading zeros are trimmed from the digits, so "007" becomes "7".
-				var id = ms.Groups[2].Value.TrimStart(new[] { '0' });
+				var id = ms.Groups[3].Value.TrimStart(new[] { '0' });
 
 				return value.Replace(code, GetValue(id, template, separator));
 			}
