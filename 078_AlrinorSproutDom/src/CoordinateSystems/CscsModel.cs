@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         #region Constructors
         static CscsModel()
         {
-            CloneFactory.Default.IncludeField(typeof(CscsModel).GetField("FIELD_NAME_PLACEHOLDER", BindingFlags.Instance | BindingFlags.NonPublic));
+            CloneFactory.Default.IncludeField(typeof(CscsModel).GetField("localFileName", BindingFlags.Instance | BindingFlags.NonPublic));
         }
 
         public CscsModel() : base()
