@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
             }
 
             // ReSharper disable NonReadonlyMemberInGetHashCode
-            return (unchecked(17 * 29) + obj.ModelKind.GetHashCode()) * 29 + obj.Hash.GetHashCode();
+            return (unchecked(17 * 29) + obj.ModelKind.GetHashCode()) * 29 + (obj.Hash?.GetHashCode() ?? 0);
             // ReSharper restore NonReadonlyMemberInGetHashCode
         }
     }
