@@ -16,10 +16,10 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
   {
 
     public static readonly Ellipsoid WGS84Ellipsoid = new Ellipsoid("WGS84Ellipsoid")
-      { SemiMajorAxis = 6378137.0, Flattening = 1.0 / 298.2572221 }.AsReadOnly();
+      { SemiMajorAxis = 6378137.0, Flattening = 1.0 / 298.257223563 }.AsReadOnly();
 
     public static readonly Ellipsoid WGS84EllipsoidDeprecated = new Ellipsoid("WGS84")
-      { SemiMajorAxis = 6378137.0, Flattening = 1.0 / 298.2572221 }.AsReadOnly();
+      { SemiMajorAxis = 6378137.0, Flattening = 1.0 / 298.257223563 }.AsReadOnly();
 
     #region Field declarations
 
