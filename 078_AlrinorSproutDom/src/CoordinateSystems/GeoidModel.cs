@@ -47,7 +47,7 @@ public sealed class GeoidModel : Entity, IGeoidModel, IMetadataProvider, IEquata
     static GeoidModel()
     {
         CloneFactory.Default.IncludeField(
-            typeof (GeoidModel).GetField("FIELD_NAME_PLACEHOLDER", BindingFlags.Instance | BindingFlags.NonPublic));
+            typeof (GeoidModel).GetField("localFileName", BindingFlags.Instance | BindingFlags.NonPublic));
     }
 
     /// <summary>
