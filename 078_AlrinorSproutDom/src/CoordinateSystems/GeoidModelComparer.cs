@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
 
             // ReSharper disable NonReadonlyMemberInGetHashCode
             return ((unchecked(17 * 29) + obj.GeodeticDatum.GetHashCode()) * 29 +
-                    obj.CoordinateSystem.GetHashCode()) * 29 + obj.Hash.GetHashCode();
+                    obj.CoordinateSystem.GetHashCode()) * 29 + (obj.Hash?.GetHashCode() ?? 0);
             // ReSharper restore NonReadonlyMemberInGetHashCode
         }
     }
