@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
             // 17 * 29 is the constant 493, so it shifts every hash by the same amount.
             // Transformations that are equal by parameters therefore hash alike only when their
             // parameter hash codes match.
-            return unchecked(17 * 29) + obj.TransformationParam.GetHashCode();
+            return unchecked(17 * 29) + (obj.TransformationParam?.GetHashCode() ?? 0);
         }
 
         #endregion
