@@ -54,6 +54,7 @@ namespace Alrinor.Sprout.Dom {
             if ((pd == null)) {
                 throw new System.ArgumentNullException(nameof(pd));
             }
+            this.ThrowIfReadOnly();
             this.shift = ((this.shift == null) 
                         ? pd 
                         : PositionDifference.Add(shift, pd));
