@@ -123,6 +123,11 @@ namespace Alrinor.Sprout.Dom
                 yield break;
             }
 
+            // Same order as the polygon, so an index into one matches the other.
+            var points = (crossSectionComponent.Points.All(_ => _.ConstructionPointIndex > 0)
+                ? crossSectionComponent.Points.OrderBy(p => p.ConstructionPointIndex)
+                : crossSectionComponent.Points.AsEnumerable()).ToList();
+
             var isClosed = polygon.Front().Equals(polygon.Back());
             var min = polygon.Min(point => point.Y);
             var minX = double.MaxValue;
@@ -166,16 +171,16 @@ namespace Alrinor.Sprout.Dom
                 // previous kept one, so shared points come out once.
                 if (nextIndex != index)
                 {
-                    // Indexes into Points match the polygon only while no reordering by
-                    // construction point index took place; the shift by min is undone so heights
+                    // Indexes into points match the polygon, including any reordering by
+                    // construction point index; the shift by min is undone so heights
                     // are relative to pointAlong again.
-                    yield return new Pair<ICrossSectionPoint, Vector2D>(crossSectionComponent.Points[index], new Vector2D(polygon[index].X, polygon[index].Y + min));
+                    yield return new Pair<ICrossSectionPoint, Vector2D>(points[index], new Vector2D(polygon[index].X, polygon[index].Y + min));
                 }
 
                 nextIndex = index + 1;
-                if (nextIndex < crossSectionComponent.Points.Count)
+                if (nextIndex < points.Count)
                 {
-                    yield return new Pair<ICrossSectionPoint, Vector2D>(crossSectionComponent.Points[nextIndex], new Vector2D(polygon[nextIndex].X, polygon[nextIndex].Y + min));
+                    yield return new Pair<ICrossSectionPoint, Vector2D>(points[nextIndex], new Vector2D(polygon[nextIndex].X, polygon[nextIndex].Y + min));
                 }
             }
         }
