@@ -312,7 +312,7 @@ namespace Alrinor.Sprout.Dom
                 return;
             }
 
-            if (colorRamp != null)
+            if (colorRamp != null && cutFillMap.Contours != null)
             {
                 foreach (IContour contour in cutFillMap.Contours)
                 {
