@@ -401,7 +401,8 @@ namespace Alrinor.Sprout.Dom
             if (string.IsNullOrEmpty(filename))
                 throw new ArgumentNullException(nameof(filename));
 
-            return DataFormatFromExtension(Path.GetExtension(filename));
+            string extension = Path.GetExtension(filename);
+            return string.IsNullOrEmpty(extension) ? DataFormat.Unknown : DataFormatFromExtension(extension);
         }
 
         /// <summary>
