@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Dom {
 
     public override bool IsValid {
       get {
-        if (!this.Layer.IsValid) {
+        if (this.Layer != null && !this.Layer.IsValid) {
           return false;
         }
         
