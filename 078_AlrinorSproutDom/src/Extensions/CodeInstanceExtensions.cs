@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Dom.Extensions {
                 }
 
                 var stringAttributeValue = attributeValue as string;
-                if (string.IsNullOrEmpty(stringAttributeValue)) {
+                if (stringAttributeValue == null) {
                     var value = attributeValue as IConvertible;
                     if (value != null) {
                         attributeValue = value.ToDouble(CultureInfo.InvariantCulture);
@@ -212,7 +212,7 @@ namespace Alrinor.Sprout.Dom.Extensions {
                 }
 
                 var stringAttributeValue = attributeValue as string;
-                if (string.IsNullOrEmpty(stringAttributeValue)) {
+                if (stringAttributeValue == null) {
                     var value = attributeValue as IConvertible;
                     if (value == null) {
                         return false;
