@@ -26,16 +26,27 @@ namespace Alrinor.Sprout.Dom.Extensions
             }
             list = new List<IPoint3>();
             IPoint3 previousPoint = null;
+            double previousAzimuth = double.NaN;
             // Points are sorted by azimuth so the arcs trace the obstruction in angular order.
-            foreach (Point3 item in from g in gnssObstruction.ElevationAzimuth
-                                    orderby g.Azimuth
-                                    select ToCartesianPoint(g))
+            foreach (GNSSElevationAzimuth elevationAzimuth in from g in gnssObstruction.ElevationAzimuth
+                                                              orderby g.Azimuth
+                                                              select g)
             {
+                Point3 item = ToCartesianPoint(elevationAzimuth);
                 if (previousPoint != null)
                 {
-                    list.AddRange(GetVertices(previousPoint, item));
+                    // Consecutive points at the same azimuth are joined directly rather than by an arc.
+                    if (elevationAzimuth.Azimuth == previousAzimuth)
+                    {
+                        list.Add(previousPoint);
+                    }
+                    else
+                    {
+                        list.AddRange(GetVertices(previousPoint, item));
+                    }
                 }
                 previousPoint = item;
+                previousAzimuth = elevationAzimuth.Azimuth;
             }
             // Closes the ring with an arc from the last point back to the first vertex. With a
             // single point, the arc runs from that point to itself.
