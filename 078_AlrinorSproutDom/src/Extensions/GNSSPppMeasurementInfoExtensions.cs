@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Dom.Extensions
 
             if (gnssPppMeasurementInfo.AntennaHeightKind == AntennaHeightKind.SlopeDistance)
             {
-                if (Double.IsNaN(horizontalOffset) && gnssPppMeasurementInfo.AttitudeInfo != null)
+                if (Double.IsNaN(horizontalOffset) && gnssPppMeasurementInfo.AntennaInfo != null)
                 {
                     horizontalOffset = gnssPppMeasurementInfo.AntennaInfo.HorizontalOffset;
                 }
