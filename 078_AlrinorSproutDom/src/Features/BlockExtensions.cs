@@ -20,10 +20,8 @@ namespace Alrinor.Sprout.Dom.Features
                 return null;
             }
 
-            using(var ms = new MemoryStream(block.PreviewThumbnail))
-            {
-                return Image.FromStream(ms);
-            }
+            var ms = new MemoryStream(block.PreviewThumbnail);
+            return Image.FromStream(ms);
         }
     }
 }
