@@ -83,6 +83,12 @@ namespace Alrinor.Sprout.Dom.Features
             // Multiplying by 29 may overflow int; unchecked lets it wrap instead of throwing.
             unchecked
             {
+                // A populated key decides equality alone, so it alone decides the hash.
+                if (!string.IsNullOrEmpty(obj.EntityKey))
+                {
+                    return obj.EntityKey.GetHashCode();
+                }
+
                 // A null key makes the whole sum null, so it contributes 0 below rather than 493.
                 int? keyHash = (17 * 29) + obj.EntityKey?.GetHashCode();
 
