@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Dom.Features
         
         private static readonly FeatureStylePicker ByLayerInstance = new FeatureStylePicker(FeatureStyleSource.Layer);
         
-        private static readonly FeatureStylePicker ByStyleInstance = new FeatureStylePicker(FeatureStyleSource.Default);
+        private static readonly FeatureStylePicker ByStyleInstance = new FeatureStylePicker(FeatureStyleSource.Style);
         
         private static EqualsBuilder<FeatureStylePicker> EqualsBuilder = new EqualsBuilder<FeatureStylePicker>()
                     .Include(a => a.StrokeColorSource)
