@@ -312,7 +312,7 @@ namespace Alrinor.Sprout.Dom.Features
                         return style;
 
                     qi.FeatureStyleSource = FeatureStyleSource.Layer;
-                    return this.GetDefaultShapeStyle(qi.Styleable);
+                    return qi.FeatureLayerStyle ?? this.GetDefaultShapeStyle(qi.Styleable);
 
                 case FeatureStyleSource.Layer:
                     style = qi.FeatureLayerStyle;
@@ -377,6 +377,7 @@ namespace Alrinor.Sprout.Dom.Features
                             qi.CodeGroupStyleSource = FeatureStyleSource.Layer;
                             return qi.CodeGroupLayerStyle;
                         case FeatureStyleSource.Style:
+                            return qi.CodeGroupStyle;
                         case FeatureStyleSource.Layer:
                             return qi.CodeGroupLayerStyle;
                         case FeatureStyleSource.Code:
