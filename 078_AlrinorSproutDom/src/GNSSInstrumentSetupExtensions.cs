@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Dom
       {
         Position       = instrumentSetup.SetupPosition, 
         DataSource     = instrumentSetup.DataSource(), 
-        DateTime       = DateTime.Now, 
+        DateTime       = instrumentSetup.DateTime + instrumentSetup.OccupationTime, 
         PointRole      = PointRole.GNSSSetup,
         AbstractPoint  = instrumentSetup.AbstractPoint(),
       };
