@@ -61,8 +61,8 @@ namespace Alrinor.Sprout.Dom
             {
                 var markerSuppressErrors = new List<IGNSSProcessingError>();
                 // The bound is stepped back by one to reach the last error counted at or before
-                // the end epoch; a bound of 0 stays at 0, so element 0 is still inspected.
-                upperBound = upperBound == 0 ? upperBound : (upperBound - 1);
+                // the end epoch; a bound of 0 becomes -1, so no element is inspected.
+                upperBound = upperBound - 1;
                 // Walking backwards from the end epoch, an error is kept when its epoch plus
                 // validity reaches the start. For example, an error at 100 with validity 20 is
                 // kept for a start of 115 and skipped for a start of 125.
