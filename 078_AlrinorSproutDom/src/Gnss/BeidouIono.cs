@@ -97,6 +97,34 @@ namespace Alrinor.Sprout.Dom.Gnss
 
     #region Constructors
 
+    static BeidouIono()
+    {
+      EqualsBuilder = new EqualsBuilder<BeidouIono>()
+        .Include(p => p.WN)
+        .Include(p => p.Tow)
+        .Include(p => p.A0)
+        .Include(p => p.A1)
+        .Include(p => p.A2)
+        .Include(p => p.A3)
+        .Include(p => p.B0)
+        .Include(p => p.B1)
+        .Include(p => p.B2)
+        .Include(p => p.B3)
+        .Compile();
+      HashCodeBuilder = new HashCodeBuilder<BeidouIono>()
+        .Include(p => p.WN)
+        .Include(p => p.Tow)
+        .Include(p => p.A0)
+        .Include(p => p.A1)
+        .Include(p => p.A2)
+        .Include(p => p.A3)
+        .Include(p => p.B0)
+        .Include(p => p.B1)
+        .Include(p => p.B2)
+        .Include(p => p.B3)
+        .Compile();
+    }
+
     /// <summary>
     /// Initializes a new instance of the <see cref="BeidouIono"/> class.
     /// </summary>
