@@ -164,10 +164,10 @@ namespace Alrinor.Sprout.Dom.Gnss
                     // Null calibration entries are skipped when hashing.
                     foreach (var gnssAntennaCalibration in obj.Calibrations.WhereNotNull())
                     {
-                        hashCode = hashCode * 23 + GNSSAntennaCalibrationSetComparer.Instance.GetHashCode(gnssAntennaCalibration);
+                        hashCode += GNSSAntennaCalibrationSetComparer.Instance.GetHashCode(gnssAntennaCalibration);
                         // Including each calibration's value count separates antennas whose sets
                         // match but whose frequency tables differ in size.
-                        hashCode = hashCode * 37 + (gnssAntennaCalibration.CalibrationValues?.Count.GetHashCode() ?? 0);
+                        hashCode += 37 * (gnssAntennaCalibration.CalibrationValues?.Count.GetHashCode() ?? 0);
                     }
                 }
 
