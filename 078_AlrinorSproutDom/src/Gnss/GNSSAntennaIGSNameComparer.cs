@@ -22,11 +22,11 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         public int GetHashCode(string obj)
         {
-            // Hashing case-sensitive tokens can give equal names different hashes when only case
-            // differs; XOR also ignores token order.
+            // Tokens are hashed ignoring case so names differing only in case get equal hashes;
+            // XOR also ignores token order.
             return obj?
                        .Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
-                       .Aggregate(0, (current, t) => current ^ 17 * t.GetHashCode()) ??
+                       .Aggregate(0, (current, t) => current ^ 17 * StringComparer.OrdinalIgnoreCase.GetHashCode(t)) ??
                    0;
         }
 
