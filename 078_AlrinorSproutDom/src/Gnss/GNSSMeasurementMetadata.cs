@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Dom.Gnss
         {
             return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(MeasurementMetadata)))
             {
-                { nameof(GPSTime), new PropertyMetadata<IGNSSMeasurement, GPSTime>(nameof(GPSTime), new Model.Measures.GPSTime(), Model.Constraints.CheckedConstraints<GPSTime>.Empty, Model.Constraints.EnforcedConstraints<GPSTime>.Empty, false) },
+                { nameof(IGNSSMeasurement.StartOfOccupation), new PropertyMetadata<IGNSSMeasurement, GPSTime>(nameof(IGNSSMeasurement.StartOfOccupation), new Model.Measures.GPSTime(), Model.Constraints.CheckedConstraints<GPSTime>.Empty, Model.Constraints.EnforcedConstraints<GPSTime>.Empty, false) },
                 { nameof(IGNSSMeasurement.DX), new PropertyMetadata<IGNSSMeasurement, double>(nameof(IGNSSMeasurement.DX), new Model.Measures.Distance(), Model.Constraints.CheckedConstraints<double>.Empty, Model.Constraints.EnforcedConstraints<double>.Empty, false) },
                 { nameof(IGNSSMeasurement.DY), new PropertyMetadata<IGNSSMeasurement, double>(nameof(IGNSSMeasurement.DY), new Model.Measures.Distance(), Model.Constraints.CheckedConstraints<double>.Empty, Model.Constraints.EnforcedConstraints<double>.Empty, false) },
                 { nameof(IGNSSMeasurement.DZ), new PropertyMetadata<IGNSSMeasurement, double>(nameof(IGNSSMeasurement.DZ), new Model.Measures.Distance(), Model.Constraints.CheckedConstraints<double>.Empty, Model.Constraints.EnforcedConstraints<double>.Empty, false) },
