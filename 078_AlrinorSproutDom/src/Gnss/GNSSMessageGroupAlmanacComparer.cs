@@ -69,6 +69,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                 hashCode = obj.GpsAlmanac.WhereNotNull()
                     .OrderBy(e => e.WN)
                     .ThenBy(e => e.Toa)
+                    .ThenBy(e => e.SvId)
                     .Aggregate(hashCode, (current, gpsAlmanac) => current * 29 + gpsAlmanac.GetHashCode());
             }
             if (obj.GlonassAlmanac != null)
@@ -218,6 +219,11 @@ namespace Alrinor.Sprout.Dom.Gnss
                         .ToList()
                 );
 
+            if (groupByX.Count != groupByY.Count)
+            {
+                return false;
+            }
+
             // Each slot in x must exist in y and match entry by entry after sorting by week and
             // time.
             foreach (var keypair in groupByX)
@@ -315,6 +321,11 @@ namespace Alrinor.Sprout.Dom.Gnss
                         .ThenBy(e => e.Toa)
                         .ToList()
                 );
+
+            if (groupByX.Count != groupByY.Count)
+            {
+                return false;
+            }
 
             // Only x's groups are walked. Each one must have a group under the same SvId in y, and
             // the two groups must pass areEqual.
