@@ -70,19 +70,18 @@ namespace Alrinor.Sprout.Dom.Gnss
             }
 
             int hash = 17;
-            // Equality compares data sources only by Name, while this uses the data source's own
-            // hash.
-            hash = (hash * 23) + (obj.DataSource != null ? obj.DataSource.GetHashCode() : 0);
+            // Equality compares data sources only by Name, so only the name is hashed.
+            hash = (hash * 23) + (obj.DataSource?.Name != null ? obj.DataSource.Name.GetHashCode() : 0);
             // The raw count, including null entries, is mixed in, matching the raw count
             // comparison in AreEqual.
             hash = (hash * 37) + (obj.GlobalRegionalIonoModels != null ? obj.GlobalRegionalIonoModels.Count.GetHashCode() : 0);
             
             // The hash uses the same null filtering and epoch ordering as the equality check, so
-            // lists that differ only in order hash alike. Each model contributes its own
-            // GetHashCode, not the tolerant fields that equality compares.
+            // lists that differ only in order hash alike. Each model contributes only exactly
+            // compared fields, not the tolerant fields that equality compares.
             return obj.GlobalRegionalIonoModels == null
                 ? hash
-                : obj.GlobalRegionalIonoModels.WhereNotNull().OrderBy(e => e.Epoch).Aggregate(hash, (current, globalRegionalIonoModel) => (current * 23) + globalRegionalIonoModel.GetHashCode());
+                : obj.GlobalRegionalIonoModels.WhereNotNull().OrderBy(e => e.Epoch).Aggregate(hash, (current, globalRegionalIonoModel) => (current * 23) + (globalRegionalIonoModel.Epoch?.GetHashCode() ?? 0));
         
         }
 
