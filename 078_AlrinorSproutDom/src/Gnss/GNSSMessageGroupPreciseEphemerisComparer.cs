@@ -90,12 +90,12 @@ namespace Alrinor.Sprout.Dom.Gnss
             hash = hash * 37 + (obj.PreciseEphemeris?.Count.GetHashCode() ?? 0);
             if (obj.PreciseEphemeris != null)
             {
-                // Records are ordered as in the equality check, so list order does not change the
-                // hash. Multiplication overflow wraps silently in the default unchecked context.
+                // Record hashes are added, so list order does not change the hash.
+                // Overflow wraps silently in the default unchecked context.
                 hash = obj.PreciseEphemeris.WhereNotNull()
                     .OrderBy(p => p.WN)
                     .ThenBy(p => p.Toe)
-                    .Aggregate(hash, (current, preciseEphemeris) => current * 23 + preciseEphemeris.GetHashCode());
+                    .Aggregate(hash, (current, preciseEphemeris) => current + preciseEphemeris.GetHashCode());
             }
 
             return hash;
