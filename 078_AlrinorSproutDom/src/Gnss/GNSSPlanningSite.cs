@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 			// Create data binding for Equals
 			var equalsBuilder = new EqualsBuilder<GNSSPlanningSite>();
 			var GNSSPlanningSiteExpressionItem_1 = Expression.Parameter(typeof(GNSSPlanningSite), "Item");
-			EqualsBuilder = equalsBuilder.Include( Expression.Lambda<Func<GNSSPlanningSite, List<IGNSSObstruction>>>(Expression.Property(GNSSPlanningSiteExpressionItem_1, typeof(GNSSPlanningSite).GetMethod("get_Obstructions", new Type[]{})), GNSSPlanningSiteExpressionItem_1) ).Compile();
+			EqualsBuilder = equalsBuilder.Include( Expression.Lambda<Func<GNSSPlanningSite, List<IGNSSObstruction>>>(Expression.Property(GNSSPlanningSiteExpressionItem_1, typeof(GNSSPlanningSite).GetMethod("get_Obstructions", new Type[]{})), GNSSPlanningSiteExpressionItem_1) ).Include( Expression.Lambda<Func<GNSSPlanningSite, IShape>>(Expression.Property(GNSSPlanningSiteExpressionItem_1, typeof(GNSSPlanningSite).GetMethod("get_Shape", new Type[]{})), GNSSPlanningSiteExpressionItem_1) ).Compile();
 		}
 	}
 }
