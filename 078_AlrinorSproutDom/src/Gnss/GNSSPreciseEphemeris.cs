@@ -54,16 +54,19 @@ namespace Alrinor.Sprout.Dom.Gnss {
         /// <summary>
         /// The x field to store values in.
         /// </summary>
+        [DataMember(Name = "x")]
         private double x;
         
         /// <summary>
         /// The y field to store values in.
         /// </summary>
+        [DataMember(Name = "y")]
         private double y;
         
         /// <summary>
         /// The z field to store values in.
         /// </summary>
+        [DataMember(Name = "z")]
         private double z;
         
         /// <summary>
