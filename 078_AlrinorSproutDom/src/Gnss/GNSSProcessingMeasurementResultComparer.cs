@@ -57,21 +57,20 @@ namespace Alrinor.Sprout.Dom.Gnss
             {
                 throw new ArgumentNullException(StringEncoding.GetUTF8BytesString(2058, 24380, 54028, 3091));
             }
+            else if (x.PositionId != y.PositionId)
+            {
+                // The position number decides the order first.
+                return x.PositionId < y.PositionId ? -1 : 1;
+            }
             else if (x.Result == y.Result)
             {
-                // Results that are equal give 0 whatever their position numbers. Only when the
-                // results differ does the position number decide the order.
+                // Equal position numbers and equal results give 0, matching AreEqual.
                 return 0;
-            }
-            else if (x.PositionId < y.PositionId)
-            {
-                return -1;
             }
             else
             {
-                // Equal position numbers also land here and sort after, so Compare(x, y) and
-                // Compare(y, x) can both return 1.
-                return 1;
+                // Equal position numbers with different results are ordered by result.
+                return string.CompareOrdinal(x.Result, y.Result);
             }
         }
         /// <summary>
