@@ -74,6 +74,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 				.Include(item => item.UseFloatSolutionAsReference)
 				.Include(item => item.RecomputeAlreadyComputedBaselines)
 				.Include(item => item.ComputeBaselinesBetweenControlPoints)
+				.Compare((a, b) => ReferenceEquals(a.DisabledSatellites, b.DisabledSatellites) || (a.DisabledSatellites != null && b.DisabledSatellites != null && a.DisabledSatellites.SetEquals(b.DisabledSatellites)))
 				.Include(item => item.ResultFlags)
 				.Include(item => item.PZ90)
 				.Compile();
