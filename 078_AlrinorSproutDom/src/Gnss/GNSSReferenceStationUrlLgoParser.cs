@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Dom.Gnss
             new LGOParserExpression("lgo_dd", (time, digits) => time.ToDateTime(DateTimeKind.Utc).Day.ToString(digits)),
 
             // Hour
-            new LGOParserExpression("lgo_HH", (time, digits) => "abcdefghiklmnopqrstuvwxyz"[time.ToDateTime(DateTimeKind.Utc).Hour].ToString()), 
+            new LGOParserExpression("lgo_HH", (time, digits) => "abcdefghijklmnopqrstuvwxyz"[time.ToDateTime(DateTimeKind.Utc).Hour].ToString()), 
         };
         #endregion
 
