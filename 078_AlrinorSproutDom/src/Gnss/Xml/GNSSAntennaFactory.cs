@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Dom.Gnss.Xml
             }
 
             // Projection is lazy and runs only when the caller enumerates it. A null input yields
-            // null, and the caller's ToArray then throws ArgumentNullException.
+            // null.
             return gnssAntennaCalibrationValues.Select(gnssAntennaCalibrationValue => new GNSSAntennaCalibrationValue()
             {
                 GNSSFrequency = ToGNSSFrequency(gnssAntennaCalibrationValue.Key),
@@ -289,9 +289,9 @@ namespace Alrinor.Sprout.Dom.Gnss.Xml
 
             // Size is the highest row id plus one by the highest cell id plus one, so ids may be
             // sparse and cells never named stay 0. Example: rows with ids 0 and 2 whose cells
-            // reach id 4 give a 3 by 5 grid. A row whose Cell is null fails here with a null
-            // reference, although the loops above and below skip such rows.
-            var corrections = new double[correctionsXml.Max(row => row.id) + 1, correctionsXml.Max(row => row.Cell.Max(cell => cell.id)) + 1];
+            // reach id 4 give a 3 by 5 grid. A row whose Cell is null or empty adds no columns,
+            // as the loops above and below skip such rows.
+            var corrections = new double[correctionsXml.Max(row => row.id) + 1, correctionsXml.Max(row => row.Cell == null || row.Cell.Length == 0 ? -1 : row.Cell.Max(cell => cell.id)) + 1];
 
             for (int i = 0; i < correctionsXml.Length; i++)
             {
@@ -650,9 +650,8 @@ namespace Alrinor.Sprout.Dom.Gnss.Xml
             Gnss.GNSSAntennaCalibration gnssAntennaCalibration = new Gnss.GNSSAntennaCalibration();
 
             gnssAntennaCalibration.Agency = gnssAntennaCalibrationXml.Agency;
-            // A missing calibration date is stored as DateTime.MinValue. The writer always emits
-            // Calibrated and never sets CalibratedSpecified, so a round trip does not restore the
-            // missing state.
+            // A missing calibration date is stored as DateTime.MinValue, and the writer leaves
+            // such a date out.
             gnssAntennaCalibration.Calibrated = gnssAntennaCalibrationXml.CalibratedSpecified ? gnssAntennaCalibrationXml.Calibrated : DateTime.MinValue;
             // Every calibration read from XML is marked as predefined data, whatever the file
             // says, through both DataSource and CalibrationFlags.
@@ -682,6 +681,7 @@ namespace Alrinor.Sprout.Dom.Gnss.Xml
             {
                 Agency = string.IsNullOrEmpty(gnssAntennaCalibration.SourceAgency) ? gnssAntennaCalibration.Agency : gnssAntennaCalibration.SourceAgency,
                 Calibrated = gnssAntennaCalibration.Calibrated,
+                CalibratedSpecified = gnssAntennaCalibration.Calibrated != DateTime.MinValue,
                 CorrectionKind = ToAntennaCorrectionKind(gnssAntennaCalibration.CorrectionKind)
             };
 
@@ -701,9 +701,9 @@ namespace Alrinor.Sprout.Dom.Gnss.Xml
             gnssAntennaCalibrationXml.MaxZenith = gnssAntennaCalibration.MaxZenith.ToRawAngleInUnit(AngularUnit.DecimalDegrees);
             gnssAntennaCalibrationXml.MaxZenithSpecified = !double.IsNaN(gnssAntennaCalibration.MaxZenith);
 
-            // ToCalibrationValues returns null when CalibrationValues is null, so ToArray throws
-            // here in that case.
-            gnssAntennaCalibrationXml.CalibrationValue = ToCalibrationValues(gnssAntennaCalibration.CalibrationValues).ToArray();
+            // ToCalibrationValues returns null when CalibrationValues is null, and the element is
+            // then left out.
+            gnssAntennaCalibrationXml.CalibrationValue = ToCalibrationValues(gnssAntennaCalibration.CalibrationValues)?.ToArray();
 
             return gnssAntennaCalibrationXml;
         }
