@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Dom
                 distances.Add(MathPrecision.AlmostZero(p2.Position.X) 
                     && !MathPrecision.AlmostZero(p1.Position.X)
                     ? Vector2D.Zero
-                    : new Vector2D(p2.Position.X < 0 ? distance.X : -distance.X, distance.Y));
+                    : new Vector2D(p2.Position.X < 0 ? -distance.X : distance.X, distance.Y));
                 // Moving forward pairs each point with the one just before it.
                 p1 = p2;
             }
