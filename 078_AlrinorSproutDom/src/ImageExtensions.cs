@@ -469,10 +469,9 @@ namespace Alrinor.Sprout.Dom
         return null;
       }
 
-      using (var ms = new MemoryStream(image.Thumbnail))
-      {
-        return System.Drawing.Image.FromStream(ms);
-      }
+      // The stream must stay open for the lifetime of the returned image.
+      var ms = new MemoryStream(image.Thumbnail);
+      return System.Drawing.Image.FromStream(ms);
     }
 
     /// <summary>
@@ -859,7 +858,7 @@ namespace Alrinor.Sprout.Dom
         throw new ArgumentNullException(ImageParameterName);
       }
 
-      if (image.ImageFlags != ImageFlags.PanoramaTile)
+      if (!image.IsPanoramaTile())
       {
         return false;
       }
