@@ -219,6 +219,7 @@ namespace Alrinor.Sprout.Dom.Imaging
                 throw new System.ArgumentNullException("imageStation");
             }
 
+            this.ThrowIfReadOnly();
             imageStations.Add(imageStation);
         }
     }
