@@ -24,6 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         private readonly Func<double, double, bool> forceSkipYValue;
         private readonly int samplingThreshold;
         private ChartDataItem<double?, double?> availableChartDataItem;
+        private bool availableChartDataItemWritten;
         private System.DateTime availableDateTime;
         private int container;
         #endregion
@@ -92,6 +93,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             if (((ChartDataItemCollection)chartDataItemCollection).Items.Count == 0 || availableChartDataItem == null)
             {
                 availableChartDataItem = getChartDataItem() as ChartDataItem<double?, double?>;
+                availableChartDataItemWritten = false;
 
                 if (availableChartDataItem != null)
                 {
@@ -143,6 +145,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             }
 
             availableChartDataItem = getChartDataItem() as ChartDataItem<double?, double?>;
+            availableChartDataItemWritten = false;
 
             if (availableChartDataItem != null)
             {
@@ -163,8 +166,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         }
 
         /// <summary>
-        /// Writes the last pending sample so the tail of the stream is not lost. Calling it more
-        /// than once appends that same item again.
+        /// Writes the last pending sample so the tail of the stream is not lost. A sample already
+        /// written is not appended again.
         /// </summary>
         internal ChartDataItemCollection GetSampledChartDataItemCollection()
         {
@@ -186,16 +189,17 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         #region Private Methods
 
         /// <summary>
-        /// Appends the pending item without clearing it. Callers that start a gap clear it
-        /// themselves, and otherwise the next sample replaces it.
+        /// Appends the pending item once and keeps it, marked as written. Callers that start a gap
+        /// clear it themselves, and otherwise the next sample replaces it.
         /// </summary>
         private void Flush()
         {
             while (true)
             {
-                if (availableChartDataItem != null)
+                if (availableChartDataItem != null && !availableChartDataItemWritten)
                 {
                     ((ChartDataItemCollection)chartDataItemCollection).Add(availableChartDataItem, false);
+                    availableChartDataItemWritten = true;
 
                     container = 0;
                 }
