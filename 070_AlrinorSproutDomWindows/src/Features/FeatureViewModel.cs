@@ -1087,7 +1087,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 
 				byCodeLineStyle = value;
                 RaisePropertyChangedEvent("ByCodeLineStyle");
-                if (string.IsNullOrEmpty(byCodeLineStyleName))
+                if (!string.Equals(byCodeLineStyleName, StrokePattern.GetPatternName(byCodeLineStyle)))
                 {
                     byCodeLineStyleName = StrokePattern.GetPatternName(byCodeLineStyle);
                     RaisePropertyChangedEvent("ByCodeLineStyleName");
@@ -1122,8 +1122,8 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                     return;
                 }
 
+				ByCodeLineStyle = StrokePattern.GetPattern(value);
 				byCodeLineStyleName = value;
-				ByCodeLineStyle = StrokePattern.GetPattern(byCodeLineStyleName);
 				this.NotifyOfPropertyChange("ByCodeLineStyleName");
 			}
 		}
@@ -1233,7 +1233,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 
 				byLayerLineStyle = value;
                 RaisePropertyChangedEvent("ByLayerLineStyle");
-                if (string.IsNullOrEmpty(byLayerLineStyleName))
+                if (!string.Equals(byLayerLineStyleName, StrokePattern.GetPatternName(byLayerLineStyle)))
                 {
 					byLayerLineStyleName = StrokePattern.GetPatternName(byLayerLineStyle);
 					RaisePropertyChangedEvent("ByLayerLineStyleName");
@@ -1265,8 +1265,8 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 					return;
 				}
 
+				ByLayerLineStyle = StrokePattern.GetPattern(value);
 				byLayerLineStyleName = value;
-				ByLayerLineStyle = StrokePattern.GetPattern(byLayerLineStyleName);
 				this.NotifyOfPropertyChange("ByLayerLineStyleName");
 			}
 		}
