@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 			set
 			{
 				this.method = value;
-				this.RaisePropertyChangedEvent("method");
+				this.RaisePropertyChangedEvent("Method");
 				if (this.methodViewModel.IsValueCreated)
 				{
 					this.methodViewModel.Value.Value = this.method;
@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 				if (!object.Equals(value, this.curve))
 				{
 					this.curve = value;
-					this.RaisePropertyChangedEvent("curve");
+					this.RaisePropertyChangedEvent("Curve");
 				}
 			}
 		}
@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 				}
 
 				this.point = value;
-				this.RaisePropertyChangedEvent("point");
+				this.RaisePropertyChangedEvent("Point");
 			}
 		}
 
@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 				if (!object.Equals(value, this.distance))
 				{
 					this.distance = value;
-					this.RaisePropertyChangedEvent("distance");
+					this.RaisePropertyChangedEvent("Distance");
 				}
 			}
 		}
@@ -160,7 +160,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 				if (!object.Equals(value, this.offset))
 				{
 					this.offset = value;
-					this.RaisePropertyChangedEvent("offset");
+					this.RaisePropertyChangedEvent("Offset");
 				}
 			}
 		}
@@ -183,7 +183,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 				}
 
 				this.deltaAngle = value;
-				this.RaisePropertyChangedEvent("deltaAngle");
+				this.RaisePropertyChangedEvent("DeltaAngle");
 			}
 		}
 
@@ -208,7 +208,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 				}
 
 				this.segmentLength = value;
-				this.RaisePropertyChangedEvent("segmentLength");
+				this.RaisePropertyChangedEvent("SegmentLength");
 			}
 		}
 		#region view model wrappers
@@ -245,7 +245,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 			set
 			{
 				this.curveSegmentationKind = value;
-				this.RaisePropertyChangedEvent("curveSegmentationKind");
+				this.RaisePropertyChangedEvent("CurveSegmentationKind");
 				if (this.curveSegmentationKindViewModel.IsValueCreated)
 				{
 					this.curveSegmentationKindViewModel.Value.Value = this.curveSegmentationKind;
@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 				if (!object.Equals(value, this.numberOfSegments))
 				{
 					this.numberOfSegments = value;
-					this.RaisePropertyChangedEvent("numberOfSegments");
+					this.RaisePropertyChangedEvent("NumberOfSegments");
 				}
 			}
 		}
@@ -293,7 +293,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 		{
 			this.method = (CogoCurveCalculationMethod)this.methodViewModel.Value.Value;
 
-			this.RaisePropertyChangedEvent("method");
+			this.RaisePropertyChangedEvent("Method");
 		}
 
 		/// <summary>
@@ -317,7 +317,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 		{
 			this.curveSegmentationKind = (CogoCurveSegmentationKind)this.curveSegmentationKindViewModel.Value.Value;
 
-			this.RaisePropertyChangedEvent("curveSegmentationKind");
+			this.RaisePropertyChangedEvent("CurveSegmentationKind");
 		}
 
 		/// <summary>
