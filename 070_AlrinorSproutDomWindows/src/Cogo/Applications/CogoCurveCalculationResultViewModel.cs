@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 				if (!object.Equals(value, this.distanceAlong))
 				{
 					this.distanceAlong = value;
-					this.RaisePropertyChangedEvent("distanceAlong");
+					this.RaisePropertyChangedEvent("DistanceAlong");
 				}
 			}
 		}
@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 				}
 
 				this.offset = value;
-				this.RaisePropertyChangedEvent("offset");
+				this.RaisePropertyChangedEvent("Offset");
 			}
 		}
 
