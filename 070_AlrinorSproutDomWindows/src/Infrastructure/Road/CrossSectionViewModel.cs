@@ -83,7 +83,7 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road
                     return;
                 }
                 distanceAlong = value;
-                RaisePropertyChangedEvent("DistanceInCorridor");
+                RaisePropertyChangedEvent("DistanceAlong");
             }
         }
 
