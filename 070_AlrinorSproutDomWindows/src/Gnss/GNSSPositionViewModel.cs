@@ -323,7 +323,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 					return;
 				}
 				sourcePoint = value;
-				RaisePropertyChangedEvent("SourcePoint");
+				RaisePropertyChangedEvent("SourceTechnicalPoint");
 			}
 		}
 
@@ -351,7 +351,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 					return;
 				}
 				targetPoint = value;
-				base.RaisePropertyChangedEvent("TargetPoint");
+				base.RaisePropertyChangedEvent("TargetTechnicalPoint");
 			}
 		}
 
