@@ -715,6 +715,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                 }
 
                 this.faceOne = value;
+                this.hasResults = false;
                 this.RaisePropertyChangedEvent("FaceOne");
             }
         }
@@ -737,6 +738,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                 }
 
                 this.faceTwo = value;
+                this.hasResults = false;
                 this.RaisePropertyChangedEvent("FaceTwo");
             }
         }
