@@ -55,6 +55,9 @@ namespace Alrinor.Sprout.Dom.Windows.Level
 
         protected LevelMeasurementViewModel()
         {
+            this.kindViewModel = new Lazy<EnumViewModel>(this.CreateKindViewModel);
+            this.sourceKindViewModel = new Lazy<EnumViewModel>(this.CreateSourceKindViewModel);
+            this.modeViewModel = new Lazy<EnumViewModel>(this.CreateModeViewModel);
         }
 
         /// <summary>Initializes a new instance of the <see cref="LevelMeasurementViewModel" /> class.</summary>
