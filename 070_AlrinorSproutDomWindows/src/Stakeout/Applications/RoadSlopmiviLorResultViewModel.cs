@@ -12,6 +12,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications {
 
 		protected RoadSlopmiviLorResultViewModel()
 		{
+			this.slopeTypeViewModel = new Lazy<Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel>(this.CreateSlopeTypeViewModel);
 		}
 
 		public RoadSlopmiviLorResultViewModel(RoadSlopmiviLorResult boxedObject) : this()
