@@ -59,6 +59,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
         /// </summary>
         protected GNSSProposedBaselineViewModel()
         {
+          this.processingToolViewModel = new Lazy<Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel>(this.CreateProcessingToolViewModel);
           InitializeVisuals();
         }
      
