@@ -34,6 +34,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 
         protected GNSSEventDescriptorViewModel()
         {
+            this.polarityViewModel = new Lazy<EnumViewModel>(this.CreatePolarityViewModel);
         }
 
         /// <summary>Initializes a new instance of the <see cref="T:Alrinor.Sprout.Dom.Windows.Gnss.GNSSEventDescriptorViewModel"/> class.</summary>
