@@ -42,6 +42,10 @@ namespace Alrinor.Sprout.Dom.Windows.Coding
         // constructors
         protected CodeAttributeViewModel()
         {
+            this.attributeKindViewModel = new Lazy<EnumViewModel>(this.CreateAttributeKindViewModel);
+            this.attributeTypeViewModel = new Lazy<EnumViewModel>(this.CreateAttributeTypeViewModel);
+            this.physicalQuantityViewModel = new Lazy<EnumViewModel>(this.CreatePhysicalQuantityViewModel);
+            this.valueRegionViewModel = new Lazy<EnumViewModel>(this.CreateValueRegionViewModel);
         }
 
         /// <summary>
