@@ -19,6 +19,8 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road
     {
         protected CrossSectionComponentViewModel()
         {
+            this.stateViewModel = new Lazy<Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel>(this.CreateStateViewModel);
+            this.sideViewModel = new Lazy<Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel>(this.CreateSideViewModel);
         }
 
         public CrossSectionComponentViewModel(Alrinor.Sprout.Dom.Infrastructure.Road.CrossSectionComponent boxedObject): this()
