@@ -15,6 +15,9 @@ namespace Alrinor.Sprout.Dom.Windows.Adjustment
    {
       protected ExternalReliabilityViewModel()
       {
+         this.reasonXViewModel = new Lazy<EnumViewModel>(this.CreateReasonXViewModel);
+         this.reasonYViewModel = new Lazy<EnumViewModel>(this.CreateReasonYViewModel);
+         this.reasonZViewModel = new Lazy<EnumViewModel>(this.CreateReasonZViewModel);
       }
 
       public ExternalReliabilityViewModel(ExternalReliability boxedObject)
