@@ -71,6 +71,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections
 
         protected UtmViewModel()
         {
+            this.hemisphereViewModel = new Lazy<EnumViewModel>(this.CreateHemisphereViewModel);
         }
 
         /// <inheritdoc />
