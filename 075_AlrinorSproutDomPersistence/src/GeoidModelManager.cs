@@ -1009,7 +1009,7 @@ namespace Alrinor.Sprout.Dom.Persistence
             if (string.IsNullOrEmpty(geoidModel.Hash))
             {
                 // Without a hash create the file info from its corresponding file name.
-                if (!GeoidModelManager.Instance.TryGetGeoidFieldFileInfo(geoidModel.FileName, out geoidFieldFileInfo))
+                if (!GeoidModelManager.Instance.TryGetGeoidFieldFileInfo(GetExistingGeoidModelFullFileName(geoidModel.FileName), out geoidFieldFileInfo))
                 {
                     Logger.Warn(CultureInfo.InvariantCulture, Strings.GeoidModelWithoutHashIdWarning, geoidModel.Name, geoidModel.FileName);
                     return false;
@@ -1070,7 +1070,7 @@ namespace Alrinor.Sprout.Dom.Persistence
             if (string.IsNullOrEmpty(geoidModel.Hash))
             {
                 // Without a hash create the file info from its corresponding file name.
-                if (!GeoidModelManager.Instance.TryGetGeoidFieldFileInfo(geoidModel.FileName, out geoidFieldFileInfo))
+                if (!GeoidModelManager.Instance.TryGetGeoidFieldFileInfo(GetExistingGeoidModelFullFileName(geoidModel.FileName), out geoidFieldFileInfo))
                 {
                     Logger.Warn(CultureInfo.InvariantCulture, Strings.GeoidModelWithoutHashIdWarning, geoidModel.Name, geoidModel.FileName);
                     return false;
