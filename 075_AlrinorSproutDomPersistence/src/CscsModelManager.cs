@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Dom.Persistence
         /// Gets the last modified source file.
         /// </summary>
         /// <value>An instance of the <see cref="DateTime"/> struct related to the last modification time for the current source file.</value>
-        public static DateTime SourceFileLastModified => File.GetLastWriteTime(GetPredefinedFullFileName(Configuration.CscsModelListFile));
+        public static DateTime SourceFileLastModified => GetPredefinedFullFileName(Configuration.CscsModelListFile) is string path ? File.GetLastWriteTime(path) : DateTime.FromFileTime(0);
         #endregion
 
         #region Public Properties
