@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 		{
 			// Reads the file time from disk on every call, so the result follows changes to the
 			// file while the process runs.
-			get { return File.GetLastWriteTime(GetPredefinedFullFileName("ITransformationManager.xml")); }
+			get { return GetPredefinedFullFileName("ITransformationManager.xml") is string path ? File.GetLastWriteTime(path) : DateTime.FromFileTime(0); }
 		}
 
 		/// <summary>
