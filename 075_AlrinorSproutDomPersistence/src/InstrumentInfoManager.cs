@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Dom.Persistence
         {
             get
             {
-                return File.GetLastWriteTime(ManagerConfiguration.GetPredefinedFullFileName("InstrumentInfo.xml"));
+                return ManagerConfiguration.GetPredefinedFullFileName("InstrumentInfo.xml") is string path ? File.GetLastWriteTime(path) : DateTime.FromFileTime(0);
             }
         }
 
