@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Dom.Persistence
         // The path is built from the predefined file name "GNSSAntennas.xml". If that file does
         // not exist, File.GetLastWriteTime returns its fixed placeholder time rather than
         // throwing.
-        return File.GetLastWriteTime(GetPredefinedFullFileName("GNSSAntennas.xml"));
+        return GetPredefinedFullFileName("GNSSAntennas.xml") is string path ? File.GetLastWriteTime(path) : DateTime.FromFileTime(0);
       }
     }
 
