@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Dom.Persistence
         {
             // This is the write time of the predefined definitions file. File.GetLastWriteTime
             // does not throw for a missing file but returns a fixed early date.
-            get { return File.GetLastWriteTime(ProjectionManager.GetPredefinedFullFileName(Reference.PredefinedFileName)); }
+            get { return ProjectionManager.GetPredefinedFullFileName(Reference.PredefinedFileName) is string path ? File.GetLastWriteTime(path) : DateTime.FromFileTime(0); }
         }
 
         /// <summary>
