@@ -125,9 +125,9 @@ namespace Alrinor.Sprout.Dom.Persistence
         {
             get
             {
-                // The path is not null-checked. If the predefined file is not found, the call
-                // throws rather than returning a time.
-                return File.GetLastWriteTime(ManagerConfiguration.GetPredefinedFullFileName(ManagerConfiguration.GeoidModelFileName));
+                // If the predefined file is not found, the time GetLastWriteTime gives for a
+                // missing file is returned.
+                return ManagerConfiguration.GetPredefinedFullFileName(ManagerConfiguration.GeoidModelFileName) is string path ? File.GetLastWriteTime(path) : DateTime.FromFileTime(0);
             }
         }
 
