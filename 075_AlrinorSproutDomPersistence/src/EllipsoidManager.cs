@@ -41,8 +41,7 @@ namespace Alrinor.Sprout.Dom.Persistence
         /// <summary>Gets the last source file modified.</summary>
         ///
         /// <value>The last source file modified.</value>
-        /// <exception cref="ArgumentNullException">Throw when one or more required arguments are null.</exception>
-        public static DateTime SourceFileLastModified => File.GetLastWriteTime(GetPredefinedFullFileName(@"Ellipsoids.xml"));
+        public static DateTime SourceFileLastModified => GetPredefinedFullFileName(@"Ellipsoids.xml") is string path ? File.GetLastWriteTime(path) : DateTime.FromFileTime(0);
 
         /// <summary>Gets a dictionary of the predefined ellipsoids.</summary>
         ///
