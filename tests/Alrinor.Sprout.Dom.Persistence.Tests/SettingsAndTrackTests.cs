@@ -31,5 +31,11 @@ namespace Alrinor.Sprout.Dom.Persistence.Tests
 
             Assert.Equal(LevelLineBalanceMethod.LeastSquares, LevelSettings.CreateLevelLineParameter(settings).BalanceMethod);
         }
+
+        [Fact]
+        public void TheRoadDefaultsAreRoadSettings()
+        {
+            Assert.True(new RoadSettings().Equals(RoadSettings.Default));
+        }
     }
 }
