@@ -37,5 +37,24 @@ namespace Alrinor.Sprout.Dom.Persistence.Tests
         {
             Assert.True(new RoadSettings().Equals(RoadSettings.Default));
         }
+
+        [Fact]
+        public void TheFirstStoredChunkGivesTheTrackItsTimeRange()
+        {
+            var track = new GNSSTrack();
+            var first = new GPSTime(2000, 100);
+            var last = new GPSTime(2000, 200);
+
+            using (var catalog = new Catalog(new KeyValueFactory(
+                StoreFactory.CreateEntityManagerFactory(this.store, new Cyvovan.Persistence.PersistenceConfiguration { RootNamespace = "/projects/p1" }),
+                new HashSet<Type> { typeof(Blob) })))
+            using (var unit = catalog.BeginReadWrite())
+            {
+                track.StoreGNSSObservations(unit, "RINEX", new byte[] { 1, 2, 3 }, first, last);
+            }
+
+            Assert.Equal(first, track.Observations.FirstEpoch);
+            Assert.Equal(last, track.Observations.LastEpoch);
+        }
     }
 }
