@@ -592,9 +592,11 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
             {
                 var bitmapEncoder = new PngBitmapEncoder();
                 ((RadMap)radMap).ExportToImage(stream, true, bitmapEncoder);
+                stream.Position = 0;
+                var image = BitmapFrame.Create(stream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
                 // The second argument, true, leaves the data on the clipboard after the
                 // application exits.
-                Clipboard.SetDataObject(new DataObject(DataFormats.Bitmap, stream),true);
+                Clipboard.SetDataObject(new DataObject(DataFormats.Bitmap, image),true);
             }
         }
 
@@ -847,8 +849,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
                 layerStyleName = WmtsLayer.GetLayerStyleKey(wmtsLayer, map.SelectedStyle);
             }
 
-            // Only the first BaseMapProvider is updated. Providers added by later ServiceServer
-            // changes do not replace the earlier ones.
+            // Only the first BaseMapProvider is updated. Each ServiceServer change replaces the
+            // earlier provider, so this is the current one.
             var provider = map.PART_Map.Providers.OfType<BaseMapProvider>().FirstOrDefault();
             if (provider == null)
             {
@@ -970,8 +972,12 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
                 return;
             }
 
-            // The provider is added, not swapped in, so each new ServiceServer adds one more
-            // provider to PART_Map.
+            // The provider is swapped in, so each new ServiceServer replaces the earlier
+            // provider on PART_Map.
+            foreach (var oldProvider in map.PART_Map.Providers.OfType<BaseMapProvider>().ToList())
+            {
+                map.PART_Map.Providers.Remove(oldProvider);
+            }
             map.PART_Map.Providers.Add(provider);
 
             var selectedLayer = map.SelectedLayer;
@@ -1455,6 +1461,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
                 distanceToSearchCenter > radiusInKm - margin)
             {
                 isResizing = true;
+                lastRadius = radiusInKm;
                 // The current stroke is kept so that OnMouseUp can put it back after the
                 // Chartreuse highlight.
                 defaultMapShapeFill = PART_SearchPath.ActiveShapeFill.Stroke;
