@@ -175,6 +175,10 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
 
             serviceSettingsGovernor.EventAggregator.Subscribe(this);
 
+            // Session project events and loaded shapes are listened to again, as a close releases them.
+            SessionManager.Instance.ActiveSession?.EventAggregator.Subscribe(this);
+            shapeManager.ShapesLoaded += OnShapesLoaded;
+
             ClearTemporaryShapes();
 
             ((GraphicalViewModeManager) ProjectGraphicalViewModeManager.Instance).OnViewModeChanged += OnViewModeChanged;
@@ -235,8 +239,6 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
             if (session != null) {
                 session.EventAggregator.Subscribe(this);
             }
-
-            shapeManager.ShapesLoaded += OnShapesLoaded;
         }
 
         /// <summary>
