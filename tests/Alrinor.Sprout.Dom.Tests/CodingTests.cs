@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Alrinor.Sprout.Dom.Coding;
+using Xunit;
+
+namespace Alrinor.Sprout.Dom.Tests
+{
+    public class CodingTests
+    {
+        [Fact]
+        public void Coding_CardinalAttributeOutsideItsRangeIsInvalid()
+        {
+            var code = new Code("TREE");
+            code.Attributes.Add(new CodeAttribute("Count", CodeAttributeType.Cardinal) { ValueRegion = CodeAttributeRegion.Range, RangeFrom = 1, RangeTo = 3 });
+            code.Attributes.Add(new CodeAttribute("Kind", CodeAttributeType.Text));
+
+            var tooMany = new CodeInstance("TREE") { Attributes = new Dictionary<string, object> { { "Count", 5 }, { "Kind", "Oak" } } };
+            var inRange = new CodeInstance("TREE") { Attributes = new Dictionary<string, object> { { "Count", 2L }, { "Kind", "Oak" } } };
+
+            Assert.False(CodeInstance.AreAttributesValid(code, tooMany));
+            Assert.True(CodeInstance.AreAttributesValid(code, inRange));
+        }
+    }
+}
