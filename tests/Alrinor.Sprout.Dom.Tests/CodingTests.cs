@@ -19,5 +19,15 @@ namespace Alrinor.Sprout.Dom.Tests
             Assert.False(CodeInstance.AreAttributesValid(code, tooMany));
             Assert.True(CodeInstance.AreAttributesValid(code, inRange));
         }
+
+        [Fact]
+        public void Coding_LookupByDataSourceInATableWithoutFieldTablesFindsNothing()
+        {
+            var table = new CodeLookupTable();
+            table.Synchronize();
+
+            Assert.False(table.TryGet(new DataSource { Name = "Job" }, "TREE", CodeKind.Point, out var codeInfo));
+            Assert.Null(codeInfo);
+        }
     }
 }
