@@ -29,5 +29,22 @@ namespace Alrinor.Sprout.Dom.Tests
             Assert.False(table.TryGet(new DataSource { Name = "Job" }, "TREE", CodeKind.Point, out var codeInfo));
             Assert.Null(codeInfo);
         }
+
+        [Fact]
+        public void Coding_BuildingATableLeavesTheCallersDefaultGroupAsItWas()
+        {
+            var first = CodeGroup.CreateDefaultCodeGroup();
+            first.Codes.Add(new Code("A"));
+            var second = CodeGroup.CreateDefaultCodeGroup();
+            second.Codes.Add(new Code("B"));
+
+            var builder = new CodeTableBuilder();
+            builder.AddCodeGroup(first);
+            builder.AddCodeGroup(second);
+            var table = builder.Build();
+
+            Assert.Equal(2, Assert.Single(table.CodeGroups).Codes.Count);
+            Assert.Equal("A", Assert.Single(first.Codes).Name);
+        }
     }
 }
