@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Xunit;
 
@@ -13,6 +14,16 @@ namespace Alrinor.Sprout.Dom.Tests
 
             Assert.Equal("geoid.gem", geoid.CreateWritableClone().LocalFileName);
             Assert.Equal("model.csc", cscs.CreateWritableClone().LocalFileName);
+        }
+
+        [Fact]
+        public void CoordinateSystems_ModelsWithoutHashCanBeKeptInASet()
+        {
+            var geoids = new HashSet<IGeoidModel>(GeoidModelComparer.Instance) { new GeoidModel { Name = "A" } };
+            var cscsModels = new HashSet<ICscsModel>(CscsModelComparer.Instance) { new CscsModel { Name = "A" } };
+
+            Assert.Contains(new GeoidModel { Name = "B" }, geoids);
+            Assert.Contains(new CscsModel { Name = "B" }, cscsModels);
         }
     }
 }
