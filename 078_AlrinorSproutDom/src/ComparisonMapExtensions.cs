@@ -518,7 +518,8 @@ namespace Alrinor.Sprout.Dom
         {
             if (comparisonMap?.ColorRamps == null
                 || !comparisonMap.ColorRamps.TryGetValue(comparisonMap.ColorMode, out var colorRamp)
-                || colorRamp == null)
+                || colorRamp == null
+                || comparisonMap.Contours == null)
             {
                 return;
             }
