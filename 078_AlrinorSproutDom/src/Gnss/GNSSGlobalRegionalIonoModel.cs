@@ -21,6 +21,40 @@ public sealed class GNSSGlobalRegionalIonoModel : DomainObject, IGNSSGlobalRegio
     private static EqualsBuilder<GNSSGlobalRegionalIonoModel> EqualsBuilder;
     private static HashCodeBuilder<GNSSGlobalRegionalIonoModel> HashCodeBuilder;
 
+    static GNSSGlobalRegionalIonoModel()
+    {
+        EqualsBuilder = new EqualsBuilder<GNSSGlobalRegionalIonoModel>()
+            .Include(x => x.MappingFunction)
+            .Include(x => x.ValidArea)
+            .Include(x => x.Epoch)
+            .Include(x => x.Validity)
+            .Include(x => x.Coefficients)
+            .Include(x => x.LatitudeGeomagneticPole)
+            .Include(x => x.LongitudeGeomagneticPole)
+            .Include(x => x.MinLatitude)
+            .Include(x => x.MaxLatitude)
+            .Include(x => x.GeomagneticFrame)
+            .Include(x => x.HeightOfSingleLayer)
+            .Include(x => x.Degree)
+            .Include(x => x.Order)
+            .Compile();
+        HashCodeBuilder = new HashCodeBuilder<GNSSGlobalRegionalIonoModel>()
+            .Include(x => x.MappingFunction)
+            .Include(x => x.ValidArea)
+            .Include(x => x.Epoch)
+            .Include(x => x.Validity)
+            .Include(x => x.Coefficients)
+            .Include(x => x.LatitudeGeomagneticPole)
+            .Include(x => x.LongitudeGeomagneticPole)
+            .Include(x => x.MinLatitude)
+            .Include(x => x.MaxLatitude)
+            .Include(x => x.GeomagneticFrame)
+            .Include(x => x.HeightOfSingleLayer)
+            .Include(x => x.Degree)
+            .Include(x => x.Order)
+            .Compile();
+    }
+
     /// <summary>
     /// Initializes an instance of this class.
     /// </summary>
