@@ -77,6 +77,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                 hashCode = obj.GlonassAlmanac.WhereNotNull()
                     .OrderBy(e => e.WN)
                     .ThenBy(e => e.Toa)
+                    .ThenBy(e => e.SlotId)
                     .Aggregate(hashCode, (current, glonassAlmanac) => current * 31 + glonassAlmanac.GetHashCode());
             }
             if (obj.GalileoAlmanac != null)
@@ -84,6 +85,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                 hashCode = obj.GalileoAlmanac.WhereNotNull()
                     .OrderBy(e => e.WN)
                     .ThenBy(e => e.Toa)
+                    .ThenBy(e => e.SvId)
                     .Aggregate(hashCode, (current, galileoAlmanac) => current * 37 + galileoAlmanac.GetHashCode());
             }
             if (obj.BeidouAlmanac != null)
@@ -91,6 +93,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                 hashCode = obj.BeidouAlmanac.WhereNotNull()
                     .OrderBy(e => e.WN)
                     .ThenBy(e => e.Toa)
+                    .ThenBy(e => e.SvId)
                     .Aggregate(hashCode, (current, beidouAlmanac) => current * 23 + beidouAlmanac.GetHashCode());
             }
             if (obj.QzssAlmanac != null)
@@ -98,6 +101,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                 hashCode = obj.QzssAlmanac.WhereNotNull()
                     .OrderBy(e => e.WN)
                     .ThenBy(e => e.Toa)
+                    .ThenBy(e => e.SvId)
                     .Aggregate(hashCode, (current, qzssAlmanac) => current * 17 + qzssAlmanac.GetHashCode());
             }
 
