@@ -85,17 +85,19 @@ namespace Alrinor.Sprout.Dom.Gnss
 
             // ..hash - addition avoids mirroring effect of AND on symmetric bit patterns (possible when using XOR)
             var hash = 17;
-            hash = hash * 23 + (obj.DataSource?.GetHashCode() ?? 0);
+            // Equality compares data sources by name and creator, so only the name is hashed.
+            hash = hash * 23 + (obj.DataSource?.Name?.GetHashCode() ?? 0);
             // The count includes null entries, which the aggregate below skips.
             hash = hash * 37 + (obj.PreciseEphemeris?.Count.GetHashCode() ?? 0);
             if (obj.PreciseEphemeris != null)
             {
-                // Record hashes are added, so list order does not change the hash.
-                // Overflow wraps silently in the default unchecked context.
+                // Record hashes are added, so list order does not change the hash. Each record
+                // contributes only exactly compared fields, not the tolerant coordinates and clock
+                // error. Overflow wraps silently in the default unchecked context.
                 hash = obj.PreciseEphemeris.WhereNotNull()
                     .OrderBy(p => p.WN)
                     .ThenBy(p => p.Toe)
-                    .Aggregate(hash, (current, preciseEphemeris) => current + preciseEphemeris.GetHashCode());
+                    .Aggregate(hash, (current, preciseEphemeris) => current + (preciseEphemeris.SatelliteId.GetHashCode() * 31 + preciseEphemeris.Toe.GetHashCode()));
             }
 
             return hash;
