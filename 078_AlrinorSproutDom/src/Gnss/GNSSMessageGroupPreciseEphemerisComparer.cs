@@ -54,6 +54,11 @@ namespace Alrinor.Sprout.Dom.Gnss
             // still counted in the size check above.
             var yDictionary = y.WhereNotNull().GroupBy(e => e.SatelliteId).ToDictionary(g => g.Key, g => g.OrderBy(e => e.WN).ThenBy(e => e.Toe).ToList());
 
+            if (xDictionary.Count != yDictionary.Count)
+            {
+                return false;
+            }
+
             foreach (var kvp in xDictionary)
             {
                 if (!yDictionary.TryGetValue(kvp.Key, out var yPreciseEphemeris))
