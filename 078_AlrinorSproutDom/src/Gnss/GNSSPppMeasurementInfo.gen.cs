@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Dom.Gnss
             return new Dictionary<string, IPropertyMetadata>
             {
                 { "PosAutoRecordInterval", new PropertyMetadata<IGNSSPppMeasurementInfo, string>("PosAutoRecordInterval", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
-                { "GPSTime", new PropertyMetadata<IGNSSPppMeasurementInfo, Alrinor.Sprout.Math.Units.GPSTime>("GPSTime", new Alrinor.Sprout.Model.Measures.GPSTime(), CheckedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, false) },
+                { "StartOfOccupation", new PropertyMetadata<IGNSSPppMeasurementInfo, Alrinor.Sprout.Math.Units.GPSTime>("StartOfOccupation", new Alrinor.Sprout.Model.Measures.GPSTime(), CheckedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, false) },
                 { "UTCDeltaTime", new PropertyMetadata<IGNSSPppMeasurementInfo, System.TimeSpan>("UTCDeltaTime", new Alrinor.Sprout.Model.Measures.TimeSpan(TimeSpanFormat.sec), CheckedConstraints<System.TimeSpan>.Empty, EnforcedConstraints<System.TimeSpan>.Empty, false) },
                 { "OccupationKind", new PropertyMetadata<IGNSSPppMeasurementInfo, OccupationKind>("OccupationKind", null, CheckedConstraints<OccupationKind>.Empty, EnforcedConstraints<OccupationKind>.Empty, false) },
                 { "OccupationMode", new PropertyMetadata<IGNSSPppMeasurementInfo, OccupationMode>("OccupationMode", null, CheckedConstraints<OccupationMode>.Empty, EnforcedConstraints<OccupationMode>.Empty, false) },
