@@ -26,7 +26,13 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         [NonSerialized]
         private static EqualsBuilder<MvsProcessingResult> EqualsBuilder = new EqualsBuilder<MvsProcessingResult>().
 
-          Include(obj => obj.MvsApplication)
+          Include(obj => obj.ProcessingTask).
+          Include(obj => obj.ImageGroup).
+          Include(obj => obj.MvsApplication).
+          Include(obj => obj.DenseReconstructionResult).
+          Include(obj => obj.DensePointCloudRevision).
+          Include(obj => obj.Parameter).
+          Include(obj => obj.Statistics)
 
             .Compile();
         
