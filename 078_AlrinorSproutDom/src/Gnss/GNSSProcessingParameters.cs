@@ -77,6 +77,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                 .Include(u => u.UseFloatSolutionAsReference)
                 .Include(u => u.RecomputeAlreadyComputedBaselines)
                 .Include(u => u.ComputeBaselinesBetweenControlPoints)
+                .Compare((a, b) => ReferenceEquals(a.DisabledSatellites, b.DisabledSatellites) || (a.DisabledSatellites != null && b.DisabledSatellites != null && a.DisabledSatellites.SetEquals(b.DisabledSatellites)))
                 .Include(u => u.ResultFlags)
                 .Include(u => u.PZ90)
                 .Compile();
