@@ -112,5 +112,13 @@ namespace Alrinor.Sprout.Dom.Tests
             Assert.Equal(AcquisitionKind.Aerial, new Image { CameraKind = CameraKind.Arial }.AcquisitionKind());
             Assert.Equal(AcquisitionKind.Terrestrial, new Image { CameraKind = CameraKind.OnAxis }.AcquisitionKind());
         }
+
+        [Fact]
+        public void Gnss_AntennaNamesDifferingOnlyInCaseFindTheSameEntry()
+        {
+            var antennas = new Dictionary<string, int>(GNSSAntennaIGSNameComparer.Instance) { { "LEIAR25  LEIT", 1 } };
+
+            Assert.True(antennas.ContainsKey("leiar25 leit"));
+        }
     }
 }
