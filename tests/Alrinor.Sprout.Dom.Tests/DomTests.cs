@@ -120,5 +120,14 @@ namespace Alrinor.Sprout.Dom.Tests
 
             Assert.True(antennas.ContainsKey("leiar25 leit"));
         }
+
+        [Fact]
+        public void Gnss_MeasurementStartOfOccupationHasMetadataAndValidates()
+        {
+            var measurement = new GNSSMeasurement();
+
+            Assert.True(measurement.Metadata.Properties.ContainsKey("StartOfOccupation"));
+            Assert.True(measurement.IsValid);
+        }
     }
 }
