@@ -129,5 +129,14 @@ namespace Alrinor.Sprout.Dom.Tests
             Assert.True(measurement.Metadata.Properties.ContainsKey("StartOfOccupation"));
             Assert.True(measurement.IsValid);
         }
+
+        [Fact]
+        public void Gnss_LgoHourlyFileAtNineUsesLetterJ()
+        {
+            var time = new Alrinor.Sprout.Math.Units.GPSTime(2000, 9 * 3600.0 + 60.0);
+
+            Assert.Equal(9, time.ToDateTime(System.DateTimeKind.Utc).Hour);
+            Assert.Equal("j", new GNSSReferenceStationUrlLgoParser().Parse("lgo_HH", time));
+        }
     }
 }
