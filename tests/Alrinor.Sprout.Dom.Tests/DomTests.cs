@@ -138,5 +138,20 @@ namespace Alrinor.Sprout.Dom.Tests
             Assert.Equal(9, time.ToDateTime(System.DateTimeKind.Utc).Hour);
             Assert.Equal("j", new GNSSReferenceStationUrlLgoParser().Parse("lgo_HH", time));
         }
+
+        [Fact]
+        public void Gnss_ProcessingParametersDifferingInDisabledSatellitesAreNotEqual()
+        {
+            var a = new GNSSProcessingParameters();
+            var b = new GNSSProcessingParameters();
+            b.DisabledSatellites.Add(new GNSSSatelliteId(SatelliteSystem.GPS, 5));
+
+            Assert.False(GNSSProcessingParametersMetadata.AreEqual(a, b));
+
+            a.DisabledSatellites.Add(new GNSSSatelliteId(SatelliteSystem.GPS, 7));
+            a.DisabledSatellites.Add(new GNSSSatelliteId(SatelliteSystem.GPS, 5));
+            b.DisabledSatellites.Add(new GNSSSatelliteId(SatelliteSystem.GPS, 7));
+            Assert.True(GNSSProcessingParametersMetadata.AreEqual(a, b));
+        }
     }
 }
