@@ -153,5 +153,18 @@ namespace Alrinor.Sprout.Dom.Tests
             b.DisabledSatellites.Add(new GNSSSatelliteId(SatelliteSystem.GPS, 7));
             Assert.True(GNSSProcessingParametersMetadata.AreEqual(a, b));
         }
+
+        [Fact]
+        public void Gnss_AntennaCalibrationWithoutValuesWritesToXmlKeepingItsDate()
+        {
+            var calibrated = new System.DateTime(2020, 5, 1);
+            var antenna = new GNSSAntenna { IGSName = "ANT1" };
+            antenna.Calibrations.Add(new GNSSAntennaCalibration { Agency = "A", Calibrated = calibrated });
+
+            var xml = Alrinor.Sprout.Dom.Gnss.Xml.GNSSAntennaFactory.CreateGNSSAntenna(antenna);
+            var readBack = Alrinor.Sprout.Dom.Gnss.Xml.GNSSAntennaFactory.CreateGNSSAntenna(xml);
+
+            Assert.Equal(calibrated, Assert.Single(readBack.Calibrations).Calibrated);
+        }
     }
 }
