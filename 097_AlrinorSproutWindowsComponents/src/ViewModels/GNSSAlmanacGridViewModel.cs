@@ -344,7 +344,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 
                 foreach (var beidouAlmanac in beidouAlmanacs)
                 {
-                    this.AddAlmanac(beidouAlmanac, SatelliteSystem.Beidou, 0, beidouSatellites);
+                    this.AddAlmanac(beidouAlmanac, SatelliteSystem.Beidou, 1356, beidouSatellites);
                 }
 
                 this.BeidouSatellites = beidouSatellites.Count > 0 ? string.Join(", ", beidouSatellites) : null;
