@@ -18,6 +18,22 @@ namespace Alrinor.Sprout.Dom.Imaging
     [MetadataType(typeof(InteriorOrientationMetadata))]
     public sealed class InteriorOrientation : DomainObject, IInteriorOrientation, IMetadataProvider, IEquatable<IInteriorOrientation>, IEquatable<InteriorOrientation>
     {
+        static InteriorOrientation()
+        {
+            EqualsBuilder = new EqualsBuilder<InteriorOrientation>()
+                .Include(a => a.PrincipalPoint)
+                .Include(a => a.CrossHair)
+                .Include(a => a.FocalLength)
+                .Include(a => a.CameraCalibration)
+                .Compile();
+            HashCodeBuilder = new HashCodeBuilder<InteriorOrientation>()
+                .Include(a => a.PrincipalPoint)
+                .Include(a => a.CrossHair)
+                .Include(a => a.FocalLength)
+                .Include(a => a.CameraCalibration)
+                .Compile();
+        }
+
         private static readonly EqualsBuilder<InteriorOrientation> EqualsBuilder;
 
         private static readonly HashCodeBuilder<InteriorOrientation> HashCodeBuilder;
