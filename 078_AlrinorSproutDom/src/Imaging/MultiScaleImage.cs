@@ -62,6 +62,11 @@ namespace Alrinor.Sprout.Dom.Imaging
             if (!String.IsNullOrEmpty(imageFilename) && File.Exists(imageFilename))
             {
                 var directory = Path.ChangeExtension(imageFilename, null) + "_files";
+                if (!Directory.Exists(directory))
+                {
+                    imageTiles = null;
+                    return false;
+                }
                 var filenames = Directory.GetFiles(directory, "*." + extension.TrimStart('.'), SearchOption.AllDirectories);
 
                 minLevel = System.Math.Max(0, minLevel);
