@@ -17,7 +17,7 @@ public sealed class MvsProcessingImageResultMetadata : MetadataObject
 
 	static MvsProcessingImageResultMetadata()
 	{
-		EqualsBuilder = new EqualsBuilder<IMvsProcessingImageResult>().Compile();
+		EqualsBuilder = new EqualsBuilder<IMvsProcessingImageResult>().Include(a => a.Result).Compile();
 		properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
 	}
 
