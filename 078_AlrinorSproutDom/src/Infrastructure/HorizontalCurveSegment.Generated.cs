@@ -142,10 +142,8 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         /// </summary>
         static HorizontalCurveSegment()
         {
-            // No properties are included here, so whatever the compiled builder does by default
-            // decides equality and hashing.
-            EqualsBuilder = new EqualsBuilder<HorizontalCurveSegment>().Compile();
-            HashCodeBuilder = new HashCodeBuilder<HorizontalCurveSegment>().Compile();
+            EqualsBuilder = new EqualsBuilder<HorizontalCurveSegment>().Include(p => p.Shape).Compile();
+            HashCodeBuilder = new HashCodeBuilder<HorizontalCurveSegment>().Include(p => p.Shape).Compile();
         }
     }
 }
