@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
             hash = (hash + obj.Description?.GetHashCode()).GetValueOrDefault() * 37;
             hash = (hash + obj.Material?.GetHashCode()).GetValueOrDefault() * 23;
 
-            return hash + Sequence.GetHashCode(obj.Points.Select(p => p.Name));
+            return hash + obj.Points.Select(p => p.Name).Distinct().Aggregate(0, (h, n) => h ^ (n?.GetHashCode() ?? 0));
          }
       }
 
