@@ -40,11 +40,11 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
             // An Entity alignment hashes by its Id() so the hash matches the IsIdentical check in
             // AreEqual; any other alignment uses its own hash, and null adds 0.
             result = result * 31 + (obj.LocatedBy is Entity ? obj.LocatedBy.Id().GetHashCode() : obj.LocatedBy?.GetHashCode() ?? 0);
-            // Component hashes are folded in sequence order and wrap on overflow in the default
-            // unchecked context.
+            // Component hashes are summed so their order does not matter, and wrap on overflow in
+            // the default unchecked context.
             foreach (var roadElementComponent in obj.Components)
             {
-                result = result * 37 + RoadElementComponentComparer.Instance.GetHashCode(roadElementComponent);
+                result += RoadElementComponentComparer.Instance.GetHashCode(roadElementComponent);
             }
             return result;
         }
