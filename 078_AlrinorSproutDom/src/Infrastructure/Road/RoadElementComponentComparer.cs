@@ -73,7 +73,12 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
 				return yes.IsIdentical(y.Feature);
 			}
 
-			return ((System.IEquatable<IFeature>)x.Feature).Equals(y.Feature);
+			if( x.Feature is System.IEquatable<IFeature> equatable )
+			{
+				return equatable.Equals(y.Feature);
+			}
+
+			return object.Equals(x.Feature, y.Feature);
 		}
 
 		[System.NonSerialized]
