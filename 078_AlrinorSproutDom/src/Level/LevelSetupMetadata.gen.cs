@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Dom.Level
 		///<summary>Dictionary containing all properties and methods metadata</summary>
 		public override IDictionary<string, IPropertyMetadata> Properties { get { return properties.Value; } }
 
-		public override Type DomType { get { return typeof(LevelSetupMetadata); } }
+		public override Type DomType { get { return typeof(LevelSetup); } }
 
 		public override Type InterfaceType { get { return typeof(ILevelSetup); } }
 
