@@ -54,7 +54,9 @@ namespace Alrinor.Sprout.Dom {
                 return 0;
             }
 
-            return obj.GetHashCode();
+            // Equal points always share a runtime type, while coordinates within tolerance
+            // and entity identity cannot be hashed consistently, so hash by type only.
+            return obj.GetType().GetHashCode();
         }
     }
 }
