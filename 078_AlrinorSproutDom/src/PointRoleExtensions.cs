@@ -48,12 +48,13 @@ namespace Alrinor.Sprout.Dom
         /// <returns>True, if <paramref name="pointRole"/> denotes a one-dimensional or vertical least square adjusted point (including one-dimensional parts of 2D1D points), <c>false</c> otherwise</returns>
         public static bool IsAdjustedLeastSquare1D(this PointRole pointRole)
         {
-            // Only the exact 1D value matches. The mixed 1D_2D and 2D_1D roles are not included,
-            // whatever the summary says.
+            // The exact 1D value and the mixed 1D_2D and 2D_1D roles match.
             if (pointRole == PointRole.AdjustedLeastSquare)
                 return true;
             else
-                return pointRole == PointRole.AdjustedLeastSquare1D;
+                return pointRole == PointRole.AdjustedLeastSquare1D
+                    || pointRole == PointRole.AdjustedLeastSquare1D_2D
+                    || pointRole == PointRole.AdjustedLeastSquare2D_1D;
         }
 
         /// <summary>
