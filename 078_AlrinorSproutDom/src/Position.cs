@@ -74,6 +74,7 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 		cRS = other.cRS == null ? null : new CoordinateReferenceSystem(other.cRS);
 		quality = other.quality == null ? null : new Quality(other.quality);
 		undulation = other.undulation;
+		Dimension = other.Dimension;
 	}
 
 	/// <summary>
@@ -432,7 +433,7 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 	/// </summary>
 	private void ThrowIfReadOnly()
 	{
-		if(IsReadOnly)
+		if(IsReadOnly || IsConstant)
 		{
 			throw new NotSupportedException(Strings.Exception_ReadOnly_CannotBeUpdated);
 		}
@@ -450,6 +451,7 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 		get { return base.X; }
 		set
 		{
+			ThrowIfReadOnly();
 			base.X = value;
 		}
 	}
@@ -462,6 +464,7 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 		get { return base.Y; }
 		set
 		{
+			ThrowIfReadOnly();
 			base.Y = value;
 		}
 	}
@@ -474,6 +477,7 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 		get { return base.Z; }
 		set
 		{
+			ThrowIfReadOnly();
 			base.Z = value;
 		}
 	}
