@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Dom
 				result.HeightDifference = result.DZ;
 				result.HorizontalDistance = System.Math.Sqrt(result.DX * result.DX + result.DY * result.DY);
 				result.Azimuth = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(System.Math.Atan2(result.DY, result.DX), Alrinor.Sprout.Math.Units.AngularUnit.Radians);
-				result.VerticalAngle = result.HorizontalDistance <= 0.0 ? 0.0 : System.Math.Acos(result.DZ / result.HorizontalDistance);
+				result.VerticalAngle = result.HorizontalDistance <= 0.0 ? 0.0 : System.Math.Acos(result.DZ / result.SlopeDistance);
 				return result;
 			}
 			if (value1.CRS.IsWGS84Cartesian())
@@ -220,7 +220,7 @@ namespace Alrinor.Sprout.Dom
 			result.Azimuth = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(System.Math.Atan2(result.DY, result.DX), Alrinor.Sprout.Math.Units.AngularUnit.Radians);
 			result.SlopeDistance = System.Math.Sqrt(result.DX * result.DX + result.DY * result.DY + (double.IsNaN(result.DZ) ? 0.0 : result.DZ * result.DZ));
 			result.HeightDifference = result.DZ;
-			result.VerticalAngle = result.HorizontalDistance <= 0.0 ? 0.0 : System.Math.Acos(result.DZ / result.HorizontalDistance);
+			result.VerticalAngle = result.HorizontalDistance <= 0.0 ? 0.0 : System.Math.Acos(result.DZ / result.SlopeDistance);
 
 			return result;
 		}
@@ -424,6 +424,7 @@ namespace Alrinor.Sprout.Dom
 			SlopeDistance = other.SlopeDistance;
 			HorizontalDistance = other.HorizontalDistance;
 			HeightDifference = other.HeightDifference;
+			DimensionDifference = other.DimensionDifference;
 			CRS = other.CRS != null ? new CoordinateReferenceSystem(other.CRS) : null;
 		}
 
