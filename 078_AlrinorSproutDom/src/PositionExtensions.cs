@@ -181,11 +181,11 @@ namespace Alrinor.Sprout.Dom
 			// longitude undefined, so longitude is fixed to 0 here. A point at the origin gets
 			// latitude 0 rather than a pole.
 			if (x == 0.0 && y == 0.0) {
-				latitude = (z == 0.0) ? 0.0 : System.Math.PI / 2.0;
+				latitude = (z == 0.0) ? 0.0 : System.Math.Sign(z) * System.Math.PI / 2.0;
 				lambda = 0.0;
-				// The absolute value makes a point below the pole and a point above it both report
-				// a positive height over the polar vertex.
-				height = System.Math.Abs(z - semiMinorAxis);
+				// The height is measured from the polar vertex on the point's own side, and is
+				// negative for a point inside the ellipsoid.
+				height = System.Math.Abs(z) - semiMinorAxis;
 			}
 			else
 			{
