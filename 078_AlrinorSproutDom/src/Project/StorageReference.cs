@@ -243,6 +243,13 @@ namespace Alrinor.Sprout.Dom.Project
                 return connectionString;
             }
 
+            var quotedOldProvider = ConnectionStringKeyProvider + "=\"" + oldProvider + "\"";
+
+            if (connectionString.Contains(quotedOldProvider))
+            {
+                return connectionString.Replace(quotedOldProvider, ConnectionStringKeyProvider + "=\"" + provider + "\"");
+            }
+
             return connectionString.Replace(ConnectionStringKeyProvider + "=" + oldProvider, ConnectionStringKeyProvider + "=" +provider);
         }
 
