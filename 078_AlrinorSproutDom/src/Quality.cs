@@ -291,6 +291,7 @@ namespace Alrinor.Sprout.Dom {
                 }
             }
             set {
+                this.ThrowIfReadOnly();
                 switch (index) {
                 case 0: this.q11 = value; break;
                 case 1: this.q12 = value; break;
