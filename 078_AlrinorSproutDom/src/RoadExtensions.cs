@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Dom
          foreach (ICrossSection cs in road.CrossSections.WhereNotNull())
          {
             // Pairs of cross sections and their components belonging to the named road element
-            foreach (ICrossSectionComponent c in cs.Components.Where(c => c.RoadElement.Name == roadElementName))
+            foreach (ICrossSectionComponent c in cs.Components.Where(c => c?.RoadElement?.Name == roadElementName))
                yield return new Pair<ICrossSection, ICrossSectionComponent>(cs, c);
          }
       }
