@@ -204,8 +204,8 @@ namespace Alrinor.Sprout.Dom
       // result keeps whatever default the new setup has.
       result.Rotation = -shiftAndRotateSetup.Rotation;
       result.RotationOrigin = shiftAndRotateSetup.RotationOrigin;
-      // Shift must not be null here; unlike the query methods, a missing shift is not handled.
-      result.Shift = shiftAndRotateSetup.Shift.Negate();
+      // A missing shift stays missing in the result, as in the query methods.
+      result.Shift = shiftAndRotateSetup.Shift?.Negate();
 
       return result;
     }
