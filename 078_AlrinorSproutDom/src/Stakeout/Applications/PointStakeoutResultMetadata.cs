@@ -30,10 +30,8 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
             // threads read it at the same time.
             properties = new Lazy<IDictionary<string, IPropertyMetadata>>(() => CreateProperties());
             var p0 = Expression.Parameter(typeof(IPointStakeoutResult));
-            // This list defines which stake-out values count toward equality. DesignPointId counts
-            // here but has no entry in Properties, and Notes has an entry in Properties but does
-            // not count here. A property added to the interface is ignored by AreEqual until it is
-            // included in this list.
+            // This list defines which stake-out values count toward equality. A property added to
+            // the interface is ignored by AreEqual until it is included in this list.
             EqualsBuilder = new EqualsBuilder<IPointStakeoutResult>()
                 .Include(Expression.Lambda<Func<IPointStakeoutResult, string>>(Expression.Property(p0, typeof(IPointStakeoutResult).GetMethod("get_DesignPointId")), new ParameterExpression[] { p0 }))
                 .Include(Expression.Lambda<Func<IPointStakeoutResult, IPosition>>(Expression.Property(p0, typeof(IPointStakeoutResult).GetMethod("get_DesignPosition")), new ParameterExpression[] { p0 }))
@@ -95,7 +93,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
             // entries leaves the provider's own dictionary unchanged.
             return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new Type[] { typeof(IPointSurveyResult) }))
             {
-                { "Notes", new PropertyMetadata<IPointStakeoutResult, string>("Notes", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
+                { "DesignPointId", new PropertyMetadata<IPointStakeoutResult, string>("DesignPointId", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
                 { "DesignPosition", new PropertyMetadata<IPointStakeoutResult, IPosition>("DesignPosition", new Ordinate(), CheckedConstraints<IPosition>.Empty, EnforcedConstraints<IPosition>.Empty, false) },
                 { "DeltaNorthing", new PropertyMetadata<IPointStakeoutResult, double>("DeltaNorthing", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
                 { "DeltaEasting", new PropertyMetadata<IPointStakeoutResult, double>("DeltaEasting", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
