@@ -287,8 +287,8 @@ namespace Alrinor.Sprout.Dom
                 validSetCounts.Add(i, application.Sets[i].Observations.Count(obs => !(obs.FaceOne != null && useFaceTwo) || obs.FaceTwo != null));
             }
 
-            // Max throws when there are no rounds, since the dictionary is then empty.
-            var maxValidSets = validSetCounts.Values.Max();
+            // With no rounds the dictionary is empty, so the result is an empty dictionary.
+            var maxValidSets = validSetCounts.Values.DefaultIfEmpty().Max();
 
             // Several rounds can be marked true when they tie for the highest count.
             return validSetCounts.ToDictionary(set => set.Key, set => set.Value == maxValidSets);
