@@ -426,7 +426,7 @@ namespace Alrinor.Sprout.Dom
 			double horizontalDistance = tpsMeasurement.HorizontalDistance;
 			if (double.IsNaN(horizontalDistance))
 			{
-				horizontalDistance = tpsMeasurement.CalculateSignedHorizontalDistance();
+				horizontalDistance = tpsMeasurement.CalculateHorizontalDistance();
 			}
 			double num = System.Math.Sqrt((sourcePosition.X - position.X) * (sourcePosition.X - position.X) + (sourcePosition.Y - position.Y) * (sourcePosition.Y - position.Y));
 			double num2 = System.Math.Sqrt((sourcePosition.X - position2.X) * (sourcePosition.X - position2.X) + (sourcePosition.Y - position2.Y) * (sourcePosition.Y - position2.Y));
@@ -471,7 +471,7 @@ namespace Alrinor.Sprout.Dom
 				num = tpsMeasurement.CalculateVerticalDistance();
 			}
 			// The tolerance is 1% of the vertical distance.
-			isValid = System.Math.Abs(((IPoint3)position2).GetZ() - ((IPoint3)position).GetZ()) <= num * 0.01;
+			isValid = System.Math.Abs(((IPoint3)position2).GetZ() - ((IPoint3)position).GetZ()) <= System.Math.Abs(num * 0.01);
 			return true;
 		}
 
@@ -527,6 +527,7 @@ namespace Alrinor.Sprout.Dom
 			{
 				offsetE *= -1.0;
 				offsetN *= -1.0;
+				horizontalDistance = -horizontalDistance;
 			}
 			double deltaE = System.Math.Sin(azimuth) * horizontalDistance - offsetE;
 			double deltaN = System.Math.Cos(azimuth) * horizontalDistance - offsetN;
@@ -546,10 +547,10 @@ namespace Alrinor.Sprout.Dom
 			});
 			slopeDistance *= PPM.PPMToScale(correction.AtmosphericPPM);
 			slopeDistance += reflector.Constant;
-			double refraction = (1.0 - correction.RefractionCoefficient) * slopeDistance / (2.0 * correction.ReferenceRadius);
+			double refraction = (1.0 - correction.RefractionCoefficient) / (2.0 * correction.ReferenceRadius);
 			verticalAngle = System.Math.Acos(verticalDistance / slopeDistance);
 			double approximation = verticalAngle + slopeDistance * System.Math.Sin(verticalAngle) * refraction;
-			verticalAngle = verticalAngle - slopeDistance * System.Math.Sin(approximation) * refraction;
+			verticalAngle = verticalAngle + slopeDistance * System.Math.Sin(approximation) * refraction;
 			if (isFace2)
 			{
 				verticalAngle = System.Math.PI * 2.0 - verticalAngle;
