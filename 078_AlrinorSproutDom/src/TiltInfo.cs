@@ -144,15 +144,15 @@ namespace Alrinor.Sprout.Dom
     /// <returns><c>true</c> if all the corresponding values are the same, <c>false</c> otherwise.</returns>
     public bool Equals(TiltInfo other)
     {
-      // Compared with != on doubles, so any NaN field makes this return false, even when comparing
-      // an instance with itself; TiltInfo.NaN is therefore never equal to TiltInfo.NaN. Zero and
+      // Compared with double.Equals, so NaN fields are equal to NaN fields and an instance always
+      // equals itself; TiltInfo.NaN is therefore equal to TiltInfo.NaN. Zero and
       // negative zero compare as equal here.
-      if (Heading != other.Heading ||
-          HeadingStandardDeviation != other.HeadingStandardDeviation ||
-          Tilt != other.Tilt ||
-          TiltStandardDeviation != other.TiltStandardDeviation ||
-          TiltDirection != other.TiltDirection ||
-          TiltDirectionStandardDeviation != other.TiltDirectionStandardDeviation)
+      if (!Heading.Equals(other.Heading) ||
+          !HeadingStandardDeviation.Equals(other.HeadingStandardDeviation) ||
+          !Tilt.Equals(other.Tilt) ||
+          !TiltStandardDeviation.Equals(other.TiltStandardDeviation) ||
+          !TiltDirection.Equals(other.TiltDirection) ||
+          !TiltDirectionStandardDeviation.Equals(other.TiltDirectionStandardDeviation))
       {
         return false;
       }
