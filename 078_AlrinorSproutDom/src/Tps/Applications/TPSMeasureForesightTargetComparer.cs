@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
             // A null target hashes to 0, consistent with two nulls being equal.
             if (obj == null) return 0;
 
-            var code = obj.Reduced.GetHashCode();
+            var code = obj.Reduced == null ? 0 : obj.Reduced.GetHashCode();
 
             // XOR is order-independent, so targets whose observations differ only in order get the
             // same hash, as the comparison in Equals requires.
