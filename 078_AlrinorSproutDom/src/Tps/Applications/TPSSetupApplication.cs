@@ -206,6 +206,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications {
         .Include(x => x.FreeStationSolutionKind)
         .Include(x => x.FreeStationHeightWeightingKind)
         .Include(x => x.SetupCalculationOptions)
+        .AreSequenceEqual(x => x.SetupObservations)
         .Include(x => x.TransformationParam)
         .Compile();
     }
