@@ -270,7 +270,7 @@ namespace Alrinor.Sprout.Dom.Tps
             if (!base.Equals((TPSMeasurement) other))
                 return false;
 
-            return EqualsBuilder.AreEqual(this, other);
+            return TPSInstrumentMeasurementMetadata.AreEqual(this, other);
         }
 
         /// <inheritdoc />
@@ -288,7 +288,7 @@ namespace Alrinor.Sprout.Dom.Tps
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            return HashCodeBuilder.ComputeHashCode(this, base.GetHashCode());
+            return base.GetHashCode();
         }
 
         #endregion // IEquatable<TPSInstrumentMeasurement>
