@@ -49,6 +49,9 @@ namespace Alrinor.Sprout.Dom
 			PointFlags = technicalPoint.PointFlags;
 			AveragingUsage = technicalPoint.AveragingUsage;
 			AdjustedResult = technicalPoint.AdjustedResult;
+			Info = technicalPoint.Info;
+			GNSSProcessingResult = technicalPoint.GNSSProcessingResult;
+			GNSSPppMeasurementInfo = technicalPoint.GNSSPppMeasurementInfo;
 		}
 
 		public VirtualTechnicalPoint(ITechnicalPoint technicalPoint, IPosition position)
