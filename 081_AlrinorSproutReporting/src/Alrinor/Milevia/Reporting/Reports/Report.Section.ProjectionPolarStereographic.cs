@@ -30,11 +30,13 @@ Alrinor.Milevia.Dom.CoordinateSystems.Projections.PolarStereographic _projection
                               _settings = this.Model.DynamicParameters.Settings;
                               _projection = _transformationSet.Projection;
                               _projectionTyped = _projection.ProjectionParam as Alrinor.Milevia.Dom.CoordinateSystems.Projections.PolarStereographic;
-                              string.Format(Alrinor.Milevia.Reporting.Properties.Resources.CoordinateSystemsReport_LabelWithColon, Alrinor.Milevia.Reporting.Properties.Resources.CoordinateSystemsReport_Section_Projection, _projection.Name);
+                              string _caption = string.Format(Alrinor.Milevia.Reporting.Properties.Resources.CoordinateSystemsReport_LabelWithColon, Alrinor.Milevia.Reporting.Properties.Resources.CoordinateSystemsReport_Section_Projection, _projection.Name);
 
                                 WriteLiteral("\r\n<table class=\"report-");
 
                                 WriteLiteral("section\">\r\n    <caption>");
+
+                                Write(_caption);
 
                                 WriteLiteral("</caption> \r\n    <colgroup>\r\n        <col class=\"col-header\" />\r\n        <col cl" +
 "ass=\"col-value\" />\r\n        <col class=\"col-conflict-badge\" />\r\n        <col class=" +
