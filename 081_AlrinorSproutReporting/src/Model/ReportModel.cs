@@ -280,6 +280,10 @@ namespace Alrinor.Sprout.Reporting.Model
                     // Dictionary.Add throws ArgumentException if two matched text boxes share a
                     // name. A null value is stored as "".
                     results.Add(key, value ?? "");
+                    if (Resources.ResourceManager.GetString(key) != null)
+                    {
+                        textbox.Value = results[key];
+                    }
                 }
             }
 
@@ -404,10 +408,9 @@ namespace Alrinor.Sprout.Reporting.Model
             var assembly = Assembly.GetExecutingAssembly();
             // The manifest name is built as namespace + ".Images." + filename, so "logo.png"
             // resolves to "<namespace>.Images.logo.png".
-            using (Stream resourceStream = assembly.GetManifestResourceStream((ExtendedProject.GetCurrentSubAssemblyNamespace() + ".Images.") + filename))
-            {
-                return Image.FromStream(resourceStream);
-            }
+            // The stream stays open for the lifetime of the image, as GDI+ requires.
+            Stream resourceStream = assembly.GetManifestResourceStream((ExtendedProject.GetCurrentSubAssemblyNamespace() + ".Images.") + filename);
+            return Image.FromStream(resourceStream);
         }
     }
 }
