@@ -169,14 +169,15 @@ namespace Alrinor.Sprout.Reporting
                 // half-written file.
                 process.WaitForExit();
 
-                // When the converter writes nothing, the archive target is left untouched, yet a
-                // result is still returned.
+                // When the converter writes nothing, the archive target is left untouched and no
+                // result is returned.
                 if (new FileInfo(tempPath).Length > 0)
                 {
                     // An existing archive file is overwritten.
                     File.Copy(tempPath, this.ArchiveUri.LocalPath, true);
+                    return result;
                 }
-                return result;
+                return null;
             }
             catch (Exception ex)
             {
