@@ -66,10 +66,9 @@ namespace Alrinor.Sprout.Reporting
             var templateName = key.GetUniqueKeyString();
             if (this.cache.TryGetValue(templateName, out Dictionary<Type, ICompiledTemplate> templateWithType))
             {
-                // Returns true whenever the key is known, even if no template exists for this
-                // model type; in that case template is null.
-                templateWithType.TryGetValue(modelType ?? typeof(object), out template);
-                return true;
+                // Returns true only if a template exists for this model type; otherwise template is
+                // null and the result is false.
+                return templateWithType.TryGetValue(modelType ?? typeof(object), out template);
             }
 
             // Keys never cached here fall through to the inner provider, which decides the result.
