@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Text;
 using System.Reflection;
 using System.Xml;
 using System.Xml.Schema;
@@ -239,8 +240,8 @@ namespace Alrinor.Sprout.Reporting
                     Logger,
                     LogLevel.Info);
 
-                // Disposing the StreamWriter also closes the output stream.
-                using (var writer = new StreamWriter(output))
+                // The StreamWriter leaves the output stream open, so further reports can be written to it.
+                using (var writer = new StreamWriter(output, new UTF8Encoding(false), 1024, true))
                     writer.Write(result);
             }
             catch (Exception exception)
@@ -616,7 +617,7 @@ namespace Alrinor.Sprout.Reporting
             string time;
             // The message and exception text are encoded with the configured encoder before they
             // are placed in the HTML.
-            using (var writer = new StreamWriter(targetStream))
+            using (var writer = new StreamWriter(targetStream, new UTF8Encoding(false), 1024, true))
             {
                 messageRendered =
                     this.templateServiceConfiguration.EncodedStringFactory.CreateEncodedString(message).ToEncodedString();
