@@ -62,6 +62,7 @@ namespace Alrinor.Sprout.Reporting
       // Each derived model builds its own Lazy, so the provider is looked up again instead of
       // reusing the one from templateModel.
       this.chartProvider = new Lazy<IChartProvider>(() => ServiceProvider.Current.GetExport<IChartProvider>().Value);
+      this.metadata = templateModel is ReportTemplateModel ? ((ReportTemplateModel)templateModel).metadata : null;
     }
 
     public IChartProvider ChartProvider
