@@ -238,7 +238,6 @@ Write(Resources.CutFillMapReport_LowerTolerance);
 WriteLiteral("</td>\r\n                <td class=\"cri-right\">");
 Write(Format.AsDistance(cutFillMap.MaxFillTolerance, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, true));
 WriteLiteral("</td>\r\n            </tr>\r\n");
-WriteLiteral("        </table>\r\n    </div>\r\n");
 WriteLiteral("            <tr class=\"even\">\r\n                <td>");
 Write(Resources.CutFillMapReport_WithinTolerance);
 WriteLiteral("</td>\r\n                <td class=\"cri-right\">");
