@@ -36,7 +36,7 @@ Write(Include("Reports/ReportCommonStyleSheet", Model.WithParameters(new { Table
 
 WriteLiteral("\r\n</head>\r\n<body>\r\n<div class=\"page\">\r\n");
 
-   Write(Include("Reports/ReportAppendix"));
+   Write(Include("ReportHeader", Model.WithParameters(new { Title = Resources.CutFillMapReport_Title })));
 
 WriteLiteral("\r\n");
 
