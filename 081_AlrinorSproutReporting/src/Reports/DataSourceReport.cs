@@ -187,8 +187,8 @@ WriteLiteral("</h3>\r\n");
 
         foreach (var gnssInstrumentSetup in gnssInstrumentSetups.OrderBy(s => s.DateTime))
         {
-            var gnssBaselines = Model.Content.SetupToGNSSBaseline[gnssInstrumentSetup].Where(b => !b.IsHidden()).ToList();
-            if (gnssBaselines.Count > 0)
+            var gnssBaselines = Model.Content.SetupToGNSSBaseline[gnssInstrumentSetup]?.Where(b => !b.IsHidden()).ToList();
+            if (gnssBaselines != null && gnssBaselines.Count > 0)
             {
 
 Write(Include("DataSourceSetsOfGNSSAnglesReport.Designer.cshtml", Model.WithParameters(new { gnssInstrumentSetup = gnssInstrumentSetup, isFirst = false })));
