@@ -87,7 +87,9 @@ Write(Include("Snippets/GNSSIntervalsSummaryTable.cshtml", Model.WithParameters(
 
 WriteLiteral("\r\n");
 
+if (intervals.Any()) {
 Write(Include("Snippets/DateTable.cshtml", Model.WithParameters(new { date = intervals.First().StartOfOccupation.ToDateTime(DateTimeKind.Local) })));
+}
 
 WriteLiteral("\r\n");
 
