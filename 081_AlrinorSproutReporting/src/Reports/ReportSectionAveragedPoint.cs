@@ -106,13 +106,13 @@ namespace Alrinor.Sprout.Reporting.Reports
             if (useLocalGrid)
             {
                 WriteLiteral("<th align=\"right\">");
-                Write(Model.OrdinateProvider.FirstHeader);
+                Write(Model.OrdinateProvider == null ? Alrinor.Sprout.Workspace.Project.OrdinateProvider.DefaultFirstHeader : Model.OrdinateProvider.FirstHeader);
                 WriteLiteral("&nbsp;");
                 Write(Abbreviation.ForDistance);
                 WriteLiteral("</th>\r\n");
 
                 WriteLiteral("<th align=\"right\">");
-                Write(Model.OrdinateProvider.SecondHeader);
+                Write(Model.OrdinateProvider == null ? Alrinor.Sprout.Workspace.Project.OrdinateProvider.DefaultSecondHeader : Model.OrdinateProvider.SecondHeader);
                 WriteLiteral("&nbsp;");
                 Write(Abbreviation.ForDistance);
                 WriteLiteral("</th>\r\n");
@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 WriteLiteral("<th align=\"right\">");
                 Write(Resources.PointsReport_StandardDeviation);
                 WriteLiteral("&nbsp;");
-                Write(Model.OrdinateProvider.FirstHeader);
+                Write(Model.OrdinateProvider == null ? Alrinor.Sprout.Workspace.Project.OrdinateProvider.DefaultFirstHeader : Model.OrdinateProvider.FirstHeader);
                 WriteLiteral("&nbsp;");
                 Write(Abbreviation.ForDistance);
                 WriteLiteral("</th>\r\n");
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 WriteLiteral("<th align=\"right\">");
                 Write(Resources.PointsReport_StandardDeviation);
                 WriteLiteral("&nbsp;");
-                Write(Model.OrdinateProvider.SecondHeader);
+                Write(Model.OrdinateProvider == null ? Alrinor.Sprout.Workspace.Project.OrdinateProvider.DefaultSecondHeader : Model.OrdinateProvider.SecondHeader);
                 WriteLiteral("&nbsp;");
                 Write(Abbreviation.ForDistance);
                 WriteLiteral("</th>\r\n");
@@ -153,7 +153,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 WriteLiteral("<th align=\"right\">");
                 Write(Resources.PointsReport_StandardDeviation);
                 WriteLiteral("&nbsp;");
-                Write(Model.OrdinateProvider.ThirdHeader);
+                Write(Model.OrdinateProvider == null ? Alrinor.Sprout.Workspace.Project.OrdinateProvider.DefaultThirdHeader : Model.OrdinateProvider.ThirdHeader);
                 WriteLiteral("&nbsp;");
                 Write(Abbreviation.ForDistance);
                 WriteLiteral("</th>\r\n");
@@ -332,13 +332,13 @@ namespace Alrinor.Sprout.Reporting.Reports
                 if (useLocalGrid)
                 {
                     WriteLiteral("<th align=\"right\">");
-                    Write(Model.OrdinateProvider.FirstHeader);
+                    Write(Model.OrdinateProvider == null ? Alrinor.Sprout.Workspace.Project.OrdinateProvider.DefaultFirstHeader : Model.OrdinateProvider.FirstHeader);
                     WriteLiteral("&nbsp;");
                     Write(Abbreviation.ForDistance);
                     WriteLiteral("</th>\r\n");
 
                     WriteLiteral("<th align=\"right\">");
-                    Write(Model.OrdinateProvider.SecondHeader);
+                    Write(Model.OrdinateProvider == null ? Alrinor.Sprout.Workspace.Project.OrdinateProvider.DefaultSecondHeader : Model.OrdinateProvider.SecondHeader);
                     WriteLiteral("&nbsp;");
                     Write(Abbreviation.ForDistance);
                     WriteLiteral("</th>\r\n");
