@@ -173,7 +173,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 inputPoints.Add((IPoint3)inputArc.Mid);
             }
 
-            inputPoints.Add(((ICurve)arcCalculationParameter.Curve).GetEndPoint());
+            inputPoints.Add((IPoint3)((ICurve)arcCalculationParameter.Curve).GetEndPoint());
             inputPoints.Add((IPoint3)((ICogoCurveCalculationParameter)arcCalculationParameter).Point);
 
             WriteLiteral("\r\n");
