@@ -90,7 +90,7 @@ WriteLiteral("\r\n");
             {
                 foreach (var track in trajectory.Tracks)
                 {
-                    eventsIntervals.AddRange(this.Model.Content.GNSSTrackToGNSSIntervals[track].OrderBy(i => i.StartOfOccupation).WhereNotNull().ToList());
+                    eventsIntervals.AddRange(this.Model.Content.GNSSTrackToGNSSIntervals[track].WhereNotNull().OrderBy(i => i.StartOfOccupation).ToList());
 
                     chains.AddIfNotNull(this.Model.Content.GNSSTrackToGNSSChains[track].WhereNotNull()
                         .OrderByDescending(t => t, GNSSChainKindComparer.Instance).FirstOrDefault());
