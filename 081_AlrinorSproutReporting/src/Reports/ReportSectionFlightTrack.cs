@@ -78,9 +78,9 @@ WriteLiteral("\r\n\r\n");
     {
         samplingRate = Format.AsNumberWith2DecimalPlaces(loggingRateQuantity.LoggingRate.TotalSeconds);
     }
-    var antennaHeight = intervals.FirstOrDefault(i => i.OccupationKind == OccupationKind.Flight).AntennaHeight;
+    var flightInterval = intervals.FirstOrDefault(i => i.OccupationKind == OccupationKind.Flight);
 
-    var antennaHeightText = Format.AsLength(antennaHeight, lengthSettings.Unit, lengthSettings.Format, true);
+    var antennaHeightText = flightInterval != null ? Format.AsLength(flightInterval.AntennaHeight, lengthSettings.Unit, lengthSettings.Format, true) : string.Empty;
 
     var extChain = new ExtendedGNSSChain(chain, Model.TransformationSetProvider,true);
 
@@ -225,8 +225,8 @@ WriteLiteral("\r\n</div>");
 		/// <returns>duration string, formated as declared in the settings.</returns>
 		private string CalculateDurationTime(IGNSSChain gnssChain)
         {
-           var startOfOccupation = gnssChain.Positions.Front()?.StartOfOccupation.ToDateTime(DateTimeKind.Local) ?? DateTime.MinValue;
-           var endOfOccupation = gnssChain.Positions.Back()?.StartOfOccupation.ToDateTime(DateTimeKind.Local) ?? DateTime.MinValue;
+           var startOfOccupation = gnssChain.Positions?.Front()?.StartOfOccupation.ToDateTime(DateTimeKind.Local) ?? DateTime.MinValue;
+           var endOfOccupation = gnssChain.Positions?.Back()?.StartOfOccupation.ToDateTime(DateTimeKind.Local) ?? DateTime.MinValue;
 
 
              
