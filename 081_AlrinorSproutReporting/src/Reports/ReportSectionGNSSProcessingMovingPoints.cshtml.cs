@@ -233,7 +233,7 @@ Write(title);
 
 WriteLiteral("</h3>\r\n   </div>\r\n</div>\r\n");
 
-    if (positions.Count() > 60 && Model.TransformationSetProvider != null && Model.TransformationSetProvider.Master != null)
+    if (positions.Count() > 0 && Model.TransformationSetProvider != null && Model.TransformationSetProvider.Master != null)
     {
         GNSSChain chain = new GNSSChain();
         foreach (IGNSSPosition gnssBaseline in positions)
