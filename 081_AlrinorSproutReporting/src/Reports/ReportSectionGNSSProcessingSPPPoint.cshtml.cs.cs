@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Reporting.Reports
  IGNSSKernelResult kernelResult = Model.DynamicParameters.KernelResult; 
  IGNSSInstrumentSetup setup = measurement != null ? ((IMeasurement)measurement).Source as IGNSSInstrumentSetup : null; 
 
- IUnitSettings unitSettings = Model.DynamicParameters.OrdinateProvider as IUnitSettings;
+ IUnitSettings unitSettings = Model.ProjectSettings.UnitSettings;
     
  CoordinateOrder coordinateOrder = Model.OrdinateProvider != null ? Model.OrdinateProvider.CoordinateOrder : CoordinateOrder.EastingNorthing;
  
