@@ -41,7 +41,7 @@ if(processingResult != null && kernelResult != null && positions != null)
         WriteLiteral("<div class=\"panel_Large\">\r\n    <div class=\"rowHead_Large\">");Write(Resources.GnssProcessingReport_TrackProcessingInfo);WriteLiteral("</div>\r\n    <table class=\"table_Large\">");
                 }
         WriteLiteral("\r\n        <tr>\r\n            <td>");Write(Resources.GnssProcessingReport_ProcessedDateTime);WriteLiteral(" ");Write(Format.AsDateTime(processingResult.Created));WriteLiteral("</td>\r\n        </tr>\r\n    </table>\r\n</div>\r\n");
-                if(!includeChart)
+                if(includeChart)
                 {
         WriteLiteral("\r\n");Write(Include("chart_IGNSSKernelResultChartSection", Model.WithParameters(new { Result = kernelResult, ChartKind = GNSSChartKind.SVsTracked })));
         WriteLiteral("\r\n");Write(Include("chart_IGNSSKernelResultChartSection", Model.WithParameters(new { Result = kernelResult, ChartKind = GNSSChartKind.DilutionOfPrecision })));
