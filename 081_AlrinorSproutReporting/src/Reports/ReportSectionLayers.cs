@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 IFeatureStyle style = layer.Style;
                 if (style != null)
                 {
-                    string colorHex = string.Format(CultureInfo.InvariantCulture, "#{0}", style.StrokeColor.ToBgr());
+                    string colorHex = string.Format(CultureInfo.InvariantCulture, "#{0:X2}{1:X2}{2:X2}", style.StrokeColor.R, style.StrokeColor.G, style.StrokeColor.B);
                     Color color = style.StrokeColor;
                     int thickness = style.StrokeThickness == 0 ? 1 : style.StrokeThickness;
                     double lineWidth = thickness * 0.25;
