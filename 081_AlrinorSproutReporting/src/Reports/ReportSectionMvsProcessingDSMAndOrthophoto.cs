@@ -527,7 +527,14 @@ namespace Alrinor.Sprout.Reporting.Reports
             WriteLiteral(LookupString(80390));
             Write(Resources.MvsProcessing_Orthophoto_ProcessingResolution);
             WriteLiteral(LookupString(76558));
-            Write(Format.AsEnum(parameter.Resolution));
+            if (parameter != null)
+            {
+                Write(Format.AsEnum(parameter.Resolution));
+            }
+            else
+            {
+                Write(LookupString(33124));
+            }
             WriteLiteral(LookupString(62748));
 
             Write(Resources.MvsProcessing_Orthophoto_XPixelSize);
