@@ -36,8 +36,8 @@ WriteLiteral("\r\n");
     IMvsProcessingStatistics statistics = result.Statistics as IMvsProcessingStatistics;
     IMvsKernelResult perKeyPointData = Model.DynamicParameters.PerKeyPointData as IMvsKernelResult;
     IUnitSettings unitSettings = Model.DynamicParameters.UnitSettings as IUnitSettings;
-    int minSupport = param.NumberOfObservationsFilterThreshold;
-    double sigma = param.APrioriSigmaFilterThreshold;
+    int minSupport = param != null ? param.NumberOfObservationsFilterThreshold : 0;
+    double sigma = param != null ? param.APrioriSigmaFilterThreshold : double.NaN;
 
     IImageGroup imageGroup = null;
     string imageGroupLabel = string.Empty;
