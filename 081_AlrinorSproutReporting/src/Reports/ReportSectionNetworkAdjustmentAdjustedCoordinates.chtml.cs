@@ -405,7 +405,7 @@ WriteLiteral("</td>\r\n");
                             && (dimensionKind == DimensionKind.Vertical || dimensionKind == DimensionKind.XYZ))
                         {
 WriteLiteral("                <td class=\"txt_right\">");
-                            Write(Format.AsDistance(position.WGS84EllipsoidalHeight, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false, null));
+                            Write(Format.AsDistance(hasOrthometricHeight ? position.OrthometricHeight : position.WGS84EllipsoidalHeight, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false, null));
 WriteLiteral("</td>\r\n");
                         }
                         else
