@@ -824,7 +824,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 // printed, in a cell styled as failing, while hasTTest is false above.
                 if (baseline.AdjustedResult != null && baseline.AdjustedResult.TTest != null)
                 {
-                    this.WriteLiteral("            <td rowspan=\"3\"");
+                    this.WriteLiteral("            <td");
                     writeTestClass(isTTestOk);
                     this.WriteLiteral(">");
                     this.Write(simpleNumberFormat.AsNumberWith2DecimalPlaces(baseline.AdjustedResult.TTest.TTestValue));
@@ -1083,6 +1083,8 @@ namespace Alrinor.Sprout.Reporting.Reports
                 // target is not a GNSS instrument setup.
                 var instrumentSetup = setup.Target as IGNSSInstrumentSetup;
                 this.WriteLiteral("        <tr>\n            <td>");
+                this.Write(setup.Target.PointId());
+                this.WriteLiteral("</td>\n            <td>");
                 this.Write(setup.Source.PointId());
                 this.WriteLiteral(" - ");
                 this.Write(setup.Target.PointId());
