@@ -11,7 +11,7 @@ WriteLiteral("\r\n");
 
 WriteLiteral("\r\n");
 
-            Alrinor.Sprout.Dom.CoordinateSystems.ITransformationSet transformationSet = Model.DynamicParameters.Projection;
+            Alrinor.Sprout.Dom.CoordinateSystems.ITransformationSet transformationSet = Model.DynamicParameters.TransformationSet;
 
             Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings unitSettings = Model.DynamicParameters.UnitSettings;
 
