@@ -60,7 +60,7 @@ WriteLiteral("\r\n");
             #line 9 "Reports/ReportSectionProjection.DoublePole.cshtml"
   
     ITransformationSet tranSet = Model.DynamicParameters.TransformationSet;
-    IUnitSettings unitSettings = Model.DynamicParameters.UnitsSettings;
+    IUnitSettings unitSettings = Model.DynamicParameters.UnitSettings;
     var projection = (IProjection)tranSet.Projection;
     var doubleStereographic = projection.ProjectionParam as DoubleStereographic;
     var sectionTitle = string.Format("{0} ({1})", Alrinor.Sprout.Reporting.Properties.Resources.CoordinateSystemsReport_Section_Projection, projection.Name);
