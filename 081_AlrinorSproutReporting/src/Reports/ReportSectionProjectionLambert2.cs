@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Reporting.Reports
         {
             WriteLiteral("\r\n<tr>\r\n    <th colspan=\"2\">");
             ITransformationSet transformationSet = ((dynamic)Model.DynamicParameters).TransformationSet;
-            Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings settings = ((dynamic)Model.DynamicParameters).Settings;
+            Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings settings = ((dynamic)Model.DynamicParameters).UnitSettings;
             var projection = (IProjection)transformationSet.Projection;
             Lambert2 projectionParam = projection.ProjectionParam as Lambert2;
             Write(Alrinor.Sprout.Reporting.Properties.Resources.CoordinateSystemsReport_Section_Projection);
