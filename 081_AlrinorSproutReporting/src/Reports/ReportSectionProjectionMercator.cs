@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Reporting.Reports {
             this.WriteLiteral("<tr>");
             this.WriteLiteral("<th>");
             Alrinor.Sprout.Dom.CoordinateSystems.ITransformationSet transformationSet;
-            transformationSet = this.Model.DynamicParameters.Transformation;
+            transformationSet = this.Model.DynamicParameters.TransformationSet;
             Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings settings;
             settings = this.Model.DynamicParameters.UnitSettings;
             Alrinor.Sprout.Dom.CoordinateSystems.Projections.Mercator mercator;
