@@ -360,7 +360,7 @@ WriteLiteral(" (");
 Write(Abbreviation.ForDistance);
 WriteLiteral(")</td>\r\n");
 
-					if (Math.Abs(rd.HeightDifference) < Math.Abs(stakeoutSettings.LowerHeightLimit) || Math.Abs(rd.HeightDifference) > Math.Abs(stakeoutSettings.UpperHeightLimit))
+					if (rd.HeightDifference < stakeoutSettings.LowerHeightLimit || rd.HeightDifference > stakeoutSettings.UpperHeightLimit)
 					{
 						chkd = "!";
 					}
