@@ -38,6 +38,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             foreach (PointSurveyResult stakeoutPoint in pointSurveyResults)
             {
                 StakeoutApplication stakeoutApplication = Model.Content.TechnicalPointToStakeoutApplication[stakeoutPoint.TechnicalPoint].FirstOrDefault();
+                if (stakeoutApplication != null && stakeoutApplication.Parameter is StakeoutRoadDTMParameter)
                 {
                     string methodKey = (stakeoutApplication.Parameter as StakeoutRoadDTMParameter).RoadElementName;
 
