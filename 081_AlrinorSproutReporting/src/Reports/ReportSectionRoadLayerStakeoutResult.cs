@@ -1021,7 +1021,7 @@ WriteLiteral("                        ");
 
             
             #line 205 "..\..\Reports\ReportSectionRoadLayerStakeoutResult.cshtml"
-                   Write(Html.Raw(point.TechnicalPoint.TransformedPosition().FormatAsText(Model.UnitSettings.DistanceUnit, Model.UnitSettings.DistanceUnitPrecision, true, Alrinor.Sprout.Math.MathNumberFormat.General).Replace(point.TechnicalPoint.TransformedPosition().Z.ToString(), "")));
+                   Write(Html.Raw(point.TechnicalPoint.TransformedPosition().Z.HasValue ? point.TechnicalPoint.TransformedPosition().FormatAsText(Model.UnitSettings.DistanceUnit, Model.UnitSettings.DistanceUnitPrecision, true, Alrinor.Sprout.Math.MathNumberFormat.General).Replace(point.TechnicalPoint.TransformedPosition().Z.ToString(), "") : point.TechnicalPoint.TransformedPosition().FormatAsText(Model.UnitSettings.DistanceUnit, Model.UnitSettings.DistanceUnitPrecision, true, Alrinor.Sprout.Math.MathNumberFormat.General)));
 
             
             #line default
