@@ -1222,7 +1222,10 @@ public partial class ReportSectionSetsOfAngles : Alrinor.Sprout.Data.Template.Re
             this.WriteLiteral("              ");
             
             #line 338 "..\..\Reports\ReportSectionSetsOfAngles.cshtml"
+           if (target.FaceTwoPosition() != null)
            Write(AsLine(Format.AsDistance(target.FaceTwoPosition().Target.ReflectorHeight(), unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, true)));
+           else
+           Write(NotAvailableText());
             
             #line default
             #line hidden
@@ -1255,7 +1258,10 @@ public partial class ReportSectionSetsOfAngles : Alrinor.Sprout.Data.Template.Re
             this.WriteLiteral("              ");
             
             #line 344 "..\..\Reports\ReportSectionSetsOfAngles.cshtml"
+           if (target.FaceTwoPosition() != null)
            Write(Alrinor.Sprout.Dom.Persistence.ReflectorExtensions.TranslatedName(target.FaceTwoPosition().Target.Reflector()));
+           else
+           Write(NotAvailableText());
             
             #line default
             #line hidden
