@@ -174,7 +174,7 @@ Write(Include("ReportSectionStakeout/StakeoutApplicationSummary.cshtml", Model.W
      Write(Include("ReportSectionStakeout/ReportSectionStakeout.StakedPointTable.cshtml", Model.WithParameters(new 
 {
              stakedPointsOfApplication, stakeoutApplication, stakeoutSetting, unitSettings, 
-             hasChainageAndOffsetInfo, hasSlopeInfo
+             hasPositionDifferenceInfo, hasChainageAndOffsetInfo, hasSlopeInfo
 })));
 
 #line default
