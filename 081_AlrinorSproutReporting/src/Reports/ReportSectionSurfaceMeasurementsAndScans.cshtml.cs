@@ -62,6 +62,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                     }
                 }
             }
+            WriteLiteral("</general>");
             
         }
 
