@@ -761,7 +761,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             foreach (ITPSSetupObservation observation in application.SetupObservations.Where(o => o.ReferencePoint != null))
             {
                 WriteLiteral("    <tr>\r\n        <td nowrap>");
-                Write(observation.TargetPoint.PointId());
+                Write(observation.ReferencePoint.PointId());
                 WriteLiteral("</td>\r\n        <td nowrap>");
                 Write(Format.AsText(observation.ReferencePoint.Code));
                 WriteLiteral("</td>\r\n        <td nowrap align=right>");
@@ -796,8 +796,8 @@ namespace Alrinor.Sprout.Reporting.Reports
             Write(Abbreviation.ForDistance);
             WriteLiteral("]</th>\r\n    </tr>\r\n");
 
-            // Lists the observations that have a target point. The first ordinate is taken from
-            // the target's source technical point, and the other two from the target point itself.
+            // Lists the observations that have a target point. All three ordinates are taken from
+            // the target point itself.
             foreach (ITPSSetupObservation observation in application.SetupObservations.Where(o => o.TargetPoint != null))
             {
                 WriteLiteral("    <tr>\r\n        <td nowrap>");
@@ -805,7 +805,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 WriteLiteral("</td>\r\n        <td nowrap>");
                 Write(Format.AsText(observation.TargetPoint.Code));
                 WriteLiteral("</td>\r\n        <td nowrap align=right>");
-                Write(Format.AsDistance(Model.OrdinateProvider.GetFirstValue(observation.TargetSourceTechnicalPoint()), unit.DistanceUnit, unit.DistanceUnitPrecision, false, null));
+                Write(Format.AsDistance(Model.OrdinateProvider.GetFirstValue(observation.TargetPoint), unit.DistanceUnit, unit.DistanceUnitPrecision, false, null));
                 WriteLiteral("</td>\r\n        <td nowrap align=right>");
                 Write(Format.AsDistance(Model.OrdinateProvider.GetSecondValue(observation.TargetPoint), unit.DistanceUnit, unit.DistanceUnitPrecision, false, null));
                 WriteLiteral("</td>\r\n        <td nowrap align=right>");
