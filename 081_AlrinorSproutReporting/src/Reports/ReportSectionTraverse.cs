@@ -325,7 +325,7 @@ Write(Traverse.UnknownTraverseSetup);
 WriteLiteral("</td>\n");
             }
 
-            if (setup.Result == null)
+            if (setup.Result == null || setup.InstrumentSetup == null)
             {
 WriteLiteral("<td class=\"number\">");
 Write("-");
