@@ -97,8 +97,8 @@ namespace Alrinor.Sprout.Reporting.Reports
                 startStation = traverseSetups.First();
                 endStation = traverseSetups.Last();
 
-                startPoint = Model.Content.AbstractPointToHighestTechnicalPoint[startStation.InstrumentSetup.TechnicalPoint.AbstractPoint];
-                endPoint = Model.Content.AbstractPointToHighestTechnicalPoint[endStation.InstrumentSetup.TechnicalPoint.AbstractPoint];
+                startPoint = startStation.InstrumentSetup == null ? null : Model.Content.AbstractPointToHighestTechnicalPoint[startStation.InstrumentSetup.TechnicalPoint.AbstractPoint];
+                endPoint = endStation.InstrumentSetup == null ? null : Model.Content.AbstractPointToHighestTechnicalPoint[endStation.InstrumentSetup.TechnicalPoint.AbstractPoint];
             }
             else
             {
