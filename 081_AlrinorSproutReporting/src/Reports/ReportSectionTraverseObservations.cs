@@ -448,7 +448,7 @@ WriteLiteral("                <td class=\"resetname\">");
 WriteLiteral("</td>\r\n");
         }
 
-        if (setup.Backsight != null)
+        if (setup.Backsight != null && setup.Backsight.Target != null)
         {
 WriteLiteral("                <td class=\"resetname\">");
 
@@ -624,7 +624,7 @@ WriteLiteral("</th>\r\n            </tr>\r\n");
             {
 WriteLiteral("            <tr class=\"tableRow\">\r\n                <td class=\"first resetname\">");
 
-                Write(((ISetup)setup.Backsight.Target).TechnicalPoint.AbstractPoint.PointId);
+                Write(setup.Backsight.Target != null ? ((ISetup)setup.Backsight.Target).TechnicalPoint.AbstractPoint.PointId : "-");
 
 WriteLiteral("</td>\r\n                <td class=\"secondClass\">");
 
@@ -1002,7 +1002,7 @@ WriteLiteral("                <td class=\"first resetname\">");
 WriteLiteral("</td>\r\n");
         }
 
-        if (setup.Backsight != null)
+        if (setup.Backsight != null && setup.Backsight.Target != null)
         {
 WriteLiteral("                <td class=\"first resetname\">");
 
