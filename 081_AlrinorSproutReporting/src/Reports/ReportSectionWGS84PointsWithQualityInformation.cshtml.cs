@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Reporting.Reports {
             IEnumerable<ExtendedTechnicalPoint> points = this.Model.DynamicParameters.Points as IEnumerable<ExtendedTechnicalPoint>;
             IUnitSettings units = this.Model.DynamicParameters.UnitSettings as IUnitSettings;
 
-            this.WriteLiteral("        <th></th>\r\n        <th>");
+            this.WriteLiteral("<table>\r\n    <thead>\r\n        <tr>\r\n        <th></th>\r\n        <th>");
             this.Write(Alrinor.Sprout.Reporting.Properties.Resources.PointsReport_PointId);
             this.WriteLiteral("</th>\r\n        <th>");
             this.Write(Alrinor.Sprout.Reporting.Properties.Resources.PointsReport_PointRole);
@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Reporting.Reports {
             this.Write(this.Abbreviation.ForDistance);
             this.WriteLiteral("]</th>\r\n        <th>");
             this.Write(Alrinor.Sprout.Reporting.Properties.Resources.PointsReport_DateTime);
-            this.WriteLiteral("</th>\r\n");
+            this.WriteLiteral("</th>\r\n        </tr>\r\n    </thead>\r\n    <tbody>\r\n");
 
             int rowNumber = 1;
             foreach (var point in points) {
@@ -143,7 +143,7 @@ namespace Alrinor.Sprout.Reporting.Reports {
                 this.WriteLiteral("</td>\r\n        </tr>\r\n");
             }
 
-            this.WriteLiteral("\r\n");
+            this.WriteLiteral("    </tbody>\r\n</table>\r\n");
         }
     }
 }
