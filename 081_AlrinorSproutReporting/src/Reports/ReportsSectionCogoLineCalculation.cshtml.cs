@@ -281,10 +281,8 @@ WriteLiteral("</td>\r\n   </tr>\r\n");
 
         var startPoint = parameter.Curve.GetStartPoint() as ITechnicalPoint;
         var endPoint = parameter.Curve.GetEndPoint() as ITechnicalPoint;
-        if (startPoint == null || endPoint == null)
+        if (startPoint != null && endPoint != null)
         {
-            return;
-        }
 
         var heightCalcKind = parameter.HeightCalculationKind;
         switch (heightCalcKind)
@@ -525,6 +523,7 @@ Write(Abbreviation.ForAngle);
 WriteLiteral("</td>\r\n   </tr>\r\n");
                 break;
         }
+        }
 
 WriteLiteral("\r\n");
     }
@@ -727,7 +726,7 @@ Write(Resources.Cogo_Last_Segment_Length);
 
 WriteLiteral("</td>\r\n      <td>");
 
-Write(Format.AsDistance(cogoLength % parameter.SegmentLength, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false));
+Write(Format.AsDistance(cogoLength % parameter.SegmentLength == 0 ? parameter.SegmentLength : cogoLength % parameter.SegmentLength, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false));
 
 WriteLiteral(" ");
 
