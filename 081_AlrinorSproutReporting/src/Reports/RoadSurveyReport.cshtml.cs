@@ -75,6 +75,10 @@ WriteLiteral("\r\n");
     foreach(var point in technicalPoints)
     {
         var result = Model.Content.TechnicalPointToPointSurveyResult[point].FirstOrDefault();
+        if (result == null)
+        {
+            continue;
+        }
         Type type = result.GetType();
         if (pointSurveyResults.ContainsKey(type))
         {
