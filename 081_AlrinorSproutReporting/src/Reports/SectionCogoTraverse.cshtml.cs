@@ -366,7 +366,7 @@ Write(Resources.Cogo_Results);
 WriteLiteral("</h3>\r\n");
 
 
-Write(Include("Shared/_PointList", Model.WithParameters(new { Points = results.OfType<ICogoPointResult>().Select((x) => { return x.TechnicalPoint; }).WhereNotNull() })));
+Write(Include("Shared/_PointList", Model.WithParameters(new { Points = (results ?? Enumerable.Empty<ICogoResult>()).OfType<ICogoPointResult>().Select((x) => { return x.TechnicalPoint; }).WhereNotNull() })));
 
 
 WriteLiteral("\r\n");
