@@ -240,9 +240,9 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
                 // Accepts any string that WPF's ColorConverter accepts, such as "#FF00FF00" or
                 // "Red"; an unparsable string throws.
                 var converted = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(value);
-                // Writes the field directly, skipping DoubleColor, so previous stays unchanged and
-                // the component diff compares against the colour from before the last DoubleColor
-                // assignment.
+                // Writes the field directly, skipping DoubleColor, so previous is recorded here for
+                // the component diff.
+                this.previous = this.color;
                 this.color = Color.FromArgb(converted.A, converted.R, converted.G, converted.B).ToDoubleColor();
                 this.NotifyOfPropertyChangeColor();
                 this.NotifyOfPropertyChangeColorComponents();
@@ -321,6 +321,7 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
             if (this.previous.A != this.color.A)
             {
                 this.NotifyOfPropertyChange(nameof(A));
+                this.NotifyOfPropertyChange(nameof(Alpha));
             }
         }
 
