@@ -35,9 +35,9 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
                 return;
             }
 
-            // Each column formats at most one result, so two results with the same function name
+            // Each aggregate function formats at most one result, so two results with the same function name
             // go to different columns.
-            var formattedColumns = new IdentitySet<ConverterBaseColumn>();
+            var formattedFunctions = new IdentitySet<AggregateFunction>();
 
             // Iterate on all available aggregate results
             foreach (var aggr in agrRes)
@@ -48,13 +48,12 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
                 // Iterate on all columns that have this aggregate
                 foreach (var col in AssociatedObject.Columns.OfType<ConverterBaseColumn>())
                 {
-                    if (formattedColumns.Contains(col) ||
-                        col.AggregateFunctions.Count == 0)
+                    if (col.AggregateFunctions.Count == 0)
                     {
                         continue;
                     }
 
-                    var func = col.AggregateFunctions.FirstOrDefault(c => string.Equals(c.FunctionName, functionName));
+                    var func = col.AggregateFunctions.FirstOrDefault(c => string.Equals(c.FunctionName, functionName) && !formattedFunctions.Contains(c));
                     if (func == null)
                     {
                         continue;
@@ -70,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
                             convertedValue) :
                         convertedValue;
 
-                    formattedColumns.Add(col);
+                    formattedFunctions.Add(func);
                     break;
                 }
             }
