@@ -154,8 +154,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
                 // Only the first pending retry queues a dispatch; later calls just replace the
                 // action.
                 var actionWasNull = selectRowAction == null;
-                // tryNumber is passed on unchanged, so the MaxTries limit never stops the retries.
-                selectRowAction = () => { StartEditMode(e, tryNumber); };
+                // tryNumber is incremented on each retry, so the MaxTries limit stops the retries.
+                selectRowAction = () => { StartEditMode(e, tryNumber + 1); };
 
                 if (actionWasNull)
                 {
