@@ -36,11 +36,20 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
         #region Private Methods
 
         /// <summary>
-        /// AssociatedObject is null before attach, so a path set before attaching throws here.
+        /// AssociatedObject is null before attach, so a path set before attaching is applied in OnAttached.
         /// </summary>
         private static void OnPathToExpandChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((ExpandItemByPathBehavior)d).AssociatedObject.ExpandItemByPath((string)e.NewValue);
+            ((ExpandItemByPathBehavior)d).AssociatedObject?.ExpandItemByPath((string)e.NewValue);
+        }
+
+        protected override void OnAttached()
+        {
+            base.OnAttached();
+            if (this.ExpandedItemPath != null)
+            {
+                this.AssociatedObject.ExpandItemByPath(this.ExpandedItemPath);
+            }
         }
 
         #endregion
