@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
         /// Grids that do not set FilterMember filter on this default property path.
         /// </summary>
         public static readonly DependencyProperty FilterMemberProperty = DependencyProperty.RegisterAttached(
-            "FilterMemberProperty", typeof(string), typeof(FilterBySearchTextBoxBehavior),
+            "FilterMember", typeof(string), typeof(FilterBySearchTextBoxBehavior),
             new PropertyMetadata("Value.FilterName"));
 
         public static readonly DependencyProperty SearchKeyProperty = DependencyProperty.RegisterAttached(
@@ -257,6 +257,13 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
 
         private void UpdateSearchTextBox(string key)
         {
+            var loaded = AssociatedObject != null && AssociatedObject.IsLoaded;
+            if (loaded && searchTextBox != null)
+            {
+                searchTextBox.Search -= OnSearch;
+                searchTextBox.Clear -= OnClear;
+            }
+
             TextBoxKey = key;
 
             if (!string.IsNullOrEmpty(key))
@@ -269,6 +276,11 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
                 // An empty key removes the filter and drops the box.
                 ClearFilter();
                 searchTextBox = null;
+            }
+
+            if (loaded)
+            {
+                AssociatedObjectLoaded(AssociatedObject, new RoutedEventArgs());
             }
         }
 
