@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
             // is read then and may point to a different row by that time.
             Application.Current.Dispatcher.BeginInvoke(new Action(() =>
             {
-                if(!AssociatedObject.Items.OfType<NodeViewModel>().Any(x => x.IsSelected))
+                if(index < AssociatedObject.Items.Count && !AssociatedObject.Items.OfType<NodeViewModel>().Any(x => x.IsSelected))
                 {
                     AssociatedObject.SelectedItem = AssociatedObject.Items[index];
                 }
