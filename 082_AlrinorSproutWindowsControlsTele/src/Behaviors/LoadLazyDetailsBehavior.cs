@@ -70,6 +70,19 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
             base.OnAttached();
         }
 
+        protected override void OnDetaching()
+        {
+            ItemsSourcePropertyPropertyDescriptor.RemoveValueChanged(AssociatedObject, ItemSourceChanged);
+            AssociatedObject.RowLoaded -= AssociatedObjectRowLoaded;
+            AssociatedObject.RowUnloaded -= AssociatedObjectRowUnloaded;
+            AssociatedObject.RowActivated -= AssociatedObjectRowActivated;
+            AssociatedObject.DataContextChanged -= AssociatedObjectDataContextChanged;
+            AssociatedObject.Unloaded -= AssociatedObjectUnloaded;
+            Dispose();
+            grid = null;
+            base.OnDetaching();
+        }
+
         private void AssociatedObjectDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             source = AssociatedObject.DataContext as ILazyDetailSourceView;
@@ -153,7 +166,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
             // current ItemsSource.
             tokenSource?.Cancel();
             tokenSource = new CancellationTokenSource();
-            Task.Factory.StartNew(() => LoadDetails(tokenSource.Token));
+            var token = tokenSource.Token;
+            Task.Factory.StartNew(() => LoadDetails(token));
             var observable = AssociatedObject.ItemsSource as INotifyCollectionChanged;
             if (observable != null)
             {
