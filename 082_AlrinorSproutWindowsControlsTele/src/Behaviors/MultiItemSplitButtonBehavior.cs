@@ -44,6 +44,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
         protected override void OnDetaching()
         {
             dependencyPropertyDescriptor.RemoveValueChanged(AssociatedObject, OnDropDownContextChanged);
+            AssociatedObject.DropDownOpening -= AssociatedObjectDropDownOpening;
             currentItemIndex = 0;
             currentContainer = null;
             if (currentSelector != null)
