@@ -102,16 +102,31 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
             this.AssociatedObject.SelectedItems.CollectionChanged += this.SelectedItemsCollectionChanged;
         }
 
+        /// <summary>
+        /// Called when the behavior is being detached from the associated object.
+        /// </summary>
+        protected override void OnDetaching()
+        {
+            this.UnsubscribeFromEvents();
+            base.OnDetaching();
+        }
+
         #endregion
 
         #region Private Methods
 
         /// <summary>
-        /// Only the new list is subscribed; a list replaced earlier stays hooked and still drives
-        /// the tree's selection.
+        /// The replaced list is unhooked and the new list is subscribed, so only the current list
+        /// drives the tree's selection.
         /// </summary>
         private static void OnSelectedItemsPropertyChanged(DependencyObject target, DependencyPropertyChangedEventArgs args)
         {
+            if (args.OldValue is INotifyCollectionChanged oldSelectionCollection)
+            {
+                oldSelectionCollection.CollectionChanged -=
+                    ((RadTreeViewMultiSelectSynchronizationBehavior)target).ContextSelectedItemsCollectionChanged;
+            }
+
             if (args.NewValue is INotifyCollectionChanged newSelectionCollection)
             {
                 newSelectionCollection.CollectionChanged +=
