@@ -25,6 +25,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
 		{
 			this.AssociatedObject.Loaded -= this.AssociatedObjectLoaded;
 			this.AssociatedObject.Unloaded -= this.AssociatedObjectUnloaded;
+			this.AssociatedObject.SelectionChanged -= this.AssociatedObjectSelectionChanged;
 			base.OnDetaching();
 		}
 
@@ -60,7 +61,14 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
 				// Only items present in this list are reselected; others are skipped.
 				if (this.AssociatedObject.Items.Contains(selection))
 				{
-					this.AssociatedObject.SelectedItems.Add(selection);
+					if (this.AssociatedObject.SelectionMode == SelectionMode.Single)
+					{
+						this.AssociatedObject.SelectedItem = selection;
+					}
+					else
+					{
+						this.AssociatedObject.SelectedItems.Add(selection);
+					}
 				}
 			}
 		}
