@@ -171,6 +171,11 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
             }
 
             this.isLoaded = true;
+            if (this.groupDescriptors.Count == 0)
+            {
+                this.UpdateGroups(this.ColumnGroupDescriptors);
+            }
+
             this.UpdateGroupDescriptors(this.IsEnabled);
         }
 
@@ -242,16 +247,16 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
         /// </summary>
         private void UpdateGroups(ICollection<string> groups)
         {
+            this.SetColumnIsVisibleProperty(true);
             this.groupDescriptors.Clear();
-            if (groups == null || groups.Count == 0)
+            if (groups == null || groups.Count == 0 || this.AssociatedObject == null)
             {
                 return;
             }
 
             foreach (var groupColumnId in groups)
             {
-                // Reads AssociatedObject directly, so a value set before the behavior is attached
-                // would fail here.
+                // A value set before the behavior is attached is resolved when the grid loads.
                 var column = this.AssociatedObject.Columns[groupColumnId];
                 if (column == null)
                 {
@@ -264,6 +269,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
 
         private void UpdateGroups(ICollection<IGroupDescriptor> groups)
         {
+            this.SetColumnIsVisibleProperty(true);
             this.groupDescriptors.Clear();
             if (groups == null || groups.Count == 0)
             {
