@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             {
                 // The window is cached after the first lookup, so unhooking uses the same instance
                 // that was hooked.
-                this.parent = this.parent ?? this.Parent.ParentOfType<Window>();
+                this.parent = this.parent ?? Window.GetWindow(this);
                 if (this.parent != null)
                 {
                     // Change callbacks fire only when the value actually changes, so two opens in
