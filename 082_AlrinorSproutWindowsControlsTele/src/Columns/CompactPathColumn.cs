@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 content.SetBinding(CompactPathBase.TextProperty, DataMemberBinding);
             }
             else
-                content.Text = (string)GetCellContent(dataItem);
+                content.SetCurrentValue(CompactPathBase.TextProperty, (string)GetCellContent(dataItem));
             return content;
         }
     }
