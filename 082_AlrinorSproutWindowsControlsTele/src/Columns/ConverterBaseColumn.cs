@@ -102,6 +102,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                             textBlock.ClearValue(TextBlock.TextProperty);
                         else
                             textBlock.SetValue(TextBlock.TextProperty, content1);
+                        textBlock.SetBinding(TextBlock.TextProperty, DataMemberBinding);
                     }
                     return textBlock;
                 }
