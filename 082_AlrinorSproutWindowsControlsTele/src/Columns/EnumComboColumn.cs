@@ -80,9 +80,9 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
             {
                 try
                 {
-                    // A property name that does not exist makes GetProperty return null, which
-                    // throws NullReferenceException here and is not caught by this handler.
-                    if (dataItem.GetType().GetProperty(this.ExcludeListPath).GetValue(dataItem, null) is string excludedEnums)
+                    // A property name that does not exist makes GetProperty return null, and the
+                    // path is then ignored.
+                    if (dataItem.GetType().GetProperty(this.ExcludeListPath)?.GetValue(dataItem, null) is string excludedEnums)
                     {
                         excludeEnums.AddRange(excludedEnums.Split(new[] { ',' }));
                     }
