@@ -140,9 +140,11 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 }
 
                 this.subscribedDataControlWeakReference = new WeakReference<DataControl>(this.DataControl);
-                // Assumes DataControl is not null whenever it changes; a null value would throw
-                // here.
-                this.DataControl.KeyDown += this.OnOwnerGridKeyDown;
+                // DataControl is null once the column leaves its grid; nothing is subscribed then.
+                if (this.DataControl != null)
+                {
+                    this.DataControl.KeyDown += this.OnOwnerGridKeyDown;
+                }
             }
         }
 
