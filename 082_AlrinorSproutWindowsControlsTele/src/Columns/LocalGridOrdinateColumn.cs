@@ -134,7 +134,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 return;
             // Must be worked out before CopyFrom, because it compares the old header with the new
             // one. It also skips CanRefresh, which would throw for None, when the grid is empty.
-            var needsRefresh = DataControl != null && DataControl.HasItems && CanRefresh(newOrdinateParameter);
+            var needsRefresh = DataControl != null && DataControl.HasItems && OrdinateKind != OrdinateKind.Undefined && CanRefresh(newOrdinateParameter);
             // The old axis name has to be read before the copy replaces it, or it could not be
             // trimmed from the header.
             var oldOrdinateKindHeader = GetHeader(OrdinateKind);
