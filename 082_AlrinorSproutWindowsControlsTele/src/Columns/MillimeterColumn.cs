@@ -187,12 +187,12 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
           return OperatorValueFilterDescriptorBase.UnsetValue;
         }
 
-        // num stays NaN when the text is empty or the value is not a string. The value itself is
-        // then unboxed as a double, as the numeric editor supplies.
+        // Empty text yields the unset marker. num stays NaN when the value is not a string. The
+        // value itself is then unboxed as a double, as the numeric editor supplies.
         double num = double.NaN;
         var text = value as string;
-        if (!string.IsNullOrEmpty(text) &&
-            !double.TryParse(text, NumberStyles.Number, culture, out num))
+        if (text != null &&
+            (text.Length == 0 || !double.TryParse(text, NumberStyles.Number, culture, out num)))
         {
           return OperatorValueFilterDescriptorBase.UnsetValue;
         }
