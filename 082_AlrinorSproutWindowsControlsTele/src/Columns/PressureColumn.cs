@@ -85,8 +85,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
         var d = (double) value;
         return !double.IsNaN(d)
           ? d.ToPressureString(
-            unitConverterParameter.PressureUnit,
-            unitConverterParameter.PressureUnitPrecision,
+            unitConverterParameter?.PressureUnit ?? PressureUnit.HectoPascal,
+            unitConverterParameter?.PressureUnitPrecision ?? 2,
             false)
           : Settings.Instance.NaNText;
       }
