@@ -29,12 +29,11 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
 
         public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem)
         {
-            // Assumes the unit parameter is set before editing starts; this line dereferences it
-            // without a null check.
+            // Without a unit parameter the editor falls back to millimeters with two decimals.
             var editor = new RelationalDistanceTextBox
             {
-                Unit = this.UnitConverterParameter.LinearUnit,
-                Precision = this.UnitConverterParameter.LinearUnitPrecision
+                Unit = this.UnitConverterParameter == null ? LinearUnit.Millimeter : this.UnitConverterParameter.LinearUnit,
+                Precision = this.UnitConverterParameter == null ? 2 : this.UnitConverterParameter.LinearUnitPrecision
             };
 
             this.SetValueBinding(editor);
