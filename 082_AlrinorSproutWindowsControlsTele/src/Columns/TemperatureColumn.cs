@@ -86,8 +86,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
         var d = (double) value;
         return !double.IsNaN(d)
           ? d.ToTemperatureString(
-            unitConverterParameter.TemperatureUnit,
-            unitConverterParameter.TemperatureUnitPrecision,
+            unitConverterParameter?.TemperatureUnit ?? TemperatureUnit.Celsius,
+            unitConverterParameter?.TemperatureUnitPrecision ?? 0,
             false)
           : Settings.Instance.NaNText;
       }
