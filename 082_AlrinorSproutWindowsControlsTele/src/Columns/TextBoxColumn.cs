@@ -5,6 +5,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
     using Alrinor.Sprout.Windows.Controls.Converter;
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Text.RegularExpressions;
     using System.Windows;
     using System.Windows.Controls;
@@ -86,7 +87,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
             // committed without the box losing focus is not lost.
             if (gridViewCell.Content is GridViewEditorPresenter presenter)
             {
-                if (presenter.Content is TextBox textBox)
+                var textBox = presenter.Content as TextBox ?? (presenter.Content as Panel)?.Children.OfType<TextBox>().FirstOrDefault();
+                if (textBox != null)
                 {
                     var bindingExpression = textBox.GetBindingExpression(TextBox.TextProperty);
 
@@ -116,7 +118,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
             {
                 // Escaping lets characters such as "]" or "\" be listed literally; for "a]" the
                 // pattern becomes "[a\]]".
-                this.Regex = new Regex(@"[" + Regex.Escape(match) + "]");
+                this.Regex = new Regex(@"[" + Regex.Escape(match).Replace("]", @"\]").Replace("-", @"\-") + "]");
             }
 
             protected override Regex Regex { get; }
