@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 // fallback name never becomes ActualHeader. Non-string headers and later changes
                 // always pass.
                 if (GetValue(GridViewColumn.HeaderProperty) != null ||
-                    (value is string && (string)value != UniqueName))
+                    !(value is string) || (string)value != UniqueName)
                 {
                     base.Header = value;
                 }
@@ -249,7 +249,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
             var column = d as UnitAwareBaseColumn; 
             if (column?.UnitConverterParameter != null)
             {
-                column.Refresh(column.UnitConverterParameter);
+                column.SetValue(GridViewColumn.HeaderProperty, column.ComposeHeader());
             }
         }
 
