@@ -7,8 +7,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Commands
     public class CompactPathCopyCommand : ICommand
 	{
 	    /// <summary>
-	    /// The empty handler keeps the event non-null. It is never raised here, so CanExecute is
-	    /// not requeried by this class.
+	    /// The empty handler keeps the event non-null. It is raised when the text box selection
+	    /// changes, so CanExecute is requeried.
 	    /// </summary>
 	    public event EventHandler CanExecuteChanged = (sender, args) => { };
 
@@ -17,6 +17,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Commands
 		internal CompactPathCopyCommand(TextBox textBox)
 		{
 			this.textBox = textBox;
+			this.textBox.SelectionChanged += (sender, args) => this.CanExecuteChanged(this, EventArgs.Empty);
 		}
 
 		public bool CanExecute(object parameter)
