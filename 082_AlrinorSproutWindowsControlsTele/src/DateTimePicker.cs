@@ -196,7 +196,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
             // The display is filled before any handlers are attached, so the initial text does not
             // trigger a parse of the edit box.
-            UpdateDateTimeText(displayTextBox, Value, DateTimeFormat, true);
+            UpdateDateTimeText(displayTextBox, GetTimeZoneAwareDateTime(Value), DateTimeFormat, true);
 
             // Selection handlers are attached only while the drop-down is open. This stops
             // calendar and clock updates made while preparing the popup from rewriting the text.
