@@ -232,6 +232,11 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             // Colors may have been set before the template was applied; back then
             // UpdateComboBoxColors returned early, so the list is built now.
             UpdateComboBoxColors(Colors);
+            if (ComboBoxStyle != null)
+            {
+                UpdateComboBoxStyle(ComboBoxStyle);
+            }
+
             SelectorComboBox.SelectionChanged += OnSelectionChanged;
         }
 
@@ -285,7 +290,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             {
                 // Only a Custom source is reconciled with the list. For ByLayer and ByCode, Color
                 // follows the predefined item rather than the other way round.
-                if (selectorControl.ValueSource == SelectorValueSource.Custom)
+                if (selectorControl.SelectorComboBox != null && selectorControl.ValueSource == SelectorValueSource.Custom)
                 {
                     // Action: Check/Uncheck one item if value changed
                     selectorControl.SelectorComboBox.SelectedItem = selectorControl.featureColorSelectorItems.FirstOrDefault(c => (!c.IsPredefined && (c.Color.Equals(color) || (c.Color.A == 0 && selectorControl.Color.A == 0))))
@@ -377,7 +382,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
                         // #00FF0000 matches the Transparent palette entry instead of adding a
                         // duplicate custom item.
                         selectorControl.UpdateSelectedItem(selectorControl.featureColorSelectorItems
-                                                         .FirstOrDefault(c => (c.IsCustom && (c.Color.Equals(selectorControl.Color) || (c.Color.A == 0 && selectorControl.Color.A == 0))))
+                                                         .FirstOrDefault(c => (!c.IsPredefined && (c.Color.Equals(selectorControl.Color) || (c.Color.A == 0 && selectorControl.Color.A == 0))))
                                                          ?? AddNewCustomColorToList(selectorControl.featureColorSelectorItems, selectorControl.Color));
                         break;
                 }
@@ -389,9 +394,13 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             // ensure that one item is selected at the beginning
             if (SelectorComboBox != null && SelectorComboBox.SelectedIndex < 0)
             {
-                // Index 0 is whichever item is first: the layer item when HasLayer is set, else
-                // the code item when HasCode is set, else the first palette colour.
-                SelectorComboBox.SelectedIndex = 0;
+                OnValueSourceChanged(this, new DependencyPropertyChangedEventArgs(ValueSourceProperty, ValueSource, ValueSource));
+                if (SelectorComboBox.SelectedIndex < 0)
+                {
+                    // Index 0 is whichever item is first: the layer item when HasLayer is set, else
+                    // the code item when HasCode is set, else the first palette colour.
+                    SelectorComboBox.SelectedIndex = 0;
+                }
             }
         }
 
@@ -460,16 +469,16 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             this.featureColorSelectorItems.IsNotifying = false;
             this.featureColorSelectorItems.Clear();
 
-            // The Code item is added before the Layer item here. When both are shown, this gives
-            // Code, Layer, the reverse of the order RefreshListItems produces.
-            if (HasCode)
-            {
-                featureColorSelectorItems.Add(itemByCode);
-            }
-
+            // The Layer item is added before the Code item here. When both are shown, this gives
+            // Layer, Code, the same order RefreshListItems produces.
             if (HasLayer)
             {
                 featureColorSelectorItems.Add(itemByLayer);
+            }
+
+            if (HasCode)
+            {
+                featureColorSelectorItems.Add(itemByCode);
             }
 
             // colors must not be null. A null Colors value would throw here, because Select is
