@@ -93,6 +93,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik {
             this.extensionFilters = new List<ExtensionFilter> { ExtensionFilter.AllFilesFilter };
             this.SelectedExtensionFilter = this.extensionFilters.First();
             this.ShowHiddenFolders = showHiddenFolders;
+            this.Loaded += this.OnLoaded;
+            this.Unloaded += this.OnUnloaded;
         }
 
         public event EventHandler OkButtonClicked = (sender, args) => { };
@@ -554,6 +556,20 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik {
 
         private void OnTreePathChanged(object sender, EventArgs e) {
             this.directoryController.Path = this.tree.SelectedPath;
+        }
+
+        private void OnLoaded(object sender, RoutedEventArgs e) {
+            if (this.tree != null) {
+                DependencyPropertyDescriptor descriptor = DependencyPropertyDescriptor.FromProperty(FileSystemTree.FileSystemTree.SelectedPathProperty, typeof(FileSystemTree.FileSystemTree));
+                descriptor.RemoveValueChanged(this.tree, this.OnTreePathChanged);
+                descriptor.AddValueChanged(this.tree, this.OnTreePathChanged);
+            }
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e) {
+            if (this.tree != null) {
+                DependencyPropertyDescriptor.FromProperty(FileSystemTree.FileSystemTree.SelectedPathProperty, typeof(FileSystemTree.FileSystemTree)).RemoveValueChanged(this.tree, this.OnTreePathChanged);
+            }
         }
 
         private void SetFavoriteIcon() {
