@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
                     // The preview is built on a worker thread. It is shown only if the file is
                     // still the current one when the preview finishes, so a slow preview cannot
                     // overwrite a newer selection.
-                    if (fileName.Equals(this.currentCreatingFile.FileSystemInfo.FullName))
+                    if (fileName.Equals(this.currentCreatingFile?.FileSystemInfo.FullName))
                     {
                         this.Content = view;
                     }
@@ -100,6 +100,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             if (this.controller == null || this.controller.SelectedFile == null)
             {
                 this.Content = null;
+                this.currentCreatingFile = null;
                 return;
             }
 
@@ -112,11 +113,12 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             this.currentCreatingFile = this.controller.SelectedFile;
             this.Content = this.creatingControl;
 
-            // ActualWidth and ActualHeight are read here, on the UI thread, inside the lambda. The
+            // ActualWidth and ActualHeight are read here, on the UI thread, before the task starts. The
             // selected file is read again when the task runs, so it may be newer than
             // currentCreatingFile; the equality check in CreatePreview then drops that result.
+            Size preferredSize = new Size(ActualWidth, ActualHeight);
             Task.Factory.StartNew(
-                    () => CreatePreview(this.controller.SelectedFile.FileSystemInfo.FullName, new Size(ActualWidth, ActualHeight)))
+                    () => CreatePreview(this.controller.SelectedFile.FileSystemInfo.FullName, preferredSize))
                 .ContinueWithErrorLogging();
         }
     }
