@@ -97,17 +97,17 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.FileSystemTree
             this.CompletePath = directory.FullName;
             this.isVisible = parent.isExpanded;
 
-            // The finally block always leaves isWatcherRoot false once the task finishes, whatever
-            // the attribute check returned.
+            // If the attribute check fails, isWatcherRoot is left false.
             Task.Factory.StartNew(() =>
             {
                 try
                 {
                     this.isWatcherRoot = this.directoryInfo.Attributes.HasFlag(FileAttributes.ReparsePoint);
                 }
-                finally
+                catch
                 {
                     this.isWatcherRoot = false;
+                    throw;
                 }
             }).ContinueWithErrorLogging();
 
@@ -596,7 +596,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.FileSystemTree
 
                 // Only the name changes; the folder stays in the same parent directory. The parent
                 // is then reloaded so the returned tree path points to the renamed entry.
-                this.directoryInfo.MoveTo(Path.Combine(this.directoryInfo.Parent.FullName, editName));
+                Directory.Move(this.directoryInfo.FullName, Path.Combine(this.directoryInfo.Parent.FullName, editName));
 
                 if (this.Parent is DirectoryViewModel parentDirVm)
                 {
