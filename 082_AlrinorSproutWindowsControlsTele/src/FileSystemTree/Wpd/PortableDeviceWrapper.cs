@@ -634,7 +634,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.FileSystemTree.Wpd
 		}
 
 		/// <summary>
-		/// The format is set to the object-properties GUID, and both the original name and the name
+		/// The format is set to the properties-only format GUID, and both the original name and the name
 		/// are set to the last segment of folderName.
 		/// </summary>
 		private PortableDeviceApiLib.IPortableDeviceValues GetRequiredCreateDirectoryProperties(string parentFolderId,
@@ -686,7 +686,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.FileSystemTree.Wpd
 				pid = ObjectPropertiesV1Format
 			};
 
-			Guid customGuidFormat = ObjectPropertiesV1;
+			Guid customGuidFormat = new Guid("30010000-ae6c-4804-98ba-c57b46965fe7");
 
 			pdValues.SetGuidValue(ref key, ref customGuidFormat);
 
