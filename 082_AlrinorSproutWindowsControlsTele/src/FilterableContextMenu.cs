@@ -37,14 +37,13 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
         #endregion
 
         /// <summary>
-        /// This property reads and writes the base class's ExtendedContent property, not the one
-        /// registered on this class, so OnExtendedContentChanged is never triggered through this
-        /// accessor.
+        /// This property reads and writes the ExtendedContent property registered on this class,
+        /// so OnExtendedContentChanged is triggered through this accessor.
         /// </summary>
         public FrameworkElement ExtendedContent
         {
-            get => (FrameworkElement)GetValue(ExtendedContextMenu.ExtendedContentProperty);
-            set => SetValue(ExtendedContextMenu.ExtendedContentProperty, value);
+            get => (FrameworkElement)GetValue(ExtendedContentProperty);
+            set => SetValue(ExtendedContentProperty, value);
         }
 
         #region Override Methods
@@ -53,8 +52,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             if (searchTextBox == null)
                 searchTextBox = new SearchTextBox {SearchMode = SearchMode.Default};
 
-            if (ExtendedContent == null)
-                ExtendedContent = searchTextBox;
+            if (GetValue(ExtendedContextMenu.ExtendedContentProperty) == null)
+                SetValue(ExtendedContextMenu.ExtendedContentProperty, searchTextBox);
 
             base.OnApplyTemplate();
         }
@@ -115,7 +114,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             if (menu.searchTextBox == null)
                 menu.searchTextBox = new SearchTextBox {SearchMode = SearchMode.Default};
 
-            var stackPanel = menu.ExtendedContent as StackPanel;
+            var stackPanel = menu.GetValue(ExtendedContextMenu.ExtendedContentProperty) as StackPanel;
 
             var oldElement = e.OldValue as FrameworkElement;
 
@@ -136,9 +135,9 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             }
 
             if (stackPanel != null && stackPanel.Children.Count > 1)
-                menu.ExtendedContent = stackPanel;
+                menu.SetValue(ExtendedContextMenu.ExtendedContentProperty, stackPanel);
             else
-                menu.ExtendedContent = menu.searchTextBox;
+                menu.SetValue(ExtendedContextMenu.ExtendedContentProperty, menu.searchTextBox);
         }
 
         #endregion
