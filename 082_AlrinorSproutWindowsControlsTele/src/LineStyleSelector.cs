@@ -558,7 +558,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
         /// <summary>
         /// The value is first snapped to a supported style and then matched against entries without
-        /// text, which are the predefined ones. First throws if no such entry exists, for example
+        /// text, which are the predefined ones. Null is returned if no such entry exists, for example
         /// when PredefinedLineStyles was set to a list that leaves that style out.
         /// </summary>
         private LineStyleSelectorItem GetClosestLineStyleItem(int lineStyle)
@@ -572,7 +572,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
             LineStyleSelectorItem closestItem = this.items
                 .Where(i => !i.HasText)
-                .First(i => i.LineStyle == lineStyle);
+                .FirstOrDefault(i => i.LineStyle == lineStyle);
 
             return closestItem;
         }
@@ -752,9 +752,12 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
             if (oldSelectedItem != null)
             {
-                var lineStyleItem = !string.IsNullOrEmpty(oldSelectedItem.Name)
-                                        ? this.GetLineStyleItem(oldSelectedItem.Name)
-                                        : this.GetClosestLineStyleItem(oldSelectedItem.LineStyle);
+                var lineStyleItem = (oldSelectedItem == this.byCodeItem || oldSelectedItem == this.byLayerItem)
+                                    && this.items.Contains(oldSelectedItem)
+                                        ? oldSelectedItem
+                                        : !string.IsNullOrEmpty(oldSelectedItem.Name)
+                                            ? this.GetLineStyleItem(oldSelectedItem.Name)
+                                            : this.GetClosestLineStyleItem(oldSelectedItem.LineStyle);
 
                 if (lineStyleItem != null)
                 {
