@@ -281,7 +281,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
     /// <summary>
     /// Returns null when there are no items. If the snapped thickness is not among the items
-    /// without text, for example when Thicknesses was set to other values, First throws.
+    /// without text, for example when Thicknesses was set to other values, null is returned too.
     /// </summary>
     private LineThicknessSelectorItem GetClosestThicknessItem( int thickness )
     {
@@ -295,7 +295,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
       // The special items are skipped by their text, so a "by code" entry whose thickness happens
       // to match is never picked here.
-      return items.Where( i => !i.HasText ).First( i => i.Thickness == closestThickness );
+      return items.Where( i => !i.HasText ).FirstOrDefault( i => i.Thickness == closestThickness );
     }
 
     private void OnSelectionChanged( object sender, System.Windows.Controls.SelectionChangedEventArgs e )
