@@ -166,7 +166,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media {
  /// <param name="sender">The sender.</param>
  /// <param name="e">The <see cref="PropertyChangedEventArgs"/> instance containing the event data.</param>
  private void ColorPropertyChanged(object sender, PropertyChangedEventArgs e) {
- this.DrawSelector();
+ this.Refresh();
  }
 
  /// <summary>
@@ -328,9 +328,9 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media {
  case Orientation.Horizontal: {
  var selectorHeight = element.Height;
  var width = this.componentPresenter.Width;
- // Nothing clamps this value, so dragging past either end gives B below 0 or above 1. Example: X
+ // The value is clamped to the range 0 to 1, so dragging past either end stops at that end. Example: X
  // 50 on a width of 200 gives B 0.75.
- ahsb.B = 1.0 - currentCoordinates.X / width;
+ ahsb.B = System.Math.Max(0.0, System.Math.Min(1.0, 1.0 - currentCoordinates.X / width));
  // This is the inverse of the mapping in DrawSelector. Half the selector's Height is used here as
  // the centring offset, which equals 8 because the selector is square.
  var xPosition = width - ahsb.B * width - selectorHeight / 2.0;
@@ -340,7 +340,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media {
  case Orientation.Vertical: {
  var height = this.componentPresenter.Height;
  var selectorWidth = element.Width;
- ahsb.B = 1.0 - currentCoordinates.Y / height;
+ ahsb.B = System.Math.Max(0.0, System.Math.Min(1.0, 1.0 - currentCoordinates.Y / height));
  var yPosition = height - ahsb.B * height - selectorWidth / 2.0;
  element.SetValue(Canvas.TopProperty, yPosition);
  break;
