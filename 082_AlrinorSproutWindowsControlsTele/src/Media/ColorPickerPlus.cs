@@ -156,9 +156,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 
             if (this.dropDownButton != null)
             {
-                // The drop-down is forced open after every template application, regardless of the
-                // IsOpen value copied above.
-                this.dropDownButton.IsOpen = true;
+                // The drop-down follows the IsOpen value after every template application.
+                this.dropDownButton.IsOpen = this.IsOpen;
             }
         }
         #endregion Methods
