@@ -234,9 +234,9 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 
 			double w = componentPresenter.ActualWidth;
 
-			// Pins are not drawn until the presenter has a laid-out width and a palette color is
-			// selected.
-			if (SelectedPaletteColor == null || w == 0)
+			// Pins are not drawn until the presenter has a laid-out width, a palette is set and a
+			// palette color is selected.
+			if (SelectedPaletteColor == null || Palette == null || w == 0)
 				return;
 
 			// Clear all the color pins if the number of colors has changed.
