@@ -345,10 +345,15 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 
             if (wheel.Palette != null)
             {
-                // The selected colour always drives the first palette colour, not
-                // SelectedPaletteColor, so the palette needs at least one colour. Nothing is
-                // written while the palette is null.
-                wheel.Palette.Colors[0].Color = (Alrinor.Sprout.Media.Color)e.NewValue;
+                // The selected colour drives the first palette colour, except when it is the
+                // colour of a selected secondary palette colour, so the palette needs at least
+                // one colour. Nothing is written while the palette is null.
+                var newColor = (Alrinor.Sprout.Media.Color)e.NewValue;
+                var selected = wheel.SelectedPaletteColor;
+                if (selected == null || selected == wheel.Palette.Colors[0] || !selected.Color.Equals(newColor))
+                {
+                    wheel.Palette.Colors[0].Color = newColor;
+                }
                 wheel.DrawPointers();
             }
         }
@@ -372,9 +377,14 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
                 return;
             }
 
-            if (wheel.Palette != null)
+            if (e.OldValue is Palette oldPalette)
             {
-                wheel.UnsubscribeFromPalette();
+                oldPalette.PropertyChanged -= wheel.OnPalettePropertyChanged;
+                oldPalette.Colors.CollectionChanged -= wheel.ColorCollectionChanged;
+                foreach (PaletteColor color in oldPalette.Colors)
+                {
+                    color.PropertyChanged -= wheel.ColorPropertyChanged;
+                }
             }
 
             // By the time this callback runs, Palette already holds the new value. The
