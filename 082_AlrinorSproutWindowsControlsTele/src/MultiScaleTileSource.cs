@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
+using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Utility.Collections;
 
 namespace Alrinor.Sprout.Windows.Controls.Telerik
@@ -161,7 +162,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
                         {
                             // Loads run on the thread pool. RequestTile drops a tile that is
                             // already being loaded.
-                            Task.Run(() => this.RequestTile(tileId));
+                            Task.Run(() => this.RequestTile(tileId)).ContinueWithErrorLogging();
                         }
                     }
                 }
@@ -184,7 +185,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             }
             if (!this.unavailableTiles.Contains(tileId))
             {
-                Task.Run(() => this.RequestTile(tileId));
+                Task.Run(() => this.RequestTile(tileId)).ContinueWithErrorLogging();
             }
             return null;
         }
@@ -292,6 +293,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             // Add fails when another thread is already loading this tile.
             if (!this.requests.Add(tileId))
                 return;            
+            try
+            {
             object tile = this.GetTile(tileId.Level, tileId.X, tileId.Y);
             // GetTile may return a byte array, a MemoryStream or another Stream. Any other result
             // counts as unavailable.
@@ -337,9 +340,13 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             {
                 this.unavailableTiles.Add(tileId);
             }
-            // Removed only after the cache entry exists, so eviction cannot target a tile while it
+            }
+            finally
+            {
+            // On success, removed only after the cache entry exists, so eviction cannot target a tile while it
             // is loading.
             this.requests.Remove(tileId);
+            }
         }
 
         /// <summary>
