@@ -202,7 +202,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
             // The control unsubscribes from the old source so that a replaced collection can no
             // longer rebuild this view.
-            var sourceCollection = oldValue as INotifyCollectionChanged;
+            var sourceCollection = source as INotifyCollectionChanged;
             if (sourceCollection != null)
             {
                 sourceCollection.CollectionChanged -= SourceCollectionChanged;
@@ -210,10 +210,11 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
             // Items from a node view-model collection view are taken pre-sorted. Any other
             // enumerable keeps its own order.
+            boundCollection.Clear();
             var iNodeViewModelCollectionView = newValue as INodeViewModelCollectionView;
             if (iNodeViewModelCollectionView != null)
             {
-                // This path adds without clearing first, while the null path clears.
+                // Every path starts from an empty collection.
                 boundCollection.AddRange(iNodeViewModelCollectionView.GetItemsSorted());
             }
                 else if (newValue == null)
@@ -234,6 +235,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             {
                 newSourceCollection.CollectionChanged += SourceCollectionChanged;
             }
+
+            source = newValue;
         }
 
         //==================================================================================================================================
@@ -262,6 +265,11 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
         /// explicit Refresh.
         /// </summary>
         private readonly BindableCollection<object> boundCollection = new BindableCollection<object> { IsNotifying = false };
+
+        /// <summary>
+        /// The collection most recently assigned by the caller as items source.
+        /// </summary>
+        private IEnumerable source;
         #endregion
 
         #region EVENTS
