@@ -73,6 +73,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
         private TreeViewPager pager;
 
+        private INotifyCollectionChanged subscribedSource;
+
         private Grid rootGrid;
         private EnumVisualizationControl visiblityElement;
 
@@ -84,7 +86,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             MouseEnter += OnHeaderEnter;
             MouseLeave += OnMouseLeave;
 
-            BackgroundPropertyDescriptor.AddValueChanged(this, OnBackgroundChanged);
+            Loaded += OnItemLoaded;
+            Unloaded += OnItemUnloaded;
         }
 
         static TreeViewItem()
@@ -291,9 +294,10 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
             var showPager = ShowDataPager;
 
-            if (oldValue is INotifyCollectionChanged oldNotifyingCollection)
+            if (subscribedSource != null)
             {
-                oldNotifyingCollection.CollectionChanged -= SourceCollectionChanged;
+                subscribedSource.CollectionChanged -= SourceCollectionChanged;
+                subscribedSource = null;
             }
 
             SetOriginalSource(newValue);
@@ -305,10 +309,17 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             ? originalSource.Where(filterCondition.Invoke).ToList()
                 : originalSource;
 
+            if (pager != null)
+            {
+                SetPageSizeAndResetPager(filterdSource, PageSize, labelPattern);
+                UpdatePagerVisibility(ShowDataPager && IsExpanded);
+            }
+
             UpdateItemSource(filterdSource, showPager);
 
             if (newValue is INotifyCollectionChanged newNotifyingCollection)
             {
+                subscribedSource = newNotifyingCollection;
                 newNotifyingCollection.CollectionChanged += SourceCollectionChanged;
             }
         }
@@ -463,6 +474,17 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             {
                 inViewportGrid.Background = Background;
             }
+        }
+
+        private void OnItemLoaded(object sender, RoutedEventArgs e)
+        {
+            BackgroundPropertyDescriptor.RemoveValueChanged(this, OnBackgroundChanged);
+            BackgroundPropertyDescriptor.AddValueChanged(this, OnBackgroundChanged);
+        }
+
+        private void OnItemUnloaded(object sender, RoutedEventArgs e)
+        {
+            BackgroundPropertyDescriptor.RemoveValueChanged(this, OnBackgroundChanged);
         }
 
         private void OnHasVisibilityMarkerChanged(DependencyPropertyChangedEventArgs e)
