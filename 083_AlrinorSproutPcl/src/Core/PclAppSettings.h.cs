@@ -92,9 +92,9 @@ namespace Alrinor.Sprout.Pcl.Core
                 var value = appSettings["Sprout.Data.Pcl.EncoderProfile.PointPrecision"];
                 if (!string.IsNullOrEmpty(value))
                 {
-                    // Parsing uses the current culture, and a parse failure falls through to the
+                    // Parsing uses the invariant culture, and a parse failure falls through to the
                     // catch block and the default.
-                    var prec = double.Parse(value);
+                    var prec = double.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                     // The range excludes 0 and runs up to 0.1 inclusive.
                     if (prec > 0 && prec <= 0.1)
                     {
@@ -123,7 +123,7 @@ namespace Alrinor.Sprout.Pcl.Core
                 var value = appSettings["Sprout.Data.Pcl.EncoderProfile.DownSamplingPrecision"];
                 if (!string.IsNullOrEmpty(value))
                 {
-                    var prec = double.Parse(value);
+                    var prec = double.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                     // Here 0 is allowed, and the upper bound comes from the caller.
                     if (prec >= 0 && prec <= maxDownSamplingPrecision)
                     {
