@@ -201,8 +201,10 @@ namespace Alrinor.Sprout.Pcl
         {
             get
             {
-                // With no label counts at all, this returns 0 rather than the total point count.
+                // With no label counts at all, every point counts as unclassified.
                 var labels = this.classificationPointCount;
+                if (labels == null)
+                    return this.pointCount;
                 if (labels != null)
                 {
                     // approximate by the sum of all the labeled points and substract from the total number of points
