@@ -132,10 +132,9 @@ namespace Alrinor.Sprout.Pcl
     /// <returns>A hash code for this instance.</returns>
     public override int GetHashCode()
     {
-      // An example: with a position hash of 2 and a colour hash of 5, the result is (2 * 23) ^ 5 =
-      // 46 ^ 5 = 43. Multiplication binds before XOR.
+      // Only the colour contributes, since positions that differ slightly still compare equal.
       int colorHash = this.color.GetHashCode();
-      return this.position.GetHashCode() * 23 ^ colorHash;
+      return colorHash;
     }
 
     #endregion
