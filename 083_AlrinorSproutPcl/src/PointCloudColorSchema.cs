@@ -265,7 +265,7 @@ namespace Alrinor.Sprout.Pcl
         {
           // Every entry of both ramps uses the same factor 31, so moving a position from one ramp
           // to the other leaves the hash unchanged.
-          result ^= position.GetHashCode() * 31;
+          result ^= (position != null ? position.GetHashCode() : 0) * 31;
         }
       }
 
@@ -274,7 +274,7 @@ namespace Alrinor.Sprout.Pcl
       {
         foreach (PointCloudColorRampPosition position in snrRamp)
         {
-          result ^= position.GetHashCode() * 31;
+          result ^= (position != null ? position.GetHashCode() : 0) * 31;
         }
       }
 
