@@ -503,6 +503,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
       // Every revision carries the cloud transform, so one must be assigned before the revision is
       // listed.
       revision.Transform = transform;
+      revision.ColorSchema = colorSchema;
       revisions.Add(revision);
 
       // The first revision added always becomes current, even when makeCurrent is false, so a
