@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Graphics.Xna
 
 				viewport = value;
 
-				if (aspectRatio > 0f)
+				if (aspectRatio > 0f && viewport.AspectRatio > 0f)
 				{
 					// Scales width by the ratio of new to old aspect so the visible height stays
 					// the same, e.g. width 10 at aspect 1.0 becomes 20 at aspect 2.0. The first
