@@ -317,10 +317,10 @@ namespace Alrinor.Sprout.Graphics.Xna
             Position = LookAt - viewDirection * System.Math.Max( 1.0, zoomLevel );
 
             Scale = Vector3D.One;
-            if( zoomLevel < 1 )
+            if( zoomLevel > 0 && zoomLevel < 1 )
             {
-                // For a zoom level of 0.5, Scale becomes 1.2 * 0.5 = 0.6 on each axis.
-                Scale = Scale * ( 1.2 * ( 1 - zoomLevel ) );
+                // For a zoom level of 0.5, Scale becomes 1 / 0.5 = 2 on each axis.
+                Scale = Scale * ( 1.0 / zoomLevel );
             }
 
             NotifyCameraChanged();
