@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Graphics.Xna {
     VertexDeclaration IVertexType.VertexDeclaration {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        return default(VertexDeclaration);
+        return VertexDeclaration;
       }
     }
 
