@@ -149,7 +149,7 @@ namespace Alrinor.Sprout.Graphics.Xna {
         /// Gets or sets the field of view.
         /// </summary>
         public float FieldOfView {
-            get => this.fovy;
+            get => MathHelper.ToDegrees(this.fovy);
             // Unlike the plane setters, this raises no CameraChanged event and does not rebuild
             // the projection until CalculateViewProjection runs.
             set => this.fovy = MathHelper.ToRadians(value);
