@@ -206,7 +206,10 @@ namespace Alrinor.Sprout.Graphics.Xna
 
         public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator()
         {
-            return this.drawables.GetEnumerator();
+            lock (this.SyncRoot)
+            {
+                return this.drawables.ToList().GetEnumerator();
+            }
         }
 
         public virtual bool Remove(TKey key)
