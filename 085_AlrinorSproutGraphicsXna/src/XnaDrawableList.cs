@@ -204,7 +204,7 @@ namespace Alrinor.Sprout.Graphics.Xna {
         /// Gets the enumerator.
         /// </summary>
         /// <returns>Returns a <see cref="IEnumerator" /> instance.</returns>
-        public IEnumerator<T> GetEnumerator() { return (this.Drawables.GetEnumerator()); }
+        public IEnumerator<T> GetEnumerator() { lock (this.SyncRoot) return (this.Drawables.ToList().GetEnumerator()); }
 
         /// <summary>
         /// Inserts a drawable at the specified index.
