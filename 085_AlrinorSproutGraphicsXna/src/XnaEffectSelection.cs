@@ -230,8 +230,10 @@ namespace Alrinor.Sprout.Graphics.Xna
                 packedPolygon[index++] = new Vector4(vec1.X, vec1.Y, vec2.X, vec2.Y);
             }
             // With an even count, slot index is the one after the last pair, and it gets a copy of
-            // slot 0. With 32 points index is already 16, one past the array end.
-            packedPolygon[index] = (length % 2 == 0) ?
+            // slot 0. With 32 points index is already 16, one past the array end, so no closing
+            // slot is written.
+            if (index < packedPolygon.Length)
+                packedPolygon[index] = (length % 2 == 0) ?
                 packedPolygon[0] :
                 new Vector4(((Vector2[]) polygon)[length - 1].X, ((Vector2[]) polygon)[length - 1].Y, packedPolygon[0].X, packedPolygon[0].Y);
 
