@@ -186,7 +186,7 @@ namespace Alrinor.Sprout.Graphics.Xna
             // reads SampleDescription), so once any value has been created all of them are rebuilt
             // to pick up the disabled flag. If nothing was created yet, the existing lazies will
             // read the flag on first use.
-            if (this.isMultiSampling.IsValueCreated)
+            if (this.isMultiSampling.IsValueCreated || this.sampleDescription.IsValueCreated || this.renderTargetColorFormat.IsValueCreated || this.depthStencilFormat.IsValueCreated)
             {
                 this.rasterizerStateCullNoneSolid = new Lazy<RasterizerState>(this.GetRasterizerStateCullNoneSolid);
 
