@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Graphics.Xna {
         /// <summary>
         /// Is this drawable dirty and needed to be updated?
         /// </summary>
-        public bool IsDirty => this.Drawables.All(x => x.IsDirty);
+        public bool IsDirty => this.Drawables.Any(x => x.IsDirty);
 
         #endregion
 
