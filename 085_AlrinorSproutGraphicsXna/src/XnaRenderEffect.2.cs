@@ -904,8 +904,8 @@ namespace Alrinor.Sprout.Graphics.Xna
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void EnableDefaultLighting()
     {
-      // Sets the default lighting rig. Only DirectionalLight0 is switched on here, and it gives
-      // white diffuse and specular light.
+      // Sets the default lighting rig. All three directional lights are switched on here, and
+      // DirectionalLight0 gives white diffuse and specular light.
       this.AmbientLightColor = new Vector3(0.05333332f, 0.09882354f, 0.2627451f);
       // A specular power of 16 sets how tight the highlight is; higher values give a smaller,
       // sharper highlight.
@@ -922,16 +922,15 @@ namespace Alrinor.Sprout.Graphics.Xna
       this.DirectionalLight1.Direction = new Vector3(0.5019608f, -0.4232792f, 0.7547038f);
       this.DirectionalLight1.DiffuseColor = new Vector3(0.9999999f);
       this.DirectionalLight1.SpecularColor = Vector3.Zero;
-      // DirectionalLight1 gets its direction and colour set but stays disabled, so it adds no
-      // light until it is turned on.
-      this.DirectionalLight1.Enabled = false;
+      // DirectionalLight1 gets its direction and colour set and is turned on.
+      this.DirectionalLight1.Enabled = true;
 
       // DirectionalLight2's diffuse colour is not set here, so it keeps whatever value it already
       // had.
       this.DirectionalLight2.Direction = new Vector3(-0.2078278f, -0.09325527f, 0.8860866f);
       this.DirectionalLight2.SpecularColor = Vector3.Zero;
-      // DirectionalLight2 is left disabled, the same as DirectionalLight1.
-      this.DirectionalLight2.Enabled = false;
+      // DirectionalLight2 is turned on, the same as DirectionalLight1.
+      this.DirectionalLight2.Enabled = true;
     }
   }
 }
