@@ -187,6 +187,7 @@ namespace Alrinor.Sprout.Graphics.Xna
       set
       {
         this.textureParam.SetResource(value);
+        this.dirtyFlags |= EffectDirtyFlags.SubpassIndex;
       }
     }
 
