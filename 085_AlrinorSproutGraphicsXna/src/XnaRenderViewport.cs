@@ -342,6 +342,10 @@ namespace Alrinor.Sprout.Graphics.Xna
                 return;
             }
 
+            // Detaches the target so it can no longer drive this viewport, then releases the effect.
+            this.RenderTarget = null;
+            this.Effect.TryDispose();
+
             // Disposes both the model and the current camera, so neither should be shared with
             // another viewport.
             this.Model.TryDispose();
