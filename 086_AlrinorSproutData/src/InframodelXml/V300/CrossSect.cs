@@ -302,7 +302,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V300 {
         
         public bool staSpecified {
             get {
-                return !object.Equals(this.staField, default(double));
+                return true;
             }
         }
         
