@@ -28,9 +28,15 @@ namespace Alrinor.Sprout.Data.InframodelXml.V300
 
         private double wgsHeightField;
 
+        private bool wgsHeightFieldSet;
+
         private double wgsLatitudeField;
 
+        private bool wgsLatitudeFieldSet;
+
         private double wgsLongitudeField;
+
+        private bool wgsLongitudeFieldSet;
 
         private string purposeField;
 
@@ -134,6 +140,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V300
             set
             {
                 wgsHeightField = value;
+                wgsHeightFieldSet = true;
             }
         }
 
@@ -147,6 +154,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V300
             set
             {
                 wgsLatitudeField = value;
+                wgsLatitudeFieldSet = true;
             }
         }
 
@@ -160,6 +168,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V300
             set
             {
                 wgsLongitudeField = value;
+                wgsLongitudeFieldSet = true;
             }
         }
 
@@ -214,11 +223,11 @@ namespace Alrinor.Sprout.Data.InframodelXml.V300
 
         public bool setIDSpecified => !Equals(setIDField, null);
 
-        public bool wgsHeightSpecified => !Equals(wgsHeightField, null);
+        public bool wgsHeightSpecified => wgsHeightFieldSet;
 
-        public bool wgsLatitudeSpecified => !Equals(wgsLatitudeField, null);
+        public bool wgsLatitudeSpecified => wgsLatitudeFieldSet;
 
-        public bool wgsLongitudeSpecified => !Equals(wgsLongitudeField, null);
+        public bool wgsLongitudeSpecified => wgsLongitudeFieldSet;
 
         public bool purposeSpecified => !Equals(purposeField, null);
 
