@@ -56,9 +56,9 @@ namespace Alrinor.Sprout.Data.InframodelXml.V300 {
     private string[] coordGeomRefsField;
 
     public GPSVector() {
-      this.targetPointField = new PointType();
-      this.gPSQCInfoLevel1Field = new GPSQCInfoLevel1();
-      this.gPSQCInfoLevel2Field = new GPSQCInfoLevel2();
+      this.targetPointField = null;
+      this.gPSQCInfoLevel1Field = null;
+      this.gPSQCInfoLevel2Field = null;
     }
     
     /// <remarks/>
