@@ -135,8 +135,8 @@ namespace Alrinor.Sprout.Data.InframodelXml.V301
 		
 		public ReducedObservation()
 		{
-			this.targetPointField = new PointType();
-			this.offsetValsField = new OffsetVals();
+			this.targetPointField = null;
+			this.offsetValsField = null;
 		}
 		
 		[XmlElement(Order=0)]
