@@ -21,7 +21,7 @@ public sealed class MvsProcessingImageResult : DomainObject, IMvsProcessingImage
 
 	static MvsProcessingImageResult()
 	{
-		EqualsBuilder = new EqualsBuilder<MvsProcessingImageResult>().Compile();
+		EqualsBuilder = new EqualsBuilder<MvsProcessingImageResult>().Include(a => a.Result).Compile();
 		HashCodeBuilder = new HashCodeBuilder<MvsProcessingImageResult>().Compile();
 	}
 
