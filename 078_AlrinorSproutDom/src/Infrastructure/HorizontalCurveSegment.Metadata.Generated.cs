@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         {
             // This builder works on the interface type, so any two IHorizontalCurveSegment
             // implementations can be compared, not only this class.
-            EqualsBuilder = new EqualsBuilder<IHorizontalCurveSegment>().Compile();
+            EqualsBuilder = new EqualsBuilder<IHorizontalCurveSegment>().Include(a => a.Shape).Compile();
             properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
         }
         #region Metadata
