@@ -19,6 +19,11 @@ namespace Alrinor.Sprout.Dom.Level.Applications
 	{
 		private static EqualsBuilder<LevelMeasureApplication> EqualsBuilder;
 		private static HashCodeBuilder<LevelMeasureApplication> HashCodeBuilder;
+		static LevelMeasureApplication()
+		{
+			EqualsBuilder = new EqualsBuilder<LevelMeasureApplication>().Compile();
+			HashCodeBuilder = new HashCodeBuilder<LevelMeasureApplication>().Compile();
+		}
 		[DataMember(Name = "n")]
 		private string name;
 		[DataMember(Name = "M")]
