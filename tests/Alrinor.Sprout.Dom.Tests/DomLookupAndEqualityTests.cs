@@ -3,6 +3,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Gnss;
+using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Math.Units;
 using Xunit;
 
@@ -64,6 +65,16 @@ namespace Alrinor.Sprout.Dom.Tests
 
             Assert.True(GNSSAntennaComparer.Instance.Equals(a, b));
             Assert.Equal(GNSSAntennaComparer.Instance.GetHashCode(a), GNSSAntennaComparer.Instance.GetHashCode(b));
+        }
+
+        [Fact]
+        public void Imaging_InteriorOrientationsWithSameValuesAreEqualAndHashAlike()
+        {
+            var a = new InteriorOrientation { FocalLength = 0.035 };
+            var b = new InteriorOrientation { FocalLength = 0.035 };
+
+            Assert.True(a.Equals(b));
+            Assert.Equal(a.GetHashCode(), b.GetHashCode());
         }
     }
 }
