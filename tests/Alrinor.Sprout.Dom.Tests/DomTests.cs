@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Features;
@@ -165,6 +166,16 @@ namespace Alrinor.Sprout.Dom.Tests
             var readBack = Alrinor.Sprout.Dom.Gnss.Xml.GNSSAntennaFactory.CreateGNSSAntenna(xml);
 
             Assert.Equal(calibrated, Assert.Single(readBack.Calibrations).Calibrated);
+        }
+
+        [Fact]
+        public void CoordinateSystems_SouthPoleConvertsToLatitudeMinus90AndHeightZero()
+        {
+            var position = new Position(new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84Cartesian), 0.0, 0.0, -6356752.314245);
+
+            Assert.True(position.ConvertWGS84CartesianToEllipsoidal());
+            Assert.Equal(-System.Math.PI / 2.0, position.X, 12);
+            Assert.Equal(0.0, position.Z, 3);
         }
     }
 }
