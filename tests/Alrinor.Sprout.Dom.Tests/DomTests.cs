@@ -177,5 +177,13 @@ namespace Alrinor.Sprout.Dom.Tests
             Assert.Equal(-System.Math.PI / 2.0, position.X, 12);
             Assert.Equal(0.0, position.Z, 3);
         }
+
+        [Fact]
+        public void CoordinateSystems_SteepDifferenceHasZenithAngleFromSlopeDistance()
+        {
+            var difference = PositionDifference.FromDeltaENH(3.0, 4.0, 10.0);
+
+            Assert.Equal(System.Math.Acos(10.0 / System.Math.Sqrt(125.0)), difference.VerticalAngle, 12);
+        }
     }
 }
