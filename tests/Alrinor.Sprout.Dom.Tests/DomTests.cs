@@ -185,5 +185,24 @@ namespace Alrinor.Sprout.Dom.Tests
 
             Assert.Equal(System.Math.Acos(10.0 / System.Math.Sqrt(125.0)), difference.VerticalAngle, 12);
         }
+
+        [Fact]
+        public void Imaging_DeepZoomImageWithoutTilesFolderHasNoTiles()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var imageFilename = Path.Combine(folder, "image.dzi");
+                File.WriteAllText(imageFilename, "<Image/>");
+
+                Assert.False(MultiScaleImage.TryGetImageTiles(imageFilename, "jpg", 0, out var tiles));
+                Assert.Null(tiles);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
