@@ -139,8 +139,8 @@ namespace Alrinor.Sprout.Dom
                     application.Sets[index].Observations.Count(obs => obs.FaceOne != null && useFaceTwo ? obs.FaceTwo != null : true));
             }
 
-            // Max throws InvalidOperationException when the application has no sets.
-            var maxValidSets = validSoASetIndexs.Values.Max();
+            // With no sets the dictionary is empty, so the result is an empty dictionary.
+            var maxValidSets = validSoASetIndexs.Values.DefaultIfEmpty().Max();
 
             // Only the sets whose count equals the highest count are marked true, so several sets
             // can be valid at once.
