@@ -204,5 +204,15 @@ namespace Alrinor.Sprout.Dom.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void Project_ReplacingTheProviderOfALocalConnectionStringTakesEffect()
+        {
+            var connectionString = Alrinor.Sprout.Dom.Project.StorageReference.CreateFromFilename(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Survey.db")).ConnectionString;
+
+            var replaced = Alrinor.Sprout.Dom.Project.StorageReference.ReplaceProvider(connectionString, "Hyper");
+
+            Assert.Equal("Hyper", Alrinor.Sprout.Dom.Project.StorageReference.ExtractParamDictionary(replaced)["Provider"]);
+        }
     }
 }
