@@ -214,5 +214,19 @@ namespace Alrinor.Sprout.Dom.Tests
 
             Assert.Equal("Hyper", Alrinor.Sprout.Dom.Project.StorageReference.ExtractParamDictionary(replaced)["Provider"]);
         }
+
+        [Fact]
+        public void Tps_TargetBelowTheInstrumentAtItsStoredHeightPassesTheHeightCheck()
+        {
+            var crs = CoordinateReferenceSystem.LocalGrid;
+            var measurement = new TPSMeasurement
+            {
+                VerticalDistance = -5.0,
+                Target = new TPSTarget { TechnicalPoint = new TechnicalPoint { Position = new Position(crs, 10.0, 0.0, 95.0) } }
+            };
+
+            Assert.True(measurement.CheckVerticalDistance(new Position(crs, 10.0, 0.0, 95.0), out bool isValid));
+            Assert.True(isValid);
+        }
     }
 }
