@@ -228,5 +228,17 @@ namespace Alrinor.Sprout.Dom.Tests
             Assert.True(measurement.CheckVerticalDistance(new Position(crs, 10.0, 0.0, 95.0), out bool isValid));
             Assert.True(isValid);
         }
+
+        [Fact]
+        public void Tps_EqualInstrumentMeasurementsAreOneEntryInASet()
+        {
+            var measurements = new HashSet<TPSInstrumentMeasurement>
+            {
+                new TPSInstrumentMeasurement { FaceKind = FaceKind.Two },
+                new TPSInstrumentMeasurement { FaceKind = FaceKind.Two }
+            };
+
+            Assert.Single(measurements);
+        }
     }
 }
