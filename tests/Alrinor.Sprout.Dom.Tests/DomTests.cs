@@ -240,5 +240,11 @@ namespace Alrinor.Sprout.Dom.Tests
 
             Assert.Single(measurements);
         }
+
+        [Fact]
+        public void Tps_MeasureForesightWithoutRoundsHasNoValidSets()
+        {
+            Assert.Empty(new Alrinor.Sprout.Dom.Tps.Applications.TPSMeasureForesightApplication().GetValidSets());
+        }
     }
 }
