@@ -179,7 +179,7 @@ namespace Alrinor.Sprout.Reporting.Tests
             yield return Kind("SetupReport", c => F.GetSetupReportParameters(new ITPSInstrumentSetup[0]), "fh-header");
             yield return Kind("LevelReport", c => F.GetLevelReportParameters(new IApplication[0]), "class=\"info\"");
             yield return Kind("LinesAreasReport", c => F.GetLinesAreasReportParameters(new ILine[0], new IArea[0]), "class=\"Lines\"", "class=\"Areas\"");
-            yield return Kind("CutFillMapReport", c => F.GetCutFillMapReportParameters(new ICutFillMap[0]), "class=\"appendix\"");
+            yield return Kind("CutFillMapReport", c => F.GetCutFillMapReportParameters(new ICutFillMap[0]), "<div class=\"page\">\r\n<hr />");
             yield return Kind("GNSSBaselinesReport", c => F.GetGNSSBaselinesReportParameters(new IGNSSBaseline[0]), "class=\"print\"");
             yield return Kind("ShiftRotateScaleReport", c => F.GetShiftRotateScaleReportParameters(new ShiftRotateScaleResult()), "<td>Survey</td>");
             yield return Kind("ReportSectionLineOrAreaSegmentPoints", c => P("TechnicalPoints", new List<ITechnicalPoint>(), "IParent", new Line()), "<tbody>");
