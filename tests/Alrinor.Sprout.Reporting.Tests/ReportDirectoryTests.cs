@@ -184,6 +184,16 @@ namespace Alrinor.Sprout.Reporting.Tests
         }
 
         [Fact]
+        public void ShowsEachLayerInItsStrokeColour()
+        {
+            var layer = new Layer { Name = "Pipes", Style = new FeatureStyle { StrokeColor = Alrinor.Sprout.Media.Color.FromRgb(255, 128, 0) } };
+
+            var html = Generate("ReportSectionLayers",
+                new Dictionary<string, object> { { "Layers", new ILayer[] { layer } } });
+            Assert.Contains("background-color:#FF8000\"", html);
+        }
+
+        [Fact]
         public void RendersPointTablesOfTheNewlyBuiltReports()
         {
             var point = new TechnicalPoint { AbstractPoint = new AbstractPoint("P100") };
