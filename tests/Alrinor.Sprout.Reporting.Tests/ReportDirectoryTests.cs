@@ -194,6 +194,28 @@ namespace Alrinor.Sprout.Reporting.Tests
         }
 
         [Fact]
+        public void WritesEveryReportOfAListIntoOneStream()
+        {
+            var parameters = new Dictionary<string, object> { { "Layers", new ILayer[] { new Layer { Name = "Boundaries" } } } };
+            string html = null;
+            Generate("ProjectInformation", context =>
+            {
+                Assert.True(Directory.Value.TryGetReportDescription("ProjectInformation", out var information));
+                Assert.True(Directory.Value.TryGetReportDescription("ReportSectionLayers", out var layers));
+                using (var output = new MemoryStream())
+                {
+                    Directory.Value.GenerateReport(new[] { information, layers }, context, output, parameters);
+                    html = Encoding.UTF8.GetString(output.ToArray());
+                }
+                return parameters;
+            }, "Bridge survey");
+
+            Assert.DoesNotContain("Razor Error", html);
+            Assert.Contains("<td>Bridge survey</td>", html);
+            Assert.Contains("<td>Boundaries</td>", html);
+        }
+
+        [Fact]
         public void RendersPointTablesOfTheNewlyBuiltReports()
         {
             var point = new TechnicalPoint { AbstractPoint = new AbstractPoint("P100") };
