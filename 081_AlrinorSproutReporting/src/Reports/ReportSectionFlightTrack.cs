@@ -71,7 +71,7 @@ WriteLiteral("\r\n\r\n");
         positionCount = chain.Positions.Count;
     }
 
-    var intervals = from i in Model.Content.GNSSTrackToGNSSIntervals[chain.Track] orderby i.StartOfOccupation select i;
+    var intervals = from i in Model.Content.GNSSTrackToGNSSIntervals[chain.Track].WhereNotNull() orderby i.StartOfOccupation select i;
     var loggingRateQuantity = intervals.FirstOrDefault(i => i.LoggingRate > TimeSpan.Zero);
     var samplingRate = string.Empty;
     if (loggingRateQuantity != null)
