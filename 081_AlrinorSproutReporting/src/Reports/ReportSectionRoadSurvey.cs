@@ -119,6 +119,8 @@ WriteLiteral("<br>\r\n");
     var pointSurveyResultsByRepresentation = new Dictionary<Type, IList<PointSurveyResult>>();
     foreach (var point in technicalPoints) {
         PointSurveyResult pointSurveyResult = ((IQueryCache)Model.Content).TechnicalPointToPointSurveyResult[point].FirstOrDefault();
+        if (pointSurveyResult == null)
+            continue;
         var representationType = pointSurveyResult.GetType();
         if (!pointSurveyResultsByRepresentation.ContainsKey(representationType))
             pointSurveyResultsByRepresentation.Add(representationType, new List<PointSurveyResult>());
