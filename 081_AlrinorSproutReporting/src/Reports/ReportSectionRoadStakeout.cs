@@ -35,6 +35,10 @@ WriteLiteral("\r\n\r\n");
     foreach (ITechnicalPoint point in points)
     {
         PointSurveyResult pointSurveyResult = ((IQueryCache)Model.Content).TechnicalPointToPointSurveyResult[point].FirstOrDefault();
+        if (pointSurveyResult == null)
+        {
+            continue;
+        }
 
         Type key = pointSurveyResult.GetType();
         if (!pointSurveyResultsByType.ContainsKey(key))
