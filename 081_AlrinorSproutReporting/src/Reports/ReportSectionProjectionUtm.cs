@@ -17,7 +17,7 @@ WriteLiteral("\r\n<th");
          WriteLiteral(">\r\n    ");
 
 	ITransformationSet transformationSet = Model.DynamicParameters.TransformationSet;
-	IUnitSettings settings = Model.DynamicParameters.Settings;
+	IUnitSettings settings = Model.DynamicParameters.UnitSettings;
 	Utm projectionUtm = transformationSet.Projection.ProjectionParam as Utm;
 	var centralMeridian = (projectionUtm.ZoneNumber - 1) * 6.0 - 177;
 	var centralMeridianValue = centralMeridian.ToLongitude(AngularUnit.DecimalDegrees);
