@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Reporting.Reports
   
     
     //Get the projection
-    Alrinor.Sprout.Dom.CoordinateSystems.ITransformationSet transformationSet = ((dynamic)Model.DynamicParameters).CurrentTransformationSet;
+    Alrinor.Sprout.Dom.CoordinateSystems.ITransformationSet transformationSet = ((dynamic)Model.DynamicParameters).TransformationSet;
 
     Alrinor.Sprout.Dom.CoordinateSystems.Projections.IProjection projection = (Alrinor.Sprout.Dom.CoordinateSystems.Projections.IProjection)transformationSet.Projection;
 
