@@ -22,7 +22,7 @@ WriteLiteral("    ");
             
             #line 9 "ReportSectionProjection.cshtml"
      
-				ITransformationSet transformationSet = Model.DynamicParameters.CoordinateSystem;
+				ITransformationSet transformationSet = Model.DynamicParameters.TransformationSet;
 				IUnitSettings unitSettings = Model.DynamicParameters.UnitSettings;
 
             
