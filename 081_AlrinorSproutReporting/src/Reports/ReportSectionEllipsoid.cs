@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             WriteLiteral("\r\n");
             WriteLiteral("\r\n");
             var TransformationSet = (ITransformationSet) ((dynamic) Model.DynamicParameters).TransformationSet;
-            var unitSettings = (IUnitSettings) ((dynamic) Model.DynamicParameters).ReportingSettings;
+            var unitSettings = (IUnitSettings) ((dynamic) Model.DynamicParameters).Settings;
             
             #line default
             #line hidden
