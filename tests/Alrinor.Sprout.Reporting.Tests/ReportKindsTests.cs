@@ -75,6 +75,9 @@ namespace Alrinor.Sprout.Reporting.Tests
             yield return Kind("ReportSectionMvsProcessingDensePointCloud", c => P(
                 "MvsResult", new MvsProcessingResult { Name = "Dense run 3", Parameter = new MvsProcessingParameter { NumberOfObservationsFilterThreshold = 3 } },
                 "PerKeyPointData", null, "UnitSettings", Units), "Dense run 3");
+            // A processing result whose parameters are missing shows dashes for them.
+            yield return Kind("ReportSectionMvsProcessingDensePointCloud", c => P(
+                "MvsResult", new MvsProcessingResult { Name = "Dense run 4" }, "PerKeyPointData", null, "UnitSettings", Units), "Dense run 4");
             yield return Kind("ReportSectionComparisonMapPointList", c =>
             {
                 var measured = Put(c, Point("CP9"));
