@@ -78,6 +78,8 @@ namespace Alrinor.Sprout.Reporting.Tests
             // A processing result whose parameters are missing shows dashes for them.
             yield return Kind("ReportSectionMvsProcessingDensePointCloud", c => P(
                 "MvsResult", new MvsProcessingResult { Name = "Dense run 4" }, "PerKeyPointData", null, "UnitSettings", Units), "Dense run 4");
+            // A traverse whose first station has no instrument setup still shows its last station.
+            yield return Kind("ReportSectionTraverseComputedBefore", c => P("Traverse", OpenTraverse(c), "AdjustmentResult", null, "AdjustmentKernelResult", null), "TR1", "BS2", "FS1");
             yield return Kind("ReportSectionComparisonMapPointList", c =>
             {
                 var measured = Put(c, Point("CP9"));
@@ -128,6 +130,14 @@ namespace Alrinor.Sprout.Reporting.Tests
                 Backsight = new TPSInstrumentMeasurement { Target = new TPSTarget { TechnicalPoint = Point("BS1") } },
                 Foresight = new TPSInstrumentMeasurement { Target = new TPSTarget { TechnicalPoint = Point("FS1") } },
             });
+            return traverse;
+        }
+
+        // A traverse whose first setup (backsight BS2) has no instrument setup, before the stored station TR1 of Traverse.
+        private static TPSTraverseApplication OpenTraverse(DataContext context)
+        {
+            var traverse = Traverse(context);
+            traverse.TraverseSetups.Insert(0, new TPSTraverseSetup { Backsight = new TPSInstrumentMeasurement { Target = new TPSTarget { TechnicalPoint = Point("BS2") } } });
             return traverse;
         }
 
