@@ -80,6 +80,9 @@ namespace Alrinor.Sprout.Reporting.Tests
                 "MvsResult", new MvsProcessingResult { Name = "Dense run 4" }, "PerKeyPointData", null, "UnitSettings", Units), "Dense run 4");
             // A traverse whose first station has no instrument setup still shows its last station.
             yield return Kind("ReportSectionTraverseComputedBefore", c => P("Traverse", OpenTraverse(c), "AdjustmentResult", null, "AdjustmentKernelResult", null), "TR1", "BS2", "FS1");
+            yield return Kind("ReportSectionProjectionMercator", c => P("TransformationSet",
+                new TransformationSet { Projection = new Alrinor.Sprout.Dom.CoordinateSystems.Projections.Projection { Name = "World Mercator", ProjectionParam = new Alrinor.Sprout.Dom.CoordinateSystems.Projections.Mercator() } },
+                "UnitSettings", Units), "World Mercator");
             yield return Kind("ReportSectionComparisonMapPointList", c =>
             {
                 var measured = Put(c, Point("CP9"));
