@@ -72,9 +72,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                     return Settings.Instance.NaNText;
                 }
 
-                // Unlike the reverse conversion, this expects a unit parameter and does not fall
-                // back when it is null.
-                return area.ToAreaString(areaParameter.AreaUnit, areaParameter.AreaUnitPrecision, false);
+                // As in the reverse conversion, square meters are used without a unit parameter.
+                return area.ToAreaString(areaParameter?.AreaUnit ?? AreaUnit.SquareMeter, areaParameter?.AreaUnitPrecision ?? 2, false);
             }
 
             public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
