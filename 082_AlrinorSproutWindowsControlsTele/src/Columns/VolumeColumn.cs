@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 var param = (UnitConverterParameter)parameter;
                 var dblValue = (double)value;
                 return !double.IsNaN(dblValue) ?
-                    global::Alrinor.Sprout.Math.Units.UnitFormatExtensions.ToVolumeString(dblValue, param.VolumeUnit, param.VolumeUnitPrecision, false) :
+                    global::Alrinor.Sprout.Math.Units.UnitFormatExtensions.ToVolumeString(dblValue, param?.VolumeUnit ?? VolumeUnit.CubicMeter, param?.VolumeUnitPrecision ?? 2, false) :
                     Settings.Instance.NaNText;
             }
 
