@@ -119,8 +119,17 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
         {
             base.OnAttached();
             // Only the control side is hooked here; the bound list is hooked when SelectedItems is
-            // set, and nothing is removed on detach.
+            // set.
             this.AssociatedObject.SelectionChanged += this.OnControlCollectionChanged;
+        }
+
+        /// <summary>
+        /// Called when the behavior is being detached from the associated object.
+        /// </summary>
+        protected override void OnDetaching()
+        {
+            this.UnsubscribeFromEvents();
+            base.OnDetaching();
         }
 
         #endregion
@@ -131,8 +140,14 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
             DependencyObject target,
             DependencyPropertyChangedEventArgs args)
         {
-            // Only the new collection gets a handler; a list that is replaced stays subscribed and
-            // keeps pushing its changes into the control.
+            // The replaced list is unhooked, so only the new collection pushes its changes into
+            // the control.
+            if (args.OldValue is INotifyCollectionChanged oldSelectionCollection)
+            {
+                oldSelectionCollection.CollectionChanged -=
+                    ((ItemsControlSelectorMultiSelectSynchronizationBehavior)target).ContextSelectedItemsCollectionChanged;
+            }
+
             if (args.NewValue is INotifyCollectionChanged newSelectionCollection)
             {
                 newSelectionCollection.CollectionChanged +=
