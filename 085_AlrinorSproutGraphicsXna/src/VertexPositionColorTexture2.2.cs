@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Graphics.Xna
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(VertexDeclaration);
+                return VertexDeclaration;
             }
         }
 
