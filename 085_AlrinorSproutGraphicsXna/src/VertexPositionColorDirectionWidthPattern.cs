@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Graphics.Xna
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(VertexDeclaration);
+                return VertexDeclaration;
             }
         }
 
