@@ -46,9 +46,9 @@ namespace Alrinor.Sprout.Data.InframodelXml.V300
 
         public GPSPosition()
         {
-            gPSQCInfoLevel2Field = new GPSQCInfoLevel2();
-            gPSQCInfoLevel1Field = new GPSQCInfoLevel1();
-            targetPointField = new PointType();
+            gPSQCInfoLevel2Field = null;
+            gPSQCInfoLevel1Field = null;
+            targetPointField = null;
         }
 
         [XmlElement(Order = 0)]
