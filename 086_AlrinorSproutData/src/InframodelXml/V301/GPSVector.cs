@@ -52,9 +52,9 @@ namespace Alrinor.Sprout.Data.InframodelXml.V301 {
         private string[] coordGeomRefsField;
         
         public GPSVector() {
-            this.targetPointField = new PointType();
-            this.gPSQCInfoLevel1Field = new GPSQCInfoLevel1();
-            this.gPSQCInfoLevel2Field = new GPSQCInfoLevel2();
+            this.targetPointField = null;
+            this.gPSQCInfoLevel1Field = null;
+            this.gPSQCInfoLevel2Field = null;
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
