@@ -124,8 +124,8 @@ namespace Alrinor.Sprout.Data.InframodelXml.V300 {
         private bool alignOffsetFieldSpecified;
 
         public ReducedObservation() {
-            this.targetPointField = new PointType();
-            this.offsetValsField = new OffsetVals();
+            this.targetPointField = null;
+            this.offsetValsField = null;
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
