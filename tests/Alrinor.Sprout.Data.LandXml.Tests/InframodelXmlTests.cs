@@ -22,5 +22,17 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
 
             Assert.Contains("sta=\"0\"", Write(section));
         }
+
+        [Fact]
+        public void A_gps_position_without_wgs_coordinates_is_written_without_zero_coordinates()
+        {
+            var position = new InframodelXml.V300.GPSPosition { pntRef = "P1", wgsHeight = 0 };
+
+            var xml = Write(position);
+
+            Assert.Contains("wgsHeight=\"0\"", xml);
+            Assert.DoesNotContain("wgsLatitude", xml);
+            Assert.DoesNotContain("wgsLongitude", xml);
+        }
     }
 }
