@@ -79,5 +79,16 @@ namespace Alrinor.Sprout.Graphics.Xna.Tests
             Assert.Equal(50d, camera.Position.Z, 6);
             Assert.False(flight.MoveToFrame(flight.FrameCount));
         }
+
+        [Fact]
+        public void ZoomingToASmallObjectMakesItFillTheView()
+        {
+            var camera = CreateCamera();
+
+            camera.ZoomExtents(new BoundingBox(new Vector3(0, 0, 0), new Vector3(0.01f, 0.01f, 0.01f)), 0.97f);
+
+            var span = camera.Project(new Vector3D(0.01, 0.01, 0.01)) - camera.Project(new Vector3D(0, 0, 0));
+            Assert.True(span.Length() > 200, "the object spans " + span.Length() + " pixels");
+        }
     }
 }
