@@ -27,6 +27,12 @@ namespace Alrinor.Sprout.Data.InframodelXml.V400
         
         private double wgsLongitudeField;
         
+        private bool wgsHeightFieldSpecified;
+        
+        private bool wgsLatitudeFieldSpecified;
+        
+        private bool wgsLongitudeFieldSpecified;
+        
         private string purposeField;
         
         private string[] coordGeomRefsField;
@@ -106,6 +112,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V400
             }
             set {
                 this.wgsHeightField = value;
+                this.wgsHeightFieldSpecified = true;
             }
         }
         
@@ -116,6 +123,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V400
             }
             set {
                 this.wgsLatitudeField = value;
+                this.wgsLatitudeFieldSpecified = true;
             }
         }
         
@@ -126,6 +134,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V400
             }
             set {
                 this.wgsLongitudeField = value;
+                this.wgsLongitudeFieldSpecified = true;
             }
         }
         
@@ -197,19 +206,19 @@ namespace Alrinor.Sprout.Data.InframodelXml.V400
         
         public bool wgsHeightSpecified {
             get {
-                return !object.Equals(this.wgsHeightField, null);
+                return this.wgsHeightFieldSpecified;
             }
         }
         
         public bool wgsLatitudeSpecified {
             get {
-                return !object.Equals(this.wgsLatitudeField, null);
+                return this.wgsLatitudeFieldSpecified;
             }
         }
         
         public bool wgsLongitudeSpecified {
             get {
-                return !object.Equals(this.wgsLongitudeField, null);
+                return this.wgsLongitudeFieldSpecified;
             }
         }
         
