@@ -38,6 +38,8 @@ namespace Alrinor.Sprout.Data.InframodelXml.V400 {
         
         private double slopeField;
         
+        private bool slopeFieldSpecified;
+        
         private stateType stateField;
         
         private bool stateFieldSpecified;
@@ -163,6 +165,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V400 {
             }
             set {
                 this.slopeField = value;
+                this.slopeFieldSpecified = true;
             }
         }
         
@@ -242,7 +245,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V400 {
         
         public bool slopeSpecified {
             get {
-                return !object.Equals(this.slopeField, null);
+                return this.slopeFieldSpecified;
             }
         }
     }
