@@ -27,6 +27,8 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
 
         private double circleField;
 
+        private bool circleFieldSpecified;
+
         private string setupIDField;
 
         /// <remarks/>
@@ -139,6 +141,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
             }
             set {
                 this.circleField = value;
+                this.circleFieldSpecified = true;
             }
         }
         
@@ -146,7 +149,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool circleSpecified {
             get {
-                return !object.Equals(this.circleField, null);
+                return this.circleFieldSpecified;
             }
         }
         
