@@ -23,9 +23,15 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
         
         private double wgsHeightField;
         
+        private bool wgsHeightFieldSet;
+        
         private double wgsLatitudeField;
         
+        private bool wgsLatitudeFieldSet;
+        
         private double wgsLongitudeField;
+        
+        private bool wgsLongitudeFieldSet;
         
         private string purposeField;
         
@@ -107,6 +113,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
             }
             set {
                 this.wgsHeightField = value;
+                this.wgsHeightFieldSet = true;
             }
         }
         
@@ -117,6 +124,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
             }
             set {
                 this.wgsLatitudeField = value;
+                this.wgsLatitudeFieldSet = true;
             }
         }
         
@@ -127,6 +135,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
             }
             set {
                 this.wgsLongitudeField = value;
+                this.wgsLongitudeFieldSet = true;
             }
         }
         
@@ -212,7 +221,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
         {
             get
             {
-                return !object.Equals(this.wgsHeightField, null);
+                return this.wgsHeightFieldSet;
             }
         }
 
@@ -220,7 +229,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
         {
             get
             {
-                return !object.Equals(this.wgsLatitudeField, null);
+                return this.wgsLatitudeFieldSet;
             }
         }
 
@@ -228,7 +237,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
         {
             get
             {
-                return !object.Equals(this.wgsLongitudeField, null);
+                return this.wgsLongitudeFieldSet;
             }
         }
 
