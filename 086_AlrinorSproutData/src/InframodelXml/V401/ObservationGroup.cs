@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
 
         /// <remarks/>
         public ObservationGroup() {
-            this.targetPointField = new PointType();
+            this.targetPointField = null;
         }
         
         /// <remarks/>
