@@ -287,6 +287,8 @@ namespace Alrinor.Sprout.Data.InframodelXml.V402 {
 
         private double circleField;
 
+        private bool circleFieldSpecified;
+
         private string setupIDField;
 
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
@@ -367,6 +369,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V402 {
             }
             set {
                 this.circleField = value;
+                this.circleFieldSpecified = true;
             }
         }
         
@@ -400,7 +403,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V402 {
         
         public bool circleSpecified {
             get {
-                return this.circleField != null;
+                return this.circleFieldSpecified;
             }
         }
         
