@@ -362,9 +362,15 @@ namespace Alrinor.Sprout.Data.InframodelXml.V402 {
         
         private double wgsHeightField;
         
+        private bool wgsHeightFieldSpecified;
+        
         private double wgsLatitudeField;
         
+        private bool wgsLatitudeFieldSpecified;
+        
         private double wgsLongitudeField;
+        
+        private bool wgsLongitudeFieldSpecified;
         
         private string purposeField;
         
@@ -440,6 +446,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V402 {
             }
             set {
                 this.wgsHeightField = value;
+                this.wgsHeightFieldSpecified = true;
             }
         }
         
@@ -450,6 +457,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V402 {
             }
             set {
                 this.wgsLatitudeField = value;
+                this.wgsLatitudeFieldSpecified = true;
             }
         }
         
@@ -460,6 +468,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V402 {
             }
             set {
                 this.wgsLongitudeField = value;
+                this.wgsLongitudeFieldSpecified = true;
             }
         }
         
@@ -531,19 +540,19 @@ namespace Alrinor.Sprout.Data.InframodelXml.V402 {
         
         public bool wgsHeightSpecified {
             get {
-                return !object.Equals(this.wgsHeightField, null);
+                return this.wgsHeightFieldSpecified;
             }
         }
         
         public bool wgsLatitudeSpecified {
             get {
-                return !object.Equals(this.wgsLatitudeField, null);
+                return this.wgsLatitudeFieldSpecified;
             }
         }
         
         public bool wgsLongitudeSpecified {
             get {
-                return !object.Equals(this.wgsLongitudeField, null);
+                return this.wgsLongitudeFieldSpecified;
             }
         }
         
