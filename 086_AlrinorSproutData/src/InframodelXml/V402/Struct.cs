@@ -33,6 +33,8 @@ namespace Alrinor.Sprout.Data.InframodelXml.V402
 
         private double elevSumpField;
 
+        private bool elevSumpFieldSpecified;
+
         private string oIDField;
 
         private stateType stateField;
@@ -201,6 +203,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V402
             set
             {
                 this.elevSumpField = value;
+                this.elevSumpFieldSpecified = true;
             }
         }
         
@@ -309,7 +312,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V402
         {
             get
             {
-                return !(this.elevSumpField == null);
+                return this.elevSumpFieldSpecified;
             }
         }
         
