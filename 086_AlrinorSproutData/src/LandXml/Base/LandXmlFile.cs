@@ -164,7 +164,7 @@ namespace Alrinor.Sprout.Data.LandXml.Base
 
             // The output path is kept in a static field, so every LandXmlFile instance shares it.
             // A later call to New replaces the path that an earlier exporter will save to.
-            TempString = Path.Combine(dir, fileName + @"\");
+            TempString = Path.Combine(dir, fileName);
 
             switch (hexagonXmlVersion)
             {
