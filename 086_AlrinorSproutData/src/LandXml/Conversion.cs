@@ -105,10 +105,11 @@ namespace Alrinor.Sprout.Data.LandXml
         internal static bool AreTargetsEqual(ITechnicalPoint first, ITechnicalPoint second)
         {
             // Two references to the same object are equal only if that object exists; two nulls
-            // compare as not equal. If just one argument is null and it is first, the next line
-            // throws.
+            // compare as not equal. A null first argument against a non-null second is not equal.
             if (ReferenceEquals(first, second))
                 return first != null;
+            if (first == null)
+                return false;
 
             IAbstractPoint abstractPoint = first.AbstractPoint;
             // Points match by abstract point metadata first, and only when that fails by position,
