@@ -383,7 +383,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export.Gsi
             xsltArgumentList.AddParam("HAS_ACCURACY", string.Empty, ((IGsiExportOptions)gsiExportOptions).PointRoleCategories.Contains(PointRoleCategory.Accuracy) ? "?C41" : "?C40");
             xsltArgumentList.AddParam("HAS_INSTRUMENT_HEIGHT", string.Empty, ((IGsiExportOptions)gsiExportOptions).PointRoleCategories.Contains(PointRoleCategory.InstrumentalHeight) ? "?C41" : "?C40");
             xsltArgumentList.AddParam("HAS_TARGET_HEIGHT", string.Empty, ((IGsiExportOptions)gsiExportOptions).PointRoleCategories.Contains(PointRoleCategory.TargetHeight) ? "?C41" : "?C40");
-            xsltArgumentList.AddParam("HAS_INSTRUMENT_HEIGHT_AND_TARGET_HEIGHT", string.Empty, ((IGsiExportOptions)gsiExportOptions).PointRoleCategories.Contains(PointRoleCategory.TargetHeight) ? "?C41" : "?C40");
+            xsltArgumentList.AddParam("HAS_INSTRUMENT_HEIGHT_AND_TARGET_HEIGHT", string.Empty, ((IGsiExportOptions)gsiExportOptions).PointRoleCategories.Contains(PointRoleCategory.InstrumentalHeight) && ((IGsiExportOptions)gsiExportOptions).PointRoleCategories.Contains(PointRoleCategory.TargetHeight) ? "?C41" : "?C40");
             xsltArgumentList.AddParam("ALTERNATIVE_FACE", string.Empty, ((IGsiExportOptions)gsiExportOptions).PointRoleCategories.Contains(PointRoleCategory.AlternativeFace) ? "?C41" : "?C40");
             xsltArgumentList.AddParam("BEARING_AND_SLOPE_DIST", string.Empty, ((IGsiExportOptions)gsiExportOptions).PointRoleCategories.Contains(PointRoleCategory.AlternativeFace) ? "?C41" : "?C40");
             return xsltArgumentList;
