@@ -168,9 +168,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     xmlScan.MaxElevation = max.Z.ToDistanceInUnit(LinearUnit);
                 }
 
-                // Axes are swapped on the product so X and Y follow the order used for the extents
-                // above.
-                var transformationMatrix = (Matrix4D.SwapXY(pointCloud.RawTransform * pointCloud.InverseRawTransform));
+                // Axes are swapped on the raw transform so X and Y follow the order used for the
+                // extents above.
+                var transformationMatrix = (Matrix4D.SwapXY(pointCloud.RawTransform));
                 xmlScan.Scan3DTransformationType = Alrinor.Sprout.Geomatics.Tps.MatrixConverter.ToStringSpacer(transformationMatrix);
             }
 #endif
