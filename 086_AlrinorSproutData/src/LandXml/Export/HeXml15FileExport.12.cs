@@ -220,9 +220,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             if (!double.IsNaN(measurement.ReflectorHeight()))
                             {
                                 backsight.targetHeightSpecified = true;
-                                // This target height is written as stored, not converted to the
-                                // export's linear unit as in the raw observations.
-                                backsight.targetHeight = measurement.ReflectorHeight();
+                                // This target height is converted to the export's linear unit
+                                // as in the raw observations.
+                                backsight.targetHeight = measurement.ReflectorHeight().ToDistanceInUnit(this.LinearUnit);
                             }
 
                             // The BacksightPoint denotes the orientation point. Meaning: to which point we set the azimuth to the given value
