@@ -108,10 +108,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonApplicationTraverseResult.TravError90HtErrorSpecified = true;
             }
 
-            hexagonApplicationTraverseResult.TravClosedDircErrorSpecified = true;
-            hexagonApplicationTraverseResult.TravClosedEastErrorSpecified = true;
-            hexagonApplicationTraverseResult.TravClosedNorthErrorSpecified = true;
-            hexagonApplicationTraverseResult.TravAdjustedError1SecSpecified = true;
+            hexagonApplicationTraverseResult.TravClosedDircErrorSpecified = !double.IsNaN(traverseResult.DirectionOfError);
+            hexagonApplicationTraverseResult.TravClosedEastErrorSpecified = !double.IsNaN(traverseResult.EastError);
+            hexagonApplicationTraverseResult.TravClosedNorthErrorSpecified = !double.IsNaN(traverseResult.NorthError);
+            hexagonApplicationTraverseResult.TravAdjustedError1SecSpecified = !double.IsNaN(traverseResult.Accuracy1D) && traverseResult.Accuracy1D != 0;
 
             // Transformations
             helmertTransformation = traverseResult.Transformation;
