@@ -170,6 +170,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 #if OTHER_DOMAIN_VERSION // ITPSStationSetup
             ITPSSetupObservation stationSetup = tpsSetupObservations.FirstOrDefault(so => so is ITPSStationSetup);
+            if (stationSetup == null)
+            {
+                return null;
+            }
+
 #endif
             var knownBacksightResults = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults();
             // A NaN height leaves the element at its default value.
