@@ -169,7 +169,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 #if OTHER_DOMAIN_VERSION // IRoadSurveyResult.CurrentCrossfall
             if (!double.IsNaN(roadSurveyResult.CurrentCrossfall))
             {
-                hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCurrentCrossfall = roadSurveyResult.CurrentCrossfall.ToDistanceInUnit(LinearUnit).ToString(CultureInfo.InvariantCulture);
+                hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCurrentCrossfall = roadSurveyResult.CurrentCrossfall.ToString(CultureInfo.InvariantCulture);
             }
 #endif
 
@@ -240,13 +240,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RRCentreLineHeightSpecified = true;
             }
 
-            if (!double.IsNaN(roadSurveyResult.VerticalAlignmentOffset))
-            {
 #if OTHER_DOMAIN_VERSION // IRoadSurveyResult.VerticalAlignmentSquareOffset
+            if (!double.IsNaN(roadSurveyResult.VerticalAlignmentSquareOffset))
+            {
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadVerticalAlignmentSquareOffset = roadSurveyResult.VerticalAlignmentSquareOffset.ToDistanceInUnit(LinearUnit);
-#endif
                 hexagonLandXmlApplicationResultsApplicationRoadRunnerRoad.RoadVerticalAlignmentSquareOffsetSpecified = true;
             }
+#endif
 
 #if OTHER_DOMAIN_VERSION // IRoadSurveyResult.RoadHeightAtCurrentPosition
             if (!double.IsNaN(roadSurveyResult.RoadHeightAtCurrentPosition))
