@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (!double.IsNaN(referenceLineStakeoutResult.Offset))
             {
                 result.RefLineOffsetSpecified = true;
-                result.RefLineOffset = referenceLineStakeoutResult.Offset.ToDistanceInUnit(HeightUnit);
+                result.RefLineOffset = referenceLineStakeoutResult.Offset.ToDistanceInUnit(LinearUnit);
             }
 
             if (!double.IsNaN(referenceLineStakeoutResult.HeightDifference))
