@@ -58,12 +58,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     // North takes X and East takes Y, the surveying axis order, not the
                     // mathematical one.
                     refLineCommon.RefLineBasePointNorth =
-                        referenceLinmiviLorResult.Position.X.ToDistanceInUnit(LinearUnit);
+                        referenceLinmiviLorResult.BasePoint.X.ToDistanceInUnit(LinearUnit);
 
                     refLineCommon.RefLineBasePointEastSpecified = referenceLinmiviLorResult.BasePoint.HasXY();
 
                     refLineCommon.RefLineBasePointEast =
-                        referenceLinmiviLorResult.Position.Y.ToDistanceInUnit(LinearUnit);
+                        referenceLinmiviLorResult.BasePoint.Y.ToDistanceInUnit(LinearUnit);
                 }
             }
 #endif
@@ -95,15 +95,15 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 #endif
 
-            if (!referenceLinmiviLorResult.HorizontalDistanceHinge.IsUnknown())
+#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.MeasuredHorizontalDistanceHinge
+            if (!referenceLinmiviLorResult.MeasuredHorizontalDistanceHinge.IsUnknown())
             {
                 refLineCommon.RefLineMeasHDHingeSpecified = true;
 
-#if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.MeasuredHorizontalDistanceHinge
                 refLineCommon.RefLineMeasHDHinge =
                     referenceLinmiviLorResult.MeasuredHorizontalDistanceHinge.ToDistanceInUnit(LinearUnit);
-#endif
             }
+#endif
 
 #if OTHER_DOMAIN_VERSION // IReferenceLinmiviLorResult.VerticalOffset
             if (!referenceLinmiviLorResult.VerticalOffset.IsUnknown())
@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 refLineCommon.RefLineDesignStackEnd =
                     referenceLinmiviLorResult.HorizontalDistanceEndPoint.ToDistanceInUnit(LinearUnit);
 
-                refLineCommon.RefLineMeasStkDistEndSpecified = true;
+                refLineCommon.RefLineDesignStackEndSpecified = true;
             }
 
             if (!referenceLinmiviLorResult.HorizontalDistanceHinge.IsUnknown())

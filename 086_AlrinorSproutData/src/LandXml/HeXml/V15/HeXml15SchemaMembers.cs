@@ -1781,6 +1781,9 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public double RefLineDesignStackEnd { get; set; }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RefLineDesignStackEndSpecified { get; set; }
+
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public double RefLineEndPointEasting { get; set; }
 
