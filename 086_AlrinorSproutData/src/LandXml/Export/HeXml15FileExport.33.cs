@@ -472,7 +472,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                 stdDevEast = idSetup.SdEasting.ToString(),
                                 stdDevNorth = idSetup.SdNorthing.ToString(),
                                 stdDevHgt = idSetup.SdHeight.ToString(),
-                                position = idSetup.Position.HasZ()
+                                position = idSetup.Position == null ? null : idSetup.Position.HasZ()
                                     ? new TypesCoordinate3DOptHAngRAngType()
                                     {
                                         X = idSetup.Position.X,
@@ -709,14 +709,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
         /// <summary>
         /// Derives backsight and height-transfer results for a setup from its first TPS
-        /// observation. Returns early when there are no observations, when the first is not
-        /// ObservationResultTPS, when it has no calculated height, or when its source is not an
-        /// IMeasurement.
+        /// observation. Returns early when the setup has no source position, when there are no
+        /// observations, when the first is not ObservationResultTPS, when it has no calculated
+        /// height, or when its source is not an IMeasurement.
         /// </summary>
         private void LandXmlApplicationBacksightResults15(ITPSSetupApplication setupApplication)
         {
             // SourcePosition() is used before any of the early returns, including HasZ below.
             var source = setupApplication.SourcePosition();
+
+            if (source == null)
+                return;
 
             double? sdHeight = setupApplication.SdHeight;
             bool calcScaleSpecified = setupApplication.Scale != 1;
