@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             }
 
 #if OTHER_DOMAIN_VERSION // ICode.Symbology
-            var symbology = code.Symbology;
+            var symbology = code?.Symbology;
 #endif
 
 #if OTHER_DOMAIN_VERSION // symbology (guarded above)
