@@ -132,10 +132,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // flattening and axis cannot be derived without it.
             if (ellipsoid == null)
                 throw new ArgumentNullException(nameof (ellipsoid));
-            // The inverse flattening is passed through the same linear-unit conversion as the
-            // semi-major axis, so it is scaled whenever the export unit is not the base one; a
-            // flattening of zero yields infinity (1.0 / 0.0) rather than throwing.
-            return new HexagonLandXMLCoordinateSystemEllipsoid().PopulateName(ellipsoid.Name).PopulateInverseFlattening((1.0 / ellipsoid.Flattening).ToDistanceInUnit(LinearUnit)).PopulateSemiMajorAxis(ellipsoid.SemiMajorAxis.ToDistanceInUnit(LinearUnit));
+            // The inverse flattening is unitless and written unconverted, unlike the
+            // semi-major axis; a flattening of zero yields infinity (1.0 / 0.0) rather than
+            // throwing.
+            return new HexagonLandXMLCoordinateSystemEllipsoid().PopulateName(ellipsoid.Name).PopulateInverseFlattening(1.0 / ellipsoid.Flattening).PopulateSemiMajorAxis(ellipsoid.SemiMajorAxis.ToDistanceInUnit(LinearUnit));
         }
 
 #if OTHER_DOMAIN_VERSION // CS0161, str (guarded above)
