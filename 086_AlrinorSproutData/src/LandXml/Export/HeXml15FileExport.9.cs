@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
 		    if (cameraCalibration.ChipWindow != null)
 		    {
-		        var chipWindow = this.CreateChipWindow(cameraCalibration.ChipWindow);
+		        var chipWindow = this.GetOrCreateChipWindow(cameraCalibration.ChipWindow);
 		        if (chipWindow != null)
 		            result.ChipWindow = chipWindow.uniqueID;
 		    }
