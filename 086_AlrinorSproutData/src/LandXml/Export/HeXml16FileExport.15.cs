@@ -284,7 +284,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 // AddRange with a null argument throws, and the overload below returns null for a
                 // traverse without setups.
-                traverseResults.AddRange(this.CreateHexagonTraverseApplicationResults(tpsTraverseApplication, context));
+                traverseResults.AddRange(this.CreateHexagonTraverseApplicationResults(tpsTraverseApplication, context)
+                    ?? Enumerable.Empty<HexagonLandXMLApplicationResultsApplicationTraverse>());
             }
 
             return traverseResults;
