@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             referenceLineStakeoutResult.DesignPosition.HasZ();
 
                         applicationRefLineStakeout.RefLineDesignPointOrthoHt =
-                            referenceLineStakeoutResult.TechnicalPoint.Z.ToDistanceInUnit(LinearUnit);
+                            referenceLineStakeoutResult.DesignPosition.Z.ToDistanceInUnit(LinearUnit);
                     }
                 }
 #endif
