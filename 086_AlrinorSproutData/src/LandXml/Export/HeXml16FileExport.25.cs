@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // Item is set before any other field, so even an arc with no usable positions is
             // exported with this label.
-            refLineCommon.Item = "Not defined";
+            refLineCommon.Item = "Arc";
 #if OTHER_DOMAIN_VERSION
             refLineCommon.RefLineArcDirection = stakeoutArcParameter.Direction;
 #endif
