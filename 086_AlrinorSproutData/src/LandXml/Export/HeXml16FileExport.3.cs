@@ -170,14 +170,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 #endif
 
 #if OTHER_DOMAIN_VERSION
-            if (code.Style == default(IFeatureStyle))
+            if (code?.Style == default(IFeatureStyle))
             {
                 return result;
             }
 #endif
 
 #if OTHER_DOMAIN_VERSION // names no part holds (another HeXML 1.6 generation)
-            if (!string.IsNullOrEmpty(feature.Style.StrokeColor))
+            if (!string.IsNullOrEmpty(code.Style.FillColor))
             {
 #if OTHER_DOMAIN_VERSION
                 result.FillStyle = ToFillStyleType(code.Style.FillColor);
