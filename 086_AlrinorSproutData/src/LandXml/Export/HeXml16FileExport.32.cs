@@ -152,7 +152,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var kmb = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults()
                 {
                     height = setup.SdHeight.ToString("R", CultureInfo.InvariantCulture),
-                    stdDevHgt = setup.SdHeight < 0.1 ? setup.SdHeight.ToString("R", CultureInfo.InvariantCulture) : "0.0"
+                    stdDevHgt = setup.SdHeight.ToString("R", CultureInfo.InvariantCulture)
                 };
                 ExportStartupTpsPosition(kmb, setup, result);
 
