@@ -95,7 +95,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 //Ellipsoid Height
                 if (_mDom.SystemCrs.IsHeightEllipsoidal()
                     && result.DesignPoint.NorthingSpecified
-                    && result.DesignPoint.EastingSpecified)
+                    && result.DesignPoint.EastingSpecified
+                    && result.DesignPoint.HeightSpecified)
                 {
                     stakeoutDoc.DesignPointEllHeightSpecified = true;
                     stakeoutDoc.DesignPointEllHeight = result.DesignPoint.Height;
@@ -139,6 +140,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var d3 = result.SlopeDistanceDifference;
                 if (d3.HasValue)
                 {
+                    stakeoutDoc.Stakeout3DCoordDiffSpecified = true;
                     stakeoutDoc.Stakeout3DCoordDiff = d3.Value;
                 }
                 //Easting
@@ -157,6 +159,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     // The northing delta is staked minus design and is written only when both
                     // northings exist.
+                    stakeoutDoc.StakeoutNorthingDiffSpecified = true;
                     stakeoutDoc.StakeoutNorthingDiff = result.StakedPoint.Northing.Value - result.DesignPoint.Northing;
                 }
                 //Height
