@@ -109,9 +109,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 var codes = codeInfo.Code as Dom.Coding.ICodeGroup;
                 if (codes != null)
                 {
-                    // SingleOrDefault throws InvalidOperationException when the group holds more
-                    // than one code.
-                    var code = codes.SingleOrDefault();
+                    // A group holding more than one code yields null, as an empty group does.
+                    var code = codes.Skip(1).Any() ? null : codes.SingleOrDefault();
                     if (code == null)
                     {
                         return null;
