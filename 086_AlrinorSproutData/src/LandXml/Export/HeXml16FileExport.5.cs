@@ -289,7 +289,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                                        name = ellipsoid.Name
                                    };
 #if OTHER_DOMAIN_VERSION
-            rawEllipsoid.polarRadius = 1.0D / ellipsoid.InverseFlattening;
+            rawEllipsoid.polarRadius = ellipsoid.SemiMajorAxis.ToDistanceInUnit(this.LinearUnit)
+                * (1.0D - (1.0D / ellipsoid.InverseFlattening));
 #endif
             // The semi-major axis is a distance and follows the export's linear unit.
             rawEllipsoid.SemiMajorAxis = ellipsoid.SemiMajorAxis.ToDistanceInUnit(this.LinearUnit);
@@ -490,7 +491,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 #endif
 
 #if OTHER_DOMAIN_VERSION
-            item.systemBPtId = controlPoint.ID;
+            item.systemBPtId = controlPointPair.DestinationPoint.ID;
 #endif
 #if OTHER_DOMAIN_VERSION
             item.systemBX = position.X.ToDistanceInUnit(this.LinearUnit);
