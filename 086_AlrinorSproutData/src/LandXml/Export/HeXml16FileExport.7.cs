@@ -306,7 +306,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             doubleStereographic.centralMeridian = projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit);
             doubleStereographic.latOfProjOrigin = projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit);
 #if OTHER_DOMAIN_VERSION
-            doubleStereographic.scalingFactor = projectionParam.K0.ToAngleInUnit(AngularUnit);
+            doubleStereographic.scalingFactor = projectionParam.K0;
 #endif
 #if OTHER_DOMAIN_VERSION
             doubleStereographic.meridianProjection = projectionParam.LaborMeridianProjection;
