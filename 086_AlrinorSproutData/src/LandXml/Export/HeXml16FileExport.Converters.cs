@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 #if OTHER_DOMAIN_VERSION
             if (!tpsCorrection.PpmEllipsoid.MinimumUandZero())
             {
-                hexagonTpsCorrection.heightReductionPPMSpecified = false;
+                hexagonTpsCorrection.heightReductionPPMSpecified = true;
                 hexagonTpsCorrection.individualPPM = 0;
                 hexagonTpsCorrection.individualPPMSpecified = false;
                 hexagonTpsCorrection.projectionPPM = 0;
@@ -268,13 +268,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 #endif
                 var knownBacksightResults = new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults();
 #if OTHER_DOMAIN_VERSION
-                if (!knownBS.KnownBacksightZObservedHeight.MinimumUandZero())
+                if (knownBS != null && !knownBS.KnownBacksightZObservedHeight.MinimumUandZero())
                 {
                     knownBacksightResults.observedheight = knownBS.KnownBacksightZObservedHeight.ToDistanceInUnit(LinearUnit);
                 }
 #endif
 #if OTHER_DOMAIN_VERSION
-                if (!knownBS.KnownBacksightZHeight.MinimumUandZero())
+                if (knownBS != null && !knownBS.KnownBacksightZHeight.MinimumUandZero())
                 {
                     knownBacksightResults.theoreticalheight = knownBS.KnownBacksightZHeight.ToDistanceInUnit(LinearUnit);
                 }
