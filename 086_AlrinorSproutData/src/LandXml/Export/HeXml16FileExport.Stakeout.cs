@@ -265,7 +265,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad CreateHexagonApplicationRoadRunnerRoad(
          IRoadCrownStakeoutResult roadCrownStakeoutResult, IStakeoutApplication stakeoutApplication)
         {
-            var roadCrownSurveyResult = roadCrownStakeoutResult;
+            var roadCrownSurveyResult = (IRoadCrownSurveyResult)roadCrownStakeoutResult;
             if (roadCrownSurveyResult == null)
             {
                 return null;
