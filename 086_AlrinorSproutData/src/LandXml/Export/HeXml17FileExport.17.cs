@@ -344,9 +344,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if(!double.IsNaN(backsightMeasurement.ReflectorHeight()))
                 {
                     backsightOut.targetHeightSpecified = true;
-                    // Unlike the raw observation's targetHeight, this value is written without
-                    // conversion to the export linear unit.
-                    backsightOut.targetHeight = backsightMeasurement.ReflectorHeight();
+                    // Like the raw observation's targetHeight, this value is converted to the
+                    // export linear unit.
+                    backsightOut.targetHeight = backsightMeasurement.ReflectorHeight().ToDistanceInUnit(this.LinearUnit);
                 }
                 if(firstObservation.TargetSource != null)
                 {
