@@ -239,7 +239,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (!double.IsNaN(helmert.Scale))
             {
                 hexagonApplicationTraverseResult.TravClosedScaleErrorSpecified = true;
-                hexagonApplicationTraverseResult.TravClosedScaleError = helmert.Shift.Y.ToDistanceInUnit(LinearUnit);
+                hexagonApplicationTraverseResult.TravClosedScaleError = helmert.Scale;
             }
         }
 
