@@ -245,9 +245,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // No traverse application...
             if (tpsTraverseApplication == null || tpsTraverseApplication.TraverseSetups == null)
             {
-                // Returns null, not an empty sequence, so the calling loop's AddRange would throw
-                // on an application without setups.
-                return null;
+                // Returns an empty sequence, so the calling loop's AddRange adds nothing for an
+                // application without setups.
+                return Enumerable.Empty<HexagonLandXMLApplicationResultsApplicationTraverse_SESSIAN>();
             }
 
             // Application Number...
