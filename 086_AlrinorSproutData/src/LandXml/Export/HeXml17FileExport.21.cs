@@ -289,7 +289,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // The survey's InstrumentSetup array is replaced, not appended to, and only when at
             // least one setup was exported.
-            if (exportedHexInstrumentSetups.Any())
+            if (hexagonLandXMLSurvey != null && exportedHexInstrumentSetups.Any())
             {
                 hexagonLandXMLSurvey.InstrumentSetup = exportedHexInstrumentSetups.ToArray();
             }
