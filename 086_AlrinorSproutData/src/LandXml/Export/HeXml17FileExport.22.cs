@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 #if OTHER_DOMAIN_VERSION // needs time (guarded above)
       if (!time.IsNaNOrZero())
       {
-        applicationTraverseResult.Time = time.ToAngleInUnit(AngularUnit);
+        applicationTraverseResult.Time = time;
         applicationTraverseResult.TimeSpecified = true;
       }
 #endif
