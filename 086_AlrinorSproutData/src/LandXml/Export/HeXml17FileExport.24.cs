@@ -118,7 +118,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 					if (!double.IsNaN(roadReferenceDTMSurveyResult.DeltaHeightDTM))
 					{
 						road.RRDTMHeightDifference = roadReferenceDTMSurveyResult.DeltaHeightDTM.ToDistanceInUnit(this.LinearUnit).ToString(CultureInfo.InvariantCulture);
-						road.RRDTMHeightDiff2ndLayerSpecified = true;
 					}
 
 					if (!double.IsNaN(roadReferenceDTMSurveyResult.DTMHeight))
