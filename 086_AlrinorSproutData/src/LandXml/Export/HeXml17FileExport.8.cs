@@ -221,12 +221,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             };
             approx1DTransformation.parB = transformationParam.B;
             approx1DTransformation.parC = transformationParam.C;
-            // Positions are written as comma-decimal metre strings converted from the export's
-            // linear unit.
+            // Positions are converted to the export's linear unit.
             approx1DTransformation.posBaryX = transformationParam.Barycentre.X.ToDistanceInUnit(LinearUnit);
-#if OTHER_DOMAIN_VERSION // IApprox1D.ApproximationKernel stands in no part
-            approx1DTransformation.posBaryY = transformationParam.ApproximationKernel.Y.ToMeterCommaDecimalNotationString(LinearUnit);
-#endif
+            approx1DTransformation.posBaryY = transformationParam.Barycentre.Y.ToDistanceInUnit(LinearUnit);
 #if OTHER_DOMAIN_VERSION // IApprox1D.Residual stands in no part
             approx1DTransformation.varB = transformationParam.Residual.Count;
 #endif
