@@ -52,6 +52,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 case PointRole.TPSEDM:
                 case PointRole.TPSEDMManual:
                 case PointRole.TPSGyroAzimuthEDM:
+                case PointRole.TPSGyroAzimuthEDMManual:
                 case PointRole.GenericMeasuredPoint:
                 case PointRole.GenericMeasuredPointTPS:
                 case PointRole.GenericMeasuredPointGNSS:
@@ -86,9 +87,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 case PointRole.Calculated:
                     return PointClassType.navigated;
                 case PointRole.Estimated:
-                // The manual gyro-azimuth role is classed as estimated rather than measured, yet
-                // it still gets the TPS subclass.
-                case PointRole.TPSGyroAzimuthEDMManual:
                     return PointClassType.estimated;
             }
 
