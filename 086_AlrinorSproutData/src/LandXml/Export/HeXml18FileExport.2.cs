@@ -113,7 +113,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (crs.IsLocalGrid() || crs.IsProjected())
                 {
                     hApplication.RefLineDesignVerticalPoint = referenceLineStakeoutResult.DesignVerticalPosition.ToHeXmStructure();
-                    hApplication.RefLineDesignPointEast = referenceLineStakeoutResult.DesignVerticalPosition.X.ToDistanceInUnit(LinearUnit);
+                    hApplication.RefLineDesignPointEast = referenceLineStakeoutResult.DesignPosition.X.ToDistanceInUnit(LinearUnit);
                     hApplication.RefLineDesignHorizontalPoint = referenceLineStakeoutResult.DesignHorizontalPosition.ToHeXmStructure();
                     hApplication.RefLineDesignPointNorth = referenceLineStakeoutResult.DesignPosition.Y.ToDistanceInUnit(LinearUnit);
 
