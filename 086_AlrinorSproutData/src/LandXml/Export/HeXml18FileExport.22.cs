@@ -165,7 +165,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     private HexagonLandXMLSurveyGPSSetupGPSPosition CreateHexagonLandXMLSurveyGPSSetupGPSPosition(Alrinor.Sprout.Dom.Gnss.GNSSBaseline gnssBaseline)
     {
 #if OTHER_DOMAIN_VERSION
-      ITechnicalPoint technicalPoint = (ITechnicalPoint) gnssBaseline.Local;
+      ITechnicalPoint technicalPoint = ((ISetup) (IGNSSInstrumentSetup) gnssBaseline.Local)?.TechnicalPoint;
 #endif
       string point;
       // A baseline whose local point has no CgPoint reference produces no GPS position, so its
