@@ -147,9 +147,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 if (!double.IsNaN(tpsMeasurement.ReflectorHeight()))
                 {
                     backsight.targetHeightSpecified = true;
-                    // Unlike the raw observation, this height is written without conversion to
-                    // LinearUnit.
-                    backsight.targetHeight = tpsMeasurement.ReflectorHeight();
+                    // As in the raw observation, this height is converted to LinearUnit.
+                    backsight.targetHeight = tpsMeasurement.ReflectorHeight().ToDistanceInUnit(LinearUnit);
                 }
                 if (iTPSSetupObservation.TargetSource != null)
                 {
