@@ -178,11 +178,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             IList<ITPSSetupObservation> observations = tpsSetupApplication.SetupObservations;
             if (observations.Any())
             {
-                // obs is null when no setup observation is a height transfer, so the dereference
-                // on the next lines needs at least one height-transfer observation even though the
-                // guard above only checks that the list is non-empty.
+                // obs is null when no setup observation is a height transfer; then no known
+                // backsight results are written.
 #if OTHER_DOMAIN_VERSION
                 var obs = observations.FirstOrDefault(x => x.IsHeightTransfer); // Height transfer
+                if (obs == null) return null;
 #endif
                 HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults result =
                     new HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults();
