@@ -5,6 +5,7 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
+using System.Globalization;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
@@ -256,9 +257,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 roadRunner.RoadOffsetLayerSpecified = !double.IsNaN(roadLayerResult.OffsetLayer);
                 if (roadRunner.RoadOffsetLayerSpecified)
                 {
-                    // The layer offset is stored as text through the default ToString, which
-                    // follows the current culture's number format.
-                    roadRunner.RoadHzOffsetLayer = roadLayerResult.OffsetLayer.ToString();
+                    // The layer offset is stored as text using the invariant culture's number
+                    // format.
+                    roadRunner.RoadHzOffsetLayer = roadLayerResult.OffsetLayer.ToString(CultureInfo.InvariantCulture);
                 }
 
                 roadRunner.RoadCrossSlopeRatioSpecified = !double.IsNaN(roadLayerResult.SurfaceGradeRatio);
