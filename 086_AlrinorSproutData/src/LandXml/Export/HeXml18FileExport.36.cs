@@ -257,7 +257,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 lineCommon.RefLineArc2ndPointNorthing = parameter.MidPosition.Northing;
                 lineCommon.RefLineArc2ndPointNorthingSpecified = true;
 
-                // This flag is raised, but no second-point height value is assigned here.
+                // The second-point height is assigned together with its Specified flag.
+                lineCommon.RefLineArc2ndPointOrthoHt = parameter.MidPosition.Z;
                 lineCommon.RefLineArc2ndPointOrthoHtSpecified = true;
 
                 lineCommon.RefLineEndPointID = parameter.EndPointId.Value;
@@ -323,9 +324,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     roadRunnerCommon.RRStakeDistance = sr.SlopeDistance;
                     roadRunnerCommon.RRStakeDistanceSpecified = true;
 
-                    // The easting delta is written as an absolute value. The northing and height
-                    // deltas keep their sign.
-                    roadRunnerCommon.RRDeltaEasting = Math.Abs(sr.DeltaEasting);
+                    // The easting, northing and height deltas keep their sign.
+                    roadRunnerCommon.RRDeltaEasting = sr.DeltaEasting;
                     roadRunnerCommon.RRDeltaEastingSpecified = true;
 
                     roadRunnerCommon.RRDeltaNorthing = sr.DeltaNorthing;
@@ -490,14 +490,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             /// <summary>
             /// Builds reference-line measure entries, as progress phase 3 of 4. The early-exit
-            /// count includes only line definitions. If no line results exist, arc, point-Sc and
-            /// road results are not exported here either.
+            /// count includes line, arc, point-Sc and road definitions.
             /// </summary>
             private HexagonLandXMLApplicationResultsApplicationReflineMeasure[] GetHeXmlStakeoutApplicationReflineMeasure(Dictionary<IStakeoutDefinition, IList<IStationPointStakeoutResult>> resultsDictionary)
             {
                 var stakeoutResultsForExport = new List<HexagonLandXMLApplicationResultsApplicationReflineMeasure>();
                 var stakeoutResultsCount = resultsDictionary
-                    .Where(x => x.Key is IStakeoutLineDefinition)
+                    .Where(x => x.Key is IStakeoutLineDefinition || x.Key is IStakeoutArcDefinition || x.Key is IStakeoutPointScDefinition || x.Key is IStakeoutRoadDefinition)
                     .Sum(kvp => kvp.Value.Count);
 
                 if (stakeoutResultsCount <= 0)
