@@ -403,6 +403,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             if (pair.SourcePoint.Position.IsWGS84Cartesian())
             {
                 HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformationCommonPointPairCart pairTran = new HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformationCommonPointPairCart();
+                pairTran.systemAX = pair.SourcePoint.Position.XWgs84;
                 pairTran.systemAY = pair.SourcePoint.Position.YWgs84;
                 pairTran.systemAZ = pair.SourcePoint.Position.ZWgs84;
                 // Both sides are always labelled ellipsoidal heights. No height kind is read from
