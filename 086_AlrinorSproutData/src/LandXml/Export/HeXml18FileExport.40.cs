@@ -846,13 +846,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     foreach (var vertex in modellist)
                     {
-                        if ((vertex.Northing - sN) > 0.00001)
+                        if ((sN - vertex.Northing) > 0.00001)
                             sN = vertex.Northing;
-                        if ((vertex.Easting - sE) > 0.00001)
+                        if ((sE - vertex.Easting) > 0.00001)
                             sE = vertex.Easting;
-                        if ((vertex.Northing - nN) < 0.00001)
+                        if ((vertex.Northing - nN) > 0.00001)
                             nN = vertex.Northing;
-                        if ((vertex.Easting - nW) < 0.00001)
+                        if ((vertex.Easting - nW) > 0.00001)
                             nW = vertex.Easting;
                     }
                 }
