@@ -81,10 +81,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     hexagonLandXmlInteriorOrientation;
             }
 
-            // This sets CameraInfo to the same camera array a second time. The interior
-            // orientation dictionary built above is read only through image lookups further down.
-            hexagonLandXmlTPSCalibration.CameraInfo =
-                cameraCalibrationToHexagonLandXmlCameraCalibration.Values.ToArray();
+            // The interior orientation array takes the dictionary's values in enumeration order.
+            hexagonLandXmlTPSCalibration.InteriorOrientation =
+                interiorOrientationToHexagonLandXmlInteriorOrientation.Values.ToArray();
 
             var chipWindowIdGenerator = new TruncatedIdGenerator(100);
             var chipWindowToHexagonLandXmlChipWindow =
@@ -283,7 +282,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     {
                         var im = panorama.Images[i];
                         panoramaSequences.TSHorizDirections[i] =
-                            im.Orientation.Angles.Direction.Toward0_2Pi().Value.ToString();
+                            im.Orientation.Angles.Direction.Toward0_2Pi().Value.ToString(CultureInfo.InvariantCulture);
                         // Written as "intensity;whitebalance", matching the Sync sample format
                         // "1500;28".
                         panoramaSequences.TintAndBrightInfo[i] = string.Concat(im.Parameters.Intensity.Value, ";", im.Parameters.WhiteBalance.Value);
