@@ -134,7 +134,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 #if OTHER_DOMAIN_VERSION
             if (!double.IsNaN(referenceLinmiviLorResult.DesignGradient))
             {
-                refLineCommon.RefLineDesignGradeSpecified = true;
+                refLineCommon.RefLineDesignSlopeRatioSpecified = true;
                 refLineCommon.RefLineDesignSlopeRatio = referenceLinmiviLorResult.DesignGradient;
             }
 #endif
