@@ -72,9 +72,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         if (!double.IsNaN(firstMeasurement.ReflectorHeight()))
         {
           backSight.targetHeightSpecified = true;
-          // Target height is written as the raw value, with no unit conversion, unlike the azimuth
-          // and circle.
-          backSight.targetHeight = firstMeasurement.ReflectorHeight();
+          // Target height is converted to the linear unit, as in the raw observations.
+          backSight.targetHeight = firstMeasurement.ReflectorHeight().ToDistanceInUnit(LinearUnit);
         }
 
         if (firstSetupObservation.TargetSource != null)
