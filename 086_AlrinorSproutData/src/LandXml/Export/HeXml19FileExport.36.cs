@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export {
 #endif
             // Wrapping is applied only when sample differs from 360; otherwise the rotation is
             // written unchanged.
-            if (rotationValue != null && rotationValue != double.NaN && sample != 360m)
+            if (rotationValue != null && !double.IsNaN((double)rotationValue) && sample != 360m)
             {
                 // Wrap the rotation into about ±180 by taking off whole turns. Decimal Math.Round
                 // rounds halves to even, so 370 gives r = 1 and 10, and 540 gives r = round(1.5) =
