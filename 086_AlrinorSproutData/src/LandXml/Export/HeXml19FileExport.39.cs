@@ -82,9 +82,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ISetup source = measurement.SourceGNSSInstrumentSetup();
             if (source != null)
             {
-                // The cast yields null when the technical point is not a GNSS setup;
+                // The cast yields null when the source setup is not a GNSS setup;
                 // CreateGPSPositionForId then writes only the tilt data found under the setup id.
-                gpsSetup = source.TechnicalPoint as IGNSSInstrumentSetup;
+                gpsSetup = source as IGNSSInstrumentSetup;
                 CreateGPSPositionForId(source.Id, gpsSetup);
             }
 
@@ -108,8 +108,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 
             // First try the workspace group cache
             HexagonLandXMLPlanFeaturesPlanFeatureCoordGeomCgPointsCgPntFeaturePointGroup xmlGroup =
-                (HexagonLandXMLPlanFeaturesPlanFeatureCoordGeomCgPointsCgPntFeaturePointGroup)_workspaceGroups[
-                    point.Id];
+                _workspaceGroups[point.Id] as HexagonLandXMLPlanFeaturesPlanFeatureCoordGeomCgPointsCgPntFeaturePointGroup;
 
             // A cached group is returned as is, without being added to _xmlGroups again, so a
             // point id never yields a second entry.
@@ -224,7 +223,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             IGNSSNetworkConnection gnssNetworkConnection = rtkRoverInfo.NetworkConnection;
 
             // NetworkConnection is used without a null check, so every rover info must carry one.
-            if (gnssNetworkConnection.GPUID != null)
+            if (gnssNetworkConnection.IPAddress != null)
             {
                 hexagonRtkInfo.ipAddress = gnssNetworkConnection.IPAddress;
             }
