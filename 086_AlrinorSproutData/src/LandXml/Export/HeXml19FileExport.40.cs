@@ -89,6 +89,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         DocFileRef = doc,
                         horizAngle = img.Image.HorizontalAngle,
                         horizAngleSpecified = true,
+                        zenithAngle = img.Image.VerticalAngle,
                         zenithAngleSpecified = img.Image.VerticalAngle != 0.0,
                     };
                      (item as TPSImage).Width = img.Image.Width.ToString();
