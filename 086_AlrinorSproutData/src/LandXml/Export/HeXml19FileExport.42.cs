@@ -175,6 +175,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     v.RoadHeightDiffRightStringline = result.DeltaHeightRightStringline;
                     v.RoadOffsetLeftStringlineSpecified = true;
                     v.RoadOffsetLeftStringline = result.OffsetLeftStringline;
+                    v.RoadOffsetRightStringlineSpecified = true;
                     v.RoadOffsetRightStringline = result.OffsetRightStringline;
                     // String-typed fields use the invariant culture so the decimal separator does
                     // not depend on the device locale.
@@ -235,9 +236,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     v.RoadDirectionToPointSpecified = true;
                     v.RoadDirectionToPoint = result.Azimuth;
                     v.RoadVertDistToPoint = result.VerticalDistance.ToInvariantString();
-                    // The 1D flag is raised but RRStake1DDiff is never assigned here, so the
-                    // element carries that field's default value.
                     v.RRStake1DDiffSpecified = true;
+                    v.RRStake1DDiff = result.VerticalDistance;
                     v.RRStake2DDiffSpecified = true;
                     v.RRStake2DDiff = result.HorizontalDistance;
                     v.RRStake3DDiffSpecified = true;
