@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 {
                     double beforeNorthingRRDesignPointOrthoOffsetHeight = stakeout.DesignPosition.Z;
                     roadRunner.RRDesignPointOrthoHeight = beforeNorthingRRDesignPointOrthoOffsetHeight;
-                    roadRunner.RRDesignPointEllHeightSpecified = true;
+                    roadRunner.RRDesignPointOrthoHeightSpecified = true;
                 }
             }
 
@@ -351,7 +351,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             {
                 this.Logger.Warn(CultureInfo.InstalledUICulture, "Missing projection component detected in export");
 
-                // still continue for missing projection component in export
+                // nothing further can be written for a missing projection component
+                return;
             }
 
             // First throws InvalidOperationException when the survey holds no TPS setups element,
@@ -390,7 +391,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             correction.atmosphericPPMSpecified = true;
             correction.atmosphericPPM = tpsCorrection.AtmosphericPPM;
             correction.heightReductionPPM = tpsCorrection.GeometricPPM;
-            correction.projectionPPMSpecified = true;
+            correction.individualPPMSpecified = true;
             correction.individualPPM = tpsCorrection.TotalPPM;
 
             if (processedSetups != null)
