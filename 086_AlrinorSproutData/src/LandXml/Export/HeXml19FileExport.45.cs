@@ -277,11 +277,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         sourceSetup.TransformationParam.StandardDeviationRotation.Z;
 
                     // Shift
+                    itemResult.shiftdX =
+                        sourceSetup.TransformationParam.Shift.X;
                     itemResult.shiftdY =
                         sourceSetup.TransformationParam.Shift.Y;
                     itemResult.shiftdZ =
                         sourceSetup.TransformationParam.Shift.Z;
 
+                    itemResult.stdDevShiftdX =
+                        sourceSetup.TransformationParam.StandardDeviationShift.X;
+                    itemResult.stdDevShiftdY =
+                        sourceSetup.TransformationParam.StandardDeviationShift.Y;
                     itemResult.stdDevShiftdZ =
                         sourceSetup.TransformationParam.StandardDeviationShift.Z;
 
