@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export {
                 var list = new List<HexagonLandXMLSurveyInstrumentSetupRawObservation>();
                 var intermediateInstrumentObservations = setupMeasurements.Where(m => TPSMeasurementValidator.Validate(m.FaceRig()));
                 foreach (var tpsMeasurement in intermediateInstrumentObservations) {
-                    if (setupMeasurements.Any(setupMeasurement => setupMeasurement.IsIdentical(tpsMeasurement)))
+                    if (setupObservation.Observations(false, 0.5).Any(setupMeasurement => setupMeasurement.Measurement.IsIdentical(tpsMeasurement)))
                         continue;
 
                     // No target point is passed for these extra measurements, unlike the backsight
