@@ -183,7 +183,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 desc = alignment.Description,
                 staStart = alignment.StartDistanceAlong.ToDistanceInUnit(this.LinearUnit),
 #if OTHER_DOMAIN_VERSION
-                length = lastPartition?.First + lastPartition.Second.CreateShape().GetLength(DimensionKind.X | DimensionKind.Y) ?? horizontalAlignment.CreateShape().GetLength(DimensionKind.X | DimensionKind.Y),
+                length = lastPartition?.First + lastPartition?.Second.CreateShape().GetLength(DimensionKind.X | DimensionKind.Y) ?? horizontalAlignment.CreateShape().GetLength(DimensionKind.X | DimensionKind.Y),
 #endif
             };
 
