@@ -55,12 +55,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     dictionary.TryAdd(Strings.WET_TEMP, tpsCorrection.WetTemperature.ToTemperatureInUnit(TemperatureUnit).ToString(CultureInfo.InvariantCulture));
                 }
 
-                // The partial pressure attribute is filled from the Pressure value converted to
-                // the pressure unit, not from a separate partial pressure value; humidity is
+                // The partial pressure attribute is filled from the partial pressure value converted
+                // to the pressure unit; humidity is
                 // written only when the partial pressure is NaN.
                 if (!tpsCorrection.IsPartialPressureNaN)
                 {
-                    dictionary.TryAdd(Strings.PARTIAL_PRESSURE, tpsCorrection.Pressure.ToPressureInUnit(PressureUnit).ToString(CultureInfo.InvariantCulture));
+                    dictionary.TryAdd(Strings.PARTIAL_PRESSURE, tpsCorrection.PartialPressure.ToPressureInUnit(PressureUnit).ToString(CultureInfo.InvariantCulture));
                 }
                 else if (!tpsCorrection.IsHumidityNaN)
                 {
