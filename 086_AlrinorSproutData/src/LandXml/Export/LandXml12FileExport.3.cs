@@ -104,6 +104,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 diameterUnit = metricDiameter,
                 diameterUnitSpecified = true,
                 widthUnit = metricWidth,
+                widthUnitSpecified = true,
                 heightUnitSpecified = true,
                 heightUnit = metricHeight,
 #if OTHER_DOMAIN_VERSION
