@@ -320,8 +320,11 @@ internal partial class LandXml12FileExport : LandXmlFileExport
             // staStart is written in the export unit, but stationStart keeps accumulating in
             // internal lengths. For example, 100 plus a 25 long spline gives the next segment 125
             // before unit conversion.
-            irregularLine.staStartSpecified = true;
-            irregularLine.staStart = stationStart.ToDistanceInUnit(LinearUnit);
+            if (irregularLine != null)
+            {
+                irregularLine.staStartSpecified = true;
+                irregularLine.staStart = stationStart.ToDistanceInUnit(LinearUnit);
+            }
             stationStart += spline.GetLength(dimensionKind);
         }
         return [irregularLine];
@@ -337,8 +340,11 @@ internal partial class LandXml12FileExport : LandXmlFileExport
             spiral.oID = GetCurveIndex(featureId, ref index);
         if (stationStartSpecified)
         {
-            spiral.staStartSpecified = true;
-            spiral.staStart = stationStart.ToDistanceInUnit(LinearUnit);
+            if (spiral != null)
+            {
+                spiral.staStartSpecified = true;
+                spiral.staStart = stationStart.ToDistanceInUnit(LinearUnit);
+            }
             // The length is measured in the requested dimension, so stations follow either
             // horizontal or other lengths consistently along the alignment.
             stationStart += transitionCurve.GetLength(dimensionKind);
