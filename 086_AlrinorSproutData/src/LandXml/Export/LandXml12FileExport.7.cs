@@ -140,10 +140,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         {
                             irregularLine.staStartSpecified = true;
                             irregularLine.staStart = stationStart.ToDistanceInUnit(LinearUnit);
-                            // This length is taken over the queued points only, not from start or
-                            // up to the technical point, so the station adds less than the full
-                            // piece.
-                            stationStart += new LineSegmentStrip(pts, DimensionKind.Plane3D).GetLength(dimensionKind);
+                            // This length is taken from start through the queued points up to the
+                            // technical point, so the station adds the full piece.
+                            stationStart += new LineSegmentStrip(new IPoint3[] { start }.Concat(pts).Concat(new IPoint3[] { point }).ToList(), DimensionKind.Plane3D).GetLength(dimensionKind);
                         }
 
                         result.Add(irregularLine);
@@ -197,7 +196,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     {
                         irregularLine.staStartSpecified = true;
                         irregularLine.staStart = stationStart.ToDistanceInUnit(LinearUnit);
-                        stationStart += new LineSegmentStrip(pts, DimensionKind.Plane3D).GetLength(dimensionKind);
+                        stationStart += new LineSegmentStrip(new IPoint3[] { start }.Concat(pts).ToList(), DimensionKind.Plane3D).GetLength(dimensionKind);
                     }
 
                     result.Add(irregularLine);
