@@ -235,6 +235,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                              radStart = double.IsInfinity(transitionCurve.RadiusIn)
                                  ? transitionCurve.RadiusIn
                                  : transitionCurve.RadiusIn.ToDistanceInUnit(this.LinearUnit),
+                             radiusEnd = double.IsInfinity(transitionCurve.RadiusOut)
+                                 ? transitionCurve.RadiusOut
+                                 : transitionCurve.RadiusOut.ToDistanceInUnit(this.LinearUnit),
 #if OTHER_DOMAIN_VERSION
                              rot = transitionCurve.TurnDirection
                                  ? clockwise.ccw
