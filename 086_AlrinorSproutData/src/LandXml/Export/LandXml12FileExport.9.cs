@@ -244,9 +244,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 res.stopTimeSpecified = true;
                 if (gpsQCInfoLevel2 == null)
                     gpsQCInfoLevel2 = position.GPSQCInfoLevel2 = new GPSQCInfoLevel2();
-                // eventLength is given the end time in GPS seconds, the same value as stopTime,
-                // not the difference between start and end.
-                gpsQCInfoLevel2.eventLength = endTime;
+                // eventLength is given the difference between start and end in GPS seconds.
+                gpsQCInfoLevel2.eventLength = endTime - startTime;
                 gpsQCInfoLevel2.eventLengthSpecified = true;
             }
             var setupId = gnssInstrumentSetup.IdNoThrow() ?? gnssInstrumentSetup.TechnicalPoint.Id();
