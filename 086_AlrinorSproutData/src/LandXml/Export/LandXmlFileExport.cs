@@ -658,7 +658,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             result.TryAdd(ProjectionInfo.Properties.MeridianConvergence, projectionParam.Lambda0.ToLongitudeInUnit(LatLongAngularUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(ProjectionInfo.Properties.NorthOrigin, projectionParam.Phi0.ToLatitudeInUnit(LatLongAngularUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(ProjectionInfo.Properties.ZoneWidth, projectionParam.ZoneWidth.ToAngleInUnit(AngularUnit).ToString("F", CultureInfo.InvariantCulture));
-            result.TryAdd(ProjectionInfo.Properties.ScaleFactor, projectionParam.Scale.ToString("F", CultureInfo.InvariantCulture));
+            result.TryAdd(ProjectionInfo.Properties.ScaleFactor, projectionParam.Scale.ToString("R", CultureInfo.InvariantCulture));
 
             return result;
         }
@@ -831,16 +831,16 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var result = new Dictionary<string, string>();
 
             result.TryAdd(ProjectionInfo.Properties.ProjectionClass, ProjectionInfo.Properties.ProjectionClassHelmert3D);
-            result.TryAdd(TransformationInfo.Properties.RotationAngleX, transformationParam.Rotation.X.ToRawAngleInUnit(AngularUnit).ToString("F", CultureInfo.InvariantCulture));
-            result.TryAdd(TransformationInfo.Properties.RotationAngleY, transformationParam.Rotation.Y.ToRawAngleInUnit(AngularUnit).ToString("F", CultureInfo.InvariantCulture));
-            result.TryAdd(TransformationInfo.Properties.RotationAngleZ, transformationParam.Rotation.Z.ToRawAngleInUnit(AngularUnit).ToString("F", CultureInfo.InvariantCulture));
+            result.TryAdd(TransformationInfo.Properties.RotationAngleX, transformationParam.Rotation.X.ToRawAngleInUnit(AngularUnit).ToString("R", CultureInfo.InvariantCulture));
+            result.TryAdd(TransformationInfo.Properties.RotationAngleY, transformationParam.Rotation.Y.ToRawAngleInUnit(AngularUnit).ToString("R", CultureInfo.InvariantCulture));
+            result.TryAdd(TransformationInfo.Properties.RotationAngleZ, transformationParam.Rotation.Z.ToRawAngleInUnit(AngularUnit).ToString("R", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.RotationOriginX, transformationParam.RotationOrigin.X.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.RotationOriginY, transformationParam.RotationOrigin.Y.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.RotationOriginZ, transformationParam.RotationOrigin.Z.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.TranslationX, transformationParam.Shift.X.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.TranslationY, transformationParam.Shift.Y.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.TranslationZ, transformationParam.Shift.Z.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
-            result.TryAdd(TransformationInfo.Properties.Scale, transformationParam.Scale.ToString("F", CultureInfo.InvariantCulture));
+            result.TryAdd(TransformationInfo.Properties.Scale, transformationParam.Scale.ToString("R", CultureInfo.InvariantCulture));
             result.TryAdd(ProjectionInfo.Properties.NorthCoordType, Alrinor.Sprout.Data.LandXml.Conversion.ToString(transformationParam.HeightKind));
             result.TryAdd(TransformationInfo.Properties.TransformationType, Alrinor.Sprout.Data.LandXml.Conversion.ToString(transformationParam.ModelKind));
 
