@@ -248,7 +248,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var ellipsoid = new Ellipsoid();
 #if OTHER_DOMAIN_VERSION
-            ellipsoid.SemiMajorLength = hexagonEllipsoid.semiMajorAxis.ToDistance(LinearUnit);
+            ellipsoid.SemiMajorLength = hexagonEllipsoid.SemiMajorAxis.ToDistance(LinearUnit);
 #endif
             // The file stores the reciprocal of flattening, so it is inverted here; a value of
             // 298.257223563 gives a flattening of about 0.0033528. A reciprocal of zero yields

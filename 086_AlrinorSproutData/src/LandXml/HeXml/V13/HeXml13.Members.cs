@@ -364,9 +364,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
     {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public double RotationRateEarth { get; set; }
-
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public double semiMajorAxis { get; set; }
     }
 
     public partial class HexagonLandXMLCoordinateSystemGeoidModel

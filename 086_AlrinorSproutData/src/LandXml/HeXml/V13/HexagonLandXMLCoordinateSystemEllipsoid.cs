@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
             }
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("semiMajorAxis")]
         public double SemiMajorAxis  {
             get {
                 return this.semiMajorAxisField;
