@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
             }
         }
 
-        [XmlAttribute]
+        [XmlAttribute("semiMajorAxis")]
         public double SemiMajorAxis
         {
             get
@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
             }
         }
 
-        [XmlAttribute]
+        [XmlAttribute("reciprocFlattening")]
         public double ReciprocFlattening
         {
             get
