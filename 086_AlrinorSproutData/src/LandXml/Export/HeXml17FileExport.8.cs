@@ -390,7 +390,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 #if OTHER_DOMAIN_VERSION // IEllipsoid.InverseFlattening stands in no part
             hexagonLandXmlCoordinateSystemEllipsoid.flat = 1d / ellipsoid.InverseFlattening;
 #endif
-            hexagonLandXmlCoordinateSystemEllipsoid.semiMajorAxis = ellipsoid.SemiMajorAxis.ToDistanceInUnit(
+            hexagonLandXmlCoordinateSystemEllipsoid.SemiMajorAxis = ellipsoid.SemiMajorAxis.ToDistanceInUnit(
                 LinearUnit);
 
             return hexagonLandXmlCoordinateSystemEllipsoid;

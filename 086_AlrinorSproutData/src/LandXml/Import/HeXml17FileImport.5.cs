@@ -176,7 +176,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return new Ellipsoid
             {
                 Name = hexagonEllipsoid.ellipsoidName,
-                SemiMajorAxis = hexagonEllipsoid.semiMajorAxis.ToDistance(LinearUnit),
+                SemiMajorAxis = hexagonEllipsoid.SemiMajorAxis.ToDistance(LinearUnit),
 #if OTHER_DOMAIN_VERSION // Ellipsoid.OneDividedByFlattening stands in no part
                 OneDividedByFlattening = 1d / hexagonEllipsoid.flattening,
 #endif

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
             }
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("semiMajorAxis")]
         public double SemiMajorAxis {
             get {
                 return this.semiMajorAxisField;
@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
             }
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("reciprocFlattening")]
         public double ReciprocFlattening {
             get {
                 return this.reciprocFlatteningField;
@@ -44,9 +44,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
                 this.reciprocFlatteningField = value;
             }
         }
-
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public double semiMajorAxis { get; set; }
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string ellipsoidName { get; set; }
