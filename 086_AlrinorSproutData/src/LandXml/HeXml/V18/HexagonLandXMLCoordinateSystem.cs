@@ -175,7 +175,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
             }
         }
 
-        [XmlAttribute]
+        [XmlAttribute("semiMajorAxis")]
         public double SemiMajorAxis {
             get {
                 return this.semiMajorAxisField;
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V18 {
             }
         }
 
-        [XmlAttribute]
+        [XmlAttribute("reciprocFlattening")]
         public double ReciprocFlattening {
             get {
                 return this.reciprocFlatteningField;
