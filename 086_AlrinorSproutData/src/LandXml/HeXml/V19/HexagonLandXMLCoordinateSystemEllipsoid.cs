@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
             }
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("semiMajorAxis")]
         public double SemiMajorAxis {
             get {
                 return this.semiMajorAxisField;
@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
             }
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("reciprocFlattening")]
         public double ReciprocFlattening {
             get {
                 return this.reciprocFlatteningField;
