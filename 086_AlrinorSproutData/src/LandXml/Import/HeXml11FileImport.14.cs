@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         private static IProjectionParam CreateCustomizedProjectionParameters(HexagonLandXMLCoordinateSystem hexagonCrs) {
             if (hexagonCrs.Projection.Item is HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection hexagonCassiniSoldner) {
                 return new CassiniSoldner() {
-                    Phi0 = hexagonCassiniSoldner.lambda0.ToLatitude(Math.Units.AngularUnit.Degree),
+                    Phi0 = hexagonCassiniSoldner.phi0.ToLatitude(Math.Units.AngularUnit.Degree),
                     Lambda0 = hexagonCassiniSoldner.lambda0.ToLongitude(Math.Units.AngularUnit.Degree),
                     FalseN = hexagonCassiniSoldner.falseN,
                 };
