@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             var ellipsoid = new Ellipsoid
             {
                 Name = hexagonEllipsoid.Name,
-                Flattening = 1 / hexagonEllipsoid.ReciprocFlattening.ToDistance(LinearUnit),
+                Flattening = 1 / hexagonEllipsoid.ReciprocFlattening,
                 SemiMajorAxis = this.ParseDouble(hexagonEllipsoid.semiMajorAxis, LinearUnit)
             };
 
