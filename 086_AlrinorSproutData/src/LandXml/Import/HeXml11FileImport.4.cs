@@ -213,6 +213,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 SproutTransformation.IOnestep oneStepTransformation =
                     this.CreatOneStepTransformationParameters(
                         hexagonCoordinateSystemProjectedTransformation.Hybrid3DTransformation);
+                if (oneStepTransformation == null)
+                    return null;
                 oneStepTransformation.Projection = projectionParameters;
 #if OTHER_DOMAIN_VERSION
                 oneStepTransformation.ProjectionName = projection;
