@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // orientation is not used, so a used orientation wins over it.
 #if OTHER_DOMAIN_VERSION
                 if (hexagonMultipleBacksightsResults.orientation.Value != null)
-                    tpsSetupApplication.SetOrientation (double.Parse (hexagonMultipleBacksightsResults.orientation.Value, NumberFormatInfo.InvariantInfo).ToDistance (base.LinearUnit));
+                    tpsSetupApplication.SetOrientation (double.Parse (hexagonMultipleBacksightsResults.orientation.Value, NumberFormatInfo.InvariantInfo).ToAngle (this.AngularUnit));
 #endif
             }
             else if (hexagonMultipleBacksightsResults.sdHzAngle != null)
