@@ -196,9 +196,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         cscsModel.ModelKind = ToCscsModelKind(hexagonCscsModel.csCsModelKind);
         
         // Projections and transformations are both read from the same Items1 array; each mapper
-        // looks only at its first entry.
-        MapProjections(cscsModel, hexagonCscsModel.Items1);
-        MapTransformations(cscsModel, hexagonCscsModel.Items1);
+        // gets the entries of its own kind and looks only at the first of them.
+        MapProjections(cscsModel, hexagonCscsModel.Items1.Where(p => !IsTransformationItem(p.Item)).ToArray());
+        MapTransformations(cscsModel, hexagonCscsModel.Items1.Where(p => IsTransformationItem(p.Item)).ToArray());
         MapGeoidModel(cscsModel, hexagonCscsModel.GeoidModel);
         
         // Ellipsoid metadata is applied after the model parts are mapped; both branches pass
@@ -232,6 +232,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       // kind of item.
       CssDefinitionHelper.AdjustExtent();
       CssDefinitionHelper.AdjustEpsgCode();
+    }
+
+    /// <summary>
+    /// Tells whether an Items1 entry holds a transformation.
+    /// </summary>
+    /// <param name="item">The entry's item.</param>
+    /// <returns>True for a transformation item.</returns>
+    private static bool IsTransformationItem(object item)
+    {
+      return item is Approx1DTransformationType || item is Helmert2DTransformationType || item is Helmert3DTransformationType;
     }
 
     /// <summary>
@@ -551,7 +561,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           transformation.Name = hexagonHelmert2DTransformation.name;
           transformation.Rotation = hexagonHelmert2DTransformation.rotation;
           transformation.RotationOrigin = new Vector2D(hexagonHelmert2DTransformation.rotationOriginalX,
-                                                       hexagonHelmert2DTransformation.shiftdY);
+                                                       hexagonHelmert2DTransformation.rotationOriginalY);
           transformation.Shift = new Vector2D(hexagonHelmert2DTransformation.shiftdX, hexagonHelmert2DTransformation.shiftdY);
           transformation.Scale = hexagonHelmert2DTransformation.scale;
           transformation.ModelKind = ToTransformationModelKind(hexagonHelmert2DTransformation.transformationModel);
@@ -571,8 +581,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             transformation.RotationY = hexagonHelmert3DTransformation.rotationY.ToRawAngle(AngularUnit.Default);
             transformation.RotationZ = hexagonHelmert3DTransformation.rotationZ.ToRawAngle(AngularUnit.Default);
             transformation.RotationOrigin = new Vector3D(hexagonHelmert3DTransformation.rotationOriginalX,
-                                                       hexagonHelmert3DTransformation.shiftdY,
-                                                       hexagonHelmert3DTransformation.shiftdZ);
+                                                       hexagonHelmert3DTransformation.rotationOriginalY,
+                                                       hexagonHelmert3DTransformation.rotationOriginalZ);
             transformation.Shift = new Vector3D(hexagonHelmert3DTransformation.shiftdX,
                                                 hexagonHelmert3DTransformation.shiftdY,
                                                 hexagonHelmert3DTransformation.shiftdZ);
