@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Flattening is stored as the inverse of the file's reciprocal value, so 298.257223563
             // gives about 0.0033528. A reciprocal of zero gives positive infinity in double
             // arithmetic rather than an exception.
-            ellipsoid.Flattening = 1.0 / hexagonEllipsoid.ReciprocFlattening.ToDistance(LinearUnit);
+            ellipsoid.Flattening = 1.0 / hexagonEllipsoid.ReciprocFlattening;
             ellipsoid.SemiMajorAxis = hexagonEllipsoid.semiMajorAxis.ToDistance(LinearUnit);
             return ellipsoid;
         }
