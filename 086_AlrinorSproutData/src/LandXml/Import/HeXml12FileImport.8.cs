@@ -141,7 +141,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
           List<LandXmlFileImport.CrossSectionDetail> crossSectionDetails = new List<LandXmlFileImport.CrossSectionDetail>();
           HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[] crossSectSurfArray = hexagonCrossSection.CrossSectSurf;
-          foreach (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf crossSectSurf in crossSectSurfArray)
+          foreach (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf crossSectSurf in crossSectSurfArray ?? Array.Empty<HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf>())
           {
 #if OTHER_DOMAIN_VERSION
             ICrossSectionComponent component = crossSection.Components.FirstOrDefault<ICrossSectionComponent>(comp => comp.Name == crossSectSurf.Name);
@@ -235,8 +235,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       }
       if (!string.IsNullOrEmpty(rrStringLineLayers.DepStations))
         anchorToDependencyListMap.Add("RROfDependentStations", rrStringLineLayers.DepStations.Trim().Split(',').ToList<string>());
-      // DepSLs is dereferenced without a null check, so layers reaching here must carry it.
-      this.ProcessHexagonStringLineLayers(rrStringLineLayers.DepSLs.Trim().Split(','), anchorToDependencyListMap);
+      // DepSLs is optional; a layer without it has no dependent string lines.
+      this.ProcessHexagonStringLineLayers(rrStringLineLayers.DepSLs?.Trim().Split(',') ?? Array.Empty<string>(), anchorToDependencyListMap);
     }
   }
 }
