@@ -148,6 +148,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 foreach (var attribute in hexagonAreaCode.Attribute)
                 {
+                    if (attribute.name == null)
+                        continue;
+
                     // TryAdd keeps the first value when the file repeats an attribute name. The
                     // code's attribute list still gets one entry per occurrence.
                     codeInstance.Attributes.TryAdd(attribute.name, attribute.value);
@@ -235,6 +238,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 foreach (var attribute in hexagonLineCode.Attribute)
                 {
+                    if (attribute.name == null)
+                        continue;
+
                     // First value wins on duplicate attribute names.
                     codeInstance.Attributes.TryAdd(attribute.name, attribute.value);
                     code.Attributes.Add(new CodeAttribute(attribute.name));
