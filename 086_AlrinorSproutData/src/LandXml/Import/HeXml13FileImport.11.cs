@@ -199,16 +199,16 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 IRoadStakeoutResult RStakeoutResult = stakeoutRoadResult;
 
                 // A design point with an ellipsoidal height is placed in LocalEllipsoid, otherwise
-                // in LocalGrid. The first coordinate slot gets the height string, then northing,
-                // then easting. Each slot counts as present only when its string is non-empty.
+                // in LocalGrid. The coordinate slots get easting, then northing, then the height
+                // string. Each slot counts as present only when its string is non-empty.
                 CoordinateReferenceSystem ellipsoidCoordinateReferenceSystem = string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDesignPointEllHeight)
                     ? CoordinateReferenceSystem.LocalGrid
                     : CoordinateReferenceSystem.LocalEllipsoid;
 
                 RStakeoutResult.DesignPositionOnDEM = CreatePosition(
-                        new CoordinateReferenceSystem(ellipsoidCoordinateReferenceSystem), ParseDouble(applicationRoadRunnerRoad.RRDesignPointEllHeight), !string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDesignPointEllHeight),
+                        new CoordinateReferenceSystem(ellipsoidCoordinateReferenceSystem), ParseDouble(applicationRoadRunnerRoad.RRDesignPointEasting), !string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDesignPointEasting),
                         ParseDouble(applicationRoadRunnerRoad.RRDesignPointNorthing), !string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDesignPointNorthing),
-                        ParseDouble(applicationRoadRunnerRoad.RRDesignPointEasting), !string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDesignPointEasting),
+                        ParseDouble(applicationRoadRunnerRoad.RRDesignPointEllHeight), !string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDesignPointEllHeight),
                         double.NaN, false);
             }
 #endif
@@ -276,11 +276,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // AngularUnit and converted to a percent slope, and the reciprocal of that
                     // slope is stored. A zero slope gives infinity under double arithmetic.
                     double surveyDistance;
-                    // CurrentSurface is parsed with the current thread culture and
-                    // NumberStyles.Any, so the decimal separator depends on the machine running
-                    // the import.
+                    // CurrentSurface is parsed with the invariant culture and NumberStyles.Any,
+                    // so the decimal separator does not depend on the machine running the import.
                     if (double.TryParse(applicationRoadRunnerRoad.CurrentSurface,
-                        NumberStyles.Any, Thread.CurrentThread.CurrentCulture, out surveyDistance))
+                        NumberStyles.Any, CultureInfo.InvariantCulture, out surveyDistance))
                     {
 #if OTHER_DOMAIN_VERSION
                         roadSurveyResult.SlopeVerticalAlignment = 1.0 / surveyDistance.ToAngle(AngularUnit).ToSlope(SlopeUnit.Percent);
