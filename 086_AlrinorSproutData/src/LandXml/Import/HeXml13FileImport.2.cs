@@ -191,7 +191,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // The value is set only when the file marks codeLinework as specified; a point
                 // code with no linework flag leaves StringableCode at its default.
 #if OTHER_DOMAIN_VERSION
-                code.StringableCode = Property.FromEmpty(hexagonPointCode.codeType);
+                code.StringableCode = Property.FromEmpty(hexagonPointCode.codeLinework);
 #endif
 #pragma warning restore CS0618 // Type or member is obsolete
             }
