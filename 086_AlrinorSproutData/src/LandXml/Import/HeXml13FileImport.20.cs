@@ -56,8 +56,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 CassiniSoldner cassiniSoldner = new CassiniSoldner();
                 HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection cassiniSoldnerOfLandXml =
                     (HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection)projection.Item;
+                cassiniSoldner.FalseE = cassiniSoldnerOfLandXml.falseE;
                 cassiniSoldner.FalseN = cassiniSoldnerOfLandXml.falseN;
-                // Cassini-Soldner copies only the false northing, origin longitude and latitude.
+                // Cassini-Soldner copies only the false easting and northing, origin longitude and latitude.
                 // The longitude and latitude are wrapped as radian angle values.
                 cassiniSoldner.Lambda0 = cassiniSoldnerOfLandXml.lambda0.ToLongitude(AngularUnit.RADIAN);
                 cassiniSoldner.Phi0 = cassiniSoldnerOfLandXml.phi0.ToLatitude(AngularUnit.RADIAN);
@@ -106,9 +107,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection doubleStereographicOfLandXml =
                     (HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection)projection.Item;
                 doubleStereographic.FalseE = doubleStereographicOfLandXml.falseE;
+                doubleStereographic.FalseN = doubleStereographicOfLandXml.falseN;
                 // The double stereographic branch assigns lambda0 and phi0 as read, without the
-                // radian conversion used in the Mercator and Cassini-Soldner branches. It also
-                // copies no false northing.
+                // radian conversion used in the Mercator and Cassini-Soldner branches.
                 doubleStereographic.Lambda0 = doubleStereographicOfLandXml.lambda0;
                 doubleStereographic.Phi0 = doubleStereographicOfLandXml.phi0;
                 doubleStereographic.Scale = doubleStereographicOfLandXml.scale0;
@@ -436,6 +437,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 CassiniSoldner cassiniSoldner = new CassiniSoldner();
                 HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection cassiniSoldnerOfLandXml =
                     (HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection)projection.Item;
+                cassiniSoldner.FalseE = cassiniSoldnerOfLandXml.falseE;
                 cassiniSoldner.FalseN = cassiniSoldnerOfLandXml.falseN;
                 cassiniSoldner.Lambda0 = cassiniSoldnerOfLandXml.lambda0.ToLongitude(AngularUnit.RADIAN);
                 cassiniSoldner.Phi0 = cassiniSoldnerOfLandXml.phi0.ToLatitude(AngularUnit.RADIAN);
@@ -482,6 +484,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection doubleStereographicOfLandXml =
                     (HexagonLandXMLCoordinateSystemProjectionDoubleStereographicProjection)projection.Item;
                 doubleStereographic.FalseE = doubleStereographicOfLandXml.falseE;
+                doubleStereographic.FalseN = doubleStereographicOfLandXml.falseN;
                 doubleStereographic.Lambda0 = doubleStereographicOfLandXml.lambda0;
                 doubleStereographic.Phi0 = doubleStereographicOfLandXml.phi0;
                 doubleStereographic.Scale = doubleStereographicOfLandXml.scale0;
