@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Dom.Tps.Applications;
@@ -89,7 +90,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             foreach (var measurement in results)
             {
-                var desiredResult = new SurveyResult();
+                var commonItems = measurement.HexagonLandXMLApplicationResultsApplicationRoadRunnerRoadRunnerResultRoadRunnerCommonItem;
+                SurveyResult desiredResult = commonItems.Any(i => i is HeXml13.HexagonRoadRunnerLocationType) ? (SurveyResult)new RoadSurveyResult()
+                    : commonItems.Any(i => i is HeXml13.HexagonRefLineType) ? (SurveyResult)new ReferenceLinmiviLorResult() : new SurveyResult();
                 this.Import(measurement.HexagonLandXMLApplicationResultsApplicationRoadRunnerRoadRunnerResultRoadRunnerCommonItem[0], desiredResult);
                 this.mCorrelationsService.Register(measurement.uniqueID, desiredResult);
 
