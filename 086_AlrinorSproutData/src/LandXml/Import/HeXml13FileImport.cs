@@ -157,8 +157,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 foreach (var hexagonAttribute in hexagonAreaCode.Attribute)
                 {
                     // TryAdd keeps the first value when a name repeats, but the code below still
-                    // receives one attribute per entry, duplicates included. Unlike free codes,
-                    // entries without a name are not skipped here.
+                    // receives one attribute per entry, duplicates included. As with free codes,
+                    // entries without a name are skipped.
+                    if (string.IsNullOrEmpty(hexagonAttribute.name))
+                        continue;
                     codeInstance.Attributes.TryAdd(hexagonAttribute.name, hexagonAttribute.value);
                     areaCode.Attributes.Add(new CodeAttribute(hexagonAttribute.name));
                 }
