@@ -82,9 +82,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     contentExists ? docFileRef.content : "{E25039A7-E916-4234-A7DD-548C6994AF21}";
 
                 // The extension is found by reverse lookup of the content type, taking the first
-                // matching key. The name keeps any extension it already had, so "scan1.jpg"
-                // becomes FilePath\scan1.jpg followed by the looked-up key.
-                var imageResourcePath = $"{Path.Combine(FilePath, name)}.{Scan.ValidScanImageFormats.FirstOrDefault(key => key.Value == contentType).Key}";
+                // matching key. An image extension already on the name is dropped first, so
+                // "scan1.jpg" becomes FilePath\scan1 followed by the looked-up key.
+                var imageResourcePath = $"{Path.Combine(FilePath, Scan.ValidScanImageFormats.ContainsKey(Path.GetExtension(name)) ? Path.ChangeExtension(name, null) : name)}.{Scan.ValidScanImageFormats.FirstOrDefault(key => key.Value == contentType).Key}";
                 // TryAdd keeps the first path registered for a scan; a later one for the same scan
                 // is ignored.
                 ScansFileNames.TryAdd(scan, imageResourcePath);
