@@ -61,15 +61,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // case-sensitive, so a value differing only in case fails the check and falls through
             // to the surface (DTM) result. IsDefined guards Enum.Parse, which would throw on an
             // unknown name.
-            bool isLayer = Enum.IsDefined(typeof (hexRoadTask), applicationRoadRunnerRoad.RoadTask) &&
+            bool isLayer = applicationRoadRunnerRoad.RoadTask != null && Enum.IsDefined(typeof (hexRoadTask), applicationRoadRunnerRoad.RoadTask) &&
                               hexRoadTask.Layer == (hexRoadTask)Enum.Parse(typeof(hexRoadTask), applicationRoadRunnerRoad.RoadTask, true);
-            bool isCrown = Enum.IsDefined(typeof (hexRoadTask),applicationRoadRunnerRoad.RoadTask) &&
+            bool isCrown = applicationRoadRunnerRoad.RoadTask != null && Enum.IsDefined(typeof (hexRoadTask),applicationRoadRunnerRoad.RoadTask) &&
                            hexRoadTask.Roadline == (hexRoadTask)Enum.Parse(typeof(hexRoadTask), applicationRoadRunnerRoad.RoadTask, true);
-            bool isSlope = Enum.IsDefined(typeof (hexRoadTask),applicationRoadRunnerRoad.RoadTask) &&
+            bool isSlope = applicationRoadRunnerRoad.RoadTask != null && Enum.IsDefined(typeof (hexRoadTask),applicationRoadRunnerRoad.RoadTask) &&
                            hexRoadTask.Slope == (hexRoadTask)Enum.Parse(typeof(hexRoadTask), applicationRoadRunnerRoad.RoadTask, true);
-            bool isStringline = Enum.IsDefined(typeof (hexRoadTask),applicationRoadRunnerRoad.RoadTask) &&
+            bool isStringline = applicationRoadRunnerRoad.RoadTask != null && Enum.IsDefined(typeof (hexRoadTask),applicationRoadRunnerRoad.RoadTask) &&
                                 hexRoadTask.Stringline == (hexRoadTask)Enum.Parse(typeof(hexRoadTask), applicationRoadRunnerRoad.RoadTask, true);
-            bool isStringlineOffset = Enum.IsDefined(typeof (hexRoadTask),applicationRoadRunnerRoad.RoadTask) &&
+            bool isStringlineOffset = applicationRoadRunnerRoad.RoadTask != null && Enum.IsDefined(typeof (hexRoadTask),applicationRoadRunnerRoad.RoadTask) &&
                                       hexRoadTask.LeftRight == (hexRoadTask)Enum.Parse(typeof(hexRoadTask), applicationRoadRunnerRoad.RoadTask, true);
             // Order matters only in that the flags are mutually exclusive; any task that is
             // missing or not one of these five, including an empty RoadTask, becomes a surface
