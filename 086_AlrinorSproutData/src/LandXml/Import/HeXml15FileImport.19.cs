@@ -329,8 +329,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         /// <summary>
         /// Returns null for a null or empty id. Otherwise the setup found under the id is processed
-        /// and returned; when the lookup fails, the variable is null when it is passed to
-        /// processing.
+        /// and returned; when the lookup fails, nothing is processed and null is returned.
         /// </summary>
         private TPSInstrumentSetup GetAndProcessTPSInstrumentSetup(HexagonLandXMLSurveyInstrumentSetup hexagonInstrumentSetup)
         {
@@ -344,6 +343,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (!this.TPSInstrumentSetups.TryGetValue(hexagonInstrumentSetup.id, out tpsInstrumentSetup))
             {
                 LandXmlFileImport.Logger.Info(CultureInfo.InvariantCulture, "Instrument setup {0} already exists. Doing nothing...", hexagonInstrumentSetup, hexagonInstrumentSetup.id);
+                return null;
             }
 
             this.ProcessTPSInstrumentSetup(tpsInstrumentSetup, hexagonInstrumentSetup);
