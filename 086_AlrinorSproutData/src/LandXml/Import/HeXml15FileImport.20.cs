@@ -211,7 +211,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 				{
 					var face1 = hexagonRawObservation.SelectedTargets.horizAngleFace1.ToRawAngle(this.AngularUnit);
 					var face2 = hexagonRawObservation.SelectedTargets.horizAngleFace2.ToRawAngle(this.AngularUnit);
-					GeometryMath.ReduceDoubleAngle(hexagonRawObservation.SelectedTargets.horizAngle, AngleConstants.ZeroOverZero, 1.0, AngleConstants.FullCircleAngle, 2.0, out var angle1, out var angle2);
+					GeometryMath.ReduceDoubleAngle(hexagonRawObservation.SelectedTargets.horizAngle.ToRawAngle(this.AngularUnit), AngleConstants.ZeroOverZero, 1.0, AngleConstants.FullCircleAngle, 2.0, out var angle1, out var angle2);
 					// The reduction gives two candidates. The one close to the face-1 reading
 					// becomes the stored direction, and angle2 is used in every other case.
 					var hz = MathHelper.IsClose(angle1, face1) ? angle1 : angle2;
@@ -242,7 +242,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 					var face1 = hexagonRawObservation.SelectedTargets.zenAngleFace1.ToRawAngle(this.AngularUnit);
 					var face2 = hexagonRawObservation.SelectedTargets.zenAngleFace2.ToRawAngle(this.AngularUnit);
 					// Same reduction as for the horizontal angle, applied to the zenith angle.
-					GeometryMath.ReduceDoubleAngle(hexagonRawObservation.SelectedTargets.zenAngle, AngleConstants.ZeroOverZero, 1.0, AngleConstants.FullCircleAngle, 2.0, out var angle1, out var angle2);
+					GeometryMath.ReduceDoubleAngle(hexagonRawObservation.SelectedTargets.zenAngle.ToRawAngle(this.AngularUnit), AngleConstants.ZeroOverZero, 1.0, AngleConstants.FullCircleAngle, 2.0, out var angle1, out var angle2);
 					var za = MathHelper.IsClose(angle1, face1) ? angle1 : angle2;
 					tpsInstrumentMeasurement.Face1VerticalDirection = face1;
 					tpsInstrumentMeasurement.Face2VerticalDirection = face2;
