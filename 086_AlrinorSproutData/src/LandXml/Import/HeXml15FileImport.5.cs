@@ -283,7 +283,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 : new Ellipsoid
                 {
                     Name = ((HexagonLandXMLCoordinateSystemEllipsoid)hexagonEllipsoid).name,
-                    Flattening = 1 / (((HexagonLandXMLCoordinateSystemEllipsoid)hexagonEllipsoid).flat).ToDistance(LinearUnit),
+                    Flattening = 1 / (((HexagonLandXMLCoordinateSystemEllipsoid)hexagonEllipsoid).flat),
                     SemiMajorAxis = (((HexagonLandXMLCoordinateSystemEllipsoid)hexagonEllipsoid).a).ToDistance(LinearUnit)
                 };
         }
