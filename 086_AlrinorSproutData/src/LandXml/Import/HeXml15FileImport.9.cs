@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			baseline.SetBaselineFlag(rtkInfo.ToGNSSBaselineFlags() | GNSSBaselineFlags.Rtk);
 #endif
 #if OTHER_DOMAIN_VERSION // GNSSInstrumentSetup.ToGNSSStationSetup
-			baseline.Source = targetGNSSInstrumentSetup.ToGNSSStationSetup();
+			baseline.Source = sourceGNSSInstrumentSetupEntity.ToGNSSStationSetup();
 #endif
 
 			var targetPosition = targetGNSSInstrumentSetup.Position;
