@@ -358,7 +358,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		private static void ProcessAreaCodes(object code, object hexagonAreaCode)
 		{
 #if OTHER_DOMAIN_VERSION // HexagonLandXMLCodelistCodeGroupCodeAreaCode.featureStyle
-			var style = (FeatureStyle)((HexagonLandXMLCodelistCodeGroupCodeAreaCode)hexagonAreaCode).featureStyle;
+			var style = CreateFeatureStyle(hexagonAreaCode);
 #endif
 			// A null style leaves any style already on the code in place.
 #if OTHER_DOMAIN_VERSION // style (guarded above)
