@@ -40,6 +40,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         applicationRefLineStakeout.RefLineVerticalCRS,
                         applicationRefLineStakeout.RefLineHorizontalCRSCode,
                         applicationRefLineStakeout.RefLineVerticalCRSCode,
+                        applicationRefLineStakeout.RefLineHeightKind,
                         applicationRefLineStakeout.RefLineHeightKindSpecified),
                     applicationRefLineStakeout.RefLineDesignPointEast,
                     applicationRefLineStakeout.RefLineDesignPointEastSpecified,
