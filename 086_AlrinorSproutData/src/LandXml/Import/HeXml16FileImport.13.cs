@@ -295,7 +295,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     List<CrossSectionDetail> details = new List<CrossSectionDetail>();
 
                     HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[] crossSectSurfs = (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[])hexagonCrossSection.CrossSectSurf;
-                    for (int index = 0; index < crossSectSurfs.Length; index++)
+                    for (int index = 0; crossSectSurfs != null && index < crossSectSurfs.Length; index++)
                     {
                         var crossSectSurf = crossSectSurfs[index];
                         // A component must match by name and also pass IsComponentMatch on its
