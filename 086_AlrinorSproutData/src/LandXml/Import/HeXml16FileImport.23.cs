@@ -135,12 +135,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
          else if ( applicationGPSHiddenPoint.GPSHiddenPointSlopeDist1Specified && applicationGPSHiddenPoint.GPSHiddenPointVertAngle1Specified )
          {
             var slopeDistance1 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDist1.ToDistance( LinearUnit );
-            // The vertical angle is converted to its complement before the sine is taken. For a
+            // The vertical angle is converted to its complement before the cosine is taken. For a
             // slope of 10 and a vertical angle of 80 degrees, the complement is 10 degrees and the
-            // distance becomes 10 × sin(10°) ≈ 1.74. Abs keeps the distance positive when the
-            // complement is negative.
+            // distance becomes 10 × cos(10°) ≈ 9.85. Abs keeps the distance positive.
             var angle1ToHorizontal = ( System.Math.PI / 2 ) - applicationGPSHiddenPoint.GPSHiddenPointVertAngle1.ToAngle( AngularUnit );
-            parameter.Distance1 = slopeDistance1 * System.Math.Abs( System.Math.Sin( angle1ToHorizontal ) );
+            parameter.Distance1 = slopeDistance1 * System.Math.Abs( System.Math.Cos( angle1ToHorizontal ) );
          }
          else
          {
@@ -158,7 +157,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
          {
             var slopeDistance2 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDist2.ToDistance( LinearUnit );
             var angle2ToHorizontal = ( System.Math.PI / 2 ) - applicationGPSHiddenPoint.GPSHiddenPointVertAngle2.ToAngle( AngularUnit );
-            parameter.Distance2 = slopeDistance2 * System.Math.Abs( System.Math.Sin( angle2ToHorizontal ) );
+            parameter.Distance2 = slopeDistance2 * System.Math.Abs( System.Math.Cos( angle2ToHorizontal ) );
          }
          else
          {
