@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                         tpsCalibrations.FirstOrDefault(
                                             tpsCalibration =>
                                                 tpsCalibration.instrumentDetailsID == currentTpsInstrumentdetails)
-                                            ?.CameraInfo.FirstOrDefault(
+                                            ?.CameraInfo?.FirstOrDefault(
                                                 cameraInfo =>
                                                     cameraInfo.alias?.ToUpper() ==
                                                     hexagonTpsImage.cameraID?.ToUpper());
