@@ -166,6 +166,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             foreach (HexagonLandXMLSurveyInstrumentSetupPanoramaImagePanoramaSequences sequence in panImage.PanoramaSequences)
             {
                 var image = ProcessTPSImage(sequence.ImageRef, panImage);
+                if (image == null)
+                    continue;
                 image.Name = sequence.ImageRef.DocFileRef;
                 var imageFlags = Dom.Imaging.ImageFlags.HorizontalSpecified | Dom.Imaging.ImageFlags.VerticalSpecified;
                 // remove the vertical specified flag if it is not specified.
@@ -203,7 +205,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 AlgorithmicReference = scan.name,
                 Description = scan.description,
                 Init = new DateTimeStamp(scan.TimeCreated, DateTimeStampKind.Initialisation),
-                StartDateTime = scan.TimeStartedSpecified ? DateTime.SpecifyKind(scan.TimeCreated, DateTimeKind.Unspecified) : DateTime.MinValue,
+                StartDateTime = scan.TimeStartedSpecified ? DateTime.SpecifyKind(scan.TimeStarted, DateTimeKind.Unspecified) : DateTime.MinValue,
                 EndDateTime = scan.TimeEndedSpecified ? scan.TimeEnded : DateTime.MinValue,
 
                 //Get the pano image
@@ -478,7 +480,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 // The session table is searched by uniqueID first, then by the file path under the
                 // source folder. The fallbacks below run only when both of these fail.
-                var tpsImage = LandXMLSessionTable.Lookup(imageRef.uniqueID) ?? LandXMLSessionTable.Lookup(Path.Combine(this.sourceFolderPath, imageRef.DocFileRef));
+                var tpsImage = LandXMLSessionTable.Lookup(imageRef.uniqueID) ?? (imageRef.DocFileRef != null ? LandXMLSessionTable.Lookup(Path.Combine(this.sourceFolderPath, imageRef.DocFileRef)) : null);
                 if (tpsImage == null)
                 {
                     if (imageRef.DocFileRef != null)
