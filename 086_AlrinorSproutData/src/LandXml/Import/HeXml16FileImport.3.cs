@@ -205,6 +205,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 foreach (var attribute in attributes)
                 {
+                    if (string.IsNullOrEmpty(attribute.key))
+                    {
+                        continue;
+                    }
+
                     // TryAdd keeps the first value when an attribute type repeats, while the code
                     // still gets one CodeAttribute per entry, duplicates included.
                     codeInstance.Attributes.TryAdd(attribute.key, attribute.value);
