@@ -337,7 +337,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformationCommonPointPairCart hexagonControlPointPair)
         {
             IControlPoint sourcePoint = null;
-            if (!string.IsNullOrEmpty(hexagonControlPointPair.uniqueIDA))
+            if (!string.IsNullOrWhiteSpace(hexagonControlPointPair.nodeIDA))
             {
                 ITechnicalPoint sourceNode = GetTechnicalPoint(hexagonControlPointPair.nodeIDA);
                 if (sourceNode != null)
