@@ -242,8 +242,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         // The closure error is stored as a polar distance and direction; east uses sine and north
         // uses cosine because the direction counts from north. For example, 0.05 at a direction of
         // 90° gives an easting of 0.05 and a northing of 0.
-        tpsTraverseResult.EastingOfError = tpsTraverseResult.DistanceOfError * Math.Sin(tpsTraverseResult.DirectionOfError);
-        tpsTraverseResult.NorthingOfError = tpsTraverseResult.DistanceOfError * Math.Cos(tpsTraverseResult.DirectionOfError);
+        tpsTraverseResult.EastingOfError = tpsTraverseResult.DistanceOfError * global::System.Math.Sin(tpsTraverseResult.DirectionOfError);
+        tpsTraverseResult.NorthingOfError = tpsTraverseResult.DistanceOfError * global::System.Math.Cos(tpsTraverseResult.DirectionOfError);
       }
 #endif
 
