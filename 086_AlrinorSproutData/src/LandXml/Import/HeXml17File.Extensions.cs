@@ -328,7 +328,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       if (controlPointB == null)
       {
         ControlPoint controlPoint = new ControlPoint();
-        controlPoint.Id = hexagonControlPointPair.systemAPtId;
+        controlPoint.Id = hexagonControlPointPair.systemBPtId;
         controlPoint.Position = new Alrinor.Sprout.Dom.Position(new Alrinor.Sprout.Dom.CoordinateReferenceSystem((Alrinor.Sprout.Dom.CoordinateReferenceSystem) this.sourceCrsB), SproutXmlPlainDistance.GetValue(hexagonControlPointPair.systemBX, this.LinearUnit), SproutXmlPlainDistance.GetValue(hexagonControlPointPair.systemBY, this.LinearUnit), SproutXmlPlainDistance.GetValue(hexagonControlPointPair.systemBZ, this.LinearUnit), DimensionKind.Spatial);
         controlPoint.PointRole = PointRole.ControlPoint;
         controlPointB = (IControlPoint) controlPoint;
