@@ -188,8 +188,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         private void ProcessHexagonStringLineLayers(HexagonLandXMLAlignmentsRRStringLineLayer rrStringLineLayers)
         {
-            // This may be an optional attribute.
-            if (string.IsNullOrEmpty(rrStringLineLayers.StaRange))
+            // The station range is optional; the layer name is needed to process the layer.
+            if (string.IsNullOrEmpty(rrStringLineLayers.lineLayerName))
             {
                 return;
             }
