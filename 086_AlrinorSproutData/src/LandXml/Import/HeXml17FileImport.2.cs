@@ -91,12 +91,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 ((ICodeAttribute)codeAttribute).Choicelist = new List<object>();
 
-                // Entries are kept only when realListValue is present, but realListType is what
+                // Entries are kept only when realListValue is present, and that value is what
                 // gets added to the list.
                 var choicelistRealList = values.Where(x =>
                     x.realListValue != null);
                 foreach (var value in choicelistRealList)
-                    ((List<object>)((ICodeAttribute)codeAttribute).Choicelist).Add(value.realListType);
+                    ((List<object>)((ICodeAttribute)codeAttribute).Choicelist).Add(value.realListValue);
 
                 // Returns here so a choice list and a range are never both set on the same
                 // attribute.
