@@ -190,6 +190,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     levelMeasurementsAhead.AddRange(levelMeasurementsToEnd);
                     ProcessLevelMeasurements(levelMeasurementsToStart, ((ILevelLineApplication)levelLineApplication).StartPoint);
+                    if (((ILevelLineApplication)levelLineApplication).LevelSetups.Count == 1)
+                    {
+                        ProcessLevelMeasurements(levelMeasurementsToEnd, ((ILevelLineApplication)levelLineApplication).EndPoint);
+                    }
                 }
                 else if (index != ((ILevelLineApplication)levelLineApplication).LevelSetups.Count - 1)
                 {
