@@ -109,9 +109,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             SetoutResultDeltaKind kind;
             if (levelStakeout.StakedDeltaHeightDiffSpecified || levelStakeout.StakedDistDiffSpecified)
             {
-                // When only a height difference is given, the kind is StakePoint; when a height
-                // difference is given, with or without a distance, the kind is TotalDistance.
-                kind = levelStakeout.StakedDeltaHeightDiffSpecified ? SetoutResultDeltaKind.TotalDistance : SetoutResultDeltaKind.StakePoint;
+                // When only a height difference is given, the kind is StakePoint; when a distance
+                // difference is given, with or without a height, the kind is TotalDistance.
+                kind = levelStakeout.StakedDistDiffSpecified ? SetoutResultDeltaKind.TotalDistance : SetoutResultDeltaKind.StakePoint;
             }
             else
             {
@@ -129,7 +129,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #endif
 
 #if OTHER_DOMAIN_VERSION // ILinearDistance (no part)
-            levelSetoutResult.DeltaHeight = levelStakeout.StakedDeltaHeightDiffSpecified ? ((ILinearDistance)levelStakeout.StakedHeightDiff).ToDistance(this.HeightUnit) : double.NaN;
+            levelSetoutResult.DeltaHeight = levelStakeout.StakedDeltaHeightDiffSpecified ? ((ILinearDistance)levelStakeout.StakedDeltaHeightDiff).ToDistance(this.HeightUnit) : double.NaN;
 #endif
 
 #if OTHER_DOMAIN_VERSION // LevelSetoutResult.TargetHeight stands in no part
