@@ -229,9 +229,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #endif
 			}
 
-			// Helmert parameters are read only when the 2D method is the empty string; any other
+			// Helmert parameters are read only when a 2D method is named; an empty or missing
 			// method value leaves Unadjusted2DHelmertRotation unset.
-			if (string.Equals(hexagonTraverseResults.Trav2DMethod, ""))
+			if (!string.IsNullOrEmpty(hexagonTraverseResults.Trav2DMethod))
 			{
 				helmert2DRotation = new Helmert2D();
 
