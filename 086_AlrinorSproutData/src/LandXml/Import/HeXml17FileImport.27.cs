@@ -117,8 +117,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #if OTHER_DOMAIN_VERSION // needs shape (guarded above)
 				area.Shape = shape;
 #endif
-				// The name falls back to oID when blank, and ProcessAreas looks areas up by oID,
-				// so extras only attach to areas keyed that way.
+				// The name falls back to oID when blank; ProcessAreas maps each oID back to this
+				// key.
 #if OTHER_DOMAIN_VERSION // Area.Name stands in no part
 				area.Name = ((!string.IsNullOrWhiteSpace(current.name)) ? current.name : current.oID);
 #endif
@@ -185,12 +185,18 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			}
 		}
 
+		private string GetAreaKey(string oID)
+		{
+			Parcel parcel = RawLandXml.Items.OfType<Parcels>().SelectMany((Parcels parcels) => parcels.Parcel.OfType<Parcel>()).FirstOrDefault((Parcel p) => p.@class == "Area" && p.oID == oID);
+			return (parcel != null && !string.IsNullOrWhiteSpace(parcel.name)) ? parcel.name : oID;
+		}
+
 		private void ProcessAreas()
 		{
 			// A missing extension document means no parcels are processed.
 			foreach (HexagonLandXMLParcel param in rawHexagonLandXml?.Parcel ?? Array.Empty<HexagonLandXMLParcel>())
 			{
-				if (Areas.TryGetValue(param.oID, out Area value))
+				if (Areas.TryGetValue(GetAreaKey(param.oID), out Area value))
 				{
 					if (param.OnboardImages != null && param.OnboardImages.Any())
 					{
