@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                              return tpsReflector;
                                          }))
                                          .ConstructUsing(source => new TPSTarget(new TPSReflector(source.reflectorName?.Select(Factory)
-                                                                                                      .First())));
+                                                                                                      .FirstOrDefault())));
 
             // Lets the mapper turn a setup into its reflector constant wherever a double is
             // expected.
@@ -128,13 +128,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             #region Traverse
 
-            mapperConfigurationExpression.CreateMap<HexagonLandXMLApplicationResultsApplicationTraverse, TPSTraverseSetup>()
+            var traverseSetupMap = mapperConfigurationExpression.CreateMap<HexagonLandXMLApplicationResultsApplicationTraverse, TPSTraverseSetup>()
                 .ForMember(destination => destination.InstrumentSetup, options => options.MapFrom(source => source.TravTPSSetupID))
                 .ForMember(destination => destination.Backsight, options => options.MapFrom(source => source.TravPointID))
                 .ForMember(destination => destination.Result, options => options.ConvertUsing(CreateTraverseResultConverter()))
                 .ConstructUsing(source => new TPSTraverseSetup(null));
 
-            mapperConfigurationExpression.CreateMap<HexagonLandXMLApplicationResultsApplicationTraverse, TPSTraverseSetup>().ConstructUsing(source =>
+            traverseSetupMap.ConstructUsing(source =>
             {
                 // A traverse setup is built with no argument for its constructor. The setup ID
                 // feeds both the instrument setup and the foresight, and the point ID feeds the
