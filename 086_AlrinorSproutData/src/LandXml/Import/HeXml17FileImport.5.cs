@@ -336,9 +336,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #if OTHER_DOMAIN_VERSION // ControlPointPair.ResidualPosition stands in no part
                                            ResidualPosition =
                                                new Vector3D(
-                                                   hexagonControlPointPair.residualHeight.ToDistance( LinearUnit ),
                                                    hexagonControlPointPair.residualX.ToDistance( LinearUnit ),
-                                                   hexagonControlPointPair.residualY.ToDistance( LinearUnit ) )
+                                                   hexagonControlPointPair.residualY.ToDistance( LinearUnit ),
+                                                   hexagonControlPointPair.residualHeight.ToDistance( LinearUnit ) )
 #endif
                                        };
 
