@@ -237,7 +237,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (refLineCommon.RefLineMeasSDSpecified)
             {
-                referenceLinmiviLorResult.SlopeDistance = refLineCommon.RefLineMeasSD;
+                referenceLinmiviLorResult.SlopeDistance = refLineCommon.RefLineMeasSD.ToDistance(LinearUnit);
             }
 
             if (refLineCommon.RefLineMeasHorDistFromRefPointSpecified)
