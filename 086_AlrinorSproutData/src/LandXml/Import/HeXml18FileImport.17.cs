@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 var crossSectionPointDetails = new List<CrossSectionDetail>();
                 var crossSectSurfs = (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[])hexagonCrossSection.Items;
-                var crossSectSurfsLength = crossSectSurfs.Length;
+                var crossSectSurfsLength = crossSectSurfs?.Length ?? 0;
                 for (var crossSectSurfsIndex = 0; crossSectSurfsIndex < crossSectSurfsLength; crossSectSurfsIndex++)
                 {
                     var crossSectSurf = crossSectSurfs[crossSectSurfsIndex];
