@@ -116,6 +116,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // unchanged; a transient point is already owned by this import and is edited in
                 // place.
 #if OTHER_DOMAIN_VERSION
+                var startControlPoint = technicalPoint;
                 if (!technicalPoint.IsTransient)
                 {
                     technicalPoint = new TechnicalPoint(technicalPoint);
@@ -222,7 +223,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #if OTHER_DOMAIN_VERSION
                         foresight.Measurements.AddRange(
                             forsightMeasurements.Where(m => m != tpsInstrumentMeasurement &&
-                                                            (m.Target as TPSTarget)?.Point == technicalPoint)
+                                                            (m.Target as TPSTarget)?.Point == startControlPoint)
                             );
 #endif
                     }
