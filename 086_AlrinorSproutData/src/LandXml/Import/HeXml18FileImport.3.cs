@@ -165,6 +165,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 for (int i = 0; i < attributes.Length; i++)
                 {
                     AttributeType attribute = attributes[i];
+                    if (string.IsNullOrEmpty(attribute.name))
+                        continue;
                     // TryAdd keeps the first value of a repeated attribute name, while the code
                     // attribute list gets one entry per occurrence.
                     codeInstance.Attributes.TryAdd(attribute.name, attribute.Item);
