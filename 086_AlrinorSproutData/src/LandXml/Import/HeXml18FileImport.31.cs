@@ -120,11 +120,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                        applicationGPSHiddenPoint.GPSHiddenPointZenithAngle1Specified) {
                 var slopeDistance1 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDistance.ToDistance(LinearUnit);
                 // Zenith angles are measured down from the vertical, so pi/2 minus zenith gives
-                // the elevation angle, and sin(elevation) equals cos(zenith). For example, a 100 m
-                // slope at a zenith of 60° has a 30° elevation and a 50 m product.
+                // the elevation angle, and cos(elevation) equals sin(zenith). For example, a 100 m
+                // slope at a zenith of 60° has a 30° elevation and an 86.6 m product.
                 var elevationAngle1 = Math.PI / 2 - applicationGPSHiddenPoint.GPSHiddenPointZenithAngle1.ToAngle(AngularUnit);
 
-                cogoIntersection.Distance1 = slopeDistance1 * Math.Sin(elevationAngle1);
+                cogoIntersection.Distance1 = slopeDistance1 * Math.Cos(elevationAngle1);
             } else {
                 return null;
             }
@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 var slopeDistance2 = applicationGPSHiddenPoint.GPSHiddenPointSlopeDist2.ToDistance(LinearUnit);
                 var elevationAngle2 = Math.PI / 2 - applicationGPSHiddenPoint.GPSHiddenPointZenithAngle2.ToAngle(AngularUnit);
 
-                cogoIntersection.Distance2 = slopeDistance2 * Math.Sin(elevationAngle2);
+                cogoIntersection.Distance2 = slopeDistance2 * Math.Cos(elevationAngle2);
             } else {
                 return null;
             }
