@@ -343,7 +343,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 xLine.RefLineCoordSysKind,
                 xLine.RefLineCoordSysKindSpecified,
                 xLine.RefLineDatumKind,
-                xLine.RefLineHeightKindSpecified,
+                xLine.RefLineDatumKindSpecified,
                 xLine.RefLineHeightKind,
                 xLine.RefLineHeightKindSpecified
                );
@@ -353,7 +353,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             xLine.RefLineNorthing
             );
 
-            result.DesignOffsetAlongStart = xLine.RefLineDesignPointEastSpecified ? xLine.RefLineDesignPointEast : xLine.RefLineDesignDistStart;
+            result.DesignOffsetAlongStart = xLine.RefLineDesignDistStart;
             // When no end offset is given, the end offset equals the start offset, for example
             // start 2.5 gives end 2.5.
             result.DesignOffsetAlongEnd = xLine.RefLineDesignDistEndSpecified ? xLine.RefLineDesignDistEnd : result.DesignOffsetAlongStart;
