@@ -326,7 +326,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 HeightResultsType heightResults = heightTransferResults.HeightResults;
                 object stdDevhgt = heightResults.stdDevHgt;
-                application.SdHeight = Convert.ToDouble( stdDevhgt );
+                application.SdHeight = Convert.ToDouble( stdDevhgt, importHints.FormatProvider );
             }
         }
 
@@ -351,8 +351,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 HeightResultsType heightResults = multipleBacksightResults.HeightResults;
                 object stdDevhgt = heightResults.stdDevHgt;
                 // Same conversion as for height transfer: a missing value becomes 0 and strings
-                // use the current culture.
-                application.SdHeight = Convert.ToDouble( stdDevhgt );
+                // use the import format provider.
+                application.SdHeight = Convert.ToDouble( stdDevhgt, importHints.FormatProvider );
             }
 
             if ( multipleBacksightResults.OrientationResults != null )
