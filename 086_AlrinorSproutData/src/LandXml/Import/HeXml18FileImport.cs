@@ -151,14 +151,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
 
             attribute = new CodeAttribute(((CodeAttributesType)hexagonCodeAttribute).attributeName);
-            // IsRequired is copied only when the type flag is specified; otherwise it keeps the
+            // IsRequired is copied only when the required flag is specified; otherwise it keeps the
             // CodeAttribute default.
-            if (((CodeAttributesType)hexagonCodeAttribute).attributeTypeSpecified)
-            {
 #if OTHER_DOMAIN_VERSION
+            if (((CodeAttributesType)hexagonCodeAttribute).attributeValueRequiredSpecified)
+            {
                 attribute.IsRequired = ((CodeAttributesType)hexagonCodeAttribute).attributeValueRequired;
-#endif
             }
+#endif
 
             if (((CodeAttributesType)hexagonCodeAttribute).valueTypeSpecified)
             {
