@@ -176,7 +176,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
 				// Plan features are matched to imported lines by name. Features without a matching
 				// line are skipped entirely.
-				if (!Lines.TryGetValue(planFeature.name, out var line))
+				if (planFeature.name == null || !Lines.TryGetValue(planFeature.name, out var line))
 				{
 					continue;
 				}
