@@ -190,7 +190,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             if (!double.IsNaN(tiltInfo.AntennaSeparation))
             {
 #if OTHER_DOMAIN_VERSION // GNSSAttitudeInfo.BaseLineLength
-                attitudeInfo.Value.BaseLineLength = tiltInfo.AntennaSeparation.ToRawAngle(AngularUnit);
+                attitudeInfo.Value.BaseLineLength = tiltInfo.AntennaSeparation.ToDistance(LinearUnit);
 #endif
                 // The heading offset is read only inside the separation branch. A file with a
                 // heading offset but a NaN antenna separation loses the offset.
