@@ -64,6 +64,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     previousForeMeasurements.AddRange(foreMeasurements);
                     ProcessLevelMeasurements(backMeasurements,
                         ((ILevelLineApplication) levelLineApplication).StartPoint);
+
+                    if (((ILevelLineApplication) levelLineApplication).LevelSetups.Count == 1)
+                    {
+                        previousForeMeasurements.Clear();
+                        ProcessLevelMeasurements(foreMeasurements,
+                            ((ILevelLineApplication) levelLineApplication).EndPoint);
+                    }
                 }
                 else if (i < ((ILevelLineApplication) levelLineApplication).LevelSetups.Count - 1)
                 {
@@ -79,8 +86,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     // On the last setup the pending fore sights still pair with its back sights.
                     // Its own fore sights close on the end point, so nothing is carried over. With
-                    // a single setup this branch never runs, so its fore sights are not linked to
-                    // the end point.
+                    // a single setup this branch never runs, so the first setup links its fore
+                    // sights to the end point.
                     ProcessLevelMeasurements(backMeasurements.Concat(previousForeMeasurements).ToList(), null);
 
                     previousForeMeasurements.Clear();
