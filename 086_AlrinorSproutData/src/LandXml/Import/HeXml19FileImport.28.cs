@@ -165,7 +165,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Stores the reciprocal of the ToSlopeAngle result so the slope reads as a run per
             // unit of rise. For example, a value of 0.25 is stored as 4.
 #if OTHER_DOMAIN_VERSION // IRoadSurveyResult.Slope
-            if (applicationRoadRunnerRoad.RRSlopeSpecified)
+            if (applicationRoadRunnerRoad.RRSlopeSpecified &&
+                applicationRoadRunnerRoad.RRSlope != 0)
                 roadSurveyResult.Slope = 1 / HeXml19FileImport.ToAngle(applicationRoadRunnerRoad.RRSlope, AngularUnit).ToSlopeAngle(SlopeUnit.None);
 #endif
 
@@ -175,7 +176,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             // The terrain-model comparison object is created only when one of these flags is set.
             // Otherwise ReferenceDTM is left as it was.
-            if (applicationRoadRunnerRoad.RRDTMHeight2ndLayerSpecified ||
+            if (applicationRoadRunnerRoad.RRDTMHeightSpecified ||
+                applicationRoadRunnerRoad.RRDTMHeight2ndLayerSpecified ||
                 applicationRoadRunnerRoad.RRDeltaHeightDTMSpecified ||
                 applicationRoadRunnerRoad.RRPointSlopeSipeSpecified)
             {
