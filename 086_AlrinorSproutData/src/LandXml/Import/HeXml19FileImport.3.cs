@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #endif
             freeCode.DataSource = DataSource;
 
-            codeInstance = new CodeInstance(hexagonFreeCode.name, DataSource);
+            codeInstance = new CodeInstance(hexagonFreeCode.code, DataSource);
 
             if (hexagonFreeCode.Attribute != null)
             {
@@ -172,7 +172,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 foreach (var hexagonAttribute in hexagonAreaCode.Attribute)
                 {
-                    codeInstance.Attributes.TryAdd(hexagonAttribute.name, hexagonAttribute.value);
+                    if (hexagonAttribute.name != null)
+                        codeInstance.Attributes.TryAdd(hexagonAttribute.name, hexagonAttribute.value);
                     // Attribute names go to the code's attribute list unfiltered, so empty or
                     // repeated names are kept there, while the instance dictionary keeps only the
                     // first value per name.
