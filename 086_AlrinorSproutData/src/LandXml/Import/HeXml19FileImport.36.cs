@@ -391,6 +391,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
           // Level setups from the file are matched to context setups through levelObservationID,
           // and those setups receive the correction.
+          if (hexagonSurvey.LevelSetups != null)
           foreach (var levelSetup in hexagonSurvey.LevelSetups)
           {
             if (!string.IsNullOrEmpty(levelSetup.levelObservationID))
