@@ -14,6 +14,7 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
@@ -619,10 +620,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             IRoadLayerSurveyResult result = new RoadLayerSurveyResult
             {
-                LayerRolledThickness = TryConvert(double.Parse(hexagonRoadSurveyResult.layerThickness), LinearUnit),
+                LayerRolledThickness = TryConvert(double.Parse(hexagonRoadSurveyResult.layerThickness, CultureInfo.InvariantCulture), LinearUnit),
                 LayerRolledLength = ExportImportHelper.multiplyListOfDistances(hexagonRoadSurveyResult.rollPoints),
-                LeftDistance = hexagonRoadSurveyResult.distL,
-                RightDistance = hexagonRoadSurveyResult.distR,
+                LeftDistance = TryConvert(hexagonRoadSurveyResult.distL, LinearUnit),
+                RightDistance = TryConvert(hexagonRoadSurveyResult.distR, LinearUnit),
                 LayerIndex = int.Parse(hexagonRoadSurveyResult.layerIndex),
                 LayerSurveyMode = 1,
                 Rolls = int.Parse(hexagonRoadSurveyResult.lapCount),
@@ -633,7 +634,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 RoadSurveyType = hexagonRoadSurveyResult.surveyType,
                 // a deep Clone clones too much
                 Config = roadSurveyResult.Value,
-                CaliperTolerance = TryConvert(double.Parse(hexagonRoadSurveyResult.caliperTolerance), LinearUnit)
+                CaliperTolerance = TryConvert(double.Parse(hexagonRoadSurveyResult.caliperTolerance, CultureInfo.InvariantCulture), LinearUnit)
             };
 
             if ( hexagonRoadSurveyResult.bestFitLine != null )
@@ -679,7 +680,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             IRoadSlopmiviLorResult result = new RoadSlopmiviLorResult
             {
-                SlopePercent = double.Parse(hexagonRoadSurveyResult.sPercent),
+                SlopePercent = double.Parse(hexagonRoadSurveyResult.sPercent, CultureInfo.InvariantCulture),
                 ObservedTapeLength = observedTapeLength,
                 SourcePoint = sourcePoint,
                 ResultPoint = resultPoint,
@@ -790,7 +791,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             IRoadXSlopmiviLorResult result = new RoadXSlopmiviLorResult
             {
-                CrossSlope = double.Parse(hexagonRoadSurveyResult.lPercent),
+                CrossSlope = double.Parse(hexagonRoadSurveyResult.lPercent, CultureInfo.InvariantCulture),
                 DistanceLeft = TryConvert(hexagonRoadSurveyResult.distL, LinearUnit),
                 DistanceRight = TryConvert(hexagonRoadSurveyResult.distR, LinearUnit),
                 SourcePoint = sourcePoint,
