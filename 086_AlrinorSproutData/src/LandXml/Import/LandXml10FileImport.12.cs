@@ -144,9 +144,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         .Select(p =>
          {
            TPSInstrumentSetup tpsInstrumentSetup;
-           // The lookup uses the attribute key, the control point name or identifier attribute
-           // itself, not its value; a key with no registered setup yields null.
-           if (!TPSInstrumentSetups.TryGetValue(p.Key, out tpsInstrumentSetup))
+           // The lookup uses the value of the control point name or identifier attribute;
+           // a value with no registered setup yields null.
+           if (!TPSInstrumentSetups.TryGetValue(p.Value, out tpsInstrumentSetup))
            {
              return null;
            }
