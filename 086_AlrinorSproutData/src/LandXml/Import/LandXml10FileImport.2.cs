@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       // Otherwise it gets the default role.
 #if OTHER_DOMAIN_VERSION
       if (!pointType.roleSpecified)
-        measuredPoint.PointRole = !string.IsNullOrEmpty(LandXmlFileExtensions.ToUidString(pointType)) && TechnicalPoints.TryGetValue(pointType.pntRef, out var definingPoint) ? definingPoint.PointRole : default;
+        measuredPoint.PointRole = !string.IsNullOrEmpty(pointType.pntRef) && TechnicalPoints.TryGetValue(pointType.pntRef, out var definingPoint) ? definingPoint.PointRole : default;
 #endif
       
 #if OTHER_DOMAIN_VERSION
@@ -287,7 +287,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// no code are skipped.
     /// </summary>
     private void CreateFreeCodes() => this.rawLandXml.Items.OfType<Survey>()
-                                                       .Where(survey => survey.FeatureDictionaryLocation == null)
+                                                       .Where(survey => survey.FeatureDictionaryLocation == null && survey.Feature != null)
                                                        .SelectMany(survey => survey.Feature)
                                                        .Each(feature =>
     {
