@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             if (!double.IsNaN(itpsMeasurement.ReflectorHeight()))
                             {
                                 backsight.targetHeightSpecified = true;
-                                backsight.targetHeight = itpsMeasurement.ReflectorHeight();
+                                backsight.targetHeight = itpsMeasurement.ReflectorHeight().ToDistanceInUnit(LinearUnit);
                             }
                         }
                         // A backsight point is written only for absolute setups that have a target
