@@ -32,6 +32,8 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
         
         private double elevSumpField;
         
+        private bool elevSumpFieldSpecified;
+        
         private string oIDField;
         
         private stateType stateField;
@@ -154,6 +156,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
             }
             set {
                 this.elevSumpField = value;
+                this.elevSumpFieldSpecified = true;
             }
         }
         
@@ -227,7 +230,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V401 {
 
         public bool elevSumpSpecified {
             get {
-                return !object.Equals(this.elevSumpField, null);
+                return this.elevSumpFieldSpecified;
             }
         }
 
