@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V400 {
         private bool alignOffsetFieldSpecified;
         
         public ObservationGroup() {
-            this.targetPointField = new PointType();
+            this.targetPointField = null;
         }
         
         /// <remarks/>
