@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V300
 		private bool alignOffsetFieldSpecified;
 		
 		public ObservationGroup() {
-			this.targetPointField = new PointType();
+			this.targetPointField = null;
 		}
 
 		[System.Xml.Serialization.XmlElementAttribute(Order=0)]
