@@ -184,5 +184,40 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 Assert.Contains("83..10+0000000000010750", line);
             }
         }
+
+        [Fact]
+        public void A_transit_adjusted_traverse_is_exported_to_hexml_17_with_its_helmert_scale_as_scale_error()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var settings = workspace.Project.ProjectSettings.GetWritableSettings();
+                settings.UnitSettings.DistanceUnit = Alrinor.Sprout.Math.Units.LinearUnit.Foot;
+                settings.UnitSettings.AngularUnit = Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees;
+                workspace.Project.ProjectSettings.Update(settings);
+                var context = Context(workspace);
+                PutPoint(context, "P1", 200.5, 100.25, 10.75);
+                var traverse = new Alrinor.Sprout.Dom.Tps.Applications.TPSTraverseApplication
+                {
+                    TraverseId = "T1",
+                    Parameter = new Alrinor.Sprout.Dom.Tps.Applications.TPSTraverseParameter { AdjustmentMethod = Alrinor.Sprout.Dom.Tps.Applications.TPSTraverseAdjustmentMethod.TransitRule },
+                    Result = new Alrinor.Sprout.Dom.Tps.Applications.TPSTraverseResult
+                    {
+                        Transformation = new Alrinor.Sprout.Dom.CoordinateSystems.Transformations.Helmert2D { Scale = 1.25, Shift = new Alrinor.Sprout.Math.Vector2D(0.5, 0.75) },
+                    },
+                };
+                traverse.TraverseSetups.Add(new Alrinor.Sprout.Dom.Tps.Applications.TPSTraverseSetup { Foresight = new Alrinor.Sprout.Dom.Tps.TPSMeasurement() });
+                using (var unit = context.Catalog.BeginReadWrite())
+                {
+                    unit.Put(traverse);
+                }
+
+                var result = new HeXml17DataExport().ExportCatalog("job", Folder(context), context);
+
+                Assert.Null(result.Exception);
+                // One record for the setup's foresight; the scale is unitless, so the project's feet don't touch it.
+                var foresight = XDocument.Load(Path.Combine(Folder(context), "job.xml")).Descendants().Single(e => e.Name.LocalName == "ApplicationTraverse");
+                Assert.Equal(1.25, double.Parse((string)foresight.Attribute("TravClosedScaleError"), CultureInfo.InvariantCulture));
+            }
+        }
     }
 }
