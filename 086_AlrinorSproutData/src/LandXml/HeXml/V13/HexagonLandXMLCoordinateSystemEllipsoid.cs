@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
             }
         }
 
-        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("reciprocFlattening")]
         public double ReciprocFlattening {
             get {
                 return this.reciprocFlatteningField;
