@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("reciprocFlattening")]
         public double ReciprocFlattening {
             get {
                 return this.reciprocFlatteningField;
