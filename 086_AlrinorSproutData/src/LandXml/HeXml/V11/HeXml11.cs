@@ -327,7 +327,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11
         }
 
         /// <remarks/>
-        [XmlAttributeAttribute()]
+        [XmlAttributeAttribute("reciprocFlattening")]
         public double ReciprocFlattening
         {
             get
