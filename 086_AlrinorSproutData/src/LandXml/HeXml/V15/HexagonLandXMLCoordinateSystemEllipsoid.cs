@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("semiMajorAxis")]
         public double SemiMajorAxis {
             get {
                 return this.semiMajorAxisField;
@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("reciprocFlattening")]
         public double ReciprocFlattening {
             get {
                 return this.reciprocFlatteningField;
