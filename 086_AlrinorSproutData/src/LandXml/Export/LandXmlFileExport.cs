@@ -810,12 +810,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             var result = new Dictionary<string, string>();
 
             result.TryAdd(ProjectionInfo.Properties.ProjectionClass, ProjectionInfo.Properties.ProjectionClassHelmert2D);
-            result.TryAdd(TransformationInfo.Properties.RotationAngle, transformationParam.Rotation.ToRawAngleInUnit(AngularUnit).ToString("F", CultureInfo.InvariantCulture));
+            result.TryAdd(TransformationInfo.Properties.RotationAngle, transformationParam.Rotation.ToRawAngleInUnit(AngularUnit).ToString("R", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.RotationOriginX, transformationParam.RotationOrigin.X.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.RotationOriginY, transformationParam.RotationOrigin.Y.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.TranslationX, transformationParam.Shift.X.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.TranslationY, transformationParam.Shift.Y.ToDistanceInUnit(LinearUnit).ToString("F", CultureInfo.InvariantCulture));
-            result.TryAdd(TransformationInfo.Properties.Scale, transformationParam.Scale.ToString("F", CultureInfo.InvariantCulture));
+            result.TryAdd(TransformationInfo.Properties.Scale, transformationParam.Scale.ToString("R", CultureInfo.InvariantCulture));
             result.TryAdd(TransformationInfo.Properties.TransformationType, Alrinor.Sprout.Data.LandXml.Conversion.ToString(transformationParam.ModelKind));
 
             return result;
