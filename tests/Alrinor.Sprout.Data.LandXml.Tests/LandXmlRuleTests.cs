@@ -99,5 +99,21 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 Assert.Empty(Directory.GetFiles(folder, "job*"));
             }
         }
+
+        [Fact]
+        public void Exported_metric_units_name_the_width_unit()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                PutPoint(context, "P1", 200.5, 100.25, 10.75);
+
+                var result = new LandXml12DataExport().ExportCatalog("job", Folder(context), context);
+
+                Assert.Null(result.Exception);
+                var metric = System.Xml.Linq.XDocument.Load(Path.Combine(Folder(context), "job.xml")).Descendants().Single(e => e.Name.LocalName == "Metric");
+                Assert.Equal("meter", (string)metric.Attribute("widthUnit"));
+            }
+        }
     }
 }
