@@ -288,7 +288,7 @@ using System.Globalization;
                         // The file stores inverse flattening, so the reciprocal is taken; for
                         // example 298.257223563 gives a flattening of about 0.0033528. A value of
                         // zero gives infinity rather than an exception.
-                        ellipsoid.Flattening = 1.0 / Double.Parse(FCEllipsoidAttribute.Value, CultureInfo.InvariantCulture).ToDistance(LinearUnit);
+                        ellipsoid.Flattening = 1.0 / Double.Parse(FCEllipsoidAttribute.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
