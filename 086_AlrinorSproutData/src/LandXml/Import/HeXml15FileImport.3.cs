@@ -137,6 +137,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         AttributeType[] attribute = hexagonAreaCode.Attribute;
         foreach (AttributeType attributeType in attribute)
         {
+          if (attributeType.name == null)
+            continue;
           areaCodeInstance.Attributes.TryAdd(attributeType.name, (object) attributeType.value);
           // Unlike the instance dictionary, duplicate or empty attribute names are added to the
           // code as they come.
