@@ -101,6 +101,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 for (int j = 0; j < attributes.Length; j++)
                 {
                     var attribute = attributes[j];
+                    if (attribute.name == null)
+                        continue;
+
                     // TryAdd keeps the first value of a repeated attribute name, while the code
                     // definition below still gets one CodeAttribute per occurrence, duplicates
                     // included.
@@ -205,6 +208,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 for (int j = 0; j < attributes.Length; j++)
                 {
                     var attribute = attributes[j];
+                    if (attribute.name == null)
+                        continue;
+
                     codeInstance.Attributes.TryAdd(attribute.name, attribute.value);
                     code.Attributes.Add(new CodeAttribute(attribute.name));
                 }
