@@ -219,5 +219,36 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 Assert.Equal(1.25, double.Parse((string)foresight.Attribute("TravClosedScaleError"), CultureInfo.InvariantCulture));
             }
         }
+
+        /// <summary>Writes a HeXML 1.5 job: point P1 in the LandXML part (an alignment's creator marks the vendor file) and <paramref name="hexagon"/> inside its HexagonLandXML element.</summary>
+        internal static string WriteHeXml15(DataContext context, string hexagon)
+        {
+            string path = Path.Combine(Folder(context), "job.xml");
+            File.WriteAllText(path,
+                "<?xml version=\"1.0\"?><LandXML xmlns=\"http://www.landxml.org/schema/LandXML-1.2\" version=\"1.2\" date=\"2026-03-07\" time=\"14:00:00\">" +
+                "<Units>" + MetricUnits + "</Units><CgPoints><CgPoint name=\"P1\">200.5 100.25 10.75</CgPoint></CgPoints>" +
+                "<Alignments><Alignment name=\"A1\" length=\"0\" staStart=\"0\" createdBy=\"HexagonXml15\" /></Alignments>" +
+                "<HexagonLandXML xmlns=\"http://xml.hexagon.com/schema/HeXML-1.5\">" + hexagon + "</HexagonLandXML></LandXML>");
+            return path;
+        }
+
+        [Fact]
+        public void A_hexml_15_job_with_an_instrument_setup_is_imported_with_its_points()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                string path = WriteHeXml15(context, "<Survey><InstrumentSetup id=\"S1\" tpsSetupMethod=\"setOrientation\" /></Survey>");
+
+                var result = new LandXmlDataImport().Import(path, context);
+
+                Assert.Null(result.Exception);
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    var position = unit.Get<TechnicalPoint>().Single(p => p.PointId() == "P1").Position;
+                    Assert.Equal(new[] { 200.5, 100.25, 10.75 }, new[] { position.X, position.Y, position.Z });
+                }
+            }
+        }
     }
 }
