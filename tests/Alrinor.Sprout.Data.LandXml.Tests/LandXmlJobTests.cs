@@ -8,6 +8,7 @@ using Alrinor.Sprout.Data.LandXml.Export.Gsi;
 using Alrinor.Sprout.Data.LandXml.Import;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Data;
+using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Workspace.Session;
 using Xunit;
 using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
@@ -247,6 +248,25 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 {
                     var position = unit.Get<TechnicalPoint>().Single(p => p.PointId() == "P1").Position;
                     Assert.Equal(new[] { 200.5, 100.25, 10.75 }, new[] { position.X, position.Y, position.Z });
+                }
+            }
+        }
+
+        [Fact]
+        public void A_hexml_15_road_stakeout_record_without_a_road_task_is_imported_as_a_surface_result()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                string path = WriteHeXml15(context, "<ApplicationResults><ApplicationRoadRunnerRoad ApplicationNumber=\"1\" RoadTaskType=\"Stakeout\" RefPointName=\"P1\" /></ApplicationResults>");
+
+                var result = new LandXmlDataImport().Import(path, context);
+
+                Assert.Null(result.Exception);
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    var application = unit.Get<StakeoutApplication>().Single();
+                    Assert.IsType<RoadDTMSurveyResult>(application.Results.Single());
                 }
             }
         }
