@@ -154,6 +154,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 {
                     var item = attributesKeyValuePairs[attribNumber];
 
+                    if (string.IsNullOrEmpty(item.key))
+                    {
+                        continue;
+                    }
+
                     // TryAdd keeps the first value when a key repeats; the code still gets one
                     // CodeAttribute per entry, duplicates included.
                     instance.Attributes.TryAdd(item.key, item.value);
@@ -254,6 +259,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 for (int attributesCounter = 0; attributesCounter < attributesKeyValuePairs.Length; attributesCounter++)
                 {
                     var item = attributesKeyValuePairs[attributesCounter];
+
+                    if (string.IsNullOrEmpty(item.key))
+                    {
+                        continue;
+                    }
 
                     codeInstance.Attributes.TryAdd(item.key, item.value);
 
