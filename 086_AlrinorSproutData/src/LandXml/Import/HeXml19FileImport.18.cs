@@ -117,7 +117,7 @@ internal sealed partial class HeXml19FileImport : LandXml12FileImport
 
             var crossSectionDetails = new List<CrossSectionDetail>();
             var crossSectSurfaces = hexagonCrossSection.CrossSectSurf;
-            for (int crossSectSurfaceIndex = 0; crossSectSurfaceIndex < crossSectSurfaces.Length; crossSectSurfaceIndex++)
+            for (int crossSectSurfaceIndex = 0; crossSectSurfaces is not null && crossSectSurfaceIndex < crossSectSurfaces.Length; crossSectSurfaceIndex++)
             {
                 var crossSectSurf = crossSectSurfaces[crossSectSurfaceIndex];
                 // A vertex is used only if a component with its name exists and that component
