@@ -171,7 +171,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     // This cast expects every item to be a CrossSectSurf array. Any other item
                     // type throws InvalidCastException.
                     var crossSectSurfs = (HexagonLandXMLAlignmentsAlignmentCrossSectCrossSectSurf[])hexagonCrossSection.Items;
-                    for (var j = 0; j < crossSectSurfs.Length; j++)
+                    for (var j = 0; crossSectSurfs != null && j < crossSectSurfs.Length; j++)
                     {
                         var crossSectSurf = crossSectSurfs[j];
                         // The component is matched by name prefix, so vertex name "A" also matches
