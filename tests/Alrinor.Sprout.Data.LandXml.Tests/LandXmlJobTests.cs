@@ -270,5 +270,31 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 }
             }
         }
+
+        [Fact]
+        public void A_hexml_16_point_whose_code_attribute_has_no_key_is_imported()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                string path = Path.Combine(Folder(context), "survey.xml");
+                // The alignment's creator marks the file as HeXML 1.6; the code attribute carries a name but no key, as the HeXML 1.6 export writes it.
+                File.WriteAllText(path,
+                    "<?xml version=\"1.0\"?><LandXML xmlns=\"http://www.landxml.org/schema/LandXML-1.2\" version=\"1.2\" date=\"2026-03-07\" time=\"14:00:00\">" +
+                    "<Units>" + MetricUnits + "</Units><CgPoints><CgPoint name=\"P1\">200.5 100.25 10.75</CgPoint></CgPoints>" +
+                    "<Alignments><Alignment name=\"A1\" length=\"0\" staStart=\"0\" createdBy=\"HexagonXml16\"><CoordGeom /></Alignment></Alignments>" +
+                    "<HexagonLandXML xmlns=\"http://xml.hexagon.com/schema/HeXML-1.6\"><Point name=\"P1\"><PointCode code=\"TREE\"><Attribute name=\"Height\" value=\"12\" /></PointCode></Point></HexagonLandXML>" +
+                    "</LandXML>");
+
+                var result = new LandXmlDataImport().Import(path, context);
+
+                Assert.Null(result.Exception);
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    var position = unit.Get<TechnicalPoint>().Single(p => p.PointId() == "P1").Position;
+                    Assert.Equal(new[] { 200.5, 100.25, 10.75 }, new[] { position.X, position.Y, position.Z });
+                }
+            }
+        }
     }
 }
