@@ -5,6 +5,7 @@ using Alrinor.Sprout.Data.LandXml.Export;
 using Alrinor.Sprout.Data.LandXml.Import;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Data;
+using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Xunit;
 using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
 using static Alrinor.Sprout.Data.LandXml.Tests.LandXmlJobTests;
@@ -113,6 +114,34 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 Assert.Null(result.Exception);
                 var metric = System.Xml.Linq.XDocument.Load(Path.Combine(Folder(context), "job.xml")).Descendants().Single(e => e.Name.LocalName == "Metric");
                 Assert.Equal("meter", (string)metric.Attribute("widthUnit"));
+            }
+        }
+
+        [Fact]
+        public void A_hexml_17_reference_line_slope_distance_in_feet_is_imported_in_meters()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                string path = Path.Combine(Folder(context), "survey.xml");
+                File.WriteAllText(path,
+                    "<?xml version=\"1.0\"?><LandXML xmlns=\"http://www.landxml.org/schema/LandXML-1.2\" version=\"1.2\" date=\"2026-03-07\" time=\"14:00:00\">" +
+                    "<Units><Imperial linearUnit=\"foot\" areaUnit=\"squareFoot\" volumeUnit=\"cubicFeet\" angularUnit=\"decimal degrees\" directionUnit=\"decimal degrees\" /></Units>" +
+                    "<CgPoints><CgPoint name=\"P1\">1000 500 100</CgPoint></CgPoints>" +
+                    "<Alignments><Alignment name=\"A1\" length=\"0\" staStart=\"0\" createdBy=\"HexagonXml17\"><CoordGeom /></Alignment></Alignments>" +
+                    "<HexagonLandXML xmlns=\"http://xml.hexagon.com/schema/HeXML-1.7\"><ApplicationResults>" +
+                    "<ApplicationReflineMeasure ApplicationNumber=\"1\" RefLinePoint=\"P1\" RefLineMeasSD=\"10\" RefLineMeasHorDistFromRefPoint=\"8\" />" +
+                    "</ApplicationResults></HexagonLandXML></LandXML>");
+
+                var result = new LandXmlDataImport().Import(path, context);
+
+                Assert.Null(result.Exception);
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    var measured = (ReferenceLinmiviLorResult)unit.Get<StakeoutApplication>().Single().Results.Single();
+                    Assert.Equal(3.048, measured.SlopeDistance, 9);
+                    Assert.Equal(2.4384, measured.HorizontalDistance, 9);
+                }
             }
         }
     }
