@@ -236,7 +236,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // order into the same slots that take X, Y and Z for system A.
                 generatedDestinationPoint = new ControlPoint
                                                 {
-                                                    PointId = hexagonControlPointPair.systemAPtId,
+                                                    PointId = hexagonControlPointPair.systemBPtId,
 #if OTHER_DOMAIN_VERSION // needs projectCrs (guarded above)
                                                     Position = new Position( new CoordinateReferenceSystem( this.projectCrs ),hexagonControlPointPair.systemBNorthing.ToDistance( this.LinearUnit ), hexagonControlPointPair.systemBEasting.ToDistance( this.LinearUnit ), hexagonControlPointPair.systemBHeight.ToDistance( this.LinearUnit ), DimensionKind.Volumetric),
 #endif
@@ -316,10 +316,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #endif
 
             // The destination is always taken from the inline system B coordinates and uses the
-            // system A point ID.
+            // system B point ID.
             var trafoControlpoint = new ControlPoint
             {
-                PointId = hexagonControlPointPair.systemAPtId,
+                PointId = hexagonControlPointPair.systemBPtId,
 #if OTHER_DOMAIN_VERSION // needs projectCrs (guarded above)
                 Position = new Position( new CoordinateReferenceSystem( this.projectCrs ), hexagonControlPointPair.systemBX.ToDistance( LinearUnit ), hexagonControlPointPair.systemBY.ToDistance( LinearUnit ), hexagonControlPointPair.systemBHeight.ToDistance( LinearUnit ), DimensionKind.Volumetric ),
 #endif
