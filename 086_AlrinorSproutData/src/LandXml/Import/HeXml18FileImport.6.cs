@@ -318,7 +318,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 targetControlPoint = new ControlPoint
                 {
-                    PointId = hexagonControlPointPair.systemAPtId,
+                    PointId = hexagonControlPointPair.systemBPtId,
                     Position = new Position(
                         new CoordinateReferenceSystem(this.MapCoordinateSystem(hexagonControlPointPair.systemBName)),
                         hexagonControlPointPair.systemBX.ToDistance(LinearUnit),
@@ -420,7 +420,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 // pair line up.
                 targetControlPoint = new ControlPoint
                 {
-                    PointId = hexagonControlPointPair.systemAPtId,
+                    PointId = hexagonControlPointPair.systemBPtId,
                     Position = new Position(
                         new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84),
                         hexagonControlPointPair.systemBNorthing.ToDistance(LinearUnit),
