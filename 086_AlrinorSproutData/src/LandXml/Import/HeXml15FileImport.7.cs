@@ -172,7 +172,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             foreach (var planFeature in planFeatures)
             {
-                if (!Lines.TryGetValue(planFeature.name, out var line))
+                if (planFeature.name == null || !Lines.TryGetValue(planFeature.name, out var line))
                 {
                     continue;
                 }
