@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
     private void CreateFreeCodes()
     {
-      foreach (var surveyFeature in landXml.Items.OfType<Survey>().Where(s => s != null).SelectMany(s => s.Feature))
+      foreach (var surveyFeature in landXml.Items.OfType<Survey>().Where(s => s != null && s.Feature != null).SelectMany(s => s.Feature))
       {
         var feature = surveyFeature;
         var freeCode = Alrinor.Sprout.Data.LandXml.Conversion.CreateFreeCode(DataSource, feature.ToDictionary());
