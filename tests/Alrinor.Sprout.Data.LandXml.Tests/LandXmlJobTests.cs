@@ -296,5 +296,28 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 }
             }
         }
+
+        [Fact]
+        public void A_landxml_file_with_a_survey_without_features_imports_its_points()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                string path = Path.Combine(Folder(context), "survey.xml");
+                File.WriteAllText(path,
+                    "<?xml version=\"1.0\"?><LandXML xmlns=\"http://www.landxml.org/schema/LandXML-1.2\" version=\"1.2\" date=\"2026-03-07\" time=\"14:00:00\">" +
+                    "<Units>" + MetricUnits + "</Units><CgPoints><CgPoint name=\"P1\">200.5 100.25 10.75</CgPoint></CgPoints>" +
+                    "<Survey><SurveyHeader name=\"S1\" /></Survey></LandXML>");
+
+                var result = new LandXmlDataImport().Import(path, context);
+
+                Assert.Null(result.Exception);
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    var position = unit.Get<TechnicalPoint>().Single(p => p.PointId() == "P1").Position;
+                    Assert.Equal(new[] { 200.5, 100.25, 10.75 }, new[] { position.X, position.Y, position.Z });
+                }
+            }
+        }
     }
 }
