@@ -319,5 +319,30 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 }
             }
         }
+
+        [Fact]
+        public void A_hexml_15_file_with_an_unnamed_plan_feature_imports_its_points()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                string path = Path.Combine(Folder(context), "hexml.xml");
+                // The alignment's creator marks the file as HeXML 1.5; its plan feature has no name.
+                string hexmlNamespace = ((System.Xml.Serialization.XmlRootAttribute)Attribute.GetCustomAttribute(typeof(HeXml.V15.HexagonLandXML), typeof(System.Xml.Serialization.XmlRootAttribute))).Namespace;
+                File.WriteAllText(path,
+                    "<?xml version=\"1.0\"?><LandXML xmlns=\"http://www.landxml.org/schema/LandXML-1.2\" version=\"1.2\" date=\"2026-03-07\" time=\"14:00:00\">" +
+                    "<Units>" + MetricUnits + "</Units><CgPoints><CgPoint name=\"P1\">200.5 100.25 10.75</CgPoint></CgPoints>" +
+                    "<Alignments><Alignment name=\"A1\" length=\"10\" staStart=\"0\" createdBy=\"HexagonXml15\"><CoordGeom><Line><Start>200 100</Start><End>210 100</End></Line></CoordGeom></Alignment></Alignments>" +
+                    "<HexagonLandXML xmlns=\"" + hexmlNamespace + "\"><PlanFeature /></HexagonLandXML></LandXML>");
+
+                var result = new LandXmlDataImport().Import(path, context);
+
+                Assert.Null(result.Exception);
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    Assert.Single(unit.Get<TechnicalPoint>(), p => p.PointId() == "P1");
+                }
+            }
+        }
     }
 }
