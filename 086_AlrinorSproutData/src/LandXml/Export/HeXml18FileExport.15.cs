@@ -217,9 +217,9 @@ internal sealed partial class HeXml18FileExport : LandXml12FileExport
 		}
 
 		target.systemAPtId = controlPoint.PointId;
-		// Source X is written as easting and Y as northing for system A.
-		target.systemAEasting = position.X.ToDistanceInUnit(LinearUnit);
-		target.systemANorthing = position.Y.ToDistanceInUnit(LinearUnit);
+		// Source X is written as northing and Y as easting, as for system B.
+		target.systemANorthing = position.X.ToDistanceInUnit(LinearUnit);
+		target.systemAEasting = position.Y.ToDistanceInUnit(LinearUnit);
 		target.systemAZ = position.Z.ToDistanceInUnit(LinearUnit);
 		if (position.CRS is not null)
 		{
