@@ -55,7 +55,7 @@ internal sealed partial class HeXml18FileExport : LandXml12FileExport
 			return null;
 		}
 
-		target.systemBPtId = controlPoint.PointId;
+		target.systemBPtId = controlPointPair.DestinationPoint.PointId;
 		target.systemBX = destinationPosition.X.ToDistanceInUnit(LinearUnit);
 		target.systemBY = destinationPosition.Y.ToDistanceInUnit(LinearUnit);
 		target.systemBZ = destinationPosition.Z.ToDistanceInUnit(LinearUnit);
@@ -234,7 +234,7 @@ internal sealed partial class HeXml18FileExport : LandXml12FileExport
 			return null;
 		}
 
-		target.systemBPtId = controlPoint.PointId;
+		target.systemBPtId = controlPointPair.DestinationPoint.PointId;
 		target.systemBNorthing = destinationPosition.X.ToDistanceInUnit(LinearUnit);
 		target.systemBEasting = destinationPosition.Y.ToDistanceInUnit(LinearUnit);
 		target.systemBZ = destinationPosition.Z.ToDistanceInUnit(LinearUnit);
