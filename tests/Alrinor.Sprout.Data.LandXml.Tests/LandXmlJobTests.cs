@@ -65,6 +65,19 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
 
         internal const string MetricUnits = "<Metric linearUnit=\"meter\" areaUnit=\"squareMeter\" volumeUnit=\"cubicMeter\" angularUnit=\"decimal degrees\" directionUnit=\"decimal degrees\" />";
 
+        /// <summary>Imports <paramref name="path"/> and checks that point P1 came in whole (200.5 100.25 10.75).</summary>
+        internal static void ImportsPointP1(string path, DataContext context)
+        {
+            var result = new LandXmlDataImport().Import(path, context);
+
+            Assert.Null(result.Exception);
+            using (var unit = context.Catalog.BeginRead())
+            {
+                var position = unit.Get<TechnicalPoint>().Single(p => p.PointId() == "P1").Position;
+                Assert.Equal(new[] { 200.5, 100.25, 10.75 }, new[] { position.X, position.Y, position.Z });
+            }
+        }
+
         [Fact]
         public void A_landxml_point_is_imported_into_the_catalog()
         {
@@ -241,14 +254,7 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 var context = Context(workspace);
                 string path = WriteHeXml15(context, "<Survey><InstrumentSetup id=\"S1\" tpsSetupMethod=\"setOrientation\" /></Survey>");
 
-                var result = new LandXmlDataImport().Import(path, context);
-
-                Assert.Null(result.Exception);
-                using (var unit = context.Catalog.BeginRead())
-                {
-                    var position = unit.Get<TechnicalPoint>().Single(p => p.PointId() == "P1").Position;
-                    Assert.Equal(new[] { 200.5, 100.25, 10.75 }, new[] { position.X, position.Y, position.Z });
-                }
+                ImportsPointP1(path, context);
             }
         }
 
@@ -286,14 +292,7 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                     "<HexagonLandXML xmlns=\"http://xml.hexagon.com/schema/HeXML-1.6\"><Point name=\"P1\"><PointCode code=\"TREE\"><Attribute name=\"Height\" value=\"12\" /></PointCode></Point></HexagonLandXML>" +
                     "</LandXML>");
 
-                var result = new LandXmlDataImport().Import(path, context);
-
-                Assert.Null(result.Exception);
-                using (var unit = context.Catalog.BeginRead())
-                {
-                    var position = unit.Get<TechnicalPoint>().Single(p => p.PointId() == "P1").Position;
-                    Assert.Equal(new[] { 200.5, 100.25, 10.75 }, new[] { position.X, position.Y, position.Z });
-                }
+                ImportsPointP1(path, context);
             }
         }
 
@@ -309,14 +308,7 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                     "<Units>" + MetricUnits + "</Units><CgPoints><CgPoint name=\"P1\">200.5 100.25 10.75</CgPoint></CgPoints>" +
                     "<Survey><SurveyHeader name=\"S1\" /></Survey></LandXML>");
 
-                var result = new LandXmlDataImport().Import(path, context);
-
-                Assert.Null(result.Exception);
-                using (var unit = context.Catalog.BeginRead())
-                {
-                    var position = unit.Get<TechnicalPoint>().Single(p => p.PointId() == "P1").Position;
-                    Assert.Equal(new[] { 200.5, 100.25, 10.75 }, new[] { position.X, position.Y, position.Z });
-                }
+                ImportsPointP1(path, context);
             }
         }
 
@@ -326,22 +318,10 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
             using (var workspace = new TempWorkspace())
             {
                 var context = Context(workspace);
-                string path = Path.Combine(Folder(context), "hexml.xml");
-                // The alignment's creator marks the file as HeXML 1.5; its plan feature has no name.
-                string hexmlNamespace = ((System.Xml.Serialization.XmlRootAttribute)Attribute.GetCustomAttribute(typeof(HeXml.V15.HexagonLandXML), typeof(System.Xml.Serialization.XmlRootAttribute))).Namespace;
-                File.WriteAllText(path,
-                    "<?xml version=\"1.0\"?><LandXML xmlns=\"http://www.landxml.org/schema/LandXML-1.2\" version=\"1.2\" date=\"2026-03-07\" time=\"14:00:00\">" +
-                    "<Units>" + MetricUnits + "</Units><CgPoints><CgPoint name=\"P1\">200.5 100.25 10.75</CgPoint></CgPoints>" +
-                    "<Alignments><Alignment name=\"A1\" length=\"10\" staStart=\"0\" createdBy=\"HexagonXml15\"><CoordGeom><Line><Start>200 100</Start><End>210 100</End></Line></CoordGeom></Alignment></Alignments>" +
-                    "<HexagonLandXML xmlns=\"" + hexmlNamespace + "\"><PlanFeature /></HexagonLandXML></LandXML>");
+                // Its plan feature has no name.
+                string path = WriteHeXml15(context, "<PlanFeature />");
 
-                var result = new LandXmlDataImport().Import(path, context);
-
-                Assert.Null(result.Exception);
-                using (var unit = context.Catalog.BeginRead())
-                {
-                    Assert.Single(unit.Get<TechnicalPoint>(), p => p.PointId() == "P1");
-                }
+                ImportsPointP1(path, context);
             }
         }
     }
