@@ -252,8 +252,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #endif
             }
 
-            // The file's XZ and XY covariances go to Q12 and Q13 in that order, so the second
-            // matrix axis holds Z and the third holds Y. Each term is copied only when its
+            // The file's XY and XZ covariances go to Q12 and Q13 in that order, so the second
+            // matrix axis holds Y and the third holds Z. Each term is copied only when its
             // Specified flag is set, and any term left out keeps the default of Quality.
             if (gpsqcInfoLevel2.covarianceXXSpecified)
             {
@@ -262,12 +262,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             if (gpsqcInfoLevel2.covarianceXZSpecified)
             {
-                result.Q12 = gpsqcInfoLevel2.covarianceXZ;
+                result.Q13 = gpsqcInfoLevel2.covarianceXZ;
             }
 
             if (gpsqcInfoLevel2.covarianceXYSpecified)
             {
-                result.Q13 = gpsqcInfoLevel2.covarianceXY;
+                result.Q12 = gpsqcInfoLevel2.covarianceXY;
             }
 
             if (gpsqcInfoLevel2.covarianceYYSpecified)
