@@ -40,6 +40,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     continue;
                 }
 
+                if (surface.Items == null)
+                {
+                    continue;
+                }
+
                 var breakLines = surface
                     .Items
                     .OfType<SourceData>()
