@@ -96,9 +96,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 this.IsLatestAlrinorExport = HasLatestAlrinorSignature(application.name, application.desc, authorcreator);
 #endif
 
-                // DataSource.Creator is set only when the Application has an Author, so this line
-                // needs that Author to be present.
-                this.IsFlexLineExport = this.DataSource.Creator.Contains("FlexLine");
+                // DataSource.Creator is set only when the Application has an Author, so a missing
+                // Creator means the file is not a FlexLine export.
+                this.IsFlexLineExport = !string.IsNullOrEmpty(this.DataSource.Creator)
+                    && this.DataSource.Creator.Contains("FlexLine");
 
 #if OTHER_DOMAIN_VERSION
                 this.CanCreateInfrastructureFromBreaklines =
