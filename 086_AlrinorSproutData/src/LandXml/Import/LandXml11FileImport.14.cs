@@ -418,7 +418,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (rawMountingsInstrumentDetails.zenithAnglePrecisionSpecified)
                         tpsInstrumentInfo.VerticalAngleAccuracy = rawMountingsInstrumentDetails.zenithAnglePrecision.ToAngle(UserSettings.Units.AngleUnit);
                     if (rawMountingsInstrumentDetails.horizAnglePrecisionSpecified)
-                        tpsInstrumentInfo.HorizontalAngleAccuracy = rawMountingsInstrumentDetails.horizAnglePrecision;
+                        tpsInstrumentInfo.HorizontalAngleAccuracy = rawMountingsInstrumentDetails.horizAnglePrecision.ToAngle(UserSettings.Units.AngleUnit);
                     // The correction starts from the default. Refraction and environmental
                     // influences are applied only when the file lists at least one correction
                     // item.
@@ -463,7 +463,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                         {
                             if (targetSetupId != null)
                             {
-                                foreach (TPSMeasurement entry in Entries)
+                                foreach (TPSMeasurement entry in Entries.OfType<TPSMeasurement>())
                                 {
                                     // A "TH_" target adopts the point of another prism measurement
                                     // with the same reflector height, marked as a temporary point.
@@ -489,7 +489,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                                 }
                                 else
                                 {
-                                    foreach (TPSMeasurement entry in Entries)
+                                    foreach (TPSMeasurement entry in Entries.OfType<TPSMeasurement>())
                                     {
                                         if (entry != tpsMeasurement && entry.Target is TPSTarget && tpsMeasurement.TargetTechnicalPoint() == entry.TargetTechnicalPoint())
                                         {
