@@ -69,10 +69,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             // The polyline takes the station of its first line only; stations on
                             // later joined lines are ignored.
                             station = line.staStartSpecified ? line.staStart.ToDistance(this.LinearUnit) : double.NaN;
+                            lastRef   = null;
+                            lastPoint = null;
 
                             if (!isDegenerate)
                             {
                                 chain.Add(startPoint);
+                                lastRef   = line.Start.pntRef;
+                                lastPoint = startPoint;
                             }
                         }
 
