@@ -211,7 +211,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// </summary>
     private void CreateGPSSurvey()
     {
-      foreach (Survey survey in Enumerable.Where<Survey>(Enumerable.OfType<Survey>((IEnumerable) this.rawLandXml.Items), (Func<Survey, bool>) (si => si.surveyType.ToLower() == "gps")))
+      foreach (Survey survey in Enumerable.Where<Survey>(Enumerable.OfType<Survey>((IEnumerable) this.rawLandXml.Items), (Func<Survey, bool>) (si => si.surveyType != null && si.surveyType.ToLower() == "gps")))
       {
         // Dictionary.Add throws when two setups share a unique ID, so a duplicate ID aborts the
         // import of the whole GPS survey.
