@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #endif
 					Dictionary<string, List<IAlignment>> dictionary = new Dictionary<string, List<IAlignment>>();
 #if OTHER_DOMAIN_VERSION
-					Alrinor.Sprout.Data.LandXml.V11.Feature[] feature = alignment.Feature;
+					Alrinor.Sprout.Data.LandXml.V11.Feature[] feature = alignment.Feature ?? new Alrinor.Sprout.Data.LandXml.V11.Feature[0];
 #endif
 #if OTHER_DOMAIN_VERSION
 					for (int i = 0; i < feature.Length; i++)
