@@ -146,16 +146,14 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       }
 
       // Fallback order is group, then first backsight, then first reduced observation, then the
-      // first raw observation with an ID. A missing backsight or reduced observation stops the
-      // search there and returns the empty ID.
+      // first raw observation with an ID. A missing backsight or reduced observation is passed
+      // over and the search goes on.
       var backSight = group.Items.OfType<Backsight>().FirstOrDefault();
 
-      if (backSight == null)
+      if (backSight != null)
       {
-        return setUpId;
+        setUpId = backSight.setupID;
       }
-
-      setUpId = backSight.setupID;
 
       if (!string.IsNullOrEmpty(setUpId))
       {
@@ -164,12 +162,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
       var reducedObservation = group.Items.OfType<ReducedObservation>().FirstOrDefault();
 
-      if (reducedObservation == null)
+      if (reducedObservation != null)
       {
-        return setUpId;
+        setUpId = reducedObservation.setupID;
       }
-
-      setUpId = reducedObservation.setupID;
 
       if (!string.IsNullOrEmpty(setUpId))
       {
