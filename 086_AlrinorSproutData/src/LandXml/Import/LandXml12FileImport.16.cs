@@ -199,9 +199,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 spiral.ItemsElementName,
                 ItemsChoiceType1.End);
 
-            startPoint = this.GetOrCreatePoint3(start);
-            var piPoint = this.GetOrCreatePoint3(pi);
-            endPoint = this.GetOrCreatePoint3(end);
+            startPoint = start != null ? this.GetOrCreatePoint3(start) : null;
+            var piPoint = pi != null ? this.GetOrCreatePoint3(pi) : null;
+            endPoint = end != null ? this.GetOrCreatePoint3(end) : null;
 
             // If any of the start, PI or end points is missing, the curve cannot be built. The out
             // radii and length stay NaN and the normal stays default.
