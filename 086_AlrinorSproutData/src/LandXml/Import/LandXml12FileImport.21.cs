@@ -55,6 +55,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                     if (lnStrip == null) {
                         lnStrip = new LineSegmentStrip(DimensionKind.ThreeD);
                         staStart = line.staStartSpecified ? line.staStart.ToDistance(LinearUnit) : double.NaN;
+                        lastPntRef = null;
+                        lastPnt = null;
 
                         if (!isDegenerate)
                             lnStrip.Add(pntStart);
@@ -65,6 +67,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                         lnStrip = new LineSegmentStrip(DimensionKind.ThreeD);
                         staStart = line.staStartSpecified ? line.staStart.ToDistance(LinearUnit) : double.NaN;
+                        lastPntRef = null;
+                        lastPnt = null;
 
                         if (!isDegenerate)
                             lnStrip.Add(pntStart);
