@@ -355,6 +355,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 quality.Q11 = gpsqcInfoLevel2.covarianceXX;
             }
 
+            if (gpsqcInfoLevel2.covarianceXYSpecified)
+            {
+                quality.Q12 = gpsqcInfoLevel2.covarianceXY;
+            }
+
             if (gpsqcInfoLevel2.covarianceYYSpecified)
             {
                 quality.Q22 = gpsqcInfoLevel2.covarianceYY;
