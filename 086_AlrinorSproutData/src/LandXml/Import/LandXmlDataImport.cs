@@ -297,10 +297,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		{
 			try
 			{
-				// The opened file is not disposed here. HasDataImported is true whenever the list
+				// The opened file is disposed once the sets are read. HasDataImported is true whenever the list
 				// holds any entries after the call, including entries that were already there
 				// before it.
-				LandXmlFile.Open(fileName).ImportTransformationSet(transformationSets, context.Catalog);
+				using (var lxml = LandXmlFile.Open(fileName))
+					lxml.ImportTransformationSet(transformationSets, context.Catalog);
 				return new ImportResult { HasDataImported = transformationSets.Any() };
 			}
 			catch (Exception ex)
