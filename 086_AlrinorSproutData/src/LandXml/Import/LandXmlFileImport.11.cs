@@ -166,7 +166,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #endif
 
                     // For each left component the outer offset is the Y coordinate of its last
-                    // point, or, when no point carries a Y coordinate, the end offset of its last
+                    // point, or, when its last point carries no Y coordinate, the end offset of its last
                     // offset section. The smallest value is taken as the outermost left edge, e.g.
                     // offsets -3.5 and -12.0 pick the -12.0 component.
 #if OTHER_DOMAIN_VERSION
@@ -175,7 +175,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             new Tuple<ICrossSectionComponent, ICrossSectionPoint, double>(
                                 cce,
                                 cce.Points.LastOrDefault(),
-                               cce.Points.SelectMany(cp => cp.Coordinates).OfType<CoordinateY>().LastOrDefault()!= null
+                               cce.Points.LastOrDefault()?.Coordinates.OfType<CoordinateY>().LastOrDefault()!= null
                                         ? cce.Points.Last().Coordinates.OfType<CoordinateY>().Last().Value : cce.Extensions.OfType<OffsetSection>().Last().EndOffset)).OrderBy(t => t.Item3).FirstOrDefault();
 #endif
                     if (left?.Item2 != null && !left.Item1.IsClosed())
@@ -243,7 +243,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             new Tuple<ICrossSectionComponent, ICrossSectionPoint, double>(
                                 cce,
                                 cce.Points.LastOrDefault(),
-                            cce.Points.SelectMany(cp => cp.Coordinates).OfType<CoordinateY>().LastOrDefault()!= null  ?  cce.Points.Last().Coordinates.OfType<CoordinateY>().Last().Value : cce.Extensions.OfType<OffsetSection>().Last().EndOffset)).OrderBy(t => t.Item3)
+                            cce.Points.LastOrDefault()?.Coordinates.OfType<CoordinateY>().LastOrDefault()!= null  ?  cce.Points.Last().Coordinates.OfType<CoordinateY>().Last().Value : cce.Extensions.OfType<OffsetSection>().Last().EndOffset)).OrderBy(t => t.Item3)
                             .LastOrDefault();
 #endif
                     if (right?.Item2 != null && !right.Item1.IsClosed())
