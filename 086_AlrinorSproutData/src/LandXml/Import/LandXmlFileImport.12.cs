@@ -92,8 +92,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             xmlReader.MoveToAttribute( i );
 
                             // Elevation units are taken as declared when the unit element has a
-                            // "Units" attribute, matched without regard to case.
-                            if (!( xmlReader.Name.Equals( "Units", StringComparison.OrdinalIgnoreCase ) )) continue;
+                            // "elevationUnit" attribute, matched without regard to case.
+                            if (!( xmlReader.Name.Equals( "elevationUnit", StringComparison.OrdinalIgnoreCase ) )) continue;
 
                             return true;
                         }
