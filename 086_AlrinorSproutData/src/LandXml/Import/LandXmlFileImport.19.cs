@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
             var countCenterline = 0;
             var countLeft = 0;
-            var countRight = positions.Count(x => MathPrecision.AlmostZero(x.X));
+            var countRight = 0;
 
             foreach (var offset in positions.Select(p => p.X))
             {
@@ -178,12 +178,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 }
                 else if (offset < 0)
                 {
-                    result.Add($"{Properties.Resources.CrossSectionVertexAbbreviationLeft}{countRight}");
-                    countRight--;
+                    result.Add($"{Properties.Resources.CrossSectionVertexAbbreviationLeft}{++countLeft}");
                 }
                 else
                 {
-                    result.Add($"{Properties.Resources.CrossSectionVertexAbbreviationRight}{++countLeft}");
+                    result.Add($"{Properties.Resources.CrossSectionVertexAbbreviationRight}{++countRight}");
                 }
             }
 
@@ -378,7 +377,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // part of the center line template is for the connection of the geometries, that need at least 3 points, but it is allowed
                 // to extend the center template, hence the case of two points with all points to be named
-                pointNames.AddRange(names.Count(string.IsNullOrEmpty) > 0
+                pointNames.AddRange(names.Count(string.IsNullOrEmpty) < names.Count
                     ? LandXmlFileImport.CreateCrossSectionConstructionPointNames(points.Select(p => p.Position).ToList(), names)
                     : LandXmlFileImport.CreateCrossSectionConstructionPointNames(points.Select(p => p.Position).ToList()));
             }
