@@ -334,7 +334,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             {
                 switch (item.Key)
                 {
-                    case "observationInfoCode=pointingCorrection":
+                    case "observationInfoCode-pointingCorrection":
                         if (this.TPSCorrections.TryGetValue(item.Value, out TPSCorrection? correction))
                         {
                             tpsMeasurement.Correction = correction;
