@@ -17,9 +17,8 @@ internal partial class LandXmlFileImport : LandXmlFile
         if (string.IsNullOrEmpty(value))
             yield break;
 
-        // Values must be separated by single spaces, since doubled spaces leave empty items that
-        // double.Parse rejects when the sequence is enumerated.
-        var items = value.Trim().Split(' ');
+        // Values may be separated by any run of whitespace, including line breaks and tabs.
+        var items = value.Trim().Split(Array.Empty<char>(), StringSplitOptions.RemoveEmptyEntries);
         // The list must hold at least two pairs and an even count, or nothing is produced. For
         // example, "10 20 30 40" gives (10,20) and (30,40), while "10 20 30" gives nothing.
         if (items.Length < 4 || items.Length % 2 != 0)
@@ -44,7 +43,7 @@ internal partial class LandXmlFileImport : LandXmlFile
         if (string.IsNullOrEmpty(value))
             yield break;
 
-        var items = value.Trim().Split(' ');
+        var items = value.Trim().Split(Array.Empty<char>(), StringSplitOptions.RemoveEmptyEntries);
         if (items.Length < 4 || items.Length % 2 != 0)
             yield break;
 
@@ -70,7 +69,7 @@ internal partial class LandXmlFileImport : LandXmlFile
         if (string.IsNullOrEmpty(value))
             yield break;
 
-        var items = value.Trim().Split(' ');
+        var items = value.Trim().Split(Array.Empty<char>(), StringSplitOptions.RemoveEmptyEntries);
         // This needs at least two y x z triples and a count divisible by three.
         if (items.Length < 6 || items.Length % 3 != 0)
             yield break;
