@@ -974,7 +974,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                 // These are the same key rules as in the one-step branch, applied to the Twostep
                 // instance. Keep the two branches in step when a key is added or changed.
-                foreach (var entry in fcProjectedTransformation)
+                foreach (var entry in fcProjectedTransformation ?? new Dictionary<string, object>())
                 {
                     var key = entry.Key;
                     if (key == "")
