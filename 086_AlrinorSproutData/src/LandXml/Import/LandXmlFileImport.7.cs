@@ -139,12 +139,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                             return LandXmlVersion.Inframodel301;
                         }
 
-                        if (schemaLocation.StartsWith("Inframodel400", StringComparison.InvariantCultureIgnoreCase))
+                        if (schemaLocation.Contains("Inframodel400", StringComparison.InvariantCultureIgnoreCase))
                         {
                             return LandXmlVersion.Inframodel400;
                         }
 
-                        if (schemaLocation.StartsWith("Inframodel401", StringComparison.InvariantCultureIgnoreCase))
+                        if (schemaLocation.Contains("Inframodel401", StringComparison.InvariantCultureIgnoreCase))
                         {
                             return LandXmlVersion.Inframodel401;
                         }
