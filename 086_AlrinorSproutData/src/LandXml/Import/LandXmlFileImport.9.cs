@@ -370,8 +370,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return null;
 
             value = value.Trim();
-            // The split is on single spaces only, after trimming the ends.
-            var tokens = value.Split(new[] { ' ' });
+            // Spaces, tabs and line breaks all separate values and empty entries are dropped.
+            var tokens = value.Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             if (tokens.Length < 2)
             {
                 var height = NativeValue2GlobalValue(double.Parse(tokens[0], NumberFormatInfo.InvariantInfo), LinearUnit);
