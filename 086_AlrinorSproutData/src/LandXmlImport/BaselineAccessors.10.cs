@@ -48,7 +48,10 @@ namespace LandXmlImport {
         uint val;
         // A leading run of '0' and 'x' characters is stripped before parsing as hex, so "0x00FF00"
         // and "00FF00" parse alike; a value that fails to parse leaves the stroke color unset.
-        if (uint.TryParse((string)TrimStartChars(GetAreaCodeColor(hexParcelAreaCode), new char[] { '0', 'x' }), NumberStyles.HexNumber, (IFormatProvider)GetInvariantCulture(), out val)) {
+        string hex = (string)TrimStartChars(GetAreaCodeColor(hexParcelAreaCode), new char[] { '0', 'x' });
+        if (hex != null && hex.Length == 0)
+          hex = "0";
+        if (uint.TryParse(hex, NumberStyles.HexNumber, (IFormatProvider)GetInvariantCulture(), out val)) {
 
           SetStrokeColor(featureStyle.Value, ColorFromRgb(val));
         }
