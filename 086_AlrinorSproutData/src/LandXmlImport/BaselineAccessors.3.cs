@@ -291,7 +291,7 @@ namespace LandXmlImport {
             SetEllipsoidName(ellipsoid = new Ellipsoid(), GetLandXmlEllipsoidName(ellipsoidData));
             // The file stores the reciprocal flattening, so it is inverted here. For example,
             // 298.257 gives a flattening of about 0.0033528.
-            SetEllipsoidFlattening(ellipsoid, 1 / ConvertToDistance(GetLandXmlEllipsoidReciprocFlattening(ellipsoidData), LinearUnit));
+            SetEllipsoidFlattening(ellipsoid, 1 / Convert.ToDouble(GetLandXmlEllipsoidReciprocFlattening(ellipsoidData)));
 
             // The semi-major axis is converted using the import's linear unit.
             SetEllipsoidSemiMajorAxis(ellipsoid, ConvertToDistance(GetLandXmlEllipsoidSemiMajorAxis(ellipsoidData), LinearUnit));
