@@ -300,7 +300,7 @@ namespace LandXmlImport
     {
         ITPSSetupApplication setupApplication = (ITPSSetupApplication) GetSetupApplication(setup);
         // If the setup has no application yet, one is created only when a setup method is given.
-        // The method then returns, so the setup result in the file is not applied in that case.
+        // The setup result in the file is then applied as for an existing application.
         if (setupApplication == null)
         {
             if (IsTpsSetupMethodSpecified(instrumentSetup))
@@ -308,8 +308,8 @@ namespace LandXmlImport
                 TPSSetupApplication application = new TPSSetupApplication();
                 AssignSetupMethod(application, ConvertToTpsSetupMethod(GetTpsSetupMethod(instrumentSetup)));
                 AssignSetupApplication(setup, application);
+                setupApplication = application;
             }
-            return;
         }
         if (IsTpsSetupMethodSpecified(instrumentSetup))
         {
