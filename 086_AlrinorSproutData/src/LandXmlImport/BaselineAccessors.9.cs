@@ -29,7 +29,7 @@ namespace LandXmlImport
             // style
             uint drawingColor;
             if (!String.IsNullOrEmpty((string)GetLineCodeColor(b))
-                && uint.TryParse(((string)GetLineCodeColor(b)).TrimStart('0', 'x'), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out drawingColor))
+                && uint.TryParse(((string)GetLineCodeColor(b)).TrimStart('0', 'x').PadLeft(1, '0'), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out drawingColor))
             {
                 SetStrokeColor(lazyModelStyle.Value, ColorFromRgb(drawingColor));
             }
