@@ -84,7 +84,7 @@ namespace pGliZBOGyFdJD8cgRe
 			// The file stores the reciprocal flattening, so it is inverted here: a stored
 			// 298.257223563 gives a flattening of about 0.0033528. A stored zero gives positive
 			// infinity, not an exception, because this is double division.
-			SetEllipsoidFlattening(ret, 1d / ConvertToDistance(GetEllipsoidReciprocFlattening(context), LinearUnit));
+			SetEllipsoidFlattening(ret, 1d / (double)GetEllipsoidReciprocFlattening(context));
 			SetEllipsoidSemiMajorAxis(ret, ConvertToDistance(GetEllipsoidSemiMajorAxis(context), LinearUnit));
 			return ret;
 		}
