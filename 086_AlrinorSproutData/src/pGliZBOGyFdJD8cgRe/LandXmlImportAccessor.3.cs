@@ -40,7 +40,8 @@ namespace pGliZBOGyFdJD8cgRe
                 // TrimStart removes every leading '0' and 'x' character, not just a "0x" prefix,
                 // so "0x00FF00" parses as FF00. If parsing fails, the colour is left unset and no
                 // error is raised.
-                if (uint.TryParse(((string)GetLineCodeColor(lineCode)).TrimStart('0', 'x'),
+                var colorText = ((string)GetLineCodeColor(lineCode)).TrimStart('0', 'x');
+                if (uint.TryParse(colorText.Length == 0 ? "0" : colorText,
                     NumberStyles.HexNumber, CultureInfo.InvariantCulture,
                     out colorCode))
                 {
