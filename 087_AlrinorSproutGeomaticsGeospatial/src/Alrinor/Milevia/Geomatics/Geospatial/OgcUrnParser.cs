@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
                     // second colon and it.
                     if (thirdColonPos != lastColonPos && thirdColonPos != -1)
                     {
-                        objectVersion = lastColonPos <= secondColonPos ? null : new Version(normalizedDefinitionUrn.Substring(secondColonPos + 1, thirdColonPos - secondColonPos - 1));
+                        objectVersion = thirdColonPos > secondColonPos + 1 ? new Version(normalizedDefinitionUrn.Substring(secondColonPos + 1, thirdColonPos - secondColonPos - 1)) : null;
                         authority = normalizedDefinitionUrn.Substring(colonPos + 1, secondColonPos - colonPos - 1);
                         code = normalizedDefinitionUrn.Substring(thirdColonPos + 1).Trim().Replace(':', ',');
                     }
