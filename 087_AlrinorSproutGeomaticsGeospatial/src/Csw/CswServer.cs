@@ -112,6 +112,11 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Csw
 
 				httpWebRequest.ContentType = Alrinor.Sprout.Properties.Resources.CSW_XmlMediaType;
 
+				if (!string.IsNullOrEmpty(UserName) && Password != null)
+				{
+					httpWebRequest.Credentials = new NetworkCredential(UserName, Password);
+				}
+
 				string request;
 
 				if (!string.IsNullOrEmpty(search))
