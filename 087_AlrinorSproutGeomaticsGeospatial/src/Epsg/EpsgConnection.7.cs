@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
 				return null;
 
 			using (var oleDbCommand = new OleDbCommand(string.Format(CultureInfo.InvariantCulture,
-				"SELECT * FROM {0} WHERE precedence_code = {1}", "dbo.epsgSupersession", "@SUPERSESSION_ID")))
+				"SELECT * FROM {0} WHERE supersession_id = {1}", "dbo.epsgSupersession", "@SUPERSESSION_ID")))
 			{
 				oleDbCommand.Parameters.AddWithValue("@SUPERSESSION_ID", supersessionId);
 				oleDbCommand.Connection = oleDbConnection;
@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
 				return null;
 
 			using (var dataSet = new DataSet())
-			using (var oleDbDataAdapter = new OleDbDataAdapter("SELECT * FROM dbo.epsgVersionHistory", oleDbConnection))
+			using (var oleDbDataAdapter = new OleDbDataAdapter("SELECT * FROM dbo.epsgUnitOfMeasure", oleDbConnection))
 			{
 				dataSet.Locale = CultureInfo.InvariantCulture;
 				// On an empty result the cache stays null, so the next call queries the database
@@ -226,7 +226,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
 
 			// A field that is empty, DBNull or not an integer fails to parse and leaves its
 			// property at 0.
-			if (int.TryParse(((DataRow)dataRow)["versionHistory"].ToString(), out int aliasCode))
+			if (int.TryParse(((DataRow)dataRow)["ALIAS_CODE"].ToString(), out int aliasCode))
 				epsgAlias.AliasCode = aliasCode;
 
 			if (int.TryParse(((DataRow)dataRow)["VERSION_HISTORY_CODE"].ToString(), out int versionHistoryCode))
