@@ -110,17 +110,17 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
                 deprecation.Action = action;
             }
 
-            if (int.TryParse(((DataRow)dataRow)["EFFECTIVE_DATE"].ToString(), out int supersessionId) == true)
+            if (int.TryParse(((DataRow)dataRow)["CHANGE_ID"].ToString(), out int supersessionId) == true)
             {
                 deprecation.SupersessionId = supersessionId;
             }
 
-            if (int.TryParse(((DataRow)dataRow)["CHANGE_ID"].ToString(), out int changeId) == true)
+            if (int.TryParse(((DataRow)dataRow)["REPLACED_BY"].ToString(), out int changeId) == true)
             {
                 deprecation.ReplacedBy = changeId;
             }
 
-            if (DateTime.TryParse(((DataRow)dataRow)["REPLACED_BY"].ToString(), out DateTime replacedBy) == true)
+            if (DateTime.TryParse(((DataRow)dataRow)["EFFECTIVE_DATE"].ToString(), out DateTime replacedBy) == true)
             {
                 deprecation.DeprecateTime = replacedBy;
             }
