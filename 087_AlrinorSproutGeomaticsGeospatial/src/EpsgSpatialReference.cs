@@ -159,6 +159,10 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
         {
           zoomLevel = matrixZoomLevel;
           resolution = wmtsTileMatrix.ScaleDenominator * 0.00028;
+          // Degree-based systems need the resolution in degrees per pixel, so metres are divided
+          // by the length of one degree at the equator.
+          if (IsGeodetic)
+            resolution /= initialResolution * 256.0 / 360.0;
           tileWidth = wmtsTileMatrix.TileWidth;
           double topLeftX;
           // When the axes are not flagged as inverted, the matrix corner's X and Y are swapped, so
