@@ -151,15 +151,15 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Esri
             client.Add("bboxSR", crsCode);
             // The id list is only built when names are disabled. With none, the value is just
             // "show:".
-            client.Add("layers", "show:" + (server.DisabledLayers.Count > 0 ? string.Join(",", server.GetDisabledLayersIds(layer)) : string.Empty));
+            client.Add("layers", server.DisabledLayers.Count > 0 ? "hide:" + string.Join(",", server.GetDisabledLayersIds(layer)) : "show:");
             client.Add("format", "png");
-            client.Add("transparent", crsCode);
+            client.Add("transparent", "true");
             client.Add("dpi", "96");
             client.Add("size", "256,256");
             // The placeholders are left for GetMapRequest, which fills {0} to {3} with MinY, MinX,
             // MaxY and MaxX of the tile bounds. The format must contain no other braces, or
             // String.Format will throw there.
-            client.Add("bbox", "{2},{0},{3},{1}");
+            client.Add("bbox", "{1},{0},{3},{2}");
 
             if (String.IsNullOrEmpty(server.Token) == false)
             {
