@@ -118,7 +118,10 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
       return await base.FetchTile(
         targetStream,
         cancellationToken,
-        string.Format(this.requestFormat, tileDefinition.ZoomLevel, tileDefinition.X,
+        string.Format(
+          this.requestFormat.Replace("{z}", "{0}").Replace("{x}", "{1}").Replace("{y}", "{2}"),
+          tileDefinition.ZoomLevel,
+          tileDefinition.X,
           GenericTiledMapSource.GetPyramidYCoordinate(tileDefinition.ZoomLevel, tileDefinition.Y))
         );
     }
