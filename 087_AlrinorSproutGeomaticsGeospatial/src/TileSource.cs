@@ -116,9 +116,8 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
     /// </returns>
     public virtual Task<object> GetFeatureInfo(IServiceLayer serviceLayer, TileDefinition tileDefinition, double wgs84Latitude, double wgs84Longitude, WebFeatureInfoKind webFeatureInfoKind, CancellationToken cancellationToken)
     {
-      // Returns a null task rather than a completed task, so a caller that awaits the result
-      // without checking will throw; overriding sources supply real information.
-      return null;
+      // Returns a completed task with a null result; overriding sources supply real information.
+      return Task.FromResult<object>(null);
     }
 
     /// <summary>
@@ -142,14 +141,18 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
       // Cancellation is checked before any network traffic starts, so a cancelled request never
       // reaches the server.
       cancellationToken.ThrowIfCancellationRequested();
-      // Applies to the synchronous GetResponse call; the asynchronous call awaited below does not
-      // consult this value, so it may not bound the wait.
+      // Applies to the synchronous GetResponse call; the asynchronous call awaited below is bounded
+      // by aborting the request when the same timeout elapses or the token is cancelled.
       request.Timeout = TileSource.WebRequestTimeout;
 
       try
       {
+        using(var timeoutSource = new CancellationTokenSource(TileSource.WebRequestTimeout))
+        using(var linkedSource = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, timeoutSource.Token))
+        using(var abortRegistration = linkedSource.Token.Register(request.Abort))
         using(var response = await request.GetResponseAsync())
         {
+          abortRegistration.Dispose();
           // A second check after the response arrives lets cancellation during the round trip skip
           // copying the body.
           cancellationToken.ThrowIfCancellationRequested();
