@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs.V113
 
         public bool timeIntervalSpecified {
             get {
-                return !object.Equals(this.timeIntervalField, null);
+                return !object.Equals(this.timeIntervalField, null) && object.Equals(this.durationField, null);
             }
         }
     }
