@@ -141,9 +141,9 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs.V113
         /// <remarks/>
         public BaseStyleDescriptorType()
         {
-            // A ScaleType is created up front, so spatialResolutionSpecified starts out true. A
-            // new style writes a spatialResolution element with value 0 and no uom unless this is
-            // replaced or set to null.
+            // A ScaleType is created up front, but spatialResolutionSpecified stays false until a
+            // uom or a non-zero value is given, so a new style writes no spatialResolution element
+            // by default.
             this.spatialResolutionField = new ScaleType();
         }
 
@@ -249,10 +249,11 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs.V113
         {
             // These getter-only Specified members follow the XmlSerializer "Specified" pattern.
             // The serializer reads them to decide whether to write each member. Because they have
-            // no setter, their state comes only from whether the field is null.
+            // no setter, their state comes only from the field (and, here, whether it has a uom or
+            // a value).
             get
             {
-                return this.spatialResolutionField != null;
+                return this.spatialResolutionField != null && (this.spatialResolutionField.uom != null || this.spatialResolutionField.Value != 0);
             }
         }
 
