@@ -380,10 +380,9 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs
                     }
 
                     string url;
-                    // The test looks at describeFeatureTypeUrl, not getFeatureUrl: when the
-                    // describe address already names GetFeature, the GetFeature address is used
+                    // When the GetFeature address already names GetFeature, it is used
                     // unchanged and the service, version and request parameters are not appended.
-                    if (describeFeatureTypeUrl.Contains(Resources.GetFeature, StringComparison.InvariantCultureIgnoreCase))
+                    if (getFeatureUrl.Contains(Resources.GetFeature, StringComparison.InvariantCultureIgnoreCase))
                     {
                         url = getFeatureUrl;
                     }
@@ -413,6 +412,11 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs
                     if (!string.IsNullOrEmpty(sortBy) && ImplementsSorting)
                     {
                         url = string.Concat(url, Resources.SortBy, sortBy);
+                    }
+
+                    if (this.WfsVersion >= Wfs.WfsVersion.Version200)
+                    {
+                        url = string.Concat(url, Resources.Ampersand, "STARTINDEX", Resources.EqualsSign, startIndex.ToString(CultureInfo.InvariantCulture));
                     }
 
                     // On the second pass count and bounding box are left out, so a retry can only
