@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 
 namespace Alrinor.Sprout.Geomatics.Geospatial.Wms
@@ -68,24 +69,24 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wms
                 double miny = 0.0;
                 double maxx = 0.0;
                 double maxy = 0.0;
-                // Parsing uses the current culture, so a comma-decimal culture can reject a value
-                // such as "-180.5".
-                if (double.TryParse(((Alrinor.Sprout.Geomatics.Geospatial.Wms.V107.LatLonBoundingBox)latLonBoundingBox).minx, out minx))
+                // Parsing uses the invariant culture, so dot-decimal values such as "-180.5" are
+                // read the same on every machine.
+                if (double.TryParse(((Alrinor.Sprout.Geomatics.Geospatial.Wms.V107.LatLonBoundingBox)latLonBoundingBox).minx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out minx))
                 {
                     box.WestBoundLongitude = minx;
                 }
 
-                if (double.TryParse(((Alrinor.Sprout.Geomatics.Geospatial.Wms.V107.LatLonBoundingBox)latLonBoundingBox).miny, out miny))
+                if (double.TryParse(((Alrinor.Sprout.Geomatics.Geospatial.Wms.V107.LatLonBoundingBox)latLonBoundingBox).miny, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out miny))
                 {
                     box.SouthBoundLatitude = miny;
                 }
 
-                if (double.TryParse(((Alrinor.Sprout.Geomatics.Geospatial.Wms.V107.LatLonBoundingBox)latLonBoundingBox).maxx, out maxx))
+                if (double.TryParse(((Alrinor.Sprout.Geomatics.Geospatial.Wms.V107.LatLonBoundingBox)latLonBoundingBox).maxx, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out maxx))
                 {
                     box.EastBoundLongitude = maxx;
                 }
 
-                if (double.TryParse(((Alrinor.Sprout.Geomatics.Geospatial.Wms.V107.LatLonBoundingBox)latLonBoundingBox).maxy, out maxy))
+                if (double.TryParse(((Alrinor.Sprout.Geomatics.Geospatial.Wms.V107.LatLonBoundingBox)latLonBoundingBox).maxy, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out maxy))
                 {
                     box.NorthBoundLatitude = maxy;
                 }
