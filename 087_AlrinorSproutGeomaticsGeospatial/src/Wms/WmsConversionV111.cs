@@ -1,5 +1,6 @@
 using Alrinor.Sprout.Geomatics.Geospatial.Wms.V111;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Alrinor.Sprout.Geomatics.Geospatial.Wms {
@@ -49,18 +50,18 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wms {
       if (latLonBoundingBox == null) {
         return geograficBoundingBox;
       }
-      // double.TryParse uses the current culture, so on a system whose decimal separator is a
-      // comma a value such as "12.5" may not parse as 12.5.
-      if (double.TryParse(((LatLonBoundingBox)latLonBoundingBox).minx, out double minx)) {
+      // Bounds are parsed with the invariant culture, so a value such as "12.5" parses as 12.5
+      // whatever the system's decimal separator.
+      if (double.TryParse(((LatLonBoundingBox)latLonBoundingBox).minx, NumberStyles.Float, CultureInfo.InvariantCulture, out double minx)) {
         geograficBoundingBox.WestBoundLongitude = minx;
       }
-      if (double.TryParse(((LatLonBoundingBox)latLonBoundingBox).maxx, out double maxx)) {
+      if (double.TryParse(((LatLonBoundingBox)latLonBoundingBox).maxx, NumberStyles.Float, CultureInfo.InvariantCulture, out double maxx)) {
         geograficBoundingBox.EastBoundLongitude = maxx;
       }
-      if (double.TryParse(((LatLonBoundingBox)latLonBoundingBox).miny, out double miny)) {
+      if (double.TryParse(((LatLonBoundingBox)latLonBoundingBox).miny, NumberStyles.Float, CultureInfo.InvariantCulture, out double miny)) {
         geograficBoundingBox.SouthBoundLatitude = miny;
       }
-      if (double.TryParse(((LatLonBoundingBox)latLonBoundingBox).maxy, out double maxy)) {
+      if (double.TryParse(((LatLonBoundingBox)latLonBoundingBox).maxy, NumberStyles.Float, CultureInfo.InvariantCulture, out double maxy)) {
         geograficBoundingBox.NorthBoundLatitude = maxy;
       }
       return geograficBoundingBox;
