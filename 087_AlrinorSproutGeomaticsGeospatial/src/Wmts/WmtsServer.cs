@@ -159,9 +159,9 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
 			}
 
 			// The style falls back from the requested name, to the layer's default style, to its
-			// first style, and stays null only when the layer has no styles; wmtsStyle itself is
-			// read here without a null check.
-			var style = wmtsLayer.Styles.Values.FirstOrDefault(s => string.Equals(s.Name, wmtsStyle.Name))
+			// first style, and stays null only when the layer has no styles; a null wmtsStyle
+			// goes straight to the default.
+			var style = wmtsLayer.Styles.Values.FirstOrDefault(s => wmtsStyle != null && string.Equals(s.Name, wmtsStyle.Name))
 				?? wmtsLayer.Styles.Values.FirstOrDefault(s => s.IsDefault)
 				?? wmtsLayer.Styles.Values.FirstOrDefault();
 
