@@ -116,13 +116,13 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
             double scaleDenominator = resolution / StandardizedRenderingPixelSize;
             wmtsTileMatrix = TileMatrices.Values[0];
             // The list is in ascending scale denominator order, so zoomLevel is the index in that
-            // order. The loop stops at the first matrix whose denominator is below the target. For
-            // keys 500 and 2000 with a target of 1000, it picks 500 with zoomLevel 0.
+            // order. The loop stops at the first matrix whose denominator is at or above the target.
+            // For keys 500 and 2000 with a target of 1000, it picks 2000 with zoomLevel 1.
             foreach (var wmtsTileMatrixKeyValue in TileMatrices)
             {
                 wmtsTileMatrix = wmtsTileMatrixKeyValue.Value;
                 zoomLevel++;
-                if (wmtsTileMatrixKeyValue.Key < scaleDenominator)
+                if (wmtsTileMatrixKeyValue.Key >= scaleDenominator)
                     break;
             }
 
