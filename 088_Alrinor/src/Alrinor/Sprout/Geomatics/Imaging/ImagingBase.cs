@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Geomatics.Imaging
                 return (PinholeCamera*) 0L;
             }
 
-            var camera = this.GetOrAddCamera(image, true);
+            var camera = this.GetOrAddCamera(image, initializeUndistortedCameraMatrix);
 
             // The pointer belongs to the cached Camera entry; it stays valid only while this
             // instance holds that entry.
