@@ -294,8 +294,9 @@ namespace SelviZa.CloudWorx.CoClass
                 state |= States.Inverse;
             }
 
-            // Only fence type 3 with a circular fence becomes a circular fence. Every other type
-            // falls through to a rectangle (type 2) or a polygon.
+            // Fence type 3 with a circular fence, and type 1, a circular fence exported as its
+            // outline, become circular fences. Every other type falls through to a rectangle
+            // (type 2) or a polygon.
             if ( cmHideRgn.FenceType == 3 &&
                  cmHideRgn.Fence.IsCircle ) {
                 Point3D center;
@@ -303,6 +304,21 @@ namespace SelviZa.CloudWorx.CoClass
                 cmHideRgn.GetCircularFenceParams( out center, out radius );
                 CwCamera camera = new CwCamera( cmHideRgn.Camera );
                 CwCircularFence clipping = new CwCircularFence( camera, center, radius );
+                clipping.Name = cmHideRgn.Name;
+                this._Clippings.Add( clipping );
+                this._ClippingStates.Add( state );
+            } else if ( cmHideRgn.FenceType == 1 && cmHideRgn.NumPoints > 0 ) {
+                // The center is the mean of the outline and the radius its distance to a vertex.
+                List<Point3D> vertices = new List<Point3D>();
+                Point3D sum = Point3D.Origin;
+                for ( int i = 0; i < cmHideRgn.NumPoints; i++ ) {
+                    vertices.Add( cmHideRgn.FencePoints[i] );
+                    sum = sum + cmHideRgn.FencePoints[i];
+                }
+                Point3D center = sum / cmHideRgn.NumPoints;
+                CwCamera camera = new CwCamera( cmHideRgn.Camera );
+                CwCircularFence clipping = new CwCircularFence( camera, vertices, center,
+                    ( vertices[0] - center ).Length );
                 clipping.Name = cmHideRgn.Name;
                 this._Clippings.Add( clipping );
                 this._ClippingStates.Add( state );
