@@ -664,8 +664,8 @@ namespace SelviZa.CloudWorx.CoClass {
 
         public unsafe Int32 MoveNextBatch(Int32 maxSize, Double* points) {
             Int32 pointsRead;
-            // When the traverser reports no more points, this returns 0 even if it filled some
-            // entries in the last call. The null pointers ask for coordinates only.
+            // The count of entries filled is returned even when the traverser reports no more
+            // points. The null pointers ask for coordinates only.
             bool hasMorePoints = _CmPointTraverser.MoveNextEx(
                 maxSize,
                 out pointsRead,
@@ -674,7 +674,7 @@ namespace SelviZa.CloudWorx.CoClass {
             if (hasMorePoints) {
                 return pointsRead;
             } else {
-                return 0;
+                return pointsRead;
             }
         }
         #endregion
