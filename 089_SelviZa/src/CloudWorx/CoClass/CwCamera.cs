@@ -279,6 +279,7 @@ namespace SelviZa.CloudWorx.CoClass
             set
             {
                 _CameraOrigin = new LA.Point3D(value.X, value.Y, value.Z);
+                _World2NdcTransform = null;
             }
         }
         public LSG.CloudWorx.Interface.CwQuat4D CameraRotation
@@ -290,6 +291,7 @@ namespace SelviZa.CloudWorx.CoClass
             set
             {
                 _CameraRotation = new LA.Quaternion(value.U, value.V, value.W, value.S);
+                _World2NdcTransform = null;
             }
         }
         public double FieldOfView
@@ -301,6 +303,7 @@ namespace SelviZa.CloudWorx.CoClass
             set
             {
                 _FieldOfView = value;
+                _World2NdcTransform = null;
             }
         }
 
@@ -313,6 +316,7 @@ namespace SelviZa.CloudWorx.CoClass
             set
             {
                 _ImageHeight = value;
+                _World2NdcTransform = null;
             }
         }
 
@@ -325,6 +329,7 @@ namespace SelviZa.CloudWorx.CoClass
             set
             {
                 _IsOrthographic = value;
+                _World2NdcTransform = null;
             }
         }
 
@@ -337,6 +342,7 @@ namespace SelviZa.CloudWorx.CoClass
             set
             {
                 _HasNearClip = value;
+                _World2NdcTransform = null;
             }
         }
 
@@ -349,6 +355,7 @@ namespace SelviZa.CloudWorx.CoClass
             set
             {
                 _HasFarClip = value;
+                _World2NdcTransform = null;
             }
         }
 
@@ -361,6 +368,7 @@ namespace SelviZa.CloudWorx.CoClass
             set
             {
                 _NearClip = value;
+                _World2NdcTransform = null;
             }
         }
 
@@ -373,6 +381,7 @@ namespace SelviZa.CloudWorx.CoClass
             set
             {
                 _FarClip = value;
+                _World2NdcTransform = null;
             }
         }
 
@@ -442,6 +451,7 @@ namespace SelviZa.CloudWorx.CoClass
             _FarClip = farClip;
             _HasNearClip = (_NearClip == 0) ? false : true;
             _HasFarClip = (_FarClip == 0) ? false : true;
+            _World2NdcTransform = null;
         }
 
         public bool HasWorld2NdcTransform
@@ -503,6 +513,7 @@ namespace SelviZa.CloudWorx.CoClass
                 FieldOfView = Math.PI/4;
                 IsOrthographic = true;
             }
+            _World2NdcTransform = camera2Ndc * world2Camera;
         }
 
         public void SetOrientationMatrix(double[] world2CameraMatrix, bool rowMajor)
@@ -569,6 +580,7 @@ namespace SelviZa.CloudWorx.CoClass
 
             _CameraRotation = new LA.Quaternion(rotationMatrix.Transpose());
             _CameraOrigin = origin;
+            _World2NdcTransform = null;
         }
 
         protected virtual void GetViewingArea(
