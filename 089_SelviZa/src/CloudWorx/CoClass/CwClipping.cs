@@ -80,10 +80,8 @@ namespace SelviZa.CloudWorx.CoClass
         /// <param name="stream">The stream read from.</param>
         public override void ReadFromStream(System.IO.Stream stream)
         {
-            using (BinaryReader writer = new BinaryReader(stream))
-            {
-                _Name = writer.ReadString();
-            }
+            BinaryReader writer = new BinaryReader(stream);
+            _Name = writer.ReadString();
         }
 
         /// <summary>
@@ -92,10 +90,9 @@ namespace SelviZa.CloudWorx.CoClass
         /// <param name="stream">The stream where the data should be saved.</param>
         public override void WriteToStream(System.IO.Stream stream)
         {
-            using (BinaryWriter writer = new BinaryWriter(stream))
-            {
-                writer.Write(_Name);
-            }
+            BinaryWriter writer = new BinaryWriter(stream);
+            writer.Write(_Name);
+            writer.Flush();
         } 
 
         #endregion
