@@ -97,7 +97,7 @@ namespace SelviZa.CloudWorx.CoClass
         /// <param name="thickness">Thickness of the slice.</param>
         public ICwSlice CreateSlice(CwDouble3D center, CwDouble3D normal, double thickness)
         {
-            l3da.Vector3D unitNormal = CwConvert.ToVector3D(normal);
+            l3da.Vector3D unitNormal = CwConvert.ToVector3D(normal).UnitVector();
             l3da.Point3D origin = CwConvert.ToPoint3D(center);
             double v = unitNormal.Dot((l3da.Vector3D)origin);
             return new CwSlice(unitNormal, v - thickness / 2, v + thickness / 2);
