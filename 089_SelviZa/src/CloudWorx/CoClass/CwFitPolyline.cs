@@ -59,19 +59,23 @@ namespace SelviZa.CloudWorx.CoClass
 
       public void AddCurve( ICwCurve3d iCurve )
       {
+         _CurvePoints.Clear();
+         _CurvePointTypes.Clear();
          _Curves.Add( iCurve );
       }
 
       public void SetCodedPolylines( CwDouble3D[] curvePoints, Int32[] curvePointTypes )
       {
-         // Clears the curve objects but appends to the raw lists, so calling this twice
-         // concatenates both vertex sets.
+         // Clears the curve objects and replaces the raw lists with the new vertex set.
          _Curves.Clear();
 
          // The two arrays are parallel: entry i of curvePointTypes codes the role of
          // curvePoints[i].
          if( curvePoints.Length != curvePointTypes.Length )
             throw new ArgumentException( "curvePoints" );
+
+         _CurvePoints.Clear();
+         _CurvePointTypes.Clear();
 
          for( Int32 i = 0, cnt = curvePoints.Length ; i < cnt ; i++ )
          {
