@@ -80,7 +80,9 @@ namespace SelviZa.CloudWorx.CoClass {
 				// The patch part is written as its own nested object so ReadFromStream can read it
 				// back with FromStream.
 				CwPlanarPatch patch = new CwPlanarPatch((CmPlanarPatch)Geometry);
-				CwDbObject.ToStream(stream, patch);
+				MemoryStream patchBuffer = new MemoryStream();
+				CwDbObject.ToStream(patchBuffer, patch);
+				writer.Write(patchBuffer.ToArray());
 				CwDbUtility.WriteVector3D(writer, Geometry.Direction);
 				writer.Write(Geometry.Height);
 				CwDbObject.ToStream(stream, (CwAppearance)this.Appearance);
