@@ -193,7 +193,11 @@ namespace SelviZa.CloudWorx.CoClass
                 colors[count] = c;
                 if (cwNormals != null)
                 {
-                    cwNormals[count] = normal;
+                    // The normals buffer holds three floats per point.
+                    double* nd = (double*)&normal;
+                    normals[3 * count] = (float)nd[0];
+                    normals[3 * count + 1] = (float)nd[1];
+                    normals[3 * count + 2] = (float)nd[2];
                 }
                 ++count;
             }
