@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text;
 
 using SelviZa.CloudWorx.Cyclone;
 using SelviZa.CloudWorx.Cyclone.Com;
@@ -40,7 +41,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void ReadFromStream(Stream stream)
         {
-            using (BinaryReader reader = new BinaryReader(stream))
+            using (BinaryReader reader = new BinaryReader(stream, new UTF8Encoding(false, true), true))
             {
                 int count = reader.ReadInt32();
                 for (int i = 0; i < count; ++i)
@@ -55,7 +56,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void WriteToStream(Stream stream)
         {
-            using (BinaryWriter writer = new BinaryWriter(stream))
+            using (BinaryWriter writer = new BinaryWriter(stream, new UTF8Encoding(false, true), true))
             {
                 writer.Write(_PointSources.Count);
                 for (int i = 0; i < _PointSources.Count; ++i)
