@@ -47,6 +47,7 @@ namespace SelviZa.CloudWorx.CoClass
 			{
 				_Name = br.ReadString();
 				_Pose = CwDbUtility.ReadRigidTxf(br);
+				_Transformation = CwConvert.ToTransform(_Pose);
 			}
 		}
 
