@@ -48,6 +48,8 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public static bool operator ==(CwViewCamera camera1, CwViewCamera camera2)
 		{
+			if (object.ReferenceEquals(camera1, null) || object.ReferenceEquals(camera2, null))
+				return object.ReferenceEquals(camera1, camera2);
 			// The casts make this call the base class operator instead of recursing into this one.
 			if (((CwCamera)camera1) != ((CwCamera)camera2))
 				return false;
