@@ -110,7 +110,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// <param name="entity"></param>
 		public static void ToStream(System.IO.Stream stream, CwDbObject entity)
 		{
-			using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream))
+			using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				// The DB name is written ahead of the body so that FromStream can choose the
 				// class. It must equal a key passed to AddType, which is why each class returns
@@ -125,7 +125,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// <param name="args">Optional arguments for constructor for this class.</param>
 		public static CwDbObject FromStream(System.IO.Stream stream, params object[] args)
 		{
-			using (System.IO.BinaryReader reader = new System.IO.BinaryReader(stream))
+			using (System.IO.BinaryReader reader = new System.IO.BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				// This name selects the concrete type through the map, and the object then reads
 				// its own body from the same stream.
@@ -644,7 +644,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </rmk>
 		public override void ReadFromStream(System.IO.Stream stream)
 		{
-			using (System.IO.BinaryReader reader = new System.IO.BinaryReader(stream))
+			using (System.IO.BinaryReader reader = new System.IO.BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				CloudWorx.Interface.CwRigidTxf	txf			= CwDbUtility.ReadRigidTxf(reader);
 				LinearAlgebra.Point3D			origin		= CwConvert.ToPoint3D(txf.Translation);
@@ -678,7 +678,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </rmk>
 		public override void WriteToStream(System.IO.Stream stream)
 		{
-			using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream))
+			using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				CwDbUtility.WriteRigidTxf(writer, Pose);
 				// The field order here must match ReadFromStream exactly, since the binary format
@@ -856,7 +856,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </rmk>
 		public override void ReadFromStream(System.IO.Stream stream)
 		{
-			using (System.IO.BinaryReader reader = new System.IO.BinaryReader(stream))
+			using (System.IO.BinaryReader reader = new System.IO.BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				CloudWorx.Interface.CwRigidTxf	txf			= CwDbUtility.ReadRigidTxf(reader);
 				LinearAlgebra.Point3D			origin		= CwConvert.ToPoint3D(txf.Translation);
@@ -883,7 +883,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </rmk>
 		public override void WriteToStream(System.IO.Stream stream)
 		{
-			using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream))
+			using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				CwDbUtility.WriteRigidTxf(writer, Pose);
 				// Major radius is written before minor radius to match the read order.
@@ -1174,7 +1174,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </rmk>
 		public override void ReadFromStream(System.IO.Stream stream)
 		{
-			using (System.IO.BinaryReader reader = new System.IO.BinaryReader(stream))
+			using (System.IO.BinaryReader reader = new System.IO.BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				CloudWorx.Interface.CwRigidTxf			txf			= CwDbUtility.ReadRigidTxf(reader);
 				LinearAlgebra.Point3D					origin		= CwConvert.ToPoint3D(txf.Translation);
@@ -1268,7 +1268,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </rmk>
 		public override void WriteToStream(System.IO.Stream stream)
 		{
-			using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream))
+			using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				CwDbUtility.WriteRigidTxf(writer, Pose);
 				int								ptcount		= VertexCount;
