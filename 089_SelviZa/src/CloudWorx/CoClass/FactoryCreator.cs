@@ -565,7 +565,7 @@ namespace SelviZa.CloudWorx.CoClass
         public override void ReadFromStream(System.IO.Stream stream)
         {
             base.ReadFromStream(stream);
-            using (System.IO.BinaryReader br = new System.IO.BinaryReader(stream))
+            System.IO.BinaryReader br = new System.IO.BinaryReader(stream);
             {
                 // The read order must mirror WriteToStream: type, camera, vertex count, vertices,
                 // then the circle data.
@@ -598,7 +598,7 @@ namespace SelviZa.CloudWorx.CoClass
         public override void WriteToStream(System.IO.Stream stream)
         {
             base.WriteToStream(stream);
-            using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream))
+            System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream);
             {
                 // Any change to this order must be matched in ReadFromStream.
                 writer.Write((int)_FenceType);
@@ -612,6 +612,7 @@ namespace SelviZa.CloudWorx.CoClass
                     CwDbUtility.WritePoint3D(writer, _Center);
                     writer.Write(_Radius);
                 }
+                writer.Flush();
             }
         }
 
