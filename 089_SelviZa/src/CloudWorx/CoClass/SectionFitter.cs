@@ -371,15 +371,25 @@ namespace SelviZa.CloudWorx.CoClass
             return;
          }
 
-         // Only the first curvePoints.Count entries are overwritten; any remaining vertices keep
-         // their old values.
+         // The fitted vertices replace the whole list; the k-th fitted run keeps the curve index of
+         // the k-th original run.
+         List<Int32> runIds = new List<Int32>();
+         foreach( PolylineVertex v in mPolylines )
+            if( runIds.Count == 0 || runIds[runIds.Count - 1] != v.EntityPos )
+               runIds.Add( v.EntityPos );
+
+         List<PolylineVertex> fitted = new List<PolylineVertex>( curvePoints.Count );
+         Int32 run = 0;
          for( Int32 i = 0 ; i < curvePoints.Count ; i++ )
          {
-            PolylineVertex pt = mPolylines[i];
+            Int32 entityPos = run < runIds.Count ? runIds[run] : -1;
             // Lifts the fitted 2D point back onto the slice plane in 3D.
-            pt.Point = _SlicePlane.Point3d( curvePoints[i] );
-            pt.VertexType = curvePointTypes[i];
+            fitted.Add( new PolylineVertex( entityPos, curvePointTypes[i], _SlicePlane.Point3d( curvePoints[i] ) ) );
+            if( curvePointTypes[i] == PT_END_CURVE || curvePointTypes[i] == PT_POINT_ON_CIRCLE )
+               ++run;
          }
+         mPolylines.Clear();
+         mPolylines.AddRange( fitted );
       }
    }
 }
