@@ -71,8 +71,11 @@ namespace SelviZa.CloudWorx.CoClass
 
                // Deviation is the requested MaxRMSError; the point count is the number of
                // projected scan points.
-               fitQuality = new CwFitQuality( true, maxError, hintPoints.Count );
-               return true;
+               if( curvePoints.Count == _CurvePoints.Count )
+               {
+                  fitQuality = new CwFitQuality( true, maxError, hintPoints.Count );
+                  return true;
+               }
             }
          }
 
@@ -121,8 +124,8 @@ namespace SelviZa.CloudWorx.CoClass
       {
          Debug.Assert( curvePoints.Count == curvePointTypes.Count );
 
-         // A result longer than the stored list is rejected entirely; a shorter one overwrites
-         // only a prefix and the tail keeps its earlier vertices.
+         // A result longer than the stored list is rejected entirely; a shorter one replaces the
+         // whole list.
          if( curvePoints.Count > _CurvePoints.Count )
          {
             CwLog.WriteLine( "Exception in SectionFitter.PutCurvePoints. vertex count mismatch after fitting. Results not applied." );
@@ -133,6 +136,11 @@ namespace SelviZa.CloudWorx.CoClass
          {
             _CurvePoints[i] = _SlicePlane.Point3d( curvePoints[i] );
             _CurvePointTypes[i] = curvePointTypes[i];
+         }
+         while( _CurvePoints.Count > curvePoints.Count )
+         {
+            _CurvePoints.RemoveAt( _CurvePoints.Count - 1 );
+            _CurvePointTypes.RemoveAt( _CurvePointTypes.Count - 1 );
          }
       }
    }
