@@ -606,6 +606,7 @@ namespace SelviZa.CloudWorx.Cyclone {
               CmRigidTxf cmTxf = upTxf * txf;
               // Now create a copy of this ExtViewRef:
               CmExtViewRef newExtView = new CmExtViewRef(machineName, dbName, label, guid, flags, cmTxf);
+              newExtView.ExtViewRef = extViewRefs[i];
               Insert(newExtView);
               // Finally Check this ExternalView to see if it has ExtViewRefs:
               RecuCollectExtViews(cmDbRef, cmTxf);
