@@ -70,8 +70,8 @@ namespace SelviZa.CloudWorx.Cyclone
             // value.
             _CellSize = cellSize;
 
-            // MinCell is static and shared by every octree, so building another CmCellVolumes
-            // changes the leaf size this one uses.
+            // MinCell is static and shared by every octree, so ExtractVolumes sets it again to
+            // this instance's leaf size before extracting.
             OctreeCell.MinCell = cellSize;
 
             foreach (Point3D point in _Points)
@@ -86,6 +86,7 @@ namespace SelviZa.CloudWorx.Cyclone
             List<Point3D> points = new List<Point3D>(maxCells > 0 ? maxCells : 65536);
             // MaxCells is static as well; the limit applies to whichever octree extracts next.
             OctreeCell.MaxCells = maxCells;
+            OctreeCell.MinCell = _CellSize;
 
             // If BuildOctree never ran, the root has no children and the side is zero.
             _Octree.ExtractVolumes(points, _Center, _Side);
@@ -252,7 +253,7 @@ namespace SelviZa.CloudWorx.Cyclone
             {
                 // The limit is checked only before descending, so one cell's leaves can push the
                 // count past MaxCells.
-                if (MaxCells > 0 && volumes.Count == MaxCells)
+                if (MaxCells > 0 && volumes.Count >= MaxCells)
                     return;
 
                 cellSize /= 2;
