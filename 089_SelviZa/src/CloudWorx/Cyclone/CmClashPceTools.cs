@@ -80,6 +80,7 @@ namespace SelviZa.CloudWorx.Cyclone
 
             // clean up everything
             CleanUp();
+            _PointsToCluster.Clear();
 
             // optimize for memory allocation: assume the clash points may last to 10000
             _PointsToCluster.Capacity = DefaultClusterSize;
@@ -152,7 +153,7 @@ namespace SelviZa.CloudWorx.Cyclone
 
                 // The block id passed here is only a placeholder; in unified mode
                 // GetBlockAndPointIndex replaces it with the point's real block.
-                ClashViaOctree(allUnifiedOctree, totalGeomBox, 0);
+                if (allUnifiedOctree != null) ClashViaOctree(allUnifiedOctree, totalGeomBox, 0);
 
                 CmLog.WriteLine("ClashViaOctree in the unification mode: {0} seconds", ticker);
 
