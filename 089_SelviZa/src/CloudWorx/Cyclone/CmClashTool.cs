@@ -161,6 +161,8 @@ namespace SelviZa.CloudWorx.Cyclone
         {
             // The returned manager is null when the view has no point view manager.
             ICyComPointViewMgr comMgr = GetPointViewMgrIfc();
+            if (comMgr == null)
+                return;
 
             if (_ClashRefs.Count > 0)
             {
