@@ -138,6 +138,8 @@ namespace SelviZa.CloudWorx.Cyclone
 			if (_PceTools != null)
 				_PceTools.CleanUp();
 
+			_Clusters.Clear();
+
 			if (_ClashTools.Count == 0)
 				return;
 
