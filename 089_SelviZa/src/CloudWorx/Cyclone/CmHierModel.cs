@@ -322,8 +322,9 @@ namespace SelviZa.CloudWorx.Cyclone
 						return false;
 					string serverName;
 					string cmDbName;
-					if (GetShortcutInfo(dbRef, out objName, out serverName, out cmDbName) == 0 && cmDbName != null)
-						objName += "(? " + cmDbName + ")";
+					string shortcutName;
+					if (GetShortcutInfo(dbRef, out shortcutName, out serverName, out cmDbName) == 0)
+						objName = cmDbName != null ? shortcutName + "(? " + cmDbName + ")" : shortcutName;
 				}
 				else
 				{
