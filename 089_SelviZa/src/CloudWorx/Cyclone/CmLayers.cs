@@ -20,7 +20,7 @@ namespace SelviZa.CloudWorx.Cyclone
 		}
 
 		/// <summary>
-		/// A nonzero extOnly removes only frozen layers. Iterating backwards keeps indices valid
+		/// A nonzero extOnly removes only layers that are not frozen. Iterating backwards keeps indices valid
 		/// during RemoveAt.
 		/// </summary>
 		public void ClearLayers(int extOnly)
@@ -31,7 +31,7 @@ namespace SelviZa.CloudWorx.Cyclone
 				return;
 			}
 			for (int a = Count - 1; a >= 0; a--)
-				if (this[a].IsFrozen)
+				if (!this[a].IsFrozen)
 					RemoveAt(a);
 		}
 		public void CheckoutLayersFromView(Com.CmDbRef viewRef, int prefix)
@@ -63,7 +63,7 @@ namespace SelviZa.CloudWorx.Cyclone
 
 						CmLayer cmLayer = new CmLayer(cmDbRef, viewRef, i, name, visible, selectable, colorOver, color);
 						// Layers loaded with prefix 0 are marked frozen, so ClearLayers with a
-						// nonzero argument removes them.
+						// nonzero argument keeps them.
 						cmLayer.IsFrozen = (prefix == 0); // treat main layers frozen
 						Insert(cmLayer);
 						// This assumes Insert appends, so the new layer sits at Count - 1 when its
