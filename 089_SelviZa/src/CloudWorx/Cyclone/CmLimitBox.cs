@@ -27,7 +27,7 @@ namespace SelviZa.CloudWorx.Cyclone
     public bool        IsDeleted { get { return _IsDeleted; } set { _IsDeleted = value; } }
     
     
-    public Point3D     Center { get { return _Center; } set { _Center = value; } }    
+    public Point3D     Center { get { return _Center; } set { _Center = value; _ClipViewBox = new CmClipViewBox(Center, Size, XAxis, YAxis, ZAxis); } }    
     public Vector3D    XAxis { get { return _Rotation * Vector3D.XAxis; } }
     public Vector3D    YAxis { get { return _Rotation * Vector3D.YAxis; } }
     public Vector3D    ZAxis { get { return _Rotation * Vector3D.ZAxis; } }
@@ -77,8 +77,8 @@ namespace SelviZa.CloudWorx.Cyclone
       _Size     = size;
       _Rotation = new Quaternion(rotation);
       _Center   = center;       
-      // The clip box is built from the geometry once, here. Center is writable afterwards, but
-      // Contains and Intersects keep using the center given at construction.
+      // The clip box is built from the geometry here, and rebuilt whenever the center or
+      // rotation changes, so Contains and Intersects follow the current geometry.
       _ClipViewBox = new CmClipViewBox(Center, Size, XAxis, YAxis, ZAxis);
     }
     public CmLimitBox (Point3D origin, Vector3D axisz, Vector3D axisx, Vector3D size)
@@ -187,11 +187,12 @@ namespace SelviZa.CloudWorx.Cyclone
     }
 
     /// <summary>
-    /// Only the center field changes; the clip box used by Contains and Intersects does not follow.
+    /// Moves the center; the clip box used by Contains and Intersects is rebuilt to follow.
     /// </summary>
     public void SetCenter(Point3D center)
     {
       _Center = center;
+      _ClipViewBox = new CmClipViewBox(Center, Size, XAxis, YAxis, ZAxis);
     }
 
     public void SetRotation(Vector3D xdir, Vector3D ydir)
@@ -210,11 +211,13 @@ namespace SelviZa.CloudWorx.Cyclone
       }
       else      
         _Rotation = new Quaternion();      
+      _ClipViewBox = new CmClipViewBox(Center, Size, XAxis, YAxis, ZAxis);
     }
 
     public void SetRotation(Vector3D axis, double angle)
     {
       _Rotation = new Quaternion(axis, angle);
+      _ClipViewBox = new CmClipViewBox(Center, Size, XAxis, YAxis, ZAxis);
     }   
 
     public bool   IsPlanar { get { return true; } }
@@ -258,7 +261,7 @@ namespace SelviZa.CloudWorx.Cyclone
     private bool            _IsVisible;
     private bool            _IsLocked;
     private bool            _IsDeleted;
-    private readonly CmClipViewBox _ClipViewBox;
+    private CmClipViewBox _ClipViewBox;
     #endregion  
   }
 }
