@@ -36,6 +36,8 @@ namespace SelviZa.CloudWorx.Cyclone
     {
       // Starts empty, so a read that returns early or fails leaves no boxes from an earlier read.
       Clear();
+      _Current = -1;
+      _UseLimitBox = false;
 
       try
       {
@@ -93,8 +95,7 @@ namespace SelviZa.CloudWorx.Cyclone
                      
             Insert(newlimitbox);  
             
-            // Matched by database ref. If no box matches, Current keeps its earlier value, which
-            // may be stale after Clear.
+            // Matched by database ref. If no box matches, Current stays -1.
             if (activelimitboxref == limitboxrefs[i])
               _Current = Count - 1;
           }
@@ -107,6 +108,8 @@ namespace SelviZa.CloudWorx.Cyclone
         CmLog.WriteException("Exception in CmLimitBoxes.ReadFromCycloneDb.", ex);
         // A failed read never leaves a partial list.
         Clear();
+        _Current = -1;
+        _UseLimitBox = false;
       }      
     }
 
