@@ -661,8 +661,27 @@ namespace SelviZa.CloudWorx.Cyclone
                     points.Set(i, v);
                 }
                 // Scaling offset by _Scale keeps it consistent with the scaled points. The
-                // transform returns the new offset that the stored floats are relative to.
-                _Offset = _Txf.Transform(points, nAdd, _Scale * offset);
+                // transform returns the offset that the new batch is relative to; when floats are
+                // already stored, the batch is moved onto the existing offset instead.
+                Vector3D newOffset = _Txf.Transform(points, nAdd, _Scale * offset);
+                if (_Pointsf != null && _LoadSize > 0)
+                {
+                    float dx = (float)(newOffset.X - _Offset.X);
+                    float dy = (float)(newOffset.Y - _Offset.Y);
+                    float dz = (float)(newOffset.Z - _Offset.Z);
+                    for (int i = 0; i < nAdd; i++)
+                    {
+                        Point3DFloat v = points.Get(i);
+                        v.X += dx;
+                        v.Y += dy;
+                        v.Z += dz;
+                        points.Set(i, v);
+                    }
+                }
+                else
+                {
+                    _Offset = newOffset;
+                }
                 CmChunkedArrayUtils.CopyArray(points, 0, oldDat, _LoadSize, nAdd);
 
                 _Pointsf = oldDat;
