@@ -274,9 +274,9 @@ namespace SelviZa.CloudWorx.Cyclone
 
 		public override int GetLoadSizeAtLevel(int level)
 		{
-			// Any subsumed level above 0 makes this return 0, even when the subsumed level is
-			// exactly 0.
-			if(_SubsumedLevel > 0)
+			// Levels at or below the subsumed level belong to the parent, so none of their points
+			// are loaded here.
+			if(level <= _SubsumedLevel)
 				return 0;
 
 			int l = (level >= _LodCount) ? _LodCount - 1 : level;
