@@ -106,8 +106,9 @@ namespace SelviZa.CloudWorx.Cyclone
 				foreach (Point3D p in points)
 					mp += p;
 			}
-			// With no visible points n is zero and the mean is divided by zero. The later per-bin
-			// percentages divide by n as well.
+			// With no visible points n is zero, so the compact box stays the visible box. The
+			// later per-bin percentages divide by n as well.
+			if (n == 0) return;
 			mp /= n;
 
 			double box = Bbox.Diagonal;
