@@ -176,8 +176,9 @@ namespace SelviZa.CloudWorx.Cyclone
 			// The id is cloned, so later changes to the caller's object do not change which block
 			// is traversed.
 			_BlockId = _TraverseAllBlocks ? null : (CmBlockId)blockId.Clone();
-			SetCursorMode(_CursorMode);
 			SetClipPlanes(clipPlanes);
+			Reset();
+			SetCursorMode(_CursorMode);
 			
 			Reset();
 		}
@@ -193,6 +194,7 @@ namespace SelviZa.CloudWorx.Cyclone
 		{
 			_TraverseAllBlocks = blockId == null;
 			_BlockId = _TraverseAllBlocks ? null : (CmBlockId)blockId.Clone();
+			Reset();
 			SetCursorMode(_CursorMode);
 			// Only positive steps apply, and they add to the levels that SetCursorMode just
 			// recomputed. Zero or negative values leave the level unchanged.
@@ -405,7 +407,7 @@ namespace SelviZa.CloudWorx.Cyclone
 				CmPointBlock block = pointset[idx];
 				// The cull codes stay parallel to _ToRenderPointBlockIndices, so both lists share
 				// one index.
-				_ToRenderPointBlockCulls.Add(RelationWithBox(block.VBox));
+				_ToRenderPointBlockCulls.Add(block != null ? RelationWithBox(block.VBox) : -1);
 			}
 
 			int numVis = 0, numNonCulled = 0, idx2 = 0;
