@@ -81,15 +81,15 @@ namespace SelviZa.CloudWorx.Cyclone
 	{
 		public CmQueryPointTraverser(CmQueryPoints source) : base(source){}
 		/// <summary>
-		/// Current is read at the position before it is advanced, so the first MoveNext skips index
-		/// 0.
+		/// _CurrentPos stays the next point to read, as in MoveNextEx, so Current reads the one
+		/// before it and the first MoveNext moves to index 0.
 		/// </summary>
-		public Point3D Current {get {return _Source.Points[_CurrentPos];}}
+		public Point3D Current {get {return _Source.Points[_CurrentPos - 1];}}
 
 		public bool MoveNext()
 		{
 			_CurrentPos++;
-			return _CurrentPos < _Source.Fill;
+			return _CurrentPos <= _Source.Fill;
 		}
 
 		public void Reset()
@@ -115,7 +115,7 @@ namespace SelviZa.CloudWorx.Cyclone
 		public bool MoveNext()
 		{
 			_CurrentPos++;
-			return _CurrentPos < _Source.Fill;
+			return _CurrentPos <= _Source.Fill;
 		}
 
 		public void Reset()
