@@ -65,8 +65,7 @@ namespace SelviZa.CloudWorx.Cyclone
             if (_IBubbleViewport == null)
             {
                 // Init is lazy and repeats the request on later calls if this one returned null.
-                // Callers such as OpenBubbleViewer use _IBubbleViewport right after it without
-                // checking for null.
+                // Callers that use _IBubbleViewport right after it check it for null first.
                 _IBubbleViewport = (EvraVan.ICyBubbleViewport)CmCycloneCom.SessionUtils.GetMgr(10);
                 if (_IBubbleViewport == null)
                     CmLog.WriteLine2("Connection to TruSpace failed.");
@@ -699,6 +698,8 @@ namespace SelviZa.CloudWorx.Cyclone
 
             CmDbRef projModelSpaceRef = ModelSpaceRef;
             Init();
+            if (_IBubbleViewport == null)
+                return;
 
             S_CyDbRef bvScanWorldRef = (S_CyDbRef)this._BVScanWorldRef;
             S_CyDbRef msViewRef = (S_CyDbRef)projModelSpaceRef;
@@ -711,6 +712,8 @@ namespace SelviZa.CloudWorx.Cyclone
         public void CloseBubbleViewer()
         {
             Init();
+            if (_IBubbleViewport == null)
+                return;
             bool closed = _IBubbleViewport.Close();
             CmLog.WriteLine2("Close TruSpace returns: {0}", closed ? 0 : 1);
         }
@@ -793,6 +796,8 @@ namespace SelviZa.CloudWorx.Cyclone
         public void OpenKeyPlanViewer(CmDbRef keyplan)
         {
             Init();
+            if (_IBubbleViewport == null)
+                return;
             // Zero selects no extra options for opening the key plan.
             const short OPTS = 0;
             S_CyDbRef planRef = (S_CyDbRef)keyplan;
@@ -804,6 +809,8 @@ namespace SelviZa.CloudWorx.Cyclone
         public void CloseKeyPlanViewer()
         {
             Init();
+            if (_IBubbleViewport == null)
+                return;
             _IBubbleViewport.CloseKeyPlan();
             CmLog.WriteLine2("Close KeyPlan returns: {0}", 0);
         }
