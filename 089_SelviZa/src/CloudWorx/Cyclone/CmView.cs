@@ -194,10 +194,11 @@ namespace SelviZa.CloudWorx.Cyclone
           // Get the composition: world-to-ndc and ndc-to-screen.
           var newWorldToView = transMdcScr * transMdc * value;
           // The z-buffer range is reset to 0..1 because the composed transform already places
-          // depth in that range. _IsProjectionChanged is not set here, so only the point
-          // regeneration checks see this change.
+          // depth in that range. _IsProjectionChanged is set here, so both the renderers and the
+          // point regeneration checks see this change.
           if (newWorldToView != _WorldToView)
           {
+            _IsProjectionChanged = true;
             _WorldToView   = newWorldToView;
             _ZbufferMin    = 0.0;
             _ZbufferMax    = 1.0;
