@@ -40,7 +40,9 @@ namespace SelviZa.CloudWorx.Cyclone.Com
       
       if (isDisposing)
       {                        
-        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.Interface);
+        object comObject = this.Interface;
+        if (comObject != null)
+          System.Runtime.InteropServices.Marshal.ReleaseComObject(comObject);
       }
     }
 
