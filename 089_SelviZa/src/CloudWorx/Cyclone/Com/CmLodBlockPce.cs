@@ -40,7 +40,8 @@ namespace SelviZa.CloudWorx.Cyclone.Com
       {                        
         // Native COM is released only on an explicit Dispose. The finalizer path must not touch
         // other managed or RCW objects.
-        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.Interface);
+        if (this.Interface != null)
+          System.Runtime.InteropServices.Marshal.ReleaseComObject(this.Interface);
       }
     }
 
