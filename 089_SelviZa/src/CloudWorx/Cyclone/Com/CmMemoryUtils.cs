@@ -40,8 +40,12 @@ namespace SelviZa.CloudWorx.Cyclone.Com
                 if (a < b) return -1;
             }
 
-            // Reached only when all compared items match: the array with more items past its start
-            // orders after the other, e.g. 5 left against 3 left gives +1.
+            if (n == nItem)
+                return 0;
+
+            // Reached only when all compared items match and fewer than nItem were compared: the
+            // array with more items past its start orders after the other, e.g. 5 left against 3
+            // left gives +1.
             if (n1 > n2) return +1;
             if (n1 < n2) return -1;
             return 0;
