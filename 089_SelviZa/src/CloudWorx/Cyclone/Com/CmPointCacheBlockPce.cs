@@ -10,7 +10,7 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 {
 	/// <summary>
 	/// Chunked-array variant of CmPointCacheBlock.GetData; it treats the returned arrays as
-	/// starting at index 0 and skips the first sBegin items.
+	/// already starting at point sBegin and copies them from index 0.
 	/// </summary>
 	public static class CmPointCacheBlockPce
 	{
@@ -84,24 +84,24 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 					else if (o is double[])
 					{
 						double[] darr = (double[])o;
-						// The element count minus sBegin: with 30 doubles and sBegin 4, 6 points
-						// are copied from double index 12.
-						int count1 = darr.Length / 3 - sBegin;
+						// The element count: with 30 doubles, 10 points
+						// are copied from double index 0.
+						int count1 = darr.Length / 3;
 						// If effCount is still 0, take Count and XYZ can be requested seperately.
 						if (effCount == 0)
 							effCount = count1;
 						points = new ChunkedArray<Point3D>(count1);
-						// The source offset is in doubles, so sBegin is scaled by 3.
-						CmChunkedArrayUtils.CopyDoubleArrayToPoint3D(darr, sBegin * 3, points, 0, count1);
+						// The returned chunk already starts at sBegin.
+						CmChunkedArrayUtils.CopyDoubleArrayToPoint3D(darr, 0, points, 0, count1);
 					}
 					else if (o is float[])
 					{
 						float[] farr = (float[])o;
-						int count2 = farr.Length / 3 - sBegin;
+						int count2 = farr.Length / 3;
 						if (effCount == 0)
 							effCount = count2;
 						fpoints = new ChunkedArray<Point3DFloat>(count2);
-						CmChunkedArrayUtils.CopyFloatArrayToPoint3D(farr, sBegin * 3, fpoints, 0, count2);
+						CmChunkedArrayUtils.CopyFloatArrayToPoint3D(farr, 0, fpoints, 0, count2);
 						isFloat = true;
 					}
 					else
@@ -136,13 +136,13 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 					else if (o is float[])
 					{
 						float[] t = (float[])o;
-						// Intensities are one per point, so only sBegin is subtracted.
-						int count1 = t.Length - sBegin;
+						// Intensities are one per point.
+						int count1 = t.Length;
 						// if effCount is still 0, take Count and IG can be requested seperately.
 						if (effCount == 0)
 							effCount = count1;
 						intensities = new ChunkedArray<float>(count1);
-						CmChunkedArrayUtils.CopyArray(t, sBegin, intensities, 0, count1);
+						CmChunkedArrayUtils.CopyArray(t, 0, intensities, 0, count1);
 					}
 					else
 					{
@@ -159,14 +159,14 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 					else if (o is byte[])
 					{
 						byte[] t = (byte[])o;
-						// With 30 color bytes and sBegin 4, 6 triples, 18 bytes, are copied
-						// starting at byte 12.
-						int count1 = t.Length / 3 - sBegin;
+						// With 30 color bytes, 10 triples, 30 bytes, are copied
+						// starting at byte 0.
+						int count1 = t.Length / 3;
 						// if effCount is still 0, take Count and RGB can be requested seperately.
 						if (effCount == 0)
 							effCount = count1;
 						colors = new ChunkedArray<byte>(count1 * 3);
-						CmChunkedArrayUtils.CopyArray(t, sBegin * 3, colors, 0, count1 * 3);
+						CmChunkedArrayUtils.CopyArray(t, 0, colors, 0, count1 * 3);
 					}
 					else
 					{
@@ -183,10 +183,10 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 					else if (o is int[])
 					{
 						int[] t = (int[])o;
-						// Set ids skip sBegin items as well, and nSetId is the remaining count.
-						int count1 = t.Length - sBegin;
+						// Set ids are copied whole, and nSetId is their count.
+						int count1 = t.Length;
 						setIds = new ChunkedArray<int>(count1);
-						CmChunkedArrayUtils.CopyArray(t, sBegin, setIds, 0, count1);
+						CmChunkedArrayUtils.CopyArray(t, 0, setIds, 0, count1);
 						nSetId = count1;
 					}
 					else
@@ -200,7 +200,7 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 			catch (Exception ex)
 			{
 				count = 0;
-				// Any exception, including a negative count from a too-large sBegin, returns an
+				// Any exception returns an
 				// error code with count 0.
 				return ex is ExternalException ?
 					((ExternalException)ex).ErrorCode :
