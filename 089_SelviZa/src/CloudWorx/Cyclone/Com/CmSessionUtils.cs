@@ -416,12 +416,14 @@ namespace SelviZa.CloudWorx.Cyclone.Com
         {
           dbMatched = iDb;
           // Compares file names including the extension, ignoring case. dbName is updated to the
-          // first partial match, but the method still returns false.
+          // first partial match.
           dbName = dbFile;   // Return a full path
         }
       }
-      // Returns false even after a partial match, so callers such as DbIdFromDbLocationEx go on to
-      // their next fallback.
+      // Didn't find a full match, but file names matched.
+      if( dbMatched >= 0 )
+        return true;
+
       return false;
     }
     /// <summary>
