@@ -33,7 +33,7 @@ namespace SelviZa.CloudWorx.Cyclone.Com
         public static extern uint FormatMessage(uint dwFlags, IntPtr lpSource, uint dwMessageId,
             uint dwLanguageId, out IntPtr lpBuffer, uint nSize, IntPtr nullArg);
 
-        [DllImport("kernel32.dll", EntryPoint="CreateFileMappingW", CharSet=CharSet.Unicode)]
+        [DllImport("kernel32.dll", EntryPoint="CreateFileMappingW", CharSet=CharSet.Unicode, SetLastError=true)]
         public static extern IntPtr CreateFileMapping(IntPtr hFile, IntPtr lpAttributes, uint flProtect, 
             uint maxSizeHigh, uint maxSizeLow,  string name);
 
@@ -70,7 +70,7 @@ namespace SelviZa.CloudWorx.Cyclone.Com
             if (_FileMappingObject == IntPtr.Zero)
                 return IntPtr.Zero;
 
-            uint errorCode = GetLastError();
+            uint errorCode = (uint)Marshal.GetLastWin32Error();
             // If another process already created this name, the creator role is refused. The
             // handle stays open until FreeSharedMem is called.
             if (errorCode == ERROR_ALREADY_EXISTS)
@@ -92,7 +92,7 @@ namespace SelviZa.CloudWorx.Cyclone.Com
             // exists. Otherwise the section just created is freed again.
             _FileMappingObject = CreateFileMapping(INVALID_HANDLE_VALUE, IntPtr.Zero, PAGE_READONLY,
                 0, nSize, szMappedObject);
-            uint errorCode = GetLastError();
+            uint errorCode = (uint)Marshal.GetLastWin32Error();
             // Also covers a failed create: the mapping handle is zero, and FreeSharedMem then does
             // nothing.
             if (errorCode != ERROR_ALREADY_EXISTS)
