@@ -209,9 +209,9 @@ namespace SelviZa.CloudWorx.Cyclone.Com
             int[] vals = item as int[];
             if (vals != null)
             {
-                // A non-null array with fewer than five ints is rejected. A null item, by
-                // contrast, yields an empty list above.
-                if (vals.Length < 5)
+                // A non-empty array with fewer than five ints is rejected. An empty array, like a
+                // null item, yields an empty list.
+                if (vals.Length > 0 && vals.Length < 5)
                 {
                     throw new ArgumentException();
                 }
@@ -329,9 +329,9 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 
             if (vals != null)
             {
-                // A non-null array shorter than one full point is an error, but an empty array
-                // also throws here. Only null gives an empty list.
-                if (vals.Length < 3)
+                // A non-empty array shorter than one full point is an error. An empty array, like
+                // null, gives an empty list.
+                if (vals.Length > 0 && vals.Length < 3)
                 {
                     throw new ArgumentException();
                 }
@@ -427,7 +427,7 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 
             if (vals != null)
             {
-                if (vals.Length < 3)
+                if (vals.Length > 0 && vals.Length < 3)
                 {
                     throw new ArgumentException();
                 }
@@ -522,7 +522,7 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 
             if (vals != null)
             {
-                if (vals.Length < 2)
+                if (vals.Length > 0 && vals.Length < 2)
                 {
                     throw new ArgumentException();
                 }
