@@ -135,19 +135,19 @@ namespace SelviZa.CloudWorx.Interface
 
 			foreach (CwDouble2D point in p)
 			{
-				// Each test moves a bound only toward the inside, so checking both corners of p_b
-				// gives max of the minimums and min of the maximums.
-				if (point.X > minX)
-					minX = point.X;
+				// Each test moves a bound only toward the inside, comparing minimums with p_b.Min and
+				// maximums with p_b.Max, which gives max of the minimums and min of the maximums.
+				if (p_b.Min.X > minX)
+					minX = p_b.Min.X;
 
-				if (point.X < maxX)
-					maxX = point.X;
+				if (p_b.Max.X < maxX)
+					maxX = p_b.Max.X;
 
-				if (point.Y > minY)
-					minY = point.Y;
+				if (p_b.Min.Y > minY)
+					minY = p_b.Min.Y;
 
-				if (point.Y < maxY)
-					maxY = point.Y;
+				if (p_b.Max.Y < maxY)
+					maxY = p_b.Max.Y;
 			} // foreach
 
 			// Boxes that do not overlap give Min greater than Max on some axis, which IsEmpty
@@ -469,23 +469,23 @@ namespace SelviZa.CloudWorx.Interface
 
 			foreach (CwDouble3D point in p)
 			{
-				if (point.X > minX)
-					minX = point.X;
+				if (p_b.Min.X > minX)
+					minX = p_b.Min.X;
 
-				if (point.X < maxX)
-					maxX = point.X;
+				if (p_b.Max.X < maxX)
+					maxX = p_b.Max.X;
 
-				if (point.Y > minY)
-					minY = point.Y;
+				if (p_b.Min.Y > minY)
+					minY = p_b.Min.Y;
 
-				if (point.Y < maxY)
-					maxY = point.Y;
+				if (p_b.Max.Y < maxY)
+					maxY = p_b.Max.Y;
 
-				if (point.Z > minZ)
-					minZ = point.Z;
+				if (p_b.Min.Z > minZ)
+					minZ = p_b.Min.Z;
 
-				if (point.Z < maxZ)
-					maxZ = point.Z;
+				if (p_b.Max.Z < maxZ)
+					maxZ = p_b.Max.Z;
 			} // foreach
 
 			// Boxes that do not overlap give Min greater than Max on some axis, which IsEmpty
