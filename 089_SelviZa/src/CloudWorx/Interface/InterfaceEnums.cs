@@ -66,10 +66,9 @@ namespace SelviZa.CloudWorx.Interface
 		Geomatic_BGYBrPW = 8,
 		Geomatic_BGYR = 9,
 		/// <summary>
-		/// MaxValue is 5, below the Geomatic schemes (6 to 9); a range check against MaxValue
-		/// rejects those four.
+		/// MaxValue equals Geomatic_BGYR (9), the last real scheme.
 		/// </summary>
-		MaxValue = 5
+		MaxValue = 9
 	}
 
 	[Obfuscation(Exclude = true, ApplyToMembers = true)]
