@@ -93,10 +93,10 @@ namespace SelviZa.CloudWorx.UIControls
                                                                  _PanelMapRange.Minimum, _PanelMapRange.Maximum);
                 else if (_ColorMapMode == ColorMappingMode.ElevationMap)
                     cm = _ColorMappingFactory.CreateElevationMap(_ColorMapScheme,
-                                                                 _PanelElevation.Start, _PanelElevation.Delta, new CwDouble3D(), new CwDouble3D());
+                                                                 _PanelElevation.Start, _PanelElevation.Delta, _PanelElevation.ReferenceOriginal, _PanelElevation.ReferenceNormal);
                 else if (_ColorMapMode == ColorMappingMode.DistanceMap)
                     cm = _ColorMappingFactory.CreateDistanceMap(_ColorMapScheme,
-                                                                _PanelElevation.Start, _PanelElevation.Delta, new CwDouble3D());
+                                                                _PanelElevation.Start, _PanelElevation.Delta, _PanelElevation.ReferenceOriginal);
                 else if (_ColorMapMode == ColorMappingMode.SingleColor)
                 {
                     // Alpha comes from the picker, which the initializer fills as opaque.
@@ -204,13 +204,15 @@ namespace SelviZa.CloudWorx.UIControls
             // SelectedIndex = (int)Mode below and the mode handler's cast both rely on the first
             // six modes having values 0 to 5.
             ColorMappingMode[] vals1 = (ColorMappingMode[])Enum.GetValues(typeof(ColorMappingMode));
+            comboBox_ColormapMode.Items.Clear();
             for (int i = 0; i <= 5; ++i)
                 comboBox_ColormapMode.Items.Add(_ColorModes[vals1[i]]);
 
             ColorMappingScheme[] vals = (ColorMappingScheme[])Enum.GetValues(typeof(ColorMappingScheme));
             // Scheme combo index k holds vals[k + 1], which is why SelectedIndex is Scheme - 1 and
-            // the handler adds 1. Only vals[1] to vals[5] are listed.
-            for (int i = 1; i <= 5; ++i)
+            // the handler adds 1. vals[1] to vals[8], the schemes with a name, are listed.
+            comboBox_ColormapScheme.Items.Clear();
+            for (int i = 1; i <= 8; ++i)
                 comboBox_ColormapScheme.Items.Add(_ColorSchemes[vals[i]]);
 
             textBox_NumberOfColor.Text = _ColorMapping.ColorCount.ToString();
