@@ -252,10 +252,11 @@ namespace SelviZa.CloudWorx.UIControls
             ICwNode NewNode = CwStorageUtils.CreateModelspaceView(_SelectedCwNode);
             if (NewNode == null)
                 return;
-            // The new view is added under the node that was selected when the menu opened. It is
-            // added to the tree even if that node has not been expanded yet. In that case
-            // Nodes.Count is no longer zero, and the lazy load in BeforeExpand will skip the
-            // node's other children.
+            // The new view is added under the node that was selected when the menu opened. If
+            // that node's children have not been loaded yet, the lazy load in BeforeExpand will
+            // bring in the new view together with the node's other children.
+            if (TreeNodeHelper.IsTreeNodeHasChildren(_SelectedTreeNode) && _SelectedTreeNode.Nodes.Count == 0)
+                return;
             AddTreeItem(NewNode, _SelectedTreeNode);
         }
 
