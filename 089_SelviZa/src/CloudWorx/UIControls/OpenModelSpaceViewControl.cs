@@ -233,7 +233,7 @@ namespace SelviZa.CloudWorx.UIControls
 
             // The multiplier is editable only for Custom units. The comparison ignores case.
             textBox_DistMultiplier.Enabled
-                = (string.Compare(strNewUnit,
+                = !_FreezeScale && (string.Compare(strNewUnit,
                                   "Custom units",
                                   true) == 0);
 
