@@ -334,12 +334,12 @@ namespace SelviZa.CloudWorx.UIControls
 
         private void table_Scanworlds_SelectionChanged(object sender, XPTable.Events.SelectionEventArgs e)
         {   //  set or reset selected scanworld
-            // An empty new selection with a non-empty old one returns early, so the current scan
-            // world, its frustum and the three lists stay as they were. Only when both old and new
-            // selections are empty is the selection cleared.
+            // An empty new selection with a non-empty old one hides the current scan world's
+            // frustum and clears the selection and the dependent lists. When both old and new
+            // selections are empty nothing changed, so the handler returns early.
             if (e.NewSelectedIndicies.Length == 0)
             {     //  hide/reset current selected scanworld
-                if (e.OldSelectedIndicies.Length != 0)
+                if (e.OldSelectedIndicies.Length == 0)
                     return;
                 if (OnScannerFrustumVisible != null && _SelScanWorld != null)
                     OnScannerFrustumVisible(_SelScanWorld, false);
