@@ -139,9 +139,10 @@ namespace SelviZa.CloudWorx.UIControls
     public static void SetItemState(TreeNode tr, uint  state,uint mask)
     {
       TV_ITEM tvItem = new TV_ITEM();
-      tvItem.mask = mask;
+      tvItem.mask = TVIF_HANDLE | TVIF_STATE;
       tvItem.hItem = tr.Handle;
       tvItem.state = state;
+      tvItem.stateMask = mask;
       SendMessage(tr.TreeView.Handle, TVM_SETITEM, 0, ref tvItem);
     }
     #endregion
