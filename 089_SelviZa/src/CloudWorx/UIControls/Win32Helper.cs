@@ -14,6 +14,8 @@ namespace SelviZa.CloudWorx.UIControls
         public static extern int DispatchMessage(ref MSG lpMsg);
         [DllImport("user32.dll")]
         public static extern IntPtr RemoveMenu(int hMenu, int nPosition, long wFlags);
+        [DllImport("user32.dll", EntryPoint="RemoveMenu")]
+        private static extern IntPtr RemoveMenuInt(int hMenu, int nPosition, int wFlags);
         [DllImport("user32.dll")]
         public static extern IntPtr GetSystemMenu(int hWnd, bool bRevert);
         [DllImport("user32.dll")]
@@ -30,8 +32,8 @@ namespace SelviZa.CloudWorx.UIControls
             IntPtr menuItemCount = GetMenuItemCount(systemMenu.ToInt32());
             // Removes the last two system-menu items by position; 0x402 combines MF_BYPOSITION
             // with MF_DISABLED. Fewer than two items gives negative positions.
-            RemoveMenu(systemMenu.ToInt32(), menuItemCount.ToInt32() - 1, 0x402L);
-            RemoveMenu(systemMenu.ToInt32(), menuItemCount.ToInt32() - 2, 0x402L);
+            RemoveMenuInt(systemMenu.ToInt32(), menuItemCount.ToInt32() - 1, 0x402);
+            RemoveMenuInt(systemMenu.ToInt32(), menuItemCount.ToInt32() - 2, 0x402);
             // The frame keeps the old button state until the menu bar is redrawn.
             DrawMenuBar(hWnd);
         }
