@@ -225,6 +225,7 @@ namespace SelviZa.CloudWorx.UIFramework
             else
                 Output(promptString + "(string):", false);
 
+            _ReadCancelled = false;
             WaitForInput = true;
 
             Win32Helper.MSG msg = new Win32Helper.MSG();
@@ -238,6 +239,12 @@ namespace SelviZa.CloudWorx.UIFramework
                     Win32Helper.TranslateMessage(ref msg);
                     Win32Helper.DispatchMessage(ref msg);
                 }
+            }
+
+            if (_ReadCancelled)
+            {
+                _ReadCancelled = false;
+                throw new IOPanelReadLineCancelException();
             }
 
             string outputString = _InputString;
@@ -289,12 +296,13 @@ namespace SelviZa.CloudWorx.UIFramework
             else if(e.KeyCode == Keys.Escape)
             {
                 textBox_Input.Text = "";
-                // Escape with a prompt pending throws from the key handler; the exception travels
-                // out through DispatchMessage in ReadLineInner and the Read method catches it.
+                // Escape with a prompt pending ends the wait; ReadLineInner then throws and the
+                // Read method catches it.
                 if(!_CmdMode)
                 {
                     Output("\r\n Current command has been cancelled", true);
-                    throw new IOPanelReadLineCancelException();
+                    _ReadCancelled = true;
+                    WaitForInput = false;
                 }
             }
         }
@@ -303,6 +311,7 @@ namespace SelviZa.CloudWorx.UIFramework
         #region Privated fields
 
         private bool _WaitForInput;
+        private bool _ReadCancelled;
         private string _InputString;
 
         private readonly List<string> _OutputStrings = new List<string>();
