@@ -257,7 +257,7 @@ namespace SelviZa.CloudWorx.UIFramework {
                         matColor[2] = appearance.EmmisiveColor.B / 255.0f;
                         OpenGL.gl.Materialfv( OpenGL.gl.GL_FRONT, OpenGL.gl.GL_EMISSION, matColor );
                         // on the back
-                        if (((ICwTriTesselation)tesselation).OneSided) {
+                        if (!((ICwTriTesselation)tesselation).OneSided) {
                             OpenGL.gl.Materialf( OpenGL.gl.GL_BACK, OpenGL.gl.GL_SHININESS, appearance.Shininess * 128.0f );
                             matColor[0] = appearance.DiffusionColor.R / 255.0f;
                             matColor[1] = appearance.DiffusionColor.G / 255.0f;
