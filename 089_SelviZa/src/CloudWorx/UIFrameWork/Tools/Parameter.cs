@@ -173,6 +173,16 @@ namespace SelviZa.CloudWorx.UIFramework.Tools
     //
     class Point3DConverter : PointConverter
     {
+        public override bool GetPropertiesSupported(ITypeDescriptorContext context)
+        {
+            return false;
+        }
+
+        public override bool GetCreateInstanceSupported(ITypeDescriptorContext context)
+        {
+            return false;
+        }
+
         /// <summary>
         /// Written with the invariant culture, so a comma decimal separator can never clash with
         /// the comma between components.
@@ -212,7 +222,7 @@ namespace SelviZa.CloudWorx.UIFramework.Tools
     {
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            if (destinationType == typeof(string))
+            if (destinationType == typeof(string) && value is CwRGBA)
             {
                 CwRGBA color = (CwRGBA)value;
                 // Only R, G and B are shown; alpha is dropped, and ConvertFrom always sets it to
