@@ -103,17 +103,17 @@ namespace SelviZa.CloudWorx.UIFramework.Tools
         public static ICuPointRecord CreatePointRecord(ICuRenderingViewport viewport, Point3D point)
         {
             ICwProject p = viewport.Model.Document.ProjectData;
-            if (p != null)
+            if (p != null && p.PointSources.Count > 0)
             {
                 // The snap radius is 5% of the first point source's scale, e.g. a scale of 2.0
-                // gives a radius of 0.1; this assumes at least one point source exists.
+                // gives a radius of 0.1; snapping is skipped when no point source exists.
                 double pickRadius = 0.05 * p.PointSources[0].Scale;
                 ICwPointRecord cw_point = p.PickPointNearSeed(point.TOCW(), pickRadius);
                 if (cw_point != null && cw_point.HasPoint)
                     return new PickRecord(viewport, cw_point);
             }
 
-            // Reached when there is no project or no scanned point near the seed; the given point
+            // Reached when there is no project, no point source or no scanned point near the seed; the given point
             // is kept as is but still marked HasPoint.
             return new PickRecord(viewport, point);
         }	
