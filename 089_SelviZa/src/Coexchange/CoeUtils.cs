@@ -519,14 +519,14 @@ namespace SelviZa.Coexchange
             if (COE_SUCCESS == CoepGetCharArray(pParam, ref ptrPvalue, out size))
             {
                 pArray = new char[size];
-                // The native buffer is read as 16-bit C# chars; if the native element is a single
-                // byte, this stride does not match it.
-                char* pVal = (char*)ptrPvalue;
+                // The native buffer holds single-byte ANSI chars, so it is read a byte at a time
+                // and each byte is widened to a C# char.
+                byte* pVal = (byte*)ptrPvalue;
                 // Size comes from the native side and is cast to int; a zero size returns an empty
                 // array, not null.
                 for (int i = 0; i < (int)size; ++i)
                 {
-                    pArray[i] = *(pVal + i);
+                    pArray[i] = (char)*(pVal + i);
                 }
 
                 return COE_SUCCESS;
