@@ -97,6 +97,8 @@ namespace SelviZa.CycloneModel.GeomAlgUtils {
                 throw new ArgumentException();
 
             // Assumes that the boxAxes are orthonormal and define a valid coordinate system.
+            while (rPlanes.Count < 6)
+                rPlanes.Add(new CmPlaneClip());
 
             rPlanes[0].Set(rMinCorner, pBoxAxes[0]);
             rPlanes[1].Set(rMinCorner, pBoxAxes[1]);
