@@ -163,7 +163,7 @@ namespace SelviZa.CycloneModel.GeomAlgUtils
 						// center starts at the origin rather than at _OctreeBox.Center, so
 						// blockBox is relative to the octree box centre.
 						double halfSize = GetHalfSizeByDepth(_OctreeIndecies[index].Depth);
-						center = GetSubBoxCenter(ref center, halfSize, indexRecord.Oct);
+						center = GetSubBoxCenter(ref center, GetHalfSizeByDepth(indexRecord.Depth - 1), indexRecord.Oct);
 						blockBox = new CmBbox3d(center - new Vector3D(halfSize), center + new Vector3D(halfSize));
 						break;
 					}
@@ -226,7 +226,7 @@ namespace SelviZa.CycloneModel.GeomAlgUtils
 		/// </summary>
 		private void BreadthFirstTraversal(int startIndex, TraversalActionDelegate actionDelegate)
 		{
-			if (!_KeepIndices) throw new IllegalStateException();
+			if (_OctreeIndecies == null) throw new IllegalStateException();
 
 			if (startIndex < 0 || startIndex >= _OctreeSize || _OctreeSize <= 0) throw new ArgumentException();
 
