@@ -153,7 +153,7 @@ namespace SelviZa.CycloneModel.GeomFacet
                         Point3D vert_t = center_t + radius_t * vect;
 
                         _Vertexs[shift + vert] = vert_t;
-                        _Normals[shift + vert] = (Vector3DFloat)(vect + 2 * sin_t * direction).UnitVector();
+                        _Normals[shift + vert] = (Vector3DFloat)(cos_t * vect + 2 * sin_t * direction).UnitVector();
                     }
                 }
                 // The apex sits at half the radius, matching the flattened rings.
