@@ -125,9 +125,9 @@ namespace SelviZa.CycloneModel.GeomFacet
             }
             int startQuad = 2 * faceCount;
             const int quadLen = 4;
-            // This bound leaves out the final quad.
+            // This bound is the start of the final quad.
             int quadIndex = quadCnt - quadLen;
-            for (int i = startQuad; i < quadIndex; i += quadLen)
+            for (int i = startQuad; i <= quadIndex; i += quadLen)
                 triTess.AddTriStrip(CwTriStrip.CreateFanStrip(i, i + 1, 3));
             Tesselations.Add(triTess);
         }
