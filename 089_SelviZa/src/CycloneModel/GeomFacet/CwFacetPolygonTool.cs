@@ -114,8 +114,8 @@ namespace SelviZa.CycloneModel.GeomFacet
     /// </summary>
     public static bool IsConvex(IList<Point3D> points, int nPoints, Vector3D normal)
     {
-      Vector3D e1 = points[1]-points[0];
-      for(int i=1; i<nPoints; ++i)
+      Vector3D e1 = points[0]-points[nPoints-1];
+      for(int i=0; i<nPoints; ++i)
       {
         int j = (i+1) % nPoints;
         Vector3D e0 = points[j] - points[i];
@@ -207,8 +207,8 @@ namespace SelviZa.CycloneModel.GeomFacet
     /// </summary>
     private void AllocIndex(int nCount)
     {
-      _Indices.Capacity = nCount;
 	    _Indices.Clear();
+      _Indices.Capacity = nCount;
 	    for (int i = 0; i < nCount; ++i)
 	    {
 		    _Indices.Add(i);
