@@ -45,7 +45,7 @@ namespace SelviZa.CycloneModel.GeomFacet
       Vector3D n = Element.ZAxis;
       for(int i=0; i<Element.VertexCount; ++i)
       {
-        Point3D p = Element.Vertex(i)+Offset;
+        Point3D p = Element.Vertex(i)-Offset;
         _Vertexs.Add(p);
         _Normals.Add((Vector3DFloat)(-n));
         _Vertexs.Add(p+ex);
