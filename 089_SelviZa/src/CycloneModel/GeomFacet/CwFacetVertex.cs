@@ -57,7 +57,7 @@ namespace SelviZa.CycloneModel.GeomFacet
 		private void Prepare()
 		{
 			// translate for use in a graphic system
-			Point3D pt = Element.Vertex + Offset;
+			Point3D pt = Element.Vertex - Offset;
 
 			// store the vertex (single element list)
 			_Vertexs = new List<Point3D>(1);
