@@ -586,6 +586,11 @@ namespace SelviZa.CycloneModel.GeomFacet
 					pt = line.StartPoint+det2*lineDir/lpNormalLeng;
 					return true;
 				}
+				else if (det2 < 0 && det > buLeng)
+				{
+					pt = (line.StartPoint+line.EndPoint)/2.0;
+					return true;
+				}
 				else
 					return false;
 			}
