@@ -329,6 +329,7 @@ namespace SelviZa.CycloneModel.GeomFacet
 			// Starts from any hit already in hit, so a caller can chain several objects and keep
 			// the nearest.
 			bool hitFound = hit.HasHit;
+			bool thisHitFound = false;
 			ICwHitInfo tempHit;
 
 			foreach (CwTriFace face in _Faces)
@@ -346,6 +347,7 @@ namespace SelviZa.CycloneModel.GeomFacet
 						(tempHit.PointOn - hit.PointOn).Dot(dir) < 0)
 						hit = tempHit;
 					hitFound = true;
+					thisHitFound = true;
 				}
 			}
 
@@ -364,16 +366,17 @@ namespace SelviZa.CycloneModel.GeomFacet
 							(tempHit.PointOn - hit.PointOn).Dot(dir) < 0)
 							hit = tempHit;
 						hitFound = true;
+						thisHitFound = true;
 					}
 				}
 			}
 
 			// The base test also gets the incoming hit, so an earlier hit is kept if no triangle
 			// matched.
-			if (!hitFound)
-				hitFound = base.HitTest(pickCone, ref hit);
+			if (!thisHitFound)
+				thisHitFound = base.HitTest(pickCone, ref hit);
 
-			return hitFound;
+			return thisHitFound;
 		}
 
 		#endregion
