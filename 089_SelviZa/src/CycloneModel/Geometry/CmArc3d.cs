@@ -183,6 +183,7 @@ namespace SelviZa.CycloneModel.Geometry {
       // _SweepAngle is readonly, so a transform that mirrors the arc cannot reverse its sweep
       // direction.
       _Radius *= transform.Scale;
+      _BoundingBox = null;
     }
 
     /// <summary>
@@ -218,7 +219,7 @@ namespace SelviZa.CycloneModel.Geometry {
     private static void ComputeCenterNormal(Point3D p1, Point3D p2, Point3D p3, out Point3D center, out Vector3D normal, out double radius, out double sweep) {
       // This cross product is zero exactly when the points are collinear, which the next check
       // relies on.
-      normal = (p2 - p1).Cross(p3 - p2);
+      normal = (p3 - p1).Cross(p2 - p3);
       if (normal.LengthSquared < Tolerances.LengthSquared)
         throw new ArgumentException("Exception construct arc: 3 Points are co-linear.");
       normal = normal.UnitVector();
@@ -238,11 +239,11 @@ namespace SelviZa.CycloneModel.Geometry {
       // det=4, cx=4/4=1, cy=4/4=1, so the center is (1,1) and the radius is sqrt 2.
       Point2D center2d = new Point2D(cx / det, cy / det);
       radius = ((Vector2D)center2d).Length;
-      // The angle between the vectors from the center to p1 and to q3 is taken as the sweep. Acos
+      // The angle between the vectors from the center to p1 and to q2 is taken as the sweep. Acos
       // gives only 0 to PI, so the sign test below extends it to the full range.
-      sweep = Math.Acos((center2d - q3).Dot((Vector2D)center2d) / radius / radius);
-      // When q3 lies on the clockwise side of the center direction, the sweep is the reflex angle.
-      if (center2d.Y * q3.X - center2d.X * q3.Y < 0.0)
+      sweep = Math.Acos((center2d - q2).Dot((Vector2D)center2d) / radius / radius);
+      // When q2 lies on the clockwise side of the center direction, the sweep is the reflex angle.
+      if (center2d.Y * q2.X - center2d.X * q2.Y < 0.0)
         sweep = 2 * Math.PI - sweep;
       center = plane.Point3d(center2d);
     }
@@ -281,8 +282,8 @@ namespace SelviZa.CycloneModel.Geometry {
     /// <param name="pBbox">Bounding box.</param>
     /// <returns>True if successful.</returns>
     public override bool GetBoundingBox(out CmBbox3d pBbox) {
-      // The cached box is copied so callers cannot change the cache; the cache is never cleared,
-      // so a box cached before TransformBy stays stale.
+      // The cached box is copied so callers cannot change the cache; TransformBy clears the
+      // cache.
       if (_BoundingBox != null) {
         pBbox = new CmBbox3d(_BoundingBox);
         return true;
@@ -336,7 +337,7 @@ namespace SelviZa.CycloneModel.Geometry {
         }
         pBbox.Set(mincorner, maxcorner);
       }
-      _BoundingBox = pBbox;
+      _BoundingBox = new CmBbox3d(pBbox);
       return true;
     }
 
