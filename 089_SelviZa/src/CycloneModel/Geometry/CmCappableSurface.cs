@@ -256,7 +256,7 @@ namespace SelviZa.CycloneModel.Geometry
       double radius = GetCapRadius(capInd);
       Core.CmPlaneWBasis basis;
       // A radius of exactly zero skips the direct computation and falls through to GetCapAt below.
-      if (radius > 0 && GetCapPlane(capInd, out basis))
+      if (radius > 0 && HasCapAt(capInd) && GetCapPlane(capInd, out basis))
       {
         if (HasEllipticCapAt(capInd))
         {
@@ -350,8 +350,8 @@ namespace SelviZa.CycloneModel.Geometry
         }
       }
 
-      // The cache is set even when no cap contributed, so later calls return true with this box.
-      this._BoundingBox = pBbox;
+      // The cache is set only when a cap contributed, so later calls return true with this box.
+      if (bSuccess) this._BoundingBox = pBbox;
       return bSuccess;
     }
 
