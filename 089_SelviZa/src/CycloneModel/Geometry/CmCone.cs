@@ -160,8 +160,9 @@ namespace SelviZa.CycloneModel.Geometry
     public override void TransformBy(CmTransform transform)
     {
       // Origin and rotation are updated by the base class; the dimensions are scaled here. The
-      // cached bounding box is not cleared.
+      // cached bounding box is cleared.
       base.TransformBy(transform);
+      this._BoundingBox = null;
       double scale = transform.Scale;
       _Height *= scale;
       _Radius1 *= scale;
