@@ -543,6 +543,7 @@ namespace SelviZa.CycloneModel.Geometry
                 {
                     Vector3D vTmp = new Vector3D(0.0);
                     vTmp[i] = spineExtents[i];
+                    offset = new Vector3D(0.0);
                     offset[i] = totalExtents[i];
                     axisDirs[i] = -vTmp;
                     axisDirs[i + 3] = vTmp;
