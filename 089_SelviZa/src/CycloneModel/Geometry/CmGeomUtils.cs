@@ -110,7 +110,7 @@ namespace SelviZa.CycloneModel.Geometry
             double l2 = v2.Length;
             if (l2 == 0) return 0;
             double dot = v1.Dot(v2);
-            double angle = System.Math.Acos(dot / l1 / l2);
+            double angle = System.Math.Acos(System.Math.Max(-1.0, System.Math.Min(1.0, dot / l1 / l2)));
 
             return angle;
         }
