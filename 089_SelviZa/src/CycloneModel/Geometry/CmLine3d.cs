@@ -109,9 +109,10 @@ namespace SelviZa.CycloneModel.Geometry
         /// <param name="transform"></param> the given transform
         public override void TransformBy(CmTransform transform)
         {
-            // Each endpoint is mapped by the full transform. No other state is updated here.
+            // Each endpoint is mapped by the full transform. The cached bounding box is cleared.
             _StartPoint = transform * _StartPoint;
             _EndPoint = transform * _EndPoint;
+            _BoundingBox = null;
         }
         #endregion
 
@@ -135,7 +136,7 @@ namespace SelviZa.CycloneModel.Geometry
             // the other two.
             pBbox.Set(points);
 
-            _BoundingBox = pBbox;
+            _BoundingBox = new CmBbox3d(pBbox);
 
             return true;
         }
