@@ -400,7 +400,7 @@ namespace SelviZa.CycloneModel.Geometry
 
             pBbox.Set(pnt3Ds);
 
-            _BoundingBox = pBbox;  // Store the result
+            _BoundingBox = new CmBbox3d(pBbox);  // Store the result
             return true;
         }
 
