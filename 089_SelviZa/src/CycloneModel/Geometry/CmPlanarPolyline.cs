@@ -290,9 +290,10 @@ namespace SelviZa.CycloneModel.Geometry
             for (int i = 0; i < _Vertices.Length; ++i)
                 _Vertices[i] = _Vertices[i] * scaleFactor;
 
-            // Both caches depend on the frame or the scaled vertices, so both must be rebuilt.
+            // All caches depend on the frame or the scaled vertices, so all must be rebuilt.
             _Vertices3D = null;
             _AccumulateCurveLength = null;
+            _BoundingBox = null;
         }
 
         public override bool GetBoundingBox(out CmBbox3d pBbox)
@@ -313,7 +314,7 @@ namespace SelviZa.CycloneModel.Geometry
 
             pBbox.Set(pnt3Ds);
 
-            _BoundingBox = pBbox;  // Store the result
+            _BoundingBox = new CmBbox3d(pBbox);  // Store the result
             return true;
         }
 
