@@ -165,8 +165,8 @@ namespace SelviZa.CycloneModel.Geometry
 				double minDist = double.MaxValue;
 				int vc = VertexCount;
 				Point3D lastVertex = Vertex(0);
-				// The segment from the last vertex back to vertex 0 is not measured; an outline
-				// closes only if its last vertex repeats the first.
+				// The segment from the last vertex back to vertex 0 is measured after the loop,
+				// unless the last vertex repeats the first.
 				for (int i = 1; i < vc; i++)
 				{
 					Point3D curVertex = Vertex(i);
@@ -179,6 +179,13 @@ namespace SelviZa.CycloneModel.Geometry
 						minDist = dist;
 
 					lastVertex = curVertex;
+				}
+				Point3D firstVertex = Vertex(0);
+				if (vc > 1 && lastVertex != firstVertex)
+				{
+					double closeDist = CmGeomUtils.GetDistFromPointToLineSegment(ref p, ref lastVertex, ref firstVertex);
+					if (minDist > closeDist)
+						minDist = closeDist;
 				}
 				rDistance = minDist;
 			}
