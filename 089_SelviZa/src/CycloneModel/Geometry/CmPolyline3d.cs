@@ -112,10 +112,11 @@ namespace SelviZa.CycloneModel.Geometry
 
 		public override void TransformBy(CmTransform transform)
 		{
-			// Transforms vertices in place but leaves the length table and cached bounding box as
-			// they were.
+			// Transforms vertices in place and drops the length table and cached bounding box.
 			for (int i = 0; i < VertexCount; i++)
 				_Vertices[i] = transform * _Vertices[i];
+			_AccumulateCurveLength = null;
+			_BoundingBox = null;
 		}
 
 		/// <summary>
