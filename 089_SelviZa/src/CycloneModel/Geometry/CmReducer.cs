@@ -90,7 +90,7 @@ namespace SelviZa.CycloneModel.Geometry
 			double normA = (bottom + _Height * unitDir - top).Length;
 			// Eccentric is tested first: the offset equals Radius1 minus Radius2, so one side of
 			// the two ends lines up; for example, radii 5 and 3 with offset 2.
-			if (Math.Abs(normA - (_Radius1 - Radius2)) < Tolerances.Length)
+			if (Math.Abs(normA - Math.Abs(_Radius1 - Radius2)) < Tolerances.Length)
 				_RType = ReducerType.Eccentric;
 			else if (Math.Abs(normA) < Tolerances.Length)
 				_RType = ReducerType.Concentric;
@@ -285,10 +285,8 @@ namespace SelviZa.CycloneModel.Geometry
 				// negative.
 				rDistance = Math.Max(-radius, Math.Max(-ZBottom, ZBottom - Height));
 			}
-			// The cap nearer the clamped height is chosen, and the earlier results are discarded
-			// before the comparison.
+			// The cap nearer the clamped height is chosen and compared with the earlier result.
 			int selection = (fct <= Height / 2.0) ? 0 : 1;
-			rDistance = (distSqrCutoff > 1) ? distSqrCutoff : 1;
 			double capDist;
 			if (GetSignedDistanceToCap(selection, ref rPoint, out capDist, distSqrCutoff) && Math.Abs(capDist) < Math.Abs(rDistance))
 			{
@@ -297,10 +295,9 @@ namespace SelviZa.CycloneModel.Geometry
 			}
 			else
 			{
-				// When the cap does not win, its distance is still returned but the result is
-				// false.
-				rDistance = capDist;
-				return false;
+				// When the cap does not win, the earlier distance is kept, and the result tells
+				// whether that distance was computed.
+				return oDifLength > numericThreshold || (ZBottom >= 0 && ZBottom <= Height);
 			}			
 		}
 		
