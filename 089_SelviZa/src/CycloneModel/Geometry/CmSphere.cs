@@ -70,11 +70,11 @@ namespace SelviZa.CycloneModel.Geometry
 			Vector3D	vect = new Vector3D( 1.0, 1.0, 1.0 ) ;
 			minmax[0] = orig - Radius * vect ;
 			minmax[1] = orig + Radius * vect ;
-			// The axis-aligned box has half-size Radius and is cached; callers get the same object
+			// The axis-aligned box has half-size Radius and is cached; callers get a copy
 			// on this first call.
 			pRBbox = new CmBbox3d( 2, minmax ) ;
 			
-			_BoundingBox = pRBbox ;
+			_BoundingBox = new CmBbox3d( pRBbox ) ;
 			return true ;
 		}
 
