@@ -390,7 +390,7 @@ namespace SelviZa.CycloneModel.Geometry
 			pBox.Add( baseBox ) ;
 			pBox.Add( topBox ) ;
 			
-			_BoundingBox = pBox ;
+			_BoundingBox = new CmBbox3d( pBox ) ;
 			return true;
 		}
 
@@ -440,8 +440,12 @@ namespace SelviZa.CycloneModel.Geometry
 			{
 				normalToPlane = basisPoint - projectedPoint ;
 				// Over the shape, the result is the distance between the projected point and the
-				// plane's closest point; it is never negative.
+				// plane's closest point; between the ends it is the negated distance to the nearest face.
 				rDistance = normalToPlane.Length ;
+				double	rawHeight = ZAxis.Dot( rPoint - Vertex( 0 ) ) ;
+				if( rawHeight > 0.0 && rawHeight < Height )
+					rDistance = -System.Math.Min( System.Math.Min( rawHeight, Height - rawHeight ),
+						DistanceToOutline( ref projectedPoint ) ) ;
 			}
 			else
 			{
@@ -468,6 +472,24 @@ namespace SelviZa.CycloneModel.Geometry
 			}
 
 			return true ;
+		}
+
+		//==================================================================
+
+		private double DistanceToOutline( ref Point3D point )
+		{
+			double	minDist = Double.MaxValue ;
+			for( int k = 0 ; k < VertexCount - 1 ; k++ )
+			{
+				if( Vertex(k) == Vertex(k+1) )
+					continue ;
+				Point3D	ptA = Vertex(k) ;
+				Point3D	ptB = Vertex(k+1) ;
+				double	dist = CmGeomUtils.GetDistFromPointToLineSegment( ref point, ref ptA, ref ptB ) ;
+				if( minDist > dist )
+					minDist = dist ;
+			}
+			return minDist ;
 		}
 	}
 }
