@@ -108,6 +108,7 @@ namespace SelviZa.CycloneModel.Geometry
             _Height *= scale;
             _BranchRadius *= scale;
             _BranchHeight *= scale;
+            _BoundingBox = null;
         }
 
         public override IEnumerable<CmGeometricObj> Explode()
@@ -149,7 +150,7 @@ namespace SelviZa.CycloneModel.Geometry
                 }
             }
             // The box is cached after the first computation.
-            _BoundingBox = pBbox;
+            _BoundingBox = new CmBbox3d(pBbox);
             return true;
         }
 
