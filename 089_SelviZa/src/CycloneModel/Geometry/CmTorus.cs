@@ -128,7 +128,7 @@ namespace SelviZa.CycloneModel.Geometry
             });
 
             // The cached box must be reset by whatever changes the origin, rotation or radii.
-            _BoundingBox = rBbox;
+            _BoundingBox = new CmBbox3d(rBbox);
             return true;
         }
 
