@@ -301,7 +301,7 @@ namespace SelviZa.CycloneModel.Geometry
                 pBox.Add(Origin + p);
             }
 
-            _BoundingBox = pBox;
+            _BoundingBox = new CmBbox3d(pBox);
             return true;
         }
 
