@@ -246,7 +246,7 @@ namespace SelviZa.CycloneModel.Geometry
 
             rPlane = new CmPlaneWBasis();
             rPlane.Set(p, n);
-            rPlane.SetFirstOrt(ZAxis);
+            rPlane.SetFirstOrt(XAxis);
 
             return true;
         }
