@@ -81,11 +81,12 @@ namespace SelviZa.CycloneModel.Geometry
         {
             // Only the position changes; a point has no size to scale.
             _Vertex = transform * _Vertex;
+            _BoundingBox = null;
         }
 
         /// <summary>
-        /// The box degenerates to the single point. The first call returns the cached instance
-        /// itself, and later calls return copies.
+        /// The box degenerates to the single point. Every call returns a copy of the cached
+        /// instance.
         /// </summary>
         public override bool GetBoundingBox(out CmBbox3d pBox)
         {
@@ -101,7 +102,7 @@ namespace SelviZa.CycloneModel.Geometry
             pBox.Add(_Vertex);
 
             // Cache the calculation
-            _BoundingBox = pBox;
+            _BoundingBox = new CmBbox3d(pBox);
 
             return true;
         }
