@@ -180,17 +180,22 @@ namespace SelviZa.CycloneModel.Geometry.Exchange
 		{
 			if (_CoeWriter != IntPtr.Zero)
 			{
+				try
+				{
 				if (_FullCoe)
 					WriteFullSummary();
 				else
 					WriteSummary();
-
+				}
+				finally
+				{
 				// The summary must be written before the writer is closed, because every summary
 				// object goes through AddCoecObject on this writer.
 				CoeUtils.CoewClose(ref _CoeWriter);
 				// The handle is cleared so that a second Close, or the Close called from Dispose,
 				// does nothing.
 				_CoeWriter = IntPtr.Zero;
+				}
 			}
 		}
 
@@ -1004,9 +1009,9 @@ namespace SelviZa.CycloneModel.Geometry.Exchange
 
 		private static void CoeoParamUPDATE(IntPtr pObj, string param, IntPtr pParam)
 		{
-			// A zero parameter is skipped only when no name is given. A named zero parameter, such
-			// as an identity "pose", is still passed to CoeoAddParam.
-			if (String.IsNullOrEmpty(param) && pParam == IntPtr.Zero)
+			// A zero parameter, named or not, such as an identity "pose", is skipped and never
+			// passed to CoeoAddParam.
+			if (pParam == IntPtr.Zero)
 				return;
 
 			CoeUtils.CoeoAddParam(pObj, pParam);
