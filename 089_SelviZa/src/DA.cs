@@ -59,10 +59,11 @@ internal class MachineNames
         names[""] = "";
         names[LocalHostAddress] = LocalHostAddress;
         names[LocalHostAddressV6] = LocalHostAddressV6;
-        // allNames keeps the key view of this first dictionary, which holds only the generic
-        // loopback names. names is reassigned below, so the real addresses and aliases go only
-        // into localNames.
+        // allNames keeps the key view of this first dictionary, which holds the generic
+        // loopback names. names is reassigned below, and the real addresses and aliases found
+        // there are copied back into this first dictionary as well.
         allNames = names.Keys;
+        Dictionary<string, string> all = names;
 
         // Compute the real machine names. We still have to take into consideration any aliases the machine might have
         try
@@ -111,6 +112,10 @@ internal class MachineNames
 
             // The DNS host name is used as the local host name, not Environment.MachineName.
             localHostName = hostname;
+            foreach (string localName in names.Keys)
+            {
+                all[localName] = localName;
+            }
             localNames = names.Keys;
         }
         catch (System.Net.Sockets.SocketException)
@@ -156,7 +161,7 @@ internal class MachineNames
     {
         if (name != null)
         {
-            // Only the generic names in AllNames are matched, and the match is exact. A null name
+            // The generic and real names in AllNames are matched, and the match is exact. A null name
             // is never local.
             return this.AllNames.Contains(name);
         }
@@ -535,7 +540,7 @@ internal class MergePass
             blockRecords++;
             if (blockRecords == recordsPerBlock)
             {
-                writer.Add(buffer);
+                writer.Add(buffer, 0, blockRecords * recordSize);
                 recordCount += blockRecords;
                 if (progress != null && progressCount > 0)
                 {
