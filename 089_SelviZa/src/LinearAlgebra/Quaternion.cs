@@ -341,7 +341,7 @@ namespace SelviZa.LinearAlgebra
       // Unary minus gives the conjugate, which is the inverse of a unit quaternion. The product is
       // therefore the rotation between the two.
       Quaternion rotation = this * -other;
-      double newAngle = Math.Abs(rotation.Angle);
+      double newAngle = Math.Abs(Math.Acos(MathUtilities.BoundValue<double>(rotation._MemberScalar, -1.0, 1.0)) * 2.0);
       if (newAngle <= angleTolerance)
         return true;
 
