@@ -872,6 +872,7 @@ namespace SelviZa.LinearAlgebra
 			// The dot product is divided by each length in turn; e.g. (1,0,0) and (1,1,0) give dot
 			// 1, lengths 1 and 1.414, cosine 0.707 and angle PI/4.
 			double res = Dot(vector) / Lhs2 / Rhs2;
+			res = Math.Max(-1.0, Math.Min(1.0, res));
 			return Math.Acos(res);
 		}
 
