@@ -115,10 +115,13 @@ namespace SelviZa.PrivateUtilities
                 {
                     if (_startOfBuffer >= _numberOfBytesInBuffer)
                     {
-                        // At end of stream Read returns 0, and the next line still reads
-                        // _buffer[0]; no end-of-data is reported.
+                        // At end of stream Read returns 0, and no further bits can be decoded.
                         _numberOfBytesInBuffer = _inStream.Read(_buffer, 0, _buffer.Length);
                         _startOfBuffer = 0;
+                        if (_numberOfBytesInBuffer == 0)
+                        {
+                            throw new EndOfStreamException();
+                        }
                     }
                     // New bytes enter at the low end, so bits come out most significant first, the
                     // order BitWriter emits them.
