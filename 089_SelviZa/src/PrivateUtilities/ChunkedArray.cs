@@ -120,9 +120,9 @@ namespace SelviZa.PrivateUtilities
 
 			int lengthDiff = dataCount - this.Length;
 			int capacityLeft = this._ChunkCount * this._ChunkCapacity;
-			// This grows the last chunk in place only when the free room left in it is strictly
-			// greater than the amount needed. An exact fit falls through to the chunk-adding path.
-			if ((capacityLeft - this.Length) > lengthDiff) //ok to resize
+			// This grows the last chunk in place when the free room left in it is at least the
+			// amount needed, an exact fit included. Otherwise it takes the chunk-adding path.
+			if ((capacityLeft - this.Length) >= lengthDiff) //ok to resize
 			{
 				T[] cur = this._Data[this._ChunkCount - 1];
 				T[] newArray = new T[cur.Length + lengthDiff];
