@@ -207,6 +207,11 @@ namespace SelviZa.PrivateUtilities
         int chunksToMove = System.Math.DivRem(toMove, mChunkedArray.ChunkCapacity, out numberToOffset);
         mChunkNumber += chunksToMove;
         mOffsetInChunk += numberToOffset;
+        if (mOffsetInChunk >= mChunkedArray.ChunkCapacity)
+        {
+          mOffsetInChunk -= mChunkedArray.ChunkCapacity;
+          ++mChunkNumber;
+        }
       }
       else
       {
