@@ -42,7 +42,7 @@ namespace SelviZa.PrivateUtilities
 			byte[] buf = null;
 			try
 			{
-				using (BinaryReader f = new BinaryReader(new FileStream(fileName, FileMode.Open)))
+				using (BinaryReader f = new BinaryReader(new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read)))
 				{
 					for (; ; )
 					{
