@@ -25,6 +25,11 @@ namespace SelviZa.PrivateUtilities
         /// </summary>
         private ManualResetEvent Done = new ManualResetEvent(false);
 
+        /// <summary>
+        /// The error raised by the writer thread, if any.
+        /// </summary>
+        private Exception WriteError;
+
 
         /// <summary>
         /// Constructor for Simple thread safe FileBlockWriter; uses thread pool.
@@ -52,6 +57,8 @@ namespace SelviZa.PrivateUtilities
             // Done is set only after the writer has drained the queue and closed the file, so when
             // this returns every added block is on disk.
             Done.WaitOne();
+            if (null != WriteError)
+                throw new IOException("Writing " + OutputFileName + " failed.", WriteError);
             return;
         }
 
@@ -80,6 +87,8 @@ namespace SelviZa.PrivateUtilities
         {
 			// The file mode comes from MergeSorter.DebugParams, so whether an existing file is
 			// overwritten or the write fails is decided there.
+			try
+			{
 			using (BinaryWriter w = new BinaryWriter(new FileStream(OutputFileName, MergeSorter.DebugParams._CreateFileMode)))
 			{
 				block item = DataToWrite.BlockingRemove();
@@ -91,9 +100,22 @@ namespace SelviZa.PrivateUtilities
 					item = DataToWrite.BlockingRemove();
 				}
 			}
-            // If opening or writing throws, Done is never set, and SetInputDoneAndWait then waits
-            // forever.
+			}
+			catch (Exception ex)
+			{
+				WriteError = ex;
+				// The remaining blocks are taken and dropped, so Add does not wait forever on a
+				// full queue.
+				while (null != DataToWrite.BlockingRemove())
+				{
+				}
+			}
+			finally
+			{
+            // If opening or writing throws, the error is kept for SetInputDoneAndWait and Done is
+            // still set.
             Done.Set();
+			}
         }
 
 
