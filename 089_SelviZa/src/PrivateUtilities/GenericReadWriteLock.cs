@@ -275,8 +275,8 @@ namespace SelviZa.PrivateUtilities {
             try {
                 while (true) {
                     // On timeout the writer is withdrawn from the queue and an exception is
-                    // thrown, so the loop never continues after a timed-out wait.
-                    if (Monitor.Wait(lockObject, waitTime) == false) {
+                    // thrown, unless it was granted meanwhile, in which case the check below returns.
+                    if (Monitor.Wait(lockObject, waitTime) == false && !((currentWriter != null) && currentWriter.Is(tokenObject))) {
                         // timeout occurred.
                         AbandonWriterWait(tokenObject);
                     }
@@ -294,9 +294,13 @@ namespace SelviZa.PrivateUtilities {
                     }
                 }
             } catch (ThreadInterruptedException) {
-                // An interrupted writer is taken off the queue before the exception propagates, so
-                // it is never promoted after its caller has left.
-                RemoveWaitingWriter(tokenObject);
+                // An interrupted writer is taken off the queue, or releases the lock if it was
+                // already granted, before the exception propagates.
+                if ((currentWriter != null) && currentWriter.Is(tokenObject)) {
+                    ReleaseWriterLock(tokenObject);
+                } else {
+                    RemoveWaitingWriter(tokenObject);
+                }
                 throw;
             }
         }
