@@ -94,7 +94,11 @@ namespace SelviZa.PrivateUtilities
             Type classInfo;
 
             // Identify the class
-            Read(_SchemaGuid, 0, 16);
+            int read = 0, count;
+            while (read < 16 && (count = Read(_SchemaGuid, read, 16 - read)) > 0)
+                read += count;
+            if (read < 16)
+                throw new EndOfStreamException();
 
             // The bytes must be in the same order that Guid.ToByteArray produced them in
             // ObjectWriter.
