@@ -64,6 +64,7 @@ namespace SelviZa.PrivateUtilities
 	        heap = new T[size + 1];
 	        count = 0;
 	        queueIdentifier = queueId;
+	        managesQueueable = typeof(IPriorityQueueable).IsAssignableFrom(typeof(T));
         }
 
         /// <summary>
