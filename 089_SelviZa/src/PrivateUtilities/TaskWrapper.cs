@@ -20,14 +20,17 @@ namespace SelviZa.PrivateUtilities
 		{
 			while (true)
 			{
-				// The request is taken outside the lock; an abort seen after taking it drops that
-				// request without completing it.
-				var request = queue.GetNextRequest();
-				object result = null;
 				lock (myLock)
 				{
 					if (aborted)
 						break;
+				}
+				// The request is taken outside the lock; a request taken before an abort is seen
+				// is still run and completed.
+				var request = queue.GetNextRequest();
+				object result = null;
+				lock (myLock)
+				{
 					if (request == null)
 						break;
 					// Running the task under the lock makes Abort wait until the current request
