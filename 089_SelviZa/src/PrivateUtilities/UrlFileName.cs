@@ -705,8 +705,8 @@ namespace SelviZa.PrivateUtilities
             // GetParts example: "a/b?x=1#top" gives path "a/b", query "x=1" and fragment "top". A
             // part that is missing stays null, while a part that is present but empty ("a?") gives
             // "". The '?' and '#' separators themselves are never included in any part.
-            queryIndex = url.IndexOf('?', 0, length);
             fragmentIndex = url.IndexOf('#', 0, length);
+            queryIndex = url.IndexOf('?', 0, fragmentIndex == -1 ? length : fragmentIndex);
 
             String path, query, fragment;
             path = null;
