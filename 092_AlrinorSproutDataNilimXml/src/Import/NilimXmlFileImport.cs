@@ -199,14 +199,14 @@ namespace Alrinor.Sprout.Data.NilimXml.Import
 							// reports 1.1.
 							stream.Seek (start, SeekOrigin.Begin);
 
-							// The second attempt reuses the stream where the first failed attempt
-							// stopped, so the 1.0 check depends on how far the 1.1 attempt read.
+							// The second attempt also starts from the caller's start position.
 							if (CanDeserialize (stream, RoadGMXml11Type))
 							{
 								versionInfo = RoadGMXmlVersion11;
 								return true;
 							}
-							else if (CanDeserialize (stream, RoadGMXml10Type))
+							stream.Seek (start, SeekOrigin.Begin);
+							if (CanDeserialize (stream, RoadGMXml10Type))
 							{
 								versionInfo = RoadGMXmlVersion10;
 								return true;
@@ -491,9 +491,8 @@ namespace Alrinor.Sprout.Data.NilimXml.Import
 				{
 					existingTransformationSet.AddOwner (DataSource);
 					unit.Put ((TransformationSet) existingTransformationSet, true);
-					// break ends the whole loop, so remaining coordinate systems are not stored
-					// once one existing match is found.
-					break;
+					// continue moves on to the remaining coordinate systems.
+					continue;
 				}
 
 				#endregion
