@@ -60,7 +60,9 @@ namespace Alrinor.Sprout.Data
                     {
                         // The group name doubles as the display name.
                         group = (key, orderIndex, new List<SupportedFileType>());
-                        group.supportedFileTypes.AddRange(importer.SupportedFileTypes);
+                        group.supportedFileTypes.AddRange(importer.SupportedFileTypes.Where(f => !FileTypeExtensiontoIndividualGroupsOrderIndices.ContainsKey(f.UniqueId)));
+                        foreach (var fileType in importer.SupportedFileTypes.Where(f => FileTypeExtensiontoIndividualGroupsOrderIndices.ContainsKey(f.UniqueId)))
+                            groups[fileType] = (fileType.DisplayName, FileTypeExtensiontoIndividualGroupsOrderIndices[fileType.UniqueId], new List<SupportedFileType> { fileType });
                         // The tuple is a value type, but the list is shared, so later Add calls on
                         // group.supportedFileTypes update the stored entry.
                         groups[key] = group;
@@ -151,13 +153,13 @@ namespace Alrinor.Sprout.Data
             // The second argument is the display order: lower values are listed first. Together
             // with the extension table below, the full order is 4, 10, 20, 35, 40 (.shp), 60, 66
             // (.kml), 70, 80.
-            ImporterGroups.Add(new DataImportGroupDescription(Resources.ImportGroup_GNSSData, 4, new[] { "ImageImporter", "ImageImporter2", "C2202ImageTargetImport", "PodImageTargetImporter" }));
+            ImporterGroups.Add(new DataImportGroupDescription(Resources.ImportGroup_GNSSData, 4, new[] { "ObsImporter", "RinexImportExport" }));
             ImporterGroups.Add(new DataImportGroupDescription(Resources.ImportGroup_CadData, 80, new[] { "DxfImporter", "PcCADDataImporter" }));
             ImporterGroups.Add(new DataImportGroupDescription(Resources.ImportGroup_PointCloud, 70, new[] { "PcImporter", "PodImporter" }));
             ImporterGroups.Add(new DataImportGroupDescription(Resources.ImportGroup_LevelData, 10, new[] { "BifImporter", "GSL" }));
             ImporterGroups.Add(new DataImportGroupDescription(Resources.ImportGroup_ObservationData, 20, new[] { "BifImporter", "JOBImporter" }));
             ImporterGroups.Add(new DataImportGroupDescription(Resources.ImportGroup_CoordinateSystems, 35, new[] { "CoordinateSystems.Control2PdfImporter", "CoordinateSystems.DatTrsbImporter", "CoordinateSystems.ParXmlImporter" }));
-            ImporterGroups.Add(new DataImportGroupDescription(Resources.ImportGroup_Images, 60, new[] { "ObsImporter", "RinexImportExport" }));
+            ImporterGroups.Add(new DataImportGroupDescription(Resources.ImportGroup_Images, 60, new[] { "ImageImporter", "ImageImporter2", "C2202ImageTargetImport", "PodImageTargetImporter" }));
 
             // These extensions are always put in there own group
             FileTypeExtensiontoIndividualGroupsOrderIndices = new Dictionary<string, int>()
