@@ -116,6 +116,10 @@ namespace Alrinor.Sprout.Data
             ll.X = ll.X.ToDistanceInUnit(options.LinearUnit);
             ll.Y = ll.Y.ToDistanceInUnit(options.LinearUnit);
 
+            // Map Units to destination CRS
+            ur.X = ur.X.ToDistanceInUnit(options.LinearUnit);
+            ur.Y = ur.Y.ToDistanceInUnit(options.LinearUnit);
+
             // A NaN in any vector means the transformation into the target CRS failed, and no file
             // is written in that case.
             if (ul.IsPartialNaN || ur.IsPartialNaN || ll.IsPartialNaN)
@@ -199,7 +203,7 @@ namespace Alrinor.Sprout.Data
                         // the rotation terms, so both X and Y depend on both offsets. For example,
                         // with ul = (1000, 2000), ur = (0.1, 0), ll = (0, -0.1) and tile 512×512,
                         // tile (1,1) starts at (1051.2, 1948.8).
-                        tilePositionUl.X = ll.X * columnOffset + ur.X * rowOffset + ul.X;
+                        tilePositionUl.X = ur.X * columnOffset + ll.X * rowOffset + ul.X;
                         tilePositionUl.Y = ur.Y * columnOffset + ll.Y * rowOffset + ul.Y;
 
                         if (saveAsGeoTiff)
