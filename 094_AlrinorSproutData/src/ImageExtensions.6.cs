@@ -95,9 +95,9 @@ namespace Alrinor.Sprout.Data
 					if(!undulationProvider.TryGetUndulation(wgs84Position.Y, wgs84Position.X, new System.Threading.CancellationToken(), out u))
 						u = 0.0;
 
-					// Ellipsoidal height minus the undulation, with 0.0 used when no undulation is
-					// found; for example Z = 120.0 and u = 47.5 give 72.5.
-					altitude = heightKind == HeightKind.ARPHeightAboveWGS84 ? wgs84Position.Z - u : wgs84Position.ToTerrestrial().Z;
+					// The ellipsoidal height is the WGS84 Z value as it is; for example Z = 120.0
+					// gives 120.0.
+					altitude = heightKind == HeightKind.ARPHeightAboveWGS84 ? wgs84Position.Z : wgs84Position.ToTerrestrial().Z;
 				}
 			}
 
