@@ -5,7 +5,7 @@ using Alrinor.Sprout.Media.Exif;
 
 namespace Alrinor.Sprout.Data
 {
-	public static class ImageExtensions
+	public static partial class ImageExtensions
 	{
 		/// <summary>
 		/// Builds an XMP description from the image's GPS position and calibration tags. Returns
