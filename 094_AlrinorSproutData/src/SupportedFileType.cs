@@ -83,11 +83,11 @@ namespace Alrinor.Sprout.Data
 			// file name. A null pattern throws here, since ToRegEx casts and calls Replace.
 			this.filters = filenamePatterns.Select(ToRegEx).ToArray();
 
-			// Patterns starting with "^" or holding characters invalid in a file name are kept
-			// only as match patterns and never yield an extension; "*.*" is dropped here too,
-			// since '*' is not a valid file name character.
+			// Patterns starting with "^" or holding characters invalid in a file name after the
+			// leading '*' are kept only as match patterns and never yield an extension; "*.*" is
+			// dropped here too, since '*' is not a valid file name character.
 			string[] extensions = filenamePatterns
-				.Where(p => !p.StartsWith("^") && !FileUtils.ContainsInvalidFileNameChars(p))
+				.Where(p => !p.StartsWith("^") && p.TrimStart('*').Length > 0 && !FileUtils.ContainsInvalidFileNameChars(p.TrimStart('*')))
 				.Select(ToFileExtension)
 				.ToArray();
 
