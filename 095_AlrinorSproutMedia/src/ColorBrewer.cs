@@ -1037,12 +1037,11 @@ namespace Alrinor.Sprout.Media
             }
             else if (Qualitative.Contains(name))
             {
-                // Takes a leading run of the ramp. The run is Count - 1 colours when steps is
-                // smaller than that, and otherwise min(steps, Count). For example, Set1 (9
-                // colours) with steps 3 yields 8 colours, and with steps 12 yields 9, which Extend
-                // then grows to 12.
+                // Takes a leading run of the ramp of min(steps, Count) colours. For example, Set1
+                // (9 colours) with steps 3 yields 3 colours, and with steps 12 yields 9, which
+                // Extend then grows to 12.
                 var idx = sources[0].Count - 1;
-                sourceSize = idx > steps ? idx : steps;
+                sourceSize = idx < steps ? idx + 1 : steps;
                 indexSource = Enumerable.Range(0, Math.Min(sourceSize, sources[0].Count));
             }
             else
