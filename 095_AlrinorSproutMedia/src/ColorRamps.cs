@@ -219,7 +219,10 @@ namespace Alrinor.Sprout.Media
 
             // Ramps are built with the default step count, so a cached ramp always holds the full
             // palette.
-            colorRamp = PredefinedColorRamps.GetOrAdd(colorRampName, crn => new ColorRamp(colorRampName, Create(crn)));
+            lock (PredefinedColorRamps)
+            {
+                colorRamp = PredefinedColorRamps.GetOrAdd(colorRampName, crn => new ColorRamp(colorRampName, Create(crn)));
+            }
 
             return true;
         }
