@@ -113,9 +113,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             centrePointType = LandXmlFileExtensions.ChoiceElement(spiral.Items, spiral.ItemsElementName, ItemsChoiceType1.PI);
             endPointType = LandXmlFileExtensions.ChoiceElement(spiral.Items, spiral.ItemsElementName, ItemsChoiceType1.End);
 
-            startPoint = GetOrCreatePoint3(startPointType);
-            centrePoint = GetOrCreatePoint3(centrePointType);
-            endPoint = GetOrCreatePoint3(endPointType);
+            startPoint = startPointType != null ? GetOrCreatePoint3(startPointType) : null;
+            centrePoint = centrePointType != null ? GetOrCreatePoint3(centrePointType) : null;
+            endPoint = endPointType != null ? GetOrCreatePoint3(endPointType) : null;
 
             // All three of start, PI and end are required. If any is missing, the method returns
             // false with length, radii and normal still NaN or undefined, while the point outputs
