@@ -105,8 +105,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                         PointType startElement = (PointType)curve.Items.ChoiceElement(curve.ItemsElementName, ItemsChoiceType.Start);
                         PointType endElement   = (PointType)curve.Items.ChoiceElement(curve.ItemsElementName, ItemsChoiceType.End);
-                        IPoint3   arcStart     = this.GetOrCreatePoint3(startElement);
-                        IPoint3   arcEnd       = this.GetOrCreatePoint3(endElement);
+                        IPoint3   arcStart     = startElement != null ? this.GetOrCreatePoint3(startElement) : null;
+                        IPoint3   arcEnd       = endElement != null ? this.GetOrCreatePoint3(endElement) : null;
 
                         // An arc missing its start or end is skipped without output.
                         if (arcStart == null || arcEnd == null)
