@@ -104,8 +104,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
                     var start = (PointType)LandXmlFileExtensions.ChoiceElement(curve.Items, curve.ItemsElementName, ItemsChoiceType.Start);
                     var end = (PointType)LandXmlFileExtensions.ChoiceElement(curve.Items, curve.ItemsElementName, ItemsChoiceType.End);
-                    var pntStart = GetOrCreatePoint3(start);
-                    var pntEnd = GetOrCreatePoint3(end);
+                    var pntStart = start != null ? GetOrCreatePoint3(start) : null;
+                    var pntEnd = end != null ? GetOrCreatePoint3(end) : null;
 
                     // A curve missing its start or end cannot be built and is dropped without
                     // output.
