@@ -223,13 +223,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       normal = default;
 
 #if OTHER_DOMAIN_VERSION
-      startPoint = this.GetOrCreatePoint3(spiral.Start);
+      startPoint = spiral.Start != null ? this.GetOrCreatePoint3(spiral.Start) : null;
 #endif
 #if OTHER_DOMAIN_VERSION
-      var center = this.GetOrCreatePoint3(spiral.Center);
+      var center = spiral.Center != null ? this.GetOrCreatePoint3(spiral.Center) : null;
 #endif
 #if OTHER_DOMAIN_VERSION
-      endPoint   = this.GetOrCreatePoint3(spiral.End);
+      endPoint   = spiral.End != null ? this.GetOrCreatePoint3(spiral.End) : null;
 #endif
 
       // The centre is needed for the normal, so a missing start, centre or end point makes the
