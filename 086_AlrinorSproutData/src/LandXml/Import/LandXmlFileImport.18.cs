@@ -265,7 +265,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             string[] splitText;
             // Only the first entry is read. It must hold at least a station and an elevation
             // separated by a space, and any further tokens are ignored.
-            if (text.Length < 1 || (splitText = text[0].Trim().Split(' ')).Length < 2)
+            if (text.Length < 1 || (splitText = text[0].Trim().Split(Array.Empty<char>(), StringSplitOptions.RemoveEmptyEntries)).Length < 2)
             {
                 station = double.NaN;
                 elevation = double.NaN;
