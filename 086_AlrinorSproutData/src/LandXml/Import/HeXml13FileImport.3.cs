@@ -254,7 +254,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // 298.257223563 gives a flattening of about 0.0033528. A reciprocal of zero yields
             // infinity rather than an exception if the value is a double, so a degenerate sphere
             // entry must be supplied as a large reciprocal, not zero.
-            ellipsoid.Flattening = 1 / hexagonEllipsoid.ReciprocFlattening.ToDistance(LinearUnit);
+            ellipsoid.Flattening = 1 / hexagonEllipsoid.ReciprocFlattening;
 #if OTHER_DOMAIN_VERSION
             ellipsoid.RotationRateEarth = hexagonEllipsoid.RotationRateEarth.ToDistance(LinearUnit);
 #endif
