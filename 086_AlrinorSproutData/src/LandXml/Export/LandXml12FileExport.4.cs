@@ -193,7 +193,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // The inverse flattening is taken as 1 divided by the flattening ratio, e.g. 1 /
             // 0.0033528 ≈ 298.26. A zero ratio yields infinity rather than an exception.
 #if OTHER_DOMAIN_VERSION
-            attributes.TryAdd("InversefFlattening", (1.0 / ellipsoid.FlatteningRatio).ConvertFrom(LinearUnit).ToString(CultureInfo.InstalledUICulture));
+            attributes.TryAdd("InversefFlattening", (1.0 / ellipsoid.FlatteningRatio).ToString(CultureInfo.InstalledUICulture));
 #endif
 
             // Always true here, because the attributes have just been added unconditionally.
