@@ -1453,7 +1453,7 @@ namespace Alrinor.Sprout.Data.LandXml
             else
                 value = value.TrimStart('0', 'x');
             uint rgb;
-            if (uint.TryParse(value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out rgb))
+            if (uint.TryParse(value.Length == 0 ? "0" : value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out rgb))
             {
                 color = Color.FromRgb(rgb);
                 return true;
