@@ -36,7 +36,8 @@ namespace pGliZBOGyFdJD8cgRe
             if (!IsNullOrEmptyString(GetAreaCodeColor(b)))
             {
                 char[] trimChars = new char[] { '0', 'x' };
-                if (uint.TryParse((string)TrimStartChars(GetAreaCodeColor(b), trimChars), NumberStyles.HexNumber, (IFormatProvider)GetInvariantCulture(), out num2))
+                string hex = (string)TrimStartChars(GetAreaCodeColor(b), trimChars);
+                if (uint.TryParse(hex.Length == 0 ? "0" : hex, NumberStyles.HexNumber, (IFormatProvider)GetInvariantCulture(), out num2))
                 {
                     SetStrokeColor(lazy.Value, ColorFromRgb(num2));
                 }
