@@ -28,6 +28,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private void CreateFreeCodes()
         {
             foreach (var feature in from survey in rawLandXml.Items.OfType<Survey>()
+                                    where survey.Feature != null
                                     from feature in survey.Feature
                                     where feature.code != null
                                     select feature)
