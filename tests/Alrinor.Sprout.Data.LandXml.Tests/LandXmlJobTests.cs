@@ -324,5 +324,29 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 ImportsPointP1(path, context);
             }
         }
+
+        /// <summary>Writes a LandXML 1.1 file with a point and <paramref name="content"/> after its points.</summary>
+        internal static string WriteLandXml11(DataContext context, string content)
+        {
+            string path = Path.Combine(Folder(context), "survey11.xml");
+            File.WriteAllText(path,
+                "<?xml version=\"1.0\"?><LandXML xmlns=\"http://www.landxml.org/schema/LandXML-1.1\" version=\"1.1\" date=\"2026-03-07\" time=\"14:00:00\">" +
+                "<Units>" + MetricUnits + "</Units><CgPoints><CgPoint name=\"P1\">200.5 100.25 10.75</CgPoint></CgPoints>" + content + "</LandXML>");
+            return path;
+        }
+
+        [Fact]
+        public void A_landxml_11_file_whose_application_names_no_author_is_imported()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                string path = WriteLandXml11(context, "<Application name=\"Field\" manufacturer=\"Acme\" />");
+
+                var result = new LandXmlDataImport().Import(path, context);
+
+                Assert.Null(result.Exception);
+            }
+        }
     }
 }
