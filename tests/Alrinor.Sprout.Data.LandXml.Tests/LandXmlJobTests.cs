@@ -348,5 +348,17 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 Assert.Null(result.Exception);
             }
         }
+
+        [Fact]
+        public void A_landxml_point_whose_coordinates_are_parted_by_several_spaces_or_a_line_break_is_imported()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                string path = WriteLandXml(context, MetricUnits, "<CgPoint name=\"P1\">200.5  100.25\n10.75</CgPoint>");
+
+                ImportsPointP1(path, context);
+            }
+        }
     }
 }
