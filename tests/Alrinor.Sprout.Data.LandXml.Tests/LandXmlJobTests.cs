@@ -360,5 +360,19 @@ namespace Alrinor.Sprout.Data.LandXml.Tests
                 ImportsPointP1(path, context);
             }
         }
+
+        [Fact]
+        public void A_landxml_11_file_with_a_survey_without_features_is_imported()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                string path = WriteLandXml11(context, "<Survey><SurveyHeader name=\"S1\" /></Survey>");
+
+                var result = new LandXmlDataImport().Import(path, context);
+
+                Assert.Null(result.Exception);
+            }
+        }
     }
 }
