@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
           V11.Alignments alignmentCollection,
           V11.Alignment alignment)
         {
-            if (alignment.Feature.Count <= 0)
+            if (alignment.Feature == null || alignment.Feature.Count <= 0)
                 return;
             List<IList<IPoint3>> source = new List<IList<IPoint3>>();
             foreach (V11.Feature1D feature1d in alignment.Feature)
