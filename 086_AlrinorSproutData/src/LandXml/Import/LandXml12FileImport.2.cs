@@ -25,6 +25,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             foreach (var surface in RawLandXml.Items.OfType<Surfaces>().SelectMany(it => it.Surface))
             {
+                if (surface.Items == null)
+                {
+                    continue;
+                }
+
                 Alrinor.Sprout.Dom.Features.Surface meshedSurface = null;
                 var assignCrs = true;
                 var meshedReferences = new List<ISurfaceReference>();
