@@ -28,6 +28,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 var surface in
                     rawLandXml.Items.OfType<V10.Surfaces>().SelectMany(surfaces => surfaces.Items.OfType<V10.Surface>()))
             {
+                if (surface.Items == null)
+                {
+                    continue;
+                }
+
                 Alrinor.Sprout.Dom.Features.Surface importedSurface = null;
 
                 // the surface takes the import CRS unless a point is taken from a technical point
