@@ -24,6 +24,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 								   from y in x.Items
 								   select y)
 			{
+				if (surface.Items == null)
+				{
+					continue;
+				}
 				Definition definition = surface.Items.OfType<Definition>().FirstOrDefault();
 				// A surface that has its own point definition is skipped; string lines are built
 				// only from surfaces carrying nothing but source breaklines.
