@@ -750,10 +750,14 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wms
 
             try
             {
+                using (var timeoutSource = new CancellationTokenSource(webRequest.Timeout))
+                using (var linkedSource = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, timeoutSource.Token))
+                using (var abortRegistration = linkedSource.Token.Register(webRequest.Abort))
                 using (WebResponse response = await webRequest.GetResponseAsync())
                 {
-                    // Cancellation while waiting for the response is only seen after it arrives;
-                    // the resulting exception is then caught below and turned into a null result.
+                    abortRegistration.Dispose();
+                    // Cancellation or the timeout while waiting aborts the request; the resulting
+                    // exception is then caught below and turned into a null result.
                     cancellationToken.ThrowIfCancellationRequested();
 
                     using (Stream serverResponseStream = response.GetResponseStream())
