@@ -197,5 +197,21 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Tests
             // A row whose version number is no number gives no record.
             Assert.Null(readRow.Invoke(null, new object[] { table.Rows.Add("draft", "", "", "") }));
         }
+
+        [Fact]
+        public void GenericTiles_AreRequestedThroughTheNamedZoomXAndYPlaceholders()
+        {
+            using (var server = new LocalServer(request => Tuple.Create("image/png", Png)))
+            {
+                // The class summary's template style: {z}, {x} and {y}; rows are counted from the south.
+                var tiles = new GenericTiledMapSource("base map", server.BaseAddress + "{z}/{x}/{y}.png", null);
+                var target = new MemoryStream();
+
+                Assert.True(tiles.FetchTile(new TileDefinition(2, 1, 3, tiles, 256), target, CancellationToken.None).GetAwaiter().GetResult());
+
+                Assert.Equal(Png, target.ToArray());
+                Assert.Equal("/2/1/0.png", server.Requests.Last().AbsolutePath);
+            }
+        }
     }
 }
