@@ -213,5 +213,37 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Tests
                 Assert.Equal("/2/1/0.png", server.Requests.Last().AbsolutePath);
             }
         }
+
+        [Fact]
+        public void Wfs_PagesAreRequestedFromTheirStartIndex()
+        {
+            string capabilities = null;
+            using (var server = new LocalServer(request =>
+                request.Url.AbsolutePath == "/features"
+                    ? LocalServer.Xml("<wfs:FeatureCollection xmlns:wfs=\"http://www.opengis.net/wfs/2.0\"><wfs:member><roads/></wfs:member></wfs:FeatureCollection>")
+                    : LocalServer.Xml(capabilities)))
+            {
+                capabilities =
+                    "<wfs:WFS_Capabilities xmlns:wfs=\"http://www.opengis.net/wfs/2.0\" xmlns:ows=\"http://www.opengis.net/ows/1.1\" xmlns:xlink=\"http://www.w3.org/1999/xlink\" version=\"2.0.0\">" +
+                    "<ows:ServiceIdentification><ows:Title>Test features</ows:Title></ows:ServiceIdentification>" +
+                    "<ows:OperationsMetadata><ows:Operation name=\"GetFeature\"><ows:DCP><ows:HTTP><ows:Get xlink:href=\"" + server.BaseAddress + "features?\"/></ows:HTTP></ows:DCP></ows:Operation>" +
+                    "<ows:Operation name=\"DescribeFeatureType\"><ows:DCP><ows:HTTP><ows:Get xlink:href=\"" + server.BaseAddress + "describe?\"/></ows:HTTP></ows:DCP></ows:Operation></ows:OperationsMetadata>" +
+                    "<wfs:FeatureTypeList><wfs:FeatureType><wfs:Name>roads</wfs:Name><wfs:Title>Roads</wfs:Title><wfs:DefaultCRS>urn:ogc:def:crs:EPSG::4326</wfs:DefaultCRS></wfs:FeatureType></wfs:FeatureTypeList>" +
+                    "</wfs:WFS_Capabilities>";
+
+                var wfs = new WfsServer("test", server.BaseAddress + "wfs");
+                Assert.True(wfs.Initialize());
+                Assert.Equal(WfsVersion.Version200, wfs.WfsVersion);
+                var roads = wfs.Features.Single();
+
+                wfs.GetFeature(roads, null, 0, 10, null, null);
+                var firstPage = server.Requests.Last().Query;
+                wfs.GetFeature(roads, null, 10, 10, null, null);
+                var secondPage = server.Requests.Last().Query;
+
+                Assert.Contains("STARTINDEX=0", firstPage, StringComparison.OrdinalIgnoreCase);
+                Assert.Contains("STARTINDEX=10", secondPage, StringComparison.OrdinalIgnoreCase);
+            }
+        }
     }
 }
