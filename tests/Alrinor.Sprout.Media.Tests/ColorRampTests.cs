@@ -61,5 +61,13 @@ namespace Alrinor.Sprout.Media.Tests
             Assert.Equal("AliceBlue", KnownColor.GetKnownColorName(Color.FromArgb(255, 0xF0, 0xF8, 0xFF)));
             Assert.False(KnownColor.IsKnownColor(Color.FromArgb(128, 255, 0, 0)));
         }
+
+        [Fact]
+        public void QualitativePalette_GivesTheRequestedNumberOfColours()
+        {
+            Assert.True(ColorBrewer.TryGetColors("Set1", 3, out var colors));
+
+            Assert.Equal(3, colors.Count);
+        }
     }
 }
