@@ -70,23 +70,23 @@ namespace SelviZa.CloudWorx.Cyclone
 				int at = 0;
 				if (_HasPoints)
 				{
-					Point3D p = _Source.Points[_CurrentPos];
+					Point3D p = _Source.Points[_CurrentPos - 1];
 					Buffer.BlockCopy(new[] { p.X, p.Y, p.Z }, 0, record, at, 24);
 					at += 24;
 				}
 				if (_HasIntensities)
 				{
-					Buffer.BlockCopy(new[] { _Source.Intensities[_CurrentPos] }, 0, record, at, 4);
+					Buffer.BlockCopy(new[] { _Source.Intensities[_CurrentPos - 1] }, 0, record, at, 4);
 					at += 4;
 				}
 				if (_HasColors)
 				{
-					Buffer.BlockCopy(_Source.Colors, 3 * _CurrentPos, record, at, 3);
+					Buffer.BlockCopy(_Source.Colors, 3 * (_CurrentPos - 1), record, at, 3);
 					at += 3;
 				}
 				if (_HasNormals)
 				{
-					Vector3DFloat n = _Source.Normals[_CurrentPos];
+					Vector3DFloat n = _Source.Normals[_CurrentPos - 1];
 					Buffer.BlockCopy(new[] { n.X, n.Y, n.Z }, 0, record, at, 12);
 				}
 				return record;
