@@ -323,6 +323,8 @@ namespace SelviZa.CloudWorx.Cyclone {
 
     public void ReadFromCycloneDb() {
       Clear();
+      _Current = -1;
+      _ClipState = CmCutPlane.CLIP_NONE;
       try {
         using (CmComAutoRelease releaser = new CmComAutoRelease()) {
           //  ModelSpaceView to CutPlaneMgr
@@ -331,8 +333,7 @@ namespace SelviZa.CloudWorx.Cyclone {
           releaser.Add(modelSpaceView);
 
           CmDbRef cutPlaneMgrRef;
-          // With no cut-plane manager the list stays empty and the clip state keeps its prior
-          // value.
+          // With no cut-plane manager the list stays empty and clipping stays off.
           if (!CyCom.GetRelative(modelSpaceView, CmRelationEnum.DESCENDANT | CmRelationEnum.EXACT, 150, out cutPlaneMgrRef)) return;
           EvraVan.ICyCutPlaneMgr cutPlaneMgr;
           cutPlaneMgr = (EvraVan.ICyCutPlaneMgr)CmOpContext.GetObjIfc(cutPlaneMgrRef, IID.ICyCutPlaneMgr);
@@ -373,7 +374,7 @@ namespace SelviZa.CloudWorx.Cyclone {
             newCutPlane.IsLocked = isLocked;
             // Only the plane matching the manager's default cut plane carries the global clip
             // state and becomes Current; all others are stored with CLIP_NONE. If none matches,
-            // _Current keeps its prior value and may point at an unrelated plane.
+            // _Current stays -1.
             if (savedRef == cutPlaneRefs[i]) {
               // only one member of the collection may be active at a time
               newCutPlane.ClipState = _ClipState;
@@ -390,10 +391,11 @@ namespace SelviZa.CloudWorx.Cyclone {
         }
       }
       catch (Exception e) {
-        // On failure the list is cleared, but _ClipState and _Current keep whatever values were
-        // set before the exception.
+        // On failure the list is cleared, no plane is current and clipping is off.
         CmLog.WriteException("Exception in CmCutPlanes.ReadFromCycloneDb.", e);
         Clear();
+        _Current = -1;
+        _ClipState = CmCutPlane.CLIP_NONE;
       }
     }
 
