@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using SelviZa.CloudWorx.CoClass;
+using SelviZa.CloudWorx.Cyclone.Com;
 using SelviZa.CloudWorx.Interface;
 using SelviZa.LinearAlgebra;
 using Xunit;
@@ -21,6 +23,13 @@ namespace SelviZa.CloudWorx.Tests
             Assert.True(server.ToTransform().ApplyTo(p).EqualsWithinAbsoluteTolerance(pose.ApplyTo(p), 1e-9));
             Assert.True(back.ApplyTo(p).EqualsWithinAbsoluteTolerance(pose.ApplyTo(p), 1e-9));
             Assert.True(CwConvert.ToPoint3D(CwConvert.TOCW(p)).Equals(p));
+        }
+
+        [Fact]
+        public void EmptyReferenceAndPointListsComeBackEmptyFromTheComForm()
+        {
+            Assert.Empty(CyCom.VariantToDbRefList(CyCom.DbRefListToVariant(new List<CmDbRef>())));
+            Assert.Empty(CyCom.VariantToPoint3DList(CyCom.Point3DListToVariant(new List<Point3D>())));
         }
     }
 }
