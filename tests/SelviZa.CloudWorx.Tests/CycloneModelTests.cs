@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SelviZa.CloudWorx.Cyclone;
 using SelviZa.CycloneModel.Core;
 using SelviZa.CycloneModel.GeomAlgUtils;
 using SelviZa.LinearAlgebra;
@@ -40,6 +41,16 @@ namespace SelviZa.CloudWorx.Tests
             var center = new Point3D(5, 5, 5);
             tree.FindPointsInSphere(ref center, 1.0, inSphere);
             Assert.Equal(7, inSphere.Count);
+        }
+
+        [Fact]
+        public void AMovedLimitBoxClipsAtItsNewCenter()
+        {
+            var box = new CmLimitBox(Point3D.Origin, new Vector3D(2, 2, 2), new Quaternion());
+            box.SetCenter(new Point3D(10, 0, 0));
+
+            Assert.True(box.Contains(new Point3D(10.5, 0, 0)));
+            Assert.False(box.Contains(Point3D.Origin));
         }
     }
 }
