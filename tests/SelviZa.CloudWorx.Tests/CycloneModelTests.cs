@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using SelviZa.CloudWorx.Cyclone;
+using SelviZa.CloudWorx.Cyclone.Com;
 using SelviZa.CycloneModel.Core;
 using SelviZa.CycloneModel.GeomAlgUtils;
+using SelviZa.CycloneModel.Geometry;
 using SelviZa.LinearAlgebra;
 using Xunit;
 
@@ -51,6 +53,21 @@ namespace SelviZa.CloudWorx.Tests
 
             Assert.True(box.Contains(new Point3D(10.5, 0, 0)));
             Assert.False(box.Contains(Point3D.Origin));
+        }
+
+        [Fact]
+        public void ClearingOnlyTheLinkedViewsLayersKeepsTheMainViewsLayers()
+        {
+            var layers = new CmLayers(null);
+            var main = new CmLayer(new CmDbRef(new EvraVan.S_CyDbRef { mLow = 1, mClsId = 1, mDbId = 1 }), CmDbRef.Null, 0, "Default", true, true, false, RGBA.Black) { IsFrozen = true };
+            var linked = new CmLayer(new CmDbRef(new EvraVan.S_CyDbRef { mLow = 2, mClsId = 1, mDbId = 1 }), CmDbRef.Null, 0, "01_Default", true, true, false, RGBA.Black);
+            layers.Insert(main);
+            layers.Insert(linked);
+
+            layers.ClearLayers(1);
+
+            Assert.Equal(1, layers.Count);
+            Assert.Same(main, layers[0]);
         }
     }
 }
