@@ -505,7 +505,7 @@ namespace SelviZa.CloudWorx.CoClass
                 LA.Vector3D dir1 = ptCornerA - LA.Point3D.Origin;
                 dir1 = dir1.UnitVector();
 
-                FieldOfView = Math.Acos(dir1.Dot((ptCornerB - LA.Point3D.Origin).UnitVector()));
+                FieldOfView = Math.Acos(Math.Max(-1.0, Math.Min(1.0, dir1.Dot((ptCornerB - LA.Point3D.Origin).UnitVector()))));
                 IsOrthographic = false;
             }
             else
