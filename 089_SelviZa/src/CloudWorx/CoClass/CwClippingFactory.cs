@@ -84,7 +84,7 @@ namespace SelviZa.CloudWorx.CoClass
         /// <param name="normal">Normal, not necessarily a unit vector.</param>
         public ICwHalfSpace CreateHalfSpace(CwDouble3D center, CwDouble3D normal)
         {
-            l3da.Vector3D unitNormal = CwConvert.ToVector3D(normal);
+            l3da.Vector3D unitNormal = CwConvert.ToVector3D(normal).UnitVector();
             l3da.Point3D origin = CwConvert.ToPoint3D(center);
             return new CwHalfSpace(unitNormal, origin);
         }
@@ -111,7 +111,7 @@ namespace SelviZa.CloudWorx.CoClass
         /// <param name="normal">Normal, not necessarily a unit vector.</param>
         public ICwSlice CreateSliceFromPoints(CwDouble3D origin1, CwDouble3D origin2, CwDouble3D normal)
         {
-            l3da.Vector3D unitNormal = CwConvert.ToVector3D(normal);
+            l3da.Vector3D unitNormal = CwConvert.ToVector3D(normal).UnitVector();
             l3da.Point3D p1 = CwConvert.ToPoint3D(origin1);
             l3da.Point3D p2 = CwConvert.ToPoint3D(origin2);
             return new CwSlice(unitNormal, p1, p2);
