@@ -8,7 +8,7 @@ namespace SelviZa.CloudWorx.Tests
 {
     public class GeometryStorageTests
     {
-        // The database objects wrap the stream in their own readers and writers, which close it.
+        // Kept from when the database objects' own readers and writers closed the stream.
         private sealed class NonClosingStream : MemoryStream
         {
             public override void Close() { Flush(); }

@@ -41,8 +41,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void ReadFromStream(Stream stream)
         {
-            // Disposing the reader also closes the stream passed in.
-            using (BinaryReader reader = new BinaryReader(stream))
+            using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 // The field order here must match WriteToStream.
                 _ConnectionString = reader.ReadString();
@@ -53,7 +52,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void WriteToStream(Stream stream)
         {
-            using (BinaryWriter writer = new BinaryWriter(stream))
+            using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 // BinaryWriter throws on a null string, so the default-constructed source cannot
                 // be written until it has a connection string.
