@@ -236,7 +236,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void ReadFromStream(System.IO.Stream stream)
         {
-            using (BinaryReader reader = new BinaryReader(stream))
+            using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 _CameraOrigin = CwDbUtility.ReadPoint3D(reader);
                 _CameraRotation = CwDbUtility.ReadQuaternion(reader);
@@ -253,7 +253,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void WriteToStream(System.IO.Stream stream)
         {
-            using (BinaryWriter writer = new BinaryWriter(stream))
+            using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 CwDbUtility.WritePoint3D(writer, _CameraOrigin);
                 CwDbUtility.WriteQuaternion(writer, _CameraRotation);
