@@ -226,9 +226,7 @@ namespace SelviZa.CloudWorx.CoClass
 		{
 			base.ReadFromStream(stream);
 
-			// Disposing the reader also closes the underlying stream, so nothing can be read from
-			// it after this method.
-			using (BinaryReader reader = new BinaryReader(stream)) 
+			using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true)) 
 			{
 				_Width = reader.ReadInt32();
 				_Height = reader.ReadInt32();
@@ -240,8 +238,7 @@ namespace SelviZa.CloudWorx.CoClass
 		{
 			base.WriteToStream(stream);
 
-			// Disposing the writer closes the stream, so this must be the last write to it.
-			using (BinaryWriter writer = new BinaryWriter(stream)) 
+			using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true)) 
 			{
 				writer.Write(_Width);
 				writer.Write(_Height);
