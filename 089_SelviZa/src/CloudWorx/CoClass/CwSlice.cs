@@ -72,7 +72,7 @@ namespace SelviZa.CloudWorx.CoClass
         {
             // The base data comes first; this must match the order used in WriteToStream.
             base.ReadFromStream(stream);
-            using (BinaryReader BR = new BinaryReader(stream))
+            using (BinaryReader BR = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 CwLog.WriteLine("Read CwSlice started.");
                 _Normal = CwDbUtility.ReadVector3D(BR);
@@ -86,7 +86,7 @@ namespace SelviZa.CloudWorx.CoClass
         {
             // Layout: base data, then normal, then min distance, then max distance.
             base.WriteToStream(stream);
-            using (BinaryWriter BW = new BinaryWriter(stream))
+            using (BinaryWriter BW = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 CwDbUtility.WriteVector3D(BW, _Normal);
                 BW.Write(_MinDistance);
