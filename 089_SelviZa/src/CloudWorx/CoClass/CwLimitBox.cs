@@ -110,8 +110,7 @@ namespace SelviZa.CloudWorx.CoClass {
 		/// </summary>
 		public override void ReadFromStream(Stream stream) {
 			base.ReadFromStream(stream);
-			// Disposing the reader also closes the stream that is passed in.
-			using (BinaryReader br = new BinaryReader(stream)) {
+			using (BinaryReader br = new BinaryReader(stream, new System.Text.UTF8Encoding(), true)) {
 				_Rotation = CwDbUtility.ReadQuaternion(br);
 				_Center = CwDbUtility.ReadPoint3D(br);
 				_Size = CwDbUtility.ReadVector3D(br);
@@ -120,7 +119,7 @@ namespace SelviZa.CloudWorx.CoClass {
 
 		public override void WriteToStream(Stream stream) {
 			base.WriteToStream(stream);
-			using (BinaryWriter writer = new BinaryWriter(stream)) {
+			using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true)) {
 				CwDbUtility.WriteQuaternion(writer, _Rotation);
 				CwDbUtility.WritePoint3D(writer, _Center);
 				CwDbUtility.WriteVector3D(writer, _Size);
