@@ -82,7 +82,7 @@ namespace SelviZa.CloudWorx.CoClass
         public override void ReadFromStream(Stream stream)
         {
             base.ReadFromStream(stream);
-            using (BinaryReader binReader = new BinaryReader(stream))
+            using (BinaryReader binReader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 _Normal = CwDbUtility.ReadVector3D(binReader);
                 _DistanceFromOrigin = binReader.ReadDouble();
@@ -92,7 +92,7 @@ namespace SelviZa.CloudWorx.CoClass
         public override void WriteToStream(Stream stream)
         {
             base.WriteToStream(stream);
-            using (BinaryWriter binWriter = new BinaryWriter(stream))
+            using (BinaryWriter binWriter = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 CwDbUtility.WriteVector3D(binWriter, _Normal);
                 binWriter.Write(_DistanceFromOrigin);
