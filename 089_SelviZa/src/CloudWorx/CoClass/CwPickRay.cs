@@ -31,7 +31,7 @@ namespace SelviZa.CloudWorx.CoClass {
 			base.ReadFromStream (stream);
 			// Field order must match WriteToStream: origin, direction, aperture, perspective flag,
 			// near clip, far clip.
-			using (BinaryReader writer = new BinaryReader(stream)) {
+			using (BinaryReader writer = new BinaryReader(stream, new System.Text.UTF8Encoding(), true)) {
 				_PickOrigin = CwDbUtility.ReadPoint3D(writer);
 				_PickDirection = CwDbUtility.ReadVector3D(writer);
 				_Aperture = writer.ReadDouble();
@@ -43,7 +43,7 @@ namespace SelviZa.CloudWorx.CoClass {
 
 		public override void WriteToStream(Stream stream) {
 			base.WriteToStream (stream);
-			using (BinaryWriter writer = new BinaryWriter(stream)) {
+			using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true)) {
 				CwDbUtility.WritePoint3D(writer, _PickOrigin);
 				CwDbUtility.WriteVector3D(writer, _PickDirection);
 				writer.Write(_Aperture);
