@@ -58,7 +58,7 @@ namespace SelviZa.CloudWorx.CoClass
 		public override void ReadFromStream(Stream stream)
 		{
 			base.ReadFromStream(stream);
-			using (BinaryReader reader = new BinaryReader(stream))
+			using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				_Planes.Clear();
 				int count = reader.ReadInt32();
@@ -70,7 +70,7 @@ namespace SelviZa.CloudWorx.CoClass
 		public override void WriteToStream(Stream stream)
 		{
 			base.WriteToStream(stream);
-			using (BinaryWriter writer = new BinaryWriter(stream))
+			using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				writer.Write(_Planes.Count);
 				foreach (ICwPlane plane in _Planes)
