@@ -44,7 +44,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void ReadFromStream(Stream stream)
 		{
-			using (BinaryReader reader = new BinaryReader(stream))
+			using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				_Appearance.DiffusionColor = new RGBA(reader.ReadInt32());
 				_Appearance.SpecularColor = new RGBA(reader.ReadInt32());
@@ -56,7 +56,7 @@ namespace SelviZa.CloudWorx.CoClass
 
 		public override void WriteToStream(Stream stream)
 		{
-			using (BinaryWriter writer = new BinaryWriter(stream))
+			using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				writer.Write(_Appearance.DiffusionColor.AsInt32());
 				writer.Write(_Appearance.SpecularColor.AsInt32());
