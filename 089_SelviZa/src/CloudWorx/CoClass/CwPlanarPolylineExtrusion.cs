@@ -65,7 +65,7 @@ namespace SelviZa.CloudWorx.CoClass {
 		/// order WriteToStream writes them.
 		/// </summary>
 		public override void ReadFromStream(Stream stream) {
-			using (BinaryReader reader = new BinaryReader(stream)) {
+			using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true)) {
 				CwPlanarPatch patch = (CwPlanarPatch)CwDbObject.FromStream(stream);
 				Vector3D dir = CwDbUtility.ReadVector3D(reader);
 				double height = reader.ReadDouble();
@@ -76,7 +76,7 @@ namespace SelviZa.CloudWorx.CoClass {
 		}
 
 		public override void WriteToStream(Stream stream) {
-			using (BinaryWriter writer = new BinaryWriter(stream)) {
+			using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true)) {
 				// The patch part is written as its own nested object so ReadFromStream can read it
 				// back with FromStream.
 				CwPlanarPatch patch = new CwPlanarPatch((CmPlanarPatch)Geometry);
