@@ -30,5 +30,39 @@ namespace SelviZa.CloudWorx.Tests
             Assert.Equal(20, read.Appearance.DiffusionColor.G);
             Assert.Equal(0.25f, read.Appearance.Transparency);
         }
+
+        [Fact]
+        public void AManagerWithTwoPointSourcesComesBackFromAStreamThatGoesOn()
+        {
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            writer.Write(2);
+            CwDbObject.ToStream(stream, new CwPointSource("first", CwRigidTxf.Identity, 1.0));
+            CwDbObject.ToStream(stream, new CwPointSource("second", CwRigidTxf.Identity, 2.0));
+            writer.Write(42);
+            stream.Position = 0;
+
+            var manager = new CwPointSourceManager(null);
+            manager.ReadFromStream(stream);
+
+            Assert.Equal(2, manager.Count);
+            Assert.Equal("second", manager[1].ConnectionString);
+            Assert.Equal(42, new BinaryReader(stream).ReadInt32());
+        }
+
+        [Fact]
+        public void AFenceIsFollowedByMoreDataInTheSameStream()
+        {
+            var fence = new CwCircularFence(new CwCamera(), new Point3D(0, 0, -10), 2.0);
+            var stream = new MemoryStream();
+
+            CwDbObject.ToStream(stream, fence);
+            new BinaryWriter(stream).Write(42);
+            stream.Position = 0;
+            var read = (CwCircularFence)CwDbObject.FromStream(stream);
+
+            Assert.Equal(fence.Vertices.Count, read.Vertices.Count);
+            Assert.Equal(42, new BinaryReader(stream).ReadInt32());
+        }
     }
 }
