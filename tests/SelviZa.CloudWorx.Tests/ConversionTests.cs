@@ -31,5 +31,19 @@ namespace SelviZa.CloudWorx.Tests
             Assert.Empty(CyCom.VariantToDbRefList(CyCom.DbRefListToVariant(new List<CmDbRef>())));
             Assert.Empty(CyCom.VariantToPoint3DList(CyCom.Point3DListToVariant(new List<Point3D>())));
         }
+
+        [Fact]
+        public void OverlappingBoxesIntersectInTheirOverlap()
+        {
+            var box2 = new CwBox2D(new CwDouble2D(0, 0), new CwDouble2D(2, 2)) *
+                new CwBox2D(new CwDouble2D(1, 1), new CwDouble2D(3, 3));
+            var box3 = new CwBox3D(new CwDouble3D(0, 0, 0), new CwDouble3D(2, 2, 2)) *
+                new CwBox3D(new CwDouble3D(1, 1, 1), new CwDouble3D(3, 3, 3));
+
+            Assert.Equal(new CwDouble2D(1, 1), box2.Min);
+            Assert.Equal(new CwDouble2D(2, 2), box2.Max);
+            Assert.Equal(new CwDouble3D(1, 1, 1), box3.Min);
+            Assert.Equal(new CwDouble3D(2, 2, 2), box3.Max);
+        }
     }
 }
