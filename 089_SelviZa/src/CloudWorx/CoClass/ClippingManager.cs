@@ -53,7 +53,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void ReadFromStream( Stream stream )
         {
-            using ( BinaryReader reader = new BinaryReader( stream ) ) {
+            using ( BinaryReader reader = new BinaryReader( stream, new System.Text.UTF8Encoding(), true ) ) {
                 // Reading writes the field directly so that loading does not mark the project as
                 // changed.
                 this._Name = reader.ReadString(); // Note: bypass setter
@@ -74,7 +74,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void WriteToStream( Stream stream )
         {
-            using ( BinaryWriter writer = new BinaryWriter( stream ) ) {
+            using ( BinaryWriter writer = new BinaryWriter( stream, new System.Text.UTF8Encoding(false, true), true ) ) {
                 writer.Write( this._Name );
 
                 writer.Write( this._Clippings.Count );
@@ -470,7 +470,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void ReadFromStream( Stream stream )
         {
-            using ( BinaryReader reader = new BinaryReader( stream ) ) {
+            using ( BinaryReader reader = new BinaryReader( stream, new System.Text.UTF8Encoding(), true ) ) {
                 this._ClippingGroups.Clear();
                 int count = reader.ReadInt32();
                 for ( int i = 0; i < count; i++ ) {
@@ -485,7 +485,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void WriteToStream( Stream stream )
         {
-            using ( BinaryWriter writer = new BinaryWriter( stream ) ) {
+            using ( BinaryWriter writer = new BinaryWriter( stream, new System.Text.UTF8Encoding(false, true), true ) ) {
                 writer.Write( this._ClippingGroups.Count );
                 for ( int i = 0; i < this._ClippingGroups.Count; i++ ) {
                     CwClippingGroup clippings = (CwClippingGroup)this._ClippingGroups[i];
