@@ -102,23 +102,18 @@ namespace SelviZa.CloudWorx.CoClass {
         }
 
         /// <summary>
-        /// The read order must match WriteToStream: origin, normal, then first axis. Disposing the
-        /// reader also closes the stream passed in.
+        /// The read order must match WriteToStream: origin, normal, then first axis.
         /// </summary>
         public override void ReadFromStream(System.IO.Stream stream) {
-            using (var reader = new System.IO.BinaryReader(stream)) {
+            using (var reader = new System.IO.BinaryReader(stream, new System.Text.UTF8Encoding(), true)) {
                 _Origin = CwDbUtility.ReadPoint3D(reader);
                 _Normal = CwDbUtility.ReadVector3D(reader);
                 _FirstOrt = CwDbUtility.ReadVector3D(reader);
             }
         }
 
-        /// <summary>
-        /// Disposing the writer closes the caller's stream as well, so nothing more can be written
-        /// to it afterwards.
-        /// </summary>
         public override void WriteToStream(System.IO.Stream stream) {
-            using (var writer = new System.IO.BinaryWriter(stream)) {
+            using (var writer = new System.IO.BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true)) {
                 CwDbUtility.WritePoint3D(writer, _Origin);
                 CwDbUtility.WriteVector3D(writer, _Normal);
                 CwDbUtility.WriteVector3D(writer, _FirstOrt);
