@@ -43,7 +43,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// <param name="stream"></param>
 		public override void ReadFromStream(Stream stream)
 		{
-			using (BinaryReader br = new BinaryReader(stream))
+			using (BinaryReader br = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				_Name = br.ReadString();
 				_Pose = CwDbUtility.ReadRigidTxf(br);
@@ -58,7 +58,7 @@ namespace SelviZa.CloudWorx.CoClass
 		public override void WriteToStream(Stream stream)
 		{
 			// Field order must match ReadFromStream: the name string, then the rigid transform.
-			using (BinaryWriter bw = new BinaryWriter(stream))
+			using (BinaryWriter bw = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				bw.Write(_Name);
 				CwDbUtility.WriteRigidTxf(bw, _Pose);
