@@ -207,7 +207,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// <param name="stream">The stream holding the object representation.</param>
         public override void ReadFromStream(Stream stream) {
             // Field order must match WriteToStream: pose, radius, sweep angle, then appearance.
-            using (BinaryReader bw = new BinaryReader(stream)) {
+            using (BinaryReader bw = new BinaryReader(stream, new System.Text.UTF8Encoding(), true)) {
                 CwRigidTxf pose = CwDbUtility.ReadRigidTxf(bw);
                 double radius = bw.ReadDouble();
                 double endAngle = bw.ReadDouble();
@@ -227,9 +227,7 @@ namespace SelviZa.CloudWorx.CoClass
         /// </summary>
         /// <param name="stream">The stream to write to.</param>
         public override void WriteToStream(Stream stream) {
-            // The writer's disposal calls Close, which the non-closing stream turns into Flush, so
-            // the stream stays usable.
-            using (BinaryWriter bw = new BinaryWriter(stream)) {
+            using (BinaryWriter bw = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true)) {
                 CwDbUtility.WriteRigidTxf(bw, this.Pose);
 				bw.Write(Radius);
 				bw.Write(EndAngle);
