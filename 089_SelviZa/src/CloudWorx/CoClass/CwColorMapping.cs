@@ -52,7 +52,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void ReadFromStream( Stream stream )
 		{			
-			using( BinaryReader reader = new BinaryReader( stream ) )
+			using( BinaryReader reader = new BinaryReader( stream, new System.Text.UTF8Encoding(), true ) )
 			{
 				// Enum.Parse throws if the stored name is not a member of the enum.
 				_Mode = (ColorMappingMode)Enum.Parse( typeof( ColorMappingMode ), reader.ReadString() );
@@ -70,7 +70,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void WriteToStream( Stream stream )
 		{			
-			using( BinaryWriter writer = new BinaryWriter( stream ) )
+			using( BinaryWriter writer = new BinaryWriter( stream, new System.Text.UTF8Encoding(false, true), true ) )
 			{
 				writer.Write( _Mode.ToString() );
 				writer.Write( _Scheme.ToString() );
