@@ -92,7 +92,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void ReadFromStream( Stream stream )
 		{		
-			using( BinaryReader reader = new BinaryReader( stream ) )
+			using( BinaryReader reader = new BinaryReader( stream, new System.Text.UTF8Encoding(), true ) )
 			{
 				Point3D center = CwDbUtility.ReadPoint3D( reader );
 				Point3D top = CwDbUtility.ReadPoint3D( reader );
@@ -112,7 +112,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void WriteToStream( Stream stream )
 		{			
-			using( BinaryWriter writer = new BinaryWriter( stream ) )
+			using( BinaryWriter writer = new BinaryWriter( stream, new System.Text.UTF8Encoding(false, true), true ) )
 			{
 				CwDbUtility.WritePoint3D( writer, Geometry.Bottom );
 				CwDbUtility.WritePoint3D( writer, Geometry.Top );
