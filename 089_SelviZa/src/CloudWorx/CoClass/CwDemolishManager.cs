@@ -36,7 +36,7 @@ namespace SelviZa.CloudWorx.CoClass
         /// </summary>
         public override void ReadFromStream(Stream stream)
         {
-            using (BinaryReader reader = new BinaryReader(stream))
+            using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 _Volumes.Clear();
                 _Enabled.Clear();
@@ -51,7 +51,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void WriteToStream(Stream stream)
         {
-            using (BinaryWriter writer = new BinaryWriter(stream))
+            using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 writer.Write(_Volumes.Count);
                 for (int i = 0; i < _Volumes.Count; ++i)
