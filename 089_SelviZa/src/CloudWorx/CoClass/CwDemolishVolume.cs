@@ -57,8 +57,7 @@ namespace SelviZa.CloudWorx.CoClass
         /// </summary>
         public override void ReadFromStream(System.IO.Stream stream)
         {
-          // Disposing the reader also closes the stream it wraps.
-          using (BinaryReader reader = new BinaryReader(stream))
+          using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
           {
             _Name = reader.ReadString();
 
@@ -74,8 +73,7 @@ namespace SelviZa.CloudWorx.CoClass
         }
         public override void WriteToStream(System.IO.Stream stream)
         {
-          // Disposing the writer also closes the stream it wraps.
-          using (BinaryWriter writer = new BinaryWriter(stream))
+          using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
           {
             writer.Write(_Name);
 
