@@ -116,7 +116,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void ReadFromStream( Stream stream )
 		{		
-			using ( BinaryReader reader = new BinaryReader( stream ) )
+			using ( BinaryReader reader = new BinaryReader( stream, new System.Text.UTF8Encoding(), true ) )
 			{
 				CwRigidTxf cwTxf = CwDbUtility.ReadRigidTxf( reader );
 				Point3D origin = CwConvert.ToPoint3D( cwTxf.Translation );
@@ -141,7 +141,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void WriteToStream( Stream stream )
 		{			
-			using( BinaryWriter writer = new BinaryWriter( stream ) )
+			using( BinaryWriter writer = new BinaryWriter( stream, new System.Text.UTF8Encoding(false, true), true ) )
 			{
 				CwDbUtility.WriteRigidTxf( writer, Pose );
 				writer.Write( this.MajorRadius );
