@@ -62,7 +62,7 @@ namespace SelviZa.CloudWorx.CoClass
 		public override void ReadFromStream( Stream stream )
 		{
 			base.ReadFromStream( stream );
-			using( BinaryReader reader = new BinaryReader( stream ) )
+			using( BinaryReader reader = new BinaryReader( stream, new System.Text.UTF8Encoding(), true ) )
 			{
 				_ElevationStart = reader.ReadDouble();
 				_ElevationDelta = reader.ReadDouble();
@@ -77,7 +77,7 @@ namespace SelviZa.CloudWorx.CoClass
 		public override void WriteToStream( Stream stream )
 		{
 			base.WriteToStream( stream );			
-			using( BinaryWriter writer = new BinaryWriter( stream ) )
+			using( BinaryWriter writer = new BinaryWriter( stream, new System.Text.UTF8Encoding(false, true), true ) )
 			{
 				writer.Write( _ElevationStart );
 				writer.Write( _ElevationDelta );
