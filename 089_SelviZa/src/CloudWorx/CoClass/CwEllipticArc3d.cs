@@ -119,7 +119,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void ReadFromStream( Stream stream )
 		{
-			using( BinaryReader reader = new BinaryReader( stream ) )
+			using( BinaryReader reader = new BinaryReader( stream, new System.Text.UTF8Encoding(), true ) )
 			{
 				CwRigidTxf pose = CwDbUtility.ReadRigidTxf( reader );
 				double radius_x = reader.ReadDouble();
@@ -142,7 +142,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void WriteToStream( Stream stream )
 		{			
-			using( BinaryWriter writer = new BinaryWriter( stream ) )
+			using( BinaryWriter writer = new BinaryWriter( stream, new System.Text.UTF8Encoding(false, true), true ) )
 			{
 				CwDbUtility.WriteRigidTxf( writer, this.Pose );
 				writer.Write( Geometry.RadiusX );
