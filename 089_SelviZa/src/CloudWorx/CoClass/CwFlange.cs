@@ -93,7 +93,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void ReadFromStream(Stream stream)
 		{
-            using(BinaryReader binReader = new BinaryReader(stream))
+            using(BinaryReader binReader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
 				Point3D bottom = CwDbUtility.ReadPoint3D(binReader);
 				Point3D top = CwDbUtility.ReadPoint3D(binReader);
@@ -107,7 +107,7 @@ namespace SelviZa.CloudWorx.CoClass
 
 		public override void WriteToStream(Stream stream)
 		{
-            using (BinaryWriter binWriter = new BinaryWriter(stream))
+            using (BinaryWriter binWriter = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
 				// top and bottom, so as to support old version of CmFlange
 				CwDbUtility.WritePoint3D(binWriter, Geometry.Origin);
