@@ -84,7 +84,7 @@ namespace SelviZa.CloudWorx.CoClass
         public override void ReadFromStream(Stream stream)
         {
             base.ReadFromStream(stream);
-            using (BinaryReader binReader = new BinaryReader(stream))
+            using (BinaryReader binReader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 _IntensityMappingMin = binReader.ReadDouble();
                 _IntensityMappingMax = binReader.ReadDouble();
@@ -94,7 +94,7 @@ namespace SelviZa.CloudWorx.CoClass
         public override void WriteToStream(Stream stream)
         {
             base.WriteToStream(stream);
-            using (BinaryWriter binWriter = new BinaryWriter(stream))
+            using (BinaryWriter binWriter = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 binWriter.Write(_IntensityMappingMin);
                 binWriter.Write(_IntensityMappingMax);
