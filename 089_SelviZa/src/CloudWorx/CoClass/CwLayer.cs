@@ -60,11 +60,11 @@ namespace SelviZa.CloudWorx.CoClass
         }
 
         /// <summary>
-        /// Field order must match WriteToStream. Disposing the reader also closes the stream.
+        /// Field order must match WriteToStream.
         /// </summary>
         public override void ReadFromStream(Stream stream)
         {
-            using (BinaryReader reader = new BinaryReader(stream))
+            using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 _LayerId = reader.ReadInt32();
                 _Name = reader.ReadString();
@@ -78,7 +78,7 @@ namespace SelviZa.CloudWorx.CoClass
         }
         public override void WriteToStream(Stream stream)
         {
-            using (BinaryWriter writer = new BinaryWriter(stream))
+            using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 writer.Write(_LayerId);
                 writer.Write(_Name);
