@@ -45,7 +45,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void ReadFromStream( Stream stream )
 		{
-            using( BinaryReader binReader = new BinaryReader( stream ) )
+            using( BinaryReader binReader = new BinaryReader( stream, new System.Text.UTF8Encoding(), true ) )
             {
                 _Layers.Clear();
 
@@ -66,7 +66,7 @@ namespace SelviZa.CloudWorx.CoClass
 
 		public override void WriteToStream( Stream stream )
 		{
-            using( BinaryWriter binWriter = new BinaryWriter( stream ) )
+            using( BinaryWriter binWriter = new BinaryWriter( stream, new System.Text.UTF8Encoding(false, true), true ) )
             {
                 // layers
                 binWriter.Write( _Layers.Count );
