@@ -61,7 +61,7 @@ namespace SelviZa.CloudWorx.CoClass {
 		/// keep the same order.
 		/// </summary>
 		public override void ReadFromStream(Stream stream) {
-			using (BinaryReader br = new BinaryReader(stream)) {
+			using (BinaryReader br = new BinaryReader(stream, new System.Text.UTF8Encoding(), true)) {
 				Point3D p1 = CwDbUtility.ReadPoint3D(br);
 				Point3D p2 = CwDbUtility.ReadPoint3D(br);
 				Set(p1, p2);
@@ -72,7 +72,7 @@ namespace SelviZa.CloudWorx.CoClass {
 		}
 
 		public override void WriteToStream(Stream stream) {
-			using (BinaryWriter writer = new BinaryWriter(stream)) {
+			using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true)) {
 				CwDbUtility.WritePoint3D(writer, Geometry.StartPoint);
 				CwDbUtility.WritePoint3D(writer, Geometry.EndPoint);
 				CwDbObject.ToStream(stream, (CwAppearance) this.Appearance);
