@@ -90,7 +90,7 @@ namespace SelviZa.CloudWorx.CoClass {
 		/// Same layout as the planar patch: pose, count, 2D points, then appearance.
 		/// </summary>
 		public override void ReadFromStream(Stream stream) {
-			using (BinaryReader br = new BinaryReader(stream)) {
+			using (BinaryReader br = new BinaryReader(stream, new System.Text.UTF8Encoding(), true)) {
 				CwRigidTxf pose = CwDbUtility.ReadRigidTxf(br);
 				Point3D origin = CwConvert.ToPoint3D(pose.Translation);
 				Quaternion xform = CwConvert.ToQuaternion(pose.Rotation);
@@ -105,7 +105,7 @@ namespace SelviZa.CloudWorx.CoClass {
 		}
 
 		public override void WriteToStream(Stream stream) {
-			using (BinaryWriter writer = new BinaryWriter(stream)) {
+			using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true)) {
 				CwDbUtility.WriteRigidTxf(writer, this.Pose);
 
 				int count = this.VertexCount;
