@@ -104,8 +104,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void ReadFromStream(Stream stream)
         {
-            // Disposing the reader also closes the stream passed in.
-            using (BinaryReader reader = new BinaryReader(stream))
+            using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 // The field order here must match WriteToStream.
                 _Normal = CwDbUtility.ReadVector3D(reader);
@@ -115,7 +114,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void WriteToStream(Stream stream)
         {
-            using (BinaryWriter writer = new BinaryWriter(stream))
+            using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 CwDbUtility.WriteVector3D(writer, _Normal);
                 writer.Write(_DistanceFromOrigin);
