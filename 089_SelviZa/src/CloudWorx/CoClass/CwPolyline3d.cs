@@ -54,7 +54,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void ReadFromStream(Stream stream)
         {
-            using (BinaryReader reader = new BinaryReader(stream))
+            using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 // The layout is a count, the points, then the appearance object, in the same order
                 // WriteToStream uses.
@@ -73,7 +73,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void WriteToStream(Stream stream)
         {
-            using (BinaryWriter writer = new BinaryWriter(stream))
+            using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 int pointCount = VertexCount;
                 writer.Write(pointCount);
@@ -81,7 +81,6 @@ namespace SelviZa.CloudWorx.CoClass
                 {
                     CwDbUtility.WritePoint3D(writer, Geometry[i]);
                 }
-                // Disposing the writer after this also closes the caller's stream.
                 ToStream(stream, (CwAppearance)(object)Appearance);
             }
         }
