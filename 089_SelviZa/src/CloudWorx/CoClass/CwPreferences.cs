@@ -42,9 +42,7 @@ namespace SelviZa.CloudWorx.CoClass
 
 		public override void ReadFromStream(Stream stream)
 		{
-			// Disposing the reader also closes the stream passed in, so the caller cannot reuse it
-			// afterwards.
-			using (BinaryReader reader = new BinaryReader(stream))
+			using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				_LoadLimit			= reader.ReadInt32();
 				_DisplayLimit		= reader.ReadInt32();
@@ -66,7 +64,7 @@ namespace SelviZa.CloudWorx.CoClass
 		}
 		public override void WriteToStream(Stream stream)
 		{
-			using (BinaryWriter writer = new BinaryWriter(stream))
+			using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				writer.Write(_LoadLimit);
 				writer.Write(_DisplayLimit);
