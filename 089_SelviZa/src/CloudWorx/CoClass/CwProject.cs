@@ -136,7 +136,7 @@ namespace SelviZa.CloudWorx.CoClass
     /// </summary>
     public override void ReadFromStream(Stream stream)
     {
-      using (BinaryReader reader = new BinaryReader(stream))
+      using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
       {
         _Version = reader.ReadInt32();
 
@@ -174,7 +174,7 @@ namespace SelviZa.CloudWorx.CoClass
     /// </summary>
     public override void WriteToStream(Stream stream)
     {
-      using (BinaryWriter writer = new BinaryWriter(stream))
+      using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
       {
         _Version = CurrentProjectVersion;
         writer.Write(_Version);
