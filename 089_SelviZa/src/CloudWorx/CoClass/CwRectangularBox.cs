@@ -91,7 +91,7 @@ namespace SelviZa.CloudWorx.CoClass
     /// </summary>
     public override void ReadFromStream(System.IO.Stream stream)
     {
-      using (System.IO.BinaryReader reader = new System.IO.BinaryReader(stream))
+      using (System.IO.BinaryReader reader = new System.IO.BinaryReader(stream, new System.Text.UTF8Encoding(), true))
       {
         // pose in WCS
         CwRigidTxf pose = CwDbUtility.ReadRigidTxf(reader);
@@ -114,7 +114,7 @@ namespace SelviZa.CloudWorx.CoClass
     /// </summary>
     public override void WriteToStream(System.IO.Stream stream)
     {
-      using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream))
+      using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
       {
         // pose
         CwDbUtility.WriteRigidTxf(writer, Pose);
