@@ -61,9 +61,7 @@ namespace SelviZa.CloudWorx.CoClass
         /// </summary>
         public override void ReadFromStream(Stream stream)
         {
-            // Disposing the reader also closes the stream, so nothing can be read from it after
-            // this method returns.
-            using (BinaryReader br = new BinaryReader(stream))
+            using (BinaryReader br = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 Point3D bottom = CwDbUtility.ReadPoint3D(br);
                 Point3D top = CwDbUtility.ReadPoint3D(br);
@@ -84,9 +82,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void WriteToStream(Stream stream)
         {
-            // Disposing the writer also closes the stream, so a caller cannot append after this
-            // object.
-            using (BinaryWriter bw = new BinaryWriter(stream))
+            using (BinaryWriter bw = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 CwDbUtility.WritePoint3D(bw, Geometry.Bottom);
                 CwDbUtility.WritePoint3D(bw, Geometry.Top);
