@@ -52,7 +52,7 @@ namespace SelviZa.CloudWorx.CoClass
         /// </summary>
         public override void ReadFromStream(Stream stream)
         {
-            using (BinaryReader br = new BinaryReader(stream))
+            using (BinaryReader br = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 // The pose holds both origin and rotation; they are split here because the
                 // geometry constructor takes them separately.
@@ -76,8 +76,7 @@ namespace SelviZa.CloudWorx.CoClass
         }
         public override void WriteToStream(Stream stream)
         {
-            // Disposing the writer closes the stream too.
-            using (BinaryWriter bw = new BinaryWriter(stream))
+            using (BinaryWriter bw = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 CwDbUtility.WriteRigidTxf(bw, Pose);
                 bw.Write(MajorRadius);
