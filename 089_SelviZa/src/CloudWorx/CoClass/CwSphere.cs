@@ -59,7 +59,7 @@ namespace SelviZa.CloudWorx.CoClass
         {
             // Layout: origin, radius, then a nested appearance object. Writes must keep the same
             // order.
-            using (BinaryReader BR = new BinaryReader(stream))
+            using (BinaryReader BR = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 //Pose
                 Point3D o = CwDbUtility.ReadPoint3D(BR);
@@ -76,7 +76,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void WriteToStream(Stream stream)
         {
-            using (BinaryWriter BW = new BinaryWriter(stream))
+            using (BinaryWriter BW = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 //Pose
                 CwDbUtility.WritePoint3D(BW, Geometry.Origin);
