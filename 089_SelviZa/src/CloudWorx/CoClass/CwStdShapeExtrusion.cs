@@ -92,7 +92,7 @@ namespace SelviZa.CloudWorx.CoClass
             // Layout: rigid pose, section type string, then height, depth, width, flange thickness
             // and web thickness as doubles, then a nested appearance. The read order must mirror
             // WriteToStream exactly, because the five doubles have no tags.
-            using (BinaryReader BR = new BinaryReader(stream))
+            using (BinaryReader BR = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
             {
                 // Get Pose
                 CwRigidTxf pose = CwDbUtility.ReadRigidTxf(BR);
@@ -129,7 +129,7 @@ namespace SelviZa.CloudWorx.CoClass
 
         public override void WriteToStream(Stream stream)
         {
-            using (BinaryWriter BW = new BinaryWriter(stream))
+            using (BinaryWriter BW = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
             {
                 //Pose
                 CwDbUtility.WriteRigidTxf(BW, Pose);
