@@ -56,7 +56,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// <param name="stream"></param>
 		public override void ReadFromStream(Stream stream)
 		{
-			using (BinaryReader br = new BinaryReader(stream))
+			using (BinaryReader br = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				_Ucses.Clear();
 				// Stream layout: a count, then each ucs as its own database object, then the
@@ -77,7 +77,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// <param name="stream"></param>
 		public override void WriteToStream(Stream stream)
 		{
-			using (BinaryWriter bw = new BinaryWriter(stream))
+			using (BinaryWriter bw = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				bw.Write(_Ucses.Count);
 				for (int i = 0; i < _Ucses.Count; i++)
