@@ -93,7 +93,7 @@ namespace SelviZa.CloudWorx.CoClass
 
 		public override void ReadFromStream(Stream stream)
 		{
-			using (BinaryReader br = new BinaryReader(stream))
+			using (BinaryReader br = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				var start = CwDbUtility.ReadPoint3D(br);
 				var end = CwDbUtility.ReadPoint3D(br);
@@ -118,7 +118,7 @@ namespace SelviZa.CloudWorx.CoClass
 
 		public override void WriteToStream(Stream stream)
 		{
-			using (BinaryWriter bw = new BinaryWriter(stream))
+			using (BinaryWriter bw = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				// Order must match ReadFromStream: bottom (start), top (end), stem point, then the
 				// radius, lengths, offset and thicknesses.
