@@ -65,7 +65,7 @@ namespace SelviZa.CloudWorx.CoClass
 
 		public override void ReadFromStream(Stream stream)
 		{
-			using (BinaryReader br = new BinaryReader(stream))
+			using (BinaryReader br = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				// The point is read before the appearance, matching WriteToStream.
 				var vtx = CwDbUtility.ReadPoint3D(br);
@@ -76,7 +76,7 @@ namespace SelviZa.CloudWorx.CoClass
 
 		public override void WriteToStream(Stream stream)
 		{
-			using (BinaryWriter bw = new BinaryWriter(stream))
+			using (BinaryWriter bw = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				// Layout is the point, then the appearance object.
 				CwDbUtility.WritePoint3D(bw, Geometry.Vertex);
