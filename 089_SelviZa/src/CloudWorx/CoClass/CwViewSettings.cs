@@ -57,7 +57,7 @@ namespace SelviZa.CloudWorx.CoClass
 		/// </summary>
 		public override void ReadFromStream(Stream stream)
 		{
-			using (BinaryReader reader = new BinaryReader(stream))
+			using (BinaryReader reader = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
 			{
 				_DensityControlLevel = reader.ReadInt32();
 				_MinimumSpacing = reader.ReadDouble();
@@ -71,9 +71,8 @@ namespace SelviZa.CloudWorx.CoClass
 
 		public override void WriteToStream(Stream stream)
 		{
-			// Disposing the writer closes the stream, so the nested mapping is written through the
-			// same stream in the middle, keeping the order.
-			using (BinaryWriter writer = new BinaryWriter(stream))
+			// The nested mapping is written through the same stream in the middle, keeping the order.
+			using (BinaryWriter writer = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
 			{
 				writer.Write(_DensityControlLevel);
 				writer.Write(_MinimumSpacing);
