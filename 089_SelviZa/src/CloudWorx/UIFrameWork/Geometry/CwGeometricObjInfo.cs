@@ -39,7 +39,7 @@ namespace SelviZa.CloudWorx.UIFrameWork.Geometry
       // fresh id.
       if (version == 2)
       {
-        using (var binStream = new BinaryReader(stream))
+        using (var binStream = new BinaryReader(stream, new System.Text.UTF8Encoding(), true))
         {
           _EntityId = binStream.ReadInt32();
 
@@ -164,7 +164,7 @@ namespace SelviZa.CloudWorx.UIFrameWork.Geometry
 
     public void ToStream(Stream stream)
     {
-      using (var binStream = new BinaryWriter(stream))
+      using (var binStream = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
       {
         var ent = (CwGeometricObj)Entity;
         // The DbName is written before the entity data, in the same stream.
@@ -175,7 +175,7 @@ namespace SelviZa.CloudWorx.UIFrameWork.Geometry
 
     public void ToStream(Stream stream, int version)
     {
-      using (var binStream = new BinaryWriter(stream))
+      using (var binStream = new BinaryWriter(stream, new System.Text.UTF8Encoding(false, true), true))
       {
         var enty = (CwGeometricObj)Entity;
         binStream.Write(enty.DbName);
