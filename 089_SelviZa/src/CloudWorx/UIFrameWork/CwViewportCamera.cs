@@ -667,7 +667,7 @@ namespace SelviZa.CloudWorx.UIFramework
 
         // The angle between the view direction and up, from 0 to π; dy is clamped so the view
         // never tilts past straight up or straight down, which would flip the image.
-        double angle = Math.Acos(v.Dot(upEx.UnitVector()));
+        double angle = Math.Acos(Math.Max(-1.0, Math.Min(1.0, v.Dot(upEx.UnitVector()))));
         if (angle + dy < 0.0) // nicht direkt nach oben
           dy = -angle;
         else if (angle + dy > Math.PI) // nicht direkt nach unten
@@ -693,7 +693,7 @@ namespace SelviZa.CloudWorx.UIFramework
         Vector3D v = mapTo.Cross(mapFrom);
         Vector3D trackballAxis = v.UnitVector();
         v = mapTo.UnitVector();
-        double trackballRotation = Math.Acos(v.Dot(mapFrom.UnitVector()));
+        double trackballRotation = Math.Acos(Math.Max(-1.0, Math.Min(1.0, v.Dot(mapFrom.UnitVector()))));
         var trackballMap = new Quaternion(trackballAxis, trackballRotation);
         var rot = this.CameraRotation;
         var target = this.Target;
@@ -731,7 +731,7 @@ namespace SelviZa.CloudWorx.UIFramework
         Vector3D v = this.ViewDir;
         v = v.UnitVector();
 
-        double angle = Math.Acos(v.Dot(vector.UnitVector()));
+        double angle = Math.Acos(Math.Max(-1.0, Math.Min(1.0, v.Dot(vector.UnitVector()))));
         if (angle + num2 < 0.0) // nich direkt nach oben
           num2 = -angle;
         else if (angle + num2 > Math.PI) // nicht direkt nach unten
@@ -752,7 +752,7 @@ namespace SelviZa.CloudWorx.UIFramework
         Vector3D v = mapTo.Cross(mapFrom);
         Vector3D trackballAxis = v.UnitVector();
         v = mapTo.UnitVector();
-        double trackballRotation = Math.Acos(v.Dot(mapFrom.UnitVector()));
+        double trackballRotation = Math.Acos(Math.Max(-1.0, Math.Min(1.0, v.Dot(mapFrom.UnitVector()))));
         var trackballMap = new Quaternion(trackballAxis, trackballRotation);
         var rot = this.CameraRotation;
         this.CameraRotation = rot * trackballMap;
