@@ -27,5 +27,19 @@ namespace SelviZa.CloudWorx.Tests
                 Assert.Equal(2.5, form.LengthScale);
             }
         }
+
+        [DisplayFact]
+        public void AFrozenScaleStaysReadOnlyForCustomUnits()
+        {
+            using (var control = new OpenModelSpaceViewControl())
+            {
+                control.FreezeScale = true;
+                control.LengthScale = 2.5;
+
+                TextBox multiplier = (TextBox)control.Controls.Find("textBox_DistMultiplier", true).Single();
+                Assert.Equal("2.5", multiplier.Text);
+                Assert.False(multiplier.Enabled);
+            }
+        }
     }
 }
