@@ -30,5 +30,13 @@ namespace SelviZa.CloudWorx.Tests
             var m = new Matrix3x3(new double[] { 2, 0, 1, 0, 3, 0, 1, 0, 1 });
             Assert.True((m * m.Inverse).Equals(Matrix3x3.IdentityMatrix));
         }
+
+        [Fact]
+        public void AngleOfAVectorWithItselfIsZero()
+        {
+            // The cosine of (1, 1, 1) with itself rounds to just above 1.
+            var v = new Vector3D(1, 1, 1);
+            Assert.Equal(0.0, v.AngleWith(v));
+        }
     }
 }
