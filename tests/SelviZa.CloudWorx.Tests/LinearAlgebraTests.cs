@@ -38,5 +38,13 @@ namespace SelviZa.CloudWorx.Tests
             var v = new Vector3D(1, 1, 1);
             Assert.Equal(0.0, v.AngleWith(v));
         }
+
+        [Fact]
+        public void AQuaternionEqualsItselfWithinAngle()
+        {
+            // The scalar of q times its conjugate rounds to just above 1 for this rotation.
+            var q = new Quaternion(new Vector3D(0, 0, 1), 2.1);
+            Assert.True(q.EqualsWithinAngle(new Quaternion(new Vector3D(0, 0, 1), 2.1)));
+        }
     }
 }
