@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading.Tasks;
 using SelviZa.PrivateUtilities;
 using Xunit;
 
@@ -37,6 +38,24 @@ namespace SelviZa.CloudWorx.Tests
             File.Delete(sortedFile);
 
             Assert.Equal(new uint[] { 1, 2, 3, 5, 6, 7, 8, 9 }, values);
+        }
+
+        [Fact]
+        public async Task BlockWriterReportsAFileItCannotOpen()
+        {
+            string missingFolder = Path.Combine(Path.GetTempPath(), "mergesort-" + Guid.NewGuid().ToString("N"));
+            var writer = new FileBlockWriter(Path.Combine(missingFolder, "out"));
+            // More blocks than the writer's queue holds, so Add would wait on a full queue.
+            var run = Task.Run(() =>
+            {
+                for (int i = 0; i < 20; i++)
+                    writer.Add(new byte[4]);
+                writer.SetInputDoneAndWait();
+            });
+
+            // A writer that hangs lets the delay finish first.
+            Assert.Same(run, await Task.WhenAny(run, Task.Delay(TimeSpan.FromSeconds(30))));
+            await Assert.ThrowsAsync<IOException>(() => run);
         }
     }
 }
