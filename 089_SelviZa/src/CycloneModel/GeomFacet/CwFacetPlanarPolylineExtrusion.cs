@@ -44,7 +44,7 @@ namespace SelviZa.CycloneModel.GeomFacet
             Vector3DFloat backwardNormal = (Vector3DFloat)(-Element.ZAxis);
             for (int i = 0; i < count; i++)
             {
-                Point3D pt = Element.Vertex(i) + Offset;
+                Point3D pt = Element.Vertex(i) - Offset;
                 _Vertexs.Add(pt);
                 _Normals.Add(backwardNormal);
             }
