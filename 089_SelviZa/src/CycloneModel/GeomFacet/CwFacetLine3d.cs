@@ -37,8 +37,8 @@ namespace SelviZa.CycloneModel.GeomFacet
         private void Prepare()
         {
             this._Vertexs = new List<Point3D>(2);
-            this._Vertexs.Add(Element.StartPoint + Offset);
-            this._Vertexs.Add(Element.EndPoint + Offset);
+            this._Vertexs.Add(Element.StartPoint - Offset);
+            this._Vertexs.Add(Element.EndPoint - Offset);
 
             // The normal list is left empty, because lines carry no normals.
             this._Normals = new List<Vector3DFloat>();
