@@ -42,7 +42,7 @@ namespace SelviZa.CycloneModel.GeomFacet
             this._Normals = new List<Vector3DFloat>(count);
             for (int i = 0; i < count; i++)
             {
-                _Vertexs.Add(Element.Vertex(i) + Offset);
+                _Vertexs.Add(Element.Vertex(i) - Offset);
                 _Normals.Add((Vector3DFloat)Element.ZAxis);
             }
 
@@ -89,7 +89,7 @@ namespace SelviZa.CycloneModel.GeomFacet
             Vector3DFloat[] normals = new Vector3DFloat[4];
             for (int iEdge = 0; iEdge < 4; iEdge++)
             {
-                vertices[iEdge] = plane.Point3d(rectStoreyInBldgCorners[iEdge]) + Offset;
+                vertices[iEdge] = plane.Point3d(rectStoreyInBldgCorners[iEdge]) - Offset;
                 normals[iEdge] = (Vector3DFloat)Element.ZAxis;
             }
             triTess = new CwTriTesselation(vertices, normals);
