@@ -40,7 +40,7 @@ namespace SelviZa.CycloneModel.GeomFacet
         {
             this._Vertexs = new List<Point3D>(Element.VertexCount);
             for (int i = 0; i < Element.VertexCount; i++)
-                _Vertexs.Add(Element.Vertex(i) + Offset);
+                _Vertexs.Add(Element.Vertex(i) - Offset);
 
             // Normals stay empty, because only lines are produced.
             this._Normals = new List<Vector3DFloat>();
@@ -69,7 +69,7 @@ namespace SelviZa.CycloneModel.GeomFacet
             Vector3DFloat[] normals = new Vector3DFloat[4];
             for (int iEdge = 0; iEdge < 4; iEdge++)
             {
-                vertices[iEdge] = plane.Point3d(rectStoreyInBldgCorners[iEdge]) + Offset;
+                vertices[iEdge] = plane.Point3d(rectStoreyInBldgCorners[iEdge]) - Offset;
                 normals[iEdge] = (Vector3DFloat)Element.ZAxis;
             }
             triTess = new CwTriTesselation(vertices, normals);
