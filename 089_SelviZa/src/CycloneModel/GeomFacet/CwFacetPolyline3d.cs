@@ -38,7 +38,7 @@ namespace SelviZa.CycloneModel.GeomFacet
 			_Vertexs = new List<Point3D>(Element.VertexCount);
 			foreach (Point3D p in Element.VertexList)
       {
-				_Vertexs.Add(p + Offset);
+				_Vertexs.Add(p - Offset);
 			}
 
 			// Normals stay empty because the first mesh only holds a line strip.
@@ -75,8 +75,8 @@ namespace SelviZa.CycloneModel.GeomFacet
 			Vector3DFloat[] ns = new Vector3DFloat[2];
 			// The diagonal runs between box corners 0 and 6. These corners are offset separately
 			// because they come from the raw vertex list.
-			ps[0] = corners[0] + Offset;
-			ps[1] = corners[6] + Offset;
+			ps[0] = corners[0] - Offset;
+			ps[1] = corners[6] - Offset;
 			ns[0] = ns[1] = (Vector3DFloat)Vector3D.ZAxis;
 
 			mesh = new CwTriTesselation(ps, ns);
