@@ -38,7 +38,7 @@ namespace SelviZa.CycloneModel.GeomFacet
 			_Vertexs = new List<Point3D>(8);
 			for (int i = 0; i < 8; ++i)
       {
-				_Vertexs.Add(corners[i] + Offset);
+				_Vertexs.Add(corners[i] - Offset);
 			}
 		}
 
