@@ -318,6 +318,7 @@ namespace SelviZa.CycloneModel.GeomFacet
 			// Starts from the incoming hit so that results from earlier tesselations take part in
 			// the comparison; hit must not be null.
 			bool hasHit = hit.HasHit; // use hit flag for more than minimal roundoff
+			bool thisHit = false;
 			ICwHitInfo myHit;
 
 			// loop over all line segments
@@ -331,6 +332,7 @@ namespace SelviZa.CycloneModel.GeomFacet
 						hit = myHit;
 
 					hasHit = true;
+					thisHit = true;
 				}
 			}
 
@@ -345,6 +347,7 @@ namespace SelviZa.CycloneModel.GeomFacet
 							hit = myHit;
 
 						hasHit = true;
+						thisHit = true;
 					}
 				}
 			}
@@ -360,11 +363,12 @@ namespace SelviZa.CycloneModel.GeomFacet
 						hit = new CwHitInfo(vert);
 
 					hasHit = true;
+					thisHit = true;
 				}
 			}
 
-			// True also when only the incoming hit was set, even if nothing here was hit.
-			return hasHit;
+			// True only when something here was hit; the incoming hit alone does not count.
+			return thisHit;
 
 		}
 
