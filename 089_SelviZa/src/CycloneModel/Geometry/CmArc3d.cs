@@ -241,7 +241,7 @@ namespace SelviZa.CycloneModel.Geometry {
       radius = ((Vector2D)center2d).Length;
       // The angle between the vectors from the center to p1 and to q2 is taken as the sweep. Acos
       // gives only 0 to PI, so the sign test below extends it to the full range.
-      sweep = Math.Acos((center2d - q2).Dot((Vector2D)center2d) / radius / radius);
+      sweep = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (center2d - q2).Dot((Vector2D)center2d) / radius / radius)));
       // When q2 lies on the clockwise side of the center direction, the sweep is the reflex angle.
       if (center2d.Y * q2.X - center2d.X * q2.Y < 0.0)
         sweep = 2 * Math.PI - sweep;
