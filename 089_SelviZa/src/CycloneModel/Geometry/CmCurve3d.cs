@@ -244,7 +244,7 @@ namespace SelviZa.CycloneModel.Geometry
             // is merged in.
             if (GetBoundingBoxOfCaps(out pBox3d))
                 rBbox.Add(pBox3d);
-            _BoundingBox = rBbox;
+            _BoundingBox = new Core.CmBbox3d(rBbox);
             return true;
         }
         /// <summary>
@@ -429,7 +429,7 @@ namespace SelviZa.CycloneModel.Geometry
             Vector3D vCenterStart = start - center;
             // Despite its name, this holds the angle between the start and end radii, from 0 to
             // pi, not a cosine.
-            double cosTheta = Math.Acos(xAxis1.Dot(vCenterStart.UnitVector()));
+            double cosTheta = Math.Acos(Math.Max(-1.0, Math.Min(1.0, xAxis1.Dot(vCenterStart.UnitVector()))));
             normalxStartEnd = start - center;
             normalxStartEnd = normalxStartEnd.Cross(end - start);
             normalxStartEnd = normalxStartEnd.UnitVector();
@@ -598,7 +598,7 @@ namespace SelviZa.CycloneModel.Geometry
                 }
                 rBbox.Set(rMinPt, rMaxPt);
             }
-            _BoundingBox = rBbox;
+            _BoundingBox = new Core.CmBbox3d(rBbox);
             return true;
         }
 
@@ -878,6 +878,7 @@ namespace SelviZa.CycloneModel.Geometry
             double scale = transform.Scale;
             _RadiusX *= scale;
             _RadiusY *= scale;
+            _BoundingBox = null;
         }
 
         /// <summary>
@@ -946,7 +947,7 @@ namespace SelviZa.CycloneModel.Geometry
                 }
                 pBbox.Set(MinPnt, MaxPnt);
             }
-            _BoundingBox = pBbox;
+            _BoundingBox = new Core.CmBbox3d(pBbox);
             return true;
         }
         /// <summary>
