@@ -331,7 +331,7 @@ namespace SelviZa.CycloneModel.Geometry
       CmBbox3d capsBbox;
       if (GetBoundingBoxOfCaps(out capsBbox)) pBbox.Add(capsBbox);
       
-      this._BoundingBox = pBbox;
+      this._BoundingBox = new CmBbox3d(pBbox);
       return true;
     }
 
