@@ -103,7 +103,7 @@ namespace SelviZa.CycloneModel.Geometry
 			}
 			pBbox.Set(pts);
 			// keep last computed bb to avoid re-calculation
-			_BoundingBox = pBbox;
+			_BoundingBox = new CmBbox3d(pBbox);
 			return true;
 		}
 		#endregion
