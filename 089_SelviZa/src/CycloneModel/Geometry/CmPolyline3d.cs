@@ -137,7 +137,7 @@ namespace SelviZa.CycloneModel.Geometry
 			pBbox = new CmBbox3d();
 			pBbox.Set(_Vertices);
 			// keep last computed bb to avoid re-calculation
-			_BoundingBox = pBbox;
+			_BoundingBox = new CmBbox3d(pBbox);
 			return true;
 		}
 
