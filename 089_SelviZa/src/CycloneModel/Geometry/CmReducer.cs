@@ -227,7 +227,7 @@ namespace SelviZa.CycloneModel.Geometry
 			}
 
 			// keep last computed bb to avoid re-calculation
-			_BoundingBox = pBbox;
+			_BoundingBox = new CmBbox3d(pBbox);
 			return true;
 		}
 
