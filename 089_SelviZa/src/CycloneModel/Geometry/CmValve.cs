@@ -278,7 +278,7 @@ namespace SelviZa.CycloneModel.Geometry
                 pBbox.Add(bbox);
             }
 
-            _BoundingBox = pBbox;
+            _BoundingBox = new CmBbox3d(pBbox);
             return true;
         }
 
