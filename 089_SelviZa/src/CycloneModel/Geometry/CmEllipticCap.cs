@@ -160,8 +160,8 @@ namespace SelviZa.CycloneModel.Geometry
 
 		public override bool GetBoundingBox(out CmBbox3d pRBbox)
 		{
-			// The box is cached and never cleared, so a later change of plane, radius or height
-			// does not update it.
+			// The box is cached and cleared only by TransformBy, so a later change of plane,
+			// radius or height does not update it.
 			if (!(_BoundingBox == null))
 			{
 				pRBbox = new CmBbox3d(_BoundingBox);
@@ -190,7 +190,7 @@ namespace SelviZa.CycloneModel.Geometry
 			point[3] = point[1] + D;
 
 			pRBbox = new CmBbox3d(4, point);
-			_BoundingBox = pRBbox;
+			_BoundingBox = new CmBbox3d(pRBbox);
 
 			return true;
 		}
