@@ -240,7 +240,7 @@ namespace SelviZa.CycloneModel.Geometry
             }
             
             // cache bounding box after constructing it
-            _BoundingBox = pBbox;
+            _BoundingBox = new CmBbox3d(pBbox);
 
             return true;
         }
