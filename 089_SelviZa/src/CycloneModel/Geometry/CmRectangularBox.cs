@@ -156,7 +156,7 @@ namespace SelviZa.CycloneModel.Geometry
 			pBbox = new CmBbox3d(corners.Length, corners);
 
 			// keep last computed bb to avoid re-calculation
-			_BoundingBox = pBbox;
+			_BoundingBox = new CmBbox3d(pBbox);
 			return true;
 		}
 
