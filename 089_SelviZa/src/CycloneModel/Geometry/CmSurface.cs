@@ -80,6 +80,7 @@ namespace SelviZa.CycloneModel.Geometry
 			CmTransform	temp = transform * new CmTransform( (Vector3D)_Origin ) * new CmTransform( _Rotation ) ;
 			_Origin = (Point3D)temp.Translation ;
 			_Rotation = temp.Rotation ;
+			_BoundingBox = null ;
 		}
 		
 		//==================================================================
