@@ -88,8 +88,8 @@ namespace SelviZa.CycloneModel.Geometry
 		
 		public override bool GetBoundingBox( out CmBbox3d pBbox )
 		{
-			// The cached box is returned as a copy so callers cannot alter the cache; nothing here
-			// clears it after TransformBy.
+			// The cached box is returned as a copy so callers cannot alter the cache; TransformBy
+			// clears it.
 			if( _BoundingBox != null )
 			{
 				pBbox = new CmBbox3d( _BoundingBox ) ;
@@ -207,7 +207,7 @@ namespace SelviZa.CycloneModel.Geometry
 			}
 			
 			// The cache is filled only here, and every later call returns a copy of it.
-			_BoundingBox = pBbox ;
+			_BoundingBox = new CmBbox3d( pBbox ) ;
 			return true ;
 		}
 		
