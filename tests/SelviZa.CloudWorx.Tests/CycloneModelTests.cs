@@ -69,5 +69,22 @@ namespace SelviZa.CloudWorx.Tests
             Assert.Equal(1, layers.Count);
             Assert.Same(main, layers[0]);
         }
+
+        [Fact]
+        public void KdTreeFindsThePointsInAnUnalignedBox()
+        {
+            var points = new List<Point3D>();
+            for (int x = 0; x < 10; x++)
+                for (int y = 0; y < 10; y++)
+                    for (int z = 0; z < 10; z++)
+                        points.Add(new Point3D(x, y, z));
+            var tree = new CmKdTreeDouble(points.ToArray(), 8);
+
+            var inBox = new List<int>();
+            var corner = new Point3D(1.5, 1.5, 1.5);
+            var axes = new[] { new Vector3D(1, 0, 0), new Vector3D(0, 1, 0), new Vector3D(0, 0, 1) };
+            tree.FindPointsInUnalignedBox(ref corner, axes, new[] { 2.0, 1.0, 8.0 }, inBox);
+            Assert.Equal(2 * 1 * 8, inBox.Count);
+        }
     }
 }
