@@ -86,5 +86,20 @@ namespace SelviZa.CloudWorx.Tests
             tree.FindPointsInUnalignedBox(ref corner, axes, new[] { 2.0, 1.0, 8.0 }, inBox);
             Assert.Equal(2 * 1 * 8, inBox.Count);
         }
+
+        [Fact]
+        public void OctreeWithoutNodeRecordsKeepsEveryPoint()
+        {
+            var points = new List<Point3D>();
+            for (int x = 0; x < 5; x++)
+                for (int y = 0; y < 5; y++)
+                    for (int z = 0; z < 5; z++)
+                        points.Add(new Point3D(x, y, z));
+            var octree = new CmOctreeBlock(points.ToArray(), false, 1.0);
+
+            Assert.Equal(points.Count, octree.Points.Length);
+            for (int i = 0; i < octree.Points.Length; i++)
+                Assert.Equal(points[octree.GetOriginalIndex(i)], octree.Points[i]);
+        }
     }
 }
