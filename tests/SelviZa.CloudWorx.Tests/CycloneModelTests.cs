@@ -101,5 +101,16 @@ namespace SelviZa.CloudWorx.Tests
             for (int i = 0; i < octree.Points.Length; i++)
                 Assert.Equal(points[octree.GetOriginalIndex(i)], octree.Points[i]);
         }
+
+        [Fact]
+        public void ArcThroughThreePointsEndsAtTheEndPoint()
+        {
+            double h = Math.Sqrt(0.5);
+            var arc = new CmArc3d(new Point3D(1, 0, 0), new Point3D(0, 1, 0), new Point3D(h, h, 0));
+
+            Assert.Equal(Math.PI / 2, arc.SweepAngle, 9);
+            Assert.True(arc.GetEndPoint().EqualsWithinAbsoluteTolerance(new Point3D(0, 1, 0), 1e-9));
+            Assert.True(arc.PointAt(0.5).EqualsWithinAbsoluteTolerance(new Point3D(h, h, 0), 1e-9));
+        }
     }
 }
