@@ -155,12 +155,11 @@ namespace SelviZa.CycloneModel.Geometry
 			// point enclosed once counterclockwise.
 			if (Math.Abs(wn) >= 0.5)
 				isInside = true;
-			if (isInside)
-			{
-				// Inside, the distance is only the offset from the plane, so it is never negative.
-				rDistance = (pOnPlane - p).Length;
-			}
-			else
+			// Inside, the distance is the offset from the plane; between the ends it is the negated
+			// distance to the nearest face, measured below. Outside, it is replaced below.
+			rDistance = (pOnPlane - p).Length;
+			double h = zAxis.Dot(rPoint - Origin);
+			if (!isInside || (h > 0.0 && h < Height))
 			{
 				double minDist = double.MaxValue;
 				int vc = VertexCount;
@@ -187,7 +186,7 @@ namespace SelviZa.CycloneModel.Geometry
 					if (minDist > closeDist)
 						minDist = closeDist;
 				}
-				rDistance = minDist;
+				rDistance = isInside ? -Math.Min(Math.Min(h, Height - h), minDist) : minDist;
 			}
 
 			return true;
