@@ -23,11 +23,19 @@ namespace Alrinor.Sprout.Media.Exif
             // The stream is held open for the reader's lifetime and released only by Dispose;
             // FileShare.Read lets other readers open the same file meanwhile.
             ifs = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-            var bi = BitmapDecoder.Create(ifs, BitmapCreateOptions.PreservePixelFormat | BitmapCreateOptions.IgnoreColorProfile, BitmapCacheOption.None);
-            // Only the first frame's metadata is read. It is cloned so queries keep working after
-            // the stream closes; a frame without metadata gets an empty JPEG-style block, so
-            // queries return null instead of failing.
-            metadata = bi.Frames[0]?.Metadata?.Clone() as BitmapMetadata ?? new BitmapMetadata("pack://application:,,,/");
+            try
+            {
+                var bi = BitmapDecoder.Create(ifs, BitmapCreateOptions.PreservePixelFormat | BitmapCreateOptions.IgnoreColorProfile, BitmapCacheOption.None);
+                // Only the first frame's metadata is read. It is cloned so queries keep working after
+                // the stream closes; a frame without metadata gets an empty JPEG-style block, so
+                // queries return null instead of failing.
+                metadata = bi.Frames[0]?.Metadata?.Clone() as BitmapMetadata ?? new BitmapMetadata("jpg");
+            }
+            catch
+            {
+                ifs.Dispose();
+                throw;
+            }
         }
 
         public void Dispose()
