@@ -256,11 +256,11 @@ namespace Alrinor.Sprout.Media
 
 			if (originalDimensions.Width / originalDimensions.Height < 1)
 			{
-				image.DecodePixelHeight = 256;
+				image.DecodePixelHeight = desiredDimensions.Height;
 			}
 			else
 			{
-				image.DecodePixelWidth = 256;
+				image.DecodePixelWidth = desiredDimensions.Width;
 			}
 
 			try
@@ -571,7 +571,7 @@ namespace Alrinor.Sprout.Media
 		public static byte[] GetSizeLimitedImageBytes(string filename, (int Width, int Height) originalDimensions, int maximumSize, BitmapEncoder encoder, out (int Width, int Height) newDimension)
 		{
 			var image = GetSizeLimitedImage(filename, originalDimensions, maximumSize);
-			newDimension = ((int)image.Width, (int)image.Height);
+			newDimension = (image.PixelWidth, image.PixelHeight);
 
 			return GetImageBytes(image, encoder);
 		}
@@ -588,7 +588,7 @@ namespace Alrinor.Sprout.Media
 		public static byte[] GetSizeLimitedImageBytes(Stream imageStream, (int Width, int Height) originalDimensions, int maximumSize, BitmapEncoder encoder, out (int Width, int Height) newDimension)
 		{
 			var image = GetSizeLimitedImage(imageStream, originalDimensions, maximumSize);
-			newDimension = ((int)image.Width, (int)image.Height);
+			newDimension = (image.PixelWidth, image.PixelHeight);
 
 			return GetImageBytes(image, encoder);
 		}
