@@ -405,16 +405,16 @@ namespace Alrinor.Sprout.Media
                     }
 
                     // Offset of the right and bottom children inside the combined source: a child
-                    // starts tileSize pixels in, moved back by overlap when this tile itself
-                    // starts with an overlap strip.
+                    // starts tileSize pixels in, moved back by overlap when this tile is the first
+                    // in its row or column, as its first child has no leading overlap strip.
                     double x = this.tileSize;
-                    if (this.tileColumn > 0)
+                    if (this.tileColumn == 0)
                     {
                         x -= this.overlap;
                     }
 
                     double y = this.tileSize;
-                    if (this.tileRow > 0)
+                    if (this.tileRow == 0)
                     {
                         y -= this.overlap;
                     }
