@@ -249,10 +249,9 @@ namespace Alrinor.Sprout.Media.Styles
             if (FontFamily != null)
                 h = (h * 31) ^ FontFamily.GetHashCode();
             h = (h * 31) ^ FontSize.GetHashCode();
-            // This hashes the exact double bits, so an offset of 1.0 and one of 1.0000000001 hash
-            // differently.
-            h = (h * 31) ^ OffsetX.GetHashCode();
-            return (h * 31) ^ OffsetY.GetHashCode();
+            // The offsets are left out because Equals compares them with a tolerance, and styles
+            // that compare equal must hash the same.
+            return h;
         }
     }
 }
