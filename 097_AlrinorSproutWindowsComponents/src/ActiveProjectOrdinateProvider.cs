@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 
 using Caliburn.Micro;
 using Alrinor.Sprout.Utility.Events;
@@ -17,7 +18,7 @@ namespace Alrinor.Sprout.Windows.Components
         /// <summary>
         /// Define a singleton factory instance.
         /// </summary>
-        private static readonly Lazy<ActiveProjectOrdinateProvider> ActiveProjectCoordinatesProviderFactory = new Lazy<ActiveProjectOrdinateProvider>(() => new ActiveProjectOrdinateProvider());
+        private static readonly Lazy<ActiveProjectOrdinateProvider> ActiveProjectCoordinatesProviderFactory = new Lazy<ActiveProjectOrdinateProvider>(() => new ActiveProjectOrdinateProvider(), LazyThreadSafetyMode.PublicationOnly);
         
         /// <summary>
         /// Field to reference the active project.
@@ -36,8 +37,8 @@ namespace Alrinor.Sprout.Windows.Components
             if (Execute.InDesignMode)
                 return;
 
-            // Reading the active session throws when there is none, and because construction runs
-            // inside the Lazy factory, every later call to Instance rethrows that same exception.
+            // Reading the active session throws when there is none; the Lazy factory does not cache
+            // that exception, so a later call to Instance tries construction again.
             var session = SessionManager.Instance.ActiveSession;
             if (session == null)
                 throw new ActiveSessionRequiredException();
