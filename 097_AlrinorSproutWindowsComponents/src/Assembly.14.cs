@@ -90,12 +90,12 @@ namespace Alrinor.Sprout.Windows.Components
             a => new HashSet<long>();
 
         /// <summary>
-        /// Key and value are passed in the opposite order to the instrument setup and site
+        /// Key and value are passed in the same order as the instrument setup and site
         /// delegates, so swapping either pair changes which road is treated as the original and
         /// which as the modified one.
         /// </summary>
         private static readonly Func<KeyValuePair<Road, Road>, Operation> CreateRoadModifyOperation =
-            kv => Operation.Factory.NewModifyOperation(kv.Value, kv.Key);
+            kv => Operation.Factory.NewModifyOperation(kv.Key, kv.Value);
 
         private static readonly Func<ISite, bool> IsGnssPlanningSite =
             s => s.IsGNSSPlanningSite();
