@@ -86,12 +86,15 @@ namespace Alrinor.Sprout.Windows.Components
                 }
 
                 // A failed calculation returns null and is dropped, so one bad group does not stop
-                // the others.
-                operations.AddIfNotNull(CreateTimeSeriesPointResultOperation(timeSeriesCalculation, perspective.TransformationSetProvider, reference, technicalPoints.OrderBy(o => o.DateTime)));
+                // the others. A name that got its result here is not built again below.
+                if (operations.AddIfNotNull(CreateTimeSeriesPointResultOperation(timeSeriesCalculation, perspective.TransformationSetProvider, reference, technicalPoints.OrderBy(o => o.DateTime))))
+                {
+                    dictionary.Remove(technicalPointGroup.Key);
+                }
             }
 
-            // Each explicit reference builds its own result from every technical point on its
-            // abstract point, so a name also handled above can yield a second result.
+            // Each explicit reference whose name got no result above builds its own result from
+            // every technical point on its abstract point.
             foreach (ITechnicalPoint reference in dictionary.Values)
             {
                 // The indexer is used directly, so the reference's abstract point is expected to
