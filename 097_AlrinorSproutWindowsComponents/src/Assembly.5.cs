@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Windows.Components
 			var applications = reportParameters.Applications()?.OfType<ITPSMeasureForesightApplication>().Where(x => x.Foresights.Any()).ToList();
 			// Only applications that hold at least one foresight are passed on, so an application
 			// with an empty foresight list never makes the report available by itself.
-			return applications?.Count != 0 && ReportFactory.CanGenerateForesightsReport(applications);
+			return applications != null && applications.Count != 0 && ReportFactory.CanGenerateForesightsReport(applications);
 		}
 
 		static bool CanOpenTPSMeasurementReport(object arg)
