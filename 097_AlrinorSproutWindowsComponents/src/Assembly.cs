@@ -119,7 +119,9 @@ namespace Alrinor.Sprout.Windows.Components
                 // Each reference is resolved and its abstract point is looked up in the
                 // perspective's cache; the command stays enabled if any abstract point has more
                 // than one non-null technical point.
-                var tps = perspective.QueryCache.AbstractPointToTechnicalPoints[tp1.GetObject().AbstractPoint];
+                var referencePoint = tp1.GetObject();
+                if (null == referencePoint) continue;
+                var tps = perspective.QueryCache.AbstractPointToTechnicalPoints[referencePoint.AbstractPoint];
                 if (tps.Where(technicalPoint => technicalPoint != null).Count() > 1)
                     return true;
             }
