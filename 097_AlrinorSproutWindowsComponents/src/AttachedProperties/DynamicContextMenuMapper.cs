@@ -38,6 +38,12 @@ namespace Alrinor.Sprout.Windows.Components.AttachedProperties
             new Dictionary<RadContextMenu, ContextMenuViewModel>();
 
         /// <summary>
+        /// The owner that most recently opened a dynamic context menu.
+        /// </summary>
+        private static readonly WeakReference<RadTreeListView> CurrentOwner =
+            new WeakReference<RadTreeListView>(null);
+
+        /// <summary>
         /// The Dynamic ContextMenu control property
         /// </summary>
         /// <param name="element">A dependency object.</param>
@@ -140,6 +146,8 @@ namespace Alrinor.Sprout.Windows.Components.AttachedProperties
             if (contextMenu == null)
                 return;
 
+            CurrentOwner.SetTarget(treeView);
+
             if (treeView.Columns.Count == 0)
             {
                 // With no columns the menu is hidden and no cache entry is created or changed.
@@ -184,7 +192,7 @@ namespace Alrinor.Sprout.Windows.Components.AttachedProperties
                 // UniqueName, e.g. "2" for the third column. New items start with MenuItemShowAll
                 // because they are assumed visible.
                 menuItems.Add(new ContextMenuItemViewModel(gridViewColumn.Header.ToString(), gridViewColumn.UniqueName == null ? gridViewColumn.DisplayIndex.ToString() : gridViewColumn.UniqueName,
-                    Constants.MenuItemShowAll, m => new DelegateCommand<object>(res => OnMenuItemClickChangeColumnVisibility(sender, m)), null, null));
+                    Constants.MenuItemShowAll, m => new DelegateCommand<object>(res => OnMenuItemClickChangeColumnVisibility(CurrentOwner.TryGetTarget(out var owner) ? owner : null, m)), null, null));
             }
             ContextMenus[contextMenu] = new ContextMenuViewModel(menuItems);
 
