@@ -64,10 +64,19 @@ namespace Alrinor.Sprout.Windows.Components.Behaviors
             // attached monitor; the height and width may come from different screens.
             var height = System.Windows.Forms.Screen.AllScreens.Min(s => s.Bounds.Height);
             var width = System.Windows.Forms.Screen.AllScreens.Min(s => s.Bounds.Width);
-            // Padding is subtracted from the raw pixel bounds, e.g. a 1080-high screen with
-            // padding 75 gives MaxHeight 1005.
-            AssociatedObject.MaxHeight = height - HeightPadding;
-            AssociatedObject.MaxWidth = width - WidthPadding;
+            var scaleX = 1.0;
+            var scaleY = 1.0;
+            var source = PresentationSource.FromVisual(AssociatedObject);
+            if (source != null && source.CompositionTarget != null)
+            {
+                var fromDevice = source.CompositionTarget.TransformFromDevice;
+                scaleX = fromDevice.M11;
+                scaleY = fromDevice.M22;
+            }
+            // Padding is subtracted from the bounds converted to device-independent units, e.g. a
+            // 1080-high screen at 100 percent scaling with padding 75 gives MaxHeight 1005.
+            AssociatedObject.MaxHeight = height * scaleY - HeightPadding;
+            AssociatedObject.MaxWidth = width * scaleX - WidthPadding;
         }
     }
 }
