@@ -55,8 +55,12 @@ namespace Alrinor.Sprout.Windows.Components.Behaviors
             {
                 foreach (var item in rootItem.SelfAndDescendants())
                 {
-                    // A node with no ValueViewModel yields a null type key.
+                    // A node with no ValueViewModel has no type and is skipped.
                     var type = item.ValueViewModel?.GetType();
+                    if (type == null)
+                    {
+                        continue;
+                    }
                     var getter = dictionary.GetOrAdd(type, (t) => this.CreateGetter(t, sourceProperty));
 
                     if (getter != null)
