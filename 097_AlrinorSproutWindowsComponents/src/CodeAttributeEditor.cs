@@ -433,8 +433,8 @@ namespace Alrinor.Sprout.Windows.Components {
         /// <returns>Converted property path.</returns>
         private static string EscapePropertyIndexerPath(object path)
         {
-            // Each special character gets a '[' put in front of it. For example, "a.b" becomes
-            // "a[.b" and "x,y" becomes "x[,y". Other characters are copied as they are.
+            // Each special character gets a '^' put in front of it. For example, "a.b" becomes
+            // "a^.b" and "x,y" becomes "x^,y". Other characters are copied as they are.
             var builder
             = new System.Text.StringBuilder();
 
@@ -447,7 +447,7 @@ namespace Alrinor.Sprout.Windows.Components {
 
                 if (IndexerSpecialCharacters.Contains(c))
                 {
-                    builder.Append("[" + c);
+                    builder.Append("^" + c);
 
                     continue;
                 }
