@@ -135,8 +135,8 @@ namespace Alrinor.Sprout.Windows.Components.Coding
 			Interaction.GetBehaviors(numericInputControl).Add(new EnforecMaxTextLengthBehavior(16));
 			numericInputControl.MaxTextLength = 16;
 			numericInputControl.NumericType = NumericType.Double;
-			numericInputControl.MaxValue = 99999999999999.9;
-			numericInputControl.MinValue = -99999999999999.9;
+			numericInputControl.MaxValue = System.Math.Min(max ?? 99999999999999.9, 99999999999999.9);
+			numericInputControl.MinValue = System.Math.Max(min ?? -99999999999999.9, -99999999999999.9);
 			numericInputControl.Precision = 4;
 			binding.Mode = System.Windows.Data.BindingMode.TwoWay;
 			// The converter maps between NaN in the control and null in the bound value.
@@ -149,8 +149,17 @@ namespace Alrinor.Sprout.Windows.Components.Coding
 		{
 			NumericInputControl numericInputControl = new NumericInputControl
 			{
+				AllowNaNWithRanges = true,
 				NumericType = NumericType.Integer
 			};
+			if (min.HasValue)
+			{
+				numericInputControl.MinValue = min.Value;
+			}
+			if (max.HasValue)
+			{
+				numericInputControl.MaxValue = max.Value;
+			}
 			binding.Mode = System.Windows.Data.BindingMode.TwoWay;
 			binding.Converter = new IntDoubleConverter
 			{
