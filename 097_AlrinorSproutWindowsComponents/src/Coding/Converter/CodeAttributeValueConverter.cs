@@ -2,6 +2,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.Converter
 {
     using System;
     using System.Globalization;
+    using System.Windows;
     using System.Windows.Data;
 
     using Alrinor.Sprout.Math;
@@ -48,18 +49,25 @@ namespace Alrinor.Sprout.Windows.Components.Coding.Converter
             if (targetType == typeof(int))
             {
                 int intValue;
-                // A failed parse is ignored and yields 0; Float style also rejects "1.5" for int,
-                // so it becomes 0 as well.
-                int.TryParse(strValue, System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out intValue);
+                // A failed parse yields no value; Float style also rejects "1.5" for int,
+                // so it yields no value as well.
+                if (!int.TryParse(strValue, System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out intValue))
+                {
+                    return DependencyProperty.UnsetValue;
+                }
+
                 return intValue;
             }
 
             if (targetType == typeof(double))
             {
                 double doubleValue;
-                // Parsing uses the invariant culture while display uses MathNumberFormat's
-                // culture, so both must agree on the decimal separator.
-                double.TryParse(strValue, System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out doubleValue);
+                // Parsing uses MathNumberFormat's culture, the same one used for display.
+                if (!double.TryParse(strValue, System.Globalization.NumberStyles.Float, MathNumberFormat.Default.Culture, out doubleValue))
+                {
+                    return DependencyProperty.UnsetValue;
+                }
+
                 return doubleValue;
             }
 
