@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
                 // extra flyout per reuse.
                 if (!(cell.Content is ChoiceListCellControl))
                 {
-                    result.EditButton.Click += (sender, e) => this.OpenFlyout(result, codeAttribute);
+                    result.EditButton.Click += (sender, e) => this.OpenFlyout(result, result.DataContext as CodeAttributeGridViewModel ?? codeAttribute);
                 }
 
                 return result;
