@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
 {
   public class CodeAttributeDefaultValueColumn : ConverterBaseColumn
   {
-    private readonly CodeAttributeValueConverter converter;
+    private readonly CodeAttributeValueConverter converter = new CodeAttributeValueConverter();
 
     public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem)
     {
