@@ -318,15 +318,16 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
             {
                 // Shows a 10 by 10 colour swatch bound to the layer's first active style fill
                 // colour, followed by the layer name.
-                const string ColorTextTemplateXaml =
+                string ColorTextTemplateXaml =
                     @"<DataTemplate xmlns=""http://schemas.microsoft.com/winfx/2006/xaml/presentation""
                                     xmlns:x=""http://schemas.microsoft.com/winfx/2006/xaml""
                                     xmlns:sprout=""clr-namespace:Alrinor.Sprout.Windows.Controls;assembly=Alrinor.Sprout.Windows.Controls""
+                                    xmlns:ViewModels=""clr-namespace:" + typeof(LayerGridViewModel).Namespace + ";assembly=" + typeof(LayerGridViewModel).Assembly.GetName().Name + @"""
                                     DataType=""{x:Type ViewModels:LayerGridViewModel}"">
                         <StackPanel Orientation=""Horizontal"">
                             <sprout:ColorPresenter MaxWidth=""10"" MaxHeight=""10"" Color=""{Binding Path=.FirstActiveStyle.Xna.FillColor}"">
                                 <sprout:ColorPresenter.Visibility>
-                                    <Binding Source=""{x:Static toolkit:BooleanBoxes.TrueBox}"" />
+                                    <Binding Source=""{x:Static Visibility.Visible}"" />
                                 </sprout:ColorPresenter.Visibility>
                             </sprout:ColorPresenter>
                             <TextBlock Text=""{Binding Path=.Name}"" />
@@ -334,10 +335,11 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
                     </DataTemplate>";
 
                 // Name only, used for the "none" entry, which has no style to show a colour for.
-                const string TextTemplateXaml =
+                string TextTemplateXaml =
                     @"<DataTemplate xmlns=""http://schemas.microsoft.com/winfx/2006/xaml/presentation""                                    
                                     xmlns:x=""http://schemas.microsoft.com/winfx/2006/xaml""
                                     xmlns:sprout=""clr-namespace:Alrinor.Sprout.Windows.Controls;assembly=Alrinor.Sprout.Windows.Controls""
+                                    xmlns:ViewModels=""clr-namespace:" + typeof(LayerGridViewModel).Namespace + ";assembly=" + typeof(LayerGridViewModel).Assembly.GetName().Name + @"""
                                     DataType=""{x:Type ViewModels:LayerGridViewModel}"">
                         <StackPanel Orientation=""Horizontal"">
                             <TextBlock Text=""{Binding Path=.Name}"" />
