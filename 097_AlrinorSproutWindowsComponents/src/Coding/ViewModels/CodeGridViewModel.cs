@@ -126,7 +126,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
                 // BlockGridViewModel, leaves the code with no block.
                 var blockReference = CodeViewModel.BlockReferences.FirstOrDefault();
 
-                if (value == blockReference?.Block)
+                if ((value as BlockGridViewModel)?.Block == blockReference?.Block)
                 {
                     return;
                 }
@@ -330,9 +330,9 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
                     return;
                 }
 
-                // This reads the layer as it is before the assignment below. A code with no layer
-                // yet can't take its style from a layer, so it falls back to Code.
-                if (!IsLayerAssigned &&
+                // This checks the layer being assigned. A code left with no layer can't take its
+                // style from a layer, so it falls back to Code.
+                if ((value == null || value == LayerGridViewModel.None) &&
                     this.StyleSource == FeatureStyleSource.Layer)
                 {
                     this.StyleSource = FeatureStyleSource.Code;
@@ -355,7 +355,8 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
                     return this.lineStyleName;
                 }
 
-                this.lineStyleName = CodeViewModel.Style?.LineStyleName ?? Alrinor.Sprout.Media.StrokePattern.GetPatternName(CodeViewModel.Style?.StrokePattern ?? DefaultFeatureStyle.StrokePattern);
+                var storedLineStyleName = CodeViewModel.Style?.LineStyleName;
+                this.lineStyleName = !string.IsNullOrEmpty(storedLineStyleName) ? storedLineStyleName : Alrinor.Sprout.Media.StrokePattern.GetPatternName(CodeViewModel.Style?.StrokePattern ?? DefaultFeatureStyle.StrokePattern);
 
                 return this.lineStyleName;
             }
