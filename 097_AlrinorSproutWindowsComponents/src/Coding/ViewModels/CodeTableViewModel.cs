@@ -38,7 +38,13 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
         /// Initializes a new instance of the <see cref="CodeTableViewModel"/> class.
         /// </summary>
         public CodeTableViewModel()
+            : this(false)
         {
+        }
+
+        private CodeTableViewModel(bool isNoCodeTable)
+        {
+            this.IsNoCodeTable = isNoCodeTable;
             this.CodeTableDomainViewModel = new CodeTable();
             this.CodeTableDomainViewModel.Name = this.IsNoCodeTable
                 ? Properties.Resources.CodeTableViewModel_CodeTableViewModel_No_Code_Table
@@ -285,7 +291,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
         /// Lazy builds the shared instance once, on first access, and every caller gets that same
         /// object.
         /// </summary>
-        private static readonly Lazy<CodeTableViewModel> NoCodeTableField = new Lazy<CodeTableViewModel> (() => new CodeTableViewModel());
+        private static readonly Lazy<CodeTableViewModel> NoCodeTableField = new Lazy<CodeTableViewModel> (() => new CodeTableViewModel(true));
 
         /// <summary>
         /// The empty delegate means the event always has a handler, so RaiseErrorsChanged can raise
