@@ -152,6 +152,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             }
 
             NotifyOfPropertyChange(() => CanNew);
+            NotifyOfPropertyChange(() => CanApply);
         }
 
         public void MoveDown()
@@ -197,6 +198,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             }
 
             NotifyOfPropertyChange(() => CanNew);
+            NotifyOfPropertyChange(() => CanApply);
         }
 
         #endregion
@@ -255,6 +257,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             ActivateItem(activeItem);
             NotifyOfPropertyChange(() => CanDelete);
             NotifyOfPropertyChange(() => CanMoveUp);
+            NotifyOfPropertyChange(() => CanMoveDown);
         }
 
         private void OnActivateItemChanged()
