@@ -145,9 +145,8 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
 
             if (errors.Count > 0)
             {
-                // Joins the key/value pairs of the dictionary, so each line holds the pair as text
-                // rather than only the message.
-                return string.Join(Environment.NewLine, errors);
+                // Returns the messages of every property, one entry per message.
+                return errors.Values.ToList();
             }
 
             return null;
