@@ -55,10 +55,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 						// The cast assumes the concrete setup type; any other ITPSInstrumentSetup
 						// implementation throws InvalidCastException here.
 						TPSInstrumentSetup tpsInstrumentSetup2 = (TPSInstrumentSetup)tpsInstrumentSetup;
-						// The lambda captures the loop variable i itself, not a copy; after the
-						// loop ends i equals Count, so if the reference resolves the lambda later,
-						// it reads that index rather than this entry's.
-						ObjectReference<TPSInstrumentSetup, ITPSMeasureForesightApplication> objectReference = ObjectReference.Create<TPSInstrumentSetup, ITPSMeasureForesightApplication>(tpsInstrumentSetup2, (TPSInstrumentSetup stp) => stp.MeasureForesightApplications[i]);
+						// The lambda captures a per-iteration copy of i, so when the reference
+						// resolves the lambda later, it reads this entry's index.
+						int index = i;
+						ObjectReference<TPSInstrumentSetup, ITPSMeasureForesightApplication> objectReference = ObjectReference.Create<TPSInstrumentSetup, ITPSMeasureForesightApplication>(tpsInstrumentSetup2, (TPSInstrumentSetup stp) => stp.MeasureForesightApplications[index]);
 						// Label and image for each child come from the perspective's
 						// representation provider, so documentContext and its Perspective must be
 						// non-null once any application exists.
