@@ -195,10 +195,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                                                        select levelMeasurement;
 
                     // The dialog shows the first measurement's deviation as the value for the
-                    // whole line, because on confirm that one value is written to every
+                    // whole line, because on confirm a changed value is written to every
                     // measurement. A line with no setups or measurements falls back to the level
                     // measurement default from the adjustment settings.
                     viewModel.LevelObservationStandardDeviation = levelMeasurements.FirstOrDefault()?.StandardDeviation ?? viewModel.DefaultAdjustmentSettings.StandardDeviationLevelMeasurement;
+                    double shownLevelObservationStandardDeviation = viewModel.LevelObservationStandardDeviation;
 
                     // NaN marks an unset deviation; the dialog shows the default, and confirming
                     // stores it on the line.
@@ -230,12 +231,15 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                                                                  from levelMeasurement in levelSetup.LevelMeasurements
                                                                                  select levelMeasurement;
 
-                        // Every measurement in every setup gets the same value, even when the
-                        // dialog could not edit it. Any deviations that differed before are
-                        // overwritten.
-                        foreach (ILevelMeasurement levelMeasurement in editedLevelMeasurements)
+                        // When the dialog could edit the deviation and it was changed, every
+                        // measurement in every setup gets the same value. Any deviations that
+                        // differed before are then overwritten.
+                        if (viewModel.CanEditLevelObservationStandardDeviation && !viewModel.LevelObservationStandardDeviation.Equals(shownLevelObservationStandardDeviation))
                         {
-                            levelMeasurement.StandardDeviation = viewModel.LevelObservationStandardDeviation;
+                            foreach (ILevelMeasurement levelMeasurement in editedLevelMeasurements)
+                            {
+                                levelMeasurement.StandardDeviation = viewModel.LevelObservationStandardDeviation;
+                            }
                         }
 
                         // Commit runs before the modify operation is built, so the operation sees
