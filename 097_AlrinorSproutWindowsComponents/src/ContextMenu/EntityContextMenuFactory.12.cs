@@ -294,7 +294,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         Command.RenameTool,
         MultiResources.Edit_RenameIconName,
         ApplicationCommand.Create(Command.RenameTool, false),
-        new RenameToolParameters(this.documentContext, items.Select(it => new Contracts.SelectedItem(it)))
+        new RenameToolParameters(this.documentContext, items.Select(it => new Contracts.SelectedItem((ICutFillMap)it.MetadataProvider)))
         )));
 
       contextMenuItemViewModel.Children.AddIfNotNull(NewCutFillMapReportMenuItem(
