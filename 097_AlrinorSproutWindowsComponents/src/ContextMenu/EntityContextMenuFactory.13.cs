@@ -90,7 +90,7 @@ public sealed partial class EntityContextMenuFactory
             ThemeResources.Component_Layers,
             StyleResources.TabRename_Icon_Small,
             ApplicationCommand.Create(CommandIds.TabRename, false),
-            new RenameToolParameters(documentContext, menuItems.Select(i => new SelectedItem(i))),
+            new RenameToolParameters(documentContext, menuItems.Select(i => new SelectedItem((IComparisonMap)i.MetadataProvider))),
             null)));
         result.Children.AddIfNotNull(NewComparisonMapReportMenuItem(
             documentContext,
