@@ -110,9 +110,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var items = new NodeViewModel(new ContextMenuItemViewModel(PerspectiveWorkspaceContract.ActionContext, PerspectiveWorkspaceContract.ActionUse, command: null));
 
             items.Children.AddIfNotNull(NewTPSMeasureForesightApplicationReportMenuItem(documentContext, menuItems.Select(it => it.MetadataProvider as ITPSMeasureForesightApplication)));
-            // Deletion uses menuItem.ObjectReference only, not the view-model fallback accepted
-            // above, so an item kept through the fallback contributes a null reference here.
-            items.Children.Add(new NodeViewModel(ContextMenuItemFactory.NewDeleteMenuItem(documentContext, menuItems.Select(it => it.ObjectReference))));
+            // Deletion uses menuItem.ObjectReference, falling back to the view model's reference
+            // as accepted above.
+            items.Children.Add(new NodeViewModel(ContextMenuItemFactory.NewDeleteMenuItem(documentContext, menuItems.Select(it => it.ObjectReference ?? it.DomainItemViewModel?.ERef))));
 
             return items;
         }
