@@ -180,7 +180,7 @@ public sealed partial class EntityContextMenuFactory
         NodeViewModel<ContextMenuItemViewModel> root = new(new ContextMenuItemViewModel(
             Properties.Resources.ContextMenuItem_Expand,
             "ContextMenuItem.View"));
-        var items = selectedEntityReferences.Select(static m => m.ObjectReference).ToList();
+        var items = selectedEntityReferences.Select(static m => m.ObjectReference ?? m.DomainItemViewModel?.ERef).ToList();
 
         // Adding to a set needs one correction kind, because the set name and command parameters
         // carry a single kind. With mixed kinds, only Delete can appear.
