@@ -246,10 +246,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 }
             }
 
-            // Only entries with an explicit object reference take part in the delete, so entries
-            // known solely through their view model are left out.
+            // An explicit object reference wins over the one carried by the view model, as in the
+            // single segment menu.
             var objRefs = menuItems
-                .Select(a => a.ObjectReference)
+                .Select(a => a.ObjectReference ?? a.DomainItemViewModel?.ERef)
                 .WhereNotNull()
                 .ToList();
 
