@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					// An item is kept only when both its display name and its domain object differ
 					// from the last kept item; matching on either one skips it, and a null
 					// previous item (first pass) always passes.
-					if (prevMenuItem?.DisplayName != item.DisplayName && prevMenuItem?.DomainItemViewModel?.DomainObject != item.DomainItemViewModel?.DomainObject)
+					if (prevMenuItem == null || (prevMenuItem.DisplayName != item.DisplayName && prevMenuItem.DomainItemViewModel?.DomainObject != item.DomainItemViewModel?.DomainObject))
 					{
 						currentMenuCount += 1;
 						prevMenuItem = item;
