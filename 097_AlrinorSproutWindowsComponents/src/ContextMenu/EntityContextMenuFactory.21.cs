@@ -126,10 +126,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
                     if (imageGroup.StereoPairApplication.StereoPairs.Count > 0) {
                         // Only stereo pairs holding exactly two image observations are searched.
                         // An observation found only in other pairs gets no Remove or Select entry.
-                        var stereoPairs = imageGroup.StereoPairApplication.StereoPairs.Where(static x => x.ImageObservations.Count == 2).ToList();
+                        var stereoPairs = imageGroup.StereoPairApplication.StereoPairs.ToList();
                         if (stereoPairs.Count > 0) {
                             for (var i = 0; i < stereoPairs.Count; i++) {
                                 var stereoPair = stereoPairs[i];
+                                if (stereoPair.ImageObservations.Count != 2) {
+                                    continue;
+                                }
 
                                 for (var j = 0; j < stereoPair.ImageObservations.Count; j++) {
                                     if (DomainObject.AreDomainObjectsDeepEqual(stereoPair.ImageObservations[j], imageObservation)) {
