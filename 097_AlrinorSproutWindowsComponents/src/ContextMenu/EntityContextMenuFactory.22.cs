@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // The quality item is added depending only on these two checks, independent of the
             // license and of CanSwitch.
 #if OTHER_DOMAIN_VERSION
-            if (!levelLineApplications.Any(app => app.CanIntegrityCheck()) || !levelLineApplications.Any(app => app.CanEdit()))
+            if (levelLineApplications.Any(app => app.CanIntegrityCheck()) && levelLineApplications.Any(app => app.CanEdit()))
                 nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewMultiLevelApplicationQualityMenuItem(documentContext, levelLineApplications)));
 #endif
 
