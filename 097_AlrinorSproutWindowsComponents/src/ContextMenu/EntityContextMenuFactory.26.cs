@@ -68,14 +68,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     foreach (var line in lines)
                     {
                         // Set of surfaces offered for removal for this line: the surfaces the
-                        // query cache ties it to, plus every library surface that is not
-                        // read-only. The cast selects the dictionary indexer, so a line with no
-                        // entry in LineToSurface is not handled here.
-                        var tiedSurfaces = ((IDictionary<ILine, ISet<Surface>>)documentContext.QueryCache.LineToSurface)[line].Union(faceSurfaces.Where(x => !x.IsReadOnly)).ToList();
+                        // query cache ties it to. The cast selects the dictionary indexer, so a
+                        // line with no entry in LineToSurface is not handled here.
+                        var tiedSurfaces = ((IDictionary<ILine, ISet<Surface>>)documentContext.QueryCache.LineToSurface)[line].ToList();
 
                         // Whatever is left after the set above (by entity id, not reference) is
-                        // offered under the add menus. Given the union above, this leaves only
-                        // read-only library surfaces not tied to the line.
+                        // offered under the add menus: the library surfaces not tied to the line.
                         var surfacesWithoutMatchingFeature = faceSurfaces
                             .Except(tiedSurfaces, EntityIdComparer<Surface>.Instance).ToList();
 
