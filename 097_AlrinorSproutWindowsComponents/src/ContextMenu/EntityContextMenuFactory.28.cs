@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             foreach (var mesh in meshes)
             {
                 var surface = documentContext.QueryCache.MeshToSurface[mesh];
-                if (surface == null || !surface.IsLibraryObject())
+                if (surface == null)
                 {
                     continue;
                 }
