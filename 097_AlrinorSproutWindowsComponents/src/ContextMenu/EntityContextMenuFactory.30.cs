@@ -161,6 +161,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             bool hasInfrastructure = LicenseMonitor.Instance.TryCheckOut(Product.Features.Infrastructure);
             IRoad road = null;
+            bool mixedRoads = false;
             var roadElements = new List<IRoadElement>();
             var roadElementReferences = new List<IObjectReference>();
             foreach (var menuItem in menuItems)
@@ -180,16 +181,17 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 }
 
                 var actRoad = this.documentContext.QueryCache.Roads.Find(roadElementReference.RootId);
-                if (road == null)
+                if (road == null && !mixedRoads)
                 {
                     road = actRoad;
                 }
-                else if (!road.IsIdentical(actRoad))
+                else if (road != null && !road.IsIdentical(actRoad))
                 {
                     // Elements from different roads share no single road, so the element-surface
                     // entry is dropped and the elements gathered so far are cleared. Road stays
                     // null, so later elements never start a new road.
                     road = null;
+                    mixedRoads = true;
                     roadElements.Clear();
                 }
 
