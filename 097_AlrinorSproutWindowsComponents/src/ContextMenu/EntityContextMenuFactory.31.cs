@@ -277,10 +277,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                                 documentContext,
                                                 scanList.Select(scan => new SelectedItem(scan))))));
 
-            // Only setup-free scans are passed on. The command is offered if at least one selected
+            // Only scans with neither a setup nor an MVS processing result are passed on. The
+            // command is offered if at least one selected
             // scan qualifies. Because the query is deferred, it is evaluated again by Any and
             // again when the command reads it.
-            var scansWithNoSetup = scanList.Where(scan => scan.Setup is null);
+            var scansWithNoSetup = scanList.Where(scan => scan.Setup is null && scan.MvsProcessingResult is null);
             if (scansWithNoSetup.Any())
             {
                 // AddIfNotNull is used here, so a null menu item adds nothing.
