@@ -216,7 +216,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             options.Children.AddIfNotNull(NewTPSSetsOfAnglesApplicationReportMenuItem(documentContext, items.Select(x => (ITPSSetsOfAnglesApplication) x.MetadataProvider)));
 
             //// This is because we have to indetify the item directly through the Menu item
-            options.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewDeleteMenuItem(documentContext, items.Select(x => x.ObjectReference))));
+            options.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewDeleteMenuItem(documentContext, items.Select(x => x.ObjectReference ?? x.DomainItemViewModel?.ERef))));
 
             return options;
         }
