@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
               // Each fix entry is hidden when the point already has that role, so for example a
               // ControlXY point with both XY and Z sees Fix height, Fix position and height and
               // Don't fix, but not Fix position.
-              if (technicalPoint.HasXY() && technicalPoint.PointRole != PointRole.ControlZ)
+              if (technicalPoint.HasXY() && technicalPoint.PointRole != PointRole.ControlXY)
               {
                 adjustmentNode.Children.Add(
                   new NodeViewModel<ContextMenuItemViewModel>(
@@ -163,7 +163,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                       new[] { technicalPointAsTechnicalPoint })));
               }
 
-              if (technicalPoint.HasZ() && technicalPoint.PointRole != PointRole.ControlXY)
+              if (technicalPoint.HasZ() && technicalPoint.PointRole != PointRole.ControlZ)
               {
                 adjustmentNode.Children.Add(
                   new NodeViewModel<ContextMenuItemViewModel>(
