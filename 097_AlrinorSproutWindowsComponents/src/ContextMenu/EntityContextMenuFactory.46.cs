@@ -78,13 +78,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 foreach (var agency in agencyMenus.Keys)
                 {
                     var correctionMenusForAgency = agencyMenus[agency];
-                    // Agencies whose correction set does not contain this agency's name strip
-                    // their kinds from this one, so an agency keeps only kinds that no such agency
-                    // also lists. The set is changed in place, so agencies handled later compare
-                    // against what is left. Example: A has {PCV, PCB} and B has {PCV}; neither set
-                    // contains an agency name, so A is left with {PCB} and B, compared against the
+                    // Every other agency strips its kinds from this one, so an agency keeps only
+                    // kinds that no other agency also lists. The set is changed in place, so
+                    // agencies handled later compare against what is left. Example: A has
+                    // {PCV, PCB} and B has {PCV}; A is left with {PCB} and B, compared against the
                     // already reduced A, keeps {PCV}.
-                    foreach (var ag in agencyMenus.Where(g => !g.Value.Contains(agency)))
+                    foreach (var ag in agencyMenus.Where(g => g.Key != agency))
                     {
                         correctionMenusForAgency.ExceptWith(ag.Value);
                     }
