@@ -87,12 +87,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
 
                 if (excludeFromSurface.Value) {
                     excludedMaterialSurfaces.Add(new Tuple<IAlignment, IRoadElement, IRoad>(alignment, roadElement, road));
+                } else {
+                    // Only alignments that are currently used land in this list, so the "Do not use"
+                    // entry covers just those; the two lists do not overlap.
+                    appliedMaterialSurfaces.Add(new Tuple<IAlignment, IRoadElement, IRoad>(alignment, roadElement, road));
                 }
-
-                // Every alignment whose exclusion state is known lands in this list, whether it is
-                // currently excluded or not, so the "Do not use" entry covers excluded alignments
-                // too; the excluded list is a subset of this one.
-                appliedMaterialSurfaces.Add(new Tuple<IAlignment, IRoadElement, IRoad>(alignment, roadElement, road));
             }
 
             NodeViewModel<ContextMenuItemViewModel> doNotUseMenuItem = null;
