@@ -294,13 +294,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 // Keyed by identity so that two distinct entities which compare equal still keep
                 // their own object reference. If one reference resolves to an entity already seen,
-                // Add throws on the duplicate key.
+                // that entity is kept once, with its first reference.
                 var references = new IdentityDictionary<IMetadataProvider, IObjectReference>();
                 var filteredEntities = new List<IMetadataProvider>();
                 foreach (var reference in objectReferences)
                 {
                     var metadataProvider = this.documentContext.Resolver.Find<IMetadataProvider>(reference);
-                    if (metadataProvider != null)
+                    if (metadataProvider != null && !references.ContainsKey(metadataProvider))
                     {
                         filteredEntities.Add(metadataProvider);
                         references.Add(metadataProvider, reference);
