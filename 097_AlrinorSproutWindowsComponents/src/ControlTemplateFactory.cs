@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Components
             // The template placeholders receive these values in order: 0 namespace, 1 namespace
             // definition, 2 display name, 3 category. If the parsed root is not a
             // PropertyDefinition, the result is null.
-            return ParseXaml(string.Format(CultureInfo.InvariantCulture, Constants.PropertyDefinitionXaml, Constants.XmlNs, Constants.XmlNsDef, displayName, categoryName)) as PropertyDefinition;
+            return ParseXaml(string.Format(CultureInfo.InvariantCulture, Constants.PropertyDefinitionXaml, Constants.XmlNs, Constants.XmlNsDef, System.Security.SecurityElement.Escape(displayName), System.Security.SecurityElement.Escape(categoryName))) as PropertyDefinition;
         }
 
         /// <summary>
