@@ -59,9 +59,16 @@ namespace Alrinor.Sprout.Windows.Components
         {
             get
             {
-                // The session is read once and cached, so a later change of the manager's active
-                // session is not seen by this handler.
-                return this.activeSession ?? (this.activeSession = SessionManager.Instance.ActiveSession);
+                // The session is read from the manager each time; when it changes, the cached
+                // global sets of the previous session are dropped.
+                Session current = SessionManager.Instance.ActiveSession;
+                if (!ReferenceEquals(current, this.activeSession))
+                {
+                    this.activeSession = current;
+                    this.globalTransformationSets = null;
+                }
+
+                return this.activeSession;
             }
         }
 
@@ -103,6 +110,9 @@ namespace Alrinor.Sprout.Windows.Components
 
             if (!transformationSet.IsTransient())
             {
+                // Read before the cache, so the global sets of a previous session are dropped first.
+                Session session = this.ActiveSession;
+
                 // The global sets are loaded on first use only and reused afterwards, so catalog
                 // changes made later in the session are not reflected.
                 if (this.globalTransformationSets == null)
@@ -114,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components
                 // any other set is left without one.
                 if (this.globalTransformationSets.Contains<ITransformationSet>(transformationSet))
                 {
-                    op.SourceCatalog = ((Perspective<IGlobalCatalog>)this.ActiveSession[GlobalCatalogId.CoordinateSystems]).Catalog;
+                    op.SourceCatalog = ((Perspective<IGlobalCatalog>)session[GlobalCatalogId.CoordinateSystems]).Catalog;
                 }
             }
 
