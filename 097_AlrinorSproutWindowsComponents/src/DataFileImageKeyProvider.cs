@@ -152,7 +152,7 @@ namespace Alrinor.Sprout.Windows.Components
                 // so parts with suffixes after that prefix are found. A 40-character name searches
                 // for its first 32 characters followed by "*".
                 const int MaxLength = 32;
-                if (Directory.EnumerateFiles(
+                if (Directory.Exists(path) && Directory.EnumerateFiles(
                     path,
                     filename.Substring(0, System.Math.Min(MaxLength, filename.Length)) + "*").Any())
                 {
