@@ -63,6 +63,7 @@ namespace Alrinor.Sprout.Windows.Components
 				radPane.Activated -= OnActivated;
 				radPane.Deactivated -= OnDeactivated;
 				((FrameworkElement)radPane).Unloaded -= OnUnloaded;
+				((FrameworkElement)radPane).Unloaded -= OnRadPaneUnloaded;
 				IDeactivate deactivate = viewModel as IDeactivate;
 				if (deactivate != null)
 				{
@@ -85,6 +86,7 @@ namespace Alrinor.Sprout.Windows.Components
 				viewModelAsDeactivate = viewModel as IDeactivate;
 				if (passDeactivate && viewModelAsDeactivate != null)
 				{
+					((FrameworkElement)radPane).Unloaded -= OnRadPaneUnloaded;
 					((FrameworkElement)radPane).Unloaded += OnRadPaneUnloaded;
 				}
 				object obj = viewModelAsActivate;
@@ -97,11 +99,14 @@ namespace Alrinor.Sprout.Windows.Components
 				}
 				if (viewModelAsDeactivate != null)
 				{
+					radPane.Deactivated -= OnDeactivated;
 					radPane.Deactivated += OnDeactivated;
+					((IDeactivate)viewModelAsDeactivate).Deactivated -= OnDeactivated;
 					((IDeactivate)viewModelAsDeactivate).Deactivated += OnDeactivated;
 				}
 				if (viewModel is IGuardClose)
 				{
+					((FrameworkElement)radPane).Unloaded -= OnUnloaded;
 					((FrameworkElement)radPane).Unloaded += OnUnloaded;
 				}
 				if (!(((ContentControl)radPane).Content is FrameworkElement dockingHost))
@@ -567,6 +572,10 @@ namespace Alrinor.Sprout.Windows.Components
 			else
 			{
 				EnsureVisibleFloatingLocation(value, radDocking);
+				if (paneConductors.TryGetValue(paneKey, out var value3))
+				{
+					value3.Dispose();
+				}
 				LoadContentAndBind(value, viewModel, paneKey, passDeactivate, showHeaderIcon, settings);
 			}
 			// A pane shown while still pending counts as initialized now, so InitPendingPanes will
