@@ -99,6 +99,7 @@ namespace Alrinor.Sprout.Windows.Components
 			this.parentWindow = parentWindow;
 			if (useTempFolder)
 			{
+				Directory.CreateDirectory(destinationFolder);
 				if (Directory.Exists(destinationFolder))
 				{
 					int index = 0;
@@ -138,8 +139,8 @@ namespace Alrinor.Sprout.Windows.Components
 						++index;
 					}
 
-					// Created only when the destination already exists; otherwise the path stays
-					// null and the export has no folder to write into.
+					// The destination was created above when missing, so the export folder is
+					// always created inside it.
 					DirectoryInfo exportPath = Directory.CreateDirectory(this.ExportPath);
 					// The hidden flag marks the folder as reclaimable by a later instance once the
 					// day has passed.
