@@ -277,7 +277,7 @@ namespace Alrinor.Sprout.Windows.Components
     {
      IEnumerable<IGNSSPlanning> gnssPlannings = gnssPlanningsSelectionManager.SelectedItems.Where(item => item.ObjectReference != null).Select(selectedItem => selectedItem.ObjectReference.TryGetObject<IGNSSPlanning>(perspective.Resolver)).WhereNotNull();
      // Sites that are not planning sites are filtered out before their plannings are looked up.
-     IEnumerable<ISite> sites = gnssPlanningsSelectionManager.SelectedItems.Where(item => item.ObjectReference != null).Select(selectedItem => selectedItem.ObjectReference.TryGetObject<ISite>(perspective.Resolver)).Where(s => s.IsGNSSPlanningSite());
+     IEnumerable<ISite> sites = gnssPlanningsSelectionManager.SelectedItems.Where(item => item.ObjectReference != null).Select(selectedItem => selectedItem.ObjectReference.TryGetObject<ISite>(perspective.Resolver)).Where(s => s != null && s.IsGNSSPlanningSite());
      EntitySet<IGNSSPlanning> dataSources = new EntitySet<IGNSSPlanning>();
      dataSources.AddRange(gnssPlannings);
      foreach (ISite site in sites)
@@ -302,7 +302,7 @@ namespace Alrinor.Sprout.Windows.Components
    {
     if (pointsReportParameters.TechnicalPoints.Any())
     {
-     return pointsReportParameters.TechnicalPoints.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(perspective.Resolver)).Where(tp => (pointsReportParameters.QueryCache().TechnicalPointToStereoPairApplicationImageGroup[tp]).Any());
+     return pointsReportParameters.TechnicalPoints.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(perspective.Resolver)).Where(tp => tp != null && (pointsReportParameters.QueryCache().TechnicalPointToStereoPairApplicationImageGroup[tp]).Any());
     }
     IViewModelSelectionManager technicalPointSelectionManager = pointsReportParameters.SelectionManager();
     if (technicalPointSelectionManager != null && technicalPointSelectionManager.IsTypeSelected<TechnicalPoint>())
@@ -418,12 +418,12 @@ namespace Alrinor.Sprout.Windows.Components
    {
     if (pointsReportParameters.TechnicalPoints.Any())
     {
-     return pointsReportParameters.TechnicalPoints.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(perspective.Resolver)).Where(tp => tp.IsStaked());
+     return pointsReportParameters.TechnicalPoints.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(perspective.Resolver)).Where(tp => tp != null && tp.IsStaked());
     }
     IViewModelSelectionManager technicalPointSelectionManager = pointsReportParameters.SelectionManager();
     if (technicalPointSelectionManager != null && technicalPointSelectionManager.IsTypeSelected<TechnicalPoint>())
     {
-     return technicalPointSelectionManager.SelectedItems?.Where(item => item.ObjectReference != null).Select(selectedItem => selectedItem.ObjectReference.TryGetObject<TechnicalPoint>(perspective.Resolver)).Where(tp => tp.IsStaked());
+     return technicalPointSelectionManager.SelectedItems?.Where(item => item.ObjectReference != null).Select(selectedItem => selectedItem.ObjectReference.TryGetObject<TechnicalPoint>(perspective.Resolver)).Where(tp => tp != null && tp.IsStaked());
     }
     return pointsReportParameters.QueryCache().LibraryTechnicalPoints.Where(tp => tp.IsStaked());
    }
