@@ -145,6 +145,7 @@ namespace Alrinor.Sprout.Windows.Components
                 if (projectFolderSpecialNode == null)
                 {
                     startupDirectory = directoryInfo.FullName;
+                    StartupIndex = null;
                     return;
                 }
 
@@ -167,6 +168,7 @@ namespace Alrinor.Sprout.Windows.Components
                 }
 
                 startupDirectory = directoryInfo.FullName;
+                StartupIndex = null;
             }
         }
 
