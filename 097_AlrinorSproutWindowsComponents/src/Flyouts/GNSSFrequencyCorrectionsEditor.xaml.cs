@@ -340,6 +340,11 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts
 
         private void UpdatePlot()
         {
+            if (this.values is null)
+            {
+                return;
+            }
+
             BusyManager.Instance.MarkBusyUntilIdle(typeof(GNSSFrequencyCorrectionsEditor), GetType().Name);
 
             // The chart busy indicator is shown at once instead of after its usual delay, because
@@ -414,6 +419,11 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts
 
         private void UpdateTable()
         {
+            if (this.values is null)
+            {
+                return;
+            }
+
             BusyManager.Instance.MarkBusyUntilIdle(typeof(GNSSFrequencyCorrectionsEditor), GetType().Name);
 
             this.PART_BusyIndicatorRadGridView.IsBusy = true;
