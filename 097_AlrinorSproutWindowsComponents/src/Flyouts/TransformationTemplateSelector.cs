@@ -135,6 +135,10 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts
                     {
                         return AffineCollocation3DTemplate;
                     }
+                    if (param is IApprox1D)
+                    {
+                        return Approx1DTemplate;
+                    }
                     if (param is IHelmert2D)
                     {
                         return Helmert2DTemplate;
