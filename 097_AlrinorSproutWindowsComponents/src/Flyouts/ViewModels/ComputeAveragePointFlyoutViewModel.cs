@@ -858,11 +858,11 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             foreach (CustomAveragePointViewModel current in Items)
             {
                 AveragePointViewModel averagePointViewModel = (AveragePointViewModel)current.AveragePointViewModel;
-                // A reading is flagged only when its usage passes IsAveragingUsage2D and its
+                // A reading is flagged only when its usage includes the checked ordinate and its
                 // deviation is a number. NaN deviations are never flagged. The absolute value is
                 // compared, so deviations on either side of the average count.
                 current.OutOfToleranceHorizontalDistance = averagePointViewModel.IsAveragingUsage2D() && !double.IsNaN(averagePointViewModel.HorizontalDistance) && System.Math.Abs(averagePointViewModel.HorizontalDistance) > tPSSettings.AveragingLimitHorizontalDistance;
-                current.OutOfToleranceHeightDifference = averagePointViewModel.IsAveragingUsage2D() && !double.IsNaN(averagePointViewModel.HeightDifference) && System.Math.Abs(averagePointViewModel.HeightDifference) > tPSSettings.AveragingLimitVerticalDistance;
+                current.OutOfToleranceHeightDifference = averagePointViewModel.IsAveragingUsage1D() && !double.IsNaN(averagePointViewModel.HeightDifference) && System.Math.Abs(averagePointViewModel.HeightDifference) > tPSSettings.AveragingLimitVerticalDistance;
                 current.OutOfToleranceDelta3D = averagePointViewModel.IsAveragingUsage2D() && !double.IsNaN(current.Delta3D) && System.Math.Abs(current.Delta3D) > averagingLimitDelta3D;
             }
         }
