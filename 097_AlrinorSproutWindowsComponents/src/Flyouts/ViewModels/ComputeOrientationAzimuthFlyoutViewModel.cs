@@ -237,6 +237,8 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             // recompute with only one of the two points restored.
             this.selectedFromPoint = this.lastFromPoint;
             this.selectedToPoint = this.lastToPoint;
+            this.NotifyOfPropertyChange(nameof(this.SelectedFromPoint));
+            this.NotifyOfPropertyChange(nameof(this.SelectedToPoint));
 
             // Do the compute again, to get rid of obsolete changes to the results
             if (this.selectedFromPoint != null && this.selectedToPoint != null)
