@@ -88,7 +88,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             this.CodeContainer.CodeInstanceContainer.Add(((ISproutDomainViewModel)this.CodeContainer).TryBoxAdditional<Dom.Coding.ICodeInstance>(
                 new CodeInstance(codeInstance.CodeId)
                 {
-                    Attributes = this.originalCodeInstance
+                    Attributes = new Dictionary<string, object>(this.originalCodeInstance)
                 }));
 
             ((INotifyPropertyChangedEx)this.CodeContainer).NotifyOfPropertyChange(nameof(CodeContainer));
