@@ -197,12 +197,17 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
         private void Reset()
         {
+            foreach (var old in this.CrossSectionComponentTemplates.ToList())
+            {
+                this.ValidationContext.ClearValidationsOfRoot(old);
+                old.PropertyChanged -= this.OnPropertyChanged;
+            }
             // The appender wraps the clear and refill, so the grid receives the rebuilt list as
             // one batch of changes.
             using (var appender = new BindableCollectionAppender<CrossSectionComponentTemplateGridViewModel>(this.CrossSectionComponentTemplates))
             {
                 // Cancel rebuilds the rows from the template, so edits made in the dialog are
-                // dropped. The cleared rows are not detached from OnPropertyChanged here.
+                // dropped. The cleared rows have their validation rules removed and are detached from OnPropertyChanged first.
                 appender.Clear();
                 foreach (var c in this.crossSectionTemplate.Components)
                 {
