@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             var newCaretIndex = this.caretIndex + expression.DisplayPattern.Length;
             // The pattern goes in at the current caret position, not at the end. Going through the
             // Expression property raises the change notification for the view.
-            this.Expression = this.expression.Insert(this.caretIndex, expression.DisplayPattern);
+            this.Expression = (this.expression ?? string.Empty).Insert(this.caretIndex, expression.DisplayPattern);
             // Set the caret after the text so the new caret position refers to the updated
             // expression.
             this.CaretIndex = newCaretIndex;
