@@ -129,7 +129,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels {
 
         public bool HasCarrierOffset {
             // Reads the raw field, not the NaN-to-zero getter.
-            get { return double.IsNaN(this.carrierOffset); }
+            get { return !double.IsNaN(this.carrierOffset); }
         }
 
         public string AntennaHeightLabel {
