@@ -195,7 +195,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 		public void Apply()
 		{
 			// Leaves the stored correction as it was when the total is NaN.
-			if (!double.IsNaN(GeometricPPM))
+			if (measurement.Correction != null && !double.IsNaN(GeometricPPM))
 			{
 				// Only the total is written back; the height, projection and user parts are not
 				// kept on the correction.
