@@ -106,8 +106,8 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
         }
 		
 		/// <summary>
-		/// Changing this flag does not recheck the rows. Only the three limit setters and
-		/// NotifyTolerancesOfPropertyChange do that.
+		/// Changing this flag rechecks the rows, as do the three limit setters and
+		/// NotifyTolerancesOfPropertyChange.
 		/// </summary>
 		public bool UseTolerances
         {
@@ -118,6 +118,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             set
             {
                 useTolerances = value;
+                RefreshToleranceChecks();
                 NotifyOfPropertyChange("UseTolerances");
             }
         }
