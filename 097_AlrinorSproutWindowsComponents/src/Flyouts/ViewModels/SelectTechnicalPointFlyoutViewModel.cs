@@ -123,6 +123,11 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             var list = new List<FlyoutTreeItem>();
 
             var queryCache = QueryCache.ActiveQueryCache;
+            if (queryCache == null)
+            {
+                return;
+            }
+
             IEnumerable<TechnicalPoint> techPoints = queryCache.TechnicalPoints;
 
             if (this.TechnicalPointFilter != null)
