@@ -72,8 +72,8 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
         private readonly Dictionary<string, GridColumnSetting> settings=new();
         private readonly bool showConfigContextMenu;
         /// <summary>
-        /// Set by any user change to order, width, sort or columns; cleared only after a successful
-        /// save, so a failed save is retried on the next trigger.
+        /// Set by any user change to order, width, sort or columns; cleared when a save takes its
+        /// snapshot and set again if that save fails, so a failed save is retried on the next trigger.
         /// </summary>
         private bool configChanged ;
         private IDocumentContext documentContext;
@@ -810,6 +810,7 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
                             genericSettings.Properties.Clear();
                         }
 
+                        this.configChanged = false;
                         var columnSettings = this.settings.Values.ToList();
                         genericSettings.Properties["GridColumnSettings"] = BinaryConverter.ToByteArray(columnSettings, PersistenceSerializerEncoding.None);
                         genericSettings.Properties["SortColumn"] = this.sortColumn;
@@ -821,10 +822,10 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
                             new GridConfigurationCacheItem(columnSettings, this.sortColumn, this.sortDirection));
                     }
 
-                    this.configChanged = false;
                 }
                 catch (Exception exception)
                 {
+                    this.configChanged = true;
                     Logger.Error(exception, "Unable to save the datacontrol configuration.");
                 }
             }
