@@ -257,6 +257,17 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
         {
             base.OnDetaching();
 
+            var grid = this.AssociatedObject;
+            if (grid != null)
+            {
+                grid.Loaded -= this.AssociatedObjectLoaded;
+                grid.Loaded -= this.RestoreSortingOnLoaded;
+                grid.Loaded -= this.RestoreSortingOnReloaded;
+                grid.Initialized -= this.AssociatedObjectInitialized;
+                grid.FrozenColumnsChanged -= this.AssociatedObjectFrozenColumnsChanged;
+                grid.Sorted -= this.OnSorted;
+            }
+
             // This uses the session that is active at detach time. If the session changed since
             // attach, the original aggregator keeps its subscription.
             SessionManager.Instance.ActiveSession?.ProjectManager?.EventAggregator?.Unsubscribe(this);
@@ -426,9 +437,15 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
                     return;
                 }
 
+                GridViewColumn sharedSortColumn = this.AssociatedObject.Columns[sortState.Item1];
+                if (sharedSortColumn == null)
+                {
+                    return;
+                }
+
                 var columnSortDescriptor = new ColumnSortDescriptor
                 {
-                    Column = this.AssociatedObject.Columns[sortState.Item1],
+                    Column = sharedSortColumn,
                 };
                 columnSortDescriptor.SortDirection = sortState.Item2;
                 sortDescriptors.Add(columnSortDescriptor);
