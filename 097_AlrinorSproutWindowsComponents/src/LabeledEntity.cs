@@ -189,6 +189,7 @@ namespace Alrinor.Sprout.Windows.Components
       // Needs a LabeledEntity built with an assembler; if HasAssembler is false, this throws
       // NullReferenceException. Calling it again replaces the earlier reference.
       this.Reference = this.assembler(boxedRoot);
+      this.Entity = this.Reference.GetLeaf<IMetadataProvider>(this.Root);
     }
 
     #endregion Public methods
