@@ -373,8 +373,9 @@ namespace Alrinor.Sprout.Windows.Components
                     // When no name is stored, the name is taken from the numeric stroke pattern,
                     // with a missing style treated as pattern 0, and cached in the field so later
                     // reads return the same name.
-                    this.lineStyleName = this.LayerStyle?.LineStyleName 
-                        ?? Alrinor.Sprout.Media.StrokePattern.GetPatternName(this.LayerStyle?.StrokePattern ?? 0);
+                    this.lineStyleName = !string.IsNullOrEmpty(this.LayerStyle?.LineStyleName)
+                        ? this.LayerStyle.LineStyleName
+                        : Alrinor.Sprout.Media.StrokePattern.GetPatternName(this.LayerStyle?.StrokePattern ?? 0);
                 }
 
                 return this.lineStyleName;
@@ -390,9 +391,12 @@ namespace Alrinor.Sprout.Windows.Components
                 this.lineStyleName = value;
                 // A predefined pattern is stored as an empty line style name and kept only as the
                 // numeric StrokePattern; a custom name is stored as is.
-                this.LayerStyle.LineStyleName = Alrinor.Sprout.Media.StrokePattern.IsPredefinedPattern(this.lineStyleName)
-                    ? string.Empty
-                    : this.lineStyleName;
+                if (!this.isOverlay)
+                {
+                    this.LayerStyle.LineStyleName = Alrinor.Sprout.Media.StrokePattern.IsPredefinedPattern(this.lineStyleName)
+                        ? string.Empty
+                        : this.lineStyleName;
+                }
                 // This goes through the StrokePattern property, so LineStyleDefinition and the
                 // pattern column are notified as well. Because lineStyleName is already set, that
                 // setter does not overwrite it.
