@@ -1011,7 +1011,7 @@ private string GetTitleComputeNetwork(Feedback feedback, OperationContext operat
             {
                 var positionDifferenceValuePair = feedback.AffectedTechnicalPoints.First();
                 var positionDifference = positionDifferenceValuePair.PositionDifference;
-                if (!positionDifference.IsUndefinedOrZero() || !positionDifferenceValuePair.Value.Any())
+                if (positionDifference.IsUndefinedOrZero() || !positionDifferenceValuePair.Value.Any())
                 {
                     message = string.Empty;
                     return false;
