@@ -75,10 +75,13 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
         /// </summary>
         public double CenteringHeightAccuracy
         {
-            // Plain field access with no change notification, so a binding reads the value once
-            // unless the base class raises notification.
+            // Plain field access; the setter raises change notification.
             get => this.centeringHeightAccuracy;
-            set => this.centeringHeightAccuracy = value;
+            set
+            {
+                this.centeringHeightAccuracy = value;
+                this.NotifyOfPropertyChange(() => this.CenteringHeightAccuracy);
+            }
         }
 
         /// <summary>
@@ -87,7 +90,11 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
         public double CenteringPositionAccuracy
         {
             get => this.centeringPositionAccuracy;
-            set => this.centeringPositionAccuracy = value;
+            set
+            {
+                this.centeringPositionAccuracy = value;
+                this.NotifyOfPropertyChange(() => this.CenteringPositionAccuracy);
+            }
         }
 
         #endregion
