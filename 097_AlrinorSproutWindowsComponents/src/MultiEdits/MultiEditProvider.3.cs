@@ -169,7 +169,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			{
 				throw new ArgumentNullException(nameof(documentContext));
 			}
-			var allTpsMeasurements = measurements.Where(measurement => (measurement is TPSMeasurement)).ToArray();
+			var allTpsMeasurements = measurements.Where(measurement => (measurement is TPSMeasurement) && measurement.Offset != null).ToArray();
 
 			var currentLengths = allTpsMeasurements.Select(measurement => measurement.Offset.Length).Distinct().ToArray();
 			var currentCrosses = allTpsMeasurements.Select(measurement => measurement.Offset.Right).Distinct().ToArray();
