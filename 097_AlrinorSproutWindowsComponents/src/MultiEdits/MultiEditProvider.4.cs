@@ -168,6 +168,12 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits {
                 // Only the three correction fields are copied, so any other state on each line's
                 // correction object is kept.
                 if (viewModel.Parameter != null) {
+                    // A line without a correction receives a new one, so every selected line ends
+                    // up carrying the edited values.
+                    if (viewModel.Parameter.LevelStaffCorrection == null) {
+                        viewModel.Parameter.LevelStaffCorrection = viewModel.TryBoxAdditional<ILevelStaffCorrection>(new LevelStaffCorrection());
+                    }
+
                     var correction = viewModel.Parameter.LevelStaffCorrection;
                     correction.ExpansionCoefficient = original.ExpansionCoefficient;
                     correction.CalibrationTemperature = original.CalibrationTemperature;
