@@ -102,10 +102,10 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             var positionError = tpsVmSetup1?.CenteringPositionAccuracy ?? defaults?.TPSInstrumentSetupCentringError ?? double.NaN;
 
             var tpsSetup = setupsList.FirstOrDefault(e => e is TPSInstrumentSetupViewModel);
-            var horizontalAngleAccuracy = tpsSetup?.InstrumentInfo.HorizontalAngleAccuracy ?? defaults?.AbsoluteStandardDeviationDirection ?? double.NaN;
+            var horizontalAngleAccuracy = tpsSetup?.InstrumentInfo?.HorizontalAngleAccuracy ?? defaults?.AbsoluteStandardDeviationDirection ?? double.NaN;
 
             var tpsSetup1 = setupsList.FirstOrDefault(e => e is TPSInstrumentSetupViewModel);
-            var verticalAngleAccuracy = tpsSetup1?.InstrumentInfo.VerticalAngleAccuracy ?? defaults?.AbsoluteStandardDeviationZenithAngle ?? double.NaN;
+            var verticalAngleAccuracy = tpsSetup1?.InstrumentInfo?.VerticalAngleAccuracy ?? defaults?.AbsoluteStandardDeviationZenithAngle ?? double.NaN;
 
             var vm = new ChangeTpsSetupQualityViewModel
             {
@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
                 var viewModel = SproutDomainViewModel.TryBox<TPSInstrumentSetupViewModel>(setup);
                 viewModel.CenteringHeightAccuracy = vm.CenteringHeightAccuracy;
                 viewModel.CenteringPositionAccuracy = vm.CenteringPositionAccuracy;
-                if (viewModel.InstrumentInfo != null)
+                if (vm.HasInstrumentInfo && viewModel.InstrumentInfo != null)
                 {
                     viewModel.InstrumentInfo.HorizontalAngleAccuracy = vm.HorizontalAngleAccuracy;
                     viewModel.InstrumentInfo.VerticalAngleAccuracy = vm.VerticalAngleAccuracy;
@@ -292,6 +292,11 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             {
                 TechnicalPointViewModel tp = SproutDomainViewModel.TryBox<TechnicalPointViewModel>(techPoint, boxingContext);
                 var meas = tp.GNSSPppMeasurementInfo;
+                if (meas == null)
+                {
+                    continue;
+                }
+
                 // Rebuilds the stored height from the entered reading. This mirrors how the
                 // reading was derived for display. Example: reading 1.50 plus offset 0.30 stores
                 // 1.80. When the offset field was hidden (NaN), each point keeps its own stored
