@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
       bool applyToEvents)
         {
             // All three sets use EntityIdComparer, so two instances of the same entity count as
-            // one. setupsToUpdate is only filled here and never read in this method.
+            // one. setupsToUpdate lets the interval's own setup pass skip setups already changed.
             var setupsToUpdate = new HashSet<GNSSInstrumentSetupEntity>(EntityIdComparer.Instance);
             var intervalsToUpdate = new HashSet<GNSSInterval>(EntityIdComparer.Instance);
             var tracksToUpdate = new HashSet<GNSSTrack>(EntityIdComparer.Instance);
@@ -122,13 +122,12 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
                 if (applyToAutoPoints || applyToEvents)
                 {
                     var gnssInstrumentSetups = documentContext.QueryCache.GNSSIntervalToGNSSInstrumentSetups[gnssInterval];
-                    // Unlike the track branch, this loop checks neither setupsToUpdate nor the
-                    // current height. A setup already changed in the track pass, or already at
-                    // heightReading, gets a second modify operation here.
+                    // Unlike the track branch, this loop does not check the current height. A
+                    // setup already at heightReading still gets a modify operation here.
                     foreach (var gnssInstrumentSetup in gnssInstrumentSetups.Where(i => i.GetType() == typeof(GNSSInstrumentSetupEntity)))
                     {
                         // update autopoints
-                        if (gnssInstrumentSetup.IsAutomatic() && applyToAutoPoints)
+                        if (gnssInstrumentSetup.IsAutomatic() && applyToAutoPoints && setupsToUpdate.Contains(gnssInstrumentSetup) == false)
                         {
                             var newInstrumentSetup = gnssInstrumentSetup.CreateWritableClone();
                             newInstrumentSetup.AntennaHeight = heightReading;
@@ -140,7 +139,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
                         }
 
                         // update events
-                        if (gnssInstrumentSetup.IsEvent() && applyToEvents)
+                        if (gnssInstrumentSetup.IsEvent() && applyToEvents && setupsToUpdate.Contains(gnssInstrumentSetup) == false)
                         {
                             var newInstrumentSetup = gnssInstrumentSetup.CreateWritableClone();
                             newInstrumentSetup.AntennaHeight = heightReading;
