@@ -67,7 +67,8 @@ namespace Alrinor.Sprout.Windows.Components
 
                         // Enums are stored as their underlying integer type, since a DataTable
                         // column cannot take the enum type itself.
-                        var propType = pInfo.PropertyType.IsEnum ? Enum.GetUnderlyingType(pInfo.PropertyType) : pInfo.PropertyType;
+                        var baseType = Nullable.GetUnderlyingType(pInfo.PropertyType) ?? pInfo.PropertyType;
+                        var propType = baseType.IsEnum ? Enum.GetUnderlyingType(baseType) : baseType;
                         table.Columns.Add(pInfo.Name, propType);
                     }
                 }
@@ -78,7 +79,7 @@ namespace Alrinor.Sprout.Windows.Components
             row["Id"] = ((NodeViewModel)nvm).Id;
             // The root has no parent, so its ParentId is null; Id and ParentId together let the
             // tree be rebuilt from the flat tables.
-            row["ParentId"] = ((NodeViewModel)nvm).Parent?.Id;
+            row["ParentId"] = (object)((NodeViewModel)nvm).Parent?.Id ?? DBNull.Value;
 
             foreach (PropertyInfo propInfo in properties[valueType])
             {
