@@ -270,7 +270,7 @@ namespace Alrinor.Sprout.Windows.Components
                         // The open runs on a further task whose continuation is not awaited, so
                         // this method returns after the wait below while loading may still be in
                         // progress; the busy ticket is released by the ProjectActivated handler,
-                        // not here.
+                        // or by the continuation when the open fails.
                         Task
                             .Factory
                             .StartNew(() => session.OpenAndActivate(selectedProject.Reference))
@@ -279,9 +279,25 @@ namespace Alrinor.Sprout.Windows.Components
                             {
                                 var openingStopWatch = Stopwatch.StartNew();
 
-                                // task.Result rethrows if OpenAndActivate failed, and since the
-                                // continuation is not observed, such a failure neither reaches the
-                                // caller nor shows the error notification.
+                                // A failed OpenAndActivate is logged here, the error notification is
+                                // shown and the busy ticket is released on the UI thread, since no
+                                // ProjectActivated event follows and the caller does not observe it.
+                                if (task.IsFaulted)
+                                {
+                                    Logger.Error(task.Exception);
+                                    Execute.BeginOnUIThread(() =>
+                                    {
+                                        if (openProjectBusyTicket != null)
+                                        {
+                                            openProjectBusyTicket.Dispose();
+                                            openProjectBusyTicket = null;
+                                        }
+                                    });
+                                    InformationNotificationHelper.ShowErrorMessageNotificationAndLog(
+                                        String.Format(Properties.Resources.OpenProjectFailed, selectedProject.ProjectName));
+                                    return;
+                                }
+
                                 ActivateMenuIfProjectIsSuccessfullyLoaded(task.Result);
 
                                 openingStopWatch.Stop();
