@@ -148,6 +148,8 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
     {
       get
       {
+        if (ProjectManager.Instance.ActiveProject == null)
+          return false;
         // A throwaway unlink command is built only to ask whether unlinking is currently allowed.
         // It is never queued.
         IUnlinkImageCommand unlinkImageCommand = this.session.CreateCommand(CommandType.UnlinkImage) as IUnlinkImageCommand;
@@ -255,9 +257,9 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
         PreciseLicensingService instance = PreciseLicensingService.Instance;
         return instance != null && instance.IsFeatureAvailable("da6b0b2f-1510-4e59-ba85-5ab03ebc23db");
       }));
-      // The list is rebuilt from the collection entries, including entries whose image is null,
-      // unlike RefreshImages, which skips them.
-      this.images = ProjectManager.Instance.ActiveProject.PhotogrammetryDocument.ImageCollection.Entries.Select<ImageCollectionEntry, IImage>((Func<ImageCollectionEntry, IImage>)(e => ((ImageCollectionEntry)e).Image)).ToList<IImage>();
+      // The list is rebuilt from the collection entries, skipping entries whose image is null,
+      // as RefreshImages does.
+      this.images = ProjectManager.Instance.ActiveProject.PhotogrammetryDocument.ImageCollection.Entries.Select<ImageCollectionEntry, IImage>((Func<ImageCollectionEntry, IImage>)(e => ((ImageCollectionEntry)e).Image)).Where<IImage>((Func<IImage, bool>)(i => i != null)).ToList<IImage>();
     }
 
     #endregion
@@ -282,7 +284,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
       }));
       // This rebuild replaces the list that RefreshImages just filled, so the last assignment
       // decides the contents.
-      this.images = ProjectManager.Instance.ActiveProject.PhotogrammetryDocument.ImageCollection.Entries.Select<ImageCollectionEntry, IImage>((Func<ImageCollectionEntry, IImage>)(e => ((ImageCollectionEntry)e).Image)).ToList<IImage>();
+      this.images = ProjectManager.Instance.ActiveProject.PhotogrammetryDocument.ImageCollection.Entries.Select<ImageCollectionEntry, IImage>((Func<ImageCollectionEntry, IImage>)(e => ((ImageCollectionEntry)e).Image)).Where<IImage>((Func<IImage, bool>)(i => i != null)).ToList<IImage>();
     }
 
     #endregion
