@@ -17,6 +17,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
       /// </summary>
       public RibbonTabProcessingGroupSetsView()
       {
+         InitializeComponent();
       }
    }
 }
