@@ -18,6 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
       /// </summary>
       public RibbonTabProcessingGroupTraverseView()
       {
+         this.InitializeComponent();
       }
    }
 }
