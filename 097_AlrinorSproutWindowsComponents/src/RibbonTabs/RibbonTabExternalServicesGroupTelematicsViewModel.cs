@@ -433,7 +433,8 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
 		/// </summary>
 		private async void StoreSelectedProject()
 		{
-			if (SelectedProject == null)
+			var selectedProject = SelectedProject;
+			if (selectedProject == null)
 			{
 				return;
 			}
@@ -443,7 +444,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
 				ServiceSettings settings = settingsGovernor.GetWritableSettings();
 				ProjectSettings projectSettings = Project.ProjectSettings.GetWritableSettings();
 
-				projectSettings.TelematicsProject = SelectedProject.Id.ToString(IdFormat);
+				projectSettings.TelematicsProject = selectedProject.Id.ToString(IdFormat);
 				Project.ProjectSettings.Update(projectSettings);
 				try
 				{
@@ -451,25 +452,28 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
                     // leaves the link to the remote project in place without a token. A
                     // TelematicsException is logged as a warning only; any other failure is logged
                     // as an error. In both cases the project still becomes the active one below.
-                    string integrationToken = await telematicsService.BindProjectAsync(SelectedProject.Id, CancellationToken.None);
+                    string integrationToken = await telematicsService.BindProjectAsync(selectedProject.Id, CancellationToken.None);
 
-					telematicsService.IntegrationTokens.AddOrUpdate(SelectedProject.Id, integrationToken);
+					telematicsService.IntegrationTokens.AddOrUpdate(selectedProject.Id, integrationToken);
 					// The token is kept in two places: in the service for the current session, and
 					// in the stored settings keyed by the "D" form of the id. The constructor
 					// reads the stored keys back with new Guid(...), so both sides must keep using
 					// a format that Guid can parse.
-					settings.Telematics.IntegrationTokens.AddOrUpdate(SelectedProject.Id.ToString(IdFormat), integrationToken);
+					settings.Telematics.IntegrationTokens.AddOrUpdate(selectedProject.Id.ToString(IdFormat), integrationToken);
 					settingsGovernor.Update(settings);
 				}
 				catch (TelematicsException)
 				{
-                    Logger.Warn(string.Format(CultureInfo.CurrentCulture, "Binding the Telematics project {0} failed.", SelectedProject.Id));
+                    Logger.Warn(string.Format(CultureInfo.CurrentCulture, "Binding the Telematics project {0} failed.", selectedProject.Id));
 				}
 				catch (Exception exception)
 				{
 					Logger.Error(exception);
 				}
-				telematicsService.ActiveProject = SelectedProject;
+				if (ReferenceEquals(SelectedProject, selectedProject))
+				{
+					telematicsService.ActiveProject = selectedProject;
+				}
 			}
 			catch (Exception exception)
 			{
