@@ -179,6 +179,9 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
             {
                 newContext.SelectionManager.SelectionChanged += this.OnProjectSelectionChanged;
             }
+
+            this.UpdateSelectedFeature();
+            this.Refresh();
         }
 
         private void OnPaneStateChanged(object sender, PaneStateChangedEventArgs e)
