@@ -213,6 +213,9 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
                 // attached without a null check.
                 newContext.SelectionManager.SelectionChanged += OnProjectSelectionChanged;
             }
+
+            UpdateSelectedFeature();
+            Refresh();
         }
 
         private void OnProjectSelectionChanged(object sender, SelectionChangedEventArgs e)
