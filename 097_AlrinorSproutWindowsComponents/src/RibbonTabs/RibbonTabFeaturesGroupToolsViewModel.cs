@@ -107,6 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
             if (string.Equals(e.PaneKey, StyleResourceKeys.IconNameForRenameTool))
             {
                 this.NotifyOfPropertyChange("ImageKey");
+                this.NotifyOfPropertyChange("IsRenameToolVisible");
             }
         }
 
