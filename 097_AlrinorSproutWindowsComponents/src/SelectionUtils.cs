@@ -98,8 +98,9 @@ namespace Alrinor.Sprout.Windows.Components
                 // we add the references of all technical points if we get a reference to feature or alignment cache entitiy
                 else if (typeof(IFeature).IsAssignableFrom(evtRef.RootType) || typeof(IAlignment).IsAssignableFrom(evtRef.RootType))
                 {
-                    // Unlike the other branches, the Find result is used without a null check.
+                    // As in the other branches, a reference not found in the cache adds nothing.
                     var f = queryCache.Features.Find(evtRef.RootId);
+                    if (f == null) continue;
                     selectedItems.AddRange(f.Shape.GetConstructionVertices().OfType<TechnicalPoint>().Select(ObjectReference.Create));
                 }
                 else if (typeof(ISetup).IsAssignableFrom(evtRef.RootType))
@@ -136,6 +137,7 @@ namespace Alrinor.Sprout.Windows.Components
                     if (extensions?.ItemsCount > 0)
                     {
                         var setup = queryCache.TechnicalPoints.Find(evtRef.RootId);
+                        if (setup == null) continue;
                         var measurementEntities = queryCache.AbstractPointToEntities[setup.AbstractPoint].OfType<TechnicalPoint>();
                         var objectReferences = measurementEntities.Select(ObjectReference.Create);
                         selectedItems.AddRange(objectReferences);
