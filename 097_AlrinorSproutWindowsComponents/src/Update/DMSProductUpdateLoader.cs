@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Windows.Components.Update
 				{ GetString(176044), entitlementId },
 				{ GetString(176458), docId },
 				{ GetString(176050), Environment.Is64BitProcess ? GetString(176072) : GetString(176056) },
-				{ GetString(176094), latestAvailableVersion.ToString(3) },
+				{ GetString(176094), (latestAvailableVersion.Build < 0 ? new Version(latestAvailableVersion.Major, latestAvailableVersion.Minor, 0) : latestAvailableVersion).ToString(3) },
 				{ GetString(176100), DMSProductUpdateDetector.CalcHash(entitlementId) },
 				{ GetString(176106), CultureInfo.CurrentUICulture.TwoLetterISOLanguageName.ToUpperInvariant() },
 				{ GetString(176112), Product.ProductHierarchy }
