@@ -260,13 +260,20 @@ namespace Alrinor.Sprout.Windows.Components.Update
 
         public async void NavigateToReleaseNotes()
         {
-            using (var busy = BusyManager.Instance.GetTicket(GetType(), "LoadingReleaseNotes"))
+            try
             {
-                var notes = await LoadReleaseNotesAsync(
-                    productUpdateInfo.ReleaseNotesId,
-                    productUpdateInfo.LatestVersion.ToString(3));
-                if (notes != null)
-                    NavigateTo(notes);
+                using (var busy = BusyManager.Instance.GetTicket(GetType(), "LoadingReleaseNotes"))
+                {
+                    var notes = await LoadReleaseNotesAsync(
+                        productUpdateInfo.ReleaseNotesId,
+                        productUpdateInfo.LatestVersion.ToString(3));
+                    if (notes != null)
+                        NavigateTo(notes);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex, "Failed to load release notes from product update window");
             }
         }
 
