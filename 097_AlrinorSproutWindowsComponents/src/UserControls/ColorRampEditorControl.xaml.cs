@@ -166,11 +166,16 @@ namespace Alrinor.Sprout.Windows.Components.UserControls
         }
 
         /// <summary>
-        /// Opening the flyout assumes Reset has already produced a view model. Until ColorRamp and
-        /// DocumentContext are both set, FlyoutViewModel is null.
+        /// Opening the flyout needs a view model produced by Reset. Until ColorRamp and
+        /// DocumentContext are both set, FlyoutViewModel is null and the flyout stays closed.
         /// </summary>
         public void OnOpenFlyout(object sender, RoutedEventArgs routedEventArgs)
         {
+            if (this.FlyoutViewModel == null)
+            {
+                return;
+            }
+
             this.IsFlyoutOpen = true;
             ((Caliburn.Micro.IActivate)this.FlyoutViewModel).Activate();
         }
@@ -264,6 +269,7 @@ namespace Alrinor.Sprout.Windows.Components.UserControls
         /// </summary>
         private void OnAcceptFlyout(object obj)
         {
+            var activatedViewModel = this.FlyoutViewModel;
             if (this.FlyoutViewModel != null)
             {
                 this.FlyoutViewModel.OnAccept(obj);
@@ -275,9 +281,9 @@ namespace Alrinor.Sprout.Windows.Components.UserControls
             // brush and view model are still rebuilt.
             Reset(this);
             // By the time the deactivate call below runs, FlyoutViewModel may already be the new
-            // instance created by Reset, not the one that was activated when the flyout opened.
+            // instance created by Reset, so the instance captured on entry is deactivated instead.
             this.IsFlyoutOpen = false;
-            ((Caliburn.Micro.IDeactivate)this.FlyoutViewModel).Deactivate(true);
+            ((Caliburn.Micro.IDeactivate)activatedViewModel)?.Deactivate(true);
         }
 
         /// <summary>
