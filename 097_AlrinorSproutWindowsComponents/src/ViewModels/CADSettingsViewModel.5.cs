@@ -184,21 +184,21 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             if (!string.IsNullOrWhiteSpace(settings.PointCodeAnnotation2))
             {
-                builder.Append("]");
+                builder.Append('[');
                 builder.Append(settings.PointCodeAnnotation2);
                 builder.Append(']');
             }
 
             if (!string.IsNullOrWhiteSpace(settings.PointCodeAnnotation3))
             {
-                builder.Append("]");
+                builder.Append('[');
                 builder.Append(settings.PointCodeAnnotation3);
                 builder.Append(']');
             }
 
             if (!string.IsNullOrWhiteSpace(settings.PointCodeAnnotation4))
             {
-                builder.Append("]");
+                builder.Append('[');
                 builder.Append(settings.PointCodeAnnotation4);
                 builder.Append(']');
             }
