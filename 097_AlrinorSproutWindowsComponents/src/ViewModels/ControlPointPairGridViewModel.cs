@@ -79,8 +79,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // The pair is updated before the notification, so bindings that react to the
                 // change read the new usage from ControlPointPair.
                 this.ControlPointPair.ControlPointUsage = this.controlPointUsage;
+                this.controlPointUsageDisplayName = EnumTranslationProvider.GetLazyTranslation(this.controlPointUsage);
 
                 this.NotifyOfPropertyChange(() => this.ControlPointUsage);
+                this.NotifyOfPropertyChange(() => this.ControlPointUsageDisplayName);
             }
         }
 
