@@ -1367,7 +1367,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // A grid-defined point takes its position from the point it refers to, not from its
             // own offsets.
             firstViewModel.CrossSectionConstructionPoint.Position = new Vector2D(
-              secondViewModel.reference.AbsoluteHorizontalOffset, secondViewModel.reference.AbsoluteVerticalOffset);
+              firstViewModel.reference.AbsoluteHorizontalOffset, firstViewModel.reference.AbsoluteVerticalOffset);
             firstViewModel.verticalOffset = firstViewModel.reference.VerticalOffset;
             firstViewModel.horizontalOffset = firstViewModel.reference.HorizontalOffset;
             break;
