@@ -269,9 +269,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     return;
                 }
 
-                // No change event is raised here, so views bound to IsDownloaded are not refreshed
-                // by this setter.
                 this.isDownloaded = value;
+                this.NotifyOfPropertyChange("IsDownloaded");
             }
         }
 
