@@ -72,6 +72,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             ItemSize = fileDetails.Sum(x => x.FileSizeBytes);
 
             var downloadedBytes = 0;
+            var savedFiles = 0;
 
             try
             {
@@ -86,6 +87,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     {
                         // save the downloaded file to disk
                         File.WriteAllBytes(filePath, serviceResult.Result);
+                        savedFiles++;
                     }
 
                     // Every listed file counts toward progress, including ones not saved because
@@ -94,9 +96,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     DownloadProgress = ((double)downloadedBytes / ItemSize) * DownloadProgressMaximum;
                 }
 
-                // Success depends on the summed reported sizes, not on how many files were
-                // actually written.
-                IsDownloaded = downloadedBytes > 0;
+                // Success depends on at least one file actually being written.
+                IsDownloaded = savedFiles > 0;
                 SetStatus(
                     IsDownloaded ? Properties.Resources.Download_Completed : Properties.Resources.Download_Error,
                     IsDownloaded ? string.Empty : Properties.Resources.Download_Error);
