@@ -97,6 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                             // A non-FTP failure (HTTP, DNS, timeout) has no FtpWebResponse, so it
                             // is skipped like a missing file; only other FTP status codes abort
                             // the whole sequence.
+                            cancellationToken.ThrowIfCancellationRequested();
                             var responce = e.Response as FtpWebResponse;
 
                             // Skip file, because file is not available on the server
