@@ -56,17 +56,17 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// <summary>
         /// Gets the CartesianX
         /// </summary>
-        public double CartesianX => extendedPosition.Value.CartesianX;
+        public double CartesianX => extendedPosition?.Value.CartesianX ?? double.NaN;
 
         /// <summary>
         /// Gets the CartesianY
         /// </summary>
-        public double CartesianY => extendedPosition.Value.CartesianY;
+        public double CartesianY => extendedPosition?.Value.CartesianY ?? double.NaN;
 
         /// <summary>
         /// Gets the CartesianZ
         /// </summary>
-        public double CartesianZ => extendedPosition.Value.CartesianZ;
+        public double CartesianZ => extendedPosition?.Value.CartesianZ ?? double.NaN;
 
         /// <summary>
         /// Gets the CentringError
@@ -100,17 +100,17 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// <summary>
         /// Gets the ellipsoidal height
         /// </summary>
-        public double EllipsoidalHeight => extendedPosition.Value.EllipsoidalHeight;
+        public double EllipsoidalHeight => extendedPosition?.Value.EllipsoidalHeight ?? double.NaN;
 
         /// <summary>
         /// Gets the Easting
         /// </summary>
-        public double FirstOrdinate => extendedPosition.Value.FirstValue;
+        public double FirstOrdinate => extendedPosition?.Value.FirstValue ?? double.NaN;
 
         /// <summary>
         /// Gets the geoid separation.
         /// </summary>
-        public double GeoidSeparation => extendedPosition.Value.GeoidSeparation;
+        public double GeoidSeparation => extendedPosition?.Value.GeoidSeparation ?? double.NaN;
 
         /// <summary>
         /// Gets the HeightError
@@ -127,12 +127,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// <summary>
         /// Gets the Latitude
         /// </summary>
-        public double Latitude => extendedPosition.Value.Latitude;
+        public double Latitude => extendedPosition?.Value.Latitude ?? double.NaN;
 
         /// <summary>
         /// Gets the Longitude
         /// </summary>
-        public double Longitude => extendedPosition.Value.Longitude;
+        public double Longitude => extendedPosition?.Value.Longitude ?? double.NaN;
 
         /// <summary>
         /// Gets the PointRole
@@ -142,42 +142,42 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// <summary>
         /// Gets the Northing
         /// </summary>
-        public double SecondOrdinate => extendedPosition.Value.SecondValue;
+        public double SecondOrdinate => extendedPosition?.Value.SecondValue ?? double.NaN;
 
         /// <summary>
         /// Gets the height
         /// </summary>
-        public double ThirdOrdinate => extendedPosition.Value.ThirdValue;
+        public double ThirdOrdinate => extendedPosition?.Value.ThirdValue ?? double.NaN;
 
         /// <summary>
         /// Gets the WGS84CartesianX
         /// </summary>
-        public double WGS84CartesianX => extendedPosition.Value.WGS84CartesianX;
+        public double WGS84CartesianX => extendedPosition?.Value.WGS84CartesianX ?? double.NaN;
 
         /// <summary>
         /// Gets the WGS84CartesianY
         /// </summary>
-        public double WGS84CartesianY => extendedPosition.Value.WGS84CartesianY;
+        public double WGS84CartesianY => extendedPosition?.Value.WGS84CartesianY ?? double.NaN;
 
         /// <summary>
         /// Gets the WGS84CartesianZ
         /// </summary>
-        public double WGS84CartesianZ => extendedPosition.Value.WGS84CartesianZ;
+        public double WGS84CartesianZ => extendedPosition?.Value.WGS84CartesianZ ?? double.NaN;
 
         /// <summary>
         /// Gets the WGS84EllipsoidalHeight
         /// </summary>
-        public double WGS84EllipsoidalHeight => extendedPosition.Value.WGS84EllipsoidalHeight;
+        public double WGS84EllipsoidalHeight => extendedPosition?.Value.WGS84EllipsoidalHeight ?? double.NaN;
 
         /// <summary>
         /// Gets the WGS84Latitude
         /// </summary>
-        public double WGS84Latitude => extendedPosition.Value.WGS84Latitude;
+        public double WGS84Latitude => extendedPosition?.Value.WGS84Latitude ?? double.NaN;
 
         /// <summary>
         /// Gets the WGS84Longitude
         /// </summary>
-        public double WGS84Longitude => extendedPosition.Value.WGS84Longitude;
+        public double WGS84Longitude => extendedPosition?.Value.WGS84Longitude ?? double.NaN;
         #endregion Properties
 
         #region Methods
@@ -269,14 +269,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             DataSourceName = dataSource?.Name;
 
-            // TechnicalPoint is dereferenced here without the null check used above, so a setup
-            // without a technical point throws at this line.
-            var position = gnssInstrumentSetupEntity.TechnicalPoint.Position;
+            // A setup without a technical point has no position; its coordinates then read as NaN.
+            var position = technicalPoint?.Position;
 
             // The position is converted only when a coordinate property is first read, so rows
             // that are never displayed skip the conversion; position and data source are captured
             // now, but the perspective is read at that first access.
-            extendedPosition = new FastLazy<ExtendedPosition>(() => { return new ExtendedPosition(position, dataSource, Context.DocumentContext.Perspective); });
+            extendedPosition = technicalPoint == null ? null : new FastLazy<ExtendedPosition>(() => { return new ExtendedPosition(position, dataSource, Context.DocumentContext.Perspective); });
 
             CentringError = gnssInstrumentSetupEntity.CenteringPositionAccuracy;
 
