@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 return this.transformationSetGridViewModels != null &&
                        this.transformationSetGridViewModels.Any(
-                           t => Equals(EmptyTransformationSetGridViewModel, t));
+                           t => !Equals(EmptyTransformationSetGridViewModel, t));
             }
         }
 
