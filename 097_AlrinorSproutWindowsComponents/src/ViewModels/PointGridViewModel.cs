@@ -677,8 +677,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         private void ComputeCoordinateQuality()
         {
-            // When the position has no quality object, the three quality fields are left as they
-            // are, and the computed flag is still set so no further attempt is made.
+            // When the position has no quality object, the three quality fields return to their
+            // initial values, and the computed flag is still set so no further attempt is made.
             object quality = this.technicalPoint.Position?.Quality;
 
             if (quality != null)
@@ -695,6 +695,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     // earlier numbers in place.
                     this.quality1D = this.quality2D = this.quality3D = double.NaN;
                 }
+            }
+            else
+            {
+                this.quality1D = this.quality2D = this.quality3D = 0;
             }
 
             // The flag is set on every path, so the computation runs at most once per point until
