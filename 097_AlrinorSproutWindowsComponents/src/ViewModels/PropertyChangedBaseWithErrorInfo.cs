@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 if (errors.Count > 0)
                 {
-                    return string.Join(Environment.NewLine, errors);
+                    return errors.Values.ToList();
                 }
 
                 return null;
