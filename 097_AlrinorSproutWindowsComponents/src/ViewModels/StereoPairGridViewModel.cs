@@ -326,16 +326,15 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         public void CheckTolerance()
         {
-            // This reads the lazy value directly instead of going through the null-tolerant
-            // property. It therefore relies on SetStereoPair having created it, which happens only
-            // when the pair has a technical point.
-            var extendedStereoPair = this.extendedStereoPair.Value;
+            // This goes through the null-tolerant property. The value is null unless SetStereoPair
+            // created it, which happens only when the pair has a technical point.
+            var extendedStereoPair = ExtendedStereoPair;
             var imagingSettings = Context.DocumentContext.ImagingSettings.Current;
             var tolerances = new List<string>();
             // The position checks form an else-if chain, so at most one axis warning is added.
             // Easting is tested first, then northing, then height. A NaN error on an axis skips
             // that axis and moves on to the next.
-            if (IsMvsApplicationVerificationGroundControlPoint)
+            if (IsMvsApplicationVerificationGroundControlPoint && extendedStereoPair != null)
             {
                 if (!double.IsNaN(extendedStereoPair.ErrorEasting) && System.Math.Abs(extendedStereoPair.ErrorEasting) > imagingSettings.RMSEastingIndividualError)
                     tolerances.Add(Properties.Resources.EastingOutOfTolerance);
