@@ -183,9 +183,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels {
     }
 
     protected override void OnReplaceDomainObject(IDomainObject oldObject, IDomainObject newObject) {
-      // The new domain object is cast to ITPSInstrumentSetup; any other type throws
-      // InvalidCastException.
-      SetInstrumentSetup((ITPSInstrumentSetup)newObject);
+      // The instrument setup is only replaced when the new domain object is itself a setup; otherwise
+      // the setup assigned through SetInstrumentSetup is kept.
+      var newInstrumentSetup = newObject as ITPSInstrumentSetup;
+      if (newInstrumentSetup != null) {
+        SetInstrumentSetup(newInstrumentSetup);
+      }
+
       base.OnReplaceDomainObject(oldObject, newObject);
     }
     #endregion
