@@ -424,9 +424,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         public double SlopeDistanceFaceDifference
         {
             get {
-                // Uses the same opposed-face helper and flag as the vertical case, applied to the
-                // slope distance value.
-                return SlopeDistance - AngleReductionUtils.GetOposedFaceAngle(SlopeDistance,false);
+                // Read from the observation by name, the same value the view model above shows.
+                return SetsOfAnglesObservation.GetPropertyValue<double>("SlopeDistanceFaceDifference");
             }
         }
 
