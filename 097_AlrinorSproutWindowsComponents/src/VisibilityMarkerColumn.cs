@@ -143,13 +143,12 @@ namespace Alrinor.Sprout.Windows.Components
                 enumVisualizationControl.InvalidateMeasure();
             }
 
-            // Queries the state in the background when the row has no value yet, or when a manager
-            // exists but the row is not registered with it. A row with a value and no manager is
-            // left as it is.
+            // Queries the state in the background when a manager exists and the row either has no
+            // value yet or is not registered with it. A row without a manager is left as it is.
             if ((nodeViewModel != null) &&
+                (this.VisibilityManager != null) &&
                 ((nodeViewModel.VisibilityMarkerValue == null) ||
-                 ((this.VisibilityManager != null) &&
-                  (this.VisibilityManager.IsRegistered(nodeViewModel) == false))))
+                  (this.VisibilityManager.IsRegistered(nodeViewModel) == false)))
             {
                 // Copies the manager into a local because the dependency property may only be read
                 // on the UI thread, and the lambda runs on a thread-pool thread.
@@ -162,14 +161,22 @@ namespace Alrinor.Sprout.Windows.Components
                          visibilityManager.GetEntityVisibilityState
                              (nodeViewModel));
 
-                // A faulted query makes o.Result throw inside the deferred UI action. The result
-                // is always written back through the UI thread because the control belongs to that
-                // thread.
+                // A faulted query is observed and skipped, so o.Result is only read on success. The
+                // result is always written back through the UI thread because the control belongs
+                // to that thread.
                 task.ContinueWith
                     ((o) =>
-                     Caliburn.Micro.Execute.DeferOnUIThread
-                         (() =>
-                          enumVisualizationControl.Value = o.Result));
+                     {
+                         if (o.IsFaulted)
+                         {
+                             o.Exception.Handle(ex => true);
+                             return;
+                         }
+
+                         Caliburn.Micro.Execute.DeferOnUIThread
+                             (() =>
+                              enumVisualizationControl.Value = o.Result);
+                     });
             }
 
             // The click handler reads the row back from Tag, so Tag has to be set on both the new
@@ -208,6 +215,14 @@ namespace Alrinor.Sprout.Windows.Components
 
                 var visibilityManager = this.VisibilityManager;
 
+                // Parent and SelectedItems belong to the UI thread, so they are read here before
+                // the background task starts.
+                var dataControl =
+                    this.Parent as Telerik.Windows.Controls.DataControl;
+
+                var selectedItems =
+                    dataControl?.SelectedItems.OfType<NodeViewModel>().ToList();
+
                 this.updateTask =
                     Task.Run
                         (() =>
@@ -237,16 +252,8 @@ namespace Alrinor.Sprout.Windows.Components
                                     nodeViewModel
                                 };
 
-                            // This runs on a thread-pool thread but reads Parent and
-                            // SelectedItems, which belong to the UI thread.
-                            var dataControl =
-                                this.Parent as Telerik.Windows.Controls.DataControl;
-
-                            if (dataControl != null)
+                            if (selectedItems != null)
                             {
-                                var selectedItems =
-                                    dataControl.SelectedItems.OfType<NodeViewModel>();
-
                                 // add all selected items to the set of nodes whose visibility changes
                                 selectedNodes.AddRange(selectedItems);
                             }
