@@ -51,7 +51,7 @@ namespace Alrinor.Setup.Infinity.Mba.UI.Behaviors
 
         private static void TextWithHyperlinkPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            string text = (string)e.NewValue;
+            string text = (string?)e.NewValue ?? string.Empty;
             TextBlock? textBlock = d as TextBlock;
 
             // The property has no effect on elements other than TextBlock.
