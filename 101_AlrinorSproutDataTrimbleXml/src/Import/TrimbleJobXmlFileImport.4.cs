@@ -564,7 +564,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
             if (alignmentDesign.StationSpecified)
             {
-                roadStakeoutResult.DefinedChainage = alignmentDesign.Station;
+                roadStakeoutResult.DefinedChainage = alignmentDesign.Station.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             if (alignmentDesign.OffsetSpecified)
