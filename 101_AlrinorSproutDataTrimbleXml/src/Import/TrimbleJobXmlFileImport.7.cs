@@ -332,6 +332,10 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             // Components must be resolved against the catalog before comparing, otherwise an equal
             // existing set would not be recognised.
             ProcessCoordinateSystemComponents(unit);
+            if (transformationSet == null)
+            {
+                return;
+            }
 
             var foundExistingTransformationSet =
                 TransformationSetComparer.GetExistingTransformationSet(this.existingTransformationSets, this.transformationSet);
