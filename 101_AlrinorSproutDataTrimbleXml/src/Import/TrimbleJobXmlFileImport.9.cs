@@ -197,14 +197,15 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                         else if (featureCodingDefinitions != null)
                         {
                             // For a feature coding file a fresh code table is created, stamped
-                            // with the data source and built from the builder. The reference is
-                            // then replaced by a lookup in CodeTables by data source, so codeTable
-                            // is null unless the table already appears there.
+                            // with the data source and built from the builder. It is then added
+                            // to CodeTables and looked up there again by data source so layers
+                            // and blocks can be attached to it.
                             var newCodeTable = new CodeTable {Name = dataSource.Name};
                             ((Groupable)newCodeTable).DataSource = dataSource;
                             newCodeTable.Created = dataSource.Created;
                             codeTable = newCodeTable;
                             codeTableBuilder.Build(codeTable);
+                            codeLookupTable.CodeTables.Add(newCodeTable);
                             codeTable = codeLookupTable.CodeTables.FirstOrDefault(ct => ct.DataSource() == dataSource);
                         }
 
