@@ -11,6 +11,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
         
         private double offsetFromCenterOfPrismToAntennaField;
 
+        private bool offsetFromCenterOfPrismToAntennaFieldSpecified;
+
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public double OffsetFromCenterOfPrismToAntenna {
             get {
@@ -18,12 +20,13 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.offsetFromCenterOfPrismToAntennaField = value;
+                this.offsetFromCenterOfPrismToAntennaFieldSpecified = true;
             }
         }
         
         public bool OffsetFromCenterOfPrismToAntennaSpecified {
             get {
-                return !object.Equals(this.offsetFromCenterOfPrismToAntennaField, null);
+                return this.offsetFromCenterOfPrismToAntennaFieldSpecified;
             }
         }
     }
