@@ -17,6 +17,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml
         
         private double horizontalCircleField;
         
+        private bool horizontalCircleFieldSpecified;
+        
         private string verticalCircleField;
         
         private string eDMDistanceField;
@@ -41,6 +43,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml
             }
             set {
                 this.horizontalCircleField = value;
+                this.horizontalCircleFieldSpecified = true;
             }
         }
         
@@ -135,7 +138,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml
         /// <remarks/>
         public bool HorizontalCircleSpecified {
             get {
-                return !object.Equals(this.horizontalCircleField, null);
+                return this.horizontalCircleFieldSpecified;
             }
         }
         
