@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Adjustment.ViewModels
                this.mSelectedCoordinateSystem?.LoadSettings();
                // Pushes the new system's stored values into the selector view models so the screen
                // shows that system's state.
-               this.SelectedHeightKind = this.mSelectedCoordinateSystem.AdjustmentCoordinateSystem.Settings.HeightKind;
+               this.HeightKinds.SelectedValue = this.mSelectedCoordinateSystem.AdjustmentCoordinateSystem.Settings.HeightKind;
                this.RotationXUsage.SelectedValue = this.mSelectedCoordinateSystem.AdjustmentCoordinateSystem.Settings.LocalParameters.RotationXParameters;
                this.RotationYUsage.SelectedValue = this.mSelectedCoordinateSystem.AdjustmentCoordinateSystem.Settings.LocalParameters.RotationYParameters;
                this.RotationZUsage.SelectedValue = this.mSelectedCoordinateSystem.AdjustmentCoordinateSystem.Settings.LocalParameters.RotationZParameters;
