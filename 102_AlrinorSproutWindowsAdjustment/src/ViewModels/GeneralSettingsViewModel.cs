@@ -39,8 +39,11 @@ namespace Alrinor.Sprout.Windows.Adjustment.ViewModels
       AdjustmentKnownStationStochasticsKindViewModel = new EnumViewModel(typeof(KnownStationStochasticsKind), AdjustmentResourcesLocalization.KnownStationStochasticsKind, AdjustmentResourcesLocalization.ResourceManager);
       // Subscribes to both refresh events. The handlers keep this instance reachable from the
       // mediator for as long as the mediator lives, because they are never detached here.
-      m_settingMediator.RefreshingSettings += OnRefreshingSettings;
-      m_settingMediator.RefreshedSettings += OnRefreshedSettings;
+      if (m_settingMediator != null)
+      {
+        m_settingMediator.RefreshingSettings += OnRefreshingSettings;
+        m_settingMediator.RefreshedSettings += OnRefreshedSettings;
+      }
       // Raises change notifications once at construction so bindings pick up the values already in
       // the mediator's content before any refresh event fires.
       OnRefreshedSettings(this, new SettingsRefreshedEventArgs<AdjustmentSettings>());
@@ -133,9 +136,8 @@ namespace Alrinor.Sprout.Windows.Adjustment.ViewModels
     /// </summary>
     public bool StoreResultsImmediatelyAfterComputing
     {
-      // Reads as false whenever no project is active, whatever the stored setting holds. The
-      // setter still writes the stored value, so a false read does not mean false was saved.
-      get { return m_isActiveProject && m_settingMediator.Content.StoreResultsImmediatelyAfterComputing; }
+      // Reads and writes the stored setting in the mediator's content.
+      get { return m_settingMediator.Content.StoreResultsImmediatelyAfterComputing; }
       set { m_settingMediator.Content.StoreResultsImmediatelyAfterComputing = value; }
     }
 
@@ -220,7 +222,7 @@ namespace Alrinor.Sprout.Windows.Adjustment.ViewModels
       NotifyOfPropertyChange(() => StoreResultsImmediatelyAfterComputing);
       NotifyOfPropertyChange(() => MaxNumberOfIterations);
       NotifyOfPropertyChange(() => IterationCriteria);
-      // IsActiveProject is included because StoreResultsImmediatelyAfterComputing depends on it.
+      // IsActiveProject is included so bindings to it are refreshed as well.
       NotifyOfPropertyChange(() => IsActiveProject);
     }
   }
