@@ -231,11 +231,11 @@ namespace Alrinor.Sprout.Windows.Adjustment.ViewModels
                 // The field is set before the checks below, so code that reads IsActiveProject
                 // during the substitutions already sees the new value.
                 this.isActiveProject = value;
-                // When the flag becomes true, a stored FromProject value is replaced with a
+                // When the flag becomes false, a stored FromProject value is replaced with a
                 // concrete default: Approximations for the standard deviation and Deterministic
-                // for the centring and height errors. Setting the flag to false leaves the stored
+                // for the centring and height errors. Setting the flag to true leaves the stored
                 // values as they are.
-                if (this.isActiveProject)
+                if (!this.isActiveProject)
                 {
                     if (this.SelectedTPSStandardDeviationUsage == StandardDeviationUsage.FromProject)
                     {
@@ -337,6 +337,7 @@ namespace Alrinor.Sprout.Windows.Adjustment.ViewModels
             // This commits the pending changes of the mediator passed here and then closes the
             // dialog with a positive result.
             MediatorExtension.SaveCommitList(this.projectSettingMediator);
+            MediatorExtension.SaveCommitList(this.adjustmentSettingMediator);
             this.TryClose(true);
         }
 
@@ -363,10 +364,10 @@ namespace Alrinor.Sprout.Windows.Adjustment.ViewModels
         /// </summary>
         private void UpdateIsActiveProject()
         {
-            // The compound AND can only keep the flag or clear it and never sets it to true. The
-            // setter still runs on every call, so the FromProject substitution runs again whenever
-            // the flag stays true.
-            this.IsActiveProject &= !ActiveContext.Project.Settings.IsActiveProject;
+            // The flag takes the active-project state of the shown project. The setter runs on
+            // every call, so the FromProject substitution runs again whenever the flag stays
+            // false.
+            this.IsActiveProject = ActiveContext.Project.Settings.IsActiveProject;
         }
     }
 }
