@@ -233,10 +233,10 @@ namespace Alrinor.Sprout.Windows.Adjustment.ViewModels
                 // The field is stored first, so the filters read the new state while the defaults
                 // below are applied.
                 this.isActiveProject = value;
-                // When the flag becomes true, each FromProject value is replaced with a fixed
+                // When the flag becomes false, each FromProject value is replaced with a fixed
                 // default: OnePercent for significance, EightyPercent for test power and
-                // EstimatedFromData for sigma a-posteriori. A false value changes nothing.
-                if (this.isActiveProject)
+                // EstimatedFromData for sigma a-posteriori. A true value changes nothing.
+                if (!this.isActiveProject)
                 {
                     if (this.SelectedLevelOfSignificance == LevelOfSignificance.FromProject)
                     {
@@ -283,10 +283,9 @@ namespace Alrinor.Sprout.Windows.Adjustment.ViewModels
         /// </summary>
         private void UpdateIsActiveProject()
         {
-            // The compound AND can only keep or clear the flag and never sets it to true. Each
-            // call still runs the setter, so the FromProject defaults are applied again while the
-            // flag stays true.
-            this.IsActiveProject &= !ActiveContext.Project.Settings.IsActiveProject;
+            // The flag follows the active project's settings. Each call runs the setter, so the
+            // FromProject defaults are applied again while the flag stays false.
+            this.IsActiveProject = ActiveContext.Project.Settings.IsActiveProject;
         }
     }
 }
