@@ -14,8 +14,7 @@ namespace Alrinor.Exchange.Services.ServiceInterface
         #region constructors
 
         /// <summary>
-        /// Messages is left null here, so ToString, GetHashCode and Equals throw on a new instance
-        /// until Messages is set.
+        /// Messages is left null here; ToString, GetHashCode and Equals accept a null Messages.
         /// </summary>
         public InboxResult()
         {
@@ -43,7 +42,7 @@ namespace Alrinor.Exchange.Services.ServiceInterface
         public override string ToString()
         {
             // The array's ToString gives only its type name, not the messages it holds.
-            return Messages.ToString() + LatestStatusChangeTicks;
+            return (Messages == null ? String.Empty : Messages.ToString()) + LatestStatusChangeTicks;
         }
 
         #endregion public functions
@@ -67,7 +66,7 @@ namespace Alrinor.Exchange.Services.ServiceInterface
         /// </returns>
         public override int GetHashCode()
         {
-            return Messages.GetHashCode() ^ LatestStatusChangeTicks.GetHashCode();
+            return (Messages == null ? 0 : Messages.GetHashCode()) ^ LatestStatusChangeTicks.GetHashCode();
         }
 
         public bool Equals(InboxResult other)
@@ -81,7 +80,7 @@ namespace Alrinor.Exchange.Services.ServiceInterface
             // equal messages in separate arrays are not Equal.
             return LatestStatusChangeTicks.Equals(other.LatestStatusChangeTicks) 
                 && HasNewMessages.Equals(other.HasNewMessages) 
-                && Messages.Equals(other.Messages);
+                && object.Equals(Messages, other.Messages);
         }
 
         // Implement IComparable CompareTo method.
