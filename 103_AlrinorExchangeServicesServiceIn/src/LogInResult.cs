@@ -36,11 +36,11 @@ namespace Alrinor.Exchange.Services.ServiceInterface
         }
 
         /// <summary>
-        /// ServiceVersion is not set here and stays null, so Equals called on such an instance
-        /// throws.
+        /// ServiceVersion starts empty so Equals can read it.
         /// </summary>
         public LogInResult(string accessToken, LexUser user)
         {
+            ServiceVersion = String.Empty;
             AccessToken = accessToken;
             LoginUser = user;
             SlaId = String.Empty;
