@@ -44,6 +44,8 @@ namespace Alrinor.Sprout.Windows.Controls.Primitives
             // asked for.
             IsHoverButtonProperty = DependencyProperty.Register("IsHoverButton", typeof(bool), typeof(Button), new PropertyMetadata(false));
             ImageProperty = DependencyProperty.Register("Image", typeof(ImageSource), typeof(Button), new PropertyMetadata(default(ImageSource)));
+            SizeProperty = DependencyProperty.Register("Size", typeof(ButtonSize), typeof(Button), new PropertyMetadata(default(ButtonSize)));
+            TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(Button), new PropertyMetadata(default(string)));
         }
         #endregion Public Constructors
     }
