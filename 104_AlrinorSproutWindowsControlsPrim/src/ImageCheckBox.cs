@@ -14,9 +14,9 @@ namespace Alrinor.Sprout.Windows.Controls.Primitives
         /// </summary>
         static ImageCheckBox()
         {
-            ImageCheckedProperty = DependencyProperty.Register(nameof(ImageCheckedProperty), typeof(ImageSource), typeof(ImageCheckBox), new PropertyMetadata(null));
-            ImageIndeterminateProperty = DependencyProperty.Register(nameof(ImageIndeterminateProperty), typeof(ImageSource), typeof(ImageCheckBox), new PropertyMetadata(null));
-            ImageProperty = DependencyProperty.Register(nameof(ImageProperty), typeof(ImageSource), typeof(ImageCheckBox), new PropertyMetadata(null));
+            ImageCheckedProperty = DependencyProperty.Register(nameof(ImageChecked), typeof(ImageSource), typeof(ImageCheckBox), new PropertyMetadata(null));
+            ImageIndeterminateProperty = DependencyProperty.Register(nameof(ImageIndeterminate), typeof(ImageSource), typeof(ImageCheckBox), new PropertyMetadata(null));
+            ImageProperty = DependencyProperty.Register(nameof(Image), typeof(ImageSource), typeof(ImageCheckBox), new PropertyMetadata(null));
 
             // Makes the theme look up the style keyed by this type, which is where the three
             // images are meant to be shown.
