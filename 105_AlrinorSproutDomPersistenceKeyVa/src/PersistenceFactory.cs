@@ -22,8 +22,8 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
         #region Private Members
 
         /// <summary>
-        /// Set on each CreateDomWriter call and read later by the identifier factory lambda, so a
-        /// second call changes the user seen by earlier writers.
+        /// Set on each CreateDomWriter call; the identifier factory lambda keeps the user of the
+        /// call that built it.
         /// </summary>
         private User _userFromStore;
 
@@ -70,6 +70,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             // A null caller falls back to the store's existing user; the cast throws if a non-null
             // identifier is not a User.
             this._userFromStore = ((User)userId) ?? this.Key_Value_Store_IO_Factory.ExistingUsers.User;
+            var userFromStore = this._userFromStore;
 
             var configuration = new DomCreationConfig(
                     this.Key_Value_Store_IO_Factory,
@@ -84,7 +85,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
 
             var config = new PersistenceWriterConfig(
                     this.Key_Value_Store_IO_Factory,
-                    Id => new ObjectIdentifier(this._userFromStore.UniqueIdentifier, Id),
+                    Id => new ObjectIdentifier(userFromStore.UniqueIdentifier, Id),
                     objectIdentifier => new RepositoryAggregator((ObjectIdentifier)objectIdentifier),
                     (targetRepository, domObjectIdentifier) => new RepositoryMetadata((ObjectIdentifier)targetRepository, (ObjectIdentifier)domObjectIdentifier),
                     (targetRepository, domVersion) => (RepositoryMetadata)configuration.Repositories[new RepositoryKey(((ObjectIdentifier)targetRepository).UniqueId, domVersion)],
