@@ -93,10 +93,13 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                                 // column, the target schema is used unchanged.
                                 if (keyColumn != null && keyColumn.IdSpecified && keyColumn.Id == 3)
                                 {
-                                    schema = TableSchema.Parse(schemaXml);
-                                    foreach (var columnFamily in schema.AccessGroups.SelectMany(ag => ag.ColumnFamilies))
+                                    var targetSchema = TableSchema.Parse(schemaXml);
+                                    foreach (var columnFamily in targetSchema.AccessGroups.SelectMany(ag => ag.ColumnFamilies))
                                         columnFamily.Id = columnFamily.Id + 2;
-                                    schemaXml = schema.ToString();
+                                    // The vector column now has Id 4, so the replace below finds no
+                                    // Id 2 column; its generation is set here instead.
+                                    targetSchema.AccessGroups.SelectMany(ag => ag.ColumnFamilies).Single(cf => cf.Name == UniversalEntityBindings.VectorColumnName).Generation = schema.AccessGroups.SelectMany(ag => ag.ColumnFamilies).Max(cf => cf.Generation) + 1;
+                                    schemaXml = targetSchema.ToString();
                                 }
 
                                 var newSchema = schemaXml.Replace(ProjectEntityFragmentEntityBindings.CellIdColumnName, String.Format(CultureInfo.InvariantCulture, "<ColumnFamily generation=\"{0}\"", schema.AccessGroups.SelectMany(ag => ag.ColumnFamilies).Max(cf => cf.Generation) + 1));
