@@ -738,7 +738,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
     {
       /// <summary>
       /// Keys are old namespace prefixes and values are their replacements. The key order during
-      /// enumeration is not defined, so two keys that both prefix one name may resolve either way.
+      /// enumeration is not defined, so the longest key that prefixes a name is the one used.
       /// </summary>
       private static readonly ConcurrentDictionary<string, string> NamespaceMapping;
 
@@ -758,11 +758,12 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
       #region instance methods
 
       /// <summary>
-      /// Replaces the first matching old prefix it meets. Replace also swaps every other occurrence
+      /// Replaces the longest matching old prefix. Replace also swaps every other occurrence
       /// of that key in the string. A name with no matching prefix is returned unchanged.
       /// </summary>
       public static string ResolveNamespace(object name)
       {
+        KeyValuePair<string, string>? best = null;
         using (var mappingEnumerator = NamespaceMapping.GetEnumerator())
         {
           while (mappingEnumerator.MoveNext())
@@ -770,11 +771,17 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             var mapping = mappingEnumerator.Current;
             // The name is cast to string here, so passing a non-string throws
             // InvalidCastException.
-            if (((string)name).StartsWith(mapping.Key))
+            if (((string)name).StartsWith(mapping.Key) &&
+                (best == null || mapping.Key.Length > best.Value.Key.Length))
             {
-              return ((string)name).Replace(mapping.Key, mapping.Value);
+              best = mapping;
             }
           }
+        }
+
+        if (best != null)
+        {
+          return ((string)name).Replace(best.Value.Key, best.Value.Value);
         }
 
         return (string)name;
