@@ -254,7 +254,7 @@ namespace Alrinor.Sprout.Data.Legacy.Base
         return null;
       }
 
-      if (helmert3D.RotationOrigin != Vector3D.Zero && !helmert3D.Shift.IsNaN)
+      if (helmert3D.RotationOrigin != Vector3D.Zero && !helmert3D.RotationOrigin.IsNaN)
       {
         Helmert3D helmert3dCopy = new Helmert3D(helmert3D);
 
