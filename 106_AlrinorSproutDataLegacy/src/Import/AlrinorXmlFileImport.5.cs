@@ -176,7 +176,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 }
 
                 // A point followed by no measurement stays pending and is dropped when the loop
-                // ends. A measurement still pending at the end is also never added.
+                // ends. A measurement still pending at the end is added on its own.
                 if (item is AlrinorXmlJobApplicationLinePoint applicationLinePoint)
                 {
                     if (alrinorXmlJobApplicationLineMeasurement != null)
@@ -193,6 +193,11 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
                     alrinorXmlJobApplicationLinePoint = applicationLinePoint;
                 }
+            }
+
+            if (alrinorXmlJobApplicationLineMeasurement != null)
+            {
+                CreateAndAddLevelMeasurement(alrinorXmlJobApplicationLineMeasurement, levelMeasureApplication);
             }
 
             // A run without measurements is not stored, so empty runs do not take up a generated
