@@ -382,7 +382,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
       {
         ModelKind = TransformationModelKind.Similarity,
         RotationOrigin = Vector2D.Zero,
-        Rotation = !double.IsNaN(((LocalTransformationRecord)localTransformationRecord).RotationH) ? ((LocalTransformationRecord)localTransformationRecord).RotationH : 1,
+        Rotation = !double.IsNaN(((LocalTransformationRecord)localTransformationRecord).RotationH) ? ((LocalTransformationRecord)localTransformationRecord).RotationH : 0,
         Shift = new Vector2D(((LocalTransformationRecord)localTransformationRecord).P01, ((LocalTransformationRecord)localTransformationRecord).P02),
         Scale = !double.IsNaN(((LocalTransformationRecord)localTransformationRecord).Scale) ? ((LocalTransformationRecord)localTransformationRecord).Scale : (double)1
       };
