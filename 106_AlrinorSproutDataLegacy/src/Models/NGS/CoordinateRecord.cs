@@ -40,9 +40,9 @@ namespace Alrinor.Sprout.Data.Legacy.Models.NGS
 #region Swiss Army Knife Generated Code
 
     /// <summary>
-    /// Char.MinValue is the NUL character, so each separator is a one-character NUL, not a space.
+    /// Each separator is a single space character.
     /// </summary>
-    private static string Blank => Char.MinValue.ToString();
+    private static string Blank => " ";
 
     /// <summary>
     /// Trailing filler of 165 spaces appended after the sigma values on every line.
