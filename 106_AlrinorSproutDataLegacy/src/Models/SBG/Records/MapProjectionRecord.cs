@@ -277,6 +277,11 @@ namespace Alrinor.Sprout.Data.Legacy.Models.SBG.Records
             if (record.EllipsoidKind == EllipsoidKind.Custom)
             {
                 addOffset += 2;
+                if (values.Count < 12 + addOffset)
+                {
+                    return null;
+                }
+
                 double radius;
                 if (Conversion.TryGetFieldDoubleValue(values[4].Trim(), out radius))
                 {
