@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.Tds
                 {
                     if (double.TryParse(svalue, NumberStyles.Any, CultureInfo.InvariantCulture, out var dvalue) == true)
                     {
-                        result.InverseFlattening = dvalue;
+                        result.InverseFlattening = 1.0 / (1.0 - System.Math.Sqrt(1.0 - dvalue));
                     }
                 }
             }
