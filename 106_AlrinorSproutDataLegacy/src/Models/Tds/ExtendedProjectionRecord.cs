@@ -295,7 +295,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.Tds
             {
                 record.Rectify = true;
             }
-            if (fieldHeaders.TryGetValue("ProjectionIndicatorDenmark", out text) && int.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out intValue) && Enum.IsDefined(typeof(AzimuthFormat), intValue))
+            if (fieldHeaders.TryGetValue("ProjectionIndicatorDenmark", out text) && int.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out intValue) && Enum.IsDefined(typeof(LocationIndicatorDenmark), intValue))
             {
                 record.Area = (LocationIndicatorDenmark)intValue;
             }
