@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC
         /// <summary>
         ///     Empty values used for output of dc records.
         /// </summary>
-        internal const string Empty4 = "                ";
+        internal const string Empty4 = "    ";
 
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
