@@ -124,10 +124,9 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
          StringBuilder stringBuilder = new StringBuilder();
          stringBuilder.Append(this.TypeCode.PadRight(2));
          stringBuilder.Append((this.DerivationCode ?? String.Empty).PadRight(2));
-         // A NaN height, whether it was never parsed or never set, writes no characters. The
-         // method digit then lands at offset 4 instead of 20, so the line will not read back the
-         // same.
-         stringBuilder.Append(Double.IsNaN(this.Height) ? "" : Conversion.ToString(this.Height, 16));
+         // A NaN height, whether it was never parsed or never set, writes a blank 16-character
+         // field, so the method digit still lands at offset 20.
+         stringBuilder.Append(Double.IsNaN(this.Height) ? new String(' ', 16) : Conversion.ToString(this.Height, 16));
          // Writes the enum's integer value. It fills the one-character method column only for
          // values 0 to 9.
          stringBuilder.Append(((Int32)this.AntennaMethod).ToString(System.Globalization.CultureInfo.InvariantCulture));
