@@ -133,10 +133,9 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
                 return null;
             }
 
-            // The record starts with all defaults, so a residual whose field is missing or
-            // unreadable stays 0 rather than NaN, and ToString then writes it as 0 instead of
-            // leaving it blank.
-            var record = new GpsCalibrationPointRecord();
+            // The residuals start as NaN, so a residual whose field is missing or unreadable
+            // stays unknown, and ToString then leaves it blank.
+            var record = new GpsCalibrationPointRecord { ResidualHorizontal = double.NaN, ResidualVertical = double.NaN, Residual3D = double.NaN };
             // RecordId takes the line number of the file, not an ID read from the line; the type
             // code in columns 0..1 is never read because TypeCode is fixed.
             record.RecordId = currentLineNumber;
@@ -211,11 +210,10 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
             // character only while the value stays in 0..9; anything wider would break the column
             // at 36.
             stringBuilder.Append(((int)this.Dimensions).ToString(CultureInfo.InvariantCulture));
-            // A NaN residual is written as nothing, not padded, so an unknown horizontal residual
-            // makes the vertical and 3-D values start 16 columns early; only a trailing unknown
-            // value keeps the layout.
-            stringBuilder.Append(double.IsNaN(this.ResidualHorizontal) ? string.Empty : Conversion.ToString(this.ResidualHorizontal, 16));
-            stringBuilder.Append(double.IsNaN(this.ResidualVertical) ? string.Empty : Conversion.ToString(this.ResidualVertical, 16));
+            // A NaN residual is written as blanks padded to its width, so the values after it
+            // keep their columns.
+            stringBuilder.Append(double.IsNaN(this.ResidualHorizontal) ? string.Empty.PadRight(16) : Conversion.ToString(this.ResidualHorizontal, 16));
+            stringBuilder.Append(double.IsNaN(this.ResidualVertical) ? string.Empty.PadRight(16) : Conversion.ToString(this.ResidualVertical, 16));
             stringBuilder.Append(double.IsNaN(this.Residual3D) ? string.Empty : Conversion.ToString(this.Residual3D, 16));
             return stringBuilder.ToString();
         }
