@@ -243,19 +243,19 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
             sb.Append((DerivationCode ?? string.Empty).PadRight(2));
             sb.Append((PointName ?? string.Empty).PadRight(16));
 
-            // An unset (NaN) value is written as "0.0", so after a round trip through Parse it
+            // An unset (NaN) value is written as zero, so after a round trip through Parse it
             // reads back as zero, not NaN.
-            sb.Append(double.IsNaN(Latitude) ? "0.0" : Conversion.ToString(Latitude, 16));
-            sb.Append(double.IsNaN(Longitude) ? "0.0" : Conversion.ToString(Longitude, 16));
-            sb.Append(double.IsNaN(EllipsoidalHeight) ? "0.0" : Conversion.ToString(EllipsoidalHeight, 16));
+            sb.Append(Conversion.ToString(double.IsNaN(Latitude) ? 0.0 : Latitude, 16));
+            sb.Append(Conversion.ToString(double.IsNaN(Longitude) ? 0.0 : Longitude, 16));
+            sb.Append(Conversion.ToString(double.IsNaN(EllipsoidalHeight) ? 0.0 : EllipsoidalHeight, 16));
             sb.Append((FeatureCode ?? string.Empty).PadRight(16));
             // The method and classification each occupy one column, matching the one-character
             // fields that Parse reads at 84 and 85.
             sb.Append(Conversion.ToString(GpsMethod));
             sb.Append(Conversion.ToString(Classification));
-            // An unset precision, like the coordinates, is written as "0.0" instead of NaN.
-            sb.Append(double.IsNaN(HorizontalPrecision) ? "0.0" : Conversion.ToString(HorizontalPrecision, 16));
-            sb.Append(double.IsNaN(VerticalPrecision) ? "0.0" : Conversion.ToString(VerticalPrecision, 16));
+            // An unset precision, like the coordinates, is written as zero instead of NaN.
+            sb.Append(Conversion.ToString(double.IsNaN(HorizontalPrecision) ? 0.0 : HorizontalPrecision, 16));
+            sb.Append(Conversion.ToString(double.IsNaN(VerticalPrecision) ? 0.0 : VerticalPrecision, 16));
 
             return sb.ToString();
         }
