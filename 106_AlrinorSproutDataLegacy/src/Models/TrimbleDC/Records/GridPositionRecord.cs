@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
         public GridPositionRecord()
         {
             // Coordinates start as NaN so that a field missing from the line, or one that cannot
-            // be parsed, is kept as unknown and left out by ToString instead of written as 0.
+            // be parsed, is kept as unknown and written blank by ToString instead of as 0.
             this.easting = double.NaN;
             this.elevation = double.NaN;
             this.northing = double.NaN;
@@ -232,12 +232,11 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
             // its width is not truncated and pushes every later field to the right.
             builder.Append((this.DerivationCode ?? string.Empty).PadRight(2));
             builder.Append((this.PointName ?? string.Empty).PadRight(16));
-            // An unknown coordinate writes nothing, so a NaN northing moves easting to column 20;
-            // Parse would then read that easting as the northing, so reading back only matches
-            // while the earlier coordinates are known.
-            builder.Append(double.IsNaN(this.Northing) ? string.Empty : Conversion.ToString(this.Northing, 16));
-            builder.Append(double.IsNaN(this.Easting) ? string.Empty : Conversion.ToString(this.Easting, 16));
-            builder.Append(double.IsNaN(this.Elevation) ? string.Empty : Conversion.ToString(this.Elevation, 16));
+            // An unknown coordinate writes a blank field of the same width, so later fields keep
+            // their columns and Parse reads the blank field back as unknown.
+            builder.Append(double.IsNaN(this.Northing) ? string.Empty.PadRight(16) : Conversion.ToString(this.Northing, 16));
+            builder.Append(double.IsNaN(this.Easting) ? string.Empty.PadRight(16) : Conversion.ToString(this.Easting, 16));
+            builder.Append(double.IsNaN(this.Elevation) ? string.Empty.PadRight(16) : Conversion.ToString(this.Elevation, 16));
 
             // Optional fields
             builder.Append((this.FeatureCode ?? string.Empty).PadRight(16));
