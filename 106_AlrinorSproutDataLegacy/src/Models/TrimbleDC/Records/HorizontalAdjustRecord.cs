@@ -243,14 +243,14 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
             // start at column 4 as Parse expects.
             sb.Append(this.TypeCode.PadRight(2));
             sb.Append((this.DerivationCode ?? string.Empty).PadRight(2));
-            // A NaN field writes nothing rather than 16 blanks, which shifts every later field
-            // left. Parse then reads the wrong columns, so a round trip only holds when the
-            // earlier fields are all set.
-            sb.Append(Double.IsNaN(this.OriginNorth) ? string.Empty : Conversion.ToString(this.OriginNorth, 16));
-            sb.Append(Double.IsNaN(this.OriginEast) ? string.Empty : Conversion.ToString(this.OriginEast, 16));
-            sb.Append(Double.IsNaN(this.TranslationNorth) ? string.Empty : Conversion.ToString(this.TranslationNorth, 16));
-            sb.Append(Double.IsNaN(this.TranslationEast) ? string.Empty : Conversion.ToString(this.TranslationEast, 16));
-            sb.Append(Double.IsNaN(this.RotationAboutOrigin) ? string.Empty : Conversion.ToString(this.RotationAboutOrigin, 16));
+            // A NaN field writes 16 blanks, so every later field stays at the column Parse
+            // reads. Only the last field, scale, writes nothing when NaN, as nothing follows
+            // it.
+            sb.Append(Double.IsNaN(this.OriginNorth) ? new string(' ', 16) : Conversion.ToString(this.OriginNorth, 16));
+            sb.Append(Double.IsNaN(this.OriginEast) ? new string(' ', 16) : Conversion.ToString(this.OriginEast, 16));
+            sb.Append(Double.IsNaN(this.TranslationNorth) ? new string(' ', 16) : Conversion.ToString(this.TranslationNorth, 16));
+            sb.Append(Double.IsNaN(this.TranslationEast) ? new string(' ', 16) : Conversion.ToString(this.TranslationEast, 16));
+            sb.Append(Double.IsNaN(this.RotationAboutOrigin) ? new string(' ', 16) : Conversion.ToString(this.RotationAboutOrigin, 16));
             sb.Append(Double.IsNaN(this.ScaleFactor) ? string.Empty : Conversion.ToString(this.ScaleFactor, 16));
 
             return sb.ToString();
