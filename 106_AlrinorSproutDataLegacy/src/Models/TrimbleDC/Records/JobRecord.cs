@@ -273,11 +273,12 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
             // column 20. For example, a 20-character name keeps only its first 16 characters, and
             // a null name becomes 16 blanks.
             sb.Append(((this.JobName == null ? null : this.JobName.Substring(0, Math.Min(this.JobName.Length, 16))) ?? string.Empty).PadRight(16));
-            // These two blanks fill columns 20 and 21, where Parse reads point name size and
-            // include elevation. Neither value is written, so PointNameSize and IncludeElevation
-            // do not survive a write-then-parse round trip.
-            sb.Append(" ");
-            sb.Append(" ");
+            // Columns 20 and 21 hold point name size and include elevation, where Parse reads
+            // them. Point name size is cut to 1 character and padded to 1. Include elevation No
+            // stays blank, which Parse reads back as No, so a record that sets neither writes the
+            // same two blanks as before.
+            sb.Append(((this.PointNameSize == null ? null : this.PointNameSize.Substring(0, Math.Min(this.PointNameSize.Length, 1))) ?? string.Empty).PadRight(1));
+            sb.Append(this.IncludeElevation == IncludeElevation.No ? " " : ((int)this.IncludeElevation).ToString(System.Globalization.CultureInfo.InvariantCulture));
             // Each flag is written as its enum's integer value, formatted with the invariant
             // culture, and is expected to be one digit to fill its single column. A value of 10 or
             // more would take two characters and shift every later flag one column to the right.
