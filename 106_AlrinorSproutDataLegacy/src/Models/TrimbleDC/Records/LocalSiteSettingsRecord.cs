@@ -100,13 +100,13 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
 			if (Conversion.TryGetFieldDoubleValue(value, 52, 16, out num3))
 				record.GroundScaleFactor = num3;
 			double num4;
-			// Easting is read from column 68 and northing from column 85. Both offsets must stay
-			// in step with whatever file layout the reader expects.
+			// Northing is read from column 68 and easting from column 84, the order ToString
+			// writes them in.
 			if (Conversion.TryGetFieldDoubleValue(value, 68, 16, out num4))
-				record.FalseEastingOffset = num4;
+				record.FalseNorthingOffset = num4;
 			double num5;
-			if (Conversion.TryGetFieldDoubleValue(value, 85, 16, out num5))
-				record.FalseNorthingOffset = num5;
+			if (Conversion.TryGetFieldDoubleValue(value, 84, 16, out num5))
+				record.FalseEastingOffset = num5;
 			return record;
 		}
 
