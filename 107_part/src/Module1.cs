@@ -5672,7 +5672,7 @@ internal partial class Module1
                         {
                             // If the larger growth runs out of memory, a small fixed step is tried
                             // instead. A second failure is swallowed and -1 is returned.
-                            nint ajk = new System.IntPtr((*((int*)add) * 4) + 8);
+                            nint ajk = new System.IntPtr((*((int*)add) * 4) + 16);
                             nint ajj = new System.IntPtr((void*)(aiz));
                             ajd = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(ajj, ajk);
                             System.IntPtr ajn = ajd;
