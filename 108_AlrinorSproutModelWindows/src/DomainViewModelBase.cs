@@ -1036,7 +1036,7 @@ namespace Alrinor.Sprout.Model.Windows
 
         if (value is IMetadataProvider mp)
         {
-          if (HasItemsOfTypeInternal(mp.Metadata.Properties.Values, propertyMetadataPredicate, predicate, mp, set))
+          if (set.Add(mp) && HasItemsOfTypeInternal(mp.Metadata.Properties.Values, propertyMetadataPredicate, predicate, mp, set))
           {
             return true;
           }
@@ -1046,7 +1046,7 @@ namespace Alrinor.Sprout.Model.Windows
           foreach (var item in list)
           {
             // Nested list items are tracked in set, so each one is visited at most once and cyclic
-            // graphs terminate; direct property values are not tracked.
+            // graphs terminate; direct property values are tracked the same way.
             if (item is IMetadataProvider { } providerItem)
             {
               if (set.Add(providerItem) && HasItemsOfTypeInternal(providerItem.Metadata.Properties.Values, propertyMetadataPredicate, predicate, providerItem, set))
