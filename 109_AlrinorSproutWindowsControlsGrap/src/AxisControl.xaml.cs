@@ -643,8 +643,8 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // scale is 0.1 along the axis and 0.08 across it.
             this.xAxisArrow =
                 (ModelVisual3D)
-                    CreateArrow(new Vector3D(0.0, 0.0, -1.0), new Vector3D(0.1, 0.08, 0.08),
-                        new Vector3D(this.xEnd.X - 0.1, this.xEnd.Y, this.xEnd.Z), RedAxisColor);
+                    CreateArrow(new Vector3D(0.0, 0.0, -1.0), new Vector3D(0.1 * this.xEnd.X, 0.08, 0.08),
+                        new Vector3D(this.xEnd.X - 0.1 * this.xEnd.X, this.xEnd.Y, this.xEnd.Z), RedAxisColor);
             this.yAxis = new ScreenSpaceLines3D
                          {
                              Points = new Point3DCollection
@@ -656,8 +656,8 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                          };
             this.yAxisArrow =
                 (ModelVisual3D)
-                    CreateArrow(new Vector3D(0.0, 0.0, 0.0), new Vector3D(0.08, 0.1, 0.08),
-                        new Vector3D(this.yEnd.X, this.yEnd.Y - 0.1, this.yEnd.Z), BlueAxisColor);
+                    CreateArrow(new Vector3D(0.0, 0.0, 0.0), new Vector3D(0.08, 0.1 * this.yEnd.Y, 0.08),
+                        new Vector3D(this.yEnd.X, this.yEnd.Y - 0.1 * this.yEnd.Y, this.yEnd.Z), BlueAxisColor);
             this.zAxis = new ScreenSpaceLines3D
                          {
                              Points = new Point3DCollection
