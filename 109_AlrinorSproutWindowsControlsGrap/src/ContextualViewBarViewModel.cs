@@ -104,8 +104,9 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         {
             this.HasClips = settings.ClipConstraints.Any();
             this.HasActiveClips = settings.ClipConstraints.Any(c => c.IsEnabled);
-            // HasActiveClips is not notified here.
+            // HasActiveClips is notified here as well.
             this.NotifyOfPropertyChange("CanClipPlanes");
+            this.NotifyOfPropertyChange(nameof(ContextualViewBarViewModel.HasActiveClips));
             this.NotifyOfPropertyChange(nameof(ContextualViewBarViewModel.HasClips));
         }
 
