@@ -16,6 +16,8 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
     {
         private readonly IEventAggregator eventAggregator;
 
+        private INotifyPropertyChanged observedConfiguration;
+
         [ImportingConstructor]
         public CurrentProjectXnaDocumentProvider(IEventAggregator eventAggregator)
         {
@@ -34,6 +36,11 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             return null;
         }
 
+        private void OnConfigurationPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            this.OnConfigurationChanged(e);
+        }
+
         private void OnConfigurationChanged(PropertyChangedEventArgs e)
         {
             if (e.PropertyName == "BackgroundColor")
@@ -46,6 +53,11 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         {
             // Cleared first so a workspace without a 3D document leaves no stale provider.
             this.DocumentProvider = null;
+            if (this.observedConfiguration != null)
+            {
+                this.observedConfiguration.PropertyChanged -= this.OnConfigurationPropertyChanged;
+                this.observedConfiguration = null;
+            }
 
             if (obj.NewWorkspace != null && obj.NewWorkspace.Items.Count > 0)
             {
@@ -60,7 +72,13 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                             BackgroundColor = GetBackgroundColor((IXnaDocument)gv)
                         };
 
-                        ((INotifyPropertyChanged)((IXnaDocument)gv).Configuration).PropertyChanged += (sender, e) => this.OnConfigurationChanged(e);
+                        if (this.observedConfiguration != null)
+                        {
+                            this.observedConfiguration.PropertyChanged -= this.OnConfigurationPropertyChanged;
+                        }
+
+                        this.observedConfiguration = (INotifyPropertyChanged)((IXnaDocument)gv).Configuration;
+                        this.observedConfiguration.PropertyChanged += this.OnConfigurationPropertyChanged;
                     }
                 }           
             }
