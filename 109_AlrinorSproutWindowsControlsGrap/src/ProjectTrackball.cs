@@ -159,7 +159,13 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             var selectedItems = await this.GetSelectedItems(frustum);
             this.ClearSelection(false);
             this.UpdateViewport();
-            this.DocumentContext.SelectionManager.Select(this, selectedItems);
+            var documentContext = this.DocumentContext;
+            if (documentContext == null)
+            {
+                return;
+            }
+
+            documentContext.SelectionManager.Select(this, selectedItems);
         }
 
         void IWeakEventListener<ProjectActivatedEventArgs>.Listen(object sender, ProjectActivatedEventArgs message)
