@@ -76,5 +76,24 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue.Tests
             Assert.Throws<ArgumentNullException>(() => provider.GetFactory(EntityManagerFactoryKind.Project, this.ConnectionString, ""));
             Assert.Throws<NotSupportedException>(() => provider.GetFactory(EntityManagerFactoryKind.Undefined, this.ConnectionString, "p1"));
         }
+
+        [Fact]
+        public void UniversalFragmentTableWithTheKeyUnderId3GetsTheVectorColumnOneGenerationUp()
+        {
+            var universalNamespace = InventoryDefinition.RootNamespace + "/u1";
+            using (var store = StoreFactory.CreateEntityManagerFactory(this.ConnectionString, new Cyvovan.Persistence.PersistenceConfiguration { RootNamespace = universalNamespace }))
+            {
+                store.RootNamespace.CreateTable("EntityFragment", "<Schema><AccessGroup name=\"default\"><ColumnFamily id=\"3\" generation=\"7\"><Name>Key</Name></ColumnFamily></AccessGroup></Schema>");
+            }
+
+            new PersistenceProvider().GetFactory(EntityManagerFactoryKind.Universal, this.ConnectionString, "u1").Dispose();
+
+            using (var store = StoreFactory.CreateEntityManagerFactory(this.ConnectionString, new Cyvovan.Persistence.PersistenceConfiguration { RootNamespace = universalNamespace }))
+            {
+                var columns = TableSchema.Parse(store.RootNamespace.GetTableSchema("EntityFragment", true)).AccessGroups.SelectMany(g => g.ColumnFamilies).ToList();
+                Assert.Equal(new[] { "Key", "Vector" }, columns.Select(c => c.Name).ToArray());
+                Assert.Equal(8, columns.Single(c => c.Name == "Vector").Generation);
+            }
+        }
     }
 }
