@@ -84,6 +84,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
         
         private double stationField;
         
+        private bool stationFieldSpecified;
+        
         private EquatedStation equatedStationField;
         
         private string stationClassField;
@@ -165,6 +167,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.stationField = value;
+                this.stationFieldSpecified = true;
             }
         }
         
@@ -406,7 +409,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
         
         public bool StationSpecified {
             get {
-                return !object.Equals(this.stationField, null);
+                return this.stationFieldSpecified;
             }
         }
         
