@@ -760,17 +760,31 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
         
         private double vCVxxField;
         
+        private bool vCVxxFieldSpecified;
+        
         private double vCVxyField;
+        
+        private bool vCVxyFieldSpecified;
         
         private double vCVxzField;
         
+        private bool vCVxzFieldSpecified;
+        
         private double vCVyyField;
+        
+        private bool vCVyyFieldSpecified;
         
         private double vCVyzField;
         
+        private bool vCVyzFieldSpecified;
+        
         private double vCVzzField;
         
+        private bool vCVzzFieldSpecified;
+        
         private double unitVarianceField;
+        
+        private bool unitVarianceFieldSpecified;
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="integer")]
         public string NumberOfSatellites {
@@ -799,6 +813,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.vCVxxField = value;
+                this.vCVxxFieldSpecified = true;
             }
         }
         
@@ -809,6 +824,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.vCVxyField = value;
+                this.vCVxyFieldSpecified = true;
             }
         }
         
@@ -819,6 +835,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.vCVxzField = value;
+                this.vCVxzFieldSpecified = true;
             }
         }
         
@@ -829,6 +846,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.vCVyyField = value;
+                this.vCVyyFieldSpecified = true;
             }
         }
         
@@ -839,6 +857,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.vCVyzField = value;
+                this.vCVyzFieldSpecified = true;
             }
         }
         
@@ -849,6 +868,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.vCVzzField = value;
+                this.vCVzzFieldSpecified = true;
             }
         }
         
@@ -859,6 +879,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.unitVarianceField = value;
+                this.unitVarianceFieldSpecified = true;
             }
         }
 
@@ -871,31 +892,31 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
         }
 
         public bool VCVxxSpecified {
-            get { return !object.Equals(this.vCVxxField, null); }
+            get { return this.vCVxxFieldSpecified; }
         }
 
         public bool VCVxySpecified {
-            get { return !object.Equals(this.vCVxyField, null); }
+            get { return this.vCVxyFieldSpecified; }
         }
 
         public bool VCVxzSpecified {
-            get { return !object.Equals(this.vCVxzField, null); }
+            get { return this.vCVxzFieldSpecified; }
         }
 
         public bool VCVyySpecified {
-            get { return !object.Equals(this.vCVyyField, null); }
+            get { return this.vCVyyFieldSpecified; }
         }
 
         public bool VCVyzSpecified {
-            get { return !object.Equals(this.vCVyzField, null); }
+            get { return this.vCVyzFieldSpecified; }
         }
 
         public bool VCVzzSpecified {
-            get { return !object.Equals(this.vCVzzField, null); }
+            get { return this.vCVzzFieldSpecified; }
         }
 
         public bool UnitVarianceSpecified {
-            get { return !object.Equals(this.unitVarianceField, null); }
+            get { return this.unitVarianceFieldSpecified; }
         }
     }
 
