@@ -148,9 +148,13 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     public class CameraRecord2OpticsAngleSymmetricDistortion {
         private double order3Field;
+        private bool order3FieldSpecified;
         private double order5Field;
+        private bool order5FieldSpecified;
         private double order7Field;
+        private bool order7FieldSpecified;
         private double order9Field;
+        private bool order9FieldSpecified;
 
         [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public double Order3 {
@@ -159,6 +163,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.order3Field = value;
+                this.order3FieldSpecified = true;
             }
         }
 
@@ -169,6 +174,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.order5Field = value;
+                this.order5FieldSpecified = true;
             }
         }
 
@@ -179,6 +185,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.order7Field = value;
+                this.order7FieldSpecified = true;
             }
         }
 
@@ -189,15 +196,16 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.order9Field = value;
+                this.order9FieldSpecified = true;
             }
         }
-        public bool Order3Specified => !object.Equals(this.order3Field, null);
+        public bool Order3Specified => this.order3FieldSpecified;
 
-        public bool Order5Specified => !object.Equals(this.order5Field, null);
+        public bool Order5Specified => this.order5FieldSpecified;
 
-        public bool Order7Specified => !object.Equals(this.order7Field, null);
+        public bool Order7Specified => this.order7FieldSpecified;
 
-        public bool Order9Specified => !object.Equals(this.order9Field, null);
+        public bool Order9Specified => this.order9FieldSpecified;
 
         public CameraRecord2OpticsAngleSymmetricDistortion() {
         }
@@ -209,7 +217,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     public class CameraRecord2OpticsAngleDecenteringDistortion {
         private double columnField;
+        private bool columnFieldSpecified;
         private double rowField;
+        private bool rowFieldSpecified;
 
         [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public double Column {
@@ -218,6 +228,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.columnField = value;
+                this.columnFieldSpecified = true;
             }
         }
 
@@ -228,11 +239,12 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.rowField = value;
+                this.rowFieldSpecified = true;
             }
         }
-        public bool ColumnSpecified => !object.Equals(this.columnField, null);
+        public bool ColumnSpecified => this.columnFieldSpecified;
 
-        public bool RowSpecified => !object.Equals(this.rowField, null);
+        public bool RowSpecified => this.rowFieldSpecified;
 
         public CameraRecord2OpticsAngleDecenteringDistortion() {
         }
@@ -332,8 +344,11 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     public class CameraRecord2GeometryPerspectiveCenterPixels {
         private double principalPointColumnField;
+        private bool principalPointColumnFieldSpecified;
         private double principalPointRowField;
+        private bool principalPointRowFieldSpecified;
         private double principalDistanceField;
+        private bool principalDistanceFieldSpecified;
 
         [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public double PrincipalPointColumn {
@@ -342,6 +357,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.principalPointColumnField = value;
+                this.principalPointColumnFieldSpecified = true;
             }
         }
 
@@ -352,6 +368,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.principalPointRowField = value;
+                this.principalPointRowFieldSpecified = true;
             }
         }
 
@@ -362,13 +379,14 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
             }
             set {
                 this.principalDistanceField = value;
+                this.principalDistanceFieldSpecified = true;
             }
         }
-        public bool PrincipalPointColumnSpecified => !object.Equals(this.principalPointColumnField, null);
+        public bool PrincipalPointColumnSpecified => this.principalPointColumnFieldSpecified;
 
-        public bool PrincipalPointRowSpecified => !object.Equals(this.principalPointRowField, null);
+        public bool PrincipalPointRowSpecified => this.principalPointRowFieldSpecified;
 
-        public bool PrincipalDistanceSpecified => !object.Equals(this.principalDistanceField, null);
+        public bool PrincipalDistanceSpecified => this.principalDistanceFieldSpecified;
 
         public CameraRecord2GeometryPerspectiveCenterPixels() {
         }
