@@ -5,6 +5,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.Persistence;
+using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Workspace.Session;
 using Xunit;
 using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
@@ -55,6 +56,37 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Tests
                     Assert.Equal("Site grid", set.Name);
                     Assert.Equal(6377397.155, set.Ellipsoid.SemiMajorAxis, 3);
                     Assert.IsType<TransverseMercator>(set.Projection.ProjectionParam);
+                }
+            }
+        }
+
+        [Fact]
+        public void A_road_stakeout_without_a_station_keeps_its_defined_chainage_unset()
+        {
+            const string job =
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
+                "<JOBFile jobName=\"Sample\" version=\"5.6\">" +
+                "<FieldBook>" +
+                "<PointRecord ID=\"00000011\" TimeStamp=\"2020-05-04T10:00:00\"><Name>P1</Name><Method>Coordinates</Method>" +
+                "<SurveyMethod>KeyedIn</SurveyMethod><Classification>Stakeout</Classification>" +
+                "<Grid><North>5000.125</North><East>1000.5</East><Elevation>12.75</Elevation></Grid>" +
+                "<Stakeout><AlignmentDesign><Name>CL</Name></AlignmentDesign></Stakeout></PointRecord>" +
+                "</FieldBook>" +
+                "</JOBFile>";
+            ManagerConfiguration.IsDisabled = true;
+            using (var workspace = new TempWorkspace())
+            {
+                var context = new DataContext(SessionManager.Instance.ActiveSession, workspace.Project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
+                string path = Path.Combine(Path.GetDirectoryName(context.DatabaseLocation), "stakeout.jxl");
+                File.WriteAllText(path, job);
+
+                var result = new TrimbleJobXmlDataImport().Import(path, context);
+
+                Assert.Null(result.Exception);
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    var stakeout = (IRoadStringlineStakeoutResult)unit.Get<StakeoutApplication>().Single().Results.Single();
+                    Assert.True(double.IsNaN(stakeout.DefinedChainage));
                 }
             }
         }
