@@ -287,16 +287,16 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
          // Writes the enum's integer value. It holds its one-character column only while that
          // value is a single digit (0 to 9).
          stringBuilder.Append(((Int32)this.DatumType).ToString(System.Globalization.CultureInfo.InvariantCulture));
-         // A NaN field is written as nothing, which shifts every later field left by 16. None of
-         // these fields starts as NaN, so this happens only when a caller assigns NaN.
-         stringBuilder.Append(Double.IsNaN(this.WGS84EllipsoidRadius) ? "" : Conversion.ToString(this.WGS84EllipsoidRadius, 16));
-         stringBuilder.Append(Double.IsNaN(this.WGS84EllipsoidInverseFlattening) ? "" : Conversion.ToString(this.WGS84EllipsoidInverseFlattening, 16));
-         stringBuilder.Append(Double.IsNaN(this.RotationX) ? "" : Conversion.ToString(this.RotationX, 16));
-         stringBuilder.Append(Double.IsNaN(this.RotationY) ? "" : Conversion.ToString(this.RotationY, 16));
-         stringBuilder.Append(Double.IsNaN(this.RotationZ) ? "" : Conversion.ToString(this.RotationZ, 16));
-         stringBuilder.Append(Double.IsNaN(this.TranslationX) ? "" : Conversion.ToString(this.TranslationX, 16));
-         stringBuilder.Append(Double.IsNaN(this.TranslationY) ? "" : Conversion.ToString(this.TranslationY, 16));
-         stringBuilder.Append(Double.IsNaN(this.TranslationZ) ? "" : Conversion.ToString(this.TranslationZ, 16));
+         // A NaN field is written as 16 blanks, so every later field stays at the column Parse
+         // reads. Only the last field, scale, writes nothing when NaN, as nothing follows it.
+         stringBuilder.Append(Double.IsNaN(this.WGS84EllipsoidRadius) ? new String(' ', 16) : Conversion.ToString(this.WGS84EllipsoidRadius, 16));
+         stringBuilder.Append(Double.IsNaN(this.WGS84EllipsoidInverseFlattening) ? new String(' ', 16) : Conversion.ToString(this.WGS84EllipsoidInverseFlattening, 16));
+         stringBuilder.Append(Double.IsNaN(this.RotationX) ? new String(' ', 16) : Conversion.ToString(this.RotationX, 16));
+         stringBuilder.Append(Double.IsNaN(this.RotationY) ? new String(' ', 16) : Conversion.ToString(this.RotationY, 16));
+         stringBuilder.Append(Double.IsNaN(this.RotationZ) ? new String(' ', 16) : Conversion.ToString(this.RotationZ, 16));
+         stringBuilder.Append(Double.IsNaN(this.TranslationX) ? new String(' ', 16) : Conversion.ToString(this.TranslationX, 16));
+         stringBuilder.Append(Double.IsNaN(this.TranslationY) ? new String(' ', 16) : Conversion.ToString(this.TranslationY, 16));
+         stringBuilder.Append(Double.IsNaN(this.TranslationZ) ? new String(' ', 16) : Conversion.ToString(this.TranslationZ, 16));
          stringBuilder.Append(Double.IsNaN(this.ScalePPM) ? "" : Conversion.ToString(this.ScalePPM, 16));
 
          return stringBuilder.ToString();
