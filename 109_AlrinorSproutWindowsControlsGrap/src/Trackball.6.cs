@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             isSelecting = false;
             FireRectangularSelection();
             UpdateViewport();
-            ((ISelectionManager)DocumentContext.GetSelectionManager()).Select((object)this, items);
+            ((ISelectionManager)DocumentContext?.GetSelectionManager())?.Select((object)this, items);
           }
           else if (!isDrawSettings)
           {
