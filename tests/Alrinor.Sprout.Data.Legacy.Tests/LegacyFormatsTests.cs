@@ -43,5 +43,25 @@ namespace Alrinor.Sprout.Data.Legacy.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void A_grid_position_without_elevation_keeps_its_feature_code_when_read_back()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                // The dc export writes a NaN elevation for a point whose height is not orthometric.
+                Conversion.Write(new IDcRecord[] { new GridPositionRecord { PointName = "P1", Northing = 200, Easting = 100, Elevation = double.NaN, FeatureCode = "FC", GpsMethod = GpsMethod.UserInput, Classification = Classification.Control } }, path);
+                var position = Assert.IsType<GridPositionRecord>(Assert.Single(Conversion.Read(path)));
+
+                Assert.Equal(200.0, position.Northing);
+                Assert.Equal(100.0, position.Easting);
+                Assert.Equal("FC", position.FeatureCode);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
