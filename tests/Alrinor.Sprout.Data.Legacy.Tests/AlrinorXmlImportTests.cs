@@ -98,5 +98,30 @@ namespace Alrinor.Sprout.Data.Legacy.Tests
                 }
             }
         }
+
+        [Fact]
+        public void A_measure_run_keeps_its_last_measurement_when_no_point_follows_it()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = new DataContext(SessionManager.Instance.ActiveSession, workspace.Project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
+                string path = Path.Combine(Path.GetDirectoryName(context.DatabaseLocation), "measure.xml");
+                // Two measure-only readings with no point elements: the first is added when the second arrives, the second when the run ends.
+                File.WriteAllText(path,
+                    "<AlrinorXml xmlns=\"http://www.alrinor-geosystems.com/AlrinorXml/1.0\" Source=\"XmlLevel\"><Job Name=\"M1\"><Application>" +
+                    "<Measurement PointId=\"P1\" Type=\"MeasureOnly\" StaffReading=\"1.5\" Distance=\"20\" />" +
+                    "<Measurement PointId=\"P2\" Type=\"MeasureOnly\" StaffReading=\"1.0\" Distance=\"20\" />" +
+                    "</Application></Job></AlrinorXml>");
+
+                var result = new AlrinorXmlDataImport().Import(path, context);
+
+                Assert.Null(result.Exception);
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    var run = unit.Get<Alrinor.Sprout.Dom.Level.Applications.LevelMeasureApplication>().Single();
+                    Assert.Equal(2, run.Measurements.Count);
+                }
+            }
+        }
     }
 }
