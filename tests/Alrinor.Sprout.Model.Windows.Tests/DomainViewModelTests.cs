@@ -59,6 +59,34 @@ namespace Alrinor.Sprout.Model.Windows.Tests
         public override bool AreInterfaceEqual(object a, object b) => ReferenceEquals(a, b);
     }
 
+    public interface INode : IEntity
+    {
+        INode Next { get; }
+    }
+
+    [Serializable]
+    [MetadataType(typeof(NodeMetadata))]
+    public sealed class Node : Entity, INode
+    {
+        public INode Next { get; set; }
+    }
+
+    public sealed class NodeMetadata : MetadataObject
+    {
+        private static readonly Dictionary<string, IPropertyMetadata> Props = new Dictionary<string, IPropertyMetadata>
+        {
+            { "Next", new PropertyMetadata<INode, INode>("Next", null, CheckedConstraints<INode>.Empty, EnforcedConstraints<INode>.Empty, false) },
+        };
+
+        public override Type InterfaceType => typeof(INode);
+
+        public override Type DomType => typeof(Node);
+
+        public override IDictionary<string, IPropertyMetadata> Properties => Props;
+
+        public override bool AreInterfaceEqual(object a, object b) => ReferenceEquals(a, b);
+    }
+
     public class DomainViewModelTests
     {
         [Fact]
@@ -75,6 +103,18 @@ namespace Alrinor.Sprout.Model.Windows.Tests
             Assert.Equal("S1", station.Name);
             Assert.Same(station, viewModel.OriginalObject);
             Assert.Equal("S2", ((Station)viewModel.BoxedObject).Name);
+        }
+
+        [Fact]
+        public void ViewModelCheckEndsOnNodesThatReferToEachOther()
+        {
+            var first = new Node();
+            var second = new Node { Next = first };
+            first.Next = second;
+
+            var error = Record.Exception(() => DomainViewModelBase.CheckHasViewModel(first));
+
+            Assert.Null(error);
         }
     }
 }
