@@ -67,6 +67,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 dialog.LevelObservationStandardDeviation = firstMeasurement == null
                     ? dialog.DefaultAdjustmentSettings.StandardDeviationLevelMeasurement
                     : firstMeasurement.StandardDeviation;
+                double shownLevelObservationStandardDeviation = dialog.LevelObservationStandardDeviation;
 
                 // NaN marks an unset deviation. It is replaced by the default adjustment setting
                 // so the dialog never shows NaN.
@@ -94,11 +95,15 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     viewModel.AbsoluteStandardDeviation = dialog.AbsoluteStandardDeviation;
                     viewModel.RelativeStandardDeviation = dialog.RelativeStandardDeviation;
 
-                    foreach (ILevelMeasurement measurement in viewModel.LevelSetups.SelectMany(setup => setup.Measurements))
+                    // When the dialog could edit the observation value and it was changed, all
+                    // measurements of every selected line get the same value, overwriting values
+                    // that differed before.
+                    if (dialog.CanEditLevelObservationStandardDeviation && !dialog.LevelObservationStandardDeviation.Equals(shownLevelObservationStandardDeviation))
                     {
-                        // All measurements of every selected line get the same value, overwriting
-                        // values that differed before.
-                        measurement.StandardDeviation = dialog.LevelObservationStandardDeviation;
+                        foreach (ILevelMeasurement measurement in viewModel.LevelSetups.SelectMany(setup => setup.Measurements))
+                        {
+                            measurement.StandardDeviation = dialog.LevelObservationStandardDeviation;
+                        }
                     }
 
                     // Commit before building the modify operation, so the operation can capture
