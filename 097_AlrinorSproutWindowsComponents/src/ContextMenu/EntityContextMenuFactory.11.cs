@@ -126,9 +126,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 return GetContourContextMenu(contours.First(), null);
             }
 
-            // Only items carrying an explicit ObjectReference are deleted. Unlike the single-item
-            // path, there is no fallback to the domain item's ERef.
-            var orefs = menuItems.Select(p => p.ObjectReference)
+            // An explicit ObjectReference wins over the domain item's ERef, as in the single-item
+            // path.
+            var orefs = menuItems.Select(p => p.ObjectReference ?? p.DomainItemViewModel?.ERef)
                 .WhereNotNull()
                 .ToList();
 
@@ -264,12 +264,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var menu = new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(UIStrings.Graphics_CrossSectionPoint, ImageResourceFunctions.GetUriToEntityResourcePath(EntityType.CrossSectionPoint)));
 
-            var orefs = menuItems.Select(p => p.ObjectReference)
+            var orefs = menuItems.Select(p => p.ObjectReference ?? p.DomainItemViewModel?.ERef)
                 .WhereNotNull()
                 .ToList();
 
             // For several points, link, unlink and delete appear only when at least one item has
-            // an ObjectReference. Link and unlink also need the licence.
+            // a reference. Link and unlink also need the licence.
             if (orefs.Count > 0)
             {
                 // Unlike the single-point menu, this path does not check whether an infrastructure
