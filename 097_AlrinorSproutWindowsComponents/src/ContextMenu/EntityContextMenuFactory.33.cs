@@ -119,9 +119,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             // build some context menus
-            var objectReferences = menuItems.Select(m => m.ObjectReference).WhereNotNull().ToList();
+            var objectReferences = menuItems.Select(m => m.ObjectReference ?? m.DomainItemViewModel.ERef).WhereNotNull().ToList();
             // Only Delete is offered for several items, and only when at least one of them carries
-            // an ObjectReference; items without one are left out of the delete list.
+            // a reference, its own or its view model's, as in the single-item menu.
             if (objectReferences.Count > 0)
             {
 
