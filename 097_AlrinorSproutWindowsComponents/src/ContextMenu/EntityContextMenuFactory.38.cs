@@ -349,9 +349,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             new GenericCommandParameters(documentContext))));
             }
 
-            // Only items carrying an explicit object reference are deleted; items known only
-            // through their view model stay out of the delete list.
-            var arefs = items.Select(c => c.ObjectReference).WhereNotNull().ToList();
+            // An explicit object reference wins over the one carried by the view model, as in the
+            // single-segment menu.
+            var arefs = items.Select(c => c.ObjectReference ?? c.DomainItemViewModel?.ERef).WhereNotNull().ToList();
             if (arefs.Count > 0)
             {
                 result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(
