@@ -114,9 +114,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       }
 
       var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(text: Resources.ContextMenu_LocateObject));
-      // Only ObjectReference is read here, not the view model fallback used for a single item.
-      // Items that have only a view model reference are left out of the combined delete.
-      var references = infrastructureMenuItem.Select(it => it.ObjectReference).WhereNotNull().ToList();
+      // An explicit object reference wins over the one carried by the view model, as for a single item.
+      var references = infrastructureMenuItem.Select(it => it.ObjectReference ?? it.DomainItemViewModel?.ERef).WhereNotNull().ToList();
 
       if (references.Count > 0)
       {
