@@ -1,6 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Persistence.Settings;
+using Alrinor.Sprout.Service.Clients.SmartNet;
 using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Xunit;
 
@@ -28,6 +34,41 @@ namespace Alrinor.Sprout.Windows.Components.Tests
 
                 Assert.True(SmartNetConnectionManager.Instance.TryGetSmartNetClientContext(GNSSDataProvider.SmartNet, out var context));
                 Assert.False(context.LoginResult);
+            }
+        }
+
+        /// <summary>
+        /// A SmartNet download whose every file comes back with errors (here: not signed in, as no SmartNet server answers)
+        /// saves nothing, so the item is not downloaded and its status is the error.
+        /// </summary>
+        [Fact]
+        public void Download_WithNoFileSaved_IsNotDownloaded()
+        {
+            using (new Workspace(() => SettingGovernor.Register<ServiceSettings>("user")))
+            {
+                var governor = SettingGovernor.Get<ServiceSettings>();
+                var settings = governor.GetWritableSettings();
+                settings.SmartNet = new SmartNetSettings { Username = "surveyor", EncryptedPassword = "secret".NaiveEncryptPassword(), ServiceUri = "http://localhost" };
+                governor.Update(settings);
+                var folder = Path.Combine(Path.GetTempPath(), "sn-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                try
+                {
+                    var item = new DownloadItemSmartNetViewModel(folder, "Base", GNSSDataProvider.SmartNet)
+                    {
+                        FileDetails = new List<ISmartNetFileInfo> { new SmartNetFileDetails { FileId = 7, FileName = "BASE0010.21o", FileSizeBytes = 1024 } },
+                    };
+
+                    item.DownloadAsync(CancellationToken.None).Wait();
+
+                    Assert.False(item.IsDownloaded);
+                    Assert.Equal(Properties.Resources.Download_Error, item.Status);
+                    Assert.Empty(Directory.GetFiles(folder));
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                }
             }
         }
     }
