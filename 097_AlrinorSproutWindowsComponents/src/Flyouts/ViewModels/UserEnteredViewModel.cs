@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 		/// </summary>
 		public void Apply()
 		{
-			if (!Double.IsNaN(GeometricPPM))
+			if (measurement.Correction != null && !Double.IsNaN(GeometricPPM))
 			{
 				measurement.Correction.GeometricPPM = GeometricPPM;
 			}
