@@ -89,7 +89,7 @@ public partial class CoordinateSystemViewModel : Screen, IFlyoutItemViewModel {
   /// leaves the existing correction untouched.
   /// </summary>
   public void Apply() {
-    if (double.IsNaN(GeometricPPM)) {
+    if (measurement.Correction == null || double.IsNaN(GeometricPPM)) {
       return;
     }
 
