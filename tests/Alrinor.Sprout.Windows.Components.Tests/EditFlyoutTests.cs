@@ -1,5 +1,6 @@
 using System.Linq;
 using Alrinor.Sprout.Dom.Coding;
+using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Xunit;
 
@@ -22,6 +23,21 @@ namespace Alrinor.Sprout.Windows.Components.Tests
 
             Assert.Equal(pick.DisplayPattern, flyout.Expression);
             Assert.Equal(pick.DisplayPattern.Length, flyout.CaretIndex);
+        }
+
+        /// <summary>
+        /// The projection and height tab of the geometric ppm flyout, applied to a measurement that has no correction,
+        /// leaves it without one.
+        /// </summary>
+        [Fact]
+        public void GeometricPPM_ApplyingToAMeasurementWithoutCorrectionLeavesItWithout()
+        {
+            var measurement = new TPSMeasurement();
+            var tab = new ProjectionAndHeightViewModel(measurement) { UserDefinedPPM = 12 };
+
+            tab.Apply();
+
+            Assert.Null(measurement.Correction);
         }
     }
 }
