@@ -1,7 +1,9 @@
 using System.Linq;
 using Alrinor.Sprout.Dom.Coding;
+using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
+using Caliburn.Micro;
 using Xunit;
 
 namespace Alrinor.Sprout.Windows.Components.Tests
@@ -38,6 +40,29 @@ namespace Alrinor.Sprout.Windows.Components.Tests
             tab.Apply();
 
             Assert.Null(measurement.Correction);
+        }
+
+        /// <summary>
+        /// The cross section layers flyout rebuilds its rows from the template when cancelled, dropping a layer added
+        /// before whose material was cleared; the rows left can then be accepted.
+        /// </summary>
+        [Fact]
+        public void CrossSectionLayers_CanBeAcceptedAfterACancelDroppedAnUnnamedLayer()
+        {
+            using (var workspace = new Workspace())
+            {
+                var template = new CrossSectionTemplate();
+                template.Components.Add(new CrossSectionComponentTemplate { Name = "Asphalt", Material = "Asphalt" });
+                var flyout = new EditCrossSectionComponentTemplatesFlyoutViewModel(workspace.Document, template, () => new CrossSectionComponentTemplate(), "Layer");
+                ((IActivate)flyout).Activate();
+
+                flyout.Add();
+                flyout.CrossSectionComponentTemplates.Last().Material = string.Empty;
+                flyout.OnCancel(null);
+
+                Assert.True(flyout.OnAccept(null));
+                Assert.Equal(new[] { "Asphalt" }, template.Components.Select(c => (string)c.Material));
+            }
         }
     }
 }
