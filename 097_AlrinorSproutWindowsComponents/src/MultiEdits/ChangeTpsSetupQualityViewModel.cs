@@ -34,6 +34,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             set
             {
                 _centeringHeightAccuracy = value;
+                NotifyOfPropertyChange(() => CenteringHeightAccuracy);
             }
         }
 
@@ -47,6 +48,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             set
             {
                 _centeringPositionAccuracy = value;
+                NotifyOfPropertyChange(() => CenteringPositionAccuracy);
             }
         }
 
@@ -73,6 +75,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             set
             {
                 _horizontalAngleAccuracy = value;
+                NotifyOfPropertyChange(() => HorizontalAngleAccuracy);
             }
         }
 
@@ -103,6 +106,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             set
             {
                 _verticalAngleAccuracy = value;
+                NotifyOfPropertyChange(() => VerticalAngleAccuracy);
             }
         }
 
