@@ -12,6 +12,10 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
     internal class ChangeTpsMeasurementQualityViewModel : AdjustmentSettingsChangeScreen, IValidationRuleProvider
     {
         #region Private Fields
+        private double targetCenteringHeightAccuracy;
+        private double targetCenteringPositionAccuracy;
+        private double absDistanceAccuracy;
+        private double relDistanceAccuracy;
         #endregion
         #region Constructors
 
@@ -27,13 +31,45 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
         /// A new instance starts at zero, which fails the positive rule, so a value has to be set
         /// before it validates.
         /// </summary>
-        public double TargetCenteringHeightAccuracy { get; set; }
+        public double TargetCenteringHeightAccuracy
+        {
+            get => this.targetCenteringHeightAccuracy;
+            set
+            {
+                this.targetCenteringHeightAccuracy = value;
+                this.NotifyOfPropertyChange(() => this.TargetCenteringHeightAccuracy);
+            }
+        }
 
-        public double TargetCenteringPositionAccuracy { get; set; }
+        public double TargetCenteringPositionAccuracy
+        {
+            get => this.targetCenteringPositionAccuracy;
+            set
+            {
+                this.targetCenteringPositionAccuracy = value;
+                this.NotifyOfPropertyChange(() => this.TargetCenteringPositionAccuracy);
+            }
+        }
 
-        public double AbsDistanceAccuracy { get; set; }
+        public double AbsDistanceAccuracy
+        {
+            get => this.absDistanceAccuracy;
+            set
+            {
+                this.absDistanceAccuracy = value;
+                this.NotifyOfPropertyChange(() => this.AbsDistanceAccuracy);
+            }
+        }
 
-        public double RelDistanceAccuracy { get; set; }
+        public double RelDistanceAccuracy
+        {
+            get => this.relDistanceAccuracy;
+            set
+            {
+                this.relDistanceAccuracy = value;
+                this.NotifyOfPropertyChange(() => this.RelDistanceAccuracy);
+            }
+        }
         #endregion
 
         #region IValidationRuleProvider Methods
