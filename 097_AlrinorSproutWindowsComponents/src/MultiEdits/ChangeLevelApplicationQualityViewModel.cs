@@ -72,19 +72,31 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
         public double AbsoluteStandardDeviation
         {
             get => this.absoluteStandardDeviation;
-            set => this.absoluteStandardDeviation = value;
+            set
+            {
+                this.absoluteStandardDeviation = value;
+                this.NotifyOfPropertyChange(() => this.AbsoluteStandardDeviation);
+            }
         }
 
         public double RelativeStandardDeviation
         {
             get => this.relativeStandardDeviation;
-            set => this.relativeStandardDeviation = value;
+            set
+            {
+                this.relativeStandardDeviation = value;
+                this.NotifyOfPropertyChange(() => this.RelativeStandardDeviation);
+            }
         }
 
         public double LevelObservationStandardDeviation
         {
             get => this.levelObservationStandardDeviation;
-            set => this.levelObservationStandardDeviation = value;
+            set
+            {
+                this.levelObservationStandardDeviation = value;
+                this.NotifyOfPropertyChange(() => this.LevelObservationStandardDeviation);
+            }
         }
         #endregion
 
