@@ -266,7 +266,7 @@ namespace Alrinor.Sprout.Windows.Components.Update
                 {
                     var notes = await LoadReleaseNotesAsync(
                         productUpdateInfo.ReleaseNotesId,
-                        productUpdateInfo.LatestVersion.ToString(3));
+                        (productUpdateInfo.LatestVersion.Build < 0 ? new Version(productUpdateInfo.LatestVersion.Major, productUpdateInfo.LatestVersion.Minor, 0) : productUpdateInfo.LatestVersion).ToString(3));
                     if (notes != null)
                         NavigateTo(notes);
                 }
