@@ -21,9 +21,12 @@ namespace Caliburn.Micro
         public static UIElement LocateForModelType(Type modelType, DependencyObject displayLocation, object context)
         {
             var viewType = LocateTypeForModelType(modelType, displayLocation, context);
-            return viewType != null
-                ? (UIElement)Activator.CreateInstance(viewType)
-                : new TextBlock { Text = "Cannot find view for " + modelType + "." };
+            if (viewType == null)
+                return new TextBlock { Text = "Cannot find view for " + modelType + "." };
+            // A view whose constructor does not load its XAML gets it loaded here.
+            var view = (UIElement)Activator.CreateInstance(viewType);
+            viewType.GetMethod("InitializeComponent", Type.EmptyTypes)?.Invoke(view, null);
+            return view;
         }
 
         public static UIElement LocateForModel(object model, DependencyObject displayLocation, object context)
