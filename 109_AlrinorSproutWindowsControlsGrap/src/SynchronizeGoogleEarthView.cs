@@ -114,6 +114,17 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                 return;
             }
 
+            isSyncronized = false;
+            eventAggregator.Unsubscribe(this);
+            timer.Stop();
+            timer.Tick -= OnTimerTick;
+
+            if (camera != null)
+            {
+                camera.CameraChanged -= OnCameraChanged;
+                camera = null;
+            }
+
             // Deleting the cache removes the KML the viewer reads; the process handle is only
             // released, never the viewer itself.
             if (!string.IsNullOrEmpty(temporaryGoogleEarthCacheDirectory) &&
@@ -124,6 +135,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
             if (googleEarthProcess != null)
             {
+                googleEarthProcess.Exited -= GoogleEarthProcessOnExited;
                 googleEarthProcess.Dispose();
                 googleEarthProcess = null;
             }
