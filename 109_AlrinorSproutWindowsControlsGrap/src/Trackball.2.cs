@@ -178,7 +178,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // it. The capture check in the move handler depends on this.
             Mouse.Capture(this.eventSource, CaptureMode.Element);
             this.eventSource.Cursor = this.ViewModeManager.ActiveHandler.Cursor;
-            if (e.LeftButton != MouseButtonState.Pressed || this.IsClickSelection)
+            if (e.LeftButton != MouseButtonState.Pressed)
             {
                 return;
             }
