@@ -146,7 +146,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                                                     "is not set.");
             }
 
-            var references = domainObjectProviders.WhereNotNull().ToList();
+            var references = domainObjectProviders.WhereNotNull().Where(reference => DocumentContext.Resolver.Find<IMetadataProvider>(reference.GetObjectReference()) != null).ToList();
             var metaProviders = references.Select(reference => DocumentContext.Resolver.Find<IMetadataProvider>(reference.GetObjectReference())).OfType<IMetadataProvider>().WhereNotNull().ToList();
             var index = 0;
             
