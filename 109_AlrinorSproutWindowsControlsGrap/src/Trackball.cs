@@ -372,11 +372,10 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 			// be below 11, the length SetupPredefined gives both tables.
 			Vector3D lookDirection = this.faceLookDirections[(int)direction];
 			Vector3D lookAt = this.Camera.LookAt;
-			double num = lookAt.Length();
+			double num = (this.Camera.Position - lookAt).Length();
 			// The camera is placed back along the face direction from the look-at point, at a
-			// distance equal to the look-at point's length from the origin. For example, with
-			// look-at (3, 4, 0) the distance is 5; if that point is the origin, the camera lands
-			// on it.
+			// distance equal to its current distance from the look-at point, so the zoom level
+			// is kept.
 			this.Camera.Position = this.Camera.LookAt - (lookDirection * num);
 			this.Camera.Rotation = predefinedRotation[(int)direction];
 
