@@ -23,6 +23,7 @@ namespace LineGeometry
         {
             this.geometryBuffer = CreateGeometryBuffer(VertexPosition.Declaration, PrimitiveType.LineList, GraphicsProfile.HiDef, false);
             this.colorSlot = this.geometryBuffer.AddColor(ToColorVector(color));
+            this.SetLineLayer(layer);
         }
         
         public XnaGeometryLayer GetLineLayer()
