@@ -101,11 +101,11 @@ namespace TriangleGeometry2
             // still fits; 65536 switches to thirty-two-bit indices, which need the HiDef profile.
             if (geometryBuffer.Length <= ushort.MaxValue)
             {
-                this.indexBuffer = graphicsDevice.CreateIndexBuffer(GraphicsProfile.HiDef, IndexElementSize.SixteenBits, geometryBuffer.Length, BufferUsage.WriteOnly);
+                this.indexBuffer = graphicsDevice.CreateIndexBuffer(GraphicsProfile.HiDef, IndexElementSize.SixteenBits, this.GetIndexCount(), BufferUsage.WriteOnly);
             }
             else
             {
-                this.indexBuffer = graphicsDevice.CreateIndexBuffer(GraphicsProfile.HiDef, IndexElementSize.ThirtyTwoBits, geometryBuffer.Length, BufferUsage.WriteOnly);
+                this.indexBuffer = graphicsDevice.CreateIndexBuffer(GraphicsProfile.HiDef, IndexElementSize.ThirtyTwoBits, this.GetIndexCount(), BufferUsage.WriteOnly);
             }
         }
         
