@@ -141,6 +141,10 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                         // re-entrant.
                         this.Commit();
                     }
+                    else if (this.graphicsDevice != null)
+                    {
+                        this.Frozen();
+                    }
                 }
             }
         }
