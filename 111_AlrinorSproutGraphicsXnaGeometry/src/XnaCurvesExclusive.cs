@@ -100,17 +100,17 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
 
             if (style.IsSolidLine) {
                 if (style.IsOnePixelLine) {
-                    return new XnaLineSegmentsPositionColor(GeometryLayer);
+                    return new XnaLineSegmentsPositionColor(GeometryLayer) {IsWireframe = isWireframe};
                 }
 
-                return new XnaLineSegmentsPositionColorDirectionWidth(GeometryLayer);
+                return new XnaLineSegmentsPositionColorDirectionWidth(GeometryLayer) {IsWireframe = isWireframe};
             }
 
             if (style.IsOnePixelLine) {
-                return new XnaLineSegmentsPositionColorTexture(GeometryLayer);
+                return new XnaLineSegmentsPositionColorTexture(GeometryLayer) {IsWireframe = isWireframe};
             }
 
-            return new XnaLineSegmentsPositionColorTextureDirectionWidth(GeometryLayer);
+            return new XnaLineSegmentsPositionColorTextureDirectionWidth(GeometryLayer) {IsWireframe = isWireframe};
         }
 
         #endregion

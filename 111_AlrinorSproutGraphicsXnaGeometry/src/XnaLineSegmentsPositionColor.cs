@@ -40,6 +40,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 
         public XnaGeometryLayer GeometryLayer => geometryLayer;
 
+        public bool IsWireframe { get; set; }
+
 
         protected override IEnumerable<
             XnaCollection<VertexPositionColor>> Vertices
@@ -125,7 +127,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                 throw new ArgumentNullException(nameof(graphicsDevice));
             lock (SyncRoot)
             {
-                if (Empty)
+                if (Empty || (IsWireframe && !GeometryLayer.IsWireframeEnabled(renderViewport)))
                     return;
                 var renderEffect = renderViewport.Effect;
                 renderEffect.VertexColorEnabled = true;

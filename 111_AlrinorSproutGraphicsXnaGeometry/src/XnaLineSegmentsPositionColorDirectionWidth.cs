@@ -41,6 +41,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
       }
     }
 
+    public bool IsWireframe { get; set; }
+
     protected override IEnumerable<XnaCollection<VertexPositionColorDirectionWidth>> Vertices
     {
       get
@@ -135,7 +137,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
         throw new ArgumentNullException("graphicsDevice");
       lock(this.SyncRoot)
       {
-        if(this.Empty)
+        if(this.Empty || (this.IsWireframe && !this.GeometryLayer.IsWireframeEnabled(renderViewport)))
           return;
         IXnaRenderEffect effect = renderViewport.Effect;
         effect.VertexColorEnabled = true;

@@ -70,6 +70,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             }
         }
 
+        public bool IsWireframe { get; set; }
+
         #endregion
 
         #region IXnaLineSegmentCollection Members
@@ -248,7 +250,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             {
                 // Nothing to draw, and the finally block is not entered, so the effect state is
                 // left untouched.
-                if (this.Empty)
+                if (this.Empty || (this.IsWireframe && !this.GeometryLayer.IsWireframeEnabled(renderViewport)))
                 {
                     return;
                 }

@@ -73,6 +73,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             }
         }
 
+        public bool IsWireframe { get; set; }
+
         #endregion
 
         #region IXnaLineSegmentCollection Members
@@ -243,7 +245,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             lock (this.SyncRoot)
             {
                 // Returning here skips the try block, so the effect state is not changed.
-                if (this.Empty)
+                if (this.Empty || (this.IsWireframe && !this.GeometryLayer.IsWireframeEnabled(renderViewport)))
                 {
                     return;
                 }
