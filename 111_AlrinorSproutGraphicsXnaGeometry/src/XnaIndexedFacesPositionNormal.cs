@@ -188,7 +188,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
       if(normalCalculationMethod == MeshNormalCalculationMethod.Edged) {
         // The indices are sequential, three per triangle in the list. For example, 2 triangles
         // give 0,1,2,3,4,5.
-        for(var i = 0; i < 3 * triangles.Count; ) {
+        var emittedCount = 3 * triangles.Count(t => vertexPositions[t.A] != null && vertexPositions[t.B] != null && vertexPositions[t.C] != null);
+        for(var i = 0; i < emittedCount; ) {
           indicies.Add(i++);
           indicies.Add(i++);
           indicies.Add(i++);
