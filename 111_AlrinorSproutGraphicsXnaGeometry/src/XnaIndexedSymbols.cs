@@ -79,6 +79,12 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             // up × normal gives a horizontal axis in the symbol's plane. normal × that axis gives
             // the in-plane vertical. Both are normalized and then scaled by the half size.
             Vector3.Cross(ref this.up, ref u, out result1);
+            if(result1.LengthSquared() < SharpDX.MathUtil.ZeroTolerance)
+            {
+              // The normal is parallel to up, so another reference axis gives the horizontal.
+              Vector3 alternate = Vector3.UnitZ;
+              Vector3.Cross(ref alternate, ref u, out result1);
+            }
             Vector3 result2;
             Vector3.Cross(ref u, ref result1, out result2);
             result1.Normalize();
