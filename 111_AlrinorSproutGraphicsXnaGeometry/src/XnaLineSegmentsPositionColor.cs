@@ -98,8 +98,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                         vertices.Add(v2);
                         // Restores the style colour so the next segment does not inherit this
                         // one's colours.
-                        if (colored != null)
-                            v2.Color = v1.Color = style.VertexColor;
+                        v2.Color = v1.Color = style.VertexColor;
                     }
                 else
                     foreach (var lineSegment in lineSegments)
