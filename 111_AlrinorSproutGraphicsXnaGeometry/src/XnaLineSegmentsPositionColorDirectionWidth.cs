@@ -107,8 +107,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             }
             VertexPositionColorDirectionWidth.Append(start, vertexColor1, (float) lineThickness, end, vertexColor2, (float) lineThickness, (ICollection<VertexPositionColorDirectionWidth>) this.vertices);
             // This puts both colours back to the style colour so the next segment does not inherit
-            // them. It runs only when the last IColored check succeeded.
-            if(colored != null)
+            // them. It runs when the segment or either of its end points is IColored.
+            if(colored != null || lineSegment.Start is IColored)
               vertexColor1 = vertexColor2 = style.VertexColor;
           }
         }
