@@ -79,8 +79,9 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             // When the incoming block would exceed 131072 indices or 32766 vertices, a new chunk
             // is started; a block is never split across chunks, so one larger than a limit still
             // lands whole in a fresh chunk.
-            if (CurrentIndices.Count + indicesCount > 131072 ||
-                CurrentVertices.Count + verticesCount > 32766)
+            if ((CurrentIndices.Count + indicesCount > 131072 ||
+                 CurrentVertices.Count + verticesCount > 32766) &&
+                (CurrentIndices.Count > 0 || CurrentVertices.Count > 0))
             {
                 currentVertices = null;
                 currentIndices = null;
