@@ -69,6 +69,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 			// The private field is copied directly so the value is not passed through the length
 			// check in the StrokePattern setter again.
 			strokePattern = style.strokePattern;
+			StrokePatternDefinition = style.StrokePatternDefinition;
 			LineThickness = style.LineThickness;
 			VertexColor = style.VertexColor;
 			FaceColor = style.FaceColor;
@@ -219,11 +220,12 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 				return true;
 			}
 
-			// FaceColor and StrokePatternDefinition are not compared, so styles differing only in
-			// those count as equal and share one drawable bucket.
+			// StrokePatternDefinition is not compared, so styles differing only in
+			// that count as equal and share one drawable bucket.
 			return (strokePattern == other.strokePattern) &&
 					(LineThickness == other.LineThickness) &&
 					VertexColor.Equals(other.VertexColor) &&
+					FaceColor.Equals(other.FaceColor) &&
 					Equals(Texture, other.Texture);
 		}
 
@@ -240,6 +242,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 			var hashCode = strokePattern.GetHashCode();
 			hashCode = (hashCode * 397) ^ LineThickness;
 			hashCode = (hashCode * 397) ^ VertexColor.GetHashCode();
+			hashCode = (hashCode * 397) ^ FaceColor.GetHashCode();
 			// A null texture leaves the hash unchanged, which stays consistent with Equals
 			// treating two null textures as equal.
 			if (Texture != null)
