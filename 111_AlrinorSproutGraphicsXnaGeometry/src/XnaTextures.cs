@@ -135,7 +135,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 
         private static RefCountDisposable<Texture2D> CreateTexture(Texture texture)
         {
-            using (var image = CreateImage(texture))
+            var image = CreateImage(texture);
+            using (ReferenceEquals(image, texture.Source) ? null : image)
             {
                 if (image != null)
                 {
