@@ -217,6 +217,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 
             try
             {
+                lock (this.SyncRoot)
+                {
                 var camera = renderViewport.RenderCamera;
                 var cameraLookAt = camera.LookAt;
                 bool isCameraVisible2d = camera.IsVisible2D;
@@ -325,6 +327,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                 }
 
                 this.spriteBatch.End();
+                }
             }
             finally
             {
