@@ -162,6 +162,16 @@ namespace Telerik.Reporting.Cache.File
             return Path.Combine(this.directory, name);
         }
 
+        private bool IsInsideDirectory(string path)
+        {
+            string root = Path.GetFullPath(this.directory);
+            if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
+            {
+                root += Path.DirectorySeparatorChar;
+            }
+            return Path.GetFullPath(path).StartsWith(root, StringComparison.Ordinal);
+        }
+
         private void WriteFile(string path, byte[] bytes)
         {
             // Null deletes the file, matching the null-removes rule of the other caches.
@@ -196,8 +206,8 @@ namespace Telerik.Reporting.Cache.File
 
                 foreach (KeyValuePair<string, byte[]> pair in filesList)
                 {
-                    // Files already present are kept, not overwritten.
-                    if (!System.IO.File.Exists(pair.Key))
+                    // Files already present are kept, not overwritten; paths outside the directory are skipped.
+                    if (IsInsideDirectory(pair.Key) && !System.IO.File.Exists(pair.Key))
                     {
                         WriteFile(pair.Key, pair.Value);
                     }
