@@ -33,9 +33,9 @@ namespace Telerik.Reporting.Cache
 
 		public void SetValue(string key, byte[] value)
 		{
-			// Values of more than 84000 bytes go to the large store; a null value goes to the
-			// small store.
-			if (value != null && value.Length > 84000)
+			// Values of more than 84000 bytes go to the large store unless the key is already
+			// held by the small store; a null value goes to the small store.
+			if (value != null && value.Length > 84000 && !this.smallState.HasValue(key))
 			{
 				this.largeState.SetValue(key, value);
 			}
