@@ -33,8 +33,10 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
             {
                result.Name = new string(str);
             }
-            result.SemiMajorAxis = NativeAccessors.GetEllipsoidSemiMinorAxis(cvtEllipsoid);
-            result.Flattening = NativeAccessors.GetEllipsoidSemiMajorAxis(cvtEllipsoid);
+            double semiMajorAxis = NativeAccessors.GetEllipsoidSemiMajorAxis(cvtEllipsoid);
+            double semiMinorAxis = NativeAccessors.GetEllipsoidSemiMinorAxis(cvtEllipsoid);
+            result.SemiMajorAxis = semiMajorAxis;
+            result.Flattening = (semiMajorAxis - semiMinorAxis) / semiMajorAxis;
          }
          return result;
       }
@@ -204,8 +206,9 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
       }
 
       /// <summary>
-      /// A geographic system, like any other kind not listed here, falls to the default and yields
-      /// None, so no coordinates are read for it in the position conversions.
+      /// A geographic system is handled like a projection or grid. Any other kind not listed here
+      /// falls to the default and yields None, so no coordinates are read for it in the position
+      /// conversions.
       /// </summary>
       internal static unsafe DimensionKind ToDimensionKind(NativeSproutStructs.CoordinateReferenceSystemC* crsN)
       {
@@ -215,10 +218,11 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
             {
                return DimensionKind.XYZ;
             }
+            case NativeSproutStructs.CoordinateReferenceSystemC.CoordSystemKindT.CoordSystemKind_Geographic:
             case NativeSproutStructs.CoordinateReferenceSystemC.CoordSystemKindT.CoordSystemKind_Projection:
             case NativeSproutStructs.CoordinateReferenceSystemC.CoordSystemKindT.CoordSystemKind_Grid:
             {
-               // A projection or grid becomes HeightXY only when a height kind is specified;
+               // A geographic, projection or grid system becomes HeightXY only when a height kind is specified;
                // otherwise it is planar XY.
                if (NativeAccessors.GetReferenceSystemHeightKind(crsN) == NativeSproutStructs.CoordinateReferenceSystemC.HeightKindT.HeightKind_Unspecified)
                {
@@ -1101,12 +1105,12 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
             return false;
          }
 
-         transverseMercator.FalseE = NativeAccessors.GetTransverseMercatorParameterValue(cvtTransverseMercatorPrjParamC);
-         transverseMercator.FalseN = NativeAccessors.GetTransverseMercatorLatitudeOfOrigin(cvtTransverseMercatorPrjParamC);
-         transverseMercator.Phi0 = NativeAccessors.GetTransverseMercatorCentralMeridian(cvtTransverseMercatorPrjParamC);
-         transverseMercator.Lambda0 = NativeAccessors.GetTransverseMercatorScaleFactor(cvtTransverseMercatorPrjParamC);
-         transverseMercator.Scale = NativeAccessors.GetTransverseMercatorFalseNorthing(cvtTransverseMercatorPrjParamC);
-         transverseMercator.ZoneWidth = NativeAccessors.GetTransverseMercatorFalseEasting(cvtTransverseMercatorPrjParamC);
+         transverseMercator.FalseE = NativeAccessors.GetTransverseMercatorFalseEasting(cvtTransverseMercatorPrjParamC);
+         transverseMercator.FalseN = NativeAccessors.GetTransverseMercatorFalseNorthing(cvtTransverseMercatorPrjParamC);
+         transverseMercator.Phi0 = NativeAccessors.GetTransverseMercatorLatitudeOfOrigin(cvtTransverseMercatorPrjParamC);
+         transverseMercator.Lambda0 = NativeAccessors.GetTransverseMercatorCentralMeridian(cvtTransverseMercatorPrjParamC);
+         transverseMercator.Scale = NativeAccessors.GetTransverseMercatorScaleFactor(cvtTransverseMercatorPrjParamC);
+         transverseMercator.ZoneWidth = NativeAccessors.GetTransverseMercatorParameterValue(cvtTransverseMercatorPrjParamC);
 
          return true;
       }
