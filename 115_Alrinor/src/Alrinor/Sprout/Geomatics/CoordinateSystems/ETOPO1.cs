@@ -146,7 +146,7 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
                     "etopo1_ice_g_f4.flt"});
                 // The file is opened once and kept open for the life of the shared instance. On
                 // failure, the stream stays null and the error is only logged.
-                this.etopo1 = new FileStream(str, FileMode.Open);
+                this.etopo1 = new FileStream(str, FileMode.Open, FileAccess.Read, FileShare.Read);
             }
             catch (Exception ex)
             {
