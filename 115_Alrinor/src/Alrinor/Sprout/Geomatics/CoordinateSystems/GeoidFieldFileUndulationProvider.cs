@@ -138,21 +138,37 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
             {
                 throw new ArgumentException("NE, NW, SE, and SE required", "filenames");
             }
-            // The four files are opened in order inside one try, so a failure on one file leaves
-            // that quadrant and every later one null while earlier ones stay open.
+            // Each file is opened separately, so a failure on one file leaves only that quadrant
+            // null while the others stay open.
             try
             {
                 directoryName = Path.Combine(CoordinateSystemsConfiguration.SharedDataPath, CoordinateSystemsConfiguration.GeoidModelDirectory);
-                this.gemNE = new GeoidFieldFile(Path.Combine(directoryName, filenames[0]));
-                this.gemNW = new GeoidFieldFile(Path.Combine(directoryName, filenames[1]));
-                this.gemSE = new GeoidFieldFile(Path.Combine(directoryName, filenames[2]));
-                this.gemSW = new GeoidFieldFile(Path.Combine(directoryName, filenames[3]));
+                this.gemNE = GeoidFieldFileUndulationProvider.OpenFieldFile(directoryName, filenames[0]);
+                this.gemNW = GeoidFieldFileUndulationProvider.OpenFieldFile(directoryName, filenames[1]);
+                this.gemSE = GeoidFieldFileUndulationProvider.OpenFieldFile(directoryName, filenames[2]);
+                this.gemSW = GeoidFieldFileUndulationProvider.OpenFieldFile(directoryName, filenames[3]);
             }
             catch (Exception ex)
             {
                 // Construction never fails on a missing or bad file; the error is only logged, and
                 // lookups for the affected quadrants return false.
                 GeoidFieldFileUndulationProvider.Logger.Error("{0} ({1}, {2})", ex.Message, 50, "Alrinor::Sprout::Geomatics::CoordinateSystems::GeoidFieldFileUndulationProvider::GeoidFieldFileUndulationProvider");
+            }
+        }
+
+        /// <summary>
+        /// Opens one geoid field file, logging the error and returning null if it cannot be opened.
+        /// </summary>
+        private static GeoidFieldFile OpenFieldFile(String directoryName, String filename)
+        {
+            try
+            {
+                return new GeoidFieldFile(Path.Combine(directoryName, filename));
+            }
+            catch (Exception ex)
+            {
+                GeoidFieldFileUndulationProvider.Logger.Error("{0} ({1}, {2})", ex.Message, 50, "Alrinor::Sprout::Geomatics::CoordinateSystems::GeoidFieldFileUndulationProvider::GeoidFieldFileUndulationProvider");
+                return null;
             }
         }
 
