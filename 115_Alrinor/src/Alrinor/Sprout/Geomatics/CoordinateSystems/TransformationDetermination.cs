@@ -193,8 +193,7 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
         {
             if ((position != null) && (transformationSet != null))
             {
-                // The local grid result serves only as a success check; the scale factor is
-                // computed from the original X and Y.
+                // The scale factor is computed from the local grid X and Y.
                 IPosition atLocalGrid = ToLocalGrid(position, transformationSet);
                 if (atLocalGrid == null)
                 {
@@ -214,7 +213,7 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
                     projectionEvaluator = new ProjectionEvaluator(transformationSet.Projection, transformationSet.Ellipsoid);
                     if (projectionEvaluator.CanCalculatePositionScaleFactor)
                     {
-                        positionScale = projectionEvaluator.CalculatePositionScaleFactor(true, position.X, position.Y);
+                        positionScale = projectionEvaluator.CalculatePositionScaleFactor(true, atLocalGrid.X, atLocalGrid.Y);
                     }
                 }
                 finally
