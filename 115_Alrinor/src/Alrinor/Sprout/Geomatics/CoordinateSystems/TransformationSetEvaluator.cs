@@ -116,7 +116,8 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
             }
 
             // NB: prevent conversion between local (projected) and projection grid (known at this level!)
-            if (Module1.GetTransformationSetKind(cvtTransformationSet) == CV.TransformationSetC.KindT.iResiduals)
+            if (Module1.GetTransformationSetKind(cvtTransformationSet) == CV.TransformationSetC.KindT.iCollocation ||
+                Module1.GetTransformationSetKind(cvtTransformationSet) == CV.TransformationSetC.KindT.iResiduals)
                 if (targetCRS.IsLocalCartesian() || targetCRS.IsLocalEllipsoidal())
                     return false;
 
