@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Data.Kml.Base
 
             // FileMode.Open requires the file to exist, so a missing path throws here rather than
             // yielding an empty result.
-            using (FileStream fs = new FileStream(fileName, FileMode.Open))
+            using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 // The stream is disposed when this block exits, so deserialization must finish
                 // inside it.
