@@ -306,7 +306,7 @@ namespace Alrinor.Sprout.Data.Kml.Export
             // schema, so the two lists have to change together.
             var schemaData = new SchemaData
             {
-                SchemaUrl = new System.Uri(this.SchemaUrl, System.UriKind.Relative)
+                SchemaUrl = new System.Uri(this.SchemaUrl, System.UriKind.RelativeOrAbsolute)
             };
 
             // The label and image key are written first. The balloon header produced by
