@@ -100,8 +100,8 @@ namespace Alrinor.Sprout.Data.Kml.Export
 
                 // Latitude is passed first, then longitude and height, all in degrees.
                 lineString.Coordinates.Add(new Vector(
-                                                      geoPos.Latitude.ToLatitudeInUnit(AngularUnit.DegreesOrGradians),
-                                                      geoPos.Longitude.ToLongitudeInUnit(AngularUnit.DegreesOrGradians),
+                                                      geoPos.Latitude.ToLatitudeInUnit(AngularUnit.Degrees),
+                                                      geoPos.Longitude.ToLongitudeInUnit(AngularUnit.Degrees),
                                                       geoPos.Height));
             }
 
