@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Data.Kml.Export
                 }
                 Directory.CreateDirectory(createTemporaryDictionaryPath);
 
-                var exporterKmxFile = KmlFile.New(Path.GetFileNameWithoutExtension(fileName) + ".kmx", createTemporaryDictionaryPath);
+                var exporterKmxFile = KmlFile.New(Path.GetFileNameWithoutExtension(fileName) + ".kml", createTemporaryDictionaryPath);
                 try
                 {
                     // The first timing covers the emptiness check and temporary folder setup, even
