@@ -150,48 +150,48 @@ namespace Alrinor.Sprout.Data.Kml.Export
                 FieldType = FieldTypeNames.Float,
             });
 
-            // Heights, areas and perimeters are declared Double. The values written for them come
+            // Heights, areas and perimeters are declared String. The values written for them come
             // from FormatHelper, so this field type has to stay in line with that formatted text.
             schemaPath.AddField(new SimpleField
             {
                 Name = KmlFields.SimpleFieldMaxHeigth,
                 DisplayName = Properties.Resources.ExtendedData_Name_MaxHeight,
-                FieldType = FieldTypeNames.Double,
+                FieldType = FieldTypeNames.String,
             });
 
             schemaPath.AddField(new SimpleField
             {
                 Name = KmlFields.SimpleFieldMinHeigth,
                 DisplayName = Properties.Resources.ExtendedData_Name_MinHeight,
-                FieldType = FieldTypeNames.Double,
+                FieldType = FieldTypeNames.String,
             });
 
             schemaPath.AddField(new SimpleField
             {
                 Name = KmlFields.SimpleFieldArea2D,
                 DisplayName = Properties.Resources.ExtendedData_Name_Area2D,
-                FieldType = FieldTypeNames.Double,
+                FieldType = FieldTypeNames.String,
             });
 
             schemaPath.AddField(new SimpleField
             {
                 Name = KmlFields.SimpleFieldArea,
                 DisplayName = Properties.Resources.ExtendedData_Name_Area3D,
-                FieldType = FieldTypeNames.Double,
+                FieldType = FieldTypeNames.String,
             });
 
             schemaPath.AddField(new SimpleField
             {
                 Name = KmlFields.SimpleFieldPerimeter2D,
                 DisplayName = Properties.Resources.ExtendedData_Name_Perimeter2D,
-                FieldType = FieldTypeNames.Double,
+                FieldType = FieldTypeNames.String,
             });
 
             schemaPath.AddField(new SimpleField
             {
                 Name = KmlFields.SimpleFieldPerimeter,
                 DisplayName = Properties.Resources.ExtendedData_Name_Perimeter3D,
-                FieldType = FieldTypeNames.Double,
+                FieldType = FieldTypeNames.String,
             });
 
             // The raw colour value and its readable name are separate fields: one carries the "#"
