@@ -196,6 +196,7 @@ namespace Alrinor.Sprout.Data.Idex.Base
             IdexElement = new HashSet<string>
             {
                 IdexDefinitionsChoiceListElement,
+                IdexDefinitionsCodeListAttributesAttribute,
                 IdexDefinitionsCodeListAttributesDataTypeInt,
                 IdexDefinitionsCodeListAttributesDataTypeReal,
                 IdexDefinitionsCodeListAttributesDataTypeText,
@@ -241,6 +242,7 @@ namespace Alrinor.Sprout.Data.Idex.Base
                 IdexHeaderProjectAddress,
                 IdexHeaderProjectClient,
                 IdexHeaderProjectCreationDate,
+                IdexHeaderProjectMapRef,
                 IdexHeaderProjectName,
                 IdexHeaderProjectOperator,
                 IdexHeaderSeparator,
