@@ -248,7 +248,7 @@ namespace Alrinor.Sprout.Data.Idex.Export
                     codeIndex.ToString(FormatProvider).PadLeft(6),
                     IdexString(codeName).PadLeft(10),
                     IdexString(code.Description).PadLeft(18),
-                    Alrinor.Sprout.Data.Idex.Base.Conversion.ConstValue.PadLeft(10),
+                    codeIndex.ToString(FormatProvider).PadLeft(6),
                     1.ToString(FormatProvider).PadLeft(6),
                     (quickCode == int.MinValue ? string.Empty : code.QuickCode).PadLeft(6)
                 });
