@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Data.Idex.Import
 			dataSource.OriginalFilename = inputFile.FullName;
 			dataSource.DataFormat = "MIDEX";
 			base.DataSource = dataSource;
-			base.IdexFileStream = new FileStream(inputFile.FullName, FileMode.Open, FileAccess.ReadWrite);
+			base.IdexFileStream = new FileStream(inputFile.FullName, FileMode.Open, FileAccess.Read);
 		}
 
 		public ImportResult ImportCodeTable(DataContext context)
