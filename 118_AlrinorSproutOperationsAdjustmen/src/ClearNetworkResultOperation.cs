@@ -230,8 +230,8 @@ namespace Alrinor.Sprout.Operations.Adjustment
         /// <inheritdoc />
         protected override void Execute(OperationUnit operationUnit)
         {
-            // Passing null clears the effects of all adjustment results.
-            ClearResult(operationUnit, this, null);
+            // A null adjustment result clears the effects of all adjustment results.
+            ClearResult(operationUnit, this, this.adjustmentResult);
         }
 
         /// <inheritdoc />
