@@ -316,12 +316,12 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 if (tpsOld != null && tpsNew != null)
                 {
                     // A TPS setup is rewritten when its old point was not a least-squares adjusted
-                    // point, the orientation source changed, the azimuths compare almost equal
+                    // point, the orientation source changed, the azimuths do not compare almost equal
                     // within 1e-10, or the position moved by more than 1e-9; otherwise it is left
                     // as is.
                     if (!tpsOld.TechnicalPoint.IsAdjustedLeastSquare()
                         || tpsOld.OrientationAzimuthSource != tpsNew.OrientationAzimuthSource
-                        || MathPrecision.AlmostEqualNaNAware(tpsOld.OrientationAzimuth, tpsNew.OrientationAzimuth, 1e-10)
+                        || !MathPrecision.AlmostEqualNaNAware(tpsOld.OrientationAzimuth, tpsNew.OrientationAzimuth, 1e-10)
                         || (Numerics.ComputePositionDifference(tpsOld.TechnicalPoint.Position, tNew.Position, out diff) && !diff.IsUndefinedOrAlmostZero(1e-9)))
                     {
                         tpsCollectionNumbers.Add(tNew.PointId());
