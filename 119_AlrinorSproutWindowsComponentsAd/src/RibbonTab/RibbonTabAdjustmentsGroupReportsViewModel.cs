@@ -27,7 +27,8 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
     /// </summary>
     public sealed class RibbonTabAdjustmentsGroupReportsViewModel : RibbonGroupViewModel,
         IHandle<ProjectPostActivatedEventArgs>,
-        IHandle<ProjectDeactivatedEventArgs>
+        IHandle<ProjectDeactivatedEventArgs>,
+        IHandle<ModelChangedEventArgs>
     {
         private static readonly Lazy<IDocumentContextManager> DocumentContextManager =
             new Lazy<IDocumentContextManager>(() => ServiceProvider.Current.GetExport<IDocumentContextManager>().Value);
