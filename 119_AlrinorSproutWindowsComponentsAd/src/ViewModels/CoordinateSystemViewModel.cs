@@ -288,9 +288,9 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
                 if (value == null)
                     return;
 
-                // Picking an item with the same datum and coordinate system again does nothing, so
-                // the parameters are not reset.
-                if (selectedCoordinateSystem != null && selectedCoordinateSystem.CRS.GeodeticDatumAndCoordinateSystemEquals(value.CRS))
+                // Picking the same item again does nothing. The parameters are reset below only
+                // when the CRS really differs from the stored one.
+                if (ReferenceEquals(selectedCoordinateSystem, value))
                     return;
 
                 selectedCoordinateSystem = value;
