@@ -1065,14 +1065,14 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
         {
             get
             {
-                // Returns the fixed resource text for these two property names and an empty string
-                // for all others. It does not depend on the current values.
-                if (columnName == nameof(MinorInterval))
+                // Returns the fixed resource text for these two property names when their current
+                // value is invalid, and an empty string otherwise.
+                if (columnName == nameof(MinorInterval) && ValidateMinorContourInterval() != null)
                 {
                     return Resources.ContourWindow_MinorIntervalError;
                 }
 
-                if (columnName == nameof(MajorFrequency))
+                if (columnName == nameof(MajorFrequency) && ValidateMajorContourFrequency() != null)
                 {
                     return Resources.ContourWindow_MajorFrequencyError;
                 }
@@ -1211,6 +1211,8 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
         {
             // Clearing the context makes CanCreateContour return false and makes the model-change
             // handler ignore messages until the next project activation.
+            Surface = null;
+            Hide();
             documentContext = null;
             Execute.BeginOnUIThread(createContourCommand.RaiseCanExecuteChanged, DispatcherPriority.ApplicationIdle);
         }
