@@ -465,10 +465,10 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
     private void Store()
     {
       this.contourSettings.SmoothingKind = this.SmoothingKind;
-      this.meshingSettingsMediator.Settings.Update(this.meshingSettings);
-      this.contourSettingsMediator.Settings.Update(this.contourSettings);
-      this.cutFillMapSettingsMediator.Settings.Update(this.cutFillMapSettings);
-      this.projectSettingsMediator.Settings.Update(this.projectSettings);
+      this.meshingSettingsMediator.Settings?.Update(this.meshingSettings);
+      this.contourSettingsMediator.Settings?.Update(this.contourSettings);
+      this.cutFillMapSettingsMediator.Settings?.Update(this.cutFillMapSettings);
+      this.projectSettingsMediator.Settings?.Update(this.projectSettings);
     }
 
     private bool IsColorModeDisplayed(object o)
