@@ -398,17 +398,23 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
 
         private void RunCalculation(IVolumeCalculation volumeCalculation)
         {
-            T result = Calculate(volumeCalculation);
-            // Inserting at index 0 keeps Results newest first, as the property documents. For
-            // example, after runs A and then B, Results holds [B, A].
-            Results.Insert(0, result);
-            // This is posted to the UI thread so WPF re-queries command states, including
-            // ReportCommand, whose CanGenerateReport depends on Results.Count.
-            Execute.OnUIThreadAsync(CommandManager.InvalidateRequerySuggested);
-            // The flag is cleared only after Calculate has returned and the result is in Results.
-            // Reset also clears it.
-            isCalculating = false;
-            NotifyOfPropertyChange(() => CanCalculate);
+            try
+            {
+                T result = Calculate(volumeCalculation);
+                // Inserting at index 0 keeps Results newest first, as the property documents. For
+                // example, after runs A and then B, Results holds [B, A].
+                Results.Insert(0, result);
+                // This is posted to the UI thread so WPF re-queries command states, including
+                // ReportCommand, whose CanGenerateReport depends on Results.Count.
+                Execute.OnUIThreadAsync(CommandManager.InvalidateRequerySuggested);
+            }
+            finally
+            {
+                // The flag is cleared once Calculate has returned or thrown.
+                // Reset also clears it.
+                isCalculating = false;
+                NotifyOfPropertyChange(() => CanCalculate);
+            }
         }
 
         #region Infrastructure
