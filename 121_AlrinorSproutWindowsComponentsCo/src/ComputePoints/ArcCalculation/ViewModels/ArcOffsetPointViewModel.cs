@@ -81,8 +81,8 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
                 }
 
                 this.distanceAlongArc = value;
-                // The notification names "DistanceAlong", not this property's name.
-                this.NotifyOfPropertyChange("DistanceAlong");
+                // The notification names this property.
+                this.NotifyOfPropertyChange("DistanceAlongArc");
                 // The indicators are updated before the calculation so they follow the new input
                 // even when the calculation cannot run.
                 UpdateVisualIndicators();
