@@ -228,7 +228,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ForwardIntersecti
                     tpsMeasurementUsage = value;
                     // The flags are recomputed so that they always match the selected usage. The
                     // mapping has to stay the exact inverse of ToTPSMeasurementUsage.
-                    tpsMeasurementFlags = ToTPSMeasurementFlags(tpsMeasurementUsage);
+                    this.TPSMeasurementFlags = ToTPSMeasurementFlags(tpsMeasurementUsage);
 
                     // The null check guards against calls made while the constructor is still
                     // running, before the usage view model exists.

@@ -373,7 +373,8 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ForwardIntersecti
         /// A change of IsActive or SourcePointId on one item is copied to every selected item, so a
         /// multi-selection can be toggled in one click. The setters called here raise
         /// PropertyChanged again, and isChanging makes those nested calls return at once, so the
-        /// parameter is rebuilt and recalculated only once per user change.
+        /// parameter is rebuilt and recalculated only once per user change. A change of an item's
+        /// TPSMeasurementFlags rebuilds and recalculates without touching the selection.
         /// </summary>
         private void OnItemPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
@@ -390,8 +391,9 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ForwardIntersecti
 
             var isRenamingPointFlag = string.Equals(e.PropertyName, nameof(item.SourcePointId));
             var isActivatingPointFlag = string.Equals(e.PropertyName, nameof(item.IsActive));
+            var isChangingFlagsFlag = string.Equals(e.PropertyName, nameof(item.TPSMeasurementFlags));
 
-            if (!isRenamingPointFlag && !isActivatingPointFlag)
+            if (!isRenamingPointFlag && !isActivatingPointFlag && !isChangingFlagsFlag)
             {
                 return;
             }
@@ -399,7 +401,10 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ForwardIntersecti
             var newItemIsActiveValue = item.IsActive;
             isChanging = true;
 
-            this.SelectedItems.ForEach(i => i.IsActive = newItemIsActiveValue);
+            if (!isChangingFlagsFlag)
+            {
+                this.SelectedItems.ForEach(i => i.IsActive = newItemIsActiveValue);
+            }
 
             CreateCogoForwardIntersectionParameter();
             Calculate();
