@@ -331,7 +331,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ForwardIntersecti
                 this.newCogoApplication = new CogoApplication();
             }
 
-            if (this.cogoForwardIntersectionParameter == null)
+            if (this.cogoForwardIntersectionParameter == null || !(this.oldCogoApplication?.Parameter is CogoForwardIntersectionParameter))
             {
                 this.CreateCogoForwardIntersectionParameter();
             }
