@@ -159,11 +159,10 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
         /// <returns>The result selection method.</returns>
         public CogoResultSelectionMethod GetResultSelectionMethod()
         {
-            // With only SelectedResult set and an empty Results list, First() and Last() throw;
-            // with two or more results and SelectedResult null, reading
-            // SelectedResult.TechnicalPoint throws.
+            // Both a selected result and a non-empty Results list are needed, since First(),
+            // Last() and SelectedResult.TechnicalPoint are all read below.
             if (this.Application != null
-                && (this.Application.SelectedResult != null || this.Application.Results.Count >= 2))
+                && this.Application.SelectedResult != null && this.Application.Results.Count > 0)
             {
                 // Two results are treated as the intersection pair; their midpoint, taken with the
                 // second point, sets the reference direction that the chosen result is measured
@@ -198,8 +197,8 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
                 return CogoResultSelectionMethod.InsideCounterClockWise;
             }
 
-            // OutsideClockWise is returned whenever there is no application, or there is no
-            // selected result and fewer than two results.
+            // OutsideClockWise is returned whenever there is no application, no selected result,
+            // or no results.
             return CogoResultSelectionMethod.OutsideClockWise;
         }
 
