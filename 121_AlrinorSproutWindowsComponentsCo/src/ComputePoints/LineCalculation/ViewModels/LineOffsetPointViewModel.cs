@@ -273,6 +273,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
             else
             {
                 this.DistanceAlongLine = p.Distance;
+                this.DistanceStartPointStrategyViewModel.Value = DistanceStartPointStrategy.FirstPoint;
             }
 
             this.Offset = p.Offset;
