@@ -73,6 +73,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
                 {
                     numberOfSegments = value;
                     Calculate();
+                    NotifyOfPropertyChange();
                     NotifyOfPropertyChange("IsNumberOfSegmentsActive");
                 }
             }
@@ -94,6 +95,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
                 {
                     segmentLength = value;
                     Calculate();
+                    NotifyOfPropertyChange();
                     NotifyOfPropertyChange("IsSegmentLengthActive");
                 }
 
