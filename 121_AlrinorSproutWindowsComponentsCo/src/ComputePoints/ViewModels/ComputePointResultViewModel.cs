@@ -597,6 +597,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
 				if (codeInfoViewModel == null || codeInfoViewModel == CodeInfoViewModel.NoCode)
 				{
 					TechnicalPoint.AbstractPoint.CodeInstances = null;
+					codeInstance = null;
 				}
 				else
 				{
@@ -897,7 +898,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
 			ILayer defaultLayer = (ILayer)perspective.LayerFactory.GetDefaultLayer(TechnicalPoint);
 			LayerProvider layerProvider = (LayerProvider)perspective.LayerProvider;
 			LayerViewModelProvider.LayerPropertyViewModel selectedLayer = (LayerViewModelProvider.LayerPropertyViewModel)abstractPointViewModel.SelectedLayer;
-			ILayer layer = selectedLayer == null ? null : selectedLayer.Layer;
+			ILayer layer = selectedLayer == null || (abstractPointViewModel.Layers.Count > 0 && selectedLayer == abstractPointViewModel.Layers[0]) ? null : selectedLayer.Layer;
 			if (layer == null)
 			{
 				IAbstractPoint abstractPoint = (IAbstractPoint)abstractPointViewModel;
