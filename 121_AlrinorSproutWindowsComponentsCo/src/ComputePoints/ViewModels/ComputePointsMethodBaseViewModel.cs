@@ -360,7 +360,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
             if (item == null) return false;
             // Technical points can be picked by their root type even when the intersected geometry
             // is not a point.
-            if (typeof(ITechnicalPoint).IsAssignableFrom(item.Reference.RootType)) return true;
+            if (item.Reference != null && typeof(ITechnicalPoint).IsAssignableFrom(item.Reference.RootType)) return true;
             if (item.Intersectable is IPoint3) return true;
             return item.Intersectable is IPoint2;
         }
