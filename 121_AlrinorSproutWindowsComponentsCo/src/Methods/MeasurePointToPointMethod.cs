@@ -278,9 +278,10 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.Methods
                             Y = Result.Point.Y,
                             Z = Result.Point.Z
                         };
-                        // The picked point becomes the new station and the to-point is cleared, so
-                        // UpdateResults returns early and the previous figures and Result stay
-                        // until the next pick.
+                        // The results are computed for this pair first; the picked point then
+                        // becomes the new station and the to-point is cleared, so the final
+                        // UpdateResults returns early and the figures and Result stay until the next pick.
+                        UpdateResults();
                         fromPoint = toPoint;
                         toPoint = null;
                     }
@@ -327,7 +328,9 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.Methods
                 ToPoint = null;
 
                 //Force update of fromPoint
+                var previousMode = ActiveMode;
                 ActiveMode = ActiveMode == MeasurePointToPointMode.Radial ? MeasurePointToPointMode.Sequential : MeasurePointToPointMode.Radial;
+                ActiveMode = previousMode;
             }
         }
 
