@@ -128,6 +128,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
                 // over from one document to the next.
                 MeasureParameters = new CogoMeasureParameters(newContext);
 
+                IntersectionMenuItems.Clear();
                 UpdateIntersectionMenuItems();
             }
             else
