@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor
                         }
                         else
                         {
-                            data = new byte[file.Length - TemplateFileVersionMarker.Length - TemplateFileVersionMarker.Length];
+                            data = new byte[file.Length - TemplateFileMarker.Length - TemplateFileVersionMarker.Length];
                             // The rest of the stream after both headers is the serialized template
                             // passed to FromByteArray.
                             templateFileStream.Read(data, 0, data.Length);
