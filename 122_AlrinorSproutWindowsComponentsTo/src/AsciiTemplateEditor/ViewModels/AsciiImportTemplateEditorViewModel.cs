@@ -500,8 +500,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
                 .GetTicket(this.GetType(), nameof(AsciiImportTemplateEditorViewModel), Resources.LoadingText_ReadingFile);
 
             // ResetPreview and file reading run off the UI thread. The continuation reads
-            // task.Result, which rethrows a read failure. In that case the busy ticket is not
-            // disposed and the error only reaches the error logging.
+            // task.Result, which rethrows a read failure. In that case the busy ticket is still
+            // disposed and the error reaches the error logging.
             Task.Factory.StartNew(() =>
             {
                 this.ResetPreview();
@@ -509,18 +509,26 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
                 return this.GetDataView(true);
             }).ContinueWith(task =>
             {
-                // GridView must be set before the row and selection updates, because both read it:
-                // the start row is clamped to its row count and the column limit comes from its
-                // columns.
-                this.GridView = task.Result;
+                try
+                {
+                    // GridView must be set before the row and selection updates, because both read it:
+                    // the start row is clamped to its row count and the column limit comes from its
+                    // columns.
+                    this.GridView = task.Result;
 
-                this.UpdateSelectedRow();
+                    this.UpdateSelectedRow();
 
-                this.RemoveNotAvailableColumnSelection();
+                    lock (this.lockObject)
+                    {
+                        this.RemoveNotAvailableColumnSelection();
 
-                this.UpdateDefinitionItemsIsEnabled();
-
-                ticket.Dispose();
+                        this.UpdateDefinitionItemsIsEnabled();
+                    }
+                }
+                finally
+                {
+                    ticket.Dispose();
+                }
             }).ContinueWithErrorLogging();
         }
 
