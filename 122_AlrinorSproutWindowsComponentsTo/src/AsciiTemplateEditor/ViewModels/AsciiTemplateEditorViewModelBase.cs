@@ -1061,10 +1061,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
         /// </summary>
         private void OnSelectedCRSItemChanged()
         {
-            // Geographic systems and Horizontal datums carry no usable height, so the height kind
-            // is forced to None. Cartesian uses Geometric. Geographic2D with an
+            // Geographic2D systems and Horizontal datums carry no usable height, so the height kind
+            // is forced to None. Cartesian uses Geometric. Geographic with an
             // AbsoluteTerrestrial datum keeps its current height kind.
-            if (this.selectedCRSItem.CoordinateSystemKind == CoordinateSystemKind.Geographic)
+            if (this.selectedCRSItem.CoordinateSystemKind == CoordinateSystemKind.Geographic2D)
             {
                 this.SelectedHeightKind = HeightKind.None;
             }
