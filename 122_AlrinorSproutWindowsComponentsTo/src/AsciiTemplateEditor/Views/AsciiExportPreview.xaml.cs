@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Views
             // the column's unique name, which must match the dictionary key used in the lookup
             // above.
             Binding columnBinding = new Binding("AsciiExportCommandSet[" + e.Column.UniqueName + "].IsActive");
-            columnBinding.Source = asciiExportCommandSet;
+            columnBinding.Source = asciiExportPreviewTableModel;
             BindingOperations.SetBinding(e.Column, Telerik.Windows.Controls.GridViewColumn.IsVisibleProperty, columnBinding);
         }
 
