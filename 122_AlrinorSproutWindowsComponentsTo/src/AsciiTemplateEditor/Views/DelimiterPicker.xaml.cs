@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Views
         /// <summary>
         /// Moves the combo box selection to the list entry whose value equals the new delimiter. If
         /// no entry matches, the typed text shows the delimiter. When no entry matches, the old
-        /// selection stays, so the text is only set while nothing is selected.
+        /// selection is cleared before the text is set.
         /// </summary>
         private void OnDelimiterPropertyChanged(string delimiter)
         {
@@ -93,11 +93,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Views
                 DelimiterComboBox.SelectedItem = c;
             }
 
-            if (DelimiterComboBox.SelectedItem != null)
+            if (DelimiterComboBox.SelectedItem is KeyValuePair<string, string>
+                && delimiter != null
+                && delimiter.Equals(((KeyValuePair<string, string>) DelimiterComboBox.SelectedItem).Value))
             {
                 return;
             }
 
+            DelimiterComboBox.SelectedItem = null;
             DelimiterComboBox.Text = delimiter;
         }
     }
