@@ -106,6 +106,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels {
       {
         this.domainItemViewModelContext.DocumentContext.Catalog.History.OperationHistoryChanged.Unsubscribe(this);
       }
+
+      this.historyEventsSubscribed = false;
     }
 
     protected override void OnActivate()
@@ -135,6 +137,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels {
         // The subscription is made before the list is built from the cached history.
         projectDocumentContext.Catalog.History.OperationHistoryChanged.Subscribe(this);
         this.historyEventsSubscribed = true;
+
+        // The project's deactivation resets the flag, so the next activation subscribes to the
+        // project then open.
+        SessionManager.Instance.ActiveSession?.ProjectManager.EventAggregator.Subscribe(this);
 
         this.CreateAuditLogViewModels(auditLogHistory);
       }
