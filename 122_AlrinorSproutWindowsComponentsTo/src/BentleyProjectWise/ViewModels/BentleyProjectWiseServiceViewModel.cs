@@ -338,12 +338,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.BentleyProjectWise.ViewModels
                 // Both Yes and Ok count as consent, since the warning dialog may offer either
                 // button.
 #if OTHER_DOMAIN_VERSION
-                await this.BentleyWebServicesGatewayClient.Download(assetsToDownload, cancellationTokenSource.Token, (s) =>
+                try
                 {
-                    var taskDialogResult = TaskDialog.ShowWarning(string.Format(Properties.Resources.BentleyProjectWise_Message_OverwriteFile, s));
-                    return taskDialogResult == TaskDialogResult.Yes || taskDialogResult == TaskDialogResult.Ok;
+                    await this.BentleyWebServicesGatewayClient.Download(assetsToDownload, cancellationTokenSource.Token, (s) =>
+                    {
+                        var taskDialogResult = TaskDialog.ShowWarning(string.Format(Properties.Resources.BentleyProjectWise_Message_OverwriteFile, s));
+                        return taskDialogResult == TaskDialogResult.Yes || taskDialogResult == TaskDialogResult.Ok;
 
-                });
+                    });
+                }
+                catch (Exception exception)
+                {
+                    Logger.Error(exception);
+                    TaskDialog.ShowError(Properties.Resources.BentleyProjectWise_Message_ErrorReadingAsset);
+                    return;
+                }
 #endif
 
                 // onDownloadCompleted receives the folder of the last entry in the dictionary. The
@@ -546,11 +555,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.BentleyProjectWise.ViewModels
                 }
 
                 var cancellationTokenSource = this.cancellationTokenSource = new CancellationTokenSource();
+                var cancellationToken = cancellationTokenSource.Token;
                 // A project lists its sub-projects first and then its documents, both under one
                 // token. An error in one list does not stop the other from loading.
                 if (asset.AssetKind == AssetKind.Project)
                 {
-                    var subProjects = await this.BentleyWebServicesGatewayClient.GetSubProjects(asset.RepositoryId, asset.Id, cancellationTokenSource.Token);
+                    var subProjects = await this.BentleyWebServicesGatewayClient.GetSubProjects(asset.RepositoryId, asset.Id, cancellationToken);
                     if (subProjects.HasErrors)
                     {
                         TaskDialog.ShowError(subProjects.ErrorMessage);
@@ -563,7 +573,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.BentleyProjectWise.ViewModels
                         }
                     }
 
-                    var documents = await this.BentleyWebServicesGatewayClient.GetDocuments(asset.RepositoryId, asset.Id, cancellationTokenSource.Token);
+                    var documents = await this.BentleyWebServicesGatewayClient.GetDocuments(asset.RepositoryId, asset.Id, cancellationToken);
                     if (documents.HasErrors)
                     {
                         TaskDialog.ShowError(documents.ErrorMessage);
