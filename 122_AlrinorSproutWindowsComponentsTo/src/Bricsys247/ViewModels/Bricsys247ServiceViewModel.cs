@@ -293,12 +293,25 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Bricsys247.ViewModels
                 CancellationTokenSource cancellationTokenSource = this.cancellationTokenSource = new CancellationTokenSource();
 
 #if OTHER_DOMAIN_VERSION
-                await this.Bricsys247Client.Download(assetFileNames, cancellationTokenSource.Token, s =>
+                try
                 {
-                    // The client calls this callback for each file that already exists. The file
-                    // is overwritten only when the user answers Yes to the warning.
-                    return TaskDialog.ShowWarning(string.Format(Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.Bricsys247_Message_OverwriteFile, s)) == TaskDialogResult.Yes;
-                });
+                    await this.Bricsys247Client.Download(assetFileNames, cancellationTokenSource.Token, s =>
+                    {
+                        // The client calls this callback for each file that already exists. The file
+                        // is overwritten only when the user answers Yes to the warning.
+                        return TaskDialog.ShowWarning(string.Format(Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.Bricsys247_Message_OverwriteFile, s)) == TaskDialogResult.Yes;
+                    });
+                }
+                catch (OperationCanceledException)
+                {
+                    return;
+                }
+                catch (Exception x)
+                {
+                    Logger.Error(x);
+                    TaskDialog.ShowError(Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.Bricsys247_Message_ErrorReadingAsset);
+                    return;
+                }
 #endif
 
                 // The folder reported back is the one holding the last entry of the dictionary,
@@ -484,6 +497,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Bricsys247.ViewModels
 
                         break;
                 }
+            }
+            catch (OperationCanceledException)
+            {
             }
             catch (Exception x)
             {
