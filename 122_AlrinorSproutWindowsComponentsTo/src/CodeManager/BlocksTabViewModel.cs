@@ -176,6 +176,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 
                 this.NotifyOfPropertyChange(() => this.CanDelete);
 
+                this.NotifyOfPropertyChange(() => this.IsAttributeGrid);
+
+                this.NotifyOfPropertyChange(() => this.IsBlockGrid);
+
             }
 
         }
