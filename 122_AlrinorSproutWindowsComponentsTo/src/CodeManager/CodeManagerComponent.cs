@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
     /// </summary>
     public abstract class CodeManagerComponent
     {
-        private static readonly Logger Logger;
+        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// Shows the code manager dialog.
