@@ -418,6 +418,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 			if (blocksTab.IsActive)
 			{
 				ImportBlocks();
+				return;
+			}
+
+			if (lineStylesTab.IsActive)
+			{
+				ImportLineStyles();
 			}
 		}
 
