@@ -711,7 +711,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 							{
 								var codeGroupGridViewModel = new CodeGroupGridViewModel(this.Context, codeGroup, this.Context.CurrentCodeTable);
 								this.Context.CurrentCodeTable.CodeGroups.Add(codeGroupGridViewModel);
-								this.CurrentCodeTable.CodeTableDomainViewModel.CodeGroups.Add(codeGroupGridViewModel.CodeGroup);
+								this.Context.CurrentCodeTable.CodeTableDomainViewModel.CodeGroups.Add(codeGroupGridViewModel.CodeGroup);
 							}
 						}
 						else if (this.Context.CurrentCodeGroup != null && relevantMetadata.First() is Code)
