@@ -180,6 +180,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
                 if (!codeTableViewModel.IsFieldCodeTable)
                 {
                     Layers.Remove(layerGridViewModel);
+                    codeTableViewModel.CodeTableDomainViewModel.Layers.Remove(layerGridViewModel.LayerViewModel);
+
+                    //Move all codes that use the layer to the none layer
+                    foreach (var code in codeTableViewModel.AllCodes)
+                    {
+                        if (code.Layer == layerGridViewModel)
+                        {
+                            code.Layer = LayerGridViewModel.None;
+                        }
+                    }
+
                     Context.ValidationContext.ClearValidationsOnTarget(layerGridViewModel);
                 }
             }
@@ -263,11 +274,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
                     continue;
                 }
 
-                // A pasted layer is added to the grid only, while AddNewLayer also adds it to the
-                // code table's domain layers.
+                // A pasted layer is added to the grid and to the code table's domain layers, as in
+                // AddNewLayer.
                 var newLayerViewModel = new LayerGridViewModel(Context, layer);
 
                 Layers.Add(newLayerViewModel);
+                codeTableViewModel.CodeTableDomainViewModel.Layers.Add(newLayerViewModel.LayerViewModel);
 
                 Context.ValidationContext.ValidationRules.Add(ValidationRuleContainer.Simple(newLayerViewModel, "Name", () => ValidateLayerName(newLayerViewModel)));
             }
