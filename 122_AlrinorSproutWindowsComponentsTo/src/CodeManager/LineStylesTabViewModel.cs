@@ -124,8 +124,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
         return;
       List<IMetadataProvider> list = new List<IMetadataProvider>();
       CodeTableViewModel currentCodeTable = this.Context.CurrentCodeTable;
-      // This iterates a snapshot, because removing rows on cut can change SelectedLineStyles while
-      // the loop runs.
+      // This iterates a snapshot of SelectedLineStyles; a cut removes the rows only after the loop,
+      // through DeleteSelectedItems.
       foreach (LineStyleGridViewModel selectedLineStyle in this.SelectedLineStyles.ToList())
       {
         // Selected rows that are no longer in the current table are skipped. Each kept row is
@@ -134,11 +134,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
           continue;
         ((ISproutDomainViewModel) selectedLineStyle.DomainViewModel).Commit();
         list.Add((IMetadataProvider) selectedLineStyle.DomainObject);
-        // On a field code table a cut acts as a plain copy, since those tables cannot change.
-        if (deleteInSource && !this.Context.CurrentCodeTable.IsFieldCodeTable)
-          this.LineStyles.Remove(selectedLineStyle);
       }
       ClipboardDomObjectHelper.CopyToClipboard((IEnumerable<IMetadataProvider>) list);
+      // On a field code table a cut acts as a plain copy, since those tables cannot change.
+      if (deleteInSource && !this.Context.CurrentCodeTable.IsFieldCodeTable)
+        this.DeleteSelectedItems();
     }
 
     public override void DeleteSelectedItems()
