@@ -63,13 +63,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
         {
             while(true)
             {
-                // Each recursive call may itself climb upward once all its siblings are off, so a
-                // parent can already be disabled before this loop ends.
+                // The children are disabled downward only; the climb to the parent happens in this
+                // loop alone.
                 if (nodeViewModel.Children.Count > 0)
                 {
                     foreach (var childNodeViewModel in nodeViewModel.Children)
                     {
-                        Disable(childNodeViewModel);
+                        SetEnabledDownward(childNodeViewModel, false);
                     }
                 }
 
@@ -96,28 +96,29 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
         /// <param name="nodeViewModel">The node view model.</param>
         internal static void Enable(NodeViewModel nodeViewModel)
         {
-            while (true)
+            // The node and its whole subtree are turned on first.
+            SetEnabledDownward(nodeViewModel, true);
+
+            // Each ancestor up to the root is turned on too, as it now holds an enabled entry; its
+            // other children keep their state.
+            for (var parentNodeViewModel = nodeViewModel.Parent; parentNodeViewModel != null; parentNodeViewModel = parentNodeViewModel.Parent)
             {
-                // The flag is set before the children so that the whole subtree is on before the
-                // climb starts.
-                nodeViewModel.IsEnabled = true;
+                parentNodeViewModel.IsEnabled = true;
+            }
+        }
 
-                if (nodeViewModel.Children.Count > 0)
-                {
-                    foreach (var childNodeViewModel in nodeViewModel.Children)
-                    {
-                        Enable(childNodeViewModel);
-                    }
-                }
+        /// <summary>
+        /// Sets the enabled flag on the specified node view model and all its descendants.
+        /// </summary>
+        /// <param name="nodeViewModel">The node view model.</param>
+        /// <param name="isEnabled">The value to set.</param>
+        private static void SetEnabledDownward(NodeViewModel nodeViewModel, bool isEnabled)
+        {
+            nodeViewModel.IsEnabled = isEnabled;
 
-                if (nodeViewModel.Parent == null) return;
-
-                var nodeViewModelParent = (NodeViewModel)nodeViewModel.Parent;
-                if (nodeViewModelParent == null) return;
-
-                // The next pass runs the child loop on the parent, so siblings of this entry and
-                // their sub-entries are enabled too, up to the root.
-                nodeViewModel = nodeViewModelParent;
+            foreach (var childNodeViewModel in nodeViewModel.Children)
+            {
+                SetEnabledDownward(childNodeViewModel, isEnabled);
             }
         }
     }
