@@ -360,7 +360,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
 
         public void AddPoints()
         {
-            foreach (var nodeViewModel in this.SourcePointsNode.Children.OfType<NodeViewModel<CoordinateConversionItemViewModel>>())
+            var enabledNodeViewModels = this.SourcePointsNode.Children.OfType<NodeViewModel<CoordinateConversionItemViewModel>>().Where(n => n.IsEnabled).ToList();
+            foreach (var nodeViewModel in enabledNodeViewModels)
             {
                 if (!nodeViewModel.IsEnabled)
                     continue;
@@ -370,8 +371,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
                 CoordinateConversionItemMediator.Disable(nodeViewModel);
             }
 
-            // All source children are added, including ones disabled before this call.
-            this.TargetPointsNode.Children.AddRange(this.SourcePointsNode.Children.OfType<NodeViewModel<CoordinateConversionItemViewModel>>());
+            // Only the source children that were still enabled before this call are added.
+            this.TargetPointsNode.Children.AddRange(enabledNodeViewModels);
 
             this.Convert();
             this.Refresh();
@@ -463,12 +464,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
             foreach (var nodeViewModel in this.SelectedTargetPointViewModels)
             {
                 NodeViewModel sourceNode;
-                // A top-level target node maps directly to a source node by Id; if not found there
-                // the node is looked for one level down inside a target group.
-                if (this.TargetPointsNode.Children.Remove(nodeViewModel)
-                    && this.SourcePointsNode.Children.TryGetValue(nodeViewModel.Id, out sourceNode))
+                // A top-level target node maps to a source node by Id, at top level or inside a
+                // source group; otherwise the node is looked for one level down inside a target group.
+                if (this.TargetPointsNode.Children.Remove(nodeViewModel))
                 {
-                    CoordinateConversionItemMediator.Enable(sourceNode);
+                    if (this.SourcePointsNode.Children.TryGetValue(nodeViewModel.Id, out sourceNode))
+                    {
+                        CoordinateConversionItemMediator.Enable(sourceNode);
+                        continue;
+                    }
+
+                    this.EnableInSourceGroups(nodeViewModel.Id);
                     continue;
                 }
 
@@ -477,18 +483,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
                     if (!targetNode.Children.Remove(nodeViewModel))
                         continue;
 
-                    // The matching source node may itself sit inside a source group, so each group
-                    // is searched by Id.
-                    foreach (NodeViewModel sourceGroupNode in this.SourcePointsNode.Children)
-                    {
-                        NodeViewModel sourceChildNode;
-                        if (sourceGroupNode.Children.TryGetValue(nodeViewModel.Id, out sourceChildNode))
-                        {
-                            CoordinateConversionItemMediator.Enable(sourceChildNode);
-                            break;
-                        }
-                    }
-
+                    // The matching source node may itself sit inside a source group.
+                    this.EnableInSourceGroups(nodeViewModel.Id);
                     break;
                 }
             }
@@ -497,6 +493,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
             this.SelectedSourcePointViewModel = this.SourcePointsNode.Children.FirstOrDefault() as NodeViewModel<CoordinateConversionItemViewModel>;
 
             base.Refresh();
+        }
+
+        /// <summary>
+        /// Enables the source node with the given Id inside the first source group that holds it.
+        /// </summary>
+        private void EnableInSourceGroups(string id)
+        {
+            foreach (NodeViewModel sourceGroupNode in this.SourcePointsNode.Children)
+            {
+                NodeViewModel sourceChildNode;
+                if (sourceGroupNode.Children.TryGetValue(id, out sourceChildNode))
+                {
+                    CoordinateConversionItemMediator.Enable(sourceChildNode);
+                    break;
+                }
+            }
         }
 
         public void RemovePoints()
@@ -521,8 +533,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
         {
             base.OnActivate();
 
-            // Source nodes are built on activation rather than in the constructor, so each
-            // activation adds them again.
+            // Source nodes are built on activation rather than in the constructor; on a later
+            // activation the list skips the ones it already holds (same Id).
             this.SourcePointsNode.Children.AddRange(CoordinateConversionItemFactory.CreateNodeViewModels(domainItemViewModelContext, points));
 
             this.selectedSourcePointViewModels.CollectionChanged += new NotifyCollectionChangedEventHandler(OnSelectedSourcePointViewModelsCollectionChanged);
@@ -546,8 +558,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
             this.selectedSourcePointViewModels.CollectionChanged -= new NotifyCollectionChangedEventHandler(OnSelectedSourcePointViewModelsCollectionChanged);
 
             // Disposing both fields can reach the same evaluator twice when they are shared.
-            this.sourceTransformationSetEvaluator?.TryDispose();
-            this.targetTransformationSetEvaluator?.TryDispose();
+            if (close)
+            {
+                this.sourceTransformationSetEvaluator?.TryDispose();
+                this.targetTransformationSetEvaluator?.TryDispose();
+            }
 
             base.OnDeactivate(close);
         }
