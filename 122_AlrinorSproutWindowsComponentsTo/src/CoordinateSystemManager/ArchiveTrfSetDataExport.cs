@@ -116,9 +116,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
                         return exportResult;
                     }
 
-                    // The archive is written to the folder under PredefinedFilename. The given
-                    // file name is only recorded in the result.
-                    exportResult = Export(Path.Combine(folder, this.PredefinedFilename), context.GetFiltered(catalogOperationUnit.Get<TransformationSet>()), context);
+                    // The archive is written to the folder under the given file name.
+                    exportResult = Export(Path.Combine(folder, fileName), context.GetFiltered(catalogOperationUnit.Get<TransformationSet>()), context) ?? exportResult;
                 }
             }
             catch (Exception ex)
@@ -155,7 +154,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
 
             try
             {
-                exportResult = Export(path, transformationSets, context);
+                exportResult = Export(path, transformationSets, context) ?? exportResult;
             }
             catch (Exception ex)
             {
