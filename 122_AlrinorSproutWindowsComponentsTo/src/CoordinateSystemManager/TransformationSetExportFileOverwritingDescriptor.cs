@@ -18,10 +18,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
 				// Both patterns are counted separately, so a file matching both adds 2; only zero
 				// versus nonzero matters below.
 				int count = Directory.EnumerateFiles(folder, l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(31830)).Count() + Directory.EnumerateFiles(folder, "*.*DC").Count();
-				// The main file decides first: if it is missing the result is None even when
-				// matching side files exist. Undefined means the main file and at least one side
-				// file both exist.
-				if (!exists)
+				// None means neither the main file nor any side file exists. Overwrite means only
+				// the main file exists; Undefined means side files exist, with or without it.
+				if (!exists && count == 0)
 				{
 					return DataExportFileOverwritingKind.None;
 				}
