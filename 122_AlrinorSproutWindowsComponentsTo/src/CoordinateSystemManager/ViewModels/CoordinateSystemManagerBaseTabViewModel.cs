@@ -146,8 +146,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
                 selectedItem = value;
                 // Setting the flag here makes the next shared SelectionChanged event return early.
-                // Assignments made from OnSelectionChanged therefore also swallow the event that
-                // follows them.
+                // Assignments made from OnSelectionChanged clear the flag again right after.
                 ignoreSelection = true;
                 NotifyOfPropertyChange(nameof(SelectedItem));
             }
@@ -501,6 +500,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             if (selectedItem == null)
             {
                 this.SelectedItem = null;
+                ignoreSelection = false;
                 return;
             }
 
@@ -510,6 +510,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             if (selectedModel == null)
             {
                 this.SelectedItem = null;
+                ignoreSelection = false;
                 return;
             }
 
@@ -524,6 +525,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
 
                 this.SelectedItem = node;
+                ignoreSelection = false;
                 break;
             }
         }
