@@ -494,7 +494,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             // then multiplied by the WGS84 semi-major axis. It turns an angular extent into an
             // approximate length.
 #if OTHER_DOMAIN_VERSION
-            MaxRadius = ((latitudeDifference / 2) + (longitudeDifference * System.Math.Abs(System.Math.Cos(CentrePointY)))) / 2 * a;
+            MaxRadius = ((latitudeDifference / 2) + (longitudeDifference * System.Math.Abs(System.Math.Cos(CentrePointX * System.Math.PI / 180)))) / 2 * (System.Math.PI / 180) * a;
 #endif
 
             Radius = MinRadius;
