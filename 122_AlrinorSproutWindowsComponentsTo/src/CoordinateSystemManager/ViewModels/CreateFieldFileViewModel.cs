@@ -572,9 +572,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
 
                 spacingEastWest = value;
-                // This notification name differs from the property name SpacingEastWest, so
-                // bindings and validation keyed on SpacingEastWest are not refreshed by it.
-                NotifyOfPropertyAndErrorErrorChange("EastWestSpacing");
+                // This notification uses the property name SpacingEastWest, so
+                // bindings and validation keyed on SpacingEastWest are refreshed by it.
+                NotifyOfPropertyAndErrorErrorChange("SpacingEastWest");
             }
         }
 
@@ -593,8 +593,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
 
                 spacingNorthSouth = value;
-                // Likewise, NorthSouthSpacing is not the property name SpacingNorthSouth.
-                NotifyOfPropertyAndErrorErrorChange("NorthSouthSpacing");
+                // Likewise, the notification uses the property name SpacingNorthSouth.
+                NotifyOfPropertyAndErrorErrorChange("SpacingNorthSouth");
             }
         }
 
