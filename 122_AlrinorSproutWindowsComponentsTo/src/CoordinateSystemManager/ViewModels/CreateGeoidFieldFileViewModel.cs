@@ -374,7 +374,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                         {
                             DockPaneManagerProvider.Instance.SetPaneVisibility(DomInteractivity.GetPaneViewName(typeof(CoordinateSystemTreeViewModel)), false, true);
                         };
-                        return Caliburn.Micro.Execute.OnUIThreadAsync(action);
+                        var uiTask = Caliburn.Micro.Execute.OnUIThreadAsync(action);
+                        if (t.IsFaulted)
+                        {
+                            throw t.Exception;
+                        }
+
+                        return uiTask;
                     }).ContinueWithErrorLogging();
 
                 this.CreatingStarted = true;
@@ -793,7 +799,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 semiMajorAxis = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid.WGS84Ellipsoid.SemiMajorAxis;
             }
 
-            this.MaxRadius = ((meridianSpan / 2 + (parallelSpan * System.Math.Abs(System.Math.Cos(this.CentrePointY)))) / 2) * semiMajorAxis;
+            this.MaxRadius = ((meridianSpan / 2 + (parallelSpan * System.Math.Abs(System.Math.Cos(this.CentrePointX * System.Math.PI / 180.0)))) / 2) * semiMajorAxis;
 
             // The radius starts at its lower bound, not its maximum.
             this.Radius = this.MinRadius;
