@@ -261,11 +261,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
             });
 
-            // The column work runs on a thread-pool task and the task is discarded, so any
-            // exception it throws goes unobserved and callers cannot wait for the columns to
-            // exist. Telerik grid columns and WPF bindings are dispatcher-bound objects, so this
-            // body does not run on the UI thread that owns them.
-            _ = Task.Factory.StartNew(action);
+            // The column work runs synchronously on the application dispatcher, so any exception
+            // it throws reaches the caller and the columns exist once this returns. Telerik grid
+            // columns and WPF bindings are dispatcher-bound objects, so this body runs on the UI
+            // thread that owns them.
+            Application.Current.Dispatcher.Invoke(action);
         }
 #endif
     }
