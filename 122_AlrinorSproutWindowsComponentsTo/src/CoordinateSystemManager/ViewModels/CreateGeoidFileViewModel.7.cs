@@ -36,7 +36,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 				// the newly loaded grid; it is skipped when no file was chosen or the file does
 				// not exist.
 #if OTHER_DOMAIN_VERSION
-				await Read().ContinueWith(task => RebuildColumnDefinitions());
+				await Read();
+				await RebuildColumnDefinitions();
 #endif
 			}
 		}
