@@ -206,10 +206,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 				if (!columnDefinitionItems.Any()) {
 					
 					// Adds the first value of the backing dictionary when the collection is empty,
-					// so the list never binds empty. This reads the field rather than
-					// ColumnDefinitionItemDictionary, so it depends on that property having been
-					// read first; otherwise the field is null.
-					columnDefinitionItems.Add(columnDefinitionItemDictionary.Values.First());
+					// so the list never binds empty. This reads ColumnDefinitionItemDictionary,
+					// which builds the dictionary on first read.
+					columnDefinitionItems.Add(ColumnDefinitionItemDictionary.Values.First());
                 }
 
 				return columnDefinitionItems;
@@ -235,7 +234,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 // A null, empty or whitespace delimiter becomes a single space, so the preview
                 // always has a delimiter to split on. Setting "\t" keeps the tab, since only
                 // whitespace-only strings other than an exact match are replaced.
-                if (string.IsNullOrWhiteSpace(columnDelimiter))
+                if (string.IsNullOrWhiteSpace(columnDelimiter) && !string.Equals(columnDelimiter, "\t"))
                 {
 					columnDelimiter = " ";
                 }
@@ -369,20 +368,19 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 			}
 			set {
 				// No equality check: every assignment raises a change notification. The
-				// notification is for the option list InterpolationKinds, not for
-				// InterpolationKind itself.
+				// notification is for InterpolationKind itself.
 				interpolationKind = value;
 
-				NotifyOfPropertyChange(nameof(InterpolationKinds));
+				NotifyOfPropertyChange(nameof(InterpolationKind));
 			}
 		}
 
 		public EnumViewModel InterpolationKinds { private set; get; }
 
 		/// <summary>
-		/// True for every system kind other than Grid.
+		/// True when the system kind is Grid.
 		/// </summary>
-		public Boolean IsGridTemplate => CoordinateSystemKind.Grid != SystemKind;
+		public Boolean IsGridTemplate => CoordinateSystemKind.Grid == SystemKind;
 
 		public Boolean IsUserDefined => GeoidFileFormatKind.UserDefined == FormatKind;
 
