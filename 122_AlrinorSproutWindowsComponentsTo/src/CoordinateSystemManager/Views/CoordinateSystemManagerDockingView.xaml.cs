@@ -24,6 +24,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.Views
                 Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.CSysManager_DisplayName);
 
             (Assembly.WindowPersistence as IWindowPersistence).DockingLayoutLoaded += this.OnDockingLayoutLoaded;
+
+            this.Loaded += (s, args) =>
+            {
+                (Assembly.WindowPersistence as IWindowPersistence).DockingLayoutLoaded -= this.OnDockingLayoutLoaded;
+                (Assembly.WindowPersistence as IWindowPersistence).DockingLayoutLoaded += this.OnDockingLayoutLoaded;
+            };
+            this.Unloaded += (s, args) =>
+                (Assembly.WindowPersistence as IWindowPersistence).DockingLayoutLoaded -= this.OnDockingLayoutLoaded;
         }
 
         private void OnDockingLayoutLoaded(object sender, DockingLayoutLoadedEventArgs e)
