@@ -1241,8 +1241,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 // The success flag is ignored: the ephemerides list is always non-null, so a
                 // failed file adds an empty list under its source rather than being skipped.
                 _ = ImportGNSSPreciseEphemeris(f, i, perspective, out var importedGNSSPreciseEpehemeris, out var dataSource);
-                // A missing data source is used as a dictionary key here, so a null DataSource
-                // would throw; files from one source are grouped into a single message group.
+                // A file without a data source is skipped; files from one source are grouped into
+                // a single message group.
+                if (dataSource is null)
+                {
+                    return;
+                }
+
                 result.GetOrAdd(dataSource, _ => new List<IGNSSPreciseEphemeris>()).AddRange(importedGNSSPreciseEpehemeris);
             }, "GNSSManager_HistoryCategory_GNSS", Resources.GNSSManager_Import_All_FileTypes_PreciseEphemeris, "GNSSPreciseEphemerisOpenData", out var unsupportedFiles))
             {
