@@ -221,8 +221,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
         /// <returns>ExportResult.</returns>
         public ExportResult ExportGNSSAntenna(string fileName, string path, DataContext context, IEnumerable<IGNSSAntenna> gnssAntennas)
         {
-            // The result carries the file name with the primary extension added when needed, but
-            // the file is opened under the bare fileName, so the two can differ.
+            // The result carries the file name with the primary extension added when needed, and
+            // the file is opened under that same name.
             ExportResult exportResult = new ExportResult(path, FileUtils.TryAddFileExtension(fileName, this.SupportedFileTypes.Select(e => e.PrimaryFileExtension)))
             {
                 DataFormat = DataFormat
@@ -267,7 +267,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                 var serializer = new XmlSerializer(typeof(GNSSAntennaXml));
                 // FileMode.Create truncates an existing file, and FileShare.Read lets readers open
                 // it while it is being written.
-                using (FileStream fs = File.Open(Path.Combine(path, fileName), FileMode.Create, FileAccess.Write, FileShare.Read))
+                using (FileStream fs = File.Open(Path.Combine(path, FileUtils.TryAddFileExtension(fileName, this.SupportedFileTypes.Select(e => e.PrimaryFileExtension))), FileMode.Create, FileAccess.Write, FileShare.Read))
                 {
                     var xmlSerializerSettings = new XmlWriterSettings { Indent = true };
                     // Disposing the writer flushes it before the stream is closed by the outer
