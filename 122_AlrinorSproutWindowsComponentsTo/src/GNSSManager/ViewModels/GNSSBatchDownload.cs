@@ -395,12 +395,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             for (int i = 0; i < itemsToImport.Count; i++)
             {
                 var item = itemsToImport[i];
-                // Results are collected per extension group and per file, not per item, so the
-                // index only lines up with the item when each item yields exactly one result in
-                // the same order. Items beyond the result count fall back to the first result, and
-                // with no results they get null, which means "no data imported".
-                var result = i < importResults.Count ? importResults[i] : importResults.FirstOrDefault();
-                item.SetStatusFromImportResult(result);
+                // Results are collected per extension group and per file, not per item, so each
+                // item is matched to a result by the filename of its data source. An item with
+                // no matching result is shown as "no data imported".
+                item.SetStatusFromImportResults(importResults.Where(r => r?.DataSource != null));
             }
         }
 
