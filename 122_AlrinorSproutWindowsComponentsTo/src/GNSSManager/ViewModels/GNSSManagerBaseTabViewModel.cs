@@ -451,6 +451,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             }
 
             this.SetSelectedItem(selected.ObjectReference);
+            this.ignoreSelection = false;
         }
 
         protected virtual void SetSelectedItem(IObjectReference objectReference)
