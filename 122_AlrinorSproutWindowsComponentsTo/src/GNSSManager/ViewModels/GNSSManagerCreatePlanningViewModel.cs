@@ -669,9 +669,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
         private void OnGNSSPlanningViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Any property other than Site only clears the injected no-almanac errors. A Site
-            // change also recomputes the almanac date.
-            if (!string.Equals(e.PropertyName, nameof(GNSSPlanningViewModel.Site)))
+            // Any property other than SelectedDataSource only clears the injected no-almanac
+            // errors. A SelectedDataSource change also recomputes the almanac date.
+            if (!string.Equals(e.PropertyName, nameof(GNSSPlanningViewModel.SelectedDataSource)))
             {
                 this.ClearInjectedValidationRules(this.GNSSPlanningViewModel);
                 return;
