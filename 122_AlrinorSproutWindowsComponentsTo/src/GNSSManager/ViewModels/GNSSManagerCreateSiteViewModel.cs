@@ -195,9 +195,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                                         cts.Dispose();
                                     }
 
-                                    // A canceled lookup yields a height of 0 instead of rethrowing
-                                    // from Result.
-                                    return !t.IsCanceled ? t.Result : 0;
+                                    // A canceled or failed lookup yields a height of 0 instead of
+                                    // rethrowing from Result.
+                                    return !t.IsCanceled && !t.IsFaulted ? t.Result : 0;
 
                                 }, cts.Token);
                             }
