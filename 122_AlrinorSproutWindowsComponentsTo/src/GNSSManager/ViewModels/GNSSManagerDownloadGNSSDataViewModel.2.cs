@@ -35,8 +35,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 		protected override void OnActivate()
 		{
 			base.OnActivate();
-			this.CanDownloadSmartNetVirtualRinex = IsSmartNetGnssDataProvider(Constants.GNSSSMARTNET_ID);
-			this.CanDownloadSmartNetOnPremiseVirtualRinex = IsSmartNetGnssDataProvider(Constants.GNSSSMARTNET_ON_PREMISE_ID);
+			this.CanDownloadSmartNetVirtualRinex = CanDownloadVirtualRinexData(Constants.GNSSSMARTNET_ID);
+			this.CanDownloadSmartNetOnPremiseVirtualRinex = CanDownloadVirtualRinexData(Constants.GNSSSMARTNET_ON_PREMISE_ID);
 			this.CanDownloadVirtualRinex = this.CanDownloadSmartNetVirtualRinex || this.CanDownloadSmartNetOnPremiseVirtualRinex;
 			// Virtual RINEX download is preselected whenever either provider allows it.
 			this.DownloadVirtualRinex = this.CanDownloadVirtualRinex;
