@@ -103,6 +103,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 // always starts with a fresh one.
                 cancellationTokenSource?.Cancel();
                 cancellationTokenSource = null;
+                ValidationContext.EnableValidation();
             }
         }
 
