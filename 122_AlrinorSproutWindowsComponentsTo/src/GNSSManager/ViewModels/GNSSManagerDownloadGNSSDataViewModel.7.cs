@@ -11,6 +11,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
     /// </summary>
     internal partial class GNSSManagerDownloadGNSSDataViewModel
     {
+        private CancellationTokenSource elevationCancellationTokenSource;
+
         /// <summary>
         /// Applies a new download position and looks up its ellipsoidal height.
         /// </summary>
@@ -27,9 +29,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                     position.Z = 0;
                 }
                 GNSSVRSDownloadPositionSiteViewModel.PositionViewModel = GNSSVRSDownloadPositionSiteViewModel.TryBoxAdditional<PositionViewModel>(position);
-                // The new source is stored in the field so a later call or cancel action can stop
-                // this lookup.
-                var cts = cancellationTokenSource = new CancellationTokenSource();
+                // The new source is stored in its own field so a later call can stop this lookup
+                // without cancelling a running download.
+                elevationCancellationTokenSource?.Cancel();
+                var cts = elevationCancellationTokenSource = new CancellationTokenSource();
                 try
                 {
                     // The continuation turns a faulted or cancelled lookup into -1 instead of
