@@ -126,7 +126,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             {
                 // A visibility that is not yet known reads as false.
 #if OTHER_DOMAIN_VERSION
-                return gnssManagerContext.DockPaneManager.IsVisible(PaneIds.PropertyGrid).GetValueOrDefault();
+                return (gnssManagerContext.DockPaneManager?.IsVisible(PaneIds.PropertyGrid)).GetValueOrDefault();
 #endif
 #if !OTHER_DOMAIN_VERSION
                 return default;
@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                 // The pane manager does not notify back through this property, so the change is
                 // raised here directly.
 #if OTHER_DOMAIN_VERSION
-                gnssManagerContext.DockPaneManager.SetPaneVisibility(PaneIds.PropertyGrid, value, true);
+                gnssManagerContext.DockPaneManager?.SetPaneVisibility(PaneIds.PropertyGrid, value, true);
 #endif
                 NotifyOfPropertyChange("IsPropertyGridVisible");
             }
@@ -202,10 +202,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         private void InitializeUnits()
         {
             var settings = (IUnitSettings)gnssManagerContext.UnitSettings;
-            // First, unlike the two lookups below, throws if no distance unit matches both the
-            // saved unit and its precision. A settings precision missing from DistanceUnits stops
-            // activation here.
-            distanceUnitViewModel = DistanceUnits.First
+            // FirstOrDefault, like the two lookups below, leaves the field null if no distance unit
+            // matches both the saved unit and its precision.
+            distanceUnitViewModel = DistanceUnits.FirstOrDefault
                     (i =>
                         {
                             return i.Unit.Equals(settings.DistanceUnit) && i.Precision == settings.DistanceUnitPrecision;
