@@ -248,6 +248,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // tabs and only resubscribe the handlers.
             if (Items.Count != 0)
             {
+                gnssManagerContext.SelectedCategoryChanged += OnGNSSManagerContextSelecteCategoryChanged;
+                gnssManagerContext.SelectionManger.SelectionChanged += OnSelectionChanged;
                 return;
             }
 
