@@ -54,12 +54,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             ICommand downloadGNSSDataCommand;
             base.OnActivate();
 
-            // isInitialized is set on the first activation only; startup commands still run on
-            // every activation.
-            if (!isInitialized)
+            // isInitialized is set on the first activation only; startup commands run on the
+            // first activation only.
+            if (this.isInitialized)
             {
-                this.isInitialized = true;
+                return;
             }
+
+            this.isInitialized = true;
 
             // StartupParameters can hold at most one type, so the download and planning branches
             // never both run; an unrelated or null value leaves both casts null and nothing runs.
