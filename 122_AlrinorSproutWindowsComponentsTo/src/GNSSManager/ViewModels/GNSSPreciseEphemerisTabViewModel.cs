@@ -349,7 +349,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
 					var viewModel = CreateGNSSMessageGroupNodes(this.GNSSManagerContext.DomainItemViewModelContext, modifiedGNSSMessageGroup);
 
-					this.NodeViewModel.Children.Add(viewModel);
+					if (viewModel != null)
+					{
+						this.NodeViewModel.Children.Add(viewModel);
+					}
 				}
 			}
 		}
@@ -607,7 +610,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 						if (colors != null)
 						{
 							// Satellites without an assigned colour keep Gray.
-							_ = colors.TryGetValue(eph.SatelliteId, out color);
+							if (!colors.TryGetValue(eph.SatelliteId, out color))
+							{
+								color = Colors.Gray;
+							}
 						}
 
 						var position = new Position(new Position(Dom.CoordinateReferenceSystem.WGS84Cartesian, eph.X, eph.Y, eph.Z, DimensionKind.ThreeDimensional));
@@ -667,7 +673,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 					var colors = this.colors;
 					if (colors != null)
 					{
-						colors.TryGetValue(trackPoint.Key, out color);
+						if (!colors.TryGetValue(trackPoint.Key, out color))
+						{
+							color = Colors.Gray;
+						}
 					}
 
 					satelliteTrackBindableFiller.Add(new MapPolyline(trackPoint.Key.ToString(), trackPoint.Value, color));
