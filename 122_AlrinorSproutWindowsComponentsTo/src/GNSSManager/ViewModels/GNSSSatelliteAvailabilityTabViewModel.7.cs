@@ -238,14 +238,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                         // untouched.
                         if (node.Value.Site.Shape is IPoint2 point2)
                         {
-                            // Map items are matched by reference to the modified site instance in
-                            // Tag, not by UniqueID.
-                            mapSiteAppender.RemoveRange(MapSites.Where(m => m.Tag == modifiedSite));
+                            // Map items are matched by the UniqueID of the site instance in Tag.
+                            mapSiteAppender.RemoveRange(MapSites.Where(m => m.Tag is Alrinor.Sprout.Dom.Features.Site tagSite && tagSite.UniqueID == modifiedSite.UniqueID));
                             mapSiteAppender.Add(MapItemFactory.CreateMapPoint(node.Value.Site, point2, defaultColor, "GORToolsSatelliteAvailabilitySiteMapItem"));
                         }
                         else if (node.Value.Site.Shape is ICurve curve)
                         {
-                            mapTrajectoryAppender.RemoveRange(MapTrajectories.Where(m => m.Tag == modifiedSite));
+                            mapTrajectoryAppender.RemoveRange(MapTrajectories.Where(m => m.Tag is Alrinor.Sprout.Dom.Features.Site tagSite && tagSite.UniqueID == modifiedSite.UniqueID));
                             mapTrajectoryAppender.Add(MapItemFactory.CreateMapPolyline(node.Value.Site, curve, defaultColor));
                         }
                     }
