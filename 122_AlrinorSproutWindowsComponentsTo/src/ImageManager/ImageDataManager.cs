@@ -213,15 +213,18 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
                                             {
                                                 // With multi-selection, SelectedFiles holds every
                                                 // picked file; SelectedFile is only the fallback
-                                                // when that list is empty. All files go to the one
-                                                // importer matched by the extension of SelectedFile,
-                                                // so a mixed selection can reach an importer that
-                                                // does not list some of its extensions.
+                                                // when that list is empty. Each picked file goes to
+                                                // the importer matched by its own extension, and a
+                                                // file that no importer supports is skipped.
                                                 if (filePicker.SelectedFiles.Any())
                                                 {
                                                     foreach (var file in filePicker.SelectedFiles)
                                                     {
-                                                        selectedImporter.ImportAction(file);
+                                                        var fileImporter = allImporterViewModels.FirstOrDefault(i => i.SupportsFileExtension(Path.GetExtension(file)));
+                                                        if (fileImporter != null)
+                                                        {
+                                                            fileImporter.ImportAction(file);
+                                                        }
                                                     }
                                                 }
                                                 else
