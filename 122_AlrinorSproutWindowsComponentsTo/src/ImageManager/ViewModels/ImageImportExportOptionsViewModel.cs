@@ -116,8 +116,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager.ViewModels
 
                         break;
                     case ".png":
-                        // For PNG only the image itself is checked for existence.
-                        pathToFile = selectedFile;
+                        // PNG world file, e.g. "a.png" gives "a.pgw".
+                        pathToFile = System.IO.Path.ChangeExtension(selectedFile, ".pgw");
 
                         break;
                 }
