@@ -589,7 +589,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
       this.layerName = (string) this.Layer.Name;
       // When no line-style name is stored, the name is derived from the numeric pattern. A missing
       // style counts as pattern 0.
-      this.lineStyleName = string.IsNullOrEmpty(this.LayerStyle?.LineStyleName) ? Alrinor.Sprout.Media.StrokePattern.GetPatternName(this.LayerStyle?.StrokePattern ?? 0) : this.LayerStyle.LineStyleName;
+      IFeatureStyle style = this.isOverlay ? (IFeatureStyle) null : (IFeatureStyle) this.Layer.Style;
+      this.lineStyleName = string.IsNullOrEmpty(style?.LineStyleName) ? Alrinor.Sprout.Media.StrokePattern.GetPatternName(style?.StrokePattern ?? 0) : style.LineStyleName;
       this.Refresh();
     }
 
