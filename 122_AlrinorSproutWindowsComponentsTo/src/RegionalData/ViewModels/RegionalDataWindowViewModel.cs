@@ -242,14 +242,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
 
             var val = searchTextBox.Text;
 
-            // An empty search uses the name of the first top-level location. First throws if the
-            // root has no children.
+            // An empty search uses the name of the first top-level location. Nothing happens if
+            // the root has no children.
             if (string.IsNullOrEmpty(val))
             {
                 var parent = this.RootLocation;
                 var startNode =
                     parent == null ? null :
-                    parent.Children?.First();
+                    parent.Children?.FirstOrDefault();
                 if (startNode == null)
                 {
                     return;
