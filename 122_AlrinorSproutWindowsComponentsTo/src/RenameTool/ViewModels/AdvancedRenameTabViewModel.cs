@@ -322,7 +322,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
             foreach (Match match in Regex.Matches(returnValue, regexPattern))
             {
                 var startIndex = int.Parse(match.Groups[1].Value);
-                var endIndex = int.Parse(match.Groups[2].Value);
+                var endIndex = match.Groups[2].Value.Length == 0
+                    ? (match.Value.Contains(":") ? int.MaxValue : startIndex)
+                    : int.Parse(match.Groups[2].Value);
 
                 var subset = string.Empty;
 
