@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels.DataSour
             if (firstCloudPoint != null)
             {
 #if OTHER_DOMAIN_VERSION
-                var pointIds = dataSourceItems.Cast<CloudPointDataSourceItem>().Select(c => c.PointId);
+                var pointIds = dataSourceItems.Values.Cast<CloudPointDataSourceItem>().Select(c => c.PointId);
 #endif
                 // Cloud points are resolved to technical points by point identifier, which can
                 // yield more or fewer items than were selected.
