@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
         {
             // The rename rule comes first, followed by any rules of the wrapped view model when it
             // provides them; if it does not, only the rename rule applies.
-            yield return ValidationRuleContainer.Simple(this, () => renamedValue, ValidateRenamedValue);
+            yield return ValidationRuleContainer.Simple(this, () => RenamedValue, ValidateRenamedValue);
 
             var provider = DomainViewModel as IValidationRuleProvider;
             if (provider != null)
