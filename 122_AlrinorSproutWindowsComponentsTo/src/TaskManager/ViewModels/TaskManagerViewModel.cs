@@ -292,17 +292,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 			// without status, and cancelled jobs are skipped. The select is lazy, so
 			// GetOrCreateJobViewModel only runs at ToList below.
 			var enumerable = from job in (await Task.Run(() => this.SelfIssuedJobsOnly ? observer.GetPendingJobs() : jobClient.GetJobs(null))) where job?.Status != null && job.Status.State != JobState.Canceled select this.GetOrCreateJobViewModel(job);
-			// Ids are captured before the list is rebuilt, because removing items from Jobs can
-			// change SelectedJobs through the binding.
-			var selection = new HashSet<Guid>(from job in this.SelectedJobs select job.JobId);
-
 			// This is materialized outside the lock, so the cache lookups and creation do not hold
 			// syncObject.
 			var newJobs = enumerable.ToList();
 
-			var jobsToDelete = this.SelectedJobs.Where(job => selection.Contains(job.JobId)).ToList();
 			lock (this.syncObject)
 			{
+				var jobsToDelete = this.Jobs.ToList();
 				using (var a = new BindableCollectionAppender<T>(this.Jobs))
 				{
 					foreach (var job in jobsToDelete)
@@ -361,7 +357,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 
 			if (isRefreshRequired)
 			{
-				await this.LoadDataAsync();
+				try
+				{
+					await this.LoadDataAsync();
+				}
+				catch (Exception e)
+				{
+					Logger.Error(e);
+				}
 			}
 
 			if (this.ContextMenuItems.Any())
@@ -491,7 +494,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 			var action = (JobAction)arg;
 			var observer = PendingJobResultObserver.Instance;
 			var jobClient = observer.GetJobClient();
-			var jobs = from j in this.SelectedJobs where j.CanExecuteAction(action) select j;
+			var jobs = (from j in this.SelectedJobs where j.CanExecuteAction(action) select j).ToList();
 			// Only selected jobs that accept the action are sent. Each call runs on the thread
 			// pool, and a failure for one job is logged without stopping the rest.
 			foreach (var job in jobs)
@@ -610,7 +613,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 		/// </param>
 		private async void OnJobEnqueued(object sender, EventArgs eventArgs)
 		{
-			await this.LoadDataAsync();
+			try
+			{
+				await this.LoadDataAsync();
+			}
+			catch (Exception e)
+			{
+				Logger.Error(e);
+			}
 		}
 
 		/// <summary>
@@ -659,7 +669,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 		/// </param>
 		private async void OnMvsHostSettingsChanged(object sender, MvsHostSettings mvsHostSettings)
 		{
-			await this.LoadDataAsync();
+			try
+			{
+				await this.LoadDataAsync();
+			}
+			catch (Exception e)
+			{
+				Logger.Error(e);
+			}
 		}
 
 		/// <summary>
@@ -684,7 +701,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
                                         }
                                     });
 
-			await this.LoadDataAsync();
+			try
+			{
+				await this.LoadDataAsync();
+			}
+			catch (Exception e)
+			{
+				Logger.Error(e);
+			}
 		}
 
 		/// <summary>
@@ -827,7 +851,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 		/// </param>
 		private async void OnExecuteAction(object obj)
 		{
-			await this.ExecuteAction(obj);
+			try
+			{
+				await this.ExecuteAction(obj);
+			}
+			catch (Exception e)
+			{
+				Logger.Error(e);
+			}
 		}
 
 		/// <summary>
@@ -836,7 +867,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 		/// <param name="obj">Not used.</param>
 		private async void OnDelete(object obj)
 		{
-			await this.DeleteDataAsync();
+			try
+			{
+				await this.DeleteDataAsync();
+			}
+			catch (Exception e)
+			{
+				Logger.Error(e);
+			}
 		}
 
 		/// <summary>
@@ -845,7 +883,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 		/// <param name="obj">Not used.</param>
 		private async void OnRefresh(object obj)
 		{
-			await this.LoadDataAsync();
+			try
+			{
+				await this.LoadDataAsync();
+			}
+			catch (Exception e)
+			{
+				Logger.Error(e);
+			}
 		}
 	}
 }
