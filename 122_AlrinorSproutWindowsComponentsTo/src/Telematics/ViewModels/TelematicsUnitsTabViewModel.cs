@@ -330,7 +330,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             // When the street map is not wanted, "cn" is matched instead of the culture name; the
             // match below is a lowercase substring test on the service name, so an empty culture
             // name would match any map service.
-            var serviceName = useStreetMap ? System.Globalization.CultureInfo.CurrentCulture.Name : "cn";
+            var serviceName = useStreetMap ? System.Globalization.CultureInfo.CurrentCulture.Name.ToLower() : "cn";
             var geospatialServiceSettings = settingsGovernor.Current.GeospatialServices;
             if (geospatialServiceSettings == null)
             {
