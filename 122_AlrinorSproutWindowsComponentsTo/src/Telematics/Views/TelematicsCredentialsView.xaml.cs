@@ -31,9 +31,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.Views
         return;
       }
 
-      // The window height follows the view's current height whenever the error field is shown or
-      // hidden, since Window.Height cannot be bound.
-      window.Height = this.ActualHeight;
+      // The window height is sized to its content, frame included, after layout whenever the error
+      // field is shown or hidden, since Window.Height cannot be bound.
+      window.SizeToContent = SizeToContent.Height;
     }
   }
 }
