@@ -590,7 +590,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                 {
                     lookAtContainsShapeEntity = lookAtEntity as IContainsShape;
                 }
-                else
+                else if (lookAtObjectReference != null)
                 {
                     // If lookAtEntity is non-null but the reference is null, that case is handled
                     // by the branch above, so this branch only runs with a non-null reference.
@@ -634,13 +634,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                 // Sampling runs by 2D length along the target curve; the step is that length
                 // divided by the vertex count, so a curve of length 100 with 4 vertices is sampled
                 // at 0, 25, 50, 75 and 100. A curve of zero length gives a step of zero, and the
-                // loop then never advances past 0.
+                // loop then samples only at 0.
                 var linearTraverseCount = targetCurve.GetLength(DimensionKind.Euclidean2D);
                 var linearTraverseStep = linearTraverseCount / targetVertices.Count;
                 // The bound is inclusive, so the end of the curve is sampled when repeated
                 // addition of the step lands on the length exactly; floating-point rounding can
                 // make that last sample drop out.
-                for (double linearTraverseIndex = 0.0D; linearTraverseIndex <= linearTraverseCount; linearTraverseIndex += linearTraverseStep)
+                for (double linearTraverseIndex = 0.0D; linearTraverseIndex <= linearTraverseCount; linearTraverseIndex += linearTraverseStep > 0.0D ? linearTraverseStep : double.PositiveInfinity)
                 {
                     var viewPoint = GetViewPoint(targetCurve, linearTraverseIndex);
                     if (viewPoint == null)
@@ -834,7 +834,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             double angleXy = System.Math.Atan2(tangent.Y, tangent.X);
             double sinXy = System.Math.Sin(angleXy);
             double cosXy = System.Math.Cos(angleXy);
-            double tempX = sinXy * cameraCameraOffsetRight;
+            double tempX = -sinXy * cameraCameraOffsetRight;
             double tempY = cosXy * cameraCameraOffsetRight;
 
             // The name has no use here, so it is left empty. The target point is copied into a new
