@@ -1357,6 +1357,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             {
                 CreateCameraFlight();
             }
+            else
+            {
+                cameraFlight.Progress -= OnCameraFlightProgress;
+                OnCameraFlightChanged();
+            }
 
             var perspective = DocumentContext?.Perspective;
 
