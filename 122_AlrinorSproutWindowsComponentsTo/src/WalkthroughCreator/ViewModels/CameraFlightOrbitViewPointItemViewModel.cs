@@ -91,10 +91,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                     // succeeds. Otherwise the earlier values are kept.
                     if (Numerics.ComputeAzimuthDistanceZenith(new Position(CoordinateReferenceSystem.LocalGrid, currentCameraPosition.X, currentCameraPosition.Y, currentCameraPosition.Z), new Position(CoordinateReferenceSystem.LocalGrid, currentCameraLookAt.X, currentCameraLookAt.Y, currentCameraLookAt.Z), azimuth: out azimuth, distance: out slopeDistance, zenith: out zenith))
                     {
-                        // Distance holds the horizontal radius, not the slope distance. Together
-                        // with the zenith in GetOffset it rebuilds the vertical offset, e.g. dx 3,
-                        // dy 4 gives a radius of 5.
-                        this.Distance = horizontalDistance;
+                        // Distance holds the slope distance, not the horizontal radius. Together
+                        // with the zenith in GetOffset it rebuilds the vertical offset.
+                        this.Distance = slopeDistance;
                         this.Angle = zenith;
                     }
                 }
@@ -257,7 +256,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
         /// </returns>
         protected override double GetOffset()
         {
-            // Height of the orbit circle above the target, from the horizontal radius and the
+            // Height of the orbit circle above the target, from the slope distance and the
             // zenith angle: Distance * cos(PI - Angle). For Distance 10 and Angle 2.0944 rad (120
             // degrees) the offset is 10 * cos(60 degrees) = 5. If either value is NaN the circle
             // stays at target height (offset 0).
