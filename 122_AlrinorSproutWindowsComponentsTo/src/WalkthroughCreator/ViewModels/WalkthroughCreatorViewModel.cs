@@ -588,7 +588,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             this.IsRecordProgressVisible = true;
             // The first continuation always runs, whatever the outcome of the recording, so the
             // progress handler is detached and the progress bar hidden even when recording fails.
-            // The second continuation then writes the audit entry.
+            // The second continuation then writes the audit entry when recording succeeded.
 #if OTHER_DOMAIN_VERSION
             cameraFlightRecorder.RecordAsync(this.ResolutionWidth, this.ResolutionHeight)
                 .ContinueWith(
@@ -596,11 +596,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                         {
                             cameraFlightRecorder.Progress -= this.OnCameraFlightRecorderProgressChanged;
                             this.IsRecordProgressVisible = false;
+                            o.GetAwaiter().GetResult();
                         })
                 .ContinueWith(
                     o =>
                         {
 #if OTHER_DOMAIN_VERSION
+                            o.GetAwaiter().GetResult();
                             var exportResult = new ExportResult(Path.GetDirectoryName(fileName), fileName);
 #endif
                             exportResult.DataFormat = Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.DataFormat_WalkthroughVideo;
@@ -613,10 +615,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                                 return;
                             }
 
-                            // This checks the path the user picked, not fileName with the added
-                            // extension. If an extension was appended, the check looks at a
-                            // different file from the one that was recorded.
-                            exportResult.HasDataExported = File.Exists(((FilePicker)filePicker).SelectedFile);
+                            // This checks fileName, the path with any added extension, which is
+                            // the file that was recorded.
+                            exportResult.HasDataExported = File.Exists(fileName);
 
                             ExportResult.CreateAuditLogEntry(DataContextFactory.FromCatalog(this.DocumentContext.Catalog), exportResult);
                         })
