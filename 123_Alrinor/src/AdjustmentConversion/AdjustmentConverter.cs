@@ -472,7 +472,7 @@ namespace AdjustmentConversion
                                 if (instrumentMeasurement.IsFace2())
                                 {
                                     faceKind = 1;
-                                    faceKindCount = 1;
+                                    faceKindCount = Math.Max(faceKindCount, 1u);
                                 }
                                 else if (instrumentMeasurement.FaceKind == FaceKind.Face3)
                                 {
@@ -489,7 +489,7 @@ namespace AdjustmentConversion
 
                         // Adds the reserved face slots plus one for the setup itself. A face 3
                         // reading read after a face 2 reading overwrites the counter to 2, so the
-                        // largest face seen last decides.
+                        // largest face seen decides.
                         count += (int)faceKindCount;
                         count++;
                     }
@@ -1090,7 +1090,7 @@ namespace AdjustmentConversion
                                 var residuals = measurement.AdjustedResult.Residuals;
                                 if (residuals != null)
                                 {
-                                    if (residuals.TryGetValue(ObservationKind.Hz, out IResidual residualHz))
+                                    if (residuals.TryGetValue(ObservationKind.GeodeticDirection, out IResidual residualHz))
                                     {
                                         // Orientation azimuth
                                         if (Numerics.ComputeAzimuthDistanceZenith(sourceStation.Position, targetStation.Position, ref distance, ref gridBearing, ref zenith))
