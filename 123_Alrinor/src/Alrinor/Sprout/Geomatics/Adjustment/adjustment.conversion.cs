@@ -787,7 +787,7 @@ namespace Alrinor.Sprout.Geomatics.Adjustment
             }
             if (!double.IsNaN(tpsMeasurement.HorizontalDistance))
             {
-                reversed.SlopeDistance = tpsMeasurement.HorizontalDistance;
+                reversed.HorizontalDistance = tpsMeasurement.HorizontalDistance;
             }
             if (!double.IsNaN(tpsMeasurement.VerticalAngle))
             {
