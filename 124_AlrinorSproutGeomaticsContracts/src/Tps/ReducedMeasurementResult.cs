@@ -107,8 +107,8 @@ namespace Alrinor.Sprout.Geomatics.Contracts.Tps
                 VerticalDistance = heightDifference.Value
             };
 
-            // Every call creates a new measurement object. Two instances built from identical
-            // results therefore differ, because Value is compared by reference in Equals.
+            // Every call creates a new measurement object. Equals compares it through the
+            // measurement's own equality.
             this.measurement = reducedMeasurement;
         }
 
@@ -213,9 +213,8 @@ namespace Alrinor.Sprout.Geomatics.Contracts.Tps
                 return false;
             }
 
-            // The last comparison is by reference on the interface. Instances built with the
-            // five-argument constructor are only equal to copies of themselves.
-            return this.Value == second.Value;
+            // The last comparison uses the measurement's own equality.
+            return object.Equals(this.Value, second.Value);
         }
 
         /// <summary>
@@ -230,7 +229,7 @@ namespace Alrinor.Sprout.Geomatics.Contracts.Tps
             var hashCode = 17;
             if (this.Value != null)
             {
-                // The Value is hashed through its own GetHashCode, but compared by reference in
+                // The Value is hashed through its own GetHashCode and compared through its own
                 // Equals.
                 hashCode = (hashCode * 29) + this.Value.GetHashCode();
             }
