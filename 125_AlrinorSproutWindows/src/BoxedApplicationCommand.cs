@@ -83,9 +83,9 @@ namespace Alrinor.Sprout.Windows
 
             if (this.Container.IsCommandAttached)
             {
-                // Listeners subscribed to this command are chained directly onto the target's
-                // CanExecuteChanged.
-                this.Container.Command.CanExecuteChanged += this.CanExecuteChanged;
+                // The target's CanExecuteChanged is forwarded to listeners subscribed to this
+                // command.
+                this.Container.Command.CanExecuteChanged += this.OnTargetCanExecuteChanged;
             }
             else
             {
@@ -100,7 +100,12 @@ namespace Alrinor.Sprout.Windows
         {
             // Raised first so bound controls re-query now that a real command exists.
             this.CanExecuteChanged(this, EventArgs.Empty);
-            this.Container.Command.CanExecuteChanged += this.CanExecuteChanged;
+            this.Container.Command.CanExecuteChanged += this.OnTargetCanExecuteChanged;
+        }
+
+        private void OnTargetCanExecuteChanged(object sender, EventArgs e)
+        {
+            this.CanExecuteChanged(this, e);
         }
 
         private void OnCommandChanged(object sender, EventArgs e)
