@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Windows
             {
                 // A handler added after a command is set is called at once, so late subscribers
                 // don't miss the attachment.
-                add { this.commandAttached += value; if (this.IsCommandAttached) this.commandAttached(this, null); }
+                add { this.commandAttached += value; if (this.IsCommandAttached && value != null) value(this, null); }
                 remove { this.commandAttached -= value; }
             }
 
