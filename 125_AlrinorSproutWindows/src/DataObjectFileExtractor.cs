@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Windows
 
         public static bool HasFileGroupDescriptorData(DataObject dataObject)
         {
-            return dataObject?.GetDataPresent(DataFormats.FileDrop, false) ?? false;
+            return dataObject?.GetDataPresent("FileGroupDescriptorW", false) ?? false;
         }
 
         public static bool TryGetFileDescriptorDataItems(DataObject dataObject, out List<FileGroupDescriptorDataItem> descriptors)
@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows
             descriptors = new List<FileGroupDescriptorDataItem>();
             // The returned data is a count followed by that many fixed-size file descriptor
             // records.
-            if (!(dataObject?.GetData(DataFormats.FileDrop) is MemoryStream stream))
+            if (!(dataObject?.GetData("FileGroupDescriptorW") is MemoryStream stream))
             {
                 return false;
             }
