@@ -84,6 +84,11 @@ namespace Alrinor.Sprout.Windows
                 this.currentTimer = null;
             }
 
+            if (action == null)
+            {
+                return;
+            }
+
             if (this.OnUIThread)
             {
                 Execute.BeginOnUIThread(action);
@@ -123,7 +128,11 @@ namespace Alrinor.Sprout.Windows
 
             lock (this.syncRoot)
             {
-                this.currentAction = action;
+                if (action != this.currentAction)
+                {
+                    return;
+                }
+
                 if (this.currentTimer == null)
                 {
                     // A period of -1 makes the timer fire only once.
