@@ -37,6 +37,7 @@ namespace Alrinor.Sprout.Windows
     /// no longer subscribes to CommandManager.RequerySuggested.
     /// </summary>
     private bool requerySuggested;
+    private int requerySuggestedSubscriptions;
 
     /// <summary>
     /// Raised from RequerySuggested and RaiseCanExecuteChanged; the weak event manager listens here
@@ -133,6 +134,7 @@ namespace Alrinor.Sprout.Windows
             // Each added handler subscribes RequerySuggested once more, so one requery can raise
             // InternalCanExecuteChanged several times.
             CommandManager.RequerySuggested += this.RequerySuggested;
+            this.requerySuggestedSubscriptions++;
           }
         }
       }
@@ -144,6 +146,10 @@ namespace Alrinor.Sprout.Windows
           // Removes one RequerySuggested subscription for each removed handler, whatever
           // requerySuggested is set to.
           CommandManager.RequerySuggested -= this.RequerySuggested;
+          if (this.requerySuggestedSubscriptions > 0)
+          {
+            this.requerySuggestedSubscriptions--;
+          }
         }
       }
     }
@@ -245,6 +251,10 @@ namespace Alrinor.Sprout.Windows
       if (this.canExecute != null)
       {
         CommandManager.RequerySuggested -= this.RequerySuggested;
+        for (; this.requerySuggestedSubscriptions > 0; this.requerySuggestedSubscriptions--)
+        {
+          CommandManager.RequerySuggested -= this.RequerySuggested;
+        }
       }
       this.requerySuggested = false;
     }
