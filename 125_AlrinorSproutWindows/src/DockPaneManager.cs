@@ -31,13 +31,13 @@ namespace Alrinor.Sprout.Windows
         }
 
         /// <summary>
-        /// Null means the id was never registered, as distinct from a hidden pane.
+        /// Null means no pane is registered under the id, as distinct from a hidden pane.
         /// </summary>
         public bool? IsVisible(string paneId)
         {
             lock (this.lockObject)
             {
-                if (!this.availablePanes.ContainsKey(paneId))
+                if (!this.availablePanes.ContainsKey(paneId) || this.availablePanes[paneId] == null)
                 {
                     return null;
                 }
@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows
         {
             lock (this.lockObject)
             {
-                if (!this.availablePanes.ContainsKey(paneKey))
+                if (!this.availablePanes.ContainsKey(paneKey) || this.availablePanes[paneKey] == null)
                 {
                     return;
                 }
