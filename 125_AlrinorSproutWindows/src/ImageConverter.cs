@@ -31,7 +31,8 @@ namespace Alrinor.Sprout.Windows
 
             if (values[0] is byte[] arrayImage)
             {
-                using (var ms = new MemoryStream(arrayImage))
+                // The stream is not disposed, so it stays open for the image that is returned.
+                var ms = new MemoryStream(arrayImage);
                 {
                     var imageSize = ImageUtils.GetImageSize(ms);
                     // Measuring the size reads the stream, so it is rewound before the image is
@@ -59,8 +60,8 @@ namespace Alrinor.Sprout.Windows
 
             if (value is byte[] arrayImage)
             {
-                // The stream is not disposed here, unlike the multi-value path, so it stays open
-                // for the image that is returned.
+                // The stream is not disposed here, so it stays open for the image that is
+                // returned.
                 var ms = new MemoryStream(arrayImage);
                 var imageSize = ImageUtils.GetImageSize(ms);
                 ms.Position = 0;
