@@ -68,7 +68,10 @@ namespace Alrinor.Sprout.Windows
 
                 enc.Save(outStream);
 
-                bitmap = new Bitmap(outStream);
+                using (var streamBitmap = new Bitmap(outStream))
+                {
+                    bitmap = new Bitmap(streamBitmap);
+                }
             }
 
             return bitmap;
