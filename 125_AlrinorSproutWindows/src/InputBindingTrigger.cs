@@ -41,7 +41,14 @@ namespace Alrinor.Sprout.Windows
                 InputBinding.Command = this; 
                 // Added on Loaded because the element's Parent chain up to its Window is only
                 // complete once it is in the tree.
-                AssociatedObject.Loaded += (sender, args) => GetWindow(AssociatedObject).InputBindings.Add(InputBinding); 
+                AssociatedObject.Loaded += (sender, args) =>
+                {
+                    var window = GetWindow(AssociatedObject);
+                    if (window != null)
+                    {
+                        window.InputBindings.Add(InputBinding);
+                    }
+                };
             }
             base.OnAttached(); 
         }
@@ -58,6 +65,10 @@ namespace Alrinor.Sprout.Windows
             }
 
             var parentWindow = frameworkElement.Parent as FrameworkElement;
+            if (parentWindow == null)
+            {
+                return Window.GetWindow(frameworkElement);
+            }
 
             return GetWindow(parentWindow);
         }
