@@ -40,6 +40,11 @@ namespace Alrinor.Sprout.Windows
         private bool disposed;
 
         /// <summary>
+        /// Whether the bitmap encoder has already saved once
+        /// </summary>
+        private bool saved;
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="RenderVisualBitmap"/> class.
         /// </summary>
         /// <param name="visual">The visual<see cref="Visual"/></param>
@@ -126,7 +131,18 @@ namespace Alrinor.Sprout.Windows
 
             this.Render();
 
-            this.bitmapEncoder.Save(stream);
+            var encoder = this.bitmapEncoder;
+            if (this.saved)
+            {
+                encoder = (BitmapEncoder)Activator.CreateInstance(this.bitmapEncoder.GetType());
+                foreach (var frame in this.bitmapEncoder.Frames)
+                {
+                    encoder.Frames.Add(frame);
+                }
+            }
+
+            encoder.Save(stream);
+            this.saved = true;
 
             this.bitmapEncoder.Frames.Clear();
         }
@@ -158,14 +174,13 @@ namespace Alrinor.Sprout.Windows
 
             // Rendering happens at save time, so the image shows the visual as it is then, not as
             // it was at construction.
+            this.renderTargetBitmap.Clear();
             this.renderTargetBitmap.Render(this.visual);
 
-            var bitmapframe = BitmapFrame.Create(this.renderTargetBitmap);
-            // Freezing makes the frame and the bitmap read-only and usable from other threads.
-            // After this the render target cannot be drawn into again.
+            var bitmapframe = BitmapFrame.Create((BitmapSource)this.renderTargetBitmap.GetAsFrozen());
+            // Freezing makes the frame and its bitmap copy read-only and usable from other threads.
+            // The render target itself stays writable for later saves.
             bitmapframe.Freeze();
-
-            this.renderTargetBitmap.Freeze();
 
             this.bitmapEncoder.Frames.Add(bitmapframe);
         }
