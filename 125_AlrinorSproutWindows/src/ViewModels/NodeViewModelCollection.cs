@@ -111,25 +111,25 @@ namespace Alrinor.Sprout.Windows.ViewModels
             {
                 try
                 {
-                    // OrderBy is deferred, so the sort runs when the caller enumerates, not here;
-                    // a later change to the collection shows up in that enumeration.
+                    // The sort runs here and its result is materialized, so a later change to the
+                    // collection does not show up in it.
                     switch (sortKind)
                     {
                         case SortKind.Name:
                             // Name sorting uses the Sorting key, not Name.
-                            return this.OrderBy(n => n.ValueViewModel.Sorting);
+                            return this.OrderBy(n => n.ValueViewModel.Sorting).ToList();
 
                         case SortKind.Created:
-                            return this.OrderBy(n => n.ValueViewModel.DateTime);
+                            return this.OrderBy(n => n.ValueViewModel.DateTime).ToList();
 
                         case SortKind.CreatedDescending:
-                            return this.OrderByDescending(n => n.ValueViewModel.DateTime);
+                            return this.OrderByDescending(n => n.ValueViewModel.DateTime).ToList();
 
                         case SortKind.Custom:
-                            return this.OrderBy(n => n.ValueViewModel, this.comparer);
+                            return this.OrderBy(n => n.ValueViewModel, this.comparer).ToList();
 
                         case SortKind.CustomDescending:
-                            return this.OrderByDescending(n => n.ValueViewModel, this.comparer);
+                            return this.OrderByDescending(n => n.ValueViewModel, this.comparer).ToList();
                         default:
                             break;
                     }
