@@ -96,14 +96,19 @@ namespace Alrinor.Sprout.Windows.ViewModels
                 // afterwards.
                 this.IsNotifying = false;
 
-                foreach (var item in items)
+                try
                 {
-                    base.Add(item);
+                    foreach (var item in items)
+                    {
+                        base.Add(item);
+                    }
                 }
-
-                // Restores the prior state, so a batch inside SupressNotify stays silent and
-                // leaves the notice to the suppressor.
-                this.IsNotifying = isNotificationEnabled;
+                finally
+                {
+                    // Restores the prior state, so a batch inside SupressNotify stays silent and
+                    // leaves the notice to the suppressor.
+                    this.IsNotifying = isNotificationEnabled;
+                }
 
                 if (this.IsNotifying && this.Count > count)
                 {
@@ -160,9 +165,15 @@ namespace Alrinor.Sprout.Windows.ViewModels
 
                 // Remove is true only for items that were present, so removeCount counts real
                 // removals and ignores unknown ones.
-                int removeCount = items.Count(this.Remove);
-
-                this.IsNotifying = isNotificationEnabled;
+                int removeCount;
+                try
+                {
+                    removeCount = items.ToList().Count(this.Remove);
+                }
+                finally
+                {
+                    this.IsNotifying = isNotificationEnabled;
+                }
 
                 if (this.IsNotifying && removeCount > 0)
                 {
@@ -253,10 +264,11 @@ namespace Alrinor.Sprout.Windows.ViewModels
         /// <param name="item">The item.</param>
         protected override void SetItem(int index, NodeViewModel item)
         {
+            var oldItem = this[index];
             base.SetItem(index, item);
             if (this.IsNotifying)
             {
-                this.Notify(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, item, index));
+                this.Notify(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, item, oldItem, index));
             }
         }
         #endregion
