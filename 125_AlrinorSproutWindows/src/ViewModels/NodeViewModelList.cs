@@ -452,6 +452,7 @@ namespace Alrinor.Sprout.Windows.ViewModels
         {
             bool flag = Execute.CheckAccess();
             List<NodeViewModel> values;
+            Action uiClear = null;
             lock (this.syncRoot)
             {
                 // Returns early with no notification when nothing is stored or pending.
@@ -462,6 +463,7 @@ namespace Alrinor.Sprout.Windows.ViewModels
                 // Pending work is dropped because the whole contents are being cleared.
                 this.asyncAddList = new List<NodeViewModel>();
                 this.asyncRemoveList = new List<NodeViewModel>();
+                this.asyncClear = false;
                 // When isNotifying is false, the views clear silently and CountChanged is not
                 // raised, e.g. during a recursive clear driven by a parent.
                 if (!isNotifying)
@@ -485,17 +487,25 @@ namespace Alrinor.Sprout.Windows.ViewModels
                         this.isUpdateRequested = false;
                         // Blocks until the UI thread clears the views, so they are empty when
                         // Clear returns.
-                        Execute.OnUIThread(delegate
+                        uiClear = delegate
                         {
+                            if (!isNotifying && this.navigationView != null)
+                                this.navigationView.IsNotifying = false;
+                            if (!isNotifying && this.childrenView != null)
+                                this.childrenView.IsNotifying = false;
                             this.navigationView?.Clear();
                             this.childrenView?.Clear();
-                        });
+                            if (!isNotifying && this.navigationView != null)
+                                this.navigationView.IsNotifying = true;
+                            if (!isNotifying && this.childrenView != null)
+                                this.childrenView.IsNotifying = true;
+                        };
                     }
                     else
                     {
                         // The asynchronous path only sets a flag; Update later clears the children
-                        // view and replays any adds queued after this point.
-                        this.asyncClear = true;
+                        // view and re-adds the current contents.
+                        this.asyncClear = this.childListCreated;
                         QueueAsyncUpdate();
                     }
                 }
@@ -511,6 +521,8 @@ namespace Alrinor.Sprout.Windows.ViewModels
                 }
             }
 
+            if (uiClear != null)
+                Execute.OnUIThread(uiClear);
             // Children are cleared outside the lock, so the recursive clear of each node does not
             // run under this list's lock.
             foreach (NodeViewModel nodeViewModel in values)
@@ -609,11 +621,11 @@ namespace Alrinor.Sprout.Windows.ViewModels
             {
                 try
                 {
-                    // Nodes without a ValueViewModel are filtered out here, and since the pending
-                    // lists are then replaced, those nodes never reach the children view through
-                    // this update.
+                    // Nodes without a ValueViewModel are filtered out of the adds here, and since
+                    // the pending lists are then replaced, those nodes never reach the children
+                    // view through this update.
                     addList = this.asyncAddList.Where(n => n.ValueViewModel != null).ToList();
-                    removeList = this.asyncRemoveList.Where(n => n.ValueViewModel != null).ToList();
+                    removeList = this.asyncRemoveList.ToList();
                     if (!this.asyncClear && addList.Count == 0 && removeList.Count == 0)
                     {
                         addList = null;
@@ -652,6 +664,8 @@ namespace Alrinor.Sprout.Windows.ViewModels
                     return;
                 if (!ResetUpdate(out addList, out removeList, out clear))
                     return;
+                if (clear)
+                    addList = this.innerCollection.Values.ToList();
                 // The navigation list is computed from innerCollection under the lock, so it shows
                 // the full current state rather than the deltas.
                 list = this.GetOrderedNavigationItems().ToList();
