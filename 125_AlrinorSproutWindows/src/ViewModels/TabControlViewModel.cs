@@ -14,12 +14,12 @@ public sealed class TabControlViewModel : Conductor<ITabItemViewModel>.Collectio
 			if (field == value) { return; }
 
 			field = value;
-			// The index must lie within Tabs, else the indexer throws; e.g. index 2 with two tabs
-			// fails.
-			selectedTab = Tabs[field];
-			// SelectedTab is changed through the field, so no SelectedTab notification is raised
+			// An index outside Tabs, e.g. -1 for no selection or 2 with two tabs, selects no tab.
+			selectedTab = field >= 0 && field < Tabs.Count ? Tabs[field] : null;
+			// SelectedTab is changed through the field, so its notification is raised
 			// here.
 			NotifyOfPropertyChange(() => SelectedIndex);
+			NotifyOfPropertyChange(() => SelectedTab);
 			}
 		}
 
