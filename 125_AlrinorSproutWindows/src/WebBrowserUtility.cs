@@ -15,8 +15,7 @@ namespace Alrinor.Sprout.Windows
   public static class WebBrowserUtility
   {
     /// <summary>
-    /// Registered as string, but the change handler acts only on Uri values, so a string set
-    /// through SetBindableSource never loads anything.
+    /// Registered as string; the change handler converts the value to an absolute Uri and loads it.
     /// </summary>
     public static readonly DependencyProperty BindableSourceProperty =
       DependencyProperty.RegisterAttached("BindableSource", typeof(string), typeof(WebBrowserUtility), new UIPropertyMetadata(null, BindableSourcePropertyChanged));
@@ -29,7 +28,8 @@ namespace Alrinor.Sprout.Windows
       var browser = o as WebBrowser;
       if (browser != null)
       {
-        var uri = e.NewValue as Uri;
+        Uri uri;
+        Uri.TryCreate(e.NewValue as string, UriKind.Absolute, out uri);
 
         if (uri != null)
         {
@@ -50,11 +50,12 @@ namespace Alrinor.Sprout.Windows
     }
 
     /// <summary>
-    /// The property is registered as string, so a string stored there makes this cast throw.
+    /// The property is registered as string; the stored value is converted to a Uri.
     /// </summary>
     public static Uri GetUri(DependencyObject obj)
     {
-      return (Uri)obj.GetValue(UriProperty);
+      Uri uri;
+      return Uri.TryCreate((string)obj.GetValue(UriProperty), UriKind.RelativeOrAbsolute, out uri) ? uri : null;
     }
 
     public static void SetBindableSource(DependencyObject obj, string value)
@@ -72,9 +73,10 @@ namespace Alrinor.Sprout.Windows
         var browser = o as WebBrowser;
         if (browser != null)
         {
-            var uri = e.NewValue as Uri;
+            Uri uri;
+            Uri.TryCreate(e.NewValue as string, UriKind.Absolute, out uri);
 
-            // Only Uri values are applied; null and other values leave the current page as it is.
+            // Only values forming an absolute Uri are applied; null and other values leave the current page as it is.
             if (uri != null)
                 browser.Source = uri;
         }
