@@ -303,6 +303,9 @@ namespace Alrinor.Sprout.Interactivity
 			if (parameters.Layer != null && parameters.Layer.LayerKind == LayerKind.Reference)
 				return true;
 
+			if (parameters.Features == null)
+				return false;
+
 			return parameters.Features
 				.Select(f => AlignmentConverter.CreateFeature(parameters.DocumentContext, f))
 				.Any(IsReferenceFeature);
