@@ -42,12 +42,12 @@ namespace Alrinor.Sprout.Interactivity
                 this.modifiedEntities = persistenceCatalogEventArgs.modifiedEntities;
                 this.newEntities = persistenceCatalogEventArgs.newEntities;
                 this.removedEntities = persistenceCatalogEventArgs.removedEntities;
-                // The copy shares the source's type caches rather than the fresh dictionaries
-                // built above, so both instances lock and fill the same dictionaries and a setter
-                // on either one clears the cache for both.
-                this.typedRemovedEntities = persistenceCatalogEventArgs.typedRemovedEntities;
-                this.typedNewEntities = persistenceCatalogEventArgs.typedNewEntities;
-                this.typedModifiedEntities = persistenceCatalogEventArgs.typedModifiedEntities;
+                // The copy starts from a snapshot of the source's type caches in its own
+                // dictionaries, so each instance locks and fills its own cache and a setter
+                // on one clears only that instance's cache.
+                this.typedRemovedEntities = new System.Collections.Generic.Dictionary<System.Type, System.Collections.Generic.List<Alrinor.Sprout.Model.IEntity>>(persistenceCatalogEventArgs.typedRemovedEntities);
+                this.typedNewEntities = new System.Collections.Generic.Dictionary<System.Type, System.Collections.Generic.List<Alrinor.Sprout.Model.IEntity>>(persistenceCatalogEventArgs.typedNewEntities);
+                this.typedModifiedEntities = new System.Collections.Generic.Dictionary<System.Type, System.Collections.Generic.List<Alrinor.Sprout.Model.IEntity>>(persistenceCatalogEventArgs.typedModifiedEntities);
             }
         }
         public bool AnyModifiedRepresentationDependencies
