@@ -184,7 +184,7 @@ namespace Alrinor.Sprout.Interactivity
                 throw new ArgumentNullException("documentContext");
 
             // The converted feature gets a fresh id of its own type; its points are passed to the
-            // layer setters but not to the create step below.
+            // layer setters and to the create step below.
             var originalFeature = CreateFeature(containsShape);
             var conversionSettings = ((Alrinor.Sprout.Workspace.Project.ProjectPerspective)documentContext.Perspective).CADConversionSettings.Current;
             var maximumError = ComputeMaximumError(documentContext.UnitSettings.Current.DistanceUnitPrecision, documentContext.UnitSettings.Current.DistanceUnit);
@@ -210,7 +210,7 @@ namespace Alrinor.Sprout.Interactivity
                 }
             }
 
-            CreateEntities(documentContext, new[] { newFeature }, Enumerable.Empty<Alrinor.Sprout.Dom.TechnicalPoint>(), succeeded);
+            CreateEntities(documentContext, new[] { newFeature }, newPointGeometry, succeeded);
 
             return newFeature;
         }
