@@ -97,6 +97,7 @@ namespace Alrinor.Sprout.Interactivity
                 foreach (var component in materialComponent)
                 {
                     var segment = new LineSegmentStrip(DimensionKind.Z);
+                    lineSegments.Clear();
 
                     var points  = component.First.Points;
                     var size    = points.Count;
@@ -152,9 +153,9 @@ namespace Alrinor.Sprout.Interactivity
                                         else
                                         {
                                             // For the last point, this is the strip's most
-                                            // recently added position. It relies on the earlier
-                                            // points having been added in order.
-                                            var adjacentPoint = segment.Last();
+                                            // recently added position, or the previous point's
+                                            // position when the strip is still empty.
+                                            var adjacentPoint = segment.Any() ? segment.Last() : CrossSectionStyledShapeFactory.GetConstructionPointPosition(points[i - 1]);
                                             extrusionPointSegments.Add(new LineSegment(adjacentPoint, cutPoint, DimensionKind.Z));
                                         }
                                     }
@@ -176,7 +177,7 @@ namespace Alrinor.Sprout.Interactivity
                                         }
                                         else
                                         {
-                                            var adjacentPoint = segment.Last();
+                                            var adjacentPoint = segment.Any() ? segment.Last() : CrossSectionStyledShapeFactory.GetConstructionPointPosition(points[i - 1]);
                                             blendPointSegments.Add(new LineSegment(fillPoint, adjacentPoint, DimensionKind.Z));
                                         }
                                     }
