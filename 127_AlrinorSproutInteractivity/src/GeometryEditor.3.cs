@@ -36,7 +36,11 @@ namespace Alrinor.Sprout.Interactivity
                 return ShapeSplitResult.Invalid;
             }
 
-            var result = SplitPolyline(polyLine, context);
+            // A polygon never belongs to a Line, so the outline is split as a line copy; the
+            // owning feature's type may not take a curve.
+            var lineContext = context;
+            lineContext.Feature = GetLineCopy(feature);
+            var result = SplitPolyline(polyLine, lineContext);
             if (!result.IsValid)
             {
                 return ShapeSplitResult.Invalid;
@@ -57,16 +61,17 @@ namespace Alrinor.Sprout.Interactivity
 
             var r = new ShapeSplitResult { IsValid = true };
 
-            var entity = (Line) feature.Clone();
+            var entity = GetLineCopy(feature);
             entity.Shape = modifiedCurve.Clone();
             r.ModifiedFeature = entity;
 
-            var newEntity = (Line) feature.Clone();
+            var newEntity = GetLineCopy(feature);
 
             // The new name must not clash with any library line or with the modified entity's id,
             // so both go into the taken-name set before numbering.
             var lst = (from l1 in documentContext.QueryCache.LibraryLines select l1.FeatureId)
                 .ToHashSet();
+            entity.FeatureId = NumberedNameBuilder.AppendNumberIfNameExits(feature.FeatureId, lst);
             lst.Add(entity.FeatureId);
 
             newEntity.FeatureId = NumberedNameBuilder.AppendNumberIfNameExits(feature.FeatureId, lst);
@@ -218,7 +223,7 @@ namespace Alrinor.Sprout.Interactivity
                 }
 
                 {
-                    var copy = (Line) feature.Clone();
+                    var copy = feature is Line ? (Line) feature.Clone() : GetLineCopy(feature);
                     copy.FeatureId = NumberedNameBuilder.AppendNumberIfNameExits(feature.FeatureId, lst);
 
                     // New piece starts with the split curve's second half followed by all
