@@ -99,12 +99,18 @@ namespace Alrinor.Sprout.Interactivity
             // Working set of features still open to merging; each feature is removed before its
             // own checks so it is never matched with itself.
             var tempFeatures = features.ToEntitySet();
+            var consumedFeatures = new EntitySet<FeatureEntity>();
             var merged = false;
 
             // Each feature merges with at most one partner per call, so a chain of three or more
             // touching curves needs repeated calls to join fully.
             foreach (FeatureEntity feature in features)
             {
+                if (consumedFeatures.Contains(feature))
+                {
+                    continue;
+                }
+
                 tempFeatures.Remove(feature);
 
                 if (feature.Shape is ICurve curve)
@@ -176,6 +182,7 @@ namespace Alrinor.Sprout.Interactivity
                             // The partner leaves the working set so it cannot also be merged with
                             // a later feature in this pass.
                             tempFeatures.Remove(tempFeature);
+                            consumedFeatures.Add(tempFeature);
                             merged = true;
                             // Stop scanning once this feature has merged, because newCurve is not
                             // reset inside the inner loop.
@@ -358,7 +365,7 @@ namespace Alrinor.Sprout.Interactivity
             var lineShape = shape as Spline;
             if (lineShape != null)
             {
-                CurrentShapeMutator = new SplineMutator(anchor.Shape, null, lineShape.FitPoints);
+                CurrentShapeMutator = new SplineMutator(anchor.Shape, null, ((Spline)anchor.Shape).FitPoints);
             }
             else
             {
