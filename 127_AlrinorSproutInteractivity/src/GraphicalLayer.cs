@@ -912,7 +912,7 @@ namespace Alrinor.Sprout.Interactivity
                     }
                     else if ((affectedLayers & GeometryLayerKind.Layer2D) > 0)
                     {
-                        drawables.ForEach(d => { ((XnaDrawables) layer3D).RemoveAndDispose(d); });
+                        drawables.ForEach(d => { ((XnaDrawables) layer2D).RemoveAndDispose(d); });
                     }
 
                     affectedLayers = affectedLayers | GeometryLayerKind.ExclusiveDrawables;
@@ -1012,7 +1012,7 @@ namespace Alrinor.Sprout.Interactivity
                     }
                     else if ((affectedLayers & GeometryLayerKind.Layer2D) > 0)
                     {
-                        drawables.ForEach(d => { ((XnaDrawables) layer3D).RemoveAndDispose(d); });
+                        drawables.ForEach(d => { ((XnaDrawables) layer2D).RemoveAndDispose(d); });
                     }
                 }
             }
@@ -1025,9 +1025,9 @@ namespace Alrinor.Sprout.Interactivity
             if (model != null)
             {
                 // The restore only runs if the store exists after re-adding.
-                if (!wasVisible && TryGetPointClouds(out var newPointClouds))
+                if (!wasVisible && TryGetPointClouds(out var newPointClouds) && newPointClouds.TryGetDrawable(model, out var newDrawable))
                 {
-                    ((IXnaDrawable) newPointClouds).IsVisible = false;
+                    ((IXnaDrawable) newDrawable).IsVisible = false;
                 }
 
                 return;
