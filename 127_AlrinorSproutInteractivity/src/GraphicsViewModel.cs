@@ -480,9 +480,13 @@ namespace Alrinor.Sprout.Interactivity
                 {
                     if (graphicalLayers.TryGetValue(layer.Id(), out var graphicalLayer))
                     {
-                        // The layer is disposed before being unhooked and dropped from both maps.
-                        graphicalLayer.ClearAndDispose();
-                        graphicalLayer.PointCloudLoaded -= OnPointCloudLoaded;
+                        // A layer of its own is disposed before being unhooked; a layer id mapped to
+                        // the shared overlays layer only drops its entries from both maps.
+                        if (string.Equals(graphicalLayer.Id, layer.Id()))
+                        {
+                            graphicalLayer.ClearAndDispose();
+                            graphicalLayer.PointCloudLoaded -= OnPointCloudLoaded;
+                        }
                         graphicalLayers.Remove(layer.Id());
                         overlays.Remove(layer.Id());
                     }
@@ -530,7 +534,7 @@ namespace Alrinor.Sprout.Interactivity
                 // Highlight copies of shapes being shown or hidden follow that shape's visibility;
                 // point-cloud shapes are left out because their highlight lives on their own
                 // layer.
-                higlightedShapes.Where(hs => !(hs.Shape is IContainsPointCloud) && shapesToShow.Any(ss => hs.Shape == ss.Shape)).ForEach(hs => highlightedShapesToShow.Add(new LayeredStyledShape(hs, predefinedLayers.Invoke().Highlighting)));
+                higlightedShapes.Where(hs => !(hs.Shape is IContainsPointCloud) && shapesToShow != null && shapesToShow.Any(ss => hs.Shape == ss.Shape)).ForEach(hs => highlightedShapesToShow.Add(new LayeredStyledShape(hs, predefinedLayers.Invoke().Highlighting)));
                 var highlightedShapesToHide = new DistinctList<LayeredStyledShape>(StyledShapeComparer.Instance);
                 higlightedShapes.Where(hs => !(hs.Shape is IContainsPointCloud) && shapesToHide.Any(ss => hs.Shape == ss.Shape)).ForEach(hs => highlightedShapesToHide.Add(new LayeredStyledShape(hs, predefinedLayers.Invoke().Highlighting)));
                 highlightingLayer.UpdateShapeVisibility(highlightedShapesToShow, highlightedShapesToHide);
