@@ -179,13 +179,9 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                         v1.TextureCoordinate.X = z;
                         this.vertices.Add(v1);
 
-                        // This resets only when the last colored check (the segment itself or its
-                        // end point) matched; a colour taken from the start point alone is carried
-                        // into the next segment.
-                        if (colored != null)
-                        {
-                            v1.Color = v0.Color = style.VertexColor;
-                        }
+                        // Restores the style colour so the next segment does not inherit this
+                        // one's colours.
+                        v1.Color = v0.Color = style.VertexColor;
                     }
                 }
                 else
