@@ -179,12 +179,9 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                             // takes a single shared colour.
                             VertexPositionColorTextureDirectionWidth.Append(start0, color0, w, start1, color1, w, ref z, this.vertices);
 
-                            // Reset happens only if the last colored check matched; a colour taken
-                            // from the start point alone carries into the next segment.
-                            if (colored != null)
-                            {
-                                color1 = color0 = style.VertexColor;
-                            }
+                            // Restores the style colour so the next segment does not inherit
+                            // this one's colours.
+                            color1 = color0 = style.VertexColor;
                         }
                     }
                 }
