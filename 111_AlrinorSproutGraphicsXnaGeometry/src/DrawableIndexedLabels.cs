@@ -105,9 +105,13 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 						(Single)label.Normal.Y,
 						(Single)label.Normal.Z);
 					// The side axis lies in the label plane, perpendicular to both the up vector
-					// and the normal. A normal parallel to up gives a zero vector here, and
-					// normalizing it cannot give a usable direction.
+					// and the normal.
 					Vector3.Cross(ref up, ref labelNormal, out sideVector);
+					if (sideVector.LengthSquared() < SharpDX.MathUtil.ZeroTolerance) {
+						// The normal is parallel to up, so another reference axis gives the side axis.
+						Vector3 alternate = Vector3.UnitZ;
+						Vector3.Cross(ref alternate, ref labelNormal, out sideVector);
+					}
 					Single sin = (Single)Math.Sin(label.Rotation);
 					Single cos = (Single)Math.Cos(label.Rotation);
 					// Rotates the side axis about Z by label.Rotation in radians. For a rotation
