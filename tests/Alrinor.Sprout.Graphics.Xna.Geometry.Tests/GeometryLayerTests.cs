@@ -45,6 +45,23 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry.Tests
             Assert.Equal(3, device.VertexBuffer.ElementCount);
         }
 
+        [Fact]
+        public void TrianglesDifferingOnlyInFaceColourAreFilledApart()
+        {
+            var device = GraphicsDevice.New();
+            var layer = XnaGeometryLayer.CreateLayer();
+            var triangle = new Triangle(new Point3(0, 0, 0), new Point3(1, 0, 0), new Point3(0, 1, 0));
+            var viewport = new TestViewport(device);
+
+            // The first draws edges only (transparent face); the second is filled red.
+            layer.AddShape(new TriangleList(new[] { triangle }), new XnaShapeStyle());
+            layer.AddShape(new TriangleList(new[] { triangle }), new XnaShapeStyle { FaceColor = SharpDX.Color.Red });
+            layer.Initialize(device);
+            layer.Draw(viewport, device);
+
+            Mock.Get(viewport.Effect.Material).Verify(m => m.SetDiffuseColor(SharpDX.Color.Red.ToVector4()));
+        }
+
         private sealed class TestViewport : IXnaRenderViewport
         {
             private readonly GraphicsDevice device;
