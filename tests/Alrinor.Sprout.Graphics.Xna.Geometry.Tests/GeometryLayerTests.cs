@@ -62,6 +62,23 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry.Tests
             Mock.Get(viewport.Effect.Material).Verify(m => m.SetDiffuseColor(SharpDX.Color.Red.ToVector4()));
         }
 
+        [Fact]
+        public void ColouredMeshEdgesAreHiddenWhileWireframeIsOff()
+        {
+            var device = GraphicsDevice.New();
+            var layer = XnaGeometryLayer.CreateLayer();
+            layer.CheckForColoredItems = true;
+            layer.IsWireframeEnabled = false;
+            var triangle = new ColoredTriangle(new Point3(0, 0, 0), new Point3(1, 0, 0), new Point3(0, 1, 0), Alrinor.Sprout.Media.Color.Blue);
+            var mesh = new TinMesh(new Triangle[] { triangle }) { FaceKind = FaceKind.Wireframe };
+
+            layer.AddShape(mesh, new XnaShapeStyle { FaceColor = SharpDX.Color.White });
+            layer.Initialize(device);
+            layer.Draw(new TestViewport(device), device);
+
+            Assert.Equal(0, device.DrawnCount);
+        }
+
         private sealed class TestViewport : IXnaRenderViewport
         {
             private readonly GraphicsDevice device;
