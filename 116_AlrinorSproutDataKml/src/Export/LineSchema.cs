@@ -91,31 +91,31 @@ namespace Alrinor.Sprout.Data.Kml.Export
                                          DisplayName = global::Alrinor.Sprout.Data.Kml.Properties.Resources.ExtendedData_Name_Points,
                                          FieldType = "string"
                                      });
-            // Heights and lengths are declared as float even though the text written for them
-            // comes from a distance formatter.
+            // Heights and lengths are declared as string, because the text written for them comes
+            // from a distance formatter.
             this.schema.AddField(new SimpleField
                                      {
                                          Name = KmlFields.SimpleFieldMaxHeigth,
                                          DisplayName = global::Alrinor.Sprout.Data.Kml.Properties.Resources.ExtendedData_Name_MaxHeight,
-                                         FieldType = "float"
+                                         FieldType = "string"
                                      });
             this.schema.AddField(new SimpleField
                                      {
                                          Name = KmlFields.SimpleFieldMinHeigth,
                                          DisplayName = global::Alrinor.Sprout.Data.Kml.Properties.Resources.ExtendedData_Name_MinHeight,
-                                         FieldType = "float"
+                                         FieldType = "string"
                                      });
             this.schema.AddField(new SimpleField
                                      {
                                          Name = KmlFields.SimpleFieldLength,
                                          DisplayName = global::Alrinor.Sprout.Data.Kml.Properties.Resources.ExtendedData_Name_Length,
-                                         FieldType = "float"
+                                         FieldType = "string"
                                      });
             this.schema.AddField(new SimpleField
                                      {
                                          Name = KmlFields.SimpleFieldLength2D,
                                          DisplayName = global::Alrinor.Sprout.Data.Kml.Properties.Resources.ExtendedData_Name_Length2D,
-                                         FieldType = "float"
+                                         FieldType = "string"
                                      });
             this.schema.AddField(new SimpleField
                                      {
