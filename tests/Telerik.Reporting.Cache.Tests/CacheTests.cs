@@ -28,6 +28,22 @@ namespace Telerik.Reporting.Cache.Tests
         }
 
         [Fact]
+        public void DefaultCacheReturnsALargeValueThatOverwritesASmallOne()
+        {
+            using (var cache = CacheFactory.CreateConfigCache())
+            {
+                byte[] large = new byte[100000];
+                large[99999] = 7;
+
+                cache.SetValue("page", new byte[] { 1, 2, 3 });
+                cache.SetValue("page", large);
+
+                Assert.Equal(large, cache.GetValue("page"));
+                cache.Clear();
+            }
+        }
+
+        [Fact]
         public void FileCacheStoresEntriesUnderBasePathAndRemovesOnNull()
         {
             string basePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
