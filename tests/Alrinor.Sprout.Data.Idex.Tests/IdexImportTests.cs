@@ -54,6 +54,18 @@ namespace Alrinor.Sprout.Data.Idex.Tests
         }
 
         [Fact]
+        public void The_map_reference_of_the_project_is_read()
+        {
+            const string header = "HEADER\r\n\tPROJECT\r\n\t\tNAME\tSITE\r\n\t\tMAPREF\tA12\r\n\t/;PROJECT\r\n/;HEADER\r\n";
+            using (var reader = new StreamReader(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(header))))
+            {
+                Dictionary<string, object> section;
+                Assert.True(Conversion.TryGetIdexSection(reader, "HEADER", out section));
+                Assert.Equal("A12", ((Dictionary<string, object>)section["PROJECT"])["MAPREF"]);
+            }
+        }
+
+        [Fact]
         public void A_missing_section_is_not_found()
         {
             using (var reader = new StreamReader(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(Sample))))
