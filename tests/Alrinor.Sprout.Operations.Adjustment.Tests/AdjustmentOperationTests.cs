@@ -41,6 +41,23 @@ namespace Alrinor.Sprout.Operations.Adjustment.Tests
             Assert.Equal(Resources.ADJ_TEXT_LATEST_COMPUTE_PRE_ANALYSIS, this.StoredResults().Single().ResultKind);
         }
 
+        [Fact]
+        public void ClearingOneNetworkResultKeepsTheOtherResultLatest()
+        {
+            var cleared = new AdjustmentResult { Flags = AdjustmentResultFlags.Latest };
+            var kept = new AdjustmentResult { Flags = AdjustmentResultFlags.Latest };
+            using (var unit = this.workspace.Project.Catalog.BeginReadWrite())
+            {
+                unit.Put(cleared);
+                unit.Put(kept);
+            }
+
+            this.Run(new ClearNetworkResultOperation(cleared));
+
+            var latest = this.StoredResults().Where(r => r.Flags.HasFlag(AdjustmentResultFlags.Latest));
+            Assert.Equal(kept.Id, Assert.Single(latest).Id);
+        }
+
         /// <summary>Does the operation through the project's history and returns the feedback shown.</summary>
         List<Feedback> Run(Operation operation)
         {
