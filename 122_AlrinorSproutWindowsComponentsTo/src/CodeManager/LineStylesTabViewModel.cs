@@ -188,6 +188,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
         {
           var item = new LineStyleGridViewModel(Context, lineStyle);
           LineStyles.Add(item);
+          currentCodeTable.CodeTableDomainViewModel.LineStyles.Add((ILineStyle) (item.DomainViewModel as LineStyleViewModel));
         }
       }
     }
