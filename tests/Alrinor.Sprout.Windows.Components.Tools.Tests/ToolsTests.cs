@@ -78,6 +78,18 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Tests
         }
 
         /// <summary>
+        /// The project code manager opens nothing for a project without code tables: it logs that and returns.
+        /// </summary>
+        [Fact]
+        public void CodeManager_ProjectWithoutCodeTables_OpensNothing()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                Assert.Null(Record.Exception(() => CodeManagerComponent.ShowProjectCodeManager(workspace.Document)));
+            }
+        }
+
+        /// <summary>
         /// The GNSS manager copies an antenna only into a project that holds no equal antenna (same IGS name, serial
         /// number and calibrations).
         /// </summary>
