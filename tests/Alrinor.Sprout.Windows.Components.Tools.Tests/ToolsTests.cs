@@ -208,6 +208,30 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Tests
         }
 
         /// <summary>
+        /// The coordinate conversion turns a source list off once all its points are off, and turning one point on again
+        /// turns the list on while the other point stays off.
+        /// </summary>
+        [Fact]
+        public void CoordinateConversion_EnablingOnePoint_LeavesTheOtherPointOff()
+        {
+            var list = new NodeViewModel<Alrinor.Sprout.ComponentModel.ViewModels.IBaseViewModel>("list", new Alrinor.Sprout.ComponentModel.ViewModels.BaseViewModel("list"));
+            var first = new NodeViewModel<Alrinor.Sprout.ComponentModel.ViewModels.IBaseViewModel>("P1", new Alrinor.Sprout.ComponentModel.ViewModels.BaseViewModel("P1"));
+            var second = new NodeViewModel<Alrinor.Sprout.ComponentModel.ViewModels.IBaseViewModel>("P2", new Alrinor.Sprout.ComponentModel.ViewModels.BaseViewModel("P2"));
+            list.Children.Add(first);
+            list.Children.Add(second);
+
+            CoordinateConversionItemMediator.Disable(first);
+            CoordinateConversionItemMediator.Disable(second);
+            Assert.False(list.IsEnabled);
+
+            CoordinateConversionItemMediator.Enable(first);
+
+            Assert.True(list.IsEnabled);
+            Assert.True(first.IsEnabled);
+            Assert.False(second.IsEnabled);
+        }
+
+        /// <summary>
         /// The layer manager saves a renamed layer of the project as its tab queues it, and then holds no pending change.
         /// </summary>
         [Fact]
