@@ -1020,6 +1020,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
             if (task.Exception != null)
             {
               Logger.Error(task.Exception);
+              ticket.Dispose();
               return;
             }
 
