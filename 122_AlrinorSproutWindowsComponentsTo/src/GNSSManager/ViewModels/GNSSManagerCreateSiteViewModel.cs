@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             // Nothing is created while any field is invalid; the pane stays open so the user can
             // correct it.
-            if (ValidationContext.HasAnyErrors || HasAnyErrors(SiteViewModel))
+            if (ValidationContext.HasAnyErrors || !HasAnyErrors(SiteViewModel))
             {
                 return;
             }
