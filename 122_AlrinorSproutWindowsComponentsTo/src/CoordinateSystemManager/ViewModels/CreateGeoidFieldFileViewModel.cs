@@ -799,7 +799,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 semiMajorAxis = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid.WGS84Ellipsoid.SemiMajorAxis;
             }
 
-            this.MaxRadius = ((meridianSpan / 2 + (parallelSpan * System.Math.Abs(System.Math.Cos(this.CentrePointX * System.Math.PI / 180.0)))) / 2) * semiMajorAxis;
+            this.MaxRadius = ((meridianSpan / 2 + (parallelSpan * System.Math.Abs(System.Math.Cos(this.CentrePointX * System.Math.PI / 180.0)))) / 2) * (System.Math.PI / 180.0) * semiMajorAxis;
 
             // The radius starts at its lower bound, not its maximum.
             this.Radius = this.MinRadius;
