@@ -595,7 +595,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                             // CreatingStarted is cleared for the next run.
                             Update(cscsModel);
                         })
-                        .ContinueWith(t => Execute.OnUIThreadAsync(() => DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.CreateCscsFieldFilePaneKey, false, true)))
+                        .ContinueWith(t =>
+                        {
+                            var uiTask = Execute.OnUIThreadAsync(() => DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.CreateCscsFieldFilePaneKey, false, true));
+                            if (t.IsFaulted)
+                            {
+                                throw t.Exception;
+                            }
+
+                            return uiTask;
+                        })
                         .ContinueWithErrorLogging();
 
                     // The flag is set after the task has been queued but still inside the lock, so
