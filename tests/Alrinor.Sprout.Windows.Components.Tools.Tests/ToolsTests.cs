@@ -135,6 +135,27 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Tests
         }
 
         /// <summary>
+        /// The GNSS manager's antenna export writes its file under the name its result reports, with the extension added.
+        /// </summary>
+        [Fact]
+        public void GnssManager_AntennaExport_WritesTheReportedFile()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var result = new PredefinedGNSSAntennaExporter().ExportGNSSAntenna("Antennas", folder, null, new IGNSSAntenna[] { new GNSSAntenna("LEIAR25.R4") });
+
+                Assert.Null(result.Exception);
+                Assert.True(File.Exists(Path.Combine(folder, result.FileName)));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
         /// The audit log, once open, lists each operation done in the project.
         /// </summary>
         [WpfFact]
