@@ -45,8 +45,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             this.coordinateSystemManagerContext = coordinateSystemManagerContext;
 
             var dockPaneManager = coordinateSystemManagerContext.DockPaneManager;
-            // Without a dock pane manager the footer never hears pane changes; the property grid
-            // members still read DockPaneManager and would fail on null.
+            // Without a dock pane manager the footer never hears pane changes, and the property
+            // grid reads as hidden.
             if (dockPaneManager != null)
             {
                 dockPaneManager.PaneStateChanged += this.OnPaneStateChanged;
@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             {
                 // IsVisible may report no value for the pane; that is shown as hidden.
 #if OTHER_DOMAIN_VERSION
-                return this.coordinateSystemManagerContext.DockPaneManager.IsVisible(nameof(CoordinateSystemManagerDockPaneLink.CoordinateSystemManagerPropertyGrid)) ?? false;
+                return this.coordinateSystemManagerContext.DockPaneManager?.IsVisible(nameof(CoordinateSystemManagerDockPaneLink.CoordinateSystemManagerPropertyGrid)) ?? false;
 #endif
 #if !OTHER_DOMAIN_VERSION
                 return default;
@@ -123,7 +123,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 // Visibility comes from the dock pane manager, not a field, so the getter reads
                 // back whatever state the manager now has.
 #if OTHER_DOMAIN_VERSION
-                this.coordinateSystemManagerContext.DockPaneManager.SetPaneVisibility(nameof(CoordinateSystemManagerDockPaneLink.CoordinateSystemManagerPropertyGrid), value, true);
+                this.coordinateSystemManagerContext.DockPaneManager?.SetPaneVisibility(nameof(CoordinateSystemManagerDockPaneLink.CoordinateSystemManagerPropertyGrid), value, true);
 #endif
                 this.NotifyOfPropertyChange(() => this.IsCsysMgrPropertyGridVisible);
             }
@@ -176,10 +176,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         {
             var settings = this.coordinateSystemManagerContext.UnitSettings;
 
-            // First throws when no entry matches the saved distance unit and precision, so an
-            // activation with such settings fails here; the angular and lat/long lookups use
-            // FirstOrDefault and leave their field null instead.
-            this.distanceUnitViewModel = this.DistanceUnits.First(i =>
+            // Like the angular and lat/long lookups, FirstOrDefault leaves the field null when no
+            // entry matches the saved distance unit and precision.
+            this.distanceUnitViewModel = this.DistanceUnits.FirstOrDefault(i =>
                 i.Unit.Equals(settings.DistanceUnit) && i.Precision == settings.DistanceUnitPrecision);
             this.NotifyOfPropertyChange(() => this.DistanceUnit);
 
