@@ -144,12 +144,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
                 this.coordinateSystemManagerContext.SelectedNavigationItem = coordinateSystemsTabViewModel.SelectedTreeItem;
                 this.ActiveItem                            = coordinateSystemsTabViewModel;
-
-                // This handler is attached only while the tabs are first built, but OnDeactivate
-                // always detaches it, so after one deactivate and reactivate it is no longer
-                // attached.
-                this.coordinateSystemManagerContext.SelectedCategoryChanged += OnCoordinateSystemManagerContextSelecteCategoryChanged;
             }
+
+            // Attached on every activation, as OnDeactivate always detaches it.
+            this.coordinateSystemManagerContext.SelectedCategoryChanged += OnCoordinateSystemManagerContextSelecteCategoryChanged;
         }
 
         protected override void OnDeactivate(bool close)
