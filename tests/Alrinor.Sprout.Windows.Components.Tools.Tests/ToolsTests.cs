@@ -286,6 +286,24 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Tests
         }
 
         /// <summary>
+        /// The layer manager shows a project layer that has no style without cloning it or giving it a style.
+        /// </summary>
+        [Fact]
+        public void LayerManager_ShowsALayerWithoutStyle_WithoutChangingIt()
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var context = new LayerManagerContext(workspace.Document);
+                var stored = workspace.Put(new Layer { Name = "Trees", LayerKind = LayerKind.Annotation });
+
+                var layer = new LayerManager.ViewModels.LayerGridViewModel(context.DomainItemViewModelContext, stored);
+
+                Assert.Same(stored, layer.Layer);
+                Assert.Null(layer.Layer.Style);
+            }
+        }
+
+        /// <summary>
         /// The BIM manager's structure tab lists the objects of the project's IFC models, grouped by type.
         /// </summary>
         [WpfFact]
