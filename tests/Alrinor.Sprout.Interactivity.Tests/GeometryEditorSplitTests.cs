@@ -76,5 +76,18 @@ namespace Alrinor.Sprout.Interactivity.Tests
 
             Assert.False(Field<bool>(Split(line, anchor, new Line[0]), "IsValid"));
         }
+
+        [Fact]
+        public void Splitting_the_polygon_of_an_area_gives_two_lines()
+        {
+            var area = new Area { FeatureId = "Lawn", Shape = new Polygon(new IPoint3[] { new Point3(0, 0, 0), new Point3(2, 0, 0), new Point3(2, 2, 0), new Point3(0, 0, 0) }) };
+            var anchor = new TechnicalPoint { Position = new Position(2, 0, 0) };
+
+            var result = Split(area, anchor, new Line[0]);
+
+            Assert.True(Field<bool>(result, "IsValid"));
+            Assert.IsType<Line>(Field<FeatureEntity>(result, "ModifiedFeature"));
+            Assert.IsType<Line>(Field<FeatureEntity>(result, "NewFeature"));
+        }
     }
 }
