@@ -6,7 +6,6 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Pcl.Contracts;
 using Alrinor.Sprout.Pcl.Reshaper.Native;
-using Alrinor.Sprout.Pcl.Reshaper.h;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Alrinor.Sprout.Pcl.Reshaper.h
+namespace Alrinor.Sprout.Pcl.Reshaper
 {
   /// <summary>
   /// Orders contours by ascending Level only; equal levels compare as equal.
