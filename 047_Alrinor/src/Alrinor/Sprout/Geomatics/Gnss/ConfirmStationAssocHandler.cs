@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace Alrinor.Sprout.Geomatics.Gnss.d
+namespace Alrinor.Sprout.Geomatics.Gnss
 {
 	/// <summary>
 	/// Declared as 112 bytes so native layout matches; the long field only reserves space.

@@ -4,10 +4,10 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Geomatics.Gnss.g;
+using Alrinor.Sprout.Geomatics.Gnss.ObservationEnumerators;
 using Alrinor.Sprout.Persistence.Contracts;
 
-namespace Alrinor.Sprout.Geomatics.Gnss.g
+namespace Alrinor.Sprout.Geomatics.Gnss.ObservationEnumerators
 {
 	internal sealed class GNSSObservationEnumerator : GNSSObservationEnumeratorBase, IEnumerator<IGNSSObservation>, GNSSObservationIterator.NativeEnumerator
 	{

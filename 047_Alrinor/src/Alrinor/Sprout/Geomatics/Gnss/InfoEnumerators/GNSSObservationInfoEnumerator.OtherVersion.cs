@@ -1,10 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Geomatics.Gnss.f;
+using Alrinor.Sprout.Geomatics.Gnss.InfoEnumerators;
 using Alrinor.Sprout.Persistence.Contracts;
 
-namespace Alrinor.Sprout.Geomatics.Gnss.f
+namespace Alrinor.Sprout.Geomatics.Gnss.InfoEnumerators
 {
 	internal sealed class GNSSObservationInfoEnumerator : GNSSObservationEnumeratorBase, IEnumerator<GNSSObservationInfo>
 	{
