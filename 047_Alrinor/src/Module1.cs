@@ -9,7 +9,7 @@ using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Geomatics.Gnss.d;
+using Alrinor.Sprout.Geomatics.Gnss;
 using std;
 
 internal partial class Module1
