@@ -1,6 +1,6 @@
 using System;
 
-namespace Alrinor.Sprout.Geomatics.Mvs.e
+namespace Alrinor.Sprout.Geomatics.Mvs
 {
     internal static class Binder
     {
