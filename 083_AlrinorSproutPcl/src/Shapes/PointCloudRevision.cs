@@ -486,7 +486,7 @@ namespace Alrinor.Sprout.Pcl.Shapes {
             if (slices.Count > 12) {
                 // The loader carries the arguments into the per-slice delegate passed to
                 // Parallel.ForEach.
-                e.SliceLoader sliceLoader = new e.SliceLoader();
+                SliceLoader sliceLoader = new SliceLoader();
                 sliceLoader.workUnit = workUnit;
                 sliceLoader.pointCloudRevision = this;
                 sliceLoader.forceReload = forceReload;

@@ -7,7 +7,7 @@ using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Persistence.Contracts;
 using NLog;
 
-namespace Alrinor.Sprout.Pcl.Shapes.e
+namespace Alrinor.Sprout.Pcl.Shapes
 {
   #region SliceLoader
 
