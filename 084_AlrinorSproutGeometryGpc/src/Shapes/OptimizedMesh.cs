@@ -8,7 +8,6 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Gpc.Shapes.Enumerators;
-using Alrinor.Sprout.Geometry.Gpc.Shapes.k;
 using System.Diagnostics.CodeAnalysis;
 
 /// <summary>

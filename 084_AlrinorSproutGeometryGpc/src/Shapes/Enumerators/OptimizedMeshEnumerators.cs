@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Numerics;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Gpc.Shapes.Enumerators;
 using Alrinor.Sprout.Geometry.Gpc.Shapes;
 using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Math;
@@ -11,7 +10,7 @@ using Alrinor.Sprout.Geometry.Gpc;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace Alrinor.Sprout.Geometry.Gpc.Shapes.k
+namespace Alrinor.Sprout.Geometry.Gpc.Shapes.Enumerators
 {
     /// <summary>
     /// Owns a native vertex buffer and a native color buffer; either may be null.

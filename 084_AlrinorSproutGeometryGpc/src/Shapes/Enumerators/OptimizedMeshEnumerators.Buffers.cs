@@ -6,7 +6,7 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Math;
 
-namespace Alrinor.Sprout.Geometry.Gpc.Shapes.k
+namespace Alrinor.Sprout.Geometry.Gpc.Shapes.Enumerators
 {
     /// <summary>
     /// Decodes the vertex buffer (and the vertex colors) of an optimized mesh into native memory and yields
