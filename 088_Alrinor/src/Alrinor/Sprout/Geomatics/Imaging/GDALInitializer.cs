@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace Alrinor.Sprout.Geomatics.Imaging.j
+namespace Alrinor.Sprout.Geomatics.Imaging
 {
     internal sealed class GDALInitializer
     {
