@@ -10,7 +10,7 @@ using IGroupable = Alrinor.Sprout.Dom.IGroupable;
 using ITransformationSetProvider = Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems.ITransformationSetProvider;
 using ITechnicalPoint = Alrinor.Sprout.Dom.ITechnicalPoint;
 
-namespace Alrinor.Sprout.Geomatics.Math.e
+namespace Alrinor.Sprout.Geomatics.Math
 {
     internal class PointAveragingCoordinateConversion
     {
