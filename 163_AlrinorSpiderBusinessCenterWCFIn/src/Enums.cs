@@ -567,7 +567,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
     /// <summary>
     /// Subscriptions status is an "enum"-like returned value that indicates the users SSO status in the SBC.
-    /// Configurations might be enforced based on this information, for details see NSS-419.
+    /// Configurations might be enforced based on this information.
     /// </summary>
     public enum SsoUserStatus
     {

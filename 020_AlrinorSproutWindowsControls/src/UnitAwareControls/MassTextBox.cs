@@ -116,7 +116,6 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             }
 
             // Compare with Kg as target unit because the Value setter uses Kg as target unit also.
-            // (Fixes LMSI-1067)
             if (CompareDoubleValue(tempValue, valueInUnitInUnit, precision) == 0)
             {
                 // Only update Value when it has changed.

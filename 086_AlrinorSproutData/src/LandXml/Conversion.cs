@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Data.LandXml
 
             if (targetSource != null)
             {
-                // Multiple setup observations to the same point from a free station are not allowed (see Bug 98215)
+                // Multiple setup observations to the same point from a free station are not allowed
                 if (targetSource.PointId() == tpsInstrumentMeasurement.TargetPointId())
                     return; // Do not add point if a setup observation from a free station to the same point already exists
 
@@ -298,7 +298,7 @@ namespace Alrinor.Sprout.Data.LandXml
         }
         internal static bool Equals(string pntRefA, Geometry.Contracts.IPoint3 pointA, string pntRefB, Geometry.Contracts.IPoint3 pointB)
         {
-            // Fix Bug 365990 LandXML Export: Shots on Reference Objects Are Lost
+            // LandXML Export: Shots on Reference Objects Are Lost
             // Set and reference points can exist in the same position
             if (!string.IsNullOrEmpty(pntRefA) && string.Equals(pntRefA, pntRefB))
                 return true;

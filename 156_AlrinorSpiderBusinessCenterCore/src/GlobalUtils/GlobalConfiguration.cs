@@ -27,7 +27,7 @@ namespace Alrinor.Spider.BusinessCenter.Core.GlobalUtils
         }
 
         /// <summary>
-        /// [LE-786] - RTDM Config Flag
+        /// RTDM Config Flag
         /// </summary>
         /// <param name="appSettings"></param>
         /// <returns></returns>

@@ -207,7 +207,7 @@ namespace SelviZa.CloudWorx.GeomUtils
     {
       double xymax = Math.Tan(angle/2);
 
-      // Workaround for the infinite clipping plane distance - see #23590
+      // Workaround for the infinite clipping plane distance
       if (Math.Abs(fc - nc) < 1e-6)
       {
         fc = 0;
@@ -243,7 +243,7 @@ namespace SelviZa.CloudWorx.GeomUtils
     /// </summary>
     public Matrix4x4(double nc, double fc)
     {
-      // Workaround for the infinite clipping plane distance - see #23590
+      // Workaround for the infinite clipping plane distance
       if (Math.Abs(fc - nc) < 1e-6)
       {
         nc -= 100000;

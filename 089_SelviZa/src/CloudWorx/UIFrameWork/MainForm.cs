@@ -238,7 +238,7 @@ namespace SelviZa.CloudWorx.UIFramework
 			// split from.
 			renderingControl.Viewport.FitInView();
 
-			// Issue 2004-5298 Color map not propogating correctly after new render view created
+			// Color map not propogating correctly after new render view created
 			if (((CwRenderingViewport)renderingControl.Viewport).ViewAction != null && _TheApplication.Document.ProjectOpened)
 				((CwRenderingViewport)renderingControl.Viewport).ViewAction.OnViewInitialUpdate();
 

@@ -647,7 +647,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                 { UserStatus.Suspended, Lang.Raw("IDS_USER_STATUS_SUSPENDED") }
             };
 
-            // CCP-2650 - Fix user privilege listing in user edit mode
+            // Fix user privilege listing in user edit mode
             var currentUserPrivileges = Session.UserPrivileges.ToCoreModel();
 
             // Offered privileges depend on the caller: MasterAdmin and SupportViewer see all,
@@ -909,7 +909,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                     // then stores the new privilege and reopens the profile.
                     if (currentUserId == model.Id && model.Privileges != Session.UserPrivileges)
                     {
-                        // CCP-3109 - Update user privilege if changed in Profile page
+                        // Update user privilege if changed in Profile page
                         await AuthFacade.DoLogOut(HttpContext, ApiRepository, Session, "privilege-change");
 
                         Session.UserPrivileges = model.Privileges;

@@ -474,19 +474,19 @@ namespace Alrinor.Sprout.Geomatics.Math
                             // conversion fails, the point is rejected.
                             if (!posHomogenized.IsCartesian() || posHomogenized.ConvertWGS84CartesianToEllipsoidal())
                             {
-                                // #LP-84784: WGS84 considered cartesian, DX and DY calculation invalid.
+                                // WGS84 considered cartesian, DX and DY calculation invalid.
                                 sourceCRS = posHomogenized.CRS;
                             }
                             else
                             {
-                                // #LP-138641: Reject average point if transformation fails for this point.
+                                // Reject average point if transformation fails for this point.
                                 averagePoint.AveragingStatus = AveragingStatus.Invalid;
                                 continue;
                             }
                         }
                         else
                         {
-                            // #LP-138641: Reject average point if transformation fails for this point.
+                            // Reject average point if transformation fails for this point.
                             averagePoint.AveragingStatus = AveragingStatus.Invalid;
                             continue;
                         }
