@@ -216,7 +216,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// should be used only where an id is sure to exist.
         /// </summary>
         internal static object GetIdNoThrow(object a) { return (Alrinor.Sprout.Model.MetadataProviderExtensions.IdNoThrow((Alrinor.Sprout.Model.IMetadataProvider)a)); }
-#if OTHER_VERSION // another version of GetTechnicalPoint; the fuller one is built from HeXml15FileExport.34.cs
+#if OTHER_VERSION // another version of GetTechnicalPoint; the fuller one is built from HeXml15FileExport.TraverseAndRoadAccessors.cs
         internal static object GetTechnicalPoint(object a) { return (((Alrinor.Sprout.Dom.ISetup)(a)).TechnicalPoint); }
 #endif
         internal static object GetId(object a) { return (Alrinor.Sprout.Model.MetadataProviderExtensions.Id((Alrinor.Sprout.Model.IMetadataProvider)a)); }

@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			return ((Alrinor.Sprout.Dom.ApplicationEntity)a).DateTime;
 		}
 
-#if OTHER_VERSION // another version of GetLastModified; the fuller one is built from HeXml15FileExport.32.cs
+#if OTHER_VERSION // another version of GetLastModified; the fuller one is built from HeXml15FileExport.RtkImageAndScanAccessors.cs
 		/// <summary>
 		/// This reads from Alrinor.Sprout.Model.Entity, not from an application type, so the source
 		/// must derive from that class or the cast fails.
