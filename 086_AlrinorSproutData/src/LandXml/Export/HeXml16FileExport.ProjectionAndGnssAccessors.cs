@@ -267,7 +267,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		internal static void SetVdop(object a, double value) => ((HeXml.V16.HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality)a).VDOP = value;
 		internal static void SetVdopSpecified(object a, Boolean value) => ((HeXml.V16.HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality)a).VDOPSpecified = value;
 		internal static object GetSourceGnssInstrumentSetup(object a) => ((IMeasurement)a).SourceGNSSInstrumentSetup();
-#if OTHER_VERSION // another version of GetTechnicalPoint; the fuller one is built from HeXml16FileExport.33.cs
+#if OTHER_VERSION // another version of GetTechnicalPoint; the fuller one is built from HeXml16FileExport.SetupAndTraverseAccessors.cs
 		internal static object GetTechnicalPoint(object a) => ((ISetup)a).TechnicalPoint;
 #endif
 
