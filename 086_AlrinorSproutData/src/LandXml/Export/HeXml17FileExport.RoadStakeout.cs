@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// and clearing this flag drops the element whatever the value holds.
         /// </summary>
         internal static void SetApplicationStartDateTimeSpecified(object a, bool value) => ((ApplicationType)a).ApplicationStartDateTimeSpecified = value;
-#if OTHER_VERSION // another version of GetSlopeDistanceHinge; the fuller one is built from HeXml17FileExport.37.cs
+#if OTHER_VERSION // another version of GetSlopeDistanceHinge; the fuller one is built from HeXml17FileExport.RoadSlopeAccessors.cs
         internal static double GetSlopeDistanceHinge(object a) => ((IReferenceLinmiviLorResult)a).SlopeDistanceHinge;
 #endif
 
@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         internal static double GetHorizontalDistance(object a) => ((IPointStakeoutResult)a).HorizontalDistance;
         internal static void SetRefLine2DDiffSpecified(object a, bool value) => ((HexagonLandXMLApplicationResultsApplicationRefLineStakeout)a).RefLine2DDiffSpecified = value;
         internal static void SetRefLine2DDiff(object a, double value) => ((HexagonLandXMLApplicationResultsApplicationRefLineStakeout)a).RefLine2DDiff = value;
-#if OTHER_VERSION // another version of GetSlopeDistance; the fuller one is built from HeXml17FileExport.37.cs
+#if OTHER_VERSION // another version of GetSlopeDistance; the fuller one is built from HeXml17FileExport.RoadSlopeAccessors.cs
         internal static double GetSlopeDistance(object a) => ((IPointStakeoutResult)a).SlopeDistance;
 #endif
 

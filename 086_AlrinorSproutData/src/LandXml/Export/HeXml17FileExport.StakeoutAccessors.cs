@@ -165,7 +165,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ((HexagonLandXMLApplicationResultsApplicationStakeout)target).StakeoutHeightDiff = value;
         }
 
-#if OTHER_VERSION // another version of GetTechnicalPointCount; the fuller one is built from HeXml17FileExport.33.cs
+#if OTHER_VERSION // another version of GetTechnicalPointCount; the fuller one is built from HeXml17FileExport.ProjectionAndGnssAccessors.cs
         /// <summary>
         /// The source must be exactly a List&lt;TechnicalPoint&gt;; other collection types fail the
         /// cast. A null source throws rather than returning zero, and an empty list returns 0.

@@ -352,7 +352,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 (Alrinor.Sprout.Data.LandXml.HeXml.V17.CodeAttributesType[]) value;
         }
 
-#if OTHER_VERSION // another version of SetParcelAreaCode; the fuller one is built from HeXml17FileExport.33.cs
+#if OTHER_VERSION // another version of SetParcelAreaCode; the fuller one is built from HeXml17FileExport.ProjectionAndGnssAccessors.cs
         internal static void SetParcelAreaCode(object areaCode, object value)
         {
             ((Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLParcelAreaCode) areaCode).code = (string) value;
