@@ -702,7 +702,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((HeXml.V15.HexagonLandXMLApplicationResultsApplicationTraverse)a).TravClosedEastError;
         }
 
-#if OTHER_VERSION // another version of SetEastError; the fuller one is built from HeXml15FileImport.32.cs
+#if OTHER_VERSION // another version of SetEastError; the fuller one is built from HeXml15FileImport.TraverseAndPointAccessors.cs
         internal static void SetEastError(object a, double b)
         {
             ((Dom.Tps.Applications.TPSTraverseResult)a).EastError = b;
@@ -714,7 +714,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((HeXml.V15.HexagonLandXMLApplicationResultsApplicationTraverse)a).TravClosedNorthErrorSpecified;
         }
 
-#if OTHER_VERSION // another version of SetNorthError; the fuller one is built from HeXml15FileImport.32.cs
+#if OTHER_VERSION // another version of SetNorthError; the fuller one is built from HeXml15FileImport.TraverseAndPointAccessors.cs
         internal static void SetNorthError(object a, double b)
         {
             ((Dom.Tps.Applications.TPSTraverseResult)a).NorthError = b;
@@ -731,7 +731,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((HeXml.V15.HexagonLandXMLApplicationResultsApplicationTraverse)a).TravClosedHeightError;
         }
 
-#if OTHER_VERSION // another version of SetHeightError; the fuller one is built from HeXml15FileImport.32.cs
+#if OTHER_VERSION // another version of SetHeightError; the fuller one is built from HeXml15FileImport.TraverseAndPointAccessors.cs
         internal static void SetHeightError(object a, double b)
         {
             ((Dom.Tps.Applications.TPSTraverseResult)a).HeightError = b;
@@ -747,7 +747,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((HeXml.V15.HexagonLandXMLApplicationResultsApplicationTraverse)a).TravClosed1DAcc;
         }
 
-#if OTHER_VERSION // another version of SetAccuracy1D; the fuller one is built from HeXml15FileImport.32.cs
+#if OTHER_VERSION // another version of SetAccuracy1D; the fuller one is built from HeXml15FileImport.TraverseAndPointAccessors.cs
         internal static void SetAccuracy1D(object a, double b)
         {
             ((Dom.Tps.Applications.TPSTraverseResult)a).Accuracy1D = b;
@@ -763,7 +763,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((HeXml.V15.HexagonLandXMLApplicationResultsApplicationTraverse)a).TravClosed2DAcc;
         }
 
-#if OTHER_VERSION // another version of SetAccuracy2D; the fuller one is built from HeXml15FileImport.32.cs
+#if OTHER_VERSION // another version of SetAccuracy2D; the fuller one is built from HeXml15FileImport.TraverseAndPointAccessors.cs
         internal static void SetAccuracy2D(object a, double b)
         {
             ((Dom.Tps.Applications.TPSTraverseResult)a).Accuracy2D = b;
