@@ -790,7 +790,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			return ((RoadRunnerCommon)a).RRStakeHeightDiffSpecified;
 		}
 
-#if OTHER_VERSION // another version of SetDeltaHeight; the fuller one is built from HeXml18FileImport.35.cs
+#if OTHER_VERSION // another version of SetDeltaHeight; the fuller one is built from HeXml18FileImport.ImageAlignmentAndLevelAccessors.cs
 		internal static void SetDeltaHeight(object a, double b)
 		{
 			((IRoadStakeoutResult)a).DeltaHeight = b;

@@ -464,7 +464,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			((Alrinor.Sprout.Dom.Stakeout.Applications.IStakeoutRoadParameter)target).RoadJobName = (string)value;
 		}
 
-#if OTHER_VERSION // another version of GetLayerName; the fuller one is built from HeXml18FileImport.35.cs
+#if OTHER_VERSION // another version of GetLayerName; the fuller one is built from HeXml18FileImport.ImageAlignmentAndLevelAccessors.cs
 		internal static object GetLayerName(object source)
 		{
 			return ((Alrinor.Sprout.Data.LandXml.HeXml.V18.RoadRunnerCommon)source).RRLayerName;
