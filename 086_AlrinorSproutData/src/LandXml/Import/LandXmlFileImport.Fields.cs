@@ -22,7 +22,7 @@ using Units = Alrinor.Sprout.Math.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    // The backing fields of the import's state properties (LandXmlFileImport.2/.6/.13/.14/.19/.20.cs; the Project-based forms in LandXmlFileImport.9.cs belong to another domain generation); the
+    // The backing fields of the import's state properties (LandXmlFileImport.CoordinateSystems/.DetailsAndProperties/.SurfacesAndTemplates/.MeshesAndGnss/.CrossSectionTemplates/.LevelAndTps.cs; the Project-based forms in LandXmlFileImport.PointsAndParsing.cs belong to another domain generation); the
     // collections start empty, as the import fills them.
     internal partial class LandXmlFileImport
     {

@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private static bool isHeXmlFile;
 
 
-#if OTHER_VERSION // another version of existingTransformationSets; the one built is in LandXmlFileImport.5.cs
+#if OTHER_VERSION // another version of existingTransformationSets; the one built is in LandXmlFileImport.State.cs
         private readonly IList<ITransformationSet> existingTransformationSets;
 #endif
         private TransformationSet transformationSet;
@@ -165,7 +165,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private readonly EntitySet<Entity> modifiedExistingEntities;
         private ProjectSettings projectSettings;
 
-#if OTHER_VERSION // another version of existingCrossSectionTemplates; the one built is in LandXmlFileImport.5.cs
+#if OTHER_VERSION // another version of existingCrossSectionTemplates; the one built is in LandXmlFileImport.State.cs
         private readonly IList<ICrossSectionTemplate> existingCrossSectionTemplates;
 #endif
         private readonly List<AlignmentGroup> alignmentGroups;

@@ -20,47 +20,47 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 {
     internal partial class LandXmlFileImport : LandXmlFile
     {
-#if OTHER_VERSION // another version of CRS, on a Project this domain lacks; the one built is in LandXmlFileImport.5.cs
+#if OTHER_VERSION // another version of CRS, on a Project this domain lacks; the one built is in LandXmlFileImport.State.cs
         /// <summary>
         /// Keyed by point id; GetOrCreateAbstractPoint returns the same instance for repeated ids
         /// within one import.
         /// </summary>
-#if OTHER_VERSION // another version of abstractPoints and virtualTechnicalPoints; the ones built are in LandXmlFileImport.5.cs
+#if OTHER_VERSION // another version of abstractPoints and virtualTechnicalPoints; the ones built are in LandXmlFileImport.State.cs
         private readonly Dictionary<string, AbstractPoint> abstractPoints = new Dictionary<string, AbstractPoint>();
         private readonly Dictionary<string, VirtualTechnicalPoint>
             virtualTechnicalPoints = new Dictionary<string, VirtualTechnicalPoint>();
 #endif
 
-#if OTHER_VERSION // another version of AngularUnit; the one built is in LandXmlFileImport.5.cs
+#if OTHER_VERSION // another version of AngularUnit; the one built is in LandXmlFileImport.State.cs
         protected AngularUnit AngularUnit { get; set; }
 #endif
 
         protected CoordinateReferenceSystem CRS { get { return Project.Land.Horizontal.CoordinateReferenceSystem; } }
 #endif
 
-#if OTHER_VERSION // another version of GNSSBaselines, on a Project this domain lacks; the one built is in LandXmlFileImport.5.cs
+#if OTHER_VERSION // another version of GNSSBaselines, on a Project this domain lacks; the one built is in LandXmlFileImport.State.cs
         protected ChunkedCollection<IGNSSBaseline> GNSSBaselines { get { return Project.PlanarMeasurements.GNSSBaselines; } }
 #endif
 
-#if OTHER_VERSION // another version of Images, on a Project this domain lacks; the one built is in LandXmlFileImport.5.cs
+#if OTHER_VERSION // another version of Images, on a Project this domain lacks; the one built is in LandXmlFileImport.State.cs
         protected Dictionary<string, Image> Images { get { return Project.Media.Images; } }
 #endif
 
         protected LinearUnit LinearUnit { get; set; }
 
-#if OTHER_VERSION // another version of Measurements, on a Project this domain lacks; the one built is in LandXmlFileImport.6.cs
+#if OTHER_VERSION // another version of Measurements, on a Project this domain lacks; the one built is in LandXmlFileImport.DetailsAndProperties.cs
         protected ChunkedCollection<IMeasurement> Measurements { get { return Project.PlanarMeasurements.Measurements; } }
 #endif
 
-#if OTHER_VERSION // another version of TechnicalPoints, on a Project this domain lacks; the one built is in LandXmlFileImport.6.cs
+#if OTHER_VERSION // another version of TechnicalPoints, on a Project this domain lacks; the one built is in LandXmlFileImport.DetailsAndProperties.cs
         protected Dictionary<string, TechnicalPoint> TechnicalPoints { get { return Project.Land.Horizontal.TechnicalPoints; } }
 #endif
         
-#if OTHER_VERSION // another version of LevelLineApplications, on a Project this domain lacks; the one built is in LandXmlFileImport.19.cs
+#if OTHER_VERSION // another version of LevelLineApplications, on a Project this domain lacks; the one built is in LandXmlFileImport.CrossSectionTemplates.cs
         protected Dictionary<string, LevelLineApplication> LevelLineApplications { get { return Project.Land.Vertical.LevelLineApplications; } }
 #endif
 
-#if OTHER_VERSION // another version of TPSInstrumentSetups, on a Project this domain lacks; the one built is in LandXmlFileImport.20.cs
+#if OTHER_VERSION // another version of TPSInstrumentSetups, on a Project this domain lacks; the one built is in LandXmlFileImport.LevelAndTps.cs
         protected Dictionary<string, TPSInstrumentSetup> TPSInstrumentSetups { get { return Project.PlanarMeasurements.TPSInstrumentSetups; } }
 #endif
 

@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
       }
     }
 
-#if OTHER_VERSION // another version of LinearUnit; the one built is in LandXmlFileImport.9.cs
+#if OTHER_VERSION // another version of LinearUnit; the one built is in LandXmlFileImport.PointsAndParsing.cs
     /// <summary>
     /// Gets and sets the LinearUnit property.
     /// </summary>
