@@ -3,11 +3,11 @@ using Alrinor.Sprout.Dom.Tps;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    // The backing fields of LandXmlGPSSetups (LandXml12FileImport.3.cs) and ReferencedMeasurements (.10.cs),
-    // which the constructor in LandXml12FileImport.14.cs creates.
+    // The backing fields of LandXmlGPSSetups (LandXml12FileImport.AreasLinesAndGpsSurvey.cs) and ReferencedMeasurements (.RoadStakeoutResults.cs),
+    // which the constructor in LandXml12FileImport.TpsSetupsAndImport.cs creates.
     internal partial class LandXml12FileImport
     {
-        // The RoadRunner active cross-slope values ToSurfaceGradeKind (LandXml12FileImport.10.cs) tells apart.
+        // The RoadRunner active cross-slope values ToSurfaceGradeKind (LandXml12FileImport.RoadStakeoutResults.cs) tells apart.
         protected const string CrossSlopeTypeLeft = "left";
         protected const string CrossSlopeTypeRight = "right";
 

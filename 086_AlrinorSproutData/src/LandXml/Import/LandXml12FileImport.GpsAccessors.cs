@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ((IGNSSMeasurement)a).PositionKind = b;
         }
 
-#if OTHER_VERSION // another version of GetPointRole; the fuller one is built from LandXml12FileImport.19.cs
+#if OTHER_VERSION // another version of GetPointRole; the fuller one is built from LandXml12FileImport.UnitAccessors.cs
         private static PointRole GetPointRole(object a)
         {
             return ((ITechnicalPoint)a).PointRole;

@@ -435,7 +435,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 #endif
 
-#if OTHER_VERSION // another version of GetSurfaces(Surfaces); the one built is in LandXml12FileImport.20.cs
+#if OTHER_VERSION // another version of GetSurfaces(Surfaces); the one built is in LandXml12FileImport.FeaturePredicates.cs
         private IEnumerable<Surface> GetSurfaces(Surfaces s)
         {
             return s.Surface;
@@ -551,7 +551,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 #endif
 
-#if OTHER_VERSION // another version of GetBreaklines; the fuller one is built from LandXml12FileImport.20.cs
+#if OTHER_VERSION // another version of GetBreaklines; the fuller one is built from LandXml12FileImport.FeaturePredicates.cs
         private IEnumerable<Breakline> GetBreaklines(Breaklines b)
         {
             return b.Breakline;

@@ -199,7 +199,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static bool AreEqual(DateTime a, DateTime b) => (a == b);
 
-#if OTHER_VERSION // another version of GetSetupTechnicalPoint; the fuller one is built from LandXml12FileImport.17.cs
+#if OTHER_VERSION // another version of GetSetupTechnicalPoint; the fuller one is built from LandXml12FileImport.GpsAccessors.cs
         internal static object GetSetupTechnicalPoint(object a) => ((Setup) a).TechnicalPoint;
 #endif
 
@@ -404,7 +404,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         internal static double GetBacksightTargetHeight(object a) => ((V12.Backsight) a).targetHeight;
 
-#if OTHER_VERSION // another version of SetSetupTechnicalPoint; the fuller one is built from LandXml12FileImport.17.cs
+#if OTHER_VERSION // another version of SetSetupTechnicalPoint; the fuller one is built from LandXml12FileImport.GpsAccessors.cs
         internal static void SetSetupTechnicalPoint(object a, object b)
         {
             ((Setup) a).TechnicalPoint = (ITechnicalPoint) b;
@@ -444,7 +444,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         internal static object GetInstrumentSetupApplication(object a) => ((TPSInstrumentSetup) a).SetupApplication;
 
-#if OTHER_VERSION // another version of GetMeasurementDateTime; the fuller one is built from LandXml12FileImport.17.cs
+#if OTHER_VERSION // another version of GetMeasurementDateTime; the fuller one is built from LandXml12FileImport.GpsAccessors.cs
         internal static DateTime GetMeasurementDateTime(object a) => ((IMeasurement) a).DateTime;
 #endif
 
@@ -550,7 +550,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ((Position) a).CRS = (ICoordinateReferenceSystem) b;
         }
 
-#if OTHER_VERSION // another version of SetPositionQuality; the fuller one is built from LandXml12FileImport.17.cs
+#if OTHER_VERSION // another version of SetPositionQuality; the fuller one is built from LandXml12FileImport.GpsAccessors.cs
         internal static void SetPositionQuality(object a, object b)
         {
             ((Position) a).Quality = (IQuality) b;
@@ -562,7 +562,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ((Shape) a).Dimension = b;
         }
 
-#if OTHER_VERSION // another version of GetPositionCrs; the fuller one is built from LandXml12FileImport.17.cs
+#if OTHER_VERSION // another version of GetPositionCrs; the fuller one is built from LandXml12FileImport.GpsAccessors.cs
         internal static object GetPositionCrs(object a) => ((Position) a).CRS;
 #endif
 
