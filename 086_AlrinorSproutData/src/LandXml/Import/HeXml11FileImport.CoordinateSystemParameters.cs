@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 {
     internal sealed partial class HeXml11FileImport : LandXml12FileImport
     {
-#if OTHER_VERSION // another version of ToTransformationSetKind; the fuller one is built from HeXml11FileImport.14.cs
+#if OTHER_VERSION // another version of ToTransformationSetKind; the fuller one is built from HeXml11FileImport.CoordinateSystemReading.cs
         /// <summary>
         /// Maps the file's coordinate system type to the kind of transformation set: one step gives
         /// a 3D Helmert, two steps a 4D Helmert, classic a 2D Helmert.

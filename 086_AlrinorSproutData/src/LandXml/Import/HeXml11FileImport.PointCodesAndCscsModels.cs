@@ -277,7 +277,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     }
 #endif
 
-#if OTHER_VERSION // another version of ToAngleKind; the fuller one is built from HeXml11FileImport.14.cs
+#if OTHER_VERSION // another version of ToAngleKind; the fuller one is built from HeXml11FileImport.CoordinateSystemReading.cs
     private static AngleKind ToAngleKind(AngleChoiceType hexagonAngleChoice)
     {
         if (hexagonAngleChoice == AngleChoiceType.left)
@@ -390,7 +390,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return ResidualDistributionKind.None;
     }
 
-#if OTHER_VERSION // another version of ToTransformationModelKind; the fuller one is built from HeXml11FileImport.14.cs
+#if OTHER_VERSION // another version of ToTransformationModelKind; the fuller one is built from HeXml11FileImport.CoordinateSystemReading.cs
     private static TransformationModelKind ToTransformationModelKind(TransformationModelType hexagonTransformationModelType)
     {
         if (hexagonTransformationModelType == TransformationModelType.molodensky)

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             return Convert(hexagonAngleChoice, enumMap);
         }
 
-#if OTHER_VERSION // another version of ToResidualDistributionKind; the fuller one is built from HeXml11FileImport.2.cs
+#if OTHER_VERSION // another version of ToResidualDistributionKind; the fuller one is built from HeXml11FileImport.PointCodesAndCscsModels.cs
         private static ResidualDistributionKind ToResidualDistributionKind(ResidualDistrKindType hexagonResidualDistributionKind) {
             // "specified" means applying all residuals, and "percentage" means calculating a
             // percentage transformation. The schema names do not match the model names one to one.
@@ -163,7 +163,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             return CreateCustomizedProjectionParameters(hexagonCrs);
         }
 
-#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.PointCodesAndCscsModels.cs/.CoordinateSystemParameters.cs and this file)
         protected override IEllipsoid Read_Ellipsoid(XElement container, bool onlyFileProperties = false) {
             HexagonLandXMLCoordinateSystemEllipsoid hexagonEllipsoid = new HexagonLandXMLCoordinateSystemEllipsoid();
 
@@ -181,7 +181,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         }
 #endif
 
-#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.PointCodesAndCscsModels.cs/.CoordinateSystemParameters.cs and this file)
         protected override IHelmert2D Read_Helmert2D(XElement container) {
             HexagonLandXMLCoordinateSystemDatumTransformation hexagonDatumTransformation = new HexagonLandXMLCoordinateSystemDatumTransformation();
 
@@ -203,7 +203,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         }
 #endif
 
-#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.PointCodesAndCscsModels.cs/.CoordinateSystemParameters.cs and this file)
         protected override IHelmert3D Read_Helmert3D(XElement container) {
             HexagonLandXMLCoordinateSystemDatumTransformation hexagonDatumTransformation = new HexagonLandXMLCoordinateSystemDatumTransformation();
 
@@ -227,7 +227,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         }
 #endif
 
-#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.PointCodesAndCscsModels.cs/.CoordinateSystemParameters.cs and this file)
         /// <summary>
         /// Reads a projected transformation element and keeps only its projection and name.
         /// </summary>
@@ -245,7 +245,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         }
 #endif
 
-#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.PointCodesAndCscsModels.cs/.CoordinateSystemParameters.cs and this file)
         protected override ITransformationSet Read_CoordinateSystem(XElement container) {
             HexagonLandXMLCoordinateSystem hexagonCrs = new HexagonLandXMLCoordinateSystem();
 
@@ -283,7 +283,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         }
 #endif
 
-#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.PointCodesAndCscsModels.cs/.CoordinateSystemParameters.cs and this file)
         protected override IProjectionParam Read_Projection(XElement container, out AngleKind angleKind) {
             HexagonLandXMLCoordinateSystemProjection hexagonProjection = new HexagonLandXMLCoordinateSystemProjection();
 
@@ -312,7 +312,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                 : CreateCustomizedProjectionParameters(crs);
         }
 
-#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.2.cs/.3.cs and this file)
+#if OTHER_VERSION // override of a Read_ method that no base declares (another version of the base's XElement reading; HeXml11FileImport reads coordinate systems from the schema objects in HeXml11FileImport.PointCodesAndCscsModels.cs/.CoordinateSystemParameters.cs and this file)
         /// <summary>
         /// Loads the datum transformation element and wraps the converted transformation together
         /// with the element's name.
