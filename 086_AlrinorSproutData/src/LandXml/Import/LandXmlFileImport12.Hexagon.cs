@@ -118,7 +118,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             pointInfo.Annotation1 = annotations?.annotation2 ?? annotations?.annotation3 ?? annotations?.annotation4;
         }
 
-#if OTHER_VERSION // another version of ToPointRole(PointClassType, SubClassType); the one built is in HeXml12FileImport.12.cs
+#if OTHER_VERSION // another version of ToPointRole(PointClassType, SubClassType); the one built is in HeXml12FileImport.PointsAndCoordinateKinds.cs
         private static PointRole ToPointRole(PointClassType hexagonPointClass, SubClassType hexagonPointSubClass)
         {
             // The class decides the role. The subclass is used only when the class gives no role,
@@ -132,7 +132,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 #endif
 
-#if OTHER_VERSION // another version of ToPointRole(PointClassType); the one built is in HeXml12FileImport.12.cs
+#if OTHER_VERSION // another version of ToPointRole(PointClassType); the one built is in HeXml12FileImport.PointsAndCoordinateKinds.cs
         private static PointRole ToPointRole(PointClassType hexagonPointClass)
         {
             switch (hexagonPointClass)
