@@ -212,13 +212,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       }
     }
 
-    private bool rf(ITransformationSet transformationSet)
+    private bool TransformationSetEqualsTransformationSet(ITransformationSet transformationSet)
     {
       return string.Equals(transformationSet.Name, this.TransformationSet.Name);
     }
 
 #if OTHER_DOMAIN_VERSION
-    private IEnumerable<LandXmlFileImport.CurveInfo> rg(
+    private IEnumerable<LandXmlFileImport.CurveInfo> CreateCurvesForParcels(
       LandXml.V12.CoordGeom c)
     {
 #if OTHER_DOMAIN_VERSION
@@ -228,7 +228,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 #endif
 
 #if OTHER_DOMAIN_VERSION
-    private IEnumerable<LandXmlFileImport.CurveInfo> rh(
+    private IEnumerable<LandXmlFileImport.CurveInfo> CreateCurvesForFeatures(
       LandXml.V12.CoordGeom c)
     {
 #if OTHER_DOMAIN_VERSION
