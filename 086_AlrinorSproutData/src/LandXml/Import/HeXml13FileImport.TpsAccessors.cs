@@ -247,7 +247,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		{
 			return ((HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults)resectionResults).calcScale;
 		}
-#if OTHER_VERSION // another version of SetScale; the fuller one is built from HeXml13FileImport.21.cs
+#if OTHER_VERSION // another version of SetScale; the fuller one is built from HeXml13FileImport.SchemaAccessors.cs
 		internal static void SetScale(object application, double scale)
 		{
 			((ITPSSetupApplication)application).Scale = scale;
