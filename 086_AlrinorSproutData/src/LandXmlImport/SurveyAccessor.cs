@@ -10,7 +10,7 @@ using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geometry.Contracts;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
 	internal sealed partial class SurveyAccessor : ImportBase.AccessorBase
 	{

@@ -6,7 +6,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Extensions;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
     internal sealed partial class LandXmlFilePointParser : ImportBase.AccessorBase
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
 	using Alrinor.Sprout.Data.LandXml.HeXml.V11;
 

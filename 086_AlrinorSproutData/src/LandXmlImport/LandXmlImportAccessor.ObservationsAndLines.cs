@@ -12,7 +12,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Geometry.Contracts;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
     internal sealed partial class LandXmlImportAccessor : ImportBase.AccessorBase
     {

@@ -4,7 +4,7 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V11;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
     internal sealed partial class ReInterpretXmlCalculationsForSettingUpInstrumentState : ImportBase.AccessorBase
     {

@@ -9,7 +9,7 @@ using UnitExtensions = Alrinor.Sprout.Math.Units.Extensions;
 using LinearUnit = Alrinor.Sprout.Math.Units.LinearUnit;
 using AngularUnit = Alrinor.Sprout.Math.Units.AngularUnit;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
     /// <summary>
     /// Accessors used when converting a LandXML coordinate system into the domain model

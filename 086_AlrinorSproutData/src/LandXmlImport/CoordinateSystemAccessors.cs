@@ -1,4 +1,4 @@
-namespace pGliZBOGyFdJD8cgRe {
+namespace LandXmlImport {
     using Alrinor.Sprout.Data.LandXml.HeXml.V11;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 

@@ -8,7 +8,7 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using System;
 using System.Collections.Generic;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
     internal sealed partial class CoordinateSystemAccessors : ImportBase.AccessorBase
     {

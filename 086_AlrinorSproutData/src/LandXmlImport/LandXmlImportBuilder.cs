@@ -12,7 +12,7 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Persistence;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
   internal sealed partial class LandXmlImportBuilder : ImportBase.AccessorBase
   {

@@ -17,7 +17,7 @@ using Area = Alrinor.Sprout.Dom.Features.Area;
 using Image = Alrinor.Sprout.Dom.Imaging.Image;
 using Polygon = Alrinor.Sprout.Geometry.Shapes.Polygon;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
     internal sealed partial class LandXmlImportAccessor : ImportBase.AccessorBase
     {

@@ -7,7 +7,7 @@ using GNSSBaselineFlags = Alrinor.Sprout.Dom.Gnss.GNSSBaselineFlags;
 using NetworkKind = Alrinor.Sprout.Dom.Gnss.NetworkKind;
 using RtkDataFormat = Alrinor.Sprout.Dom.Gnss.RtkDataFormat;
 using TransformationSet = Alrinor.Sprout.Dom.CoordinateSystems.TransformationSet;
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
 	internal sealed partial class GenericLandXmlDataExchange : ImportBase.AccessorBase
 	{

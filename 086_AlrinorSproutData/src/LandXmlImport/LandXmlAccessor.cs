@@ -18,7 +18,7 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Media;
 using System.Xml.Serialization;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
     internal sealed partial class LandXmlAccessor : ImportBase.AccessorBase
     {

@@ -3,13 +3,13 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Persistence;
-using pGliZBOGyFdJD8cgRe;
+using LandXmlImport;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
     internal sealed partial class HeXmlImportAccessor :
         ImportBase.AccessorBase

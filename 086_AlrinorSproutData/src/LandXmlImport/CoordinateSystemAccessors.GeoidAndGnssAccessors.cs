@@ -1,4 +1,4 @@
-namespace pGliZBOGyFdJD8cgRe {
+namespace LandXmlImport {
     using System;
     using System.Runtime.CompilerServices;
     using Alrinor.Sprout.Data.LandXml.HeXml.V11;

@@ -7,7 +7,7 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Math.Units;
 
-namespace pGliZBOGyFdJD8cgRe
+namespace LandXmlImport
 {
     internal sealed partial class InstrumentSetupAccessor : ImportBase.AccessorBase
     {
