@@ -1,7 +1,7 @@
 namespace Alrinor.Sprout.Windows.Components.Properties
 {
     /// <summary>
-    /// The texts whose keys Resources.3.Designer.cs reads through an obfuscator (left out, nothing decoded): here each is looked up
+    /// The texts whose keys Resources.AccessorsFieldFileToFlyout.HiddenKeys.cs reads through an obfuscator (left out, nothing decoded): here each is looked up
     /// under its property name, as the other resource pieces do.
     /// </summary>
     public partial class Resources
