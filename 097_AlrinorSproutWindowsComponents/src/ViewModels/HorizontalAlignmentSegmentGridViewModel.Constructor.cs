@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Alrinor.Sprout.Windows.Components.Contracts;
 
     /// <summary>
-    /// The construction of a horizontal alignment segment row and the fields that the .2 piece
+    /// The construction of a horizontal alignment segment row and the fields that the ReadOnlyFlagsAndValues piece
     /// reads under obfuscated names (renamed there).
     /// </summary>
     public sealed partial class HorizontalAlignmentSegmentGridViewModel : ValidatingGridViewModel, IValidationRuleProvider, ISelectionExtensionProvider, IHorizontalInfrastructureData
