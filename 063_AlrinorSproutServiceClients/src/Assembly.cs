@@ -191,8 +191,8 @@ namespace Alrinor.Sprout.Service.Clients
             SetupProcoreClient();
 
             // Register the Autodesk client
-            ((IServiceLocator)ServiceProvider.Current).RegisterExport<IAutodeskBim360Client>(AutodeskBim360ClientInstanceField.Value);
-            ((IServiceLocator)ServiceProvider.Current).RegisterExport<IBricsys247Client>(Bricsys247ClientInstanceField.Value);
+            ServiceProvider.Current.RegisterExport<IAutodeskBim360Client>(AutodeskBim360ClientInstanceField.Value);
+            ServiceProvider.Current.RegisterExport<IBricsys247Client>(Bricsys247ClientInstanceField.Value);
             // The three design-platform clients are registered with no configuration check and no
             // try, and Value builds each instance immediately.
             ServiceProvider.Current.RegisterExport<IBentleyWSGClient>(BentleyWSGClientInstanceField.Value);

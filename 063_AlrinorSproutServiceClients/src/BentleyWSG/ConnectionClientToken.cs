@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
             {
                 // The lookup code is passed to the client as is. Any reflection failure inside the
                 // wrapper also comes back as empty text and is rejected here.
-                btsUrl = (string)connectClient.GetBuddiUrl("industry.bentley.com/wsg");
+                btsUrl = connectClient.GetBuddiUrl("industry.bentley.com/wsg");
 
                 if (string.IsNullOrEmpty(btsUrl))
                 {
@@ -83,8 +83,8 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
                 if (connectClient.IsLoggedIn())
                 {
                     serializedToken = usePwRelyingParty
-                                          ? (string)connectClient.GetSerializedDelegateSecurityToken(btsUrl)
-                                          : (string)connectClient.GetSerializedDelegateSecurityToken(
+                                          ? connectClient.GetSerializedDelegateSecurityToken(btsUrl)
+                                          : connectClient.GetSerializedDelegateSecurityToken(
                                                 "RealityConnectServer");
 
                     if (string.IsNullOrEmpty(serializedToken))
