@@ -479,7 +479,7 @@ namespace Alrinor.Sprout.Windows.Components {
 
             // The name is escaped before it goes inside the indexer, so names with '.', ',',
             // quotes or brackets still address a single dictionary key.
-            var itemSource = (string)EscapePropertyIndexerPath(codeAttribute.Name);
+            var itemSource = EscapePropertyIndexerPath(codeAttribute.Name);
 
             var binding = new Binding("Attributes[" + itemSource + "]")
                               {
@@ -590,7 +590,7 @@ namespace Alrinor.Sprout.Windows.Components {
 
             var codeInstance = CodeInstance;
 
-            var itemSource = (string)EscapePropertyIndexerPath(codeAttribute.Name);
+            var itemSource = EscapePropertyIndexerPath(codeAttribute.Name);
 
             var binding = new Binding("Attributes[" + itemSource + "]")
                               {
@@ -653,7 +653,7 @@ namespace Alrinor.Sprout.Windows.Components {
 
             var codeInstance = CodeInstance;
 
-            var itemSource = (string)EscapePropertyIndexerPath(attributeName);
+            var itemSource = EscapePropertyIndexerPath(attributeName);
 
             // Extra attributes carry no validation rule and no error handler, so they never affect
             // HasErrors.
@@ -679,7 +679,7 @@ namespace Alrinor.Sprout.Windows.Components {
                               };
 
             var codeInstance = CodeInstance;
-            var itemSource = (string)EscapePropertyIndexerPath(codeAttribute.Name);
+            var itemSource = EscapePropertyIndexerPath(codeAttribute.Name);
 
             var binding = new Binding("Attributes[" + itemSource + "]")
                               {

@@ -245,13 +245,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			// Occupation kind falls back to an empty value rather than a dash when there is no PPP
 			// info.
 			occupationKind = EnumTranslationProvider.GetLazyTranslation(ppp.OccupationKind);
-			AntennaType = (string)ppp.AntennaInfo?.IGSName;
+			AntennaType = ppp.AntennaInfo?.IGSName;
 
 			// Receiver name and serial number stay as dashes when there is no instrument info.
 			var instrumentInfo = (IGNSSInstrumentInfo)ppp.InstrumentInfo;
 			if (instrumentInfo != null)
 			{
-				ReceiverName = (string)instrumentInfo.IGSName;
+				ReceiverName = instrumentInfo.IGSName;
 				ReceiverSerialNumber = instrumentInfo.SerialNumber;
 			}
 
@@ -268,7 +268,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 				() =>
 				{
 					var satelliteSystem = EnumTranslationProvider.GetFlagsTranslation(ppp.SystemUsed);
-					return string.IsNullOrEmpty(satelliteSystem) ? (string)Properties.Resources.Dash : satelliteSystem;
+					return string.IsNullOrEmpty(satelliteSystem) ? Properties.Resources.Dash : satelliteSystem;
 				});
 		}
 
@@ -280,7 +280,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 		private static FastLazy<string> GetDOPInfo(object gnssDOP, DOPKind dopKind)
 		{
 			var dop = (GNSSDOP)gnssDOP;
-			return new FastLazy<string>(() => dop != null && !double.IsNaN(dop[dopKind]) ? (string)FastConvert.ToString(dop[dopKind], 1) : (string)Properties.Resources.Dash);
+			return new FastLazy<string>(() => dop != null && !double.IsNaN(dop[dopKind]) ? FastConvert.ToString(dop[dopKind], 1) : Properties.Resources.Dash);
 		}
 
 		#endregion
@@ -310,8 +310,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			EndTime = DateTime.MinValue;
 			occupationKind = FastLazy.Empty;
 			gnssType = FastLazy.Dash;
-			ReceiverName = (string)Properties.Resources.Dash;
-			ReceiverSerialNumber = (string)Properties.Resources.Dash;
+			ReceiverName = Properties.Resources.Dash;
+			ReceiverSerialNumber = Properties.Resources.Dash;
 			AntennaType = string.Empty;
 		}
 		#endregion
