@@ -1,6 +1,0 @@
-namespace Alrinor.Sprout.Windows.Components.Imaging
-{
-    public abstract partial class Assembly
-    {
-    }
-}
