@@ -276,7 +276,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Properties
         // GNSSObstructionPresenter reads its definition key under this (obfuscated) name; looked up under the same name, not decoded.
         public static string _40064040 => ResourceManager.GetString("_40064040", resourceCulture);
 
-        // Texts the entity presenters read (P2): busy-ticket captions and the additional-corrections flyout image keys.
+        // Texts the entity presenters read: busy-ticket captions and the additional-corrections flyout image keys.
         public static string PleaseWait => ResourceManager.GetString("PleaseWait", resourceCulture);
 
         public static string Busy_Generic => ResourceManager.GetString("Busy_Generic", resourceCulture);
