@@ -21,10 +21,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
     public sealed partial class CrossSectionWindowViewModel : InfrastructureWindowViewModel
     {
         // The backing fields of GenericGroupDescriptors, NextCrossSection and NextCrossSectionSelectedItems.
-        private readonly IList<IGroupDescriptor> qf = new List<IGroupDescriptor>();
-        private NodeViewModel<CrossSectionGridViewModel> qg;
-        private readonly BindableCollection<NodeViewModel> qh = new BindableCollection<NodeViewModel>();
-#if OTHER_VERSION // another version of DistanceAlong, built from CrossSectionWindowViewModel.15.cs (with the continuity-zone bounds)
+        private readonly IList<IGroupDescriptor> genericGroupDescriptors = new List<IGroupDescriptor>();
+        private NodeViewModel<CrossSectionGridViewModel> nextCrossSection;
+        private readonly BindableCollection<NodeViewModel> nextCrossSectionSelectedItems = new BindableCollection<NodeViewModel>();
+#if OTHER_VERSION // another version of DistanceAlong, built from CrossSectionWindowViewModel.DistanceAlongAndDetails.cs (with the continuity-zone bounds)
         public double DistanceAlong
         {
             get
@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
         public IList<IGroupDescriptor> GenericGroupDescriptors
         {
-            get { return this.qf; }
+            get { return this.genericGroupDescriptors; }
         }
 
         public override string ImageKey
@@ -120,18 +120,18 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             get
             {
-                return this.qg;
+                return this.nextCrossSection;
             }
 
             private set
             {
-                this.qg = value;
+                this.nextCrossSection = value;
             }
         }
 
         public BindableCollection<NodeViewModel> NextCrossSectionSelectedItems
         {
-            get { return this.qh; }
+            get { return this.nextCrossSectionSelectedItems; }
         }
 
         public GridLength PointConnectionsWidth
