@@ -1,6 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {
-    // The backing fields of the properties in WizardPageTransformationResultViewModel.2.cs and .3.cs, under the names those pieces read them by.
+    // The backing fields of the properties in WizardPageTransformationResultViewModel.ResultProperties.cs and .SelectionPropertiesAndActivation.cs, under the names those pieces read them by.
     public partial class WizardPageTransformationResultViewModel
     {
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel ajq;
