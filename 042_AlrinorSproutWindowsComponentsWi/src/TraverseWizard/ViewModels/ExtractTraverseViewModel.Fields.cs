@@ -1,6 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 {
-    // The backing fields of the properties in ExtractTraverseViewModel.2.cs, under the names that piece reads them by.
+    // The backing fields of the properties in ExtractTraverseViewModel.BindableProperties.cs, under the names that piece reads them by.
     internal partial class ExtractTraverseViewModel
     {
         private bool ul;
