@@ -1,7 +1,7 @@
 namespace Alrinor.Sprout.Windows.Components.Wizards.Properties
 {
     /// <summary>
-    /// Texts the wizards read that no designer piece declares in plain form (Resources.4.Designer.cs reads its keys through
+    /// Texts the wizards read that no designer piece declares in plain form (Resources.EncodedKeys.Designer.cs reads its keys through
     /// obfuscator helpers and stays out): each is looked up under its own name, as the designer pieces do.
     /// </summary>
     public partial class Resources
