@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         }
 
         /// <summary>
-        /// Brings the cached stations in line with the SmartNet site list (InitGNSSChainPosition, Assembly.17, is the
+        /// Brings the cached stations in line with the SmartNet site list (InitGNSSChainPosition, Assembly.ChainPositions, is the
         /// update it runs), holding a busy ticket and blocking until it ends; failures are logged. The as-cast makes
         /// any other parameter null, which throws.
         /// </summary>
@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         }
 
         /// <summary>
-        /// As UpdateSmartNetStations for the on-premise site list (ClearGNSSChainPositions, Assembly.17), waiting
+        /// As UpdateSmartNetStations for the on-premise site list (ClearGNSSChainPositions, Assembly.ChainPositions), waiting
         /// without freezing the UI thread; failures are logged, not rethrown.
         /// </summary>
         private static void UpdateSmartNetOnPremiseStations(object obj)

@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
 namespace Alrinor.Sprout.Windows.Components.Gnss
 {
-    // The docking keys the time-series chart panes are shown in (Assembly.15): the manager pane in the shell's
+    // The docking keys the time-series chart panes are shown in (Assembly.StoringAndStationUpdates): the manager pane in the shell's
     // main docking (025 registers "MainWindow"), each chart in the docking the manager view registers.
     internal static class UriToolPaneContentProvider
     {

@@ -2,7 +2,7 @@ using System.Linq;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
 {
-    // The members the show-GNSS-chart command (Assembly.14) uses to open the manager tool window and fill it with charts.
+    // The members the show-GNSS-chart command (Assembly.ModesAndChartManager) uses to open the manager tool window and fill it with charts.
     public sealed partial class GNSSChartManagerViewModel
     {
         /// <summary>The dock pane key of the chart manager tool window.</summary>

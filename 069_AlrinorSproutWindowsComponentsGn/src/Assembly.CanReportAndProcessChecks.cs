@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 #if OTHER_DOMAIN_VERSION
 			return GNSSShowResultsTool.CanReport(obj);
 #else
-			// The baselines report is built by the processing report's path (Assembly.13), so it can run when that one can.
+			// The baselines report is built by the processing report's path (Assembly.RegistrationReportsAndModes), so it can run when that one can.
 			return CanReportGNSSProcessingResult(obj);
 #endif
 		}

@@ -146,7 +146,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
           progress.Report(100, String.Empty);
         }
 #else
-        // The built 094 chain export writes by file name, directory and data context (Assembly.15).
+        // The built 094 chain export writes by file name, directory and data context (Assembly.StoringAndStationUpdates).
         TryExportGNSSChain(filePicker.SelectedFile, perspective, selectedExporter, gnssChains);
 #endif
       });
