@@ -1,4 +1,4 @@
-// Own member written from its callers (TimelineControl.2 GetItemPanelPositionInfo): position, panel (canvas) width, item width.
+// Own member written from its callers (TimelineControl.MarkersAndPositions GetItemPanelPositionInfo): position, panel (canvas) width, item width.
 namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 {
 	internal sealed partial class ItemPanelPositionInfo

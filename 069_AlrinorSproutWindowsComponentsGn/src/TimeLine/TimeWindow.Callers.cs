@@ -1,4 +1,4 @@
-// Own members written from their callers (TimelineControl.5 GetEditTimeWindow).
+// Own members written from their callers (TimelineControl.MouseMoveAndPropertyCallbacks GetEditTimeWindow).
 using System;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
         /// <summary>Whether the time lies in the window, bounds included.</summary>
         public bool IsWithin(DateTime time) => time >= StartTime && time <= EndTime;
 
-        /// <summary>Whether the window applies to heights only (TimelineControl.5 skips such windows; nothing here marks one).</summary>
+        /// <summary>Whether the window applies to heights only (TimelineControl.MouseMoveAndPropertyCallbacks skips such windows; nothing here marks one).</summary>
         public bool IsHeightsOnly { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-// Own members of the timeline control written from their callers (TimelineControl.2/.6).
+// Own members of the timeline control written from their callers (TimelineControl.MarkersAndPositions/.WindowsAndCommandChecks).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 {
     internal static class TimeWindowSorting
     {
-        /// <summary>The windows ordered by start, then end (TimelineControl.6 reference windows).</summary>
+        /// <summary>The windows ordered by start, then end (TimelineControl.WindowsAndCommandChecks reference windows).</summary>
         public static TimeWindow[] SortWindows(this IEnumerable<TimeWindow> windows)
         {
             return windows.OrderBy(window => window.StartTime).ThenBy(window => window.EndTime).ToArray();

@@ -195,7 +195,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 .Where(item => (item.Value as Session).IsNotNull() && (item.Value as Session).SatelliteReadings.IsNotEmpty())
                 .Any(item => item.IsExpanded == true);
 #else
-            // The built rows are nodes with children, as ExpandAllMixedTracks (TimelineControl.9) takes them.
+            // The built rows are nodes with children, as ExpandAllMixedTracks (TimelineControl.WindowEditingAndGridEvents) takes them.
             return Grid.Items.OfType<NodeViewModel>().Where(item => item.HasItems).Any(item => item.IsExpanded == true);
 #endif
         }
