@@ -1,5 +1,5 @@
-// Helpers ChartUtility.cs (satellite colour) and ChartUtility.9 (time-series sampling) call, written from those callers on the same construction as
-// GetAverageNullableSampling / GetGenericNullablePairSampling (ChartUtility.13), also handing back the series collection.
+// Helpers ChartUtility.cs (satellite colour) and ChartUtility.TimeSeriesSampling (time-series sampling) call, written from those callers on the same construction as
+// GetAverageNullableSampling / GetGenericNullablePairSampling (ChartUtility.ExportAndSamplers), also handing back the series collection.
 using System;
 using System.Windows.Media;
 
@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
-    // The series collection a sampler fills (GNSSChart.cs and ChartUtility.4 add it to the chart item).
+    // The series collection a sampler fills (GNSSChart.cs and ChartUtility.Skyplot add it to the chart item).
     internal sealed partial class AverageNullableSampling
     {
         internal ChartDataItemCollection Collection => this.chartDataItemCollection;

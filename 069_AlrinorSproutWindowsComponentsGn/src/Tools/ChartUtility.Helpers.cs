@@ -1,5 +1,5 @@
-// Chart helpers the ChartUtility pieces call, written from those callers (session 6, G1). Each member is the plainest rule its name and
-// its caller give; the samplers' bool? constructors map "forced" to the part's own ShouldTrigger* rules (ChartUtility.11).
+// Chart helpers the ChartUtility pieces call, written from those callers. Each member is the plainest rule its name and
+// its caller give; the samplers' bool? constructors map "forced" to the part's own ShouldTrigger* rules (ChartUtility.SamplingParameters).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     internal abstract partial class ChartUtility
     {
         /// <summary>
-        /// The ambiguity charts' series colours, taken by index 0..3 (ChartUtility.7/.8): fixed, not fixed (with phase), contradiction/total,
+        /// The ambiguity charts' series colours, taken by index 0..3 (ChartUtility.SavingAndAmbiguityCoverage/.AmbiguityAndSegments): fixed, not fixed (with phase), contradiction/total,
         /// missing phase; numeration: fixed, possible independent fixes, independent fixes, unknown. ChartUtility.cs declares both lists
         /// without filling them.
         /// </summary>
@@ -229,7 +229,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
     public sealed partial class SatelliteTracking
     {
-        // Series names of the tracked-satellite count per system (ChartUtility.5).
+        // Series names of the tracked-satellite count per system (ChartUtility.TimeSeriesAndTracking).
         internal string GPS => EnumTranslationProvider.GetFlagsTranslation(SatelliteSystem.GPS);
         internal string Glonass => EnumTranslationProvider.GetFlagsTranslation(SatelliteSystem.Glonass);
         internal string Galileo => EnumTranslationProvider.GetFlagsTranslation(SatelliteSystem.Galileo);
@@ -239,7 +239,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
     internal sealed partial class AverageNullableSampling
     {
-        /// <summary>"Forced" settings (ChartUtility.11): true uses the part's value-skip / 30-minute gap rules.</summary>
+        /// <summary>"Forced" settings (ChartUtility.SamplingParameters): true uses the part's value-skip / 30-minute gap rules.</summary>
         public AverageNullableSampling(ChartDataItemCollection chartDataItemCollection, int numberSamples, bool? forceSkipValue, bool? forceAddEmptyValueByTimeSpan)
             : this(chartDataItemCollection,
                    numberSamples,
@@ -269,7 +269,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
     internal sealed partial class GenericNullablePairSampling
     {
-        /// <summary>"Forced" settings (ChartUtility.11), applied to both values: true uses the part's value-skip / 30-minute gap rules.</summary>
+        /// <summary>"Forced" settings (ChartUtility.SamplingParameters), applied to both values: true uses the part's value-skip / 30-minute gap rules.</summary>
         public GenericNullablePairSampling(int numberSamples, ChartDataItemCollection chartDataItemCollection, bool? forceSkipXValue, Func<double, double, bool> forceAddEmptyXValue, bool? forceAddEmptyXValueByTimeSpan, bool? forceSkipYValue, Func<double, double, bool> forceAddEmptyYValue, bool? forceAddEmptyYValueByTimeSpan)
             : this(numberSamples,
                    chartDataItemCollection,
