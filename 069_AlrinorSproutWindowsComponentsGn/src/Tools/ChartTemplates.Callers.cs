@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
-    // Session 6 (G1): GNSSChart.5 passes the axis units as units (the Y one only for local-grid results).
+    // GNSSChart.TimeSeriesAndTrackingCharts passes the axis units as units (the Y one only for local-grid results).
     public sealed partial class TimeSeriesChartTemplate
     {
         public static ChartItem CreateChartItem(TimeSeriesChartTemplate timeSeriesChartTemplate, Alrinor.Sprout.Math.Units.LinearUnit? defaultYTitle, Alrinor.Sprout.Math.Units.LinearUnit defaultXTitle)

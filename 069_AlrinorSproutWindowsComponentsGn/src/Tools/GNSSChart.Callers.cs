@@ -60,16 +60,16 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
-    // Session 6 (G1): more members the GNSSChart pieces call, written from their callers.
+    // More members the GNSSChart pieces call, written from their callers.
     public partial class GNSSChart
     {
-        /// <summary>Adds the item's series for its (new) chart kind after the old series were cleared (GNSSChart.3 chart-kind switch).</summary>
+        /// <summary>Adds the item's series for its (new) chart kind after the old series were cleared (GNSSChart.CommandsAndChartCreation chart-kind switch).</summary>
         private void AddFeatures(ChartItem item)
         {
             this.UpdateCartesianChartSeries(item, true);
         }
 
-        /// <summary>Unselects every data point of the collection (GNSSChart.7 RemoveSelection).</summary>
+        /// <summary>Unselects every data point of the collection (GNSSChart.ControlEventsAndRemoval RemoveSelection).</summary>
         private static void ClearSelection(ChartDataItemCollection collection, bool isNotifying)
         {
             foreach (var dataItem in collection.Items)
@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             }
         }
 
-        /// <summary>The fields the residual filter compares a chart item's template with (its compiler-closure piece is in GNSSChart.10).</summary>
+        /// <summary>The fields the residual filter compares a chart item's template with (its compiler-closure piece is in GNSSChart.FilterPredicates).</summary>
         private partial class ResidualChartFilterPredicate
         {
             public ResidualKindScope air;
@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         }
     }
 
-    /// <summary>Busy/log texts of the chart loading steps (GNSSChart.10).</summary>
+    /// <summary>Busy/log texts of the chart loading steps (GNSSChart.FilterPredicates).</summary>
     internal static class AppResources
     {
         internal const string Chart_LoadingChartData = "Loading chart data";
@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools.GNSSResiduals
 {
-    /// <summary>The residual chart title texts GNSSChart.2 formats (plain texts).</summary>
+    /// <summary>The residual chart title texts GNSSChart.KernelResultAndResidualUpdates formats (plain texts).</summary>
     internal static class Resources
     {
         /// <summary>{0} = chart title, {1} = reference satellite.</summary>

@@ -110,7 +110,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     ChartItemCollection.ChartItemRecursive( this.ChartItem
                                                            , ( d, p ) => GNSSChart.AddDisplayItems( item.ChartTemplate, d, p, this, initialize ) );
 #else
-                    // The built chart adds an item's display items as its axes and series (GNSSChart.8 UpdateChartView).
+                    // The built chart adds an item's display items as its axes and series (GNSSChart.ChartViewUpdates UpdateChartView).
                     this.UpdateCartesianChartAxis( item );
                     this.UpdateCartesianChartSeries( item, true );
 #endif
