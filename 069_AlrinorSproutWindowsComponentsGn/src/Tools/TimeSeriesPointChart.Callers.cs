@@ -1,4 +1,4 @@
-// Members the TimeSeriesPointChart pieces call but no piece defines, written from their callers (session 6, G1); most are the callers'
+// Members the TimeSeriesPointChart pieces call but no piece defines, written from their callers; most are the callers'
 // names for what GNSSChart / ChartUtility already do for the GNSS chart.
 using System;
 using System.Collections.Generic;
@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             chart.Annotations.Clear();
         }
 
-        /// <summary>A chart item needs its view updated once it is set (GNSSChart.7 tests IsSet at the same places).</summary>
+        /// <summary>A chart item needs its view updated once it is set (GNSSChart.ControlEventsAndRemoval tests IsSet at the same places).</summary>
         internal static bool NeedsUpdate(this ChartItem chartItem)
         {
             return chartItem.IsSet();

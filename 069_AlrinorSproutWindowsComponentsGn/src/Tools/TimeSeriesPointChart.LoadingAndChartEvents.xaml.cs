@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 #if OTHER_DOMAIN_VERSION
                 ChartUtility.LoadChartData(item.DataItemCollection, item.ObjectReferenceCollection, timeSeriesPointKernelResults, template, documentContext, typeof(TimeSeriesPointKernelResult), LinearUnitCache, colormap, item.ChartData, dateTimeFormat);
 #else
-                // The built loader of a time-series point result (ChartUtility.5).
+                // The built loader of a time-series point result (ChartUtility.TimeSeriesAndTracking).
                 ChartUtility.AddTimeSeriesDataItems(timeSeriesPointKernelResults, template, documentContext, LinearUnitCache, colormap, item, dateTimeFormat);
 #endif
             }
