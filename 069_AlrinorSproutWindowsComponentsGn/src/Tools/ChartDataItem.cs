@@ -1,110 +1,329 @@
-using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.Extensions;
-
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
+    using System;
+    using System.Windows.Media;
+    using Caliburn.Micro;
+
     /// <summary>
-    /// Observable chart point. Each setter skips the notification when the value is unchanged.
+    /// This class represents an item that can be displayed in a chart.
     /// </summary>
-    public class ChartDataItem<Tx, Ty> : NotifyPropertyChangedBase
+    public class ChartDataItem<Tx, Ty> : PropertyChangedBase, IChartDataItem
     {
-        private object cachedItem;
-        private string name;
-        private object valuesItem;
+        /// <summary>
+        /// Fields start at their defaults: Color is transparent black with all channels zero,
+        /// strings and tag are null, flags are false, and Tx and Ty take default(Tx) and
+        /// default(Ty).
+        /// </summary>
+        private Color color;
+
+        private String imageKey;
+
+        private Boolean isEvent;
+
+        private Boolean isSelected;
+
+        private String label;
+
+        private Object tag;
+
+        private String toolTip;
+
+        private Tx xRawValue;
+
+        private Tx xSecondaryValue;
+
         private Tx xValue;
+
+        private Ty yRawValue;
+
+        private Ty ySecondaryValue;
+
         private Ty yValue;
-        private double? yRawValue;
 
-        public string Name
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ChartDataItem&lt;Tx, Ty&gt;" /> class.
+        /// </summary>
+        public ChartDataItem()
         {
-            get => this.name;
-
-            set
-            {
-                // This is an ordinal string comparison, so values that differ only in case still
-                // count as a change.
-                if (value == this.name)
-                    return;
-
-                this.name = value;
-                this.NotifyOfPropertyChange(() => this.Name);
-            }
         }
 
-        public Tx XValue
+        /// <summary>
+        /// Gets or sets the <see cref="Color"/>.
+        /// </summary>
+        /// <value>The <see cref="Color"/>.</value>
+        public Color Color
         {
-            get => this.xValue;
-
-            set
+            get
             {
-                if (Equals(value, this.xValue))
-                    return;
-
-                this.xValue = value;
-                this.NotifyOfPropertyChange(() => this.XValue);
+                return color;
             }
-        }
-
-        public Ty YValue
-        {
-            get => this.yValue;
-
             set
             {
-                if (Equals(value, this.yValue))
+                // Equals boxes both Color structs and compares them by value, so reassigning an
+                // equal colour is skipped; the skip is unobservable because no notification
+                // follows.
+                if (Equals(value, color))
+                {
                     return;
+                }
 
-                this.yValue = value;
-                this.NotifyOfPropertyChange(() => this.YValue);
+                color = value;
             }
         }
 
         /// <summary>
-        /// Holds the unconverted measurement. The sampler compares these values to decide whether
-        /// to skip a point or break the line.
+        /// Gets or sets the image key
         /// </summary>
-        public double? YRawValue
+        public String ImageKey
         {
-            get => this.yRawValue;
+            get
+            {
+                return imageKey;
+            }
 
             set
             {
-                // Compares with a tolerance, so tiny floating-point differences do not raise a
-                // notification.
-                if (value.EpsilonEquals(this.yRawValue))
+                // Equals on strings compares content, so an equal string from another source
+                // leaves the stored reference unchanged.
+                if (Equals(value, imageKey))
+                {
                     return;
+                }
 
-                this.yRawValue = value;
-                this.NotifyOfPropertyChange(() => this.YRawValue);
+                imageKey = value;
             }
         }
 
-        public object ValuesItem
+        /// <summary>
+        /// Gets or sets whether the <see cref="ChartDataItem&lt;Tx, Ty&gt;" /> is an event.
+        /// </summary>
+        public Boolean IsEvent
         {
-            get => this.valuesItem;
-
-            // Only this class can assign the value.
-            private set
+            get
             {
-                if (Equals(value, this.valuesItem))
-                    return;
-
-                this.valuesItem = value;
-                this.NotifyOfPropertyChange(() => this.ValuesItem);
+                return isEvent;
             }
-        }
-
-        public object CachedItem
-        {
-            get => this.cachedItem;
 
             set
             {
-                if (Equals(value, this.cachedItem))
+                if (Equals(value, isEvent))
+                {
                     return;
+                }
 
-                this.cachedItem = value;
-                this.NotifyOfPropertyChange(() => this.CachedItem);
+                isEvent = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets whether the <see cref="ChartDataItem&lt;Tx, Ty&gt;"/> is selected.
+        /// </summary>
+        public Boolean IsSelected
+        {
+            get
+            {
+                return isSelected;
+            }
+
+            set
+            {
+                // Setting the current value again returns here, so no PropertyChanged is raised
+                // for a no-op assignment.
+                if (Equals(value, isSelected))
+                {
+                    return;
+                }
+
+                isSelected = value;
+                // Only IsSelected raises PropertyChanged; a bound view sees selection changes but
+                // not later changes to the other properties.
+                NotifyOfPropertyChange(nameof(IsSelected));
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the label of this <see cref="ChartDataItem&lt;Tx, Ty&gt;"/>.
+        /// </summary>
+        /// <value>The label.</value>
+        public String Label {
+            get
+            {
+                return label;
+            }
+            set
+            {
+                if (Equals(value, label))
+                {
+                    return;
+                }
+
+                label = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the tag of this <see cref="ChartDataItem&lt;Tx, Ty&gt;"/>.
+        /// </summary>
+        /// <value>The tag.</value>
+        public Object Tag
+        {
+            get
+            {
+                return tag;
+            }
+            set
+            {
+                // Equals(Object, Object) uses the tag's own Equals override, so a different
+                // instance that compares equal is not stored and the old reference is kept.
+                if (Equals(value, tag))
+                {
+                    return;
+                }
+
+                tag = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the tooltip of this <see cref="ChartDataItem&lt;Tx, Ty&gt;"/>.
+        /// </summary>
+        /// <value>The tool tip.</value>
+        public String ToolTip
+        {
+            get
+            {
+                return toolTip;
+            }
+            set
+            {
+                if (Equals(value, toolTip))
+                {
+                    return;
+                }
+
+                toolTip = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets the raw X value.
+        /// </summary>
+        public Tx XRawValue
+        {
+            get
+            {
+                return xRawValue;
+            }
+
+            set
+            {
+                // With a generic Tx this goes through Object.Equals, boxing value types; two nulls
+                // compare equal, and a null against a value compares unequal.
+                if (Equals(value, xRawValue))
+                {
+                    return;
+                }
+
+                xRawValue = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets the secondary X value.
+        /// </summary>
+        public Tx XSecondaryValue
+        {
+            get
+            {
+                return xSecondaryValue;
+            }
+
+            set
+            {
+                if (Equals(value, xSecondaryValue))
+                {
+                    return;
+                }
+
+                xSecondaryValue = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the values in X-Axis.
+        /// </summary>
+        public Tx XValue
+        {
+            get
+            {
+                return xValue;
+            }
+
+            set
+            {
+                if (Equals(value, xValue))
+                {
+                    return;
+                }
+
+                xValue = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets the raw Y value.
+        /// </summary>
+        public Ty YRawValue
+        {
+            get
+            {
+                return yRawValue;
+            }
+
+            set
+            {
+                // Unlike the other setters there is no equality check, so every assignment is
+                // stored, equal or not.
+                yRawValue = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets the secondary Y value.
+        /// </summary>
+        public Ty YSecondaryValue
+        {
+            get
+            {
+                return ySecondaryValue;
+            }
+
+            set
+            {
+                if (Equals(value, ySecondaryValue))
+                {
+                    return;
+                }
+
+                ySecondaryValue = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the values in Y-Axis.
+        /// </summary>
+        public Ty YValue
+        {
+            get
+            {
+                return yValue;
+            }
+
+            set
+            {
+                // Also assigned without an equality check; since nothing is notified either way,
+                // the result is the same as a checked setter.
+                yValue = value;
             }
         }
     }
