@@ -15,17 +15,17 @@ namespace Alrinor.Sprout.Workspace.Cache
         // Fields that the pieces read and write but that none of them declares.
         private EventHandler loadedEventHandler;
         private bool ignoreBatchQuery;
-        private IMultiLookupCacheRule<ITechnicalPoint, TPSInstrumentSetup> adp;
-        private IMultiLookupCacheRule<ITPSMeasurement, TPSTraverseApplication> adq;
-        private IMultiLookupCacheRule<ITPSReducedMeasurement, IApplication> adr;
-        private ICollectionCacheRule<TPSReflector> ads;
-        private IMultiLookupCacheRule<ITPSReflector, TPSMeasurement> adt;
-        private IMultiLookupCacheRule<ITechnicalPoint, TPSInstrumentSetup> adu;
-        private IMultiLookupCacheRule<ITechnicalPoint, TPSInstrumentSetup> adv;
-        private ICollectionCacheRule<TPSTraverseApplication> adw;
-        private ICollectionCacheRule<Transformation> adx;
-        private ICollectionCacheRule<TransformationSet> ady;
-        private IMultiLookupCacheRule<ITransformation, TransformationSet> adz;
+        private IMultiLookupCacheRule<ITechnicalPoint, TPSInstrumentSetup> tpsMeasureForesightTargetToTPSInstrumentSetup;
+        private IMultiLookupCacheRule<ITPSMeasurement, TPSTraverseApplication> tpsMeasurementToTPSTraverseApplication;
+        private IMultiLookupCacheRule<ITPSReducedMeasurement, IApplication> tpsReducedMeasurementToApplication;
+        private ICollectionCacheRule<TPSReflector> tpsReflectors;
+        private IMultiLookupCacheRule<ITPSReflector, TPSMeasurement> tpsReflectorToTPSMeasurement;
+        private IMultiLookupCacheRule<ITechnicalPoint, TPSInstrumentSetup> tpsSetsOfAnglesTargetToTPSInstrumentSetup;
+        private IMultiLookupCacheRule<ITechnicalPoint, TPSInstrumentSetup> tpsSetupTargetToTPSInstrumentSetup;
+        private ICollectionCacheRule<TPSTraverseApplication> tpsTraverseApplications;
+        private ICollectionCacheRule<Transformation> transformations;
+        private ICollectionCacheRule<TransformationSet> transformationSets;
+        private IMultiLookupCacheRule<ITransformation, TransformationSet> transformationToTransformationSets;
 
         /// <summary>
         /// Gets whether batch query types are registered for this cache (030's live update registers them once).

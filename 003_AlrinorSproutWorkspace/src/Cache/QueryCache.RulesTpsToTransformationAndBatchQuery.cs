@@ -29,8 +29,8 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// </summary>
         public IMultiLookupCacheRule<ITechnicalPoint, TPSInstrumentSetup> TPSMeasureForesightTargetToTPSInstrumentSetup
         {
-            get { return this.adp; }
-            private set { this.adp = value; }
+            get { return this.tpsMeasureForesightTargetToTPSInstrumentSetup; }
+            private set { this.tpsMeasureForesightTargetToTPSInstrumentSetup = value; }
         }
 
         /// <summary>
@@ -47,8 +47,8 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// </summary>
         public IMultiLookupCacheRule<ITPSMeasurement, TPSTraverseApplication> TPSMeasurementToTPSTraverseApplication
         {
-            get { return this.adq; }
-            private set { this.adq = value; }
+            get { return this.tpsMeasurementToTPSTraverseApplication; }
+            private set { this.tpsMeasurementToTPSTraverseApplication = value; }
         }
 
         /// <summary>
@@ -56,8 +56,8 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// </summary>
         public IMultiLookupCacheRule<ITPSReducedMeasurement, IApplication> TPSReducedMeasurementToApplication
         {
-            get { return this.adr; }
-            private set { this.adr = value; }
+            get { return this.tpsReducedMeasurementToApplication; }
+            private set { this.tpsReducedMeasurementToApplication = value; }
         }
 
         /// <summary>
@@ -65,8 +65,8 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// </summary>
         public ICollectionCacheRule<TPSReflector> TPSReflectors
         {
-            get { return this.ads; }
-            private set { this.ads = value; }
+            get { return this.tpsReflectors; }
+            private set { this.tpsReflectors = value; }
         }
 
         /// <summary>
@@ -74,8 +74,8 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// </summary>
         public IMultiLookupCacheRule<ITPSReflector, TPSMeasurement> TPSReflectorToTPSMeasurement
         {
-            get { return this.adt; }
-            private set { this.adt = value; }
+            get { return this.tpsReflectorToTPSMeasurement; }
+            private set { this.tpsReflectorToTPSMeasurement = value; }
         }
 
         /// <summary>
@@ -84,8 +84,8 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// </summary>
         public IMultiLookupCacheRule<ITechnicalPoint, TPSInstrumentSetup> TPSSetsOfAnglesTargetToTPSInstrumentSetup
         {
-            get { return this.adu; }
-            private set { this.adu = value; }
+            get { return this.tpsSetsOfAnglesTargetToTPSInstrumentSetup; }
+            private set { this.tpsSetsOfAnglesTargetToTPSInstrumentSetup = value; }
         }
 
         /// <summary>
@@ -93,8 +93,8 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// </summary>
         public IMultiLookupCacheRule<ITechnicalPoint, TPSInstrumentSetup> TPSSetupTargetToTPSInstrumentSetup
         {
-            get { return this.adv; }
-            private set { this.adv = value; }
+            get { return this.tpsSetupTargetToTPSInstrumentSetup; }
+            private set { this.tpsSetupTargetToTPSInstrumentSetup = value; }
         }
 
         /// <summary>
@@ -102,8 +102,8 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// </summary>
         public ICollectionCacheRule<TPSTraverseApplication> TPSTraverseApplications
         {
-            get { return this.adw; }
-            private set { this.adw = value; }
+            get { return this.tpsTraverseApplications; }
+            private set { this.tpsTraverseApplications = value; }
         }
 
         /// <summary>
@@ -111,8 +111,8 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// </summary>
         public ICollectionCacheRule<Transformation> Transformations
         {
-            get { return this.adx; }
-            private set { this.adx = value; }
+            get { return this.transformations; }
+            private set { this.transformations = value; }
         }
 
         /// <summary>
@@ -120,8 +120,8 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// </summary>
         public ICollectionCacheRule<TransformationSet> TransformationSets
         {
-            get { return this.ady; }
-            private set { this.ady = value; }
+            get { return this.transformationSets; }
+            private set { this.transformationSets = value; }
         }
 
         /// <summary>
@@ -129,8 +129,8 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// </summary>
         public IMultiLookupCacheRule<ITransformation, TransformationSet> TransformationToTransformationSets
         {
-            get { return this.adz; }
-            private set { this.adz = value; }
+            get { return this.transformationToTransformationSets; }
+            private set { this.transformationToTransformationSets = value; }
         }
 
         private IPersistenceCatalog PersistenceCatalog
