@@ -13,16 +13,16 @@ namespace Alrinor.Sprout.Workspace
         }
 
 
-		private sealed partial class aj
+		private sealed partial class DependentRemoval
 		{
 		    /// <summary>
 		    /// Drops this item from the dependents of the given dependency, and removes the
 		    /// dependency's entry once no dependents remain.
 		    /// </summary>
-		    internal void li(string dependencyId)
+		    internal void RemoveDependent(string dependencyId)
 			{
 				SyncedHashSet<string> dependents;
-				if (!lh.entityDependencies.TryGetValue(dependencyId, out dependents))
+				if (!provider.entityDependencies.TryGetValue(dependencyId, out dependents))
 				{
 					return;
 				}
@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Workspace
 					return;
 				}
 
-				lh.entityDependencies.TryRemove(dependencyId, out dependents);
+				provider.entityDependencies.TryRemove(dependencyId, out dependents);
 			}
 		}
 
