@@ -1,6 +1,0 @@
-namespace Alrinor.Sprout.Data
-{
-    public static partial class ImageExtensions
-    {
-    }
-}
