@@ -1,3 +1,0 @@
-namespace Alrinor.Sprout.Dom.Imaging
-{
-}
