@@ -1,114 +1,101 @@
-using System;
-using System.CodeDom.Compiler;
-using System.Collections.Generic;
-using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Utility;
+#pragma warning disable 108 // hides inherited member
+#pragma warning disable 3008 // does not need to be CLS-compliant
+#pragma warning disable 3014 // attribute cannot be applied to accessors
+#pragma warning disable 1591 // missing xmldoc comment
+#pragma warning disable 618 // obsolete warning
 
 namespace Alrinor.Sprout.Dom
 {
-	[Serializable]
-	[GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-	public sealed class GenericSettingsMetadata : MetadataObject
-	{
-		private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
-		private static EqualsBuilder<IGenericSettings> EqualsBuilder;
+  using Alrinor.Sprout.Utility;
+  using Alrinor.Sprout.Model;
+  using Alrinor.Sprout.Model.Measures;
+  using System.CodeDom.Compiler;
+  using Alrinor.Sprout.Model.Constraints;
+  using System.Collections.Generic;
+  using System;
 
-		static GenericSettingsMetadata()
-		{
-			EqualsBuilder = new EqualsBuilder<IGenericSettings>()
-				.Include<string>(settings => settings.Name)
-				.Compile();
-			properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
-		}
+  /// <summary>
+  /// Metadata class for objects of type "Alrinor.Sprout.Dom.GenericSettings".
+  /// </summary>
+  [Serializable]
+  [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+  public sealed partial class GenericSettingsMetadata : MetadataObject
+  {
+    /// <summary>
+    /// Gets the dictionary of properties of the type "Alrinor.Sprout.Dom.GenericSettings".
+    /// </summary>
+    /// <value>The dictionary of properties</value>
+    public override IDictionary<string, IPropertyMetadata> Properties
+    {
+      get { return properties.Value; }
+    }
 
-		public override IDictionary<string, IPropertyMetadata> Properties
-		{
-			get { return properties.Value; }
-		}
+    /// <summary>
+    /// Gets the ".NET" type.
+    /// </summary>
+    /// <value>The ".NET" type</value>
+    public override Type DomType
+    {
+      get { return typeof(GenericSettings); }
+    }
 
-		public override Type DomType
-		{
-			get { return typeof(GenericSettings); }
-		}
+    /// <summary>
+    /// Gets the ".NET" interface type.
+    /// </summary>
+    /// <value>The ".NET" interface type</value>
+    public override Type InterfaceType
+    {
+      get { return typeof(IGenericSettings); }
+    }
 
-		public override Type InterfaceType
-		{
-			get { return typeof(IGenericSettings); }
-		}
+    /// <summary>
+    /// Checks whether the given two instances of the type "IGenericSettings" are equal.
+    /// </summary>
+    /// <param name="a">The first instance</param>
+    /// <param name="b">The second instance</param>
+    /// <returns>True if equal, false otherwise</returns>
+    public static bool AreEqual(IGenericSettings a, IGenericSettings b)
+    {
+      return EqualsBuilder.AreInterfaceEqual(a, b);
+    }
 
-		public static bool AreEqual(IGenericSettings a, IGenericSettings b)
-		{
-			return EqualsBuilder.AreInterfaceEqual(a, b);
-		}
+    /// <summary>
+    /// Checks whether the given two dynamic instances of the type "IGenericSettings" are equal.
+    /// </summary>
+    /// <param name="a">The first instance</param>
+    /// <param name="b">The second instance</param>
+    /// <returns>True if equal, false otherwise</returns>
+    public override bool AreInterfaceEqual(dynamic a, dynamic b)
+    {
+      return AreEqual(a as IGenericSettings, b as IGenericSettings);
+    }
 
-		public override bool AreInterfaceEqual(object a, object b)
-		{
-			return AreEqual(a as IGenericSettings, b as IGenericSettings);
-		}
+    /// <summary>
+    /// Creates the properties metadata.
+    /// </summary>
+    /// <returns>Property metadata dictionary</returns>
+    private static Dictionary<string, IPropertyMetadata> CreateProperties()
+    {
+      return new Dictionary<string, IPropertyMetadata>
+      {
+        
+      };
+    }
 
-		private static Dictionary<string, IPropertyMetadata> CreateProperties()
-		{
-			var result = new Dictionary<string, IPropertyMetadata>();
-			result.Add("PropertyName1", new PropertyMetadata<IGenericSettings, string>(
-				"PropertyName1",
-				(MeasureBase)null,
-				new CheckedConstraints<string>(new ICheckableConstraint<string>[] { new NotNullConstraint(), new NotEmptyConstraint() }),
-				EnforcedConstraints<string>.Empty,
-				false));
-			result.Add("PropertyName2", new PropertyMetadata<IGenericSettings, IDictionary<string, object>>(
-				"PropertyName2",
-				(MeasureBase)null,
-				CheckedConstraints<IDictionary<string, object>>.Empty,
-				EnforcedConstraints<IDictionary<string, object>>.Empty,
-				false));
-			return result;
-		}
+    /// <summary>
+    /// Default constructor.
+    /// </summary>
+    public GenericSettingsMetadata() { }
 
-	    public static class GenericSettingsKind
-	    {
-	        public const string UserSettings = "ApplicationSettings";
-	        public const string ProjectSettings = "ProjectSettings";
-	        public const string ProjectSettingsTemplate = "ProjectSettingsTemplate";
-	        public const string ProjectSettingProposal = "ProjectSettingProposal";
-	        public const string ReportSettings = "ReportSettings";
-	        public const string InfrastructureSettings = "InfrastructureSettings";
-	        public const string LocalizationTool = "LocalizationToolSettings";
-	        public const string RenameToolSettings = "RenameToolSettings";
-            public const string FeatureCodingSettings = "FeatureCodingSettings";
-            public const string ExportDirectories = "ExportDirectories";
-            public const string ImportDirectories = "ImportDirectories";
-            public const string GNSSSettings = "GNSSSettings";
-            public const string GNSSAntennaManagerSettings = "GNSSAntennaManagerSettings";
-            public const string DownloadGNSSReferenceStationSettings = "DownloadGNSSReferenceStationSettings";
-
-            public const string TPSSettings = "TPSSettings";
-            public const string AdjustmentSettings = "AdjustmentSettings";
-            public const string ImagingSettings = "ImagingSettings";
-            public const string ClipConstraintsSettings = "ClipConstraintsSettings";
-            public const string ServiceSettings = "ServiceSettings";
-
-			public const string ShapeManagerSettings = "ShapeManagerSettings";
-			public const string CoordinateSystemManagerSettings = "CoordinateSystemManagerSettings";
-
-            public const string RoadSettings = "RoadSettings";
-            public const string LevelSettings = "LevelSettings";
-            public const string ImportExportSettings = "ImportExportSettings";
-            public const string NotificationSettings = "NotificationSettings";
-
-            public const string CADConversionSettings = "CADConversionSettings";
-            public const string CogoSettings = "CogoSettings";
-            public const string ComparisonMapSettings = "ComparisonMapSettings";
-            public const string ContourSettings = "ContourSettings";
-            public const string CutFillMapSettings = "CutFillMapSettings";
-            public const string FileSystemTreeFavoritesSettingsPrefix = "FileSystemTree.Favorites";
-            public const string FileSystemTreeRecentSettingsPrefix = "FileSystemTree.Recent";
-            public const string GridConfigurationSettingsPrefix = "GridConfigurationComponent_1.1_";
-            public const string MaintenanceSettings = "MaintenanceSettings";
-            public const string MeshingSettings = "MeshingSettings";
-            public const string PredefinedLayers = "PredefinedLayers";
-            public const string StakeoutSettings = "StakeoutSettings";
-        }
-	}
+    /// <summary>
+    /// Lazy properties.
+    /// </summary>
+    private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+    /// <summary>
+    /// The equals builder.
+    /// </summary>
+    private static readonly EqualsBuilder<IGenericSettings> EqualsBuilder = new EqualsBuilder<IGenericSettings>()
+      .Compile();
+    static GenericSettingsMetadata() { }
+  }
 }

@@ -1,13 +1,14 @@
-#region
-
-
-#endregion
-
 namespace Alrinor.Sprout.Dom.Features {
+    
+    
     /// <summary>
-    /// Anything that carries a layer; VirtualLayer returns itself here.
+    /// Defines a level-interface for features which have (or belong to) a layer on which they lie.
     /// </summary>
     public interface IContainsLayer {
+        
+        /// <summary>
+        /// Gets a reference to the layer this feature is or belongs to if available.
+        /// </summary>
         ILayer Layer { get; }
     }
 }

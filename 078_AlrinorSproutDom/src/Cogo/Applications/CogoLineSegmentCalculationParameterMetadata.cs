@@ -3,82 +3,97 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Dom.Cogo.Applications
 {
+    /// <summary>
+    /// Implements metadata for <see cref="ICogoLineSegmentCalculationParameter"/>.
+    /// </summary>
     [Serializable]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
     public sealed class CogoLineSegmentCalculationParameterMetadata : MetadataObject
     {
-
-
-        private static EqualsBuilder<ICogoLineSegmentCalculationParameter> EqualsBuilder;
-
-
+        /// <summary>
+        /// The metadata of the properties that belong to this type.
+        /// </summary>
         private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
 
-
-        private static Dictionary<string, IPropertyMetadata> CreateProperties()
-        {
-            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(ICogoCurveCalculationParameter) }))
-            {                 {  "lineSegmentConstructionKind", new PropertyMetadata<ICogoLineSegmentCalculationParameter, CogoLineSegmentConstructionKind?>(Remember.String(27690), null, CheckedConstraints<CogoLineSegmentConstructionKind?>.Empty, EnforcedConstraints<CogoLineSegmentConstructionKind?>.Empty, false) }                    };
-        }
-
+        /// <summary>
+        /// The builder for checking if two objects of this type are equal.
+        /// </summary>
+        private static EqualsBuilder<ICogoLineSegmentCalculationParameter> EqualsBuilder = new EqualsBuilder<ICogoLineSegmentCalculationParameter>()
+            .Include(p => p.LineSegmentConstructionKind)
+            .Compile();
 
         static CogoLineSegmentCalculationParameterMetadata()
         {
-            var equalsBuilder = new EqualsBuilder<ICogoLineSegmentCalculationParameter>();
-            var param = Expression.Parameter(typeof(ICogoLineSegmentCalculationParameter), "o");
-            EqualsBuilder = equalsBuilder
-                .Include(Expression.Lambda<Func<ICogoLineSegmentCalculationParameter, CogoLineSegmentConstructionKind?>>(Expression.Property(param, typeof(ICogoLineSegmentCalculationParameter).GetMethod("get_LineSegmentConstructionKind")), param))
-                .Compile();
-            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(() => CreateProperties());
         }
 
-
-        public static bool AreEqual(ICogoLineSegmentCalculationParameter a, ICogoLineSegmentCalculationParameter b)
+        /// <summary>
+        /// Gets the properties of this metadata object.
+        /// </summary>
+        public override IDictionary<string, IPropertyMetadata> Properties
         {
-            if (EqualsBuilder.AreInterfaceEqual(a, b))
-            {
-                return CogoCurveCalculationParameterMetadata.AreEqual(a, b);
-            }
-            return false;
+            get { return properties.Value; }
         }
 
+        /// <summary>
+        /// Gets the Runtime type described by this metadata object.
+        /// </summary>
+        public override Type DomType
+        {
+            get { return typeof(CogoLineSegmentCalculationParameter); }
+        }
 
+        /// <summary>
+        /// Gets the interface type described by this metadata object.
+        /// </summary>
+        public override Type InterfaceType
+        {
+            get { return typeof(ICogoLineSegmentCalculationParameter); }
+        }
+
+        /// <summary>
+        /// Returns <c>true</c> if the two given objects are equal. 
+        /// The objects are compared by value, not by reference.
+        /// </summary>
+        /// <param name="a">The first object of type <see cref="ICogoLineSegmentCalculationParameter" />.</param>
+        /// <param name="b">The second object of type <see cref="ICogoLineSegmentCalculationParameter" />.</param>
+        /// <returns>True if equal.</returns>
+        public static new bool AreEqual(ICogoLineSegmentCalculationParameter a, ICogoLineSegmentCalculationParameter b)
+        {
+            if (!EqualsBuilder.AreInterfaceEqual(a, b))
+            {
+                return false;
+            }
+
+            return CogoCurveCalculationParameterMetadata.AreEqual(a, b);
+        }
+
+        /// <summary>
+        /// Returns <c>true</c> if the two given objects are equal. The objects are compared by value, not by reference.
+        /// </summary>
+        /// <param name="a">The first object.</param>
+        /// <param name="b">The second object.</param>
+        /// <returns><see langword="true"/> if the two objects have the same content.</returns>
         public override bool AreInterfaceEqual(object a, object b)
         {
             return AreEqual(a as ICogoLineSegmentCalculationParameter, b as ICogoLineSegmentCalculationParameter);
         }
 
-
-        public override IDictionary<string, IPropertyMetadata> Properties
+        /// <summary>
+        /// Creates the properties dictionary for this type.
+        /// </summary>
+        /// <returns>A dictionary of type <<see langword="string"/>, <see cref="IPropertyMetadata"/>>.</returns>
+        private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
-            get
+            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(CogoCurveCalculationParameter)))
             {
-                return properties.Value;
-            }
-        }
-
-
-        public override Type DomType
-        {
-            get
-            {
-                return typeof(CogoLineSegmentCalculationParameter);
-            }
-        }
-
-
-        public override Type InterfaceType
-        {
-            get
-            {
-                return typeof(ICogoLineSegmentCalculationParameter);
-            }
+                { nameof(ICogoLineSegmentCalculationParameter.LineSegmentConstructionKind), new PropertyMetadata<ICogoLineSegmentCalculationParameter, CogoLineSegmentConstructionKind>(nameof(ICogoLineSegmentCalculationParameter.LineSegmentConstructionKind), measure: null, checkedConstraints: CheckedConstraints<CogoLineSegmentConstructionKind>.Empty, enforcedConstraints: EnforcedConstraints<CogoLineSegmentConstructionKind>.Empty) },
+            };
         }
     }
 }
