@@ -227,7 +227,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             this.Refresh();
         }
 
-#if OTHER_VERSION // another version of ReloadColumnDefinitionItems, built from CreateGeoidFileViewModel.6.cs (the column-definition list of IColumnDefinitionProvider)
+#if OTHER_VERSION // another version of ReloadColumnDefinitionItems, built from CreateGeoidFileViewModel.AsciiData.cs (the column-definition list of IColumnDefinitionProvider)
         /// <summary>
         /// Adds a "Coordinate N" column to the first N items, where N is the number of
         /// CoordinateSystemKind values, so Items must hold at least that many entries or the

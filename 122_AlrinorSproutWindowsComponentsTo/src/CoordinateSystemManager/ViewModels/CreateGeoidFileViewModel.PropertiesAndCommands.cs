@@ -274,7 +274,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             TargetFileName = GetFileName(true, TargetFileName, Properties.Resources.GradientGeoidFileViewModelDefaultFileName);
         }
 
-#if OTHER_VERSION // another version of GetValidationRules (ValidationRuleContainer.Create, in no part), built from CreateGeoidFileViewModel.7.cs
+#if OTHER_VERSION // another version of GetValidationRules (ValidationRuleContainer.Create, in no part), built from CreateGeoidFileViewModel.SourceFileSelection.cs
         public IEnumerable<ValidationRuleContainer> GetValidationRules()
         {
             yield return ValidationRuleContainer.Create(nameof(TargetFileName),
