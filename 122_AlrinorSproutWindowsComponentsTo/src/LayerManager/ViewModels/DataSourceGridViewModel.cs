@@ -1,100 +1,137 @@
-using System.Collections.Generic;
+using Alrinor.Sprout.ComponentModel.ViewModels;
 using System.Linq;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Windows.Components.ViewModels;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Dom;
+using System.Collections.Generic;
+using System;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
 {
+
     /// <summary>
-    /// The class representing the grid view model of <see cref="DataSourceViewModel"/>.
+    /// DataSourceGridViewModel, holds the layers of a single data source for the grid
     /// </summary>
-    internal sealed partial class DataSourceGridViewModel : BaseViewModel
+    internal sealed class DataSourceGridViewModel : BaseViewModel
     {
-        #region Public Properties
+        /// <summary>
+        /// Ordered list bound by the grid; layersDictionary keys the same instances by Id and both
+        /// must be changed together.
+        /// </summary>
+        private readonly IList<LayerGridViewModel> layers = new List<LayerGridViewModel>();
+        private readonly Dictionary<string, LayerGridViewModel> layersDictionary = new Dictionary<string, LayerGridViewModel>();
+
+        #region Constructors
 
         /// <summary>
-        /// Gets view model of layers contained in a <see cref="DataSourceViewModel"/> container.
+        /// Initializes a new instance of DataSourceGridViewModel
         /// </summary>
+        public DataSourceGridViewModel(String name, IEnumerable<LayerGridViewModel> newLayers)
+            : base(name, name)
+        {
+            // A null collection yields an empty data source instead of failing in AddLayers.
+            if (newLayers == null) return;
+            AddLayers(newLayers);
+        }
+
+        #endregion Constructors
+
+        #region Properties
+
+        /// <summary>
+        /// Gets the layers of this data source.
+        /// </summary>
+        /// <value>The layers.</value>
         public IList<LayerGridViewModel> Layers
         {
-            get { return this.layers; }
+            get
+            {
+                return layers;
+            }
         }
 
-        #endregion Public Properties
+        #endregion Properties
 
-        #region Internal Methods
+        #region [API Methods]
 
         /// <summary>
-        /// Adds new <see cref="LayerGridViewModel"/> instances to the collection of layers in a data source view model.
+        /// Adds the new layers.
         /// </summary>
-        /// <param name="newlayers">The new Layer grid view models to add.</param>
+        /// <param name="newlayers">The new layers.</param>
         internal void AddLayers(IEnumerable<LayerGridViewModel> newlayers)
         {
-            // The match uses the data source name of the first new layer only, so every layer
-            // passed in is assumed to share one data source; an empty sequence makes First throw.
-            var dataSourceViewModel = ((LayerGroupNodeViewModel)this.Parent).AllItems.Where(v => v.GetType() == typeof(DataSourceViewModel)).FirstOrDefault(v => ((DataSourceViewModel)v).Source.Entity.Name == newlayers.First().Entity.DataSourceName);
-            newlayers.ForEach(r =>
-                {
-                    if (dataSourceViewModel == null)
-                    {
-                        // GetState runs only when the parent holds no data source view model with
-                        // that name.
-                        r.GetState(false);
-                    }
-                    // Every new layer's Visibility is set from its entity's value, whether or not
-                    // a matching data source view model was found.
-                    r.Layer.Visibility = r.Entity.Visibility;
-                });
+            foreach (var layer in newlayers)
+            {
+                // Added to the dictionary first so a duplicate Id throws ArgumentException before
+                // the list is touched; layers already added in the same call stay.
+                layersDictionary.Add(layer.Id, layer);
+                layers.Add(layer);
+            }
         }
 
         /// <summary>
-        /// Removes <see cref="LayerGridViewModel"/> instances from the collection of layers in a data source view model.
+        /// Removes the layers.
         /// </summary>
-        /// <param name="removedLayers">The removed Layer grid view models to remove.</param>
+        /// <param name="removedLayers">The removed layers.</param>
         internal void RemoveLayers(IEnumerable<LayerGridViewModel> removedLayers)
         {
-            foreach (var removedLayer in removedLayers)
+            foreach (var layer in removedLayers)
             {
-                removedLayer.RemoveAssociatedData();
+                var removedLayerId = layer.Id;
+                LayerGridViewModel removedLayerViewModel;
+
+                // Ids not held here are skipped, so removing unknown or already removed layers is
+                // a no-op.
+                if (layersDictionary.TryGetValue(removedLayerId, out removedLayerViewModel))
+                {
+                    layersDictionary.Remove(removedLayerId);
+                    layers.Remove(removedLayerViewModel);
+                }
             }
         }
 
         /// <summary>
-        /// Updates the collection of modified layers in a data source view model.
+        /// Methods to update the layers
         /// </summary>
-        /// <param name="modifiedLayers">The modified Layer grid view models to update.</param>
+        /// <param name="modifiedLayers">The modified layers.</param>
         internal void UpdateLayers(IEnumerable<LayerGridViewModel> modifiedLayers)
         {
-            foreach (var modifiedLayer in modifiedLayers)
+            foreach (var layer in modifiedLayers)
             {
-                // Visibility is pushed from the entity again, so a layer's view follows later
-                // changes to its entity.
-                modifiedLayer.LayerVisibility(modifiedLayer.Entity.Visibility);
+                var modifiedLayerId = layer.Id;
+                LayerGridViewModel modifiedLayerViewModel;
+                // Every modified Id must already be present; an unknown Id throws and leaves
+                // earlier items of the batch already replaced.
+                if (!layersDictionary.TryGetValue(modifiedLayerId, out modifiedLayerViewModel))
+                {
+                    throw new KeyNotFoundException("layerId");
+                }
+
+                if (!layers.Contains(modifiedLayerViewModel))
+                {
+                    throw new KeyNotFoundException("layerGridViewModel");
+                }
+
+                // Replacement moves the layer to the end of the list, so grid order changes after
+                // an update.
+                layersDictionary[modifiedLayerId] = layer;
+                layers.Remove(modifiedLayerViewModel);
+                layers.Add(layer);
             }
         }
 
-        /// <summary>
-        /// Removes virtual layers from <see cref="DataSourceViewModel"/>.
-        /// </summary>
         internal void RemoveVirtualLayers()
         {
-            // The lookup is by this grid's own Name rather than by a layer's data source name.
-            var dataSourceViewModel = ((LayerGroupNodeViewModel)this.Parent).AllItems.Where(v => v.GetType() == typeof(DataSourceViewModel)).FirstOrDefault(v => ((DataSourceViewModel)v).Source.Entity.Name == this.Name);
-            if (dataSourceViewModel != null)
-            {
-                // Virtual layers are kept while a data source view model with this name is still
-                // present in the parent.
-                return;
-            }
+            // ToList snapshots the matches because RemoveLayers mutates the list being queried.
+#if OTHER_DOMAIN_VERSION
+            var virtualLayers = layers.Where(l => l.IsVirtual).ToList();
+#endif
 
-            // ToList takes a snapshot of the virtual layers before any layer data is removed.
-            var layersToRemove = this.Layers.Where(layer => layer.Entity.IsVirtual).ToList();
-            foreach (var layerToRemove in layersToRemove)
-            {
-                layerToRemove.RemoveAssociatedData();
-            }
+#if OTHER_DOMAIN_VERSION
+            RemoveLayers(virtualLayers);
+#endif
         }
-
-        #endregion Internal Methods
+        #endregion [API Methods]
     }
 }
