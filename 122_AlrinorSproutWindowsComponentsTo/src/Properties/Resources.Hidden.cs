@@ -1,7 +1,7 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.Properties
 {
     /// <summary>
-    /// The texts whose keys Resources.2.Designer.cs and Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.Designer.cs read
+    /// The texts whose keys Resources.AuditLogToCodeManager.Designer.cs and Alrinor.Sprout.Windows.Components.Tools.Properties.Resources.Designer.cs read
     /// through an obfuscator (left out, nothing decoded): here each is looked up under its property name, as the other resource pieces do.
     /// </summary>
     public partial class Resources
