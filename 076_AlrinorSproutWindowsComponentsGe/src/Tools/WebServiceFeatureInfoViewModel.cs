@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
         {
         }
 
-#if OTHER_DOMAIN_VERSION // Another version of CopyImageToLibrary (built from .5.cs): a WebImageViewModel.MediaSource, WebFeatureHelper and IFileBacked that no part holds.
+#if OTHER_DOMAIN_VERSION // Another version of CopyImageToLibrary (built from WebServiceFeatureInfoViewModel.CopyImageToLibrary.cs): a WebImageViewModel.MediaSource, WebFeatureHelper and IFileBacked that no part holds.
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes",
             Justification = "Unpredictability of Esri.ArcGISRuntime exceptions.")]
         public async void CopyImageToLibrary()
