@@ -6,7 +6,7 @@ using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Shell.ViewModels
 {
-    /// <summary>The steps around the shell's "save project as" (ShellViewModel.8's ProjectSaveAs).</summary>
+    /// <summary>The steps around the shell's "save project as" (ShellViewModel.ProjectSaveAs's ProjectSaveAs).</summary>
     public sealed partial class ShellViewModel
     {
         /// <summary>Application setting: "false" keeps the document templates out of the saved copy.</summary>

@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             BusyTicket busyTicket = BusyManager.Instance.GetTicket(this.GetType(), "Closing...");
             // The close runs on a thread-pool task to keep the UI thread responsive while the busy
             // indicator is displayed.
-#if OTHER_DOMAIN_VERSION // ProjectManager.CloseProject and BusyManager.Remove exist in no part; CloseActiveProject (ShellViewModel.5) closes it and releases the ticket
+#if OTHER_DOMAIN_VERSION // ProjectManager.CloseProject and BusyManager.Remove exist in no part; CloseActiveProject (ShellViewModel.DropAndCloseProject) closes it and releases the ticket
             Task.Factory.StartNew(() => this.session.ProjectManager.CloseProject())
                 .ContinueWith(task => BusyManager.Instance.Remove(busyTicket));
 #else

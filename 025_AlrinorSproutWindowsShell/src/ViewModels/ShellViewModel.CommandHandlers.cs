@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
         /// <summary>
         ///     Save Project As Method Delegate
         /// </summary>
-#if OTHER_DOMAIN_VERSION // another version of ProjectSaveAs (built from ShellViewModel.8.cs); ISproutWindowManager has no SaveCurrentProjectAsyncAsUsingSaveDialog
+#if OTHER_DOMAIN_VERSION // another version of ProjectSaveAs (built from ShellViewModel.ProjectSaveAs.cs); ISproutWindowManager has no SaveCurrentProjectAsyncAsUsingSaveDialog
         private async void ProjectSaveAs()
         {
             // Ticket scope.

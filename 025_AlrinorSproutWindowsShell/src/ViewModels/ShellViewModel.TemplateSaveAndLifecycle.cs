@@ -289,7 +289,7 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             return templateFolder;
         }
 
-#if OTHER_DOMAIN_VERSION // groups of the other ribbon generation, for the tab methods of ShellViewModel.4 (guarded there); the exported groups join their tabs through RibbonTabViewModel.Initialize
+#if OTHER_DOMAIN_VERSION // groups of the other ribbon generation, for the tab methods of ShellViewModel.ReloadDebugAndRibbonTabs (guarded there); the exported groups join their tabs through RibbonTabViewModel.Initialize
         /// <summary>
         /// Each call builds new group instances; the array order is the order in which groups
         /// appear on the tab.
