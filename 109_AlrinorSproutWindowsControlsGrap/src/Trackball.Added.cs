@@ -1,5 +1,5 @@
-// This part's own Trackball members that Trackball.cs/.2 call and no file holds: the selection-ray ends (built on
-// Trackball.5's UnprojectClosure), the drag/selection resets of a mouse release, the pick-position preview, the
+// This part's own Trackball members that Trackball.cs/.MouseEvents call and no file holds: the selection-ray ends (built on
+// Trackball.ClosuresAndHelpers's UnprojectClosure), the drag/selection resets of a mouse release, the pick-position preview, the
 // click selection and the polygon publication of a click.
 namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 {

@@ -1,8 +1,0 @@
-using System;
-
-namespace Alrinor.Sprout.Windows.Controls.GraphicalView
-{
-    public partial class Trackball : IDisposable
-    {
-    }
-}
