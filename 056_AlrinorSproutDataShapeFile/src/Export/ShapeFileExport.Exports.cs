@@ -139,7 +139,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 		/// </summary>
 		private ExportResult Export(ICatalogOperationUnit catalogOperationUnit, string codeId, IEnumerable<TechnicalPoint> technicalPoints)
 		{
-			// Points are written by the point writer of ShapeFileExport.6.cs, as lines are by theirs: a record
+			// Points are written by the point writer of ShapeFileExport.Writers.cs, as lines are by theirs: a record
 			// header before each record, index offsets into the .shp, the columns of GetTechnicalPointFieldDescriptors.
 			return this.Export(typeof(TechnicalPoint), codeId, CodeKind.Point, Resources.Point, this.shapeFileExportOptions.DimensionKind == DimensionKind.XY ? ShapeType.Point : ShapeType.PointZ,
 				(shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, shapefileHeader, dbaseFileHeader) =>
@@ -383,7 +383,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 		/// </summary>
 		private ExportResult ExportPolygons(ICatalogOperationUnit catalogOperationUnit, string codeId, CodeKind codeKind, IList<IFeature> features)
 		{
-			// Areas and closed lines are written by the polygon writer of ShapeFileExport.6.cs, as points and lines are by
+			// Areas and closed lines are written by the polygon writer of ShapeFileExport.Writers.cs, as points and lines are by
 			// theirs: a record header before each record, index offsets into the .shp, the columns of GetAreaFieldDescriptors.
 			return this.Export(typeof(Area), codeId, codeKind, Resources.Polygon, this.shapeFileExportOptions.DimensionKind == DimensionKind.XY ? ShapeType.Polygon : ShapeType.PolygonZ,
 				(shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, shapefileHeader, dbaseFileHeader) =>
