@@ -1,11 +1,15 @@
-using System.Runtime.CompilerServices;
+using System.Diagnostics.CodeAnalysis;
 
 namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 {
-    /// <summary>
-    /// Empty type that exists only to carry documentation for the namespace.
-    /// </summary>
-    internal class NamespaceDoc
-    {
-    }
+	/// <summary>
+	/// This NamespaceDoc class provides the namespaces XML comments.
+	/// </summary>
+	/// <remarks>
+	/// ExcludeFromCodeCoverage Attribute is set to prevent this class from appearing in code-coverage.
+	/// </remarks>
+	[ExcludeFromCodeCoverage]
+	class NamespaceDoc
+	{
+	}
 }

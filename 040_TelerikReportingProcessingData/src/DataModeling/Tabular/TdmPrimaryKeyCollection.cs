@@ -1,9 +1,10 @@
+using System.Collections.ObjectModel;
+
 namespace Telerik.Reporting.Processing.Data.DataModeling.Tabular
 {
     /// <summary>
-    /// Primary keys of a tabular table.
+    /// Holds the primary keys of a tabular model; adds no behaviour beyond Collection.
     /// </summary>
-    class TdmPrimaryKeyCollection: CollectionBase<TdmPrimaryKey>
-    {
-    }
+    internal class TdmPrimaryKeyCollection : Collection<TdmPrimaryKey>
+    { }
 }
