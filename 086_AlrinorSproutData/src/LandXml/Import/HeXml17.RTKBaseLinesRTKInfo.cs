@@ -1,5 +1,5 @@
 // Schema type of the HeXML 1.7 layer (the RTK info of a GPS setup's RTK baselines), named by
-// HeXml17FileImport.ToBaseLineFlags (HeXml17FileImport.11.cs); it belongs with the other V17 types
+// HeXml17FileImport.ToBaseLineFlags (HeXml17FileImport.TechnicalPointsAndGnssInfo.cs); it belongs with the other V17 types
 // in LandXml/HeXml/V17 and holds only the members that caller uses.
 namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
 {

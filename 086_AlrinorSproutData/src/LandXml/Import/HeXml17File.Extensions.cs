@@ -281,7 +281,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
       };
     }
 
-#if OTHER_VERSION // another version of CreateControlPointPair(...Helmert3DTransformationCommonPointPairCart); the one built is in HeXml17FileImport.5.cs
+#if OTHER_VERSION // another version of CreateControlPointPair(...Helmert3DTransformationCommonPointPairCart); the one built is in HeXml17FileImport.ProjectionParameters.cs
     /// <summary>
     /// Builds a control point pair from a Helmert 3D common point pair, resolving each side to a
     /// stored point where possible.

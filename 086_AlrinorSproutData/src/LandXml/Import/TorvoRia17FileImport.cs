@@ -12,7 +12,7 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    // The class name was obfuscator-renamed: HeXml17FileImport.24.cs calls these members on HeXml17FileImport.
+    // The class name was obfuscator-renamed: HeXml17FileImport.TpsApplications.cs calls these members on HeXml17FileImport.
     internal sealed partial class HeXml17FileImport : LandXml12FileImport
     {
         #region ProcessTraverses
