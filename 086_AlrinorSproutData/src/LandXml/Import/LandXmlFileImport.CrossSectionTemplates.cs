@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         protected Dictionary<string, ILevelInstrumentInfo> LevelInstrumentInfos
         {
-            get { return this.bsp; }
+            get { return this.levelInstrumentInfos; }
         }
 
         protected Dictionary<string, LevelLineApplication> LevelLineApplications

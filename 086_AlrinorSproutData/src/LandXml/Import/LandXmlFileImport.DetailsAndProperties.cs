@@ -180,10 +180,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
     /// <value>The LatLongAngularUnit property.</value>
     protected Units.AngularUnit LatLongAngularUnit {
       get {
-        return this.brl;
+        return this.latLongAngularUnit;
       }
       set {
-        this.brl = value;
+        this.latLongAngularUnit = value;
       }
     }
 
@@ -228,10 +228,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
     /// <value>The Options property.</value>
     protected LandXmlImportOptions Options {
       get {
-        return this.brp;
+        return this.options;
       }
       set {
-        this.brp = value;
+        this.options = value;
       }
     }
 
@@ -241,7 +241,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
     /// <value>The Panoramas property.</value>
     protected Dictionary<string, Panorama> Panoramas {
       get {
-        return this.brq;
+        return this.panoramas;
       }
     }
 
@@ -253,7 +253,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
       // A concurrent dictionary is used so that scans can be linked to their panoramas from
       // several threads.
       get {
-        return this.brr;
+        return this.panoramaToScan;
       }
     }
 
@@ -291,7 +291,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
     /// <value>The Scans property.</value>
     protected IdentitySet<Scan> Scans {
       get {
-        return this.bru;
+        return this.scans;
       }
     }
 
@@ -301,7 +301,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
     /// <value>The mapping.</value>
     protected IdentityDictionary<Scan, string> ScansFileNames {
       get {
-        return this.brv;
+        return this.scansFileNames;
       }
     }
 
@@ -346,7 +346,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
       // A concurrent set is used so that several threads can record temporary image files without
       // extra locking.
       get {
-        return this.brz;
+        return this.temporaryImageFileNames;
       }
     }
 
@@ -382,10 +382,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
     /// <value>The WidthUnit property.</value>
     protected Units.LinearUnit WidthUnit {
       get {
-        return this.bsc;
+        return this.widthUnit;
       }
       set {
-        this.bsc = value;
+        this.widthUnit = value;
       }
     }
 

@@ -144,7 +144,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         protected Dictionary<string, TPSInstrumentSetup> TPSInstrumentSetups => this.bsu;
 
 
-        protected List<TPSTraverseApplication> TPSTraverseApplications => this.bsv;
+        protected List<TPSTraverseApplication> TPSTraverseApplications => this.tpsTraverseApplications;
 
 #if OTHER_DOMAIN_VERSION
         protected static bool CanAddAsTpsSetupObservation(ITPSInstrumentSetup? tpsInstrumentSetup, TPSInstrumentMeasurement tpsMeasurement)

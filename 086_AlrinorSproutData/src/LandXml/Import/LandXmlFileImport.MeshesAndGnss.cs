@@ -291,49 +291,49 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
 
         protected IDictionary<string, IList<Alignment>> Alignments {
             get {
-                return this.bsg;
+                return this.alignments;
             }
         }
 
         protected Dictionary<IAlignment, IFacilityPart> AlignmentToFacilityPart {
             get {
-                return this.bsh;
+                return this.alignmentToFacilityPart;
             }
         }
 
         protected Dictionary<string, HashSet<ICrossSectionComponentTemplate>> CrossSectionComponentTemplates {
             get {
-                return this.bsi;
+                return this.crossSectionComponentTemplates;
             }
         }
 
         protected Dictionary<ICrossSectionComponentTemplate, List<ICrossSectionComponent>> CrossSectionComponentTemplateUsages {
             get {
-                return this.bsj;
+                return this.crossSectionComponentTemplateUsages;
             }
         }
 
         protected List<FacilityPart> FacilityParts {
             get {
-                return this.bsk;
+                return this.facilityParts;
             }
         }
 
         protected Dictionary<string, RoadElement> RoadElements {
             get {
-                return this.bsl;
+                return this.roadElements;
             }
         }
 
         protected IDictionary<string, IList<Alignment>> StringLines {
             get {
-                return this.bsm;
+                return this.stringLines;
             }
         }
 
         protected Dictionary<IAlignment, IFacilityPart> StringLineToFacilityPart {
             get {
-                return this.bsn;
+                return this.stringLineToFacilityPart;
             }
         }
         #endregion
