@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
         }
 
-        protected Dictionary<string, GPSSetup> LandXmlGPSSetups => apb;
+        protected Dictionary<string, GPSSetup> LandXmlGPSSetups => landXmlGpsSetups;
 
 #if OTHER_DOMAIN_VERSION
         protected static IQuality GetWGS84CartesianQuality(Sprout.Dom.Gnss.GNSSInstrumentSetup gnssInstrumentSetup)

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         protected const string CrossSlopeTypeLeft = "left";
         protected const string CrossSlopeTypeRight = "right";
 
-        private Dictionary<string, Alrinor.Sprout.Data.LandXml.V12.GPSSetup> apb;
-        private Dictionary<string, ITPSInstrumentMeasurement> apc;
+        private Dictionary<string, Alrinor.Sprout.Data.LandXml.V12.GPSSetup> landXmlGpsSetups;
+        private Dictionary<string, ITPSInstrumentMeasurement> referencedMeasurements;
     }
 }

@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             get
             {
-                return apc;
+                return referencedMeasurements;
             }
         }
 

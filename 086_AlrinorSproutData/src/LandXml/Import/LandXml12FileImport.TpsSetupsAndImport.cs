@@ -172,8 +172,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         {
             // The dictionaries are created before the argument checks, so the fields are set even
             // on the paths that throw.
-            apb = new Dictionary<string, GPSSetup>();
-            apc = new Dictionary<string, ITPSInstrumentMeasurement>();
+            landXmlGpsSetups = new Dictionary<string, GPSSetup>();
+            referencedMeasurements = new Dictionary<string, ITPSInstrumentMeasurement>();
             if (rawLandXml == null)
                 throw new ArgumentNullException(nameof(rawLandXml));
             if (stream == null)
