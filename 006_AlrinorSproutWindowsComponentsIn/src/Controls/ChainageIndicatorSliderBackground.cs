@@ -27,11 +27,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Controls
         private Pen brokenTransitionPen;
         private Pen continuityPen;
         private Pen transitionPen;
-        private readonly List<CrossSectionPostionInfo> acs;
+        private readonly List<CrossSectionPostionInfo> crossSectionPositions;
 
         public ChainageIndicatorSliderBackground()
         {
-            acs = new List<CrossSectionPostionInfo>();
+            crossSectionPositions = new List<CrossSectionPostionInfo>();
 
             // create some brushes which will be used to draw the cross section helper markers
             continuityPen = new Pen(ContinuityColor, 1);
@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Controls
 
         internal List<CrossSectionPostionInfo> CrossSectionPostions
         {
-            get { return acs; }
+            get { return crossSectionPositions; }
         }
 
         protected override void OnRender(DrawingContext drawingContext)
