@@ -3,12 +3,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
     // The backing fields of the properties in WizardPageTransformationResultViewModel.ResultProperties.cs and .SelectionPropertiesAndActivation.cs, under the names those pieces read them by.
     public partial class WizardPageTransformationResultViewModel
     {
-        private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel ajq;
-        private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel ajr;
-        private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel ajs;
-        private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel ajt;
-        private Alrinor.Sprout.Windows.Components.Wizards.ViewModels.LocalGridTechnicalPointSelectorFlyoutViewModel aju;
-        private System.Collections.Generic.IEnumerable<Alrinor.Sprout.Dom.CoordinateSystems.ITransformationSet> ajv;
-        private Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.TransformationWizardContext ajw;
+        private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel heightScaleDeterminationKindViewModel;
+        private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel residualDistributionKinds;
+        private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel rotationDeterminationKindViewModel;
+        private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel scaleDeterminationKindViewModel;
+        private Alrinor.Sprout.Windows.Components.Wizards.ViewModels.LocalGridTechnicalPointSelectorFlyoutViewModel selectGroundBasePointFlyoutViewModel;
+        private System.Collections.Generic.IEnumerable<Alrinor.Sprout.Dom.CoordinateSystems.ITransformationSet> transformationSets;
+        private Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.TransformationWizardContext transformationWizardContext;
     }
 }

@@ -239,10 +239,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
     public EnumViewModel HeightScaleDeterminationKindViewModel
     {
-      get { return this.ajq; }
+      get { return this.heightScaleDeterminationKindViewModel; }
       private set
       {
-        this.ajq = value;
+        this.heightScaleDeterminationKindViewModel = value;
       }
     }
 
@@ -388,7 +388,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
     {
       get
       {
-        return this.ajr;
+        return this.residualDistributionKinds;
       }
     }
 
@@ -421,12 +421,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
     {
       get
       {
-        return this.ajs;
+        return this.rotationDeterminationKindViewModel;
       }
 
       private set
       {
-        this.ajs = value;
+        this.rotationDeterminationKindViewModel = value;
       }
     }
 
@@ -456,12 +456,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
     {
       get
       {
-        return this.ajt;
+        return this.scaleDeterminationKindViewModel;
       }
 
       private set
       {
-        this.ajt = value;
+        this.scaleDeterminationKindViewModel = value;
       }
     }
 

@@ -164,8 +164,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
         public LocalGridTechnicalPointSelectorFlyoutViewModel SelectGroundBasePointFlyoutViewModel
         {
-            get => this.aju;
-            private set => this.aju = value;
+            get => this.selectGroundBasePointFlyoutViewModel;
+            private set => this.selectGroundBasePointFlyoutViewModel = value;
         }
 
         /// <summary>
@@ -223,11 +223,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
         public IEnumerable<ITransformationSet> TransformationSets
         {
-            get => this.ajv;
-            private set => this.ajv = value;
+            get => this.transformationSets;
+            private set => this.transformationSets = value;
         }
 
-        public TransformationWizardContext TransformationWizardContext => this.ajw;
+        public TransformationWizardContext TransformationWizardContext => this.transformationWizardContext;
 
         /// <summary>
         /// Without a context, default unit settings are returned so bindings still get a value.

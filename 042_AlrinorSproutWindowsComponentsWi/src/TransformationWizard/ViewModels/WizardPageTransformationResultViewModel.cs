@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
         /// </summary>
         public WizardPageTransformationResultViewModel(TransformationWizardContext transformationWizardContext)
         {
-            this.ajw = transformationWizardContext ?? throw new ArgumentNullException("transformationWizardContext");
+            this.transformationWizardContext = transformationWizardContext ?? throw new ArgumentNullException("transformationWizardContext");
             this.DisplayName = Resources.Wizard_Transformation_ResultPageName;
 
             // Scales start at 1 so that a neutral transformation is produced before the user sets
@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             selectedHeightScaleDeterminationKind = ScaleDeterminationKind.Fixed;
             selectedRotationDeterminationKind = RotationDeterminationKind.Fixed;
             selectedScaleDeterminationKind = ScaleDeterminationKind.Local;
-            this.ajr = new EnumViewModel(typeof(ResidualDistributionKind), ResidualDistributionKind.Direct);
+            this.residualDistributionKinds = new EnumViewModel(typeof(ResidualDistributionKind), ResidualDistributionKind.Direct);
 
             // With no active perspective or ordinate provider, the coordinate order falls back to
             // the enum default. It is read once here and never changes, so the header and value
