@@ -75,12 +75,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
     {
       get
       {
-        return this.ul;
+        return this.isStartPointUserSelected;
       }
 
       set
       {
-        this.ul = value;
+        this.isStartPointUserSelected = value;
       }
     }
 
@@ -218,12 +218,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
     {
       get
       {
-        return this.um;
+        return this.selectEndPointFlyout;
       }
 
       private set
       {
-        this.um = value;
+        this.selectEndPointFlyout = value;
       }
     }
 
@@ -237,12 +237,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
     {
       get
       {
-        return this.un;
+        return this.selectEndTargetPointFlyout;
       }
 
       private set
       {
-        this.un = value;
+        this.selectEndTargetPointFlyout = value;
       }
     }
 
@@ -256,12 +256,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
     {
       get
       {
-        return this.uo;
+        return this.selectStartPointFlyout;
       }
 
       private set
       {
-        this.uo = value;
+        this.selectStartPointFlyout = value;
       }
     }
 
@@ -275,12 +275,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
     {
       get
       {
-        return this.up;
+        return this.selectStartTargetPointFlyout;
       }
 
       private set
       {
-        this.up = value;
+        this.selectStartTargetPointFlyout = value;
       }
     }
 
@@ -310,7 +310,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
     {
       get
       {
-        return this.uq;
+        return this.sourceInstrumentSetupViewModels;
       }
     }
 
