@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         private BindableCollection<ITechnicalPoint> startControlPoints;
         private TPSTraverseApplication traverseApplication;
 
-        private EnumViewModel vz;
+        private EnumViewModel currentHeightBalanceMethod;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="Helmert2DCalculateViewModel"/> class.
@@ -116,8 +116,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         /// </summary>
         public EnumViewModel CurrentHeightBalanceMethod
         {
-            get { return vz; }
-            private set { vz = value; }
+            get { return currentHeightBalanceMethod; }
+            private set { currentHeightBalanceMethod = value; }
         }
 
         /// <summary>
