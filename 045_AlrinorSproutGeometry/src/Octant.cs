@@ -1,22 +1,28 @@
+using System;
+using System.Runtime.Serialization;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Geometry.Shapes;
+using Alrinor.Sprout.Media;
+using Alrinor.Sprout.Utility;
+
 namespace Alrinor.Sprout.Geometry
 {
-    using System;
-    using System.Runtime.CompilerServices;
-    using Alrinor.Sprout.Geometry.Shapes;
-    using Alrinor.Sprout.Geometry.Tessellations;
-
     /// <summary>
-    /// Describes one octree node by its box, depth and item count; two octants are equal only when
-    /// all three match.
+    /// Serializable snapshot of one octree cell: its box, depth and item count.
     /// </summary>
     [Serializable]
-    public struct Octant
+    public struct Octant : IEquatable<Octant>
     {
-        private readonly AxisAlignedBox boundary;
+        [DataMember(Name = "d")]
         private readonly int depth;
+
+        [DataMember(Name = "c")]
         private readonly int itemCount;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
+        [DataMember(Name = "b")]
+        private readonly AxisAlignedBox boundary;
+
         public Octant(AxisAlignedBox boundary, int depth, int itemCount)
         {
             this.boundary = boundary;
@@ -24,65 +30,54 @@ namespace Alrinor.Sprout.Geometry
             this.itemCount = itemCount;
         }
 
-        public AxisAlignedBox Boundary
-        {
-            [MethodImpl]
-            get { return this.boundary; }
-        }
+        public AxisAlignedBox Boundary => boundary;
 
-        public int Depth
-        {
-            [MethodImpl]
-            get { return this.depth; }
-        }
+        public int Depth => depth;
 
-        public int ItemCount
-        {
-            [MethodImpl]
-            get { return this.itemCount; }
-        }
+        public int ItemCount => itemCount;
 
-        [MethodImpl]
         public static bool operator ==(Octant left, Octant right)
-        {
-            return left.Equals(right);
-        }
+            => left.Equals(right);
 
-        [MethodImpl]
         public static bool operator !=(Octant left, Octant right)
-        {
-            return !left.Equals(right);
-        }
+            => !left.Equals(right);
 
-        [MethodImpl]
+        /// <summary>
+        /// Value equality over all three fields, so cells with equal boxes but different depth or
+        /// count differ.
+        /// </summary>
         public bool Equals(Octant other)
         {
-            return this.boundary.Equals(other.boundary) && this.depth == other.depth && this.itemCount == other.itemCount;
+            return other.Depth == Depth &&
+                   other.ItemCount == ItemCount &&
+                   other.Boundary.Equals(Boundary);
         }
 
-        [MethodImpl]
         public override bool Equals(object obj)
         {
-            return obj is Octant && this.Equals((Octant)obj);
+            var result = false;
+
+            // Only boxed Octant values can match; any other type or null gives false.
+            if (obj != null && obj is Octant others)
+            {
+                result = Equals(others);
+            }
+
+            return result;
         }
 
-        [MethodImpl]
         public override int GetHashCode()
         {
-            // Overflow must wrap here, since multiplying by 397 can exceed the int range.
+            // Overflow from the 397 multiplier is intended to wrap instead of throwing in checked
+            // builds.
             unchecked
             {
-                int hashCode = this.boundary.GetHashCode();
-                hashCode = (hashCode * 397) ^ this.depth;
-                hashCode = (hashCode * 397) ^ this.itemCount;
-                return hashCode;
+                var hash = (depth * 397) ^ itemCount;
+                return (hash * 397) ^ boundary.GetHashCode();
             }
         }
 
-        [MethodImpl]
         public LineSegmentList GetShape()
-        {
-            return default(LineSegmentList);
-        }
+            => boundary.GetShape();
     }
 }
