@@ -507,7 +507,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
         Phi0 = ((MapProjectionRecord)mapProjectionRecord).OriginLatitude,
         AngleKind = AngleKind.Degrees,
         Angle = ((MapProjectionRecord)mapProjectionRecord).StandardParallel1,
-        Scale = !double.IsNaN(((MapProjectionRecord)mapProjectionRecord).Scale) ? ((MapProjectionRecord)mapProjectionRecord).Scale : (double)1.0
+        Scale = !double.IsNaN(((MapProjectionRecord)mapProjectionRecord).Scale) ? ((MapProjectionRecord)mapProjectionRecord).Scale : 1.0
       };
       return projection;
     }
@@ -688,7 +688,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
         Phi0 = ((MapProjectionRecord)mapProjectionRecord).OriginLatitude,
         Angle = ((MapProjectionRecord)mapProjectionRecord).StandardParallel1,
         AngleKind = AngleKind.Degrees,
-        Scale = !double.IsNaN(((MapProjectionRecord)mapProjectionRecord).Scale) ? ((MapProjectionRecord)mapProjectionRecord).Scale : (double)1.0,
+        Scale = !double.IsNaN(((MapProjectionRecord)mapProjectionRecord).Scale) ? ((MapProjectionRecord)mapProjectionRecord).Scale : 1.0,
         Rectify = true
       };
 
