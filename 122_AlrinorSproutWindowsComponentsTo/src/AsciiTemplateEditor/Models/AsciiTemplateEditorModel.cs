@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
             // The object's ToString text serves as the resource key, and the lookup is scoped by
             // the object's runtime type. Two types that share the same text can therefore give
             // different names.
-            return (string)value.ToString().GetResourceStringByType(value.GetType());
+            return value.ToString().GetResourceStringByType(value.GetType());
         }
 
         /// <summary>Adds a new AsciiTemplate.</summary>
