@@ -849,7 +849,7 @@ namespace Alrinor.Sprout.Dom.Gnss
         FIXED = 64,
         FLOAT = 128,
         NoChange = 256,
-        // Name that 069's tracked-satellite count uses as a full mask (ChartUtility.10).
+        // Name that 069's tracked-satellite count uses as a full mask (ChartUtility.SatelliteCountsAndAxisRanges).
         Slot = 512
     }
 
