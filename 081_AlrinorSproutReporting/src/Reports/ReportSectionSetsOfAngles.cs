@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Reporting.Reports
         /// Writes one residual cell: a dash when the value is unused or NaN, otherwise the
         /// formatted angle, with the TableAlert class added when it is outside tolerance.
         /// </summary>
-        private void bvz(bool use, double value, double tolerance)
+        private void WriteResidualCell(bool use, double value, double tolerance)
         {
             #line 281 "Reports\ReportSectionSetsOfAngles.cshtml"
     if (use)
@@ -93,9 +93,9 @@ namespace Alrinor.Sprout.Reporting.Reports
 
         /// <summary>
         /// Writes a cell with no residual: empty when the value is used, a dash when it is not, so
-        /// the columns stay aligned with the cells from bvz.
+        /// the columns stay aligned with the cells from WriteResidualCell.
         /// </summary>
-        private void bwa(bool use)
+        private void WriteEmptyResidualCell(bool use)
         {
             #line 296 "Reports\ReportSectionSetsOfAngles.cshtml"
             
