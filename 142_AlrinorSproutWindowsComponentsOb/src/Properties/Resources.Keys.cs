@@ -1,6 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Properties {
     /// <summary>
-    /// Texts the callers read that no plain designer piece holds (Resources.5 reads its keys through an obfuscator helper and stays out;
+    /// Texts the callers read that no plain designer piece holds (Resources.HeaderLongitudeToStandardDeviation reads its keys through an obfuscator helper and stays out;
     /// the GNSS processing, imaging category and navigation-path keys are in no designer piece):
     /// looked up under their property names.
     /// </summary>
