@@ -1,5 +1,5 @@
 namespace Alrinor.Sprout.Reporting.Properties {
-    // The properties of Resources.9, .11 and .13.Designer.cs, whose keys those pieces read through the
+    // The properties of Resources.MvsProcessingToPoints, .GnssBaselinesToRoadStakeout and .SetsOfAnglesToStakeoutPoints.Designer.cs, whose keys those pieces read through the
     // hidden-string reader (left out of the build). The texts stay hidden: no resource holds them, so
     // each property gives null and a report shows the rest of its content.
     public partial class Resources {
