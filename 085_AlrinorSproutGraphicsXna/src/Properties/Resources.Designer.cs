@@ -1,2 +1,0 @@
-namespace Alrinor.Sprout.Graphics.Xna.Properties {
-}
