@@ -406,7 +406,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ((HexagonLandXMLApplicationResultsApplicationTraverse)a).TravAllSetsMeanVert = value;
         }
 
-#if OTHER_VERSION // another version of GetSlopeDistance; the fuller one is built from HeXml18FileExport.34.cs
+#if OTHER_VERSION // another version of GetSlopeDistance; the fuller one is built from HeXml18FileExport.RefLineAndRoadAccessors.cs
         internal static double
             GetSlopeDistance(object a) {
             return ((ITPSMeasurement)a).SlopeDistance;

@@ -497,7 +497,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return gpsSetup;
         }
 
-#if OTHER_VERSION // another version of ToGNSSRTKFormat; the fuller one is built from HeXml18FileExport.21.cs
+#if OTHER_VERSION // another version of ToGNSSRTKFormat; the fuller one is built from HeXml18FileExport.LinesAndGnssSurveys.cs
         /// <summary>
         /// Maps CorrectionMessageFormat to GNSSRTKFormat
         /// </summary>
@@ -517,7 +517,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         }
 #endif
 
-#if OTHER_VERSION // another version of ToGNSSNetworkType; the fuller one is built from HeXml18FileExport.21.cs
+#if OTHER_VERSION // another version of ToGNSSNetworkType; the fuller one is built from HeXml18FileExport.LinesAndGnssSurveys.cs
         /// <summary>
         /// Maps NetworkCorrectionKind to GNSSNetworkType
         /// </summary>

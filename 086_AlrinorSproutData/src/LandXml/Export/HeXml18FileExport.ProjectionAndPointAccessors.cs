@@ -1025,7 +1025,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ((HexagonLandXMLParcel)target).name = (string)name;
         }
 
-#if OTHER_VERSION // another version of SetParcelAreaCode; the fuller one is built from HeXml18FileExport.37.cs
+#if OTHER_VERSION // another version of SetParcelAreaCode; the fuller one is built from HeXml18FileExport.LayerCodeAndCsAccessors.cs
         internal static void SetParcelAreaCode(
             object target,
             object areaCode)
@@ -1052,7 +1052,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ((HexagonLandXMLParcel)target).areaBorderStyleSpecified = value;
         }
 
-#if OTHER_VERSION // another version of SetAreaBorderWidth; the fuller one is built from HeXml18FileExport.37.cs
+#if OTHER_VERSION // another version of SetAreaBorderWidth; the fuller one is built from HeXml18FileExport.LayerCodeAndCsAccessors.cs
         internal static void SetAreaBorderWidth(
             object target,
             object width)

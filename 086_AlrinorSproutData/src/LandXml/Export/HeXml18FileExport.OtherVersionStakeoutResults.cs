@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             #endregion
 
             #region Conversions
-#if OTHER_VERSION // another version of ToGeodeticDatumKind; the fuller one is built from HeXml18FileExport.17.cs
+#if OTHER_VERSION // another version of ToGeodeticDatumKind; the fuller one is built from HeXml18FileExport.Export.cs
         /// <summary>
         /// Maps the domain datum kind onto the schema enum. Any kind other than Hta or Local
         /// becomes Null instead of throwing.
@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         }
 #endif
 
-#if OTHER_VERSION // another version of ToLineStyleType; the fuller one is built from HeXml18FileExport.18.cs
+#if OTHER_VERSION // another version of ToLineStyleType; the fuller one is built from HeXml18FileExport.Coordinates.cs
             /// <summary>
             /// Maps a stroke pattern index to a schema line style: 0 is continue, 1 is long and 2
             /// is short. Every other value, including negative ones, falls back to dotted.
