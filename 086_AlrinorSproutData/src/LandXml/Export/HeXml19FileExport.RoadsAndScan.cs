@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return roads;
         }
 
-#if OTHER_VERSION // another version of CreateTranformationMatrix; the fuller one is built from HeXml19FileExport.40.cs
+#if OTHER_VERSION // another version of CreateTranformationMatrix; the fuller one is built from HeXml19FileExport.OtherVersionImageAndAlignmentWriters.cs
         private static Scan3DTransformationType CreateTranformationMatrix(Matrix4D transformationMatrix)
         {
             var scanTransformation = new Scan3DTransformationType

@@ -279,7 +279,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             instrumentSetup.useKind = ToUseKind(setup.FreeStationTargetUsage);
         }
 
-#if OTHER_VERSION // another version of ToUseKind(FreeStationTargetUsage); the one built is in HeXml19FileExport.31.cs
+#if OTHER_VERSION // another version of ToUseKind(FreeStationTargetUsage); the one built is in HeXml19FileExport.SetupItemsAndTraverseResult.cs
         /// <summary>
         /// Converts FreeStationTargetUsage to equivalent LandXml UseKind
         /// </summary>
