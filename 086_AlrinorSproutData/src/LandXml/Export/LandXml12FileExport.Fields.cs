@@ -4,7 +4,7 @@ using Alrinor.Sprout.Dom.Level;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
-    // The backing fields of the export's bookkeeping properties (LandXml12FileExport.5/.10/.12.cs); they
+    // The backing fields of the export's bookkeeping properties (LandXml12FileExport.AreasAndSurfaces/.Alignments/.ProfilesAndLevelSurveys.cs); they
     // start empty and fill as features are written.
     internal partial class LandXml12FileExport
     {

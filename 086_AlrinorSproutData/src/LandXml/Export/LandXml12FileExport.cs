@@ -97,7 +97,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// <value>
         ///     The current export survey to export.
         /// </value>
-#if OTHER_VERSION // another version of IndexSurvey; the one built is in LandXml12FileExport.9.cs
+#if OTHER_VERSION // another version of IndexSurvey; the one built is in LandXml12FileExport.GnssSurveys.cs
         protected int IndexSurvey
         {
             get => idx;
