@@ -857,7 +857,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ((System.IO.DirectoryInfo)a).Create();
         }
 
-#if OTHER_VERSION // another version of FormatString; the fuller one is built from HeXml15FileExport-CS.cs
+#if OTHER_VERSION // another version of FormatString; the fuller one is built from HeXml15FileExport.RefLineArcAndPointAccessors.cs
         internal static object FormatString(object a, object b, object c)
         {
             // Because c is typed object, this binds to the single-argument Format overload. An
