@@ -252,7 +252,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// The cast is to List&lt;object&gt; exactly. A List of any other element type fails it.
         /// </summary>
         internal static int GetListCount(object a) { return ((List<object>)a).Count; }
-#if OTHER_VERSION // another version of ConvertCoordinateSystemKind; the fuller one is built from HeXml19FileExport.SquidBall.cs
+#if OTHER_VERSION // another version of ConvertCoordinateSystemKind; the fuller one is built from HeXml19FileExport.CodeAndCsAccessors.cs
         internal static Alrinor.Sprout.Data.LandXml.HeXml.V19.CoordSysKind ConvertCoordinateSystemKind(Alrinor.Sprout.Dom.CoordinateSystemKind coordinateSystemKind) { return ToCoordSysKind(coordinateSystemKind); }
 #endif
         /// <summary>
@@ -261,7 +261,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// </summary>
         internal static void SetOriginalCoordSysKind(object a, Alrinor.Sprout.Data.LandXml.HeXml.V19.CoordSysKind value) { ((Alrinor.Sprout.Data.LandXml.HeXml.V19.CoordinateTypeCoordinates)a).originalCoordSysKind = value; }
         internal static Alrinor.Sprout.Dom.GeodeticDatumKind GetGeodeticDatum(object a) { return ((Alrinor.Sprout.Dom.ICoordinateReferenceSystem)a).GeodeticDatum; }
-#if OTHER_VERSION // another version of ConvertGeodeticDatumKind; the fuller one is built from HeXml19FileExport.SquidBall.cs
+#if OTHER_VERSION // another version of ConvertGeodeticDatumKind; the fuller one is built from HeXml19FileExport.CodeAndCsAccessors.cs
         internal static Alrinor.Sprout.Data.LandXml.HeXml.V19.GeodeticDatumKind ConvertGeodeticDatumKind(Alrinor.Sprout.Dom.GeodeticDatumKind geodeticDatumKind) { return ToGeodeticDatumKind(geodeticDatumKind); }
 #endif
         internal static void SetOriginalGeodeticDatumKind(object a, Alrinor.Sprout.Data.LandXml.HeXml.V19.GeodeticDatumKind value) { ((Alrinor.Sprout.Data.LandXml.HeXml.V19.CoordinateTypeCoordinates)a).originalGeodeticDatumKind = value; }
