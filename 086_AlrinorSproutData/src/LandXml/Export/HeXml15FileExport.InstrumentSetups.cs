@@ -63,9 +63,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
            
             var landXmlSetups = new List<object>();
             
-            //Fix No 44150 Custom Site Datum and TPS coord system results both null in HeXML file
             List<HexagonLandXMLSurveyInstrumentSetup> hexagonLandXmlInstrumentSetups = new List<HexagonLandXMLSurveyInstrumentSetup>();
-            //End fix #44150
 
             foreach (var tpsInstrumentSetup in tpsInstrumentSetups)
             {
@@ -185,22 +183,18 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                             // Scans that CreateScan cannot convert are dropped.
                             hexagonLandXMLSurveyInstrumentSetup.Scan = scans.Select(CreateScan).WhereNotNull().ToArray();
                         }
-                        //Fix No 44150 Custom Site Datum and TPS coord system results both null in HeXML file
                        hexagonLandXmlInstrumentSetups.Add(hexagonLandXMLSurveyInstrumentSetup);
-                        //End fix #44150
                     }
                 }
 #endif
             }
 
-            //Fix No 44150 Custom Site Datum and TPS coord system results both null in HeXML file
             if (surveyResult != null && hexagonLandXmlInstrumentSetups.Any())
             {
                 // This replaces any InstrumentSetup array already on the survey. It only happens
                 // when at least one extension setup was built.
                 surveyResult.InstrumentSetup = hexagonLandXmlInstrumentSetups.ToArray();                
             }
-            //End fix #44150
 
             return landXmlSetups;
         }
