@@ -6,6 +6,7 @@ namespace Alrinor.Sprout.Windows.Shell
     using System.IO;
     using System.IO.Compression;
     using System.Linq;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows;
     using Alrinor.Sprout.Branding;
@@ -329,7 +330,7 @@ namespace Alrinor.Sprout.Windows.Shell
 
                 try
                 {
-                    WindowPersistenceConfiguration windowPersistenceConfiguration1 = (WindowPersistenceConfiguration)new BinaryFormatter().Deserialize(stream);
+                    WindowPersistenceConfiguration windowPersistenceConfiguration1 = (WindowPersistenceConfiguration)new BinaryFormatter { Binder = new ConfigurationBinder() }.Deserialize(stream);
                     if (windowPersistenceConfiguration1 != null &&
                         windowPersistenceConfiguration.Version.Equals(windowPersistenceConfiguration1.Version))
                     {
@@ -630,6 +631,38 @@ namespace Alrinor.Sprout.Windows.Shell
                 {
                     DockPaneManagerProvider.Instance.UnregisterPane(tag);
                 });
+            }
+        }
+
+        /// <summary>
+        /// Binds only the types that WriteConfiguration writes to the settings file; a file naming any other type is
+        /// refused, so it reads as the default configuration.
+        /// </summary>
+        private sealed class ConfigurationBinder : SerializationBinder
+        {
+            private static readonly Type[] AllowedTypes =
+            {
+                typeof(WindowPersistenceConfiguration),
+                typeof(Version),
+                typeof(QuickAccessToolBarPosition),
+                typeof(WindowState),
+                typeof(Dictionary<string, byte[]>),
+                typeof(KeyValuePair<string, byte[]>),
+                typeof(Dictionary<string, ViewSetting>),
+                typeof(KeyValuePair<string, ViewSetting>),
+                typeof(ViewSetting),
+                EqualityComparer<string>.Default.GetType(),
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = AllowedTypes.FirstOrDefault(allowedType => allowedType.FullName == typeName);
+                if (type == null)
+                {
+                    throw new SerializationException(string.Format(CultureInfo.InvariantCulture, "{0} {1}", "Type not allowed in the window persistence file:", typeName));
+                }
+
+                return type;
             }
         }
     }
