@@ -98,9 +98,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         return false;
       if (!nodeViewModel.HasItems)
         return false;
-      // Only points that have a parent are kept here.
+      // All points of the component are kept here, with and without a parent.
 #if OTHER_DOMAIN_VERSION
-      List<NodeViewModel<CrossSectionConstructionPointGridViewModel>> constructionPoints = nodeViewModel.Children.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().Where<NodeViewModel<CrossSectionConstructionPointGridViewModel>>((Func<NodeViewModel<CrossSectionConstructionPointGridViewModel>, bool>) (renderingConstructionHolderGridViewModel => renderingConstructionHolderGridViewModel.HasParent)).ToList<NodeViewModel<CrossSectionConstructionPointGridViewModel>>();
+      List<NodeViewModel<CrossSectionConstructionPointGridViewModel>> constructionPoints = nodeViewModel.Children.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().ToList<NodeViewModel<CrossSectionConstructionPointGridViewModel>>();
       if (constructionPoints.Count == 0)
         return false;
       int count = constructionPoints.Count<NodeViewModel<CrossSectionConstructionPointGridViewModel>>((Func<NodeViewModel<CrossSectionConstructionPointGridViewModel>, bool>) (renderingConstructionHolderGridViewModel => renderingConstructionHolderGridViewModel.HasParent));

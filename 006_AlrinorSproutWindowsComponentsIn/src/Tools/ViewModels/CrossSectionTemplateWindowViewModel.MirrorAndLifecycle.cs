@@ -311,7 +311,8 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // The size handler is detached before the host is disposed so the control no longer
             // calls back into a disposed host.
 #if OTHER_DOMAIN_VERSION
-            ControlHost.Control.SizeChanged -= OnSizeChanged;
+            if (ControlHost != null)
+                ControlHost.Control.SizeChanged -= OnSizeChanged;
 #endif
             ((IDisposable)ControlHost)?.Dispose();
             ControlHost = null;

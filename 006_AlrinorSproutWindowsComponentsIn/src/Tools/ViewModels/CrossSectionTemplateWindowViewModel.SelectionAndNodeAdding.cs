@@ -223,7 +223,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             // The vertical offset of ±0.1 keeps the new point apart from its anchor. The
             // horizontal offset is copied from the anchor.
-            CrossSectionConstructionPoint crosssectionConstructionPoint = new CrossSectionConstructionPoint { Name = CreateNewPointId(crossSectionComponentTemplate), Position = new Vector2D(above? 0.1: -0.1, crossSectionConstructionPointGridViewModel.HorizontalOffset) };
+            CrossSectionConstructionPoint crosssectionConstructionPoint = new CrossSectionConstructionPoint { Name = CreateNewPointId(crossSectionComponentTemplate), Position = new Vector2D(crossSectionConstructionPointGridViewModel.HorizontalOffset, above? 0.1: -0.1) };
 
             // This must be read before the Insert below. It is true when the component had no
             // points, and in that case references are initialised instead of added.

@@ -513,7 +513,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             // Highlighting is cleared on every deactivation. Event handlers and the control host
             // are released only on close, and the host is set to null afterwards.
-            ControlHost.ShapeManager.ClearHighlighting();
+            ControlHost?.ShapeManager.ClearHighlighting();
 
             if (!close)
             {
@@ -522,7 +522,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             this.InfrastructureManagerContext.PositionOnBarChanged -= this.OnPositionOnBarChanged;
 
-            ControlHost.EventSource.SizeChanged -= this.OnSizeChanged;
+            if (ControlHost != null)
+            {
+                ControlHost.EventSource.SizeChanged -= this.OnSizeChanged;
+            }
 
             var controlHost = ControlHost;
             if (controlHost != null)
