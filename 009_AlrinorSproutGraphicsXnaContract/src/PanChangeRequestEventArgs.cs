@@ -3,7 +3,7 @@ using System;
 namespace Alrinor.Sprout.Graphics.Xna.Contracts
 {
 	/// <summary>
-	/// Fields are never assigned here, so DeltaX and DeltaY read 0.
+	/// Carries the pan offsets given to the constructor; handlers read them as DeltaX and DeltaY.
 	/// </summary>
 	public sealed class PanChangeRequestEventArgs : EventArgs
 	{

@@ -216,8 +216,8 @@ namespace Alrinor.Sprout.Windows.Controls.Xna
         #region Private Methods
         /// <summary>
         /// Runs once per WPF composition frame while loaded. After a lost device the surface is
-        /// recreated at the current size and the image rebound, so later frames draw to a fresh
-        /// target.
+        /// recreated at the current size and the image rebound before drawing, so this and later
+        /// frames draw to a fresh target.
         /// </summary>
         private void CompositionTargetRendering(object e, EventArgs o)
         {
@@ -227,10 +227,10 @@ namespace Alrinor.Sprout.Windows.Controls.Xna
                 {
                     this.renderTargetImageSource.Dispose();
 
-                    this.OnRender();
-
                     this.renderTargetImageSource = new RenderTargetSurface(this.GraphicsDevice, (int)this.ActualWidth, (int)this.ActualHeight);
                     this.image.Source = this.renderTargetImageSource.Image();
+
+                    this.OnRender();
                 }
                 else if (this.IsDirty)
                 {
