@@ -1135,9 +1135,10 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 			Ray3 right = new Ray3(((IPoint3)pointAlong).ToVector3(), -normal) { Position = { Z = 0 } };
 
 			// Both rays start at the point along with Z forced to 0 against a box flattened to Z
-			// in [-1, 1], so the hits are plan-view exits from the mesh extent. When the two hit
-			// distances are almost equal, no cross line is traced and the action is never called.
-			if (box.Intersects(ref left, out a, 0.0) && box.Intersects(ref right, out b, 0.0) && !MathPrecision.AlmostEqual(a, b))
+			// in [-1, 1], so the hits are plan-view exits from the mesh extent. When the two exits
+			// are almost the same point (a = -b), no cross line is traced and the action is never
+			// called.
+			if (box.Intersects(ref left, out a, 0.0) && box.Intersects(ref right, out b, 0.0) && !MathPrecision.AlmostEqual(a, -b))
 			{
 				Math.Vector3D l = left.Position + left.Direction * a;
 

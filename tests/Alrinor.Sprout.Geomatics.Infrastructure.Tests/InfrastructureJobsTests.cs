@@ -2,6 +2,7 @@ using System.Linq;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
+using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Xunit;
@@ -52,6 +53,19 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure.Tests
             Assert.Equal(10, box.Max.X, 3);
             Assert.Equal(5, box.Max.Y, 3);
             Assert.Equal(2, box.Max.Z, 3);
+        }
+
+        [Fact]
+        public void VerticalIntersectionAcross_MidwayBetweenTheMeshEdgesGetsTheSection()
+        {
+            // A flat surface at height 5 from 10 m right to 10 m left of an eastward line.
+            var corners = new[] { new Point3(0, -10, 5), new Point3(100, -10, 5), new Point3(100, 10, 5), new Point3(0, 10, 5) };
+            var mesh = new Octree<Triangle>(new[] { new Triangle(corners[0], corners[1], corners[2]), new Triangle(corners[0], corners[2], corners[3]) });
+
+            var section = ShapeBuilder.CreateVerticalIntersectionAcross(new LineSegment(new Point3(0, 0, 0), new Point3(100, 0, 0), DimensionKind.XY), 0, 50, double.NaN, double.NaN, mesh, 1, false);
+
+            Assert.NotNull(section);
+            Assert.Equal(20, section.GetLength(DimensionKind.XY), 3);
         }
 
         [Fact]
