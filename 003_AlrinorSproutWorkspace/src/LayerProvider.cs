@@ -246,18 +246,18 @@ namespace Alrinor.Sprout.Workspace
                     created = true;
                 }
 
-                foreach (var layer in virtualModifiedLayers)
-                {
-                    // Entries are keyed by layer id, so saving the same virtual layer again
-                    // replaces its earlier entry instead of adding a duplicate.
-                    this.virtualLayers.Properties.AddOrUpdate(layer.Id(), layer);
-                }
-
                 // The operation gets a writable instance, and that instance also becomes the
                 // provider's current settings.
                 if (this.virtualLayers.IsReadOnly)
                 {
                     this.virtualLayers = this.virtualLayers.Clone();
+                }
+
+                foreach (var layer in virtualModifiedLayers)
+                {
+                    // Entries are keyed by layer id, so saving the same virtual layer again
+                    // replaces its earlier entry instead of adding a duplicate.
+                    this.virtualLayers.Properties.AddOrUpdate(layer.Id(), layer);
                 }
 
                 operations.Add(created

@@ -17,20 +17,20 @@ namespace Alrinor.Sprout.Windows.Components.Data
             }
 #endif
 
-            try
+            // Each registration has its own try, so a failing one does not skip the importers
+            // after it.
+            foreach (IDataImport dataImportEntry in DataImporters)
             {
-                // One try wraps the whole loop, so a failing registration skips every importer
-                // after it.
-                foreach (IDataImport dataImportEntry in DataImporters)
+                try
                 {
                     ServiceProvider.Current.RegisterExport<IDataConnector>(dataImportEntry);
                 }
-            }
-            catch (Exception e)
-            {
+                catch (Exception e)
+                {
 #if OTHER_DOMAIN_VERSION
-                ServiceProvider.Current.ServiceExceptionHandler.HandleException(e);
+                    ServiceProvider.Current.ServiceExceptionHandler.HandleException(e);
 #endif
+                }
             }
 
             // LeadingIndex is set after registration, so it is set even when registration fails.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
@@ -112,7 +113,7 @@ namespace Alrinor.Sprout.Workspace.Tests
 
         public IOperation NewModifyOperation(ICatalogOperationUnitProvider operationUnitProvider, IEntity newEntity) => new Operation(newEntity, false);
 
-        public IOperation NewSingleOrCompositeOperation(IEnumerable<IOperation> operations) => throw new NotSupportedException();
+        public IOperation NewSingleOrCompositeOperation(IEnumerable<IOperation> operations) => operations.Single();
 
         public IOperation NewSingleOrCompositeOperation(params IOperation[] operations) => throw new NotSupportedException();
 

@@ -4,8 +4,10 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
+using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Project;
+using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace.Project;
 using Xunit;
 
@@ -147,6 +149,20 @@ namespace Alrinor.Sprout.Workspace.Tests
             projects.RegisterProject(reference, session.DefaultLocalInventory);
 
             Assert.Equal("Survey", Assert.Single(projects.GetProjects()).Project.ProjectMetadata.Name);
+        }
+
+        [Fact]
+        public void SavingAVirtualLayerAgainLeavesTheSettingsOfTheEarlierSaveAsTheyWere()
+        {
+            var provider = this.CreateProject(this.workspace.File("Survey.db")).LayerProvider;
+            var layers = provider.Layers.OfType<PredefinedLayer>().Take(2).Select(l => l.Clone()).ToList();
+            var saved = (GenericSettings)provider.CreateSaveChangesOperation(null, new ILayer[] { layers[0] }, null).Context.Entity;
+            // A run operation makes its saved entity read-only, and the provider keeps that instance.
+            saved.MakeReadOnly();
+
+            provider.CreateSaveChangesOperation(null, new ILayer[] { layers[1] }, null);
+
+            Assert.Single(saved.Properties);
         }
     }
 }

@@ -104,8 +104,8 @@ namespace Alrinor.Setup.Infinity.Mba.Services
         {
             var result = MessageBoxResult.None;
 
-            // Quiet and hidden display modes get no dialog and are reported as OK.
-            if (commandDisplay != Display.Full && commandDisplay != Display.Passive)
+            // Passive, quiet and hidden display modes get no dialog and are reported as OK.
+            if (commandDisplay != Display.Full)
             {
                 return MessageBoxResult.OK;
             }
