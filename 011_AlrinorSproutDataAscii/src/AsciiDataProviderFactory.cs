@@ -26,9 +26,9 @@ namespace Alrinor.Sprout.Data.Ascii
             return new AsciiReader(stream, delimiter, treatConsecutiveDelimitersAsOne, startRow);
         }
 
-        public IAsciiReader Create(Dictionary<string, int> fieldsWidths, bool treatConsecutiveDelimitersAsOne, int startRow)
+        public IAsciiReader Create(string filename, Dictionary<string, int> fieldsWidths, bool treatConsecutiveDelimitersAsOne, int startRow)
         {
-            return new AsciiReader(fieldsWidths, treatConsecutiveDelimitersAsOne, startRow);
+            return new AsciiReader(filename, fieldsWidths, treatConsecutiveDelimitersAsOne, startRow);
         }
 
         /// <summary>

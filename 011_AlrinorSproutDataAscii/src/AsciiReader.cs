@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Data.Ascii
         private string headerLine;
         private string[] headerFields;
 
-        public AsciiReader(Dictionary<string, int> fieldsWidths, bool treatConsecutiveDelimitersAsOne, int startRow)
+        public AsciiReader(string filename, Dictionary<string, int> fieldsWidths, bool treatConsecutiveDelimitersAsOne, int startRow)
         {
             // Widths are taken in key order, compared as strings, so a key "10" sorts before "2".
             var fieldWidthsList = fieldsWidths
@@ -29,6 +29,7 @@ namespace Alrinor.Sprout.Data.Ascii
             fieldWidths = fieldWidthsList;
             this.treatConsecutiveDelimitersAsOne = treatConsecutiveDelimitersAsOne;
             readFields = FixedWidthReadFields;
+            streamReader = new StreamReader(File.OpenRead(filename));
 
             // Lines are consumed until lineNumber reaches startRow. Because the header is line 1,
             // any startRow of 1 or more reads the header and fills HeaderFields. A startRow of 0

@@ -1911,11 +1911,12 @@ namespace Alrinor.Sprout.Data
         /// <summary>
         /// Creates ASCII reader for fixed width data.
         /// </summary>
+        /// <param name="filename">The file to read.</param>
         /// <param name="fieldsWidths">Set of fields width that form each row.</param>
         /// <param name="treatConsecutiveDelimitersAsOne">Indicates that consecutive delimiters should be treated as one.</param>
         /// <param name="startRow">Line number form where to start reading data.</param>
         /// <returns>ASCII reader.</returns>
-        IAsciiReader Create(System.Collections.Generic.Dictionary<string, int> fieldsWidths, bool treatConsecutiveDelimitersAsOne, int startRow);
+        IAsciiReader Create(string filename, System.Collections.Generic.Dictionary<string, int> fieldsWidths, bool treatConsecutiveDelimitersAsOne, int startRow);
 
         /// <summary>
         /// Creates an asci data export data provider.

@@ -65,6 +65,25 @@ namespace Alrinor.Sprout.Data.Ascii.Tests
         }
 
         [Fact]
+        public void A_fixed_width_reader_reads_the_columns_of_its_file()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(path, "Id E\r\nP1 2600100.5\r\n");
+                using (var reader = new AsciiReader(path, new Dictionary<string, int> { { "C0", 2 } }, false, 1))
+                {
+                    Assert.Equal(new[] { "Id", "E" }, reader.HeaderFields);
+                    Assert.Equal(new[] { "P1", "2600100.5" }, reader.ReadFields());
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void Rows_without_an_id_or_with_half_a_plane_position_are_skipped()
         {
             ImportResult result;

@@ -117,6 +117,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                 // becomes column "C0", the second "C1", and so on.
                 int columnIndex = 0;
                 return new AsciiReader(
+                    filename,
                     template.FieldWidths.ToDictionary(_ => ColumnName(columnIndex++), v => v),
                     template.IgnoreEmptyColumns,
                     template.StartRow - 1);

@@ -327,7 +327,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
                 // counter inside the lambda goes up once for each element as ToDictionary
                 // enumerates. Delimited templates are chosen first whenever AsciiItems is not
                 // empty.
-                return this.asciiDataProviderFactory.Create(template.FieldWidths.ToDictionary(v => ColumnName(columnIndex++), v => v), template.IgnoreEmptyColumns, template.StartRow);
+                return this.asciiDataProviderFactory.Create(filename, template.FieldWidths.ToDictionary(v => ColumnName(columnIndex++), v => v), template.IgnoreEmptyColumns, template.StartRow);
             }
 
             // A null result means the template has neither AsciiItems nor FieldWidths.
@@ -340,9 +340,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
             return this.asciiDataProviderFactory.Create(filename, delimiter, treatConsecutiveDelimitersAsOne, startRow);
         }
 
-        internal IAsciiReader CreateAsciiReader(Dictionary<string, int> fieldsWidths, bool treatConsecutiveDelimitersAsOne, int startRow)
+        internal IAsciiReader CreateAsciiReader(string filename, Dictionary<string, int> fieldsWidths, bool treatConsecutiveDelimitersAsOne, int startRow)
         {
-            return this.asciiDataProviderFactory.Create(fieldsWidths, treatConsecutiveDelimitersAsOne, startRow);
+            return this.asciiDataProviderFactory.Create(filename, fieldsWidths, treatConsecutiveDelimitersAsOne, startRow);
         }
 
         internal DataView ReadAsciiFile(IAsciiReader asciiReader, bool isPreview = false)

@@ -676,12 +676,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
 
         private IAsciiReader GetAsciiReader(FileInfo fileInfo)
         {
-            // Any kind other than Delimited reads by fixed widths, and the file path is not
-            // passed.
+            // Any kind other than Delimited reads by fixed widths.
 #if OTHER_DOMAIN_VERSION
             if (this.ColumnSeparationKind != ColumnSeparationKind.Delimited)
             {
-                return this.importTemplateEditorModel.CreateAsciiReader(this.fieldWidths, this.TreatAsOne, 0);
+                return this.importTemplateEditorModel.CreateAsciiReader(fileInfo.FullName, this.fieldWidths, this.TreatAsOne, 0);
             }
 #endif
 
