@@ -90,7 +90,7 @@ namespace Alrinor.Exchange.Services.ServiceInterface
     public interface ISingleSignOn
     {
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = SingleSignOnUri.c_strAuthentication + "{UserName}" + "/" + "{Password}" + "/" + "{SlaId}")]
+        [WebInvoke(Method = "POST", UriTemplate = SingleSignOnUri.c_strAuthentication + "{UserName}" + "/" + "{SlaId}")]
         LogInResult LogIn(string UserName, string Password, string SlaId);
 
         [OperationContract]
