@@ -1488,5 +1488,17 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
 
             return userNameAndPasswordRestrictions;
         }
+
+        /// <summary>
+        /// True when hostName and portNo name the NTRIP caster of the user's settings, or the
+        /// configured caster (NtripCasterHostPort) that an empty setting takes.
+        /// </summary>
+        internal static bool IsUsersNtripCaster(IUAMAdminServiceContract apiRepository, int userId, string sessionToken, string hostName, int? portNo)
+        {
+            var userCaster = apiRepository.GetUser(userId, sessionToken).Preferences?.NtripCaster;
+            apiRepository.GetConfigurations(new[] { "NtripCasterHostPort" }).TryGetValue("NtripCasterHostPort", out string configured);
+            return new[] { userCaster, NtripCasterSettingsParser.Parse(configured) }.Any(caster => caster != null && caster.PortNo == portNo
+                && string.Equals(caster.HostName, hostName, StringComparison.OrdinalIgnoreCase));
+        }
     }
 }

@@ -136,6 +136,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
 
 
         [HttpPost]
+        [Authorize(Roles = "MasterAdmin, SupportViewer, DistributionChannelAdministrator, DealerAdministrator, Operator")]
         public async Task<ActionResult> CheckNtripCaster([FromBody] CheckConnectivityViewModel model)
         {
             var isAvailable = await CheckNtripConnectivity(model.Hostname, model.Port);

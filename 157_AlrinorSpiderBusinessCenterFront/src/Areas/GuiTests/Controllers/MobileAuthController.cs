@@ -37,6 +37,12 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.GuiTests.Controllers
         {
             var sbcAddress = model.BaseUrl;
 
+            // Only this site's own addresses are requested.
+            if (!this.IsOwnAddress(sbcAddress) || !this.IsOwnAddress(model.PageUrl))
+            {
+                return this.BadRequest();
+            }
+
             // get SBC token
             using (var client = new HttpClient())
             {
@@ -72,6 +78,16 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.GuiTests.Controllers
                                : this.Content(await response.Content.ReadAsStringAsync());
                 }
             }
+        }
+
+        /// <summary>
+        /// True for an absolute http or https address on the host and port this request came to.
+        /// </summary>
+        private bool IsOwnAddress(string address)
+        {
+            return Uri.TryCreate(address, UriKind.Absolute, out var uri)
+                   && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
+                   && string.Equals(uri.Authority, this.Request.Host.Value, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>

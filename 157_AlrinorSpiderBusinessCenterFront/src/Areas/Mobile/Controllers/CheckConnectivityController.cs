@@ -1,5 +1,6 @@
 using Alrinor.Spider.BusinessCenter.Frontend.Filters;
 using Alrinor.Spider.BusinessCenter.Frontend.Models;
+using Alrinor.Spider.BusinessCenter.Frontend.Utils;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using System;
@@ -22,7 +23,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Mobile.Controllers
             bool isAvailable;
             try
             {
-                isAvailable = await CheckNtripConnectivity(model.Hostname, model.Port);
+                // Only the caster that the user's settings (or the configured default) name is checked.
+                isAvailable = UsersUtility.IsUsersNtripCaster(ApiRepository, CurrentUserId, SessionToken, model.Hostname, model.Port)
+                    && await CheckNtripConnectivity(model.Hostname, model.Port);
             }
             catch (Exception)
             {

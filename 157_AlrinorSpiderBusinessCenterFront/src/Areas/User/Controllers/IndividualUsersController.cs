@@ -206,7 +206,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Controllers
             bool isAvailable;
             try
             {
-                isAvailable = await CheckNtripConnectivity(model.Hostname, model.Port);
+                // Only the caster that the user's settings (or the configured default) name is checked.
+                isAvailable = UsersUtility.IsUsersNtripCaster(ApiRepository, CurrentUserId, SessionToken, model.Hostname, model.Port)
+                    && await CheckNtripConnectivity(model.Hostname, model.Port);
             }
             catch (Exception)
             {
