@@ -1,21 +1,33 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Security;
+using System.Security.Cryptography;
+using System.Text;
 using Alrinor.Sprout.Extensions;
 
 namespace Alrinor.Sprout.Geomatics.Geospatial
 {
     /// <summary>
-    /// The password forms of the shared text encryption that <see cref="ServiceServer"/> calls: a password is held
-    /// as a <see cref="SecureString"/> and stored encrypted.
+    /// The password forms that <see cref="ServiceServer"/> calls: a password is held as a <see cref="SecureString"/>
+    /// and stored protected for the current user; one stored before under the shared text encryption is still read.
     /// </summary>
     internal static class SecureStringExtensions
     {
-        /// <summary>Decrypts an encrypted password.</summary>
+        /// <summary>Decrypts a password protected for the current user, or one encrypted under <paramref name="key"/>.</summary>
         internal static SecureString Decrypt(this string encrypted, string key)
         {
+            string text;
+            try
+            {
+                text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(encrypted), null, DataProtectionScope.CurrentUser));
+            }
+            catch (CryptographicException)
+            {
+                text = SecureExtension.Decrypt(encrypted, key);
+            }
+
             var password = new SecureString();
-            foreach (var c in SecureExtension.Decrypt(encrypted, key) ?? string.Empty)
+            foreach (var c in text ?? string.Empty)
             {
                 password.AppendChar(c);
             }
@@ -24,13 +36,13 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
             return password;
         }
 
-        /// <summary>Encrypts a password.</summary>
-        internal static string Encrypt(this SecureString password, string key)
+        /// <summary>Protects a password for the current user.</summary>
+        internal static string Encrypt(this SecureString password)
         {
             var pointer = Marshal.SecureStringToGlobalAllocUnicode(password);
             try
             {
-                return SecureExtension.Encrypt(Marshal.PtrToStringUni(pointer), key);
+                return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(Marshal.PtrToStringUni(pointer)), null, DataProtectionScope.CurrentUser));
             }
             finally
             {

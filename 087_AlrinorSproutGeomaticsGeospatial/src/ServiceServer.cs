@@ -285,7 +285,8 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
 
 		/// <summary>
 		/// Empty input gives null, which mirrors EncryptPassword returning null for a null or empty
-		/// password, so an empty password round-trips as null.
+		/// password, so an empty password round-trips as null. The key reads the passwords that were
+		/// saved before they were protected for the current user.
 		/// </summary>
 		public static SecureString DecryptPassword(string encryptedString)
 		{
@@ -303,7 +304,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
 			if (secureString == null || secureString.Length <= 0)
 				return null;
 
-			return (string)secureString.Encrypt("PASSWORD_ENCRYPTION_KEY");
+			return (string)secureString.Encrypt();
 		}
 
 		/// <summary>
