@@ -104,6 +104,10 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
             }
 
             Uri _buildUri(string scheme, int port, string subPath) {
+                // An address not given as http is never tried over plain http, where the login would send the password.
+                if (scheme == Uri.UriSchemeHttp && serviceUri.Scheme != Uri.UriSchemeHttp) {
+                    return null;
+                }
                 var _builder = new UriBuilder(serviceUri);
                 _builder.Scheme = scheme;
                 _builder.Port = port;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Threading;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Persistence.Settings;
@@ -34,6 +35,29 @@ namespace Alrinor.Sprout.Windows.Components.Tests
 
                 Assert.True(SmartNetConnectionManager.Instance.TryGetSmartNetClientContext(GNSSDataProvider.SmartNet, out var context));
                 Assert.False(context.LoginResult);
+            }
+        }
+
+        /// <summary>
+        /// A SmartNet address given as https is not tried over plain http (here a local http server on SmartNet's
+        /// port) when no https server answers, so the sign-in never sends the password there.
+        /// </summary>
+        [Fact]
+        public void SignIn_ToAnHttpsAddress_IsNotTriedOverPlainHttp()
+        {
+            using (var listener = new HttpListener())
+            using (new Workspace(() => SettingGovernor.Register<ServiceSettings>("user")))
+            {
+                listener.Prefixes.Add("http://localhost:8030/");
+                listener.Start();
+                var asked = listener.GetContextAsync();
+                var governor = SettingGovernor.Get<ServiceSettings>();
+                var settings = governor.GetWritableSettings();
+                settings.SmartNet = new SmartNetSettings { Username = "surveyor", EncryptedPassword = "secret".NaiveEncryptPassword(), ServiceUri = "https://localhost" };
+                governor.Update(settings);
+
+                Assert.False(SmartNetConnectionManager.Instance.TryConnect(GNSSDataProvider.SmartNet));
+                Assert.False(asked.IsCompleted);
             }
         }
 
