@@ -94,7 +94,23 @@ namespace Telerik.Reporting.XmlSerialization
                 public Type GetType(String name)
                 {
                     var qualifiedName = GetAssemblyQualifiedTypeName(name);
-                    return Type.GetType(qualifiedName);
+                    var type = Type.GetType(qualifiedName);
+                    return IsWritten(type) ? type : null;
+                }
+
+                /// <summary>
+                /// Only the types this resolver writes are read: those of the reporting assemblies, and of mscorlib, which
+                /// it writes with no namespace of its own, the values and strings of the System namespace.
+                /// </summary>
+                private static bool IsWritten(Type type)
+                {
+                    if (null == type)
+                        return false;
+
+                    if (type.Assembly == typeof(Report).Assembly || type.Assembly == typeof(DataSource).Assembly)
+                        return true;
+
+                    return type.Assembly == typeof(String).Assembly && type.Namespace == mscorlibNs.Namespace && (type.IsValueType || type == typeof(String));
                 }
 
                 public String GetAssemblyQualifiedTypeName(String name)

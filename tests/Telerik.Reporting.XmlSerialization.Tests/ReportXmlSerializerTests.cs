@@ -33,5 +33,23 @@ namespace Telerik.Reporting.XmlSerialization.Tests
             Assert.Equal(Unit.Cm(4.5), box.Width);
             Assert.Equal("SELECT name FROM points", ((SqlDataSource)read.DataSource).SelectCommand);
         }
+
+        [Fact]
+        public void OnlyTheTypesTheSerializerWritesAreReadByTheirClrNamespace()
+        {
+            // A value of the reporting assembly outside the registered namespaces is written under its clr-namespace and read back.
+            var report = new Report { Name = "Values" };
+            report.ReportParameters.Add(new ReportParameter("Value", ReportParameterType.String, new Processing.ParameterValue { Name = "a" }));
+            var serializer = new ReportXmlSerializer();
+            var writer = new StringWriter();
+            serializer.Serialize(writer, report);
+            var read = (Report)serializer.Deserialize(new StringReader(writer.ToString()));
+            Assert.Equal("a", ((Processing.ParameterValue)read.ReportParameters["Value"].Value).Name);
+
+            // A type the serializer does not write, named by a clr-namespace, is not resolved.
+            string xml = "<Report Name=\"Values\" xmlns=\"http://schemas.vendor.example/reporting/2012/2\"><ReportParameters><ReportParameter Name=\"Value\"><Value>"
+                + "<StringBuilder xmlns=\"clr-namespace:System.Text;assembly:mscorlib\" /></Value></ReportParameter></ReportParameters></Report>";
+            Assert.Contains("cannot resolve type", Assert.ThrowsAny<System.Exception>(() => serializer.Deserialize(new StringReader(xml))).Message);
+        }
     }
 }
