@@ -74,6 +74,29 @@ namespace Alrinor.Sprout.Service.WebApi.Tests
         }
 
         [Fact]
+        public void AnExpressionOnTheDocumentsNamesOnlyTheAllowedTypes()
+        {
+            using (new Operations.Tests.Workspace())
+            using (var server = new TestServer(new WebHostBuilder().UseStartup<Startup>()))
+            {
+                var file = Path.Combine(Path.GetTempPath(), "expr-" + System.Guid.NewGuid().ToString("N") + ".db");
+                Workspace.Session.SessionManager.Instance.ActiveSession.ProjectManager.Create(
+                    new Dom.Project.ProjectMetadata { Name = "Expr" }, Dom.Project.StorageReference.CreateFromFilename(file));
+                File.WriteAllBytes(file, new byte[0]);
+                Post(server, "/api/v1/Documents/open", "\"" + file.Replace("\\", "\\\\") + "\"");
+                HttpResponseMessage Get(string expr) => server.CreateClient().GetAsync("/api/v1/Documents?expr=" + System.Uri.EscapeDataString(expr)).Result;
+
+                // A query on the data answers, reading the members of the documents, and a text holding the name of a denied type is left as it is.
+                var query = Get("Where(p => \"Type\".Length == 4).Count()");
+                Assert.Equal(HttpStatusCode.OK, query.StatusCode);
+                Assert.Equal("1", query.Content.ReadAsStringAsync().Result);
+                Assert.Equal("Expr", Get("Select(p => p.ProjectMetadata.Name).First()").Content.ReadAsStringAsync().Result);
+                // A member of a denied framework type is refused: Delegate.Method, which hands out reflection's MethodInfo.
+                Assert.Equal(HttpStatusCode.InternalServerError, Get("Select(p => new Func<int>(() => 1).Method.Name)").StatusCode);
+            }
+        }
+
+        [Fact]
         public void LicensedCallsAreRefusedWithoutALicence()
         {
             using (new Operations.Tests.Workspace())

@@ -23,6 +23,7 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
         private static readonly MethodInfo EvaluateExpressionMethodInfo = typeof(WebApiController).GetMethod(nameof(EvaluateExpression), BindingFlags.Static | BindingFlags.NonPublic);
         private static readonly ConcurrentDictionary<Type, MethodInfo> EvaluateExpressionMethodInfoCache = new ConcurrentDictionary<Type, MethodInfo>();
         private static readonly Lazy<List<string>> ExpressionDeniedStrings;
+        private static readonly HashSet<string> ExpressionFrameworkAssemblies;
         private static readonly Microsoft.CodeAnalysis.Scripting.ScriptOptions Options;
 
         static WebApiController()
@@ -44,7 +45,10 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
                 "System.Collections.Generic",
             };
 
-            var assemblies = new[] { typeof(object), typeof(System.Math), typeof(ValueTuple), typeof(System.Linq.Enumerable), typeof(ArrayList), typeof(List<>) }.Concat(JsonConfiguration.Types).Select(t => t.Assembly).Distinct();
+            var frameworkTypes = new[] { typeof(object), typeof(System.Math), typeof(ValueTuple), typeof(System.Linq.Enumerable), typeof(ArrayList), typeof(List<>) };
+            // The data types' base class (Entity) is referenced too, so an expression can read their members.
+            var assemblies = frameworkTypes.Concat(JsonConfiguration.Types).Concat(new[] { typeof(Alrinor.Sprout.Model.Entity) }).Select(t => t.Assembly).Distinct();
+            ExpressionFrameworkAssemblies = new HashSet<string>(frameworkTypes.Select(t => t.Assembly.GetName().Name));
             Options = Microsoft.CodeAnalysis.Scripting.ScriptOptions.Default.WithSourceResolver(null)
                                                                             .WithMetadataResolver(null)
                                                                             .WithReferences(assemblies)
@@ -140,7 +144,7 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
         {
             expr = FilterExpression(expr);
 
-            var scriptRunner = Microsoft.CodeAnalysis.CSharp.Scripting.CSharpScript.Create<object>("using System.Linq;\nSource." + expr, Options, typeof(EvaluateExpressionArguments<T>))
+            var scriptRunner = CheckExpression(Microsoft.CodeAnalysis.CSharp.Scripting.CSharpScript.Create<object>("using System.Linq;\nSource." + expr, Options, typeof(EvaluateExpressionArguments<T>)))
                                                                                      .CreateDelegate();
 
             var task = scriptRunner(new EvaluateExpressionArguments<T>()
@@ -191,12 +195,42 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
             // Right now we dont support nuget dynamic-loading & dynamic-compiling.
             expr = expr.Replace("using", string.Empty);
             expr = expr.Replace("Assembly", string.Empty);
-            foreach (var forbiddenExpr in ExpressionDeniedStrings.Value)
-            {
-                expr = expr.Replace(forbiddenExpr, string.Empty);
-            }
 
             return expr;
+        }
+
+        private static Microsoft.CodeAnalysis.Scripting.Script<object> CheckExpression(Microsoft.CodeAnalysis.Scripting.Script<object> script)
+        {
+            // The denied types are found by the symbols the expression names, so no spelling of a name reaches them,
+            // and a text or a name that only holds a denied name stays as it is.
+            var compilation = script.GetCompilation();
+            foreach (var tree in compilation.SyntaxTrees)
+            {
+                var model = compilation.GetSemanticModel(tree);
+                foreach (var node in tree.GetRoot().DescendantNodes())
+                {
+                    var symbol = Microsoft.CodeAnalysis.ModelExtensions.GetSymbolInfo(model, node).Symbol;
+                    var type = symbol as Microsoft.CodeAnalysis.ITypeSymbol ?? symbol?.ContainingType;
+                    if (type != null && !IsExpressionTypeAllowed(type))
+                    {
+                        throw new InvalidOperationException($"'{symbol}' is not allowed in an expression.");
+                    }
+                }
+            }
+
+            return script;
+        }
+
+        private static bool IsExpressionTypeAllowed(Microsoft.CodeAnalysis.ITypeSymbol type)
+        {
+            // The data types are allowed; of the framework only the imported namespaces, and of System not the denied types.
+            if (type.ContainingAssembly == null || !ExpressionFrameworkAssemblies.Contains(type.ContainingAssembly.Name))
+            {
+                return true;
+            }
+
+            var ns = type.ContainingNamespace.ToDisplayString();
+            return Options.Imports.Contains(ns) && (ns != nameof(System) || (type as Microsoft.CodeAnalysis.INamedTypeSymbol)?.IsGenericType == true || !ExpressionDeniedStrings.Value.Contains(type.Name));
         }
 
         protected ObjectResult EvaluateExpression<T>(IEnumerable<T> source)
