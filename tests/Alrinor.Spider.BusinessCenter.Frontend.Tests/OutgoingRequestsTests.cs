@@ -49,6 +49,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 				Assert.Equal("false", await (await CheckAsync("User/IndividualUsers")).Content.ReadAsStringAsync());
 				Assert.Equal("false", await (await CheckAsync("Mobile/CheckConnectivity")).Content.ReadAsStringAsync());
 				Assert.Equal(HttpStatusCode.Redirect, (await CheckAsync("Admin/CheckConnectivity")).StatusCode);
+				Assert.Equal(HttpStatusCode.Redirect, (await client.PostAsync("/Admin/CheckConnectivity/CheckFrontendUrl", Json(token, $"{{\"Hostname\":\"http://127.0.0.1:{port}\"}}"))).StatusCode);
 
 				// Once the user's settings name it, it is checked.
 				await client.PostAsync("/User/MyProfile", Form(token, ("Item1.FirstName", "Anna"), ("Item1.LastName", "Berg"), ("Item1.EmailAddress", "anna@example.com"),

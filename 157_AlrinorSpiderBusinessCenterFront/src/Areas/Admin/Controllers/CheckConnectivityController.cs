@@ -145,6 +145,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
         }
 
         [HttpPost]
+        [Authorize(Roles = "MasterAdmin, SupportViewer, Operator")]
         public async Task<ActionResult> CheckFrontendUrl([FromBody] CheckConnectivityViewModel model)
         {
             bool isAvailable;
@@ -161,6 +162,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
         }
 
         [HttpPost]
+        [Authorize(Roles = "MasterAdmin, SupportViewer, Operator")]
         public async Task<ActionResult> CheckSso([FromBody] CheckSsoConnectivityViewModel model)
         {
             // Append a trailing slash in order to have HttpClient to use the last url part as a directory instead of a file.
