@@ -54,8 +54,8 @@ namespace Alrinor.Sprout.Windows.Controls
         /// </summary>
         static TimeSpanTextBox()
         {
-            // The box is read-only unless a user of the control sets this to false.
-            IsReadOnlyProperty = System.Windows.DependencyProperty.Register(nameof(IsReadOnly), typeof(bool), typeof(TimeSpanTextBox), new PropertyMetadata(true));
+            // The box is editable unless a user of the control sets this to true.
+            IsReadOnlyProperty = System.Windows.DependencyProperty.Register(nameof(IsReadOnly), typeof(bool), typeof(TimeSpanTextBox), new PropertyMetadata(false));
 
             ShowZeroAsUndefinedProperty = System.Windows.DependencyProperty.Register(nameof(ShowZeroAsUndefined), typeof(bool), typeof(TimeSpanTextBox), new PropertyMetadata(true));
 

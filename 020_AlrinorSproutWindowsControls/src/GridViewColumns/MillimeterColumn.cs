@@ -32,8 +32,8 @@ namespace Alrinor.Sprout.Windows.Controls.GridViewColumns
         {
             TextBlock textBlock = new TextBlock();
             textBlock.VerticalAlignment = VerticalAlignment.Center;
-            // Three bindings are set on TextProperty here. Each SetBinding replaces the previous
-            // one on the same property.
+            // This single-value binding is replaced below by the MultiBinding on the same
+            // property. It is kept because it is reused as the second input.
             Binding binding = new Binding("Value");
             binding.Source = dataItem;
 
@@ -54,15 +54,9 @@ namespace Alrinor.Sprout.Windows.Controls.GridViewColumns
                 Bindings =
                            {
                                configurationBinding,
-                               m_binding
+                               binding
                            }
             });
-
-            // This is the last binding set on TextProperty, so it is the one in effect: the text
-            // shows Value from the data item.
-            binding = new Binding("Value");
-            binding.Source = dataItem;
-            textBlock.SetBinding(TextBlock.TextProperty, binding);
 
             return textBlock;
         }

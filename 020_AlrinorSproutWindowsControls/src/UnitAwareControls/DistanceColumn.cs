@@ -43,10 +43,6 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         /// <returns>A <see cref="UnitAwareDoubleEditString"/>.</returns>
         public override System.Windows.FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem)
         {
-            // The tooltip binding below passes this column as ConverterParameter, because the
-            // converter casts that parameter to DistanceColumn.
-            System.Windows.Data.IValueConverter valueConverter = new DistanceValueConverter();
-
             // A new editor is built for every cell that enters edit mode, so no editor state
             // carries over from one row to the next.
             var unitAwareBaseControl = new UnitAwareDoubleEditString(5);
@@ -57,8 +53,6 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             {
                 Source = this,
                 Path = new System.Windows.PropertyPath(ToolTipProperty),
-                Converter = valueConverter,
-                ConverterParameter = this,
                 Mode = System.Windows.Data.BindingMode.TwoWay
             };
 
@@ -125,8 +119,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             /// <returns>A converted value. If the method returns null, the valid null value is used.</returns>
             public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
             {
-                // This cast throws unless the parameter is a DistanceColumn; the tooltip binding
-                // above supplies one.
+                // This cast throws unless the parameter is a DistanceColumn or null.
                 DistanceColumn column = (DistanceColumn)parameter;
 
                 // Values pass through unchanged; any unit conversion is left to the edit control.
