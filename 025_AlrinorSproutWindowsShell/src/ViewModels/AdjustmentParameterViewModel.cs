@@ -952,14 +952,13 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
 
             this.IterationCriteria = localCopy.IterationCriteria;
 
-            // This height kind is replaced two lines further down, because setting
-            // SelectedCoordinateSystem resets the height kind from the system's IsTwoDimensional
-            // flag.
-            this.SelectedHeightKind = localCopy.SelectedHeightKind;
-
             // Always selects the local system, whatever coordinate system the refreshed settings
             // hold, and so also sets the height kind to NotUsed or ArbitraryPlanimetricSystem.
             this.SelectedCoordinateSystem = this.localSystemViewModel;
+
+            // Set after the coordinate system, whose setter overwrites the height kind, so the
+            // refreshed height kind is the value that stays.
+            this.SelectedHeightKind = localCopy.SelectedHeightKind;
 
             this.SelectedAdjustmentKnownStationStochasticsKind = localCopy.SelectedAdjustmentKnownStationStochasticsKind;
         }

@@ -459,10 +459,9 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
           this.paneKeyConfiguredAsVisibility.TryGetValue(e.AffectedElementSerializationTag, out var value) &&
           value.HasValue)
       {
-        // Writes the inverse of the remembered visibility into the saved properties for this
-        // element, so a remembered true is saved as "False". The entry is left unchanged when no
-        // key is remembered or its value is null.
-        e.ElementProperties[Session.IsVisibleSerializationTag] = (!value).ToString();
+        // Writes the remembered visibility into the saved properties for this element. The entry
+        // is left unchanged when no key is remembered or its value is null.
+        e.ElementProperties[Session.IsVisibleSerializationTag] = value.Value.ToString();
       }
 
       var radSplitContainer = e.AffectedElement as RadSplitContainer;

@@ -247,6 +247,10 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
             {
                 if (this.Reset)
                 {
+                    // The flag is cleared before the restore, so a listener that reads Constant
+                    // again on the notification below gets the restored value, and later reads
+                    // return the edited value until the next CancelEdit.
+                    this.Reset = false;
                     // A pending reset restores the constant inside the getter: built-in reflectors
                     // get their stored system constant converted to the current linear unit, and
                     // others get zero. The setter raises change notifications for Constant and
@@ -255,9 +259,6 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
                         ReflectorInfoViewModel.IsBuiltIn(this.reflector.Name) ?
                         Calculator.ToCurrentLinearUnit(ResourceStore.Reflectors.Find(this.reflector.Name.ToLower()).SystemConstant) : 
                         new double();
-                    // The flag is cleared after the restore so later reads return the edited value
-                    // until the next CancelEdit.
-                    this.Reset = false;
                 }
 
                 return this.constant;

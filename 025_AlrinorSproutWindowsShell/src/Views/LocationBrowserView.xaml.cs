@@ -29,6 +29,14 @@ public class LocationBrowserView : UserControl, IComponentConnector
 
 	private bool _contentLoaded;
 
+	/// <summary>
+	/// Initializes a new instance of the LocationBrowserView class.
+	/// </summary>
+	public LocationBrowserView()
+	{
+		InitializeComponent();
+	}
+
 	[DebuggerNonUserCode]
 	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
 	public void InitializeComponent()
