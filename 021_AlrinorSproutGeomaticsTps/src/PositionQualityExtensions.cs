@@ -18,16 +18,22 @@ namespace Alrinor.Sprout.Geomatics.Tps
     }
 
     /// <summary>
-    /// The variances of a position: the horizontal position (x plus y) and the height.
+    /// The variances of a position: x, y, the horizontal position (x plus y) and the height.
     /// </summary>
     internal readonly struct PositionVariance
     {
         internal PositionVariance(IQuality quality)
         {
             double variance = quality == null ? double.NaN : quality.MeanError * quality.MeanError;
+            X = quality == null ? double.NaN : variance * quality.Q11;
+            Y = quality == null ? double.NaN : variance * quality.Q22;
             TotalPosition = quality == null ? double.NaN : variance * (quality.Q11 + quality.Q22);
             Height = quality == null ? double.NaN : variance * quality.Q33;
         }
+
+        internal double X { get; }
+
+        internal double Y { get; }
 
         internal double TotalPosition { get; }
 

@@ -370,14 +370,14 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
         private static void FilterSets(object setsOfAngles, TPSSetsOfAnglesMethod method, bool useFaceTwo)
         {
-            // Direct and Loose both require complete observations for the points found in the
-            // sets. Loose additionally runs UpdateIncompleteSets afterwards. Outcast activates
-            // every observation of those targets. Any other method value leaves the activity flags
-            // untouched.
+            // Direct and Loose both require complete observations; Direct takes only the points
+            // found in every set, Loose those found in any set and runs UpdateIncompleteSets
+            // afterwards. Outcast activates every observation of those targets. Any other method
+            // value leaves the activity flags untouched.
             switch (method)
             {
                 case TPSSetsOfAnglesMethod.WihoutSkippedPoints:
-                    SetTargetActive(GetPointsInSets(((ITPSSetsOfAnglesApplication) setsOfAngles).Sets, useFaceTwo),
+                    SetTargetActive(GetPointsInAllSets(((ITPSSetsOfAnglesApplication) setsOfAngles).Sets, useFaceTwo),
                         ((ITPSSetsOfAnglesApplication) setsOfAngles).Targets, true, useFaceTwo);
                     break;
                 case TPSSetsOfAnglesMethod.WithoutIncompleteSets:
@@ -471,7 +471,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         private static void SetTargetActive(object point, IEnumerable<ITPSSetsOfAnglesTarget> targets, bool completeSets, bool useFaceTwo)
         {
             // Points without a matching target are skipped silently.
-            var target = targets.FirstOrDefault(tps => ((IAbstractPoint) point).Equals(tps.AbstractPoint));
+            var target = targets.FirstOrDefault(tps => ((IAbstractPoint) point).Equals(tps.AbstractPoint()));
             if (target == null)
             {
                 return;

@@ -315,12 +315,12 @@ namespace Alrinor.Sprout.Geomatics.Tps
 		{
 			switch ( faceKind ) {
 				case FaceKind.One:
-				// A mean is reduced from face one, so Mean maps to FaceOne. ToFaceKind does not
-				// reverse this and never yields Mean.
-				case FaceKind.Mean:
 					return ObservationKind.One;
 
 				case FaceKind.Two:
+				// A mean is reduced from both faces, so Mean maps to OneAndTwo. ToFaceKind does not
+				// reverse this and never yields Mean.
+				case FaceKind.Mean:
 					return ObservationKind.OneAndTwo;
 
 				default:

@@ -275,6 +275,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         case TPSSetupMethod.Resection:
         case TPSSetupMethod.ResectionHelmert:
         case TPSSetupMethod.LocalResection:
+        case TPSSetupMethod.OrientToObject:
           return setupCalculationOptions.HasFlag(SetupCalculationOptions.Position);
         case TPSSetupMethod.MultipleBacksights:
           // For multiple resection either the angle-error flag or the scaling flag is sufficient.

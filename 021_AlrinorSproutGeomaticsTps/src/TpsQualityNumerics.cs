@@ -93,8 +93,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
     {
       // These are plain square roots of the stored variances. A negative variance yields NaN
       // rather than an exception.
-      standardDeviationX = System.Math.Sqrt(position.Variance.TotalPosition);
-      standardDeviationY = System.Math.Sqrt(position.Variance.TotalPosition);
+      standardDeviationX = System.Math.Sqrt(position.Variance.X);
+      standardDeviationY = System.Math.Sqrt(position.Variance.Y);
       standardDeviationZ = System.Math.Sqrt(position.Variance.Height);
     }
 

@@ -68,5 +68,11 @@ namespace Alrinor.Sprout.Geomatics.Tps.Tests
             Assert.Equal(50.0, foresight.Position.Y, 6);
             Assert.Equal(-0.0025, foresight.Position.X, 4);
         }
+
+        [Fact]
+        public void ToObservationKind_ReducesAMeanFromBothFaces()
+        {
+            Assert.Equal(ObservationKind.OneAndTwo, TPSMeasureForesightNumerics.ToObservationKind(Dom.Tps.FaceKind.Mean));
+        }
     }
 }

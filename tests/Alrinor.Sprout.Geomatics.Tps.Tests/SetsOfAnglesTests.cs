@@ -68,15 +68,9 @@ namespace Alrinor.Sprout.Geomatics.Tps.Tests
             Assert.Equal(0.00005, application.SdHorizontalAngle, 9);
         }
 
-        [Fact]
-        public void Update_PutsASecondShotToAPointIntoTheNextSet()
+        private static Func<TechnicalPoint, double, FaceKind, ITPSInstrumentMeasurement> Shots(TPSInstrumentSetup setup)
         {
-            var setup = new TPSInstrumentSetup { TechnicalPoint = new TechnicalPoint { Position = new Position(CoordinateReferenceSystem.LocalGrid, 0, 0, 0, DimensionKind.XYZ) } };
-            TechnicalPoint first = new TechnicalPoint { AbstractPoint = new AbstractPoint("1") }, second = new TechnicalPoint { AbstractPoint = new AbstractPoint("2") };
-            var application = new TPSSetsOfAnglesApplication { Parameter = new TPSSetsOfAnglesParameter() };
-            var setsOfAngles = new SetsOfAngles(application, TPSSetsOfAnglesMethod.All) { UseFaceTwo = true };
-
-            Func<TechnicalPoint, double, FaceKind, ITPSInstrumentMeasurement> shot = (point, hz, face) => new TPSInstrumentMeasurement
+            return (point, hz, face) => new TPSInstrumentMeasurement
             {
                 HorizontalAngle = hz,
                 VerticalAngle = face == FaceKind.One ? System.Math.PI / 2 : 3 * System.Math.PI / 2,
@@ -84,12 +78,38 @@ namespace Alrinor.Sprout.Geomatics.Tps.Tests
                 Source = setup,
                 Target = new TPSTarget { TechnicalPoint = point },
             };
+        }
+
+        [Fact]
+        public void Update_PutsASecondShotToAPointIntoTheNextSet()
+        {
+            var setup = new TPSInstrumentSetup { TechnicalPoint = new TechnicalPoint { Position = new Position(CoordinateReferenceSystem.LocalGrid, 0, 0, 0, DimensionKind.XYZ) } };
+            TechnicalPoint first = new TechnicalPoint { AbstractPoint = new AbstractPoint("1") }, second = new TechnicalPoint { AbstractPoint = new AbstractPoint("2") };
+            var application = new TPSSetsOfAnglesApplication { Parameter = new TPSSetsOfAnglesParameter() };
+            var setsOfAngles = new SetsOfAngles(application, TPSSetsOfAnglesMethod.All) { UseFaceTwo = true };
+            var shot = Shots(setup);
 
             // Set one starts with a face-two shot to 2, so its observation of 2 has no face one.
             setsOfAngles.Update(new[] { shot(second, 1.2000 + System.Math.PI, FaceKind.Two), shot(first, 0.1000, FaceKind.One), shot(first, 0.1003, FaceKind.One) });
 
             Assert.Equal(2, application.Sets.Count);
             Assert.Equal(0.1000, application.Sets[0].Observations[1].FaceOne.HorizontalAngle, 9);
+        }
+
+        [Fact]
+        public void Update_WithoutSkippedPoints_LeavesAPointMissingFromASetInactive()
+        {
+            var setup = new TPSInstrumentSetup { TechnicalPoint = new TechnicalPoint { Position = new Position(CoordinateReferenceSystem.LocalGrid, 0, 0, 0, DimensionKind.XYZ) } };
+            TechnicalPoint first = new TechnicalPoint { AbstractPoint = new AbstractPoint("1") }, second = new TechnicalPoint { AbstractPoint = new AbstractPoint("2") };
+            var application = new TPSSetsOfAnglesApplication { Parameter = new TPSSetsOfAnglesParameter() };
+            var setsOfAngles = new SetsOfAngles(application, TPSSetsOfAnglesMethod.WihoutSkippedPoints) { UseFaceTwo = false };
+            var shot = Shots(setup);
+
+            // 1 is in both sets, 2 only in the first.
+            setsOfAngles.Update(new[] { shot(first, 0.1000, FaceKind.One), shot(second, 1.2000, FaceKind.One), shot(first, 0.1003, FaceKind.One) });
+
+            Assert.True(application.Targets[0].IsActive);
+            Assert.False(application.Targets[1].IsActive);
         }
     }
 }

@@ -100,5 +100,21 @@ namespace Alrinor.Sprout.Geomatics.Tps.Tests
 
             Assert.False(stationSetup.TryCalculate());
         }
+
+        [Fact]
+        public void OrientToObject_AcceptsItsOwnDefaultOptions()
+        {
+            var options = TPSSetupNumerics.ToSetupComputationParameters(TPSSetupMethod.OrientToObject);
+            Assert.True(TPSSetupNumerics.AreValidSetupCalculationOptions(options, TPSSetupMethod.OrientToObject));
+        }
+
+        [Fact]
+        public void ComputeStandardDeviations_GivesXAndYTheirOwnDeviations()
+        {
+            var position = new Position(CoordinateReferenceSystem.LocalGrid, 0, 0, 0, DimensionKind.XYZ) { Quality = new Quality { MeanError = 2.0, Q11 = 4.0, Q22 = 9.0, Q33 = 1.0 } };
+            TpsQualityNumerics.ComputeStandardDeviations(position, out double x, out double y, out double z);
+            Assert.Equal(4.0, x, 9);
+            Assert.Equal(6.0, y, 9);
+        }
     }
 }
