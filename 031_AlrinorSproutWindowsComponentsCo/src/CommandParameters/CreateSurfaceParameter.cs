@@ -7,9 +7,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 {
     public class CreateSurfaceParameter : GenericCommandParameters
     {
-        private static readonly Lazy<object> ConverterField;
-
-        private static readonly object converter;
+        private static readonly Lazy<object> ConverterField = new Lazy<object>(() => new GenericOneWayConverter(Convert));
 
         private MeshingMethod meshingMethod;
 
@@ -17,7 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
         {
             get
             {
-                return converter;
+                return ConverterField.Value;
             }
         }
 
