@@ -116,16 +116,16 @@ namespace Alrinor.Sprout.Operations
          // catalog is reused rather than copied twice.
          CscsModel target = operationUnit.Get<CscsModel>().FirstOrDefault(m => m.Hash == cscsModel.Hash);
 
-         // The copy from the source catalog runs only when no model with the same Hash exists in
-         // the target.
+         // The copy from the source catalog and the put run only when no model with the same Hash
+         // exists in the target.
          if (target == null)
          {
             // The false argument is passed through unchanged; its meaning lies in CopyCscsModel.
             cscsModel.CopyCscsModel(sourceCatalog, operationUnit, false);
-         }
 
-         //Update the operator
-         operationUnit.Put(cscsModel, true);
+            //Update the operator
+            operationUnit.Put(cscsModel, true);
+         }
       }
       #endregion
    }

@@ -117,13 +117,13 @@ namespace Alrinor.Sprout.Operations
          // to compare against the stored model.
          GeoidModel targetGeoidModel = operationUnit.Get<GeoidModel>().FirstOrDefault(geoidModel => geoidModel.Hash == this.geoidModel.Hash);
          // A geoid model with the same Hash already in the target catalog is reused, and only then
-         // is the copy skipped.
+         // are the copy and the put skipped.
          if (targetGeoidModel == null)
          {
             geoidModel.CopyGeoidModel(sourceCatalog, operationUnit, false);
+            //Update the operator
+            operationUnit.Put(geoidModel, true);
          }
-         //Update the operator
-         operationUnit.Put(geoidModel, true);
       }
       #endregion
 

@@ -112,7 +112,6 @@ namespace Alrinor.Sprout.Operations
             }
 
             //Don't forget the surface elements, which may be part of the roads too
-            var deleted = false;
             foreach (var road in roads)
             {
                 Road writableRoad = null;
@@ -134,17 +133,12 @@ namespace Alrinor.Sprout.Operations
                 //Surface elements
                 for (int i = 0; i < road.RoadElements.Count; i++)
                 {
-                    if (!deleted)
+                    // Every element of every road that uses the surface is cleared.
+                    if (surface.IsIdentical(road.RoadElements[i].Surface))
                     {
-                        // Once one element has been cleared, the deleted flag skips the check for
-                        // all later elements and roads.
-                        if (surface.IsIdentical(road.RoadElements[i].Surface))
-                        {
-                            writableRoad = operationUnit.GetWritableClone(road);
-                            writableRoad.RoadElements[i].Surface = null;
-                            operation.AddModified(writableRoad);
-                            deleted = true;
-                        }
+                        writableRoad = operationUnit.GetWritableClone(road);
+                        writableRoad.RoadElements[i].Surface = null;
+                        operation.AddModified(writableRoad);
                     }
                 }
             }

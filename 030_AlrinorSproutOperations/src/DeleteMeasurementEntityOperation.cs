@@ -50,8 +50,6 @@ namespace Alrinor.Sprout.Operations
 
 		protected override void Prepare(OperationUnit operationUnit)
 		{
-			base.Prepare(operationUnit);
-
 			var measurement = Context.Fetch<MeasurementEntity>(operationUnit);
 
 			// Registers these types for batch querying before the shared preparation step runs,
@@ -63,6 +61,9 @@ namespace Alrinor.Sprout.Operations
 			});
 
 			Prepare(Context, operationUnit, operationUnit.QueryCache, measurement);
+
+			// The feedback is published once the measurement and its dependents are queued.
+			base.Prepare(operationUnit);
 		}
 
 		#endregion

@@ -142,10 +142,21 @@ namespace Alrinor.Sprout.Operations
                     foreach (var baseline in group)
                     {
                         // These targets are placed at the source plus the baseline's stored
-                        // vector, which this operation does not change.
+                        // vector, which this operation does not change, and then moved by the
+                        // antenna height difference like the chain measurements above.
                         Position targetPosition = new Position(
                             CoordinateReferenceSystem.WGS84Cartesian,
                                 sourcePosition.X + baseline.DX, sourcePosition.Y + baseline.DY, sourcePosition.Z + baseline.DZ, DimensionKind.XYZ);
+                        if (!targetPosition.ConvertWGS84CartesianToEllipsoidal())
+                        {
+                            continue;
+                        }
+
+                        targetPosition.Z -= newAntennaHeight - oldAntennaHeight;
+                        if (!targetPosition.ConvertWGS84EllipsoidalToCartesian())
+                        {
+                            continue;
+                        }
 
                         var targetPoint = operationUnit.GetWritableClone(baseline.TargetTechnicalPoint());
                         targetPoint.Position = targetPosition;

@@ -67,7 +67,9 @@ namespace Alrinor.Sprout.Operations
                 }
             }
 
-            List<TechnicalPoint> liveTechnicalPoints = modifiedTechnicalPoints.ToList();
+            // The result points of the applications changed above are queued too, as those
+            // applications are recalculated and the loop below will not add them again.
+            List<TechnicalPoint> liveTechnicalPoints = modifiedTechnicalPoints.Concat(modifiedApplications.Values.SelectMany(a => a.Results.OfType<ICogoPointResult>().Select(point => point.TechnicalPoint)).OfType<TechnicalPoint>()).ToList();
 
             // The list grows while it is walked, so Count is read on every pass and result points
             // added below are processed too. This follows chains of calculations that depend on

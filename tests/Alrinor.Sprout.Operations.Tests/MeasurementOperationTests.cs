@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Utility;
@@ -83,6 +85,51 @@ namespace Alrinor.Sprout.Operations.Tests
         }
 
         [Fact]
+        public void TheFeedbackOfAMeasurementDeleteNamesTheMeasuredPointItTakes()
+        {
+            var measurement = this.StationMeasuring(out _);
+            var feedbacks = new List<Feedback>();
+            Core.Modularity.ServiceProvider.Current.RegisterExport<IFeedbackProvider>(new RecordingFeedbackProvider(feedbacks));
+
+            this.Do(Operation.Factory.NewDeleteOperation(measurement));
+
+            Assert.Contains(feedbacks.OfType<DeleteFeedback>().Single().RemovedEntities, e => e is TechnicalPoint);
+        }
+
+        [Fact]
+        public void RaisingTheAntennaOfAMovingIntervalLowersThePointItMeasuredByTheChange()
+        {
+            var interval = new GNSSInterval { OccupationKind = OccupationKind.Moving, AntennaHeightKind = AntennaHeightKind.Vertical, AntennaHeight = 1.5 };
+            var b = new AbstractPoint("B");
+            var r = new AbstractPoint("R");
+            var station = new TechnicalPoint { AbstractPoint = b, PointRole = PointRole.GNSSMeasured, Position = new Position(CoordinateReferenceSystem.WGS84Cartesian, 4315616, 606520, 4642130) };
+            var rover = new TechnicalPoint { AbstractPoint = r, PointRole = PointRole.GNSSMeasuredRTK, Position = new Position(CoordinateReferenceSystem.WGS84Cartesian, 4315626, 606520, 4642130) };
+            var reference = new GNSSInstrumentSetupEntity { TechnicalPoint = station };
+            var baseline = new GNSSBaseline { Source = reference, Target = new GNSSInstrumentSetup { TechnicalPoint = rover, Interval = interval }, DX = 10, DY = 0, DZ = 0 };
+            using (var unit = this.workspace.Project.Catalog.BeginReadWrite())
+            {
+                unit.Put(b);
+                unit.Put(r);
+                unit.Put(station);
+                unit.Put(rover);
+                unit.Put(interval);
+                unit.Put(reference);
+                unit.Put(baseline);
+            }
+
+            var raised = interval.CreateWritableClone();
+            raised.AntennaHeight = 1.8;
+            // The factory cannot compare intervals: their metadata (part 078) names properties the class lacks.
+            this.Do(new ModifyGNSSIntervalOperation(new ModifiedType(typeof(IGNSSInterval), interval, raised), new OperationContext(interval)));
+
+            var before = new Position(rover.Position);
+            var after = new Position(this.Stored<TechnicalPoint>().Single(p => p.Id == rover.Id).Position);
+            before.ConvertWGS84CartesianToEllipsoidal();
+            after.ConvertWGS84CartesianToEllipsoidal();
+            Assert.Equal(before.Z - 0.3, after.Z, 6);
+        }
+
+        [Fact]
         public void ChangingTheReflectorToReflectorlessMakesTheMeasuredPointReflectorless()
         {
             var measurement = this.StationMeasuring(out _);
@@ -110,6 +157,22 @@ namespace Alrinor.Sprout.Operations.Tests
             this.Do(new ChangeMeasurementFlagsOperation(MeasurementFlags.DisabledAdjustment, MeasurementFlags.None, this.Stored<MeasurementEntity>()));
 
             Assert.Equal(MeasurementFlags.WasFromFile | MeasurementFlags.DisabledAdjustment, this.Stored<MeasurementEntity>().Single().MeasurementFlags);
+        }
+
+        sealed class RecordingFeedbackProvider : IFeedbackProvider
+        {
+            readonly List<Feedback> feedbacks;
+
+            internal RecordingFeedbackProvider(List<Feedback> feedbacks) => this.feedbacks = feedbacks;
+
+            public void GetFeedback(OperationState state, IEnumerable<Feedback> feedbacks)
+            {
+                foreach (var feedback in feedbacks)
+                {
+                    this.feedbacks.Add(feedback);
+                    feedback.State = FeedbackState.Continue;
+                }
+            }
         }
     }
 }

@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.CoordinateSystems;
+using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Operations.Contracts;
 using Xunit;
 
@@ -127,6 +130,47 @@ namespace Alrinor.Sprout.Operations.Tests
             using (var unit = this.workspace.Project.Catalog.BeginRead())
             {
                 Assert.All(unit.Get<TechnicalPoint>(), p => Assert.Equal(TechnicalPointFlags.AveragingPositionLimitExceeded, p.PointFlags));
+            }
+        }
+
+        [Fact]
+        public void CopyingAModelWhoseHashTheProjectHoldsAddsNoSecondModel()
+        {
+            using (var unit = this.workspace.Project.Catalog.BeginReadWrite())
+            {
+                unit.Put(new GeoidModel { Name = "G", Hash = "h" });
+                unit.Put(new CscsModel { Name = "C", Hash = "h" });
+            }
+
+            var catalog = this.workspace.Project.Catalog;
+            Await((n, o) => this.History.DoSync(new CopyGeoidModelOperation(catalog, new GeoidModel { Name = "G", Hash = "h" }), n, o));
+            Await((n, o) => this.History.DoSync(new CopyCscsModelOperation(catalog, new CscsModel { Name = "C", Hash = "h" }), n, o));
+
+            using (var unit = catalog.BeginRead())
+            {
+                Assert.Single(unit.Get<GeoidModel>());
+                Assert.Single(unit.Get<CscsModel>());
+            }
+        }
+
+        [Fact]
+        public void DeletingASurfaceClearsItFromEveryRoadElement()
+        {
+            var surface = new Surface();
+            using (var unit = this.workspace.Project.Catalog.BeginReadWrite())
+            {
+                unit.Put(surface);
+                foreach (var name in new[] { "R1", "R2" })
+                {
+                    unit.Put(new Road { Name = name, RoadElements = { new RoadElement { Surface = surface.Id }, new RoadElement { Surface = surface.Id } } });
+                }
+            }
+
+            Await((n, o) => this.History.DoSync(Operation.Factory.NewDeleteOperation(surface), n, o));
+
+            using (var unit = this.workspace.Project.Catalog.BeginRead())
+            {
+                Assert.All(unit.Get<Road>().SelectMany(r => r.RoadElements), e => Assert.Null(e.Surface));
             }
         }
 
