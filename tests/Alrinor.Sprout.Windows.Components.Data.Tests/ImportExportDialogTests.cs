@@ -97,6 +97,9 @@ namespace Alrinor.Sprout.Windows.Components.Data.Tests
             services.RegisterExport<IDataImport>(Points);
         }
 
+        /// <summary>The catalog the export options are saved in, as the shell's domain module adds it.</summary>
+        static void AddPredefinedCatalog() => Alrinor.Sprout.Workspace.Session.SessionManager.Instance.ActiveSession.AddGlobalCatalog("predefined", "Predefined");
+
         static string Folder()
         {
             var folder = Path.Combine(Path.GetTempPath(), "data-" + Guid.NewGuid().ToString("N"));
@@ -143,6 +146,26 @@ namespace Alrinor.Sprout.Windows.Components.Data.Tests
             {
                 ServiceProvider.Current.RegisterExport<IDataExport>(new PointsExport());
                 Assert.Contains(ExporterDictionary.Instance.Exports, e => e.Name == "PointsExport");
+            }
+        }
+
+        [Fact]
+        public void Gsi_export_options_are_created_as_soon_as_the_format_is_chosen()
+        {
+            using (new Alrinor.Sprout.Windows.Components.Tests.Workspace(AddPredefinedCatalog))
+            {
+                var options = (Alrinor.Sprout.Dom.Data.GsiExportOptions)new GsiExportOptionsViewModel().CreateOptions();
+                Assert.NotEqual(Alrinor.Sprout.Dom.Data.GsiFormatKind.Undefined, options.FormatKind);
+            }
+        }
+
+        [Fact]
+        public void Ski_ascii_export_options_confirmed_at_once_keep_the_saved_choices()
+        {
+            using (new Alrinor.Sprout.Windows.Components.Tests.Workspace(AddPredefinedCatalog))
+            {
+                new SkiAsciiExportOptionsViewModel { Ski2Compatible = true }.CreateOptions();
+                Assert.True(((Alrinor.Sprout.Dom.Data.SkiAsciiExportOptions)new SkiAsciiExportOptionsViewModel().CreateOptions()).Ski2Compatible);
             }
         }
 

@@ -8,7 +8,6 @@ using Alrinor.Sprout.Windows.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Input;
 
 namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
@@ -34,13 +33,11 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             OkExportCommand = new DelegateCommand(OnAcceptContentFlyout);
             CancelExportCommand = new DelegateCommand(OnCancelContentFlyout);
 
-            // Options load off the UI thread. Refresh then raises a change for every property,
-            // because the view model setters assigned during loading raise none themselves.
-            Task.Factory.StartNew(() =>
-            {
-                LoadOptions();
-                Refresh();
-            });
+            // Options load before the view model is handed out, so CreateOptions and the flyout
+            // commands find them. Refresh then raises a change for every property, because the
+            // view model setters assigned during loading raise none themselves.
+            LoadOptions();
+            Refresh();
         }
 
         public ICommand AcceptContentFlyoutCommand => OkExportCommand;
@@ -165,8 +162,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
         public override IDataOptions CreateOptions()
         {
-            // SelectedItem is assumed set, which holds only after LoadOptions has finished on the
-            // background task.
+            // SelectedItem is assumed set, which LoadOptions does in the constructor.
             var options = new GsiExportOptions
             {
                 VersionKind = (GsiVersionKind)GsiVersionKindViewModel.SelectedItem!.Value,

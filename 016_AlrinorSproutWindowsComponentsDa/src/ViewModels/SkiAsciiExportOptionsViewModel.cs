@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections.Specialized;
 using System.ComponentModel;
-using System.Threading.Tasks;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.ViewModels;
@@ -92,14 +91,11 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         public SkiAsciiExportOptionsViewModel()
         {
             this.pointRoleCategories = new BindableCollection<CheckStateItem<PointRoleCategory>>();
-            // Options are loaded on a worker thread, so the properties may still hold their
-            // defaults right after construction; Refresh afterwards tells bindings to re-read
-            // everything once loading ends.
-            Task.Factory.StartNew(() =>
-            {
-                this.LoadOptions();
-                this.Refresh();
-            });
+            // Options are loaded before the view model is handed out, so no user choice is
+            // overwritten by them and CreateOptions never saves the defaults over them; Refresh
+            // afterwards tells bindings to re-read everything.
+            this.LoadOptions();
+            this.Refresh();
         }
 
         /// <summary>
