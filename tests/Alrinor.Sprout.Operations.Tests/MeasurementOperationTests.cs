@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
@@ -88,12 +87,12 @@ namespace Alrinor.Sprout.Operations.Tests
         public void TheFeedbackOfAMeasurementDeleteNamesTheMeasuredPointItTakes()
         {
             var measurement = this.StationMeasuring(out _);
-            var feedbacks = new List<Feedback>();
-            Core.Modularity.ServiceProvider.Current.RegisterExport<IFeedbackProvider>(new RecordingFeedbackProvider(feedbacks));
+            var feedbacks = new ConfirmingFeedbackProvider();
+            Core.Modularity.ServiceProvider.Current.RegisterExport<IFeedbackProvider>(feedbacks);
 
             this.Do(Operation.Factory.NewDeleteOperation(measurement));
 
-            Assert.Contains(feedbacks.OfType<DeleteFeedback>().Single().RemovedEntities, e => e is TechnicalPoint);
+            Assert.Contains(feedbacks.Answered.OfType<DeleteFeedback>().Single().RemovedEntities, e => e is TechnicalPoint);
         }
 
         [Fact]
@@ -157,22 +156,6 @@ namespace Alrinor.Sprout.Operations.Tests
             this.Do(new ChangeMeasurementFlagsOperation(MeasurementFlags.DisabledAdjustment, MeasurementFlags.None, this.Stored<MeasurementEntity>()));
 
             Assert.Equal(MeasurementFlags.WasFromFile | MeasurementFlags.DisabledAdjustment, this.Stored<MeasurementEntity>().Single().MeasurementFlags);
-        }
-
-        sealed class RecordingFeedbackProvider : IFeedbackProvider
-        {
-            readonly List<Feedback> feedbacks;
-
-            internal RecordingFeedbackProvider(List<Feedback> feedbacks) => this.feedbacks = feedbacks;
-
-            public void GetFeedback(OperationState state, IEnumerable<Feedback> feedbacks)
-            {
-                foreach (var feedback in feedbacks)
-                {
-                    this.feedbacks.Add(feedback);
-                    feedback.State = FeedbackState.Continue;
-                }
-            }
         }
     }
 }

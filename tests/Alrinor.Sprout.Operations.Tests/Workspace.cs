@@ -75,10 +75,14 @@ namespace Alrinor.Sprout.Operations.Tests
     /// </summary>
     sealed class ConfirmingFeedbackProvider : IFeedbackProvider
     {
+        /// <summary>Every feedback answered, in order.</summary>
+        internal readonly List<Feedback> Answered = new List<Feedback>();
+
         public void GetFeedback(OperationState state, IEnumerable<Feedback> feedbacks)
         {
             foreach (var feedback in feedbacks)
             {
+                this.Answered.Add(feedback);
                 feedback.State = FeedbackState.Continue;
             }
         }
