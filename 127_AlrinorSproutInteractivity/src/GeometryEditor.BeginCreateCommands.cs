@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Interactivity
             if (existingSpline != null)
             {
                 CurrentShapeMutator = new SplineMutator (feature.Shape, null,
-                    existingSpline.FitPoints, DimensionKind.XYZ);
+                    existingSpline.FitPoints, DimensionKind.XYZ) { InterpolationKind = existingSpline.InterpolationKind };
                 // Start reference makes later points go before the first point instead of after
                 // the last.
                 CurrentShapeMutator.Reference = ShapeMutator.MutationReference.Start;

@@ -273,7 +273,7 @@ namespace Alrinor.Sprout.Interactivity
 
                     if (spline != null)
                     {
-                        CurrentShapeMutator = new AreaMutator(new SplineMutator(poly2d, null, spline.FitPoints), null);
+                        CurrentShapeMutator = new AreaMutator(new SplineMutator(poly2d, null, spline.FitPoints) { InterpolationKind = spline.InterpolationKind }, null);
                     }
                     else
                     {
@@ -286,7 +286,7 @@ namespace Alrinor.Sprout.Interactivity
 
                     if (spline != null)
                     {
-                        CurrentShapeMutator = new AreaMutator(new SplineMutator(poly2d, null, spline.FitPoints), null);
+                        CurrentShapeMutator = new AreaMutator(new SplineMutator(poly2d, null, spline.FitPoints) { InterpolationKind = spline.InterpolationKind }, null);
                     }
                     else
                     {
@@ -300,7 +300,7 @@ namespace Alrinor.Sprout.Interactivity
 
                 if (spline != null)
                 {
-                    CurrentShapeMutator = new SplineMutator(anchor.Shape, null, spline.FitPoints);
+                    CurrentShapeMutator = new SplineMutator(anchor.Shape, null, spline.FitPoints) { InterpolationKind = spline.InterpolationKind };
                 }
                 else
                 {
@@ -365,7 +365,7 @@ namespace Alrinor.Sprout.Interactivity
             var lineShape = shape as Spline;
             if (lineShape != null)
             {
-                CurrentShapeMutator = new SplineMutator(anchor.Shape, null, ((Spline)anchor.Shape).FitPoints);
+                CurrentShapeMutator = new SplineMutator(anchor.Shape, null, ((Spline)anchor.Shape).FitPoints) { InterpolationKind = ((Spline)anchor.Shape).InterpolationKind };
             }
             else
             {

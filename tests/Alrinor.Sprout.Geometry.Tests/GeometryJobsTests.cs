@@ -184,6 +184,16 @@ namespace Alrinor.Sprout.Geometry.Tests
         }
 
         [Fact]
+        public void AppendingToAnExistingSplineKeepsItsInterpolationKind()
+        {
+            var spline = new Spline(InterpolationKind.CatmullRom, new IPoint3[] { new Point3(0, 0, 0), new Point3(1, 1, 0), new Point3(2, 0, 0) });
+
+            var extended = (Spline)ShapeMutator.FromExisting(spline).AppendPoint(new Point3(3, 1, 0)).Shape;
+
+            Assert.Equal(InterpolationKind.CatmullRom, extended.InterpolationKind);
+        }
+
+        [Fact]
         public void DistanceToASegmentIsMeasuredToItsNearestEnd()
         {
             var segment2 = new Segment2(new Vector2D(0, 0), new Vector2D(10, 0));
@@ -214,6 +224,29 @@ namespace Alrinor.Sprout.Geometry.Tests
             Assert.Equal(3, circle.Radius, 9);
             Assert.Equal(0, circle.Center.GetX(), 9);
             Assert.Equal(0, circle.Center.GetY(), 9);
+        }
+
+        [Fact]
+        public void TriangleStripGivesEachEdgeOfItsTrianglesOnce()
+        {
+            var strip = new TriangleStrip(new IPoint3[] { new Point3(0, 0, 0), new Point3(0, 1, 0), new Point3(1, 0, 0), new Point3(1, 1, 0) });
+
+            var segments = strip.GetLineSegments().ToList();
+
+            Assert.Equal(5, segments.Count);
+            Assert.Equal(5, segments.Distinct(LineSegmentComparer.Instance).Count());
+        }
+
+        [Fact]
+        public void ColoredPointWithNormalClonesWithItsNormalAndColor()
+        {
+            IPoint3 point = new ColoredPoint3N(1, 2, 3, new Vector3D(0, 0, 1), Alrinor.Sprout.Media.Color.FromRgb(255, 0, 0));
+
+            var clone = point.Clone(4, 5, 6, DimensionKind.XYZ);
+
+            var colored = Assert.IsType<ColoredPoint3N>(clone);
+            Assert.Equal(1, colored.Normal.Z, 9);
+            Assert.Equal(Alrinor.Sprout.Media.Color.FromRgb(255, 0, 0), colored.Color);
         }
 
         [Fact]

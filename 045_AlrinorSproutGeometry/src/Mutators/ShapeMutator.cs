@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Geometry.Mutators
         /// <summary>
         /// The mutator type is picked from the last primitive of the shape. A compound line ending
         /// in an arc gets an ArcMutator, and one ending in a spline gets a SplineMutator built from
-        /// that spline's fit points.
+        /// that spline's fit points and interpolation kind.
         /// </summary>
         public static ShapeMutator FromExisting(IShape shape)
         {
@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Geometry.Mutators
                 var curve = GetExteriorPrimitiveShape(shape);
                 if (curve is Spline)
                 {
-                    return new SplineMutator(shape, null, (curve as Spline).FitPoints, (curve as Spline).Dimension);
+                    return new SplineMutator(shape, null, (curve as Spline).FitPoints, (curve as Spline).Dimension) { InterpolationKind = (curve as Spline).InterpolationKind };
                 }
                 if (curve is Arc)
                 {

@@ -146,9 +146,10 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
         IPoint3 IPoint3.Clone( double x, double y, double z, DimensionKind dimension )
         {
-            // The clone keeps this point's color and takes the new coordinates and dimension.
-            return new ColoredPoint3(
+            // The clone keeps this point's normal and color and takes the new coordinates and dimension.
+            return new ColoredPoint3N(
                 x, y, z,
+                this.Normal,
                 this.Color,
                 dimension );
         }

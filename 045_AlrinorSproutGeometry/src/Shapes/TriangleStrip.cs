@@ -215,7 +215,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
         yield break;
       }
 
-      // Fewer than three points yield no segments. The edge between the second and third point is
+      // Fewer than three points yield no segments. The edge between the first and second point is
       // emitted only for the first triangle.
       bool firstTriangleDone = false;
       IPoint3 second = enumerator.Current;
@@ -224,12 +224,12 @@ namespace Alrinor.Sprout.Geometry.Shapes
       {
         IPoint3 third = enumerator.Current;
 
-        yield return new LineSegment(first, second, DimensionKind.XYZ);
+        yield return new LineSegment(second, third, DimensionKind.XYZ);
         yield return new LineSegment(first, third, DimensionKind.XYZ);
 
         if (!firstTriangleDone)
         {
-          yield return new LineSegment(second, third, DimensionKind.XYZ);
+          yield return new LineSegment(first, second, DimensionKind.XYZ);
           firstTriangleDone = true;
         }
 
