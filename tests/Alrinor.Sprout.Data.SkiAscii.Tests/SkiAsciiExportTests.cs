@@ -14,8 +14,16 @@ namespace Alrinor.Sprout.Data.SkiAscii.Tests
     {
         private static string[] Export(SkiAsciiExportOptions options, params TechnicalPoint[] points)
         {
+            return Export(null, options, points);
+        }
+
+        private static string[] Export(string existingContent, SkiAsciiExportOptions options, params TechnicalPoint[] points)
+        {
             using (var workspace = new TempWorkspace())
             {
+                if (existingContent != null)
+                    File.WriteAllText(workspace.File("points.asc"), existingContent);
+
                 var session = workspace.Open();
                 var reference = session.ProjectManager.Create(new ProjectMetadata { Name = "Survey" }, StorageReference.CreateFromFilename(workspace.File("Survey.db")));
                 var project = session.OpenAndActivate(reference);
@@ -86,6 +94,16 @@ namespace Alrinor.Sprout.Data.SkiAscii.Tests
 
             Assert.Contains(lines, l => l.StartsWith("OB  C1 "));
             Assert.DoesNotContain(lines, l => l.StartsWith("OB  M1 "));
+        }
+
+        [Fact]
+        public void Exporting_over_a_longer_file_leaves_none_of_its_content()
+        {
+            var fresh = Export(CartesianPoints(), Point("P1", PointRole.Control, 4300000.123, 600000.456, 4650000.789));
+
+            var overwritten = Export(new string('x', 10000), CartesianPoints(), Point("P1", PointRole.Control, 4300000.123, 600000.456, 4650000.789));
+
+            Assert.Equal(fresh, overwritten);
         }
     }
 }

@@ -38,9 +38,9 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
         public SkiAsciiFileExport(FileInfo fileInfo)
         {
             this.fileInfo = fileInfo != null ? fileInfo : throw new ArgumentNullException(nameof(fileInfo));
-            // The file is opened for writing as soon as the object is built. OpenWrite does not
-            // truncate, so a longer existing file keeps its trailing bytes.
-            this.SkiAsciiFileStream = (FileStream)fileInfo.OpenWrite();
+            // The file is opened for writing as soon as the object is built. FileMode.Create
+            // truncates an existing file, so none of its old bytes remain after the export.
+            this.SkiAsciiFileStream = (FileStream)fileInfo.Open(FileMode.Create, FileAccess.Write);
         }
 
         public override ExportResult Export(DataContext context)
