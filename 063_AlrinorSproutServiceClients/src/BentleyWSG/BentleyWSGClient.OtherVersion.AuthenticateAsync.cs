@@ -27,18 +27,18 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
 
             try
             {
-                string url = string.Format("", RepositoriesEndPoint, repositoryId, "", ProjectsEndPoint);
+                string url = string.Format("{0}/{1}{2}{3}", RepositoriesEndPoint, repositoryId, "", ProjectsEndPoint);
                 IEnumerable<Asset> projects = await GetProjectsPrivate(repositoryId, url, cancellationToken);
                 // A null project list marks the result as failed, though the null itself is still
                 // passed back.
-                return new ServiceResult<IEnumerable<Asset>>(projects, projects == null, null);
+                return new ServiceResult<IEnumerable<Asset>>(projects, projects != null, null);
             }
             catch (Exception ex)
             {
                 Logger.Error(ex);
                 // Any exception, cancellation included, becomes a failed result with an empty list
                 // instead of propagating.
-                return new ServiceResult<IEnumerable<Asset>>(Enumerable.Empty<Asset>(), true, null);
+                return new ServiceResult<IEnumerable<Asset>>(Enumerable.Empty<Asset>(), false, null);
             }
         }
 

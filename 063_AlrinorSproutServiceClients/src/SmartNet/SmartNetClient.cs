@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Service.Clients.SmartNet
 
         internal static readonly Uri VRinexByIdEndPoint = new Uri("/v2/vrinex/FindById", UriKind.Relative);
         internal static readonly Uri VRinexEndPoint = new Uri("/v2/vrinex", UriKind.Relative);
-        internal static readonly Uri VRinexResultEndPoint = new Uri("/v2/vrinex/RINEX", UriKind.Relative);
+        internal static readonly Uri VRinexResultEndPoint = new Uri("/v2/vrinex/RINEX/{id}", UriKind.Relative);
         
         private static readonly Uri DiagnosticsStatusEndPoint = new Uri("diagnostics/status", UriKind.Relative);
 

@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
                 // A relative URI resolves against the HttpClient's BaseAddress.
                 message.RequestUri = new Uri("projects", UriKind.Relative);
                 message.Method = HttpMethod.Post;
-                message.Headers.Authorization = new AuthenticationHeaderValue("Bearer", "access_token");
+                message.Headers.Authorization = httpClient.DefaultRequestHeaders.Authorization;
 
                 dynamic jObject = new JObject();
                 // Each call sends a fresh random name, so repeated calls create separate remote
@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
             {
                 message.RequestUri = new Uri("project-links", UriKind.Relative);
                 message.Method = HttpMethod.Post;
-                message.Headers.Authorization = new AuthenticationHeaderValue("Bearer", "access_token");
+                message.Headers.Authorization = httpClient.DefaultRequestHeaders.Authorization;
 
                 dynamic jObject = new JObject();
                 // The "D" format sends both ids in the hyphenated 36-character form.
