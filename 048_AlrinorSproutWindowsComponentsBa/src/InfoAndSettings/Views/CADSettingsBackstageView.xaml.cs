@@ -32,9 +32,6 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.Views
         {
             CADSettingsBackstageViewModel vm = null;
 
-            // Unsubscribing first makes the tab build run only once, so later DataContext changes
-            // never rebuild the tabs or add a second SelectionChanged handler.
-            this.DataContextChanged -= this.OnDataContextChanged;
             // Clear any tabs from XAML so tab indexes line up one-to-one with the filter list.
             this.backstageTabControl.Items.Clear();
 
@@ -43,6 +40,10 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.Views
             {
                 return;
             }
+
+            // Unsubscribing once the view model has arrived makes the tab build run only once, so later
+            // DataContext changes never rebuild the tabs or add a second SelectionChanged handler.
+            this.DataContextChanged -= this.OnDataContextChanged;
 
             // One tab per filter, in list order; an empty filter list leaves no tabs.
             foreach (var filter in vm.CadSettings.Filters)
