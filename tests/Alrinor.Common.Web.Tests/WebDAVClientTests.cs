@@ -1,7 +1,14 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using System.Threading;
 using Alrinor.Common.Web.WebDav;
 using Xunit;
 
@@ -37,6 +44,43 @@ namespace Alrinor.Common.Web.Tests
             });
         }
 
+        /// <summary>HTTPS on a free port of 127.0.0.1 with a self-signed certificate (made by openssl); every request is answered with the body.</summary>
+        private static TcpListener SelfSignedHttps(byte[] body)
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            foreach (var arguments in new[] { "req -x509 -newkey rsa:2048 -nodes -keyout key.pem -out cert.pem -days 1 -subj /CN=127.0.0.1",
+                "pkcs12 -export -in cert.pem -inkey key.pem -out cert.pfx -passout pass: -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1" })
+                Process.Start(new ProcessStartInfo("openssl", arguments) { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
+            var certificate = new X509Certificate2(File.ReadAllBytes(Path.Combine(folder, "cert.pfx")), "");
+            Directory.Delete(folder, true);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    TcpClient client;
+                    try { client = listener.AcceptTcpClient(); }
+                    catch (Exception) { return; }
+                    try
+                    {
+                        using (client)
+                        using (var ssl = new SslStream(client.GetStream()))
+                        {
+                            ssl.AuthenticateAsServer(certificate);
+                            var reader = new StreamReader(ssl, Encoding.ASCII);
+                            while (reader.ReadLine().Length > 0) { }
+                            var head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
+                            ssl.Write(head, 0, head.Length);
+                            ssl.Write(body, 0, body.Length);
+                        }
+                    }
+                    catch (Exception) { }
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
         [Fact]
         public void PushedFileHasItsSizeAndDownloadsUnchanged()
         {
@@ -57,6 +101,21 @@ namespace Alrinor.Common.Web.Tests
                 Assert.Equal("survey points", File.ReadAllText(copy));
                 File.Delete(copy);
             }
+            File.Delete(local);
+        }
+
+        [Fact]
+        public void SelfSignedServerIsRefusedUnlessCertificateCheckIsOff()
+        {
+            var listener = SelfSignedHttps(Encoding.ASCII.GetBytes("survey points"));
+            var uri = new Uri("https://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/dav/");
+            var local = Path.GetTempFileName();
+
+            Assert.False(new WebDAVClient(uri, "user", "secret", 10000, true, true, true).DownloadFile("points.txt", local));
+            Assert.True(new WebDAVClient(uri, "user", "secret", 10000, true, true, false).DownloadFile("points.txt", local));
+            Assert.Equal("survey points", File.ReadAllText(local));
+
+            listener.Stop();
             File.Delete(local);
         }
 

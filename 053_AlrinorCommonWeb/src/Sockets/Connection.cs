@@ -283,7 +283,7 @@ namespace Alrinor.Common.Web.Sockets
 		{
 			var handler = ar.AsyncState as Socket;
 			SocketError errorCode;
-			handler.EndReceive(ar, out errorCode);
+			handler.EndSend(ar, out errorCode);
 
 			if (errorCode != SocketError.Success)
 			{
