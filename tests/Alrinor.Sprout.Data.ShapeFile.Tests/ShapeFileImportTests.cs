@@ -2,7 +2,10 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.CoordinateSystems;
+using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Utility;
@@ -100,6 +103,34 @@ namespace Alrinor.Sprout.Data.ShapeFile.Tests
                     var fence = unit.Get<Line>().Single();
                     Assert.Equal("wire", fence.CodeInstances.Single().Attributes["NAME"]);
                     Assert.Equal(3, ((Polyline)fence.Shape).GetConstructionVertices().Count());
+                }
+            }
+        }
+
+        [Fact]
+        public void The_datum_shift_of_the_projection_file_is_kept_in_the_imported_transformation_set()
+        {
+            // No predefined ellipsoid, projection or transformation files: the catalogue holds the ones read.
+            ManagerConfiguration.IsDisabled = true;
+            using (var workspace = new TempWorkspace())
+            {
+                var context = new DataContext(SessionManager.Instance.ActiveSession, workspace.Project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
+                string folder = Path.GetDirectoryName(context.DatabaseLocation);
+                string points = Write(folder, "marks", ShapeType.Point, new Record[] { new PointRecord { X = 3500100, Y = 5500200 } }, new[] { "m1" });
+                File.WriteAllText(Path.ChangeExtension(points, "prj"),
+                    "PROJCS[\"DHDN_3_Degree_Gauss_Zone_3\",GEOGCS[\"GCS_Deutsches_Hauptdreiecksnetz\",DATUM[\"D_Deutsches_Hauptdreiecksnetz\",SPHEROID[\"Bessel_1841\",6377397.155,299.1528128],TOWGS84[598.1,73.7,418.2,0,0,0,0]]," +
+                    "PRIMEM[\"Greenwich\",0.0],UNIT[\"Degree\",0.0174532925199433]],PROJECTION[\"Transverse_Mercator\"],PARAMETER[\"False_Easting\",3500000.0],PARAMETER[\"False_Northing\",0.0]," +
+                    "PARAMETER[\"Central_Meridian\",9.0],PARAMETER[\"Scale_Factor\",1.0],PARAMETER[\"Latitude_Of_Origin\",0.0],UNIT[\"Meter\",1.0]]");
+
+                Assert.Null(new ShapeFileDataImport().Import(points, context).Exception);
+
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    var transformationSet = unit.Get<TransformationSet>().Single();
+                    Assert.NotNull(transformationSet.Projection);
+                    Assert.NotNull(transformationSet.DatumTransformation);
+                    var shift = ((Helmert3D)transformationSet.DatumTransformation.TransformationParam).Shift;
+                    Assert.Equal((598.1, 73.7, 418.2), (shift.X, shift.Y, shift.Z));
                 }
             }
         }

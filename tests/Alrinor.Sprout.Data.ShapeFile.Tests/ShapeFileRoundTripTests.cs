@@ -104,5 +104,37 @@ namespace Alrinor.Sprout.Data.ShapeFile.Tests
             }
             Directory.Delete(folder, true);
         }
+
+        [Fact]
+        public void An_area_exported_to_a_shapefile_carries_its_perimeter_as_LENGTH_and_its_area_as_AREA()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "shp-" + Guid.NewGuid().ToString("N")), shp;
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+                using (var unit = context.Catalog.BeginReadWrite())
+                    unit.Put(new Area { FeatureId = "PLOT", CRS = CoordinateReferenceSystem.LocalGrid, Shape = new Polygon(new[]
+                        { new Position(CoordinateReferenceSystem.LocalGrid, 0, 0, 0), new Position(CoordinateReferenceSystem.LocalGrid, 30, 0, 0), new Position(CoordinateReferenceSystem.LocalGrid, 0, 40, 0) }) });
+                Directory.CreateDirectory(folder);
+
+                Assert.Null(new ShapeFileDataExport().ExportCatalog("job", folder, context).Exception);
+                shp = Directory.GetFiles(folder, "*.shp", SearchOption.AllDirectories).Single();
+            }
+
+            using (var workspace = new TempWorkspace())
+            {
+                var context = Context(workspace);
+
+                Assert.Null(new ShapeFileDataImport().Import(shp, context).Exception);
+
+                using (var unit = context.Catalog.BeginRead())
+                {
+                    var attributes = unit.Get<Area>().Single().CodeInstances.Single().Attributes;
+                    Assert.Equal(120.0, Convert.ToDouble(attributes["LENGTH"]), 6);
+                    Assert.Equal(600.0, Convert.ToDouble(attributes["AREA"]), 6);
+                }
+            }
+            Directory.Delete(folder, true);
+        }
     }
 }

@@ -40,8 +40,8 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
             {
                 // Each numeric column is 18 wide with 8 decimals. Values are converted to the
                 // user's linear and area units before they are written.
-                areas.Add(new DbaseFieldDescriptor {Name = "LENGTH", DbaseType = 'N', Length = 18, DecimalCount = 8});
                 areas.Add(new DbaseFieldDescriptor {Name = "AREA", DbaseType = 'N', Length = 18, DecimalCount = 8});
+                areas.Add(new DbaseFieldDescriptor {Name = "LENGTH", DbaseType = 'N', Length = 18, DecimalCount = 8});
             }
 
             if (shapeFileExportOptions.IncludeLinesAreasCode)

@@ -263,6 +263,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
                                     Name = ProjectionInfo.Name ?? ProjectionInfo.GeographicInfo.Name,
                                     Ellipsoid = ellipsoid,
                                     Projection = projection,
+                                    DatumTransformation = transformation,
                                     TransformationSetKind = TransformationSetKind.ProjectToLocal,
                                     TargetDatum = GeodeticDatumKind.Local2
                                 };
