@@ -332,9 +332,26 @@ namespace Alrinor.Sprout.Operations
                 throw new ArgumentException("Providers cannot be registered for interfaces.", "type");
             }
 
-            // Only the type-change registry supports removal; create, modify, delete and property
+            // Only the type-change and delete registries support removal; create, modify and property
             // providers can be dropped only by clearing everything.
             return ModifiedTypeProviders.TryRemove(type, out operationProvider);
+        }
+
+        public static bool TryRemove(Type type, out Func<DeleteContext, DeleteOperation> operationProvider)
+        {
+            if (type == null)
+            {
+                // ReSharper disable once LocalizableElement
+                throw new ArgumentNullException("type");
+            }
+
+            if (type.IsInterface)
+            {
+                // ReSharper disable once LocalizableElement
+                throw new ArgumentException("Providers cannot be registered for interfaces.", "type");
+            }
+
+            return DeleteProviders.TryRemove(type, out operationProvider);
         }
     }
 }

@@ -39,8 +39,8 @@ namespace Alrinor.Sprout.Operations.Mvs
         /// <summary>Uninitializes the asssembly.</summary>
         public static void Uninitialize()
         {
-            // Clears every registered provider, not only the one added by this assembly.
-            OperationProviders.Clear();
+            // Removes only the provider added by Initialize; other assemblies keep theirs.
+            OperationProviders.TryRemove(typeof(MvsProcessingResult), out Func<DeleteContext, DeleteOperation> _);
 
             var session = SessionManager.Instance
                 .ActiveSession;

@@ -169,6 +169,16 @@ namespace Alrinor.Sprout.Operations.Mvs.Tests
         }
 
         [Fact]
+        public void UninitializingLeavesTheOperationProvidersOfOtherAssemblies()
+        {
+            Assembly.Uninitialize();
+
+            // 030's delete provider for reflectors stays, and this assembly's own can be registered again.
+            Assert.True(OperationProviders.TryGet(typeof(Dom.Tps.TPSReflector), out Func<DeleteContext, DeleteOperation> _));
+            Assembly.Initialize();
+        }
+
+        [Fact]
         public void TheResultAssetOfAnImageGroupIsTheSameForEitherOrderOfItsIdsAndDiffersPerGroup()
         {
             var project = Utility.Base85.Encode(Guid.NewGuid());
