@@ -159,10 +159,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
             for (var i = 0; i < application.Sets.Count; i++)
             {
-                // Observations are matched by Id with ordinal string comparison, not by reference.
-                // The first set containing the id wins.
+                // Observations are matched by reference (they carry no id). The first set
+                // containing the observation wins.
                 if (application.Sets[i].Observations.Any(tpsSetsOfAnglesObservation =>
-                        string.Equals(tpsSetsOfAnglesObservation.Id(), observation.Id())))
+                        ReferenceEquals(tpsSetsOfAnglesObservation, observation)))
                 {
                     return i;
                 }

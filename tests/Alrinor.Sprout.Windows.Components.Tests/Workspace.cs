@@ -145,6 +145,7 @@ namespace Alrinor.Sprout.Windows.Components.Tests
         {
             typeof(ProjectReference), typeof(InventoryDefinition), typeof(GenericSettings),
             typeof(AbstractPoint), typeof(TechnicalPoint), typeof(Alrinor.Sprout.Dom.Infrastructure.Alignment), typeof(Alrinor.Sprout.Dom.Infrastructure.Road.Road),
+            typeof(Alrinor.Sprout.Dom.Tps.TPSInstrumentSetup), typeof(Alrinor.Sprout.Dom.Tps.TPSMeasurement),
         };
 
         public override IEntityManagerFactory GetFactory(EntityManagerFactoryKind factoryKind, string connectionString, string path)

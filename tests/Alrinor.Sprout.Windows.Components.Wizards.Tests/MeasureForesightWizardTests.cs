@@ -1,6 +1,7 @@
 using System.Linq;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Geomatics.Contracts.Tps;
+using Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard;
 using Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewModels;
 using Xunit;
 
@@ -32,6 +33,21 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
 
             row.UpdateObservationKind(ObservationKind.Independent);
             Assert.True(row.IsEnabled);
+        }
+
+        /// <summary>
+        /// The result page opened before the wizard has a foresight application shows no rows instead of failing.
+        /// </summary>
+        [Fact]
+        public void ResultPage_WithoutApplication_ShowsNoRows()
+        {
+            using (var workspace = new Alrinor.Sprout.Windows.Components.Tests.Workspace())
+            {
+                var page = new WizardPageResultViewModel(new MeasureForesightWizardContext(workspace.Document));
+                ((Caliburn.Micro.IActivate)page).Activate();
+
+                Assert.Empty(page.TPSMeasureForesights);
+            }
         }
     }
 }

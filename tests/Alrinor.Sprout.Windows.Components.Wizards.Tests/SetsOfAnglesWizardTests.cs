@@ -68,5 +68,42 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
             Assert.Equal(1.2002 - 0.1001, results.Targets[1].HorizontalAngle, 9);
             Assert.All(results.Targets, target => Assert.Equal(2, target.Sets));
         }
+
+        /// <summary>
+        /// The review page enables a reading by the validity of its own set: the only reading to C is in the second set,
+        /// which misses a reading, so that inactive reading stays disabled although the first set is complete.
+        /// </summary>
+        [Fact]
+        public void ReviewPage_EnablesAReadingByTheValidityOfItsOwnSet()
+        {
+            var setup = new TPSInstrumentSetup { TechnicalPoint = new TechnicalPoint { Position = new Position(CoordinateReferenceSystem.LocalGrid, 0, 0, 0, DimensionKind.XYZ) } };
+            var application = new TPSSetsOfAnglesApplication { Parameter = new TPSSetsOfAnglesParameter() };
+            var points = new[] { "A", "B", "C" }.Select(id => new TechnicalPoint { AbstractPoint = new AbstractPoint(id) }).ToArray();
+            var targets = points.Select(point => new TPSSetsOfAnglesTarget { IsActive = true, Reduced = new TPSReducedMeasurement() }).ToArray();
+            application.Targets.AddRange(targets);
+            TPSSetsOfAngles first = new TPSSetsOfAngles(), second = new TPSSetsOfAngles();
+            application.Sets.Add(first);
+            application.Sets.Add(second);
+            Observe(first, targets[0], setup, points[0], 0.1000);
+            Observe(first, targets[1], setup, points[1], 1.2000);
+            Observe(second, targets[0], setup, points[0], 0.1002);
+            Observe(second, targets[2], setup, points[2], 2.3000);
+            targets[2].Observations[0].IsActive = false;
+
+            var context = new SetsOfAnglesWizardContext(this.workspace.Document, null)
+            {
+                SetsOfAngles = new SetsOfAngles(application, TPSSetsOfAnglesMethod.All), Method = TPSSetsOfAnglesMethod.All, SelectedType = 1,
+            };
+            context.UpdateTPSInstrumentSetup(setup);
+            context.ObservationsType.Add("Face one");
+            context.ObservationsType.Add("Both faces");
+            context.ItemsInSoa.AddRange(points.Select(point => new GridViewPointsItemViewModel(point.PointId(), new System.Collections.Generic.List<ITPSMeasurement>())));
+            context.IsUpdated = true;
+            var review = new ObsReviewViewModel(context);
+            ((IActivate)review).Activate();
+
+            Assert.All(review.Targets.Single(target => target.TargetId == "C").MeasurementCollection, reading => Assert.False(reading.IsEnabled));
+            Assert.All(review.Targets.Single(target => target.TargetId == "B").MeasurementCollection, reading => Assert.True(reading.IsEnabled));
+        }
     }
 }

@@ -39,6 +39,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
             };
         }
 
+        // A reduced sighting, as the wizard reads a traverse setup's backsight and foresight.
+        static TPSReducedMeasurement Sight(TPSInstrumentSetup station, TechnicalPoint target) => new TPSReducedMeasurement { Source = station, Target = new TPSTarget { TechnicalPoint = target } };
+
         static TPSTraverseSetup Leg(TechnicalPoint station, TechnicalPoint back, double backDistance, TechnicalPoint fore, double foreDistance)
         {
             var setup = new TPSInstrumentSetup { TechnicalPoint = station, InstrumentHeight = 0.0 };
@@ -119,6 +122,43 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
 
             Assert.Equal("B", extract.StartTargetAbstractPoint.PointId);
             Assert.Equal("E", extract.EndPointId);
+        }
+
+        /// <summary>
+        /// A start or end target is offered only where the project has a usable point for it: the backsight points B and
+        /// Q of the two setups have no position, so the first page opens with neither instead of an empty entry.
+        /// </summary>
+        [Fact]
+        public void FirstPage_BacksightPointsWithoutPosition_OfferNoStartOrEndTarget()
+        {
+            TechnicalPoint a = this.workspace.Point("A", 1000, 1000, 100), p = this.workspace.Point("P", 1000, 1100, 100), e = this.workspace.Point("E", 1000, 1200, 100);
+            TechnicalPoint b = this.Unplaced("B"), q = this.Unplaced("Q");
+            var first = this.workspace.Put(new TPSInstrumentSetup { TechnicalPoint = a, SetupApplication = new TPSSetupApplication { SetupObservations = { new TPSSetupObservation { TargetSource = b } } } });
+            var second = this.workspace.Put(new TPSInstrumentSetup { TechnicalPoint = p });
+            var application = new TPSTraverseApplication { Parameter = new TPSTraverseParameter() };
+            application.TraverseSetups.Add(this.Leg(first, b, p));
+            application.TraverseSetups.Add(this.Leg(second, q, e));
+            var wizard = new TraverseWizardViewModel(this.workspace.Document, application);
+            wizard.ExtractTraversePage.StartPoint = a;
+
+            ((Caliburn.Micro.IActivate)wizard).Activate();
+
+            Assert.Empty(wizard.ExtractTraversePage.StartTargetPoints);
+            Assert.Empty(wizard.ExtractTraversePage.EndTargetPoints);
+        }
+
+        /// <summary>A measured point put in the project without a position.</summary>
+        TechnicalPoint Unplaced(string id) => this.workspace.Put(new TechnicalPoint { AbstractPoint = this.workspace.Put(new AbstractPoint(id)), PointRole = PointRole.Measured });
+
+        /// <summary>A traverse setup on a project station, whose readings to the back and fore points are in the project.</summary>
+        TPSTraverseSetup Leg(TPSInstrumentSetup station, TechnicalPoint back, TechnicalPoint fore)
+        {
+            foreach (var target in new[] { back, fore })
+            {
+                this.workspace.Put(new TPSMeasurement { Source = station, Target = new TPSTarget { TechnicalPoint = target }, HorizontalAngle = 1.0 });
+            }
+
+            return new TPSTraverseSetup { InstrumentSetup = station, Backsight = Sight(station, back), Foresight = Sight(station, fore) };
         }
     }
 }

@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard
         /// <param name="vmContext">domain item view model context</param>
         /// <param name="tpsTraverseApplication">domain traverse application entity</param>
         /// <param name="canOpenWizard">if true then a traverse can be opened in wizard</param>
-        public static TPSTraverseApplicationGridViewModel CreateTPSTraverseApplicationViewModel(
+        public static NodeViewModel<TPSTraverseApplicationGridViewModel> CreateTPSTraverseApplicationViewModel(
             DomainItemViewModelContext vmContext,
             ITPSTraverseApplication tpsTraverseApplication,
             bool canOpenWizard)
@@ -83,14 +83,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard
 
             viewModel.CanOpenWizard = canOpenWizard;
 
-            // The node wraps the view model only to hold the setup children, and the node itself
-            // is not returned, so callers receive only the view model.
+            // The node wraps the view model to hold the setup children, and the node is returned.
             var nodeViewModel = new NodeViewModel<TPSTraverseApplicationGridViewModel>(viewModel);
             nodeViewModel.Children.AddRange(children);
 
             viewModel.IsNotifying = true;
 
-            return viewModel;
+            return nodeViewModel;
         }
 
         /// <summary>

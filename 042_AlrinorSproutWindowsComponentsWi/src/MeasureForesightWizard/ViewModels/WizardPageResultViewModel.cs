@@ -60,13 +60,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
         protected override void OnActivate()
         {
             base.OnActivate();
-            // Validation is turned off when this page is shown, because it only presents results
-            // for review.
-            TPSMeasureForesightApplicationViewModel.BoxingContext.ValidationContext.DisableValidation();
             if (TPSMeasureForesightApplicationViewModel == null)
             {
                 return;
             }
+            // Validation is turned off when this page is shown, because it only presents results
+            // for review.
+            TPSMeasureForesightApplicationViewModel.BoxingContext.ValidationContext.DisableValidation();
             using (var bindableCollectionAppender = new BindableCollectionAppender<WizardTPSMeasureForesightTargetInfoGridViewModel>(this.TPSMeasureForesights))
             {
                 // The list is rebuilt on each activation, so returning to this page does not

@@ -212,10 +212,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
                         IsEnabled = observation.IsActive
                     };
 
-                    // IsValidSet is indexed with the observation's position within the target, not
-                    // with its set number, so it relies on observation position o matching set key
-                    // o from GetValidSets.
-                    if (IsValidSet(o))
+                    // IsValidSet is indexed with the observation's set number, the set key used by
+                    // GetValidSets.
+                    if (IsValidSet(this.SetsOfAngles.GetSetNumber(observation)))
                     {
                         // A valid set forces the row enabled even when the observation itself is
                         // inactive; otherwise the row keeps the observation's IsActive.
@@ -250,7 +249,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
                         IsEnabled = observation.IsActive
                     };
 
-                    if (IsValidSet(o))
+                    if (IsValidSet(this.SetsOfAngles.GetSetNumber(observation)))
                     {
                         face2Observation.IsEnabled = true;
                     }

@@ -56,8 +56,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 
 				if (value)
 				{
-					// Going through the property setter also turns on any other Compute field
-					// whose flag is set, and it recalculates the index.
+					// Going through the property setter also brings the other Compute fields in
+					// line with the flags, and it recalculates the index.
 					this.SelectedSetupCalculationOptions |= SetupCalculationOptions.Height;
 				}
 				else
@@ -329,9 +329,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 
 				this.selectedSetupCalculationOptions = value;
 
-				// Each flag found in the new value turns its matching Compute field on without
-				// going through that property's setter. This avoids setter recursion, and for
-				// scale it skips the early return and the extra recomputation.
+				// The Compute fields follow the new value without going through their property
+				// setters. This avoids setter recursion, and for scale it skips the early return and
+				// the extra recomputation. Scale is only turned on here, because the preset lists
+				// never include it and the index setter adds the user's scale choice back.
 				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.Scale))
 				{
 					this.computeScale = true;
@@ -339,23 +340,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 					this.NotifyOfPropertyChange(() => this.ComputeScale);
 				}
 
-				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.Position))
-				{
-					this.computePosition = true;
-					this.NotifyOfPropertyChange(() => this.ComputePosition);
-				}
+				this.computePosition = this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.Position);
+				this.NotifyOfPropertyChange(() => this.ComputePosition);
 
-				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.Height))
-				{
-					this.computeHeight = true;
-					this.NotifyOfPropertyChange(() => this.ComputeHeight);
-				}
+				this.computeHeight = this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.Height);
+				this.NotifyOfPropertyChange(() => this.ComputeHeight);
 
-				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.Orientation))
-				{
-					this.computeOrientation = true;
-					this.NotifyOfPropertyChange(() => this.ComputeOrientation);
-				}
+				this.computeOrientation = this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.Orientation);
+				this.NotifyOfPropertyChange(() => this.ComputeOrientation);
 
 				// The index is recalculated from the flags so the combo box follows a value set by
 				// flags alone.
@@ -385,10 +377,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 			{
 				this.selectedSetupCalculationOptionsIndex = value;
 
-				// Sets the options through the property, which also sets the matching Compute
-				// flags to true and recomputes the index. Flags are only ever set here, never
-				// cleared, so a Compute field chosen earlier can stay true after the combo
-				// switches to an option without it.
+				// Sets the options through the property, which also brings the matching Compute
+				// fields in line with the preset and recomputes the index.
 				this.SelectedSetupCalculationOptions = this.GetSetupCalculationOptions(value);
 
 				// The preset lists never include scale, so the scale choice the user made is added

@@ -118,7 +118,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                             continue;
                         }
 
-                        tempList.Add(parent.GetHighestPoint(group.Key));
+                        var technicalPoint = parent.GetHighestPoint(group.Key);
+                        if (technicalPoint != null)
+                        {
+                            tempList.Add(technicalPoint);
+                        }
                     }
                 }
             }

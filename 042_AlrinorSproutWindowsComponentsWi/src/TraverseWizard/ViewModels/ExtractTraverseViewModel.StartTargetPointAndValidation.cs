@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             }
 
             // The fallback adds every setup observation without the role and duplicate filters
-            // above, and the value from GetHighestPoint is added even when it is null.
+            // above; an observation whose target has no highest point is skipped.
             if (bestTechnicalPoints.Count == 0)
             {
                 // add all available observations of the first setup
@@ -75,8 +75,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     foreach (var setupObservation in setupApplication.SetupObservations)
                     {
                         var technicalPoint = (ITechnicalPoint)setupObservation.TargetTechnicalPoint();
-                        bestTechnicalPoints.Add(
-                            this.parent.GetHighestPoint(technicalPoint ?? setupObservation.TargetSource));
+                        var mp = this.parent.GetHighestPoint(technicalPoint ?? setupObservation.TargetSource);
+                        if (mp != null) bestTechnicalPoints.Add(mp);
                     }
                 }
             }
