@@ -126,6 +126,8 @@ namespace Alrinor.Sprout.Windows.Components.Tests
         {
             try
             {
+                // Operations (a setting's update too) are written on the scheduler's thread.
+                Alrinor.Sprout.Operations.Operation.Scheduler.WaitForEmptyQueue();
                 SessionManager.Instance.ActiveSession?.Close();
             }
             finally
