@@ -65,7 +65,9 @@ namespace Alrinor.Sprout.Dom.Persistence
             if (!imageTransformation.CRS.IsLocalGrid())
             {
                 //像素坐标系原点偏移
-                IPosition position = new Position(temp.X, temp.Y, double.NaN, DimensionKind.XY);
+                // A position holds the north-south value in X and the east-west value in Y, so
+                // the east-west shift temp.X goes into the second slot.
+                IPosition position = new Position(temp.Y, temp.X, double.NaN, DimensionKind.XY);
                 position.CRS = imageTransformation.CRS;
                 Position pixelPosition = position as Position;
 
@@ -321,9 +323,9 @@ namespace Alrinor.Sprout.Dom.Persistence
             var affA = Vector3D.Transform(affineA, m);
             var affB = Vector3D.Transform(affineB, m);
 
-            // The first constructor argument takes the east-west value and the second the
-            // north-south value. Each point is tagged with the image's CRS so the provider knows
-            // its source system.
+            // The first constructor argument takes the north-south value (affineB) and the second
+            // the east-west value (affineA), as positions hold northing or latitude in X. Each
+            // point is tagged with the image's CRS so the provider knows its source system.
             IList<Position> controlPoints = new List<Position>{new Position(affB.X, affA.X, double.NaN, DimensionKind.XY)
                                                                                   {CRS = imageTransformation.CRS},
                                                                new Position(affB.Y, affA.Y, double.NaN, DimensionKind.XY)

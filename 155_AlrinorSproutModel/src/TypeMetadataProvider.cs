@@ -206,11 +206,12 @@ namespace Alrinor.Sprout.Model
 
         /// <summary>
         /// The nearest declaration wins: the type's own attribute, else that of the most derived
-        /// interface the type itself declares, else the same for its base class, and so on.
+        /// interface the type itself declares, else the same for its base class, and so on. A
+        /// metadata class given in place of a model type is its own metadata.
         /// </summary>
         private MetadataObject FindMetadata(Type type)
         {
-            Type metadataType = null;
+            Type metadataType = typeof(MetadataObject).IsAssignableFrom(type) && !type.IsAbstract ? type : null;
             for (var t = type; t != null && metadataType == null; t = t.BaseType)
             {
                 metadataType = MetadataTypeOf(t);

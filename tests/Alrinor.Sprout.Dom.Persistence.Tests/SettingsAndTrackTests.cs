@@ -5,6 +5,8 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Persistence.Settings;
+using Alrinor.Sprout.Dom.Persistence.Settings.ClipConstraints;
+using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math.Units;
 using Xunit;
 using KeyValueFactory = Alrinor.Sprout.Persistence.KeyValue.EntityManagerFactory;
@@ -36,6 +38,25 @@ namespace Alrinor.Sprout.Dom.Persistence.Tests
         public void TheRoadDefaultsAreRoadSettings()
         {
             Assert.True(new RoadSettings().Equals(RoadSettings.Default));
+        }
+
+        [Fact]
+        public void SliceAndBoxClipsDescribeTheEnabledFlagOfEveryClip()
+        {
+            Assert.Contains("IsEnabled", new ClipSliceConstraintMetadata().Properties.Keys);
+            Assert.Contains("IsEnabled", new ClipBoxConstraintMetadata().Properties.Keys);
+        }
+
+        [Fact]
+        public void InfrastructureSettingsWithOtherPointOfInterestLabelsAreNotEqual()
+        {
+            var horizontal = new InfrastructureSettings();
+            horizontal.HorizontalPointsOfInterest[PointOfInterest.TS] = "TS";
+            var vertical = new InfrastructureSettings();
+            vertical.VerticalPointsOfInterest[PointOfInterest.PI] = "PVI";
+
+            Assert.False(InfrastructureSettingsMetadata.AreEqual(new InfrastructureSettings(), horizontal));
+            Assert.False(InfrastructureSettingsMetadata.AreEqual(new InfrastructureSettings(), vertical));
         }
 
         [Fact]

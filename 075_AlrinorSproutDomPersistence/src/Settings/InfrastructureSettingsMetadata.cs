@@ -26,6 +26,8 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         .Include(x => x.StationLabelPrecision)
         .Include(x => x.StationMajorInterval)
         .Include(x => x.StationMinorFrequency)
+        .Include(x => x.HorizontalPointsOfInterest)
+        .Include(x => x.VerticalPointsOfInterest)
         .Include(x => x.RoadSettings)
 
         .Compile();
