@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Bim;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Gnss;
@@ -21,6 +22,16 @@ namespace Alrinor.Sprout.Dom.Tests
         public void Points_VirtualPointMadeFromIdIsValid()
         {
             Assert.True(new VirtualAbstractPoint("P1").IsValid);
+        }
+
+        [Fact]
+        public void Bim_PropertySetsWithOtherPropertiesAreNotEqual()
+        {
+            var a = new IfcPropertySet { Name = "Pset", Properties = new List<IIfcProperty> { new IfcPropertySingleValue { Name = "Width" } } };
+            var b = new IfcPropertySet { Name = "Pset", Properties = new List<IIfcProperty>() };
+
+            Assert.False(a.Equals(b));
+            Assert.False(IfcPropertySetMetadata.AreEqual(a, b));
         }
 
         [Fact]

@@ -30,7 +30,9 @@ namespace Alrinor.Sprout.Dom.Bim
 
         static IfcPropertySet()
         {
-            EqualsBuilder = new EqualsBuilder<IfcPropertySet>().Compile();
+            EqualsBuilder = new EqualsBuilder<IfcPropertySet>()
+                .Include(p => p.Properties)
+                .Compile();
 
             HashCodeBuilder = new HashCodeBuilder<IfcPropertySet>().Compile();
         }

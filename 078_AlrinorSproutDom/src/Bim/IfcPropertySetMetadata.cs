@@ -31,7 +31,9 @@ namespace Alrinor.Sprout.Dom.Bim
         {
             properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
 
-            EqualsBuilder = new EqualsBuilder<IIfcPropertySet>().Compile();
+            EqualsBuilder = new EqualsBuilder<IIfcPropertySet>()
+                .Include(p => p.Properties)
+                .Compile();
         }
 
         #endregion

@@ -30,7 +30,9 @@ namespace Alrinor.Sprout.Dom.Bim
 
         static IfcQuantitySet()
         {
-            EqualsBuilder = new EqualsBuilder<IfcQuantitySet>().Compile();
+            EqualsBuilder = new EqualsBuilder<IfcQuantitySet>()
+                .Include(q => q.Quantities)
+                .Compile();
 
             HashCodeBuilder = new HashCodeBuilder<IfcQuantitySet>().Compile();
         }

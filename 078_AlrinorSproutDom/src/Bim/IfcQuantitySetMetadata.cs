@@ -31,7 +31,9 @@ namespace Alrinor.Sprout.Dom.Bim
         {
             properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
 
-            EqualsBuilder = new EqualsBuilder<IIfcQuantitySet>().Compile();
+            EqualsBuilder = new EqualsBuilder<IIfcQuantitySet>()
+                .Include(q => q.Quantities)
+                .Compile();
         }
 
         #endregion
