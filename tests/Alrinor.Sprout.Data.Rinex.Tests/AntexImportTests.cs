@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Data.Rinex.Tests
             Line("", "END OF ANTENNA"),
             Line("", "START OF ANTENNA"),
             Line("TRM59800.00     NONE", "TYPE / SERIAL NO"),
-            Line("ROBOT               Geo++ GmbH              5    15-JAN-09", "METH / BY / # / DATE"),
+            Line("ROBOT               Geo++ GmbH               5    15-MAR-09", "METH / BY / # / DATE"),
             Line("   180.0", "DAZI"),
             Line("     0.0  90.0  45.0", "ZEN1 / ZEN2 / DZEN"),
             Line("   G01", "START OF FREQUENCY"),
@@ -85,8 +85,19 @@ namespace Alrinor.Sprout.Data.Rinex.Tests
                 var antennas = new List<IGNSSAntenna>();
                 new AntexDataImport().ImportGNSSAntenna(Path.Combine(folder, "igs14.atx"), antennas, context);
 
-                // As the program's export runs it: the format's exporter writes the given antennas.
-                var result = new AntexDataExport().ExportGNSSAntenna("out", folder, context, antennas);
+                // As the program's export runs it: the format's exporter writes the given antennas,
+                // here under a German culture, whose month abbreviations are not ANTEX's.
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                ExportResult result;
+                try
+                {
+                    result = new AntexDataExport().ExportGNSSAntenna("out", folder, context, antennas);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
 
                 Assert.Null(result.Exception);
                 Assert.True(result.HasDataExported);
@@ -95,6 +106,7 @@ namespace Alrinor.Sprout.Data.Rinex.Tests
                 var calibration = read.Single().Calibrations.Single();
                 Assert.Equal(System.Math.PI, calibration.AzimuthInterval, 12);
                 Assert.Equal(System.Math.PI / 4, calibration.ZenithInterval, 12);
+                Assert.Equal(new System.DateTime(2009, 3, 15), calibration.Calibrated);
                 var l1 = calibration.CalibrationValues[new GNSSFrequency(SatelliteSystem.GPS, FrequencyBand.L1)];
                 Assert.Equal(0.0655, l1.Up, 9);
                 Assert.Equal(-0.0011, l1.Corrections[1, 1], 9);

@@ -214,9 +214,9 @@ namespace Alrinor.Sprout.Data.Antex
             streamWriter.Write(numberOfGnssAntennaExams.ToString().PadLeft(6));
             streamWriter.Write(Whitespace4);
             var calibrationDate = gnssAntennaCalibration.Calibrated;
-            // The date is formatted with the current culture, so month abbreviations follow the
-            // thread culture; for example 05-Mar-21 under English.
-            var date = String.Format("{0:dd-MMM-yy}", calibrationDate);
+            // The date is formatted with the invariant culture, so month abbreviations are the
+            // English ones whatever the thread culture; for example 05-Mar-21.
+            var date = String.Format(CultureInfo.InvariantCulture, "{0:dd-MMM-yy}", calibrationDate);
             streamWriter.Write(date.PadRight(10));
 
             streamWriter.WriteLine(KeyMethByDate.PadRight(20));
