@@ -9,6 +9,8 @@ namespace Alrinor.Sprout.Data.Oda.Tests
         [InlineData("LENGTHUNIT", 1e-3)]
         [InlineData("AREAUNIT", 1e-6)]
         [InlineData("VOLUMEUNIT", 1e-9)]
+        [InlineData("areaunit", 1e-6)]
+        [InlineData("VolumeUnit", 1e-9)]
         [InlineData("NOSUCHUNIT", 1e-3)]
         public void PrefixAppliesOncePerDimension(string type, double factor)
         {

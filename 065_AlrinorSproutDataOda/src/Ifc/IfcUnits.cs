@@ -46,15 +46,14 @@ namespace Alrinor.Sprout.Data.Oda.Ifc
         /// </summary>
         internal static int GetIfcPrefixMultiplier(string ifcUnit)
         {
-            // String.Equals here is ordinal and case-sensitive, unlike the case-insensitive set
-            // below, so a lower-case "areaunit" passes GetIfcUnitType unchanged but still gets
-            // multiplier 1.
-            if (String.Equals(ifcUnit, AreaUnit))
+            // Names are compared ignoring case, like the set below, so "areaunit" passed on
+            // unchanged by GetIfcUnitType still gets multiplier 2.
+            if (String.Equals(ifcUnit, AreaUnit, StringComparison.InvariantCultureIgnoreCase))
             {
                 return 2;
             }
 
-            if (String.Equals(ifcUnit, VolumeUnit))
+            if (String.Equals(ifcUnit, VolumeUnit, StringComparison.InvariantCultureIgnoreCase))
             {
                 return 3;
             }
