@@ -231,10 +231,11 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS {
                 // Without a reference, the first position anchors the origin, so a non-empty list
                 // is required. The guard above ensures this.
                 var origin = referencePosition ?? gnssKernelResult.StaticAsKinematic.Positions[0].CreatePosition();
-                // Residuals are requested in WGS84 Cartesian coordinates with ellipsoidal heights.
+                // Residuals are requested in the local grid centred on the origin (northing, easting)
+                // with ellipsoidal heights.
                 return CalculatePositionResiduals(gnssKernelResult.StaticAsKinematic.Positions, referencePosition, new CoordinateReferenceSystem {
-                    CoordinateSystem = CoordinateSystemKind.Cartesian,
-                    GeodeticDatum = GeodeticDatumKind.Wgs84,
+                    CoordinateSystem = CoordinateSystemKind.Grid,
+                    GeodeticDatum = GeodeticDatumKind.Local,
                     HeightKind = HeightKind.Ellipsoidal
                 }, origin);
             }
