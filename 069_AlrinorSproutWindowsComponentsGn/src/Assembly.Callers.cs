@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         /// The operations that bring the cached reference stations of one SmartNet data provider in line with
         /// that provider's site list: known stations (by StationId) are modified, keeping the local favourite
         /// flag, new ones created, and cached ones the list no longer holds deleted. Without a client context
-        /// for the provider nothing changes; when reconnecting fails, the provider's cached stations are deleted.
+        /// for the provider nothing changes; when reconnecting fails, no site list exists and nothing changes either.
         /// </summary>
         private static IEnumerable<Operation> UpdateSmartNetSiteList(object documentContext, string gnssDataProvider)
         {
@@ -63,7 +63,6 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             context.SmartNetClient.Logout();
             if (!SmartNetConnectionManager.Instance.TryConnect(gnssDataProvider))
             {
-                operations.AddRange(cachedStations.Select(station => Operation.Factory.NewDeleteOperation(station)));
                 return operations;
             }
 

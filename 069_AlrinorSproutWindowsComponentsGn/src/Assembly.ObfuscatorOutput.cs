@@ -49,14 +49,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 // The session is dropped before reconnecting, so the site list below always comes
                 // from a fresh login rather than a stale session.
                 context.SmartNetClient.Logout();
-                // When reconnecting fails, the cached stations selected by the provider filter are
-                // deleted and nothing is created or modified.
+                // When reconnecting fails, no fresh site list exists, so the cached stations are
+                // kept and nothing is created, modified or deleted.
                 if (!SmartNetConnectionManager.Instance.TryConnect(providerState.gnssDataProvider))
                 {
-                    foreach (GNSSReferenceStation station2 in Enumerable.Where<GNSSReferenceStation>((IEnumerable<GNSSReferenceStation>)gNSSReferenceStations, new Func<GNSSReferenceStation, bool>(providerState.te)))
-                    {
-                        list.Add(Operation.Factory.NewDeleteOperation(station2));
-                    }
                     return list;
                 }
                 // Result blocks the calling thread until the site download finishes, so the

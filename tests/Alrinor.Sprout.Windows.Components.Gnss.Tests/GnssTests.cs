@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Reflection;
+using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Windows.Components.Gnss.ViewModels;
 using Caliburn.Micro;
@@ -56,6 +58,24 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tests
                 }
 
                 Assert.Same(settings, workspace.Project.GNSSSettings.Current);
+            }
+        }
+
+        /// <summary>
+        /// Refreshing a SmartNet provider's reference stations when reconnecting fails (here no SmartNet login is set up)
+        /// gets no fresh site list, so it leaves the provider's cached stations, favourites too, as they are.
+        /// </summary>
+        [Fact]
+        public void SmartNetSiteList_WhenReconnectFails_KeepsTheCachedStations()
+        {
+            using (var workspace = new TempWorkspace(() => Alrinor.Sprout.Workspace.SettingGovernor.Register<ServiceSettings>("user")))
+            {
+                workspace.Put(new GNSSReferenceStation { StationId = "BASE", DataProvider = GNSSDataProvider.SmartNet, IsFavourite = true });
+
+                var operations = typeof(Assembly).GetMethod("UpdateSmartNetSiteList", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(object), typeof(string) }, null)
+                    .Invoke(null, new object[] { workspace.Document, GNSSDataProvider.SmartNet });
+
+                Assert.Empty((IEnumerable<Alrinor.Sprout.Operations.Operation>)operations);
             }
         }
 

@@ -636,7 +636,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs
                 ICommand command = ApplicationCommand.Create("DownloadGNSSData", false);
 
                 var commandParameters = new CommandParameters.DownloadGNSSDataCommandParameters(this.DocumentContext);
-                commandParameters.GnssDownloadMethod = CommandParameters.GNSSDownloadMethod.Manual;
+                commandParameters.GnssDownloadMethod = method;
 
                 command.Execute(commandParameters);
             }

@@ -96,10 +96,10 @@ internal abstract partial class ChartUtility
             {
                 var gnssFrequency = new GNSSFrequency(satelliteItem.Key.System, frequencyItem.Key);
 
-                // Only entries whose Status lacks the Tracked bit are counted, so tracked periods
-                // never reach IncrementTrackingStatus. The test checks the full Tracked mask, so a
-                // status with only part of that mask set still counts.
-                var validItems = frequencyItem.Value.Where(a => (a.Status & TrackingStatus.Tracked) != TrackingStatus.Tracked);
+                // Only entries whose Status carries the Tracked bit are counted, so only tracked
+                // periods reach the count. The test checks the full Tracked mask, so a status with
+                // only part of that mask set is not counted.
+                var validItems = frequencyItem.Value.Where(a => (a.Status & TrackingStatus.Tracked) == TrackingStatus.Tracked);
 
                 foreach (var item in validItems)
                 {

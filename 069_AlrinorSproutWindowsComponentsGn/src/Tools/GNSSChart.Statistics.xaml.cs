@@ -61,9 +61,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             {
                 this.ChartItem.RemoveAll();
 
-                item.DataItemCollection.Clear();
-                // Change notifications for the emptied collection stay off while the collection is
-                // refilled for this item.
+                // Change notifications for the item's collection stay off while the chart is
+                // rebuilt from it.
                 item.DataItemCollection.IsNotifying = false;
                 GNSSChart.Logger.Debug( "Item is processing" );
 

@@ -135,7 +135,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                 if (defaultSettings != null)
                 {
                     object processingParameters = defaultSettings.ProcessingParameters;
-                    result = processingParameters != null ? new double?((double)((IGNSSProcessingParameters)processingParameters).CutOffAngle.ToRawAngleInUnit(AngularUnit.Radians)) : null;
+                    result = processingParameters != null ? new double?((double)((IGNSSProcessingParameters)processingParameters).CutOffAngle.ToAngleInUnit(AngularUnit.DecimalDegrees)) : null;
                 }
                 else
                 {
