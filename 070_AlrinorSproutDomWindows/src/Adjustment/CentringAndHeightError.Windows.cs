@@ -34,8 +34,8 @@ namespace Alrinor.Sprout.Dom.Windows.Adjustment
         {
             // Both usages start as AlwaysUse. Each usage's EnumViewModel copies the usage field at
             // the moment it is first built, so it reflects whatever value the field holds then.
-            TPSCentringAndHeightErrorUsage = CentringAndHeightErrorUsage.AlwaysUse;
-            GNSSCentringAndHeightErrorUsage = CentringAndHeightErrorUsage.AlwaysUse;
+            tPSCentringAndHeightErrorUsage = CentringAndHeightErrorUsage.AlwaysUse;
+            gNSSCentringAndHeightErrorUsage = CentringAndHeightErrorUsage.AlwaysUse;
             // The EnumViewModels are built lazily, only when a view first reads them. Until then,
             // the usage setters only store the value and raise the event.
             tPSCentringAndHeightErrorUsageViewModel = new Lazy<EnumViewModel>(CreateTPSCentringAndHeightErrorUsageViewModel);

@@ -112,15 +112,15 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				list2.Add(current.FrequencyBand.ToString(current.SystemUsed));
 				satelliteSystem2 |= current.SystemUsed;
 				
-				if ((current.BaselineFlags & GNSSBaselineFlags.DataAvailabilityError) > 0)
+				if ((current.BaselineFlags & GNSSBaselineFlags.PreciseEphemeris) > 0)
 				{
-					ephemerisKind |= EphemerisKind.BroadcastDataError;
+					ephemerisKind |= EphemerisKind.Precise;
 				}
 				else
 				{
-					ephemerisKind |= EphemerisKind.PartiallyMissing;
+					ephemerisKind |= EphemerisKind.Broadcast;
 				}
-				if ((current.BaselineFlags & GNSSBaselineFlags.MissingBroadcastData) == GNSSBaselineFlags.MissingBroadcastData)
+				if ((current.BaselineFlags & GNSSBaselineFlags.IonoFree) == GNSSBaselineFlags.IonoFree)
 				{
 					floatSolution = true;
 				}

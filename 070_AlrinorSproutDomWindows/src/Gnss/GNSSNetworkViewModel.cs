@@ -69,6 +69,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
         /// </summary>
         public GNSSNetworkViewModel(GNSSNetwork boxedObject)
         {
+            BoxedObject = boxedObject;
             PropertyChanged += HandlePropertyChanged;
         }
 

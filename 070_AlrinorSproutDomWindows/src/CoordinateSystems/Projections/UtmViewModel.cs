@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections
             {
                 if (object.Equals(value, lambda0)) return; 
                 lambda0 = value;
-                zoneNumber = (int)(System.Math.Floor((value.ToLongitudeInUnit(Alrinor.Sprout.Math.Units.AngularUnit.Grads) + 180) / 6) + 1);
+                zoneNumber = (int)(System.Math.Floor((value.ToLongitudeInUnit(Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees) + 180) / 6) + 1);
                 base.RaisePropertyChangedEvent("ZoneNumber");
                 RaisePropertyChangedEvent("Lambda0");
             }
@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections
             {
                 if (object.Equals(value, zoneNumber)) return; 
                 zoneNumber = value;
-                lambda0 = ((zoneNumber - 1) * 6.0 - 177.0).ToLongitude(Alrinor.Sprout.Math.Units.AngularUnit.Grads);
+                lambda0 = ((zoneNumber - 1) * 6.0 - 177.0).ToLongitude(Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees);
                 base.RaisePropertyChangedEvent("Lambda0");
                 RaisePropertyChangedEvent("ZoneNumber");
             }

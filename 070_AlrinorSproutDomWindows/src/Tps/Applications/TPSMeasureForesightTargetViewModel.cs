@@ -16,12 +16,6 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
     [MetadataType(typeof(TPSMeasureForesightTargetMetadata))]
     public class TPSMeasureForesightTargetViewModel : SproutDomainViewModel, ITPSMeasureForesightTarget
     {
-        int countActiveFaceOneMeasurements;
-        int countActiveFaceTwoMeasurements;
-        int countActiveSets;
-        bool isCountActiveFaceOneMeasurements;
-        bool isCountActiveFaceTwoMeasurements;
-        bool isCountActiveSets;
         bool isActive;
         List<ITPSMeasureForesightObservation> observations;
         ITPSReducedMeasurement reduced;
@@ -48,13 +42,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         {
             get
             {
-                if (!isCountActiveFaceOneMeasurements)
-                {
-                    countActiveFaceOneMeasurements = TPSMeasureForesightNumerics.CountActiveFaceOneMeasurements(this);
-                    isCountActiveFaceOneMeasurements = true;
-                }
-
-                return countActiveFaceOneMeasurements;
+                return TPSMeasureForesightNumerics.CountActiveFaceOneMeasurements(this);
             }
         }
 
@@ -62,13 +50,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         {
             get
             {
-                if (!isCountActiveFaceTwoMeasurements)
-                {
-                    countActiveFaceTwoMeasurements = TPSMeasureForesightNumerics.CountActiveFaceTwoMeasurements(this);
-                    isCountActiveFaceTwoMeasurements = true;
-                }
-
-                return countActiveFaceTwoMeasurements;
+                return TPSMeasureForesightNumerics.CountActiveFaceTwoMeasurements(this);
             }
         }
 
@@ -76,13 +58,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         {
             get
             {
-                if (!isCountActiveSets)
-                {
-                    countActiveSets = TPSMeasureForesightNumerics.CountActiveSets(this, TPSMeasureForesightNumerics.GetIsUsingFaceTwo(this));
-                    isCountActiveSets = true;
-                }
-
-                return countActiveSets;
+                return TPSMeasureForesightNumerics.CountActiveSets(this, TPSMeasureForesightNumerics.GetIsUsingFaceTwo(this));
             }
         }
 

@@ -15,21 +15,6 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
     public class TPSSetsOfAnglesTargetViewModel : SproutDomainViewModel, ITPSSetsOfAnglesTarget
     {
         /// <summary>
-        /// The <see cref="CountActiveFaceOneMeasurements"/> lazy count property backer.
-        /// </summary>
-        private Lazy<int> countActiveFaceOneMeasurements;
-
-        /// <summary>
-        /// The <see cref="CountActiveFaceTwoMeasurements"/> lazy count property backer.
-        /// </summary>
-        private Lazy<int> countActiveFaceTwoMeasurements;
-
-        /// <summary>
-        /// The <see cref="CountActiveSets"/> lazy count property backer.
-        /// </summary>
-        private Lazy<int> countActiveSets;
-
-        /// <summary>
         /// The <see cref="TechnicalPoint"/> lazy property backer.
         /// </summary>
         private Lazy<ITechnicalPoint> technicalPoint;
@@ -57,7 +42,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         /// </value>
         public int CountActiveFaceOneMeasurements
         {
-            get { return this.countActiveFaceOneMeasurements?.Value ?? (this.countActiveFaceOneMeasurements = new Lazy<int>(() => this.GetCountActiveFaceOneMeasurements())).Value; }
+            get { return this.GetCountActiveFaceOneMeasurements(); }
         }
 
         /// <summary>
@@ -68,7 +53,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         /// </value>
         public int CountActiveFaceTwoMeasurements
         {
-            get { return this.countActiveFaceTwoMeasurements?.Value ?? (this.countActiveFaceTwoMeasurements = new Lazy<int>(() => this.GetCountActiveFaceTwoMeasurements())).Value; }
+            get { return this.GetCountActiveFaceTwoMeasurements(); }
         }
 
         /// <summary>
@@ -79,7 +64,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         /// </value>
         public int CountActiveSets
         {
-            get { return this.countActiveSets?.Value ?? (this.countActiveSets = new Lazy<int>(() => this.GetCountActiveSets())).Value; }
+            get { return this.GetCountActiveSets(); }
         }
 
         /// <summary>
@@ -232,6 +217,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                 }
 
                 this.reduced = value;
+                this.technicalPoint = null;
                 this.RaisePropertyChangedEvent($"{nameof(this.Reduced)}");
             }
         }
