@@ -50,10 +50,11 @@ internal sealed class MapRenderImageProvider : IMapRenderImageExport
             // screen closes.
             Task.Run(delegate
             {
-                // If the view has not loaded within five seconds, nothing is drawn or closed here
-                // and the window stays open.
+                // If the view has not loaded within five seconds, nothing is drawn and the window
+                // is closed, so the modal call below returns.
                 if (!mapRenderImageContainerViewModel.ViewLoaded.Wait(TimeSpan.FromSeconds(5.0)))
                 {
+                    mapRenderImageContainerViewModel.CloseScreen(false);
                     return;
                 }
 
