@@ -125,7 +125,11 @@ namespace Alrinor.Sprout.Dom.Tests
         [Fact]
         public void Gnss_MeasurementStartOfOccupationHasMetadataAndValidates()
         {
-            var measurement = new GNSSMeasurement();
+            var measurement = new GNSSMeasurement
+            {
+                Source = new GNSSInstrumentSetup { TechnicalPoint = new TechnicalPoint { AbstractPoint = new AbstractPoint("REF") } },
+                Target = new GNSSInstrumentSetup { TechnicalPoint = new TechnicalPoint { AbstractPoint = new AbstractPoint("ROV") } },
+            };
 
             Assert.True(measurement.Metadata.Properties.ContainsKey("StartOfOccupation"));
             Assert.True(measurement.IsValid);
